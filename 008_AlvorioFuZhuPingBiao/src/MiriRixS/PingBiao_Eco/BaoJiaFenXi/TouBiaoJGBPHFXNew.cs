@@ -1,0 +1,35 @@
+using System;
+using Alvorio.FuZhu.PingBiao.WebForm.PingBiao_Eco.BaoJiaFenXi;
+using System.Data;
+using Alvorio.FuZhu.PingBiao.Core.Json;
+using Alvorio.FuZhu.PingBiao.MiriRixS.Bizlogic2;
+
+namespace Alvorio.FuZhu.PingBiao.MiriRixS.PingBiao_Eco.BaoJiaFenXi
+{
+    /// <summary>
+    /// Region-specific override of the no-score threshold handler. It delegates to the NortaZa
+    /// data class and returns its result string.
+    /// </summary>
+    public class TouBiaoJGBPHFXNew : TouBiaoJGBPHFX
+    {
+        /// <summary>
+        /// 剔除报价不得分上下限区间
+        /// </summary>
+        public override string BtnBphCuoShiCalcuate(string JsonObject)
+        {
+            DataRow dr = JsonHelper.JsonToDataRow(JsonObject);
+            try
+            {
+                // Requires a BphCuoShiBJRatio column with numeric text in the current culture. A
+                // failure ends up in the catch.
+                double bphCuoShiBJRatio = Convert.ToDouble(dr["BphCuoShiBJRatio"].ToString());
+                string cuoLvJineMaxValue = new DB_PingBiao_Tb_QingDanItem_NortaZa().GetBphCuoShiCalcuate("BiaoDuanGuid", bphCuoShiBJRatio);
+                return cuoLvJineMaxValue;
+            }
+            catch (Exception ex)
+            {
+                throw ex;
+            }
+        }
+    }
+}

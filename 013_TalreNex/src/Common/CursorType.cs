@@ -1,0 +1,39 @@
+namespace TalreNex.Common
+{
+	// Token: 0x02000008 RID: 8
+	public enum CursorType : uint
+	{
+		// Token: 0x0400002D RID: 45
+		IDC_ARROW = 32512u,
+		// Token: 0x0400002E RID: 46
+		IDC_IBEAM = 32513u,
+		// Token: 0x0400002F RID: 47
+		IDC_WAIT = 32514u,
+		// Token: 0x04000030 RID: 48
+		IDC_CROSS = 32515u,
+		// Token: 0x04000031 RID: 49
+		IDC_UPARROW = 32516u,
+		// Token: 0x04000032 RID: 50
+		IDC_SIZE = 32640u,
+		// Token: 0x04000033 RID: 51
+		IDC_ICON = 32641u,
+		// Token: 0x04000034 RID: 52
+		IDC_SIZENWSE = 32642u,
+		// Token: 0x04000035 RID: 53
+		IDC_SIZENESW = 32643u,
+		// Token: 0x04000036 RID: 54
+		IDC_SIZEWE = 32644u,
+		// Token: 0x04000037 RID: 55
+		IDC_SIZENS = 32645u,
+		// Token: 0x04000038 RID: 56
+		IDC_SIZEALL = 32646u,
+		// Token: 0x04000039 RID: 57
+		IDC_NO = 32648u,
+		// Token: 0x0400003A RID: 58
+		IDC_HAND = 32649u,
+		// Token: 0x0400003B RID: 59
+		IDC_APPSTARTING = 32650u,
+		// Token: 0x0400003C RID: 60
+		IDC_HELP = 32651u
+	}
+}

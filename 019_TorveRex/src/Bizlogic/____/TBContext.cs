@@ -1,0 +1,23 @@
+using TorveRex.Bizlogic.Conversion;
+using TorveRex.Bizlogic.BasicBag.Security;
+using System.Windows.Forms;
+using TorveRex.Bizlogic.Data;
+using TorveRex.Bizlogic.Golobal;
+using TorveRex.Bizlogic.XmlCheck;
+using System.Security.Cryptography.X509Certificates;
+using System.Security.Cryptography;
+
+namespace TorveRex.Bizlogic.山西新点
+{
+    public class TBContext : TorveRex.Bizlogic.global.TBContext
+    {
+        /// <summary>
+        /// This regional context overrides the base so it never asks for a dongle check; callers
+        /// get false unconditionally.
+        /// </summary>
+        public override bool IsNeedDog()
+        {
+            return false;
+        }
+    }
+}

@@ -1,0 +1,16 @@
+namespace Alvorio.WPF.ZaoJia.ExtensionCore
+{
+    public enum WindowType
+    {
+        /// <summary>
+        /// Tells the host which kind of window the implementing page belongs to.
+        /// </summary>
+        MainWindow,//主窗体
+        Xm,//项目
+        Dwgc//单位工程
+    }
+        public interface IWindow
+        {
+           WindowType windowType { get; }
+        }
+}

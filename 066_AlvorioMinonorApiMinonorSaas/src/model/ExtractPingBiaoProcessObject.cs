@@ -1,0 +1,23 @@
+namespace Alvorio.Minonor.Api.MinonorSaas.model
+{
+    /// <summary>
+    /// The evaluation process comes back as one plain string, not as parsed JSON.
+    /// </summary>
+    public class ExtractPingBiaoProcessObject
+    {
+        /// <summary>
+        /// 评标过程
+        /// </summary>
+        private string result;
+
+        public string getResult()
+        {
+            return result;
+        }
+
+        public void setResult(string result)
+        {
+            this.result = result;
+        }
+    }
+}

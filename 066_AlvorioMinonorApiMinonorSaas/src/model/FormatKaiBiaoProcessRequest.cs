@@ -1,0 +1,24 @@
+namespace Alvorio.Minonor.Api.MinonorSaas.model
+{
+    /// <summary>
+    /// Takes the opening-process text itself rather than a file guid. It is null until set.
+    /// </summary>
+    public class FormatKaiBiaoProcessRequest
+    {
+        /// <summary>
+        /// 开标过程
+        /// </summary>
+        private string kaiBiaoProcess;
+
+        public string getKaiBiaoProcess()
+        {
+            return kaiBiaoProcess;
+        }
+
+        public void setKaiBiaoProcess(string kaiBiaoProcess)
+        {
+            this.kaiBiaoProcess = kaiBiaoProcess;
+        }
+
+    }
+}

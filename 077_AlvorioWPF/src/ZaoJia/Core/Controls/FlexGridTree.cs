@@ -1,0 +1,67 @@
+using C1.WPF.FlexGrid;
+using Alvorio.WPF.ZaoJia.Common.Helper;
+using Alvorio.WPF.ZaoJia.Core.Managers;
+using Alvorio.WPF.ZaoJia.Interface;
+using Alvorio.WPF.ZaoJia.Interface.Bll;
+using Alvorio.WPF.ZaoJia.Model.ViewModels;
+using System;
+using System.Windows;
+using System.Windows.Controls;
+
+namespace Alvorio.WPF.ZaoJia.Core.Controls
+{
+    /// <summary>
+    /// 树形Grid，和机械台班用的同一个，没啥区别
+    /// </summary>
+    public class FlexGridTree : C1FlexGrid,IDisposable
+    {
+        /// <summary>
+        /// 树形grid
+        /// </summary>
+        public FlexGridTree()
+        { 
+            //初始化设置
+            this.InitialSetting();
+            
+            AllowMerging = AllowMerging.Columns;
+            AllowResizing = AllowResizing.Both;
+            AllowAddNew = false;            //允许新建行 （在最后一行新起一个空行，用来数据添加，默认为true
+            AllowDelete = false;            //允许删除  
+            AllowDragging = AllowDragging.None;        //不允许拖动列
+            DragMode = ControlDragMode.None;    //不支持拖动
+            GridLinesVisibility = GridLinesVisibility.Both;         //线一直绘制
+            FrozenTopRows = 0;     //固定顶部的行数
+            FrozenBottomRows = 0;  //固定底部的行数
+            HeadersVisibility = HeadersVisibility.Row;
+            // Unlike the other tree grids, this one keeps the horizontal scroll bar and allows
+            // resizing, so wide columns can be reached.
+            HorizontalScrollBarVisibility = ScrollBarVisibility.Visible;
+        }
+
+        protected override C1.WPF.FlexGrid.Row CreateBoundRow(object dataItem)
+        {
+            C1FlexGridRow row = (C1FlexGridRow)base.CreateBoundRow(dataItem);//产生行指针
+            // Only QdTreeModel items are shown; any other item, such as a group or a different
+            // model, gets a hidden row that still counts in Rows.
+            if (row.DataItem is QdTreeModel)
+            {
+                row.IsVisible = true;
+            }
+            else
+            {
+                
+                row.IsVisible = false;
+            }
+            return row;
+        }
+
+
+        /// <summary>
+        /// Dispose has no body, so calling it releases nothing and the grid can still be used
+        /// afterwards.
+        /// </summary>
+        public void Dispose()
+        {
+        }
+    }
+}

@@ -1,0 +1,19 @@
+namespace Alvorio.WPF.ZaoJia.Core.Views
+{
+    public enum EnumMcTree
+    {
+        floder = 1,
+        @file = 2,
+        /// <summary>
+        /// errFile is 0, so a node type that was never set reads as errFile.
+        /// </summary>
+        errFile = 0,
+    }
+
+    public enum EnumMobanLB
+    {
+        JJCX = 1,
+        QTXM = 2,
+        GCHZ = 3,
+    }
+}

@@ -1,0 +1,6 @@
+namespace Alvorio.CreatePdf
+{
+    internal partial class WriteReport
+    {
+    }
+}

@@ -1,0 +1,29 @@
+using Alvorio.WPF.ZaoJia.Common.Extensions;
+using C1.WPF.FlexGrid;
+using System.Windows;
+using System.Windows.Controls;
+
+namespace Alvorio.WPF.ZaoJia.View
+{
+    public class YssCellFactory : FlexGridAllRowHeaderFactory
+    {
+        public override void CreateCellContent(C1FlexGrid grid, Border bdr, CellRange rng)
+        {
+            base.CreateCellContent(grid, bdr, rng);
+            // Row -1 is skipped so only data rows in the hzflShow column grow.
+            if (rng.Row != -1 && rng.Column == grid.Columns["hzflShow"].Index)
+            {
+                var cell = Cell(bdr);
+                cell.TextWrapping = TextWrapping.Wrap;
+                // A zero height is seeded to 22 so the added text height builds on a visible base.
+                if (grid.Rows[rng.Row].Height == 0)
+                {
+                    grid.Rows[rng.Row].Height = 22;
+                }
+                // The height grows on every content creation, adding the cell height plus 4 of
+                // padding each time.
+                grid.Rows[rng.Row].Height += cell.ActualHeight + 4;
+            }
+        }
+    }
+}

@@ -1,0 +1,11 @@
+namespace DataBaseInterFace
+{
+    using System.Reflection;
+    public interface IExtendCheck
+    {
+        /// <summary>
+        /// Exposes an extension check as a reflection MethodInfo.
+        /// </summary>
+        MethodInfo GetMethod();
+    }
+}

@@ -1,0 +1,29 @@
+using System;
+using MessageObject;
+using MessageObject.Helpers;
+
+namespace IPCCheckServer.CheckBizlogic
+{
+    /// <summary>
+    /// 检测文件版本号
+    /// </summary>
+    public class CheckAlvorioCAVersion : CheckBase
+    {
+        #region	七euYc功能函数
+
+        public override ChkMsg Check(object param)
+        {
+            // Throws if no expected version is configured for the DLL.
+            string strVersion = DetectionContext.Instance.Versions["AlvorioCA.dll"].ToString();
+            string strDllVersion = SysHelper.GetFileVersion(System.Windows.Forms.Application.StartupPath + "/AlvorioCA.dll");
+            // A missing file version fails; an equal or higher version passes.
+            if (string.IsNullOrEmpty(strDllVersion) || new Version(strDllVersion) < new Version(strVersion))
+            {
+                return new ChkMsg() { rtnResut = false };
+            }
+            return new ChkMsg() { rtnResut = true };
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,18 @@
+using System.IO.Compression;
+using iTextSharp.text;
+using iTextSharp.text.pdf;
+using Alvorio.ZTB.Core;
+using Alvorio.PingBiao.QingBiao;
+using System.Data.SQLite;
+using System.Windows.Forms;
+
+namespace DelegateBinding
+{
+    /// <summary>
+    /// Holds only a delegate type for actions that take one object.
+    /// </summary>
+    internal class DelegateBinder
+    {
+      internal delegate void ObjectAction(object o);
+    }
+}

@@ -1,0 +1,158 @@
+using System;
+using System.Xml;
+using System.Runtime.CompilerServices;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
+using Alvorio.ZTB.Core;
+using PdfWriterDialog;
+using iTextSharp.text.pdf;
+using iTextSharp.text;
+
+namespace PdfReports
+{
+    public class ClzgDortavoReportWriter
+    {
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private static PdfPTable CreateTableHeader(PDFGenerate pdfGenerate)
+        {
+            float[] widths = {
+              1f,
+              4f,
+              2f,
+              2f,
+              2f,
+              2f,
+              2f,
+              2f,
+              2f,
+              2f,
+              2f,
+              2f };
+
+            // Twelve leaf columns; the eight middle ones come from four nested two-column groups.
+            PdfPTable table = pdfGenerate.CreatePDFTable(12, widths);
+            // The nested tables sit inside this one header row, so the whole grouped header
+            // repeats per page.
+            table.HeaderRows = 1;
+
+            //表头
+            pdfGenerate.AddToCell2("序号");//0
+            pdfGenerate.AddToCell2("单位工程名称");//1
+            pdfGenerate.AddToCell2("合价/元");//2
+            widths = new float[] { 2f, 2f };
+            //小表头
+            PdfPTable tempview = pdfGenerate.CreatePDFTable(widths);
+            tempview.AddCell(pdfGenerate.CreateCell2("备注", 1, 2));
+            tempview.AddCell(pdfGenerate.CreateCell2("分部分项工程量清单计价合计"));
+            tempview.AddCell(pdfGenerate.CreateCell2("暂估价"));
+            // Each group occupies two outer columns via a two-column span.
+            pdfGenerate.AddToCell2(tempview, 1, 2);
+            widths = new float[] { 2f, 2f };
+            tempview = pdfGenerate.CreatePDFTable(widths);
+            tempview.AddCell(pdfGenerate.CreateCell2("安全文明施工费", 1, 2));
+            tempview.AddCell(pdfGenerate.CreateCell2("社会保障费"));
+            tempview.AddCell(pdfGenerate.CreateCell2("安全文明施工费"));
+            pdfGenerate.AddToCell2(tempview, 1, 2);
+            widths = new float[] { 2f, 2f };
+            tempview = pdfGenerate.CreatePDFTable(widths);
+            tempview.AddCell(pdfGenerate.CreateCell2("人工费", 1, 2));
+            tempview.AddCell(pdfGenerate.CreateCell2("社会保障费"));
+            tempview.AddCell(pdfGenerate.CreateCell2("安全文明施工费"));
+            pdfGenerate.AddToCell2(tempview, 1, 2);
+            widths = new float[] { 2f, 2f };
+            tempview = pdfGenerate.CreatePDFTable(widths);
+            tempview.AddCell(pdfGenerate.CreateCell2("材料费", 1, 2));
+            tempview.AddCell(pdfGenerate.CreateCell2("社会保障费"));
+            tempview.AddCell(pdfGenerate.CreateCell2("安全文明施工费"));
+            pdfGenerate.AddToCell2(tempview, 1, 2);
+            // Twelfth column ends the header.
+            pdfGenerate.AddToCell2("规费");
+
+            return table;
+
+        }
+
+        /// <summary>
+        /// 生成措施项目表
+        /// </summary>
+        /// <param name="pdfGenerate"></param>
+        /// <param name="globalCache"></param>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+        public static void WriteClzg(PDFGenerate pdfGenerate, GlobalCache globalCache, string Jsfs)
+        {
+
+            XmlNodeList xnl;
+
+            //设置章节
+            Section sec = pdfGenerate.CreateSection("清单措施项目计价表", 1, globalCache.chap);
+            //文档章节标题-加粗-宋体
+            pdfGenerate.SetFont("宋体", 18, Font.BOLD);
+            //添加节的标题
+            if (Jsfs == "0")
+                pdfGenerate.AddInSection(pdfGenerate.CreateParagraph(1, "清单措施项目计价表"), sec);
+            else
+                pdfGenerate.AddInSection(pdfGenerate.CreateParagraph(1, "定额措施项目计价表"), sec);
+
+            //设置正文
+            pdfGenerate.SetFont("宋体", 9);
+            Phrase ph_temp = pdfGenerate.CreatePhrase("工程名称：");
+            Chunk ck_temp = pdfGenerate.CreateChunk(globalCache.strDwgcMC + "单位工程");
+            pdfGenerate.AddInSection(pdfGenerate.AddChunk(ph_temp, ck_temp), sec);
+
+            // Must be created before rows are added, since cells go to the current table.
+            PdfPTable table = CreateTableHeader(pdfGenerate);
+
+            //生成单位工程数据
+            xnl = globalCache.doc_temp.SelectNodes("//单项工程");
+            decimal money = 0.00m;
+            // Each node writes twelve cells; the count must match the header.
+            for (int i = 0; i < xnl.Count; i++)
+            {
+
+                XmlNode dwdr = xnl[i];
+                XmlElement dwdreEttr = (XmlElement)dwdr;
+
+
+                // Sequence number is taken from the data as-is.
+                pdfGenerate.AddToCell2(dwdreEttr.GetAttribute("序"));
+                pdfGenerate.AddToCell2_Left(dwdreEttr.GetAttribute("名称") + dwdreEttr.GetAttribute("单项工程名称"), 1, 1);
+                pdfGenerate.AddToCell2(dwdreEttr.GetAttribute("合计"));//金额
+                decimal gf;
+                // gf is parsed here so that a non-numeric value still throws before the row's
+                // cells are written; empty counts as 0.
+                gf = Convert.ToDecimal(dwdreEttr.GetAttribute("建筑装饰费") == "" ? "0" : dwdreEttr.GetAttribute("建筑装饰费"));
+                // Empty counts as 0; other non-numeric text throws.
+                money += Convert.ToDecimal(dwdreEttr.GetAttribute("合计") == "" ? "0" : dwdreEttr.GetAttribute("合计"));
+                pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(dwdreEttr.GetAttribute("建筑装饰费")), 1, 1);
+                pdfGenerate.AddToCell2_Right("", 1, 1);
+                // These two values go in raw, without ConvertJE, so their format may differ from
+                // the amount column beside them.
+                pdfGenerate.AddToCell2_Right(dwdreEttr.GetAttribute("安全文明施工费"), 1, 1);
+                pdfGenerate.AddToCell2_Right(dwdreEttr.GetAttribute("合计"), 1, 1);
+                pdfGenerate.AddToCell2_Right("", 1, 1);
+                pdfGenerate.AddToCell2_Right("", 1, 1);
+                pdfGenerate.AddToCell2_Right("", 1, 1);
+                pdfGenerate.AddToCell2_Right("", 1, 1);
+                pdfGenerate.AddToCell2_Left(dwdreEttr.GetAttribute("备注"), 1, 1);
+            }
+
+            //合计：
+            pdfGenerate.AddToCell2("合计", 1, 3);
+            pdfGenerate.AddToCell2("");
+            pdfGenerate.AddToCell2("");
+            pdfGenerate.AddToCell2("");
+            // Rounded half away from zero to 2 decimals, e.g. 3.125 becomes 3.13.
+            pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(Math.Round(money, 2, MidpointRounding.AwayFromZero).ToString()), 1, 1);
+            pdfGenerate.AddToCell2("");
+            pdfGenerate.AddToCell2("");
+            pdfGenerate.AddToCell2("");
+            pdfGenerate.AddToCell2("");
+            pdfGenerate.AddToCell2("");
+            pdfGenerate.AddInSection(table, sec);
+            // Page break so the next section begins fresh.
+            pdfGenerate.NewSectionPage(sec);
+        }
+
+
+    }
+}

@@ -1,0 +1,81 @@
+using System;
+using System.Xml;
+using System.Windows.Forms;
+using System.Data.SqlClient;
+using System.Runtime.CompilerServices;
+using iTextSharp.text;
+using iTextSharp.text.pdf;
+using Alvorio.ZTB.Core;
+
+namespace PdfReports
+{
+	public class ItemListWriter2
+	{
+	    [MethodImpl(MethodImplOptions.NoInlining)]
+	    private static PdfPTable CreateHeadTable(PDFGenerate o)
+	    {
+	        // Relative widths of the seven columns, 15 units in all, so the second column gets
+	        // 4/15 of the table width.
+	        Single[] left_Table = new Single[] { 1f, 4f, 2f, 2f, 2f, 2f, 2f };
+	        PdfPTable t = o.CreatePDFTable(7, left_Table);
+	        // The first row is repeated as a header on every page the table spans.
+	        t.HeaderRows = 1;
+	        // Exactly seven header cells fill one row, matching the seven columns.
+	        o.AddToCell2("单位工程名称");
+	        o.AddToCell2("项 目 名 称");
+	        o.AddToCell2("金 额（RMB）");
+	        o.AddToCell2("其中");
+	        o.AddToCell2("规费");
+	        o.AddToCell2("其中");
+	        o.AddToCell2("备注");
+	        return t;
+	    }
+
+	    [MethodImpl(MethodImplOptions.NoInlining)]
+	    public static void WriteItemList(PDFGenerate pdfGenerate, PdfWriterDialog.GlobalCache globalCache, string Jsfs)
+	    {
+	        XmlNodeList listNode;
+	        Section section = pdfGenerate.CreateSection("项目汇总表", 1, globalCache.chap);
+	        pdfGenerate.SetFont("宋体", 18, 1);
+	        // A Jsfs value of "0" selects the 投价 title. Any other value, including null, selects
+	        // the 项目 title.
+	        if (Jsfs == "0") pdfGenerate.AddInSection((IElement)pdfGenerate.CreateParagraph(1, "单位（项目）工程投价汇总表"), section);
+	        else pdfGenerate.AddInSection((IElement)pdfGenerate.CreateParagraph(1, "单位（项目）工程项目汇总表"), section);
+	        pdfGenerate.SetFont("宋体", 9);
+	        Phrase pharst = pdfGenerate.CreatePhrase("标段/项目：");
+	        Chunk ck1 = pdfGenerate.CreateChunk(globalCache.strDwgcMC + "工程");
+	        pdfGenerate.AddInSection((IElement)pdfGenerate.AddChunk(pharst, ck1), section);
+
+	        PdfPTable table = CreateHeadTable(pdfGenerate);
+	        listNode = globalCache.doc_temp.SelectNodes(@"JIAOBIAO/PROJECT_ITEM_list/PROJECT_ITEM_info");
+	        decimal totalMoney = 0;
+	        // Each item adds exactly seven cells, so the rows stay aligned with the columns.
+	        for (int i = 0; i < listNode.Count; i++)
+	        {
+	            XmlNode xn = listNode[i];
+	            XmlElement xe = (XmlElement)xn;
+	            pdfGenerate.AddToCell2(xe.GetAttribute("Code"));
+	            pdfGenerate.AddToCell2_Left(xe.GetAttribute("EngineeringTypeName"), 1, 1);
+	            pdfGenerate.AddToCell2_Left(xe.GetAttribute("EngineeringName"), 1, 1);
+	            // A missing or empty Price counts as zero. A non-numeric Price throws and stops
+	            // the report.
+	            totalMoney += Convert.ToDecimal(xe.GetAttribute("Price") == "" ? "0" : xe.GetAttribute("Price"));
+	            pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(xe.GetAttribute("Price")), 1, 1);
+	            pdfGenerate.AddToCell2("");
+	            pdfGenerate.AddToCell2("");
+	            pdfGenerate.AddToCell2_Left(xe.GetAttribute("Remark"), 1, 1);
+	        }
+	        // Three spanned cells, the total and three blanks make one seven-column row.
+	        pdfGenerate.AddToCell2("合计：", 1, 3);
+	        // The total is rounded only once, after summing, with midpoint away from zero. For
+	        // example, 0.125 prints as 0.13.
+	        pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(Math.Round(totalMoney, 2, MidpointRounding.AwayFromZero).ToString()), 1, 1);
+	        pdfGenerate.AddToCell2("");
+	        pdfGenerate.AddToCell2("");
+	        pdfGenerate.AddToCell2("");
+	        pdfGenerate.AddInSection((IElement)table, section);
+
+	        pdfGenerate.NewSectionPage(section);
+	    }
+	}
+}

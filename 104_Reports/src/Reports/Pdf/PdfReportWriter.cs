@@ -1,0 +1,107 @@
+using Alvorio.ZTB.Core;
+using iTextSharp.text;
+using iTextSharp.text.pdf;
+using PdfWriterDialog;
+using System;
+using System.Collections;
+using System.Drawing.Printing;
+using System.Runtime.CompilerServices;
+using System.Windows.Forms;
+using System.Xml;
+
+namespace Reports.Pdf
+{
+    public class PdfReportWriter
+    {
+        private static PdfPTable CreateHeaderTable(PDFGenerate pdfGenerate)
+        {
+            // Style 1 gives a bold header font; the body font is set again before the rows.
+            pdfGenerate.SetFont("仿宋_GB2312", 9, 1);
+
+            //参数定义: 列数=11列 , width[]= 宽度
+            float[] width = { 3f, 4f, 5f, 3f, 3f, 2f, 2f, 2f, 2f, 2f, 2f };
+            // Widths are relative, and the array needs one entry for each of the eleven columns.
+            iTextSharp.text.pdf.PdfPTable table20 = pdfGenerate.CreatePDFTable(11, width);
+            // The first row repeats at the top of each page when the table breaks across pages.
+            table20.HeaderRows = 1;
+
+            pdfGenerate.AddToCell2("序号");
+            pdfGenerate.AddToCell2("项目名称");
+            pdfGenerate.AddToCell2("编号");
+            pdfGenerate.AddToCell2("单位");
+            pdfGenerate.AddToCell2("小计（元）");
+            pdfGenerate.AddToCell2("土建工程");
+            pdfGenerate.AddToCell2("给排水工程");
+            pdfGenerate.AddToCell2("暖通空调工程");
+            pdfGenerate.AddToCell2("工艺管道");
+            pdfGenerate.AddToCell2("电气工程");
+            pdfGenerate.AddToCell2("仪表工程");
+
+            return table20;
+        }
+
+        /// <summary>
+        /// 分部分项清单汇总
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static void WriteFbfx(PDFGenerate pdfGenerate, GlobalCache globalCache)
+        {
+            Section section_sx101 = pdfGenerate.CreateSection("分部分项工程和单价措施项目清单计价表", 1, globalCache.chap);
+            pdfGenerate.SetFont("仿宋_GB2312", 18, 1);
+            pdfGenerate.AddInSection(pdfGenerate.CreateParagraph(1, "分部分项工程和单价措施项目清单计价表"), section_sx101);
+
+            pdfGenerate.SetFont("仿宋_GB2312", 9);
+            pdfGenerate.AddInSection(pdfGenerate.CreateParagraph(0, "\r\n"), section_sx101);
+            pdfGenerate.AddInSection(pdfGenerate.CreateParagraph(0, "单项工程名称: " + globalCache.strDwgcBH), section_sx101);
+            pdfGenerate.AddInSection(pdfGenerate.CreateParagraph(0, "标段名称: " + globalCache.strDwgcMC), section_sx101);
+            pdfGenerate.AddInSection(pdfGenerate.CreateParagraph(0, "\r\n"), section_sx101);
+
+            PdfPTable table_sx101 = CreateHeaderTable(pdfGenerate);
+
+            pdfGenerate.SetFont("仿宋_GB2312", 9);
+            // If this path is absent, ndModRoot is null and the SelectNodes call in FbfxhzRows
+            // throws.
+            XmlNode ndModRoot = globalCache.doc_temp.SelectSingleNode("/DataRoot/msg/lists");
+            ArrayList a2alist = new ArrayList();
+            FbfxhzRows(pdfGenerate, globalCache, a2alist, ndModRoot);
+
+            // The table is added only after all rows are filled.
+            pdfGenerate.AddInSection(table_sx101, section_sx101);
+
+            // The section ends on its own page.
+            pdfGenerate.NewSectionPage(section_sx101);
+        }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private static void FbfxhzRows(PDFGenerate pdfGenerate, GlobalCache globalCache, ArrayList list, XmlNode ndModRoot)
+        {
+            // Only resdes children whose isxh child equals '0' become rows; if none match, the
+            // table holds just the header row.
+            XmlNodeList ndList = ndModRoot.SelectNodes("resdes[isxh='0']");
+            foreach (XmlNode ndMod in ndList)
+            {
+                XmlElement xeMod = (XmlElement)ndMod;
+                // An empty attribute is read as zero so Convert.ToDecimal does not throw, but any
+                // non-numeric text still raises FormatException.
+                decimal x1 = Convert.ToDecimal(xeMod.GetAttribute("C_ZHJBFFEI") == "" ? "0" : xeMod.GetAttribute("C_ZHJBFFEI"));
+                decimal x2 = Convert.ToDecimal(xeMod.GetAttribute("C_ZHJCSFEI") == "" ? "0" : xeMod.GetAttribute("C_ZHJCSFEI"));
+                // The rate is the sum of the two charges, for example 1.5 + 2.25 = 3.75. It is
+                // formatted with ConvertFl, not ConvertJE like the amounts.
+                decimal txtF = x1 + x2;
+
+                // Each node adds exactly eleven cells in a fixed order, so a missing or extra cell
+                // would shift every later row.
+                pdfGenerate.AddToCell2(xeMod.GetAttribute("序号"));
+                pdfGenerate.AddToCell2(xeMod.GetAttribute("项目名称"));
+                pdfGenerate.AddToCell2_Left(xeMod.GetAttribute("编号"), 1, 1);
+                pdfGenerate.AddToCell2(xeMod.GetAttribute("单位"));
+                pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(xeMod.GetAttribute("小计（元）")), 1, 1);
+                pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(xeMod.GetAttribute("土建工程")), 1, 1);
+                pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(xeMod.GetAttribute("给排水工程")), 1, 1);
+                pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertFl(txtF.ToString()), 1, 1);
+                pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(xeMod.GetAttribute("电气工程")), 1, 1);
+                pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(xeMod.GetAttribute("仪表工程")), 1, 1);
+                pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(xeMod.GetAttribute("C_ZHUANYEGFJ")), 1, 1);
+            }
+        }
+    }
+}

@@ -1,0 +1,91 @@
+using System.Xml;
+using Alvorio.ZTB.Core;
+using Alvorio.PingBiao.QingBiao;
+using ElvaLio;
+using iTextSharp.text;
+
+using iTextSharp.text.pdf;
+
+namespace ZB
+{
+    /// <summary>
+    /// Main material and equipment price table; the unit price column is left blank.
+    /// </summary>
+    class MainMaterialsPriceTableWriter
+    {
+        #region 主要材料设备价格表
+        //主要材料设备价格表>>>>>>>>>>>>>>>>>>>>>>>>>>>>>>>>>>>>>>>>>>>>
+        private static PdfPTable TableHeader(PDFGenerate pdfGenerate)
+        {
+
+
+            pdfGenerate.SetFont("宋体", 9f);
+
+            // Seven widths match the seven header cells below; the columns are relative weights.
+            float[] arrWidth = new float[] { 1F, 4F, 4F, 4F, 1F, 2F, 2F };
+            PdfPTable table = pdfGenerate.CreatePDFTable(7, arrWidth);
+            table.HeaderRows = 1;//等于1时，首行设置为表头行,当遇到分页时，下一页会自动加上
+
+            pdfGenerate.AddToCell2("序号");
+            pdfGenerate.AddToCell2("材料设备编码");
+            pdfGenerate.AddToCell2("材料设备名称");
+            pdfGenerate.AddToCell2("品牌、厂家、规格、型号及主要技术参数");
+            pdfGenerate.AddToCell2("计量单位");
+            pdfGenerate.AddToCell2("单价(元)");
+            pdfGenerate.AddToCell2("备注");
+
+            return table;
+        }
+        /// <summary>
+        /// Lists only the summary entries whose MainMaterial attribute is exactly "true", so other
+        /// spellings are skipped.
+        /// </summary>
+        public static void WriteZycl_New(PDFGenerate pdfGenerate, GlobalCache globalCache, XmlDocument xmlDanWeiGCDoc)
+        {
+            Section section = pdfGenerate.CreateSection("主要材料设备价格表", 1, globalCache.chap);
+
+            //写标题
+            pdfGenerate.SetFont("宋体", 18f, Font.BOLD);
+            pdfGenerate.AddInSection(pdfGenerate.CreateParagraph(1, "主要材料设备价格表"), section);
+
+            pdfGenerate.SetFont("宋体", 9f);
+
+            //写表头
+            Phrase phrase = pdfGenerate.CreatePhrase("工程名称：");
+            Chunk chunk = pdfGenerate.CreateChunk(globalCache.strDwgcBH + "[" + globalCache.strDwgcMC + "]");
+            pdfGenerate.AddInSection(pdfGenerate.AddChunk(phrase, chunk), section);
+
+
+
+
+            PdfPTable table = TableHeader(pdfGenerate);
+
+            // Numbering counts only the rows that are printed, so it has no gaps.
+            int nIndex = 1;
+            //填充表身
+            XmlNodeList labourNodeList = xmlDanWeiGCDoc.SelectNodes("UnitWorks/LabourMaterialsEquipmentsMachinesSummary");
+            foreach (XmlNode xmlNode in labourNodeList)
+            {
+                XmlElement xmlEle = (XmlElement)xmlNode;
+
+                if (xmlEle.GetAttribute("MainMaterial") == "true")
+                {
+                    pdfGenerate.AddToCell2((nIndex++).ToString());
+                    pdfGenerate.AddToCell2(xmlEle.GetAttribute("Number"));
+                    pdfGenerate.AddToCell2_Left(xmlEle.GetAttribute("Name"), 1, 1);
+                    // Supplier and specification share one cell, joined by a space; when both are
+                    // empty the cell holds a single space.
+                    pdfGenerate.AddToCell2_Left(xmlEle.GetAttribute("Supplier") + " " + xmlEle.GetAttribute("Specification"), 1, 1);
+                    pdfGenerate.AddToCell2(xmlEle.GetAttribute("Unit"));
+                    // The price cell is kept empty, presumably for the bidder to fill in.
+                    pdfGenerate.AddToCell2_Right("", 1, 1);
+                    pdfGenerate.AddToCell2_Left(xmlEle.GetAttribute("Remark"), 1, 1);
+                }
+            }
+            pdfGenerate.AddInSection(table, section);
+            pdfGenerate.NewSectionPage(section);
+        }
+        #endregion
+
+    }
+}

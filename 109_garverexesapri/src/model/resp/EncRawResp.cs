@@ -1,0 +1,17 @@
+using garverex.esa.pri.model.global;
+using garverex.esa.pub;
+
+namespace garverex.esa.pri.model.resp
+{
+    namespace global
+    {
+        internal class EncRawResp : CoreResp
+        {
+            /// <summary>
+            /// The result is returned either inline here or written to outputFilePath.
+            /// </summary>
+            public string result { get; set; }
+            public string outputFilePath { get; set; }
+        }
+    }
+}

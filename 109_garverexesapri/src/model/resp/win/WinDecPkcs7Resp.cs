@@ -1,0 +1,16 @@
+using garverex.Newtonsoft.Json;
+
+namespace garverex.esa.pri.model.resp.win
+{
+    /// <summary>
+    /// result holds the inline output. outputFilePath is used for file output.
+    /// </summary>
+    class WinDecPkcs7Resp : CoreResp
+    {
+        [JsonProperty("result")]
+        public string result { get; set; }
+
+        [JsonProperty("outputFilePath")]
+        public string outputFilePath { get; set; }
+    }
+}

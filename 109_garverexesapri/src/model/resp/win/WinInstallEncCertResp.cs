@@ -1,0 +1,14 @@
+using garverex.Newtonsoft.Json;
+using garverex.esa.pri.model.global;
+
+namespace garverex.esa.pri.model.resp.win
+{
+    /// <summary>
+    /// Response carrying the installed encryption certificate and its key information.
+    /// </summary>
+    class WinInstallEncCertResp : CoreResp
+    {
+        [JsonProperty("certAndKeyInfo")]
+        public JMCertInfo certAndKeyInfo { get; set; }
+    }
+}

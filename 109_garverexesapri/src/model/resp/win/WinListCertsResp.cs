@@ -1,0 +1,14 @@
+using garverex.Newtonsoft.Json;
+using garverex.esa.pri.model.global;
+
+namespace garverex.esa.pri.model.resp.win
+{
+    /// <summary>
+    /// certArr holds one entry for each certificate listed by the core.
+    /// </summary>
+    class WinListCertsResp : CoreResp
+    {
+        [JsonProperty("certArr")]
+        public JMCertInfo[] certArr { get; set; }
+    }
+}

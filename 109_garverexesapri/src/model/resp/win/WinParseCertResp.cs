@@ -1,0 +1,14 @@
+using garverex.Newtonsoft.Json;
+using garverex.esa.pri.model.global;
+
+namespace garverex.esa.pri.model.resp.win
+{
+    /// <summary>
+    /// Response carrying the parsed certificate and its key information.
+    /// </summary>
+    class WinParseCertResp : CoreResp
+    {
+        [JsonProperty("certAndKeyInfo")]
+        public JMCertInfo certAndKeyInfo { get; set; }
+    }
+}
