@@ -6,7 +6,7 @@ using System;
 
 namespace DataBaseInterFace
 {
-    public class DataCommon
+    public partial class DataCommon
     {
         public ClassLog Log;
         /// <summary>

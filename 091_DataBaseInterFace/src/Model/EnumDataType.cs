@@ -303,5 +303,13 @@ namespace DataBaseInterFace.Model
         /// 总承包服务费---专业工程定价
         /// </summary>
         Azgcdj,
+
+        // Members of 071's copy of this enum that the region importers name, added at the end so
+        // the numbers above stay as stored (071 numbers them differently).
+        ZjCs,
+        TypeA,
+        TypeB,
+        TypeC,
+        TypeE
     }
 }

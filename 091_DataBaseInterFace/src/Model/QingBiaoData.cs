@@ -10,7 +10,7 @@ namespace DataBaseInterFace.Model
     /// keep pointing at shared objects rather than copies after a round trip.
     /// </summary>
     [ProtoBuf.ProtoContract(AsReferenceDefault = true, SkipConstructor = true)]
-    public class QingBiaoData : ModelBase, IDicData
+    public partial class QingBiaoData : ModelBase, IDicData
     {
         /// <summary>
         /// Member numbers 1 to 10 identify fields in stored data, so renumbering or reusing one

@@ -13,7 +13,7 @@ using System.Data.Common;
 
 namespace QdHandle
 {
-    public class QdFunctions
+    public partial class QdFunctions
     {
         #region 成员变量
 

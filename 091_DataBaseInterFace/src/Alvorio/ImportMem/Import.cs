@@ -55,7 +55,7 @@ namespace Alvorio.ImportMem
         private DataBaseInterFace.ClassLog Log;
         private string configPath;
         private IDicData curMemdata;
-        private DataCommon dataFun = new DataCommon();
+        protected DataCommon dataFun = new DataCommon();
         private static volatile object objforlock = new object();
         private static bool isRunning = false;
         private static volatile int ThreadCount = 0;

@@ -561,7 +561,7 @@ namespace QingBiao_Core.Controllers
                         break;
                     }
                     string pdfEx = "";
-                    ok = vm.funs.ImportCheck(para.isZb, para.ztbPath, ref pdfEx);
+                    ok = vm.funs.ImportCheck(para.isZb, para.ztbPath, out pdfEx);
                     if (!ok)
                     {
                         ret.message = pdfEx;

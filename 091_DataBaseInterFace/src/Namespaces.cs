@@ -1,0 +1,3 @@
+// Namespace that a using line of DBHelper.cs names; none of its types is used. Declared empty so
+// the using line resolves.
+namespace Bradatra.Model.Server { }

@@ -1,0 +1,82 @@
+using System.IO;
+using System.Linq;
+using Alvorio.ImportMem;
+using DataBaseInterFace;
+using DataBaseInterFace.Model;
+using Xunit;
+
+namespace QingBiaoService.Tests
+{
+    /// <summary>Import: config_import.xml mapping, then a bid XML read into XmData.</summary>
+    public class ImportTests
+    {
+        [Fact]
+        public void ReadDataFromXml_MapsProjectUnitAndBillItems()
+        {
+            var import = new Import();
+            Assert.True(import.Initial(TestFiles.Area20, new ClassLog(TestFiles.NewDir())));
+            Assert.Equal("青海省招投标接口V2.0.xsd", import.GetXsdName("tb"));
+
+            XmData xm = import.ReadDataFromXml(TestFiles.GoodBid);
+
+            Assert.Equal("示例工程", xm.Xmxx.DicData["Mc"]);
+            Assert.Equal("示例投标人", xm.Ztbxx.DicData["Tbr"]);
+            Assert.Equal(2, xm.gGcList.Count);                // the project-level record (Lb 1) comes first
+            Dwgc gc = xm.gGcList[1];
+            Assert.Equal(3, gc.Lb);
+            Assert.Equal("DW01", gc.DicData["Bh"]);
+            Assert.Equal(3, gc.ListFbfx.Count);
+            QingBiaoData section = gc.ListFbfx[0];
+            Assert.Equal(EnumDataType.FenBu, section.DataType);
+            Assert.Equal(2, section.Children.Count);          // items nested under their section
+            QingBiaoData item2 = gc.ListFbfx[2];
+            Assert.Equal(EnumDataType.QingDan, item2.DataType);
+            Assert.Equal("m", item2.DicData["Dw"]);           // "Jldw??m": default when the attribute is absent
+            Assert.Equal("1800.00", item2.DicData["Hj"]);
+        }
+
+        [Fact]
+        public void Initial_ConfigElementWithoutELb_Fails()
+        {
+            string dir = TestFiles.NewDir();
+            TestFiles.WriteEncrypted(Path.Combine(dir, "config_import.xml"),
+                "<root tbxsd=\"t.xsd\"><JingJiBiao eLb=\"Xmxx\" Mc=\"Xmmc\" /><Qdmx Mc=\"Mc\" /></root>");
+            Assert.False(new Import().Initial(dir, new ClassLog(dir)));
+        }
+
+        [Fact]
+        public void ReadDataFromXml_ProjectWithoutCode_GetsAGeneratedBh()
+        {
+            string dir = TestFiles.NewDir();
+            TestFiles.WriteEncrypted(Path.Combine(dir, "config_import.xml"),
+                "<root><JingJiBiao eLb=\"Xmxx\" Bh=\"Xmbm\" Mc=\"Xmmc\" /></root>");
+            string xml = Path.Combine(dir, "x.xml");
+            File.WriteAllText(xml, "<JingJiBiao Xmmc=\"无编码工程\" />");
+            var import = new Import();
+            Assert.True(import.Initial(dir, new ClassLog(dir)));
+
+            XmData xm = import.ReadDataFromXml(xml);
+
+            Assert.False(string.IsNullOrEmpty(xm.Xmxx.Bh));
+            Assert.Equal("无编码工程", xm.Xmxx.DicData["Mc"]);
+        }
+    
+        [Fact]
+        public void ReadDataFromXml_UnitFieldWithAtReference_SumsTheItemsTheFilterKeeps()
+        {
+            // "@list,filter,parameters,column": a dynamic-LINQ filter over the unit's list, summed.
+            string dir = TestFiles.NewDir();
+            TestFiles.WriteEncrypted(Path.Combine(dir, "config_import.xml"),
+                "<root><JingJiBiao eLb=\"Xmxx\" Mc=\"Xmmc\" />" +
+                "<Dwgcxx eLb=\"Dwgc\" Bh=\"Dwgcbm\" TfHj=\"@ListFbfx,Mc.Contains(@0),土方,Hj\" />" +
+                "<Qdbt eLb=\"Qdbt\" Mc=\"Mc\" />" +
+                "<Qdmx eLb=\"Qdmx\" Mc=\"Mc\" Hj=\"Zhhj\" /></root>");
+            var import = new Import();
+            Assert.True(import.Initial(dir, new ClassLog(dir)));
+
+            XmData xm = import.ReadDataFromXml(TestFiles.GoodBid);
+
+            Assert.Equal(1800.00m, decimal.Parse(xm.gGcList[1].DicData["TfHj"]));   // only 挖一般土方
+        }
+    }
+}
