@@ -8,7 +8,7 @@ using NorvoBex;
 /// Static facade over one process-wide provider. Every member that forwards to cABase needs a
 /// successful CAInit first: until then cABase is null, and the call throws NullReferenceException.
 /// </summary>
-public class AlvoRioCA
+public partial class AlvoRioCA
 {
     /// <summary>
     /// Starts at -1, which GetCAInstance maps to null. CAInit(string) never updates this field, so

@@ -26,7 +26,7 @@ namespace Alvorio.Data
 
         // 构造函数
         public CommonDataRow2(string strTableName, string KeyFieldName, bool blnIntKeyField, string filePath, string passWord, ProviderType providerType)
-            : base(strTableName, KeyFieldName, blnIntKeyField, filePath, passWord, providerType)
+            : base(strTableName, new DataField(KeyFieldName, blnIntKeyField ? typeof(int) : typeof(string)), filePath, passWord, providerType)
         {
             // Requires T to have a public parameterless constructor; without one, Activator throws
             // a MissingMethodException here and the row cannot be built. The same holds for every
@@ -36,14 +36,14 @@ namespace Alvorio.Data
 
         // 构造函数
         public CommonDataRow2(string strTableName, string KeyFieldName, int KeyFieldValue, string filePath, string passWord, ProviderType providerType)
-            : base(strTableName, KeyFieldName, KeyFieldValue, filePath, passWord, providerType)
+            : base(strTableName, new DataField(KeyFieldName, typeof(int), KeyFieldValue), filePath, passWord, providerType)
         {
             POCO_Entity = (T)Activator.CreateInstance(typeof(T));
         }
 
         // 构造函数
         public CommonDataRow2(string strTableName, string KeyFieldName, string KeyFieldValue, string filePath, string passWord, ProviderType providerType)
-            : base(strTableName, KeyFieldName, KeyFieldValue, filePath, passWord, providerType)
+            : base(strTableName, new DataField(KeyFieldName, typeof(string), KeyFieldValue), filePath, passWord, providerType)
         {
             POCO_Entity = (T)Activator.CreateInstance(typeof(T));
         }

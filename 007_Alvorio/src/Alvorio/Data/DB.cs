@@ -222,9 +222,9 @@ namespace Alvorio.Data
             switch (this.DBProviderType)
             {
                 case ProviderType.Sqlite:
-                    return this.ExecuteToInt_Sqlite(strSql, param);
+                    return SqlMapper.ExecuteScalar<int>(this.connection_sqlite, strSql, param, null, null, null);
                 case ProviderType.Access2007:
-                    return this.ExecuteToInt_Access(strSql, param);
+                    return SqlMapper.ExecuteScalar<int>(this.connection_oledb, strSql, param, null, null, null);
                 default:
                     // A provider type not listed returns 0 without running anything.
                     return 0;

@@ -1,0 +1,29 @@
+// Stands in for Microsoft.Practices.EnterpriseLibrary.Data.Configuration.DatabaseSettings, with the
+// suite's CmdSwitch: the callers give every SQL text in a SQL Server form (@name parameters) and an
+// Oracle form (:name), and CmdSwitch picks the one for the configured database.
+using System.Configuration;
+
+namespace Microsoft.Practices.EnterpriseLibrary.Data.Configuration
+{
+    public class DatabaseSettings
+    {
+        /// <summary>
+        /// The Oracle form when the configured connection strings name an Oracle provider, else the
+        /// SQL Server form.
+        /// </summary>
+        public static string CmdSwitch(string sqlServerCommand, string oracleCommand)
+        {
+            return IsOracle() ? oracleCommand : sqlServerCommand;
+        }
+
+        private static bool IsOracle()
+        {
+            foreach (ConnectionStringSettings settings in ConfigurationManager.ConnectionStrings)
+            {
+                if (!string.IsNullOrEmpty(settings.ProviderName) && settings.ProviderName.IndexOf("Oracle", System.StringComparison.OrdinalIgnoreCase) >= 0)
+                    return true;
+            }
+            return false;
+        }
+    }
+}

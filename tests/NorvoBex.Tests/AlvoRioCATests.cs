@@ -1,0 +1,88 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Net.NetworkInformation;
+using System.Security.Cryptography;
+using System.Text;
+using Xunit;
+
+namespace NorvoBex.Tests
+{
+    public class AlvoRioCATests
+    {
+        [Theory]
+        [InlineData(2, "NorvoBex.CFCA.CFCAImp")]
+        [InlineData(25, "NorvoBex.HBEZCA.HBEZCAImp")]
+        [InlineData(52, "NorvoBex.MIDERIO.MIDERIOImp")]
+        [InlineData(69, "NorvoBex.WELTANO_XS.WELTANO_XSCAImp")]
+        [InlineData(0, "NorvoBex._CppAlvorioCA.AlvoRioCA")]
+        public void GetCAInstance_PicksTheVendorClassByType(int caType, string className)
+        {
+            Assert.Equal(className, AlvoRioCA.GetCAInstance(caType).GetType().FullName);
+        }
+
+        [Fact]
+        public void GetCAInstance_OfMinusOne_IsNull()
+        {
+            Assert.Null(AlvoRioCA.GetCAInstance(-1));
+        }
+
+        [Fact]
+        public void ConvertType_IgnoresCase()
+        {
+            Assert.Equal(2, NorvoBex.AlvorioCAType.ConvertType("cfca"));
+            Assert.Throws<ArgumentException>(() => NorvoBex.AlvorioCAType.ConvertType("NOCA"));
+        }
+
+        [Fact]
+        public void CAInit_OfAVendorWithoutItsControl_FailsThroughItsOwnErrorPath()
+        {
+            // SDLYCA hosts its signing ActiveX control on a form; without the control, CAInit
+            // reports 0. (Vendors that create COM objects by class id are not tried: Mono aborts
+            // the process when it cannot load ole32.)
+            Assert.Equal(0, AlvoRioCA.CAInit(14));
+        }
+
+        [Fact]
+        public void HashFile_IsTheFilesSha1()
+        {
+            string file = Path.GetTempFileName();
+            File.WriteAllText(file, "投标文件");
+            string expected = string.Concat(SHA1.Create().ComputeHash(File.ReadAllBytes(file)).Select(b => b.ToString("x2")));
+            Assert.Equal(expected, AlvoRioCA.HashFile(file));
+            File.Delete(file);
+        }
+
+        [Fact]
+        public void ManagedPaths_OfTheDefaultProvider()
+        {
+            // Type 0 takes the default provider without running its CAInit.
+            Assert.Equal(1, AlvoRioCA.CAInit(0));
+            Assert.Equal("900150983cd24fb0d6963f7d28e17f72", AlvoRioCA.EPMakeMD5("abc"));
+
+            string raw = AlvoRioCA.GetCurrentMachineKey2();
+            Assert.StartsWith(AlvoRioCA.GetMACAddr() + "&", raw);
+            string md5 = string.Concat(MD5.Create().ComputeHash(Encoding.UTF8.GetBytes(raw)).Select(b => b.ToString("x2")));
+            Assert.Equal(md5, AlvoRioCA.GetCurrentMachineKey());
+        }
+
+        [Fact]
+        public void GetMACAddr_IsAnAdapterAddress()
+        {
+            AlvoRioCA.CAInit(0);
+            string mac = AlvoRioCA.GetMACAddr();
+            string[] adapters = NetworkInterface.GetAllNetworkInterfaces()
+                .Where(n => n.NetworkInterfaceType != NetworkInterfaceType.Loopback)
+                .Select(n => string.Join(":", n.GetPhysicalAddress().GetAddressBytes().Select(b => b.ToString("X2")).ToArray()))
+                .ToArray();
+            Assert.True(mac == "" || adapters.Contains(mac), mac);
+        }
+
+        [Fact]
+        public void NativeCalls_WithoutAlvoRioCADll_FailAsDllNotFound()
+        {
+            AlvoRioCA.CAInit(0);
+            Assert.Throws<DllNotFoundException>(() => AlvoRioCA.GetCertSN());
+        }
+    }
+}

@@ -1,0 +1,51 @@
+using System;
+using System.Data;
+using System.IO;
+using Alvorio.Data;
+using Xunit;
+
+namespace NorvoBex.Tests
+{
+    public class AlvorioDataTests : IDisposable
+    {
+        private readonly string file = Path.Combine(Path.GetTempPath(), "alvorio-data-" + Guid.NewGuid().ToString("N") + ".db");
+
+        public AlvorioDataTests()
+        {
+            // Connection strings of Alvorio.Data carry FailIfMissing=True: the file must exist.
+            File.WriteAllBytes(file, new byte[0]);
+        }
+
+        public void Dispose()
+        {
+            try { File.Delete(file); } catch (IOException) { }
+        }
+
+        [Fact]
+        public void DB_CreatesWritesAndReadsSqliteFile()
+        {
+            DB db = new DB(file, "", ProviderType.Sqlite);
+            db.ExecuteNonQuery("create table Firm (Guid text primary key, Name text, Score integer)");
+            db.ExecuteNonQuery("insert into Firm (Guid, Name, Score) values (@Guid, @Name, @Score)", new { Guid = "g1", Name = "甲公司", Score = 90 });
+            db.ExecuteNonQuery("insert into Firm (Guid, Name, Score) values ('g2', 'B', 70)");
+
+            DataView dv = db.ExecuteDataView("select * from Firm order by Score desc");
+            Assert.Equal(2, dv.Count);
+            Assert.Equal("甲公司", dv[0]["Name"]);
+            Assert.Equal("B", db.ExecuteToString("select Name from Firm where Guid=@Guid", new { Guid = "g2" }));
+            db.CloseConn();
+        }
+    
+        [Fact]
+        public void ExecuteToInt_ReturnsTheQuerysValue()
+        {
+            DB db = new DB(file, "", ProviderType.Sqlite);
+            db.ExecuteNonQuery("create table TBFiles (ZBDYTimes integer)");
+            db.ExecuteNonQuery("insert into TBFiles values (3)");
+            db.ExecuteNonQuery("insert into TBFiles values (5)");
+            Assert.Equal(2, db.ExecuteToInt("select count(*) from TBFiles"));
+            Assert.Equal(5, db.ExecuteToInt("select max(ZBDYTimes) from TBFiles"));
+            db.CloseConn();
+        }
+    }
+}
