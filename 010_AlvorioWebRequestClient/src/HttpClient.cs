@@ -34,6 +34,13 @@ namespace Alvorio.WebRequestClient
             _serializeType = serializeType;
         }
 
+        /// <summary>
+        /// Replies are read as JSON.
+        /// </summary>
+        public HttpClient(ReqParamType reqParamType) : this(reqParamType, SerializeType.Json)
+        {
+        }
+
         public string Request(ReqMethodType method, string url, string param, Dictionary<string, string> headers = null)
         {
             // Only null or empty is rejected here; any other text is passed on to UrlCheck and

@@ -117,6 +117,23 @@ namespace Alvorio.WebRequestClient
         }
 
         /// <summary>
+        /// 记录异常日志 (the static form 063 calls)
+        /// </summary>
+        /// <param name="message">消息内容</param>
+        /// <param name="ex">异常信息</param>
+        public static void Error(string message, Exception ex)
+        {
+            try
+            {
+                LogUtil.LogException(ex, message);
+            }
+            catch
+            {
+
+            }
+        }
+
+        /// <summary>
         /// 获取网页的基本信息
         /// </summary>
         /// <returns></returns>

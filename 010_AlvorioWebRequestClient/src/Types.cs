@@ -12,7 +12,10 @@ namespace Alvorio.WebRequestClient
         /// <summary>
         /// get提交方式
         /// </summary>
-        Get
+        Get,
+        // The upper-case names are the ones 063 (written against a newer version) uses.
+        POST = Post,
+        GET = Get
     }
 
     /// <summary>
@@ -36,7 +39,9 @@ namespace Alvorio.WebRequestClient
         /// <summary>
         /// 原生提交
         /// </summary>
-        Raw
+        Raw,
+        // The upper-case name 063 uses.
+        JSON = Json
     }
 
     /// <summary>

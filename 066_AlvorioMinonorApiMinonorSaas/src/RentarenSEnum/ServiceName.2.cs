@@ -2,7 +2,7 @@ using System.Collections.Generic;
 
 namespace Alvorio.Minonor.Api.MinonorSaas.RentarenSEnum
 {
-    public static class ServiceName
+    public static partial class ServiceName
     {
         /// <summary>
         /// Has a single entry, which gives the gateway service name "ebpugateway".

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 
 namespace Alvorio.Minonor.Api.MinonorSaas.RentarenSEnum
 {
-    public static class SubServiceName
+    public static partial class SubServiceName
     {
         /// <summary>
         /// Maps a sub-service's Chinese name to its short code, for example "大模型服务" gives "llm".

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 namespace Alvorio.Minonor.Api.MinonorSaas.RentarenSEnum
 {
     //入库的文件附件参数类型 1：附件路径 2：下载地址
-    public static class UploadType
+    public static partial class UploadType
     { 
         /// <summary>
         /// Values are the strings "1" and "2", not numbers. Send them exactly as stored.

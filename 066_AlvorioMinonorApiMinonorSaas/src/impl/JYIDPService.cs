@@ -17,7 +17,7 @@ namespace Alvorio.Minonor.Api.MinonorSaas.impl
     /// MinonorRentarenSObject whose header reports success or the error, and whose result list is set only
     /// on success.
     /// </summary>
-    public class JYIDPService : DCBaseApi, IJYIDPService
+    public partial class JYIDPService : DCBaseApi, IJYIDPService
     {
         public JYIDPService() : base()
         {
@@ -58,7 +58,7 @@ namespace Alvorio.Minonor.Api.MinonorSaas.impl
             // Results are read only when the parsed reply is not null and its header code equals
             // the SUCCESS value compared as a string; any other code returns the object without a
             // result list.
-            if (responseObject != null && DCBaseApi.toStringValueReturnEnum(RentarenSEnum.SUCCESS).Equals(header.getCode()))
+            if (responseObject != null && DCBaseApi.toStringValueReturnEnum(RentarenSEnum.RESPONSE_STATUSCODE.SUCCESS.ToString()).Equals(header.getCode()))
             {
 
                 #region init result
@@ -122,7 +122,7 @@ namespace Alvorio.Minonor.Api.MinonorSaas.impl
             String responseJson = post(DCConfig.getWorkingDay_Year_URL, dictionary);
             MinonorRentarenSHeader header = new MinonorRentarenSHeader();
             JObject responseObject = getFrameHeader(responseClass, header, responseJson);
-            if (responseObject != null && DCBaseApi.toStringValueReturnEnum(RentarenSEnum.SUCCESS).Equals(header.getCode()))
+            if (responseObject != null && DCBaseApi.toStringValueReturnEnum(RentarenSEnum.RESPONSE_STATUSCODE.SUCCESS.ToString()).Equals(header.getCode()))
             {
 
                 #region init result
@@ -179,7 +179,7 @@ namespace Alvorio.Minonor.Api.MinonorSaas.impl
             // This call reads the reply through getHeader, while the first two working-day calls
             // use getFrameHeader; keep that in mind when aligning them.
             JObject responseObject = getHeader(responseClass, header, responseJson);
-            if (responseObject != null && DCBaseApi.toStringValueReturnEnum(RentarenSEnum.SUCCESS).Equals(header.getCode()))
+            if (responseObject != null && DCBaseApi.toStringValueReturnEnum(RentarenSEnum.RESPONSE_STATUSCODE.SUCCESS.ToString()).Equals(header.getCode()))
             {
 
                 #region init result
@@ -231,7 +231,7 @@ namespace Alvorio.Minonor.Api.MinonorSaas.impl
             String responseJson = post(DCConfig.getExchangeRate, dictionary);
             MinonorRentarenSHeader header = new MinonorRentarenSHeader();
             JObject responseObject = getHeader(responseClass, header, responseJson);
-            if (responseObject != null && DCBaseApi.toStringValueReturnEnum(RentarenSEnum.SUCCESS).Equals(header.getCode()))
+            if (responseObject != null && DCBaseApi.toStringValueReturnEnum(RentarenSEnum.RESPONSE_STATUSCODE.SUCCESS.ToString()).Equals(header.getCode()))
             {
 
                 #region init result

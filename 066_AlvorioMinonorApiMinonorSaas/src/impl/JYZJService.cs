@@ -4,8 +4,6 @@ using Alvorio.Minonor.Api.MinonorSaas.model;
 using Alvorio.Minonor.Api.MinonorSaas.RentarenSEnum;
 using Alvorio.Minonor.Api.MinonorSaas.util;
 using Alvorio.Minonor.Api.iface;
-using Alvorio.Minonor.Api.model;
-using Alvorio.Minonor.Api.util;
 using Alvorio.Minonor.Api.ztb.api.client.util;
 using Newtonsoft.Json.Linq;
 using System;
@@ -23,7 +21,7 @@ namespace Alvorio.Minonor.Api.MinonorSaas.impl
     /// copied into the result, and the body is read only when the code equals the OK status string.
     /// On any other code the result carries only the header.
     /// </summary>
-    public class JYZJService : DCBaseApi, IJYZJService
+    public partial class JYZJService : DCBaseApi, IJYZJService
     {
         /// <summary>
         /// Sent as appguid by GetModelTempList, checkBatchSimilarity, getPBBFXML and

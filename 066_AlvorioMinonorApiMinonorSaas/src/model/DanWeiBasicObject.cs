@@ -4,7 +4,6 @@ using System.Security.Cryptography;
 using System.Security.Cryptography.X509Certificates;
 using Newtonsoft.Json;
 using Org.BouncyCastle.Asn1;
-using Org.BouncyCastle.Crypto.Tls;
 using Org.BouncyCastle.Security;
 
 namespace Alvorio.Minonor.Api.MinonorSaas.model

@@ -1,7 +1,7 @@
-using SelveMex.BouncyCastle.src.asn1.x509;
+using Org.BouncyCastle.Asn1.X509;
 
-using SelveMex.BouncyCastle.src.asn1.cms;
-using SelveMex.BouncyCastle.src.asn1;
+using Org.BouncyCastle.Asn1.Cms;
+using Org.BouncyCastle.Asn1;
 
 namespace Signing
 {
@@ -14,9 +14,9 @@ namespace Signing
         /// The caller supplies the digest bytes already computed. This method receives no content
         /// to hash itself.
         /// </summary>
-        SelveMex.BouncyCastle.src.asn1.cms.SignerInfo Generate(
-            SelveMex.BouncyCastle.src.asn1.DerObjectIdentifier contentType,
-            SelveMex.BouncyCastle.src.asn1.x509.AlgorithmIdentifier digestAlgorithm,
+        Org.BouncyCastle.Asn1.Cms.SignerInfo Generate(
+            Org.BouncyCastle.Asn1.DerObjectIdentifier contentType,
+            Org.BouncyCastle.Asn1.X509.AlgorithmIdentifier digestAlgorithm,
             byte[] calculatedDigest);
     }
 }

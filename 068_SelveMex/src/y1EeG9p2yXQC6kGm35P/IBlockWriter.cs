@@ -1,4 +1,4 @@
-using SelveMex.BouncyCastle.src.asn1;
+using Org.BouncyCastle.Asn1;
 
 namespace y1EeG9p2yXQC6kGm35P
 {

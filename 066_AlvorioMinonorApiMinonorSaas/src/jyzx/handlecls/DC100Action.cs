@@ -14,7 +14,7 @@ namespace Alvorio.Minonor.Api.MinonorSaas.jyzx.handlecls
         /// appSecret and iv. A missing data, totalCount, totalPage, content, leaglPersonBase or
         /// attachList key makes ToString run on null and throw.
         /// </summary>
-        public EnterpriseObject getEnterpriseObject(JObject obj, string appSecret, string iv)
+        public override EnterpriseObject getEnterpriseObject(JObject obj, string appSecret, string iv)
         {
             EnterpriseObject enterpriseObject = new EnterpriseObject();
             JObject item = JObject.Parse(obj["data"].ToString());

@@ -14,7 +14,7 @@ namespace Alvorio.Minonor.Api.MinonorSaas.jyzx.handlecls
         /// stored through setLeaglPersonBaseE11, so setLeaglPersonBase is never called here.
         /// Missing keys throw the same way.
         /// </summary>
-        public EnterpriseObject getEnterpriseObject(JObject obj, string appSecret, string iv)
+        public override EnterpriseObject getEnterpriseObject(JObject obj, string appSecret, string iv)
         {
             EnterpriseObject enterpriseObject = new EnterpriseObject();
             JObject item = JObject.Parse(obj["data"].ToString());

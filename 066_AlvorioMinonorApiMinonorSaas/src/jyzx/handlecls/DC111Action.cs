@@ -5,9 +5,7 @@ using Alvorio.Minonor.Api.MinonorSaas.chain.domain;
 using Alvorio.Minonor.Api.MinonorSaas.domain;
 using Alvorio.Minonor.Api.MinonorSaas.util;
 using Alvorio.Minonor.Api.MinonorSaas.model;
-using Alvorio.Minonor.Api.MinonorSaas.persistence.minonor.dao.impl;
 using Newtonsoft.Json;
-using Alvorio.Minonor.Api.MinonorSaas.persistence.minonor.domain.dbmodel;
 using System.Runtime.CompilerServices;
 
 namespace Alvorio.Minonor.Api.MinonorSaas.jyzx.handlecls
@@ -19,7 +17,7 @@ namespace Alvorio.Minonor.Api.MinonorSaas.jyzx.handlecls
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
 
-        public EnterpriseObject getEnterpriseObject(JObject obj, String appSecret, String iv)
+        public override EnterpriseObject getEnterpriseObject(JObject obj, String appSecret, String iv)
         {
             EnterpriseObject enterprise = new EnterpriseObject();
             // The ToString and Parse pair lets "data" come as nested JSON or as a string of JSON.

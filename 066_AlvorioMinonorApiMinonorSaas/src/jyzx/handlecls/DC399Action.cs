@@ -3,8 +3,6 @@ using Alvorio.Minonor.Api.MinonorSaas;
 using Alvorio.Minonor.Api.MinonorSaas.Base;
 using Alvorio.Minonor.Api.MinonorSaas.util;
 using Alvorio.Minonor.Api.MinonorSaas.domain;
-using Alvorio.Minonor.Api.MinonorSaas.EntityClient;
-using Alvorio.Minonor.Api.MinonorSaas.jyzx.domain;
 using Alvorio.Minonor.Api.MinonorSaas.model;
 using System.Collections.Generic;
 
@@ -24,7 +22,7 @@ namespace Alvorio.Minonor.Api.MinonorSaas.jyzx.handlecls
         /// <param name="appSecret">数据解密key</param>
         /// <param name="iv">数据解密key</param>
         /// <returns></returns>
-        public EnterpriseObject getEnterpriseObject(JObject obj, string appSecret, string iv)
+        public override EnterpriseObject getEnterpriseObject(JObject obj, string appSecret, string iv)
         {
             EnterpriseObject result = new EnterpriseObject();
 

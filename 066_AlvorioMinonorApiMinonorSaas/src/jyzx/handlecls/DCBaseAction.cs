@@ -4,8 +4,6 @@ using Alvorio.Minonor.Api.MinonorSaas;
 using Alvorio.Minonor.Api.MinonorSaas.Base;
 using Alvorio.Minonor.Api.MinonorSaas.util;
 using Alvorio.Minonor.Api.MinonorSaas.domain;
-using Alvorio.Minonor.Api.MinonorSaas.EntityClient;
-using Alvorio.Minonor.Api.MinonorSaas.jyzx.domain;
 using Alvorio.Minonor.Api.MinonorSaas.model;
 using System.Collections.Generic;
 
@@ -73,10 +71,10 @@ namespace Alvorio.Minonor.Api.MinonorSaas.jyzx.handlecls
         /// 默认实现 不解析企业对象，返回 null
         /// </summary>
         /// <returns></returns>
-        public EnterpriseObject getEnterpriseObject(JObject obj, string appSecret, string iv)
+        public virtual EnterpriseObject getEnterpriseObject(JObject obj, string appSecret, string iv)
         {
             // Returns null without reading its arguments. The DC actions declare their own method
-            // with this signature.
+            // with this signature, overriding this one.
             return null;
         }
     }

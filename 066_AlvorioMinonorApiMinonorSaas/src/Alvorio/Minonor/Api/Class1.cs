@@ -658,10 +658,10 @@ namespace Alvorio.Minonor.Api
                 // WebException when it runs out.
                 httpWebRequest.Timeout = 20000;
                 httpWebRequest.ContentType = global::uOGQ3I8Ku9iiX1bBDh.vGdBv7GnqH5JSAf2Nu.iL317WKwKi(2796);
-                // There are two auth headers. One comes from TokenUtil.createToken with a null
-                // dictionary. The other comes from ssotoken(), which makes its own HTTP call
+                // There are two auth headers. One comes from TokenUtil.createToken with null
+                // params. The other comes from ssotoken(), which makes its own HTTP call
                 // before this request is sent, and a failure there lands in the catch below.
-                httpWebRequest.Headers.Add(global::uOGQ3I8Ku9iiX1bBDh.vGdBv7GnqH5JSAf2Nu.iL317WKwKi(2866), TokenUtil.createToken(global::uOGQ3I8Ku9iiX1bBDh.vGdBv7GnqH5JSAf2Nu.iL317WKwKi(2900), global::uOGQ3I8Ku9iiX1bBDh.vGdBv7GnqH5JSAf2Nu.iL317WKwKi(2916), (Dictionary<string, string>) null));
+                httpWebRequest.Headers.Add(global::uOGQ3I8Ku9iiX1bBDh.vGdBv7GnqH5JSAf2Nu.iL317WKwKi(2866), TokenUtil.createToken(global::uOGQ3I8Ku9iiX1bBDh.vGdBv7GnqH5JSAf2Nu.iL317WKwKi(2900), global::uOGQ3I8Ku9iiX1bBDh.vGdBv7GnqH5JSAf2Nu.iL317WKwKi(2916), (string) null));
                 httpWebRequest.Headers.Add(global::uOGQ3I8Ku9iiX1bBDh.vGdBv7GnqH5JSAf2Nu.iL317WKwKi(2942), Class1.ssotoken());
                 // On .NET Framework, Encoding.Default is the system ANSI code page, while the
                 // response below is decoded as UTF-8.

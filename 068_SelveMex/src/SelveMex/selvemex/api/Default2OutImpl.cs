@@ -10,7 +10,7 @@ using SelveMex.selvemex.bean.cert;
 using SelveMex.selvemex.bean.mcertresp;
 using SelveMex.selvemex.service;
 using SelveMex.selvemex.utils;
-using SelveMex.text.pdf;
+using iTextSharp.text.pdf;
 
 namespace SelveMex.selvemex.api
 {

@@ -1,6 +1,6 @@
 using SelveMex.selvemex.utils;
 using System;
-using SelveMex.text.pdf;
+using iTextSharp.text.pdf;
 
 namespace SelveMex.selvemex.service
 {

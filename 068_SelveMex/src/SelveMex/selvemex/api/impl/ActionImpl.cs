@@ -4,9 +4,9 @@ using SelveMex.selvemex.bean;
 using SelveMex.selvemex.service;
 using SelveMex.selvemex.utils;
 using System.Collections.Generic;
-using SelveMex.text.pdf;
-using Epsoft.Json;
-using Epsoft.Json.Linq;
+using iTextSharp.text.pdf;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
 using SelveMex.selvemex.asn1.check;
 using SelveMex.selvemex.bean.cert;
 using SelveMex.selvemex.bean.req;
@@ -81,9 +81,10 @@ namespace SelveMex.selvemex.api.impl
             {
                 if (!CertUtils.IsMcert())
                 {
-                    // Outside the mcert mode the reader also gets the source path; note that
-                    // getPDF is called a second time here rather than reusing pdf.
-                    pdfReader = new PdfReader("", outApi.getPDF(req.pdf), req.pdf.src);
+                    // Outside the mcert mode getPDF is called a second time here rather than
+                    // reusing pdf. (The embedded reader also took the source path; the served
+                    // iTextSharp PdfReader has no such constructor.)
+                    pdfReader = new PdfReader(outApi.getPDF(req.pdf));
                 }
                 else
                 {
