@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Xml;
+using System.util; // NullValueDictionary: the map type of the served iText 4.1.6 port
 using System.Text;
 using System.Windows;
 using System.Runtime.InteropServices;
@@ -12,7 +13,7 @@ using iTextSharp.text.pdf;
 using iTextSharp.text.pdf.security;
 
 using iTextSharp.text.xml;
-using iTextSharp.xmp.impl;
+// using iTextSharp.xmp.impl;  (iText 5 XMP; nothing in this file uses it and the served 4.1.6 port has no such namespace)
 
 using Microsoft.Win32;
 
@@ -131,7 +132,7 @@ namespace PDFCommon
                 PdfReader r=new PdfReader(orifn);
                 PdfStamper st = PdfStamper.CreateSignature(r, new FileStream(Desfn, FileMode.Create), '\0', null,true);
                 Rectangle rect = MyPDFCommon4muPDF.MuPdf2iText(r, PageNO, leftTopPosX, leftTopPosY, rightBottomPosX, rightBottomPosY);
-                st.Writer.SetPdfVersion(PdfWriter.PDF_VERSION_1_7);
+                st.Writer.SetPdfVersion(PdfWriter.PdfVersion17);
                 PdfSignatureAppearance appearance = st.SignatureAppearance;
                 appearance.SetVisibleSignature(rect, PageNO, null);
                 appearance.SignDate = DateTime.Now;
@@ -141,7 +142,8 @@ namespace PDFCommon
                 appearance.Location = "金润股份";
 
                 String alias = null;
-                Org.BouncyCastle.Pkcs.Pkcs12Store pk12 = new Org.BouncyCastle.Pkcs.Pkcs12Store(new FileStream(pfxFileName, FileMode.Open, FileAccess.Read), password.ToCharArray());
+                Org.BouncyCastle.Pkcs.Pkcs12Store pk12 = new Org.BouncyCastle.Pkcs.Pkcs12StoreBuilder().Build();
+                pk12.Load(new FileStream(pfxFileName, FileMode.Open, FileAccess.Read), password.ToCharArray());
                 foreach (Object item in pk12.Aliases)
                 {
                     alias = (String)item;
@@ -162,7 +164,7 @@ namespace PDFCommon
                 no.AddImage(stamp);
 
                 IExternalSignature pks = new PrivateKeySignature(pk, "SHA-256");
-                MakeSignature.SignDetached(appearance, pks, chain, null, null, null, 0, CryptoStandard.CMS);
+                MakeSignature.SignDetached(appearance, pks, chain, null, null, null, 0, CryptoStandard.Cms);
 
                 st.Close();
 
@@ -231,16 +233,16 @@ namespace PDFCommon
 
             PdfStamper stp = PdfStamper.CreateSignature(r, new FileStream(fnDesPDF, FileMode.Create), '\0', null,true);
 
-            stp.Writer.SetPdfVersion(PdfWriter.PDF_VERSION_1_7);
+            stp.Writer.SetPdfVersion(PdfWriter.PdfVersion17);
             PdfSignatureAppearance sap = stp.SignatureAppearance;
             sap.SetVisibleSignature(rt, PageNO, null);
             sap.SignDate = DateTime.Now;
-            sap.Certificate = cert;
+            sap.SetCrypto(null, new Org.BouncyCastle.X509.X509Certificate[] { cert }, null, PdfSignatureAppearance.SelfSigned); // 4.1.6 port: the certificate is set with SetCrypto
             sap.Reason = reason;
             sap.Location = location;
             sap.Acro6Layers = true;
 
-            PdfSignature dic = new PdfSignature(PdfName.ADOBE_PPKMS, PdfName.ADBE_PKCS7_SHA1);
+            PdfSignature dic = new PdfSignature(PdfName.AdobePpkms, PdfName.AdbePkcs7Sha1);
             dic.Date = new PdfDate(sap.SignDate);
             dic.Name = CertificateInfo.GetSubjectFields(cert).GetField("CN");
             dic.Reason = sap.Reason;
@@ -254,12 +256,12 @@ namespace PDFCommon
 
             int contentEstimated = 4000;
 
-            Dictionary<PdfName, int> exc = new Dictionary<PdfName, int>();
-            exc[PdfName.CONTENTS] = contentEstimated * 2 + 2;
+            NullValueDictionary<PdfName, int> exc = new NullValueDictionary<PdfName, int>();
+            exc[PdfName.Contents] = contentEstimated * 2 + 2;
             sap.PreClose(exc);
 
             HashAlgorithm sha1 = new SHA1CryptoServiceProvider();
-            Stream s = sap.GetRangeStream();
+            Stream s = sap.RangeStream;
             int read = 0;
             byte[] buff = new byte[8192];
             while ((read = s.Read(buff, 0, 8192)) > 0)
@@ -275,7 +277,7 @@ namespace PDFCommon
 
             Array.Copy(pk, 0, outc, 0, pk.Length);
 
-            dic2.Put(PdfName.CONTENTS, new PdfString(outc).SetHexWriting(true));
+            dic2.Put(PdfName.Contents, new PdfString(outc).SetHexWriting(true));
             sap.Close(dic2);
 
             r.Close();
@@ -312,7 +314,7 @@ namespace PDFCommon
             contents = signer.GetSignature();
 
             // this adds a signer to the SignerStore (can be more than one) 
-            System.Collections.IList signerStore = new System.Collections.ArrayList();
+            List<SignerInformation> signerStore = new List<SignerInformation>();
             signerStore.Add(signer);
             // this replaces signer list
             signedData = CmsSignedData.ReplaceSigners(signedData, new SignerInformationStore(signerStore));
@@ -498,7 +500,7 @@ namespace PDFCommon
             try
             {
                 if (null == st.MoreInfo)
-                    st.MoreInfo = new Dictionary<string, string>();
+                    st.MoreInfo = new NullValueDictionary<string, string>();
                 XmlNodeList nodeList = nSetDI.SelectNodes("MoreInfo");
                 for (int i = 0; i < nodeList.Count; i++)
                 {
@@ -699,7 +701,7 @@ namespace PDFCommon
                 for (int i = 1; i <= r.NumberOfPages; i++)
                 {
                     PdfDictionary p = r.GetPageN(i);
-                    p.Remove(PdfName.ANNOTS);
+                    p.Remove(PdfName.Annots);
                 }
                 return null;
             }
@@ -719,7 +721,7 @@ namespace PDFCommon
         public static bool VerifySignature(ref PdfReader r, string SigName)
         {
             AcroFields af = r.AcroFields;
-            PdfPKCS7 pk=af.VerifySignature(SigName);
+            PdfPkcs7 pk=af.VerifySignature(SigName);
 
             return pk.Verify();
         }
@@ -813,7 +815,7 @@ namespace PDFCommon
             try
             {
                 int iCount = int.Parse(nVerifySig.Attributes["Count"].Value);
-                List<string> names=null;
+                IList<string> names=null;
                 if (-1 == iCount)
                 {
                     AcroFields af = r.AcroFields;

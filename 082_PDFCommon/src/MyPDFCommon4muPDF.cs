@@ -7,12 +7,14 @@ using System.Security.Cryptography;
 using System.Security.Cryptography.X509Certificates;
 
 using System.Xml;
+using System.util; // INullValueDictionary: the bookmark map type of the served iText 4.1.6 port
 
 using iTextSharp.text;
 using iTextSharp.text.pdf;
 using iTextSharp.text.pdf.security;
 using Ocx4ZALDERA;
-using ZALTALORCommon;
+using WWBCommon; // was ZALTALORCommon: the common library (MyCommon, CStrPair) is WWBCommon
+using CStrPair = WWBCommon.CStrPair;
 
 
 namespace PDFCommon
@@ -194,7 +196,7 @@ namespace PDFCommon
             XmlElement sealsNode = doc.CreateElement("SealsInfo");
 
             AcroFields af = r.AcroFields;
-            List<string> names = af.GetSignatureNames();
+            IList<string> names = af.GetSignatureNames();
             foreach (string name in names)
             {
                 XmlElement sealInfo = doc.CreateElement("SealInfo");
@@ -202,9 +204,10 @@ namespace PDFCommon
                 sealInfo.SetAttribute("SignatureName", name);
                 sealInfo.SetAttribute("SignatureCoversWholeDocument", af.SignatureCoversWholeDocument(name) ? "1" : "0");
 
-                IList<AcroFields.FieldPosition> fps = af.GetFieldPositions(name);
-                foreach (AcroFields.FieldPosition fp in fps)
+                float[] fps = af.GetFieldPositions(name); // the 4.1.6 port gives [page, llx, lly, urx, ury] groups
+                for (int k = 0; k + 4 < fps.Length; k += 5)
                 {
+                    var fp = new { page = (int)fps[k], position = new iTextSharp.text.Rectangle(fps[k + 1], fps[k + 2], fps[k + 3], fps[k + 4]) };
                     XmlElement pos = doc.CreateElement("Position");
                     pos.SetAttribute("Page", fp.page.ToString());
                     iTextSharp.text.Rectangle position = fp.position;
@@ -216,7 +219,7 @@ namespace PDFCommon
 
                     sealInfo.AppendChild(pos);
                 }
-                PdfPKCS7 pk = af.VerifySignature(name);
+                PdfPkcs7 pk = af.VerifySignature(name);
 
                 XmlElement element1 = doc.CreateElement("Cert");
                 element1.SetAttribute("SN", pk.SigningCertificate.SerialNumber.ToString(16).ToUpper());
@@ -247,7 +250,7 @@ namespace PDFCommon
 
             }
 
-            IDictionary<string, string> info = r.Info;
+            INullValueDictionary<string, string> info = r.Info;
             string str = null;
             if (info.TryGetValue("JrSeals", out str))
             {
@@ -328,7 +331,7 @@ namespace PDFCommon
             for (int iPageIndex = 1; iPageIndex <= r.NumberOfPages; iPageIndex++)
             {
                 iTextSharp.text.pdf.PdfDictionary page = r.GetPageN(iPageIndex);
-                PdfArray annots = page.GetAsArray(PdfName.ANNOTS);
+                PdfArray annots = page.GetAsArray(PdfName.Annots);
                 if (null == annots) continue;//no annotation
 
                 for (int i = 0; i < annots.Size; i++)
@@ -344,7 +347,7 @@ namespace PDFCommon
                     {
                         if (!entry.Key.IsName())
                             continue;
-                        if (PdfName.RECT.Equals(entry.Key))
+                        if (PdfName.Rect.Equals(entry.Key))
                         {
                             if (!entry.Value.IsArray()) continue;
                             PdfArray r1 = (PdfArray)entry.Value;
@@ -360,11 +363,11 @@ namespace PDFCommon
                             float b = ((PdfNumber)r1[1]).FloatValue;
                             float w = ((PdfNumber)r1[2]).FloatValue;
                             float h = ((PdfNumber)r1[3]).FloatValue;
-                            iTextSharp.text.Rectangle position = new iTextSharp.text.Rectangle(l, b, w, h, 0);
+                            iTextSharp.text.Rectangle position = new iTextSharp.text.Rectangle(l, b, w, h);
                             rectP = iText2MuPdf(r, iPageIndex, position);
 
                         }
-                        else if (PdfName.SUBTYPE.Equals(entry.Key))
+                        else if (PdfName.Subtype.Equals(entry.Key))
                         {
                             subtype = (PdfName)entry.Value;
                         }
@@ -372,11 +375,11 @@ namespace PDFCommon
                         {
                             title = (PdfString)entry.Value;
                         }
-                        else if (PdfName.CONTENTS.Equals(entry.Key))
+                        else if (PdfName.Contents.Equals(entry.Key))
                         {
                             contents = (PdfString)entry.Value;
                         }
-                        else if (PdfName.OPEN.Equals(entry.Key))
+                        else if (PdfName.Open.Equals(entry.Key))
                         {
                             open = (PdfBoolean)entry.Value;
                         }
@@ -385,7 +388,7 @@ namespace PDFCommon
                             strIndirect = entry.Value.ToString();
                         }
                     }
-                    if (null != subtype && subtype.Equals(PdfName.TEXT))
+                    if (null != subtype && subtype.Equals(PdfName.Text))
                     {
                         XmlElement Annote = doc.CreateElement("Annotate");
                         Annote.SetAttribute("SubType", "TEXT");
@@ -421,26 +424,26 @@ namespace PDFCommon
         {
             //Create a new element node.
             XmlElement Bookmarks = doc.CreateElement("Bookmarks");
-            IList<Dictionary<string, Object>> bookmarkList = SimpleBookmark.GetBookmark(r);
+            IList<INullValueDictionary<string, Object>> bookmarkList = SimpleBookmark.GetBookmark(r);
 
             GetBookmark(bookmarkList, ref doc, ref Bookmarks, ref r);
 
             return Bookmarks;
         }
 
-        static bool GetBookmark(IList<Dictionary<string, Object>> list, ref XmlDocument doc, ref XmlElement root, ref PdfReader r)
+        static bool GetBookmark(IList<INullValueDictionary<string, Object>> list, ref XmlDocument doc, ref XmlElement root, ref PdfReader r)
         {
             if (null == list)
                 return true;
 
-            foreach (Dictionary<string, Object> map in list)
+            foreach (INullValueDictionary<string, Object> map in list)
             {
                 XmlElement BookMark = doc.CreateElement("BookMark");
 
                 XmlElement OriData = doc.CreateElement("OriData");
                 XmlElement Keys = doc.CreateElement("Keys");
                 int iOrder = 0;
-                Dictionary<string, Object>.KeyCollection KeyCol = map.Keys;
+                ICollection<string> KeyCol = map.Keys;
                 OriData.SetAttribute("Count", KeyCol.Count.ToString());
                 foreach (string key in KeyCol)
                 {
@@ -449,7 +452,7 @@ namespace PDFCommon
                 OriData.AppendChild(Keys);
                 XmlElement Values = doc.CreateElement("Values");
                 iOrder = 0;
-                Dictionary<string, Object>.ValueCollection values = map.Values;
+                ICollection<Object> values = map.Values;
                 foreach (Object value in values)
                 {
                     Values.SetAttribute("v" + (iOrder++).ToString(), value is string ? value.ToString() : "");
@@ -544,7 +547,7 @@ namespace PDFCommon
                 if (map.TryGetValue("Kids", out oKids))
                 {
                     XmlElement Kids = doc.CreateElement("Kids");
-                    GetBookmark(oKids as IList<Dictionary<string, Object>>, ref doc, ref Kids, ref r);
+                    GetBookmark(oKids as IList<INullValueDictionary<string, Object>>, ref doc, ref Kids, ref r);
 
                     BookMark.AppendChild(Kids);
                 }
@@ -553,7 +556,7 @@ namespace PDFCommon
 
             return true;
         }
-        static bool RemoveBookmarks(ref IList<Dictionary<string, Object>> list, XmlNode root)
+        static bool RemoveBookmarks(ref IList<INullValueDictionary<string, Object>> list, XmlNode root)
         {
             XmlNodeList nl = root.SelectNodes("BookMark");
 
@@ -561,7 +564,7 @@ namespace PDFCommon
             {
                 string OriTitle = n.Attributes["Title"].Value;
                 bool bNeedRemove = 0 == int.Parse(n.Attributes["NeedRemove"].Value) ? false : true;
-                foreach (Dictionary<string, Object> map in list)
+                foreach (INullValueDictionary<string, Object> map in list)
                 {
                     Object oTitle = null;
                     map.TryGetValue("Title", out oTitle);
@@ -575,7 +578,7 @@ namespace PDFCommon
                             Object oKids;
                             if (map.TryGetValue("Kids", out oKids))
                             {
-                                IList<Dictionary<string, Object>> Kids = oKids as IList<Dictionary<string, Object>>;
+                                IList<INullValueDictionary<string, Object>> Kids = oKids as IList<INullValueDictionary<string, Object>>;
                                 XmlNodeList nKids = root.SelectNodes("Kids");
                                 if (nKids.Count > 0)
                                     RemoveBookmarks(ref Kids, nKids[0]);
@@ -595,7 +598,7 @@ namespace PDFCommon
 
             try
             {
-                IList<Dictionary<string, Object>> bookmarkList = SimpleBookmark.GetBookmark(r);
+                IList<INullValueDictionary<string, Object>> bookmarkList = SimpleBookmark.GetBookmark(r);
 
                 RemoveBookmarks(ref bookmarkList, nRemoveBookmark);
                 st.Outlines = bookmarkList;
@@ -613,7 +616,7 @@ namespace PDFCommon
         /// PDF 的书签一般在PDF首页创建,但是在其他页面创建 adobe Reader也能显示书签,使用iText增加书签也是一样
         /// PDF的书签根目录下最好只有一个节点
         /// </summary>
-        static bool AddBookmarks(ref IList<Dictionary<string, Object>> list, XmlNode root, ref PdfReader r, bool bNeedAddAll = false)
+        static bool AddBookmarks(ref IList<INullValueDictionary<string, Object>> list, XmlNode root, ref PdfReader r, bool bNeedAddAll = false)
         {
             XmlNodeList nl = root.SelectNodes("BookMark");
 
@@ -625,7 +628,7 @@ namespace PDFCommon
                 string strNeedAdd = n.Attributes["NeedAdd"].Value;
                 bool bNeedAdd = 0 == int.Parse(strNeedAdd) ? false : true;
 
-                foreach (Dictionary<string, Object> mapData in list)
+                foreach (INullValueDictionary<string, Object> mapData in list)
                 {
                     Object oTitle = null;
                     mapData.TryGetValue("Title", out oTitle);
@@ -634,7 +637,7 @@ namespace PDFCommon
                     {
                         if (bNeedAdd || bNeedAddAll)
                         {
-                            Dictionary<string, Object> mapNew = new Dictionary<string, Object>();
+                            INullValueDictionary<string, Object> mapNew = new NullValueDictionary<string, Object>();
                             mapNew.Add("Title", strTitle);
                             if (typeLink.Equals("GotoNamed"))
                             {
@@ -680,7 +683,7 @@ namespace PDFCommon
                         Object oKids;
                         if (mapData.TryGetValue("Kids", out oKids))
                         {
-                            IList<Dictionary<string, Object>> Kids = oKids as IList<Dictionary<string, Object>>;
+                            IList<INullValueDictionary<string, Object>> Kids = oKids as IList<INullValueDictionary<string, Object>>;
                             XmlNodeList nKids = root.SelectNodes("Kids");
                             if (nKids.Count > 0)
                                 AddBookmarks(ref Kids, nKids[0], ref r, bNeedAdd ? true : bNeedAddAll);
@@ -703,8 +706,8 @@ namespace PDFCommon
             if (nAddBookmark == null) return null;
             try
             {
-                IList<Dictionary<string, Object>> bookmarkList = SimpleBookmark.GetBookmark(r);
-                if (null == bookmarkList) bookmarkList = new List<Dictionary<string, object>>();
+                IList<INullValueDictionary<string, Object>> bookmarkList = SimpleBookmark.GetBookmark(r);
+                if (null == bookmarkList) bookmarkList = new List<INullValueDictionary<string, object>>();
 
                 AddBookmarks(ref bookmarkList, nAddBookmark, ref r);
                 st.Outlines = bookmarkList;
@@ -715,7 +718,7 @@ namespace PDFCommon
                 return MyCommon.MyXmlReturn((long)(23), "添加书签异常:" + ex.Message, sXml, null);
             }
         }
-        static bool SetBookmarks(ref IList<Dictionary<string, Object>> list, ref List<Dictionary<string, Object>> newList, XmlNode root, ref PdfReader r)
+        static bool SetBookmarks(ref IList<INullValueDictionary<string, Object>> list, ref List<INullValueDictionary<string, Object>> newList, XmlNode root, ref PdfReader r)
         {
             int iSrcIndex = 0;
             XmlNodeList nl = root.SelectNodes("B");
@@ -739,13 +742,13 @@ namespace PDFCommon
                     XmlAttribute attrForPB = n.Attributes["P2"]; Page = attrForPB == null ? iPageA : int.Parse(attrForPB.Value);
                 }
 
-                Dictionary<string, Object> mapNew = null;
-                IList<Dictionary<string, Object>> Kids = null;
+                INullValueDictionary<string, Object> mapNew = null;
+                IList<INullValueDictionary<string, Object>> Kids = null;
                 #region 对父书签ADD Delete使用
                 if (strF == "A")
                 {
                     Rectangle r0 = r.GetPageSizeWithRotation(Page);
-                    mapNew = new Dictionary<string, Object>();
+                    mapNew = new NullValueDictionary<string, Object>();
                     string strPage = null;
 
                     mapNew.Add("Title", strTitle);
@@ -787,7 +790,7 @@ namespace PDFCommon
                         System.Windows.Forms.MessageBox.Show("2书签标题不匹配,请联系软件开发商。\r\n\r\n" + strF);
                     Object oKidsCur = null;
                     if (mapNew.TryGetValue("Kids", out oKidsCur))
-                        Kids = oKidsCur as IList<Dictionary<string, Object>>;
+                        Kids = oKidsCur as IList<INullValueDictionary<string, Object>>;
                     mapNew.Remove("Kids");
                     iSrcIndex++;
 
@@ -803,8 +806,8 @@ namespace PDFCommon
                 XmlNodeList K = n.SelectNodes("K");
                 if (strF != "D" && K.Count > 0)
                 {
-                    if (null == Kids) Kids = new List<Dictionary<string, Object>>();
-                    List<Dictionary<string, Object>> newKidsEx = new List<Dictionary<string, object>>();
+                    if (null == Kids) Kids = new List<INullValueDictionary<string, Object>>();
+                    List<INullValueDictionary<string, Object>> newKidsEx = new List<INullValueDictionary<string, object>>();
                     SetBookmarks(ref Kids, ref newKidsEx, K[0], ref r);
                     mapNew.Add("Kids", newKidsEx);
                 }
@@ -825,10 +828,10 @@ namespace PDFCommon
             if (nSetBookmark == null) return null;
             try
             {
-                IList<Dictionary<string, Object>> bookmarkList = SimpleBookmark.GetBookmark(r);
-                if (null == bookmarkList) bookmarkList = new List<Dictionary<string, object>>();
+                IList<INullValueDictionary<string, Object>> bookmarkList = SimpleBookmark.GetBookmark(r);
+                if (null == bookmarkList) bookmarkList = new List<INullValueDictionary<string, object>>();
 
-                List<Dictionary<string, Object>> newList = new List<Dictionary<string, object>>();
+                List<INullValueDictionary<string, Object>> newList = new List<INullValueDictionary<string, object>>();
                 SetBookmarks(ref bookmarkList, ref newList, nSetBookmark, ref r);
 
                 st.Outlines = newList;
@@ -840,14 +843,14 @@ namespace PDFCommon
             }
         }
 
-        static bool OperBookmark(ref IList<Dictionary<string, Object>> list, Dictionary<string, Object> Data, string OPType, string Name, string PrevName)
+        static bool OperBookmark(ref IList<INullValueDictionary<string, Object>> list, INullValueDictionary<string, Object> Data, string OPType, string Name, string PrevName)
         {
             if (OPType == "Delete")
             {
                 int ii = list.Count;
                 for (int i = ii - 1; i >= 0; i--)
                 {
-                    Dictionary<string, Object> mapCur = list[i];
+                    INullValueDictionary<string, Object> mapCur = list[i];
                     Object oTitle = null; mapCur.TryGetValue("Title", out oTitle);
                     string strNameCur = oTitle.ToString();
                     if (strNameCur == Name)
@@ -859,7 +862,7 @@ namespace PDFCommon
                         Object oKidsCur = null;
                         if (mapCur.TryGetValue("Kids", out oKidsCur))
                         {
-                            IList<Dictionary<string, Object>> Kids = oKidsCur as IList<Dictionary<string, Object>>;
+                            IList<INullValueDictionary<string, Object>> Kids = oKidsCur as IList<INullValueDictionary<string, Object>>;
                             OperBookmark(ref Kids, Data, OPType, Name, PrevName);
                             mapCur.Remove("Kids");
                             mapCur.Add("Kids", Kids);
@@ -870,19 +873,19 @@ namespace PDFCommon
             }
             else if (OPType == "AddChild")
             {
-                foreach (Dictionary<string, Object> mapCur in list)
+                foreach (INullValueDictionary<string, Object> mapCur in list)
                 {
 
                     Object oTitle = null; mapCur.TryGetValue("Title", out oTitle);
                     string strNameCur = oTitle.ToString();
                     Object oKidsCur = null;
-                    IList<Dictionary<string, Object>> Kids = null;
+                    IList<INullValueDictionary<string, Object>> Kids = null;
                     if (mapCur.TryGetValue("Kids", out oKidsCur))
-                        Kids = oKidsCur as IList<Dictionary<string, Object>>;
+                        Kids = oKidsCur as IList<INullValueDictionary<string, Object>>;
                     if (strNameCur == PrevName)
                     {
                         if (null == Kids)
-                            Kids = new List<Dictionary<string, object>>();
+                            Kids = new List<INullValueDictionary<string, object>>();
                         else
                             mapCur.Remove("Kids");
                         Kids.Insert(0, Data);
@@ -902,7 +905,7 @@ namespace PDFCommon
             else if (OPType == "AddNext")
             {
                 int i = 0;
-                foreach (Dictionary<string, Object> mapCur in list)
+                foreach (INullValueDictionary<string, Object> mapCur in list)
                 {
 
                     Object oTitle = null; mapCur.TryGetValue("Title", out oTitle);
@@ -915,9 +918,9 @@ namespace PDFCommon
                     else
                     {
                         Object oKidsCur = null;
-                        IList<Dictionary<string, Object>> Kids = null;
+                        IList<INullValueDictionary<string, Object>> Kids = null;
                         if (mapCur.TryGetValue("Kids", out oKidsCur))
-                            Kids = oKidsCur as IList<Dictionary<string, Object>>;
+                            Kids = oKidsCur as IList<INullValueDictionary<string, Object>>;
                         if (null != Kids)
                         {
                             bool bRet = OperBookmark(ref Kids, Data, OPType, Name, PrevName);
@@ -931,13 +934,13 @@ namespace PDFCommon
             return false;
 
         }
-        static bool OperBookmarks(ref IList<Dictionary<string, Object>> list, XmlNode root, ref PdfReader r)
+        static bool OperBookmarks(ref IList<INullValueDictionary<string, Object>> list, XmlNode root, ref PdfReader r)
         {
             XmlNodeList nl = root.SelectNodes("Bookmark");
 
             foreach (XmlNode n in nl)
             {
-                Dictionary<string, Object> mapNew = null;
+                INullValueDictionary<string, Object> mapNew = null;
                 string Name = null, PrevName = null;
                 string OPType = n.Attributes["OPType"].Value;
                 Name = n.Attributes["Name"].Value;
@@ -949,7 +952,7 @@ namespace PDFCommon
                     int y = int.Parse(n.Attributes["Y"].Value);
 
                     Rectangle r0 = r.GetPageSizeWithRotation(Page);
-                    mapNew = new Dictionary<string, Object>();
+                    mapNew = new NullValueDictionary<string, Object>();
                     mapNew.Add("Title", Name);
                     mapNew.Add("Open", "true");
                     string strPage = null;
@@ -985,8 +988,8 @@ namespace PDFCommon
             if (nOperBookmark == null) return null;
             try
             {
-                IList<Dictionary<string, Object>> bookmarkList = SimpleBookmark.GetBookmark(r);
-                if (null == bookmarkList) bookmarkList = new List<Dictionary<string, object>>();
+                IList<INullValueDictionary<string, Object>> bookmarkList = SimpleBookmark.GetBookmark(r);
+                if (null == bookmarkList) bookmarkList = new List<INullValueDictionary<string, object>>();
                 OperBookmarks(ref bookmarkList, nOperBookmark, ref r);
                 st.Outlines = bookmarkList;
                 return null;
@@ -1028,7 +1031,7 @@ namespace PDFCommon
             byte[] hash1 = null;
             for (int i = 1; i <= r.NumberOfPages; i++)
             {
-                byte[] dummyContent = iTextSharp.text.pdf.parser.ContentByteUtils.GetContentBytesForPage(r, i);
+                byte[] dummyContent = r.GetPageContent(i);
 
                 byte[] hash2 = sha.ComputeHash(dummyContent); 
 
@@ -1078,8 +1081,8 @@ namespace PDFCommon
                 stp = new PdfStamper(r, new FileStream(fnPDFDes, FileMode.Create));
 
 
-                IDictionary<string, string> info = r.Info;
-                if (null == info) info = new Dictionary<string, string>();
+                INullValueDictionary<string, string> info = r.Info;
+                if (null == info) info = new NullValueDictionary<string, string>();
 
                 string str = null;
                 XmlElement xmlSealsNode = null;

@@ -347,7 +347,7 @@ namespace BCStandardDataLib
     /// IStandardDataObjectEvents 接口
     /// </summary>
     [System.Runtime.InteropServices.ComImportAttribute()]
-    [System.Runtime.InteropServices.GuidAttribute("31ECAF7D-F502-4CC5-BD20-6331951EVDEBEX4C")]
+    [System.Runtime.InteropServices.GuidAttribute("31ECAF7D-F502-4CC5-BD20-6331951DEF4C")]
     [System.Runtime.InteropServices.InterfaceTypeAttribute(((short)(2)))]
     [System.Runtime.InteropServices.TypeLibTypeAttribute(((short)(4096)))]
     public interface _IStandardDataObjectEvents {

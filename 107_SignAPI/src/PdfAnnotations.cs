@@ -154,7 +154,7 @@ namespace SignAPI
                 for (int i = 1; i <= reader.NumberOfPages; i++)
                 {
                     PdfDictionary page = reader.GetPageN(i);
-                    PdfArray array = page.GetAsArray(PdfName.ANNOTS);
+                    PdfArray array = page.GetAsArray(PdfName.Annots);
                     if (null == array)
                     {
                         GlobalError.SetError(ErrorInfo.GETANNOTATION_ERROR);
@@ -163,12 +163,12 @@ namespace SignAPI
                     for (int j = 0; j < array.Size; j++)
                     {
                         PdfDictionary dic = array.GetAsDict(j);
-                        if (dic.Contains(PdfName.CONTENTS))
+                        if (dic.Contains(PdfName.Contents))
                         {
                             // Contents is decoded as big-endian UTF-16, which matches PDF text
                             // strings that carry a byte-order mark; the mark stays in the returned
                             // string.
-                            string annot = Encoding.BigEndianUnicode.GetString(dic.Get(PdfName.CONTENTS).GetBytes());
+                            string annot = Encoding.BigEndianUnicode.GetString(dic.Get(PdfName.Contents).GetBytes());
                             annotList.Add(annot);
                         }
                     }
@@ -177,7 +177,7 @@ namespace SignAPI
             else
             {
                 PdfDictionary page = reader.GetPageN(pageIndex);
-                PdfArray array = page.GetAsArray(PdfName.ANNOTS);
+                PdfArray array = page.GetAsArray(PdfName.Annots);
                 if (null == array)
                 {
                     GlobalError.SetError(ErrorInfo.GETANNOTATION_ERROR);
@@ -188,9 +188,9 @@ namespace SignAPI
                 for (int i = 0; i < array.Size; i++)
                 {
                     PdfDictionary dic = array.GetAsDict(i);
-                    if (dic.Contains(PdfName.CONTENTS))
+                    if (dic.Contains(PdfName.Contents))
                     {
-                        string annot = Encoding.BigEndianUnicode.GetString(dic.Get(PdfName.CONTENTS).GetBytes());
+                        string annot = Encoding.BigEndianUnicode.GetString(dic.Get(PdfName.Contents).GetBytes());
                         annotList.Add(annot);
                     }
                 }
@@ -221,7 +221,7 @@ namespace SignAPI
                         // Removing the Annots key drops every annotation on the page, including
                         // links and form fields.
                         PdfDictionary page = reader.GetPageN(pageIndex);
-                        page.Remove(PdfName.ANNOTS);
+                        page.Remove(PdfName.Annots);
                     }
                 }
                 catch

@@ -32,7 +32,7 @@ namespace SignAPI
                 return false;
             }
             int min = removenums.Min;
-            List<string> signNames = reader.AcroFields.GetSignatureNames();
+            IList<string> signNames = reader.AcroFields.GetSignatureNames();
             // Removing index 0 means no earlier signed revision exists, so the fields are stripped
             // and the whole document is rewritten.
             if (0 == min)

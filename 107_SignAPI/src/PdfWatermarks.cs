@@ -203,7 +203,7 @@ namespace SignAPI
                         underContent.BeginLayer(layer);
                         underContent.SetGState(gs);
                         underContent.BeginText();
-                        underContent.SetColorFill(BaseColor.LIGHT_GRAY);
+                        underContent.SetColorFill(BaseColor.LightGray);
                         underContent.SetFontAndSize(baseFont, 100);
                         underContent.SetTextMatrix(0, 0);
                         underContent.ShowTextAligned(Element.ALIGN_CENTER, waterMarkText,
@@ -218,7 +218,7 @@ namespace SignAPI
                     underContent.BeginLayer(layer);
                     underContent.SetGState(gs);
                     underContent.BeginText();
-                    underContent.SetColorFill(BaseColor.LIGHT_GRAY);
+                    underContent.SetColorFill(BaseColor.LightGray);
                     underContent.SetFontAndSize(baseFont, 100);
                     underContent.SetTextMatrix(0, 0);
                     underContent.ShowTextAligned(Element.ALIGN_CENTER, waterMarkText,
@@ -255,11 +255,11 @@ namespace SignAPI
                         PdfDictionary pdfDict = reader.GetPageN(i);    //获取PDF文档对象的某一页  
                         // A page whose Contents is a single stream, not an array, returns null
                         // here and is left unchanged.
-                        PdfArray pdfArr = pdfDict.GetAsArray(PdfName.CONTENTS);
+                        PdfArray pdfArr = pdfDict.GetAsArray(PdfName.Contents);
                         if (null == pdfArr) continue;
                         for (int j = 0; j < pdfArr.Size; j++)
                         {
-                            PRStream prStream = (PRStream)pdfArr.GetAsStream(j);
+                            PrStream prStream = (PrStream)pdfArr.GetAsStream(j);
                             string content = Encoding.Default.GetString(PdfReader.GetStreamBytes(prStream));
                             if (content.IndexOf("/OC") < 0) continue;
                             // The stream is emptied, not removed, so the Contents array keeps the
@@ -273,12 +273,12 @@ namespace SignAPI
                 else
                 {
                     PdfDictionary pdfDict = reader.GetPageN(pageIndex);    //获取PDF文档对象的某一页  
-                    PdfArray pdfArr = pdfDict.GetAsArray(PdfName.CONTENTS);
+                    PdfArray pdfArr = pdfDict.GetAsArray(PdfName.Contents);
                     if (null != pdfArr)
                     {
                         for (int j = 0; j < pdfArr.Size; j++)
                         {
-                            PRStream prStream = (PRStream)pdfArr.GetAsStream(j);
+                            PrStream prStream = (PrStream)pdfArr.GetAsStream(j);
                             string content = Encoding.Default.GetString(PdfReader.GetStreamBytes(prStream));
                             if (content.IndexOf("/OC") < 0) continue;
                             prStream.Put(PdfName.LENGTH, new PdfNumber(0));

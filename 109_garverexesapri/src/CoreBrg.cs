@@ -10,7 +10,7 @@ using garverex.esa.pri.model.resp.win;
 using garverex.esa.pri.model.resp.skf;
 using garverex.esa.pri.model.resp.global;
 using garverex.esa.pub;
-using garverex.Newtonsoft.Json;
+using Newtonsoft.Json; // was garverex.Newtonsoft.Json, a renamed copy of Newtonsoft.Json
 
 namespace garverex.esa.pri
 {

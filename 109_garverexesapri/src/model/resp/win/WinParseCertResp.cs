@@ -1,4 +1,4 @@
-using garverex.Newtonsoft.Json;
+using Newtonsoft.Json; // was garverex.Newtonsoft.Json, a renamed copy of Newtonsoft.Json
 using garverex.esa.pri.model.global;
 
 namespace garverex.esa.pri.model.resp.win
