@@ -19,5 +19,21 @@ namespace Alvorio.WPF.ZaoJia.Common.Controls
             get { return _ItemText; }
             set { _ItemText = value; }
         }
+
+        /// <summary>The item's code; StgsControl keeps it in the value box's Tag.</summary>
+        public string Code { get; set; }
+
+        /// <summary>The names StgsControl reads: Text is ItemText, Value is ItemValue.</summary>
+        public string Text
+        {
+            get { return _ItemText; }
+            set { _ItemText = value; }
+        }
+
+        public string Value
+        {
+            get { return _ItemValue; }
+            set { _ItemValue = value; }
+        }
     }
 }

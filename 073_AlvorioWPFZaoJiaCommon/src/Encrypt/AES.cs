@@ -63,11 +63,11 @@ namespace Alvorio.WPF.ZaoJia.Common.Encrypt
             }
             string outresult = "";
             RijndaelManaged _AES = new RijndaelManaged();
-            _AES.Key = Encoding.UTF8.GetBytes(this.Key);
-            _AES.IV = Encoding.UTF8.GetBytes(this.IV);
             _AES.BlockSize = 128;
             _AES.KeySize = 128;
             _AES.FeedbackSize = 128;
+            _AES.Key = Encoding.UTF8.GetBytes(this.Key);
+            _AES.IV = Encoding.UTF8.GetBytes(this.IV);
             _AES.Mode = CipherMode.CBC;
             _AES.Padding = PaddingMode.PKCS7;
             byte[] EncryptBytes = _AES.CreateEncryptor().TransformFinalBlock(Encoding.UTF8.GetBytes(plainStr), 0, Encoding.UTF8.GetBytes(plainStr).Length);
@@ -93,11 +93,11 @@ namespace Alvorio.WPF.ZaoJia.Common.Encrypt
             }
             string outresult = "";
             RijndaelManaged _AES = new RijndaelManaged();
-            _AES.Key = Encoding.UTF8.GetBytes(this.Key);
-            _AES.IV = Encoding.UTF8.GetBytes(this.IV);
             _AES.BlockSize = 128;
             _AES.KeySize = 128;
             _AES.FeedbackSize = 128;
+            _AES.Key = Encoding.UTF8.GetBytes(this.Key);
+            _AES.IV = Encoding.UTF8.GetBytes(this.IV);
             _AES.Mode = CipherMode.CBC;
             _AES.Padding = PaddingMode.PKCS7;
             byte[] EncryptBytes = _AES.CreateEncryptor().TransformFinalBlock(Encoding.UTF8.GetBytes(plainStr), 0, Encoding.UTF8.GetBytes(plainStr).Length);
@@ -121,11 +121,11 @@ namespace Alvorio.WPF.ZaoJia.Common.Encrypt
                 return encryptStr;
             }
             RijndaelManaged _AES = new RijndaelManaged();
-            _AES.Key = Encoding.UTF8.GetBytes(this.Key);
-            _AES.IV = Encoding.UTF8.GetBytes(this.IV);
             _AES.BlockSize = 128;
             _AES.KeySize = 128;
             _AES.FeedbackSize = 128;
+            _AES.Key = Encoding.UTF8.GetBytes(this.Key);
+            _AES.IV = Encoding.UTF8.GetBytes(this.IV);
             _AES.Mode = CipherMode.CBC;
             _AES.Padding = PaddingMode.PKCS7;
             string plainStr = "";
@@ -158,11 +158,11 @@ namespace Alvorio.WPF.ZaoJia.Common.Encrypt
                 return null;
             }
             RijndaelManaged _AES = new RijndaelManaged();
-            _AES.Key = Encoding.UTF8.GetBytes(this.Key);
-            _AES.IV = Encoding.UTF8.GetBytes(this.IV);
             _AES.BlockSize = 128;
             _AES.KeySize = 128;
             _AES.FeedbackSize = 128;
+            _AES.Key = Encoding.UTF8.GetBytes(this.Key);
+            _AES.IV = Encoding.UTF8.GetBytes(this.IV);
             _AES.Mode = CipherMode.CBC;
             _AES.Padding = PaddingMode.PKCS7;
             string plainStr = "";

@@ -359,7 +359,7 @@ namespace Alvorio.WPF.ZaoJia.Common.Extensions
                     }
                     col.AllowResizing = AllowResizing.Both;
                     // An empty cell sets its column width to 0.
-                    col.Width = w;
+                    col.Width = new GridLength(w);
                     col.MaxWidth = 200;
                 }
             }
@@ -379,7 +379,7 @@ namespace Alvorio.WPF.ZaoJia.Common.Extensions
                         w = GetDesiredWidth(fg, text);
                     }
                     col.AllowResizing = AllowResizing.Both;
-                    col.Width = w;
+                    col.Width = new GridLength(w);
                     col.MaxWidth = 200;
                 }
             }

@@ -1,0 +1,9 @@
+using System;
+
+namespace d
+{
+    /// <summary>
+    /// Callback XceedZip.dll calls while zipping/unzipping (message code, pointer to the message's parameter block).
+    /// </summary>
+    public delegate void ZipCallback(int wXceedMessage, IntPtr lParam);
+}

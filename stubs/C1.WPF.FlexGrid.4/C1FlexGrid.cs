@@ -1,0 +1,324 @@
+// Stand-in for ComponentOne C1.WPF.FlexGrid.C1FlexGrid: a data grid. Here a Control that keeps rows, columns,
+// the selection and cell values (bound to ItemsSource items or held unbound); it draws nothing of its own.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Linq;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Data;
+using System.Windows.Media;
+
+namespace C1.WPF.FlexGrid
+{
+    public class C1FlexGrid : Control
+    {
+        public static readonly DependencyProperty ItemsSourceProperty =
+            DependencyProperty.Register("ItemsSource", typeof(object), typeof(C1FlexGrid), new PropertyMetadata(null, (d, e) => ((C1FlexGrid)d).OnItemsSourceChanged(e.NewValue)));
+
+        public static readonly DependencyProperty SelectionModeProperty =
+            DependencyProperty.Register("SelectionMode", typeof(SelectionMode), typeof(C1FlexGrid), new PropertyMetadata(SelectionMode.Cell));
+        private CellRange _selection = CellRange.Empty;
+        private int _updating;
+
+        public C1FlexGrid()
+        {
+            _rows = new RowCollection(this);
+            _columns = new ColumnCollection(this);
+            Cells = new GridPanel(this, CellType.Cell, Rows, Columns);
+            ColumnHeaders = new GridPanel(this, CellType.ColumnHeader, new RowCollection(this), Columns);
+            ColumnFooters = new GridPanel(this, CellType.ColumnFooter, new RowCollection(this), Columns);
+            RowHeaders = new GridPanel(this, CellType.RowHeader, Rows, new ColumnCollection(this));
+            TopLeftCells = new GridPanel(this, CellType.TopLeft, ColumnHeaders.Rows, RowHeaders.Columns);
+            BottomLeftCornerCells = new GridPanel(this, CellType.BottomLeft, ColumnFooters.Rows, RowHeaders.Columns);
+            ColumnHeaders.Rows.Add(new Row());
+            RowHeaders.Columns.Add(new Column());
+            CellFactory = new CellFactory();
+        }
+
+        private readonly RowCollection _rows;
+        private readonly ColumnCollection _columns;
+
+        public RowCollection Rows { get { return _rows; } }
+        public ColumnCollection Columns { get { return _columns; } }
+        public GridPanel Cells { get; private set; }
+        public GridPanel ColumnHeaders { get; private set; }
+        public GridPanel RowHeaders { get; private set; }
+        public GridPanel TopLeftCells { get; private set; }
+        public GridPanel ColumnFooters { get; private set; }
+        public GridPanel BottomLeftCornerCells { get; private set; }
+        public IMergeManager MergeManager { get; set; }
+        public FrameworkElement ActiveEditor { get; protected set; }
+        public Point ScrollPosition { get; set; }
+        public Brush SelectionBackground { get; set; }
+        public Brush CursorBackground { get; set; }
+        public double TreeIndent { get; set; }
+        public KeyAction KeyActionEnter { get; set; }
+        public KeyAction KeyActionTab { get; set; }
+        public ClipboardPasteMode ClipboardPasteMode { get; set; }
+        public bool AllowSorting { get; set; } = true;
+        public int FrozenBottomRows { get; set; }
+        public bool AreRowGroupHeadersFrozen { get; set; }
+        public string ChildItemsPath { get; set; }
+
+        /// <summary>The data items of the selected rows.</summary>
+        public System.Collections.IList SelectedItems { get; } = new List<object>();
+
+        /// <summary>The selected rows.</summary>
+        public IList<Row> SelectedRows { get; } = new List<Row>();
+
+        public System.ComponentModel.ICollectionView CollectionView { get; private set; }
+        public ICellFactory CellFactory { get; set; }
+
+        public bool AutoGenerateColumns { get; set; } = true;
+        public bool IsReadOnly { get; set; }
+        public bool ShowErrors { get; set; }
+        public bool IsSelectionHidden { get; set; }
+        public bool ShowClipboardCopyHeaders { get; set; }
+        public HeadersVisibility HeadersVisibility { get; set; } = HeadersVisibility.All;
+        public SelectionMode SelectionMode
+        {
+            get { return (SelectionMode)GetValue(SelectionModeProperty); }
+            set { SetValue(SelectionModeProperty, value); }
+        }
+        public AllowResizing AllowResizing { get; set; }
+        public AllowDragging AllowDragging { get; set; }
+        public AllowMerging AllowMerging { get; set; }
+        public GridLinesVisibility GridLinesVisibility { get; set; }
+        public ClipboardCopyMode ClipboardCopyMode { get; set; }
+        public Visibility BorderVisibility { get; set; }
+        public Brush BorderColor { get; set; }
+        public int FrozenColumns { get; set; }
+        public int FrozenTopRows { get; set; }
+        public int MaxRows { get; set; }
+        public ICollection<CellRange> MergingRows { get; set; }
+        public object SelectedItem { get; set; }
+        public int TopRow { get; set; }
+
+        /// <summary>The items shown, one row each; columns are generated from the first item's properties when AutoGenerateColumns.</summary>
+        public object ItemsSource
+        {
+            get { return GetValue(ItemsSourceProperty); }
+            set { SetValue(ItemsSourceProperty, value); }
+        }
+
+        private void OnItemsSourceChanged(object value)
+        {
+            Rows.Clear();
+            IEnumerable items = value as IEnumerable;
+            CollectionView = items == null || value is string ? null : System.Windows.Data.CollectionViewSource.GetDefaultView(items);
+            if (items != null && !(value is string))
+            {
+                if (items is System.Data.DataTable) items = ((System.Data.DataTable)items).DefaultView;
+                foreach (object item in items)
+                {
+                    if (AutoGenerateColumns && Columns.Count == 0) GenerateColumns(item);
+                    Rows.Add(CreateBoundRow(item));
+                }
+            }
+            EventHandler h = ItemsSourceChanged;
+            if (h != null) h(this, EventArgs.Empty);
+        }
+
+        /// <summary>The row made for each item of ItemsSource; derived grids return their own row type.</summary>
+        protected virtual Row CreateBoundRow(object dataItem)
+        {
+            return new BoundRow(dataItem);
+        }
+
+        private void GenerateColumns(object item)
+        {
+            foreach (PropertyDescriptor pd in TypeDescriptor.GetProperties(item))
+                Columns.Add(new Column { ColumnName = pd.Name, Header = pd.DisplayName, DataType = pd.PropertyType, Binding = new Binding(pd.Name) });
+        }
+
+        public CellRange Selection
+        {
+            get { return _selection; }
+            set
+            {
+                _selection = value;
+                EventHandler<CellRangeEventArgs> h = SelectionChanged;
+                if (h != null) h(this, new CellRangeEventArgs(Cells, value));
+            }
+        }
+
+        public Row CurrentRow { get { return _selection.IsValid && _selection.Row < Rows.Count ? Rows[_selection.Row] : null; } }
+        public Column CurrentColumn { get { return _selection.IsValid && _selection.Column < Columns.Count ? Columns[_selection.Column] : null; } }
+
+        public void Select(int row, int col) { Selection = new CellRange(row, col); }
+        public void Select(CellRange rng, bool scrollIntoView = true) { Selection = rng; }
+
+        public object this[int row, int col]
+        {
+            get { return Rows[row][col]; }
+            set { Rows[row][col] = value; }
+        }
+
+        public object this[int row, string colName]
+        {
+            get { return Rows[row][colName]; }
+            set { Rows[row][colName] = value; }
+        }
+
+        public object GetRowItem(int row) { return Rows[row].DataItem; }
+        public object GetCellData(int row, int col) { return this[row, col]; }
+        public void SetCellData(int row, int col, object value) { this[row, col] = value; }
+
+        /// <summary>How a cell is selected: the cursor cell, inside the selection, or not.</summary>
+        public SelectedState GetSelectedState(CellRange rng)
+        {
+            if (_selection.IsValid && rng.Row == _selection.Row && rng.Column == _selection.Column) return SelectedState.Cursor;
+            return _selection.Contains(rng.Row, rng.Column) ? SelectedState.Selected : SelectedState.None;
+        }
+
+        /// <summary>No layout is drawn by the stand-in, so nothing lies under the pointer.</summary>
+        public HitTestInfo HitTest(Point pt) { return new HitTestInfo(this, CellType.None, -1, -1); }
+        public HitTestInfo HitTest(System.Windows.Input.MouseEventArgs e) { return HitTest(e.GetPosition(this)); }
+
+        public bool StartEditing() { return StartEditing(true); }
+        public bool StartEditing(bool fullEdit) { return !IsReadOnly && _selection.IsValid; }
+        public bool FinishEditing() { ActiveEditor = null; return true; }
+        public bool FinishEditing(bool cancel) { ActiveEditor = null; return true; }
+        public void Refresh() { }
+        public void InvalidateCellsLayout() { }
+        public object GetCellRawValue(int row, int col) { return this[row, col]; }
+
+        public string GetCellDisplayValue(int row, int col)
+        {
+            object v = this[row, col];
+            if (v == null) return "";
+            string fmt = Columns[col].Format;
+            IFormattable f = v as IFormattable;
+            return f != null && !string.IsNullOrEmpty(fmt) ? f.ToString(fmt, null) : v.ToString();
+        }
+
+        /// <summary>The first row, from startRow on (down or up, wrapping if asked), whose cell in col matches the text; -1 if none.</summary>
+        public int FindRow(string text, int startRow, int col, bool fullMatch = true, bool caseSensitive = false, bool wrap = true, bool down = true)
+        {
+            int n = Rows.Count;
+            StringComparison cmp = caseSensitive ? StringComparison.Ordinal : StringComparison.OrdinalIgnoreCase;
+            for (int k = 0; k < n; k++)
+            {
+                int r = down ? startRow + k : startRow - k;
+                if (r >= n || r < 0)
+                {
+                    if (!wrap) break;
+                    r = (r % n + n) % n;
+                }
+                string v = GetCellDisplayValue(r, col);
+                if (fullMatch ? string.Equals(v, text, cmp) : v.IndexOf(text ?? "", cmp) >= 0) return r;
+            }
+            return -1;
+        }
+
+        public void BeginUpdate() { _updating++; }
+        public void EndUpdate() { if (_updating > 0) _updating--; }
+        public bool IsUpdating { get { return _updating > 0; } }
+
+        public void ScrollIntoView(int row, int col) { }
+        public void AutoSizeColumn(int col, bool includeHeader = false) { }
+        public void AutoSizeColumns(int col, int col2, double extraSpace) { }
+        public void AutoSizeRows(int row, int row2, double extraSpace) { }
+        public void Invalidate() { }
+
+        /// <summary>No layout is drawn by the stand-in, so no point lies in a cell.</summary>
+        public CellRange GetCellRangeAtPoint(Point pt) { return CellRange.Empty; }
+
+        public event EventHandler<CellRangeEventArgs> SelectionChanged;
+        public event EventHandler<CellRangeEventArgs> SelectionChanging;
+        public event EventHandler<CellEditEventArgs> BeginningEdit;
+        public event EventHandler<CellEditEventArgs> PrepareCellForEdit;
+        public event EventHandler<CellEditEventArgs> CellEditEnding;
+        public event EventHandler<CellEditEventArgs> CellEditEnded;
+        public event EventHandler<EventArgs> CursorMove;
+        public event EventHandler<CellRangeEventArgs> LoadedRows;
+        public event EventHandler ItemsSourceChanged;
+        public event EventHandler ScrollPositionChanged;
+        public event EventHandler ScrollPositionChanging;
+        public event EventHandler SelectedItemChanged;
+        public event EventHandler<CellRangeEventArgs> ResizedColumn;
+        public event EventHandler<CellRangeEventArgs> ResizedRow;
+        public event EventHandler<CellRangeEventArgs> SortedColumn;
+        public event EventHandler<CellRangeEventArgs> DraggedColumn;
+    }
+
+    public class CellRangeEventArgs : EventArgs
+    {
+        public CellRangeEventArgs(GridPanel panel, CellRange rng) { Panel = panel; CellRange = rng; }
+        public GridPanel Panel { get; private set; }
+        public CellRange CellRange { get; private set; }
+        public int Row { get { return CellRange.Row; } }
+        public int Column { get { return CellRange.Column; } }
+        public bool Cancel { get; set; }
+    }
+
+    public class CellEditEventArgs : CellRangeEventArgs
+    {
+        public CellEditEventArgs(GridPanel panel, CellRange rng) : base(panel, rng) { }
+        public FrameworkElement Editor { get; set; }
+        public bool CancelEdits { get; set; }
+    }
+
+    /// <summary>One area of the grid (cells, row headers, column headers, top-left corner).</summary>
+    public class GridPanel : Control
+    {
+        public GridPanel(C1FlexGrid grid, CellType cellType, RowCollection rows, ColumnCollection cols)
+        {
+            Grid = grid; CellType = cellType; Rows = rows; Columns = cols;
+            rows._grid = grid; cols._grid = grid;
+        }
+
+        public C1FlexGrid Grid { get; private set; }
+        public CellType CellType { get; private set; }
+        public RowCollection Rows { get; private set; }
+        public ColumnCollection Columns { get; private set; }
+
+        public object this[int row, int col]
+        {
+            get { return Rows[row][Columns[col]]; }
+            set { Rows[row][Columns[col]] = value; }
+        }
+
+        /// <summary>Elements added to the panel (e.g. drawn header decorations).</summary>
+        public System.Collections.Generic.List<UIElement> Children { get; } = new System.Collections.Generic.List<UIElement>();
+    }
+
+    public enum SelectedState { None, Selected, Cursor }
+
+    /// <summary>Where a point lies in the grid.</summary>
+    public class HitTestInfo
+    {
+        public HitTestInfo(C1FlexGrid grid, CellType cellType, int row, int column)
+        {
+            Grid = grid; CellType = cellType; Row = row; Column = column;
+        }
+
+        public C1FlexGrid Grid { get; private set; }
+        public CellType CellType { get; private set; }
+        public int Row { get; private set; }
+        public int Column { get; private set; }
+        public CellRange CellRange { get { return new CellRange(Row, Column); } }
+    }
+
+    /// <summary>Decides which cells show merged (C1FlexGrid.MergeManager).</summary>
+    public interface IMergeManager
+    {
+        CellRange GetMergedRange(C1FlexGrid grid, CellType cellType, CellRange range);
+    }
+
+    /// <summary>A combo box used as a cell editor.</summary>
+    public class C1FlexComboBox : ComboBox
+    {
+    }
+
+    /// <summary>A visual drawn from a DrawingVisual, placed in a grid panel.</summary>
+    public class DrawnElement : FrameworkElement
+    {
+        private readonly Visual _visual;
+        public DrawnElement(Visual visual) { _visual = visual; AddVisualChild(visual); }
+        protected override int VisualChildrenCount { get { return 1; } }
+        protected override Visual GetVisualChild(int index) { return _visual; }
+    }
+}

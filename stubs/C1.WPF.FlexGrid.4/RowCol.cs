@@ -1,0 +1,254 @@
+// Stand-in for ComponentOne C1.WPF.FlexGrid RowCol, Row, GroupRow, Column and their collections.
+using System;
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using System.ComponentModel;
+using System.Linq;
+using System.Windows;
+using System.Windows.Data;
+using System.Windows.Media;
+
+namespace C1.WPF.FlexGrid
+{
+    public abstract class RowCol : DependencyObject, INotifyPropertyChanged
+    {
+        internal C1FlexGrid _grid;
+        internal int _index = -1;
+
+        public C1FlexGrid Grid { get { return _grid; } }
+        public int Index { get { return _index; } }
+        public static readonly DependencyProperty VisibilityProperty =
+            DependencyProperty.Register("Visibility", typeof(Visibility), typeof(RowCol), new PropertyMetadata(Visibility.Visible));
+
+        public Visibility Visibility { get { return (Visibility)GetValue(VisibilityProperty); } set { SetValue(VisibilityProperty, value); } }
+        public bool Visible { get { return Visibility == Visibility.Visible; } set { Visibility = value ? Visibility.Visible : Visibility.Collapsed; } }
+        public bool IsVisible { get { return Visible; } }
+        public bool IsReadOnly { get; set; }
+        public bool IsSelected { get; set; }
+        public object Tag { get; set; }
+        public AllowMerging AllowMerging { get; set; }
+        public AllowResizing AllowResizing { get; set; } = AllowResizing.Both;
+        public Style CellStyle { get; set; }
+        public double ActualSize { get; protected set; }
+
+        public event PropertyChangedEventHandler PropertyChanged;
+
+        protected void OnPropertyChanged(string name)
+        {
+            PropertyChangedEventHandler h = PropertyChanged;
+            if (h != null) h(this, new PropertyChangedEventArgs(name));
+        }
+    }
+
+    public class Row : RowCol
+    {
+        private readonly Dictionary<int, object> _unbound = new Dictionary<int, object>();
+        private double _height = -1;
+
+        public Row() { }
+        public Row(object dataItem) { DataItem = dataItem; }
+
+        public object DataItem { get; set; }
+        public double Height { get { return _height; } set { _height = value; ActualSize = value < 0 ? 0 : value; } }
+        public double ActualHeight { get { return ActualSize; } }
+
+        /// <summary>The value of the cell in the given column (bound through the column's Binding, or kept in the row).</summary>
+        public object this[int col]
+        {
+            get { return GetDataRaw(_grid.Columns[col]); }
+            set { SetDataRaw(_grid.Columns[col], value); }
+        }
+
+        public object this[string colName]
+        {
+            get { return GetDataRaw(_grid.Columns[colName]); }
+            set { SetDataRaw(_grid.Columns[colName], value); }
+        }
+
+        public object this[Column col]
+        {
+            get { return GetDataRaw(col); }
+            set { SetDataRaw(col, value); }
+        }
+
+        public virtual object GetDataRaw(Column col)
+        {
+            string path = col == null ? null : col.BindingPath;
+            if (DataItem != null && !string.IsNullOrEmpty(path))
+                return PathValue.Get(DataItem, path);
+            object v;
+            return col != null && _unbound.TryGetValue(col.Index, out v) ? v : null;
+        }
+
+        public virtual void SetDataRaw(Column col, object value)
+        {
+            string path = col == null ? null : col.BindingPath;
+            if (DataItem != null && !string.IsNullOrEmpty(path))
+                PathValue.Set(DataItem, path, value);
+            else if (col != null)
+                _unbound[col.Index] = value;
+            OnPropertyChanged("Item[]");
+        }
+    }
+
+    /// <summary>A row bound to an item of the grid's ItemsSource.</summary>
+    public class BoundRow : Row
+    {
+        public BoundRow() { }
+        public BoundRow(object dataItem) : base(dataItem) { }
+    }
+
+    public class GroupRow : Row
+    {
+        public int Level { get; set; }
+        public bool IsCollapsed { get; set; }
+        public bool HasChildren
+        {
+            get { return _grid != null && Index + 1 < _grid.Rows.Count && !(_grid.Rows[Index + 1] is GroupRow && ((GroupRow)_grid.Rows[Index + 1]).Level <= Level); }
+        }
+
+        /// <summary>The rows of this group: from this row down to the row before the next group of the same or a higher level.</summary>
+        public CellRange GetCellRange()
+        {
+            int last = Index;
+            while (last + 1 < _grid.Rows.Count && !(_grid.Rows[last + 1] is GroupRow && ((GroupRow)_grid.Rows[last + 1]).Level <= Level))
+                last++;
+            return new CellRange(Index, 0, last, Math.Max(0, _grid.Columns.Count - 1));
+        }
+    }
+
+    public class Column : RowCol
+    {
+
+        public static readonly DependencyProperty WidthProperty =
+            DependencyProperty.Register("Width", typeof(GridLength), typeof(Column), new PropertyMetadata(GridLength.Auto, (d, e) => ((Column)d).ActualSize = ((GridLength)e.NewValue).IsAbsolute ? ((GridLength)e.NewValue).Value : ((Column)d).ActualSize));
+
+        public object Header { get; set; }
+        public string ColumnName { get; set; }
+
+        /// <summary>The column's name (its ColumnName).</summary>
+        public string Name { get { return ColumnName; } set { ColumnName = value; } }
+        public DataTemplate CellTemplate { get; set; }
+        public DataTemplate CellEditingTemplate { get; set; }
+        public DataMapCollection DataMap { get; set; }
+        public string PickListMember { get; set; }
+        public string SelectedValuePath { get; set; }
+        public FontWeight FontWeight { get; set; } = FontWeights.Normal;
+        public Binding Binding { get; set; }
+        public string BindingPath { get { return Binding != null && Binding.Path != null ? Binding.Path.Path : ColumnName; } }
+        public Type DataType { get; set; } = typeof(object);
+        public string Format { get; set; }
+        public HorizontalAlignment HorizontalAlignment { get; set; }
+        public VerticalAlignment VerticalAlignment { get; set; }
+        public double MinWidth { get; set; }
+        public double MaxWidth { get; set; } = double.PositiveInfinity;
+        public Type EditorType { get; set; }
+        public FrameworkElement Editor { get; set; }
+        public Func<int, int, bool?> MergingCondition { get; set; }
+
+        public GridLength Width
+        {
+            get { return (GridLength)GetValue(WidthProperty); }
+            set { SetValue(WidthProperty, value); OnPropertyChanged("Width"); }
+        }
+
+        public double ActualWidth { get { return ActualSize; } }
+
+        /// <summary>Left edge of the column: the widths of the visible columns before it.</summary>
+        public double ActualLength
+        {
+            get { return _grid == null ? 0 : _grid.Columns.Where(c => c.Index < Index && c.Visible).Sum(c => c.ActualWidth); }
+        }
+    }
+
+    public abstract class RowColCollection<T> : ObservableCollection<T> where T : RowCol
+    {
+        internal C1FlexGrid _grid;
+
+        protected RowColCollection(C1FlexGrid grid) { _grid = grid; }
+
+        protected override void InsertItem(int index, T item) { item._grid = _grid; base.InsertItem(index, item); Renumber(); }
+        protected override void RemoveItem(int index) { base.RemoveItem(index); Renumber(); }
+        protected override void ClearItems() { base.ClearItems(); }
+        protected override void MoveItem(int oldIndex, int newIndex) { base.MoveItem(oldIndex, newIndex); Renumber(); }
+
+        private void Renumber()
+        {
+            for (int i = 0; i < Count; i++) this[i]._index = i;
+        }
+
+        public double DefaultSize { get; set; } = -1;
+        public int Frozen { get; set; }
+        public int MaxGroupLevel { get; set; }
+    }
+
+    public class RowCollection : RowColCollection<Row>
+    {
+        public RowCollection(C1FlexGrid grid) : base(grid) { }
+    }
+
+    public class ColumnCollection : RowColCollection<Column>
+    {
+        public ColumnCollection(C1FlexGrid grid) : base(grid) { }
+
+        /// <summary>The column with this ColumnName (or binding path); null if none.</summary>
+        public Column this[string name]
+        {
+            get { return this.FirstOrDefault(c => c.ColumnName == name || c.BindingPath == name); }
+        }
+
+        public bool Contains(string name) { return this[name] != null; }
+
+        public int IndexOf(string name) { Column c = this[name]; return c == null ? -1 : c.Index; }
+    }
+
+    /// <summary>One choice of a column's value map: the stored key, the value, the text shown and its colours.</summary>
+    public class DataMapItem
+    {
+        public object Key { get; set; }
+        public object Value { get; set; }
+        public object Display { get; set; }
+        public Color ForeColor { get; set; }
+        public Color BackColor { get; set; }
+    }
+
+    /// <summary>The choices a column's cells offer (Column.DataMap).</summary>
+    public class DataMapCollection : List<DataMapItem>
+    {
+        public void Add(object key, object value, object display, Color foreColor, Color backColor)
+        {
+            Add(new DataMapItem { Key = key, Value = value, Display = display, ForeColor = foreColor, BackColor = backColor });
+        }
+    }
+
+    /// <summary>Reads/writes a dotted property path on an item (the stand-in's binding engine).</summary>
+    internal static class PathValue
+    {
+        public static object Get(object item, string path)
+        {
+            object o = item;
+            foreach (string part in path.Split('.'))
+            {
+                if (o == null) return null;
+                System.Data.DataRowView drv = o as System.Data.DataRowView;
+                if (drv != null) { o = drv.Row.Table.Columns.Contains(part) ? drv[part] : null; continue; }
+                PropertyDescriptor pd = TypeDescriptor.GetProperties(o).Find(part, false);
+                o = pd == null ? null : pd.GetValue(o);
+            }
+            return o == DBNull.Value ? null : o;
+        }
+
+        public static void Set(object item, string path, object value)
+        {
+            int dot = path.LastIndexOf('.');
+            object target = dot < 0 ? item : Get(item, path.Substring(0, dot));
+            string name = dot < 0 ? path : path.Substring(dot + 1);
+            if (target == null) return;
+            System.Data.DataRowView drv = target as System.Data.DataRowView;
+            if (drv != null) { drv[name] = value ?? DBNull.Value; return; }
+            PropertyDescriptor pd = TypeDescriptor.GetProperties(target).Find(name, false);
+            if (pd == null || pd.IsReadOnly) return;
+            pd.SetValue(target, value == null || pd.PropertyType.IsInstanceOfType(value) ? value : Convert.ChangeType(value, Nullable.GetUnderlyingType(pd.PropertyType) ?? pd.PropertyType));
+        }
+    }
+}
