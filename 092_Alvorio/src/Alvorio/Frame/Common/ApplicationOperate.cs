@@ -52,11 +52,11 @@ namespace Alvorio.Frame.Common
                 {
                     if (_config_dic.ContainsKey(dataTable.Rows[i]["K_Name"].ToString()))
                     {
-                        _config_dic[dataTable.Rows[i]["O_Value"].ToString()] = dataTable.Rows[i]["O_Memo"].ToString();
+                        _config_dic[dataTable.Rows[i]["K_Name"].ToString()] = dataTable.Rows[i]["O_Value"].ToString();
                     }
                     else
                     {
-                        _config_dic.Add(dataTable.Rows[i]["O_Value"].ToString(), dataTable.Rows[i]["O_Memo"].ToString());
+                        _config_dic.Add(dataTable.Rows[i]["K_Name"].ToString(), dataTable.Rows[i]["O_Value"].ToString());
                     }
                 }
                 //加入程序路径，以便分布式的时候，能找到数据加载地址

@@ -62,7 +62,7 @@ namespace Alvorio.Frame.Common
             ICodeCompiler icc = new CSharpCodeProvider().CreateCompiler();
             CompilerParameters cp = new CompilerParameters();
             cp.ReferencedAssemblies.Add("System.dll");
-            cp.ReferencedAssemblies.Add("System.XML.dll");
+            cp.ReferencedAssemblies.Add("System.Xml.dll"); // the file's own case: file names are case-sensitive on Linux
             //加入附加引用
             string sDllFilePath = DllFilePath;
             string sDllFileName = "";
