@@ -30,7 +30,7 @@ namespace TalreNex.Controls
 		/// <summary>
 		/// Items hides ListBox.Items; this exposes the base collection.
 		/// </summary>
-		internal ListBox.ObjectCollection OldItems
+		internal ListBox.ObjectCollection BaseItems
 		{
 			get
 			{
@@ -59,7 +59,7 @@ namespace TalreNex.Controls
 				m.Msg = 792;
 				m.WParam = e.Graphics.GetHdc();
 				m.LParam = new IntPtr(4);
-				base.EvdebexWndProc(ref m);
+				base.DefWndProc(ref m);
 				e.Graphics.ReleaseHdc(m.WParam);
 			}
 			if (base.Focused && base.SelectedItem != null)
@@ -86,7 +86,7 @@ namespace TalreNex.Controls
 				Rectangle rect2 = new Rectangle(itemRectangle2.Left + 22, itemRectangle2.Y, 1, 10);
 				Rectangle rect3 = new Rectangle(itemRectangle2.Left + 31, itemRectangle2.Y + 20, 11, 1);
 				Rectangle rect4 = new Rectangle(itemRectangle2.Left + 22, itemRectangle2.Y + 29, 1, 10);
-				if (this.Items[i].Process == EpListBoxProcessType.Prepare)
+				if (this.Items[i].Process == EpListBoxProcessType.Half)
 				{
 					e.Graphics.DrawImage(Resources.stateTime, rect);
 				}

@@ -56,7 +56,7 @@ namespace TalreNex.Controls
 				m.Msg = 792;
 				m.WParam = e.Graphics.GetHdc();
 				m.LParam = new IntPtr(4);
-				base.EvdebexWndProc(ref m);
+				base.DefWndProc(ref m);
 				e.Graphics.ReleaseHdc(m.WParam);
 			}
 			if (base.Focused && base.SelectedItem != null)

@@ -36,7 +36,7 @@ namespace TalreNex.Controls
                 m.Msg = 0x318;
                 m.WParam = e.Graphics.GetHdc();
                 m.LParam = (IntPtr)4;
-                this.EvdebexWndProc(ref m);
+                this.DefWndProc(ref m);
                 e.Graphics.ReleaseHdc(m.WParam);
             }
             base.OnPaint(e);

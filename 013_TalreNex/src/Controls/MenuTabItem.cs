@@ -2,7 +2,7 @@ using DSkin;
 using DSkin.Controls;
 using DSkin.DirectUI;
 using TalreNex.Common;
-using TalreNex.Entities.ThemeEntity;
+using static TalreNex.Entities.ThemeEntity;
 using TalreNex.Properties;
 using System;
 using System.Drawing;

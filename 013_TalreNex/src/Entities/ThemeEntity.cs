@@ -13,6 +13,10 @@ namespace TalreNex.Entities
         /// 主题的配置文件
         /// </summary>
         public static ThemeConfig ThemeConfig;
+        /// <summary>
+        /// 主题字体
+        /// </summary>
+        public static string FontFamily = "微软雅黑";
 
         /// <summary>
         /// Runs once before first use of ThemeEntity, so ThemeConfig is never null on first read.

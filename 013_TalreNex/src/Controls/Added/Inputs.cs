@@ -1,0 +1,121 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+using DSkin.Controls;
+
+namespace TalreNex.Controls
+{
+    /// <summary>
+    /// Single-line text input of the forms (missing own class, written from its callers): a skinned
+    /// panel holding a borderless text box, with a hint text shown while it is empty.
+    /// </summary>
+    public class NormalTextBox : DSkinUserControl
+    {
+        protected readonly DSkinTextBox txtInput = new DSkinTextBox();
+        private readonly ToolTip tip = new ToolTip();
+        private string toolTip;
+
+        public NormalTextBox()
+        {
+            txtInput.BorderStyle = BorderStyle.None;
+            txtInput.Dock = DockStyle.Fill;
+            txtInput.TextChanged += (s, e) => OnTextChanged(e);
+            txtInput.KeyPress += (s, e) => OnKeyPress(e);
+            txtInput.KeyDown += (s, e) => OnKeyDown(e);
+            Padding = new Padding(6, 6, 6, 2);
+            BackColor = Color.White;
+            Borders.AllColor = Color.FromArgb(217, 217, 217);
+            Borders.AllWidth = 1;
+            Controls.Add(txtInput);
+            Size = new Size(200, 30);
+        }
+
+        [System.ComponentModel.Browsable(true)]
+        public override string Text
+        {
+            get { return txtInput.Text; }
+            set { txtInput.Text = value; }
+        }
+
+        /// <summary>Hint shown while the box is empty.</summary>
+        public string WateText
+        {
+            get { return txtInput.WaterText; }
+            set { txtInput.WaterText = value; }
+        }
+
+        /// <summary>Same as WateText.</summary>
+        public string WaterText
+        {
+            get { return WateText; }
+            set { WateText = value; }
+        }
+
+        public char PasswordChar
+        {
+            get { return txtInput.PasswordChar; }
+            set { txtInput.PasswordChar = value; }
+        }
+
+        public string ToolTip
+        {
+            get { return toolTip; }
+            set { toolTip = value; tip.SetToolTip(txtInput, value); }
+        }
+
+        public new void Focus()
+        {
+            txtInput.Focus();
+        }
+    }
+
+    /// <summary>
+    /// Search box: a text input with a search button that raises SearchClick (missing own class,
+    /// written from its callers). Enter in the box also searches.
+    /// </summary>
+    public class SearchControl : NormalTextBox
+    {
+        private readonly DSkinButton btnSearch = new DSkinButton();
+
+        public event EventHandler SearchClick;
+
+        public SearchControl()
+        {
+            btnSearch.Text = "搜索";
+            btnSearch.Dock = DockStyle.Right;
+            btnSearch.Width = 48;
+            btnSearch.ForeColor = Color.White;
+            btnSearch.Click += (s, e) => SearchClick?.Invoke(this, e);
+            txtInput.KeyDown += (s, e) => { if (e.KeyCode == Keys.Enter) SearchClick?.Invoke(this, e); };
+            Controls.Add(btnSearch);
+        }
+    }
+
+    /// <summary>
+    /// Search box of the user lists (missing own class, written from its callers; as SearchControl).
+    /// </summary>
+    public class UserSearch : SearchControl
+    {
+    }
+
+    /// <summary>
+    /// A path input with a browse button that raises SelectFileClick; the caller opens the dialog
+    /// and sets Text (missing own class, written from its callers).
+    /// </summary>
+    public class SelectFile : NormalTextBox
+    {
+        private readonly DSkinButton btnSelect = new DSkinButton();
+
+        public event EventHandler SelectFileClick;
+
+        public SelectFile()
+        {
+            btnSelect.Text = "...";
+            btnSelect.Dock = DockStyle.Right;
+            btnSelect.Width = 36;
+            btnSelect.ForeColor = Color.White;
+            btnSelect.Click += (s, e) => SelectFileClick?.Invoke(this, e);
+            Controls.Add(btnSelect);
+        }
+    }
+}

@@ -1,0 +1,73 @@
+using System.Drawing;
+using DSkin.Controls;
+
+namespace TalreNex.Controls
+{
+    /// <summary>
+    /// Plain text label of the forms (missing own class, written from its callers: a DSkinLabel).
+    /// </summary>
+    public class ContentLabel : DSkinLabel
+    {
+    }
+
+    /// <summary>
+    /// Title label of a page section (missing own class, written from its callers).
+    /// </summary>
+    public class HeaderLabel : DSkinLabel
+    {
+    }
+
+    /// <summary>
+    /// Orange highlight label (missing own class, written from its callers and name).
+    /// </summary>
+    public class OrangeLabel : DSkinLabel
+    {
+        public OrangeLabel()
+        {
+            ForeColor = Color.FromArgb(255, 128, 0);
+        }
+    }
+
+    /// <summary>
+    /// Label whose lines are drawn LineDistance pixels apart (missing own class, written from its
+    /// callers and name).
+    /// </summary>
+    public class EpLabelLS : DSkinLabel
+    {
+        public int LineDistance { get; set; }
+
+        protected override void OnPaint(System.Windows.Forms.PaintEventArgs e)
+        {
+            if (LineDistance <= 0)
+            {
+                base.OnPaint(e);
+                return;
+            }
+            float y = Padding.Top;
+            using (SolidBrush brush = new SolidBrush(ForeColor))
+                foreach (string line in (Text ?? "").Replace("\r", "").Split('\n'))
+                {
+                    e.Graphics.DrawString(line, Font, brush, Padding.Left, y);
+                    y += Font.GetHeight(e.Graphics) + LineDistance;
+                }
+        }
+    }
+
+    /// <summary>
+    /// Button showing an image beside its text (missing own class, written from its callers).
+    /// </summary>
+    public class ImgButton : DSkinButton
+    {
+    }
+
+    /// <summary>
+    /// ImgButton without a border (missing own class, written from its callers and name).
+    /// </summary>
+    public class NoBorderImgButton : ImgButton
+    {
+        public NoBorderImgButton()
+        {
+            ShowButtonBorder = false;
+        }
+    }
+}
