@@ -69,8 +69,8 @@ namespace QuaroNex
 
             //文件校验
             string hashfilevalue = FileOpi.HashFile(exprotResultFile);
-            FileOpi.Copy(exprotResultFile, ProjectPath + @"\project.etbp", true);
-            string hashfilevalue2 = FileOpi.HashFile(ProjectPath + @"\project.etbp");
+            FileOpi.Copy(exprotResultFile, Path.GetDirectoryName(ProjectPath) + @"\project.etbp", true);
+            string hashfilevalue2 = FileOpi.HashFile(Path.GetDirectoryName(ProjectPath) + @"\project.etbp");
 
             if (hashfilevalue2 != (hashfilevalue))
             {
@@ -89,7 +89,7 @@ namespace QuaroNex
                 }
 
                 //删除之后，重新命名文件
-                System.IO.File.Move(ProjectPath + @"\project.etbp", ProjectPath);
+                System.IO.File.Move(Path.GetDirectoryName(ProjectPath) + @"\project.etbp", ProjectPath);
 
                 FileOpi.Delete(exprotResultFile);
                 FileOpi.Delete(projectimgName);

@@ -70,9 +70,9 @@ namespace QuaroNex
                     {
                         result = funcs.SilentDownLoadAssembly(paraDic);
                     }
-                    // Each task must return at least two entries: a numeric code, then the
-                    // content.
-                    msgShell.Message = int.Parse(result[0]);
+                    // Each task must return at least two entries: "true" or "false" (sent as
+                    // code 1 or 0), then the content.
+                    msgShell.Message = bool.Parse(result[0]) ? 1 : 0;
                     msgShell.Content = result[1];
 
                 }

@@ -117,8 +117,9 @@ namespace iWebNet
                 // The window is created before the filter is added. If creation throws,
                 // _isWatching stays false and the exception is rethrown.
                 _msgWindow = new DeviceMessageWindow(this);
-                CreateParams cp = new CreateParams();
-                // Default CreateParams give a window that is never shown and exists only to
+                CreateParams cp = new CreateParams { Caption = "" };
+                // Default CreateParams (the empty caption is for Mono, which cannot set a null
+                // one) give a window that is never shown and exists only to
                 // receive messages.
                 _msgWindow.CreateHandle(cp);
 

@@ -8,7 +8,6 @@ using Newtonsoft.Json;
 using System.IO;
 using System.Windows.Forms;
 using QuaroNex.Bizlogic;
-using QuaroNex.Bizlogic.Business;
 using System.Diagnostics;
 using System.Xml;
 using QuaroNex.Profile;
