@@ -436,7 +436,7 @@ namespace alnedor.Business
                 return false;
             }
             SignImageListDto dto = new SignImageListDto();
-            dto.idCardMD5 = _user.idCardMD5;
+            dto.idCardMD5 = _user.idCardMd5;
             dto.legalCode = _user.legalCode;
             dto.accessToken = _user.accessToken;
             dto.certBelongType = _user.certBelongType;

@@ -21,6 +21,10 @@ namespace alnedor.Business.Dto
         /// 证书归属（"0"-单位、"1"-个人）
         /// </summary>
         public string certBelongType;
+        // Fields App_SignUtility's OcxTrustSignPDF sets (missing here).
+        public string idCardMD5;
+        public string legalCode;
+        public string PId;
 
 
         /// <summary>

@@ -1,0 +1,17 @@
+using System;
+using System.Windows.Forms;
+
+namespace App_SignUtility
+{
+    static class Program
+    {
+        // Missing own start: creates FormMain with the command-line args, as its constructor expects.
+        [STAThread]
+        static void Main(string[] args)
+        {
+            Application.EnableVisualStyles();
+            Application.SetCompatibleTextRenderingDefault(false);
+            Application.Run(new FormMain(args));
+        }
+    }
+}

@@ -1,0 +1,197 @@
+extern alias sign;
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.IO.Compression;
+using System.Linq;
+using System.Net;
+using System.Text;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+using SignParams = sign::GlobalParams;
+using ZipTool = sign::App_SignUtility.Business.ZipTool;
+using Transfer = sign::App_SignUtility.Business.DownloadUploadMultipleFiles;
+using SignFormMain = sign::App_SignUtility.FormMain;
+using BuyerSign = sign::alnedor.Business.OcxTrustSignPDFBuyer;
+using SignQRCodeVo = sign::alnedor.Business.Vo.QRCodeVo;
+using SignUserInfoVo = sign::alnedor.Business.Vo.UserInfoVo;
+using SignImageVo = sign::alnedor.Business.Vo.SignImageVo;
+using SignEncryptService;
+
+namespace SignUtility.Tests
+{
+    /// <summary>App_SignUtility: start arguments and the zip/upload helpers of the sign program.</summary>
+    public class SignUtilityTests
+    {
+        private static int port = 18700;
+
+        private static string NewDir()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "sign-test-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            return dir;
+        }
+
+        private static string[] Entries(string zip)
+        {
+            using (ZipArchive a = ZipFile.OpenRead(zip))
+                return a.Entries.Select(e => e.FullName).OrderBy(n => n, StringComparer.Ordinal).ToArray();
+        }
+
+        [Fact]
+        public void CompressPacksEachFilesSignatureXml()
+        {
+            string dir = NewDir();
+            File.WriteAllText(Path.Combine(dir, "a.pdf"), "A");
+            File.WriteAllText(Path.Combine(dir, "a.xml"), "<sig/>");
+            File.WriteAllText(Path.Combine(dir, "b.pdf"), "B");
+            string outDir = Path.Combine(dir, "out");
+
+            Assert.True(ZipTool.CompressFile(new List<string> { Path.Combine(dir, "a.pdf"), Path.Combine(dir, "b.pdf") }, outDir, "pack", true));
+            Assert.Equal(new[] { "a.pdf", "a.xml", "b.pdf" }, Entries(Path.Combine(outDir, "pack.zip")));
+        }
+
+        [Fact]
+        public void DecompressRefusesAnEntryOutsideTheTargetAndWritesNothing()
+        {
+            string dir = NewDir();
+            string zip = Path.Combine(dir, "evil.zip");
+            using (ZipArchive a = ZipFile.Open(zip, ZipArchiveMode.Create))
+            {
+                using (StreamWriter w = new StreamWriter(a.CreateEntry("ok.pdf").Open())) w.Write("ok");
+                using (StreamWriter w = new StreamWriter(a.CreateEntry("../escaped.txt").Open())) w.Write("x");
+            }
+            string target = Path.Combine(dir, "target");
+
+            Assert.False(ZipTool.DeCompressFile(zip, target));
+            Assert.False(File.Exists(Path.Combine(dir, "escaped.txt")));
+            Assert.False(File.Exists(Path.Combine(target, "ok.pdf")));
+        }
+
+        [Fact]
+        public void DownloadedZipIsListedExtractedAndMarked()
+        {
+            string dir = NewDir();
+            string zip = Path.Combine(dir, "download.zip");
+            using (ZipArchive a = ZipFile.Open(zip, ZipArchiveMode.Create))
+            {
+                using (StreamWriter w = new StreamWriter(a.CreateEntry("x.pdf").Open())) w.Write("X");
+                using (StreamWriter w = new StreamWriter(a.CreateEntry("y.pdf").Open())) w.Write("Y");
+            }
+            SignParams.IsZip = false;
+
+            List<string> names = Transfer.GetDownloadZipFileNamesAndDeCompressFile(new FileInfo(zip), out string err);
+
+            Assert.Equal("", err);
+            Assert.Equal(new[] { "x.pdf", "y.pdf" }, names.OrderBy(n => n).ToArray());
+            Assert.Equal("Y", File.ReadAllText(Path.Combine(dir, "y.pdf")));
+            Assert.True(SignParams.IsZip);
+        }
+
+        [Fact]
+        public void SignedFilesAreZippedWithTheirXmlAndUploadedToTheDestination()
+        {
+            string dir = NewDir();
+            File.WriteAllText(Path.Combine(dir, "c.pdf"), "signed");
+            File.WriteAllText(Path.Combine(dir, "c.xml"), "<sig/>");
+            int p = Interlocked.Increment(ref port);
+            byte[] body = null;
+            string contentType = null;
+            using (HttpListener listener = new HttpListener())
+            {
+                listener.Prefixes.Add("http://127.0.0.1:" + p + "/");
+                listener.Start();
+                Thread server = new Thread(() =>
+                {
+                    HttpListenerContext ctx = listener.GetContext();
+                    contentType = ctx.Request.ContentType;
+                    using (MemoryStream m = new MemoryStream()) { ctx.Request.InputStream.CopyTo(m); body = m.ToArray(); }
+                    byte[] ok = Encoding.UTF8.GetBytes("ok");
+                    ctx.Response.OutputStream.Write(ok, 0, ok.Length);
+                    ctx.Response.Close();
+                });
+                server.Start();
+                SignParams.fileCachePathList = new List<string> { Path.Combine(dir, "c.pdf") };
+                SignParams.fileDestPath = "http://127.0.0.1:" + p + "/upload";
+
+                Assert.True(Transfer.CompressFileAndUpload(out string err), err);
+                server.Join(10000);
+            }
+
+            // The multipart body carries one file: the zip of c.pdf and its signature c.xml.
+            string boundary = "--" + contentType.Substring(contentType.IndexOf("boundary=") + 9);
+            string latin = Encoding.GetEncoding(28591).GetString(body);
+            int start = latin.IndexOf("\r\n\r\n") + 4;
+            int end = latin.IndexOf("\r\n" + boundary, start);
+            string zip = Path.Combine(dir, "received.zip");
+            File.WriteAllBytes(zip, body.Skip(start).Take(end - start).ToArray());
+            Assert.Equal(new[] { "c.pdf", "c.xml" }, Entries(zip));
+        }
+
+        [Fact]
+        public void UploadFailureIsReported()
+        {
+            string dir = NewDir();
+            File.WriteAllText(Path.Combine(dir, "d.pdf"), "d");
+            SignParams.fileCachePathList = new List<string> { Path.Combine(dir, "d.pdf") };
+            SignParams.fileDestPath = "http://127.0.0.1:9/upload";   // nothing listens there
+
+            Assert.False(Transfer.CompressFileAndUpload(out string err));
+            Assert.StartsWith("上传文件异常", err);
+        }
+
+        [Fact]
+        public void FileSetArgumentsPairSourcesWithDestinations()
+        {
+            string dir = NewDir();
+            string a = Path.Combine(dir, "a.pdf"), b = Path.Combine(dir, "b.pdf");
+            File.WriteAllText(a, "%PDF-1.4 a");
+            File.WriteAllText(b, "%PDF-1.4 b");
+            XDisplay.RunUi(() =>
+            {
+                SignParams.args = new string[] { };
+                SignParams.fileDestPathList = null;
+                SignParams.IsZip = false;
+                SignFormMain form = new SignFormMain(new[] { "#serviceUrl:http://127.0.0.1:5", "#platformCode:P0000000005", "*" + dir + "/o1.pdf|" + dir + "/o2.pdf", a + "|" + b, "/p3" });
+                form.Show();
+                Application.DoEvents();
+                try
+                {
+                    Assert.Equal("http://127.0.0.1:5", SignParams.serviceUrl);
+                    Assert.Equal(new[] { a, b }, SignParams.fileOriPathList);
+                    Assert.Equal(new[] { dir + "/o1.pdf", dir + "/o2.pdf" }, SignParams.fileDestPathList.ToArray());
+                    Assert.Equal(dir + "/o1.pdf", SignParams.fileDestPath);
+                    Assert.Equal(2, SignParams.fileCachePathList.Count);
+                    Assert.Equal("%PDF-1.4 b", File.ReadAllText(SignParams.fileCachePathList[1]));
+                }
+                finally { form.Dispose(); }
+            });
+        }
+    
+        [Fact]
+        public void BuyerSealChosenFromTheServiceListKeepsItsSealId()
+        {
+            int p = Interlocked.Increment(ref port);
+            using (SignEncryptServer server = new SignEncryptServer(p))
+            {
+                server.Start();
+                XDisplay.RunUi(() =>
+                {
+                    using (AxPDFViewerLib.AxAxPDFViewer viewer = new AxPDFViewerLib.AxAxPDFViewer())
+                    {
+                        BuyerSign ocx = new BuyerSign(viewer);
+                        ocx.LoadUserInfo("http://127.0.0.1:" + p, "P0000000001", new SignQRCodeVo { tid = "T1", pid = "P1" },
+                            new SignUserInfoVo { accessToken = "t", personalTransactionCode = SignEncryptServer.PersonalCode, algorithmType = "RSA" }, "T01");
+
+                        Assert.True(ocx.GetSealImageListInfo(out List<SignImageVo> seals, out string err), err);
+                        ocx._pdfFilePath = "/tmp/doc.pdf";
+                        ocx.LocateSelectedSignImage(seals.Single(), out err);
+
+                        Assert.Equal("S-0001", ocx.currentSignImage.sealId);
+                    }
+                });
+            }
+        }
+    }
+}
