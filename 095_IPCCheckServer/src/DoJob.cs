@@ -444,9 +444,9 @@ namespace IPCCheckServer
         public void GetCheckList()
         {
             var chkDt = CheckEngine.GetCheckList();
-            // Sorting the DefaultView and then calling ToTable yields a new table in chkOrder
-            // order. The check list must therefore contain a chkOrder column.
-            chkDt.DefaultView.Sort = "chkOrder";
+            // Sorting the DefaultView and then calling ToTable yields a new table in check order,
+            // the Xh column CheckEngine.GetCheckList fills.
+            chkDt.DefaultView.Sort = "Xh";
             chkDt = chkDt.DefaultView.ToTable();
             var dataSet = new DataSet();
             dataSet.Tables.Add(chkDt);

@@ -1,5 +1,5 @@
-using IPCCheckServer.Common;
-using IPCCheckServer.Control;
+// using IPCCheckServer.Common;  (a namespace declared nowhere; nothing in this file uses it)
+// using IPCCheckServer.Control;  (a namespace declared nowhere; nothing in this file uses it)
 using log4net;
 using MessageObject.Helpers;
 using System;

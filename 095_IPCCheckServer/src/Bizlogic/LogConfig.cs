@@ -20,8 +20,7 @@ namespace IPCCheckServer.Bizlogic
             RollingFileAppender appender = new RollingFileAppender();
             appender.Name = "my" + appenderName;
             appender.AppendToFile = true;
-            // Format has no argument for {0}, so this call throws a FormatException.
-            appender.File = string.Format(@"Log\{0}.log");
+            appender.File = string.Format(@"Log\{0}.log", appenderName);
             appender.ImmediateFlush = true;
             // Keeps up to 90 rolled files.
             appender.MaxSizeRollBackups = 90;

@@ -2,14 +2,14 @@ using System;
 using NorvoBex;
 using MessageObject;
 using System.Windows.Forms;
-using IPCCheckUI.Logics.CheckBizlogic;
+// using IPCCheckUI.Logics.CheckBizlogic;  (a namespace declared nowhere; nothing in this file uses it)
 using System.IO;
 using System.Collections.Generic;
 using System.Diagnostics;
 using MessageObject.Bizlogic;
 using IPCCheckServer.SignCheck;
-using AlvorioClient;
-using DotNetMessageClient;
+// using AlvorioClient;  (a namespace declared nowhere; nothing in this file uses it)
+// using DotNetMessageClient;  (a namespace declared nowhere; nothing in this file uses it)
 using System.Management.Instrumentation;
 using System.Management;
 using IPCCheckServer.Certificates;
@@ -430,7 +430,7 @@ namespace IPCCheckServer.CheckBizlogic
             String SignResult = DetectionContext.Instance.RootCA;
             // RootCA is a comma-separated list; only the first two entries are checked.
             string[] listRootCA = SignResult.Split(',');
-            if (!CheckControl.Instance.CheckRoot(listRootCA[0]))
+            if (!Controls.CheckControl.Instance.CheckRoot(listRootCA[0]))
             {
                 ChkMsg chk = new ChkMsg();
                 chk.rtnResut = false;
@@ -443,7 +443,7 @@ namespace IPCCheckServer.CheckBizlogic
             }
             else if (listRootCA.Length > 1)
             {
-                if (!CheckControl.Instance.CheckRoot(listRootCA[1]))
+                if (!Controls.CheckControl.Instance.CheckRoot(listRootCA[1]))
                 {
                     ChkMsg chk = new ChkMsg();
                     chk.rtnResut = false;
@@ -479,7 +479,7 @@ namespace IPCCheckServer.CheckBizlogic
             try
             {
                 // Reading the version has no effect on the result; only CheckKeyObj decides it.
-                if (CheckControl.Instance.CheckKeyObj())
+                if (Controls.CheckControl.Instance.CheckKeyObj())
                 {
                     b_chk_oc = true;
                 }
@@ -487,7 +487,7 @@ namespace IPCCheckServer.CheckBizlogic
                 {
                     b_chk_oc = false;
                 }
-                var DecryptVersion = CheckControl.Instance.GetKeyObjVersion();
+                var DecryptVersion = Controls.CheckControl.Instance.GetKeyObjVersion();
             }
             catch (Exception)
             {
@@ -517,7 +517,7 @@ namespace IPCCheckServer.CheckBizlogic
            Boolean b_chk_oc;
             try
             {
-                if (CheckControl.Instance.CheckDecryptObj())
+                if (Controls.CheckControl.Instance.CheckDecryptObj())
                 {
                     b_chk_oc = true;
                 }
@@ -525,7 +525,7 @@ namespace IPCCheckServer.CheckBizlogic
                 {
                     b_chk_oc = false;
                 }
-                var DecryptVersion = CheckControl.Instance.GetDecryptObjVersion();
+                var DecryptVersion = Controls.CheckControl.Instance.GetDecryptObjVersion();
                 // An empty configured version turns off the version match. Otherwise the versions
                 // must be exactly equal as strings, so a newer version also fails. A missing
                 // DecryptObj key throws, and that counts as a pass.

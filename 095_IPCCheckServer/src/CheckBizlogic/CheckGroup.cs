@@ -28,6 +28,10 @@ namespace IPCCheckServer.CheckBizlogic
         /// <summary>
         /// 系统检测
         /// </summary>
-        h系统检测
+        h系统检测,
+        /// <summary>
+        /// 网络检测 (the group the ExtendCheck plug-in's checks name)
+        /// </summary>
+        网络检测
     }
 }

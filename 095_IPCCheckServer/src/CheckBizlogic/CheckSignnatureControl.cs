@@ -24,7 +24,7 @@ namespace IPCCheckServer.CheckBizlogic
             string strVersion = "V";
             try
             {
-                if (CheckControl.Instance.CheckSignature())
+                if (Controls.CheckControl.Instance.CheckSignature())
                 {
                     bResult = true;
                 }
@@ -34,7 +34,7 @@ namespace IPCCheckServer.CheckBizlogic
                 }
                 // Runs after the availability check, so the version is reported whether that check
                 // passed or failed.
-                strVersion = CheckControl.Instance.GetSignatureVersion();
+                strVersion = Controls.CheckControl.Instance.GetSignatureVersion();
             }
             catch (Exception)
             {

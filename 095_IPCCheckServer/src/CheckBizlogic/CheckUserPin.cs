@@ -17,12 +17,12 @@ namespace IPCCheckServer.CheckBizlogic
         }
 
         /// <summary>
-        /// obj must be a Dictionary&lt;string, string&gt; with a "password" entry, otherwise the
-        /// cast or lookup throws.
+        /// obj must be a Dictionary&lt;string, string&gt; with a "UserPin" entry (the key DoJob
+        /// sets), otherwise the cast or lookup throws.
         /// </summary>
         public ChkMsg CheckWithTimeOut(object obj)
         {
-            string strPin = ((Dictionary<string, string>)obj)["password"];
+            string strPin = ((Dictionary<string, string>)obj)["UserPin"];
             // Initialises the CA of the configured type before the PIN is checked.
             bool bInt = AlvoRioCA.CAInit(int.Parse(DetectionContext.Instance.CAType)) == 1;
             // 1 means a correct PIN, 0 a wrong one and 2 a locked certificate; any other code

@@ -7,7 +7,7 @@ namespace IPCCheckServer.CheckBizlogic
     /// <summary>
     /// 网页文档缓存检测
     /// </summary>
-    [CheckMethodAttribute(GName = CheckGroup.建议修复项, Des_CN = "网页文档缓存检测", Xh = 5)]
+    [CheckMethodAttribute(GName = CheckGroup.a建议修复项, Des_CN = "网页文档缓存检测", Xh = 5)]
     public class CleariWebOAFile:CheckBase
     {
         public override ChkMsg Check(object state)

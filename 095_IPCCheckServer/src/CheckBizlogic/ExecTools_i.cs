@@ -1,6 +1,6 @@
 using MessageObject;
 using MessageObject.Bizlogic;
-using MessageObject.DBCommand;
+// using MessageObject.DBCommand;  (a namespace declared nowhere; nothing in this file uses it)
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;

@@ -1,5 +1,5 @@
 using Alvorio.ZTB.WebControls.EpDocShowCtl;
-using IPCCheckServer.Common;
+// using IPCCheckServer.Common;  (a namespace declared nowhere; nothing in this file uses it)
 using System;
 using System.IO;
 using System.Reflection;

@@ -1,0 +1,142 @@
+using System.Collections.Generic;
+using System.Data;
+using System.Linq;
+using MessageObject;
+using MessageObject.Bizlogic;
+using Xunit;
+
+namespace IPCCheckServer.Tests
+{
+    public class CheckServerJobTests
+    {
+        static IpcMsg Find(List<KeyValuePair<string, IpcMsg>> msgs, string key)
+        {
+            return msgs.Single(m => m.Key == key).Value;
+        }
+
+        [Fact]
+        public void GetCheckListPostsTheTaggedChecksInOrder()
+        {
+            var msgs = CheckServerHost.Run(CheckServerHost.CopyChecker(), "GetCheckList");
+            var msg = Find(msgs, "getCheckList");
+            Assert.Equal("TRUE", msg.rtnResut);
+            DataTable dt = FileOpi.ConvertXMLToDataSet(msg.rtnMsg).Tables[0];
+            var rows = dt.Rows.Cast<DataRow>().ToList();
+            Assert.Contains(rows, r => (string)r["Des_CN"] == "麦克风设备检测" && (string)r["GName"] == "g开标大厅配置检测"
+                && (string)r["DllFile"] == "IPCCheckServer.CheckBizlogic.CheckAudioExist");
+            var order = rows.Select(r => (int)r["Xh"]).ToList();
+            Assert.Equal(order.OrderBy(x => x).ToList(), order);
+        }
+
+        [Fact]
+        public void GetCheckListLeavesOutTheChecksTheSettingSkips()
+        {
+            var dir = CheckServerHost.CopyChecker(new Dictionary<string, string> { { "NoCheckDes_CN", "麦克风设备检测,摄像头设备检测" } });
+            var msgs = CheckServerHost.Run(dir, "GetCheckList");
+            DataTable dt = FileOpi.ConvertXMLToDataSet(Find(msgs, "getCheckList").rtnMsg).Tables[0];
+            var names = dt.Rows.Cast<DataRow>().Select(r => (string)r["Des_CN"]).ToList();
+            Assert.DoesNotContain("麦克风设备检测", names);
+            Assert.Contains("计算机时间格式检测", names);
+        }
+
+        [Fact]
+        public void AnUnknownVerbPostsTheErrorEnd()
+        {
+            var msgs = CheckServerHost.Run(CheckServerHost.CopyChecker(), "NoSuchJob");
+            Assert.Equal("EndError", Assert.Single(msgs).Key);
+        }
+
+        [Fact]
+        public void AVerbGivenTooFewArgumentsPostsTheErrorEnd()
+        {
+            // Main fills one value per parameter from the arguments, defaults or not.
+            var msgs = CheckServerHost.Run(CheckServerHost.CopyChecker(), "DoCheckAction_Normal");
+            Assert.Equal("EndError", Assert.Single(msgs).Key);
+        }
+
+        [Fact]
+        public void DoCheckActionNormalPostsEachServerCheckThenTheEnd()
+        {
+            var msgs = CheckServerHost.Run(CheckServerHost.CopyChecker(), "DoCheckAction_Normal \"\" \"\"");
+            var keys = msgs.Select(m => m.Key).ToList();
+            Assert.Equal("EndConnection", keys.Last());
+            Assert.Contains("CheckClientClock", keys);
+            // Without a PIN and "check" the client checks do not run.
+            Assert.DoesNotContain("CheckUserPin", keys);
+            // No check class of that name is in this build: the engine reports it failed.
+            Assert.Equal("FALSE", Find(msgs, "CheckWebService").rtnResut);
+        }
+
+        [Fact]
+        public void DoCheckActionMpcaPostsTheMobileChecksThenTheEnd()
+        {
+            var keys = CheckServerHost.Run(CheckServerHost.CopyChecker(), "DoCheckAction_MPCA").Select(m => m.Key).ToList();
+            Assert.Equal("MCheckKitVersion", keys.First());
+            Assert.Equal("EndConnection", keys.Last());
+        }
+
+        [Fact]
+        public void DoCheckActionOpBidRunsTheClientChecksForACheckWithAPin()
+        {
+            var msgs = CheckServerHost.Run(CheckServerHost.CopyChecker(), "DoCheckAction_OpBid 1234 check");
+            var keys = msgs.Select(m => m.Key).ToList();
+            Assert.Equal("CheckUserPin", keys.First());
+            // No CA is configured, so the PIN check fails.
+            Assert.Equal("FALSE", Find(msgs, "CheckUserPin").rtnResut);
+            // HasSign FALSE: no signature checks.
+            Assert.DoesNotContain("CheckClientSignVerify", keys);
+            Assert.Equal("EndConnection", keys.Last());
+        }
+
+        [Fact]
+        public void CheckUserPinWithoutACaReportsAFailedPin()
+        {
+            var msgs = CheckServerHost.Run(CheckServerHost.CopyChecker(), "CheckUserPin 1234");
+            var msg = Find(msgs, "CheckUserPin");
+            Assert.Equal("CheckUserPin", msg.msgHead);
+            Assert.Equal("FALSE", msg.rtnResut);
+        }
+
+        [Fact]
+        public void GetCertInfoWithoutACaPostsAFailure()
+        {
+            var msg = Find(CheckServerHost.Run(CheckServerHost.CopyChecker(), "GetCertInfo"), "getCert");
+            Assert.Equal("FALSE", msg.rtnResut);
+            Assert.Null(msg.rtnExtends);
+        }
+
+        [Fact]
+        public void CheckExistCaWithoutACaPostsAFailure()
+        {
+            var msg = Find(CheckServerHost.Run(CheckServerHost.CopyChecker(), "CheckExistCA"), "getId");
+            Assert.Equal("FALSE", msg.rtnResut);
+        }
+
+        [Fact]
+        public void CheckExistMcaWithoutAScanPostsNoCertificate()
+        {
+            var dir = CheckServerHost.CopyChecker();
+            var msg = Find(CheckServerHost.Run(dir, "CheckExistMCA"), "getMCertId");
+            Assert.Equal("FALSE", msg.rtnResut);
+            Assert.Equal("", msg.rtnMsg);
+            // The scan blanks the cached certificates first.
+            var ini = System.IO.File.ReadAllText(System.IO.Path.Combine(dir, "config.ini"));
+            Assert.Contains("EncCert=", ini);
+        }
+
+        [Fact]
+        public void DoEnvironmentRepairPostsTheRepairsThenTheEnd()
+        {
+            var keys = CheckServerHost.Run(CheckServerHost.CopyChecker(), "DoEnvironmentRepair").Select(m => m.Key).ToList();
+            Assert.Equal(new[] { "CheckWebSite", "CheckAppSer", "CheckAppSerCert", "EndConnection" }, keys);
+        }
+
+        [Fact]
+        public void DoEnvironmentRepairSingleRepairsTheNamedCheck()
+        {
+            var msgs = CheckServerHost.Run(CheckServerHost.CopyChecker(), "DoEnvironmentRepair_Single ClearCert");
+            Assert.Equal("TRUE", Find(msgs, "ClearCert").rtnResut);
+            Assert.Equal("EndConnection", msgs.Last().Key);
+        }
+    }
+}
