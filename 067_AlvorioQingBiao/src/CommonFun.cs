@@ -284,7 +284,7 @@ namespace Alvorio.QingBiao
         {
             handle.Log.MethodLog();
 
-            if (string.IsNullOrEmpty(m_connstr) || m_dbtype == DbProviderType.NULL)
+            if (string.IsNullOrEmpty(m_connstr) || m_dbtype == DbProviderType.Null)
             {
                 handle.Log.WriteLog("未设置数据库连接字符串");
                 db = null;

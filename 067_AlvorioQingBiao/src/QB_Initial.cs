@@ -67,7 +67,7 @@ namespace Alvorio.QingBiao
             //分部分析项目list
             List<QingBiaoData> ListSfList = new List<QingBiaoData>();
             // Direct children of the sub-item lists, used later to reach their resource lines.
-            foreach (QingBiaoData dtemp in gc.ListFbfx.Where(s => s.DataType == EnumDataType.Sf))
+            foreach (QingBiaoData dtemp in gc.ListFbfx.Where(s => s.DataType == EnumDataType.QingDan))
             {
                 foreach (QingBiaoData dtemp1 in dtemp.Children)
                 {
@@ -76,7 +76,7 @@ namespace Alvorio.QingBiao
             }
             //措施项目list
             List<QingBiaoData> ListSfListcs = new List<QingBiaoData>();
-            foreach (QingBiaoData dtemp in gc.ListCsxm.Where(s => s.DataType == EnumDataType.Sf && s.Cslb == 2))
+            foreach (QingBiaoData dtemp in gc.ListCsxm.Where(s => s.DataType == EnumDataType.QingDan && s.Cslb == 2))
             {
                 foreach (QingBiaoData dtemp1 in dtemp.Children)
                 {
@@ -98,7 +98,7 @@ namespace Alvorio.QingBiao
             foreach (QingBiaoData dtemp in gc.ListJjcx)
             {
                 List<QingBiaoData> tempListChd = new List<QingBiaoData>();
-                foreach (QingBiaoData dtemp1 in gc.ListFbfx.Where(s => s.DataType == EnumDataType.Sf))
+                foreach (QingBiaoData dtemp1 in gc.ListFbfx.Where(s => s.DataType == EnumDataType.QingDan))
                 {
                     foreach (QingBiaoData dtemp2 in dtemp1.Children)
                     {
@@ -109,7 +109,7 @@ namespace Alvorio.QingBiao
                     }
                 }
 
-                foreach (QingBiaoData dtemp1 in gc.ListCsxm.Where(s => s.DataType == EnumDataType.Sf && s.Cslb == 2))
+                foreach (QingBiaoData dtemp1 in gc.ListCsxm.Where(s => s.DataType == EnumDataType.QingDan && s.Cslb == 2))
                 {
                     foreach (QingBiaoData dtemp2 in dtemp1.Children)
                     {
@@ -130,7 +130,7 @@ namespace Alvorio.QingBiao
             foreach (QingBiaoData dtemp in gc.ListJjcx)
             {
                 List<QingBiaoData> tempListChd = new List<QingBiaoData>();
-                foreach (QingBiaoData dtemp2 in gc.ListFbfx.Where(s => s.DataType == EnumDataType.Sf))
+                foreach (QingBiaoData dtemp2 in gc.ListFbfx.Where(s => s.DataType == EnumDataType.QingDan))
                 {
                     if (dtemp2.DicData["JjcxId"] == dtemp.DicData["JjcxId"])
                     {
@@ -138,7 +138,7 @@ namespace Alvorio.QingBiao
                     }
                 }
 
-                foreach (QingBiaoData dtemp2 in gc.ListCsxm.Where(s => s.DataType == EnumDataType.Sf && s.Cslb == 2))
+                foreach (QingBiaoData dtemp2 in gc.ListCsxm.Where(s => s.DataType == EnumDataType.QingDan && s.Cslb == 2))
                 {
                     if (dtemp2.DicData["JjcxId"] == dtemp.DicData["JjcxId"])
                     {
@@ -171,7 +171,7 @@ namespace Alvorio.QingBiao
             decimal Sumjgsbf_sfxj = 0;
             decimal Sumzgj_sfxj = 0;
 
-            List<QingBiaoData> ListSfListTemp_sfxj = gc.ListFbfx.Where(s => s.DataType == EnumDataType.Sf).ToList();
+            List<QingBiaoData> ListSfListTemp_sfxj = gc.ListFbfx.Where(s => s.DataType == EnumDataType.QingDan).ToList();
             // When there are no items the totals stay at zero, and every case built on them yields
             // zero.
             if (ListSfListTemp_sfxj.Count > 0)
@@ -214,7 +214,7 @@ namespace Alvorio.QingBiao
             decimal Sumzgj_sfxjcs = 0;
 
             List<QingBiaoData> ListSfListTemp_sfxjcs =
-                gc.ListCsxm.Where(s => s.DataType == EnumDataType.Sf && s.Cslb == 2).ToList();
+                gc.ListCsxm.Where(s => s.DataType == EnumDataType.QingDan && s.Cslb == 2).ToList();
             // Measure items count only when Cslb is 2, so only that group of measures is folded
             // into the combined totals below.
             if (ListSfListTemp_sfxjcs.Count > 0)
@@ -248,189 +248,189 @@ namespace Alvorio.QingBiao
             {
                 switch (config.enumQfbl)
                 {
-                    case EnumQfblb.项目小计:
+                    case EnumQfblb.分部分项合计:
                         dTemp = ListSfListTemp_sfxj.Sum(s => s.Hj);
                         break;
-                    case EnumQfblb.分部项目小计:
+                    case EnumQfblb.措施项目合计:
                         //由于未刷新措施项目表，所以需要将措施项目中的分部措施项目引入该项
-                        dTemp = gc.ListCsxm.Where(s => s.Cslb == 1 && s.DataType == EnumDataType.Fbcsbbx).Sum(s => s.Hj);
+                        dTemp = gc.ListCsxm.Where(s => s.Cslb == 1 && s.DataType == EnumDataType.Cs).Sum(s => s.Hj);
                         break;
-                    case EnumQfblb.GCWTGLHJ:
+                    case EnumQfblb.总价措施项目合计:
                         // The config's "Xmlb" string is searched for the item's category as a
                         // substring, so one entry can cover several categories.
-                        dTemp = gc.ListCsxm.Where(s => s.Cslb == 1 && s.DataType == EnumDataType.Fbcsbbx && config.DicEleName["Xmlb"].Contains(s.DicData["Xmlb"])).Sum(s => s.Hj);
+                        dTemp = gc.ListCsxm.Where(s => s.Cslb == 1 && s.DataType == EnumDataType.Cs && config.DicEleName["Xmlb"].Contains(s.DicData["Xmlb"])).Sum(s => s.Hj);
                         break;
-                    case EnumQfblb.GCWTGLHJ_SINGLE:
+                    case EnumQfblb.单价措施项目合计:
                         // This variant requires an exact category match with the config's "Xmlb".
-                        dTemp = gc.ListCsxm.Where(s => s.Cslb == 1 && s.DataType == EnumDataType.Fbcsbbx && s.DicData["Xmlb"] == config.DicEleName["Xmlb"]).Sum(s => s.Hj);
+                        dTemp = gc.ListCsxm.Where(s => s.Cslb == 1 && s.DataType == EnumDataType.Cs && s.DicData["Xmlb"] == config.DicEleName["Xmlb"]).Sum(s => s.Hj);
                         break;
-                    case EnumQfblb.安全文明施工费合计:
+                    case EnumQfblb.人工费:
                         // The combined totals below add sub-item and Cslb 2 measure amounts. The
                         // cases further down that carry the sub-item prefix use the sub-item part
                         // alone.
                         dTemp = SumRgf_Sfxj + SumRgf_Sfxjcs;
                         break;
-                    case EnumQfblb.单方造价:
+                    case EnumQfblb.材料费:
                         dTemp = SumClf_Sfxj + SumClf_Sfxjcs;
                         break;
-                    case EnumQfblb.房屋建筑安装工程检验试验配合费:
+                    case EnumQfblb.辅材费:
                         dTemp = SumFcf_Sfxj + SumFcf_Sfxjcs;
                         break;
-                    case EnumQfblb.住宅按交付标准交房增加的费用:
+                    case EnumQfblb.主材费:
                         dTemp = SumZcf_Sfxj + SumZcf_Sfxjcs;
                         break;
-                    case EnumQfblb.绿色施工安全防护措施费:
+                    case EnumQfblb.设备费:
                         dTemp = SumSbf_Sfxj + SumSbf_Sfxjcs;
                         break;
-                    case EnumQfblb.建筑工人工伤保险费:
+                    case EnumQfblb.机械费:
                         dTemp = SumJxf_Sfxj + SumJxf_Sfxjcs;
                         break;
-                    case EnumQfblb.人工价差合计:
+                    case EnumQfblb.人工基价:
                         // These totals are read from per-item dictionary values through
                         // GetSumData, and are filled lazily on the first entry that needs them.
                         GetSumData(ListSfListTemp_sfxj, "Rgjj", ref SumRgjj_sfxj);
                         GetSumData(ListSfListTemp_sfxjcs, "Rgjj", ref SumRgjj_sfxjcs);
                         dTemp = SumRgjj_sfxj + SumRgjj_sfxjcs;
                         break;
-                    case EnumQfblb.材料价差合计:
+                    case EnumQfblb.材料基价:
                         GetSumData(ListSfListTemp_sfxj, "Cljj", ref SumCljj_sfxj);
                         GetSumData(ListSfListTemp_sfxjcs, "Cljj", ref SumCljj_sfxjcs);
                         dTemp = SumCljj_sfxj + SumCljj_sfxjcs;
                         break;
-                    case EnumQfblb.辅材价差合计:
+                    case EnumQfblb.辅材基价:
                         GetSumData(ListSfListTemp_sfxj, "Fcjj", ref SumFcjj_sfxj);
                         GetSumData(ListSfListTemp_sfxjcs, "Fcjj", ref SumFcjj_sfxjcs);
                         dTemp = SumFcjj_sfxj + SumFcjj_sfxjcs;
                         break;
-                    case EnumQfblb.主材价差合计:
+                    case EnumQfblb.主材基价:
                         GetSumData(ListSfListTemp_sfxj, "Zcjj", ref SumZcjj_sfxj);
                         GetSumData(ListSfListTemp_sfxjcs, "Zcjj", ref SumZcjj_sfxjcs);
                         dTemp = SumZcjj_sfxj + SumZcjj_sfxjcs;
                         break;
-                    case EnumQfblb.设备价差合计:
+                    case EnumQfblb.设备基价:
                         GetSumData(ListSfListTemp_sfxj, "Sbjj", ref SumSbjj_sfxj);
                         GetSumData(ListSfListTemp_sfxjcs, "Sbjj", ref SumSbjj_sfxjcs);
                         dTemp = SumSbjj_sfxj + SumSbjj_sfxjcs;
                         break;
-                    case EnumQfblb.机械价差合计:
+                    case EnumQfblb.机械基价:
                         GetSumData(ListSfListTemp_sfxj, "Jxjj", ref SumJxjj_sfxj);
                         GetSumData(ListSfListTemp_sfxjcs, "Jxjj", ref SumJxjj_sfxjcs);
                         dTemp = SumJxjj_sfxj + SumJxjj_sfxjcs;
                         break;
-                    case EnumQfblb.管理费合计:
+                    case EnumQfblb.管理费:
                         dTemp = SumGlf_Sfxj + SumGlf_Sfxjcs;
                         break;
-                    case EnumQfblb.利润合计:
+                    case EnumQfblb.利润:
                         dTemp = SumLr_Sfxj + SumLr_Sfxjcs;
                         break;
-                    case EnumQfblb.总包服务费合计:
+                    case EnumQfblb.总工日:
                         GetSumData(ListSfListTemp_sfxj, "Zgr", ref Sumzgr_sfxj);
                         GetSumData(ListSfListTemp_sfxjcs, "Zgr", ref Sumzgr_sfxjcs);
                         dTemp = Sumzgr_sfxj + Sumzgr_sfxjcs;
                         break;
-                    case EnumQfblb.甲供材合计:
+                    case EnumQfblb.甲供材料费:
                         GetSumData(ListSfListTemp_sfxj, "Jgf", ref Sumjgf_sfxj);
                         GetSumData(ListSfListTemp_sfxjcs, "Jgf", ref Sumjgf_sfxjcs);
                         dTemp = Sumjgf_sfxj + Sumjgf_sfxjcs;
                         break;
-                    case EnumQfblb.甲供设备合计:
+                    case EnumQfblb.甲供设备费:
                         GetSumData(ListSfListTemp_sfxj, "Jgsbf", ref Sumjgsbf_sfxj);
                         GetSumData(ListSfListTemp_sfxjcs, "Jgsbf", ref Sumjgsbf_sfxjcs);
                         dTemp = Sumjgsbf_sfxj + Sumjgsbf_sfxjcs;
                         break;
-                    case EnumQfblb.专业工程暂估价合计:
+                    case EnumQfblb.材料暂估价:
                         GetSumData(ListSfListTemp_sfxj, "Zgj", ref Sumzgj_sfxj);
                         GetSumData(ListSfListTemp_sfxjcs, "Zgj", ref Sumzgj_sfxjcs);
                         dTemp = Sumzgj_sfxj + Sumzgj_sfxjcs;
                         break;
 
-                    case EnumQfblb.分部分项小计:
+                    case EnumQfblb.分部分项人工费:
                         dTemp = SumRgf_Sfxj;
                         break;
-                    case EnumQfblb.分部分项单方造价:
+                    case EnumQfblb.分部分项材料费:
                         dTemp = SumClf_Sfxj;
                         break;
-                    case EnumQfblb.分部分项检验试验配合费:
+                    case EnumQfblb.分部分项辅材费:
                         dTemp = SumFcf_Sfxj;
                         break;
-                    case EnumQfblb.分部分项住宅按交付标准交房增加的费用:
+                    case EnumQfblb.分部分项主材费:
                         dTemp = SumZcf_Sfxj;
                         break;
-                    case EnumQfblb.分部分项绿色施工安全防护措施费:
+                    case EnumQfblb.分部分项设备费:
                         dTemp = SumSbf_Sfxj;
                         break;
-                    case EnumQfblb.分部分项建筑工人工伤保险费:
+                    case EnumQfblb.分部分项机械费:
                         dTemp = SumJxf_Sfxj;
                         break;
-                    case EnumQfblb.分部分项人工价差合计:
+                    case EnumQfblb.分部分项人工基价:
                         GetSumData(ListSfListTemp_sfxj, "Rgjj", ref SumRgjj_sfxj);
                         dTemp = SumRgjj_sfxj;
                         break;
-                    case EnumQfblb.分部分项材料价差合计:
+                    case EnumQfblb.分部分项材料基价:
                         GetSumData(ListSfListTemp_sfxj, "Cljj", ref SumCljj_sfxj);
                         dTemp = SumCljj_sfxj;
                         break;
-                    case EnumQfblb.分部分项辅材价差合计:
+                    case EnumQfblb.分部分项辅材基价:
                         GetSumData(ListSfListTemp_sfxj, "Fcjj", ref SumFcjj_sfxj);
                         dTemp = SumFcjj_sfxj;
                         break;
-                    case EnumQfblb.分部分项主材价差合计:
+                    case EnumQfblb.分部分项主材基价:
                         GetSumData(ListSfListTemp_sfxj, "Zcjj", ref SumZcjj_sfxj);
                         dTemp = SumZcjj_sfxj;
                         break;
-                    case EnumQfblb.分部分项设备价差合计:
+                    case EnumQfblb.分部分项设备基价:
                         GetSumData(ListSfListTemp_sfxj, "Sbjj", ref SumSbjj_sfxj);
                         dTemp = SumSbjj_sfxj;
                         break;
-                    case EnumQfblb.分部分项机械价差合计:
+                    case EnumQfblb.分部分项机械基价:
                         GetSumData(ListSfListTemp_sfxj, "Jxjj", ref SumJxjj_sfxj);
                         dTemp = SumJxjj_sfxj;
                         break;
-                    case EnumQfblb.分部分项管理费合计:
+                    case EnumQfblb.分部分项管理费:
                         dTemp = SumGlf_Sfxj;
                         break;
-                    case EnumQfblb.分部分项利润合计:
+                    case EnumQfblb.分部分项利润:
                         dTemp = SumLr_Sfxj;
                         break;
-                    case EnumQfblb.分部分项甲供材合计:
+                    case EnumQfblb.分部分项甲供材料费:
                         GetSumData(ListSfListTemp_sfxj, "Jgf", ref Sumjgf_sfxj);
                         dTemp = Sumjgf_sfxj;
                         break;
-                    case EnumQfblb.分部分项甲供设备合计:
+                    case EnumQfblb.分部分项甲供设备费:
                         GetSumData(ListSfListTemp_sfxj, "Jgsbf", ref Sumjgsbf_sfxj);
                         dTemp = Sumjgsbf_sfxj;
                         break;
-                    case EnumQfblb.分部分项专业工程暂估价合计:
+                    case EnumQfblb.分部分项暂估材料费:
                         GetSumData(ListSfListTemp_sfxj, "Zgj", ref Sumzgj_sfxj);
                         dTemp = Sumzgj_sfxj;
                         break;
 
-                    case EnumQfblb.分部其他项目工程量清单计价合计:
+                    case EnumQfblb.其他项目合计:
                         // The config's "Xmlb" lists categories wrapped in single quotes. Wrapping
                         // the item's category the same way makes the test match whole quoted
                         // tokens rather than fragments.
                         dTemp = gc.ListQtxm.Where(s => config.DicEleName["Xmlb"].Contains("'" + s.DicData["Xmlb"] + "'")).Sum(s => s.Hj);
                         break;
 
-                    case EnumQfblb.其他项目合计:
+                    case EnumQfblb.暂列金额:
                         // The other-item totals are filtered by item type in the extended
                         // other-item list.
-                        dTemp = gc.ListQtxmEx.Where(s => s.DataType == EnumDataType.QtxmZl).Sum(s => s.Hj);
+                        dTemp = gc.ListQtxmEx.Where(s => s.DataType == EnumDataType.Zlje).Sum(s => s.Hj);
                         break;
-                    case EnumQfblb.其他项目暂列金额合计:
-                        dTemp = gc.ListQtxmEx.Where(s => s.DataType == EnumDataType.QtxmZlje).Sum(s => s.Hj);
+                    case EnumQfblb.专业工程暂估价:
+                        dTemp = gc.ListQtxmEx.Where(s => s.DataType == EnumDataType.Zygczg).Sum(s => s.Hj);
                         break;
-                    case EnumQfblb.其他项目计日工合计:
-                        dTemp = gc.ListQtxmEx.Where(s => s.DataType == EnumDataType.QtxmJrg).Sum(s => s.Hj);
+                    case EnumQfblb.计日工:
+                        dTemp = gc.ListQtxmEx.Where(s => s.DataType == EnumDataType.Jrg).Sum(s => s.Hj);
                         break;
-                    case EnumQfblb.其他项目暂估价合计:
-                        dTemp = gc.ListQtxmEx.Where(s => s.DataType == EnumDataType.QtxmZgj).Sum(s => s.Hj);
+                    case EnumQfblb.总承包服务费:
+                        dTemp = gc.ListQtxmEx.Where(s => s.DataType == EnumDataType.Zcbfwf).Sum(s => s.Hj);
                         break;
                     // Sums the gap between each resource line's amount and its "Dehj" value over
                     // sub-items and Cslb 2 measures. Only resource lines whose summary entry has
                     // the configured category are counted; lines with no summary entry are
                     // skipped.
-                    case EnumQfblb.暂估价材料:
+                    case EnumQfblb.燃油动力费价差:
                         dTemp = 0;
                         //分部分析
                         foreach (QingBiaoData dtemp in ListSfList)
@@ -466,12 +466,12 @@ namespace Alvorio.QingBiao
                         }
 
                         break;
-                    case EnumQfblb.人工计费基数:
+                    case EnumQfblb.机械用人工:
                         // Sums the summary entries of the configured resource category, not the
                         // sub-item lines.
                         dTemp = gc.ListRcjhzMx.Where(s => s.DicData["RcjLbMx"] ==config.DicEleName["RcjlbMx"]).Sum(s=>s.Hj);
                         break;
-                    case EnumQfblb.建筑面积计费基数:
+                    case EnumQfblb.建筑面积:
                         // Reads "Jzmj" from the parent item of the unit project and converts it to
                         // decimal.
                         dTemp = Convert.ToDecimal(gc.Parent.DicData["Jzmj"]);
@@ -480,7 +480,7 @@ namespace Alvorio.QingBiao
                     #region 分部分析-键营安费-六项费用三主费等表格里根据键营安费列的统计
                     #region 综合单价合计形式的取费基数
 
-                    case EnumQfblb.人工合计按键营安费:
+                    case EnumQfblb.人工费_JjcxMc:
                         // Adds one entry per section, named by the config's "Mc" followed by the
                         // section name. dTemp ends holding the last section's total.
                         foreach (QingBiaoData dtemp in gc.ListJjcx)
@@ -494,7 +494,7 @@ namespace Alvorio.QingBiao
 
                     #region 综合单价分析形式的取费基数(人材机乘以含量)
 
-                    case EnumQfblb.人工合计按键营安费_人工:
+                    case EnumQfblb.人工基价_JjcxMc:
                         foreach (QingBiaoData dtemp in gc.ListJjcx)
                         {
                             dTemp = dicSfList[dtemp.DicData["JjcxId"]].Sum(
@@ -502,7 +502,7 @@ namespace Alvorio.QingBiao
                             gc.Qfblb.Add(config.DicEleName["Mc"] + dtemp.DicData["JjcxMc"], dTemp);
                         }
                         break;
-                    case EnumQfblb.建筑工人工伤保险费按键营安费_建筑:
+                    case EnumQfblb.机械费_JjcxMc:
                         foreach (QingBiaoData dtemp in gc.ListJjcx)
                         {
                             dTemp = dicSfList[dtemp.DicData["JjcxId"]].Sum(
@@ -510,7 +510,7 @@ namespace Alvorio.QingBiao
                             gc.Qfblb.Add(config.DicEleName["Mc"] + dtemp.DicData["JjcxMc"], dTemp);
                         }
                         break;
-                    case EnumQfblb.建筑工人工伤保险费按键营安费_建筑工伤:
+                    case EnumQfblb.机械基价_JjcxMc:
                         foreach (QingBiaoData dtemp in gc.ListJjcx)
                         {
                             dTemp = dicSfList[dtemp.DicData["JjcxId"]].Sum(
@@ -523,7 +523,7 @@ namespace Alvorio.QingBiao
 
                     #region 综合单价合计与暂估材料形式
 
-                    case EnumQfblb.暂估价材料按键营安费:
+                    case EnumQfblb.燃油动力费价差_JjcxMc:
                         foreach (QingBiaoData dtemp in gc.ListJjcx)
                         {
                             // Reset for each section, because the total is accumulated with +=
@@ -560,11 +560,11 @@ namespace Alvorio.QingBiao
                 // The five per-section kinds already added one entry per section inside the
                 // switch, so they are skipped here. Every other kind adds exactly one entry named
                 // by the config's "Mc", holding whatever dTemp holds after the switch.
-                if (config.enumQfbl != EnumQfblb.人工合计按键营安费 &&
-                    config.enumQfbl != EnumQfblb.人工合计按键营安费_人工 &&
-                    config.enumQfbl != EnumQfblb.建筑工人工伤保险费按键营安费_建筑 &&
-                    config.enumQfbl != EnumQfblb.建筑工人工伤保险费按键营安费_建筑工伤 &&
-                    config.enumQfbl != EnumQfblb.暂估价材料按键营安费)
+                if (config.enumQfbl != EnumQfblb.人工费_JjcxMc &&
+                    config.enumQfbl != EnumQfblb.人工基价_JjcxMc &&
+                    config.enumQfbl != EnumQfblb.机械费_JjcxMc &&
+                    config.enumQfbl != EnumQfblb.机械基价_JjcxMc &&
+                    config.enumQfbl != EnumQfblb.燃油动力费价差_JjcxMc)
                     gc.Qfblb.Add(config.DicEleName["Mc"], dTemp);
             }
 

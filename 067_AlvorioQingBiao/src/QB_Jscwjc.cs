@@ -160,6 +160,13 @@ namespace Alvorio.QingBiao
             commonFun.MathErrAllowed = dec;
         }
 
+        // Set by QingBiao from its config (取值小数位数); the checks here round to 2 places as written.
+        private int mathErrRound = 2;
+        public void SetMathErrRound(int round)
+        {
+            mathErrRound = round;
+        }
+
 
         #region 数据检查函数
         /// <summary>
@@ -184,7 +191,7 @@ namespace Alvorio.QingBiao
             string config = currentConfig.Summary.Split('=')[0];
             if (commonFun.isError(value1, value2))
             {
-                curData = new QingBiaoData(EnumDataType.FbfxData);
+                curData = new QingBiaoData(EnumDataType.FenBu);
                 curData.DicData.Add("Xh", config);
                 curData.DicData.Add("Mc", config);
                 isOk = false;
@@ -224,7 +231,7 @@ namespace Alvorio.QingBiao
                 curGc = dxgc;
                 if (commonFun.isError(value1, hj1))
                 {
-                    curData = new QingBiaoData(EnumDataType.FbfxData);
+                    curData = new QingBiaoData(EnumDataType.FenBu);
                     curData.DicData.Add("Xh", config);
                     curData.DicData.Add("Mc", config);
                     isOk = false;
@@ -739,11 +746,11 @@ namespace Alvorio.QingBiao
         /// </summary>
         protected virtual bool Initial_QdRcj(Dwgc dwgc)
         {
-            List<QingBiaoData> list = dataFun.GetDataList(dwgc, EnumDataType.单项工程);
+            List<QingBiaoData> list = dataFun.GetDataList(dwgc, EnumDataType.QingDan);
             Dictionary<string, List<QingBiaoData>> dicdata = new Dictionary<string, List<QingBiaoData>>();
 
             /* 故意写成清单项目 而不是清单项目&&工程数量&&单位工程造价汇总&&技术措施项目 这种情况 从性能考虑也会遍历2次*/
-            List<QingBiaoData> qdlist = dwgc.ListFbfx.Union(dwgc.ListCsxm).Where(s => s.DataType == EnumDataType.清单项目).ToList();
+            List<QingBiaoData> qdlist = dwgc.ListFbfx.Union(dwgc.ListCsxm).Where(s => s.DataType == EnumDataType.QingDan).ToList();
 
             foreach (QingBiaoData qd in qdlist)
             {
@@ -785,7 +792,7 @@ namespace Alvorio.QingBiao
         {
             Dictionary<string, List<QingBiaoData>> dicdata = new Dictionary<string, List<QingBiaoData>>();
 
-            foreach (QingBiaoData qd in dwgc.ListFbfx.Union(dwgc.ListCsxm).Where(s => s.DataType == EnumDataType.清单项目))
+            foreach (QingBiaoData qd in dwgc.ListFbfx.Union(dwgc.ListCsxm).Where(s => s.DataType == EnumDataType.QingDan))
             {
                 foreach (QingBiaoData rcj in qd.ListRcj)
                 {

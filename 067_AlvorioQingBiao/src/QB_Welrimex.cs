@@ -4,7 +4,7 @@ using System.Diagnostics;
 using System.Linq;
 using System.Reflection;
 using DataBaseInterFace;
-using DataBaseInterFace.Handle;
+using static DataBaseInterFace.Handle;  // tp_extend is a static field of the Handle class
 using DataBaseInterFace.Model;
 
 namespace Alvorio.QingBiao
@@ -51,6 +51,13 @@ namespace Alvorio.QingBiao
         /// 控制价项目
         /// </summary>
         public XmData kzjxm;
+        // Set by QingBiao from its config (修补清表项类型which) and its SetisFormat; no check here reads them.
+        public bool isFormatSpecialStr = true;
+        private string isAddCheckType;
+        public void SetIsAddCheckType(string AddCheckType)
+        {
+            isAddCheckType = AddCheckType;
+        }
 
 
         /// <summary>
@@ -1131,13 +1138,13 @@ namespace Alvorio.QingBiao
         {
             // Both sides get the same keys so that later checks can key on Parent_QDBM. The empty
             // string and "0" seed the chain for the top rows.
-            foreach (QingBiaoData data in zbgc.ListFbfx.Where(s => s.DataType == EnumDataType.Fbfx))
+            foreach (QingBiaoData data in zbgc.ListFbfx.Where(s => s.DataType == EnumDataType.FenBu))
             {
                 data.DicData.Add("Parent_QDBM", "");
                 data.DicData.Add("js", "0");
                 GetQdbm(zbgc, data);
             }
-            foreach (QingBiaoData data in tbgc.ListFbfx.Where(s => s.DataType == EnumDataType.Fbfx))
+            foreach (QingBiaoData data in tbgc.ListFbfx.Where(s => s.DataType == EnumDataType.FenBu))
             {
                 data.DicData.Add("Parent_QDBM", "");
                 data.DicData.Add("js", "0");

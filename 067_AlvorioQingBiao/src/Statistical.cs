@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using Tally = Statistics.StatisticsCollector;  // the tally of the statistical functions is 048's StatisticsCollector
 
 namespace Alvorio.QingBiao
 {
@@ -20,22 +21,22 @@ namespace Alvorio.QingBiao
       
         static object Average(List<Expression> p)
         {
-            return GetTally(p, true).Average();
+            return GetTally(p, true).GetMean();
         }
 
         static object Count(List<Expression> p)
         {
-            return GetTally(p, true).Count();
+            return GetTally(p, true).GetCount();
         }
 
         static object Max(List<Expression> p)
         {
-            return GetTally(p, true).Max();
+            return GetTally(p, true).GetMaximum();
         }
 
         static object Min(List<Expression> p)
         {
-            return GetTally(p, true).Min();
+            return GetTally(p, true).GetMinimum();
         }
 
         /// <summary>
@@ -46,7 +47,7 @@ namespace Alvorio.QingBiao
             Tally t = new Tally(numbersOnly);
             foreach (var item in p)
             {
-                t.Add(item);
+                t.AddExpression(item);
             }
             return t;
         }

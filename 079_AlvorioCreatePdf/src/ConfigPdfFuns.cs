@@ -53,8 +53,8 @@ namespace Alvorio.CreatePdf
             List<QingBiaoData> dercjlist = new List<QingBiaoData>();//查询出来的人才机必须要有清标数据的人材机
             //去掉子目原始数据的临时人材机（根据子目的原始数据保存的单耗正求人材机，按单价排序，可能会影响在清标查询里面的值）
             //标记的deRcjid对应的qbdata的ClRef==null
-            List<QingBiaoData> dercjRfList = datacommon.GetDataList_Lambda(dwgc, EnumDataType.定额人材机);
-            List<QingBiaoData> dercjPbList = datacommon.GetDataList_Lambda(dwgc, EnumDataType.定额人材机配比);
+            List<QingBiaoData> dercjRfList = datacommon.GetDataList_Lambda(dwgc, EnumDataType.DeRcj, null);
+            List<QingBiaoData> dercjPbList = datacommon.GetDataList_Lambda(dwgc, EnumDataType.PbclMx, null);
             foreach (QingBiaoData dercj in dercjRfList)
             {
                 // The Find on dercjlist keeps the first row per RcjId.

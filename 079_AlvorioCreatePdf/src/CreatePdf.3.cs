@@ -12,10 +12,7 @@ namespace Alvorio.CreatePdf {
 
 	public partial class CreatePdf : ICreatePdf, IInit
 	{
-		private string path;
-		private ClassLog log;
-		private Dwgc curDwgc;
-		private DataCommon datacommon;
+		// fields of this class (path, log, curDwgc) are declared in CreatePdf.cs, datacommon in CreatePdf.6.cs
 
 		public bool StartCreatePdf_Config(XmData xm, string outPath, string smPdfPath, string coverPdfPath, string ProjectType, string BiaoDuanType,string DQInfo, string FileType, bool needZhdjfx, string[] arrPdfPath = null) 
 		{
@@ -76,7 +73,7 @@ namespace Alvorio.CreatePdf {
 					return false;
 				}
 				ReportBt reportBt = reportTree.listReportBt.Find(o=> {
-					return o.ReportName == FileType;});
+					return o.FileType == FileType;});
 				if (reportBt == null) 
 				{
 					log.WriteLog("config_report.xml未配置FileType为" + FileType + "的配置项");
@@ -239,7 +236,7 @@ namespace Alvorio.CreatePdf {
 		protected virtual bool Initial_QdDeRcj(Dwgc dwgc)
 		{
 			Dictionary<string, List<QingBiaoData>> DicRcj = new Dictionary<string, List<QingBiaoData>>();
-			foreach(QingBiaoData item in dwgc.ListFbfx.Union(dwgc.ListCsxm).Where(s => { return s.DataType == EnumDataType.QingDanDeRcj; }))
+			foreach(QingBiaoData item in dwgc.ListFbfx.Union(dwgc.ListCsxm).Where(s => { return s.DataType == EnumDataType.QingDan; }))
 			{
 				foreach(QingBiaoData item1 in item.ListRcj)
 				{
@@ -261,13 +258,13 @@ namespace Alvorio.CreatePdf {
                     }
 				}
 			}
-			List<QingBiaoData> ListTempKFBF = dwgc.ListQtxmEx.Where(o=> { return o.DataType == EnumDataType.KFFaBaoRenCl; }).ToList();
+			List<QingBiaoData> ListTempKFBF = dwgc.ListQtxmEx.Where(o=> { return o.DataType == EnumDataType.FaBaoRenCl; }).ToList();
 			// The flag key is checked only on the first row, and the whole list is assumed to
 			// carry it. DicData.Add throws if a row already has the key, for example when a
 			// material row appears twice.
 			if(ListTempKFBF.Count>0 && ListTempKFBF[0].DicData.ContainsKey("FaBaoRenCl_Zcxhxs"))
 			{
-				foreach(QingBiaoData item in dwgc.ListQtxmEx.Where(o => {return o.DataType==EnumDataType.KFFaBaoRenCl;}))
+				foreach(QingBiaoData item in dwgc.ListQtxmEx.Where(o => {return o.DataType==EnumDataType.FaBaoRenCl;}))
 				{
                     if (DicRcj.ContainsKey(item.RcjId))
                     {
@@ -307,7 +304,7 @@ namespace Alvorio.CreatePdf {
 			Dictionary<string, string> DicTempMc = new Dictionary<string, string>();
 			if(ListTempKFBF.Count > 0 && ListTempKFBF[0].DicData.ContainsKey("Qdmx_JzAzmx"))
 			{
-				foreach(QingBiaoData item in dwgc.ListFbfx.Where(o => {return o.DataType==EnumDataType.QingDanDeRcj;}))
+				foreach(QingBiaoData item in dwgc.ListFbfx.Where(o => {return o.DataType==EnumDataType.QingDan;}))
 				{
 					// If a code repeats, the first name found is kept.
 					if(!DicTempMc.ContainsKey(item.Bh))
@@ -325,7 +322,7 @@ namespace Alvorio.CreatePdf {
                     }
                 }
 			}
-			ListTempKFBF = dwgc.ListFbfx.Where(o=> { return o.DataType == EnumDataType.QingDanDeRcj; }).ToList();
+			ListTempKFBF = dwgc.ListFbfx.Where(o=> { return o.DataType == EnumDataType.QingDan; }).ToList();
 			Dictionary<string, QingBiaoData> DicDW = new Dictionary<string, QingBiaoData>();
 			if(ListTempKFBF.Count>0 && ListTempKFBF[0].DicData.ContainsKey("Initial_ZhdjZcMx"))
 			{
@@ -341,7 +338,7 @@ namespace Alvorio.CreatePdf {
                 }
 				foreach(QingBiaoData item1 in ListTempKFBF)
 				{
-					foreach(QingBiaoData item2 in item1.OtherChildren.Where(o=> { return o.DataType == EnumDataType.Fk_ZhdjZcMx; }))
+					foreach(QingBiaoData item2 in item1.OtherChildren.Where(o=> { return o.DataType == EnumDataType.ZhdjZcMx; }))
 					{
 						if(DicDW.ContainsKey(item2.Bh))
 						{
@@ -351,7 +348,7 @@ namespace Alvorio.CreatePdf {
 					}
 					foreach(QingBiaoData item2 in item1.Children)
 					{
-						foreach(QingBiaoData item3 in item2.OtherChildren.Where(o=> { return o.DataType == EnumDataType.Fk_ZhdjZcMx; }))
+						foreach(QingBiaoData item3 in item2.OtherChildren.Where(o=> { return o.DataType == EnumDataType.ZhdjZcMx; }))
 						{
 							if(DicDW.ContainsKey(item3.Bh))
 							{

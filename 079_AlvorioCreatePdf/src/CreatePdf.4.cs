@@ -19,7 +19,7 @@ namespace Alvorio.CreatePdf
     public partial class CreatePdf : ICreatePdf, IInit
     {
         #region 初始化
-        private ClassLog log;
+        // fields of this class (path, log, curDwgc) are declared in CreatePdf.cs, datacommon in CreatePdf.6.cs
         #endregion 初始化
 
         #region Binding

@@ -407,7 +407,7 @@ namespace Alvorio.CreatePdf
         {
             string[] ss = filter.Split(new char[] { ':' });
             List<QingBiaoData> list;
-            if (topdata.DataType == EnumDataType.QuotaRow)
+            if (topdata.DataType == EnumDataType.De)
             {
                 bool b = false;
                 foreach (string s in ss)
@@ -428,7 +428,7 @@ namespace Alvorio.CreatePdf
                     list = null;
                 }
             }
-            else if (topdata.DataType == EnumDataType.Rcjsb)
+            else if (topdata.DataType == EnumDataType.QingDan)
             {
                 List<QingBiaoData> list2 = new List<QingBiaoData>();
                 foreach (QingBiaoData item in topdata.Children)
@@ -460,7 +460,7 @@ namespace Alvorio.CreatePdf
         {
             if (cfg.DicData.ContainsKey("initQdrcj"))
             {
-                if (data.DataType == EnumDataType.QuotaRow)
+                if (data.DataType == EnumDataType.De)
                 {
                     foreach (var rcj in data.ListRcj)
                     {
@@ -492,7 +492,7 @@ namespace Alvorio.CreatePdf
             }
             else if (cfg.DicData.ContainsKey("initQdmx"))
             {
-                if (data.DataType == EnumDataType.QuotaRow)
+                if (data.DataType == EnumDataType.De)
                 {
                     decimal qd_mx_zjf_hz = 0;
                     decimal qd_mx_sj_hz = 0;
@@ -536,7 +536,7 @@ namespace Alvorio.CreatePdf
             }
             else if (cfg.DicData.ContainsKey("initQdFl"))
             {
-                if (data.DataType == EnumDataType.QuotaRow)
+                if (data.DataType == EnumDataType.De)
                 {
                     //加总
                     decimal qdflhz_zjf = 0;

@@ -11,7 +11,7 @@ namespace Alvorio.CreatePdf
     public partial class CreatePdf : ICreatePdf, IInit
     {
         #region 页面生成程序(标准布局版)
-        ClassLog log;
+        // fields of this class (path, log, curDwgc) are declared in CreatePdf.cs, datacommon in CreatePdf.6.cs
 
         /// <summary>
         /// 页面生成程序(标准布局版)

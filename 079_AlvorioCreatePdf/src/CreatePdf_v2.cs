@@ -2,13 +2,13 @@ using DataBaseInterFace;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using static DataBaseInterFace.GlobalVariable;
+
 using Model = DataBaseInterFace.Model;
 namespace Alvorio.CreatePdf
 {
     public partial class CreatePdf : ICreatePdf,IInit
     {
-        private ClassLog log;
+        // fields of this class (path, log, curDwgc) are declared in CreatePdf.cs, datacommon in CreatePdf.6.cs
 
         /// <summary>
         /// Resolves an item-source spec into the rows to print. The spec is comma separated, and
@@ -327,25 +327,25 @@ namespace Alvorio.CreatePdf
                                                     {
                                                         foreach (var kk in ColumnsList)
                                                         {
-                                                            string tmpstring = GetBindStr(item, kk);
-                                                            if (tmpstring == null)
+                                                            string gridString = GetBindStr(item, kk);
+                                                            if (gridString == null)
                                                             {
                                                                 return false;
                                                             }
-                                                            if (tmpstring == "autonumber")
+                                                            if (gridString == "autonumber")
                                                             {
                                                                 autonumber++;
                                                                 autonumber2 = 0;
                                                                 pdfCommon.AddToCell(table, autonumber.ToString(), 1, kk.ColSpan, kk.hAlign, kk.vAlign, kk.AutoFont, kk.CellBorder);
                                                             }
-                                                            else if (tmpstring == "autonumber2")
+                                                            else if (gridString == "autonumber2")
                                                             {
                                                                 autonumber2 = autonumber2 + 1;
                                                                 pdfCommon.AddToCell(table, autonumber + "." + autonumber2, 1, kk.ColSpan, kk.hAlign, kk.vAlign, kk.AutoFont, kk.CellBorder);
                                                             }
                                                             else
                                                             {
-                                                                pdfCommon.AddToCell(table, tmpstring, 1, kk.ColSpan, kk.hAlign, kk.vAlign, kk.AutoFont, kk.CellBorder);
+                                                                pdfCommon.AddToCell(table, gridString, 1, kk.ColSpan, kk.hAlign, kk.vAlign, kk.AutoFont, kk.CellBorder);
                                                             }
                                                         }
                                                     }

@@ -128,7 +128,7 @@ namespace Alvorio.CreatePdf
             Dictionary<string, string> dic = new Dictionary<string, string>();
             report.ListData = new List<string>();
             decimal hj = 0;
-            foreach (DataBaseInterFace.Model.QingBiaoData qtxm in gc.ListQtxmEx.Where(p=>p.DataType==DataBaseInterFace.Model.EnumDataType.暂列金额))
+            foreach (DataBaseInterFace.Model.QingBiaoData qtxm in gc.ListQtxmEx.Where(p=>p.DataType==DataBaseInterFace.Model.EnumDataType.Zlje))
             {
                 #region 取得相应数据并加入list
                 dic = new Dictionary<string, string>();
@@ -167,7 +167,7 @@ namespace Alvorio.CreatePdf
             report.DicData.Add("Bdh", "标段：" + gc.xmParent.Xmxx.DicData["Bdh"]);
             Dictionary<string, string> dic = new Dictionary<string, string>();
             report.ListData = new List<string>();
-            foreach (DataBaseInterFace.Model.QingBiaoData qtxm in gc.ListQtxmEx.Where(p => p.DataType == DataBaseInterFace.Model.EnumDataType.材料暂估表))
+            foreach (DataBaseInterFace.Model.QingBiaoData qtxm in gc.ListQtxmEx.Where(p => p.DataType == DataBaseInterFace.Model.EnumDataType.Clzg))
             {
                 #region 取得相应数据并加入list
                 dic = new Dictionary<string, string>();
@@ -208,7 +208,7 @@ namespace Alvorio.CreatePdf
             Dictionary<string, string> dic = new Dictionary<string, string>();
             decimal Hj=0;
 
-            foreach (DataBaseInterFace.Model.QingBiaoData qtxm in gc.ListQtxmEx.Where(p => p.DataType == DataBaseInterFace.Model.EnumDataType.专业工程暂估价表))
+            foreach (DataBaseInterFace.Model.QingBiaoData qtxm in gc.ListQtxmEx.Where(p => p.DataType == DataBaseInterFace.Model.EnumDataType.Zygczg))
             {
                 #region 取得相应数据并加入list
                 dic = new Dictionary<string, string>();
@@ -252,7 +252,7 @@ namespace Alvorio.CreatePdf
             decimal Hjzj = 0;  //总价
             // The first pass only totals each category. The header rows show the category total
             // before their detail rows, so the sums must be known before any row is written.
-            foreach (DataBaseInterFace.Model.QingBiaoData qtxm in gc.ListQtxmEx.Where(p => p.DataType == DataBaseInterFace.Model.EnumDataType.计日工))
+            foreach (DataBaseInterFace.Model.QingBiaoData qtxm in gc.ListQtxmEx.Where(p => p.DataType == DataBaseInterFace.Model.EnumDataType.Jrg))
             {
                 foreach (DataBaseInterFace.Model.QingBiaoData bchild in qtxm.Children)
                 {
@@ -291,7 +291,7 @@ namespace Alvorio.CreatePdf
             // The same day-work entries are walked once per category. This keeps each section's
             // detail rows together, in their original order, even when the categories are mixed
             // among the children.
-            foreach (DataBaseInterFace.Model.QingBiaoData qtxm in gc.ListQtxmEx.Where(p => p.DataType == DataBaseInterFace.Model.EnumDataType.计日工))
+            foreach (DataBaseInterFace.Model.QingBiaoData qtxm in gc.ListQtxmEx.Where(p => p.DataType == DataBaseInterFace.Model.EnumDataType.Jrg))
             {
                 foreach (DataBaseInterFace.Model.QingBiaoData bchild in qtxm.Children)
                 {
@@ -327,7 +327,7 @@ namespace Alvorio.CreatePdf
             dic.Add("Dj", "");
             dic.Add("Hj", WriteCommon.ConvertToJe(Clzj.ToString()));
             report.ListDicData.Add(dic);
-            foreach (DataBaseInterFace.Model.QingBiaoData qtxm in gc.ListQtxmEx.Where(p => p.DataType == DataBaseInterFace.Model.EnumDataType.计日工))
+            foreach (DataBaseInterFace.Model.QingBiaoData qtxm in gc.ListQtxmEx.Where(p => p.DataType == DataBaseInterFace.Model.EnumDataType.Jrg))
             {
                 foreach (DataBaseInterFace.Model.QingBiaoData bchild in qtxm.Children)
                 {
@@ -361,7 +361,7 @@ namespace Alvorio.CreatePdf
             dic.Add("Dj", "");
             dic.Add("Hj", WriteCommon.ConvertToJe(Jxzj.ToString()));
             report.ListDicData.Add(dic);
-            foreach (DataBaseInterFace.Model.QingBiaoData qtxm in gc.ListQtxmEx.Where(p => p.DataType == DataBaseInterFace.Model.EnumDataType.计日工))
+            foreach (DataBaseInterFace.Model.QingBiaoData qtxm in gc.ListQtxmEx.Where(p => p.DataType == DataBaseInterFace.Model.EnumDataType.Jrg))
             {
                 foreach (DataBaseInterFace.Model.QingBiaoData bchild in qtxm.Children)
                 {
@@ -411,7 +411,7 @@ namespace Alvorio.CreatePdf
             Dictionary<string, string> dic = new Dictionary<string, string>();
             report.ListData = new List<string>();
             decimal Hj=0;
-            foreach (DataBaseInterFace.Model.QingBiaoData qtxm in gc.ListQtxmEx.Where(p => p.DataType == DataBaseInterFace.Model.EnumDataType.总承包服务费表))
+            foreach (DataBaseInterFace.Model.QingBiaoData qtxm in gc.ListQtxmEx.Where(p => p.DataType == DataBaseInterFace.Model.EnumDataType.Zcbfwf))
             {
                 #region 取得相应数据并加入list
                 dic = new Dictionary<string, string>();

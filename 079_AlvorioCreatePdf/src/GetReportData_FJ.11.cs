@@ -16,7 +16,7 @@ namespace Alvorio.CreatePdf
     /// footer totals and the "工程名称：" subtitle.
     /// </summary>
     [Obfuscation(Exclude = false, ApplyToMembers = true)]
-    class GetReportData_FJ
+    partial class GetReportData_FJ
     {
         #region  重庆（2020）322号 封面打报告
         /// <summary>
@@ -64,7 +64,7 @@ namespace Alvorio.CreatePdf
                         // Reset here so the child numbering restarts at 1 each time a "1100" row
                         // appears.
                         index = 1;
-                        foreach (var person in gc.ListFbfx.Where(o => o.DataType == EnumDataType.Person))
+                        foreach (var person in gc.ListFbfx.Where(o => o.DataType == EnumDataType.FenBu))
                         {
                             dicList = new Dictionary<string, string>();
                             dicList.Add("Xh", qd.Xh + "." + index++);
@@ -103,7 +103,7 @@ namespace Alvorio.CreatePdf
             decimal sumHj1 = 0;
             decimal sumZgj1 = 0;
             //1、施工技术措施项目
-            var csxm1 = gc.ListCsxm.Where(p => p.DataType == EnumDataType.Person && p.Cslb == 2).FirstOrDefault();
+            var csxm1 = gc.ListCsxm.Where(p => p.DataType == EnumDataType.FenBu && p.Cslb == 2).FirstOrDefault();
             if (csxm1 != null)
             {
                 sumHj1 = csxm1.Hj;
@@ -123,14 +123,14 @@ namespace Alvorio.CreatePdf
             decimal sumHj2_2 = 0;
             decimal sumHj2_3 = 0;
             //2、施工组织措施项目
-            var csxm2 = gc.ListCsxm.Where(p => p.DataType == EnumDataType.Person && p.Cslb == 1).FirstOrDefault();
+            var csxm2 = gc.ListCsxm.Where(p => p.DataType == EnumDataType.FenBu && p.Cslb == 1).FirstOrDefault();
             if (csxm2 != null)
             {
                 sumHj2 = csxm2.Hj;
             }
             // Items are matched by fee code. If a code repeats, the last match overwrites the
             // earlier ones. A code that is absent leaves its row at 0.
-            foreach (var person in gc.ListCsxm.Where(p=>p.DataType==EnumDataType.Normal))
+            foreach (var person in gc.ListCsxm.Where(p=>p.DataType==EnumDataType.Cs))
             {
                 if (person.Fylb == "1204")
                 {
@@ -275,7 +275,7 @@ namespace Alvorio.CreatePdf
             // header above it.
             foreach (var person in gc.ListFbfx)
             {
-                if (person.DataType == EnumDataType.Person)
+                if (person.DataType == EnumDataType.FenBu)
                 {
                     // A subtotal is emitted only when a new header arrives after an earlier one.
                     // At the first header nothing is emitted and the running sums are not reset,
@@ -404,7 +404,7 @@ namespace Alvorio.CreatePdf
             for (int i = 1; i < lstGzcsxm1.Count; i++)
             {
                 var person = lstGzcsxm1[i];
-                if (person.DataType == EnumDataType.Person)
+                if (person.DataType == EnumDataType.FenBu)
                 {
                     // The subtotal rules are the same as in WriteFbfx_CQ322. Items before the
                     // first header fall into the first section's subtotal.
@@ -505,7 +505,7 @@ namespace Alvorio.CreatePdf
             decimal sumQdHj = 0;             
             int index = 1;
 
-            var lstGzcsxm2 = gc.ListCsxm.Where(p => p.DataType == EnumDataType.Normal && p.Cslb == 1).ToList();
+            var lstGzcsxm2 = gc.ListCsxm.Where(p => p.DataType == EnumDataType.Cs && p.Cslb == 1).ToList();
             foreach (var person in lstGzcsxm2)
             {
                 dicList = new Dictionary<string, string>();
@@ -553,7 +553,7 @@ namespace Alvorio.CreatePdf
 
             int index = 1;
 
-            var lstZZCsxm2 = gc.ListCsxm.Where(p => p.DataType == EnumDataType.Normal && p.Cslb == 1).ToList();
+            var lstZZCsxm2 = gc.ListCsxm.Where(p => p.DataType == EnumDataType.Cs && p.Cslb == 1).ToList();
             foreach (var person in lstZZCsxm2)
             {
                 dicList = new Dictionary<string, string>();
@@ -594,7 +594,7 @@ namespace Alvorio.CreatePdf
             bool isExists = false;
             int index = 1;
 
-            var lstQtxm = gc.ListQtxm.Where(p => p.DataType == EnumDataType.Normal2).ToList();
+            var lstQtxm = gc.ListQtxm.Where(p => p.DataType == EnumDataType.Qtxm).ToList();
             foreach (var person in lstQtxm)
             {
                 // A professional provisional-price entry becomes a "暂估价" parent with two children.
@@ -634,7 +634,7 @@ namespace Alvorio.CreatePdf
                     // including ones that come later in the list.
                     if (!isExists)
                     {
-                        decimal sum1 = gc.ListQtxm.Where(p => p.DataType == EnumDataType.Normal2 && (p.Mc == "索赔计价汇总" || p.Mc =="现场签证计价汇总")).Sum(p => p.Hj);
+                        decimal sum1 = gc.ListQtxm.Where(p => p.DataType == EnumDataType.Qtxm && (p.Mc == "索赔计价汇总" || p.Mc =="现场签证计价汇总")).Sum(p => p.Hj);
                         dicList = new Dictionary<string, string>();
                         dicList.Add("Xh", (index++).ToString());
                         dicList.Add("Mc", "索赔与现场签证");

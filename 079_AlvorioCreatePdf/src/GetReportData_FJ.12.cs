@@ -6,7 +6,7 @@ using System.Linq;
 namespace Alvorio.CreatePdf
 {
     [global::System.Reflection.Obfuscation]
-    internal class GetReportData_FJ
+    internal partial class GetReportData_FJ
     {
         /// <summary>
         /// Builds the other-items summary table. Each row shows only the sequence number, name and
@@ -24,7 +24,7 @@ namespace Alvorio.CreatePdf
             // Rows come out in the order of gc.ListQtxm. Index grows as rows are emitted, so one
             // source entry can consume several numbers or none.
             foreach (QingBiaoData qingBiaoData in from p in gc.ListQtxm
-                                                  where p.DataType == EnumDataType.CSBQZYGCZGJ
+                                                  where p.DataType == EnumDataType.Zygczg
                                                   select p)
             {
                 // One source entry expands to three rows: a parent numbered n and two children
@@ -89,7 +89,7 @@ namespace Alvorio.CreatePdf
                     // each with its own number. If there are no such items, no row and no number
                     // is used.
                     foreach (QingBiaoData qtxmEx in from p in gc.ListQtxmEx
-                                                    where p.DataType == EnumDataType.QTXMQT
+                                                    where p.DataType == EnumDataType.QtxmQtfy
                                                     select p)
                     {
                         dictionary = new Dictionary<string, string>();
@@ -137,7 +137,7 @@ namespace Alvorio.CreatePdf
             Dictionary<string, string> dictionary = new Dictionary<string, string>();
             decimal heji = 0m;
             foreach (QingBiaoData item in from p in gc.ListQtxmEx
-                                          where p.DataType == EnumDataType.RCFYZLJE
+                                          where p.DataType == EnumDataType.Zlje
                                           select p)
             {
                 dictionary = new Dictionary<string, string>();
@@ -170,7 +170,7 @@ namespace Alvorio.CreatePdf
             reportData.ListDicData = new List<Dictionary<string, string>>();
             Dictionary<string, string> dictionary = new Dictionary<string, string>();
             foreach (QingBiaoData item in from p in gc.ListQtxmEx
-                                          where p.DataType == EnumDataType.SZGCZGF
+                                          where p.DataType == EnumDataType.Clzg
                                           select p)
             {
                 dictionary = new Dictionary<string, string>();
@@ -202,7 +202,7 @@ namespace Alvorio.CreatePdf
             Dictionary<string, string> dictionary = new Dictionary<string, string>();
             decimal heji = 0m;
             foreach (QingBiaoData item in from p in gc.ListQtxmEx
-                                          where p.DataType == EnumDataType.YLGCZGF
+                                          where p.DataType == EnumDataType.Zygczg
                                           select p)
             {
                 dictionary = new Dictionary<string, string>();
@@ -236,7 +236,7 @@ namespace Alvorio.CreatePdf
             decimal heji = 0m;
             int num = 1;
             foreach (QingBiaoData item in from p in gc.ListQtxmEx
-                                          where p.DataType == EnumDataType.CSGDGF5
+                                          where p.DataType == EnumDataType.Jrg
                                           select p)
             {
                 // A group's amount is the sum of its children's Hj. The group's own Hj is not
@@ -303,7 +303,7 @@ namespace Alvorio.CreatePdf
             Dictionary<string, string> dictionary = new Dictionary<string, string>();
             decimal heji = 0m;
             foreach (QingBiaoData item in from p in gc.ListQtxmEx
-                                          where p.DataType == EnumDataType.CQFWF
+                                          where p.DataType == EnumDataType.Zcbfwf
                                           select p)
             {
                 dictionary = new Dictionary<string, string>();
@@ -338,7 +338,7 @@ namespace Alvorio.CreatePdf
             Dictionary<string, string> dictionary = new Dictionary<string, string>();
             decimal heji = 0m;
             foreach (QingBiaoData item in from p in gc.ListQtxmEx
-                                          where p.DataType == EnumDataType.CQFWF
+                                          where p.DataType == EnumDataType.Zcbfwf
                                           select p)
             {
                 dictionary = new Dictionary<string, string>();
@@ -371,7 +371,7 @@ namespace Alvorio.CreatePdf
             Dictionary<string, string> dictionary = new Dictionary<string, string>();
             decimal heji = 0m;
             foreach (QingBiaoData item in from p in gc.ListQtxmEx
-                                          where p.DataType == EnumDataType.CQFWF_SPQZ
+                                          where p.DataType == EnumDataType.Spqz
                                           select p)
             {
                 dictionary = new Dictionary<string, string>();
@@ -515,7 +515,7 @@ namespace Alvorio.CreatePdf
             int num = 1;
             decimal d = 0m;
             foreach (QingBiaoData item in from p in gc.ListQtxmEx
-                                          where p.DataType == EnumDataType.CQBCLHGX
+                                          where p.DataType == EnumDataType.ChengBaoRenZsCl
                                           select p)
             {
                 // Bzqz must be numeric text. An empty or non-numeric value makes Convert.ToDecimal
@@ -562,7 +562,7 @@ namespace Alvorio.CreatePdf
             Dictionary<string, string> dictionary = new Dictionary<string, string>();
             int num = 1;
             foreach (QingBiaoData item in from p in gc.ListQtxmEx
-                                          where p.DataType == EnumDataType.CQBCLHGX
+                                          where p.DataType == EnumDataType.ChengBaoRenZsCl
                                           select p)
             {
                 dictionary = new Dictionary<string, string>();
@@ -601,7 +601,7 @@ namespace Alvorio.CreatePdf
             Dictionary<string, string> dictionary = new Dictionary<string, string>();
             int num = 1;
             foreach (QingBiaoData item in from p in gc.ListQtxmEx
-                                          where p.DataType == EnumDataType.CQBCPH
+                                          where p.DataType == EnumDataType.ChengBaoRenCeCl
                                           select p)
             {
                 dictionary = new Dictionary<string, string>();

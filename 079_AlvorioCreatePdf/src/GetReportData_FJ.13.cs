@@ -6,7 +6,7 @@ using DataBaseInterFace.Model;
 namespace Alvorio.CreatePdf
 {
     [System.Reflection.Obfuscation]
-    internal class GetReportData_FJ
+    internal partial class GetReportData_FJ
     {
         #region 获取[单项汇总表]报表数据
         /// <summary>

@@ -6,7 +6,7 @@ using System.Linq;
 namespace Alvorio.CreatePdf
 {
     [System.Reflection.Obfuscation]
-    class GetReportData_FJ
+    partial class GetReportData_FJ
     {
         /// <summary>
         /// Builds one report for list items and Cslb-2 measure items. It adds an amount breakdown
@@ -216,7 +216,7 @@ namespace Alvorio.CreatePdf
             decimal hj = 0;
             // Only general rows with Cslb 1 are listed here. The Cslb-2 measure rows appear in the
             // item-list report instead.
-            foreach (QingBiaoData cs in gc.ListCsxm.Where(p => p.DataType == EnumDataType.General && p.Cslb == 1))
+            foreach (QingBiaoData cs in gc.ListCsxm.Where(p => p.DataType == EnumDataType.Cs && p.Cslb == 1))
             {
                 listDicData1 = new Dictionary<string, string>();
                 listDicData1.Add("Xh", cs.Xh);
@@ -400,7 +400,7 @@ namespace Alvorio.CreatePdf
             report1.ListData = new List<string>();
             decimal hj = 0;
             // Each group prints a header row, then one row per child, then a subtotal row.
-            foreach (QingBiaoData qt in gc.ListQtxmEx.Where(p => p.DataType == EnumDataType.Jzgbbj))
+            foreach (QingBiaoData qt in gc.ListQtxmEx.Where(p => p.DataType == EnumDataType.Jrg))
             {
                 listDicData1 = new Dictionary<string, string>();
                 listDicData1.Add("Xh", qt.Xh);
@@ -518,7 +518,7 @@ namespace Alvorio.CreatePdf
             Dictionary<string, string> listDicData1 = new Dictionary<string, string>();
             // This report has no amount column to total. The rows need "Gg", "Jhfs", "Sddd" and
             // "Bz" entries.
-            foreach (QingBiaoData cl in gc.ListQtxmEx.Where(p => p.DataType == EnumDataType.Fbrcl))
+            foreach (QingBiaoData cl in gc.ListQtxmEx.Where(p => p.DataType == EnumDataType.FaBaoRenCl))
             {
                 listDicData1 = new Dictionary<string, string>();
                 listDicData1.Add("Xh", cl.Xh);

@@ -102,7 +102,7 @@ namespace Alvorio.CreatePdf
             data.ListDicData = new List<Dictionary<string, string>>();
             Dictionary<string, string> dic = new Dictionary<string, string>();
             decimal hj = 0;
-            foreach (QingBiaoData item in gc.ListQtxmEx.Where(p => p.DataType == EnumDataType.GongCiCaiLiao))
+            foreach (QingBiaoData item in gc.ListQtxmEx.Where(p => p.DataType == EnumDataType.Pscl))
             {
                 dic = new Dictionary<string, string>();
                 dic.Add("Xh", item.Xh);

@@ -8,7 +8,7 @@ using static Alvorio.CreatePdf.WriteCommon;
 namespace Alvorio.CreatePdf
 {
     [Obfuscation(Exclude = true)]
-    internal class GetReportData_FJ
+    internal partial class GetReportData_FJ
     {
         public ReportData WriteXmhz_ShBh(XmData xm, string args1, string args2)
         {
@@ -31,7 +31,7 @@ namespace Alvorio.CreatePdf
             foreach (Dwgc gc in xm.gGcList.Where(s => s.Lb == 2))
             {
                 //分部分项
-                foreach (QingBiaoData qbd in gc.ListCsxm.Where(s => s.Cslb == 2 && s.DataType != EnumDataType.分项分析模板))
+                foreach (QingBiaoData qbd in gc.ListCsxm.Where(s => s.Cslb == 2 && s.DataType != EnumDataType.FenBu))
                 {
                     if (qbd.DicData.Count > 0)
                     {
@@ -40,7 +40,7 @@ namespace Alvorio.CreatePdf
                     }
                 }
                 //措施项目非不含税
-                foreach (QingBiaoData qbd in gc.ListCsxm.Where(s => s.DataType != EnumDataType.分项分析模板 && s.Cslb == 1))
+                foreach (QingBiaoData qbd in gc.ListCsxm.Where(s => s.DataType != EnumDataType.FenBu && s.Cslb == 1))
                 {
                     if (qbd.DicData.Count > 0 && qbd.DicData["IsBT"] == "false")
                     {
@@ -56,13 +56,13 @@ namespace Alvorio.CreatePdf
                     }
                 }
                 //其他项目
-                foreach (QingBiaoData qbd in gc.ListQtxmEx.Where(s => s.DataType == EnumDataType.其他项目 || s.DataType == EnumDataType.暂列金额 || s.DataType == EnumDataType.暂估价 || s.DataType == EnumDataType.总承包服务费))
+                foreach (QingBiaoData qbd in gc.ListQtxmEx.Where(s => s.DataType == EnumDataType.Qtxm || s.DataType == EnumDataType.Zlje || s.DataType == EnumDataType.Zygczg || s.DataType == EnumDataType.Zcbfwf))
                 {
                     if (qbd.DicData.Count > 0)
                     {
                         g9 += ConvertToDecimal(qbd.DicData["Hj"]);//其他项目
                     }
-                    if (qbd.DataType == EnumDataType.其他项目)
+                    if (qbd.DataType == EnumDataType.Qtxm)
                     {
                         foreach (QingBiaoData qbd2 in qbd.Children)
                         {
@@ -103,7 +103,7 @@ namespace Alvorio.CreatePdf
                 zj = z8 + g12;
             }
 
-            foreach (QingBiaoData qbd in xm.xmdw.ListCsxm.Where(s => s.Cslb == 2 && s.DataType != EnumDataType.分项分析模板))
+            foreach (QingBiaoData qbd in xm.xmdw.ListCsxm.Where(s => s.Cslb == 2 && s.DataType != EnumDataType.FenBu))
             {
                 if (qbd.DicData.Count > 0)
                 {
@@ -112,7 +112,7 @@ namespace Alvorio.CreatePdf
                     z5 += ConvertToDecimal(qbd.DicData["Zgj"]);
                 }
             }
-            foreach (QingBiaoData qbd in xm.xmdw.ListCsxm.Where(s => s.DataType != EnumDataType.分项分析模板 && s.Cslb == 1))
+            foreach (QingBiaoData qbd in xm.xmdw.ListCsxm.Where(s => s.DataType != EnumDataType.FenBu && s.Cslb == 1))
             {
                 if (qbd.DicData.Count > 0 && qbd.DicData["IsBT"] == "false")
                 {
@@ -129,13 +129,13 @@ namespace Alvorio.CreatePdf
                 }
             }
             //其他项目
-            foreach (QingBiaoData qbd in xm.xmdw.ListQtxmEx.Where(s => s.DataType == EnumDataType.其他项目 || s.DataType == EnumDataType.暂列金额 || s.DataType == EnumDataType.暂估价 || s.DataType == EnumDataType.总承包服务费))
+            foreach (QingBiaoData qbd in xm.xmdw.ListQtxmEx.Where(s => s.DataType == EnumDataType.Qtxm || s.DataType == EnumDataType.Zlje || s.DataType == EnumDataType.Zygczg || s.DataType == EnumDataType.Zcbfwf))
             {
                 if (qbd.DicData.Count > 0)
                 {
                     z3 += ConvertToDecimal(qbd.DicData["Hj"]);
                 }
-                if (qbd.DataType == EnumDataType.其他项目)
+                if (qbd.DataType == EnumDataType.Qtxm)
                 {
                     foreach (QingBiaoData qbd2 in qbd.Children)
                     {
@@ -186,7 +186,7 @@ namespace Alvorio.CreatePdf
                 // 1.2.1 and 1.2.2.
                 zh = 1;
                 //分部分项
-                foreach (QingBiaoData qbd in gc.ListCsxm.Where(s => s.Cslb == 2 && s.DataType != EnumDataType.分项分析模板))
+                foreach (QingBiaoData qbd in gc.ListCsxm.Where(s => s.Cslb == 2 && s.DataType != EnumDataType.FenBu))
                 {
                     if (qbd.DicData.Count > 0)
                     {
@@ -195,7 +195,7 @@ namespace Alvorio.CreatePdf
                     }
                 }
                 //措施项目非不含税
-                foreach (QingBiaoData qbd in gc.ListCsxm.Where(s => s.DataType != EnumDataType.分项分析模板 && s.Cslb == 1))
+                foreach (QingBiaoData qbd in gc.ListCsxm.Where(s => s.DataType != EnumDataType.FenBu && s.Cslb == 1))
                 {
                     if (qbd.DicData.Count > 0 && qbd.DicData["IsBT"] == "false")
                     {
@@ -211,13 +211,13 @@ namespace Alvorio.CreatePdf
                     }
                 }
                 //其他项目
-                foreach (QingBiaoData qbd in gc.ListQtxmEx.Where(s => s.DataType == EnumDataType.其他项目 || s.DataType == EnumDataType.暂列金额 || s.DataType == EnumDataType.暂估价 || s.DataType == EnumDataType.总承包服务费))
+                foreach (QingBiaoData qbd in gc.ListQtxmEx.Where(s => s.DataType == EnumDataType.Qtxm || s.DataType == EnumDataType.Zlje || s.DataType == EnumDataType.Zygczg || s.DataType == EnumDataType.Zcbfwf))
                 {
                     if (qbd.DicData.Count > 0)
                     {
                         g9 += ConvertToDecimal(qbd.DicData["Hj"]);//其他项目
                     }
-                    if (qbd.DataType == EnumDataType.其他项目)
+                    if (qbd.DataType == EnumDataType.Qtxm)
                     {
                         foreach (QingBiaoData qbd2 in qbd.Children)
                         {
@@ -308,7 +308,7 @@ namespace Alvorio.CreatePdf
                 }
             }
             //其他项目
-            foreach (QingBiaoData qbd in xm.xmdw.ListQtxmEx.Where(s => s.DataType == EnumDataType.暂列金额))
+            foreach (QingBiaoData qbd in xm.xmdw.ListQtxmEx.Where(s => s.DataType == EnumDataType.Zlje))
             {
                 if (qbd.DicData.Count > 0)
                 {
@@ -316,7 +316,7 @@ namespace Alvorio.CreatePdf
                 }
             }
             //其他项目
-            foreach (QingBiaoData qbd in xm.xmdw.ListQtxmEx.Where(s => s.DataType == EnumDataType.暂估价))
+            foreach (QingBiaoData qbd in xm.xmdw.ListQtxmEx.Where(s => s.DataType == EnumDataType.Zygczg))
             {
                 if (qbd.DicData.Count > 0)
                 {
@@ -324,7 +324,7 @@ namespace Alvorio.CreatePdf
                 }
             }
             //其他项目
-            foreach (QingBiaoData qbd in xm.xmdw.ListQtxmEx.Where(s => s.DataType == EnumDataType.其他项目))
+            foreach (QingBiaoData qbd in xm.xmdw.ListQtxmEx.Where(s => s.DataType == EnumDataType.Qtxm))
             {
                 // For day work only the children are added; the parent's own Hj is not included.
                 // The total z3 above adds both the parent and its children.
@@ -337,7 +337,7 @@ namespace Alvorio.CreatePdf
                 }
             }
             //其他项目
-            foreach (QingBiaoData qbd in xm.xmdw.ListQtxmEx.Where(s => s.DataType == EnumDataType.总承包服务费))
+            foreach (QingBiaoData qbd in xm.xmdw.ListQtxmEx.Where(s => s.DataType == EnumDataType.Zcbfwf))
             {
                 if (qbd.DicData.Count > 0)
                 {
@@ -485,7 +485,7 @@ namespace Alvorio.CreatePdf
             decimal g1 = 0, g2 = 0, g3 = 0, g4 = 0, g5 = 0, g6 = 0, g7 = 0;
             // Unit-price measures (Cslb == 2) are added here, leaving out entries of the
             // analysis-template type. Entries with an empty DicData add nothing.
-            foreach (QingBiaoData qbd in xm.xmdw.ListCsxm.Where(s => s.Cslb == 2 && s.DataType != EnumDataType.分项分析模板))
+            foreach (QingBiaoData qbd in xm.xmdw.ListCsxm.Where(s => s.Cslb == 2 && s.DataType != EnumDataType.FenBu))
             {
                 if (qbd.DicData.Count > 0)
                 {

@@ -6,7 +6,7 @@ using System.Reflection;
 namespace Alvorio.CreatePdf
 {
     [Obfuscation(ApplyToMembers = true, Exclude = false, Feature = "renaming", StripAfterObfuscation = false)]
-    internal class GetReportData_FJ
+    internal partial class GetReportData_FJ
     {
         #region 单价措施清单报表
         /// <summary>
@@ -31,19 +31,19 @@ namespace Alvorio.CreatePdf
             // Only category rows with Cslb 2 decide whether level filtering applies. lvflinxh
             // stays -1 when the unit-price measures have no categories, and then every item row is
             // printed.
-            if (xm.xmdw.ListCsxm.Any(o => o.DataType == EnumDataType.清单分类 && o.Cslb == 2))
+            if (xm.xmdw.ListCsxm.Any(o => o.DataType == EnumDataType.FenBu && o.Cslb == 2))
             {
                 // The level comes from the first category row in the whole list, regardless of its
                 // Cslb. Only top-level items at that same level are printed directly, because
                 // items that sit under a category are printed through that category's Children.
-                lvflinxh = xm.xmdw.ListCsxm.Where(o => o.DataType == EnumDataType.清单分类).FirstOrDefault().Level;
+                lvflinxh = xm.xmdw.ListCsxm.Where(o => o.DataType == EnumDataType.FenBu).FirstOrDefault().Level;
             }
 
             // Cslb 2 selects unit-price measures. Rows keep the source list order, and each
             // category is followed immediately by its children.
             foreach (var item in xm.xmdw.ListCsxm.Where(o => o.Cslb == 2))
             {
-                if (item.DataType == EnumDataType.清单分类)
+                if (item.DataType == EnumDataType.FenBu)
                 {
                     dicData = new Dictionary<string, string>();
                     dicData.Add("Xh", ""); dicData.Add("Bh", ""); dicData.Add("Mc", item.Mc);
@@ -76,7 +76,7 @@ namespace Alvorio.CreatePdf
                         rData.ListDicData.Add(dicData);
                     }
                 }
-                else if (item.DataType == EnumDataType.清单项目)
+                else if (item.DataType == EnumDataType.QingDan)
                 {
                     // This skips items at other levels when categories exist, so an item is not
                     // printed both on its own and under its category.
@@ -118,13 +118,13 @@ namespace Alvorio.CreatePdf
             decimal je = 0.0M;
             //判断清单规范
             int lvflinxh = -1;
-            if (xm.xmdw.ListCsxm.Any(o => o.DataType == EnumDataType.清单分类 && o.Cslb == 2))
+            if (xm.xmdw.ListCsxm.Any(o => o.DataType == EnumDataType.FenBu && o.Cslb == 2))
             {
-                lvflinxh = xm.xmdw.ListCsxm.Where(o => o.DataType == EnumDataType.清单分类).FirstOrDefault().Level;
+                lvflinxh = xm.xmdw.ListCsxm.Where(o => o.DataType == EnumDataType.FenBu).FirstOrDefault().Level;
             }
             foreach (var item in xm.xmdw.ListCsxm.Where(o => o.Cslb == 2))
             {
-                if (item.DataType == EnumDataType.清单分类)
+                if (item.DataType == EnumDataType.FenBu)
                 {
                     dicData = new Dictionary<string, string>();
                     dicData.Add("Xh", ""); dicData.Add("Bh", ""); dicData.Add("Mc", item.Mc);
@@ -154,7 +154,7 @@ namespace Alvorio.CreatePdf
                         je = je + WriteCommon.ConvertToDecimal(ite.DicData["Hj"]);
                     }
                 }
-                else if (item.DataType == EnumDataType.清单项目)
+                else if (item.DataType == EnumDataType.QingDan)
                 {
                     if (lvflinxh == -1 || item.Level == lvflinxh)
                     {
@@ -281,13 +281,13 @@ namespace Alvorio.CreatePdf
             rData.ListData = new List<string>();
             //判断清单规范
             int lvflinxh = -1;
-            if (xm.xmdw.ListCsxm.Any(o => o.DataType == EnumDataType.清单分类 && o.Cslb == 2))
+            if (xm.xmdw.ListCsxm.Any(o => o.DataType == EnumDataType.FenBu && o.Cslb == 2))
             {
-                lvflinxh = xm.xmdw.ListCsxm.Where(o => o.DataType == EnumDataType.清单分类).FirstOrDefault().Level;
+                lvflinxh = xm.xmdw.ListCsxm.Where(o => o.DataType == EnumDataType.FenBu).FirstOrDefault().Level;
             }
             foreach (var item in xm.xmdw.ListCsxm.Where(o => o.Cslb == 2))
             {
-                if (item.DataType == EnumDataType.清单分类)
+                if (item.DataType == EnumDataType.FenBu)
                 {
                     // Category rows themselves produce no line here, unlike the list tables. Only
                     // their children and grandchildren appear.
@@ -307,7 +307,7 @@ namespace Alvorio.CreatePdf
                         dicData.Add("Glflr", WriteCommon.ConvertToJe(ite.Glf.ToString()));
                         dicData.Add("Dj", WriteCommon.ConvertToJe(ite.Dj.ToString()));
                         rData.ListDicData.Add(dicData);
-                        foreach(var jtgljz in ite.Children.Where(o=>o.DataType== EnumDataType.技术组价))
+                        foreach(var jtgljz in ite.Children.Where(o=>o.DataType== EnumDataType.De))
                         {
                             dicData = new Dictionary<string, string>();
                             dicData.Add("Xh", "");
@@ -322,7 +322,7 @@ namespace Alvorio.CreatePdf
                        
                     }
                 }
-                else if (item.DataType == EnumDataType.清单项目)
+                else if (item.DataType == EnumDataType.QingDan)
                 {
                     // This applies the same level filter as the list tables, so the items printed
                     // here match the item rows of those tables.
@@ -341,7 +341,7 @@ namespace Alvorio.CreatePdf
                         dicData.Add("Glflr", WriteCommon.ConvertToJe(item.Glf.ToString()));
                         dicData.Add("Dj", WriteCommon.ConvertToJe(item.Dj.ToString()));
                         rData.ListDicData.Add(dicData);
-                        foreach (var jtgljz in item.Children.Where(o => o.DataType == EnumDataType.技术组价))
+                        foreach (var jtgljz in item.Children.Where(o => o.DataType == EnumDataType.De))
                         {
                             dicData = new Dictionary<string, string>();
                             dicData.Add("Xh", "");
@@ -377,7 +377,7 @@ namespace Alvorio.CreatePdf
             decimal zczjbfw = 0.00M;
             decimal zgj = 0.00M;
             decimal clzgj = 0.00M;
-            foreach (var item in xm.xmdw.ListQtxmEx.Where(o => o.DataType == EnumDataType.暂列金额))
+            foreach (var item in xm.xmdw.ListQtxmEx.Where(o => o.DataType == EnumDataType.Zlje))
             {
                 // Rows with an empty DicData are skipped, because indexing "Hj" on them would
                 // throw. The same guard repeats for each category below.
@@ -386,21 +386,21 @@ namespace Alvorio.CreatePdf
                     zlje = zlje + WriteCommon.ConvertToDecimal(item.DicData["Hj"]);
                 }
             }
-            foreach (var item in xm.xmdw.ListQtxmEx.Where(o => o.DataType == EnumDataType.材料暂估价))
+            foreach (var item in xm.xmdw.ListQtxmEx.Where(o => o.DataType == EnumDataType.Clzg))
             {
                 if (item.DicData.Count != 0)
                 {
                     clzgj = clzgj + WriteCommon.ConvertToDecimal(item.DicData["Hj"]);
                 }
             }
-            foreach (var item in xm.xmdw.ListQtxmEx.Where(o => o.DataType == EnumDataType.专业工程暂估价))
+            foreach (var item in xm.xmdw.ListQtxmEx.Where(o => o.DataType == EnumDataType.Zygczg))
             {
                 if (item.DicData.Count != 0)
                 {
                     zgj = zgj + WriteCommon.ConvertToDecimal(item.DicData["Hj"]);
                 }
             }
-            foreach (var itemFb in xm.xmdw.ListQtxmEx.Where(o => o.DataType == EnumDataType.计日工))
+            foreach (var itemFb in xm.xmdw.ListQtxmEx.Where(o => o.DataType == EnumDataType.Jrg))
             {
                 // For dayworks, only the children's Hj values are summed. The grouping rows
                 // themselves contribute nothing.
@@ -412,7 +412,7 @@ namespace Alvorio.CreatePdf
                     }
                 }
             }
-            foreach (var item in xm.xmdw.ListQtxmEx.Where(o => o.DataType == EnumDataType.总承包服务费))
+            foreach (var item in xm.xmdw.ListQtxmEx.Where(o => o.DataType == EnumDataType.Zcbfwf))
             {
                 if (item.DicData.Count != 0)
                 {
@@ -477,7 +477,7 @@ namespace Alvorio.CreatePdf
             Dictionary<string, string> dicData = new Dictionary<string, string>();
             rData.ListData = new List<string>();
             decimal je = 0.00M;
-            foreach (var item in xm.xmdw.ListQtxmEx.Where(o => o.DataType == EnumDataType.暂列金额))
+            foreach (var item in xm.xmdw.ListQtxmEx.Where(o => o.DataType == EnumDataType.Zlje))
             {
                 dicData = new Dictionary<string, string>();
                 dicData.Add("Xh", item.Xh);

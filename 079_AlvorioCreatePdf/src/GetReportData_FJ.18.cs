@@ -10,7 +10,7 @@ namespace Alvorio.CreatePdf
     /// Element报表数据类
     /// </summary>
     [System.Reflection.Obfuscation(ApplyToMembers= true, Exclude = true, Feature = "+rename(mode=unicode)")]
-    internal class GetReportData_FJ
+    internal partial class GetReportData_FJ
     {
         #region 清标报表
         /// <summary>
@@ -28,7 +28,7 @@ namespace Alvorio.CreatePdf
             rd.DicData.Add("Bdh", "标段:" + xm.Xmxx.DicData["Bdh"]);
             Dictionary<string, string> dic = new Dictionary<string, string>();
             rd.ListData = new List<string>();
-            foreach (QingBiaoData item in xm.xmdw.ListQtxmEx.Where(p => p.DataType == EnumDataType.人材设)) { 
+            foreach (QingBiaoData item in xm.xmdw.ListQtxmEx.Where(p => p.DataType == EnumDataType.Clzg)) { 
                 
                 dic = new Dictionary<string, string>();
                 dic.Add("Xh",item.Xh);
@@ -62,7 +62,7 @@ namespace Alvorio.CreatePdf
 
             Dictionary<string, string> dic = new Dictionary<string, string>();
             decimal xmjz = 0;
-            foreach (var item in xm.xmdw.ListQtxmEx.Where(p => p.DataType == EnumDataType.自主工程材))
+            foreach (var item in xm.xmdw.ListQtxmEx.Where(p => p.DataType == EnumDataType.Zygczg))
             {
                 dic = new Dictionary<string, string>();
                 dic.Add("Xh", item.Xh);
@@ -101,7 +101,7 @@ namespace Alvorio.CreatePdf
             // First pass only accumulates the three group totals and the grand total, because each
             // heading row shows its group total before the details are listed. A child whose Lb is
             // not one of the three exact strings is left out of every total and every row.
-            foreach (var dwqdkj in xm.xmdw.ListQtxmEx.Where(p => p.DataType == EnumDataType.计日工))
+            foreach (var dwqdkj in xm.xmdw.ListQtxmEx.Where(p => p.DataType == EnumDataType.Jrg))
             {
                 foreach (var b in dwqdkj.Children)
                 {
@@ -135,7 +135,7 @@ namespace Alvorio.CreatePdf
 
             // Each group re-walks all 计日工 items and their children. Within a group, rows keep the
             // list order.
-            foreach (var dw in xm.xmdw.ListQtxmEx.Where(p => p.DataType == EnumDataType.计日工))
+            foreach (var dw in xm.xmdw.ListQtxmEx.Where(p => p.DataType == EnumDataType.Jrg))
             {
                 foreach (var b in dw.Children)
                 {
@@ -171,7 +171,7 @@ namespace Alvorio.CreatePdf
             rd.ListDicData.Add(dic);
 
 
-            foreach (QingBiaoData dw in xm.xmdw.ListQtxmEx.Where(p => p.DataType == EnumDataType.计日工))
+            foreach (QingBiaoData dw in xm.xmdw.ListQtxmEx.Where(p => p.DataType == EnumDataType.Jrg))
             {
                 foreach (QingBiaoData b in dw.Children)
                 {
@@ -208,7 +208,7 @@ namespace Alvorio.CreatePdf
             rd.ListDicData.Add(dic);
 
 
-            foreach (QingBiaoData dw in xm.xmdw.ListQtxmEx.Where(p => p.DataType == EnumDataType.计日工))
+            foreach (QingBiaoData dw in xm.xmdw.ListQtxmEx.Where(p => p.DataType == EnumDataType.Jrg))
             {
                 foreach (QingBiaoData b in dw.Children)
                 {
@@ -255,7 +255,7 @@ namespace Alvorio.CreatePdf
             Dictionary<string, string> dic = new Dictionary<string, string>();
             rd.ListData = new List<string>();
             decimal rg = 0;
-            foreach (var item in xm.xmdw.ListQtxmEx.Where(p => p.DataType == EnumDataType.专项安措))
+            foreach (var item in xm.xmdw.ListQtxmEx.Where(p => p.DataType == EnumDataType.Zcbfwf))
             {
                 dic = new Dictionary<string, string>();
                 dic.Add("Xh", item.Xh);
@@ -430,13 +430,13 @@ namespace Alvorio.CreatePdf
             int zrLevel = -1;
             // zrLevel is taken from the first 清标材料 entry in the whole ListCsxm, whatever its Cslb.
             // That lookup runs only when some 清标材料 entry has Cslb 2. Otherwise it stays -1.
-            if (xm.xmdw.ListCsxm.Any(o => o.DataType == EnumDataType.清标材料 && o.Cslb == 2))
+            if (xm.xmdw.ListCsxm.Any(o => o.DataType == EnumDataType.FenBu && o.Cslb == 2))
             {
-                zrLevel = xm.xmdw.ListCsxm.FirstOrDefault(o => o.DataType == EnumDataType.清标材料).Level;
+                zrLevel = xm.xmdw.ListCsxm.FirstOrDefault(o => o.DataType == EnumDataType.FenBu).Level;
             }
             foreach (var csxm in xm.xmdw.ListCsxm.Where(o => o.Cslb == 2))
             {
-                if (csxm.DataType == EnumDataType.清标材料)
+                if (csxm.DataType == EnumDataType.FenBu)
                 {
                     // For 清标材料 entries, only the children are listed, not the entry itself.
                     foreach (var cls in csxm.Children)
@@ -453,7 +453,7 @@ namespace Alvorio.CreatePdf
                         }
                     }
                 }
-                else if (csxm.DataType == EnumDataType.变更项)
+                else if (csxm.DataType == EnumDataType.QingDan)
                 {
                     // 变更项 entries are listed only at zrLevel. When zrLevel is -1, 变更项 entries at
                     // any level are listed.

@@ -10,7 +10,7 @@ namespace Alvorio.CreatePdf
     /// ListDicData holds the table rows in print order.
     /// </summary>
     [System.Reflection.Obfuscation]
-    internal class GetReportData_FJ
+    internal partial class GetReportData_FJ
     {
         /// <summary>
         /// 单位工程汇总表
@@ -49,7 +49,7 @@ namespace Alvorio.CreatePdf
             spData.ListDicData.Add(tempdic);
             foreach (var qdsscc in gc.ListFbfx)
             {
-                if (qdsscc.DataType == EnumDataType.Fbfx)
+                if (qdsscc.DataType == EnumDataType.FenBu)
                 {
                     tempdic = new Dictionary<string, string>();
                     tempdic.Add("Xh", "1.1");
@@ -66,7 +66,7 @@ namespace Alvorio.CreatePdf
             // Cslb 2 items here feed the 2.2 row, and their Zgj is summed into the provisional
             // total. Rows with an empty DicData are skipped, so their missing Hj or Zgj keys never
             // throw.
-            foreach (QingBiaoData qingbiaoData1 in gc.ListCsxm.Where(s => s.Cslb == 2 && s.DataType != EnumDataType.Fbfx))
+            foreach (QingBiaoData qingbiaoData1 in gc.ListCsxm.Where(s => s.Cslb == 2 && s.DataType != EnumDataType.FenBu))
             {
                 if (qingbiaoData1.DicData.Count != 0)
                 {
@@ -75,7 +75,7 @@ namespace Alvorio.CreatePdf
                     cszgj += WriteCommon.ConvertToDecimal(qingbiaoData1.DicData["Zgj"]);
                 }
             }
-            foreach (QingBiaoData qingbiaoData1 in gc.ListCsxm.Where(s => s.DataType != EnumDataType.Fbfx && s.Cslb == 1))
+            foreach (QingBiaoData qingbiaoData1 in gc.ListCsxm.Where(s => s.DataType != EnumDataType.FenBu && s.Cslb == 1))
             {
                 // The IsBT entry must exist in any non-empty DicData, or the lookup throws
                 // KeyNotFoundException. Only the exact string "false" is counted. Any other value,
@@ -285,7 +285,7 @@ namespace Alvorio.CreatePdf
             decimal spHj = 0, fbhj = 0, ztcsj = 0, dwshj = 0, ssshj = 0;
             // In this table fbhj holds the unit-price measures, not the works total. ssshj and
             // dwshj hold the 1.1 and 1.2 sub-rows.
-            foreach (QingBiaoData qingbiaoData1 in gc.ListCsxm.Where(s => s.Cslb == 2 && s.DataType != EnumDataType.Fbfx))
+            foreach (QingBiaoData qingbiaoData1 in gc.ListCsxm.Where(s => s.Cslb == 2 && s.DataType != EnumDataType.FenBu))
             {
                 if (qingbiaoData1.DicData.Count != 0)
                 {
@@ -363,13 +363,13 @@ namespace Alvorio.CreatePdf
             // Otherwise only plain items on the same Level as the first group are printed
             // directly. Items inside a group are printed through its Children.
             int index = -1;
-            if (gc.ListFbfx.Any(o => o.DataType == EnumDataType.Fbfx))
+            if (gc.ListFbfx.Any(o => o.DataType == EnumDataType.FenBu))
             {
-                index = gc.ListFbfx.FirstOrDefault(o => o.DataType == EnumDataType.Fbfx).Level;
+                index = gc.ListFbfx.FirstOrDefault(o => o.DataType == EnumDataType.FenBu).Level;
             }
             foreach (QingBiaoData qingbiaoData in gc.ListFbfx)
             {
-                if (qingbiaoData.DataType == EnumDataType.Fbfx)
+                if (qingbiaoData.DataType == EnumDataType.FenBu)
                 {
                     tempdic = new Dictionary<string, string>();
                     tempdic.Add("Xh", "");
@@ -413,7 +413,7 @@ namespace Alvorio.CreatePdf
                         spData.ListDicData.Add(tempdic);
                     }
                 }
-                else if (qingbiaoData.DataType == EnumDataType.DataType)
+                else if (qingbiaoData.DataType == EnumDataType.QingDan)
                 {
                     if (index == -1 || qingbiaoData.Level == index)
                     {
@@ -454,15 +454,15 @@ namespace Alvorio.CreatePdf
             int index = -1;
             // The existence check is limited to Cslb 2. The level itself is taken from the first
             // Fbfx entry in the whole measure list, whatever its Cslb.
-            if (gc.ListCsxm.Any(o => o.DataType == EnumDataType.Fbfx && o.Cslb == 2))
+            if (gc.ListCsxm.Any(o => o.DataType == EnumDataType.FenBu && o.Cslb == 2))
             {
-                index = gc.ListCsxm.FirstOrDefault(o => o.DataType == EnumDataType.Fbfx).Level;
+                index = gc.ListCsxm.FirstOrDefault(o => o.DataType == EnumDataType.FenBu).Level;
             }
             // Only unit-price measures (Cslb 2) are listed. Rows here carry no Zgj or Bz keys,
             // unlike the works bill.
             foreach (QingBiaoData qingbiaoData in gc.ListCsxm.Where(o => o.Cslb == 2))
             {
-                if (qingbiaoData.DataType == EnumDataType.Fbfx)
+                if (qingbiaoData.DataType == EnumDataType.FenBu)
                 {
                     tempdic = new Dictionary<string, string>();
                     tempdic.Add("Xh", "");
@@ -494,7 +494,7 @@ namespace Alvorio.CreatePdf
                         spData.ListDicData.Add(tempdic);
                     }
                 }
-                else if (qingbiaoData.DataType == EnumDataType.DataType)
+                else if (qingbiaoData.DataType == EnumDataType.QingDan)
                 {
                     // Same level rule as the works bill: with groups present, only plain items on
                     // the group level are printed directly.

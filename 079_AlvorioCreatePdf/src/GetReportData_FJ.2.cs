@@ -6,7 +6,7 @@ using System.Linq;
 namespace Alvorio.CreatePdf
 {
     [System.Reflection.Obfuscation]
-    internal class GetReportData_FJ
+    internal partial class GetReportData_FJ
     {
         /// <summary>
         /// Builds the project summary page from sub-projects with Lb == 2, one row each plus a
@@ -167,7 +167,7 @@ namespace Alvorio.CreatePdf
                 {
                     // Only class nodes at Level 4 appear in the breakdown. Nodes at other levels
                     // are left out of this page.
-                    foreach (var item in gc.ListFbfx.Where(o => o.DataType == EnumDataType.Class && o.Level == 4))
+                    foreach (var item in gc.ListFbfx.Where(o => o.DataType == EnumDataType.FenBu && o.Level == 4))
                     {
                         dic = new Dictionary<string, string>();
                         // A blank sequence number on the parent leaves the child numbers blank
@@ -337,14 +337,14 @@ namespace Alvorio.CreatePdf
             //分部类
 
             int zlfbAuto = -1;
-            if (gc.ListFbfx.Any(o => o.DataType == EnumDataType.Class))
+            if (gc.ListFbfx.Any(o => o.DataType == EnumDataType.FenBu))
             {
-                zlfbAuto = gc.ListFbfx.FirstOrDefault(o => o.DataType == EnumDataType.Class).Level;
+                zlfbAuto = gc.ListFbfx.FirstOrDefault(o => o.DataType == EnumDataType.FenBu).Level;
             }
 
             foreach (var item in gc.ListFbfx)
             {
-                if (item.DataType == EnumDataType.Class)
+                if (item.DataType == EnumDataType.FenBu)
                 {
                     // Only Level 5 classes get a heading row. The Hj of the class is printed on
                     // the heading as given, not re-summed from its children.
@@ -405,7 +405,7 @@ namespace Alvorio.CreatePdf
                         data.ListDicData.Add(dic);
                     }
                 }
-                else if (item.DataType == EnumDataType.Item)
+                else if (item.DataType == EnumDataType.QingDan)
                 {
                     if (zlfbAuto == -1 || item.Level == zlfbAuto)
                     {
@@ -435,16 +435,16 @@ namespace Alvorio.CreatePdf
             zlfbAuto = -1;
             // The level is re-derived for the measure list, so the filter rule above applies to
             // ListCsxm independently.
-            if (gc.ListCsxm.Any(o => o.DataType == EnumDataType.Class && o.Cslb == 2))
+            if (gc.ListCsxm.Any(o => o.DataType == EnumDataType.FenBu && o.Cslb == 2))
             {
-                zlfbAuto = gc.ListCsxm.FirstOrDefault(o => o.DataType == EnumDataType.Class).Level;
+                zlfbAuto = gc.ListCsxm.FirstOrDefault(o => o.DataType == EnumDataType.FenBu).Level;
             }
 
             // This first pass only totals the measure items, because the section heading printed
             // before the rows must already show their sum.
             foreach (var item in gc.ListCsxm.Where(o => o.Cslb == 2))
             {
-                if (item.DataType == EnumDataType.Class)
+                if (item.DataType == EnumDataType.FenBu)
                 {
                     foreach (var item2 in item.Children)
                     {
@@ -452,7 +452,7 @@ namespace Alvorio.CreatePdf
                         csZgj += WriteCommon.ConvertToDecimal(item2.DicData["Zgj"]);
                     }
                 }
-                else if (item.DataType == EnumDataType.Item)
+                else if (item.DataType == EnumDataType.QingDan)
                 {
                     if (zlfbAuto == -1 || item.Level == zlfbAuto)
                     {
@@ -478,7 +478,7 @@ namespace Alvorio.CreatePdf
             // grand totals hj and zgj, so those totals include the measure section.
             foreach (var item in gc.ListCsxm.Where(o => o.Cslb == 2))
             {
-                if (item.DataType == EnumDataType.Class)
+                if (item.DataType == EnumDataType.FenBu)
                 {
                     foreach (var child in item.Children)
                     {
@@ -500,7 +500,7 @@ namespace Alvorio.CreatePdf
                         zgj += WriteCommon.ConvertToDecimal(child.DicData["Zgj"]);
                     }
                 }
-                else if (item.DataType == EnumDataType.Item)
+                else if (item.DataType == EnumDataType.QingDan)
                 {
                     if (zlfbAuto == -1 || item.Level == zlfbAuto)
                     {

@@ -34,19 +34,19 @@ namespace Alvorio.CreatePdf
             // first group node are printed directly, because items nested under a group are
             // reached through that group's Children.
             int? levelMax = -1;
-            if (gc.ListFbfx.Any(o => o.DataType == EnumDataType.DWGC))
+            if (gc.ListFbfx.Any(o => o.DataType == EnumDataType.FenBu))
             {
                 // The level comes from the first group node only, so every group is assumed to sit
                 // on that one level. A bill item with a null Level never equals this value and is
                 // skipped.
-                levelMax = gc.ListFbfx.FirstOrDefault(o => o.DataType == EnumDataType.DWGC).Level;
+                levelMax = gc.ListFbfx.FirstOrDefault(o => o.DataType == EnumDataType.FenBu).Level;
             }
 
             // Output order follows list order. Each group's header row is followed straight away
             // by its direct children, so the PDF shows each group with its items beneath it.
             foreach (QingBiaoData item in gc.ListFbfx)
             {
-                if (item.DataType == EnumDataType.DWGC)
+                if (item.DataType == EnumDataType.FenBu)
                 {
                     // Every row gets a fresh dictionary with one fixed set of keys, because the
                     // PDF template reads the columns by key. Dictionary.Add throws on a duplicate
@@ -101,7 +101,7 @@ namespace Alvorio.CreatePdf
                         dZgj += WriteCommon.ConvertToDecimal(item2.DicData["Zgj"]);
                     }
                 }
-                else if (item.DataType == EnumDataType.QDXM)
+                else if (item.DataType == EnumDataType.QingDan)
                 {
                     // An item printed here is summed here. Because of the level filter, an item is
                     // never counted both as a child of a group and as a top-level row.
@@ -163,16 +163,16 @@ namespace Alvorio.CreatePdf
             // The existence test only counts group nodes with Cslb == 2, while the level is read
             // from the first group node in the list of any Cslb. The first group's level is used
             // whatever its Cslb.
-            if (gc.ListCsxm.Any(o => o.DataType == EnumDataType.DWGC && o.Cslb == 2))
+            if (gc.ListCsxm.Any(o => o.DataType == EnumDataType.FenBu && o.Cslb == 2))
             {
-                levelMax = gc.ListCsxm.FirstOrDefault(o => o.DataType == EnumDataType.DWGC).Level;
+                levelMax = gc.ListCsxm.FirstOrDefault(o => o.DataType == EnumDataType.FenBu).Level;
             }
 
             // The filter applies only to the top-level walk. Children of a group are printed
             // whatever their own Cslb.
             foreach (QingBiaoData item in gc.ListCsxm.Where(o => o.Cslb == 2))
             {
-                if (item.DataType == EnumDataType.DWGC)
+                if (item.DataType == EnumDataType.FenBu)
                 {
                     dd = new Dictionary<string, string>();
                     dd.Add("Xh", "");
@@ -208,7 +208,7 @@ namespace Alvorio.CreatePdf
                         dHj += WriteCommon.ConvertToDecimal(item2.DicData["Hj"]);
                     }
                 }
-                else if (item.DataType == EnumDataType.QDXM)
+                else if (item.DataType == EnumDataType.QingDan)
                 {
                     if (levelMax == -1 || item.Level == levelMax)
                     {
@@ -254,14 +254,14 @@ namespace Alvorio.CreatePdf
             dt.ListData = new List<string>();
 
             int? levelMax = -1;
-            if (gc.ListFbfx.Any(o => o.DataType == EnumDataType.DWGC))
+            if (gc.ListFbfx.Any(o => o.DataType == EnumDataType.FenBu))
             {
-                levelMax = gc.ListFbfx.FirstOrDefault(o => o.DataType == EnumDataType.DWGC).Level;
+                levelMax = gc.ListFbfx.FirstOrDefault(o => o.DataType == EnumDataType.FenBu).Level;
             }
 
             foreach (QingBiaoData item in gc.ListFbfx)
             {
-                if (item.DataType == EnumDataType.DWGC)
+                if (item.DataType == EnumDataType.FenBu)
                 {
                     foreach (QingBiaoData item2 in item.Children)
                     {
@@ -285,7 +285,7 @@ namespace Alvorio.CreatePdf
                         dt.ListDicData.Add(dd);
 
                         //其他费用明显
-                        foreach (QingBiaoData item3 in item2.Children.Where(o => o.DataType == EnumDataType.YZMX))
+                        foreach (QingBiaoData item3 in item2.Children.Where(o => o.DataType == EnumDataType.De))
                         {
                             dd = new Dictionary<string, string>();
                             dd.Add("Xh", "");
@@ -308,7 +308,7 @@ namespace Alvorio.CreatePdf
                         }
                     }
                 }
-                else if (item.DataType == EnumDataType.QDXM)
+                else if (item.DataType == EnumDataType.QingDan)
                 {
                     if (levelMax == -1 || item.Level == levelMax)
                     {
@@ -328,7 +328,7 @@ namespace Alvorio.CreatePdf
                         dt.ListDicData.Add(dd);
 
                         //其他费用明细
-                        foreach (QingBiaoData item3 in item.Children.Where(o => o.DataType == EnumDataType.YZMX))
+                        foreach (QingBiaoData item3 in item.Children.Where(o => o.DataType == EnumDataType.De))
                         {
                             dd = new Dictionary<string, string>();
                             dd.Add("Xh", "");
@@ -352,16 +352,16 @@ namespace Alvorio.CreatePdf
             // The level is reset before the second list, because ListCsxm has its own grouping.
             // Without the reset, a level found in ListFbfx would filter the measure items.
             levelMax = -1;
-            if (gc.ListCsxm.Any(o => o.DataType == EnumDataType.DWGC && o.Cslb == 2))
+            if (gc.ListCsxm.Any(o => o.DataType == EnumDataType.FenBu && o.Cslb == 2))
             {
-                levelMax = gc.ListCsxm.FirstOrDefault(o => o.DataType == EnumDataType.DWGC).Level;
+                levelMax = gc.ListCsxm.FirstOrDefault(o => o.DataType == EnumDataType.FenBu).Level;
             }
 
             // The same shape as the first pass. A change to the row layout must be made in both
             // passes, or the two halves of the table will differ.
             foreach (QingBiaoData item in gc.ListCsxm.Where(o => o.Cslb == 2))
             {
-                if (item.DataType == EnumDataType.DWGC)
+                if (item.DataType == EnumDataType.FenBu)
                 {
                     foreach (QingBiaoData item2 in item.Children)
                     {
@@ -381,7 +381,7 @@ namespace Alvorio.CreatePdf
                         dt.ListDicData.Add(dd);
 
                         //其他费用明显
-                        foreach (QingBiaoData item3 in item2.Children.Where(o => o.DataType == EnumDataType.YZMX))
+                        foreach (QingBiaoData item3 in item2.Children.Where(o => o.DataType == EnumDataType.De))
                         {
                             dd = new Dictionary<string, string>();
                             dd.Add("Xh", "");
@@ -400,7 +400,7 @@ namespace Alvorio.CreatePdf
                         }
                     }
                 }
-                else if (item.DataType == EnumDataType.QDXM)
+                else if (item.DataType == EnumDataType.QingDan)
                 {
                     if (levelMax == -1 || item.Level == levelMax)
                     {
@@ -420,7 +420,7 @@ namespace Alvorio.CreatePdf
                         dt.ListDicData.Add(dd);
 
                         //其他费用明显
-                        foreach (QingBiaoData item3 in item.Children.Where(o => o.DataType == EnumDataType.YZMX))
+                        foreach (QingBiaoData item3 in item.Children.Where(o => o.DataType == EnumDataType.De))
                         {
                             dd = new Dictionary<string, string>();
                             dd.Add("Xh", "");

@@ -1,7 +1,7 @@
 namespace Alvorio.CreatePdf;
 
 [System.Reflection.Obfuscation]
-internal class GetReportData_FJ
+internal partial class GetReportData_FJ
 {
 	/// <summary>
 	/// Lists measures that have Cslb 1 and Sublb other than 1, numbered from 1 in list order. The

@@ -11,7 +11,7 @@ namespace Alvorio.CreatePdf
     /// method adds captions to it.
     /// </summary>
     [System.Reflection.Obfuscation]
-    internal class GetReportData_FJ
+    internal partial class GetReportData_FJ
     {
         #region 附件8：[表-04]分析费汇总表01(含二次取费和工程量清单)[发包单位][招标]
 
@@ -77,11 +77,11 @@ namespace Alvorio.CreatePdf
 
             //取得分部类的级别
             int levelFb = -1;
-            if (xm.xmdw.ListFbfx.Any(o => o.DataType == EnumDataType.Fb))//分部
+            if (xm.xmdw.ListFbfx.Any(o => o.DataType == EnumDataType.FenBu))//分部
             {
                 // FirstOrDefault cannot return null here, because Any on the line above has just
                 // confirmed a match.
-                levelFb = xm.xmdw.ListFbfx.FirstOrDefault(o => o.DataType == EnumDataType.Fb).Level;
+                levelFb = xm.xmdw.ListFbfx.FirstOrDefault(o => o.DataType == EnumDataType.FenBu).Level;
             }
              
             decimal hj = 0;//分部分项费合计
@@ -89,7 +89,7 @@ namespace Alvorio.CreatePdf
             {
                 // An Fb row is a group header. Its own Hj is shown but not added to hj; only its
                 // Children are added, so each amount is counted once.
-                if (item.DataType == EnumDataType.Fb)//分部
+                if (item.DataType == EnumDataType.FenBu)//分部
                 {
                     dic = new Dictionary<string, string>();
                     dic.Add("Xh", "");
@@ -135,7 +135,7 @@ namespace Alvorio.CreatePdf
 
                     }
                 }
-                else if (item.DataType == EnumDataType.Tztm)//投资条目
+                else if (item.DataType == EnumDataType.QingDan)//投资条目
                 {
 
                     // Tztm entries at other levels are skipped, so they add nothing to hj. For
@@ -187,7 +187,7 @@ namespace Alvorio.CreatePdf
             decimal hj = 0;//合计
             // Only ZbzlfJ entries reach this table. The other ListQtxmEx types belong to the
             // sibling methods, so each amount lands in exactly one table.
-            foreach (var item in xm.xmdw.ListQtxmEx.Where(o=>o.DataType==EnumDataType.ZbzlfJ))//其他项目列表
+            foreach (var item in xm.xmdw.ListQtxmEx.Where(o=>o.DataType==EnumDataType.Zlje))//其他项目列表
             {
                 hj += item.Hj;
                 dic = new Dictionary<string, string>();
@@ -218,7 +218,7 @@ namespace Alvorio.CreatePdf
             m.ListData = new List<string>();
  
             decimal hj = 0;//合计
-            foreach (var item in xm.xmdw.ListQtxmEx.Where(o => o.DataType == EnumDataType.ZygczgzzfJ))//其他项目列表
+            foreach (var item in xm.xmdw.ListQtxmEx.Where(o => o.DataType == EnumDataType.Zygczg))//其他项目列表
             {
                 hj += item.Hj;
                 dic = new Dictionary<string, string>();
@@ -249,7 +249,7 @@ namespace Alvorio.CreatePdf
             Dictionary<string, string> dic = new Dictionary<string, string>();
             m.ListData = new List<string>();
             decimal hj = 0;//合计
-            foreach (var item in xm.xmdw.ListQtxmEx.Where(o => o.DataType == EnumDataType.ClzgpzbJ))//其他项目列表
+            foreach (var item in xm.xmdw.ListQtxmEx.Where(o => o.DataType == EnumDataType.Clzg))//其他项目列表
             {
                 hj += item.Hj;
                 dic = new Dictionary<string, string>();
@@ -287,7 +287,7 @@ namespace Alvorio.CreatePdf
             m.ListData = new List<string>();
 
             decimal hj = 0;//合计
-            foreach (var item in xm.xmdw.ListQtxmEx.Where(o => o.DataType == EnumDataType.YqJ))//其他项目列表
+            foreach (var item in xm.xmdw.ListQtxmEx.Where(o => o.DataType == EnumDataType.Jrg))//其他项目列表
             {
                 // Lb "1", "2" and "3" each print a header row, then the child rows, then a
                 // subtotal row. hj adds only the children, while the subtotal row shows the
@@ -463,7 +463,7 @@ namespace Alvorio.CreatePdf
             Dictionary<string, string> dic = new Dictionary<string, string>();
             m.ListData = new List<string>();
  
-            foreach (var item in xm.xmdw.ListQtxmEx.Where(o => o.DataType == EnumDataType.YqJ))//其他项目列表
+            foreach (var item in xm.xmdw.ListQtxmEx.Where(o => o.DataType == EnumDataType.Jrg))//其他项目列表
             {
                 if (item.Lb == "1")
                 {
@@ -608,7 +608,7 @@ namespace Alvorio.CreatePdf
             decimal hj = 0;
             // Only CsfyyCiJe entries are shown here. The "Xmjz" column is taken from Dj, and "Fl"
             // is formatted as a rate through ConvertToFl rather than as an amount.
-            foreach (var item in xm.xmdw.ListQtxmEx.Where(o => o.DataType == EnumDataType.CsfyyCiJe))//其他项目列表
+            foreach (var item in xm.xmdw.ListQtxmEx.Where(o => o.DataType == EnumDataType.Zcbfwf))//其他项目列表
             {
                 hj += item.Hj;
 

@@ -80,7 +80,7 @@ namespace Alvorio.CreatePdf
             {
                 // A non-header item adds its own Hj. Its children are printed as detail rows only
                 // and are never added, so nothing is counted twice.
-                if (item.DataType != DataBaseInterFace.Model.EnumDataType.Fbfxheader)
+                if (item.DataType != DataBaseInterFace.Model.EnumDataType.FenBu)
                 {
                     hj += item.Hj;
                     dicData = new Dictionary<string, string>();
@@ -184,7 +184,7 @@ namespace Alvorio.CreatePdf
             decimal hj = 0;
             foreach (var item in xm.xmdw.ListCsxm.Where(o => o.Cslb == 1))
             {
-                if (item.DataType == DataBaseInterFace.Model.EnumDataType.Fbfxdetail)
+                if (item.DataType == DataBaseInterFace.Model.EnumDataType.QingDan)
                 {
                     hj += item.Hj;
                 }
@@ -208,7 +208,7 @@ namespace Alvorio.CreatePdf
 
             foreach (var item in xm.xmdw.ListCsxm.Where(o => o.Cslb == 2))
             {
-                if (item.DataType != DataBaseInterFace.Model.EnumDataType.Fbfxheader)
+                if (item.DataType != DataBaseInterFace.Model.EnumDataType.FenBu)
                 {
                     hj += item.Hj;
                     dicData = new Dictionary<string, string>();
@@ -273,7 +273,7 @@ namespace Alvorio.CreatePdf
             decimal hj = 0;
             // Only FjQtxmlist rows are read. Xmlb is compared as an exact string, so "2.20" or "
             // 5" would not match.
-            foreach (var item in xm.xmdw.ListQtxm.Where(o => o.DataType == DataBaseInterFace.Model.EnumDataType.FjQtxmlist))
+            foreach (var item in xm.xmdw.ListQtxm.Where(o => o.DataType == DataBaseInterFace.Model.EnumDataType.Qtxm))
             {
                 // Printed rows and the total use different filters, so the total can be smaller
                 // than the sum of the printed Hj values.
@@ -298,7 +298,7 @@ namespace Alvorio.CreatePdf
                         // The detail lists are chosen from the whole ListQtxmEx by DataType, not
                         // linked to a particular item. If several items share an Xmlb, the same
                         // details repeat under each of them.
-                        foreach (var zlfy in xm.xmdw.ListQtxmEx.Where(o => o.DataType == DataBaseInterFace.Model.EnumDataType.FjQtxmZlfylist))
+                        foreach (var zlfy in xm.xmdw.ListQtxmEx.Where(o => o.DataType == DataBaseInterFace.Model.EnumDataType.Zlje))
                         {
                             dicData = new Dictionary<string, string>();
                             // Detail numbers combine the parent and child numbers. For example, a
@@ -366,7 +366,7 @@ namespace Alvorio.CreatePdf
 
             //Rows
             rd.ListData = new List<string>();
-            foreach (var item in xm.xmdw.ListQtxm.Where(o => o.DataType == DataBaseInterFace.Model.EnumDataType.FjQtxmlist))
+            foreach (var item in xm.xmdw.ListQtxm.Where(o => o.DataType == DataBaseInterFace.Model.EnumDataType.Qtxm))
             {
                 if (item.Xmlb != "5")
                 {
@@ -378,7 +378,7 @@ namespace Alvorio.CreatePdf
 
                     if (item.Xmlb == "1")
                     {
-                        foreach (var zlfy in xm.xmdw.ListQtxmEx.Where(o => o.DataType == DataBaseInterFace.Model.EnumDataType.FjQtxmZlfylist))
+                        foreach (var zlfy in xm.xmdw.ListQtxmEx.Where(o => o.DataType == DataBaseInterFace.Model.EnumDataType.Zlje))
                         {
                             dicData = new Dictionary<string, string>();
                             dicData.Add("Xh", item.Xh + "." + zlfy.Xh);
@@ -537,7 +537,7 @@ namespace Alvorio.CreatePdf
             int xh = 1;
             // Every header is taken regardless of Level. If headers are nested, their amounts add
             // together at all levels.
-            foreach (var item in gc.ListFbfx.Where(o => o.DataType == DataBaseInterFace.Model.EnumDataType.Fbfxheader))
+            foreach (var item in gc.ListFbfx.Where(o => o.DataType == DataBaseInterFace.Model.EnumDataType.FenBu))
             {
                 hj += item.Hj;
                 // Zgj is a string that Convert.ToDecimal parses using the current culture. A null
@@ -586,16 +586,16 @@ namespace Alvorio.CreatePdf
             // printed.
             int L = -1;
             decimal hj = 0;
-            if (gc.ListFbfx.Any(o => o.DataType == DataBaseInterFace.Model.EnumDataType.Fbfxheader))
+            if (gc.ListFbfx.Any(o => o.DataType == DataBaseInterFace.Model.EnumDataType.FenBu))
             {
                 // L is the Level of the first header in list order, and only details at that Level
                 // are printed on their own.
-                L = gc.ListFbfx.FirstOrDefault(o => o.DataType == DataBaseInterFace.Model.EnumDataType.Fbfxheader).Level;
+                L = gc.ListFbfx.FirstOrDefault(o => o.DataType == DataBaseInterFace.Model.EnumDataType.FenBu).Level;
             }
 
             foreach (var item in gc.ListFbfx)
             {
-                if (item.DataType == DataBaseInterFace.Model.EnumDataType.Fbfxheader)
+                if (item.DataType == DataBaseInterFace.Model.EnumDataType.FenBu)
                 {
                     dicData = new Dictionary<string, string>();
                     dicData.Add("Xh", "");
@@ -653,7 +653,7 @@ namespace Alvorio.CreatePdf
                     // row.
                     rd.ListData.Add(item.Mc);
                 }
-                else if (item.DataType == DataBaseInterFace.Model.EnumDataType.Fbfxdetail)
+                else if (item.DataType == DataBaseInterFace.Model.EnumDataType.QingDan)
                 {
                     // Details at other levels are skipped here because they are expected to be
                     // printed through a header's Children. A detail reached both ways would be

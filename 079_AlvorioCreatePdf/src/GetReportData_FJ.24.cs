@@ -7,7 +7,7 @@ using System.Linq;
 namespace Alvorio.CreatePdf
 {
     [System.Reflection.Obfuscation]
-    class GetReportData_FJ
+    partial class GetReportData_FJ
     {
         /// <summary>
         /// Builds the composite unit price table: section headers, numbered items with their detail
@@ -29,13 +29,13 @@ namespace Alvorio.CreatePdf
             // The level of the first 分部工程 in the list becomes the only level at which 分项工程 rows
             // are printed on their own; -1 means the list has no sections, so every 分项工程 is
             // printed.
-            if (gc.ListFbfx.Any(o => o.DataType == DataBaseInterFace.Model.EnumDataType.分部工程))
+            if (gc.ListFbfx.Any(o => o.DataType == DataBaseInterFace.Model.EnumDataType.FenBu))
             {
-                index = gc.ListFbfx.FirstOrDefault(o => o.DataType == DataBaseInterFace.Model.EnumDataType.分部工程).Level;
+                index = gc.ListFbfx.FirstOrDefault(o => o.DataType == DataBaseInterFace.Model.EnumDataType.FenBu).Level;
             }
             foreach (var item in gc.ListFbfx)
             {
-                if (item.DataType==DataBaseInterFace.Model.EnumDataType.分部工程)
+                if (item.DataType==DataBaseInterFace.Model.EnumDataType.FenBu)
                 {
                     dic = new Dictionary<string, string>();
                     dic.Add("Xh","");
@@ -122,7 +122,7 @@ namespace Alvorio.CreatePdf
                     dic.Add("Hj", WriteCommon.ConvertToJe(item.Hj.ToString()));
                     result.ListDicData.Add(dic);
                 }
-                else if (item.DataType == DataBaseInterFace.Model.EnumDataType.分项工程)
+                else if (item.DataType == DataBaseInterFace.Model.EnumDataType.QingDan)
                 {
                     // Only 分项工程 entries at the first section's level, or every one when there are
                     // no sections, are printed and added to the grand total here. Entries at other
@@ -192,7 +192,7 @@ namespace Alvorio.CreatePdf
             {
                 // A measure section adds no header or subtotal row of its own. Its children are
                 // printed flat as numbered rows, and their grandchildren as detail rows.
-                if (item.DataType == DataBaseInterFace.Model.EnumDataType.分部工程)
+                if (item.DataType == DataBaseInterFace.Model.EnumDataType.FenBu)
                 {
                     foreach (var item2 in item.Children)
                     {
@@ -312,7 +312,7 @@ namespace Alvorio.CreatePdf
             result.ListData = new List<string>();
             decimal hjJe = 0;
             // An empty filter result gives no rows and a total of zero.
-            foreach (var item in gc.ListQtxmEx.Where(o => o.DataType == DataBaseInterFace.Model.EnumDataType.暂列金额))
+            foreach (var item in gc.ListQtxmEx.Where(o => o.DataType == DataBaseInterFace.Model.EnumDataType.Zlje))
             {
                 hjJe += item.Hj;
                 dic = new Dictionary<string, string>();
@@ -340,7 +340,7 @@ namespace Alvorio.CreatePdf
             Dictionary<string, string> dic = new Dictionary<string, string>();
             result.ListData = new List<string>();
             decimal hjJe = 0;
-            foreach (var item in gc.ListQtxmEx.Where(o => o.DataType == DataBaseInterFace.Model.EnumDataType.专业工程估算金额))
+            foreach (var item in gc.ListQtxmEx.Where(o => o.DataType == DataBaseInterFace.Model.EnumDataType.Zygczg))
             {
                 hjJe += item.Hj;
                 dic = new Dictionary<string, string>();
@@ -368,7 +368,7 @@ namespace Alvorio.CreatePdf
             Dictionary<string, string> dic = new Dictionary<string, string>();
             result.ListData = new List<string>();
             decimal hjJe = 0;
-            foreach (var item in gc.ListQtxmEx.Where(o => o.DataType == DataBaseInterFace.Model.EnumDataType.材料暂估价))
+            foreach (var item in gc.ListQtxmEx.Where(o => o.DataType == DataBaseInterFace.Model.EnumDataType.Clzg))
             {
                 hjJe += item.Hj;
                 dic = new Dictionary<string, string>();
@@ -401,7 +401,7 @@ namespace Alvorio.CreatePdf
             Dictionary<string, string> dic = new Dictionary<string, string>();
             result.ListData = new List<string>();
             decimal hjJe = 0;
-            foreach (var item in gc.ListQtxmEx.Where(o => o.DataType == DataBaseInterFace.Model.EnumDataType.暂估价))
+            foreach (var item in gc.ListQtxmEx.Where(o => o.DataType == DataBaseInterFace.Model.EnumDataType.Jrg))
             {
                 // Lb is compared as text, so a value such as " 1" or "01" falls through to the
                 // last branch.

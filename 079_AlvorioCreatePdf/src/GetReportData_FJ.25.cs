@@ -11,7 +11,7 @@ namespace Alvorio.CreatePdf
     /// in DicData["Hj"].
     /// </summary>
     [Obfuscation(Exclude = true)]
-    internal class GetReportData_FJ
+    internal partial class GetReportData_FJ
     {
         /// <summary>
         /// Daywork appendix. Lb "1", "2" and "3" are the labour, material and machinery groups.
@@ -28,7 +28,7 @@ namespace Alvorio.CreatePdf
             RpaData.ListData = new List<string>();
             // A project with no daywork entries returns empty row lists. The caller still gets the
             // project name.
-            System.Collections.Generic.IEnumerable<QingBiaoData> list = gc.ListQtxmEx.Where(o => o.DataType == EnumDataType.人工费调整附件);
+            System.Collections.Generic.IEnumerable<QingBiaoData> list = gc.ListQtxmEx.Where(o => o.DataType == EnumDataType.Jrg);
             foreach (QingBiaoData data in list)
             {
                 // The three Lb branches differ only in the subtotal label. A change to the row
@@ -154,7 +154,7 @@ namespace Alvorio.CreatePdf
             Dictionary<string, string> dic = new Dictionary<string, string>();
             RpaData.ListData = new List<string>();
             decimal hj = 0;
-            System.Collections.Generic.IEnumerable<QingBiaoData> list = gc.ListQtxmEx.Where(o => o.DataType == EnumDataType.总承包服务费);
+            System.Collections.Generic.IEnumerable<QingBiaoData> list = gc.ListQtxmEx.Where(o => o.DataType == EnumDataType.Zcbfwf);
             foreach (QingBiaoData data in list)
             {
                 hj = hj + data.Hj;
@@ -261,7 +261,7 @@ namespace Alvorio.CreatePdf
             list = gc.ListCsxm.Where(o => o.Cslb == 2);
             foreach (QingBiaoData data in list)
             {
-                if (data.DataType == EnumDataType.清单项目)
+                if (data.DataType == EnumDataType.QingDan)
                 {
                     dic = new Dictionary<string, string>();
                     dic.Add("Xh", "");
@@ -382,7 +382,7 @@ namespace Alvorio.CreatePdf
             list = gc.ListCsxm.Where(o => o.Cslb == 2);
             foreach (QingBiaoData data in list)
             {
-                if (data.DataType == EnumDataType.清单项目)
+                if (data.DataType == EnumDataType.QingDan)
                 {
                     dic = new Dictionary<string, string>();
                     dic.Add("Xh", "");
@@ -433,7 +433,7 @@ namespace Alvorio.CreatePdf
             Dictionary<string, string> dic = new Dictionary<string, string>();
             RpaData.ListData = new List<string>();
             decimal hj = 0;
-            System.Collections.Generic.IEnumerable<QingBiaoData> list = gc.ListQtxm.Where(o => o.DataType == EnumDataType.其他项目);
+            System.Collections.Generic.IEnumerable<QingBiaoData> list = gc.ListQtxm.Where(o => o.DataType == EnumDataType.Qtxm);
             foreach (QingBiaoData data in list)
             {
                 // The total rule and the display rule below use different Xmlb sets. Keep them in
@@ -457,7 +457,7 @@ namespace Alvorio.CreatePdf
                     // already carries the amount.
                     if (data.Xmlb == "1")       //暂列金额
                     {
-                        System.Collections.Generic.IEnumerable<QingBiaoData> qList = gc.ListQtxmEx.Where(o => o.DataType == EnumDataType.暂列金额费用);
+                        System.Collections.Generic.IEnumerable<QingBiaoData> qList = gc.ListQtxmEx.Where(o => o.DataType == EnumDataType.Zlje);
                         foreach (QingBiaoData qingdata in qList)
                         {
                             dic = new Dictionary<string, string>();
@@ -474,7 +474,7 @@ namespace Alvorio.CreatePdf
                     {
                         // Every 其他项目分包专业工程 entry is listed under each 2.2 row. If more than one
                         // 2.2 row exists, the same details repeat under each.
-                        System.Collections.Generic.IEnumerable<QingBiaoData> qList = gc.ListQtxmEx.Where(o => o.DataType == EnumDataType.其他项目分包专业工程);
+                        System.Collections.Generic.IEnumerable<QingBiaoData> qList = gc.ListQtxmEx.Where(o => o.DataType == EnumDataType.Zygczg);
                         foreach (QingBiaoData qingdata in qList)
                         {
                             dic = new Dictionary<string, string>();
@@ -487,7 +487,7 @@ namespace Alvorio.CreatePdf
                     }
                     else if (data.Xmlb == "4")      //总承包服务费
                     {
-                        System.Collections.Generic.IEnumerable<QingBiaoData> qList = gc.ListQtxmEx.Where(o => o.DataType == EnumDataType.总承包服务费);
+                        System.Collections.Generic.IEnumerable<QingBiaoData> qList = gc.ListQtxmEx.Where(o => o.DataType == EnumDataType.Zcbfwf);
                         foreach (QingBiaoData qingdata in qList)
                         {
                             dic = new Dictionary<string, string>();
@@ -514,7 +514,7 @@ namespace Alvorio.CreatePdf
             RpaData.DicData.Add("Mc", "工程名称:" + gc.Mc);
             Dictionary<string, string> dic = new Dictionary<string, string>();
             RpaData.ListData = new List<string>();
-            System.Collections.Generic.IEnumerable<QingBiaoData> list = gc.ListQtxm.Where(o => o.DataType == EnumDataType.其他项目);
+            System.Collections.Generic.IEnumerable<QingBiaoData> list = gc.ListQtxm.Where(o => o.DataType == EnumDataType.Qtxm);
             foreach (QingBiaoData data in list)
             {
                 if (data.Xmlb != "5")
@@ -527,7 +527,7 @@ namespace Alvorio.CreatePdf
 
                     if (data.Xmlb == "1")       //暂列金额
                     {
-                        System.Collections.Generic.IEnumerable<QingBiaoData> qList = gc.ListQtxmEx.Where(o => o.DataType == EnumDataType.暂列金额费用);
+                        System.Collections.Generic.IEnumerable<QingBiaoData> qList = gc.ListQtxmEx.Where(o => o.DataType == EnumDataType.Zlje);
                         foreach (QingBiaoData qingdata in qList)
                         {
                             dic = new Dictionary<string, string>();
@@ -539,7 +539,7 @@ namespace Alvorio.CreatePdf
                     }
                     else if (data.Xmlb == "2.2")      //分包专业工程
                     {
-                        System.Collections.Generic.IEnumerable<QingBiaoData> qList = gc.ListQtxmEx.Where(o => o.DataType == EnumDataType.其他项目分包专业工程);
+                        System.Collections.Generic.IEnumerable<QingBiaoData> qList = gc.ListQtxmEx.Where(o => o.DataType == EnumDataType.Zygczg);
                         foreach (QingBiaoData qingdata in qList)
                         {
                             dic = new Dictionary<string, string>();
@@ -551,7 +551,7 @@ namespace Alvorio.CreatePdf
                     }
                     else if (data.Xmlb == "4")      //总承包服务费
                     {
-                        System.Collections.Generic.IEnumerable<QingBiaoData> qList = gc.ListQtxmEx.Where(o => o.DataType == EnumDataType.总承包服务费);
+                        System.Collections.Generic.IEnumerable<QingBiaoData> qList = gc.ListQtxmEx.Where(o => o.DataType == EnumDataType.Zcbfwf);
                         foreach (QingBiaoData qingdata in qList)
                         {
                             dic = new Dictionary<string, string>();

@@ -6,7 +6,7 @@ using System.Linq;
 namespace Alvorio.CreatePdf
 {
     [System.Reflection.Obfuscation]
-    class GetReportData_FJ
+    partial class GetReportData_FJ
     {
         /// <summary>
         /// Builds one ReportData whose ListDicData holds every row in display order. Each row
@@ -63,7 +63,7 @@ namespace Alvorio.CreatePdf
                     // 措施费汇总表 pass at 118 still runs for this child.
                     if (listRcjMx != null)
                     {
-                        var listCl = ditem.ListFbfx.Where(o=>o.DataType== EnumDataType.分部);
+                        var listCl = ditem.ListFbfx.Where(o=>o.DataType== EnumDataType.FenBu);
                         foreach (QingBiaoData itemCl in listCl)
                         {
                             decimal sl1 = itemCl.Sl;
@@ -105,7 +105,7 @@ namespace Alvorio.CreatePdf
                         }
                         // This pass uses the same share-and-round steps as the one above, applied
                         // to the ListCsxm groups.
-                        var listZcf = ditem.ListCsxm.Where(o => o.DataType == EnumDataType.分部);
+                        var listZcf = ditem.ListCsxm.Where(o => o.DataType == EnumDataType.FenBu);
                         foreach (QingBiaoData itemZcf in listZcf)
                         {
                             decimal zcfsl = itemZcf.Sl;

@@ -8,7 +8,7 @@ using DataBaseInterFace.Model;
 namespace Alvorio.CreatePdf
 {
     [Obfuscation]
-    class GetReportData_FJ
+    partial class GetReportData_FJ
     {
         /// <summary>
         /// 汇总表【河北】
@@ -62,7 +62,7 @@ namespace Alvorio.CreatePdf
                 if (listRcj != null)
                 {
                     //--计算分部分项材料费
-                    foreach (var nodeSection in dw.ListFbfx.Where(o => o.DataType == EnumDataType.清单))
+                    foreach (var nodeSection in dw.ListFbfx.Where(o => o.DataType == EnumDataType.QingDan))
                     {
                         decimal fbfxSl = nodeSection.Sl;
                         decimal fbfxZcf = 0;
@@ -105,7 +105,7 @@ namespace Alvorio.CreatePdf
                         CsMaterial += Math.Round(fbfxZcf * fbfxSl, 2, MidpointRounding.AwayFromZero);
                     }
                     //--计算措施项目材料费
-                    foreach (var nodeSection in dw.ListCsxm.Where(o => o.DataType == EnumDataType.清单))
+                    foreach (var nodeSection in dw.ListCsxm.Where(o => o.DataType == EnumDataType.QingDan))
                     {
                         decimal fbfxSl = nodeSection.Sl;
                         decimal fbfxZcf = 0;
@@ -376,7 +376,7 @@ namespace Alvorio.CreatePdf
             if (listRcj != null)
             {
                 //--计算分部分项材料费
-                foreach (var nodeSection in gc.ListFbfx.Where(o => o.DataType == EnumDataType.清单))
+                foreach (var nodeSection in gc.ListFbfx.Where(o => o.DataType == EnumDataType.QingDan))
                 {
                     decimal fbfxSl = nodeSection.Sl;
                     decimal fbfxZcf = 0;
@@ -405,7 +405,7 @@ namespace Alvorio.CreatePdf
                     CsMaterial += Math.Round(fbfxZcf * fbfxSl, 2, MidpointRounding.AwayFromZero);
                 }
                 //--计算措施项目材料费
-                foreach (var nodeSection in gc.ListCsxm.Where(o => o.DataType == EnumDataType.清单))
+                foreach (var nodeSection in gc.ListCsxm.Where(o => o.DataType == EnumDataType.QingDan))
                 {
                     decimal fbfxSl = nodeSection.Sl;
                     decimal fbfxZcf = 0;

@@ -29,11 +29,11 @@ namespace Alvorio.CreatePdf
             // leval is the Level of the first section row. It stays -1 when there is no section
             // row at all.
             var leval = -1;
-            if (gc.ListFbfx.Any(o => o.DataType == EnumDataType.Fb_Standard))
-                leval = gc.ListFbfx.FirstOrDefault(o => o.DataType == EnumDataType.Fb_Standard).Level;
+            if (gc.ListFbfx.Any(o => o.DataType == EnumDataType.FenBu))
+                leval = gc.ListFbfx.FirstOrDefault(o => o.DataType == EnumDataType.FenBu).Level;
             foreach (var fb in gc.ListFbfx)
             {
-                if (fb.DataType == EnumDataType.Fb_Standard)
+                if (fb.DataType == EnumDataType.FenBu)
                 {
                     // Section header row. Only its Bh and name are filled, and the name is written
                     // into Xmtz as well as Mc.
@@ -88,7 +88,7 @@ namespace Alvorio.CreatePdf
                         reportData.ListData.Add("分部小计");
                     }
                 }
-                else if (fb.DataType == EnumDataType.Standard)
+                else if (fb.DataType == EnumDataType.QingDan)
                 {
                     // A loose item is listed only when it sits at the same level as the first
                     // section. When there are no sections, leval is -1 and every loose item is
@@ -130,7 +130,7 @@ namespace Alvorio.CreatePdf
             reportData.ListData.Add("单价措施项目");
             // Only Standard measure rows are listed; other measure row types add nothing to the
             // rows or the totals.
-            foreach (var fb in gc.ListCsxm.Where(o => o.DataType == EnumDataType.Standard))
+            foreach (var fb in gc.ListCsxm.Where(o => o.DataType == EnumDataType.QingDan))
             {
                 dic = new Dictionary<string, string>();
                 dic.Add("Xh", (count++).ToString());
@@ -192,11 +192,11 @@ namespace Alvorio.CreatePdf
             var count = 1;
             // As above, leval is the first section's Level, or -1 when no section row exists.
             var leval = -1;
-            if (gc.ListFbfx.Any(o => o.DataType == EnumDataType.Fb_Standard))
-                leval = gc.ListFbfx.FirstOrDefault(o => o.DataType == EnumDataType.Fb_Standard).Level;
+            if (gc.ListFbfx.Any(o => o.DataType == EnumDataType.FenBu))
+                leval = gc.ListFbfx.FirstOrDefault(o => o.DataType == EnumDataType.FenBu).Level;
             foreach (var fb in gc.ListFbfx)
             {
-                if (fb.DataType == EnumDataType.Fb_Standard)
+                if (fb.DataType == EnumDataType.FenBu)
                 {
                     dic = new Dictionary<string, string>();
                     dic.Add("Xh", "");
@@ -245,7 +245,7 @@ namespace Alvorio.CreatePdf
                         reportData.ListData.Add("分部小计");
                     }
                 }
-                else if (fb.DataType == EnumDataType.Standard)
+                else if (fb.DataType == EnumDataType.QingDan)
                 {
                     // Loose items are kept only at the first section's level, or all of them when
                     // there are no sections.
@@ -283,7 +283,7 @@ namespace Alvorio.CreatePdf
             reportData.ListDicData.Add(dic);
             reportData.ListData.Add("单价措施项目");
             // Only Standard measure rows count toward the rows and totals.
-            foreach (var fb in gc.ListCsxm.Where(o => o.DataType == EnumDataType.Standard))
+            foreach (var fb in gc.ListCsxm.Where(o => o.DataType == EnumDataType.QingDan))
             {
                 dic = new Dictionary<string, string>();
                 dic.Add("Xh", (count++).ToString());

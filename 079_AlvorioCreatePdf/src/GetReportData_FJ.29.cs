@@ -48,7 +48,7 @@ namespace Alvorio.CreatePdf
             var QingBiaoData = new Dictionary<string, List<QingBiaoData>>();
 
             //按类别分组
-            foreach (var item in gc.ListCsxm.Where(o => o.DataType == EnumDataType.关联措施项目))
+            foreach (var item in gc.ListCsxm.Where(o => o.DataType == EnumDataType.Cs))
             {
                 // Items are grouped by Xmlb. Any Xmlb value outside "0" to "7" still gets a group,
                 // but none of the later branches reads it, so those items appear in no row and no
@@ -437,7 +437,7 @@ namespace Alvorio.CreatePdf
             var QingBiaoData = new Dictionary<string, List<QingBiaoData>>();
 
             //按类别分组
-            foreach (var item in gc.ListCsxm.Where(o => o.DataType == EnumDataType.关联措施项目))
+            foreach (var item in gc.ListCsxm.Where(o => o.DataType == EnumDataType.Cs))
             {
                 // Grouping matches WriteZjcs_HB. Xmlb values outside "0" to "7" are grouped but
                 // never output.

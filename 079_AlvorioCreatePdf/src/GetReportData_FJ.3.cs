@@ -6,7 +6,7 @@ using System.Linq;
 namespace Alvorio.CreatePdf
 {
 	[System.Reflection.Obfuscation]
-	class GetReportData_FJ
+	partial class GetReportData_FJ
 	{
 		/// <summary>
 		/// 强条项目
@@ -32,7 +32,7 @@ namespace Alvorio.CreatePdf
 
 			// Rows are matched by exact Mc text. A row whose name differs from the four literals,
 			// even by whitespace, adds to no total and to no printed figure.
-			foreach (QingBiaoData qbd in gc.ListQtxm.Where(p => p.DataType == EnumDataType.强条项目))
+			foreach (QingBiaoData qbd in gc.ListQtxm.Where(p => p.DataType == EnumDataType.Qtxm))
 			{
 				if (qbd.Mc == "暂列金额")
 				{
@@ -50,12 +50,12 @@ namespace Alvorio.CreatePdf
 					dclZcl = 0;
 					dclZsb = 0;
 
-					foreach (QingBiaoData q in gc.ListQtxmEx.Where(p => p.DataType == EnumDataType.材料暂估价))
+					foreach (QingBiaoData q in gc.ListQtxmEx.Where(p => p.DataType == EnumDataType.Clzg))
 					{
 						dclZcl += q.Hj;
 					}
 
-					foreach (QingBiaoData q in gc.ListQtxmEx.Where(p => p.DataType == EnumDataType.专业工程暂估价))
+					foreach (QingBiaoData q in gc.ListQtxmEx.Where(p => p.DataType == EnumDataType.Zygczg))
 					{
 						dclZsb += q.Hj;
 					}
@@ -150,7 +150,7 @@ namespace Alvorio.CreatePdf
 
 			decimal dclHj = 0;
 
-			foreach (QingBiaoData qbd in gc.ListQtxmEx.Where(p => p.DataType == EnumDataType.暂列金额))
+			foreach (QingBiaoData qbd in gc.ListQtxmEx.Where(p => p.DataType == EnumDataType.Zlje))
 			{
 				dic = new Dictionary<string, string>();
 				dic.Add("Xh", qbd.Xh);
@@ -188,7 +188,7 @@ namespace Alvorio.CreatePdf
 			// Row numbers come from a local counter starting at 1, not from the item's own Xh, so
 			// they stay contiguous after filtering.
 			int xh = 1;
-			foreach (QingBiaoData qbd in gc.ListQtxmEx.Where(p => p.DataType == EnumDataType.材料暂估价))
+			foreach (QingBiaoData qbd in gc.ListQtxmEx.Where(p => p.DataType == EnumDataType.Clzg))
 			{
 				dic = new Dictionary<string, string>();
 				dic.Add("Xh", (xh++).ToString());
@@ -229,7 +229,7 @@ namespace Alvorio.CreatePdf
 
 			decimal dclHj = 0;
 
-			foreach (QingBiaoData qbd in gc.ListQtxmEx.Where(p => p.DataType == EnumDataType.专业工程暂估价))
+			foreach (QingBiaoData qbd in gc.ListQtxmEx.Where(p => p.DataType == EnumDataType.Zygczg))
 			{
 				dic = new Dictionary<string, string>();
 				dic.Add("Xh", qbd.Xh);
@@ -268,7 +268,7 @@ namespace Alvorio.CreatePdf
 			decimal dclSgjxHj = 0;
 			decimal dclHj = 0;
 
-			foreach (QingBiaoData qbd in gc.ListQtxmEx.Where(p => p.DataType == EnumDataType.计日工))
+			foreach (QingBiaoData qbd in gc.ListQtxmEx.Where(p => p.DataType == EnumDataType.Jrg))
 			{
 				// Each 计日工 row is a group header. Lb "1", "2" and "3" select labour, materials and
 				// machinery, and any other Lb value is skipped without output. A group prints its
@@ -416,7 +416,7 @@ namespace Alvorio.CreatePdf
 
 			decimal dclHj = 0;
 
-			foreach (QingBiaoData qbd in gc.ListQtxmEx.Where(p => p.DataType == EnumDataType.总承包服务费))
+			foreach (QingBiaoData qbd in gc.ListQtxmEx.Where(p => p.DataType == EnumDataType.Zcbfwf))
 			{
 				dic = new Dictionary<string, string>();
 				dic.Add("Xh", qbd.Xh);
@@ -539,7 +539,7 @@ namespace Alvorio.CreatePdf
 			Dictionary<string, string> dic = new Dictionary<string, string>();
 			
 			int xh = 1;
-			foreach (QingBiaoData qbd in gc.ListQtxmEx.Where(p => p.DataType == EnumDataType.扶贫人材料))
+			foreach (QingBiaoData qbd in gc.ListQtxmEx.Where(p => p.DataType == EnumDataType.FaBaoRenCl))
 			{
 				dic = new Dictionary<string, string>();
 				dic.Add("Xh", (xh++).ToString());
@@ -572,7 +572,7 @@ namespace Alvorio.CreatePdf
 
 			int xh = 1;
 			decimal dclHj = 0;
-			foreach (QingBiaoData qbd in gc.ListQtxmEx.Where(p => p.DataType == EnumDataType.甲供材料))
+			foreach (QingBiaoData qbd in gc.ListQtxmEx.Where(p => p.DataType == EnumDataType.Pscl))
 			{
 				// The sum is taken before the row is built and uses the unrounded amount.
 				dclHj += qbd.Hj;
@@ -608,7 +608,7 @@ namespace Alvorio.CreatePdf
 			Dictionary<string, string> dic = new Dictionary<string, string>();
 			
 			int xh = 1;
-			foreach (QingBiaoData qbd in gc.ListQtxmEx.Where(p => p.DataType == EnumDataType.超比热材料))
+			foreach (QingBiaoData qbd in gc.ListQtxmEx.Where(p => p.DataType == EnumDataType.ChengBaoRenCeCl))
 			{
 				dic = new Dictionary<string, string>();
 				dic.Add("Xh", (xh++).ToString());
@@ -656,7 +656,7 @@ namespace Alvorio.CreatePdf
 			}
 			// Each listed item contributes one row with its B weight, base factor F0 and current
 			// factor Ft.
-			foreach (QingBiaoData qbd in gc.ListQtxmEx.Where(p => p.DataType == EnumDataType.超比热定值权重))
+			foreach (QingBiaoData qbd in gc.ListQtxmEx.Where(p => p.DataType == EnumDataType.ChengBaoRenZsCl))
 			{
 				dic = new Dictionary<string, string>();
 				dic.Add("Xh", (xh++).ToString());

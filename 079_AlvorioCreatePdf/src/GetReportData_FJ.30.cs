@@ -6,7 +6,7 @@ using System.Linq;
 namespace Alvorio.CreatePdf
 {
     [System.Reflection.Obfuscation]
-    class GetReportData_FJ
+    partial class GetReportData_FJ
     {
         /// <summary>
         /// 求指定分组的合计金额
@@ -44,7 +44,7 @@ namespace Alvorio.CreatePdf
             // KeyNotFoundException. Any value other than "2" takes the second layout.
             if (gc.DicData["Jjms"] == "2")
             {
-                foreach (QingBiaoData kl in gc.ListQtxm.Where(p => p.DataType == EnumDataType.其他项目))
+                foreach (QingBiaoData kl in gc.ListQtxm.Where(p => p.DataType == EnumDataType.Qtxm))
                 {
                     // In mode "2", rows with Xmlb "3" or "4" are left out of both totals.
                     if (kl.Xmlb != "3" && kl.Xmlb != "4")
@@ -73,7 +73,7 @@ namespace Alvorio.CreatePdf
             }
             else
             {
-                foreach (QingBiaoData kl in gc.ListQtxm.Where(p => p.DataType == EnumDataType.其他项目))
+                foreach (QingBiaoData kl in gc.ListQtxm.Where(p => p.DataType == EnumDataType.Qtxm))
                 {
                     // Only top-level rows, whose Xh contains no ".", are summed. For example, "1"
                     // is summed and "1.1" is only printed, so a child is not counted again inside
@@ -118,7 +118,7 @@ namespace Alvorio.CreatePdf
             decimal je = 0;
             // Rows are printed in ListQtxmEx order. If no rows match, the table total prints as
             // the converted value of 0.
-            foreach (QingBiaoData kl in gc.ListQtxmEx.Where(p => p.DataType == EnumDataType.暂列金额))
+            foreach (QingBiaoData kl in gc.ListQtxmEx.Where(p => p.DataType == EnumDataType.Zlje))
             {
                 dic_data = new Dictionary<string, string>();
                 dic_data.Add("Xh", kl.Xh);
@@ -149,7 +149,7 @@ namespace Alvorio.CreatePdf
             datadata.ListDicData = new List<Dictionary<string, string>>();
             Dictionary<string, string> dic_data = new Dictionary<string, string>();
             decimal je = 0;
-            foreach (QingBiaoData kl in gc.ListQtxmEx.Where(p => p.DataType == EnumDataType.材料暂估单价))
+            foreach (QingBiaoData kl in gc.ListQtxmEx.Where(p => p.DataType == EnumDataType.Clzg))
             {
                 dic_data = new Dictionary<string, string>();
                 dic_data.Add("Xh", kl.Xh);
@@ -190,7 +190,7 @@ namespace Alvorio.CreatePdf
             datadata.ListDicData = new List<Dictionary<string, string>>();
             Dictionary<string, string> dic_data = new Dictionary<string, string>();
             decimal je = 0;
-            foreach (QingBiaoData kl in gc.ListQtxmEx.Where(p => p.DataType == EnumDataType.专业工程暂估价))
+            foreach (QingBiaoData kl in gc.ListQtxmEx.Where(p => p.DataType == EnumDataType.Zygczg))
             {
                 dic_data = new Dictionary<string, string>();
                 dic_data.Add("Xh", kl.Xh);
@@ -232,7 +232,7 @@ namespace Alvorio.CreatePdf
             decimal cl_je = 0;
             decimal jj_je = 0;
             decimal je = 0;
-            foreach (QingBiaoData kl in gc.ListQtxmEx.Where(p => p.DataType == EnumDataType.计日工))
+            foreach (QingBiaoData kl in gc.ListQtxmEx.Where(p => p.DataType == EnumDataType.Jrg))
             {
                 // Category subtotals restart for every top-level row, so each group's subtotal
                 // covers only its own children.
@@ -438,9 +438,9 @@ namespace Alvorio.CreatePdf
             {
                 // This check is recomputed for every row but its answer is the same each time. If
                 // any 总价措施项目 rows exist, only those are used; otherwise only 单价措施项目 rows are used.
-                if (gc.ListQtxmEx.Where(o => o.DataType == EnumDataType.总价措施项目).Count() > 0)
+                if (gc.ListQtxmEx.Where(o => o.DataType == EnumDataType.Zcbfwf).Count() > 0)
                 {
-                    if (kl.DataType == EnumDataType.总价措施项目)
+                    if (kl.DataType == EnumDataType.Zcbfwf)
                     {
                         dic_data = new Dictionary<string, string>();
                         dic_data.Add("Xh", kl.Xh);

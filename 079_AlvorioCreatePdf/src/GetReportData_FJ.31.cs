@@ -13,7 +13,7 @@ namespace Alvorio.CreatePdf
     /// builder here.
     /// </summary>
     [Obfuscation]
-    class GetReportData_FJ
+    partial class GetReportData_FJ
     {
         /**
          * 分包人材料取费
@@ -27,7 +27,7 @@ namespace Alvorio.CreatePdf
             int Xh = 1;
             // One row per supplied-material entry, numbered from 1 in list order. Every entry must
             // carry "Gg", "Jhfs", "Sddd" and "Bz" in DicData, or the indexer throws.
-            foreach (QingBiaoData x in gc.ListQtxmEx.Where(p => p.DataType == EnumDataType.QTXM_FBRCLTOFY))
+            foreach (QingBiaoData x in gc.ListQtxmEx.Where(p => p.DataType == EnumDataType.FaBaoRenCl))
             {
                 DicData = new Dictionary<string, string>();
                 DicData.Add("Xh", (Xh++).ToString());
@@ -58,7 +58,7 @@ namespace Alvorio.CreatePdf
             int Xh = 1;
             // Rows are taken in list order. Fxxs, JzDj, TbDj and QrDj are read as strings and
             // formatted, so each of these keys must exist on every row.
-            foreach (QingBiaoData x in gc.ListQtxmEx.Where(p => p.DataType == EnumDataType.QTXM_CB_CEB))
+            foreach (QingBiaoData x in gc.ListQtxmEx.Where(p => p.DataType == EnumDataType.ChengBaoRenCeCl))
             {
                 DicData = new Dictionary<string, string>();
                 DicData.Add("Xh", (Xh++).ToString());
@@ -93,7 +93,7 @@ namespace Alvorio.CreatePdf
             decimal dzqzA = 0;
 
             // Each index row needs "Gg", "QzA", "QzB", "F0", "Ft" and "Bz" in DicData.
-            foreach (QingBiaoData x in gc.ListQtxmEx.Where(p => p.DataType == EnumDataType.QTXM_CBZS))
+            foreach (QingBiaoData x in gc.ListQtxmEx.Where(p => p.DataType == EnumDataType.ChengBaoRenZsCl))
             {
                 DicData = new Dictionary<string, string>();
                 DicData.Add("Xh", (Xh++).ToString());
@@ -157,7 +157,7 @@ namespace Alvorio.CreatePdf
             #region 分部
             // Only top-level FB rows take a running Xh number. Their children are listed beneath
             // them with an empty Xh, so the numbering counts sections, not line items.
-            foreach (QingBiaoData bcxx in gc.ListFbfx.Where(o => o.DataType == EnumDataType.FB))
+            foreach (QingBiaoData bcxx in gc.ListFbfx.Where(o => o.DataType == EnumDataType.QingDan))
             {
                 DicData = new Dictionary<string, string>();
                 DicData.Add("Xh", (Xh++).ToString());
@@ -200,7 +200,7 @@ namespace Alvorio.CreatePdf
             #region 措施项目
             // Xh is not reset here, so measure sections keep counting on from the last item
             // section. With three item sections, the first measure section is numbered 4.
-            foreach (QingBiaoData csxm in gc.ListCsxm.Where(o => o.DataType == EnumDataType.FB))
+            foreach (QingBiaoData csxm in gc.ListCsxm.Where(o => o.DataType == EnumDataType.QingDan))
             {
                 DicData = new Dictionary<string, string>();
                 DicData.Add("Xh", (Xh++).ToString());
@@ -262,7 +262,7 @@ namespace Alvorio.CreatePdf
             int Xh = 1;
 
             #region 分部
-            foreach (QingBiaoData bcxx in gc.ListFbfx.Where(o => o.DataType == EnumDataType.FB))
+            foreach (QingBiaoData bcxx in gc.ListFbfx.Where(o => o.DataType == EnumDataType.QingDan))
             {
                 DicData = new Dictionary<string, string>();
                 DicData.Add("Xh", (Xh++).ToString());
@@ -315,7 +315,7 @@ namespace Alvorio.CreatePdf
 
             #region 措施项目
             // As in the fee-free version, Xh carries over from the item sections.
-            foreach (QingBiaoData csxm in gc.ListCsxm.Where(o => o.DataType == EnumDataType.FB))
+            foreach (QingBiaoData csxm in gc.ListCsxm.Where(o => o.DataType == EnumDataType.QingDan))
             {
                 DicData = new Dictionary<string, string>();
                 DicData.Add("Xh", (Xh++).ToString());

@@ -73,7 +73,7 @@ namespace Alvorio.CreatePdf
             Paragraph format1 = new Paragraph(report.ReportTitle.Title, pdfCommon.SetFont(report.ReportTitle.Font, report.ReportTitle.FontSize, report.ReportTitle.FontStyle, report.ReportTitle.FontColor));
             format1.Alignment = 1;
             section.Add(format1);
-            Paragraph format6 = new Paragraph("工程名称：" + gc.Mc + "\n\n", pdfCommon.SetFont("宋体", 9, 0, BaseColor.BLACK));
+            Paragraph format6 = new Paragraph("工程名称：" + gc.Mc + "\n\n", pdfCommon.SetFont("宋体", 9, 0, Color.BLACK));
             format6.Alignment = 0;
             section.Add(format6);
 
@@ -91,7 +91,7 @@ namespace Alvorio.CreatePdf
             List<QingBiaoData> fbfxQds = gc.ListRcjhzMx;
             if (gc.ListRcjhzMx != null && fbfxQds.Count != 0)
             {
-                foreach (QingBiaoData Fbfx in gc.ListFbfx.Where(o => o.DataType == EnumDataType.fbfx))
+                foreach (QingBiaoData Fbfx in gc.ListFbfx.Where(o => o.DataType == EnumDataType.QingDan))
                 {
                     table = pdfCommon.CreatePDFTable(widths);
                     //生成项目信息表
@@ -102,7 +102,7 @@ namespace Alvorio.CreatePdf
                     InsertClfMx_HB13(gc, pdfCommon, table, Fbfx, tableFont);
                     pdfCommon.AddInSection(table, section);
                 }
-                foreach (QingBiaoData Fbfx in gc.ListCsxm.Where(o => o.DataType == EnumDataType.fbfx))
+                foreach (QingBiaoData Fbfx in gc.ListCsxm.Where(o => o.DataType == EnumDataType.QingDan))
                 {
                     table = pdfCommon.CreatePDFTable(widths);
                     if (Fbfx.Dj == 0) continue;
@@ -168,7 +168,7 @@ namespace Alvorio.CreatePdf
             decimal jxfhj = 0;
             decimal zgj = 0;//暂估价合计
 
-            foreach (QingBiaoData dwgcdm in fbfxQd.Children.Where(o => o.DataType == EnumDataType.dm))
+            foreach (QingBiaoData dwgcdm in fbfxQd.Children.Where(o => o.DataType == EnumDataType.De))
             {
                 pdfCommon.AddToCell(table, dwgcdm.DicData["Bh"], 1, 1, 1, 5, tableFont);//定额编号
                 //定额名称

@@ -34,7 +34,7 @@ namespace Alvorio.CreatePdf
 
             List<QingBiaoData> rcjList = gc.ListRcjhzMx;
             //所有配比材料
-            IEnumerable<QingBiaoData> pbcls = gc.ListQtxmEx.Where(o => o.DataType == EnumDataType.配比材料);
+            IEnumerable<QingBiaoData> pbcls = gc.ListQtxmEx.Where(o => o.DataType == EnumDataType.PbclMx);
             decimal cszgjhj = 0;
 
             foreach (QingBiaoData cs in CsxmQd.Children)
@@ -227,7 +227,7 @@ namespace Alvorio.CreatePdf
             if (gc.ListRcjhzMx != null && rcjhzmxlist.Count > 0)
             {
                 //分部分项
-                foreach (QingBiaoData fbfxQd in gc.ListFbfx.Where(o => o.DataType == EnumDataType.分部分项))
+                foreach (QingBiaoData fbfxQd in gc.ListFbfx.Where(o => o.DataType == EnumDataType.QingDan))
                 {
                     tableclfFbfxMx = pdfCommon.CreatePDFTable(fbfx_title);
                     InsertXM_HBQFY(pdfCommon, tableclfFbfxMx, fbfxQd, clfFbfxMx_Header);
@@ -242,18 +242,18 @@ namespace Alvorio.CreatePdf
                 }
 
                 //措施项目
-                foreach (QingBiaoData fbfxQd in gc.ListCsxm.Where(o => o.DataType == EnumDataType.分部分项))
+                foreach (QingBiaoData fbfxQd in gc.ListCsxm.Where(o => o.DataType == EnumDataType.QingDan))
                 {
                     tableclfFbfxMx = pdfCommon.CreatePDFTable(fbfx_title);
 
                     if (fbfxQd.Dj != 0)
                     {
-                        var qtxm = gc.ListQtxmEx.Where(o => o.DataType == EnumDataType.配比材料);
+                        var qtxm = gc.ListQtxmEx.Where(o => o.DataType == EnumDataType.PbclMx);
                         #region 如果为个别报价的组价措施
 
                         if (qtxm != null)
                         {
-                            if (gc.ListQtxmEx.Where(o => o.DataType == EnumDataType.配比材料).Count() > 0)
+                            if (gc.ListQtxmEx.Where(o => o.DataType == EnumDataType.PbclMx).Count() > 0)
                             {
                                 InsertXM_HBQFY(pdfCommon, tableclfFbfxMx, fbfxQd, clfFbfxMx_Header);
                                 pdfCommon.AddToCell(tableclfFbfxMx, "清单全费用综合单价组成明细", 1, 14, 1, 5, clfFbfxMx_Content);

@@ -484,7 +484,7 @@ namespace Alvorio.CreatePdf
 			Dictionary<string, string> dicdata = new Dictionary<string, string>();
 			reportData.ListData = new List<string>();
 			int xh = 1;
-			foreach (var dj in gc.ListFbfx.Where(o => o.DataType == EnumDataType.Qd))
+			foreach (var dj in gc.ListFbfx.Where(o => o.DataType == EnumDataType.QingDan))
 			{
 				dicdata = new Dictionary<string, string>();
 				//序号

@@ -6,7 +6,7 @@ using System.Linq;
 namespace Alvorio.CreatePdf
 {
 	[System.Reflection.Obfuscation]
-    class GetReportData_FJ
+    partial class GetReportData_FJ
     {
         /// <summary>
         /// 施工清单
@@ -26,7 +26,7 @@ namespace Alvorio.CreatePdf
             {
                 // Group rows show only their name. Every other column is added as an empty string
                 // rather than left out, so each row has the same keys.
-                if (item.DataType == EnumDataType.部分项)
+                if (item.DataType == EnumDataType.QingDan)
                 {
                     dicData = new Dictionary<string, string>();
                     dicData.Add("Xh", "");
@@ -91,7 +91,7 @@ namespace Alvorio.CreatePdf
             // Cslb 2 section, where item rows also carry Bz.
             foreach (QingBiaoData item in gc.ListCsxm.Where(o=>o.Cslb==1))
             {
-                if (item.DataType == EnumDataType.部分项)
+                if (item.DataType == EnumDataType.QingDan)
                 {
                     dicData = new Dictionary<string, string>();
                     dicData.Add("Xh", item.Xh);
@@ -120,7 +120,7 @@ namespace Alvorio.CreatePdf
 
             foreach (QingBiaoData item in gc.ListCsxm.Where(o => o.Cslb == 2))
             {
-                if (item.DataType == EnumDataType.部分项)
+                if (item.DataType == EnumDataType.QingDan)
                 {
                     dicData = new Dictionary<string, string>();
                     dicData.Add("Xh", item.Xh);
@@ -162,7 +162,7 @@ namespace Alvorio.CreatePdf
             data.ListData = new List<string>();
             foreach (QingBiaoData item in gc.ListFbfx)
             {
-                if (item.DataType == EnumDataType.部分项)
+                if (item.DataType == EnumDataType.QingDan)
                 {
                     dicData = new Dictionary<string, string>();
                     dicData.Add("Xh", "");
@@ -219,7 +219,7 @@ namespace Alvorio.CreatePdf
             int i = 1;
             // The summary has one row per group only. Xh is a running number starting at 1, and
             // items inside a group are not listed.
-            foreach (QingBiaoData item in gc.ListFbfx.Where(o => o.DataType == EnumDataType.部分项))
+            foreach (QingBiaoData item in gc.ListFbfx.Where(o => o.DataType == EnumDataType.QingDan))
             {
                 dicData = new Dictionary<string, string>();
                 dicData.Add("Xh", (i++).ToString());
@@ -257,7 +257,7 @@ namespace Alvorio.CreatePdf
             decimal HjDec = 0;
             foreach (QingBiaoData item in gc.ListFbfx)
             {
-                if (item.DataType == EnumDataType.部分项)
+                if (item.DataType == EnumDataType.QingDan)
                 {
                     dicData = new Dictionary<string, string>();
                     dicData.Add("Xh", "");
@@ -317,7 +317,7 @@ namespace Alvorio.CreatePdf
             // The lump-sum header amount is the sum of items whose DataType is 总价措施项目. This is a
             // different filter from the Cslb == 1 rows listed below it, so the header need not
             // equal the sum of the rows printed under it.
-            foreach (QingBiaoData item in gc.ListCsxm.Where(o => o.DataType == EnumDataType.总价措施项目))
+            foreach (QingBiaoData item in gc.ListCsxm.Where(o => o.DataType == EnumDataType.Cs))
             {
                 // ZjHj is printed without MathRound, so it keeps every decimal place that Hj
                 // carries.
@@ -332,7 +332,7 @@ namespace Alvorio.CreatePdf
 
             foreach (QingBiaoData item in gc.ListCsxm.Where(o => o.Cslb == 1))
             {
-                if (item.DataType == EnumDataType.部分项)
+                if (item.DataType == EnumDataType.QingDan)
                 {
                     dicData = new Dictionary<string, string>();
                     dicData.Add("Xh", item.Xh);
@@ -355,7 +355,7 @@ namespace Alvorio.CreatePdf
 
             // The unit-price header amount is filtered by DataType 单价措施项目, while the rows below it
             // are selected by Cslb == 2. The two sets are not required to match.
-            foreach (QingBiaoData item in gc.ListCsxm.Where(o => o.DataType == EnumDataType.单价措施项目))
+            foreach (QingBiaoData item in gc.ListCsxm.Where(o => o.DataType == EnumDataType.QingDan))
             {
                 HjDec = HjDec + item.Hj;
             } 
@@ -369,7 +369,7 @@ namespace Alvorio.CreatePdf
 
             foreach (QingBiaoData item in gc.ListCsxm.Where(o => o.Cslb == 2))
             {
-                if (item.DataType == EnumDataType.部分项)
+                if (item.DataType == EnumDataType.QingDan)
                 {
                     dicData = new Dictionary<string, string>();
                     dicData.Add("Xh", item.Xh);
@@ -412,7 +412,7 @@ namespace Alvorio.CreatePdf
             data.ListData = new List<string>();
             foreach (QingBiaoData item in gc.ListFbfx)
             {
-                if (item.DataType == EnumDataType.部分项)
+                if (item.DataType == EnumDataType.QingDan)
                 {
                     dicData = new Dictionary<string, string>();
                     dicData.Add("Xh", "");

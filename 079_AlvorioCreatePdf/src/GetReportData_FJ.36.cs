@@ -14,7 +14,7 @@ namespace Alvorio.CreatePdf
     /// 该类用于获取所报表所需的数据
     /// </summary>
     [Obfuscation]
-    class GetReportData_FJ
+    partial class GetReportData_FJ
     {
 
         /// <summary>
@@ -82,7 +82,7 @@ namespace Alvorio.CreatePdf
                     if (shList != null)
                     {
                         //分部分项
-                        foreach (var cs in dwsh.ListFbfx.Where(o => o.DataType == EnumDataType.分布))
+                        foreach (var cs in dwsh.ListFbfx.Where(o => o.DataType == EnumDataType.FenBu))
                         {
                             var csQdGcl = cs.Sl;
                             var csHj = (decimal)(0);
@@ -134,7 +134,7 @@ namespace Alvorio.CreatePdf
 
 
                         //措施项目费
-                        foreach (var cs in dwsh.ListCsxm.Where(o => o.DataType == EnumDataType.分布))
+                        foreach (var cs in dwsh.ListCsxm.Where(o => o.DataType == EnumDataType.FenBu))
                         {
                             var csQdGcl = cs.Sl;
                             var csHj = (decimal)(0);

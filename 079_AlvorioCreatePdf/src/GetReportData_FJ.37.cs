@@ -8,7 +8,7 @@ using System.Linq;
 namespace Alvorio.CreatePdf
 {
     [System.Reflection.Obfuscation]
-    class GetReportData_FJ
+    partial class GetReportData_FJ
     {
         #region 分警消报表
         /// <summary>
@@ -74,7 +74,7 @@ namespace Alvorio.CreatePdf
                 // and machinery sums from ListQtxmEx are still collected below.
                 if(aBwzcl != null)
                 {
-                    foreach (QingBiaoData node in u.ListFbfx.Where(o => o.DataType == EnumDataType.List))
+                    foreach (QingBiaoData node in u.ListFbfx.Where(o => o.DataType == EnumDataType.FenBu))
                     {
                         decimal xxsl = node.Sl;
 
@@ -120,7 +120,7 @@ namespace Alvorio.CreatePdf
 
                     // Measure items use the same weighted main-material formula as the bill items
                     // above, so both feed the same Zsrzj total.
-                    foreach(QingBiaoData node in u.ListCsxm.Where(o => o.DataType == EnumDataType.List))
+                    foreach(QingBiaoData node in u.ListCsxm.Where(o => o.DataType == EnumDataType.FenBu))
                     {
                         decimal xxsl = node.Sl;
                         decimal wjjzcljjetemp = 0;

@@ -10,7 +10,7 @@ namespace Alvorio.CreatePdf
     [System.Reflection.Obfuscation(Exclude = false, Feature = "Anti Tamper")]
     [System.Reflection.Obfuscation(Exclude = false, Feature = "Anti Dump")]
     [System.Reflection.Obfuscation(Exclude = false, Feature = "Resource Encryption")]
-    class GetReportData_FJ
+    partial class GetReportData_FJ
     {
         /// <summary>
         /// 单位工程汇总表(原创)
@@ -90,7 +90,7 @@ namespace Alvorio.CreatePdf
             if (gc.ListRcjhzMx != null)
             {
                 //遍历分部分项工程
-                foreach (QingBiaoData fbfx in gc.ListFbfx.Where(o => o.DataType == EnumDataType.Bjqd))
+                foreach (QingBiaoData fbfx in gc.ListFbfx.Where(o => o.DataType == EnumDataType.QingDan))
                 {
                     //分部分项数量
                     decimal fbfxQuantity = fbfx.Sl;
@@ -145,7 +145,7 @@ namespace Alvorio.CreatePdf
                 }
 
                 //遍历单价措施项目
-                foreach (QingBiaoData csxm in gc.ListCsxm.Where(o => o.DataType == EnumDataType.Bjqd))
+                foreach (QingBiaoData csxm in gc.ListCsxm.Where(o => o.DataType == EnumDataType.QingDan))
                 {
                     //措施项目数量
                     decimal csxmQuantity = csxm.Sl;
@@ -353,7 +353,7 @@ namespace Alvorio.CreatePdf
                 decimal dustControlFee = 0;
                 // In the item-based mode, the dust-control fee is summed from measure rows of type
                 // ShangbiaoQT with Xmlb "4"… only rows with Xmlb "6" count.
-                foreach (QingBiaoData item in gc.ListCsxm.Where(o => o.DataType == EnumDataType.ShangbiaoQT))
+                foreach (QingBiaoData item in gc.ListCsxm.Where(o => o.DataType == EnumDataType.Cs))
                 {
                     if (item.Xmlb == "6")
                     {
@@ -406,14 +406,14 @@ namespace Alvorio.CreatePdf
             int minLevel = -1;
             // The level of the first group row sets which item rows are listed directly. Items at
             // other levels are expected to appear as group children.
-            if (gc.ListFbfx.Any(o => o.DataType == EnumDataType.Bjgl))
+            if (gc.ListFbfx.Any(o => o.DataType == EnumDataType.FenBu))
             {
                 // When there are no group rows, minLevel stays -1 and every item row is listed.
-                minLevel = gc.ListFbfx.FirstOrDefault(o => o.DataType == EnumDataType.Bjgl).Level;
+                minLevel = gc.ListFbfx.FirstOrDefault(o => o.DataType == EnumDataType.FenBu).Level;
             }
             foreach (QingBiaoData item in gc.ListFbfx)
             {
-                if (item.DataType == EnumDataType.Bjgl)
+                if (item.DataType == EnumDataType.FenBu)
                 {
 
                     row = new Dictionary<string, string>();
@@ -464,7 +464,7 @@ namespace Alvorio.CreatePdf
                     }
 
                 }
-                else if (item.DataType == EnumDataType.Bjqd)
+                else if (item.DataType == EnumDataType.QingDan)
                 {
 
                     if (minLevel == -1 || item.Level == minLevel)
@@ -506,7 +506,7 @@ namespace Alvorio.CreatePdf
             report.ListDicData.Add(row);
 
 
-            foreach (QingBiaoData measure in gc.ListCsxm.Where(o => o.DataType == EnumDataType.Bjqd))
+            foreach (QingBiaoData measure in gc.ListCsxm.Where(o => o.DataType == EnumDataType.QingDan))
             {
 
                 row = new Dictionary<string, string>();

@@ -54,11 +54,11 @@ namespace Alvorio.CreatePdf
             // -1 means there are no Part rows. In that case every Single row is printed; otherwise
             // only Single rows at the first Part's level are printed.
             int ycPxNum = -1;
-            if (gc.ListFbfx.Any(o => o.DataType == EnumDataType.Part))
+            if (gc.ListFbfx.Any(o => o.DataType == EnumDataType.FenBu))
             {
                 // Only the first Part found sets the level. Later parts at other levels do not
                 // change which Single rows are kept.
-                ycPxNum = gc.ListFbfx.FirstOrDefault(o => o.DataType == EnumDataType.Part).Level;
+                ycPxNum = gc.ListFbfx.FirstOrDefault(o => o.DataType == EnumDataType.FenBu).Level;
             }
 
             //输出分部分项
@@ -67,7 +67,7 @@ namespace Alvorio.CreatePdf
             {
                 // A Part prints a heading row with only Bh and Mc filled, then its children, then
                 // a subtotal.
-                if (fbCell.DataType == EnumDataType.Part)    //分部
+                if (fbCell.DataType == EnumDataType.FenBu)    //分部
                 {
                     dic = new Dictionary<string, string>();
                     dic.Add("Xh", "");
@@ -122,7 +122,7 @@ namespace Alvorio.CreatePdf
                     }
 
                 }
-                else if (fbCell.DataType == EnumDataType.Single) //单行
+                else if (fbCell.DataType == EnumDataType.QingDan) //单行
                 {
                     // Single rows at any other level are neither printed nor added to the totals.
                     if(ycPxNum==-1 || fbCell.Level == ycPxNum)
@@ -161,7 +161,7 @@ namespace Alvorio.CreatePdf
             reportData.ListDicData.Add(dic);
             // Only Single measure items are listed here. Sum-type measure items belong to the
             // lump-sum measure table built by WriteZjcs_YC.
-            foreach (var csCell in gc.ListCsxm.Where(o => o.DataType == EnumDataType.Single))
+            foreach (var csCell in gc.ListCsxm.Where(o => o.DataType == EnumDataType.QingDan))
             {
                 dic = new Dictionary<string, string>();
                 dic.Add("Xh", (xh++).ToString());
@@ -248,7 +248,7 @@ namespace Alvorio.CreatePdf
             // gc.ListCsxm.
             Dictionary<string, List<QingBiaoData>> dicXmlb = new Dictionary<string, List<QingBiaoData>>();
 
-            foreach (var cell in gc.ListCsxm.Where(o => o.DataType == EnumDataType.Sum))
+            foreach (var cell in gc.ListCsxm.Where(o => o.DataType == EnumDataType.Cs))
             {
                 if (!dicXmlb.ContainsKey(cell.Xmlb))
                 {

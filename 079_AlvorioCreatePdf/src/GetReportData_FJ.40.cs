@@ -15,7 +15,7 @@ namespace Alvorio.CreatePdf
     /// are presumably looked up by name.
     /// </summary>
     [Obfuscation(Exclude = true, ApplyToMembers = true)]
-    class GetReportData_FJ
+    partial class GetReportData_FJ
     {
         /// <summary>
         /// 总价措施项目
@@ -55,7 +55,7 @@ namespace Alvorio.CreatePdf
             Dictionary<string, List<QingBiaoData>> MxList = new Dictionary<string, List<QingBiaoData>>();
             // Only rows typed Zjcs are grouped; each distinct Xmlb value becomes a key in
             // first-seen order, and that order decides the order of the category blocks below.
-            foreach (QingBiaoData item in gc.ListCsxm.Where(o => o.DataType == EnumDataType.Zjcs))
+            foreach (QingBiaoData item in gc.ListCsxm.Where(o => o.DataType == EnumDataType.Cs))
             {
                 if (!MxList.ContainsKey(item.Xmlb))
                 {
@@ -419,7 +419,7 @@ namespace Alvorio.CreatePdf
 
             // Only rows typed QtxmQd are taken from ListQtxm, in list order; Xh comes from the
             // item instead of being numbered here.
-            foreach (QingBiaoData item in gc.ListQtxm.Where(p => p.DataType == EnumDataType.QtxmQd))
+            foreach (QingBiaoData item in gc.ListQtxm.Where(p => p.DataType == EnumDataType.Qtxm))
             {
                 // Categories "2" and "3" are still listed as rows but are left out of both the Hj
                 // and the Jsje totals.
@@ -501,7 +501,7 @@ namespace Alvorio.CreatePdf
             decimal sl = 0;
             // Provisional material prices: only Clzgj rows of ListQtxmEx are used. Each row
             // expects the keys Gg, ZgSl, QrSl, QrDj, QrHj, CeDj, CeHj and Bz.
-            foreach (QingBiaoData item in gc.ListQtxmEx.Where(p => p.DataType == EnumDataType.Clzgj))
+            foreach (QingBiaoData item in gc.ListQtxmEx.Where(p => p.DataType == EnumDataType.Clzg))
             {
                 dic = new Dictionary<string, string>();
                 dic.Add("Xh", item.Xh);
@@ -550,7 +550,7 @@ namespace Alvorio.CreatePdf
             decimal hj = 0;
             // Specialist-work provisional prices: only Zygczgj rows are used. The settlement and
             // difference columns are left blank for manual entry.
-            foreach (QingBiaoData item in gc.ListQtxmEx.Where(p => p.DataType == EnumDataType.Zygczgj))
+            foreach (QingBiaoData item in gc.ListQtxmEx.Where(p => p.DataType == EnumDataType.Zygczg))
             {
                 dic = new Dictionary<string, string>();
                 dic.Add("Xh", item.Xh);

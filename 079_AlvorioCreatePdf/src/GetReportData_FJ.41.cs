@@ -12,7 +12,7 @@ namespace Alvorio.CreatePdf
     /// 粤财版  
     /// </summary>
     [Obfuscation]
-    class GetReportData_FJ
+    partial class GetReportData_FJ
     {
         /// <summary>
         /// 装饰、安装、市政等工程造价明细表
@@ -28,7 +28,7 @@ namespace Alvorio.CreatePdf
             md.DicData.Add("Mc", "工程名称:"  + gc.Mc + "(" + gc.Bh + ")\n\n");
             md.ListData_Dic = new Dictionary<string, int>();
             decimal doh = 0, ffp = 0, qx = 0, hj = 0;
-            foreach (QingBiaoData qbd in gc.ListQtxmEx.Where(p => p.DataType == EnumDataType.其他项目))
+            foreach (QingBiaoData qbd in gc.ListQtxmEx.Where(p => p.DataType == EnumDataType.Jrg))
             {
                 // The block accumulators restart for every parent row, so each subtotal covers
                 // only that parent's children. hj keeps the running grand total across all blocks.
@@ -201,9 +201,9 @@ namespace Alvorio.CreatePdf
                 // This test does not depend on qbd. If any 总承包服务费 row exists, every row in the
                 // list takes this branch, and 专业发包工程 rows are then never listed. The else-if below
                 // runs only when no 总承包服务费 row exists at all.
-                if (gc.ListQtxmEx.Where(o => o.DataType == EnumDataType.总承包服务费).Count() > 0)
+                if (gc.ListQtxmEx.Where(o => o.DataType == EnumDataType.Zcbfwf).Count() > 0)
                 {
-                    if (qbd.DataType == EnumDataType.总承包服务费)
+                    if (qbd.DataType == EnumDataType.Zcbfwf)
                     {
                         md = new Dictionary<string, string>();
                         md.Add("Xh", qbd.Xh);
@@ -246,7 +246,7 @@ namespace Alvorio.CreatePdf
                         io.ListData.Add("小计");
                     }
                 }
-                else if (qbd.DataType == EnumDataType.总承包服务费_专业发包工程)
+                else if (qbd.DataType == EnumDataType.QingDan)
                 {
                     md = new Dictionary<string, string>();
                     md.Add("Xh", qbd.Xh);
@@ -474,7 +474,7 @@ namespace Alvorio.CreatePdf
             int xh = 1;
             // Xh is a running 1-based number over the filtered rows only. Rows of other DataTypes
             // do not consume numbers.
-            foreach (QingBiaoData qbd in gc.ListQtxmEx.Where(p => p.DataType == EnumDataType.防腐保温工程量清单及价格表项目))
+            foreach (QingBiaoData qbd in gc.ListQtxmEx.Where(p => p.DataType == EnumDataType.FaBaoRenCl))
             {
                 rp = new Dictionary<string, string>();
                 rp.Add("Xh", (xh++).ToString());
@@ -505,7 +505,7 @@ namespace Alvorio.CreatePdf
             md.DicData = new Dictionary<string, string>();
             md.DicData.Add("Mc", "工程名称:" + gc.Mc + "(" + gc.Bh + ")\n\n");
             int xh = 1;
-            foreach (QingBiaoData qbd in gc.ListQtxmEx.Where(p => p.DataType == EnumDataType.出版社主要材料汇总表项目))
+            foreach (QingBiaoData qbd in gc.ListQtxmEx.Where(p => p.DataType == EnumDataType.ChengBaoRenCeCl))
             {
                 rp = new Dictionary<string, string>();
                 rp.Add("Xh", (xh++).ToString());
@@ -536,7 +536,7 @@ namespace Alvorio.CreatePdf
             md.DicData.Add("Mc", "工程名称:" + gc.Mc + "(" + gc.Bh + ")\n\n");
             int xh = 1;
             decimal qzb = 0, qza = 0;
-            foreach (QingBiaoData qbd in gc.ListQtxmEx.Where(p => p.DataType == EnumDataType.出版社暂估汇总表项目))
+            foreach (QingBiaoData qbd in gc.ListQtxmEx.Where(p => p.DataType == EnumDataType.ChengBaoRenZsCl))
             {
                 rp = new Dictionary<string, string>();
                 rp.Add("Xh", (xh++).ToString());

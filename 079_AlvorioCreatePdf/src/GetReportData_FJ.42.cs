@@ -10,7 +10,7 @@ namespace Alvorio.CreatePdf
 	/// heading text under "Mc".
 	/// </summary>
 	[System.Reflection.Obfuscation]
-	class GetReportData_FJ
+	partial class GetReportData_FJ
 	{
 		/// <summary>
 		/// Composite unit price table for pricing mode other than "2": quantity, labour, material,
@@ -40,7 +40,7 @@ namespace Alvorio.CreatePdf
 			// the last sub-item item instead of restarting at 1.
 			int index = 1;
 			IEnumerable<QingBiaoData> fbfx = gc.ListFbfx
-				  .Where(o => o.DataType == EnumDataType.数据);
+				  .Where(o => o.DataType == EnumDataType.QingDan);
 			foreach (QingBiaoData d in fbfx)
 			{
 				dicTmp = new Dictionary<string, string>();
@@ -83,7 +83,7 @@ namespace Alvorio.CreatePdf
 
 			// Measure items get the same columns and the same child filter as the sub-item items.
 			fbfx = gc.ListCsxm
-				  .Where(o => o.DataType == EnumDataType.数据);
+				  .Where(o => o.DataType == EnumDataType.QingDan);
 			foreach (QingBiaoData d in fbfx)
 			{
 				dicTmp = new Dictionary<string, string>();
@@ -150,7 +150,7 @@ namespace Alvorio.CreatePdf
 			// WriteFbfxZhdj_YC.
 			int index = 1;
 			IEnumerable<QingBiaoData> fbfx = gc.ListFbfx
-				  .Where(o => o.DataType == EnumDataType.数据);
+				  .Where(o => o.DataType == EnumDataType.QingDan);
 			foreach (QingBiaoData d in fbfx)
 			{
 				dicTmp = new Dictionary<string, string>();
@@ -203,7 +203,7 @@ namespace Alvorio.CreatePdf
 			}
 
 			fbfx = gc.ListCsxm
-				  .Where(o => o.DataType == EnumDataType.数据);
+				  .Where(o => o.DataType == EnumDataType.QingDan);
 			foreach (QingBiaoData d in fbfx)
 			{
 				dicTmp = new Dictionary<string, string>();

@@ -11,7 +11,7 @@ namespace Alvorio.CreatePdf
 
 
 	[Obfuscation]
-	internal class GetReportData_FJ
+	internal partial class GetReportData_FJ
 	{
 		/// <summary>
 		/// 产生单位（项目）组成表
@@ -75,7 +75,7 @@ namespace Alvorio.CreatePdf
 			var listRcjhzMx = gc.ListRcjhzMx;
 			if (gc.ListRcjhzMx != null && listRcjhzMx.Count != 0)
 			{
-				foreach (var fbfxQd in gc.ListFbfx.Where(o => o.DataType == EnumDataType.清单))
+				foreach (var fbfxQd in gc.ListFbfx.Where(o => o.DataType == EnumDataType.QingDan))
 				{
 					table = pdfCommon.CreatePDFTable(widths);
 					InsertXM_YC(pdfCommon, table, fbfxQd, tablefont1);
@@ -86,7 +86,7 @@ namespace Alvorio.CreatePdf
 					pdfCommon.AddInSection(table, section);
 				}
 
-				foreach (var fbfxQd in gc.ListCsxm.Where(o => o.DataType == EnumDataType.清单))
+				foreach (var fbfxQd in gc.ListCsxm.Where(o => o.DataType == EnumDataType.QingDan))
 				{
 					table = pdfCommon.CreatePDFTable(widths);
 					if(fbfxQd.Dj != decimal.Zero)
@@ -159,7 +159,7 @@ namespace Alvorio.CreatePdf
 			RgJDj = 0;
 			decimal RgMerge;
 			RgMerge = 0;
-			foreach (var fbfxItem in fbfxQd.Children.Where(o => o.DataType == EnumDataType.定额))
+			foreach (var fbfxItem in fbfxQd.Children.Where(o => o.DataType == EnumDataType.De))
 			{
 				pdfCommon.AddToCell(table, fbfxItem.DicData["Bh"], 1, 1, 1, 5, tableFont, null);
 				pdfCommon.AddToCell(table, fbfxItem.DicData["Mc"], 1, 1, 0, 5, tableFont, "");

@@ -226,7 +226,7 @@ namespace Alvorio.CreatePdf
                 if (listRcjhzMx.Count != 0)
                 {
                     //插入分部工程
-                    foreach (QingBiaoData fbfxQd in gc.ListFbfx.Where(o => o.DataType == EnumDataType.分部分项))
+                    foreach (QingBiaoData fbfxQd in gc.ListFbfx.Where(o => o.DataType == EnumDataType.QingDan))
                     {
                         table = pdfCommon.CreatePDFTable(columnWidth);
                         InsertXM_YCQFY(pdfCommon, table, fbfxQd, tabhFont);
@@ -237,7 +237,7 @@ namespace Alvorio.CreatePdf
                         pdfCommon.AddInSection(table, sec);
                     }
                     //插入措施项目工程
-                    foreach (QingBiaoData CsxmQd in gc.ListCsxm.Where(o => o.DataType == EnumDataType.分部分项))
+                    foreach (QingBiaoData CsxmQd in gc.ListCsxm.Where(o => o.DataType == EnumDataType.QingDan))
                     {
                         table = pdfCommon.CreatePDFTable(columnWidth);
                         if (CsxmQd.Dj != 0 && gc.ListQtxmEx.Where(o => o.DataType == EnumDataType.措施费用) != null)

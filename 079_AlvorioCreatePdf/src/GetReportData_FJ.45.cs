@@ -28,7 +28,7 @@ namespace Alvorio.CreatePdf
             decimal rgfHj = 0, zgjHj = 0;
 
             var rcjhzMx = gc.ListRcjhzMx;
-            foreach (var deRcj in fbfxQd.Children.Where(o => o.DataType == EnumDataType.BaoZhongR))
+            foreach (var deRcj in fbfxQd.Children.Where(o => o.DataType == EnumDataType.De))
             {
                 pdfCommon.AddToCell(table, deRcj.DicData["Bh"], 1, 1, 1, 5, tableFont);
                 pdfCommon.AddToCell(table, deRcj.DicData["Mc"], 1, 1, 0, 5, tableFont);

@@ -29,7 +29,7 @@ namespace Alvorio.CreatePdf
 
     [Obfuscation(Exclude = true)]
 
-    internal class GetReportData_FJ
+    internal partial class GetReportData_FJ
 
     {   
 
@@ -139,7 +139,7 @@ namespace Alvorio.CreatePdf
 
                         //人材机分类
 
-                        foreach (var f in dw2.ListFbfx.Where(p => p.DataType == EnumDataType.分部_直属))
+                        foreach (var f in dw2.ListFbfx.Where(p => p.DataType == EnumDataType.FenBu))
 
                         {
 
@@ -212,7 +212,7 @@ namespace Alvorio.CreatePdf
 
                         //措施项目人材机分类
 
-                        foreach (var f in dw2.ListCsxm.Where(p => p.DataType == EnumDataType.分部_直属))
+                        foreach (var f in dw2.ListCsxm.Where(p => p.DataType == EnumDataType.FenBu))
                         {
 
                             decimal znum = f.Sl;

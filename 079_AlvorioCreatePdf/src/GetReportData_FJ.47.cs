@@ -15,7 +15,7 @@ namespace Alvorio.CreatePdf
     /// 获取数据--福建
     /// </summary>
     [System.Reflection.Obfuscation]
-    class GetReportData_FJ
+    partial class GetReportData_FJ
     {
         //汇总页数据
         public static List<ReportData> WriteDxhz_YC13(XmData xm, string args1, string args2)
@@ -71,7 +71,7 @@ namespace Alvorio.CreatePdf
                 // fee-adjustment lines below are added either way.
                 if (ListRcjhzMx != null)
                 {
-                    foreach (QingBiaoData qd in dwgc.ListFbfx.Where(o => o.DataType == EnumDataType.清单))
+                    foreach (QingBiaoData qd in dwgc.ListFbfx.Where(o => o.DataType == EnumDataType.QingDan))
                     {
                         ZzcSl = qd.Sl;
                         decimal zcduiji = 0;
@@ -108,7 +108,7 @@ namespace Alvorio.CreatePdf
 
                     // Measure items are priced for main material with the same staged rounding as
                     // the itemised works above.
-                    foreach (QingBiaoData qd in dwgc.ListCsxm.Where(o => o.DataType == EnumDataType.清单))
+                    foreach (QingBiaoData qd in dwgc.ListCsxm.Where(o => o.DataType == EnumDataType.QingDan))
                     {
                         ZzcSl = qd.Sl;
                         decimal zcduiji = 0;

@@ -9,7 +9,7 @@ namespace Alvorio.CreatePdf
     /// 导出福建报表获取数据类
     /// </summary>
     [System.Reflection.Obfuscation]
-    class GetReportData_FJ
+    partial class GetReportData_FJ
     {
         /// <summary>
         /// 导出单位工程汇总表(13版造价软件导出)
@@ -92,7 +92,7 @@ namespace Alvorio.CreatePdf
             if (gc.ListRcjhzMx != null)
             {
                 List<QingBiaoData> listRcjsfs = gc.ListRcjhzMx;
-                foreach (QingBiaoData qb in gc.ListFbfx.Where(o => o.DataType == EnumDataType.Fbxm))
+                foreach (QingBiaoData qb in gc.ListFbfx.Where(o => o.DataType == EnumDataType.QingDan))
                 {
                     // Each item's child quantities are scaled to one unit of the parent, priced,
                     // then multiplied back by the parent quantity. Example: parent Sl 10, child Sl
@@ -133,7 +133,7 @@ namespace Alvorio.CreatePdf
                 }
                 // Same calculation as above for unit-price measure items, added into the same
                 // total.
-                foreach (QingBiaoData qb in gc.ListCsxm.Where(o => o.DataType == EnumDataType.Fbxm))
+                foreach (QingBiaoData qb in gc.ListCsxm.Where(o => o.DataType == EnumDataType.QingDan))
                 {
                     decimal xiao = qb.Sl;
                     decimal xm = 0;
@@ -328,7 +328,7 @@ namespace Alvorio.CreatePdf
                 decimal yczj = 0m;
                 // Only Csxm-type measure items with Xmlb "6" are summed as the dust-control
                 // charge.
-                foreach (QingBiaoData qb in gc.ListCsxm.Where(o => o.DataType == EnumDataType.Csxm))
+                foreach (QingBiaoData qb in gc.ListCsxm.Where(o => o.DataType == EnumDataType.Cs))
                 {
                     //扬尘污染防治增加费（19版本是环境保护措施费）
                     if (qb.Xmlb == "6")
@@ -395,14 +395,14 @@ namespace Alvorio.CreatePdf
             // The level of the first Fbfx section. Loose Fbxm items are listed only at that level,
             // or at every level when there are no sections; items at other levels are left out.
             int JsColumnCode = -1;
-            if (gc.ListFbfx.Any(o => o.DataType == EnumDataType.Fbfx))
+            if (gc.ListFbfx.Any(o => o.DataType == EnumDataType.FenBu))
             {
-                JsColumnCode = gc.ListFbfx.FirstOrDefault(o => o.DataType == EnumDataType.Fbfx).Level;
+                JsColumnCode = gc.ListFbfx.FirstOrDefault(o => o.DataType == EnumDataType.FenBu).Level;
             }
             //分部分项
             foreach (QingBiaoData qb in gc.ListFbfx)
             {
-                if (qb.DataType == EnumDataType.Fbfx)
+                if (qb.DataType == EnumDataType.FenBu)
                 {
                     dic = new Dictionary<string, string>();
                     dic.Add("Xh", "");
@@ -454,7 +454,7 @@ namespace Alvorio.CreatePdf
                         reportData.ListDicData.Add(dic);
                     }
                 }
-                else if (qb.DataType == EnumDataType.Fbxm)
+                else if (qb.DataType == EnumDataType.QingDan)
                 {
                     if ((JsColumnCode== -1) || qb.Level == JsColumnCode)
                     {
@@ -499,7 +499,7 @@ namespace Alvorio.CreatePdf
             {
                 reportData.ListData_Dic.Add("分部小计", 1);
             }
-            foreach (QingBiaoData qb in gc.ListCsxm.Where(o => o.DataType == EnumDataType.Fbxm))
+            foreach (QingBiaoData qb in gc.ListCsxm.Where(o => o.DataType == EnumDataType.QingDan))
             {
                 dic = new Dictionary<string, string>();
                 dic.Add("Xh", (xh++).ToString());

@@ -40,13 +40,13 @@ namespace Alvorio.CreatePdf
             // Holds the Level of the first section (Qf) entry, or -1 when there is no section at
             // all.
             int indexLevel = -1;
-            if (gc.ListFbfx.Any(o => o.DataType == EnumDataType.Qf))
+            if (gc.ListFbfx.Any(o => o.DataType == EnumDataType.FenBu))
             {
-                indexLevel = gc.ListFbfx.FirstOrDefault(o => o.DataType == EnumDataType.Qf).Level;
+                indexLevel = gc.ListFbfx.FirstOrDefault(o => o.DataType == EnumDataType.FenBu).Level;
             }
             foreach (var fbItem in gc.ListFbfx)
             {
-                if (fbItem.DataType == EnumDataType.Qf)
+                if (fbItem.DataType == EnumDataType.FenBu)
                 {
                     ggfdic = new Dictionary<string, string>();
                     ggfdic.Add("Xh", "");
@@ -105,7 +105,7 @@ namespace Alvorio.CreatePdf
                     }
 
                 }
-                else if (fbItem.DataType == EnumDataType.Qd)
+                else if (fbItem.DataType == EnumDataType.QingDan)
                 {
                     // A standalone item is listed only when there are no sections, or when it sits
                     // at the same level as the first section. Without this check, items already
@@ -147,7 +147,7 @@ namespace Alvorio.CreatePdf
             ggfData.ListData.Add("单价措施项目");
             // Only Qd entries from ListCsxm are listed. Their Xmtz is read from DicData["Xmtz"],
             // not from the Xmtz property, so that key must be present.
-            foreach (QingBiaoData xmItem in gc.ListCsxm.Where(o => o.DataType == EnumDataType.Qd))
+            foreach (QingBiaoData xmItem in gc.ListCsxm.Where(o => o.DataType == EnumDataType.QingDan))
             {
                 ggfdic = new Dictionary<string, string>();
                 ggfdic.Add("Xh", index++ + "");
@@ -223,7 +223,7 @@ namespace Alvorio.CreatePdf
             // Groups the lump-sum measure items by their Xmlb category code. Items with any other
             // DataType are ignored. The Contains check stops the same item instance from being
             // listed twice in one category.
-            foreach (QingBiaoData xmItem in gc.ListCsxm.Where(o => o.DataType == EnumDataType.Zjcs))
+            foreach (QingBiaoData xmItem in gc.ListCsxm.Where(o => o.DataType == EnumDataType.Cs))
             {
                 if (!dicData.ContainsKey(xmItem.Xmlb))
                 {

@@ -11,7 +11,7 @@ namespace Alvorio.CreatePdf
     /// xxx:业务含义，与具体表名建立映射，如工程概况表：GCGK（这样做方便维护）
     /// </summary>
     [System.Reflection.ObfuscationAttribute]
-    class GetReportData_FJ
+    partial class GetReportData_FJ
     {
         /// <summary>
         /// 财政评审意见-招标文件清标结果评审意见01
@@ -50,7 +50,7 @@ namespace Alvorio.CreatePdf
             // Groups the lump-sum measure items by Xmlb. Each key gets a list the first time that
             // category is seen.
             Dictionary<string, List<DataBaseInterFace.Model.QingBiaoData>> dic = new Dictionary<string, List<DataBaseInterFace.Model.QingBiaoData>>();
-            foreach (DataBaseInterFace.Model.QingBiaoData cmxData in gc.ListCsxm.Where(o => o.DataType == DataBaseInterFace.Model.EnumDataType.总价措施项目))
+            foreach (DataBaseInterFace.Model.QingBiaoData cmxData in gc.ListCsxm.Where(o => o.DataType == DataBaseInterFace.Model.EnumDataType.Cs))
             {
                 if (!dic.ContainsKey(cmxData.Xmlb))
                 {
@@ -402,7 +402,7 @@ namespace Alvorio.CreatePdf
             ReportDataCS.DicData.Add("Mc", "工程名称:" + gc.Mc + "(" + gc.Bh + ")\n\n");
             decimal HjSum = 0;
             decimal JsSum = 0;
-            foreach (QingBiaoData qtxm in gc.ListQtxm.Where(p => p.DataType == DataBaseInterFace.Model.EnumDataType.其它项目费))
+            foreach (QingBiaoData qtxm in gc.ListQtxm.Where(p => p.DataType == DataBaseInterFace.Model.EnumDataType.Qtxm))
             {
                 if (qtxm.Xmlb != "2" && qtxm.Xmlb != "3")
                 {
@@ -448,7 +448,7 @@ namespace Alvorio.CreatePdf
             decimal HjSum = 0;
             // Only quantity-difference items from ListQtxmEx are read. Rows keep their stored Xh,
             // so the numbering depends on the source data, not on this loop.
-            foreach (QingBiaoData qtxm in gc.ListQtxmEx.Where(p => p.DataType == DataBaseInterFace.Model.EnumDataType.工程量差额项目))
+            foreach (QingBiaoData qtxm in gc.ListQtxmEx.Where(p => p.DataType == DataBaseInterFace.Model.EnumDataType.Zlje))
             {
                 DicData = new Dictionary<string, string>();
                 //序号
@@ -489,7 +489,7 @@ namespace Alvorio.CreatePdf
             decimal Sl = 0;
             // Only material provisional-price items are read. Every row must have the keys Gg,
             // ZgSl, QrSl, QrDj, QrHj, CeDj, CeHj and Bz, or the indexer throws.
-            foreach (QingBiaoData qtxm in gc.ListQtxmEx.Where(p => p.DataType == DataBaseInterFace.Model.EnumDataType.材料暂估价表))
+            foreach (QingBiaoData qtxm in gc.ListQtxmEx.Where(p => p.DataType == DataBaseInterFace.Model.EnumDataType.Clzg))
             {
                 DicData = new Dictionary<string, string>();
                 //序号
@@ -549,7 +549,7 @@ namespace Alvorio.CreatePdf
             decimal HjSum = 0;
             // Only main material and labour provisional items are read. The settlement amount and
             // the difference are written as empty strings, so those columns are always blank.
-            foreach (QingBiaoData qtxm in gc.ListQtxmEx.Where(p => p.DataType == DataBaseInterFace.Model.EnumDataType.主要材料用工暂估价表))
+            foreach (QingBiaoData qtxm in gc.ListQtxmEx.Where(p => p.DataType == DataBaseInterFace.Model.EnumDataType.Zygczg))
             {
                 DicData = new Dictionary<string, string>();
                 //序号

@@ -10,7 +10,7 @@ namespace Alvorio.CreatePdf
     /// ReportData for the PDF generator to lay out.
     /// </summary>
     [System.Reflection.Obfuscation]
-    class GetReportData_FJ
+    partial class GetReportData_FJ
     {
         /// <summary>
         /// 5.人工材料机械汇总表
@@ -37,7 +37,7 @@ namespace Alvorio.CreatePdf
             // Each category group (Lb "1" labour, "2" material, "3" machinery) emits a header row,
             // one row per child, and a subtotal row. Any other Lb is a single summary line whose
             // layout depends on the pricing mode.
-            foreach (QingBiaoData qb in gc.ListQtxmEx.Where(p => p.DataType == EnumDataType.Type_Qtxm_RGCLJXSB))
+            foreach (QingBiaoData qb in gc.ListQtxmEx.Where(p => p.DataType == EnumDataType.Jrg))
             {
                 // Subtotals are reset for every group. If two groups share an Lb, each gets its
                 // own subtotal, while hj still accumulates both.
@@ -228,9 +228,9 @@ namespace Alvorio.CreatePdf
                 // This check is re-evaluated for every item. While the list holds any
                 // Type_Qtxm_ZGCL item, the else-if below is never reached, so Type_Qtxm_ZGCL_WF
                 // items are only listed when no ZGCL item exists at all.
-                if (gc.ListQtxmEx.Where(o => o.DataType == EnumDataType.Type_Qtxm_ZGCL).Count() > 0)
+                if (gc.ListQtxmEx.Where(o => o.DataType == EnumDataType.Zcbfwf).Count() > 0)
                 {
-                    if (item.DataType == EnumDataType.Type_Qtxm_ZGCL)
+                    if (item.DataType == EnumDataType.Zcbfwf)
                     {
                         dic = new Dictionary<string, string>();
                         dic.Add("Xh", item.Xh);
@@ -289,7 +289,7 @@ namespace Alvorio.CreatePdf
                         }
                     }
                 }
-                else if(item.DataType == EnumDataType.Type_Qtxm_ZGCL_WF)
+                else if(item.DataType == EnumDataType.QingDan)
                 {
                     dic = new Dictionary<string, string>();
                     dic.Add("Xh", item.Xh);
@@ -573,7 +573,7 @@ namespace Alvorio.CreatePdf
             int index = 1;
             // Rows are numbered from 1 in list order, ignoring any stored Xh. Gg is appended
             // straight after the name with no separator.
-            foreach (QingBiaoData item in gc.ListQtxmEx.Where(p => p.DataType == EnumDataType.Type_Qtxm_FBRCLB))
+            foreach (QingBiaoData item in gc.ListQtxmEx.Where(p => p.DataType == EnumDataType.FaBaoRenCl))
             {
                 dic = new Dictionary<string, string>();
                 dic.Add("Xh", index++ + "");
@@ -605,7 +605,7 @@ namespace Alvorio.CreatePdf
             ReportData_Cbrcl.DicData = new Dictionary<string, string>();
             ReportData_Cbrcl.DicData.Add("Mc", "工程名称:" + gc.Mc + "(" + gc.Bh + ")" + "\n\n");
             int index = 1;
-            foreach (QingBiaoData item in gc.ListQtxmEx.Where(p => p.DataType == EnumDataType.Type_Qtxm_CBRCG))
+            foreach (QingBiaoData item in gc.ListQtxmEx.Where(p => p.DataType == EnumDataType.ChengBaoRenCeCl))
             {
                 dic = new Dictionary<string, string>();
                 dic.Add("Xh", index++ + "");

@@ -6,7 +6,7 @@ using System.Reflection.Emit;
 using DataBaseInterFace.Model;
 namespace Alvorio.CreatePdf
 {   [System.Reflection.Obfuscation]
-    internal class GetReportData_FJ
+    internal partial class GetReportData_FJ
     {
         /// <summary>
         /// Builds the price-adjustment weighting table: one row per item of type 定值权重 in
@@ -25,7 +25,7 @@ namespace Alvorio.CreatePdf
             int num = 1;
             decimal secondWeight = 0m;
             foreach (QingBiaoData item in from p in gc.ListQtxmEx
-                                          where p.DataType == EnumDataType.定值权重
+                                          where p.DataType == EnumDataType.ChengBaoRenZsCl
                                           select p)
             {
 
@@ -87,7 +87,7 @@ namespace Alvorio.CreatePdf
             // the work items. For example, with 3 work items the first measure item gets Xh 4.
             int num = 1;
             foreach (QingBiaoData item in from o in gc.ListFbfx
-                                          where o.DataType == EnumDataType.分部分项
+                                          where o.DataType == EnumDataType.QingDan
                                           select o)
             {
                 dictionary = new Dictionary<string, string>();
@@ -130,7 +130,7 @@ namespace Alvorio.CreatePdf
             // Only ListCsxm entries whose DataType is 分部分项 are listed, so other measure entries
             // never show up here.
             foreach (QingBiaoData item2 in from o in gc.ListCsxm
-                                           where o.DataType == EnumDataType.分部分项
+                                           where o.DataType == EnumDataType.QingDan
                                            select o)
             {
                 dictionary = new Dictionary<string, string>();
@@ -191,7 +191,7 @@ namespace Alvorio.CreatePdf
             reportData.DicData.Add("Mc", "工程名称:" + gc.Mc + "(" + gc.Bh + ")\n\n");
             int num = 1;
             foreach (QingBiaoData item in from o in gc.ListFbfx
-                                          where o.DataType == EnumDataType.分部分项
+                                          where o.DataType == EnumDataType.QingDan
                                           select o)
             {
                 dictionary = new Dictionary<string, string>();
@@ -242,7 +242,7 @@ namespace Alvorio.CreatePdf
                 }
             }
             foreach (QingBiaoData item2 in from o in gc.ListCsxm
-                                           where o.DataType == EnumDataType.分部分项
+                                           where o.DataType == EnumDataType.QingDan
                                            select o)
             {
                 dictionary = new Dictionary<string, string>();

@@ -66,7 +66,7 @@ namespace Alvorio.CreatePdf
                 List<QingBiaoData> ListRcjhzMx = gc.ListRcjhzMx;
                 if (gc.ListRcjhzMx != null && ListRcjhzMx.Count > 0)
                 {
-                    foreach (QingBiaoData fbfxQd in gc.ListFbfx.Where(o => o.DataType == EnumDataType.清单列表))
+                    foreach (QingBiaoData fbfxQd in gc.ListFbfx.Where(o => o.DataType == EnumDataType.QingDan))
                     {
                         table = pdfCommon.CreatePDFTable(widths);
                         InsertXM_YC13(pdfCommon, table, fbfxQd, headerFont);
@@ -76,7 +76,7 @@ namespace Alvorio.CreatePdf
                         InsertClfMx_YC13(gc, pdfCommon, table, fbfxQd, tableFont);
                         pdfCommon.AddInSection(table, section);
                     }
-                    foreach (QingBiaoData csxm in gc.ListCsxm.Where(o => o.DataType == EnumDataType.清单列表))
+                    foreach (QingBiaoData csxm in gc.ListCsxm.Where(o => o.DataType == EnumDataType.QingDan))
                     {
                         table = pdfCommon.CreatePDFTable(widths);
                         if (csxm.Dj!=0)
@@ -157,7 +157,7 @@ namespace Alvorio.CreatePdf
             decimal Gj_ClzgXj = 0;
             decimal Gj_RgjcXj = 0;
 
-            foreach (QingBiaoData de in fbfxQd.Children.Where(o => o.DataType == EnumDataType.定额6))
+            foreach (QingBiaoData de in fbfxQd.Children.Where(o => o.DataType == EnumDataType.De))
             {
                 #region 定额项
                 //项目编码

@@ -258,7 +258,7 @@ namespace Alvorio.CreatePdf
                 if (gc.ListRcjhzMx != null && ListRcjhzMx.Count != 0)
                 {
                     //【1】分部分项工程量清单费
-                    foreach (QingBiaoData fbfxQd in gc.ListFbfx.Where(o => o.DataType == EnumDataType.Type2))
+                    foreach (QingBiaoData fbfxQd in gc.ListFbfx.Where(o => o.DataType == EnumDataType.QingDan))
                     {
                         table = pdfCommon.CreatePDFTable(tableTitle);
                         InsertXM_YC13QFY(pdfCommon, table, fbfxQd, tableFontTitle);
@@ -273,7 +273,7 @@ namespace Alvorio.CreatePdf
                     }
 
                     //【2】措施项目清单费
-                    foreach (QingBiaoData CsxmQd in gc.ListCsxm.Where(o => o.DataType == EnumDataType.Type2))
+                    foreach (QingBiaoData CsxmQd in gc.ListCsxm.Where(o => o.DataType == EnumDataType.QingDan))
                     {
                         table = pdfCommon.CreatePDFTable(tableTitle);
 
@@ -378,7 +378,7 @@ namespace Alvorio.CreatePdf
             HJsj = 0;
 
             List<QingBiaoData> ListRcjhzMx = gc.ListRcjhzMx;
-            foreach (QingBiaoData dede in fbfxQd.Children.Where(o=>o.DataType== EnumDataType.Type6))
+            foreach (QingBiaoData dede in fbfxQd.Children.Where(o=>o.DataType== EnumDataType.De))
             {
                 //定额编号
                 pdfCommon.AddToCell(table, dede.DicData["Bh"],1, 1, 1, 5, tableFont);

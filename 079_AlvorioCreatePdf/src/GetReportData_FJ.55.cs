@@ -9,7 +9,7 @@ using System.Reflection;
 namespace Alvorio.CreatePdf
 {
     [Obfuscation]//混淆
-    class GetReportData_FJ
+    partial class GetReportData_FJ
     {
         #region 分局特殊格式："云财(建)(2013)75号"(建工程费用明细表)，建筑装饰工程中的材料费明细表
 

@@ -8,7 +8,7 @@ using System.Linq;
 namespace Alvorio.CreatePdf
 {
     [System.Reflection.Obfuscation]
-    class GetReportData_FJ
+    partial class GetReportData_FJ
     {
         #region 获取PDF数据
         /// <summary>
@@ -40,12 +40,12 @@ namespace Alvorio.CreatePdf
             // and civilised construction, 2 is scaffolding, 3 is other measures and 4 is
             // professional-engineering measures. Rows with any other Sublb appear nowhere and add
             // nothing.
-            foreach (QingBiaoData item in gc.ListCsxm.Where(p => p.DataType == EnumDataType.E4_YDHJPZZB && p.Sublb == 1))
+            foreach (QingBiaoData item in gc.ListCsxm.Where(p => p.DataType == EnumDataType.Cs && p.Sublb == 1))
             {
                 aqwmsgf += item.Hj;
                 csxmf += item.Hj;
             }
-            foreach (QingBiaoData item in gc.ListCsxm.Where(p => p.DataType == EnumDataType.E4_YDHJPZZB && p.Sublb == 2))
+            foreach (QingBiaoData item in gc.ListCsxm.Where(p => p.DataType == EnumDataType.Cs && p.Sublb == 2))
             {
                 // Sublb 2 items count toward the safety-and-civilised-construction total as well
                 // as the scaffolding total, so the scaffolding fee is a part of heading 一 rather
@@ -55,12 +55,12 @@ namespace Alvorio.CreatePdf
                 jsjf += item.Hj;
                 csxmf += item.Hj;
             }
-            foreach (QingBiaoData item in gc.ListCsxm.Where(p => p.DataType == EnumDataType.E4_YDHJPZZB && p.Sublb == 3))
+            foreach (QingBiaoData item in gc.ListCsxm.Where(p => p.DataType == EnumDataType.Cs && p.Sublb == 3))
             {
                 qtcsxmf += item.Hj;
                 csxmf += item.Hj;
             }
-            foreach (QingBiaoData item in gc.ListCsxm.Where(p => p.DataType == EnumDataType.E4_YDHJPZZB && p.Sublb == 4))
+            foreach (QingBiaoData item in gc.ListCsxm.Where(p => p.DataType == EnumDataType.Cs && p.Sublb == 4))
             {
                 zygccsxmf += item.Hj;
                 csxmf += item.Hj;
@@ -82,7 +82,7 @@ namespace Alvorio.CreatePdf
             // The scaffolding line takes the next number after the Sublb 1 items. If there are
             // three such items, it is numbered 4.
             int num = 1;
-            foreach (QingBiaoData item in gc.ListCsxm.Where(p => p.DataType == EnumDataType.E4_YDHJPZZB && p.Sublb == 1))
+            foreach (QingBiaoData item in gc.ListCsxm.Where(p => p.DataType == EnumDataType.Cs && p.Sublb == 1))
             {
                 dic = new Dictionary<string, string>();
                 dic.Add("Xh", (num++).ToString());
@@ -119,7 +119,7 @@ namespace Alvorio.CreatePdf
 
             // Numbering restarts at 1 under each Chinese-numbered heading.
             num = 1;
-            foreach (QingBiaoData item in gc.ListCsxm.Where(p => p.DataType == EnumDataType.E4_YDHJPZZB && p.Sublb == 3))
+            foreach (QingBiaoData item in gc.ListCsxm.Where(p => p.DataType == EnumDataType.Cs && p.Sublb == 3))
             {
                 dic = new Dictionary<string, string>();
                 dic.Add("Xh", (num++).ToString());
@@ -143,7 +143,7 @@ namespace Alvorio.CreatePdf
             data.ListDicData.Add(dic);
 
             num = 1;
-            foreach (QingBiaoData item in gc.ListCsxm.Where(p => p.DataType == EnumDataType.E4_YDHJPZZB && p.Sublb == 4))
+            foreach (QingBiaoData item in gc.ListCsxm.Where(p => p.DataType == EnumDataType.Cs && p.Sublb == 4))
             {
                 dic = new Dictionary<string, string>();
                 dic.Add("Xh", (num++).ToString());
@@ -184,7 +184,7 @@ namespace Alvorio.CreatePdf
 
             // This table lists only the Sublb 2 rows that make up the scaffolding line of the
             // summary table. It keeps each row's own Xh and has no total.
-            foreach (QingBiaoData item in gc.ListCsxm.Where(p => p.DataType == EnumDataType.E4_YDHJPZZB && p.Sublb == 2))
+            foreach (QingBiaoData item in gc.ListCsxm.Where(p => p.DataType == EnumDataType.Cs && p.Sublb == 2))
             {
                 dic = new Dictionary<string, string>();
                 dic.Add("Xh", item.Xh);
@@ -223,7 +223,7 @@ namespace Alvorio.CreatePdf
 
             //总价
             decimal zj = 0;
-            foreach (QingBiaoData item in gc.ListQtxm.Where(p => p.DataType == EnumDataType.E5_QTXM))
+            foreach (QingBiaoData item in gc.ListQtxm.Where(p => p.DataType == EnumDataType.Qtxm))
             {
                 dic = new Dictionary<string, string>();
                 dic.Add("Xh", item.Xh);
@@ -278,7 +278,7 @@ namespace Alvorio.CreatePdf
 
             // The total is the plain sum of every E15_ExZL row, with no parent/child filtering.
             // That differs from the other-items table.
-            foreach (QingBiaoData item in gc.ListQtxmEx.Where(p => p.DataType == EnumDataType.E15_ExZL))
+            foreach (QingBiaoData item in gc.ListQtxmEx.Where(p => p.DataType == EnumDataType.Zlje))
             {
                 dic = new Dictionary<string, string>();
                 dic.Add("Xh", item.Xh);
@@ -318,7 +318,7 @@ namespace Alvorio.CreatePdf
             //总价
             decimal zj = 0;
 
-            foreach (QingBiaoData item in gc.ListQtxmEx.Where(p => p.DataType == EnumDataType.E16_ExCR))
+            foreach (QingBiaoData item in gc.ListQtxmEx.Where(p => p.DataType == EnumDataType.Clzg))
             {
                 dic = new Dictionary<string, string>();
                 dic.Add("Xh", item.Xh);
@@ -358,7 +358,7 @@ namespace Alvorio.CreatePdf
             //总价
             decimal zj = 0;
 
-            foreach (QingBiaoData item in gc.ListQtxmEx.Where(p => p.DataType == EnumDataType.E16_ExCR))
+            foreach (QingBiaoData item in gc.ListQtxmEx.Where(p => p.DataType == EnumDataType.Clzg))
             {
                 dic = new Dictionary<string, string>();
                 dic.Add("Xh", item.Xh);
@@ -400,7 +400,7 @@ namespace Alvorio.CreatePdf
 
             // The sporadic-labour rows come from E17_ExLXYG. The method name does not match the
             // table it builds.
-            foreach (QingBiaoData item in gc.ListQtxmEx.Where(p => p.DataType == EnumDataType.E17_ExLXYG))
+            foreach (QingBiaoData item in gc.ListQtxmEx.Where(p => p.DataType == EnumDataType.Zygczg))
             {
                 dic = new Dictionary<string, string>();
                 dic.Add("Xh", item.Xh);
@@ -449,7 +449,7 @@ namespace Alvorio.CreatePdf
             //三机械费小计
             decimal jxfXj = 0;
 
-            foreach (QingBiaoData item in gc.ListQtxmEx.Where(p => p.DataType == EnumDataType.E19_ExJrg))
+            foreach (QingBiaoData item in gc.ListQtxmEx.Where(p => p.DataType == EnumDataType.Jrg))
             {
                 // Lb "1", "2" and "3" are the labour, material and machinery groups. Each prints a
                 // header row, then its Children, then a subtotal row. Any other Lb prints a single
@@ -597,7 +597,7 @@ namespace Alvorio.CreatePdf
             //总价
             decimal zj = 0;
 
-            foreach (QingBiaoData item in gc.ListQtxmEx.Where(p => p.DataType == EnumDataType.E23_ExZCBFWF))
+            foreach (QingBiaoData item in gc.ListQtxmEx.Where(p => p.DataType == EnumDataType.Zcbfwf))
             {
                 dic = new Dictionary<string, string>();
                 dic.Add("Xh", item.Xh);

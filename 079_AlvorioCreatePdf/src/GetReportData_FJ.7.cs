@@ -6,7 +6,7 @@ using DataBaseInterFace.Model;
 namespace Alvorio.CreatePdf
 {
     [Obfuscation(Exclude = true, ApplyToMembers = true)]
-    class GetReportData_FJ
+    partial class GetReportData_FJ
     {
         /// <summary>
         /// 规   费   计   算   表
@@ -69,7 +69,7 @@ namespace Alvorio.CreatePdf
             Dictionary<string, string> dic = new Dictionary<string, string>();
             // Only rows of the 序言清单右下角空白表 type become table rows. An empty match still yields one
             // report with just the title.
-            foreach (QingBiaoData item in gc.ListQtxmEx.Where(p => p.DataType == EnumDataType.序言清单右下角空白表))
+            foreach (QingBiaoData item in gc.ListQtxmEx.Where(p => p.DataType == EnumDataType.FaBaoRenCl))
             {
                 dic = new Dictionary<string, string>();
                 dic.Add("Xh", item.Xh);
@@ -113,16 +113,16 @@ namespace Alvorio.CreatePdf
             // Level is taken from the first 清单 row. It stays -1 when there is none, and then every
             // 子目 row is printed.
             int Level = -1;
-            if (gc.ListFbfx.Any(o => o.DataType == EnumDataType.清单))
+            if (gc.ListFbfx.Any(o => o.DataType == EnumDataType.FenBu))
             {
-                Level = gc.ListFbfx.FirstOrDefault(o => o.DataType == EnumDataType.清单).Level;
+                Level = gc.ListFbfx.FirstOrDefault(o => o.DataType == EnumDataType.FenBu).Level;
             }
             foreach (var item in gc.ListFbfx)
             {
                 // A 清单 row becomes a section header. Its name fills Mc, Xmtz and Gznr, and the
                 // price columns stay blank. ListData gets one name per header, in the order the
                 // headers occur.
-                if (item.DataType == EnumDataType.清单)
+                if (item.DataType == EnumDataType.FenBu)
                 {
                     dicTemp = new Dictionary<string, string>();
                     dicTemp.Add("Xh", "");
@@ -212,13 +212,13 @@ namespace Alvorio.CreatePdf
             // This is the same layout as the itemised list, restricted to measure rows with Cslb
             // == 2. Only Cslb 2 headers decide the Level. These rows have no "Zgj" or "Bz"
             // columns.
-            if (gc.ListCsxm.Any(o => o.DataType == EnumDataType.清单 && o.Cslb == 2))
+            if (gc.ListCsxm.Any(o => o.DataType == EnumDataType.FenBu && o.Cslb == 2))
             {
-                Level = gc.ListCsxm.FirstOrDefault(o => o.DataType == EnumDataType.清单 && o.Cslb == 2).Level;
+                Level = gc.ListCsxm.FirstOrDefault(o => o.DataType == EnumDataType.FenBu && o.Cslb == 2).Level;
             }
             foreach (var item in gc.ListCsxm.Where(o => o.Cslb == 2))
             {
-                if (item.DataType == EnumDataType.清单)
+                if (item.DataType == EnumDataType.FenBu)
                 {
                     dicTemp = new Dictionary<string, string>();
                     dicTemp.Add("Xh", "");

@@ -6,7 +6,7 @@ using DataBaseInterFace.Model;
 namespace Alvorio.CreatePdf
 {
     [Obfuscation]
-    internal class GetReportData_FJ
+    internal partial class GetReportData_FJ
     {
         /// <summary>
         /// 项目工程费汇总表
@@ -46,7 +46,7 @@ namespace Alvorio.CreatePdf
             // rows, and the FbfxHj, CsxmHj, QtxmHj, Gf and Sj rows of each child unit work.
             foreach (Dwgc d in xm.gGcList.Where(s => s.Lb == 2))
             {
-                foreach (QingBiaoData q in d.ListCsxm.Where(s => s.DataType != EnumDataType.项))
+                foreach (QingBiaoData q in d.ListCsxm.Where(s => s.DataType != EnumDataType.FenBu))
                 {
                     // A row with an empty DicData is skipped. A non-empty one must carry an "Hj"
                     // key, or the indexer throws.
@@ -59,7 +59,7 @@ namespace Alvorio.CreatePdf
                     // Day-work entries keep their amounts on child rows. Both the parent's own Hj
                     // and each child's Hj are added, so a parent with Hj 10 and children of 3 and
                     // 4 adds 17.
-                    if (q.DataType == EnumDataType.计日工项)
+                    if (q.DataType == EnumDataType.Jrg)
                     {
                         foreach (QingBiaoData q2 in q.Children)
                         {
@@ -91,7 +91,7 @@ namespace Alvorio.CreatePdf
             }
 
             Dwgc g = xm.xmdw;
-            foreach (QingBiaoData q in g.ListCsxm.Where(s => s.DataType != EnumDataType.项))
+            foreach (QingBiaoData q in g.ListCsxm.Where(s => s.DataType != EnumDataType.FenBu))
             {
                 if (q.DicData.Count != 0) { jeDw += WriteCommon.ConvertToDecimal(q.DicData["Hj"]); }
             }
@@ -99,7 +99,7 @@ namespace Alvorio.CreatePdf
             foreach (QingBiaoData q in g.ListQtxmEx.Where(s => s.DataType != EnumDataType.备注项))
             {
                 if (q.DicData.Count != 0) { DwCsxm += WriteCommon.ConvertToDecimal(q.DicData["Hj"]); }
-                if (q.DataType == EnumDataType.计日工项)
+                if (q.DataType == EnumDataType.Jrg)
                 {
                     foreach (QingBiaoData q2 in q.Children)
                     {
@@ -139,7 +139,7 @@ namespace Alvorio.CreatePdf
                 // The child counter restarts for each single work, so unit rows are numbered
                 // 1.i.1, 1.i.2 and so on under their parent row.
                 j = 1;
-                foreach (QingBiaoData q in d2.ListCsxm.Where(s => s.DataType != EnumDataType.项))
+                foreach (QingBiaoData q in d2.ListCsxm.Where(s => s.DataType != EnumDataType.FenBu))
                 {
                     if (q.DicData.Count != 0) { gFbfx += WriteCommon.ConvertToDecimal(q.DicData["Hj"]); }
                 }
@@ -147,7 +147,7 @@ namespace Alvorio.CreatePdf
                 foreach (QingBiaoData q in d2.ListQtxmEx.Where(s => s.DataType != EnumDataType.备注项))
                 {
                     if (q.DicData.Count != 0) { gCsxm += WriteCommon.ConvertToDecimal(q.DicData["Hj"]); }
-                    if (q.DataType == EnumDataType.计日工项)
+                    if (q.DataType == EnumDataType.Jrg)
                     {
                         foreach (QingBiaoData q2 in q.Children)
                         {
@@ -224,24 +224,24 @@ namespace Alvorio.CreatePdf
             }
 
             //单项措施费（单价措施费）
-            foreach (QingBiaoData q in g.ListCsxm.Where(o => o.Cslb == 2 && o.DataType != EnumDataType.项))
+            foreach (QingBiaoData q in g.ListCsxm.Where(o => o.Cslb == 2 && o.DataType != EnumDataType.FenBu))
             {
                 if (q.DicData.Count != 0) { Sgzj += WriteCommon.ConvertToDecimal(q.DicData["Hj"]); }
             }
 
-            foreach (QingBiaoData q in g.ListQtxmEx.Where(s => s.DataType == EnumDataType.暂列金额))
+            foreach (QingBiaoData q in g.ListQtxmEx.Where(s => s.DataType == EnumDataType.Zlje))
             {
                 if (q.DicData.Count != 0) { DwQtxm_Zlje += WriteCommon.ConvertToDecimal(q.DicData["Hj"]); }
             }
 
-            foreach (QingBiaoData q in g.ListQtxmEx.Where(s => s.DataType == EnumDataType.专业工程暂估价))
+            foreach (QingBiaoData q in g.ListQtxmEx.Where(s => s.DataType == EnumDataType.Zygczg))
             {
                 if (q.DicData.Count != 0) { DwQtxm_Zygczgj += WriteCommon.ConvertToDecimal(q.DicData["Hj"]); }
             }
 
             // Only the child rows of day-work entries are summed here, so line 3.3 can differ from
             // the day-work share inside DwCsxm, which also counts the parent's own Hj.
-            foreach (QingBiaoData q in g.ListQtxmEx.Where(s => s.DataType == EnumDataType.计日工项))
+            foreach (QingBiaoData q in g.ListQtxmEx.Where(s => s.DataType == EnumDataType.Jrg))
             {
                 foreach (QingBiaoData q2 in q.Children)
                 {
@@ -446,7 +446,7 @@ namespace Alvorio.CreatePdf
 
                     // Each group row of type 项 becomes a numbered sub-row with an empty amount,
                     // listing only group titles under line 1.
-                    foreach (QingBiaoData q2 in gc.ListFbfx.Where(o => o.DataType == EnumDataType.项))
+                    foreach (QingBiaoData q2 in gc.ListFbfx.Where(o => o.DataType == EnumDataType.FenBu))
                     {
                         m = new Dictionary<string, string>();
                         m.Add("Xh", "1." + i++ ?? "");
@@ -484,7 +484,7 @@ namespace Alvorio.CreatePdf
                     // Measure-fee rows with Sublb 1 go to line 2.1.1 and all others to 2.1.2. Line
                     // 2.1 itself prints the stored ZjcsHj, so the two sub-lines are not checked
                     // against it.
-                    foreach (QingBiaoData p in gc.ListCsxm.Where(o => o.DataType == EnumDataType.措施费))
+                    foreach (QingBiaoData p in gc.ListCsxm.Where(o => o.DataType == EnumDataType.Cs))
                     {
                         if (p.Sublb == 1)
                         {

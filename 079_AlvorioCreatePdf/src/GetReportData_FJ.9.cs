@@ -30,13 +30,13 @@ namespace Alvorio.CreatePdf
             // items at that same level get a row of their own, because Qd items below an Fb are
             // already written through that Fb's Children. With no Fb item at all, cclevel stays -1
             // and every Qd item is written.
-            if (gc.ListFbfx.Any(o => o.DataType == EnumDataType.Fb))
+            if (gc.ListFbfx.Any(o => o.DataType == EnumDataType.FenBu))
             {
-                cclevel = gc.ListFbfx.FirstOrDefault(o => o.DataType == EnumDataType.Fb).Level;
+                cclevel = gc.ListFbfx.FirstOrDefault(o => o.DataType == EnumDataType.FenBu).Level;
             }
             foreach (QingBiaoData qbFb in gc.ListFbfx)
             {
-                if (qbFb.DataType == EnumDataType.Fb)
+                if (qbFb.DataType == EnumDataType.FenBu)
                 {
                     // A Fb heading row repeats its name in Bh, Mc and Xmtz and leaves every amount
                     // blank. Its name also goes into ListData, so ListData holds only heading
@@ -94,7 +94,7 @@ namespace Alvorio.CreatePdf
                         Rgpjj += teRgfzj;
                     }
                 }
-                else if (qbFb.DataType == EnumDataType.Qd)
+                else if (qbFb.DataType == EnumDataType.QingDan)
                 {
                     // This is the same level filter as in the Fb branch above. The row layout and
                     // the labour calculation must stay identical to the child rows in that branch.
@@ -144,13 +144,13 @@ namespace Alvorio.CreatePdf
             int cclevel = -1;
             // Both the existence check and the loop consider only Cslb == 2 items. The level,
             // however, is taken from the first Fb in the whole ListCsxm.
-            if (gc.ListCsxm.Any(o => o.DataType == EnumDataType.Fb && o.Cslb == 2))
+            if (gc.ListCsxm.Any(o => o.DataType == EnumDataType.FenBu && o.Cslb == 2))
             {
-                cclevel = gc.ListCsxm.FirstOrDefault(o => o.DataType == EnumDataType.Fb).Level;
+                cclevel = gc.ListCsxm.FirstOrDefault(o => o.DataType == EnumDataType.FenBu).Level;
             }
             foreach (QingBiaoData qbFb in gc.ListCsxm.Where(o => o.Cslb == 2))
             {
-                if (qbFb.DataType == EnumDataType.Fb)
+                if (qbFb.DataType == EnumDataType.FenBu)
                 {
                     // These rows have no Rgf or Zgj keys, unlike the rows built by
                     // WriteFbfx_Tb_SH, so a template for this report must not ask for those keys.
@@ -184,7 +184,7 @@ namespace Alvorio.CreatePdf
                         Hj += qbFbChild.Hj;
                     }
                 }
-                else if (qbFb.DataType == EnumDataType.Qd)
+                else if (qbFb.DataType == EnumDataType.QingDan)
                 {
                     if (cclevel == -1 || qbFb.Level == cclevel)
                     {
@@ -233,7 +233,7 @@ namespace Alvorio.CreatePdf
             // InsertClfMx, and their caption cell spans 15. Measure tables use InsertXM, the _SH
             // header and data helpers, and a caption span of 12. These two paths must not be
             // swapped.
-            foreach (QingBiaoData xm in gc.ListFbfx.Where(o => o.DataType == EnumDataType.Qd))
+            foreach (QingBiaoData xm in gc.ListFbfx.Where(o => o.DataType == EnumDataType.QingDan))
             {
                 table = pdfCommon.CreatePDFTable(tableWidth);
                 InsertXM_SH(pdfCommon, table, xm, fontHeader);//项目信息
@@ -243,7 +243,7 @@ namespace Alvorio.CreatePdf
                 InsertClfMx(gc, pdfCommon, table, xm, fontContent);
                 pdfCommon.AddInSection(table, sec);
             }
-            foreach (QingBiaoData xm in gc.ListCsxm.Where(o => o.DataType == EnumDataType.Qd))
+            foreach (QingBiaoData xm in gc.ListCsxm.Where(o => o.DataType == EnumDataType.QingDan))
             {
                 // Measure items whose total is zero get no table.
                 if (xm.Hj == 0) { continue; }
@@ -307,7 +307,7 @@ namespace Alvorio.CreatePdf
             decimal je = 0;
             // Only Rcj children become rows. Each row fills 12 cells: code, name, unit, quantity,
             // four unit prices and four totals.
-            foreach (QingBiaoData xmqd in fbfxQd.Children.Where(o => o.DataType == EnumDataType.Rcj))
+            foreach (QingBiaoData xmqd in fbfxQd.Children.Where(o => o.DataType == EnumDataType.De))
             {
                 pdfCommon.AddToCell(table, xmqd.DicData["Bh"], 1, 1, 1, Element.ALIGN_MIDDLE, tableFont);
                 pdfCommon.AddToCell(table, xmqd.DicData["Mc"], 1, 1, 0, Element.ALIGN_MIDDLE, tableFont);
@@ -354,7 +354,7 @@ namespace Alvorio.CreatePdf
             m.DicData.Add("Bdh", "标段：" + gc.xmParent.Xmxx.DicData["Bdh"]);
             Dictionary<string, string> tempDic = new Dictionary<string, string>();
             int xhIndex = 1;
-            foreach (QingBiaoData qbFb in gc.ListFbfx.Where(o => o.DataType == EnumDataType.Qd))
+            foreach (QingBiaoData qbFb in gc.ListFbfx.Where(o => o.DataType == EnumDataType.QingDan))
             {
                 foreach (QingBiaoData qbRcj in qbFb.ListRcj)
                 {

@@ -8,7 +8,7 @@ using System.Linq;
 namespace Alvorio.CreatePdf
 {
     [System.Reflection.Obfuscation()]
-    class GetReportData_FJ
+    partial class GetReportData_FJ
     {
         /// <summary>
         /// Splits strTemp into chunks of num characters and draws them upward from y, so the last
@@ -209,7 +209,7 @@ namespace Alvorio.CreatePdf
 
             // Each bill item (清单) gets its own table: item header, quota header, quota lines and
             // subtotals, then the material cost detail, in that order.
-            foreach (QingBiaoData fbfxQd in gc.ListFbfx.Where(o => o.DataType == EnumDataType.清单))
+            foreach (QingBiaoData fbfxQd in gc.ListFbfx.Where(o => o.DataType == EnumDataType.QingDan))
             {
                 //创建表格
                 table = pdfCommon.CreatePDFTable(widths);
@@ -223,7 +223,7 @@ namespace Alvorio.CreatePdf
                 pdfCommon.AddInSection(table, sec);
             }
 
-            foreach (QingBiaoData fbfxQd in gc.ListCsxm.Where(o => o.DataType == EnumDataType.清单))
+            foreach (QingBiaoData fbfxQd in gc.ListCsxm.Where(o => o.DataType == EnumDataType.QingDan))
             {
                 // Measure items with a zero total are skipped and get no table.
                 if (fbfxQd.Hj != 0)
@@ -293,7 +293,7 @@ namespace Alvorio.CreatePdf
         /// </summary>
         private static void InsertDeData(PdfCommon pdfCommon, PdfPTable table, QingBiaoData fbfxQd, iTextSharp.text.Font tableFont, string DQInfo)
         {
-            foreach (QingBiaoData fbfxDe in fbfxQd.Children.Where(o => o.DataType == EnumDataType.定额))
+            foreach (QingBiaoData fbfxDe in fbfxQd.Children.Where(o => o.DataType == EnumDataType.De))
             {
                 pdfCommon.AddToCell(table, fbfxDe.DicData["Bh"], 1, 1, PdfPCell.ALIGN_CENTER, 5, tableFont);
                 pdfCommon.AddToCell(table, fbfxDe.DicData["Mc"], 1, 1, PdfPCell.ALIGN_LEFT, 5, tableFont);

@@ -11,7 +11,7 @@ using System.Reflection;
 
 namespace Alvorio.CreatePdf
 {
-    class PdfCommon
+    partial class PdfCommon
     {
         public iTextSharp.text.Document document;
         public PdfWriter pdfwriter;
@@ -352,17 +352,17 @@ namespace Alvorio.CreatePdf
                 if (item == "∅")
                 {
                     paragraph.Font = SetFont("特殊2", font.Size, font.Style, Color.BLACK);
-                    paragraph.Add(item);
+                    paragraph.Add(new Chunk(item, paragraph.Font));  // iText 4's Phrase.Add(string): a chunk in the phrase's font
                 }
                 else if (s.Contains(item))
                 {
                     paragraph.Font = SetFont("特殊", font.Size, font.Style, Color.BLACK);
-                    paragraph.Add(item);
+                    paragraph.Add(new Chunk(item, paragraph.Font));  // iText 4's Phrase.Add(string): a chunk in the phrase's font
                 }
                 else
                 {
                     paragraph.Font = font;
-                    paragraph.Add(item);
+                    paragraph.Add(new Chunk(item, paragraph.Font));  // iText 4's Phrase.Add(string): a chunk in the phrase's font
                 }
 
             }
@@ -559,9 +559,9 @@ namespace Alvorio.CreatePdf
         public string GetCellValue(PdfPRow row, int cellIndex)
         {
             var cell = SelectRowCell(row, cellIndex);
-            if (cell == null || cell.Phrase == null || ((ArrayList)cell.Phrase).Count == 0)
+            if (cell == null || cell.Phrase == null || cell.Phrase.Count == 0)
                 return "";
-            return ((Chunk)((ArrayList)cell.Phrase)[0]).Content;
+            return ((Chunk)cell.Phrase[0]).Content;
         }
 
     }
@@ -767,22 +767,22 @@ namespace Alvorio.CreatePdf
                 }
                 var cell = pdfCommon.SelectRowCell(table.Rows[xj] as PdfPRow, cellIndex0);
                 Font font0 = null;
-                if (cell != null && cell.Phrase != null && ((ArrayList)cell.Phrase).Count > 0)
-                    font0 = ((Chunk)((ArrayList)cell.Phrase)[0]).Font;
+                if (cell != null && cell.Phrase != null && cell.Phrase.Count > 0)
+                    font0 = ((Chunk)cell.Phrase[0]).Font;
                 else
                 {
                     var prow = table.Rows[xj] as PdfPRow;
                     PdfPCell otherCell = null;
                     foreach (var cell0 in prow.GetCells())
                     {
-                        if (cell0 != null && cell0.Phrase != null && ((ArrayList)cell0.Phrase).Count > 0)
+                        if (cell0 != null && cell0.Phrase != null && cell0.Phrase.Count > 0)
                         {
                             otherCell = cell0;
                             break;
                         }
                     }
                     if (otherCell != null)
-                        font0 = ((Chunk)((ArrayList)otherCell.Phrase)[0]).Font;
+                        font0 = ((Chunk)otherCell.Phrase[0]).Font;
                     else
                         font0 = pdfCommon.SetFont("宋体", 9, 0, Color.BLACK);
                 }

@@ -43,6 +43,9 @@ namespace Alvorio.CreatePdf
         
         public string ReportChapterData { get; set; }
 
+        // Read by StartCreatePdf_Config (a Lb 2 unit's chapter needs an entry printed per unit); nothing in the repo sets it.
+        public bool IsByDanWeiGongCheng { get; set; }
+
         public Report2()
         {
             // ListData is created here, so it is non-null unless reassigned.

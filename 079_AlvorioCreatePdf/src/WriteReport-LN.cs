@@ -73,7 +73,7 @@ namespace Alvorio.CreatePdf
             decimal cjgclGdf = 0;
             decimal cjgclLr = 0;
             foreach (QingBiaoData item in fbfxQd.Children.Where(o =>
-                 o.DataType == EnumDataType.QDe))
+                 o.DataType == EnumDataType.De))
             {
                 pdfCommon.AddToCell(table, item.DicData["Bh"], 1, 1, 1, 5, tableFont);
                 pdfCommon.AddToCell(table, item.DicData["Mc"], 1, 2, 0, 5, tableFont, "");
@@ -258,13 +258,13 @@ namespace Alvorio.CreatePdf
             decimal heji2 = 0;
             int num = 1;
             int level = -1;
-            if (gc.ListCsxm.Any(o => o.DataType == EnumDataType.QCsj))
+            if (gc.ListCsxm.Any(o => o.DataType == EnumDataType.FenBu))
             {
-                level = gc.ListCsxm.FirstOrDefault(o => o.DataType == EnumDataType.QCsj).Level;
+                level = gc.ListCsxm.FirstOrDefault(o => o.DataType == EnumDataType.FenBu).Level;
             }
             foreach (QingBiaoData item in gc.ListCsxm)
             {
-                if (item.DataType == EnumDataType.QCsj)
+                if (item.DataType == EnumDataType.FenBu)
                 {
                     pdfCommon.AddToCell(table, "", 1, 1, 1, 5, tableFont);
                     pdfCommon.AddToCell(table, "", 1, 1, 1, 5, tableFont);
@@ -292,7 +292,7 @@ namespace Alvorio.CreatePdf
                         pdfCommon.AddToCell(table, "", 1, 1, 1, 5, tableFont);
                     }
                 }
-                else if (item.DataType == EnumDataType.QZzf)
+                else if (item.DataType == EnumDataType.QingDan)
                 {
                     if (level == -1 || item.Level == level)
                     {

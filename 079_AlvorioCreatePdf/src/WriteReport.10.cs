@@ -146,7 +146,7 @@ namespace Alvorio.CreatePdf
             decimal decSum;
             decSum = 0;
 
-            foreach (QingBiaoData row in gc.ListQtxmEx.Where(o => o.DataType == EnumDataType.ZhanGuJiaTable))
+            foreach (QingBiaoData row in gc.ListQtxmEx.Where(o => o.DataType == EnumDataType.Zygczg))
             {
                 //定义需要显示的每一列的单元格 同标题输出
                 pdfCommon.AddToCell(pdfTable, row.DicData["Xh"], 1, 1, 1, 5, fontContent);
@@ -248,7 +248,7 @@ namespace Alvorio.CreatePdf
 
             decimal i = 1;
 
-            foreach (QingBiaoData row in gc.ListQtxmEx.Where(o => o.DataType == EnumDataType.CaiLiaoJiaTable))
+            foreach (QingBiaoData row in gc.ListQtxmEx.Where(o => o.DataType == EnumDataType.FaBaoRenCl))
             {
                 //定义需要显示的每一列的单元格 同标题输出
                 pdfCommon.AddToCell(pdfTable, (i++).ToString(), 1, 1, 1, 5, fontContent);

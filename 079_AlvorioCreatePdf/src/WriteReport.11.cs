@@ -6,7 +6,7 @@ using System.Linq;
 
 namespace Alvorio.CreatePdf
 {
-    internal class WriteReport
+    internal partial class WriteReport
     {
         /// <summary>
         /// 输出材料（工程设备）表
@@ -48,7 +48,7 @@ namespace Alvorio.CreatePdf
 
             decimal hj = 0m;
             decimal iSumJe = 1m;
-            foreach (QingBiaoData cldet in gc.ListQtxmEx.Where(o => o.DataType == EnumDataType.材料设备))
+            foreach (QingBiaoData cldet in gc.ListQtxmEx.Where(o => o.DataType == EnumDataType.FaBaoRenCl))
             {
                 pdfCommon.AddToCell(table_DE, (iSumJe++).ToString(), 1, 1, 1, 5, tablecontent);
                 pdfCommon.AddToCell(table_DE, cldet.DicData["Mc"] + " " + cldet.DicData["Gg"], 1, 1, 0, 5, tablecontent, "");
@@ -131,15 +131,15 @@ namespace Alvorio.CreatePdf
             decimal subdj = 0m;
             decimal hj = 0m;
             int fbLevel = -1;
-            if (gc.ListFbfx.Any(o => o.DataType == EnumDataType.分部))
+            if (gc.ListFbfx.Any(o => o.DataType == EnumDataType.FenBu))
             {
-                fbLevel = gc.ListFbfx.FirstOrDefault(o => o.DataType == EnumDataType.分部).Level;
+                fbLevel = gc.ListFbfx.FirstOrDefault(o => o.DataType == EnumDataType.FenBu).Level;
             }
 
             foreach (var flvl1 in gc.ListFbfx)
             {
                 var hl = flvl1;
-                if (hl.DataType == EnumDataType.分部)
+                if (hl.DataType == EnumDataType.FenBu)
                 {
                     pdfCommon.AddToCell(table_DE, "", 1, 1, 1, 5, tablecontent);
                     pdfCommon.AddToCell(table_DE, "", 1, 1, 1, 5, tablecontent);
@@ -188,7 +188,7 @@ namespace Alvorio.CreatePdf
                     }
 
                 }
-                else if (hl.DataType == EnumDataType.分项)
+                else if (hl.DataType == EnumDataType.QingDan)
                 {
                     if (fbLevel == -1 || hl.Level == fbLevel)
                     {
@@ -296,7 +296,7 @@ namespace Alvorio.CreatePdf
 
 
             decimal hj = 0m;
-            foreach (QingBiaoData cldet in gc.ListQtxmEx.Where(o => o.DataType == EnumDataType.材料暂估价))
+            foreach (QingBiaoData cldet in gc.ListQtxmEx.Where(o => o.DataType == EnumDataType.Clzg))
             {
 
                 decimal sl = Convert.ToDecimal((cldet.DicData["Sl"] == "" ? "0" : cldet.DicData["Sl"]));

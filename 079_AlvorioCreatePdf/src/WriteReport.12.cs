@@ -54,7 +54,7 @@ namespace Alvorio.CreatePdf
             pdfCommon.AddToCell(table, "现行价格指数Ft", 1, 1, 1, 5, headerFont);
             pdfCommon.AddToCell(table, "备注", 1, 1, 1, 5, headerFont);
             QingBiaoData data = null;
-            List<QingBiaoData> listdata = gc.ListQtxmEx.Where(o =>( o.DataType== EnumDataType.人材机 )).ToList();
+            List<QingBiaoData> listdata = gc.ListQtxmEx.Where(o =>( o.DataType== EnumDataType.ChengBaoRenZsCl )).ToList();
 
             for (int i = 0; i < listdata.Count();i++ )
             {

@@ -379,7 +379,7 @@ namespace Alvorio.CreatePdf
             //表头
             Font fonth = pdfCommon.SetFont(report.ReportTableHeader.Font, report.ReportTableHeader.FontSize, report.ReportTableHeader.FontStyle, report.ReportTableHeader.FontColor);
             Font fontd = pdfCommon.SetFont(report.ReportTableContent.Font, report.ReportTableContent.FontSize, report.ReportTableContent.FontStyle, report.ReportTableContent.FontColor);
-            foreach (QingBiaoData dw in gc.ListFbfx.Where(o => o.DataType == EnumDataType.JBDW))
+            foreach (QingBiaoData dw in gc.ListFbfx.Where(o => o.DataType == EnumDataType.QingDan))
             {
                 table = pdfCommon.CreatePDFTable(widths);
                 #region 表格内容
@@ -393,7 +393,7 @@ namespace Alvorio.CreatePdf
 
 
             }
-            foreach (QingBiaoData dw in gc.ListCsxm.Where(o => o.DataType == EnumDataType.JBDW))
+            foreach (QingBiaoData dw in gc.ListCsxm.Where(o => o.DataType == EnumDataType.QingDan))
             {
                 table = pdfCommon.CreatePDFTable(widths);
                 #region 表格内容

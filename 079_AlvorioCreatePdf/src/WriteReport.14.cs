@@ -2,7 +2,7 @@ using System;
 using System.Linq;
 namespace Alvorio.CreatePdf
 {
-	internal class WriteReport
+	internal partial class WriteReport
 	{
 		public static void WriteFy_ZB_LN(DataBaseInterFace.Model.XmData xm, Report report, PdfCommon pdfCommon)
 		{

@@ -179,14 +179,14 @@ namespace Alvorio.CreatePdf
             //数据
             Font centerFont = pdfCommon.SetFont(report.ReportTableContent.Font, report.ReportTableContent.FontSize, report.ReportTableContent.FontStyle, report.ReportTableContent.FontColor);
             int fbLevel = -1;
-            if (gc.ListFbfx.Any(o=>o.DataType==EnumDataType.ExAll))
+            if (gc.ListFbfx.Any(o=>o.DataType==EnumDataType.FenBu))
             {
-                fbLevel = gc.ListFbfx.FirstOrDefault(o => o.DataType == EnumDataType.ExAll).Level;
+                fbLevel = gc.ListFbfx.FirstOrDefault(o => o.DataType == EnumDataType.FenBu).Level;
             }
 
             foreach (QingBiaoData qbdFb in gc.ListFbfx)
             {
-                if (qbdFb.DataType == EnumDataType.ExAll)
+                if (qbdFb.DataType == EnumDataType.FenBu)
                 { 
                     //子节点 
                     pdfCommon.AddToCell(pdfTableContent, "", 1, 1, 1, 5, centerFont);
@@ -224,7 +224,7 @@ namespace Alvorio.CreatePdf
                     }
 
                 }
-                else if(qbdFb.DataType==EnumDataType.ExRows)
+                else if(qbdFb.DataType==EnumDataType.QingDan)
                 {
                     if (fbLevel == -1 || qbdFb.Level == fbLevel)
                     {
@@ -335,7 +335,7 @@ namespace Alvorio.CreatePdf
             pdfCommon.AddToCell(pdfTableContent, "金额(元)", 1, 1, 1, 5, headFont); 
             //数据
             Decimal cellSubDecimal = 0;
-            foreach (QingBiaoData qbd in gc.ListQtxmEx.Where(o=>o.DataType==EnumDataType.OverallSituationRow))
+            foreach (QingBiaoData qbd in gc.ListQtxmEx.Where(o=>o.DataType==EnumDataType.Zcbfwf))
             {
                 cellSubDecimal += WriteCommon.ConvertToDecimal(qbd.DicData["Hj"]);
                 pdfCommon.AddToCell(pdfTableContent, qbd.DicData["Xh"], 1, 1, 1, 5, centerFont);

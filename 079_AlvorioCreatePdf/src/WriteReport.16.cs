@@ -6,7 +6,7 @@ using System.Linq;
 
 namespace Alvorio.CreatePdf
 {
-    internal class WriteReport
+    internal partial class WriteReport
     {
         #region 老挝导出清单报表信息
 
@@ -43,7 +43,7 @@ namespace Alvorio.CreatePdf
             pdfCommon.AddToCell(table3, "实际", 1, 1, 1, 5, headFont);
             pdfCommon.AddToCell(table, (IElement)table3, 1, 2);
 
-            var lists = gc.ListQtxmEx.Where(o => o.DataType == EnumDataType.GCZJ);
+            var lists = gc.ListQtxmEx.Where(o => o.DataType == EnumDataType.Jrg);
             foreach (var item in lists)
             {
                 if (item.DicData["Lb"].ToString() == "1")
@@ -169,7 +169,7 @@ namespace Alvorio.CreatePdf
             pdfCommon.AddToCell(table, "备注", 1, 1, 1, 5, headFont);
 
             QingBiaoData item = null;
-            var items = gc.ListQtxmEx.Where(o => o.DataType == EnumDataType.YSQZ).ToList();
+            var items = gc.ListQtxmEx.Where(o => o.DataType == EnumDataType.ChengBaoRenZsCl).ToList();
             for (int i = 0; i < items.Count(); i++)
             {
                 item = items[i];

@@ -6,7 +6,7 @@ using iTextSharp.text.pdf;
 
 namespace Alvorio.CreatePdf
 {
-    internal class WriteReport
+    internal partial class WriteReport
     {
         public static void Fy_TB_GX(XmData xm, Report report, PdfCommon pdfCommon)
         {

@@ -88,11 +88,11 @@ namespace Alvorio.CreatePdf
             int rowNum = 1;
 
             int fbfxspace = -1;
-            if (gc.ListFbfx.Any(o => o.DataType == EnumDataType.TData))
-                fbfxspace = gc.ListFbfx.FirstOrDefault(o => o.DataType == EnumDataType.TData).Level;
+            if (gc.ListFbfx.Any(o => o.DataType == EnumDataType.FenBu))
+                fbfxspace = gc.ListFbfx.FirstOrDefault(o => o.DataType == EnumDataType.FenBu).Level;
             int cscspace = -1;
-            if (gc.ListCsxm.Any(o => o.DataType == EnumDataType.TData && o.Cslb == 2))
-                cscspace = gc.ListCsxm.FirstOrDefault(o => o.DataType == EnumDataType.TData).Level;
+            if (gc.ListCsxm.Any(o => o.DataType == EnumDataType.FenBu && o.Cslb == 2))
+                cscspace = gc.ListCsxm.FirstOrDefault(o => o.DataType == EnumDataType.FenBu).Level;
 
             List<QingBiaoData> listFBFX = gc.ListFbfx;
             DataCommon.SetRelation(listFBFX, 0);
@@ -140,11 +140,11 @@ namespace Alvorio.CreatePdf
                         lr = 0;
                         sl = 0;
                         zgcldj = 0;
-                        if (qb.DataType == EnumDataType.TData)
+                        if (qb.DataType == EnumDataType.FenBu)
                         {
                             if (qb.DicData["isSqxm"] == "false")
                             {
-                                if (qb.Children.Count(o=>o.DataType == EnumDataType.UData && o.DicData["QfID"] == subqfch.DicData["Fydm"]) != 0)
+                                if (qb.Children.Count(o=>o.DataType == EnumDataType.QingDan && o.DicData["QfID"] == subqfch.DicData["Fydm"]) != 0)
                                 {
                                     List<decimal> partList = GetPartInfo(qb, subqfch.DicData["Fydm"]);
                                     pdfCommon.AddToCell(tableh, "", 1, 1, 1, 5, fonttablecontent);
@@ -155,7 +155,7 @@ namespace Alvorio.CreatePdf
                                     pdfCommon.AddToCell(tableh, "", 1, 1, 2, 5, fonttablecontent);
                                     pdfCommon.AddToCell(tableh, WriteCommon.ConvertToJe(WriteCommon.MathRound(partList[0], 2).ToString()), 1, 1, 2, 5, fonttablecontent);
                                     pdfCommon.AddToCell(tableh, WriteCommon.ConvertToJe(WriteCommon.MathRound(partList[1], 2).ToString()), 1, 1, 2, 5, fonttablecontent);
-                                    foreach (QingBiaoData childqd in qb.Children.Where(o => o.DataType == EnumDataType.UData))
+                                    foreach (QingBiaoData childqd in qb.Children.Where(o => o.DataType == EnumDataType.QingDan))
                                     {
                                         if (childqd.DicData["QfID"] == subqfch.DicData["Fydm"])
                                         {
@@ -197,7 +197,7 @@ namespace Alvorio.CreatePdf
                                 }
                             }
                         }
-                        else if (qb.DataType == EnumDataType.UData)
+                        else if (qb.DataType == EnumDataType.QingDan)
                         {
                             if (fbfxspace == -1 || qb.Level == fbfxspace)
                             {
@@ -264,7 +264,7 @@ namespace Alvorio.CreatePdf
                         lr = 0;
                         sl = 0;
                         zgcldj = 0;
-                        if (qb.DataType == EnumDataType.TData)
+                        if (qb.DataType == EnumDataType.FenBu)
                         {
                             if (subqfch.DicData["Fydm"] == qb.DicData["QfID"])
                             {
@@ -317,7 +317,7 @@ namespace Alvorio.CreatePdf
                                 }
                             }
                         }
-                        else if (qb.DataType == EnumDataType.UData)
+                        else if (qb.DataType == EnumDataType.QingDan)
                         {
                             if (cscspace == -1 || qb.Level == cscspace)
                             {

@@ -69,9 +69,9 @@ namespace Alvorio.CreatePdf
             pdfCommon.AddToCell(table_param, "", 1, 1, Element.ALIGN_CENTER, 5, font_param, null);
 
             int level = -1;
-            if (gc.ListFbfx.Any(o => o.DataType == EnumDataType.Sbxme))
+            if (gc.ListFbfx.Any(o => o.DataType == EnumDataType.FenBu))
             {
-                level = gc.ListFbfx.FirstOrDefault(o => o.DataType == EnumDataType.Sbxme).Level;
+                level = gc.ListFbfx.FirstOrDefault(o => o.DataType == EnumDataType.FenBu).Level;
             }
             decimal clf, zcf, sbf;
 
@@ -80,7 +80,7 @@ namespace Alvorio.CreatePdf
                 clf = 0;
                 zcf = 0;
                 sbf = 0;
-                if (qd.DataType == EnumDataType.Sbxme)
+                if (qd.DataType == EnumDataType.FenBu)
                 {
                     pdfCommon.AddToCell(table_param, "", 1, 1, Element.ALIGN_CENTER, 5, font_param, null);
                     pdfCommon.AddToCell(table_param, qd.DicData["Bh"], 1, 1, Element.ALIGN_CENTER, 5, font_param, null);
@@ -95,7 +95,7 @@ namespace Alvorio.CreatePdf
                     pdfCommon.AddToCell(table_param, "", 1, 1, Element.ALIGN_CENTER, 5, font_param, null);
                     pdfCommon.AddToCell(table_param, "", 1, 1, Element.ALIGN_CENTER, 5, font_param, null);
                     
-                    foreach (QingBiaoData dy in qd.Children.Where(o => o.DataType == EnumDataType.Gcl))
+                    foreach (QingBiaoData dy in qd.Children.Where(o => o.DataType == EnumDataType.De))
                     {
                         clf = WriteCommon.ConvertToDecimal(dy.DicData["Clf"]);
                         zcf = WriteCommon.ConvertToDecimal(dy.DicData["Zcf"]);
@@ -135,7 +135,7 @@ namespace Alvorio.CreatePdf
                     continue;
                 }
 
-                if (qd.DataType == EnumDataType.Gcl)
+                if (qd.DataType == EnumDataType.De)
                 {
                     if (level == -1 || qd.Level == level)
                     {
@@ -192,9 +192,9 @@ namespace Alvorio.CreatePdf
             
 
             level = -1;
-            if (gc.ListCsxm.Any(o => o.DataType == EnumDataType.Sbxme && o.Cslb==2))
+            if (gc.ListCsxm.Any(o => o.DataType == EnumDataType.FenBu && o.Cslb==2))
             {
-                level = gc.ListCsxm.FirstOrDefault(o => o.DataType == EnumDataType.Sbxme).Level;
+                level = gc.ListCsxm.FirstOrDefault(o => o.DataType == EnumDataType.FenBu).Level;
             }
             foreach (QingBiaoData dh in gc.ListJjcx)
             {
@@ -207,7 +207,7 @@ namespace Alvorio.CreatePdf
                         sbf = 0;
                         if (dj.DicData["Fydm"] == qd.DicData["QfID"])
                         {
-                            if (qd.DataType == EnumDataType.Sbxme)
+                            if (qd.DataType == EnumDataType.FenBu)
                             {
                                 pdfCommon.AddToCell(table_param, "", 1, 1, Element.ALIGN_CENTER, 5, font_param, null);
                                 pdfCommon.AddToCell(table_param, qd.DicData["Bh"], 1, 1, Element.ALIGN_CENTER, 5, font_param, null);
@@ -262,7 +262,7 @@ namespace Alvorio.CreatePdf
                                 continue;
                             }
 
-                            if (qd.DataType == EnumDataType.Gcl)
+                            if (qd.DataType == EnumDataType.De)
                             {
                                 if (level == -1 || qd.Level == level)
                                 {

@@ -9,7 +9,7 @@ using System.Linq;
 
 namespace Alvorio.CreatePdf
 {
-    class WriteReport
+    partial class WriteReport
     {
         public static void WriteZyqdGlj_GX(Dwgc gc, Chapter chap, Report report, PdfCommon pdfCommon)
         {
@@ -34,7 +34,7 @@ namespace Alvorio.CreatePdf
             Font baseFont = pdfCommon.SetFont(report.ReportTableContent.Font, report.ReportTableContent.FontSize, report.ReportTableContent.FontStyle, report.ReportTableContent.FontColor);
 
             List<QingBiaoData> listzyqd = new List<QingBiaoData>();
-            foreach (var fbfx in gc.ListFbfx.Where(o => o.DataType == EnumDataType.Fb && o.DicData["Zyqd"] == "true"))
+            foreach (var fbfx in gc.ListFbfx.Where(o => o.DataType == EnumDataType.QingDan && o.DicData["Zyqd"] == "true"))
             {
                 listzyqd.Add(fbfx);
             }

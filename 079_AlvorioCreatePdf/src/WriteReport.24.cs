@@ -99,7 +99,7 @@ namespace Alvorio.CreatePdf
             }
             else
             {
-                foreach (QingBiaoData row in gc.ListQtxmEx.Where(o => o.DataType == EnumDataType.材料汇总表))
+                foreach (QingBiaoData row in gc.ListQtxmEx.Where(o => o.DataType == EnumDataType.Clzg))
                 {
                     total += Convert.ToDecimal(row.DicData["Zghj"] == "" ? "0" : row.DicData["Zghj"]);
 
@@ -248,7 +248,7 @@ namespace Alvorio.CreatePdf
             }
             else
             {
-                foreach (QingBiaoData row in gc.ListQtxmEx.Where(o => o.DataType == EnumDataType.材料汇总表))
+                foreach (QingBiaoData row in gc.ListQtxmEx.Where(o => o.DataType == EnumDataType.Clzg))
                 {
                     total += Convert.ToDecimal(row.DicData["Zghj"] == "" ? "0" : row.DicData["Zghj"]);
 

@@ -22,8 +22,8 @@ namespace Alvorio.CreatePdf
             Font fontTableHeader = pdfCommon.SetFont(report.ReportTableHeader.Font, report.ReportTableHeader.FontSize, report.ReportTableHeader.FontStyle, report.ReportTableHeader.FontColor);
             Font fontTable = pdfCommon.SetFont(report.ReportTableContent.Font, report.ReportTableContent.FontSize, report.ReportTableContent.FontStyle, report.ReportTableContent.FontColor);
 
-            Phrase p3 = new Phrase("工程名称：", pdfCommon.SetFont("宋体", 9, Font.NORMAL, BaseColor.BLACK));
-            Chunk c1 = new Chunk(gc.Mc, pdfCommon.SetFont("宋体", 9, Font.NORMAL, BaseColor.BLACK));
+            Phrase p3 = new Phrase("工程名称：", pdfCommon.SetFont("宋体", 9, Font.NORMAL, Color.BLACK));
+            Chunk c1 = new Chunk(gc.Mc, pdfCommon.SetFont("宋体", 9, Font.NORMAL, Color.BLACK));
             p3.Add(c1);
             subsection1.Add(p3);
 
@@ -93,13 +93,13 @@ namespace Alvorio.CreatePdf
             pdfCommon.NewPage(1);
             Section subsection1 = pdfCommon.CreateSection(report.ReportChapter, 1, chap);
 
-            Paragraph title = new Paragraph(report.ReportTitle.Title, pdfCommon.SetFont("宋体", 18, Font.BOLD, BaseColor.BLACK));
+            Paragraph title = new Paragraph(report.ReportTitle.Title, pdfCommon.SetFont("宋体", 18, Font.BOLD, Color.BLACK));
             title.Alignment = Element.ALIGN_CENTER;
 
             subsection1.Add(title);
 
-            Phrase p3 = new Phrase("工程名称：", pdfCommon.SetFont("宋体", 9, Font.NORMAL, BaseColor.BLACK));
-            Chunk c1 = new Chunk(gc.Mc, pdfCommon.SetFont("宋体", 9, Font.NORMAL, BaseColor.BLACK));
+            Phrase p3 = new Phrase("工程名称：", pdfCommon.SetFont("宋体", 9, Font.NORMAL, Color.BLACK));
+            Chunk c1 = new Chunk(gc.Mc, pdfCommon.SetFont("宋体", 9, Font.NORMAL, Color.BLACK));
             p3.Add(c1);
             subsection1.Add(p3);
 
@@ -132,7 +132,7 @@ namespace Alvorio.CreatePdf
                     decimal rgcb = 0;
                     decimal clfcb = 0;
                     decimal jxsbcb = 0;
-                    foreach (QingBiaoData qphheb in gc.ListQtxmEx.Where(o => o.DataType == EnumDataType.qphh && o.DicData["QfID"] == subqfch.DicData["Fydm"]))
+                    foreach (QingBiaoData qphheb in gc.ListQtxmEx.Where(o => o.DataType == EnumDataType.Jrg && o.DicData["QfID"] == subqfch.DicData["Fydm"]))
                     {
                         foreach (QingBiaoData qphch in qphheb.Children.Where(o => o.Fylb == "1"))
                         {
@@ -146,7 +146,7 @@ namespace Alvorio.CreatePdf
                     pdfCommon.AddToCell(table, "", 1, 1, PdfPCell.ALIGN_CENTER, PdfPCell.ALIGN_MIDDLE, fontTable);
                     pdfCommon.AddToCell(table, WriteCommon.ConvertToJe(WriteCommon.MathRound(rgcb, 2).ToString()), 1, 1, PdfPCell.ALIGN_RIGHT, PdfPCell.ALIGN_MIDDLE, fontTable);
                     jsje += rgcb;
-                    foreach (QingBiaoData qphheb in gc.ListQtxmEx.Where(o => o.DataType == EnumDataType.qphh && o.DicData["QfID"] == subqfch.DicData["Fydm"]))
+                    foreach (QingBiaoData qphheb in gc.ListQtxmEx.Where(o => o.DataType == EnumDataType.Jrg && o.DicData["QfID"] == subqfch.DicData["Fydm"]))
                     {
                         foreach (QingBiaoData qphch in qphheb.Children.Where(o => o.Fylb == "1"))
                         {
@@ -160,7 +160,7 @@ namespace Alvorio.CreatePdf
                             rgcb += qphch.Hj;
                         }
                     }
-                    foreach (QingBiaoData qphheb in gc.ListQtxmEx.Where(o => o.DataType == EnumDataType.qphh && o.DicData["QfID"] == subqfch.DicData["Fydm"]))
+                    foreach (QingBiaoData qphheb in gc.ListQtxmEx.Where(o => o.DataType == EnumDataType.Jrg && o.DicData["QfID"] == subqfch.DicData["Fydm"]))
                     {
                         foreach (QingBiaoData qphch in qphheb.Children.Where(o => o.Fylb == "2"))
                         {
@@ -174,7 +174,7 @@ namespace Alvorio.CreatePdf
                     pdfCommon.AddToCell(table, "", 1, 1, PdfPCell.ALIGN_CENTER, PdfPCell.ALIGN_MIDDLE, fontTable);
                     pdfCommon.AddToCell(table, WriteCommon.ConvertToJe(WriteCommon.MathRound(clfcb, 2).ToString()), 1, 1, PdfPCell.ALIGN_RIGHT, PdfPCell.ALIGN_MIDDLE, fontTable);
                     jsje += clfcb;
-                    foreach (QingBiaoData qphheb in gc.ListQtxmEx.Where(o => o.DataType == EnumDataType.qphh && o.DicData["QfID"] == subqfch.DicData["Fydm"]))
+                    foreach (QingBiaoData qphheb in gc.ListQtxmEx.Where(o => o.DataType == EnumDataType.Jrg && o.DicData["QfID"] == subqfch.DicData["Fydm"]))
                     {
                         foreach (QingBiaoData qphch in qphheb.Children.Where(o => o.Fylb == "2"))
                         {
@@ -188,7 +188,7 @@ namespace Alvorio.CreatePdf
                             clfcb += qphch.Hj;
                         }
                     }
-                    foreach (QingBiaoData qphheb in gc.ListQtxmEx.Where(o => o.DataType == EnumDataType.qphh && o.DicData["QfID"] == subqfch.DicData["Fydm"]))
+                    foreach (QingBiaoData qphheb in gc.ListQtxmEx.Where(o => o.DataType == EnumDataType.Jrg && o.DicData["QfID"] == subqfch.DicData["Fydm"]))
                     {
                         foreach (QingBiaoData qphch in qphheb.Children.Where(o => o.Fylb == "3"))
                         {
@@ -202,7 +202,7 @@ namespace Alvorio.CreatePdf
                     pdfCommon.AddToCell(table, "", 1, 1, PdfPCell.ALIGN_CENTER, PdfPCell.ALIGN_MIDDLE, fontTable);
                     pdfCommon.AddToCell(table, WriteCommon.ConvertToJe(WriteCommon.MathRound(jxsbcb, 2).ToString()), 1, 1, PdfPCell.ALIGN_RIGHT, PdfPCell.ALIGN_MIDDLE, fontTable);
                     jsje += jxsbcb;
-                    foreach (QingBiaoData qphheb in gc.ListQtxmEx.Where(o => o.DataType == EnumDataType.qphh && o.DicData["QfID"] == subqfch.DicData["Fydm"]))
+                    foreach (QingBiaoData qphheb in gc.ListQtxmEx.Where(o => o.DataType == EnumDataType.Jrg && o.DicData["QfID"] == subqfch.DicData["Fydm"]))
                     {
                         foreach (QingBiaoData qphch in qphheb.Children.Where(o => o.Fylb == "3"))
                         {

@@ -8,7 +8,7 @@ using System.Linq;
 
 namespace Alvorio.CreatePdf
 {
-    internal class WriteReport
+    internal partial class WriteReport
     {
         /// <summary>
         /// 创建单位工程-总承包服务费计价表

@@ -12,7 +12,7 @@ namespace Alvorio.CreatePdf
         public static void WriteCbrclCe_GX(Dwgc gc, Chapter chap, Report report, PdfCommon pdfCommon)
         {
             QingBiaoData qbdGcfbfxOrMcfhqOrJsxmfyOrGlyOrAgl = null;
-            var ListCbclCgOrZzsbCgOrCgzgeOrCgz = gc.ListQtxmEx.Where(o => o.DataType == EnumDataType.合计价差明细表).ToList();
+            var ListCbclCgOrZzsbCgOrCgzgeOrCgz = gc.ListQtxmEx.Where(o => o.DataType == EnumDataType.ChengBaoRenCeCl).ToList();
             pdfCommon.NewPage(1);
             Section chapter = pdfCommon.CreateSection(report.ReportChapter, 1, chap);
 
@@ -26,8 +26,8 @@ namespace Alvorio.CreatePdf
             var fontContent = pdfCommon.SetFont(report.ReportTableContent.Font, report.ReportTableContent.FontSize, report.ReportTableContent.FontStyle, report.ReportTableContent.FontColor);
 
 
-            Phrase phrase = new Phrase("工程名称：", pdfCommon.SetFont("宋体", 9f, p: Color.BLACK));
-            Chunk gcmc = new Chunk(gc.Mc, pdfCommon.SetFont("宋体", 9f, p: Color.BLACK));
+            Phrase phrase = new Phrase("工程名称：", pdfCommon.SetFont("宋体", 9f, 0, Color.BLACK));
+            Chunk gcmc = new Chunk(gc.Mc, pdfCommon.SetFont("宋体", 9f, 0, Color.BLACK));
             phrase.Add(gcmc);
             chapter.Add(phrase);
 
@@ -36,16 +36,16 @@ namespace Alvorio.CreatePdf
             float[] b = { 1, 4, 2, 2, 2, 2, 2, 2, 2, 2 };
             PdfPTable table = pdfCommon.CreatePDFTable(b);
             table.HeaderRows = 1;//设置标题行数
-            pdfCommon.AddToCell(table, "序号", 1, 1, newFont: fontHeader);
-            pdfCommon.AddToCell(table, "名称、规格、型号", 1, 1, newFont: fontHeader);
-            pdfCommon.AddToCell(table, "单位", 1, 1, newFont: fontHeader);
-            pdfCommon.AddToCell(table, "数量", 1, 1, newFont: fontHeader);
-            pdfCommon.AddToCell(table, "风险系数(%)", 1, 1, newFont: fontHeader);
-            pdfCommon.AddToCell(table, "基准单价\n(元)", 1, 1, newFont: fontHeader);
-            pdfCommon.AddToCell(table, "投标单价\n(元)", 1, 1, newFont: fontHeader);
-            pdfCommon.AddToCell(table, "确认单价（元）", 1, 1, newFont: fontHeader);
-            pdfCommon.AddToCell(table, "价差（元）", 1, 1, newFont: fontHeader);
-            pdfCommon.AddToCell(table, "合计价差（元）", 1, 1, newFont: fontHeader);
+            pdfCommon.AddToCell(table, "序号", 1, 1, 1, 5, fontHeader);
+            pdfCommon.AddToCell(table, "名称、规格、型号", 1, 1, 1, 5, fontHeader);
+            pdfCommon.AddToCell(table, "单位", 1, 1, 1, 5, fontHeader);
+            pdfCommon.AddToCell(table, "数量", 1, 1, 1, 5, fontHeader);
+            pdfCommon.AddToCell(table, "风险系数(%)", 1, 1, 1, 5, fontHeader);
+            pdfCommon.AddToCell(table, "基准单价\n(元)", 1, 1, 1, 5, fontHeader);
+            pdfCommon.AddToCell(table, "投标单价\n(元)", 1, 1, 1, 5, fontHeader);
+            pdfCommon.AddToCell(table, "确认单价（元）", 1, 1, 1, 5, fontHeader);
+            pdfCommon.AddToCell(table, "价差（元）", 1, 1, 1, 5, fontHeader);
+            pdfCommon.AddToCell(table, "合计价差（元）", 1, 1, 1, 5, fontHeader);
             
             if (ListCbclCgOrZzsbCgOrCgzgeOrCgz.Count == 0)
             {
@@ -61,11 +61,11 @@ namespace Alvorio.CreatePdf
                 pdfCommon.AddToCell(table, qbdGcfbfxOrMcfhqOrJsxmfyOrGlyOrAgl.DicData["Xh"], 1, 1, 1, 5, fontContent);
                 pdfCommon.AddToCell(table, qbdGcfbfxOrMcfhqOrJsxmfyOrGlyOrAgl.DicData["Mc"] + "\n" + qbdGcfbfxOrMcfhqOrJsxmfyOrGlyOrAgl.DicData["Gg"], 1, 1, 0, 5, fontContent, "");
                 pdfCommon.AddToCell(table, qbdGcfbfxOrMcfhqOrJsxmfyOrGlyOrAgl.DicData["Dw"], 1, 1, 1, 5, fontContent, "");
-                pdfCommon.AddToCell(table, WriteCommon.ConvertToJe(qbdGcfbfxOrMcfhqOrJsxmfyOrGlyOrAgl.DicData["Sl"]), 1, 1, p: 2f, fontContent: fontContent);
-                pdfCommon.AddToCell(table, WriteCommon.ConvertToJe(qbdGcfbfxOrMcfhqOrJsxmfyOrGlyOrAgl.DicData["Fxxs"]), 1, 1, p: 2f, fontContent: fontContent);
-                pdfCommon.AddToCell(table, WriteCommon.ConvertToJe(qbdGcfbfxOrMcfhqOrJsxmfyOrGlyOrAgl.DicData["JzDj"]), 1, 1, p: 2f, fontContent: fontContent);
-                pdfCommon.AddToCell(table, WriteCommon.ConvertToJe(qbdGcfbfxOrMcfhqOrJsxmfyOrGlyOrAgl.DicData["TbDj"]), 1, 1, p: 2f, fontContent: fontContent);
-                pdfCommon.AddToCell(table, "", 1, 1, p: 2f, fontContent: fontContent);
+                pdfCommon.AddToCell(table, WriteCommon.ConvertToJe(qbdGcfbfxOrMcfhqOrJsxmfyOrGlyOrAgl.DicData["Sl"]), 1, 1, 2, 5, fontContent);
+                pdfCommon.AddToCell(table, WriteCommon.ConvertToJe(qbdGcfbfxOrMcfhqOrJsxmfyOrGlyOrAgl.DicData["Fxxs"]), 1, 1, 2, 5, fontContent);
+                pdfCommon.AddToCell(table, WriteCommon.ConvertToJe(qbdGcfbfxOrMcfhqOrJsxmfyOrGlyOrAgl.DicData["JzDj"]), 1, 1, 2, 5, fontContent);
+                pdfCommon.AddToCell(table, WriteCommon.ConvertToJe(qbdGcfbfxOrMcfhqOrJsxmfyOrGlyOrAgl.DicData["TbDj"]), 1, 1, 2, 5, fontContent);
+                pdfCommon.AddToCell(table, "", 1, 1, 2, 5, fontContent);
                 pdfCommon.AddToCell(table, "", 1, 1, 1, 5, fontContent);
                 pdfCommon.AddToCell(table, "", 1, 1, 1, 5, fontContent);           
             }
@@ -91,7 +91,7 @@ namespace Alvorio.CreatePdf
         public static void WriteCbrclCe_GX_ZB(Dwgc gc, Chapter chap, Report report, PdfCommon pdfCommon)
         {
             QingBiaoData qbdGcfbfxOrMcfhqOrJsxmfyOrGlyOrAgl = null;
-            var ListCbclCgOrZzsbCgOrCgzgeOrCgz = gc.ListQtxmEx.Where(o => o.DataType == EnumDataType.合计价差明细表).ToList();
+            var ListCbclCgOrZzsbCgOrCgzgeOrCgz = gc.ListQtxmEx.Where(o => o.DataType == EnumDataType.ChengBaoRenCeCl).ToList();
             pdfCommon.NewPage(1);
             Section chapter = pdfCommon.CreateSection(report.ReportChapter, 1, chap);
 
@@ -105,8 +105,8 @@ namespace Alvorio.CreatePdf
             var fontContent = pdfCommon.SetFont(report.ReportTableContent.Font, report.ReportTableContent.FontSize, report.ReportTableContent.FontStyle, report.ReportTableContent.FontColor);
 
 
-            Phrase phrase = new Phrase("工程名称：", pdfCommon.SetFont("宋体", 9f, p: Color.BLACK));
-            Chunk gcmc = new Chunk(gc.Mc, pdfCommon.SetFont("宋体", 9f, p: Color.BLACK));
+            Phrase phrase = new Phrase("工程名称：", pdfCommon.SetFont("宋体", 9f, 0, Color.BLACK));
+            Chunk gcmc = new Chunk(gc.Mc, pdfCommon.SetFont("宋体", 9f, 0, Color.BLACK));
             phrase.Add(gcmc);
             chapter.Add(phrase);
 
@@ -115,16 +115,16 @@ namespace Alvorio.CreatePdf
             float[] b = { 1, 4, 2, 2, 2, 2, 2, 2, 2, 2 };
             PdfPTable table = pdfCommon.CreatePDFTable(b);
             table.HeaderRows = 1;//设置标题行数
-            pdfCommon.AddToCell(table, "序号", 1, 1, newFont: fontHeader);
-            pdfCommon.AddToCell(table, "名称、规格、型号", 1, 1, newFont: fontHeader);
-            pdfCommon.AddToCell(table, "单位", 1, 1, newFont: fontHeader);
-            pdfCommon.AddToCell(table, "数量", 1, 1, newFont: fontHeader);
-            pdfCommon.AddToCell(table, "风险系数(%)", 1, 1, newFont: fontHeader);
-            pdfCommon.AddToCell(table, "基准单价\n(元)", 1, 1, newFont: fontHeader);
-            pdfCommon.AddToCell(table, "投标单价\n(元)", 1, 1, newFont: fontHeader);
-            pdfCommon.AddToCell(table, "确认单价（元）", 1, 1, newFont: fontHeader);
-            pdfCommon.AddToCell(table, "价差（元）", 1, 1, newFont: fontHeader);
-            pdfCommon.AddToCell(table, "合计价差（元）", 1, 1, newFont: fontHeader);
+            pdfCommon.AddToCell(table, "序号", 1, 1, 1, 5, fontHeader);
+            pdfCommon.AddToCell(table, "名称、规格、型号", 1, 1, 1, 5, fontHeader);
+            pdfCommon.AddToCell(table, "单位", 1, 1, 1, 5, fontHeader);
+            pdfCommon.AddToCell(table, "数量", 1, 1, 1, 5, fontHeader);
+            pdfCommon.AddToCell(table, "风险系数(%)", 1, 1, 1, 5, fontHeader);
+            pdfCommon.AddToCell(table, "基准单价\n(元)", 1, 1, 1, 5, fontHeader);
+            pdfCommon.AddToCell(table, "投标单价\n(元)", 1, 1, 1, 5, fontHeader);
+            pdfCommon.AddToCell(table, "确认单价（元）", 1, 1, 1, 5, fontHeader);
+            pdfCommon.AddToCell(table, "价差（元）", 1, 1, 1, 5, fontHeader);
+            pdfCommon.AddToCell(table, "合计价差（元）", 1, 1, 1, 5, fontHeader);
 
             if (ListCbclCgOrZzsbCgOrCgzgeOrCgz.Count == 0)
             {
@@ -140,11 +140,11 @@ namespace Alvorio.CreatePdf
                 pdfCommon.AddToCell(table, qbdGcfbfxOrMcfhqOrJsxmfyOrGlyOrAgl.DicData["Xh"], 1, 1, 1, 5, fontContent);
                 pdfCommon.AddToCell(table, qbdGcfbfxOrMcfhqOrJsxmfyOrGlyOrAgl.DicData["Mc"] + "\n" + qbdGcfbfxOrMcfhqOrJsxmfyOrGlyOrAgl.DicData["Gg"], 1, 1, 0, 5, fontContent, "");
                 pdfCommon.AddToCell(table, qbdGcfbfxOrMcfhqOrJsxmfyOrGlyOrAgl.DicData["Dw"], 1, 1, 1, 5, fontContent, "");
-                pdfCommon.AddToCell(table, "", 1, 1, p: 2f, fontContent: fontContent);
-                pdfCommon.AddToCell(table, WriteCommon.ConvertToJe(qbdGcfbfxOrMcfhqOrJsxmfyOrGlyOrAgl.DicData["Fxxs"]), 1, 1, p: 2f, fontContent: fontContent);
-                pdfCommon.AddToCell(table, WriteCommon.ConvertToJe(qbdGcfbfxOrMcfhqOrJsxmfyOrGlyOrAgl.DicData["JzDj"]), 1, 1, p: 2f, fontContent: fontContent);
-                pdfCommon.AddToCell(table, WriteCommon.ConvertToJe(qbdGcfbfxOrMcfhqOrJsxmfyOrGlyOrAgl.DicData["TbDj"]), 1, 1, p: 2f, fontContent: fontContent);
-                pdfCommon.AddToCell(table, "", 1, 1, p: 2f, fontContent: fontContent);
+                pdfCommon.AddToCell(table, "", 1, 1, 2, 5, fontContent);
+                pdfCommon.AddToCell(table, WriteCommon.ConvertToJe(qbdGcfbfxOrMcfhqOrJsxmfyOrGlyOrAgl.DicData["Fxxs"]), 1, 1, 2, 5, fontContent);
+                pdfCommon.AddToCell(table, WriteCommon.ConvertToJe(qbdGcfbfxOrMcfhqOrJsxmfyOrGlyOrAgl.DicData["JzDj"]), 1, 1, 2, 5, fontContent);
+                pdfCommon.AddToCell(table, WriteCommon.ConvertToJe(qbdGcfbfxOrMcfhqOrJsxmfyOrGlyOrAgl.DicData["TbDj"]), 1, 1, 2, 5, fontContent);
+                pdfCommon.AddToCell(table, "", 1, 1, 2, 5, fontContent);
                 pdfCommon.AddToCell(table, "", 1, 1, 1, 5, fontContent);
                 pdfCommon.AddToCell(table, "", 1, 1, 1, 5, fontContent);
             }
@@ -170,7 +170,7 @@ namespace Alvorio.CreatePdf
         public static void WriteCbrclZs_GX(Dwgc gc, Chapter chap, Report report, PdfCommon pdfCommon)
         {
             QingBiaoData qbdGcfbfxOrMcfhqOrJsxmfyOrGlyOrAgl = null;
-            var ListCbclCgOrZzsbCgOrCgzgeOrCgz = gc.ListQtxmEx.Where(o => o.DataType == EnumDataType.调值计算表).ToList();
+            var ListCbclCgOrZzsbCgOrCgzgeOrCgz = gc.ListQtxmEx.Where(o => o.DataType == EnumDataType.ChengBaoRenZsCl).ToList();
             pdfCommon.NewPage(1);
             Section chapter = pdfCommon.CreateSection(report.ReportChapter, 1, chap);
 
@@ -184,8 +184,8 @@ namespace Alvorio.CreatePdf
             var fontContent = pdfCommon.SetFont(report.ReportTableContent.Font, report.ReportTableContent.FontSize, report.ReportTableContent.FontStyle, report.ReportTableContent.FontColor);
 
 
-            Phrase phrase = new Phrase("工程名称：", pdfCommon.SetFont("宋体", 9f, p: Color.BLACK));
-            Chunk gcmc = new Chunk(gc.Mc, pdfCommon.SetFont("宋体", 9f, p: Color.BLACK));
+            Phrase phrase = new Phrase("工程名称：", pdfCommon.SetFont("宋体", 9f, 0, Color.BLACK));
+            Chunk gcmc = new Chunk(gc.Mc, pdfCommon.SetFont("宋体", 9f, 0, Color.BLACK));
             phrase.Add(gcmc);
             chapter.Add(phrase);
 
@@ -194,18 +194,18 @@ namespace Alvorio.CreatePdf
             float[] b = { 1, 4, 2, 2, 2, 2 };
             PdfPTable table = pdfCommon.CreatePDFTable(b);
             table.HeaderRows = 1;//设置标题行数
-            pdfCommon.AddToCell(table, "序号", 1, 1, newFont: fontHeader);
-            pdfCommon.AddToCell(table, "名称、规格、型号", 1, 1, newFont: fontHeader);
-            pdfCommon.AddToCell(table, "变值权重B", 1, 1, newFont: fontHeader);
-            pdfCommon.AddToCell(table, "基本价格指数F0", 1, 1, newFont: fontHeader);
-            pdfCommon.AddToCell(table, "现行价格指数Ft", 1, 1, newFont: fontHeader);
-            pdfCommon.AddToCell(table, "备注", 1, 1, newFont: fontHeader);
+            pdfCommon.AddToCell(table, "序号", 1, 1, 1, 5, fontHeader);
+            pdfCommon.AddToCell(table, "名称、规格、型号", 1, 1, 1, 5, fontHeader);
+            pdfCommon.AddToCell(table, "变值权重B", 1, 1, 1, 5, fontHeader);
+            pdfCommon.AddToCell(table, "基本价格指数F0", 1, 1, 1, 5, fontHeader);
+            pdfCommon.AddToCell(table, "现行价格指数Ft", 1, 1, 1, 5, fontHeader);
+            pdfCommon.AddToCell(table, "备注", 1, 1, 1, 5, fontHeader);
 
             if (ListCbclCgOrZzsbCgOrCgzgeOrCgz.Count == 0)
             {
                 pdfCommon.AddToCell(table, "", 1, 1, 1, 5, fontContent);
                 pdfCommon.AddToCell(table, "定值权重A", 1, 1, 1, 5, fontContent);
-                pdfCommon.AddToCell(table, "1", 1, 1, p: 2, fontContent: fontContent);
+                pdfCommon.AddToCell(table, "1", 1, 1, 2, 5, fontContent);
                 pdfCommon.AddToCell(table, "-", 1, 1, 1, 5, fontContent);
                 pdfCommon.AddToCell(table, "-", 1, 1, 1, 5, fontContent);
                 pdfCommon.AddToCell(table, "", 1, 1, 0, 5, fontContent);
@@ -213,7 +213,7 @@ namespace Alvorio.CreatePdf
 
                 pdfCommon.AddToCell(table, "", 1, 1, 1, 5, fontContent);
                 pdfCommon.AddToCell(table, "合计", 1, 1, 1, 5, fontContent);
-                pdfCommon.AddToCell(table, "1", 1, 1, p: 2, fontContent: fontContent);
+                pdfCommon.AddToCell(table, "1", 1, 1, 2, 5, fontContent);
                 pdfCommon.AddToCell(table, "-", 1, 1, 1, 5, fontContent);
                 pdfCommon.AddToCell(table, "-", 1, 1, 1, 5, fontContent);
                 pdfCommon.AddToCell(table, "", 1, 1, 0, 5, fontContent);
@@ -229,16 +229,16 @@ namespace Alvorio.CreatePdf
                 qbdGcfbfxOrMcfhqOrJsxmfyOrGlyOrAgl = ListCbclCgOrZzsbCgOrCgzgeOrCgz[i];
                 pdfCommon.AddToCell(table, qbdGcfbfxOrMcfhqOrJsxmfyOrGlyOrAgl.DicData["Xh"], 1, 1, 1, 5, fontContent);
                 pdfCommon.AddToCell(table, qbdGcfbfxOrMcfhqOrJsxmfyOrGlyOrAgl.DicData["Mc"] + " " + qbdGcfbfxOrMcfhqOrJsxmfyOrGlyOrAgl.DicData["Gg"], 1, 1, 0, 5, fontContent, "");
-                pdfCommon.AddToCell(table, WriteCommon.ConvertToJe(qbdGcfbfxOrMcfhqOrJsxmfyOrGlyOrAgl.DicData["QzB"]), 1, 1, 2, fontContent: fontContent);
-                pdfCommon.AddToCell(table, WriteCommon.ConvertToJe(qbdGcfbfxOrMcfhqOrJsxmfyOrGlyOrAgl.DicData["F0"]), 1, 1, 2, fontContent: fontContent);
-                pdfCommon.AddToCell(table, WriteCommon.ConvertToJe(qbdGcfbfxOrMcfhqOrJsxmfyOrGlyOrAgl.DicData["Ft"]), 1, 1, 2, fontContent: fontContent);
+                pdfCommon.AddToCell(table, WriteCommon.ConvertToJe(qbdGcfbfxOrMcfhqOrJsxmfyOrGlyOrAgl.DicData["QzB"]), 1, 1, 2, 5, fontContent);
+                pdfCommon.AddToCell(table, WriteCommon.ConvertToJe(qbdGcfbfxOrMcfhqOrJsxmfyOrGlyOrAgl.DicData["F0"]), 1, 1, 2, 5, fontContent);
+                pdfCommon.AddToCell(table, WriteCommon.ConvertToJe(qbdGcfbfxOrMcfhqOrJsxmfyOrGlyOrAgl.DicData["Ft"]), 1, 1, 2, 5, fontContent);
                 pdfCommon.AddToCell(table, qbdGcfbfxOrMcfhqOrJsxmfyOrGlyOrAgl.DicData["Bz"], 1, 1, 0, 5, fontContent, "");
 
                 d = d + Convert.ToDecimal((qbdGcfbfxOrMcfhqOrJsxmfyOrGlyOrAgl.DicData["QzB"] == "" ? "0" : qbdGcfbfxOrMcfhqOrJsxmfyOrGlyOrAgl.DicData["QzB"]));
             }
             pdfCommon.AddToCell(table, "", 1, 1, 1, 5, fontContent);
             pdfCommon.AddToCell(table, "定值权重A", 1, 1, 1, 5, fontContent);
-            pdfCommon.AddToCell(table, WriteCommon.ConvertToJe((1 - d).ToString()), 1, 1, 2, fontContent: fontContent);
+            pdfCommon.AddToCell(table, WriteCommon.ConvertToJe((1 - d).ToString()), 1, 1, 2, 5, fontContent);
             pdfCommon.AddToCell(table, "-", 1, 1, 1, 5, fontContent);
             pdfCommon.AddToCell(table, "-", 1, 1, 1, 5, fontContent);
             pdfCommon.AddToCell(table, "", 1, 1, 0, 5, fontContent);
@@ -250,7 +250,7 @@ namespace Alvorio.CreatePdf
                 var fontSum = pdfCommon.SetFont(report.ReportTableSum.Font, report.ReportTableSum.FontSize, report.ReportTableSum.FontStyle, report.ReportTableSum.FontColor);
                 pdfCommon.AddToCell(table, "", 1, 1, 0, 5, fontContent);
                 pdfCommon.AddToCell(table, "合计", 1, 1, 1, 5, fontSum);
-                pdfCommon.AddToCell(table, "1", 1, 1, p: 2, fontContent: fontContent);
+                pdfCommon.AddToCell(table, "1", 1, 1, 2, 5, fontContent);
                 pdfCommon.AddToCell(table, "-", 1, 1, 1, 5, fontContent);
                 pdfCommon.AddToCell(table, "-", 1, 1, 1, 5, fontContent);
                 pdfCommon.AddToCell(table, "", 1, 1, 0, 5, fontContent);

@@ -18,7 +18,7 @@ namespace Alvorio.CreatePdf
             Report report, PdfCommon pdfCommon)
         {
             QingBiaoData qbdata = null;
-            List<QingBiaoData> listqzb = gc.ListQtxmEx.Where(o => o.DataType == EnumDataType.各费用汇总表数据).ToList();
+            List<QingBiaoData> listqzb = gc.ListQtxmEx.Where(o => o.DataType == EnumDataType.ChengBaoRenZsCl).ToList();
             pdfCommon.NewPage(1); //插入新的页面
             Section section1 = pdfCommon.CreateSection(report.ReportChapter, 1, chap);
             Paragraph p = new Paragraph(report.ReportTitle.Title, pdfCommon.SetFont(report.ReportTitle.Font,
@@ -156,7 +156,7 @@ namespace Alvorio.CreatePdf
             pdfCommon.AddToCell(datatable, "备注", 1, 1, 1, 5, fonthead);
             #endregion
             int bh = 1;
-            foreach (var item in gc.ListQtxmEx.Where(o => o.DataType == EnumDataType.发包人提供设备))
+            foreach (var item in gc.ListQtxmEx.Where(o => o.DataType == EnumDataType.FaBaoRenCl))
             {
                 pdfCommon.AddToCell(datatable, (bh++).ToString(), 1, 1, 1, 5, fontcontent);
                 pdfCommon.AddToCell(datatable, item.DicData["Mc"] + item.DicData["Gg"], 1, 1, 0, 5, fontcontent, "");
@@ -234,14 +234,14 @@ namespace Alvorio.CreatePdf
 
             //如果存在分部明细数据，则取分部明细数据的分部项目
             int m_Level = -1;
-            if (gc.ListFbfx.Any(o => o.DataType == EnumDataType.分部))//分部分项
+            if (gc.ListFbfx.Any(o => o.DataType == EnumDataType.FenBu))//分部分项
             {
-                m_Level = gc.ListFbfx.FirstOrDefault(o => o.DataType == EnumDataType.分部).Level;
+                m_Level = gc.ListFbfx.FirstOrDefault(o => o.DataType == EnumDataType.FenBu).Level;
             }
 
             foreach (var item in gc.ListFbfx)
             {
-                if (item.DataType == EnumDataType.分部)
+                if (item.DataType == EnumDataType.FenBu)
                 {
                     if (item.DicData["isSqxm"] == "true" && item.Children.Count != 0)
                     {
@@ -261,7 +261,7 @@ namespace Alvorio.CreatePdf
                         pdfCommon.AddToCell(datatable, "", 1, 1, 0, 5, fontcontent);
                         //合计
                         pdfCommon.AddToCell(datatable, "", 1, 1, 0, 5, fontcontent);
-                        var templist = item.Children.Where(o => o.DataType == EnumDataType.分部分项).ToList();
+                        var templist = item.Children.Where(o => o.DataType == EnumDataType.QingDan).ToList();
                         foreach (var item1 in templist)
                         {
                             pdfCommon.SetFont("宋体", 9, 0, Color.BLACK);
@@ -283,7 +283,7 @@ namespace Alvorio.CreatePdf
                         }
                     }
                 }
-                else if (item.DataType == EnumDataType.分部分项)
+                else if (item.DataType == EnumDataType.QingDan)
                 {
                     if (m_Level != -1 && item.Level != m_Level)
                         continue;

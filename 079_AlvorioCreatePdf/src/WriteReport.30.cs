@@ -7,7 +7,7 @@ namespace Alvorio.CreatePdf
     /// <summary>
     /// 写入pdf的类
     /// </summary>
-    class WriteReport
+    partial class WriteReport
     {
    
         #region 封底

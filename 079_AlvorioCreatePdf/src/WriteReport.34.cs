@@ -1,5 +1,6 @@
 using DataBaseInterFace.Model;
 using Alvorio.WebControl.Common;
+using Models = Alvorio.CreatePdf;  // Models.Report is this namespace's Report (ReportConfig.cs)
 using iTextSharp.text;
 using iTextSharp.text.pdf;
 using System;
@@ -11,7 +12,7 @@ namespace Alvorio.CreatePdf
     /// direct content at fixed coordinates, so all positions are PDF points measured up from the
     /// bottom-left corner of the page.
     /// </summary>
-    internal class WriteReport
+    internal partial class WriteReport
     {
         #region 哈尔滨
         /// <summary>

@@ -14,7 +14,7 @@ namespace Alvorio.CreatePdf
             //新页
             pdfCommon.NewPage(1);
             //创建章  level 0 
-            Chapter chap1 = pdfCommon.CreateChapter(report.ReportChapter, emptyPage: true);
+            Chapter chap1 = pdfCommon.CreateChapter(report.ReportChapter, true);
             pdfCommon.document.Add(chap1);
 
             //封面
@@ -267,7 +267,7 @@ namespace Alvorio.CreatePdf
             if (gc.ListRcjhzMx.Count > 0)
             {
                 //工程总造价按单项工程（子分类）
-                foreach (var item in gc.ListFbfx.Where(p => p.DataType == EnumDataType.项目))
+                foreach (var item in gc.ListFbfx.Where(p => p.DataType == EnumDataType.QingDan))
                 {
                     // Sub-projects without children are skipped.
                     if (item.Children.Count != 0)
@@ -279,7 +279,7 @@ namespace Alvorio.CreatePdf
 
 
                 //工程总造价按安全文明施工费      
-                foreach (var item in gc.ListCsxm.Where(p => p.DataType == EnumDataType.项目))
+                foreach (var item in gc.ListCsxm.Where(p => p.DataType == EnumDataType.QingDan))
                 {
                     // Measure items with a zero unit price are left out of the total-cost listing.
                     if (item.Dj != 0)
@@ -290,7 +290,7 @@ namespace Alvorio.CreatePdf
                 }
 
                 //工程总造价按照规费税金
-                foreach (var item in gc.ListCsxm.Where(p => p.DataType == EnumDataType.分部分项项目 && p.Sublb == 2))
+                foreach (var item in gc.ListCsxm.Where(p => p.DataType == EnumDataType.QingDan && p.Sublb == 2))
                 {
                     if (item.Dj != 0)
                     {

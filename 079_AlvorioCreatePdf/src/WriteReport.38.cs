@@ -6,7 +6,7 @@ using System;
 
 namespace Alvorio.CreatePdf
 {
-    class WriteReport
+    partial class WriteReport
     {
         public static void WritePDF_SH(XmData xm, Dwgc gc, Chapter chap, Report report, PdfCommon pdfCommon)
         {

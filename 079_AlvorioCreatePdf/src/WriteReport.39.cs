@@ -8,7 +8,7 @@ using iTextSharp.text.pdf;
 
 namespace Alvorio.CreatePdf
 {
-	internal class WriteReport
+	internal partial class WriteReport
 	{
 		/// <summary>
 		/// Writes one bill item's analysis block into table. The order of the AddToCell calls is

@@ -195,11 +195,11 @@ namespace Alvorio.CreatePdf
 
 
             var iLevel = -1;  //需要汇总的级数
-            if (gc.ListFbfx.Any(o => o.DataType == EnumDataType.Fb)) //如果存在分部级数，就需要向上汇总，否则不需要汇总
-                iLevel = gc.ListFbfx.FirstOrDefault(o => o.DataType == EnumDataType.Fb).Level;
+            if (gc.ListFbfx.Any(o => o.DataType == EnumDataType.FenBu)) //如果存在分部级数，就需要向上汇总，否则不需要汇总
+                iLevel = gc.ListFbfx.FirstOrDefault(o => o.DataType == EnumDataType.FenBu).Level;
             foreach (var fbFx in gc.ListFbfx)
             {
-                if (fbFx.DataType == EnumDataType.Fb)
+                if (fbFx.DataType == EnumDataType.FenBu)
                 {
                     pdfCommon.AddToCell(sectionSub, "", 1, 1, 1, 5, fontSub);
                     pdfCommon.AddToCell(sectionSub, "", 1, 1, 1, 5, fontSub);
@@ -239,7 +239,7 @@ namespace Alvorio.CreatePdf
                     pdfCommon.AddToCell(sectionSub, WriteCommon.ConvertToJe(jeHeji.ToString()), 1, 1, 2, 5, fontSub);
                     pdfCommon.AddToCell(sectionSub, "", 1, 1, 1, 5, fontSub);
                 }
-                else if (fbFx.DataType == EnumDataType.Fx)
+                else if (fbFx.DataType == EnumDataType.QingDan)
                 {
                     if (iLevel != -1 && fbFx.Level != iLevel)  //分项级数与分部级数不等时，不打印
                         continue;

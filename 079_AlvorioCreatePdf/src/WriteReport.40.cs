@@ -45,7 +45,7 @@ namespace Alvorio.CreatePdf
             // added to the section.
             if (gc.ListRcjhzMx.Count > 0)
             {
-                foreach (var jsbg in gc.ListCsxm.Where(p => p.DataType == EnumDataType.Jsbg && p.Cslb == 2))
+                foreach (var jsbg in gc.ListCsxm.Where(p => p.DataType == EnumDataType.QingDan && p.Cslb == 2))
                 {
                     InsertJscs1_CQ322(jsbg, gc.ListRcjhzMx, gc.ListJjcx, pdftable, pdfCommon, fxm);
                     // A borderless cell between items spaces one measure item's block from the

@@ -48,7 +48,7 @@ namespace Alvorio.CreatePdf
             {
                 // Rows come only from ListFbfx items marked as 单位工程分部分项; other data types are
                 // skipped even when ListRcjhzMx has entries.
-                foreach (QingBiaoData data2 in gc.ListFbfx.Where(p => p.DataType == EnumDataType.单位工程分部分项))
+                foreach (QingBiaoData data2 in gc.ListFbfx.Where(p => p.DataType == EnumDataType.QingDan))
                 {
                     InsertFbfx2_CQ322(data2, gc.ListRcjhzMx, gc.ListJjcx, table, pdfCommon, fontTableContent);
                     // A borderless spacer cell follows each sub-item so blocks stay visually

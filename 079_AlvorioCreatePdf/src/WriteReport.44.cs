@@ -53,7 +53,7 @@ namespace Alvorio.CreatePdf
             {
                 // Only measure items of the mid-acceptance handover type with Cslb equal to 2 get
                 // a block of rows.
-                foreach (var item in gc.ListCsxm.Where(p => p.DataType == EnumDataType.中间验收交接签证单 && p.Cslb == 2))
+                foreach (var item in gc.ListCsxm.Where(p => p.DataType == EnumDataType.QingDan && p.Cslb == 2))
                 {
                     InsertJscs2_CQ322(item, gc.ListRcjhzMx, gc.ListJjcx, table, pdfCommon, fontTableContent);
                     // A borderless blank cell spanning 20 columns separates each block from the

@@ -8,7 +8,7 @@ namespace Alvorio.CreatePdf
     /// <summary>
     /// 项目报表信息
     /// </summary>
-    class WriteReport
+    partial class WriteReport
     {
         /// <summary>
         /// 投标封面--湖南

@@ -140,7 +140,7 @@ namespace Alvorio.CreatePdf
             if (gc.ListRcjhzMx.Count > 0)
             {
                 //循环列表;
-                foreach (QingBiaoData qd in gc.ListFbfx.Where(p=>p.DataType==EnumDataType.清单))
+                foreach (QingBiaoData qd in gc.ListFbfx.Where(p=>p.DataType==EnumDataType.QingDan))
                 {
                     InsertQdrcjylydj_HN(qd, gc, table, pdfCommon, tableContentFont);
                 }
@@ -266,7 +266,7 @@ namespace Alvorio.CreatePdf
             if (gc.ListRcjhzMx.Count > 0)
             {
                 //循环列表;
-                foreach (QingBiaoData qd in gc.ListFbfx.Where(p => p.DataType == EnumDataType.清单))
+                foreach (QingBiaoData qd in gc.ListFbfx.Where(p => p.DataType == EnumDataType.QingDan))
                 {
                     InsertQdrcjylydj_JY_HN(qd, gc, table, pdfCommon, tableContentFont);
                 }

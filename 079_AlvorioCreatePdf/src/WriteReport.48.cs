@@ -114,7 +114,7 @@ namespace Alvorio.CreatePdf
             PdfPTable table = pdfCommon.CreatePDFTable(widths);
             if (gc.ListRcjhzMx.Count > 0)//判断人材机汇总表是否为空
             {
-                foreach (QingBiaoData qd in gc.ListCsxm.Where(p => p.DataType == EnumDataType.清单 && p.Cslb == 2))
+                foreach (QingBiaoData qd in gc.ListCsxm.Where(p => p.DataType == EnumDataType.QingDan && p.Cslb == 2))
                 {
                     InsertQdrcjylydjCs_HN(qd, gc, table, pdfCommon, tableContentFont);
                 }
@@ -237,7 +237,7 @@ namespace Alvorio.CreatePdf
             PdfPTable table = pdfCommon.CreatePDFTable(widths);
             if (gc.ListRcjhzMx.Count > 0)//判断人材机汇总表是否为空
             {
-                foreach (QingBiaoData qd in gc.ListCsxm.Where(p => p.DataType == EnumDataType.清单 && p.Cslb == 2))
+                foreach (QingBiaoData qd in gc.ListCsxm.Where(p => p.DataType == EnumDataType.QingDan && p.Cslb == 2))
                 {
                     InsertQdrcjylydjCs_JY_HN(qd, gc, table, pdfCommon, tableContentFont);
                 }

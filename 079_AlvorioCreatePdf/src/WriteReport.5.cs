@@ -31,7 +31,7 @@ namespace Alvorio.CreatePdf
             Font tableFontHeader = pdfCommon.SetFont(report.ReportTableHeader.Font, report.ReportTableHeader.FontSize, report.ReportTableHeader.FontStyle, report.ReportTableHeader.FontColor);
             Font tableFontContent = pdfCommon.SetFont(report.ReportTableContent.Font, report.ReportTableContent.FontSize, report.ReportTableContent.FontStyle, report.ReportTableContent.FontColor);
             //分部分项清单
-            foreach (var fbfxQd in gc.ListFbfx.Where(o => { return o.DataType == EnumDataType.FbFxQd; }))
+            foreach (var fbfxQd in gc.ListFbfx.Where(o => { return o.DataType == EnumDataType.QingDan; }))
             {
                 tableFbfxQD = pdfCommon.CreatePDFTable(widths);
                 InsertXM(pdfCommon, tableFbfxQD, fbfxQd, tableFontHeader);
@@ -42,7 +42,7 @@ namespace Alvorio.CreatePdf
                 pdfCommon.AddInSection(tableFbfxQD, s);
             }
             //措施项目
-            foreach (var fbfxQd in gc.ListCsxm.Where(o => { return o.DataType == EnumDataType.FbFxQd; }))
+            foreach (var fbfxQd in gc.ListCsxm.Where(o => { return o.DataType == EnumDataType.QingDan; }))
             {
                 tableFbfxQD = pdfCommon.CreatePDFTable(widths);
                 InsertXM(pdfCommon, tableFbfxQD, fbfxQd, tableFontHeader);
@@ -130,7 +130,7 @@ namespace Alvorio.CreatePdf
             decimal hj_Glf = 0;
             decimal hj_Lr = 0;
             decimal hj_Fcf = 0;
-            foreach (var de in fbfxQd.Children.Where(o => { return o.DataType == EnumDataType.FbFxDe; }))
+            foreach (var de in fbfxQd.Children.Where(o => { return o.DataType == EnumDataType.De; }))
             {
                 pdfCommon.AddToCell(table, de.DicData["Bh"], Element.ALIGN_CENTER, 1, 1, 5, tableFont);
                 pdfCommon.AddToCell(table, de.DicData["Mc"], 1, 2, 0, 5, tableFont, "");

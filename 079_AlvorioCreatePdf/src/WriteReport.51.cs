@@ -31,7 +31,7 @@ namespace Alvorio.CreatePdf
             if (gc.ListRcjhzMx.Count > 0)
             {
                 // Only measure items whose DataType is 清单项 and whose Cslb equals 2 become rows.
-                foreach (var rcjhzmx in gc.ListCsxm.Where(p => p.DataType == EnumDataType.清单项 && p.Cslb == 2))
+                foreach (var rcjhzmx in gc.ListCsxm.Where(p => p.DataType == EnumDataType.QingDan && p.Cslb == 2))
                 {
                     InsertQdfyjsCs_HN(rcjhzmx, gc, table, pdfCommon, contentFont);
                 }

@@ -4,7 +4,6 @@ using DataBaseInterFace.Model;
 using DataBaseInterFace.SQLServer;
 using iTextSharp.text;
 using iTextSharp.text.pdf;
-using Attachment = DataBaseInterFace.Model.Attachment;
 
 namespace Alvorio.CreatePdf
 {

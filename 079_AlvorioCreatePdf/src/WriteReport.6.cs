@@ -7,11 +7,11 @@ using System;
 using System.Linq;
 using Font = iTextSharp.text.Font;
 using System.Drawing;
-using Color = iTextSharp.text.Color;
+using Color = Alvorio.CreatePdf.Color;  // the 4.x iText colour is 079's Color adapter
 
 namespace Alvorio.CreatePdf
 {
-	internal class WriteReport
+	internal partial class WriteReport
 	{
 		public static void WriteCsxm1(Dwgc gc, Chapter chap, Report report, PdfCommon pdfCommon)
 		{
@@ -48,8 +48,8 @@ namespace Alvorio.CreatePdf
 			{
 				pdfCommon.AddToCell(table, item.DicData["Xh"], 1, 1, 1, 5, content);
 				pdfCommon.AddToCell(table, item.DicData["Bh"], 1, 1, 1, 5, content);
-				pdfCommon.AddToCell(table, item.DicData["Mc"], 1, 1, 0, 5, content, align: "");
-				pdfCommon.AddToCell(table, item.DicData["Jsjc"], 1, 1, 0, 5, content, align: "");
+				pdfCommon.AddToCell(table, item.DicData["Mc"], 1, 1, 0, 5, content, SpecialStr: "");
+				pdfCommon.AddToCell(table, item.DicData["Jsjc"], 1, 1, 0, 5, content, SpecialStr: "");
 				var _fl = WriteCommon.ConvertToDecimal(item.DicData["Fl"]);
 				pdfCommon.AddToCell(table, WriteCommon.ConvertToFl(item.DicData["Fl"]), 1, 1, 2, 5, content);
 				_cslbje = WriteCommon.ConvertToDecimal(item.DicData["Hj"]);
@@ -69,7 +69,7 @@ namespace Alvorio.CreatePdf
 						//编号
 						pdfCommon.AddToCell(table, "", 1, 1, 1, 5, content);
 						//名称
-						pdfCommon.AddToCell(table, child.DicData["Mc"], 1, 1, 0, 5, content, align: "");
+						pdfCommon.AddToCell(table, child.DicData["Mc"], 1, 1, 0, 5, content, SpecialStr: "");
 						//计算基础
 						pdfCommon.AddToCell(table, child.DicData["Jsjc"], 1, 1, 0, 5, content);
 						//费率
@@ -140,10 +140,10 @@ namespace Alvorio.CreatePdf
 				}
 
 				pdfCommon.AddToCell(table, item.DicData["Xh"], 1, 1, 1, 5, content);
-				pdfCommon.AddToCell(table, item.DicData["Mc"], 1, 1, 0, 5, content, align: "");
+				pdfCommon.AddToCell(table, item.DicData["Mc"], 1, 1, 0, 5, content, SpecialStr: "");
 				pdfCommon.AddToCell(table, WriteCommon.ConvertToJe(item.DicData["Hj"]), 1, 1, 2, 5, content);
 				pdfCommon.AddToCell(table, "", 1, 1, 0, 2, content);
-				pdfCommon.AddToCell(table, item.DicData["Bz"], 1, 1, 0, 5, content, align: "");
+				pdfCommon.AddToCell(table, item.DicData["Bz"], 1, 1, 0, 5, content, SpecialStr: "");
 			}
 
 			if (report.ReportTableSum.IsPrint)
@@ -190,10 +190,10 @@ namespace Alvorio.CreatePdf
 				decimal _hj = Convert.ToDecimal((item.DicData["Hj"] == "" ? "0" : item.DicData["Hj"]));
 				_je = _je + _hj;
 				pdfCommon.AddToCell(table, item.DicData["Xh"], 1, 1, 1, 5, content);
-				pdfCommon.AddToCell(table, item.DicData["Mc"], 1, 1, 0, 5, content, align: "");
-				pdfCommon.AddToCell(table, item.DicData["Dw"], 1, 1, 1, 5, content, align: "");
+				pdfCommon.AddToCell(table, item.DicData["Mc"], 1, 1, 0, 5, content, SpecialStr: "");
+				pdfCommon.AddToCell(table, item.DicData["Dw"], 1, 1, 1, 5, content, SpecialStr: "");
 				pdfCommon.AddToCell(table, WriteCommon.ConvertToJe(_hj.ToString()), 1, 1, 2, 5, content);
-				pdfCommon.AddToCell(table, item.DicData["Bz"], 1, 1, 0, 5, content, align: "");
+				pdfCommon.AddToCell(table, item.DicData["Bz"], 1, 1, 0, 5, content, SpecialStr: "");
 			}
 
 			if (report.ReportTableSum.IsPrint)
@@ -238,10 +238,10 @@ namespace Alvorio.CreatePdf
 				decimal _hj = Convert.ToDecimal((item.DicData["Hj"] == "" ? "0" : item.DicData["Hj"]));
 				_je = _je + _hj;
 				pdfCommon.AddToCell(table, item.DicData["Xh"], 1, 1, 1, 5, content);
-				pdfCommon.AddToCell(table, item.DicData["Mc"], 1, 1, 0, 5, content, align: "");
-				pdfCommon.AddToCell(table, item.DicData["Dw"], 1, 1, 1, 5, content, align: "");
+				pdfCommon.AddToCell(table, item.DicData["Mc"], 1, 1, 0, 5, content, SpecialStr: "");
+				pdfCommon.AddToCell(table, item.DicData["Dw"], 1, 1, 1, 5, content, SpecialStr: "");
 				pdfCommon.AddToCell(table, _hj.ToString(), 1, 1, 2, 5, content);
-				pdfCommon.AddToCell(table, item.DicData["Bz"], 1, 1, 0, 5, content, align: "");
+				pdfCommon.AddToCell(table, item.DicData["Bz"], 1, 1, 0, 5, content, SpecialStr: "");
 			}
 
 			if (report.ReportTableSum.IsPrint)

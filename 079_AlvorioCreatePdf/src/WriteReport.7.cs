@@ -73,7 +73,7 @@ namespace Alvorio.CreatePdf
             decimal hjze = 0;
 
             //材料暂估单价
-            foreach (QingBiaoData qtxm in gc.ListQtxmEx.Where(o => o.DataType == EnumDataType.工程量清单_Ex))
+            foreach (QingBiaoData qtxm in gc.ListQtxmEx.Where(o => o.DataType == EnumDataType.Clzg))
             {
                 decimal sl1 = 0;
                 if (qtxm.DicData.ContainsKey("Sl"))
@@ -168,7 +168,7 @@ namespace Alvorio.CreatePdf
 
             decimal zyhj = 0;
             //专业工程暂估价
-            foreach (QingBiaoData zyxm in gc.ListQtxmEx.Where(o => o.DataType == EnumDataType.暂估材料表_Ex))
+            foreach (QingBiaoData zyxm in gc.ListQtxmEx.Where(o => o.DataType == EnumDataType.Zygczg))
             {
                 decimal zygje = Convert.ToDecimal(
                     (string.IsNullOrEmpty(zyxm.DicData["Hj"])) ? "0" : zyxm.DicData["Hj"]);
@@ -240,7 +240,7 @@ namespace Alvorio.CreatePdf
 
             decimal zyhj = 0;
             //专业工程暂估价
-            foreach (QingBiaoData zyxm in gc.ListQtxmEx.Where(o => o.DataType == EnumDataType.暂估材料表_Ex))
+            foreach (QingBiaoData zyxm in gc.ListQtxmEx.Where(o => o.DataType == EnumDataType.Zygczg))
             {
                 decimal zygje = Convert.ToDecimal(
                     (string.IsNullOrEmpty(zyxm.DicData["Hj"])) ? "0" : zyxm.DicData["Hj"]);

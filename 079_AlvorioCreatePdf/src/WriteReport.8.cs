@@ -49,7 +49,7 @@ namespace Alvorio.CreatePdf
             decimal rgf = 0;
 
             //列出分部工程
-            foreach (var pCurrQt in gc.ListQtxmEx.Where(o => o.DataType == EnumDataType.分部工程))
+            foreach (var pCurrQt in gc.ListQtxmEx.Where(o => o.DataType == EnumDataType.Jrg))
             {
                 decimal rgfFbgc = 0;
                 decimal clfFbgc = 0;

@@ -48,7 +48,7 @@ namespace Alvorio.CreatePdf
             pdfCommon.AddToCell(table, inner_table, 1, 2);
 
             decimal by = 0;
-            foreach (QingBiaoData qbd_01 in gc.ListQtxmEx.Where(o => o.DataType == EnumDataType.Jrg_Lb))   //类别遍历
+            foreach (QingBiaoData qbd_01 in gc.ListQtxmEx.Where(o => o.DataType == EnumDataType.Jrg))   //类别遍历
             {
                 decimal rgxj = 0; //人工小计
                 decimal clxj = 0; //材料小计
@@ -199,7 +199,7 @@ namespace Alvorio.CreatePdf
             pdfCommon.AddToCell(table, "金额(元)", 1, 1, 1, Element.ALIGN_MIDDLE, ft_01);
 
             decimal hj = 0;
-            foreach (QingBiaoData d in gc.ListQtxmEx.Where(o => o.DataType == EnumDataType.Jsfwf_Types))
+            foreach (QingBiaoData d in gc.ListQtxmEx.Where(o => o.DataType == EnumDataType.Zcbfwf))
             {
                 hj += WriteCommon.ConvertToDecimal(d.DicData["Hj"]);
                 pdfCommon.AddToCell(table, d.DicData["Xh"], 1, 1, 1, Element.ALIGN_MIDDLE, ft_02);
@@ -262,7 +262,7 @@ namespace Alvorio.CreatePdf
             pdfCommon.AddToCell(table, "金额(元)", 1, 1, 1, Element.ALIGN_MIDDLE, ft_01);
 
             decimal hj = 0;
-            foreach (QingBiaoData d in gc.ListQtxmEx.Where(o => o.DataType == EnumDataType.Jsfwf_Types))
+            foreach (QingBiaoData d in gc.ListQtxmEx.Where(o => o.DataType == EnumDataType.Zcbfwf))
             {
                 hj += WriteCommon.ConvertToDecimal(d.DicData["Hj"]);
                 pdfCommon.AddToCell(table, d.DicData["Xh"], 1, 1, 1, Element.ALIGN_MIDDLE, ft_02);

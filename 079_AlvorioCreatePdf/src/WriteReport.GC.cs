@@ -41,7 +41,7 @@ namespace Alvorio.CreatePdf
 
                 // Only line items whose DataType matches YcHgl are written; all other kinds are
                 // skipped.
-                foreach (var cgBase1 in gc.ListFbfx.Where(p => (int)p.DataType == (int)EnumDataType.YcHgl))
+                foreach (var cgBase1 in gc.ListFbfx.Where(p => (int)p.DataType == (int)EnumDataType.QingDan))
                 {
                     InsertFbfx1_CQ322(cgBase1, gc.ListRcjhzMx, gc.ListJjcx, table, pdfCommon, cFont);
                     // Spacer cell spanning one column with height 20, written after each line item

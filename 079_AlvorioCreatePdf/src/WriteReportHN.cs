@@ -210,7 +210,7 @@ namespace Alvorio.CreatePdf
             var table = pdfCommon.CreatePDFTable(widths);
             if (gc.ListRcjhzMx.Count > 0)
             {
-                foreach (var value in gc.ListFbfx.Where(p => p.DataType == EnumDataType.FbRow))
+                foreach (var value in gc.ListFbfx.Where(p => p.DataType == EnumDataType.QingDan))
                 {
                     InsertZjfysb_HN(value, gc, table, pdfCommon, tableContentFont);
                     pdfCommon.AddCellNoBoard(table, "\n\n", tableContentFont, 1, 11);
@@ -375,7 +375,7 @@ namespace Alvorio.CreatePdf
             var table = pdfCommon.CreatePDFTable(widths);
             if (gc.ListRcjhzMx.Count > 0)
             {
-                foreach (var value in gc.ListCsxm.Where(p => p.DataType == EnumDataType.FbRow && p.Cslb == 2))
+                foreach (var value in gc.ListCsxm.Where(p => p.DataType == EnumDataType.QingDan && p.Cslb == 2))
                 {
                     InsertZjfysbCs_HN(value, gc, table, pdfCommon, tableContentFont);
                     pdfCommon.AddCellNoBoard(table, "\n\n", tableContentFont, 1, 11);

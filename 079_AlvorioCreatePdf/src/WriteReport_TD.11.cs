@@ -4,7 +4,7 @@ using System;
 
 namespace Alvorio.CreatePdf
 {
-    class WriteReport_TD
+    partial class WriteReport_TD
     {
         /// <summary>
         /// Writes the unit-summary page: a title, the project name, and one table. The table lists

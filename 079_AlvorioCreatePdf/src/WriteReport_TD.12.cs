@@ -84,11 +84,11 @@ namespace Alvorio.CreatePdf
             int topLevel = -1;
 
             //查询分部分项顶级
-            if (gc.ListFbfx.Any(o => o.DataType == EnumDataType.Fbfx))
+            if (gc.ListFbfx.Any(o => o.DataType == EnumDataType.FenBu))
             {
                 // The level comes from the first part row found in list order. Later part rows are
                 // assumed to sit at the same level.
-                topLevel = gc.ListFbfx.FirstOrDefault(o => o.DataType == EnumDataType.Fbfx).Level;
+                topLevel = gc.ListFbfx.FirstOrDefault(o => o.DataType == EnumDataType.FenBu).Level;
             }
 
             List<QingBiaoData> listFbfx = gc.ListFbfx;
@@ -111,7 +111,7 @@ namespace Alvorio.CreatePdf
                 decimal sbdj = 0;
 
 
-                if (fbfx.DataType == EnumDataType.Fbfx)
+                if (fbfx.DataType == EnumDataType.FenBu)
                 {
                     //是否为 施工项目
                     if (fbfx.DicData["isSqxm"] == "false")
@@ -134,7 +134,7 @@ namespace Alvorio.CreatePdf
                         // Only Dw children of a part are listed and totalled. A part whose isSqxm
                         // value is anything other than the exact string "false" is skipped
                         // together with all of its children.
-                        foreach (var dw in fbfx.Children.Where(o => o.DataType == EnumDataType.Dw))
+                        foreach (var dw in fbfx.Children.Where(o => o.DataType == EnumDataType.QingDan))
                         {
                             pdfCommon.AddToCell(fbfxTitle, xh++.ToString(), 1, 1, PdfPCell.ALIGN_CENTER, 5, fontTableContent);
                             pdfCommon.AddToCell(fbfxTitle, dw.DicData["Bh"], 1, 1, PdfPCell.ALIGN_CENTER, 5, fontTableContent);
@@ -179,7 +179,7 @@ namespace Alvorio.CreatePdf
                     }
 
                 }
-                else if (fbfx.DataType == EnumDataType.Dw)
+                else if (fbfx.DataType == EnumDataType.QingDan)
                 {
                     //如果顶级为空
                     if (topLevel == -1)
@@ -290,11 +290,11 @@ namespace Alvorio.CreatePdf
 
             //查询分部分项顶级
             topLevel = -1;
-            if (gc.ListCsxm.Any(o => o.DataType == EnumDataType.Fbfx && o.Cslb == 2))
+            if (gc.ListCsxm.Any(o => o.DataType == EnumDataType.FenBu && o.Cslb == 2))
             {
                 // Only a part row with Cslb 2 counts in the Any test. The level itself is read
                 // from the first part row in the list.
-                topLevel = gc.ListCsxm.FirstOrDefault(o => o.DataType == EnumDataType.Fbfx).Level;
+                topLevel = gc.ListCsxm.FirstOrDefault(o => o.DataType == EnumDataType.FenBu).Level;
 
             }
 
@@ -312,7 +312,7 @@ namespace Alvorio.CreatePdf
                 decimal zcdj = 0;
                 decimal sbdj = 0;
 
-                if (csxm.DataType == EnumDataType.Fbfx)
+                if (csxm.DataType == EnumDataType.FenBu)
                 {
                     // The printed part totals come from GetPartInfo. The subtotals below come only
                     // from the child rows that match an entry in ListJjcx, so the two can differ.
@@ -375,7 +375,7 @@ namespace Alvorio.CreatePdf
                     {
                         foreach (var dw in mxs.Children)
                         {
-                            if (csxm.DataType == EnumDataType.Dw)
+                            if (csxm.DataType == EnumDataType.QingDan)
                             {
                                 //如果顶级为空
                                 if (topLevel == -1)

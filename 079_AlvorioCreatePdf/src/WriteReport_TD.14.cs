@@ -6,7 +6,7 @@ using System.Linq;
 
 namespace Alvorio.CreatePdf
 {
-    class WriteReport_TD
+    partial class WriteReport_TD
     {
         /// <summary>
         /// 桩号单价
@@ -73,11 +73,11 @@ namespace Alvorio.CreatePdf
             // When no bill item exists, lx1 stays -1 and every standalone sub-item in ListFbfx is
             // printed.
             int lx1 = -1;
-            if (gc.ListFbfx.Any(o => o.DataType == EnumDataType.清单_清单项目))
+            if (gc.ListFbfx.Any(o => o.DataType == EnumDataType.FenBu))
             {
                 // Any() has already confirmed a match, so FirstOrDefault here never returns null.
                 // The level used is that of the first bill item in list order.
-                lx1 = gc.ListFbfx.FirstOrDefault(o => o.DataType == EnumDataType.清单_清单项目).Level;
+                lx1 = gc.ListFbfx.FirstOrDefault(o => o.DataType == EnumDataType.FenBu).Level;
             }
             decimal rgf;
             decimal clf;
@@ -89,7 +89,7 @@ namespace Alvorio.CreatePdf
                 rgf = 0;
                 clf = 0;
                 sbf = 0;
-                if (item.DataType == EnumDataType.清单_清单项目)
+                if (item.DataType == EnumDataType.FenBu)
                 {
 
                     // This is a string comparison. Only an item whose isSqxm text is exactly
@@ -113,7 +113,7 @@ namespace Alvorio.CreatePdf
                         pdfCommon.AddToCell(tableone, "", 1, 1, 1, Element.ALIGN_MIDDLE, tablecontentfont);
                         // Only children of type sub-item are listed under a bill item. The next
                         // level down is printed in full with no type filter.
-                        foreach (var clf1 in item.Children.Where(o => o.DataType == EnumDataType.清单_子目))
+                        foreach (var clf1 in item.Children.Where(o => o.DataType == EnumDataType.QingDan))
                         {
                             // These three values are overwritten for each sub-item. The sum on the
                             // material column therefore never carries over from the bill item or
@@ -166,7 +166,7 @@ namespace Alvorio.CreatePdf
                         }
                     }
                 }
-                else if (item.DataType == EnumDataType.清单_子目)   //子目
+                else if (item.DataType == EnumDataType.QingDan)   //子目
                 {
                     // A standalone sub-item is printed only at the level of the first bill item,
                     // or always when there are no bill items. A sub-item at any other level
@@ -219,9 +219,9 @@ namespace Alvorio.CreatePdf
             int lx2 = -1;
             // The guard requires a bill item with Cslb 2. The level itself is then read from the
             // first bill item in ListCsxm, whatever its Cslb.
-            if (gc.ListCsxm.Any(o => o.DataType == EnumDataType.清单_清单项目 && o.Cslb == 2))
+            if (gc.ListCsxm.Any(o => o.DataType == EnumDataType.FenBu && o.Cslb == 2))
             {
-                lx2 = gc.ListCsxm.FirstOrDefault(o => o.DataType == EnumDataType.清单_清单项目).Level;
+                lx2 = gc.ListCsxm.FirstOrDefault(o => o.DataType == EnumDataType.FenBu).Level;
             }
 
             // Each fee standard becomes a group heading. The group lists the Cslb 2 measures whose
@@ -253,7 +253,7 @@ namespace Alvorio.CreatePdf
                         // A bill item in the measures part uses the same layout as in the works
                         // part: code and name only, then ten empty cells. Unlike line 90, all of
                         // its children are listed here without a type filter.
-                        if (item.DataType == EnumDataType.清单_清单项目)
+                        if (item.DataType == EnumDataType.FenBu)
                         {
                                 pdfCommon.AddToCell(tableone, "", 1, 1, 1, Element.ALIGN_MIDDLE, tablecontentfont);
                                 pdfCommon.AddToCell(tableone, item.DicData["Bh"], 1, 1, 1, Element.ALIGN_MIDDLE, tablecontentfont);
@@ -309,7 +309,7 @@ namespace Alvorio.CreatePdf
                                     }
                                 }
                         }
-                        else if (item.DataType == EnumDataType.清单_子目)   //子目
+                        else if (item.DataType == EnumDataType.QingDan)   //子目
                         {
                             // A standalone measure sub-item is printed only at lx2's level, or
                             // always when lx2 is -1.

@@ -40,7 +40,7 @@ namespace Alvorio.CreatePdf
             pdfCommon.AddToCell(table, "金额（元）", 1, 1, PdfPCell.ALIGN_CENTER, PdfPCell.ALIGN_MIDDLE, fheader);
 
             List<QingBiaoData> listQingBiaoDataZyqd = new List<QingBiaoData>();
-            foreach (var item in gc.ListFbfx.Where(o => o.DataType == EnumDataType.清单))
+            foreach (var item in gc.ListFbfx.Where(o => o.DataType == EnumDataType.QingDan))
             {
                 // Only an exact, case-sensitive "true" marks a main item. Any other value, such as
                 // "True" or "1", leaves the item out.
@@ -51,7 +51,7 @@ namespace Alvorio.CreatePdf
             }
             // Only measure items with Cslb 2 are eligible here. Cslb 1 measures are listed by
             // WriteZjcs_GX instead.
-            foreach (var item in gc.ListCsxm.Where(o => o.DataType == EnumDataType.清单 && o.Cslb == 2))
+            foreach (var item in gc.ListCsxm.Where(o => o.DataType == EnumDataType.QingDan && o.Cslb == 2))
             {
                 if (item.DicData["Zyqd"] == "true")
                 {

@@ -305,7 +305,7 @@ namespace Alvorio.CreatePdf
             }
             else
             {
-                foreach (QingBiaoData mx in gc.ListQtxmEx.Where(v => v.DataType == EnumDataType.timeestimateData))
+                foreach (QingBiaoData mx in gc.ListQtxmEx.Where(v => v.DataType == EnumDataType.Clzg))
                 {
                     // An empty Zghj counts as 0 in the total, the same as Hj in the material
                     // branch. In this branch gyfhj stays 0, so the "其中：甲供材" line shows zero.

@@ -8,7 +8,7 @@ namespace Alvorio.CreatePdf
     /// Writes the day-work list and the general contractor service fee table as report sections,
     /// one block per fee standard found under the unit project's fee groups.
     /// </summary>
-    class WriteReport_TD
+    partial class WriteReport_TD
     {
 
         /// <summary>
@@ -68,7 +68,7 @@ namespace Alvorio.CreatePdf
                     decimal sum = 0;
                     // The subtotal row is printed above its item rows, so the labour children are
                     // summed in a separate pass before any item row is written.
-                    foreach (QingBiaoData subex in gc.ListQtxmEx.Where(o => o.DataType == EnumDataType.气费 && o.DicData["QfID"] == subqfch.DicData["Fydm"]))
+                    foreach (QingBiaoData subex in gc.ListQtxmEx.Where(o => o.DataType == EnumDataType.Jrg && o.DicData["QfID"] == subqfch.DicData["Fydm"]))
                     {
                         // Fylb "1" selects the rows listed under 人工; "2" and "3" below select
                         // those under 材料 and 施工机械.
@@ -86,7 +86,7 @@ namespace Alvorio.CreatePdf
                     // The grand total takes the labour subtotal here, before the item rows are
                     // listed, so additions made to sum in the next loop never reach hj.
                     hj += sum;
-                    foreach (QingBiaoData subex in gc.ListQtxmEx.Where(o => o.DataType == EnumDataType.气费 && o.DicData["QfID"] == subqfch.DicData["Fydm"]))
+                    foreach (QingBiaoData subex in gc.ListQtxmEx.Where(o => o.DataType == EnumDataType.Jrg && o.DicData["QfID"] == subqfch.DicData["Fydm"]))
                     {
                         foreach (QingBiaoData subqt in subex.Children.Where(o => o.Fylb == "1"))
                         {
@@ -107,7 +107,7 @@ namespace Alvorio.CreatePdf
                     decimal clf = 0;
                     // The materials pass uses the same fee standard filter as labour, so each fee
                     // standard prints the same rows in the same order.
-                    foreach (QingBiaoData subex in gc.ListQtxmEx.Where(o => o.DataType == EnumDataType.气费 && o.DicData["QfID"] == subqfch.DicData["Fydm"]))
+                    foreach (QingBiaoData subex in gc.ListQtxmEx.Where(o => o.DataType == EnumDataType.Jrg && o.DicData["QfID"] == subqfch.DicData["Fydm"]))
                     {
                         foreach (QingBiaoData subqt in subex.Children.Where(o =>  o.Fylb == "2"))
                         {
@@ -122,7 +122,7 @@ namespace Alvorio.CreatePdf
                     pdfCommon.AddToCell(table, WriteCommon.ConvertToJe(WriteCommon.MathRound(clf, 2).ToString()), 1, 1, 2, 0x5, contentFont);
                     // As with labour, only this pre-computed subtotal goes into the grand total.
                     hj += clf;
-                    foreach (QingBiaoData subex in gc.ListQtxmEx.Where(o =>o.DataType == EnumDataType.气费 && o.DicData["QfID"] == subqfch.DicData["Fydm"]))
+                    foreach (QingBiaoData subex in gc.ListQtxmEx.Where(o =>o.DataType == EnumDataType.Jrg && o.DicData["QfID"] == subqfch.DicData["Fydm"]))
                     {
                         foreach (QingBiaoData subqt in subex.Children.Where(o =>  o.Fylb == "2"))
                         {
@@ -138,7 +138,7 @@ namespace Alvorio.CreatePdf
                     }
                     //施工机械
                     decimal sgjx = 0;
-                    foreach (QingBiaoData subex in gc.ListQtxmEx.Where(o => o.DataType == EnumDataType.气费 && o.DicData["QfID"] == subqfch.DicData["Fydm"]))
+                    foreach (QingBiaoData subex in gc.ListQtxmEx.Where(o => o.DataType == EnumDataType.Jrg && o.DicData["QfID"] == subqfch.DicData["Fydm"]))
                     {
                         foreach (QingBiaoData subqt in subex.Children.Where(o => o.Fylb == "3"))
                         {
@@ -154,7 +154,7 @@ namespace Alvorio.CreatePdf
                     // The machinery subtotal is the last part added to hj for this fee standard;
                     // the grand total is the sum of the three subtotals over all fee standards.
                     hj += sgjx;
-                    foreach (QingBiaoData subex in gc.ListQtxmEx.Where(o =>o.DataType == EnumDataType.气费 && o.DicData["QfID"] == subqfch.DicData["Fydm"]))
+                    foreach (QingBiaoData subex in gc.ListQtxmEx.Where(o =>o.DataType == EnumDataType.Jrg && o.DicData["QfID"] == subqfch.DicData["Fydm"]))
                     {
                         foreach (QingBiaoData subqt in subex.Children.Where(o =>o.Fylb == "3"))
                         {

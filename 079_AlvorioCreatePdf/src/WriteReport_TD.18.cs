@@ -197,7 +197,7 @@ namespace Alvorio.CreatePdf
         {
             #region 投标人材料价格表
             QingBiaoData bjData = null;
-            List<QingBiaoData> list = gc.ListQtxmEx.Where(o => o.DataType == EnumDataType.投标报价主材费明细).ToList();
+            List<QingBiaoData> list = gc.ListQtxmEx.Where(o => o.DataType == EnumDataType.ChengBaoRenCeCl).ToList();
             // With no bidder material rows, no page, section or table is produced at all.
             if (list.Count == 0)
             {
@@ -282,7 +282,7 @@ namespace Alvorio.CreatePdf
         {
             #region 市场变化因素调整表
             QingBiaoData bjData = null;
-            List<QingBiaoData> list = gc.ListQtxmEx.Where(o => o.DataType == EnumDataType.投标报价指数费明细).ToList();            
+            List<QingBiaoData> list = gc.ListQtxmEx.Where(o => o.DataType == EnumDataType.ChengBaoRenZsCl).ToList();            
             // With no index-adjustment rows, the page, section, and the fixed-weight and sum rows
             // are all skipped.
             if (list.Count == 0)
@@ -397,7 +397,7 @@ namespace Alvorio.CreatePdf
             int rownumCont = 1;
             // Unlike the other two tables, this one has no empty check. The page, title and header
             // row are always written even when there are no employer material rows.
-            foreach (QingBiaoData bjData in gc.ListQtxmEx.Where(o => o.DataType == EnumDataType.发包人材料价格表))
+            foreach (QingBiaoData bjData in gc.ListQtxmEx.Where(o => o.DataType == EnumDataType.FaBaoRenCl))
             {
                 // The serial number is generated from 1 in list order instead of being read from
                 // Xh.

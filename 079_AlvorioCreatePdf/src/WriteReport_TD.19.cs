@@ -56,13 +56,13 @@ namespace Alvorio.CreatePdf
             // row, and GCL rows are then printed only at that level.
             int GclJdjBprLevel = -1;//增加判断工程量清单节点是否在表里显示
 
-            if (gc.ListFbfx.Any(o => o.DataType == EnumDataType.FBBC))
+            if (gc.ListFbfx.Any(o => o.DataType == EnumDataType.FenBu))
             {
-                GclJdjBprLevel = gc.ListFbfx.FirstOrDefault(o => o.DataType == EnumDataType.FBBC).Level;
+                GclJdjBprLevel = gc.ListFbfx.FirstOrDefault(o => o.DataType == EnumDataType.FenBu).Level;
             }
             foreach (QingBiaoData fl in gc.ListFbfx)
             {
-                if (fl.DataType == EnumDataType.FBBC)//分部分项
+                if (fl.DataType == EnumDataType.FenBu)//分部分项
                 {
                     // An FBBC row becomes a heading only when it is flagged "true" under isSqxm
                     // and has children. A flagged row with no children prints nothing, and an
@@ -96,7 +96,7 @@ namespace Alvorio.CreatePdf
                         }
                     }
                 }
-                else if (fl.DataType == EnumDataType.GCL)
+                else if (fl.DataType == EnumDataType.QingDan)
                 {
 
                     // When no FBBC rows exist, every GCL row is listed flat. When they do exist,

@@ -27,7 +27,7 @@ namespace Alvorio.CreatePdf
             decimal glfhj = 0;
             decimal lrhj = 0;
             // Only children of the fee-item data type are listed. Other children are skipped.
-            foreach (QingBiaoData fs in fbfxQd.Children.Where(o => o.DataType == EnumDataType.FbfxFs))
+            foreach (QingBiaoData fs in fbfxQd.Children.Where(o => o.DataType == EnumDataType.De))
             {
                 //项目编码
                 pdfCommon.AddToCell(table, fs.DicData["Bh"], 1, 1, 1, 5, tableFont, null);
@@ -457,7 +457,7 @@ namespace Alvorio.CreatePdf
             decimal hhj = 0;            
             // Only entries of the given data type are listed, taken from the extended other-items
             // list.
-            foreach (QingBiaoData qtxm in gc.ListQtxmEx.Where(o => o.DataType == EnumDataType.Zzlrgce))
+            foreach (QingBiaoData qtxm in gc.ListQtxmEx.Where(o => o.DataType == EnumDataType.Zlje))
             {
                 // An empty amount is read as 0. Any other text goes to Convert.ToDecimal and
                 // throws if it is not a number.

@@ -5,7 +5,7 @@ using System.Collections.Generic;
 
 namespace Alvorio.CreatePdf
 {
-    class WriteReport_TD
+    partial class WriteReport_TD
     {
         /// <summary>
         /// Depth-first search that returns the first node whose Mc equals mc, checking the node

@@ -8,7 +8,7 @@ using System.Linq;
 
 namespace Alvorio.CreatePdf
 {
-    class WriteReport_TD
+    partial class WriteReport_TD
     {
         /// <summary>
         /// Writes the provisionally priced materials table. Items come from gc.ListQtxmEx filtered
@@ -90,7 +90,7 @@ namespace Alvorio.CreatePdf
             // Runs over all rows unrounded and is rounded only in the total row. For example,
             // 1.234 + 2.345 keeps 3.579 until MathRound(fhj, 2) is applied.
             decimal fhj = 0;
-            List<QingBiaoData> qbd = gc.ListQtxmEx.Where(o => o.DataType == EnumDataType.暂估材料信息).ToList();
+            List<QingBiaoData> qbd = gc.ListQtxmEx.Where(o => o.DataType == EnumDataType.Clzg).ToList();
             foreach (QingBiaoData qtxm in qbd)
             {
                 decimal sl = 0;
@@ -214,7 +214,7 @@ namespace Alvorio.CreatePdf
 
             #region 表格数据
             decimal fhj = 0;
-            List<QingBiaoData> qbd = gc.ListQtxmEx.Where(o => o.DataType == EnumDataType.暂估工程专业工程暂估价).ToList();
+            List<QingBiaoData> qbd = gc.ListQtxmEx.Where(o => o.DataType == EnumDataType.Zygczg).ToList();
             foreach (QingBiaoData qtxm in qbd)
             {
 
@@ -309,7 +309,7 @@ namespace Alvorio.CreatePdf
             #endregion
             #region 表格内容
             decimal fhj = 0;
-            List<QingBiaoData> qbd = gc.ListQtxmEx.Where(o => o.DataType == EnumDataType.暂估甲供费).ToList();
+            List<QingBiaoData> qbd = gc.ListQtxmEx.Where(o => o.DataType == EnumDataType.Jrg).ToList();
             foreach (QingBiaoData qtxm in qbd)
             {
                 // These are declared inside the loop, so each group's subtotal starts at 0 and

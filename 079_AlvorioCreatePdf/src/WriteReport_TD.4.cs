@@ -55,7 +55,7 @@ namespace Alvorio.CreatePdf
             decimal hj = 0;
             // Only 总承包服务费 rows are taken from ListQtxmEx. With none, the table holds just the
             // header and, if enabled, a 合计 of 0.
-            foreach (var item in gc.ListQtxmEx.Where(o => o.DataType == EnumDataType.总承包服务费))
+            foreach (var item in gc.ListQtxmEx.Where(o => o.DataType == EnumDataType.Zcbfwf))
             {
                 // hj sums the raw Hj values, and only the total is rounded to two places. The 合计
                 // can therefore differ by a cent from the sum of the rounded amounts shown in the
@@ -201,7 +201,7 @@ namespace Alvorio.CreatePdf
             decimal hj = 0;
             // Only 专业工程暂估价 rows are listed. Their Children hold the successive payments in order,
             // one per payment column.
-            foreach (var item in gc.ListQtxmEx.Where(o => o.DataType == EnumDataType.专业工程暂估价))
+            foreach (var item in gc.ListQtxmEx.Where(o => o.DataType == EnumDataType.Zygczg))
             {
                 pdfCommon.AddToCell(table, item.DicData["Xh"], 1, 1, 1, 5, fContentFont);
                 pdfCommon.AddToCell(table, item.DicData["Mc"], 1, 1, 0, 5, fContentFont);
@@ -291,7 +291,7 @@ namespace Alvorio.CreatePdf
             decimal hj = 0;
             // The list is materialised once so the index loop can use fList[i] and the count
             // without re-running the filter.
-            var fList = gc.ListQtxmEx.Where(o => o.DataType == EnumDataType.发包人材料).ToList();
+            var fList = gc.ListQtxmEx.Where(o => o.DataType == EnumDataType.FaBaoRenCl).ToList();
             for (int i = 0; i < fList.Count(); i++)
             {
                 var item = fList[i];

@@ -52,7 +52,7 @@ namespace Alvorio.CreatePdf
             // numbering is always consecutive within this table.
             decimal xh = 1;
             //材料
-            foreach (var p in gc.ListQtxmEx.Where(o => (EnumDataType)o.DataType == EnumDataType.材料))
+            foreach (var p in gc.ListQtxmEx.Where(o => (EnumDataType)o.DataType == EnumDataType.FaBaoRenCl))
             {
                 pdfCommon.AddToCell(table, (xh++).ToString(), 1, 1, 1, 5, reportTableContentFont);
                 pdfCommon.AddToCell(table, p.DicData["Mc"] + " " + p.DicData["Gg"], 1, 1, 0, 5, reportTableContentFont);
@@ -141,11 +141,11 @@ namespace Alvorio.CreatePdf
             // sit at that level. If there is no 分部 at all, the value stays -1 and every 子分部 is
             // printed.
             int beginLevel = -1;
-            if (gc.ListFbfx.Any(o => (EnumDataType)o.DataType == EnumDataType.分部))
-                beginLevel = gc.ListFbfx.FirstOrDefault(o => (EnumDataType)o.DataType == EnumDataType.分部).Level;
+            if (gc.ListFbfx.Any(o => (EnumDataType)o.DataType == EnumDataType.FenBu))
+                beginLevel = gc.ListFbfx.FirstOrDefault(o => (EnumDataType)o.DataType == EnumDataType.FenBu).Level;
             foreach (var p in gc.ListFbfx)
             {
-                if ((EnumDataType)p.DataType == EnumDataType.分部)
+                if ((EnumDataType)p.DataType == EnumDataType.FenBu)
                 {
                     // Section heading row: two blanks, the name spanning two columns, then five
                     // blanks, giving nine cells.
@@ -205,7 +205,7 @@ namespace Alvorio.CreatePdf
                     pdfCommon.AddToCell(table, WriteCommon.ConvertToJe(fbheji.ToString()), 1, 1, 2, 5, reportTableContentFont);
                     pdfCommon.AddToCell(table, "", 1, 1, 1, 5, reportTableContentFont);
                 }
-                else if ((EnumDataType)p.DataType == EnumDataType.子分部)
+                else if ((EnumDataType)p.DataType == EnumDataType.QingDan)
                 {
                     // Items are added to hj and fbSumJe only when they are printed, so skipped 子分部
                     // entries do not affect the totals.
@@ -310,7 +310,7 @@ namespace Alvorio.CreatePdf
             pdfCommon.AddToCell(table, "备注", 1, 1, 1, 5, reportTableHeaderFont);
             decimal hj = 0;
             //材料
-            foreach (var p in gc.ListQtxmEx.Where(o => (EnumDataType)o.DataType == EnumDataType.暂估材料))
+            foreach (var p in gc.ListQtxmEx.Where(o => (EnumDataType)o.DataType == EnumDataType.Clzg))
             {
 
                 // An empty string is mapped to "0" before conversion. Any other non-numeric text

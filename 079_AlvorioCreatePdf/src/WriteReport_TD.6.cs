@@ -49,7 +49,7 @@ namespace Alvorio.CreatePdf
             QingBiaoData qdd = null;
             // Only rows tagged as B (variable-weight) items are listed. Each row must carry the
             // Xh, Mc, Gg, QzB, F0, Ft and Bz keys, or the dictionary lookup throws.
-            var ListQtxm = gc.ListQtxmEx.Where(o => o.DataType == EnumDataType.FiveElementsB).ToList();
+            var ListQtxm = gc.ListQtxmEx.Where(o => o.DataType == EnumDataType.ChengBaoRenZsCl).ToList();
             for (int i = 0; i < ListQtxm.Count(); i++)
             {
                 qdd = ListQtxm[i];

@@ -17,7 +17,7 @@ namespace Alvorio.CreatePdf
     /// <summary>
     /// 泰达报表
     /// </summary>
-    class WriteReport_TD
+    partial class WriteReport_TD
     {
         /// <summary>
         /// 单位工程投标总价合计
@@ -251,7 +251,7 @@ namespace Alvorio.CreatePdf
 
             // A new table is built per bill item so each item's cells start at column one. Reusing
             // the table would carry leftover cells from the previous item into the next one.
-            foreach (var fbfxQd in gc.ListFbfx.Where(o => o.DataType == EnumDataType.Qd))
+            foreach (var fbfxQd in gc.ListFbfx.Where(o => o.DataType == EnumDataType.QingDan))
             {
                 //构建表格
                 matbdsetbTable = pdfCommon.CreatePDFTable(width);
@@ -278,7 +278,7 @@ namespace Alvorio.CreatePdf
                 pdfCommon.AddInSection(matbdsetbTable, sec);
             }
 
-            foreach (var fbfxQd in gc.ListCsxm.Where(o => o.DataType == EnumDataType.Qd))
+            foreach (var fbfxQd in gc.ListCsxm.Where(o => o.DataType == EnumDataType.QingDan))
             {
                 //构建表格
                 matbdsetbTable = pdfCommon.CreatePDFTable(width);
@@ -418,7 +418,7 @@ namespace Alvorio.CreatePdf
                     clfHjMin = 0, // 材料费小计
                     jxfHjMin = 0; // 机械费小计
      
-            foreach (var fbfxQdDeData in fbfxQd.Children.Where(o => o.DataType == EnumDataType.QdDe))
+            foreach (var fbfxQdDeData in fbfxQd.Children.Where(o => o.DataType == EnumDataType.De))
             {
                 pdfCommon.AddToCell(table, fbfxQdDeData.DicData["Bh"], 1, 1, 1, 5, tableFont, null);
                 pdfCommon.AddToCell(table, fbfxQdDeData.DicData["Mc"], 1, 2, 0, 5, tableFont, null);

@@ -56,15 +56,15 @@ namespace Alvorio.CreatePdf
             // LevelThree rows further down. Rows at other levels are then left out, so a
             // LevelThree row at that level is not printed a second time. With no LevelFour rows,
             // level stays -1 and every LevelThree row is printed.
-            if (gc.ListCsxm.Any( o=>o.DataType == EnumDataType.LevelFour))
+            if (gc.ListCsxm.Any( o=>o.DataType == EnumDataType.FenBu))
             {
-                level = gc.ListCsxm.FirstOrDefault(o => o.DataType == EnumDataType.LevelFour).Level;
+                level = gc.ListCsxm.FirstOrDefault(o => o.DataType == EnumDataType.FenBu).Level;
             }
             foreach (QingBiaoData qb in gc.ListCsxm)
             {
                 // A LevelFour row is a group heading. It prints only its name and its own Hj, and
                 // its children follow as numbered rows.
-                if (qb.DataType == EnumDataType.LevelFour)
+                if (qb.DataType == EnumDataType.FenBu)
                 {
                     pdfCommon.AddToCell(gbjcsTable, "", 1, 1, 1, 5, titleCont, null);
                     pdfCommon.AddToCell(gbjcsTable, "", 1, 1, 1, 5, titleCont, null);
@@ -100,7 +100,7 @@ namespace Alvorio.CreatePdf
                         pdfCommon.AddToCell(gbjcsTable, "", 1, 1, 1, 5, titleCont, null);
                     }
                 }
-                else if (qb.DataType == EnumDataType.LevelThree)
+                else if (qb.DataType == EnumDataType.QingDan)
                 {
                     // Either no LevelFour group exists (level is -1) or this row sits at the same
                     // level as the first group. Rows that pass here are numbered and added to the
@@ -353,7 +353,7 @@ namespace Alvorio.CreatePdf
             pdfCommon.AddToCell(gbjcsTable, "备注", 1, 1, 1, 5, titleFc, null);
 
             QingBiaoData qb = null;
-            var qblist = gc.ListQtxmEx.Where(o => o.DataType == EnumDataType.Clckbzj).ToList();
+            var qblist = gc.ListQtxmEx.Where(o => o.DataType == EnumDataType.ChengBaoRenCeCl).ToList();
             // Only rows of type Clckbzj are listed. The sequence number comes from the data's Xh
             // field, not from the loop counter.
             for (int i = 0; i < qblist.Count(); i++)

@@ -9,7 +9,7 @@ namespace Alvorio.CreatePdf
     /// This class holds static writers for the Liaoning report pages. Each method starts its own
     /// page, and each cover draws by absolute coordinates on the writer's direct content.
     /// </summary>
-    class WriteReport_TD
+    partial class WriteReport_TD
     {
         #region 辽宁清单
         /// <summary>

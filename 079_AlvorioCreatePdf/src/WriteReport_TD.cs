@@ -35,13 +35,13 @@ namespace Alvorio.CreatePdf
             Font ft = pdfCommon.SetFont(report.ReportTableContent.Font, report.ReportTableContent.FontSize, report.ReportTableContent.FontStyle, report.ReportTableContent.FontColor);
             decimal JeTotal = 0;
             int iLevel = -1;
-            if (gc.ListFbfx.Any(o => o.DataType == EnumDataType.Fbgc))
+            if (gc.ListFbfx.Any(o => o.DataType == EnumDataType.FenBu))
             {
-                iLevel = gc.ListFbfx.FirstOrDefault(o => o.DataType == EnumDataType.Fbgc).Level;
+                iLevel = gc.ListFbfx.FirstOrDefault(o => o.DataType == EnumDataType.FenBu).Level;
             }
             foreach (QingBiaoData zj in gc.ListFbfx)
             {
-                if (zj.DataType == EnumDataType.Fbgc)
+                if (zj.DataType == EnumDataType.FenBu)
                 {
                     pdfCommon.AddToCell(table, zj.DicData["Xh"], 1, 1, 1, 5, ft);
                     pdfCommon.AddToCell(table, zj.DicData["Mc"], 1, 1, 0, 5, ft);
@@ -60,7 +60,7 @@ namespace Alvorio.CreatePdf
                         JeTotal += WriteCommon.ConvertToDecimal(fbgc.Hj.ToString());
                     }
                 }
-                else if (zj.DataType == EnumDataType.Zj)
+                else if (zj.DataType == EnumDataType.QingDan)
                 {
                     if (iLevel == -1 || zj.Level == iLevel)
                     {
@@ -123,14 +123,14 @@ namespace Alvorio.CreatePdf
             Font ft = pdfCommon.SetFont(report.ReportTableContent.Font, report.ReportTableContent.FontSize, report.ReportTableContent.FontStyle, report.ReportTableContent.FontColor);
             decimal JeTotal = 0, Zgj = 0;
             int iLevel = -1;
-            if (gc.ListFbfx.Any(o => o.DataType == EnumDataType.Fbgc))
+            if (gc.ListFbfx.Any(o => o.DataType == EnumDataType.FenBu))
             {
-                iLevel = gc.ListFbfx.FirstOrDefault(o => o.DataType == EnumDataType.Fbgc).Level;
+                iLevel = gc.ListFbfx.FirstOrDefault(o => o.DataType == EnumDataType.FenBu).Level;
             }
             decimal d;
             foreach (QingBiaoData zj in gc.ListFbfx)
             {
-                if (zj.DataType == EnumDataType.Fbgc)
+                if (zj.DataType == EnumDataType.FenBu)
                 {
                     pdfCommon.AddToCell(table, "", 1, 1, 1, 5, ft);
                     pdfCommon.AddToCell(table, "", 1, 1, 1, 5, ft);
@@ -176,7 +176,7 @@ namespace Alvorio.CreatePdf
                     pdfCommon.AddToCell(table, WriteCommon.ConvertToJe(fbfxhj.ToString()), 1, 1, 2, 5, ft);
                     pdfCommon.AddToCell(table, "", 1, 1, 1, 5, ft);
                 }
-                else if (zj.DataType == EnumDataType.Zj)
+                else if (zj.DataType == EnumDataType.QingDan)
                 {
                     if (iLevel == -1 || zj.Level == iLevel)
                     {
@@ -276,7 +276,7 @@ namespace Alvorio.CreatePdf
             PdfPTable table = null;
             Font hft = pdfCommon.SetFont(report.ReportTableHeader.Font, report.ReportTableHeader.FontSize, report.ReportTableHeader.FontStyle, report.ReportTableHeader.FontColor);
             Font ft = pdfCommon.SetFont(report.ReportTableContent.Font, report.ReportTableContent.FontSize, report.ReportTableContent.FontStyle, report.ReportTableContent.FontColor);
-            foreach (QingBiaoData zj in gc.ListFbfx.Where(o => o.DataType == EnumDataType.Zj))
+            foreach (QingBiaoData zj in gc.ListFbfx.Where(o => o.DataType == EnumDataType.QingDan))
             {
 
                 table = pdfCommon.CreatePDFTable(reb);
@@ -290,7 +290,7 @@ namespace Alvorio.CreatePdf
 
                 pdfCommon.AddInSection(table, t);
             }
-            foreach (QingBiaoData csxm in gc.ListCsxm.Where(o => o.DataType == EnumDataType.Zj))
+            foreach (QingBiaoData csxm in gc.ListCsxm.Where(o => o.DataType == EnumDataType.QingDan))
             {
                 table = pdfCommon.CreatePDFTable(reb);
                 InsertXM(pdfCommon, table, csxm, hft);

@@ -7,7 +7,7 @@ using System.Collections.Generic;
 
 namespace PdfReportGeneration
 {
-  internal class PdfReportWriter
+  internal partial class PdfReportWriter
     {
         #region 总平图纸
       [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

@@ -4,7 +4,7 @@ namespace PdfReports
     /// <summary>
     /// PDF工具类
     /// </summary>
-    internal class PdfReportWriter
+    internal partial class PdfReportWriter
     {
         #region ##### 成员变量 #####
         /// <summary>

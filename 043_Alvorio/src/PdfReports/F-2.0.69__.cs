@@ -10,7 +10,7 @@ using System.Runtime.CompilerServices;
 
 namespace PdfReports
 {
-    class PdfReportWriter
+    partial class PdfReportWriter
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void WriteSummaryChapter(XmData m, ReportModels.ReportEntry o, PdfWriting.PdfReportWriter p)

@@ -17,7 +17,7 @@ namespace PdfReports
     /// <summary>
     /// 工程量表
     /// </summary>
-    class PdfReportWriter
+    partial class PdfReportWriter
     {
         /// <summary>
         /// Writes the chapter for non-main projects (ISMAIN false): one row per project with its

@@ -10,7 +10,7 @@ namespace PdfReports
 	/// project-name line and one four-column table that is added to the section only after every
 	/// row is built.
 	/// </summary>
-	internal class PdfReportWriter
+	internal partial class PdfReportWriter
 	{
 		/// <summary>
 		/// Inlining is disabled, so this method keeps its own frame in stack traces and is never

@@ -6,7 +6,7 @@ using System.Linq;
 
 namespace PdfReports
 {
-    internal class PdfReportWriter
+    internal partial class PdfReportWriter
     {
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void WriteReportSectionWithTotal(DataBaseInterFace.Model.ReportData m, Chapter o, ReportModels.ReportEntry p, PdfWriting.PdfReportWriter s)

@@ -12,7 +12,7 @@ using System.Runtime.CompilerServices;
 
 namespace PdfReports
 {
-    class PdfReportWriter
+    partial class PdfReportWriter
     {
         /// <summary>
         /// Writes the per-unit breakdown of extra cost categories, each with a subtotal row

@@ -12,7 +12,7 @@ using Resources;
 
 namespace PdfReports
 {
-    class PdfReportWriter
+    partial class PdfReportWriter
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void WriteReportSection(ReportData m, Chapter o, ReportEntry p, PdfWriting.PdfReportWriter s)

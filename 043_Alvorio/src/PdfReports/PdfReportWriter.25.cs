@@ -7,7 +7,7 @@ namespace PdfReports
     using iTextSharp.text;
     using iTextSharp.text.pdf;
 
-    internal class PdfReportWriter
+    internal partial class PdfReportWriter
     {
         // Methods
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -14,7 +14,7 @@ namespace PdfReports
     /// coordinate, with the whole layout below the heading shifted down by the number of name
     /// lines.
     /// </summary>
-    internal class PdfReportWriter
+    internal partial class PdfReportWriter
     {
         /// <summary>
         /// Every label and value is positioned with absolute x/y values, so a change to one

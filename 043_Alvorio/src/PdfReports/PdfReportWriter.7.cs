@@ -8,7 +8,7 @@ using DataBaseInterFace.Model;
 
 namespace PdfReports
 {
-    internal class PdfReportWriter
+    internal partial class PdfReportWriter
     {
         public static void AppendDetailedReport(ReportData m, Chapter o, ReportModels.ReportEntry p, PdfWriting.PdfReportWriter s)
         {

@@ -8,7 +8,7 @@ using ReportModels;
 
 namespace PdfReports
 {
-    class PdfReportWriter
+    partial class PdfReportWriter
     {
         
 

@@ -11,7 +11,7 @@ using iTextSharp.text.pdf;
 using ReportModels;
 
 namespace PdfReports {
-class PdfReportWriter
+partial class PdfReportWriter
 {
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void BuildDetailedReport(DataBaseInterFace.Model.ReportData m, Chapter mainChapter, ReportModels.ReportEntry p, PdfWriting.PdfReportWriter doc)

@@ -13,7 +13,7 @@ namespace PdfReports
     /// coordinates on the writer's direct content. PDF y runs upward from the bottom edge, so
     /// subtracting from y moves text down the page.
     /// </summary>
-    internal class ReportPdfWriter
+    internal partial class ReportPdfWriter
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void WriteSummaryPage2(XmData m, ReportDefinition o, PdfDocumentContext p)

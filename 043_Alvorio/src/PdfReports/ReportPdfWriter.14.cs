@@ -12,7 +12,7 @@ namespace PdfReports
     /// writer's direct content. The y values are PDF points measured up from the bottom of the
     /// page.
     /// </summary>
-    internal class ReportPdfWriter
+    internal partial class ReportPdfWriter
     {
         // 建设工程招投标投标邀请书
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -7,7 +7,7 @@ using iTextSharp.text.pdf;
 
 namespace PdfReports
 {
-    class ReportPdfWriter
+    partial class ReportPdfWriter
     {
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]public static void WriteSummaryPage(XmData m, ReportDefinition o,PdfDocumentContext p)
         {

@@ -11,7 +11,7 @@ using Alvorio.CreatePdf;
 
 namespace PdfReports
 {
-    class ReportPdfWriter
+    partial class ReportPdfWriter
     {
 		/// <summary>
 		/// Writes a section with a 9-column summary table. Only rows whose "清表类型" is "清表汇总" are

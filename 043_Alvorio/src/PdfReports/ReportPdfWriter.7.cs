@@ -6,7 +6,7 @@ using Alvorio.CreatePdf;
 
 namespace PdfReports
 {
-    class ReportPdfWriter
+    partial class ReportPdfWriter
     {
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void WriteCoverPage3(DataBaseInterFace.Model.XmData m, UhD7nMWKUL1bYE1eVg.ReportDefinition o, Nr7Mws4G36gabSCEvn.PdfDocumentContext p)

@@ -11,7 +11,7 @@ namespace PdfReports
     /// below its first wrapped field is shifted down by the counters that field's wrapping leaves
     /// behind.
     /// </summary>
-    class ReportPdfWriter
+    partial class ReportPdfWriter
     {
         /// <summary>
         /// 封面1

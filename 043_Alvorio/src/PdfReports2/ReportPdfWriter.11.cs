@@ -4,7 +4,7 @@ using System;
 using System.Linq;
 namespace PdfReports2
 {
-    internal class ReportPdfWriter
+    internal partial class ReportPdfWriter
     {
         /// <summary>
         /// NoInlining keeps this method as a separate frame. The two methods below carry the same

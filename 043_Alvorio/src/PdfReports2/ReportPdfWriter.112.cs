@@ -10,7 +10,7 @@ using PdfWriting;
 using Resources;
 
 namespace PdfReports2 {
-    class ReportPdfWriter {
+    partial class ReportPdfWriter {
         /// <summary>
         /// 生成封面部分
         /// </summary>

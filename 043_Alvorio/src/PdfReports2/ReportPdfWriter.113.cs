@@ -13,7 +13,7 @@ namespace PdfReports2
   /// Draws fixed-position report pages straight onto the writer's direct content. Coordinates are
   /// PDF points measured from the bottom-left corner, so a larger y is higher on the page.
   /// </summary>
-  internal class ReportPdfWriter
+  internal partial class ReportPdfWriter
   {
     /// <summary>
     /// NoInlining makes the JIT keep this method as its own call frame.

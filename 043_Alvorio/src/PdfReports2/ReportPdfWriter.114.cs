@@ -18,7 +18,7 @@ namespace PdfReports2
     /// page starts with SetPageSize(1). Each page's title, table and caption go into an iTextSharp
     /// Chapter or Section.
     /// </summary>
-    internal class ReportPdfWriter
+    internal partial class ReportPdfWriter
     {
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void WriteCoverPage7(XmData data, ReportEntry entry, PdfReportWriter writer)

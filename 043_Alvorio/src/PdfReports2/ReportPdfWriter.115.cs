@@ -11,7 +11,7 @@ using ReportModels2;
 
 namespace PdfReports2
 {
-	internal class ReportPdfWriter
+	internal partial class ReportPdfWriter
 	{
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static void WriteSectionReport(XmData m, ReportEntry o, PdfReportWriter p)

@@ -7,7 +7,7 @@ using DataBaseInterFace;
 using DataBaseInterFace.Model;
 namespace PdfReports2
 {
-    class ReportPdfWriter
+    partial class ReportPdfWriter
     {
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void RenderFormPage2(XmData m, ReportModels.ReportEntry o, PdfWriting.PdfReportWriter p)

@@ -9,7 +9,7 @@ using System.Windows.Forms;
 using PdfWriting;
 namespace PdfReports2
 {
-    internal class ReportPdfWriter
+    internal partial class ReportPdfWriter
     {
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void WriteChapter(XmData m, ReportEntry o, PdfReportWriter p)

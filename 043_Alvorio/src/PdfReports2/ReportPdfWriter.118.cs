@@ -6,7 +6,7 @@ using iTextSharp.text;
 
 namespace PdfReports2
 {
-    internal class ReportPdfWriter
+    internal partial class ReportPdfWriter
     {
 
         /// <summary>

@@ -9,7 +9,7 @@ namespace PdfReports2 {
 	/// writer. Each method builds its own section, fonts and table, and ends by starting a new
 	/// page.
 	/// </summary>
-	internal class ReportPdfWriter {
+	internal partial class ReportPdfWriter {
 		/// <summary>
 		/// 【其他费用】页面，在PDF文档输出报表表格
 		/// </summary>

@@ -18,7 +18,7 @@ namespace PdfReports2
     /// BuildCompactReport shows every item exactly once, because their filters on Jldw are exact
     /// complements.
     /// </summary>
-    internal class ReportPdfWriter
+    internal partial class ReportPdfWriter
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void BuildCategoryReport2(ReportData reportData, Chapter chapter, ReportEntry entry, PdfReportWriter writer)

@@ -10,7 +10,7 @@ using PdfWriting;
 
 namespace PdfReports2
 {
-    class ReportPdfWriter
+    partial class ReportPdfWriter
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void AddReportSection(ReportData m, Chapter o, ReportEntry p, PdfReportWriter s)

@@ -9,7 +9,7 @@ using System.Runtime.CompilerServices;
 
 namespace PdfReports2
 {
-    class ReportPdfWriter
+    partial class ReportPdfWriter
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void BuildSummaryChapter2(ReportData m, Chapter o, ReportModels.ReportEntry p, PdfWriting.PdfReportWriter s)

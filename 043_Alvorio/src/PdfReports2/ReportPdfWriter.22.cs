@@ -14,7 +14,7 @@ using Alvorio.CreatePdf;
 
 namespace PdfReports2
 {
-	internal class ReportPdfWriter
+	internal partial class ReportPdfWriter
 	{
 
 		/// <summary>

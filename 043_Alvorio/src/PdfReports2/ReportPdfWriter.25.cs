@@ -14,7 +14,7 @@ namespace PdfReports2
     /// <summary> 
     /// 工程概况
     /// </summary> 
-    class ReportPdfWriter
+    partial class ReportPdfWriter
     {
         /// <summary>
         /// Builds the chapter with the coded quantity and amount columns filled in. Each data row

@@ -8,7 +8,7 @@ namespace PdfReports2
     using PdfWriting;
     using ReportModels;
 
-    internal class ReportPdfWriter
+    internal partial class ReportPdfWriter
     {
         public static void WriteSummaryPage2(XmData xmdata, ReportEntry reportPara, PdfReportWriter writecommon)
         {

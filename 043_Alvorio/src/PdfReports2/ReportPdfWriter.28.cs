@@ -11,7 +11,7 @@ namespace PdfReports2
     /// Builds three report sections as PDF tables. Each method adds exactly as many cell columns
     /// per row as its width array has entries, so every row fills its table row.
     /// </summary>
-    class ReportPdfWriter
+    partial class ReportPdfWriter
     {
         /// <summary>
         /// 构件分析 20240917

@@ -10,7 +10,7 @@ using System.Runtime.CompilerServices;
 
 namespace PdfReports2
 {
-    internal class ReportPdfWriter
+    internal partial class ReportPdfWriter
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void WriteChapterTable(ReportData data,

@@ -11,7 +11,7 @@ using System.Linq;
  
 namespace PdfReports2
 {
-    class ReportPdfWriter
+    partial class ReportPdfWriter
     {
         #region 清，或不清
         /// <summary>

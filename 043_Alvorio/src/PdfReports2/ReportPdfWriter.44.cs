@@ -12,7 +12,7 @@ namespace PdfReports2
     /// Builds one report chapter: a centred title, a project-name line, then one table with the
     /// sub-item rows, a subtotal row and the measure-item rows.
     /// </summary>
-    internal class ReportPdfWriter
+    internal partial class ReportPdfWriter
     {
         /// <summary>
         /// The JIT never inlines this method, so it always appears as its own frame in stack

@@ -13,7 +13,7 @@ namespace PdfReports2
     /// Writes one unit's project cost table into the given chapter as a new section. It uses one of
     /// the layouts selected by the unit's DicData flags.
     /// </summary>
-    internal class ReportPdfWriter
+    internal partial class ReportPdfWriter
     {
         /// <summary>
         /// NoInlining keeps this method as its own frame in stack traces and profiles.

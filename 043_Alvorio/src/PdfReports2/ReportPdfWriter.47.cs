@@ -9,7 +9,7 @@ using System.Runtime.CompilerServices;
 
 namespace PdfReports2
 {
-    class ReportPdfWriter
+    partial class ReportPdfWriter
     {
         /// <summary>
         /// NoInlining keeps this method as its own frame, so it shows by name in stack traces and

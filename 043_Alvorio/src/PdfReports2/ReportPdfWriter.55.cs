@@ -11,7 +11,7 @@ using PdfWriting;
 
 namespace PdfReports2
 {
-    class ReportPdfWriter
+    partial class ReportPdfWriter
     {
         /// <summary>
         /// Builds the site-clearing chapter as a 12-column table. Each data row and each total row

@@ -4,7 +4,7 @@ namespace PdfReports2
     using System.Data;
     using System.Linq;
 
-    internal class ReportPdfWriter
+    internal partial class ReportPdfWriter
     {
         /// <summary>
         /// NoInlining keeps this method as its own stack frame, so the JIT never merges it into a

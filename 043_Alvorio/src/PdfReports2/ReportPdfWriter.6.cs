@@ -17,7 +17,7 @@ namespace PdfReports2
     /// Builds the unit-project cost summary chapter of the bid PDF. The only entry point is
     /// WriteChapter, which reads from the report model and writes into the section it creates.
     /// </summary>
-    class ReportPdfWriter
+    partial class ReportPdfWriter
     {
         /// <summary>
         /// 根据表号赋值相应字段内容表数据

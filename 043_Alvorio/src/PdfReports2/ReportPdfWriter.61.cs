@@ -13,7 +13,7 @@ namespace PdfReports2
   /// <summary>
   /// Writes the unit fee summary section of a cost report into the given chapter.
   /// </summary>
-  internal class ReportPdfWriter
+  internal partial class ReportPdfWriter
   {
     /// <summary>
     /// Not inlined; the method body is kept as its own call.

@@ -11,7 +11,7 @@ using PdfWriting;
 using Resources;
 
 namespace PdfReports2 {
-    class ReportPdfWriter {
+    partial class ReportPdfWriter {
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void AppendReportSection(XmData m, ReportData o, Chapter p, ReportEntry s, PdfReportWriter u) {
             // The whole section, including its title and page break, is emitted only when this

@@ -8,7 +8,7 @@ using Alvorio.CreatePdf;
 
 namespace PdfReports2
 {
-    class ReportPdfWriter
+    partial class ReportPdfWriter
     {
 [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 public static void WriteReport3(XmData m, ReportData o, Chapter p, ReportModels.ReportEntry s, PdfWriting.PdfReportWriter u)

@@ -18,7 +18,7 @@ namespace PdfReports2
     /// reportData.DicData["DWGCModel"], and only two values lead anywhere: "汇总清单" and "单位清单". Any
     /// other value adds nothing to the chapter.
     /// </summary>
-    class ReportPdfWriter
+    partial class ReportPdfWriter
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void RenderReportSection(XmData projectData, ReportData reportData, Chapter chapter, ReportEntry entry, PdfReportWriter writer)

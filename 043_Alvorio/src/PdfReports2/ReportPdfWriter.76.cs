@@ -7,7 +7,7 @@ namespace PdfReports2
     /// Draws the bid cover page straight onto the PDF content layer at fixed coordinates. Each
     /// block is shifted down by the height of the wrapped project name.
     /// </summary>
-    internal class ReportPdfWriter
+    internal partial class ReportPdfWriter
     {
         /// <summary>
         /// The JIT never inlines this method.

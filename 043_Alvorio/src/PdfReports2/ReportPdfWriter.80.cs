@@ -12,7 +12,7 @@ namespace PdfReports2
     /// Draws the cover pages with absolute coordinates on the writer's direct content rather than
     /// through document flow. Every position is fixed in points from the page edges.
     /// </summary>
-    class ReportPdfWriter
+    partial class ReportPdfWriter
     {
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void WriteBDCover_JALRIREN(XmData xm, ReportEntry report, PdfReportWriter pdfCommon)

@@ -9,7 +9,7 @@ using PdfWriting;
 
 namespace PdfReports2
 {
-    class ReportPdfWriter
+    partial class ReportPdfWriter
     {
         /// <summary>
         /// 房产证

@@ -16,7 +16,7 @@ namespace PdfReports2
     /// Draws the two cover layouts straight onto the PDF content stream at fixed coordinates. Every
     /// wrapped field pushes the rows below it down.
     /// </summary>
-    internal class ReportPdfWriter
+    internal partial class ReportPdfWriter
     {
         /// <summary>
         /// 封面#1、

@@ -8,7 +8,7 @@ using Resources;
 
 namespace PdfReports2
 {
-    internal class ReportPdfWriter
+    internal partial class ReportPdfWriter
     {
         /// <summary>
         /// Renders the summary cover page. The project name is split into centred, underlined

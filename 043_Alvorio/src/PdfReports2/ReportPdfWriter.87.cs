@@ -15,7 +15,7 @@ using PdfWriting;
 
 namespace PdfReports2
 {
-    class ReportPdfWriter
+    partial class ReportPdfWriter
     {
         #region 表一
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -9,7 +9,7 @@ using iTextSharp.text;
 
 namespace PdfReports2
 {
-    internal class ReportPdfWriter
+    internal partial class ReportPdfWriter
     {
 		/// <summary>
 		/// 抵押产权登记证明

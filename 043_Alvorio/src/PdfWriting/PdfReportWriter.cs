@@ -14,7 +14,7 @@ using DataBaseInterFace;
 
 namespace PdfWriting
 {
-    class PdfReportWriter
+    partial class PdfReportWriter
     {
         string specialTokens;
 	public Document PdfDocument;

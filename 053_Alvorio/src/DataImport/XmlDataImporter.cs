@@ -98,7 +98,7 @@ namespace DataImport
             // Oracle and unknown providers get the system default encoding, all others UTF-8.
             // Since the output goes to a StringBuilder, this mainly affects the encoding the
             // writer reports, not the string's characters.
-            if (o.providerType == DbProviderType.Oracle || o.providerType == DbProviderType.Unknow)
+            if (o.providerType == DbProviderType.Oracle || o.providerType == DbProviderType.Null)
             {
                 z.Encoding = Encoding.Default;
             }
@@ -730,7 +730,7 @@ namespace DataImport
                             // The sequence number increments per node type across the whole run
                             // and is not reset here, so for example the third matching element
                             // gets 3. It is passed down as the children's parent number.
-                            int sjxh = ++relationDomainItem.SequenceNumber;
+                            int sjxh = ++relationDomainItem.Sjxh;
                             if (relationDomainItem.DicStaticFields.ContainsKey(StringTable.SCtrl(4230)))
                             { relationDomainItem.DicStaticFields[StringTable.SCtrl(4230)] = sjxh.ToString(); }
                             AddRow(relationDomainItem.DtSource, relationDomainItem.DicStaticFields, relationDomainItem.DicQueryFields, relationDomainItem.DicNumField, xmlIt.Clone(), typeFlag, taskType);

@@ -1,6 +1,6 @@
 using DataBaseInterFace;
-using DataBaseInterFace.Handle;
 using DataBaseInterFace.Model;
+using UnitProject = DataBaseInterFace.Model.Dwgc;  // the unit project is the model's Dwgc
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -146,7 +146,7 @@ namespace Alvorio.Import
                                     case "Qdbt":
                                         foreach (UnitProject gc in tbXm.gGcList)
                                         {
-                                            var lstQdbt = gc.ListFbfx.Where(o => o.DataType == EnumDataType.单位工程分部工程).Cast<IDicData>().ToList();
+                                            var lstQdbt = gc.ListFbfx.Where(o => o.DataType == EnumDataType.FenBu).Cast<IDicData>().ToList();
                                             CheckValues(fieldName, description, gc, lstQdbt, isUniqueness,
                                                 maxLength, minLength, precision, match,
                                                 ref hasErrorBtUniqueness, ref hasErrorBtMax, ref hasErrotBtMin, ref hasErrorBtPrecision, ref hasErrotBtMatch);
@@ -155,7 +155,7 @@ namespace Alvorio.Import
                                     case "Qdmx":
                                         foreach (UnitProject gc in tbXm.gGcList)
                                         {
-                                            var lstQdmx = gc.ListFbfx.Where(o => o.DataType == EnumDataType.单位工程分部工程明细).Cast<IDicData>().ToList();
+                                            var lstQdmx = gc.ListFbfx.Where(o => o.DataType == EnumDataType.QingDan).Cast<IDicData>().ToList();
                                             CheckValues(fieldName, description, gc, lstQdmx, isUniqueness,
                                                 maxLength, minLength, precision, match,
                                                 ref hasErrorBtUniqueness, ref hasErrorBtMax, ref hasErrotBtMin, ref hasErrorBtPrecision, ref hasErrotBtMatch);
@@ -164,7 +164,7 @@ namespace Alvorio.Import
                                     case "QdRcj":
                                         foreach (UnitProject gc in tbXm.gGcList)
                                         {
-                                            foreach (QingBiaoData fbfxmx in gc.ListFbfx.Where(o => o.DataType == EnumDataType.单位工程分部工程明细))
+                                            foreach (QingBiaoData fbfxmx in gc.ListFbfx.Where(o => o.DataType == EnumDataType.QingDan))
                                             {
                                                 var lstQdRcj = fbfxmx.ListRcj.Cast<IDicData>().ToList();
 
@@ -185,7 +185,7 @@ namespace Alvorio.Import
                                     case "De":
                                         foreach (UnitProject gc in tbXm.gGcList)
                                         {
-                                            foreach (QingBiaoData fbfxmx in gc.ListFbfx.Where(o => o.DataType == EnumDataType.单位工程分部工程明细))
+                                            foreach (QingBiaoData fbfxmx in gc.ListFbfx.Where(o => o.DataType == EnumDataType.QingDan))
                                             {
                                                 var lstDe = fbfxmx.Children.Cast<IDicData>().ToList();
                                                 CheckValues(fieldName, description, gc, lstDe, isUniqueness,
@@ -197,7 +197,7 @@ namespace Alvorio.Import
                                     case "DeRcj":
                                         foreach (UnitProject gc in tbXm.gGcList)
                                         {
-                                            foreach (QingBiaoData fbfxmx in gc.ListFbfx.Where(o => o.DataType == EnumDataType.单位工程分部工程明细))
+                                            foreach (QingBiaoData fbfxmx in gc.ListFbfx.Where(o => o.DataType == EnumDataType.QingDan))
                                             {
                                                 foreach (QingBiaoData de in fbfxmx.Children)
                                                 {
@@ -216,7 +216,7 @@ namespace Alvorio.Import
                                             // Headings and detail rows are told apart by DataType.
                                             // Csxm1Mx uses a different DataType from Csxm2Mx, so
                                             // each group's details are chosen by its own type.
-                                            var lstCsxm1Bt = gc.ListCsxm.Where(o => o.Cslb == 1 && o.DataType == EnumDataType.单位工程分部工程).Cast<IDicData>().ToList();
+                                            var lstCsxm1Bt = gc.ListCsxm.Where(o => o.Cslb == 1 && o.DataType == EnumDataType.FenBu).Cast<IDicData>().ToList();
                                             CheckValues(fieldName, description, gc, lstCsxm1Bt, isUniqueness,
                                                 maxLength, minLength, precision, match,
                                                 ref hasErrorBtUniqueness, ref hasErrorBtMax, ref hasErrotBtMin, ref hasErrorBtPrecision, ref hasErrotBtMatch);
@@ -225,7 +225,7 @@ namespace Alvorio.Import
                                     case "Csxm1Mx":
                                         foreach (UnitProject gc in tbXm.gGcList)
                                         {
-                                            var lstCsxm1Mx = gc.ListCsxm.Where(o => o.Cslb == 1 && o.DataType == EnumDataType.市场询价表明细).Cast<IDicData>().ToList();
+                                            var lstCsxm1Mx = gc.ListCsxm.Where(o => o.Cslb == 1 && o.DataType == EnumDataType.Cs).Cast<IDicData>().ToList();
                                             CheckValues(fieldName, description, gc, lstCsxm1Mx, isUniqueness,
                                                 maxLength, minLength, precision, match,
                                                 ref hasErrorBtUniqueness, ref hasErrorBtMax, ref hasErrotBtMin, ref hasErrorBtPrecision, ref hasErrotBtMatch);
@@ -234,7 +234,7 @@ namespace Alvorio.Import
                                     case "Csxm2Bt":
                                         foreach (UnitProject gc in tbXm.gGcList)
                                         {
-                                            var lstCsxm2Bt = gc.ListCsxm.Where(o => o.Cslb == 2 && o.DataType == EnumDataType.单位工程分部工程).Cast<IDicData>().ToList();
+                                            var lstCsxm2Bt = gc.ListCsxm.Where(o => o.Cslb == 2 && o.DataType == EnumDataType.FenBu).Cast<IDicData>().ToList();
                                             CheckValues(fieldName, description, gc, lstCsxm2Bt, isUniqueness,
                                                 maxLength, minLength, precision, match,
                                                 ref hasErrorBtUniqueness, ref hasErrorBtMax, ref hasErrotBtMin, ref hasErrorBtPrecision, ref hasErrotBtMatch);
@@ -243,7 +243,7 @@ namespace Alvorio.Import
                                     case "Csxm2Mx":
                                         foreach (UnitProject gc in tbXm.gGcList)
                                         {
-                                            var lstCsxm2Mx = gc.ListCsxm.Where(o => o.Cslb == 2 && o.DataType == EnumDataType.单位工程分部工程明细).Cast<IDicData>().ToList();
+                                            var lstCsxm2Mx = gc.ListCsxm.Where(o => o.Cslb == 2 && o.DataType == EnumDataType.QingDan).Cast<IDicData>().ToList();
                                             CheckValues(fieldName, description, gc, lstCsxm2Mx, isUniqueness,
                                                 maxLength, minLength, precision, match,
                                                 ref hasErrorBtUniqueness, ref hasErrorBtMax, ref hasErrotBtMin, ref hasErrorBtPrecision, ref hasErrotBtMatch);
@@ -262,7 +262,7 @@ namespace Alvorio.Import
                                     case "ZljeMx":
                                         foreach (UnitProject gc in tbXm.gGcList)
                                         {
-                                            var lstZljeMx = gc.ListQtxmEx.Where(o => o.DataType == EnumDataType.增量建议表).Cast<IDicData>().ToList();
+                                            var lstZljeMx = gc.ListQtxmEx.Where(o => o.DataType == EnumDataType.Zlje).Cast<IDicData>().ToList();
                                             CheckValues(fieldName, description, gc, lstZljeMx, isUniqueness,
                                                 maxLength, minLength, precision, match,
                                                 ref hasErrorBtUniqueness, ref hasErrorBtMax, ref hasErrotBtMin, ref hasErrorBtPrecision, ref hasErrotBtMatch);
@@ -271,7 +271,7 @@ namespace Alvorio.Import
                                     case "ClzgMx":
                                         foreach (UnitProject gc in tbXm.gGcList)
                                         {
-                                            var lstClzgMx = gc.ListQtxmEx.Where(o => o.DataType == EnumDataType.材料暂估价表).Cast<IDicData>().ToList();
+                                            var lstClzgMx = gc.ListQtxmEx.Where(o => o.DataType == EnumDataType.Clzg).Cast<IDicData>().ToList();
                                             CheckValues(fieldName, description, gc, lstClzgMx, isUniqueness,
                                                 maxLength, minLength, precision, match,
                                                 ref hasErrorBtUniqueness, ref hasErrorBtMax, ref hasErrotBtMin, ref hasErrorBtPrecision, ref hasErrotBtMatch);
@@ -280,7 +280,7 @@ namespace Alvorio.Import
                                     case "ZygczgMx":
                                         foreach (UnitProject gc in tbXm.gGcList)
                                         {
-                                            var lstZygczgMx = gc.ListQtxmEx.Where(o => o.DataType == EnumDataType.专业工程暂估价表).Cast<IDicData>().ToList();
+                                            var lstZygczgMx = gc.ListQtxmEx.Where(o => o.DataType == EnumDataType.Zygczg).Cast<IDicData>().ToList();
                                             CheckValues(fieldName, description, gc, lstZygczgMx, isUniqueness,
                                                 maxLength, minLength, precision, match,
                                                 ref hasErrorBtUniqueness, ref hasErrorBtMax, ref hasErrotBtMin, ref hasErrorBtPrecision, ref hasErrotBtMatch);
@@ -289,7 +289,7 @@ namespace Alvorio.Import
                                     case "JrgBt":
                                         foreach (UnitProject gc in tbXm.gGcList)
                                         {
-                                            var lstJrgBt = gc.ListQtxmEx.Where(o => o.DataType == EnumDataType.计日工合价计算表).Cast<IDicData>().ToList();
+                                            var lstJrgBt = gc.ListQtxmEx.Where(o => o.DataType == EnumDataType.Jrg).Cast<IDicData>().ToList();
                                             CheckValues(fieldName, description, gc, lstJrgBt, isUniqueness,
                                                 maxLength, minLength, precision, match,
                                                 ref hasErrorBtUniqueness, ref hasErrorBtMax, ref hasErrotBtMin, ref hasErrorBtPrecision, ref hasErrotBtMatch);
@@ -302,7 +302,7 @@ namespace Alvorio.Import
                                             // Uniqueness is enforced only among the children of
                                             // one heading, and no parent number or name is passed
                                             // for the report.
-                                            foreach (var item in gc.ListQtxmEx.Where(o => o.DataType == EnumDataType.计日工合价计算表))
+                                            foreach (var item in gc.ListQtxmEx.Where(o => o.DataType == EnumDataType.Jrg))
                                             {
                                                 var lstJrgMx = item.Children.Cast<IDicData>().ToList();
                                                 CheckValues(fieldName, description, gc, lstJrgMx, isUniqueness,
@@ -314,7 +314,7 @@ namespace Alvorio.Import
                                     case "ZcbfwfMx":
                                         foreach (UnitProject gc in tbXm.gGcList)
                                         {
-                                            var lstZcbfwfMx = gc.ListQtxmEx.Where(o => o.DataType == EnumDataType.总承包服务费明细表).Cast<IDicData>().ToList();
+                                            var lstZcbfwfMx = gc.ListQtxmEx.Where(o => o.DataType == EnumDataType.Zcbfwf).Cast<IDicData>().ToList();
                                             CheckValues(fieldName, description, gc, lstZcbfwfMx, isUniqueness,
                                                 maxLength, minLength, precision, match,
                                                 ref hasErrorBtUniqueness, ref hasErrorBtMax, ref hasErrotBtMin, ref hasErrorBtPrecision, ref hasErrotBtMatch);
@@ -323,7 +323,7 @@ namespace Alvorio.Import
                                     case "FaBaoRenCl":
                                         foreach (UnitProject gc in tbXm.gGcList)
                                         {
-                                            var lstFaBaoRenCl = gc.ListQtxmEx.Where(o => o.DataType == EnumDataType.发包人采购或供应材料表).Cast<IDicData>().ToList();
+                                            var lstFaBaoRenCl = gc.ListQtxmEx.Where(o => o.DataType == EnumDataType.FaBaoRenCl).Cast<IDicData>().ToList();
                                             CheckValues(fieldName, description, gc, lstFaBaoRenCl, isUniqueness,
                                                 maxLength, minLength, precision, match,
                                                 ref hasErrorBtUniqueness, ref hasErrorBtMax, ref hasErrotBtMin, ref hasErrorBtPrecision, ref hasErrotBtMatch);
@@ -332,7 +332,7 @@ namespace Alvorio.Import
                                     case "ChengBaoRenCeCl":
                                         foreach (UnitProject gc in tbXm.gGcList)
                                         {
-                                            var lstChengBaoRenCeCl = gc.ListQtxmEx.Where(o => o.DataType == EnumDataType.承包人甲供材料表).Cast<IDicData>().ToList();
+                                            var lstChengBaoRenCeCl = gc.ListQtxmEx.Where(o => o.DataType == EnumDataType.ChengBaoRenCeCl).Cast<IDicData>().ToList();
                                             CheckValues(fieldName, description, gc, lstChengBaoRenCeCl, isUniqueness,
                                                 maxLength, minLength, precision, match,
                                                 ref hasErrorBtUniqueness, ref hasErrorBtMax, ref hasErrotBtMin, ref hasErrorBtPrecision, ref hasErrotBtMatch);
@@ -341,7 +341,7 @@ namespace Alvorio.Import
                                     case "ChengBaoRenZsCl":
                                         foreach (UnitProject gc in tbXm.gGcList)
                                         {
-                                            var lstChengBaoRenZsCl = gc.ListQtxmEx.Where(o => o.DataType == EnumDataType.承包人自供材料表).Cast<IDicData>().ToList();
+                                            var lstChengBaoRenZsCl = gc.ListQtxmEx.Where(o => o.DataType == EnumDataType.ChengBaoRenZsCl).Cast<IDicData>().ToList();
                                             CheckValues(fieldName, description, gc, lstChengBaoRenZsCl, isUniqueness,
                                                 maxLength, minLength, precision, match,
                                                 ref hasErrorBtUniqueness, ref hasErrorBtMax, ref hasErrotBtMin, ref hasErrorBtPrecision, ref hasErrotBtMatch);

@@ -1,5 +1,6 @@
 using DataBaseInterFace;
 using DataBaseInterFace.Model;
+using UnitProject = DataBaseInterFace.Model.Dwgc;  // the unit project is the model's Dwgc
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -45,11 +46,11 @@ namespace Alvorio.Import
                 decimal MYJE = 0;
                 foreach (QingBiaoData xm in dantg.ListQtxmEx)
                 {
-                    if (xm.DataType == EnumDataType.其他项目中暂列金额)
+                    if (xm.DataType == EnumDataType.Zlje)
                     {
                         ZLJE += xm.Hj;
                     }
-                    if (xm.DataType == EnumDataType.其他项目中专业工程暂估金额)
+                    if (xm.DataType == EnumDataType.Zygczg)
                     {
                         MYJE += xm.Hj;
                     }
@@ -101,15 +102,15 @@ namespace Alvorio.Import
                 {
                     // Only the three material lists are scanned, and the unit must be exactly "%";
                     // a variant such as "％" or " %" is not caught.
-                    if (xm.DataType == EnumDataType.材料暂估 && xm.Dw == "%")
+                    if (xm.DataType == EnumDataType.Clzg && xm.Dw == "%")
                     {
                         xms.Add(xm);
                     }
-                    if (xm.DataType == EnumDataType.发包人材料 && xm.Dw == "%")
+                    if (xm.DataType == EnumDataType.FaBaoRenCl && xm.Dw == "%")
                     {
                         xms.Add(xm);
                     }
-                    if (xm.DataType == EnumDataType.承包人材料 && xm.Dw == "%")
+                    if (xm.DataType == EnumDataType.ChengBaoRenZsCl && xm.Dw == "%")
                     {
                         xms.Add(xm);
                     }
@@ -147,9 +148,9 @@ namespace Alvorio.Import
                 foreach (QingBiaoData xm in dantg.ListQtxmEx)
                 {
                     if (
-                        xm.DataType == EnumDataType.材料暂估 ||
-                        xm.DataType == EnumDataType.发包人材料 ||
-                        xm.DataType == EnumDataType.承包人材料)
+                        xm.DataType == EnumDataType.Clzg ||
+                        xm.DataType == EnumDataType.FaBaoRenCl ||
+                        xm.DataType == EnumDataType.ChengBaoRenZsCl)
                     {
                         if (dictXm.ContainsKey(xm.Bh))
                         {
@@ -172,13 +173,13 @@ namespace Alvorio.Import
                             string temp = string.Empty;
                             switch (data.DataType)
                             {
-                                case EnumDataType.材料暂估:
+                                case EnumDataType.Clzg:
                                     temp = "材料暂估";
                                     break;
-                                case EnumDataType.发包人材料:
+                                case EnumDataType.FaBaoRenCl:
                                     temp = "发包人材料";
                                     break;
-                                case EnumDataType.承包人材料:
+                                case EnumDataType.ChengBaoRenZsCl:
                                     temp = "承包人材料";
                                     break;
                             }
@@ -572,7 +573,7 @@ namespace Alvorio.Import
                 List<string> lstTempCode = new List<string>(lstCode);
                 foreach (QingBiaoData item in dantg.ListCsxm)
                 {
-                    if (item.DataType != EnumDataType.总价措施项)
+                    if (item.DataType != EnumDataType.Cs)
                         continue;
 
                     if (item.DicData.ContainsKey("Jsjc") && !string.IsNullOrEmpty(item.DicData["Jsjc"]))

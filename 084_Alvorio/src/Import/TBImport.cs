@@ -426,11 +426,11 @@ namespace Alvorio.Import
                     }
                     foreach (var fbdx in dwgc.ListFbfx)
                     {
-                        if (fbdx.DataType == EnumDataType.分部)
+                        if (fbdx.DataType == EnumDataType.QingDan)
                         {
                             foreach (var qdbt in fbdx.Children)
                             {
-                                if (qdbt.DataType == EnumDataType.清单标题)
+                                if (qdbt.DataType == EnumDataType.De)
                                 {
                                     DataRow dr = dt.NewRow();
                                     // A GUID is added to the title's data only when it has none,
@@ -495,9 +495,9 @@ namespace Alvorio.Import
                     string rowGuid = "";
                     foreach (var fbdx in dwgc.ListFbfx)
                     {
-                        if (fbdx.DataType == EnumDataType.分部)
+                        if (fbdx.DataType == EnumDataType.QingDan)
                         {
-                            if (fbdx.Children.Any(s => s.DataType == EnumDataType.清单标题))
+                            if (fbdx.Children.Any(s => s.DataType == EnumDataType.De))
                             {
                                 foreach (var qdbt in fbdx.Children)
                                 {
@@ -602,7 +602,7 @@ namespace Alvorio.Import
                         case 1:
                             foreach (var fbdx in dwgc.ListCsxm)
                             {
-                                if (fbdx.DataType == EnumDataType.分部)
+                                if (fbdx.DataType == EnumDataType.QingDan)
                                 {
                                     foreach (var qdbt in fbdx.Children)
                                     {
@@ -633,7 +633,7 @@ namespace Alvorio.Import
                         case 3:
                             foreach (var fbdx in dwgc.ListCsxm)
                             {
-                                if (fbdx.DataType == EnumDataType.分部)
+                                if (fbdx.DataType == EnumDataType.QingDan)
                                 {
                                     foreach (var qdbt in fbdx.Children)
                                     {
@@ -700,9 +700,9 @@ namespace Alvorio.Import
                         case 1:
                             foreach (var fbdx in dwgc.ListCsxm)
                             {
-                                if (fbdx.DataType == EnumDataType.分部)
+                                if (fbdx.DataType == EnumDataType.QingDan)
                                 {
-                                    if (fbdx.Children.Any(s => s.DataType == EnumDataType.清单标题))
+                                    if (fbdx.Children.Any(s => s.DataType == EnumDataType.De))
                                     {
                                         foreach (var qdbt in fbdx.Children)
                                         {
@@ -749,9 +749,9 @@ namespace Alvorio.Import
                         case 3:
                             foreach (var fbdx in dwgc.ListCsxm)
                             {
-                                if (fbdx.DataType == EnumDataType.分部)
+                                if (fbdx.DataType == EnumDataType.QingDan)
                                 {
-                                    if (fbdx.Children.Any(s => s.DataType == EnumDataType.清单标题))
+                                    if (fbdx.Children.Any(s => s.DataType == EnumDataType.De))
                                     {
                                         foreach (var qdbt in fbdx.Children)
                                         {
@@ -1006,13 +1006,13 @@ namespace Alvorio.Import
                     string rowGuid = "";
                     foreach (var fbdx in dwgc.ListFbfx)
                     {
-                        if (fbdx.DataType == EnumDataType.分部)
+                        if (fbdx.DataType == EnumDataType.QingDan)
                         {
-                            if (fbdx.Children.Any(s => s.DataType == EnumDataType.清单标题))
+                            if (fbdx.Children.Any(s => s.DataType == EnumDataType.De))
                             {
                                 foreach (var qdbt in fbdx.Children)
                                 {
-                                    foreach (var qfje in qdbt.OtherChildren.Where(o => o.DataType == EnumDataType.计算式清单父金额))
+                                    foreach (var qfje in qdbt.OtherChildren.Where(o => o.DataType == EnumDataType.DeQuFeiMx))
                                     {
                                         qdbt.DicData.TryGetValue("RowGuid", out rowGuid);
                                         readCount++;
@@ -1081,13 +1081,13 @@ namespace Alvorio.Import
                     string rowGuid = "";
                     foreach (var fbdx in dwgc.ListCsxm)
                     {
-                        if (fbdx.DataType == EnumDataType.分部)
+                        if (fbdx.DataType == EnumDataType.QingDan)
                         {
-                            if (fbdx.Children.Any(s => s.DataType == EnumDataType.清单标题))
+                            if (fbdx.Children.Any(s => s.DataType == EnumDataType.De))
                             {
                                 foreach (var qdbt in fbdx.Children)
                                 {
-                                    foreach (var qfje in qdbt.OtherChildren.Where(o => o.DataType == EnumDataType.计算式清单父金额))
+                                    foreach (var qfje in qdbt.OtherChildren.Where(o => o.DataType == EnumDataType.DeQuFeiMx))
                                     {
                                         qdbt.DicData.TryGetValue("RowGuid", out rowGuid);
                                         readCount++;

@@ -6,6 +6,7 @@ using System.IO;
 using System.Xml;
 using DataBaseInterFace;
 using DataBaseInterFace.Model;
+using UnitProject = DataBaseInterFace.Model.Dwgc;  // the unit project is the model's Dwgc
 
 namespace Alvorio.Import
 {
@@ -923,7 +924,7 @@ namespace Alvorio.Import
                     FbfxList = getFilterData(filter, unit, FbfxList);
                     foreach (QingBiaoData qtxx in FbfxList)
                     {
-                        if (qtxx.DataType == EnumDataType.QingDanBiaoTi)
+                        if (qtxx.DataType == EnumDataType.FenBu)
                         {
                             DataRow row = tSchema.NewRow();
                             impCommon.NormalToRow(dicStatic, dicDy, qtxx.DicData, row, dicStr);
@@ -1165,7 +1166,7 @@ namespace Alvorio.Import
                             {
                                 // Only title items (QingDanBiaoTi) whose Cslb is 1 are written.
                                 // Other measure items in the same list are ignored.
-                                if (qtxx.Cslb == 1 && qtxx.DataType == EnumDataType.QingDanBiaoTi)
+                                if (qtxx.Cslb == 1 && qtxx.DataType == EnumDataType.FenBu)
                                 {
                                     DataRow row = tSchema.NewRow();
                                     impCommon.NormalToRow(dicStatic, dicDy, qtxx.DicData, row, dicStr);
@@ -1187,7 +1188,7 @@ namespace Alvorio.Import
                             listCSXM = getFilterData(filter, unit, listCSXM);
                             foreach (QingBiaoData qtxx in listCSXM)
                             {
-                                if (qtxx.Cslb == 1 && qtxx.DataType == EnumDataType.QingDanBiaoTi)
+                                if (qtxx.Cslb == 1 && qtxx.DataType == EnumDataType.FenBu)
                                 {
                                     DataRow row = tSchema.NewRow();
                                     impCommon.NormalToRow(dicStatic, dicDy, qtxx.DicData, row, dicStr);
@@ -1266,7 +1267,7 @@ namespace Alvorio.Import
                             foreach (QingBiaoData qtxx in listCSXM)
                             {
                                 //包含 一级标题；  一级标题下的子项；
-                                if (qtxx.DataType == EnumDataType.CuoShi1)
+                                if (qtxx.DataType == EnumDataType.Cs)
                                 {
                                     DataRow row = tSchema.NewRow();
                                     impCommon.NormalToRow(dicStatic, dicDy, qtxx.DicData, row, dicStr);
@@ -1301,7 +1302,7 @@ namespace Alvorio.Import
                             listCSXM = getFilterData(filter, unit, listCSXM);
                             foreach (QingBiaoData qtxx in listCSXM)
                             {
-                                if (qtxx.DataType == EnumDataType.CuoShi1)
+                                if (qtxx.DataType == EnumDataType.Cs)
                                 {
                                     DataRow row = tSchema.NewRow();
                                     impCommon.NormalToRow(dicStatic, dicDy, qtxx.DicData, row, dicStr);
@@ -1715,7 +1716,7 @@ namespace Alvorio.Import
                             List<QingBiaoData> ListQtxmEx = unit.ListQtxmEx;
                             foreach (QingBiaoData qtxx in ListQtxmEx)
                             {
-                                if (qtxx.DataType == EnumDataType.ZanLieJe)
+                                if (qtxx.DataType == EnumDataType.Zlje)
                                 {
                                     DataRow row = tSchema.NewRow();
                                     impCommon.NormalToRow(dicStatic, dicDy, qtxx.DicData, row, dicStr);
@@ -1736,7 +1737,7 @@ namespace Alvorio.Import
                             ListQtxmEx = unit.ListQtxmEx;
                             foreach (QingBiaoData qtxx in ListQtxmEx)
                             {
-                                if (qtxx.DataType == EnumDataType.ZanLieJe)
+                                if (qtxx.DataType == EnumDataType.Zlje)
                                 {
                                     DataRow row = tSchema.NewRow();
                                     impCommon.NormalToRow(dicStatic, dicDy, qtxx.DicData, row, dicStr);
@@ -1799,7 +1800,7 @@ namespace Alvorio.Import
                             List<QingBiaoData> ListQtxmEx = unit.ListQtxmEx;
                             foreach (QingBiaoData qtxx in ListQtxmEx)
                             {
-                                if (qtxx.DataType == EnumDataType.CaiLiaoZhanGuJia)
+                                if (qtxx.DataType == EnumDataType.Clzg)
                                 {
                                     DataRow row = tSchema.NewRow();
                                     impCommon.NormalToRow(dicStatic, dicDy, qtxx.DicData, row, dicStr);
@@ -1820,7 +1821,7 @@ namespace Alvorio.Import
                             ListQtxmEx = unit.ListQtxmEx;
                             foreach (QingBiaoData qtxx in ListQtxmEx)
                             {
-                                if (qtxx.DataType == EnumDataType.CaiLiaoZhanGuJia)
+                                if (qtxx.DataType == EnumDataType.Clzg)
                                 {
                                     DataRow row = tSchema.NewRow();
                                     impCommon.NormalToRow(dicStatic, dicDy, qtxx.DicData, row, dicStr);
@@ -1883,7 +1884,7 @@ namespace Alvorio.Import
                             List<QingBiaoData> ListQtxmEx = unit.ListQtxmEx;
                             foreach (QingBiaoData qtxx in ListQtxmEx)
                             {
-                                if (qtxx.DataType == EnumDataType.ZhuanYeGongChengZhanGuJia)
+                                if (qtxx.DataType == EnumDataType.Zygczg)
                                 {
                                     DataRow row = tSchema.NewRow();
                                     impCommon.NormalToRow(dicStatic, dicDy, qtxx.DicData, row, dicStr);
@@ -1904,7 +1905,7 @@ namespace Alvorio.Import
                             ListQtxmEx = unit.ListQtxmEx;
                             foreach (QingBiaoData qtxx in ListQtxmEx)
                             {
-                                if (qtxx.DataType == EnumDataType.ZhuanYeGongChengZhanGuJia)
+                                if (qtxx.DataType == EnumDataType.Zygczg)
                                 {
                                     DataRow row = tSchema.NewRow();
                                     impCommon.NormalToRow(dicStatic, dicDy, qtxx.DicData, row, dicStr);
@@ -1967,7 +1968,7 @@ namespace Alvorio.Import
                             List<QingBiaoData> ListQtxmEx = unit.ListQtxmEx;
                             foreach (QingBiaoData qtxx in ListQtxmEx)
                             {
-                                if (qtxx.DataType == EnumDataType.JiRiGongChengLiang)
+                                if (qtxx.DataType == EnumDataType.Jrg)
                                 {
                                     DataRow row = tSchema.NewRow();
                                     impCommon.NormalToRow(dicStatic, dicDy, qtxx.DicData, row, dicStr);
@@ -1988,7 +1989,7 @@ namespace Alvorio.Import
                             ListQtxmEx = unit.ListQtxmEx;
                             foreach (QingBiaoData qtxx in ListQtxmEx)
                             {
-                                if (qtxx.DataType == EnumDataType.JiRiGongChengLiang)
+                                if (qtxx.DataType == EnumDataType.Jrg)
                                 {
                                     DataRow row = tSchema.NewRow();
                                     impCommon.NormalToRow(dicStatic, dicDy, qtxx.DicData, row, dicStr);
@@ -2058,7 +2059,7 @@ namespace Alvorio.Import
                             List<QingBiaoData> ListQtxmEx = unit.ListQtxmEx;
                             foreach (QingBiaoData qtxx in ListQtxmEx)
                             {
-                                if (qtxx.DataType == EnumDataType.JiRiGongChengLiang)
+                                if (qtxx.DataType == EnumDataType.Jrg)
                                 {
                                     // Each child of a daywork title becomes one row. The child
                                     // itself is passed to the row filler as the source data,
@@ -2086,7 +2087,7 @@ namespace Alvorio.Import
                             ListQtxmEx = unit.ListQtxmEx;
                             foreach (QingBiaoData qtxx in ListQtxmEx)
                             {
-                                if (qtxx.DataType == EnumDataType.JiRiGongChengLiang)
+                                if (qtxx.DataType == EnumDataType.Jrg)
                                 {
                                     foreach (var func in qtxx.Children)
                                     {
@@ -2152,7 +2153,7 @@ namespace Alvorio.Import
                             List<QingBiaoData> ListQtxmEx = unit.ListQtxmEx;
                             foreach (QingBiaoData qtxx in ListQtxmEx)
                             {
-                                if (qtxx.DataType == EnumDataType.ZongChengBaoFuWuFei)
+                                if (qtxx.DataType == EnumDataType.Zcbfwf)
                                 {
                                     DataRow row = tSchema.NewRow();
                                     impCommon.NormalToRow(dicStatic, dicDy, qtxx.DicData, row, dicStr);
@@ -2173,7 +2174,7 @@ namespace Alvorio.Import
                             ListQtxmEx = unit.ListQtxmEx;
                             foreach (QingBiaoData qtxx in ListQtxmEx)
                             {
-                                if (qtxx.DataType == EnumDataType.ZongChengBaoFuWuFei)
+                                if (qtxx.DataType == EnumDataType.Zcbfwf)
                                 {
                                     DataRow row = tSchema.NewRow();
                                     impCommon.NormalToRow(dicStatic, dicDy, qtxx.DicData, row, dicStr);
@@ -2236,7 +2237,7 @@ namespace Alvorio.Import
                             List<QingBiaoData> ListQtxmEx = unit.ListQtxmEx;
                             foreach (QingBiaoData qtxx in ListQtxmEx)
                             {
-                                if (qtxx.DataType == EnumDataType.FaBaoRenRenGongCaiLiao)
+                                if (qtxx.DataType == EnumDataType.FaBaoRenCl)
                                 {
                                     DataRow row = tSchema.NewRow();
                                     impCommon.NormalToRow(dicStatic, dicDy, qtxx.DicData, row, dicStr);
@@ -2257,7 +2258,7 @@ namespace Alvorio.Import
                             ListQtxmEx = unit.ListQtxmEx;
                             foreach (QingBiaoData qtxx in ListQtxmEx)
                             {
-                                if (qtxx.DataType == EnumDataType.FaBaoRenRenGongCaiLiao)
+                                if (qtxx.DataType == EnumDataType.FaBaoRenCl)
                                 {
                                     DataRow row = tSchema.NewRow();
                                     impCommon.NormalToRow(dicStatic, dicDy, qtxx.DicData, row, dicStr);
@@ -2310,7 +2311,7 @@ namespace Alvorio.Import
                         List<QingBiaoData> ListQtxmEx = unit.ListQtxmEx;
                         foreach (QingBiaoData qtxx in ListQtxmEx)
                         {
-                            if (qtxx.DataType == EnumDataType.ChengBaoRenRuZhangCaiLiaoCeFei)
+                            if (qtxx.DataType == EnumDataType.ChengBaoRenCeCl)
                             {
                                 DataRow row = tSchema.NewRow();
                                 impCommon.NormalToRow(dicStatic, dicDy, qtxx.DicData, row, dicStr);
@@ -2352,7 +2353,7 @@ namespace Alvorio.Import
                         List<QingBiaoData> ListQtxmEx = unit.ListQtxmEx;
                         foreach (QingBiaoData qtxx in ListQtxmEx)
                         {
-                            if (qtxx.DataType == EnumDataType.ChengBaoRenRuZhangCaiLiaoZengShuiFei)
+                            if (qtxx.DataType == EnumDataType.ChengBaoRenZsCl)
                             {
                                 DataRow row = tSchema.NewRow();
                                 impCommon.NormalToRow(dicStatic, dicDy, qtxx.DicData, row, dicStr);
@@ -2394,7 +2395,7 @@ namespace Alvorio.Import
                         List<QingBiaoData> ListQtxmEx = unit.ListQtxmEx;
                         foreach (QingBiaoData qtxx in ListQtxmEx)
                         {
-                            if (qtxx.DataType == EnumDataType.JiaGongCaiLiao)
+                            if (qtxx.DataType == EnumDataType.Pscl)
                             {
                                 DataRow row = tSchema.NewRow();
                                 impCommon.NormalToRow(dicStatic, dicDy, qtxx.DicData, row, dicStr);
@@ -2452,7 +2453,7 @@ namespace Alvorio.Import
                             List<QingBiaoData> ListQtxmEx = unit.ListQtxmEx;
                             foreach (QingBiaoData qtxx in ListQtxmEx)
                             {
-                                if (qtxx.DataType == EnumDataType.TeShuShiGongCaiLiao)
+                                if (qtxx.DataType == EnumDataType.Tsxmzg)
                                 {
                                     DataRow row = tSchema.NewRow();
                                     impCommon.NormalToRow(dicStatic, dicDy, qtxx.DicData, row, dicStr);
@@ -2461,7 +2462,7 @@ namespace Alvorio.Import
                                     // Lx is set from the enum value that was used to select the
                                     // row, so rows from different categories that share one table
                                     // can be told apart.
-                                    row["Lx"] = EnumDataType.TeShuShiGongCaiLiao;
+                                    row["Lx"] = EnumDataType.Tsxmzg;
                                     if (hasGcLb)
                                     {
                                         row["GCType"] = unit.Lb.ToString();
@@ -2477,13 +2478,13 @@ namespace Alvorio.Import
                             ListQtxmEx = unit.ListQtxmEx;
                             foreach (QingBiaoData qtxx in ListQtxmEx)
                             {
-                                if (qtxx.DataType == EnumDataType.TeShuShiGongCaiLiao)
+                                if (qtxx.DataType == EnumDataType.Tsxmzg)
                                 {
                                     DataRow row = tSchema.NewRow();
                                     impCommon.NormalToRow(dicStatic, dicDy, qtxx.DicData, row, dicStr);
                                     row["DanWeiGCNo"] = unit.Bh;
                                     row["DanWeiGCName"] = unit.Mc;
-                                    row["Lx"] = EnumDataType.TeShuShiGongCaiLiao;
+                                    row["Lx"] = EnumDataType.Tsxmzg;
                                     if (hasGcLb)
                                     {
                                         row["GCType"] = unit.Lb.ToString();
@@ -2545,7 +2546,7 @@ namespace Alvorio.Import
                             List<QingBiaoData> ListQtxmEx = unit.ListQtxmEx;
                             foreach (QingBiaoData qtxx in ListQtxmEx)
                             {
-                                if (qtxx.DataType == EnumDataType.ChaiXiaoHuiShouDeShiGongCaiLiao)
+                                if (qtxx.DataType == EnumDataType.Cgbgf)
                                 {
                                     DataRow row = tSchema.NewRow();
                                     impCommon.NormalToRow(dicStatic, dicDy, qtxx.DicData, row, dicStr);
@@ -2554,7 +2555,7 @@ namespace Alvorio.Import
                                     row["DanWeiGCName"] = tbXm.Xmxx.Mc;
                                     // The Lx value matches the DataType used in the selection
                                     // above, so every row carries its own category.
-                                    row["Lx"] = EnumDataType.ChaiXiaoHuiShouDeShiGongCaiLiao;
+                                    row["Lx"] = EnumDataType.Cgbgf;
                                     if (hasGcLb)
                                     {
                                         row["GCType"] = unit.Lb.ToString();
@@ -2570,13 +2571,13 @@ namespace Alvorio.Import
                             ListQtxmEx = unit.ListQtxmEx;
                             foreach (QingBiaoData qtxx in ListQtxmEx)
                             {
-                                if (qtxx.DataType == EnumDataType.ChaiXiaoHuiShouDeShiGongCaiLiao)
+                                if (qtxx.DataType == EnumDataType.Cgbgf)
                                 {
                                     DataRow row = tSchema.NewRow();
                                     impCommon.NormalToRow(dicStatic, dicDy, qtxx.DicData, row, dicStr);
                                     row["DanWeiGCNo"] = unit.Bh;
                                     row["DanWeiGCName"] = unit.Mc;
-                                    row["Lx"] = EnumDataType.ChaiXiaoHuiShouDeShiGongCaiLiao;
+                                    row["Lx"] = EnumDataType.Cgbgf;
                                     if (hasGcLb)
                                     {
                                         row["GCType"] = unit.Lb.ToString();
@@ -2638,13 +2639,13 @@ namespace Alvorio.Import
                             List<QingBiaoData> ListQtxmEx = unit.ListQtxmEx;
                             foreach (QingBiaoData qtxx in ListQtxmEx)
                             {
-                                if (qtxx.DataType == EnumDataType.QiTaJiShuJingJiYongFei)
+                                if (qtxx.DataType == EnumDataType.Qtjysyf)
                                 {
                                     DataRow row = tSchema.NewRow();
                                     impCommon.NormalToRow(dicStatic, dicDy, qtxx.DicData, row, dicStr);
                                     row["DanWeiGCNo"] = tbXm.Xmxx.Bh;
                                     row["DanWeiGCName"] = tbXm.Xmxx.Mc;
-                                    row["Lx"] = EnumDataType.QiTaJiShuJingJiYongFei;
+                                    row["Lx"] = EnumDataType.Qtjysyf;
                                     if (hasGcLb)
                                     {
                                         row["GCType"] = unit.Lb.ToString();
@@ -2660,13 +2661,13 @@ namespace Alvorio.Import
                             ListQtxmEx = unit.ListQtxmEx;
                             foreach (QingBiaoData qtxx in ListQtxmEx)
                             {
-                                if (qtxx.DataType == EnumDataType.QiTaJiShuJingJiYongFei)
+                                if (qtxx.DataType == EnumDataType.Qtjysyf)
                                 {
                                     DataRow row = tSchema.NewRow();
                                     impCommon.NormalToRow(dicStatic, dicDy, qtxx.DicData, row, dicStr);
                                     row["DanWeiGCNo"] = unit.Bh;
                                     row["DanWeiGCName"] = unit.Mc;
-                                    row["Lx"] = EnumDataType.QiTaJiShuJingJiYongFei;
+                                    row["Lx"] = EnumDataType.Qtjysyf;
                                     if (hasGcLb)
                                     {
                                         row["GCType"] = unit.Lb.ToString();
@@ -2728,13 +2729,13 @@ namespace Alvorio.Import
                             List<QingBiaoData> ListQtxmEx = unit.ListQtxmEx;
                             foreach (QingBiaoData qtxx in ListQtxmEx)
                             {
-                                if (qtxx.DataType == EnumDataType.QiTaXiangMuQingDanJiFeiYong)
+                                if (qtxx.DataType == EnumDataType.QtxmQtfy)
                                 {
                                     DataRow row = tSchema.NewRow();
                                     impCommon.NormalToRow(dicStatic, dicDy, qtxx.DicData, row, dicStr);
                                     row["DanWeiGCNo"] = tbXm.Xmxx.Bh;
                                     row["DanWeiGCName"] = tbXm.Xmxx.Mc;
-                                    row["Lx"] = EnumDataType.QiTaXiangMuQingDanJiFeiYong;
+                                    row["Lx"] = EnumDataType.QtxmQtfy;
                                     if (hasGcLb)
                                     {
                                         row["GCType"] = unit.Lb.ToString();
@@ -2750,13 +2751,13 @@ namespace Alvorio.Import
                             ListQtxmEx = unit.ListQtxmEx;
                             foreach (QingBiaoData qtxx in ListQtxmEx)
                             {
-                                if (qtxx.DataType == EnumDataType.QiTaXiangMuQingDanJiFeiYong)
+                                if (qtxx.DataType == EnumDataType.QtxmQtfy)
                                 {
                                     DataRow row = tSchema.NewRow();
                                     impCommon.NormalToRow(dicStatic, dicDy, qtxx.DicData, row, dicStr);
                                     row["DanWeiGCNo"] = unit.Bh;
                                     row["DanWeiGCName"] = unit.Mc;
-                                    row["Lx"] = EnumDataType.QiTaXiangMuQingDanJiFeiYong;
+                                    row["Lx"] = EnumDataType.QtxmQtfy;
                                     if (hasGcLb)
                                     {
                                         row["GCType"] = unit.Lb.ToString();

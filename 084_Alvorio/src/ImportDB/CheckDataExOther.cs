@@ -2,6 +2,7 @@ namespace Alvorio.ImportDB
 {
     using DataBaseInterFace;
     using DataBaseInterFace.Model;
+    using UnitProject = DataBaseInterFace.Model.Dwgc;  // the unit project is the model's Dwgc
     using System;
     using System.Collections.Generic;
     using System.Linq;
@@ -65,7 +66,7 @@ namespace Alvorio.ImportDB
                 {
                     Dictionary<string, string> qfidLbList = new Dictionary<string, string>();
                     foreach (QingBiaoData qdDataEx in from o in gc.ListCsxm
-                                                      where o.DataType == EnumDataType.总价措施 && o.QfID == qfid
+                                                      where o.DataType == EnumDataType.Cs && o.QfID == qfid
                                                       select o)
                     {
                         // Only categories "1" to "5" must be unique within one fee ID. Rows of any
@@ -471,7 +472,7 @@ namespace Alvorio.ImportDB
                 if (gc.ListRcjhzMx.Count == 0)
                 {
                     zgclCount = (from o in gc.ListQtxmEx
-                                 where o.DataType == EnumDataType.暂估材料
+                                 where o.DataType == EnumDataType.Clzg
                                  select o).Count<QingBiaoData>();
                     useJpcl = true;
                 }
@@ -593,7 +594,7 @@ namespace Alvorio.ImportDB
                 List<string> list_csfy = list_fybz_tmp.Keys.ToList<string>();
                 list_fybz_tmp = new Dictionary<string, string>();
                 foreach (QingBiaoData qdTmp in from o in gc.ListQtxmEx
-                                               where o.DataType == EnumDataType.计日工
+                                               where o.DataType == EnumDataType.Jrg
                                                select o)
                 {
                     if (!(list_fybz_tmp.ContainsKey(qdTmp.QfID) || (qdTmp.QfID == "0")))
@@ -738,99 +739,99 @@ namespace Alvorio.ImportDB
             string checktye = "";
             switch (dt)
             {
-                case EnumDataType.分部:
+                case EnumDataType.FenBu:
                     checktye = "分部";
                     break;
 
-                case EnumDataType.分部分项:
+                case EnumDataType.QingDan:
                     checktye = "分部分项";
                     break;
 
-                case EnumDataType.总价措施:
+                case EnumDataType.Cs:
                     checktye = "总价措施";
                     break;
 
-                case EnumDataType.安全文明施工费:
+                case EnumDataType.Aqwmf:
                     checktye = "安全文明费";
                     break;
 
-                case EnumDataType.单价措施:
+                case EnumDataType.Cs2:
                     checktye = "单价措施";
                     break;
 
-                case EnumDataType.定额费用:
+                case EnumDataType.De:
                     checktye = "定额费用";
                     break;
 
-                case EnumDataType.定额下人材机:
+                case EnumDataType.DeRcj:
                     checktye = "定额下人材机";
                     break;
 
-                case EnumDataType.其他项目:
+                case EnumDataType.Qtxm:
                     checktye = "其他项目";
                     break;
 
-                case EnumDataType.暂列金额:
+                case EnumDataType.Zlje:
                     checktye = "暂列金额";
                     break;
 
-                case EnumDataType.暂估材料:
+                case EnumDataType.Clzg:
                     checktye = "暂估材料";
                     break;
 
-                case EnumDataType.专业工程暂估:
+                case EnumDataType.Zygczg:
                     checktye = "专业工程暂估";
                     break;
 
-                case EnumDataType.计日工:
+                case EnumDataType.Jrg:
                     checktye = "计日工";
                     break;
 
-                case EnumDataType.总承包服务费:
+                case EnumDataType.Zcbfwf:
                     checktye = "总承包服务费";
                     break;
 
-                case EnumDataType.甲评材料:
+                case EnumDataType.Pscl:
                     checktye = "甲评材料";
                     break;
 
-                case EnumDataType.发包人材料:
+                case EnumDataType.FaBaoRenCl:
                     checktye = "发包人材料";
                     break;
 
-                case EnumDataType.指数材料:
+                case EnumDataType.ChengBaoRenZsCl:
                     checktye = "指数材料";
                     break;
 
-                case EnumDataType.差额材料:
+                case EnumDataType.ChengBaoRenCeCl:
                     checktye = "差额材料";
                     break;
 
-                case EnumDataType.单位工程费汇总表:
+                case EnumDataType.Dwhz:
                     checktye = "单位工程费汇总表";
                     break;
 
-                case EnumDataType.计日工明细:
+                case EnumDataType.JrgMx:
                     checktye = "计日工明细";
                     break;
 
-                case EnumDataType.规费税金:
+                case EnumDataType.Gfsj:
                     checktye = "规费税金";
                     break;
 
-                case EnumDataType.人材机汇总:
+                case EnumDataType.Rcjhz:
                     checktye = "人材机汇总";
                     break;
 
-                case EnumDataType.计价程序或者取费标准:
+                case EnumDataType.Jjcx:
                     checktye = "计价程序或者取费标准";
                     break;
 
-                case EnumDataType.配比材料:
+                case EnumDataType.Pbzc:
                     checktye = "配比材料";
                     break;
 
-                case EnumDataType.清单下人材机:
+                case EnumDataType.QdRcj:
                     checktye = "清单下人材机";
                     break;
             }

@@ -147,6 +147,11 @@ namespace DataBaseInterFace.Model
 
         public string SoftNum => DicData["SoftNum"];
 
+        public string SoftName => DicData["SoftName"];  // read by the ImportDB plug-in's CheckDataSoftNum
+
+        // Read by the CreatePdf plug-in's StartCreatePdf_Config: the units it prints. Nothing in the repo deselects one.
+        public bool IsSelected { get; set; } = true;
+
         public string MachineKey => DicData["MachineKey"];
 
         public string DogNum => DicData["DogNum"];

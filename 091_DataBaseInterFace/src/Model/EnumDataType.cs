@@ -310,6 +310,19 @@ namespace DataBaseInterFace.Model
         TypeA,
         TypeB,
         TypeC,
-        TypeE
+        TypeE,
+
+        // Record kinds the CreatePdf plug-in's report writers (079) filter by, under names this model does not
+        // hold and whose counterpart nothing in the repo tells (the kinds the same writers name and that the
+        // model does hold are joined in 079's files). Added at the end; no import makes records of these kinds.
+        Anzwsgcas, ByJeFlag, CSCLF, ChaifenQT, DanGeGongCheng, DataType_OtherGLF,
+        Decimal, DwgcQtxm, Excel, FaChengBaoJiaTable, FengBuFenXiang, Ffstcslist,
+        FjQtxmSjjflist, FjQtxmZjfylist, JDGCF, Jzs, Normal3, One,
+        QTZJ, QiTa_QingDan, QiTa_SuiDao, Qtfei, Qtfy, RuChangRenGongFei,
+        TotalDataType, Two, TypeSum1QtxmEx, WorType, XmType, Yj,
+        Ysbz, ZaoJiaYG_QTXM, Zgj, 其他项, 分部工程小计, 单价措施项目,
+        单位工程_其他项目, 单位工程其他项目, 备注项, 子目, 小计, 承包人材料,
+        措施_补充清单列表, 措施费汇总表, 措施费用, 暂, 清单差异项目, 表格分类,
+        货品, 费用调整
     }
 }

@@ -12,7 +12,7 @@ namespace Alvorio.CreatePdf
 	/// Each builder returns one TableContext whose row maps use the keys the PDF template reads.
 	/// Keep the key names unchanged.
 	/// </summary>
-	class GetReportData_SL
+	partial class GetReportData_SL
 	{
 		/// <summary>
 		/// Builds the general-notes table: a "Ⅰ" heading followed by its section rows, then a "Ⅱ"

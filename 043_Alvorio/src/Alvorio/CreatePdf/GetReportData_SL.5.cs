@@ -7,7 +7,7 @@ using Resources;
 
 namespace Alvorio.CreatePdf
 {
-    class GetReportData_SL
+    partial class GetReportData_SL
     {
         public static List<TableContext> GetReportData_Aqwmcsfjb_SL(ReportData gc, string args1, string args2)
         {

@@ -8,7 +8,7 @@ using ReportModels2;
 using System.Collections.Generic;
 namespace Alvorio.CreatePdf
 {
-    internal class GetReportData_SL
+    internal partial class GetReportData_SL
     {
         /// <summary>
         /// Running grand total of every leaf amount (Hj) written by any method in this class. It is

@@ -22,6 +22,7 @@ namespace Alvorio.CreatePdf
         public bool IsPrint { get; set; }
     }
 
+#if PDFCOMMON_043_COPY  // PdfCommon, PdfPageEvents, PdfPTableEvents: copies; 079_AlvorioCreatePdf/src/PdfCommon.cs (fuller: AddCellNoBoard_Left/Right) is built
     internal class PdfCommon
     {
         /// <summary>
@@ -911,4 +912,5 @@ namespace Alvorio.CreatePdf
             }
         }
     }
+#endif
 }

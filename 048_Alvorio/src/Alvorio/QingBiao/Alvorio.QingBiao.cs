@@ -10,8 +10,5 @@ namespace Alvorio.QingBiao
         object GetValue();
     }
 
-    /// <summary>
-    /// Takes the function's parsed argument expressions.
-    /// </summary>
-    public delegate object CalcEngineFunction(List<Expression> parms);
+    // CalcEngineFunction (the function's parsed argument expressions) stands in 067_AlvorioQingBiao/src/CalcEngineFunctionTable.cs, which is built.
 }

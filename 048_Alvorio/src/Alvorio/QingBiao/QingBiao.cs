@@ -158,9 +158,9 @@ namespace Alvorio.QingBiao
                 log.WriteLog("（描述法）清标开始");
             }
             log.WriteLog("（键值方式）比对开始");
-            welrimex.KzjProject = kzjxm;
+            welrimex.kzjxm = kzjxm;
             welrimex.isFormatSpecialStr = this.isFormatSpecialStr;
-            bool a = welrimex.RunChecks(zbxm, tbxm, ListConfigData_welrimex, log);
+            bool a = welrimex.StartWelrimex(zbxm, tbxm, ListConfigData_welrimex, log);
             if (!a)
             {
                 log.WriteLog("对于键值方式的比对,存在错误！");
@@ -179,7 +179,7 @@ namespace Alvorio.QingBiao
             }
 
             log.WriteLog("（计算错误检查）开始");
-            jscwjc.CompareProject = kzjxm;
+            jscwjc.kzjxm = kzjxm;
             bool c = jscwjc.StartJscwjc(zbxm, tbxm, ListConfigData_jscwjc, log);
             if (!c)
             {
