@@ -12,6 +12,7 @@ using System.Reflection;
 using System.Runtime.InteropServices;
 using System.Net;
 using Microsoft.Office.Tools.Word;
+using Microsoft.Office.Tools;
 namespace ElteVik
 {
     [global::Microsoft.VisualStudio.Tools.Applications.Runtime.StartupObjectAttribute(0)]

@@ -1,0 +1,9 @@
+// Stands in for Microsoft.Office.Core.RibbonControlSize of the Office core type library.
+namespace Microsoft.Office.Core
+{
+    public enum RibbonControlSize
+    {
+        RibbonControlSizeRegular = 0,
+        RibbonControlSizeLarge = 1
+    }
+}
