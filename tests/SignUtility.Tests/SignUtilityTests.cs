@@ -14,9 +14,9 @@ using ZipTool = sign::App_SignUtility.Business.ZipTool;
 using Transfer = sign::App_SignUtility.Business.DownloadUploadMultipleFiles;
 using SignFormMain = sign::App_SignUtility.FormMain;
 using BuyerSign = sign::alnedor.Business.OcxTrustSignPDFBuyer;
-using SignQRCodeVo = sign::alnedor.Business.Vo.QRCodeVo;
-using SignUserInfoVo = sign::alnedor.Business.Vo.UserInfoVo;
-using SignImageVo = sign::alnedor.Business.Vo.SignImageVo;
+using SignQRCodeVo = alnedor.Business.Vo.QRCodeVo;
+using SignUserInfoVo = alnedor.Business.Vo.UserInfoVo;
+using SignImageVo = alnedor.Business.Vo.SignImageVo;
 using SignEncryptService;
 
 namespace SignUtility.Tests
