@@ -7,7 +7,7 @@ using System.Windows.Forms;
 using System.Xml;
 using Alvorio.QB.QingBiaoEntity;
 using Alvorio.ZTBIntelligentEvaluation.Common;
-using AlvoRioCA;
+using static AlvoRioCA;
 using Alvorio.QB.QingBiaoHelper;
 
 namespace Alvorio.QB.AnBiaoBizlogic

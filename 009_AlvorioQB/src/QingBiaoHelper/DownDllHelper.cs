@@ -5,6 +5,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Alvorio.QB.QingBiaoModel;
+using Alvorio.QB.ZTBCoreService;
 
 namespace Alvorio.QB.QingBiaoHelper
 {

@@ -16,7 +16,7 @@ namespace Alvorio.QB.QingBiaoHelper
                 string path = AppDomain.CurrentDomain.BaseDirectory + "WebConfigFile.xml";
                 // The second argument 1 makes the file be decrypted before it is parsed.
                 XmlHelper xmlHelper = new XmlHelper(path, 1);
-                return xmlHelper.doc.SelectSingleNode("root/WebSite/add[@key='" + Key).Attributes["value"].Value;
+                return xmlHelper.doc.SelectSingleNode("root/WebSite/add[@key='" + Key + "']").Attributes["value"].Value;
             }
             catch (Exception ex)
             {

@@ -155,7 +155,7 @@ namespace Alvorio.QB.QingBiaoModel
             {
                 // Detail goes only to the log; the caller receives a generic message and isSuccess
                 // false, and globals set before the failure stay as assigned.
-                Common.Log.Write2LogFiles("初始化框架设置数据异常: " + ex.Message + Environment.NewLine + ex.StackTrace);
+                ZTBIntelligentEvaluation.Common.Log.Write2LogFiles("初始化框架设置数据异常: " + ex.Message + Environment.NewLine + ex.StackTrace);
                 res.msg = "初始化框架设置数据异常，请联系管理员"; res.isSuccess = false;
             }
             return res;

@@ -226,7 +226,7 @@ namespace Alvorio.QB.ZLGLAdvBizlogic
 			List<string> list = new List<string>();
 			for (int i = 1; i <= rder.NumberOfPages; i++)
 			{
-				PdfArray array = rder.GetPageN(i).GetAsArray(PdfName.ANNOTS);
+				PdfArray array = rder.GetPageN(i).GetAsArray(PdfName.Annots);
 				if (array == null || array.Length == 0)
 				{
 					continue;
@@ -234,7 +234,7 @@ namespace Alvorio.QB.ZLGLAdvBizlogic
 				foreach (PdfObject obj in array.ArrayList)
 				{
 					PdfDictionary dict = (PdfDictionary)PdfReader.GetPdfObject(obj);
-					if (dict.Get(PdfName.SUBTYPE).Equals(PdfName.LINK)
+					if (dict.Get(PdfName.Subtype).Equals(PdfName.Link)
 						&& dict.Get(PdfName.A) != null)
 					{
 						PdfDictionary pdfDict;
@@ -246,9 +246,9 @@ namespace Alvorio.QB.ZLGLAdvBizlogic
 						{
 							pdfDict = (PdfDictionary)PdfReader.GetPdfObject(dict.Get(PdfName.A));
 						}
-						if (pdfDict.Get(PdfName.S).Equals(PdfName.URI))
+						if (pdfDict.Get(PdfName.S).Equals(PdfName.Uri))
 						{
-							string str = pdfDict.GetAsString(PdfName.URI).ToUnicodeString();
+							string str = pdfDict.GetAsString(PdfName.Uri).ToUnicodeString();
 							if (!string.IsNullOrEmpty(str))
 							{
 								//判断是否需要直接文件链接

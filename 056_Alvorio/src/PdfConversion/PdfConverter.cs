@@ -2,7 +2,7 @@ using System;
 using System.Reflection;
 using System.Runtime.InteropServices;
 using Alvorio.ZTB.QingBiao.Common;
-using Alvorio.ZTB.QingBiao.AlvoRioQD;
+using static Alvorio.ZTB.QingBiao.AlvoRioQD;
 using rEwZbyqgGfrF5hK1HmT;
 
 namespace PdfConversion

@@ -5,7 +5,7 @@ using System.Windows.Forms;
 using System.Xml;
 using System.Xml.Schema;
 using Alvorio.ZTB.QingBiao.Common;
-using Alvorio.ZTB.QingBiao.AlvoRioQD;
+using static Alvorio.ZTB.QingBiao.AlvoRioQD;
 using rEwZbyqgGfrF5hK1HmT;
 
 namespace XmlSchemaChecking
@@ -197,9 +197,9 @@ namespace XmlSchemaChecking
                     strParht = node.Name + "\\" + strParht;
                     node = node.ParentNode;
                 }
-                if (strParht.StartsWith(@"\#document\"))
+                if (strParht.StartsWith(@"#document\"))
                 {
-                    strParht = strParht.Substring(@"\#document\".Length);
+                    strParht = strParht.Substring(@"#document\".Length);
                 }
                 // Drops the trailing backslash added by the loop.
                 strParht = strParht.TrimEnd(new char[] { '\\' });

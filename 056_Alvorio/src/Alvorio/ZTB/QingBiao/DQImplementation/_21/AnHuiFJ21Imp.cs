@@ -29,7 +29,7 @@ namespace Alvorio.ZTB.QingBiao.DQImplementation._21
             {
                 econ_XMMC = "";
                 econ_ZBGSMC = "";
-                Alvorio.Data.DB db = new Alvorio.Data.DB(Alvorio.Data.Connection.GetConnectionString_Access2007(econFilePath, ""), Alvorio.Data.ProviderType.Access);
+                Alvorio.Data.DB db = new Alvorio.Data.DB(Alvorio.Data.Connection.GetConnectionString_Access2007(econFilePath, ""), Alvorio.Data.ProviderType.Access2007);
                 string sql = ZBConsts.EconExecuteSql3 + fieldItems[0];
                 DataTable dtProject = db.ExecuteDataView(sql).Table;
                 DataRow dr = dtJSON.NewRow();
