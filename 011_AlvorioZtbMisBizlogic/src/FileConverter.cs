@@ -111,7 +111,9 @@ namespace Alvorio.ZtbMis.Bizlogic
 
                 // The image is re-encoded as JPEG no matter what the source format was. Pixels are
                 // taken as points, so the downscaled size matches the page.
-                image = iTextSharp.text.Image.GetInstance(bigmap, ImageFormat.Jpeg);//生成jpg
+                MemoryStream jpg = new MemoryStream();
+                bigmap.Save(jpg, ImageFormat.Jpeg);
+                image = iTextSharp.text.Image.GetInstance(jpg.ToArray());//生成jpg
                 bigmap.Dispose();
                 // NewPage puts each image on its own page.
                 document.NewPage();

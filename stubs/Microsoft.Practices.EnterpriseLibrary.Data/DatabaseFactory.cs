@@ -14,6 +14,17 @@ namespace Microsoft.Practices.EnterpriseLibrary.Data
     public static class DatabaseFactory
     {
         /// <summary>
+        /// The database the configuration's dataConfiguration section names as its defaultDatabase.
+        /// </summary>
+        public static Database CreateDatabase()
+        {
+            var settings = ConfigurationManager.GetSection(Configuration.DatabaseSettings.SectionName) as Configuration.DatabaseSettings;
+            if (settings == null || string.IsNullOrEmpty(settings.DefaultDatabase))
+                throw new ConfigurationErrorsException("The dataConfiguration section names no defaultDatabase.");
+            return CreateDatabase(settings.DefaultDatabase);
+        }
+
+        /// <summary>
         /// The argument is the name of a connectionStrings entry (its providerName picks the
         /// provider, SqlClient when empty) or, when no entry has that name, a SqlClient connection
         /// string itself.

@@ -263,7 +263,7 @@ namespace Alvorio.ZtbMis.Bizlogic.Common
                         {
                             if (context.Session["UserGuid"] == null||string.IsNullOrEmpty(context.Session["UserGuid"].ToString()))
                             {
-                                Alvorio.Frame.Common.LogHelper.Warn("检测到用户的登录信息异常");
+                                LogHelper.Warn("检测到用户的登录信息异常");
                                 context.Response.Write("检测到您的登录信息异常，请重新登录后下载!");
                                 return;
                             }
@@ -307,7 +307,7 @@ namespace Alvorio.ZtbMis.Bizlogic.Common
                                     encryGMKey = Alvorio.Frame.Bizlogic.Frame_Config.GetConfigValue("DownAttachGMEncryKey");
                                 if (string.IsNullOrEmpty(encryGMKey))
                                 {
-                                    Alvorio.Frame.Common.LogHelper.Error("加密密钥未配置，请配置系统参数DownAttachGMEncryKey",new Exception("加密密钥未配置"));
+                                    LogHelper.Error("加密密钥未配置，请配置系统参数DownAttachGMEncryKey",new Exception("加密密钥未配置"));
                                     throw new Exception("加密密钥未配置，请联系系统管理员");
                                 }
 
@@ -320,7 +320,7 @@ namespace Alvorio.ZtbMis.Bizlogic.Common
                     }
                     catch (Exception err)
                     {
-                        Frame.Common.LogHelper.Error("DownloadAttachment出错", err);
+                        LogHelper.Error("DownloadAttachment出错", err);
                         NoLog(context);
                         return;
                     }
@@ -384,7 +384,7 @@ namespace Alvorio.ZtbMis.Bizlogic.Common
                             }
                             catch (Exception err_java)
                             {
-                                Frame.Common.LogHelper.Error("下载失败", err_java);
+                                LogHelper.Error("下载失败", err_java);
                                 OutPutError(context, err_java.Message);
                                 return;
                             }
@@ -397,7 +397,7 @@ namespace Alvorio.ZtbMis.Bizlogic.Common
                     }
                     catch (Exception err)
                     {
-                        Frame.Common.LogHelper.Error("下载失败", err);
+                        LogHelper.Error("下载失败", err);
                         OutPutError(context, err.Message);
                         return;
                     }

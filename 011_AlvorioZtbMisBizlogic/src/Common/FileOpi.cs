@@ -7,7 +7,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Configuration;
 using ICSharpCode.SharpZipLib.Zip;
-using Alvorio.Frame.UserManage;
 
 /**
  * 文件:FileOpi.cs

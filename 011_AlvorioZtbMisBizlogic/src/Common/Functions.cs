@@ -3,7 +3,6 @@ using System.Web;
 using System.Text.RegularExpressions;
 using System.Security.Cryptography;
 using System.Security.Cryptography.X509Certificates;
-using Alvorio.Frame.UserManage;
 using System.IO;
 
 /**

@@ -3,12 +3,10 @@ using System.Collections.Generic;
 using System.Text;
 using AlvorioWebProxy.CaiHongLM;
 using Alvorio.Frame.Bizlogic;
-using Alvorio.WebbuilderInfo.Bizlogic.Sys;
 using Alvorio.ZtbMis.WebService.Bizlogic;
 using System.Xml;
 using Alvorio.ZtbMis.Bizlogic.Common;
 using System.Data;
-using Alvorio.Frame.Bizlogic.Sys;
 using Alvorio.ZtbDataEX.BizLogic;
 using Alvorio.ZtbDataEX.BizLogic.Entity;
 using ServiceStack.Redis;
@@ -16,7 +14,6 @@ using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using System.Net;
 using System.IO;
-using Alvorio.ZtbMis.WebService.YGB;
 
 namespace Alvorio.ZtbMis.Bizlogic.Sys
 {

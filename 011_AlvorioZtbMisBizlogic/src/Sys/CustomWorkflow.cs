@@ -15,11 +15,8 @@ using System.Linq;
 using Alvorio.ZFCGZtbMis.Bizlogic;
 using Alvorio.Messages.Bizlogic;
 using Alvorio.JSGCZtbMis.Bizlogic;
-using Alvorio.WebbuilderInfo.Bizlogic.Sys;
 using Alvorio.ZtbMis.Bizlogic.Common;
 using Alvorio.ZtbMis.Bizlogic;
-using Alvorio.YytzZtbMis.Bizlogic.Common;
-using Alvorio.ZFCGZtbMis.Bizlogic.Common;
 
 namespace Alvorio.ZtbMis.Bizlogic.Sys
 {
@@ -63,7 +60,7 @@ namespace Alvorio.ZtbMis.Bizlogic.Sys
                     + DanWeiGuid + "' WHERE  a.TaskCode='" + TaskCode + "'  and (isnull(b.DanWeiGuid,'" + DanWeiGuid + "')='" + DanWeiGuid
                     + "' or b.DanWeiGuid is null)";
             }
-            return Alvorio.Frame.Bizlogic.DB.ExecuteDataView(strSql, ConfigurationManager.ConnectionStrings["AlvorioMis_ConnectionString"].ConnectionString);
+            return Alvorio.MisBizLogic2.DB.ExecuteDataView(strSql, ConfigurationManager.ConnectionStrings["AlvorioMis_ConnectionString"].ConnectionString);
         }
         /// <summary>
         /// 获取定制的流程版本Guid

@@ -115,7 +115,7 @@ namespace Alvorio.ZtbMis.Bizlogic.Sys
 
         public bool IsPayMentNo(string PayMentNo)
         {
-            int cou = Alvorio.Frame.Bizlogic.DB.ExecuteToInt("select count(*) from CaiWu_ShouZhiItems where PayMentNo='" + SqlEscape(PayMentNo) + "'");
+            int cou = Alvorio.MisBizLogic2.DB.ExecuteToInt("select count(*) from CaiWu_ShouZhiItems where PayMentNo='" + SqlEscape(PayMentNo) + "'");
             if (cou > 0)
             {
                 return true;
@@ -179,7 +179,7 @@ namespace Alvorio.ZtbMis.Bizlogic.Sys
 
         public DataView GetShouZhiItem(string ItemGuid)
         {
-            return Alvorio.Frame.Bizlogic.DB.ExecuteDataView("select * from CaiWu_ShouZhiItems where ItemGuid='" + SqlEscape(ItemGuid) + "'");
+            return Alvorio.MisBizLogic2.DB.ExecuteDataView("select * from CaiWu_ShouZhiItems where ItemGuid='" + SqlEscape(ItemGuid) + "'");
         }
         /// <summary>
         /// 更新对账状态
@@ -190,11 +190,11 @@ namespace Alvorio.ZtbMis.Bizlogic.Sys
         {
             string returnStr = "";
             string sql = "select PayMentNo from CaiWu_ShouZhiItems where PayMentNo = '" + SqlEscape(PayMentNo) + "'";
-            returnStr = Alvorio.Frame.Bizlogic.DB.ExecuteToString(sql);
+            returnStr = Alvorio.MisBizLogic2.DB.ExecuteToString(sql);
             if (returnStr != "")
             {
                 sql = " update CaiWu_ShouZhiItems set IsDuiZHang = '1',DuiZHangDate = '" + SqlEscape(DuiZhangDate) + "',DZJinE ="+ (Convert.ToDecimal(JinE)/100).ToString()+"   where PayMentNo = '" + SqlEscape(PayMentNo) + "'  ";
-                Alvorio.Frame.Bizlogic.DB.ExecuteNonQuery(sql);
+                Alvorio.MisBizLogic2.DB.ExecuteNonQuery(sql);
                 return "1";
             }
             else
@@ -228,7 +228,7 @@ namespace Alvorio.ZtbMis.Bizlogic.Sys
                     Sql = "select isnull(sum(JinE),0) from CaiWu_ShouZhiItems where  datediff('day',to_char(ItemDate,'yyyy-mm-dd'),to_char('" + ItemDate.ToString() + "','yyyy-mm-dd'))=0 and ProjectType='" + SqlEscape(ProjectType) + "' and ItemType='0205' and isnull(IsZhiFu,'') = '1'";
                 }
             }
-            return Alvorio.Frame.Bizlogic.DB.ExecuteToString(Sql);
+            return Alvorio.MisBizLogic2.DB.ExecuteToString(Sql);
         }
 
         public int GetZhiFuCount(DateTime ItemDate)
@@ -237,13 +237,13 @@ namespace Alvorio.ZtbMis.Bizlogic.Sys
             {
                 string Sql = "select count(1) from CaiWu_ShouZhiItems where  datediff(dd,ItemDate,'" + ItemDate.ToString() + "')=0  and ItemType='0205' and isnull(IsZhiFu,'') = '1'";
 
-                return Alvorio.Frame.Bizlogic.DB.ExecuteToInt(Sql);
+                return Alvorio.MisBizLogic2.DB.ExecuteToInt(Sql);
             }
             else
             {
                 string Sql = "select count(1) from CaiWu_ShouZhiItems where  datediff('day',to_char(ItemDate,'yyyy-mm-dd'),to_char('" + ItemDate.ToString() + "','yyyy-mm-dd'))=0  and ItemType='0205' and isnull(IsZhiFu,'') = '1'";
 
-                return Alvorio.Frame.Bizlogic.DB.ExecuteToInt(Sql);
+                return Alvorio.MisBizLogic2.DB.ExecuteToInt(Sql);
             }
         }
         public int GetDuiZhangCount(DateTime DuiZhangDate)
@@ -252,13 +252,13 @@ namespace Alvorio.ZtbMis.Bizlogic.Sys
             {
                 string Sql = "select count(1) from CaiWu_ShouZhiItems where  datediff(dd,DuiZhangDate,'" + DuiZhangDate.ToString() + "')=0  and ItemType='0205' and isnull(IsDuiZHang,'') = '1'";
 
-                return Alvorio.Frame.Bizlogic.DB.ExecuteToInt(Sql);
+                return Alvorio.MisBizLogic2.DB.ExecuteToInt(Sql);
             }
             else
             {
                 string Sql = "select count(1) from CaiWu_ShouZhiItems where  datediff('day',to_char(DuiZhangDate,'yyyy-mm-dd'),to_char('" + DuiZhangDate.ToString() + "','yyyy-mm-dd'))=0 and ItemType='0205' and isnull(IsDuiZHang,'') = '1'";
 
-                return Alvorio.Frame.Bizlogic.DB.ExecuteToInt(Sql);
+                return Alvorio.MisBizLogic2.DB.ExecuteToInt(Sql);
             }
         }
         public string GetDuiZhangMoney(DateTime DuiZhangDate, string ProjectType)
@@ -290,7 +290,7 @@ namespace Alvorio.ZtbMis.Bizlogic.Sys
 
                 }
             }
-            return Alvorio.Frame.Bizlogic.DB.ExecuteToString(Sql);
+            return Alvorio.MisBizLogic2.DB.ExecuteToString(Sql);
         }
         /// <summary>
         /// 更新结算状态
@@ -315,11 +315,11 @@ namespace Alvorio.ZtbMis.Bizlogic.Sys
         {
             string returnStr = "";
             string sql = "select PayMentNo from CaiWu_ShouZhiItems where PayMentNo = '" + SqlEscape(PayMentNo) + "'";
-            returnStr = Alvorio.Frame.Bizlogic.DB.ExecuteToString(sql);
+            returnStr = Alvorio.MisBizLogic2.DB.ExecuteToString(sql);
             if (returnStr != "")
             {
                 sql = " update CaiWu_ShouZhiItems set IsJieSuan = '1',JieSuanDate = getdate(),JSJinE ="+(Convert.ToDecimal(JinE)/100).ToString()+"   where PayMentNo = '" + SqlEscape(PayMentNo) + "'";
-                Alvorio.Frame.Bizlogic.DB.ExecuteNonQuery(sql);
+                Alvorio.MisBizLogic2.DB.ExecuteNonQuery(sql);
                 return "1";
             }
             else
@@ -353,7 +353,7 @@ namespace Alvorio.ZtbMis.Bizlogic.Sys
                     Sql = "select isnull(sum(JSJinE),0) from CaiWu_ShouZhiItems where  datediff('day',to_char(ItemDate,'yyyy-mm-dd'),to_char('" + ItemDate.ToString() + "','yyyy-mm-dd'))=0 and ProjectType='" + SqlEscape(ProjectType) + "' and ItemType='0205' and isnull(IsJieSuan,'') = '1'";  
                 }
             }
-            return Alvorio.Frame.Bizlogic.DB.ExecuteToString(Sql);
+            return Alvorio.MisBizLogic2.DB.ExecuteToString(Sql);
         }
 
         public int GetJieSuanCount(DateTime ItemDate)
@@ -362,13 +362,13 @@ namespace Alvorio.ZtbMis.Bizlogic.Sys
             {
                 string Sql = "select count(1) from CaiWu_ShouZhiItems where  datediff(dd,ItemDate,'" + ItemDate.ToString() + "')=0  and ItemType='0205' and isnull(IsJieSuan,'') = '1'";
 
-                return Alvorio.Frame.Bizlogic.DB.ExecuteToInt(Sql);
+                return Alvorio.MisBizLogic2.DB.ExecuteToInt(Sql);
             }
             else
             {
                 string Sql = "select count(1) from CaiWu_ShouZhiItems where  datediff('day',to_char(ItemDate,'yyyy-mm-dd'),to_char('" + ItemDate.ToString() + "','yyyy-mm-dd'))=0  and ItemType='0205' and isnull(IsJieSuan,'') = '1'";
 
-                return Alvorio.Frame.Bizlogic.DB.ExecuteToInt(Sql);
+                return Alvorio.MisBizLogic2.DB.ExecuteToInt(Sql);
             }
         }
         /// <summary>

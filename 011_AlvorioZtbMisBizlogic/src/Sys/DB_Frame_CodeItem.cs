@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Linq;
 using System.Web;
-using Alvorio.MisBizLogic2.DAO;
 using Alvorio.MisBizLogic2.Entity;
 using Alvorio.MisBizLogic2.BL;
 

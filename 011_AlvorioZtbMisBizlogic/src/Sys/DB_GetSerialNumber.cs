@@ -6,7 +6,6 @@ using Alvorio.MisBizLogic2;
 using Alvorio.MisBizLogic2.Data;
 using Alvorio.MisBizLogic2.Entity;
 using Alvorio.MisBizLogic2.BL;
-using Alvorio.MisBizLogic2.DAO;
 
 namespace Alvorio.ZtbMis.Bizlogic.Sys
 {

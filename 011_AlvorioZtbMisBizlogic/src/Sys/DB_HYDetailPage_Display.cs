@@ -12,7 +12,6 @@ using Alvorio.ZtbMis.Bizlogic;
 using Alvorio.MisBizLogic2;
 using Alvorio.MisBizLogic2.BL;
 using Alvorio.MisBizLogic2.Entity;
-using Alvorio.MisBizLogic2.DAL;
 
 using Alvorio.ZtbMis.Bizlogic.Common;
 

@@ -747,7 +747,7 @@ From JSGC_TOUBIAODANWEI a LEFT JOIN JSGC_BiaoDuanInfo b on a.BiaoDuanGuid=b.Biao
             }
             else
             {
-                return Alvorio.Frame.Bizlogic.DB.ExecuteDataView(strsql);
+                return Alvorio.MisBizLogic2.DB.ExecuteDataView(strsql);
             }
         }
 

@@ -10,6 +10,7 @@ using System.Data.SqlClient;
 using Alvorio.MisBizLogic2;
 using System.Configuration;
 using System.Globalization;
+using TextBox = Alvorio.Web.UI.WebControls2X.TextBox;
 
 namespace Alvorio.ZtbMis.Bizlogic.Sys
 {

@@ -1,0 +1,42 @@
+using System.Collections.Generic;
+using Alvorio.ZtbMis.Bizlogic.Sys;
+using Xunit;
+
+namespace ZtbMis.Tests
+{
+    [Collection("database")]
+    public class DataAccessTests
+    {
+        private readonly TestDatabase db;
+
+        public DataAccessTests(TestDatabase db)
+        {
+            this.db = db;
+        }
+
+        [Fact]
+        public void AutoNumber_counts_up_per_name_and_prefix()
+        {
+            Assert.Equal("P0001", DB_AutoNumber.AutoNumber("test-serial", "P", 4));
+            Assert.Equal("P0002", DB_AutoNumber.AutoNumber("test-serial", "P", 4));
+            Assert.Equal("Q01", DB_AutoNumber.AutoNumber("test-serial", "Q", 2));
+        }
+
+        [Fact]
+        public void Judge_counts_a_section_decrypted_by_flag_or_by_an_unencrypted_tender_method()
+        {
+            db.Execute("insert into JSGC_BiaoDuanInfo values ('bd-flag', '1', 'G')");
+            db.Execute("insert into JSGC_BiaoDuanInfo values ('bd-open', '0', 'Q')");
+            db.Execute("insert into JSGC_BiaoDuanInfo values ('bd-closed', '0', 'G')");
+            db.Execute("insert into JSGC_ZBFileAndBD values ('file-closed', 'bd-closed')");
+
+            Dictionary<string, string> v = ChildProgram.Run("judge", db.Folder, "bd-flag:JSGC", "bd-open:JSGC", "bd-closed:JSGC", "file-closed:JSGC:J070", "bd-flag:99");
+
+            Assert.Equal("True", v["bd-flag:JSGC"]);
+            Assert.Equal("True", v["bd-open:JSGC"]);
+            Assert.Equal("False", v["bd-closed:JSGC"]);
+            Assert.Equal("False", v["file-closed:JSGC:J070"]);
+            Assert.Equal("False", v["bd-flag:99"]);
+        }
+    }
+}
