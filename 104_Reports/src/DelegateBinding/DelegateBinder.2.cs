@@ -11,7 +11,7 @@ namespace DelegateBinding
     /// <summary>
     /// Holds only a delegate type for actions that take one object.
     /// </summary>
-    internal class DelegateBinder
+    internal partial class DelegateBinder
     {
       internal delegate void ObjectAction(object o);
     }

@@ -7,7 +7,7 @@ namespace DelegateBinding
     /// <summary>
     /// Fills static delegate fields from metadata tokens at run time.
     /// </summary>
-    internal class DelegateBinder
+    internal partial class DelegateBinder
     {
         internal static Module assemblyModule;
 

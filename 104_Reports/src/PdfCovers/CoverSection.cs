@@ -3,7 +3,6 @@ using iTextSharp.text;
 using iTextSharp.text.pdf;
 using Alvorio.ZTB.Core;
 using ElvaLio;
-using Strings;
 
 namespace PdfCovers
 {

@@ -14,7 +14,7 @@ namespace PdfReportExport
     /// Builds one bid PDF per export call, writing the cover, the quotation, uploaded files and one
     /// chapter per unit project into the same document, and reporting progress to the host dialog.
     /// </summary>
-    class PdfReportBuilder
+    partial class PdfReportBuilder
     {
         TELLANOCreate dlgHost;
         private bool _locked = false;

@@ -11,7 +11,7 @@ using ElvaLio;
 
 namespace PdfReportExport
 {
-    internal class PdfReportBuilder
+    internal partial class PdfReportBuilder
     {
         private TELLANOCreate owner;
         [MethodImpl(MethodImplOptions.NoInlining)]  

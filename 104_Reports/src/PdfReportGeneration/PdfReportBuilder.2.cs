@@ -8,7 +8,7 @@ using iTextSharp.text;
 using System.Data.Common;
 namespace PdfReportGeneration
 {
-    internal class PdfReportBuilder
+    internal partial class PdfReportBuilder
     {
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]

@@ -12,7 +12,7 @@ namespace PdfReportGeneration
     /// bookmarked chapter for each /ROOT/Table1 sub-project. Progress goes to the dialog through
     /// the stored caller.
     /// </summary>
-    class PdfReportBuilder
+    partial class PdfReportBuilder
     {
         private ElvaLio.TELLANOCreate caller;
         /// <summary>

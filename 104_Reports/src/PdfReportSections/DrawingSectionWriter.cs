@@ -2,7 +2,6 @@ namespace PdfReportSections;
 
 using System.Runtime.CompilerServices;
 using StringResources;
-using DataQueries;
 using System;
 using System.Data;
 using Alvorio.ZTB.Core;

@@ -119,7 +119,7 @@ namespace PdfReporting
 }
 namespace PdfReports
 {
-    public class SummaryReportWriter
+    public partial class SummaryReportWriter
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
         private static PdfPTable CreateHeaderTable(PDFGenerate o)

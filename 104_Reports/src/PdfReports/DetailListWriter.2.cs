@@ -10,7 +10,7 @@ namespace PdfReports
     /// Writes the contractor detail section: one nine-column row per selected element, numbered
     /// from 1.
     /// </summary>
-    public class DetailListWriter
+    public partial class DetailListWriter
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
         private static PdfPTable CreateTable(PDFGenerate pdfGenerate)

@@ -11,7 +11,7 @@ namespace PdfReports
     /// <summary>
     /// 建筑工程清单计价表-汇总表
     /// </summary>
-    public class DetailListWriter
+    public partial class DetailListWriter
     {
         /// <summary>
         /// Row number shown in the first column of each priced item; it is static and shared, so it

@@ -5,7 +5,7 @@ using System.Data.OleDb;
 
 namespace PdfReports
 {
-	public class DetailListWriter
+	public partial class DetailListWriter
 	{
 		public DetailListWriter()
 		{

@@ -14,7 +14,7 @@ namespace PdfReports
 	/// Writes the report section that lists pricing items gathered from the bill-of-quantities XML
 	/// as a ten-column priced table, closed by a page subtotal row.
 	/// </summary>
-	public class DetailReportWriter
+	public partial class DetailReportWriter
 	{
 		public class Entity_Zycl
 		{

@@ -11,7 +11,7 @@ namespace PdfReports
 	/// Writes the per-unit-project quota table; each public method opens its own section, fills one
 	/// table and closes it with a section page break.
 	/// </summary>
-	internal class DetailReportWriter
+	public partial class DetailReportWriter
 	{
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		static PdfPTable CreateDetailHeaderTable(Alvorio.ZTB.Core.PDFGenerate o)

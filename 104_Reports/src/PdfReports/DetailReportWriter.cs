@@ -12,7 +12,7 @@ namespace PdfReports
     /// Writes the other-items page. Row numbering and the four column totals live in static fields
     /// that all calls share.
     /// </summary>
-    public class DetailReportWriter
+    public partial class DetailReportWriter
     {
         private static decimal JE_JyfAmount;
         private static decimal JE_ZhfAmount;

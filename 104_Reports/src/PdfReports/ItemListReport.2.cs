@@ -13,7 +13,7 @@ using PdfWriterDialog;
 
 namespace PdfReports
 {
-    public class ItemListReport
+    public partial class ItemListReport
     {
         /// <summary>
         /// Seven-column fee table. HeaderRows = 1 repeats the header row when the table breaks

@@ -7,7 +7,7 @@ using iTextSharp.text.pdf;
 
 namespace PdfReports
 {
-    public class ItemListReport
+    public partial class ItemListReport
     {
         #region 潜在风险问题及安全生产措施输出
         /// <summary>

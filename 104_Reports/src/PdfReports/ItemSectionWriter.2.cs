@@ -7,7 +7,7 @@ using System.Xml;
 
 namespace PdfReports
 {
-	public class ItemSectionWriter
+	public partial class ItemSectionWriter
 	{
 		/// <summary>
 		/// Six columns, and the first row repeats on every page. Columns four and five have no

@@ -11,7 +11,7 @@ namespace PdfReports
     /// Writes one PDF section with a seven-column table of item groups and their items, taking the
     /// rows from the XML held in the GlobalCache.
     /// </summary>
-    internal class ItemSectionWriter
+    internal partial class ItemSectionWriter
     {
         /// <summary>
         /// 创建表格。

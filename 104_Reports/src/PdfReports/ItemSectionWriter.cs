@@ -12,7 +12,7 @@ namespace PdfReports
 	/// Writes one report section: a nested item table with an 11-column header and a grand total
 	/// row. The running totals live in static fields, so two calls must never run at once.
 	/// </summary>
-	internal class ItemSectionWriter
+	internal partial class ItemSectionWriter
 	{
 		/// <summary>
 		/// Accumulated across the whole recursive walk; reset at the start of each WriteItemSection

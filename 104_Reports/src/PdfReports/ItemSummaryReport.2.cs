@@ -6,7 +6,7 @@ using Alvorio.PingBiao.QingBiao;
 
 namespace PdfReports
 {
-    public class ItemSummaryReport
+    public partial class ItemSummaryReport
     {
         /// <summary>
         /// Builds the nine-column certificate table header; each data row must add exactly nine

@@ -11,7 +11,7 @@ namespace PdfReports
     /** 
      * 报价文件
      */
-    public class ItemSummaryReport
+    public partial class ItemSummaryReport
     {
           /// <summary>
         /// 获得表头

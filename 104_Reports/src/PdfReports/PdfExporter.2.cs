@@ -11,7 +11,7 @@ namespace PdfReports
     /// <summary>
     /// 投标报价书PDF的生成。
     /// </summary>
-    internal class PdfExporter
+    internal partial class PdfExporter
     {
         private TELLANOCreate tellaNoCreate;
 

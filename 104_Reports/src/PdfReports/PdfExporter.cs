@@ -12,7 +12,7 @@ namespace PdfReports
     /// Writes the bid's summary bill of quantities to PDF and reports completion to the owning
     /// dialog.
     /// </summary>
-    class PdfExporter
+    partial class PdfExporter
     {
         private TELLANOCreate Parent = null;
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

@@ -5,7 +5,7 @@ using Alvorio.ZTB.Core;
 
 namespace PdfReports
 {
-    class PdfReportBuilder
+    partial class PdfReportBuilder
     {
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         static iTextSharp.text.pdf.PdfPTable CreateItemTable(PDFGenerate pdf)

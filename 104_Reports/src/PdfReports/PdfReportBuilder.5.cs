@@ -13,7 +13,7 @@ namespace PdfReports
     /// Writes the item-list section of the pricing document: one table per priced group found in
     /// the XML template, rows nested to any depth.
     /// </summary>
-    internal class PdfReportBuilder
+    public partial class PdfReportBuilder
     {
         /// <summary>
         /// Running sum for the fee group being printed. It is static, so it is reset before each

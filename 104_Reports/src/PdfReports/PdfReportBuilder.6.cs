@@ -13,7 +13,7 @@ using LocalizedStrings;
 
 namespace PdfReports
 {
-    class PdfReportBuilder
+    partial class PdfReportBuilder
     {
         [System.Runtime.CompilerServices.MethodImpl(
             System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

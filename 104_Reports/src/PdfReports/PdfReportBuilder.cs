@@ -9,7 +9,7 @@ using ElvaLio;
 
 namespace PdfReports
 {
-    public class PdfReportBuilder
+    public partial class PdfReportBuilder
     {
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -263,8 +263,8 @@ namespace PdfReports
                     // Flushes every 50 counted entries so the section does not hold every table at
                     // once. A category node counts once however many children it holds, and empty
                     // non-category nodes are skipped before the count.
-                    foreach (IElement item in (ArrayList)section) pdfGenerate.document.Add(item);
-					((ArrayList)section).Clear();
+                    foreach (IElement item in section) pdfGenerate.document.Add(item);
+					(section).Clear();
 					GC.Collect();
 				}
 			}
@@ -285,8 +285,8 @@ namespace PdfReports
 				pdfGenerate.AddInSection(table3, section);
 			}
             // Final flush for whatever the batched loop and the second list left in the section.
-            foreach (IElement item2 in (ArrayList)section) pdfGenerate.document.Add(item2);
-			((ArrayList)section).Clear();
+            foreach (IElement item2 in section) pdfGenerate.document.Add(item2);
+			(section).Clear();
 			pdfGenerate.NewSectionPage(section);
 			// Leaves the cache holding an empty chapter for the next report.
 			globalCache.chap = new Chapter(1);

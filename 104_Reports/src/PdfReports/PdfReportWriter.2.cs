@@ -9,7 +9,7 @@ using ElvaLio;
 
 namespace PdfReports
 {
-    public class PdfReportWriter
+    public partial class PdfReportWriter
     {
         /// <summary>
         /// Builds the four-column item table with a header row. Cells fill left to right, so every

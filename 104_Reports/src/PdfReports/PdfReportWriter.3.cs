@@ -14,7 +14,7 @@ namespace PdfReports
     /// Writes the tendered bill-of-quantities section. State is kept in static fields, so one
     /// report must be written at a time and calls must follow the order used in handleMethod.
     /// </summary>
-    public class PdfReportWriter
+    public partial class PdfReportWriter
     {
         private static decimal JE_ZHBDJ_SB;
         private static decimal JE_ZHBDJ_KHB1;
@@ -351,11 +351,11 @@ namespace PdfReports
                 // parts. The count carries on into the second loop.
                 if ((num % 50) == 0)
                 {
-                    foreach (IElement element2 in (ArrayList) section)
+                    foreach (IElement element2 in section)
                     {
                         pdfGenerate.document.Add(element2);
                     }
-                    ((ArrayList) section).Clear();
+                    (section).Clear();
                     GC.Collect();
                 }
             }
@@ -381,11 +381,11 @@ namespace PdfReports
                     num++;
                     if ((num % 50) == 0)
                     {
-                        foreach (IElement element3 in (ArrayList) section)
+                        foreach (IElement element3 in section)
                         {
                             pdfGenerate.document.Add(element3);
                         }
-                        ((ArrayList) section).Clear();
+                        (section).Clear();
                         GC.Collect();
                     }
                 }
@@ -402,11 +402,11 @@ namespace PdfReports
             }
             // Writes whatever is left after the last batch of 50. The clear afterwards keeps those
             // elements from being added again by a later section.
-            foreach (IElement element4 in (ArrayList) section)
+            foreach (IElement element4 in section)
             {
                 pdfGenerate.document.Add(element4);
             }
-            ((ArrayList) section).Clear();
+            (section).Clear();
             pdfGenerate.NewSectionPage(section);
             // Gives the next report section a fresh chapter, as is also done after the chapter is
             // added at the start.

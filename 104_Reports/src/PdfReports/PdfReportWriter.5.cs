@@ -8,7 +8,7 @@ using System.Xml;
 
 namespace PdfReports
 {
-	public class PdfReportWriter
+	public partial class PdfReportWriter
 	{
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private static PdfPTable CreateHeaderTable(PDFGenerate pdfGenerate, GlobalCache globalCache)

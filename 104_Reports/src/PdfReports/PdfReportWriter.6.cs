@@ -9,7 +9,7 @@ namespace PdfReports
   using System.Runtime.CompilerServices;
   using System.Xml;
 
-  public class PdfReportWriter
+  public partial class PdfReportWriter
   {
     private static decimal firstCostTotal;
     private static decimal secondCostTotal;
@@ -685,9 +685,9 @@ namespace PdfReports
           // and the section is cleared, which keeps memory bounded for large projects.
           if (num % 50 == 0)
           {
-            foreach (object element in (ArrayList) section)
+            foreach (object element in section)
               pdfGenerate.document.Add((IElement) element);
-            ((ArrayList) section).Clear();
+            (section).Clear();
             GC.Collect();
           }
         }
@@ -710,9 +710,9 @@ namespace PdfReports
             pdfGenerate.NewSectionPage(section);
           }
           // This group flushes after every child, not every 50.
-          foreach (object element in (ArrayList) section)
+          foreach (object element in section)
             pdfGenerate.document.Add((IElement) element);
-          ((ArrayList) section).Clear();
+          (section).Clear();
         }
         
         xmlBuildingItems = globalCache.doc_temp.SelectSingleNode(TextResources.StringTable.FdcRghE1Rx(5860));
@@ -748,9 +748,9 @@ namespace PdfReports
             pdfGenerate.AddInSection((IElement) pdfTable, section);
             pdfGenerate.NewSectionPage(section);
           }
-          foreach (object element in (ArrayList) section)
+          foreach (object element in section)
             pdfGenerate.document.Add((IElement) element);
-          ((ArrayList) section).Clear();
+          (section).Clear();
         }
       }
       // Leaves a new empty chapter in the cache for whatever is written next.

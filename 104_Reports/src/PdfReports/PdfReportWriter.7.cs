@@ -8,7 +8,7 @@ using Localization;
 
 namespace PdfReports
 {
-    public class PdfReportWriter
+    public partial class PdfReportWriter
     {
         /// <summary>
         /// These totals are static, so every call shares them. WriteDWGC must zero them before

@@ -12,7 +12,7 @@ namespace PdfReports
     /// Writes the cost-management appendix section: a caption, the filing entity line, then one
     /// table row per selected project followed by a subtotal row.
     /// </summary>
-    public class PdfReportWriter
+    public partial class PdfReportWriter
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
         private static PdfPTable Table(PDFGenerate pdfGenerate)

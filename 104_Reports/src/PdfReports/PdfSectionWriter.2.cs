@@ -2,7 +2,7 @@ using System.Runtime.CompilerServices;
 
 namespace PdfReports
 {
-	internal class PdfSectionWriter
+	public partial class PdfSectionWriter
 	{
 		/// <summary>
 		/// Builds the header row. Widths are relative, so the four columns take 1:2:3:1 of the

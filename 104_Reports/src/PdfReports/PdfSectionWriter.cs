@@ -12,7 +12,7 @@ namespace PdfReports
 	/// Writes the contact-information section: a five-column table of parties, consortium members
 	/// and their shares.
 	/// </summary>
-	public class PdfSectionWriter
+	public partial class PdfSectionWriter
 	{
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		private static PdfPTable CreateContactTable(PDFGenerate pdfGenerate)

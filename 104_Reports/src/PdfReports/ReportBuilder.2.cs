@@ -20,7 +20,7 @@ using Alvorio.ZTB.Core;
 
 namespace PdfReports
 {
-	class ReportBuilder
+	partial class ReportBuilder
 	{
 		/// <summary>
 		/// Doubles single quotes so a value can sit inside a quoted SQL literal built by string

@@ -13,7 +13,7 @@ using StringResources;
 
 namespace PdfReports
 {
-	internal class ReportBuilder
+	public partial class ReportBuilder
 	{
 		/// <summary>
 		/// Builds a fresh nine-column table with its header row already filled. Each section calls

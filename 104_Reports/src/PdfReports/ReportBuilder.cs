@@ -11,7 +11,7 @@ namespace PdfReports
     /// Writes one bid-document section: a title, a line naming the project, and a twelve-column
     /// table of items with their sub-items.
     /// </summary>
-    public class ReportBuilder
+    public partial class ReportBuilder
     {
         /// <summary>
         /// Inlining is turned off here, as it is for WriteReport.

@@ -11,7 +11,7 @@ using Alvorio.PingBiao.QingBiao;
 
 namespace PdfReports
 {
-    public class ReportSectionWriter
+    public partial class ReportSectionWriter
     {
         /// <summary>
         /// Builds the six-column table and writes its header row. Every data row written later must

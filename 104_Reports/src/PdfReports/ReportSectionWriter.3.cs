@@ -9,7 +9,7 @@ using ElvaLio;
 
 namespace PdfReports
 {
-public class ReportSectionWriter
+public partial class ReportSectionWriter
 {
     /// <summary>
     /// Builds the header row only; the caller fills the body rows through the same pdfGenerate, so

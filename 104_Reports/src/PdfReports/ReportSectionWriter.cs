@@ -10,7 +10,7 @@ namespace PdfReports
     /// Writes the quantity-list section and its maintenance variant into the current chapter, one
     /// table row per item node.
     /// </summary>
-    public class ReportSectionWriter
+    public partial class ReportSectionWriter
     {
         /// <summary>
         /// Header uses bold 9-point text; the caller resets the font before adding rows.

@@ -9,7 +9,7 @@ using iTextSharp.text.pdf;
 
 namespace PdfReports
 {
-    public class ReportWriter
+    public partial class ReportWriter
     {
         public static decimal HjAll = 0M;
 

@@ -9,7 +9,7 @@ using Strings = ResourceStrings.StringLookup;
 
 namespace PdfReports
 {
-    public class ReportWriter
+    public partial class ReportWriter
 	{
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private static PdfPTable CreateSummaryTable(PDFGenerate pdfGenerate)

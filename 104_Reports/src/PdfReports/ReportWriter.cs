@@ -8,7 +8,7 @@ using Microsoft.Practices.EnterpriseLibrary.Data;
 
 namespace PdfReports
 {
-    public class ReportWriter
+    public partial class ReportWriter
     {
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private static iTextSharp.text.pdf.PdfPTable CreateHeadPDFTable(PDFGenerate pdfGenerate, ElvaLio.GlobalCache globalCache)

@@ -10,7 +10,7 @@ using System.Xml;
 
 namespace PdfReports
 {
-    public class SectionReportWriter
+    public partial class SectionReportWriter
     {
         /// <summary>
         /// These strings are read from the resource table once, when the type is first used, and

@@ -7,7 +7,7 @@ using iTextSharp.text;
 
 namespace PdfReports
 {
-    public class SectionReportWriter
+    public partial class SectionReportWriter
     {
         /// <summary>
         /// Builds the ten-column table and its header row. The last four columns hold one nested

@@ -9,7 +9,7 @@ namespace PdfReports
     /// <summary>
     /// 比对单项汇总表
     /// </summary>
-    public class SummaryReportWriter
+    public partial class SummaryReportWriter
     {
         /// <summary>
         /// Builds the five-column grid whose widths are 1:4:2:2:2. The three plain header cells

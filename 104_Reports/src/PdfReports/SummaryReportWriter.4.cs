@@ -13,7 +13,7 @@ namespace PdfReports
     ///
     /// 说明：
     /// 1、变量定义的位置：将每个section段内的变量定义在方法内，这样便于查看代码
-    public class SummaryReportWriter
+    public partial class SummaryReportWriter
     {
         private static iTextSharp.text.pdf.PdfPTable CreatePSFbfxTable(PDFGenerate pdfGenerate, GlobalCache globalCache)
         {

@@ -10,7 +10,7 @@ namespace PdfReports
     /// <summary>
     /// 建筑工程清单计价表-技术措施项目清单计价汇总表1
     /// </summary>
-   public class SummaryReportWriter
+   public partial class SummaryReportWriter
     {
         /// <summary>
         /// 创建表格

@@ -8,7 +8,7 @@ using ReportStrings;
 
 namespace PdfReports
 {
-    public class SummaryReportWriter
+    public partial class SummaryReportWriter
     {
         private static PdfPTable WriteZygcTable(PDFGenerate pdfGenerate, GlobalCache gc)
         {

@@ -10,7 +10,7 @@ using Alvorio.PingBiao.QingBiao;
 
 namespace PdfReports
 {
-   public class SummaryReportWriter
+   public partial class SummaryReportWriter
     {
       
         private static PdfPTable createBD(PDFGenerate pdfGenerate)

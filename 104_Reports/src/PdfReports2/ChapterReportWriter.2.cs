@@ -7,7 +7,7 @@ using PdfWriterDialog;
 
 namespace PdfReports2
 {
-    public class ChapterReportWriter
+    public partial class ChapterReportWriter
     {
         private static PdfPTable CreateHeaderTable(PDFGenerate pdf)
         {

@@ -6,7 +6,7 @@ using System.Xml;
 
 namespace PdfReports2
 {
-    public class ChapterReportWriter
+    public partial class ChapterReportWriter
     {
 		public static void WriteZcbfwf(PDFGenerate pdfGenerate, PdfWriterDialog.GlobalCache globalCache)
 		{

@@ -9,7 +9,7 @@ using iTextSharp.text.pdf;
 
 namespace PdfReports2
 {
-    public class ItemSectionWriter
+    public partial class ItemSectionWriter
     {
 
         public static Decimal TotalThird = 0;

@@ -13,7 +13,7 @@ namespace PdfReports2
     /// Writes the bid letter section: a header line with project and lot names, then one six-column
     /// row per /Business/ROW node.
     /// </summary>
-    public class ItemSectionWriter
+    public partial class ItemSectionWriter
     {
         #region 分坐 投标函及投标函附录
 

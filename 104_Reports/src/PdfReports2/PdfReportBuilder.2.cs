@@ -9,7 +9,7 @@ using System.Data.SqlClient;
 
 namespace PdfReports2
 {
-    class PdfReportBuilder
+    partial class PdfReportBuilder
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
         private static PdfPTable CreateEightColumnTable(PDFGenerate pdf)

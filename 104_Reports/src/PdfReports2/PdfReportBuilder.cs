@@ -6,7 +6,7 @@ using System.Xml;
 
 namespace PdfReports2
 {
-	public class PdfReportBuilder
+	public partial class PdfReportBuilder
 	{
 		private static void WriteHeaderRow(PDFGenerate pdf)
 		{

@@ -9,7 +9,7 @@ using iTextSharp.text;
 using iTextSharp.text.pdf;
 namespace PdfReports2
 {
-    public class PdfReportWriter
+    public partial class PdfReportWriter
     {
         private static PdfPTable CreateTable(PDFGenerate pdfGenerate)
         {

@@ -7,7 +7,7 @@ using System.Xml;
 
 namespace PdfReports2
 {
-    public class PdfReportWriter
+    public partial class PdfReportWriter
     {
         /// <summary>
         /// Builds the eight-column header row. The six plain cells and the two-column nested cell

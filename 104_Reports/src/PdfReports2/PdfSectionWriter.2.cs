@@ -16,7 +16,7 @@ using System.Runtime.CompilerServices;
 
 namespace PdfReports2
 {
-    public class PdfSectionWriter
+    public partial class PdfSectionWriter
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
         static void WriteHeaderRow(PDFGenerate o)

@@ -7,7 +7,7 @@ using System.Xml;
 
 namespace PdfReports2
 {
-    public class PdfSectionWriter
+    public partial class PdfSectionWriter
     {
         /// <summary>
         /// 基坑支护工程报价表

@@ -5,7 +5,7 @@ using iTextSharp.text.pdf;
 
 namespace PdfReports2
 {
-    public class PdfSectionWriter
+    public partial class PdfSectionWriter
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
         private static PdfPTable CreateReviewTable(PDFGenerate pdfGenerate)

@@ -9,7 +9,7 @@ using System.Xml;
 
 namespace PdfReports2
 {
-    public class ReportSectionWriter
+    public partial class ReportSectionWriter
     {
         /// <summary>
         /// NoInlining keeps this method as its own stack frame, so it appears by name in stack

@@ -8,7 +8,7 @@ using PdfWriterDialog;
 
 namespace PdfReports2
 {
-  public class ReportSectionWriter
+  public partial class ReportSectionWriter
   {
     /// <summary>
     /// Shared by every writer method, so numbering runs on across nested groups and from the

@@ -6,7 +6,7 @@ using ReportDialog;
 
 namespace PdfReports2
 {
-    public class ReportWriter
+    public partial class ReportWriter
     {
         private static iTextSharp.text.pdf.PdfPTable ZBC_WriteHeadTable(PDFGenerate pdfGenerate, GlobalCache globalCache)
         {

@@ -6,7 +6,7 @@ using iTextSharp.text.pdf;
 
 namespace PdfReports2;
 
-public class ReportWriter
+public partial class ReportWriter
 {
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	private static PdfPTable CreateHeaderTable(PDFGenerate pdfGenerate)

@@ -11,7 +11,7 @@ using Microsoft.Practices.EnterpriseLibrary.Data;
 
 namespace PdfReports2
 {
-    public class SectionReportWriter
+    public partial class SectionReportWriter
     {
 
         #region 审定表

@@ -10,7 +10,7 @@ using System.Runtime.CompilerServices;
 
 namespace PdfReports2
 {
-    public class SectionReportWriter
+    public partial class SectionReportWriter
     {
 
 

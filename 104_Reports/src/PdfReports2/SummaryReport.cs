@@ -7,7 +7,7 @@ using System.Xml;
 
 namespace PdfReports2;
 
-public class SummaryReport
+public partial class SummaryReport
 {
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	private static PdfPTable CreateSummaryHeader(PDFGenerate pdfGenerate)

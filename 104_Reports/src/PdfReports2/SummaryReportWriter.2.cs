@@ -12,7 +12,7 @@ namespace PdfReports2
     using iTextSharp.text;
     using iTextSharp.text.html;
 
-    public class SummaryReportWriter
+    public partial class SummaryReportWriter
     {
         //工程造价汇总表
         private static PdfPTable createXMTable(PDFGenerate pdfGenerate)

@@ -13,7 +13,7 @@ namespace PdfReports2
     /// Writes the summary section: one row per child of the root node and a closing row with the
     /// summed amount.
     /// </summary>
-    public class SummaryReportWriter
+    public partial class SummaryReportWriter
     {
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private static PdfPTable CreateHeaderTable(PDFGenerate pdf)

@@ -5,7 +5,7 @@ using System.Xml;
 
 namespace PdfReports2
 {
-    public class SummaryReport
+    public partial class SummaryReport
     {
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         static PdfPTable CreateTable(Alvorio.ZTB.Core.PDFGenerate pdfGenerate)

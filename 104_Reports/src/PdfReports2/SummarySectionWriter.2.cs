@@ -12,7 +12,7 @@ namespace PdfReports2
     /// survey contracts, one for design contracts, a row per contract under each, and a grand
     /// total.
     /// </summary>
-    public class SummarySectionWriter
+    public partial class SummarySectionWriter
     {
 
         /// <summary>

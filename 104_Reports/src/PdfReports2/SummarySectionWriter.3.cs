@@ -12,7 +12,7 @@ namespace PdfReports2
     /// Same layout as DetailSectionWriter but with a smaller set of row types. The static counters
     /// and total share the same concurrency limits.
     /// </summary>
-    public class SummarySectionWriter
+    public partial class SummarySectionWriter
     {
         private static int xh_fbfx = 1;
         private static int xh = 1;

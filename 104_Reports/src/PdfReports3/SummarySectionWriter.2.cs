@@ -11,7 +11,7 @@ namespace PdfReports3
     /// <summary>
     /// 申请费用清单
     /// </summary>
-    public class SummarySectionWriter
+    public partial class SummarySectionWriter
     {
         /// <summary>
         /// Row counter shared by every call; WriteSqqd resets it to 1 so numbering restarts per

@@ -12,7 +12,7 @@ namespace PdfReports3
     /// Static totals make this writer unsafe to run for two sections at once; each call to
     /// WriteSummary resets the total before use.
     /// </summary>
-    public class SummarySectionWriter
+    public partial class SummarySectionWriter
     {
         private static decimal totalAmount = new decimal();
 

@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Runtime.CompilerServices;
 
-using DataQueries;
 using Alvorio.ZTB.Core;
 using StringResources;
 

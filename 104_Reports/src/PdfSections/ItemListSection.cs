@@ -6,7 +6,6 @@ using iTextSharp.text;
 using iTextSharp.text.pdf;
 using Alvorio.ZTB.Core;
 using ElvaLio;
-using Strings;
 
 namespace PdfSections
 {

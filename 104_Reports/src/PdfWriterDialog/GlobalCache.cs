@@ -6,7 +6,7 @@ namespace PdfWriterDialog
     /// <summary>
     /// Per-report shared state read while building sections.
     /// </summary>
-    public class GlobalCache
+    public partial class GlobalCache
     {
         public Chapter chap;
         public string strDwgcMC;

@@ -365,9 +365,9 @@ namespace Reports
                     // and the final flush after the loops writes whatever remains.
                     if (indx % 50 == 0)
                     {
-                        foreach (IElement e in (ArrayList)section)
+                        foreach (IElement e in section)
                            pdfGenerate.document.Add(e);
-                        ((ArrayList)section).Clear();
+                        (section).Clear();
                         //清空内存
                         System.GC.Collect();
                     }
@@ -388,9 +388,9 @@ namespace Reports
                     pdfGenerate.AddToCell2_NoBoard("第届中华人民改和国造价工程师职业大赛建设工程计量与计价软件大赛赛表格（ST-VP3.0.0.7）", 1, 12);
                     pdfGenerate.AddInSection(tb, section);
                 }
-                foreach (IElement e in (ArrayList)section)
+                foreach (IElement e in section)
                    pdfGenerate.document.Add(e);
-                ((ArrayList)section).Clear();
+                (section).Clear();
             }
             pdfGenerate.NewSectionPage(section);
             globalCache.chap = new Chapter(1);

@@ -11,7 +11,7 @@ using System.Xml;
 
 namespace Reports
 {
-	public class PdfSectionWriter
+	public partial class PdfSectionWriter
 	{
 		private static decimal ygfTotal;
 		private static decimal ysgsmTotal;

@@ -9,7 +9,7 @@ namespace Reports
     /// <summary>
     /// Writes the unit-project section: two titles, a number/name line, then the table header.
     /// </summary>
-    public   class PdfSectionWriter
+    public   partial class PdfSectionWriter
     {
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private static PdfPTable CreateTableAppHead(PDFGenerate pdfGenerate)

@@ -10,7 +10,7 @@ using System.Data;
 
 namespace Reports
 {
-	internal class ReportBuilder
+	internal partial class ReportBuilder
 	{
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private static PdfPTable CreateDetailTable(PDFGenerate pdf)

@@ -12,7 +12,7 @@ using PdfWriterDialog;
 using Alvorio.ZTB.Core;
 namespace Reports
 {
-    class ReportBuilder
+    partial class ReportBuilder
     {
         /// <summary>
         /// Doubles each single quote so a value can sit inside a quoted SQL literal. A null value

@@ -21,7 +21,7 @@ using B1HYeWXUTeM574ITsJ;
 
 namespace SummaryReports
 {
-    class SummaryReportBuilder
+    partial class SummaryReportBuilder
     {
         [MethodImplAttribute(MethodImplOptions.NoInlining)]
         static PdfPTable CreateQuoteTable(PDFGenerate pdf)

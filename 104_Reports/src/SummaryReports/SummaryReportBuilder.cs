@@ -10,7 +10,7 @@ namespace SummaryReports
     /// Adds summary chapters that list each unit's assessed value, safety and research allowances
     /// and the remainder, with a grand total of the assessed values.
     /// </summary>
-    class SummaryReportBuilder
+    partial class SummaryReportBuilder
     {
         
         /// <summary>

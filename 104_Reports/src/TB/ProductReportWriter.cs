@@ -129,7 +129,7 @@ namespace TB
 			// to the document and the section is emptied. This keeps the number of tables held in
 			// memory bounded on large bills. The page order stays the same because the flush
 			// happens after the table is added.
-			WriteItem(itemNode,materials,pdfGenerate,globalCache);pdfGenerate.AddToCell2_NoBoard(StringTable.Get(9984),1,14);pdfGenerate.AddInSection(table,section);itemCount++;if(itemCount%50==0){foreach(IElement element in (System.Collections.ArrayList)section){pdfGenerate.document.Add(element);}((System.Collections.ArrayList)section).Clear();GC.Collect();}}
+			WriteItem(itemNode,materials,pdfGenerate,globalCache);pdfGenerate.AddToCell2_NoBoard(StringTable.Get(9984),1,14);pdfGenerate.AddInSection(table,section);itemCount++;if(itemCount%50==0){foreach(IElement element in section){pdfGenerate.document.Add(element);}(section).Clear();GC.Collect();}}
 			
 			listNode=globalCache.doc_temp.SelectSingleNode(StringTable.Get(8782));
 			// Sub-items whose unit price is 0 or empty are skipped, so no table is written for
@@ -140,7 +140,7 @@ namespace TB
 			if(items.Count==0&&listNode.ChildNodes.Count==0){float[]widths=new float[]{1f,1f,1f,1f,1f,1f,1f,1f,1f,1f,1f,1f,1f,1f};PdfPTable table=pdfGenerate.CreatePDFTable(14,widths);WriteEmptyTable(pdfGenerate);pdfGenerate.AddToCell2_NoBoard(StringTable.Get(9984),1,14);pdfGenerate.AddInSection(table,section);}
 			// Whatever is still held in the section after the last flush is written to the
 			// document here.
-			foreach(IElement element in (System.Collections.ArrayList)section){pdfGenerate.document.Add(element);}((System.Collections.ArrayList)section).Clear();
+			foreach(IElement element in section){pdfGenerate.document.Add(element);}(section).Clear();
 			pdfGenerate.NewSectionPage(section);globalCache.chap=new Chapter(1);
 		}
 		/// <summary>

@@ -7,7 +7,7 @@ using iTextSharp.text.pdf;
 
 namespace App.Reports
 {
-	public class FbfxReport
+	public partial class FbfxReport
 	{
         //分部分项成本表
         private static iTextSharp.text.pdf.PdfPTable CreateFBFXTable(Alvorio.ZTB.Core.PDFGenerate pdfGenerate)

@@ -10,7 +10,7 @@ namespace App.Reports
 	/// <summary>
 	/// 清单报价表
 	/// </summary>
-	public class FbfxReport
+	public partial class FbfxReport
 	{
 		/// <summary>
 		/// 主表

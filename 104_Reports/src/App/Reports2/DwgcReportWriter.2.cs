@@ -8,7 +8,7 @@ using PdfWriterDialog;
 
 namespace App.Reports2
 {
-    public class DwgcReportWriter
+    public partial class DwgcReportWriter
     {
         private static decimal totalLRZE;
         private static decimal totalQZDZSR;

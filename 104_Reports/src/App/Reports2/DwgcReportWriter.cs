@@ -7,7 +7,7 @@ using System.Xml;
 
 namespace App.Reports2
 {
-    public class DwgcReportWriter
+    public partial class DwgcReportWriter
 	{
 		/// <summary>
 		/// Builds the four-column table with widths in ratio 1:5:2:2 and one header row, which

@@ -8,7 +8,7 @@ namespace App.Reports2 {
     using iTextSharp.text.pdf;
     using ElvaLio;
 
-    public class ReportSectionWriter {
+    public partial class ReportSectionWriter {
         private static string FontName() {
             return global::Resources.StringTable.kuuppCnvBT(320);
         }

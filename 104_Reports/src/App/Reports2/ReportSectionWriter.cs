@@ -4,7 +4,7 @@ using iTextSharp.text.pdf;
 
 namespace App.Reports2
 {
-    public class ReportSectionWriter
+    public partial class ReportSectionWriter
     {
         private static PdfPTable createWorksTable(PDFGenerate beg)
         {

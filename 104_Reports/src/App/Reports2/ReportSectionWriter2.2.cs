@@ -8,7 +8,7 @@ using PdfWriterDialog;
 
 namespace App.Reports2
 {
-	public class ReportSectionWriter2
+	public partial class ReportSectionWriter2
 	{
 		// 施工进度计划 PdfPTable
 		private static PdfPTable DrawSGJD_TABLE(PDFGenerate o)

@@ -10,7 +10,7 @@ using PdfWriterDialog;
 
 namespace App.Reports2
 {
-    public class ReportSectionWriter2
+    public partial class ReportSectionWriter2
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
         static PdfPTable CreateTable(PDFGenerate pdfGenerate)

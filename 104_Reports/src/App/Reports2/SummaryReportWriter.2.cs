@@ -12,7 +12,7 @@ namespace App.Reports2
     /// <summary>
     /// 电子标书打印处理类
     /// </summary>
-    public class SummaryReportWriter
+    public partial class SummaryReportWriter
     {
         /// <summary>
         /// Kept static so the recursive helpers FindJJAndKJ and FindJJAndKJ2 can write into them.

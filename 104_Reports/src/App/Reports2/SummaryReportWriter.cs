@@ -9,7 +9,7 @@ namespace App.Reports2
     /// <summary>
     /// 单位汇总
     /// </summary>
-    public class SummaryReportWriter
+    public partial class SummaryReportWriter
     {
         static PdfPTable CreateDWHZTable(PDFGenerate pdfGenerate)
         {

@@ -13,7 +13,7 @@ namespace App.Reports2
     /// Writes the cost-item section: title, project caption, and a five-column table read from the
     /// XML cache, with a rounded grand total row.
     /// </summary>
-    public class XmlSummaryWriter
+    public partial class XmlSummaryWriter
     {
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private static PdfPTable Table5Dwhzgczgysl(PDFGenerate pdfGenerate)

@@ -11,7 +11,7 @@ namespace App.Reports2
     /// <summary>
     /// Builds the same summary chapter from the exported bid XML instead of the database.
     /// </summary>
-    public class XmlSummaryWriter
+    public partial class XmlSummaryWriter
     {
         private static iTextSharp.text.pdf.PdfPTable CreateTable(PDFGenerate pdfGenerate)
         {

@@ -7,7 +7,7 @@ using Alvorio.PingBiao.QingBiao.Entity;
 
 namespace PdfWriterDialog2.QingBiao
 {
-	public class DB_PingBiao_Eval_QuFeiCheck_HeFei_XDEV2 : DB_PingBiao_Eval_QuFeiCheck
+	public partial class DB_PingBiao_Eval_QuFeiCheck_HeFei_XDEV2 : DB_PingBiao_Eval_QuFeiCheck
 	{
 		protected Dictionary<string, Dictionary<string, PingBiao_TB_FeiYongWJ>> BidItems;
 

@@ -12,7 +12,7 @@ namespace Reporting.Pdf
     /// <summary>
     /// Lists the main-material and equipment items taken from the template document.
     /// </summary>
-    public class ItemListSection
+    public partial class ItemListSection
     {
         private const string FontName = "STSONG";
 

@@ -11,7 +11,7 @@ namespace Reporting.Pdf
 	/// Writes the items chapter, a five-column list of children of one XML node showing quantities
 	/// and their units.
 	/// </summary>
-	public class ItemListSection
+	public partial class ItemListSection
 	{
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private static PdfPTable CreateHeaderTable(PDFGenerate pdfGenerate, GlobalCache globalCache)

@@ -5,7 +5,7 @@ namespace Reports.Pdf
 	using iTextSharp.text.pdf;
 	using PdfWriterDialog2;
 
-	public class ChapterReportWriter
+	public partial class ChapterReportWriter
 	{
 		/// <summary>
 		/// Builds the six-column header for the new-items table. HeaderRows = 1 repeats the first

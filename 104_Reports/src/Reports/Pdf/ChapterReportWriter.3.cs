@@ -8,7 +8,7 @@ using iTextSharp.text.pdf;
 
 namespace Reports.Pdf
 {
-    public class ChapterReportWriter
+    public partial class ChapterReportWriter
     {
         /// <summary>
         /// Static, so the count carries across calls to WriteChapter and the batch boundary does

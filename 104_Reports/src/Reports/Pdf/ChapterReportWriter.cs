@@ -15,7 +15,7 @@ namespace Reports.Pdf
     /// description paragraph and a seven-column cost table. Item groups are walked recursively
     /// through WriteGroup.
     /// </summary>
-    public class ChapterReportWriter
+    public partial class ChapterReportWriter
     {
         /// <summary>
         /// Builds the header rows of an item table: a label row with the item's attribute spanning
@@ -415,11 +415,11 @@ namespace Reports.Pdf
                     {
                         // Treats the section as an ArrayList, which iTextSharp's Section derives
                         // from, and hands each element to the document in order.
-                        foreach (IElement chunk in (ArrayList)section)
+                        foreach (IElement chunk in section)
                         {
                             pdfGenerate.document.Add(chunk);
                         }
-                        ((ArrayList)section).Clear();
+                        (section).Clear();
                         // Forces a collection after the flush, so the elements just handed off can
                         // be reclaimed before the next batch.
                         GC.Collect();
@@ -434,11 +434,11 @@ namespace Reports.Pdf
                 }
                 // Flushes the section after every top-level child, whether item or group. Nothing
                 // carries over from one child to the next.
-                foreach (IElement chunk in (ArrayList)section)
+                foreach (IElement chunk in section)
                 {
                     pdfGenerate.document.Add(chunk);
                 }
-                ((ArrayList)section).Clear();
+                (section).Clear();
             }
             // Leaves globalCache holding a fresh, empty chapter for the next writer.
             globalCache.chap = new Chapter(1);
@@ -721,11 +721,11 @@ namespace Reports.Pdf
                 // after the top-level child returns.
                 if (num % 50 == 0)
                 {
-                    foreach (IElement chunk in (ArrayList)section)
+                    foreach (IElement chunk in section)
                     {
                         pdfGenerate.document.Add(chunk);
                     }
-                    ((ArrayList)section).Clear();
+                    (section).Clear();
                     // Forces a collection after handing off the batch, to limit how much memory a
                     // long group holds at once.
                     GC.Collect();

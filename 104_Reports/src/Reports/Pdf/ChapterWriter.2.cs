@@ -11,7 +11,7 @@ namespace Reports.Pdf
     /// <summary>
     /// Writes the provisional material price chapter with a header-only table and no data rows.
     /// </summary>
-    public class ChapterWriter
+    public partial class ChapterWriter
     {
         private static int _chap = 1;
 

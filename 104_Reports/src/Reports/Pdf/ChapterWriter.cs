@@ -8,7 +8,7 @@ using iTextSharp.text.pdf;
 
 namespace Reports.Pdf
 {
-    public class ChapterWriter
+    public partial class ChapterWriter
     {
         #region 开评标记录 其他
 

@@ -130,11 +130,11 @@ namespace Reports.Pdf
 				// Moves everything queued in the section into the document and empties it, so
 				// memory use stays bounded by one top-level child (or by 50 tables, see the batch
 				// flush below).
-				foreach (IElement pdfElement in (ArrayList)section)
+				foreach (IElement pdfElement in section)
 				{
 					pdfGenerate.document.Add(pdfElement);
 				}
-				((ArrayList)section).Clear();
+				(section).Clear();
 			}
 			// Leaves a fresh chapter in the cache for whatever report is written next.
 			globalCache.chap = new Chapter(1);
@@ -680,11 +680,11 @@ namespace Reports.Pdf
 				{
 					continue;
 				}
-				foreach (IElement pdfElement in (ArrayList)section)
+				foreach (IElement pdfElement in section)
 				{
 					pdf.document.Add(pdfElement);
 				}
-				((ArrayList)section).Clear();
+				(section).Clear();
 				// Forces a collection after each batch so the released table objects are reclaimed
 				// before the next 50 are built.
 				GC.Collect();

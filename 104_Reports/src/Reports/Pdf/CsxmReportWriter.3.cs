@@ -7,7 +7,7 @@ using PdfWriterDialog;
 
 namespace Reports.Pdf
 {
-    public class CsxmReportWriter
+    public partial class CsxmReportWriter
     {
         #region Private Method 分部表格
 

@@ -9,7 +9,7 @@ using iTextSharp.text.html;
 
 namespace Reports.Pdf
 {
-    public class CsxmReportWriter
+    public partial class CsxmReportWriter
     {
 
         /// <summary>

@@ -5,7 +5,7 @@ using PdfWriterDialog;
 
 namespace Reports.Pdf
 {
-    public class ItemListWriter
+    public partial class ItemListWriter
     {
         /// <summary>
         /// Header row for a 12-column table: six plain headings, a nested 4-column price heading,

@@ -7,7 +7,7 @@ namespace Reports.Pdf
 	using System.Collections;
 	using System.Xml;
 
-	public class ItemListWriter
+	public partial class ItemListWriter
 	{
 		private static int jj = 1;
 

@@ -13,7 +13,7 @@ using System.Xml;
 
 namespace Reports.Pdf
 {
-    public class PdfReportWriter
+    public partial class PdfReportWriter
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
         public PdfReportWriter()

@@ -12,7 +12,7 @@ namespace Reports.Pdf
     /// <summary>
     /// 单位工程进度计划
     /// </summary>
-    public class PdfReportWriter
+    public partial class PdfReportWriter
     {
         /// <summary>
         /// Builds the six-column page header and the column-title row, and returns the table the

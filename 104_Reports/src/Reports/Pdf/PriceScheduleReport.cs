@@ -113,8 +113,8 @@ namespace Reports.Pdf
         // The section's contents are moved into the document after each top-level node, then the
         // section is emptied. Without this the section would keep every table for the whole run in
         // memory.
-        foreach (iTextSharp.text.IElement ii in (ArrayList)section) pdfGenerate.document.Add(ii);
-        ((ArrayList)section).Clear();
+        foreach (iTextSharp.text.IElement ii in section) pdfGenerate.document.Add(ii);
+        (section).Clear();
 
       }
       // A fresh chapter is left in the cache, so the next report section does not reuse the one
@@ -747,8 +747,8 @@ namespace Reports.Pdf
         // use. WriteReport flushes whatever remains.
         if (dfv % 50 == 0)
         {
-          foreach (iTextSharp.text.IElement ii in (ArrayList)section) pdf.document.Add(ii);
-          ((ArrayList)section).Clear();
+          foreach (iTextSharp.text.IElement ii in section) pdf.document.Add(ii);
+          (section).Clear();
           GC.Collect();
         }
       }

@@ -10,7 +10,7 @@ namespace Reports.Pdf
     /// <summary>
     /// 日工作量统计表
     /// </summary>
-    public class ReportSectionWriter
+    public partial class ReportSectionWriter
     {
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private static iTextSharp.text.pdf.PdfPTable CreateHeaderTable(Alvorio.ZTB.Core.PDFGenerate pdfGenerate, PdfWriterDialog.GlobalCache globalCache)

@@ -14,7 +14,7 @@ namespace Reports.Pdf
 	/// Writes the cost summary chapter of the report. Each qualifying section gets a heading and a
 	/// seven-column table of group totals, each followed by its priced item lines.
 	/// </summary>
-	public class ReportSectionWriter
+	public partial class ReportSectionWriter
 	{
 		/// <summary>
 		/// Builds an empty seven-column table whose first row repeats on every page. The title row

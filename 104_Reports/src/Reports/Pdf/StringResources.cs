@@ -158,7 +158,7 @@ namespace Reports.Front {
     }
 }
 namespace PdfReports2 {
-    public class ItemSectionWriter {
+    public partial class ItemSectionWriter {
 
         #region ItemSection
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

@@ -11,7 +11,7 @@ namespace Reports.Summary
     /// Builds the per-unit-project cost summary section: one parent row per query result, each
     /// followed by its child rows, all in one 12-column table.
     /// </summary>
-    class SummaryReport
+    partial class SummaryReport
     {
         /// <summary>
         /// Doubles single quotes so a value can sit inside a quoted SQL literal; null becomes an

@@ -9,7 +9,7 @@ using System.Windows.Forms;
 
 namespace Reports.Summary
 {
-    class SummaryReport
+    partial class SummaryReport
     {
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         static PdfPTable CreateSummaryHeaderTable(PDFGenerate perf)

@@ -87,18 +87,18 @@ namespace Reports.Tables
                 WritePricedEntries(pdfGenerate, globalCache, items, listNode, view, section, mxList);
                 // Elements are added to the document directly and the section list is cleared, so
                 // nothing is written twice when the section page is emitted below.
-                foreach (IElement pdfElement in (ArrayList)section)
+                foreach (IElement pdfElement in section)
                     pdfGenerate.document.Add(pdfElement);
-                ((ArrayList)section).Clear();
+                (section).Clear();
             }
             else
             {
                 XmlNode listNode = element.SelectSingleNode(StringResources.StringTable.GetString(12112));
                 ArrayList items = new ArrayList();
                 WriteBlankEntries(pdfGenerate, globalCache, items, listNode, section);
-                foreach (IElement pdfElement in (ArrayList)section)
+                foreach (IElement pdfElement in section)
                     pdfGenerate.document.Add(pdfElement);
-                ((ArrayList)section).Clear();
+                (section).Clear();
             }
             // Called after the section is emptied, so it only finalizes the section page and does
             // not re-add the flushed tables.
@@ -337,9 +337,9 @@ namespace Reports.Tables
                     // item lists.
                     if (entryCount % 500 == 0)
                     {
-                        foreach (IElement pdfElement in (ArrayList)section)
+                        foreach (IElement pdfElement in section)
                             pdf.document.Add(pdfElement);
-                        ((ArrayList)section).Clear();
+                        (section).Clear();
                         // Runs only after the list is cleared, so the flushed elements are no
                         // longer referenced by the section when collection happens.
                         GC.Collect();
@@ -387,9 +387,9 @@ namespace Reports.Tables
                     // table written in this chapter.
                     if (entryCount % 500 == 0)
                     {
-                        foreach (IElement pdfElement in (ArrayList)section)
+                        foreach (IElement pdfElement in section)
                             pdf.document.Add(pdfElement);
-                        ((ArrayList)section).Clear();
+                        (section).Clear();
                         GC.Collect();
                     }
                 }

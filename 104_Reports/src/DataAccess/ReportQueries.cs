@@ -1,0 +1,160 @@
+using System;
+using System.Data;
+using System.Data.OleDb;
+using System.Globalization;
+using PdfWriterDialog;
+
+namespace DataAccess
+{
+    /// <summary>
+    /// Runs the writers' queries against the report database the cache holds open (GlobalCache.Conn,
+    /// the Access file the writer set up). The SQL is the callers' own.
+    /// </summary>
+    internal static class ReportDb
+    {
+        internal static DataTable Table(GlobalCache cache, string sql)
+        {
+            OleDbConnection conn = cache.Conn;
+            bool opened = false;
+            if (conn.State != ConnectionState.Open)
+            {
+                conn.Open();
+                opened = true;
+            }
+            try
+            {
+                DataTable dt = new DataTable();
+                using (OleDbDataAdapter adapter = new OleDbDataAdapter(sql, conn))
+                {
+                    adapter.Fill(dt);
+                }
+                return dt;
+            }
+            finally
+            {
+                if (opened) conn.Close();
+            }
+        }
+
+        /// <summary>The first column of the first row as text; "" when there is no row.</summary>
+        internal static string Value(GlobalCache cache, string sql)
+        {
+            DataTable dt = Table(cache, sql);
+            if (dt.Rows.Count == 0 || dt.Columns.Count == 0) return "";
+            return Convert.ToString(dt.Rows[0][0]);
+        }
+
+        /// <summary>A number with two decimals; blank or non-numeric text is returned as given.</summary>
+        internal static string Two(string value)
+        {
+            decimal d;
+            if (string.IsNullOrEmpty(value) || !decimal.TryParse(value.Trim(), NumberStyles.Any, CultureInfo.InvariantCulture, out d)) return value;
+            return Math.Round(d, 2, MidpointRounding.AwayFromZero).ToString("F2", CultureInfo.InvariantCulture);
+        }
+    }
+
+    public class ReportQueries
+    {
+        public static DataTable GetDataTable(GlobalCache cache, string sql) { return ReportDb.Table(cache, sql); }
+        public static DataTable GetTableEng(GlobalCache cache, string sql) { return ReportDb.Table(cache, sql); }
+        public static DataTable ExecuteQuery(GlobalCache cache, string sql) { return ReportDb.Table(cache, sql); }
+        public static DataTable PAxJ2Gu5sj(GlobalCache cache, string sql) { return ReportDb.Table(cache, sql); }
+        public static string GetValue(GlobalCache cache, string sql) { return ReportDb.Value(cache, sql); }
+        public static DataTable QueryTable(GlobalCache cache, string sql) { return ReportDb.Table(cache, sql); }
+        public static string qsCJCAX93F(GlobalCache cache, string sql) { return ReportDb.Value(cache, sql); }
+        /// <summary>An amount as the tables print it: two decimals.</summary>
+        public static string FormatValue(string value) { return ReportDb.Two(value); }
+    }
+
+    public class DataQueries
+    {
+        public static DataTable GetDataTable(GlobalCache cache, string sql) { return ReportDb.Table(cache, sql); }
+        public static DataTable GetTable(GlobalCache cache, string sql) { return ReportDb.Table(cache, sql); }
+        public static DataTable QueryTable(GlobalCache cache, string sql) { return ReportDb.Table(cache, sql); }
+        public static DataTable SelectSql(GlobalCache cache, string sql) { return ReportDb.Table(cache, sql); }
+        public static DataTable KB5BE14QOs(GlobalCache cache, string sql) { return ReportDb.Table(cache, sql); }
+        public static DataTable xejFVIW6J(GlobalCache cache, string sql) { return ReportDb.Table(cache, sql); }
+        public static string GetScalar(GlobalCache cache, string sql) { return ReportDb.Value(cache, sql); }
+    }
+
+    public class DataQuery
+    {
+        public static DataTable EggfmI1QCm(GlobalCache cache, string sql) { return ReportDb.Table(cache, sql); }
+        public static DataTable P0re3atwrr(GlobalCache cache, string sql) { return ReportDb.Table(cache, sql); }
+        public static DataTable bxY8AF5Sm(GlobalCache cache, string sql) { return ReportDb.Table(cache, sql); }
+        public static string GetString(GlobalCache cache, string sql) { return ReportDb.Value(cache, sql); }
+    }
+
+    public class DataTableQuery
+    {
+        public static DataTable O1o1F4pM9I(GlobalCache cache, string sql) { return ReportDb.Table(cache, sql); }
+        public static DataTable GetDataTable(GlobalCache cache, string sql) { return ReportDb.Table(cache, sql); }
+    }
+
+    public class DataAccessHelper
+    {
+        public static DataTable N9mg5b2WHx(GlobalCache cache, string sql) { return ReportDb.Table(cache, sql); }
+        public static DataTable ExecuteDataset1(GlobalCache cache, string sql) { return ReportDb.Table(cache, sql); }
+        public static string l7KgVIMark(GlobalCache cache, string sql) { return ReportDb.Value(cache, sql); }
+    }
+
+    public class ReportDataAccess
+    {
+        public static DataTable GetDataTable(GlobalCache cache, string sql) { return ReportDb.Table(cache, sql); }
+        public static string GetValue(GlobalCache cache, string sql) { return ReportDb.Value(cache, sql); }
+    }
+
+    public class DatabaseQuery
+    {
+        public static DataTable coRmFdFYsP(GlobalCache cache, string sql) { return ReportDb.Table(cache, sql); }
+    }
+}
+
+namespace DataAccess
+{
+    public class QueryHelper
+    {
+        public static DataTable ExecuteDataTable(GlobalCache cache, string sql) { return ReportDb.Table(cache, sql); }
+    }
+
+    public class DataQueryService
+    {
+        public static DataTable GetDataTable(GlobalCache cache, string sql) { return ReportDb.Table(cache, sql); }
+    }
+
+    public class DrawingDataAccess
+    {
+        public static DataTable GetDataTable(GlobalCache cache, string sql) { return ReportDb.Table(cache, sql); }
+    }
+}
+
+namespace ElvaLio
+{
+    /// <summary>Query helpers of the ElvaLio writers (see DataAccess.ReportDb).</summary>
+    public static class Common
+    {
+        public static DataTable GetDataTable(PdfWriterDialog.GlobalCache cache, string sql) { return DataAccess.ReportDb.Table(cache, sql); }
+        public static string GetDataValue(PdfWriterDialog.GlobalCache cache, string sql) { return DataAccess.ReportDb.Value(cache, sql); }
+        /// <summary>An amount with two decimals.</summary>
+        public static string ConvertF2(string value) { return DataAccess.ReportDb.Two(value); }
+    }
+}
+
+namespace ElvaLio
+{
+    /// <summary>The query helpers under the name the ElvaLio writers import (see DataAccess).</summary>
+    public class ReportQueries : DataAccess.ReportQueries { }
+    public class DataQueries : DataAccess.DataQueries { }
+    public class DatabaseQuery : DataAccess.DatabaseQuery { }
+    public class DataQuery : DataAccess.DataQuery { }
+}
+
+// The writers below call the same query helpers by class names of their own namespaces.
+namespace ContractReports { internal class DataQuery : DataAccess.DataQuery { } }
+namespace SummaryReports { internal class DataQuery : DataAccess.DataQuery { } }
+namespace Reports { internal class DataQuery : DataAccess.DataQuery { } }
+namespace PdfCoverReports { internal class ReportDataAccess : DataAccess.ReportDataAccess { } }
+namespace PdfDetailReports { internal class ReportDataAccess : DataAccess.ReportDataAccess { } }
+namespace PdfItemReports { internal class ReportDataAccess : DataAccess.ReportDataAccess { } }
+namespace PdfReportGeneration { internal class DataQueries : DataAccess.DataQueries { } }
+namespace PdfReports { internal class DataQueries : DataAccess.DataQueries { } }

@@ -1,0 +1,73 @@
+using System;
+
+namespace PdfWriterDialog
+{
+    /// <summary>
+    /// The PDF creation host the drivers and exporters report to: it takes their progress
+    /// (percent, what is being written, detail) and hands it to whoever shows it through the
+    /// Progress event. Several method names are the same progress call under the names the
+    /// callers use.
+    /// </summary>
+    public class TELLANOCreate
+    {
+        /// <summary>Bookmark titles of the PDFs put into a bid document.</summary>
+        public const string CHAP_SIGN_ZBS = "招标书";
+        public const string CHAP_SIGN_HT = "合同";
+        public const string CHAP_SIGN_GG = "规格";
+
+        /// <summary>Bid document format versions.</summary>
+        public const string PBVERSION_416 = "416";
+        public const string PBVERSION_4 = "4";
+
+        /// <summary>The bill address written when the data has none.</summary>
+        public string QDAddCur = "";
+
+        public event Action<int, string, string> Progress;
+
+        public int LastPercent { get; private set; }
+        public string LastMessage { get; private set; }
+
+        public void ShowLbl(int percent, string message, string detail)
+        {
+            LastPercent = percent;
+            LastMessage = message;
+            if (Progress != null) Progress(percent, message, detail);
+        }
+
+        public void UpdateProgress(int percent, string message, string detail) { ShowLbl(percent, message, detail); }
+        public void ReportProgress(int percent, string message, string detail) { ShowLbl(percent, message, detail); }
+        public void ShowProgress(int percent, string message, string detail) { ShowLbl(percent, message, detail); }
+        public void SetMyProgress(int percent, string message, string detail) { ShowLbl(percent, message, detail); }
+        public void AdjustHostHeight(int percent, string message, string detail) { ShowLbl(percent, message, detail); }
+        public void Call(int percent, string message, string detail) { ShowLbl(percent, message, detail); }
+        public void u9omeFvyC(int percent, string message, string detail) { ShowLbl(percent, message, detail); }
+        public void V5W2UCmiE3(int percent, string message, string detail) { ShowLbl(percent, message, detail); }
+        public void IUaKW3VTkP(int percent, string message, string detail) { ShowLbl(percent, message, detail); }
+        public void sQowSc4UmW(int percent, string message, string detail) { ShowLbl(percent, message, detail); }
+        public void iJgeHoJaNk(int percent, string message, string detail) { ShowLbl(percent, message, detail); }
+        public void UBGiwBZLd(int percent, string message, string detail) { ShowLbl(percent, message, detail); }
+        public void PNSItXifR6(int percent, string message, string detail) { ShowLbl(percent, message, detail); }
+    }
+}
+
+namespace ReportWriterDialog
+{
+    /// <summary>The same host under the name these writers use (see PdfWriterDialog.TELLANOCreate).</summary>
+    public class TELLANOCreate : PdfWriterDialog.TELLANOCreate
+    {
+    }
+}
+
+namespace ElvaLio
+{
+    /// <summary>The host the ElvaLio drivers report to; a class of the PdfWriterDialog.TELLANOCreate chain so every writer accepts it.</summary>
+    public class TELLANOCreate : ReportWriterDialog.TELLANOCreate
+    {
+    }
+
+    /// <summary>Font names of the PDF host.</summary>
+    public static class TELLANOCreater
+    {
+        public const string TimesFont = "c:/windows/fonts/times.ttf";
+    }
+}
