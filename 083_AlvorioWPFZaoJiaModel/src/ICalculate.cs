@@ -132,7 +132,7 @@ namespace Alvorio.WPF.ZaoJia.Model
         /// <summary>
         /// 根据配比分获取人材机汇总明细
         /// </summary>
-        List<ResourceSummary> CalPbByPbf(string GcGuid, List<QuotaItemDetail> ListDezc, Model.UndoRedos.UndoRedoData cmd = null);
+        List<ResourceSummary> CalPbByPbf(string GcGuid, List<QuotaItemDetail> ListDezc, Alvorio.WPF.ZaoJia.Model.UndoRedos.UndoRedoData cmd = null);
 
         /// <summary>
         /// 科目下（直接 or 间接）的分摊人材机，获取对应的人材机数量

@@ -7,7 +7,7 @@ namespace Alvorio.WPF.ZaoJia.Model
     /// or removing members can break previously saved data.
     /// </summary>
     [Serializable]
-    public class ManufactureCostEntry : Model.ModelBase
+    public class ManufactureCostEntry : ModelBase
     {
         /// <summary>
         /// new int() is zero, so Ysid starts at 0.

@@ -15,7 +15,7 @@ namespace Alvorio.WPF.ZaoJia.Model
 	/// serialized, including IsChaiFen.
 	/// </summary>
 	[Serializable]
-	public class MaterialCostItem : ModelBase
+	public partial class MaterialCostItem : ModelBase
 	{
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public bool isEqual(QuotaItemDetail rcj)

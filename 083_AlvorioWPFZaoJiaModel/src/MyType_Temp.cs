@@ -90,7 +90,12 @@ namespace Alvorio.WPF.ZaoJia.Model
         定额计价 = 1,
         SD17清单计价 = 201,
         SD17定额计价 = 101,
-        HB全费用清单计价 = 301
+        HB全费用清单计价 = 301,
+        // Written for the build: the kinds Settings keys column layouts by (OR-ed with 0, 1 or 3); their values
+        // are not known, these keep clear of the low bits.
+        清单 = 16,
+        概算 = 32,
+        其它 = 48
     }
 
     public enum EnumJglx

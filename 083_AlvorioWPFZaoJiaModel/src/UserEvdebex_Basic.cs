@@ -6,7 +6,7 @@ namespace Alvorio.WPF.ZaoJia.Model
 	/// Flat store of user preferences; every setter assigns the raw value with no range checks and
 	/// raises no change notification itself, so bound views won't refresh on their own.
 	/// </summary>
-	public class UserEvdebex_Basic : ModelBase
+	public partial class UserEvdebex_Basic : ModelBase
 	{
 		private int evdebexCzzt;
 

@@ -4,7 +4,7 @@ namespace Alvorio.WPF.ZaoJia.Model
     /// One extra setting row. value holds the current setting and defaultvalue the value it can be
     /// reset to.
     /// </summary>
-    public class UserEvdebex_Basic_Expand : ModelBase
+    public partial class UserEvdebex_Basic_Expand : ModelBase
     {
         public string key
         {

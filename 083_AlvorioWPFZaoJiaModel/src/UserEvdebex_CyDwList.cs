@@ -1,6 +1,6 @@
 namespace Alvorio.WPF.ZaoJia.Model
 {
-    public class UserEvdebex_CyDwList:ModelBase
+    public partial class UserEvdebex_CyDwList:ModelBase
     {
         /// <summary>
         /// Only holds a unit name; this class adds no validation or uniqueness.

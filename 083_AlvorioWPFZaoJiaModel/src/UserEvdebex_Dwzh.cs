@@ -1,6 +1,6 @@
 namespace Alvorio.WPF.ZaoJia.Model
 {
-    public class UserEvdebex_Dwzh
+    public partial class UserEvdebex_Dwzh
     {
         private string _dw1;//单位1
         private string _dw2;//单位2

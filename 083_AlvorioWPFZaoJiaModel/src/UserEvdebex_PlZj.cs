@@ -3,7 +3,7 @@ namespace Alvorio.WPF.ZaoJia.Model
     /// <summary>
     /// One selectable entry for batch pricing. IsSelected marks whether it takes part in the run.
     /// </summary>
-    public class UserEvdebex_PlZj
+    public partial class UserEvdebex_PlZj
     {
         public string Name
         {

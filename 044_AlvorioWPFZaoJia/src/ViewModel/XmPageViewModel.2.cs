@@ -22,22 +22,10 @@ namespace Alvorio.WPF.ZaoJia.ViewModel
     public partial class XmPageViewModel : ModelBase, IViewModel, IMvvmData, IDisposable
     {
         #region 文件表及扩展解析类
-        /// <summary>
-        /// This is a public mutable field rather than a notifying property, so changing it raises
-        /// no change notification to bound views.
-        /// </summary>
-        public decimal OldValue = 0;
+        // OldValue stands in XmPageViewModel.cs.
         #endregion
         #region 工程信息
-        /// <summary>
-        /// 当前项目
-        /// </summary>
-        public XmProject_Data CurrentXm { get; set; }
-
-        /// <summary>
-        /// 工程树当前选中项
-        /// </summary>
-        public ZaoJia_Property XmtreeCurrent { get; set; }
+        // CurrentXm and XmtreeCurrent stand in XmPageViewModel.cs (with change notification).
         /// <summary>
         /// 是否显示专业
         /// </summary>

@@ -3,7 +3,7 @@ using BriraLin.GclZaojiaAPIV2.DB.Enum;
 
 namespace BriraLin.GclZaojiaAPIV2.DB.Filters
 {
-    public class ListFilterStatus : IFilterStatus
+    public partial class ListFilterStatus : IFilterStatus
     {
         /// <summary>
         /// Returns the same FilterType as ListFilter, marking this as the on/off record for that

@@ -17,7 +17,7 @@ namespace BriraLin.GclZaojiaAPIV2.DB.Filters
     [ServiceKnownType(typeof(TreeFilterStatus))]
     [Serializable]
     [DataContract]
-    public class TreeFilterStatus : IFilterStatus
+    public partial class TreeFilterStatus : IFilterStatus
     {
         public FilterType FilterType
         {
