@@ -2,16 +2,17 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using TelneRa.Properties;
+using AlvorioWinLib.Common.Properties;
+using TelneRa;
 using DSkin.Controls;
 using System.Drawing.Drawing2D;
 
-namespace TelneRa
+namespace AlvorioWinLib.Common
 {
     /// <summary>
     /// 提示对话框
     /// </summary>
-    public class MessageForm : DSkin.Forms.DSkinForm
+    public partial class MessageForm : DSkin.Forms.DSkinForm
     {
         public MessageForm()
         {

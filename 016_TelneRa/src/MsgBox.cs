@@ -1,12 +1,12 @@
 using System;
 
-namespace TelneRa
+namespace AlvorioWinLib.Common
 {
     /// <summary>
     /// Static helpers that each show a modal MessageForm and block until it closes. The number
     /// passed picks the icon and buttons.
     /// </summary>
-    public class MsgBox
+    public partial class MsgBox
     {
         #region 显示错误信息
         /// <summary>

@@ -1,6 +1,6 @@
 using DSkin.Forms;
 using TalreNex;
-using TorveRex.Bizlogic.Golobal;
+using static TorveRex.Bizlogic.Golobal;
 using TorveRex.Detection.Component;
 using TorveRex.Detection.Helper;
 using MessageObject;

@@ -2,7 +2,7 @@ using DSkin.Forms;
 using TalreNex;
 using TorveRex.Bizlogic.Attr;
 using TorveRex.Bizlogic.Db;
-using TorveRex.Bizlogic.Golobal;
+using static TorveRex.Bizlogic.Golobal;
 using TorveRex.Detection.Component;
 using TorveRex.Detection.Helper;
 using MessageObject;

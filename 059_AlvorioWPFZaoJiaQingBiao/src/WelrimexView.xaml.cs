@@ -24,15 +24,15 @@ namespace Alvorio.WPF.ZaoJia.QingBiao
             if (fg.ItemsSource == null) return;
             // Widths are set by index, so the bound source must expose at least nine columns or
             // this throws; column 8 gets the wide remainder.
-            fg.Columns[0].Width = 99;
-            fg.Columns[1].Width = 120;
-            fg.Columns[2].Width = 90;
-            fg.Columns[3].Width = 90;
-            fg.Columns[4].Width = 85;
-            fg.Columns[5].Width = 90;
-            fg.Columns[6].Width = 90;
-            fg.Columns[7].Width = 90;
-            fg.Columns[8].Width = 760;
+            fg.Columns[0].Width = new GridLength(99);
+            fg.Columns[1].Width = new GridLength(120);
+            fg.Columns[2].Width = new GridLength(90);
+            fg.Columns[3].Width = new GridLength(90);
+            fg.Columns[4].Width = new GridLength(85);
+            fg.Columns[5].Width = new GridLength(90);
+            fg.Columns[6].Width = new GridLength(90);
+            fg.Columns[7].Width = new GridLength(90);
+            fg.Columns[8].Width = new GridLength(760);
         }
         private void Window_Closed(object sender, EventArgs e)
         {

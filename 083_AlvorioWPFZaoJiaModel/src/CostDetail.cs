@@ -6,7 +6,7 @@ using Alvorio.WPF.ZaoJia.Common;
 namespace Alvorio.WPF.ZaoJia.Model
 {
     [Serializable]
-    public class CostDetail : ModelBase
+    public partial class CostDetail : ModelBase
     {
         private String _fymc;
         private String _zhangJie;

@@ -286,6 +286,24 @@ namespace Alvorio.WPF.ZaoJia.Model
     [Serializable]
     public partial class ZaoJia_GC_Zalremex : ModelBase
     {
+        /// <summary>明细编码</summary>
+        public string Bm { get; set; }
+        public string Value { get; set; }
+    }
+
+    [Serializable]
+    public partial class ZaoJia_GC_Czysmxb : ModelBase
+    {
+    }
+
+    [Serializable]
+    public partial class ZaoJia_GC_Worktask : ModelBase
+    {
+    }
+
+    [Serializable]
+    public partial class ZaoJia_GC_Workproject : ModelBase
+    {
     }
 
     [Serializable]

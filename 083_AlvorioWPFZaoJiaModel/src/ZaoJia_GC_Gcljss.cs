@@ -209,9 +209,10 @@ namespace Alvorio.WPF.ZaoJia.Model
         public void Expand(IEvdebexGroupRow data, bool IsExpand)
         {
             data.IsExpand = IsExpand;
-            if (data.Children != null && data.Children.Count > 0)
+            var temp = data as ZaoJia_GC_Gcljss;
+            if (temp.Children != null && temp.Children.Count > 0)
             {
-                foreach (var item in data.Children)
+                foreach (var item in temp.Children)
                 {
                     Expand(item, IsExpand);
                 }

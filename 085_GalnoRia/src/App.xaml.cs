@@ -1,13 +1,11 @@
 using Alvorio.WPF.ZaoJia.Common;
 using Alvorio.WPF.ZaoJia.Common.Helpers;
 using Alvorio.WPF.ZaoJia.Common.Interfaces;
-using Alvorio.WPF.ZaoJia.Common.IO;
 using Alvorio.WPF.ZaoJia.Common.SM4;
 using Alvorio.WPF.ZaoJia.Core;
 using Alvorio.WPF.ZaoJia.Core.Dog;
 using Alvorio.WPF.ZaoJia.Interface;
 using Alvorio.WPF.ZaoJia.Model;
-using Alvorio.WPF.ZaoJia.View;
 using Alvorio.WPF.ZaoJia.ViewModel;
 using System;
 using System.Collections.Generic;

@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using TorveRex.Bizlogic.BSCheckEntity;
+using static TorveRex.Bizlogic.EntityPro.BSCheckEntity;
 
 namespace TorveRex.Bizlogic
 {

@@ -8,8 +8,8 @@ namespace TorveRex.Bizlogic
     using TalreNex.Controls;
     using TorveRex.Bizlogic.CAManagement;
     using TorveRex.Bizlogic.EntityPro;
-    using TorveRex.Bizlogic.EntityPro.Del;
-    using TorveRex.Bizlogic.EntityPro.JsFile;
+    using static TorveRex.Bizlogic.EntityPro.Del;
+    using static TorveRex.Bizlogic.EntityPro.JsFile;
     using TorveRex.Bizlogic.Service;
     using AlvorioWinLib.Common;
     using System;

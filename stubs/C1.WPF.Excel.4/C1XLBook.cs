@@ -33,8 +33,20 @@ namespace C1.WPF.Excel
         /// <summary>Writes the workbook: .xls as BIFF, anything else as .xlsx.</summary>
         public void Save(string fileName)
         {
-            IWorkbook wb = string.Equals(Path.GetExtension(fileName), ".xls", StringComparison.OrdinalIgnoreCase)
-                ? (IWorkbook)new HSSFWorkbook() : new XSSFWorkbook();
+            IWorkbook wb = ToNpoi(string.Equals(Path.GetExtension(fileName), ".xls", StringComparison.OrdinalIgnoreCase));
+            using (FileStream fs = File.Create(fileName))
+                wb.Write(fs);
+        }
+
+        /// <summary>Writes the workbook to a stream, as .xlsx.</summary>
+        public void Save(Stream stream)
+        {
+            ToNpoi(false).Write(stream, true);
+        }
+
+        private IWorkbook ToNpoi(bool xls)
+        {
+            IWorkbook wb = xls ? (IWorkbook)new HSSFWorkbook() : new XSSFWorkbook();
             Dictionary<XLStyle, ICellStyle> styles = new Dictionary<XLStyle, ICellStyle>();
             foreach (XLSheet s in Sheets)
             {
@@ -69,8 +81,7 @@ namespace C1.WPF.Excel
                     if (m.RowFrom != m.RowTo || m.ColumnFrom != m.ColumnTo)
                         sh.AddMergedRegion(new CellRangeAddress(m.RowFrom, m.RowTo, m.ColumnFrom, m.ColumnTo));
             }
-            using (FileStream fs = File.Create(fileName))
-                wb.Write(fs);
+            return wb;
         }
     }
 
@@ -93,7 +104,7 @@ namespace C1.WPF.Excel
             Name = name;
             Rows = new XLRowCollection();
             Columns = new XLColumnCollection();
-            MergedCells = new XLCellRangeCollection();
+            MergedCells = new XLCellRangeCollection { Sheet = this };
         }
 
         public string Name { get; set; }
@@ -146,13 +157,38 @@ namespace C1.WPF.Excel
         public int RowTo { get; set; }
         public int ColumnFrom { get; set; }
         public int ColumnTo { get; set; }
+
+        internal XLSheet Sheet;
+
+        /// <summary>The value of the range: held by its top-left cell.</summary>
+        public object Value
+        {
+            get { return Sheet == null ? null : Sheet[RowFrom, ColumnFrom].Value; }
+            set { if (Sheet != null) Sheet[RowFrom, ColumnFrom].Value = value; }
+        }
+
+        /// <summary>The style of the range: set on every cell of it.</summary>
+        public XLStyle Style
+        {
+            get { return Sheet == null ? null : Sheet[RowFrom, ColumnFrom].Style; }
+            set
+            {
+                if (Sheet == null) return;
+                for (int r = RowFrom; r <= RowTo; r++)
+                    for (int c = ColumnFrom; c <= ColumnTo; c++)
+                        Sheet[r, c].Style = value;
+            }
+        }
     }
 
     public class XLCellRangeCollection : List<XLCellRange>
     {
+        internal XLSheet Sheet;
+
         public XLCellRange Add(int rowFrom, int colFrom, int rowCount, int colCount)
         {
             XLCellRange r = new XLCellRange(rowFrom, rowFrom + rowCount - 1, colFrom, colFrom + colCount - 1);
+            r.Sheet = Sheet;
             Add(r);
             return r;
         }

@@ -56,7 +56,8 @@ namespace C1.WPF.FlexGrid
         public double TreeIndent { get; set; }
         public KeyAction KeyActionEnter { get; set; }
         public KeyAction KeyActionTab { get; set; }
-        public ClipboardPasteMode ClipboardPasteMode { get; set; }
+        public ClipboardCopyMode ClipboardPasteMode { get; set; }
+        public bool IsSynchronizedWithCurrentItem { get; set; }
         public bool AllowSorting { get; set; } = true;
         public int FrozenBottomRows { get; set; }
         public bool AreRowGroupHeadersFrozen { get; set; }
@@ -117,8 +118,27 @@ namespace C1.WPF.FlexGrid
                     Rows.Add(CreateBoundRow(item));
                 }
             }
+            OnLoadedRows(EventArgs.Empty);
+            OnItemsSourceChanged(EventArgs.Empty);
+        }
+
+        /// <summary>Raises ItemsSourceChanged once the rows of a new ItemsSource are made.</summary>
+        protected virtual void OnItemsSourceChanged(EventArgs e)
+        {
             EventHandler h = ItemsSourceChanged;
-            if (h != null) h(this, EventArgs.Empty);
+            if (h != null) h(this, e);
+        }
+
+        /// <summary>Raises LoadedRows (over all cells) after the rows are made from ItemsSource.</summary>
+        protected virtual void OnLoadedRows(EventArgs e)
+        {
+            EventHandler<CellRangeEventArgs> h = LoadedRows;
+            if (h != null) h(this, new CellRangeEventArgs(Cells, new CellRange(0, 0, Rows.Count - 1, Columns.Count - 1)));
+        }
+
+        /// <summary>Called before a group row opens or closes; this stand-in shows no group rows, so nothing calls it.</summary>
+        protected virtual void OnGroupCollapsedChanging(CellRangeEventArgs e)
+        {
         }
 
         /// <summary>The row made for each item of ItemsSource; derived grids return their own row type.</summary>
@@ -149,6 +169,7 @@ namespace C1.WPF.FlexGrid
 
         public void Select(int row, int col) { Selection = new CellRange(row, col); }
         public void Select(CellRange rng, bool scrollIntoView = true) { Selection = rng; }
+        public void Select(int row, int col, bool scrollIntoView) { Selection = new CellRange(row, col); }
 
         public object this[int row, int col]
         {
@@ -213,6 +234,24 @@ namespace C1.WPF.FlexGrid
             return -1;
         }
 
+        /// <summary>Writes the visible columns (a header row, then the shown text of each row) as an .xlsx workbook, whatever the file's extension.</summary>
+        public void Save(string fileName, FileFormat format)
+        {
+            C1.WPF.Excel.C1XLBook book = new C1.WPF.Excel.C1XLBook();
+            C1.WPF.Excel.XLSheet sheet = book.Sheets[0];
+            int x = 0;
+            foreach (Column col in Columns)
+            {
+                if (!col.Visible) continue;
+                sheet[0, x].Value = col.Header ?? col.ColumnName;
+                for (int r = 0; r < Rows.Count; r++)
+                    if (Rows[r].Visible) sheet[r + 1, x].Value = GetCellDisplayValue(r, col.Index);
+                x++;
+            }
+            using (System.IO.FileStream fs = System.IO.File.Create(fileName))
+                book.Save(fs);
+        }
+
         public void BeginUpdate() { _updating++; }
         public void EndUpdate() { if (_updating > 0) _updating--; }
         public bool IsUpdating { get { return _updating > 0; } }
@@ -221,11 +260,14 @@ namespace C1.WPF.FlexGrid
         public void AutoSizeColumn(int col, bool includeHeader = false) { }
         public void AutoSizeColumns(int col, int col2, double extraSpace) { }
         public void AutoSizeRows(int row, int row2, double extraSpace) { }
+        public void AutoSizeColumns(int col, int col2, double extraSpace, bool allowShrink, bool includeColumnHeaders) { }
+        public void AutoSizeRows(int row, int row2, double extraSpace, bool allowShrink) { }
         public void Invalidate() { }
 
         /// <summary>No layout is drawn by the stand-in, so no point lies in a cell.</summary>
         public CellRange GetCellRangeAtPoint(Point pt) { return CellRange.Empty; }
 
+        public event System.Windows.Input.MouseButtonEventHandler DoubleClick;
         public event EventHandler<CellRangeEventArgs> SelectionChanged;
         public event EventHandler<CellRangeEventArgs> SelectionChanging;
         public event EventHandler<CellEditEventArgs> BeginningEdit;

@@ -14,4 +14,5 @@ namespace C1.WPF.FlexGrid
     public enum KeyAction { None, MoveDown, MoveAcross, CycleOut }
     public enum ClipboardPasteMode { None, Normal }
     public enum DataAreas { HeaderSplit }
+    public enum FileFormat { OpenXml }
 }

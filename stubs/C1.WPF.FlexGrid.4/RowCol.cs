@@ -51,6 +51,7 @@ namespace C1.WPF.FlexGrid
         public object DataItem { get; set; }
         public double Height { get { return _height; } set { _height = value; ActualSize = value < 0 ? 0 : value; } }
         public double ActualHeight { get { return ActualSize; } }
+        public Brush Foreground { get; set; }
 
         /// <summary>The value of the cell in the given column (bound through the column's Binding, or kept in the row).</summary>
         public object this[int col]
@@ -139,6 +140,11 @@ namespace C1.WPF.FlexGrid
         public Type DataType { get; set; } = typeof(object);
         public string Format { get; set; }
         public HorizontalAlignment HorizontalAlignment { get; set; }
+        public HorizontalAlignment HeaderHorizontalAlignment { get; set; }
+        public bool TextWrapping { get; set; }
+
+        /// <summary>The name of the item property the column is bound to (its binding path).</summary>
+        public string BoundPropertyName { get { return Binding != null && Binding.Path != null ? Binding.Path.Path : null; } }
         public VerticalAlignment VerticalAlignment { get; set; }
         public double MinWidth { get; set; }
         public double MaxWidth { get; set; } = double.PositiveInfinity;
@@ -178,6 +184,12 @@ namespace C1.WPF.FlexGrid
         }
 
         public double DefaultSize { get; set; } = -1;
+
+        /// <summary>Runs the action on each row/column in order.</summary>
+        public void ForEach(Action<T> action)
+        {
+            foreach (T item in this.ToList()) action(item);
+        }
         public int Frozen { get; set; }
         public int MaxGroupLevel { get; set; }
     }

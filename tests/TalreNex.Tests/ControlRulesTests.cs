@@ -43,7 +43,10 @@ namespace TalreNex.Tests
         private static bool Refused(NumericTextBox box, char key)
         {
             object inner = typeof(NumericTextBox).GetField("duiTextBox1", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box);
-            Delegate handlers = (Delegate)inner.GetType().GetField("KeyPress", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(inner);
+            FieldInfo field = null;
+            for (Type t = inner.GetType(); field == null; t = t.BaseType)
+                field = t.GetField("KeyPress", BindingFlags.NonPublic | BindingFlags.Instance);
+            Delegate handlers = (Delegate)field.GetValue(inner);
             KeyPressEventArgs e = new KeyPressEventArgs(key);
             handlers.DynamicInvoke(inner, e);
             return e.Handled;

@@ -17,7 +17,7 @@ namespace DataBaseMatching
         /// <param name="template">报告模板</param>
         /// <param name="writer">PDF输出</param>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public static void WriteSummaryTableChapter(DataBaseInterFace.Model.ReportData project, iTextSharp.text.Chapter chapter, ReportTemplate template, PdfReports.PdfReportWriter writer)
+        public static void WriteSummaryTableChapter(DataBaseInterFace.Model.Dwgc project, iTextSharp.text.Chapter chapter, ReportTemplate template, PdfReports.PdfReportWriter writer)
         {
             // A blank page is inserted before this section starts.
             writer.AddBlankPages(1);
@@ -28,10 +28,10 @@ namespace DataBaseMatching
             iTextSharp.text.Font headerFont = writer.CreateFont(template.ReportTableHeader.Font, template.ReportTableHeader.FontSize, template.ReportTableHeader.FontStyle, template.ReportTableHeader.FontColor);
             iTextSharp.text.Font contentFont = writer.CreateFont(template.ReportTableContent.Font, template.ReportTableContent.FontSize, template.ReportTableContent.FontStyle, template.ReportTableContent.FontColor);
             //说明添加
-            Phrase note = new Phrase("客户所属县公司：", writer.CreateFont("宋体", 9f, iTextSharp.text.Font.NORMAL, iTextSharp.text.Color.BLACK));
+            Phrase note = new Phrase("客户所属县公司：", writer.CreateFont("宋体", 9f, iTextSharp.text.Font.NORMAL, Alvorio.CreatePdf.Color.BLACK));
             // The note text joins the two project fields with "---" and ends with the lead-in to
             // the evaluation time.
-            Chunk noteText = new Chunk(project.Mc + "---" + project.Bh + "对该工程的其他清单报价（含其他工程量）进行了清标，清标时间为", writer.CreateFont("宋体", 9f, iTextSharp.text.Font.NORMAL, iTextSharp.text.Color.BLACK));
+            Chunk noteText = new Chunk(project.Mc + "---" + project.Bh + "对该工程的其他清单报价（含其他工程量）进行了清标，清标时间为", writer.CreateFont("宋体", 9f, iTextSharp.text.Font.NORMAL, Alvorio.CreatePdf.Color.BLACK));
             note.Add(noteText);
             section.Add(note);
             float[] widths = { 1f, 4f, 2f, 2f, 2f, 2f, 2f, 2f, 2f };
@@ -97,7 +97,7 @@ namespace DataBaseMatching
         /// <param name="template">报告模板</param>
         /// <param name="writer">PDF输出</param>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public static void WriteFeeTableChapter(DataBaseInterFace.Model.ReportData project, iTextSharp.text.Chapter chapter, ReportTemplate template, PdfReports.PdfReportWriter writer)
+        public static void WriteFeeTableChapter(DataBaseInterFace.Model.Dwgc project, iTextSharp.text.Chapter chapter, ReportTemplate template, PdfReports.PdfReportWriter writer)
         {
             // A blank page is inserted before this section starts.
             writer.AddBlankPages(1);
@@ -108,10 +108,10 @@ namespace DataBaseMatching
             iTextSharp.text.Font headerFont = writer.CreateFont(template.ReportTableHeader.Font, template.ReportTableHeader.FontSize, template.ReportTableHeader.FontStyle, template.ReportTableHeader.FontColor);
             iTextSharp.text.Font contentFont = writer.CreateFont(template.ReportTableContent.Font, template.ReportTableContent.FontSize, template.ReportTableContent.FontStyle, template.ReportTableContent.FontColor);
             //说明添加
-            Phrase note = new Phrase("客户所属县公司：", writer.CreateFont("宋体", 9f, iTextSharp.text.Font.NORMAL, iTextSharp.text.Color.BLACK));
+            Phrase note = new Phrase("客户所属县公司：", writer.CreateFont("宋体", 9f, iTextSharp.text.Font.NORMAL, Alvorio.CreatePdf.Color.BLACK));
             // The note text joins the two project fields with "---" and ends with the lead-in to
             // the evaluation time.
-            Chunk noteText = new Chunk(project.Mc + "---" + project.Bh + "对该工程的其他清单报价（含其他工程量）进行了清标，清标时间为", writer.CreateFont("宋体", 9f, iTextSharp.text.Font.NORMAL, iTextSharp.text.Color.BLACK));
+            Chunk noteText = new Chunk(project.Mc + "---" + project.Bh + "对该工程的其他清单报价（含其他工程量）进行了清标，清标时间为", writer.CreateFont("宋体", 9f, iTextSharp.text.Font.NORMAL, Alvorio.CreatePdf.Color.BLACK));
             note.Add(noteText);
             section.Add(note);
             float[] widths = { 1f, 5f, 5f, 2f, 2f, 2f };

@@ -168,7 +168,7 @@ namespace PdfReports
         /// <summary>
         /// 创建字体
         /// </summary>
-        public iTextSharp.text.Font CreateFont(string fontName, float size, int style, iTextSharp.text.Color color)
+        public iTextSharp.text.Font CreateFont(string fontName, float size, int style, Alvorio.CreatePdf.Color color)
         {
             string fontPath = null;
 
@@ -228,7 +228,7 @@ namespace PdfReports
         public iTextSharp.text.Chapter CreateChapter(string title, bool bookmarkOpen)
         {
             //创建字体
-            iTextSharp.text.Font font = CreateFont(AGl8yXvW02Wev9P3wRO.StringTable.AioakhsemS(11670), 1f, 0, iTextSharp.text.Color.WHITE);
+            iTextSharp.text.Font font = CreateFont(AGl8yXvW02Wev9P3wRO.StringTable.AioakhsemS(11670), 1f, 0, Alvorio.CreatePdf.Color.WHITE);
 
             iTextSharp.text.Paragraph paragraph = new iTextSharp.text.Paragraph(title, font);
 
@@ -386,7 +386,7 @@ namespace PdfReports
         public iTextSharp.text.Section AddSection2(string title, int indent, iTextSharp.text.Chapter chapter)
         {
             //创建字体
-            iTextSharp.text.Font font = CreateFont(AGl8yXvW02Wev9P3wRO.StringTable.AioakhsemS(11670), 1f, 0, iTextSharp.text.Color.WHITE);
+            iTextSharp.text.Font font = CreateFont(AGl8yXvW02Wev9P3wRO.StringTable.AioakhsemS(11670), 1f, 0, Alvorio.CreatePdf.Color.WHITE);
 
             iTextSharp.text.Section section = chapter.AddSection(new iTextSharp.text.Paragraph(title, font), indent);
             section.BookmarkTitle = title;
@@ -524,12 +524,12 @@ namespace PdfReports
                 //判定
                 if (part == AGl8yXvW02Wev9P3wRO.StringTable.AioakhsemS(21334))
                 {
-                    paragraph.Font = CreateFont(AGl8yXvW02Wev9P3wRO.StringTable.AioakhsemS(21146), font.Size, font.Style, iTextSharp.text.Color.BLACK);
+                    paragraph.Font = CreateFont(AGl8yXvW02Wev9P3wRO.StringTable.AioakhsemS(21146), font.Size, font.Style, Alvorio.CreatePdf.Color.BLACK);
                     paragraph.Add(part);
                 }
                 else if (delimiterChars.Contains(part))
                 {
-                    paragraph.Font = CreateFont(AGl8yXvW02Wev9P3wRO.StringTable.AioakhsemS(21138), font.Size, font.Style, iTextSharp.text.Color.BLACK);
+                    paragraph.Font = CreateFont(AGl8yXvW02Wev9P3wRO.StringTable.AioakhsemS(21138), font.Size, font.Style, Alvorio.CreatePdf.Color.BLACK);
                     paragraph.Add(part);
                 }
                 else
@@ -659,7 +659,7 @@ namespace PdfReports
                     int columnCount = table.NumberOfColumns;
                     for (int i = 0; i < columnCount; i++)
                     {
-                        AddCell(table, AGl8yXvW02Wev9P3wRO.StringTable.AioakhsemS(10484), 1, 1, 1, 5, CreateFont(AGl8yXvW02Wev9P3wRO.StringTable.AioakhsemS(11670), 9f, 0, iTextSharp.text.Color.BLACK));
+                        AddCell(table, AGl8yXvW02Wev9P3wRO.StringTable.AioakhsemS(10484), 1, 1, 1, 5, CreateFont(AGl8yXvW02Wev9P3wRO.StringTable.AioakhsemS(11670), 9f, 0, Alvorio.CreatePdf.Color.BLACK));
                     }
                 }
             }
@@ -682,7 +682,7 @@ namespace PdfReports
                     int columnCount = table.NumberOfColumns;
                     for (int i = 0; i < columnCount; i++)
                     {
-                        AddCell(table, AGl8yXvW02Wev9P3wRO.StringTable.AioakhsemS(10484), 1, 1, 1, 5, CreateFont(AGl8yXvW02Wev9P3wRO.StringTable.AioakhsemS(11670), 9f, 0, iTextSharp.text.Color.BLACK));
+                        AddCell(table, AGl8yXvW02Wev9P3wRO.StringTable.AioakhsemS(10484), 1, 1, 1, 5, CreateFont(AGl8yXvW02Wev9P3wRO.StringTable.AioakhsemS(11670), 9f, 0, Alvorio.CreatePdf.Color.BLACK));
                     }
                 }
             }
@@ -701,7 +701,7 @@ namespace PdfReports
             System.Drawing.Image image = System.Drawing.Image.FromStream(new System.IO.MemoryStream(System.IO.File.ReadAllBytes(imagePath)));
             if (image == null) { return; }
             //创建字体
-            CreateFont(AGl8yXvW02Wev9P3wRO.StringTable.AioakhsemS(11670), 12f, 0, iTextSharp.text.Color.BLACK);
+            CreateFont(AGl8yXvW02Wev9P3wRO.StringTable.AioakhsemS(11670), 12f, 0, Alvorio.CreatePdf.Color.BLACK);
             // An image smaller than A4 in both width and height is tiled onto a 1024 x 1362
             // canvas. Larger images are used as they are.
             if (image.Width < iTextSharp.text.PageSize.A4.Width && image.Height < iTextSharp.text.PageSize.A4.Height)
@@ -727,7 +727,7 @@ namespace PdfReports
             pdfImage.ScaleAbsolute(1024f, 786f);
             // The image is drawn by the page event on pages written from now on. Setting it again
             // replaces the earlier event.
-            pdfWriter.PageEvent = new hFVsMYQ43qpegmscjr.PageImageEvent(LoadBaseFont(), pdfImage, eventFlag);
+            pdfWriter.PageEvent = new PdfPageEvents.PageFooterEvent(LoadBaseFont(), pdfImage, eventFlag);
         }
         #endregion
 
@@ -861,7 +861,7 @@ namespace PdfReports
 
             // Only the first chunk's content is returned. A cell built from several chunks, like
             // the delimiter cells, yields just its first run.
-            return ((iTextSharp.text.Chunk)((System.Collections.ArrayList)cell.Phrase)[0]).Content;
+            return ((iTextSharp.text.Chunk)cell.Phrase[0]).Content;
         }
         #endregion
     }

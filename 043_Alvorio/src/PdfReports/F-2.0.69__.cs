@@ -25,8 +25,8 @@ namespace PdfReports
             _Paragraph.Alignment = 1;
             _Chapter.Add(_Paragraph);
 
-            iTextSharp.text.Phrase _Phrase = new iTextSharp.text.Phrase("单位名称：", p.CreateFont("Font/1", 9, 0, iTextSharp.text.Color.BLACK));
-            iTextSharp.text.Chunk _Chunk = new iTextSharp.text.Chunk(m.Xmxx.Mc, p.CreateFont("Font/1", 9, 0, iTextSharp.text.Color.BLACK));
+            iTextSharp.text.Phrase _Phrase = new iTextSharp.text.Phrase("单位名称：", p.CreateFont("Font/1", 9, 0, Alvorio.CreatePdf.Color.BLACK));
+            iTextSharp.text.Chunk _Chunk = new iTextSharp.text.Chunk(m.Xmxx.Mc, p.CreateFont("Font/1", 9, 0, Alvorio.CreatePdf.Color.BLACK));
             _Phrase.Add(_Chunk);
             _Chapter.Add(_Phrase);
 

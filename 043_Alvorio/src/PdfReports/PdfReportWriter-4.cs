@@ -9,7 +9,7 @@ namespace PdfReports
     partial class PdfReportWriter
     {
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public static void WriteStatementSection(DataBaseInterFace.Model.ReportData data, Chapter chapter, ReportModels.ReportEntry entry, PdfWriting.PdfReportWriter writer)
+        public static void WriteStatementSection(DataBaseInterFace.Model.Dwgc data, Chapter chapter, ReportModels.ReportEntry entry, PdfWriting.PdfReportWriter writer)
         {
             writer.SetPageLayout(1);
             Section section = writer.AddSection2(entry.ReportChapter, 1, chapter);
@@ -152,7 +152,7 @@ namespace PdfReports
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public static void WriteListingSection(DataBaseInterFace.Model.ReportData data, Chapter chapter, ReportModels.ReportEntry entry, PdfWriting.PdfReportWriter writer, string option)
+        public static void WriteListingSection(DataBaseInterFace.Model.Dwgc data, Chapter chapter, ReportModels.ReportEntry entry, PdfWriting.PdfReportWriter writer, string option)
         {
             writer.SetPageLayout(1);
             Section section = writer.AddSection2(entry.ReportChapter, 1, chapter);

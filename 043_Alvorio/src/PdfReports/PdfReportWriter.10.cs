@@ -178,7 +178,7 @@ namespace PdfReports
             decimal thirdTotal = 0;
             decimal fourthTotal = 0;
             decimal itemTotal = 0;
-            foreach (DataBaseInterFace.Model.ReportData node in from candidate in data.gGcList where PredicateCache.Instance.HasLbTwo(candidate) select candidate)
+            foreach (DataBaseInterFace.Model.Dwgc node in from candidate in data.gGcList where PredicateCache.Instance.HasLbTwo(candidate) select candidate)
             {
                 writer.AddTableCell(table, (rowNumber++).ToString(), 1, 1, Element.ALIGN_CENTER,
 5, contentFont);
@@ -205,7 +205,7 @@ namespace PdfReports
                 // The last column sums Hj over the matching entries of every child node; a unit
                 // without children or without matching entries shows zero.
                 decimal itemSum = 0;
-                foreach (DataBaseInterFace.Model.ReportData child in node.Children)
+                foreach (DataBaseInterFace.Model.Dwgc child in node.Children)
                 {
                     foreach (DataBaseInterFace.Model.QingBiaoData item in from candidate in child.ListDwhz where PredicateCache.Instance.IsFylbKindA(candidate) select candidate)
                     {

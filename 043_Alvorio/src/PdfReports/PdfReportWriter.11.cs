@@ -9,7 +9,6 @@ using iTextSharp.text.pdf;
 using DataBaseInterFace.Model;
 using System.Data;
 using Alvorio.CreatePdf;
-using Alvorio.CreatePdf.Element;
 using Alvorio.CreatePdf.StaticTable;
 using Alvorio.CreatePdf.StaticTable.Application;
 

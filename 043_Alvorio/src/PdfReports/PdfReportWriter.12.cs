@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using iTextSharp.text;
+using Color = Alvorio.CreatePdf.Color;
 using iTextSharp.text.pdf;
 using DataBaseInterFace.Model;
 using ReportModels;

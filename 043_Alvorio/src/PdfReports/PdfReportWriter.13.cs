@@ -7,6 +7,7 @@ namespace PdfReports {
 	using iTextSharp.text;
 	using iTextSharp.text.pdf;
 	using Alvorio.CreatePdf;
+	using ReportData = DataBaseInterFace.Model.Dwgc;
 	using ReportModels;
 	using PdfWriting;
 	using DataBaseInterFace.Model;

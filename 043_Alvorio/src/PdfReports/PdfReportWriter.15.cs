@@ -34,8 +34,8 @@ namespace PdfReports
             chapter.Add(title);
             // The label and section name use a fixed font, not the report settings, so they look
             // the same whatever the title and table fonts are.
-            Phrase sectionLabel = new Phrase("标段：", p.GetReportFont("宋体", 9f, 0, iTextSharp.text.Color.BLACK));
-            Chunk sectionName = new Chunk(m.Xmxx.Mc, p.GetReportFont("宋体", 9f, 0, iTextSharp.text.Color.BLACK));
+            Phrase sectionLabel = new Phrase("标段：", p.GetReportFont("宋体", 9f, 0, Alvorio.CreatePdf.Color.BLACK));
+            Chunk sectionName = new Chunk(m.Xmxx.Mc, p.GetReportFont("宋体", 9f, 0, Alvorio.CreatePdf.Color.BLACK));
             sectionLabel.Add(sectionName);
             chapter.Add(sectionLabel);
             float[] widths;
@@ -124,8 +124,8 @@ namespace PdfReports
             Paragraph title = new Paragraph(o.ReportTitle.Title, p.GetReportFont(o.ReportTitle.Font, o.ReportTitle.FontSize, o.ReportTitle.FontStyle, o.ReportTitle.FontColor));
             title.Alignment = 1;
             chapter.Add(title);
-            Phrase sectionLabel = new Phrase("标段：", p.GetReportFont("宋体", 9f, 0, iTextSharp.text.Color.BLACK));
-            Chunk sectionName = new Chunk(m.Xmxx.Mc, p.GetReportFont("宋体", 9f, 0, iTextSharp.text.Color.BLACK));
+            Phrase sectionLabel = new Phrase("标段：", p.GetReportFont("宋体", 9f, 0, Alvorio.CreatePdf.Color.BLACK));
+            Chunk sectionName = new Chunk(m.Xmxx.Mc, p.GetReportFont("宋体", 9f, 0, Alvorio.CreatePdf.Color.BLACK));
             sectionLabel.Add(sectionName);
             chapter.Add(sectionLabel);
             float[] widths;
@@ -194,8 +194,8 @@ namespace PdfReports
             Paragraph title = new Paragraph(o.ReportTitle.Title, p.GetReportFont(o.ReportTitle.Font, o.ReportTitle.FontSize, o.ReportTitle.FontStyle, o.ReportTitle.FontColor));
             title.Alignment = 1;
             chapter.Add(title);
-            Phrase sectionLabel = new Phrase("标段：", p.GetReportFont("宋体", 9f, 0, iTextSharp.text.Color.BLACK));
-            Chunk sectionName = new Chunk(m.Xmxx.Mc, p.GetReportFont("宋体", 9f, 0, iTextSharp.text.Color.BLACK));
+            Phrase sectionLabel = new Phrase("标段：", p.GetReportFont("宋体", 9f, 0, Alvorio.CreatePdf.Color.BLACK));
+            Chunk sectionName = new Chunk(m.Xmxx.Mc, p.GetReportFont("宋体", 9f, 0, Alvorio.CreatePdf.Color.BLACK));
             sectionLabel.Add(sectionName);
             chapter.Add(sectionLabel);
             float[] widths;

@@ -17,7 +17,7 @@ namespace PdfReports
 		/// merged into callers.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public static void BuildReport(DataBaseInterFace.Model.ReportData m, iTextSharp.text.Chapter o, ReportModels.ReportEntry p, PdfWriting.PdfReportWriter s)
+		public static void BuildReport(DataBaseInterFace.Model.Dwgc m, iTextSharp.text.Chapter o, ReportModels.ReportEntry p, PdfWriting.PdfReportWriter s)
 		{
 			// Called before the section is created so it applies to everything added below.
 			s.lxofETHI4S(1);
@@ -26,8 +26,8 @@ namespace PdfReports
 			// Alignment 1 is iTextSharp's centred alignment.
 			paragraph.Alignment = 1;
 			section.Add(paragraph);
-			Phrase phrase = new Phrase(NativeCryptoHelper.DecryptPayloadText(24362), s.hinf9qYtcN(NativeCryptoHelper.DecryptPayloadText(20568), 9f, 0, iTextSharp.text.Color.BLACK));
-			iTextSharp.text.Chunk obj = new iTextSharp.text.Chunk(m.Mc, s.hinf9qYtcN(NativeCryptoHelper.DecryptPayloadText(20568), 9f, 0, iTextSharp.text.Color.BLACK));
+			Phrase phrase = new Phrase(NativeCryptoHelper.DecryptPayloadText(24362), s.hinf9qYtcN(NativeCryptoHelper.DecryptPayloadText(20568), 9f, 0, Alvorio.CreatePdf.Color.BLACK));
+			iTextSharp.text.Chunk obj = new iTextSharp.text.Chunk(m.Mc, s.hinf9qYtcN(NativeCryptoHelper.DecryptPayloadText(20568), 9f, 0, Alvorio.CreatePdf.Color.BLACK));
 			phrase.Add(obj);
 			section.Add(phrase);
 			// Relative widths 1:4:2:2 give the second column four ninths of the table width and

@@ -11,7 +11,7 @@ namespace PdfReports
 {
     internal partial class PdfReportWriter
     {
-        public static void WriteReportChapter(DataBaseInterFace.Model.ReportData m, Chapter chapter, ReportEntry reportEvdebexInfo, PdfWriting.PdfReportWriter writeCommon)
+        public static void WriteReportChapter(DataBaseInterFace.Model.Dwgc m, Chapter chapter, ReportEntry reportEvdebexInfo, PdfWriting.PdfReportWriter writeCommon)
         {
             writeCommon.SetPageSize(1);
 
@@ -25,8 +25,8 @@ namespace PdfReports
             //表头样式
             iTextSharp.text.Font headerFont = writeCommon.GetFont(reportEvdebexInfo.ReportTableHeader.Font, reportEvdebexInfo.ReportTableHeader.FontSize, reportEvdebexInfo.ReportTableHeader.FontStyle, reportEvdebexInfo.ReportTableHeader.FontColor);
 
-            Phrase phrase = new Phrase("单位工程：", writeCommon.GetFont("宋体", 9f, 0, iTextSharp.text.Color.BLACK));
-            Chunk gongcheng = new Chunk(m.Mc, writeCommon.GetFont("宋体", 9f, 0, iTextSharp.text.Color.BLACK));
+            Phrase phrase = new Phrase("单位工程：", writeCommon.GetFont("宋体", 9f, 0, Alvorio.CreatePdf.Color.BLACK));
+            Chunk gongcheng = new Chunk(m.Mc, writeCommon.GetFont("宋体", 9f, 0, Alvorio.CreatePdf.Color.BLACK));
             phrase.Add(gongcheng);
 
             section.Add(phrase);

@@ -7,7 +7,7 @@ namespace PdfReports
     internal partial class PdfReportWriter
     {
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public static void WriteStatementChapter(DataBaseInterFace.Model.ReportData m, iTextSharp.text.Chapter o, ReportModels.ReportEntry p, PdfWriting.PdfReportWriter s)
+        public static void WriteStatementChapter(DataBaseInterFace.Model.Dwgc m, iTextSharp.text.Chapter o, ReportModels.ReportEntry p, PdfWriting.PdfReportWriter s)
         {
             s.SetPageLayout(1);
             iTextSharp.text.Section section = s.AddSection2(p.ReportChapter, 1, o);
@@ -17,8 +17,8 @@ namespace PdfReports
             };
             section.Add(element);
             iTextSharp.text.Font font = s.CreateFont(p.ReportTableHeader.Font, p.ReportTableHeader.FontSize, p.ReportTableHeader.FontStyle, p.ReportTableHeader.FontColor);
-            iTextSharp.text.Phrase phrase = new iTextSharp.text.Phrase(Resources.NativeCryptoHelper.DecryptPayloadText(20544), s.CreateFont(Resources.NativeCryptoHelper.DecryptPayloadText(20568), 9f, 0, iTextSharp.text.Color.BLACK));
-            iTextSharp.text.Chunk element2 = new iTextSharp.text.Chunk(m.Mc + Resources.NativeCryptoHelper.DecryptPayloadText(17062) + m.Bh + Resources.NativeCryptoHelper.DecryptPayloadText(17068), s.CreateFont(Resources.NativeCryptoHelper.DecryptPayloadText(20568), 9f, 0, iTextSharp.text.Color.BLACK));
+            iTextSharp.text.Phrase phrase = new iTextSharp.text.Phrase(Resources.NativeCryptoHelper.DecryptPayloadText(20544), s.CreateFont(Resources.NativeCryptoHelper.DecryptPayloadText(20568), 9f, 0, Alvorio.CreatePdf.Color.BLACK));
+            iTextSharp.text.Chunk element2 = new iTextSharp.text.Chunk(m.Mc + Resources.NativeCryptoHelper.DecryptPayloadText(17062) + m.Bh + Resources.NativeCryptoHelper.DecryptPayloadText(17068), s.CreateFont(Resources.NativeCryptoHelper.DecryptPayloadText(20568), 9f, 0, Alvorio.CreatePdf.Color.BLACK));
             phrase.Add(element2);
             section.Add(phrase);
             // Nine columns. Every row appended below must fill exactly nine grid slots, counting
@@ -209,14 +209,14 @@ namespace PdfReports
             section.NewPage();
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public static void WriteDetailChapters(DataBaseInterFace.Model.ReportData m, iTextSharp.text.Chapter o, ReportModels.ReportEntry p, PdfWriting.PdfReportWriter s, string u)
+        public static void WriteDetailChapters(DataBaseInterFace.Model.Dwgc m, iTextSharp.text.Chapter o, ReportModels.ReportEntry p, PdfWriting.PdfReportWriter s, string u)
         {
             s.SetPageLayout(1);
             iTextSharp.text.Section section = s.AddSection2(p.ReportChapter, 1, o);
             iTextSharp.text.Paragraph paragraph = new iTextSharp.text.Paragraph(p.ReportTitle.Title, s.CreateFont(p.ReportTitle.Font, p.ReportTitle.FontSize, p.ReportTitle.FontStyle, p.ReportTitle.FontColor));
             paragraph.Alignment = 1;
             section.Add(paragraph);
-            iTextSharp.text.Paragraph element = new iTextSharp.text.Paragraph(Resources.NativeCryptoHelper.DecryptPayloadText(20544) + m.Mc + Resources.NativeCryptoHelper.DecryptPayloadText(17062) + m.Bh + Resources.NativeCryptoHelper.DecryptPayloadText(20558), s.CreateFont(Resources.NativeCryptoHelper.DecryptPayloadText(20568), 9f, 0, iTextSharp.text.Color.BLACK))
+            iTextSharp.text.Paragraph element = new iTextSharp.text.Paragraph(Resources.NativeCryptoHelper.DecryptPayloadText(20544) + m.Mc + Resources.NativeCryptoHelper.DecryptPayloadText(17062) + m.Bh + Resources.NativeCryptoHelper.DecryptPayloadText(20558), s.CreateFont(Resources.NativeCryptoHelper.DecryptPayloadText(20568), 9f, 0, Alvorio.CreatePdf.Color.BLACK))
             {
                 Alignment = 0
             };

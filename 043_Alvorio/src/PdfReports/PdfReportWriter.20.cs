@@ -42,8 +42,8 @@ namespace PdfReports
 
             // The project-name line uses a fixed font at size 9 in black, independent of the
             // chapter settings in p.
-            iTextSharp.text.Phrase prhase2 = new iTextSharp.text.Phrase(NativeCryptoHelper.DecryptPayloadText(20544), s.CreateFont(NativeCryptoHelper.DecryptPayloadText(20568), 9, 0, iTextSharp.text.Color.BLACK));
-            Chunk text2 = new Chunk(m.Mc, s.CreateFont(NativeCryptoHelper.DecryptPayloadText(20568), 9, 0, iTextSharp.text.Color.BLACK));
+            iTextSharp.text.Phrase prhase2 = new iTextSharp.text.Phrase(NativeCryptoHelper.DecryptPayloadText(20544), s.CreateFont(NativeCryptoHelper.DecryptPayloadText(20568), 9, 0, Alvorio.CreatePdf.Color.BLACK));
+            Chunk text2 = new Chunk(m.Mc, s.CreateFont(NativeCryptoHelper.DecryptPayloadText(20568), 9, 0, Alvorio.CreatePdf.Color.BLACK));
             prhase2.Add(text2);
             abc.Add(prhase2);
 
@@ -290,8 +290,8 @@ namespace PdfReports
             //内容格式
             Font font = s.CreateFont(p.ReportTableContent.Font, p.ReportTableContent.FontSize, p.ReportTableContent.FontStyle, p.ReportTableContent.FontColor);
 
-            iTextSharp.text.Phrase prhase2 = new iTextSharp.text.Phrase(NativeCryptoHelper.DecryptPayloadText(20544), s.CreateFont(NativeCryptoHelper.DecryptPayloadText(20568), 9, 0, iTextSharp.text.Color.BLACK));
-            Chunk text2 = new Chunk(m.Mc, s.CreateFont(NativeCryptoHelper.DecryptPayloadText(20568), 9, 0, iTextSharp.text.Color.BLACK));
+            iTextSharp.text.Phrase prhase2 = new iTextSharp.text.Phrase(NativeCryptoHelper.DecryptPayloadText(20544), s.CreateFont(NativeCryptoHelper.DecryptPayloadText(20568), 9, 0, Alvorio.CreatePdf.Color.BLACK));
+            Chunk text2 = new Chunk(m.Mc, s.CreateFont(NativeCryptoHelper.DecryptPayloadText(20568), 9, 0, Alvorio.CreatePdf.Color.BLACK));
             prhase2.Add(text2);
             abc.Add(prhase2);
 

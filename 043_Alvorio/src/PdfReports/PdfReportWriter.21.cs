@@ -9,7 +9,7 @@ namespace PdfReports
     internal partial class PdfReportWriter
     {
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public static void WriteReportSectionWithTotal(DataBaseInterFace.Model.ReportData m, Chapter o, ReportModels.ReportEntry p, PdfWriting.PdfReportWriter s)
+        public static void WriteReportSectionWithTotal(DataBaseInterFace.Model.Dwgc m, Chapter o, ReportModels.ReportEntry p, PdfWriting.PdfReportWriter s)
         {
             s.SetPageLayout(0x1);
             iTextSharp.text.Section section = s.AddSection2(p.ReportChapter, 0x1, o);
@@ -21,8 +21,8 @@ namespace PdfReports
             Font f2 = s.CreateFont(p.ReportTableContent.Font, p.ReportTableContent.FontSize, p.ReportTableContent.FontStyle, p.ReportTableContent.FontColor);
             // The project caption and the project name share a fixed 9-point black font,
             // independent of the report's configured fonts.
-            Phrase phrase = new Phrase(Resources.NativeCryptoHelper.DecryptPayloadText(0x5040), s.CreateFont(Resources.NativeCryptoHelper.DecryptPayloadText(0x5058), 9f, 0x0, iTextSharp.text.Color.BLACK));
-            Chunk element = new Chunk(m.Mc, s.CreateFont(Resources.NativeCryptoHelper.DecryptPayloadText(0x5058), 9f, 0x0, iTextSharp.text.Color.BLACK));
+            Phrase phrase = new Phrase(Resources.NativeCryptoHelper.DecryptPayloadText(0x5040), s.CreateFont(Resources.NativeCryptoHelper.DecryptPayloadText(0x5058), 9f, 0x0, Alvorio.CreatePdf.Color.BLACK));
+            Chunk element = new Chunk(m.Mc, s.CreateFont(Resources.NativeCryptoHelper.DecryptPayloadText(0x5058), 9f, 0x0, Alvorio.CreatePdf.Color.BLACK));
             phrase.Add(element);
             section.Add(phrase);
             // Relative column widths: serial number, name, amount and remarks, in the ratio
@@ -143,7 +143,7 @@ namespace PdfReports
         /// category child appear.
         /// </summary>
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public static void WriteReportSectionWithoutTotal(DataBaseInterFace.Model.ReportData m, Chapter o, ReportModels.ReportEntry p, PdfWriting.PdfReportWriter s)
+        public static void WriteReportSectionWithoutTotal(DataBaseInterFace.Model.Dwgc m, Chapter o, ReportModels.ReportEntry p, PdfWriting.PdfReportWriter s)
         {
             s.SetPageLayout(0x1);
             iTextSharp.text.Section section = s.AddSection2(p.ReportChapter, 0x1, o);
@@ -152,8 +152,8 @@ namespace PdfReports
             section.Add(paragraph);
             Font f = s.CreateFont(p.ReportTableHeader.Font, p.ReportTableHeader.FontSize, p.ReportTableHeader.FontStyle, p.ReportTableHeader.FontColor);
             Font f2 = s.CreateFont(p.ReportTableContent.Font, p.ReportTableContent.FontSize, p.ReportTableContent.FontStyle, p.ReportTableContent.FontColor);
-            Phrase phrase = new Phrase(Resources.NativeCryptoHelper.DecryptPayloadText(0x5040), s.CreateFont(Resources.NativeCryptoHelper.DecryptPayloadText(0x5058), 9f, 0x0, iTextSharp.text.Color.BLACK));
-            Chunk element = new Chunk(m.Mc, s.CreateFont(Resources.NativeCryptoHelper.DecryptPayloadText(0x5058), 9f, 0x0, iTextSharp.text.Color.BLACK));
+            Phrase phrase = new Phrase(Resources.NativeCryptoHelper.DecryptPayloadText(0x5040), s.CreateFont(Resources.NativeCryptoHelper.DecryptPayloadText(0x5058), 9f, 0x0, Alvorio.CreatePdf.Color.BLACK));
+            Chunk element = new Chunk(m.Mc, s.CreateFont(Resources.NativeCryptoHelper.DecryptPayloadText(0x5058), 9f, 0x0, Alvorio.CreatePdf.Color.BLACK));
             phrase.Add(element);
             section.Add(phrase);
             float[] widths = new float[]
@@ -218,7 +218,7 @@ namespace PdfReports
         /// span below must add up to 5.
         /// </summary>
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public static void WriteReportSectionFiveColumns(DataBaseInterFace.Model.ReportData m, Chapter o, ReportModels.ReportEntry p, PdfWriting.PdfReportWriter s)
+        public static void WriteReportSectionFiveColumns(DataBaseInterFace.Model.Dwgc m, Chapter o, ReportModels.ReportEntry p, PdfWriting.PdfReportWriter s)
         {
             s.SetPageLayout(0x1);
             iTextSharp.text.Section section = s.AddSection2(p.ReportChapter, 0x1, o);
@@ -227,8 +227,8 @@ namespace PdfReports
             section.Add(paragraph);
             Font f = s.CreateFont(p.ReportTableHeader.Font, p.ReportTableHeader.FontSize, p.ReportTableHeader.FontStyle, p.ReportTableHeader.FontColor);
             Font f2 = s.CreateFont(p.ReportTableContent.Font, p.ReportTableContent.FontSize, p.ReportTableContent.FontStyle, p.ReportTableContent.FontColor);
-            Phrase phrase = new Phrase(Resources.NativeCryptoHelper.DecryptPayloadText(0x5040), s.CreateFont(Resources.NativeCryptoHelper.DecryptPayloadText(0x5058), 9f, 0x0, iTextSharp.text.Color.BLACK));
-            Chunk element = new Chunk(m.Mc, s.CreateFont(Resources.NativeCryptoHelper.DecryptPayloadText(0x5058), 9f, 0x0, iTextSharp.text.Color.BLACK));
+            Phrase phrase = new Phrase(Resources.NativeCryptoHelper.DecryptPayloadText(0x5040), s.CreateFont(Resources.NativeCryptoHelper.DecryptPayloadText(0x5058), 9f, 0x0, Alvorio.CreatePdf.Color.BLACK));
+            Chunk element = new Chunk(m.Mc, s.CreateFont(Resources.NativeCryptoHelper.DecryptPayloadText(0x5058), 9f, 0x0, Alvorio.CreatePdf.Color.BLACK));
             phrase.Add(element);
             section.Add(phrase);
             // Relative column widths in the ratio 1:4:2:2:2. Each row added below must cover all

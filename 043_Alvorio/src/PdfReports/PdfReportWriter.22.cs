@@ -13,7 +13,7 @@ namespace PdfReports
     internal partial class PdfReportWriter
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static void WriteSummaryReport2(DataBaseInterFace.Model.ReportData data, iTextSharp.text.Chapter chapter, ReportModels.ReportEntry entry, PdfWriting.PdfReportWriter writer)
+        public static void WriteSummaryReport2(DataBaseInterFace.Model.Dwgc data, iTextSharp.text.Chapter chapter, ReportModels.ReportEntry entry, PdfWriting.PdfReportWriter writer)
         {
 
             writer.SetReportLevel(1);
@@ -25,8 +25,8 @@ namespace PdfReports
 
             Font oContentFont = writer.CreateFont(entry.ReportTableContent.Font, entry.ReportTableContent.FontSize, entry.ReportTableContent.FontStyle, entry.ReportTableContent.FontColor);
 
-            Phrase oPhrase1 = new Phrase("建设项目名称：", writer.CreateFont("宋体", 9, 0, iTextSharp.text.Color.BLACK));
-            Chunk oChunk1 = new Chunk(data.Mc, writer.CreateFont("宋体", 9, 0, iTextSharp.text.Color.BLACK));
+            Phrase oPhrase1 = new Phrase("建设项目名称：", writer.CreateFont("宋体", 9, 0, Alvorio.CreatePdf.Color.BLACK));
+            Chunk oChunk1 = new Chunk(data.Mc, writer.CreateFont("宋体", 9, 0, Alvorio.CreatePdf.Color.BLACK));
             oPhrase1.Add(oChunk1);
             oSection.Add(oPhrase1);
             // Twelve columns: number, name, amount, four two-column header groups and remark.
@@ -173,7 +173,7 @@ namespace PdfReports
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static void WriteChildItemReport(DataBaseInterFace.Model.ReportData data, iTextSharp.text.Chapter chapter, ReportModels.ReportEntry entry, PdfWriting.PdfReportWriter writer)
+        public static void WriteChildItemReport(DataBaseInterFace.Model.Dwgc data, iTextSharp.text.Chapter chapter, ReportModels.ReportEntry entry, PdfWriting.PdfReportWriter writer)
         {
 
             writer.SetReportLevel(1);
@@ -183,8 +183,8 @@ namespace PdfReports
             oSection.Add(oPdfContent);
             Font oHeaderFont = writer.CreateFont(entry.ReportTableHeader.Font, entry.ReportTableHeader.FontSize, entry.ReportTableHeader.FontStyle, entry.ReportTableHeader.FontColor);
             Font oContentFont = writer.CreateFont(entry.ReportTableContent.Font, entry.ReportTableContent.FontSize, entry.ReportTableContent.FontStyle, entry.ReportTableContent.FontColor);
-            Phrase oPhrase1 = new Phrase("建设项目名称：", writer.CreateFont("宋体", 9, 0, iTextSharp.text.Color.BLACK));
-            Chunk oChunk1 = new Chunk(data.Mc, writer.CreateFont("宋体", 9, 0, iTextSharp.text.Color.BLACK));
+            Phrase oPhrase1 = new Phrase("建设项目名称：", writer.CreateFont("宋体", 9, 0, Alvorio.CreatePdf.Color.BLACK));
+            Chunk oChunk1 = new Chunk(data.Mc, writer.CreateFont("宋体", 9, 0, Alvorio.CreatePdf.Color.BLACK));
             oPhrase1.Add(oChunk1);
             oSection.Add(oPhrase1);
             // Six columns. Each row below must supply exactly six cells.

@@ -25,14 +25,14 @@ namespace PdfReports
             s.PrepareSection(1);
             iTextSharp.text.Section SubSection = s.AddSection2(p.ReportChapter, 1, o);
             Paragraph SubTitle = new Paragraph(p.ReportTitle.Title, s.CreateFont(Resources.NativeCryptoHelper.DecryptPayloadText(20568
-), 18, 1, iTextSharp.text.Color.BLACK));
+), 18, 1, Alvorio.CreatePdf.Color.BLACK));
             SubTitle.Alignment = Element.ALIGN_CENTER;
             SubSection.Add(SubTitle);
             Phrase mPhrase0 = new Phrase(Resources.NativeCryptoHelper.DecryptPayloadText(20544
 ), s.CreateFont(Resources.NativeCryptoHelper.DecryptPayloadText(20568
-), 9, 0, iTextSharp.text.Color.BLACK));
+), 9, 0, Alvorio.CreatePdf.Color.BLACK));
             Chunk mChunk0 = new Chunk(m.Mc, s.CreateFont(Resources.NativeCryptoHelper.DecryptPayloadText(20568
-), 9, 0, iTextSharp.text.Color.BLACK));
+), 9, 0, Alvorio.CreatePdf.Color.BLACK));
             mPhrase0.Add(mChunk0);
             SubSection.Add(mPhrase0);
             float[] tableWidths = { 1, 6f, 2f, 2f, 2f, 2f };
@@ -234,9 +234,9 @@ namespace PdfReports
             Font fontForecast0 = s.CreateFont(p.ReportTableContent.Font, p.ReportTableContent.FontSize, p.ReportTableContent.FontStyle, p.ReportTableContent.FontColor);
             Phrase mPhrase0 = new Phrase(Resources.NativeCryptoHelper.DecryptPayloadText(20544
 ), s.CreateFont(Resources.NativeCryptoHelper.DecryptPayloadText(20568
-), 9, 0, iTextSharp.text.Color.BLACK));
+), 9, 0, Alvorio.CreatePdf.Color.BLACK));
             Chunk mChunk0 = new Chunk(m.Mc, s.CreateFont(Resources.NativeCryptoHelper.DecryptPayloadText(20568
-), 9, 0, iTextSharp.text.Color.BLACK));
+), 9, 0, Alvorio.CreatePdf.Color.BLACK));
             mPhrase0.Add(mChunk0);
             SubSection.Add(mPhrase0);
             // The name column is narrower here (4 instead of 6) than in the detail report. The

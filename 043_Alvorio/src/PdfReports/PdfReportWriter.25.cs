@@ -11,7 +11,7 @@ namespace PdfReports
     {
         // Methods
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static void BuildTableSection(DataBaseInterFace.Model.ReportData m, Chapter o, ReportModels.ReportEntry p, PdfWriting.PdfReportWriter s)
+        public static void BuildTableSection(DataBaseInterFace.Model.Dwgc m, Chapter o, ReportModels.ReportEntry p, PdfWriting.PdfReportWriter s)
         {
             s.PrepareNewPage(1);
             string type = m.DicData["QbLb"];
@@ -31,8 +31,8 @@ namespace PdfReports
             }
             paragraph.Alignment = 1;
             section.Add(paragraph);
-            Phrase element = new Phrase("建設單位：", s.CreateFont("黑体", 9f, 0, iTextSharp.text.Color.BLACK));
-            Chunk chunk2 = new Chunk(m.Mc, s.CreateFont("黑体", 9f, 0, iTextSharp.text.Color.BLACK));
+            Phrase element = new Phrase("建設單位：", s.CreateFont("黑体", 9f, 0, Alvorio.CreatePdf.Color.BLACK));
+            Chunk chunk2 = new Chunk(m.Mc, s.CreateFont("黑体", 9f, 0, Alvorio.CreatePdf.Color.BLACK));
             element.Add(chunk2);
             section.Add(element);
             // Five relative widths match the five header cells. Every data row must add exactly

@@ -9,6 +9,7 @@ using ReportModels;//报表数据定义模块
 
 using iTextSharp.text.pdf;//使用Itextsharp生成PDF
 using iTextSharp.text; //创建Paragraph
+using Color = Alvorio.CreatePdf.Color;
 
 namespace PdfReports
 {

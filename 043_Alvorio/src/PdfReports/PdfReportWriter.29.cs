@@ -129,7 +129,7 @@ namespace PdfReports
         /// <summary>
         /// 以小节形式输出单位工程报表
         /// </summary>
-        public static void WriteSectionReport(DataBaseInterFace.Model.ReportData dwgc, Chapter chapter, ReportEntry printConfig, PdfWriting.PdfReportWriter writer)
+        public static void WriteSectionReport(DataBaseInterFace.Model.Dwgc dwgc, Chapter chapter, ReportEntry printConfig, PdfWriting.PdfReportWriter writer)
         {
             // Same flow as WriteChapterReport, but content goes into one section under the given
             // chapter; this method never adds anything to the document itself.

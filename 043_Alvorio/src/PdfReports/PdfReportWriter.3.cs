@@ -170,7 +170,7 @@ namespace PdfReports
 
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private static void AddListingRows(DataBaseInterFace.Model.ReportData reportData, PdfWriting.PdfReportWriter writer, PdfPTable table, DataBaseInterFace.Model.QingBiaoData data, Font font)
+        private static void AddListingRows(DataBaseInterFace.Model.Dwgc reportData, PdfWriting.PdfReportWriter writer, PdfPTable table, DataBaseInterFace.Model.QingBiaoData data, Font font)
         {
                 // The filtered list decides how many item rows are written, and that count sets
                 // the row span below.

@@ -32,10 +32,10 @@ namespace PdfReports
             Font fonttblTitle = pdf.CreateFont(ele.ReportTableHeader.Font, ele.ReportTableHeader.FontSize, ele.ReportTableHeader.FontStyle, ele.ReportTableHeader.FontColor);
             //表格内容格式
             Font fonttblData = pdf.CreateFont(ele.ReportTableContent.Font, ele.ReportTableContent.FontSize, ele.ReportTableContent.FontStyle, ele.ReportTableContent.FontColor);
-            Phrase paragraph = new iTextSharp.text.Phrase("", pdf.CreateFont("宋体", 9f, 0, iTextSharp.text.Color.BLACK));
+            Phrase paragraph = new iTextSharp.text.Phrase("", pdf.CreateFont("宋体", 9f, 0, Alvorio.CreatePdf.Color.BLACK));
             // The project line is written as name followed by code in parentheses, for example
             // "Office Block(A01)".
-            iTextSharp.text.Chunk text = new iTextSharp.text.Chunk($"{m.Mc}({m.Bh})", pdf.CreateFont("宋体", 9f, 0, iTextSharp.text.Color.BLACK));
+            iTextSharp.text.Chunk text = new iTextSharp.text.Chunk($"{m.Mc}({m.Bh})", pdf.CreateFont("宋体", 9f, 0, Alvorio.CreatePdf.Color.BLACK));
             paragraph.Add(text);
             section1.Add(paragraph);
             //以这么多列数创建表格
@@ -173,8 +173,8 @@ namespace PdfReports
             //表格内容格式
             Font fonttblData = pdf.CreateFont(ele.ReportTableContent.Font, ele.ReportTableContent.FontSize, ele.ReportTableContent.FontStyle, ele.ReportTableContent.FontColor);
             //写工程名称
-            Phrase paragraph = new iTextSharp.text.Phrase("", pdf.CreateFont("宋体", 9f, 0, iTextSharp.text.Color.BLACK));
-            iTextSharp.text.Chunk text = new iTextSharp.text.Chunk($"{m.Mc}({m.Bh})", pdf.CreateFont("宋体", 9f, 0, iTextSharp.text.Color.BLACK));
+            Phrase paragraph = new iTextSharp.text.Phrase("", pdf.CreateFont("宋体", 9f, 0, Alvorio.CreatePdf.Color.BLACK));
+            iTextSharp.text.Chunk text = new iTextSharp.text.Chunk($"{m.Mc}({m.Bh})", pdf.CreateFont("宋体", 9f, 0, Alvorio.CreatePdf.Color.BLACK));
             paragraph.Add(text);
             section1.Add(paragraph);
 
@@ -261,8 +261,8 @@ namespace PdfReports
             //表格内容格式
             Font fonttblData = pdf.CreateFont(ele.ReportTableContent.Font, ele.ReportTableContent.FontSize, ele.ReportTableContent.FontStyle, ele.ReportTableContent.FontColor);
             //写工程名称
-            Phrase paragraph = new iTextSharp.text.Phrase("", pdf.CreateFont("宋体", 9f, 0, iTextSharp.text.Color.BLACK));
-            iTextSharp.text.Chunk text = new iTextSharp.text.Chunk($"{m.Mc}({m.Bh})", pdf.CreateFont("宋体", 9f, 0, iTextSharp.text.Color.BLACK));
+            Phrase paragraph = new iTextSharp.text.Phrase("", pdf.CreateFont("宋体", 9f, 0, Alvorio.CreatePdf.Color.BLACK));
+            iTextSharp.text.Chunk text = new iTextSharp.text.Chunk($"{m.Mc}({m.Bh})", pdf.CreateFont("宋体", 9f, 0, Alvorio.CreatePdf.Color.BLACK));
             paragraph.Add(text);
             section1.Add(paragraph);
             //以这么多列数创建表格

@@ -21,11 +21,11 @@ namespace PdfReports
 			// chapter level 1.
 			s.SetLevel(1);
 			Section section = s.AddSection2(p.ReportChapter, 1, o);
-			iTextSharp.text.Paragraph paragraph = new iTextSharp.text.Paragraph(p.ReportTitle.Title, s.CreateFont(Resources.NativeCryptoHelper.DecryptPayloadText(20568), 18f, 1, iTextSharp.text.Color.BLACK));
+			iTextSharp.text.Paragraph paragraph = new iTextSharp.text.Paragraph(p.ReportTitle.Title, s.CreateFont(Resources.NativeCryptoHelper.DecryptPayloadText(20568), 18f, 1, Alvorio.CreatePdf.Color.BLACK));
 			paragraph.Alignment = 1;
 			section.Add(paragraph);
-			Phrase phrase = new Phrase(Resources.NativeCryptoHelper.DecryptPayloadText(20544), s.CreateFont(Resources.NativeCryptoHelper.DecryptPayloadText(20568), 9f, 0, iTextSharp.text.Color.BLACK));
-			Chunk chunk = new Chunk(m.Mc + Resources.NativeCryptoHelper.DecryptPayloadText(17062) + m.Bh + Resources.NativeCryptoHelper.DecryptPayloadText(17068), s.CreateFont(Resources.NativeCryptoHelper.DecryptPayloadText(20568), 9f, 0, iTextSharp.text.Color.BLACK));
+			Phrase phrase = new Phrase(Resources.NativeCryptoHelper.DecryptPayloadText(20544), s.CreateFont(Resources.NativeCryptoHelper.DecryptPayloadText(20568), 9f, 0, Alvorio.CreatePdf.Color.BLACK));
+			Chunk chunk = new Chunk(m.Mc + Resources.NativeCryptoHelper.DecryptPayloadText(17062) + m.Bh + Resources.NativeCryptoHelper.DecryptPayloadText(17068), s.CreateFont(Resources.NativeCryptoHelper.DecryptPayloadText(20568), 9f, 0, Alvorio.CreatePdf.Color.BLACK));
 			phrase.Add(chunk);
 			section.Add(phrase);
 			// These are relative widths for eight columns. Every row below must add up to eight
@@ -214,8 +214,8 @@ namespace PdfReports
 			iTextSharp.text.Font font2 = s.CreateFont(p.ReportTableContent.Font, p.ReportTableContent.FontSize, p.ReportTableContent.FontStyle, p.ReportTableContent.FontColor);
 			// This is the same project line as in the budget chapter, written here after the table
 			// fonts are created.
-			Phrase phrase = new Phrase(Resources.NativeCryptoHelper.DecryptPayloadText(20544), s.CreateFont(Resources.NativeCryptoHelper.DecryptPayloadText(20568), 9f, 0, iTextSharp.text.Color.BLACK));
-			Chunk chunk = new Chunk(m.Mc + Resources.NativeCryptoHelper.DecryptPayloadText(17062) + m.Bh + Resources.NativeCryptoHelper.DecryptPayloadText(17068), s.CreateFont(Resources.NativeCryptoHelper.DecryptPayloadText(20568), 9f, 0, iTextSharp.text.Color.BLACK));
+			Phrase phrase = new Phrase(Resources.NativeCryptoHelper.DecryptPayloadText(20544), s.CreateFont(Resources.NativeCryptoHelper.DecryptPayloadText(20568), 9f, 0, Alvorio.CreatePdf.Color.BLACK));
+			Chunk chunk = new Chunk(m.Mc + Resources.NativeCryptoHelper.DecryptPayloadText(17062) + m.Bh + Resources.NativeCryptoHelper.DecryptPayloadText(17068), s.CreateFont(Resources.NativeCryptoHelper.DecryptPayloadText(20568), 9f, 0, Alvorio.CreatePdf.Color.BLACK));
 			phrase.Add(chunk);
 			section.Add(phrase);
 			// These are seven column widths. Each data row writes seven cells, and the total row

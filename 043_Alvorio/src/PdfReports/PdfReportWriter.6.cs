@@ -16,7 +16,7 @@ namespace PdfReports
     internal partial class PdfReportWriter
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static void WriteSummaryTable(DataBaseInterFace.Model.ReportData data, iTextSharp.text.Chapter chapter, ReportModels.ReportEntry report, PdfWriting.PdfReportWriter writer)
+        public static void WriteSummaryTable(DataBaseInterFace.Model.Dwgc data, iTextSharp.text.Chapter chapter, ReportModels.ReportEntry report, PdfWriting.PdfReportWriter writer)
 {
 writer.SetPageLayout(1);
 iTextSharp.text.Section section = writer.AddSection2(report.ReportChapter, 1, chapter);
@@ -26,8 +26,8 @@ title.Alignment = 1;
 section.Add(title);
 iTextSharp.text.Font headerFont = writer.CreateFont(report.ReportTableHeader.Font, report.ReportTableHeader.FontSize, report.ReportTableHeader.FontStyle, report.ReportTableHeader.FontColor);
 iTextSharp.text.Font contentFont = writer.CreateFont(report.ReportTableContent.Font, report.ReportTableContent.FontSize, report.ReportTableContent.FontStyle, report.ReportTableContent.FontColor);
-iTextSharp.text.Phrase unitPhrase = new iTextSharp.text.Phrase(NativeCryptoHelper.DecryptPayloadText(20544), writer.CreateFont(NativeCryptoHelper.DecryptPayloadText(20568), 9f, 0, iTextSharp.text.Color.BLACK));
-iTextSharp.text.Chunk unitChunk = new iTextSharp.text.Chunk(data.Mc + NativeCryptoHelper.DecryptPayloadText(17062) + data.Bh + NativeCryptoHelper.DecryptPayloadText(17068), writer.CreateFont(NativeCryptoHelper.DecryptPayloadText(20568), 9f, 0, iTextSharp.text.Color.BLACK));
+iTextSharp.text.Phrase unitPhrase = new iTextSharp.text.Phrase(NativeCryptoHelper.DecryptPayloadText(20544), writer.CreateFont(NativeCryptoHelper.DecryptPayloadText(20568), 9f, 0, Alvorio.CreatePdf.Color.BLACK));
+iTextSharp.text.Chunk unitChunk = new iTextSharp.text.Chunk(data.Mc + NativeCryptoHelper.DecryptPayloadText(17062) + data.Bh + NativeCryptoHelper.DecryptPayloadText(17068), writer.CreateFont(NativeCryptoHelper.DecryptPayloadText(20568), 9f, 0, Alvorio.CreatePdf.Color.BLACK));
 unitPhrase.Add(unitChunk);
 section.Add(unitPhrase);
 // Six columns. Every row below, including the totals row, must fill exactly six cells, or later
@@ -78,7 +78,7 @@ writer.AddElementToSection(table, section);
 // Each table ends its section with a page break, so the next report starts on a fresh page.
 section.NewPage();
 }        [MethodImpl(MethodImplOptions.NoInlining)]
-        public static void WriteNestedDetailTable(DataBaseInterFace.Model.ReportData data, iTextSharp.text.Chapter chapter, ReportModels.ReportEntry report, PdfWriting.PdfReportWriter writer)
+        public static void WriteNestedDetailTable(DataBaseInterFace.Model.Dwgc data, iTextSharp.text.Chapter chapter, ReportModels.ReportEntry report, PdfWriting.PdfReportWriter writer)
 {
 writer.SetPageLayout(1);
 iTextSharp.text.Section section = writer.AddSection2(report.ReportChapter, 1, chapter);
@@ -87,8 +87,8 @@ title.Alignment = 1;
 section.Add(title);
 iTextSharp.text.Font headerFont = writer.CreateFont(report.ReportTableHeader.Font, report.ReportTableHeader.FontSize, report.ReportTableHeader.FontStyle, report.ReportTableHeader.FontColor);
 iTextSharp.text.Font contentFont = writer.CreateFont(report.ReportTableContent.Font, report.ReportTableContent.FontSize, report.ReportTableContent.FontStyle, report.ReportTableContent.FontColor);
-iTextSharp.text.Phrase unitPhrase = new iTextSharp.text.Phrase(NativeCryptoHelper.DecryptPayloadText(20544), writer.CreateFont(NativeCryptoHelper.DecryptPayloadText(20568), 9f, 0, iTextSharp.text.Color.BLACK));
-iTextSharp.text.Chunk unitChunk = new iTextSharp.text.Chunk(data.Mc + NativeCryptoHelper.DecryptPayloadText(17062) + data.Bh + NativeCryptoHelper.DecryptPayloadText(17068), writer.CreateFont(NativeCryptoHelper.DecryptPayloadText(20568), 9f, 0, iTextSharp.text.Color.BLACK));
+iTextSharp.text.Phrase unitPhrase = new iTextSharp.text.Phrase(NativeCryptoHelper.DecryptPayloadText(20544), writer.CreateFont(NativeCryptoHelper.DecryptPayloadText(20568), 9f, 0, Alvorio.CreatePdf.Color.BLACK));
+iTextSharp.text.Chunk unitChunk = new iTextSharp.text.Chunk(data.Mc + NativeCryptoHelper.DecryptPayloadText(17062) + data.Bh + NativeCryptoHelper.DecryptPayloadText(17068), writer.CreateFont(NativeCryptoHelper.DecryptPayloadText(20568), 9f, 0, Alvorio.CreatePdf.Color.BLACK));
 unitPhrase.Add(unitChunk);
 section.Add(unitPhrase);
 // Thirteen columns: three fixed ones followed by ten sub-amount slots. Each item row fills the
@@ -154,7 +154,7 @@ writer.AddTableCell(table, "", 1, 1, 0, 5, contentFont);
 writer.AddElementToSection(table, section);
 section.NewPage();
 }        [MethodImpl(MethodImplOptions.NoInlining)]
-        public static void WriteCategoryTable(DataBaseInterFace.Model.ReportData data, iTextSharp.text.Chapter chapter, ReportModels.ReportEntry report, PdfWriting.PdfReportWriter writer)
+        public static void WriteCategoryTable(DataBaseInterFace.Model.Dwgc data, iTextSharp.text.Chapter chapter, ReportModels.ReportEntry report, PdfWriting.PdfReportWriter writer)
 {
 writer.SetPageLayout(1);
 iTextSharp.text.Section section = writer.AddSection2(report.ReportChapter, 1, chapter);
@@ -163,8 +163,8 @@ title.Alignment = 1;
 section.Add(title);
 iTextSharp.text.Font headerFont = writer.CreateFont(report.ReportTableHeader.Font, report.ReportTableHeader.FontSize, report.ReportTableHeader.FontStyle, report.ReportTableHeader.FontColor);
 iTextSharp.text.Font contentFont = writer.CreateFont(report.ReportTableContent.Font, report.ReportTableContent.FontSize, report.ReportTableContent.FontStyle, report.ReportTableContent.FontColor);
-iTextSharp.text.Phrase unitPhrase = new iTextSharp.text.Phrase(NativeCryptoHelper.DecryptPayloadText(20544), writer.CreateFont(NativeCryptoHelper.DecryptPayloadText(20568), 9f, 0, iTextSharp.text.Color.BLACK));
-iTextSharp.text.Chunk unitChunk = new iTextSharp.text.Chunk(data.Mc + NativeCryptoHelper.DecryptPayloadText(17062) + data.Bh + NativeCryptoHelper.DecryptPayloadText(17068), writer.CreateFont(NativeCryptoHelper.DecryptPayloadText(20568), 9f, 0, iTextSharp.text.Color.BLACK));
+iTextSharp.text.Phrase unitPhrase = new iTextSharp.text.Phrase(NativeCryptoHelper.DecryptPayloadText(20544), writer.CreateFont(NativeCryptoHelper.DecryptPayloadText(20568), 9f, 0, Alvorio.CreatePdf.Color.BLACK));
+iTextSharp.text.Chunk unitChunk = new iTextSharp.text.Chunk(data.Mc + NativeCryptoHelper.DecryptPayloadText(17062) + data.Bh + NativeCryptoHelper.DecryptPayloadText(17068), writer.CreateFont(NativeCryptoHelper.DecryptPayloadText(20568), 9f, 0, Alvorio.CreatePdf.Color.BLACK));
 unitPhrase.Add(unitChunk);
 section.Add(unitPhrase);
 // Ten columns. The totals row below must also add up to ten cells.

@@ -25,8 +25,8 @@ namespace PdfReports
             // The label and the name/manager chunk share one fixed 9pt font, independent of the
             // report settings. The chunk's trailing line break puts the table below the manager
             // line.
-            Phrase phrase = new Phrase("工程名称：", s.CreateFont("楷体_GB2312", 9f, 0, iTextSharp.text.Color.BLACK));
-            Chunk ck = new Chunk(m.Mc + "\r\n" + "项目经理：" + m.Bh + "\r\n", s.CreateFont("楷体_GB2312", 9f, 0, iTextSharp.text.Color.BLACK));
+            Phrase phrase = new Phrase("工程名称：", s.CreateFont("楷体_GB2312", 9f, 0, Alvorio.CreatePdf.Color.BLACK));
+            Chunk ck = new Chunk(m.Mc + "\r\n" + "项目经理：" + m.Bh + "\r\n", s.CreateFont("楷体_GB2312", 9f, 0, Alvorio.CreatePdf.Color.BLACK));
             phrase.Add(ck);
             x.Add(phrase);
             // There are ten relative widths, so every row must add exactly ten cells in order. A
@@ -98,8 +98,8 @@ namespace PdfReports
             x.Add(title);
             Font fontWarp = s.CreateFont(p.ReportTableHeader.Font, p.ReportTableHeader.FontSize, p.ReportTableHeader.FontStyle, p.ReportTableHeader.FontColor);
             Font fontContent = s.CreateFont(p.ReportTableContent.Font, p.ReportTableContent.FontSize, p.ReportTableContent.FontStyle, p.ReportTableContent.FontColor);
-            Phrase phrase = new Phrase("工程名称：", s.CreateFont("楷体_GB2312", 9f, 0, iTextSharp.text.Color.BLACK));
-            Chunk ck = new Chunk(m.Mc + "\r\n" + "项目经理：" + m.Bh + "\r\n", s.CreateFont("楷体_GB2312", 9f, 0, iTextSharp.text.Color.BLACK));
+            Phrase phrase = new Phrase("工程名称：", s.CreateFont("楷体_GB2312", 9f, 0, Alvorio.CreatePdf.Color.BLACK));
+            Chunk ck = new Chunk(m.Mc + "\r\n" + "项目经理：" + m.Bh + "\r\n", s.CreateFont("楷体_GB2312", 9f, 0, Alvorio.CreatePdf.Color.BLACK));
             phrase.Add(ck);
             x.Add(phrase);
             // There are eight relative widths, so each row must add exactly eight cells.

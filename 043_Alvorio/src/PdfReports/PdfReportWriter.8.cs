@@ -33,9 +33,9 @@ namespace PdfReports
                 reportInfo.ReportTableHeader.FontStyle, reportInfo.ReportTableHeader.FontColor);
 
 
-            Phrase pprEvdebexRateCol = new Phrase("单体工程名称：", wdeData.getFontStyle("宋体", 9f, 0, iTextSharp.text.Color.BLACK));
+            Phrase pprEvdebexRateCol = new Phrase("单体工程名称：", wdeData.getFontStyle("宋体", 9f, 0, Alvorio.CreatePdf.Color.BLACK));
             Chunk c31 = new Chunk(dwgc.Mc + "    建设标段数量：" + dwgc.Bh + "/",
-                wdeData.getFontStyle("宋体", 9f, 0, iTextSharp.text.Color.BLACK));
+                wdeData.getFontStyle("宋体", 9f, 0, Alvorio.CreatePdf.Color.BLACK));
             pprEvdebexRateCol.Add(c31);
             sectionCoverInfo.Add(pprEvdebexRateCol);
 

@@ -14,7 +14,7 @@ namespace PdfReports {
 partial class PdfReportWriter
 {
     [MethodImpl(MethodImplOptions.NoInlining)]
-    public static void BuildDetailedReport(DataBaseInterFace.Model.ReportData m, Chapter mainChapter, ReportModels.ReportEntry p, PdfWriting.PdfReportWriter doc)
+    public static void BuildDetailedReport(DataBaseInterFace.Model.Dwgc m, Chapter mainChapter, ReportModels.ReportEntry p, PdfWriting.PdfReportWriter doc)
     {
         //大众表
         doc.NewPage(1); // 開一段新頁
@@ -143,7 +143,7 @@ partial class PdfReportWriter
     /// 工程量汇总页
     /// </summary>
     [MethodImpl(MethodImplOptions.NoInlining)]
-    public static void BuildSummaryReport(DataBaseInterFace.Model.ReportData m, Chapter mainChapter, ReportModels.ReportEntry p, PdfWriting.PdfReportWriter doc)
+    public static void BuildSummaryReport(DataBaseInterFace.Model.Dwgc m, Chapter mainChapter, ReportModels.ReportEntry p, PdfWriting.PdfReportWriter doc)
     {
         //大众表
         doc.NewPage(1); // 開一段新頁

@@ -25,8 +25,8 @@ namespace PdfReports
             paragraph.Alignment = Element.ALIGN_CENTER; section.Add(paragraph);
             Font attentionFont = writer.CreateFont(entry.ReportTableHeader.Font, entry.ReportTableHeader.FontSize, entry.ReportTableHeader.FontStyle, entry.ReportTableHeader.FontColor);
 
-            Phrase phrase = new Phrase(NativeCryptoHelper.DecryptPayloadText(20544), writer.CreateFont(NativeCryptoHelper.DecryptPayloadText(20568), 9, 0, iTextSharp.text.Color.BLACK));
-            Chunk chunk = new Chunk(reportData.Mc + NativeCryptoHelper.DecryptPayloadText(17062) + reportData.Bh + NativeCryptoHelper.DecryptPayloadText(17068), writer.CreateFont(NativeCryptoHelper.DecryptPayloadText(20568), 9, 0, iTextSharp.text.Color.BLACK));
+            Phrase phrase = new Phrase(NativeCryptoHelper.DecryptPayloadText(20544), writer.CreateFont(NativeCryptoHelper.DecryptPayloadText(20568), 9, 0, Alvorio.CreatePdf.Color.BLACK));
+            Chunk chunk = new Chunk(reportData.Mc + NativeCryptoHelper.DecryptPayloadText(17062) + reportData.Bh + NativeCryptoHelper.DecryptPayloadText(17068), writer.CreateFont(NativeCryptoHelper.DecryptPayloadText(20568), 9, 0, Alvorio.CreatePdf.Color.BLACK));
             phrase.Add(chunk);
             section.Add(phrase);
             // These are six relative widths. The second column gets twice the share of each other

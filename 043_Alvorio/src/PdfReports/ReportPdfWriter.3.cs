@@ -215,8 +215,8 @@ internal partial class ReportPdfWriter
             iTextSharp.text.Paragraph x = new iTextSharp.text.Paragraph(o.ReportTitle.Title, p.gZ2ktaRra7(o.ReportTitle.Font, o.ReportTitle.FontSize, o.ReportTitle.FontStyle, o.ReportTitle.FontColor)); x.Alignment = iTextSharp.text.Element.ALIGN_CENTER;
             s.Add(x);
             //编号
-            iTextSharp.text.Phrase pp1 = new iTextSharp.text.Phrase(TextResources.StringLookup.rAExFuysQl(15346), p.gZ2ktaRra7(TextResources.StringLookup.rAExFuysQl(11274), 9f, 0, iTextSharp.text.Color.BLACK));
-            iTextSharp.text.Chunk icdatabh = new iTextSharp.text.Chunk(m.Xmxx.Mc, p.gZ2ktaRra7(TextResources.StringLookup.rAExFuysQl(11274), 9f, 0, iTextSharp.text.Color.BLACK));
+            iTextSharp.text.Phrase pp1 = new iTextSharp.text.Phrase(TextResources.StringLookup.rAExFuysQl(15346), p.gZ2ktaRra7(TextResources.StringLookup.rAExFuysQl(11274), 9f, 0, Alvorio.CreatePdf.Color.BLACK));
+            iTextSharp.text.Chunk icdatabh = new iTextSharp.text.Chunk(m.Xmxx.Mc, p.gZ2ktaRra7(TextResources.StringLookup.rAExFuysQl(11274), 9f, 0, Alvorio.CreatePdf.Color.BLACK));
             pp1.Add(icdatabh);
             s.Add(pp1);
             // Relative column widths: serial number, name (four times as wide), then four money
@@ -248,7 +248,7 @@ internal partial class ReportPdfWriter
             // Only sub-projects whose category appears in the model category list are included.
             // Each entry must hold every key read below, because the dictionary indexer throws on
             // a missing key.
-            foreach (DataBaseInterFace.Model.ProjectData dataModel in System.Linq.Enumerable.Where(m.gGcList, obj => System.Linq.Enumerable.Contains(System.Linq.Enumerable.Select(DataBaseInterFace.Util.Util.ModelFeiLeiList, it => it.FeilbsValue), obj.Feilbs)))
+            foreach (DataBaseInterFace.Model.Dwgc dataModel in System.Linq.Enumerable.Where(m.gGcList, obj => System.Linq.Enumerable.Contains(System.Linq.Enumerable.Select(DataBaseInterFace.Util.Util.ModelFeiLeiList, it => it.FeilbsValue), obj.Feilbs)))
             {
                 // A single serial counter is shared by both loops, so the extra rows continue the
                 // sub-project numbering.

@@ -28,8 +28,8 @@ namespace PdfReports
             //表格内容字体
             Font fontTableContent = w.CreateFont(o.ReportTableContent.Font, o.ReportTableContent.FontSize, o.ReportTableContent.FontStyle, o.ReportTableContent.FontColor);
 
-            Phrase phrasePartinfo = new Phrase("工程名称：", w.CreateFont("宋体", 9, 0, iTextSharp.text.Color.BLACK));
-            Chunk chunk1 = new Chunk(m.Mc + "　　建设单位：" + m.Bh + "　　　　　　　　　　　　 ", w.CreateFont("宋体", 9, 0, iTextSharp.text.Color.BLACK));
+            Phrase phrasePartinfo = new Phrase("工程名称：", w.CreateFont("宋体", 9, 0, Alvorio.CreatePdf.Color.BLACK));
+            Chunk chunk1 = new Chunk(m.Mc + "　　建设单位：" + m.Bh + "　　　　　　　　　　　　 ", w.CreateFont("宋体", 9, 0, Alvorio.CreatePdf.Color.BLACK));
             phrasePartinfo.Add(chunk1);
 
             section.Add(phrasePartinfo);

@@ -28,8 +28,8 @@ namespace PdfReports
 			section.Add(paragraph);
 			iTextSharp.text.Font font = pWriter.SetFontSytle(sItem.ReportTableHeader.Font, sItem.ReportTableHeader.FontSize, sItem.ReportTableHeader.FontStyle, sItem.ReportTableHeader.FontColor);
 			iTextSharp.text.Font content_font = pWriter.SetFontSytle(sItem.ReportTableContent.Font, sItem.ReportTableContent.FontSize, sItem.ReportTableContent.FontStyle, sItem.ReportTableContent.FontColor);
-			iTextSharp.text.Phrase phrase = new iTextSharp.text.Phrase(TextResources.StringLookup.GetString(11244), pWriter.SetFontSytle(TextResources.StringLookup.GetString(11274), 9f, 0, iTextSharp.text.Color.BLACK));
-			iTextSharp.text.Chunk chunk = new iTextSharp.text.Chunk(dwgc.Mc + TextResources.StringLookup.GetString(11258) + dwgc.Bh + TextResources.StringLookup.GetString(19768), pWriter.SetFontSytle(TextResources.StringLookup.GetString(11274), 9f, 0, iTextSharp.text.Color.BLACK));
+			iTextSharp.text.Phrase phrase = new iTextSharp.text.Phrase(TextResources.StringLookup.GetString(11244), pWriter.SetFontSytle(TextResources.StringLookup.GetString(11274), 9f, 0, Alvorio.CreatePdf.Color.BLACK));
+			iTextSharp.text.Chunk chunk = new iTextSharp.text.Chunk(dwgc.Mc + TextResources.StringLookup.GetString(11258) + dwgc.Bh + TextResources.StringLookup.GetString(19768), pWriter.SetFontSytle(TextResources.StringLookup.GetString(11274), 9f, 0, Alvorio.CreatePdf.Color.BLACK));
 			phrase.Add(chunk);
 			section.Add(phrase);
 			float[] widths = new float[]
@@ -107,8 +107,8 @@ namespace PdfReports
 			section.Add(paragraph);
 			iTextSharp.text.Font font = pWriter.SetFontSytle(sItem.ReportTableHeader.Font, sItem.ReportTableHeader.FontSize, sItem.ReportTableHeader.FontStyle, sItem.ReportTableHeader.FontColor);
 			iTextSharp.text.Font content_font = pWriter.SetFontSytle(sItem.ReportTableContent.Font, sItem.ReportTableContent.FontSize, sItem.ReportTableContent.FontStyle, sItem.ReportTableContent.FontColor);
-			iTextSharp.text.Phrase phrase = new iTextSharp.text.Phrase(TextResources.StringLookup.GetString(11244), pWriter.SetFontSytle(TextResources.StringLookup.GetString(11274), 9f, 0, iTextSharp.text.Color.BLACK));
-			iTextSharp.text.Chunk chunk = new iTextSharp.text.Chunk(dwgc.Mc + TextResources.StringLookup.GetString(11258) + dwgc.Bh + TextResources.StringLookup.GetString(19768), pWriter.SetFontSytle(TextResources.StringLookup.GetString(11274), 9f, 0, iTextSharp.text.Color.BLACK));
+			iTextSharp.text.Phrase phrase = new iTextSharp.text.Phrase(TextResources.StringLookup.GetString(11244), pWriter.SetFontSytle(TextResources.StringLookup.GetString(11274), 9f, 0, Alvorio.CreatePdf.Color.BLACK));
+			iTextSharp.text.Chunk chunk = new iTextSharp.text.Chunk(dwgc.Mc + TextResources.StringLookup.GetString(11258) + dwgc.Bh + TextResources.StringLookup.GetString(19768), pWriter.SetFontSytle(TextResources.StringLookup.GetString(11274), 9f, 0, Alvorio.CreatePdf.Color.BLACK));
 			phrase.Add(chunk);
 			section.Add(phrase);
 			float[] widths = new float[]

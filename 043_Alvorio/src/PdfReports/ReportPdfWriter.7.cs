@@ -67,7 +67,7 @@ namespace PdfReports
             x.EndText();
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public static void WriteDetailSection(DataBaseInterFace.Model.ProjectData m, iTextSharp.text.Chapter o, UhD7nMWKUL1bYE1eVg.ReportDefinition p, Nr7Mws4G36gabSCEvn.PdfDocumentContext s)
+        public static void WriteDetailSection(DataBaseInterFace.Model.Dwgc m, iTextSharp.text.Chapter o, UhD7nMWKUL1bYE1eVg.ReportDefinition p, Nr7Mws4G36gabSCEvn.PdfDocumentContext s)
         {
             s.SetWatermark(1);
             iTextSharp.text.Section x = s.CreateSection(p.ReportChapter, 1, o);

@@ -19,7 +19,7 @@ namespace PdfReports
 		public static void RenderFirstPage(XmData m, ReportDefinition o, PdfDocumentContext p)
 		{
 			p.SetContentUnderline(1);
-			Chapter c1 = p.CreateChapter(o.ReportChapter, isPageSpace: true);
+			Chapter c1 = p.CreateChapter(o.ReportChapter, true);
 			p.document.Add(c1);
 			PdfContentByte cb = p.pdfWriter.DirectContent;
 			cb.BeginText();
@@ -119,7 +119,7 @@ namespace PdfReports
 		public static void RenderSecondPage(XmData m, ReportDefinition o, PdfDocumentContext p)
 		{
 			p.SetContentUnderline(1);
-			Chapter c1 = p.CreateChapter(o.ReportChapter, isPageSpace: true);
+			Chapter c1 = p.CreateChapter(o.ReportChapter, true);
 			p.document.Add(c1);
 			PdfContentByte cb = p.pdfWriter.DirectContent;
 			cb.BeginText();
@@ -213,7 +213,7 @@ namespace PdfReports
 		public static void RenderThirdPage(XmData m, ReportDefinition o, PdfDocumentContext p)
 		{
 			p.SetContentUnderline(1);
-			Chapter c1 = p.CreateChapter(o.ReportChapter, isPageSpace: true);
+			Chapter c1 = p.CreateChapter(o.ReportChapter, true);
 			p.document.Add(c1);
 			PdfContentByte cb = p.pdfWriter.DirectContent;
 			cb.BeginText();
@@ -293,7 +293,7 @@ namespace PdfReports
 		public static void RenderFourthPage(XmData m, ReportDefinition o, PdfDocumentContext p)
 		{
 			p.SetContentUnderline(1);
-			Chapter c1 = p.CreateChapter(o.ReportChapter, isPageSpace: true);
+			Chapter c1 = p.CreateChapter(o.ReportChapter, true);
 			p.document.Add(c1);
 			PdfContentByte cb = p.pdfWriter.DirectContent;
 			cb.BeginText();

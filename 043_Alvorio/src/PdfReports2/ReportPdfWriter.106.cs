@@ -11,7 +11,7 @@ namespace PdfReports2
     partial class ReportPdfWriter
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
-        static void WriteSummaryTable(DataBaseInterFace.Model.QingBiaoData item, DataBaseInterFace.Model.ReportData reportData, PdfPTable table, PdfWriting.PdfReportWriter writer, Font font)
+        static void WriteSummaryTable(DataBaseInterFace.Model.QingBiaoData item, DataBaseInterFace.Model.Dwgc reportData, PdfPTable table, PdfWriting.PdfReportWriter writer, Font font)
         {
             // The table has 10 columns, matching the widths set in WriteReportChapter. Each header
             // line is a 6-wide cell plus a 4-wide cell, so every pair fills exactly one row.
@@ -130,7 +130,7 @@ namespace PdfReports2
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static void WriteReportChapter(DataBaseInterFace.Model.XmData xm, DataBaseInterFace.Model.ReportData gc, Chapter chap, ReportModels.ReportEntry report, PdfWriting.PdfReportWriter pdfCommon)
+        public static void WriteReportChapter(DataBaseInterFace.Model.XmData xm, DataBaseInterFace.Model.Dwgc gc, Chapter chap, ReportModels.ReportEntry report, PdfWriting.PdfReportWriter pdfCommon)
         {
             pdfCommon.SetPageStyle(1);
             iTextSharp.text.Section chapterOne = pdfCommon.AddSection2(report.ReportChapter, 1, chap);
@@ -162,7 +162,7 @@ namespace PdfReports2
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        static void WriteDetailTable(DataBaseInterFace.Model.QingBiaoData item, DataBaseInterFace.Model.ReportData reportData, PdfPTable table, PdfWriting.PdfReportWriter writer, Font font)
+        static void WriteDetailTable(DataBaseInterFace.Model.QingBiaoData item, DataBaseInterFace.Model.Dwgc reportData, PdfPTable table, PdfWriting.PdfReportWriter writer, Font font)
         {
             AddHeaderCell(table, Resources.NativeCryptoHelper.DecryptPayloadText(20544) + reportData.Mc, font, 1, 6);
             AddHeaderCell(table, Resources.NativeCryptoHelper.DecryptPayloadText(24386), font, 1, 4);

@@ -11,7 +11,7 @@ namespace PdfReports2
 {
     internal partial class ReportPdfWriter
     {
-        public static void WriteQdfyjs_HN(DataBaseInterFace.Model.XmData xm, DataBaseInterFace.Model.ReportData gc, Chapter chap, ReportEntry report, PdfReportWriter pdfCommon)
+        public static void WriteQdfyjs_HN(DataBaseInterFace.Model.XmData xm, DataBaseInterFace.Model.Dwgc gc, Chapter chap, ReportEntry report, PdfReportWriter pdfCommon)
         {
             pdfCommon.lxofETHI4S(1);
             Section sec = pdfCommon.AddSection2(report.ReportChapter, 1, chap);
@@ -53,7 +53,7 @@ namespace PdfReports2
         /// <summary>
         /// 人材机分析详表
         /// </summary>
-        private static void WriteAggregatedRows(DataBaseInterFace.Model.QingBiaoData model, DataBaseInterFace.Model.ReportData gc, PdfPTable table, PdfReportWriter pdfCommon, Font font)
+        private static void WriteAggregatedRows(DataBaseInterFace.Model.QingBiaoData model, DataBaseInterFace.Model.Dwgc gc, PdfPTable table, PdfReportWriter pdfCommon, Font font)
         {
             #region header
             WGF2jNUC4g(table, Resources.NativeCryptoHelper.DecryptPayloadText(20544) + gc.Mc, font, 1, 6);

@@ -18,7 +18,7 @@ namespace PdfReports2
         /// its own stack frame.
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private static void WriteFeeSummaryRows(DataBaseInterFace.Model.QingBiaoData m, DataBaseInterFace.Model.ReportData o, iTextSharp.text.pdf.PdfPTable p, PdfReportWriter s,
+        private static void WriteFeeSummaryRows(DataBaseInterFace.Model.QingBiaoData m, DataBaseInterFace.Model.Dwgc o, iTextSharp.text.pdf.PdfPTable p, PdfReportWriter s,
                 iTextSharp.text.Font u)
             {
                 // A section whose Dj is zero writes nothing at all: no header, no column titles

@@ -11,7 +11,7 @@ namespace PdfReports2
         /// attribute.
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public static void WriteChapterWithExclusions(DataBaseInterFace.Model.ReportData reportData, Chapter chapter, ReportModels.ReportEntry reportEntry, PdfWriting.PdfReportWriter writer)
+        public static void WriteChapterWithExclusions(DataBaseInterFace.Model.Dwgc reportData, Chapter chapter, ReportModels.ReportEntry reportEntry, PdfWriting.PdfReportWriter writer)
         {
             // The level is set before the section is created, so the chapter is added as a level-1
             // section under the given chapter.
@@ -23,8 +23,8 @@ namespace PdfReports2
             iTextSharp.text.Font TableContentFont = writer.CreateFont(reportEntry.ReportTableContent.Font, reportEntry.ReportTableContent.FontSize, reportEntry.ReportTableContent.FontStyle, reportEntry.ReportTableContent.FontColor);
             // The project line always uses 宋体 9pt black, whatever the report settings are, and
             // shows name and code as "Mc(Bh)".
-            Phrase projectPhrase = new Phrase("项目：", writer.CreateFont("宋体", 9f, iTextSharp.text.Font.NORMAL, iTextSharp.text.Color.BLACK));
-            Chunk projectChunk = new Chunk(reportData.Mc + "(" + reportData.Bh + ")", writer.CreateFont("宋体", 9f, iTextSharp.text.Font.NORMAL, iTextSharp.text.Color.BLACK));
+            Phrase projectPhrase = new Phrase("项目：", writer.CreateFont("宋体", 9f, iTextSharp.text.Font.NORMAL, Alvorio.CreatePdf.Color.BLACK));
+            Chunk projectChunk = new Chunk(reportData.Mc + "(" + reportData.Bh + ")", writer.CreateFont("宋体", 9f, iTextSharp.text.Font.NORMAL, Alvorio.CreatePdf.Color.BLACK));
             projectPhrase.Add(projectChunk);
             section.Add(projectPhrase);
             // The relative widths 1:4:2:2:3 give the name column a third of the table. The array
@@ -84,7 +84,7 @@ namespace PdfReports2
             writer.AddElementToSection(table, section); section.NewPage();
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public static void WriteFilteredChapter(DataBaseInterFace.Model.ReportData reportData, Chapter chapter, ReportModels.ReportEntry reportEntry, PdfWriting.PdfReportWriter writer)
+        public static void WriteFilteredChapter(DataBaseInterFace.Model.Dwgc reportData, Chapter chapter, ReportModels.ReportEntry reportEntry, PdfWriting.PdfReportWriter writer)
         {
             writer.SetLevel(1);
             Section section = writer.AddSection2(reportEntry.ReportChapter, 1, chapter);
@@ -93,8 +93,8 @@ namespace PdfReports2
             section.Add(title);
             iTextSharp.text.Font TableHeaderFont = writer.CreateFont(reportEntry.ReportTableHeader.Font, reportEntry.ReportTableHeader.FontSize, reportEntry.ReportTableHeader.FontStyle, reportEntry.ReportTableHeader.FontColor);
             iTextSharp.text.Font TableContentFont = writer.CreateFont(reportEntry.ReportTableContent.Font, reportEntry.ReportTableContent.FontSize, reportEntry.ReportTableContent.FontStyle, reportEntry.ReportTableContent.FontColor);
-            Phrase projectPhrase = new Phrase("项目：", writer.CreateFont("宋体", 9f, iTextSharp.text.Font.NORMAL, iTextSharp.text.Color.BLACK));
-            Chunk projectChunk = new Chunk(reportData.Mc + "(" + reportData.Bh + ")", writer.CreateFont("宋体", 9f, iTextSharp.text.Font.NORMAL, iTextSharp.text.Color.BLACK));
+            Phrase projectPhrase = new Phrase("项目：", writer.CreateFont("宋体", 9f, iTextSharp.text.Font.NORMAL, Alvorio.CreatePdf.Color.BLACK));
+            Chunk projectChunk = new Chunk(reportData.Mc + "(" + reportData.Bh + ")", writer.CreateFont("宋体", 9f, iTextSharp.text.Font.NORMAL, Alvorio.CreatePdf.Color.BLACK));
             projectPhrase.Add(projectChunk);
             section.Add(projectPhrase);
             float[] widths = { 1f, 4f, 2f, 2f, 3f };
@@ -137,7 +137,7 @@ namespace PdfReports2
             section.NewPage();
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public static void WriteFilteredChapterRounded(DataBaseInterFace.Model.ReportData reportData, Chapter chapter, ReportModels.ReportEntry reportEntry, PdfWriting.PdfReportWriter writer)
+        public static void WriteFilteredChapterRounded(DataBaseInterFace.Model.Dwgc reportData, Chapter chapter, ReportModels.ReportEntry reportEntry, PdfWriting.PdfReportWriter writer)
         {
             writer.SetLevel(1);
             Section section = writer.AddSection2(reportEntry.ReportChapter, 1, chapter);
@@ -146,8 +146,8 @@ namespace PdfReports2
             section.Add(title);
             iTextSharp.text.Font TableHeaderFont = writer.CreateFont(reportEntry.ReportTableHeader.Font, reportEntry.ReportTableHeader.FontSize, reportEntry.ReportTableHeader.FontStyle, reportEntry.ReportTableHeader.FontColor);
             iTextSharp.text.Font TableContentFont = writer.CreateFont(reportEntry.ReportTableContent.Font, reportEntry.ReportTableContent.FontSize, reportEntry.ReportTableContent.FontStyle, reportEntry.ReportTableContent.FontColor);
-            Phrase projectPhrase = new Phrase("项目：", writer.CreateFont("宋体", 9f, iTextSharp.text.Font.NORMAL, iTextSharp.text.Color.BLACK));
-            Chunk projectChunk = new Chunk(reportData.Mc + "(" + reportData.Bh + ")", writer.CreateFont("宋体", 9f, iTextSharp.text.Font.NORMAL, iTextSharp.text.Color.BLACK));
+            Phrase projectPhrase = new Phrase("项目：", writer.CreateFont("宋体", 9f, iTextSharp.text.Font.NORMAL, Alvorio.CreatePdf.Color.BLACK));
+            Chunk projectChunk = new Chunk(reportData.Mc + "(" + reportData.Bh + ")", writer.CreateFont("宋体", 9f, iTextSharp.text.Font.NORMAL, Alvorio.CreatePdf.Color.BLACK));
             projectPhrase.Add(projectChunk);
             section.Add(projectPhrase);
             float[] widths = { 1f, 4f, 2f, 2f, 3f };

@@ -20,7 +20,7 @@ namespace PdfReports2
 			// throws; the section variant returns early in that case instead.
 			List<TableContext> reportData = ReportRenderer.GetReportData(m, o) as List<TableContext>;
 			p.SetLevel(1);
-			Chapter chapter = p.CreateChapter(o.ReportChapter, newPage: true);
+			Chapter chapter = p.CreateChapter(o.ReportChapter, true);
 			Font font = p.CreateFont(o.ReportSmallTitle.Font, o.ReportSmallTitle.FontSize, o.ReportSmallTitle.FontStyle, o.ReportSmallTitle.FontColor);
 			Font font2 = p.CreateFont(o.ReportTableHeader.Font, o.ReportTableHeader.FontSize, o.ReportTableHeader.FontStyle, o.ReportTableHeader.FontColor);
 			Font font3 = p.CreateFont(o.ReportTableContent.Font, o.ReportTableContent.FontSize, o.ReportTableContent.FontStyle, o.ReportTableContent.FontColor);
@@ -95,7 +95,7 @@ namespace PdfReports2
 		public static void WriteCoverPage4(XmData m, ReportEntry o, PdfReportWriter p)
 		{
 			p.SetLevel(1);
-			Chapter chapter = p.CreateChapter(o.ReportChapter, newPage: true);
+			Chapter chapter = p.CreateChapter(o.ReportChapter, true);
 			// The chapter has to be added before drawing so the direct-content text lands on the
 			// page the chapter opened.
 			p.PdfDocument.Add(chapter);

@@ -14,16 +14,16 @@ namespace PdfReports2
         /// then starts a new page. The grand total row is added only when ReportTableSum.IsPrint is
         /// set.
         /// </summary>
-        public static void WriteReportSection(DataBaseInterFace.Model.ReportData reportData, iTextSharp.text.Chapter chapter, ReportModels.ReportEntry reportEntry, PdfWriting.PdfReportWriter writer)
+        public static void WriteReportSection(DataBaseInterFace.Model.Dwgc reportData, iTextSharp.text.Chapter chapter, ReportModels.ReportEntry reportEntry, PdfWriting.PdfReportWriter writer)
         {
             writer.BeginSection(1);
             iTextSharp.text.Section sSection1 = writer.AddSection2(reportEntry.ReportChapter, 1, chapter);
-            Paragraph para = new Paragraph(reportEntry.ReportTitle.Title, writer.CreateFont("方正宋体", 18, 1, iTextSharp.text.Color.BLACK));
+            Paragraph para = new Paragraph(reportEntry.ReportTitle.Title, writer.CreateFont("方正宋体", 18, 1, Alvorio.CreatePdf.Color.BLACK));
             para.Alignment = Element.ALIGN_CENTER;
             sSection1.Add(para);
 
-            Phrase title1 = new Phrase("送审工程量汇总表", writer.CreateFont("方正宋体", 9, 0, iTextSharp.text.Color.BLACK));
-            Chunk gcmc = new Chunk( reportData.Mc + "     工程名称" + "：" + reportData.Bh + "                   单位（元）", writer.CreateFont("方正宋体", 9, 0, iTextSharp.text.Color.BLACK));
+            Phrase title1 = new Phrase("送审工程量汇总表", writer.CreateFont("方正宋体", 9, 0, Alvorio.CreatePdf.Color.BLACK));
+            Chunk gcmc = new Chunk( reportData.Mc + "     工程名称" + "：" + reportData.Bh + "                   单位（元）", writer.CreateFont("方正宋体", 9, 0, Alvorio.CreatePdf.Color.BLACK));
             title1.Add(gcmc);
             sSection1.Add(title1);
 

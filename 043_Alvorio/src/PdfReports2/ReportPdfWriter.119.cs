@@ -17,13 +17,13 @@ namespace PdfReports2
         public static void BuildSummarySection(ReportData data, Chapter chapter, ReportEntry entry, PdfReportWriter writer) {
             writer.lxofETHI4S(1);
             iTextSharp.text.Section section1 = writer.AddSection2(entry.ReportChapter, 1, chapter);
-            iTextSharp.text.Paragraph p1 = new iTextSharp.text.Paragraph(entry.ReportTitle.Title, writer.hinf9qYtcN(Resources.NativeCryptoHelper.DecryptPayloadText(20568), 18, 1, iTextSharp.text.Color.BLACK));
+            iTextSharp.text.Paragraph p1 = new iTextSharp.text.Paragraph(entry.ReportTitle.Title, writer.hinf9qYtcN(Resources.NativeCryptoHelper.DecryptPayloadText(20568), 18, 1, Alvorio.CreatePdf.Color.BLACK));
    
             p1.Alignment = 1;
             section1.Add(p1);
 
-            iTextSharp.text.Phrase phrase = new iTextSharp.text.Phrase(Resources.NativeCryptoHelper.DecryptPayloadText(20544), writer.hinf9qYtcN(Resources.NativeCryptoHelper.DecryptPayloadText(20568), 9f, 0, iTextSharp.text.Color.BLACK));
-            iTextSharp.text.Chunk chunk = new iTextSharp.text.Chunk(data.Mc + Resources.NativeCryptoHelper.DecryptPayloadText(17062) + data.Bh + Resources.NativeCryptoHelper.DecryptPayloadText(17068), writer.hinf9qYtcN(Resources.NativeCryptoHelper.DecryptPayloadText(20568), 9f, 0, iTextSharp.text.Color.BLACK));
+            iTextSharp.text.Phrase phrase = new iTextSharp.text.Phrase(Resources.NativeCryptoHelper.DecryptPayloadText(20544), writer.hinf9qYtcN(Resources.NativeCryptoHelper.DecryptPayloadText(20568), 9f, 0, Alvorio.CreatePdf.Color.BLACK));
+            iTextSharp.text.Chunk chunk = new iTextSharp.text.Chunk(data.Mc + Resources.NativeCryptoHelper.DecryptPayloadText(17062) + data.Bh + Resources.NativeCryptoHelper.DecryptPayloadText(17068), writer.hinf9qYtcN(Resources.NativeCryptoHelper.DecryptPayloadText(20568), 9f, 0, Alvorio.CreatePdf.Color.BLACK));
             phrase.Add(chunk);
             section1.Add(phrase);
    
@@ -200,7 +200,7 @@ namespace PdfReports2
 
             // Unlike the summary page, the project line here is a left-aligned paragraph rather
             // than a phrase. Alignment 0 is left and 1 is centred.
-            iTextSharp.text.Paragraph phrase = new iTextSharp.text.Paragraph(Resources.NativeCryptoHelper.DecryptPayloadText(20544) + data.Mc + Resources.NativeCryptoHelper.DecryptPayloadText(17062) + data.Bh + Resources.NativeCryptoHelper.DecryptPayloadText(20558), writer.hinf9qYtcN(Resources.NativeCryptoHelper.DecryptPayloadText(20568), 9f, 0, iTextSharp.text.Color.BLACK));
+            iTextSharp.text.Paragraph phrase = new iTextSharp.text.Paragraph(Resources.NativeCryptoHelper.DecryptPayloadText(20544) + data.Mc + Resources.NativeCryptoHelper.DecryptPayloadText(17062) + data.Bh + Resources.NativeCryptoHelper.DecryptPayloadText(20558), writer.hinf9qYtcN(Resources.NativeCryptoHelper.DecryptPayloadText(20568), 9f, 0, Alvorio.CreatePdf.Color.BLACK));
             phrase.Alignment = 0;
             section1.Add(phrase);
 

@@ -509,7 +509,7 @@ namespace PdfReports2
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
-            internal bool IsDwgcLbTwo(DataBaseInterFace.Model.ReportData s)
+            internal bool IsDwgcLbTwo(DataBaseInterFace.Model.Dwgc s)
             {
                 // Tests only Lb on a ReportData row, not a QingBiaoData row, so it applies to a
                 // different collection than the predicates around it. Exactly 2 matches; 3 is
@@ -526,7 +526,7 @@ namespace PdfReports2
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
-            internal bool IsDwgcLbThree(DataBaseInterFace.Model.ReportData s)
+            internal bool IsDwgcLbThree(DataBaseInterFace.Model.Dwgc s)
             {
                 // Counterpart to IsDwgcLbTwo. Together the two split ReportData rows by Lb 2 and
                 // 3, and rows with any other Lb match neither.

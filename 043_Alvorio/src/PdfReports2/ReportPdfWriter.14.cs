@@ -24,12 +24,12 @@ namespace PdfReports2
             // The section is attached to the given chapter here, so every element below lands
             // inside it. The table is only added after all of its rows are built.
             Section section = writer.AddSection2(entry.ReportChapter, 1, chapter);
-            Paragraph title = new Paragraph(entry.ReportTitle.Title, writer.CreateFont(NativeCryptoHelper.DecryptPayloadText(20568), 18, 1, iTextSharp.text.Color.BLACK));
+            Paragraph title = new Paragraph(entry.ReportTitle.Title, writer.CreateFont(NativeCryptoHelper.DecryptPayloadText(20568), 18, 1, Alvorio.CreatePdf.Color.BLACK));
             // In iTextSharp, alignment 1 centres the paragraph.
             title.Alignment = 1;
             section.Add(title);
-            Phrase infoPhrase = new Phrase(NativeCryptoHelper.DecryptPayloadText(20544), writer.CreateFont(NativeCryptoHelper.DecryptPayloadText(20568), 9, 0, iTextSharp.text.Color.BLACK));
-            Chunk projectChunk = new Chunk(data.Mc + NativeCryptoHelper.DecryptPayloadText(17062) + data.Bh + NativeCryptoHelper.DecryptPayloadText(17068), writer.CreateFont(NativeCryptoHelper.DecryptPayloadText(20568), 9, 0, iTextSharp.text.Color.BLACK));
+            Phrase infoPhrase = new Phrase(NativeCryptoHelper.DecryptPayloadText(20544), writer.CreateFont(NativeCryptoHelper.DecryptPayloadText(20568), 9, 0, Alvorio.CreatePdf.Color.BLACK));
+            Chunk projectChunk = new Chunk(data.Mc + NativeCryptoHelper.DecryptPayloadText(17062) + data.Bh + NativeCryptoHelper.DecryptPayloadText(17068), writer.CreateFont(NativeCryptoHelper.DecryptPayloadText(20568), 9, 0, Alvorio.CreatePdf.Color.BLACK));
             infoPhrase.Add(projectChunk);
             section.Add(infoPhrase);
             // The table has eight columns. Every row below must supply cells whose column spans

@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using DataBaseInterFace.Model;
 using iTextSharp.text;
+using Color = Alvorio.CreatePdf.Color;
 using iTextSharp.text.pdf;
 namespace PdfReports2 {
 	/// <summary>
@@ -16,7 +17,7 @@ namespace PdfReports2 {
 		/// <param name="data">单位工程对象</param>
 		/// <param name="chapter">文档章节</param>
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		public static void BuildCategoryReport( DataBaseInterFace.Model.ReportData data,  iTextSharp.text.Chapter chapter,  ReportModels.ReportEntry entry,  PdfWriting.PdfReportWriter writer) {
+		public static void BuildCategoryReport( DataBaseInterFace.Model.Dwgc data,  iTextSharp.text.Chapter chapter,  ReportModels.ReportEntry entry,  PdfWriting.PdfReportWriter writer) {
 			writer.SetPageLayout( 1);
 			iTextSharp.text.Section section= writer.AddSection2( entry.ReportChapter, ( 1),  chapter);
 			// This title uses a fixed font name and size 18 rather than the font settings on
@@ -198,7 +199,7 @@ namespace PdfReports2 {
 		/// <param name="data">单位工程对象</param>
 		/// <param name="chapter">文档章节</param>
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		public static void BuildAmountReport( DataBaseInterFace.Model.ReportData data,  iTextSharp.text.Chapter chapter,  ReportModels.ReportEntry entry,  PdfWriting.PdfReportWriter writer) {
+		public static void BuildAmountReport( DataBaseInterFace.Model.Dwgc data,  iTextSharp.text.Chapter chapter,  ReportModels.ReportEntry entry,  PdfWriting.PdfReportWriter writer) {
 			writer.SetPageLayout( 1);
 			iTextSharp.text.Section section= writer.AddSection2( entry.ReportChapter, ( 1),  chapter);
 			iTextSharp.text.Paragraph title= new   Paragraph(  entry.ReportTitle.Title,  writer.CreateFont(  entry.ReportTitle.Font,  entry.ReportTitle.FontSize,  entry.ReportTitle.FontStyle,  entry.ReportTitle.FontColor));

@@ -2,6 +2,7 @@ namespace PdfReports2
 {
     using DataBaseInterFace.Model;
     using Alvorio.CreatePdf;
+    using ReportData = DataBaseInterFace.Model.Dwgc;
     using iTextSharp.text;
     using iTextSharp.text.pdf;
     using ReportModels;
@@ -36,8 +37,8 @@ namespace PdfReports2
             // The same heading phrase is built in all three methods. The name (Mc) and number (Bh)
             // are placed between fixed separators, in a fixed 9pt black font, independent of the
             // entry's configured fonts.
-            Phrase phrase = new Phrase(NativeCryptoHelper.DecryptPayloadText(0x5040), writer.CreateFont(NativeCryptoHelper.DecryptPayloadText(0x5058), 9f, 0, iTextSharp.text.Color.BLACK));
-            Chunk chunk = new Chunk(reportData.Mc + NativeCryptoHelper.DecryptPayloadText(0x42A6) + reportData.Bh + NativeCryptoHelper.DecryptPayloadText(0x42AC), writer.CreateFont(NativeCryptoHelper.DecryptPayloadText(0x5058), 9f, 0, iTextSharp.text.Color.BLACK));
+            Phrase phrase = new Phrase(NativeCryptoHelper.DecryptPayloadText(0x5040), writer.CreateFont(NativeCryptoHelper.DecryptPayloadText(0x5058), 9f, 0, Alvorio.CreatePdf.Color.BLACK));
+            Chunk chunk = new Chunk(reportData.Mc + NativeCryptoHelper.DecryptPayloadText(0x42A6) + reportData.Bh + NativeCryptoHelper.DecryptPayloadText(0x42AC), writer.CreateFont(NativeCryptoHelper.DecryptPayloadText(0x5058), 9f, 0, Alvorio.CreatePdf.Color.BLACK));
             phrase.Add(chunk);
             section.Add(phrase);
             // Relative widths total 22 units, so the third column takes 4/22 of the table width.
@@ -124,8 +125,8 @@ namespace PdfReports2
             element.Add(paragraph);
             Font font = writer.CreateFont(entry.ReportTableHeader.Font, entry.ReportTableHeader.FontSize, entry.ReportTableHeader.FontStyle, entry.ReportTableHeader.FontColor);
             Font font2 = writer.CreateFont(entry.ReportTableContent.Font, entry.ReportTableContent.FontSize, entry.ReportTableContent.FontStyle, entry.ReportTableContent.FontColor);
-            Phrase phrase = new Phrase(NativeCryptoHelper.DecryptPayloadText(0x5040), writer.CreateFont(NativeCryptoHelper.DecryptPayloadText(0x5058), 9f, 0, iTextSharp.text.Color.BLACK));
-            Chunk chunk = new Chunk(reportData.Mc + NativeCryptoHelper.DecryptPayloadText(0x42A6) + reportData.Bh + NativeCryptoHelper.DecryptPayloadText(0x42AC), writer.CreateFont(NativeCryptoHelper.DecryptPayloadText(0x5058), 9f, 0, iTextSharp.text.Color.BLACK));
+            Phrase phrase = new Phrase(NativeCryptoHelper.DecryptPayloadText(0x5040), writer.CreateFont(NativeCryptoHelper.DecryptPayloadText(0x5058), 9f, 0, Alvorio.CreatePdf.Color.BLACK));
+            Chunk chunk = new Chunk(reportData.Mc + NativeCryptoHelper.DecryptPayloadText(0x42A6) + reportData.Bh + NativeCryptoHelper.DecryptPayloadText(0x42AC), writer.CreateFont(NativeCryptoHelper.DecryptPayloadText(0x5058), 9f, 0, Alvorio.CreatePdf.Color.BLACK));
             phrase.Add(chunk);
             element.Add(phrase);
             // Same 10-column layout as BuildCategoryReport2, but with a narrower second column: 2
@@ -192,8 +193,8 @@ namespace PdfReports2
             section.Add(element);
             Font font = writer.CreateFont(entry.ReportTableHeader.Font, entry.ReportTableHeader.FontSize, entry.ReportTableHeader.FontStyle, entry.ReportTableHeader.FontColor);
             Font font2 = writer.CreateFont(entry.ReportTableContent.Font, entry.ReportTableContent.FontSize, entry.ReportTableContent.FontStyle, entry.ReportTableContent.FontColor);
-            Phrase phrase = new Phrase(NativeCryptoHelper.DecryptPayloadText(0x5040), writer.CreateFont(NativeCryptoHelper.DecryptPayloadText(0x5058), 9f, 0, iTextSharp.text.Color.BLACK));
-            Chunk chunk = new Chunk(reportData.Mc + NativeCryptoHelper.DecryptPayloadText(0x42A6) + reportData.Bh + NativeCryptoHelper.DecryptPayloadText(0x42AC), writer.CreateFont(NativeCryptoHelper.DecryptPayloadText(0x5058), 9f, 0, iTextSharp.text.Color.BLACK));
+            Phrase phrase = new Phrase(NativeCryptoHelper.DecryptPayloadText(0x5040), writer.CreateFont(NativeCryptoHelper.DecryptPayloadText(0x5058), 9f, 0, Alvorio.CreatePdf.Color.BLACK));
+            Chunk chunk = new Chunk(reportData.Mc + NativeCryptoHelper.DecryptPayloadText(0x42A6) + reportData.Bh + NativeCryptoHelper.DecryptPayloadText(0x42AC), writer.CreateFont(NativeCryptoHelper.DecryptPayloadText(0x5058), 9f, 0, Alvorio.CreatePdf.Color.BLACK));
             phrase.Add(chunk);
             section.Add(phrase);
             // Eight columns totalling 17 units, so each row and the total row must add exactly 8

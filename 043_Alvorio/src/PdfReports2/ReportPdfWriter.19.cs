@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using DataBaseInterFace.Model;
 using iTextSharp.text;
+using Color = Alvorio.CreatePdf.Color;
 using iTextSharp.text.pdf;
 using System.Data;
 using System.Runtime.CompilerServices;

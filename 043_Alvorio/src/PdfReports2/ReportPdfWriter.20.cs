@@ -3,6 +3,7 @@ using System.Linq;
 using DataBaseInterFace.Model;
 using iTextSharp.text.pdf;
 using iTextSharp.text;
+using Color = Alvorio.CreatePdf.Color;
 using PdfWriting;
 using ReportModels;
 

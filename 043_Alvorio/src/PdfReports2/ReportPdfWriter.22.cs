@@ -21,7 +21,7 @@ namespace PdfReports2
 		/// 输出单位工程预决算表
 		/// </summary>
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		public static void BuildReport3(DataBaseInterFace.Model.ReportData m, iTextSharp.text.Chapter o, ReportModels.ReportEntry p, PdfWriting.PdfReportWriter s)
+		public static void BuildReport3(DataBaseInterFace.Model.Dwgc m, iTextSharp.text.Chapter o, ReportModels.ReportEntry p, PdfWriting.PdfReportWriter s)
 		{
 			s.ShowPageNumber(1);//显示报表页码
 			Section sect = s.AddSection2(p.ReportChapter, 1, o);//创建章和文档节;
@@ -32,10 +32,10 @@ namespace PdfReports2
 			sect.Add(aMainTitle);
 
 			//表头
-			Phrase aPhr = new Phrase("项目名称：", s.CreateFont("宋体", 9f, 0, iTextSharp.text.Color.BLACK));
+			Phrase aPhr = new Phrase("项目名称：", s.CreateFont("宋体", 9f, 0, Alvorio.CreatePdf.Color.BLACK));
 			// The runs of spaces are fixed padding that separates project name, author and the end
 			// of the line.
-			Chunk aCk = new Chunk(m.Mc + "                   编制人：" + m.Bh + "            ", s.CreateFont("宋体", 9f, 0, iTextSharp.text.Color.BLACK));
+			Chunk aCk = new Chunk(m.Mc + "                   编制人：" + m.Bh + "            ", s.CreateFont("宋体", 9f, 0, Alvorio.CreatePdf.Color.BLACK));
 			aPhr.Add(aCk);
 			sect.Add(aPhr);
 

@@ -106,7 +106,7 @@ namespace PdfReports2
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private static void WriteDetailSection(DataBaseInterFace.Model.ReportData report, PdfReportWriter writer, PdfPTable table, DataBaseInterFace.Model.QingBiaoData item, Font font)
+        private static void WriteDetailSection(DataBaseInterFace.Model.Dwgc report, PdfReportWriter writer, PdfPTable table, DataBaseInterFace.Model.QingBiaoData item, Font font)
         {
             // The material list is filtered once, and the same list drives both the row span and
             // the loop. This keeps the two consistent.

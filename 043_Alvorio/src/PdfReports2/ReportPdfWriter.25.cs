@@ -31,8 +31,8 @@ namespace PdfReports2
             chapterTile.Add(pTitle);
             Font thin = pdfUtil.CreateFont(reportModel.ReportTableHeader.Font, reportModel.ReportTableHeader.FontSize, reportModel.ReportTableHeader.FontStyle, reportModel.ReportTableHeader.FontColor);
             Font tFont = pdfUtil.CreateFont(reportModel.ReportTableContent.Font, reportModel.ReportTableContent.FontSize, reportModel.ReportTableContent.FontStyle, reportModel.ReportTableContent.FontColor);
-            Phrase pp = new Phrase("\u6c47\u603b\u5355\u4f4d", pdfUtil.CreateFont("\u5b8b\u4f53", 9f, 0, iTextSharp.text.Color.BLACK));
-            Chunk cc = new Chunk(m.Mc + "\u00a0\u00a0\u00a0\u00a0\u00a0" + m.Bh + "\u00a0\u00a0\u00a0\u00a0\u00a0", pdfUtil.CreateFont("\u5b8b\u4f53", 9f, 0, iTextSharp.text.Color.BLACK));
+            Phrase pp = new Phrase("\u6c47\u603b\u5355\u4f4d", pdfUtil.CreateFont("\u5b8b\u4f53", 9f, 0, Alvorio.CreatePdf.Color.BLACK));
+            Chunk cc = new Chunk(m.Mc + "\u00a0\u00a0\u00a0\u00a0\u00a0" + m.Bh + "\u00a0\u00a0\u00a0\u00a0\u00a0", pdfUtil.CreateFont("\u5b8b\u4f53", 9f, 0, Alvorio.CreatePdf.Color.BLACK));
             pp.Add(cc);
             chapterTile.Add(pp);
             // Nine relative column widths. Every row below adds nine cells, and the total row
@@ -160,8 +160,8 @@ namespace PdfReports2
             chapterTile.Add(pTitle);
             Font thin = pdfUtil.CreateFont(reportModel.ReportTableHeader.Font, reportModel.ReportTableHeader.FontSize, reportModel.ReportTableHeader.FontStyle, reportModel.ReportTableHeader.FontColor);
             Font tFont = pdfUtil.CreateFont(reportModel.ReportTableContent.Font, reportModel.ReportTableContent.FontSize, reportModel.ReportTableContent.FontStyle, reportModel.ReportTableContent.FontColor);
-            Phrase pp = new Phrase("\u6c47\u603b\u5355\u4f4d", pdfUtil.CreateFont("\u5b8b\u4f53", 9f, 0, iTextSharp.text.Color.BLACK));
-            Chunk cc = new Chunk(m.Mc + "\u00a0\u00a0\u00a0\u00a0\u00a0" + m.Bh + "\u00a0\u00a0\u00a0\u00a0\u00a0", pdfUtil.CreateFont("\u5b8b\u4f53", 9f, 0, iTextSharp.text.Color.BLACK));
+            Phrase pp = new Phrase("\u6c47\u603b\u5355\u4f4d", pdfUtil.CreateFont("\u5b8b\u4f53", 9f, 0, Alvorio.CreatePdf.Color.BLACK));
+            Chunk cc = new Chunk(m.Mc + "\u00a0\u00a0\u00a0\u00a0\u00a0" + m.Bh + "\u00a0\u00a0\u00a0\u00a0\u00a0", pdfUtil.CreateFont("\u5b8b\u4f53", 9f, 0, Alvorio.CreatePdf.Color.BLACK));
             pp.Add(cc);
             chapterTile.Add(pp);
             float[] widths2 = { 1, 4, 4, 4, 2, 2, 2, 2, 2 };

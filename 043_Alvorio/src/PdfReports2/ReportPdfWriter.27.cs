@@ -3,6 +3,7 @@ namespace PdfReports2
     using System;
     using DataBaseInterFace.Model;
     using Alvorio.CreatePdf;
+    using ReportData = DataBaseInterFace.Model.Dwgc;
     using iTextSharp.text;
     using iTextSharp.text.pdf;
     using PdfWriting;

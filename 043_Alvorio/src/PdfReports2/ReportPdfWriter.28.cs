@@ -1,6 +1,7 @@
 using iTextSharp.text.pdf;
 using System.Linq;
 using iTextSharp.text;
+using Color = Alvorio.CreatePdf.Color;
 using System.Windows.Forms;
 using ReportModels;
 using Resources;
@@ -21,7 +22,7 @@ namespace PdfReports2
         /// <param name="p">报表样式</param>
         /// <param name="s">写入工具</param>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public static void BuildHierarchyReport(DataBaseInterFace.Model.ReportData m, Chapter o, ReportEntry p, PdfWriting.PdfReportWriter s)
+        public static void BuildHierarchyReport(DataBaseInterFace.Model.Dwgc m, Chapter o, ReportEntry p, PdfWriting.PdfReportWriter s)
         {
             //此处一级层级为1
             s.SetLevel(1);
@@ -169,7 +170,7 @@ namespace PdfReports2
         /// <param name="p">报表样式</param>
         /// <param name="s">写入工具</param>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public static void BuildAmountReport2(DataBaseInterFace.Model.ReportData m, Chapter o, ReportEntry p, PdfWriting.PdfReportWriter s)
+        public static void BuildAmountReport2(DataBaseInterFace.Model.Dwgc m, Chapter o, ReportEntry p, PdfWriting.PdfReportWriter s)
         {
             //此处一级层级为1
             s.SetLevel(1);
@@ -251,7 +252,7 @@ namespace PdfReports2
         /// <param name="p">报表样式</param>
         /// <param name="s">写入工具</param>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public static void BuildItemReport(DataBaseInterFace.Model.ReportData m, Chapter o, ReportEntry p, PdfWriting.PdfReportWriter s)
+        public static void BuildItemReport(DataBaseInterFace.Model.Dwgc m, Chapter o, ReportEntry p, PdfWriting.PdfReportWriter s)
         {
             //此处一级层级为1
             s.SetLevel(1);

@@ -233,8 +233,8 @@ namespace PdfReports2
             Paragraph pt = new Paragraph(o.ReportTitle.Title, p.CreateFont(o.ReportTitle.Font, o.ReportTitle.FontSize, o.ReportTitle.FontStyle, o.ReportTitle.FontColor));
             pt.Alignment = Element.ALIGN_CENTER;
             chapter.Add(pt);
-            Phrase pr_x = new Phrase("权利人：", p.CreateFont("黑体", 9, Font.NORMAL, iTextSharp.text.Color.BLACK));
-            Chunk ck = new Chunk(m.Xmxx.Mc, p.CreateFont("黑体", 9, Font.NORMAL, iTextSharp.text.Color.BLACK));
+            Phrase pr_x = new Phrase("权利人：", p.CreateFont("黑体", 9, Font.NORMAL, Alvorio.CreatePdf.Color.BLACK));
+            Chunk ck = new Chunk(m.Xmxx.Mc, p.CreateFont("黑体", 9, Font.NORMAL, Alvorio.CreatePdf.Color.BLACK));
             pr_x.Add(ck);
             chapter.Add(pr_x);
 

@@ -27,8 +27,8 @@ namespace PdfReports2
             Font titleFont = pdfCommon.hinf9qYtcN(report.ReportTableHeader.Font, report.ReportTableHeader.FontSize, report.ReportTableHeader.FontStyle, report.ReportTableHeader.FontColor);
             Font stFont = pdfCommon.hinf9qYtcN(report.ReportTableContent.Font, report.ReportTableContent.FontSize, report.ReportTableContent.FontStyle, report.ReportTableContent.FontColor);
 
-            Phrase summaryPhrase = new Phrase("一、总说明", pdfCommon.hinf9qYtcN("宋体", 9, 0, iTextSharp.text.Color.BLACK));
-            summaryPhrase.Add(new Chunk(data.Mc + "工程概况：" + data.Bh + "UVZoPxBIMX7yXdMG6wW", pdfCommon.hinf9qYtcN("宋体", 9, 0, iTextSharp.text.Color.BLACK)));
+            Phrase summaryPhrase = new Phrase("一、总说明", pdfCommon.hinf9qYtcN("宋体", 9, 0, Alvorio.CreatePdf.Color.BLACK));
+            summaryPhrase.Add(new Chunk(data.Mc + "工程概况：" + data.Bh + "UVZoPxBIMX7yXdMG6wW", pdfCommon.hinf9qYtcN("宋体", 9, 0, Alvorio.CreatePdf.Color.BLACK)));
             section.Add(summaryPhrase);
 
             // There are six widths to match the six cells added for the header row and for every
@@ -100,8 +100,8 @@ namespace PdfReports2
             Font titleFont = pdfCommon.hinf9qYtcN(report.ReportTableHeader.Font, report.ReportTableHeader.FontSize, report.ReportTableHeader.FontStyle, report.ReportTableHeader.FontColor);
             Font stFont = pdfCommon.hinf9qYtcN(report.ReportTableContent.Font, report.ReportTableContent.FontSize, report.ReportTableContent.FontStyle, report.ReportTableContent.FontColor);
 
-            Phrase summaryPhrase = new Phrase("一、总说明", pdfCommon.hinf9qYtcN("宋体", 9, 0, iTextSharp.text.Color.BLACK));
-            summaryPhrase.Add(new Chunk(data.Mc + "工程概况：" + data.Bh + "UVZoPxBIMX7yXdMG6wW", pdfCommon.hinf9qYtcN("宋体", 9, 0, iTextSharp.text.Color.BLACK)));
+            Phrase summaryPhrase = new Phrase("一、总说明", pdfCommon.hinf9qYtcN("宋体", 9, 0, Alvorio.CreatePdf.Color.BLACK));
+            summaryPhrase.Add(new Chunk(data.Mc + "工程概况：" + data.Bh + "UVZoPxBIMX7yXdMG6wW", pdfCommon.hinf9qYtcN("宋体", 9, 0, Alvorio.CreatePdf.Color.BLACK)));
             section.Add(summaryPhrase);
 
             // There are eight widths for the eight header cells and the eight cells written for

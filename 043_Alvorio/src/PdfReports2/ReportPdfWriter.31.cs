@@ -541,8 +541,8 @@ namespace PdfReports2
             chapter.Add(paragraphTitle);
 
             //添加  收养登记  文号
-            Phrase table_Wz = new Phrase("收养登记  文号：", pdfCommon.CreateFont("宋体", 9, 0, iTextSharp.text.Color.BLACK));
-            Chunk table_Dz = new Chunk(xm.Xmxx.Mc, pdfCommon.CreateFont("宋体", 9, 0, iTextSharp.text.Color.BLACK));
+            Phrase table_Wz = new Phrase("收养登记  文号：", pdfCommon.CreateFont("宋体", 9, 0, Alvorio.CreatePdf.Color.BLACK));
+            Chunk table_Dz = new Chunk(xm.Xmxx.Mc, pdfCommon.CreateFont("宋体", 9, 0, Alvorio.CreatePdf.Color.BLACK));
             table_Wz.Add(table_Dz);
             chapter.Add(table_Wz);
 
@@ -588,8 +588,8 @@ namespace PdfReports2
             chapter.Add(paragraphTitle);
 
             //添加  收养登记  文号
-            Phrase table_Wz = new Phrase("收养登记  文号：", pdfCommon.CreateFont("宋体", 9, 0, iTextSharp.text.Color.BLACK));
-            Chunk table_Dz = new Chunk(xm.Xmxx.Mc, pdfCommon.CreateFont("宋体", 9, 0, iTextSharp.text.Color.BLACK));
+            Phrase table_Wz = new Phrase("收养登记  文号：", pdfCommon.CreateFont("宋体", 9, 0, Alvorio.CreatePdf.Color.BLACK));
+            Chunk table_Dz = new Chunk(xm.Xmxx.Mc, pdfCommon.CreateFont("宋体", 9, 0, Alvorio.CreatePdf.Color.BLACK));
             table_Wz.Add(table_Dz);
             chapter.Add(table_Wz);
 

@@ -1,5 +1,6 @@
 using DataBaseInterFace.Model;
 using iTextSharp.text;
+using Color = Alvorio.CreatePdf.Color;
 using iTextSharp.text.pdf;
 using ReportModels;
 using System.Collections.Generic;

@@ -1,5 +1,6 @@
 using System.Linq;
 using iTextSharp.text;
+using Color = Alvorio.CreatePdf.Color;
 using iTextSharp.text.pdf;
 using DataBaseInterFace.Model;
 using ReportModels;

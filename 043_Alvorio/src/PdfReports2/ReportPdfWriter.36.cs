@@ -47,7 +47,7 @@ namespace PdfReports2
                 p.AddTableCell(pdfPTable2, "序号", 1, 1, 1, 5, ft, null);
                 p.AddTableCell(pdfPTable2, "工程名称", 1, 1, 1, 5, ft, null);
                 p.AddTableCell(pdfPTable2, "工程造价", 1, 1, 1, 5, ft, null);
-                PdfPTable pdfPTable3 = p.CreateTable(widths: new float[4] { 2f, 2f, 2f, 2f });
+                PdfPTable pdfPTable3 = p.CreateTable(new float[4] { 2f, 2f, 2f, 2f });
                 // This first cell spans all 4 columns of the nested table, so it forms a title row
                 // above the four sub-headings.
                 p.AddTableCell(pdfPTable3, "审核费用", 1, 4, 1, 5, ft, null);
@@ -68,7 +68,7 @@ namespace PdfReports2
                 int i = 1;
                 // Only entries whose Ejlb is "取费" are listed. With none, the table holds just the
                 // header, and the totals row, if printed, shows zeros.
-                foreach (DataBaseInterFace.Model.ReportData r in m.gGcList.Where(x => x.Ejlb == "取费"))
+                foreach (DataBaseInterFace.Model.Dwgc r in m.gGcList.Where(x => x.Ejlb == "取费"))
                 {
                     // Each item must add exactly 7 cells, one per entry in widths21. A missing or
                     // extra cell would shift every later cell into the wrong column.
@@ -141,7 +141,7 @@ namespace PdfReports2
                 p.AddTableCell(pdfPTable2, "工程名称", 1, 1, 1, 5, ft, null);
                 p.AddTableCell(pdfPTable2, "工程造价", 1, 1, 1, 5, ft, null);
 
-                PdfPTable pdfPTable4 = p.CreateTable(widths: new float[2] { 2f, 2f });
+                PdfPTable pdfPTable4 = p.CreateTable(new float[2] { 2f, 2f });
                 // This spans both nested columns and sits as a title row above the two
                 // sub-headings.
                 p.AddTableCell(pdfPTable4, "审核费用", 1, 2, 1, 5, ft, null);
@@ -157,7 +157,7 @@ namespace PdfReports2
                 decimal shfy = 0;
 
                 int i = 1;
-                foreach (DataBaseInterFace.Model.ReportData r in m.gGcList.Where(x => x.Ejlb == "取费"))
+                foreach (DataBaseInterFace.Model.Dwgc r in m.gGcList.Where(x => x.Ejlb == "取费"))
                 {
                     // Each item adds exactly 5 cells, matching widths21 in this branch.
                     p.AddTableCell(pdfPTable2, (i++).ToString(), 1, 1, 1, 5, ft1, null);

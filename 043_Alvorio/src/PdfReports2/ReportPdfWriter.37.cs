@@ -31,8 +31,8 @@ namespace PdfReports2
                 Paragraph p7 = new Paragraph(o.ReportTitle.Title, p.CreateFont(o.ReportTitle.Font, o.ReportTitle.FontSize, o.ReportTitle.FontStyle, o.ReportTitle.FontColor));
                 p7.Alignment = Element.ALIGN_CENTER;
                 chapter.Add(p7);
-                Phrase p8 = new Phrase(NativeCryptoHelper.DecryptPayloadText(24362), p.CreateFont(NativeCryptoHelper.DecryptPayloadText(20568), 9, 0, iTextSharp.text.Color.BLACK));
-                Chunk c1 = new Chunk(m.Xmxx.Mc, p.CreateFont(NativeCryptoHelper.DecryptPayloadText(20568), 9, 0, iTextSharp.text.Color.BLACK));
+                Phrase p8 = new Phrase(NativeCryptoHelper.DecryptPayloadText(24362), p.CreateFont(NativeCryptoHelper.DecryptPayloadText(20568), 9, 0, Alvorio.CreatePdf.Color.BLACK));
+                Chunk c1 = new Chunk(m.Xmxx.Mc, p.CreateFont(NativeCryptoHelper.DecryptPayloadText(20568), 9, 0, Alvorio.CreatePdf.Color.BLACK));
                 p8.Add(c1);
                 chapter.Add(p8);
                 float[] w1 = new float[4] { 1f, 4f, 2f, 2f };
@@ -169,8 +169,8 @@ namespace PdfReports2
             Paragraph p7 = new Paragraph(o.ReportTitle.Title, p.CreateFont(o.ReportTitle.Font, o.ReportTitle.FontSize, o.ReportTitle.FontStyle, o.ReportTitle.FontColor));
             p7.Alignment = Element.ALIGN_CENTER;
             chapter.Add(p7);
-            Phrase p8 = new Phrase(NativeCryptoHelper.DecryptPayloadText(24362), p.CreateFont(NativeCryptoHelper.DecryptPayloadText(20568), 9, 0, iTextSharp.text.Color.BLACK));
-            Chunk c1 = new Chunk(m.Xmxx.Mc, p.CreateFont(NativeCryptoHelper.DecryptPayloadText(20568), 9, 0, iTextSharp.text.Color.BLACK));
+            Phrase p8 = new Phrase(NativeCryptoHelper.DecryptPayloadText(24362), p.CreateFont(NativeCryptoHelper.DecryptPayloadText(20568), 9, 0, Alvorio.CreatePdf.Color.BLACK));
+            Chunk c1 = new Chunk(m.Xmxx.Mc, p.CreateFont(NativeCryptoHelper.DecryptPayloadText(20568), 9, 0, Alvorio.CreatePdf.Color.BLACK));
             p8.Add(c1);
             chapter.Add(p8);
             // These five weights give the index, the name and three amount columns.

@@ -13,7 +13,7 @@ namespace PdfReports2
         /// Inlining is turned off for this method, so it keeps its own frame when called.
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public static void BuildReport(DataBaseInterFace.Model.ReportData GCData, Chapter chapter, ReportEntry ReportCHP, PdfReportWriter Write)
+        public static void BuildReport(DataBaseInterFace.Model.Dwgc GCData, Chapter chapter, ReportEntry ReportCHP, PdfReportWriter Write)
         {
             Write.SetLevel(1);
             // The level is set before the section is created, so the section is built at level 1
@@ -23,11 +23,11 @@ namespace PdfReports2
             Paragraph title = new Paragraph(ReportCHP.ReportTitle.Title, Write.CreateFont(ReportCHP.ReportTitle.Font, ReportCHP.ReportTitle.FontSize, ReportCHP.ReportTitle.FontStyle, ReportCHP.ReportTitle.FontColor));
             title.Alignment = (Element.ALIGN_CENTER);
             section.Add(title);
-            Phrase projectPhrase = new Phrase("工程名称：", Write.CreateFont("黑体", 9f, 0, iTextSharp.text.Color.BLACK));
+            Phrase projectPhrase = new Phrase("工程名称：", Write.CreateFont("黑体", 9f, 0, Alvorio.CreatePdf.Color.BLACK));
 
             // The project name comes from GCData.Mc and is appended after the fixed label in the
             // same font and size.
-            Chunk projectName = new Chunk(GCData.Mc, Write.CreateFont("黑体", 9f, 0, iTextSharp.text.Color.BLACK));
+            Chunk projectName = new Chunk(GCData.Mc, Write.CreateFont("黑体", 9f, 0, Alvorio.CreatePdf.Color.BLACK));
             projectPhrase.Add(projectName);
             section.Add(projectPhrase);
 

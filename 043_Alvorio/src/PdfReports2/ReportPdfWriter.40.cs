@@ -2,6 +2,7 @@ namespace PdfReports2
 {
     using DataBaseInterFace.Model;
     using iTextSharp.text;
+    using Color = Alvorio.CreatePdf.Color;
     using iTextSharp.text.pdf;
     using ReportModels;
     using Resources;

@@ -19,7 +19,7 @@ namespace PdfReports2
         /// traces.
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public static void WriteReportChapter(DataBaseInterFace.Model.ReportData reportData, iTextSharp.text.Chapter chapter, ReportModels.ReportEntry entry, PdfWriting.PdfReportWriter writer)
+        public static void WriteReportChapter(DataBaseInterFace.Model.Dwgc reportData, iTextSharp.text.Chapter chapter, ReportModels.ReportEntry entry, PdfWriting.PdfReportWriter writer)
         {
             // The level is set before AddSection2 so the new section is created at chapter level
             // 1.
@@ -32,8 +32,8 @@ namespace PdfReports2
             iTextSharp.text.Font font = writer.CreateFont(entry.ReportTableHeader.Font, entry.ReportTableHeader.FontSize, entry.ReportTableHeader.FontStyle, entry.ReportTableHeader.FontColor);
             // The label and the project name share one font, so the name runs on the same line as
             // the label.
-            Phrase pharse20jsdqzxzs = new Phrase(Resources.NativeCryptoHelper.DecryptPayloadText(20544), writer.CreateFont(Resources.NativeCryptoHelper.DecryptPayloadText(20568), 9f, 0, iTextSharp.text.Color.BLACK));
-            Chunk chnXG = new Chunk(reportData.Mc, writer.CreateFont(Resources.NativeCryptoHelper.DecryptPayloadText(20568), 9f, 0, iTextSharp.text.Color.BLACK));
+            Phrase pharse20jsdqzxzs = new Phrase(Resources.NativeCryptoHelper.DecryptPayloadText(20544), writer.CreateFont(Resources.NativeCryptoHelper.DecryptPayloadText(20568), 9f, 0, Alvorio.CreatePdf.Color.BLACK));
+            Chunk chnXG = new Chunk(reportData.Mc, writer.CreateFont(Resources.NativeCryptoHelper.DecryptPayloadText(20568), 9f, 0, Alvorio.CreatePdf.Color.BLACK));
             pharse20jsdqzxzs.Add(chnXG);
             iTextSection20.Add(pharse20jsdqzxzs);
             // The table has 12 columns. Every data row below must add exactly 12 cells, or later

@@ -16,6 +16,7 @@ using Ionic.Zlib;
 
 
 using iTextSharp.text;
+using Color = Alvorio.CreatePdf.Color;
 using iTextSharp.text.pdf;
 
 

@@ -16,7 +16,7 @@ namespace PdfReports2
         /// is never merged into a caller.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-		public static void CreateReportSection(DataBaseInterFace.Model.XmData xmData, DataBaseInterFace.Model.ReportData reportData, iTextSharp.text.Chapter chapter, ReportModels.ReportEntry entry, PdfWriting.PdfReportWriter writer)
+		public static void CreateReportSection(DataBaseInterFace.Model.XmData xmData, DataBaseInterFace.Model.Dwgc reportData, iTextSharp.text.Chapter chapter, ReportModels.ReportEntry entry, PdfWriting.PdfReportWriter writer)
 		{
 			// Only reports whose FBLX value matches this exact string get this section. For any
 			// other value nothing is written, not even the page break at the end.
@@ -27,7 +27,7 @@ namespace PdfReports2
 				iTextSharp.text.Paragraph title = new iTextSharp.text.Paragraph(entry.ReportTitle.Title, writer.CreateFont(entry.ReportTitle.Font, entry.ReportTitle.FontSize, entry.ReportTitle.FontStyle, entry.ReportTitle.FontColor));
 				title.Alignment = Element.ALIGN_CENTER;
 				section.Add(title);
-				iTextSharp.text.Paragraph unitLabel = new iTextSharp.text.Paragraph("µ¥Î»£ºÔª", writer.CreateFont("ËÎÌå", 9f, 0, iTextSharp.text.Color.BLACK));
+				iTextSharp.text.Paragraph unitLabel = new iTextSharp.text.Paragraph("µ¥Î»£ºÔª", writer.CreateFont("ËÎÌå", 9f, 0, Alvorio.CreatePdf.Color.BLACK));
 				unitLabel.Alignment = Element.ALIGN_LEFT;
 				section.Add(unitLabel);
 				// Six relative column widths. Every row below must add exactly six column slots,

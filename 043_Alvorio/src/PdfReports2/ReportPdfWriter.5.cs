@@ -24,8 +24,8 @@ namespace PdfReports2
 
             // Both the note label and its text use a fixed 9pt black font rather than the entry's
             // configured fonts.
-            Phrase phrase3 = new Phrase("备注:", writer.CreateFont("宋体", 9f, 0, iTextSharp.text.Color.BLACK));
-            Chunk chunk4 = new Chunk(data.Mc + NativeCryptoHelper.DecryptPayloadText(17062) + data.Bh + "能效指数计算,低碳等级划分详见鄂建文[2012]186《湖北省绿色建筑评价实施细则》附录D", writer.CreateFont("宋体", 9f, 0, iTextSharp.text.Color.BLACK));
+            Phrase phrase3 = new Phrase("备注:", writer.CreateFont("宋体", 9f, 0, Alvorio.CreatePdf.Color.BLACK));
+            Chunk chunk4 = new Chunk(data.Mc + NativeCryptoHelper.DecryptPayloadText(17062) + data.Bh + "能效指数计算,低碳等级划分详见鄂建文[2012]186《湖北省绿色建筑评价实施细则》附录D", writer.CreateFont("宋体", 9f, 0, Alvorio.CreatePdf.Color.BLACK));
             phrase3.Add(chunk4);
             mySection.Add(phrase3);
             // These are relative column widths. The second column gets four of the nine parts,

@@ -7,7 +7,7 @@ namespace PdfReports2
     internal partial class ReportPdfWriter
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static void BuildReportChapter(DataBaseInterFace.Model.ReportData m, iTextSharp.text.Chapter o, ReportModels.ReportEntry p, PdfWriting.PdfReportWriter s)
+        public static void BuildReportChapter(DataBaseInterFace.Model.Dwgc m, iTextSharp.text.Chapter o, ReportModels.ReportEntry p, PdfWriting.PdfReportWriter s)
         {
             s.SetPageLayout(1);
             iTextSharp.text.Section section = s.AddSection2(p.ReportChapter, 1, o);
@@ -16,8 +16,8 @@ namespace PdfReports2
             section.Add(paragraph);
             iTextSharp.text.Font font = s.CreateFont(p.ReportTableHeader.Font, p.ReportTableHeader.FontSize, p.ReportTableHeader.FontStyle, p.ReportTableHeader.FontColor);
             iTextSharp.text.Font font2 = s.CreateFont(p.ReportTableContent.Font, p.ReportTableContent.FontSize, p.ReportTableContent.FontStyle, p.ReportTableContent.FontColor);
-            iTextSharp.text.Phrase phrase = new iTextSharp.text.Phrase("项目建设单位：", s.CreateFont("宋体", 9f, 0, iTextSharp.text.Color.BLACK));
-            iTextSharp.text.Chunk chunk = new iTextSharp.text.Chunk(m.Mc, s.CreateFont("宋体", 9f, 0, iTextSharp.text.Color.BLACK));
+            iTextSharp.text.Phrase phrase = new iTextSharp.text.Phrase("项目建设单位：", s.CreateFont("宋体", 9f, 0, Alvorio.CreatePdf.Color.BLACK));
+            iTextSharp.text.Chunk chunk = new iTextSharp.text.Chunk(m.Mc, s.CreateFont("宋体", 9f, 0, Alvorio.CreatePdf.Color.BLACK));
             phrase.Add(chunk);
             section.Add(phrase);
             // Relative widths give 1/9 for the number, 4/9 for the name and 2/9 each for amount

@@ -34,8 +34,8 @@ namespace PdfReports2
                 section.Add(title);
                 headerFont = writer.CreateFont(reportEntry.ReportTableHeader.Font, reportEntry.ReportTableHeader.FontSize, reportEntry.ReportTableHeader.FontStyle, reportEntry.ReportTableHeader.FontColor);
                 contentFont = writer.CreateFont(reportEntry.ReportTableContent.Font, reportEntry.ReportTableContent.FontSize, reportEntry.ReportTableContent.FontStyle, reportEntry.ReportTableContent.FontColor);
-                phrase = new iTextSharp.text.Phrase(Resources.NativeCryptoHelper.DecryptPayloadText(20544), writer.CreateFont(Resources.NativeCryptoHelper.DecryptPayloadText(20568), 9f, Font.NORMAL, iTextSharp.text.Color.BLACK));
-                chunk = new iTextSharp.text.Chunk(reportData.Mc, writer.CreateFont(Resources.NativeCryptoHelper.DecryptPayloadText(20568), 9f, Font.NORMAL, iTextSharp.text.Color.BLACK));
+                phrase = new iTextSharp.text.Phrase(Resources.NativeCryptoHelper.DecryptPayloadText(20544), writer.CreateFont(Resources.NativeCryptoHelper.DecryptPayloadText(20568), 9f, Font.NORMAL, Alvorio.CreatePdf.Color.BLACK));
+                chunk = new iTextSharp.text.Chunk(reportData.Mc, writer.CreateFont(Resources.NativeCryptoHelper.DecryptPayloadText(20568), 9f, Font.NORMAL, Alvorio.CreatePdf.Color.BLACK));
                 phrase.Add(chunk);
                 section.Add(phrase);
                 // These are relative widths. The five columns total 11 parts, so the number column
@@ -133,8 +133,8 @@ namespace PdfReports2
                 costSection.Add(costTitle);
                 iTextSharp.text.Font costHeaderFont = writer.CreateFont(reportEntry.ReportTableHeader.Font, reportEntry.ReportTableHeader.FontSize, reportEntry.ReportTableHeader.FontStyle, reportEntry.ReportTableHeader.FontColor);
                 iTextSharp.text.Font costContentFont = writer.CreateFont(reportEntry.ReportTableContent.Font, reportEntry.ReportTableContent.FontSize, reportEntry.ReportTableContent.FontStyle, reportEntry.ReportTableContent.FontColor);
-                iTextSharp.text.Phrase costPhrase = new iTextSharp.text.Phrase(Resources.NativeCryptoHelper.DecryptPayloadText(20544), writer.CreateFont(Resources.NativeCryptoHelper.DecryptPayloadText(20568), 9f, Font.NORMAL, iTextSharp.text.Color.BLACK));
-                iTextSharp.text.Chunk costChunk = new iTextSharp.text.Chunk(reportData.Mc, writer.CreateFont(Resources.NativeCryptoHelper.DecryptPayloadText(20568), 9f, Font.NORMAL, iTextSharp.text.Color.BLACK));
+                iTextSharp.text.Phrase costPhrase = new iTextSharp.text.Phrase(Resources.NativeCryptoHelper.DecryptPayloadText(20544), writer.CreateFont(Resources.NativeCryptoHelper.DecryptPayloadText(20568), 9f, Font.NORMAL, Alvorio.CreatePdf.Color.BLACK));
+                iTextSharp.text.Chunk costChunk = new iTextSharp.text.Chunk(reportData.Mc, writer.CreateFont(Resources.NativeCryptoHelper.DecryptPayloadText(20568), 9f, Font.NORMAL, Alvorio.CreatePdf.Color.BLACK));
                 costPhrase.Add(costChunk);
                 costSection.Add(costPhrase);
                 // These are the same relative widths as the first layout, 1:4:2:2:2 out of 11

@@ -2,6 +2,7 @@ namespace PdfReports2
 {
     using DataBaseInterFace.Model;
     using Alvorio.CreatePdf;
+    using ReportData = DataBaseInterFace.Model.Dwgc;
     using iTextSharp.text;
     using iTextSharp.text.pdf;
     using ReportModels;

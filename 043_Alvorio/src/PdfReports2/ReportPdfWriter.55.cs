@@ -35,8 +35,8 @@ namespace PdfReports2
 
             iTextSharp.text.Font font_left_head = s.GetFont(p.ReportTableHeader.Font, p.ReportTableHeader.FontSize, p.ReportTableHeader.FontStyle, p.ReportTableHeader.FontColor);
             iTextSharp.text.Font font_left = s.GetFont(p.ReportTableContent.Font, p.ReportTableContent.FontSize, p.ReportTableContent.FontStyle, p.ReportTableContent.FontColor);
-            Phrase phrase2 = new Phrase("清表", s.GetFont("宋体", 9, 0, iTextSharp.text.Color.BLACK));
-            iTextSharp.text.Chunk chunkXh = new iTextSharp.text.Chunk(m.Mc, s.GetFont("宋体", 9, 0, iTextSharp.text.Color.BLACK));
+            Phrase phrase2 = new Phrase("清表", s.GetFont("宋体", 9, 0, Alvorio.CreatePdf.Color.BLACK));
+            iTextSharp.text.Chunk chunkXh = new iTextSharp.text.Chunk(m.Mc, s.GetFont("宋体", 9, 0, Alvorio.CreatePdf.Color.BLACK));
             phrase2.Add(chunkXh);                
             t.Add(phrase2);
             // Relative column widths for 12 columns. The second column is 2.5 times as wide as the
@@ -211,8 +211,8 @@ namespace PdfReports2
 
             iTextSharp.text.Font font_left_head = s.GetFont(p.ReportTableHeader.Font, p.ReportTableHeader.FontSize, p.ReportTableHeader.FontStyle, p.ReportTableHeader.FontColor);
             iTextSharp.text.Font font_left = s.GetFont(p.ReportTableContent.Font, p.ReportTableContent.FontSize, p.ReportTableContent.FontStyle, p.ReportTableContent.FontColor);
-            Phrase phrase2 = new Phrase("清表", s.GetFont("宋体", 9, 0, iTextSharp.text.Color.BLACK));
-            iTextSharp.text.Chunk chunkXh = new iTextSharp.text.Chunk(m.Mc, s.GetFont("宋体", 9, 0, iTextSharp.text.Color.BLACK));
+            Phrase phrase2 = new Phrase("清表", s.GetFont("宋体", 9, 0, Alvorio.CreatePdf.Color.BLACK));
+            iTextSharp.text.Chunk chunkXh = new iTextSharp.text.Chunk(m.Mc, s.GetFont("宋体", 9, 0, Alvorio.CreatePdf.Color.BLACK));
             phrase2.Add(chunkXh);
             t.Add(phrase2);
             // Relative widths for the six columns: number, name, unit, quantity, unit price and

@@ -11,7 +11,7 @@ namespace PdfReports2
         /// caller.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static void BuildReportSection(DataBaseInterFace.Model.XmData xmData, DataBaseInterFace.Model.ReportData reportData,
+        public static void BuildReportSection(DataBaseInterFace.Model.XmData xmData, DataBaseInterFace.Model.Dwgc reportData,
             iTextSharp.text.Chapter chapter, ReportModels.ReportEntry reportEntry, PdfWriting.PdfReportWriter writer)
         {
             // Only the approved state "10" of a unit whose XmType is exactly this building-works
@@ -23,14 +23,14 @@ namespace PdfReports2
                 // The approved branch takes its section name and title from the report entry. The
                 // archived branch below uses a fixed title instead.
                 iTextSharp.text.Section section = writer.AddSection2(reportEntry.ReportChapter, 1, chapter);
-                var title = new iTextSharp.text.Paragraph(reportEntry.ReportTitle.Title, writer.CreateFont("CHINESE_SIMPLIFIED", 18, 1, iTextSharp.text.Color.BLACK));
+                var title = new iTextSharp.text.Paragraph(reportEntry.ReportTitle.Title, writer.CreateFont("CHINESE_SIMPLIFIED", 18, 1, Alvorio.CreatePdf.Color.BLACK));
                 // An alignment of 1 centres the paragraph in iTextSharp.
                 title.Alignment = 1;
                 section.Add(title);
                 // The unit name chunk is appended to the label phrase so that both print on one
                 // line in the same 9-point font.
-                iTextSharp.text.Phrase phs = new iTextSharp.text.Phrase("单位工程名称：", writer.CreateFont("CHINESE_SIMPLIFIED", 9, 0, iTextSharp.text.Color.BLACK));
-                iTextSharp.text.Chunk nameChunk = new iTextSharp.text.Chunk(reportData.Mc, writer.CreateFont("CHINESE_SIMPLIFIED", 9, 0, iTextSharp.text.Color.BLACK));
+                iTextSharp.text.Phrase phs = new iTextSharp.text.Phrase("单位工程名称：", writer.CreateFont("CHINESE_SIMPLIFIED", 9, 0, Alvorio.CreatePdf.Color.BLACK));
+                iTextSharp.text.Chunk nameChunk = new iTextSharp.text.Chunk(reportData.Mc, writer.CreateFont("CHINESE_SIMPLIFIED", 9, 0, Alvorio.CreatePdf.Color.BLACK));
                 phs.Add(nameChunk);
                 section.Add(phs);
                 // There are six relative column widths, so the index column is 1/15 of the table
@@ -173,11 +173,11 @@ namespace PdfReports2
                 // This branch uses a fixed section name and title instead of the report entry's,
                 // so archived output always carries the archive caption.
                 iTextSharp.text.Section section = writer.AddSection2("单位工程（建筑工程）计价汇总表（存档版）", 1, chapter);
-                var title = new iTextSharp.text.Paragraph("单位工程（建筑工程）计价汇总表（存档版）", writer.CreateFont("CHINESE_SIMPLIFIED", 18, 1, iTextSharp.text.Color.BLACK));
+                var title = new iTextSharp.text.Paragraph("单位工程（建筑工程）计价汇总表（存档版）", writer.CreateFont("CHINESE_SIMPLIFIED", 18, 1, Alvorio.CreatePdf.Color.BLACK));
                 title.Alignment = 1;
                 section.Add(title);
-                iTextSharp.text.Phrase phs = new iTextSharp.text.Phrase("单位工程名称：", writer.CreateFont("CHINESE_SIMPLIFIED", 9, 0, iTextSharp.text.Color.BLACK));
-                iTextSharp.text.Chunk nameChunk = new iTextSharp.text.Chunk(reportData.Mc, writer.CreateFont("CHINESE_SIMPLIFIED", 9, 0, iTextSharp.text.Color.BLACK));
+                iTextSharp.text.Phrase phs = new iTextSharp.text.Phrase("单位工程名称：", writer.CreateFont("CHINESE_SIMPLIFIED", 9, 0, Alvorio.CreatePdf.Color.BLACK));
+                iTextSharp.text.Chunk nameChunk = new iTextSharp.text.Chunk(reportData.Mc, writer.CreateFont("CHINESE_SIMPLIFIED", 9, 0, Alvorio.CreatePdf.Color.BLACK));
                 phs.Add(nameChunk);
                 section.Add(phs);
                 // The same six-column layout as the approved branch is used, and every row must

@@ -9,7 +9,7 @@ namespace PdfReports2
     internal partial class ReportPdfWriter
     {
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public static void BuildChapterReport(DataBaseInterFace.Model.ReportData data, iTextSharp.text.Chapter chapter, ReportModels.ReportEntry entry, PdfWriting.PdfReportWriter writer)
+        public static void BuildChapterReport(DataBaseInterFace.Model.Dwgc data, iTextSharp.text.Chapter chapter, ReportModels.ReportEntry entry, PdfWriting.PdfReportWriter writer)
         {
             writer.SetPageLayout(1);
             iTextSharp.text.Section section = writer.AddSection2(entry.ReportChapter, 1, chapter);
@@ -18,8 +18,8 @@ namespace PdfReports2
             section.Add(p2);
             iTextSharp.text.Font fontHeader = writer.CreateFont(entry.ReportTableHeader.Font, entry.ReportTableHeader.FontSize, entry.ReportTableHeader.FontStyle, entry.ReportTableHeader.FontColor);
             iTextSharp.text.Font fontContent = writer.CreateFont(entry.ReportTableContent.Font, entry.ReportTableContent.FontSize, entry.ReportTableContent.FontStyle, entry.ReportTableContent.FontColor);
-            iTextSharp.text.Phrase label = new iTextSharp.text.Phrase(Resources.NativeCryptoHelper.DecryptPayloadText(20544), writer.CreateFont(Resources.NativeCryptoHelper.DecryptPayloadText(20568), 9f, 0, iTextSharp.text.Color.BLACK));
-            iTextSharp.text.Chunk nameChunk = new iTextSharp.text.Chunk(data.Mc, writer.CreateFont(Resources.NativeCryptoHelper.DecryptPayloadText(20568), 9f, 0, iTextSharp.text.Color.BLACK));
+            iTextSharp.text.Phrase label = new iTextSharp.text.Phrase(Resources.NativeCryptoHelper.DecryptPayloadText(20544), writer.CreateFont(Resources.NativeCryptoHelper.DecryptPayloadText(20568), 9f, 0, Alvorio.CreatePdf.Color.BLACK));
+            iTextSharp.text.Chunk nameChunk = new iTextSharp.text.Chunk(data.Mc, writer.CreateFont(Resources.NativeCryptoHelper.DecryptPayloadText(20568), 9f, 0, Alvorio.CreatePdf.Color.BLACK));
             label.Add(nameChunk);
             section.Add(label);
             float[] array1 = new float[6]
@@ -113,7 +113,7 @@ namespace PdfReports2
             section.NewPage();
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public static void BuildGroupedChapterReport(DataBaseInterFace.Model.ReportData data, iTextSharp.text.Chapter chapter, ReportModels.ReportEntry entry, PdfWriting.PdfReportWriter writer)
+        public static void BuildGroupedChapterReport(DataBaseInterFace.Model.Dwgc data, iTextSharp.text.Chapter chapter, ReportModels.ReportEntry entry, PdfWriting.PdfReportWriter writer)
         {
             writer.SetPageLayout(1);
             iTextSharp.text.Section section = writer.AddSection2(entry.ReportChapter, 1, chapter);
@@ -122,8 +122,8 @@ namespace PdfReports2
             section.Add(pp);
             iTextSharp.text.Font fontHeader = writer.CreateFont(entry.ReportTableHeader.Font, entry.ReportTableHeader.FontSize, entry.ReportTableHeader.FontStyle, entry.ReportTableHeader.FontColor);
             iTextSharp.text.Font fontContent = writer.CreateFont(entry.ReportTableContent.Font, entry.ReportTableContent.FontSize, entry.ReportTableContent.FontStyle, entry.ReportTableContent.FontColor);
-            iTextSharp.text.Phrase label = new iTextSharp.text.Phrase(Resources.NativeCryptoHelper.DecryptPayloadText(20544), writer.CreateFont(Resources.NativeCryptoHelper.DecryptPayloadText(20568), 9f, 0, iTextSharp.text.Color.BLACK));
-            iTextSharp.text.Chunk nameChunk = new iTextSharp.text.Chunk(data.Mc, writer.CreateFont(Resources.NativeCryptoHelper.DecryptPayloadText(20568), 9f, 0, iTextSharp.text.Color.BLACK));
+            iTextSharp.text.Phrase label = new iTextSharp.text.Phrase(Resources.NativeCryptoHelper.DecryptPayloadText(20544), writer.CreateFont(Resources.NativeCryptoHelper.DecryptPayloadText(20568), 9f, 0, Alvorio.CreatePdf.Color.BLACK));
+            iTextSharp.text.Chunk nameChunk = new iTextSharp.text.Chunk(data.Mc, writer.CreateFont(Resources.NativeCryptoHelper.DecryptPayloadText(20568), 9f, 0, Alvorio.CreatePdf.Color.BLACK));
             label.Add(nameChunk);
             section.Add(label);
             float[] array1 = new float[6]

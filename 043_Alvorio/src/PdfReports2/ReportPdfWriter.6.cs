@@ -24,7 +24,7 @@ namespace PdfReports2
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void WriteChapter(
-            DataBaseInterFace.Model.ReportData m,
+            DataBaseInterFace.Model.Dwgc m,
             iTextSharp.text.Chapter o,
             App.Reporting.PrintReport p,
             PdfWriting.PdfReportWriter s

@@ -44,8 +44,8 @@ namespace PdfReports2
       section.Add(chap);
       iTextSharp.text.Font headerFont = writer.CreateFont(style.ReportTableHeader.Font, style.ReportTableHeader.FontSize, style.ReportTableHeader.FontStyle, style.ReportTableHeader.FontColor);
       iTextSharp.text.Font contentFont = writer.CreateFont(style.ReportTableContent.Font, style.ReportTableContent.FontSize, style.ReportTableContent.FontStyle, style.ReportTableContent.FontColor);
-      iTextSharp.text.Phrase phrase = new iTextSharp.text.Phrase(NativeCryptoHelper.DecryptPayloadText(24362), writer.CreateFont(NativeCryptoHelper.DecryptPayloadText(20568), 9f, 0, iTextSharp.text.Color.BLACK));
-      iTextSharp.text.Chunk chunk = new iTextSharp.text.Chunk(data.Mc, writer.CreateFont(NativeCryptoHelper.DecryptPayloadText(20568), 9f, 0, iTextSharp.text.Color.BLACK));
+      iTextSharp.text.Phrase phrase = new iTextSharp.text.Phrase(NativeCryptoHelper.DecryptPayloadText(24362), writer.CreateFont(NativeCryptoHelper.DecryptPayloadText(20568), 9f, 0, Alvorio.CreatePdf.Color.BLACK));
+      iTextSharp.text.Chunk chunk = new iTextSharp.text.Chunk(data.Mc, writer.CreateFont(NativeCryptoHelper.DecryptPayloadText(20568), 9f, 0, Alvorio.CreatePdf.Color.BLACK));
       phrase.Add(chunk);
       section.Add(phrase);
       // Five columns with relative widths 1:4:3:2:2. Every row below adds exactly five cells. A

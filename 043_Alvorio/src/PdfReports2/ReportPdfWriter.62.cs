@@ -33,8 +33,8 @@ namespace PdfReports2 {
                 section.Add(Px);
                 iTextSharp.text.Font font1 = u.GetFont(s.ReportTableHeader.Font, s.ReportTableHeader.FontSize, s.ReportTableHeader.FontStyle, s.ReportTableHeader.FontColor);
                 iTextSharp.text.Font font2 = u.GetFont(s.ReportTableContent.Font, s.ReportTableContent.FontSize, s.ReportTableContent.FontStyle, s.ReportTableContent.FontColor);
-                Phrase phrase = new Phrase("单位名称：", u.GetFont("宋体", 9f, 0, iTextSharp.text.Color.BLACK));
-                Chunk chunk = new Chunk(o.Mc, u.GetFont("宋体", 9f, 0, iTextSharp.text.Color.BLACK));
+                Phrase phrase = new Phrase("单位名称：", u.GetFont("宋体", 9f, 0, Alvorio.CreatePdf.Color.BLACK));
+                Chunk chunk = new Chunk(o.Mc, u.GetFont("宋体", 9f, 0, Alvorio.CreatePdf.Color.BLACK));
                 phrase.Add(chunk);
                 section.Add(phrase);
 

@@ -31,10 +31,10 @@ public static void WriteReport3(XmData m, ReportData o, Chapter p, ReportModels.
 				section.Add(paragraph);
 				iTextSharp.text.Font font_code_hea = u.CreateFont(s.ReportTableHeader.Font, s.ReportTableHeader.FontSize, s.ReportTableHeader.FontStyle, s.ReportTableHeader.FontColor);
 				iTextSharp.text.Font font_code_con = u.CreateFont(s.ReportTableContent.Font, s.ReportTableContent.FontSize, s.ReportTableContent.FontStyle, s.ReportTableContent.FontColor);
-				Phrase phrase1 = new Phrase(Resources.NativeCryptoHelper.DecryptPayloadText(24362), u.CreateFont(Resources.NativeCryptoHelper.DecryptPayloadText(20568), 9f, 0, iTextSharp.text.Color.BLACK));
+				Phrase phrase1 = new Phrase(Resources.NativeCryptoHelper.DecryptPayloadText(24362), u.CreateFont(Resources.NativeCryptoHelper.DecryptPayloadText(20568), 9f, 0, Alvorio.CreatePdf.Color.BLACK));
 				// Appends o.Mc after the label at the same 9pt black font, so both read as one
 				// line.
-				Chunk phrase1_c1 = new Chunk(o.Mc, u.CreateFont(Resources.NativeCryptoHelper.DecryptPayloadText(20568), 9f, 0, iTextSharp.text.Color.BLACK));
+				Chunk phrase1_c1 = new Chunk(o.Mc, u.CreateFont(Resources.NativeCryptoHelper.DecryptPayloadText(20568), 9f, 0, Alvorio.CreatePdf.Color.BLACK));
 				phrase1.Add((IElement)phrase1_c1);
 				section.Add((IElement)phrase1);
 				// Five relative widths for five columns. Every row below must add exactly five

@@ -3,6 +3,7 @@ using System;
 using System.Linq;
 using System.Data;
 using iTextSharp.text;
+using Color = Alvorio.CreatePdf.Color;
 using iTextSharp.text.pdf;
 using ReportModels;
 using PdfWriting;

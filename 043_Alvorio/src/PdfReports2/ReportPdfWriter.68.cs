@@ -38,8 +38,8 @@ namespace PdfReports2
                 section.Add(value);
                 Font font = writer.CreateFont(reportEntry.ReportTableHeader.Font, reportEntry.ReportTableHeader.FontSize, reportEntry.ReportTableHeader.FontStyle, reportEntry.ReportTableHeader.FontColor);
                 Font font2 = writer.CreateFont(reportEntry.ReportTableContent.Font, reportEntry.ReportTableContent.FontSize, reportEntry.ReportTableContent.FontStyle, reportEntry.ReportTableContent.FontColor);
-                Phrase phrase = new Phrase("建设单位：", writer.CreateFont("宋体", 9f, 0, iTextSharp.text.Color.BLACK));
-                Chunk chunk = new Chunk(reportData.Mc, writer.CreateFont("宋体", 9f, 0, iTextSharp.text.Color.BLACK));
+                Phrase phrase = new Phrase("建设单位：", writer.CreateFont("宋体", 9f, 0, Alvorio.CreatePdf.Color.BLACK));
+                Chunk chunk = new Chunk(reportData.Mc, writer.CreateFont("宋体", 9f, 0, Alvorio.CreatePdf.Color.BLACK));
                 phrase.Add(chunk);
                 section.Add(phrase);
                 // The widths are relative, 21 units in all. For example, the name column gets
@@ -149,8 +149,8 @@ namespace PdfReports2
                     section2.Add(value2);
                     Font font4 = writer.CreateFont(reportEntry.ReportTableHeader.Font, reportEntry.ReportTableHeader.FontSize, reportEntry.ReportTableHeader.FontStyle, reportEntry.ReportTableHeader.FontColor);
                     Font font5 = writer.CreateFont(reportEntry.ReportTableContent.Font, reportEntry.ReportTableContent.FontSize, reportEntry.ReportTableContent.FontStyle, reportEntry.ReportTableContent.FontColor);
-                    Phrase phrase2 = new Phrase("建设单位：", writer.CreateFont("宋体", 9f, 0, iTextSharp.text.Color.BLACK));
-                    Chunk chunk2 = new Chunk(reportData.Mc, writer.CreateFont("宋体", 9f, 0, iTextSharp.text.Color.BLACK));
+                    Phrase phrase2 = new Phrase("建设单位：", writer.CreateFont("宋体", 9f, 0, Alvorio.CreatePdf.Color.BLACK));
+                    Chunk chunk2 = new Chunk(reportData.Mc, writer.CreateFont("宋体", 9f, 0, Alvorio.CreatePdf.Color.BLACK));
                     phrase2.Add(chunk2);
                     section2.Add(phrase2);
                     float[] columnwidth2 = new float[]

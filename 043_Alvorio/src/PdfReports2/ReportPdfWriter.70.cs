@@ -22,7 +22,7 @@ namespace PdfReports2
         /// break still happens. The total row is added only when ReportTableSum.IsPrint is set.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static void RenderDetailedReport(DataBaseInterFace.Model.ReportData reportData, iTextSharp.text.Chapter chapter, ReportModels.ReportEntry reportEntry, PdfWriting.PdfReportWriter writer)
+        public static void RenderDetailedReport(DataBaseInterFace.Model.Dwgc reportData, iTextSharp.text.Chapter chapter, ReportModels.ReportEntry reportEntry, PdfWriting.PdfReportWriter writer)
         {
             DataBaseInterFace.Model.QingBiaoData item = null;
             // The predicate is made once and stored in PredicateCache.ReportFilter124. Later calls
@@ -36,8 +36,8 @@ namespace PdfReports2
             section.Add(titleParagraph);
             iTextSharp.text.Font fontHeader = writer.CreateFont(reportEntry.ReportTableHeader.Font, reportEntry.ReportTableHeader.FontSize, reportEntry.ReportTableHeader.FontStyle, reportEntry.ReportTableHeader.FontColor);
             iTextSharp.text.Font fontContent = writer.CreateFont(reportEntry.ReportTableContent.Font, reportEntry.ReportTableContent.FontSize, reportEntry.ReportTableContent.FontStyle, reportEntry.ReportTableContent.FontColor);
-            iTextSharp.text.Phrase namePhrase = new iTextSharp.text.Phrase(Resources.NativeCryptoHelper.DecryptPayloadText(20544), writer.CreateFont(Resources.NativeCryptoHelper.DecryptPayloadText(20568), 9f, 0, iTextSharp.text.Color.BLACK));
-            iTextSharp.text.Chunk nameChunk = new iTextSharp.text.Chunk(reportData.Mc, writer.CreateFont(Resources.NativeCryptoHelper.DecryptPayloadText(20568), 9f, 0, iTextSharp.text.Color.BLACK));
+            iTextSharp.text.Phrase namePhrase = new iTextSharp.text.Phrase(Resources.NativeCryptoHelper.DecryptPayloadText(20544), writer.CreateFont(Resources.NativeCryptoHelper.DecryptPayloadText(20568), 9f, 0, Alvorio.CreatePdf.Color.BLACK));
+            iTextSharp.text.Chunk nameChunk = new iTextSharp.text.Chunk(reportData.Mc, writer.CreateFont(Resources.NativeCryptoHelper.DecryptPayloadText(20568), 9f, 0, Alvorio.CreatePdf.Color.BLACK));
             namePhrase.Add(nameChunk);
             section.Add(namePhrase);
             // The ten weights set each column's share of the table width. There must be exactly
@@ -121,7 +121,7 @@ namespace PdfReports2
         /// then adds an optional total row. Every row must add exactly six cells.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static void RenderSummaryReport(DataBaseInterFace.Model.ReportData reportData, iTextSharp.text.Chapter chapter, ReportModels.ReportEntry reportEntry, PdfWriting.PdfReportWriter writer)
+        public static void RenderSummaryReport(DataBaseInterFace.Model.Dwgc reportData, iTextSharp.text.Chapter chapter, ReportModels.ReportEntry reportEntry, PdfWriting.PdfReportWriter writer)
         {
             DataBaseInterFace.Model.QingBiaoData item = null;
             // The predicate is cached the same way as in RenderDetailedReport, in ReportFilter125.
@@ -133,8 +133,8 @@ namespace PdfReports2
             section.Add(titleParagraph);
             iTextSharp.text.Font fontHeader = writer.CreateFont(reportEntry.ReportTableHeader.Font, reportEntry.ReportTableHeader.FontSize, reportEntry.ReportTableHeader.FontStyle, reportEntry.ReportTableHeader.FontColor);
             iTextSharp.text.Font fontContent = writer.CreateFont(reportEntry.ReportTableContent.Font, reportEntry.ReportTableContent.FontSize, reportEntry.ReportTableContent.FontStyle, reportEntry.ReportTableContent.FontColor);
-            iTextSharp.text.Phrase namePhrase = new iTextSharp.text.Phrase(Resources.NativeCryptoHelper.DecryptPayloadText(20544), writer.CreateFont(Resources.NativeCryptoHelper.DecryptPayloadText(20568), 9f, 0, iTextSharp.text.Color.BLACK));
-            iTextSharp.text.Chunk nameChunk = new iTextSharp.text.Chunk(reportData.Mc, writer.CreateFont(Resources.NativeCryptoHelper.DecryptPayloadText(20568), 9f, 0, iTextSharp.text.Color.BLACK));
+            iTextSharp.text.Phrase namePhrase = new iTextSharp.text.Phrase(Resources.NativeCryptoHelper.DecryptPayloadText(20544), writer.CreateFont(Resources.NativeCryptoHelper.DecryptPayloadText(20568), 9f, 0, Alvorio.CreatePdf.Color.BLACK));
+            iTextSharp.text.Chunk nameChunk = new iTextSharp.text.Chunk(reportData.Mc, writer.CreateFont(Resources.NativeCryptoHelper.DecryptPayloadText(20568), 9f, 0, Alvorio.CreatePdf.Color.BLACK));
             namePhrase.Add(nameChunk);
             section.Add(namePhrase);
             // There are six weights, so the header, each item row, the remaining-share row and the

@@ -5,6 +5,7 @@ namespace PdfReports2
     using DataBaseInterFace.BLL;
     using DataBaseInterFace.Model;
     using Alvorio.CreatePdf;
+    using ReportData = DataBaseInterFace.Model.Dwgc;
     using iTextSharp.text;
     using iTextSharp.text.pdf;
     using ReportModels;
@@ -60,8 +61,8 @@ namespace PdfReports2
                 Font tableContentFont = pdf.InitFont(ReportInfo.ReportTableContent.Font, ReportInfo.ReportTableContent.FontSize, ReportInfo.ReportTableContent.FontStyle, ReportInfo.ReportTableContent.FontColor);
 
                 //工程名称
-                Phrase p_gcmc = new Phrase("工程名称:", pdf.InitFont("楷体_GB2312", 9f, 0, iTextSharp.text.Color.BLACK));
-                Chunk c_gcmc = new Chunk(dwgcData.Mc, pdf.InitFont("楷体_GB2312", 9f, 0, iTextSharp.text.Color.BLACK));
+                Phrase p_gcmc = new Phrase("工程名称:", pdf.InitFont("楷体_GB2312", 9f, 0, Alvorio.CreatePdf.Color.BLACK));
+                Chunk c_gcmc = new Chunk(dwgcData.Mc, pdf.InitFont("楷体_GB2312", 9f, 0, Alvorio.CreatePdf.Color.BLACK));
                 p_gcmc.Add(c_gcmc);
                 section.Add(p_gcmc);
 
@@ -204,8 +205,8 @@ namespace PdfReports2
                 Font tableContentFont = pdf.InitFont(ReportInfo.ReportTableContent.Font, ReportInfo.ReportTableContent.FontSize, ReportInfo.ReportTableContent.FontStyle, ReportInfo.ReportTableContent.FontColor);
 
                 //工程名称
-                Phrase p_gcmc = new Phrase("工程名称:", pdf.InitFont("楷体_GB2312", 9f, 0, iTextSharp.text.Color.BLACK));
-                Chunk c_gcmc = new Chunk(dwgcData.Mc, pdf.InitFont("楷体_GB2312", 9f, 0, iTextSharp.text.Color.BLACK));
+                Phrase p_gcmc = new Phrase("工程名称:", pdf.InitFont("楷体_GB2312", 9f, 0, Alvorio.CreatePdf.Color.BLACK));
+                Chunk c_gcmc = new Chunk(dwgcData.Mc, pdf.InitFont("楷体_GB2312", 9f, 0, Alvorio.CreatePdf.Color.BLACK));
                 p_gcmc.Add(c_gcmc);
                 section.Add(p_gcmc);
 

@@ -27,8 +27,8 @@ namespace PdfReports2
                 section.Add(title);
                 iTextSharp.text.Font headerFont = writer.CreateFont(settings.ReportTableHeader.Font, settings.ReportTableHeader.FontSize, settings.ReportTableHeader.FontStyle, settings.ReportTableHeader.FontColor),
                     contentFont = writer.CreateFont(settings.ReportTableContent.Font, settings.ReportTableContent.FontSize, settings.ReportTableContent.FontStyle, settings.ReportTableContent.FontColor);
-                iTextSharp.text.Phrase namePhrase = new iTextSharp.text.Phrase(Resources.NativeCryptoHelper.DecryptPayloadText(20544), writer.CreateFont(Resources.NativeCryptoHelper.DecryptPayloadText(20568), 9.0f, 0, iTextSharp.text.Color.BLACK));
-                iTextSharp.text.Chunk nameChunk = new iTextSharp.text.Chunk(report.Mc, writer.CreateFont(Resources.NativeCryptoHelper.DecryptPayloadText(20568), 9.0f, 0, iTextSharp.text.Color.BLACK));
+                iTextSharp.text.Phrase namePhrase = new iTextSharp.text.Phrase(Resources.NativeCryptoHelper.DecryptPayloadText(20544), writer.CreateFont(Resources.NativeCryptoHelper.DecryptPayloadText(20568), 9.0f, 0, Alvorio.CreatePdf.Color.BLACK));
+                iTextSharp.text.Chunk nameChunk = new iTextSharp.text.Chunk(report.Mc, writer.CreateFont(Resources.NativeCryptoHelper.DecryptPayloadText(20568), 9.0f, 0, Alvorio.CreatePdf.Color.BLACK));
                 namePhrase.Add(nameChunk);
                 section.Add(namePhrase);
                 // There are seven columns. The five header cells above plus a sub-table spanning
@@ -66,7 +66,7 @@ namespace PdfReports2
                         // table.
                         if (item.DicData[Resources.NativeCryptoHelper.DecryptPayloadText(40124)] == Resources.NativeCryptoHelper.DecryptPayloadText(11482) && item.Children.Count != 0)
                         {
-                            writer.CreateFont(Resources.NativeCryptoHelper.DecryptPayloadText(20568), 9f, 1, iTextSharp.text.Color.BLACK);
+                            writer.CreateFont(Resources.NativeCryptoHelper.DecryptPayloadText(20568), 9f, 1, Alvorio.CreatePdf.Color.BLACK);
                             // Each row must supply exactly seven cells. Fewer or more would shift
                             // every later cell into the wrong column.
                             writer.AddTableCell(table, "", 1, 1, 1, 5, contentFont);
@@ -78,7 +78,7 @@ namespace PdfReports2
                             writer.AddTableCell(table, "", 1, 1, 0, 5, contentFont);
                             foreach (QingBiaoData child in item.Children.Where(PredicateCache.SharedInstance.MatchesDataType2Rule63))
                             {
-                                writer.CreateFont(Resources.NativeCryptoHelper.DecryptPayloadText(20568), 9, 0, iTextSharp.text.Color.BLACK);
+                                writer.CreateFont(Resources.NativeCryptoHelper.DecryptPayloadText(20568), 9, 0, Alvorio.CreatePdf.Color.BLACK);
                                 // Row numbers run on across groups and Fbfx items, and heading
                                 // rows take no number.
                                 writer.AddTableCell(table, (rowNumber++).ToString(), 1, 1, 1, 5, contentFont);
@@ -100,7 +100,7 @@ namespace PdfReports2
                         // level == -1 means no level filter was set, so every Fbfx row is printed.
                         if (level == -1 || item.Level == level)
                         {
-                            writer.CreateFont(Resources.NativeCryptoHelper.DecryptPayloadText(20568), 9f, 0, iTextSharp.text.Color.BLACK);
+                            writer.CreateFont(Resources.NativeCryptoHelper.DecryptPayloadText(20568), 9f, 0, Alvorio.CreatePdf.Color.BLACK);
                             writer.AddTableCell(table, (rowNumber++).ToString(), 1, 1, 1, 5, contentFont);
                             writer.AddTableCell(table, item.DicData[Resources.NativeCryptoHelper.DecryptPayloadText(12214)], 1, 1, 1, 5, contentFont);
                             writer.AddFormattedTableCell(table, item.DicData[Resources.NativeCryptoHelper.DecryptPayloadText(12252)] + Resources.NativeCryptoHelper.DecryptPayloadText(15864) + item.DicData[Resources.NativeCryptoHelper.DecryptPayloadText(21728)], 1, 1, 0, 5, contentFont, Resources.NativeCryptoHelper.DecryptPayloadText(26516));

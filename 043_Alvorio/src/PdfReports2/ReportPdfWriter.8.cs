@@ -11,7 +11,7 @@ namespace PdfReports2
     partial class ReportPdfWriter
     {
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public static void BuildReportSection3(DataBaseInterFace.Model.ReportData reportData, Chapter chapter, ReportEntry entry, PdfReportWriter writer)
+        public static void BuildReportSection3(DataBaseInterFace.Model.Dwgc reportData, Chapter chapter, ReportEntry entry, PdfReportWriter writer)
         {
             // The section level is set before the section is created so that the new section gets
             // level 1.

@@ -12,7 +12,7 @@ namespace PdfReports2
     internal partial class ReportPdfWriter
     {
         [MethodImplAttribute(MethodImplOptions.NoInlining)]
-        public static void WriteBasicReport(DataBaseInterFace.Model.ReportData m, Chapter o, ReportModels.ReportEntry p, PdfWriting.PdfReportWriter s)
+        public static void WriteBasicReport(DataBaseInterFace.Model.Dwgc m, Chapter o, ReportModels.ReportEntry p, PdfWriting.PdfReportWriter s)
         {
             DataBaseInterFace.Model.QingBiaoData data = null;
             // The filtered list is materialized once, so its Count drives both the empty check and
@@ -33,9 +33,9 @@ namespace PdfReports2
 
             // The label phrase and the appended name chunk share one font, so they render as a
             // single line of the same style.
-            Phrase p2 = new Phrase(NativeCryptoHelper.DecryptPayloadText(20544), s.CreateFont(NativeCryptoHelper.DecryptPayloadText(20568), 9, 0, iTextSharp.text.Color.BLACK));
+            Phrase p2 = new Phrase(NativeCryptoHelper.DecryptPayloadText(20544), s.CreateFont(NativeCryptoHelper.DecryptPayloadText(20568), 9, 0, Alvorio.CreatePdf.Color.BLACK));
 
-            Chunk c2 = new Chunk(m.Mc, s.CreateFont(NativeCryptoHelper.DecryptPayloadText(20568), 9, 0, iTextSharp.text.Color.BLACK));
+            Chunk c2 = new Chunk(m.Mc, s.CreateFont(NativeCryptoHelper.DecryptPayloadText(20568), 9, 0, Alvorio.CreatePdf.Color.BLACK));
 
             p2.Add(c2);
             sectionList.Add(p2);
@@ -131,7 +131,7 @@ namespace PdfReports2
             sectionList.NewPage();
         }
         [MethodImplAttribute(MethodImplOptions.NoInlining)]
-        public static void WriteNumberedReport(DataBaseInterFace.Model.ReportData m, Chapter o, ReportModels.ReportEntry p, PdfWriting.PdfReportWriter s)
+        public static void WriteNumberedReport(DataBaseInterFace.Model.Dwgc m, Chapter o, ReportModels.ReportEntry p, PdfWriting.PdfReportWriter s)
         {
             s.SetPageMode(1);
             Section sectionList = s.AddSection2(p.ReportChapter, 1, o);
@@ -143,9 +143,9 @@ namespace PdfReports2
             Font fontContext = s.CreateFont(p.ReportTableContent.Font, p.ReportTableContent.FontSize, p.ReportTableContent.FontStyle, p.ReportTableContent.FontColor);
 
 
-            Phrase p2 = new Phrase(NativeCryptoHelper.DecryptPayloadText(20544), s.CreateFont(NativeCryptoHelper.DecryptPayloadText(20568), 9, 0, iTextSharp.text.Color.BLACK));
+            Phrase p2 = new Phrase(NativeCryptoHelper.DecryptPayloadText(20544), s.CreateFont(NativeCryptoHelper.DecryptPayloadText(20568), 9, 0, Alvorio.CreatePdf.Color.BLACK));
 
-            Chunk c2 = new Chunk(m.Mc, s.CreateFont(NativeCryptoHelper.DecryptPayloadText(20568), 9, 0, iTextSharp.text.Color.BLACK));
+            Chunk c2 = new Chunk(m.Mc, s.CreateFont(NativeCryptoHelper.DecryptPayloadText(20568), 9, 0, Alvorio.CreatePdf.Color.BLACK));
 
             p2.Add(c2);
             sectionList.Add(p2);

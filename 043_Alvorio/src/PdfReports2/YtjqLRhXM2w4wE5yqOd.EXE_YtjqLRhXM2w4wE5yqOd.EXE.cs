@@ -6,7 +6,7 @@ namespace PdfReports2
 	internal partial class ReportPdfWriter
 	{
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public static void WriteChapter3(global::DataBaseInterFace.Model.XmData xm, global::DataBaseInterFace.Model.ReportData gc, iTextSharp.text.Chapter chap, global::ReportModels.ReportEntry report, global::PdfWriting.PdfReportWriter pdfCommon)
+		public static void WriteChapter3(global::DataBaseInterFace.Model.XmData xm, global::DataBaseInterFace.Model.Dwgc gc, iTextSharp.text.Chapter chap, global::ReportModels.ReportEntry report, global::PdfWriting.PdfReportWriter pdfCommon)
 		{
 			pdfCommon.SetPageLayout(1);
 			iTextSharp.text.Section section = pdfCommon.AddSection2(report.ReportChapter, 1, chap);

@@ -11,6 +11,7 @@ using iTextSharp.text;
 using System.Drawing.Drawing2D;
 using NJRiOMsDShmqNONLNE;
 using DataBaseInterFace;
+using PdfPageEvents;
 
 namespace PdfWriting
 {
@@ -135,7 +136,7 @@ namespace PdfWriting
         /// 获取字体（支持Unicode）
         /// </summary>
         /// <returns></returns>
-        public iTextSharp.text.Font GetFont(string fontname, float fontSize, int style, iTextSharp.text.Color color)
+        public iTextSharp.text.Font GetFont(string fontname, float fontSize, int style, Alvorio.CreatePdf.Color color)
         {
 
             String filePath = null;
@@ -185,7 +186,7 @@ namespace PdfWriting
         {
             // The 1pt white title keeps the chapter's bookmark while making its heading
             // practically invisible on the page.
-            Chapter chapter = new Chapter(new Paragraph(chapterName, GetFont("SimSun", 1, 0, iTextSharp.text.Color.WHITE)), 1);
+            Chapter chapter = new Chapter(new Paragraph(chapterName, GetFont("SimSun", 1, 0, Alvorio.CreatePdf.Color.WHITE)), 1);
             chapter.BookmarkTitle = chapterName;
             chapter.BookmarkOpen = show;
             return chapter;
@@ -322,7 +323,7 @@ namespace PdfWriting
 
         public Section CreateSection(String par, int cs, Chapter chap)
         {
-            Font font = GetFont("SimSun", 1, 0, iTextSharp.text.Color.WHITE);
+            Font font = GetFont("SimSun", 1, 0, Alvorio.CreatePdf.Color.WHITE);
             Section t = chap.AddSection(new Paragraph(par, font), cs);
             t.BookmarkTitle = par;
             return t;
@@ -433,22 +434,22 @@ namespace PdfWriting
             {
                 if (m == "“")
                 {
-                    pa.Font = GetFont("SimSun", font.Size, font.Style, iTextSharp.text.Color.BLACK);
+                    pa.Font = GetFont("SimSun", font.Size, font.Style, Alvorio.CreatePdf.Color.BLACK);
                     pa.Add(m);
                 }
                 else if (m == "”" || m == "、")
                 {
-                    pa.Font = GetFont("SimHei", font.Size, font.Style, iTextSharp.text.Color.BLACK);
+                    pa.Font = GetFont("SimHei", font.Size, font.Style, Alvorio.CreatePdf.Color.BLACK);
                     pa.Add(m);
                 }
                 else if (m == "‘")
                 {
-                    pa.Font = GetFont("KaiTi_GB2312", font.Size, font.Style, iTextSharp.text.Color.BLACK);
+                    pa.Font = GetFont("KaiTi_GB2312", font.Size, font.Style, Alvorio.CreatePdf.Color.BLACK);
                     pa.Add(m);
                 }
                 else if (chars.Contains(m))
                 {
-                    pa.Font = GetFont("SimSun", font.Size, font.Style, iTextSharp.text.Color.BLACK);
+                    pa.Font = GetFont("SimSun", font.Size, font.Style, Alvorio.CreatePdf.Color.BLACK);
                     pa.Add(m);
                 }
                 else
@@ -518,22 +519,22 @@ namespace PdfWriting
                 // character, such as '|', uses SimSun.
                 if (m == "@")
                 {
-                    pa.Font = GetFont("SimHei", font.Size, font.Style, iTextSharp.text.Color.BLACK);
+                    pa.Font = GetFont("SimHei", font.Size, font.Style, Alvorio.CreatePdf.Color.BLACK);
                     pa.Add(m);
                 }
                 else if (m == "$" || m == "&")
                 {
-                    pa.Font = GetFont("KaiTi_GB2312", font.Size, font.Style, iTextSharp.text.Color.BLACK);
+                    pa.Font = GetFont("KaiTi_GB2312", font.Size, font.Style, Alvorio.CreatePdf.Color.BLACK);
                     pa.Add(m);
                 }
                 else if (m == "<")
                 {
-                    pa.Font = GetFont("FangSong_GB2312", font.Size, font.Style, iTextSharp.text.Color.BLACK);
+                    pa.Font = GetFont("FangSong_GB2312", font.Size, font.Style, Alvorio.CreatePdf.Color.BLACK);
                     pa.Add(m);
                 }
                 else if (chars.Contains(m))
                 {
-                    pa.Font = GetFont("SimSun", font.Size, font.Style, iTextSharp.text.Color.BLACK);
+                    pa.Font = GetFont("SimSun", font.Size, font.Style, Alvorio.CreatePdf.Color.BLACK);
                     pa.Add(m);
                 }
                 else
@@ -630,7 +631,7 @@ namespace PdfWriting
                     {
                         AddTableCell(table,
                            "".PadLeft(12, ' '), 1, 1, align: 1, vlign: 5,
-                           font: GetFont("SimHei", 9, 0, iTextSharp.text.Color.BLACK));
+                           font: GetFont("SimHei", 9, 0, Alvorio.CreatePdf.Color.BLACK));
                     }
                 }
             }
@@ -650,7 +651,7 @@ namespace PdfWriting
                     {
                         AddTableCell(table,
                            "".PadLeft(12, ' '), 1, 1, align: 1, vlign: 5,
-                           font: GetFont("SimHei", 9, 0, iTextSharp.text.Color.BLACK));
+                           font: GetFont("SimHei", 9, 0, Alvorio.CreatePdf.Color.BLACK));
                     }
                 }
             }
@@ -673,7 +674,7 @@ namespace PdfWriting
             {
                 return;
             }
-            Font font = GetFont("SimSun", 12, 0, iTextSharp.text.Color.BLACK);
+            Font font = GetFont("SimSun", 12, 0, Alvorio.CreatePdf.Color.BLACK);
             // An image smaller than A4 in both dimensions is tiled across a 1024 by 1362 bitmap.
             // It is then saved as JPEG and scaled to 1024 by 786 at the origin.
             if (old.Width < iTextSharp.text.PageSize.A4.Width && old.Height < iTextSharp.text.PageSize.A4.Height)
@@ -831,11 +832,11 @@ namespace PdfWriting
                     {
                         AddTableCell(table,
                            "".PadLeft(12, ' '), 1, 1, align: 1, vlign: 5,
-                           font: GetFont("SimHei", 9, 0, iTextSharp.text.Color.WHITE));
+                           font: GetFont("SimHei", 9, 0, Alvorio.CreatePdf.Color.WHITE));
                     }
                     foreach (object o in aa)
                     {
-                        table.Rows.Add(o);
+                        table.Rows.Add((PdfPRow)o);
                     }
                     blackTotalRows--;
                     return;
@@ -861,12 +862,12 @@ namespace PdfWriting
                 {
                     AddTableCell(table,
                        "".PadLeft(12, ' '), 1, 1, align: 1, vlign: 5,
-                       font: GetFont("SimHei", 9, 0, iTextSharp.text.Color.WHITE));
+                       font: GetFont("SimHei", 9, 0, Alvorio.CreatePdf.Color.WHITE));
                 }
             }
             foreach (object o in aList)
             {
-                table.Rows.Add(o);
+                table.Rows.Add((PdfPRow)o);
             }
         }
 
@@ -935,14 +936,14 @@ namespace PdfWriting
             int n = 0;
             int prev = 0;
 
-            ArrayList outlines = new ArrayList();
+            var outlines = new List<System.util.INullValueDictionary<string, object>>();
 
             pdf = new PdfReader(sourcePdfFile);
 
             pdf.ConsolidateNamedDestinations();
 
             n = pdf.NumberOfPages;
-            ArrayList bookmarks = SimpleBookmark.GetBookmark(pdf);
+            var bookmarks = SimpleBookmark.GetBookmark(pdf);
 
             doc = new Document(pdf.GetPageSizeWithRotation(1));
             FileStream st = new FileStream(destinyPdfFile, FileMode.Create);
@@ -983,7 +984,7 @@ namespace PdfWriting
             // imported again. This has to happen before copier.Close so that the new outline is
             // written into the output.
             StreamWriter fs = new StreamWriter(destinyXmlFile);
-            SimpleBookmark.ExportToXML(outlines, fs, "gb2312", false);
+            SimpleBookmark.ExportToXml(outlines, fs, "gb2312", false);
             fs.Close();
 
             // 将XML文件内指定页码更新
@@ -999,7 +1000,7 @@ namespace PdfWriting
 
             StreamReader re = new StreamReader(destinyXmlFile);
 
-            ArrayList newOutlines = SimpleBookmark.ImportFromXML(re);
+            var newOutlines = SimpleBookmark.ImportFromXml(re);
             copier.Outlines = newOutlines;
 
             copier.Close();

@@ -1,4 +1,5 @@
 using iTextSharp.text;
+using Color = Alvorio.CreatePdf.Color;
 namespace PrintCellModels
 {
     /// <summary>

@@ -311,7 +311,7 @@ namespace ProjectReportConfig
                                     report.IsLastQtExcel = Convert.ToBoolean(reader.GetAttribute("IsLastQtExcel"));
                                     report.IsMAb = reader.GetAttribute("IsMAb");
                                     report.Data = reader.GetAttribute("Data");
-                                    report.SetFile(file);
+                                    report.ReportFile = file;
                                     file.GetExtraItems().Add(report);
                                     break;
                                 case "Config":
@@ -339,7 +339,7 @@ namespace ProjectReportConfig
                                     }
                                     // report must already be set by a 分部工程PDF element. A Config
                                     // before any report throws and empties the result.
-                                    report.Configs.Add(config);
+                                    report.tableCells.Add(config);
                                     break;
                                 case "Attribute":
                                     TableCell attribute = new TableCell();
@@ -450,38 +450,38 @@ namespace ProjectReportConfig
         /// Maps the colour names used in the settings file to iTextSharp colours. Null, empty or
         /// unknown names fall through to black, so a misspelt colour never raises an error.
         /// </summary>
-        public static iTextSharp.text.Color ParseColor(string colorName)
+        public static Alvorio.CreatePdf.Color ParseColor(string colorName)
         {
             switch (colorName)
             {
                 case "黑色":
-                    return iTextSharp.text.Color.BLACK;
+                    return Alvorio.CreatePdf.Color.BLACK;
                 case "蓝色":
-                    return iTextSharp.text.Color.BLUE;
+                    return Alvorio.CreatePdf.Color.BLUE;
                 case "青色":
-                    return iTextSharp.text.Color.CYAN;
+                    return Alvorio.CreatePdf.Color.CYAN;
                 case "深灰":
-                    return iTextSharp.text.Color.DARK_GRAY;
+                    return Alvorio.CreatePdf.Color.DARK_GRAY;
                 case "灰色":
-                    return iTextSharp.text.Color.GRAY;
+                    return Alvorio.CreatePdf.Color.GRAY;
                 case "绿色":
-                    return iTextSharp.text.Color.GREEN;
+                    return Alvorio.CreatePdf.Color.GREEN;
                 case "浅灰":
-                    return iTextSharp.text.Color.LIGHT_GRAY;
+                    return Alvorio.CreatePdf.Color.LIGHT_GRAY;
                 case "品红色":
-                    return iTextSharp.text.Color.MAGENTA;
+                    return Alvorio.CreatePdf.Color.MAGENTA;
                 case "橙色":
-                    return iTextSharp.text.Color.ORANGE;
+                    return Alvorio.CreatePdf.Color.ORANGE;
                 case "粉色":
-                    return iTextSharp.text.Color.PINK;
+                    return Alvorio.CreatePdf.Color.PINK;
                 case "红色":
-                    return iTextSharp.text.Color.RED;
+                    return Alvorio.CreatePdf.Color.RED;
                 case "白色":
-                    return iTextSharp.text.Color.WHITE;
+                    return Alvorio.CreatePdf.Color.WHITE;
                 case "黄色":
-                    return iTextSharp.text.Color.YELLOW;
+                    return Alvorio.CreatePdf.Color.YELLOW;
             }
-            return iTextSharp.text.Color.BLACK;
+            return Alvorio.CreatePdf.Color.BLACK;
         }
     }
 }

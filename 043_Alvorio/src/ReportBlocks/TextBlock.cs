@@ -41,12 +41,17 @@ namespace ReportBlocks
         {
             return cells;
         }
+        // the report renderer (ReportExport.ReportRenderer) reads the same list as GetTitleItems()
+        public System.Collections.Generic.List<ReportCells.TextCell> GetTitleItems()
+        {
+            return cells;
+        }
         public void SetCells(System.Collections.Generic.List<ReportCells.TextCell> m)
         {
             cells = m;
         }
-        iTextSharp.text.Color fontColor;
-        public iTextSharp.text.Color FontColor
+        Alvorio.CreatePdf.Color fontColor;
+        public Alvorio.CreatePdf.Color FontColor
         {
             get { return fontColor; }
             set { fontColor = value; }

@@ -39,8 +39,8 @@ namespace ReportHeaders
             get { return fontStyle; }
             set { fontStyle = value; }
         }
-        iTextSharp.text.Color fontColor;
-        public iTextSharp.text.Color FontColor
+        Alvorio.CreatePdf.Color fontColor;
+        public Alvorio.CreatePdf.Color FontColor
         {
             get { return fontColor; }
             set { fontColor = value; }

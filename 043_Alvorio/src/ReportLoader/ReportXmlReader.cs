@@ -1,4 +1,5 @@
 using iTextSharp.text;
+using Color = Alvorio.CreatePdf.Color;
 using System;
 using System.Collections.Generic;
 using System.IO;

@@ -18,7 +18,7 @@ using PdfWriting;
 using PdfTableSummaries;
 using Resources;
 
-namespace ReportServices
+namespace ReportExport
 {
     internal class ReportRenderer
     {

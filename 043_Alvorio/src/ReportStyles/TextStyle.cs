@@ -30,8 +30,8 @@ namespace ReportStyles
             get { return fontStyle; }
             set { fontStyle = value; }
         }
-        iTextSharp.text.Color fontColor;
-        public iTextSharp.text.Color FontColor
+        Alvorio.CreatePdf.Color fontColor;
+        public Alvorio.CreatePdf.Color FontColor
         {
             get { return fontColor; }
             set { fontColor = value; }

@@ -36,8 +36,7 @@ namespace Alvorio.Ztb.PdfToMd.Service
             var results = new List<ExtractedTable>();
             try
             {
-                var objectExtractor = new ObjectExtractor(pdfDoc);
-                var page = objectExtractor.Extract(pageNumber);
+                var page = ObjectExtractor.Extract(pdfDoc, pageNumber);
 
                 // 使用 Spreadsheet 算法检测有格子线（边框）的表格
                 var sa = new SpreadsheetExtractionAlgorithm();

@@ -253,7 +253,7 @@ namespace Alvorio.Ztb.PdfToMd.Service
                             var mdLines = new List<string>();
                             foreach (var (block, mdText) in pendingTextLines)
                             {
-                                foreach (var span in block.spans)
+                                foreach (SpanBlock span in block.spans)
                                 {
                                     if (combinedContent.Length > 0)
                                         combinedContent.Append("\r\n");
@@ -934,7 +934,7 @@ namespace Alvorio.Ztb.PdfToMd.Service
                 {
                     try
                     {
-                        var bytes = img.RawBytes?.ToArray();
+                        var bytes = img.RawBytes.ToArray();
                         if (bytes == null || bytes.Length == 0)
                             continue;
 

@@ -176,7 +176,7 @@ namespace TorveRex.Detection.Component {
 			}
 		}
 
-		public void SetRepairVisible( bool visible ) {
+		public void SetRepairVisible( bool mVisible ) {
 			if( skBtnRepair.InvokeRequired ) {
 				while( !skBtnRepair.IsHandleCreated ) {
 					if( skBtnRepair.Disposing || skBtnRepair.IsDisposed ) {
@@ -185,9 +185,9 @@ namespace TorveRex.Detection.Component {
 				}
 
 				SetrepairCallBack d = new SetrepairCallBack( SetRepairVisible );
-				this.Invoke( d, new object[] { visible } );
+				this.Invoke( d, new object[] { mVisible } );
 			} else {
-				skBtnRepair.Visible = visible;
+				skBtnRepair.Visible = mVisible;
 			}
 
 			// The icon and the repair button share one spot, so showing the button hides the icon
@@ -200,7 +200,7 @@ namespace TorveRex.Detection.Component {
 			return skBtnRepair.Visible;
 		}
 
-		public void SetRepairEnable( bool enable ) {
+		public void SetRepairEnable( bool IsRepairEnable ) {
 			if( skBtnRepair.InvokeRequired ) {
 				while( !skBtnRepair.IsHandleCreated ) {
 					if( skBtnRepair.Disposing || skBtnRepair.IsDisposed ) {
@@ -209,10 +209,10 @@ namespace TorveRex.Detection.Component {
 				}
 
 				SetrepairCallBack d = new SetrepairCallBack( SetRepairEnable );
-				this.Invoke( d, new object[] { enable } );
+				this.Invoke( d, new object[] { IsRepairEnable } );
 				return;
 			} else {
-				skBtnRepair.Enabled = enable;
+				skBtnRepair.Enabled = IsRepairEnable;
 			}
 		}
 

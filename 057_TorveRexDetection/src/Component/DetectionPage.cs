@@ -10,6 +10,7 @@ using System.Runtime.Remoting.Channels;
 using System.Runtime.Remoting.Channels.Ipc;
 using System.Threading;
 using System.Windows.Forms;
+using LinkLabel = System.Windows.Forms.LinkLabel;
 using DSkin.Controls;
 using TorveRex.Bizlogic;
 using TorveRex.Detection.Common;

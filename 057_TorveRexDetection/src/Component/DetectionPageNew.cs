@@ -27,6 +27,7 @@ using System.Runtime.Remoting.Channels.Ipc;
 using System.Security.Principal;
 using System.Threading;
 using System.Windows.Forms;
+using LinkLabel = System.Windows.Forms.LinkLabel;
 using static TorveRex.Bizlogic.Golobal;
 
 namespace TorveRex.Detection.Component

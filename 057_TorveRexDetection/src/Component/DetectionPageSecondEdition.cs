@@ -35,6 +35,7 @@ using System.Security.Principal;
 using System.Threading;
 using System.Web;
 using System.Windows.Forms;
+using FileOpi = MessageObject.Bizlogic.FileOpi;
 using TestProject;
 
 namespace TorveRex.Detection.Component

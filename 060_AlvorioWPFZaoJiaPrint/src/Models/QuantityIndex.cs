@@ -1,5 +1,4 @@
 using Alvorio.WPF.ZaoJia.Common.Attributes;
-using Alvorio.WPF.ZaoJia.Common.Statics;
 
 namespace Alvorio.WPF.ZaoJia.Print.Models
 {

@@ -9,13 +9,11 @@ using Stimulsoft.Base;
 using System.Windows.Media;
 using Stimulsoft.Report.Components;
 using System.Drawing;
-using Stimulsoft.Report.Print;
 using System.Drawing.Printing;
 using Stimulsoft.Base.Drawing;
 using System.Reflection;
 using System.Windows.Controls.Primitives;
 using System.Windows.Controls;
-using Stimulsoft.Report.Engine;
 
 namespace Alvorio.WPF.ZaoJia.Print.Models
 {

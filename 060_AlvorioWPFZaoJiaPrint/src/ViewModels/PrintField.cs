@@ -28,5 +28,13 @@ namespace Alvorio.WPF.ZaoJia.Print.ViewModels
         /// 合计条件
         /// </summary>
         public string TotalCondition { get; set; }
+        /// <summary>
+        /// The choices a picker cell offers: a list of texts; otherwise SourceType gives them
+        /// </summary>
+        public object ValueType { get; set; }
+        /// <summary>
+        /// The choices a picker cell offers, comma-separated
+        /// </summary>
+        public string SourceType { get; set; }
     }
 }

@@ -1,7 +1,6 @@
 using System.Windows.Forms;
 using Alvorio.WPF.ZaoJia.Interface;
 using Alvorio.WPF.ZaoJia.Model;
-using Alvorio.WPF.ZaoJia.Model.Rcj;
 using Alvorio.WPF.ZaoJia.Print.Models;
 
 namespace Alvorio.WPF.ZaoJia.Print.ViewModels

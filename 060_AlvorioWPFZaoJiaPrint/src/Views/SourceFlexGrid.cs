@@ -6,7 +6,6 @@ namespace Alvorio.WPF.ZaoJia.Print.Views
     using C1.WPF;
     using C1.WPF.FlexGrid;
     using Alvorio.WPF.ZaoJia.Model;
-    using Alvorio.WPF.ZaoJia.Extension.Convert;
 
     /// <summary>
     /// Grid for showing report data sources in a tree-like listing.

@@ -11,7 +11,6 @@ using System.Windows.Input;
 using System.Collections.ObjectModel;
 using System.Data;
 using C1.WPF.FlexGrid;
-using Stimulsoft.Report.Components.TextFormats;
 using Alvorio.WPF.ZaoJia.Print.ViewModels;
 
 
@@ -208,6 +207,14 @@ namespace Alvorio.WPF.ZaoJia.Print.Views
         #endregion
 
         #region Propertys
+
+        private String name;
+
+        public string Name
+        {
+            get { return name; }
+            set { name = value; OnPropertyChanged("Name"); }
+        }
 
         public string DisName
         {

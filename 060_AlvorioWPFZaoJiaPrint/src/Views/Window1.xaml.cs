@@ -8,21 +8,15 @@ using Alvorio.WPF.ZaoJia.Core;
 using Alvorio.WPF.ZaoJia.ExtensionCore;
 using Alvorio.WPF.ZaoJia.Interface;
 using Alvorio.WPF.ZaoJia.Model;
-using ActiproSoftware.Windows.Automation.Peers.Controls;
 using C1.WPF.FlexGrid;
 using ActiproSoftware.Windows.Controls.Ribbon;
-using Alvorio.WPF.ZaoJia.Print.TreeView;
-using Alvorio.WPF.ZaoJia.Print.ComboxHelper;
 using System.Data.SqlClient;
 using Alvorio.WPF.ZaoJia.Print.Views;
 using Stimulsoft.Report;
-using Stimulsoft.Report.Engine;
 using iTextSharp.text;
 using iTextSharp.text.pdf;
 using System.Windows.Automation.Peers;
 using Alvorio.WPF.ZaoJia.Print.Models;
-using Alvorio.WPF.ZaoJia.Print.Printing;
-using Stimulsoft.Report.Print;
 
 namespace Alvorio.WPF.ZaoJia.Print.Views
 {

@@ -1,4 +1,7 @@
 using PririNia.Common;
+using Alvorio.WPF.ZaoJia.Common;
+using Alvorio.WPF.ZaoJia.Common.Helpers;
+using Alvorio.WPF.ZaoJia.Interface;
 using System;
 using System.Linq;
 using System.Windows;

@@ -1,4 +1,5 @@
 using C1.WPF.FlexGrid;
+using Alvorio.WPF.ZaoJia.Common.Extensions;
 using PririNia.Model;
 using System;
 using System.Collections.ObjectModel;

@@ -180,7 +180,7 @@ namespace TorveRex.Bizlogic.CheckBS {
     }
 
 
-    [EntityPro.CheckBS("KZJCheck")]
+    [CheckBS("KZJCheck")]
     public class KZJCheckClass : CheckBSBase
     {
 

@@ -20,7 +20,7 @@ namespace TorveRex.Bizlogic.CheckBS
     /// <summary>
     /// 技术标检查模块
     /// </summary>
-    [EntityPro.CheckBS("TechCheck")]
+    [CheckBS("TechCheck")]
     public class TechCheckClass : CheckBSBase
     {
         public override bool DoCheck(CheckParams checkParams)

@@ -6,7 +6,7 @@ using TorveRex.Bizlogic.@global;
 using TorveRex.Bizlogic.@global.PopplerPDF;
 using TorveRex.Bizlogic.Common;
 using TorveRex.Bizlogic.EntityPro;
-using TorveRex.Bizlogic.EntityPro.PopplerPDFSignEntity;
+using static TorveRex.Bizlogic.EntityPro.PopplerPDFSignEntity;
 using TorveRex.Bizlogic.Helpers;
 using TorveRex.Bizlogic.Helper;
 using AlvorioWinLib.Common;
@@ -120,7 +120,7 @@ namespace TorveRex.Bizlogic.Component
 
         public virtual void SetSignInfoMap()//包含盖章关键词生成pdf_signinfos_map
         {
-            var list = Calletro.Json.JsonConvert.DeserializeObject<List<Dictionary<string, object>>>(jsonStringSign);
+            var list = Newtonsoft.Json.JsonConvert.DeserializeObject<List<Dictionary<string, object>>>(jsonStringSign);
             pdf_signinfos_map = new Dictionary<string, string>();
             string FileTime = "";
             string path;
@@ -134,8 +134,8 @@ namespace TorveRex.Bizlogic.Component
                     continue;
                 }
                 FileTime = d["pdf"].ToString();
-                string signObj = Calletro.Json.JsonConvert.SerializeObject(d["signs"]);
-                List<Dictionary<string, object>> list1 = Calletro.Json.JsonConvert.DeserializeObject<List<Dictionary<string, object>>>(Calletro.Json.JsonConvert.SerializeObject(d["signs"]));
+                string signObj = Newtonsoft.Json.JsonConvert.SerializeObject(d["signs"]);
+                List<Dictionary<string, object>> list1 = Newtonsoft.Json.JsonConvert.DeserializeObject<List<Dictionary<string, object>>>(Newtonsoft.Json.JsonConvert.SerializeObject(d["signs"]));
                 foreach (var signInfo in list1)
                 {
                     // Keywords arrive joined by ';' (see SetKeyWordInfo), so "A;B" is searched as
@@ -150,11 +150,11 @@ namespace TorveRex.Bizlogic.Component
 
                     if (!String.IsNullOrEmpty(result))
                     {
-                        List<Calletro.Json.Linq.JObject> list_position = new List<Calletro.Json.Linq.JObject>();
-                        var result_obj = Calletro.Json.Linq.JObject.Parse(result);
-                        foreach (Calletro.Json.Linq.JObject rectangles in result_obj["rectangles"])
+                        List<Newtonsoft.Json.Linq.JObject> list_position = new List<Newtonsoft.Json.Linq.JObject>();
+                        var result_obj = Newtonsoft.Json.Linq.JObject.Parse(result);
+                        foreach (Newtonsoft.Json.Linq.JObject rectangles in result_obj["rectangles"])
                         {
-                            foreach (Calletro.Json.Linq.JObject rect in rectangles["rects"])
+                            foreach (Newtonsoft.Json.Linq.JObject rect in rectangles["rects"])
                             {
                                 if (!String.IsNullOrEmpty(rect["x"].ToString()) && !String.IsNullOrEmpty(rect["y"].ToString()))
                                 {
@@ -188,7 +188,7 @@ namespace TorveRex.Bizlogic.Component
                 path = new PDFShowHelper().SwitchPath(FileTime, true);
                 // The key is the viewer-side path from SwitchPath(...,true), the same form
                 // afterOpenFile looks up. Two rows that resolve to the same path make Add throw.
-                pdf_signinfos_map.Add(path, Calletro.Json.JsonConvert.SerializeObject(obj));
+                pdf_signinfos_map.Add(path, Newtonsoft.Json.JsonConvert.SerializeObject(obj));
             }
 
         }
@@ -667,9 +667,9 @@ namespace TorveRex.Bizlogic.Component
 
             var list_sealinfo = pdf_signinfos_map[FilePath];
             string json = "";
-            Calletro.Json.JsonConvert.SerializeObject(pdf_signinfos_map);
+            Newtonsoft.Json.JsonConvert.SerializeObject(pdf_signinfos_map);
             // The whole map is sent to the page, not only the entry for the opened file.
-            json = "setSignSealInfo(" + Calletro.Json.JsonConvert.SerializeObject(pdf_signinfos_map) + ");";
+            json = "setSignSealInfo(" + Newtonsoft.Json.JsonConvert.SerializeObject(pdf_signinfos_map) + ");";
             evalScript(json);
             return "";
         }
@@ -762,14 +762,14 @@ namespace TorveRex.Bizlogic.Component
                     var b = obj_result.Result;
                     // The page returns an object keyed by viewer path, each value a list of placed
                     // seals with "img" and a "positions" array.
-                    var list_epPdfSign = Calletro.Json.JsonConvert.DeserializeObject <Dictionary<string, List<Dictionary<string, object>>>>(b.Result.ToString());
+                    var list_epPdfSign = Newtonsoft.Json.JsonConvert.DeserializeObject <Dictionary<string, List<Dictionary<string, object>>>>(b.Result.ToString());
                     foreach (var item in list_epPdfSign)
                     {
                         EntityPro.PopplerPDFSignEntity.EpPdfSignCompleteInfo epPdfSignCompleteInfo = new EntityPro.PopplerPDFSignEntity.EpPdfSignCompleteInfo();
                         List<EntityPro.PopplerPDFSignEntity.EpPdfSignCompleteInfo.PdfSignInfo> list_signs = new List<EntityPro.PopplerPDFSignEntity.EpPdfSignCompleteInfo.PdfSignInfo>();
                         foreach (var keywordInfo in item.Value)
                         {
-                            var vector = Calletro.Json.JsonConvert.DeserializeObject(keywordInfo["positions"].ToString());
+                            var vector = Newtonsoft.Json.JsonConvert.DeserializeObject(keywordInfo["positions"].ToString());
                             EntityPro.PopplerPDFSignEntity.EpPdfSignCompleteInfo.PdfSignInfo signInfo = new EntityPro.PopplerPDFSignEntity.EpPdfSignCompleteInfo.PdfSignInfo();
                             // Only the first position of each seal is used. pos becomes
                             // "x,y,width,height", e.g. "120,300,80,80".

@@ -28,7 +28,7 @@ namespace TorveRex.Bizlogic.EntityPro
             gUser = new TBTool_User();
             gLicense = new TBTool_License();
             // Created up front so code that adds authorisations never hits a null list.
-            gLicense.AuthInfoList = new System.Collections.Generic.List<Alvorio.QB.Context.AuthInfo>();
+            gLicense.AuthInfoList = new System.Collections.Generic.List<AuthInfo>();
             gSet = new QingBiao_Set();
             // Assumes gUser has just been created two lines above; the MAC address is taken once,
             // at start-up.

@@ -1,4 +1,4 @@
-using TorveRex.Bizlogic.BSCheckEntity;
+using static TorveRex.Bizlogic.EntityPro.BSCheckEntity;
 
 namespace TorveRex.Bizlogic.EntityPro
 {

@@ -1,5 +1,6 @@
 using AlvorioWinLib.Common;
 using Alvorio.QB.QingBiaoModel;
+using Alvorio.QB.QingBiaoHelper;
 using System;
 using System.Collections.Generic;
 using System.Xml;

@@ -6,12 +6,12 @@ using System.Windows.Forms;
 using System.Diagnostics;
 using System.IO;
 using System.Data;
-using TorveRex.Bizlogic.EntitiyPro.KSZJ_ZJInterface;
+using static TorveRex.Bizlogic.EntitiyPro.KSZJ_ZJInterface;
 using TorveRex.Bizlogic.Service;
 using TorveRex.Bizlogic.EntityPro;
 using System.Collections.Generic;
 using TorveRex.Bizlogic.@global;
-using Calletro.Json;
+using Newtonsoft.Json;
 
 namespace TorveRex.Bizlogic.Helper
 {

@@ -3,7 +3,7 @@ using TorveRex.Bizlogic.Common.test2;
 using TorveRex.Bizlogic.EntityPro;
 using TorveRex.Bizlogic.Service;
 using AlvorioWinLib.Common;
-using Calletro.Json;
+using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.InteropServices;
 using TorveRex.Bizlogic.EntityPro;
-using TorveRex.Bizlogic.EntityPro.PopplerPDFSignEntity;
+using static TorveRex.Bizlogic.EntityPro.PopplerPDFSignEntity;
 using System.Windows.Forms;
 using TorveRex.Bizlogic.Common;
 using TorveRex.Bizlogic.@global;

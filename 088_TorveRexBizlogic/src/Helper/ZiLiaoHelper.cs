@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using TorveRex.Bizlogic.@global;
-using TorveRex.Bizlogic.Entities.CommonStructs;
+using static TorveRex.Bizlogic.Entities.CommonStructs;
 using System.Xml;
 using AlvorioWinLib.Common;
 using TorveRex.Bizlogic.Common;

@@ -148,7 +148,7 @@ namespace TorveRex.Bizlogic.Service
 
         public static byte[] SM3Hash(byte[] srcData)
         {
-            SelveMex.BouncyCastle.src.crypto.digests.SM3Digest digest = new SelveMex.BouncyCastle.src.crypto.digests.SM3Digest();
+            Org.BouncyCastle.Crypto.Digests.SM3Digest digest = new Org.BouncyCastle.Crypto.Digests.SM3Digest();
             //分组多次验证 验签不会通过
             digest.BlockUpdate(srcData, 0, srcData.Length);
             byte[] hash = new byte[digest.GetDigestSize()];

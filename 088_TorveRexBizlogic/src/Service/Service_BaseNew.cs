@@ -1,6 +1,6 @@
 using TorveRex.Bizlogic.Common;
  using TorveRex.Bizlogic.EntityPro;
- using TorveRex.Bizlogic.Golobal;
+ using static TorveRex.Bizlogic.Golobal;
  using TorveRex.Bizlogic.Helper;
  using Newtonsoft.Json;
  using Newtonsoft.Json.Linq;

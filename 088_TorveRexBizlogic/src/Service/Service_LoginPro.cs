@@ -1,4 +1,5 @@
 using System;
+using Org.BouncyCastle.Crypto.Digests;
 using System.Collections.Generic;
 using System.Linq;
 using System.Net;
@@ -290,7 +291,7 @@ namespace TorveRex.Bizlogic.Service
                         loginEntity.IfLoginSuccess = false;
                         loginEntity.ErrorMsg = results["message"].ToString();
                         Golobal.Log.Error(methodName + "失败 入参：" + String.Join("|", paras.Select(p => p.Key + "=" + p.Value)));
-                        TorveRex.Bizlogic.@global.Golobal.Log.Error(results["message"].ToString());
+                        Golobal.Log.Error(results["message"].ToString());
                         return false;
                     }
                 }
@@ -301,7 +302,7 @@ namespace TorveRex.Bizlogic.Service
                         loginEntity.IfLoginSuccess = false;
                         loginEntity.ErrorMsg = deviceType + "数据获取失败";
                         Golobal.Log.Error(methodName + "失败 入参：" + String.Join("|", paras.Select(p => p.Key + "=" + p.Value)));
-                        TorveRex.Bizlogic.@global.Golobal.Log.Error(results["message"].ToString());
+                        Golobal.Log.Error(results["message"].ToString());
                     }
                 }
                 return false;

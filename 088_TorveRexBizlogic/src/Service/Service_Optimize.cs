@@ -1,7 +1,7 @@
 using TorveRex.Bizlogic.Common;
 using TorveRex.Bizlogic.Entities;
 using TorveRex.Bizlogic.@global;
-using TorveRex.Bizlogic.Golobal;
+using static TorveRex.Bizlogic.Golobal;
 using TorveRex.Bizlogic.Properties;
 using System;
 using System.Collections.Generic;

@@ -9,7 +9,7 @@ namespace DataBaseInterFace.Model
     /// 一个单位工程中的数据
     /// </summary>
     [ProtoContract(SkipConstructor = true)]
-    public  class Dwgc : IDicData
+    public partial class Dwgc : IDicData
     {
         /// <summary>
         /// 是否是匹配用的数据对象

@@ -26,6 +26,10 @@ namespace DSkin.Controls
         public string DataPropertyName { get; set; }
         public int Width { get; set; }
         public bool Visible { get; set; }
+        /// <summary>DSkin's own spelling of Visible (052's bill forms use it).</summary>
+        public bool Visble { get { return Visible; } set { Visible = value; } }
+        /// <summary>Whether a header click sorts by this column; kept for the callers (the stand-in does not sort).</summary>
+        public bool EnabledOrder { get; set; }
         public DockStyle DockStyle { get; set; }
         public Type CellTemplate { get; set; }
         public object Tag { get; set; }
@@ -54,11 +58,27 @@ namespace DSkin.Controls
 
         public object Value { get; set; }
         public object Tag { get; set; }
+        /// <summary>Text colour of the cell (052's frmHWCompare marks differing values).</summary>
+        public Color ForeColor { get { return CellControl == null ? Color.Empty : CellControl.ForeColor; } set { if (CellControl != null) CellControl.ForeColor = value; } }
         public DSkinGridListRow DSkinGridListRow { get; private set; }
         public DSkinGridListColumn Column { get; private set; }
         /// <summary>The cell's container element (holds the template or text label).</summary>
         public DuiBaseControl CellControl { get; internal set; }
         public Size ContentSize { get { return CellControl == null ? Size.Empty : CellControl.Size; } }
+        /// <summary>The column's template element shown in this cell (null when the cell shows text).</summary>
+        public DSkinGirdListCellTemplate Template { get; internal set; }
+        /// <summary>The text the cell shows; setting it sets Value and the shown text.</summary>
+        public string Text
+        {
+            get { return Convert.ToString(Value); }
+            set
+            {
+                Value = value;
+                if (Template == null && CellControl != null)
+                    foreach (DuiBaseControl c in CellControl.Controls)
+                        if (c is DuiLabel) c.Text = value;
+            }
+        }
     }
 
     public class DSkinGridListRow
@@ -255,6 +275,7 @@ namespace DSkin.Controls
                     DSkinGirdListCellTemplate t = (DSkinGirdListCellTemplate)Activator.CreateInstance(col.CellTemplate);
                     t.Cell = cell;
                     t.DSkinGridList = this;
+                    cell.Template = t;
                     content = t;
                 }
                 else content = new DuiLabel { Text = Convert.ToString(cell.Value), TextAlign = ContentAlignment.MiddleCenter, AutoEllipsis = true };

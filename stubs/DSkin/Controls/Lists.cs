@@ -39,6 +39,21 @@ namespace DSkin.Controls
         /// <summary>Position of the first item: the negative of the scroll offset.</summary>
         public int ListTop { get { return -(int)list.Value; } set { list.Value = -value; } }
 
+        /// <summary>Length of the shown items with their margins, along the list's orientation.</summary>
+        public int ContentLength
+        {
+            get
+            {
+                int len = 0;
+                foreach (DuiBaseControl c in Items)
+                {
+                    if (!c.Visible) continue;
+                    len += Orientation == Orientation.Vertical ? c.Height + c.Margin.Vertical : c.Width + c.Margin.Horizontal;
+                }
+                return len;
+            }
+        }
+
         public DuiBaseControl SelectedItem
         {
             get { return list.SelectedItem; }
@@ -323,11 +338,19 @@ namespace DSkin.Controls
             {
                 DSkinTabItem item = Items[i] as DSkinTabItem;
                 if (item == null || !item.Visible || !item.Bounds.Contains(e.Location)) continue;
-                foreach (DuiBaseControl c in Items) c.IsSelected = c == item;
-                if (tabControl != null && item.TabPage != null && tabControl.TabPages.Contains(item.TabPage)) tabControl.SelectedTab = item.TabPage;
-                TabControlSelectedIndexChanged?.Invoke(this, new DSkinTabBarEventArgs(item, i));
+                SetSelect(item);
                 break;
             }
+        }
+
+        /// <summary>Selects the item and shows its TabPage, as a click on it does.</summary>
+        public void SetSelect(DSkinTabItem item)
+        {
+            int i = Items.IndexOf(item);
+            if (i < 0) return;
+            foreach (DuiBaseControl c in Items) c.IsSelected = c == item;
+            if (tabControl != null && item.TabPage != null && tabControl.TabPages.Contains(item.TabPage)) tabControl.SelectedTab = item.TabPage;
+            TabControlSelectedIndexChanged?.Invoke(this, new DSkinTabBarEventArgs(item, i));
         }
     }
 

@@ -16,6 +16,10 @@ namespace DSkin.DirectUI
         public int Radius { get; set; }
         public Color BorderColor { get; set; }
         public int BorderWidth { get; set; }
+        /// <summary>Line style of the border; kept for the callers (the stand-in draws a solid line).</summary>
+        public BorderTypes BorderType { get; set; }
+        /// <summary>Brush of the background; kept for the callers, the stand-in controls paint their BackColor.</summary>
+        public DSkin.Controls.DSkinLinearGradientBrush BackgroundBrush { get; set; }
 
         internal void DrawBorder(Graphics g)
         {

@@ -120,6 +120,9 @@ namespace DSkin.DirectUI
             set { backgroundImage = value; Invalidate(); }
         }
 
+        /// <summary>Kept for the skin's cached drawing; drawing here is direct (052's frmHWDetail sets it).</summary>
+        public bool BitmapCache { get; set; }
+
         public bool Visible
         {
             get { return visible; }
@@ -162,6 +165,9 @@ namespace DSkin.DirectUI
         public event EventHandler<MouseEventArgs> MouseEnter;
         public event EventHandler MouseLeave;
         public event EventHandler<PaintEventArgs> Paint;
+        /// <summary>A key typed while the element has the focus (raised by elements that take keys, e.g. DuiTextBox).</summary>
+        public event EventHandler<KeyPressEventArgs> KeyPress;
+        protected void OnKeyPress(KeyPressEventArgs e) { KeyPress?.Invoke(this, e); }
 
         internal void SetBounds(Rectangle value, bool fromUser)
         {
@@ -231,7 +237,8 @@ namespace DSkin.DirectUI
 
         public void Invalidate(Rectangle rect) { Invalidate(); }
         public void Refresh() { Invalidate(); }
-        public void Focus() { }
+        /// <summary>Whether the element took the focus (plain elements take none).</summary>
+        public bool Focus() { return false; }
 
         public void BringToFront()
         {

@@ -71,6 +71,10 @@ namespace DSkin.DirectUI
         public Image Image { get; set; }
         public ContentAlignment ImageAlign { get; set; } = ContentAlignment.MiddleCenter;
         public Size ImageSize { get; set; }
+        /// <summary>Shift of the image from its aligned place; kept for the callers.</summary>
+        public Point ImageOffset { get; set; }
+        /// <summary>Brush of the hovered button; kept for the callers (the stand-in paints HoverColor).</summary>
+        public DSkin.Controls.DSkinLinearGradientBrush HoverBrush { get; set; }
         public Image NormalImage { get; set; }
         public Image HoverImage { get; set; }
         public Image PressedImage { get; set; }
@@ -246,7 +250,7 @@ namespace DSkin.DirectUI
         public Color ScrollBarNormalColor { get; set; }
         public Color ScrollBarHoverColor { get; set; }
         public Color ScrollBarPressColor { get; set; }
-        public int ScrollBarPartitionWidth { get; set; }
+        public Padding ScrollBarPartitionWidth { get; set; }
         public Padding ScrollBarPadding { get; set; }
         public int ScrollBarLenght { get; set; }
         public Color ArrowNormalColor { get; set; }

@@ -44,12 +44,11 @@ namespace DSkin.DirectUI
         public bool Focused { get { return editor != null && editor.Focused; } }
 
         public event EventHandler FocusedChanged;
-        public event EventHandler<KeyPressEventArgs> KeyPress;
         public event EventHandler<KeyEventArgs> KeyDown;
 
-        public new void Focus()
+        public new bool Focus()
         {
-            if (editor != null) editor.Focus();
+            return editor != null && editor.Focus();
         }
 
         protected override void OnPaintContent(Graphics g)
@@ -60,7 +59,7 @@ namespace DSkin.DirectUI
             {
                 editor = new TextBox { BorderStyle = BorderStyle.None, Multiline = multiline, PasswordChar = passwordChar, ReadOnly = readOnly, TextAlign = TextAlign, Text = base.Text };
                 editor.TextChanged += delegate { base.Text = editor.Text; };
-                editor.KeyPress += (s, e) => KeyPress?.Invoke(this, e);
+                editor.KeyPress += (s, e) => OnKeyPress(e);
                 editor.KeyDown += (s, e) => KeyDown?.Invoke(this, e);
                 editor.GotFocus += delegate { FocusedChanged?.Invoke(this, EventArgs.Empty); };
                 editor.LostFocus += delegate { FocusedChanged?.Invoke(this, EventArgs.Empty); };

@@ -19,7 +19,7 @@ namespace Alvorio.CreatePdf
         /// no row qualifies.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static List<TableContext> GetReportData_Zbgyjx_SL(ReportData gc, string args1, string args2)
+        public static List<TableContext> GetReportData_Zbgyjx_SL(Dwgc gc, string args1, string args2)
         {
             List<TableContext> list = new List<TableContext>();
             TableContext o = new TableContext();
@@ -143,7 +143,7 @@ namespace Alvorio.CreatePdf
         /// holds exactly one TableContext.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static List<TableContext> GetReportData_Tbgycl_SL(ReportData gc, string args1, string args2)
+        public static List<TableContext> GetReportData_Tbgycl_SL(Dwgc gc, string args1, string args2)
         {
             List<TableContext> list = new List<TableContext>();
             TableContext o = new TableContext();
@@ -183,7 +183,7 @@ namespace Alvorio.CreatePdf
         /// or repeated.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static List<TableContext> GetReportData_ZbgyjxZB_SL(ReportData gc, string args1, string args2)
+        public static List<TableContext> GetReportData_ZbgyjxZB_SL(Dwgc gc, string args1, string args2)
         {
             List<TableContext> list = new List<TableContext>();
             TableContext o = new TableContext();
@@ -215,7 +215,7 @@ namespace Alvorio.CreatePdf
         /// Same as above but for IsType49 entries, with fewer columns.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static List<TableContext> GetReportData_ZbgyssZB_SL(ReportData gc, string args1, string args2)
+        public static List<TableContext> GetReportData_ZbgyssZB_SL(Dwgc gc, string args1, string args2)
         {
             List<TableContext> list = new List<TableContext>();
             TableContext o = new TableContext();

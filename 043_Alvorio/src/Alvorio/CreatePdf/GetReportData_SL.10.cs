@@ -9,15 +9,9 @@ namespace Alvorio.CreatePdf
 {
     partial class GetReportData_SL
     {
-        /// <summary>
-        /// Running totals and counters are static, so they are shared by every report built in the
-        /// process; the _JS entry point resets the three counters but never hjall, which keeps
-        /// accumulating across calls.
-        /// </summary>
-        static decimal hjall;
-        static int rowCounter;
-        static int subIndex;
-        static int subSubIndex;
+        // Running totals and counters are static, so they are shared by every report built in the
+        // process; the _JS entry point resets the three counters but never hjall, which keeps
+        // accumulating across calls.
 
         //分部分项
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -74,9 +68,9 @@ namespace Alvorio.CreatePdf
         //分部分项
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static List<TableContext> GetReportData_AzFbfxDj_SL_JS(
-            DataBaseInterFace.Model.ReportData gc, string args1, string args2)
+            DataBaseInterFace.Model.Dwgc gc, string args1, string args2)
         {
-            List<TableContext> ListReportData = new List<TableContext>();
+            List<TableContext> ListDwgc = new List<TableContext>();
             TableContext rd = new TableContext();
             rd.SetRowMaps(new List<Dictionary<string, string>>());
             // The counters must be cleared before each report, otherwise numbering would continue
@@ -99,8 +93,8 @@ namespace Alvorio.CreatePdf
                         , ref strxh);
                 }
             }
-            ListReportData.Add(rd);
-            return ListReportData;
+            ListDwgc.Add(rd);
+            return ListDwgc;
         }
 
         //分部分项
@@ -253,9 +247,9 @@ namespace Alvorio.CreatePdf
         //其他费用
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static List<TableContext> GetReportData_Qcfl_SL(
-            DataBaseInterFace.Model.ReportData gc, string args1, string args2)
+            DataBaseInterFace.Model.Dwgc gc, string args1, string args2)
         {
-            List<TableContext> ListReportData = new List<TableContext>();
+            List<TableContext> ListDwgc = new List<TableContext>();
             TableContext rd = new TableContext();
             rd.SetRowMaps(new List<Dictionary<string, string>>());
             Dictionary<string, string> dicxx = new Dictionary<string, string>();
@@ -278,16 +272,16 @@ namespace Alvorio.CreatePdf
                     rd.GetRowMaps().Add(dicxx);
                 }
             }
-            ListReportData.Add(rd);
-            return ListReportData;
+            ListDwgc.Add(rd);
+            return ListDwgc;
         }
 
         //设备费用
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static List<TableContext> GetReportData_Sbfl_SL(
-            DataBaseInterFace.Model.ReportData gc, string args1, string args2)
+            DataBaseInterFace.Model.Dwgc gc, string args1, string args2)
         {
-            List<TableContext> ListReportData = new List<TableContext>();
+            List<TableContext> ListDwgc = new List<TableContext>();
             TableContext rd = new TableContext();
             rd.SetRowMaps(new List<Dictionary<string, string>>());
             Dictionary<string, string> dicxx = new Dictionary<string, string>();
@@ -311,8 +305,8 @@ namespace Alvorio.CreatePdf
                     rd.GetRowMaps().Add(dicxx);
                 }
             }
-            ListReportData.Add(rd);
-            return ListReportData;
+            ListDwgc.Add(rd);
+            return ListDwgc;
         }
     }
 }

@@ -11,7 +11,7 @@ namespace Alvorio.CreatePdf
     internal partial class GetReportData_SL
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static List<TableContext> GetReportData_Pbzc_SL(DataBaseInterFace.Model.ReportData gc, string args1, string args2)
+        public static List<TableContext> GetReportData_Pbzc_SL(DataBaseInterFace.Model.Dwgc gc, string args1, string args2)
         {
             // The caller receives a list with a single sheet. An empty ListRcjhzMx still yields
             // the two header rows.
@@ -267,7 +267,7 @@ namespace Alvorio.CreatePdf
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static List<TableContext> GetReportData_FbrCl_SL(DataBaseInterFace.Model.ReportData gc, string args1, string args2)
+        public static List<TableContext> GetReportData_FbrCl_SL(DataBaseInterFace.Model.Dwgc gc, string args1, string args2)
         {
             List<TableContext> listSheet = new List<TableContext>();
             TableContext sheet = new TableContext();

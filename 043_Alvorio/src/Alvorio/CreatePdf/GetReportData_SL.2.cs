@@ -21,7 +21,7 @@ namespace Alvorio.CreatePdf
 
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public static List<TableContext> GetReportData_JzgcDjJs_SL(ReportData gc, string args1, string args2)
+        public static List<TableContext> GetReportData_JzgcDjJs_SL(Dwgc gc, string args1, string args2)
         {
             List<TableContext> list = new List<TableContext>();
             // The computed tables are built only when the resource summary has entries. Every

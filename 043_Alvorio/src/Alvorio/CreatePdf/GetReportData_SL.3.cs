@@ -10,7 +10,7 @@ using System.Linq;
 namespace Alvorio.CreatePdf
 {
     partial class GetReportData_SL
-    { public static List<TableContext> GetReportData_SbcghazgcDjJs_SL(ReportData gc, string args1,string args2)
+    { public static List<TableContext> GetReportData_SbcghazgcDjJs_SL(Dwgc gc, string args1,string args2)
         {
             // One table per matching section is collected here. The list is empty when no section
             // passes the filters, and callers get that empty list rather than null.

@@ -19,7 +19,7 @@ namespace Alvorio.CreatePdf
 		/// heading followed by the safety and environment child rows. args1 and args2 are not read.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
-        public static List<TableContext> GetReportData_Rgfdjhz_SL(ReportData gc, string args1, string args2)
+        public static List<TableContext> GetReportData_Rgfdjhz_SL(Dwgc gc, string args1, string args2)
 		{
             List<TableContext> datas = new List<TableContext>();
             TableContext reportData = new TableContext();
@@ -86,7 +86,7 @@ namespace Alvorio.CreatePdf
         /// detail rows, and a "费合计" row whose amount is the sum of Sl over those rows.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static List<TableContext> GetReportData_Hnthz_SL(ReportData gc, string args1, string args2)
+        public static List<TableContext> GetReportData_Hnthz_SL(Dwgc gc, string args1, string args2)
         {
             List<TableContext> datas = new List<TableContext>();
             TableContext reportData = new TableContext();
@@ -194,7 +194,7 @@ namespace Alvorio.CreatePdf
         /// tax-exclusive amounts for gc. args1 and args2 are not read.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static List<TableContext> GetReportData_Zyclhzg_SL(ReportData gc, string args1, string args2)
+        public static List<TableContext> GetReportData_Zyclhzg_SL(Dwgc gc, string args1, string args2)
         {
             List<TableContext> datas = new List<TableContext>();
             TableContext reportData = new TableContext();

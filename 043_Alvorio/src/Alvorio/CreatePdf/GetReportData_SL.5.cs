@@ -9,7 +9,7 @@ namespace Alvorio.CreatePdf
 {
     partial class GetReportData_SL
     {
-        public static List<TableContext> GetReportData_Aqwmcsfjb_SL(ReportData gc, string args1, string args2)
+        public static List<TableContext> GetReportData_Aqwmcsfjb_SL(Dwgc gc, string args1, string args2)
         {
             List<TableContext> list = new List<TableContext>();
 
@@ -54,7 +54,7 @@ namespace Alvorio.CreatePdf
             return list;
         }
 
-        public static List<TableContext> GetReportData_Zjxmfjb_SL(ReportData gc, string args1, string args2)
+        public static List<TableContext> GetReportData_Zjxmfjb_SL(Dwgc gc, string args1, string args2)
         {
             List<TableContext> list = new List<TableContext>();
 

@@ -21,7 +21,7 @@ namespace Alvorio.CreatePdf
         /// </summary>
         /// <param name="gc">静态递归处理后的工程对象</param>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static List<TableContext> GetReportData_Tbgyjx_SL(ReportData gc, string args1, string args2)
+        public static List<TableContext> GetReportData_Tbgyjx_SL(Dwgc gc, string args1, string args2)
         {
             List<TableContext> listRd = new List<TableContext>();
 
@@ -240,7 +240,7 @@ namespace Alvorio.CreatePdf
         /// </summary>
         /// <param name="gc">静态递归处理后的工程对象</param>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static List<TableContext> GetReportData_Gcxmzjb_SL(ReportData gc, string args1, string args2)
+        public static List<TableContext> GetReportData_Gcxmzjb_SL(Dwgc gc, string args1, string args2)
         {
             List<TableContext> listRd = new List<TableContext>();
             TableContext rd = new TableContext();
@@ -296,18 +296,14 @@ namespace Alvorio.CreatePdf
             return listRd;
         }
 
-        /// <summary>
-        /// Static state shared by every call and thread; the recursive row builder reads and
-        /// updates these, so concurrent report builds would interfere with each other.
-        /// </summary>
-        static decimal hjall = 0;
-        static int rowCounter = 0;
+        // Static state shared by every call and thread; the recursive row builder reads and
+        // updates these, so concurrent report builds would interfere with each other.
         /// <summary>
         /// 用于获取报表模板数据的方法，编号为建筑工程预算费用分析表
         /// </summary>
         /// <param name="gc">静态递归处理后的工程对象</param>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static List<TableContext> GetReportData_JzFbfx_SL(ReportData gc, string args1, string args2)
+        public static List<TableContext> GetReportData_JzFbfx_SL(Dwgc gc, string args1, string args2)
         {
             List<TableContext> listRd = new List<TableContext>();
             TableContext rd = new TableContext();

@@ -2,7 +2,6 @@ using DataBaseInterFace.BLL;
 using DataBaseInterFace.Common;
 using DataBaseInterFace.DAL;
 using DataBaseInterFace.Model;
-using Alvorio.CreatePdf.Common;
 using Alvorio.ImportMem;
 using ReportModels2;
 using System.Collections.Generic;
@@ -10,13 +9,9 @@ namespace Alvorio.CreatePdf
 {
     internal partial class GetReportData_SL
     {
-        /// <summary>
-        /// Running grand total of every leaf amount (Hj) written by any method in this class. It is
-        /// static, so it carries over between calls. Only GetReportData_AzFbfx_SL resets it,
-        /// together with rowCounter.
-        /// </summary>
-        private static decimal hjall;
-        private static int rowCounter;
+        // Running grand total of every leaf amount (Hj) written by any method in this class. It is
+        // static, so it carries over between calls. Only GetReportData_AzFbfx_SL resets it,
+        // together with rowCounter.
 
 
         /// <summary>
@@ -202,7 +197,7 @@ namespace Alvorio.CreatePdf
         /// <param name="gc"></param>
         /// <returns></returns>
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		public static List<TableContext> GetReportData_AzFbfx_SL(ReportData gc, string args1, string args2)
+		public static List<TableContext> GetReportData_AzFbfx_SL(Dwgc gc, string args1, string args2)
         {
             List<TableContext> list = new List<TableContext>();
             TableContext model = new TableContext();

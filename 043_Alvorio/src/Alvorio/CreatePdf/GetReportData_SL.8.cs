@@ -10,7 +10,6 @@ namespace Alvorio.CreatePdf
 {
     internal partial class GetReportData_SL
     {
-        private static decimal hjall = 0M;
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static List<Dictionary<string, string>> GetReportData_AzFbfFormBT_SL(List<DataBaseInterFace.Model.QingBiaoData> listqdxm, List<Dictionary<string, string>> ListDicData)
         {
@@ -97,7 +96,7 @@ namespace Alvorio.CreatePdf
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static List<TableContext> GetReportData_Csxm_SL(DataBaseInterFace.Model.ReportData gc, string args1, string args2)
+        public static List<TableContext> GetReportData_Csxm_SL(DataBaseInterFace.Model.Dwgc gc, string args1, string args2)
         {
             List<TableContext> json = new List<TableContext>();
             TableContext repData = new TableContext();
@@ -141,7 +140,7 @@ namespace Alvorio.CreatePdf
             return json;
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static List<TableContext> GetReportData_Qtxm_SL(DataBaseInterFace.Model.ReportData gc, string args1, string args2)
+        public static List<TableContext> GetReportData_Qtxm_SL(DataBaseInterFace.Model.Dwgc gc, string args1, string args2)
         {
             List<TableContext> json = new List<TableContext>();
             TableContext repData = new TableContext();
@@ -170,7 +169,7 @@ namespace Alvorio.CreatePdf
             return json;
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static List<TableContext> GetReportData_Jrg_SL(DataBaseInterFace.Model.ReportData gc, string args1, string args2)
+        public static List<TableContext> GetReportData_Jrg_SL(DataBaseInterFace.Model.Dwgc gc, string args1, string args2)
         {
             List<TableContext> json = new List<TableContext>();
             TableContext repData = new TableContext();

@@ -15,13 +15,9 @@ namespace Alvorio.CreatePdf
    internal partial class GetReportData_SL
     {
         #region 实量单位项目清单
-       private static decimal hjall;
-       private static int rowCounter = 0;
-       private static int subIndex = 0;
-       private static int subSubIndex = 0;
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static List<TableContext> GetReportData_Csxmfj_SL(ReportData gc, String args1, String args2)
+        public static List<TableContext> GetReportData_Csxmfj_SL(Dwgc gc, String args1, String args2)
         {
             List<TableContext> hzTasks = new List<TableContext>();
             // The level filter is a substring test on the text "(9,-200)", so every level whose
@@ -93,7 +89,7 @@ namespace Alvorio.CreatePdf
 
         #region  实量单位项目分部分项
         [MethodImpl(MethodImplOptions.NoInlining)]
-       public static List<TableContext> GetReportData_JzFbfxDj_SL(ReportData gc, String args1, String args2)
+       public static List<TableContext> GetReportData_JzFbfxDj_SL(Dwgc gc, String args1, String args2)
        {
            List<TableContext> hzTasks = new List<TableContext>();
            TableContext hzTask= new TableContext();
@@ -163,7 +159,7 @@ namespace Alvorio.CreatePdf
        }
 
          [MethodImpl(MethodImplOptions.NoInlining)]
-        public static List<TableContext> GetReportData_JzFbfxDj_SL_JS(ReportData gc, String args1, String args2)
+        public static List<TableContext> GetReportData_JzFbfxDj_SL_JS(Dwgc gc, String args1, String args2)
         {
             List<TableContext> hzTasks = new List<TableContext>();
             TableContext hzTask = new TableContext();
@@ -315,7 +311,7 @@ namespace Alvorio.CreatePdf
 
         #region 实量安装分部分项
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static List<TableContext> GetReportData_AzFbfxDj_SL(ReportData gc, String args1, String args2)
+        public static List<TableContext> GetReportData_AzFbfxDj_SL(Dwgc gc, String args1, String args2)
         {
             List<TableContext> hzTasks = new List<TableContext>();
             TableContext hzTask = new TableContext();

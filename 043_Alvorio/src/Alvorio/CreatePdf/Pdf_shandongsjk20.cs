@@ -14,7 +14,7 @@ namespace Alvorio.CreatePdf
         /// <param name="xm"></param>
         public void InitDataBeforePdf(XmData xm)
         {
-            foreach (ReportData gc in xm.gGcList)
+            foreach (Dwgc gc in xm.gGcList)
             {
                 // Each unit project is initialised first, so its item list is ready before it is
                 // merged.

@@ -12,13 +12,13 @@ namespace Alvorio.CreatePdf
         /// </summary>
         public void InitDataBeforePdf(XmData xm)
         {
-            foreach (DataBaseInterFace.Model.ReportData dwgc in xm.gGcList)
+            foreach (DataBaseInterFace.Model.Dwgc dwgc in xm.gGcList)
             {
                 // Rows with Lb equal to 2 are skipped and keep whatever totals they already carry.
                 if (dwgc.Lb != 2)
                 {
                     // The level of the first gga row sets which group rows count as top-level.
-                    // Without any gga row, this ReportData gets no totals and no summary row.
+                    // Without any gga row, this Dwgc gets no totals and no summary row.
                     QingBiaoData gc = dwgc.ListCsxm.FirstOrDefault(s => s.DataType == EnumDataType.gga);
                     if (gc != null)
                     {
@@ -116,7 +116,7 @@ namespace Alvorio.CreatePdf
         /// <summary>
         /// 获取单位工程的合计
         /// </summary>
-        private QingBiaoData getGcHeji(DataBaseInterFace.Model.ReportData m)
+        private QingBiaoData getGcHeji(DataBaseInterFace.Model.Dwgc m)
         {
             // The first row carrying the "序-名称" key is taken as the summary row.
             QingBiaoData ts = m.ListCsxm.FirstOrDefault(s => s.DicData.ContainsKey("序-名称"));

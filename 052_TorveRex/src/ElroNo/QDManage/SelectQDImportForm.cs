@@ -12,15 +12,15 @@ using System.Windows.Forms;
 using DSkin.Controls;
 using TalreNex.Controls;
 using TorveRex.Bizlogic;
-using TorveRex.Bizlogic.EntitiyPro.KSZJ_ZJInterface;
+using static TorveRex.Bizlogic.EntitiyPro.KSZJ_ZJInterface;
 using TorveRex.Bizlogic.EntityPro;
-using TorveRex.Bizlogic.Golobal;
+using static TorveRex.Bizlogic.Golobal;
 using TorveRex.Bizlogic.Common;
 using TorveRex.Bizlogic.Helper;
 using LorroLin;
 using TorveRex.UI.Properties;
 using AlvorioWinLib.Common;
-using Calletro.Json;
+using Newtonsoft.Json;
 namespace ElroNo.QDManage
 {
     /// <summary>
@@ -309,7 +309,7 @@ namespace ElroNo.QDManage
                     loadtype = "1"
                 };
 
-                var reqJson = Calletro.Json.JsonConvert.SerializeObject(req);
+                var reqJson = Newtonsoft.Json.JsonConvert.SerializeObject(req);
                 Dictionary<string, string> postDic = new Dictionary<string, string>();
                 postDic.Add("requiredata", reqJson);
                 // The post happens outside the try, so a failure inside InvokePost is not caught
@@ -319,7 +319,7 @@ namespace ElroNo.QDManage
                 //解析返回参数
             try
                 {
-                    var retEntity = Calletro.Json.JsonConvert.DeserializeObject<ZJReturn>(retJson);
+                    var retEntity = Newtonsoft.Json.JsonConvert.DeserializeObject<ZJReturn>(retJson);
                     // Any status other than "200", or a null part of the reply, leaves both tokens
                     // empty.
                     if (retEntity.status.code == "200")

@@ -23,7 +23,7 @@ namespace Alvorio.Factory
         {
             // o starts as null, so the setup block is skipped and null is returned. Callers treat
             // a null result as nothing created.
-            IMvvmData o = null;
+            IComposeMvvmData o = null;
             if (o != null)
             {
                 o.jsshTag = jsshTag;
@@ -38,7 +38,7 @@ namespace Alvorio.Factory
         protected override IMvvmData CreateObject_Jssh(FactoryEnum fe, object[] args = null, int level2 = 0)
         {
             // Same as CreateObject. The result is null, and level2 has no effect.
-            IMvvmData o = null;
+            IComposeMvvmData o = null;
             if (o != null)
             {
                 o.jsshTag = jsshTag;

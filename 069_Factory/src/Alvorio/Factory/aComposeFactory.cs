@@ -106,7 +106,7 @@ namespace Alvorio.Factory
                 var vm = listGCView.Where(fskl1).First();
                 // Objects flagged this way get an empty DataComplement, replacing whatever the
                 // creator set.
-                if (o.IsNotUseDataComplementAsView)
+                if (o is IComposeMvvmData && ((IComposeMvvmData)o).IsNotUseDataComplementAsView)
                     o.SetDataComplement(new Interface.ComposeFactory.DataComplement());
                 if (vm.Item2.ContainsKey(fe))
                 {

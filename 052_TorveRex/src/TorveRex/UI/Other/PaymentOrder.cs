@@ -8,7 +8,7 @@ using TorveRex.Bizlogic.Component;
 using TorveRex.Bizlogic.Config;
 using TorveRex.Bizlogic.Entities;
 using TorveRex.Bizlogic.Facade;
-using TorveRex.Bizlogic.Golobal;
+using static TorveRex.Bizlogic.Golobal;
 using TorveRex.Bizlogic.Helpers;
 using TorveRex.Bizlogic.Service;
 using System;

@@ -12,7 +12,7 @@ using Alvorio.Minonor.Api.MinonorSaas;
 using Alvorio.Minonor.Api.MinonorSaas.model;
 using TalreNex.Controls;
 using AlvorioWinLib.Common;
-using Calletro.Json;
+using Newtonsoft.Json;
 using log4net;
 using System;
 using System.Collections.Generic;

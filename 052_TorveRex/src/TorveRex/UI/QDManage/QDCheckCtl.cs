@@ -209,7 +209,7 @@ namespace TorveRex.UI.QDManage
             {
                 // CheckBSDisplayType must be a key in FormTypelst. This local baseForm hides the
                 // baseForm property inside this branch.
-                var baseForm = Activator.CreateInstance(context.FormTypelst[CheckBSDisplayType]) as TorveRex.UI.QDManage.BaseForm;
+                var baseForm = Activator.CreateInstance(context.FormTypelst[CheckBSDisplayType]) as TorveRex.BaseForm;
                 baseForm.frmHomeBase = frmHomeBase;
                 baseForm.TBContext = context;
                 baseForm.OpenNodeName = ModuleHelper.ApplicationGuid_QD;

@@ -5,7 +5,7 @@ using TorveRex.Bizlogic.CoreFactory;
 using TorveRex.Bizlogic.DataModel;
 using TorveRex.Bizlogic.Dbo.SmartSign;
 using TorveRex.Bizlogic.EntityPro;
-using TorveRex.Bizlogic.EntityPro.PopplerPDFSignEntity;
+using static TorveRex.Bizlogic.EntityPro.PopplerPDFSignEntity;
 using TorveRex.Bizlogic.eval;
 using TorveRex.Bizlogic.Module;
 using TorveRex.Bizlogic.pdf;

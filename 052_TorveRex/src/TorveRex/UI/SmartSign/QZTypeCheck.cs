@@ -8,7 +8,7 @@ using TalreNex.Controls;
 using AlvorioWinLib.Common;
 using TorveRex.Bizlogic;
 using TorveRex.Bizlogic.@global;
-using TorveRex.Bizlogic.EntityPro.PopplerPDFSignEntity;
+using static TorveRex.Bizlogic.EntityPro.PopplerPDFSignEntity;
 using TorveRex.Bizlogic.Common;
 using TorveRex.Bizlogic.Profile;
 

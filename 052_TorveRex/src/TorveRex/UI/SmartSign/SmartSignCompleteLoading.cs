@@ -13,10 +13,10 @@ using TalreNex.Controls;
 using TorveRex.Bizlogic;
 using TorveRex.Bizlogic.Common;
 using TorveRex.Bizlogic.@global;
-using TorveRex.Bizlogic.EntityPro.PopplerPDFSignEntity;
+using static TorveRex.Bizlogic.EntityPro.PopplerPDFSignEntity;
 using TorveRex.Bizlogic.Helper;
 using AlvorioWinLib.Common;
-using Calletro.Json;
+using Newtonsoft.Json;
 using Path = System.IO.Path;
 using File = System.IO.File;
 

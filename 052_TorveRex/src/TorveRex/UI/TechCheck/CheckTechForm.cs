@@ -15,7 +15,7 @@ namespace TorveRex.UI.TechCheck
 
 
     using UI.Properties;
-    using Bizlogic.Golobal;
+    using static TorveRex.Bizlogic.Golobal;
     using Bizlogic.Common;
     using System.Runtime.InteropServices;
     using Alvorio.ZTB.QingBiao;
@@ -2339,7 +2339,7 @@ namespace TorveRex.UI.TechCheck
         public int errorCount = 0;
         public int manualCount = 0;
         public string MsgErrorItems = "";
-        protected Dictionary<string, TorveRex.Bizlogic.EntityPro.CheckChildEntity> dicTechCheckItems = null;
+        protected Dictionary<string, TorveRex.Bizlogic.CheckChildEntity> dicTechCheckItems = null;
         private TalreNex.Controls.LoadingProgress checkTechProgress;
         private TalreNex.Controls.LoadingProgress OptimizeProgress;
         private System.ComponentModel.IContainer components;

@@ -60,7 +60,7 @@ namespace TorveRex.UI.TechCheck
             object[] parameters = new object[] { jsonObject };
             // The result of Check is converted to text with ToString and parsed as JSON, so it
             // must not be null.
-            return Common.JSONHelper.DeserializeObject<QBCheckResult>(method.Invoke(objTest, parameters).ToString());
+            return TorveRex.Bizlogic.Common.JSONHelper.DeserializeObject<QBCheckResult>(method.Invoke(objTest, parameters).ToString());
         }
     }
 }

@@ -36,11 +36,12 @@ this.FullPath = fullpath;
             }
             else
                 this.IsExpand = IsExpand;
-            if (data != null && data.Children != null)
+            var node = data as McTree;
+            if (node != null && node.Children != null)
             {
-                for (int i = 0; i < data.Children.Count; i++)
+                for (int i = 0; i < node.Children.Count; i++)
                 {
-                    var temp = data.Children[i];
+                    var temp = node.Children[i];
                     // A child is visible when it has no parent, or when its parent is both
                     // expanded and visible, so one collapsed ancestor hides the whole subtree.
                     temp.IsVisible = temp.Parent == null || (temp.Parent.IsExpand && temp.Parent.IsVisible);

@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using TorveRex.Bizlogic;
 using AlvorioWinLib.Common;
 using Alvorio.QB.QingBiaoModel;
+using Alvorio.QB.QingBiaoHelper;
 
 namespace QBTool.Bizlogic.QingBiaoHelper
 {

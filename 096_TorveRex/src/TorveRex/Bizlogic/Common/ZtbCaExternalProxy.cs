@@ -3,18 +3,9 @@ using System.Collections.Generic;
 
 namespace TorveRex.Bizlogic.Common
 {
-    /// <summary>
-    /// CA异常
-    /// </summary>
-    public class NorvoBexException : Exception
-    {
-        public NorvoBexException(string message)
-            : base(message)
-        {
-        }
-    }
+    // NorvoBexException stood here as a copy of 088's (src/Common/CommonFunction.cs), which is built.
 
-    public class ZtbCaExternalProxy
+    public partial class ZtbCaExternalProxy
     {
         ZtbCommonProxy ztbCommonProxy = new ZtbCommonProxy();
         public ZtbCaExternalProxy()

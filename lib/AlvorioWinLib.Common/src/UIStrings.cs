@@ -1,4 +1,4 @@
-namespace TelneRa
+namespace AlvorioWinLib.Common
 {
     /// <summary>
     /// Button captions of the message box (missing own string resource; written from the names).

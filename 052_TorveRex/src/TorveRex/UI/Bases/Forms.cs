@@ -1,0 +1,728 @@
+// Missing own code of TorveRex.UI: the document-node base forms the area plug-ins subclass (WordShow,
+// HyZhiLiao, HyZiLiao, Tech, Other, QDManage, GenBiaoShu.CheckBSForm). Written from the subclasses: each
+// holds the virtual members they override and the members they reach through base., and does the plain
+// work its name says (show the node's document, pick records into it, import a file for it).
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.IO;
+using System.Windows.Forms;
+using DSkin.Controls;
+using TorveRex.Bizlogic.Component;
+
+namespace TorveRex.UI
+{
+    /// <summary>Shared layout of the node forms: a main panel with a document pane.</summary>
+    public class NodeFormBase : BaseForm
+    {
+        protected FileShowCtl fileShowCtl1;
+
+        public NodeFormBase()
+        {
+            fileShowCtl1 = new FileShowCtl { Name = "fileShowCtl1", Dock = DockStyle.Fill };
+            mainPanel.Controls.Add(fileShowCtl1);
+        }
+
+        /// <summary>Shows the node's PDF when there is one.</summary>
+        public override void ShowLoad()
+        {
+            string pdf = GetPDFPath();
+            if (!string.IsNullOrEmpty(pdf) && File.Exists(pdf))
+            {
+                fileShowCtl1.ShowFile(pdf, false);
+            }
+        }
+
+        public override void ControlDispose()
+        {
+            fileShowCtl1.CloseFile();
+        }
+
+        /// <summary>Adds a button to the top of the main panel and wires it to the handler.</summary>
+        protected Button AddButton(string name, string text, EventHandler handler)
+        {
+            Button btn = new Button { Name = name, Text = text, Dock = DockStyle.Top };
+            btn.Click += handler;
+            mainPanel.Controls.Add(btn);
+            return btn;
+        }
+    }
+}
+
+namespace TorveRex.UI.WordShow
+{
+    /// <summary>Shows an html form of the node (filled from the project) and turns it into the node's PDF.</summary>
+    public class HtmlShowForm : NodeFormBase
+    {
+        protected WebBrowser webBrowser1;
+        protected Button epbtnSel;
+
+        public HtmlShowForm()
+        {
+            webBrowser1 = new WebBrowser { Name = "webBrowser1", Dock = DockStyle.Fill };
+            webBrowser1.DocumentCompleted += (s, e) => webBrowser1_DocumentCompleted(s, e);
+            epbtnSel = AddButton("epbtnSel", "选择", (s, e) => epbtnSel_Click(s, e));
+        }
+
+        protected virtual void webBrowser1_DocumentCompleted(object sender, WebBrowserDocumentCompletedEventArgs e)
+        {
+        }
+
+        protected virtual void epbtnSel_Click(object sender, EventArgs e)
+        {
+        }
+    }
+
+    /// <summary>Imports a Word/PDF file as the node's material and shows it.</summary>
+    public class MeterialImport : NodeFormBase
+    {
+        protected Button btnImportFile;
+        protected Button btnEdit;
+        protected OpenFileDialog openFileDialog1 = new OpenFileDialog();
+
+        public MeterialImport()
+        {
+            btnImportFile = AddButton("btnImportFile", "导入", (s, e) => btnImportFile_Click(s, e));
+            btnEdit = AddButton("btnEdit", "编辑", (s, e) => btnEdit_Click(s, e));
+        }
+
+        /// <summary>Prepares the Word→PDF conversion; returns the error text ("" when ready).</summary>
+        protected virtual string InitDoc2Pdf()
+        {
+            return string.Empty;
+        }
+
+        protected virtual void btnImportFile_Click(object sender, EventArgs e)
+        {
+            openFileDialog1 = OpenFileDialogMock(openFileDialog1, this);
+            if (!string.IsNullOrEmpty(openFileDialog1.FileName))
+            {
+                fileShowCtl1.ShowFile(openFileDialog1.FileName, true);
+            }
+        }
+
+        protected virtual void btnEdit_Click(object sender, EventArgs e)
+        {
+        }
+    }
+
+    /// <summary>The bid summary table (开标一览表) as an html form.</summary>
+    public class TBYLBFrm : HtmlShowForm
+    {
+        /// <summary>Text of a cell value (DBNull → "").</summary>
+        protected string Convertstr(object value)
+        {
+            return value == null || value == DBNull.Value ? string.Empty : value.ToString();
+        }
+    }
+
+    /// <summary>Imports attachment files for the node.</summary>
+    public class AttachmentImport : MeterialImport
+    {
+    }
+}
+
+namespace TorveRex.UI.HyZhiLiao
+{
+    /// <summary>A member-credential form: the node's html page filled from picked records.</summary>
+    public class HyZhiLiaoInfo : TorveRex.UI.WordShow.HtmlShowForm
+    {
+        protected string TableName = string.Empty;
+        protected bool isLoadComplete;
+
+        public HyZhiLiaoInfo()
+        {
+            Shown += (s, e) => Selpanel_MouseClick(s, e);
+        }
+
+        /// <summary>Text of one cell of the picked rows.</summary>
+        protected virtual string GetCellValue(DataView rootdv, DataView Itemdv, int index, string val)
+        {
+            return val;
+        }
+
+        /// <summary>The html file of the node.</summary>
+        protected virtual string GetHTMLPath(string tmpFile, string RealName, string NodeType, string NodeCatalogy)
+        {
+            return tmpFile;
+        }
+
+        /// <summary>Writes the picked records into the page.</summary>
+        protected virtual void RefreshHtmlData(HtmlDocument htmldoc)
+        {
+        }
+
+        protected virtual void Selpanel_MouseClick(object sender, EventArgs e)
+        {
+        }
+
+        protected override void webBrowser1_DocumentCompleted(object sender, WebBrowserDocumentCompletedEventArgs e)
+        {
+            isLoadComplete = true;
+            if (webBrowser1.Document != null)
+            {
+                RefreshHtmlData(webBrowser1.Document);
+            }
+        }
+    }
+
+    /// <summary>A user-defined credential node: a tree of records and their html page.</summary>
+    public class ZDYZiLiaoInfo : NodeFormBase
+    {
+        protected TreeView treeView;
+        protected WebBrowser webBrowser;
+        protected Button epbtnSel;
+        protected Button epbtnRefresh;
+        protected Button btnHuiYuan;
+        protected Panel panMsg;
+        protected string TableName = string.Empty;
+
+        public ZDYZiLiaoInfo()
+        {
+            treeView = new TreeView { Name = "treeView", Dock = DockStyle.Left, Width = 200 };
+            treeView.AfterSelect += (s, e) => treeView_AfterSelect(s, e);
+            mainPanel.Controls.Add(treeView);
+            webBrowser = new WebBrowser { Name = "webBrowser", Dock = DockStyle.Fill };
+            webBrowser.DocumentCompleted += (s, e) => webBrowser_DocumentCompleted(s, e);
+            panMsg = new Panel { Name = "panMsg", Visible = false };
+            epbtnSel = AddButton("epbtnSel", "选择", (s, e) => epbtnSel_Click(s, e));
+            epbtnRefresh = AddButton("epbtnRefresh", "刷新", (s, e) => ShowLoad());
+            btnHuiYuan = AddButton("btnHuiYuan", "会员资料", (s, e) => btnHuiYuan_Click(s, e));
+        }
+
+        protected virtual bool SaveCurrentNode()
+        {
+            return true;
+        }
+
+        protected virtual string GetCellValue(DataView rootdv, DataView Itemdv, int index, string val)
+        {
+            return val;
+        }
+
+        protected virtual void RefreshHtmlData(HtmlDocument htmldoc)
+        {
+        }
+
+        /// <summary>Enables the buttons for the selected node.</summary>
+        protected virtual void SetbtnStatus()
+        {
+            epbtnSel.Enabled = treeView.SelectedNode != null;
+        }
+
+        protected virtual void epbtnSel_Click(object sender, EventArgs e)
+        {
+        }
+
+        protected virtual void treeView_AfterSelect(object sender, TreeViewEventArgs e)
+        {
+            SetbtnStatus();
+        }
+
+        protected virtual void webBrowser_DocumentCompleted(object sender, WebBrowserDocumentCompletedEventArgs e)
+        {
+            if (webBrowser.Document != null)
+            {
+                RefreshHtmlData(webBrowser.Document);
+            }
+        }
+
+        protected virtual void Body_KeyDown(object sender, HtmlElementEventArgs e)
+        {
+        }
+
+        /// <summary>The document of the node.</summary>
+        public virtual string GetDocPath(string tmpFile, string RealName, string NodeType, string NodeCatalogy)
+        {
+            return tmpFile;
+        }
+
+        public virtual void ShowPDF(string docPath)
+        {
+            fileShowCtl1.ShowFile(docPath, false);
+        }
+
+        public virtual void btnHuiYuan_Click(object sender, EventArgs e)
+        {
+        }
+    }
+
+    /// <summary>Picks credential records (a grid of the member's data).</summary>
+    public class ZhiLiaoSelector : BaseForm
+    {
+        protected DataGridView dgBasicInfo;
+        protected Button bnOK;
+        protected LinkLabel linkLogin;
+        protected DataTable dt = new DataTable();
+        /// <summary>Table the records come from, its filter and the material category code (set by the opener).</summary>
+        public string TableName = string.Empty;
+        public string tbwhere = string.Empty;
+        public string CLBM = string.Empty;
+
+        public ZhiLiaoSelector()
+        {
+            dgBasicInfo = new DataGridView { Name = "dgBasicInfo", Dock = DockStyle.Fill, AllowUserToAddRows = false };
+            bnOK = new Button { Name = "bnOK", Text = "确定", Dock = DockStyle.Bottom };
+            linkLogin = new LinkLabel { Name = "linkLogin", Text = "登录", Dock = DockStyle.Top };
+            mainPanel.Controls.Add(dgBasicInfo);
+            mainPanel.Controls.Add(bnOK);
+            mainPanel.Controls.Add(linkLogin);
+            Load += (s, e) => ZhiShengSelector_Load(s, e);
+            bnOK.Click += (s, e) => bnOK_Click(s, e);
+            linkLogin.LinkClicked += (s, e) => linkLogin_LinkClicked(s, e);
+        }
+
+        /// <summary>True when the view has a column of that name.</summary>
+        protected bool ColContainsVal(DataView dv, string colName)
+        {
+            return dv != null && dv.Table != null && dv.Table.Columns.Contains(colName);
+        }
+
+        protected virtual void ZhiShengSelector_Load(object sender, EventArgs e)
+        {
+            dgBasicInfo.DataSource = dt;
+        }
+
+        protected virtual void bnOK_Click(object sender, EventArgs e)
+        {
+            DialogResult = DialogResult.OK;
+        }
+
+        protected virtual void linkLogin_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
+        {
+        }
+    }
+
+    /// <summary>Second-generation record picker (search box, multi-select, block-chain list).</summary>
+    public class ZhiLiaoSelector2 : BaseForm
+    {
+        protected DataGridView dgBasicInfo;
+        protected DataGridView dataGridView2;
+        protected Button bnOK;
+        protected Button btnSearch;
+        protected CheckBox ckbMultXMJL;
+        protected LinkLabel linkLogin;
+        protected DataTable dt = new DataTable();
+        /// <summary>Table the records come from, its filter and the material category code (set by the opener).</summary>
+        public string TableName = string.Empty;
+        public string tbwhere = string.Empty;
+        public string CLBM = string.Empty;
+
+        public ZhiLiaoSelector2()
+        {
+            dgBasicInfo = new DataGridView { Name = "dgBasicInfo", Dock = DockStyle.Fill, AllowUserToAddRows = false };
+            dataGridView2 = new DataGridView { Name = "dataGridView2", Dock = DockStyle.Bottom, AllowUserToAddRows = false };
+            bnOK = new Button { Name = "bnOK", Text = "确定", Dock = DockStyle.Bottom };
+            btnSearch = new Button { Name = "btnSearch", Text = "查询", Dock = DockStyle.Top };
+            ckbMultXMJL = new CheckBox { Name = "ckbMultXMJL", Dock = DockStyle.Top };
+            linkLogin = new LinkLabel { Name = "linkLogin", Text = "登录", Dock = DockStyle.Top };
+            mainPanel.Controls.AddRange(new Control[] { dgBasicInfo, dataGridView2, bnOK, btnSearch, ckbMultXMJL, linkLogin });
+            Load += (s, e) => ZhiShengSelector2_Load(s, e);
+            bnOK.Click += (s, e) => bnOK_Click(s, e);
+            btnSearch.Click += (s, e) => btnSearch_Click(s, e);
+            linkLogin.LinkClicked += (s, e) => linkLogin_LinkClicked(s, e);
+            dgBasicInfo.CellContentClick += (s, e) => dgBasicInfo_CellContentClick(s, e);
+            dgBasicInfo.RowEnter += (s, e) => dgBasicInfo_RowEnter(s, e);
+        }
+
+        protected bool ColContainsVal(DataView dv, string colName)
+        {
+            return dv != null && dv.Table != null && dv.Table.Columns.Contains(colName);
+        }
+
+        protected virtual void ZhiShengSelector2_Load(object sender, EventArgs e)
+        {
+            dgBasicInfo.DataSource = dt;
+        }
+
+        protected virtual void bnOK_Click(object sender, EventArgs e)
+        {
+            DialogResult = DialogResult.OK;
+        }
+
+        protected virtual void dgBasicInfo_CellContentClick(object sender, DataGridViewCellEventArgs e)
+        {
+        }
+
+        protected virtual void dgBasicInfo_RowEnter(object sender, DataGridViewCellEventArgs e)
+        {
+        }
+
+        protected virtual void linkLogin_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
+        {
+        }
+
+        /// <summary>Filters the records by the search conditions.</summary>
+        public virtual void btnSearch_Click(object sender, EventArgs e)
+        {
+            dt.DefaultView.RowFilter = tbwhere;
+        }
+    }
+
+    /// <summary>Picks the project manager's past projects (业绩).</summary>
+    public class PMYeJiSelector : BaseForm
+    {
+        protected DataGridView dgvYeJi;
+        protected Button btnOK;
+
+        public PMYeJiSelector()
+        {
+            dgvYeJi = new DataGridView { Name = "dgvYeJi", Dock = DockStyle.Fill, AllowUserToAddRows = false };
+            btnOK = new Button { Name = "btnOK", Text = "确定", Dock = DockStyle.Bottom };
+            mainPanel.Controls.Add(dgvYeJi);
+            mainPanel.Controls.Add(btnOK);
+            Load += (s, e) => PMYeJiSelector_Load(s, e);
+            btnOK.Click += (s, e) => btnOK_Click(s, e);
+        }
+
+        public virtual void PMYeJiSelector_Load(object sender, EventArgs e)
+        {
+            ResetQyYeJiList();
+        }
+
+        /// <summary>Refills the list of the company's past projects.</summary>
+        public virtual void ResetQyYeJiList()
+        {
+        }
+
+        public virtual void btnOK_Click(object sender, EventArgs e)
+        {
+            DialogResult = DialogResult.OK;
+        }
+    }
+}
+
+namespace TorveRex.UI.HyZiLiao
+{
+    /// <summary>Credential form of the newer "ZiLiao" set.</summary>
+    public class HyZiLiaoInfo : TorveRex.UI.HyZhiLiao.HyZhiLiaoInfo
+    {
+    }
+
+    public class ZDYZiLiaoInfo : TorveRex.UI.HyZhiLiao.ZDYZiLiaoInfo
+    {
+    }
+
+    public class PMYeJiSelector : TorveRex.UI.HyZhiLiao.PMYeJiSelector
+    {
+    }
+
+    /// <summary>Record picker of the "ZiLiao" set.</summary>
+    public class ZiLiaoSelector : TorveRex.UI.HyZhiLiao.ZhiLiaoSelector
+    {
+        protected virtual void dgBasicInfo_RowEnter(object sender, DataGridViewCellEventArgs e)
+        {
+        }
+    }
+
+    public class ZiLiaoSelector2 : TorveRex.UI.HyZhiLiao.ZhiLiaoSelector2
+    {
+        public ZiLiaoSelector2()
+        {
+            ckbMultXMJL.CheckedChanged += (s, e) => ckbMultXMJL_CheckedChanged(s, e);
+            dataGridView2.CellContentClick += (s, e) => dataGridView2_CellContentClick(s, e);
+        }
+
+        protected virtual void ckbMultXMJL_CheckedChanged(object sender, EventArgs e)
+        {
+        }
+
+        protected virtual void dataGridView2_CellContentClick(object sender, DataGridViewCellEventArgs e)
+        {
+        }
+
+        /// <summary>True when the picked records differ from those saved in the node.</summary>
+        protected virtual bool JudgeZiLiaoInfoChanged()
+        {
+            return false;
+        }
+    }
+
+    /// <summary>Chooses credential records by category (list on the left, records on the right).</summary>
+    public class SelectZiLiaoInfo : NodeFormBase
+    {
+        protected ListBox epListBox;
+        protected Button btnHuiYuan;
+
+        public SelectZiLiaoInfo()
+        {
+            epListBox = new ListBox { Name = "epListBox", Dock = DockStyle.Left, Width = 180 };
+            epListBox.SelectedIndexChanged += (s, e) => epListBox_SelectedIndexChanged(s, e);
+            mainPanel.Controls.Add(epListBox);
+            btnHuiYuan = AddButton("btnHuiYuan", "会员资料", (s, e) => btnHuiYuan_Click(s, e));
+        }
+
+        protected virtual void epListBox_SelectedIndexChanged(object sender, EventArgs e)
+        {
+        }
+
+        public virtual void btnHuiYuan_Click(object sender, EventArgs e)
+        {
+        }
+    }
+}
+
+namespace TorveRex.UI.Tech
+{
+    /// <summary>Technical bid: a tree of chapters, each a document imported and shown.</summary>
+    public class TechManualMake : NodeFormBase
+    {
+        protected TreeView TechTree;
+        protected Button epbtnInput;
+        protected FileShowCtl fileShowCtl;
+
+        public TechManualMake()
+        {
+            fileShowCtl = fileShowCtl1;
+            TechTree = new TreeView { Name = "TechTree", Dock = DockStyle.Left, Width = 220 };
+            TechTree.MouseClick += (s, e) => TechTree_MouseClick(s, e);
+            mainPanel.Controls.Add(TechTree);
+            epbtnInput = AddButton("epbtnInput", "导入", (s, e) => epbtnInput_Click(s, e));
+            ToolStripMenuItem add = new ToolStripMenuItem("添加");
+            add.Click += (s, e) => menuItemAdd_Click(s, e);
+            TechTree.ContextMenuStrip = new ContextMenuStrip();
+            TechTree.ContextMenuStrip.Items.Add(add);
+        }
+
+        /// <summary>Prepares the document pane for a file type (pdf/doc) and shows the file.</summary>
+        protected virtual void InitFileShowCtl(string fileType, string fileName = "")
+        {
+            if (!string.IsNullOrEmpty(fileName))
+            {
+                fileShowCtl1.ShowFile(fileName, false, fileType);
+            }
+        }
+
+        protected virtual void TechTree_MouseClick(object sender, MouseEventArgs e)
+        {
+        }
+
+        protected virtual void epbtnInput_Click(object sender, EventArgs e)
+        {
+        }
+
+        protected virtual void menuItemAdd_Click(object sender, EventArgs e)
+        {
+        }
+    }
+
+    /// <summary>Second technical-bid form: chapters with added files, merged into one PDF.</summary>
+    public class TechManualMake2 : NodeFormBase
+    {
+        protected TreeView TechTree;
+        protected TreeNode selectNode;
+        protected OpenFileDialog openFileDialog1 = new OpenFileDialog();
+        protected Button btnAdd;
+        protected Button epbtnInput;
+
+        public TechManualMake2()
+        {
+            TechTree = new TreeView { Name = "TechTree", Dock = DockStyle.Left, Width = 220 };
+            mainPanel.Controls.Add(TechTree);
+            btnAdd = AddButton("btnAdd", "添加", (s, e) => btnAdd_Click(s, e));
+            epbtnInput = AddButton("epbtnInput", "导入", (s, e) => epbtnInput_Click(s, e));
+        }
+
+        /// <summary>Size text of the technical files.</summary>
+        protected virtual string GetFileSize()
+        {
+            return string.Empty;
+        }
+
+        /// <summary>Adds a file under the named chapter.</summary>
+        protected virtual void AddTechFile(string filePath, string selectNodeName)
+        {
+            TreeNode parent = GetSelectNode(TechTree.Nodes.Count > 0 ? TechTree.Nodes[0] : null, selectNodeName, null) ?? (TechTree.Nodes.Count > 0 ? TechTree.Nodes[0] : null);
+            TreeNode node = new TreeNode(Path.GetFileName(filePath)) { Tag = filePath };
+            if (parent == null)
+            {
+                TechTree.Nodes.Add(node);
+            }
+            else
+            {
+                parent.Nodes.Add(node);
+            }
+        }
+
+        protected virtual void LoadTree()
+        {
+        }
+
+        /// <summary>The node with the given text below (and including) root; found is returned when none.</summary>
+        protected TreeNode GetSelectNode(TreeNode root, string name, TreeNode found)
+        {
+            if (root == null)
+            {
+                return found;
+            }
+            if (root.Text == name)
+            {
+                return root;
+            }
+            foreach (TreeNode child in root.Nodes)
+            {
+                TreeNode hit = GetSelectNode(child, name, null);
+                if (hit != null)
+                {
+                    return hit;
+                }
+            }
+            return found;
+        }
+
+        /// <summary>File type by extension: "pdf", "doc" or "" for others.</summary>
+        protected string GetFilTypeByFileName(string fileName)
+        {
+            string ext = Path.GetExtension(fileName ?? "").ToLowerInvariant();
+            if (ext == ".pdf")
+            {
+                return "pdf";
+            }
+            if (ext == ".doc" || ext == ".docx")
+            {
+                return "doc";
+            }
+            return string.Empty;
+        }
+
+        /// <summary>Closes the shown PDF before it is replaced.</summary>
+        protected void ClearPDF()
+        {
+            fileShowCtl1.CloseFile();
+        }
+
+        /// <summary>Copies the file to the node's technical PDF.</summary>
+        protected void SaveToTechPDFFile(string sourcePdf, string targetPdf)
+        {
+            File.Copy(sourcePdf, targetPdf, true);
+        }
+
+        public virtual void btnAdd_Click(object sender, EventArgs e)
+        {
+            openFileDialog1 = OpenFileDialogMock(openFileDialog1, this);
+            if (!string.IsNullOrEmpty(openFileDialog1.FileName))
+            {
+                AddTechFile(openFileDialog1.FileName, TechTree.SelectedNode?.Text ?? string.Empty);
+            }
+        }
+
+        public virtual void epbtnInput_Click(object sender, EventArgs e)
+        {
+            btnAdd_Click(sender, e);
+        }
+    }
+}
+
+namespace TorveRex.UI.Other
+{
+    /// <summary>Other material of the bid: an imported file shown as the node.</summary>
+    public class OtherMeterial : TorveRex.UI.WordShow.MeterialImport
+    {
+    }
+}
+
+namespace TorveRex.UI.QDManage
+{
+    /// <summary>Bill of quantities kept as Excel sheets (tree of sheets, export).</summary>
+    public class frmExcelQD : NodeFormBase
+    {
+        protected TreeView tvwExcel;
+        protected ToolStripMenuItem tsmExport;
+
+        public frmExcelQD()
+        {
+            tvwExcel = new TreeView { Name = "tvwExcel", Dock = DockStyle.Left, Width = 220, LabelEdit = true };
+            tvwExcel.AfterLabelEdit += (s, e) => tvwExcel_AfterLabelEdit(s, e);
+            mainPanel.Controls.Add(tvwExcel);
+            tsmExport = new ToolStripMenuItem("导出");
+            tsmExport.Click += (s, e) => tsmExport_Click(s, e);
+            tvwExcel.ContextMenuStrip = new ContextMenuStrip();
+            tvwExcel.ContextMenuStrip.Items.Add(tsmExport);
+        }
+
+        protected virtual void tsmExport_Click(object sender, EventArgs e)
+        {
+        }
+
+        public virtual void tvwExcel_AfterLabelEdit(object sender, NodeLabelEditEventArgs e)
+        {
+        }
+    }
+}
+
+namespace TorveRex.UI.GenBiaoShu
+{
+    /// <summary>The bid self-check: a tree of check items and a grid of the rows that fail.</summary>
+    public class CheckBSBaseForm : BaseForm
+    {
+        protected TreeView leftTree;
+        protected DataGridView dgDataShow;
+        protected WebBrowser webBrowser1;
+
+        public CheckBSBaseForm()
+        {
+            leftTree = new TreeView { Name = "leftTree", Dock = DockStyle.Left, Width = 220 };
+            dgDataShow = new DataGridView { Name = "dgDataShow", Dock = DockStyle.Fill, ReadOnly = true, AllowUserToAddRows = false, AutoGenerateColumns = false };
+            mainPanel.Controls.Add(dgDataShow);
+            mainPanel.Controls.Add(leftTree);
+            leftTree.AfterSelect += (s, e) => leftTree_AfterSelect(s, e);
+        }
+
+        /// <summary>Adds a bound column; width -2 fills, format is the cell format ("" none).</summary>
+        protected void AddColumn(DataGridView dgv, string headerText, string dataPropertyName, int width, string format)
+        {
+            DataGridViewTextBoxColumn col = new DataGridViewTextBoxColumn
+            {
+                HeaderText = headerText,
+                DataPropertyName = dataPropertyName,
+                Name = dataPropertyName
+            };
+            if (width == -2)
+            {
+                col.AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
+            }
+            else
+            {
+                col.Width = width;
+            }
+            if (!string.IsNullOrEmpty(format))
+            {
+                col.DefaultCellStyle.Format = format;
+            }
+            dgv.Columns.Add(col);
+        }
+
+        /// <summary>Shows the failing rows of one check table.</summary>
+        protected virtual void ShowTable(string Title, string TableName, int tp, Alvorio.Data.DB db)
+        {
+        }
+
+        protected virtual void leftTree_AfterSelect(object sender, TreeViewEventArgs e)
+        {
+        }
+
+        public virtual void webBrowser1_DocumentCompleted(object sender, WebBrowserDocumentCompletedEventArgs e)
+        {
+        }
+
+        /// <summary>Runs the bill check of the tender bill against the bid bill.</summary>
+        public virtual void CallQDCheck(string ZBQDXML, string TBQDXML, string BDQDXML, string DQInfo)
+        {
+        }
+    }
+
+    /// <summary>The bid self-check form registered for -101.</summary>
+    public class CheckBSForm : CheckBSBaseForm
+    {
+        /// <summary>True when any check failed.</summary>
+        public virtual bool HasError()
+        {
+            return dgDataShow.Rows.Count > 0;
+        }
+
+        /// <summary>Starts the bill check.</summary>
+        public virtual void StartQB()
+        {
+        }
+    }
+}

@@ -1,0 +1,458 @@
+// Missing own code of TorveRex.UI: the GenBiaoShu ("make the bid file") base forms the area plug-ins
+// subclass (BiaoShuInfoConfirm 32x, GenTouBiaoFile 10x, CheckBSForm/CheckBSBaseForm, SignTouBiaoFile,
+// SignfrmViewPDF, TBFileUpload(SXF), FileListControl). Written from the subclasses: each holds the virtual
+// members they override and the members they reach through base., doing the plain work the names say.
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.IO;
+using System.Windows.Forms;
+using System.Xml;
+using DSkin.Controls;
+using TorveRex.Bizlogic.Component;
+
+namespace TorveRex.UI.GenBiaoShu
+{
+    /// <summary>Confirms the bid's key figures (price, manager, bill) before the file is generated.</summary>
+    public class BiaoShuInfoConfirm : BaseForm
+    {
+        /// <summary>Bid summary rows (Key, value, AttributeBeiZhu) shown for confirmation.</summary>
+        public DataTable KBYLB = new DataTable();
+        protected DataGridView dgvInfo;
+        protected Button btnOK;
+        protected Button btnCancel;
+
+        public BiaoShuInfoConfirm()
+        {
+            dgvInfo = new DataGridView { Name = "dgvInfo", Dock = DockStyle.Fill, ReadOnly = true, AllowUserToAddRows = false };
+            btnOK = new Button { Name = "btnOK", Text = "确定", Dock = DockStyle.Bottom };
+            btnCancel = new Button { Name = "btnCancel", Text = "取消", Dock = DockStyle.Bottom, DialogResult = DialogResult.Cancel };
+            mainPanel.Controls.Add(dgvInfo);
+            mainPanel.Controls.Add(btnOK);
+            mainPanel.Controls.Add(btnCancel);
+            foreach (string col in new[] { "Key", "value", "AttributeBeiZhu" })
+            {
+                KBYLB.Columns.Add(col);
+            }
+            Load += (s, e) => BiaoShuInfoConfirm_Load(s, e);
+            btnOK.Click += (s, e) => btnOK_Click(s, e);
+        }
+
+        /// <summary>Key → html attribute of the summary table.</summary>
+        protected virtual Dictionary<string, string> GetDictionary()
+        {
+            return new Dictionary<string, string>();
+        }
+
+        /// <summary>Key → {node xpath, attribute} in the bill XML.</summary>
+        protected virtual Dictionary<string, string[]> GetQDHashTable()
+        {
+            return new Dictionary<string, string[]>();
+        }
+
+        protected virtual void BiaoShuInfoConfirm_Load(object sender, EventArgs e)
+        {
+            dgvInfo.DataSource = KBYLB;
+        }
+
+        protected virtual void btnOK_Click(object sender, EventArgs e)
+        {
+            string msg = CompareTBH() + CompareQD();
+            if (!CompareTBBJ() || !CompareXMJL() || msg.Length > 0)
+            {
+                AlvorioWinLib.Common.MsgBox.ShowWarning(msg.Length > 0 ? msg : "投标信息与清单不一致。");
+                return;
+            }
+            DialogResult = DialogResult.OK;
+        }
+
+        /// <summary>Value of the summary row whose Key is the given one.</summary>
+        protected string GetHtmlAttribute(string key)
+        {
+            foreach (DataRow row in KBYLB.Rows)
+            {
+                if (row["Key"].ToString() == key)
+                {
+                    return row["value"].ToString();
+                }
+            }
+            return string.Empty;
+        }
+
+        /// <summary>Value of attribute path[1] on the node path[0] of the bill XML ("" when absent).</summary>
+        protected string GetQDAttributeValue(string key, XmlDocument xml, string[] path)
+        {
+            if (xml == null || path == null || path.Length < 2)
+            {
+                return string.Empty;
+            }
+            XmlNode node = xml.SelectSingleNode(path[0]);
+            return node?.Attributes?[path[1]]?.Value ?? string.Empty;
+        }
+
+        /// <summary>Bid price matches the bill total.</summary>
+        public virtual bool CompareTBBJ()
+        {
+            return true;
+        }
+
+        /// <summary>Project manager matches the registered one.</summary>
+        public virtual bool CompareXMJL()
+        {
+            return true;
+        }
+
+        /// <summary>Differences between the summary and the bill ("" when none).</summary>
+        public virtual string CompareQD()
+        {
+            return string.Empty;
+        }
+
+        /// <summary>Differences in the bid-section number ("" when none).</summary>
+        public virtual string CompareTBH()
+        {
+            return string.Empty;
+        }
+
+        /// <summary>Fills the service-fee rows of the summary.</summary>
+        public virtual void SetSXFYLB()
+        {
+        }
+    }
+
+    /// <summary>Generates, signs and encrypts the bid file, step by step.</summary>
+    public class GenTouBiaoFile : BaseForm
+    {
+        protected DataGridView dataGridView1;
+        protected FileShowCtl fileShowCtl1;
+        protected Button pStepGen;
+        protected Button pStepQZ;
+        protected Button pStep3;
+        protected Button pStepView;
+        protected Button pStepFinish;
+        protected Button epBtnUploadHistroy;
+        /// <summary>Whether the signing certificate is a personal key.</summary>
+        protected bool IsPersionalKey;
+
+        public GenTouBiaoFile()
+        {
+            dataGridView1 = new DataGridView { Name = "dataGridView1", Dock = DockStyle.Fill, AllowUserToAddRows = false };
+            fileShowCtl1 = new FileShowCtl { Name = "fileShowCtl1", Dock = DockStyle.Right, Width = 400 };
+            FlowLayoutPanel steps = new FlowLayoutPanel { Dock = DockStyle.Top, Height = 36 };
+            pStepGen = new Button { Name = "pStepGen", Text = "生成" };
+            pStepQZ = new Button { Name = "pStepQZ", Text = "签章" };
+            pStep3 = new Button { Name = "pStep3", Text = "加密" };
+            pStepView = new Button { Name = "pStepView", Text = "查看" };
+            pStepFinish = new Button { Name = "pStepFinish", Text = "完成" };
+            epBtnUploadHistroy = new Button { Name = "epBtnUploadHistroy", Text = "上传记录" };
+            steps.Controls.AddRange(new Control[] { pStepGen, pStepQZ, pStep3, pStepView, pStepFinish, epBtnUploadHistroy });
+            mainPanel.Controls.Add(dataGridView1);
+            mainPanel.Controls.Add(fileShowCtl1);
+            mainPanel.Controls.Add(steps);
+            pStepGen.Click += (s, e) => pStepGen_Click(s, e);
+            pStepQZ.Click += (s, e) => pStepQZ_Click(s, e);
+            pStep3.Click += (s, e) => pStep3_Click(s, e);
+            pStepView.Click += (s, e) => pStepView_Click(s, e);
+            pStepFinish.Click += (s, e) => pStepFinish_Click(s, e);
+            epBtnUploadHistroy.Click += (s, e) => epBtnUploadHistroy_Click(s, e);
+            dataGridView1.CellContentClick += (s, e) => dataGridView1_CellContentClick(s, e);
+        }
+
+        /// <summary>Runs generation step index (0 = build, 1 = sign, 2 = encrypt); false stops.</summary>
+        public virtual bool StepGen(int index)
+        {
+            switch (index)
+            {
+                case 0:
+                    return CheckTBFileForm() && CheckExtend();
+                case 1:
+                    return CheckSignCount();
+                default:
+                    return true;
+            }
+        }
+
+        /// <summary>Every node of the bid file is complete.</summary>
+        protected virtual bool CheckTBFileForm()
+        {
+            return true;
+        }
+
+        /// <summary>Area checks before generation.</summary>
+        protected virtual bool CheckExtend()
+        {
+            return true;
+        }
+
+        /// <summary>Enough signatures are on the file.</summary>
+        protected virtual bool CheckSignCount()
+        {
+            return true;
+        }
+
+        /// <summary>The file must be encrypted.</summary>
+        protected virtual bool IsNeedJM()
+        {
+            return true;
+        }
+
+        /// <summary>Checks rows of the node list; false stops.</summary>
+        public virtual bool Check1(DataView dv)
+        {
+            return dv != null;
+        }
+
+        /// <summary>Self-check of the unencrypted file: the error text ("" when none).</summary>
+        protected virtual string CheckBS(string UnJMFile)
+        {
+            return string.Empty;
+        }
+
+        protected virtual string CheckBSExtern(string DBPath)
+        {
+            return string.Empty;
+        }
+
+        /// <summary>Checks the encrypted file can be read back.</summary>
+        protected virtual void CheckTBREncrpt(string JMFilePath)
+        {
+        }
+
+        protected virtual bool ShowConvertFrm(ref DataTable KBYLB, List<string> lstPdfLinks)
+        {
+            return true;
+        }
+
+        protected virtual bool ShowConvertFrm(ref bool IsRegistCert, ref DataTable KBYLB, ref bool IsNeedCheckBS, ref bool IsLimitBS)
+        {
+            return true;
+        }
+
+        protected virtual bool ShowConvertFrm(ref bool IsRegistCert, ref DataTable KBYLB, ref bool IsNeedCheckBS, ref bool IsLimitBS, List<string> lstPdfLinks)
+        {
+            return ShowConvertFrm(ref IsRegistCert, ref KBYLB, ref IsNeedCheckBS, ref IsLimitBS);
+        }
+
+        /// <summary>Turns one node into its PDF through the node's registered form.</summary>
+        protected virtual void ConvertPDF(string FileName, string DisplayType, string FileCatalog)
+        {
+            if (!TorveRex.Bizlogic.global.TBContext.FormTypelst.ContainsKey(DisplayType))
+            {
+                return;
+            }
+            using (BaseForm frm = Activator.CreateInstance(TorveRex.Bizlogic.global.TBContext.FormTypelst[DisplayType]) as BaseForm)
+            {
+                if (frm == null)
+                {
+                    return;
+                }
+                frm.TBContext = TBContext;
+                frm.OpenNodeName = FileName;
+                frm.FileCatalog = FileCatalog;
+                frm.DisplayType = DisplayType;
+                frm.IsOnGen = true;
+                frm.ConvertToPDF();
+            }
+        }
+
+        /// <summary>Signs one node's PDF.</summary>
+        protected virtual void PDFQZ(string FileName, string DisplayType, string FileCatalog)
+        {
+        }
+
+        /// <summary>Shows the generated bid file.</summary>
+        protected virtual void ViewBSFile()
+        {
+        }
+
+        /// <summary>Writes a line to the generation log.</summary>
+        protected void RecordGenLog(string msg)
+        {
+            TorveRex.Bizlogic.Golobal.Log.Info(msg);
+        }
+
+        protected virtual void dataGridView1_CellContentClick(object sender, DataGridViewCellEventArgs e)
+        {
+        }
+
+        protected virtual void epBtnUploadHistroy_Click(object sender, EventArgs e)
+        {
+        }
+
+        protected virtual void pStepGen_Click(object sender, EventArgs e)
+        {
+            StepGen(0);
+        }
+
+        protected virtual void pStepQZ_Click(object sender, EventArgs e)
+        {
+            StepGen(1);
+        }
+
+        protected virtual void pStep3_Click(object sender, EventArgs e)
+        {
+            StepGen(2);
+        }
+
+        public virtual void pStepView_Click(object sender, EventArgs e)
+        {
+            ViewBSFile();
+        }
+
+        protected virtual void pStepFinish_Click(object sender, EventArgs e)
+        {
+        }
+    }
+
+    /// <summary>Signs the nodes of the bid file one by one.</summary>
+    public class SignTouBiaoFile : BaseForm
+    {
+        protected FileShowCtl fileShowCtl1;
+        protected Button pQZ;
+
+        public SignTouBiaoFile()
+        {
+            fileShowCtl1 = new FileShowCtl { Name = "fileShowCtl1", Dock = DockStyle.Fill };
+            pQZ = new Button { Name = "pQZ", Text = "签章", Dock = DockStyle.Top };
+            mainPanel.Controls.Add(fileShowCtl1);
+            mainPanel.Controls.Add(pQZ);
+            pQZ.Click += (s, e) => pQZ_Click(s, e);
+        }
+
+        /// <summary>Adds the area's extensions to the document pane.</summary>
+        protected virtual void InitExtFileShowCtl()
+        {
+        }
+
+        public override bool OnPrepareOpen()
+        {
+            InitExtFileShowCtl();
+            return base.OnPrepareOpen();
+        }
+
+        protected virtual void ConvertPDF(string FileName, string DisplayType, string FileCatalog)
+        {
+        }
+
+        protected virtual void PDFQZ(string FileName, string DisplayType, string FileCatalog, string titleName)
+        {
+        }
+
+        protected virtual void pQZ_Click(object sender, EventArgs e)
+        {
+        }
+    }
+
+    /// <summary>Shows one PDF for signing.</summary>
+    public class SignfrmViewPDF : BaseForm
+    {
+        protected FileShowCtl fileShowCtl1;
+        /// <summary>The nodes to sign (DataView of the document tree).</summary>
+        protected DataView dataView;
+
+        /// <summary>Opened for signing (seals can be placed).</summary>
+        public bool IsQianZhang { get; set; }
+
+        /// <summary>Shows only the nodes chosen for signing.</summary>
+        public bool ShowSignCheckNode { get; set; }
+
+        public SignfrmViewPDF(DataView dv, TorveRex.Bizlogic.global.TBContext context) : this()
+        {
+            dataView = dv;
+            TBContext = context;
+        }
+
+        public SignfrmViewPDF()
+        {
+            fileShowCtl1 = new FileShowCtl { Name = "fileShowCtl1", Dock = DockStyle.Fill };
+            mainPanel.Controls.Add(fileShowCtl1);
+            Load += (s, e) => { SetControlView(); ChangeBtnShow(); fileShowCtl1.ShowFile(GetPDFPath(), false); };
+        }
+
+        protected virtual void SetControlView()
+        {
+        }
+
+        public virtual void ChangeBtnShow()
+        {
+        }
+    }
+
+    /// <summary>Uploads the finished bid file to the trading platform.</summary>
+    public class TBFileUpload : BaseForm
+    {
+        protected Label lblInfo;
+        protected Button panUploadBS;
+        protected Button panUploadHistroy;
+
+        public TBFileUpload()
+        {
+            lblInfo = new Label { Name = "lblInfo", Dock = DockStyle.Top, Height = 60 };
+            panUploadBS = new Button { Name = "panUploadBS", Text = "上传投标文件", Dock = DockStyle.Top };
+            panUploadHistroy = new Button { Name = "panUploadHistroy", Text = "上传记录", Dock = DockStyle.Top };
+            mainPanel.Controls.Add(panUploadHistroy);
+            mainPanel.Controls.Add(panUploadBS);
+            mainPanel.Controls.Add(lblInfo);
+            Load += (s, e) => TBFileUpload_Load(s, e);
+            panUploadBS.Click += (s, e) => panUploadBS_Click(s, e);
+            panUploadHistroy.Click += (s, e) => panUploadHistroy_Click(s, e);
+        }
+
+        /// <summary>Text shown above the upload buttons.</summary>
+        protected virtual string GetLableInfo()
+        {
+            return string.Empty;
+        }
+
+        protected virtual void TBFileUpload_Load(object sender, EventArgs e)
+        {
+            lblInfo.Text = GetLableInfo();
+        }
+
+        protected virtual void panUploadBS_Click(object sender, EventArgs e)
+        {
+        }
+
+        protected virtual void panUploadHistroy_Click(object sender, EventArgs e)
+        {
+        }
+    }
+
+    /// <summary>Upload of the service-fee (SXF) file; same screen as TBFileUpload.</summary>
+    public class TBFileUploadSXF : TBFileUpload
+    {
+    }
+
+    /// <summary>List of bid files with upload progress.</summary>
+    public class FileListControl : DSkinUserControl
+    {
+        protected ListView lvFiles;
+
+        public FileListControl()
+        {
+            lvFiles = new ListView { Name = "lvFiles", Dock = DockStyle.Fill, View = View.Details };
+            lvFiles.Columns.Add("文件", 300);
+            lvFiles.Columns.Add("进度", 100);
+            Controls.Add(lvFiles);
+        }
+
+        public TorveRex.Bizlogic.global.TBContext TBContext { get; set; }
+
+        /// <summary>Uploads the bid file at strPath (added to the list; the platform upload is area code).</summary>
+        public virtual void UploadBS(string strPath)
+        {
+            ListViewItem item = lvFiles.Items.Add(Path.GetFileName(strPath));
+            item.SubItems.Add("0%");
+            item.Tag = strPath;
+        }
+
+        /// <summary>Progress of the upload: shows the percentage on the file's row.</summary>
+        protected virtual void uploader_DoProcess(object sender, TorveRex.Bizlogic.ProcessEventArgs e)
+        {
+            if (lvFiles.Items.Count > 0)
+            {
+                lvFiles.Items[lvFiles.Items.Count - 1].SubItems[1].Text = e.ToString();
+            }
+        }
+    }
+}

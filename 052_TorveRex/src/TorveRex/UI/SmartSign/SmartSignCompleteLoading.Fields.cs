@@ -1,0 +1,9 @@
+// Missing own code: the tool-tip component SmartSignCompleteLoading's designer uses (its declaration and
+// creation are absent from the Designer file).
+namespace TorveRex.UI.SmartSign
+{
+    public partial class SmartSignCompleteLoading
+    {
+        private DSkin.Controls.DSkinToolTip dSkinToolTip = new DSkin.Controls.DSkinToolTip();
+    }
+}

@@ -1,0 +1,12 @@
+// Stands in for the obfuscator's string table that RepairTabControlForm calls (missing own code).
+// Nothing is decoded and no text is guessed: each lookup returns its key as text.
+namespace TorveRex.Detection
+{
+    internal static class StringPool
+    {
+        public static string Get(int id)
+        {
+            return id.ToString();
+        }
+    }
+}

@@ -1,0 +1,9 @@
+// Missing own code: the progress-bar states FireProcessChanged takes (callers pass SetVal and End).
+namespace PririNia
+{
+    public enum ProcessState
+    {
+        SetVal,
+        End
+    }
+}

@@ -1,0 +1,524 @@
+// Missing own code of LorroLin: the base forms and runners the area plug-ins subclass (frmViewZBFile 12x,
+// frmNew 11x, GetHuiYuanInfo 15x, frmViewPDF, ViewZBFile.{DYFileCompare, PBBF, ZBInfor},
+// ExpFile.{ZBFileExp, ZBQDExp}) and the progress windows the main window uses (frmProcess,
+// frmProcessIndicator, HomePageTip, MainForm). Written from the subclasses and callers: each holds the
+// virtual members they override and the members they reach through base., doing the plain work the
+// names say.
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Drawing;
+using System.IO;
+using System.Windows.Forms;
+using System.Xml;
+using DSkin.Controls;
+using TorveRex;
+using TorveRex.Bizlogic;
+using TorveRex.Bizlogic.Component;
+using TorveRex.Bizlogic.global;
+
+namespace LorroLin
+{
+    /// <summary>Views the tender file (or a clarification file): its document tree and the chosen document.</summary>
+    public class frmViewZBFile : BaseForm
+    {
+        protected Panel panContent;
+        protected TreeView tvZBFile;
+        protected FileShowCtl fileShowCtl;
+        protected ToolStrip toolStrip1;
+        protected ToolStripButton toolbtnExpZB;
+        protected ToolStripButton toolbtnExpQD;
+        protected ToolStripButton toolbtnImportDY;
+        protected LinkLabel linkImportDY;
+        protected OpenFileDialog dlgDYFile = new OpenFileDialog();
+
+        public frmViewZBFile()
+        {
+            panContent = new Panel { Name = "panContent", Dock = DockStyle.Fill };
+            tvZBFile = new TreeView { Name = "tvZBFile", Dock = DockStyle.Left, Width = 240 };
+            fileShowCtl = new FileShowCtl { Name = "fileShowCtl", Dock = DockStyle.Fill };
+            toolStrip1 = new ToolStrip { Name = "toolStrip1" };
+            toolbtnExpZB = new ToolStripButton("导出招标文件") { Name = "toolbtnExpZB" };
+            toolbtnExpQD = new ToolStripButton("导出清单") { Name = "toolbtnExpQD" };
+            toolbtnImportDY = new ToolStripButton("导入答疑文件") { Name = "toolbtnImportDY" };
+            toolStrip1.Items.AddRange(new ToolStripItem[] { toolbtnExpZB, toolbtnExpQD, toolbtnImportDY });
+            linkImportDY = new LinkLabel { Name = "linkImportDY", Text = "导入答疑文件", Dock = DockStyle.Bottom };
+            panContent.Controls.Add(fileShowCtl);
+            mainPanel.Controls.Add(panContent);
+            mainPanel.Controls.Add(tvZBFile);
+            mainPanel.Controls.Add(linkImportDY);
+            mainPanel.Controls.Add(toolStrip1);
+            tvZBFile.AfterSelect += (s, e) => treeView1_AfterSelect(s, e);
+            toolbtnExpZB.Click += (s, e) => toolbtnExpZB_Click(s, e);
+            toolbtnImportDY.Click += (s, e) => toolbtnImportDY_Click(s, e);
+            linkImportDY.Click += (s, e) => btnImportDY_Click(s, e);
+        }
+
+        public override void ShowLoad()
+        {
+            InitCultureUI();
+            InitZBInfor();
+        }
+
+        /// <summary>Fills the tree from the tender file.</summary>
+        protected virtual void InitZBInfor()
+        {
+            InitZBInfor("0");
+        }
+
+        /// <summary>Fills the tree for the tender file or clarification number ZBDYTimes ("0" = tender).</summary>
+        protected virtual void InitZBInfor(string ZBDYTimes = "0")
+        {
+        }
+
+        /// <summary>Adds the drawings (图纸) of the file under the node, starting at index i.</summary>
+        protected virtual void BindTuZhiTree(object files, TreeNode node, int i)
+        {
+        }
+
+        /// <summary>Sets the language of the labels.</summary>
+        protected virtual void InitCultureUI()
+        {
+        }
+
+        /// <summary>Shows the document of the chosen node (its Tag is the file path).</summary>
+        protected virtual void treeView1_AfterSelect(object sender, TreeViewEventArgs e)
+        {
+            string path = e.Node?.Tag as string;
+            if (!string.IsNullOrEmpty(path) && File.Exists(path))
+            {
+                fileShowCtl.ShowFile(path, false);
+            }
+        }
+
+        protected virtual void btnImportDY_Click(object sender, EventArgs e)
+        {
+            toolbtnImportDY_Click(sender, e);
+        }
+
+        protected virtual void toolbtnImportDY_Click(object sender, EventArgs e)
+        {
+        }
+
+        protected virtual void toolbtnExpZB_Click(object sender, EventArgs e)
+        {
+        }
+    }
+
+    /// <summary>Creates a new bid project from a tender file.</summary>
+    public class frmNew : BaseForm
+    {
+        protected TextBox txtPrjName;
+        protected TextBox txtDWName;
+        protected TextBox txtSaveFile;
+        protected ComboBox cboZBFilePath;
+        protected Label lblSelectFile;
+        protected Button btnNew;
+        protected Button btnGetCerName;
+        protected OpenFileDialog openFileDialog1 = new OpenFileDialog();
+
+        public frmNew()
+        {
+            txtPrjName = new TextBox { Name = "txtPrjName", Dock = DockStyle.Top };
+            txtDWName = new TextBox { Name = "txtDWName", Dock = DockStyle.Top };
+            txtSaveFile = new TextBox { Name = "txtSaveFile", Dock = DockStyle.Top };
+            cboZBFilePath = new ComboBox { Name = "cboZBFilePath", Dock = DockStyle.Top };
+            lblSelectFile = new Label { Name = "lblSelectFile", Dock = DockStyle.Top };
+            btnNew = new Button { Name = "btnNew", Text = "新建", Dock = DockStyle.Bottom };
+            btnGetCerName = new Button { Name = "btnGetCerName", Text = "读取证书", Dock = DockStyle.Bottom };
+            mainPanel.Controls.AddRange(new Control[] { txtSaveFile, txtDWName, txtPrjName, cboZBFilePath, lblSelectFile, btnGetCerName, btnNew });
+            Load += (s, e) => frmNew_Load(s, e);
+            FormClosing += (s, e) => frmNew_FormClosing(s, e);
+            btnNew.Click += (s, e) => btnNew_Click(s, e);
+            btnGetCerName.Click += (s, e) => btnGetCerName_Click(s, e);
+        }
+
+        protected virtual void frmNew_Load(object sender, EventArgs e)
+        {
+            RefreshControl();
+        }
+
+        protected virtual void frmNew_FormClosing(object sender, FormClosingEventArgs e)
+        {
+        }
+
+        protected virtual void btnNew_Click(object sender, EventArgs e)
+        {
+        }
+
+        protected virtual void btnGetCerName_Click(object sender, EventArgs e)
+        {
+        }
+
+        /// <summary>Called once the project file is written; opens it.</summary>
+        protected virtual void CreateFinish(string FileName)
+        {
+            DialogResult = DialogResult.OK;
+        }
+
+        /// <summary>Stores the tender bill with the new project.</summary>
+        public virtual void InsertQDZBFile()
+        {
+        }
+
+        /// <summary>Refreshes the inputs for the chosen tender file.</summary>
+        public virtual void RefreshControl(string FileLx = "", string FilePath = "")
+        {
+            btnNew.Enabled = GetButtonState();
+        }
+
+        /// <summary>The new button is enabled once a project name and tender file are given.</summary>
+        protected bool GetButtonState()
+        {
+            return txtPrjName.Text.Trim().Length > 0 && cboZBFilePath.Text.Trim().Length > 0;
+        }
+
+        /// <summary>Progress of the project creation.</summary>
+        protected void TBContext_DoProcess(object sender, ProcessEventArgs e)
+        {
+            lblSelectFile.Text = e.Message;
+        }
+
+        protected void TBContext_InitProcessBar(object sender, ProcessEventArgs e)
+        {
+            lblSelectFile.Text = e.Title;
+        }
+    }
+
+    /// <summary>Reads the member's credentials (company, staff, performance...) into the project.</summary>
+    public class GetHuiYuanInfo : BaseForm
+    {
+        protected Label lblMsg;
+
+        public GetHuiYuanInfo()
+        {
+            lblMsg = new Label { Name = "lblMsg", Dock = DockStyle.Fill };
+            mainPanel.Controls.Add(lblMsg);
+            Load += (s, e) => GetHuiYuanInfo_Load(s, e);
+        }
+
+        public virtual void GetHuiYuanInfo_Load(object sender, EventArgs e)
+        {
+        }
+
+        /// <summary>Reads everything.</summary>
+        protected virtual void Do()
+        {
+        }
+
+        /// <summary>Progress of the reading.</summary>
+        protected void TBContext_DoProcess(object sender, ProcessEventArgs e)
+        {
+            lblMsg.Text = e.Message;
+        }
+
+        /// <summary>Inner text of the first node at xpath under node ("" when absent).</summary>
+        protected string GetNodeValue(XmlNode node, string xpath)
+        {
+            XmlNode hit = node?.SelectSingleNode(xpath);
+            return hit == null ? string.Empty : hit.InnerText;
+        }
+
+        protected virtual void QyAQSCInfo(XmlDocument xdoc, string strCurrDWGuid, string strCurrDWName, Alvorio.Data.DB db) { }
+        protected virtual void QyCaiWuInfo(XmlDocument xdoc, string strCurrDWGuid, string strCurrDWName, Alvorio.Data.DB db) { }
+        protected virtual void QyHuiYuanZiLiaoEx(XmlDocument xdoc, string strCurrDWGuid, string strCurrDWName, Alvorio.Data.DB db) { }
+        protected virtual void QyQiTaInfo(XmlDocument xdoc, string strCurrDWGuid, string strCurrDWName, Alvorio.Data.DB db) { }
+        protected virtual void QyQiTaZhengMingInfo(XmlDocument xdoc, string strCurrDWGuid, string strCurrDWName, Alvorio.Data.DB db) { }
+        protected virtual void QyRyListInfo(XmlDocument xdoc, string strCurrDWGuid, string strCurrDWName, Alvorio.Data.DB db, string myType = "") { }
+        protected virtual void QySuSongInfo(XmlDocument xdoc, string strCurrDWGuid, string strCurrDWName, Alvorio.Data.DB db) { }
+        protected virtual void QyXinYongInfo(XmlDocument xdoc, string strCurrDWGuid, string strCurrDWName, Alvorio.Data.DB db) { }
+        protected virtual void QyXinYuInfo(XmlDocument xdoc, string strCurrDWGuid, string strCurrDWName, Alvorio.Data.DB db) { }
+        protected virtual void QyYeJiInfo(XmlDocument xdoc, string strCurrDWGuid, string strCurrDWName, string MyType, Alvorio.Data.DB db) { }
+        protected virtual void QyYeJiInfo(XmlDocument xdoc, string strCurrDWGuid, string strCurrDWName, string MyType, Alvorio.Data.DB db, bool IsBlockChain) { QyYeJiInfo(xdoc, strCurrDWGuid, strCurrDWName, MyType, db); }
+        protected virtual void QyZCZJSInfo(XmlDocument xdoc, string strCurrDWGuid, string strCurrDWName, Alvorio.Data.DB db) { }
+        protected virtual void QyZJLZGInfo(XmlDocument xdoc, string strCurrDWGuid, string strCurrDWName, Alvorio.Data.DB db) { }
+        protected virtual void QyZaiJianXMInfo(XmlDocument xdoc, string strCurrDWGuid, string strCurrDWName, Alvorio.Data.DB db) { }
+        public virtual void QyPMListInfo(XmlDocument xdoc, string strCurrDWGuid, string strCurrDWName, Alvorio.Data.DB db, string myType = "") { }
+    }
+
+    /// <summary>Shows one PDF.</summary>
+    public class frmViewPDF : BaseForm
+    {
+        protected FileShowCtl fileShowCtl1;
+
+        /// <summary>The PDF shown.</summary>
+        public string PDFPath { get; set; }
+
+        public frmViewPDF()
+        {
+            fileShowCtl1 = new FileShowCtl { Name = "fileShowCtl1", Dock = DockStyle.Fill };
+            Controls.Add(fileShowCtl1);
+            Shown += (s, e) => frmViewPDF_Shown(s, e);
+        }
+
+        protected virtual void frmViewPDF_Shown(object sender, EventArgs e)
+        {
+            fileShowCtl1.ShowFile(PDFPath, false);
+        }
+    }
+
+    /// <summary>The project work area module (opened from the home desk as "LorroLin.MainForm").</summary>
+    public class MainForm : BaseForm
+    {
+
+        public MainForm()
+        {
+        }
+    }
+
+    /// <summary>Progress window of a long job (title, message, bar).</summary>
+    public class frmProcess : Form
+    {
+        private readonly Label lblTitle = new Label { Dock = DockStyle.Top, Height = 24 };
+        private readonly Label lblMessage = new Label { Dock = DockStyle.Top, Height = 24 };
+        private readonly Label lblBatch = new Label { Dock = DockStyle.Top, Height = 24 };
+        private readonly ProgressBar bar = new ProgressBar { Dock = DockStyle.Top };
+        private decimal minimum;
+        private decimal maximum = 100;
+        private decimal current;
+
+        public frmProcess()
+        {
+            FormBorderStyle = FormBorderStyle.FixedDialog;
+            ControlBox = false;
+            Size = new Size(420, 150);
+            Controls.Add(bar);
+            Controls.Add(lblBatch);
+            Controls.Add(lblMessage);
+            Controls.Add(lblTitle);
+        }
+
+        public string themeType { get; set; }
+
+        public string Title { get { return lblTitle.Text; } set { lblTitle.Text = value; Text = value; } }
+
+        public string Message { get { return lblMessage.Text; } set { lblMessage.Text = value; } }
+
+        public string BatchMessage { get { return lblBatch.Text; } set { lblBatch.Text = value; } }
+
+        public bool IsShowCloseBox { get { return ControlBox; } set { ControlBox = value; } }
+
+        public ProgressBarStyle Style { get { return bar.Style; } set { bar.Style = value; } }
+
+        public decimal Minimum { get { return minimum; } set { minimum = value; UpdateBar(); } }
+
+        public decimal Maximum { get { return maximum; } set { maximum = value; UpdateBar(); } }
+
+        public decimal CurrentValue { get { return current; } set { current = value; UpdateBar(); } }
+
+        /// <summary>Shows the current value as a percentage of minimum..maximum.</summary>
+        private void UpdateBar()
+        {
+            decimal span = maximum - minimum;
+            int pct = span <= 0 ? 0 : (int)((current - minimum) * 100 / span);
+            bar.Value = Math.Max(0, Math.Min(100, pct));
+        }
+    }
+
+    /// <summary>A "working…" mask laid over the main window.</summary>
+    public class frmProcessIndicator : Form
+    {
+        private readonly Label lblMessage = new Label { Dock = DockStyle.Fill, TextAlign = ContentAlignment.MiddleCenter };
+
+        public frmProcessIndicator()
+        {
+            FormBorderStyle = FormBorderStyle.None;
+            ShowInTaskbar = false;
+            StartPosition = FormStartPosition.Manual;
+            Opacity = 0.6;
+            Controls.Add(lblMessage);
+        }
+
+        /// <summary>The window the mask covers.</summary>
+        public Form ParentFrm { get; set; }
+
+        public string Message { get { return lblMessage.Text; } set { lblMessage.Text = value; } }
+
+        protected override void OnShown(EventArgs e)
+        {
+            if (ParentFrm != null)
+            {
+                Bounds = ParentFrm.Bounds;
+            }
+            base.OnShown(e);
+        }
+    }
+
+    /// <summary>The home page's tip picture window.</summary>
+    public class HomePageTip : Form
+    {
+        public HomePageTip()
+        {
+            FormBorderStyle = FormBorderStyle.None;
+            ShowInTaskbar = false;
+            StartPosition = FormStartPosition.CenterParent;
+            BackgroundImageLayout = ImageLayout.Stretch;
+            Click += (s, e) => Close();
+        }
+
+        public Form ParentFrm { get; set; }
+    }
+}
+
+namespace LorroLin.ViewZBFile
+{
+    /// <summary>Compares a clarification file (答疑文件) with the bid's files: list of changed nodes.</summary>
+    public class DYFileCompare : BaseForm
+    {
+        protected DataGridView dgvList;
+        protected FileShowCtl fileShowCtl1;
+        protected TreeView tvwExcel;
+        /// <summary>The clarification file's nodes.</summary>
+        protected DataTable dyFileInfo = new DataTable();
+        /// <summary>The compare result: FileCatalog, RealName, DisplayType, Change, Checked.</summary>
+        protected DataTable tbfilelst = new DataTable();
+
+        public DYFileCompare()
+        {
+            dgvList = new DataGridView { Name = "dgvList", Dock = DockStyle.Fill, AllowUserToAddRows = false };
+            fileShowCtl1 = new FileShowCtl { Name = "fileShowCtl1", Dock = DockStyle.Right, Width = 400 };
+            tvwExcel = new TreeView { Name = "tvwExcel", Dock = DockStyle.Left, LabelEdit = true };
+            tvwExcel.AfterLabelEdit += (s, e) => tvwExcel_AfterLabelEdit(s, e);
+            ToolStripMenuItem tsmExport = new ToolStripMenuItem("导出");
+            tsmExport.Click += (s, e) => tsmExport_Click(s, e);
+            dgvList.ContextMenuStrip = new ContextMenuStrip();
+            dgvList.ContextMenuStrip.Items.Add(tsmExport);
+            mainPanel.Controls.Add(dgvList);
+            mainPanel.Controls.Add(fileShowCtl1);
+            mainPanel.Controls.Add(tvwExcel);
+            Load += (s, e) => DYFileCompare_Load(s, e);
+        }
+
+        public virtual void DYFileCompare_Load(object sender, EventArgs e)
+        {
+            InitGridColumns();
+            dgvList.DataSource = tbfilelst;
+            AfterBindGrid();
+        }
+
+        /// <summary>Sets up the columns of the result table.</summary>
+        protected virtual void InitGridColumns()
+        {
+            if (tbfilelst.Columns.Count == 0)
+            {
+                tbfilelst.Columns.Add("FileCatalog");
+                tbfilelst.Columns.Add("RealName");
+                tbfilelst.Columns.Add("DisplayType");
+                tbfilelst.Columns.Add("Change");
+                tbfilelst.Columns.Add("Checked", typeof(bool));
+            }
+        }
+
+        /// <summary>Adds one row of values to the table.</summary>
+        protected void AddValueToDT(DataTable dt, params object[] values)
+        {
+            dt.Rows.Add(values);
+        }
+
+        protected virtual void AfterBindGrid()
+        {
+            ChangeChkState();
+        }
+
+        /// <summary>Rows that need no change cannot be chosen.</summary>
+        protected virtual void ChangeChkState()
+        {
+        }
+
+        protected virtual void tsmExport_Click(object sender, EventArgs e)
+        {
+        }
+
+        public virtual void tvwExcel_AfterLabelEdit(object sender, NodeLabelEditEventArgs e)
+        {
+        }
+    }
+
+    /// <summary>Shows the evaluation method (评标办法) of the tender file.</summary>
+    public class PBBF : BaseForm
+    {
+        protected WebBrowser webBrowser1;
+
+        public string PBBFName { get; set; }
+
+        public PBBF()
+        {
+            webBrowser1 = new WebBrowser { Name = "webBrowser1", Dock = DockStyle.Fill };
+            Controls.Add(webBrowser1);
+        }
+
+        /// <summary>Loads the evaluation method from the tender XML.</summary>
+        public virtual void InitData(string XMLPath)
+        {
+            if (!File.Exists(XMLPath))
+            {
+                return;
+            }
+            XmlDocument doc = new XmlDocument();
+            doc.Load(XMLPath);
+            webBrowser1.DocumentText = ChangePBBFData(doc.OuterXml);
+        }
+
+        /// <summary>Turns the stored data into what is shown.</summary>
+        protected virtual string ChangePBBFData(string OldData)
+        {
+            return OldData;
+        }
+
+        protected virtual string GetNodeAttribValue(XmlNode node, string AttribName, string DefaultValue = "")
+        {
+            XmlAttribute attr = node?.Attributes?[AttribName];
+            return attr == null ? DefaultValue : attr.Value;
+        }
+    }
+
+    /// <summary>Shows the tender's basic information.</summary>
+    public class ZBInfor : BaseForm
+    {
+        protected DataGridView dgvInfo;
+
+        public ZBInfor()
+        {
+            dgvInfo = new DataGridView { Name = "dgvInfo", Dock = DockStyle.Fill, ReadOnly = true, AllowUserToAddRows = false };
+            Controls.Add(dgvInfo);
+            Load += (s, e) => ZBInfor_Load(s, e);
+        }
+
+        public virtual void ZBInfor_Load(object sender, EventArgs e)
+        {
+        }
+    }
+}
+
+namespace LorroLin.ExpFile
+{
+    /// <summary>Exports the tender file or clarification file of the project (module M_ExpZBFile).</summary>
+    public class ZBFileExp : IRunner
+    {
+        protected TorveRex.Bizlogic.Common.ICommonable _common = new BaseForm();
+
+        public TBContext TBContext { get; set; }
+
+        public virtual void RunModule(params object[] parameters)
+        {
+            ExpZBORDYFile("ZB");
+        }
+
+        /// <summary>Exports the file of the type ("ZB" tender, "DY" clarification).</summary>
+        public virtual void ExpZBORDYFile(string FileType)
+        {
+        }
+    }
+
+    /// <summary>Exports the tender bill (module M_ExpQD).</summary>
+    public class ZBQDExp : IRunner
+    {
+        protected TorveRex.Bizlogic.Common.ICommonable _common = new BaseForm();
+
+        public TBContext TBContext { get; set; }
+
+        public virtual void RunModule(params object[] parameters)
+        {
+        }
+    }
+}

@@ -1,0 +1,16 @@
+// Missing own code of TorveRex.Bizlogic: result of the simulated decryption (Ten / SimulateDecrypt),
+// with the values its callers return and test.
+namespace TorveRex.Bizlogic.Common
+{
+    public enum DecryptResult
+    {
+        None,
+        Success,
+        Fail,
+        False,
+        SuccessOpenCAClient,
+        文件解密成功,
+        寄出调试文档成功,
+        其它
+    }
+}

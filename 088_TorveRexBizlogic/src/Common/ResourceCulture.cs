@@ -1,0 +1,55 @@
+// Missing own code of TorveRex.Bizlogic: the UI language helper. The program's string tables are not
+// in the repository, so GetString returns its key (Chinese keys are the Chinese text itself).
+using System;
+using System.Globalization;
+using System.Threading;
+using System.Windows.Forms;
+
+namespace TorveRex.Bizlogic.Common
+{
+    public static class ResourceCulture
+    {
+        public enum LanguageType
+        {
+            Chinese,
+            English
+        }
+
+        /// <summary>Language of the app setting Language ("English" or "en"), else Chinese.</summary>
+        public static LanguageType GetDefaultLanguageType()
+        {
+            string value = System.Configuration.ConfigurationManager.AppSettings["Language"] ?? "";
+            return value.StartsWith("en", StringComparison.OrdinalIgnoreCase) ? LanguageType.English : LanguageType.Chinese;
+        }
+
+        /// <summary>Sets the UI culture of the current thread (zh-CN or en-US).</summary>
+        public static void SetCurrentCulture(LanguageType type)
+        {
+            CultureInfo ci = new CultureInfo(type == LanguageType.English ? "en-US" : "zh-CN");
+            Thread.CurrentThread.CurrentUICulture = ci;
+        }
+
+        /// <summary>Text of a UI string key in the current language; the key itself when no table holds it.</summary>
+        public static string GetString(string key)
+        {
+            return key;
+        }
+
+        /// <summary>Replaces the texts of a control and its children by their current-language texts.</summary>
+        public static void SetUIChanges(Control control)
+        {
+            if (control == null)
+            {
+                return;
+            }
+            if (!string.IsNullOrEmpty(control.Text))
+            {
+                control.Text = GetString(control.Text);
+            }
+            foreach (Control child in control.Controls)
+            {
+                SetUIChanges(child);
+            }
+        }
+    }
+}

@@ -1,0 +1,426 @@
+// Missing own code of TorveRex.Bizlogic: the shared helper functions the TorveRex parts call.
+// 009's Alvorio.QB.ZLGLAdvBizlogic.ComFunction is the same helper class (InvokeWebService, InvokeGet,
+// InvokePost, Encrypt/Decrypt, IsFileOpen, ReplaceFileName, GetWinDir, IsNetConnect, ...): joined by
+// derivation. The members below are the ones the TorveRex callers use that it lacks.
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Net.NetworkInformation;
+using System.Security.Cryptography;
+using System.Text;
+using System.Net;
+using System.Reflection;
+using AlvorioServiceSecurity.Auth;
+using AlvorioServiceSecurity.Util;
+
+namespace TorveRex.Bizlogic
+{
+    public class ComFunction : Alvorio.QB.ZLGLAdvBizlogic.ComFunction
+    {
+        /// <summary>The system temp folder, ending with a separator.</summary>
+        public static string GetSysTempDir()
+        {
+            string dir = Path.GetTempPath();
+            return dir.EndsWith("\\") || dir.EndsWith("/") ? dir : dir + Path.DirectorySeparatorChar;
+        }
+
+
+        /// <summary>True when tp is baseType, derives from it or implements it (open types excluded).</summary>
+        public static bool IsBaseOfType(Type tp, Type baseType)
+        {
+            if (tp == null || baseType == null || tp.IsAbstract || tp.IsInterface || tp.ContainsGenericParameters)
+            {
+                return false;
+            }
+            return baseType.IsAssignableFrom(tp);
+        }
+
+        /// <summary>MD5 of the UTF-8 text, 32 lower-case hex digits.</summary>
+        public static string GetMD5(string str)
+        {
+            using (MD5 md5 = MD5.Create())
+            {
+                return Hex(md5.ComputeHash(Encoding.UTF8.GetBytes(str ?? "")));
+            }
+        }
+
+        static string Hex(byte[] data)
+        {
+            StringBuilder sb = new StringBuilder(data.Length * 2);
+            foreach (byte b in data) sb.Append(b.ToString("x2"));
+            return sb.ToString();
+        }
+
+
+        /// <summary>Doubles single quotes for use inside a SQL string literal.</summary>
+        public static string ReplaceSql(string text)
+        {
+            return text == null ? null : text.Replace("'", "''");
+        }
+
+        /// <summary>Splits on the separator, dropping empty entries.</summary>
+        public static List<string> GetSplitList(string text, char separator)
+        {
+            List<string> list = new List<string>();
+            if (!string.IsNullOrEmpty(text))
+            {
+                list.AddRange(text.Split(new[] { separator }, StringSplitOptions.RemoveEmptyEntries));
+            }
+            return list;
+        }
+
+        /// <summary>Company name with spaces and full- and half-width brackets removed, for comparing names.</summary>
+        public static string ExcludeCompanyNameChar(string name)
+        {
+            if (string.IsNullOrEmpty(name)) return name ?? "";
+            return name.Replace(" ", "").Replace("　", "").Replace("(", "").Replace(")", "").Replace("（", "").Replace("）", "");
+        }
+
+
+        /// <summary>Deletes a folder with its content; a missing folder is ignored.</summary>
+        public static void DeleteFolder(string path)
+        {
+            if (!string.IsNullOrEmpty(path) && Directory.Exists(path))
+            {
+                Directory.Delete(path, true);
+            }
+        }
+
+
+        public static string EncodeBase64(string text)
+        {
+            return Convert.ToBase64String(Encoding.UTF8.GetBytes(text ?? ""));
+        }
+
+        public static string DecodeBase64(string base64)
+        {
+            return Encoding.UTF8.GetString(Convert.FromBase64String(base64 ?? ""));
+        }
+
+        /// <summary>Unix time in seconds (UTC).</summary>
+        public static long GetUTCTime()
+        {
+            return (long)(DateTime.UtcNow - new DateTime(1970, 1, 1)).TotalSeconds;
+        }
+
+        /// <summary>Unix time in milliseconds (UTC).</summary>
+        public static long GetUTCTime_ms()
+        {
+            return (long)(DateTime.UtcNow - new DateTime(1970, 1, 1)).TotalMilliseconds;
+        }
+
+
+
+        /// <summary>Opens an address in the default browser.</summary>
+        public static void CallWebBrowserRun(string url, bool useIE = true)
+        {
+            if (string.IsNullOrEmpty(url)) return;
+            try
+            {
+                Process.Start(url);
+            }
+            catch (Exception ex)
+            {
+                Golobal.Log.Error("打开网址出错:" + url, ex);
+            }
+        }
+
+        /// <summary>Starts a program with arguments; optionally waits for it.</summary>
+        public static void CallAppExRun(string fileName, string arguments = "", bool waitForExit = false)
+        {
+            ProcessStartInfo psi = new ProcessStartInfo(fileName, arguments ?? "");
+            using (Process p = Process.Start(psi))
+            {
+                if (waitForExit && p != null)
+                {
+                    p.WaitForExit();
+                }
+            }
+        }
+        /// <summary>MAC address (12 hex digits) of the first active non-loopback network card; "" when none.</summary>
+        public static string GetLoginMacAddress()
+        {
+            try
+            {
+                foreach (NetworkInterface ni in NetworkInterface.GetAllNetworkInterfaces())
+                {
+                    if (ni.OperationalStatus == OperationalStatus.Up && ni.NetworkInterfaceType != NetworkInterfaceType.Loopback)
+                    {
+                        string mac = ni.GetPhysicalAddress().ToString();
+                        if (!string.IsNullOrEmpty(mac))
+                        {
+                            return mac;
+                        }
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                Golobal.Log.Error("读取网卡地址出错", ex);
+            }
+            return "";
+        }
+
+        /// <summary>Device id of this machine: the first disk's serial number (WMI); "" when it cannot be read.</summary>
+        public static string GetCLSIDInfo()
+        {
+            try
+            {
+                using (var searcher = new System.Management.ManagementObjectSearcher("SELECT SerialNumber FROM Win32_DiskDrive"))
+                {
+                    foreach (System.Management.ManagementObject mo in searcher.Get())
+                    {
+                        string serial = Convert.ToString(mo["SerialNumber"]);
+                        if (!string.IsNullOrEmpty(serial))
+                        {
+                            return serial.Trim();
+                        }
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                Golobal.Log.Error("读取设备信息出错", ex);
+            }
+            return "";
+        }
+
+        const string CompanyKey = @"Software\TorveRex";
+
+        /// <summary>Remembers the bidder company name of the last generated bid file (HKCU\Software\TorveRex, CompanyName).</summary>
+        public static void RecordCompanyName(string companyName)
+        {
+            try
+            {
+                using (Microsoft.Win32.RegistryKey key = Microsoft.Win32.Registry.CurrentUser.CreateSubKey(CompanyKey))
+                {
+                    key.SetValue("CompanyName", companyName ?? "");
+                }
+            }
+            catch (Exception ex)
+            {
+                Golobal.Log.Error("记录公司名称出错", ex);
+            }
+        }
+
+        /// <summary>The company name RecordCompanyName stored; "" when none.</summary>
+        public static string GetRegistryCompanyName()
+        {
+            try
+            {
+                using (Microsoft.Win32.RegistryKey key = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(CompanyKey))
+                {
+                    return key == null ? "" : Convert.ToString(key.GetValue("CompanyName", ""));
+                }
+            }
+            catch (Exception ex)
+            {
+                Golobal.Log.Error("读取公司名称出错", ex);
+                return "";
+            }
+        }
+
+        /// <summary>Company shown in the About window: app setting CompanyName, else the recorded bidder company.</summary>
+        public static string GetCompanyName()
+        {
+            string name = System.Configuration.ConfigurationManager.AppSettings["CompanyName"];
+            return string.IsNullOrEmpty(name) ? GetRegistryCompanyName() : name;
+        }
+
+        /// <summary>Free space, in whole GB, of the disk holding path.</summary>
+        public static long GetDiskFreeSize(string path)
+        {
+            return new DriveInfo(Path.GetPathRoot(Path.GetFullPath(path))).AvailableFreeSpace / (1024L * 1024 * 1024);
+        }
+
+        /// <summary>Total size, in whole GB, of the disk holding path.</summary>
+        public static long GetDiskTotalSize(string path)
+        {
+            return new DriveInfo(Path.GetPathRoot(Path.GetFullPath(path))).TotalSize / (1024L * 1024 * 1024);
+        }
+
+        /// <summary>Tool-tip text broken into short lines (TalreNex's rule).</summary>
+        public static string CutToolTip(string text)
+        {
+            return TalreNex.Common.Function.CutToolTip(text);
+        }
+
+        /// <summary>Colour of a theme setting ("#RRGGBB", a name or "R,G,B"); defaultColor when empty or unreadable.</summary>
+        public static System.Drawing.Color GetThemeConfigColor(string config, System.Drawing.Color defaultColor)
+        {
+            return TalreNex.Common.Function.GetThemeConfigColor(config, defaultColor);
+        }
+
+        public static System.Drawing.Color GetThemeConfigColor(string config)
+        {
+            return GetThemeConfigColor(config, System.Drawing.Color.Empty);
+        }
+
+        /// <summary>Point of a theme setting "x,y"; defaultPoint when empty or unreadable.</summary>
+        public static System.Drawing.Point GetThemeConfigPoint(string config, System.Drawing.Point defaultPoint)
+        {
+            int[] v = ParseInts(config);
+            return v != null && v.Length == 2 ? new System.Drawing.Point(v[0], v[1]) : defaultPoint;
+        }
+
+        /// <summary>Size of a theme setting "width,height"; defaultSize when empty or unreadable.</summary>
+        public static System.Drawing.Size GetThemeConfigSize(string config, System.Drawing.Size defaultSize)
+        {
+            int[] v = ParseInts(config);
+            return v != null && v.Length == 2 ? new System.Drawing.Size(v[0], v[1]) : defaultSize;
+        }
+
+        static int[] ParseInts(string config)
+        {
+            if (string.IsNullOrWhiteSpace(config)) return null;
+            string[] parts = config.Split(',');
+            int[] v = new int[parts.Length];
+            for (int i = 0; i < parts.Length; i++)
+            {
+                if (!int.TryParse(parts[i].Trim(), out v[i])) return null;
+            }
+            return v;
+        }
+
+        /// <summary>True when both byte arrays hold the same bytes (two nulls count as equal).</summary>
+        public static bool ComparyBinFile(byte[] first, byte[] second)
+        {
+            if (first == null || second == null) return first == second;
+            if (first.Length != second.Length) return false;
+            for (int i = 0; i < first.Length; i++)
+            {
+                if (first[i] != second[i]) return false;
+            }
+            return true;
+        }
+
+        /// <summary>True when the PDF opens only with a password.</summary>
+        public static bool CheckPDFHasPassword(string pdfPath)
+        {
+            try
+            {
+                using (var reader = new iTextSharp.text.pdf.PdfReader(pdfPath))
+                {
+                    return reader.IsEncrypted();
+                }
+            }
+            catch (iTextSharp.text.pdf.BadPasswordException)
+            {
+                return true;
+            }
+        }
+
+        /// <summary>True when the file is a Word document (OLE .doc or zipped .docx header).</summary>
+        public static bool IsWord(string path)
+        {
+            if (string.IsNullOrEmpty(path) || !File.Exists(path)) return false;
+            byte[] head = new byte[8];
+            using (FileStream fs = File.OpenRead(path))
+            {
+                int n = fs.Read(head, 0, head.Length);
+                if (n < head.Length) Array.Resize(ref head, n);
+            }
+            return IsWord(head);
+        }
+
+        /// <summary>True when the bytes start with a Word document header (OLE .doc or zipped .docx).</summary>
+        public static bool IsWord(byte[] content)
+        {
+            if (content == null || content.Length < 4) return false;
+            bool ole = content.Length >= 8 && content[0] == 0xD0 && content[1] == 0xCF && content[2] == 0x11 && content[3] == 0xE0
+                && content[4] == 0xA1 && content[5] == 0xB1 && content[6] == 0x1A && content[7] == 0xE1;
+            bool zip = content[0] == 0x50 && content[1] == 0x4B && content[2] == 0x03 && content[3] == 0x04;
+            return ole || zip;
+        }
+
+        /// <summary>True on Windows 8 or later (NT 6.2+).</summary>
+        public static bool IsWindows8()
+        {
+            Version v = Environment.OSVersion.Version;
+            return Environment.OSVersion.Platform == PlatformID.Win32NT && (v.Major > 6 || (v.Major == 6 && v.Minor >= 2));
+        }
+
+        /// <summary>True on Windows 7 (NT 6.1).</summary>
+        public static bool IsWindows7()
+        {
+            Version v = Environment.OSVersion.Version;
+            return Environment.OSVersion.Platform == PlatformID.Win32NT && v.Major == 6 && v.Minor == 1;
+        }
+
+        /// <summary>SHA1 of the UTF-8 text, lower-case hex (NorvoBex's HashString).</summary>
+        public static string HashString(string text)
+        {
+            return NorvoBex.ComFunction.HashString(text);
+        }
+
+        /// <summary>Unzips a package (039's ZipFile).</summary>
+        public static void UnZipFile(string zipFile, string unzipPath, string password = "")
+        {
+            Common.ZipFile.Instance.UnZipFile(zipFile, unzipPath, password);
+        }
+
+        /// <summary>Zips files under routePath (039's ZipFile); returns "" or the error text.</summary>
+        public static string MakeZipFile(string routePath, string[] files, string zipFileName, int compressionLevel, string password, string comment)
+        {
+            return Common.ZipFile.Instance.MakeZipFile(routePath, files, zipFileName, compressionLevel, password, comment);
+        }
+
+        /// <summary>Starts a program with arguments without waiting.</summary>
+        public static void CallProcessRun(string fileName, string arguments = "")
+        {
+            Process.Start(new ProcessStartInfo(fileName, arguments ?? ""));
+        }
+
+        /// <summary>Service token for an app key and secret (AlvorioServiceSecurity, valid 300 s).</summary>
+        public static string CreateToken(string accessKey, byte[] secretKey)
+        {
+            return TokenAuth.CreateToken(new Mac(accessKey, secretKey), 300);
+        }
+
+
+        /// <summary>POSTs a JSON text with extra headers; returns the reply text.</summary>
+        public static string InvokePost(string url, string body, Dictionary<string, string> headers)
+        {
+            return Send("POST", url, body ?? "", headers);
+        }
+
+        /// <summary>POSTs an object as JSON; returns the reply text.</summary>
+        public static string InvokePost(string url, object data)
+        {
+            return Send("POST", url, data as string ?? Common.JSONHelper.JsonSerializer(data), null);
+        }
+
+
+        static string Send(string method, string url, string body, Dictionary<string, string> headers)
+        {
+            HttpWebRequest request = (HttpWebRequest)WebRequest.Create(url);
+            request.Method = method;
+            request.ContentType = "application/json;charset=UTF-8";
+            if (headers != null)
+            {
+                foreach (KeyValuePair<string, string> h in headers) request.Headers[h.Key] = h.Value;
+            }
+            if (body != null)
+            {
+                byte[] data = Encoding.UTF8.GetBytes(body);
+                request.ContentLength = data.Length;
+                using (Stream s = request.GetRequestStream()) s.Write(data, 0, data.Length);
+            }
+            using (WebResponse response = request.GetResponse())
+            using (StreamReader reader = new StreamReader(response.GetResponseStream(), Encoding.UTF8))
+            {
+                return reader.ReadToEnd();
+            }
+        }
+
+        /// <summary>Calls a SOAP web-service method (009's proxy-compiling call) with the arguments listed one by one.</summary>
+        public static new object InvokeWebService(string url, string className, string methodName, params object[] args)
+        {
+            return Alvorio.QB.ZLGLAdvBizlogic.ComFunction.InvokeWebService(url, className, methodName, args);
+        }
+
+
+
+    }
+}

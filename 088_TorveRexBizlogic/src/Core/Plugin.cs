@@ -1,0 +1,32 @@
+// Missing own code of TorveRex.Bizlogic: the plug-in contract. The splash's DLL scan (001 frmScreen)
+// puts each BaseForm/IRunner type marked [TBUI(DisplayType, ReplaceBZB)] into TBContext.FormTypelst.
+using System;
+using TorveRex.Bizlogic.global;
+
+namespace TorveRex.Bizlogic
+{
+    /// <summary>A menu module that runs itself instead of being shown as a form.</summary>
+    public interface IRunner
+    {
+        TBContext TBContext { get; set; }
+
+        void RunModule(params object[] parameters);
+    }
+
+    /// <summary>Registers a plug-in type under a DisplayType / module code.</summary>
+    [AttributeUsage(AttributeTargets.Class, AllowMultiple = true, Inherited = false)]
+    public class TBUIAttribute : Attribute
+    {
+        public TBUIAttribute(string DisplayType, bool ReplaceBZB = false)
+        {
+            this.DisplayType = DisplayType;
+            this.ReplaceBZB = ReplaceBZB;
+        }
+
+        /// <summary>Key in TBContext.FormTypelst.</summary>
+        public string DisplayType { get; set; }
+
+        /// <summary>Replaces a type already registered under the key (area plug-ins over the base UI).</summary>
+        public bool ReplaceBZB { get; set; }
+    }
+}

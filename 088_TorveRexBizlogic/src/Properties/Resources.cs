@@ -1,0 +1,58 @@
+// Missing own code of TorveRex.Bizlogic: Properties.Resources (the .resx and its files are not in
+// the repository). Images are blank placeholders; record is an empty history database with the one
+// table HistoryService writes (FileOpenHistory: FilePath, OpenTime); the check and optimize
+// configurations, whose contents are not in the sources, are empty lists.
+using System.Drawing;
+using System.IO;
+using System.Text;
+
+namespace TorveRex.Bizlogic.Properties
+{
+    internal static class Resources
+    {
+        static System.Resources.ResourceManager resourceMan;
+
+        internal static System.Resources.ResourceManager ResourceManager
+        {
+            get
+            {
+                if (resourceMan == null)
+                {
+                    resourceMan = new System.Resources.ResourceManager("TorveRex.Bizlogic.Properties.Resources", typeof(Resources).Assembly);
+                }
+                return resourceMan;
+            }
+        }
+
+        internal static Bitmap blueTip { get { return new Bitmap(1, 1); } }
+
+        internal static Bitmap noImportFile { get { return new Bitmap(1, 1); } }
+
+        /// <summary>Bid self-check configuration (XML); its content is not in the sources.</summary>
+        internal static string CheckBS { get { return "<CheckBS></CheckBS>"; } }
+
+        /// <summary>Empty file-history database (record.db).</summary>
+        internal static byte[] record
+        {
+            get
+            {
+                using (Stream s = typeof(Resources).Assembly.GetManifestResourceStream("TorveRex.Bizlogic.Resources.record.db"))
+                using (MemoryStream ms = new MemoryStream())
+                {
+                    s.CopyTo(ms);
+                    return ms.ToArray();
+                }
+            }
+        }
+
+        /// <summary>Region check-item list (XML, root Data); its entries are not in the sources.</summary>
+        internal static string DQCheckItem { get { return "<Data></Data>"; } }
+
+        /// <summary>Region search-item list (XML, root SearchSql); its entries are not in the sources.</summary>
+        internal static string DQCheckSearchItem { get { return "<SearchSql></SearchSql>"; } }
+
+        internal static byte[] OptimizeFormat { get { return Encoding.UTF8.GetBytes("[]"); } }
+
+        internal static byte[] OptimizeShowFormat { get { return Encoding.UTF8.GetBytes("[]"); } }
+    }
+}

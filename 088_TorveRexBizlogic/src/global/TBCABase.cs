@@ -1,0 +1,172 @@
+// Missing own code of TorveRex.Bizlogic: the CA context (TBContext.CAContext), base of the area
+// classes TorveRex.Bizlogic.<Area>.TBCABase (019, 023, 029, 033, 061). Written from their overrides
+// and from the callers: it opens the CA lock of the area's CA type through NorvoBex (AlvoRioCA) and
+// reads the certificate. With no lock, CAInit reports failure (IsCAInit 0).
+using System;
+using System.Collections.Generic;
+using NorvoBex;
+
+namespace TorveRex.Bizlogic.@global
+{
+    public class TBCABase
+    {
+        public TBCABase()
+        {
+        }
+
+        /// <summary>The program context (set by TBContext when it creates the CA context).</summary>
+        public TBContext context { get; set; }
+
+        /// <summary>The vendor CA object of the current CA type (null before CAInit).</summary>
+        public CABase cbase { get; set; }
+
+        /// <summary>CA vendor code (BasicDB.Bid_CAType unless set).</summary>
+        public int CAType
+        {
+            get { return m_CAType ?? BasicDB.Instance.Bid_CAType; }
+            set { m_CAType = value; }
+        }
+        int? m_CAType;
+
+        /// <summary>1 when the CA lock was opened, 0 otherwise.</summary>
+        public int IsCAInit { get; set; }
+
+        /// <summary>1 when the certificate was read, 0 when not, 2 when the holder lacks the authorisation.</summary>
+        public int IsCertInit { get; set; }
+
+        public string CertUnitName { get; set; }
+        public string CertValidDate { get; set; }
+        public string AppUrl { get; set; }
+        public string AppName { get; set; }
+        public bool IsReload { get; set; }
+
+        /// <summary>Parameters handed to the CA service with a bid-file request.</summary>
+        public virtual Dictionary<string, string> CAParamInstance()
+        {
+            BasicDB db = BasicDB.Instance;
+            Dictionary<string, string> dic = new Dictionary<string, string>();
+            dic["MP_ServerURL"] = db.MP_ServerURL;
+            dic["AppCode"] = db.AppKey;
+            dic["AppSecret"] = db.AppSecret;
+            dic["AppName"] = string.IsNullOrEmpty(AppName) ? db.BZT_AppName : AppName;
+            dic["AppUrl"] = string.IsNullOrEmpty(AppUrl) ? db.BZT_AppUrl : AppUrl;
+            return dic;
+        }
+
+        /// <summary>Opens the lock and reads the certificate; false (and CertUnitName empty) on failure.</summary>
+        public virtual bool CAInit()
+        {
+            EntityCAInit();
+            if (IsCAInit != 1)
+            {
+                CertUnitName = "";
+                return false;
+            }
+            EpCertInit();
+            if (IsCertInit != 1)
+            {
+                CertUnitName = "";
+                return false;
+            }
+            CertUnitName = cbase.GetCertUnitName();
+            CertValidDate = cbase.GetCertValidDate();
+            return true;
+        }
+
+        /// <summary>As CAInit(); without ReInit an already opened lock is kept.</summary>
+        public virtual bool CAInit(bool ReInit = true)
+        {
+            if (!ReInit && IsCAInit == 1 && IsCertInit == 1)
+            {
+                return true;
+            }
+            return CAInit();
+        }
+
+        /// <summary>Opens the CA lock of CAType.</summary>
+        public virtual void EntityCAInit()
+        {
+            try
+            {
+                IsCAInit = AlvoRioCA.CAInit(CAType);
+                cbase = AlvoRioCA.cABase;
+            }
+            catch (Exception ex)
+            {
+                Golobal.Log.Error("CA初始化失败", ex);
+                IsCAInit = 0;
+            }
+        }
+
+        /// <summary>Opens the phone-certificate (EMP) CA; the base opens it like the lock of CAType.</summary>
+        public virtual void EMPCAInit()
+        {
+            EntityCAInit();
+        }
+
+        /// <summary>Reads the signing certificate of the opened lock.</summary>
+        public virtual void EpCertInit()
+        {
+            try
+            {
+                IsCertInit = cbase == null ? 0 : cbase.CertInit(0, "", "");
+            }
+            catch (Exception ex)
+            {
+                Golobal.Log.Error("证书初始化失败", ex);
+                IsCertInit = 0;
+            }
+        }
+
+        public virtual string GetCertUnitName()
+        {
+            return cbase == null ? "" : cbase.GetCertUnitName();
+        }
+
+        public virtual string GetCertSN()
+        {
+            return cbase == null ? "" : cbase.GetCertSN();
+        }
+
+        public virtual string GetCertValidDate()
+        {
+            return cbase == null ? "" : cbase.GetCertValidDate();
+        }
+
+        public virtual string GetCertConext()
+        {
+            return cbase == null ? "" : cbase.GetCertConext();
+        }
+
+        public virtual string GetCertEncrypt()
+        {
+            return cbase == null ? "" : cbase.GetCertEncrypt();
+        }
+
+        public virtual string GetCertDN(string WhichDN)
+        {
+            return cbase == null ? "" : cbase.GetCertDN(WhichDN);
+        }
+
+        /// <summary>Signs data with the certificate (digest 0); "" without an opened lock.</summary>
+        public virtual string EpSignData(string strData, string CurrentAcion = "")
+        {
+            if (IsCertInit != 1)
+            {
+                EpCertInit();
+            }
+            return IsCertInit == 1 ? cbase.SignData(strData, 0) : "";
+        }
+
+        /// <summary>Machine key of this computer as the CA component reports it.</summary>
+        public virtual string GetCurrentMachineKey()
+        {
+            return cbase == null ? AlvoRioCA.GetCurrentMachineKey() : cbase.GetCurrentMachineKey();
+        }
+
+        public virtual string GetCurrentMachineKey2()
+        {
+            return AlvoRioCA.GetCurrentMachineKey2();
+        }
+    }
+}

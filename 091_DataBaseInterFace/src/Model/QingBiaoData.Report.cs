@@ -1,0 +1,144 @@
+namespace DataBaseInterFace.Model
+{
+    /// <summary>
+    /// Getters the CreatePdf plug-in's report writers (043) read, in the form of Gg and Bz (QingBiaoData.Region.cs):
+    /// the DicData value under the member's name, or null (0 for amounts) when the record has none.
+    /// </summary>
+    public partial class QingBiaoData
+    {
+        public string Ex1
+        {
+            get { return DicData.ContainsKey("Ex1") ? DicData["Ex1"] : null; }
+        }
+
+        public string Id
+        {
+            get { return DicData.ContainsKey("Id") ? DicData["Id"] : null; }
+        }
+
+        public string PId
+        {
+            get { return DicData.ContainsKey("PId") ? DicData["PId"] : null; }
+        }
+
+        public string Parent_Id
+        {
+            get { return DicData.ContainsKey("Parent_Id") ? DicData["Parent_Id"] : null; }
+        }
+
+        public string ParentId
+        {
+            get { return DicData.ContainsKey("ParentId") ? DicData["ParentId"] : null; }
+        }
+
+        public string XmScode
+        {
+            get { return DicData.ContainsKey("XmScode") ? DicData["XmScode"] : null; }
+        }
+
+        public string Jldw
+        {
+            get { return DicData.ContainsKey("Jldw") ? DicData["Jldw"] : null; }
+        }
+
+        public string Xmlx
+        {
+            get { return DicData.ContainsKey("Xmlx") ? DicData["Xmlx"] : null; }
+        }
+
+        public string ExtField3
+        {
+            get { return DicData.ContainsKey("ExtField3") ? DicData["ExtField3"] : null; }
+        }
+
+        public string UniqueKey
+        {
+            get { return DicData.ContainsKey("UniqueKey") ? DicData["UniqueKey"] : null; }
+        }
+
+        public string Remark
+        {
+            get { return DicData.ContainsKey("Remark") ? DicData["Remark"] : null; }
+        }
+
+        public string QbID
+        {
+            get { return DicData.ContainsKey("QbID") ? DicData["QbID"] : null; }
+        }
+
+        public string PName
+        {
+            get { return DicData.ContainsKey("PName") ? DicData["PName"] : null; }
+        }
+
+        public string Dwdm
+        {
+            get { return DicData.ContainsKey("Dwdm") ? DicData["Dwdm"] : null; }
+        }
+
+        public string pid
+        {
+            get { return DicData.ContainsKey("pid") ? DicData["pid"] : null; }
+        }
+
+        public string Pid
+        {
+            get { return DicData.ContainsKey("Pid") ? DicData["Pid"] : null; }
+        }
+
+        public string Bb
+        {
+            get { return DicData.ContainsKey("Bb") ? DicData["Bb"] : null; }
+        }
+
+        public string XiangMuType
+        {
+            get { return DicData.ContainsKey("XiangMuType") ? DicData["XiangMuType"] : null; }
+        }
+
+        public string Fzjb1
+        {
+            get { return DicData.ContainsKey("Fzjb1") ? DicData["Fzjb1"] : null; }
+        }
+
+        public string Pfemc
+        {
+            get { return DicData.ContainsKey("Pfemc") ? DicData["Pfemc"] : null; }
+        }
+
+        public string OidParent
+        {
+            get { return DicData.ContainsKey("OidParent") ? DicData["OidParent"] : null; }
+        }
+
+        public string CalculateType
+        {
+            get { return DicData.ContainsKey("CalculateType") ? DicData["CalculateType"] : null; }
+        }
+
+        public string ZxrChildIds
+        {
+            get { return DicData.ContainsKey("ZxrChildIds") ? DicData["ZxrChildIds"] : null; }
+        }
+
+        public string Type
+        {
+            get { return DicData.ContainsKey("Type") ? DicData["Type"] : null; }
+        }
+
+        public string BelongChapter
+        {
+            get { return DicData.ContainsKey("BelongChapter") ? DicData["BelongChapter"] : null; }
+        }
+
+        public decimal HsHj
+        {
+            get { return DicData.ContainsKey("HsHj") ? Convert2Dec(DicData["HsHj"]) : 0; }
+        }
+
+        public decimal CsHj
+        {
+            get { return DicData.ContainsKey("CsHj") ? Convert2Dec(DicData["CsHj"]) : 0; }
+        }
+    }
+}

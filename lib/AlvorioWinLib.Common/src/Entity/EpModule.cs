@@ -1,0 +1,82 @@
+using AlvorioWinLib.Common.Enum;
+
+namespace AlvorioWinLib.Common.Entity
+{
+    /// <summary>
+    /// One menu module: which form it opens and how (missing own class, written from its callers:
+    /// the menu file's EpModule nodes, the home windows' OpenCustomForm/DoItemClick and 088's
+    /// ModuleHelper, which merges the platform's application list into it).
+    /// </summary>
+    public class EpModule
+    {
+        /// <summary>模块代码</summary>
+        public string ModuleCode { get; set; }
+        /// <summary>模块名</summary>
+        public string ModuleName { get; set; }
+        /// <summary>功能模块路径</summary>
+        public string ModuleUrl { get; set; }
+        /// <summary>窗体所在的程序集名</summary>
+        public string AssemblyName_Form { get; set; }
+        /// <summary>窗体所在的类名</summary>
+        public string FullClassName_Form { get; set; }
+        /// <summary>图标所在程序集名</summary>
+        public string AssemblyName_Icon { get; set; }
+        /// <summary>图标所在的资源名</summary>
+        public string ResourceName_Icon { get; set; }
+        /// <summary>热点图标所在程序集名</summary>
+        public string AssemblyName_HoverIcon { get; set; }
+        /// <summary>热点图标所在的资源名</summary>
+        public string ResourceName_HoverIcon { get; set; }
+        /// <summary>提示信息</summary>
+        public string ToolTip { get; set; }
+        /// <summary>窗体弹出形式</summary>
+        public FormTarget Target { get; set; }
+        /// <summary>是否在节点上面加线</summary>
+        public bool blnSeperator { get; set; }
+        /// <summary>快捷键</summary>
+        public string ShortKey { get; set; }
+        public string VisibleBindInfo { get; set; }
+        public string EnableBindInfo { get; set; }
+        /// <summary>模块窗体右靠</summary>
+        public bool RightToLeft { get; set; }
+        /// <summary>Whether opening the module first closes the current form and project.</summary>
+        public bool IfReplaceMainForm { get; set; }
+        /// <summary>Shown in the offline (no network) list.</summary>
+        public bool IfOutLine { get; set; }
+        public bool IfUnLine { get; set; }
+        /// <summary>Whether the tile shows its introduction text.</summary>
+        public bool IfIntroduce { get; set; }
+        /// <summary>Tile layout: "1" one title line, "2" two lines, "3" two lines with a download note.</summary>
+        public string ButtonType { get; set; }
+        /// <summary>"Up" or "Down": the tile's row.</summary>
+        public string Location { get; set; }
+        /// <summary>The dongle module whose expiry the function checks; empty for none.</summary>
+        public string Senese5Zy { get; set; }
+        /// <summary>The edition the function needs.</summary>
+        public string EffectiveType { get; set; }
+
+        // Filled from the platform's application list (ModuleHelper.ResetEpModulesByAppNew).
+        public string ModuleType { get; set; }
+        public string RelateCode { get; set; }
+        public string IsUseLink { get; set; }
+        public string ApplicationUrl { get; set; }
+        public string Introduce { get; set; }
+        public int OrderNum { get; set; }
+        public bool IfVIP { get; set; }
+        public bool IfShowVip { get; set; }
+        public bool HideVipIcon { get; set; }
+        public bool IsBeta { get; set; }
+        public string isneedagree { get; set; }
+        public string agreement { get; set; }
+        public string ApplicationLoginMode { get; set; }
+        public string viptype { get; set; }
+        public string viplogo { get; set; }
+        public string logocdnurl { get; set; }
+        public string viplogocdnurl { get; set; }
+        public string LogoInfo { get; set; }
+        public string disPlatformguids { get; set; }
+        public string applicationGuid { get; set; }
+        public string ApplicationType { get; set; }
+        public bool NeedLogin { get; set; }
+    }
+}

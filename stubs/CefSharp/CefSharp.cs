@@ -1,0 +1,214 @@
+// Stand-in for CefSharp (Chromium engine, not served): the core types, handler interfaces and
+// event data the parts use. There is no engine behind them.
+using System;
+using System.Threading.Tasks;
+
+namespace CefSharp
+{
+    /// <summary>Global engine state. Initialize only records that it was called.</summary>
+    public static class Cef
+    {
+        public static bool IsInitialized { get; private set; }
+
+        public static bool Initialize(CefSettingsBase settings)
+        {
+            IsInitialized = true;
+            return true;
+        }
+
+        public static void EnableHighDPISupport()
+        {
+        }
+
+        public static void Shutdown()
+        {
+            IsInitialized = false;
+        }
+    }
+
+    public static class CefSharpSettings
+    {
+        public static bool LegacyJavascriptBindingEnabled { get; set; }
+    }
+
+    public abstract class CefSettingsBase
+    {
+        public string CachePath { get; set; }
+        public string Locale { get; set; }
+        public string UserAgent { get; set; }
+        public string LogFile { get; set; }
+    }
+
+    public enum KeyType { RawKeyDown, KeyDown, KeyUp, Char }
+
+    [Flags]
+    public enum CefEventFlags
+    {
+        None = 0, CapsLockOn = 1, ShiftDown = 2, ControlDown = 4, AltDown = 8, LeftMouseButton = 16,
+        MiddleMouseButton = 32, RightMouseButton = 64, CommandDown = 128, NumLockOn = 256, IsKeyPad = 512,
+        IsLeft = 1024, IsRight = 2048
+    }
+
+    public enum WindowOpenDisposition
+    {
+        Unknown, CurrentTab, SingletonTab, NewForegroundTab, NewBackgroundTab, NewPopup, NewWindow, SaveToDisk,
+        OffTheRecord, IgnoreAction
+    }
+
+    /// <summary>Result of a script evaluation.</summary>
+    public class JavascriptResponse
+    {
+        public bool Success { get; set; }
+        public string Message { get; set; }
+        public object Result { get; set; }
+    }
+
+    public interface IFrame : IDisposable
+    {
+        bool IsMain { get; }
+        string Url { get; }
+        Task<JavascriptResponse> EvaluateScriptAsync(string script, TimeSpan? timeout = null);
+        Task<JavascriptResponse> EvaluateScriptAsync(string script, string scriptUrl, int startLine, TimeSpan? timeout = null);
+        void ExecuteJavaScriptAsync(string code, string scriptUrl = "about:blank", int startLine = 1);
+    }
+
+    public interface IBrowser : IDisposable
+    {
+        bool IsDisposed { get; }
+        bool IsPopup { get; }
+        bool IsLoading { get; }
+        bool CanGoBack { get; }
+        IFrame MainFrame { get; }
+        void GoBack();
+        void Reload(bool ignoreCache = false);
+        void ShowDevTools();
+    }
+
+    public interface IWebBrowser : IDisposable
+    {
+        string Address { get; }
+        bool IsBrowserInitialized { get; }
+        void Load(string url);
+    }
+
+    public interface IPopupFeatures { }
+    public interface IWindowInfo { }
+    public interface IBrowserSettings { }
+
+    public class DownloadItem
+    {
+        public int Id { get; set; }
+        public string Url { get; set; }
+        public string SuggestedFileName { get; set; }
+        public string FullPath { get; set; }
+        public bool IsComplete { get; set; }
+        public bool IsCancelled { get; set; }
+        public long TotalBytes { get; set; }
+        public long ReceivedBytes { get; set; }
+    }
+
+    public interface IBeforeDownloadCallback : IDisposable
+    {
+        bool IsDisposed { get; }
+        void Continue(string downloadPath, bool showDialog);
+    }
+
+    public interface IDownloadItemCallback : IDisposable
+    {
+        bool IsDisposed { get; }
+        void Cancel();
+    }
+
+    public interface ILifeSpanHandler
+    {
+        bool DoClose(IWebBrowser browserControl, IBrowser browser);
+        void OnAfterCreated(IWebBrowser browserControl, IBrowser browser);
+        void OnBeforeClose(IWebBrowser browserControl, IBrowser browser);
+        bool OnBeforePopup(IWebBrowser browserControl, IBrowser browser, IFrame frame, string targetUrl, string targetFrameName, WindowOpenDisposition targetDisposition, bool userGesture, IPopupFeatures popupFeatures, IWindowInfo windowInfo, IBrowserSettings browserSettings, ref bool noJavascriptAccess, out IWebBrowser newBrowser);
+    }
+
+    public interface IKeyboardHandler
+    {
+        bool OnKeyEvent(IWebBrowser browserControl, IBrowser browser, KeyType type, int windowsKeyCode, int nativeKeyCode, CefEventFlags modifiers, bool isSystemKey);
+        bool OnPreKeyEvent(IWebBrowser browserControl, IBrowser browser, KeyType type, int windowsKeyCode, int nativeKeyCode, CefEventFlags modifiers, bool isSystemKey, ref bool isKeyboardShortcut);
+    }
+
+    public interface IDownloadHandler
+    {
+        void OnBeforeDownload(IBrowser browser, DownloadItem downloadItem, IBeforeDownloadCallback callback);
+        void OnDownloadUpdated(IBrowser browser, DownloadItem downloadItem, IDownloadItemCallback callback);
+    }
+
+    /// <summary>File-dialog handler (the parts only hold and pass on instances).</summary>
+    public interface IDialogHandler { }
+
+    /// <summary>Drag handler (the parts only hold and pass on instances).</summary>
+    public interface IDragHandler { }
+
+    public class FrameLoadEndEventArgs : EventArgs
+    {
+        public FrameLoadEndEventArgs(IBrowser browser, IFrame frame, int httpStatusCode)
+        {
+            Browser = browser;
+            Frame = frame;
+            HttpStatusCode = httpStatusCode;
+            Url = frame != null ? frame.Url : "";
+        }
+
+        public IBrowser Browser { get; private set; }
+        public IFrame Frame { get; private set; }
+        public string Url { get; private set; }
+        public int HttpStatusCode { get; private set; }
+    }
+
+    public class LoadingStateChangedEventArgs : EventArgs
+    {
+        public LoadingStateChangedEventArgs(IBrowser browser, bool canGoBack, bool canGoForward, bool isLoading)
+        {
+            Browser = browser;
+            CanGoBack = canGoBack;
+            CanGoForward = canGoForward;
+            IsLoading = isLoading;
+        }
+
+        public IBrowser Browser { get; private set; }
+        public bool CanGoBack { get; private set; }
+        public bool CanGoForward { get; private set; }
+        public bool IsLoading { get; private set; }
+    }
+
+    /// <summary>Browser and frame of a control with no engine: nothing loads, scripts report failure.</summary>
+    internal sealed class NoEngineBrowser : IBrowser, IFrame
+    {
+        internal const string NoEngine = "浏览器组件不可用";
+
+        public bool IsDisposed { get; private set; }
+        public bool IsPopup { get { return false; } }
+        public bool IsLoading { get { return false; } }
+        public bool CanGoBack { get { return false; } }
+        public IFrame MainFrame { get { return this; } }
+        public bool IsMain { get { return true; } }
+        public string Url { get; set; }
+
+        public void GoBack() { }
+        public void Reload(bool ignoreCache = false) { }
+        public void ShowDevTools() { }
+
+        public Task<JavascriptResponse> EvaluateScriptAsync(string script, TimeSpan? timeout = null)
+        {
+            return Task.FromResult(new JavascriptResponse { Success = false, Message = NoEngine });
+        }
+
+        public Task<JavascriptResponse> EvaluateScriptAsync(string script, string scriptUrl, int startLine, TimeSpan? timeout = null)
+        {
+            return EvaluateScriptAsync(script, timeout);
+        }
+
+        public void ExecuteJavaScriptAsync(string code, string scriptUrl = "about:blank", int startLine = 1) { }
+
+        public void Dispose()
+        {
+            IsDisposed = true;
+        }
+    }
+}

@@ -1,0 +1,105 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using DataBaseInterFace;
+using DataBaseInterFace.Model;
+using UglyToad.PdfPig;
+using Xunit;
+
+namespace QingBiaoPlugins.Tests
+{
+    /// <summary>
+    /// One of 043's report writers in the CreatePdf plug-in (PdfReports2.ReportPdfWriter.WriteSummaryPage, the
+    /// mortgage-registration certificate page), run on a made project through PdfWriting.PdfReportWriter.
+    /// </summary>
+    public class ReportWriterTests
+    {
+        /// <summary>
+        /// The writer loads simsun.ttc from the fonts folder beside the entry assembly (not in the repo). The system's
+        /// DejaVu Sans is written there as a one-font TrueType collection (its table offsets moved past the 16-byte
+        /// collection header); it has no Chinese glyphs, so only the Latin text is read back.
+        /// </summary>
+        static void EnsureTtc()
+        {
+            string fonts = Path.Combine(PluginArea.Bin, "fonts");
+            string ttc = Path.Combine(fonts, "simsun.ttc");
+            if (File.Exists(ttc)) return;
+            Directory.CreateDirectory(fonts);
+            byte[] ttf = File.ReadAllBytes("/usr/share/fonts/truetype/dejavu/DejaVuSans.ttf");
+            int tables = (ttf[4] << 8) | ttf[5];
+            for (int i = 0; i < tables; i++)
+            {
+                int at = 12 + 16 * i + 8;
+                uint offset = (uint)(ttf[at] << 24 | ttf[at + 1] << 16 | ttf[at + 2] << 8 | ttf[at + 3]) + 16;
+                ttf[at] = (byte)(offset >> 24); ttf[at + 1] = (byte)(offset >> 16); ttf[at + 2] = (byte)(offset >> 8); ttf[at + 3] = (byte)offset;
+            }
+            byte[] head = { (byte)'t', (byte)'t', (byte)'c', (byte)'f', 0, 1, 0, 0, 0, 0, 0, 1, 0, 0, 0, 16 };
+            File.WriteAllBytes(ttc, head.Concat(ttf).ToArray());
+        }
+
+        /// <summary>Runs the writer with TestConsole.exe as the entry assembly, as in the program (the test host has none).</summary>
+        static void RunInProgramDomain(string outPdf)
+        {
+            AppDomain dom = AppDomain.CreateDomain("program", null, new AppDomainSetup { ApplicationBase = PluginArea.Bin });
+            try
+            {
+                dom.ExecuteAssembly(Path.Combine(PluginArea.Bin, "TestConsole.exe"), new string[0]);
+                dom.SetData("out", outPdf);
+                dom.DoCallBack(WriteHere);
+            }
+            finally
+            {
+                AppDomain.Unload(dom);
+            }
+        }
+
+        static void WriteHere()
+        {
+            string outPdf = (string)AppDomain.CurrentDomain.GetData("out");
+            Assembly asm = Assembly.Load("Alvorio.CreatePdf_Core");
+
+            var xm = new XmData { Xmxx = new QingBiaoData(), Ztbxx = new QingBiaoData() };
+            xm.Xmxx.DicData[DicDataKey.MC] = "Harbour Road Works";
+            xm.Xmxx.DicData["sqedqssx"] = "1200";
+            xm.Ztbxx.DicData["bh"] = "ABCDEFGHIJKLMNOPQRSTUVWXYZ1234";   // 30 characters: drawn as two halves
+            xm.Ztbxx.DicData["mrdb_zzjgmc"] = "Bank";
+            xm.Ztbxx.DicData["mrdb_zzjgzh"] = "6222";
+            xm.Ztbxx.DicData["zsrkc_lxr"] = "Clerk";
+            xm.Ztbxx.DicData["zmsq"] = "";
+
+            object title = Activator.CreateInstance(asm.GetType("ReportHeaders.ReportHeaderStyle"), true);
+            title.GetType().GetProperty("Title").SetValue(title, "Certificate");
+            title.GetType().GetProperty("FontSize").SetValue(title, 16);
+            object entry = Activator.CreateInstance(asm.GetType("ReportModels.ReportEntry"), true);
+            entry.GetType().GetProperty("ReportChapter").SetValue(entry, "Certificate");
+            entry.GetType().GetProperty("ReportTitle").SetValue(entry, title);
+
+            Type writerType = asm.GetType("PdfWriting.PdfReportWriter");
+            object writer = Activator.CreateInstance(writerType, outPdf, iTextSharp.text.PageSize.A4, 36f, 36f, 36f, 36f,
+                new ClassLog(Path.GetTempPath()));
+            writerType.GetMethod("OpenDocument").Invoke(writer, null);
+            asm.GetType("PdfReports2.ReportPdfWriter").GetMethod("WriteSummaryPage", new[] { typeof(XmData), entry.GetType(), writerType })
+                .Invoke(null, new[] { xm, entry, writer });
+            writerType.GetMethod("CloseDocument").Invoke(writer, null);
+        }
+
+        [Fact]
+        public void SummaryPage_SplitsALongCertifierNumberInTwoHalves()
+        {
+            EnsureTtc();
+            string outPdf = Path.Combine(Path.GetTempPath(), "rpw_" + Guid.NewGuid().ToString("N") + ".pdf");
+
+            RunInProgramDomain(outPdf);
+
+            using (PdfDocument doc = PdfDocument.Open(outPdf))
+            {
+                string[] words = doc.GetPages().SelectMany(p => p.GetWords()).Select(w => w.Text).ToArray();
+                Assert.Contains("ABCDEFGHIJKLMNO", words);
+                Assert.Contains("PQRSTUVWXYZ1234", words);
+                Assert.DoesNotContain("ABCDEFGHIJKLMNOPQRSTUVWXYZ1234", words);
+                Assert.Contains("Harbour", words);
+            }
+        }
+    }
+}
