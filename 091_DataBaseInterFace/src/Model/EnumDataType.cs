@@ -323,6 +323,20 @@ namespace DataBaseInterFace.Model
         Ysbz, ZaoJiaYG_QTXM, Zgj, 其他项, 分部工程小计, 单价措施项目,
         单位工程_其他项目, 单位工程其他项目, 备注项, 子目, 小计, 承包人材料,
         措施_补充清单列表, 措施费汇总表, 措施费用, 暂, 清单差异项目, 表格分类,
-        货品, 费用调整
+        货品, 费用调整,
+
+        // Members of the newer model's enum that 043's report writers (built into the CreatePdf plug-in) name,
+        // added at the end so the numbers above stay as stored; no import makes records of these kinds.
+        AllData, ChangJiaTuZhi, Child, Data, Detail, DingE,
+        EnumSFPostFdlb, FBFX, Fb, Fbfx, FeiYongZu, FengBu,
+        Formula, HbTable, Info, Jggs, Jgng, Jgnl,
+        Jgqk, Jgtz, Jgys, LegendPicture, PartData, Picture,
+        Project, QD, Qd, Qr, Rcj, Rows,
+        Section, Table, Text, Title, Tjdx, Toc,
+        UnitBlock, XiangMuJi, int_string, long_string, url, 中文星期,
+        主键, 分项, 单元格, 国标中文大小写, 工程, 工程量,
+        建设项目, 开启, 措施项目, 数值型, 数字, 整型,
+        日期, 标准数字, 清标数据, 积分符号, 精确数字, 表头,
+        表格, 设备购置费, 输入控件标记, 输出控件标记, 邮箱, 附图附表
     }
 }
