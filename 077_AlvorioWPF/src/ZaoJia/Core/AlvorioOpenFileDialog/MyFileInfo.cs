@@ -1,6 +1,7 @@
 using System;
 using System.Collections.ObjectModel;
 using System.IO;
+using FileInfo = System.IO.FileInfo;
 using System.Windows.Media;
 using System.Windows.Media.Imaging;
 using Alvorio.WPF.ZaoJia.Core.CloudFunctions;
