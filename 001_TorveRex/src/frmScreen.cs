@@ -29,7 +29,6 @@ using TorveRex.Bizlogic.Service;
 using TorveRex.Pro.Base;
 using TorveRex.Pro.ProForm;
 using TorveRex.Pro.ProForm.Platform;
-using LorroLin.CheckPoint;
 using AlvorioWinLib.Common;
 using DSkin;
 using DSkin.Controls;

@@ -132,7 +132,7 @@ namespace TorveRex
                     }
                 }
                 strFilePath = strFilePath.TrimEnd(' ');
-                TBContext.OCType openModel = TBContext.OCType.Nomal;
+                TBContext.OCType openModel = TBContext.OCType.Normal;
                 string createGuid = "";
                 string zbFlie = "";
                 string dbFilePath = "";

@@ -9,7 +9,7 @@ using Alvorio.CtlSkin;
 using TalreNex.CusBases;
 using TalreNex.Entities;
 using TorveRex.Bizlogic;
-using TorveRex.Bizlogic.Golobal;
+using static TorveRex.Bizlogic.Golobal;
 using TorveRex.Bizlogic.global;
 using TorveRex.Bizlogic.Common;
 using TorveRex.Bizlogic.Profile;

@@ -3,7 +3,6 @@ using TalreNex.Template;
 using DSkin;
 using DSkin.Controls;
 using DSkin.DirectUI;
-using EpointhhSenseDotNet;
 using TorveRex.Bizlogic;
 using TorveRex.Component;
 using TorveRex.Bizlogic.Common;
@@ -2224,7 +2223,7 @@ namespace TorveRex
                 return;
             }
 
-            MessageForm ff = new MessageForm(msg);
+            AlvorioWinLib.Common.MessageForm ff = new AlvorioWinLib.Common.MessageForm(msg);
             ff.ShowDialog(this);
         }
 

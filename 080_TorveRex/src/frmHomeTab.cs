@@ -13,6 +13,7 @@ using TorveRex.Pro.Component;
 using TorveRex.Pro.ProForm;
 using TorveRex.Pro.ProForm.FileView;
 using LorroLin;
+using AlvorioWinLib.Common;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -360,7 +361,7 @@ namespace TorveRex
                         // been turned off, so it is shown.
                         File.WriteAllText(path, "");
                     }
-                    AlvorioWinLib.Common.Ini ini = new AlvorioWinLib.Common.Ini(path);
+                    TorveRex.Bizlogic.Profile.Ini ini = new TorveRex.Bizlogic.Profile.Ini(path);
                     String tip = ini.GetValue("UserSetting", "HomePageTip") + "";
                     if (String.IsNullOrEmpty(tip))
                     {
@@ -1736,14 +1737,14 @@ namespace TorveRex
 
         public bool ReadLockInfo()
         {
-            Sense5.GetSense5Key(ckFun);
+            TorveRex.Bizlogic.Sense5.GetSense5Key(ckFun);
             // A return code of 0 means success. The shell and lock numbers are then read as well,
             // and any nonzero code is logged and treated as no valid key.
-            uint lRslt = Sense5.GetDWName(ref lockDWName);
+            uint lRslt = TorveRex.Bizlogic.Sense5.GetDWName(ref lockDWName);
             //自动升级过来的软件，没有dwname信息
             if (lRslt == 0)
             {
-                lRslt = Sense5.GetNum(ref lockShellNo, ref lockLocNo);
+                lRslt = TorveRex.Bizlogic.Sense5.GetNum(ref lockShellNo, ref lockLocNo);
                 if (lRslt != 0)
                 {
                     TorveRex.Bizlogic.Golobal.Log.Info("首页读取5代锁单位名称异常，返回错误代码:" + lRslt);
@@ -1766,7 +1767,7 @@ namespace TorveRex
             string sLYDate = "";
             string sLYzDate = "";
             string sLastError = "";
-            uint nlastright = Sense5.IsVipDateOk(id, ref sLYDate, ref sLYzDate, ref sLastError);
+            uint nlastright = TorveRex.Bizlogic.Sense5.IsVipDateOk(id, ref sLYDate, ref sLYzDate, ref sLastError);
             // 检测dog是否存在可用权限
             if (nlastright == 0)
             {

@@ -43,7 +43,7 @@ namespace AlvorioWinLib.Common
         /// A new instance of <paramref name="fullClassName"/> from that assembly, made with the
         /// constructor that takes <paramref name="args"/>.
         /// </summary>
-        public static object GetFormObject(string assemblyName, string fullClassName, object[] args)
+        public static object GetFormObject(string assemblyName, string fullClassName, params object[] args)
         {
             Assembly assembly = LoadAssembly(assemblyName);
             Type type = assembly.GetType(fullClassName, true);

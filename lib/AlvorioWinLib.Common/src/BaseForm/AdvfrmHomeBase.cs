@@ -10,7 +10,7 @@ namespace AlvorioWinLib.Common.BaseForm
     /// Base of the advanced-edition main window (080's frmHomePro) (missing own class, written
     /// from it).
     /// </summary>
-    public class AdvfrmHomeBase : EpHomeBase
+    public partial class AdvfrmHomeBase : EpHomeBase
     {
         protected DSkinPanel panelTop;
         protected DSkinPanel panelTopChange;
@@ -85,6 +85,7 @@ namespace AlvorioWinLib.Common.BaseForm
             this.Controls.Add(this.panelTopChange);
             this.Controls.Add(this.panelTop);
             this.Controls.Add(this.panelSkin);
+            InitializeAddedComponent();
         }
 
         protected void frmHome_Activated(object sender, EventArgs e)

@@ -12,7 +12,7 @@ namespace AlvorioWinLib.Common.BaseForm
     /// Base of the three main windows (frmHomeBase, AdvfrmHomeBase, frmTabHomeBase) and the type
     /// the plug-in forms know their main window by (missing own class, written from its callers).
     /// </summary>
-    public class EpHomeBase : DSkin.Forms.DSkinForm
+    public partial class EpHomeBase : DSkin.Forms.DSkinForm
     {
         /// <summary>
         /// A menu-file node as a module: each attribute sets the property of the same name
@@ -136,7 +136,7 @@ namespace AlvorioWinLib.Common.BaseForm
         /// Opens the module of that code: the menu file's module when it has one, else a module
         /// with just the code (the main windows handle their built-in codes such as M_OpenFile).
         /// </summary>
-        public void OpenFormByModuleCode(string moduleCode, object[] args)
+        public void OpenFormByModuleCode(string moduleCode, params object[] args)
         {
             EpModule module = null;
             foreach (XmlNode node in ResourceHelper.ReadMenuBarXml_From_Resource().SelectNodes("/Application/EpModules/EpModule"))

@@ -9,7 +9,7 @@ namespace AlvorioWinLib.Common.BaseForm
     /// <summary>
     /// Base of the standard main window (080's frmHome) (missing own class, written from it).
     /// </summary>
-    public class frmHomeBase : EpHomeBase
+    public partial class frmHomeBase : EpHomeBase
     {
         protected DSkinPanel panelTop;
         protected DSkinPanel panelSkin;
@@ -76,6 +76,7 @@ namespace AlvorioWinLib.Common.BaseForm
             this.Controls.Add(this.panelTop);
             this.Controls.Add(this.panelSkin);
             this.Controls.Add(this.panelTipMenu);
+            InitializeAddedComponent();
         }
 
         /// <summary>Copies the window's picture to the clipboard (the screen-capture command).</summary>

@@ -12,7 +12,7 @@ namespace AlvorioWinLib.Common.BaseForm
     /// Base of the tabbed main window (080's frmHomeTab) (missing own class, written from it and
     /// from the plug-ins that drive it).
     /// </summary>
-    public class frmTabHomeBase : EpHomeBase
+    public partial class frmTabHomeBase : EpHomeBase
     {
         protected DSkinPanel panTop;
         protected DSkinPanel panControlBox;
@@ -56,6 +56,7 @@ namespace AlvorioWinLib.Common.BaseForm
             this.Controls.Add(this.mainTabControl);
             this.Controls.Add(this.panTop);
             this.FormClosed += frmTabHomeBase_FormClosed;
+            InitializeAddedComponent();
         }
 
         protected void frmTabHomeBase_FormClosed(object sender, FormClosedEventArgs e)
