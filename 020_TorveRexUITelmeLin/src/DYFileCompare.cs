@@ -14,7 +14,7 @@ namespace TorveRex.UI.TelmeLin
     /// </summary>
     public class DYFileCompare : LorroLin.ViewZBFile.DYFileCompare
     {
-        protected override void DYFileCompare_Load(object sender, EventArgs e)
+        public override void DYFileCompare_Load(object sender, EventArgs e)
         {
 
             // In a multi-section package, section codes are joined with '★'; the index of the

@@ -5,7 +5,7 @@ using TalreNex.Controls;
 using TorveRex.Bizlogic;
 using TorveRex.Bizlogic.@global;
 using TorveRex.Bizlogic.Common;
-using TorveRex.Bizlogic.Golobal;
+using static TorveRex.Bizlogic.Golobal;
 using TorveRex.Bizlogic.Helper;
 using TorveRex.Pro.Component;
 using TorveRex.Pro.Properties;

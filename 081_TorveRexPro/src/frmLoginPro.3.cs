@@ -1,7 +1,7 @@
 namespace TorveRex.Pro
 {
 	using global::TorveRex.Bizlogic.EntityPro;
-	using global::TorveRex.Bizlogic.Golobal;
+	using static global::TorveRex.Bizlogic.Golobal;
 	using global::TorveRex.Bizlogic.Helper;
 	using global::TorveRex.Bizlogic.Service;
 	using global::TorveRex.Bizlogic.Util;

@@ -3,7 +3,7 @@ using TalreNex.Controls;
 using TorveRex.Bizlogic.@global;
 using TorveRex.Bizlogic.Entity;
 using TorveRex.Bizlogic.EntityPro;
-using TorveRex.Bizlogic.Golobal;
+using static TorveRex.Bizlogic.Golobal;
 using TorveRex.Bizlogic.Helper;
 using TorveRex.Bizlogic.Manager.HeilongjiangCA;
 using TorveRex.Bizlogic.Service;
@@ -395,15 +395,6 @@ namespace TorveRex.Pro
             }
         }
         #endregion
-        #region dispose()
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && (components != null))
-            {
-                components.Dispose();
-            }
-            base.Dispose(disposing);
-        }
-        #endregion
+        // Dispose(bool): the same method stands in frmLoginPro.Designer.cs, which is built.
     }
 }

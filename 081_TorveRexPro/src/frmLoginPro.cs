@@ -9,7 +9,6 @@ using TalreNex.Controls;
 using TorveRex.Bizlogic.@global;
 using TorveRex.Bizlogic.Helper;
 using TorveRex.UI;
-using TorveRex.Pro.Control;
 using TorveRex.Pro.Helper;
 using TorveRex.Pro.Properties;
 using AlvorioWinLib.Common;
@@ -93,7 +92,7 @@ namespace TorveRex.Pro
 
         private TBFileCAContext request = null;
 
-        private System.ComponentModel.IContainer components = null;
+        // components: declared in frmLoginPro.Designer.cs.
         private DSkin.Controls.DSkinToolTip dSkinToolTip1;
         private DSkin.Controls.DSkinPanel mainPanel;
         private DSkin.Controls.DSkinPanel pnlContent;
@@ -515,6 +514,7 @@ namespace TorveRex.Pro
             Task.Run(() => RefreshQRImage());
         }
 
+#if FRMLOGINPRO_NOLOGIN_QR  // second version of RefreshQRImage; frmLoginPro.5.cs's (the CA QR code, as in frmLoginBase) is built
         private async void RefreshQRImage()
         {
             JObject jo = null;
@@ -569,6 +569,7 @@ namespace TorveRex.Pro
             }
         }
 
+#endif
         void picTime_Tick(object sender, EventArgs e)
         {
             // Each tick first checks connectivity so polling stops and a retry image is shown as

@@ -13,7 +13,7 @@ namespace Alvorio.QB.QingBiaoModel
     /// Process-wide state shared by every check step. Call InitQingBiao first; the other Init
     /// methods dereference gPro, gInfo and gSet without null checks.
     /// </summary>
-    public static class GlobalQingBiao
+    public static partial class GlobalQingBiao
     {
         private static QingBiao_User _gUser;
         private static QingBiao_Info _gInfo;

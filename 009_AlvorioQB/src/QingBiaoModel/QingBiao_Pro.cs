@@ -5,7 +5,7 @@ namespace Alvorio.QB.QingBiaoModel
     /// <summary>
     /// 内部配置信息
     /// </summary>
-    public class QingBiao_Pro
+    public partial class QingBiao_Pro
     {
         /// <summary>
         /// 清单文件路径

@@ -1,3 +1,5 @@
+using AlvorioWinLib.Common.Enum;
+
 namespace Alvorio.QB.ZLGLAdvEntity
 {
     /// <summary>

@@ -18,7 +18,7 @@ namespace TorveRex.UI.IxriRen
     /// 获取会员库信息
     /// </summary>
     [TBUI("M_GetHYInfo", true)]
-    public class GetHuiYuanInfo : LorroLin.GetHuiYuanInfo
+    public partial class GetHuiYuanInfo : LorroLin.GetHuiYuanInfo
     {
         protected override void QyXinYongInfo(XmlDocument xdoc, string strCurrDWGuid, string strCurrDWName, DB db)
         {

@@ -13,7 +13,7 @@ using System.Xml;
 namespace TorveRex.UI.IxriRen
 {
     [TBUIAttribute("M_GetHYInfo", true)]
-    public class GetHuiYuanInfo : LorroLin.GetHuiYuanInfo
+    public partial class GetHuiYuanInfo : LorroLin.GetHuiYuanInfo
     {
         #region 重写
 

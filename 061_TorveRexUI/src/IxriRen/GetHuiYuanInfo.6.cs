@@ -14,7 +14,7 @@ namespace TorveRex.UI.IxriRen
     /// 插件:获取企业会员信息
     /// </summary>
     [TBUIAttribute("M_GetHYInfo", true)]
-    public class GetHuiYuanInfo : LorroLin.GetHuiYuanInfo
+    public partial class GetHuiYuanInfo : LorroLin.GetHuiYuanInfo
     {
 
         #region 【业绩人员】

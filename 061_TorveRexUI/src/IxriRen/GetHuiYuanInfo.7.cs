@@ -11,7 +11,7 @@ using System.Data;
 namespace TorveRex.UI.IxriRen
 {
     [TBUI("M_GetHYInfo", true)]
-    public class GetHuiYuanInfo : LorroLin.GetHuiYuanInfo
+    public partial class GetHuiYuanInfo : LorroLin.GetHuiYuanInfo
     {
         /// <summary>
         /// These are the tables emptied by ClearQyinfo.

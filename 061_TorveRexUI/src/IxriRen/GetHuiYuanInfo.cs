@@ -21,7 +21,7 @@ using ComFunction = TorveRex.Bizlogic.ComFunction;
 namespace TorveRex.UI.IxriRen
 {
 	[TBUI("M_GetHYInfo", true)]
-	public class GetHuiYuanInfo : LorroLin.GetHuiYuanInfo
+	public partial class GetHuiYuanInfo : LorroLin.GetHuiYuanInfo
     {
         public override void GetHuiYuanInfo_Load(object sender, EventArgs e)
         {

@@ -1,6 +1,5 @@
 using TorveRex.Bizlogic;
 using TorveRex.Bizlogic.global;
-using TorveRex.UI.IO;
 using AlvorioWinLib.Common;
 
 namespace TorveRex.UI.IxriRen

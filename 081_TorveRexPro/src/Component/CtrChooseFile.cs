@@ -9,7 +9,7 @@ using TorveRex.Bizlogic.Helper;
 using TorveRex.Bizlogic.Common;
 using System.Data;
 using TorveRex.Pro.BSUIForm;
-using TorveRex.Bizlogic.Golobal;
+using static TorveRex.Bizlogic.Golobal;
 using TorveRex.Bizlogic.@global;
 using DSkin.TaskDialog;
 using AlvorioWinLib.Common;

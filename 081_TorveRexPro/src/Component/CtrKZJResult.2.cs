@@ -2,7 +2,7 @@ using DSkin.Controls;
 using TalreNex.Controls;
 using TorveRex.Bizlogic;
 using TorveRex.Bizlogic.@global;
-using TorveRex.Bizlogic.EntityPro.BSCheckEntity;
+using static TorveRex.Bizlogic.EntityPro.BSCheckEntity;
 using AlvorioWinLib.Common;
 using Alvorio.QB.QingBiaoModel;
 using Alvorio.ZTB.QingBiao.Common;

@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using TorveRex.Pro.Sign;
 using Alvorio.QB;
 using AlvorioWinLib.Common.Common;
-using TorveRex.Pro.Form;
 using TalreNex;
 using Alvorio.WinControls;
 using DSkin.Colorful;

@@ -1,7 +1,7 @@
 using DSkin.Controls;
 using Alvorio.QB.QingBiaoModel;
 using TorveRex.Bizlogic.@global;
-using TorveRex.Bizlogic.Golobal;
+using static TorveRex.Bizlogic.Golobal;
 using TorveRex.Bizlogic.Helper;
 using System;
 using System.Collections.Generic;

@@ -131,7 +131,7 @@ public class OneBFuctionItemT4 : DSkinUserControl
 		((DSkinLabel)lblHomeExInfo).TextRenderMode = System.Drawing.Text.TextRenderingHint.ClearTypeGridFit;
 		((Control)lblFunName).Anchor = AnchorStyles.Left;
 		lblFunName.AutoEllipsis = true;
-		((DSkinBaseControl)lblFunName).Cursor = Cursors.Hand;
+		lblFunName.Cursor = Cursors.Hand;
 		((Control)lblFunName).Font = new Font(qZdWvqGMnV(488), 18f, FontStyle.Bold, GraphicsUnit.Pixel);
 		((Control)lblFunName).ForeColor = Color.FromArgb(233, 211, 179);
 		((Control)lblFunName).Location = new Point(40, 5);
@@ -142,7 +142,7 @@ public class OneBFuctionItemT4 : DSkinUserControl
 		((DSkinLabel)lblFunName).TextAlign = ContentAlignment.MiddleLeft;
 		((Control)picFunIcon).Anchor = AnchorStyles.Left;
 		((Control)picFunIcon).BackgroundImageLayout = ImageLayout.Center;
-		((DSkinBaseControl)picFunIcon).Cursor = Cursors.Hand;
+		picFunIcon.Cursor = Cursors.Hand;
 		picFunIcon.Image = null;
 		picFunIcon.Images = new Image[1];
 		((Control)picFunIcon).Location = new Point(25, 7);
@@ -160,7 +160,7 @@ public class OneBFuctionItemT4 : DSkinUserControl
 		((Control)this).Name = qZdWvqGMnV(97772);
 		((Control)this).Padding = new Padding(20, 20, 20, 5);
 		((Control)this).Size = new Size(726, 348);
-		((Control)this).Load += OneBFuctionItemT4_Load;
+		this.Load += OneBFuctionItemT4_Load;
 		((Control)pnlContent).ResumeLayout(false);
 		((Control)pnlContent).PerformLayout();
 		((Control)this).ResumeLayout(false);

@@ -95,8 +95,8 @@ public class OneBFuctionItemT5 : DSkinUserControl
 		// The description panel's scrollbar is styled the same for every theme.
 		pnlDesc.DSkinVScrollBar.Fillet = true;
 		pnlDesc.DSkinVScrollBar.ShowArrow = false;
-		((Control)pnlDesc.DSkinVScrollBar).BackColor = Color.Transparent;
-		((Control)pnlDesc.DSkinVScrollBar).Width = 8;
+		pnlDesc.DSkinVScrollBar.BackColor = Color.Transparent;
+		pnlDesc.DSkinVScrollBar.Width = 8;
 		pnlDesc.DSkinVScrollBar.ScrollBarNormalColor = Color.FromArgb(220, 225, 234);
 		pnlDesc.DSkinVScrollBar.ScrollBarHoverColor = Color.FromArgb(13, 126, 229);
 		pnlDesc.DSkinVScrollBar.ScrollBarPressColor = Color.FromArgb(13, 126, 229);
@@ -213,7 +213,7 @@ public class OneBFuctionItemT5 : DSkinUserControl
 		((Control)pnlDesc).Size = new Size(690, 276);
 		((Control)pnlDesc).TabIndex = 8;
 		lblFunName.AutoEllipsis = true;
-		((DSkinBaseControl)lblFunName).Cursor = Cursors.Hand;
+		lblFunName.Cursor = Cursors.Hand;
 		((Control)lblFunName).Font = new Font(qZdWvqGMnV(488), 18f, FontStyle.Bold, GraphicsUnit.Pixel);
 		((Control)lblFunName).ForeColor = Color.FromArgb(51, 51, 51);
 		((Control)lblFunName).Location = new Point(49, 19);
@@ -223,7 +223,7 @@ public class OneBFuctionItemT5 : DSkinUserControl
 		((Control)lblFunName).Text = qZdWvqGMnV(97700);
 		((DSkinLabel)lblFunName).TextAlign = ContentAlignment.MiddleLeft;
 		((Control)picFunIcon).BackgroundImageLayout = ImageLayout.Center;
-		((DSkinBaseControl)picFunIcon).Cursor = Cursors.Hand;
+		picFunIcon.Cursor = Cursors.Hand;
 		picFunIcon.Image = null;
 		picFunIcon.Images = new Image[1];
 		((Control)picFunIcon).Location = new Point(23, 19);
@@ -241,7 +241,7 @@ public class OneBFuctionItemT5 : DSkinUserControl
 		((Control)this).Name = qZdWvqGMnV(97712);
 		((Control)this).Padding = new Padding(20, 20, 20, 5);
 		((Control)this).Size = new Size(766, 388);
-		((Control)this).Load += OneBFuctionItemT5_Load;
+		this.Load += OneBFuctionItemT5_Load;
 		((Control)this).SizeChanged += OneBFuctionItemT5_SizeChanged;
 		((Control)pnlContent).ResumeLayout(false);
 		((Control)pnlContent).PerformLayout();

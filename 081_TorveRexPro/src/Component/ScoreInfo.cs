@@ -25,5 +25,20 @@ namespace TorveRex.Pro.Component
         /// 行GUID
         /// </summary>
         public string RowGuid { get; set; }
+
+        // Missing members: MNCalScore binds its grid to the columns "CHK", "BDMC" and "BUTTONS",
+        // which it builds from this type's properties.
+        /// <summary>
+        /// 选中（表格复选列）
+        /// </summary>
+        public bool CHK { get; set; }
+        /// <summary>
+        /// 标段名称
+        /// </summary>
+        public string BDMC { get; set; }
+        /// <summary>
+        /// 操作列的键
+        /// </summary>
+        public string BUTTONS { get; set; }
     }
 }

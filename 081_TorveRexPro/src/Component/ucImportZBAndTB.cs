@@ -9,7 +9,7 @@ using TorveRex.Bizlogic.CheckBS;
 using TorveRex.Bizlogic.EntityPro;
 using TorveRex.Bizlogic.@global;
 using TorveRex.Bizlogic.Helper;
-using TorveRex.Bizlogic.ProcessEventArgs;
+using static TorveRex.Bizlogic.ProcessEventArgs;
 using log4net.Repository.Hierarchy;
 using Newtonsoft.Json;
 using System;

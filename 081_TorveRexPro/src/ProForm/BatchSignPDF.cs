@@ -17,8 +17,9 @@ using TorveRex.Bizlogic.@global;
 using LorroLin;
 using TorveRex.Bizlogic.EntityPro;
 using TorveRex.Bizlogic;
-using TorveRex.Bizlogic.ProcessEventArgs;
-using TorveRex.Bizlogic.Golobal;
+using static TorveRex.Bizlogic.ProcessEventArgs;
+using static TorveRex.Bizlogic.Golobal;
+using LinkLabel = System.Windows.Forms.LinkLabel;
 
 namespace TorveRex.Pro.ProForm
 {

@@ -18,7 +18,7 @@ using TorveRex.Bizlogic;
 using TorveRex.Pro.Component;
 using TorveRex.Bizlogic.Profile;
 using TalreNex.Entities;
-using TorveRex.Bizlogic.Golobal;
+using static TorveRex.Bizlogic.Golobal;
 using AlvorioWinLib.Common.Enum;
 using AlvorioWinLib.Common;
 using LorroLin.Component;

@@ -2,7 +2,7 @@ using DSkin;
 using DSkin.Controls;
 using TalreNex.Controls;
 using TorveRex.Bizlogic.@global;
-using TorveRex.Bizlogic.Golobal;
+using static TorveRex.Bizlogic.Golobal;
 using TorveRex.Bizlogic.Profile;
 using TorveRex.Bizlogic.subForm;
 using TorveRex.Pro.UCPro;

@@ -15,7 +15,7 @@ using AlvorioWinLib.Common;
 using Alvorio.ZTBIntelligentEvaluation.Common;
 using TorveRex.Bizlogic.Helper;
 using System.Drawing.Drawing2D;
-using TorveRex.Bizlogic.Golobal;
+using static TorveRex.Bizlogic.Golobal;
 
 namespace TorveRex.Pro.ProForm
 {

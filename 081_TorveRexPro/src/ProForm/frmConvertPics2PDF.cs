@@ -20,6 +20,7 @@ using System.Drawing;
 using System.Drawing.Text;
 using System.IO;
 using System.Windows.Forms;
+using ComFunction = TorveRex.Bizlogic.ComFunction;
 
 namespace TorveRex.Pro.ProForm
 {

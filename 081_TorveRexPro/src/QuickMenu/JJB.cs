@@ -3,7 +3,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Windows.Forms;
 using Alvorio.QB.ZLGLCommon;
-using TorveRex.Bizlogic.Golobal;
+using static TorveRex.Bizlogic.Golobal;
 using TorveRex.Bizlogic.Helper;
 using TorveRex.Pro.ProForm;
 using AlvorioWinLib.Common;

@@ -32,6 +32,8 @@ namespace TorveRex.Bizlogic.Common
             {"保证金金额","ybz_price" },
             {"保函受益人","beneficiary"}
         };
+        /// <summary>Shown when a payment field the order needs is empty.</summary>
+        public static string BaseErrText3 = "保证金缴纳信息不完整，请先在工程信息中填写完整！";
         static GlobalVariable()
         {
         }

@@ -29,6 +29,28 @@ namespace TorveRex.Bizlogic.Common
             Thread.CurrentThread.CurrentUICulture = ci;
         }
 
+        /// <summary>
+        /// Folder of the automatic project backups: app setting AutoSavePath, else
+        /// "My Documents\<SysName or area>\AutoSave" (older callers: getAutoSavePath).
+        /// </summary>
+        public static string GetAutoSavePath()
+        {
+            string path = System.Configuration.ConfigurationManager.AppSettings["AutoSavePath"];
+            if (!string.IsNullOrEmpty(path))
+            {
+                return path;
+            }
+            string name = global.BasicDB.Instance.SysName;
+            if (string.IsNullOrEmpty(name)) name = global.BasicDB.Instance.SoftWareArea;
+            if (string.IsNullOrEmpty(name)) name = "TorveRex";
+            return System.IO.Path.Combine(System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments), ComFunction.ReplaceFileName(name)), "AutoSave");
+        }
+
+        public static string getAutoSavePath()
+        {
+            return GetAutoSavePath();
+        }
+
         /// <summary>Text of a UI string key in the current language; the key itself when no table holds it.</summary>
         public static string GetString(string key)
         {

@@ -83,6 +83,63 @@ namespace TorveRex.Bizlogic.@global
         public bool IsShowHideRisk { get; set; }
         public bool IsNoShowBindComReadCA { get; set; }
         public bool NoNeedImportAttachment { get; set; }
+        /// <summary>PDF open type for the H5 signing page (empty: PdfOpenType).</summary>
+        public string InitH5PdfOpenType { get; set; }
+        /// <summary>Word files may be converted without Office installed.</summary>
+        public bool EnableAsposeConvert { get; set; }
+        /// <summary>Member-service method that lists the companies (empty: "GetAllQy").</summary>
+        public string GetAllQyFunName { get; set; }
+
+        /// <summary>
+        /// File filter of a module (DisplayType) for a template: column FileFilter of AllowFBList's row
+        /// FBCode = template code, entries "DisplayType:filter" separated by ';;' or one filter for all.
+        /// Empty when not configured (the caller keeps its own filter).
+        /// </summary>
+        public string GetFileFilter(string useZBTempCode, string displayType)
+        {
+            if (string.IsNullOrEmpty(useZBTempCode) || string.IsNullOrEmpty(FilePath) || !System.IO.File.Exists(FilePath) || !TableExists("AllowFBList"))
+            {
+                return "";
+            }
+            System.Data.DataTable dt = Query("select * from AllowFBList where FBCode=@key", useZBTempCode);
+            if (dt.Rows.Count == 0 || !dt.Columns.Contains("FileFilter"))
+            {
+                return "";
+            }
+            string text = System.Convert.ToString(dt.Rows[0]["FileFilter"]);
+            if (!text.Contains(":"))
+            {
+                return text;
+            }
+            foreach (string item in text.Split(new string[] { ";;" }, System.StringSplitOptions.RemoveEmptyEntries))
+            {
+                int i = item.IndexOf(':');
+                if (i > 0 && item.Substring(0, i) == displayType)
+                {
+                    return item.Substring(i + 1);
+                }
+            }
+            return "";
+        }
+
+        /// <summary>
+        /// Code of the detection tool (its folder under the detection install path) for an area name:
+        /// column DetectionToolCode of BasicDB.db3's DQBasicInfo row SoftWare = area name; empty when
+        /// the area has none.
+        /// </summary>
+        public static string GetDetectionToolCodeByAreaName(string areaName)
+        {
+            if (string.IsNullOrEmpty(areaName) || string.IsNullOrEmpty(Instance.FilePath) || !System.IO.File.Exists(Instance.FilePath))
+            {
+                return "";
+            }
+            System.Data.DataTable dt = Instance.Query("select * from DQBasicInfo where SoftWare=@key", areaName);
+            if (dt.Rows.Count == 0 || !dt.Columns.Contains("DetectionToolCode"))
+            {
+                return "";
+            }
+            return System.Convert.ToString(dt.Rows[0]["DetectionToolCode"]);
+        }
     }
 
     /// <summary>App-setting key names of the guarantee (BaoHan) service.</summary>

@@ -420,6 +420,114 @@ namespace TorveRex.Bizlogic
             return Alvorio.QB.ZLGLAdvBizlogic.ComFunction.InvokeWebService(url, className, methodName, args);
         }
 
+        /// <summary>Sets the widths of grid columns: key column index, value width.</summary>
+        public static void SetGridListColumnsWidth(DSkin.Controls.DSkinGridList grid, Dictionary<int, int> columnWidths)
+        {
+            foreach (KeyValuePair<int, int> item in columnWidths)
+            {
+                if (item.Key >= 0 && item.Key < grid.Columns.Count)
+                {
+                    grid.Columns[item.Key].Width = item.Value;
+                }
+            }
+        }
+
+        /// <summary>Shows the full text of a clicked grid cell as a tool tip (long texts are cut in the cells).</summary>
+        public static void SetGridListToolTip(DSkin.Controls.DSkinGridList grid)
+        {
+            System.Windows.Forms.ToolTip tip = new System.Windows.Forms.ToolTip();
+            grid.ItemClick += (sender, e) =>
+            {
+                if (e.Item == null || e.CellIndex < 0 || e.CellIndex >= e.Item.Cells.Count) return;
+                object value = e.Item.Cells[e.CellIndex].Value;
+                tip.SetToolTip(grid, value == null ? "" : value.ToString());
+            };
+        }
+
+        /// <summary>
+        /// Writes the picture of an img tag (src: a file path or a data:image Base64 address) scaled to
+        /// the tag's width (pixels, "px" allowed; height kept in proportion) into a temp PNG file and
+        /// returns that file's path; the src unchanged when the picture can't be read.
+        /// </summary>
+        public static string ConvertHtmlControl(string width, string imgHtml, string src)
+        {
+            try
+            {
+                int w;
+                if (!int.TryParse(width.Replace("px", "").Replace(";", "").Trim(), out w) || w <= 0) return src;
+                System.Drawing.Image img;
+                if (src.StartsWith("data:image", StringComparison.OrdinalIgnoreCase))
+                {
+                    byte[] data = Convert.FromBase64String(src.Substring(src.IndexOf(',') + 1));
+                    img = System.Drawing.Image.FromStream(new MemoryStream(data));
+                }
+                else
+                {
+                    string file = src.StartsWith("file:///", StringComparison.OrdinalIgnoreCase) ? src.Substring(8) : src;
+                    if (!File.Exists(file)) return src;
+                    img = System.Drawing.Image.FromFile(file);
+                }
+                using (img)
+                {
+                    int h = Math.Max(1, img.Height * w / Math.Max(1, img.Width));
+                    string target = Path.Combine(GetSysTempDir(), Guid.NewGuid().ToString("N") + ".png");
+                    using (System.Drawing.Bitmap bmp = new System.Drawing.Bitmap(img, w, h))
+                    {
+                        bmp.Save(target, System.Drawing.Imaging.ImageFormat.Png);
+                    }
+                    return target;
+                }
+            }
+            catch (Exception ex)
+            {
+                Golobal.Log.Error("图片转换出错", ex);
+                return src;
+            }
+        }
+
+        /// <summary>True when the file is a picture that can be read.</summary>
+        public static bool IsImgOK(string fileName)
+        {
+            try
+            {
+                using (System.Drawing.Image img = System.Drawing.Image.FromFile(fileName))
+                {
+                    return img.Width > 0 && img.Height > 0;
+                }
+            }
+            catch
+            {
+                return false;
+            }
+        }
+
+        /// <summary>The file's bytes.</summary>
+        public static byte[] ConvertFileToByte(string path)
+        {
+            return File.ReadAllBytes(path);
+        }
+
+        /// <summary>Writes the rest of a stream into a file (replaced when present).</summary>
+        public static void FileStreamToFile(Stream stream, string fileName)
+        {
+            using (FileStream fs = new FileStream(fileName, FileMode.Create, FileAccess.Write))
+            {
+                stream.CopyTo(fs);
+            }
+        }
+
+        /// <summary>
+        /// Check code sent with member-service calls: upper-case SHA-1 hex of the UTF-8 text (the
+        /// service's own algorithm is not in the sources).
+        /// </summary>
+        public static string GetValidateCode(string str)
+        {
+            using (SHA1 sha = SHA1.Create())
+            {
+                return Hex(sha.ComputeHash(Encoding.UTF8.GetBytes(str ?? ""))).ToUpperInvariant();
+            }
+        }
+
 
 
     }

@@ -1,6 +1,5 @@
 // TBContext members whose types are in files not yet built (see the project's Compile Remove list):
-// CheckBSManage (needs its missing bases), FunctionContext (needs the missing TBQDBase) and
-// ProjectFileInfo (its fragments need the missing global.ZBFileInfo and Entities.ProjectInfor).
+// CheckBSManage (needs its missing bases) and FunctionContext (needs the missing TBQDBase).
 using TorveRex.Bizlogic.CheckBS;
 
 namespace TorveRex.Bizlogic.@global
@@ -22,26 +21,6 @@ namespace TorveRex.Bizlogic.@global
         }
         CheckBSManage m_CheckBSManage;
 
-
-        /// <summary>The open project (null when none is open).</summary>
-        public ProjectFileInfo ProjectFileInfo { get; set; }
-
-        /// <summary>Whether the bill of quantities can be exported.</summary>
-        public virtual bool CanExpQD
-        {
-            get { return IsOpened && ProjectFileInfo != null && ProjectFileInfo.CurrentProject != null; }
-            set { FirePropertyChanging(); }
-        }
-
-        /// <summary>Administrative-division code of the open project, else the configured one.</summary>
-        public string GetXiaQuCode()
-        {
-            if (ProjectFileInfo != null && ProjectFileInfo.CurrentProject != null && !string.IsNullOrEmpty(ProjectFileInfo.CurrentProject.XiaQuCode))
-            {
-                return ProjectFileInfo.CurrentProject.XiaQuCode;
-            }
-            return BasicDB.XiaQuCode;
-        }
 
         /// <summary>Function contexts by function code ("Default" is the program's own).</summary>
         public FunctionContext FuncContext

@@ -75,8 +75,10 @@ namespace TorveRex.Bizlogic.@global
             set { m_Instance = value; }
         }
 
-        /// <summary>Plug-in form/runner types by [TBUI] DisplayType (filled by the splash's DLL scan).</summary>
-        public static Dictionary<string, Type> FormTypelst = new Dictionary<string, Type>();
+        /// <summary>Plug-in form/runner types by [TBUI] DisplayType (filled by the splash's DLL scan);
+        /// one table for the program, reached through any context.</summary>
+        public Dictionary<string, Type> FormTypelst { get { return m_FormTypelst; } }
+        static readonly Dictionary<string, Type> m_FormTypelst = new Dictionary<string, Type>();
 
         /// <summary>Theme types from TorveRex.Resource DLLs (key "HomeDeskCtl").</summary>
         public static Dictionary<string, Type> ThemeTypelst = new Dictionary<string, Type>();

@@ -107,6 +107,12 @@ namespace DSkin.Controls
             get { return Cell == null ? null : Cell.Value; }
             set { if (Cell != null) Cell.Value = value; }
         }
+
+        /// <summary>Whether the template takes the focus when clicked (061's NumericTemplate/TxtTemplate set it).</summary>
+        public bool CanFocus { get; set; }
+
+        /// <summary>Whether the template draws a border (061's TxtTemplate turns it off).</summary>
+        public bool ShowBorder { get; set; }
     }
 
     public class DSkinGridListCellTemplate : DSkinGirdListCellTemplate { }

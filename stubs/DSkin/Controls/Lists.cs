@@ -358,5 +358,5 @@ namespace DSkin.Controls
     public class DSkinListItemTemplate : DuiBaseControl { }
 
     /// <summary>An item of DSkin's dynamic list box.</summary>
-    public class DSkinDynamicListBoxItem : DuiBaseControl { }
+    public class DSkinDynamicListBoxItem : DuiButton { }
 }

@@ -251,7 +251,7 @@ namespace DSkin.DirectUI
         public Color ScrollBarHoverColor { get; set; }
         public Color ScrollBarPressColor { get; set; }
         public Padding ScrollBarPartitionWidth { get; set; }
-        public Padding ScrollBarPadding { get; set; }
+        public int ScrollBarPadding { get; set; }
         public int ScrollBarLenght { get; set; }
         public Color ArrowNormalColor { get; set; }
         public Color ArrowHoverColor { get; set; }

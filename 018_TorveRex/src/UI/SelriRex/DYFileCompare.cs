@@ -23,7 +23,7 @@ namespace TorveRex.UI.SelriRex
 {
     public class DYFileCompare : LorroLin.ViewZBFile.DYFileCompare
     {
-        protected override void DYFileCompare_Load(object sender, EventArgs e)
+        public override void DYFileCompare_Load(object sender, EventArgs e)
         {
             //判断招标分包号
             #region 判断招标分包号和标段编码

@@ -1,9 +1,5 @@
-using TorveRex.Bizlogic.Conversion;
-using TorveRex.Bizlogic.BasicBag.Security;
 using System.Windows.Forms;
-using TorveRex.Bizlogic.Data;
-using TorveRex.Bizlogic.Golobal;
-using TorveRex.Bizlogic.XmlCheck;
+using static TorveRex.Bizlogic.Golobal;
 using System.Security.Cryptography.X509Certificates;
 using System.Security.Cryptography;
 

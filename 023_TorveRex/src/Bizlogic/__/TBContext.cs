@@ -1,4 +1,3 @@
-using Alvorio.Data.DataAccess;
 using System.Windows.Forms;
 
 namespace TorveRex.Bizlogic.广西

@@ -1,9 +1,7 @@
 using AlvorioWinLib.Common;
-using TorveRex.Tool.FormatUtil;
 using System;
 using System.Data;
 using System.Windows.Forms;
-using TBCZTool.Tool.DataBaseOperation;
 using TorveRex.UI;
 
 namespace TorveRex.UI.FenreVik

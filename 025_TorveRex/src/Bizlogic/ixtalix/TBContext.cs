@@ -1,11 +1,9 @@
 using TorveRex.Bizlogic;
-using TorveRex.Bizlogic.@class;
 using TorveRex.Bizlogic.Common;
 using TorveRex.Bizlogic.@global;
-using TorveRex.Bizlogic.Golobal;
+using static TorveRex.Bizlogic.Golobal;
 using AlvorioWinLib.Common;
 using LorroLin;
-using TorveRex.UI.DQHubei.ZtbFileExternalProxyExt;
 
 namespace TorveRex.Bizlogic.ixtalix
 {

@@ -24,7 +24,7 @@ namespace TorveRex.UI.MIREVEX
         /// project's tender package, then greys nothing out: every row whose ChangeDesc is not "不变"
         /// is painted red in the grid.
         /// </summary>
-        protected override void DYFileCompare_Load(object sender, EventArgs e)
+        public override void DYFileCompare_Load(object sender, EventArgs e)
         {
             if (!string.IsNullOrEmpty(base.TBContext.ProjectFileInfo.CurrentProject.GCBH))
             {

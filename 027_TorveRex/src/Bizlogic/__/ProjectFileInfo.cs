@@ -6,7 +6,7 @@ using System.Web.Services;
 using System.Xml;
 using System.Xml.Serialization;
 using TorveRex.Bizlogic.@global;
-using TorveRex.Bizlogic.Golobal;
+using static TorveRex.Bizlogic.Golobal;
 using Alvorio.Data;
 using AlvorioWinLib.Common;
 using System.Data;

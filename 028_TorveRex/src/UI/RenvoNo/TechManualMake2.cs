@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Windows.Forms;
 using TorveRex.Bizlogic;
-using TorveRex.Bizlogic.Golobal;
+using static TorveRex.Bizlogic.Golobal;
 using TorveRex.UI.Tech;
 using TorveRex.Bizlogic.Common;
 using Alvorio.Data.LocalDatabase;

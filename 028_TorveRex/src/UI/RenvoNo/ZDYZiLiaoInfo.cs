@@ -5,7 +5,7 @@ using System.Windows.Forms;
 using System.IO;
 using TorveRex.DoOperation;
 using Alvorio.Data.LocalDatabase;
-using TorveRex.Bizlogic.Golobal;
+using static TorveRex.Bizlogic.Golobal;
 
 namespace TorveRex.UI.RenvoNo
 {

@@ -6,7 +6,7 @@ using System.Windows.Forms;
 using TorveRex.Bizlogic;
 using TorveRex.Bizlogic.Common;
 using System.Linq;
-using TorveRex.Bizlogic.Golobal;
+using static TorveRex.Bizlogic.Golobal;
 
 namespace TorveRex.UI.RenvoNo
 {

@@ -1,7 +1,7 @@
 using DSkin;
 using TorveRex.Bizlogic.Common;
 using TorveRex.Bizlogic;
-using TorveRex.Bizlogic.Golobal;
+using static TorveRex.Bizlogic.Golobal;
 using AlvorioWinLib.Common;
 using System;
 using System.Collections.Generic;

@@ -14,7 +14,7 @@ using TorveRex.Bizlogic.Entities;
 using NorvoBex;
 using Microsoft.Win32;
 using TorveRex.UI.DQSytaVik;
-using Golobal;
+using static TorveRex.Bizlogic.Golobal;
 
 namespace TorveRex.Bizlogic.alreto
 {

@@ -1,4 +1,5 @@
 using System;
+using TorveRex.UI.MibeZo;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Data;

@@ -1,7 +1,7 @@
 using Alvorio.Data;
 using TorveRex.UI.GenBiaoShu;
 using TorveRex.Bizlogic;
-using TorveRex.Bizlogic.ProcessEventArgs;
+using static TorveRex.Bizlogic.ProcessEventArgs;
 using System;
 using System.Data;
 using System.Drawing;

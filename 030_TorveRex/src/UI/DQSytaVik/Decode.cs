@@ -1,4 +1,5 @@
 using System;
+using TorveRex.UI.MibeZo;
 using TorveRex.Bizlogic;
 using System.IO;
 using AlvorioWinLib.Common;

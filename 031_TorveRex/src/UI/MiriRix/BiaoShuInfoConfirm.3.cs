@@ -11,7 +11,7 @@ namespace TorveRex.UI.MiriRix
 	/// Regional override of the bid-document confirmation dialog; branches are tried in order and
 	/// any region or template not matched falls back to the base class behaviour.
 	/// </summary>
-	public class BiaoShuInfoConfirm : TorveRex.UI.GenBiaoShu.BiaoShuInfoConfirm
+	public partial class BiaoShuInfoConfirm : TorveRex.UI.GenBiaoShu.BiaoShuInfoConfirm
 	{
 		/// <summary>
 		/// Every branch either shows its messages and returns, leaving DialogResult unset so the

@@ -16,7 +16,7 @@ namespace TorveRex.UI.MiriRix
   /// A false result blocks it, and each false path first shows a message, apart from a few bare
   /// `return false` exits.
   /// </summary>
-  public class BiaoShuInfoConfirm : TorveRex.UI.GenBiaoShu.BiaoShuInfoConfirm
+  public partial class BiaoShuInfoConfirm : TorveRex.UI.GenBiaoShu.BiaoShuInfoConfirm
   {
     /// <summary>
     /// Region branches are tested top to bottom and the first match wins, so order matters.

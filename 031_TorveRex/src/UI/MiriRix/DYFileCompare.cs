@@ -21,7 +21,7 @@ namespace TorveRex.UI.MiriRix
         /// documents marked unchanged, added, modified or deleted by comparing the clarification
         /// file with the current template.
         /// </summary>
-        protected override void DYFileCompare_Load(object sender, EventArgs e)
+        public override void DYFileCompare_Load(object sender, EventArgs e)
         {
             if (TBContext.DQInfo == "DQShaoXing" || TBContext.DQInfo == "DQYueCheng")
             {

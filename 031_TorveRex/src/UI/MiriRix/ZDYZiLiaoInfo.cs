@@ -11,7 +11,7 @@ using AlvorioWinLib.Common.Entity;
 using TorveRex.Bizlogic;
 using TorveRex.Bizlogic.Common;
 using TorveRex.Bizlogic.BusinessObject;
-using TorveRex.Bizlogic.Golobal;
+using static TorveRex.Bizlogic.Golobal;
 using TorveRex.UI.HyZhiLiao;
 using System.Collections.ObjectModel;
 using System.IO;

@@ -10,7 +10,7 @@ using System.Windows.Forms;
 using System.Xml;
 using TorveRex.Bizlogic;
 using TorveRex.Bizlogic.@global;
-using TorveRex.Bizlogic.ProcessEventArgs;
+using static TorveRex.Bizlogic.ProcessEventArgs;
 using TorveRex.UI.GenBiaoShu;
 using Alvorio.Data;
 using Alvorio.ZTB.Core;

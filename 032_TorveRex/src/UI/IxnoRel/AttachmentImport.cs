@@ -12,7 +12,7 @@ using System.Data;
 using Alvorio.Data;
 using System.IO;
 using Alvorio;
-using TorveRex.Bizlogic.Golobal;
+using static TorveRex.Bizlogic.Golobal;
 using System.Globalization;
 using TorveRex.Bizlogic;
 using AlvorioWinLib.Common;

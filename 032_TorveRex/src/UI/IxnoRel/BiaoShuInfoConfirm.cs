@@ -9,7 +9,7 @@ using TorveRex.Bizlogic.Common;
 using System.Data;
 using System.Xml;
 using System.Runtime.InteropServices;
-using TorveRex.Bizlogic.Golobal;
+using static TorveRex.Bizlogic.Golobal;
 using TorveRex.Bizlogic;
 using System.Linq;
 

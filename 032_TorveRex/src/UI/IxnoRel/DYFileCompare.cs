@@ -8,7 +8,7 @@ using AlvorioWinLib.Common;
 using TorveRex.UI;
 using TalreNex.Controls;
 using Alvorio.Data;
-using TorveRex.Bizlogic.Golobal;
+using static TorveRex.Bizlogic.Golobal;
 using System.IO;
 using TorveRex.UI.ImportBiaoduan;
 using TorveRex.UI.WordShow;

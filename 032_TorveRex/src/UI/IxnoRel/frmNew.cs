@@ -7,7 +7,7 @@ using AlvorioWinLib.Common;
 using System.Data.OleDb;
 using System.Data;
 using TorveRex.Bizlogic;
-using TorveRex.Bizlogic.Golobal;
+using static TorveRex.Bizlogic.Golobal;
 using Microsoft.Practices.EnterpriseLibrary.Data;
 using TorveRex.UI;
 using TorveRex.UI.ImportBiaoduan;

@@ -27,7 +27,7 @@ namespace TorveRex.UI.MibeZo
         /// builds the same five-column change list (a sixth, FileLX, in the DQ_ZTWZGJZB branch),
         /// binds it to the grid and stores it in tbfilelst.
         /// </summary>
-        protected override void DYFileCompare_Load(object sender, EventArgs e)
+        public override void DYFileCompare_Load(object sender, EventArgs e)
         {
             if (base.TBContext.ProjectFileInfo.CurrentProject.AreaName == "DQ_GuYuan")
             {

@@ -1,7 +1,7 @@
 using NorvoBex;
 using TorveRex.Bizlogic;
 using TorveRex.Bizlogic.Common;
-using TorveRex.Bizlogic.Golobal;
+using static TorveRex.Bizlogic.Golobal;
 using TorveRex.Bizlogic.@global;
 using TorveRex.UI.WordShow;
 using AlvorioWinLib.Common;

@@ -1,7 +1,7 @@
 using Alvorio.CtlSkin;
 using TorveRex.Bizlogic;
 using TorveRex.Bizlogic.Common;
-using TorveRex.Bizlogic.Golobal;
+using static TorveRex.Bizlogic.Golobal;
 using Microsoft.Practices.EnterpriseLibrary.Data;
 using System;
 using System.Collections;

@@ -10,7 +10,7 @@ using System.Drawing.Design;
 using TorveRex.Bizlogic;
 using TorveRex.Bizlogic.Common;
 using TorveRex.Bizlogic.@global;
-using TorveRex.Bizlogic.Golobal;
+using static TorveRex.Bizlogic.Golobal;
 using System.IO;
 
 namespace TorveRex.UI.MibeZo

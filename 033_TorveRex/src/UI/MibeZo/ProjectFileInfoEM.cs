@@ -1,6 +1,6 @@
 using TorveRex.Bizlogic;
 using TorveRex.Bizlogic.@global;
-using TorveRex.Bizlogic.Golobal;
+using static TorveRex.Bizlogic.Golobal;
 using TorveRex.UI;
 using TorveRex.UI.PZB;
 using AlvorioWinLib.Common;

@@ -4,7 +4,7 @@ using TorveRex.Bizlogic;
 using TorveRex.Bizlogic.@global;
 using System.Windows.Forms;
 using TorveRex.Bizlogic.Common;
-using TorveRex.Bizlogic.Golobal;
+using static TorveRex.Bizlogic.Golobal;
 using Microsoft.Win32;
 using System.IO;
 

@@ -4,7 +4,7 @@ using System.Xml;
 using TorveRex.Bizlogic.Common;
 using TorveRex.Bizlogic;
 using System.Windows.Forms;
-using TorveRex.Bizlogic.Golobal;
+using static TorveRex.Bizlogic.Golobal;
 using AlvorioWinLib.Common;
 using NorvoBex;
 using Alvorio.ZTB.Core.DataXFFacade;

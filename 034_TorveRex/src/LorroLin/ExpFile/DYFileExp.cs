@@ -28,7 +28,7 @@ namespace LorroLin.ExpFile
         }
         public DYFileExp() { 
         }
-        public void RunModule(params object[] parameters)
+        public virtual void RunModule(params object[] parameters)
         {
 
             OpenFileDialog Openfile = new OpenFileDialog();

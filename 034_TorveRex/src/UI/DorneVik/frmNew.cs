@@ -4,7 +4,7 @@ using System.IO;
 using System.Windows.Forms;
 using TorveRex.Bizlogic;
 using TorveRex.Bizlogic.@global;
-using TorveRex.Bizlogic.Golobal;
+using static TorveRex.Bizlogic.Golobal;
 using AlvorioWinLib.Common;
 using System.Drawing;
 

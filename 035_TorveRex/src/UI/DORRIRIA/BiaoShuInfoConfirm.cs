@@ -12,7 +12,7 @@ using TorveRex.Bizlogic;
 using TorveRex.Bizlogic.BLL.Basedata;
 using TorveRex.Bizlogic.BLL.TemplateUse;
 using TorveRex.Bizlogic.Model;
-using TorveRex.Bizlogic.Golobal;
+using static TorveRex.Bizlogic.Golobal;
 using AlvorioWinLib.Common;
 using System.Xml.Serialization;
 using TorveRex.UI.GenBiaoShu;

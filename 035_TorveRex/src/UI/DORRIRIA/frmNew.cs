@@ -2,7 +2,7 @@ using TorveRex.Bizlogic;
 using TorveRex.Bizlogic.@global;
 using TorveRex.Bizlogic.Common;
 using TorveRex.Bizlogic.DAL;
-using TorveRex.Bizlogic.Golobal;
+using static TorveRex.Bizlogic.Golobal;
 using TorveRex.Bizlogic.Profile;
 using LorroLin;
 using AlvorioWinLib.Common.Entity;

@@ -1,4 +1,4 @@
-using TorveRex.Bizlogic.Golobal;
+using static TorveRex.Bizlogic.Golobal;
 
 namespace TorveRex.UI.IxriRen.NewMockCalScore
 {

@@ -1,4 +1,4 @@
-using TorveRex.Bizlogic.EntityPro.BSCheckEntity;
+using static TorveRex.Bizlogic.EntityPro.BSCheckEntity;
 using System.Collections.Generic;
 
 namespace TorveRex.Pro.Component.QingBiao

@@ -2,7 +2,7 @@ using DSkin;
 using DSkin.Controls;
 using DSkin.DirectUI;
 using AlvorioPublic;
-using TorveRex.Bizlogic.EntityPro.BSCheckEntity;
+using static TorveRex.Bizlogic.EntityPro.BSCheckEntity;
 using AlvorioWinLib.Common;
 using System;
 using System.Collections.Generic;

@@ -5,7 +5,7 @@ using TorveRex.Bizlogic;
 using TorveRex.Bizlogic.@global;
 using TorveRex.Bizlogic.Common;
 using TorveRex.Bizlogic.Helper;
-using TorveRex.Bizlogic.ProcessEventArgs;
+using static TorveRex.Bizlogic.ProcessEventArgs;
 using TorveRex.Pro.ProForm.ZiLiao;
 using AlvorioWinLib.Common;
 using Newtonsoft.Json;

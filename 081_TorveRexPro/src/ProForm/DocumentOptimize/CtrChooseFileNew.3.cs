@@ -19,6 +19,7 @@ using System.Text;
 using System.Windows.Forms;
 using TorveRex.UI.AutoMsg;
 using Alvorio.ZTB.QingBiao;
+using AlvorioWinLib.Common;
 
 namespace TorveRex.Pro.ProForm.DocumentOptimize
 {

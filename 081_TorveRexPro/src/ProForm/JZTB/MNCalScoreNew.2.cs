@@ -6,7 +6,7 @@ using TorveRex.Bizlogic;
 using TorveRex.Bizlogic.EntityPro;
 using AlvorioWinLib.Common;
 using O2S.Components.PDFRender4NET;
-using TorveRex.Bizlogic.EntityPro.PlatformPBBFEntity;
+using static TorveRex.Bizlogic.EntityPro.PlatformPBBFEntity;
 using TorveRex.Pro.Component;
 using TorveRex.Pro.Component.Platform;
 using System.Drawing;
@@ -32,6 +32,7 @@ using TorveRex.UI.ConfigForm;
 using Alvorio.AppSignature;
 using Alvorio.Minonor.Api;
 using Alvorio.ZTB.QingBiao;
+using ComFunction = TorveRex.Bizlogic.ComFunction;
 
 namespace TorveRex.Pro.ProForm.JZTB
 {

@@ -5,7 +5,7 @@ using TalreNex.Controls;
 using TorveRex.Bizlogic;
 using TorveRex.Bizlogic.@global;
 using TorveRex.Bizlogic.Common;
-using TorveRex.Bizlogic.EntityPro.PlatformPBBFEntity;
+using static TorveRex.Bizlogic.EntityPro.PlatformPBBFEntity;
 using TorveRex.Pro.Commond.Helper;
 using TorveRex.Pro.Commond.Min;
 using TorveRex.Pro.Component;

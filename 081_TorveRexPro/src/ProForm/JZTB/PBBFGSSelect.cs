@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using TorveRex.Bizlogic.EntityPro.PlatformPBBFEntity;
+using static TorveRex.Bizlogic.EntityPro.PlatformPBBFEntity;
 using AlvorioWinLib.Common;
 using TorveRex.Bizlogic.MyCommon.JZTB;
 

@@ -25,9 +25,8 @@ namespace TorveRex.Bizlogic.lorvenia
     /// <summary>
     /// 标书信息确认
     /// </summary>
-    [System.Runtime.InteropServices.ComVisible(true)]
 
-    public class BiaoShuInfoConfirm : TorveRex.UI.GenBiaoShu.BiaoShuInfoConfirm
+    public partial class BiaoShuInfoConfirm : TorveRex.UI.GenBiaoShu.BiaoShuInfoConfirm
     {
         /// <summary>
         /// 重写页面加载方法

@@ -19,8 +19,7 @@ using TorveRex.UI.IxriRen;
 namespace TorveRex.Bizlogic.lorvenia
 {
     //标书信息确认界面与基类不同时启用的类
-    [ComVisible(true)]
-    public class BiaoShuInfoConfirm : TorveRex.UI.GenBiaoShu.BiaoShuInfoConfirm
+    public partial class BiaoShuInfoConfirm : TorveRex.UI.GenBiaoShu.BiaoShuInfoConfirm
     {
         /// <summary>
         /// Runs the staged checks on the confirmed bid details. Every check that fails returns

@@ -6,7 +6,7 @@ using TorveRex.UI.GenBiaoShu;
 namespace TorveRex.Bizlogic.lorvenia
 {
     [System.Runtime.InteropServices.ComVisible(true)]
-    public  class BiaoShuInfoConfirm : TorveRex.UI.GenBiaoShu.BiaoShuInfoConfirm
+    public partial class BiaoShuInfoConfirm : TorveRex.UI.GenBiaoShu.BiaoShuInfoConfirm
     {
 
         public DataView GetKaiBiaoInfo(string Area,string DQInfo,string BDType, string XMType, string UseZBTempCode = "", @global.BasicDB.CompareType compareType = @global.BasicDB.CompareType.不限)

@@ -6,7 +6,7 @@ using TorveRex.Bizlogic;
 using TorveRex.Bizlogic.CheckBS;
 using TorveRex.Bizlogic.EntityPro;
 using TorveRex.Bizlogic.@global;
-using TorveRex.Bizlogic.Golobal;
+using static TorveRex.Bizlogic.Golobal;
 using TorveRex.Bizlogic.Helper;
 using TorveRex.Pro.Component;
 using TorveRex.Pro.Component.QingBiao;
