@@ -30,6 +30,48 @@ namespace Alvorio.XSDHelper
             this.isZLGl = isZLGl;
         }
 
+        /// <summary>
+        /// The form 009's bill check uses to read a bill's version (RequireQDVersion): procKey names the
+        /// hand-over kind as text ("" for the tender bill, GlobalQingBiao.CommonParam.EvalParamKey for
+        /// the bid); dbPath, the run's reference database, is not needed to read the version.
+        /// </summary>
+        public XSDCommonHelper(string xmlFile, string areaCode, string cityCode, string projectType, string procKey, string dbPath, bool isZLGl = false)
+        {
+            this.xmlFile = xmlFile;
+            this.areaCode = areaCode;
+            this.cityCode = cityCode;
+            this.projectType = projectType;
+            this.isZLGl = isZLGl;
+            QingBiaoBridge.BridgeProcForMF parsed;
+            this.proc = System.Enum.TryParse(procKey, out parsed) ? parsed : QingBiaoBridge.BridgeProcForMF.清标;
+        }
+
+        /// <summary>
+        /// The bill version the file declares: the value of the root element's first attribute whose
+        /// name holds "Version" or "版本" ("" when there is none or the file cannot be read).
+        /// </summary>
+        public string RequireQDVersion()
+        {
+            try
+            {
+                using (XmlReader reader = XmlReader.Create(xmlFile, new XmlReaderSettings { XmlResolver = null, DtdProcessing = DtdProcessing.Ignore }))
+                {
+                    reader.MoveToContent();
+                    while (reader.MoveToNextAttribute())
+                    {
+                        if (reader.Name.IndexOf("Version", System.StringComparison.OrdinalIgnoreCase) >= 0 || reader.Name.Contains("版本"))
+                        {
+                            return reader.Value;
+                        }
+                    }
+                }
+            }
+            catch (System.Exception)
+            {
+            }
+            return "";
+        }
+
         /// <summary>"" when the file meets the schemas; else the schema errors, one per line.</summary>
         public string CheckXSDIsOk()
         {

@@ -161,3 +161,23 @@ namespace TorveRexCore.Tests
         }
     }
 }
+
+namespace TorveRexCore.Tests
+{
+    public class Sense5NewTests
+    {
+        [Fact]
+        public void SeveralLicenceRecordsPassOnlyWithASuccessfulNonPermanentOne()
+        {
+            ReadDog5NewResult detail = null;
+            var failed = new ReadDog5NewResult { zy = 1, IfReadSuccess = false, ErrorMsg = "no dongle" };
+            var permanent = new ReadDog5NewResult { zy = 2, IfReadSuccess = true, endDate = "*永久有效" };
+            Assert.False(Sense5New.JudgeListYXQ(new System.Collections.Generic.List<ReadDog5NewResult> { failed, permanent }, ref detail));
+            Assert.Null(detail);
+
+            var dated = new ReadDog5NewResult { zy = 3, IfReadSuccess = true, startDate = "2026-01-01", endDate = "2027-01-01" };
+            Assert.True(Sense5New.JudgeListYXQ(new System.Collections.Generic.List<ReadDog5NewResult> { failed, permanent, dated }, ref detail));
+            Assert.Same(dated, detail);
+        }
+    }
+}

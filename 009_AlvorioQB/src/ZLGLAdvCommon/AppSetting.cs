@@ -6,6 +6,7 @@ using System.Configuration;
 using Alvorio.QB.ZLGLAdvEntity;
 using Alvorio.QB.ZLGLAdvBizlogic;
 using System.Drawing;
+using Error = TelneRa.Error;
 
 namespace Alvorio.QB.ZLGLAdvCommon
 {

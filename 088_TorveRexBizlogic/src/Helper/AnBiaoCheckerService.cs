@@ -246,7 +246,7 @@ namespace TorveRex.Bizlogic.Helper
             try
             {
                 // 使用 SQLite 数据库访问
-                DB db = AnBiaoExtensions.CreateDbWithPassword(dbFilePath, ProviderType.SQLite);
+                DB db = AnBiaoExtensions.CreateDbWithPassword(dbFilePath, ProviderType.Sqlite);
                 // Rows from earlier runs are read as well if the component did not replace the
                 // file, because no filter is applied.
                 string sql = "SELECT checkid,columnName,columnValue,content,iscorrect,requestinfo,paragraphno,tabelorder,rowcount,columncount FROM checkmodelkpi";

@@ -236,11 +236,11 @@ namespace TorveRex.UI.GenBiaoShu
         /// <summary>Turns one node into its PDF through the node's registered form.</summary>
         protected virtual void ConvertPDF(string FileName, string DisplayType, string FileCatalog)
         {
-            if (!TorveRex.Bizlogic.global.TBContext.FormTypelst.ContainsKey(DisplayType))
+            if (!this.TBContext.FormTypelst.ContainsKey(DisplayType))
             {
                 return;
             }
-            using (BaseForm frm = Activator.CreateInstance(TorveRex.Bizlogic.global.TBContext.FormTypelst[DisplayType]) as BaseForm)
+            using (BaseForm frm = Activator.CreateInstance(this.TBContext.FormTypelst[DisplayType]) as BaseForm)
             {
                 if (frm == null)
                 {

@@ -1,0 +1,170 @@
+using System;
+using System.Collections.Generic;
+using System.Data.Common;
+using System.Configuration;
+using System.Data.SQLite;
+using System.IO;
+using System.Reflection;
+using System.Xml;
+using Alvorio.QB.QingBiaoBizlogic;
+using Alvorio.QB.QingBiaoModel;
+using Microsoft.Practices.EnterpriseLibrary.Data;
+using Xunit;
+
+namespace QBLogic.Tests
+{
+    /// <summary>
+    /// 009: the old bill-check run (OldQingDanPlug.StartQingBiao) on a made tender and bid bill: the
+    /// region plug-in (this test assembly, copied as Generator.Bridge2.0.T1.dll, see below) imports
+    /// both bills into a made SQLite file and writes the mismatches; the run reads them back into
+    /// GlobalQingBiao's result lists, with the error type named through BS_Enum.
+    /// </summary>
+    [Collection("QB services")]
+    public class BillCheckRunTests
+    {
+        [Fact]
+        public void TheRunImportsBothBillsAndReadsTheQuantityMismatchBack()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "qbrun-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            string zb = Path.Combine(dir, "zb.xml");
+            string tb = Path.Combine(dir, "tb.xml");
+            File.WriteAllText(zb, "<QD Version=\"2.0\"><Item Code=\"010101001001\" Name=\"挖土方\" Qty=\"100\" /><Item Code=\"010101002001\" Name=\"回填方\" Qty=\"50\" /></QD>");
+            File.WriteAllText(tb, "<QD Version=\"2.0\" tbdw=\"Bidder One\"><Item Code=\"010101001001\" Name=\"挖土方\" Qty=\"100\" /><Item Code=\"010101002001\" Name=\"回填方\" Qty=\"45\" /></QD>");
+            string db = Path.Combine(dir, "qb.db3");
+            using (var conn = new SQLiteConnection("Data Source=" + db))
+            {
+                conn.Open();
+                new SQLiteCommand("create table BS_Enum (ItemTypeText text, ItemTypeValue text); insert into BS_Enum values ('工程量不一致', '2');", conn).ExecuteNonQuery();
+            }
+            File.Copy(typeof(BillCheckRunTests).Assembly.Location, AppDomain.CurrentDomain.BaseDirectory + "Generator.Bridge2.0.T1.dll", true);
+
+            Assert.True(GlobalQingBiao.InitQingBiao().isSuccess);
+            GlobalQingBiao.gPro.AreaCode = "T1";
+            GlobalQingBiao.gPro.CityCode = "";
+            GlobalQingBiao.gSet.listDQCheckInfo = new List<QingBiao_Set_DQCheckInfo>
+            {
+                new QingBiao_Set_DQCheckInfo
+                {
+                    XiaQu = "T1",
+                    QingBiao_Set_DQCheckInfoMxLst = new List<QingBiao_Set_DQCheckInfoMx>
+                    {
+                        new QingBiao_Set_DQCheckInfoMx { Mc = "清单符合性检查", IsVisibility = true, ItemFrom = "BS_JC", Table = "BS_JC_QingDanAccordCheck" }
+                    }
+                }
+            };
+            GlobalQingBiao.gSql.oldCheckSql.listOldCheckSqlBsjc = new List<QingBiao_Sql_BSJC>
+            {
+                new QingBiao_Sql_BSJC { XiaQu = "T1", Table = "BS_JC_QingDanAccordCheck", Sql = "select DanWeiGCNo, DanWeiGCName, QingDanNO, QingDanName, ErrorContent, RightContent, ErrorType from BS_JC_QingDanAccordCheck" }
+            };
+            GlobalQingBiao.gSql.oldCheckSql.listOldCheckSqlKzj = new List<QingBiao_Sql_KZJ>();
+            GlobalQingBiao.gSql.oldCheckSql.listOldCheckSqlTbtz = new List<QingBiao_Sql_TBTZ>();
+
+            // The run reads its connection string and provider from this assembly's .config. A test
+            // that touched System.Web (the service calls) leaves Mono on the web configuration, which
+            // does not read it; the client one is put back for this run.
+            FieldInfo field = typeof(ConfigurationManager).GetField("configSystem", BindingFlags.NonPublic | BindingFlags.Static);
+            object before = field == null ? null : field.GetValue(null);
+            if (before != null && before.GetType().Name != "ClientConfigurationSystem")
+            {
+                field.SetValue(null, Activator.CreateInstance(typeof(ConfigurationManager).Assembly.GetType("System.Configuration.ClientConfigurationSystem"), true));
+            }
+            try
+            {
+                var run = new OldQingDanPlug(null, null, null, null, db, "T1", zb, tb, "", "JZ", "", false);
+                Assert.True(run.StartQingBiao());
+            }
+            finally
+            {
+                if (field != null) field.SetValue(null, before);
+            }
+
+            var found = Assert.Single(GlobalQingBiao.gDate.listQingDanAccordCheck);
+            Assert.Equal("010101002001", found.QingDanNO);
+            Assert.Equal("45", found.ErrorContent);
+            Assert.Equal("50", found.RightContent);
+            Assert.Equal("工程量不一致", found.ErrorType);
+            Assert.Equal("Bidder One", GlobalQingBiao.gDate.gTbtz_Qdxx.qdtbdw);
+            Assert.False(GlobalQingBiao.gPro.IsKzj);
+        }
+    }
+}
+
+namespace PingBiao.QingBiao
+{
+    /// <summary>
+    /// A made region plug-in for the test above (the run loads it by file name): bills are imported
+    /// as rows of QD_Item, and the check writes each bid item whose quantity differs from the tender's.
+    /// </summary>
+    public class QingBiaoHelper
+    {
+        public delegate void ProcessHandle(string stepName, string dWName, string dWGCName, int process);
+
+        public event ProcessHandle processEvent;
+
+        public void GetExpertDBYWZJ(string kind, Database db, DbConnection conn) { }
+
+        public void GetExpertDBYWZJ(string kind, string guid, Database db, DbConnection conn) { }
+
+        public void QingBiaoImport(string kind, Stream file, Database db, DbConnection conn, string prjType, string mode)
+        {
+            Import(kind, file, conn);
+        }
+
+        public void QingBiaoImport(string kind, string marker, string guid, Stream file, Database db, DbConnection conn, string prjType, string mode)
+        {
+            Import(marker == "KZJ" ? "KZJ" : kind, file, conn);
+        }
+
+        public void QingBiaoReset(string mode, Database db, DbConnection conn, string provinceCode, string prjTypeCode)
+        {
+            Exec(conn, "create table if not exists BS_JC_QingDanAccordCheck (DanWeiGCNo, DanWeiGCName, QingDanNO, QingDanName, ErrorContent, RightContent, ErrorType); delete from BS_JC_QingDanAccordCheck");
+        }
+
+        public void CheckItem(string mode, string bdGuid, string dwGuid, Database db, DbConnection conn, string provinceCode, string prjTypeCode)
+        {
+            if (processEvent != null) processEvent("清单符合性检查", "", "", 50);
+            Exec(conn, "insert into BS_JC_QingDanAccordCheck select '1', '单位工程', t.Code, t.Name, t.Qty, z.Qty, '2' from QD_Item t join QD_Item z on z.Code = t.Code and z.Kind = 'ZB' where t.Kind = 'TB' and t.Qty <> z.Qty");
+        }
+
+        private void Import(string kind, Stream file, DbConnection conn)
+        {
+            Exec(conn, "create table if not exists QD_Item (Kind, Code, Name, Qty)");
+            XmlDocument doc = new XmlDocument();
+            doc.Load(file);
+            foreach (XmlElement item in doc.SelectNodes("/QD/Item"))
+            {
+                Exec(conn, "insert into QD_Item values (@k, @c, @n, @q)", kind, item.GetAttribute("Code"), item.GetAttribute("Name"), item.GetAttribute("Qty"));
+            }
+            if (processEvent != null) processEvent("导入" + kind, "", "", 20);
+        }
+
+        private static void Exec(DbConnection conn, string sql, params object[] values)
+        {
+            using (DbCommand cmd = conn.CreateCommand())
+            {
+                cmd.CommandText = sql;
+                string[] names = { "@k", "@c", "@n", "@q" };
+                for (int i = 0; i < values.Length; i++)
+                {
+                    DbParameter p = cmd.CreateParameter();
+                    p.ParameterName = names[i];
+                    p.Value = values[i];
+                    cmd.Parameters.Add(p);
+                }
+                cmd.ExecuteNonQuery();
+            }
+        }
+    }
+
+    /// <summary>The made plug-in's reader of the bid file's header values (the root element's attributes).</summary>
+    public class QD_BQTZ_Helper
+    {
+        public string GetBJTZXXByFile(string file, string key)
+        {
+            XmlDocument doc = new XmlDocument();
+            doc.Load(file);
+            return doc.DocumentElement.GetAttribute(key);
+        }
+    }
+}

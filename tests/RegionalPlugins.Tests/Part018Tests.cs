@@ -1,0 +1,80 @@
+using System;
+using System.Data.SQLite;
+using System.IO;
+using System.Reflection;
+using TorveRex.Bizlogic.@global;
+using Xunit;
+
+// TBContext.Instance and BasicDB.Instance are process-wide: the area tests set them in turn.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace RegionalPlugins.Tests
+{
+    /// <summary>018 (sollenor): the area context is found by its name in the plug-in DLL and titles the main window.</summary>
+    public class Part018Tests
+    {
+        class Sollenor : TorveRex.Bizlogic.sollenor.TBContext
+        {
+            public BasicDB Db;
+            public override BasicDB BasicDB => Db;
+        }
+
+        [Fact]
+        public void Sollenor_context_is_found_by_name_and_gives_the_product_title()
+        {
+            Assembly.LoadFrom(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Alvorio.TorveRex.UI.SelriRex.dll"));
+            Type type = new TBContext().GetExtType("TorveRex.Bizlogic.sollenor.TBContext");
+            Assert.Equal(typeof(TorveRex.Bizlogic.sollenor.TBContext), type);
+
+            var ctx = new Sollenor { Db = AreaConfig.Read("sollenor", "投标工具", "V2.1") };
+            Assert.Equal("中国节能投标文件制作软件V2.1", ctx.GetTitle());
+        }
+    }
+
+    /// <summary>An installation's BasicDB.db3 (table DQBasicInfo) read into a BasicDB of its own.</summary>
+    internal static class AreaConfig
+    {
+        internal static BasicDB Read(string area, string sysName, string banBenHao)
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "area_" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            using (var conn = new SQLiteConnection("Data Source=" + dir + "\\BasicDB.db3;Version=3;"))
+            {
+                conn.Open();
+                using (var cmd = new SQLiteCommand("create table DQBasicInfo (SoftWare text, SysName text, BanBenHao text); insert into DQBasicInfo values (@a, @s, @b)", conn))
+                {
+                    cmd.Parameters.AddWithValue("@a", area);
+                    cmd.Parameters.AddWithValue("@s", sysName);
+                    cmd.Parameters.AddWithValue("@b", banBenHao);
+                    cmd.ExecuteNonQuery();
+                }
+            }
+            TBContext previous = TBContext.Instance;
+            TBContext.Instance = new TBContext { IsMock = true, BinPath = dir };
+            try
+            {
+                return BasicDB.CreateNewInstance();
+            }
+            finally
+            {
+                TBContext.Instance = previous;
+            }
+        }
+
+        /// <summary>Runs body with db as BasicDB.Instance (for code that reads base.BasicDB), then puts the previous one back.</summary>
+        internal static void AsInstance(BasicDB db, Action body)
+        {
+            FieldInfo field = typeof(BasicDB).GetField("m_Instance", BindingFlags.NonPublic | BindingFlags.Static);
+            object previous = field.GetValue(null);
+            field.SetValue(null, db);
+            try
+            {
+                body();
+            }
+            finally
+            {
+                field.SetValue(null, previous);
+            }
+        }
+    }
+}

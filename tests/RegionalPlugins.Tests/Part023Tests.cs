@@ -1,0 +1,64 @@
+using System;
+using System.Data.SQLite;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using TorveRex.Bizlogic.@global;
+using Xunit;
+
+namespace RegionalPlugins.Tests
+{
+    /// <summary>023 (广西): the window title carries the version; the chosen managers and safety officers are saved with the project.</summary>
+    public class Part023Tests
+    {
+        class Guangxi : TorveRex.Bizlogic.广西.TBContext
+        {
+            public BasicDB Db;
+            public override BasicDB BasicDB => Db;
+        }
+
+        [Fact]
+        public void Guangxi_context_sets_the_main_window_title()
+        {
+            var ctx = new Guangxi { Db = AreaConfig.Read("广西", "投标工具", "V5.2") };
+            using (var form = new Form())
+            {
+                Assert.True(ctx.ChageFormBasicInfo(form, new StatusStrip()));
+                Assert.Equal("电子投标文件编制工具V5.2", form.Text);
+            }
+            Assert.Equal("电子投标文件编制工具", ctx.GetTitle());
+        }
+
+        [Fact]
+        public void Confirming_the_managers_numbers_them_and_keeps_only_C_certificate_officers()
+        {
+            string db = Path.Combine(Path.GetTempPath(), "p023_" + Guid.NewGuid().ToString("N") + ".db3");
+            using (var conn = new SQLiteConnection("Data Source=" + db + ";Version=3;"))
+            {
+                conn.Open();
+                using (var cmd = new SQLiteCommand(
+                    "create table QyPMList (PMName text, PMSFZH text, IsNode int, IsChoose int, myType int);" +
+                    "insert into QyPMList values ('张三','450101198001010011',0,1,1),('王五','450101198001010033',0,0,1);" +
+                    "create table QyAQSCList (RYName text, RYSFZH text, IsNode int, IsChoose int, HeGeZhengType2 text);" +
+                    "insert into QyAQSCList values ('李四','450101198001010022',0,1,'C证'),('赵六','450101198001010044',0,1,'B证');" +
+                    "create table ProjectInforEx (KeyName text, KeyValue text, ExternVal text);" +
+                    "insert into ProjectInforEx values ('项目经理1','旧','')", conn))
+                    cmd.ExecuteNonQuery();
+            }
+            var ctx = new TBContext();
+            ctx.ProjectFileInfo = new ProjectFileInfo { context = ctx, ProjectFile = db, CurrentProject = new TorveRex.Bizlogic.Entities.ProjectInfor { UseZBTempCode = "GXSZ2021" } };
+            using (var form = new TorveRex.UI.FenreVik.frmChooseXMJL { TBContext = ctx })
+            {
+                typeof(TorveRex.UI.FenreVik.frmChooseXMJL).GetMethod("Btn_OK_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { form, EventArgs.Empty });
+                Assert.Equal(DialogResult.OK, form.DialogResult);
+            }
+            ProjectFileInfo info = ctx.ProjectFileInfo;
+            Assert.Equal("张三", info.GetProjectInforEx("项目经理1"));
+            Assert.Equal("450101198001010011", info.GetProjectInforEx("项目经理身份证号1"));
+            Assert.Equal("", info.GetProjectInforEx("项目经理2"));
+            Assert.Equal("李四", info.GetProjectInforEx("安全员1"));
+            Assert.Equal("450101198001010022", info.GetProjectInforEx("安全员身份号1"));
+            Assert.Equal("", info.GetProjectInforEx("安全员2"));
+        }
+    }
+}
