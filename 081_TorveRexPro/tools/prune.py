@@ -22,7 +22,25 @@ def block():
     i, j = t.index(BEGIN) + len(BEGIN), t.index(END)
     return [l for l in t[i:j].split('\n') if l.strip()]
 
+def own_names():
+    names = set()
+    for d, _, fs in os.walk(os.path.join(root, 'src')):
+        for f in fs:
+            if f.endswith('.cs'):
+                s = open(os.path.join(d, f), encoding='utf-8-sig', errors='replace').read()
+                names.update(re.findall(r'\b(?:class|enum|struct|interface|delegate \w+)\s+(\w+)', s))
+                names.update(re.findall(r'^\s*(?:public|private|protected|internal)[\w<>\[\], .?]*?\s(\w+)\s*(?:;|=|\(|\{)', s, re.M))
+    return names
+OWN = own_names()
+
 def reason(code, msg):
+    r = reason0(code, msg)
+    m = re.match(r'needs ([\w.]+) \(missing', r)
+    if m and (m.group(1).split('.')[-1] in OWN or m.group(1).split('.')[0] in OWN):
+        return 'needs %s (declared in a file still out)' % m.group(1)
+    return r
+
+def reason0(code, msg):
     m = re.search(r"The type or namespace name '(\w+)' does not exist in the namespace '([\w.@]+)'", msg)
     if m: return 'needs %s.%s (missing)' % (m.group(2), m.group(1))
     m = re.search(r"The type or namespace name '(\w+)' could not be found", msg)

@@ -1,10 +1,7 @@
-// Stands in for XceedZipLib.XceedZipClass (the Xceed Zip COM component): lists and unzips a zip
-// file with the properties the callers set. The component's own licence check is not reproduced;
-// License only keeps the key it is given.
+// Stands in for XceedZipLib.XceedZipClass (the Xceed Zip COM component), with the properties the callers
+// set. The component's licence check stays in force: no key is valid here, so License refuses and the
+// zip operations answer "not licensed".
 using System.Collections.Generic;
-using System.IO;
-using System.Text.RegularExpressions;
-using ICSharpCode.SharpZipLib.Zip;
 
 namespace XceedZipLib
 {
@@ -25,57 +22,25 @@ namespace XceedZipLib
         public bool License(string key)
         {
             LicenseKey = key;
-            return true;
+            return false;
         }
 
-        /// <summary>The names of the entries in ZipFilename.</summary>
+        /// <summary>The names of the entries in ZipFilename; refused, as the component is not licensed.</summary>
         public List<string> ListZipContents()
         {
-            List<string> names = new List<string>();
-            using (ZipFile zip = new ZipFile(ZipFilename))
-            {
-                foreach (ZipEntry entry in zip)
-                {
-                    names.Add(entry.Name);
-                }
-            }
-            return names;
+            NotLicensed();
+            return null;
         }
 
-        /// <summary>Extracts the entries matching FilesToProcess (wildcards; empty = all) into UnzipToFolder.</summary>
+        /// <summary>Extracts FilesToProcess from ZipFilename; refused, as the component is not licensed.</summary>
         public void Unzip()
         {
-            string pattern = string.IsNullOrEmpty(FilesToProcess) ? ".*" : "^" + Regex.Escape(FilesToProcess).Replace(@"\*", ".*").Replace(@"\?", ".") + "$";
-            using (ZipFile zip = new ZipFile(ZipFilename))
-            {
-                if (!string.IsNullOrEmpty(EncryptionPassword))
-                {
-                    zip.Password = EncryptionPassword;
-                }
-                foreach (ZipEntry entry in zip)
-                {
-                    if (!entry.IsFile)
-                    {
-                        continue;
-                    }
-                    string name = PreservePaths ? entry.Name : Path.GetFileName(entry.Name);
-                    if (!Regex.IsMatch(Path.GetFileName(entry.Name), pattern, RegexOptions.IgnoreCase))
-                    {
-                        continue;
-                    }
-                    string target = Path.Combine(UnzipToFolder, name);
-                    if (SkipIfExisting && File.Exists(target))
-                    {
-                        continue;
-                    }
-                    Directory.CreateDirectory(Path.GetDirectoryName(target));
-                    using (Stream input = zip.GetInputStream(entry))
-                    using (FileStream output = File.Create(target))
-                    {
-                        input.CopyTo(output);
-                    }
-                }
-            }
+            NotLicensed();
+        }
+
+        private static void NotLicensed()
+        {
+            throw new System.Runtime.InteropServices.COMException("Xceed Zip: the component is not licensed.");
         }
     }
 }

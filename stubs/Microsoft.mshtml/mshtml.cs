@@ -8,6 +8,7 @@ namespace mshtml
     {
         object getAttribute(string strAttributeName, int lFlags = 0);
         void setAttribute(string strAttributeName, object AttributeValue, int lFlags = 1);
+        bool removeAttribute(string strAttributeName, int lFlags = 1);
         string tagName { get; }
         string id { get; set; }
         string innerHTML { get; set; }

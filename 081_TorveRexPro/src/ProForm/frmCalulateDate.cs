@@ -73,8 +73,8 @@ namespace TorveRex.Pro.ProForm
         {
             // Round-tripping through the short date string drops the time of day, so Days counts
             // whole calendar days, e.g. 03-10 to 03-20 gives 10.
-            DateTime endTime = Convert.ToDateTime(endDate.selDate.ToShortDateString());
-            DateTime startTime = Convert.ToDateTime(startDate.selDate.ToShortDateString());
+            DateTime endTime = Convert.ToDateTime(endDate.selDate.Value.ToShortDateString());
+            DateTime startTime = Convert.ToDateTime(startDate.selDate.Value.ToShortDateString());
             // Equal dates are rejected, so a shown span is always at least 1 day.
             if (endTime <= startTime)
             {

@@ -16,6 +16,7 @@ using System.Data.SqlClient;
 using TorveRex.Bizlogic.Common;
 using AlvorioWinLib.Common;
 using NorvoBex;
+using ComFunction = TorveRex.Bizlogic.ComFunction;
 using static TorveRex.Bizlogic.Golobal;
 
 namespace TorveRex.UI.DQSytaVik

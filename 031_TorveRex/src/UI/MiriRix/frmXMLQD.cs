@@ -8,6 +8,7 @@ using DelSole;
 using Alvorio.CtlSkin;
 using Alvorio.Data;
 using NorvoBex;
+using ComFunction = TorveRex.Bizlogic.ComFunction;
 using TorveRex._PlugIn;
 using TorveRex.Bizlogic;
 using TorveRex.Bizlogic.Common;

@@ -1,4 +1,5 @@
 using NorvoBex;
+using ComFunction = TorveRex.Bizlogic.ComFunction;
 using TorveRex.Bizlogic;
 using TorveRex.Bizlogic.Common;
 using static TorveRex.Bizlogic.Golobal;

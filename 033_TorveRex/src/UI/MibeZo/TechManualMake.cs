@@ -1,4 +1,5 @@
 using NorvoBex;
+using ComFunction = TorveRex.Bizlogic.ComFunction;
 using TorveRex.Bizlogic;
 using System;
 using System.Collections.Generic;

@@ -1,0 +1,32 @@
+// Namespaces this part names in using lines that no file of the suite declares (empty markers, so
+// the using lines compile; a type the files use from them is reported missing instead).
+namespace Alvorio.Controls { internal static class NamespaceMarker { } }
+namespace Alvorio.CtlSkin.Controls { internal static class NamespaceMarker { } }
+namespace Alvorio.Data.DBException { internal static class NamespaceMarker { } }
+namespace CBSPMWeb.Service.Business.MarkDataAcceptService { internal static class NamespaceMarker { } }
+namespace EP_Bookmark { internal static class NamespaceMarker { } }
+namespace LorroLin.Model { internal static class NamespaceMarker { } }
+namespace NorvoBex.CA { internal static class NamespaceMarker { } }
+namespace NorvoBex.util { internal static class NamespaceMarker { } }
+namespace TorveRex.Bizlogic.BusinessObject { internal static class NamespaceMarker { } }
+namespace TorveRex.Bizlogic.法律文件.瑞安 { internal static class NamespaceMarker { } }
+namespace TorveRex.Bizlogic.浙江省.BIZLogic { internal static class NamespaceMarker { } }
+namespace TorveRex.Bizlogic.浙江省.BIZLogic.Upload { internal static class NamespaceMarker { } }
+namespace TorveRex.Bizlogic.浙江省.BIZLogic.Views { internal static class NamespaceMarker { } }
+namespace TorveRex.Bizlogic.浙江省.PsgSignManger { internal static class NamespaceMarker { } }
+namespace TorveRex.ITBoard { internal static class NamespaceMarker { } }
+namespace TorveRex.PlugIn.Windows { internal static class NamespaceMarker { } }
+namespace TorveRex.UI.DQAJDZ { internal static class NamespaceMarker { } }
+namespace TorveRex.UI.GenBiaoShu.CommForm { internal static class NamespaceMarker { } }
+namespace TorveRex.UI.GenBiaoShu.PreSDK { internal static class NamespaceMarker { } }
+namespace TorveRex.UI.GenBiaoShu.PreUI { internal static class NamespaceMarker { } }
+namespace TorveRex.UI.HYFengMian { internal static class NamespaceMarker { } }
+namespace TorveRex.UI.MiriRix.WebReference { internal static class NamespaceMarker { } }
+namespace TorveRex.UI.MyProPage { internal static class NamespaceMarker { } }
+namespace TorveRex.UI.ZhiLiao { internal static class NamespaceMarker { } }
+namespace TorveRex._PlugIn { internal static class NamespaceMarker { } }
+namespace TorveRex.Bizlogic.浙江省.Data { internal static class NamespaceMarker { } }
+namespace CBSPMWeb.Common { internal static class NamespaceMarker { } }
+namespace LorroLin.Util { internal static class NamespaceMarker { } }
+namespace Alvorio.ZTB.Core.Model { internal static class NamespaceMarker { } }
+namespace AlvorioCommon { internal static class NamespaceMarker { } }
