@@ -6,7 +6,7 @@ using System.Collections.Generic;
 
 namespace NorvoBex.TBFile
 {
-    public class TBFileCAContext
+    public partial class TBFileCAContext
     {
         /// <summary>The CA parameters the request was made with (serverURL, keyIndex, QrCodeType...).</summary>
         public Dictionary<string, string> Params;
@@ -23,7 +23,7 @@ namespace NorvoBex.TBFile
         }
     }
 
-    public class CustomBean
+    public partial class CustomBean
     {
         public QrInfo qrinfo = new QrInfo();
     }
@@ -45,7 +45,7 @@ namespace NorvoBex.TBFile
         public string signed;
     }
 
-    public class CertObject
+    public partial class CertObject
     {
         public string signcert;
         public string decryptcert;

@@ -49,7 +49,10 @@ namespace TorveRex
         protected System.ComponentModel.IContainer components;
 
         /// <summary>The form's work area: the main window hosts it (see GetMailPanel).</summary>
-        protected DSkinPanel mainPanel;
+        public DSkinPanel mainPanel;
+
+        /// <summary>Tool tip the derived forms show their hints with.</summary>
+        public DSkinToolTip dSkinToolTip = new DSkinToolTip();
 
         /// <summary>Title strip above the work area.</summary>
         protected DSkinPanel panTop;

@@ -342,10 +342,91 @@ namespace TorveRex.Bizlogic
         }
 
         /// <summary>True on Windows 7 (NT 6.1).</summary>
-        public static bool IsWindows7()
+        public static bool IsWindows7
         {
-            Version v = Environment.OSVersion.Version;
-            return Environment.OSVersion.Platform == PlatformID.Win32NT && v.Major == 6 && v.Minor == 1;
+            get
+            {
+                Version v = Environment.OSVersion.Version;
+                return Environment.OSVersion.Platform == PlatformID.Win32NT && v.Major == 6 && v.Minor == 1;
+            }
+        }
+
+        /// <summary>FileOk check of file dialogs: a chosen file another program holds open is
+        /// refused (warning shown, dialog stays open).</summary>
+        public static void FileDialog_FileOk(object sender, System.ComponentModel.CancelEventArgs e)
+        {
+            System.Windows.Forms.FileDialog dialog = sender as System.Windows.Forms.FileDialog;
+            if (dialog == null) return;
+            foreach (string file in dialog.FileNames)
+            {
+                if (IsFileOpen(file))
+                {
+                    AlvorioWinLib.Common.MsgBox.ShowWarning("文件【" + file + "】已被其他程序打开，请关闭后重试！");
+                    e.Cancel = true;
+                    return;
+                }
+            }
+        }
+
+        /// <summary>True when the network (the regional platform's connection) is up; callers tell
+        /// "no platform chosen" from "platform unreachable" themselves when false.</summary>
+        public static bool IsNetConnectOrNoPlatform()
+        {
+            return IsNetConnect();
+        }
+
+        /// <summary>POSTs the bytes (JSON) to the url; the reply text, or "" when the call fails.</summary>
+        public static string PostMsg(string url, byte[] data)
+        {
+            try
+            {
+                HttpWebRequest request = (HttpWebRequest)WebRequest.Create(url);
+                request.Method = "POST";
+                request.ContentType = "application/json;charset=UTF-8";
+                request.ContentLength = data.Length;
+                using (Stream s = request.GetRequestStream()) s.Write(data, 0, data.Length);
+                using (WebResponse response = request.GetResponse())
+                using (StreamReader reader = new StreamReader(response.GetResponseStream(), Encoding.UTF8))
+                {
+                    return reader.ReadToEnd();
+                }
+            }
+            catch
+            {
+                return "";
+            }
+        }
+
+        /// <summary>Puts the text on the clipboard.</summary>
+        public static void SetText(string text)
+        {
+            System.Windows.Forms.Clipboard.SetText(text);
+        }
+
+        /// <summary>Escapes a name for use in XML text or attributes (&amp; &lt; &gt; ' ").</summary>
+        public static string ReplaceZhunYiFileName(string name)
+        {
+            if (name == null) return "";
+            return name.Replace("&", "&amp;").Replace("<", "&lt;").Replace(">", "&gt;").Replace("'", "&apos;").Replace("\"", "&quot;");
+        }
+
+        /// <summary>True when the text holds characters other than Chinese, letters, digits,
+        /// underscore, hyphen, dot, brackets and spaces.</summary>
+        public static bool IsExitOtherChar(string text)
+        {
+            return System.Text.RegularExpressions.Regex.IsMatch(text ?? "", @"[^\u4e00-\u9fa5a-zA-Z0-9_\-\.()（）\s]");
+        }
+
+        /// <summary>True when the text holds characters other than digits, letters, Chinese and underscore.</summary>
+        public static bool IsExitOtherChar2(string text)
+        {
+            return System.Text.RegularExpressions.Regex.IsMatch(text ?? "", @"[^\u4e00-\u9fa5a-zA-Z0-9_]");
+        }
+
+        /// <summary>True when the text holds any of # * &lt; &gt; | \.</summary>
+        public static bool IsExitOtherChar3(string text)
+        {
+            return System.Text.RegularExpressions.Regex.IsMatch(text ?? "", @"[#*<>|\\]");
         }
 
         /// <summary>SHA1 of the UTF-8 text, lower-case hex (NorvoBex's HashString).</summary>

@@ -8,11 +8,11 @@ using System.Text;
 
 namespace TorveRex.Bizlogic.Properties
 {
-    internal static class Resources
+    public static class Resources
     {
         static System.Resources.ResourceManager resourceMan;
 
-        internal static System.Resources.ResourceManager ResourceManager
+        public static System.Resources.ResourceManager ResourceManager
         {
             get
             {
@@ -24,15 +24,15 @@ namespace TorveRex.Bizlogic.Properties
             }
         }
 
-        internal static Bitmap blueTip { get { return new Bitmap(1, 1); } }
+        public static Bitmap blueTip { get { return new Bitmap(1, 1); } }
 
-        internal static Bitmap noImportFile { get { return new Bitmap(1, 1); } }
+        public static Bitmap noImportFile { get { return new Bitmap(1, 1); } }
 
         /// <summary>Bid self-check configuration (XML); its content is not in the sources.</summary>
-        internal static string CheckBS { get { return "<CheckBS></CheckBS>"; } }
+        public static string CheckBS { get { return "<CheckBS></CheckBS>"; } }
 
         /// <summary>Empty file-history database (record.db).</summary>
-        internal static byte[] record
+        public static byte[] record
         {
             get
             {
@@ -46,13 +46,13 @@ namespace TorveRex.Bizlogic.Properties
         }
 
         /// <summary>Region check-item list (XML, root Data); its entries are not in the sources.</summary>
-        internal static string DQCheckItem { get { return "<Data></Data>"; } }
+        public static string DQCheckItem { get { return "<Data></Data>"; } }
 
         /// <summary>Region search-item list (XML, root SearchSql); its entries are not in the sources.</summary>
-        internal static string DQCheckSearchItem { get { return "<SearchSql></SearchSql>"; } }
+        public static string DQCheckSearchItem { get { return "<SearchSql></SearchSql>"; } }
 
-        internal static byte[] OptimizeFormat { get { return Encoding.UTF8.GetBytes("[]"); } }
+        public static byte[] OptimizeFormat { get { return Encoding.UTF8.GetBytes("[]"); } }
 
-        internal static byte[] OptimizeShowFormat { get { return Encoding.UTF8.GetBytes("[]"); } }
+        public static byte[] OptimizeShowFormat { get { return Encoding.UTF8.GetBytes("[]"); } }
     }
 }

@@ -34,6 +34,14 @@ namespace TalreNex.Controls
     /// </summary>
     public class EpLabelLS : DSkinLabel
     {
+        public EpLabelLS() { }
+
+        /// <summary>A label added to the designer's container.</summary>
+        public EpLabelLS(System.ComponentModel.IContainer container)
+        {
+            container.Add(this);
+        }
+
         public int LineDistance { get; set; }
 
         protected override void OnPaint(System.Windows.Forms.PaintEventArgs e)
