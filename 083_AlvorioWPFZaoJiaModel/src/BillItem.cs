@@ -7,7 +7,7 @@ namespace Alvorio.WPF.ZaoJia.Model
     /// 清单项目
     /// </summary>
     [Serializable]
-    public class BillItem : ModelBase, ICloneable
+    public partial class BillItem : ModelBase, ICloneable
     {
         #region 成员变量
 

@@ -10,7 +10,7 @@ namespace Alvorio.WPF.ZaoJia.Model
     /// written with the item and the whole parent and child tree travels together.
     /// </summary>
     [Serializable]
-    public class CostItem : ModelBase, IEvdebexGroupRow, IKey
+    public partial class CostItem : ModelBase, IEvdebexGroupRow, IKey
     {
         public CostItem()
         {

@@ -146,7 +146,7 @@ namespace Alvorio.WPF.ZaoJia.Model
 
     }
     [Serializable]
-    public class CostNote
+    public partial class CostNote
     {
         #region 内容
         private string _Content;

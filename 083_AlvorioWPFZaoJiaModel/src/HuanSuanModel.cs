@@ -15,7 +15,7 @@ namespace Alvorio.WPF.ZaoJia.Model
 	public class HuanSuanModel
 	{
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public HuanSuanModel(UnReData _data, int _ysid)
+		public HuanSuanModel(UnReDataEx _data, int _ysid)
 		{
 			this.data = _data;
 			this.ysid = _ysid;
@@ -36,7 +36,7 @@ namespace Alvorio.WPF.ZaoJia.Model
 			}
 		}
 
-		public UnReData data;
+		public UnReDataEx data;
 
 		public int ysid;
 

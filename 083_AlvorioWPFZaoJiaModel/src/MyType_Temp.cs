@@ -131,6 +131,7 @@ namespace Alvorio.WPF.ZaoJia.Model
         /// Value 0 means no node to jump to.
         /// </summary>
         NULL = 0,
+        无 = NULL,
         FirstNode = 1,
         结算审核_Dx = 2,
         标内清单 = 3,
@@ -235,19 +236,48 @@ namespace Alvorio.WPF.ZaoJia.Model
         市优 = 3
     }
 
-    public enum FeeCategory
+    // A class, not an enum: its one user (CostGroup) reads Code, compares it with null and looks
+    // categories up by fee code (GetATypesFromFyDm). The former members stand as its instances.
+    [System.Serializable]
+    public class FeeCategory
     {
-        子目费用,
-        清单费用,
-        措施费用,
-        Null,
-        子目费用_清单挑选,
-        分部费用
+        public string Code { get; private set; }
+
+        private FeeCategory(string code)
+        {
+            Code = code;
+        }
+
+        public static readonly FeeCategory 子目费用 = new FeeCategory("子目费用");
+        public static readonly FeeCategory 清单费用 = new FeeCategory("清单费用");
+        public static readonly FeeCategory 措施费用 = new FeeCategory("措施费用");
+        public static readonly FeeCategory Null = new FeeCategory("Null");
+        public static readonly FeeCategory 子目费用_清单挑选 = new FeeCategory("子目费用_清单挑选");
+        public static readonly FeeCategory 分部费用 = new FeeCategory("分部费用");
+
+        private static readonly FeeCategory[] All = { 子目费用, 清单费用, 措施费用, Null, 子目费用_清单挑选, 分部费用 };
+
+        /// <summary>The categories of that fee code (none for an unknown or null code).</summary>
+        public static System.Collections.Generic.List<FeeCategory> GetATypesFromFyDm(string fydm)
+        {
+            var lst = new System.Collections.Generic.List<FeeCategory>();
+            foreach (var c in All)
+                if (c.Code == fydm)
+                    lst.Add(c);
+            return lst;
+        }
     }
 
     public enum SaveOptionalEnum
     {
-        Save, SaveAs, SaveAsInThread, SaveWithOutSerialize
+        Save, SaveAs, SaveAsInThread, SaveWithOutSerialize,
+        // Members the callers use (085, 046, 065, XmProject_Data.SetSaveAs: Enum1-3 are bits tested with &).
+        Default = Save,
+        AlwaysSaving = 4,
+        全部保存 = 8,
+        Enum1 = 0x10,
+        Enum2 = 0x20,
+        Enum3 = 0x40
     }
 
     public enum VersionType

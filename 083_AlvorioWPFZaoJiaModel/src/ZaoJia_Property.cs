@@ -28,7 +28,7 @@ using System.Windows.Input;
 namespace Alvorio.WPF.ZaoJia.Model
 {
     [Serializable]
-    public class ZaoJia_Property : ModelBase, IEvdebexGroupRow, Interface.IMvvmData, IDisposable, System.Runtime.Serialization.ISerializable
+    public partial class ZaoJia_Property : ModelBase, IEvdebexGroupRow, Interface.IMvvmData, IDisposable, System.Runtime.Serialization.ISerializable
     {
 
         [NonSerialized]

@@ -14,7 +14,7 @@ namespace Alvorio.WPF.ZaoJia.Model
     /// 表_Property的实体类
 	/// </summary>
 	[Serializable]
-	public class  _Property
+	public partial class  _Property
 	{
         ///<summary>
         /// 编码

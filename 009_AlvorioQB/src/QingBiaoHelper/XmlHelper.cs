@@ -17,6 +17,15 @@ namespace Alvorio.QB.QingBiaoHelper
 
         private static log4net.ILog log = log4net.LogManager.GetLogger(System.Reflection.MethodInfo.GetCurrentMethod().DeclaringType);
         public System.Xml.XmlDocument doc;
+
+        /// <summary>
+        /// Parses XML text (TorveRex.Bizlogic's DQCheckItemHelper/DQCheckSearchItemHelper read their
+        /// resources through it).
+        /// </summary>
+        public static XmlDocument StringToXml(string xmlData)
+        {
+            return new XmlHelper(xmlData).doc;
+        }
         public XmlHelper(string spath, bool bCreate = false)
         {
             this.path = string.Empty;

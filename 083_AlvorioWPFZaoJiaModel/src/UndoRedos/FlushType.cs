@@ -57,14 +57,15 @@ namespace Alvorio.WPF.ZaoJia.Model.UndoRedos
         //刷新所有
         ProjectTotal = 250
     }
-    public interface Functions
+    // A class, not an interface: UnReDataEx creates it (new Functions()) and reads its static panel.
+    public partial class Functions
     {
-        bool DoUnDo(UnReDataEx data);
-        bool DoReDo(UnReDataEx data);
+        public virtual bool DoUnDo(UnReDataEx data) { return data.Undo(); }
+        public virtual bool DoReDo(UnReDataEx data) { return data.Redo(); }
         /// <summary>
         /// A single flush call may carry several refresh targets in the list.
         /// </summary>
-        void DoFlush(UnReDataEx obj, int tabindex, List<FlushType> ft);
+        public virtual void DoFlush(UnReDataEx obj, int tabindex, List<FlushType> ft) { }
 
     }
 }

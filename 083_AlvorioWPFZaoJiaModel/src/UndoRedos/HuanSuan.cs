@@ -15,5 +15,8 @@ namespace Alvorio.WPF.ZaoJia.Model.UndoRedos
         AddBz,
         DeleteBz,
         DelPercentRcj,
+        // Names the change records use for a line added or deleted (ZaoJia_GC_HuanSuanEx).
+        Add = AddRcj,
+        Delete = DeleteRcj,
     }
 }

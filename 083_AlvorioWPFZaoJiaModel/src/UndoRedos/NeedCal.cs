@@ -34,7 +34,16 @@ namespace Alvorio.WPF.ZaoJia.Model.UndoRedos
         ZstzItem = 21,
         UnitSummary = 22,
         ConversionInfo = 23,
-        CustomTemplate = 24
+        CustomTemplate = 24,
+        // Kinds the undo records name (UnReDataEx.GetType, UndoRedoData).
+        ZaoJia_Project = 25,
+        ZaoJia_GC = 26,
+        ZaoJia_GC_Sgfa = 27,
+        ZaoJia_GC_Jjcx = 28,
+        ZaoJia_GC_Zhys = 29,
+        ZaoJia_Property = 30,
+        Unknown = 31,
+        None = 32
     }
     public enum Operate
     {
@@ -45,7 +54,18 @@ namespace Alvorio.WPF.ZaoJia.Model.UndoRedos
         Add = 0,
         Change = 1,
         ChangeAll = 2,
-        Move = 3
+        Move = 3,
+        // Names the undo records use: the same operations as Add/Del/Change, and the other edits.
+        New = Add,
+        Insert = Add,
+        Delete = Del,
+        Edit = Change,
+        Update = Change,
+        Cut = 4,
+        Indent = 5,
+        Copy = 6,
+        Alone = 7,
+        Hide = 8
     }
     public enum NeedCal
     {
@@ -55,6 +75,12 @@ namespace Alvorio.WPF.ZaoJia.Model.UndoRedos
         None = -1,
         ParentAndChild = 0,
         Parent = 1,
-        Children = 2
+        Children = 2,
+        // The recalculation a replayed record asks for (UnReDataEx.Undo/Redo).
+        NotNeed = 3,
+        NeedJjcx = 4,
+        NeedGc = 5,
+        NeedProject = 6,
+        NeedHandle = 7
     }
 }

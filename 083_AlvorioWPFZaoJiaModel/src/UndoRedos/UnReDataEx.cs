@@ -14,7 +14,7 @@ namespace Alvorio.WPF.ZaoJia.Model.UndoRedos
     /// One undo/redo step for a single item. Proto is the live item; Op says whether it was
     /// updated, inserted or deleted, and Calculation says which totals are rebuilt afterwards.
     /// </summary>
-    public class UnReDataEx
+    public partial class UnReDataEx
     {
         public object Proto;
         [NonSerialized]

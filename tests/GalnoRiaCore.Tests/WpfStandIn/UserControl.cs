@@ -1,0 +1,10 @@
+// Stands in for System.Windows.Controls.UserControl of WPF's PresentationFramework (Mono test run only):
+// XmProject_Data keeps its page in a field of this type.
+[assembly: System.Reflection.AssemblyVersion("4.0.0.0")]
+
+namespace System.Windows.Controls
+{
+    public class UserControl
+    {
+    }
+}
