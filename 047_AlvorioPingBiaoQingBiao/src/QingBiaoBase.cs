@@ -12,15 +12,15 @@ namespace Alvorio.PingBiao.QingBiao
     /// checks use (parameterised queries, buffered inserts saved in batches).
     /// </summary>
     [Serializable]
-    public class QingBiaoBase
+    public partial class QingBiaoBase
     {
         [NonSerialized]
-        private Database db;
+        private Microsoft.Practices.EnterpriseLibrary.Data.Database db;
         [NonSerialized]
         private DbConnection conn;
 
         /// <summary>The clearing database.</summary>
-        public Database Db
+        public Microsoft.Practices.EnterpriseLibrary.Data.Database Db
         {
             get { return db; }
             set { db = value; }
@@ -45,6 +45,26 @@ namespace Alvorio.PingBiao.QingBiao
             return value == null ? "" : value.Replace("'", "''");
         }
 
+        /// <summary>Values for the @names (or the ? marks) of a statement, in order.</summary>
+        public object[] AddParas(object[] values)
+        {
+            return values ?? new object[0];
+        }
+
+        /// <summary>Whether the clearing database is an Access (OleDb) file.</summary>
+        public bool IsAccess()
+        {
+            return Db != null && (Db.DbProviderFactory is System.Data.OleDb.OleDbFactory
+                || Db.ConnectionString.IndexOf("OLEDB", StringComparison.OrdinalIgnoreCase) >= 0);
+        }
+
+        /// <summary>Whether the clearing database is a SQLite file.</summary>
+        public bool IsSqlite()
+        {
+            return Db != null && Db.DbProviderFactory != null
+                && Db.DbProviderFactory.GetType().FullName.IndexOf("SQLite", StringComparison.OrdinalIgnoreCase) >= 0;
+        }
+
         protected DbCommand MakeCommand(string sql, object[] paras)
         {
             DbCommand cmd = Db.GetSqlStringCommand(sql);
@@ -55,10 +75,15 @@ namespace Alvorio.PingBiao.QingBiao
                 {
                     if (!names.Contains(m.Value)) names.Add(m.Value);
                 }
+                if (names.Count == 0)
+                {
+                    // Positional ? marks: one unnamed parameter per value, in order.
+                    for (int i = 0; i < paras.Length; i++) names.Add(null);
+                }
                 for (int i = 0; i < names.Count && i < paras.Length; i++)
                 {
                     DbParameter p = cmd.CreateParameter();
-                    p.ParameterName = names[i];
+                    if (names[i] != null) p.ParameterName = names[i];
                     p.Value = paras[i] ?? DBNull.Value;
                     cmd.Parameters.Add(p);
                 }
@@ -75,6 +100,35 @@ namespace Alvorio.PingBiao.QingBiao
         public DataView ExecuteDataView(string sql)
         {
             return ExecuteDataView(sql, null);
+        }
+
+        /// <summary>The first column of the first row as text; "" when there is no row or it is null.</summary>
+        public string ExecuteToString(string sql, object[] paras)
+        {
+            object o = Db.ExecuteScalar(MakeCommand(sql, paras));
+            return o == null || o == DBNull.Value ? "" : o.ToString();
+        }
+
+        public string ExecuteToString(string sql)
+        {
+            return ExecuteToString(sql, null);
+        }
+
+        /// <summary>The rows of the view that the predicate accepts, as a new view.</summary>
+        public DataView GetFilterDv(DataView dv, Predicate<DataRowView> match)
+        {
+            DataTable dt = dv.Table != null ? dv.Table.Clone() : new DataTable();
+            foreach (DataRowView row in dv)
+            {
+                if (match(row)) dt.ImportRow(row.Row);
+            }
+            return dt.DefaultView;
+        }
+
+        /// <summary>The value as a number; null, DBNull or text that is not a number gives <paramref name="defaultValue"/>.</summary>
+        public decimal ToDecimal(object value, decimal defaultValue)
+        {
+            return ComFunction.IsDBNullOrEmpty(value) ? defaultValue : ComFunction.ToDecimalNew(value.ToString(), defaultValue);
         }
 
         public int ExecuteToInt(string sql, object[] paras)

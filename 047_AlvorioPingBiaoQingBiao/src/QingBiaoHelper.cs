@@ -37,12 +37,12 @@ namespace Alvorio.PingBiao.QingBiao
             if (processEvent != null) processEvent(stepName, dWName, dWGCName, process);
         }
 
-        public void QingBiaoReset(string mode, Database db, DbConnection conn, string provinceCode, string prjTypeCode)
+        public void QingBiaoReset(string mode, Microsoft.Practices.EnterpriseLibrary.Data.Database db, DbConnection conn, string provinceCode, string prjTypeCode)
         {
             Invoke("QingBiaoReset", mode, db, conn, provinceCode, prjTypeCode);
         }
 
-        public void CheckItem(string mode, string biaoDuanGuid, string danWeiGuid, Database db, DbConnection conn, string provinceCode, string prjTypeCode)
+        public void CheckItem(string mode, string biaoDuanGuid, string danWeiGuid, Microsoft.Practices.EnterpriseLibrary.Data.Database db, DbConnection conn, string provinceCode, string prjTypeCode)
         {
             Invoke("CheckItem", mode, biaoDuanGuid, danWeiGuid, db, conn, provinceCode, prjTypeCode);
         }

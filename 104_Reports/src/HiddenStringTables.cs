@@ -1394,9 +1394,6 @@ namespace Alvorio.PingBiao.QingBiao.CommonFunction { }
 namespace Alvorio.PingBiao.QingBiao.Core { }
 namespace Alvorio.PingBiao.QingBiao.DA { }
 namespace Alvorio.PingBiao.QingBiao.DataType { }
-namespace Alvorio.PingBiao.QingBiao.Database.Coefficient { }
-namespace Alvorio.PingBiao.QingBiao.Eco_DL { }
-namespace Alvorio.PingBiao.QingBiao.Entity { }
 namespace Alvorio.PingBiao.QingBiao.Helpers { }
 namespace Alvorio.PingBiao.QingBiao.Helpers.DataHandler { }
 namespace Alvorio.PingBiao.QingBiao.Model { }

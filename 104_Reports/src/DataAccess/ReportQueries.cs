@@ -58,6 +58,10 @@ namespace DataAccess
         public static DataTable GetDataTable(GlobalCache cache, string sql) { return ReportDb.Table(cache, sql); }
         public static DataTable GetTableEng(GlobalCache cache, string sql) { return ReportDb.Table(cache, sql); }
         public static DataTable ExecuteQuery(GlobalCache cache, string sql) { return ReportDb.Table(cache, sql); }
+        public static DataTable ExcuteDataTable(GlobalCache cache, string sql) { return ReportDb.Table(cache, sql); }
+        public static string GetComputePrice(GlobalCache cache, string sql) { return ReportDb.Value(cache, sql); }
+        /// <summary>The node of the bid XML at the path.</summary>
+        public static System.Xml.XmlNode SelectNode(GlobalCache cache, string xpath) { return cache.ReadNode(xpath); }
         public static DataTable PAxJ2Gu5sj(GlobalCache cache, string sql) { return ReportDb.Table(cache, sql); }
         public static string GetValue(GlobalCache cache, string sql) { return ReportDb.Value(cache, sql); }
         public static DataTable QueryTable(GlobalCache cache, string sql) { return ReportDb.Table(cache, sql); }
@@ -74,6 +78,7 @@ namespace DataAccess
         public static DataTable SelectSql(GlobalCache cache, string sql) { return ReportDb.Table(cache, sql); }
         public static DataTable KB5BE14QOs(GlobalCache cache, string sql) { return ReportDb.Table(cache, sql); }
         public static DataTable xejFVIW6J(GlobalCache cache, string sql) { return ReportDb.Table(cache, sql); }
+        public static DataTable lK3c0hTsh(GlobalCache cache, string sql) { return ReportDb.Table(cache, sql); }
         public static string GetScalar(GlobalCache cache, string sql) { return ReportDb.Value(cache, sql); }
     }
 
@@ -81,6 +86,7 @@ namespace DataAccess
     {
         public static DataTable EggfmI1QCm(GlobalCache cache, string sql) { return ReportDb.Table(cache, sql); }
         public static DataTable P0re3atwrr(GlobalCache cache, string sql) { return ReportDb.Table(cache, sql); }
+        public static DataTable ExecuteDataTable(GlobalCache cache, string sql) { return ReportDb.Table(cache, sql); }
         public static DataTable bxY8AF5Sm(GlobalCache cache, string sql) { return ReportDb.Table(cache, sql); }
         public static string GetString(GlobalCache cache, string sql) { return ReportDb.Value(cache, sql); }
     }
@@ -88,6 +94,9 @@ namespace DataAccess
     public class DataTableQuery
     {
         public static DataTable O1o1F4pM9I(GlobalCache cache, string sql) { return ReportDb.Table(cache, sql); }
+        public static DataTable ReadDataTable(GlobalCache cache, string sql) { return ReportDb.Table(cache, sql); }
+        public static DataTable oRXT76F88j(GlobalCache cache, string sql) { return ReportDb.Table(cache, sql); }
+        public static string daBTQBQDG2(GlobalCache cache, string sql) { return ReportDb.Value(cache, sql); }
         public static DataTable GetDataTable(GlobalCache cache, string sql) { return ReportDb.Table(cache, sql); }
     }
 
@@ -153,8 +162,12 @@ namespace ElvaLio
 namespace ContractReports { internal class DataQuery : DataAccess.DataQuery { } }
 namespace SummaryReports { internal class DataQuery : DataAccess.DataQuery { } }
 namespace Reports { internal class DataQuery : DataAccess.DataQuery { } }
+namespace App.Reports.Detail { internal class DataQuery : DataAccess.DataQuery { } }
+namespace PdfReporting { internal class DataQuery : DataAccess.DataQuery { } }
 namespace PdfCoverReports { internal class ReportDataAccess : DataAccess.ReportDataAccess { } }
 namespace PdfDetailReports { internal class ReportDataAccess : DataAccess.ReportDataAccess { } }
 namespace PdfItemReports { internal class ReportDataAccess : DataAccess.ReportDataAccess { } }
 namespace PdfReportGeneration { internal class DataQueries : DataAccess.DataQueries { } }
 namespace PdfReports { internal class DataQueries : DataAccess.DataQueries { } }
+namespace PdfReportSections { internal class DataQueryService : DataAccess.DataQueryService { } }
+namespace PdfReports5 { internal class DataQueryService : DataAccess.DataQueryService { } }

@@ -7,7 +7,7 @@ using System.Xml;
 
 namespace PdfReports
 {
-	public partial class ItemSectionWriter
+	internal partial class ItemSectionWriter
 	{
 		/// <summary>
 		/// Six columns, and the first row repeats on every page. Columns four and five have no

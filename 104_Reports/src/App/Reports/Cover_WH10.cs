@@ -6,12 +6,12 @@ using iTextSharp.text.pdf;
 using PdfWriterDialog;
 using System;
 using System.Xml;
-using StringTable = Resources.StringTable;
 
 #endregion
 
 namespace App.Reports
 {
+    using StringTable = Resources.StringTable;
     public class Cover_WH10
     {
         /// <summary>

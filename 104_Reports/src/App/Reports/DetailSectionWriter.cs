@@ -3,11 +3,11 @@
 using Alvorio.ZTB.Core;
 using iTextSharp.text;
 using PdfWriterDialog;
-using StringTable = Resources.StringTable;
 #endregion
 
 namespace App.Reports
 {
+    using StringTable = Resources.StringTable;
     public class DetailSectionWriter
     {
         /// <summary>

@@ -7,12 +7,12 @@ using PdfWriterDialog;
 using System.Data;
 using iTextSharp.text.pdf;
 using iTextSharp.text;
-using StringLookup = ResourceStrings.StringLookup;
 
 using Alvorio.PingBiao.QingBiao.uiserver.serverdll.secure;
 
 namespace Pdf.Budget
 {
+    using StringLookup = ResourceStrings.StringLookup;
     public class BudgetSectionWriter
     {
         /// <summary>

@@ -3,10 +3,10 @@ using Alvorio.PingBiao.QingBiao.Eco;
 using System;
 using System.Data;
 using System.Data.SqlTypes;
-using StringTable = StringResources.StringTable;
 
 namespace PdfWriterDialog.QingBiao
 {
+    using StringTable = StringResources.StringTable;
     /// <summary>
     /// Checks one bidder against the reference tender data for a section. It compares the
     /// section-level cost summary amounts first, then every unit project's item lists and fees. All

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Alvorio.ZTB.Core.Data;
 using Alvorio.PingBiao.QingBiao;
+using Alvorio.PingBiao.QingBiao.Entity;
 namespace PdfWriterDialog.QingBiao
 {
     public class DB_PingBiao_Eval_OKFbrgyclMx_SJK_TA : Alvorio.PingBiao.QingBiao.Eco.DB_PingBiao_Eval_OKFbrgyclMx

@@ -4,10 +4,10 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Text;
-using StringTable = StringResources.StringTable;
 
 namespace PdfWriterDialog2.QingBiao
 {
+    using StringTable = StringResources.StringTable;
     /// <summary>
     /// Overrides the base arithmetic checks for one bidder in one bid section. Every check has the
     /// same shape: recompute a figure, read the declared figure, and pass both to IsPriceError.

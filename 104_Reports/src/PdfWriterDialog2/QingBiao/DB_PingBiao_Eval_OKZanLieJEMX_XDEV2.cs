@@ -108,7 +108,7 @@ namespace PdfWriterDialog2.QingBiao
 
                     if (checkInfo.EndsWith(","))
                     {
-                        checkInfo = checkInfo.Substring(0, checkInfo.Length - 6);
+                        checkInfo = checkInfo.Substring(0, checkInfo.Length - 1);
                     }
                     if (!string.IsNullOrEmpty(checkInfo))
                     {
