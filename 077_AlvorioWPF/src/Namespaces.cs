@@ -37,7 +37,10 @@ namespace Alvorio.WPF.ZaoJia.Model.Security { }
 namespace Alvorio.WPF.ZaoJia.Model.ViewModels { }
 namespace Alvorio.WPF.ZaoJia.Share { }
 namespace BriraLin.GclZaojiaAPI.Utils { }
+namespace Common { }
 namespace BriraLin.GclZaojiaAPIV2.Model { }
 namespace BriraLin.GclZaojiaV2API { }
 namespace BriraLin.GclZaojiaV3API { }
 namespace C1.WPF.FlexGrid.Util { }
+namespace ZhengShuAPI { }
+namespace DotZLib { }

@@ -7,7 +7,7 @@ using Alvorio.WPF.ZaoJia.Common.Attributes;
 using Alvorio.WPF.ZaoJia.ExtensionCore.CJZBGL;
 using System.Windows;
 using System.Windows.Controls;
-using ReportTemplate;
+using static Alvorio.WPF.ZaoJia.Print.Models.ReportTemplate;
 
 namespace Alvorio.WPF.ZaoJia.Print.Models
 {

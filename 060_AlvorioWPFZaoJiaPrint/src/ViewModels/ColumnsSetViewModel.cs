@@ -1,6 +1,6 @@
 using C1.WPF.FlexGrid;
 using Alvorio.WPF.ZaoJia.Model;
-using Alvorio.WPF.ZaoJia.Print.Models.ReportTemplate;
+using static Alvorio.WPF.ZaoJia.Print.Models.ReportTemplate;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
