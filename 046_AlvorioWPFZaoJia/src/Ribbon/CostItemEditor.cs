@@ -4,6 +4,7 @@ using Alvorio.WPF.ZaoJia.Core;
 using Alvorio.WPF.ZaoJia.Core.Model;
 using Alvorio.WPF.ZaoJia.Model;
 using Alvorio.WPF.ZaoJia.Interface;
+using Alvorio.WPF.ZaoJia.ViewModel;
 
 namespace Alvorio.WPF.ZaoJia.Ribbon
 {

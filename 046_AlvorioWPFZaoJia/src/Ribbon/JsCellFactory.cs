@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using C1.WPF.FlexGrid;
 using Alvorio.WPF.ZaoJia.ViewModels.Ribbon.Gzycz;
+using Alvorio.WPF.ZaoJia.ViewModels.Ribbon.MbgjAuto;
 using System.Windows.Controls;
 using System.Windows;
 using System.Windows.Data;

@@ -7,6 +7,7 @@ using Newtonsoft.Json;
 using Alvorio.WPF.ZaoJia.View;
 using System;
 using System.Web.UI;
+using UserControl = System.Windows.Controls.UserControl;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
