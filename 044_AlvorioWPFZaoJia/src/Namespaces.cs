@@ -86,6 +86,7 @@ namespace Alvorio.WPF.ZaoJia.ExtensionCore.Common { }
 namespace Alvorio.WPF.ZaoJia.ExtensionCore.Helper { }
 namespace Alvorio.WPF.ZaoJia.ExtensionCore.MessageManage { }
 namespace Alvorio.WPF.ZaoJia.ExtensionMethods { }
+namespace Alvorio.WPF.ZaoJia.Global { }
 namespace Alvorio.WPF.ZaoJia.IService { }
 namespace Alvorio.WPF.ZaoJia.IService.Gcxx { }
 namespace Alvorio.WPF.ZaoJia.Interface.Intracompany { }
@@ -117,6 +118,7 @@ namespace Alvorio.WPF.ZaoJia.Print.XxjStatistic { }
 namespace Alvorio.WPF.ZaoJia.ProjectPage.AppCode { }
 namespace Alvorio.WPF.ZaoJia.ProjectPage.WorkContext { }
 namespace Alvorio.WPF.ZaoJia.Service.V10 { }
+namespace Alvorio.WPF.ZaoJia.Settings { }
 namespace Alvorio.WPF.ZaoJia.Unitity { }
 namespace Alvorio.WPF.ZaoJia.View.Cloud { }
 namespace Alvorio.WPF.ZaoJia.View.FenTan { }

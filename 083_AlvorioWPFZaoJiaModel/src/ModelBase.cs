@@ -17,6 +17,10 @@ namespace Alvorio.WPF.ZaoJia.Model
         [NonSerialized]
         public FastSmartWeakEvent<EventHandler<DataEventArgs>> PropertyChangedEx;
 
+        /// <summary>Set when a value shown in a tree changed, so the tree is rebuilt.</summary>
+        [NonSerialized]
+        protected bool bupdatetree;
+
         [field: NonSerialized]
         public event PropertyChangedEventHandler PropertyChanged;
 
@@ -37,6 +41,13 @@ namespace Alvorio.WPF.ZaoJia.Model
         public void OnChanged(string propertyName)
         {
             OnPropertyChanged(propertyName);
+        }
+
+        /// <summary>Several values changed: bound views are told of each name in turn.</summary>
+        public void OnChanged(object[] propertyNames)
+        {
+            foreach (object name in propertyNames)
+                OnPropertyChanged(Convert.ToString(name));
         }
 
         public void OnChangedEx(string propertyName)

@@ -7,7 +7,7 @@ namespace Alvorio.WPF.ZaoJia.ViewModel.Rcjhz
     /// Wraps one CostLineItem for binding. Assigning CostRecord raises no change notification in
     /// this class, so bound views are not told that the record was replaced.
     /// </summary>
-    public class CostSummaryViewModel : ModelBase
+    public partial class CostSummaryViewModel : ModelBase
     {
         private CostLineItem costRecord;
         public CostLineItem CostRecord

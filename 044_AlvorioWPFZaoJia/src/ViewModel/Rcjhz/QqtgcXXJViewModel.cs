@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using Alvorio.WPF.ZaoJia.Model;
+using Alvorio.WPF.ZaoJia.ExtensionCore;
 using System.Windows;
 using System.Windows.Controls;
 using Alvorio.WPF.ZaoJia.Core;
