@@ -10,6 +10,12 @@ public static class SystemFinalStatic
     public const string FONT_KAITI = "楷体";
 }
 
+/// <summary>Font names: 微软雅黑.</summary>
+public static class BF
+{
+    public const string YaHeiHalf = "微软雅黑";
+}
+
 /// <summary>Font names.</summary>
 public static class FONT
 {
@@ -39,6 +45,21 @@ public static class Settings
 
 namespace PdfReports2
 {
+    /// <summary>The font files; the first is the report font (SimSun, as PDFGenerate.NormalFontPath gives it).</summary>
+    public static class Config
+    {
+        public static class gCommonProperty
+        {
+            public static readonly string[] FontsPATH = { Alvorio.ZTB.Core.PDFGenerate.NormalFontPath };
+        }
+    }
+
+    /// <summary>Font names.</summary>
+    public static class Consts
+    {
+        public const string arial = "Arial";
+    }
+
     /// <summary>Font names.</summary>
     public static class GlobalSetting
     {
@@ -126,6 +147,12 @@ namespace PdfWriterDialog
 
 namespace Reports
 {
+    /// <summary>Font names: the simplified-Chinese font (宋体).</summary>
+    public static class Config
+    {
+        public const string strJianTi = "宋体";
+    }
+
     /// <summary>Font names.</summary>
     public static class Fonts
     {
@@ -172,6 +199,18 @@ namespace ElvaLio
     }
 }
 
+namespace Alvorio.ZTB.Framework.SysModule
+{
+    /// <summary>The font file of these writers: PDFGenerate's normal font (SimSun).</summary>
+    public static class PDFHelper
+    {
+        public static string GetFontPath()
+        {
+            return Alvorio.ZTB.Core.PDFGenerate.NormalFontPath;
+        }
+    }
+}
+
 namespace com.alvorio.Library.Function
 {
     /// <summary>The font file of these writers: PDFGenerate's normal font (SimSun).</summary>
@@ -180,6 +219,20 @@ namespace com.alvorio.Library.Function
         public static string GetFontPath()
         {
             return Alvorio.ZTB.Core.PDFGenerate.NormalFontPath;
+        }
+    }
+}
+
+namespace PdfReports3
+{
+    /// <summary>Font names: the font by its name.</summary>
+    public static class SysFont
+    {
+        public const string SimHei = "黑体";
+
+        public static string GetFont(string name)
+        {
+            return name;
         }
     }
 }
@@ -195,6 +248,14 @@ namespace Pdf.Budget
 
 namespace PdfReports
 {
+    /// <summary>Font names: 黑体, 宋体 (FontST) and 微软雅黑.</summary>
+    public static class Constant
+    {
+        public const string heiti = "黑体";
+        public const string FontST = "宋体";
+        public const string STR_YAHEI = "微软雅黑";
+    }
+
     /// <summary>Font names.</summary>
     public static class PdfFonts
     {

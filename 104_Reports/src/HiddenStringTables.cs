@@ -648,6 +648,7 @@ namespace PdfReports2
 {
     public static partial class StringTable
     {
+        public static string Get(int id) { return id.ToString(); }
         public static string GetString(int id) { return id.ToString(); }
         public static string VG969pDU4y(int id) { return id.ToString(); }
     }
@@ -953,6 +954,7 @@ namespace Reports.Tables
     public static partial class StringTable
     {
         public static string Get(int id) { return id.ToString(); }
+        public static string tmIZkF6J2S(int id) { return id.ToString(); }
     }
 }
 
@@ -1380,7 +1382,6 @@ namespace z3ZPTI8i06ludyn5aC
 }
 
 // Namespaces the files import (using lines) that hold nothing the files use.
-namespace Alvorio.AlvorioConfig { }
 namespace Alvorio.Core.WebControls.Enums { }
 namespace Alvorio.Exception { }
 namespace Alvorio.Framework { }
@@ -1449,7 +1450,6 @@ namespace Alvorio.ZTB.Data { }
 namespace Alvorio.ZTB.DataBases { }
 namespace Alvorio.ZTB.DataManager { }
 namespace Alvorio.ZTB.DbPowerLibrary { }
-namespace Alvorio.ZTB.Framework.SysModule { }
 namespace Alvorio.ZTB.Library { }
 namespace Alvorio.ZTB.LocalDataInterface { }
 namespace Alvorio.ZTB.ProjectScheme { }
@@ -1490,3 +1490,12 @@ namespace myOhln4M6gdbAWC86nt { }
 namespace qEwrB5IUuZlGWhflAQI { }
 namespace themeForm { }
 namespace ySMXVdwuukNdJCJ3Jr { }
+
+namespace App.Reports
+{
+    public partial class FbfxReportWriter
+    {
+        /// <summary>The hidden string of a key (a GUID), given as the key itself.</summary>
+        private static string V(string key) { return key; }
+    }
+}

@@ -55,6 +55,40 @@ namespace Alvorio.ZTB.Core
         public string FontText = "宋体";
         public string Tahoma = "Tahoma";
         public string SimSunFont = "宋体";
+        public const string strFontFamilyName = "宋体";
+        public const string FontName = "宋体";
+        public const string FontName_HEITI = "黑体";
+        public const string KAITI_FONT = "楷体";
+        public const string STSong_Light = "STSong-Light";
+        public string TianBaoSong = "宋体";
+        public string PublicFont = "宋体";
+        /// <summary>The Chinese (宋体) base font.</summary>
+        public static BaseFont BF { get { return GetBaseFont("宋体"); } }
+        public BaseFont BFZh { get { return BF; } }
+
+        /// <summary>Font names by kind.</summary>
+        public static class SymbolType
+        {
+            public const string FangSong = "仿宋";
+        }
+
+        /// <summary>Row labels of the project cost table (工程项目造价表), as their names read.</summary>
+        public const string HeJi = "合计";
+        public const string YuLiuJin = "预留金";
+        public const string ZanDingJin = "暂定金";
+        public const string ZanDingJinOrJiRiGong = "暂定金或计日工";
+        public const string Tongyongxiangmumingcheng = "通用项目名称";
+        public const string ZuihouHetongduan = "最后合同段";
+
+        /// <summary>Cell styles for AddToCell2(text, hAlign, style, rowspan, colspan): none beyond the given alignment.</summary>
+        public const string PDFTABLE_XMBM = "";
+        public const string buttonWrap = "";
+
+        /// <summary>The font style: bold or normal.</summary>
+        public static int SetStyle(bool bold)
+        {
+            return bold ? Font.BOLD : Font.NORMAL;
+        }
 
         public const int ITEXT_ALIGN_CENTER = Element.ALIGN_CENTER;
         /// <summary>The table font size.</summary>
@@ -72,7 +106,7 @@ namespace Alvorio.ZTB.Core
             { "宋体", "simsun.ttc,0" }, { "新宋体", "simsun.ttc,1" }, { "黑体", "simhei.ttf" },
             { "楷体", "simkai.ttf" }, { "楷体_GB2312", "simkai.ttf" }, { "仿宋", "simfang.ttf" },
             { "仿宋_GB2312", "simfang.ttf" }, { "微软雅黑", "msyh.ttc,0" }, { "华文细黑", "STXIHEI.TTF" },
-            { "Tahoma", "tahoma.ttf" }
+            { "Tahoma", "tahoma.ttf" }, { "Arial", "arial.ttf" }
         };
         private static readonly Dictionary<string, BaseFont> FontCache = new Dictionary<string, BaseFont>();
 
@@ -139,6 +173,15 @@ namespace Alvorio.ZTB.Core
             baseFont = bf;
             font = new Font(baseFont, size, style);
             return font;
+        }
+
+        /// <summary>
+        /// The Song font, embedded (the 宋体 font file, as GetBaseFont gives it) or not embedded (the
+        /// Asian font STSong-Light); callers pass BaseFont.EMBEDDED / BaseFont.NOT_EMBEDDED.
+        /// </summary>
+        public Font SetFont(bool embedded, float size, int style = Font.NORMAL)
+        {
+            return SetFont(embedded ? GetBaseFont("宋体") : GetBaseFont(PDFUtils.STSongFont), size, style);
         }
 
         /// <summary>Font by number: 0 宋体, 1 黑体, 2 楷体, 3 仿宋; other numbers 宋体.</summary>
@@ -283,6 +326,19 @@ namespace Alvorio.ZTB.Core
             document.Add(chapter);
         }
 
+        /// <summary>As above; <paramref name="autoNumber"/> prints the chapter number before its title.</summary>
+        public void AddInChapter(Chapter chapter, bool isNewPage = true, bool autoNumber = false)
+        {
+            if (autoNumber) chapter.NumberDepth = 1;
+            AddInChapter(chapter, isNewPage);
+        }
+
+        /// <summary>Adds an element (a paragraph, a table…) straight to the document, outside any chapter.</summary>
+        public void AddIn(IElement element)
+        {
+            document.Add(element);
+        }
+
         public void AddInChapter(Chapter chapter)
         {
             AddInChapter(chapter, true);
@@ -321,6 +377,13 @@ namespace Alvorio.ZTB.Core
         public Phrase AddChunk(Phrase phrase, Phrase other)
         {
             phrase.Add(other);
+            return phrase;
+        }
+
+        /// <summary>Adds each element (chunks, phrases) to the phrase, in order.</summary>
+        public Phrase AddChunk(Phrase phrase, IElement[] elements)
+        {
+            foreach (IElement e in elements) phrase.Add(e);
             return phrase;
         }
         #endregion

@@ -9,6 +9,7 @@ using Xunit;
 
 namespace Reports.Tests
 {
+    [Collection("iTextSharp")]
     public class PdfRulesTests
     {
         [Theory]

@@ -47,6 +47,23 @@ namespace PdfWriterDialog
         public void iJgeHoJaNk(int percent, string message, string detail) { ShowLbl(percent, message, detail); }
         public void UBGiwBZLd(int percent, string message, string detail) { ShowLbl(percent, message, detail); }
         public void PNSItXifR6(int percent, string message, string detail) { ShowLbl(percent, message, detail); }
+
+        /// <summary>
+        /// Adds a borderless cell with <paramref name="text"/> to <paramref name="table"/>, aligned by
+        /// <paramref name="hAlign"/> (Element.ALIGN_*), in the font the writers' PDFGenerate has set;
+        /// <paramref name="tag"/> names the cell for the caller only.
+        /// </summary>
+        public iTextSharp.text.pdf.PdfPCell AddToCell2_NoBoard_new(iTextSharp.text.pdf.PdfPTable table, string text, int hAlign, string tag)
+        {
+            Alvorio.ZTB.Core.PDFGenerate pdf = Alvorio.ZTB.Core.PDFGenerate.Instance;
+            iTextSharp.text.Font font = pdf != null ? pdf.font : new iTextSharp.text.Font(Alvorio.ZTB.Core.PDFGenerate.BF, 9f);
+            iTextSharp.text.pdf.PdfPCell cell = new iTextSharp.text.pdf.PdfPCell(new iTextSharp.text.Phrase(text ?? "", font));
+            cell.HorizontalAlignment = hAlign;
+            cell.VerticalAlignment = iTextSharp.text.Element.ALIGN_MIDDLE;
+            cell.Border = iTextSharp.text.Rectangle.NO_BORDER;
+            table.AddCell(cell);
+            return cell;
+        }
     }
 }
 
