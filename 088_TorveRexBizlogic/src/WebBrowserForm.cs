@@ -432,7 +432,7 @@ namespace TorveRex.Bizlogic
         private void InitializeComponent()
         {
             ComponentResourceManager manager = new ComponentResourceManager(typeof(TorveRex.Bizlogic.WebBrowserForm));
-            this.picLoading = new TalreNex.Controls.OpaqueLayer();
+            this.picLoading = new OpaqueLayer();
             this.panelNavi = new DSkinPanel();
             this.lblBack = new TalreNex.Controls.ContentLabel();
             this.imgBack = new DSkinLabel();

@@ -28,6 +28,12 @@ namespace AlvorioWinLib.Common
             set { alpha = value; Invalidate(); }
         }
 
+        /// <summary>Draw through a cached bitmap (WebBrowserForm sets it; drawing is the same).</summary>
+        public bool BitmapCache { get; set; }
+
+        /// <summary>Picture drawn in the bottom-right corner of the layer.</summary>
+        public Image RightBottom { get; set; }
+
         protected override CreateParams CreateParams
         {
             get
@@ -48,6 +54,10 @@ namespace AlvorioWinLib.Common
             {
                 TextRenderer.DrawText(e.Graphics, "...", Font, ClientRectangle, Color.Gray,
                     TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter);
+            }
+            if (RightBottom != null)
+            {
+                e.Graphics.DrawImage(RightBottom, ClientRectangle.Right - RightBottom.Width, ClientRectangle.Bottom - RightBottom.Height);
             }
             base.OnPaint(e);
         }

@@ -14,3 +14,15 @@ namespace TorveRex.Bizlogic.Common
         其它
     }
 }
+
+namespace TorveRex.Bizlogic.Common
+{
+    /// <summary>Result of the simulated decryption's package check (Ten.SimulateDecryptCheckNew): the values it returns.</summary>
+    public enum DecryptCheckResult
+    {
+        Success,
+        Fail,
+        /// <summary>The CA environment could not be set up.</summary>
+        Enviro
+    }
+}

@@ -16,7 +16,7 @@ using AlvorioServiceSecurity.Util;
 
 namespace TorveRex.Bizlogic
 {
-    public class ComFunction : Alvorio.QB.ZLGLAdvBizlogic.ComFunction
+    public partial class ComFunction : Alvorio.QB.ZLGLAdvBizlogic.ComFunction
     {
         /// <summary>The system temp folder, ending with a separator.</summary>
         public static string GetSysTempDir()

@@ -26,6 +26,8 @@ namespace TorveRex.Bizlogic
         public string BatchMessage { get; set; }
         public string Title { get; set; }
         public decimal MinVal { get; set; }
+        /// <summary>MinVal, as the main windows read it.</summary>
+        public decimal minVal { get { return MinVal; } set { MinVal = value; } }
         public decimal MaxVal { get; set; } = 100;
         public decimal CurrentVal { get; set; }
         public int CurrentStep { get; set; } = -1;

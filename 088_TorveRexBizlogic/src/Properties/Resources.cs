@@ -28,6 +28,12 @@ namespace TorveRex.Bizlogic.Properties
 
         public static Bitmap noImportFile { get { return new Bitmap(1, 1); } }
 
+        public static Bitmap backbase { get { return new Bitmap(1, 1); } }
+
+        public static Bitmap close { get { return new Bitmap(1, 1); } }
+
+        public static Bitmap topBackImg { get { return new Bitmap(1, 1); } }
+
         /// <summary>Bid self-check configuration (XML); its content is not in the sources.</summary>
         public static string CheckBS { get { return "<CheckBS></CheckBS>"; } }
 

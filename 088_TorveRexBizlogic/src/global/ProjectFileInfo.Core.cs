@@ -4,7 +4,7 @@
 // (CurrentProject, table ProjectInfor), the SQL helpers the module forms call on the project database
 // (ExecuteDataView/ExecuteToInt/ExecuteToString/ExecuteNonQuery with an optional parameter object),
 // the key/value table ProjectInforEx (KeyName, KeyValue, ExternVal) and OpenProject. The file and PDF
-// storage members (GetFile, SaveFile, GetFileByFileType, SavePDF ...) are not written yet.
+// storage members (GetFile, SaveFile, GetFileByFileType, SavePDF ...) are in ProjectFileInfo.Files.cs.
 using System;
 using System.Collections.Generic;
 using System.Data;

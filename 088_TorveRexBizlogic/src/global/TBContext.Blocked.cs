@@ -1,5 +1,5 @@
-// TBContext members whose types are in files not yet built (see the project's Compile Remove list):
-// CheckBSManage (needs its missing bases) and FunctionContext (needs the missing TBQDBase).
+// TBContext member whose type is in a file not yet built (see the project's Compile Remove list):
+// CheckBSManage (needs its missing bases). FuncContext is in TBContext.QD.cs.
 using TorveRex.Bizlogic.CheckBS;
 
 namespace TorveRex.Bizlogic.@global
@@ -21,19 +21,5 @@ namespace TorveRex.Bizlogic.@global
         }
         CheckBSManage m_CheckBSManage;
 
-
-        /// <summary>Function contexts by function code ("Default" is the program's own).</summary>
-        public FunctionContext FuncContext
-        {
-            get
-            {
-                if (m_FuncContext == null)
-                {
-                    m_FuncContext = new FunctionContext().CreateInstance();
-                }
-                return m_FuncContext;
-            }
-        }
-        FunctionContext m_FuncContext;
     }
 }

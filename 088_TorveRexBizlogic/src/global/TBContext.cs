@@ -197,7 +197,7 @@ namespace TorveRex.Bizlogic.@global
             PropertyChanging?.Invoke(this, new PropertyChangeArgs(filedName));
         }
 
-        public void fireUSBKeyChanged(object sender)
+        public void fireUSBKeyChanged(object sender = null)
         {
             USBKeyChanged?.Invoke(sender, EventArgs.Empty);
         }
