@@ -44,3 +44,4 @@ namespace BriraLin.GclZaojiaV3API { }
 namespace C1.WPF.FlexGrid.Util { }
 namespace ZhengShuAPI { }
 namespace DotZLib { }
+namespace ZaoJia.Utility { }

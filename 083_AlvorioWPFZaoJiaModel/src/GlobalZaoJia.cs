@@ -1,7 +1,8 @@
 // Own code written for the build: the application-wide store of the cost-estimation suite (no part holds it; 062
 // has a simpler copy, PririNia.Model.GlobalZaoJia). Only the members called from the built parts: WriteLog, which
 // appends a timed line to the day's log under Log\ beside the program and never throws; gSet, the settings; and
-// g_AppVar, the start-up state the programs set from their command line (085, 070, 040).
+// g_AppVar, the start-up state the programs set from their command line (085, 070, 040); LstXm, the open
+// projects; AlvorioKey, the dongle keys.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -33,6 +34,12 @@ namespace Alvorio.WPF.ZaoJia.Model
             /// <summary>Projects opened from the web, by key.</summary>
             public Dictionary<string, string> dicWebGc;
         }
+
+        /// <summary>The projects open in this run (saved to Data\Restore after a crash).</summary>
+        public static List<XmProject_Data> LstXm = new List<XmProject_Data>();
+
+        /// <summary>The dongle keys. No dongle driver is here: the stand-in reports no dongle.</summary>
+        public static IUseKey AlvorioKey = new NoDongleKey();
 
         public static Settings gSet
         {

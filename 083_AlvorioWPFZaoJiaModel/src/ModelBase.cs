@@ -87,6 +87,22 @@ namespace Alvorio.WPF.ZaoJia.Model
             OnPropertyChanged(propertyName);
         }
 
+        /// <summary>Raises PropertyChanged with the name of the property the expression reads (() =&gt; Name).</summary>
+        public void RaisePropertyChanged<T>(System.Linq.Expressions.Expression<Func<T>> property)
+        {
+            OnPropertyChanged(((System.Linq.Expressions.MemberExpression)property.Body).Member.Name);
+        }
+
+        public void TriggerChanging(string propertyName)
+        {
+            OnPropertyChanging(propertyName);
+        }
+
+        public void TriggerChanged(string propertyName)
+        {
+            OnPropertyChanged(propertyName);
+        }
+
         public void NotifyPropertyChanged(string propertyName)
         {
             OnPropertyChanged(propertyName);

@@ -84,6 +84,7 @@ namespace Alvorio.WPF.ZaoJia.Model
             string path = ServicesUtil.PathUtil.getConfigRootPath() + "Admin/SoftInfo.xml";
             doc.Load(path);
             XmlElement root = doc.DocumentElement;
+            SoftInfo = ReadXtSetSoftInfo(root);
             XmlNode node_4 = root.SelectSingleNode("CurrentProject/Projectname");
             XmlNode node_5 = root.SelectSingleNode("CurrentProject/Projectnumber");
             XmlNode node_6 = root.SelectSingleNode("CurrentProject/City");
@@ -262,6 +263,7 @@ namespace Alvorio.WPF.ZaoJia.Model
 
             PjSetConfig.Clear();
             PjSetConfig.AddRange(PjSet);
+            UserEvdebex = ReadXtSetUserEvdebex(rootele);
         }
 
         /// <summary>
@@ -277,6 +279,7 @@ namespace Alvorio.WPF.ZaoJia.Model
             string path = ServicesUtil.PathUtil.getConfigRootPath() + "admin/softInfo.xml";
             doc.Load(path);
             XmlElement root = doc.DocumentElement;
+            Version = FillFromXml(new XtSet_Version(), root);
             XmlNode node_10 = root.SelectSingleNode("CurrentProject/Dianxing");
             if (node_10 == null)
                 return;

@@ -6,7 +6,7 @@ namespace Alvorio.WPF.ZaoJia.Model
     /// Plain container of user settings: every field starts null, so each section exists only once
     /// it is assigned, and readers must check for null before use.
     /// </summary>
-    public class XtSet_UserEvdebex
+    public partial class XtSet_UserEvdebex
     {
         public UserEvdebex_Basic Basic = null; //基本设置
         public List<UserEvdebex_Basic_Expand> lstBasicExpand = null; //基本设置-扩展

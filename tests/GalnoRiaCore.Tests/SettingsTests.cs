@@ -87,5 +87,43 @@ namespace GalnoRiaCore.Tests
 
             Assert.Equal("9", settings.QyzblConfig.Single().Qyzbl_Csxm);
         }
+
+        [Fact]
+        public void ReadConfigSoftInfo_GivesTheFactoryDllAndTheWindowTitle()
+        {
+            var softInfo = SoftInfo.Replace("<Config>", "<Config><Title>Estimator 9</Title><Version>9.1</Version>" +
+                "<BasicInfo><Area>East</Area><DllPath>AlvorioLib\\ComposeFactory.dll</DllPath><ClassName>Alvorio.Factory.ComposeFactory_Standard</ClassName><QdAutoDe>1</QdAutoDe></BasicInfo>");
+            Write("Admin/SoftInfo.xml", softInfo);
+            Write("admin/softInfo.xml", softInfo);
+            Write("config/Config.xml", Config);
+
+            Settings.getInstance().ReadConfigSoftInfo();
+            Settings.getInstance().ReadConfigVersion();
+
+            var basic = GlobalZaoJia.gSet.SoftInfo.BasicInfo;
+            Assert.Equal("AlvorioLib\\ComposeFactory.dll", basic.DllPath);
+            Assert.Equal("Alvorio.Factory.ComposeFactory_Standard", basic.ClassName);
+            Assert.True(basic.QdAutoDe);
+            Assert.Equal("Estimator 9", GlobalZaoJia.gSet.Version.Title);
+        }
+
+        [Fact]
+        public void ReadConfigUserEvdebex_GivesTheX86ChoiceAndTheDongleSettings()
+        {
+            Write("Admin/SoftInfo.xml", SoftInfo);
+            Write("admin/softInfo.xml", SoftInfo);
+            Write("config/Config.xml", Config);
+            var settings = Settings.getInstance();
+
+            settings.ReadConfigUserEvdebex(Write("net/Config.xml", Config.Replace("</Root>", "<UserEvdebex_Dog IsNet=\"true\" Ip=\"127.0.0.1\" Port=\"8080\" IsSense5=\"false\" /></Root>")));
+            // No IsRunInx86 stored: 085 then decides from the dongle (network, not Sense5: x86).
+            Assert.Null(settings.UserEvdebex.Basic.IsRunInx86);
+            Assert.True(settings.UserEvdebex.Dog.IsNet);
+            Assert.Equal(8080, settings.UserEvdebex.Dog.Port);
+
+            settings.ReadConfigUserEvdebex(Write("x64/Config.xml", Config.Replace("JJCXBL=\"8\"", "JJCXBL=\"8\" IsRunInx86=\"false\"")));
+            Assert.False(settings.UserEvdebex.Basic.IsRunInx86.Value);
+            Assert.False(settings.UserEvdebex.Dog.IsNet);
+        }
     }
 }

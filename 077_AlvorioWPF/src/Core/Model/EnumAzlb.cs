@@ -1,4 +1,4 @@
-namespace Alvorio.WPF.Core.Model
+namespace Alvorio.WPF.ZaoJia.Core.Model
 {
     /// <summary>
     /// Declaration order is not numeric order, and Null (0) is the default. Each _GD member is its

@@ -8,7 +8,7 @@ using Caliburn.Micro;
 
 
 
-namespace Alvorio.WPF.Core.Model
+namespace Alvorio.WPF.ZaoJia.Core.Model
 {
     /// <summary>
     /// 当前工作内是让我处理的转换资源

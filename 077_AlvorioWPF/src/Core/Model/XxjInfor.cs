@@ -1,4 +1,4 @@
-namespace Alvorio.WPF.Core.Model
+namespace Alvorio.WPF.ZaoJia.Core.Model
 {
     public class XxjInfor : Alvorio.WPF.ZaoJia.Model.ModelBase
     {

@@ -7,7 +7,7 @@ using System.Collections.ObjectModel;
 using System.Xml;
 using Alvorio.WPF.ZaoJia.Interface;
 
-namespace Alvorio.WPF.Core.Model.Ztb
+namespace Alvorio.WPF.ZaoJia.Core.Model.Ztb
 {
     /// <summary>
     ///     单位工程(1/2级)对象列表

@@ -2,7 +2,7 @@ using Newtonsoft.Json.Linq;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-namespace Alvorio.WPF.Core.Model.Ztb
+namespace Alvorio.WPF.ZaoJia.Core.Model.Ztb
 {
     /// <summary>
     /// 工程汇安 充值

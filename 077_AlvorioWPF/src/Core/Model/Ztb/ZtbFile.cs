@@ -5,7 +5,7 @@ using System.Linq;
 using System.Collections.ObjectModel;
 using System.Windows;
 
-namespace Alvorio.WPF.Core.Model.Ztb
+namespace Alvorio.WPF.ZaoJia.Core.Model.Ztb
 {
     public class ZtbFile : ZaoJia.Model.ModelBase, IEvdebexGroupRow
     {
