@@ -1,7 +1,12 @@
 // Missing own code of NorvoBex: facade members other parts call on AlvoRioCA (038's machine key,
-// 061's Shanghai CA subject, 095's PIN check) that the facade file does not hold.
+// 061's Shanghai CA subject, 095's PIN check; the bid-file forms of the area parts, 061 and 088:
+// a provider with extra parameters, the machine key by hash mode, the decryption
+// of a bid file with its session key) that the facade file does not hold.
 using System;
+using System.Collections.Generic;
 using System.Management;
+using System.Text;
+using NorvoBex;
 
 public partial class AlvoRioCA
 {
@@ -37,5 +42,42 @@ public partial class AlvoRioCA
     public static int Ep_CheckUserPin(string strPin)
     {
         return NorvoBex._CppAlvorioCA.NativeMethods.Ep_CheckUserPin(strPin);
+    }
+
+    /// <summary>A new provider of the type (as GetCAInstance(int)) that keeps the extra parameters.</summary>
+    public static CABase GetCAInstance(int CAType, Dictionary<string, string> extInfo)
+    {
+        CABase result = GetCAInstance(CAType);
+        if (result != null)
+            result.ExtInfo = extInfo;
+        return result;
+    }
+
+    /// <summary>
+    /// The machine key (GetCurrentMachineKey2) hashed by the mode; TBHashForCommon gives the same
+    /// MD5 as GetCurrentMachineKey().
+    /// </summary>
+    public static string GetCurrentMachineKey(AlvorioCAType.EpCreateTBFileHashMode hashMode)
+    {
+        return ComFunction.HashString(GetCurrentMachineKey2(), Encoding.UTF8, hashMode);
+    }
+
+    /// <summary>
+    /// Decrypts the bid file with the session key opened from its envelope number nDigitalEnvelope
+    /// of nCount, through the provider's DecryptFile (which takes no algorithm or envelope number;
+    /// they are not passed on).
+    /// </summary>
+    public static bool EpDecryptFile(string strEncName, string strSourceFile, string strSK, AlvorioCAType.EpCreateTBFileAlgorithm algorithm, int nDigitalEnvelope, int nCount)
+    {
+        return cABase.DecryptFile(strEncName, strSourceFile, strSK, "");
+    }
+
+    /// <summary>
+    /// The version-4.0 form: one of the two original files of the bid file (electronic file or
+    /// transaction instruction), given to the provider as its part flag.
+    /// </summary>
+    public static bool EpDecryptFile(string strEncName, string strSourceFile, string strSK, AlvorioCAType.EpCreateTBFileAlgorithm algorithm, int nDigitalEnvelope, int nCount, string strVersion, AlvorioCAType.EpCreateTBFileOrgFileType orgFileType)
+    {
+        return cABase.DecryptFile(strEncName, strSourceFile, strSK, "", (int)orgFileType);
     }
 }

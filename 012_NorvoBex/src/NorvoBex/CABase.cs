@@ -1,7 +1,7 @@
 using System.Text;
 
 namespace NorvoBex {
-    public abstract class CABase {
+    public abstract partial class CABase {
         /// <summary>
         /// Static, so one callback is shared by every driver instance; assigning it from one import
         /// replaces the subscriber for all others, and a caller must set it to null to detach.

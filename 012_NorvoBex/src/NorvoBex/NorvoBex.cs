@@ -671,7 +671,7 @@ namespace NorvoBex
     /// <summary>
     /// Converts a provider name to its type number.
     /// </summary>
-    public class AlvorioCAType
+    public partial class AlvorioCAType
     {
         /// <summary>
         /// The match is case-insensitive: "cfca" gives 2. An unknown name throws ArgumentException.

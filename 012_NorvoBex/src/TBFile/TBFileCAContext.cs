@@ -29,7 +29,7 @@ namespace NorvoBex.TBFile
     }
 
     /// <summary>What the scan shows (des), the data to sign, and the certificates sent back.</summary>
-    public class QrInfo
+    public partial class QrInfo
     {
         public string des;
         public List<SignBean> signatureobjects = new List<SignBean>();

@@ -110,7 +110,7 @@ namespace AlvorioWinLib.Common.BaseForm
         }
 
         /// <summary>Shows on the notice button whether there are notices (CheckNotice).</summary>
-        protected virtual void BindNoticeImg()
+        public virtual void BindNoticeImg()
         {
             if (this.IsDisposed)
             {
