@@ -3,6 +3,11 @@ using InterfaceModel;
 using Alvorio.WPF.ZaoJia.Model;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
+// 083 holds these tables under their model names (Data_Zhys.gDicFbfx, gLnAzfy, gLnAzfyValue, Data_Gchz.gDicRcjHz).
+using ZaoJia_GC_Zhys = Alvorio.WPF.ZaoJia.Model.PricingBasis;
+using ZaoJia_GC_LnAzfy = Alvorio.WPF.ZaoJia.Model.CostGroup;
+using ZaoJia_GC_LnAzfyValue = Alvorio.WPF.ZaoJia.Model.CostValue;
+using ZaoJia_GC_RcjHz = Alvorio.WPF.ZaoJia.Model.ResourceSummary;
 
 namespace Read
 {
