@@ -73,5 +73,44 @@ namespace TorveRex.Bizlogic.Common
                 SetUIChanges(child);
             }
         }
+            /// <summary>Minutes between automatic saves: app setting AutoSaveSpan; 10 when it is missing, not a number or not above 0.</summary>
+        public static int GetAutoSaveSpan()
+        {
+            int span;
+            int.TryParse(System.Configuration.ConfigurationManager.AppSettings["AutoSaveSpan"], out span);
+            return span > 0 ? span : 10;
+        }
+
+        /// <summary>Whether the user is told before an automatic save: app setting AutoSaveNotice ("true").</summary>
+        public static bool GetAutoSaveNotice()
+        {
+            return string.Equals(System.Configuration.ConfigurationManager.AppSettings["AutoSaveNotice"], "true", StringComparison.OrdinalIgnoreCase);
+        }
+
+        public static void SetAutoSaveSpan(int minutes)
+        {
+            SaveAppSetting("AutoSaveSpan", minutes.ToString());
+        }
+
+        public static void SetAutoSaveNotice(string notice)
+        {
+            SaveAppSetting("AutoSaveNotice", notice);
+        }
+
+        /// <summary>Writes an app setting into the program's .config file and reloads the section.</summary>
+        static void SaveAppSetting(string key, string value)
+        {
+            System.Configuration.Configuration config = System.Configuration.ConfigurationManager.OpenExeConfiguration(System.Configuration.ConfigurationUserLevel.None);
+            if (config.AppSettings.Settings[key] == null)
+            {
+                config.AppSettings.Settings.Add(key, value);
+            }
+            else
+            {
+                config.AppSettings.Settings[key].Value = value;
+            }
+            config.Save(System.Configuration.ConfigurationSaveMode.Modified);
+            System.Configuration.ConfigurationManager.RefreshSection("appSettings");
+        }
     }
 }

@@ -52,3 +52,4 @@ namespace Alvorio.ZTB.ApiClient.Enums.Requests { internal static class Namespace
 namespace Alvorio.ZTB.ApiClient.Model { internal static class NamespaceMarker { } }
 namespace Alvorio.QB.Base { internal static class NamespaceMarker { } }
 namespace Alvorio.QB.ReportTask { internal static class NamespaceMarker { } }
+namespace Alvorio.Ztb.ApiClient.Bridge { internal static class NamespaceMarker { } }

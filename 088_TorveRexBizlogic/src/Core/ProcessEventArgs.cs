@@ -29,13 +29,14 @@ namespace TorveRex.Bizlogic
         /// <summary>MinVal, as the main windows read it.</summary>
         public decimal minVal { get { return MinVal; } set { MinVal = value; } }
         public decimal MaxVal { get; set; } = 100;
-        public decimal CurrentVal { get; set; }
+        /// <summary>Progress value; whole numbers, as 009's ProcessEventArgs of the same shape and the ProcessState display (013) take it.</summary>
+        public int CurrentVal { get; set; }
         public int CurrentStep { get; set; } = -1;
         public bool State { get; set; }
         public bool IsAsyn { get; set; } = true;
         public bool IsShowCloseBox { get; set; }
         public SowType PorcessSowType { get; set; }
-        /// <summary>Step states for a ProcessState display; null when the caller gave none.</summary>
-        public object FinshState { get; set; }
+        /// <summary>Steps for a ProcessState display (an enum type whose values are the steps); null when the caller gave none.</summary>
+        public Type FinshState { get; set; }
     }
 }

@@ -5,7 +5,7 @@ namespace TorveRex.Bizlogic.EntityPro
     /// <summary>
     /// 工具全局
     /// </summary>
-    public static class AdvanceTBGlobalInfo
+    public static partial class AdvanceTBGlobalInfo
     {
         /// <summary>
         /// Plain static fields with no locking, so reads and writes from several threads are not

@@ -888,7 +888,8 @@ namespace TorveRex.Bizlogic.Helper
             Disable = 0,
             Enable = 1,
             Vip = 2,
-            Beta = 3
+            Beta = 3,
+            None = 4
         }
         public class ChildAppInfo
         {

@@ -60,5 +60,17 @@ namespace TorveRex.Bizlogic.Properties
         public static byte[] OptimizeFormat { get { return Encoding.UTF8.GetBytes("[]"); } }
 
         public static byte[] OptimizeShowFormat { get { return Encoding.UTF8.GetBytes("[]"); } }
+
+        /// <summary>
+        /// The page hosting the PDF/signing control (EpHtml\ControlPage.html); its content is not in
+        /// the sources: an empty page.
+        /// </summary>
+        public static string ControlPage { get { return "<html><head><meta charset=\"utf-8\"></head><body></body></html>"; } }
+
+        /// <summary>Event script of a PDF viewer type (resource "PDF" + type); the scripts are not in the sources: "".</summary>
+        public static string GetPdfScript(string name) { return ""; }
+
+        /// <summary>An empty Word document (the Word-to-PDF check converts it); the original file is not in the sources: an empty RTF document, which Word opens as .doc.</summary>
+        public static byte[] EmptyDoc { get { return Encoding.ASCII.GetBytes("{\\rtf1\\ansi }"); } }
     }
 }

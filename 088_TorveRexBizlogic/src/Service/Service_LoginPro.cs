@@ -56,6 +56,14 @@ namespace TorveRex.Bizlogic.Service
         protected override bool Do()
         {
             base.Do();
+            // Requests of the older login interface (keys ServiceType/MethodName, sent by
+            // ProLoginHelper) are not served here, and that sign-in service is not in the
+            // repository: they are refused rather than counted as done.
+            if (_arguments.ContainsKey("ServiceType"))
+            {
+                _exceptionInfo = "登录服务不可用，请稍后再试！";
+                return false;
+            }
             if (!_arguments.ContainsKey("methodname"))
             {
                 return true;

@@ -81,7 +81,8 @@ namespace TorveRex.Bizlogic.@global
         static readonly Dictionary<string, Type> m_FormTypelst = new Dictionary<string, Type>();
 
         /// <summary>Theme types from TorveRex.Resource DLLs (key "HomeDeskCtl").</summary>
-        public static Dictionary<string, Type> ThemeTypelst = new Dictionary<string, Type>();
+        public Dictionary<string, Type> ThemeTypelst { get { return m_ThemeTypelst; } }
+        static readonly Dictionary<string, Type> m_ThemeTypelst = new Dictionary<string, Type>();
 
         /// <summary>File name of the project database inside the template folder.</summary>
         public static string ProjectFolder = "Project.db3";
@@ -144,7 +145,8 @@ namespace TorveRex.Bizlogic.@global
         public event EventHandler<PageType> workspaceSwitched;
         public event EventHandler eventScreenCapture;
         public event EventHandler ChangeCAHandler;
-        public event Action<string> ShowTopPopMessageHandler;
+        /// <summary>Shows a short message at the top of the main window: sender is the message text.</summary>
+        public event EventHandler ShowTopPopMessageHandler;
         public event EventHandler USBKeyChanged;
 
         /// <summary>Starts a progress display (the main window shows its bar or mask layer).</summary>
@@ -158,11 +160,11 @@ namespace TorveRex.Bizlogic.@global
                 e.Message = message;
                 e.MinVal = minVal;
                 e.MaxVal = maxVal;
-                e.CurrentVal = minVal;
+                e.CurrentVal = Convert.ToInt32(minVal);
                 e.PorcessSowType = sowType;
                 e.IsAsyn = isAsyn;
                 e.BatchMessage = batchMessage;
-                e.FinshState = finshState;
+                e.FinshState = finshState as Type;
                 InitProcessBar(e);
             }
         }
@@ -174,7 +176,7 @@ namespace TorveRex.Bizlogic.@global
             {
                 ProcessEventArgs e = new ProcessEventArgs();
                 e.Message = message;
-                e.CurrentVal = currentVal;
+                e.CurrentVal = Convert.ToInt32(currentVal);
                 e.BatchMessage = batchMessage;
                 e.CurrentStep = currentStep;
                 e.State = state;
@@ -214,7 +216,7 @@ namespace TorveRex.Bizlogic.@global
 
         public void ShowTopPopMessage(string message)
         {
-            ShowTopPopMessageHandler?.Invoke(message);
+            ShowTopPopMessageHandler?.Invoke(message, EventArgs.Empty);
         }
 
         /// <summary>Switches the main window between the home page and the step page.</summary>
@@ -401,7 +403,7 @@ namespace TorveRex.Bizlogic.@global
 
         public object recognitionType { get; set; }
         public object ExtObject { get; set; }
-        public object bqbkList { get; set; }
+        public List<BqbkInfomation> bqbkList { get; set; }
         public Label lblTopPanMsg { get; set; }
         public Control navToolLeft { get; set; }
         public FlowLayoutPanel FlowPanelLeft { get; set; }
