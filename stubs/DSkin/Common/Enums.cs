@@ -48,7 +48,7 @@ namespace DSkin.DirectUI
 {
     public enum BorderTypes { Solid, Dash, Dotted, Dashed, Inner, Partial, QuadWidth }
     public enum ForeImageDrawModes { Normal, Center, Stretch, StretchImageArea }
-    public enum TextEffects { None, Bolder, GlowText, Stroke }
+    public enum TextEffects { None, Bolder, GlowText, Stroke, Stroke10 }
 
     /// <summary>Base of all DirectUI elements.</summary>
     public abstract class DuiControlBase
