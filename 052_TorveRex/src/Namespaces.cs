@@ -41,4 +41,4 @@ namespace Alvorio.ZTB.QingBiao.v98.DataCore { internal static class NamespaceMar
 namespace Alvorio.Data.ValueObject { internal static class NamespaceMarker052 { } }
 namespace Alvorio.ZTB.Core.Helper { internal static class NamespaceMarker052 { } }
 namespace Alvorio.ZTB.Core.Functions { internal static class NamespaceMarker052 { } }
-namespace LorroLin.Progress { internal static class NamespaceMarker052 { } }
+namespace TorveRex.UI.Common { internal static class NamespaceMarker052 { } }

@@ -189,12 +189,161 @@ namespace LorroLin
     public class GetHuiYuanInfo : BaseForm
     {
         protected Label lblMsg;
+        protected Label label1;
+        /// <summary>The member's unit types to choose from (OneHyControl tiles or radio buttons).</summary>
+        protected DSkinNewPanel panUserList;
+        protected ProgressBar progressBar;
+        protected Button btnOk;
+        protected Button btnCancel;
+        /// <summary>Identity of the member: certificate serial, login name, dongle number.</summary>
+        protected string CertSN = "";
+        protected string LoginID = "";
+        protected string BiaoShuDogNum = "";
+        /// <summary>Index in panUserList of the first tile (set by NoHySelect).</summary>
+        protected int firstIndex;
 
         public GetHuiYuanInfo()
         {
-            lblMsg = new Label { Name = "lblMsg", Dock = DockStyle.Fill };
+            lblMsg = new Label { Name = "lblMsg", Dock = DockStyle.Top, Height = 24 };
+            label1 = new Label { Name = "label1", Dock = DockStyle.Top, Height = 24 };
+            panUserList = new DSkinNewPanel { Name = "panUserList", Dock = DockStyle.Fill, AutoScroll = true };
+            progressBar = new ProgressBar { Name = "progressBar", Dock = DockStyle.Bottom, Visible = false };
+            btnOk = new Button { Name = "btnOk", Text = "获取", Dock = DockStyle.Bottom };
+            btnCancel = new Button { Name = "btnCancel", Text = "返回", Dock = DockStyle.Bottom, DialogResult = DialogResult.Cancel };
+            mainPanel.Controls.Add(panUserList);
+            mainPanel.Controls.Add(progressBar);
+            mainPanel.Controls.Add(btnOk);
+            mainPanel.Controls.Add(btnCancel);
             mainPanel.Controls.Add(lblMsg);
+            mainPanel.Controls.Add(label1);
             Load += (s, e) => GetHuiYuanInfo_Load(s, e);
+            btnOk.Click += (s, e) => Do();
+        }
+
+        /// <summary>A unit type: its code and its name.</summary>
+        public class DanWeiInfo : TorveRex.Bizlogic.Helper.DanWeiInfo
+        {
+        }
+
+        /// <summary>Names of the unit-type codes the member service returns.</summary>
+        public enum Sys_DanWeiType
+        {
+            建设单位 = 11,
+            采购单位,
+            施工单位,
+            监理单位,
+            勘察单位,
+            设计单位,
+            供应商,
+            招标代理,
+            项目管理,
+            园林单位,
+            政府采购代理,
+            拍卖代理 = 33,
+            咨询 = 42,
+            单位A = 51,
+            单位B,
+            土地拍卖 = 44,
+            房建及市政施工单位 = 131,
+            交通施工单位,
+            水利施工单位,
+            专家 = 59
+        }
+
+        /// <summary>Unit type from "code|name", or from a bare code named through Sys_DanWeiType.</summary>
+        public DanWeiInfo GetDanWeiInfo(string val)
+        {
+            DanWeiInfo info = new DanWeiInfo();
+            if (val.Contains("|"))
+            {
+                info.DanWeiType = val.Split('|')[0];
+                info.DanWeiDescription = val.Split('|')[1];
+            }
+            else
+            {
+                info.DanWeiType = val;
+                info.DanWeiDescription = ((Sys_DanWeiType)int.Parse(val)).ToString();
+            }
+            return info;
+        }
+
+        /// <summary>Argument list of the member service method funName; null = none configured, the caller's default order is sent.</summary>
+        public virtual string[] GetWebServiceParams(string funName, string sign, string danWeiType)
+        {
+            return null;
+        }
+
+        /// <summary>True when no tile in panUserList is selected; firstIndex is then the first tile's index.</summary>
+        protected bool NoHySelect()
+        {
+            bool first = true;
+            for (int i = 0; i < panUserList.Controls.Count; i++)
+            {
+                OneHyControl one = panUserList.Controls[i] as OneHyControl;
+                if (one == null)
+                {
+                    continue;
+                }
+                if (one.IsSelected)
+                {
+                    return false;
+                }
+                if (first)
+                {
+                    firstIndex = i;
+                    first = false;
+                }
+            }
+            return !first;
+        }
+
+        /// <summary>Selects the clicked tile and clears the others.</summary>
+        protected virtual void Onehy_MouseClick(object sender, MouseEventArgs e)
+        {
+            if (e.Button == MouseButtons.Left)
+            {
+                SelectHy(((Control)sender).Name);
+            }
+        }
+
+        /// <summary>A click on a tile's name selects the tile.</summary>
+        protected virtual void OnehyName_MouseClick(object sender, MouseEventArgs e)
+        {
+            if (e.Button == MouseButtons.Left)
+            {
+                SelectHy(((Control)sender).Parent.Name);
+            }
+        }
+
+        private void SelectHy(string name)
+        {
+            foreach (Control control in panUserList.Controls)
+            {
+                if (control is OneHyControl one)
+                {
+                    one.IsSelected = control.Name == name;
+                }
+            }
+        }
+
+        /// <summary>Enables or disables the inputs while the reading runs.</summary>
+        protected void SetViewStatus(bool enabled)
+        {
+            btnOk.Enabled = enabled;
+            btnCancel.Enabled = enabled;
+            panUserList.Enabled = enabled;
+        }
+
+        /// <summary>Progress of the reading: message and bar position.</summary>
+        protected void TBContext_DoProcess(string message, int minimum, int maximum, int value)
+        {
+            if (!string.IsNullOrEmpty(message))
+            {
+                lblMsg.Text = message;
+            }
+            progressBar.Minimum = minimum;
+            progressBar.Maximum = maximum;
+            progressBar.Value = Math.Max(minimum, Math.Min(maximum, value));
         }
 
         public virtual void GetHuiYuanInfo_Load(object sender, EventArgs e)
@@ -229,11 +378,18 @@ namespace LorroLin
         protected virtual void QyXinYongInfo(XmlDocument xdoc, string strCurrDWGuid, string strCurrDWName, Alvorio.Data.DB db) { }
         protected virtual void QyXinYuInfo(XmlDocument xdoc, string strCurrDWGuid, string strCurrDWName, Alvorio.Data.DB db) { }
         protected virtual void QyYeJiInfo(XmlDocument xdoc, string strCurrDWGuid, string strCurrDWName, string MyType, Alvorio.Data.DB db) { }
-        protected virtual void QyYeJiInfo(XmlDocument xdoc, string strCurrDWGuid, string strCurrDWName, string MyType, Alvorio.Data.DB db, bool IsBlockChain) { QyYeJiInfo(xdoc, strCurrDWGuid, strCurrDWName, MyType, db); }
+        protected virtual void QyYeJiInfo(XmlDocument xdoc, string strCurrDWGuid, string strCurrDWName, string MyType, Alvorio.Data.DB db, bool isBlockChain) { QyYeJiInfo(xdoc, strCurrDWGuid, strCurrDWName, MyType, db); }
         protected virtual void QyZCZJSInfo(XmlDocument xdoc, string strCurrDWGuid, string strCurrDWName, Alvorio.Data.DB db) { }
         protected virtual void QyZJLZGInfo(XmlDocument xdoc, string strCurrDWGuid, string strCurrDWName, Alvorio.Data.DB db) { }
         protected virtual void QyZaiJianXMInfo(XmlDocument xdoc, string strCurrDWGuid, string strCurrDWName, Alvorio.Data.DB db) { }
         public virtual void QyPMListInfo(XmlDocument xdoc, string strCurrDWGuid, string strCurrDWName, Alvorio.Data.DB db, string myType = "") { }
+        protected virtual void QyOtherInfo(XmlDocument xdoc, string strCurrDWGuid, string strCurrDWName, Alvorio.Data.DB db) { }
+        /// <summary>Reads the project information kept beside the member data (per area).</summary>
+        protected virtual void GetExtProjectInfor(string strVolidata) { }
+        /// <summary>Keeps a copy of the member data read at serverTime (per area).</summary>
+        protected virtual void BackUpHuiYuanInfo(XmlDocument xdoc, DateTime serverTime = default(DateTime)) { }
+        /// <summary>The member's block-chain records (per area; none here).</summary>
+        protected virtual XmlDocument GetBlockChainResponse(string unitOrgNum) { return new XmlDocument(); }
     }
 
     /// <summary>Shows one PDF.</summary>
@@ -368,13 +524,24 @@ namespace LorroLin.ViewZBFile
         protected DataGridView dgvList;
         protected FileShowCtl fileShowCtl1;
         protected TreeView tvwExcel;
-        /// <summary>The clarification file's nodes.</summary>
-        protected DataTable dyFileInfo = new DataTable();
+        /// <summary>The clarification file (答疑文件) being compared.</summary>
+        protected ZBFileInfo dyFileInfo;
         /// <summary>The compare result: FileCatalog, RealName, DisplayType, Change, Checked.</summary>
         protected DataTable tbfilelst = new DataTable();
+        /// <summary>The changed nodes as the area plug-ins list them (their own columns), shown in gridChange.</summary>
+        protected DataTable dt = new DataTable();
+        protected DataGridView gridChange;
+        protected TorveRex.Bizlogic.Common.ICommonable _common;
+
+        /// <summary>Windows mouse input (user32): the plug-ins scroll the tree with it.</summary>
+        [System.Runtime.InteropServices.DllImport("user32.dll")]
+        protected static extern void mouse_event(int dwFlags, int dx, int dy, int dwData, int dwExtraInfo);
 
         public DYFileCompare()
         {
+            _common = this;
+            gridChange = new DataGridView { Name = "gridChange", Dock = DockStyle.Bottom, Height = 200, AllowUserToAddRows = false, ReadOnly = true };
+            mainPanel.Controls.Add(gridChange);
             dgvList = new DataGridView { Name = "dgvList", Dock = DockStyle.Fill, AllowUserToAddRows = false };
             fileShowCtl1 = new FileShowCtl { Name = "fileShowCtl1", Dock = DockStyle.Right, Width = 400 };
             tvwExcel = new TreeView { Name = "tvwExcel", Dock = DockStyle.Left, LabelEdit = true };
@@ -432,6 +599,11 @@ namespace LorroLin.ViewZBFile
         public virtual void tvwExcel_AfterLabelEdit(object sender, NodeLabelEditEventArgs e)
         {
         }
+
+        /// <summary>Switches between the file pages of the comparison.</summary>
+        protected virtual void tabControl_SelectedIndexChanged(object sender, EventArgs e)
+        {
+        }
     }
 
     /// <summary>Shows the evaluation method (评标办法) of the tender file.</summary>
@@ -475,13 +647,39 @@ namespace LorroLin.ViewZBFile
     /// <summary>Shows the tender's basic information.</summary>
     public class ZBInfor : BaseForm
     {
-        protected DataGridView dgvInfo;
+        /// <summary>The information as a list (area variants).</summary>
+        protected DataGridView dgvList;
+        /// <summary>Caption (lblH*) and value labels of the tender's facts.</summary>
+        protected Label lblHBDNo, lblBDNo, lblHBDName, lblBDName, lblHZBDL, lblZBDL, lblHJSDW, lblJSDW,
+            lblHFBName, lblFBName, lblHFBCode, lblFBCode, lblPrjectPathH, lblPrjectPath;
+        protected Panel pnlZW;
+        protected DSkinToolTip dSkinToolTip1 = new DSkinToolTip();
 
         public ZBInfor()
         {
-            dgvInfo = new DataGridView { Name = "dgvInfo", Dock = DockStyle.Fill, ReadOnly = true, AllowUserToAddRows = false };
-            Controls.Add(dgvInfo);
+            dgvList = new DataGridView { Name = "dgvList", Dock = DockStyle.Fill, ReadOnly = true, AllowUserToAddRows = false };
+            TableLayoutPanel table = new TableLayoutPanel { Dock = DockStyle.Top, ColumnCount = 2, AutoSize = true };
+            Label[] pairs =
+            {
+                lblHBDNo = NewLabel("lblHBDNo", "标段编号："), lblBDNo = NewLabel("lblBDNo", ""),
+                lblHBDName = NewLabel("lblHBDName", "标段名称："), lblBDName = NewLabel("lblBDName", ""),
+                lblHZBDL = NewLabel("lblHZBDL", "招标代理："), lblZBDL = NewLabel("lblZBDL", ""),
+                lblHJSDW = NewLabel("lblHJSDW", "建设单位："), lblJSDW = NewLabel("lblJSDW", ""),
+                lblHFBName = NewLabel("lblHFBName", "范本名称："), lblFBName = NewLabel("lblFBName", ""),
+                lblHFBCode = NewLabel("lblHFBCode", "范本编号："), lblFBCode = NewLabel("lblFBCode", ""),
+                lblPrjectPathH = NewLabel("lblPrjectPathH", "工程路径："), lblPrjectPath = NewLabel("lblPrjectPath", ""),
+            };
+            table.Controls.AddRange(pairs);
+            pnlZW = new Panel { Name = "pnlZW", Dock = DockStyle.Bottom, Visible = false };
+            Controls.Add(dgvList);
+            Controls.Add(table);
+            Controls.Add(pnlZW);
             Load += (s, e) => ZBInfor_Load(s, e);
+        }
+
+        private static Label NewLabel(string name, string text)
+        {
+            return new Label { Name = name, Text = text, AutoSize = true };
         }
 
         public virtual void ZBInfor_Load(object sender, EventArgs e)

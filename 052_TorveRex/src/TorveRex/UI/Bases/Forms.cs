@@ -6,6 +6,8 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.IO;
+using System.Text;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using DSkin.Controls;
 using TorveRex.Bizlogic.Component;
@@ -56,6 +58,13 @@ namespace TorveRex.UI.WordShow
     {
         protected WebBrowser webBrowser1;
         protected Button epbtnSel;
+        /// <summary>The node's PDF made from the page.</summary>
+        protected string PDFFile = string.Empty;
+        /// <summary>The page's input values as loaded (to see what the user changed).</summary>
+        protected Dictionary<string, string> values = new Dictionary<string, string>();
+        /// <summary>The page is being printed to PDF / has finished loading.</summary>
+        protected bool isOnPrint;
+        protected bool isLoadComplete;
 
         public HtmlShowForm()
         {
@@ -70,6 +79,68 @@ namespace TorveRex.UI.WordShow
 
         protected virtual void epbtnSel_Click(object sender, EventArgs e)
         {
+        }
+
+        /// <summary>
+        /// Builds a full page: the given style, the form scripts and the current body, minus the
+        /// number bar and the date-picker div.
+        /// </summary>
+        protected StringBuilder getBuilder(string style, bool IsConvertPDF = false)
+        {
+            StringBuilder build = new StringBuilder();
+            build.Append("<!DOCTYPE HTML PUBLIC \"-//W3C//DTD HTML 4.01 Transitional//EN\" \"http://www.w3c.org/TR/1999/REC-html401-19991224/loose.dtd\">\r\n");
+            build.Append("<html xmlns=\"http://www.w3.org/1999/xhtml\">\r\n");
+            build.Append("<head id=\"ctl00_Head1\">\r\n");
+            build.Append("    <meta content=\"text/html; charset=utf-8\" http-equiv=\"Content-Type\">\r\n");
+            build.Append(style);
+            build.Append("    <script type=\"text/javascript\" src=\"dtPicker/WdatePicker.js\"></script>\r\n");
+            build.Append("    <script type=\"text/javascript\" src=\"form.js\"></script>\r\n");
+            build.Append("    <script type=\"text/javascript\" src=\"jquery.js\"></script>\r\n");
+            build.Append("</head>\r\n");
+
+            string bodyStr = this.webBrowser1.Document.Body.OuterHtml;
+            if (IsConvertPDF)
+            {
+                Regex regex = new Regex(@"value=""[\s\S]*?""", RegexOptions.IgnoreCase);
+                foreach (Match match in regex.Matches(bodyStr))
+                {
+                    string str = match.Value;
+                    if (str.Contains(">"))
+                    {
+                        bodyStr = bodyStr.Replace(str, str.Replace(">", "&gt;"));
+                        str = str.Replace(">", "&gt;");
+                    }
+                    if (str.Contains("<"))
+                    {
+                        bodyStr = bodyStr.Replace(str, str.Replace("<", "&lt;"));
+                    }
+                }
+            }
+            // Regex.Match never returns null. With no match, Value is "", IndexOf gives 0 and the
+            // body stays unchanged.
+            Match matchSpan = Regex.Match(bodyStr, "<SPAN id=NumCtrlBar>[\\s\\S]*?</SPAN>");
+            if (matchSpan != null)
+            {
+                int index = bodyStr.IndexOf(matchSpan.Value);
+                string prefix = bodyStr.Substring(0, index);
+                string sufix = bodyStr.Substring(index + matchSpan.Value.Length);
+                bodyStr = prefix + sufix;
+            }
+
+            // Removes the DIV around the first date-picker reference, from the nearest "<DIV"
+            // before it to the first "</DIV>" after it.
+            int divIndex = bodyStr.IndexOf("DatePicker.htm");
+            if (divIndex > 0)
+            {
+                int topIndex = bodyStr.ToUpper().LastIndexOf("<DIV", divIndex);
+                int topLastIndex = bodyStr.ToUpper().IndexOf("</DIV>", divIndex);
+                string divStr = bodyStr.Substring(topIndex, topLastIndex - topIndex + "</DIV>".Length);
+                bodyStr = bodyStr.Replace(divStr, "");
+            }
+
+            build.Append(bodyStr);
+            build.Append("</html>");
+            return build;
         }
     }
 
@@ -120,6 +191,57 @@ namespace TorveRex.UI.WordShow
     public class AttachmentImport : MeterialImport
     {
     }
+
+    /// <summary>MeterialImport under the spelling the newer plug-ins use, joined by derivation, with the
+    /// members they add: a separate start-import button, the size-limit tip and the import of one file.</summary>
+    public class MaterialImport : MeterialImport
+    {
+        protected Button btnStartImportFile;
+        /// <summary>The node's PDF (set by InitDoc2Pdf).</summary>
+        protected string pdfPath = string.Empty;
+
+        public MaterialImport()
+        {
+            btnStartImportFile = AddButton("btnStartImportFile", "开始导入", (s, e) => btnStartImportFile_Click(s, e));
+        }
+
+        /// <summary>Prepares the conversion and finds the node's PDF; returns the error text ("" when ready).</summary>
+        protected virtual string InitDoc2Pdf(bool isShowLoad)
+        {
+            pdfPath = GetPDFPath();
+            return InitDoc2Pdf();
+        }
+
+        /// <summary>Sets the buttons for a tender file from another vendor.</summary>
+        protected virtual void SetButtonView_GLT()
+        {
+        }
+
+        /// <summary>Shows the node's file-size limit.</summary>
+        public virtual void ShowSizeLimitTip()
+        {
+        }
+
+        /// <summary>Imports the chosen file into the node and shows it.</summary>
+        public virtual void DoImportFile(string filePath)
+        {
+            fileShowCtl1.ShowFile(filePath, true);
+        }
+
+        protected virtual void btnStartImportFile_Click(object sender, EventArgs e)
+        {
+            openFileDialog1 = OpenFileDialogMock(openFileDialog1, this);
+            if (!string.IsNullOrEmpty(openFileDialog1.FileName))
+            {
+                DoImportFile(openFileDialog1.FileName);
+            }
+        }
+    }
+
+    /// <summary>Imports a document (Word/PDF) as the node's file.</summary>
+    public class DocumentImport : MaterialImport
+    {
+    }
 }
 
 namespace TorveRex.UI.HyZhiLiao
@@ -128,7 +250,6 @@ namespace TorveRex.UI.HyZhiLiao
     public class HyZhiLiaoInfo : TorveRex.UI.WordShow.HtmlShowForm
     {
         protected string TableName = string.Empty;
-        protected bool isLoadComplete;
 
         public HyZhiLiaoInfo()
         {
@@ -364,11 +485,18 @@ namespace TorveRex.UI.HyZhiLiao
     {
         protected DataGridView dgvYeJi;
         protected Button btnOK;
+        /// <summary>The chosen people (groups) and their projects (items).</summary>
+        protected ListView listView;
+        /// <summary>Material category code and record filter of the calling node (set by the opener).</summary>
+        public string CLBM = string.Empty;
+        public string tbWhere = string.Empty;
 
         public PMYeJiSelector()
         {
             dgvYeJi = new DataGridView { Name = "dgvYeJi", Dock = DockStyle.Fill, AllowUserToAddRows = false };
             btnOK = new Button { Name = "btnOK", Text = "确定", Dock = DockStyle.Bottom };
+            listView = new ListView { Name = "listView", Dock = DockStyle.Fill, View = View.Details, CheckBoxes = true };
+            mainPanel.Controls.Add(listView);
             mainPanel.Controls.Add(dgvYeJi);
             mainPanel.Controls.Add(btnOK);
             Load += (s, e) => PMYeJiSelector_Load(s, e);
@@ -408,8 +536,47 @@ namespace TorveRex.UI.HyZiLiao
     }
 
     /// <summary>Record picker of the "ZiLiao" set.</summary>
+    /// <summary>Material category codes (the CLBM of a node).</summary>
+    public enum CLType
+    {
+        A1,
+        A3,
+        A10,
+        A11
+    }
+
     public class ZiLiaoSelector : TorveRex.UI.HyZhiLiao.ZhiLiaoSelector
     {
+        /// <summary>The picked records' sub-items (certificates...) below the records.</summary>
+        protected DataGridView dataGridView2;
+        protected GroupBox groupBox1;
+        protected GroupBox groupBox2;
+        protected CheckBox ckbCheckAll;
+        protected CheckBox ckbMultXMJL;
+        protected Label lblTitle;
+        /// <summary>Names of the picked records that lack a scan.</summary>
+        protected Label lblUnSM;
+
+        public ZiLiaoSelector()
+        {
+            lblTitle = new Label { Name = "lblTitle", AutoSize = true, Dock = DockStyle.Top };
+            ckbCheckAll = new CheckBox { Name = "ckbCheckAll", Text = "全选", Dock = DockStyle.Top };
+            ckbMultXMJL = new CheckBox { Name = "ckbMultXMJL", Dock = DockStyle.Top, Visible = false };
+            dataGridView2 = new DataGridView { Name = "dataGridView2", Dock = DockStyle.Fill, AllowUserToAddRows = false };
+            lblUnSM = new Label { Name = "lblUnSM", AutoSize = true, Dock = DockStyle.Bottom };
+            groupBox1 = new GroupBox { Name = "groupBox1", Dock = DockStyle.Top, Height = 240 };
+            groupBox2 = new GroupBox { Name = "groupBox2", Dock = DockStyle.Fill };
+            mainPanel.Controls.Remove(dgBasicInfo);
+            groupBox1.Controls.Add(dgBasicInfo);
+            groupBox1.Controls.Add(ckbCheckAll);
+            groupBox1.Controls.Add(lblTitle);
+            groupBox2.Controls.Add(dataGridView2);
+            groupBox2.Controls.Add(ckbMultXMJL);
+            groupBox2.Controls.Add(lblUnSM);
+            mainPanel.Controls.Add(groupBox2);
+            mainPanel.Controls.Add(groupBox1);
+        }
+
         protected virtual void dgBasicInfo_RowEnter(object sender, DataGridViewCellEventArgs e)
         {
         }
@@ -458,6 +625,13 @@ namespace TorveRex.UI.HyZiLiao
 
         public virtual void btnHuiYuan_Click(object sender, EventArgs e)
         {
+        }
+
+        /// <summary>The network material categories in the order they are listed: the view's own order
+        /// (its query orders them by the project's catalogue order).</summary>
+        public DataView SortNetZiLiao(DataView dv)
+        {
+            return dv;
         }
     }
 }
@@ -617,6 +791,11 @@ namespace TorveRex.UI.Other
 {
     /// <summary>Other material of the bid: an imported file shown as the node.</summary>
     public class OtherMeterial : TorveRex.UI.WordShow.MeterialImport
+    {
+    }
+
+    /// <summary>OtherMeterial under the spelling the newer plug-ins use, joined by derivation.</summary>
+    public class OtherMaterial : OtherMeterial
     {
     }
 }

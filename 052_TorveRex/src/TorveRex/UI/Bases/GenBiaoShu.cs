@@ -5,6 +5,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
 using System.Xml;
@@ -346,9 +347,26 @@ namespace TorveRex.UI.GenBiaoShu
     /// <summary>Shows one PDF for signing.</summary>
     public class SignfrmViewPDF : BaseForm
     {
-        protected FileShowCtl fileShowCtl1;
+        protected FileShowCtl basePdf1;
+        /// <summary>The file opened (when given; else the viewer's own copy).</summary>
+        protected string filePath = "";
         /// <summary>The nodes to sign (DataView of the document tree).</summary>
         protected DataView dataView;
+        /// <summary>Sign buttons (batch, smart, batch in the smart row), their panel and the info/help labels.</summary>
+        public Panel panBtnBase;
+        protected DSkinButton btnBatchSign;
+        protected DSkinButton btnSmartSign;
+        protected DSkinButton btnBatchSignW;
+        protected Label lblSmartSign;
+        protected Label lblInfo;
+        public Label lblPrompt;
+        public LinkLabel lblCAhelp;
+
+        /// <summary>Smart signing is offered.</summary>
+        public bool IsShowSmartSign { get; set; }
+
+        /// <summary>Opened from the floating sign button.</summary>
+        public bool IsFloatClick { get; set; }
 
         /// <summary>Opened for signing (seals can be placed).</summary>
         public bool IsQianZhang { get; set; }
@@ -364,9 +382,22 @@ namespace TorveRex.UI.GenBiaoShu
 
         public SignfrmViewPDF()
         {
-            fileShowCtl1 = new FileShowCtl { Name = "fileShowCtl1", Dock = DockStyle.Fill };
-            mainPanel.Controls.Add(fileShowCtl1);
-            Load += (s, e) => { SetControlView(); ChangeBtnShow(); fileShowCtl1.ShowFile(GetPDFPath(), false); };
+            basePdf1 = new FileShowCtl { Name = "basePdf1", Dock = DockStyle.Fill };
+            panBtnBase = new Panel { Name = "panBtnBase", Dock = DockStyle.Bottom, Height = 52, Visible = false };
+            btnBatchSign = new DSkinButton { Name = "btnBatchSign", Text = "批量签章", Size = new Size(100, 30), Location = new Point(20, 11) };
+            btnSmartSign = new DSkinButton { Name = "btnSmartSign", Text = "智能签章", Size = new Size(100, 30), Location = new Point(130, 11) };
+            btnBatchSignW = new DSkinButton { Name = "btnBatchSignW", Text = "批量签章", Size = new Size(100, 30), Location = new Point(240, 11), Visible = false };
+            panBtnBase.Controls.AddRange(new Control[] { btnBatchSign, btnSmartSign, btnBatchSignW });
+            Panel panInfo = new Panel { Name = "panInfo", Dock = DockStyle.Top, Height = 30 };
+            lblSmartSign = new Label { Name = "lblSmartSign", AutoSize = true, Location = new Point(10, 8), Visible = false };
+            lblPrompt = new Label { Name = "lblPrompt", AutoSize = true, Location = new Point(200, 8) };
+            lblCAhelp = new LinkLabel { Name = "lblCAhelp", AutoSize = true, Location = new Point(400, 8) };
+            lblInfo = new Label { Name = "lblInfo", AutoSize = true, Location = new Point(600, 8) };
+            panInfo.Controls.AddRange(new Control[] { lblSmartSign, lblPrompt, lblCAhelp, lblInfo });
+            mainPanel.Controls.Add(basePdf1);
+            mainPanel.Controls.Add(panBtnBase);
+            mainPanel.Controls.Add(panInfo);
+            Load += (s, e) => { SetControlView(); ChangeBtnShow(); basePdf1.ShowFile(GetPDFPath(), false); };
         }
 
         protected virtual void SetControlView()
