@@ -3,19 +3,19 @@ using System.Linq;
 using System.Text;
 using System.Configuration;
 using System.Reflection;
-using QBTool.Bizlogic.QingBiaoHelper;
-using QBTool.Bizlogic.QingBiaoModel;
-using QBTool.Bizlogic.QingBiaoService;
+using Alvorio.QB.QingBiaoHelper;
+using Alvorio.QB.QingBiaoModel;
+using Alvorio.QB.QingBiaoService;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using QBTool.Common;
-using QBTool.Bizlogic.QingBiaoFunction;
-using QBTool.Bizlogic.QingBiaoEntity;
-using QBTool.Bizlogic.QingBiaoCommon;
+using Alvorio.QB.QingBiaoFunction;
+using Alvorio.QB.QingBiaoEntity;
+using Alvorio.QB.QingBiaoCommon;
 using System.Windows.Interop;
 using System.Diagnostics;
-using QBTool.ZTBIntelligentEvaluation.Common;
+using Alvorio.ZTBIntelligentEvaluation.Common;
 
 namespace QBTool
 {

@@ -9,12 +9,12 @@ using System.Windows.Ink;
 using System.Windows.Media.Animation;
 using ActiproSoftware.Windows.Controls.Docking;
 using ActiproSoftware.Windows.Controls.Docking.Serialization;
-using QBTool.Bizlogic.QingBiaoHelper;
-using QBTool.Bizlogic.QingBiaoModel;
+using Alvorio.QB.QingBiaoHelper;
+using Alvorio.QB.QingBiaoModel;
 using QBTool.Common;
-using QBTool.ZTBIntelligentEvaluation.Common;
-using QBTool.ZTBIntelligentEvaluation.XmlModel;
-using QBTool.Bizlogic.QingBiaoCommon;
+using Alvorio.ZTBIntelligentEvaluation.Common;
+using Alvorio.ZTBIntelligentEvaluation.XmlModel;
+using Alvorio.QB.QingBiaoCommon;
 using QBTool.UserControls.anbiaoUC;
 using Newtonsoft.Json;
 
@@ -72,7 +72,7 @@ namespace QBTool.UserControls.QingBiaoResult
                 checkedFlag = true;
             }
             treeView_Set.Items.Clear();
-            List<QingBiao_Set_DQCheckInfoMx> DomainDataResult = GlobalQingBiao.gPro.showDQCheckInfo.Where(f => f.IsVisibility && f.ItemFrom == QBInitDefault.DQ_Local_Check).ToList();
+            List<QingBiao_Set_DQCheckInfoMx> DomainDataResult = GlobalQingBiao.gSet.showDQCheckInfo.Where(f => f.IsVisibility && f.ItemFrom == QBInitDefault.DQ_Local_Check).ToList();
             string treeId = "";
             if (DomainDataResult.Count > 0)
             {
@@ -125,7 +125,7 @@ namespace QBTool.UserControls.QingBiaoResult
             // dic is rebuilt on every call, so it only holds entries for the most recent tree
             // build.
             dic = new Dictionary<string, string>();
-            List<QingBiao_Set_DQCheckInfoMx> DomainDataResult = GlobalQingBiao.gPro.showDQCheckInfo.Where(f => f.IsVisibility && f.ItemFrom == QBInitDefault.DQ_QingB_Check).ToList();
+            List<QingBiao_Set_DQCheckInfoMx> DomainDataResult = GlobalQingBiao.gSet.showDQCheckInfo.Where(f => f.IsVisibility && f.ItemFrom == QBInitDefault.DQ_QingB_Check).ToList();
             if (DomainDataResult.Count > 0)
             {
                 foreach (var item in DomainDataResult)
@@ -186,7 +186,7 @@ namespace QBTool.UserControls.QingBiaoResult
 
         private TreeViewItem bingQingZTBCheckTreeNode(TreeViewItem a, bool select)
         {
-            List<QingBiao_Set_DQCheckInfoMx> DomainDataResult = GlobalQingBiao.gPro.showDQCheckInfo.Where(f => f.IsVisibility && f.ItemFrom == QBInitDefault.DQ_ZTB_Check).ToList();
+            List<QingBiao_Set_DQCheckInfoMx> DomainDataResult = GlobalQingBiao.gSet.showDQCheckInfo.Where(f => f.IsVisibility && f.ItemFrom == QBInitDefault.DQ_ZTB_Check).ToList();
             if (DomainDataResult.Count > 0)
             {
                 foreach (var item in DomainDataResult)
@@ -327,11 +327,11 @@ namespace QBTool.UserControls.QingBiaoResult
                                             // result panel is added.
                                             try
                                             {
-                                                QBTool.ZTBIntelligentEvaluation.Common.ZipFile.UnZipFile(filepath, filepath1, "");
+                                                Alvorio.ZTBIntelligentEvaluation.Common.ZipFile.UnZipFile(filepath, filepath1, "");
                                             }
                                             catch (Exception ex2)
                                             {
-                                                QBTool.ZTBIntelligentEvaluation.Common.Log.Write2LogFiles("检查格式失败" + ex2.Message + Environment.NewLine + ex2.StackTrace);
+                                                Alvorio.ZTBIntelligentEvaluation.Common.Log.Write2LogFiles("检查格式失败" + ex2.Message + Environment.NewLine + ex2.StackTrace);
                                                 //提示信息
                                                 new MessageTip("清标日志信息", "安标检查格式失败，请检查安标是否提交还是检查网络是否断开。", "关闭", MessageType.WARNING).ShowDialog();
                                                 break;
@@ -382,7 +382,7 @@ namespace QBTool.UserControls.QingBiaoResult
 
             catch (Exception ex)
             {
-                QBTool.ZTBIntelligentEvaluation.Common.Log.Write2LogFiles("QingBiaoResult_Bsjc：Tree_Clicked" + ex.Message + Environment.NewLine + ex.StackTrace);
+                Alvorio.ZTBIntelligentEvaluation.Common.Log.Write2LogFiles("QingBiaoResult_Bsjc：Tree_Clicked" + ex.Message + Environment.NewLine + ex.StackTrace);
             }
         }
 

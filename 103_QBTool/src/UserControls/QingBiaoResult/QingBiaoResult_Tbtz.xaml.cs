@@ -1,8 +1,8 @@
 using System;
 using System.Windows;
 using System.Windows.Controls;
-using QBTool.Bizlogic.QingBiaoModel;
-using QBTool.ZTBIntelligentEvaluation.Common;
+using Alvorio.QB.QingBiaoModel;
+using Alvorio.ZTBIntelligentEvaluation.Common;
 
 namespace QBTool.UserControls.QingBiaoResult
 {

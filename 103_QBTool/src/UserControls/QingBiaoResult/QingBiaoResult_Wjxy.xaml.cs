@@ -3,8 +3,8 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
-using QBTool.Bizlogic.QingBiaoModel;
-using QBTool.ZTBIntelligentEvaluation;
+using Alvorio.QB.QingBiaoModel;
+using Alvorio.ZTBIntelligentEvaluation;
 
 namespace QBTool.UserControls.QingBiaoResult
 {
@@ -27,7 +27,7 @@ namespace QBTool.UserControls.QingBiaoResult
         {
             // Only checks from the file-comparison source that are marked visible get a grid.
             // Grids for tables not in this list keep no ItemsSource.
-            var list = GlobalQingBiao.gPro.showDQCheckInfo.Where(x => x.IsVisibility == true && x.ItemFrom == "文件核对").ToList();
+            var list = GlobalQingBiao.gSet.showDQCheckInfo.Where(x => x.IsVisibility == true && x.ItemFrom == "文件核对").ToList();
             if (list.Count > 0)
             {
                 list.ForEach(dqInfo =>

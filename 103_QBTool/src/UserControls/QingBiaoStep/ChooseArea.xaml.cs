@@ -8,13 +8,13 @@ namespace QBTool.UserControls.QingBiaoStep
 
     using Newtonsoft.Json.Linq;
 
-    using QBTool.Bizlogic.QingBiaoEntity;
-    using QBTool.Bizlogic.QingBiaoHelper;
-    using QBTool.Bizlogic.QingBiaoModel;
+    using Alvorio.QB.QingBiaoEntity;
+    using Alvorio.QB.QingBiaoHelper;
+    using Alvorio.QB.QingBiaoModel;
     using QBTool.Common;
     using QBTool.UserControls.ReviewStep;
-    using QBTool.ZTBIntelligentEvaluation;
-    using QBTool.ZTBIntelligentEvaluation.Common;
+    using Alvorio.ZTBIntelligentEvaluation;
+    using Alvorio.ZTBIntelligentEvaluation.Common;
 
     using System;
     using System.Collections.Generic;

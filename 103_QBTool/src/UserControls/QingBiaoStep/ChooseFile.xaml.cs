@@ -1,10 +1,10 @@
 using Microsoft.Win32;
-using QBTool.Bizlogic;
-using QBTool.Bizlogic.QingBiaoCommon;
-using QBTool.Bizlogic.QingBiaoEntity;
-using QBTool.Bizlogic.QingBiaoModel;
+using Alvorio.QB;
+using Alvorio.QB.QingBiaoCommon;
+using Alvorio.QB.QingBiaoEntity;
+using Alvorio.QB.QingBiaoModel;
 using QBTool.Common;
-using QBTool.ZTBIntelligentEvaluation.Common;
+using Alvorio.ZTBIntelligentEvaluation.Common;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,7 +1,7 @@
-using QBTool.Bizlogic.QingBiaoBizlogic;
-using QBTool.Bizlogic.QingBiaoCommon;
-using QBTool.Bizlogic.QingBiaoModel;
-using QBTool.ZTBIntelligentEvaluation.Common;
+using Alvorio.QB.QingBiaoBizlogic;
+using Alvorio.QB.QingBiaoCommon;
+using Alvorio.QB.QingBiaoModel;
+using Alvorio.ZTBIntelligentEvaluation.Common;
 using System;
 using System.Windows;
 using System.Windows.Controls;

@@ -3,8 +3,8 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Threading;
-using QBTool.Bizlogic;
-using QBTool.Bizlogic.QingBiaoModel;
+using Alvorio.QB;
+using Alvorio.QB.QingBiaoModel;
 using QBTool.Common;
 
 namespace QBTool.UserControls.QingBiaoStep

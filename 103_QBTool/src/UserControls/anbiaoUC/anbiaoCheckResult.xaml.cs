@@ -1,7 +1,7 @@
-using QBTool.Bizlogic.QingBiaoCommon;
-using QBTool.Bizlogic.QingBiaoModel;
+using Alvorio.QB.QingBiaoCommon;
+using Alvorio.QB.QingBiaoModel;
 using QBTool.Common;
-using QBTool.ZTBIntelligentEvaluation.Common;
+using Alvorio.ZTBIntelligentEvaluation.Common;
 using System;
 using System.Collections.Generic;
 using System.IO;
