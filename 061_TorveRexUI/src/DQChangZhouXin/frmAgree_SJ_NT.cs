@@ -13,7 +13,7 @@ using TorveRex.UI.IxriRen.Properties;
 
 namespace TorveRex.UI.DQChangZhouXin
 {
-    public partial class frmAgree : BaseForm
+    public partial class frmAgree : TorveRex.BaseForm
     {
         public TBContext tbContext;
         public string SourceType;

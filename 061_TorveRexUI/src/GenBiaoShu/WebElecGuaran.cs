@@ -11,7 +11,7 @@ namespace TorveRex.UI.GenBiaoShu
     /// <summary>
     /// 电子保函
     /// </summary>
-    public partial class WebElecGuaran : BaseForm
+    public partial class WebElecGuaran : TorveRex.BaseForm
     {
         public WebElecGuaran()
         {

@@ -19,7 +19,7 @@ namespace TorveRex.UI.IxriRen
     /// 项目经理在建项目检查
     /// </summary>
     [TBUI("M_ZaiJian")]
-    public class CheckZaiJian : BaseForm
+    public class CheckZaiJian : TorveRex.BaseForm
     {
         public string dbPath = Application.StartupPath + "\\CityCode.db3";
         public static readonly string CheckPmIP = "http://203.0.113.10:8012/bzbwebservice/ProvinceYeJi.asmx";

@@ -5,7 +5,7 @@ using System;
 
 namespace TorveRex.UI.IxriRen
 {
-    public class Decode : BaseForm    
+    public class Decode : TorveRex.BaseForm    
     {
         private static Decode m_Instance;
         public static Decode CreateInstance()//单例模式，减少访问次数

@@ -8,7 +8,7 @@ using System.Windows.Forms;
 
 namespace TorveRex.UI.IxriRen
 {
-	public class ElbeRexZLSel : BaseForm
+	public class ElbeRexZLSel : TorveRex.BaseForm
 	{
 		private TBContext TBContext;
         public string selnameUrl;

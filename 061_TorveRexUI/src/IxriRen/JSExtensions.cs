@@ -12,7 +12,8 @@ using AlvorioWinLib.Common;
 using TorveRex.Bizlogic;
 using System.IO;
 using Org.BouncyCastle.Security;
-using Org.BouncyCastle.Crypto.Tls;
+using Org.BouncyCastle.Tls;
+using Org.BouncyCastle.Tls.Crypto.Impl.BC;
 
 namespace TorveRex.UI.IxriRen
 {
@@ -758,8 +759,7 @@ namespace TorveRex.UI.IxriRen
             {
                 // 创建TLS客户端协议处理器
                 var tlsProtocol = new TlsClientProtocol(
-                    client.GetStream(),
-                    new SecureRandom()
+                    client.GetStream()
                 );
 
                 // 创建自定义TLS客户端
@@ -844,14 +844,14 @@ namespace TorveRex.UI.IxriRen
         {
             private readonly string host;
 
-            public CustomTlsClient(string host)
+            public CustomTlsClient(string host) : base(new BcTlsCrypto(new SecureRandom()))
             {
                 this.host = host;
             }
 
-            public override ProtocolVersion ClientVersion => ProtocolVersion.TLSv12;
+            protected override ProtocolVersion[] GetSupportedVersions() => ProtocolVersion.TLSv12.Only();
 
-            public override int[] GetCipherSuites()
+            protected override int[] GetSupportedCipherSuites()
             {
                 // 指定安全的加密套件
                 return new int[] {
@@ -885,10 +885,10 @@ namespace TorveRex.UI.IxriRen
                 this.host = host;
             }
 
-            public void NotifyServerCertificate(Certificate serverCertificate)
+            public void NotifyServerCertificate(TlsServerCertificate serverCertificate)
             {
                 // 校验服务器证书链及主机名
-                var certList = serverCertificate.GetCertificateList();
+                var certList = serverCertificate.Certificate.GetCertificateList();
                 if (certList == null || certList.Length == 0)
                 {
                     throw new TlsFatalAlert(AlertDescription.bad_certificate);
@@ -900,7 +900,7 @@ namespace TorveRex.UI.IxriRen
                     chain.ChainPolicy.ExtraStore.Add(new System.Security.Cryptography.X509Certificates.X509Certificate2(certList[i].GetEncoded()));
                 }
                 var leaf = new System.Security.Cryptography.X509Certificates.X509Certificate2(certList[0].GetEncoded());
-                if (!chain.Build(leaf) || !MatchesHost(new Org.BouncyCastle.X509.X509Certificate(certList[0])))
+                if (!chain.Build(leaf) || !MatchesHost(new Org.BouncyCastle.X509.X509Certificate(certList[0].GetEncoded())))
                 {
                     throw new TlsFatalAlert(AlertDescription.bad_certificate);
                 }
@@ -909,7 +909,7 @@ namespace TorveRex.UI.IxriRen
             private bool MatchesHost(Org.BouncyCastle.X509.X509Certificate cert)
             {
                 List<string> names = new List<string>();
-                ICollection altNames = cert.GetSubjectAlternativeNames();
+                var altNames = cert.GetSubjectAlternativeNames();
                 if (altNames != null)
                 {
                     foreach (IList entry in altNames)
@@ -1062,7 +1062,7 @@ namespace TorveRex.UI.IxriRen
         {
             try
             {
-                using (var reader = new SelveMex.text.pdf.PdfReader(filePath))
+                using (var reader = new iTextSharp.text.pdf.PdfReader(filePath))
                 {
                     return true;
                 }

@@ -4,7 +4,7 @@ using TorveRex.Bizlogic.@global;
 using TorveRex.Bizlogic.Common;
 using TorveRex.Bizlogic.Component;
 using TorveRex.Bizlogic.EntityPro;
-using TorveRex.Bizlogic.Golobal;
+using static TorveRex.Bizlogic.Golobal;
 using TorveRex.Bizlogic.Service;
 using TorveRex.UI.WordShow;
 using AlvorioWinLib.Common;
@@ -21,13 +21,13 @@ namespace TorveRex.UI.IxriRen
 {
 	[TBUI("25", true)]
 	[TBUI("8", true)]
-	public class MaterialImport_JS : BaseForm
+	public class MaterialImport_JS : TorveRex.BaseForm
 	{
 		/// <summary>
 		/// The parameterless constructor keeps this default. The other constructor replaces it with
 		/// the caller's dialog provider.
 		/// </summary>
-		protected ICommonable _common = new BaseForm();
+		protected ICommonable _common = new TorveRex.BaseForm();
 
 		protected DSkin.Controls.DSkinCheckBox ckbUploadFile;
 

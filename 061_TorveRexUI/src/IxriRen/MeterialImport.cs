@@ -16,7 +16,7 @@ using Interop.XceedZipLib;
 namespace TorveRex.UI.IxriRen
 {
     [TBUI("25"),TBUI("8")]
-    public class MeterialImport : WordShow.MaterialImport
+    public class MeterialImport : TorveRex.UI.WordShow.MaterialImport
     {
 
         public override void ShowLoad()

@@ -19,13 +19,13 @@ using System.Net.Http;
 using Alvorio.CtlSkin;
 using TorveRex.Bizlogic.Common;
 using TorveRex.Bizlogic.Entities;
-using TorveRex.Bizlogic.Golobal;
+using static TorveRex.Bizlogic.Golobal;
 using TorveRex.Bizlogic.Service;
 
 namespace TorveRex.UI.IxriRen
 {
     [TBUI("-210", true)]
-    public partial class PaymentOrder_JS : BaseForm
+    public partial class PaymentOrder_JS : TorveRex.BaseForm
     {
         /// <summary>
         /// One choice in a radio list. Name is the label and the key stored as payOrderName. Value
@@ -50,7 +50,7 @@ namespace TorveRex.UI.IxriRen
         protected bool isLoading = true;
         protected bool change;
         protected RadioOption choosedOption = null;
-        protected ICommonable _common = new BaseForm();
+        protected ICommonable _common = new TorveRex.BaseForm();
         protected RadioOption sourceOption = null;
         private Service_BaoHan service_Baohan = new Service_BaoHan();
         protected bool isUseBHInterface = false;

@@ -1,6 +1,6 @@
 using TorveRex.Bizlogic;
 using TorveRex.Bizlogic.@global;
-using TorveRex.Bizlogic.Golobal;
+using static TorveRex.Bizlogic.Golobal;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -2,7 +2,7 @@ using TorveRex.Bizlogic;
 using TorveRex.Bizlogic.Common;
 using TorveRex.Bizlogic.Component;
 using TorveRex.Bizlogic.EntityPro;
-using TorveRex.Bizlogic.Golobal;
+using static TorveRex.Bizlogic.Golobal;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -17,7 +17,7 @@ using MsgBox = AlvorioWinLib.Common.MsgBox;
 namespace TorveRex.UI.IxriRen
 {
     [TBUIAttribute("88", true)]
-    public partial class ScanFileUpload : BaseForm
+    public partial class ScanFileUpload : TorveRex.BaseForm
     {
         /// <summary>
         /// Overlay created by SetLoadingView(true) and taken out of mainPanel by
@@ -116,7 +116,7 @@ namespace TorveRex.UI.IxriRen
         /// The default ICommonable is a plain BaseForm. The second constructor lets a caller supply
         /// its own, for example one that fakes the file dialog.
         /// </summary>
-        protected TorveRex.Bizlogic.Common.ICommonable _common = new BaseForm();
+        protected TorveRex.Bizlogic.Common.ICommonable _common = new TorveRex.BaseForm();
 
         public ScanFileUpload()
         {
@@ -729,7 +729,7 @@ namespace TorveRex.UI.IxriRen
 
                 // Fields missing from the reply stay null and show as empty cells, which
                 // btnOK_Click later asks the user to fill.
-                OcrResultInfo ocrResultInfo = Calletro.Json.JsonConvert.DeserializeObject<OcrResultInfo>(json);
+                OcrResultInfo ocrResultInfo = Newtonsoft.Json.JsonConvert.DeserializeObject<OcrResultInfo>(json);
                 switch (FileCatalog)
                 {
                     // Each case writes into the same row indices that InitGridData created and

@@ -6,7 +6,7 @@ using TorveRex.Bizlogic.Common;
 using TorveRex.Bizlogic.Component;
 using TorveRex.Bizlogic.Helper;
 using TorveRex.Bizlogic.PDF;
-using TorveRex.Bizlogic.ProcessEventArgs;
+using static TorveRex.Bizlogic.ProcessEventArgs;
 using TorveRex.UI.GenBiaoShu;
 using TorveRex.UI.lorvenia;
 using AlvorioWinLib.Common;
@@ -72,7 +72,7 @@ namespace TorveRex.UI.IxriRen
             if (type == null)
                 return;
 
-            var instance = Activator.CreateInstance(type) as BaseForm;
+            var instance = Activator.CreateInstance(type) as TorveRex.BaseForm;
             instance.TBContext = TBContext;
             instance.IsOnGen = true;
             instance.OpenNodeName = FileName;
@@ -168,7 +168,7 @@ namespace TorveRex.UI.IxriRen
             if (type == null)
                 return;
 
-            BaseForm inst = new BaseForm()
+            TorveRex.BaseForm inst = new TorveRex.BaseForm()
             {
                 TBContext = TBContext,
                 OpenNodeName = FileName,

@@ -6,7 +6,7 @@ namespace TorveRex.UI.IxriRen
     /// Registers the base material-import form under UI key "0" without changes.
     /// </summary>
     [TBUIAttribute("0", true)]
-    public class WordShowForm: WordShow.MaterialImport
+    public class WordShowForm: TorveRex.UI.WordShow.MaterialImport
     {
     }
 }

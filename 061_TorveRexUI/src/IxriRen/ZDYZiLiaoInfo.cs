@@ -3,7 +3,7 @@ using DSkin.Controls;
 using Alvorio.Data;
 using TorveRex.Bizlogic;
 using TorveRex.Bizlogic.Common;
-using TorveRex.Bizlogic.Golobal;
+using static TorveRex.Bizlogic.Golobal;
 using TorveRex.Bizlogic.@global;
 using TorveRex.Bizlogic.lorvenia;
 using TorveRex.UI.RaldaRio;

@@ -1,6 +1,7 @@
 // Missing own code of this plug-in: the strongly typed resource class of TorveRex.UI.IxriRen (its .resx and
-// images are not in the repository). Each image is a blank placeholder. The data resources the files also
-// name (sql_js, PBBFCode, CityCode, Address) are not written: their contents are not in the sources.
+// images are not in the repository). Each image is a blank placeholder. The data resources' contents are not
+// in the sources either: each XML list is an empty document of the root its reader selects, the city
+// database an empty file, the notice and pledge pages empty text.
 using System.Drawing;
 
 namespace TorveRex.UI.IxriRen.Properties
@@ -49,5 +50,25 @@ namespace TorveRex.UI.IxriRen.Properties
         internal static Bitmap beta { get { return Blank(); } }
 
         internal static Bitmap vip { get { return Blank(); } }
+
+        /// <summary>Service addresses per area (area/&lt;AreaName&gt;/&lt;UrlName&gt;), read by AddrCommon.</summary>
+        internal static string Address { get { return "<area />"; } }
+
+        /// <summary>The city/district code database CheckZaiJian unpacks to its dbPath.</summary>
+        internal static byte[] CityCode { get { return new byte[0]; } }
+
+        /// <summary>The Changzhou notice page frmAgree_SJ_NT writes beside the area folder.</summary>
+        internal static string 投标工具友情提醒_常州 { get { return string.Empty; } }
+
+        /// <summary>The bidder's pledge pages frmAgree (DQXuZhou) writes per tool edition.</summary>
+        internal static string 投标人承诺_标桥 { get { return string.Empty; } }
+        internal static string 投标人承诺_蔓延 { get { return string.Empty; } }
+        internal static string 投标人承诺_诚公 { get { return string.Empty; } }
+
+        /// <summary>The project database upgrade scripts (/sqls/item with a version attribute).</summary>
+        internal static string sql_js { get { return "<sqls />"; } }
+
+        /// <summary>The scoring-method names by Area and Code (PBBFs/*).</summary>
+        internal static string PBBFCode { get { return "<PBBFs />"; } }
     }
 }

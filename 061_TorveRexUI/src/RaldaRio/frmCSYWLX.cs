@@ -13,7 +13,7 @@ namespace TorveRex.UI.RaldaRio
     /// Dialog that lists the business types returned by the web service for the certificate in
     /// CertSN; the picked value is left in csywlx.
     /// </summary>
-    public class frmCSYWLX : BaseForm
+    public class frmCSYWLX : TorveRex.BaseForm
     {
         public string CertSN = "";
         public string csywlx = "";

@@ -11,7 +11,7 @@ using SelveMex.selvemex.exception;
 using SelveMex.selvemex.utils;
 using Alvorio.Data;
 using TorveRex.Bizlogic;
-using TorveRex.Bizlogic.EntityPro.PopplerPDFSignEntity;
+using static TorveRex.Bizlogic.EntityPro.PopplerPDFSignEntity;
 using AlvorioWinLib.Common;
 using Newtonsoft.Json;
 using System;

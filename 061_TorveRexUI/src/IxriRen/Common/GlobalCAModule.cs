@@ -1,5 +1,5 @@
 using TorveRex.Bizlogic.Common;
-using TorveRex.Bizlogic.Golobal;
+using static TorveRex.Bizlogic.Golobal;
 using Nancy;
 using Newtonsoft.Json;
 using System;

@@ -1,7 +1,7 @@
 using Alvorio.ZTB.QingBiao;
 using TorveRex.Bizlogic;
 using TorveRex.Bizlogic.Common;
-using TorveRex.Bizlogic.Golobal;
+using static TorveRex.Bizlogic.Golobal;
 using TorveRex.Bizlogic.Service;
 using AlvorioWinLib.Common.GMCryptoUti;
 using Newtonsoft.Json;

@@ -23,7 +23,7 @@ namespace TorveRex.UI.IxriRen.NewMockCalScore
     /// and total score, taken either from an imported tender file or from a manual pick. The result
     /// is handed back only through MockParm and DialogResult.OK.
     /// </summary>
-    public class frmPBBFSelector : BaseForm
+    public class frmPBBFSelector : TorveRex.BaseForm
     {
         protected MockCalParam MockParm;
 

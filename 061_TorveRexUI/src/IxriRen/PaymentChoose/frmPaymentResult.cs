@@ -8,7 +8,7 @@ using System.Windows.Forms;
 
 namespace TorveRex.UI.IxriRen.PaymentChoose
 {
-	public partial class frmPaymentResult : BaseForm
+	public partial class frmPaymentResult : TorveRex.BaseForm
 	{
 		public PaymentInfo payInfo;
 

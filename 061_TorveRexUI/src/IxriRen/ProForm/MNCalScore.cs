@@ -15,7 +15,7 @@ using TBGlobal;
 
 namespace TorveRex.UI.IxriRen.ProForm
 {
-    public partial class MNCalScore : BaseForm
+    public partial class MNCalScore : TorveRex.BaseForm
     {
         protected JZZConfig.EnumJZZ SelectedJZZ;
 

@@ -6,7 +6,7 @@ namespace TorveRex.UI.IxriRen.WordShow
     using TorveRex.Bizlogic;
     using TorveRex.Bizlogic.Common;
     using TorveRex.Bizlogic.Component;
-    using TorveRex.Bizlogic.Golobal;
+    using static TorveRex.Bizlogic.Golobal;
     using TorveRex.Bizlogic.global;
     using TorveRex.UI.IxriRen.GetElecGuarantee;
     using TorveRex.UI.WordShow;
@@ -23,7 +23,7 @@ namespace TorveRex.UI.IxriRen.WordShow
     using System.Xml;
 
     [TBUI("-221", true)]
-    public class ElectricGuarantee : BaseForm
+    public class ElectricGuarantee : TorveRex.BaseForm
     {
         protected ImgButton btnExp;
         protected ImgButton btnEdit;
@@ -38,7 +38,7 @@ namespace TorveRex.UI.IxriRen.WordShow
         protected FileShowCtl fileShowCtl1;
         protected string pdfPath;
         protected string docPath = "";
-        protected ICommonable _common = new BaseForm();
+        protected ICommonable _common = new TorveRex.BaseForm();
         private bool m_IsCopyNew = true;
         private FlowLayoutPanel fpanTip;
         private DSkinFlowLayoutPanel fpTopLeft;

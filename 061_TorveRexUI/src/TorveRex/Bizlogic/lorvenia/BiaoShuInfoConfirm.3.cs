@@ -1,6 +1,6 @@
 using Alvorio.Minonor.Api;
 using TorveRex.Bizlogic;
-using TorveRex.Bizlogic.@global.BasicDB;
+using static TorveRex.Bizlogic.@global.BasicDB;
 using TorveRex.Bizlogic.@global.ZBTempManage;
 using PluginInterface;
 using System;
@@ -13,7 +13,7 @@ using System.Xml;
 using TorveRex.UI.GenBiaoShu;
 using TorveRex.Bizlogic.@global;
 using CefSharp.WinForms;
-using TorveRex.Bizlogic.@global.TBContext;
+using static TorveRex.Bizlogic.@global.TBContext;
 using System.Drawing;
 
 namespace TorveRex.Bizlogic.lorvenia

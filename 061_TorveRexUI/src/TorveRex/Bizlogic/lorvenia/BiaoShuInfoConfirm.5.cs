@@ -8,8 +8,8 @@ using System.IO;
 using System.Xml;
 using TorveRex.Bizlogic.Common;
 using Newtonsoft.Json;
-using Calletro.Json;
-using Calletro.Json.Linq;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
 using System.Xml.XPath;
 using System.Threading;
 

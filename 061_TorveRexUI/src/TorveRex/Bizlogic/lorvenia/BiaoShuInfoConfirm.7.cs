@@ -13,7 +13,7 @@ using TorveRex.Bizlogic;
 using TorveRex.Bizlogic.Common;
 using TorveRex.Bizlogic.江苏.DQV5;
 using TorveRex.UI.GenBiaoShu;
-using Golobal = TorveRex.Bizlogic.jsonInfo.Golobal;
+using Golobal = TorveRex.Bizlogic.Golobal;
 
 namespace TorveRex.Bizlogic.lorvenia
 {

@@ -11,7 +11,7 @@ namespace TorveRex.Bizlogic.lorvenia
 
         public DataView GetKaiBiaoInfo(string Area,string DQInfo,string BDType, string XMType, string UseZBTempCode = "", @global.BasicDB.CompareType compareType = @global.BasicDB.CompareType.不限)
         {
-            Alvorio.Data.DB db = new Alvorio.Data.DB(Application.StartupPath + "\\BasicDB\\ZJOpenGC.db3", "AlvorioBZBTB", Alvorio.Data.ProviderType.SQLite);
+            Alvorio.Data.DB db = new Alvorio.Data.DB(Application.StartupPath + "\\BasicDB\\ZJOpenGC.db3", "AlvorioBZBTB", Alvorio.Data.ProviderType.Sqlite);
             string xftype =db.ExecuteToString("select TempType from AllowFBList where FBCode=@FBCode",new {FBCode= UseZBTempCode });
             DataView dtView;
             // Without a template entry in AllowFBList, UseZBTempCode itself is matched against

@@ -18,7 +18,6 @@ using System.Web;
 using System.Windows.Forms;
 using System.Xml;
 using static TorveRex.Bizlogic.ComFunction;
-using ListFileInfo = Alvorio.ZTB.TBExport.TBProjectFileInfoList.ListFileInfo;
 
 #endregion
 

@@ -1808,7 +1808,7 @@ namespace TorveRex.Bizlogic.lorvenia
                 // On OleDb the columns get explicit aliases. This keeps the result columns named
                 // Type and Fileid instead of the provider's qualified names, and callers read them
                 // by those names.
-                if (TBContext.ProjectFileInfo.GetProjectDB().DBProviderType == Alvorio.Data.ProviderType.OleDb)
+                if (TBContext.ProjectFileInfo.GetProjectDB().DBProviderType == Alvorio.Data.ProviderType.Access2007)
                 {
                     // A file row (IsNode=2) is kept only if its Guid has a chosen main record (c,
                     // IsNode=0) and a chosen sub-item of the same Type (b, IsNode=1). A ticked

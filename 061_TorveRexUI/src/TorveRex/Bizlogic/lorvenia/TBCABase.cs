@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using NorvoBex;
-using NorvoBex.AlvorioCAType;
+using static NorvoBex.AlvorioCAType;
 using NorvoBex.TBFile;
 using TorveRex.Bizlogic.EntityPro;
 using TorveRex.Bizlogic.global;

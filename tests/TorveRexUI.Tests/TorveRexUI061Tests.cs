@@ -1,0 +1,185 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using TorveRex.Bizlogic.@global;
+using Xunit;
+
+namespace TorveRexUI.Tests
+{
+    /// <summary>061 (area lorvenia): the tender-file split, the operating-guide runner and the OCX package decoder.</summary>
+    public class TorveRexUI061Tests
+    {
+        [Fact]
+        public void Tender_file_is_split_and_a_prequalification_template_becomes_project_type_4()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "t061_" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(Path.Combine(dir, "ZB"));
+            string pbzb = Path.Combine(dir, "zb.xml");
+            File.WriteAllText(pbzb,
+                "<XiangMuInfo JianSheDW='' ZhaoBiaoDL='代理' UseZBTempName='施工资格预审文件' UseZBTempCode='SGZGYS' AreaName='DQWuXi' ProjectType='01' XiangMuMC='项目' XiangMuBM='BM1'>"
+                + "<JingJiBiao><KBInfo/><QD/></JingJiBiao>"
+                + "<BiaoShu><PFMethod><XXPS><TechPS>"
+                + "<Item Psys='承诺' Xh='3' MaxDF='0' MinDF='0' PFDMapUrl=''/>"
+                + "<Item Psys='工期' Xh='3.2' MaxDF='2' MinDF='0' PFDMapUrl=''/>"
+                + "<Item Psys='质量' Xh='3.1' MaxDF='3' MinDF='1' PFDMapUrl=''/>"
+                + "<Item Psys='安全' Xh='5' MaxDF='4' MinDF='0' PFDMapUrl=''/>"
+                + "</TechPS></XXPS></PFMethod></BiaoShu></XiangMuInfo>");
+
+            var info = new TorveRex.Bizlogic.lorvenia.ZBFileInfo(dir);
+            info.SpearetePBZB(pbzb);
+
+            Assert.Equal("4", info.ProjectType);
+            Assert.Equal("2", info.BiaoDuanType);
+            Assert.Equal("项目", info.XiangMuMC);
+            // the economic part is saved alone, without the opening info
+            var eco = new System.Xml.XmlDocument();
+            eco.LoadXml(File.ReadAllText(dir + "\\ZB\\EcoMain.xml"));
+            Assert.Equal("JingJiBiao", eco.DocumentElement.Name);
+            Assert.Null(eco.DocumentElement.SelectSingleNode("KBInfo"));
+            // the technical file keeps everything else
+            var tech = new System.Xml.XmlDocument();
+            tech.Load(dir + "/ZB/ZB_Tech.xml");
+            Assert.Null(tech.SelectSingleNode("/XiangMuInfo/JingJiBiao"));
+            Assert.NotNull(tech.SelectSingleNode("/XiangMuInfo/BiaoShu"));
+
+            // review items in number order; "3" is hidden by its sub-items 3.1 and 3.2
+            info.PBZBPath = pbzb;
+            var items = info.GetTechPS().Cast<System.Data.DataRowView>().Select(r => (string)r["XH"]).ToArray();
+            Assert.Equal(new[] { "3.1", "3.2", "5" }, items);
+        }
+
+        class AreaContext : TBContext
+        {
+            public BasicDB Db;
+            public override BasicDB BasicDB => Db;
+        }
+
+        [Fact]
+        public void Operating_guide_opens_from_the_area_folder()
+        {
+            var db = new BasicDB("BasicDB.db3") { SoftWareArea = "lorvenia" };
+            string path = null, title = null;
+            RunUi(() => CloseForms(() => new TorveRex.UI.IxriRen.Document { TBContext = new AreaContext { Db = db } }.RunModule(),
+                f =>
+                {
+                    var viewer = f as TorveRex.UI.TbProject.WorkSpace.frmViewDocument;
+                    if (viewer != null) { path = viewer.FilePath; title = viewer.Text; }
+                }));
+            Assert.Equal(Application.StartupPath + "\\lorvenia\\操作说明.pdf", path);
+            Assert.Equal("操作指南", title);
+        }
+
+        [Fact]
+        public void Ocx_package_is_stripped_and_its_unzip_is_refused_without_a_licence()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "t061d_" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            File.WriteAllText(dir + "\\EflexLabelBar.ocx", "old");
+            byte[] package = Enumerable.Range(0, 10752).Select(i => (byte)(i % 251)).ToArray();
+
+            Exception error = null;
+            RunUi(() =>
+            {
+                try { TorveRex.UI.IxriRen.Decode.CreateInstance().FileDecode(package, dir); }
+                catch (Exception ex) { error = ex; }
+            });
+
+            // 256 bytes dropped at each end, written as new.zip; the old control is deleted first
+            byte[] zip = File.ReadAllBytes(dir + "\\new.zip");
+            Assert.Equal(10240, zip.Length);
+            Assert.Equal(package.Skip(256).Take(10240), zip);
+            Assert.False(File.Exists(dir + "\\EflexLabelBar.ocx"));
+            // the Xceed component is not licensed here: the unzip is refused
+            Assert.IsType<System.Runtime.InteropServices.COMException>(error);
+        }
+
+        [Fact]
+        public void Material_picker_grid_is_laid_out_by_category_code()
+        {
+            string table = null, title = null, detail = null;
+            string[] columns = null;
+            string unknownTable = null;
+            int unknownColumns = 0;
+            RunUi(() =>
+            {
+                var manage = new TorveRex.UI.RaldaRio.UI.HyZhiLiaoManage();
+                using (var grid = new DataGridView())
+                {
+                    manage.InitGrid("A1", out table, grid, out title, out detail);
+                    columns = grid.Columns.Cast<DataGridViewColumn>().Select(c => c.DataPropertyName).ToArray();
+                }
+                using (var grid = new DataGridView())
+                {
+                    string t, d;
+                    manage.InitGrid("a1", out unknownTable, grid, out t, out d);
+                    unknownColumns = grid.Columns.Count;
+                }
+            });
+            Assert.Equal("QyPMList", table);
+            Assert.Equal("项目经理资料表", title);
+            Assert.Equal("您已提交到企业诚信库的【项目经理资料表明细】如下", detail);
+            // the tick column first, then the record's fields
+            Assert.Equal(new[] { "IsChoose", "PMName", "PmAge", "PMZhiWu", "PMZhiChen", "DanWeiName", "shdate" }, columns);
+            // codes are matched exactly: an unknown one gives no table and only the tick column
+            Assert.Equal("", unknownTable);
+            Assert.Equal(1, unknownColumns);
+        }
+
+        /// <summary>Runs body on the UI thread, closing (and handing to seen) each form it opens.</summary>
+        static void CloseForms(Action body, Action<Form> seen)
+        {
+            using (var closer = new System.Windows.Forms.Timer { Interval = 200 })
+            {
+                closer.Tick += (s, e) =>
+                {
+                    foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
+                    {
+                        seen(f);
+                        f.Close();
+                    }
+                };
+                closer.Start();
+                body();
+            }
+        }
+
+        static readonly object displayLock = new object();
+
+        /// <summary>Runs action on an STA thread with an X display (starts Xvfb when DISPLAY is unset).</summary>
+        static void RunUi(Action action)
+        {
+            lock (displayLock)
+            {
+                if (string.IsNullOrEmpty(Environment.GetEnvironmentVariable("DISPLAY")))
+                {
+                    for (int n = 171; n < 200; n++)
+                    {
+                        if (File.Exists("/tmp/.X" + n + "-lock")) continue;
+                        string script = "Xvfb :" + n + " -screen 0 1280x1024x24 -nolisten tcp & x=$!; "
+                            + "while kill -0 " + Process.GetCurrentProcess().Id + " 2>/dev/null && kill -0 $x 2>/dev/null; do sleep 1; done; kill $x 2>/dev/null";
+                        var xvfb = Process.Start(new ProcessStartInfo("/bin/sh", "-c \"" + script + "\"") { UseShellExecute = false });
+                        for (int i = 0; i < 100 && !xvfb.HasExited && !File.Exists("/tmp/.X11-unix/X" + n); i++) Thread.Sleep(100);
+                        Thread.Sleep(500);
+                        if (xvfb.HasExited) continue;
+                        Environment.SetEnvironmentVariable("DISPLAY", ":" + n);
+                        break;
+                    }
+                }
+            }
+            Exception error = null;
+            var t = new Thread(() =>
+            {
+                try { action(); }
+                catch (Exception ex) { error = ex; }
+            });
+            t.SetApartmentState(ApartmentState.STA);
+            t.Start();
+            if (!t.Join(TimeSpan.FromSeconds(90))) throw new TimeoutException("UI test did not finish");
+            if (error != null) throw new Exception("UI test failed", error);
+        }
+    }
+}
