@@ -20,6 +20,7 @@ using AlvorioWinLib.Common;
 using AlvorioWinLib.Common.CaOperation;
 using AlvorioWinLib.Common.GMCryptoUti;
 using Newtonsoft.Json;
+using Org.BouncyCastle.Crypto.Digests;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

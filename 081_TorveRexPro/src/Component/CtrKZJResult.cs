@@ -485,7 +485,7 @@ namespace TorveRex.Pro.Component
 					// Copying into a new list keeps FindAll's result from replacing the shared
 					// listKzjBj_RcjDj held in GlobalQingBiao.gDate.
 					list.AddRange(GlobalQingBiao.gDate.listKzjBj_RcjDj);
-					list = list.FindAll(new Predicate<QingBiao_Data_KzjBj_RcjDj>(this.MatchRcjKeyword));
+					list = list.FindAll(new Predicate<QingBiao_Data_KzjBj_RcjDj>(this.RcjDjFilter));
 					this.gridRCJ.DataSource = list;
 				}
 				else
@@ -554,9 +554,9 @@ namespace TorveRex.Pro.Component
 					{
 						List<QingBiao_Data_KzjBj_RcjDj> list2 = new List<QingBiao_Data_KzjBj_RcjDj>();
 						list2.AddRange((List<QingBiao_Data_KzjBj_RcjDj>)this.gridRCJ.DataSource);
-						// This uses MatchRcjKeywordFiltered, not MatchRcjKeyword, because it
+						// This uses RcjDjFilter2, not RcjDjFilter, because it
 						// narrows the rate-filtered rows rather than the full list.
-						list2 = list2.FindAll(new Predicate<QingBiao_Data_KzjBj_RcjDj>(this.MatchRcjKeywordFiltered));
+						list2 = list2.FindAll(new Predicate<QingBiao_Data_KzjBj_RcjDj>(this.RcjDjFilter2));
 						this.gridRCJ.DataSource = list2;
 					}
 				}

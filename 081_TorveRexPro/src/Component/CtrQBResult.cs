@@ -8,6 +8,7 @@ using System.IO;
 using System.Text;
 using TalreNex.Controls;
 using TalreNex.Template;
+using TorveRex.Bizlogic;
 using TorveRex.Bizlogic.Common;
 using TorveRex.Bizlogic.@global;
 using TorveRex.Bizlogic.EntityPro;

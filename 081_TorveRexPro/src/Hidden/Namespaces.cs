@@ -25,11 +25,9 @@ namespace Alvorio.ZTB.QingBiao.UIForm { internal static class NamespaceMarker { 
 namespace Alvorio.ZTBIntelligentEvaluation.BLL { internal static class NamespaceMarker { } }
 namespace Alvorio.ZTBIntelligentEvaluation.InterfaceModel.Data { internal static class NamespaceMarker { } }
 namespace AlvorioControl { internal static class NamespaceMarker { } }
-namespace AlvorioPublic { internal static class NamespaceMarker { } }
 namespace AlvorioQBTool.Bizlogic.QBCheck { internal static class NamespaceMarker { } }
 namespace AlvorioQBTool.Pro.GZIP { internal static class NamespaceMarker { } }
 namespace AlvorioQingBiaoDesk { internal static class NamespaceMarker { } }
-namespace Calletro.Json { internal static class NamespaceMarker { } }
 namespace HtmlPreview { internal static class NamespaceMarker { } }
 namespace HtmlPreview.HTMLConvert { internal static class NamespaceMarker { } }
 namespace IBMSyncClient.Controls { internal static class NamespaceMarker { } }
@@ -115,7 +113,6 @@ namespace TorveRex.UI.UIComponent.DesignClass { internal static class NamespaceM
 namespace TorveRex.UI.Utility { internal static class NamespaceMarker { } }
 namespace TorveRex.UI.code { internal static class NamespaceMarker { } }
 namespace WinLib.UI.Controls { internal static class NamespaceMarker { } }
-namespace client.framework.Model { internal static class NamespaceMarker { } }
 namespace TorveRex.Bizlogic.Util { internal static class NamespaceMarker { } }
 namespace TorveRex.UI.login { internal static class NamespaceMarker { } }
 namespace TorveRex.Pro.BSUIForm { internal static class NamespaceMarker { } }
@@ -126,7 +123,6 @@ namespace TorveRex.Pro.Commond.Min { internal static class NamespaceMarker { } }
 namespace TorveRex.Pro.Function { internal static class NamespaceMarker { } }
 namespace TorveRex.Pro.Helper { internal static class NamespaceMarker { } }
 namespace TorveRex.Pro.MessageVerify { internal static class NamespaceMarker { } }
-namespace TorveRex.Pro.Module { internal static class NamespaceMarker { } }
 namespace TorveRex.Pro.ProForm.Input { internal static class NamespaceMarker { } }
 namespace TorveRex.Pro.ProForm.TabList { internal static class NamespaceMarker { } }
 namespace TorveRex.Pro.ProForm.Tool { internal static class NamespaceMarker { } }
@@ -142,3 +138,17 @@ namespace TorveRex.Pro.UCPersonControl { internal static class NamespaceMarker {
 namespace TorveRex.Pro.UCPro { internal static class NamespaceMarker { } }
 namespace TorveRex.Pro.UI { internal static class NamespaceMarker { } }
 namespace TorveRex.Pro.Utils { internal static class NamespaceMarker { } }
+// Named by using lines of the TorveRex program (080): HomeDeskCtlT5, HomeDeskCtlT7, frmHomePro.
+namespace TorveRex.Pro.Global { internal static class NamespaceMarker { } }
+namespace TorveRex.Pro.ProForm.Filemanage { internal static class NamespaceMarker { } }
+namespace TorveRex.Component { internal static class NamespaceMarker { } }
+// Named by using lines of 061 (frmSelecter, frmSelecter_Deduct, ZBAnalysisForm, lorvenia.CtrQBResult).
+namespace TorveRex.Pro.Tools { internal static class NamespaceMarker { } }
+namespace TorveRex.Pro.Entity { internal static class NamespaceMarker { } }
+namespace TorveRex.Pro.Entity.CheckResult { internal static class NamespaceMarker { } }
+namespace TorveRex.Pro.Business { internal static class NamespaceMarker { } }
+namespace TorveRex.Pro.Utility { internal static class NamespaceMarker { } }
+// Their classes (PlatformChoosePage, FileViewHistoryForm) are in files still out; the markers let the
+// using lines of 001 frmScreen and 080 frmHomeTab resolve meanwhile.
+namespace TorveRex.Pro.ProForm.Platform { internal static class NamespaceMarker { } }
+namespace TorveRex.Pro.ProForm.FileView { internal static class NamespaceMarker { } }

@@ -9,7 +9,7 @@ namespace TorveRex.Pro.ProForm
     /// <summary>
     /// 父窗体（总窗体）
     /// </summary>
-    public class BaoHanForm : ProForm.BaseForm
+    public class BaoHanForm : BaseForm
     { 
         /// <summary>
         /// 打开外部exe程序操作

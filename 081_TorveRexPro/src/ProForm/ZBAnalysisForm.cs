@@ -10,7 +10,7 @@ using TorveRex.Pro.Properties;
 using TorveRex.UI;
 using AlvorioWinLib.Common;
 using AlvorioWinLib.Common.Entity;
-using Calletro.Json;
+using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;
 using System.Collections.Specialized;

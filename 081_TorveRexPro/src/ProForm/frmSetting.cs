@@ -8,6 +8,7 @@ using Microsoft.Win32;
 using System.Runtime.InteropServices;
 using TorveRex.Pro.Component;
 using LorroLin;
+using TorveRex.Bizlogic;
 using TorveRex.Bizlogic.@global;
 using TorveRex.Bizlogic.Common;
 using AlvorioWinLib.Common;

@@ -140,8 +140,10 @@ namespace DSkin.Controls
         }
     }
 
-    public class DSkinGridList : DSkinBaseControl
+    public class DSkinGridList : DSkinBaseControl, System.ComponentModel.ISupportInitialize
     {
+        public void BeginInit() { }
+        public void EndInit() { }
         private object dataSource;
         private int pageIndex;
         private int scroll;

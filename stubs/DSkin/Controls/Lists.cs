@@ -206,8 +206,10 @@ namespace DSkin.Controls
     }
 
     /// <summary>A tree whose node rows are DirectUI elements, indented by level; a click selects and opens or closes a node.</summary>
-    public class DSkinTreeView : DSkinBaseControl
+    public class DSkinTreeView : DSkinBaseControl, System.ComponentModel.ISupportInitialize
     {
+        public void BeginInit() { }
+        public void EndInit() { }
         private DSkinTreeViewNode selected;
         private int offset;
         private DuiScrollBar innerScrollBar;

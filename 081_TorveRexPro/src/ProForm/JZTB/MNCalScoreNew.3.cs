@@ -144,13 +144,13 @@ namespace TorveRex.Pro.ProForm.JZTB
                 var A = (param3 - xiuzhengjia) * (100 - param2) / 100;
 
                 // Bids at or above Bjz are sorted from highest to lowest and the last one (the
-                // lowest) is dropped. The remaining bids are then ordered by Guid and the first is
-                // taken. The chosen bid therefore depends on the random Guid given to each row,
+                // lowest) is dropped. The remaining bids are then ordered by RowGuid and the first is
+                // taken. The chosen bid therefore depends on the random RowGuid given to each row,
                 // not on its price.
                 var B = tempdata.
                     OrderByDescending(s => s.Price).
                     Take(tempdata.Count() - 1).
-                    OrderBy(s => s.Guid).
+                    OrderBy(s => s.RowGuid).
                     FirstOrDefault().Price - xiuzhengjia;
 
                 // C is the lowest qualifying bid with param4 subtracted, taken from the same set
@@ -308,11 +308,11 @@ namespace TorveRex.Pro.ProForm.JZTB
         private void btnAddPrice_Click(object sender, EventArgs e)
         {
             DataRow toInsertRow = dtScoreList.NewRow();
-            toInsertRow["DWMC"] = "";
+            toInsertRow["DanWeiTag"] = "";
             // The new row's XH is the row count plus one, so it follows the existing rows.
             toInsertRow["XH"] = dtScoreList.Rows.Count + 1;
-            // Each row gets a fresh Guid, which the benchmark formula also uses to choose B.
-            toInsertRow["Guid"] = Guid.NewGuid().ToString();
+            // Each row gets a fresh RowGuid, which the benchmark formula also uses to choose B.
+            toInsertRow["RowGuid"] = Guid.NewGuid().ToString();
             // Price starts at 0, which btnCal_Click rejects until a price is entered.
             toInsertRow["Price"] = 0;
             toInsertRow["Score"] = 0;

@@ -32,7 +32,7 @@ namespace TorveRex.Pro.ProForm.QingBiao
             // Columns are cleared first so binding again does not duplicate them.
             gridTechList.Columns.Clear();
 
-            Alvorio.Data.DB db = new Alvorio.Data.DB(QingBiaoModel.GlobalQingBiao.gPro.DBPath, "");
+            Alvorio.Data.DB db = new Alvorio.Data.DB(Alvorio.QB.QingBiaoModel.GlobalQingBiao.gPro.DBPath, "");
             string sql = "SELECT  * FROM T_TechCheckResult";
             // Quotes are doubled so a code containing an apostrophe stays inside the literal. A
             // null code matches rows whose code is empty.

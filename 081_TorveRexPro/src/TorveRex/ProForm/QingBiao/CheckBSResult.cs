@@ -3,6 +3,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using CefSharp;
+using TorveRex.Bizlogic;
 using TorveRex.Bizlogic.EntityPro;
 using TorveRex.Bizlogic.ManagerPro;
 using TorveRex.Pro.Component;

@@ -1,0 +1,12 @@
+// Missing own code: the states of one picture in frmCompressPics, stored in its NowState as the
+// number of the state.
+namespace client.framework.Model
+{
+    public enum CompressState
+    {
+        waitting,
+        inCompress,
+        finish,
+        fail
+    }
+}
