@@ -438,7 +438,7 @@ namespace TorveRex
                         this.panLogin3.Controls.Add(this.loginTop);
                         break;
                     default:
-                        this.loginTop = new CtrLoginTop();
+                        this.loginTop = new CtrLoginBase();
                         this.loginTop.TBContext = TBContext;
                         this.loginTop.Dock = DockStyle.Right;
                         this.pnlLogin.Height = loginTop.Height;

@@ -434,7 +434,8 @@ namespace TorveRex.Bizlogic.@global
         /// <summary>Message code entries by code (read as TBContext.MsgCodeList).</summary>
         public static Dictionary<string, MsgCodeInfo> MsgCodeList { get; set; } = new Dictionary<string, MsgCodeInfo>();
         public BSCheckResult BSCheckProResult { get; set; }
-        public ThemeConfig ThemeConfig { get; set; }
+        /// <summary>The area's theme; an empty one until a theme DLL sets it (the splash reads it).</summary>
+        public ThemeConfig ThemeConfig { get; set; } = new ThemeConfig();
 
         /// <summary>Login handler of the area (LoginManage.CreateInstance).</summary>
         public LoginManage LoginManage

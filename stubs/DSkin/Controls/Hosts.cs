@@ -14,6 +14,9 @@ namespace DSkin.Forms
         private DuiHost dui;
         private DuiBackgroundRender duiBackgroundRender;
 
+        /// <summary>The skin draws its own background, so a transparent BackColor (set by designers) is allowed.</summary>
+        public DSkinForm() { SetStyle(ControlStyles.SupportsTransparentBackColor, true); }
+
         private DuiHost Dui { get { return dui ?? (dui = new DuiHost(this)); } }
 
         [Browsable(false)]
