@@ -81,6 +81,11 @@ namespace TalreNex
 
         public event EventHandler<EventArgs> mouseClick;
 
+        /// <summary>Arguments of a click on one of the list's items.</summary>
+        public class ItemClickEventArgs : EventArgs
+        {
+        }
+
         /// <summary>
         /// The first deactivation is ignored and the counter moves past 1. Every later deactivation
         /// closes the form.

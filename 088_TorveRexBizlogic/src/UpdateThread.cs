@@ -12,6 +12,13 @@ namespace TorveRex.Bizlogic
 {
     public class UpdateThread
     {
+        /// <summary>Whether the network answers (SystemHelper.NetWorkStatus; 081 CtrLoginBase checks it
+        /// before the sign-in window).</summary>
+        public bool NetWorkStatus()
+        {
+            return Helper.SystemHelper.NetWorkStatus();
+        }
+
         /// <summary>The updater program: SoftUpdate\SoftUpdate.exe beside the program.</summary>
         public static string UpdaterPath
         {

@@ -67,6 +67,12 @@ namespace TorveRex.Bizlogic
             Golobal.Log.Info(paraType + ";" + title + ";" + ComFunction.EncodeBase64(this.url));
         }
 
+        /// <summary>The two-argument form the callers use (081 CtrHomeLoginBase, CAApply): no title. Without it the
+        /// call is ambiguous between the two constructors below and above.</summary>
+        public WebBrowserForm(string paraType, string paraText) : this(paraType, paraText, "")
+        {
+        }
+
         public WebBrowserForm(string paraType, string paraText, string title = "", bool lifeSpan = true)
         {
             this.LifeSpan = true;

@@ -490,6 +490,9 @@ namespace LorroLin
 
         public string Message { get { return lblMessage.Text; } set { lblMessage.Text = value; } }
 
+        /// <summary>Hides the "working" text: the mask only dims the window.</summary>
+        public bool HideProcess { get { return !lblMessage.Visible; } set { lblMessage.Visible = !value; } }
+
         protected override void OnShown(EventArgs e)
         {
             if (ParentFrm != null)

@@ -78,3 +78,12 @@ namespace TorveRex.Bizlogic.Common
         }
     }
 }
+
+namespace TorveRex.Bizlogic.Common
+{
+    /// <summary>Rar extraction through WinRAR beside the program: 039's (QuaroNex) ZipFile.UnRar,
+    /// joined by derivation (081 frmLightUpdate calls new RarFile().UnRar(folder, rarFile, password)).</summary>
+    public class RarFile : QuaroNex.Bizlogic.ZipFile
+    {
+    }
+}

@@ -22,6 +22,28 @@ namespace TorveRex.Bizlogic.Common
             return pdfOpenType == "3" || pdfOpenType == "9" || pdfOpenType == "38";
         }
 
+        /// <summary>Whether the PDF open type is shown by the H5 viewer (PDFShowHelper's H5PdfTypeList).</summary>
+        public static bool IsH5PDF(string pdfOpenType)
+        {
+            return new PDFShowHelper().H5PdfTypeList.Contains(pdfOpenType);
+        }
+
+        /// <summary>Open types of the DJ viewer. Its codes are not in the sources: the list starts empty and
+        /// an area may fill it.</summary>
+        public static List<string> DJPdfTypeList { get; } = new List<string>();
+
+        /// <summary>Whether the PDF open type is the DJ viewer's (DJPdfTypeList).</summary>
+        public static bool IsDJPDF(string pdfOpenType)
+        {
+            return DJPdfTypeList.Contains(pdfOpenType);
+        }
+
+        /// <summary>The DJ viewer's variant (019's DJMergeFile merges with its ActiveX); the same file here.</summary>
+        public static string MergePDFWidhQZ4DJ(string toFile, string files, bool isFlatten, bool showPageNum = false, string tag = "", string waterPath = "")
+        {
+            return Merge(toFile, files, showPageNum, waterPath);
+        }
+
         /// <summary>Merges the listed PDFs (flattened: form and signature fields are not carried over).</summary>
         public static string MergePDF(string toFile, string files, bool isFlatten, bool showPageNum, string tag = "", string waterPath = "")
         {

@@ -41,7 +41,7 @@ namespace TorveRex.Bizlogic.@global
         public enum ProLoginType
         {
             Password, Pwd, Sms, CA, CALogin, QRCode, ProQRCode, WeChat, DD, DJLogin,
-            APP扫码登录, CA扫码登录, USBKey登录, 手机号密码登录, 账号密码登录
+            APP扫码登录, CA扫码登录, USBKey登录, 手机号密码登录, 账号密码登录, APP, USBKey
         }
 
         /// <summary>How bid files are compared.</summary>

@@ -126,6 +126,9 @@ namespace TorveRex.Bizlogic
             }
         }
 
+        /// <summary>The Windows file explorer (081 frmToolOrder opens saved invoices with it).</summary>
+        public static string ExplorerURL = "explorer.exe";
+
         /// <summary>Starts a program with arguments; optionally waits for it.</summary>
         public static void CallAppExRun(string fileName, string arguments = "", bool waitForExit = false)
         {

@@ -1170,6 +1170,19 @@ namespace TorveRex.Bizlogic.Entities
 				fapiaoTiquNoValue = value;
 			}
 		}
+
+		// Columns of the tool-order list (081 frmToolOrder binds them by name).
+		public string projectname { get; set; }
+
+		public string projectno { get; set; }
+
+		public string buycount { get; set; }
+
+		/// <summary>Address of the rejected-invoice notice.</summary>
+		public string bohuinginvoiceurl { get; set; }
+
+		/// <summary>Download address of the invoice.</summary>
+		public string invoicedownload { get; set; }
 	}
 
 	/// <summary>

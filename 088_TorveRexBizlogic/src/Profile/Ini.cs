@@ -1,13 +1,22 @@
 // Missing own code of TorveRex.Bizlogic: the ini file reader/writer ([section] key=value), 039's
-// (QuaroNex) Ini joined by derivation.
+// (QuaroNex) Ini joined by derivation. Profile is its base, as the callers cast and declare it
+// (081 frmAgree, 025, 033); it holds the members Ini adds to 039's.
 using System.Collections.Generic;
 using System.IO;
 
 namespace TorveRex.Bizlogic.Profile
 {
-    public class Ini : QuaroNex.Profile.Ini
+    public class Ini : Profile
     {
         public Ini(string fileName) : base(fileName)
+        {
+        }
+    }
+
+    /// <summary>A settings file read and written by section and entry.</summary>
+    public abstract class Profile : QuaroNex.Profile.Ini
+    {
+        protected Profile(string fileName) : base(fileName)
         {
         }
 

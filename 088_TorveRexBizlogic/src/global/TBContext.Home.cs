@@ -77,3 +77,26 @@ namespace TorveRex.Bizlogic.@global
         }
     }
 }
+
+namespace TorveRex.Bizlogic.@global
+{
+    public partial class TBContext
+    {
+        /// <summary>
+        /// The region a section belongs to, for the membership check (081 CtrLoginBase, CtrHomeLoginBase,
+        /// CtrHomeLoginMiniBase put XiaoQuCode into LoginParams.AreaName): the region of the platform chosen
+        /// on the home page. ErrorInfo is set when no platform is chosen.
+        /// </summary>
+        public virtual LoginInfo GetAreaByBiaoDuanBM(string biaoDuanBM)
+        {
+            LoginInfo info = new LoginInfo();
+            if (PrefecturePlatformInfo == null || string.IsNullOrEmpty(PrefecturePlatformInfo.XiaQuCode))
+            {
+                info.ErrorInfo = "请选择区划平台";
+                return info;
+            }
+            info.XiaoQuCode = PrefecturePlatformInfo.XiaQuCode;
+            return info;
+        }
+    }
+}

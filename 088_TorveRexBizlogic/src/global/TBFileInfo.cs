@@ -256,6 +256,25 @@ namespace TorveRex.Bizlogic.@global
             return t.DefaultView;
         }
 
+        /// <summary>
+        /// The scanned files of the bid's network materials: each TBScanFileMX (Xh, FileID, FileGuid, as
+        /// the area BiaoShuManage write it under its TBNetFileMX), with that material's kind (ZLLX) as
+        /// ScanFileType and its name (ZLMC).
+        /// </summary>
+        public virtual DataView GetTBScanFileMX()
+        {
+            DataTable t = NewTable("Xh", "FileID", "FileGuid", "ScanFileType", "ZLMC");
+            if (xml != null)
+            {
+                foreach (XmlNode node in xml.SelectNodes("//TBScanFileMX"))
+                {
+                    XmlNode mx = node.ParentNode;
+                    t.Rows.Add(Attr(node, "Xh"), Attr(node, "FileID"), Attr(node, "FileGuid"), Attr(mx, "ZLLX"), Attr(mx, "ZLMC"));
+                }
+            }
+            return t.DefaultView;
+        }
+
         /// <summary>The bid's extra information (TBExtInfo/TBExtInfoMX: Key, Value, KeyExt).</summary>
         public virtual DataView GetTBExtInfo()
         {

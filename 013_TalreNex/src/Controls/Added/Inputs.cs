@@ -89,6 +89,19 @@ namespace TalreNex.Controls
             txtInput.KeyDown += (s, e) => { if (e.KeyCode == Keys.Enter) SearchClick?.Invoke(this, e); };
             Controls.Add(btnSearch);
         }
+
+        /// <summary>The text box of the search input.</summary>
+        public DSkinTextBox txtInfo
+        {
+            get { return txtInput; }
+        }
+
+        /// <summary>Sets the back colour of the box and of its text box.</summary>
+        public void SetBackColor(Color color)
+        {
+            BackColor = color;
+            txtInput.BackColor = color;
+        }
     }
 
     /// <summary>

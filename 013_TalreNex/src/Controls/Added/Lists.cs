@@ -34,6 +34,25 @@ namespace TalreNex.Controls
             }
         }
 
+        private DSkinLinearGradientBrush columnHeaderBrush;
+
+        /// <summary>Brush of the column header; the header is painted in its first colour.</summary>
+        public DSkinLinearGradientBrush ColumnHeaderBrush
+        {
+            get { return columnHeaderBrush; }
+            set
+            {
+                columnHeaderBrush = value;
+                if (value != null && value.Colors.Count > 0) HeaderBackColor = value.Colors[0].Color;
+            }
+        }
+
+        /// <summary>Brush of a column header under the mouse.</summary>
+        public DSkinLinearGradientBrush ColumnHeaderHoverBrush { get; set; }
+
+        /// <summary>Brush of a pressed column header.</summary>
+        public DSkinLinearGradientBrush ColumnHeaderPressBrush { get; set; }
+
         /// <summary>Rebuilds the rows from DataSource (after the list behind it changed).</summary>
         public void DataBind()
         {

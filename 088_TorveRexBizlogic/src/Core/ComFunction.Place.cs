@@ -1,0 +1,16 @@
+// Missing own code of TorveRex.Bizlogic: where a control stands on the screen (081 CtrLoginBase and
+// FolderManage place their pop-up windows by it: "获取主页控件位于当前显示区域的位置").
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace TorveRex.Bizlogic
+{
+    public partial class ComFunction
+    {
+        /// <summary>The control's upper left corner in screen coordinates (where a pop-up form is placed).</summary>
+        public static Point LocationOnClient(Control control)
+        {
+            return control.PointToScreen(Point.Empty);
+        }
+    }
+}
