@@ -2,7 +2,7 @@ using Alvorio.Data;
 using Alvorio.ZTB.Core;
 using TorveRex.Bizlogic;
 using TorveRex.Bizlogic.@global;
-using TorveRex.Bizlogic.Golobal;
+using static TorveRex.Bizlogic.Golobal;
 using TorveRex.UI.GenBiaoShu;
 using Microsoft.Practices.EnterpriseLibrary.Data;
 using System;

@@ -8,7 +8,7 @@ using System.Collections;
 using System.Xml;
 using System.Xml.XPath;
 using Microsoft.Win32;
-using TorveRex.Bizlogic.Golobal;
+using static TorveRex.Bizlogic.Golobal;
 using TorveRex.Bizlogic.Common;
 using TorveRex.Bizlogic;
 using System.Drawing.Drawing2D;

@@ -9,7 +9,7 @@ using System.Collections.Generic;
 using System.Security.Cryptography.X509Certificates;
 using System.Security.Cryptography;
 using NorvoBex;
-using TorveRex.Bizlogic.Golobal;
+using static TorveRex.Bizlogic.Golobal;
 using TorveRex.Bizlogic;
 using TorveRex.Bizlogic.Common;
 using Aspose.Words;

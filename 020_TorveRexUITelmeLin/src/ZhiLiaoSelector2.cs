@@ -1,5 +1,5 @@
 using TorveRex.Bizlogic;
-using TorveRex.Bizlogic.Golobal;
+using static TorveRex.Bizlogic.Golobal;
 using TorveRex.UI.HyZhiLiao;
 using AlvorioWinLib.Common;
 using System;

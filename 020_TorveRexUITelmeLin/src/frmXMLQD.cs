@@ -3,7 +3,7 @@ using DelSole.DotZLibCompressor;
 using Alvorio.Data;
 using TorveRex.Bizlogic;
 using TorveRex.Bizlogic.Common;
-using TorveRex.Bizlogic.Golobal;
+using static TorveRex.Bizlogic.Golobal;
 using ElroNo;
 using AlvorioWinLib.Common;
 using System;

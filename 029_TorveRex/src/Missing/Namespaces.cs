@@ -40,3 +40,5 @@ namespace TorveRex.Bizlogic.安康云招标 { internal static class NamespaceMar
 namespace TorveRex.Bizlogic.福州 { internal static class NamespaceMarker { } }
 namespace TorveRex.Bizlogic.重庆 { internal static class NamespaceMarker { } }
 namespace TorveRex.Bizlogic.鞍心橙 { internal static class NamespaceMarker { } }
+namespace TorveRex.Bizlogic.黑龙江 { internal static class NamespaceMarker { } }
+namespace TorveRex.UI.MsgTips { internal static class NamespaceMarker { } }

@@ -30,3 +30,5 @@ namespace CBSPMWeb.Common { internal static class NamespaceMarker { } }
 namespace LorroLin.Util { internal static class NamespaceMarker { } }
 namespace Alvorio.ZTB.Core.Model { internal static class NamespaceMarker { } }
 namespace AlvorioCommon { internal static class NamespaceMarker { } }
+namespace TorveRex.Bizlogic.Model { internal static class NamespaceMarker { } }
+namespace TorveRex.Bizlogic.Models { internal static class NamespaceMarker { } }

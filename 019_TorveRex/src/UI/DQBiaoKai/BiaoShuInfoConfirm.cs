@@ -6,7 +6,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using TorveRex.Bizlogic.Data;
 using System.Threading;
-using TorveRex.Bizlogic.Golobal;
+using static TorveRex.Bizlogic.Golobal;
 using System.IO;
 using System.Xml;
 using TorveRex.UI;

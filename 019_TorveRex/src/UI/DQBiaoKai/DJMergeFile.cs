@@ -3,7 +3,7 @@ using System.IO;
 using System.Windows.Forms;
 using AxHWPOSTILLib;
 using TorveRex.Bizlogic;
-using TorveRex.Bizlogic.Golobal;
+using static TorveRex.Bizlogic.Golobal;
 using WELVILIA;
 
 namespace TorveRex.UI.DQBiaoKai

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using TorveRex.Bizlogic.Data;
-using TorveRex.Bizlogic.Golobal;
+using static TorveRex.Bizlogic.Golobal;
 using System.IO;
 using System.Xml;
 using System.Windows.Forms;

@@ -12,7 +12,7 @@ using AlvorioInterop;
 using TorveRex.Bizlogic;
 using TorveRex.Bizlogic.Common;
 using TorveRex.Bizlogic.Enum;
-using TorveRex.Bizlogic.Golobal;
+using static TorveRex.Bizlogic.Golobal;
 using TorveRex.Bizlogic.gplx.DputCompress;
 using TorveRex.Bizlogic.@global;
 using LorroLin;

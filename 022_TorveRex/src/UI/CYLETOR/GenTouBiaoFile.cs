@@ -1,5 +1,5 @@
 using TorveRex.Bizlogic.Common;
-using TorveRex.Bizlogic.Golobal;
+using static TorveRex.Bizlogic.Golobal;
 using TorveRex.Bizlogic.@global;
 using TorveRex.UI.GenBiaoShu.FileListControl;
 using TorveRex.UI.Options.UOC_WebClient;

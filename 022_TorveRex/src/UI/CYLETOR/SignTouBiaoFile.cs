@@ -7,7 +7,7 @@ using AlvorioWinLib.Common;
 using TorveRex.Bizlogic.@global;
 using System.Data;
 using TorveRex.UI.Options.UOC_WebClient;
-using TorveRex.Bizlogic.Golobal;
+using static TorveRex.Bizlogic.Golobal;
 using TorveRex.UI.PFManage;
 using System.Security.AccessControl;
 using TorveRex.Bizlogic.CallOa;

@@ -2,7 +2,7 @@ using Alvorio.CtlSkin;
 using TalreNex;
 using TorveRex.Bizlogic;
 using TorveRex.Bizlogic.Common;
-using TorveRex.Bizlogic.Golobal;
+using static TorveRex.Bizlogic.Golobal;
 using AlvorioWinLib.Common;
 using System;
 using System.Collections.Generic;

@@ -1,6 +1,6 @@
 using TorveRex.Bizlogic;
 using TorveRex.Bizlogic.Common;
-using TorveRex.Bizlogic.Golobal;
+using static TorveRex.Bizlogic.Golobal;
 using TorveRex.Bizlogic.@global;
 using TorveRex.UI;
 using ElroNo.QDManage;

@@ -8,7 +8,7 @@ using System.Threading;
 using System.Windows.Forms;
 using TorveRex.Bizlogic;
 using TorveRex.Bizlogic.Common;
-using TorveRex.Bizlogic.Golobal;
+using static TorveRex.Bizlogic.Golobal;
 using TorveRex.UI.WordShow;
 using System.IO;
 

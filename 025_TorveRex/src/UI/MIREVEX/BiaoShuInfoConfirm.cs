@@ -1,4 +1,4 @@
-using TorveRex.Bizlogic.Golobal;
+using static TorveRex.Bizlogic.Golobal;
 using TorveRex.UI.GenBiaoShu;
 using AlvorioWinLib.Common;
 using System;

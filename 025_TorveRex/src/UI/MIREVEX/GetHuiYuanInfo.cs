@@ -1,7 +1,7 @@
 using TorveRex.Bizlogic;
 using TorveRex.Bizlogic.Common;
 using TorveRex.Bizlogic.DataStandards;
-using TorveRex.Bizlogic.Golobal;
+using static TorveRex.Bizlogic.Golobal;
 using TorveRex.Bizlogic.zbsRegulationNewZBSAndBec;
 using TorveRex.Bizlogic.ZiGeSM;
 using TorveRex.UI.MIREVEX.cn.com.crc.galvaza;

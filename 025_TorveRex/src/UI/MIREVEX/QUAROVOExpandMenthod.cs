@@ -11,7 +11,7 @@ using TorveRex.Bizlogic.@global;
 using AlvorioWinLib.Common;
 using TorveRex.Bizlogic.DataStandards;
 using TorveRex.Bizlogic.zbsRegulationNewZBSAndBec;
-using TorveRex.Bizlogic.Golobal;
+using static TorveRex.Bizlogic.Golobal;
 using TorveRex.Bizlogic.ZiGeSM;
 
 namespace TorveRex.UI.MIREVEX

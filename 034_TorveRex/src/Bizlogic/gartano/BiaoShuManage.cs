@@ -226,7 +226,7 @@ namespace TorveRex.Bizlogic.gartano
             string tempFileName = "";
             // File type "330" is the stored economic-bid file. bts may be null or empty, and
             // ComBineJingJiBiao handles that case.
-            byte[] bts = TBContext.ProjectFileInfo.GetFileByFileType("330", ref tempFileName);
+            byte[] bts = TBContext.ProjectFileInfo.GetFileByFileType("330", out tempFileName);
 
             //合成经济标结点---如果没有经济标，只能用控标要录的信息来做
             strZBPrice = ComBineJingJiBiao(xmlDoc, xrParentBidNode, bts, KBYLB);
@@ -598,7 +598,7 @@ namespace TorveRex.Bizlogic.gartano
             //获取清单报价
             string strZBPrice = "";
             string tempFileName = "";
-            byte[] bts = TBContext.ProjectFileInfo.GetFileByFileType("330", ref tempFileName);
+            byte[] bts = TBContext.ProjectFileInfo.GetFileByFileType("330", out tempFileName);
 
             //合成经济标结点---如果没有经济标，只能用控标要录的信息来做
             strZBPrice = ComBineJingJiBiao30(xmlDoc, xrParentBidNode, bts, KBYLB);

@@ -153,7 +153,7 @@ namespace TorveRex.UI.DorneVik
                     if (xml == null)
                     {
                         #region 获取开标一览表
-                        byte[] xmlData = TBContext.ProjectFileInfo.GetFileByFileType("330", ref xmlName);
+                        byte[] xmlData = TBContext.ProjectFileInfo.GetFileByFileType("330", out xmlName);
                         if (xmlData == null)
                         {
                             // With no priced-bill file, the dialog closes as confirmed without
@@ -544,7 +544,7 @@ namespace TorveRex.UI.DorneVik
             string Name = "";//绘制信息旁中地位函的xml文件名
             #region 得到清单法中的总报价
 
-            byte[] xmlData = TBContext.ProjectFileInfo.GetFileByFileType("330", ref Name);
+            byte[] xmlData = TBContext.ProjectFileInfo.GetFileByFileType("330", out Name);
             string qdxmlpath = TBContext.GetTemplatePath() + "\\tmp\\" + Name;
             XmlReader qdxml = null;
             // This uses the same compressed-bill handling as the load step. The inflated copy is
@@ -691,7 +691,7 @@ namespace TorveRex.UI.DorneVik
             string conTBBJhzBJ = "";//绘制信息旁中的投标报价含税
             string Name = "";//绘制信息的文件名
             #region 得到清单法中的总报价
-            byte[] xmlData = TBContext.ProjectFileInfo.GetFileByFileType("330", ref Name);
+            byte[] xmlData = TBContext.ProjectFileInfo.GetFileByFileType("330", out Name);
             // Without a bill file there is nothing to compare, so the check passes.
             if (string.IsNullOrEmpty(Name))
             {

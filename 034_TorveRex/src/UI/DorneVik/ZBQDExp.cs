@@ -46,7 +46,7 @@ namespace TorveRex.UI.DorneVik
             {
                 // This first parse only checks that XiangMuInfo has a child. Without one, the user
                 // is told that no bill has been imported.
-                byte[] bs = TBContext.ProjectFileInfo.GetFileByFileType("99", ref filename);
+                byte[] bs = TBContext.ProjectFileInfo.GetFileByFileType("99", out filename);
                 MemoryStream ms1 = new MemoryStream(bs);
                 XmlDocument xmldoc1 = new XmlDocument();
                 try

@@ -52,7 +52,7 @@ namespace TorveRex.UI.DorneVik
             System.Threading.Thread.Sleep(1000);
             int costcouunt = this.TBContext.ProjectFileInfo.ExecuteToInt("select count(*) from EconHWQingDanCS");
             string filename = "";
-            var filebuffer = this.TBContext.ProjectFileInfo.GetFileByFileType("199", ref filename);
+            var filebuffer = this.TBContext.ProjectFileInfo.GetFileByFileType("199", out filename);
             MemoryStream ms = new MemoryStream(filebuffer);
             XmlDocument MainXML = new XmlDocument();
             MainXML.Load(ms);
@@ -489,7 +489,7 @@ namespace TorveRex.UI.DorneVik
 
             XmlDocument MainXML2 = new XmlDocument();
             string filename = "";
-            var filebuffer = this.TBContext.ProjectFileInfo.GetFileByFileType("199", ref filename);
+            var filebuffer = this.TBContext.ProjectFileInfo.GetFileByFileType("199", out filename);
             MemoryStream ms2 = new MemoryStream(filebuffer);
             MainXML2.Load(ms2);
             innercount = MainXML2.SelectNodes("/XiangMuInfo/JingJiBiao/QdCS/QdCSData").Count;

@@ -300,7 +300,7 @@ namespace TorveRex.UI.DorneVik
                 if (openFileDialog1.ShowDialog() != DialogResult.OK)
                     return;
                 string sFileName = "";
-                byte[] content = TBContext.ProjectFileInfo.GetFileByFileType("99", ref sFileName);
+                byte[] content = TBContext.ProjectFileInfo.GetFileByFileType("99", out sFileName);
                 if (content == null)
                 {
                     MsgBox.ShowWarning("清单文件不存在");

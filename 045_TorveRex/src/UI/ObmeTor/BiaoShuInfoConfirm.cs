@@ -12,7 +12,7 @@ using TorveRex.Bizlogic.global;
 using System.IO;
 using System.Security.Cryptography;
 using System.Runtime.InteropServices;
-using TorveRex.Bizlogic.Golobal;
+using static TorveRex.Bizlogic.Golobal;
 using NorvoBex;
 using AlvorioWinLib.Common;
 

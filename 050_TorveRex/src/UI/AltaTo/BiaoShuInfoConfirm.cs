@@ -2,7 +2,7 @@ using Alvorio.CtlSkin;
 using Alvorio.Data;
 using TorveRex.Bizlogic;
 using TorveRex.Bizlogic.Common;
-using TorveRex.Bizlogic.Golobal;
+using static TorveRex.Bizlogic.Golobal;
 using TorveRex.Bizlogic.WebBrowserExt;
 using TorveRex.UI.GenBiaoShu;
 using AlvorioWinLib.Common;

@@ -11,7 +11,7 @@ using DelSole.DotZLibCompressor;
 using Alvorio.Data;
 using TorveRex.Bizlogic;
 using TorveRex.Bizlogic.Common;
-using TorveRex.Bizlogic.Golobal;
+using static TorveRex.Bizlogic.Golobal;
 using ElroNo.QDManage;
 using AlvorioWinLib.Common;
 

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using TorveRex.Bizlogic.Common;
-using TorveRex.Bizlogic.Golobal;
+using static TorveRex.Bizlogic.Golobal;
 using System.Data;
 using System.IO;
 using TorveRex.UI;

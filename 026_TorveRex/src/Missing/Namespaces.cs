@@ -1,0 +1,4 @@
+// Namespaces this part names in using lines that no file of the suite declares (empty markers, so
+// the using lines compile; a type the files use from them is reported missing instead).
+namespace TorveRex.Bizlogic.Offline { internal static class NamespaceMarker { } }
+namespace TorveRex.Bizlogic.file { internal static class NamespaceMarker { } }

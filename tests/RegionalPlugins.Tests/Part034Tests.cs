@@ -1,0 +1,44 @@
+using System;
+using System.IO;
+using System.Xml;
+using Xunit;
+
+namespace RegionalPlugins.Tests
+{
+    /// <summary>034 (gartano): a tender (PBZB.xml) is split into its economic and technical copies
+    /// and the project fields are read from the technical one.</summary>
+    public class Part034Tests
+    {
+        [Fact]
+        public void Tender_is_split_and_a_JXGL_template_makes_the_project_type_2()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "p034_" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(Path.Combine(dir, "ZB"));
+            string pbzb = Path.Combine(dir, "PBZB.xml");
+            File.WriteAllText(pbzb,
+                "<XiangMuInfo JianSheDW='建设单位' ZhaoBiaoDL='代理' ProjectType='01' UseZBTempName='模板' " +
+                "UseZBTempCode='JXGL-01' XiangMuMC='道路工程' AreaName='gartano'>" +
+                "<BiaoShu><PFMethod><PBBFSet PBBFCode='ZHPGF' TechAB='A' IsAllowZGYS='0' TechPFLX='1' /></PFMethod>" +
+                "<ZBFileTender><ZBFile TenderLx='1' TenderName='招标文件.pdf' /><ZBFile TenderLx='2' TenderName='清单.xml' />" +
+                "<ZBFile TenderLx='8' TenderName='答疑.pdf' /></ZBFileTender></BiaoShu>" +
+                "<JingJiBiao /></XiangMuInfo>");
+
+            var zb = new TorveRex.Bizlogic.gartano.ZBFileInfo(dir);
+            zb.SpearetePBZB(pbzb);
+
+            var eco = new XmlDocument();
+            eco.Load(Path.Combine(dir, "ZB", "EcoMain.xml"));
+            Assert.Null(eco.SelectSingleNode("/XiangMuInfo/BiaoShu"));
+            Assert.NotNull(eco.SelectSingleNode("/XiangMuInfo/JingJiBiao"));
+            var tech = new XmlDocument();
+            tech.Load(Path.Combine(dir, "ZB", "ZB_Tech.xml"));
+            Assert.Null(tech.SelectSingleNode("/XiangMuInfo/JingJiBiao"));
+
+            Assert.Equal("2", zb.ProjectType);
+            Assert.Equal("道路工程", zb.XiangMuMC);
+            Assert.Equal("ZHPGF", zb.PBBF);
+            Assert.Equal("招标文件.pdf", zb.ZBMoBanFileName);
+            Assert.Equal("清单.xml", zb.ZBQDFileName);
+        }
+    }
+}
