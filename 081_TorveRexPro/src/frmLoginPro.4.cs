@@ -193,7 +193,7 @@ namespace TorveRex.Pro
                             string id = AdvanceTBGlobalInfo.gUser.UserGuid;
                             string strMsg = "";
                             //退出登录
-                            ProLoginHelper.UserLogout(id, out strMsg);
+                            ProLoginHelper.UserLogout(id, ref strMsg);
                             //清空 已登录 状态
                             AdvanceTBGlobalInfo.gUser.IsLogin = false;
                             //记录用户状态
@@ -212,7 +212,7 @@ namespace TorveRex.Pro
                     //记录用户登录的时间段
                     string strMsg = "";
                     string dwbh = "";
-                    ProLoginHelper.RecordUserLoginTime(AdvanceTBGlobalInfo.gUser.UserGuid, out strMsg, out dwbh);
+                    ProLoginHelper.RecordUserLoginTime(AdvanceTBGlobalInfo.gUser.UserGuid, ref strMsg, ref dwbh);
                 }
                 this.Close();
             }

@@ -45,6 +45,11 @@ namespace TorveRex.Pro.Base
         /// </summary>
         private EpHomeBase homeBaseForm;
 
+        // The purchase windows' type and third argument (WebBrowserForm(type, url, title)); not declared in
+        // the first commit, their values not shipped: the names as text.
+        private const string cUrlTitle = "cUrlTitle";
+        private const string cUrlWait = "cUrlWait";
+
         #region 构造函数
         public CtrHomeLoginBase()
         {

@@ -38,7 +38,7 @@ namespace TorveRex.Pro.ProForm
 		}
 		private void BtnSingle_Click(object sender, EventArgs e)
 		{
-			AdvanceTBGlobalInfo gInfo = AdvanceTBGlobalInfo.gUser;
+			TBTool_User gInfo = AdvanceTBGlobalInfo.gUser;
 			string userName = gInfo.CertDogNum;
 			string url = BasicDB.Instance.LYT_DomainName + "/ajax/jsonp/excute_page.aspx?jsonp=onValueReceived&HandleFileName=VipConfirm.ashx&Mode=PayConfirm2&certnum=";
 			// Bytes use the machine's ANSI code page, and UrlEncode escapes Base64's '+', '/' and
@@ -69,7 +69,7 @@ namespace TorveRex.Pro.ProForm
 
 		private void BtnSet_Click(object sender, EventArgs e)
 		{
-			AdvanceTBGlobalInfo gInfo = AdvanceTBGlobalInfo.gUser;
+			TBTool_User gInfo = AdvanceTBGlobalInfo.gUser;
 			string userName = gInfo.CertDogNum;
 			// Same request as BtnSingle_Click except for the Mode value.
 			string url = BasicDB.Instance.LYT_DomainName + "/ajax/jsonp/excute_page.aspx?jsonp=onValueReceived&HandleFileName=VipConfirm.ashx&Mode=PayConfirm3&certnum=";

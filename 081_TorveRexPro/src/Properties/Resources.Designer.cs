@@ -3299,5 +3299,23 @@ namespace TorveRex.Pro.Properties {
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
+        
+        /// <summary>
+        ///   The login settings file in the program folder (frmLoginBase). Not in the shipped resources: its name as text.
+        /// </summary>
+        public static string TBTOOL_ini {
+            get {
+                return "TBTOOL.ini";
+            }
+        }
+        
+        /// <summary>
+        ///   Message frmLoginBase shows when no sign-in type is set. Not in the shipped resources: the key as text.
+        /// </summary>
+        public static string GoBackAndSelect {
+            get {
+                return "GoBackAndSelect";
+            }
+        }
     }
 }

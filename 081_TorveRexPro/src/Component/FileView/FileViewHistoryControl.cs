@@ -67,7 +67,7 @@ namespace TorveRex.Pro.Component.FileView
                         // The size is shown in megabytes to one decimal place. For example,
                         // 1,572,864 bytes / 1024 / 1024 = 1.5, shown as "1.5MB". Files under about
                         // 51 KB show as "0MB".
-                        FileHistoryItem fileHistoryItem = new FileHistoryItem(filePath, fileHistory.Split('★')[1], Math.Round(fileInfo.Length / 1024.0 / 1024.0, 1) + "MB", lstHistory.Width);
+                        FileHistoryItemV2 fileHistoryItem = new FileHistoryItemV2(filePath, fileHistory.Split('★')[1], Math.Round(fileInfo.Length / 1024.0 / 1024.0, 1) + "MB", lstHistory.Width);
                         
                         fileHistoryItem.panBase.MouseClick += FileHistoryItem_MouseClick;
                         fileHistoryItem.btnMenu.MouseClick += BtnMenu_MouseClick;

@@ -29,6 +29,18 @@ namespace TorveRex.Pro.ProForm.FileView
 			fileViewHistoryControl.Invalidate();
 		}
 
+		/// <summary>
+		/// Opens a file in the viewer: 080's frmHomeTab calls it when another program asks to view a file
+		/// while this tab is open. Not in the first commit; written from that caller, with the helper the
+		/// history list (FileViewHistoryControl) opens its files with.
+		/// </summary>
+		public void OpenFileInView(string filePath)
+		{
+			TorveRex.Bizlogic.Helper.FileViewHelper fileViewHelper = TorveRex.Bizlogic.@global.TBContext.Instance.GetExtType<TorveRex.Bizlogic.Helper.FileViewHelper>("FileView." + TorveRex.Bizlogic.@global.BasicDB.Instance.SoftWareArea + "Helper", null);
+			fileViewHelper.frmHomeBase = base.frmHomeBase;
+			fileViewHelper.OpenFile(filePath);
+		}
+
 		protected override void Dispose(bool disposing)
 		{
 			if (disposing && components != null)

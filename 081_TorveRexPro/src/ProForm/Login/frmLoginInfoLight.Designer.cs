@@ -71,7 +71,7 @@ namespace TorveRex.Pro.ProForm.Login
         #region ===========================事件========================
         private void PicHead_Click(object sender, EventArgs e)
         {
-            ctrLoginTop.ShowUserEdit();
+            ((HomeLoginBase)ctrLoginTop).ShowUserEdit();
         }
 
         private void CtrArea_MouseLeave(object sender, EventArgs e)
@@ -90,14 +90,14 @@ namespace TorveRex.Pro.ProForm.Login
             timerClose.Stop();
             string productId = ((CtrAreaVip)sender).Tag.ToString();
 
-            ctrLoginTop.ShowVipForm(user.UserGuid, null, productId);
+            ((HomeLoginBase)ctrLoginTop).ShowVipForm(user.UserGuid, null, productId);
             this.Deactivate += FrmLoginInfo_Deactivate;
             timerClose.Start();
         }
 
         private void ctrBuyVip_ShowBuy(object sender, EventArgs e)
         {
-            ctrLoginTop.ShowVipForm(user.UserGuid, "", "");
+            ((HomeLoginBase)ctrLoginTop).ShowVipForm(user.UserGuid, "", "");
         }
         #endregion
 
