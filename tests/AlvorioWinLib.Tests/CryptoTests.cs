@@ -9,6 +9,10 @@ using Org.BouncyCastle.Crypto.Parameters;
 using Org.BouncyCastle.Security;
 using Xunit;
 
+// Test classes run one after another: under Mono, classes loading BouncyCastle and WinForms at the same
+// time sometimes fail with "Method has zero rva" or bring the test host down.
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
 namespace AlvorioWinLib.Tests
 {
     public class CryptoTests
