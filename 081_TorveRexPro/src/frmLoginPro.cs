@@ -92,63 +92,6 @@ namespace TorveRex.Pro
 
         private TBFileCAContext request = null;
 
-        // Not declared in the first commit; written from the scan-login branches below.
-        /// <summary>How the user signed in (the description of a LoginMethod value).</summary>
-        private string T_LoginMethod;
-
-        /// <summary>A user is signed in already (the password sign-in clears that user first).</summary>
-        private bool HasLogin
-        {
-            get { return TorveRex.Bizlogic.EntityPro.AdvanceTBGlobalInfo.gUser.IsLogin; }
-        }
-
-        /// <summary>
-        /// Signs out the user already signed in before another sign-in (the call passes false, true).
-        /// As the bind-company branch of frmLoginPro.4 signs out: the service logout, then the state.
-        /// </summary>
-        private void ClearTriggerUserInfo(bool showMessage, bool logout)
-        {
-            TorveRex.Bizlogic.EntityPro.TBTool_User user = TorveRex.Bizlogic.EntityPro.AdvanceTBGlobalInfo.gUser;
-            string msg = "";
-            if (logout)
-            {
-                ProLoginHelper.UserLogout(user.UserGuid, ref msg);
-            }
-            user.IsLogin = false;
-            RecordLoginStatus();
-            if (showMessage && msg != "")
-            {
-                MsgBox.ShowInformation(msg);
-            }
-        }
-
-        /// <summary>Writes the sign-in state to the login settings file (path), beside the other [Login] entries.</summary>
-        private void RecordLoginStatus()
-        {
-            RWIniHelper.WriteValue("Login", "IsLogin", TorveRex.Bizlogic.EntityPro.AdvanceTBGlobalInfo.gUser.IsLogin.ToString(), path);
-        }
-
-        /// <summary>
-        /// After a scan sign-in the server accepted: the signed-in user's identity takes the login page's place
-        /// (userGuid, userName; the third argument is passed empty).
-        /// </summary>
-        private void ReplacePage(string userGuid, string userName, string extra)
-        {
-            TorveRex.Bizlogic.EntityPro.TBTool_User user = TorveRex.Bizlogic.EntityPro.AdvanceTBGlobalInfo.gUser;
-            user.UserGuid = userGuid;
-            user.UserName = userName;
-            Bizlogic.Golobal.Log.Info("扫码登录：" + userName);
-        }
-
-        /// <summary>Bid information the scan sign-in returned (a JSON array, one object per reply).</summary>
-        private Newtonsoft.Json.Linq.JArray bidInfoCache;
-
-        /// <summary>Keeps the bid information of a scan sign-in reply (the reply wrapped in a one-element array).</summary>
-        private void GetBidInfoFromCache(string bidInfoJson)
-        {
-            bidInfoCache = Newtonsoft.Json.Linq.JArray.Parse(bidInfoJson);
-        }
-
         // components: declared in frmLoginPro.Designer.cs.
         private DSkin.Controls.DSkinToolTip dSkinToolTip1;
         private DSkin.Controls.DSkinPanel mainPanel;
