@@ -12,7 +12,7 @@ internal class BudgetDetailReport
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 	private static iTextSharp.text.pdf.PdfPTable CreateDetailTable(PDFGenerate pdf)
 	{
-		pdf.SetFont(ResourceStrings.TYGnRBcGDu(3272), 10f, 1);
+		pdf.SetFont(ResourceStrings.ResourceStrings.TYGnRBcGDu(3272), 10f, 1);
 		float[] columnWidths = new float[]
 		{
 			2f,
@@ -33,12 +33,12 @@ internal class BudgetDetailReport
 		// Header cells are added without naming a table, so their order must match the column
 		// widths. The count is 6 single cells, plus 1 nested cell spanning 5 columns, plus 1 last
 		// cell, which makes 12.
-		pdf.AddToCell2(ResourceStrings.TYGnRBcGDu(3280));
-		pdf.AddToCell2(ResourceStrings.TYGnRBcGDu(8636));
-		pdf.AddToCell2(ResourceStrings.TYGnRBcGDu(164156));
-		pdf.AddToCell2(ResourceStrings.TYGnRBcGDu(155402));
-		pdf.AddToCell2(ResourceStrings.TYGnRBcGDu(6938));
-		pdf.AddToCell2(ResourceStrings.TYGnRBcGDu(164174));
+		pdf.AddToCell2(ResourceStrings.ResourceStrings.TYGnRBcGDu(3280));
+		pdf.AddToCell2(ResourceStrings.ResourceStrings.TYGnRBcGDu(8636));
+		pdf.AddToCell2(ResourceStrings.ResourceStrings.TYGnRBcGDu(164156));
+		pdf.AddToCell2(ResourceStrings.ResourceStrings.TYGnRBcGDu(155402));
+		pdf.AddToCell2(ResourceStrings.ResourceStrings.TYGnRBcGDu(6938));
+		pdf.AddToCell2(ResourceStrings.ResourceStrings.TYGnRBcGDu(164174));
 		float[] subWidths = new float[]
 		{
 			2f,
@@ -50,14 +50,14 @@ internal class BudgetDetailReport
 		// The nested table has 5 columns. Its first cell spans all 5 as a group title, and the
 		// next five cells label the price components under it.
 		iTextSharp.text.pdf.PdfPTable subHeader = pdf.CreatePDFTable(subWidths);
-		subHeader.AddCell(pdf.CreateCell2(ResourceStrings.TYGnRBcGDu(164192), 1, 5));
-		subHeader.AddCell(pdf.CreateCell2(ResourceStrings.TYGnRBcGDu(8644)));
-		subHeader.AddCell(pdf.CreateCell2(ResourceStrings.TYGnRBcGDu(8702)));
-		subHeader.AddCell(pdf.CreateCell2(ResourceStrings.TYGnRBcGDu(19132)));
-		subHeader.AddCell(pdf.CreateCell2(ResourceStrings.TYGnRBcGDu(8774)));
-		subHeader.AddCell(pdf.CreateCell2(ResourceStrings.TYGnRBcGDu(8792)));
+		subHeader.AddCell(pdf.CreateCell2(ResourceStrings.ResourceStrings.TYGnRBcGDu(164192), 1, 5));
+		subHeader.AddCell(pdf.CreateCell2(ResourceStrings.ResourceStrings.TYGnRBcGDu(8644)));
+		subHeader.AddCell(pdf.CreateCell2(ResourceStrings.ResourceStrings.TYGnRBcGDu(8702)));
+		subHeader.AddCell(pdf.CreateCell2(ResourceStrings.ResourceStrings.TYGnRBcGDu(19132)));
+		subHeader.AddCell(pdf.CreateCell2(ResourceStrings.ResourceStrings.TYGnRBcGDu(8774)));
+		subHeader.AddCell(pdf.CreateCell2(ResourceStrings.ResourceStrings.TYGnRBcGDu(8792)));
 		pdf.AddToCell2(subHeader, 1, 5);
-		pdf.AddToCell2(ResourceStrings.TYGnRBcGDu(6954));
+		pdf.AddToCell2(ResourceStrings.ResourceStrings.TYGnRBcGDu(6954));
 		return table;
 	}
 
@@ -77,7 +77,7 @@ internal class BudgetDetailReport
 	/// </summary>
 	private static decimal ReadDecimal(DataRow row, string column)
 	{
-		return Convert.ToDecimal((row[column].ToString() == "") ? ResourceStrings.TYGnRBcGDu(1936) : row[column]);
+		return Convert.ToDecimal((row[column].ToString() == "") ? ResourceStrings.ResourceStrings.TYGnRBcGDu(1936) : row[column]);
 	}
 
 	/// <summary>
@@ -98,35 +98,35 @@ internal class BudgetDetailReport
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 	public static void WriteDetailSection(PDFGenerate pdf, GlobalCacheA cache)
 	{
-		iTextSharp.text.Section section = pdf.CreateSection(ResourceStrings.TYGnRBcGDu(143812), 1, cache.chap);
-		pdf.SetFont(ResourceStrings.TYGnRBcGDu(3510), 16f, 1);
-		pdf.AddInSection(pdf.CreateParagraph(1, ResourceStrings.TYGnRBcGDu(143812)), section);
-		pdf.SetFont(ResourceStrings.TYGnRBcGDu(3510), 12f, 1);
-		iTextSharp.text.Phrase phrase = pdf.CreatePhrase(ResourceStrings.TYGnRBcGDu(3364));
-		pdf.SetFont(ResourceStrings.TYGnRBcGDu(3518), 12f);
-		iTextSharp.text.Chunk chunk = pdf.CreateChunk(cache.strDwgcMC + ResourceStrings.TYGnRBcGDu(6970) + cache.strDwgcBH + ResourceStrings.TYGnRBcGDu(6976));
+		iTextSharp.text.Section section = pdf.CreateSection(ResourceStrings.ResourceStrings.TYGnRBcGDu(143812), 1, cache.chap);
+		pdf.SetFont(ResourceStrings.ResourceStrings.TYGnRBcGDu(3510), 16f, 1);
+		pdf.AddInSection(pdf.CreateParagraph(1, ResourceStrings.ResourceStrings.TYGnRBcGDu(143812)), section);
+		pdf.SetFont(ResourceStrings.ResourceStrings.TYGnRBcGDu(3510), 12f, 1);
+		iTextSharp.text.Phrase phrase = pdf.CreatePhrase(ResourceStrings.ResourceStrings.TYGnRBcGDu(3364));
+		pdf.SetFont(ResourceStrings.ResourceStrings.TYGnRBcGDu(3518), 12f);
+		iTextSharp.text.Chunk chunk = pdf.CreateChunk(cache.strDwgcMC + ResourceStrings.ResourceStrings.TYGnRBcGDu(6970) + cache.strDwgcBH + ResourceStrings.ResourceStrings.TYGnRBcGDu(6976));
 		pdf.AddInSection(pdf.AddChunk(phrase, chunk), section);
 		// The table is created before the body font is set, so the header keeps the bold 10pt font
 		// and the data rows get the regular font set next.
 		iTextSharp.text.pdf.PdfPTable table = CreateDetailTable(pdf);
-		pdf.SetFont(ResourceStrings.TYGnRBcGDu(3272), 10f);
+		pdf.SetFont(ResourceStrings.ResourceStrings.TYGnRBcGDu(3272), 10f);
 		// Each bill item is queried for the current project only. The project key is escaped
 		// because it is spliced into the SQL text.
-		DataTable items = BudgetQueries.i2DUpkYd0C(cache, ResourceStrings.TYGnRBcGDu(165718) + EscapeSql(cache.strDwgcBH) + ResourceStrings.TYGnRBcGDu(9906));
+		DataTable items = BudgetQueries.i2DUpkYd0C(cache, ResourceStrings.ResourceStrings.TYGnRBcGDu(165718) + EscapeSql(cache.strDwgcBH) + ResourceStrings.ResourceStrings.TYGnRBcGDu(9906));
 		foreach (DataRow row in items.Rows)
 		{
-			string serialNo = row[ResourceStrings.TYGnRBcGDu(3438)].ToString();
-			string code = row[ResourceStrings.TYGnRBcGDu(8464)].ToString();
-			string unit = row[ResourceStrings.TYGnRBcGDu(7098)].ToString();
-			string name = row[ResourceStrings.TYGnRBcGDu(3446)].ToString();
-			decimal quantity = ReadDecimal(row, ResourceStrings.TYGnRBcGDu(7106));
-			decimal price = ReadDecimal(row, ResourceStrings.TYGnRBcGDu(8582));
-			decimal amount1 = ReadDecimal(row, ResourceStrings.TYGnRBcGDu(8812));
-			decimal amount2 = ReadDecimal(row, ResourceStrings.TYGnRBcGDu(12426));
-			decimal amount3 = ReadDecimal(row, ResourceStrings.TYGnRBcGDu(8842));
-			decimal amount4 = ReadDecimal(row, ResourceStrings.TYGnRBcGDu(8866));
-			decimal amount5 = ReadDecimal(row, ResourceStrings.TYGnRBcGDu(8884));
-			decimal total = ReadDecimal(row, ResourceStrings.TYGnRBcGDu(8476));
+			string serialNo = row[ResourceStrings.ResourceStrings.TYGnRBcGDu(3438)].ToString();
+			string code = row[ResourceStrings.ResourceStrings.TYGnRBcGDu(8464)].ToString();
+			string unit = row[ResourceStrings.ResourceStrings.TYGnRBcGDu(7098)].ToString();
+			string name = row[ResourceStrings.ResourceStrings.TYGnRBcGDu(3446)].ToString();
+			decimal quantity = ReadDecimal(row, ResourceStrings.ResourceStrings.TYGnRBcGDu(7106));
+			decimal price = ReadDecimal(row, ResourceStrings.ResourceStrings.TYGnRBcGDu(8582));
+			decimal amount1 = ReadDecimal(row, ResourceStrings.ResourceStrings.TYGnRBcGDu(8812));
+			decimal amount2 = ReadDecimal(row, ResourceStrings.ResourceStrings.TYGnRBcGDu(12426));
+			decimal amount3 = ReadDecimal(row, ResourceStrings.ResourceStrings.TYGnRBcGDu(8842));
+			decimal amount4 = ReadDecimal(row, ResourceStrings.ResourceStrings.TYGnRBcGDu(8866));
+			decimal amount5 = ReadDecimal(row, ResourceStrings.ResourceStrings.TYGnRBcGDu(8884));
+			decimal total = ReadDecimal(row, ResourceStrings.ResourceStrings.TYGnRBcGDu(8476));
 			pdf.AddToCell2(serialNo);
 			pdf.AddToCell2(code);
 			pdf.AddToCell2_Left(name, 1, 1);
@@ -137,22 +137,22 @@ internal class BudgetDetailReport
 			AddNumberCells(pdf, quantity, price, amount1, amount2, amount3, amount4, amount5, total);
 			// Sub-items are looked up by both the parent code and the project key, so an item code
 			// that repeats in another project does not pull in that project's sub-items.
-			DataTable subItems = BudgetQueries.i2DUpkYd0C(cache, ResourceStrings.TYGnRBcGDu(165784) + EscapeSql(code) + ResourceStrings.TYGnRBcGDu(165860) + EscapeSql(cache.strDwgcBH) + ResourceStrings.TYGnRBcGDu(9906));
+			DataTable subItems = BudgetQueries.i2DUpkYd0C(cache, ResourceStrings.ResourceStrings.TYGnRBcGDu(165784) + EscapeSql(code) + ResourceStrings.ResourceStrings.TYGnRBcGDu(165860) + EscapeSql(cache.strDwgcBH) + ResourceStrings.ResourceStrings.TYGnRBcGDu(9906));
 			foreach (DataRow subRow in subItems.Rows)
 			{
-				string subCode = subRow[ResourceStrings.TYGnRBcGDu(13290)].ToString();
+				string subCode = subRow[ResourceStrings.ResourceStrings.TYGnRBcGDu(13290)].ToString();
 				// This reuses the parent's unit and name variables. That is harmless only because
 				// the parent row's cells are already written.
-				unit = subRow[ResourceStrings.TYGnRBcGDu(7098)].ToString();
-				name = subRow[ResourceStrings.TYGnRBcGDu(3446)].ToString();
-				decimal subQuantity = ReadDecimal(subRow, ResourceStrings.TYGnRBcGDu(7106));
-				decimal subPrice = ReadDecimal(subRow, ResourceStrings.TYGnRBcGDu(7114));
-				decimal subAmount1 = ReadDecimal(subRow, ResourceStrings.TYGnRBcGDu(8812));
-				decimal subAmount2 = ReadDecimal(subRow, ResourceStrings.TYGnRBcGDu(12426));
-				decimal subAmount3 = ReadDecimal(subRow, ResourceStrings.TYGnRBcGDu(8842));
-				decimal subAmount4 = ReadDecimal(subRow, ResourceStrings.TYGnRBcGDu(8866));
-				decimal subAmount5 = ReadDecimal(subRow, ResourceStrings.TYGnRBcGDu(8884));
-				decimal subTotal = ReadDecimal(subRow, ResourceStrings.TYGnRBcGDu(7122));
+				unit = subRow[ResourceStrings.ResourceStrings.TYGnRBcGDu(7098)].ToString();
+				name = subRow[ResourceStrings.ResourceStrings.TYGnRBcGDu(3446)].ToString();
+				decimal subQuantity = ReadDecimal(subRow, ResourceStrings.ResourceStrings.TYGnRBcGDu(7106));
+				decimal subPrice = ReadDecimal(subRow, ResourceStrings.ResourceStrings.TYGnRBcGDu(7114));
+				decimal subAmount1 = ReadDecimal(subRow, ResourceStrings.ResourceStrings.TYGnRBcGDu(8812));
+				decimal subAmount2 = ReadDecimal(subRow, ResourceStrings.ResourceStrings.TYGnRBcGDu(12426));
+				decimal subAmount3 = ReadDecimal(subRow, ResourceStrings.ResourceStrings.TYGnRBcGDu(8842));
+				decimal subAmount4 = ReadDecimal(subRow, ResourceStrings.ResourceStrings.TYGnRBcGDu(8866));
+				decimal subAmount5 = ReadDecimal(subRow, ResourceStrings.ResourceStrings.TYGnRBcGDu(8884));
+				decimal subTotal = ReadDecimal(subRow, ResourceStrings.ResourceStrings.TYGnRBcGDu(7122));
 				// The serial-number cell is left blank so sub-items read as children of the item
 				// row above them.
 				pdf.AddToCell2("");

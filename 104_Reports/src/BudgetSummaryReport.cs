@@ -11,7 +11,7 @@ internal class BudgetSummaryReport
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 	private static iTextSharp.text.pdf.PdfPTable CreateSummaryTable(PDFGenerate pdf)
 	{
-		pdf.SetFont(ResourceStrings.TYGnRBcGDu(3272), 10f, 1);
+		pdf.SetFont(ResourceStrings.ResourceStrings.TYGnRBcGDu(3272), 10f, 1);
 		float[] columnWidths = new float[]
 		{
 			2f,
@@ -24,11 +24,11 @@ internal class BudgetSummaryReport
 		// description column the most room, at 6 out of 15.
 		iTextSharp.text.pdf.PdfPTable table = pdf.CreatePDFTable(5, columnWidths);
 		table.HeaderRows = 1;
-		pdf.AddToCell2(ResourceStrings.TYGnRBcGDu(3280));
-		pdf.AddToCell2(ResourceStrings.TYGnRBcGDu(25164));
-		pdf.AddToCell2(ResourceStrings.TYGnRBcGDu(14728));
-		pdf.AddToCell2(ResourceStrings.TYGnRBcGDu(169312));
-		pdf.AddToCell2(ResourceStrings.TYGnRBcGDu(3300));
+		pdf.AddToCell2(ResourceStrings.ResourceStrings.TYGnRBcGDu(3280));
+		pdf.AddToCell2(ResourceStrings.ResourceStrings.TYGnRBcGDu(25164));
+		pdf.AddToCell2(ResourceStrings.ResourceStrings.TYGnRBcGDu(14728));
+		pdf.AddToCell2(ResourceStrings.ResourceStrings.TYGnRBcGDu(169312));
+		pdf.AddToCell2(ResourceStrings.ResourceStrings.TYGnRBcGDu(3300));
 		return table;
 	}
 
@@ -40,27 +40,27 @@ internal class BudgetSummaryReport
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 	public static void WriteSummarySection(PDFGenerate pdf, GlobalCacheA cache)
 	{
-		iTextSharp.text.Section section = pdf.CreateSection(ResourceStrings.TYGnRBcGDu(143746), 1, cache.chap);
-		pdf.SetFont(ResourceStrings.TYGnRBcGDu(3510), 16f, 1);
-		pdf.AddInSection(pdf.CreateParagraph(1, ResourceStrings.TYGnRBcGDu(143746)), section);
-		pdf.SetFont(ResourceStrings.TYGnRBcGDu(3510), 12f, 1);
-		iTextSharp.text.Phrase phrase = pdf.CreatePhrase(ResourceStrings.TYGnRBcGDu(3364));
-		pdf.SetFont(ResourceStrings.TYGnRBcGDu(3518), 12f);
+		iTextSharp.text.Section section = pdf.CreateSection(ResourceStrings.ResourceStrings.TYGnRBcGDu(143746), 1, cache.chap);
+		pdf.SetFont(ResourceStrings.ResourceStrings.TYGnRBcGDu(3510), 16f, 1);
+		pdf.AddInSection(pdf.CreateParagraph(1, ResourceStrings.ResourceStrings.TYGnRBcGDu(143746)), section);
+		pdf.SetFont(ResourceStrings.ResourceStrings.TYGnRBcGDu(3510), 12f, 1);
+		iTextSharp.text.Phrase phrase = pdf.CreatePhrase(ResourceStrings.ResourceStrings.TYGnRBcGDu(3364));
+		pdf.SetFont(ResourceStrings.ResourceStrings.TYGnRBcGDu(3518), 12f);
 		iTextSharp.text.Chunk chunk = pdf.CreateChunk(cache.strDwgcMC);
 		pdf.AddInSection(pdf.AddChunk(phrase, chunk), section);
 		iTextSharp.text.pdf.PdfPTable table = CreateSummaryTable(pdf);
-		pdf.SetFont(ResourceStrings.TYGnRBcGDu(3272), 10f);
+		pdf.SetFont(ResourceStrings.ResourceStrings.TYGnRBcGDu(3272), 10f);
 		// The project key is escaped because it is concatenated into the query text.
-		DataTable items = BudgetQueries.i2DUpkYd0C(cache, ResourceStrings.TYGnRBcGDu(169326) + EscapeSql(cache.strDwgcBH) + ResourceStrings.TYGnRBcGDu(168836));
+		DataTable items = BudgetQueries.i2DUpkYd0C(cache, ResourceStrings.ResourceStrings.TYGnRBcGDu(169326) + EscapeSql(cache.strDwgcBH) + ResourceStrings.ResourceStrings.TYGnRBcGDu(168836));
 		foreach (DataRow row in items.Rows)
 		{
-			string serialNo = row[ResourceStrings.TYGnRBcGDu(3438)].ToString();
-			string name = row[ResourceStrings.TYGnRBcGDu(3446)].ToString();
-			string description = row[ResourceStrings.TYGnRBcGDu(12334)].ToString();
+			string serialNo = row[ResourceStrings.ResourceStrings.TYGnRBcGDu(3438)].ToString();
+			string name = row[ResourceStrings.ResourceStrings.TYGnRBcGDu(3446)].ToString();
+			string description = row[ResourceStrings.ResourceStrings.TYGnRBcGDu(12334)].ToString();
 			// An empty or DBNull amount falls back to the resource default. A non-numeric value
 			// throws and stops the section.
-			decimal amount = Convert.ToDecimal(((row[ResourceStrings.TYGnRBcGDu(12346)].ToString() == "") ? ResourceStrings.TYGnRBcGDu(1936) : row[ResourceStrings.TYGnRBcGDu(12346)].ToString()));
-			if (name == ResourceStrings.TYGnRBcGDu(4852))
+			decimal amount = Convert.ToDecimal(((row[ResourceStrings.ResourceStrings.TYGnRBcGDu(12346)].ToString() == "") ? ResourceStrings.ResourceStrings.TYGnRBcGDu(1936) : row[ResourceStrings.ResourceStrings.TYGnRBcGDu(12346)].ToString()));
+			if (name == ResourceStrings.ResourceStrings.TYGnRBcGDu(4852))
 			{
 				pdf.AddToCell2("");
 			}

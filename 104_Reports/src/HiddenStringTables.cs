@@ -988,6 +988,7 @@ namespace ResourceStrings
     public static partial class ResourceStrings
     {
         public static string GetString(int id) { return id.ToString(); }
+        public static string TYGnRBcGDu(int id) { return id.ToString(); }
         public static string wVeFaLuSon(int id) { return id.ToString(); }
     }
     public static partial class StringDecoder
@@ -1114,6 +1115,10 @@ namespace StringLookup
 
 namespace StringResources
 {
+    public static partial class StringResources
+    {
+        public static string Get(int id) { return id.ToString(); }
+    }
     public static partial class Lookup
     {
         public static string Get(int id) { return id.ToString(); }

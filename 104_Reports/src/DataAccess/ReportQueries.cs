@@ -55,6 +55,22 @@ namespace DataAccess
 
     public class ReportQueries
     {
+        public static DataTable GetFromCacheByKey(GlobalCache cache, string key) { return cache.GetTable(key); }
+        /// <summary>The rows of a query as an XML node: one child element per row, its columns as attributes.</summary>
+        public static System.Xml.XmlNode GetXmlNode(GlobalCache cache, string sql)
+        {
+            DataTable dt = ReportDb.Table(cache, sql);
+            System.Xml.XmlDocument doc = new System.Xml.XmlDocument();
+            System.Xml.XmlElement rows = doc.CreateElement("Rows");
+            doc.AppendChild(rows);
+            foreach (DataRow r in dt.Rows)
+            {
+                System.Xml.XmlElement row = doc.CreateElement("Row");
+                foreach (DataColumn c in dt.Columns) row.SetAttribute(System.Xml.XmlConvert.EncodeLocalName(c.ColumnName), Convert.ToString(r[c]));
+                rows.AppendChild(row);
+            }
+            return rows;
+        }
         public static DataTable GetDataTable(GlobalCache cache, string sql) { return ReportDb.Table(cache, sql); }
         public static DataTable GetTableEng(GlobalCache cache, string sql) { return ReportDb.Table(cache, sql); }
         public static DataTable ExecuteQuery(GlobalCache cache, string sql) { return ReportDb.Table(cache, sql); }
@@ -72,6 +88,23 @@ namespace DataAccess
 
     public class DataQueries
     {
+        public static DataTable getDataTable(GlobalCache cache, string sql) { return ReportDb.Table(cache, sql); }
+        public static DataTable jBXvQb3kal(GlobalCache cache, string sql) { return ReportDb.Table(cache, sql); }
+        /// <summary>A value the driver put into the cache by key (see GlobalCache.GetValue).</summary>
+        public static string GetValue(GlobalCache cache, string key) { return cache.GetValue(key); }
+        public static string GetCacheValue(GlobalCache cache, string key) { return cache.GetValue(key); }
+        /// <summary>The first node of the bid XML at an XPath.</summary>
+        public static System.Xml.XmlNode xHlvo5KGDM(GlobalCache cache, string xpath) { return cache.ReadNode(xpath); }
+        public static System.Xml.XmlNode selectNode(GlobalCache cache, string xpath) { return cache.ReadNode(xpath); }
+        public static System.Xml.XmlNode getXMLByPath(GlobalCache cache, string xpath) { return cache.ReadNode(xpath); }
+        /// <summary>A yes/no flag ("1"/"true" or "0"/"false") as 是/否; other text as given.</summary>
+        public static string YesNoToStr(string flag)
+        {
+            string f = (flag ?? "").Trim().ToLowerInvariant();
+            if (f == "1" || f == "true" || f == "y" || f == "yes") return "是";
+            if (f == "0" || f == "false" || f == "n" || f == "no") return "否";
+            return flag;
+        }
         public static DataTable GetDataTable(GlobalCache cache, string sql) { return ReportDb.Table(cache, sql); }
         public static DataTable GetTable(GlobalCache cache, string sql) { return ReportDb.Table(cache, sql); }
         public static DataTable QueryTable(GlobalCache cache, string sql) { return ReportDb.Table(cache, sql); }
@@ -123,6 +156,8 @@ namespace DataAccess
 {
     public class QueryHelper
     {
+        public static DataTable GetDataTable(GlobalCache cache, string sql) { return ReportDb.Table(cache, sql); }
+        public static System.Xml.XmlNode Vro116t6RT(GlobalCache cache, string xpath) { return cache.ReadNode(xpath); }
         public static DataTable ExecuteDataTable(GlobalCache cache, string sql) { return ReportDb.Table(cache, sql); }
     }
 
@@ -133,6 +168,7 @@ namespace DataAccess
 
     public class DrawingDataAccess
     {
+        public static DataTable JdwK9yZCqv(GlobalCache cache, string query) { return ReportDb.Table(cache, query); }
         public static DataTable GetDataTable(GlobalCache cache, string sql) { return ReportDb.Table(cache, sql); }
     }
 }
@@ -171,3 +207,29 @@ namespace PdfReportGeneration { internal class DataQueries : DataAccess.DataQuer
 namespace PdfReports { internal class DataQueries : DataAccess.DataQueries { } }
 namespace PdfReportSections { internal class DataQueryService : DataAccess.DataQueryService { } }
 namespace PdfReports5 { internal class DataQueryService : DataAccess.DataQueryService { } }
+
+namespace App.Reporting
+{
+    /// <summary>The report database queries under the name the App.Reporting writers use (see DataAccess.ReportDb).</summary>
+    internal static class DataAccess
+    {
+        public static DataTable e56hlAnBS(PdfWriterDialog.GlobalCache cache, string sql) { return global::DataAccess.ReportDb.Table(cache, sql); }
+        public static string Y9M7aEqvT(PdfWriterDialog.GlobalCache cache, string sql) { return global::DataAccess.ReportDb.Value(cache, sql); }
+    }
+}
+
+/// <summary>The budget writers' query (see DataAccess.ReportDb).</summary>
+internal static class BudgetQueries
+{
+    public static DataTable i2DUpkYd0C(PdfWriterDialog.GlobalCache cache, string sql) { return DataAccess.ReportDb.Table(cache, sql); }
+}
+
+/// <summary>Queries and cached values of the settlement writers.</summary>
+internal static class CacheQuery
+{
+    public static DataTable ReadTable(PdfWriterDialog.GlobalCache cache, string sql) { return DataAccess.ReportDb.Table(cache, sql); }
+    /// <summary>A value of the current bid section by key (see GlobalCache.GetValue).</summary>
+    public static string GetCurrentSegmentValue(PdfWriterDialog.GlobalCache cache, string key) { return cache.GetValue(key); }
+    /// <summary>A table the driver put into the cache by key (see GlobalCache.GetTable).</summary>
+    public static DataTable GetFileDataTable(PdfWriterDialog.GlobalCache cache, string key) { return cache.GetTable(key); }
+}

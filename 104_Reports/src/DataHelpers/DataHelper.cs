@@ -11,6 +11,7 @@ using DelSole.DotZLibCompressor;
 
 namespace DataHelpers
 {
+    using DotZLib = DelSole.DotZLibCompressor.DotZLib;
     internal class DataHelper
     {
    

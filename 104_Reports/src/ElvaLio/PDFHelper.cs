@@ -27,7 +27,7 @@ namespace ElvaLio
             int PageCount = 0;
             int j = 0;
             int BookmarkPageCount = 0;
-            ArrayList bookmarks = new ArrayList();
+            List<System.util.INullValueDictionary<string, object>> bookmarks = new List<System.util.INullValueDictionary<string, object>>();
 
             input = new PdfReader(sourcePdfs);
             // Named destinations are consolidated so the bookmarks read below point at plain page
@@ -35,7 +35,7 @@ namespace ElvaLio
             input.ConsolidateNamedDestinations();
             PageCount = input.NumberOfPages;
 
-            ArrayList listBookmarks = SimpleBookmark.GetBookmark(input);
+            var listBookmarks = SimpleBookmark.GetBookmark(input);
             document = new Document(input.GetPageSizeWithRotation(1));
 
             FileStream fs = new FileStream(outputPdf, FileMode.Create);
@@ -90,7 +90,7 @@ namespace ElvaLio
             xdoc.Save(outxml_save);
 
             StreamReader stObj = new System.IO.StreamReader(outxml_save);
-            ArrayList listBook = SimpleBookmark.ImportFromXML(stObj);
+            var listBook = SimpleBookmark.ImportFromXML(stObj);
             // Outlines must be set before PdfCpy.Close, when the document is written out.
             PdfCpy.Outlines = listBook;
             PdfCpy.Close();

@@ -104,7 +104,7 @@ namespace PdfBookmarks
             //保存原文件中第一页的目录中的子目录的项数
             int nChildCount = 0;
             //保存要输出的文件的一个目录
-            ArrayList outline = new ArrayList();
+            List<System.util.INullValueDictionary<string, object>> outline = new List<System.util.INullValueDictionary<string, object>>();
             //读取文件
             reader = new PdfReader(src);
             // Named destinations are turned into explicit page references so that the bookmarks
@@ -113,7 +113,7 @@ namespace PdfBookmarks
             //得到pdf文件总页数
             n = reader.NumberOfPages;
             //取得原文档的目录
-            ArrayList outlines = SimpleBookmark.GetBookmark(reader);
+            var outlines = SimpleBookmark.GetBookmark(reader);
             document = new Document(reader.GetPageSizeWithRotation(1));
             FileStream fs = new FileStream(dest, FileMode.Create);
             copy = new PdfCopy(document, fs);

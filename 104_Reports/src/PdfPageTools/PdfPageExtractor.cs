@@ -92,12 +92,12 @@ namespace PdfPageTools
             int cb = 0;
             int cd = 0;
             int cj = 0;
-            ArrayList db = new ArrayList();
+            List<System.util.INullValueDictionary<string, object>> db = new List<System.util.INullValueDictionary<string, object>>();
 
             x = new PdfReader(a);
             x.ConsolidateNamedDestinations();
             cb = x.NumberOfPages;
-            ArrayList dj = SimpleBookmark.GetBookmark(x);
+            var dj = SimpleBookmark.GetBookmark(x);
             // Every page of the output starts from the first page's size and rotation.
             y = new iTextSharp.text.Document(x.GetPageSizeWithRotation(1));
             FileStream @do = new FileStream(b, System.IO.FileMode.Create);

@@ -43,7 +43,7 @@ namespace PdfReports
         public static void WriteCbrZjxx(Alvorio.ZTB.Core.PDFGenerate pdfGenerate, ElvaLio.GlobalCache globalCache)
         {
             string strDocStatisticsName = Localization.StringTable.sf2fZFPPWm(9270);
-            string strPath = globalCache.chap;
+            Chapter strPath = globalCache.chap;
             // The chapter title and the project line below are both placed in this section, so it
             // must exist before any AddInSection call.
             Section chapter = pdfGenerate.CreateSection(strDocStatisticsName, 1, strPath);

@@ -64,7 +64,7 @@ namespace PdfReports2
             Phrase phrase1 = pdfGenerate.CreatePhrase(StringResources.StringTable.GetString(1086));
             Chunk gcmc = pdfGenerate.CreateChunk(globalCache.strDwgcMC);
 
-            Paragraph p1 = pdfGenerate.AddChunk(phrase1, gcmc);
+            Phrase p1 = pdfGenerate.AddChunk(phrase1, gcmc);
 
             pdfGenerate.AddInSection(p1, sectionCsxm2);
 

@@ -17,7 +17,7 @@ namespace PdfReports3
 		/// </summary>
 		private static PdfPTable CreateTableHead(PDFGenerate pDFGenerate)
 		{
-			pDFGenerate.SetFont(Font.FontFamily.TIMES_ROMAN, 9f);
+			pDFGenerate.SetFont(BaseFont.TIMES_ROMAN, 9f);
 			float[] widths = new float[9]
 			{
 				1f,
@@ -48,10 +48,10 @@ namespace PdfReports3
 		public static void WriteCbrZjxx(PDFGenerate pdfGenerate, PdfWriterDialog.GlobalCache globalCache)
 		{
 			Section child = pdfGenerate.CreateSection("投标人总价信息", 1, globalCache.chap);
-			pdfGenerate.SetFont(Font.FontFamily.TIMES_ROMAN, 18f, 1);
+			pdfGenerate.SetFont(BaseFont.TIMES_ROMAN, 18f, 1);
 			pdfGenerate.AddInSection(pdfGenerate.CreateParagraph(1, "1) 价格组成及下浮系数部分"), child);
 			pdfGenerate.AddInSection(pdfGenerate.CreateParagraph(1, "表6: 投标人总价信息"), child);
-			pdfGenerate.SetFont(Font.FontFamily.TIMES_ROMAN, 9f);
+			pdfGenerate.SetFont(BaseFont.TIMES_ROMAN, 9f);
 			Phrase element = pdfGenerate.CreatePhrase("项目名称：");
 			Chunk content = pdfGenerate.CreateChunk(globalCache.strDwgcMC);
 			pdfGenerate.AddInSection(pdfGenerate.AddChunk(element, content), child);

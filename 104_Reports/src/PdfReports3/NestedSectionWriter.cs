@@ -19,7 +19,7 @@ namespace PdfReports3
         private static PdfPTable CreateHeaderTable(PDFGenerate pdfGenerate)
         {
 
-            pdfGenerate.SetFont(iTextSharp.text.BaseFont.EMBEDDED, 9);
+            pdfGenerate.SetFont(iTextSharp.text.pdf.BaseFont.EMBEDDED, 9);
 
             float[] widths = { 1f, 4f, 2f, 2f, 3f };
             // Column widths are relative, so the content column gets four elevenths of the table

@@ -18,7 +18,7 @@ namespace PdfReports3
 		/// </summary>
 		private static PdfPTable CreateTableHead(PDFGenerate pDFGenerate)
 		{
-			pDFGenerate.SetFont(Font.FontFamily.TIMES_ROMAN, 9f);
+			pDFGenerate.SetFont(BaseFont.TIMES_ROMAN, 9f);
 			float[] widths = new float[6]
 			{
 				1f,
@@ -43,10 +43,10 @@ namespace PdfReports3
 		public static void WriteCbrJgzs(PDFGenerate pdfGenerate, PdfWriterDialog.GlobalCache globalCache)
 		{
 			Section child = pdfGenerate.CreateSection("投标人价格组成", 1, globalCache.chap);
-			pdfGenerate.SetFont(Font.FontFamily.TIMES_ROMAN, 18f, 1);
+			pdfGenerate.SetFont(BaseFont.TIMES_ROMAN, 18f, 1);
 			pdfGenerate.AddInSection(pdfGenerate.CreateParagraph(1, "1) 价格组成及下浮系数部分"), child);
 			pdfGenerate.AddInSection(pdfGenerate.CreateParagraph(1, "表4：投标人价格组成"), child);
-			pdfGenerate.SetFont(Font.FontFamily.TIMES_ROMAN, 9f);
+			pdfGenerate.SetFont(BaseFont.TIMES_ROMAN, 9f);
 			Phrase element = pdfGenerate.CreatePhrase("项目名称：");
 			Chunk content = pdfGenerate.CreateChunk(globalCache.strDwgcMC);
 			pdfGenerate.AddInSection(pdfGenerate.AddChunk(element, content), child);

@@ -125,11 +125,11 @@ namespace PdfTools
             int notSaveNum = 0;//不打印书签的页数
             int totalPages = 0;//总页数
             int pageOffset = 0;//偏移量
-            ArrayList array = new ArrayList();
+            List<System.util.INullValueDictionary<string, object>> array = new List<System.util.INullValueDictionary<string, object>>();
             reader = new PdfReader(oldPdfPath);
             reader.ConsolidateNamedDestinations();//整理命名书签
             totalPages = reader.NumberOfPages;
-            ArrayList outlines = SimpleBookmark.GetBookmark(reader);//获取书签
+            var outlines = SimpleBookmark.GetBookmark(reader);//获取书签
             doc = new Document(reader.GetPageSizeWithRotation(1));
             FileStream fs = new FileStream(newPdfPath, FileMode.Create);
             copy = new PdfCopy(doc, fs);
@@ -187,7 +187,7 @@ namespace PdfTools
 
             StreamReader sr = new StreamReader(bookMarkFilePath);
             //将XML形式的书签转换回类型为ArrayList的书签,写入复制的文档  
-            ArrayList arrayNew = SimpleBookmark.ImportFromXML(sr);
+            var arrayNew = SimpleBookmark.ImportFromXML(sr);
             // Outlines must be set before copy.Close, because closing the copy writes the
             // document.
             copy.Outlines = arrayNew;

@@ -7,7 +7,7 @@ using iTextSharp.text;
 using iTextSharp.text.pdf;
 namespace Reports
 {
-	public class DwhzReport
+	public partial class DwhzReport
 	{
 
         private static PdfPTable CreateHeader(PDFGenerate pdfGenerate, GlobalCache globalCache)

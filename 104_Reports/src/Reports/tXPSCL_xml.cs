@@ -14,16 +14,16 @@ namespace Reports
         [System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private static iTextSharp.text.pdf.PdfPTable CreateHeaderTable(PDFGenerate pdf)
         {
-            pdf.SetFont(StringTable.StringTable.Get(0), 9f, 1);
+            pdf.SetFont(global::StringTable.StringTable.Get(0), 9f, 1);
             float[] widths = new float[] { 1f, 4f, 4f, 2f, 2f, 2f };
             iTextSharp.text.pdf.PdfPTable table = pdf.CreatePDFTable(6, widths);
             table.HeaderRows = 1;
-            pdf.AddToCell2(StringTable.StringTable.Get(8));
-            pdf.AddToCell2(StringTable.StringTable.Get(8704));
-            pdf.AddToCell2(StringTable.StringTable.Get(8716));
-            pdf.AddToCell2(StringTable.StringTable.Get(3732));
-            pdf.AddToCell2(StringTable.StringTable.Get(808));
-            pdf.AddToCell2(StringTable.StringTable.Get(8740));
+            pdf.AddToCell2(global::StringTable.StringTable.Get(8));
+            pdf.AddToCell2(global::StringTable.StringTable.Get(8704));
+            pdf.AddToCell2(global::StringTable.StringTable.Get(8716));
+            pdf.AddToCell2(global::StringTable.StringTable.Get(3732));
+            pdf.AddToCell2(global::StringTable.StringTable.Get(808));
+            pdf.AddToCell2(global::StringTable.StringTable.Get(8740));
             return table;
         }
 
@@ -35,21 +35,21 @@ namespace Reports
         public static void WriteXpscl(PDFGenerate pdfGenerate, ElvaLio.GlobalCache globalCache)
         {
             XmlNodeList nodes;
-            iTextSharp.text.Section chap = pdfGenerate.CreateSection(StringTable.StringTable.Get(14412), 1, globalCache.chap);
-            pdfGenerate.SetFont(StringTable.StringTable.Get(0), 18f, 1);
-            pdfGenerate.AddInSection(pdfGenerate.CreateParagraph(1, StringTable.StringTable.Get(14412)), chap);
-            pdfGenerate.SetFont(StringTable.StringTable.Get(0), 9f);
+            iTextSharp.text.Section chap = pdfGenerate.CreateSection(global::StringTable.StringTable.Get(14412), 1, globalCache.chap);
+            pdfGenerate.SetFont(global::StringTable.StringTable.Get(0), 18f, 1);
+            pdfGenerate.AddInSection(pdfGenerate.CreateParagraph(1, global::StringTable.StringTable.Get(14412)), chap);
+            pdfGenerate.SetFont(global::StringTable.StringTable.Get(0), 9f);
 
 
-            iTextSharp.text.Phrase phrase = pdfGenerate.CreatePhrase(StringTable.StringTable.Get(232));
-            iTextSharp.text.Chunk ck = pdfGenerate.CreateChunk(globalCache.strDwgcMC + StringTable.StringTable.Get(246) + globalCache.strDwgcBH + StringTable.StringTable.Get(252));
+            iTextSharp.text.Phrase phrase = pdfGenerate.CreatePhrase(global::StringTable.StringTable.Get(232));
+            iTextSharp.text.Chunk ck = pdfGenerate.CreateChunk(globalCache.strDwgcMC + global::StringTable.StringTable.Get(246) + globalCache.strDwgcBH + global::StringTable.StringTable.Get(252));
             pdfGenerate.AddInSection(pdfGenerate.AddChunk(phrase, ck), chap);
             iTextSharp.text.pdf.PdfPTable table = CreateHeaderTable(pdfGenerate);
-            pdfGenerate.SetFont(StringTable.StringTable.Get(0), 9f);
+            pdfGenerate.SetFont(global::StringTable.StringTable.Get(0), 9f);
 
             // Rows follow the document order of the selected nodes. An empty selection leaves only
             // the header row.
-            nodes = globalCache.doc_temp.SelectNodes(StringTable.StringTable.Get(14536));
+            nodes = globalCache.doc_temp.SelectNodes(global::StringTable.StringTable.Get(14536));
             decimal amount = 0;
             decimal quantity = 0;
             // The row number starts at 1 and is independent of the loop index d.
@@ -59,14 +59,14 @@ namespace Reports
                 XmlNode childnode = nodes[d];
                 XmlElement childe = (XmlElement)childnode;
                 pdfGenerate.AddToCell2((i++).ToString());
-                pdfGenerate.AddToCell2_Left(childe.GetAttribute(StringTable.StringTable.Get(2564)), 1, 1);
-                pdfGenerate.AddToCell2_Left(childe.GetAttribute(StringTable.StringTable.Get(14506)), 1, 1);
-                pdfGenerate.AddToCell2(childe.GetAttribute(StringTable.StringTable.Get(3948)));
+                pdfGenerate.AddToCell2_Left(childe.GetAttribute(global::StringTable.StringTable.Get(2564)), 1, 1);
+                pdfGenerate.AddToCell2_Left(childe.GetAttribute(global::StringTable.StringTable.Get(14506)), 1, 1);
+                pdfGenerate.AddToCell2(childe.GetAttribute(global::StringTable.StringTable.Get(3948)));
                 // An empty attribute becomes a fixed table string before parsing. Other
                 // non-numeric text throws FormatException. Decimal keeps the parsed digits
                 // exactly, so rounding is exact.
-                amount = Convert.ToDecimal(childe.GetAttribute(StringTable.StringTable.Get(4128)) == "" ? StringTable.StringTable.Get(408) : childe.GetAttribute(StringTable.StringTable.Get(4128)));
-                quantity = Convert.ToDecimal(childe.GetAttribute(StringTable.StringTable.Get(3960)) == "" ? StringTable.StringTable.Get(408) : childe.GetAttribute(StringTable.StringTable.Get(3960)));
+                amount = Convert.ToDecimal(childe.GetAttribute(global::StringTable.StringTable.Get(4128)) == "" ? global::StringTable.StringTable.Get(408) : childe.GetAttribute(global::StringTable.StringTable.Get(4128)));
+                quantity = Convert.ToDecimal(childe.GetAttribute(global::StringTable.StringTable.Get(3960)) == "" ? global::StringTable.StringTable.Get(408) : childe.GetAttribute(global::StringTable.StringTable.Get(3960)));
                 // Rounds to two places with halves going up in magnitude: 2.345 becomes 2.35, and
                 // -2.345 becomes -2.35.
                 pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(Math.Round(amount, 2, MidpointRounding.AwayFromZero).ToString()), 1, 1);

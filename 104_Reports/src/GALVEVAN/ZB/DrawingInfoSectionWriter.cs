@@ -32,7 +32,7 @@ namespace GALVEVAN.ZB
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void WriteGFSJ(Alvorio.ZTB.Core.PDFGenerate pdfGenerate, PdfWriterDialog.GlobalCache globalCache)
         {
-            int a = globalCache.chap;
+            Chapter a = globalCache.chap;
 
             Section SXmgfCPTab = pdfGenerate.CreateSection("七、供方设计", 1, a);
             pdfGenerate.SetFont(FontFactory.HELVETICA_BOLD, 16, Font.BOLD);//文字

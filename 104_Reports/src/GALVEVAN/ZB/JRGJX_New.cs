@@ -35,7 +35,7 @@ namespace GALVEVAN.ZB
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void WriteJrgjx(Alvorio.ZTB.Core.PDFGenerate pdfGenerate, PdfWriterDialog.GlobalCache globalCache)
         {
-            int a = globalCache.chap;
+            Chapter a = globalCache.chap;
 
             Section SmbgcClTab = pdfGenerate.CreateSection("四、机械费计算明细表", 1, a);
             pdfGenerate.SetFont(FontFactory.HELVETICA_BOLD, 16, Font.BOLD);//文字

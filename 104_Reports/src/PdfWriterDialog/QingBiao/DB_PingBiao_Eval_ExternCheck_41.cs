@@ -9,8 +9,6 @@ namespace PdfWriterDialog.QingBiao
     {
         private DataTable resultTable;
 
-        private DB_PingBiao_Eval_MathErrors mathErrors;
-
         /// <summary>
         /// Static, so every instance of this class shares one table.
         /// </summary>

@@ -11,7 +11,7 @@ namespace Reports.Pdf
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private static PdfPTable CreateContentTable(PDFGenerate pdfGenerate)
         {
-            pdfGenerate.SetFont(StringTable.StringTable.Get(320), 9);
+            pdfGenerate.SetFont(global::StringTable.StringTable.Get(320), 9);
             float[] widths = new float[] { 1.0F };
             PdfPTable table = pdfGenerate.CreatePDFTable(1, widths);
             // Stretches the single row to the bottom of the page.
@@ -25,18 +25,18 @@ namespace Reports.Pdf
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void WriteCover_Zsm(PDFGenerate pdfGenerate, PdfWriterDialog.GlobalCache globalCache)
         {
-            Chapter chapter = pdfGenerate.CreateChapter(StringTable.StringTable.Get(15036));
-            pdfGenerate.SetFont(StringTable.StringTable.Get(320), 18, Font.BOLD);
-            pdfGenerate.AddInChapter(pdfGenerate.CreateParagraph(1, StringTable.StringTable.Get(15036)), chapter);
-            pdfGenerate.SetFont(StringTable.StringTable.Get(320), 9);
-            Phrase phrase = pdfGenerate.CreatePhrase(StringTable.StringTable.Get(524));
+            Chapter chapter = pdfGenerate.CreateChapter(global::StringTable.StringTable.Get(15036));
+            pdfGenerate.SetFont(global::StringTable.StringTable.Get(320), 18, Font.BOLD);
+            pdfGenerate.AddInChapter(pdfGenerate.CreateParagraph(1, global::StringTable.StringTable.Get(15036)), chapter);
+            pdfGenerate.SetFont(global::StringTable.StringTable.Get(320), 9);
+            Phrase phrase = pdfGenerate.CreatePhrase(global::StringTable.StringTable.Get(524));
             Chunk chunk = pdfGenerate.CreateChunk(globalCache.strXMMC);
             pdfGenerate.AddInChapter(pdfGenerate.AddChunk(phrase, chunk), chapter);
             PdfPTable table = CreateContentTable(pdfGenerate);
             // When the node is missing, an empty cell is still written so the chapter layout stays
             // the same.
-            XmlElement element = (XmlElement)globalCache.ReadNode(StringTable.StringTable.Get(17868));
-            string text = element == null ? "" : element.GetAttribute(StringTable.StringTable.Get(15036));
+            XmlElement element = (XmlElement)globalCache.ReadNode(global::StringTable.StringTable.Get(17868));
+            string text = element == null ? "" : element.GetAttribute(global::StringTable.StringTable.Get(15036));
             pdfGenerate.AddToCell2(text, 0, 0, 1, 1, 0, 4);
             pdfGenerate.AddInChapter(table, chapter);
             // The chapter is added to the document only after its table is filled.

@@ -1,6 +1,6 @@
 namespace Reports.Pdf
 {
-    using ResourceStrings;
+    using ResourceStrings = global::ResourceStrings;
     using iTextSharp.text;
     using iTextSharp.text.pdf;
     using Alvorio.ZTB.Core;

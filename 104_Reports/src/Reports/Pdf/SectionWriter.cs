@@ -1,6 +1,6 @@
 namespace Reports.Pdf
 {
-	using ResourceStrings;
+	using ResourceStrings = global::ResourceStrings;
 	using System;
 
 	using System.Windows.Forms;

@@ -23,13 +23,13 @@ namespace Reports.Pdf
         {
             // The bold 9pt font is set before the header cells are added, so the header row uses
             // it.
-            pdfGenerate.SetFont(StringTable.StringTable.Get(320), 9.0F, 1);
+            pdfGenerate.SetFont(global::StringTable.StringTable.Get(320), 9.0F, 1);
             float[] _gongcheng = new float[] { 2.0F, 4.0F, 2.0F, 2.0F };
             iTextSharp.text.pdf.PdfPTable _table = pdfGenerate.CreatePDFTable(4, _gongcheng);
-            pdfGenerate.AddToCell2(StringTable.StringTable.Get(328));
-            pdfGenerate.AddToCell2(StringTable.StringTable.Get(15456));
-            pdfGenerate.AddToCell2(StringTable.StringTable.Get(5742));
-            pdfGenerate.AddToCell2(StringTable.StringTable.Get(412));
+            pdfGenerate.AddToCell2(global::StringTable.StringTable.Get(328));
+            pdfGenerate.AddToCell2(global::StringTable.StringTable.Get(15456));
+            pdfGenerate.AddToCell2(global::StringTable.StringTable.Get(5742));
+            pdfGenerate.AddToCell2(global::StringTable.StringTable.Get(412));
 
             return _table;
         }
@@ -42,26 +42,26 @@ namespace Reports.Pdf
         public static void WriteSummaryReport(PDFGenerate pdfGenerate, GlobalCache globalCache, string FileType)
         {
             //按页拼接报表数据
-            iTextSharp.text.Section sectionNL = pdfGenerate.CreateSection(StringTable.StringTable.Get(640), 1, globalCache.chap);
-            pdfGenerate.SetFont(StringTable.StringTable.Get(320), 18, 1);
-            pdfGenerate.AddInSection(pdfGenerate.CreateParagraph(1, StringTable.StringTable.Get(640)), sectionNL);
-            pdfGenerate.SetFont(StringTable.StringTable.Get(320), 9);
-            pdfGenerate.AddInSection(pdfGenerate.CreateParagraph(0, StringTable.StringTable.Get(1184)), sectionNL);
+            iTextSharp.text.Section sectionNL = pdfGenerate.CreateSection(global::StringTable.StringTable.Get(640), 1, globalCache.chap);
+            pdfGenerate.SetFont(global::StringTable.StringTable.Get(320), 18, 1);
+            pdfGenerate.AddInSection(pdfGenerate.CreateParagraph(1, global::StringTable.StringTable.Get(640)), sectionNL);
+            pdfGenerate.SetFont(global::StringTable.StringTable.Get(320), 9);
+            pdfGenerate.AddInSection(pdfGenerate.CreateParagraph(0, global::StringTable.StringTable.Get(1184)), sectionNL);
             iTextSharp.text.Paragraph paragraph = new iTextSharp.text.Paragraph();
-            paragraph.Add(new iTextSharp.text.Chunk(StringTable.StringTable.Get(13050), pdfGenerate.SetFont(StringTable.StringTable.Get(320), 9)));
-            iTextSharp.text.Chunk gcmc = new iTextSharp.text.Chunk(globalCache.strXMMC + StringTable.StringTable.Get(13064), pdfGenerate.SetFont(StringTable.StringTable.Get(320), 9));
+            paragraph.Add(new iTextSharp.text.Chunk(global::StringTable.StringTable.Get(13050), pdfGenerate.SetFont(global::StringTable.StringTable.Get(320), 9)));
+            iTextSharp.text.Chunk gcmc = new iTextSharp.text.Chunk(globalCache.strXMMC + global::StringTable.StringTable.Get(13064), pdfGenerate.SetFont(global::StringTable.StringTable.Get(320), 9));
             gcmc.SetUnderline(0.1f, -2f);
             paragraph.Add(gcmc);
-            paragraph.Add(new iTextSharp.text.Chunk(StringTable.StringTable.Get(13108), pdfGenerate.SetFont(StringTable.StringTable.Get(320), 9)));
-            iTextSharp.text.Chunk dwgcmc = new iTextSharp.text.Chunk(globalCache.strDwgcMC + StringTable.StringTable.Get(13064), pdfGenerate.SetFont(StringTable.StringTable.Get(320), 9));
+            paragraph.Add(new iTextSharp.text.Chunk(global::StringTable.StringTable.Get(13108), pdfGenerate.SetFont(global::StringTable.StringTable.Get(320), 9)));
+            iTextSharp.text.Chunk dwgcmc = new iTextSharp.text.Chunk(globalCache.strDwgcMC + global::StringTable.StringTable.Get(13064), pdfGenerate.SetFont(global::StringTable.StringTable.Get(320), 9));
             dwgcmc.SetUnderline(0.1f, -2f);
             pdfGenerate.AddInSection(pdfGenerate.AddChunk(paragraph, dwgcmc), sectionNL);
-            pdfGenerate.AddInSection(pdfGenerate.CreateParagraph(0, StringTable.StringTable.Get(1184)), sectionNL);
+            pdfGenerate.AddInSection(pdfGenerate.CreateParagraph(0, global::StringTable.StringTable.Get(1184)), sectionNL);
             // CreateHeaderTable changes the font, so the 9pt regular font is set again for the
             // body rows.
             iTextSharp.text.pdf.PdfPTable table = CreateHeaderTable(pdfGenerate);
-            pdfGenerate.SetFont(StringTable.StringTable.Get(320), 9);
-            XmlNodeList list = globalCache.doc_temp.SelectNodes(StringTable.StringTable.Get(15472));
+            pdfGenerate.SetFont(global::StringTable.StringTable.Get(320), 9);
+            XmlNodeList list = globalCache.doc_temp.SelectNodes(global::StringTable.StringTable.Get(15472));
             // Both totals stay 0 when no node carries their type. If several nodes carry it, the
             // last one read wins.
             decimal sum = 0;
@@ -72,49 +72,49 @@ namespace Reports.Pdf
                 XmlElement ele = (XmlElement)node;
                 // Only these four type values are printed as detail rows in this first pass. The
                 // second pass skips the same four so that no row is printed twice.
-                if (ele.GetAttribute(StringTable.StringTable.Get(15512)) == StringTable.StringTable.Get(15524)
-                    || ele.GetAttribute(StringTable.StringTable.Get(15512)) == StringTable.StringTable.Get(15538)
-                    || ele.GetAttribute(StringTable.StringTable.Get(15512)) == StringTable.StringTable.Get(8120) ||
-                     ele.GetAttribute(StringTable.StringTable.Get(15512)) == StringTable.StringTable.Get(15548))
+                if (ele.GetAttribute(global::StringTable.StringTable.Get(15512)) == global::StringTable.StringTable.Get(15524)
+                    || ele.GetAttribute(global::StringTable.StringTable.Get(15512)) == global::StringTable.StringTable.Get(15538)
+                    || ele.GetAttribute(global::StringTable.StringTable.Get(15512)) == global::StringTable.StringTable.Get(8120) ||
+                     ele.GetAttribute(global::StringTable.StringTable.Get(15512)) == global::StringTable.StringTable.Get(15548))
                 {
-                    pdfGenerate.AddToCell2(ele.GetAttribute(StringTable.StringTable.Get(328)));
-                    pdfGenerate.AddToCell2_Left(ele.GetAttribute(StringTable.StringTable.Get(614)), 1, 1);
-                    pdfGenerate.AddToCell2_Right(Alvorio.ZTB.Core.PDFGenerate.ConvertJE(ele.GetAttribute(StringTable.StringTable.Get(6448))), 1, 1);
-                    pdfGenerate.AddToCell2_Left(ele.GetAttribute(StringTable.StringTable.Get(412)), 1, 1);
+                    pdfGenerate.AddToCell2(ele.GetAttribute(global::StringTable.StringTable.Get(328)));
+                    pdfGenerate.AddToCell2_Left(ele.GetAttribute(global::StringTable.StringTable.Get(614)), 1, 1);
+                    pdfGenerate.AddToCell2_Right(Alvorio.ZTB.Core.PDFGenerate.ConvertJE(ele.GetAttribute(global::StringTable.StringTable.Get(6448))), 1, 1);
+                    pdfGenerate.AddToCell2_Left(ele.GetAttribute(global::StringTable.StringTable.Get(412)), 1, 1);
                 }
-                if (ele.GetAttribute(StringTable.StringTable.Get(15512)) == StringTable.StringTable.Get(15576))
+                if (ele.GetAttribute(global::StringTable.StringTable.Get(15512)) == global::StringTable.StringTable.Get(15576))
                 {
                     //标段总计
-                    sum = Alvorio.ZTB.Core.PDFCommon.ToDecimal(ele.GetAttribute(StringTable.StringTable.Get(6448)) == "" ? StringTable.StringTable.Get(704) : ele.GetAttribute(StringTable.StringTable.Get(6448)), 0);
+                    sum = Alvorio.ZTB.Core.PDFCommon.ToDecimal(ele.GetAttribute(global::StringTable.StringTable.Get(6448)) == "" ? global::StringTable.StringTable.Get(704) : ele.GetAttribute(global::StringTable.StringTable.Get(6448)), 0);
                 }
-                if (ele.GetAttribute(StringTable.StringTable.Get(15512)) == StringTable.StringTable.Get(15588))
+                if (ele.GetAttribute(global::StringTable.StringTable.Get(15512)) == global::StringTable.StringTable.Get(15588))
                 {
                     // This value feeds only the subtotal row. It is never added into sum.
-                    sumCheckLIST = Alvorio.ZTB.Core.PDFCommon.ToDecimal(ele.GetAttribute(StringTable.StringTable.Get(6448)) == "" ? StringTable.StringTable.Get(704) : ele.GetAttribute(StringTable.StringTable.Get(6448)), 0);
+                    sumCheckLIST = Alvorio.ZTB.Core.PDFCommon.ToDecimal(ele.GetAttribute(global::StringTable.StringTable.Get(6448)) == "" ? global::StringTable.StringTable.Get(704) : ele.GetAttribute(global::StringTable.StringTable.Get(6448)), 0);
                 }
 
             }
             pdfGenerate.AddToCell2_Left("", 1, 1);
-            pdfGenerate.AddToCell2(StringTable.StringTable.Get(15598));
+            pdfGenerate.AddToCell2(global::StringTable.StringTable.Get(15598));
             // Rounds half away from zero, so 12.345 prints as 12.35 and -12.345 as -12.35.
             pdfGenerate.AddToCell2_Right(Alvorio.ZTB.Core.PDFGenerate.ConvertJE(Math.Round(sumCheckLIST, 2, MidpointRounding.AwayFromZero).ToString()), 1, 1);
             pdfGenerate.AddToCell2_Left("", 1, 1);
 
-            string red1 = StringTable.StringTable.Get(15618);
+            string red1 = global::StringTable.StringTable.Get(15618);
             foreach (XmlNode node in list)
             {
                 XmlElement ele = (XmlElement)node;
                 // This list also skips the checklist type, whose value already appears in the
                 // subtotal row.
-                if (ele.GetAttribute(StringTable.StringTable.Get(15512)) == StringTable.StringTable.Get(15524)
-              || ele.GetAttribute(StringTable.StringTable.Get(15512)) == StringTable.StringTable.Get(15538) ||
-               ele.GetAttribute(StringTable.StringTable.Get(15512)) == StringTable.StringTable.Get(8120) ||
-               ele.GetAttribute(StringTable.StringTable.Get(15512)) == StringTable.StringTable.Get(15548) ||
-               ele.GetAttribute(StringTable.StringTable.Get(15512)) == StringTable.StringTable.Get(15588))
+                if (ele.GetAttribute(global::StringTable.StringTable.Get(15512)) == global::StringTable.StringTable.Get(15524)
+              || ele.GetAttribute(global::StringTable.StringTable.Get(15512)) == global::StringTable.StringTable.Get(15538) ||
+               ele.GetAttribute(global::StringTable.StringTable.Get(15512)) == global::StringTable.StringTable.Get(8120) ||
+               ele.GetAttribute(global::StringTable.StringTable.Get(15512)) == global::StringTable.StringTable.Get(15548) ||
+               ele.GetAttribute(global::StringTable.StringTable.Get(15512)) == global::StringTable.StringTable.Get(15588))
                 {
                     continue;
                 }
-                string sName = ele.GetAttribute(StringTable.StringTable.Get(614));
+                string sName = ele.GetAttribute(global::StringTable.StringTable.Get(614));
                 string temp = "";
                 // The search uses the full-width parenthesis '（', not '('. For a name such as
                 // "税金（含税）" the suffix kept is "（含税）", and it includes the parenthesis.
@@ -127,28 +127,28 @@ namespace Reports.Pdf
                 {
                     // When the name has no full-width parenthesis, the node's type value is used
                     // as the suffix instead.
-                    temp = ele.GetAttribute(StringTable.StringTable.Get(15512));
+                    temp = ele.GetAttribute(global::StringTable.StringTable.Get(15512));
                 }
                 // The name cell takes the width that the code and name columns take in the detail
                 // rows, so each row still has four columns.
                 pdfGenerate.AddToCell2(sName, 1, 2);
-                pdfGenerate.AddToCell2_Right(Alvorio.ZTB.Core.PDFGenerate.ConvertJE(ele.GetAttribute(StringTable.StringTable.Get(6448))), 1, 1);
+                pdfGenerate.AddToCell2_Right(Alvorio.ZTB.Core.PDFGenerate.ConvertJE(ele.GetAttribute(global::StringTable.StringTable.Get(6448))), 1, 1);
                 pdfGenerate.AddToCell2_Left("", 1, 1);
                 // Every remaining node gets a table row, including the total node. The type 11526
                 // and the total type are left out of the text that lists the parts included in the
                 // total.
-                if (!string.IsNullOrEmpty(temp.ToString()) && !(ele.GetAttribute(StringTable.StringTable.Get(15512))==StringTable.StringTable.Get(11526) ||ele.GetAttribute(StringTable.StringTable.Get(15512))==StringTable.StringTable.Get(15576)))
+                if (!string.IsNullOrEmpty(temp.ToString()) && !(ele.GetAttribute(global::StringTable.StringTable.Get(15512))==global::StringTable.StringTable.Get(11526) ||ele.GetAttribute(global::StringTable.StringTable.Get(15512))==global::StringTable.StringTable.Get(15576)))
                 {
                     // The suffixes are appended in document order, each after the separator
                     // string.
-                    red1 += StringTable.StringTable.Get(6898) + temp;
+                    red1 += global::StringTable.StringTable.Get(6898) + temp;
                 }
             }
             paragraph = new iTextSharp.text.Paragraph();
-            paragraph.Add(new iTextSharp.text.Chunk(red1 + StringTable.StringTable.Get(15646), pdfGenerate.SetFont(StringTable.StringTable.Get(320), 9)));
+            paragraph.Add(new iTextSharp.text.Chunk(red1 + global::StringTable.StringTable.Get(15646), pdfGenerate.SetFont(global::StringTable.StringTable.Get(320), 9)));
             // The figure printed here is the total node's value, rounded to 2 places in the same
             // way as the subtotal.
-            iTextSharp.text.Chunk JE = new iTextSharp.text.Chunk(PDFGenerate.ConvertJE(Math.Round(sum, 2, MidpointRounding.AwayFromZero).ToString()) + StringTable.StringTable.Get(2836), pdfGenerate.SetFont(StringTable.StringTable.Get(320), 9));
+            iTextSharp.text.Chunk JE = new iTextSharp.text.Chunk(PDFGenerate.ConvertJE(Math.Round(sum, 2, MidpointRounding.AwayFromZero).ToString()) + global::StringTable.StringTable.Get(2836), pdfGenerate.SetFont(global::StringTable.StringTable.Get(320), 9));
             JE.SetUnderline(0.1f, -2f);
             paragraph.Add(JE);
             // Each line below the rows is a single borderless cell spanning all four columns, so
@@ -163,13 +163,13 @@ namespace Reports.Pdf
             cell.Border = 0;
             table.AddCell(cell);
             paragraph = new iTextSharp.text.Paragraph();
-            paragraph.Add(new iTextSharp.text.Chunk(StringTable.StringTable.Get(15658), pdfGenerate.SetFont(StringTable.StringTable.Get(320), 9)));
+            paragraph.Add(new iTextSharp.text.Chunk(global::StringTable.StringTable.Get(15658), pdfGenerate.SetFont(global::StringTable.StringTable.Get(320), 9)));
             // The written-out amount is built from sum before rounding. A value with more than 2
             // decimals can therefore differ from the figure above it.
-            JE = new iTextSharp.text.Chunk(Alvorio.ZTB.Core.PDFCommon.MoneyChange(sum) + StringTable.StringTable.Get(2836), pdfGenerate.SetFont(StringTable.StringTable.Get(320), 9));
+            JE = new iTextSharp.text.Chunk(Alvorio.ZTB.Core.PDFCommon.MoneyChange(sum) + global::StringTable.StringTable.Get(2836), pdfGenerate.SetFont(global::StringTable.StringTable.Get(320), 9));
             JE.SetUnderline(0.1f, -2f);
             paragraph.Add(JE);
-            paragraph.Add(new iTextSharp.text.Chunk(StringTable.StringTable.Get(15668), pdfGenerate.SetFont(StringTable.StringTable.Get(320), 9)));
+            paragraph.Add(new iTextSharp.text.Chunk(global::StringTable.StringTable.Get(15668), pdfGenerate.SetFont(global::StringTable.StringTable.Get(320), 9)));
             cell = new iTextSharp.text.pdf.PdfPCell(paragraph);
             cell.HorizontalAlignment = iTextSharp.text.Element.ALIGN_RIGHT;
             cell.VerticalAlignment = iTextSharp.text.Element.ALIGN_MIDDLE;
@@ -183,21 +183,21 @@ namespace Reports.Pdf
             //工程造价电子签章信息
             string strQualifyId = "";
             // The FileType value only decides which label comes before the bidder's name.
-            if (FileType == StringTable.StringTable.Get(13146))
+            if (FileType == global::StringTable.StringTable.Get(13146))
             {
-                strQualifyId = StringTable.StringTable.Get(13154);
+                strQualifyId = global::StringTable.StringTable.Get(13154);
             }
             else
             {
-                strQualifyId = StringTable.StringTable.Get(13166);
+                strQualifyId = global::StringTable.StringTable.Get(13166);
             }
 
             paragraph = new iTextSharp.text.Paragraph();
-            paragraph.Add(new iTextSharp.text.Chunk(strQualifyId, pdfGenerate.SetFont(StringTable.StringTable.Get(320), 9)));
-            iTextSharp.text.Chunk chTBDW = new iTextSharp.text.Chunk(globalCache.strTBDW + StringTable.StringTable.Get(2836), pdfGenerate.SetFont(StringTable.StringTable.Get(320), 9));
+            paragraph.Add(new iTextSharp.text.Chunk(strQualifyId, pdfGenerate.SetFont(global::StringTable.StringTable.Get(320), 9)));
+            iTextSharp.text.Chunk chTBDW = new iTextSharp.text.Chunk(globalCache.strTBDW + global::StringTable.StringTable.Get(2836), pdfGenerate.SetFont(global::StringTable.StringTable.Get(320), 9));
             chTBDW.SetUnderline(0.1f, -2f);
             paragraph.Add(chTBDW);
-            paragraph.Add(new iTextSharp.text.Chunk(StringTable.StringTable.Get(13178), pdfGenerate.SetFont(StringTable.StringTable.Get(320), 9)));
+            paragraph.Add(new iTextSharp.text.Chunk(global::StringTable.StringTable.Get(13178), pdfGenerate.SetFont(global::StringTable.StringTable.Get(320), 9)));
             cell = new iTextSharp.text.pdf.PdfPCell(paragraph);
             cell.HorizontalAlignment = iTextSharp.text.Element.ALIGN_RIGHT;
             cell.VerticalAlignment = iTextSharp.text.Element.ALIGN_MIDDLE;
@@ -211,28 +211,28 @@ namespace Reports.Pdf
             paragraph = new iTextSharp.text.Paragraph();
             // TbrDFSS must contain the three marker strings in this order. Every Substring below
             // depends on n1 < n2 < n3.
-            int n1 = globalCache.TbrDFSS.IndexOf(StringTable.StringTable.Get(13194));
-            int n2 = globalCache.TbrDFSS.IndexOf(StringTable.StringTable.Get(13200));
-            int n3 = globalCache.TbrDFSS.IndexOf(StringTable.StringTable.Get(13206));
+            int n1 = globalCache.TbrDFSS.IndexOf(global::StringTable.StringTable.Get(13194));
+            int n2 = globalCache.TbrDFSS.IndexOf(global::StringTable.StringTable.Get(13200));
+            int n3 = globalCache.TbrDFSS.IndexOf(global::StringTable.StringTable.Get(13206));
             // The text is split on the markers. For "AxByCz", with markers x, y and z, the three
             // underlined parts are "A", "B" and "C", and each marker is printed after its part.
             string sStr1 = globalCache.TbrDFSS.Substring(0, n1);
-            iTextSharp.text.Chunk tempChunk3 = new iTextSharp.text.Chunk(StringTable.StringTable.Get(2836) + sStr1 + StringTable.StringTable.Get(2836), pdfGenerate.SetFont(StringTable.StringTable.Get(320), 9));
+            iTextSharp.text.Chunk tempChunk3 = new iTextSharp.text.Chunk(global::StringTable.StringTable.Get(2836) + sStr1 + global::StringTable.StringTable.Get(2836), pdfGenerate.SetFont(global::StringTable.StringTable.Get(320), 9));
             tempChunk3.SetUnderline(0.1f, -2f);
             paragraph.Add(tempChunk3);
-            paragraph.Add(new iTextSharp.text.Chunk(StringTable.StringTable.Get(13194), pdfGenerate.SetFont(StringTable.StringTable.Get(320), 9)));
+            paragraph.Add(new iTextSharp.text.Chunk(global::StringTable.StringTable.Get(13194), pdfGenerate.SetFont(global::StringTable.StringTable.Get(320), 9)));
             // The length is n2 - (n1 + 1), which drops the one character at n1. This assumes each
             // marker is a single character.
             string sStr2 = globalCache.TbrDFSS.Substring(n1 + 1, n2 - (n1 + 1));
-            tempChunk3 = new iTextSharp.text.Chunk(StringTable.StringTable.Get(2836) + sStr2 + StringTable.StringTable.Get(2836), pdfGenerate.SetFont(StringTable.StringTable.Get(320), 9));
+            tempChunk3 = new iTextSharp.text.Chunk(global::StringTable.StringTable.Get(2836) + sStr2 + global::StringTable.StringTable.Get(2836), pdfGenerate.SetFont(global::StringTable.StringTable.Get(320), 9));
             tempChunk3.SetUnderline(0.1f, -2f);
             paragraph.Add(tempChunk3);
-            paragraph.Add(new iTextSharp.text.Chunk(StringTable.StringTable.Get(13200), pdfGenerate.SetFont(StringTable.StringTable.Get(320), 9)));
+            paragraph.Add(new iTextSharp.text.Chunk(global::StringTable.StringTable.Get(13200), pdfGenerate.SetFont(global::StringTable.StringTable.Get(320), 9)));
             string sStr3 = globalCache.TbrDFSS.Substring(n2 + 1, n3 - (n2 + 1));
-            tempChunk3 = new iTextSharp.text.Chunk(StringTable.StringTable.Get(2836) + sStr3 + StringTable.StringTable.Get(2836), pdfGenerate.SetFont(StringTable.StringTable.Get(320), 9));
+            tempChunk3 = new iTextSharp.text.Chunk(global::StringTable.StringTable.Get(2836) + sStr3 + global::StringTable.StringTable.Get(2836), pdfGenerate.SetFont(global::StringTable.StringTable.Get(320), 9));
             tempChunk3.SetUnderline(0.1f, -2f);
             paragraph.Add(tempChunk3);
-            paragraph.Add(new iTextSharp.text.Chunk(StringTable.StringTable.Get(13206), pdfGenerate.SetFont(StringTable.StringTable.Get(320), 9)));
+            paragraph.Add(new iTextSharp.text.Chunk(global::StringTable.StringTable.Get(13206), pdfGenerate.SetFont(global::StringTable.StringTable.Get(320), 9)));
             cell = new iTextSharp.text.pdf.PdfPCell(paragraph);
             cell.HorizontalAlignment = iTextSharp.text.Element.ALIGN_RIGHT;
             cell.VerticalAlignment = iTextSharp.text.Element.ALIGN_MIDDLE;

@@ -1,0 +1,13 @@
+// Constants of the writers that use them (no part holds the class): written from their callers.
+// Each value was chosen: the member's own name (an XML element/attribute, a key or a label),
+// or, for a font the writers pass to PDFGenerate.SetFont, the font its name says (宋体 otherwise);
+// every use agrees with it and no two siblings share one.
+namespace PdfReports3
+{
+    public static class Const
+    {
+        public const string FONTNAME = "宋体";
+        public const string STR_YIJGYFB_INTERNET_MAKE_PB = "STR_YIJGYFB_INTERNET_MAKE_PB";
+        public const string STR_G_0A1_GCZYS_BZWZX_DY = "STR_G_0A1_GCZYS_BZWZX_DY";
+    }
+}
