@@ -36,15 +36,14 @@ namespace DSkin.Controls
         public int Index { get; internal set; }
     }
 
-    public class DSkinGridListColumnCollection : List<DSkinGridListColumn>
+    public class DSkinGridListColumnCollection : DSkin.Common.Collection<DSkinGridListColumn>
     {
         private readonly DSkinGridList grid;
 
         internal DSkinGridListColumnCollection(DSkinGridList grid) { this.grid = grid; }
 
-        public new void Add(DSkinGridListColumn c) { c.Index = Count; base.Add(c); grid.Rebuild(); }
-        public new void AddRange(IEnumerable<DSkinGridListColumn> cs) { foreach (DSkinGridListColumn c in cs) { c.Index = Count; base.Add(c); } grid.Rebuild(); }
-        public new void Clear() { base.Clear(); grid.Rebuild(); }
+        protected override void InsertItem(int index, DSkinGridListColumn c) { base.InsertItem(index, c); for (int i = 0; i < Count; i++) this[i].Index = i; grid.Rebuild(); }
+        protected override void ClearItems() { base.ClearItems(); grid.Rebuild(); }
 
         public DSkinGridListColumn this[string name]
         {
@@ -93,7 +92,7 @@ namespace DSkin.Controls
         public DuiBaseControl Item { get; private set; }
     }
 
-    public class DSkinGridListRowCollection : List<DSkinGridListRow> { }
+    public class DSkinGridListRowCollection : DSkin.Common.Collection<DSkinGridListRow> { }
 
     /// <summary>Base of cell templates: an element shown in a cell, with the cell it shows.</summary>
     public class DSkinGirdListCellTemplate : DuiBaseControl
@@ -369,7 +368,7 @@ namespace DSkin.Controls
             Recolor(Rows);
         }
 
-        private void Recolor(List<DSkinGridListRow> rows)
+        private void Recolor(IList<DSkinGridListRow> rows)
         {
             for (int r = 0; r < rows.Count; r++)
             {

@@ -74,8 +74,12 @@ namespace DSkin.Forms
 
 namespace DSkin.Controls
 {
-    public partial class DSkinBaseControl : Control, IDuiHost
+    public partial class DSkinBaseControl : Control, IDuiHost, IDuiDesigner
     {
+        /// <summary>The root element of this control's DirectUI elements (what 005's designers edit).</summary>
+        [Browsable(false)]
+        public DuiBaseControl InnerDuiControl { get { return DUIControls.Owner; } }
+
         private DuiHost dui;
         private DuiBackgroundRender duiBackgroundRender;
 

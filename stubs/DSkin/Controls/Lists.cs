@@ -157,7 +157,7 @@ namespace DSkin.Controls
     }
 
     /// <summary>The child nodes of a tree or node.</summary>
-    public class DSkinTreeViewNodeCollection : System.Collections.ObjectModel.Collection<DSkinTreeViewNode>
+    public class DSkinTreeViewNodeCollection : DSkin.Common.Collection<DSkinTreeViewNode>
     {
         private readonly DSkinTreeViewNode owner;
         private readonly DSkinTreeView tree;
@@ -332,6 +332,13 @@ namespace DSkin.Controls
         }
 
         public event EventHandler<DSkinTabBarEventArgs> TabControlSelectedIndexChanged;
+
+        /// <summary>The index of the selected tab item (0 when none is selected).</summary>
+        public int SelectedIndex
+        {
+            get { for (int i = 0; i < Items.Count; i++) if (Items[i].IsSelected) return i; return 0; }
+            set { if (value >= 0 && value < Items.Count && Items[value] is DSkinTabItem) SetSelect((DSkinTabItem)Items[value]); }
+        }
 
         protected override void OnMouseClick(MouseEventArgs e)
         {

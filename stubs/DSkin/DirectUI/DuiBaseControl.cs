@@ -35,7 +35,45 @@ namespace DSkin.DirectUI
         }
 
         public DuiControlCollection Controls { get; private set; }
-        public DuiBaseControl Parent { get; internal set; }
+        internal DuiBaseControl parent;
+        /// <summary>The element holding this one; setting it moves this element into the new parent's Controls.</summary>
+        public DuiBaseControl Parent
+        {
+            get { return parent; }
+            set
+            {
+                if (value == parent) return;
+                if (parent != null) parent.Controls.Remove(this);
+                if (value != null) value.Controls.Add(this);
+            }
+        }
+
+        private static readonly System.Runtime.CompilerServices.ConditionalWeakTable<Control, DuiBaseControl> controlRoots = new System.Runtime.CompilerServices.ConditionalWeakTable<Control, DuiBaseControl>();
+
+        /// <summary>A control as an element's parent: the root element of the control's DirectUI elements
+        /// (a DSkin holder's own root, else one root kept for the control and sized to it).</summary>
+        public static implicit operator DuiBaseControl(Control control)
+        {
+            if (control == null) return null;
+            IDuiHost h = control as IDuiHost;
+            if (h != null) return h.DUIControls.Owner;
+            return controlRoots.GetValue(control, c =>
+            {
+                DuiBaseControl root = new DuiBaseControl { host = c };
+                root.SetBounds(new Rectangle(Point.Empty, c.ClientSize), false);
+                c.ClientSizeChanged += delegate { root.SetBounds(new Rectangle(Point.Empty, c.ClientSize), false); };
+                return root;
+            });
+        }
+
+        /// <summary>Whether a designer may select this element.</summary>
+        public bool DesignModeCanSelect { get; set; } = true;
+
+        /// <summary>Position of this element in the holder control's client area.</summary>
+        public Point LocationToControl { get { return LocationToHost; } }
+
+        /// <summary>Draws this element and its children onto g (origin at this element's top left).</summary>
+        public void PaintControl(Graphics g, Rectangle clip) { DrawAll(g); }
         public Borders Borders { get; private set; }
         public string Name { get; set; }
         public object Tag { get; set; }
@@ -433,7 +471,7 @@ namespace DSkin.DirectUI
         {
             if (item.Parent != null && item.Parent != owner) item.Parent.Controls.Remove(item);
             base.InsertItem(index, item);
-            item.Parent = owner;
+            item.parent = owner;
             item.RememberAnchor();
             owner.OnChildAdded(item);
         }
@@ -442,14 +480,14 @@ namespace DSkin.DirectUI
         {
             DuiBaseControl item = this[index];
             base.RemoveItem(index);
-            item.Parent = null;
+            item.parent = null;
             owner.PerformLayout();
             owner.Invalidate();
         }
 
         protected override void ClearItems()
         {
-            foreach (DuiBaseControl c in this) c.Parent = null;
+            foreach (DuiBaseControl c in this) c.parent = null;
             base.ClearItems();
             owner.PerformLayout();
             owner.Invalidate();
