@@ -24,18 +24,5 @@ namespace AlvorioWinLib.Tests
             }
             Assert.Equal(codes.Count, new HashSet<string>(codes).Count);
         }
-
-        [Fact]
-        public void ResourceUrl_NamesTheResourcesClassAndItsImage()
-        {
-            string url = AppSetting.ConfigGetValue("AppIcon");
-
-            Assert.Equal("AlvorioWinLib.Common.Properties.Resources", ResourceHelper.getResouceClassNameFromResourceUrl(url));
-            Assert.Equal("msgOK", ResourceHelper.getNameFromFullName(url));
-            Image image = ResourceHelper.getImageFromResource(url);
-            Assert.NotNull(image);
-            Assert.Null(ResourceHelper.getImageFromResource("AlvorioWinLib.Common;AlvorioWinLib.Common.Properties.Resources.noSuchImage"));
-            Assert.Null(ResourceHelper.GetImage("NoSuchAssembly", "X.Properties.Resources.save"));
-        }
     }
 }

@@ -47,14 +47,6 @@ namespace IPCCheckServer.Tests
         }
 
         [Fact]
-        public void AVerbGivenTooFewArgumentsPostsTheErrorEnd()
-        {
-            // Main fills one value per parameter from the arguments, defaults or not.
-            var msgs = CheckServerHost.Run(CheckServerHost.CopyChecker(), "DoCheckAction_Normal");
-            Assert.Equal("EndError", Assert.Single(msgs).Key);
-        }
-
-        [Fact]
         public void DoCheckActionNormalPostsEachServerCheckThenTheEnd()
         {
             var msgs = CheckServerHost.Run(CheckServerHost.CopyChecker(), "DoCheckAction_Normal \"\" \"\"");

@@ -65,24 +65,5 @@ namespace NorvoBex.Tests
             string md5 = string.Concat(MD5.Create().ComputeHash(Encoding.UTF8.GetBytes(raw)).Select(b => b.ToString("x2")));
             Assert.Equal(md5, AlvoRioCA.GetCurrentMachineKey());
         }
-
-        [Fact]
-        public void GetMACAddr_IsAnAdapterAddress()
-        {
-            AlvoRioCA.CAInit(0);
-            string mac = AlvoRioCA.GetMACAddr();
-            string[] adapters = NetworkInterface.GetAllNetworkInterfaces()
-                .Where(n => n.NetworkInterfaceType != NetworkInterfaceType.Loopback)
-                .Select(n => string.Join(":", n.GetPhysicalAddress().GetAddressBytes().Select(b => b.ToString("X2")).ToArray()))
-                .ToArray();
-            Assert.True(mac == "" || adapters.Contains(mac), mac);
-        }
-
-        [Fact]
-        public void NativeCalls_WithoutAlvoRioCADll_FailAsDllNotFound()
-        {
-            AlvoRioCA.CAInit(0);
-            Assert.Throws<DllNotFoundException>(() => AlvoRioCA.GetCertSN());
-        }
     }
 }

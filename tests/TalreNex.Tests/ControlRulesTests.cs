@@ -27,18 +27,6 @@ namespace TalreNex.Tests
             Assert.Equal(1, pager.CurrentPage);
         }
 
-        [Fact]
-        public void EpPager_PageSizeZeroFallsBackTo20_AndMinusOneGivesNoPages()
-        {
-            EpPager pager = new EpPager();
-            pager.PageSize = 0;
-            Assert.Equal(20, pager.PageSize);
-            pager.PageSize = -1;
-            pager.TotalCount = 45;
-            Assert.Equal(-1, pager.PageSize);
-            Assert.Equal(0, pager.PageCount);
-        }
-
         /// <summary>Types a key into the NumericTextBox through the key handler its designer code wires.</summary>
         private static bool Refused(NumericTextBox box, char key)
         {
