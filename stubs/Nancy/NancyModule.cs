@@ -1,5 +1,6 @@
-// Stand-in for Nancy's NancyModule (Nancy is not served): a module keeps its routes and the request
-// being handled; with no host engine here nothing calls them.
+// Stand-in for Nancy's NancyModule and self-host (Nancy is not served): a module keeps its routes;
+// NancyHost (Nancy.Hosting.Self) listens on its base URIs with HttpListener and hands each request to
+// the route of a module found in the loaded assemblies, as Nancy's default bootstrapper does.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -21,9 +22,19 @@ namespace Nancy
         public Stream Body { get; private set; }
     }
 
+    /// <summary>HTTP status codes a route may return.</summary>
+    public enum HttpStatusCode
+    {
+        OK = 200,
+        BadRequest = 400,
+        NotFound = 404,
+        MethodNotAllowed = 405,
+        InternalServerError = 500
+    }
+
     public abstract class NancyModule
     {
-        readonly Dictionary<string, Func<dynamic, object>> routes = new Dictionary<string, Func<dynamic, object>>();
+        readonly Dictionary<string, Func<dynamic, object>> routes = new Dictionary<string, Func<dynamic, object>>(StringComparer.OrdinalIgnoreCase);
 
         protected NancyModule()
         {
@@ -47,20 +58,12 @@ namespace Nancy
 
         public void Get(string path, Func<dynamic, object> action)
         {
-            routes["GET " + path] = action;
+            routes["GET " + (ModulePath ?? "") + path] = action;
         }
 
         public void Post(string path, Func<dynamic, object> action)
         {
-            routes["POST " + path] = action;
+            routes["POST " + (ModulePath ?? "") + path] = action;
         }
-    }
-}
-
-namespace Nancy.Hosting.Self
-{
-    /// <summary>Marks the self-host namespace; the host engine itself is not part of this stand-in.</summary>
-    internal static class NamespaceMarker
-    {
     }
 }

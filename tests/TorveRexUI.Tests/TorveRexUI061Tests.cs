@@ -130,6 +130,29 @@ namespace TorveRexUI.Tests
         }
 
         /// <summary>Runs body on the UI thread, closing (and handing to seen) each form it opens.</summary>
+        [Fact]
+        public void CA_tool_callback_on_127_0_0_1_closes_the_signing_window_of_that_file_only()
+        {
+            if (TBContext.Instance == null) TBContext.Instance = new AreaContext { Db = new BasicDB("BasicDB.db3") };
+            new TorveRex.Bizlogic.Common.PDFShowHelper().StartService();
+            Assert.StartsWith("http://127.0.0.1:", TBContext.Instance.PDFBaseUrl);
+            RunUi(() =>
+            {
+                var signing = new TorveRex.UI.frmViewPDF { FilePath = Path.Combine(Path.GetTempPath(), "160C2F.pdf") };
+                var other = new TorveRex.UI.frmViewPDF { FilePath = Path.Combine(Path.GetTempPath(), "other.pdf") };
+                signing.Show();
+                other.Show();
+                string body = "{\"callbackRequestType\":\"0\",\"document\":[{\"awaitingSignatureFileName\":\"160C2F.pdf\",\"signType\":0}]}";
+                var post = new System.Net.WebClient().UploadStringTaskAsync(TBContext.Instance.PDFBaseUrl + "CallBackRequest", body);
+                for (int i = 0; i < 100 && !(post.IsCompleted && signing.IsDisposed); i++) { Application.DoEvents(); Thread.Sleep(50); }
+                Assert.True(post.IsCompleted && !post.IsFaulted, post.Exception?.ToString() + " " + post.Status);
+                Assert.True(signing.IsDisposed);
+                Assert.Equal("0", signing.callbackRequestType);
+                Assert.False(other.IsDisposed);
+                other.Close();
+            });
+        }
+
         static void CloseForms(Action body, Action<Form> seen)
         {
             using (var closer = new System.Windows.Forms.Timer { Interval = 200 })

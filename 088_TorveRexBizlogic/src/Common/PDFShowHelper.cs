@@ -8,8 +8,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
-using System.Threading;
-using System.Windows.Forms;
 using TorveRex.Bizlogic.@global;
 
 namespace TorveRex.Bizlogic.Common
@@ -30,16 +28,16 @@ namespace TorveRex.Bizlogic.Common
                 || H5PdfTypeList.Contains(currentPdfType);
         }
 
-        static HttpListener m_Listener;
+        static Nancy.Hosting.Self.NancyHost m_Host;
 
         /// <summary>
-        /// Starts the local page service the embedded viewer loads its pages from
-        /// (http://127.0.0.1:{port}/pdf/..., files of the program folder) on a free port, once per
-        /// process, and sets TBContext's PDFBasePort and PDFBaseUrl.
+        /// Starts the local service on a free port of 127.0.0.1, once per process: the Nancy modules'
+        /// routes (e.g. the CA tool's /CallBackRequest) and the pages the embedded viewer loads
+        /// (/pdf/..., files of the program folder); sets TBContext's PDFBasePort and PDFBaseUrl.
         /// </summary>
         public virtual void StartService()
         {
-            if (m_Listener != null)
+            if (m_Host != null)
             {
                 return;
             }
@@ -47,55 +45,11 @@ namespace TorveRex.Bizlogic.Common
             probe.Start();
             int port = ((IPEndPoint)probe.LocalEndpoint).Port;
             probe.Stop();
-            HttpListener listener = new HttpListener();
-            listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
-            listener.Start();
-            m_Listener = listener;
+            Nancy.Hosting.Self.NancyHost host = new Nancy.Hosting.Self.NancyHost(new Uri("http://127.0.0.1:" + port + "/"));
+            host.Start();
+            m_Host = host;
             TBContext.Instance.PDFBasePort = port;
             TBContext.Instance.PDFBaseUrl = "http://127.0.0.1:" + port + "/";
-            string root = Application.StartupPath;
-            Thread th = new Thread(() => Serve(listener, root)) { IsBackground = true };
-            th.Start();
-        }
-
-        static void Serve(HttpListener listener, string root)
-        {
-            while (listener.IsListening)
-            {
-                HttpListenerContext ctx;
-                try
-                {
-                    ctx = listener.GetContext();
-                }
-                catch (Exception)
-                {
-                    return;
-                }
-                try
-                {
-                    string rel = Uri.UnescapeDataString(ctx.Request.Url.AbsolutePath).TrimStart('/');
-                    string file = Path.GetFullPath(Path.Combine(root, rel.Replace('/', Path.DirectorySeparatorChar)));
-                    if (!file.StartsWith(Path.GetFullPath(root)) || !File.Exists(file))
-                    {
-                        ctx.Response.StatusCode = 404;
-                    }
-                    else
-                    {
-                        byte[] data = File.ReadAllBytes(file);
-                        ctx.Response.ContentType = System.Web.MimeMapping.GetMimeMapping(file);
-                        ctx.Response.ContentLength64 = data.Length;
-                        ctx.Response.OutputStream.Write(data, 0, data.Length);
-                    }
-                }
-                catch (Exception ex)
-                {
-                    Golobal.Log.Error("PDF页面服务出错", ex);
-                }
-                finally
-                {
-                    ctx.Response.Close();
-                }
-            }
         }
     }
 }
