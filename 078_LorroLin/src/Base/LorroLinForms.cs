@@ -31,6 +31,10 @@ namespace LorroLin
         protected ToolStripButton toolbtnImportDY;
         protected LinkLabel linkImportDY;
         protected OpenFileDialog dlgDYFile = new OpenFileDialog();
+        protected ToolStripSeparator toolStripSeparator1 = new ToolStripSeparator { Name = "toolStripSeparator1" };
+        protected ToolStripSeparator toolStripSeparator2 = new ToolStripSeparator { Name = "toolStripSeparator2" };
+        /// <summary>The tender's basic information (shown in the content pane behind the documents).</summary>
+        protected LorroLin.ViewZBFile.ZBInfor infor;
 
         public frmViewZBFile()
         {
@@ -41,9 +45,11 @@ namespace LorroLin
             toolbtnExpZB = new ToolStripButton("导出招标文件") { Name = "toolbtnExpZB" };
             toolbtnExpQD = new ToolStripButton("导出清单") { Name = "toolbtnExpQD" };
             toolbtnImportDY = new ToolStripButton("导入答疑文件") { Name = "toolbtnImportDY" };
-            toolStrip1.Items.AddRange(new ToolStripItem[] { toolbtnExpZB, toolbtnExpQD, toolbtnImportDY });
+            toolStrip1.Items.AddRange(new ToolStripItem[] { toolbtnExpZB, toolStripSeparator1, toolbtnExpQD, toolStripSeparator2, toolbtnImportDY });
+            infor = new LorroLin.ViewZBFile.ZBInfor { Name = "infor", TopLevel = false, Dock = DockStyle.Fill, FormBorderStyle = FormBorderStyle.None, Visible = true };
             linkImportDY = new LinkLabel { Name = "linkImportDY", Text = "导入答疑文件", Dock = DockStyle.Bottom };
             panContent.Controls.Add(fileShowCtl);
+            panContent.Controls.Add(infor);
             mainPanel.Controls.Add(panContent);
             mainPanel.Controls.Add(tvZBFile);
             mainPanel.Controls.Add(linkImportDY);
@@ -56,6 +62,7 @@ namespace LorroLin
 
         public override void ShowLoad()
         {
+            infor.TBContext = TBContext;
             InitCultureUI();
             InitZBInfor();
         }
@@ -78,6 +85,11 @@ namespace LorroLin
 
         /// <summary>Sets the language of the labels.</summary>
         protected virtual void InitCultureUI()
+        {
+        }
+
+        /// <summary>Sets the language of the labels of one control (the view or its information pane).</summary>
+        protected virtual void InitCultureUI(Control control)
         {
         }
 
@@ -527,10 +539,13 @@ namespace LorroLin.ViewZBFile
         protected DataGridView dgvList;
         protected FileShowCtl fileShowCtl1;
         protected TreeView tvwExcel;
-        /// <summary>The clarification file (答疑文件) being compared.</summary>
-        protected ZBFileInfo dyFileInfo;
-        /// <summary>The compare result: FileCatalog, RealName, DisplayType, Change, Checked.</summary>
-        protected DataTable tbfilelst = new DataTable();
+        /// <summary>The clarification file (答疑文件) being compared (set by the view that opens the comparison).</summary>
+        public ZBFileInfo dyFileInfo;
+        /// <summary>The compare result: FileCatalog, RealName, DisplayType, Change, Checked (the areas:
+        /// ChangeDesc, NeedChange); read by the view that imports the clarification.</summary>
+        public DataTable tbfilelst = new DataTable();
+        /// <summary>The areas' result grid: FileCatalog, RealName, ChangeDesc and the NeedChange check box (column 3).</summary>
+        protected DataGridView dataGridView1;
         /// <summary>The changed nodes as the area plug-ins list them (their own columns), shown in gridChange.</summary>
         protected DataTable dt = new DataTable();
         protected DataGridView gridChange;
@@ -546,6 +561,12 @@ namespace LorroLin.ViewZBFile
             gridChange = new DataGridView { Name = "gridChange", Dock = DockStyle.Bottom, Height = 200, AllowUserToAddRows = false, ReadOnly = true };
             mainPanel.Controls.Add(gridChange);
             dgvList = new DataGridView { Name = "dgvList", Dock = DockStyle.Fill, AllowUserToAddRows = false };
+            dataGridView1 = new DataGridView { Name = "dataGridView1", Dock = DockStyle.Fill, AllowUserToAddRows = false, AutoGenerateColumns = false };
+            dataGridView1.Columns.Add(new DataGridViewTextBoxColumn { Name = "FileCatalog", DataPropertyName = "FileCatalog", HeaderText = "目录", ReadOnly = true });
+            dataGridView1.Columns.Add(new DataGridViewTextBoxColumn { Name = "RealName", DataPropertyName = "RealName", HeaderText = "名称", ReadOnly = true });
+            dataGridView1.Columns.Add(new DataGridViewTextBoxColumn { Name = "ChangeDesc", DataPropertyName = "ChangeDesc", HeaderText = "变化", ReadOnly = true });
+            dataGridView1.Columns.Add(new DataGridViewCheckBoxColumn { Name = "NeedChange", DataPropertyName = "NeedChange", HeaderText = "更新" });
+            mainPanel.Controls.Add(dataGridView1);
             fileShowCtl1 = new FileShowCtl { Name = "fileShowCtl1", Dock = DockStyle.Right, Width = 400 };
             tvwExcel = new TreeView { Name = "tvwExcel", Dock = DockStyle.Left, LabelEdit = true };
             tvwExcel.AfterLabelEdit += (s, e) => tvwExcel_AfterLabelEdit(s, e);
@@ -651,7 +672,7 @@ namespace LorroLin.ViewZBFile
     public class ZBInfor : BaseForm
     {
         /// <summary>The information as a list (area variants).</summary>
-        protected DataGridView dgvList;
+        public DataGridView dgvList;
         /// <summary>Caption (lblH*) and value labels of the tender's facts.</summary>
         protected Label lblHBDNo, lblBDNo, lblHBDName, lblBDName, lblHZBDL, lblZBDL, lblHJSDW, lblJSDW,
             lblHFBName, lblFBName, lblHFBCode, lblFBCode, lblPrjectPathH, lblPrjectPath;

@@ -121,6 +121,13 @@ namespace TorveRex.Bizlogic.@global
         /// </summary>
         public virtual bool OpenProject(string FileName)
         {
+            return OpenProject(FileName, false);
+        }
+
+        /// <summary>OpenProject; IfNewPrj: the project was just created (the areas then skip their
+        /// progress window).</summary>
+        public virtual bool OpenProject(string FileName, bool IfNewPrj)
+        {
             string dir = context.TemplatePath;
             DirectoryOpi.Exists(dir, true);
             new ZipFile().UnZipFile(FileName, dir, "AlvorioTB");

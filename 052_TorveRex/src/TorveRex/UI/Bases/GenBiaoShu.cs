@@ -209,6 +209,12 @@ namespace TorveRex.UI.GenBiaoShu
             return string.Empty;
         }
 
+        /// <summary>Self-check of one kind of the unencrypted file (economic, technical ...): the error text ("" when none).</summary>
+        protected virtual string CheckBS(string UnJMFile, TorveRex.Bizlogic.@global.BiaoShuManage.GenType TBFileType)
+        {
+            return CheckBS(UnJMFile);
+        }
+
         protected virtual string CheckBSExtern(string DBPath)
         {
             return string.Empty;

@@ -1,0 +1,149 @@
+// Missing own code of TorveRex.Bizlogic: the ProjectFileInfo members the area parts override (019, 021,
+// 024, 025, 029-031, 061) and call for an area that has none of its own (018's frmViewZBFile imports a
+// clarification through ImportDYFile). The fuller CreateProject of ProjectFileInfo.cs and ImportDYFile of
+// ProjectFileInfo.2.cs are another version's (ProjectDB column constants, bid_tb_* tables) and stay out;
+// these do the same work on the tables the built code reads (ProjectInfor, TBFiles, TBFileForm,
+// ProjectInforEx), as the areas' own overrides do.
+using System;
+using System.Data;
+using System.Data.Common;
+using System.Globalization;
+using System.IO;
+using System.Threading;
+using System.Windows.Forms;
+using Alvorio.Data;
+using Microsoft.Practices.EnterpriseLibrary.Data;
+using TorveRex.Bizlogic.Common;
+
+namespace TorveRex.Bizlogic.@global
+{
+    public partial class ProjectFileInfo
+    {
+        /// <summary>
+        /// Creates the project file ProjectName from the tender file: a fresh copy of the template
+        /// database gets the project record, the tender's documents (TBFiles, catalog -1), its node list
+        /// (TBFileForm) and information keys, and is zipped (password AlvorioTB) to ProjectName.
+        /// </summary>
+        public virtual void CreateProject(string ProjectName, ZBFileInfo zbInfo)
+        {
+            context.FireDoProcess("新建工程", 20m);
+            context.ProjectFilePathName = ProjectName;
+            m_currentProject = new Entities.ProjectInfor();
+            m_currentProject.XiangMuMC = zbInfo.XiangMuMC;
+            m_currentProject.XiangMuBM = zbInfo.XiangMuBM;
+            m_currentProject.GCBH = zbInfo.BiaoDuanBM;
+            m_currentProject.GCMC = zbInfo.BiaoDuanMC;
+            DirectoryOpi.TruncateDirPath(context.TemplatePath, true);
+            ProjectFile = context.TemplatePath + TBContext.ProjectFolder;
+            while (!File.Exists(ProjectFile))
+            {
+                context.CopyTemplateDB(ProjectFile);
+                Thread.Sleep(100);
+                Application.DoEvents();
+            }
+            Database db = GetDataBase();
+            DbConnection cn = db.CreateConnection();
+            try
+            {
+                cn.Open();
+                CommonDataRow row = GetCommonDataRow("ProjectInfor", db, cn);
+                row["XiangMuMC"] = zbInfo.XiangMuMC;
+                row["XiangMuBM"] = zbInfo.XiangMuBM;
+                row["GCBH"] = zbInfo.BiaoDuanBM;
+                row["GCMC"] = zbInfo.BiaoDuanMC;
+                row["JSDW"] = zbInfo.JianSheDW;
+                row["ZBDL"] = zbInfo.ZhaoBiaoDL;
+                row["AreaName"] = zbInfo.AreaName;
+                row["XMType"] = zbInfo.ProjectType;
+                row["BiaoDuanType"] = zbInfo.BiaoDuanType;
+                row["UseZBTempCode"] = zbInfo.UseZBTempCode;
+                row["UseZBTempName"] = zbInfo.UseZBTempName;
+                row["BanBenHao"] = zbInfo.Version;
+                row["UseZBFileGuid"] = zbInfo.ZBGuid;
+                row["CreateDate"] = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss", DateTimeFormatInfo.InvariantInfo);
+                row["CreateGuid"] = context.OpenModel == TBContext.OCType.QUICKMAKE ? context.CreateGuid : Guid.NewGuid().ToString();
+                row.Insert();
+                context.FireDoProcess("新建工程", 40m);
+                InsertTenderFiles(zbInfo, db, cn, 0);
+                context.FireDoProcess("新建工程", 60m);
+                foreach (DataRowView node in zbInfo.GetTBFileTender())
+                {
+                    CommonDataRow form = GetCommonDataRow("TBFileForm", db, cn);
+                    form["FileName"] = node["RealName"];
+                    form["FileLx"] = node["FileLx"];
+                    form["FileCatalog"] = node["FileCatalog"];
+                    form["DisplayType"] = node["DisplayType"];
+                    form["IsNeedQianZhang"] = node["IsNeedQianZhang"];
+                    form.Insert();
+                    if (node["BinFile"] is byte[] bts && bts.Length > 0)
+                    {
+                        InsertFiles(node["FileName"].ToString(), node["RealName"].ToString(), bts, "0", node["FileLx"].ToString(), node["FileCatalog"].ToString(), db, cn, zbInfo.ZBGuid, 0, "");
+                    }
+                }
+            }
+            finally
+            {
+                cn.Close();
+            }
+            foreach (DataRowView item in zbInfo.GetZBExInfo())
+            {
+                SaveProjectExInfor(item["Key"].ToString(), item["Value"].ToString());
+            }
+            context.FireDoProcess("新建工程", 80m);
+            string zip = context.TemplatePath + "\\tmp.zip";
+            context.ZipFile.MakeZipFile(context.TemplatePath + "\\", new[] { ProjectFile }, zip, 6, "AlvorioTB", "", true, false);
+            File.Copy(zip, ProjectName, true);
+            FileOpi.Delete(zip);
+            context.FireDoProcess("打开工程文件中，请稍候", 100m);
+        }
+
+        /// <summary>
+        /// Takes a clarification file (答疑文件) into the project as round dyNum: the project record is
+        /// updated from it, its documents are added under that round, and the nodes the comparison
+        /// marked (tbFileChgInfo: FileCatalog, RealName, NeedChange) lose their made files.
+        /// </summary>
+        public virtual void ImportDYFile(ZBFileInfo dyFileInfo, int dyNum, DataTable tbFileChgInfo)
+        {
+            context.FireDoProcess("更新基本信息", 20m);
+            ExecuteNonQuery("update ProjectInfor set XiangMuMC=@XiangMuMC,XiangMuBM=@XiangMuBM,GCMC=@GCMC,JSDW=@JSDW,ZBDL=@ZBDL,BanBenHao=@BanBenHao,UseZBFileGuid=@UseZBFileGuid",
+                new { dyFileInfo.XiangMuMC, dyFileInfo.XiangMuBM, GCMC = dyFileInfo.BiaoDuanMC, JSDW = dyFileInfo.JianSheDW, ZBDL = dyFileInfo.ZhaoBiaoDL, BanBenHao = dyFileInfo.Version, UseZBFileGuid = dyFileInfo.ZBGuid });
+            ExecuteNonQuery("delete from TBFiles where FileCatalog='-1' and ZBDYTimes=@dyNum", new { dyNum });
+            InsertTenderFiles(dyFileInfo, null, null, dyNum);
+            context.FireDoProcess("更新投标材料", 60m);
+            if (tbFileChgInfo != null && tbFileChgInfo.Columns.Contains("NeedChange"))
+            {
+                foreach (DataRow row in tbFileChgInfo.Rows)
+                {
+                    if (row["NeedChange"].ToString() == "True")
+                    {
+                        DeleteFiles(row["RealName"].ToString(), row["FileCatalog"].ToString());
+                    }
+                }
+            }
+            foreach (DataRowView item in dyFileInfo.GetZBExInfo())
+            {
+                SaveProjectExInfor(item["Key"].ToString(), item["Value"].ToString());
+            }
+            context.FireDoProcess("更新完成", 100m);
+        }
+
+        /// <summary>The tender's documents, its PBZB.xml and bill (EcoMain.xml) as TBFiles rows of the round.</summary>
+        void InsertTenderFiles(ZBFileInfo zbInfo, Database db, DbConnection cn, int times)
+        {
+            foreach (DataRowView item in zbInfo.GetZBFileTender())
+            {
+                InsertFiles(item["FileName"].ToString(), item["RealName"].ToString(), zbInfo.TmpPath + "/ZB/" + item["FileName"], item["FileType"].ToString(), item["FileLX"].ToString(), "-1", db, cn, zbInfo.ZBGuid, times, item["SignatureType"].ToString());
+            }
+            InsertFiles("PBZB.xml", "PBZB.xml", zbInfo.TmpPath + "/ZB/PBZB.xml", "199", "0", "-1", db, cn, zbInfo.ZBGuid, times, "");
+            if (File.Exists(zbInfo.TmpPath + "/ZB/EcoMain.xml"))
+            {
+                InsertFiles("工程量清单.xml", "工程量清单.xml", zbInfo.TmpPath + "/ZB/EcoMain.xml", "99", "0", "-1", db, cn, zbInfo.ZBGuid, times, "");
+            }
+        }
+
+        /// <summary>Lets the area show or hide entries of the main window's tool bar and menu for the open project.</summary>
+        public virtual void InitalTopMemuToolBar(FlowLayoutPanel navToolLeft, MenuStrip ucMainMenu)
+        {
+        }
+    }
+}
