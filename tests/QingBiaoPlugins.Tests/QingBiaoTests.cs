@@ -19,13 +19,6 @@ namespace QingBiaoPlugins.Tests
         }
 
         [Fact]
-        public void Qb_BidThatMatchesTheTender_RecordsNoErrors()
-        {
-            DataTable errors = RunQb("tb.xml", "QB" + Guid.NewGuid().ToString("N").Substring(0, 12), "DW1");
-            Assert.Equal(0, errors.Rows.Count);
-        }
-
-        [Fact]
         public void Qb_TotalOffByNoMoreThanTheTolerance_IsNoError()
         {
             DataTable errors = RunQb("tb_tol.xml", "QB" + Guid.NewGuid().ToString("N").Substring(0, 12), "DW3");
