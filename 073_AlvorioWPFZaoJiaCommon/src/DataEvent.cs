@@ -8,7 +8,7 @@ using Alvorio.WPF.ZaoJia.Interface;
 namespace Alvorio.WPF.ZaoJia.Common
 {
     //通用数据改变事件
-    public class DataEventArgs : EventArgs
+    public partial class DataEventArgs : EventArgs
     {
         /// <summary>
         /// When no type is given, DataType defaults to enumDataType.Default.

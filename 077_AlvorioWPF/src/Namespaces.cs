@@ -45,3 +45,6 @@ namespace C1.WPF.FlexGrid.Util { }
 namespace ZhengShuAPI { }
 namespace DotZLib { }
 namespace ZaoJia.Utility { }
+namespace QdExtension { }
+namespace SyntaxHighlighting { }
+namespace Ladder { }

@@ -92,6 +92,15 @@ namespace C1.WPF.FlexGrid
         public Brush BorderColor { get; set; }
         public int FrozenColumns { get; set; }
         public int FrozenTopRows { get; set; }
+        /// <summary>The frozen rows at the top (the same count as FrozenTopRows).</summary>
+        public int FrozenRows { get { return FrozenTopRows; } set { FrozenTopRows = value; } }
+        public bool AllowAddNew { get; set; }
+        public bool AllowDelete { get; set; }
+        public ControlDragMode DragMode { get; set; }
+        public ScrollBarVisibility HorizontalScrollBarVisibility { get; set; } = ScrollBarVisibility.Auto;
+        public ScrollBarVisibility VerticalScrollBarVisibility { get; set; } = ScrollBarVisibility.Auto;
+        /// <summary>The rule that merges cells (the same object as MergeManager).</summary>
+        public IMergeManager MergedRange { get { return MergeManager; } set { MergeManager = value; } }
         public int MaxRows { get; set; }
         public ICollection<CellRange> MergingRows { get; set; }
         public object SelectedItem { get; set; }
@@ -144,7 +153,7 @@ namespace C1.WPF.FlexGrid
         /// <summary>The row made for each item of ItemsSource; derived grids return their own row type.</summary>
         protected virtual Row CreateBoundRow(object dataItem)
         {
-            return new BoundRow(dataItem);
+            return new C1FlexGridRow(dataItem);
         }
 
         private void GenerateColumns(object item)

@@ -8,11 +8,12 @@ namespace C1.WPF.FlexGrid
     [Flags] public enum HeadersVisibility { None = 0, Column = 1, Row = 2, All = 3 }
     [Flags] public enum AllowResizing { None = 0, Columns = 1, Rows = 2, Both = 3 }
     [Flags] public enum AllowDragging { None = 0, Columns = 1, Rows = 2, Both = 3 }
-    [Flags] public enum AllowMerging { None = 0, Cells = 1, ColumnHeaders = 2, RowHeaders = 4, AllHeaders = 6, All = 7, CellsByCondition = 8 }
-    public enum GridLinesVisibility { None, Horizontal, Vertical, All }
+    [Flags] public enum AllowMerging { None = 0, Cells = 1, ColumnHeaders = 2, RowHeaders = 4, AllHeaders = 6, All = 7, CellsByCondition = 8, Columns = 16 }
+    public enum GridLinesVisibility { None, Horizontal, Vertical, All, Both = All }
     public enum ClipboardCopyMode { None, ExcludeHeader, IncludeColumnHeader, IncludeRowHeader, IncludeAllHeaders }
     public enum KeyAction { None, MoveDown, MoveAcross, CycleOut }
     public enum ClipboardPasteMode { None, Normal }
     public enum DataAreas { HeaderSplit }
     public enum FileFormat { OpenXml }
+    public enum ControlDragMode { None, Automatic, Manual }
 }

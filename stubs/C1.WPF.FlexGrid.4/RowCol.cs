@@ -22,7 +22,7 @@ namespace C1.WPF.FlexGrid
 
         public Visibility Visibility { get { return (Visibility)GetValue(VisibilityProperty); } set { SetValue(VisibilityProperty, value); } }
         public bool Visible { get { return Visibility == Visibility.Visible; } set { Visibility = value ? Visibility.Visible : Visibility.Collapsed; } }
-        public bool IsVisible { get { return Visible; } }
+        public bool IsVisible { get { return Visible; } set { Visible = value; } }
         public bool IsReadOnly { get; set; }
         public bool IsSelected { get; set; }
         public object Tag { get; set; }
@@ -97,6 +97,15 @@ namespace C1.WPF.FlexGrid
     {
         public BoundRow() { }
         public BoundRow(object dataItem) : base(dataItem) { }
+        /// <summary>Whether the row's text shows bold.</summary>
+        public bool IsBold { get; set; }
+    }
+
+    /// <summary>The row the grid makes for each item of ItemsSource; its visibility can be set.</summary>
+    public class C1FlexGridRow : BoundRow
+    {
+        public C1FlexGridRow() { }
+        public C1FlexGridRow(object dataItem) : base(dataItem) { }
     }
 
     public class GroupRow : Row

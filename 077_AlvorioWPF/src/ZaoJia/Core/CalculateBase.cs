@@ -23,6 +23,12 @@ using Alvorio.WPF.ZaoJia.ExtensionCore;
 
 
 
+// 083's ICalculate names these rows ResourceSummary / PricingBasis / QuotaItemDetail; this file names them
+// CostSummary / CostItem3 / CostItem: the same rows, joined here by name.
+using CostSummary = Alvorio.WPF.ZaoJia.Model.ResourceSummary;
+using CostItem3 = Alvorio.WPF.ZaoJia.Model.PricingBasis;
+using CostItem = Alvorio.WPF.ZaoJia.Model.QuotaItemDetail;
+
 namespace Alvorio.WPF.ZaoJia.Core
 
 {
@@ -720,7 +726,7 @@ namespace Alvorio.WPF.ZaoJia.Core
         /// Does nothing in the base class. Both arguments are ignored.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public virtual void YgzTzCalXxj(CostSummary rcj, Model.ZaoJia_Property CurrentDwgc)
+        public virtual void YgzTzCalXxj(CostSummary rcj, ZaoJia_Property CurrentDwgc)
 
         {
 
@@ -730,7 +736,7 @@ namespace Alvorio.WPF.ZaoJia.Core
         /// Does nothing in the base class, the counterpart of YgzTzCalXxj.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public virtual void YgzXxjCalTz(CostSummary rcj, Model.ZaoJia_Property CurrentDwgc)
+        public virtual void YgzXxjCalTz(CostSummary rcj, ZaoJia_Property CurrentDwgc)
 
         {
 

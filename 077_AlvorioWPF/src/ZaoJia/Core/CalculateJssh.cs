@@ -5,6 +5,12 @@ using System.Windows.Controls;
 using C1.WPF;
 using Alvorio.WPF.ZaoJia.Common;
 
+// 083's ICalculate names these rows ResourceSummary / PricingBasis / QuotaItemDetail; this file names them
+// CostSummary / CostItem3 / CostItem: the same rows, joined here by name.
+using CostSummary = Alvorio.WPF.ZaoJia.Model.ResourceSummary;
+using CostItem3 = Alvorio.WPF.ZaoJia.Model.PricingBasis;
+using CostItem = Alvorio.WPF.ZaoJia.Model.QuotaItemDetail;
+
 namespace Alvorio.WPF.ZaoJia.Core
 {
     /// <summary>

@@ -1,0 +1,9 @@
+// Own code written for the build: the name under which 077's grid rows read the event's data.
+namespace Alvorio.WPF.ZaoJia.Common
+{
+    public partial class DataEventArgs
+    {
+        /// <summary>The event's data (the same value as Data).</summary>
+        public object DataItem { get { return Data; } set { Data = value; } }
+    }
+}
