@@ -104,10 +104,9 @@ namespace Alvorio.WPF.ZaoJia.Model
         #region 反序列化之前需要执行的代码
 
         /// <summary>
-        /// Runs before stored data is restored. Because Data_Gchz implements ISerializable, its
-        /// private (SerializationInfo, StreamingContext) constructor decides what is read. The
-        /// OptionalField versions 1, 13 and 14 on gDicQtjc, gDicRgfq and gListDlf only take effect
-        /// through default field-wise serialization.
+        /// Runs before the stored data is restored. The class implements ISerializable, so the
+        /// private (SerializationInfo, StreamingContext) constructor reads the stored fields; there
+        /// is nothing to prepare here.
         /// </summary>
         [OnDeserializing()]
         private void OnDeserializing(StreamingContext sc)
@@ -117,33 +116,69 @@ namespace Alvorio.WPF.ZaoJia.Model
         #region 序列化及反序列化之后需执行的代码
 
         /// <summary>
-        /// Runs once the whole graph is restored. gDicQfbl, gDicRcjHz and _oldrcjlist are
-        /// NonSerialized, so they are null here unless rebuilt, and printing gDicRcjHz needs a
-        /// non-null collection.
+        /// Runs once the whole graph is restored: gDicQfbl, gDicRcjHz and _oldrcjlist are
+        /// NonSerialized, so they are created empty here (printing gDicRcjHz needs a collection).
         /// </summary>
         [OnDeserialized()]
         private void OnDeserialized(StreamingContext sc)
         {
+            InitMember();
         }
 
         private void InitMember()
         {
+            if (gDicQfbl == null) gDicQfbl = new Dictionary<string, ZaoJia_GC_Qfblb>();
+            if (_oldrcjlist == null) _oldrcjlist = new List<ResourceSummary>();
+            if (gDicRcjHz == null) gDicRcjHz = new ObservableCollection<ResourceSummary>();
         }
         #endregion
 
         /// <summary>
         /// 反序列化构造函数
+        /// Reads back what GetObjectData stored; the OptionalField lists (versions 1, 13 and 14)
+        /// only when the stored data holds them, as older files lack them.
         /// </summary>
         private Data_Gchz(SerializationInfo info, StreamingContext stream)
-        { }
+        {
+            gDicZgjcl = (ObservableCollection<ZaoJia_GC_Zgjclb>)info.GetValue("gDicZgjcl", typeof(ObservableCollection<ZaoJia_GC_Zgjclb>));
+            gCetzb = (ObservableCollection<ZaoJia_GC_Cetzb>)info.GetValue("gCetzb", typeof(ObservableCollection<ZaoJia_GC_Cetzb>));
+            gZstzb = (ObservableCollection<ZaoJia_GC_Zstzb>)info.GetValue("gZstzb", typeof(ObservableCollection<ZaoJia_GC_Zstzb>));
+            gDicDwhz = (ObservableCollection<FeeGroupRow>)info.GetValue("gDicDwhz", typeof(ObservableCollection<FeeGroupRow>));
+            gZszbGclZc = (List<ZaoJia_ZszbGclZc>)info.GetValue("gZszbGclZc", typeof(List<ZaoJia_ZszbGclZc>));
+            gZszbZjZc = (List<ZaoJia_ZszbZjZc>)info.GetValue("gZszbZjZc", typeof(List<ZaoJia_ZszbZjZc>));
+            gZszbHlZc = (List<ZaoJia_ZszbHlZc>)info.GetValue("gZszbHlZc", typeof(List<ZaoJia_ZszbHlZc>));
+            gZszbDjZc = (List<ZaoJia_ZszbDjZc>)info.GetValue("gZszbDjZc", typeof(List<ZaoJia_ZszbDjZc>));
+            foreach (SerializationEntry entry in info)
+            {
+                switch (entry.Name)
+                {
+                    case "gDicQtjc": gDicQtjc = (List<ZaoJiao_GC_Qtjc>)entry.Value; break;
+                    case "gDicRgfq": gDicRgfq = (List<CostItem2>)entry.Value; break;
+                    case "gListDlf": gListDlf = (ObservableCollection<ResourceSummary>)entry.Value; break;
+                }
+            }
+        }
 
         /// <summary>
         /// 获取序列化数据
+        /// Stores the fields that are not NonSerialized, each under its own name.
         /// </summary>
         /// <param name="info"></param>
         /// <param name="stream"></param>
         public void GetObjectData(SerializationInfo info, StreamingContext stream)
-        { }
+        {
+            info.AddValue("gDicZgjcl", gDicZgjcl);
+            info.AddValue("gCetzb", gCetzb);
+            info.AddValue("gZstzb", gZstzb);
+            info.AddValue("gDicDwhz", gDicDwhz);
+            info.AddValue("gDicQtjc", gDicQtjc);
+            info.AddValue("gDicRgfq", gDicRgfq);
+            info.AddValue("gZszbGclZc", gZszbGclZc);
+            info.AddValue("gZszbZjZc", gZszbZjZc);
+            info.AddValue("gZszbHlZc", gZszbHlZc);
+            info.AddValue("gZszbDjZc", gZszbDjZc);
+            info.AddValue("gListDlf", gListDlf);
+        }
 
         /// <summary>
         /// 释放资源

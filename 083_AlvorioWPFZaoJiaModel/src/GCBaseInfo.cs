@@ -175,11 +175,9 @@ namespace Alvorio.WPF.ZaoJia.Model
         #region 反序列化之前需要执行的代码
 
         /// <summary>
-        /// Runs before any stored data is restored. Because the class implements ISerializable, the
-        /// formatter reads the object through the private (SerializationInfo, StreamingContext)
-        /// constructor rather than field by field. Field initializers do not run during
-        /// deserialization. The OptionalField marks on the version 14 and 16 collections do not
-        /// change what that constructor reads.
+        /// Runs before the stored data is restored. The class implements ISerializable, so the
+        /// private (SerializationInfo, StreamingContext) constructor reads the stored fields; there
+        /// is nothing to prepare here.
         /// </summary>
         [OnDeserializing()]
         private void OnDeserializing(StreamingContext sc)
@@ -189,39 +187,80 @@ namespace Alvorio.WPF.ZaoJia.Model
         #region 序列化及反序列化之后需执行的代码
 
         /// <summary>
-        /// Runs after the whole object graph has been deserialized, so objects referenced from this
-        /// one are complete here. Fields marked NonSerialized, such as gDicFbfx, gDicDezc,
-        /// gDicQdRcj and the deleted-item lists, are still null at this point unless something sets
-        /// them. Code that reads them must create them first or handle null.
+        /// Runs after the whole object graph has been deserialized: the NonSerialized collections
+        /// (gDicFbfx, gLnAzfy, gLnAzfyValue, gDicDezc, gDicQdRcj and the deleted-item lists) are not
+        /// stored, so they are created empty here.
         /// </summary>
         [OnDeserialized()]
         private void OnDeserialized(StreamingContext sc)
         {
+            InitMember();
         }
 
         /// <summary>
-        /// No shown code calls this. The non-serialized collections come back as null after
-        /// loading, so anything meant to rebuild them must be called explicitly from one of the
-        /// callbacks.
+        /// Creates the NonSerialized collections that are still null.
         /// </summary>
         private void InitMember()
         {
+            if (gDicFbfx == null) gDicFbfx = new ObservableCollection<PricingBasis>();
+            if (gLnAzfy == null) gLnAzfy = new ObservableCollection<CostGroup>();
+            if (gLnAzfyValue == null) gLnAzfyValue = new List<CostValue>();
+            if (gDicDezc == null) gDicDezc = new List<QuotaItemDetail>();
+            if (gDicQdRcj == null) gDicQdRcj = new List<ResourceListItem>();
+            if (gDicDeletedQdde == null) gDicDeletedQdde = new RangeObservableCollection<PricingBasis>();
+            if (gDicDeletedQdtz == null) gDicDeletedQdtz = new List<ZaoJia_GC_Qdtz>();
+            if (gDicDeletedQdGznr == null) gDicDeletedQdGznr = new List<ZaoJia_GC_QdGznr>();
         }
         #endregion
 
         /// <summary>
         /// 反序列化构造函数
+        /// Reads back what GetObjectData stored; the OptionalField collections (versions 14 and 16)
+        /// only when the stored data holds them, as older files lack them.
         /// </summary>
         private Data_Zhys(SerializationInfo info, StreamingContext stream)
-        { }
+        {
+            gDicCsxm = (ObservableCollection<PricingBasis>)info.GetValue("gDicCsxm", typeof(ObservableCollection<PricingBasis>));
+            gDicHuanSuan = (ObservableCollection<ZaoJia_GC_HuanSuan>)info.GetValue("gDicHuanSuan", typeof(ObservableCollection<ZaoJia_GC_HuanSuan>));
+            gDicPreRCJ = (List<ZaoJia_GC_PerRCJ>)info.GetValue("gDicPreRCJ", typeof(List<ZaoJia_GC_PerRCJ>));
+            gDicQdtz = (List<ZaoJia_GC_Qdtz>)info.GetValue("gDicQdtz", typeof(List<ZaoJia_GC_Qdtz>));
+            gDicQdGznr = (List<ZaoJia_GC_QdGznr>)info.GetValue("gDicQdGznr", typeof(List<ZaoJia_GC_QdGznr>));
+            gDicMbGj = (List<ZaoJia_GC_Mbgj>)info.GetValue("gDicMbGj", typeof(List<ZaoJia_GC_Mbgj>));
+            gDicReQzdy = (List<ZaoJia_GC_ReQzdy>)info.GetValue("gDicReQzdy", typeof(List<ZaoJia_GC_ReQzdy>));
+            gDicGcljss = (List<ZaoJia_GC_Gcljss>)info.GetValue("gDicGcljss", typeof(List<ZaoJia_GC_Gcljss>));
+            gDicMbgjSl = (List<ZaoJia_GC_MbgjSl>)info.GetValue("gDicMbgjSl", typeof(List<ZaoJia_GC_MbgjSl>));
+            foreach (SerializationEntry entry in info)
+            {
+                switch (entry.Name)
+                {
+                    case "gDicHuanSuanEx": gDicHuanSuanEx = (ObservableCollection<ZaoJia_GC_HuanSuanEx>)entry.Value; break;
+                    case "gListCzys": gListCzys = (List<ManufactureCostEntry>)entry.Value; break;
+                    case "gDicYcwrfzf": gDicYcwrfzf = (List<ZaoJia_GC_Ycwrfzf>)entry.Value; break;
+                }
+            }
+        }
 
         /// <summary>
         /// 获取序列化数据
+        /// Stores the fields that are not NonSerialized, each under its own name.
         /// </summary>
         /// <param name="info"></param>
         /// <param name="stream"></param>
         public void GetObjectData(SerializationInfo info, StreamingContext stream)
-        { }
+        {
+            info.AddValue("gDicCsxm", gDicCsxm);
+            info.AddValue("gDicHuanSuan", gDicHuanSuan);
+            info.AddValue("gDicHuanSuanEx", gDicHuanSuanEx);
+            info.AddValue("gDicPreRCJ", gDicPreRCJ);
+            info.AddValue("gDicQdtz", gDicQdtz);
+            info.AddValue("gDicQdGznr", gDicQdGznr);
+            info.AddValue("gDicMbGj", gDicMbGj);
+            info.AddValue("gDicReQzdy", gDicReQzdy);
+            info.AddValue("gDicGcljss", gDicGcljss);
+            info.AddValue("gDicMbgjSl", gDicMbgjSl);
+            info.AddValue("gListCzys", gListCzys);
+            info.AddValue("gDicYcwrfzf", gDicYcwrfzf);
+        }
 
         /// <summary>
         /// 释放资源
