@@ -23,7 +23,7 @@ namespace Alvorio.WPF.ZaoJia.QingBiao
     /// hook is virtual and returns success or does nothing here, so a subclass must override the
     /// ones it uses.
     /// </summary>
-    public class ClearanceReport : ModelBase, IDisposable
+    public partial class ClearanceReport : ModelBase, IDisposable
     {
         #region 变量定义
         protected DirectoryInfo tempDir;

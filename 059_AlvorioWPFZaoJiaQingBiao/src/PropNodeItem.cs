@@ -7,7 +7,7 @@ namespace Alvorio.WPF.ZaoJia.QingBiao
     /// Tree node for the result tree; Children may be null for a leaf, and nodes start expanded
     /// because _IsExpanded defaults to true.
     /// </summary>
-    public class PropNodeItem : ModelBase
+    public partial class PropNodeItem : ModelBase
     {
         private string _Icon;
         private string _Label;

@@ -5,15 +5,8 @@ namespace Alvorio.WPF.ZaoJia.Model
     /// <summary>
     /// 支出表_资料表（大工）_实体类
     /// </summary>
-    [Serializable]
-    public class CostItem : ModelBase, IKey
+    public partial class CostItem : ModelBase, IKey
     {
-        /// <summary>
-        /// 构造函数
-        /// </summary>
-        public CostItem()
-        {
-        }
 
 
         /// <summary>
@@ -255,28 +248,6 @@ namespace Alvorio.WPF.ZaoJia.Model
             }
         }
 
-        /// <summary>
-        /// Marked NonSerialized, so the key is lost on binary serialization and reads as 0 after
-        /// deserialization. Anything matching items by Key must reassign it first.
-        /// </summary>
-        [field: NonSerialized]
-        private ulong _Key = 0;
-        /// <summary>
-        /// 唯一标识
-        /// </summary>
-        public ulong Key
-        {
-            get
-            {
-                // Returns 0 until the key is assigned, because the field's initializer does not
-                // run during binary deserialization and the field is not restored.
-                return _Key;
-            }
-            set
-            {
-                _Key = value;
-            }
-        }
         /// <summary>
         /// These three cost properties come after Key in the file, but field order has no effect on
         /// binary serialization by name.
