@@ -5,7 +5,6 @@ using System.Configuration;
 using System.Data.SQLite;
 using System.IO;
 using System.Reflection;
-using System.Xml;
 using Alvorio.QB.QingBiaoBizlogic;
 using Alvorio.QB.QingBiaoModel;
 using Microsoft.Practices.EnterpriseLibrary.Data;
@@ -15,9 +14,10 @@ namespace QBLogic.Tests
 {
     /// <summary>
     /// 009: the old bill-check run (OldQingDanPlug.StartQingBiao) on a made tender and bid bill: the
-    /// region plug-in (this test assembly, copied as Generator.Bridge2.0.T1.dll, see below) imports
-    /// both bills into a made SQLite file and writes the mismatches; the run reads them back into
-    /// GlobalQingBiao's result lists, with the error type named through BS_Enum.
+    /// region plug-in (the stand-in stubs/Generator.Bridge2.0, built beside the tests as
+    /// Generator.Bridge2.0.T1.dll) imports both bills into a made SQLite file and writes the
+    /// mismatches; the run reads them back into GlobalQingBiao's result lists, with the error type
+    /// named through BS_Enum.
     /// </summary>
     [Collection("QB services")]
     public class BillCheckRunTests
@@ -37,7 +37,12 @@ namespace QBLogic.Tests
                 conn.Open();
                 new SQLiteCommand("create table BS_Enum (ItemTypeText text, ItemTypeValue text); insert into BS_Enum values ('工程量不一致', '2');", conn).ExecuteNonQuery();
             }
-            File.Copy(typeof(BillCheckRunTests).Assembly.Location, AppDomain.CurrentDomain.BaseDirectory + "Generator.Bridge2.0.T1.dll", true);
+
+            // The stand-in plug-in is built beside the tests; xunit's domain base has no closing separator,
+            // so the file name 009 appends to it points beside the folder: put a copy there.
+            string plugin = Path.Combine(Path.GetDirectoryName(typeof(BillCheckRunTests).Assembly.Location), "Generator.Bridge2.0.T1.dll");
+            string loaded = AppDomain.CurrentDomain.BaseDirectory + "Generator.Bridge2.0.T1.dll";
+            if (Path.GetFullPath(loaded) != Path.GetFullPath(plugin)) File.Copy(plugin, loaded, true);
 
             Assert.True(GlobalQingBiao.InitQingBiao().isSuccess);
             GlobalQingBiao.gPro.AreaCode = "T1";
@@ -90,81 +95,3 @@ namespace QBLogic.Tests
     }
 }
 
-namespace PingBiao.QingBiao
-{
-    /// <summary>
-    /// A made region plug-in for the test above (the run loads it by file name): bills are imported
-    /// as rows of QD_Item, and the check writes each bid item whose quantity differs from the tender's.
-    /// </summary>
-    public class QingBiaoHelper
-    {
-        public delegate void ProcessHandle(string stepName, string dWName, string dWGCName, int process);
-
-        public event ProcessHandle processEvent;
-
-        public void GetExpertDBYWZJ(string kind, Database db, DbConnection conn) { }
-
-        public void GetExpertDBYWZJ(string kind, string guid, Database db, DbConnection conn) { }
-
-        public void QingBiaoImport(string kind, Stream file, Database db, DbConnection conn, string prjType, string mode)
-        {
-            Import(kind, file, conn);
-        }
-
-        public void QingBiaoImport(string kind, string marker, string guid, Stream file, Database db, DbConnection conn, string prjType, string mode)
-        {
-            Import(marker == "KZJ" ? "KZJ" : kind, file, conn);
-        }
-
-        public void QingBiaoReset(string mode, Database db, DbConnection conn, string provinceCode, string prjTypeCode)
-        {
-            Exec(conn, "create table if not exists BS_JC_QingDanAccordCheck (DanWeiGCNo, DanWeiGCName, QingDanNO, QingDanName, ErrorContent, RightContent, ErrorType); delete from BS_JC_QingDanAccordCheck");
-        }
-
-        public void CheckItem(string mode, string bdGuid, string dwGuid, Database db, DbConnection conn, string provinceCode, string prjTypeCode)
-        {
-            if (processEvent != null) processEvent("清单符合性检查", "", "", 50);
-            Exec(conn, "insert into BS_JC_QingDanAccordCheck select '1', '单位工程', t.Code, t.Name, t.Qty, z.Qty, '2' from QD_Item t join QD_Item z on z.Code = t.Code and z.Kind = 'ZB' where t.Kind = 'TB' and t.Qty <> z.Qty");
-        }
-
-        private void Import(string kind, Stream file, DbConnection conn)
-        {
-            Exec(conn, "create table if not exists QD_Item (Kind, Code, Name, Qty)");
-            XmlDocument doc = new XmlDocument();
-            doc.Load(file);
-            foreach (XmlElement item in doc.SelectNodes("/QD/Item"))
-            {
-                Exec(conn, "insert into QD_Item values (@k, @c, @n, @q)", kind, item.GetAttribute("Code"), item.GetAttribute("Name"), item.GetAttribute("Qty"));
-            }
-            if (processEvent != null) processEvent("导入" + kind, "", "", 20);
-        }
-
-        private static void Exec(DbConnection conn, string sql, params object[] values)
-        {
-            using (DbCommand cmd = conn.CreateCommand())
-            {
-                cmd.CommandText = sql;
-                string[] names = { "@k", "@c", "@n", "@q" };
-                for (int i = 0; i < values.Length; i++)
-                {
-                    DbParameter p = cmd.CreateParameter();
-                    p.ParameterName = names[i];
-                    p.Value = values[i];
-                    cmd.Parameters.Add(p);
-                }
-                cmd.ExecuteNonQuery();
-            }
-        }
-    }
-
-    /// <summary>The made plug-in's reader of the bid file's header values (the root element's attributes).</summary>
-    public class QD_BQTZ_Helper
-    {
-        public string GetBJTZXXByFile(string file, string key)
-        {
-            XmlDocument doc = new XmlDocument();
-            doc.Load(file);
-            return doc.DocumentElement.GetAttribute(key);
-        }
-    }
-}
