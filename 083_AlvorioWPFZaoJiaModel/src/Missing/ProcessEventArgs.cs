@@ -1,17 +1,9 @@
-// Own code written for the build (no part holds it): the progress report that FireProcessChanged sends
+// Own code written for the build (no part holds it): the progress report (states in CoreRows.cs) that FireProcessChanged sends
 // (059 ClearanceReport, 077 ZaoJiaWorkflow, 065 QingBiao_Hun). Written from those callers.
 using System;
 
 namespace Alvorio.WPF.ZaoJia.Model
 {
-    /// <summary>How the progress window takes a report; the callers' default is Normal or SetVal.</summary>
-    public enum ProcessState
-    {
-        Normal,
-        SetVal,
-        End
-    }
-
     /// <summary>One progress report: its text, its value (0-100; -1 stops, 200 hides, 300 closes the window) and state.</summary>
     public class ProcessEventArgs : EventArgs
     {
