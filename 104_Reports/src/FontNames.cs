@@ -27,6 +27,10 @@ public static class FONT
 public static class GlobalConst
 {
     public const string BASE_FONT = "宋体";
+    /// <summary>The report font's file (SimSun, as PDFGenerate.NormalFontPath gives it).</summary>
+    public const string FontPath = "c:/windows/fonts/simsun.ttc,0";
+    /// <summary>A file-type code; chosen: its own name (nothing gives its value).</summary>
+    public const string FileType_HLW_ZT = "HLW_ZT";
 }
 
 /// <summary>Font name and style.</summary>

@@ -117,6 +117,7 @@ namespace DataAccess
 
     public class DataQuery
     {
+        public static DataTable GetDataTable(GlobalCache cache, string sql) { return ReportDb.Table(cache, sql); }
         public static DataTable EggfmI1QCm(GlobalCache cache, string sql) { return ReportDb.Table(cache, sql); }
         public static DataTable P0re3atwrr(GlobalCache cache, string sql) { return ReportDb.Table(cache, sql); }
         public static DataTable ExecuteDataTable(GlobalCache cache, string sql) { return ReportDb.Table(cache, sql); }
@@ -205,6 +206,7 @@ namespace PdfDetailReports { internal class ReportDataAccess : DataAccess.Report
 namespace PdfItemReports { internal class ReportDataAccess : DataAccess.ReportDataAccess { } }
 namespace PdfReportGeneration { internal class DataQueries : DataAccess.DataQueries { } }
 namespace PdfReports { internal class DataQueries : DataAccess.DataQueries { } }
+namespace PdfCoverPages { internal class DataQueries : DataAccess.DataQueries { } }
 namespace PdfReportSections { internal class DataQueryService : DataAccess.DataQueryService { } }
 namespace PdfReports5 { internal class DataQueryService : DataAccess.DataQueryService { } }
 

@@ -38,3 +38,29 @@ namespace PdfWriterDialog
         public decimal Price_notax_sc;
     }
 }
+
+namespace AFJGgoDSjSS5XMVhe4
+{
+    /// <summary>An "other items" (其他项目明细) row: id, parent, title, code, unit, quantity, rate and result, as the writer fills it.</summary>
+    public class Entity_Qtmx
+    {
+        public string ID;
+        public string TreeID;
+        public string Title;
+        public string Code;
+        public string Unit;
+        public decimal Number;
+        public decimal dRate;
+        public decimal dResult;
+    }
+}
+
+namespace GALVEVAN.TB
+{
+    /// <summary>A quota item of the bill-detail writer: its code and its quantity ratios (数量占比), one per occurrence.</summary>
+    public class QuantityItem
+    {
+        public string Code;
+        public System.Collections.Generic.List<decimal> Ratios = new System.Collections.Generic.List<decimal>();
+    }
+}

@@ -119,6 +119,12 @@ namespace PdfWriterDialog
 
             /// <summary>The project's base information by key (xmmc, xmbm…), as GlobalCache.GetValue gives it.</summary>
             public string BaseInfo(string key) { return cache.GetValue(key); }
+
+            /// <summary>A value of the unit project's detail categories by key (see GlobalCache.GetValue).</summary>
+            public string GetDWGCMXLBValue(string key) { return cache.GetValue(key); }
+
+            /// <summary>The rows of a query on the report database (see DataAccess.ReportDb).</summary>
+            public DataTable Query_Dt(string sql) { return global::DataAccess.ReportDb.Table(cache, sql); }
         }
     }
 }

@@ -208,3 +208,12 @@ namespace ElvaLio
         }
     }
 }
+
+namespace Alvorio.ZTB.EntityCore
+{
+    /// <summary>The report font these writers name (the Asian Song font built into iText).</summary>
+    public static class PdfFont
+    {
+        public const string STSONG = "STSong-Light";
+    }
+}
