@@ -14,7 +14,7 @@ namespace PdfReports2
     /// <summary>
     /// 甲乙供表格
     /// </summary>
-    public class JrgSectionWriter
+    public partial class JrgSectionWriter
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
         private static PdfPTable CreateHeaderTable(PDFGenerate pdfGenerate)

@@ -10,7 +10,7 @@ using SetResult.SetObject.HT;
 
 namespace PdfReports2
 {
-    public class JrgSectionWriter
+    public partial class JrgSectionWriter
     {
         /// <summary>
         /// Builds the six-column item table and writes its header row. The header font is set here,
