@@ -8,6 +8,7 @@ using TalreNex.Controls;
 
 using TorveRex.Bizlogic.@global;
 using TorveRex.Bizlogic.Helper;
+using TorveRex.Bizlogic.Common;
 using TorveRex.UI;
 using TorveRex.Pro.Helper;
 using TorveRex.Pro.Properties;

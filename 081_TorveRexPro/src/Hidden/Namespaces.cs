@@ -43,7 +43,6 @@ namespace LorroLin.Zbpy { internal static class NamespaceMarker { } }
 namespace PdfKnife { internal static class NamespaceMarker { } }
 namespace SDKSignManager { internal static class NamespaceMarker { } }
 namespace TorveRex.BizLogic.Facade { internal static class NamespaceMarker { } }
-namespace TorveRex.Bizlogic.@global.File { internal static class NamespaceMarker { } }
 namespace TorveRex.Bizlogic.BLL { internal static class NamespaceMarker { } }
 namespace TorveRex.Bizlogic.Business { internal static class NamespaceMarker { } }
 namespace TorveRex.Bizlogic.Cache { internal static class NamespaceMarker { } }

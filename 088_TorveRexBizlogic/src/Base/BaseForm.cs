@@ -54,8 +54,8 @@ namespace TorveRex
         /// <summary>Tool tip the derived forms show their hints with.</summary>
         public DSkinToolTip dSkinToolTip = new DSkinToolTip();
 
-        /// <summary>Title strip above the work area.</summary>
-        protected DSkinPanel panTop;
+        /// <summary>Title strip above the work area (the splash hides the platform page's).</summary>
+        public DSkinPanel panTop;
 
         /// <summary>The maximise button of the title strip.</summary>
         protected DSkinPictureBox maxBox;

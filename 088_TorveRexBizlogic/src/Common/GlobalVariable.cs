@@ -6,7 +6,7 @@ namespace TorveRex.Bizlogic.Common
     /// These tables map Chinese field labels to the English field names; the keys must match the
     /// labels exactly, character for character.
     /// </summary>
-    public static class GlobalVariable
+    public static partial class GlobalVariable
     {
         /// <summary>
         /// 保证金缴纳信息

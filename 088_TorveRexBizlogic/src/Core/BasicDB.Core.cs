@@ -27,7 +27,7 @@ namespace TorveRex.Bizlogic.@global
             UnSelected, Default, NONE, None, none, NoneSelected, noCAModeSelected, Undefined, noCheck, arg,
             CA, CASelected, CAChoices_Entity, CAPlatForm, CAService, BZT, BZTSelected, Bid, EMP, EMPCA,
             ElectronicLock, Entity, HARDWARE, SOFTWARE, UkeyUse, ToolGetWebCADeviceInfo, ZJCAndEBUSCA,
-            NoCA, No, F, False, T, 未选中
+            NoCA, No, F, False, T, 未选中, 否, 挂服务器
         }
 
         /// <summary>Kind of CA the area uses.</summary>
@@ -56,7 +56,7 @@ namespace TorveRex.Bizlogic.@global
         /// <summary>How the advanced edition is bought.</summary>
         public enum ProVipBuyType
         {
-            Date, Time, Trial, CertDogNum, RequestPage, VipWithPaperless
+            Date, Time, Trial, CertDogNum, RequestPage, VipWithPaperless, 购买标段VIP
         }
 
         static BasicDB m_Instance;

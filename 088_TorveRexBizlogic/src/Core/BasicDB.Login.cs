@@ -20,6 +20,9 @@ namespace TorveRex.Bizlogic.@global
         /// <summary>Message-code key of the signing tool's download notice (the key as text).</summary>
         public const string msgBZT = "msgBZT";
 
+        /// <summary>AdvancedLoginType of certificate sign-in ("2", as CtrHomeLoginBase tests it).</summary>
+        public const string BaseLoginTypeCA = "2";
+
         public string T_Login_DisclaimerUrl { get; set; }
         public string T_Login_AgreementUrl { get; set; }
         public string T_Login_ForgetPwdUrl { get; set; }

@@ -8,7 +8,7 @@ namespace TorveRex.Bizlogic.Helper
     /// Static helper that reads the credentials from AdvanceTBGlobalInfo.gUser and writes the
     /// service's profile back into the same shared session.
     /// </summary>
-    public class LoginHelper
+    public partial class LoginHelper
     {
         /// <summary>
         /// 登录

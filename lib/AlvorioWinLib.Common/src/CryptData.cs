@@ -6,7 +6,8 @@ namespace AlvorioWinLib.Common
     /// Encodes short texts under a key (missing own class, written from its callers): the time
     /// markers Program.Install writes and frmScreen.CheckSoft reads back
     /// (EncodeJson/DecodeJson with the marker's guid as key), and the configuration values of
-    /// BasicDB's frame config, stored encoded under their config name (DeCode); and the hash mode
+    /// BasicDB's frame config, stored encoded under their config name (DeCode), and the password the
+    /// sign-in window remembers (EnCode); and the hash mode
     /// the area parts' BiaoShuManage hash the machine key and the check number with
     /// (GetFileHashMode(HashMode.X), handed to NorvoBex's hash-mode members).
     /// </summary>
@@ -43,6 +44,12 @@ namespace AlvorioWinLib.Common
         public static string DecodeJson(string text, string key)
         {
             return new Trip3DES().DecryptString(text, key);
+        }
+
+        /// <summary>The value encoded under <paramref name="key"/> (read back with DeCode).</summary>
+        public string EnCode(string value, string key)
+        {
+            return string.IsNullOrEmpty(value) ? value : EncodeJson(value, key);
         }
 
         /// <summary>

@@ -33,6 +33,7 @@ namespace DSkin.Forms
         public bool DrawIcon { get; set; }
         public bool EnableAnimation { get; set; }
         public Color ShadowColor { get; set; }
+        public Color HaloColor { get; set; }
         public int ShadowWidth { get; set; }
         public bool ShowShadow { get; set; }
         public bool ShowSystemButtons { get; set; }
