@@ -1,6 +1,6 @@
 // Missing own code of LorroLin: the bid-guarantee order list, the file viewer/export runners and the
 // "no result" panel the area plug-ins and 081 use (061 lorvenia.frmBaoHanOrder, IxriRen.ZBFileView;
-// 031 DYFileView, 034 ZBFileView; 021/025/030 DYFileExp; 081 CtrNoResult). Written from the subclasses
+// 031 DYFileView, 034 ZBFileView; 081 CtrNoResult). Written from the subclasses
 // and designers: the members they override, set and reach through base., doing the plain work the names say.
 using System;
 using System.Data;
@@ -75,21 +75,6 @@ namespace LorroLin.FileViews
     /// <summary>Opens a clarification file (答疑文件) in the viewer.</summary>
     public class DYFileView : IRunner
     {
-        public TBContext TBContext { get; set; }
-
-        public virtual void RunModule(params object[] parameters)
-        {
-        }
-    }
-}
-
-namespace LorroLin.ExpFile
-{
-    /// <summary>Unpacks a clarification file (答疑文件) to a folder (module M_ExpDYFile).</summary>
-    public class DYFileExp : IRunner
-    {
-        protected TorveRex.Bizlogic.Common.ICommonable _common = new BaseForm();
-
         public TBContext TBContext { get; set; }
 
         public virtual void RunModule(params object[] parameters)
