@@ -20,7 +20,6 @@ using AlvorioWinLib.Common;
 using AlvorioWinLib.Common.CaOperation;
 using AlvorioWinLib.Common.GMCryptoUti;
 using Newtonsoft.Json;
-using Org.BouncyCastle.Crypto.Digests;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -438,6 +438,12 @@ namespace TorveRex.Bizlogic
             return NorvoBex.ComFunction.HashString(text);
         }
 
+        /// <summary>Hash of the text in the encoding, by the given algorithm (NorvoBex's HashString).</summary>
+        public static string HashString(string text, System.Text.Encoding encoding, NorvoBex.AlvorioCAType.EpCreateTBFileHashMode hashMode)
+        {
+            return NorvoBex.ComFunction.HashString(text, encoding, hashMode);
+        }
+
         /// <summary>Unzips a package (039's ZipFile).</summary>
         public static void UnZipFile(string zipFile, string unzipPath, string password = "")
         {

@@ -75,7 +75,15 @@ namespace TorveRex.Bizlogic.Entities
             /// </summary>
             退保申请中 = 51, 
             已退保 = 52, 
-            退保审核不通过 = 53
+            退保审核不通过 = 53,
+            /// <summary>
+            /// The sixties are the letter stages of the bid-guarantee orders (061 frmBaoHanOrder); their
+            /// numbers are chosen, the sources give none: to be made, made, receipt confirmed, returned.
+            /// </summary>
+            待生成函 = 61,
+            已生成函 = 62,
+            已确认收函 = 63,
+            已退函 = 64
         }
     }
 

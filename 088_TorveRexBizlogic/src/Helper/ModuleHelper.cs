@@ -889,7 +889,9 @@ namespace TorveRex.Bizlogic.Helper
             Enable = 1,
             Vip = 2,
             Beta = 3,
-            None = 4
+            None = 4,
+            /// <summary>The paid state, which is the VIP state (061 shows the vip image for it).</summary>
+            付费态 = Vip
         }
         public class ChildAppInfo
         {

@@ -1,5 +1,4 @@
 using System;
-using Org.BouncyCastle.Crypto.Digests;
 using System.Collections.Generic;
 using System.Linq;
 using System.Net;

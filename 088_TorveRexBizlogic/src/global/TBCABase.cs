@@ -40,6 +40,43 @@ namespace TorveRex.Bizlogic.@global
         public string AppName { get; set; }
         public bool IsReload { get; set; }
 
+        /// <summary>Whether the certificate comes through the EBUS CA (CA mode ZJCAndEBUSCA chosen).</summary>
+        public bool IsEBUSCA
+        {
+            get { return context != null && context.IsSelectedEntity == BasicDB.CAModeSelected.ZJCAndEBUSCA; }
+        }
+
+        /// <summary>What the CA's recognition reported of the certificate ("mode", "catype", ...).</summary>
+        public Dictionary<string, string> RecognitionInfo { get; set; } = new Dictionary<string, string>();
+
+        /// <summary>A value of RecognitionInfo; "" when not reported.</summary>
+        public string GetRecognitionInfo(string key)
+        {
+            string v;
+            return RecognitionInfo != null && RecognitionInfo.TryGetValue(key, out v) && v != null ? v : "";
+        }
+
+        /// <summary>Takes the EBUS CA type from the recognised certificate's "catype", when it reported one.</summary>
+        public virtual void ResetTypeByRecognitionInfo()
+        {
+            int caType;
+            if (int.TryParse(GetRecognitionInfo("catype"), out caType))
+            {
+                BasicDB.Instance.EBUS_CAType = caType;
+            }
+        }
+
+        /// <summary>Parameters of the EBUS CA: the bid-file parameters with the recognition info.</summary>
+        public virtual Dictionary<string, string> EBUSCAParams()
+        {
+            Dictionary<string, string> dic = CAParamInstance();
+            foreach (KeyValuePair<string, string> kv in RecognitionInfo ?? new Dictionary<string, string>())
+            {
+                dic[kv.Key] = kv.Value;
+            }
+            return dic;
+        }
+
         /// <summary>Parameters handed to the CA service with a bid-file request.</summary>
         public virtual Dictionary<string, string> CAParamInstance()
         {
@@ -162,6 +199,12 @@ namespace TorveRex.Bizlogic.@global
         public virtual string GetCurrentMachineKey()
         {
             return cbase == null ? AlvoRioCA.GetCurrentMachineKey() : cbase.GetCurrentMachineKey();
+        }
+
+        /// <summary>The machine key hashed with the given algorithm (the bid file's MachineKey).</summary>
+        public virtual string GetCurrentMachineKey(AlvorioCAType.EpCreateTBFileHashMode algorithm = AlvorioCAType.EpCreateTBFileHashMode.HASHMODE_SM3)
+        {
+            return NorvoBex.ComFunction.HashString(GetCurrentMachineKey(), System.Text.Encoding.UTF8, algorithm);
         }
 
         public virtual string GetCurrentMachineKey2()

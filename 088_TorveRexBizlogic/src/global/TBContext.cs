@@ -392,10 +392,17 @@ namespace TorveRex.Bizlogic.@global
         public string EMPPdfType { get; set; }
         public string QGCAType { get; set; }
 
-        public bool IsEMPCAType
+        /// <summary>Whether the CA type code is the EMP phone certificate's.</summary>
+        public bool IsEMPCAType(string caType)
         {
-            get { return !string.IsNullOrEmpty(EMPCAType) && BasicDB.Bid_CAType.ToString() == EMPCAType; }
+            return !string.IsNullOrEmpty(EMPCAType) && caType == EMPCAType;
         }
+
+        /// <summary>Platform code of projects made before the platform codes changed (kept off the CA parameters).</summary>
+        public string OldPlatFormCode { get; set; }
+
+        /// <summary>Content the scan-code CA returned (passed back on later requests of some regions).</summary>
+        public string ExtContent { get; set; }
 
         public string ZBPlatFormCode { get; set; }
         public string PDFBaseUrl { get; set; }

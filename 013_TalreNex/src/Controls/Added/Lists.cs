@@ -91,7 +91,7 @@ namespace TalreNex.Controls
         public bool LineNumber { get; set; }
         public Color LineNumberForeColor { get; set; }
         public Color SkinGridColor { get { return GridColor; } set { GridColor = value; } }
-        public bool TitleBack { get; set; }
+        public Image TitleBack { get; set; }
         public Color TitleBackColorBegin { get; set; }
         public Color TitleBackColorEnd { get; set; }
 

@@ -1,0 +1,22 @@
+// Missing own code of TorveRex.Bizlogic: BasicDB members the area forms ask of a region (061's tender
+// export and view runners, KuaiTouHelper), over the DQBasicInfo table of BasicDB.db3.
+using System.Data;
+
+namespace TorveRex.Bizlogic.@global
+{
+    public partial class BasicDB
+    {
+        /// <summary>The DQBasicInfo rows of a region (SoftWare = region code); empty when this tool lacks the region.</summary>
+        public DataView SoftWameAreaInfo(string area)
+        {
+            return Query("select * from DQBasicInfo where SoftWare=@key", area ?? "").DefaultView;
+        }
+
+        /// <summary>CA platforms whose certificates are read differently (061 RaldaRio's certificate number).</summary>
+        public enum CA_Platform_Type
+        {
+            /// <summary>The Shanghai CA's vendor code: chosen, the sources give none; it differs from NorvoBex's EpCATypes codes.</summary>
+            上海CA = 9001
+        }
+    }
+}
