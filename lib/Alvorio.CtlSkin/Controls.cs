@@ -162,5 +162,12 @@ namespace Alvorio.CtlSkin
     /// <summary>A skinned tab control.</summary>
     public class EpTabControl : TabControl
     {
+        /// <summary>The suite's standard tab look: flat buttons with a fixed item size.</summary>
+        public void SetDefaultStyle()
+        {
+            Appearance = TabAppearance.FlatButtons;
+            SizeMode = TabSizeMode.Fixed;
+            ItemSize = new Size(120, 28);
+        }
     }
 }

@@ -30,6 +30,12 @@ namespace AlvorioXSDCheck
             return Validate(xmlFilePath, Directory.GetFiles(folder, "*.xsd"));
         }
 
+        /// <summary>The rules of one schema file the XML breaks (none when it passes).</summary>
+        public static List<string> ValidateWith(string xmlFilePath, string xsdFile)
+        {
+            return Validate(xmlFilePath, new[] { xsdFile });
+        }
+
         internal static List<string> Validate(string xmlFilePath, string[] xsdFiles)
         {
             List<string> errors = new List<string>();

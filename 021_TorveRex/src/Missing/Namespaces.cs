@@ -1,4 +1,3 @@
 // Namespaces this part names in using lines that no file of the suite declares (empty markers, so
 // the using lines compile; a type the files use from them is reported missing instead).
-namespace TorveRex.Bizlogic.Base64Encoding.FilesEncoding { internal static class NamespaceMarker { } }
 namespace TorveRex.PlugIn { internal static class NamespaceMarker { } }

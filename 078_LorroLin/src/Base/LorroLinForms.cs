@@ -154,18 +154,136 @@ namespace LorroLin
         {
         }
 
+        /// <summary>Marshals CreateFinish to the window's thread.</summary>
+        public delegate void dlgCreateFinish(string FileName);
+
+        /// <summary>The section chosen when the tender file holds several.</summary>
+        protected int selMultiBDIndex;
+
+        /// <summary>
+        /// Creates the project: reads the chosen tender file (lblSelectFile, else cboZBFilePath), checks
+        /// it, names the project file txtSaveFile\txtPrjName + the area's suffix and builds it.
+        /// </summary>
         protected virtual void btnNew_Click(object sender, EventArgs e)
         {
+            string zbPath = File.Exists(lblSelectFile.Text) ? lblSelectFile.Text : cboZBFilePath.Text;
+            if (string.IsNullOrEmpty(zbPath) || !File.Exists(zbPath))
+            {
+                AlvorioWinLib.Common.MsgBox.ShowWarning("请选择招标或答疑文件!");
+                return;
+            }
+            if (string.IsNullOrEmpty(txtPrjName.Text.Trim()))
+            {
+                AlvorioWinLib.Common.MsgBox.ShowWarning("投标工程文件名称未填写，请修改!");
+                return;
+            }
+            if (string.IsNullOrEmpty(txtSaveFile.Text) || !Directory.Exists(txtSaveFile.Text))
+            {
+                AlvorioWinLib.Common.MsgBox.ShowWarning("请选择投标工程文件保存的路径或者所选目录不存在!");
+                return;
+            }
+            if (!IfSelectBD())
+            {
+                AlvorioWinLib.Common.MsgBox.ShowWarning("请至少选择一个标段!");
+                return;
+            }
+            TBContext.TBDW = txtDWName.Text;
+            ZBFileInfo zbFile = ZBFileInfo.CreateInstance(TBContext.Area, "");
+            zbFile.InitFormFile(zbPath);
+            if (zbFile.MultBiaoDuanNo != null && zbFile.MultBiaoDuanNo.Length > 1)
+            {
+                zbFile.MultIndex = selMultiBDIndex;
+            }
+            zbFile.SeparateZBFile();
+            if (!CheckExt(zbPath, zbFile))
+            {
+                GetButtonState(true);
+                return;
+            }
+            string project = Path.Combine(txtSaveFile.Text, ComFunction.ReplaceFileName(txtPrjName.Text.Trim()) + TBContext.BasicDB.ExtendFileName);
+            if (File.Exists(project) && !AlvorioWinLib.Common.MsgBox.ShowQuestionYesNo("目录下已存在相同文件，是否替换？"))
+            {
+                GetButtonState(true);
+                return;
+            }
+            if (TBContext.OpenModel == TBContext.OCType.New)
+            {
+                TBContext.ZbFilePathName = zbPath;
+            }
+            GetButtonState(false);
+            TBContext.InitProcessBar += TBContext_InitProcessBar;
+            TBContext.DoProcess += TBContext_DoProcess;
+            TBContext.FireInitProcessBar("新建工程", 0, 100, ProcessEventArgs.SowType.OnlyMessageText, false, "", null);
+            DoCreateProject(new object[] { project, zbFile });
+        }
+
+        /// <summary>Builds the project file (parameters: its path, the read tender file), then opens it.</summary>
+        protected virtual void DoCreateProject(object obj)
+        {
+            object[] args = (object[])obj;
+            string project = (string)args[0];
+            try
+            {
+                TBContext.ProjectFileInfo.CreateProject(project, (ZBFileInfo)args[1]);
+            }
+            catch (Exception ex)
+            {
+                Golobal.Log.Error("新建工程失败", ex);
+                TBContext.InitProcessBar -= TBContext_InitProcessBar;
+                TBContext.DoProcess -= TBContext_DoProcess;
+                GetButtonState(true);
+                AlvorioWinLib.Common.MsgBox.ShowError("新建工程失败：" + ex.Message);
+                return;
+            }
+            CreateFinish(project);
+        }
+
+        /// <summary>Area checks of the tender file before the project is made.</summary>
+        protected virtual bool CheckExt(string zbFilePath, ZBFileInfo zbFile)
+        {
+            return true;
+        }
+
+        /// <summary>A section is chosen (tender files with one section always are).</summary>
+        protected virtual bool IfSelectBD()
+        {
+            return selMultiBDIndex >= 0;
         }
 
         protected virtual void btnGetCerName_Click(object sender, EventArgs e)
         {
         }
 
-        /// <summary>Called once the project file is written; opens it.</summary>
+        /// <summary>Called once the project file is written; opens it in the main window.</summary>
         protected virtual void CreateFinish(string FileName)
         {
+            if (InvokeRequired)
+            {
+                Invoke(new dlgCreateFinish(CreateFinish), FileName);
+                return;
+            }
             DialogResult = DialogResult.OK;
+            InsertQDZBFile();
+            TBContext.InitProcessBar -= TBContext_InitProcessBar;
+            TBContext.DoProcess -= TBContext_DoProcess;
+            MainForm frm = new MainForm(FileName) { TBContext = TBContext, frmHomeBase = frmHomeBase };
+            if (frm.OnPrepareOpen())
+            {
+                OpenNewFrm(frm, "");
+            }
+        }
+
+        /// <summary>Shows the project's work area in the main window (alone when there is none).</summary>
+        protected void OpenNewFrm(BaseForm frm, string menuText = "")
+        {
+            if (frmHomeBase != null)
+            {
+                frmHomeBase.OpenFormInTab(frm, string.IsNullOrEmpty(menuText) ? TBContext.GetOpenProjectTabName() : menuText);
+            }
+            else
+            {
+                frm.Show();
+            }
         }
 
         /// <summary>Stores the tender bill with the new project.</summary>
@@ -185,15 +303,21 @@ namespace LorroLin
             return txtPrjName.Text.Trim().Length > 0 && cboZBFilePath.Text.Trim().Length > 0;
         }
 
-        /// <summary>Progress of the project creation.</summary>
-        protected void TBContext_DoProcess(object sender, ProcessEventArgs e)
+        /// <summary>Enables or disables the new button (disabled while the project is made).</summary>
+        protected void GetButtonState(bool enabled)
         {
-            lblSelectFile.Text = e.Message;
+            btnNew.Enabled = enabled;
         }
 
-        protected void TBContext_InitProcessBar(object sender, ProcessEventArgs e)
+        /// <summary>Progress of the project creation.</summary>
+        protected void TBContext_DoProcess(ProcessEventArgs e)
         {
-            lblSelectFile.Text = e.Title;
+            btnNew.Text = e.Message;
+        }
+
+        protected void TBContext_InitProcessBar(ProcessEventArgs e)
+        {
+            btnNew.Text = e.Title;
         }
     }
 
@@ -428,9 +552,35 @@ namespace LorroLin
     /// <summary>The project work area module (opened from the home desk as "LorroLin.MainForm").</summary>
     public class MainForm : BaseForm
     {
+        /// <summary>The project file the work area opens.</summary>
+        public string ProjectFile { get; set; }
+
+        /// <summary>The project was just created (its area then skips the opening progress).</summary>
+        public bool IfNewPrj { get; set; } = true;
 
         public MainForm()
         {
+        }
+
+        public MainForm(string FileName)
+        {
+            ProjectFile = FileName;
+        }
+
+        /// <summary>Opens the project file; false (the work area is not shown) when it cannot be read.</summary>
+        public override bool OnPrepareOpen()
+        {
+            if (string.IsNullOrEmpty(ProjectFile))
+            {
+                return base.OnPrepareOpen();
+            }
+            if (!TBContext.ProjectFileInfo.OpenProject(ProjectFile, IfNewPrj))
+            {
+                AlvorioWinLib.Common.MsgBox.ShowError("打开工程文件失败！");
+                return false;
+            }
+            Text = TBContext.GetOpenProjectTabName();
+            return true;
         }
     }
 
@@ -634,16 +784,79 @@ namespace LorroLin.ViewZBFile
     public class PBBF : BaseForm
     {
         protected WebBrowser webBrowser1;
+        /// <summary>Name of the evaluation method.</summary>
+        protected Label lblpbbf;
+        /// <summary>Pass rates of the economic, technical, overall and other reviews (two per review).</summary>
+        protected Label lbljjb11, lbljjb21, lbljsb11, lbljsb21, lblzhb11, lblzhb21, lblqt11, lblqt21;
+        /// <summary>Pages: tabControl1 the rejection clauses and preliminary review (tabPage1-3),
+        /// tabControl2 the detailed reviews (tabPage4 economic ... tabPage7 other).</summary>
+        protected Alvorio.CtlSkin.EpTabControl tabControl1, tabControl2;
+        protected TabPage tabPage1, tabPage2, tabPage3, tabPage4, tabPage5, tabPage6, tabPage7;
+        /// <summary>Rejection clauses, preliminary review, economic, technical, overall and other scoring items.</summary>
+        protected Alvorio.CtlSkin.EpDataGridView fbtkList, cbpslist, ecoxxps, jsbxxps, zhbfxxps, qtpfxxps;
+        /// <summary>The "view" image columns of the lists.</summary>
+        protected DataGridViewImageColumn Column1, Column2, Column3, Column4, colView1;
 
         public string PBBFName { get; set; }
 
         public PBBF()
         {
-            webBrowser1 = new WebBrowser { Name = "webBrowser1", Dock = DockStyle.Fill };
+            InitializeComponent();
+        }
+
+        /// <summary>Builds the pages and lists (again, when an area's constructor calls it).</summary>
+        protected void InitializeComponent()
+        {
+            Controls.Clear();
+            webBrowser1 = new WebBrowser { Name = "webBrowser1", Dock = DockStyle.Fill, Visible = false };
+            lblpbbf = new Label { Name = "lblpbbf", Dock = DockStyle.Top, Height = 28 };
+            Label[] rates = { lbljjb11 = new Label(), lbljjb21 = new Label(), lbljsb11 = new Label(), lbljsb21 = new Label(), lblzhb11 = new Label(), lblzhb21 = new Label(), lblqt11 = new Label(), lblqt21 = new Label() };
+            tabControl1 = new Alvorio.CtlSkin.EpTabControl { Name = "tabControl1", Dock = DockStyle.Top, Height = 240 };
+            tabControl2 = new Alvorio.CtlSkin.EpTabControl { Name = "tabControl2", Dock = DockStyle.Fill };
+            Column1 = new DataGridViewImageColumn { Name = "Column1" };
+            Column2 = new DataGridViewImageColumn { Name = "Column2" };
+            Column3 = new DataGridViewImageColumn { Name = "Column3" };
+            Column4 = new DataGridViewImageColumn { Name = "Column4" };
+            colView1 = new DataGridViewImageColumn { Name = "colView1" };
+            tabPage1 = Page("tabPage1", "否决条款", fbtkList = Grid("fbtkList", Column1));
+            tabPage2 = Page("tabPage2", "初步评审", cbpslist = Grid("cbpslist", colView1));
+            tabPage3 = new TabPage("其他") { Name = "tabPage3" };
+            tabPage4 = Page("tabPage4", "经济标评审", ecoxxps = Grid("ecoxxps", Column2));
+            tabPage5 = Page("tabPage5", "技术标评审", jsbxxps = Grid("jsbxxps", Column3));
+            tabPage6 = Page("tabPage6", "综合标评审", zhbfxxps = Grid("zhbfxxps", Column4));
+            tabPage7 = Page("tabPage7", "其他评审", qtpfxxps = Grid("qtpfxxps", null));
+            tabControl1.TabPages.AddRange(new[] { tabPage1, tabPage2, tabPage3 });
+            tabControl2.TabPages.AddRange(new[] { tabPage4, tabPage5, tabPage6, tabPage7 });
+            FlowLayoutPanel rateBar = new FlowLayoutPanel { Dock = DockStyle.Top, Height = 24 };
+            rateBar.Controls.AddRange(rates);
+            Controls.Add(tabControl2);
+            Controls.Add(rateBar);
+            Controls.Add(tabControl1);
+            Controls.Add(lblpbbf);
             Controls.Add(webBrowser1);
         }
 
-        /// <summary>Loads the evaluation method from the tender XML.</summary>
+        static TabPage Page(string name, string text, Control content)
+        {
+            TabPage page = new TabPage(text) { Name = name };
+            page.Controls.Add(content);
+            return page;
+        }
+
+        static Alvorio.CtlSkin.EpDataGridView Grid(string name, DataGridViewImageColumn view)
+        {
+            Alvorio.CtlSkin.EpDataGridView grid = new Alvorio.CtlSkin.EpDataGridView { Name = name, Dock = DockStyle.Fill, ReadOnly = true, AllowUserToAddRows = false };
+            if (view != null)
+            {
+                grid.Columns.Add(view);
+            }
+            return grid;
+        }
+
+        /// <summary>
+        /// Loads the evaluation method (PFMethod) of the tender XML: its name, the pass rates and one
+        /// list per review (each row the attributes of an item).
+        /// </summary>
         public virtual void InitData(string XMLPath)
         {
             if (!File.Exists(XMLPath))
@@ -652,10 +865,52 @@ namespace LorroLin.ViewZBFile
             }
             XmlDocument doc = new XmlDocument();
             doc.Load(XMLPath);
-            webBrowser1.DocumentText = ChangePBBFData(doc.OuterXml);
+            XmlNode set = doc.SelectSingleNode("/XiangMuInfo/BiaoShu/PFMethod/PBBFSet");
+            PBBFName = GetNodeAttribValue(set, "PBBFName", "");
+            lblpbbf.Text = ChangePBBFData(string.IsNullOrEmpty(PBBFName) ? GetNodeAttribValue(set, "PBBFCode", "") : PBBFName);
+            lbljjb11.Text = GetNodeAttribValue(set, "EconPassRate", "");
+            lbljjb21.Text = GetNodeAttribValue(set, "EconAllPassRate", "");
+            lbljsb11.Text = GetNodeAttribValue(set, "TechPassRate", "");
+            lbljsb21.Text = GetNodeAttribValue(set, "TechAllPassRate", "");
+            lblzhb11.Text = GetNodeAttribValue(set, "ZhPassRate", "");
+            lblzhb21.Text = GetNodeAttribValue(set, "ZhAllPassRate", "");
+            lblqt11.Text = GetNodeAttribValue(set, "QTPassRate", "");
+            lblqt21.Text = GetNodeAttribValue(set, "QTAllPassRate", "");
+            fbtkList.DataSource = Items(doc, "/XiangMuInfo/BiaoShu/PFMethod/FBTK/*");
+            cbpslist.DataSource = Items(doc, "/XiangMuInfo/BiaoShu/PFMethod/CBPS");
+            ecoxxps.DataSource = Items(doc, "/XiangMuInfo/BiaoShu/PFMethod/XXPS/EconomicPS/*");
+            jsbxxps.DataSource = Items(doc, "/XiangMuInfo/BiaoShu/PFMethod/XXPS/TechPS/*");
+            zhbfxxps.DataSource = Items(doc, "/XiangMuInfo/BiaoShu/PFMethod/XXPS/ZHPS/*");
+            qtpfxxps.DataSource = Items(doc, "/XiangMuInfo/BiaoShu/PFMethod/XXPS/QTPS/*");
         }
 
-        /// <summary>Turns the stored data into what is shown.</summary>
+        /// <summary>Shows the evaluation method of the tender XML (called by the file view).</summary>
+        public void ViewPBBF(string filePath)
+        {
+            InitData(filePath);
+        }
+
+        /// <summary>The attributes of the nodes at xpath, one row each (Remark through GetNodeAttribValue).</summary>
+        protected DataTable Items(XmlDocument doc, string xpath)
+        {
+            DataTable table = new DataTable();
+            foreach (XmlNode node in doc.SelectNodes(xpath))
+            {
+                DataRow row = table.NewRow();
+                foreach (XmlAttribute attr in node.Attributes)
+                {
+                    if (!table.Columns.Contains(attr.Name))
+                    {
+                        table.Columns.Add(attr.Name);
+                    }
+                    row[attr.Name] = attr.Name == "Remark" ? GetNodeAttribValue(node, "Remark", "") : attr.Value;
+                }
+                table.Rows.Add(row);
+            }
+            return table;
+        }
+
+        /// <summary>Turns the stored name into what is shown.</summary>
         protected virtual string ChangePBBFData(string OldData)
         {
             return OldData;

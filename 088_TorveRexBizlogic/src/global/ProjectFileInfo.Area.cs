@@ -11,6 +11,7 @@ using System.Globalization;
 using System.IO;
 using System.Threading;
 using System.Windows.Forms;
+using System.Xml;
 using Alvorio.Data;
 using Microsoft.Practices.EnterpriseLibrary.Data;
 using TorveRex.Bizlogic.Common;
@@ -139,6 +140,30 @@ namespace TorveRex.Bizlogic.@global
             {
                 InsertFiles("工程量清单.xml", "工程量清单.xml", zbInfo.TmpPath + "/ZB/EcoMain.xml", "99", "0", "-1", db, cn, zbInfo.ZBGuid, times, "");
             }
+        }
+
+        /// <summary>
+        /// Value of attribute path[1] of the node path[0] in the bill XML xmlPath (loaded into doc once
+        /// and reused by the later calls); "" when absent. id, key and type name the summary row the
+        /// value is read for.
+        /// </summary>
+        public virtual string GetQDAttributeValueByPath(string xmlPath, string[] path, ref XmlDocument doc, string id, string key = "", string type = "")
+        {
+            if (doc == null)
+            {
+                if (string.IsNullOrEmpty(xmlPath) || !File.Exists(xmlPath))
+                {
+                    return "";
+                }
+                doc = new XmlDocument { XmlResolver = null };
+                doc.Load(xmlPath);
+            }
+            if (path == null || path.Length < 2)
+            {
+                return "";
+            }
+            XmlNode node = doc.SelectSingleNode(path[0]);
+            return node?.Attributes?[path[1]]?.Value ?? "";
         }
 
         /// <summary>Lets the area show or hide entries of the main window's tool bar and menu for the open project.</summary>

@@ -123,6 +123,12 @@ namespace TorveRex.Bizlogic.@global
             return Qd.GetOrgEconTBFile(econPath);
         }
 
+        /// <summary>The broken rules of the bill XML for the area and template ("" when it passes).</summary>
+        public virtual string CheckQDXML(string AreaName, string XmlFilePath, string XSDCheckArea, string XMType, string BiaoDuanType, string UseZBTempCode)
+        {
+            return Qd.CheckQDXML(AreaName, XmlFilePath, XSDCheckArea, XMType, BiaoDuanType, UseZBTempCode);
+        }
+
         public virtual Dictionary<string, string[]> GetQDHashTable(string ZBQDPath = "")
         {
             return Qd.GetQDHashTable(ZBQDPath);

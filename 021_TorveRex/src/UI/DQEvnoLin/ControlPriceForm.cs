@@ -1,5 +1,5 @@
 using TorveRex.Bizlogic;
-using TorveRex.Bizlogic.Base64Encoding.FilesEncoding;
+using Base64Encoding.FilesEncoding;
 using TorveRex.Bizlogic.Common;
 using TorveRex.PlugIn;
 using System;

@@ -4,6 +4,7 @@
 // checks it against the schema, shows the cover, instructions and bill as PDFs in three panes, and turns
 // the bill into the node's PDF.
 using System;
+using System.Data;
 using System.IO;
 using System.Windows.Forms;
 using System.Xml;
@@ -36,6 +37,8 @@ namespace ElroNo.QDManage
         protected FileShowCtl basePdf2;
         protected FileShowCtl basePdfCover;
         protected DataGridView dgvList;
+        /// <summary>The bill's rows shown in dgvList (the areas fill it in InitDataGrid).</summary>
+        protected DataTable dt;
 
         public frmXMLQD()
         {
@@ -115,6 +118,12 @@ namespace ElroNo.QDManage
             filePath = ofd.FileName;
             InitDataGrid(filePath);
             SetTabPageView(true, QDStep.Import);
+        }
+
+        /// <summary>The imported bill is a readable XML file (shows why not and returns false otherwise).</summary>
+        protected virtual bool CheckRealName(string XMLPath)
+        {
+            return XSDCheckQD(XMLPath);
         }
 
         /// <summary>Checks the bill XML against the area's schema; true when it may be used.</summary>

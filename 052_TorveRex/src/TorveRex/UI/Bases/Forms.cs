@@ -82,6 +82,32 @@ namespace TorveRex.UI.WordShow
         }
 
         /// <summary>
+        /// The page's filled inputs as plain text for the PDF: each input with a value (not hidden, not
+        /// a date picker) becomes &lt;span class="showtxtinfo"&gt;value&lt;/span&gt;, one tag at a time.
+        /// </summary>
+        protected string HtmlInputReplace(string htmlStr)
+        {
+            return Regex.Replace(htmlStr, @"<input[\s\S]*?>", m =>
+            {
+                string value = InputAttribute(m.Value, "value");
+                string type = InputAttribute(m.Value, "type").ToLower();
+                string cla = InputAttribute(m.Value, "class").ToLower();
+                if (string.IsNullOrEmpty(value) || type.Contains("hidden") || cla.Contains("wdate"))
+                {
+                    return m.Value;
+                }
+                return "<span class=\"showtxtinfo\" >" + value + "</span>";
+            }, RegexOptions.IgnoreCase);
+        }
+
+        /// <summary>An attribute of one tag, quoted or not ("" when absent).</summary>
+        static string InputAttribute(string tag, string name)
+        {
+            Match m = Regex.Match(tag, @"\b" + name + @"\s*=\s*(""(?<v>[^""]*)""|'(?<v>[^']*)'|(?<v>[^\s>]*))", RegexOptions.IgnoreCase);
+            return m.Success ? m.Groups["v"].Value : "";
+        }
+
+        /// <summary>
         /// Builds a full page: the given style, the form scripts and the current body, minus the
         /// number bar and the date-picker div.
         /// </summary>
@@ -792,6 +818,14 @@ namespace TorveRex.UI.Other
     /// <summary>Other material of the bid: an imported file shown as the node.</summary>
     public class OtherMeterial : TorveRex.UI.WordShow.MeterialImport
     {
+        /// <summary>The other materials of the node (each node's Tag names its file).</summary>
+        protected TreeView treeViewList;
+
+        public OtherMeterial()
+        {
+            treeViewList = new TreeView { Name = "treeViewList", Dock = DockStyle.Left, Width = 220, HideSelection = false };
+            mainPanel.Controls.Add(treeViewList);
+        }
     }
 
     /// <summary>OtherMeterial under the spelling the newer plug-ins use, joined by derivation.</summary>

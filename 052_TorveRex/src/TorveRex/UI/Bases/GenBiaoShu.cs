@@ -20,12 +20,25 @@ namespace TorveRex.UI.GenBiaoShu
         /// <summary>Bid summary rows (Key, value, AttributeBeiZhu) shown for confirmation.</summary>
         public DataTable KBYLB = new DataTable();
         protected DataGridView dgvInfo;
+        /// <summary>The same grid as the areas name it: column 0 the key, column 1 the value.</summary>
+        protected DataGridView dataGridView1;
+        /// <summary>Page (bid letter, summary table) the values are read from.</summary>
+        protected WebBrowser webBrowser1 = new WebBrowser { Name = "webBrowser1", Visible = false, ScriptErrorsSuppressed = true };
+        /// <summary>Run the bid self-check after confirming.</summary>
+        protected CheckBox ckbCheckBS = new CheckBox { Name = "ckbCheckBS", Text = "检查标书", Dock = DockStyle.Bottom, Checked = true };
+        protected Label label1 = new Label { Name = "label1", Dock = DockStyle.Top, AutoSize = false, Height = 36 };
         protected Button btnOK;
         protected Button btnCancel;
 
         public BiaoShuInfoConfirm()
         {
-            dgvInfo = new DataGridView { Name = "dgvInfo", Dock = DockStyle.Fill, ReadOnly = true, AllowUserToAddRows = false };
+            dgvInfo = new DataGridView { Name = "dgvInfo", Dock = DockStyle.Fill, ReadOnly = true, AllowUserToAddRows = false, AutoGenerateColumns = false };
+            dgvInfo.Columns.Add(new DataGridViewTextBoxColumn { Name = "Key", DataPropertyName = "Key", HeaderText = "项目" });
+            dgvInfo.Columns.Add(new DataGridViewTextBoxColumn { Name = "value", DataPropertyName = "value", HeaderText = "内容" });
+            dataGridView1 = dgvInfo;
+            mainPanel.Controls.Add(webBrowser1);
+            mainPanel.Controls.Add(label1);
+            mainPanel.Controls.Add(ckbCheckBS);
             btnOK = new Button { Name = "btnOK", Text = "确定", Dock = DockStyle.Bottom };
             btnCancel = new Button { Name = "btnCancel", Text = "取消", Dock = DockStyle.Bottom, DialogResult = DialogResult.Cancel };
             mainPanel.Controls.Add(dgvInfo);
@@ -89,6 +102,58 @@ namespace TorveRex.UI.GenBiaoShu
             }
             XmlNode node = xml.SelectSingleNode(path[0]);
             return node?.Attributes?[path[1]]?.Value ?? string.Empty;
+        }
+
+        /// <summary>The key → {node xpath, attribute} map of the bill the summary is compared with.</summary>
+        protected Dictionary<string, string[]> GetCompareQD()
+        {
+            return GetQDHashTable();
+        }
+
+        /// <summary>
+        /// Checks a value that must be a number (the summary's Type "0" rows): thousands separators and
+        /// spaces are dropped from value; the message when it is still no number ("" when it is).
+        /// </summary>
+        protected string NumVer(ref string value, string key)
+        {
+            string number = (value ?? "").Replace(",", "").Replace("，", "").Replace(" ", "").Trim();
+            decimal d;
+            if (number.Length > 0 && !decimal.TryParse(number, System.Globalization.NumberStyles.Number, System.Globalization.CultureInfo.InvariantCulture, out d))
+            {
+                return "\"" + key + "\"必须为数字！\r\n";
+            }
+            value = number;
+            return string.Empty;
+        }
+
+        /// <summary>Checks a text value: no line breaks or quotes, which the bid XML cannot keep ("" when fine).</summary>
+        protected string CharVer(string value, string key)
+        {
+            if ((value ?? "").IndexOfAny(new[] { '\r', '\n', '"', '<', '>' }) >= 0)
+            {
+                return "\"" + key + "\"不能包含换行、引号或尖括号！\r\n";
+            }
+            return string.Empty;
+        }
+
+        /// <summary>Two values agree: as numbers when both are numbers, else as trimmed text.</summary>
+        protected bool CompareValue(string first, string second)
+        {
+            decimal a, b;
+            string x = (first ?? "").Replace(",", "").Trim();
+            string y = (second ?? "").Replace(",", "").Trim();
+            if (decimal.TryParse(x, System.Globalization.NumberStyles.Number, System.Globalization.CultureInfo.InvariantCulture, out a)
+                && decimal.TryParse(y, System.Globalization.NumberStyles.Number, System.Globalization.CultureInfo.InvariantCulture, out b))
+            {
+                return a == b;
+            }
+            return x == y;
+        }
+
+        /// <summary>CompareValue for the summary row id (rows of sub-sections compare the same way).</summary>
+        protected bool CompareValue(string first, string second, string id)
+        {
+            return CompareValue(first, second);
         }
 
         /// <summary>Bid price matches the bill total.</summary>

@@ -1,0 +1,15 @@
+// Missing own code of TorveRex.Bizlogic: BasicDB members the area plug-ins' forms read (017-035, 061).
+using System.Data;
+
+namespace TorveRex.Bizlogic.@global
+{
+    public partial class BasicDB
+    {
+        /// <summary>The tender templates this tool accepts (table AllowFBList: FBCode, TempType ...);
+        /// empty when the configuration has no such table (every template is then accepted).</summary>
+        public DataView OpenFBList()
+        {
+            return TableExists("AllowFBList") ? QueryArgs("select * from AllowFBList", new System.Collections.Generic.Dictionary<string, object>()).DefaultView : new DataView(new DataTable());
+        }
+    }
+}
