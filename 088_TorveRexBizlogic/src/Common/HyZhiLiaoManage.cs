@@ -16,7 +16,7 @@ namespace TorveRex.Bizlogic
     public class HyZhiLiaoManage
     {
         /// <summary>Material code, table, title and name column of each credential kind.</summary>
-        static readonly string[][] Kinds =
+        internal static readonly string[][] Kinds =
         {
             new[] { "A0", "QyXinYongList", "投标人基本信息", "MC" },
             new[] { "A1", "QyPMList", "项目经理资料表", "PMName" },

@@ -13,7 +13,7 @@ using TorveRex.Bizlogic.Common;
 
 namespace TorveRex.Bizlogic.@global
 {
-    public class BiaoShuManage
+    public partial class BiaoShuManage
     {
         /// <summary>What a build makes (set by the bid forms before CreatXMLFiles).</summary>
         public enum GenType
@@ -38,7 +38,7 @@ namespace TorveRex.Bizlogic.@global
         protected string TempPath { get; set; }
 
         /// <summary>An attribute of the document with the value's text ("" for null).</summary>
-        public XmlAttribute CreateAttrib(XmlDocument MainXML, string Name, object value)
+        public static XmlAttribute CreateAttrib(XmlDocument MainXML, string Name, object value)
         {
             XmlAttribute attr = MainXML.CreateAttribute(Name);
             attr.Value = value == null || value == DBNull.Value ? "" : value.ToString();

@@ -168,5 +168,20 @@ namespace TorveRex.Bizlogic.@global
         {
             return AlvoRioCA.GetCurrentMachineKey2();
         }
+
+        /// <summary>Machine key hashed with the bid file's hash mode (as AlvoRioCA.GetCurrentMachineKey(hashMode)).</summary>
+        public virtual string GetCurrentMachineKey(AlvorioCAType.EpCreateTBFileHashMode hashMode)
+        {
+            return AlvoRioCA.GetCurrentMachineKey(hashMode);
+        }
+
+        /// <summary>
+        /// The check number of a bid (its JiaoYanNumber) encrypted by the CA component, with the key the
+        /// first commit's callers pass to AlvoRioCA.EncryptStr for check numbers.
+        /// </summary>
+        public virtual string EncryptStr(string str)
+        {
+            return cbase == null ? AlvoRioCA.EncryptStr("CHECKNO_KEY_PLACEHOLDER", str) : cbase.EncryptStr("CHECKNO_KEY_PLACEHOLDER", str);
+        }
     }
 }

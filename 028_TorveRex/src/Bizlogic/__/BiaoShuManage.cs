@@ -12,6 +12,7 @@ using AlvorioWinLib.Common;
 using TorveRex.Bizlogic.Entities;
 using Microsoft.Practices.EnterpriseLibrary.Data;
 using Alvorio.Data;
+using TorveRex.Bizlogic.@global;
 
 namespace TorveRex.Bizlogic.克州
 {
