@@ -1,5 +1,5 @@
 // Missing own code of TorveRex.Bizlogic (ComFunction, continued): the schema checks of the bill XML
-// (the areas' frmXMLQD, 020-035) and of the generated bid XML (their GenTouBiaoFile). The bill goes
+// (the areas' frmXMLQD, 020-035) and of the bid XML (their CheckXML, GenTouBiaoFile). The bill goes
 // through the open project's bill library (TBQDBase → QDBase.CheckQDXML); a named schema and the bid
 // XML through AlvorioXSDCheck, which keeps the area schemas under XSD\ beside the program.
 using System.Collections.Generic;
@@ -11,7 +11,7 @@ namespace TorveRex.Bizlogic
     public partial class ComFunction
     {
         /// <summary>The broken rules of the bill XML for the project's area and template ("" when it passes).</summary>
-        public string CheckQDXML(TBContext context, string XmlFilePath, string XSDCheckArea, string XMType, string BiaoDuanType, string UseZBTempCode)
+        public string CheckQDXML(TBContext context, string XmlFilePath, string XSDCheckArea, string XMType, string BiaoDuanType, string UseZBTempCode = "")
         {
             return context.QDContext.CheckQDXML(context.Area, XmlFilePath, XSDCheckArea, XMType, BiaoDuanType, UseZBTempCode);
         }
@@ -27,11 +27,17 @@ namespace TorveRex.Bizlogic
             return string.Join("\r\n", AlvorioXSDCheck.FileXSDCheck.ValidateWith(XmlFilePath, xsd));
         }
 
+        /// <summary>The broken rules of the bid XML against the area's schemas ("" when it passes).</summary>
+        public string CheckXML(TBContext context, string XmlFilePath, string XSDCheckArea, string XMType, string BiaoDuanType, string UseZBTempCode = "")
+        {
+            return CheckGenTBXML(context, XmlFilePath, XSDCheckArea, XMType, BiaoDuanType, UseZBTempCode);
+        }
+
         /// <summary>The broken rules of the generated bid XML against the area's schemas ("" when it passes).</summary>
-        public static string CheckGenTBXML(TBContext context, string XmlFilePath, string XSDCheckArea, string XMType, string BiaoDuanType, string UseZBTempCode)
+        public static string CheckGenTBXML(TBContext context, string XmlFilePath, string XSDCheckArea, string XMType, string BiaoDuanType, string UseZBTempCode = "")
         {
             string area;
-            List<string> errors = new AlvorioXSDCheck.FileXSDCheck().CheckXSDFile(XmlFilePath, XSDCheckArea, XMType, BiaoDuanType, "", UseZBTempCode, "", "", "", out area);
+            List<string> errors = new AlvorioXSDCheck.FileXSDCheck().CheckXSDFile(XmlFilePath, XSDCheckArea, XMType, BiaoDuanType, "", UseZBTempCode ?? "", "", "", "", out area);
             return string.Join("\r\n", errors);
         }
     }
