@@ -44,3 +44,11 @@ internal static class StringTable
     public static string AioakhsemS(int id) { return id.ToString(); }
     public static string Get(int id) { return id.ToString(); }
 }
+
+namespace StringLookup
+{
+    internal static class LookupTable
+    {
+        public static string yEODoJmbSI(int id) { return id.ToString(); }
+    }
+}

@@ -69,14 +69,14 @@ namespace PdfReports
             // The summary block is written only when at least one entry in ListDwhz has Xh greater
             // than zero, and only those entries are listed in it. An empty list, or one where
             // every Xh is zero or negative, skips the block entirely, including its heading row.
-            if (m.ListDwhz.Where(w => w.Xh > 0).Count() > 0)
+            if (m.ListDwhz.Where(w => WriteCommon.ConvertToDecimal(w.Xh) > 0).Count() > 0)
             {
                 // Every row must add exactly five cells to match the five widths, or the table
                 // wraps cells into the wrong columns. Here one empty cell plus a four-column span
                 // make up the summary heading row.
                 s.AddTableCell(fxbg, "", 1, 1, 1, 5, fTableFontContent);
                 s.AddTableCell(fxbg, NativeCryptoHelper.DecryptPayloadText(58472), 1, 4, Element.ALIGN_LEFT, 5, fTableFontContent);
-                foreach (QingBiaoData item in m.ListDwhz.Where(w => w.Xh > 0))
+                foreach (QingBiaoData item in m.ListDwhz.Where(w => WriteCommon.ConvertToDecimal(w.Xh) > 0))
                 {
                     if (szType == NativeCryptoHelper.DecryptPayloadText(39594))
                     {

@@ -79,11 +79,14 @@ namespace PdfWriting
         public bool StatusNuber(int pageNum) { return NewPages(pageNum); }
         public bool lxofETHI4S(int pageNum) { return NewPages(pageNum); }
         public bool NewPage(int pageNum = 1) { return NewPages(pageNum); }
+        public bool Initialize(int pageNum) { return NewPages(pageNum); }
 
         public Section AddSection2(string title, int numberDepth, Chapter chapter) { return CreateSection(title, numberDepth, chapter); }
 
         public PdfPCell AddAlignedCell(PdfPTable table, string value, int rowspan, int colspan, int align, int vlign, Font font, string tokens, int? border = null) { return AddMixedFontCell(table, value, rowspan, colspan, align, vlign, font, tokens, border); }
         public PdfPCell AddAlignedTableCell(PdfPTable table, string value, int rowspan, int colspan, int align, int vlign, Font font, string tokens, int? border = null) { return AddMixedFontCell(table, value, rowspan, colspan, align, vlign, font, tokens, border); }
+        /// <summary>The form that passes the horizontal alignment (an Element.ALIGN_* value) after the font.</summary>
+        public PdfPCell AddAlignedTableCell(PdfPTable table, string value, int rowspan, int colspan, int align, int vlign, Font font, int hAlign, string tokens) { return AddMixedFontCell(table, value, rowspan, colspan, hAlign, vlign, font, tokens, null); }
         public PdfPCell AddCellAs(PdfPTable table, string value, int rowspan, int colspan, int align, int vlign, Font font, string tokens, int? border = null) { return AddMixedFontCell(table, value, rowspan, colspan, align, vlign, font, tokens, border); }
         public PdfPCell AddCellByHtmlNoFixedHeight(PdfPTable table, string value, int rowspan, int colspan, int align, int vlign, Font font, string tokens, int? border = null) { return AddMixedFontCell(table, value, rowspan, colspan, align, vlign, font, tokens, border); }
         public PdfPCell AddCellWordRight(PdfPTable table, string value, int rowspan, int colspan, int align, int vlign, Font font, string tokens, int? border = null) { return AddMixedFontCell(table, value, rowspan, colspan, align, vlign, font, tokens, border); }

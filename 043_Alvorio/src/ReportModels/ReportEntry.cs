@@ -5,7 +5,7 @@ namespace ReportModels
     /// layout pieces for its title, table, subtotal, sum, page number and output name. All values
     /// are stored exactly as given.
     /// </summary>
-    internal class ReportEntry
+    internal partial class ReportEntry
     {
         private string reportGuid;
 

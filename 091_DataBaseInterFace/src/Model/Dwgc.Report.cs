@@ -25,5 +25,26 @@ namespace DataBaseInterFace.Model
         {
             get { return DicData.ContainsKey("IsGCXJ") ? DicData["IsGCXJ"] : null; }
         }
+
+        // Further members of the newer unit record that 043's writers read; flags are "1" in DicData.
+        public bool ISMAIN
+        {
+            get { return DicData.ContainsKey("ISMAIN") && DicData["ISMAIN"] == "1"; }
+        }
+
+        public bool isHasPrintData
+        {
+            get { return DicData.ContainsKey("isHasPrintData") && DicData["isHasPrintData"] == "1"; }
+        }
+
+        public int IsPrint
+        {
+            get { return DicData.ContainsKey("IsPrint") && DicData["IsPrint"] == "1" ? 1 : 0; }
+        }
+
+        public int Type
+        {
+            get { int t; return DicData.ContainsKey("Type") && int.TryParse(DicData["Type"], out t) ? t : 0; }
+        }
     }
 }

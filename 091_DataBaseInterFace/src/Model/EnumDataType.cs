@@ -337,6 +337,9 @@ namespace DataBaseInterFace.Model
         主键, 分项, 单元格, 国标中文大小写, 工程, 工程量,
         建设项目, 开启, 措施项目, 数值型, 数字, 整型,
         日期, 标准数字, 清标数据, 积分符号, 精确数字, 表头,
-        表格, 设备购置费, 输入控件标记, 输出控件标记, 邮箱, 附图附表
+        表格, 设备购置费, 输入控件标记, 输出控件标记, 邮箱, 附图附表,
+        CurrentTable, Dot, Fbfxhj, Item, ParentTable, Row,
+        SbSection, Signature, Type, Width, dwgc, 大类,
+        小类
     }
 }

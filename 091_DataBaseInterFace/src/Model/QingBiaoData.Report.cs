@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+
 namespace DataBaseInterFace.Model
 {
     /// <summary>
@@ -140,5 +142,66 @@ namespace DataBaseInterFace.Model
         {
             get { return DicData.ContainsKey("CsHj") ? Convert2Dec(DicData["CsHj"]) : 0; }
         }
+
+        // Further members of the newer record that 043's writers read. Flags are "1" in DicData (as IsConclude on
+        // Dwgc); numbers parse from DicData, 0 when absent.
+        public string Lbid
+        {
+            get { return DicData.ContainsKey("Lbid") ? DicData["Lbid"] : null; }
+        }
+
+        public string CodeType
+        {
+            get { return DicData.ContainsKey("CodeType") ? DicData["CodeType"] : null; }
+        }
+
+        public bool IsSg
+        {
+            get { return DicData.ContainsKey("IsSg") && DicData["IsSg"] == "1"; }
+        }
+
+        public bool IsParent
+        {
+            get { return DicData.ContainsKey("IsParent") && DicData["IsParent"] == "1"; }
+        }
+
+        public bool IsLevelData
+        {
+            get { return DicData.ContainsKey("IsLevelData") && DicData["IsLevelData"] == "1"; }
+        }
+
+        public bool IsPrint
+        {
+            get { return DicData.ContainsKey("IsPrint") && DicData["IsPrint"] == "1"; }
+        }
+
+        public bool BARK
+        {
+            get { return DicData.ContainsKey("BARK") && DicData["BARK"] == "1"; }
+        }
+
+        public int ChildrenLevel
+        {
+            get { return DicData.ContainsKey("ChildrenLevel") ? (int)Convert2Dec(DicData["ChildrenLevel"]) : 0; }
+        }
+
+        /// <summary>The kind of an "other item" record (QBType), stored in DicData as its name.</summary>
+        public enum QBTYPE { ITEM, CSF }
+
+        public QBTYPE QBType
+        {
+            get { return DicData.ContainsKey("QBType") && DicData["QBType"] == "CSF" ? QBTYPE.CSF : QBTYPE.ITEM; }
+        }
+
+        // DicData keys the writers name through these constants; their values are not in the repo: chosen as the
+        // member's own name, as the getters above read theirs.
+        public const string FIELD_XMC = "Xmc";
+        public const string FIELD_SFZCF = "Sfzcf";
+
+        // Sub-lists of a record that the writers only count (no import fills them): empty unless set.
+        public List<QingBiaoData> CImg { get; set; } = new List<QingBiaoData>();
+        public List<QingBiaoData> ListQBBgjy { get; set; } = new List<QingBiaoData>();
+        public List<QingBiaoData> ListGljg { get; set; } = new List<QingBiaoData>();
+        public List<QingBiaoData> ListRcjhzMx { get; set; } = new List<QingBiaoData>();
     }
 }
