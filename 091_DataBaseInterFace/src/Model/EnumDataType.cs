@@ -340,6 +340,6 @@ namespace DataBaseInterFace.Model
         表格, 设备购置费, 输入控件标记, 输出控件标记, 邮箱, 附图附表,
         CurrentTable, Dot, Fbfxhj, Item, ParentTable, Row,
         SbSection, Signature, Type, Width, dwgc, 大类,
-        小类
+        小类, csxm, gga
     }
 }
