@@ -36,6 +36,26 @@ namespace QingBiaoService.Tests
         }
 
         [Fact]
+        public void RegionImporter_Dornevikshuili40_CopiesEachItemsUnitPriceAsItsWanYuanPrice()
+        {
+            // Handle.GetXml2Mem makes the importer the area's config_import.xml names by ClassName; this area maps the
+            // items' unit price (Dj) too
+            string dir = TestFiles.NewDir();
+            TestFiles.WriteEncrypted(Path.Combine(dir, "config_import.xml"),
+                "<root tbxsd=\"t.xsd\"><JingJiBiao eLb=\"Xmxx\" Bh=\"Xmbm\" Mc=\"Xmmc\" /><Dwgcxx eLb=\"Dwgc\" Bh=\"Dwgcbm\" Mc=\"Dwgcmc\" />" +
+                "<Qdbt eLb=\"Qdbt\" Mc=\"Mc\" /><Qdmx eLb=\"Qdmx\" Bh=\"Qdbm\" Mc=\"Mc\" Sl=\"Sl\" Dj=\"Zhdj\" Hj=\"Zhhj\" /></root>");
+            var import = new Import_dornevikshuili40();
+            Assert.True(import.Initial(dir, new ClassLog(dir)));
+
+            XmData xm = import.ReadDataFromXml(TestFiles.GoodBid);
+
+            var items = xm.gGcList[1].ListFbfx.SelectMany(f => f.Children.Count > 0 ? f.Children : new[] { f }.ToList())
+                .Where(q => q.DataType == EnumDataType.QingDan).ToList();
+            Assert.NotEmpty(items);
+            Assert.All(items, q => Assert.Equal(q.Dj.ToString(), q.DicData["DjWybc"]));
+        }
+
+        [Fact]
         public void Initial_ConfigElementWithoutELb_Fails()
         {
             string dir = TestFiles.NewDir();
