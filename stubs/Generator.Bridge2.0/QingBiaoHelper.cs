@@ -40,10 +40,15 @@ namespace PingBiao.QingBiao
             Import(marker == "KZJ" ? "KZJ" : kind, file, conn);
         }
 
-        /// <summary>Clears the results of an earlier run.</summary>
+        /// <summary>
+        /// Clears the results of an earlier run; a blank run database gets the result table and the name of
+        /// the error kind this check writes (BS_Enum, which 009 reads the kinds' names from).
+        /// </summary>
         public void QingBiaoReset(string mode, Database db, DbConnection conn, string provinceCode, string prjTypeCode)
         {
             Exec(conn, "create table if not exists BS_JC_QingDanAccordCheck (DanWeiGCNo, DanWeiGCName, QingDanNO, QingDanName, ErrorContent, RightContent, ErrorType); delete from BS_JC_QingDanAccordCheck");
+            Exec(conn, "create table if not exists BS_Enum (ItemTypeText text, ItemTypeValue text)");
+            Exec(conn, "insert into BS_Enum select '工程量不一致', '2' where not exists (select 1 from BS_Enum where ItemTypeValue = '2')");
         }
 
         /// <summary>The bill conformity check: bid items whose quantity is not the tender's.</summary>

@@ -7,7 +7,7 @@ namespace Alvorio.QB.QingBiaoModel
     /// The results of one bill check (GlobalQingBiao.gDate): the check tables read back from the
     /// result database, the price comparisons, and the intelligent-evaluation findings.
     /// </summary>
-    public class QingBiao_Date
+    public partial class QingBiao_Date
     {
         public QingBiao_Data_AnBiao AnBiaoInfo = new QingBiao_Data_AnBiao();
         public QingBiao_Data_TbTz_Qdxx gTbtz_Qdxx = new QingBiao_Data_TbTz_Qdxx();

@@ -15,6 +15,7 @@ namespace QBTool.UserControls.QingBiaoStep
     using QBTool.UserControls.ReviewStep;
     using Alvorio.ZTBIntelligentEvaluation;
     using Alvorio.ZTBIntelligentEvaluation.Common;
+    using Alvorio.ZTBIntelligentEvaluation.Entity;
 
     using System;
     using System.Collections.Generic;

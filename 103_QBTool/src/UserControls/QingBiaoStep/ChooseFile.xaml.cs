@@ -5,6 +5,7 @@ using Alvorio.QB.QingBiaoEntity;
 using Alvorio.QB.QingBiaoModel;
 using QBTool.Common;
 using Alvorio.ZTBIntelligentEvaluation.Common;
+using Alvorio.ZTBIntelligentEvaluation.Entity;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,0 +1,33 @@
+// Own code written for the build: the bid-check tool's bridge to its web services (103 QBMain calls it
+// for the user's balances and the server time), handing on to 009's services.
+using System;
+using System.Collections.Generic;
+using Alvorio.QB.QingBiaoEntity;
+using Alvorio.QB.QingBiaoService;
+
+namespace Alvorio.QB.QingBiaoFunction
+{
+    public class BridgeInvokeHel
+    {
+        /// <summary>
+        /// The signed-in user's balances. The service asks for them under the service name "QB" (chosen:
+        /// nothing shows the name the tool used). A failed call throws, as the caller expects.
+        /// </summary>
+        public UserMoneyEntity GetUserMoney(string userGuid)
+        {
+            Service_GetUserMoney service = new Service_GetUserMoney(new Dictionary<string, object> { { "serviceName", "QB" }, { "userGuid", userGuid } });
+            if (!service.GetTask().Result)
+                throw new Exception(service.ExceptionInfo);
+            return new UserMoneyEntity { UserMoney = service.UserMoney, QingBiaoMoney = service.QingBiaoMoney };
+        }
+
+        /// <summary>The server's time stamp; a failed call throws.</summary>
+        public string GetCurrentTimeStamp()
+        {
+            Service_GetCurrentTimeStamp service = new Service_GetCurrentTimeStamp(new Dictionary<string, object>());
+            if (!service.GetTask().Result)
+                throw new Exception(service.ExceptionInfo);
+            return service.TimeStamp;
+        }
+    }
+}
