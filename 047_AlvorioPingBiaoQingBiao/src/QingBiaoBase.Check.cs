@@ -74,12 +74,12 @@ namespace Alvorio.PingBiao.QingBiao
             return TotalPrice != 0 && Math.Abs((SumTotalPrice - TotalPrice) / TotalPrice) > QingBiaoCfg.MathCheckData;
         }
 
-        /// <summary>The column of the first row the RowFilter <paramref name="filter"/> selects; null when none.</summary>
-        protected object GetDvValue(DataView dv, string filter, string column)
+        /// <summary>The column of the first row the RowFilter <paramref name="filter"/> selects, as text; "" when none (the checks read it as text or as a number).</summary>
+        protected string GetDvValue(DataView dv, string filter, string column)
         {
-            if (dv == null || dv.Table == null) return null;
+            if (dv == null || dv.Table == null) return "";
             DataRow[] rows = dv.Table.Select(filter);
-            return rows.Length > 0 ? rows[0][column] : null;
+            return rows.Length > 0 ? Convert.ToString(rows[0][column]) : "";
         }
 
         /// <summary>The same as GetDvValue.</summary>
