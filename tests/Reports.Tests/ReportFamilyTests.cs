@@ -1,0 +1,135 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Text;
+using System.Xml;
+using Alvorio.ZTB.Core;
+using UglyToad.PdfPig;
+using Xunit;
+
+namespace Reports.Tests
+{
+    /// <summary>
+    /// One PDF per report family (cover, summary, progress report), each written by a 104 writer
+    /// from a made bid XML as the ElvaLio drivers drive them, and read back with PdfPig.
+    /// </summary>
+    [Collection("iTextSharp")]
+    public class ReportFamilyTests
+    {
+        /// <summary>Writes the PDF with <paramref name="write"/> (a section writer fills cache.chap, which the driver then adds) and gives the text of each page.</summary>
+        private static string[] WritePdf(string bidXml, Action<PDFGenerate, ElvaLio.GlobalCache> write)
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "reports-tests-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            string xmlPath = Path.Combine(dir, "bid.xml");
+            string pdfPath = Path.Combine(dir, "out.pdf");
+            File.WriteAllText(xmlPath, bidXml, Encoding.UTF8);
+            ElvaLio.GlobalCache cache = new ElvaLio.GlobalCache();
+            cache.strXMMC = "Project X";
+            cache.strDwgcMC = "Unit A";
+            cache.strDXGCMC = "Works 1";
+            PDFGenerate pdf = new PDFGenerate();
+            FileStream fs;
+            pdf.NewDocumentFor416(pdfPath, out fs);
+            try
+            {
+                pdf.OpenPdf();
+                cache.InitXML(xmlPath);
+                cache.chap = pdf.CreateChapter("T");
+                write(pdf, cache);
+            }
+            catch
+            {
+                fs.Close();
+                throw;
+            }
+            pdf.ClosePdf();
+            fs.Close();
+            using (PdfDocument doc = PdfDocument.Open(pdfPath))
+            {
+                string[] pages = doc.GetPages().Select(p => p.Text.Replace(" ", "")).ToArray();
+                Directory.Delete(dir, true);
+                return pages;
+            }
+        }
+
+        /// <summary>
+        /// The budget cover (Reports.Covers.BDCover_New) prints the approved total and, under 大写,
+        /// the same amount in capital numerals (PDFCommon.MoneyChange): 角/分 kept, 整 for whole
+        /// yuan, 零 for skipped places, 负 for a negative total.
+        /// </summary>
+        [Theory]
+        [InlineData("1234.5", "壹仟贰佰叁拾肆元伍角")]
+        [InlineData("10001", "壹万零壹元整")]
+        [InlineData("1.05", "壹元零伍分")]
+        [InlineData("-5", "负伍元整")]
+        public void CoverPrintsTheTotalInCapitalNumerals(string total, string capital)
+        {
+            string xml = "<DataSet 标段名称=\"Lot7\" 项目编号=\"P-0042\" 项目经理=\"Wang\">" +
+                         "<Data><E_dwgc><E36 总金额=\"" + total + "\" /></E_dwgc></Data></DataSet>";
+            string[] pages = WritePdf(xml, (pdf, cache) => global::Reports.Covers.BDCover_New.WriteCover(pdf, cache));
+            string text = string.Join("\n", pages);
+            Assert.Contains(capital, text);
+            Assert.Contains("P-0042", text);
+            Assert.Contains("Lot7", text);
+        }
+
+        /// <summary>
+        /// The cost summary (TB.tJSCS1_New, 工程造价汇总表) over enough rows to span pages: each page
+        /// carries its number and the page count (TableEvent1), amounts print with two decimals,
+        /// and the total adds the processed-material amounts (JGCLFJE) of every row.
+        /// </summary>
+        [Fact]
+        public void SummaryNumbersEveryPageAndTotalsTheRows()
+        {
+            StringBuilder rows = new StringBuilder();
+            for (int i = 1; i <= 90; i++)
+            {
+                rows.Append("<Item CBGCFL12=\"" + i + "\" AA1=\"row" + i + "\" ZHJ=\"10\" CLF=\"2.5\" JGCLFJE=\"1.25\" />");
+            }
+            string xml = "<JSQD1><Content1Item><Content2Item AA1=\"Group\">" + rows + "</Content2Item></Content1Item></JSQD1>";
+            string[] pages = WritePdf(xml, (pdf, cache) =>
+            {
+                TB.tJSCS1_New.WriteJscs1(pdf, cache);
+                pdf.AddInChapter(cache.chap, true);
+            });
+            int n = pages.Length;
+            Assert.True(n >= 2);
+            Assert.Contains("页码：1/" + n, pages[0]);
+            Assert.Contains("页码：" + n + "/" + n, pages[n - 1]);
+            string text = string.Join("\n", pages);
+            Assert.Contains("row90", text);
+            Assert.Contains("2.50", text);
+            Assert.Contains("合计112.50", text);
+        }
+
+        /// <summary>
+        /// The cost summary of the progress report (App.Pdf.Sections.ProgressPaymentReport): one row
+        /// per listed category, the investment in range written out in capital numerals, a blank
+        /// amount read as 0, and the revised-estimate wording for an ordinary file type.
+        /// </summary>
+        [Fact]
+        public void ProgressReportStatesTheInvestmentInCapitalNumerals()
+        {
+            string xml = "<Root>" +
+                         "<第一层 分类=\"计范围内投资\" 费用名称=\"Building\" 计算金额=\"120.5\" 备注=\"note\" />" +
+                         "<第一层 分类=\"计费范围内投资\" 费用名称=\"In range\" 计算金额=\"300\" />" +
+                         "<第一层 分类=\"其中安全生产费\" 费用名称=\"Safety\" 计算金额=\"\" />" +
+                         "</Root>";
+            string[] pages = WritePdf(xml, (pdf, cache) =>
+            {
+                cache.TbrDFSS = "12万3亿4千";   // the tenderer's split figures, as the driver sets them
+                App.Pdf.Sections.ProgressPaymentReport.WriteReport(pdf, cache, "ordinary");
+                pdf.AddInChapter(cache.chap, true);
+            });
+            string text = string.Join("\n", pages);
+            Assert.Contains("工程费用汇总表", text);
+            Assert.Contains("Building", text);
+            Assert.Contains("120.50", text);
+            Assert.Contains("叁佰元整万元", text);
+            Assert.Contains("其中安全生产费0.00", text);
+            Assert.Contains("经修正概算核对", text);
+            Assert.Contains("万元12万元万万元3万元亿万元4万元千", text);
+        }
+    }
+}
