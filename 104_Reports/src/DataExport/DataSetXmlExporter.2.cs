@@ -15,7 +15,7 @@ namespace DataExport
         /// failure is swallowed, so callers may find only the tables filled before the error.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void LoadWorkbook(string kind, string filePath)
+        private void LoadWorkbook1(string kind, string filePath)
         {
             // Stale tables from an earlier workbook are dropped first, so Fill never appends rows
             // to a table left by another load.
@@ -148,7 +148,7 @@ namespace DataExport
         /// column.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void AppendItemNodes(string kind, XmlNode parent, XmlDocument document)
+        private void AppendLeadingItems(string kind, XmlNode parent, XmlDocument document)
         {
             XmlNode listNode = document.CreateElement(StringLookup.GetString(12434));
             DataTable table = dataSet.Tables[StringLookup.GetString(19770)];

@@ -159,8 +159,8 @@ namespace DataExport
                     {
                         // Both calls use the same key column from this row; filtered rows are
                         // appended before price rows, which sets their order inside the cell.
-                        AppendFilteredRows(this.dataSet.Tables[StringLookup.FOgKiVi1Ef(19846)].Rows[j][StringLookup.FOgKiVi1Ef(21522)].ToString(), r, document);
-                        AppendPriceRows(this.dataSet.Tables[StringLookup.FOgKiVi1Ef(19846)].Rows[j][StringLookup.FOgKiVi1Ef(21522)].ToString(), r, document);
+                        AppendFilteredRows1(this.dataSet.Tables[StringLookup.FOgKiVi1Ef(19846)].Rows[j][StringLookup.FOgKiVi1Ef(21522)].ToString(), r, document);
+                        AppendPriceRows1(this.dataSet.Tables[StringLookup.FOgKiVi1Ef(19846)].Rows[j][StringLookup.FOgKiVi1Ef(21522)].ToString(), r, document);
                     }
                     // The cell is attached after its nested rows are added, under the current
                     // group or under the container if no group row has come yet.

@@ -30,8 +30,8 @@ namespace DataExport
 				{
 					XmlNode xmlNode5 = document.CreateElement(Resources.StringLookup.GetString(18918));
 					XmlElement xmlElement = (XmlElement)xmlNode5;
-					xmlElement.SetAttribute(Resources.StringLookup.GetString(16598), this.CleanOrDefault(dataSet.Tables[Resources.StringLookup.GetString(19924)].Rows[i2][Resources.StringLookup.GetString(16598)].ToString(), this.emptyText));
-					xmlElement.SetAttribute(Resources.StringLookup.GetString(7692), this.CleanOrDefault(dataSet.Tables[Resources.StringLookup.GetString(19924)].Rows[i2][Resources.StringLookup.GetString(7692)].ToString(), this.emptyText));
+					xmlElement.SetAttribute(Resources.StringLookup.GetString(16598), this.CleanOrDefault(dataSet.Tables[Resources.StringLookup.GetString(19924)].Rows[i2][Resources.StringLookup.GetString(16598)].ToString(), emptyText));
+					xmlElement.SetAttribute(Resources.StringLookup.GetString(7692), this.CleanOrDefault(dataSet.Tables[Resources.StringLookup.GetString(19924)].Rows[i2][Resources.StringLookup.GetString(7692)].ToString(), emptyText));
 					// The fallback is used when the optional column is empty; a null cell also
 					// gives an empty string through ToString, so both cases end up the same.
 					string text = Resources.StringLookup.GetString(6188);
@@ -50,9 +50,9 @@ namespace DataExport
 				{
 					XmlNode xmlNode6 = document.CreateElement(Resources.StringLookup.GetString(21558));
 					XmlElement xmlElement = (XmlElement)xmlNode6;
-					xmlElement.SetAttribute(Resources.StringLookup.GetString(16598), this.CleanOrDefault(dataSet.Tables[Resources.StringLookup.GetString(19924)].Rows[i2][Resources.StringLookup.GetString(16598)].ToString(), this.emptyText));
-					xmlElement.SetAttribute(Resources.StringLookup.GetString(7692), this.CleanOrDefault(dataSet.Tables[Resources.StringLookup.GetString(19924)].Rows[i2][Resources.StringLookup.GetString(7692)].ToString(), this.emptyText));
-					xmlElement.SetAttribute(Resources.StringLookup.GetString(21416), this.CleanOrDefault(dataSet.Tables[Resources.StringLookup.GetString(19924)].Rows[i2][Resources.StringLookup.GetString(21416)].ToString(), this.emptyText));
+					xmlElement.SetAttribute(Resources.StringLookup.GetString(16598), this.CleanOrDefault(dataSet.Tables[Resources.StringLookup.GetString(19924)].Rows[i2][Resources.StringLookup.GetString(16598)].ToString(), emptyText));
+					xmlElement.SetAttribute(Resources.StringLookup.GetString(7692), this.CleanOrDefault(dataSet.Tables[Resources.StringLookup.GetString(19924)].Rows[i2][Resources.StringLookup.GetString(7692)].ToString(), emptyText));
+					xmlElement.SetAttribute(Resources.StringLookup.GetString(21416), this.CleanOrDefault(dataSet.Tables[Resources.StringLookup.GetString(19924)].Rows[i2][Resources.StringLookup.GetString(21416)].ToString(), emptyText));
 					string text2 = Resources.StringLookup.GetString(6188);
 					if (!string.IsNullOrEmpty(dataSet.Tables[Resources.StringLookup.GetString(19924)].Rows[i2][Resources.StringLookup.GetString(18732)].ToString()))
 					{
@@ -101,10 +101,10 @@ namespace DataExport
 					string text3 = dataSet.Tables[Resources.StringLookup.GetString(20004)].Rows[i2][Resources.StringLookup.GetString(16598)].ToString();
 					if (string.IsNullOrEmpty(text3))
 					{
-						text3 = this.emptyText;
+						text3 = emptyText;
 					}
 					xmlElement.SetAttribute(Resources.StringLookup.GetString(16598), text3);
-					xmlElement.SetAttribute(Resources.StringLookup.GetString(7692), this.CleanOrDefault(dataSet.Tables[Resources.StringLookup.GetString(20004)].Rows[i2][Resources.StringLookup.GetString(7692)].ToString(), this.emptyText));
+					xmlElement.SetAttribute(Resources.StringLookup.GetString(7692), this.CleanOrDefault(dataSet.Tables[Resources.StringLookup.GetString(20004)].Rows[i2][Resources.StringLookup.GetString(7692)].ToString(), emptyText));
 					// Each optional heading attribute starts from the default and is overwritten
 					// only by a non-empty cell.
 					string text = Resources.StringLookup.GetString(6188);
@@ -128,21 +128,21 @@ namespace DataExport
 				{
 					XmlNode xmlNode9 = document.CreateElement(Resources.StringLookup.GetString(21618));
 					XmlElement xmlElement = (XmlElement)xmlNode9;
-					xmlElement.SetAttribute(Resources.StringLookup.GetString(16598), this.CleanOrDefault(dataSet.Tables[Resources.StringLookup.GetString(20004)].Rows[i2][Resources.StringLookup.GetString(16598)].ToString(), this.emptyText));
-					xmlElement.SetAttribute(Resources.StringLookup.GetString(7692), this.CleanOrDefault(dataSet.Tables[Resources.StringLookup.GetString(20004)].Rows[i2][Resources.StringLookup.GetString(7692)].ToString(), this.emptyText));
+					xmlElement.SetAttribute(Resources.StringLookup.GetString(16598), this.CleanOrDefault(dataSet.Tables[Resources.StringLookup.GetString(20004)].Rows[i2][Resources.StringLookup.GetString(16598)].ToString(), emptyText));
+					xmlElement.SetAttribute(Resources.StringLookup.GetString(7692), this.CleanOrDefault(dataSet.Tables[Resources.StringLookup.GetString(20004)].Rows[i2][Resources.StringLookup.GetString(7692)].ToString(), emptyText));
 					// These three columns use the same direct empty-to-default check and skip
 					// CleanOrDefault. Each value is still substituted with the empty text when its
 					// cell is empty.
 					string text4 = dataSet.Tables[Resources.StringLookup.GetString(20004)].Rows[i2][Resources.StringLookup.GetString(17358)].ToString();
 					if (string.IsNullOrEmpty(text4))
 					{
-						text4 = this.emptyText;
+						text4 = emptyText;
 					}
 					xmlElement.SetAttribute(Resources.StringLookup.GetString(17358), text4);
 					text4 = dataSet.Tables[Resources.StringLookup.GetString(20004)].Rows[i2][Resources.StringLookup.GetString(21464)].ToString();
 					if (string.IsNullOrEmpty(text4))
 					{
-						text4 = this.emptyText;
+						text4 = emptyText;
 					}
 					// This attribute name differs from the column it is read from, so renaming
 					// either side needs both lookups kept in step.
@@ -150,11 +150,11 @@ namespace DataExport
 					text4 = dataSet.Tables[Resources.StringLookup.GetString(20004)].Rows[i2][Resources.StringLookup.GetString(21488)].ToString();
 					if (string.IsNullOrEmpty(text4))
 					{
-						text4 = this.emptyText;
+						text4 = emptyText;
 					}
 					xmlElement.SetAttribute(Resources.StringLookup.GetString(21488), text4);
-					xmlElement.SetAttribute(Resources.StringLookup.GetString(16018), this.CleanOrDefault(dataSet.Tables[Resources.StringLookup.GetString(20004)].Rows[i2][Resources.StringLookup.GetString(16018)].ToString(), this.emptyText));
-					xmlElement.SetAttribute(Resources.StringLookup.GetString(16026), this.CleanOrDefault(dataSet.Tables[Resources.StringLookup.GetString(20004)].Rows[i2][Resources.StringLookup.GetString(16026)].ToString(), this.emptyText));
+					xmlElement.SetAttribute(Resources.StringLookup.GetString(16018), this.CleanOrDefault(dataSet.Tables[Resources.StringLookup.GetString(20004)].Rows[i2][Resources.StringLookup.GetString(16018)].ToString(), emptyText));
+					xmlElement.SetAttribute(Resources.StringLookup.GetString(16026), this.CleanOrDefault(dataSet.Tables[Resources.StringLookup.GetString(20004)].Rows[i2][Resources.StringLookup.GetString(16026)].ToString(), emptyText));
 					// In this mode each pricing column is copied as it stands, and an empty cell
 					// falls back to the default string. In any other mode every one of these
 					// attributes is written with that default, so the attribute set stays the same

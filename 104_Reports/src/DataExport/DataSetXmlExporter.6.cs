@@ -38,7 +38,7 @@ listNode.AppendChild(itemNode);
 parentNode.AppendChild(listNode);
 }
 [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-private void AppendSecondTableRows(string key, System.Xml.XmlNode parentNode, System.Xml.XmlDocument document)
+private void AppendClosingItems(string key, System.Xml.XmlNode parentNode, System.Xml.XmlDocument document)
 {
 XmlNode listNode = document.CreateElement(Resources.StringLookup.FOgKiVi1Ef(21978));
 XmlNode itemNode = document.CreateElement(Resources.StringLookup.FOgKiVi1Ef(14386));
@@ -109,7 +109,7 @@ if (connection.State == ConnectionState.Open) connection.Close();
 }
 }
 [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-private void AppendFilteredRows(string filterValue, System.Xml.XmlNode parentNode, System.Xml.XmlDocument document)
+private void AppendFilteredRows1(string filterValue, System.Xml.XmlNode parentNode, System.Xml.XmlDocument document)
 {
 XmlNode listNode = document.CreateElement(Resources.StringLookup.FOgKiVi1Ef(20874));
 XmlNode itemNode = document.CreateElement(Resources.StringLookup.FOgKiVi1Ef(22118));

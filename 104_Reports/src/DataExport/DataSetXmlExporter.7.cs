@@ -11,7 +11,7 @@ namespace DataExport
         /// group element is appended even when no rows match, so an empty section still appears.
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private void AppendPriceRows(string projectId, XmlNode parentNode, XmlDocument document)
+        private void AppendPriceRows1(string projectId, XmlNode parentNode, XmlDocument document)
         {
             XmlNode groupNode = document.CreateElement("Executor");
             XmlNode itemNode = document.CreateElement("Item");
@@ -48,7 +48,7 @@ namespace DataExport
             parentNode.AppendChild(groupNode);
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private void AppendDeliveryRows(string projectId, XmlNode parentNode, XmlDocument document)
+        private void AppendDetailRows(string projectId, XmlNode parentNode, XmlDocument document)
         {
             XmlNode groupNode = document.CreateElement("Delivery");
             XmlNode itemNode = document.CreateElement("Item");

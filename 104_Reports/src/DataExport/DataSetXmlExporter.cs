@@ -10,7 +10,6 @@ namespace DataExport
     internal partial class DataSetXmlExporter
     {
         private static string emptyText = "";
-        private System.Data.DataSet dataSet;
         private ReportWriterDialog.TELLANOCreate creator;
         public DataSetXmlExporter(ReportWriterDialog.TELLANOCreate owner)
         {
@@ -31,7 +30,7 @@ namespace DataExport
             // attachment.
             if (mainIndex == -1)
             {
-                LoadWorkbook(mode, files[0] );
+                LoadWorkbook1(mode, files[0] );
                 element.SetAttribute("Source", emptyText);
                 element.SetAttribute("kzzt", CleanOrDefault(FindValue(dataSet.Tables["gaJb"], "Title"), emptyText));
                 element.SetAttribute("author", emptyText);
@@ -102,7 +101,7 @@ namespace DataExport
                 if (index == mainIndex) { }
                 else
                 {
-                    LoadWorkbook(mode, files[ index] );
+                    LoadWorkbook1(mode, files[ index] );
                     // Keeps only the text after the last backslash. A path with no backslash is
                     // used whole.
                     fileName = files[ index].Split('\\')[( files[ index].Split('\\')).Length - 1];
