@@ -1,10 +1,22 @@
 using iTextSharp.text;
+using iTextSharp.text.pdf;
 
 namespace Alvorio.ZTB.Core
 {
     // Members of PDFGenerate that the remaining 104 section writers call.
     public partial class PDFGenerate
     {
+        /// <summary>Cell alignments (the Element.ALIGN_* values).</summary>
+        public const int ALIGN_LEFT = Element.ALIGN_LEFT;
+        public const int ALIGN_CENTER = Element.ALIGN_CENTER;
+        public const int ALIGN_RIGHT = Element.ALIGN_RIGHT;
+
+        /// <summary>A one-cell entry with the given alignment (see AddToCell2(text, hAlign, style, rowspan, colspan)).</summary>
+        public PdfPCell AddToCell2(string text, int hAlign, string style)
+        {
+            return AddToCell2(text, hAlign, style, 1, 1);
+        }
+
         /// <summary>The page-number text the table page events print: {0} the page, {1} the pages.</summary>
         public static string PageInfoCurPageFormat = "第{0}页 共{1}页";
 

@@ -11,7 +11,7 @@ namespace BD
     /// <summary>
     /// 单位工程清单(15分部)
     /// </summary>
-    public class DwgcSectionWriter
+    public partial class DwgcSectionWriter
     {
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private static PdfPTable CreateTable(Alvorio.ZTB.Core.PDFGenerate o)

@@ -11,7 +11,7 @@ namespace BD
 	/// Writes the single-item project cost summary section; rows come from the cached XML document,
 	/// not from a live query.
 	/// </summary>
-	public class DwgcSectionWriter
+	public partial class DwgcSectionWriter
 	{
 		#region 附件直接写入对象
 		

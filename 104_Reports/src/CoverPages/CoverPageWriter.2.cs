@@ -16,7 +16,7 @@ namespace CoverPages
     /// Draws the cover page straight onto the PDF content stream at fixed coordinates, so every
     /// label and value is placed by absolute x/y rather than by layout flow.
     /// </summary>
-    class CoverPageWriter
+    partial class CoverPageWriter
     {
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         

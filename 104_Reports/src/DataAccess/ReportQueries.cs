@@ -127,6 +127,7 @@ namespace DataAccess
 
     public class DataTableQuery
     {
+        public static System.Xml.XmlNode dN9126DInK(GlobalCache cache, string xpath) { return cache.ReadNode(xpath); }
         public static DataTable O1o1F4pM9I(GlobalCache cache, string sql) { return ReportDb.Table(cache, sql); }
         public static DataTable ReadDataTable(GlobalCache cache, string sql) { return ReportDb.Table(cache, sql); }
         public static DataTable oRXT76F88j(GlobalCache cache, string sql) { return ReportDb.Table(cache, sql); }
@@ -207,6 +208,8 @@ namespace PdfItemReports { internal class ReportDataAccess : DataAccess.ReportDa
 namespace PdfReportGeneration { internal class DataQueries : DataAccess.DataQueries { } }
 namespace PdfReports { internal class DataQueries : DataAccess.DataQueries { } }
 namespace PdfCoverPages { internal class DataQueries : DataAccess.DataQueries { } }
+namespace PdfDetailReports { internal class DataQueries : DataAccess.DataQueries { } }
+namespace PdfReports { internal class ReportDataAccess : DataAccess.ReportDataAccess { } }
 namespace PdfReportSections { internal class DataQueryService : DataAccess.DataQueryService { } }
 namespace PdfReports5 { internal class DataQueryService : DataAccess.DataQueryService { } }
 

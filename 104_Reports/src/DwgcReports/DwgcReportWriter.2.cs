@@ -8,7 +8,7 @@ namespace DwgcReports
     using ElvaLio;
     using System.Xml;
 
-    public class DwgcReportWriter
+    public partial class DwgcReportWriter
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
         private static PdfPTable GenerateDwgcHeader(PDFGenerate pdfGenerate)

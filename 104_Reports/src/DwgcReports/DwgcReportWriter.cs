@@ -15,7 +15,7 @@ namespace DwgcReports
     /// its rows from globalCache.doc_temp; both writers share the same header table, fonts and
     /// section layout and differ in the sub-rows and the closing total row.
     /// </summary>
-    public class DwgcReportWriter
+    public partial class DwgcReportWriter
     {
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private static PdfPTable CreateHeaderTable(Alvorio.ZTB.Core.PDFGenerate o) { float[] widths = new float[] { 1, 5, 2f, 2f }; PdfPTable table = o.CreatePDFTable(4, widths); table.HeaderRows = 1; o.SetFont(Resources.StringTable.GetString(320), 9, 1); o.AddToCell2(Resources.StringTable.GetString(328)); o.AddToCell2(Resources.StringTable.GetString(130768)); o.AddToCell2(Resources.StringTable.GetString(610)); o.AddToCell2(Resources.StringTable.GetString(136224)); return table; }
@@ -111,75 +111,6 @@ namespace DwgcReports
                     column3Total = Convert.ToDecimal(element.GetAttribute(Resources.StringTable.GetString(5982)) == "" ? Resources.StringTable.GetString(688) : element.GetAttribute(Resources.StringTable.GetString(5982))); column4Total = Convert.ToDecimal(element.GetAttribute(Resources.StringTable.GetString(128206)) == "" ? Resources.StringTable.GetString(688) : element.GetAttribute(Resources.StringTable.GetString(128206)));
                 }
             } pdfGenerate.AddToCell2(Resources.StringTable.GetString(136464) + summary, 1, 2); pdfGenerate.AddToCell2_Right(Alvorio.ZTB.Core.PDFGenerate.ConvertJE(Math.Round(column3Total, 2, MidpointRounding.AwayFromZero).ToString()), 1, 1); pdfGenerate.AddToCell2_Right(Alvorio.ZTB.Core.PDFGenerate.ConvertJE(Math.Round(column4Total, 2, MidpointRounding.AwayFromZero).ToString()), 1, 1); pdfGenerate.AddInSection(table, section); pdfGenerate.NewSectionPage(section);
-        }
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public static void WriteDWGC(Alvorio.ZTB.Core.PDFGenerate pdfGenerate, ElvaLio.GlobalCache globalCache)
-        {
-            Section section = pdfGenerate.CreateSection(Resources.StringTable.GetString(178146), 1, globalCache.chap);
-            pdfGenerate.SetFont(Resources.StringTable.GetString(320), 18, 1);
-            pdfGenerate.AddInSection(pdfGenerate.CreateParagraph(1, Resources.StringTable.GetString(178146)), section); pdfGenerate.SetFont(Resources.StringTable.GetString(320), 9);
-            Phrase phrase = pdfGenerate.CreatePhrase(Resources.StringTable.GetString(516));
-            Chunk chunk = pdfGenerate.CreateChunk(globalCache.strDwgcMC + Resources.StringTable.GetString(84) + globalCache.strDwgcBH + Resources.StringTable.GetString(90));
-            pdfGenerate.AddInSection(pdfGenerate.AddChunk(phrase, chunk), section); PdfPTable table = CreateHeaderTable(pdfGenerate);
-            // As in WriteDWGCNew, index counts only the items that produce a row. Items with no
-            // matching type are skipped, and the total-type item only sets the two totals.
-            pdfGenerate.SetFont(Resources.StringTable.GetString(320), 9); decimal column3Total = 0; decimal column4Total = 0; int index = 1; int subIndex = 1; XmlNodeList nodes = globalCache.doc_temp.SelectNodes(Resources.StringTable.GetString(136282)); foreach (XmlNode node in nodes)
-            {
-                subIndex = 1; XmlElement element = (XmlElement)node; if (element.GetAttribute(Resources.StringTable.GetString(5384)) == Resources.StringTable.GetString(1142))
-                {
-                    pdfGenerate.AddToCell2(index.ToString()); pdfGenerate.AddToCell2_Left(element.GetAttribute(Resources.StringTable.GetString(1068)), 1, 1); pdfGenerate.AddToCell2_Right(Alvorio.ZTB.Core.PDFGenerate.ConvertJE(element.GetAttribute(Resources.StringTable.GetString(5982))), 1, 1); pdfGenerate.AddToCell2_Right(Alvorio.ZTB.Core.PDFGenerate.ConvertJE(element.GetAttribute(Resources.StringTable.GetString(128206))), 1, 1); XmlNodeList childNodes = globalCache.doc_temp.SelectNodes(Resources.StringTable.GetString(136322)); foreach (XmlNode childNode in childNodes)
-                    {
-                        XmlElement child = (XmlElement)childNode; pdfGenerate.AddToCell2(index.ToString() + Resources.StringTable.GetString(9282) + (subIndex++).ToString()); pdfGenerate.AddToCell2_Left(Resources.StringTable.GetString(15526) + child.GetAttribute(Resources.StringTable.GetString(1068)), 1, 1); pdfGenerate.AddToCell2_Right(Alvorio.ZTB.Core.PDFGenerate.ConvertJE(child.GetAttribute(Resources.StringTable.GetString(5982))), 1, 1); pdfGenerate.AddToCell2_Right(Alvorio.ZTB.Core.PDFGenerate.ConvertJE(child.GetAttribute(Resources.StringTable.GetString(128206))), 1, 1);
-                    } index++;
-                }
-                else if (element.GetAttribute(Resources.StringTable.GetString(5384)) == Resources.StringTable.GetString(4310))
-                {
-                    pdfGenerate.AddToCell2(index.ToString()); pdfGenerate.AddToCell2_Left(element.GetAttribute(Resources.StringTable.GetString(1068)), 1, 1); pdfGenerate.AddToCell2_Right(Alvorio.ZTB.Core.PDFGenerate.ConvertJE(element.GetAttribute(Resources.StringTable.GetString(5982))), 1, 1); pdfGenerate.AddToCell2_Right(Alvorio.ZTB.Core.PDFGenerate.ConvertJE(element.GetAttribute(Resources.StringTable.GetString(128206))), 1, 1); XmlNodeList childNodes = globalCache.doc_temp.SelectNodes(Resources.StringTable.GetString(136364)); foreach (XmlNode childNode in childNodes)
-                    {
-                        XmlElement child = (XmlElement)childNode; pdfGenerate.AddToCell2(index.ToString() + Resources.StringTable.GetString(9282) + (subIndex++).ToString()); pdfGenerate.AddToCell2_Left(Resources.StringTable.GetString(15526) + child.GetAttribute(Resources.StringTable.GetString(1068)), 1, 1); pdfGenerate.AddToCell2_Right(Alvorio.ZTB.Core.PDFGenerate.ConvertJE(child.GetAttribute(Resources.StringTable.GetString(5982))), 1, 1); pdfGenerate.AddToCell2_Right("", 1, 1);
-                    } index++;
-                }
-                else if (element.GetAttribute(Resources.StringTable.GetString(5384)) == Resources.StringTable.GetString(5162))
-                {
-                    pdfGenerate.AddToCell2(index.ToString()); pdfGenerate.AddToCell2_Left(element.GetAttribute(Resources.StringTable.GetString(1068)), 1, 1); pdfGenerate.AddToCell2_Right(Alvorio.ZTB.Core.PDFGenerate.ConvertJE(element.GetAttribute(Resources.StringTable.GetString(5982))), 1, 1); pdfGenerate.AddToCell2_Right(Alvorio.ZTB.Core.PDFGenerate.ConvertJE(element.GetAttribute(Resources.StringTable.GetString(128206))), 1, 1); XmlNodeList childNodes = globalCache.doc_temp.SelectNodes(Resources.StringTable.GetString(5942)); foreach (XmlNode childNode in childNodes)
-                    {
-                        XmlElement child = (XmlElement)childNode; pdfGenerate.AddToCell2(index.ToString() + Resources.StringTable.GetString(9282) + (subIndex++).ToString()); pdfGenerate.AddToCell2_Left(Resources.StringTable.GetString(15526) + child.GetAttribute(Resources.StringTable.GetString(1068)), 1, 1); pdfGenerate.AddToCell2_Right(Alvorio.ZTB.Core.PDFGenerate.ConvertJE(child.GetAttribute(Resources.StringTable.GetString(5982))), 1, 1); pdfGenerate.AddToCell2("");
-                    } index++;
-                }
-                else if (element.GetAttribute(Resources.StringTable.GetString(5384)) == Resources.StringTable.GetString(5142))
-                {
-                    // The child query here differs from the one in WriteDWGCNew, and children of
-                    // other types are skipped without using up a sub-number.
-                    pdfGenerate.AddToCell2(index.ToString()); pdfGenerate.AddToCell2_Left(element.GetAttribute(Resources.StringTable.GetString(1068)), 1, 1); pdfGenerate.AddToCell2_Right(Alvorio.ZTB.Core.PDFGenerate.ConvertJE(element.GetAttribute(Resources.StringTable.GetString(5982))), 1, 1); pdfGenerate.AddToCell2_Right(Alvorio.ZTB.Core.PDFGenerate.ConvertJE(element.GetAttribute(Resources.StringTable.GetString(128206))), 1, 1); XmlNodeList childNodes = globalCache.doc_temp.SelectNodes(Resources.StringTable.GetString(5332)); foreach (XmlNode childNode in childNodes)
-                    {
-                        XmlElement child = (XmlElement)childNode; if (child.GetAttribute(Resources.StringTable.GetString(5384)) == Resources.StringTable.GetString(9260) || child.GetAttribute(Resources.StringTable.GetString(5384)) == Resources.StringTable.GetString(11628))
-                        {
-                            pdfGenerate.AddToCell2(index.ToString() + Resources.StringTable.GetString(9282) + (subIndex++).ToString()); pdfGenerate.AddToCell2_Left(Resources.StringTable.GetString(15526) + child.GetAttribute(Resources.StringTable.GetString(1068)), 1, 1); pdfGenerate.AddToCell2_Right(Alvorio.ZTB.Core.PDFGenerate.ConvertJE(child.GetAttribute(Resources.StringTable.GetString(5982))), 1, 1); pdfGenerate.AddToCell2("");
-                        }
-                    } index++;
-                }
-                else if (element.GetAttribute(Resources.StringTable.GetString(5384)) == Resources.StringTable.GetString(5192))
-                {
-                    // The first cell of this row holds the fixed type text instead of index, yet
-                    // index still moves on, so the item written after it skips a number.
-                    pdfGenerate.AddToCell2(Resources.StringTable.GetString(5192)); pdfGenerate.AddToCell2_Left(element.GetAttribute(Resources.StringTable.GetString(1068)), 1, 1); pdfGenerate.AddToCell2_Right(Alvorio.ZTB.Core.PDFGenerate.ConvertJE(element.GetAttribute(Resources.StringTable.GetString(5982))), 1, 1); pdfGenerate.AddToCell2_Right(Alvorio.ZTB.Core.PDFGenerate.ConvertJE(element.GetAttribute(Resources.StringTable.GetString(128206))), 1, 1); index++;
-                }
-                else if (element.GetAttribute(Resources.StringTable.GetString(5384)) == Resources.StringTable.GetString(37960))
-                {
-                    pdfGenerate.AddToCell2(index.ToString()); pdfGenerate.AddToCell2_Left(element.GetAttribute(Resources.StringTable.GetString(1068)), 1, 1); pdfGenerate.AddToCell2_Right(Alvorio.ZTB.Core.PDFGenerate.ConvertJE(element.GetAttribute(Resources.StringTable.GetString(5982))), 1, 1); pdfGenerate.AddToCell2_Right(Alvorio.ZTB.Core.PDFGenerate.ConvertJE(element.GetAttribute(Resources.StringTable.GetString(128206))), 1, 1); index++;
-                }
-                else if (element.GetAttribute(Resources.StringTable.GetString(5384)) == Resources.StringTable.GetString(136458))
-                {
-                    pdfGenerate.AddToCell2(index.ToString()); pdfGenerate.AddToCell2_Left(element.GetAttribute(Resources.StringTable.GetString(1068)), 1, 1); pdfGenerate.AddToCell2_Right(Alvorio.ZTB.Core.PDFGenerate.ConvertJE(element.GetAttribute(Resources.StringTable.GetString(5982))), 1, 1); pdfGenerate.AddToCell2_Right(Alvorio.ZTB.Core.PDFGenerate.ConvertJE(element.GetAttribute(Resources.StringTable.GetString(128206))), 1, 1); index++;
-                }
-                else if (element.GetAttribute(Resources.StringTable.GetString(5384)) == Resources.StringTable.GetString(11840))
-                {
-                    // An empty amount becomes the default text before conversion. The totals come
-                    // only from this item, and if several items have this type, the last one in
-                    // document order wins.
-                    column3Total = Convert.ToDecimal(element.GetAttribute(Resources.StringTable.GetString(5982)) == "" ? Resources.StringTable.GetString(688) : element.GetAttribute(Resources.StringTable.GetString(5982))); column4Total = Convert.ToDecimal(element.GetAttribute(Resources.StringTable.GetString(128206)) == "" ? Resources.StringTable.GetString(688) : element.GetAttribute(Resources.StringTable.GetString(128206)));
-                }
-            } pdfGenerate.AddToCell2(Resources.StringTable.GetString(136648), 1, 2); pdfGenerate.AddToCell2_Right(Alvorio.ZTB.Core.PDFGenerate.ConvertJE(Math.Round(column3Total, 2, MidpointRounding.AwayFromZero).ToString()), 1, 1); pdfGenerate.AddToCell2_Right(Alvorio.ZTB.Core.PDFGenerate.ConvertJE(Math.Round(column4Total, 2, MidpointRounding.AwayFromZero).ToString()), 1, 1); pdfGenerate.AddInSection(table, section); pdfGenerate.NewSectionPage(section);
         }
     }
 }

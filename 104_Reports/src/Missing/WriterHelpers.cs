@@ -217,3 +217,38 @@ namespace Alvorio.ZTB.EntityCore
         public const string STSONG = "STSong-Light";
     }
 }
+
+/// <summary>
+/// The string hash a compiled C# switch on strings computes (32-bit FNV-1a over the UTF-16 chars);
+/// the writers decompiled with such a switch call it by this name.
+/// </summary>
+internal static class StringHasher
+{
+    public static uint ComputeStringHash(string s)
+    {
+        uint hash = 2166136261u;
+        if (s != null)
+        {
+            for (int i = 0; i < s.Length; i++) hash = (s[i] ^ hash) * 16777619u;
+        }
+        return hash;
+    }
+}
+
+namespace PdfReports2
+{
+    /// <summary>The report font of these writers (字体: the default Song face).</summary>
+    internal static class XYCommon
+    {
+        public static string ZTFONT() { return PDFGenerate.DefaultFont; }
+    }
+}
+
+namespace PdfReports
+{
+    /// <summary>The font these writers name: 华文细黑 (its file, STXIHEI.TTF, as PDFGenerate.GetBaseFont maps it).</summary>
+    internal static class BaseFun
+    {
+        public const string FontFile_XiHei = "华文细黑";
+    }
+}

@@ -11,7 +11,7 @@ namespace PdfDetailReports
   /// Builds the detailed item section: a twelve-column table with one row per node selected from
   /// the working XML document.
   /// </summary>
-  internal class DetailReportBuilder
+  internal partial class DetailReportBuilder
   {
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     private static PdfPTable CreateHeaderTable(PDFGenerate pdf)

@@ -12,7 +12,7 @@ namespace PdfDetailReports
     /// <summary>
     /// Appends the technical section with a priced item table and a grand total row.
     /// </summary>
-    internal class DetailReportBuilder
+    internal partial class DetailReportBuilder
     {
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private static PdfPTable CreateDetailTable(PDFGenerate pdf)

@@ -145,40 +145,5 @@ namespace PdfReports
             return pdfPTable;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        public static void WriteCsxm1(PDFGenerate pdfGenerate, GlobalCache globalCache)
-        {
-            Section s = pdfGenerate.CreateSection(StringTable.GetString(3534), 1, globalCache.chap);
-            pdfGenerate.SetFont(StringTable.GetString(320), 18f, 1);
-            pdfGenerate.AddInSection(pdfGenerate.CreateParagraph(1, StringTable.GetString(3534)), s);
-            pdfGenerate.SetFont(StringTable.GetString(320), 9f);
-            Phrase ph = pdfGenerate.CreatePhrase(StringTable.GetString(516));
-            Chunk ck = pdfGenerate.CreateChunk(globalCache.strDwgcMC + StringTable.GetString(84) + globalCache.strDwgcBH + StringTable.GetString(90));
-            pdfGenerate.AddInSection(pdfGenerate.AddChunk(ph, ck), s);
-            PdfPTable pdfPTable = CreateHeaderTable(pdfGenerate);
-            pdfGenerate.SetFont(StringTable.GetString(320), 9f);
-            // SelectSingleNode returns null when the template lacks this node, and the loop below
-            // would then throw NullReferenceException.
-            XmlNode xmlNode = globalCache.doc_temp.SelectSingleNode(StringTable.GetString(3558));
-            // Each element fills exactly six cells, one full row, so the rows stay aligned with
-            // the six header columns.
-            foreach (XmlNode childNode in xmlNode.ChildNodes)
-            {
-                // The cast assumes every child is an element; a comment or text node in the
-                // template throws InvalidCastException.
-                XmlElement xmlElement = (XmlElement)childNode;
-                pdfGenerate.AddToCell2(xmlElement.GetAttribute(StringTable.GetString(1060)));
-                pdfGenerate.AddToCell2(xmlElement.GetAttribute(StringTable.GetString(432)));
-                pdfGenerate.AddToCell2_Left(xmlElement.GetAttribute(StringTable.GetString(1068)), 1, 1);
-                pdfGenerate.AddToCell2_Left("", 1, 1);
-                pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertFl(xmlElement.GetAttribute(StringTable.GetString(3594))), 1, 1);
-                pdfGenerate.AddToCell2_Right("", 1, 1);
-            }
-            // The closing row spans five columns with one trailing cell, again totalling six.
-            pdfGenerate.AddToCell2(StringTable.GetString(1134), 1, 5);
-            pdfGenerate.AddToCell2_Right("", 1, 1);
-            pdfGenerate.AddInSection(pdfPTable, s);
-            pdfGenerate.NewSectionPage(s);
-        }
     }
 }

@@ -8,7 +8,7 @@ using PdfWriterDialog;
 
 namespace PdfReports
 {
-	public class AmountSectionWriter
+	public partial class AmountSectionWriter
 	{
 		/// <summary>
 		/// HeaderRows = 1 repeats the first row, the five column titles, on every page the table

@@ -11,7 +11,7 @@ using log4net;
 
 namespace PdfReports
 {
-	public class AmountSectionWriter
+	public partial class AmountSectionWriter
 	{
         private static PdfPTable Creat_Zlje_Table(PDFGenerate pdfGenerate)
         {

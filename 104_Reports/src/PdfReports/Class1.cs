@@ -294,7 +294,7 @@ namespace PdfReports
     }
 
 
-    public class DetailPageWriter
+    public partial class DetailPageWriter
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
         static PdfPTable CreateHeaderTable(PDFGenerate pdf)

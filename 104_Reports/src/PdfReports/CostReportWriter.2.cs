@@ -11,7 +11,7 @@ namespace PdfReports;
 /// Writes the per-item budget execution tables. All running totals live in static fields, so one
 /// report must be written at a time; concurrent calls would mix their sums.
 /// </summary>
-public class CostReportWriter
+public partial class CostReportWriter
 {
 	/// <summary>
 	/// Running sum of the rounded budget amounts of one item's sub-rows. It is reset at the start

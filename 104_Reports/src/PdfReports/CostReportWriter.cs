@@ -14,7 +14,7 @@ namespace PdfReports
     /// 评标报告 单位工程合同清单及工程量和费用计算表
     /// 废标在本文件里
     /// </summary>
-    public class CostReportWriter
+    public partial class CostReportWriter
     {
         private static decimal zlxcRate;
         private static decimal glxcRate;
@@ -387,11 +387,11 @@ namespace PdfReports
                 // The remainder is flushed after the loops.
                 if (DataRowCount % 50 == 0)
                 {
-                    foreach (iTextSharp.text.IElement e in (ArrayList)section)
+                    foreach (iTextSharp.text.IElement e in section)
                     {
                         pdfGenerate.document.Add(e);
                     }
-                    ((ArrayList)section).Clear();
+                    (section).Clear();
                     System.GC.Collect();
                 }
                 #endregion
@@ -445,12 +445,12 @@ namespace PdfReports
 
             // Flushes whatever remains after the last batch of 50. The chapter is then replaced so
             // later pages start from a fresh one.
-            foreach (iTextSharp.text.IElement e in (ArrayList)section)
+            foreach (iTextSharp.text.IElement e in section)
             {
                 pdfGenerate.document.Add(e);
 
             }
-            ((ArrayList)section).Clear();
+            (section).Clear();
             pdfGenerate.NewSectionPage(section);
             globalCache.chap = new iTextSharp.text.Chapter(1);
         }

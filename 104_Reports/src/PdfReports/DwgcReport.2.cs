@@ -8,7 +8,7 @@ using System.Runtime.CompilerServices;
 
 namespace PdfReports
 {
-    public class DwgcReport
+    public partial class DwgcReport
     {
         #region private 变量
 

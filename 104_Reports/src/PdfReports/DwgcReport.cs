@@ -13,7 +13,7 @@ namespace PdfReports
     /// <summary>
     /// 工程清单
     /// </summary>
-    public class DwgcReport
+    public partial class DwgcReport
     {
         /// <summary>
         /// 获取工程清单表格

@@ -10,7 +10,7 @@ namespace PdfReports
 	/// Writes the unit-works section as a four-column table read straight from the nodes selected
 	/// in the cached document.
 	/// </summary>
-	public class DwgcReportWriter
+	public partial class DwgcReportWriter
 	{
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		private static PdfPTable CreateHeaderTable(PDFGenerate pdf)

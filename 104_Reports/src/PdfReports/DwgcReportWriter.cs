@@ -7,7 +7,7 @@ using System.Xml;
 
 namespace PdfReports
 {
-    public class DwgcReportWriter
+    public partial class DwgcReportWriter
     {
         /// <summary>
         /// Builds the four-column item table. Column widths are in the ratio 1:5:2:2.

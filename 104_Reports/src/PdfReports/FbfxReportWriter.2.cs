@@ -10,7 +10,7 @@ namespace PdfReports
 	/// Writes the itemised works price section: one nine-column table whose rows come from up to
 	/// three XML nodes, followed by a totals row.
 	/// </summary>
-	public class FbfxReportWriter
+	public partial class FbfxReportWriter
 	{
 		/// <summary>
 		/// Static state shared by every call, so WriteFbfx must reset it before writing rows;

@@ -10,7 +10,7 @@ using Alvorio.ZTB.Core;
 
 namespace PdfReports
 {
-	public class FbfxReportWriter
+	public partial class FbfxReportWriter
 	{
 		private static PdfPTable addTable(PDFGenerate pdfGenerate, GlobalCache globalCache)
 		{
@@ -65,129 +65,6 @@ namespace PdfReports
 			return pdfPTable;
 		}
 		#region 添加费用分项表
-		public static void WriteFbfx(PDFGenerate pdfGenerate, GlobalCache globalCache)
-		{
-			//******建立章节******
-			Section fbfx = pdfGenerate.CreateSection("费  用  分  项  表", 1, globalCache.chap);
-
-			//添加表格
-			PdfPTable tableFbfx = addTable(pdfGenerate, globalCache);
-
-			//表格内容
-			pdfGenerate.SetFont("methodSet", 10);
-			XmlNode nc1 = globalCache.ReadNode_Temp("BDFBFX/SECTION_DATA/CELL_DATA_GROUP");
-			decimal d_ZXMHJ = 0;//子项合计
-			decimal d_JAGCF = 0;//建安工程费
-			decimal d_ZJJE = 0;//总计金额
-			// A child is either a group element with its own unit rows, or a single ungrouped unit
-			// row.
-			foreach (XmlNode ncc in nc1.ChildNodes)
-			{
-				XmlElement xe = (XmlElement)ncc;
-				// A group row shows only the group name in the third column. The other ten cells
-				// are blank so the row stays 11 cells wide.
-				if (ncc.LocalName == "CELL_DATA_GROUP_DXGCMC")
-				{
-					//总信息行格式
-					pdfGenerate.SetFont("methodSet", 10f, iTextSharp.text.Font.BOLD);
-					pdfGenerate.AddToCell2("");
-					pdfGenerate.AddToCell2("");
-					pdfGenerate.AddToCell2_Left(xe.GetAttribute("DXGCMC"), 1, 1);//组数据
-					pdfGenerate.AddToCell2("");
-					pdfGenerate.AddToCell2("");
-					pdfGenerate.AddToCell2("");
-					pdfGenerate.AddToCell2("");
-					pdfGenerate.AddToCell2("");
-					pdfGenerate.AddToCell2("");
-					pdfGenerate.AddToCell2("");
-					pdfGenerate.AddToCell2("");
-					//初始化收集
-					decimal d_ZXMHJ_temp = 0.00M;	//子项合计
-					decimal d_JAGCF_temp = 0.00M;	//建安工程费
-					decimal d_ZJJE_temp = 0.00M;	//总计金额
-					// Subtotals restart for each group and are added to the grand totals only once
-					// the group has been written.
-					foreach (XmlNode ncc1 in ncc.ChildNodes)
-					{
-						XmlElement xe1 = (XmlElement)ncc1;
-						//列名
-						pdfGenerate.SetFont("methodSet", 10f);
-						pdfGenerate.AddToCell2(xe1.GetAttribute("XH"));
-						pdfGenerate.AddToCell2(xe1.GetAttribute("DWGCMC"));
-						pdfGenerate.AddToCell2_Left(xe1.GetAttribute("DXGCMC"), 1, 1);
-						pdfGenerate.AddToCell2_Left(xe1.GetAttribute("DWGCLX"), 1, 1);//工程类型
-						pdfGenerate.AddToCell2(xe1.GetAttribute("FLCC"));
-						pdfGenerate.AddToCell2_Right(PDFGenerate.TrimDouble(xe1.GetAttribute("FL")), 1, 1);
-						pdfGenerate.AddToCell2_Right(xe1.GetAttribute("WLRYGZ"), 1, 1);
-						pdfGenerate.AddToCell2_Right(xe1.GetAttribute("JGXYLBX"), 1, 1);
-						pdfGenerate.AddToCell2_Right(xe1.GetAttribute("NMGGZBZJ"), 1, 1);
-						pdfGenerate.AddToCell2_Right(xe1.GetAttribute("GDZCTZ"), 1, 1);
-						pdfGenerate.AddToCell2_Right(xe1.GetAttribute("WXZY"), 1, 1);
-						//数值计算
-						d_ZXMHJ_temp += Convert.ToDecimal((xe1.GetAttribute("JGXYLBX") == "") ? "0.00" : xe1.GetAttribute("JGXYLBX"));
-						d_JAGCF_temp += Convert.ToDecimal((xe1.GetAttribute("NMGGZBZJ") == "") ? "0.00" : xe1.GetAttribute("NMGGZBZJ"));
-						d_ZJJE_temp += Convert.ToDecimal((xe1.GetAttribute("GDZCTZ") == "") ? "0.00" : xe1.GetAttribute("GDZCTZ"));
-					}
-					// The subtotal row has 2 blanks, the label, 4 blanks, 3 sums and 1 blank,
-					// which makes 11 cells. The sums sit under columns 8 to 10.
-					pdfGenerate.AddToCell2("");
-					pdfGenerate.AddToCell2("");
-					//组合计
-					pdfGenerate.AddToCell2_Left("单项工程合计", 1, 1);
-					pdfGenerate.AddToCell2("");
-					pdfGenerate.AddToCell2("");
-					pdfGenerate.AddToCell2("");
-					pdfGenerate.AddToCell2("");
-					// Math.Round on a decimal rounds half to even, so 2.345 shows as 2.34.
-					pdfGenerate.AddToCell2_Right(Math.Round(d_ZXMHJ_temp, 2).ToString(), 1, 1);
-					pdfGenerate.AddToCell2_Right(Math.Round(d_JAGCF_temp, 2).ToString(), 1, 1);
-					pdfGenerate.AddToCell2_Right(Math.Round(d_ZJJE_temp, 2).ToString(), 1, 1);
-					pdfGenerate.AddToCell2("");
-					//数值计算
-					d_ZXMHJ += d_ZXMHJ_temp;
-					d_JAGCF += d_JAGCF_temp;
-					d_ZJJE += d_ZJJE_temp;
-				}
-				else
-				{
-					pdfGenerate.SetFont("methodSet", 10f);
-					pdfGenerate.AddToCell2(xe.GetAttribute("XH"));
-					pdfGenerate.AddToCell2(xe.GetAttribute("DWGCMC"));
-					pdfGenerate.AddToCell2_Left(xe.GetAttribute("DXGCMC"), 1, 1);
-					pdfGenerate.AddToCell2_Left(xe.GetAttribute("DWGCLX"), 1, 1);//工程类型
-					pdfGenerate.AddToCell2(xe.GetAttribute("FLCC"));
-					pdfGenerate.AddToCell2_Right(PDFGenerate.TrimDouble(xe.GetAttribute("FL")), 1, 1);
-					pdfGenerate.AddToCell2_Right(xe.GetAttribute("WLRYGZ"), 1, 1);
-					pdfGenerate.AddToCell2_Right(xe.GetAttribute("JGXYLBX"), 1, 1);
-					pdfGenerate.AddToCell2_Right(xe.GetAttribute("NMGGZBZJ"), 1, 1);
-					pdfGenerate.AddToCell2_Right(xe.GetAttribute("GDZCTZ"), 1, 1);
-					pdfGenerate.AddToCell2_Right(xe.GetAttribute("WXZY"), 1, 1);
-					//数值计算
-					d_ZXMHJ += Convert.ToDecimal((xe.GetAttribute("JGXYLBX") == "") ? "0.00" : xe.GetAttribute("JGXYLBX"));
-					d_JAGCF += Convert.ToDecimal((xe.GetAttribute("NMGGZBZJ") == "") ? "0.00" : xe.GetAttribute("NMGGZBZJ"));
-					d_ZJJE += Convert.ToDecimal((xe.GetAttribute("GDZCTZ") == "") ? "0.00" : xe.GetAttribute("GDZCTZ"));
-
-				}
-			}
-			
-				// A 7-column span, 3 sums and 1 blank make 11 cells, so the totals line up under
-				// the subtotal columns.
-				pdfGenerate.AddToCell2("总计金额",1,7);//合并前7列
-				pdfGenerate.AddToCell2_Right(Math.Round(d_ZXMHJ, 2).ToString(), 1, 1);
-				pdfGenerate.AddToCell2_Right(Math.Round(d_JAGCF, 2).ToString(), 1, 1);
-				pdfGenerate.AddToCell2_Right(Math.Round(d_ZJJE, 2).ToString(), 1, 1);
-				pdfGenerate.AddToCell2("");
-				//添加一行空白行
-				pdfGenerate.AddEmptyRowToFill(1);
-
-			
-
-			// The table is put into the section only after every row has been added.
-			pdfGenerate.AddInSection(tableFbfx, fbfx);
-
-			//表格自动处理分页
-			pdfGenerate.NewSectionPage(fbfx);
-		}
 		#endregion
 	}
 }

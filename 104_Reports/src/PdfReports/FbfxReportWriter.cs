@@ -18,7 +18,7 @@ namespace PdfReports
     /// Writes the work-item section: one table holding every item row, per-group subtotal rows, the
     /// tax-item rows and their totals, then a grand total row.
     /// </summary>
-    public class FbfxReportWriter
+    public partial class FbfxReportWriter
     {
         /// <summary>
         /// 分部分项计算表

@@ -10,7 +10,7 @@ namespace PdfReports
     /// Writes the measure-items section as a six-column table in which one note cell spans every
     /// counted row.
     /// </summary>
-    public class ItemListWriter
+    public partial class ItemListWriter
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
         private static PdfPTable CreateTable(PDFGenerate pdfGenerate)

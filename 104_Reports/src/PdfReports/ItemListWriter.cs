@@ -7,25 +7,8 @@ using System.Xml;
 
 namespace PdfReports;
 
-public class ItemListWriter
+public partial class ItemListWriter
 {
-	[MethodImpl(MethodImplOptions.NoInlining)]
-	private static PdfPTable CreateTable(PDFGenerate pdfGenerate)
-	{
-		// Header cells pick up the 9 pt font set here.
-		pdfGenerate.SetFont(Resources.StringTable.qaGh0bsgZP(48), 9f);
-		float[] widths = new float[5] { 1f, 4f, 2f, 2f, 3f };
-		PdfPTable table = pdfGenerate.CreatePDFTable(5, widths);
-		// The five header cells below must match the five columns. Data and total rows also fill
-		// exactly five cells per row.
-		table.HeaderRows = 1;
-		pdfGenerate.AddToCell2(Resources.StringTable.qaGh0bsgZP(56));
-		pdfGenerate.AddToCell2(Resources.StringTable.qaGh0bsgZP(1798));
-		pdfGenerate.AddToCell2(Resources.StringTable.qaGh0bsgZP(88));
-		pdfGenerate.AddToCell2(Resources.StringTable.qaGh0bsgZP(19388));
-		pdfGenerate.AddToCell2(Resources.StringTable.qaGh0bsgZP(1512));
-		return table;
-	}
 
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	public static void WriteZlje(PDFGenerate pdfGenerate, PdfWriterDialog.GlobalCache globalCache, XmlDocument xmlDanWeiGCDoc)

@@ -14,7 +14,7 @@ using iTextSharp.text.pdf;
 
 namespace PdfReports
 {
-	internal class PdfReportBuilder
+	public partial class PdfReportBuilder
 	{
 
 
@@ -65,35 +65,6 @@ namespace PdfReports
 			return (text ?? "").Replace("'", "''");
 		}
 
-		/// 构造清单主体
-		[MethodImpl(MethodImplOptions.NoInlining)]
-		public static void WriteReport(PDFGenerate i,ElvaLio.GlobalCache o)
-		{
-			string value;
-			decimal d;
-			decimal d2;
-			string key;
-			string key2;
-			DataTable dataTable = ReportDataAccess.GetDataTable(o, StringTable.Get(158318) + EscapeSql(o.strDwgcBH) + StringTable.Get(10622));
-			Section section = i.CreateSection(StringTable.Get(35340), 1, o.chap);
-			i.SetFont(StringTable.Get(2080), 18f, 1);
-			i.AddInSection(i.CreateParagraph(1, StringTable.Get(35340)), section);
-			foreach (object obj in dataTable.Rows)
-			{
-				DataRow dataRow = (DataRow)obj;
-				key2 = Convert.ToString(dataRow[StringTable.Get(11026)]);
-				value = Convert.ToString(dataRow[StringTable.Get(9698)]);
-				key = Convert.ToString(dataRow[StringTable.Get(3710)]);
-				// Empty fields fall back to a fixed default before conversion. Non-numeric text
-				// still throws.
-				d = Convert.ToDecimal((Convert.ToString(dataRow[StringTable.Get(9706)]) == "") ? StringTable.Get(148) : dataRow[StringTable.Get(9706)]);
-				d2 = Convert.ToDecimal((Convert.ToString(dataRow[StringTable.Get(10684)]) == "") ? StringTable.Get(148) : dataRow[StringTable.Get(10684)]);
-				// The arguments are positional, so the first two strings go in as key and value,
-				// in that order.
-				WriteItemSection(i,o, key2, value, key, d, d2, section);
-			}
-			i.NewSectionPage(section);
-		}
 
 
 		/// 货物明细表构造

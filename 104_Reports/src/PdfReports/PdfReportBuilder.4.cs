@@ -8,41 +8,6 @@ namespace PdfReports
     partial class PdfReportBuilder
     {
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        static iTextSharp.text.pdf.PdfPTable CreateItemTable(PDFGenerate pdf)
-        {
-            pdf.SetFont(StringResources.StringTable.GetString(754), 9f);
-            float[] widths = new float[] { 2f, 4f, 2f, 2f, 2f, 2f, 2f, 2f, 2f, 2f, 2f, 4f };
-            // The header row must fill exactly twelve columns: four single cells, one more, a
-            // nested table spanning five, a nested table spanning one, and a last cell (4+1+5+1+1
-            // = 12). If you change any span or cell count, the data rows no longer line up.
-            iTextSharp.text.pdf.PdfPTable table = pdf.CreatePDFTable(12, widths);
-            // The first row repeats as the header on each page the table spans.
-            table.HeaderRows = 1;
-            pdf.AddToCell2(StringResources.StringTable.GetString(762));
-            pdf.AddToCell2(StringResources.StringTable.GetString(1986));
-            pdf.AddToCell2(StringResources.StringTable.GetString(1398));
-            pdf.AddToCell2(StringResources.StringTable.GetString(127838));
-            pdf.AddToCell2(StringResources.StringTable.GetString(127846), 1, 1);
-            widths = new float[] { 2f, 2f, 2f, 2f, 2f };
-            iTextSharp.text.pdf.PdfPTable table44 = pdf.CreatePDFTable(widths);
-            // This first cell spans all five columns as a group title over the five sub-headers
-            // below it.
-            table44.AddCell(pdf.CreateCell2(StringResources.StringTable.GetString(127866), 1, 5));
-            table44.AddCell(pdf.CreateCell2(StringResources.StringTable.GetString(118592)));
-            table44.AddCell(pdf.CreateCell2(StringResources.StringTable.GetString(127874)));
-            table44.AddCell(pdf.CreateCell2(StringResources.StringTable.GetString(127884)));
-            table44.AddCell(pdf.CreateCell2(StringResources.StringTable.GetString(127892)));
-            table44.AddCell(pdf.CreateCell2(StringResources.StringTable.GetString(127884)));
-            pdf.AddToCell2(table44, 1, 5);
-            widths = new float[] { 2f };
-            iTextSharp.text.pdf.PdfPTable table44_2 = pdf.CreatePDFTable(widths);
-            table44_2.AddCell(pdf.CreateCell2(StringResources.StringTable.GetString(118786), 1, 1));
-            table44_2.AddCell(pdf.CreateCell2(StringResources.StringTable.GetString(127902)));
-            pdf.AddToCell2(table44_2, 1, 1);
-            pdf.AddToCell2(StringResources.StringTable.GetString(127912));
-            return table;
-        }
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void WriteReportSection(PDFGenerate pdf, ElvaLio.GlobalCache cache)
         {
             iTextSharp.text.Section section = pdf.CreateSection(StringResources.StringTable.GetString(127926), 1, cache.chap);

@@ -8,7 +8,7 @@ using System.Runtime.CompilerServices;
 
 namespace PdfReports
 {
-	internal class PdfReportBuilder
+	public partial class PdfReportBuilder
 	{
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private static PdfPTable CreateSummaryTable(PDFGenerate o)

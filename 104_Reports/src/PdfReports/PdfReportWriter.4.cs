@@ -5,7 +5,7 @@ using Resources;
 
 namespace PdfReports
 {
-    internal class PdfReportWriter
+    public partial class PdfReportWriter
 	{
 		/// <summary>
 		/// Builds a nine-column table whose header occupies row 0; the widths are relative.

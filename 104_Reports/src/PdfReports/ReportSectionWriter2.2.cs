@@ -13,7 +13,7 @@ namespace PdfReports
     /// <summary>
     /// Static state: the three name fields survive between calls and are shared by all callers.
     /// </summary>
-    public class ReportSectionWriter2
+    public partial class ReportSectionWriter2
     {
         public static string FirstFieldValue;
         public static string SecondFieldValue;

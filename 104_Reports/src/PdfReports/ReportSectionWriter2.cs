@@ -5,7 +5,7 @@ using Alvorio.ZTB.Core;
 using ZTB.WebApi.Utility;
 namespace PdfReports
 {
-    public class ReportSectionWriter2
+    public partial class ReportSectionWriter2
     {
         /// <summary>
         /// 设置属性菜单表格

@@ -13,7 +13,7 @@ namespace PdfReports
     /// Builds the bidder summary chapter of the PDF. There is a plain variant (two extra amount
     /// columns) and a contract variant (four).
     /// </summary>
-    public class SummaryReport
+    public partial class SummaryReport
     {
         /// <summary>
         /// Builds the 5-column table and its header row. The widths 1:5:3:3:3 give the bidder name

@@ -9,7 +9,7 @@ using iTextSharp.text.pdf;
 
 namespace PdfReports
 {   
-    public class SummaryReport
+    public partial class SummaryReport
     {
         /// <summary>
         /// Builds the 13-column header row. Every body and totals row must also fill exactly 13

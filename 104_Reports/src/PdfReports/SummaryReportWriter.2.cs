@@ -11,7 +11,7 @@ namespace PdfReports
     /// Writes the measure-items page: one row per child of Data/Form31s_1 and one per grandchild,
     /// then a total row.
     /// </summary>
-    public class SummaryReportWriter
+    public partial class SummaryReportWriter
     {
         private static PdfPTable CreateTable(PDFGenerate pdfGenerate)
         {

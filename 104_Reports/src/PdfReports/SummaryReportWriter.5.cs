@@ -13,27 +13,6 @@ namespace PdfReports
    public partial class SummaryReportWriter
     {
         /// <summary>
-        /// 创建表格
-        /// </summary>
-        static PdfPTable CreateTable(PDFGenerate pdfGenerate)
-        {
-            pdfGenerate.SetFont("黑体", 9);
-            float[] widths = new float[] { 1, 4, 2, 2, 2, 2, 2, 2, 2 };
-            // Nine columns; every row below must add exactly nine cells or later rows shift.
-            PdfPTable table = pdfGenerate.CreatePDFTable(9, widths);
-            table.HeaderRows = 1;
-            pdfGenerate.AddToCell2("序号");
-            pdfGenerate.AddToCell2("名称");
-            pdfGenerate.AddToCell2("金额(元)");
-            pdfGenerate.AddToCell2("其中");
-            pdfGenerate.AddToCell2("");
-            pdfGenerate.AddToCell2("");
-            pdfGenerate.AddToCell2("");
-            pdfGenerate.AddToCell2("");
-            pdfGenerate.AddToCell2("");
-            return table;
-        }
-        /// <summary>
         /// 写技术措施项目1
         /// </summary>
         public static void WriteJdzf(PDFGenerate pdfGenerate, GlobalCache globalCache)

@@ -8,7 +8,7 @@ using System.Xml;
 
 namespace PdfReports
 {
-    public class SummaryReportWriter
+    public partial class SummaryReportWriter
     {
         private static PdfPTable createSYTAVIOTable(PDFGenerate pdfGenerate)
         {

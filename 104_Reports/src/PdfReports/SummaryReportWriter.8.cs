@@ -9,28 +9,8 @@ namespace PdfReports
     /// Builds the summary page: a seven-column table with one row per selected node and a closing
     /// total row.
     /// </summary>
-    public class SummaryReportWriter
+    public partial class SummaryReportWriter
     {
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        private static PdfPTable CreateHeaderTable(Alvorio.ZTB.Core.PDFGenerate o)
-        {
-            o.SetFont(Localization.StringTable.Get(846), 9f);
-            float[] s = new float[] { 1, 3, 3, 2, 2, 2, 2 };
-            // Cells added through the generator after this call fill this table in order, so every
-            // row must add exactly seven cells or later rows shift.
-            PdfPTable x = o.CreatePDFTable(7, s);
-            // The first row repeats at the top of each page the table spans.
-            x.HeaderRows = 1;
-            o.AddToCell2(Localization.StringTable.Get(854));
-            o.AddToCell2(Localization.StringTable.Get(8624));
-            o.AddToCell2(Localization.StringTable.Get(12278));
-            o.AddToCell2(Localization.StringTable.Get(12290));
-
-            o.AddToCell2(Localization.StringTable.Get(11674));
-            o.AddToCell2(Localization.StringTable.Get(9658));
-            o.AddToCell2(Localization.StringTable.Get(874));
-            return x;
-        }
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void WriteSummary(Alvorio.ZTB.Core.PDFGenerate pdfGenerate, ElvaLio.GlobalCache globalCache)
         {

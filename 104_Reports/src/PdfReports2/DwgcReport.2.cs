@@ -6,7 +6,7 @@ namespace PdfReports2
 	/// This class builds the comparison-table chapter of the report from the evaluation items in
 	/// globalCache.
 	/// </summary>
-	public class DwgcReport
+	public partial class DwgcReport
 	{
 		/// <summary>
 		/// 生成表格
@@ -339,16 +339,6 @@ namespace PdfReports2
 			// page.
 			pdfGenerate.NewSectionPage(MYSECTION);
 			
-		}
-		/// <summary>
-		/// This is the public entry point for the chapter. All layout and data work happens in
-		/// CreatePBX, which expects globalCache.doc_temp to be loaded and chap to be set.
-		/// </summary>
-		public static void WriteDWGC(Alvorio.ZTB.Core.PDFGenerate pdfGenerate, GlobalCache globalCache)
-		{
-            // globalCache.doc_temp must already hold the evaluation configuration when this is
-            // called.
-            CreatePBX(pdfGenerate, globalCache);
 		}
 	}
 }

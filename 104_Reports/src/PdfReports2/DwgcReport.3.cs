@@ -8,7 +8,7 @@ using System.Xml;
 
 namespace PdfReports2
 {
-  public class DwgcReport
+  public partial class DwgcReport
   {
     /// <summary>
     /// Builds the four-column header table: index, name, amount and remark. The widths give name
@@ -29,67 +29,6 @@ namespace PdfReports2
       return pdfPtable;
     }
 
-    /// <summary>
-    /// Writes the unit-project section: a title, a project-name line, then one table holding all
-    /// group and item rows.
-    /// </summary>
-    [MethodImpl(MethodImplOptions.NoInlining)]
-    public static void WriteDWGC(PDFGenerate pdfGenerate, PdfWriterDialog.GlobalCache globalCache)
-    {
-      Section section = pdfGenerate.CreateSection(ResourceStrings.StringLookup.GetString(301880), 1, globalCache.chap);
-      pdfGenerate.SetFont(ResourceStrings.StringLookup.GetString(1714), 18f, 1);
-      pdfGenerate.AddInSection((IElement) pdfGenerate.CreateParagraph(1, ResourceStrings.StringLookup.GetString(301880)), section);
-      pdfGenerate.SetFont(ResourceStrings.StringLookup.GetString(1714), 9f);
-      Phrase phrase = pdfGenerate.CreatePhrase(ResourceStrings.StringLookup.GetString(1786));
-      Chunk chunk = pdfGenerate.CreateChunk(globalCache.strDwgcMC);
-      pdfGenerate.AddInSection((IElement) pdfGenerate.AddChunk(phrase, chunk), section);
-      PdfPTable table = DwgcReport.CreateHeaderTable(pdfGenerate);
-      pdfGenerate.SetFont(ResourceStrings.StringLookup.GetString(1714), 9f);
-      XmlNodeList nodes = globalCache.doc_temp.SelectNodes(ResourceStrings.StringLookup.GetString(95586));
-      // Each group starts with a four-cell caption row: a blank cell, the group name and two blank
-      // cells. Its items are then found by an XPath built from the group's id attribute.
-      for (int groupIndex = 0; groupIndex < nodes.Count; ++groupIndex)
-      {
-        XmlNode node = nodes[groupIndex];
-        XmlElement groupElement = (XmlElement) node;
-        pdfGenerate.AddToCell2("");
-        pdfGenerate.AddToCell2(groupElement.GetAttribute(ResourceStrings.StringLookup.GetString(95656)), 0, ResourceStrings.StringLookup.GetString(96172), 1, 1);
-        pdfGenerate.AddToCell2("");
-        pdfGenerate.AddToCell2("");
-        // The id is spliced directly into the query text. An id that contains a quote would break
-        // the XPath.
-        XmlNodeList itemNodes = globalCache.doc_temp.SelectNodes(ResourceStrings.StringLookup.GetString(300330) + groupElement.GetAttribute(ResourceStrings.StringLookup.GetString(95640)) + ResourceStrings.StringLookup.GetString(100440));
-        foreach (object itemNode in itemNodes)
-        {
-          XmlElement itemElement = (XmlElement) itemNode;
-          DwgcReport.AddItemRows(pdfGenerate, itemElement);
-        }
-      }
-      nodes = globalCache.doc_temp.SelectNodes(ResourceStrings.StringLookup.GetString(217918));
-      for (int index = 0; index < nodes.Count; ++index)
-      {
-        XmlNode node = nodes[index];
-        XmlElement element = (XmlElement) node;
-        // Of the second node set, only elements whose id equals the entry at 2836 get a caption
-        // row and item rows. All others are ignored.
-        if (element.GetAttribute(ResourceStrings.StringLookup.GetString(95640)) == ResourceStrings.StringLookup.GetString(2836))
-        {
-          pdfGenerate.AddToCell2("");
-          pdfGenerate.AddToCell2_Left(ResourceStrings.StringLookup.GetString(257510), 1, 1);
-          pdfGenerate.AddToCell2("");
-          pdfGenerate.AddToCell2("");
-          foreach (XmlNode childNode in node.ChildNodes)
-          {
-            XmlElement childElement = (XmlElement) childNode;
-            DwgcReport.AddItemRows(pdfGenerate, childElement);
-          }
-        }
-      }
-      // The table is added to the section only after every row is written, so rows added after
-      // this point are not in it.
-      pdfGenerate.AddInSection((IElement) table, section);
-      pdfGenerate.NewSectionPage(section);
-    }
 
     /// <summary>
     /// Writes one table row for an item element, when its type qualifies, and then the rows of its

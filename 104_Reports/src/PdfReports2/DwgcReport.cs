@@ -9,7 +9,7 @@ using iTextSharp.text.pdf;
 
 namespace PdfReports2
 {
-    public class DwgcReport
+    public partial class DwgcReport
     {
         /// <summary>
         /// Prints the bill using each row's FieldValue as its row label. Sub-rows are numbered

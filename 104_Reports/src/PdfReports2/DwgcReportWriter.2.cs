@@ -6,7 +6,7 @@ using iTextSharp.text.pdf;
 
 namespace PdfReports2
 {
-    public class DwgcReportWriter
+    public partial class DwgcReportWriter
     {
         /// <summary>
         /// Shared across calls and sections. WriteZjhtSummaryItem assigns it from each 暂估价 item,
@@ -33,66 +33,6 @@ namespace PdfReports2
             return pdfPTable;
         }
 
-        /// <summary>
-        /// Plain layout: one bold row per clmx section followed by its fee items, then any guid "0"
-        /// items under 其他价格.
-        /// </summary>
-        public static void WriteDWGC(PDFGenerate pdfGenerate, PdfWriterDialog.GlobalCache globalCache)
-        {
-            Section section = pdfGenerate.CreateSection("工程量清单合价汇总表", 1, globalCache.chap);
-            pdfGenerate.SetFont("宋", 18f, 1);
-            pdfGenerate.AddInSection(pdfGenerate.CreateParagraph(1, "工程量清单合价汇总表"), section);
-            pdfGenerate.SetFont("宋", 9f);
-            Phrase phrase = pdfGenerate.CreatePhrase("项目名称：");
-            Chunk chunk = pdfGenerate.CreateChunk(globalCache.strDwgcMC);
-            pdfGenerate.AddInSection(pdfGenerate.AddChunk(phrase, chunk), section);
-            PdfPTable pdfPTable = CreateSummaryTable(pdfGenerate);
-            XmlNodeList xmlNodeList = globalCache.doc_temp.SelectNodes("//clmx");
-            for (int i = 0; i < xmlNodeList.Count; i++)
-            {
-                XmlNode xmlNode = xmlNodeList[i];
-                XmlElement xmlElement = (XmlElement)xmlNode;
-                pdfGenerate.SetFont("宋", 9f, 1);
-                // Blank cells fill the index, amount and remarks columns so the section name row
-                // occupies a full table row.
-                pdfGenerate.AddToCell2("");
-                pdfGenerate.AddToCell2_Left(xmlElement.GetAttribute("name"), 1, 1);
-                pdfGenerate.AddToCell2("");
-                pdfGenerate.AddToCell2("");
-                // Matches the section_list whose guid equals this clmx's guid. Only direct xmx
-                // children start the walk, and deeper levels come from recursion.
-                foreach (XmlElement xmlElement2 in globalCache.doc_temp.SelectNodes("//section_list[@guid='" + xmlElement.GetAttribute("guid") + "']/xmx"))
-                {
-                    WriteSummaryItem(pdfGenerate, xmlElement2);
-                }
-            }
-            // Every section_list is scanned. Each one whose guid is "0" adds its own 其他价格 block
-            // after all the clmx sections.
-            xmlNodeList = globalCache.doc_temp.SelectNodes("//section_list");
-            for (int j = 0; j < xmlNodeList.Count; j++)
-            {
-                XmlNode xmlNode2 = xmlNodeList[j];
-                XmlElement xmlElement3 = (XmlElement)xmlNode2;
-                if (xmlElement3.GetAttribute("guid") == "0")
-                {
-                    pdfGenerate.SetFont("宋", 9f, 1);
-                    pdfGenerate.AddToCell2("");
-                    pdfGenerate.AddToCell2_Left("其他价格", 1, 1);
-                    pdfGenerate.AddToCell2("");
-                    pdfGenerate.AddToCell2("");
-                    foreach (XmlNode xmlNode3 in xmlNode2.ChildNodes)
-                    {
-                        // The cast assumes every child node is an element. A comment or text child
-                        // would throw InvalidCastException.
-                        XmlElement xmlElement4 = (XmlElement)xmlNode3;
-                        WriteSummaryItem(pdfGenerate, xmlElement4);
-                    }
-                }
-            }
-            // The table is added only after every row has been written.
-            pdfGenerate.AddInSection(pdfPTable, section);
-            pdfGenerate.NewSectionPage(section);
-        }
 
         private static void WriteSummaryItem(PDFGenerate pDFGenerate, XmlElement item)
         {

@@ -10,7 +10,7 @@ namespace PdfReports2
 	/// Builds the six-column table and fills its one header row. The cell calls take no table
 	/// argument, so this must run before any fee rows are added.
 	/// </summary>
-	public class DwgcReportWriter
+	public partial class DwgcReportWriter
 	{
 		private static PdfPTable CreateHeaderTable(PDFGenerate pdfGenerate)
 		{

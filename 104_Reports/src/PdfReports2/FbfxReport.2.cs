@@ -10,7 +10,7 @@ namespace PdfReports2
     /// <summary>
     /// 报价清标(招标控制价,审定价)数据导出
     /// </summary>
-    public class FbfxReport
+    public partial class FbfxReport
     {
         /// <summary>
         /// The header row is a nested table spanning three columns, which with the six plain header

@@ -10,7 +10,7 @@ using Alvorio.ZTB.Core;
 
 namespace PdfReports2
 {
-	public class FbfxReport
+	public partial class FbfxReport
 	{
 		/// <summary>
 		/// Static, so the numbering is shared by every call in the process; WriteFbfx resets it to
@@ -61,53 +61,6 @@ namespace PdfReports2
 			return table;
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
-		public static void WriteFbfx(PDFGenerate pdfGenerate, PdfWriterDialog.GlobalCache globalCache)
-		{
-			//投标分析
-			Section section = pdfGenerate.CreateSection("投标分析", 1, globalCache.chap);
-			pdfGenerate.SetFont(BaseFont.STSUN, 18f, 1);
-			pdfGenerate.AddInSection(pdfGenerate.CreateParagraph(1, "投标分析"), section);
-			pdfGenerate.SetFont(BaseFont.STSUN, 9f);
-			Phrase label = pdfGenerate.CreatePhrase("工程名称：");
-			Chunk projectName = pdfGenerate.CreateChunk(globalCache.strDwgcMC);
-			pdfGenerate.AddInSection(pdfGenerate.AddChunk(label, projectName), section);
-			PdfPTable table = CreateHeaderTable(pdfGenerate);
-			pdfGenerate.SetFont(BaseFont.STSUN, 9f);
-			// Reset here so each generated document starts at 1; the measures rows below continue
-			// the same count after the itemized works rows.
-			RowIndex = 1;
-			ArrayList items = new ArrayList();
-			XmlNode listNode = globalCache.ReadNode_Temp("Root/投标分析/分部分项");
-			// Itemized works are written before measures, so measure row numbers follow on from
-			// the last work item, e.g. 12 work items make the first measure row 13.
-			WriteItems(pdfGenerate, globalCache, items, listNode);
-			listNode = globalCache.ReadNode_Temp("Root/投标分析/措施项目");
-			// Each child is cast to XmlElement, so any non-element child node under 措施项目 throws
-			// InvalidCastException.
-			foreach (XmlNode node in listNode)
-			{
-				XmlElement element = (XmlElement)node;
-				pdfGenerate.AddToCell2(RowIndex++.ToString());
-				pdfGenerate.AddToCell2(element.GetAttribute("ListCode"));
-				pdfGenerate.AddToCell2_Left(element.GetAttribute("FxXmmc"), 1, 1);
-				pdfGenerate.AddToCell2_Left(element.GetAttribute("XmXm"), 1, 1);
-				pdfGenerate.AddToCell2(element.GetAttribute("XmUnit"));
-				// An empty XmNum is read as "0"; a non-numeric value makes Convert.ToDecimal throw
-				// FormatException.
-				decimal quantity = Convert.ToDecimal(((!(element.GetAttribute("XmNum") == "")) ? element.GetAttribute("XmNum") : "0"));
-				pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(element.GetAttribute("XmNum")), 1, 1);
-				pdfGenerate.AddToCell2_Right("", 1, 1);
-				pdfGenerate.AddToCell2_Right("", 1, 1);
-				pdfGenerate.AddToCell2_Right("", 1, 1);
-			}
-			// 7 plus two single cells gives the nine columns, completing the total row.
-			pdfGenerate.AddToCell2("合计", 1, 7);
-			pdfGenerate.AddToCell2_Right("", 1, 1);
-			pdfGenerate.AddToCell2_Right("", 1, 1);
-			pdfGenerate.AddInSection(table, section);
-			pdfGenerate.NewSectionPage(section);
-		}
 
         [MethodImpl(MethodImplOptions.NoInlining)]
 		private static void WriteItems(PDFGenerate pdfGenerate, PdfWriterDialog.GlobalCache globalCache, ArrayList items, XmlNode parent)

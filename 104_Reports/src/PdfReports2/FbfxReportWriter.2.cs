@@ -10,7 +10,7 @@ namespace PdfReports2
     /// Writes the disqualification-clause section; numbering restarts for each of the two
     /// categories read from the temp data.
     /// </summary>
-    public class FbfxReportWriter
+    public partial class FbfxReportWriter
     {
         /// <summary>
         /// Shared row counter across recursive calls to AddFbfxToTable; static, so it must be reset
@@ -18,35 +18,6 @@ namespace PdfReports2
         /// </summary>
         static int index = 1;
 
-        public static void WriteFbfx(PDFGenerate pdfGenerate, GlobalCache globalCache)
-        {
-            Section fbfx_section = pdfGenerate.CreateSection("废标项", 1, globalCache.chap);
-            pdfGenerate.SetFont("黑体", 18, 1);
-            pdfGenerate.AddInSection(pdfGenerate.CreateParagraph(1, "废标项"), fbfx_section);
-            pdfGenerate.SetFont("黑体", 9f);
-            Phrase phrase = pdfGenerate.CreatePhrase("单位名称    ");
-            Chunk chunk = pdfGenerate.CreateChunk(globalCache.strDwgcMC);
-            pdfGenerate.AddInSection(pdfGenerate.AddChunk(phrase, chunk), fbfx_section);
-            // The table is created before the rows are added; cells added after this go into it,
-            // so the order of these calls decides which table receives them.
-            PdfPTable fbfx_table = fbfxTable(pdfGenerate, globalCache);
-            pdfGenerate.SetFont("黑体", 9f);
-            // Reset so the first category starts at 1.
-            index = 1;
-            XmlNode xmlNode = globalCache.ReadNode_Temp("诉讼纠纷");
-            AddFbfxToTable(pdfGenerate, xmlNode);
-            // Reset again so the second category also starts its own numbering at 1.
-            index = 1;
-            xmlNode = globalCache.ReadNode_Temp("工程质量和安全生产");
-            AddFbfxToTable(pdfGenerate, xmlNode);
-            // Closing row spanning eight columns plus two one-column cells, giving the ten columns
-            // the table was created with.
-            pdfGenerate.AddToCell2("政府采购法律法规相关规定", 1, 8);
-            pdfGenerate.AddToCell2_Right("", 1, 1);
-            pdfGenerate.AddToCell2_Right("", 1, 1);
-            pdfGenerate.AddInSection(fbfx_table, fbfx_section);
-            pdfGenerate.NewSectionPage(fbfx_section);
-        }
 
         /// <summary>
         /// Builds the header row. The table has ten columns while only nine widths are listed; the

@@ -5,7 +5,7 @@ namespace PdfReports2
     /// shared by both layouts, so only one write may run at a time. Each public Write method resets
     /// them before use.
     /// </summary>
-    public class FbfxReportWriter
+    public partial class FbfxReportWriter
     {
         private static int itemIndex = 1;
         private static int measureIndex = 1;

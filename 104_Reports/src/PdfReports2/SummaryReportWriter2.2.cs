@@ -6,7 +6,7 @@ using Alvorio.ZTB.Core;
 
 namespace PdfReports2
 {
-     public class SummaryReportWriter2
+     public partial class SummaryReportWriter2
     {
         /// <summary>
         /// Writes the older summary section. It does nothing when /model/tables/JZJ_zonghe is

@@ -11,7 +11,7 @@ using StringResources;
 
 namespace PdfReports2
 {
-    public class SummaryReportWriter2
+    public partial class SummaryReportWriter2
     {
         private static PdfPTable CreateSummaryTable(PDFGenerate pdf)
         {

@@ -12,7 +12,7 @@ namespace PdfReports2
     /// <summary>
     /// Writes the Q&amp;A section: one row per /Business/GF351 node, then a total row.
     /// </summary>
-    public class SummarySectionWriter
+    public partial class SummarySectionWriter
     {
         private static iTextSharp.text.pdf.PdfPTable getZhTBData(Alvorio.ZTB.Core.PDFGenerate p_objPDFGenerate)
         {

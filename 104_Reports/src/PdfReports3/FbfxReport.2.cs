@@ -12,7 +12,7 @@ namespace PdfReports3
 	/// <summary>
 	/// 分部分项
 	/// </summary>
-	public class FbfxReport
+	public partial class FbfxReport
 	{
 		static int rowNumber = 1;
 		static int itemCount = 0;

@@ -14,7 +14,7 @@ namespace PdfReports3
 	/// <summary>
 	/// Summary description for Fbfx.
 	/// </summary>
-	public class FbfxReport
+	public partial class FbfxReport
 	{
 		/// <summary>
 		/// Builds the bill-of-quantities table with an empty body. It has 11 columns, and every

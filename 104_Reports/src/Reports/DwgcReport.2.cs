@@ -7,7 +7,7 @@ using iTextSharp.text.pdf;
 
 namespace Reports
 {
-    public class DwgcReport
+    public partial class DwgcReport
     {
         #region 工程对账单
 

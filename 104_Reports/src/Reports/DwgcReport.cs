@@ -8,7 +8,7 @@ using PdfWriterDialog;
 
 namespace Reports
 {
-	public class DwgcReport
+	public partial class DwgcReport
 	{
 		private static readonly string FontName = Resources.StringTable.qaGh0bsgZP(48);
 

@@ -13,7 +13,7 @@ namespace Reports
 	/// be written at a time, and every call must reach the reset in WriteDxhz or the next chapter
 	/// starts from the old numbers.
 	/// </summary>
-	public class SummaryReportWriter
+	public partial class SummaryReportWriter
 	{
 		private static decimal totalFirst;
 		private static decimal totalSecond;

@@ -7,7 +7,7 @@ using Alvorio.ZTB.Core;
 using ElvaLio;
 namespace Reports
 {
-    public class SummaryReportWriter
+    public partial class SummaryReportWriter
     {
         /// <summary>
         /// Builds the six-column price table and its single repeated header row. Every data row and

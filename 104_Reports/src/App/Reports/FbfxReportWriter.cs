@@ -7,7 +7,7 @@ namespace App.Reports
     /// <summary>
     /// 清单类报表生成类
     /// </summary>
-    public class FbfxReportWriter
+    public partial class FbfxReportWriter
     {
         /// <summary>
         /// Builds the 11-column table and its header row. Every data row added later must supply

@@ -11,7 +11,7 @@ using PdfWriterDialog;
 
 namespace Reports.Pdf
 {
-	public class CsxmReportWriter
+	public partial class CsxmReportWriter
 	{
 		public static double SectionIndex = 1.0;
 		public static double SubSectionIndex = 1.0;

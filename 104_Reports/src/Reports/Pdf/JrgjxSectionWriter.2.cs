@@ -13,7 +13,7 @@ namespace Reports.Pdf
     /// <summary>
     /// 主要机械费
     /// </summary>
-    public class JrgjxSectionWriter
+    public partial class JrgjxSectionWriter
     {
         /// <summary>
         /// 主要机械费头部

@@ -11,7 +11,7 @@ namespace Reports.Pdf
 	/// <summary>
 	/// 计日工机械台班表。
 	/// </summary>
-	public class JrgjxSectionWriter
+	public partial class JrgjxSectionWriter
 	{
 		/// <summary>
 		/// 计日工机械台班表表头。

@@ -9,7 +9,7 @@ namespace Reports.Pdf
     /// <summary>
     /// 工程量清单
     /// </summary>
-    public class PdfReportWriter
+    public partial class PdfReportWriter
     {
         private static decimal total;
 

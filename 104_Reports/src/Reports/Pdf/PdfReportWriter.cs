@@ -11,7 +11,7 @@ using System.Xml;
 
 namespace Reports.Pdf
 {
-    public class PdfReportWriter
+    public partial class PdfReportWriter
     {
         private static PdfPTable CreateHeaderTable(PDFGenerate pdfGenerate)
         {
@@ -40,37 +40,6 @@ namespace Reports.Pdf
             return table20;
         }
 
-        /// <summary>
-        /// 分部分项清单汇总
-        /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        public static void WriteFbfx(PDFGenerate pdfGenerate, GlobalCache globalCache)
-        {
-            Section section_sx101 = pdfGenerate.CreateSection("分部分项工程和单价措施项目清单计价表", 1, globalCache.chap);
-            pdfGenerate.SetFont("仿宋_GB2312", 18, 1);
-            pdfGenerate.AddInSection(pdfGenerate.CreateParagraph(1, "分部分项工程和单价措施项目清单计价表"), section_sx101);
-
-            pdfGenerate.SetFont("仿宋_GB2312", 9);
-            pdfGenerate.AddInSection(pdfGenerate.CreateParagraph(0, "\r\n"), section_sx101);
-            pdfGenerate.AddInSection(pdfGenerate.CreateParagraph(0, "单项工程名称: " + globalCache.strDwgcBH), section_sx101);
-            pdfGenerate.AddInSection(pdfGenerate.CreateParagraph(0, "标段名称: " + globalCache.strDwgcMC), section_sx101);
-            pdfGenerate.AddInSection(pdfGenerate.CreateParagraph(0, "\r\n"), section_sx101);
-
-            PdfPTable table_sx101 = CreateHeaderTable(pdfGenerate);
-
-            pdfGenerate.SetFont("仿宋_GB2312", 9);
-            // If this path is absent, ndModRoot is null and the SelectNodes call in FbfxhzRows
-            // throws.
-            XmlNode ndModRoot = globalCache.doc_temp.SelectSingleNode("/DataRoot/msg/lists");
-            ArrayList a2alist = new ArrayList();
-            FbfxhzRows(pdfGenerate, globalCache, a2alist, ndModRoot);
-
-            // The table is added only after all rows are filled.
-            pdfGenerate.AddInSection(table_sx101, section_sx101);
-
-            // The section ends on its own page.
-            pdfGenerate.NewSectionPage(section_sx101);
-        }
         [MethodImpl(MethodImplOptions.NoInlining)]
         private static void FbfxhzRows(PDFGenerate pdfGenerate, GlobalCache globalCache, ArrayList list, XmlNode ndModRoot)
         {

@@ -204,7 +204,7 @@ namespace Reports.Totals {
 	/// <summary>
 	/// Writes the totals section: one row per part with its amount, then a grand total.
 	/// </summary>
-	class TotalsSectionWriter
+	partial class TotalsSectionWriter
 	{
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 

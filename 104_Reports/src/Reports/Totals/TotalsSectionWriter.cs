@@ -9,7 +9,7 @@ namespace Reports.Totals
     /// <summary>
     /// 措施项目清单表
     /// </summary>
-    internal class TotalsSectionWriter
+    internal partial class TotalsSectionWriter
     {
         #region 方法
         /// <summary>
