@@ -68,7 +68,7 @@ namespace Nancy.Hosting.Self
                 MemoryStream body = new MemoryStream();
                 ctx.Request.InputStream.CopyTo(body);
                 body.Position = 0;
-                foreach (Type t in AppDomain.CurrentDomain.GetAssemblies().SelectMany(Types))
+                foreach (Type t in AppDomain.CurrentDomain.GetAssemblies().Where(ReferencesNancy).SelectMany(Types))
                 {
                     if (t.IsAbstract || !typeof(NancyModule).IsAssignableFrom(t) || t.GetConstructor(Type.EmptyTypes) == null) continue;
                     NancyModule module = (NancyModule)Activator.CreateInstance(t);
@@ -115,6 +115,18 @@ namespace Nancy.Hosting.Self
                 catch (Exception)
                 {
                 }
+            }
+        }
+
+        private static bool ReferencesNancy(System.Reflection.Assembly a)
+        {
+            try
+            {
+                return !a.IsDynamic && a.GetReferencedAssemblies().Any(r => r.Name == "Nancy");
+            }
+            catch (Exception)
+            {
+                return false;
             }
         }
 

@@ -143,7 +143,8 @@ namespace TorveRexUI.Tests
                 signing.Show();
                 other.Show();
                 string body = "{\"callbackRequestType\":\"0\",\"document\":[{\"awaitingSignatureFileName\":\"160C2F.pdf\",\"signType\":0}]}";
-                var post = new System.Net.WebClient().UploadStringTaskAsync(TBContext.Instance.PDFBaseUrl + "CallBackRequest", body);
+                string url = TBContext.Instance.PDFBaseUrl + "CallBackRequest";
+                var post = System.Threading.Tasks.Task.Run(() => new System.Net.WebClient().UploadString(url, body));
                 for (int i = 0; i < 100 && !(post.IsCompleted && signing.IsDisposed); i++) { Application.DoEvents(); Thread.Sleep(50); }
                 Assert.True(post.IsCompleted && !post.IsFaulted, post.Exception?.ToString() + " " + post.Status);
                 Assert.True(signing.IsDisposed);
@@ -151,6 +152,81 @@ namespace TorveRexUI.Tests
                 Assert.False(other.IsDisposed);
                 other.Close();
             });
+        }
+
+        [Fact]
+        public void Tender_file_export_unpacks_a_made_tender_file_into_the_chosen_folder()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "t061e_" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            string dbFile = Path.Combine(dir, "BasicDB.db3");
+            using (var conn = new System.Data.SQLite.SQLiteConnection("Data Source=" + dbFile + ";Version=3;"))
+            {
+                conn.Open();
+                new System.Data.SQLite.SQLiteCommand("create table DQBasicInfo (SoftWare text, FileFilter text)", conn).ExecuteNonQuery();
+            }
+            var db = new BasicDB(dbFile) { SoftWareArea = "lorvenia", FileFilter = ".JS" };
+            typeof(BasicDB).GetField("m_Instance", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, db);
+            var ctx = new AreaContext { Db = db, TempUnZipPath = Path.Combine(dir, "unzip") };
+            TBContext.Instance = ctx;
+
+            // the tender package: header elements and the Base64 of a zip with PBZB.xml, EcoMain.xml and a listed document
+            string pbzb = "<XiangMuInfo XiangMuMC='项目' XiangMuBM='BM1' JianSheDW='建设局' ZhaoBiaoDL='代理' AreaName='lorvenia' ProjectType='01' UseZBTempCode='SG' UseZBTempName='施工'>"
+                + "<JingJiBiao Version='2.0'><KBInfo/></JingJiBiao><BiaoShu><ZBFileTender><ZBFile TenderLx='1' TenderName='招标正文.pdf' FileName='招标正文'/></ZBFileTender><ZBFileCAD/></BiaoShu></XiangMuInfo>";
+            var ms = new MemoryStream();
+            using (var zip = new ICSharpCode.SharpZipLib.Zip.ZipOutputStream(ms))
+            {
+                foreach (var e in new[] { Tuple.Create("PBZB.xml", pbzb), Tuple.Create("EcoMain.xml", "<JingJiBiao Version='2.0'/>"), Tuple.Create("招标正文.pdf", "%PDF-1.4 正文") })
+                {
+                    zip.PutNextEntry(new ICSharpCode.SharpZipLib.Zip.ZipEntry(e.Item1));
+                    byte[] b = System.Text.Encoding.UTF8.GetBytes(e.Item2);
+                    zip.Write(b, 0, b.Length);
+                }
+            }
+            string tender = Path.Combine(dir, "招标文件.JSZF");
+            File.WriteAllText(tender, "<?xml version='1.0' encoding='utf-8'?><ZBFileInfo><ZBFile><BiaoDuanName>一标段</BiaoDuanName></ZBFile><BiaoDuanNo>BD1</BiaoDuanNo>"
+                + "<ZBFileContent>" + Convert.ToBase64String(ms.ToArray()) + "</ZBFileContent></ZBFileInfo>");
+            // Mono's folder dialog picks folders under the home folder
+            string target = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "t061e_" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(target);
+
+            string shown = null;
+            Exception end = null;
+            RunUi(() =>
+            {
+                using (var driver = new System.Windows.Forms.Timer { Interval = 200 })
+                {
+                    driver.Tick += (s, e) =>
+                    {
+                        foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
+                        {
+                            var name = f.Controls.OfType<ComboBox>().FirstOrDefault(c => c.DropDownStyle != ComboBoxStyle.DropDownList && c.GetType() == typeof(ComboBox));
+                            var tree = f.Controls.OfType<TreeView>().FirstOrDefault();
+                            var ok = f.Controls.OfType<Button>().FirstOrDefault(b => b.Text == "Open" || b.Text == "OK");
+                            if (name != null) name.Text = tender;
+                            if (tree != null) tree.GetType().GetProperty("SelectedPath").SetValue(tree, target);
+                            if (ok != null && (name != null || tree != null)) { ok.PerformClick(); continue; }
+                            if (name == null && tree == null && f.Visible) { shown = string.Join("|", f.Controls.Cast<Control>().SelectMany(c => c.Controls.Cast<Control>().Concat(new[] { c })).Select(c => c.Text)); f.Close(); }
+                        }
+                    };
+                    driver.Start();
+                    try { new TorveRex.UI.IxriRen.ZBFileExp { TBContext = ctx }.ExpZBORDYFile("ZB"); }
+                    catch (System.ComponentModel.Win32Exception ex) { end = ex; } // no "Explorer" program here to show the folder
+                }
+            });
+
+            string section = Directory.GetDirectories(target).Single();
+            try
+            {
+            Assert.EndsWith("一标段", section);
+            Assert.Equal("%PDF-1.4 正文", File.ReadAllText(Path.Combine(section, "招标正文.pdf")));
+            // the bill goes out under the extension of its version (2.0: .jszbx), without the opening info
+            var bill = new System.Xml.XmlDocument();
+            bill.Load(Path.Combine(section, "工程量清单.jszbx"));
+            Assert.Null(bill.SelectSingleNode("//KBInfo"));
+            Assert.Contains("文件解开成功", shown);
+            }
+            finally { Directory.Delete(target, true); }
         }
 
         static void CloseForms(Action body, Action<Form> seen)

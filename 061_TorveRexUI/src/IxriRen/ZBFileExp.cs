@@ -236,7 +236,7 @@ namespace TorveRex.UI.IxriRen
         private static string CombineInside(string baseDir, string name)
         {
             // The trailing separator keeps a sibling such as "ZB2" from matching the root "ZB".
-            string root = Path.GetFullPath(baseDir).TrimEnd('\\', '/') + "\\";
+            string root = Path.GetFullPath(baseDir).TrimEnd('\\', '/') + Path.DirectorySeparatorChar;
             string full = Path.GetFullPath(Path.Combine(root, name ?? ""));
             return full.StartsWith(root, StringComparison.OrdinalIgnoreCase) ? full : null;
         }
