@@ -1,5 +1,5 @@
-// Missing own code of TorveRex.Bizlogic: BasicDB members the area forms ask of a region (061's tender
-// export and view runners, KuaiTouHelper), over the DQBasicInfo table of BasicDB.db3.
+// Missing own code of TorveRex.Bizlogic: BasicDB members the area forms ask of a region (017-035's forms,
+// 061's tender export and view runners, KuaiTouHelper), over the tables of BasicDB.db3.
 using System.Data;
 
 namespace TorveRex.Bizlogic.@global
@@ -17,6 +17,13 @@ namespace TorveRex.Bizlogic.@global
         {
             /// <summary>The Shanghai CA's vendor code: chosen, the sources give none; it differs from NorvoBex's EpCATypes codes.</summary>
             上海CA = 9001
+        }
+
+        /// <summary>The tender templates this tool accepts (table AllowFBList: FBCode, TempType ...);
+        /// empty when the configuration has no such table (every template is then accepted).</summary>
+        public DataView OpenFBList()
+        {
+            return TableExists("AllowFBList") ? QueryArgs("select * from AllowFBList", new System.Collections.Generic.Dictionary<string, object>()).DefaultView : new DataView(new DataTable());
         }
     }
 }
