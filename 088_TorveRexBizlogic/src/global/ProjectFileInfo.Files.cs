@@ -183,6 +183,12 @@ namespace TorveRex.Bizlogic.@global
             return WriteOut(dv[0]["PDFFile"] as byte[], path);
         }
 
+        /// <summary>As GetPDFFile(RealName, FileCatalog, "0", isMergeBak): the call form of 061's forms.</summary>
+        public virtual string GetPDFFile(string RealName, string FileCatalog, bool isMergeBak)
+        {
+            return GetPDFFile(RealName, FileCatalog, "0", isMergeBak);
+        }
+
         /// <summary>Drops the node's PDF and its signature/marking state.</summary>
         public virtual void DeletePDF(string RealName, string FileCatalog)
         {
