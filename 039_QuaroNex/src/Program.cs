@@ -91,7 +91,7 @@ namespace QuaroNex
                 {
                     // Runs on success and failure alike, so the client always gets a reply once a
                     // message was read.
-                    funcs.send_Msg(msgShell);
+                    if (msgShell != null) funcs.send_Msg(msgShell);
                 }
             }
         }
