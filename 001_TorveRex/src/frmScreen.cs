@@ -554,6 +554,49 @@ namespace TorveRex
 
             //字符，树结点类型名称，用于查找替换
             ReportProgress(60, "加载插件中……");
+            LoadPlugIns();
+
+            ReportProgress(70, "准备签章组件……");
+            TBContext.GenControlHtml();
+            ReportProgress(80, "准备主窗体……");
+            SetMainFormInstance();
+
+            ReportProgress(90, "检查CA相关组件……");
+            if (string.IsNullOrEmpty(TBContext.BasicDB.T_Driver_Check))
+            {
+                try
+                {
+                    ZtbCaExternalProxy cp = new ZtbCaExternalProxy();
+                    cp.CAInit(TBContext.BasicDB.Bid_CAType);
+                }
+                catch (TorveRex.Bizlogic.Common.NorvoBexException ex)
+                {
+                    ComFunction.DoDetection(ex.Message, true);
+                    return;
+                }
+            }
+            // The platform thread exists only when ThreadOperation started it. It is joined after
+            // SetMainFormInstance, so the splash screen closes only once platform information is
+            // set or that thread has ended the process.
+            if (tdOperation!=null)
+            {
+                ReportProgress(95, "平台信息获取中……");
+                tdOperation.Join();
+            }
+            ReportProgress(100, "加载完成");
+
+            // The closing path always sets OK. Every failure path above either sets Cancel or ends
+            // the process.
+            DialogResult = DialogResult.OK;
+            Close();
+        }
+
+        /// <summary>
+        /// The plug-in scan of the start-up (after the licence and driver checks): each Alvorio*.dll of the
+        /// program folder and the area folder, its [TBUI] types into TBContext.FormTypelst.
+        /// </summary>
+        private void LoadPlugIns()
+        {
             // The list is cleared first so that types from an earlier load never survive into this
             // one.
             TBContext.FormTypelst.Clear();
@@ -575,8 +618,9 @@ namespace TorveRex
                 i += Convert.ToInt32(100.0 / arr.Count);
                 // Only files whose name starts with "Alvorio" are loaded, and
                 // AlvorioXSDCheck.dll is always skipped. A DLL that throws on load or on GetTypes
-                // is logged and skipped, and the loop continues.
-                if (!item.Contains("AlvorioXSDCheck.dll") && item.Substring(item.LastIndexOf(@"\") + 1).StartsWith("Alvorio"))
+                // is logged and skipped, and the loop continues. (The name is taken with
+                // Path.GetFileName: cutting at the last backslash missed it where paths use '/'.)
+                if (!item.Contains("AlvorioXSDCheck.dll") && Path.GetFileName(item).StartsWith("Alvorio"))
                 {
 
 
@@ -624,40 +668,6 @@ namespace TorveRex
                     }
                 }
             }
-
-            ReportProgress(70, "准备签章组件……");
-            TBContext.GenControlHtml();
-            ReportProgress(80, "准备主窗体……");
-            SetMainFormInstance();
-
-            ReportProgress(90, "检查CA相关组件……");
-            if (string.IsNullOrEmpty(TBContext.BasicDB.T_Driver_Check))
-            {
-                try
-                {
-                    ZtbCaExternalProxy cp = new ZtbCaExternalProxy();
-                    cp.CAInit(TBContext.BasicDB.Bid_CAType);
-                }
-                catch (TorveRex.Bizlogic.Common.NorvoBexException ex)
-                {
-                    ComFunction.DoDetection(ex.Message, true);
-                    return;
-                }
-            }
-            // The platform thread exists only when ThreadOperation started it. It is joined after
-            // SetMainFormInstance, so the splash screen closes only once platform information is
-            // set or that thread has ended the process.
-            if (tdOperation!=null)
-            {
-                ReportProgress(95, "平台信息获取中……");
-                tdOperation.Join();
-            }
-            ReportProgress(100, "加载完成");
-
-            // The closing path always sets OK. Every failure path above either sets Cancel or ends
-            // the process.
-            DialogResult = DialogResult.OK;
-            Close();
         }
 
         private void SetMainFormInstance()

@@ -1,6 +1,9 @@
 -- The configuration database BasicDB.db3 the program reads at start (BasicDB.Instance ->
 -- InitFromDB: one row of DQBasicInfo, each column into the BasicDB setting of the same name).
--- The plainest working one: the settings Program.Main and frmScreen read, with neutral values.
+-- The plainest working one: the settings Program.Main and frmScreen read, with neutral values; the
+-- area (SoftWare) is 山西新点, whose plug-in (019) the build puts in the program's 山西新点 folder; the
+-- advanced edition (its home window frmHomePro and sign-in); the sign-in services' address
+-- (MP_ServerURL) is this machine, where none runs.
 -- BasicDB.db3 beside it is made from this file: sqlite3 BasicDB.db3 < BasicDB.sql
 CREATE TABLE DQBasicInfo (
   SoftWare TEXT,
@@ -23,7 +26,9 @@ CREATE TABLE DQBasicInfo (
   IsMustOffice INTEGER,
   T_Driver_Check TEXT,
   T_Driver_Name TEXT,
-  T_Driver_Version TEXT
+  T_Driver_Version TEXT,
+  AdvancedLoginType TEXT,
+  MP_ServerURL TEXT
 );
-INSERT INTO DQBasicInfo VALUES ('Common', '投标文件制作软件', '通用', '通用', '1.0', '1.0', '2020-12-31',
-  '投标工程', 'Etb', '0', 0, 0, 0, 0, 0, 0, 0, 0, '', '', '');
+INSERT INTO DQBasicInfo VALUES ('山西新点', '投标文件制作软件', '通用', '通用', '1.0', '1.0', '2020-12-31',
+  '投标工程', 'Etb', '0', 1, 0, 0, 0, 0, 0, 0, 0, '', '', '', '账号密码登录', 'http://127.0.0.1:9/');

@@ -1,0 +1,147 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Reflection;
+using System.Text;
+using System.Windows.Forms;
+using AlvorioWinLib.Common.BaseForm;
+using TorveRex.Bizlogic.@global;
+using TorveRex.Bizlogic.EntityPro;
+
+namespace TorveRex.Tests
+{
+    /// <summary>
+    /// The jobs behind the start-up licence check run in this test assembly started as a program of
+    /// its own in its output folder, which holds what the program's folder holds (BasicDB.db3, the
+    /// area folder with its plug-in), so that folder is Application.StartupPath. Each job prints
+    /// name=value lines.
+    /// </summary>
+    public static class ChildProgram
+    {
+        [STAThread]
+        public static int Main(string[] args)
+        {
+            try
+            {
+                switch (args[0])
+                {
+                    case "home":
+                        Home(args[1]);
+                        break;
+                }
+                return 0;
+            }
+            catch (Exception ex)
+            {
+                Console.Out.WriteLine("error=" + ex);
+                return 1;
+            }
+        }
+
+        /// <summary>
+        /// As Program.Main makes the context and the splash, then what the splash does once the
+        /// licence check has passed (its plug-in scan and the choice of the home window), then
+        /// Program.Main's start of that window; on the window, the module of that code is opened.
+        /// Every window that module opens is named and closed.
+        /// </summary>
+        static void Home(string moduleCode)
+        {
+            Application.EnableVisualStyles();
+            TBContext context = TBContext.CreateInstance();
+            if (BasicDB.Instance.AdvancedEdition)
+            {
+                AdvanceTBGlobalInfo.InitAdvTBGlobalInfo();
+            }
+            frmScreen screen = TBContext.Instance.GetExtType<frmScreen>();
+            screen.TBContext = context;
+            typeof(frmScreen).GetMethod("LoadPlugIns", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(screen, null);
+            typeof(frmScreen).GetMethod("SetMainFormInstance", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(screen, null);
+            Type program = typeof(frmScreen).Assembly.GetType("TorveRex.Program");
+            dynamic mainForm = program.GetField("MainForm", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            mainForm.CurrentProjectPath = "";
+            mainForm.TBContext = context;
+            EpHomeBase home = (EpHomeBase)mainForm;
+            Print("area", context.GetType().FullName);
+            Print("home", home.GetType().FullName);
+            Type registered;
+            Print("registered", context.FormTypelst.TryGetValue(moduleCode, out registered) ? registered.FullName : "");
+            home.Shown += (s, e) =>
+            {
+                using (Timer closer = new Timer { Interval = 500 })
+                {
+                    closer.Tick += (s2, e2) =>
+                    {
+                        foreach (Form form in new List<Form>(OpenForms()))
+                        {
+                            if (form != home)
+                            {
+                                Print("opened", form.Text);
+                                form.Close();
+                            }
+                        }
+                    };
+                    closer.Start();
+                    home.OpenFormByModuleCode(moduleCode);
+                }
+                // Closing the window would ask whether to leave.
+                Environment.Exit(0);
+            };
+            Application.Run(home);
+        }
+
+        static IEnumerable<Form> OpenForms()
+        {
+            foreach (Form form in Application.OpenForms)
+            {
+                yield return form;
+            }
+        }
+
+        static void Print(string name, object value)
+        {
+            Console.Out.WriteLine(name + "=" + Convert.ToString(value));
+            Console.Out.Flush();
+        }
+
+        /// <summary>Runs a job in a new process of this assembly; its printed values (a name printed more than once: the values joined by '|').</summary>
+        public static Dictionary<string, string> Run(params string[] args)
+        {
+            string dir = AppDomain.CurrentDomain.BaseDirectory;
+            string exe = Path.Combine(dir, Path.GetFileName(typeof(ChildProgram).Assembly.Location));
+            StringBuilder arguments = new StringBuilder("\"" + exe + "\"");
+            foreach (string arg in args) arguments.Append(" \"" + arg + "\"");
+            ProcessStartInfo start = new ProcessStartInfo("mono", arguments.ToString())
+            {
+                UseShellExecute = false,
+                RedirectStandardOutput = true,
+                RedirectStandardError = true,
+                StandardOutputEncoding = Encoding.UTF8,
+                WorkingDirectory = dir
+            };
+            start.EnvironmentVariables["MONO_IOMAP"] = "all";
+            // MONO_IOMAP maps "<folder>\Icon\投标.png" for File.Exists, but GDI+ (Image.FromFile in the
+            // splash's constructor) opens the name as it is: the picture is given under that name too.
+            string picture = dir.TrimEnd('/') + "\\Icon\\投标.png";
+            File.Copy(Path.Combine(dir, "Icon", "投标.png"), picture, true);
+            Dictionary<string, string> values = new Dictionary<string, string>();
+            using (Process process = Process.Start(start))
+            {
+                string output = process.StandardOutput.ReadToEnd();
+                string errors = process.StandardError.ReadToEnd();
+                process.WaitForExit();
+                File.Delete(picture);
+                if (process.ExitCode != 0) throw new Exception(output + errors);
+                foreach (string line in output.Split('\n'))
+                {
+                    int eq = line.IndexOf('=');
+                    if (eq <= 0) continue;
+                    string name = line.Substring(0, eq);
+                    string value = line.Substring(eq + 1).TrimEnd('\r');
+                    values[name] = values.ContainsKey(name) ? values[name] + "|" + value : value;
+                }
+            }
+            return values;
+        }
+    }
+}
