@@ -11,8 +11,8 @@ namespace TorveRex.Tests
     /// <summary>
     /// The program started as a user starts it (mono TorveRex.exe, no arguments) on the test run's
     /// display, from a fresh install state: Program.Main registers the file types, reads BasicDB.db3,
-    /// shows the splash frmScreen, whose start-up checks end at the licence check (the tool's expiry
-    /// date in BasicDB.db3 is past, and there is no dongle).
+    /// shows the splash frmScreen, whose start-up checks end at the licence check (the area 山西新点
+    /// asks for no dongle, and the tool's expiry date in BasicDB.db3 is past).
     /// </summary>
     public class StartTests
     {
@@ -24,7 +24,7 @@ namespace TorveRex.Tests
             public int Height;
         }
 
-        static string RepoRoot()
+        internal static string RepoRoot()
         {
             string dir = AppDomain.CurrentDomain.BaseDirectory;
             while (dir != null && !File.Exists(Path.Combine(dir, "All.slnx")))
@@ -93,8 +93,7 @@ namespace TorveRex.Tests
             long logStart = File.Exists(logFile) ? new FileInfo(logFile).Length : 0;
 
             // The splash: 720x470, named after BasicDB's ProjectName. The message box (500x254)
-            // over it is the refusal: the tool's expiry date in BasicDB.db3 is past and no dongle
-            // is found.
+            // over it is the refusal: the tool's expiry date in BasicDB.db3 is past.
             Predicate<Window> splash = w => w.Name == "投标工程" && w.Width == 720 && w.Height == 470;
             Predicate<Window> messageBox = w => w.Width == 500 && w.Height == 254;
             List<Window> seen = new List<Window>();
@@ -130,7 +129,7 @@ namespace TorveRex.Tests
             string names = string.Join(", ", seen.ConvertAll(w => "\"" + w.Name + "\" " + w.Width + "x" + w.Height));
             Assert.True(seen.Exists(splash), names);
             Assert.True(seen.Exists(messageBox), names);
-            // The main window (frmHome) carries the same name: the splash is the only window of that name.
+            // The main window (frmHomePro) carries the same name: the splash is the only window of that name.
             Assert.Single(seen.FindAll(w => w.Name == "投标工程"));
             string log;
             using (FileStream fs = new FileStream(logFile, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
