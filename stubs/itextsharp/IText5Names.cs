@@ -1,4 +1,4 @@
-// Stand-in: the iText 5 member names the 104 report writers call, which the served iText 4.1.6 port
+// Stand-in: the iText 5 member names the 104 report writers and 088's OperatePDF call, which the served iText 4.1.6 port
 // (iTextSharp.LGPLv2.Core) lacks or holds under another name. Each hands on to the served package.
 // C# 14 extension members (static ones too); a project that calls them sets <LangVersion>14</LangVersion>.
 // The font names are the font names PDFGenerate.SetFont/GetBaseFont take: the Song names are the
@@ -60,6 +60,15 @@ namespace iTextSharp.text.pdf
             {
                 return BaseFont.CreateFont(name, encoding, embedded != 0);
             }
+        }
+
+        extension(PdfName)
+        {
+            public static PdfName CONTENTS => PdfName.Contents;
+            public static PdfName RESOURCES => PdfName.Resources;
+            public static PdfName XOBJECT => PdfName.Xobject;
+            public static PdfName SUBTYPE => PdfName.Subtype;
+            public static PdfName IMAGE => PdfName.Image;
         }
 
         extension(SimpleBookmark)

@@ -50,7 +50,7 @@ namespace TorveRex.Bizlogic.Component
             lblFile.Visible = showTools == "1";
         }
 
-        public bool ShowFile(string filePathName, bool copyNew)
+        public bool ShowFile(string filePathName, bool copyNew = false)
         {
             return ShowFile(filePathName, copyNew, "");
         }

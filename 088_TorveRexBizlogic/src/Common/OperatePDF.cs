@@ -2,6 +2,7 @@ using iTextSharp.text;
 using iTextSharp.text.pdf;
 using System.IO;
 using System.IO.Compression;
+using PRStream = iTextSharp.text.pdf.PrStream;
 
 namespace TorveRex.Bizlogic.Common
 {
