@@ -5,6 +5,7 @@
 // virtual members they override and the members they reach through base., doing the plain work the
 // names say.
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
@@ -35,6 +36,12 @@ namespace LorroLin
         protected ToolStripSeparator toolStripSeparator2 = new ToolStripSeparator { Name = "toolStripSeparator2" };
         /// <summary>The tender's basic information (shown in the content pane behind the documents).</summary>
         protected LorroLin.ViewZBFile.ZBInfor infor;
+        /// <summary>The evaluation method pane (made by InitPBBFPanel).</summary>
+        protected LorroLin.ViewZBFile.PBBF pbbf;
+        /// <summary>The pane offering a file that cannot be shown for download (made by InitDownLoadFile).</summary>
+        protected LorroLin.ViewZBFile.DownLoadFile downLoadFile;
+        /// <summary>Shows an address (drawings, models) in the content pane.</summary>
+        protected WebBrowser webBrowserUrl;
 
         public frmViewZBFile()
         {
@@ -86,6 +93,61 @@ namespace LorroLin
         /// <summary>Sets the language of the labels.</summary>
         protected virtual void InitCultureUI()
         {
+        }
+
+        /// <summary>Shows only the given control of the content pane.</summary>
+        void ShowInContent(Control control)
+        {
+            if (!panContent.Controls.Contains(control))
+            {
+                panContent.Controls.Add(control);
+            }
+            foreach (Control c in panContent.Controls)
+            {
+                c.Visible = c == control;
+            }
+        }
+
+        /// <summary>Shows the evaluation method pane (the area's PBBF when it has one) in the content pane.</summary>
+        protected void InitPBBFPanel()
+        {
+            if (pbbf == null)
+            {
+                Type area = TBContext.GetExtType("LorroLin.ViewZBFile.PBBF" + TBContext.BasicDB.SoftWareArea);
+                pbbf = (area != null ? Activator.CreateInstance(area) : new LorroLin.ViewZBFile.PBBF()) as LorroLin.ViewZBFile.PBBF;
+                pbbf.TopLevel = false;
+                pbbf.FormBorderStyle = FormBorderStyle.None;
+                pbbf.Dock = DockStyle.Fill;
+                pbbf.TBContext = TBContext;
+            }
+            ShowInContent(pbbf);
+        }
+
+        /// <summary>Shows the download pane in the content pane.</summary>
+        protected void InitDownLoadFile()
+        {
+            if (downLoadFile == null)
+            {
+                downLoadFile = new LorroLin.ViewZBFile.DownLoadFile { Dock = DockStyle.Fill };
+            }
+            ShowInContent(downLoadFile);
+        }
+
+        /// <summary>Shows the document pane for a file of fileType (see ComFunction.GetFileTypeByFileName);
+        /// types 6 (drawing) and 8 (model) show the address url instead.</summary>
+        protected void InitFileShowCtl(string fileType, string url)
+        {
+            if ((fileType == "6" || fileType == "8") && !string.IsNullOrEmpty(url))
+            {
+                if (webBrowserUrl == null)
+                {
+                    webBrowserUrl = new WebBrowser { Dock = DockStyle.Fill, ScriptErrorsSuppressed = true };
+                }
+                ShowInContent(webBrowserUrl);
+                webBrowserUrl.Navigate(url);
+                return;
+            }
+            ShowInContent(fileShowCtl);
         }
 
         /// <summary>Sets the language of the labels of one control (the view or its information pane).</summary>
@@ -331,6 +393,9 @@ namespace LorroLin
         protected ProgressBar progressBar;
         protected Button btnOk;
         protected Button btnCancel;
+        /// <summary>The close button as the areas' designers name it (the same button as btnCancel).</summary>
+        protected Button btnClose;
+        protected Label label2 = new Label { Name = "label2", Dock = DockStyle.Bottom, Height = 24 };
         /// <summary>Identity of the member: certificate serial, login name, dongle number.</summary>
         protected string CertSN = "";
         protected string LoginID = "";
@@ -346,6 +411,8 @@ namespace LorroLin
             progressBar = new ProgressBar { Name = "progressBar", Dock = DockStyle.Bottom, Visible = false };
             btnOk = new Button { Name = "btnOk", Text = "获取", Dock = DockStyle.Bottom };
             btnCancel = new Button { Name = "btnCancel", Text = "返回", Dock = DockStyle.Bottom, DialogResult = DialogResult.Cancel };
+            btnClose = btnCancel;
+            mainPanel.Controls.Add(label2);
             mainPanel.Controls.Add(panUserList);
             mainPanel.Controls.Add(progressBar);
             mainPanel.Controls.Add(btnOk);
@@ -495,6 +562,51 @@ namespace LorroLin
         protected void TBContext_DoProcess(object sender, ProcessEventArgs e)
         {
             lblMsg.Text = e.Message;
+        }
+
+        /// <summary>
+        /// The rows of table (matching where) the user had chosen (IsChoose), each as its cols values
+        /// joined by ",", e.g. "guid,名称": read before the table is refreshed so the choices survive.
+        /// </summary>
+        protected ArrayList GetIsChooseGuidlst(string table, string cols, string where, Alvorio.Data.DB db)
+        {
+            return GetIsChooseGuidlst(table, cols, where, null, db);
+        }
+
+        protected ArrayList GetIsChooseGuidlst(string table, string cols, string where, object param, Alvorio.Data.DB db)
+        {
+            ArrayList list = new ArrayList();
+            DataView dv = db.ExecuteDataView("select " + cols + " from " + table + " where IsChoose=true and (" + where + ")", param);
+            foreach (DataRowView row in dv)
+            {
+                string[] values = new string[dv.Table.Columns.Count];
+                for (int i = 0; i < values.Length; i++)
+                {
+                    values[i] = row[i]?.ToString();
+                }
+                list.Add(string.Join(",", values));
+            }
+            return list;
+        }
+
+        /// <summary>Copies into row the values the user kept in the old row with the same key that row leaves empty.</summary>
+        protected void GetDBValue(DataView oldRows, string key, DataRow row)
+        {
+            foreach (DataRowView old in oldRows)
+            {
+                if (old[key]?.ToString() != row[key]?.ToString())
+                {
+                    continue;
+                }
+                foreach (DataColumn col in row.Table.Columns)
+                {
+                    if (oldRows.Table.Columns.Contains(col.ColumnName) && (row.IsNull(col) || row[col].ToString().Length == 0) && !old.Row.IsNull(col.ColumnName))
+                    {
+                        row[col] = old[col.ColumnName];
+                    }
+                }
+                return;
+            }
         }
 
         /// <summary>Inner text of the first node at xpath under node ("" when absent).</summary>
@@ -996,6 +1108,32 @@ namespace LorroLin.ExpFile
 
         public virtual void RunModule(params object[] parameters)
         {
+            InsertQDZBFile();
+        }
+
+        /// <summary>
+        /// Exports the tender's bill document as the tender holds it (file type 102, the latest round)
+        /// to a folder the user chooses: the export of a bill that is no plain JingJiBiao XML.
+        /// </summary>
+        protected virtual void InsertQDZBFile()
+        {
+            int times = TBContext.ProjectFileInfo.ExecuteToInt("select max(ZBDYTimes) from TBFiles");
+            string name;
+            byte[] bill = TBContext.ProjectFileInfo.GetFileByFileType("102", out name, times);
+            if (bill == null || bill.Length == 0)
+            {
+                AlvorioWinLib.Common.MsgBox.ShowWarning("清单文件不存在");
+                return;
+            }
+            using (FolderBrowserDialog dlg = new FolderBrowserDialog { Description = "请选择您要导出清单文件的位置：" })
+            {
+                if (dlg.ShowDialog() != DialogResult.OK)
+                {
+                    return;
+                }
+                File.WriteAllBytes(Path.Combine(dlg.SelectedPath, name), bill);
+                AlvorioWinLib.Common.MsgBox.ShowInformation("导出成功！");
+            }
         }
     }
 }

@@ -5,6 +5,9 @@ namespace TorveRex.Bizlogic.@global
 {
     public partial class BasicDB
     {
+        /// <summary>Sign mode the PDF viewer switches to (empty: the viewer's own; DQBasicInfo column).</summary>
+        public string SwitchSignMode { get; set; }
+
         /// <summary>The tender templates this tool accepts (table AllowFBList: FBCode, TempType ...);
         /// empty when the configuration has no such table (every template is then accepted).</summary>
         public DataView OpenFBList()

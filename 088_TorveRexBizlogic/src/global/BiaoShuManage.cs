@@ -38,7 +38,7 @@ namespace TorveRex.Bizlogic.@global
         protected string TempPath { get; set; }
 
         /// <summary>An attribute of the document with the value's text ("" for null).</summary>
-        public XmlAttribute CreateAttrib(XmlDocument MainXML, string Name, object value)
+        public static XmlAttribute CreateAttrib(XmlDocument MainXML, string Name, object value)
         {
             XmlAttribute attr = MainXML.CreateAttribute(Name);
             attr.Value = value == null || value == DBNull.Value ? "" : value.ToString();

@@ -166,6 +166,13 @@ namespace TorveRex.Bizlogic.@global
             return node?.Attributes?[path[1]]?.Value ?? "";
         }
 
+        /// <summary>The tender's PBZB.xml of clarification round ZBDYTimes (0 = the tender), written out ("" when absent).</summary>
+        public virtual string GetPBZBFile(int ZBDYTimes = 0)
+        {
+            string fileName;
+            return GetFilePathByFileType("199", out fileName, ZBDYTimes);
+        }
+
         /// <summary>Lets the area show or hide entries of the main window's tool bar and menu for the open project.</summary>
         public virtual void InitalTopMemuToolBar(FlowLayoutPanel navToolLeft, MenuStrip ucMainMenu)
         {

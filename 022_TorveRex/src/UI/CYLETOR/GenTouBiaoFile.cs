@@ -1,7 +1,7 @@
 using TorveRex.Bizlogic.Common;
 using static TorveRex.Bizlogic.Golobal;
 using TorveRex.Bizlogic.@global;
-using TorveRex.UI.GenBiaoShu.FileListControl;
+using static TorveRex.UI.GenBiaoShu.FileListControl;
 using TorveRex.UI.Options.UOC_WebClient;
 using AlvorioWinLib.Common;
 using System;

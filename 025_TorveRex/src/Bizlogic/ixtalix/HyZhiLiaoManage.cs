@@ -1487,7 +1487,7 @@ namespace TorveRex.Bizlogic.ixtalix
 				else
 				{
 					object returnValue = null;
-					object response = ComFunction.BeginInvokeWebService(this.TBContext.BasicDB.WebServiceIP, "WebService", "GetHyScanFileOnServer", ref returnValue);
+					object response = ComFunction.BeginInvokeWebService(this.TBContext.BasicDB.WebServiceIP, "WebService", "GetHyScanFileOnServer", out returnValue);
 					bool noReturnValue = returnValue == null;
 					if (noReturnValue)
 					{
