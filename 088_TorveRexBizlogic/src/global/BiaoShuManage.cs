@@ -13,7 +13,7 @@ using TorveRex.Bizlogic.Common;
 
 namespace TorveRex.Bizlogic.@global
 {
-    public class BiaoShuManage
+    public partial class BiaoShuManage
     {
         /// <summary>What a build makes (set by the bid forms before CreatXMLFiles).</summary>
         public enum GenType
