@@ -159,6 +159,19 @@ namespace Alvorio.CtlSkin
         }
     }
 
+    /// <summary>The step bar of a multi-step job: its buttons in order, the current one marked.</summary>
+    public class EpStepButton : FlowLayoutPanel
+    {
+        /// <summary>Marks step index (0-based) as the current one.</summary>
+        public void SetSelectIndex(int index)
+        {
+            for (int i = 0; i < Controls.Count; i++)
+            {
+                Controls[i].Font = new Font(Controls[i].Font, i == index ? FontStyle.Bold : FontStyle.Regular);
+            }
+        }
+    }
+
     /// <summary>A skinned tab control.</summary>
     public class EpTabControl : TabControl
     {

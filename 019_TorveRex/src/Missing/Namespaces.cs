@@ -9,6 +9,5 @@ namespace TorveRex.Bizlogic.DBBasic { internal static class NamespaceMarker { } 
 namespace TorveRex.Bizlogic.Enums { internal static class NamespaceMarker { } }
 namespace TorveRex.Bizlogic.gplx.DputCompress { internal static class NamespaceMarker { } }
 namespace TorveRex.PlugInBase.PlugInProxy { internal static class NamespaceMarker { } }
-namespace WELVILIA { internal static class NamespaceMarker { } }
 namespace TorveRex.Bizlogic.Data { internal static class NamespaceMarker { } }
 namespace TorveRex.Bizlogic.Enum { internal static class NamespaceMarker { } }

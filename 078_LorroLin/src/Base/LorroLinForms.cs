@@ -644,20 +644,36 @@ namespace LorroLin
     public class frmViewPDF : BaseForm
     {
         protected FileShowCtl fileShowCtl1;
+        /// <summary>The notice above the document (LabInfo), the signing prompt and the CA help link.</summary>
+        public Label lblInfo = new Label { Name = "lblInfo", Dock = DockStyle.Top, Height = 36 };
+        public Label lblPrompt = new Label { Name = "lblPrompt", Dock = DockStyle.Top, Height = 24, Text = "请严格按照招标文件要求进行签章。" };
+        public LinkLabel lblCAhelp = new LinkLabel { Name = "lblCAhelp", Dock = DockStyle.Top, Height = 24, Text = "CA帮助" };
 
         /// <summary>The PDF shown.</summary>
         public string PDFPath { get; set; }
+
+        /// <summary>The PDF shown, as the areas name it (the same as PDFPath).</summary>
+        public string FilePath { get { return PDFPath; } set { PDFPath = value; } }
+
+        /// <summary>The notice shown above the document.</summary>
+        public string LabInfo { get { return lblInfo.Text; } set { lblInfo.Text = value; } }
+
+        /// <summary>Whether the viewer works on a copy of the file.</summary>
+        public bool IsCopyNew { get; set; }
 
         public frmViewPDF()
         {
             fileShowCtl1 = new FileShowCtl { Name = "fileShowCtl1", Dock = DockStyle.Fill };
             Controls.Add(fileShowCtl1);
+            Controls.Add(lblCAhelp);
+            Controls.Add(lblPrompt);
+            Controls.Add(lblInfo);
             Shown += (s, e) => frmViewPDF_Shown(s, e);
         }
 
         protected virtual void frmViewPDF_Shown(object sender, EventArgs e)
         {
-            fileShowCtl1.ShowFile(PDFPath, false);
+            fileShowCtl1.ShowFile(PDFPath, IsCopyNew);
         }
     }
 

@@ -173,6 +173,62 @@ namespace TorveRex.Bizlogic.@global
             return GetFilePathByFileType("199", out fileName, ZBDYTimes);
         }
 
+        /// <summary>Starts the technical part anew (a new technical document is imported): the tree's files and their PDFs go.</summary>
+        public virtual void RemakeTechManual()
+        {
+            ExecuteNonQuery("delete from TechPDFFile");
+            ExecuteNonQuery("update TechTreeList set FileName=null, NodePage=0");
+        }
+
+        /// <summary>Removes a technical file: its PDF row and its kept Word file (TemplateTechDocPath + FileName.*).</summary>
+        public virtual void DeleteTechDoc(string FileName)
+        {
+            if (string.IsNullOrEmpty(FileName))
+            {
+                return;
+            }
+            ExecuteNonQuery("delete from TechPDFFile where FileName=@FileName", new { FileName });
+            if (Directory.Exists(context.TemplateTechDocPath))
+            {
+                foreach (string file in Directory.GetFiles(context.TemplateTechDocPath, FileName + ".*"))
+                {
+                    FileOpi.Delete(file);
+                }
+            }
+        }
+
+        /// <summary>Stores a PDF of the node as a file of type FileType (e.g. 103, the bill's cover) of the tender ZBGuid.</summary>
+        public virtual void SavePDF(string RealName, string FileCatalog, string pdfPath, string FileType, string ZBGuid)
+        {
+            byte[] bytes = File.ReadAllBytes(pdfPath);
+            object args = new { RealName, FileCatalog, FileType, FileGuid = ZBGuid ?? "", PDFFile = bytes, ID = Guid.NewGuid().ToString() };
+            if (ExecuteToInt("select count(*) from TBFiles where RealName=@RealName and FileCatalog=@FileCatalog and FileType=@FileType and ZBDYTimes=0", args) == 0)
+            {
+                ExecuteNonQuery("insert into TBFiles (ID,FileName,RealName,FileCatalog,FileType,FileGuid,ZBDYTimes,PDFFile,IsQianZhang,IsPdfMarked) values (@ID,@RealName,@RealName,@FileCatalog,@FileType,@FileGuid,0,@PDFFile,0,0)", args);
+            }
+            else
+            {
+                ExecuteNonQuery("update TBFiles set PDFFile=@PDFFile,FileGuid=@FileGuid where RealName=@RealName and FileCatalog=@FileCatalog and FileType=@FileType and ZBDYTimes=0", args);
+            }
+        }
+
+        /// <summary>
+        /// The bid's nodes (TBFileForm: RealName, FileCatalog, DisplayType, FileLX, IsNeedQianZhang) in
+        /// outline order; the heading-only nodes (DisplayType -1) too when withHeadings.
+        /// </summary>
+        public virtual DataView GetListData(bool withHeadings)
+        {
+            DataView dv = ExecuteDataView("select FileName as RealName,FileCatalog,DisplayType,FileLx as FileLX,IsNeedQianZhang from TBFileForm" + (withHeadings ? "" : " where DisplayType<>'-1'"));
+            return ComFunction.TransformationDV(dv, "FileCatalog");
+        }
+
+        /// <summary>"1" when the bid is made of two envelopes (technical and economic apart): the
+        /// project's key IsSXF (the key is chosen: the sources read the flag, not where it is kept).</summary>
+        public virtual string IXSXF
+        {
+            get { return GetProjectInforEx("IsSXF") == "1" ? "1" : "0"; }
+        }
+
         /// <summary>Lets the area show or hide entries of the main window's tool bar and menu for the open project.</summary>
         public virtual void InitalTopMemuToolBar(FlowLayoutPanel navToolLeft, MenuStrip ucMainMenu)
         {

@@ -213,6 +213,20 @@ namespace TorveRex.Bizlogic.@global
         }
 
         /// <summary>
+        /// Makes the encrypted bid file the parameters describe (source file, target, certificate,
+        /// crypt type ...) through the CA provider's bid-file request; the provider's answer, or an
+        /// error when no certificate provider is loaded.
+        /// </summary>
+        public virtual NorvoBex.TBFile.RtnMsg CreateTBFile(Dictionary<string, string> param)
+        {
+            if (cbase == null)
+            {
+                return NorvoBex.TBFile.RtnMsg.Error("-1", "未检测到CA证书，无法生成加密投标文件");
+            }
+            return cbase.ProcessTBFileRequest(NorvoBex.TBFile.TBFileCAContext.getInstance(param));
+        }
+
+        /// <summary>
         /// The check number of a bid (its JiaoYanNumber) encrypted by the CA component, with the key the
         /// first commit's callers pass to AlvoRioCA.EncryptStr for check numbers.
         /// </summary>

@@ -29,6 +29,7 @@ using LorroLin.Common;
 
 namespace TorveRex.UI.DQBiaoKai
 {
+    using ComFunction = TorveRex.Bizlogic.ComFunction;
     [TBUI("-100", true)]
     public class GenTouBiaoFile : TorveRex.UI.GenBiaoShu.GenTouBiaoFile
     {

@@ -25,6 +25,8 @@ using TorveRex.UI.GenBiaoShu;
 
 namespace TorveRex.UI.TellaFen
 {
+    using Common = TorveRex.Bizlogic.Common;
+    using ComFunction = TorveRex.Bizlogic.ComFunction;
     [TBUIAttribute("-205", true)]
     public class GenTouBiaoFile : TorveRex.UI.GenBiaoShu.GenTouBiaoFile
     {

@@ -291,7 +291,7 @@ namespace TorveRex.Bizlogic.ixtalix
                     this.CreatExternXMLElt(doc, node as XmlElement, row["FileName"].ToString(), row["FileLX"].ToString(), row["DisplayType"].ToString(), row["FileCatalog"].ToString(), "");
                 }
             }
-            this.TBContext.ProjectFileInfo.GenProjectInfoLog(TBContext.OperateStep.BuildTBFile, str8);
+            this.TBContext.ProjectFileInfo.GenProjectInfoLog(@global.TBContext.OperateStep.BuildTBFile, str8);
             if (FileOpi.Exists(this.TBContext.TemplateTBInfoLogPath + "tbInfo.json"))
             {
                 TBInfoList tbInfoList = JSONHelper.DeserializeObject<TBInfoList>(File.ReadAllText(this.TBContext.TemplateTBInfoLogPath + "tbInfo.json", Encoding.UTF8));

@@ -11,6 +11,7 @@ using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using DSkin.Controls;
 using TorveRex.Bizlogic.Component;
+using TorveRex.Bizlogic.Common;
 
 namespace TorveRex.UI
 {
@@ -174,13 +175,42 @@ namespace TorveRex.UI.WordShow
     public class MeterialImport : NodeFormBase
     {
         protected Button btnImportFile;
+        /// <summary>The import button as the areas' designers name it (the same button as btnImportFile).</summary>
+        protected Button btnStartImportFile;
         protected Button btnEdit;
+        /// <summary>Exports the node's PDF.</summary>
+        protected Button btnExp;
         protected OpenFileDialog openFileDialog1 = new OpenFileDialog();
+        /// <summary>The node's Word file and the PDF made of it while importing or editing.</summary>
+        protected string docPath = string.Empty;
+        protected string pdfPath = string.Empty;
+        /// <summary>Progress (percent) the conversion has reached.</summary>
+        protected int convertPos;
 
         public MeterialImport()
         {
             btnImportFile = AddButton("btnImportFile", "导入", (s, e) => btnImportFile_Click(s, e));
+            btnStartImportFile = btnImportFile;
             btnEdit = AddButton("btnEdit", "编辑", (s, e) => btnEdit_Click(s, e));
+            btnExp = AddButton("btnExp", "导出", (s, e) => btnExp_Click(s, e));
+        }
+
+        /// <summary>Saves a copy of the node's PDF where the user chooses.</summary>
+        protected virtual void btnExp_Click(object sender, EventArgs e)
+        {
+            string pdf = TBContext.ProjectFileInfo.GetPDFFile(OpenNodeName, FileCatalog);
+            if (string.IsNullOrEmpty(pdf) || !File.Exists(pdf))
+            {
+                AlvorioWinLib.Common.MsgBox.ShowWarning("该节点还没有生成PDF文件！");
+                return;
+            }
+            using (SaveFileDialog dlg = new SaveFileDialog { FileName = OpenNodeName + ".pdf", Filter = "PDF|*.pdf" })
+            {
+                if (dlg.ShowDialog() == DialogResult.OK)
+                {
+                    File.Copy(pdf, dlg.FileName, true);
+                }
+            }
         }
 
         /// <summary>Prepares the Word→PDF conversion; returns the error text ("" when ready).</summary>
@@ -670,6 +700,11 @@ namespace TorveRex.UI.Tech
         protected TreeView TechTree;
         protected Button epbtnInput;
         protected FileShowCtl fileShowCtl;
+        /// <summary>The tree's menu (add a file under the chosen chapter).</summary>
+        protected ContextMenuStrip contextMenuStripTechTree;
+        protected OpenFileDialog openFileDialog1 = new OpenFileDialog();
+        /// <summary>The technical file shown now (TechPDFFile.FileName).</summary>
+        protected string CurrentName = string.Empty;
 
         public TechManualMake()
         {
@@ -680,8 +715,79 @@ namespace TorveRex.UI.Tech
             epbtnInput = AddButton("epbtnInput", "导入", (s, e) => epbtnInput_Click(s, e));
             ToolStripMenuItem add = new ToolStripMenuItem("添加");
             add.Click += (s, e) => menuItemAdd_Click(s, e);
-            TechTree.ContextMenuStrip = new ContextMenuStrip();
-            TechTree.ContextMenuStrip.Items.Add(add);
+            contextMenuStripTechTree = new ContextMenuStrip();
+            contextMenuStripTechTree.Items.Add(add);
+            TechTree.ContextMenuStrip = contextMenuStripTechTree;
+        }
+
+        /// <summary>Folder the node's technical files are written out to while shown.</summary>
+        protected string currentTemp
+        {
+            get
+            {
+                string dir = TBContext.TemplateTmpPath + "Tech";
+                DirectoryOpi.Exists(dir, true);
+                return dir;
+            }
+        }
+
+        public override void ShowLoad()
+        {
+            base.ShowLoad();
+            LoadTree();
+        }
+
+        /// <summary>The chapters (TechTreeList, depth 1) with their files (depth 2) below; each node's Tag is its ID.</summary>
+        protected virtual void LoadTree()
+        {
+            TechTree.Nodes.Clear();
+            TreeNode chapter = null;
+            foreach (DataRowView row in TBContext.ProjectFileInfo.ExecuteDataView("select * from TechTreeList order by ID"))
+            {
+                TreeNode node = new TreeNode(row["NodeName"].ToString()) { Tag = row["ID"].ToString() };
+                if (row["NodeDepth"].ToString() == "1" || chapter == null)
+                {
+                    TechTree.Nodes.Add(node);
+                    chapter = node;
+                }
+                else
+                {
+                    chapter.Nodes.Add(node);
+                }
+            }
+            TechTree.ExpandAll();
+        }
+
+        /// <summary>TechPDFFile.FileType of a file: 2 drawing (.dwg), 3 drawing (.dwf), 1 anything shown as PDF.</summary>
+        protected string GetFilTypeByFileName(string fileName)
+        {
+            string ext = Path.GetExtension(fileName ?? "").ToLowerInvariant();
+            if (ext == "" && (fileName ?? "").StartsWith("."))
+            {
+                ext = fileName.ToLowerInvariant();
+            }
+            return ext == ".dwg" ? "2" : ext == ".dwf" ? "3" : "1";
+        }
+
+        /// <summary>The extension a TechPDFFile.FileType is written out with.</summary>
+        protected string GetExtensionByFilType(string fileType)
+        {
+            return fileType == "2" ? ".dwg" : fileType == "3" ? ".dwf" : ".pdf";
+        }
+
+        /// <summary>Keeps the file as the technical file FileName of the given type (TechPDFFile).</summary>
+        protected void SaveToTechPDFFile(string FileName, string FileType, string filePath)
+        {
+            TBContext.ProjectFileInfo.ExecuteNonQuery("delete from TechPDFFile where FileName=@FileName", new { FileName });
+            TBContext.ProjectFileInfo.ExecuteNonQuery("insert into TechPDFFile(FileName,FileType,pdfFile) values(@FileName,@FileType,@pdfFile)",
+                new { FileName, FileType, pdfFile = File.ReadAllBytes(filePath) });
+        }
+
+        /// <summary>Drops the node's made PDF (its content changed) and closes the shown one.</summary>
+        protected void ClearPDF()
+        {
+            fileShowCtl1.CloseFile();
+            TBContext.ProjectFileInfo.DeletePDF(OpenNodeName, FileCatalog);
         }
 
         /// <summary>Prepares the document pane for a file type (pdf/doc) and shows the file.</summary>
@@ -936,6 +1042,21 @@ namespace TorveRex.UI.GenBiaoShu
         /// <summary>Starts the bill check.</summary>
         public virtual void StartQB()
         {
+        }
+
+        /// <summary>
+        /// Checks the bid bill TBQD against the tender bill ZBQD (and the control-price bill BDQD):
+        /// shows the result when asked or when a check failed (unless NoErrorHide); true when none failed.
+        /// </summary>
+        public virtual bool CheckBS(string TBQD, string ZBQD, bool ShowResult, bool NoErrorHide, string DQInfo = "", string BDQD = "")
+        {
+            CallQDCheck(ZBQD, TBQD, BDQD, DQInfo);
+            bool error = HasError();
+            if (ShowResult || (error && !NoErrorHide))
+            {
+                ShowDialog();
+            }
+            return !error;
         }
     }
 }

@@ -19,6 +19,12 @@ namespace TorveRex.UI.GenBiaoShu
     {
         /// <summary>Bid summary rows (Key, value, AttributeBeiZhu) shown for confirmation.</summary>
         public DataTable KBYLB = new DataTable();
+        /// <summary>The hyperlinks found in the node PDFs (shown for confirmation).</summary>
+        public List<string> lstPdfLinks = new List<string>();
+        /// <summary>What the user confirmed: register the certificate, run the bid self-check, and let a failed check stop the generation.</summary>
+        public bool IsRegistCert;
+        public bool IsNeedCheckBS;
+        public bool IsLimitBS;
         protected DataGridView dgvInfo;
         /// <summary>The same grid as the areas name it: column 0 the key, column 1 the value.</summary>
         protected DataGridView dataGridView1;
@@ -77,6 +83,7 @@ namespace TorveRex.UI.GenBiaoShu
                 AlvorioWinLib.Common.MsgBox.ShowWarning(msg.Length > 0 ? msg : "投标信息与清单不一致。");
                 return;
             }
+            IsNeedCheckBS = ckbCheckBS.Checked;
             DialogResult = DialogResult.OK;
         }
 
@@ -187,7 +194,7 @@ namespace TorveRex.UI.GenBiaoShu
     }
 
     /// <summary>Generates, signs and encrypts the bid file, step by step.</summary>
-    public class GenTouBiaoFile : BaseForm
+    public partial class GenTouBiaoFile : BaseForm
     {
         protected DataGridView dataGridView1;
         protected FileShowCtl fileShowCtl1;
@@ -202,9 +209,14 @@ namespace TorveRex.UI.GenBiaoShu
 
         public GenTouBiaoFile()
         {
-            dataGridView1 = new DataGridView { Name = "dataGridView1", Dock = DockStyle.Fill, AllowUserToAddRows = false };
+            dataGridView1 = new DataGridView { Name = "dataGridView1", Dock = DockStyle.Fill, AllowUserToAddRows = false, AutoGenerateColumns = false };
+            dataGridView1.Columns.Add(new DataGridViewTextBoxColumn { Name = "FileCatalog", DataPropertyName = "FileCatalog", HeaderText = "目录", ReadOnly = true });
+            dataGridView1.Columns.Add(new DataGridViewTextBoxColumn { Name = "RealName", DataPropertyName = "RealName", HeaderText = "名称", ReadOnly = true, AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill });
+            dataGridView1.Columns.AddRange(new DataGridViewColumn[] { colConvertBS, colViewBS, colBSQZ });
             fileShowCtl1 = new FileShowCtl { Name = "fileShowCtl1", Dock = DockStyle.Right, Width = 400 };
-            FlowLayoutPanel steps = new FlowLayoutPanel { Dock = DockStyle.Top, Height = 36 };
+            FlowLayoutPanel steps = epStepButton;
+            steps.Dock = DockStyle.Top;
+            steps.Height = 36;
             pStepGen = new Button { Name = "pStepGen", Text = "生成" };
             pStepQZ = new Button { Name = "pStepQZ", Text = "签章" };
             pStep3 = new Button { Name = "pStep3", Text = "加密" };

@@ -1,7 +1,5 @@
-// Missing own code of TorveRex.UI: the TorveRex.UI.Common helpers the area forms call (019, 024
-// GenTouBiaoFile): CommonUI.DoEvents while a worker runs, and FileOpi/DirectoryOpi, which the forms of
-// namespace TorveRex.UI.* reach as Common.FileOpi: the TorveRex.Bizlogic.Common classes, joined by
-// derivation.
+// Missing own code of TorveRex.UI: TorveRex.UI.Common.CommonUI, which the area forms call while a worker
+// runs (019 GenTouBiaoFile's preview).
 using System.Windows.Forms;
 
 namespace TorveRex.UI.Common
@@ -14,13 +12,5 @@ namespace TorveRex.UI.Common
             Application.DoEvents();
             System.Threading.Thread.Sleep(50);
         }
-    }
-
-    public class FileOpi : TorveRex.Bizlogic.Common.FileOpi
-    {
-    }
-
-    public class DirectoryOpi : TorveRex.Bizlogic.Common.DirectoryOpi
-    {
     }
 }

@@ -1,0 +1,259 @@
+// Missing own code of TorveRex.UI (GenTouBiaoFile, continued): the checks and helpers the areas' bid
+// generation (019, 020, 022, 024; 029, 035, 045, 050) runs through base.: the bid's node list, the
+// checks before generation (made PDFs, hyperlinks, signatures, the node list and summary against the
+// tender), the preview's table of contents and the step bar. Written from those callers.
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.IO;
+using System.Threading;
+using System.Windows.Forms;
+using iTextSharp.text;
+using iTextSharp.text.pdf;
+using TorveRex.Bizlogic;
+using TorveRex.Bizlogic.@global;
+
+namespace TorveRex.UI.GenBiaoShu
+{
+    public partial class GenTouBiaoFile
+    {
+        /// <summary>Folder the bid files are saved to.</summary>
+        protected FolderBrowserDialog dlgSaveTBFile = new FolderBrowserDialog { Description = "请选择投标文件保存的位置：" };
+        /// <summary>The preview worker's result: [0] the merged PDF, [1] the notice shown with it.</summary>
+        protected string[] retViewBs = new string[2];
+        protected Thread vithread;
+        /// <summary>The steps (generate, sign, encrypt, view, finish).</summary>
+        protected Alvorio.CtlSkin.EpStepButton epStepButton = new Alvorio.CtlSkin.EpStepButton { Name = "epStepButton" };
+        /// <summary>Row buttons of the node list: make the node's PDF, view it, sign it.</summary>
+        protected DataGridViewButtonColumn colConvertBS = new DataGridViewButtonColumn { Name = "colConvertBS", HeaderText = "转换", Text = "转换", UseColumnTextForButtonValue = true };
+        protected DataGridViewButtonColumn colViewBS = new DataGridViewButtonColumn { Name = "colViewBS", HeaderText = "查看", Text = "查看", UseColumnTextForButtonValue = true };
+        protected DataGridViewButtonColumn colBSQZ = new DataGridViewButtonColumn { Name = "colBSQZ", HeaderText = "签章", Text = "签章", UseColumnTextForButtonValue = true };
+        /// <summary>Which part the preview prints (JS technical, CJ economic, else all).</summary>
+        protected BiaoShuManage.GenType FileTypeForPrint = BiaoShuManage.GenType.Normal;
+
+        /// <summary>The bid's nodes (RealName, FileCatalog, DisplayType, FileLX, IsNeedQianZhang) in outline order.</summary>
+        protected DataView GetListData()
+        {
+            return TBContext.ProjectFileInfo.GetListData(false);
+        }
+
+        /// <summary>A view of row index of dv alone.</summary>
+        protected DataView SingleDr2Dv(DataView dv, int index)
+        {
+            DataTable table = dv.Table.Clone();
+            table.ImportRow(dv[index].Row);
+            return table.DefaultView;
+        }
+
+        /// <summary>The bid is made of two envelopes (technical and economic apart).</summary>
+        protected bool IXSXF()
+        {
+            return TBContext.ProjectFileInfo.IXSXF.Equals("1");
+        }
+
+        /// <summary>Every node of the list has its PDF made; else the missing ones are shown and false.</summary>
+        protected bool Check2(DataView dv)
+        {
+            List<string> missing = new List<string>();
+            foreach (DataRowView row in dv)
+            {
+                if (row["DisplayType"].ToString() != "-1" && !TBContext.ProjectFileInfo.IsNodeComplete(row["RealName"].ToString(), row["FileCatalog"].ToString()))
+                {
+                    missing.Add(row["FileCatalog"] + " " + row["RealName"]);
+                }
+            }
+            if (missing.Count > 0)
+            {
+                AlvorioWinLib.Common.MsgBox.ShowWarning("以下节点还没有转换成PDF：\r\n" + string.Join("\r\n", missing));
+                return false;
+            }
+            return true;
+        }
+
+        /// <summary>The hyperlinks (URI actions) in the nodes' PDFs, for the user to confirm; false when a PDF cannot be read.</summary>
+        protected bool Check3(DataView dv, out List<string> lstPdfLinks)
+        {
+            lstPdfLinks = new List<string>();
+            foreach (DataRowView row in dv)
+            {
+                string pdf = TBContext.ProjectFileInfo.GetPDFFile(row["RealName"].ToString(), row["FileCatalog"].ToString());
+                if (string.IsNullOrEmpty(pdf) || !File.Exists(pdf))
+                {
+                    continue;
+                }
+                try
+                {
+                    PdfReader reader = new PdfReader(pdf);
+                    for (int i = 1; i <= reader.NumberOfPages; i++)
+                    {
+                        PdfArray annots = reader.GetPageN(i).GetAsArray(new PdfName("Annots"));
+                        for (int j = 0; annots != null && j < annots.Size; j++)
+                        {
+                            PdfDictionary annot = annots.GetAsDict(j);
+                            PdfDictionary action = annot?.GetAsDict(PdfName.A);
+                            PdfString uri = action?.GetAsString(new PdfName("URI"));
+                            if (uri != null)
+                            {
+                                lstPdfLinks.Add(row["RealName"] + "：" + uri.ToUnicodeString());
+                            }
+                        }
+                    }
+                    reader.Close();
+                }
+                catch (Exception ex)
+                {
+                    Golobal.Log.Error("读取PDF失败：" + pdf, ex);
+                    AlvorioWinLib.Common.MsgBox.ShowWarning("【" + row["RealName"] + "】的PDF无法读取，请重新转换！");
+                    return false;
+                }
+            }
+            return true;
+        }
+
+        /// <summary>Every node that must be signed is signed; else the unsigned ones are shown and false.</summary>
+        protected bool Check5(DataView dv)
+        {
+            List<string> unsigned = new List<string>();
+            foreach (DataRowView row in dv)
+            {
+                if (row["IsNeedQianZhang"].ToString() == "1" && TBContext.ProjectFileInfo.ExecuteToInt("select count(*) from TBFiles where RealName=@RealName and FileCatalog=@FileCatalog and IsQianZhang=1",
+                    new { RealName = row["RealName"].ToString(), FileCatalog = row["FileCatalog"].ToString() }) == 0)
+                {
+                    unsigned.Add(row["FileCatalog"] + " " + row["RealName"]);
+                }
+            }
+            if (unsigned.Count > 0)
+            {
+                AlvorioWinLib.Common.MsgBox.ShowWarning("以下节点需要签章：\r\n" + string.Join("\r\n", unsigned));
+                return false;
+            }
+            return true;
+        }
+
+        /// <summary>The two tables hold the same rows in the same order (compared in the columns of the first that the second has).</summary>
+        protected bool CompareDataTable(DataTable source, DataTable target)
+        {
+            if (source.Rows.Count != target.Rows.Count)
+            {
+                return false;
+            }
+            for (int i = 0; i < source.Rows.Count; i++)
+            {
+                foreach (DataColumn col in source.Columns)
+                {
+                    string other = target.Columns.Contains(col.ColumnName) ? col.ColumnName : col.ColumnName == "RealName" && target.Columns.Contains("FileName") ? "FileName" : null;
+                    if (other != null && source.Rows[i][col].ToString() != target.Rows[i][other].ToString())
+                    {
+                        return false;
+                    }
+                }
+            }
+            return true;
+        }
+
+        /// <summary>The bid summary (TBYiLanBiao) has every field the tender's KBInfo asks for.</summary>
+        protected bool CheckKBInfo(ZBFileInfo zbFile)
+        {
+            System.Xml.XmlNode kb = zbFile.GetKBInfo();
+            if (kb == null)
+            {
+                return true;
+            }
+            DataView rows = TBContext.ProjectFileInfo.ExecuteDataView("select mc from TBYiLanBiao");
+            List<string> names = new List<string>();
+            foreach (DataRowView row in rows)
+            {
+                names.Add(row["mc"].ToString());
+            }
+            foreach (System.Xml.XmlNode item in kb.ChildNodes)
+            {
+                string name = item.Attributes?["KBName"]?.Value;
+                if (!string.IsNullOrEmpty(name) && !names.Contains(name))
+                {
+                    return false;
+                }
+            }
+            return true;
+        }
+
+        /// <summary>Signs the node's PDF (isQZ) or shows it.</summary>
+        protected void TechQZ(string RealName, string DisplayType, string FileCatalog, bool isQZ)
+        {
+            if (isQZ)
+            {
+                PDFQZ(RealName, DisplayType, FileCatalog);
+            }
+            else
+            {
+                ViewPDF(RealName, DisplayType, FileCatalog);
+            }
+        }
+
+        /// <summary>Shows the node's PDF.</summary>
+        protected void ViewPDF(string RealName, string DisplayType, string FileCatalog)
+        {
+            string pdf = TBContext.ProjectFileInfo.GetPDFFile(RealName, FileCatalog);
+            if (string.IsNullOrEmpty(pdf) || !File.Exists(pdf))
+            {
+                AlvorioWinLib.Common.MsgBox.ShowWarning("该节点还没有生成PDF文件！");
+                return;
+            }
+            fileShowCtl1.ShowFile(pdf, false);
+        }
+
+        /// <summary>The PDF of the member's scanned documents to print with the preview ("" when the project holds none).</summary>
+        protected string GenScanFilePDF()
+        {
+            string name;
+            return TBContext.ProjectFileInfo.GetFilePathByFileType("SMJ", out name);
+        }
+
+        /// <summary>A table of contents of the list (catalog and name of each node) as a PDF for the preview.</summary>
+        protected string GenDirectoryPDFFile(DataView list)
+        {
+            string path = TBContext.TemplateTmpPath + "目录.pdf";
+            Document document = new Document(PageSize.A4);
+            using (FileStream fs = new FileStream(path, FileMode.Create))
+            {
+                PdfWriter.GetInstance(document, fs);
+                document.Open();
+                BaseFont bf;
+                try
+                {
+                    bf = Alvorio.ZTB.Core.PDFGenerate.BF;
+                }
+                catch (Exception)
+                {
+                    bf = BaseFont.CreateFont(BaseFont.HELVETICA, BaseFont.WINANSI, BaseFont.NOT_EMBEDDED);
+                }
+                document.Add(new Paragraph("目录", new Font(bf, 16)));
+                foreach (DataRowView row in list)
+                {
+                    if (row["DisplayType"].ToString() != "-1")
+                    {
+                        document.Add(new Paragraph(row["FileCatalog"] + "  " + row["RealName"], new Font(bf, 11)));
+                    }
+                }
+                document.Close();
+            }
+            return path;
+        }
+
+        /// <summary>Progress of the CA's bid-file creation.</summary>
+        protected void ImportProgressBar(string stepName, decimal percent)
+        {
+            TBContext.FireDoProcess(stepName, percent);
+        }
+
+        /// <summary>The file is within the size the tool accepts (BasicDB.FileSize MB); else a warning and false.</summary>
+        protected bool CheckFileSize(string file)
+        {
+            if (TBContext.BasicDB.FileSize > 0 && File.Exists(file) && new FileInfo(file).Length > TBContext.BasicDB.FileSize * 1024L * 1024L)
+            {
+                AlvorioWinLib.Common.MsgBox.ShowWarning("文件大小超过" + TBContext.BasicDB.FileSize + "M，请处理后再生成！");
+                return false;
+            }
+            return true;
+        }
+    }
+}
