@@ -206,10 +206,18 @@ namespace TorveRex.Bizlogic.@global
             return AlvoRioCA.GetCurrentMachineKey2();
         }
 
-        /// <summary>Machine key hashed with the bid file's hash mode (as AlvoRioCA.GetCurrentMachineKey(hashMode)).</summary>
-        public virtual string GetCurrentMachineKey(AlvorioCAType.EpCreateTBFileHashMode hashMode)
+        /// <summary>
+        /// Makes the encrypted bid file the parameters describe (source file, target, certificate,
+        /// crypt type ...) through the CA provider's bid-file request; the provider's answer, or an
+        /// error when no certificate provider is loaded.
+        /// </summary>
+        public virtual NorvoBex.TBFile.RtnMsg CreateTBFile(Dictionary<string, string> param)
         {
-            return AlvoRioCA.GetCurrentMachineKey(hashMode);
+            if (cbase == null)
+            {
+                return NorvoBex.TBFile.RtnMsg.Error("-1", "未检测到CA证书，无法生成加密投标文件");
+            }
+            return cbase.ProcessTBFileRequest(NorvoBex.TBFile.TBFileCAContext.getInstance(param));
         }
 
         /// <summary>
