@@ -438,7 +438,9 @@ namespace TorveRex.Bizlogic.Common
                             if (obj.IsIndirect())
                             {
                                 PdfDictionary tg = (PdfDictionary)PdfReader.GetPdfObject(obj);
-                                PdfName type = tg.GetAsName(PdfName.SUBTYPE);
+                                // A picture that an earlier page shares was removed with that page
+                                // (tg is then null).
+                                PdfName type = tg?.GetAsName(PdfName.SUBTYPE);
                                 // Names are compared by their string form; only Image subtypes are
                                 // removed, and form XObjects stay.
                                 if (type != null && type.ToString() == PdfName.IMAGE.ToString())
