@@ -6,6 +6,7 @@ using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
 using AlvorioWinLib.Common.BaseForm;
+using AlvorioWinLib.Common.Entity;
 using TorveRex.Bizlogic.@global;
 using TorveRex.Bizlogic.EntityPro;
 
@@ -27,7 +28,7 @@ namespace TorveRex.Tests
                 switch (args[0])
                 {
                     case "home":
-                        Home(args[1]);
+                        Home(args[1], args.Length > 3 ? new EpModule { ModuleCode = args[1], AssemblyName_Form = args[2], FullClassName_Form = args[3] } : null);
                         break;
                 }
                 return 0;
@@ -43,9 +44,10 @@ namespace TorveRex.Tests
         /// As Program.Main makes the context and the splash, then what the splash does once the
         /// licence check has passed (its plug-in scan and the choice of the home window), then
         /// Program.Main's start of that window; on the window, the module of that code is opened.
-        /// Every window that module opens is named and closed.
+        /// Every window that module opens is named and closed. A module given with its assembly and
+        /// class (as the platform's module list gives the quick-menu ones) is opened as it is.
         /// </summary>
-        static void Home(string moduleCode)
+        static void Home(string moduleCode, EpModule module)
         {
             Application.EnableVisualStyles();
             TBContext context = TBContext.CreateInstance();
@@ -82,7 +84,14 @@ namespace TorveRex.Tests
                         }
                     };
                     closer.Start();
-                    home.OpenFormByModuleCode(moduleCode);
+                    if (module == null)
+                    {
+                        home.OpenFormByModuleCode(moduleCode);
+                    }
+                    else
+                    {
+                        home.OpenCustomForm(module, null);
+                    }
                 }
                 // Closing the window would ask whether to leave.
                 Environment.Exit(0);
