@@ -10,6 +10,12 @@ namespace TorveRex.Bizlogic.@global
 {
     public partial class ProjectFileInfo
     {
+        /// <summary>When the member data was last read into the project (ProjectInfor.FetchHuiYuanInfoDate, as stored).</summary>
+        public virtual string FetchHuiYuanInfoDate
+        {
+            get { return ExecuteToString("select FetchHuiYuanInfoDate from ProjectInfor"); }
+        }
+
         /// <summary>Appends "time step value" to the project's operation log TemplateTBInfoLogPath\tbInfo.json.</summary>
         public virtual void GenProjectInfoLog(TBContext.OperateStep step, string value)
         {
@@ -38,6 +44,31 @@ namespace TorveRex.Bizlogic.@global
         public virtual void CopyPaymentOrderFile(string TempPath)
         {
             CopyFolder(context.PaymentOrderPath, TempPath, "PaymentOrder");
+        }
+
+        /// <summary>
+        /// Path of the bill library name (e.g. ElvaLio, the bill converter) for the function funcCode: the
+        /// first that exists of StartupPath\&lt;Area&gt;\清单\, StartupPath\&lt;Area&gt;\ and StartupPath\
+        /// holding &lt;name&gt;.dll (funcCode itself when it names a .dll); else the first of them.
+        /// </summary>
+        public virtual string GetQDdllPath(string name, string funcCode)
+        {
+            string file = funcCode != null && funcCode.EndsWith(".dll", StringComparison.OrdinalIgnoreCase) ? funcCode : name + ".dll";
+            string startup = System.Windows.Forms.Application.StartupPath;
+            string[] paths =
+            {
+                Path.Combine(startup, context.Area ?? "", "清单", file),
+                Path.Combine(startup, context.Area ?? "", file),
+                Path.Combine(startup, file),
+            };
+            foreach (string path in paths)
+            {
+                if (File.Exists(path))
+                {
+                    return path;
+                }
+            }
+            return paths[0];
         }
 
         static void CopyFolder(string source, string TempPath, string name)

@@ -1,4 +1,5 @@
 using TorveRex.Bizlogic;
+using TorveRex.Bizlogic.Common;
 using System;
 using TorveRex.UI.HyZhiLiao;
 using System.Windows.Forms;

@@ -27,7 +27,7 @@ namespace TorveRex.UI.RenvoNo
             // and get their code back from it.
             if (!string.IsNullOrEmpty(CLBM) && CLBM.StartsWith("A"))
             {
-                z.InitGrid(CLBM, ref this.TableName, dgBasicInfo, ref xmmc, ref rowFilterStr, false);
+                z.InitGrid(CLBM, out this.TableName, dgBasicInfo, out xmmc, out rowFilterStr, false);
             }
             else
             {
@@ -52,7 +52,7 @@ namespace TorveRex.UI.RenvoNo
             if (!string.IsNullOrEmpty(TBContext.BasicDB.BlockChainIP) && CLBM.Equals("A5"))
             {
                 dgvBlockChain.Columns.Clear();
-                z.InitGrid(CLBM, ref this.TableName, dgvBlockChain, ref xmmc, ref rowFilterStr, true);
+                z.InitGrid(CLBM, out this.TableName, dgvBlockChain, out xmmc, out rowFilterStr, true);
                 tabControl.Controls.Add(tabBlockChain);
                 DataGridViewLinkColumn viewCol = new DataGridViewLinkColumn();
                 viewCol.Name = "ViewAddr";

@@ -36,6 +36,8 @@ namespace ElroNo.QDManage
         protected FileShowCtl basePdf2;
         protected FileShowCtl basePdfCover;
         protected DataGridView dgvList;
+        /// <summary>The bill's items listed in dgvList (built by the area form on the first load).</summary>
+        protected System.Data.DataTable dt;
 
         public frmXMLQD()
         {

@@ -250,9 +250,20 @@ namespace TorveRex.UI.HyZhiLiao
     public class HyZhiLiaoInfo : TorveRex.UI.WordShow.HtmlShowForm
     {
         protected string TableName = string.Empty;
+        /// <summary>The records' tree and the page shown (webBrowser1 under another name).</summary>
+        protected TreeView treeView;
+        protected WebBrowser webBrowser => webBrowser1;
+        /// <summary>Extra condition (" and ...") on the records of TableName, from the page's "where".</summary>
+        protected string tblwhere = string.Empty;
+        /// <summary>The picked records (IsNode=0), their certificates (IsNode=1) and scan files (IsNode=2).</summary>
+        protected DataView rootdv;
+        protected DataView zhengItemdv;
+        protected DataView PicItemdv;
 
         public HyZhiLiaoInfo()
         {
+            treeView = new TreeView { Name = "treeView", Dock = DockStyle.Left, Width = 200 };
+            mainPanel.Controls.Add(treeView);
             Shown += (s, e) => Selpanel_MouseClick(s, e);
         }
 
@@ -296,13 +307,36 @@ namespace TorveRex.UI.HyZhiLiao
         protected Button epbtnRefresh;
         protected Button btnHuiYuan;
         protected Panel panMsg;
+        /// <summary>Side panel holding the record tree (hidden by areas whose templates pick nothing).</summary>
+        protected Panel panel3;
         protected string TableName = string.Empty;
+        /// <summary>Extra condition (" and ...") on the records of TableName, from the page's "where".</summary>
+        protected string tblwhere = string.Empty;
+        /// <summary>The page is being printed to PDF / has loaded / failed to load.</summary>
+        protected bool isOnPrint;
+        protected bool isLoadComplete;
+        protected bool isWebLoadError;
+        /// <summary>The picked records (IsNode=0), their certificates (IsNode=1) and scan files (IsNode=2).</summary>
+        protected DataView rootdv;
+        protected DataView zhengItemdv;
+        protected DataView PicItemdv;
+        /// <summary>Page control id -> the "@" field it shows, and id -> every "attribute:@field;" filled.</summary>
+        protected Dictionary<string, string> allFields = new Dictionary<string, string>();
+        protected Dictionary<string, string> FillCtrlValues = new Dictionary<string, string>();
+
+        /// <summary>Name and catalog of the chosen sub-node (the node itself when none is chosen).</summary>
+        protected string SubNodeName => treeView.SelectedNode == null ? OpenNodeName : treeView.SelectedNode.Text;
+        protected string NodeFileCatalog => FileCatalog;
+        /// <summary>Material code of the chosen sub-node (its tag before "★").</summary>
+        protected string NodeType => treeView.SelectedNode?.Tag == null ? "" : treeView.SelectedNode.Tag.ToString().Split('★')[0];
 
         public ZDYZiLiaoInfo()
         {
-            treeView = new TreeView { Name = "treeView", Dock = DockStyle.Left, Width = 200 };
+            panel3 = new Panel { Name = "panel3", Dock = DockStyle.Left, Width = 200 };
+            treeView = new TreeView { Name = "treeView", Dock = DockStyle.Fill };
             treeView.AfterSelect += (s, e) => treeView_AfterSelect(s, e);
-            mainPanel.Controls.Add(treeView);
+            panel3.Controls.Add(treeView);
+            mainPanel.Controls.Add(panel3);
             webBrowser = new WebBrowser { Name = "webBrowser", Dock = DockStyle.Fill };
             webBrowser.DocumentCompleted += (s, e) => webBrowser_DocumentCompleted(s, e);
             panMsg = new Panel { Name = "panMsg", Visible = false };
@@ -363,6 +397,53 @@ namespace TorveRex.UI.HyZhiLiao
             fileShowCtl1.ShowFile(docPath, false);
         }
 
+        /// <summary>
+        /// The node's html page in the folder tmpFile: the page the project holds for RealName (its stored
+        /// file), else an empty page; returns its path.
+        /// </summary>
+        protected virtual string GetHTMLPath(string tmpFile, string RealName, string NodeType, string NodeCatalogy)
+        {
+            Directory.CreateDirectory(tmpFile);
+            string path = Path.Combine(tmpFile, RealName + ".html");
+            string stored = TBContext.ProjectFileInfo.GetFile(RealName, NodeCatalogy, "0", true, 0);
+            if (!string.IsNullOrEmpty(stored) && File.Exists(stored))
+            {
+                File.Copy(stored, path, true);
+            }
+            else
+            {
+                File.WriteAllText(path, "<html><body></body></html>", Encoding.UTF8);
+            }
+            return path;
+        }
+
+        /// <summary>Adds one row of values to the table.</summary>
+        protected void AddValueToDT(DataTable dt, params object[] values)
+        {
+            dt.Rows.Add(values);
+        }
+
+        /// <summary>
+        /// Fills a page control from row index of dv: each of its value/href attributes that names a field
+        /// ("@field") gets that field's text (GetCellValue when there is no row).
+        /// </summary>
+        protected virtual void FillIHtmlElement(string id, DataView dv, int index, mshtml.IHTMLElement ele)
+        {
+            foreach (string attr in new[] { "value", "href" })
+            {
+                object val = ele.getAttribute(attr, 0);
+                string field = val == null ? "" : val.ToString();
+                if (!field.StartsWith("@"))
+                {
+                    continue;
+                }
+                string text = dv != null && index < dv.Count && dv.Table.Columns.Contains(field.Substring(1))
+                    ? dv[index][field.Substring(1)].ToString()
+                    : GetCellValue(rootdv, zhengItemdv, 0, field);
+                ele.setAttribute(attr, text ?? "", 1);
+            }
+        }
+
         public virtual void btnHuiYuan_Click(object sender, EventArgs e)
         {
         }
@@ -379,6 +460,8 @@ namespace TorveRex.UI.HyZhiLiao
         public string TableName = string.Empty;
         public string tbwhere = string.Empty;
         public string CLBM = string.Empty;
+        /// <summary>Name of the node the records are picked for (shown in the title).</summary>
+        public string TagName = string.Empty;
 
         public ZhiLiaoSelector()
         {
@@ -429,15 +512,44 @@ namespace TorveRex.UI.HyZhiLiao
         public string tbwhere = string.Empty;
         public string CLBM = string.Empty;
 
+        /// <summary>The records (tab of dgBasicInfo) and, when the area shows them, the block-chain records (tabBlockChain, added by the area).</summary>
+        protected TabControl tabControl;
+        protected TabPage tabBlockChain;
+        protected DataGridView dgvBlockChain;
+        /// <summary>Frames of the records (groupBox1, titled with the material) and of the details (groupBox2).</summary>
+        protected GroupBox groupBox1;
+        protected GroupBox groupBox2;
+        protected Label lblTitle;
+        /// <summary>Caption and text of the sub-items that need no scan file.</summary>
+        protected Label label4;
+        protected Label lblUnSM;
+
         public ZhiLiaoSelector2()
         {
             dgBasicInfo = new DataGridView { Name = "dgBasicInfo", Dock = DockStyle.Fill, AllowUserToAddRows = false };
-            dataGridView2 = new DataGridView { Name = "dataGridView2", Dock = DockStyle.Bottom, AllowUserToAddRows = false };
+            dataGridView2 = new DataGridView { Name = "dataGridView2", Dock = DockStyle.Fill, AllowUserToAddRows = false };
             bnOK = new Button { Name = "bnOK", Text = "确定", Dock = DockStyle.Bottom };
             btnSearch = new Button { Name = "btnSearch", Text = "查询", Dock = DockStyle.Top };
             ckbMultXMJL = new CheckBox { Name = "ckbMultXMJL", Dock = DockStyle.Top };
             linkLogin = new LinkLabel { Name = "linkLogin", Text = "登录", Dock = DockStyle.Top };
-            mainPanel.Controls.AddRange(new Control[] { dgBasicInfo, dataGridView2, bnOK, btnSearch, ckbMultXMJL, linkLogin });
+            tabControl = new TabControl { Name = "tabControl", Dock = DockStyle.Fill };
+            TabPage tabBasicInfo = new TabPage("基本信息") { Name = "tabBasicInfo" };
+            tabBasicInfo.Controls.Add(dgBasicInfo);
+            tabControl.Controls.Add(tabBasicInfo);
+            dgvBlockChain = new DataGridView { Name = "dgvBlockChain", Dock = DockStyle.Fill, AllowUserToAddRows = false };
+            tabBlockChain = new TabPage("区块链信息") { Name = "tabBlockChain" };
+            tabBlockChain.Controls.Add(dgvBlockChain);
+            lblTitle = new Label { Name = "lblTitle", Dock = DockStyle.Top, AutoSize = true };
+            groupBox1 = new GroupBox { Name = "groupBox1", Dock = DockStyle.Fill };
+            groupBox1.Controls.Add(tabControl);
+            groupBox1.Controls.Add(lblTitle);
+            label4 = new Label { Name = "label4", Text = "无需扫描件：", Dock = DockStyle.Top, AutoSize = true };
+            lblUnSM = new Label { Name = "lblUnSM", Dock = DockStyle.Top, AutoSize = true };
+            groupBox2 = new GroupBox { Name = "groupBox2", Dock = DockStyle.Right, Width = 300 };
+            groupBox2.Controls.Add(dataGridView2);
+            groupBox2.Controls.Add(lblUnSM);
+            groupBox2.Controls.Add(label4);
+            mainPanel.Controls.AddRange(new Control[] { groupBox1, groupBox2, bnOK, btnSearch, ckbMultXMJL, linkLogin });
             Load += (s, e) => ZhiShengSelector2_Load(s, e);
             bnOK.Click += (s, e) => bnOK_Click(s, e);
             btnSearch.Click += (s, e) => btnSearch_Click(s, e);
@@ -477,6 +589,31 @@ namespace TorveRex.UI.HyZhiLiao
         public virtual void btnSearch_Click(object sender, EventArgs e)
         {
             dt.DefaultView.RowFilter = tbwhere;
+        }
+
+        /// <summary>
+        /// Link to a record's scan files in the member library (BasicDB.ShowZhiLiaoIP): the record's unit,
+        /// record guid, unit type, material code and file code, the project's tender guid and the last
+        /// sync time as StampTime, signed (MD5.Encry). A non-"A" code is first mapped from TableName;
+        /// without a sync time there is no link (exception).
+        /// </summary>
+        public static string GetMeterialLink(TorveRex.Bizlogic.@global.TBContext TBContext, string DanWeiGuid, string ClientGuid, string DanWeiType, string CLBM, string FileCode, string TableName)
+        {
+            if (!string.IsNullOrEmpty(TableName) && !CLBM.StartsWith("A"))
+            {
+                CLBM = new TorveRex.Bizlogic.HyZhiLiaoManage().GetCLBMByTableName(TableName);
+            }
+            DateTime stampTime;
+            if (!DateTime.TryParse(TBContext.ProjectFileInfo.FetchHuiYuanInfoDate, out stampTime))
+            {
+                throw new Exception("诚信库同步时间异常，请重新同步后尝试！");
+            }
+            string type = TBContext.ProjectFileInfo.ExecuteToString("select danweitype from QyXinYongList where isnode = 0 and guid=@guid", new { guid = DanWeiGuid });
+            string sign = "DanWeiGuid=" + DanWeiGuid.Split('★')[0] + "&ClientGuid=" + ClientGuid.Split('★')[0] + "&DanWeiType=" + (string.IsNullOrEmpty(type) ? DanWeiType : type)
+                + "&Type=" + CLBM + "&FileCode=" + FileCode + "&FileGuid=" + TBContext.ProjectFileInfo.CurrentProject.UseZBFileGuid
+                + "&StampTime=" + stampTime.ToString("yyyy/MM/dd HH:mm:ss", System.Globalization.DateTimeFormatInfo.InvariantInfo);
+            string url = TBContext.BasicDB.ShowZhiLiaoIP;
+            return url + (url.Contains("?") ? "" : "?") + sign + "&t=1&p=" + Alvorio.Data.MD5.Encry(sign, "SIGN_KEY_PLACEHOLDER", stampTime).Replace("+", "%2B");
         }
     }
 
