@@ -1,62 +1,44 @@
-// Missing own code of TorveRex.Bizlogic: the schema checks of the bid and bill XML the area parts call
-// before a bid file or an imported bill is accepted (CheckXML, CheckQDXML, CheckGenTBXML). They run the
-// area's schemas through AlvorioXSDCheck (XSD\<XSDCheckArea>\*.xsd) as 056's QDCommon.CheckQDXML does,
-// and return "" when the file passes, else one line per rule broken.
+// Missing own code of TorveRex.Bizlogic (ComFunction, continued): the schema checks of the bill XML
+// (the areas' frmXMLQD, 020-035) and of the bid XML (their CheckXML, GenTouBiaoFile). The bill goes
+// through the open project's bill library (TBQDBase → QDBase.CheckQDXML); a named schema and the bid
+// XML through AlvorioXSDCheck, which keeps the area schemas under XSD\ beside the program.
 using System.Collections.Generic;
 using System.IO;
-using System.Xml;
-using System.Xml.Schema;
 using TorveRex.Bizlogic.@global;
 
 namespace TorveRex.Bizlogic
 {
     public partial class ComFunction
     {
-        /// <summary>Checks the bid XML xmlPath against the area's schemas; "" when it passes.</summary>
-        public string CheckXML(TBContext context, string xmlPath, string xsdCheckArea, string xmType, string biaoDuanType, string useZBTempCode = "")
+        /// <summary>The broken rules of the bill XML for the project's area and template ("" when it passes).</summary>
+        public string CheckQDXML(TBContext context, string XmlFilePath, string XSDCheckArea, string XMType, string BiaoDuanType, string UseZBTempCode = "")
         {
-            return CheckAreaXSD(xmlPath, xsdCheckArea, xmType, biaoDuanType, useZBTempCode);
+            return context.QDContext.CheckQDXML(context.Area, XmlFilePath, XSDCheckArea, XMType, BiaoDuanType, UseZBTempCode);
         }
 
-        /// <summary>Checks a bill XML against the area's schemas; "" when it passes.</summary>
-        public string CheckQDXML(TBContext context, string xmlPath, string xsdCheckArea, string xmType, string biaoDuanType, string useZBTempCode = "")
+        /// <summary>The broken rules of the bill XML against the schema XsdName of folder XsdFolder ("" when it passes).</summary>
+        public string CheckQDXML(string XsdFolder, string XmlFilePath, string XsdName)
         {
-            return CheckAreaXSD(xmlPath, xsdCheckArea, xmType, biaoDuanType, useZBTempCode);
-        }
-
-        /// <summary>Checks a bill XML against the schema file xsdName of the bill-handling folder areaPath; "" when it passes.</summary>
-        public string CheckQDXML(string areaPath, string xmlPath, string xsdName)
-        {
-            string xsd = Path.Combine(areaPath ?? "", xsdName);
+            string xsd = Path.Combine(XsdFolder ?? "", XsdName);
             if (!File.Exists(xsd))
             {
-                return "XSD not found: " + xsd;
+                return "未找到清单校验文件:" + xsd;
             }
-            List<string> errors = new List<string>();
-            XmlReaderSettings settings = new XmlReaderSettings { ValidationType = ValidationType.Schema, XmlResolver = null };
-            settings.Schemas.XmlResolver = null;
-            settings.Schemas.Add(null, xsd);
-            settings.ValidationEventHandler += (s, e) => errors.Add(e.Message);
-            using (XmlReader reader = XmlReader.Create(xmlPath, settings))
-            {
-                while (reader.Read())
-                {
-                }
-            }
-            return errors.Count == 0 ? "" : string.Join("\r\n", errors) + "\r\n";
+            return string.Join("\r\n", AlvorioXSDCheck.FileXSDCheck.ValidateWith(XmlFilePath, xsd));
         }
 
-        /// <summary>Checks the generated bid file (its XML) against the area's schemas; "" when it passes.</summary>
-        public static string CheckGenTBXML(TBContext context, string xmlPath, string xsdCheckArea, string xmType, string biaoDuanType, string useZBTempCode = "")
+        /// <summary>The broken rules of the bid XML against the area's schemas ("" when it passes).</summary>
+        public string CheckXML(TBContext context, string XmlFilePath, string XSDCheckArea, string XMType, string BiaoDuanType, string UseZBTempCode = "")
         {
-            return CheckAreaXSD(xmlPath, xsdCheckArea, xmType, biaoDuanType, useZBTempCode);
+            return CheckGenTBXML(context, XmlFilePath, XSDCheckArea, XMType, BiaoDuanType, UseZBTempCode);
         }
 
-        static string CheckAreaXSD(string xmlPath, string xsdCheckArea, string xmType, string biaoDuanType, string useZBTempCode)
+        /// <summary>The broken rules of the generated bid XML against the area's schemas ("" when it passes).</summary>
+        public static string CheckGenTBXML(TBContext context, string XmlFilePath, string XSDCheckArea, string XMType, string BiaoDuanType, string UseZBTempCode = "")
         {
-            string showAreaName;
-            List<string> lines = new AlvorioXSDCheck.FileXSDCheck().CheckXSDFile(xmlPath, xsdCheckArea, xmType, biaoDuanType, "", useZBTempCode ?? "", "", "", "", out showAreaName);
-            return lines.Count == 0 ? "" : showAreaName + "符合以下锁定内容要求:\r\n" + string.Join("\r\n", lines) + "\r\n";
+            string area;
+            List<string> errors = new AlvorioXSDCheck.FileXSDCheck().CheckXSDFile(XmlFilePath, XSDCheckArea, XMType, BiaoDuanType, "", UseZBTempCode ?? "", "", "", "", out area);
+            return string.Join("\r\n", errors);
         }
     }
 }
