@@ -62,6 +62,12 @@ public partial class AlvoRioCA
         return ComFunction.HashString(GetCurrentMachineKey2(), Encoding.UTF8, hashMode);
     }
 
+    /// <summary>Signs the file with the digest of the bid file's hash mode (its number, as SignFile's nDigest).</summary>
+    public static string SignFile(string strFileName, AlvorioCAType.EpCreateTBFileHashMode hashMode)
+    {
+        return SignFile(strFileName, (short)hashMode);
+    }
+
     /// <summary>
     /// Decrypts the bid file with the session key opened from its envelope number nDigitalEnvelope
     /// of nCount, through the provider's DecryptFile (which takes no algorithm or envelope number;

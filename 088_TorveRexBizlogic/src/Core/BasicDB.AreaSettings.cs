@@ -6,5 +6,16 @@ namespace TorveRex.Bizlogic.@global
     {
         /// <summary>The member data chosen (hyChoose.xml) goes out with the bid file.</summary>
         public bool SendOutHyData { get; set; }
+
+        /// <summary>The template-level setting column of the template code's AllowFBList row; "" when there is none.</summary>
+        public string GetConfigFromFBList(string column, string fbCode)
+        {
+            if (string.IsNullOrEmpty(fbCode) || !TableExists("AllowFBList"))
+            {
+                return "";
+            }
+            System.Data.DataTable dt = Query("select * from AllowFBList where FBCode=@key", fbCode);
+            return dt.Rows.Count == 0 || !dt.Columns.Contains(column) ? "" : System.Convert.ToString(dt.Rows[0][column]);
+        }
     }
 }

@@ -2,6 +2,7 @@
 // nodes: the operation log (GenProjectInfoLog, read back as TBInfoList), and the folders a build
 // carries beside the bid XML (attachments, intelligent-check files, payment orders).
 using System;
+using System.Data;
 using System.IO;
 using System.Text;
 using TorveRex.Bizlogic.Common;
@@ -69,6 +70,32 @@ namespace TorveRex.Bizlogic.@global
                 }
             }
             return paths[0];
+        }
+
+        /// <summary>
+        /// The bid file's nodes for the generation forms: xh, FileName, RealName, FileCatalog, DisplayType,
+        /// IsGen (its PDF is made), isPDFMarked and IsQianZhang (from the node's file), IsNeedQianZhang and
+        /// FileLX of each TBFileForm row but the tender (-1) and hidden (24) ones, in catalog order.
+        /// </summary>
+        public virtual DataView GetListData(bool IsOnGen = false)
+        {
+            DataView dv = ExecuteDataView("select 0 as xh,FileName,FileName as RealName,FileCatalog,DisplayType,0 as IsGen,0 as isPDFMarked,0 as IsQianZhang,IsNeedQianZhang,FileLX from TBFileForm where DisplayType not in (-1,24) order by FileCatalog");
+            DataView files = ExecuteDataView("select RealName,FileCatalog,isPDFMarked,IsQianZhang from TBFiles where FileType='0'");
+            for (int i = 0; i < dv.Count; i++)
+            {
+                dv[i]["xh"] = i + 1;
+                string pdf = GetPDFFile(dv[i]["RealName"].ToString(), dv[i]["FileCatalog"].ToString());
+                dv[i]["IsGen"] = !string.IsNullOrEmpty(pdf) && File.Exists(pdf) ? 1 : 0;
+                foreach (DataRowView f in files)
+                {
+                    if (f["RealName"].ToString() == dv[i]["RealName"].ToString() && f["FileCatalog"].ToString() == dv[i]["FileCatalog"].ToString())
+                    {
+                        dv[i]["isPDFMarked"] = Convert.ToBoolean(f["isPDFMarked"] == DBNull.Value ? false : f["isPDFMarked"]) ? 1 : 0;
+                        dv[i]["IsQianZhang"] = Convert.ToBoolean(f["IsQianZhang"] == DBNull.Value ? false : f["IsQianZhang"]) ? 1 : 0;
+                    }
+                }
+            }
+            return dv;
         }
 
         static void CopyFolder(string source, string TempPath, string name)

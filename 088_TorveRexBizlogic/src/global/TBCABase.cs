@@ -213,6 +213,40 @@ namespace TorveRex.Bizlogic.@global
         }
 
         /// <summary>
+        /// Makes the encrypted bid file(s) through the CA component (CreateLastTBFile): each original XML of
+        /// p["OrgFilePath"] into the file of p["TBFilePath"] at the same place (several joined by "*_@_#",
+        /// with their FileGLGuid), for the tender's certificate p["CertPath"], encryption p["CryptType"] and
+        /// digest p["Digest"]. RtnCode "1" with the bid files when every file was made; else the component's
+        /// code (no CA opened: "0").
+        /// </summary>
+        public virtual NorvoBex.TBFile.RtnMsg CreateTBFile(Dictionary<string, string> p)
+        {
+            if (cbase == null)
+            {
+                return NorvoBex.TBFile.RtnMsg.Error("0", "未读取到CA证书，无法生成投标文件。");
+            }
+            string[] sep = { "*_@_#" };
+            Func<string, string> get = key => p.ContainsKey(key) && p[key] != null ? p[key] : "";
+            string[] orgs = get("OrgFilePath").Split(sep, StringSplitOptions.None);
+            string[] tbs = get("TBFilePath").Split(sep, StringSplitOptions.None);
+            string[] gls = get("FileGLGuid").Split(sep, StringSplitOptions.None);
+            int cryptType;
+            int.TryParse(get("CryptType"), out cryptType);
+            short digest;
+            short.TryParse(get("Digest"), out digest);
+            for (int i = 0; i < orgs.Length; i++)
+            {
+                string ret = cbase.CreateLastTBFile(orgs[i], i < tbs.Length ? tbs[i] : tbs[0], get("CertPath"), cryptType, digest, get("TBFileGuid"),
+                    i < gls.Length ? gls[i] : gls[0], get("BiaoDuanNo"), get("BiaoDuanName"), get("Version"), get("SoftVersion"), get("FileType"));
+                if (ret != "1")
+                {
+                    return NorvoBex.TBFile.RtnMsg.Error(ret, "生成投标文件失败：" + ret);
+                }
+            }
+            return new NorvoBex.TBFile.RtnMsg("1", get("TBFilePath"));
+        }
+
+        /// <summary>
         /// The check number of a bid (its JiaoYanNumber) encrypted by the CA component, with the key the
         /// first commit's callers pass to AlvoRioCA.EncryptStr for check numbers.
         /// </summary>

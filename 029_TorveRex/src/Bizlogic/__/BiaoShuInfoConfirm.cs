@@ -24,7 +24,6 @@ using System.Data.SqlClient;
 using TorveRex.Bizlogic.外地标;
 using Alvorio.Components.WinCaController;
 using AlvorioQingBiao.WinControl.QingBiaoCls;
-using mtgInfo = TorveRex.UI.CityMeetTipsConfig.MeetInfo.mtgInfo;
 using Timer = System.Windows.Forms.Timer;
 using System.CodeDom.Compiler;
 using Alvorio.CaDotNet;

@@ -396,7 +396,7 @@ namespace TorveRex.UI.DQSytaVik
                 return;
             }
 
-            if (!Check3(dv, ref lstPdfLinks))
+            if (!Check3(dv, out lstPdfLinks))
             {
                 TBContext.FireProcessEnd();
                 HideOpaqueLayer();

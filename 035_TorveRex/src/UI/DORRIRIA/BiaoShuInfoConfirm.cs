@@ -11,7 +11,6 @@ using System.Xml;
 using TorveRex.Bizlogic;
 using TorveRex.Bizlogic.BLL.Basedata;
 using TorveRex.Bizlogic.BLL.TemplateUse;
-using TorveRex.Bizlogic.Model;
 using static TorveRex.Bizlogic.Golobal;
 using AlvorioWinLib.Common;
 using System.Xml.Serialization;

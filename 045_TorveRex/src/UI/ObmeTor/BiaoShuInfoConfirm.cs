@@ -16,6 +16,7 @@ using static TorveRex.Bizlogic.Golobal;
 using NorvoBex;
 using AlvorioWinLib.Common;
 
+using ComFunction = TorveRex.Bizlogic.ComFunction;
 namespace TorveRex.UI.ObmeTor
 {
     [ComVisible(true)]

@@ -17,6 +17,7 @@ using TorveRex.Bizlogic.@global;
 using TorveRex.UI;
 using TorveRex.Bizlogic.ZTBException;
 using TorveRex.UI.Authorize;
+using ComFunction = TorveRex.Bizlogic.ComFunction;
 namespace TorveRex.UI.ObmeTor
 {
     /// <summary>
@@ -84,7 +85,7 @@ namespace TorveRex.UI.ObmeTor
 
             TBContext.FireDoProcess("检测PDF超链接是否正常", 60);
             Golobal.Log.Info("检测PDF超链接是否正常");
-            if (!Check3(dv, ref lstPdfLinks))
+            if (!Check3(dv, out lstPdfLinks))
             {
                 TBContext.FireProcessEnd();
                 HideOpaqueLayer();

@@ -12,7 +12,6 @@ using log4net;
 using TorveRex.Bizlogic.Votes;
 using System.Runtime.InteropServices;
 using System.Diagnostics;
-using DataObject = TorveRex.Bizlogic.@global.DataObject;
 
 namespace TorveRex.UI.AltaTo
 {
@@ -377,7 +376,7 @@ namespace TorveRex.UI.AltaTo
             Golobal.Log.Info("检测PDF超链接是否正常");
             // Check3 fills lstPdfLinks, which ShowConvertFrm passes to the confirmation dialog, so
             // Check3 must run before that dialog.
-            if (Check3(dvTBFiles, ref lstPdfLinks) == false)
+            if (Check3(dvTBFiles, out lstPdfLinks) == false)
             {
                 TBContext.FireProcessEnd();
                 HideOpaqueLayer();

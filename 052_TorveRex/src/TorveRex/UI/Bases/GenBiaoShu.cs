@@ -29,6 +29,12 @@ namespace TorveRex.UI.GenBiaoShu
         protected Label label1 = new Label { Name = "label1", Dock = DockStyle.Top, AutoSize = false, Height = 36 };
         protected Button btnOK;
         protected Button btnCancel;
+        /// <summary>Links found in the nodes' PDFs (GenTouBiaoFile.Check3), shown for confirmation.</summary>
+        public List<string> lstPdfLinks;
+        /// <summary>What the bidder chose: register the certificate, run the bid self-check, stop when a required credential is missing.</summary>
+        public bool IsRegistCert;
+        public bool IsNeedCheckBS;
+        public bool IsLimitBS;
 
         public BiaoShuInfoConfirm()
         {
@@ -199,6 +205,170 @@ namespace TorveRex.UI.GenBiaoShu
         protected Button epBtnUploadHistroy;
         /// <summary>Whether the signing certificate is a personal key.</summary>
         protected bool IsPersionalKey;
+        /// <summary>The folder the generated bid files are saved in.</summary>
+        protected FolderBrowserDialog dlgSaveTBFile = new FolderBrowserDialog();
+
+        /// <summary>The bid file's nodes (ProjectFileInfo.GetListData: RealName, FileCatalog, DisplayType, FileLX, IsGen ...).</summary>
+        public DataView GetListData()
+        {
+            return TBContext.ProjectFileInfo.GetListData();
+        }
+
+        /// <summary>Shows the nodes and their state in the grid again.</summary>
+        protected void ShowDataView()
+        {
+            dataGridView1.DataSource = TBContext.ProjectFileInfo.GetListData(true);
+        }
+
+        /// <summary>Every node that must be made has its PDF; else the missing ones are named and false.</summary>
+        public virtual bool Check2(DataView dv)
+        {
+            List<string> missing = new List<string>();
+            foreach (DataRowView row in dv)
+            {
+                if (row["DisplayType"].ToString() == "-1")
+                {
+                    continue;
+                }
+                string pdf = TBContext.ProjectFileInfo.GetPDFFile(row["RealName"].ToString(), row["FileCatalog"].ToString());
+                if (string.IsNullOrEmpty(pdf) || !File.Exists(pdf))
+                {
+                    missing.Add(row["FileCatalog"] + " " + row["RealName"]);
+                }
+            }
+            if (missing.Count > 0)
+            {
+                AlvorioWinLib.Common.MsgBox.ShowWarning("以下节点尚未生成PDF，请先完成：\r\n" + string.Join("\r\n", missing));
+                return false;
+            }
+            return true;
+        }
+
+        /// <summary>The web links (URI actions) in the nodes' PDFs, for the bidder to confirm; false only when a PDF cannot be read.</summary>
+        public virtual bool Check3(DataView dv, out List<string> lstPdfLinks)
+        {
+            lstPdfLinks = new List<string>();
+            foreach (DataRowView row in dv)
+            {
+                string pdf = TBContext.ProjectFileInfo.GetPDFFile(row["RealName"].ToString(), row["FileCatalog"].ToString());
+                if (string.IsNullOrEmpty(pdf) || !File.Exists(pdf))
+                {
+                    continue;
+                }
+                try
+                {
+                    iTextSharp.text.pdf.PdfReader reader = new iTextSharp.text.pdf.PdfReader(pdf);
+                    for (int page = 1; page <= reader.NumberOfPages; page++)
+                    {
+                        iTextSharp.text.pdf.PdfArray annots = reader.GetPageN(page).GetAsArray(iTextSharp.text.pdf.PdfName.Annots);
+                        for (int i = 0; annots != null && i < annots.Size; i++)
+                        {
+                            iTextSharp.text.pdf.PdfDictionary action = annots.GetAsDict(i)?.GetAsDict(iTextSharp.text.pdf.PdfName.A);
+                            iTextSharp.text.pdf.PdfString uri = action?.GetAsString(iTextSharp.text.pdf.PdfName.Uri);
+                            if (uri != null)
+                            {
+                                lstPdfLinks.Add(row["RealName"] + "：" + uri);
+                            }
+                        }
+                    }
+                    reader.Close();
+                }
+                catch (Exception ex)
+                {
+                    AlvorioWinLib.Common.MsgBox.ShowWarning(row["RealName"] + "的PDF无法读取：" + ex.Message);
+                    return false;
+                }
+            }
+            return true;
+        }
+
+        public bool Check3(DataView dv)
+        {
+            List<string> links;
+            return Check3(dv, out links);
+        }
+
+        /// <summary>The member-credential nodes (DisplayType 5, 6, 7, 14: 证件必传) are filled in; else they are named and false.</summary>
+        public virtual bool Check5(DataView dv)
+        {
+            List<string> missing = new List<string>();
+            foreach (DataRowView row in dv)
+            {
+                string type = row["DisplayType"].ToString();
+                if ((type == "5" || type == "6" || type == "7" || type == "14") && !TBContext.ProjectFileInfo.IsNodeComplete(row["RealName"].ToString(), row["FileCatalog"].ToString()))
+                {
+                    missing.Add(row["FileCatalog"] + " " + row["RealName"]);
+                }
+            }
+            if (missing.Count > 0)
+            {
+                AlvorioWinLib.Common.MsgBox.ShowWarning("以下证件资料尚未挑选：\r\n" + string.Join("\r\n", missing));
+                return false;
+            }
+            return true;
+        }
+
+        /// <summary>
+        /// Whether the bid is built as two files (the economic part TB.xml and the technical part
+        /// TB2.xml, 双信封): the region's BasicDB.TBFileCount is "2" (chosen: the callers name no other source).
+        /// </summary>
+        protected virtual bool IXSXF()
+        {
+            return TBContext.BasicDB.TBFileCount == "2";
+        }
+
+        /// <summary>The scan-file nodes' PDFs (FileLX 9) merged into one PDF for printing; "" when there are none.</summary>
+        public virtual string GenScanFilePDF()
+        {
+            string files = "<files>";
+            int n = 0;
+            foreach (DataRowView row in GetListData())
+            {
+                string pdf = row["FileLX"].ToString() == "9" ? TBContext.ProjectFileInfo.GetPDFFile(row["RealName"].ToString(), row["FileCatalog"].ToString()) : "";
+                if (!string.IsNullOrEmpty(pdf) && File.Exists(pdf))
+                {
+                    files += "<file id='" + n++ + "' bname='" + row["RealName"] + "'>" + pdf + "</file>";
+                }
+            }
+            if (n == 0)
+            {
+                return "";
+            }
+            string target = TBContext.TemplateTmpPath + "扫描件.pdf";
+            string err = TorveRex.Bizlogic.Common.MergePdfFiles.MergePDF(target, files + "</files>", false, false);
+            return string.IsNullOrEmpty(err) ? target : "";
+        }
+
+        /// <summary>The bid-opening summary matches the tender file's opening sheet (per area; true here).</summary>
+        protected virtual bool CheckKBInfo(TorveRex.Bizlogic.@global.ZBFileInfo zbInfo)
+        {
+            return true;
+        }
+
+        /// <summary>Every node of the bid file is complete; else the unfinished ones are named and false.</summary>
+        protected virtual bool IfAllNodesFinish()
+        {
+            List<string> missing = new List<string>();
+            foreach (DataRowView row in GetListData())
+            {
+                if (!TBContext.ProjectFileInfo.IsNodeComplete(row["RealName"].ToString(), row["FileCatalog"].ToString()))
+                {
+                    missing.Add(row["FileCatalog"] + " " + row["RealName"]);
+                }
+            }
+            if (missing.Count > 0)
+            {
+                AlvorioWinLib.Common.MsgBox.ShowWarning("以下节点尚未完成：\r\n" + string.Join("\r\n", missing));
+                return false;
+            }
+            return true;
+        }
+
+        /// <summary>Progress of the CA's encryption (CABase.importProcess).</summary>
+        protected void ImportProgressBar(string stepName, decimal percent)
+        {
+            TBContext.FireDoProcess(stepName, percent);
+        }
 
         public GenTouBiaoFile()
         {
