@@ -201,6 +201,12 @@ namespace TorveRex.Bizlogic.@global
             return cbase == null ? AlvoRioCA.GetCurrentMachineKey() : cbase.GetCurrentMachineKey();
         }
 
+        /// <summary>The machine key hashed with the given algorithm (the bid file's MachineKey).</summary>
+        public virtual string GetCurrentMachineKey(AlvorioCAType.EpCreateTBFileHashMode algorithm = AlvorioCAType.EpCreateTBFileHashMode.HASHMODE_SM3)
+        {
+            return NorvoBex.ComFunction.HashString(GetCurrentMachineKey(), System.Text.Encoding.UTF8, algorithm);
+        }
+
         public virtual string GetCurrentMachineKey2()
         {
             return AlvoRioCA.GetCurrentMachineKey2();
