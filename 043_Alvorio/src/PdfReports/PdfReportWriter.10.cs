@@ -178,7 +178,7 @@ namespace PdfReports
             decimal thirdTotal = 0;
             decimal fourthTotal = 0;
             decimal itemTotal = 0;
-            foreach (DataBaseInterFace.Model.Dwgc node in from candidate in data.gGcList where PredicateCache.Instance.HasLbTwo(candidate) select candidate)
+            foreach (DataBaseInterFace.Model.Dwgc node in from candidate in data.gGcList where PredicateCache.Instance.IsLbKindTwoA(candidate) select candidate)
             {
                 writer.AddTableCell(table, (rowNumber++).ToString(), 1, 1, Element.ALIGN_CENTER,
 5, contentFont);

@@ -207,7 +207,7 @@ namespace PdfReports
                     // A fresh context per child holds that child for the MatchesCode filter, so
                     // each block lists only the ListQtxm rows that match this child.
                     ChildItemContext oContext = new ChildItemContext();
-                    oContext.ChildItem = q2;
+                    oContext.ReferenceData = q2;
                     // A blank number cell plus a caption spanning five columns fill the six-column
                     // row.
                     writer.AddTableCell(oPdfTable, "", 1, 1, Element.ALIGN_CENTER, Element.ALIGN_MIDDLE, oContentFont);

@@ -190,7 +190,7 @@ namespace PdfReports2
                     {
                         firstSum += item.HsHj;
                     }
-                    Func<QingBiaoData, bool> secondSumFilter = PredicateCache.ReportFilter060 ?? (PredicateCache.ReportFilter060 = new Func<QingBiaoData, bool>(PredicateCache.SharedInstance.IsQfIdXmlMatch2));
+                    Func<QingBiaoData, bool> secondSumFilter = PredicateCache.ReportFilter060 ?? (PredicateCache.ReportFilter060 = new Func<QingBiaoData, bool>(PredicateCache.SharedInstance.IsQfIdXmlMatchB));
                     foreach (QingBiaoData item in report.ListQtxm.Where(secondSumFilter))
                     {
                         secondSum += item.HsHj;

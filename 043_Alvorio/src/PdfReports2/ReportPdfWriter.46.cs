@@ -57,7 +57,7 @@ namespace PdfReports2
             List<QingBiaoData> listQingBiao = new List<QingBiaoData>();
             // The filtered items are copied into a list first, so the count check below and the
             // loop that follows see the same set.
-            foreach (QingBiaoData qingBiao in m.ListFbfx.Where(qb => MatchesDataType2WithDicEntryRule14(qb)))
+            foreach (QingBiaoData qingBiao in m.ListFbfx.Where(qb => PredicateCache.SharedInstance.MatchesDataType2WithDicEntryRule14(qb)))
             {
                 listQingBiao.Add(qingBiao);
             }

@@ -286,7 +286,7 @@ namespace PdfReports2
                     int sz = 1;
                     // The full pre-filtered list is walked once per category, and the description
                     // test inside picks this category's rows. The cost is categories times items.
-                    foreach (QingBiaoData cs in dwgc.ListCsxm.Where(MatchesCslb1Rule17))
+                    foreach (QingBiaoData cs in dwgc.ListCsxm.Where(PredicateCache.SharedInstance.MatchesCslb1Rule17))
                     {
                         // Rows are grouped by description text, the same as in the adjusted
                         // summary table.

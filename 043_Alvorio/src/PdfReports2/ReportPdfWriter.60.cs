@@ -105,20 +105,20 @@ namespace PdfReports2
                                 u.AddTableCell(table, WriteCommon.ConvertToJe(data3.HsHj.ToString()), 1, 1, 2, 5, font3);
                             }
                         }
-                        // -1 is set first so SummaryLevel has a value when no record in o.ListQtxm
+                        // -1 is set first so TargetLevel has a value when no record in o.ListQtxm
                         // matches the first id test. In that case the level lookup below is
                         // skipped.
-                        rowCapture.SummaryLevel = -1;
+                        rowCapture.TargetLevel = -1;
                         if (o.ListQtxm.Where(new Func<QingBiaoData, bool>(rowCapture.IdFilterScope.MatchesIdOnlyFirst)).FirstOrDefault<QingBiaoData>() != null)
                         {
-                            rowCapture.SummaryLevel = o.ListQtxm.Where(new Func<QingBiaoData, bool>(rowCapture.IdFilterScope.MatchesIdOnlySecond)).FirstOrDefault<QingBiaoData>().Level;
+                            rowCapture.TargetLevel = o.ListQtxm.Where(new Func<QingBiaoData, bool>(rowCapture.IdFilterScope.MatchesIdOnlySecond)).FirstOrDefault<QingBiaoData>().Level;
                         }
-                        // The level filter reads SummaryLevel from the capture. It has to be
-                        // created after SummaryLevel is assigned above.
+                        // The level filter reads TargetLevel from the capture. It has to be
+                        // created after TargetLevel is assigned above.
                         Func<QingBiaoData, bool> levelPredicate = rowCapture.LevelPredicate;
                         if (levelPredicate == null)
                         {
-                            levelPredicate = rowCapture.LevelPredicate = new Func<QingBiaoData, bool>(rowCapture.MatchesLevel);
+                            levelPredicate = rowCapture.LevelPredicate = new Func<QingBiaoData, bool>(rowCapture.MatchesIdAndLevel);
                         }
                         // Only the records of the total type add to the running sum, and they add
                         // no rows to the table. The sum covers every child of every group in
@@ -197,7 +197,7 @@ namespace PdfReports2
                                 Func<QingBiaoData, bool> dicKeyPredicate = local.DicKeyPredicate;
                                 if (dicKeyPredicate == null)
                                 {
-                                    dicKeyPredicate = local.DicKeyPredicate = new Func<QingBiaoData, bool>(local.MatchesDetailKey);
+                                    dicKeyPredicate = local.DicKeyPredicate = new Func<QingBiaoData, bool>(local.MatchesDicKeyFydm);
                                 }
                                 // Only the top-level and sub-item types produce rows here. The
                                 // total type is handled separately below.

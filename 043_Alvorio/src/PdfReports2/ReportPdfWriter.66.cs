@@ -24,7 +24,7 @@ namespace PdfReports2
         {
             QingBiaoData qqdata = null;
             // Only items that pass MatchesDataType39Rule41 are listed and summed.
-            List<QingBiaoData> list = model.ListQtxmEx.Where(item => MatchesDataType39Rule41(item)).ToList();
+            List<QingBiaoData> list = model.ListQtxmEx.Where(item => PredicateCache.SharedInstance.MatchesDataType39Rule41(item)).ToList();
             rs.StatusNuber(1);
 
             Section chapter = rs.AddSection2(p.ReportChapter, 1, chapters);

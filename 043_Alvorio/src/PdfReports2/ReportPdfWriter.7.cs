@@ -183,11 +183,11 @@ namespace PdfReports2
                                 // right.
                                 if (index == 1)
                                 {
-                                    // The row span is counted from ListQtxmEx with a different
-                                    // predicate from the one that picks the rows in children2. The
-                                    // count must equal the number of sub-rows written, or the
-                                    // table layout drifts.
-                                    s.AddContentCell(table, NativeCryptoHelper.DecryptPayloadText(36474), m.ListQtxmEx.Where(PredicateCache.SharedInstance.IsExtraItemCounted).Count(), 1, 1, 5, fContent, NativeCryptoHelper.DecryptPayloadText(36370));
+                                    // The row span is counted from ListQtxmEx with the same test
+                                    // as the one that picks the rows in children2: the count must
+                                    // equal the number of sub-rows written, or the table layout
+                                    // drifts.
+                                    s.AddContentCell(table, NativeCryptoHelper.DecryptPayloadText(36474), m.ListQtxmEx.Where(PredicateCache.SharedInstance.IsDataType16XmlMissingC).Count(), 1, 1, 5, fContent, NativeCryptoHelper.DecryptPayloadText(36370));
                                 }
                                 // Only the two listed Xmlb values add the remaining four cells. A
                                 // child of any other kind emits just the code cell and possibly

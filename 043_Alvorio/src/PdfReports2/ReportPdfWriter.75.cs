@@ -55,7 +55,7 @@ namespace PdfReports2
                 int level = -1;
                 // When a matching item exists, only Fbfx items at that item's level are listed.
                 // Otherwise level stays -1 and every Fbfx item is listed.
-                if (report.ListFbfx.Any(PredicateCache.SharedInstance.MatchesRule61))
+                if (report.ListFbfx.Any(PredicateCache.SharedInstance.MatchesDataType1Rule62))
                     level = report.ListFbfx.FirstOrDefault(PredicateCache.SharedInstance.MatchesDataType1Rule62).Level;
                 foreach (QingBiaoData item in report.ListFbfx)
                 {

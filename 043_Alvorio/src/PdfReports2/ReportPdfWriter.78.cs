@@ -70,8 +70,8 @@ namespace PdfReports2
 						cn.AddTableCell(co, WriteCommon.ConvertToJe(child.DicData.ContainsKey(cl) ? child.DicData[cl] : ""), 1, 1, 1, 5, cp, null);
 					}
 				}
-				// Adds one blank cell when no child passes IsMatch for this line.
-				if(!cm.Children.Any(cs.IsMatch))
+				// Adds one blank cell when no child passes MatchesName for this line.
+				if(!cm.Children.Any(cs.MatchesName))
 				{
 					cn.AddTableCell(co, "", 1, 1, 1, 5, cp, null);
 				}

@@ -227,7 +227,7 @@ namespace PdfReports2
                     // gets no row, so its quantity is never shown.
                     if (!found)
                     {
-                        List<QingBiaoData> matches = rcjList.Where(rcjFilter.MatchesBhRcjlb).ToList();
+                        List<QingBiaoData> matches = rcjList.Where(rcjFilter.MatchesBhAndRcjlb).ToList();
                         if (matches.Count() > 0)
                         {
                             Dictionary<string, string> newRow = new Dictionary<string, string>();

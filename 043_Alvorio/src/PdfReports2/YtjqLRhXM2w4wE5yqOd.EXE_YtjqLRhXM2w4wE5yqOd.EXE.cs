@@ -47,7 +47,7 @@ namespace PdfReports2
 			// section empty.
 			if (gc.ListRcjhzMx.Count > 0)
 			{
-				foreach (global::DataBaseInterFace.Model.QingBiaoData qingBiaoData in gc.ListCsxm.Where(IsDataType2WithCslb02))
+				foreach (global::DataBaseInterFace.Model.QingBiaoData qingBiaoData in gc.ListCsxm.Where(PredicateCache.SharedInstance.IsDataType2WithCslb02))
 				{
 					ReportPdfWriter.WriteReportTable3(qingBiaoData, gc.ListRcjhzMx, gc.ListJjcx, pdfPTable, pdfCommon, font3);
 					// The check result row is added once for each measure item that passes the
