@@ -45,14 +45,3 @@ internal static class XmlbType
     public const string Fbfx = "Fbfx";
 }
 
-namespace DataBaseMatching
-{
-    internal partial class PdfReportBuilder
-    {
-        private sealed partial class ReferenceKeyContext
-        {
-            /// <summary>The record MatchesReferenceKey compares with (as ReferenceKeyPredicateContext.Reference); set before the predicate runs.</summary>
-            public DataBaseInterFace.Model.QingBiaoData Reference;
-        }
-    }
-}

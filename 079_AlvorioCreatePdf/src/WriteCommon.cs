@@ -7,7 +7,7 @@ using System.Text.RegularExpressions;
 
 namespace Alvorio.CreatePdf
 {
-    public static class WriteCommon
+    public static partial class WriteCommon
     {
         /// <summary>
         /// 获得节名序号，格式为1.1.1

@@ -31,10 +31,10 @@ namespace PdfReports2
 			Font p = pdfCommon.CreateFont(report.ReportTableContent.Font, report.ReportTableContent.FontSize, report.ReportTableContent.FontStyle, report.ReportTableContent.FontColor);
 			Paragraph s = new Paragraph(report.ReportTitle.Title, pdfCommon.CreateFont(report.ReportTitle.Font, report.ReportTitle.FontSize, report.ReportTitle.FontStyle, report.ReportTitle.FontColor));
 			s.Alignment = 1;
-			m.Add((object)s);
-			m.Add((object)new Paragraph(Resources.NativeCryptoHelper.DecryptPayloadText(15864), o));
-			m.Add((object)new Paragraph(Resources.NativeCryptoHelper.DecryptPayloadText(20544) + gc.Mc, o));
-			m.Add((object)new Paragraph(Resources.NativeCryptoHelper.DecryptPayloadText(15864), o));
+			m.Add(s);
+			m.Add(new Paragraph(Resources.NativeCryptoHelper.DecryptPayloadText(15864), o));
+			m.Add(new Paragraph(Resources.NativeCryptoHelper.DecryptPayloadText(20544) + gc.Mc, o));
+			m.Add(new Paragraph(Resources.NativeCryptoHelper.DecryptPayloadText(15864), o));
 			// Relative column widths: first column 3, second 5, last 4, the thirteen between 2
 			// each, total 48, so a 2 column takes one twenty-fourth of the table width.
 			float[] widths = new float[]
@@ -61,7 +61,7 @@ namespace PdfReports2
 			// without any rows.
 			if (gc.ListRcjhzMx.Count > 0)
 			{
-				foreach (QingBiaoData current in Enumerable.Where<QingBiaoData>(gc.ListFbfx, PredicateCache.IsDataType2Case04))
+				foreach (QingBiaoData current in Enumerable.Where<QingBiaoData>(gc.ListFbfx, PredicateCache.SharedInstance.IsDataType2Case04))
 				{
 					ReportPdfWriter.WriteReportTable(current, gc.ListRcjhzMx, gc.ListJjcx, pdfPTable, pdfCommon, p);
 					// Spacer row after each work item's rows, spanning one column with a height of
