@@ -44,3 +44,4 @@ internal static class XmlbType
     public const string Cssgfzxj = "Cssgfzxj";
     public const string Fbfx = "Fbfx";
 }
+
