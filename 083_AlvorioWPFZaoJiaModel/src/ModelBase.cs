@@ -113,6 +113,20 @@ namespace Alvorio.WPF.ZaoJia.Model
             OnPropertyChanged(propertyName);
         }
 
+        public void PropertyHasChanged(string propertyName)
+        {
+            OnPropertyChanged(propertyName);
+        }
+
+        /// <summary>Stores a new value in the field and, when it differs, raises PropertyChanged; true when it changed.</summary>
+        protected bool SetProperty<T>(ref T field, T value, string propertyName)
+        {
+            if (EqualityComparer<T>.Default.Equals(field, value)) return false;
+            field = value;
+            OnPropertyChanged(propertyName);
+            return true;
+        }
+
         protected void OnPropertyChangedEx(string propertyName)
         {
             if (PropertyChangedEx != null)

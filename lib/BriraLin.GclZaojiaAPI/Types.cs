@@ -20,6 +20,11 @@ namespace BriraLin.GclZaojiaAPI.DB.Filters
     public interface IFilter
     {
     }
+
+    /// <summary>The tree filter of a V1 workset (044's YssViewModel takes one).</summary>
+    public class TreeFilter : IFilter
+    {
+    }
 }
 
 namespace BriraLin.GclZaojiaAPI.DB.QuantityCombination

@@ -10,6 +10,8 @@ using ActiproSoftware.Windows.Controls.Ribbon.Controls;
 using System.Windows.Controls;
 using ActiproSoftware.Windows.Controls.Navigation;
 using BriraLin.GclZaojiaAPIV3.DB.Filters;
+using TreeFilter = BriraLin.GclZaojiaAPIV3.DB.Filters.TreeFilter;
+using Alvorio.WPF.ZaoJia.Core.CloudFunctions;
 using Alvorio.WPF.ZaoJia.Core;
 using Alvorio.WPF.ZaoJia.Assert;
 using Alvorio.WPF.ZaoJia.ConnectCQS;
@@ -485,7 +487,7 @@ namespace Alvorio.WPF.ZaoJia.ViewModel
         /// 获取工作集
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public void GetAllQuantityCombinations(BriraLin.GclZaojiaAPI.DB.Workset workset, BriraLin.GclZaojiaAPI.DB.Filters.TreeFilter treeFilter)
+        public void GetAllQuantityCombinations(global::BriraLin.GclZaojiaAPI.DB.Workset workset, global::BriraLin.GclZaojiaAPI.DB.Filters.TreeFilter treeFilter)
         {
 
 
@@ -495,7 +497,7 @@ namespace Alvorio.WPF.ZaoJia.ViewModel
         /// 获取工作集
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public virtual void GetAllQuantityCombinationsV2(BriraLin.GclZaojiaAPIV2.DB.Workset workset, BriraLin.GclZaojiaAPIV2.DB.Filters.TreeFilter treeFilter)
+        public virtual void GetAllQuantityCombinationsV2(global::BriraLin.GclZaojiaAPIV2.DB.Workset workset, global::BriraLin.GclZaojiaAPIV2.DB.Filters.TreeFilter treeFilter)
         {
          
             
@@ -524,7 +526,7 @@ namespace Alvorio.WPF.ZaoJia.ViewModel
         /// </summary>
         /// <param name="worksetId"></param>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        protected void GetWorksetQuantities(Guid worksetId, Dictionary<string, List<CostItem>> dicQd, List<CostItem> lst, BriraLin.GclZaojiaAPIV3.DB.QuantityCombination.IQuantityCombination qdItem)
+        protected void GetWorksetQuantities(Guid worksetId, Dictionary<string, List<CostItem>> dicQd, List<CostItem> lst, global::BriraLin.GclZaojiaAPIV3.DB.QuantityCombination.IQuantityCombination qdItem)
         {
         }
 
@@ -532,7 +534,7 @@ namespace Alvorio.WPF.ZaoJia.ViewModel
         /// 改进后工程量数据对象转换
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public CostItem QuantityCombinationToZhys(Guid id, BriraLin.GclZaojiaAPI.DB.QuantityCombination.IQuantityCombination quantityCombination)
+        public CostItem QuantityCombinationToZhys(Guid id, global::BriraLin.GclZaojiaAPI.DB.QuantityCombination.IQuantityCombination quantityCombination)
         {
             // Returns null for every input, so callers must null-check before using the converted
             // row.
@@ -543,7 +545,7 @@ namespace Alvorio.WPF.ZaoJia.ViewModel
         /// 改进后工程量数据对象转换
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public CostItem QuantityCombinationToZhysV2(Guid id, BriraLin.GclZaojiaAPIV2.DB.QuantityCombination.IQuantityCombination quantityCombination)
+        public CostItem QuantityCombinationToZhysV2(Guid id, global::BriraLin.GclZaojiaAPIV2.DB.QuantityCombination.IQuantityCombination quantityCombination)
         {
             // Same null result as the other conversion methods.
             return null;
@@ -553,7 +555,7 @@ namespace Alvorio.WPF.ZaoJia.ViewModel
         /// 改进后工程量数据对象转换
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public CostItem QuantityCombinationToZhysV3(Guid id, BriraLin.GclZaojiaAPIV3.DB.QuantityCombination.IQuantityCombination quantityCombination)
+        public CostItem QuantityCombinationToZhysV3(Guid id, global::BriraLin.GclZaojiaAPIV3.DB.QuantityCombination.IQuantityCombination quantityCombination)
         {
             // Same null result as the other conversion methods.
             return null;

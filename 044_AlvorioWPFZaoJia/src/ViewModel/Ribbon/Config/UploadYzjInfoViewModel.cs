@@ -7,6 +7,7 @@ using System.Web;
 
 using Microsoft.Win32;
 using System.IO;
+using FileInfo = System.IO.FileInfo;
 using Alvorio.WPF.ZaoJia.Common;
 using Alvorio.WPF.ZaoJia.Model;
 using Alvorio.WPF.ZaoJia.Model.DbDatas;

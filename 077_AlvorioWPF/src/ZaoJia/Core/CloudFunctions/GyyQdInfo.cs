@@ -58,7 +58,7 @@ namespace Alvorio.WPF.ZaoJia.Core.CloudFunctions
     /// <summary>
     /// 清单定额参考组成
     /// </summary>
-    public class QuotaDetail
+    public partial class QuotaDetail
     {
         /// <summary>
         /// The lower-case property names are left as they are, because under default Newtonsoft

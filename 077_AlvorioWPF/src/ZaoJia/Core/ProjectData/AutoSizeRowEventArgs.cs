@@ -5,7 +5,7 @@ namespace Alvorio.WPF.ZaoJia.Core.ProjectData
     /// <summary>
     /// 自动调整行高参数
     /// </summary>
-    public class AutoSizeRowEventArgs : EventArgs
+    public partial class AutoSizeRowEventArgs : EventArgs
     {
         /// <summary>
         /// Starts at zero; nothing ties it to the start and end indexes.
