@@ -73,7 +73,7 @@ namespace Alvorio.WPF.ZaoJia.ViewModel
 
             // ParentId is fixed at -1 rather than taken from SelZhys. The new row does not inherit
             // the selected row's parent.
-            qd.ParentId = -1;
+            qd.ParentId = "-1";
 
             // Marks the row with the Fbgclqd level, cast to int because Fbcch is stored as an int.
             // InsertZm and the level-based handlers such as SetFb and SetZzcs read this value.

@@ -35,7 +35,6 @@ namespace Alvorio.WPF.ZaoJia.Model
         public decimal TrueGLF { get; set; }
         public string Fd { get; set; }
         public string Gzlx { get; set; }
-        public int ParentId { get; set; }
         /// <summary>The section level (分部层次), an EnumFbcch value.</summary>
         public int Fbcch { get; set; }
         public string Gljsdwgcliid { get; set; }
