@@ -100,3 +100,11 @@ namespace Alvorio.WPF.ZaoJia.Core
         }
     }
 }
+
+namespace Alvorio.WPF.ZaoJia.Core
+{
+    /// <summary>The main window's auxiliary window (辅助窗口); no member of it is called.</summary>
+    public class ZjjWindow : System.Windows.Window
+    {
+    }
+}

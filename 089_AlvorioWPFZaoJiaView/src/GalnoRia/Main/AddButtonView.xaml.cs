@@ -15,6 +15,7 @@ using Microsoft.Win32;
 using System.Collections.ObjectModel;
 using C1.WPF.FlexGrid;
 using System.IO;
+using FileInfo = System.IO.FileInfo;
 using Alvorio.WPF.ZaoJia.ExtensionCore;
 using System.Xml.Linq;
 namespace GalnoRia.Main
