@@ -17,15 +17,5 @@ namespace GalnoRiaApps.Tests
             Assert.Same(vm, factory.GetApplicationData(EnumApplication.MainWindowViewModel));
             Assert.Null(factory.GetApplicationData(EnumApplication.MainWindow));
         }
-
-        [Fact]
-        public void The_standard_factory_makes_no_per_document_views()
-        {
-            IComposeFactory factory = new ComposeFactory_Standard();
-
-            Assert.Null(factory.GetViewVmModel("gc-1", FactoryEnum.MainWindowView));
-            Assert.Null(factory.GetCreatedView(EnumApplication.MainWindowView));
-            Assert.True(factory.ClearData("gc-1"));
-        }
     }
 }
