@@ -119,7 +119,7 @@ namespace Alvorio.WPF.ZaoJia.Model
         }
 
         /// <summary>Stores a new value in the field and, when it differs, raises PropertyChanged; true when it changed.</summary>
-        protected bool SetProperty<T>(ref T field, T value, string propertyName)
+        protected bool SetProperty<T>(ref T field, T value, [System.Runtime.CompilerServices.CallerMemberName] string propertyName = null)
         {
             if (EqualityComparer<T>.Default.Equals(field, value)) return false;
             field = value;

@@ -177,6 +177,13 @@ namespace C1.WPF.FlexGrid
         public Column CurrentColumn { get { return _selection.IsValid && _selection.Column < Columns.Count ? Columns[_selection.Column] : null; } }
 
         public void Select(int row, int col) { Selection = new CellRange(row, col); }
+        /// <summary>Adds the range's rows to the selected rows and widens Selection to cover it.</summary>
+        public void AddToSelection(CellRange rng)
+        {
+            for (int r = rng.TopRow; r <= rng.BottomRow && r < Rows.Count; r++)
+                if (r >= 0 && !SelectedRows.Contains(Rows[r])) { Rows[r].IsSelected = true; SelectedRows.Add(Rows[r]); }
+            Selection = _selection.IsValid ? new CellRange(Math.Min(_selection.TopRow, rng.TopRow), Math.Min(_selection.LeftColumn, rng.LeftColumn), Math.Max(_selection.BottomRow, rng.BottomRow), Math.Max(_selection.RightColumn, rng.RightColumn)) : rng;
+        }
         public void Select(CellRange rng, bool scrollIntoView = true) { Selection = rng; }
         public void Select(int row, int col, bool scrollIntoView) { Selection = new CellRange(row, col); }
 

@@ -7,7 +7,7 @@ namespace Alvorio.WPF.ZaoJia.Print.Models
     /// PrintSource carry a report column caption; the IDs, the flag and the selection state are
     /// never printed.
     /// </summary>
-    public class SelectableBillItem : Alvorio.WPF.ZaoJia.Model.ModelBase
+    public partial class SelectableBillItem : Alvorio.WPF.ZaoJia.Model.ModelBase
     {
         /// <summary>
         /// Backing delegate for CheckValueChanged. Nothing in this class raises it, and setting

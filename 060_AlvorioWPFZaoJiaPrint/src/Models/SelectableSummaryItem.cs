@@ -7,7 +7,7 @@ namespace Alvorio.WPF.ZaoJia.Print.Models
     /// Selectable wrapper around one summary entry. The entry itself lives in Dezm, and IsSel marks
     /// whether it is printed.
     /// </summary>
-    public class SelectableSummaryItem : ModelBase
+    public partial class SelectableSummaryItem : ModelBase
     {
         /// <summary>
         /// Defaults to selected, so every entry prints unless it is cleared.

@@ -14,7 +14,7 @@ namespace Alvorio.WPF.ZaoJia.Print.ViewModels
     /// Backs the print dialog's project tree. GcList holds the roots, and each root may carry
     /// unit-project children in Items.
     /// </summary>
-    public class SelectDwgcViewModel : ModelBase
+    public partial class SelectDwgcViewModel : ModelBase
     {
         private WindowClosed_Handler windowClosedEvent;
         private string _xmbm;
@@ -180,11 +180,11 @@ namespace Alvorio.WPF.ZaoJia.Print.ViewModels
             public void Expand(IEvdebexGroupRow data, bool IsExpand)
             {
                 // data.Items is read without a null check, unlike Count.
-                if (data.Items.Count > 0)
+                if ((data as TreeNode).Items.Count > 0)
                 {
                     (data as TreeNode).IsExpand = IsExpand;
 
-                    foreach (var item in data.Items)
+                    foreach (var item in (data as TreeNode).Items)
                     {
                         Expand(item as IEvdebexGroupRow, IsExpand);
                     }
