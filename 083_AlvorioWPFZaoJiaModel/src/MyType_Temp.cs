@@ -139,7 +139,22 @@ namespace Alvorio.WPF.ZaoJia.Model
         现场签证 = 5,
         结算汇总 = 6,
         合同工程_Dx = 7,
-        合同工程 = 8
+        合同工程 = 8,
+        // The members below are named by the settlement views and rows (044 QdCsItem, 086, 089 JjcxView);
+        // nothing gives their values, so they are chosen, each distinct.
+        工程核算 = 9,
+        Jsgch = 10,
+        Jssh1 = 11,
+        JSSL = 12,
+        JSFZ = 13,
+        JSHJ = 14,
+        GDZ = 15,
+        JSDED = 16,
+        JSXHL = 17,
+        JSZS_ADD = 18,
+        JSLR_ADD = 19,
+        JSER = 20,
+        JSSAN = 21
     }
 
     /// <summary>

@@ -16,7 +16,7 @@ namespace Alvorio.WPF.ZaoJia.Model
     /// </summary>
     [Serializable]
     [ProtoContract(AsReferenceDefault = true)]
-    public class ZaoJia_GC_Gcljss : ModelBase, IEvdebexGroupRow
+    public partial class ZaoJia_GC_Gcljss : ModelBase, IEvdebexGroupRow
     {
         /// <summary>
         /// 主键

@@ -41,3 +41,17 @@ namespace Alvorio.WPF.ZaoJia.ViewModel.System { }
 namespace Alvorio.WPF.ZaoJia.ViewModel.View { }
 namespace Alvorio.WPF.ZaoJia.WltCore.AfterOutlookView { }
 namespace CommonWindow { }
+namespace Alvorio.WPF.ZaoJia.Core.Check { }
+namespace Alvorio.WPF.ZaoJia.Dal.Control { }
+namespace Alvorio.WPF.ZaoJia.Model.Dialog { }
+namespace Alvorio.WPF.ZaoJia.Core.Enum { }
+namespace Alvorio.WPF.ZaoJia.Common.ExcelFile { }
+namespace Alvorio.WPF.ZaoJia.Core.Forms { }
+namespace Alvorio.WPF.ZaoJia.ViewModel.GcFile.Gcxm { }
+namespace Alvorio.WPF.ZaoJia.Interface.Interfaces { }
+namespace Alvorio.WPF.ZaoJia.Common.Maths { }
+namespace Alvorio.WPF.ZaoJia.Common.Methods { }
+namespace Alvorio.WPF.ZaoJia.Core.SubForm { }
+namespace Alvorio.WPF.ZaoJia.UndoRedo { }
+namespace Alvorio.WPF.ZaoJia.Model.ViewModel { }
+namespace Alvorio.WPF.ZaoJia.Common.XMLFile { }

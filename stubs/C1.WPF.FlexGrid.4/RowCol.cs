@@ -52,6 +52,7 @@ namespace C1.WPF.FlexGrid
         public double Height { get { return _height; } set { _height = value; ActualSize = value < 0 ? 0 : value; } }
         public double ActualHeight { get { return ActualSize; } }
         public Brush Foreground { get; set; }
+        public Brush Background { get; set; }
 
         /// <summary>The value of the cell in the given column (bound through the column's Binding, or kept in the row).</summary>
         public object this[int col]

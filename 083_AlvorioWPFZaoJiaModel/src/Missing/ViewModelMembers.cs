@@ -79,3 +79,12 @@ namespace Alvorio.WPF.ZaoJia.Model
         public string Bm { get; set; }
     }
 }
+
+namespace Alvorio.WPF.ZaoJia.Model
+{
+    public partial class ZaoJia_GC_Gcljss
+    {
+        /// <summary>Whether the quantity-calculation row must be recalculated (its row shows shaded).</summary>
+        public bool IsReCalc { get; set; }
+    }
+}
