@@ -2,7 +2,6 @@ using Alvorio.WPF.ZaoJia.Common.Helpers;
 using Alvorio.WPF.ZaoJia.Common.Utils;
 using Alvorio.WPF.ZaoJia.Core;
 using Alvorio.WPF.ZaoJia.Model;
-using Alvorio.WPF.ZaoJia.Print.PrintData;
 using Alvorio.WPF.ZaoJia.ViewModel;
 using Alvorio.WPF.ZaoJia.ViewModel.CommonF;
 using Alvorio.WPF.ZaoJia.ViewModel.CommonF.Interface;
@@ -11,6 +10,8 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Xml.Linq;
+// The fee-standard row, 083's ZaoJia_GC_Qfblb, under the name this file gives it.
+using QuoteGroup = Alvorio.WPF.ZaoJia.Model.ZaoJia_GC_Qfblb;
 
 namespace Alvorio.Provice.ZenbeNo.ViewModel.GcUpdate
 {

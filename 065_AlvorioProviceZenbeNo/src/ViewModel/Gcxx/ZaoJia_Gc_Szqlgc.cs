@@ -1,4 +1,5 @@
 using Resources;
+using Sorting = Resources.Sorting;
 using Resources.Sorting;
 using Alvorio.Provice.ZenbeNo.ViewModel.Gcxx;
 using Alvorio.WPF.ZaoJia.Model;
