@@ -8,7 +8,7 @@ using GclZaojiaAPI.ServiceManagerV2.ZaoJia;
 
 namespace GclZaojiaAPI.ServiceManagerV2
 {
-    public class GclManager : IZaoJiaCallback
+    public partial class GclManager : IZaoJiaCallback
     {
         #region 工具岛
         IZaoJiaService proxy;
@@ -201,6 +201,8 @@ namespace GclZaojiaAPI.ServiceManagerV2
         public event EventHandler<SLArgs> BackToSuanLiang;
         public void CallbackToSuanLiang(ProjectInfo ProInfo, Workset _workset)
         {
+            if (BackToSuanLiang != null)
+                BackToSuanLiang(this, new SLArgs(ProInfo, _workset));
         }
         /// <summary>
         /// 剪力墙反回算量
@@ -209,7 +211,8 @@ namespace GclZaojiaAPI.ServiceManagerV2
 
         public void ToSuanLiangJss(ProjectInfo ProInfo, BriraLin.GclZaojiaAPIV2.DB.Gj.GjInstance _GjInstance)
         {
-
+            if (BackToSuanLiangJss != null)
+                BackToSuanLiangJss(this, new SlJssArgs(ProInfo, _GjInstance));
         }
 
         #endregion

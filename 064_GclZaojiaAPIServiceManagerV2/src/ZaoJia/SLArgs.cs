@@ -9,7 +9,7 @@ namespace GclZaojiaAPI.ServiceManagerV2.ZaoJia
     /// Carries the project and workset for the BackToSuanLiang event; both values are set only by
     /// the constructor.
     /// </summary>
-    public class SLArgs : EventArgs
+    public partial class SLArgs : EventArgs
     {
         public SLArgs(ProjectInfo _ProInfo, Workset _workset)
         {

@@ -48,6 +48,10 @@ namespace BriraLin.GclZaojiaAPIV2.Gcl
     {
         Guid guid { get; }
         IGclProject Project { get; }
+        /// <summary>The signed-in user of the quantity program.</summary>
+        IGclUser User { get; }
+        /// <summary>The worksets of the open project.</summary>
+        IEnumerable<IGclWorkset> ListWorkSet();
     }
 
     /// <summary>The project a quantity session has open.</summary>
@@ -56,6 +60,41 @@ namespace BriraLin.GclZaojiaAPIV2.Gcl
         Guid ID { get; }
         string Area { get; }
         string LibraryName { get; }
+        /// <summary>The project's first workset.</summary>
+        IGclWorkset WorksetFirst { get; }
+    }
+
+    public interface IGclUser
+    {
+        string Name { get; }
+    }
+
+    /// <summary>A workset as the quantity program lists it: what opens it, its kind, owner and last save.</summary>
+    public interface IGclWorkset
+    {
+        string Metadata { get; }
+        /// <summary>Comma-separated markers ("0" marks an appended workset).</summary>
+        string AppendInfo { get; }
+        DateTime lastStateSave { get; }
+        bool IsSuanLiang { get; }
+        string Owner { get; }
+    }
+
+    public static class GclWorksetExtensions
+    {
+        /// <summary>The quantity-takeoff worksets.</summary>
+        public static IEnumerable<IGclWorkset> GetSuanLiang(this IEnumerable<IGclWorkset> worksets)
+        {
+            foreach (IGclWorkset w in worksets)
+                if (w.IsSuanLiang) yield return w;
+        }
+
+        /// <summary>The worksets the user owns.</summary>
+        public static IEnumerable<IGclWorkset> GetOwner(this IEnumerable<IGclWorkset> worksets, string owner)
+        {
+            foreach (IGclWorkset w in worksets)
+                if (w.Owner == owner) yield return w;
+        }
     }
 
     /// <summary>The quantity program's entry to the cost side (exported through MEF).</summary>
