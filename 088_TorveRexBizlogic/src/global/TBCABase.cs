@@ -201,6 +201,12 @@ namespace TorveRex.Bizlogic.@global
             return cbase == null ? AlvoRioCA.GetCurrentMachineKey() : cbase.GetCurrentMachineKey();
         }
 
+        /// <summary>Machine key hashed with the bid file's hash mode (as AlvoRioCA.GetCurrentMachineKey(hashMode)).</summary>
+        public virtual string GetCurrentMachineKey(AlvorioCAType.EpCreateTBFileHashMode hashMode)
+        {
+            return AlvoRioCA.GetCurrentMachineKey(hashMode);
+        }
+
         public virtual string GetCurrentMachineKey2()
         {
             return AlvoRioCA.GetCurrentMachineKey2();
