@@ -201,23 +201,49 @@ namespace TorveRex.Bizlogic.@global
             return cbase == null ? AlvoRioCA.GetCurrentMachineKey() : cbase.GetCurrentMachineKey();
         }
 
+        /// <summary>Machine key hashed with the bid file's hash mode (as AlvoRioCA.GetCurrentMachineKey(hashMode)).</summary>
+        public virtual string GetCurrentMachineKey(AlvorioCAType.EpCreateTBFileHashMode hashMode)
+        {
+            return AlvoRioCA.GetCurrentMachineKey(hashMode);
+        }
+
         public virtual string GetCurrentMachineKey2()
         {
             return AlvoRioCA.GetCurrentMachineKey2();
         }
 
         /// <summary>
-        /// Makes the encrypted bid file the parameters describe (source file, target, certificate,
-        /// crypt type ...) through the CA provider's bid-file request; the provider's answer, or an
-        /// error when no certificate provider is loaded.
+        /// Makes the encrypted bid file(s) through the CA component (CreateLastTBFile): each original XML of
+        /// p["OrgFilePath"] into the file of p["TBFilePath"] at the same place (several joined by "*_@_#",
+        /// with their FileGLGuid), for the tender's certificate p["CertPath"], encryption p["CryptType"] and
+        /// digest p["Digest"]. RtnCode "1" with the bid files when every file was made; else the component's
+        /// code (no CA opened: "0").
         /// </summary>
-        public virtual NorvoBex.TBFile.RtnMsg CreateTBFile(Dictionary<string, string> param)
+        public virtual NorvoBex.TBFile.RtnMsg CreateTBFile(Dictionary<string, string> p)
         {
             if (cbase == null)
             {
-                return NorvoBex.TBFile.RtnMsg.Error("-1", "未检测到CA证书，无法生成加密投标文件");
+                return NorvoBex.TBFile.RtnMsg.Error("0", "未读取到CA证书，无法生成投标文件。");
             }
-            return cbase.ProcessTBFileRequest(NorvoBex.TBFile.TBFileCAContext.getInstance(param));
+            string[] sep = { "*_@_#" };
+            Func<string, string> get = key => p.ContainsKey(key) && p[key] != null ? p[key] : "";
+            string[] orgs = get("OrgFilePath").Split(sep, StringSplitOptions.None);
+            string[] tbs = get("TBFilePath").Split(sep, StringSplitOptions.None);
+            string[] gls = get("FileGLGuid").Split(sep, StringSplitOptions.None);
+            int cryptType;
+            int.TryParse(get("CryptType"), out cryptType);
+            short digest;
+            short.TryParse(get("Digest"), out digest);
+            for (int i = 0; i < orgs.Length; i++)
+            {
+                string ret = cbase.CreateLastTBFile(orgs[i], i < tbs.Length ? tbs[i] : tbs[0], get("CertPath"), cryptType, digest, get("TBFileGuid"),
+                    i < gls.Length ? gls[i] : gls[0], get("BiaoDuanNo"), get("BiaoDuanName"), get("Version"), get("SoftVersion"), get("FileType"));
+                if (ret != "1")
+                {
+                    return NorvoBex.TBFile.RtnMsg.Error(ret, "生成投标文件失败：" + ret);
+                }
+            }
+            return new NorvoBex.TBFile.RtnMsg("1", get("TBFilePath"));
         }
 
         /// <summary>

@@ -31,12 +31,6 @@ namespace TorveRex.UI.GenBiaoShu
         /// <summary>Which part the preview prints (JS technical, CJ economic, else all).</summary>
         protected BiaoShuManage.GenType FileTypeForPrint = BiaoShuManage.GenType.Normal;
 
-        /// <summary>The bid's nodes (RealName, FileCatalog, DisplayType, FileLX, IsNeedQianZhang) in outline order.</summary>
-        protected DataView GetListData()
-        {
-            return TBContext.ProjectFileInfo.GetListData(false);
-        }
-
         /// <summary>A view of row index of dv alone.</summary>
         protected DataView SingleDr2Dv(DataView dv, int index)
         {
