@@ -891,7 +891,34 @@ namespace TorveRex.Bizlogic.Helper
             Beta = 3,
             None = 4,
             /// <summary>The paid state, which is the VIP state (061 shows the vip image for it).</summary>
-            付费态 = Vip
+            付费态 = Vip,
+            // States the callers test (081's forms, 088 SimulateDecrypt, the area plug-ins); no part
+            // gives their numbers: chosen, after the others.
+            AlreadyUse = 5,
+            NeedBuyVIP = 6,
+            NeedCheck = 7,
+            BaseDataChange = 8,
+            FreeInvalid = 9,
+            UnLegal = 10,
+            HasVip0N = 11,
+            HasVip0B1N1 = 12,
+            WebOpen = 13,
+            Authorized = 14,
+            Close = 15,
+            First = 16,
+            Forbid = 17,
+            Locked = 18,
+            NotOpened = 19,
+            Right = 20,
+            ServerOpenNoLoginIt = 21,
+            Trial = 22
+        }
+
+        /// <summary>Application codes of the modules whose state the file views ask (the code as text: no part gives it).</summary>
+        public static class ModuleState
+        {
+            /// <summary>The online file view.</summary>
+            public const string NetFile = "NetFile";
         }
         public class ChildAppInfo
         {
