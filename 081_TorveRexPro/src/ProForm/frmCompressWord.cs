@@ -20,7 +20,7 @@ using System.Windows.Forms;
 
 namespace TorveRex.Pro.ProForm
 {
-    public class frmCompressWord : BaseForm
+    public partial class frmCompressWord : BaseForm
     {
         /// <summary>
         /// A grid row. RealSize is in bytes; FileSize and CompressSize are MB text. NowState is one

@@ -51,6 +51,26 @@ namespace TorveRex.Bizlogic.Common
             return GetAutoSavePath();
         }
 
+        /// <summary>
+        /// Folder the bid-check tool backs its projects up to (081 frmSetting): the app setting
+        /// UserProjectBakPath the user chose, else the automatic backups' folder.
+        /// </summary>
+        public static string GetUserProjectBakPath()
+        {
+            string path = System.Configuration.ConfigurationManager.AppSettings["UserProjectBakPath"];
+            return string.IsNullOrEmpty(path) ? GetAutoSavePath() : path;
+        }
+
+        /// <summary>Keeps the chosen backup folder in the program's settings (app setting UserProjectBakPath).</summary>
+        public static void SetUserProjectBakPath(string path)
+        {
+            System.Configuration.Configuration config = System.Configuration.ConfigurationManager.OpenExeConfiguration(System.Configuration.ConfigurationUserLevel.None);
+            config.AppSettings.Settings.Remove("UserProjectBakPath");
+            config.AppSettings.Settings.Add("UserProjectBakPath", path);
+            config.Save(System.Configuration.ConfigurationSaveMode.Modified);
+            System.Configuration.ConfigurationManager.RefreshSection("appSettings");
+        }
+
         /// <summary>Text of a UI string key in the current language; the key itself when no table holds it.</summary>
         public static string GetString(string key)
         {

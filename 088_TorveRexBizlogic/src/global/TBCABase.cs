@@ -212,6 +212,12 @@ namespace TorveRex.Bizlogic.@global
             return AlvoRioCA.GetCurrentMachineKey2();
         }
 
+        /// <summary>The parts of the machine key, '@'-separated: network card, hard disk, processor (081 ctrMNJMResult shows them).</summary>
+        public virtual string GetCurrentMachineKeyAll()
+        {
+            return AlvoRioCA.GetMACAddr() + "@" + AlvoRioCA.EpGetHardDiskID() + "@" + AlvoRioCA.EpGetCPUID();
+        }
+
         /// <summary>
         /// Makes the encrypted bid file(s) through the CA component (CreateLastTBFile): each original XML of
         /// p["OrgFilePath"] into the file of p["TBFilePath"] at the same place (several joined by "*_@_#",
