@@ -1,7 +1,7 @@
-// Missing own code of TorveRex.UI (GenTouBiaoFile, continued): the checks and helpers the areas' bid
-// generation (019, 020, 022, 024; 029, 035, 045, 050) runs through base.: the bid's node list, the
-// checks before generation (made PDFs, hyperlinks, signatures, the node list and summary against the
-// tender), the preview's table of contents and the step bar. Written from those callers.
+// Missing own code of TorveRex.UI (GenTouBiaoFile, continued; its checks are in GenBiaoShu.cs): what the
+// areas' bid generation (019, 020, 022, 024; 029, 035, 045, 050) runs through base.: the step bar and row
+// buttons, the signing and viewing of a node, the preview's table of contents and the size check. Written
+// from those callers.
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -17,8 +17,6 @@ namespace TorveRex.UI.GenBiaoShu
 {
     public partial class GenTouBiaoFile
     {
-        /// <summary>Folder the bid files are saved to.</summary>
-        protected FolderBrowserDialog dlgSaveTBFile = new FolderBrowserDialog { Description = "请选择投标文件保存的位置：" };
         /// <summary>The preview worker's result: [0] the merged PDF, [1] the notice shown with it.</summary>
         protected string[] retViewBs = new string[2];
         protected Thread vithread;
@@ -39,91 +37,6 @@ namespace TorveRex.UI.GenBiaoShu
             return table.DefaultView;
         }
 
-        /// <summary>The bid is made of two envelopes (technical and economic apart).</summary>
-        protected bool IXSXF()
-        {
-            return TBContext.ProjectFileInfo.IXSXF.Equals("1");
-        }
-
-        /// <summary>Every node of the list has its PDF made; else the missing ones are shown and false.</summary>
-        protected bool Check2(DataView dv)
-        {
-            List<string> missing = new List<string>();
-            foreach (DataRowView row in dv)
-            {
-                if (row["DisplayType"].ToString() != "-1" && !TBContext.ProjectFileInfo.IsNodeComplete(row["RealName"].ToString(), row["FileCatalog"].ToString()))
-                {
-                    missing.Add(row["FileCatalog"] + " " + row["RealName"]);
-                }
-            }
-            if (missing.Count > 0)
-            {
-                AlvorioWinLib.Common.MsgBox.ShowWarning("以下节点还没有转换成PDF：\r\n" + string.Join("\r\n", missing));
-                return false;
-            }
-            return true;
-        }
-
-        /// <summary>The hyperlinks (URI actions) in the nodes' PDFs, for the user to confirm; false when a PDF cannot be read.</summary>
-        protected bool Check3(DataView dv, out List<string> lstPdfLinks)
-        {
-            lstPdfLinks = new List<string>();
-            foreach (DataRowView row in dv)
-            {
-                string pdf = TBContext.ProjectFileInfo.GetPDFFile(row["RealName"].ToString(), row["FileCatalog"].ToString());
-                if (string.IsNullOrEmpty(pdf) || !File.Exists(pdf))
-                {
-                    continue;
-                }
-                try
-                {
-                    PdfReader reader = new PdfReader(pdf);
-                    for (int i = 1; i <= reader.NumberOfPages; i++)
-                    {
-                        PdfArray annots = reader.GetPageN(i).GetAsArray(new PdfName("Annots"));
-                        for (int j = 0; annots != null && j < annots.Size; j++)
-                        {
-                            PdfDictionary annot = annots.GetAsDict(j);
-                            PdfDictionary action = annot?.GetAsDict(PdfName.A);
-                            PdfString uri = action?.GetAsString(new PdfName("URI"));
-                            if (uri != null)
-                            {
-                                lstPdfLinks.Add(row["RealName"] + "：" + uri.ToUnicodeString());
-                            }
-                        }
-                    }
-                    reader.Close();
-                }
-                catch (Exception ex)
-                {
-                    Golobal.Log.Error("读取PDF失败：" + pdf, ex);
-                    AlvorioWinLib.Common.MsgBox.ShowWarning("【" + row["RealName"] + "】的PDF无法读取，请重新转换！");
-                    return false;
-                }
-            }
-            return true;
-        }
-
-        /// <summary>Every node that must be signed is signed; else the unsigned ones are shown and false.</summary>
-        protected bool Check5(DataView dv)
-        {
-            List<string> unsigned = new List<string>();
-            foreach (DataRowView row in dv)
-            {
-                if (row["IsNeedQianZhang"].ToString() == "1" && TBContext.ProjectFileInfo.ExecuteToInt("select count(*) from TBFiles where RealName=@RealName and FileCatalog=@FileCatalog and IsQianZhang=1",
-                    new { RealName = row["RealName"].ToString(), FileCatalog = row["FileCatalog"].ToString() }) == 0)
-                {
-                    unsigned.Add(row["FileCatalog"] + " " + row["RealName"]);
-                }
-            }
-            if (unsigned.Count > 0)
-            {
-                AlvorioWinLib.Common.MsgBox.ShowWarning("以下节点需要签章：\r\n" + string.Join("\r\n", unsigned));
-                return false;
-            }
-            return true;
-        }
-
         /// <summary>The two tables hold the same rows in the same order (compared in the columns of the first that the second has).</summary>
         protected bool CompareDataTable(DataTable source, DataTable target)
         {
@@ -140,31 +53,6 @@ namespace TorveRex.UI.GenBiaoShu
                     {
                         return false;
                     }
-                }
-            }
-            return true;
-        }
-
-        /// <summary>The bid summary (TBYiLanBiao) has every field the tender's KBInfo asks for.</summary>
-        protected bool CheckKBInfo(ZBFileInfo zbFile)
-        {
-            System.Xml.XmlNode kb = zbFile.GetKBInfo();
-            if (kb == null)
-            {
-                return true;
-            }
-            DataView rows = TBContext.ProjectFileInfo.ExecuteDataView("select mc from TBYiLanBiao");
-            List<string> names = new List<string>();
-            foreach (DataRowView row in rows)
-            {
-                names.Add(row["mc"].ToString());
-            }
-            foreach (System.Xml.XmlNode item in kb.ChildNodes)
-            {
-                string name = item.Attributes?["KBName"]?.Value;
-                if (!string.IsNullOrEmpty(name) && !names.Contains(name))
-                {
-                    return false;
                 }
             }
             return true;
@@ -193,13 +81,6 @@ namespace TorveRex.UI.GenBiaoShu
                 return;
             }
             fileShowCtl1.ShowFile(pdf, false);
-        }
-
-        /// <summary>The PDF of the member's scanned documents to print with the preview ("" when the project holds none).</summary>
-        protected string GenScanFilePDF()
-        {
-            string name;
-            return TBContext.ProjectFileInfo.GetFilePathByFileType("SMJ", out name);
         }
 
         /// <summary>A table of contents of the list (catalog and name of each node) as a PDF for the preview.</summary>
@@ -231,12 +112,6 @@ namespace TorveRex.UI.GenBiaoShu
                 document.Close();
             }
             return path;
-        }
-
-        /// <summary>Progress of the CA's bid-file creation.</summary>
-        protected void ImportProgressBar(string stepName, decimal percent)
-        {
-            TBContext.FireDoProcess(stepName, percent);
         }
 
         /// <summary>The file is within the size the tool accepts (BasicDB.FileSize MB); else a warning and false.</summary>

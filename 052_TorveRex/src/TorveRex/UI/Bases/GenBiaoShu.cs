@@ -35,12 +35,6 @@ namespace TorveRex.UI.GenBiaoShu
         protected Label label1 = new Label { Name = "label1", Dock = DockStyle.Top, AutoSize = false, Height = 36 };
         protected Button btnOK;
         protected Button btnCancel;
-        /// <summary>Links found in the nodes' PDFs (GenTouBiaoFile.Check3), shown for confirmation.</summary>
-        public List<string> lstPdfLinks;
-        /// <summary>What the bidder chose: register the certificate, run the bid self-check, stop when a required credential is missing.</summary>
-        public bool IsRegistCert;
-        public bool IsNeedCheckBS;
-        public bool IsLimitBS;
 
         public BiaoShuInfoConfirm()
         {
