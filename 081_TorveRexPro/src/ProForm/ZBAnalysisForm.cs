@@ -292,20 +292,20 @@ namespace TorveRex.Pro.ProForm
                     // If access is denied but points can pay for it, points are consumed and
                     // access is checked again. Only then is the VIP purchase offered, with one
                     // last check after it.
-                    if (!new Service_Unity().IsAuthorizedNew(AdvanceTBGlobalInfo.gUser.UserGuid, AdvanceTBGlobalInfo.gUser.DanWeiGuid, loginParams.ApplicationGuid, zb.ZBGuid, out needPoint, out minPoint))
+                    if (!new Service_Unity().IsAuthorizedNew(AdvanceTBGlobalInfo.gUser.UserGuid, AdvanceTBGlobalInfo.gUser.DanWeiGuid, loginParams.ApplicationGuid, zb.ZBGuid, ref needPoint, ref minPoint))
                     {
                         if (needPoint)
                         {
                             string str5 = "";
-                            if (!new Service_Unity().consume(AdvanceTBGlobalInfo.gUser.UserGuid, AdvanceTBGlobalInfo.gUser.DanWeiGuid, loginParams.ApplicationGuid, zb.ZBGuid, out str5, out minPoint))
+                            if (!new Service_Unity().consume(AdvanceTBGlobalInfo.gUser.UserGuid, AdvanceTBGlobalInfo.gUser.DanWeiGuid, loginParams.ApplicationGuid, zb.ZBGuid, ref str5, ref minPoint))
                             {
                                 MsgBox.ShowInformation("扣除积分失败，请联系管理员！");
                                 return;
                             }
-                            if (!new Service_Unity().IsAuthorizedNew(AdvanceTBGlobalInfo.gUser.UserGuid, AdvanceTBGlobalInfo.gUser.DanWeiGuid, loginParams.ApplicationGuid, zb.ZBGuid, out needPoint, out minPoint))
+                            if (!new Service_Unity().IsAuthorizedNew(AdvanceTBGlobalInfo.gUser.UserGuid, AdvanceTBGlobalInfo.gUser.DanWeiGuid, loginParams.ApplicationGuid, zb.ZBGuid, ref needPoint, ref minPoint))
                             {
                                 frmHomeBase.ShowBuyVip();
-                                if (!new Service_Unity().isauthorized(AdvanceTBGlobalInfo.gUser.UserGuid, AdvanceTBGlobalInfo.gUser.DanWeiGuid, loginParams.ApplicationGuid, out msg, out minPoint))
+                                if (!new Service_Unity().isauthorized(AdvanceTBGlobalInfo.gUser.UserGuid, AdvanceTBGlobalInfo.gUser.DanWeiGuid, loginParams.ApplicationGuid, ref msg, ref minPoint))
                                 {
                                     return;
                                 }
@@ -314,7 +314,7 @@ namespace TorveRex.Pro.ProForm
                         else
                         {
                             frmHomeBase.ShowBuyVip();
-                            if (!new Service_Unity().isauthorized(AdvanceTBGlobalInfo.gUser.UserGuid, AdvanceTBGlobalInfo.gUser.DanWeiGuid, loginParams.ApplicationGuid, out msg, out minPoint))
+                            if (!new Service_Unity().isauthorized(AdvanceTBGlobalInfo.gUser.UserGuid, AdvanceTBGlobalInfo.gUser.DanWeiGuid, loginParams.ApplicationGuid, ref msg, ref minPoint))
                             {
                                 return;
                             }
