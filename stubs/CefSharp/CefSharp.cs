@@ -142,6 +142,9 @@ namespace CefSharp
     /// <summary>File-dialog handler (the parts only hold and pass on instances).</summary>
     public interface IDialogHandler { }
 
+    /// <summary>The browser's request context (cookies, cache); a browser made without one shares the global one.</summary>
+    public interface IRequestContext { }
+
     /// <summary>Drag handler (the parts only hold and pass on instances).</summary>
     public interface IDragHandler { }
 

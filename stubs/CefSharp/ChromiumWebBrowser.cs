@@ -21,6 +21,10 @@ namespace CefSharp.WinForms
             browser.Url = address;
         }
 
+        public ChromiumWebBrowser(string address, IRequestContext requestContext) : this(address)
+        {
+        }
+
         public string Address { get; private set; }
 
         /// <summary>Always false: there is no engine to create the browser.</summary>

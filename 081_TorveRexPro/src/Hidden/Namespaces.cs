@@ -68,7 +68,6 @@ namespace TorveRex.Bizlogic.PlugInCenter { internal static class NamespaceMarker
 namespace TorveRex.Bizlogic.ProBiz { internal static class NamespaceMarker { } }
 namespace TorveRex.Bizlogic.Service.TenderfileCheck { internal static class NamespaceMarker { } }
 namespace TorveRex.Bizlogic.SignByCaHelper { internal static class NamespaceMarker { } }
-namespace TorveRex.Bizlogic.Support { internal static class NamespaceMarker { } }
 namespace TorveRex.Bizlogic.TaskPan { internal static class NamespaceMarker { } }
 namespace TorveRex.Bizlogic.Upgrade { internal static class NamespaceMarker { } }
 namespace TorveRex.Bizlogic.ZNPS { internal static class NamespaceMarker { } }
