@@ -10,7 +10,6 @@ namespace Alvorio.QB.InterfaceModel.WebApi.Result { internal static class Namesp
 namespace Alvorio.QB.QBController { internal static class NamespaceMarker { } }
 namespace Alvorio.QB.QBService.WebServices { internal static class NamespaceMarker { } }
 namespace Alvorio.QB.QingBiao.QingBiaoProcess { internal static class NamespaceMarker { } }
-namespace Alvorio.QB.ZLGLPicConvert { internal static class NamespaceMarker { } }
 namespace Alvorio.WinControls { internal static class NamespaceMarker { } }
 namespace Alvorio.ZTB.PriceCalWorkProcess { internal static class NamespaceMarker { } }
 namespace Alvorio.ZTB.QB.Api { internal static class NamespaceMarker { } }
