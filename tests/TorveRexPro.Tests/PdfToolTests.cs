@@ -14,7 +14,7 @@ namespace TorveRexPro.Tests
     /// The PDF tools' work, through the helpers their forms call: frmSeperatePDF splits by a page range
     /// (OperatePDF.SeperatePDF), frmConvertPDF2Pics/frmWatermarkSet stamp a picture watermark
     /// (WatermarkHelper.InsertImageWatermark), frmPDFWatermark takes the pictures out again
-    /// (OperatePDF.ProcOne4XObject).
+    /// (OperatePDF.ProcOne4XObject); PicsConvertForm makes pictures into a PDF (PicConvert).
     /// </summary>
     public class PdfToolTests : IDisposable
     {
@@ -90,6 +90,25 @@ namespace TorveRexPro.Tests
             Assert.Equal(2, Pages(Path.Combine(outDir, "Page2-3bid.pdf")));
             Assert.Equal(1, Pages(Path.Combine(outDir, "Page3bid.pdf")));
             Assert.Equal(3, OperatePDF.GetPDFPages(pdf));
+        }
+
+        [Fact]
+        public void PicturesToPdf_APagePerPicture_FittedToTheConfiguredSize()
+        {
+            string[] pictures = { Path.Combine(dir, "wide.png"), Path.Combine(dir, "tall.png") };
+            using (Bitmap wide = new Bitmap(400, 200)) wide.Save(pictures[0], ImageFormat.Png);
+            using (Bitmap tall = new Bitmap(100, 300)) tall.Save(pictures[1], ImageFormat.Png);
+            string pdf = Path.Combine(dir, "pics.pdf");
+
+            new Alvorio.QB.ZLGLPicConvert.PicConvert().ConvertToPDF(pictures, dir, 200, 200, pdf);
+
+            PdfReader reader = new PdfReader(pdf);
+            Assert.Equal(2, reader.NumberOfPages);
+            Assert.Equal(200f, reader.GetPageSize(1).Width);
+            Assert.Equal(100f, reader.GetPageSize(1).Height);
+            Assert.Equal(67f, reader.GetPageSize(2).Width);
+            Assert.Equal(200f, reader.GetPageSize(2).Height);
+            reader.Close();
         }
 
         [Fact]
