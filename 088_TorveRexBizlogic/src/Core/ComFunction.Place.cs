@@ -12,5 +12,11 @@ namespace TorveRex.Bizlogic
         {
             return control.PointToScreen(Point.Empty);
         }
+
+        /// <summary>The same for a DirectUI element (081's folder and project views): its place on its host, on the screen.</summary>
+        public static Point LocationOnClient(DSkin.DirectUI.DuiBaseControl control)
+        {
+            return control.HostControl == null ? control.LocationOnClient() : control.HostControl.PointToScreen(control.LocationOnClient());
+        }
     }
 }

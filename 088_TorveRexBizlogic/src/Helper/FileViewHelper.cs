@@ -94,6 +94,12 @@ namespace TorveRex.Bizlogic.Helper
             }
             OpenFile(ofdOpenFile.FileName);
         }
+        /// <summary>Views a file of the recent list (081 FrmViewProject): as OpenFile.</summary>
+        public virtual void StartView(string filePath)
+        {
+            OpenFile(filePath);
+        }
+
         /// <summary>
         /// 打开标书
         /// </summary>

@@ -36,6 +36,12 @@ namespace TorveRex.Bizlogic.Profile
             return ReadLines("ProjectHistory.txt").ToArray();
         }
 
+        /// <summary>Empties the list of project files opened (081 FrmViewProject's "clear history").</summary>
+        public void TruncateHistroy()
+        {
+            WriteLines("ProjectHistory.txt", new string[0]);
+        }
+
         /// <summary>Drops a project file from the list.</summary>
         public void RemoveHistory(string filePath)
         {

@@ -131,6 +131,13 @@ namespace DSkin.Controls
             }
         }
 
+        /// <summary>Whether the node's row shows selected (its row element's selection).</summary>
+        public bool Selected
+        {
+            get { return Item.IsSelected; }
+            set { Item.IsSelected = value; }
+        }
+
         private CheckState checkState;
 
         public CheckState CheckState
