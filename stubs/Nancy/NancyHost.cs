@@ -1,6 +1,7 @@
 // Stand-in for Nancy's self-host (Nancy.Hosting.Self, not served): listens on the base URIs with
 // HttpListener; a request goes to a new instance of the module (in the loaded assemblies and those
-// of the program folder that reference Nancy) that has its route. A GET that no route takes is answered with the file of that path under the program folder,
+// of the program folder that reference Nancy) that has its route; each request is served on a thread
+// of its own, so that a busy thread pool cannot hold it up. A GET that no route takes is answered with the file of that path under the program folder,
 // standing in for the program's static-content conventions (its bootstrapper is not in the sources).
 using System;
 using System.IO;
@@ -55,7 +56,7 @@ namespace Nancy.Hosting.Self
                 {
                     return;
                 }
-                ThreadPool.QueueUserWorkItem(_ => Handle(ctx));
+                new Thread(() => Handle(ctx)) { IsBackground = true }.Start();
             }
         }
 

@@ -144,9 +144,13 @@ namespace TorveRexUI.Tests
                 other.Show();
                 string body = "{\"callbackRequestType\":\"0\",\"document\":[{\"awaitingSignatureFileName\":\"160C2F.pdf\",\"signType\":0}]}";
                 string url = TBContext.Instance.PDFBaseUrl + "CallBackRequest";
-                var post = System.Threading.Tasks.Task.Run(() => new System.Net.WebClient().UploadString(url, body));
-                for (int i = 0; i < 100 && !(post.IsCompleted && signing.IsDisposed); i++) { Application.DoEvents(); Thread.Sleep(50); }
-                Assert.True(post.IsCompleted && !post.IsFaulted, post.Exception?.ToString() + " " + post.Status);
+                // the CA tool's POST, from a thread of its own (not the pool's, which a loaded machine may keep busy)
+                Exception postError = null;
+                var post = new Thread(() => { try { new System.Net.WebClient().UploadString(url, body); } catch (Exception ex) { postError = ex; } }) { IsBackground = true };
+                post.Start();
+                for (int i = 0; i < 600 && !(!post.IsAlive && signing.IsDisposed); i++) { Application.DoEvents(); Thread.Sleep(50); }
+                Assert.False(post.IsAlive, "the POST did not complete within 30 s");
+                Assert.Null(postError);
                 Assert.True(signing.IsDisposed);
                 Assert.Equal("0", signing.callbackRequestType);
                 Assert.False(other.IsDisposed);
