@@ -126,6 +126,16 @@ namespace Alvorio.CtlSkin
     /// <summary>A skinned progress bar.</summary>
     public partial class EpProgressBar : ProgressBar
     {
+        public EpProgressBar()
+        {
+        }
+
+        /// <summary>A bar its form's designer adds to the form's components.</summary>
+        public EpProgressBar(System.ComponentModel.IContainer container)
+        {
+            container?.Add(this);
+        }
+
         public Image Back { get; set; }
         public Image BarBack { get; set; }
         public Color TrackBack { get; set; }

@@ -14,6 +14,12 @@ namespace TalreNex
         private readonly DSkinLabel lblInfo = new DSkinLabel();
         private readonly FlowLayoutPanel panelBottom = new FlowLayoutPanel();
 
+        /// <summary>The box for an error: like the suite's other message forms, it shows msg (ex is not shown).</summary>
+        public MessageForm(string msg, int type, System.Exception ex)
+            : this(msg, type)
+        {
+        }
+
         public MessageForm(string msg, int type)
         {
             Text = "";

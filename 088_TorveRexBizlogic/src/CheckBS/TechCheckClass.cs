@@ -15,6 +15,8 @@ using TorveRex.Bizlogic.Common;
 using TorveRex.Bizlogic.EntityPro;
 using TorveRex.Bizlogic.Helper;
 
+using QBCheckResult = TorveRex.Bizlogic.EntityPro.QBCheckResult;
+
 namespace TorveRex.Bizlogic.CheckBS
 {
     /// <summary>

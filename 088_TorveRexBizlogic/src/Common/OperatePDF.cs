@@ -369,13 +369,13 @@ namespace TorveRex.Bizlogic.Common
 
             for (int i = 1, n = reader.NumberOfPages; i <= n; ++i)
             {
-                PdfArray contentarray = reader.GetPageN(i).GetAsArray(PdfName.CONTENTS);
+                PdfArray contentarray = reader.GetPageN(i).GetAsArray(PdfName.Contents);
                 if (contentarray != null)
                 {
                     for (int j = 0; j < contentarray.Size; j++)
                     {
                         // contenttext is decoded but never read.
-                        PRStream item = (PRStream)contentarray.GetAsStream(j);
+                        PrStream item = (PrStream)contentarray.GetAsStream(j);
                         string contenttext = System.Text.Encoding.ASCII.GetString(PdfReader.GetStreamBytes(item));
                         // Length is set to 0 together with the empty data so the stream dictionary
                         // matches its new contents.
@@ -424,8 +424,8 @@ namespace TorveRex.Bizlogic.Common
                     PdfDictionary pg = reader.GetPageN(i);
                     // The cast assumes every page has a Resources dictionary; if it is missing,
                     // res is null, the next line throws, and the method returns false.
-                    PdfDictionary res = (PdfDictionary)PdfReader.GetPdfObject(pg.Get(PdfName.RESOURCES));
-                    PdfDictionary xobj = (PdfDictionary)PdfReader.GetPdfObject(res.Get(PdfName.XOBJECT));
+                    PdfDictionary res = (PdfDictionary)PdfReader.GetPdfObject(pg.Get(PdfName.Resources));
+                    PdfDictionary xobj = (PdfDictionary)PdfReader.GetPdfObject(res.Get(PdfName.Xobject));
                     if (xobj != null)
                     {
 
@@ -437,10 +437,10 @@ namespace TorveRex.Bizlogic.Common
                             if (obj.IsIndirect())
                             {
                                 PdfDictionary tg = (PdfDictionary)PdfReader.GetPdfObject(obj);
-                                PdfName type = tg.GetAsName(PdfName.SUBTYPE);
+                                PdfName type = tg.GetAsName(PdfName.Subtype);
                                 // Names are compared by their string form; only Image subtypes are
                                 // removed, and form XObjects stay.
-                                if (type != null && type.ToString() == PdfName.IMAGE.ToString())
+                                if (type != null && type.ToString() == PdfName.Image.ToString())
                                 {
 
                                     // This nulls the referenced object itself, so every page that
@@ -493,15 +493,15 @@ namespace TorveRex.Bizlogic.Common
                 // Unlike the other methods, this cleanup runs before the streams are emptied.
                 reader.RemoveUnusedObjects();
                 int numberOfPages = reader.NumberOfPages;
-                PRStream stream = null;
+                PrStream stream = null;
                 for (int i = 1; i <= numberOfPages; i++)
                 {
-                    PdfArray contentarray = reader.GetPageN(i).GetAsArray(PdfName.CONTENTS);
+                    PdfArray contentarray = reader.GetPageN(i).GetAsArray(PdfName.Contents);
                     if (contentarray != null)
                     {
                         for (int j = 0; j < contentarray.Size; j++)
                         {
-                            stream = (PRStream)contentarray.GetAsStream(j);
+                            stream = (PrStream)contentarray.GetAsStream(j);
                             if (j == 0)
                             {
                                 stream.Put(PdfName.LENGTH, new PdfNumber(0));

@@ -53,3 +53,6 @@ namespace Alvorio.ZTB.ApiClient.Model { internal static class NamespaceMarker { 
 namespace Alvorio.QB.Base { internal static class NamespaceMarker { } }
 namespace Alvorio.QB.ReportTask { internal static class NamespaceMarker { } }
 namespace Alvorio.Ztb.ApiClient.Bridge { internal static class NamespaceMarker { } }
+namespace Alvorio.QB.Config { internal static class NamespaceMarker { } }
+namespace Alvorio.QB.DataStruct { internal static class NamespaceMarker { } }
+namespace Alvorio.QB.Entity { internal static class NamespaceMarker { } }

@@ -62,7 +62,7 @@ namespace TorveRex.Bizlogic.Error
             string path = TBContext.Instance.GetApplicationStartupPath() + l2vD8Fitdl8qSVEp19.mEqmoE9UxRmX9ogcto.qZdWvqGMnV(58294);
             if (System.IO.File.Exists(path))
             {
-                AlvorioWinLib.Common.Profile profile = new AlvorioWinLib.Common.Ini(path);
+                TorveRex.Bizlogic.Profile.Profile profile = new TorveRex.Bizlogic.Profile.Ini(path);
                 var RecordValue = profile.GetValue(l2vD8Fitdl8qSVEp19.mEqmoE9UxRmX9ogcto.qZdWvqGMnV(58322), l2vD8Fitdl8qSVEp19.mEqmoE9UxRmX9ogcto.qZdWvqGMnV(58348), "");
                 if (RecordValue != null)
                 {

@@ -330,7 +330,7 @@ namespace TorveRex.Bizlogic.Helper
                 // stops the whole table.
                 DataView filedv = global.TBContext.Instance.ProjectFileInfo.ExecuteDataView(
                     "select filename from oo_filedocument where RowGuid=@RowGuid",
-                    new q<string>(fileGuid));
+                    new { RowGuid = fileGuid });
 
                 if (filedv.Count > 0)
                 {

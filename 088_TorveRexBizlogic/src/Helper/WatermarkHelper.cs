@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using iTextSharp.text.pdf;
 using iTextSharp.text;
+using Color = iTextSharp.text.BaseColor;
 
 namespace TorveRex.Bizlogic.Helper
 {

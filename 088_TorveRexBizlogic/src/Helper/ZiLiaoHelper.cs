@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using TorveRex.Bizlogic.@global;
 using static TorveRex.Bizlogic.Entities.CommonStructs;
+using static AlvorioBid_Constant.Enums.ClsEnum;
 using System.Xml;
 using AlvorioWinLib.Common;
 using TorveRex.Bizlogic.Common;

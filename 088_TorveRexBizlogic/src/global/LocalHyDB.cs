@@ -55,17 +55,17 @@ namespace TorveRex.Bizlogic.global
         {
             get
             {
-                ProviderType db_type = ProviderType.OleDb;
+                ProviderType db_type = ProviderType.Access2007;
                 // The extension check ignores case, so "Bid.SQLite" selects SQLite. Any name not
                 // ending in ".sqlite", including ".db" and ".mdb", falls back to OleDb. A null
                 // ProjectFile throws here.
                 if (m_ProjectFile.ToLower().EndsWith(".db"))
                 {
-                    db_type = ProviderType.OleDb;
+                    db_type = ProviderType.Access2007;
                 }
                 if (m_ProjectFile.ToLower().EndsWith(".sqlite"))
                 {
-                    db_type = ProviderType.SQLite;
+                    db_type = ProviderType.Sqlite;
                 }
                 return db_type;
             }

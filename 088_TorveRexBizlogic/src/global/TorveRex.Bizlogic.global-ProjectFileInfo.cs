@@ -25,6 +25,7 @@ namespace TorveRex.Bizlogic.@global
 	using System.Xml;
 	using Alvorio.QB.Bizlogic.Model;
 	using Alvorio.QB.Bizlogic.Business;
+	using ProjectInfor = TorveRex.Bizlogic.Entities.ProjectInfor;
 
 	#endregion
 

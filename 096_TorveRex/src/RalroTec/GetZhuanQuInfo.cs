@@ -188,7 +188,7 @@ namespace RalroTec
         {
             if (this.InvokeRequired)
             {
-                TorveRex.Bizlogic.TBContext.ProcessHandler ph = new TorveRex.Bizlogic.TBContext.ProcessHandler(TBContext_DoProcess);
+                TorveRex.Bizlogic.@global.TBContext.ProcessHandler ph = new TorveRex.Bizlogic.@global.TBContext.ProcessHandler(TBContext_DoProcess);
                 this.Invoke(ph, new object[] { e });
             }
             else

@@ -15,7 +15,7 @@ namespace Alvorio.Data
 	/// 对通用数据行操作的类如Insert,Update,Delete,Select,FillByDataRow等
 	/// </summary>
 	[Serializable]
-    public class CommonDataRow
+    public partial class CommonDataRow
     {
         /// <summary>
         /// 表对象全部字段的集合

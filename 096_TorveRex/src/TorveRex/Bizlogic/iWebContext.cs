@@ -1,4 +1,4 @@
-using Alvorio.ZTB.WebControls.EpDocShowCtl;
+using static Alvorio.ZTB.WebControls.EpDocShowCtl;
 using NorvoBex;
 using System.Collections.Generic;
 
