@@ -206,6 +206,12 @@ namespace TorveRex.Bizlogic.@global
             return AlvoRioCA.GetCurrentMachineKey2();
         }
 
+        /// <summary>Machine key hashed with the bid file's hash mode (as AlvoRioCA.GetCurrentMachineKey(hashMode)).</summary>
+        public virtual string GetCurrentMachineKey(AlvorioCAType.EpCreateTBFileHashMode hashMode)
+        {
+            return AlvoRioCA.GetCurrentMachineKey(hashMode);
+        }
+
         /// <summary>
         /// Makes the encrypted bid file the parameters describe (source file, target, certificate,
         /// crypt type ...) through the CA provider's bid-file request; the provider's answer, or an
