@@ -7,4 +7,21 @@ namespace CCWin.SkinControl
     public class SkinPictureBox : PictureBox
     {
     }
+
+    /// <summary>A horizontal line of LineColor, LineHeight pixels thick.</summary>
+    public class SkinLine : Control
+    {
+        public System.Drawing.Color LineColor { get; set; } = System.Drawing.Color.Gray;
+
+        public int LineHeight { get; set; } = 1;
+
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            base.OnPaint(e);
+            using (System.Drawing.SolidBrush brush = new System.Drawing.SolidBrush(LineColor))
+            {
+                e.Graphics.FillRectangle(brush, 0, (Height - LineHeight) / 2, Width, LineHeight);
+            }
+        }
+    }
 }

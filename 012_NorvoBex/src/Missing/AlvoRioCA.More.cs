@@ -53,6 +53,12 @@ public partial class AlvoRioCA
         return result;
     }
 
+    /// <summary>The CA type of the provider CAInit(type) made last (-1 before any).</summary>
+    public static int CurrentCAType
+    {
+        get { return CAType; }
+    }
+
     /// <summary>
     /// The machine key (GetCurrentMachineKey2) hashed by the mode; TBHashForCommon gives the same
     /// MD5 as GetCurrentMachineKey().

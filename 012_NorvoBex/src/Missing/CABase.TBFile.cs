@@ -1,5 +1,5 @@
 // Missing own code of NorvoBex: the members of CABase that the scan-code (mobile certificate) callers
-// use: the extra parameters a provider is made with (019, 029, 061 TBCABase) and the scan-code
+// use: the CA type a provider was made for (023 TBCABase), the extra parameters a provider is made with (019, 029, 061 TBCABase) and the scan-code
 // request itself (019, 029, 061 TBCABase, 081 MNJM2Form, 088 SimulateDecrypt, 095
 // CheckCertificates). Written from those callers.
 using System.Collections.Generic;
@@ -11,6 +11,12 @@ namespace NorvoBex
     {
         /// <summary>Extra parameters of the provider (platform code, app code and secret...).</summary>
         public Dictionary<string, string> ExtInfo { get; set; }
+
+        /// <summary>The CA type the provider was made for (AlvoRioCA.CAInit(type)); -1 for one made another way.</summary>
+        public int CAType()
+        {
+            return AlvoRioCA.cABase == this ? AlvoRioCA.CurrentCAType : -1;
+        }
 
         /// <summary>
         /// Sends the scan-code request of the context (sign, decrypt or read the certificate on the

@@ -15,3 +15,5 @@ namespace TorveRex.Bizlogic.RLT { internal static class NamespaceMarker { } }
 namespace TorveRex.Bizlogic.UserPanel { internal static class NamespaceMarker { } }
 namespace TorveRex.Bizlogic.开封 { internal static class NamespaceMarker { } }
 namespace TorveRex.Zip { internal static class NamespaceMarker { } }
+namespace icardPkcs10.nedasTrans { internal static class NamespaceMarker { } }
+namespace SevenZip.Compression.LZMA { internal static class NamespaceMarker { } }

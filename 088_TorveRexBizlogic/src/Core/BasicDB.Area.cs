@@ -22,6 +22,13 @@ namespace TorveRex.Bizlogic.@global
             上海CA = 9001
         }
 
+        /// <summary>The tool's frame settings (table FrameConfig: ConfigName, ConfigValue, the values encoded);
+        /// empty when the configuration has no such table.</summary>
+        public DataView GetFrameConfig()
+        {
+            return TableExists("FrameConfig") ? QueryArgs("select * from FrameConfig", new System.Collections.Generic.Dictionary<string, object>()).DefaultView : new DataView(new DataTable());
+        }
+
         /// <summary>The tender templates this tool accepts (table AllowFBList: FBCode, TempType ...);
         /// empty when the configuration has no such table (every template is then accepted).</summary>
         public DataView OpenFBList()

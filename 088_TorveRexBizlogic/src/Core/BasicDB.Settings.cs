@@ -77,7 +77,7 @@ namespace TorveRex.Bizlogic.@global
         public string ZBAnalysisURL { get; set; }
         public string UploadJudgeIP { get; set; }
         public string EBUS_PdfOpenType { get; set; }
-        public string OrgIWebNetMode { get; set; }
+        public bool OrgIWebNetMode { get; set; }
         public bool HideProjectExport { get; set; }
         public bool HideImportDY { get; set; }
         public bool IsShowHideRisk { get; set; }

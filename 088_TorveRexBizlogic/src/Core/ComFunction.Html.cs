@@ -93,6 +93,12 @@ namespace TorveRex.Bizlogic
             }
         }
 
+        /// <summary>SetHtmlValueMult leaving the fields editable.</summary>
+        public static void SetHtmlValueMult(HtmlDocument doc, string id, string value)
+        {
+            SetHtmlValueMult(doc, id, value, false);
+        }
+
         /// <summary>Sets every page field with this id (or name); readOnly also locks them.</summary>
         public static void SetHtmlValueMult(HtmlDocument doc, string id, string value, bool readOnly)
         {

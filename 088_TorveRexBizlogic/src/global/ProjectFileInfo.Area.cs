@@ -229,6 +229,12 @@ namespace TorveRex.Bizlogic.@global
             get { return GetProjectInforEx("IsSXF") == "1" ? "1" : "0"; }
         }
 
+        /// <summary>All of the project's key/value rows (ProjectInforEx: KeyName, KeyValue, ExternVal).</summary>
+        public virtual DataView GetProjectInforEx()
+        {
+            return ExecuteDataView("select * from ProjectInforEx");
+        }
+
         /// <summary>Lets the area show or hide entries of the main window's tool bar and menu for the open project.</summary>
         public virtual void InitalTopMemuToolBar(FlowLayoutPanel navToolLeft, MenuStrip ucMainMenu)
         {

@@ -11,8 +11,6 @@ using TorveRex.Bizlogic.Common;
 using TorveRex.UI;
 using LorroLin.Common;
 
-using WordLib = Aspose.Words;
-using AsposeDocument = Aspose.Words.Document;
 using Alvorio.CtlSkin;
 using LorroLin.Bizlogic;
 using TorveRex.Bizlogic.ComparisonFiles;

@@ -543,6 +543,8 @@ namespace TorveRex.UI.HyZhiLiao
         protected Button btnOK;
         /// <summary>The chosen people (groups) and their projects (items).</summary>
         protected ListView listView;
+        /// <summary>The same list as the areas' designers name it.</summary>
+        protected ListView listView1;
         /// <summary>Material category code and record filter of the calling node (set by the opener).</summary>
         public string CLBM = string.Empty;
         public string tbWhere = string.Empty;
@@ -552,6 +554,7 @@ namespace TorveRex.UI.HyZhiLiao
             dgvYeJi = new DataGridView { Name = "dgvYeJi", Dock = DockStyle.Fill, AllowUserToAddRows = false };
             btnOK = new Button { Name = "btnOK", Text = "确定", Dock = DockStyle.Bottom };
             listView = new ListView { Name = "listView", Dock = DockStyle.Fill, View = View.Details, CheckBoxes = true };
+            listView1 = listView;
             mainPanel.Controls.Add(listView);
             mainPanel.Controls.Add(dgvYeJi);
             mainPanel.Controls.Add(btnOK);
