@@ -212,16 +212,6 @@ namespace TorveRex.Bizlogic.@global
             }
         }
 
-        /// <summary>
-        /// The bid's nodes (TBFileForm: RealName, FileCatalog, DisplayType, FileLX, IsNeedQianZhang) in
-        /// outline order; the heading-only nodes (DisplayType -1) too when withHeadings.
-        /// </summary>
-        public virtual DataView GetListData(bool withHeadings)
-        {
-            DataView dv = ExecuteDataView("select FileName as RealName,FileCatalog,DisplayType,FileLx as FileLX,IsNeedQianZhang from TBFileForm" + (withHeadings ? "" : " where DisplayType<>'-1'"));
-            return ComFunction.TransformationDV(dv, "FileCatalog");
-        }
-
         /// <summary>"1" when the bid is made of two envelopes (technical and economic apart): the
         /// project's key IsSXF (the key is chosen: the sources read the flag, not where it is kept).</summary>
         public virtual string IXSXF
