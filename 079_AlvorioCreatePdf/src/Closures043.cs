@@ -14,6 +14,8 @@ namespace DataBaseMatching
 
 namespace PdfReports2
 {
+    using Resources;
+
     internal partial class ReportPdfWriter
     {
         /// <summary>One child item of a bill row (WriteReport with rates, ReportPdfWriter.109): its fee-table entry is the one of the same JjcxId.</summary>
@@ -60,6 +62,111 @@ namespace PdfReports2
             internal bool AquiGJe03T(DataBaseInterFace.Model.QingBiaoData p)
             {
                 return p.DataType == (DataBaseInterFace.Model.EnumDataType)2;
+            }
+        }
+
+        // The resource-row matchers of the material writers FillReportTable2 (ReportPdfWriter.99) and WriteReportTable2
+        // (.102). Their sibling writers (FillReportTable, FillReportTable3 and the other three, .90/.97/.127) pick the rows
+        // of one bill item's resources in the same five steps, each with the same test in all five sets: the link key, a
+        // resource of the same code (Bh) in category 14194, in category 14214 without or with one of four names, and
+        // in category 18910. These are those tests under the names .99 and .102 call.
+
+        private sealed partial class ExcludingCodesMatcher
+        {
+            internal bool MatchesExcludingCodes(DataBaseInterFace.Model.QingBiaoData p)
+            {
+                return p.Bh == BaseRecord.Bh
+                    && p.Rcjlb == NativeCryptoHelper.DecryptPayloadText(14214)
+                    && p.Mc != NativeCryptoHelper.DecryptPayloadText(60020)
+                    && p.Mc != NativeCryptoHelper.DecryptPayloadText(21058)
+                    && p.Mc != NativeCryptoHelper.DecryptPayloadText(58154)
+                    && p.Mc != NativeCryptoHelper.DecryptPayloadText(60034);
+            }
+        }
+
+        private sealed class IncludingCodesMatcher
+        {
+            public DataBaseInterFace.Model.QingBiaoData BaseRecord;
+
+            internal bool MatchesIncludingCodes(DataBaseInterFace.Model.QingBiaoData p)
+            {
+                return p.Bh == BaseRecord.Bh
+                    && p.Rcjlb == NativeCryptoHelper.DecryptPayloadText(14214)
+                    && (p.Mc == NativeCryptoHelper.DecryptPayloadText(60020)
+                        || p.Mc == NativeCryptoHelper.DecryptPayloadText(21058)
+                        || p.Mc == NativeCryptoHelper.DecryptPayloadText(58154)
+                        || p.Mc == NativeCryptoHelper.DecryptPayloadText(60034));
+            }
+        }
+
+        private sealed class FourthGroupRowContext
+        {
+            public DataBaseInterFace.Model.QingBiaoData BaseRecord;
+
+            internal bool MatchesOtherType(DataBaseInterFace.Model.QingBiaoData p)
+            {
+                return p.Bh == BaseRecord.Bh && p.Rcjlb == NativeCryptoHelper.DecryptPayloadText(18910);
+            }
+        }
+
+        private sealed class DicDataKeyOnlyMatcher
+        {
+            public DataBaseInterFace.Model.QingBiaoData BaseRecord;
+
+            internal bool MatchesDicDataKeyOnly(DataBaseInterFace.Model.QingBiaoData p)
+            {
+                return p.DicData[NativeCryptoHelper.DecryptPayloadText(60000)]
+                    == BaseRecord.DicData[NativeCryptoHelper.DecryptPayloadText(60008)];
+            }
+        }
+
+        private sealed class ProjectRowContext
+        {
+            public DataBaseInterFace.Model.QingBiaoData BaseRecord;
+
+            internal bool MatchesRelatedTypeOnly(DataBaseInterFace.Model.QingBiaoData p)
+            {
+                return p.Bh == BaseRecord.Bh && p.Rcjlb == NativeCryptoHelper.DecryptPayloadText(14194);
+            }
+        }
+
+        private sealed class ExcludingCodesSameBatchMatcher
+        {
+            public DataBaseInterFace.Model.QingBiaoData BaseRecord;
+
+            internal bool MatchesExcludingCodesInBatch(DataBaseInterFace.Model.QingBiaoData p)
+            {
+                return p.Bh == BaseRecord.Bh
+                    && p.Rcjlb == NativeCryptoHelper.DecryptPayloadText(14214)
+                    && p.Mc != NativeCryptoHelper.DecryptPayloadText(60020)
+                    && p.Mc != NativeCryptoHelper.DecryptPayloadText(21058)
+                    && p.Mc != NativeCryptoHelper.DecryptPayloadText(58154)
+                    && p.Mc != NativeCryptoHelper.DecryptPayloadText(60034);
+            }
+        }
+
+        private sealed class IncludingCodesSameBatchMatcher
+        {
+            public DataBaseInterFace.Model.QingBiaoData BaseRecord;
+
+            internal bool MatchesIncludingCodesInBatch(DataBaseInterFace.Model.QingBiaoData p)
+            {
+                return p.Bh == BaseRecord.Bh
+                    && p.Rcjlb == NativeCryptoHelper.DecryptPayloadText(14214)
+                    && (p.Mc == NativeCryptoHelper.DecryptPayloadText(60020)
+                        || p.Mc == NativeCryptoHelper.DecryptPayloadText(21058)
+                        || p.Mc == NativeCryptoHelper.DecryptPayloadText(58154)
+                        || p.Mc == NativeCryptoHelper.DecryptPayloadText(60034));
+            }
+        }
+
+        private sealed class FourthProjectRowContext
+        {
+            public DataBaseInterFace.Model.QingBiaoData BaseRecord;
+
+            internal bool MatchesOtherTypeInBatch(DataBaseInterFace.Model.QingBiaoData p)
+            {
+                return p.Bh == BaseRecord.Bh && p.Rcjlb == NativeCryptoHelper.DecryptPayloadText(18910);
             }
         }
 

@@ -244,7 +244,7 @@ rateItems,
 					while (resourceEnumerator.MoveNext ()) {
 						ReportPdfWriter.FirstGroupRowContext matcher = new ReportPdfWriter.
 							FirstGroupRowContext();
-						matcher.BaseRecord = resourceEnumerator.Current;
+						matcher.Target = resourceEnumerator.Current;
 						decimal share;
 						// A record's share is its own quantity divided by the parent quantity, and
 						// it is zero when the parent quantity is zero. Example: records of 0.6 and
@@ -252,7 +252,7 @@ rateItems,
 						share = default(decimal);
 						if (parent.Sl != decimal.Zero) {
 							share
-							= matcher.BaseRecord.Sl / parent.Sl;
+							= matcher.Target.Sl / parent.Sl;
 						}
 						bool found = false;
 						foreach (System.Collections.
@@ -263,7 +263,7 @@ rateItems,
 							// have a listed code, so this section keeps only codes accepted by its
 							// matcher.
 							if (row [Resources.NativeCryptoHelper.DecryptPayloadText(12214)]
-							== matcher.BaseRecord.Bh)
+							== matcher.Target.Bh)
 							{
 								decimal existingShare = System.Convert.ToDecimal (row [Resources.NativeCryptoHelper.DecryptPayloadText(20646)] == "" ? Resources.NativeCryptoHelper.DecryptPayloadText(12942) : row[Resources.NativeCryptoHelper.DecryptPayloadText(20646)]);
 								// The running share is stored back as text through
@@ -288,7 +288,7 @@ rateItems,
 								// Name, unit, base price, price and flag all come from the first
 								// matching resource item. The row key is the record's own code,
 								// which the merge step compares against.
-								newRow.Add (Resources.NativeCryptoHelper.DecryptPayloadText(12214), matcher.BaseRecord.Bh);
+								newRow.Add (Resources.NativeCryptoHelper.DecryptPayloadText(12214), matcher.Target.Bh);
 								// The display name joins two fields of the matched item with
 								// nothing between them.
 								newRow.Add (Resources.NativeCryptoHelper.DecryptPayloadText(12252), matches[0].DicData[Resources.NativeCryptoHelper.DecryptPayloadText(12252)] + matches[0].DicData[Resources.NativeCryptoHelper.DecryptPayloadText(12290)]);
