@@ -181,3 +181,38 @@ namespace PdfReports2
         }
     }
 }
+
+namespace PdfReports
+{
+    using System;
+    using DataBaseInterFace.Model;
+
+    partial class PdfReportWriter
+    {
+        // The cached predicates of PdfReports' writers (.2, .5, .6, PdfReports.min) whose piece is not in the repo. Each
+        // tests what its name says: the record kind by its number (as PdfReports2's IsDataType2WithCslb02 compares
+        // (EnumDataType)2), or Cslb two.
+        private sealed partial class PredicateCache
+        {
+            internal static Func<QingBiaoData, bool> ItemFilter02;
+            internal static Func<QingBiaoData, bool> ItemFilter03;
+            internal static Func<QingBiaoData, bool> ItemFilter04;
+            internal static Func<QingBiaoData, bool> ItemFilter05;
+            internal static Func<QingBiaoData, bool> ItemFilter06;
+            internal static Func<QingBiaoData, bool> ItemFilter13;
+            internal static Func<QingBiaoData, bool> ItemFilter14;
+
+            internal bool IsDataType1Third(QingBiaoData o) { return o.DataType == (EnumDataType)1; }
+            internal bool IsDataType1Fourth(QingBiaoData o) { return o.DataType == (EnumDataType)1; }
+            internal bool IsDataType2First(QingBiaoData o) { return o.DataType == (EnumDataType)2; }
+            internal bool IsDataType2Second(QingBiaoData o) { return o.DataType == (EnumDataType)2; }
+            internal bool HasCslbTwo(QingBiaoData o) { return o.Cslb == 2; }
+            internal bool IsDataType10First(QingBiaoData o) { return o.DataType == (EnumDataType)10; }
+            internal bool IsDataType11(QingBiaoData o) { return o.DataType == (EnumDataType)11; }
+            internal bool IsDataType13(QingBiaoData o) { return o.DataType == (EnumDataType)13; }
+            internal bool IsDataType14(QingBiaoData o) { return o.DataType == (EnumDataType)14; }
+            internal bool IsDataType19First(QingBiaoData o) { return o.DataType == (EnumDataType)19; }
+            internal bool IsDataType40(QingBiaoData o) { return o.DataType == (EnumDataType)40; }
+        }
+    }
+}

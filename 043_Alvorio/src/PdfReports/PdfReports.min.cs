@@ -72,7 +72,7 @@ namespace PdfReports
             // Blank "Jsdm" and "SyDj" values become "0" before conversion, because
             // Convert.ToDecimal throws on an empty string. Non-empty text is parsed with the
             // current culture.
-            foreach (QingBiaoData item in data.ListQtxmEx.Where(IsDataType10First)) {
+            foreach (QingBiaoData item in data.ListQtxmEx.Where(PredicateCache.Instance.IsDataType10First)) {
                 decimal laborCost = default(decimal);
                 // If an item has no "Jsdm" key, the missing key is logged with the keys it does
                 // have. Its labour cost stays 0, and the row is still printed.
@@ -152,7 +152,7 @@ namespace PdfReports
             decimal total = default(decimal);
             // Each amount is parsed once and used twice: it is added to the total and also printed
             // in column 4. A blank "SyDj" counts as 0 in both places.
-            foreach (QingBiaoData item in data.ListQtxmEx.Where(IsDataType11)) {
+            foreach (QingBiaoData item in data.ListQtxmEx.Where(PredicateCache.Instance.IsDataType11)) {
                 decimal amount = Convert.ToDecimal(item.DicData["SyDj"] == "" ? "0" : item.DicData["SyDj"]);
                 total = total + amount;
                 writer.AddTableCell(table, item.DicData["GgMc"], 1, 1, 1, 5, contentFont);

@@ -36,7 +36,7 @@ namespace PdfReports2
                 // another.
                 foreach (var data in gc.ListFbfx.Where(x => x.ListRcjhzMx.Count > 0))
                 {
-                    j5B2IbAXER(data, gc, table, pdfCommon, TDfont);
+                    WriteAggregatedRows(data, gc, table, pdfCommon, TDfont);
                 }
             }
 
