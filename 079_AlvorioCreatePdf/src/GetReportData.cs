@@ -7,7 +7,7 @@ using System.Reflection;
 namespace Alvorio.CreatePdf
 {
     [Obfuscation]
-    class GetReportData
+    partial class GetReportData
     {
         public static ReportData GetReportDataBase(Dwgc gc, string args1 = "")
         {

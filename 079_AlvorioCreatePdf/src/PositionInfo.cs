@@ -4,7 +4,7 @@ using DataBaseInterFace.Model;
 namespace Alvorio.CreatePdf
 {
     [System.Reflection.Obfuscation]
-    class PositionInfo
+    partial class PositionInfo
     {
         public float Height { get; set; }
         public float Width { get; set; }

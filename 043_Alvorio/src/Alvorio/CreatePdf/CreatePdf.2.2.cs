@@ -33,22 +33,6 @@ namespace Alvorio.CreatePdf
             // throws if dest is also empty.
             return dest.Substring(0, dest.Length - 1);
         }
-
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public static string NumberToChinese(string number)
-        {
-            var result = DigitsToChinese(number);
-            if (result.StartsWithEx("壹拾"))
-            {
-                // Drops the leading 壹, so "壹拾伍" becomes "拾伍".
-                result = result.Substring(1, result.Length - 1);
-            }
-            if (result.EndsWith("整"))
-            {
-                result = result.Substring(0, result.Length - 1);
-            }
-            return result;
-        }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private static string DigitsToChinese(string number)
         {

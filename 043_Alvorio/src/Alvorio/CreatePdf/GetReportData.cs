@@ -7,35 +7,8 @@ using DataBaseInterFace.Model;
 
 namespace Alvorio.CreatePdf
 {
-    class GetReportData
+    partial class GetReportData
     {
-        public static ReportModels2.TableContext GetReportDataBase(ReportData gc, string args1 = "")
-        {
-            ReportModels2.TableContext result = new ReportModels2.TableContext();
-            // No source string means an empty context whose row map list is never set.
-            if (string.IsNullOrEmpty(args1))
-            {
-                return result;
-            }
-            // args1 is expected as "type,arg,arg"; fewer than three parts throws, and an unknown
-            // type name makes Enum.Parse throw.
-            string[] parts = args1.Split(',');
-            EnumDataType dataType = (EnumDataType)Enum.Parse(typeof(EnumDataType), parts[0]);
-            List<QingBiaoData> dataList = new DataCommon().GetDataList_Lambda(gc, dataType, parts[1], parts[2]);
-            result.SetRowMaps(new List<Dictionary<string, string>>());
-            foreach (var item in dataList)
-            {
-                Dictionary<string, string> rowMap = new Dictionary<string, string>();
-                // Each row is copied into a new dictionary so later edits do not reach the source
-                // row data.
-                foreach (var pair in item.DicData)
-                {
-                    rowMap.Add(pair.Key, pair.Value);
-                }
-                result.GetRowMaps().Add(rowMap);
-            }
-            return result;
-        }
 
         public static double GetXJCellValue(PdfWriting.PdfReportWriter pdfCommon, iTextSharp.text.pdf.PdfPRow row, int cellIndex)
         {

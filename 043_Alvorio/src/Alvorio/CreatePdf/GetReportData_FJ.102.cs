@@ -11,7 +11,7 @@ namespace Alvorio.CreatePdf
     {
         //取费
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static List<TableContext> WriteGroupedSummary(ReportData gc, string args1, string args2)
+        public static List<TableContext> WriteGroupedSummary(Dwgc gc, string args1, string args2)
         {
             // When JFKB is "1" the section is skipped and null is returned instead of an empty
             // list, so callers must check for null. A missing JFKB key throws.
@@ -138,138 +138,6 @@ namespace Alvorio.CreatePdf
             // The sum is rounded to 2 places once, after all rows are added, so each row's Hj is
             // summed unrounded. For example, 1.004 + 1.004 gives 2.01, not 2.00.
             c_TwoTableData.GetRowMap().Add("Hydw", WriteCommon.ConvertToJe(WriteCommon.MathRound(fl_heji, 2).ToString()));
-
-            m_TwoTableData.Add(c_TwoTableData);
-            return m_TwoTableData;
-        }
-
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        public static List<TableContext> WriteFbrcl_YC13(ReportData gc, string args1, string args2)
-        {
-            List<TableContext> m_TwoTableData = new List<TableContext>();
-            TableContext c_TwoTableData = new TableContext();
-            c_TwoTableData.SetRowMaps(new List<Dictionary<String, String>>());
-            //单元数据
-            Dictionary<String, String> ListModelData_DY = new Dictionary<String, String>();
-            c_TwoTableData.SetRowMap(new Dictionary<String, String>());
-
-            //工程名称
-            c_TwoTableData.GetRowMap().Add("Mc", "工程名称：" + gc.Mc + "      标包：" + gc.Bh + "      ");
-
-            int xh = 1;
-            // Only the FBR_01 and FBR_02 items are listed, numbered from 1 in source order. With
-            // no matches, the table has the heading only.
-            foreach (var item in gc.ListQtxmEx.Where(p => p.Bmdm == "FBR_01" || p.Bmdm == "FBR_02"))
-            {
-                ListModelData_DY = new Dictionary<String, String>();
-                ListModelData_DY.Add("Xh", (xh++).ToString());
-
-                // Jz is appended directly to the name with no separator, unlike the other
-                // sections, which insert "：".
-                ListModelData_DY.Add("Mc", item.Mc + item.DicData["Jz"]);
-                ListModelData_DY.Add("Zw", item.Dw);
-                ListModelData_DY.Add("Slgc", WriteCommon.ConvertToJe(item.Sl.ToString()));
-                ListModelData_DY.Add("Zhdj", WriteCommon.ConvertToJe(item.Dj.ToString()));
-
-
-                ListModelData_DY.Add("Xdl007", item.DicData["Xdl007"]);
-                ListModelData_DY.Add("Xdl006", item.DicData["Xdl006"]);
-                ListModelData_DY.Add("Bz", item.DicData["Bz"]);
-
-                c_TwoTableData.GetRowMaps().Add(ListModelData_DY);
-            }
-
-            m_TwoTableData.Add(c_TwoTableData);
-            return m_TwoTableData;
-        }
-
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        public static List<TableContext> WriteCbrCe_YC13(ReportData gc, string args1, string args2)
-        {
-            List<TableContext> m_TwoTableData = new List<TableContext>();
-            TableContext c_TwoTableData = new TableContext();
-            c_TwoTableData.SetRowMaps(new List<Dictionary<String, String>>());
-            //单元数据
-            Dictionary<String, String> ListModelData_DY = new Dictionary<String, String>();
-            c_TwoTableData.SetRowMap(new Dictionary<String, String>());
-
-            //工程名称
-            c_TwoTableData.GetRowMap().Add("Mc", "工程名称：" + gc.Mc + "      标包：" + gc.Bh + "      ");
-
-            int xh = 1;
-            // Only CBRCE_01 items are listed, numbered from 1 in source order.
-            foreach (var item in gc.ListQtxmEx.Where(p => p.Bmdm == "CBRCE_01"))
-            {
-                ListModelData_DY = new Dictionary<String, String>();
-                ListModelData_DY.Add("Xh", (xh++).ToString());
-
-                ListModelData_DY.Add("Mc", item.Mc + "：" + item.DicData["Jz"]);
-                ListModelData_DY.Add("Zw", item.Dw);
-                ListModelData_DY.Add("Slgc", WriteCommon.ConvertToJe(item.Sl.ToString()));
-                ListModelData_DY.Add("Bcj", WriteCommon.ConvertToJe(item.DicData["Bcj"]));
-                ListModelData_DY.Add("Xmgzjn", WriteCommon.ConvertToJe(item.DicData["Xmgzjn"]));
-                ListModelData_DY.Add("Qjctq", WriteCommon.ConvertToJe(item.DicData["Qjctq"]));
-                ListModelData_DY.Add("Qdsct", WriteCommon.ConvertToJe(item.DicData["Qdsct"]));
-
-                ListModelData_DY.Add("Bz", item.DicData["Bz"]);
-
-                c_TwoTableData.GetRowMaps().Add(ListModelData_DY);
-            }
-
-            m_TwoTableData.Add(c_TwoTableData);
-            return m_TwoTableData;
-        }
-
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        public static List<TableContext> WriteCbrZs_YC13(ReportData gc, string args1, string args2)
-        {
-            List<TableContext> m_TwoTableData = new List<TableContext>();
-            TableContext c_TwoTableData = new TableContext();
-            c_TwoTableData.SetRowMaps(new List<Dictionary<String, String>>());
-            //单元数据
-            Dictionary<String, String> ListModelData_DY = new Dictionary<String, String>();
-            c_TwoTableData.SetRowMap(new Dictionary<String, String>());
-
-            //工程名称
-            c_TwoTableData.GetRowMap().Add("Mc", "工程名称：" + gc.Mc + "      标包：" + gc.Bh + "      ");
-
-            int xh = 1;
-            decimal Zj_YS = 0;
-            decimal Meirfbjxmzje = 0;
-            foreach (var item in gc.ListQtxmEx.Where(p => p.Bmdm == "CBRZS_01" || p.Bmdm == "CBRZS_02" || p.Bmdm == "CBRZS_03" || p.Bmdm == "CBRZS_04"))
-            {
-                ListModelData_DY = new Dictionary<String, String>();
-                ListModelData_DY.Add("Xh", (xh++).ToString());
-
-                ListModelData_DY.Add("Mc", item.Mc + "：" + item.DicData["Jz"]);
-                decimal decimal_01 = WriteCommon.ConvertToDecimal(item.DicData["Zaozj"]);
-                // This is overwritten on every row, so the closing row shows the Cjsx of the last
-                // matching item. It stays 0 when there are no matches.
-                Meirfbjxmzje = WriteCommon.ConvertToDecimal(item.DicData["Cjsx"]);
-                // Zaozj values that fail conversion are added as whatever ConvertToDecimal returns
-                // for them.
-                Zj_YS += decimal_01;
-                ListModelData_DY.Add("Zaozj", WriteCommon.ConvertToJe(decimal_01.ToString()));
-                ListModelData_DY.Add("Glf", WriteCommon.ConvertToJe(item.DicData["Glf"]));
-                ListModelData_DY.Add("Lr", WriteCommon.ConvertToJe(item.DicData["Lr"]));
-                ListModelData_DY.Add("Bz", item.DicData["Bz"]);
-
-                c_TwoTableData.GetRowMaps().Add(ListModelData_DY);
-            }
-            // The closing row has an empty Xh so it stands apart from the numbered rows. It is
-            // always added, even when no items match.
-            ListModelData_DY = new Dictionary<String, String>();
-            ListModelData_DY.Add("Xh", "");
-            ListModelData_DY.Add("Mc", "分包冷库");
-            ListModelData_DY.Add("Zaozj", WriteCommon.ConvertToJe(Meirfbjxmzje.ToString()));
-            ListModelData_DY.Add("Glf", "");
-            ListModelData_DY.Add("Lr", "");
-            ListModelData_DY.Add("Bz", "");
-
-            c_TwoTableData.GetRowMaps().Add(ListModelData_DY);
-
-            // In this section, the Hydw heading field carries a caption line, not a total.
-            c_TwoTableData.GetRowMap().Add("Hydw", "（三）绿色施工节能环保措施。");
 
             m_TwoTableData.Add(c_TwoTableData);
             return m_TwoTableData;

@@ -6,12 +6,12 @@ using Resources;
 
 namespace Alvorio.CreatePdf
 {
-    internal class GetReportData_FJ
+    internal partial class GetReportData_FJ
     {
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public static List<TableContext> BuildReportRows2(ReportData gc, string args1, string args2)
+        public static List<TableContext> BuildReportRows2(Dwgc gc, string args1, string args2)
         {
-            // When the ReportData DicData entry read here equals the value compared against, no
+            // When the Dwgc DicData entry read here equals the value compared against, no
             // table is produced and the caller receives null rather than an empty list, so callers
             // must check for null before using the result.
             if (gc.DicData[NativeCryptoHelper.DecryptPayloadText(26066)] == NativeCryptoHelper.DecryptPayloadText(14194))

@@ -8,11 +8,11 @@ using Resources;
 
 namespace Alvorio.CreatePdf
 {
-    class GetReportData_FJ
+    partial class GetReportData_FJ
     {
         //分类投资完成情况
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public TableContext WriteZygczg_SHST(ReportData gc, string args1, string args2)
+        public TableContext WriteZygczg_SHST(Dwgc gc, string args1, string args2)
         {
             TableContext resultModel = new TableContext();
             resultModel.SetRowMaps(new List<Dictionary<string, string>>());
@@ -46,7 +46,7 @@ namespace Alvorio.CreatePdf
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public TableContext WriteJrg_SHST(ReportData gc, string args1, string args2)
+        public TableContext WriteJrg_SHST(Dwgc gc, string args1, string args2)
         {
             TableContext resultModel = new TableContext();
             resultModel.SetRowMaps(new List<Dictionary<string, string>>());
@@ -208,7 +208,7 @@ namespace Alvorio.CreatePdf
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public TableContext WriteZcbfwf_SHST(ReportData gc, string args1, string args2)
+        public TableContext WriteZcbfwf_SHST(Dwgc gc, string args1, string args2)
         {
             TableContext resultModel = new TableContext();
             resultModel.SetRowMaps(new List<Dictionary<string, string>>());
@@ -243,7 +243,7 @@ namespace Alvorio.CreatePdf
 
         //规范收缴附表
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public TableContext WriteGfSj_SHST(ReportData gc, string args1, string args2)
+        public TableContext WriteGfSj_SHST(Dwgc gc, string args1, string args2)
         {
             TableContext resultModel = new TableContext();
             resultModel.SetRowMaps(new List<Dictionary<string, string>>());

@@ -163,9 +163,9 @@ namespace Alvorio.CreatePdf
 				return o.DataType == (EnumDataType)61;
 			}
 
-			internal bool IsLb2A(ReportData s)
+			internal bool IsLb2A(Dwgc s)
 			{
-				// The Lb test works on ReportData, meaning on rows already built for a report, and
+				// The Lb test works on Dwgc, meaning on rows already built for a report, and
 				// not on the source bill items.
 				return s.Lb == 2;
 			}
@@ -185,7 +185,7 @@ namespace Alvorio.CreatePdf
 				return o.DataType == (EnumDataType)13;
 			}
 
-			internal bool IsLb3(ReportData s)
+			internal bool IsLb3(Dwgc s)
 			{
 				return s.Lb == 3;
 			}
@@ -422,7 +422,7 @@ namespace Alvorio.CreatePdf
 				return o.DataType == (EnumDataType)61;
 			}
 
-			internal bool IsLb2B(ReportData s)
+			internal bool IsLb2B(Dwgc s)
 			{
 				return s.Lb == 2;
 			}
@@ -508,7 +508,7 @@ namespace Alvorio.CreatePdf
 				return s.DataType == (EnumDataType)16;
 			}
 
-			internal bool IsLb2C(ReportData s)
+			internal bool IsLb2C(Dwgc s)
 			{
 				return s.Lb == 2;
 			}

@@ -13,7 +13,7 @@ namespace Alvorio.CreatePdf
         /// </summary>
         /// <param name="gc">单位工程对象</param>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public TableContext WriteClzg_ZB_ShBh(ReportData gc, string args1, string args2)
+        public TableContext WriteClzg_ZB_ShBh(Dwgc gc, string args1, string args2)
         {
             // Builds one row per child item of Lb values "2" to "8", in list order. Every item
             // must carry "sjsl", "clzgtian" and "clzgnian" in DicData, otherwise the lookup
@@ -55,7 +55,7 @@ namespace Alvorio.CreatePdf
         /// </summary>
         /// <param name="gc">单位工程对象</param>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public TableContext BuildTotalOnlyReport(ReportData gc, string args1, string args2)
+        public TableContext BuildTotalOnlyReport(Dwgc gc, string args1, string args2)
         {
             TableContext sxh = new TableContext();
             sxh.SetRowMaps(new List<Dictionary<string, string>>());
@@ -85,173 +85,9 @@ namespace Alvorio.CreatePdf
             return sxh;
         }
 
-
-        /// <summary>
-        /// 费用汇总记表
-        /// </summary>
         /// <param name="gc">单位工程对象</param>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public TableContext WriteJrg_ShBh(ReportData gc, string args1, string args2)
-        {
-            TableContext sxh = new TableContext();
-            sxh.SetRowMaps(new List<Dictionary<string, string>>());
-            sxh.SetRowMap(new Dictionary<string, string>());
-            sxh.GetRowMap().Add("项目名称", "单位工项：" + gc.Mc);
-            sxh.GetRowMap().Add("Wfbh", "文件编号：" + gc.xmParent.Xmxx.DicData["Wfbh"]);
-            Dictionary<string, string> dic = new Dictionary<string, string>();
-
-            sxh.SetNameList(new List<string>());
-            decimal hj1 = 0; decimal hj2 = 0; decimal hj3 = 0; decimal hj11 = 0;
-            // Walks the Lb "3" items' children once to total the three groups before any row is
-            // written, because each group heading row shows its total above its detail lines. hj11
-            // collects the same three amounts for the overall total.
-            foreach (QingBiaoData model in gc.ListQtxmEx.Where(u => u.Lb == "3"))
-            {
-                foreach (QingBiaoData model1 in model.Children)
-                {
-                    // A child whose Lb matches none of the three values is left out of every group
-                    // and out of hj11, so the overall total can be less than the sum of all
-                    // children.
-                    if (model1.Lb == "冬雨期施工")
-                    {
-                        hj1 += model1.Hj; hj11 += model1.Hj;
-                    }
-                    else if (model1.Lb == "夜间施工增加费")
-                    {
-                        hj2 += model1.Hj; hj11 += model1.Hj;
-                    }
-                    else if (model1.Lb == "6")
-                    {
-                        hj3 += model1.Hj; hj11 += model1.Hj;
-                    }
-                }
-            }
-
-            // Group heading row. Its 合价 is the unrounded group sum, while the overall total is
-            // rounded to two places.
-            dic = new Dictionary<string, string>();
-            dic.Add("编号", "一");
-            dic.Add("项目名称", "冬雨期施工");
-            dic.Add("定额单位", "");
-            dic.Add("rate", "");
-            dic.Add("单价", "");
-            dic.Add("合价", WriteCommon.ConvertToJe(hj1.ToString()));
-            sxh.GetRowMaps().Add(dic);
-
-            //遍历工程量
-            foreach (QingBiaoData model in gc.ListQtxmEx.Where(u => u.Lb == "3"))
-            {
-                foreach (QingBiaoData model1 in model.Children)
-                {
-                    if (model1.Lb == "冬雨期施工")
-                    {
-                        dic = new Dictionary<string, string>();
-                        dic.Add("编号", model1.Xh);
-                        dic.Add("项目名称", model1.Mc);
-                        dic.Add("定额单位", model1.Dw);
-                        dic.Add("rate", WriteCommon.ConvertToJe(model1.Sl.ToString()));
-                        dic.Add("单价", WriteCommon.ConvertToJe(model1.Dj.ToString()));
-                        dic.Add("合价", WriteCommon.ConvertToJe(model1.Hj.ToString()));
-                        sxh.GetRowMaps().Add(dic);
-                    }
-                }
-            }
-
-            // Subtotal row closing the first group. It repeats hj1, so the heading and the
-            // subtotal always show the same amount.
-            dic = new Dictionary<string, string>();
-            dic.Add("编号", NativeCryptoHelper.DecryptPayloadText(22044));
-            dic.Add("项目名称", NativeCryptoHelper.DecryptPayloadText(22044));
-            dic.Add("定额单位", NativeCryptoHelper.DecryptPayloadText(22044));
-            dic.Add("rate", "");
-            dic.Add("单价", "");
-            dic.Add("合价", WriteCommon.ConvertToJe(hj1.ToString()));
-            sxh.GetRowMaps().Add(dic);
-
-            dic = new Dictionary<string, string>();
-            dic.Add("编号", "二");
-            dic.Add("项目名称", "夜间施工增加费");
-            dic.Add("定额单位", "");
-            dic.Add("rate", "");
-            dic.Add("单价", "");
-            dic.Add("合价", WriteCommon.ConvertToJe(hj2.ToString()));
-            sxh.GetRowMaps().Add(dic);
-            //遍历工程量
-            foreach (QingBiaoData model in gc.ListQtxmEx.Where(u => u.Lb == "3"))
-            {
-                foreach (QingBiaoData model1 in model.Children)
-                {
-                    if (model1.Lb == "夜间施工增加费")
-                    {
-                        dic = new Dictionary<string, string>();
-                        dic.Add("编号", model1.Xh);
-                        dic.Add("项目名称", model1.Mc);
-                        dic.Add("定额单位", model1.Dw);
-                        dic.Add("rate", WriteCommon.ConvertToJe(model1.Sl.ToString()));
-                        dic.Add("单价", WriteCommon.ConvertToJe(model1.Dj.ToString()));
-                        dic.Add("合价", WriteCommon.ConvertToJe(model1.Hj.ToString()));
-                        sxh.GetRowMaps().Add(dic);
-                    }
-                }
-
-            }
-
-            dic = new Dictionary<string, string>();
-            dic.Add("编号", NativeCryptoHelper.DecryptPayloadText(22056));
-            dic.Add("项目名称", NativeCryptoHelper.DecryptPayloadText(22056));
-            dic.Add("定额单位", NativeCryptoHelper.DecryptPayloadText(22056));
-            dic.Add("rate", "");
-            dic.Add("单价", "");
-            dic.Add("合价", WriteCommon.ConvertToJe(hj2.ToString()));
-            sxh.GetRowMaps().Add(dic);
-
-            dic = new Dictionary<string, string>();
-            dic.Add("编号", "三");
-            dic.Add("项目名称", "特殊地区施工增加费");
-            dic.Add("定额单位", "");
-            dic.Add("rate", "");
-            dic.Add("单价", "");
-            dic.Add("合价", WriteCommon.ConvertToJe(hj3.ToString()));
-            sxh.GetRowMaps().Add(dic);
-            //遍历工程量
-            foreach (QingBiaoData model in gc.ListQtxmEx.Where(u => u.Lb == "3"))
-            {
-                foreach (QingBiaoData model1 in model.Children)
-                {
-                    if (model1.Lb == "6")
-                    {
-                        dic = new Dictionary<string, string>();
-                        dic.Add("编号", model1.Xh);
-                        dic.Add("项目名称", model1.Mc);
-                        dic.Add("定额单位", model1.Dw);
-                        dic.Add("rate", WriteCommon.ConvertToJe(model1.Sl.ToString()));
-                        dic.Add("单价", WriteCommon.ConvertToJe(model1.Dj.ToString()));
-                        dic.Add("合价", WriteCommon.ConvertToJe(model1.Hj.ToString()));
-                        sxh.GetRowMaps().Add(dic);
-                    }
-                }
-
-            }
-
-            dic = new Dictionary<string, string>();
-            dic.Add("编号", NativeCryptoHelper.DecryptPayloadText(24344));
-            dic.Add("项目名称", NativeCryptoHelper.DecryptPayloadText(24344));
-            dic.Add("定额单位", NativeCryptoHelper.DecryptPayloadText(24344));
-            dic.Add("rate", "");
-            dic.Add("单价", "");
-            dic.Add("合价", WriteCommon.ConvertToJe(hj3.ToString()));
-            sxh.GetRowMaps().Add(dic);
-
-            // hj11 is the sum of the three group totals. For example, 1200.505 + 300.25 + 0 gives
-            // 1500.755, which rounds to 1500.76 in the header, while the group rows show their own
-            // unrounded sums.
-            sxh.GetRowMap().Add("合价", WriteCommon.ConvertToJe(WriteCommon.MathRound(hj11, 2).ToString()));
-            return sxh;
-        }
-
-        /// <param name="gc">单位工程对象</param>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public TableContext BuildUnitPriceReport(ReportData gc, string args1, string args2)
+        public TableContext BuildUnitPriceReport(Dwgc gc, string args1, string args2)
         {
             TableContext sxh = new TableContext();
             sxh.SetRowMaps(new List<Dictionary<string, string>>());

@@ -278,7 +278,7 @@ namespace Alvorio.CreatePdf
         /// 获取分部费用
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public TableContext BuildExpenseSummaryReport(ReportData gc, string args1, string args2)
+        public TableContext BuildExpenseSummaryReport(Dwgc gc, string args1, string args2)
         {
             TableContext table = new TableContext();
             table.SetRowMaps(new List<Dictionary<string, string>>());

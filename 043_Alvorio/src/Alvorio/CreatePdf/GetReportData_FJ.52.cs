@@ -14,7 +14,7 @@ namespace Alvorio.CreatePdf
     partial class GetReportData_FJ
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public TableContext BuildReport(ReportData gc, string args1, string args2)
+        public TableContext BuildReport(Dwgc gc, string args1, string args2)
         {
             TableContext fourth = new TableContext();
             fourth.SetRowMaps(new List<Dictionary<string, string>>());

@@ -10,7 +10,7 @@ namespace Alvorio.CreatePdf
         /// <summary>
         /// 创建分部分项清单报告数据
         /// </summary>
-        public static List<TableContext> BuildReportRows(ReportData gc, string args1, string args2)
+        public static List<TableContext> BuildReportRows(Dwgc gc, string args1, string args2)
         {
 
             // Units whose GCLX value is "99" yield no report at all: callers get null, not an
