@@ -90,3 +90,10 @@ namespace Alvorio.WPF.ZaoJia.Model
 
     public enum MyEnumCalMode { 新造价计算, 老造价计算 }
 }
+
+namespace Alvorio.WPF.ZaoJia.Model
+{
+    /// <summary>An installation-fee calculation rule of the quota library (安装费用计算).</summary>
+    [System.Serializable]
+    public partial class ZaoJia_De_AzFyjs : ModelBase { }
+}
