@@ -6,6 +6,9 @@ namespace TorveRex.Bizlogic.@global
 {
     public partial class BasicDB
     {
+        /// <summary>Sign mode the PDF viewer switches to (empty: the viewer's own; DQBasicInfo column).</summary>
+        public string SwitchSignMode { get; set; }
+
         /// <summary>The DQBasicInfo rows of a region (SoftWare = region code); empty when this tool lacks the region.</summary>
         public DataView SoftWameAreaInfo(string area)
         {
