@@ -13,7 +13,7 @@ using System.Windows.Documents;
 
 namespace Alvorio.WPF.ZaoJia.Jssh
 {
-    public class CompareHTDataViewModel : ModelBase, IDisposable
+    public partial class CompareHTDataViewModel : ModelBase, IDisposable
     {
         private ObservableCollection<CompareThreeParty> _comparelst;
         public ObservableCollection<CompareThreeParty> Comparelst

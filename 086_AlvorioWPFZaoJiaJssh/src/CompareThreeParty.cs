@@ -7,7 +7,7 @@ namespace Alvorio.WPF.ZaoJia.Jssh
    /// One row of the three-way comparison: control price against contract and settled figures.
    /// Every setter raises a change notice, so bound views refresh on any assignment.
    /// </summary>
-   public class CompareThreeParty:ModelBase
+   public partial class CompareThreeParty:ModelBase
     {
         private string xh;
         public string SerialNo

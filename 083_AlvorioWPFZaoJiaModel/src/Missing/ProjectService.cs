@@ -15,6 +15,7 @@ namespace Alvorio.WPF.ZaoJia.Model
     }
 
     /// <summary>A building (建筑物) of a project.</summary>
+    [System.Serializable]
     public class Jzw
     {
         public string JzwMc { get; set; }
@@ -23,6 +24,7 @@ namespace Alvorio.WPF.ZaoJia.Model
     }
 
     /// <summary>A unit project (单位工程) of a building.</summary>
+    [System.Serializable]
     public class JzwDwgc
     {
         public string GcName { get; set; }

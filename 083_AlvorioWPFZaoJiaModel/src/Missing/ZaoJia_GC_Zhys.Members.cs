@@ -45,3 +45,55 @@ namespace Alvorio.WPF.ZaoJia.Model
         public List<ZaoJia_GC_Zhys> Child { get; set; } = new List<ZaoJia_GC_Zhys>();
     }
 }
+
+namespace Alvorio.WPF.ZaoJia.Model
+{
+    /// <summary>What the settlement comparison (086 CompareHTDataViewModel) reads of a budget row.</summary>
+    public partial class ZaoJia_GC_Zhys
+    {
+        /// <summary>The row's node in the project tree; node 1 is the unit project's root.</summary>
+        public int Zhys_NodeId { get; set; }
+        public bool Zhys_IsDel { get; set; }
+        /// <summary>A summary row (汇总), left out of the sums.</summary>
+        public bool Zhys_IsSum { get; set; }
+        /// <summary>The code of the top row the row sits under.</summary>
+        public string Zhys_RootCode { get; set; }
+        /// <summary>The quantity (工程量).</summary>
+        public decimal Zhys_Zhsl { get; set; }
+        /// <summary>The unit price (综合单价).</summary>
+        public decimal Zhys_Zhdj { get; set; }
+        public bool Zhys_IsDiscount { get; set; }
+        public decimal Zhys_DiscountFactor { get; set; }
+        /// <summary>The unit project the row belongs to; set by whoever loads the row.</summary>
+        public ZaoJia_Property Zhys_Property { get; set; }
+    }
+
+    public static class ZaoJia_GC_ZhysExtension
+    {
+        /// <summary>The unit project a budget row belongs to, or null (also for no row).</summary>
+        public static ZaoJia_Property ZhysConvProperty(this ZaoJia_GC_Zhys zhys)
+        {
+            return zhys == null ? null : zhys.Zhys_Property;
+        }
+    }
+
+    public partial class ZaoJia_Property
+    {
+        /// <summary>The child projects as an observable collection (a new one over Items).</summary>
+        public System.Collections.ObjectModel.ObservableCollection<ZaoJia_Property> xmOCChildren
+        {
+            get { return new System.Collections.ObjectModel.ObservableCollection<ZaoJia_Property>(Items ?? new List<ZaoJia_Property>()); }
+        }
+    }
+
+    /// <summary>Project files.</summary>
+    public static class Public_Func
+    {
+        /// <summary>Reads a project saved as a .Bfc file (the binary-serialised project).</summary>
+        public static XmProject_Data RestoreProject(string fileName)
+        {
+            using (var fs = System.IO.File.OpenRead(fileName))
+                return (XmProject_Data)new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter().Deserialize(fs);
+        }
+    }
+}
