@@ -82,6 +82,13 @@ namespace Alvorio.WPF.ZaoJia.Core.Model
 
         #region 构造函数
         /// <summary>
+        /// A row with no source record yet (the province rows BsfModel and GzyczModel_Hun are made this way).
+        /// </summary>
+        public GzyczModel()
+        {
+        }
+
+        /// <summary>
         /// A call with one or two arguments resolves to this constructor, so Deal keeps its
         /// initializer value of true.
         /// </summary>
