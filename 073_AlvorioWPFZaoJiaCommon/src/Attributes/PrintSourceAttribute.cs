@@ -8,7 +8,7 @@ namespace Alvorio.WPF.ZaoJia.Common.Attributes
     /// type.
     /// </summary>
     [AttributeUsage(AttributeTargets.Field | AttributeTargets.Property, AllowMultiple = true, Inherited = false)]
-    public class PrintSourceAttribute : Attribute
+    public partial class PrintSourceAttribute : Attribute
     {
         /// <summary>
         /// Stays null until some code assigns it, so readers must handle null.
