@@ -2,6 +2,7 @@
 // (the areas' frmXMLQD, 020-035) and of the bid XML (their CheckXML, GenTouBiaoFile). The bill goes
 // through the open project's bill library (TBQDBase → QDBase.CheckQDXML); a named schema and the bid
 // XML through AlvorioXSDCheck, which keeps the area schemas under XSD\ beside the program.
+// (ComputeHashString: ComFunction.cs's MD5 copy is built; 026 names its result BanBenHaoMD5.)
 using System.Collections.Generic;
 using System.IO;
 using TorveRex.Bizlogic.@global;
@@ -39,25 +40,6 @@ namespace TorveRex.Bizlogic
             string area;
             List<string> errors = new AlvorioXSDCheck.FileXSDCheck().CheckXSDFile(XmlFilePath, XSDCheckArea, XMType, BiaoDuanType, "", UseZBTempCode ?? "", "", "", "", out area);
             return string.Join("\r\n", errors);
-        }
-    }
-}
-
-namespace TorveRex.Bizlogic
-{
-    public partial class ComFunction
-    {
-        /// <summary>
-        /// Hash of the bytes as upper-case hex, with the SHA-1 default of the suite's Hash class (011
-        /// Alvorio.ZtbMis.Bizlogic.Common.Hash, which this assembly does not reference): the version
-        /// stamp the areas' bid builds write.
-        /// </summary>
-        public static string ComputeHashString(byte[] bytSrc)
-        {
-            using (System.Security.Cryptography.SHA1 sha = System.Security.Cryptography.SHA1.Create())
-            {
-                return System.BitConverter.ToString(sha.ComputeHash(bytSrc)).Replace("-", "");
-            }
         }
     }
 }

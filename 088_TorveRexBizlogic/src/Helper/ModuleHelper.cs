@@ -896,11 +896,10 @@ namespace TorveRex.Bizlogic.Helper
             付费态 = Vip,
             // States the callers test (081's forms, 088 SimulateDecrypt, the area plug-ins); no part
             // gives their numbers: chosen, after the others.
-            AlreadyUse = 5,
-            NeedBuyVIP = 6,
-            NeedCheck = 7,
-            BaseDataChange = 8,
-            FreeInvalid = 9,
+            AlreadyUse = 6,
+            NeedBuyVIP = 7,
+            NeedCheck = 8,
+            BaseDataChange = 9,
             UnLegal = 10,
             HasVip0N = 11,
             HasVip0B1N1 = 12,

@@ -13,10 +13,6 @@ namespace TorveRex.Bizlogic.@global
             return GetFile(RealName, FileCatalog, FileType, isMergeBak, ZBDYTimes);
         }
 
-        /// <summary>SavePDF with the caller's file type and tender GUID: the PDF is stored for the node as SavePDF(RealName, FileCatalog, pdfPath) does.</summary>
-        public virtual void SavePDF(string RealName, string FileCatalog, string pdfPath, string FileType, string ZBGuid)
-        {
-            SavePDF(RealName, FileCatalog, pdfPath);
-        }
+        // SavePDF(RealName, FileCatalog, pdfPath, FileType, ZBGuid): the fuller copy is in ProjectFileInfo.Area.cs.
     }
 }
