@@ -136,46 +136,46 @@ namespace IPCCheckServer
                 if (DetectionContext.Instance.SpecialControls != "NOCA")
                     CheckAndPackMsg("CheckUserPin", null, state, true);
                 logger.Info("先检查用户密码");
-                logger.Debug("开始检查：CheckClientEPassport");
-                CheckAndPackMsg("CheckClientEPassport", null, null, true);
-                logger.Debug("开始检查：CheckClientService");
-                CheckAndPackMsg("CheckClientService", null, null, true);
+                logger.Debug("开始检查：CheckUnitInit");
+                CheckAndPackMsg("CheckUnitInit", null, null, true);
+                logger.Debug("开始检查：CheckPaintService");
+                CheckAndPackMsg("CheckPaintService", null, null, true);
                 logger.Debug("CheckClientIISService");
                 CheckAndPackMsg("CheckClientIISService", null, null, true);
-                logger.Debug("开始检查：CheckClientVersion");
-                CheckAndPackMsg("CheckClientVersion", null, null, true);
-                logger.Debug("开始检查：CheckClientServerVersion");
-                CheckAndPackMsg("CheckClientServerVersion", null, null, true);
-                logger.Debug("开始检查：CheckClientSerNoS");
-                CheckAndPackMsg("CheckClientSerNoS", null, null, true);
-                logger.Debug("开始检查：CheckClientCertificate");
-                CheckAndPackMsg("CheckClientCertificate", null, null, true);
+                logger.Debug("开始检查：CheckAlvorioCAVersion");
+                CheckAndPackMsg("CheckAlvorioCAVersion", null, null, true);
+                logger.Debug("开始检查：CheckNorvoBexVersion");
+                CheckAndPackMsg("CheckNorvoBexVersion", null, null, true);
+                logger.Debug("开始检查：CheckDeviceNum");
+                CheckAndPackMsg("CheckDeviceNum", null, null, true);
+                logger.Debug("开始检查：CheckInitCheck");
+                CheckAndPackMsg("CheckInitCheck", null, null, true);
 
                 logger.Info("开始检查签名数据");
 
-                // CheckClientSignDate runs in two cases: when the verify check passed with a
+                // CheckSignData runs in two cases: when the verify check passed with a
                 // message other than "FALSE", or when its message contains the wrong-signature
                 // text. In every other case a passing placeholder result is packed instead, so the
-                // client still receives a CheckClientSignDate entry.
+                // client still receives a CheckSignData entry.
                 if (!DetectionContext.Instance.HasSign.Equals("FALSE"))
                 {
                     logger.Debug("开始检查：CheckClientSignVerify");
                     var chkmsg = CheckAndPackMsg("CheckClientSignVerify", null, state, true);                                                              
-                    logger.Debug("开始检查：CheckClientSignDate");
+                    logger.Debug("开始检查：CheckSignData");
                     if ((chkmsg.rtnResut) && (!chkmsg.rtnMsg.Equals("FALSE")))
                     {
-                        CheckAndPackMsg("CheckClientSignDate", null, state, true);
+                        CheckAndPackMsg("CheckSignData", null, state, true);
                     }
                     else
                     {
                         if (chkmsg.rtnMsg.Contains("签名数据不正确"))
                         {
-                            CheckAndPackMsg("CheckClientSignDate", null, state, true);
+                            CheckAndPackMsg("CheckSignData", null, state, true);
                         }
                         else
                         {
                             logger.Info("没有签名数据");
-                            var str = "CheckClientSignDate";
+                            var str = "CheckSignData";
                             // The ready-made ChkMsg is sent as it is, and AutoCheck is not called
                             // for this action.
                             var ss = new ChkMsg();
@@ -204,12 +204,12 @@ namespace IPCCheckServer
                 logger.Error("修复时间出错。1、检查是否有权限访问远程时间服务器。2、服务器是否开启了授时服务。");
             }
             logger.Info(default(DateTime) + " 获取NTP服务器时间成功");
-            logger.Debug("开始检查：CheckClientInternet");
-            CheckAndPackMsg("CheckClientInternet", null, null, true);
+            logger.Debug("开始检查：CheckNetSpeed");
+            CheckAndPackMsg("CheckNetSpeed", null, null, true);
             logger.Debug("开始检查：CheckClientPort");
             CheckAndPackMsg("CheckClientPort", null, null, true);
-            logger.Debug("开始检查：CheckClientClock");
-            CheckAndPackMsg("CheckClientClock", null, null, true);   // 时间取的是NTP服务器的时间
+            logger.Debug("开始检查：CheckTimeEnvironment");
+            CheckAndPackMsg("CheckTimeEnvironment", null, null, true);   // 时间取的是NTP服务器的时间
             logger.Info("通过NTP服务器获取时间成功");
             CheckAndPackMsg("CheckItem_11616", null, null, true);
 
@@ -224,8 +224,8 @@ namespace IPCCheckServer
             CheckAndPackMsg("CheckAppSer", null, null, true);
             logger.Debug("开始检查：CheckAppSerCert");
             CheckAndPackMsg("CheckAppSerCert", null, null, true);
-            logger.Debug("开始检查：CheckDataBase");
-            CheckAndPackMsg("CheckDataBase", null, null, true);
+            logger.Debug("开始检查：CheckAccess");
+            CheckAndPackMsg("CheckAccess", null, null, true);
             logger.Debug("开始检查：CheckAppVersion");
             CheckAndPackMsg("CheckAppVersion", null, null, true);
             logger.Debug("开始检查：CheckServerClock");
@@ -521,8 +521,8 @@ namespace IPCCheckServer
             var checkEngine = CheckEngine.Instance();
 
             CheckAndPackMsg("MCheckKitVersion", null, null, true);
-            CheckAndPackMsg("MCheckKitServerVersion", null, null, true);
-            CheckAndPackMsg("MExistSignCert", null, null, true);
+            CheckAndPackMsg("CheckNorvoBexVersion", null, null, true);
+            CheckAndPackMsg("MobileCertCheck", null, null, true);
             CheckAndPackMsg("MCheckPFXPassword", null, null, true);
 
             logger.Debug("开始检查：IsDebugMode");
@@ -535,8 +535,8 @@ namespace IPCCheckServer
             CheckAndPackMsg("CheckAppSer", null, null, true);
             logger.Debug("开始检查：CheckAppSerCert");
             CheckAndPackMsg("CheckAppSerCert", null, null, true);
-            logger.Debug("开始检查：CheckDataBase");
-            CheckAndPackMsg("CheckDataBase", null, null, true);
+            logger.Debug("开始检查：CheckAccess");
+            CheckAndPackMsg("CheckAccess", null, null, true);
             logger.Debug("开始检查：CheckServerClock");
             CheckAndPackMsg("CheckServerClock", null, null, true);
             logger.Debug("开始检查：CheckAppVersion");
@@ -578,20 +578,20 @@ namespace IPCCheckServer
                 state.Add("UserPin", m_pin);
                 CheckAndPackMsg("CheckUserPin", null, state, true);
                 logger.Info("先检查用户密码");
-                logger.Debug("开始检查：CheckClientEPassport");
-                CheckAndPackMsg("CheckClientEPassport", null, null, true);
-                logger.Debug("开始检查：CheckClientService");
-                CheckAndPackMsg("CheckClientService", null, null, true);
+                logger.Debug("开始检查：CheckUnitInit");
+                CheckAndPackMsg("CheckUnitInit", null, null, true);
+                logger.Debug("开始检查：CheckPaintService");
+                CheckAndPackMsg("CheckPaintService", null, null, true);
                 logger.Debug("CheckClientIISService");
                 CheckAndPackMsg("CheckClientIISService", null, null, true);
-                logger.Debug("开始检查：CheckClientVersion");
-                CheckAndPackMsg("CheckClientVersion", null, null, true);
-                logger.Debug("开始检查：CheckClientServerVersion");
-                CheckAndPackMsg("CheckClientServerVersion", null, null, true);
-                logger.Debug("开始检查：CheckClientSerNoS");
-                CheckAndPackMsg("CheckClientSerNoS", null, null, true);
-                logger.Debug("开始检查：CheckClientCertificate");
-                CheckAndPackMsg("CheckClientCertificate", null, null, true);
+                logger.Debug("开始检查：CheckAlvorioCAVersion");
+                CheckAndPackMsg("CheckAlvorioCAVersion", null, null, true);
+                logger.Debug("开始检查：CheckNorvoBexVersion");
+                CheckAndPackMsg("CheckNorvoBexVersion", null, null, true);
+                logger.Debug("开始检查：CheckDeviceNum");
+                CheckAndPackMsg("CheckDeviceNum", null, null, true);
+                logger.Debug("开始检查：CheckInitCheck");
+                CheckAndPackMsg("CheckInitCheck", null, null, true);
 
                 logger.Info("开始检查签名数据");
 
@@ -602,21 +602,21 @@ namespace IPCCheckServer
                 {
                     logger.Debug("开始检查：CheckClientSignVerify");
                     var chkmsg = CheckAndPackMsg("CheckClientSignVerify", null, state, true);
-                    logger.Debug("开始检查：CheckClientSignDate");
+                    logger.Debug("开始检查：CheckSignData");
                     if ((chkmsg.rtnResut) && (!chkmsg.rtnMsg.Equals("FALSE")))
                     {
-                        CheckAndPackMsg("CheckClientSignDate", null, state, true);
+                        CheckAndPackMsg("CheckSignData", null, state, true);
                     }
                     else
                     {
                         if (chkmsg.rtnMsg.Contains("签名数据不正确"))
                         {
-                            CheckAndPackMsg("CheckClientSignDate", null, state, true);
+                            CheckAndPackMsg("CheckSignData", null, state, true);
                         }
                         else
                         {
                             logger.Info("没有签名数据");
-                            var str = "CheckClientSignDate";
+                            var str = "CheckSignData";
                             var ss = new ChkMsg();
                             ss.rtnResut = true;
                             ss.rtnMsg = "";
@@ -631,12 +631,12 @@ namespace IPCCheckServer
                 CheckAndPackMsg("CheckClientConnection", null, null, true);
             }
 
-            logger.Debug("开始检查：CheckClientInternet");
-            CheckAndPackMsg("CheckClientInternet", null, null, true);
+            logger.Debug("开始检查：CheckNetSpeed");
+            CheckAndPackMsg("CheckNetSpeed", null, null, true);
             logger.Debug("开始检查：CheckClientPort");
             CheckAndPackMsg("CheckClientPort", null, null, true);
-            logger.Debug("开始检查：CheckClientClock");
-            CheckAndPackMsg("CheckClientClock", null, null, true);   // 时间取的是NTP服务器的时间            
+            logger.Debug("开始检查：CheckTimeEnvironment");
+            CheckAndPackMsg("CheckTimeEnvironment", null, null, true);   // 时间取的是NTP服务器的时间            
             logger.Info("通过NTP服务器获取时间成功");
             CheckAndPackMsg("CheckItem_11616", null, null, true);
             CheckAndPackMsg("CheckItem_13334", null, null, true);
@@ -654,8 +654,8 @@ namespace IPCCheckServer
             CheckAndPackMsg("CheckAppSer", null, null, true);
             logger.Debug("开始检查：CheckAppSerCert");
             CheckAndPackMsg("CheckAppSerCert", null, null, true);
-            logger.Debug("开始检查：CheckDataBase");
-            CheckAndPackMsg("CheckDataBase", null, null, true);
+            logger.Debug("开始检查：CheckAccess");
+            CheckAndPackMsg("CheckAccess", null, null, true);
             logger.Debug("开始检查：CheckServerClock");
             CheckAndPackMsg("CheckServerClock", null, null, true);
             logger.Debug("开始检查：CheckItem_12220");

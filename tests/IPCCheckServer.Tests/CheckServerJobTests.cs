@@ -1,6 +1,8 @@
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
+using System.Security.Cryptography.X509Certificates;
+using System.Text;
 using MessageObject;
 using MessageObject.Bizlogic;
 using Xunit;
@@ -49,14 +51,22 @@ namespace IPCCheckServer.Tests
         [Fact]
         public void DoCheckActionNormalPostsEachServerCheckThenTheEnd()
         {
-            var msgs = CheckServerHost.Run(CheckServerHost.CopyChecker(), "DoCheckAction_Normal \"\" \"\"");
+            List<KeyValuePair<string, IpcMsg>> msgs;
+            using (var server = new AnsweringServer())
+            {
+                // The certificate server answers; the site (port 80 here) does not.
+                var dir = CheckServerHost.CopyChecker(new Dictionary<string, string> { { "MP_ServerURL", server.Url + "mp/" } });
+                msgs = CheckServerHost.Run(dir, "DoCheckAction_Normal \"\" \"\"");
+            }
             var keys = msgs.Select(m => m.Key).ToList();
             Assert.Equal("EndConnection", keys.Last());
-            Assert.Contains("CheckClientClock", keys);
+            Assert.Contains("CheckTimeEnvironment", keys);
             // Without a PIN and "check" the client checks do not run.
             Assert.DoesNotContain("CheckUserPin", keys);
-            // No check class of that name is in this build: the engine reports it failed.
-            Assert.Equal("FALSE", Find(msgs, "CheckWebService").rtnResut);
+            Assert.Equal("TRUE", Find(msgs, "CheckWebService").rtnResut);
+            Assert.Equal("FALSE", Find(msgs, "CheckWebSite").rtnResut);
+            // A hidden-string check name: no class, so the engine reports it failed.
+            Assert.Equal("FALSE", Find(msgs, "CheckItem_12220").rtnResut);
         }
 
         [Fact]
@@ -126,8 +136,27 @@ namespace IPCCheckServer.Tests
         [Fact]
         public void DoEnvironmentRepairSingleRepairsTheNamedCheck()
         {
-            var msgs = CheckServerHost.Run(CheckServerHost.CopyChecker(), "DoEnvironmentRepair_Single ClearCert");
+            var dir = CheckServerHost.CopyChecker();
+            var certs = System.IO.Path.Combine(dir, ".config", ".mono", "certs", "My");
+            // The checker's user store is under its folder (XDG_CONFIG_HOME); two certificates are put there.
+            var old = System.Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
+            System.Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", System.IO.Path.Combine(dir, ".config"));
+            try
+            {
+                var store = new X509Store(StoreName.My, StoreLocation.CurrentUser);
+                store.Open(OpenFlags.ReadWrite);
+                store.Add(new X509Certificate2(Encoding.ASCII.GetBytes(TestCerts.Cert1)));
+                store.Add(new X509Certificate2(Encoding.ASCII.GetBytes(TestCerts.Cert2)));
+                store.Close();
+            }
+            finally
+            {
+                System.Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", old);
+            }
+            Assert.Equal(2, System.IO.Directory.GetFiles(certs).Length);
+            var msgs = CheckServerHost.Run(dir, "DoEnvironmentRepair_Single ClearCert");
             Assert.Equal("TRUE", Find(msgs, "ClearCert").rtnResut);
+            Assert.Empty(System.IO.Directory.GetFiles(certs));
             Assert.Equal("EndConnection", msgs.Last().Key);
         }
     }

@@ -54,7 +54,8 @@ namespace MessageObject.Bizlogic
         {
             X509Store store = new X509Store(StoreName.My, StoreLocation.CurrentUser);
             store.Open(OpenFlags.ReadWrite);
-            store.RemoveRange(store.Certificates);
+            // Removed from a copy: on Mono store.Certificates is the store's live collection.
+            store.RemoveRange(new X509Certificate2Collection(store.Certificates));
             store.Close();
         }
     }

@@ -1,0 +1,83 @@
+using System.Collections.Generic;
+using IPCCheckServer.Bizlogic;
+using IPCCheckServer.CheckBizlogic;
+using log4net;
+using MessageObject;
+using Xunit;
+
+namespace IPCCheckServer.Tests
+{
+    /// <summary>
+    /// The checks each DoJob check pass names, run as DoJob runs them (CheckEngine.AutoCheck by
+    /// name) against a made DetectionContext.
+    /// </summary>
+    public class CheckEngineTests
+    {
+        static ChkMsg Run(string name, object state = null)
+        {
+            return CheckEngine.Instance().AutoCheck(LogManager.GetLogger("CheckEngineTests"), name, state);
+        }
+
+        [Fact]
+        public void NormalServerChecksPassWhileTheServerAnswersAndFailOnceItStops()
+        {
+            var names = new[] { "CheckWebSite", "CheckWebService", "CheckAppSer", "CheckClientPort", "CheckServerClock" };
+            var ctx = DetectionContext.Instance;
+            using (var server = new AnsweringServer())
+            {
+                ctx.AddressList = new List<string> { server.Url };
+                ctx.MP_ServerURL = server.Url + "mp/";
+                foreach (var name in names)
+                    Assert.True(Run(name).rtnResut, name);
+                // Plain http: no server certificate to check.
+                Assert.True(Run("CheckAppSerCert").rtnResut);
+            }
+            foreach (var name in names)
+                Assert.False(Run(name).rtnResut, name);
+            ctx.AddressList = new List<string>();
+            ctx.MP_ServerURL = "";
+            Assert.Equal("未配置服务地址", Run("CheckWebSite").rtnMsg);
+        }
+
+        [Fact]
+        public void OpBidClientChecksWithoutAKeyOrIisReportThem()
+        {
+            DetectionContext.Instance.CAType = "";
+            var state = new Dictionary<string, string> { { "UserPin", "1234" } };
+            // No signature data: DoJob then posts a passing CheckSignData entry.
+            var verify = Run("CheckClientSignVerify", state);
+            Assert.False(verify.rtnResut);
+            Assert.Equal("FALSE", verify.rtnMsg);
+            var iis = Run("CheckClientIISService");
+            Assert.False(iis.rtnResut);
+            Assert.Equal("IIS未安装", iis.rtnMsg);
+            Assert.False(Run("CheckInitCheck").rtnResut);
+        }
+
+        [Fact]
+        public void MpcaChecksReadTheKitVersionAndTheScannedCertificate()
+        {
+            var ctx = DetectionContext.Instance;
+            ctx.Versions = new Dictionary<string, string> { { "IPCCheckServer.exe", "0.0.0.0" } };
+            Assert.True(Run("MCheckKitVersion").rtnResut);
+            ctx.Versions["IPCCheckServer.exe"] = "99.0";
+            Assert.False(Run("MCheckKitVersion").rtnResut);
+
+            ctx.MobileCertSign = TestCerts.Cert1;
+            Assert.True(Run("MobileCertCheck").rtnResut);
+            Assert.True(Run("MCheckPFXPassword").rtnResut);
+            ctx.MobileCertSign = "";
+            Assert.False(Run("MobileCertCheck").rtnResut);
+            Assert.Equal("未获取手机证书", Run("MCheckPFXPassword").rtnMsg);
+        }
+
+        [Fact]
+        public void IsDebugModeFailsWithDebugLogging()
+        {
+            DetectionContext.Instance.LogLevel = log4net.Core.Level.Debug;
+            Assert.False(Run("IsDebugMode").rtnResut);
+            DetectionContext.Instance.LogLevel = log4net.Core.Level.Info;
+            Assert.True(Run("IsDebugMode").rtnResut);
+        }
+    }
+}
