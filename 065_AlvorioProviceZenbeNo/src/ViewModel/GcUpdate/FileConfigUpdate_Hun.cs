@@ -10,8 +10,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Xml.Linq;
-// The fee-standard row, 083's ZaoJia_GC_Qfblb, under the name this file gives it.
-using QuoteGroup = Alvorio.WPF.ZaoJia.Model.ZaoJia_GC_Qfblb;
 
 namespace Alvorio.Provice.ZenbeNo.ViewModel.GcUpdate
 {
