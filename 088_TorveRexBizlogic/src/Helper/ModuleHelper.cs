@@ -890,16 +890,15 @@ namespace TorveRex.Bizlogic.Helper
             Vip = 2,
             Beta = 3,
             None = 4,
-            /// <summary>Free use that has lapsed: the module asks for a login (Ten). Value chosen: the sources give none.</summary>
-            FreeInvalid = 5,
             /// <summary>The paid state, which is the VIP state (061 shows the vip image for it).</summary>
             付费态 = Vip,
             // States the callers test (081's forms, 088 SimulateDecrypt, the area plug-ins); no part
             // gives their numbers: chosen, after the others.
-            AlreadyUse = 6,
-            NeedBuyVIP = 7,
-            NeedCheck = 8,
-            BaseDataChange = 9,
+            AlreadyUse = 5,
+            NeedBuyVIP = 6,
+            NeedCheck = 7,
+            BaseDataChange = 8,
+            FreeInvalid = 9,
             UnLegal = 10,
             HasVip0N = 11,
             HasVip0B1N1 = 12,

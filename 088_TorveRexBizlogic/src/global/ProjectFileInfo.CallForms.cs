@@ -12,7 +12,5 @@ namespace TorveRex.Bizlogic.@global
         {
             return GetFile(RealName, FileCatalog, FileType, isMergeBak, ZBDYTimes);
         }
-
-        // SavePDF(RealName, FileCatalog, pdfPath, FileType, ZBGuid): the fuller copy is in ProjectFileInfo.Area.cs.
     }
 }
