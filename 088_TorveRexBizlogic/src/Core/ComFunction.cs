@@ -45,7 +45,7 @@ namespace TorveRex.Bizlogic
             }
         }
 
-        /// <summary>MD5 of the bytes, 32 lower-case hex digits (as GetMD5).</summary>
+        /// <summary>MD5 of the bytes, 32 lower-case hex digits (as GetMD5): the version stamp the areas' bid builds write (026 names it BanBenHaoMD5).</summary>
         public static string ComputeHashString(byte[] data)
         {
             using (MD5 md5 = MD5.Create())

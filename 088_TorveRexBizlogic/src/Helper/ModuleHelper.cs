@@ -890,8 +890,6 @@ namespace TorveRex.Bizlogic.Helper
             Vip = 2,
             Beta = 3,
             None = 4,
-            /// <summary>Free use that has lapsed: the module asks for a login (Ten). Value chosen: the sources give none.</summary>
-            FreeInvalid = 5,
             /// <summary>The paid state, which is the VIP state (061 shows the vip image for it).</summary>
             付费态 = Vip,
             // States the callers test (081's forms, 088 SimulateDecrypt, the area plug-ins); no part

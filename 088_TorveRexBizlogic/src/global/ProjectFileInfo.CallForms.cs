@@ -1,5 +1,5 @@
 // Missing own code of TorveRex.Bizlogic: call forms of ProjectFileInfo's file members that 052's
-// bill forms use (fmFXBJB, ucMultiQD, QDExcelIn), handed on to the written members.
+// bill forms use (fmFXBJB, ucMultiQD), handed on to the written members.
 namespace TorveRex.Bizlogic.@global
 {
     public partial class ProjectFileInfo
@@ -11,12 +11,6 @@ namespace TorveRex.Bizlogic.@global
         public virtual string GetFile(string RealName, string FileCatalog, string FileType, bool isMergeBak, int ZBDYTimes, bool isNewest)
         {
             return GetFile(RealName, FileCatalog, FileType, isMergeBak, ZBDYTimes);
-        }
-
-        /// <summary>SavePDF with the caller's file type and tender GUID: the PDF is stored for the node as SavePDF(RealName, FileCatalog, pdfPath) does.</summary>
-        public virtual void SavePDF(string RealName, string FileCatalog, string pdfPath, string FileType, string ZBGuid)
-        {
-            SavePDF(RealName, FileCatalog, pdfPath);
         }
     }
 }
