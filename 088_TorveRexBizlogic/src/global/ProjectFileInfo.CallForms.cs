@@ -1,5 +1,5 @@
 // Missing own code of TorveRex.Bizlogic: call forms of ProjectFileInfo's file members that 052's
-// bill forms use (fmFXBJB, ucMultiQD), handed on to the written members.
+// bill forms use (fmFXBJB, ucMultiQD, QDExcelIn), handed on to the written members.
 namespace TorveRex.Bizlogic.@global
 {
     public partial class ProjectFileInfo
