@@ -467,7 +467,7 @@ namespace TorveRex.Detection
 			// dSkinLabel1
 			// 
 			((System.Windows.Forms.Control)dSkinLabel1).BackgroundImageLayout = System.Windows.Forms.ImageLayout.Center;
-			((DSkin.Controls.DSkinBaseControl)dSkinLabel1).Cursor = System.Windows.Forms.Cursors.Hand;
+			((System.Windows.Forms.Control)dSkinLabel1).Cursor = System.Windows.Forms.Cursors.Hand;
 			((System.Windows.Forms.Control)dSkinLabel1).Font = new System.Drawing.Font(StringPool.Get(328), 16f, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Pixel);
 			((System.Windows.Forms.Control)dSkinLabel1).ForeColor = System.Drawing.Color.Black;
 			((System.Windows.Forms.Control)dSkinLabel1).Location = new System.Drawing.Point(77, 48);
@@ -481,7 +481,7 @@ namespace TorveRex.Detection
 			// 
 			((System.Windows.Forms.Control)dSkinPictureBox1).BackgroundImage = TorveRex.Detection.Properties.Resources.cleartb;
 			((System.Windows.Forms.Control)dSkinPictureBox1).BackgroundImageLayout = System.Windows.Forms.ImageLayout.Center;
-			((DSkin.Controls.DSkinBaseControl)dSkinPictureBox1).Cursor = System.Windows.Forms.Cursors.Hand;
+			((System.Windows.Forms.Control)dSkinPictureBox1).Cursor = System.Windows.Forms.Cursors.Hand;
 			dSkinPictureBox1.Image = null;
 			dSkinPictureBox1.Images = new System.Drawing.Image[1];
 			((System.Windows.Forms.Control)dSkinPictureBox1).Location = new System.Drawing.Point(34, 43);
@@ -494,7 +494,7 @@ namespace TorveRex.Detection
 			// 
 			((System.Windows.Forms.Control)ZSQLstate).BackgroundImage = TorveRex.Detection.Properties.Resources.VIP;
 			((System.Windows.Forms.Control)ZSQLstate).BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
-			((DSkin.Controls.DSkinBaseControl)ZSQLstate).Cursor = System.Windows.Forms.Cursors.Hand;
+			((System.Windows.Forms.Control)ZSQLstate).Cursor = System.Windows.Forms.Cursors.Hand;
 			ZSQLstate.Image = null;
 			ZSQLstate.Images = new System.Drawing.Image[1];
 			((System.Windows.Forms.Control)ZSQLstate).Location = new System.Drawing.Point(180, 16);
@@ -508,7 +508,7 @@ namespace TorveRex.Detection
 			// 
 			((System.Windows.Forms.Control)dSkinPictureBox2).BackgroundImage = TorveRex.Detection.Properties.Resources.Vector;
 			((System.Windows.Forms.Control)dSkinPictureBox2).BackgroundImageLayout = System.Windows.Forms.ImageLayout.Center;
-			((DSkin.Controls.DSkinBaseControl)dSkinPictureBox2).Cursor = System.Windows.Forms.Cursors.Hand;
+			((System.Windows.Forms.Control)dSkinPictureBox2).Cursor = System.Windows.Forms.Cursors.Hand;
 			dSkinPictureBox2.Image = null;
 			dSkinPictureBox2.Images = new System.Drawing.Image[1];
 			((System.Windows.Forms.Control)dSkinPictureBox2).Location = new System.Drawing.Point(59, 31);

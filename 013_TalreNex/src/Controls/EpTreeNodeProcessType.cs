@@ -20,6 +20,10 @@ namespace TalreNex.Controls
         /// <summary>
         /// 未来
         /// </summary>
-        None
+        None,
+        /// <summary>Finished: the name 052's scan-file tree uses for Ok.</summary>
+        Finish = Ok,
+        /// <summary>Not finished: the name 052's scan-file tree uses for NotStart.</summary>
+        Normal = NotStart
     }
 }

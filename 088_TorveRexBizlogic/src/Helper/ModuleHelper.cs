@@ -911,7 +911,11 @@ namespace TorveRex.Bizlogic.Helper
             NotOpened = 19,
             Right = 20,
             ServerOpenNoLoginIt = 21,
-            Trial = 22
+            Trial = 22,
+            /// <summary>Authenticated: 057's tool box names the Authorized state so.</summary>
+            已认证 = Authorized,
+            /// <summary>The module is not installed (057 hides its entry). Value chosen: no part gives it.</summary>
+            未安装 = 23
         }
 
         /// <summary>Application codes of the modules whose state the file views ask (the code as text: no part gives it).</summary>

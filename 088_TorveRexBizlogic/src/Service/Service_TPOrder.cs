@@ -12,7 +12,7 @@ using TorveRex.Bizlogic.@global;
 
 namespace TorveRex.Bizlogic.Service
 {
-    public class Service_TPOrder
+    public partial class Service_TPOrder
     {
         /// <summary>The signed-in user's paid tool orders, filtered by searchKey. On failure result holds
         /// the message and the list is empty.</summary>

@@ -14,3 +14,21 @@ namespace TorveRex.Bizlogic.@global
         }
     }
 }
+
+namespace TorveRex.Bizlogic.@global
+{
+    public partial class ProjectFileInfo
+    {
+        /// <summary>GetQDAttributeValueByPath on a bill read once, for one value (052 ucMultiQD: the bidder's name).</summary>
+        public virtual string GetQDAttributeValueByPath(string xmlPath, string[] path, string key)
+        {
+            System.Xml.XmlDocument doc = null;
+            return GetQDAttributeValueByPath(xmlPath, path, ref doc, "", key);
+        }
+
+        /// <summary>Lets the area lay out a control of the named form (052 ucMultiQD, 061 and 029 selectors); none by default.</summary>
+        public virtual void SetControl(string formName, System.Windows.Forms.Control control)
+        {
+        }
+    }
+}
