@@ -45,15 +45,6 @@ namespace TorveRex.Bizlogic
             }
         }
 
-        /// <summary>MD5 of the bytes, 32 lower-case hex digits (as GetMD5).</summary>
-        public static string ComputeHashString(byte[] data)
-        {
-            using (MD5 md5 = MD5.Create())
-            {
-                return Hex(md5.ComputeHash(data ?? new byte[0]));
-            }
-        }
-
         static string Hex(byte[] data)
         {
             StringBuilder sb = new StringBuilder(data.Length * 2);

@@ -212,11 +212,6 @@ namespace TorveRex.Bizlogic.@global
             return AlvoRioCA.GetCurrentMachineKey2();
         }
 
-        /// <summary>Machine key hashed with the bid file's hash mode (as AlvoRioCA.GetCurrentMachineKey(hashMode)).</summary>
-        public virtual string GetCurrentMachineKey(AlvorioCAType.EpCreateTBFileHashMode hashMode)
-        {
-            return AlvoRioCA.GetCurrentMachineKey(hashMode);
-        }
 
         /// <summary>
         /// Makes the encrypted bid file(s) through the CA component (CreateLastTBFile): each original XML of
