@@ -171,3 +171,16 @@ namespace Alvorio.CtlSkin
         }
     }
 }
+
+namespace Alvorio.Controls
+{
+    /// <summary>The skinned push button under the older library's namespace (034's dialogs): Alvorio.CtlSkin.EpButton, joined by derivation.</summary>
+    public class EpButton : Alvorio.CtlSkin.EpButton
+    {
+    }
+
+    /// <summary>The grid button cell under the older library's namespace: Alvorio.CtlSkin.EpDataGridViewButtonCell, joined by derivation.</summary>
+    public class EpDataGridViewButtonCell : Alvorio.CtlSkin.EpDataGridViewButtonCell
+    {
+    }
+}

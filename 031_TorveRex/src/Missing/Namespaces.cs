@@ -32,3 +32,4 @@ namespace Alvorio.ZTB.Core.Model { internal static class NamespaceMarker { } }
 namespace AlvorioCommon { internal static class NamespaceMarker { } }
 namespace TorveRex.Bizlogic.Model { internal static class NamespaceMarker { } }
 namespace TorveRex.Bizlogic.Models { internal static class NamespaceMarker { } }
+namespace TorveRex.Bizlogic.Data { internal static class NamespaceMarker { } }

@@ -15,10 +15,10 @@ namespace TorveRex.UI.AppCAType { internal static class NamespaceMarker { } }
 namespace TorveRex.UI.Common.cognitiveservices { internal static class NamespaceMarker { } }
 namespace TorveRex.UI.LiMitModule { internal static class NamespaceMarker { } }
 namespace TorveRex.UI.LiMitModule.Model { internal static class NamespaceMarker { } }
-namespace TorveRex.UI.MibeZo.Properties { internal static class NamespaceMarker { } }
 namespace TorveRex.UI.MibeZo.mitera { internal static class NamespaceMarker { } }
 namespace TorveRex.UI.PZB { internal static class NamespaceMarker { } }
 namespace TorveRex.UI.Common { internal static class NamespaceMarker { } }
 namespace Alvorio.CtlSkin.Wf.Utils { internal static class NamespaceMarker { } }
 namespace TorveRex.Bizlogic.Component.ToolBar { internal static class NamespaceMarker { } }
 namespace Alvorio.Win.Tools { internal static class NamespaceMarker { } }
+namespace TorveRex.Bizlogic.Document { internal static class NamespaceMarker { } }

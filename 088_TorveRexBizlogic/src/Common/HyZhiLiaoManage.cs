@@ -112,6 +112,12 @@ namespace TorveRex.Bizlogic
             DetailTitle = kind == null ? "" : Detail(kind[2]);
         }
 
+        /// <summary>The grid of a credential code's table, without its block-chain records.</summary>
+        public virtual void InitGrid(string CLBM, out string TableName, DataGridView dgBasicInfo, out string Title, out string DetailTitle)
+        {
+            InitGrid(CLBM, out TableName, dgBasicInfo, out Title, out DetailTitle, false);
+        }
+
         /// <summary>The grid of a credential table (as InitGrid, from the table's side).</summary>
         public virtual void InitGrid2(out string CLBM, string TableName, DataGridView dgBasicInfo, out string Title, out string DetailTitle)
         {

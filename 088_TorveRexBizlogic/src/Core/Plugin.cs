@@ -23,6 +23,19 @@ namespace TorveRex.Bizlogic
             this.ReplaceBZB = ReplaceBZB;
         }
 
+        /// <summary>Registers under a kind of screen (its name is the key: "Edit").</summary>
+        public TBUIAttribute(UIType uiType, bool ReplaceBZB = false)
+            : this(uiType.ToString(), ReplaceBZB)
+        {
+        }
+
+        /// <summary>Kinds of screen registered by kind rather than by node type.</summary>
+        public enum UIType
+        {
+            /// <summary>An editing screen (027's bill line items).</summary>
+            Edit
+        }
+
         /// <summary>Key in TBContext.FormTypelst.</summary>
         public string DisplayType { get; set; }
 

@@ -98,6 +98,28 @@ namespace TorveRex.Bizlogic.@global
             return dv;
         }
 
+        /// <summary>Lets the area add to or take from the main window's left menu for the open project; the common tool changes nothing.</summary>
+        public virtual void AddExternLeftMenuItem(BSE.Windows.Forms.XPanderPanelList mainPanel, EventHandler<EventArgs> ExpandClick, System.Windows.Forms.MouseEventHandler MouseUp, System.Windows.Forms.MouseEventHandler MouseClick)
+        {
+        }
+
+        /// <summary>Whether the template of the open project takes a separate bill tender file (清单招标文件); none does in the common tool.</summary>
+        public virtual bool FilterByTemplate4InsertQDZBFile()
+        {
+            return false;
+        }
+
+        /// <summary>Takes the bill of a bill tender file (its ZB\EcoMain.xml) into the project as its tender bill (file type 99).</summary>
+        public virtual void InsertQDZBFile(string ProjectName, ZBFileInfo zbInfo)
+        {
+            string bill = zbInfo.TmpPath + "/ZB/EcoMain.xml";
+            if (File.Exists(bill))
+            {
+                DeleteFilesByFileType("FileType='99' and FileCatalog='-1'");
+                InsertFiles("工程量清单.xml", "工程量清单.xml", bill, "99", "0", "-1", null, null, zbInfo.ZBGuid, 0, "");
+            }
+        }
+
         static void CopyFolder(string source, string TempPath, string name)
         {
             if (!string.IsNullOrEmpty(source) && Directory.Exists(source))

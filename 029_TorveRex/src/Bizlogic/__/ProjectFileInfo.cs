@@ -21,7 +21,6 @@ using TorveRex.Bizlogic.ms.CA;
 using TorveRex.Bizlogic.qz;
 using AlvorioCyApi;
 using TorveRex.Bizlogic.鞍心橙;
-using static TorveRex.Bizlogic.鞍心橙.解析PBZBhelper;
 using TorveRex.Bizlogic.安康云招标;
 using TorveRex.Bizlogic.公共方法包;
 using System.Linq;

@@ -7,7 +7,7 @@ using System.Collections.Generic;
 using System.IO;
 
 using TorveRex.Bizlogic.Common;
-using TorveRex.Bizlogic.@global.BiaoShuManage;
+using static TorveRex.Bizlogic.@global.BiaoShuManage;
 using TorveRex.Bizlogic.@global;
 using Alvorio.Data;
 using TorveRex.Bizlogic;

@@ -12,6 +12,7 @@ using System.Globalization;
 using NorvoBex;
 using System.Runtime.InteropServices;
 using TorveRex.Bizlogic.Entities;
+using TorveRex.Bizlogic.@global;
 using DotZLib;
 
 namespace TorveRex.Bizlogic.浙江省

@@ -216,6 +216,18 @@ namespace TorveRex.UI.WordShow
     /// <summary>Imports attachment files for the node.</summary>
     public class AttachmentImport : MeterialImport
     {
+        /// <summary>Imports an attachment file for the node.</summary>
+        protected Button btnImport;
+
+        public AttachmentImport()
+        {
+            btnImport = AddButton("btnImport", "导入附件", (s, e) => btnImport_Click(s, e));
+        }
+
+        /// <summary>Imports an attachment (per area: its checks and where it is kept).</summary>
+        public virtual void btnImport_Click(object sender, EventArgs e)
+        {
+        }
     }
 
     /// <summary>MeterialImport under the spelling the newer plug-ins use, joined by derivation, with the

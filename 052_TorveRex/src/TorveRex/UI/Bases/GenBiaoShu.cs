@@ -656,10 +656,15 @@ namespace TorveRex.UI.GenBiaoShu
         protected Label lblInfo;
         protected Button panUploadBS;
         protected Button panUploadHistroy;
+        /// <summary>Previews the bid file before it is uploaded.</summary>
+        protected Button panPrintFile;
 
         public TBFileUpload()
         {
             lblInfo = new Label { Name = "lblInfo", Dock = DockStyle.Top, Height = 60 };
+            panPrintFile = new Button { Name = "panPrintFile", Text = "预览投标文件", Dock = DockStyle.Top };
+            panPrintFile.Click += (s, e) => panPrintFile_Click(s, e);
+            mainPanel.Controls.Add(panPrintFile);
             panUploadBS = new Button { Name = "panUploadBS", Text = "上传投标文件", Dock = DockStyle.Top };
             panUploadHistroy = new Button { Name = "panUploadHistroy", Text = "上传记录", Dock = DockStyle.Top };
             mainPanel.Controls.Add(panUploadHistroy);
@@ -686,6 +691,11 @@ namespace TorveRex.UI.GenBiaoShu
         }
 
         protected virtual void panUploadHistroy_Click(object sender, EventArgs e)
+        {
+        }
+
+        /// <summary>Shows the bid file's preview (the area forms make it through the "-100" form).</summary>
+        protected virtual void panPrintFile_Click(object sender, EventArgs e)
         {
         }
     }
