@@ -126,6 +126,16 @@ namespace Alvorio.CtlSkin
     /// <summary>A skinned progress bar.</summary>
     public partial class EpProgressBar : ProgressBar
     {
+        public EpProgressBar()
+        {
+        }
+
+        /// <summary>A bar its form's designer adds to the form's components.</summary>
+        public EpProgressBar(System.ComponentModel.IContainer container)
+        {
+            container?.Add(this);
+        }
+
         public Image Back { get; set; }
         public Image BarBack { get; set; }
         public Color TrackBack { get; set; }
@@ -156,6 +166,19 @@ namespace Alvorio.CtlSkin
                 e.Graphics.DrawLine(pen, 0, y, Width, y);
             }
             base.OnPaint(e);
+        }
+    }
+
+    /// <summary>The step bar of a multi-step job: its buttons in order, the current one marked.</summary>
+    public class EpStepButton : FlowLayoutPanel
+    {
+        /// <summary>Marks step index (0-based) as the current one.</summary>
+        public void SetSelectIndex(int index)
+        {
+            for (int i = 0; i < Controls.Count; i++)
+            {
+                Controls[i].Font = new Font(Controls[i].Font, i == index ? FontStyle.Bold : FontStyle.Regular);
+            }
         }
     }
 

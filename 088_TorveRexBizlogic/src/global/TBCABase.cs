@@ -201,15 +201,21 @@ namespace TorveRex.Bizlogic.@global
             return cbase == null ? AlvoRioCA.GetCurrentMachineKey() : cbase.GetCurrentMachineKey();
         }
 
-        /// <summary>The machine key hashed with the given algorithm (the bid file's MachineKey).</summary>
-        public virtual string GetCurrentMachineKey(AlvorioCAType.EpCreateTBFileHashMode algorithm = AlvorioCAType.EpCreateTBFileHashMode.HASHMODE_SM3)
+        /// <summary>Machine key hashed with the bid file's hash mode (as AlvoRioCA.GetCurrentMachineKey(hashMode)).</summary>
+        public virtual string GetCurrentMachineKey(AlvorioCAType.EpCreateTBFileHashMode hashMode)
         {
-            return NorvoBex.ComFunction.HashString(GetCurrentMachineKey(), System.Text.Encoding.UTF8, algorithm);
+            return AlvoRioCA.GetCurrentMachineKey(hashMode);
         }
 
         public virtual string GetCurrentMachineKey2()
         {
             return AlvoRioCA.GetCurrentMachineKey2();
+        }
+
+        /// <summary>The parts of the machine key, '@'-separated: network card, hard disk, processor (081 ctrMNJMResult shows them).</summary>
+        public virtual string GetCurrentMachineKeyAll()
+        {
+            return AlvoRioCA.GetMACAddr() + "@" + AlvoRioCA.EpGetHardDiskID() + "@" + AlvoRioCA.EpGetCPUID();
         }
 
         /// <summary>
