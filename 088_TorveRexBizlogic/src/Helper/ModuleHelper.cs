@@ -890,8 +890,6 @@ namespace TorveRex.Bizlogic.Helper
             Vip = 2,
             Beta = 3,
             None = 4,
-            /// <summary>Free use that has lapsed: the module asks for a login (Ten). Value chosen: the sources give none.</summary>
-            FreeInvalid = 5,
             /// <summary>The paid state, which is the VIP state (061 shows the vip image for it).</summary>
             付费态 = Vip,
             // States the callers test (081's forms, 088 SimulateDecrypt, the area plug-ins); no part
@@ -900,6 +898,7 @@ namespace TorveRex.Bizlogic.Helper
             NeedBuyVIP = 6,
             NeedCheck = 7,
             BaseDataChange = 8,
+            /// <summary>Free use that has lapsed: the module asks for a login (Ten).</summary>
             FreeInvalid = 9,
             UnLegal = 10,
             HasVip0N = 11,

@@ -12,11 +12,5 @@ namespace TorveRex.Bizlogic.@global
         {
             return GetFile(RealName, FileCatalog, FileType, isMergeBak, ZBDYTimes);
         }
-
-        /// <summary>SavePDF with the caller's file type and tender GUID: the PDF is stored for the node as SavePDF(RealName, FileCatalog, pdfPath) does.</summary>
-        public virtual void SavePDF(string RealName, string FileCatalog, string pdfPath, string FileType, string ZBGuid)
-        {
-            SavePDF(RealName, FileCatalog, pdfPath);
-        }
     }
 }
