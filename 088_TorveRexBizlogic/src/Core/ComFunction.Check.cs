@@ -42,3 +42,22 @@ namespace TorveRex.Bizlogic
         }
     }
 }
+
+namespace TorveRex.Bizlogic
+{
+    public partial class ComFunction
+    {
+        /// <summary>
+        /// Hash of the bytes as upper-case hex, with the SHA-1 default of the suite's Hash class (011
+        /// Alvorio.ZtbMis.Bizlogic.Common.Hash, which this assembly does not reference): the version
+        /// stamp the areas' bid builds write.
+        /// </summary>
+        public static string ComputeHashString(byte[] bytSrc)
+        {
+            using (System.Security.Cryptography.SHA1 sha = System.Security.Cryptography.SHA1.Create())
+            {
+                return System.BitConverter.ToString(sha.ComputeHash(bytSrc)).Replace("-", "");
+            }
+        }
+    }
+}

@@ -898,7 +898,6 @@ namespace TorveRex.Bizlogic.Helper
             NeedBuyVIP = 6,
             NeedCheck = 7,
             BaseDataChange = 8,
-            /// <summary>Free use that has lapsed: the module asks for a login (Ten).</summary>
             FreeInvalid = 9,
             UnLegal = 10,
             HasVip0N = 11,
