@@ -22,3 +22,17 @@ namespace NJRiOMsDShmqNONLNE { }
 namespace DataBaseInterFace.Util { }
 namespace DataBaseInterFace.DAL.NetPetaPoco.FactoryDao { }
 namespace GridModel { }
+namespace Alvorio.CreatePdf.st { }
+namespace Alvorio.CreatePdf.Utility { }
+namespace Alvorio.CreatePdf.Helper { }
+namespace Alvorio.CreatePdf.DepartBaseFun { }
+namespace Alvorio.CreatePdf.BLL { }
+namespace DataBaseInterFace.ServiceReference { }
+namespace DataBaseInterFace.Provider { }
+namespace DataBaseInterFace.Inface { }
+namespace DataBaseInterFace.BLL.Dao { }
+namespace DataBaseInterFace.DBComen { }
+namespace DataBaseInterFace.Model.CustomerModel { }
+namespace DataBaseInterFace.Command { }
+namespace DataBaseInterFace.Base { }
+namespace DataBaseInterFace.Action { }
