@@ -46,5 +46,11 @@ namespace DataBaseInterFace.Model
         {
             get { int t; return DicData.ContainsKey("Type") && int.TryParse(DicData["Type"], out t) ? t : 0; }
         }
+
+        /// <summary>The unit's project kind, read by 071's region importer Import_shandongsjk20.</summary>
+        public string GcType
+        {
+            get { return DicData.ContainsKey("GcType") ? DicData["GcType"] : null; }
+        }
     }
 }

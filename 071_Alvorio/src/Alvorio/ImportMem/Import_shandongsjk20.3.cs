@@ -5,7 +5,7 @@ using DataBaseInterFace.Model;
 using System.Data;
 using System.Runtime.CompilerServices;
 using System.Runtime.Serialization.Formatters.Binary;
-using Alvorio.DataBaseInterFace.DataBaseService;
+// (using Alvorio.DataBaseInterFace.DataBaseService: a namespace no part holds, none of its types is used; declaring it would hide DataBaseInterFace inside Alvorio)
 
 
 namespace Alvorio.ImportMem

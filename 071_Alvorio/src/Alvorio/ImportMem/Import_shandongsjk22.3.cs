@@ -216,7 +216,7 @@ namespace Alvorio.ImportMem
         //计算质量安全，文明费用为2.1
         //计费证书_安全施工费
         //计费证书_文明施工费
-        protected class AqwmsgfSgdfl
+        protected partial class AqwmsgfSgdfl
         {
             public string Xmlb { set; get; } = string.Empty;
             public decimal Fl { set; get; }

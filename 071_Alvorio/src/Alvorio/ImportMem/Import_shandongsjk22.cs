@@ -15,7 +15,7 @@ namespace Alvorio.ImportMem
         {
             // The rate table is loaded before base initialisation and the project totals run, so
             // SetCsxmFl always has a list to search.
-            gdFlList = InitialGdFl();
+            gdFlList = InitialGdFl().Cast<AqwmsgfSgdfl>().ToList();
 
             base.InitDelayData(xm);
             InitXmTotals(xm);
