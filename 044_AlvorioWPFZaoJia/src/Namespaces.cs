@@ -143,6 +143,5 @@ namespace ActiproSoftware.Windows.Controls.PropertyGrid.Interop { }
 namespace ActiproSoftware.Windows.Controls.Ribbon.Controls.Galleries { }
 namespace C1.WPF.FlexGrid.Summarize { }
 namespace Alvorio.WPF.ZaoJia.Enums { }
-namespace Alvorio.WPF.ZaoJia.Enum { }
 namespace Alvorio.WPF.ZaoJia.Dialog { }
 namespace Alvorio.WPF.ZaoJia.Message { }

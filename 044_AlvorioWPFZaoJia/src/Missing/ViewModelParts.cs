@@ -23,3 +23,14 @@ namespace Alvorio.WPF.ZaoJia.ViewModel
         }
     }
 }
+
+namespace Alvorio.WPF.ZaoJia.ViewModel
+{
+    public partial class MyCollectionView
+    {
+        /// <summary>A view over the list (the constructor its base, ListCollectionView, requires).</summary>
+        public MyCollectionView(System.Collections.IList list) : base(list)
+        {
+        }
+    }
+}

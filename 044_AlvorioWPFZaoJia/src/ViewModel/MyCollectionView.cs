@@ -10,7 +10,7 @@ namespace Alvorio.WPF.ZaoJia.ViewModel
     /// <summary>
     /// Collection view that ignores the source collection's change notices.
     /// </summary>
-    public class MyCollectionView : ListCollectionView
+    public partial class MyCollectionView : ListCollectionView
     {
         /// <summary>
         /// Does not call base, so items added to or removed from the source do not show until
