@@ -108,3 +108,20 @@ namespace Alvorio.WPF.ZaoJia.Core
     {
     }
 }
+
+namespace Alvorio.WPF.ZaoJia.Core
+{
+    /// <summary>Dates as the bill-check records keep them (yyyy-MM-dd).</summary>
+    public static class DateHelper
+    {
+        public static string DateToString(System.DateTime date)
+        {
+            return date.ToString("yyyy-MM-dd", System.Globalization.CultureInfo.InvariantCulture);
+        }
+
+        public static System.DateTime StringToDate(string text)
+        {
+            return System.DateTime.ParseExact(text, "yyyy-MM-dd", System.Globalization.CultureInfo.InvariantCulture);
+        }
+    }
+}
