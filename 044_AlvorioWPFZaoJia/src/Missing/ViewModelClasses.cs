@@ -14,3 +14,18 @@ namespace Alvorio.WPF.ZaoJia.ViewModel
     /// <summary>The list filter of the statistics-filter dialog, beside its tree filter.</summary>
     public class ListFilterControlViewModel : ModelBase { }
 }
+
+namespace Alvorio.WPF.ZaoJia.ViewModel
+{
+    /// <summary>A budget row as the result grid (成果) shows it.</summary>
+    public class ZhysforCg : ModelBase
+    {
+        public ZaoJia_GC_Zhys Data { get; set; }
+    }
+
+    /// <summary>A budget row as the marking grid (自定义子目) shows it.</summary>
+    public class ZhysforZdzm : ModelBase
+    {
+        public ZaoJia_GC_Zhys Data { get; set; }
+    }
+}

@@ -7,3 +7,15 @@ namespace Alvorio.WPF.ZaoJia.Common
         public object DataItem { get { return Data; } set { Data = value; } }
     }
 }
+
+namespace Alvorio.WPF.ZaoJia.Common
+{
+    public partial class DataEventArgs
+    {
+        /// <summary>The name of the change (e.g. ChangeBoldColumns), as 089's grid rows read it.</summary>
+        public string EventName { get; set; }
+
+        /// <summary>The change's value (the same as Data).</summary>
+        public object Value { get { return Data; } set { Data = value; } }
+    }
+}
