@@ -88,3 +88,30 @@ namespace Alvorio.WPF.ZaoJia.Model
         public bool IsReCalc { get; set; }
     }
 }
+
+namespace Alvorio.WPF.ZaoJia.Model
+{
+    public partial class ZaoJia_Property
+    {
+        /// <summary>A unit project read from its element of a bid file (077's ZaoJia_Gc): each attribute fills the
+        /// writable string or number property of the same name; other attributes are passed over.</summary>
+        public ZaoJia_Property(System.Xml.XmlElement xml) : this()
+        {
+            if (xml == null) return;
+            foreach (System.Xml.XmlAttribute a in xml.Attributes)
+            {
+                var p = GetType().GetProperty(a.Name);
+                if (p == null || !p.CanWrite) continue;
+                try
+                {
+                    if (p.PropertyType == typeof(string)) p.SetValue(this, a.Value, null);
+                    else if (p.PropertyType == typeof(int)) p.SetValue(this, int.Parse(a.Value), null);
+                    else if (p.PropertyType == typeof(decimal)) p.SetValue(this, decimal.Parse(a.Value, System.Globalization.CultureInfo.InvariantCulture), null);
+                }
+                catch (System.FormatException)
+                {
+                }
+            }
+        }
+    }
+}
