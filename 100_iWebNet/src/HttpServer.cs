@@ -79,6 +79,10 @@ namespace iWebNet
                 response.ContentLength64 = body.Length;
                 response.OutputStream.Write(body, 0, body.Length);
             }
+            catch (ObjectDisposedException)
+            {
+                // Mono's listener has already answered this request (411 for a POST without a body).
+            }
             catch (Exception ex)
             {
                 Logger.Error("HttpServer request failed", ex);

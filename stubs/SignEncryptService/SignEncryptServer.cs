@@ -78,7 +78,8 @@ namespace SignEncryptService
                 HttpListenerContext ctx;
                 try { ctx = listener.GetContext(); }
                 catch (Exception) { return; }
-                ThreadPool.QueueUserWorkItem(_ => Handle(ctx));
+                // A request the listener has already answered (411 for a POST without a body) is disposed.
+                ThreadPool.QueueUserWorkItem(_ => { try { Handle(ctx); } catch (ObjectDisposedException) { } });
             }
         }
 

@@ -107,6 +107,14 @@ namespace HelperPrograms.Tests
         }
 
         [Fact]
+        public void FolderWithoutLogJson_EndsQuietly()
+        {
+            var folder = new TaskFolder();
+
+            Assert.Null(Run(folder));
+        }
+
+        [Fact]
         public void DownloadDll_PackageOutsideComponentsFolderIsRefused()
         {
             var folder = new TaskFolder();

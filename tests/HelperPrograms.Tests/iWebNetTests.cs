@@ -1,9 +1,12 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
 using System.Net;
 using System.Net.Http;
 using System.Net.Sockets;
 using System.Reflection;
+using System.Text;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
@@ -91,6 +94,58 @@ namespace HelperPrograms.Tests
             HttpResponseMessage response = await LongPoll(LongPollingHub.LastId, 1);
 
             Assert.Equal(HttpStatusCode.NoContent, response.StatusCode);
+        }
+
+        [Fact]
+        public void BodilessPost_DoesNotEndTheService()
+        {
+            string dir = ProgramCopy.Make("100_iWebNet");
+            int port = ProgramCopy.FreePort();
+            string config = Path.Combine(dir, "iWebNet.exe.config");
+            File.WriteAllText(config, File.ReadAllText(config).Replace("value=\"8089\"", "value=\"" + port + "\""));
+            using (Process program = ProgramCopy.Start(dir, "iWebNet.exe", "/CAType 1"))
+            {
+                try
+                {
+                    string poll = string.Format("http://127.0.0.1:{0}/LongPolling?lastId=0&timeout=1", port);
+                    for (int i = 0; i < 100 && Status(poll) == 0; i++)
+                    {
+                        Thread.Sleep(200);
+                    }
+                    // Mono's listener answers a POST without a length itself (411) and still hands it on.
+                    using (var tcp = new TcpClient("127.0.0.1", port))
+                    {
+                        NetworkStream stream = tcp.GetStream();
+                        byte[] request = Encoding.ASCII.GetBytes("POST /LongPolling?lastId=0&timeout=1 HTTP/1.1\r\nHost: 127.0.0.1\r\n\r\n");
+                        stream.Write(request, 0, request.Length);
+                        Assert.Contains("411", new StreamReader(stream).ReadLine());
+                    }
+                    Thread.Sleep(2000);
+
+                    Assert.False(program.HasExited);
+                    Assert.Equal(204, Status(poll));
+                }
+                finally
+                {
+                    if (!program.HasExited) program.Kill();
+                }
+            }
+        }
+
+        /// <summary>The HTTP status of a GET (0 when nothing answers).</summary>
+        private static int Status(string url)
+        {
+            try
+            {
+                using (var response = (HttpWebResponse)WebRequest.Create(url).GetResponse())
+                {
+                    return (int)response.StatusCode;
+                }
+            }
+            catch (WebException ex)
+            {
+                return ex.Response == null ? 0 : (int)((HttpWebResponse)ex.Response).StatusCode;
+            }
         }
 
         [Fact]
