@@ -50,15 +50,15 @@ namespace HelperPrograms.Tests
         }
 
         [Fact]
-        public void GetCertInfo_WithoutTheKeyLibraryRepliesTheServiceError()
+        public void GetCertInfo_WithNoKeyRepliesEmptyValuesInTheNamesOrder()
         {
             JObject reply = Run("GetCertInfo", new Dictionary<string, string>
             {
-                ["Bid_CAType"] = "0", ["Bid_KeyType"] = "", ["NeedTypeNames"] = "GetCertSN★GetCertUnitName"
+                ["Bid_CAType"] = "0", ["Bid_KeyType"] = "", ["NeedTypeNames"] = "GetCertSN★GetCertUnitName★ReadSerialNo"
             });
 
-            Assert.Equal(0, (int)reply["Message"]);
-            Assert.StartsWith(ErrorPrefix, (string)reply["Content"]);
+            Assert.Equal(1, (int)reply["Message"]);
+            Assert.Equal("★★", (string)reply["Content"]);
         }
     }
 }
