@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
+using System.IO.Compression;
 using Microsoft.Win32;
 using Newtonsoft.Json.Linq;
 using QuaroNex.Bizlogic;
@@ -112,6 +114,53 @@ namespace HelperPrograms.Tests
             var folder = new TaskFolder();
 
             Assert.Null(Run(folder));
+        }
+
+        [Fact]
+        public void DownloadDll_FetchesRecordsAndRepliesSuccess()
+        {
+            // QuaroNex as installed: WinLibAssembly.dll beside it, and the folder it saves to
+            // (components/<packageUrl>.zip) holding an installed area.
+            string dir = ProgramCopy.Make("039_QuaroNex");
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "WinLibAssembly.dll"), Path.Combine(dir, "WinLibAssembly.dll"));
+            string saveDir = Path.Combine(dir, "components", "qd.zip");
+            Directory.CreateDirectory(Path.Combine(saveDir, "370100"));
+            string packages = new TaskFolder().Folder;
+            Package(Path.Combine(packages, "main.zip"), "{\"for\":\"all\"}");
+            Directory.CreateDirectory(Path.Combine(packages, "370100"));
+            Package(Path.Combine(packages, "370100", "area.zip"), "{\"for\":\"370100\"}");
+            int port = ProgramCopy.FreePort();
+            var folder = new TaskFolder();
+            folder.WriteTask("下载dll", new Dictionary<string, string>
+            {
+                ["packageUrl"] = "qd", ["servletUrl"] = "http://127.0.0.1:" + port + "/component",
+                ["PLATFORMCODE"] = "P001", ["PREFECTURE_GUID"] = "g-1", ["PREFECTURE_NAME"] = "测试"
+            });
+
+            using (var service = new ComponentService.ComponentServer(port, packages, ComponentService.ComponentServer.DefaultAppSecret))
+            using (Process program = ProgramCopy.Start(dir, "QuaroNex.exe", "\"" + folder.Folder + "\""))
+            {
+                service.Start();
+                Assert.True(program.WaitForExit(60000));
+            }
+            JObject reply = JObject.Parse(File.ReadAllText(folder.ReplyFile));
+
+            Assert.True((int)reply["Message"] == 1, (string)reply["Content"]);
+            Assert.Equal("{\"for\":\"all\"}", File.ReadAllText(Path.Combine(saveDir, "WinLibAssembly.json")));
+            Assert.Equal("{\"for\":\"370100\"}", File.ReadAllText(Path.Combine(saveDir, "370100", "WinLibAssembly.json")));
+            string ini = File.ReadAllText(Path.Combine(dir, "Setting.ini"));
+            Assert.Matches(@"(?m)^WinLibAssembly\.json=[0-9A-F]{40}\s*$", ini);
+            Assert.Matches(@"(?m)^370100\\WinLibAssembly\.json=[0-9A-F]{40}\s*$", ini);
+        }
+
+        /// <summary>A component package: a zip holding the task's entry file WinLibAssembly.json.</summary>
+        private static void Package(string path, string entryText)
+        {
+            using (var zip = new ZipArchive(File.Create(path), ZipArchiveMode.Create))
+            using (var writer = new StreamWriter(zip.CreateEntry("WinLibAssembly.json").Open()))
+            {
+                writer.Write(entryText);
+            }
         }
 
         [Fact]

@@ -171,7 +171,11 @@ namespace QuaroNex.Bizlogic
             //创建创建下载目录
             DirectoryOpi.Exists(directory, true);
 
-            byte[] fileData = null;
+            byte[] fileData;
+            using (WebClient webClient = new WebClient())
+            {
+                fileData = webClient.DownloadData(url);
+            }
 
              File.WriteAllBytes(fileName, fileData);
 
@@ -380,7 +384,11 @@ namespace QuaroNex.Bizlogic
 
         public byte[] SM3Hash(byte[] srcData)
         {
-            return null;
+            Org.BouncyCastle.Crypto.Digests.SM3Digest digest = new Org.BouncyCastle.Crypto.Digests.SM3Digest();
+            digest.BlockUpdate(srcData, 0, srcData.Length);
+            byte[] hash = new byte[digest.GetDigestSize()];
+            digest.DoFinal(hash, 0);
+            return hash;
         }
         /// <summary>
         /// 根据ascii码排序
