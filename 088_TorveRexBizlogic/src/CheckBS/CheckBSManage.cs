@@ -505,7 +505,7 @@ namespace TorveRex.Bizlogic.CheckBS
                     DB db;
                     if (filepath.ToLower().EndsWith("accdb"))
                     {
-                        db = new DB(filepath, "", ProviderType.OleDb);
+                        db = new DB(filepath, "", ProviderType.Access2007);
                     }
                     else
                     {

@@ -13,7 +13,7 @@ using TorveRex.Bizlogic.@global;
 
 namespace TorveRex.Bizlogic.Common
 {
-    public class PDFShowHelper
+    public partial class PDFShowHelper
     {
         /// <summary>PDF viewer types shown by the H5 viewer in the embedded browser.</summary>
         public List<string> H5PdfTypeList { get; set; } = new List<string>();

@@ -34,8 +34,39 @@ namespace TorveRex.Bizlogic.Properties
 
         public static Bitmap topBackImg { get { return new Bitmap(1, 1); } }
 
-        /// <summary>Bid self-check configuration (XML); its content is not in the sources.</summary>
-        public static string CheckBS { get { return "<CheckBS></CheckBS>"; } }
+        /// <summary>
+        /// Bid self-check configuration (XML: Data/CheckBS, one Title per check, Tag as in
+        /// CheckBS.CheckBSClassTag, one Item per result key of its check class). Its content is not in
+        /// the sources: this is the plainest tree the check classes answer (names chosen).
+        /// </summary>
+        public static string CheckBS
+        {
+            get
+            {
+                return "<Data><CheckBS>" +
+                    "<Title Title=\"经济标\" Tag=\"-1\" Icon=\"\">" +
+                    EconItem("清单一致性检查", "dqJianChaGn") + EconItem("措施项目检查", "dqJianChaJs") + EconItem("其他项目检查", "dqJianChaQd") +
+                    EconItem("取费检查", "dqJianChaQdCs") + EconItem("计算错误检查", "dqJianChaXm") + "</Title>" +
+                    "<Title Title=\"资格审查\" Tag=\"1\" Icon=\"\">" + Item("投标单位", "TBDW") + Item("项目经理", "XMJL") + "</Title>" +
+                    "<Title Title=\"形式审查\" Tag=\"Modality\" Icon=\"\">" + Item("投标文件逐页签章", "PDFSigned") + Item("投标文件签章有效", "PDFSealValid") + "</Title>" +
+                    "<Title Title=\"响应性审查\" Tag=\"Responsiveness\" Icon=\"\">" + Item("开标一览表响应", "KBInfo") + "</Title>" +
+                    "<Title Title=\"控制价检查\" Tag=\"FinancialBid\" Icon=\"\">" + Item("综合单价超控制价", "OKZJ") + Item("总价超控制价", "OKZJOVER") + "</Title>" +
+                    "<Title Title=\"其他检查\" Tag=\"OtherCheck\" Icon=\"\">" + Item("投标文件超链接检查", "PDFLink") + Item("投标文件组成检查", "TBFileForm") + Item("投标文件签章检查", "PDFSign") + "</Title>" +
+                    "<Title Title=\"技术标\" Tag=\"TechApp\" Icon=\"\"></Title>" +
+                    "</CheckBS></Data>";
+            }
+        }
+
+        static string Item(string name, string tag)
+        {
+            return "<Item Name=\"" + name + "\" Tag=\"" + tag + "\" DefaultState=\"1\" RelateProcessMsg=\"\" CheckTime=\"0\" Icon=\"\" XMType=\"\" />";
+        }
+
+        /// <summary>A bill check item: it applies to every project type (XMType 1-7).</summary>
+        static string EconItem(string name, string tag)
+        {
+            return Item(name, tag).Replace("XMType=\"\"", "XMType=\"1,2,3,4,5,6,7\"");
+        }
 
         /// <summary>Empty file-history database (record.db).</summary>
         public static byte[] record

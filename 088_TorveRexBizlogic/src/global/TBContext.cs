@@ -279,8 +279,14 @@ namespace TorveRex.Bizlogic.@global
         }
         string m_DQInfo;
 
-        /// <summary>Area name a region rule replaced (empty when none).</summary>
-        public string ReviseAreaName { get; set; }
+        /// <summary>
+        /// The area (DQInfo) a tender's area name stands for in this tool: the name itself, or this
+        /// tool's area when the tender names none. An area's context may map its own names.
+        /// </summary>
+        public virtual string ReviseAreaName(string AreaName)
+        {
+            return string.IsNullOrEmpty(AreaName) ? DQInfo : AreaName;
+        }
 
         /// <summary>Bidder unit name (from the CA certificate or the project).</summary>
         public string TBDW { get; set; }
@@ -440,7 +446,7 @@ namespace TorveRex.Bizlogic.@global
         public List<VipProductInfo> AllVipProduct { get; set; }
         /// <summary>Message code entries by code (read as TBContext.MsgCodeList).</summary>
         public static Dictionary<string, MsgCodeInfo> MsgCodeList { get; set; } = new Dictionary<string, MsgCodeInfo>();
-        public BSCheckResult BSCheckProResult { get; set; }
+        public BSCheckResult BSCheckProResult { get; set; } = new BSCheckResult();
         /// <summary>The area's theme; an empty one until a theme DLL sets it (the splash reads it).</summary>
         public ThemeConfig ThemeConfig { get; set; } = new ThemeConfig();
 

@@ -88,6 +88,12 @@ namespace SelveMex.selvemex.api
             return getKeyWordPositions(pdfPath, keys, null);
         }
 
+        /// <summary>The same search with the keys in a list (CheckBSManage's sign checks).</summary>
+        public static string getKeyWordPositions(string pdfPath, List<string> keys, List<PageRange> pageRanges)
+        {
+            return getKeyWordPositions(pdfPath, keys.ToArray(), pageRanges);
+        }
+
         /// <summary>
         /// Where each key stands, as JSON {"rectangles":[{"keyword":…,"rects":[{"page","x","y",
         /// "width","height"}]}]}: x and y are the key's lower left corner, width and height the
