@@ -216,3 +216,25 @@ namespace PdfReports
         }
     }
 }
+
+namespace Alvorio.CreatePdf
+{
+    // The one instance whose predicates 043's pieces of GetReportData_FJ and CreatePdf pass to Where/First
+    // (PredicateCache.Instance.IsX), as GetReportData_SL's cache declares its own; the pieces that declared these are
+    // not in the repo.
+    partial class GetReportData_FJ
+    {
+        private sealed partial class PredicateCache
+        {
+            internal static readonly PredicateCache Instance = new PredicateCache();
+        }
+    }
+
+    public partial class CreatePdf
+    {
+        private sealed partial class PredicateCache
+        {
+            internal static readonly PredicateCache Instance = new PredicateCache();
+        }
+    }
+}

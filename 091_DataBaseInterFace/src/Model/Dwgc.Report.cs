@@ -52,5 +52,15 @@ namespace DataBaseInterFace.Model
         {
             get { return DicData.ContainsKey("GcType") ? DicData["GcType"] : null; }
         }
+
+        public string Yxbz
+        {
+            get { return DicData.ContainsKey("Yxbz") ? DicData["Yxbz"] : null; }
+        }
+
+        public string Txlb
+        {
+            get { return DicData.ContainsKey("Txlb") ? DicData["Txlb"] : null; }
+        }
     }
 }

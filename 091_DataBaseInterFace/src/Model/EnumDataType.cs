@@ -340,6 +340,12 @@ namespace DataBaseInterFace.Model
         表格, 设备购置费, 输入控件标记, 输出控件标记, 邮箱, 附图附表,
         CurrentTable, Dot, Fbfxhj, Item, ParentTable, Row,
         SbSection, Signature, Type, Width, dwgc, 大类,
-        小类, csxm, gga
+        小类, csxm, gga,
+        Unit, 前端区域, FirstDw, 子标题, String, Message,
+        NoParent, 分部工程, 汇总, 细表, LeftRight, GongCheng,
+        ItemGroup, SBFX, Gcl, SieSum, XmSum, 清单章,
+        清单项, Cpgclmx, Zcl, GCL, Type1, Type2,
+        SubSection, Work, CSXM, DWGC, DWGC_CHILD_ITEM, CATALOG,
+        COMMON, 一级工程指标, 经济指标, 配置
     }
 }

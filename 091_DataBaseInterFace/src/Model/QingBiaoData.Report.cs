@@ -203,5 +203,106 @@ namespace DataBaseInterFace.Model
         public List<QingBiaoData> ListQBBgjy { get; set; } = new List<QingBiaoData>();
         public List<QingBiaoData> ListGljg { get; set; } = new List<QingBiaoData>();
         public List<QingBiaoData> ListRcjhzMx { get; set; } = new List<QingBiaoData>();
+
+        // More members of the newer record that the pieces of 043's shared classes read (same forms as above).
+        public string ParentBh
+        {
+            get { return DicData.ContainsKey("ParentBh") ? DicData["ParentBh"] : null; }
+        }
+
+        public string Qs
+        {
+            get { return DicData.ContainsKey("Qs") ? DicData["Qs"] : null; }
+        }
+
+        public string Byzd28
+        {
+            get { return DicData.ContainsKey("Byzd28") ? DicData["Byzd28"] : null; }
+        }
+
+        public string RcjParent
+        {
+            get { return DicData.ContainsKey("RcjParent") ? DicData["RcjParent"] : null; }
+        }
+
+        public string gstype
+        {
+            get { return DicData.ContainsKey("gstype") ? DicData["gstype"] : null; }
+        }
+
+        public string DwlId
+        {
+            get { return DicData.ContainsKey("DwlId") ? DicData["DwlId"] : null; }
+        }
+
+        public string Define
+        {
+            get { return DicData.ContainsKey("Define") ? DicData["Define"] : null; }
+        }
+
+        public string DmzMx
+        {
+            get { return DicData.ContainsKey("DmzMx") ? DicData["DmzMx"] : null; }
+        }
+
+        public string Mx
+        {
+            get { return DicData.ContainsKey("Mx") ? DicData["Mx"] : null; }
+        }
+
+        public string Sbhzlb
+        {
+            get { return DicData.ContainsKey("Sbhzlb") ? DicData["Sbhzlb"] : null; }
+        }
+
+        public string Bdh
+        {
+            get { return DicData.ContainsKey("Bdh") ? DicData["Bdh"] : null; }
+        }
+
+        public string Name
+        {
+            get { return DicData.ContainsKey("Name") ? DicData["Name"] : null; }
+        }
+
+        public int Flag
+        {
+            get { return DicData.ContainsKey("Flag") ? (int)Convert2Dec(DicData["Flag"]) : 0; }
+        }
+
+        public int OutLines
+        {
+            get { return DicData.ContainsKey("OutLines") ? (int)Convert2Dec(DicData["OutLines"]) : 0; }
+        }
+
+        public int Grade
+        {
+            get { return DicData.ContainsKey("Grade") ? (int)Convert2Dec(DicData["Grade"]) : 0; }
+        }
+
+        public int Sjcj
+        {
+            get { return DicData.ContainsKey("Sjcj") ? (int)Convert2Dec(DicData["Sjcj"]) : 0; }
+        }
+
+        public bool IsNumber
+        {
+            get { return DicData.ContainsKey("IsNumber") && DicData["IsNumber"] == "1"; }
+        }
+
+        public bool IsTotal
+        {
+            get { return DicData.ContainsKey("IsTotal") && DicData["IsTotal"] == "1"; }
+        }
+
+        public bool IsVisible
+        {
+            get { return DicData.ContainsKey("IsVisible") && DicData["IsVisible"] == "1"; }
+        }
+
+        public bool IsChecked
+        {
+            get { return DicData.ContainsKey("IsChecked") && DicData["IsChecked"] == "1"; }
+        }
     }
 }
