@@ -13,7 +13,7 @@ namespace Alvorio.CreatePdf
 {
     public partial class CreatePdf : ICreatePdf, IInit
     {
-        private void ComputeSummaryRows(ReportData m, QingBiaoData o)
+        private void ComputeSummaryRows(Dwgc m, QingBiaoData o)
         {
             if (o.DataType == EnumDataType.GCL)
             {

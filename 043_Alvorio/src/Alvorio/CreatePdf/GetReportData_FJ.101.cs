@@ -17,7 +17,7 @@ namespace Alvorio.CreatePdf
         /// 工程造价费用汇总表
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public static List<TableContext> BuildReport2(ReportData gc, string args1, string args2)
+        public static List<TableContext> BuildReport2(Dwgc gc, string args1, string args2)
         {
             string wintax = NativeCryptoHelper.DecryptPayloadText(14214);
             string untax = NativeCryptoHelper.DecryptPayloadText(14194);
@@ -152,124 +152,7 @@ namespace Alvorio.CreatePdf
             return reports;
         }
         #endregion
-
         #region 广东
-        /// <summary>
-        /// 暂估价材料表
-        /// </summary>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public static List<TableContext> WriteGfsj_YC13(ReportData gc, string args1, string args2)
-        {
-            string wintax = NativeCryptoHelper.DecryptPayloadText(14214);
-            string zgjhjDataKey = NativeCryptoHelper.DecryptPayloadText(22132);
-
-            // In the tax-inclusive setting this table is not produced and null is returned instead
-            // of an empty list, so callers must check for null.
-            if (gc.DicData["jsjz"] == wintax)
-            {
-                return null;
-            }
-
-            var reports = new List<TableContext>();
-            var report = new TableContext();
-
-            report.SetRowMaps(new List<Dictionary<string, string>>());
-            var dic = new Dictionary<string, string>();
-            report.SetRowMap(new Dictionary<string, string>());
-            report.GetRowMap().Add("bmmc", "工程名称：" + gc.Mc + "【" + gc.Bh + "】");
-            decimal total = Decimal.Zero;
-            var dics = new Dictionary<string, List<QingBiaoData>>();
-            // Entries are bucketed by Fylb. Only the keys 分部小计, 暂估价 and 计日工 are written below;
-            // entries with any other Fylb are dropped.
-            foreach (QingBiaoData d in gc.ListDwhz)
-            {
-                if (!dics.ContainsKey(d.Fylb))
-                {
-                    dics.Add(d.Fylb, new List<QingBiaoData>());
-                }
-                dics[d.Fylb].Add(d);
-            }
-            int xh = 0;
-            foreach (var kv in dics)
-            {
-                if (kv.Key == "分部小计")
-                {
-                    dic = new Dictionary<string, string>();
-                    // Only the first subtotal entry is used; any further entries under the same
-                    // key are ignored.
-                    var d = kv.Value[0];
-                    if ((d.Xh).Length > 1)
-                    {
-                        // For a multi-character Xh, the leading character is replaced by the
-                        // current counter without advancing it. For example, with xh = 2, "1.3"
-                        // becomes "2.3". A one-character Xh instead takes the next counter value,
-                        // so it both numbers the row and moves the counter on.
-                        dic.Add("xh", d.Xh.Substring(0, 1).Replace(d.Xh.Substring(0, 1), xh.ToString()) + d.Xh.Substring(1));
-                    }
-                    else
-                    {
-                        dic.Add("xh", (++xh).ToString());
-                    }
-                    dic.Add("bmmc", d.Mc);
-                    dic.Add("yh", d.DicData["yh"]);
-                    // zgjhjDataKey must be present in each entry's DicData, or the lookup throws.
-                    dic.Add("zgjhj", ConvertToJe(d.DicData[zgjhjDataKey]));
-                    dic.Add("bz", ConvertToFl(d.Fl.ToString()));
-                    dic.Add("hj", ConvertToJe(d.Hj.ToString()));
-                    report.GetRowMaps().Add(dic);
-                    total += d.Hj;
-
-                }
-                // Every provisional-sum entry is listed, but none of them is added to the total.
-                if (kv.Key == "暂估价")
-                {
-                    foreach (var d in kv.Value)
-                    {
-                        dic = new Dictionary<string, string>();
-                        if ((d.Xh).Length > 1)
-                        {
-                            dic.Add("xh", d.Xh.Substring(0, 1).Replace(d.Xh.Substring(0, 1), xh.ToString()) + d.Xh.Substring(1));
-                        }
-                        else
-                        {
-                            dic.Add("xh", (++xh).ToString());
-                        }
-                        dic.Add("bmmc", d.Mc);
-                        dic.Add("yh", d.DicData["yh"]);
-                        dic.Add("zgjhj", ConvertToJe(d.DicData[zgjhjDataKey]));
-                        dic.Add("bz", ConvertToFl(d.Fl.ToString()));
-                        dic.Add("hj", ConvertToJe(d.Hj.ToString()));
-                        report.GetRowMaps().Add(dic);
-                    }
-                }
-                if (kv.Key == "计日工")
-                {
-                    dic = new Dictionary<string, string>();
-                    // Only the first day-work entry is used, and its Hj is added to the total.
-                    var d = kv.Value[0];
-                    if ((d.Xh).Length > 1)
-                    {
-                        dic.Add("xh", d.Xh.Substring(0, 1).Replace(d.Xh.Substring(0, 1), xh.ToString()) + d.Xh.Substring(1));
-                    }
-                    else
-                    {
-                        dic.Add("xh", (++xh).ToString());
-                    }
-                    dic.Add("bmmc", d.Mc);
-                    dic.Add("yh", d.DicData["yh"]);
-                    dic.Add("zgjhj", ConvertToJe(d.DicData[zgjhjDataKey]));
-                    dic.Add("bz", ConvertToFl(d.Fl.ToString()));
-                    dic.Add("hj", ConvertToJe(d.Hj.ToString()));
-                    report.GetRowMaps().Add(dic);
-                    total += d.Hj;
-                }
-            }
-            // The total is not written as a row; it goes into the header map under "hj", rounded
-            // to 2 decimals.
-            report.GetRowMap().Add("hj", ConvertToJe(MathRound(total, 2).ToString()));
-            reports.Add(report);
-            return reports;
-        }
         #endregion
     }
 }

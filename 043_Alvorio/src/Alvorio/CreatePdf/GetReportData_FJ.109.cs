@@ -25,7 +25,7 @@ namespace Alvorio.CreatePdf
         /// resource line, a provisional row and a total row, then a closing full-width cell.
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        static private void InsertClfMx_YC13QFY(DataBaseInterFace.Model.ReportData gc, PdfWriting.PdfReportWriter pdfCommon, iTextSharp.text.pdf.PdfPTable table, DataBaseInterFace.Model.QingBiaoData fbfxQd, iTextSharp.text.Font tableFont)
+        static private void InsertClfMx_YC13QFY(DataBaseInterFace.Model.Dwgc gc, PdfWriting.PdfReportWriter pdfCommon, iTextSharp.text.pdf.PdfPTable table, DataBaseInterFace.Model.QingBiaoData fbfxQd, iTextSharp.text.Font tableFont)
         {//福建材料表
             // The resource lines are copied to a list once, so the count used for the row span
             // matches the rows written.
@@ -100,7 +100,7 @@ namespace Alvorio.CreatePdf
         /// same layout as the sub-item block.
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        static private void InsertCsClfMx_YC13QFY(DataBaseInterFace.Model.ReportData gc, PdfWriting.PdfReportWriter pdfCommon, iTextSharp.text.pdf.PdfPTable table, DataBaseInterFace.Model.QingBiaoData CsxmQd, iTextSharp.text.Font tableFont)
+        static private void InsertCsClfMx_YC13QFY(DataBaseInterFace.Model.Dwgc gc, PdfWriting.PdfReportWriter pdfCommon, iTextSharp.text.pdf.PdfPTable table, DataBaseInterFace.Model.QingBiaoData CsxmQd, iTextSharp.text.Font tableFont)
         {
 
 

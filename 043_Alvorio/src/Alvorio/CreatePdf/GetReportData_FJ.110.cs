@@ -77,7 +77,7 @@ namespace Alvorio.CreatePdf
             decimal flaggedTotal = 0m;
             // First pass only accumulates amounts; no rows are written yet, because the header row
             // and category rows need sums gathered over all projects before output starts.
-            foreach (ReportData gc in from o in xm.gGcList
+            foreach (Dwgc gc in from o in xm.gGcList
                                   where o.Txlb == NativeCryptoHelper.DecryptPayloadText(12258) || o.Txlb == NativeCryptoHelper.DecryptPayloadText(24276)
                                   select o)
             {
@@ -156,7 +156,7 @@ namespace Alvorio.CreatePdf
                }
                // Child units feed two things here: flagged measure amounts and the unit-summary
                // buckets keyed by Bh.
-               foreach (ReportData unit in gc.Children)
+               foreach (Dwgc unit in gc.Children)
                {
                   foreach (QingBiaoData row in from o in unit.ListCsxm
                                                where o.Mx == NativeCryptoHelper.DecryptPayloadText(25878)
@@ -228,7 +228,7 @@ namespace Alvorio.CreatePdf
             }
             // The project-level unit xmdw is summed separately and added to each category, so its
             // amounts appear only in category rows, never in a numbered project row.
-            ReportData xmdw = xm.xmdw;
+            Dwgc xmdw = xm.xmdw;
             // Unlike the per-project loop at 81, this filter does not restrict Sbhzlb, so all
             // matching rows of xmdw count.
             foreach (QingBiaoData row in from o in xmdw.ListCsxm
@@ -332,7 +332,7 @@ namespace Alvorio.CreatePdf
             table.GetRowMaps().Add(dictionary);
             // Second pass over the same filtered project list, in the same order as the first,
             // emitting one row per project followed by its units.
-            foreach (ReportData gc in xm.gGcList.Where((ReportData o) => o.Txlb == NativeCryptoHelper.DecryptPayloadText(12258) || o.Txlb == NativeCryptoHelper.DecryptPayloadText(24276)))
+            foreach (Dwgc gc in xm.gGcList.Where((Dwgc o) => o.Txlb == NativeCryptoHelper.DecryptPayloadText(12258) || o.Txlb == NativeCryptoHelper.DecryptPayloadText(24276)))
             {
                // Reset per project, because these totals are for one project's row only, not
                // running sums.
@@ -341,7 +341,7 @@ namespace Alvorio.CreatePdf
                // Child numbering restarts for each project, so units read as group.child, e.g.
                // 2.1, 2.2.
                childIndex = 1;
-               foreach (ReportData unit in gc.Children)
+               foreach (Dwgc unit in gc.Children)
                {
                   foreach (QingBiaoData row in unit.ListDwhz)
                   {
@@ -363,7 +363,7 @@ namespace Alvorio.CreatePdf
                table.GetRowMaps().Add(dictionary);
                // Each unit's amounts are summed again on their own and the running values are
                // reset, so the unit row shows only that unit's figures.
-               foreach (ReportData unit in gc.Children)
+               foreach (Dwgc unit in gc.Children)
                {
                   unitAmount = 0m;
                   unitSecondAmount = 0m;

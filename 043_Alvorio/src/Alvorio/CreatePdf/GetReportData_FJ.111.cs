@@ -7,7 +7,7 @@ using System.Runtime.CompilerServices;
 
 namespace Alvorio.CreatePdf
 {
-    class GetReportData_FJ
+    partial class GetReportData_FJ
     {
 
 

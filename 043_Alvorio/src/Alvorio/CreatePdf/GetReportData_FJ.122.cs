@@ -11,7 +11,7 @@ namespace Alvorio.CreatePdf
     /// Builds header and row tables for the investment estimate reports; each row is a dictionary
     /// keyed by the printed column names.
     /// </summary>
-    class GetReportData_FJ
+    partial class GetReportData_FJ
     {
         #region 分解算HST
 
@@ -90,7 +90,7 @@ namespace Alvorio.CreatePdf
 
         //单位工程项目汇总
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public ReportModels2.TableContext WriteDxhz_SHST(ReportData gc, string args1, string args2)
+        public ReportModels2.TableContext WriteDxhz_SHST(Dwgc gc, string args1, string args2)
         {
             ReportModels2.TableContext param;
 
@@ -107,7 +107,7 @@ namespace Alvorio.CreatePdf
             int index = 1;
             decimal ZJSum = 0;
 
-            foreach (ReportData Child in gc.Children)
+            foreach (Dwgc Child in gc.Children)
             {
                 // Per sub-project total: the Hj of only these four cost lines is summed. A
                 // sub-project without any of them still gets a row with zero.

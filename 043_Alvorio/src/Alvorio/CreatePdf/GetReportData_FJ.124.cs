@@ -12,7 +12,7 @@ namespace Alvorio.CreatePdf
 	internal partial class GetReportData_FJ
 	{
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public static TableContext WriteFbfx_TB_SHST(ReportData gc, String args1, String args2)
+		public static TableContext WriteFbfx_TB_SHST(Dwgc gc, String args1, String args2)
 		{
 			// The first report covers the itemised works. It sums labour into @@djrgf and
 			// materials into @@zgjj.
@@ -159,7 +159,7 @@ namespace Alvorio.CreatePdf
 			return model;
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public TableContext WriteDjcs_TB_SHST(ReportData gc, String args1, String args2)
+		public TableContext WriteDjcs_TB_SHST(Dwgc gc, String args1, String args2)
 		{
 			// The second report covers the measures. Only one total, @@djrgf, is built here, and
 			// no @@zgjj or @@qtsx is set.

@@ -12,7 +12,7 @@ namespace Alvorio.CreatePdf
         /// Builds one report page: header values go into RowMap, and one row per printable item
         /// goes into RowMaps, in ListCsxm order.
         /// </summary>
-        public TableContext WriteZyzhdj_SHST(ReportData gc, string args1, string args2)
+        public TableContext WriteZyzhdj_SHST(Dwgc gc, string args1, string args2)
         {
             TableContext runTimeData = new TableContext();
             runTimeData.SetRowMaps(new List<Dictionary<string, string>>()); //表格数据
@@ -100,6 +100,13 @@ namespace Alvorio.CreatePdf
             private decimal total;
 
             public string RcjId
+            {
+                get { return recordId; }
+                set { recordId = value; }
+            }
+
+            /// <summary>The same field under the name the writers set it by.</summary>
+            public string RecordId
             {
                 get { return recordId; }
                 set { recordId = value; }

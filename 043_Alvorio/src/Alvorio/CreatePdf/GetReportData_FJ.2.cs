@@ -10,7 +10,7 @@ using Alvorio.CreatePdf.DepartBaseFun;
 
 namespace Alvorio.CreatePdf
 {
-    internal class GetReportData_FJ
+    internal partial class GetReportData_FJ
     {
 
         /// <summary>
@@ -19,7 +19,7 @@ namespace Alvorio.CreatePdf
         /// this order, because the first cell's row span counts them.
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private static void InsertClfMx(DataBaseInterFace.Model.ReportData gc, PdfWriting.PdfReportWriter pdfCommon, iTextSharp.text.pdf.PdfPTable table, DataBaseInterFace.Model.QingBiaoData fbfxQd, iTextSharp.text.Font tableFont)
+        private static void InsertClfMx(DataBaseInterFace.Model.Dwgc gc, PdfWriting.PdfReportWriter pdfCommon, iTextSharp.text.pdf.PdfPTable table, DataBaseInterFace.Model.QingBiaoData fbfxQd, iTextSharp.text.Font tableFont)
         {
             // The list is copied so that both passes walk the same snapshot of the item's resource
             // entries.
@@ -145,119 +145,6 @@ namespace Alvorio.CreatePdf
             pdfCommon.AddLeftCell(table, "备注:", tableFont, 1, 12);
             pdfCommon.AddCenteredCell(table, @"机械台班仅是反映分部分项工程具体施工中的参考数量。", tableFont, 1, 12);//小项换行
             #endregion
-        }
-
-        /// <summary>
-        /// 填充工程项目汇总部分(取费标准)
-        /// </summary>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public static List<ReportModels2.TableContext> WriteXmhz_QH(XmData xm, string args1, string args2)
-        {
-            List<ReportModels2.TableContext> dataDicList = new List<ReportModels2.TableContext>();
-            var itemDataDic = new ReportModels2.TableContext();
-            itemDataDic.SetRowMaps(new List<Dictionary<string, string>>());
-            Dictionary<string, string> dictionary = new Dictionary<string, string>();
-            //序号
-            int num = 1;
-            decimal decyh = 0, deczzj = 0, deccjjzf = 0, dechcjzcl = 0, decszf = 0;
-            decimal decyhhs = 0;
-            decimal deczzjhs = 0;
-            decimal dechcjzclhs = 0;
-            decimal decszfhs = 0;
-            foreach (ReportData ggc in xm.gGcList.Where(c => c.GclxNo == "道路工程"))
-            {
-                // A missing key in DicData throws when it is read. Values are converted through
-                // WriteCommon.ConvertToDecimal before they are summed.
-                decyh = WriteCommon.ConvertToDecimal(ggc.DicData["hsyh"]);
-                deczzj = WriteCommon.ConvertToDecimal(ggc.DicData["zzj"]);
-                deccjjzf = WriteCommon.ConvertToDecimal(ggc.DicData["cjjzf"]);
-                dechcjzcl = WriteCommon.ConvertToDecimal(ggc.DicData["hcjzcl"]);
-                decszf = WriteCommon.ConvertToDecimal(ggc.DicData["szf"]);
-
-                //填写数据
-                decyhhs += decyh;
-                // The zzj and cjjzf figures are merged into one column, both in each row and in
-                // the total.
-                deczzjhs += deczzj + deccjjzf;
-                dechcjzclhs += dechcjzcl;
-                decszfhs += decszf;
-
-                dictionary = new Dictionary<string, string>();
-                dictionary.Add("xh", (num++).ToString());
-                dictionary.Add("mlh", ggc.Mc);
-                // The row's gclsl column shows ggc.Zzj, but the total row sums hsyh from DicData.
-                // So the total row is not the sum of the rows shown above it.
-                dictionary.Add("gclsl", WriteCommon.ConvertToJe(WriteCommon.MathRound(ggc.Zzj, 2).ToString()));
-                dictionary.Add("rgfhj", WriteCommon.ConvertToJe(WriteCommon.MathRound(deczzj + deccjjzf, 2).ToString()));
-                dictionary.Add("hcjzcl", WriteCommon.ConvertToJe(WriteCommon.MathRound(dechcjzcl, 2).ToString()));
-                dictionary.Add("szf", WriteCommon.ConvertToJe(WriteCommon.MathRound(decszf, 2).ToString()));
-
-                itemDataDic.GetRowMaps().Add(dictionary);
-            }
-            // The total row holds only the four amount columns; it has no xh or mlh.
-            itemDataDic.SetRowMap(new Dictionary<string, string>());
-            itemDataDic.GetRowMap().Add("gclsl", WriteCommon.ConvertToJe(WriteCommon.MathRound(decyhhs, 2).ToString()));
-            itemDataDic.GetRowMap().Add("rgfhj", WriteCommon.ConvertToJe(WriteCommon.MathRound(deczzjhs, 2).ToString()));
-            itemDataDic.GetRowMap().Add("hcjzcl", WriteCommon.ConvertToJe(WriteCommon.MathRound(dechcjzclhs, 2).ToString()));
-            itemDataDic.GetRowMap().Add("szf", WriteCommon.ConvertToJe(WriteCommon.MathRound(decszfhs, 2).ToString()));
-
-            dataDicList.Add(itemDataDic);
-
-            return dataDicList;
-        }
-        /// <summary>
-        /// 填充工程项目汇总部分(其他费用)
-        /// </summary>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public static List<ReportModels2.TableContext> WriteDxhz_QH(XmData xm, string args1, string args2)
-        {
-            List<ReportModels2.TableContext> dataDicList = new List<ReportModels2.TableContext>();
-            var itemDataDic = new ReportModels2.TableContext();
-            itemDataDic.SetRowMaps(new List<Dictionary<string, string>>());
-            Dictionary<string, string> dictionary = new Dictionary<string, string>();
-            //序号
-            int num = 1;
-            decimal decyh = 0, deczzj = 0, deccjjzf = 0, dechcjzcl = 0, decszf = 0;
-            decimal decyhhs = 0;
-            decimal deczzjhs = 0;
-            decimal dechcjzclhs = 0;
-            decimal decszfhs = 0;
-            // This is the same layout and totals as the road-works summary, but filtered on
-            // "其他费用". The two methods must be kept in step.
-            foreach (ReportData ggc in xm.gGcList.Where(c => c.GclxNo == "其他费用"))
-            {
-                decyh = WriteCommon.ConvertToDecimal(ggc.DicData["hsyh"]);
-                deczzj = WriteCommon.ConvertToDecimal(ggc.DicData["zzj"]);
-                deccjjzf = WriteCommon.ConvertToDecimal(ggc.DicData["cjjzf"]);
-                dechcjzcl = WriteCommon.ConvertToDecimal(ggc.DicData["hcjzcl"]);
-                decszf = WriteCommon.ConvertToDecimal(ggc.DicData["szf"]);
-
-                //填写数据
-                decyhhs += decyh;
-                deczzjhs += deczzj + deccjjzf;
-                dechcjzclhs += dechcjzcl;
-                decszfhs += decszf;
-
-                dictionary = new Dictionary<string, string>();
-                dictionary.Add("xh", (num++).ToString());
-                dictionary.Add("mlh", ggc.Mc);
-                // As in the road-works summary, the row shows Zzj while the total sums hsyh.
-                dictionary.Add("gclsl", WriteCommon.ConvertToJe(WriteCommon.MathRound(ggc.Zzj, 2).ToString()));
-                dictionary.Add("rgfhj", WriteCommon.ConvertToJe(WriteCommon.MathRound(deczzj + deccjjzf, 2).ToString()));
-                dictionary.Add("hcjzcl", WriteCommon.ConvertToJe(WriteCommon.MathRound(dechcjzcl, 2).ToString()));
-                dictionary.Add("szf", WriteCommon.ConvertToJe(WriteCommon.MathRound(decszf, 2).ToString()));
-
-                itemDataDic.GetRowMaps().Add(dictionary);
-            }
-            itemDataDic.SetRowMap(new Dictionary<string, string>());
-            itemDataDic.GetRowMap().Add("gclsl", WriteCommon.ConvertToJe(WriteCommon.MathRound(decyhhs, 2).ToString()));
-            itemDataDic.GetRowMap().Add("rgfhj", WriteCommon.ConvertToJe(WriteCommon.MathRound(deczzjhs, 2).ToString()));
-            itemDataDic.GetRowMap().Add("hcjzcl", WriteCommon.ConvertToJe(WriteCommon.MathRound(dechcjzclhs, 2).ToString()));
-            itemDataDic.GetRowMap().Add("szf", WriteCommon.ConvertToJe(WriteCommon.MathRound(decszfhs, 2).ToString()));
-
-            dataDicList.Add(itemDataDic);
-
-            return dataDicList;
         }
 
 

@@ -15,7 +15,7 @@ namespace Alvorio.CreatePdf
         /// map.
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public static List<TableContext> WriteFbfxBD_CQ322(ReportData gc, string args1, string args2)
+        public static List<TableContext> WriteFbfxBD_CQ322(Dwgc gc, string args1, string args2)
         {
             List<TableContext> lsttd = new List<TableContext>();
 
@@ -126,120 +126,6 @@ namespace Alvorio.CreatePdf
             td.GetRowMap().Add("hj", "");
             td.GetRowMap().Add("bz", WriteCommon.ConvertToJe(WriteCommon.MathRound(HjBq, 2).ToString()));
             td.GetRowMap().Add("hjdx", "士  "+gc.Mc);
-
-            lsttd.Add(td);
-
-            return lsttd;
-        }
-        /// <summary>
-        /// Builds the technical measures table. Its layout matches the works table, but it has no
-        /// bq column. Its unit price comes from item.Dj, and both its subtotals and its grand total
-        /// fill the hj column as well as bz.
-        /// </summary>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public static List<TableContext> WriteJscs_CQ322(ReportData gc, string args1, string args2)
-        {
-            List<TableContext> lsttd = new List<TableContext>();
-
-
-            TableContext td = new TableContext();
-
-            td.SetRowMaps(new List<Dictionary<string, string>>());
-
-            Dictionary<string, string> dicData = new Dictionary<string, string>();
-
-            td.SetNameList(new List<string>());
-            decimal HjAll = 0.00M, HjBq = 0.00M, HjSl = 0.00M, HjBZ = 0.00M;
-            int xh = 1;
-            int i = 0;
-
-
-            // Only entries typed 主享目 are kept from ListCsxm.
-            List<QingBiaoData> lstqbd = gc.ListCsxm.Where(item=>item.DataType==EnumDataType.主享目).ToList();
-            // Starts at index 1, so the first kept entry is never written. With zero or one kept
-            // entries, the loop does not run.
-            for (int j = 1; j < lstqbd.Count(); j++)
-            {
-                QingBiaoData item = lstqbd[j];
-                if (item.DataType == EnumDataType.子标题)
-                {
-                    if (i > 0)
-                    {
-                        dicData = new Dictionary<string, string>();
-                        dicData.Add("xh", "");
-                        dicData.Add("bm", "");
-                        dicData.Add("MbmAndmc", "小计");
-                        dicData.Add("mc", "小计");
-                        dicData.Add("wd", "");
-                        dicData.Add("gcl", "");
-                        dicData.Add("hjsl", "");
-                        // The section amount is the sum of item.Hj since the last heading, rounded
-                        // to two places. For example, 100.00 plus 25.50 gives 125.50.
-                        dicData.Add("hj", WriteCommon.ConvertToJe(WriteCommon.MathRound(HjSl, 2).ToString()));
-                        dicData.Add("bz", WriteCommon.ConvertToJe(WriteCommon.MathRound(HjBZ, 2).ToString()));
-                        td.GetRowMaps().Add(dicData);
-                        HjSl = 0.00M;
-                        HjBZ = 0.00M;
-                    }
-                    dicData = new Dictionary<string, string>();
-                    dicData.Add("xh", "");
-                    dicData.Add("bm", item.Bh);
-                    dicData.Add("MbmAndmc", item.Mc);
-                    dicData.Add("mc", item.Mc);
-                    dicData.Add("wd", "");
-                    dicData.Add("gcl", "");
-                    dicData.Add("hjsl", "");
-                    dicData.Add("hj", "");
-                    dicData.Add("bz", "");
-                    td.GetRowMaps().Add(dicData);
-                    td.GetNameList().Add(item.Mc);
-                    i++;
-                }
-                else
-                {
-                    dicData = new Dictionary<string, string>();
-                    dicData.Add("xh", xh++.ToString());
-                    dicData.Add("bm", item.Bh);
-                    dicData.Add("MbmAndmc", item.Mc);
-                    dicData.Add("mc", (item.DicData["gggg"] == "" ? "" : "规格：" + item.DicData["gggg"]) +
-                                      (item.DicData["cz"] == "" ? "" : "设备厂家：" + item.DicData["cz"]));
-                    dicData.Add("wd", item.Dw);
-                    dicData.Add("gcl", WriteCommon.ConvertToJe(item.Sl.ToString()));
-                    // The unit price comes from item.Dj. The works table instead takes the bhsdj
-                    // value from DicData.
-                    dicData.Add("hjsl", WriteCommon.ConvertToJe(item.Dj.ToString()));
-                    dicData.Add("hj", WriteCommon.ConvertToJe(item.Hj.ToString()));
-                    dicData.Add("bz", WriteCommon.ConvertToJe(item.DicData["bz"]));
-                    td.GetRowMaps().Add(dicData);
-                    HjAll += item.Hj;
-                    HjBZ += WriteCommon.ConvertToDecimal(item.DicData["bz"] == "" ? "0.00" : item.DicData["bz"]);
-                    HjSl += item.Hj;
-                    HjBq += WriteCommon.ConvertToDecimal(item.DicData["bz"] == "" ? "0.00" : item.DicData["bz"]);
-                }
-            }
-            // Writes the subtotal for the final section. This row is written only if at least one
-            // heading was seen.
-            if (i > 0)
-            {
-                dicData = new Dictionary<string, string>();
-                dicData.Add("xh", "");
-                dicData.Add("bm", "");
-                dicData.Add("MbmAndmc", "小计");
-                dicData.Add("mc", "小计");
-                dicData.Add("wd", "");
-                dicData.Add("gcl", "");
-                dicData.Add("hjsl", "");
-                dicData.Add("hj", WriteCommon.ConvertToJe(WriteCommon.MathRound(HjSl, 2).ToString()));
-                dicData.Add("bz", WriteCommon.ConvertToJe(WriteCommon.MathRound(HjBZ, 2).ToString()));
-                td.GetRowMaps().Add(dicData);
-
-            }
-            td.SetRowMap(new Dictionary<string, string>());
-            // The grand total is the unreset HjAll. It is the sum of every item's Hj across all
-            // sections, rounded to two places.
-            td.GetRowMap().Add("hj", WriteCommon.ConvertToJe(WriteCommon.MathRound(HjAll, 2).ToString()));
-            td.GetRowMap().Add("bz", WriteCommon.ConvertToJe(WriteCommon.MathRound(HjBq, 2).ToString()));
-            td.GetRowMap().Add("hjdx", "士  " + gc.Mc);
 
             lsttd.Add(td);
 

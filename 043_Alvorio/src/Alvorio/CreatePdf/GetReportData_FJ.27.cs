@@ -11,54 +11,10 @@ namespace Alvorio.CreatePdf
     {
         #region 重庆
         /// <summary>
-        /// 获取重庆报表--材料报表
-        /// </summary>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public static List<TableContext> WriteClzg_CQ322(ReportData gc, string args1, string args2)
-        {
-            // Each report returns a one-element list, so callers that expect several tables get
-            // exactly one from this method.
-            List<TableContext> statementList = new List<TableContext>();
-
-            //------------------------------组装标题-------------------------
-            TableContext data = new TableContext();
-            //------------------------------组装表格-------------------------
-            data.SetRowMaps(new List<Dictionary<string, string>>());
-            //循环写入子工程内容
-            Dictionary<string, string> dic = new Dictionary<string, string>();
-
-            // Only items with Byzd28 equal to "1" are listed. This method builds no total row, and
-            // its summary row holds only the project-name note.
-            foreach (QingBiaoData item in gc.ListQtxmEx.Where(e => e.Byzd28 == "1"))
-            {
-                dic = new Dictionary<string, string>();
-                dic.Add("序号", item.Xh);
-                // The lookup assumes every selected item has "Byzd6" in DicData. A missing key
-                // throws KeyNotFoundException and stops the whole report.
-                dic.Add("名称", item.Mc + "，规格：" + item.DicData["Byzd6"]);
-                dic.Add("单位", item.Dw);
-                dic.Add("数量", WriteCommon.ConvertToJe(item.Sl.ToString()));
-                dic.Add("备注", "");
-                dic.Add("单价", WriteCommon.ConvertToJe(item.Dj.ToString()));
-                dic.Add("合价", WriteCommon.ConvertToJe(item.Hj.ToString()));
-                // 暂估价 is copied as stored and not run through ConvertToJe, so it keeps whatever
-                // format DicData holds.
-                dic.Add("暂估价", item.DicData["暂估价"]);
-                data.GetRowMaps().Add(dic);
-            }
-            //------------------------------组装合计-------------------------
-            data.SetRowMap(new Dictionary<string, string>());
-            // The 备注 note on the summary row always names the project, even when no row matched
-            // and the table is empty.
-            data.GetRowMap().Add("备注", "工程名称：" + gc.Mc);
-            statementList.Add(data);
-            return statementList;
-        }
-        /// <summary>
         /// 获取重庆报表--主要)材料总表
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public static List<TableContext> BuildTotalledItemReport(ReportData gc, string args1, string args2)
+        public static List<TableContext> BuildTotalledItemReport(Dwgc gc, string args1, string args2)
         {
             List<TableContext> statementList = new List<TableContext>();
 
@@ -97,92 +53,10 @@ namespace Alvorio.CreatePdf
         }
 
         /// <summary>
-        /// 获取重庆报表--甲供材汇总表
-        /// </summary>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public static List<TableContext> WriteJrg_CQ322(ReportData gc, string args1, string args2)
-        {
-            List<TableContext> statementList = new List<TableContext>();
-
-            //------------------------------组装标题-------------------------
-            TableContext data = new TableContext();
-            //------------------------------组装表格-------------------------
-            data.SetRowMaps(new List<Dictionary<string, string>>());
-
-            //循环写入子工程内容
-            Dictionary<string, string> dic = new Dictionary<string, string>();
-            //设置合并列
-            data.SetNameList(new List<string>());
-            decimal jazj = 0;
-            int p = 1;
-            // Each matching item becomes a group: a header row, one row per child numbered p.i,
-            // then a "汇总" row. The header and the summary row both show the same children sum.
-            foreach (QingBiaoData item in gc.ListQtxmEx.Where(e => e.DicData["Byzd5"] == "是"))
-            {
-                // The group sum comes only from the children's Hj and never from the parent's own
-                // Hj. A parent with no children shows 0 in both its header and summary rows.
-                decimal subjazj = 0;
-                foreach (QingBiaoData subItem in item.Children)
-                {
-                    subjazj += subItem.Hj;
-                }
-                dic = new Dictionary<string, string>();
-                dic.Add("序号", p.ToString());
-                dic.Add("名称", item.Mc);
-                dic.Add("单位", "");
-                dic.Add("数量", "");
-                dic.Add("单价", "");
-                dic.Add("合价", WriteCommon.ConvertToJe(WriteCommon.MathRound(subjazj,2).ToString()));
-                dic.Add("备注", "");
-                data.GetRowMaps().Add(dic);
-
-                // i restarts for each group, but p runs across groups, so group numbers stay
-                // unique in the table.
-                int i = 1;
-                //先循环子节点
-                foreach (QingBiaoData subItem in item.Children)
-                {
-                    dic = new Dictionary<string, string>();
-                    // Children are numbered from 1 under their group's number p, so the third
-                    // child of group 2 reads "2.3". Both counters start at 1.
-                    dic.Add("序号", p + "."  + i);
-                    dic.Add("名称", subItem.Mc);
-                    dic.Add("单位", subItem.Dw);
-                    dic.Add("数量", WriteCommon.ConvertToJe(subItem.Sl.ToString()));
-                    dic.Add("单价", WriteCommon.ConvertToJe(subItem.Dj.ToString()));
-                    dic.Add("合价", WriteCommon.ConvertToJe(subItem.Hj.ToString()));
-                    dic.Add("备注", "");
-                    data.GetRowMaps().Add(dic);
-                    i++;
-                }
-                // Only the children sums feed the grand total, so a header row and its summary row
-                // do not count twice.
-                jazj += subjazj;
-                dic = new Dictionary<string, string>();
-                dic.Add("序号", "");
-                dic.Add("名称", item.Mc + "汇总");
-                dic.Add("单位", "");
-                dic.Add("数量", "");
-                dic.Add("备注", "");
-                dic.Add("单价", "");
-                dic.Add("合价", WriteCommon.ConvertToJe(WriteCommon.MathRound(subjazj, 2).ToString()));
-                data.GetRowMaps().Add(dic);
-                p++;
-            }
-            data.SetRowMap(new Dictionary<string, string>());
-            // The grand total is the sum of the unrounded group sums, rounded once at the end, so
-            // it can differ by a cent from the sum of the rounded group rows.
-            data.GetRowMap().Add("合价", WriteCommon.ConvertToJe(WriteCommon.MathRound(jazj, 2).ToString()));
-            data.GetRowMap().Add("备注", "工程名称：" + gc.Mc);
-            statementList.Add(data);
-            return statementList;
-        }
-
-        /// <summary>
         /// 获取重庆报表--自采设备费报表
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public static List<TableContext> BuildFlaggedReport(ReportData gc, string args1, string args2)
+        public static List<TableContext> BuildFlaggedReport(Dwgc gc, string args1, string args2)
         {
             List<TableContext> statementList = new List<TableContext>();
 
@@ -222,7 +96,7 @@ namespace Alvorio.CreatePdf
         /// 获取重庆报表--自采设备费(装备)报表
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public static List<TableContext> BuildFlaggedSummaryReport(ReportData gc, string args1, string args2)
+        public static List<TableContext> BuildFlaggedSummaryReport(Dwgc gc, string args1, string args2)
         {
             List<TableContext> statementList = new List<TableContext>();
 
@@ -247,87 +121,6 @@ namespace Alvorio.CreatePdf
                 dic.Add("合价", WriteCommon.ConvertToJe(item.Hj.ToString()));
                 data.GetRowMaps().Add(dic);
                 jazj += item.Hj;
-            }
-            //------------------------------组装合计-------------------------
-            data.SetRowMap(new Dictionary<string, string>());
-            data.GetRowMap().Add("合价", WriteCommon.ConvertToJe(WriteCommon.MathRound(jazj, 2).ToString()));
-            data.GetRowMap().Add("备注", "工程名称：" + gc.Mc);
-            statementList.Add(data);
-            return statementList;
-        }
-
-        /// <summary>
-        /// 获取重庆报表--甲供材汇总表
-        /// </summary>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public static List<TableContext> WriteSpqz_CQ322(ReportData gc, string args1, string args2)
-        {
-            List<TableContext> statementList = new List<TableContext>();
-
-            //------------------------------组装标题-------------------------
-            TableContext data = new TableContext();
-            //------------------------------组装表格-------------------------
-            data.SetRowMaps(new List<Dictionary<string, string>>());
-            //循环写入子工程内容
-            Dictionary<string, string> dic = new Dictionary<string, string>();
-            decimal jazj = 0;
-            // Items are chosen by Byzd25, but the 是否甲供 column is read from its own key. The two
-            // flags are not checked against each other.
-            foreach (QingBiaoData item in gc.ListQtxmEx.Where(e => e.DicData["Byzd25"] == "是"))
-            {
-                dic = new Dictionary<string, string>();
-                dic.Add("序号", item.Bh);
-                dic.Add("名称", item.Mc);
-                dic.Add("单位", item.Dw);
-                dic.Add("数量", WriteCommon.ConvertToJe(item.Sl.ToString()));
-                dic.Add("单价", WriteCommon.ConvertToJe(item.Dj.ToString()));
-                dic.Add("合价", WriteCommon.ConvertToJe(item.Hj.ToString()));
-                dic.Add("是否甲供", item.DicData["是否甲供"]);
-                data.GetRowMaps().Add(dic);
-                jazj += item.Hj;
-            }
-            //------------------------------组装合计-------------------------
-            data.SetRowMap(new Dictionary<string, string>());
-            data.GetRowMap().Add("合价", WriteCommon.ConvertToJe(WriteCommon.MathRound(jazj, 2).ToString()));
-            data.GetRowMap().Add("备注", "工程名称：" + gc.Mc);
-            statementList.Add(data);
-            return statementList;
-        }
-
-        /// <summary>
-        /// 获取重庆报表--甲供设备费(建设单位提供清单报表)
-        /// </summary>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public static List<TableContext> WriteGFSJ_CQ322(ReportData gc, string args1, string args2)
-        {
-            List<TableContext> statementList = new List<TableContext>();
-
-            //------------------------------组装标题-------------------------
-            TableContext data = new TableContext();
-            //------------------------------组装表格-------------------------
-            data.SetRowMaps(new List<Dictionary<string, string>>());
-            //循环写入子工程内容
-            Dictionary<string, string> dic = new Dictionary<string, string>();
-            decimal jazj = 0;
-            // Every row of ListGfsj is listed with no filter. Only the total depends on the 序号
-            // format.
-            foreach (QingBiaoData item in gc.ListGfsj)
-            {
-                // Only rows whose 序号 has no "." count toward the total, so top-level rows add once
-                // and numbered sub-rows like "1.2" are shown but never added again. If sub-rows
-                // lose their dot, their amounts are counted twice.
-                if (item.Xh.IndexOf(".") < 0)
-                {
-                    jazj += item.Hj;
-                }
-                dic = new Dictionary<string, string>();
-                dic.Add("序号", item.Xh);
-                dic.Add("名称", item.Mc);
-                // 金额 is written raw here, without ConvertToJe, unlike the other equipment tables.
-                dic.Add("金额", item.DicData["金额"]);
-                dic.Add("费率", WriteCommon.ConvertToFl(item.Fl.ToString()));
-                dic.Add("合价", WriteCommon.ConvertToJe(item.Hj.ToString()));
-                data.GetRowMaps().Add(dic);
             }
             //------------------------------组装合计-------------------------
             data.SetRowMap(new Dictionary<string, string>());

@@ -8,57 +8,11 @@ using System.Runtime.CompilerServices;
 
 namespace Alvorio.CreatePdf
 {
-    internal class GetReportData_FJ
+    internal partial class GetReportData_FJ
     {
-        /// <summary>
-        /// Inlining is disabled for this method.
-        /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        public static List<TableContext> WriteDwhz_HN(ReportData gc, string args1, string args2)
-        {
-            List<TableContext> list = new List<TableContext>();
-            TableContext tableContext = new TableContext();
-            tableContext.SetRowMaps(new List<Dictionary<string, string>>());
-            Dictionary<string, string> dictionary = new Dictionary<string, string>();
-            string txt = "";
-            string text = "";
-            string txt2 = "";
-            List<QingBiaoData> listDwhz = gc.ListDwhz;
-            foreach (QingBiaoData item in listDwhz)
-            {
-                // If several entries match the marker, the last one wins; if none does, the
-                // summary shows empty texts for those three columns.
-                if (item.Fylb == NativeCryptoHelper.DecryptPayloadText(18916))
-                {
-                    // The indexer throws if the entry's data lacks this key, for summary and
-                    // ordinary rows alike.
-                    txt = item.DicData[NativeCryptoHelper.DecryptPayloadText(18948)];
-                    text = WriteCommon.ConvertToFl(item.Fl.ToString());
-                    txt2 = WriteCommon.ConvertToJe(item.Hj.ToString());
-                    continue;
-                }
-                dictionary = new Dictionary<string, string>();
-                dictionary.Add(NativeCryptoHelper.DecryptPayloadText(11678), item.Xh);
-                dictionary.Add(NativeCryptoHelper.DecryptPayloadText(12252), item.Mc);
-                dictionary.Add(NativeCryptoHelper.DecryptPayloadText(18948), item.DicData[NativeCryptoHelper.DecryptPayloadText(18948)]);
-                dictionary.Add(NativeCryptoHelper.DecryptPayloadText(18922), WriteCommon.ConvertToFl(item.Fl.ToString()));
-                dictionary.Add(NativeCryptoHelper.DecryptPayloadText(21776), WriteCommon.ConvertToJe(item.Hj.ToString()));
-                dictionary.Add(NativeCryptoHelper.DecryptPayloadText(18730), "");
-                tableContext.GetRowMaps().Add(dictionary);
-            }
-            // The summary row is built after the loop so the captured marker values are final;
-            // args2 is not used.
-            tableContext.SetRowMap(new Dictionary<string, string>());
-            tableContext.GetRowMap().Add(NativeCryptoHelper.DecryptPayloadText(22314), NativeCryptoHelper.DecryptPayloadText(20544) + args1 + NativeCryptoHelper.DecryptPayloadText(25672) + gc.Mc);
-            tableContext.GetRowMap().Add(NativeCryptoHelper.DecryptPayloadText(18948), txt);
-            tableContext.GetRowMap().Add(NativeCryptoHelper.DecryptPayloadText(18922), text);
-            tableContext.GetRowMap().Add(NativeCryptoHelper.DecryptPayloadText(21776), txt2);
-            list.Add(tableContext);
-            return list;
-        }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static List<TableContext> BuildProjectReport2(ReportData gc, string args1, string args2)
+        public static List<TableContext> BuildProjectReport2(Dwgc gc, string args1, string args2)
         {
             List<TableContext> list = new List<TableContext>();
             TableContext tableContext = new TableContext();

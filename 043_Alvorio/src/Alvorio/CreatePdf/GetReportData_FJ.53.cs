@@ -10,7 +10,7 @@ namespace Alvorio.CreatePdf
     partial class GetReportData_FJ
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public TableContext BuildReport3(ReportData gc, string args1, string args2)
+        public TableContext BuildReport3(Dwgc gc, string args1, string args2)
         {
             // The header map holds values shown once per report rather than per row.
             TableContext ov = new TableContext();

@@ -11,7 +11,7 @@ namespace Alvorio.CreatePdf
     /// Builds table rows for a measure-item report from a ReportData. Each row is a new dictionary
     /// keyed by the same column keys, so Add never meets a duplicate key within a row.
     /// </summary>
-    class GetReportData_FJ
+    partial class GetReportData_FJ
     {
 
         /// <summary>
@@ -19,7 +19,7 @@ namespace Alvorio.CreatePdf
         /// parts Xh has. Every item must have a non-null Xh, or the filter throws.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public TableContext BuildProjectReport(ReportData gc, string args1, string args2)
+        public TableContext BuildProjectReport(Dwgc gc, string args1, string args2)
         {
             // RowMap holds report-level values: the title line here and the grand total at the
             // end. RowMaps holds one dictionary per printed row, in print order.
@@ -163,7 +163,7 @@ namespace Alvorio.CreatePdf
         /// no grand total written.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public TableContext BuildFilteredReport(ReportData gc, string args1, string args2)
+        public TableContext BuildFilteredReport(Dwgc gc, string args1, string args2)
         {
             TableContext result = new TableContext();
             result.SetRowMaps(new List<Dictionary<string, string>>());

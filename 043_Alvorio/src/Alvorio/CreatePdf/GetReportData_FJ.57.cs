@@ -13,7 +13,7 @@ namespace Alvorio.CreatePdf
         /// an empty "tz" field.
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public TableContext BuildQtxmReport(ReportData gc, string args1, string args2)
+        public TableContext BuildQtxmReport(Dwgc gc, string args1, string args2)
         {
             TableContext rt = new TableContext();
             rt.SetRowMaps(new List<Dictionary<string, string>>());
@@ -95,7 +95,7 @@ namespace Alvorio.CreatePdf
 
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public TableContext BuildQtxmZbReport2(ReportData gc, string args1, string args2)
+        public TableContext BuildQtxmZbReport2(Dwgc gc, string args1, string args2)
         {
             TableContext rt = new TableContext();
             rt.SetRowMaps(new List<Dictionary<string, string>>());
@@ -160,7 +160,7 @@ namespace Alvorio.CreatePdf
         /// 人材机汇总
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public TableContext BuildRcjhzReport(ReportData gc, string args1, string args2)
+        public TableContext BuildRcjhzReport(Dwgc gc, string args1, string args2)
         {
             TableContext rt = new TableContext();
             rt.SetRowMaps(new List<Dictionary<string, string>>());
@@ -198,7 +198,7 @@ namespace Alvorio.CreatePdf
         /// 专用人材机汇总
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public TableContext BuildZyRcjhzReport(ReportData gc, string args1, string args2)
+        public TableContext BuildZyRcjhzReport(Dwgc gc, string args1, string args2)
         {
             TableContext rt = new TableContext();
             rt.SetRowMaps(new List<Dictionary<string, string>>());

@@ -11,103 +11,13 @@ namespace Alvorio.CreatePdf
     partial class GetReportData_FJ
     {
         /// <summary>
-        /// 措施工程-C-B-人材机汇总即时单价表
-        /// </summary>
-        /// <param name="gc"></param>
-        /// <param name="args1"></param>
-        /// <param name="args2"></param>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public static List<TableContext> WriteCbrCe_HB(ReportData gc, string args1, string args2)
-        {
-            // Every method returns a list holding exactly one table, built from the rows of one
-            // ReportData.
-            List<TableContext> ListReportData = new List<TableContext>();
-            TableContext data1 = new TableContext();
-            data1.SetRowMaps(new List<Dictionary<string, string>>());
-            Dictionary<string, string> item = new Dictionary<string, string>();
-            int i = 1;
-            // Only entries flagged IsNumber take part, and each one gets the next number starting
-            // at 1. An empty source yields a table with no rows, but the list still holds that one
-            // table.
-            foreach (QingBiaoData rw_Qtxm in gc.ListQtxmEx.Where(x => x.IsNumber == true))
-            {
-                item = new Dictionary<string, string>();
-                item.Add("ID", (i++).ToString());
-                // The name cell joins Mc and the YsfType entry with a hyphen. DicData must hold
-                // YsfType, Rgf, Clf, Glf, Jxf and Zhf, because the indexer throws if a key is
-                // absent.
-                item.Add("YsfMc", rw_Qtxm.Mc + "-" + rw_Qtxm.DicData["YsfType"]);
-                item.Add("YsfDw", rw_Qtxm.Dw);
-                item.Add("Yhsl", WriteCommon.ConvertToJe(rw_Qtxm.Sl + ""));
-                item.Add("Rgf", WriteCommon.ConvertToJe(rw_Qtxm.DicData["Rgf"]));
-                item.Add("Clf", WriteCommon.ConvertToJe(rw_Qtxm.DicData["Clf"]));
-                item.Add("Glf", WriteCommon.ConvertToJe(rw_Qtxm.DicData["Glf"]));
-                item.Add("Jxf", WriteCommon.ConvertToJe(rw_Qtxm.DicData["Jxf"]));
-                // Zhf is copied as stored, not passed through ConvertToJe like the other amount
-                // columns.
-                item.Add("Zhf", rw_Qtxm.DicData["Zhf"]);
-                data1.GetRowMaps().Add(item);
-            }
-            ListReportData.Add(data1);
-            return ListReportData;
-        }
-        /// <summary>
-        /// 措施工程-C-B-组合即时单价表
-        /// </summary>
-        /// <param name="gc"></param>
-        /// <param name="args1"></param>
-        /// <param name="args2"></param>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public static List<TableContext> WriteCbrZs_HB(ReportData gc, string args1, string args2)
-        {
-            List<TableContext> ListReportData = new List<TableContext>();
-            TableContext data1 = new TableContext();
-            data1.SetRowMaps(new List<Dictionary<string, string>>());
-            Dictionary<string, string> item = new Dictionary<string, string>();
-            int i = 1;
-            decimal total = 0, all = 0; ;
-            foreach (QingBiaoData rw_Qtxm in gc.ListQtxmEx.Where(x => x.IsNumber == true))
-            {
-                item = new Dictionary<string, string>();
-                item.Add("ID", (i++).ToString());
-                item.Add("YsfMc", rw_Qtxm.Mc + "-" + rw_Qtxm.DicData["YsfType"]);
-                // Yhsl is parsed to a decimal so it can be added to total and then formatted back
-                // to text.
-                decimal yhsl = WriteCommon.ConvertToDecimal(rw_Qtxm.DicData["Yhsl"]);
-                // all is overwritten on every pass, so after the loop it holds the Zhf of the last
-                // listed entry, or 0 when none are listed.
-                all = WriteCommon.ConvertToDecimal(rw_Qtxm.DicData["Zhf"]);
-                total += yhsl;
-                item.Add("Yhsl", WriteCommon.ConvertToJe(yhsl + "")); 
-                item.Add("Rgf", WriteCommon.ConvertToJe(rw_Qtxm.DicData["Rgf"]));
-                item.Add("Clf", WriteCommon.ConvertToJe(rw_Qtxm.DicData["Clf"]));
-                item.Add("Zhf", rw_Qtxm.DicData["Zhf"]);
-                data1.GetRowMaps().Add(item);
-            }
-            // A total row is always appended, even when no entries matched. Its ID, Rgf, Clf and
-            // Zhf cells are blank so the row carries only the caption and one amount.
-            item = new Dictionary<string, string>();
-            item.Add("ID", "");
-            item.Add("YsfMc", "合计");
-            item.Add("Yhsl", WriteCommon.ConvertToJe(all + ""));
-            item.Add("Rgf", "");
-            item.Add("Clf", "");
-            item.Add("Zhf", "");
-            data1.GetRowMaps().Add(item);
-            // The single row map holds the caption for the ID column. Only this table sets it.
-            data1.SetRowMap(new Dictionary<string, string>());
-            data1.GetRowMap().Add("ID", "编号");
-            ListReportData.Add(data1);
-            return ListReportData;
-        }
-        /// <summary>
         /// 单位工程-D-分部分项计价
         /// </summary>
         /// <param name="gc"></param>
         /// <param name="args1"></param>
         /// <param name="args2"></param>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public static List<TableContext> BuildFbfxZhdjReport(ReportData gc, string args1, string args2)
+        public static List<TableContext> BuildFbfxZhdjReport(Dwgc gc, string args1, string args2)
 
         {
             // An Id of "-1" makes the method return null rather than an empty list, so callers

@@ -14,7 +14,7 @@ namespace Alvorio.CreatePdf
         /// <summary>
         /// 插入材料用量
         /// </summary>
-        private static void InsertCsClfMx_HBQFY(ReportData gc, PdfReportWriter pdfCommon, PdfPTable table, QingBiaoData CsxmQd, iTextSharp.text.Font tableFont)
+        private static void InsertCsClfMx_HBQFY(Dwgc gc, PdfReportWriter pdfCommon, PdfPTable table, QingBiaoData CsxmQd, iTextSharp.text.Font tableFont)
         {
             var sl = CsxmQd.Sl;//工程量
             var clf = CsxmQd.Clf;
@@ -243,54 +243,7 @@ namespace Alvorio.CreatePdf
             pdfCommon.AddCenteredCell(table, "合计", tableFont, 1, 15);
         }
 
-
-         
-    
-
-        //表：【Excel格式】主材料表、价格指数表
-        /// <summary>
-        /// 【Excel格式】主材料表、价格指数表
-        /// </summary> 
-        public List<TableContext> WriteZongBiao_SX_ZB(ReportData gc, string args1, string args2)
-        {
-            List<TableContext> data = new List<TableContext>();
-            TableContext zjData = new TableContext();
-            zjData.SetRowMaps(new List<Dictionary<string, string>>());
-            zjData.SetRowMap(new Dictionary<string, string>());
-            // The keys 第N列 are column names and must match what the report template reads.
-            zjData.GetRowMap().Add("第2列", "工程名称:" + gc.Mc);
-            Dictionary<string, string> bogyZjMapping = new Dictionary<string, string>();
-            zjData.SetNameList(new List<string>());
-
-
-            // Serial numbers start at 1 and count only Fb rows, since other item types are
-            // filtered out.
-            int i = 1;
-            //分部分项
-            foreach (var item in gc.ListFbfx.Where(t => t.DataType == EnumDataType.Fb))
-            {
-                bogyZjMapping = new Dictionary<string, string>();
-                bogyZjMapping.Add("第1列", (i++).ToString());
-                bogyZjMapping.Add("第2列", item.Mc);
-                bogyZjMapping.Add("第3列", "");
-                bogyZjMapping.Add("第4列", "");
-                bogyZjMapping.Add("第9列", "");
-                zjData.GetRowMaps().Add(bogyZjMapping);
-            }
-
-            // These keys are filled in only after the loop, so the header map holds them with
-            // empty values.
-            zjData.GetRowMap().Add("第3列", "");
-            zjData.GetRowMap().Add("第4列", "");
-            zjData.GetRowMap().Add("第9列", "");
-
-            // 将 ReportData 添加到 data 中
-            data.Add(zjData);
-
-            return data;
-        }
-
-        public List<TableContext> BuildDetailDataSet(ReportData gc, string args1, string args2)
+        public List<TableContext> BuildDetailDataSet(Dwgc gc, string args1, string args2)
         {
             List<TableContext> data = new List<TableContext>();
             TableContext zjData = new TableContext();
@@ -342,7 +295,7 @@ namespace Alvorio.CreatePdf
             // entry.
             zjData.GetRowMap().Add("第9列", "");
 
-            // 将 ReportData 添加到 data 中
+            // 将 Dwgc 添加到 data 中
             data.Add(zjData);
 
             return data;

@@ -15,7 +15,7 @@ namespace Alvorio.CreatePdf
         /// their children are listed then, and 经济指标 items are skipped.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static List<TableContext> BuildTypedReport(ReportData gc, string args1, string args2)
+        public static List<TableContext> BuildTypedReport(Dwgc gc, string args1, string args2)
         {
             List<TableContext> list = new List<TableContext>();
             TableContext item = new TableContext();
@@ -114,115 +114,12 @@ namespace Alvorio.CreatePdf
             return list;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        public static List<TableContext> WriteGfsj_YC(ReportData gc, string args1, string args2)
-        {
-            // A null return, rather than an empty list, means the table is skipped. Callers must
-            // check for null before using the result.
-            if (gc.DicData[NativeCryptoHelper.DecryptPayloadText(26066)] == NativeCryptoHelper.DecryptPayloadText(14214))
-            {
-                return null;
-            }
-            List<TableContext> list = new List<TableContext>();
-            TableContext item = new TableContext();
-            item.SetRowMaps(new List<Dictionary<string, string>>());
-            Dictionary<string, string> value = new Dictionary<string, string>();
-            item.SetRowMap(new Dictionary<string, string>());
-            item.GetRowMap().Add(NativeCryptoHelper.DecryptPayloadText(12252), NativeCryptoHelper.DecryptPayloadText(24362) + gc.Mc + NativeCryptoHelper.DecryptPayloadText(17062) + gc.Bh + NativeCryptoHelper.DecryptPayloadText(20558));
-            decimal num = new decimal();
-            Dictionary<string, List<QingBiaoData>> dictionary = new Dictionary<string, List<QingBiaoData>>();
-            // Rows are bucketed by Fylb. A null Fylb throws at ContainsKey, and a Fylb that
-            // matches none of the three compared keys is grouped but never written.
-            foreach (QingBiaoData data in gc.ListDwhz)
-            {
-                if (!dictionary.ContainsKey(data.Fylb))
-                {
-                    dictionary.Add(data.Fylb, new List<QingBiaoData>());
-                }
-                dictionary[data.Fylb].Add(data);
-            }
-            // num2 is the running top-level number, starting at 1 on first use. num3 is the
-            // sub-number. It starts at 1 and is never reset, so sub-numbers keep counting across
-            // different parents.
-            int num2 = 0;
-            int num3 = 1;
-            // The three categories are written in dictionary enumeration order, which follows the
-            // order each Fylb first appears in ListDwhz. The input order therefore decides the row
-            // order.
-            foreach (KeyValuePair<string, List<QingBiaoData>> pair in dictionary)
-            {
-                if (pair.Key == NativeCryptoHelper.DecryptPayloadText(14230))
-                {
-                    value = new Dictionary<string, string>();
-                    // Only the first item of this category is written and totalled. Any further
-                    // items with the same Fylb are dropped, and an empty list is impossible here
-                    // because a bucket is created only when an item is added.
-                    QingBiaoData data2 = pair.Value[0];
-                    value.Add(NativeCryptoHelper.DecryptPayloadText(11678), (++num2).ToString());
-                    value.Add(NativeCryptoHelper.DecryptPayloadText(12252), data2.Mc);
-                    value.Add(NativeCryptoHelper.DecryptPayloadText(18948), data2.DicData[NativeCryptoHelper.DecryptPayloadText(18948)]);
-                    // The base column is read from DicData under a different key than the one it
-                    // is written to, and it is passed as text straight to ConvertToJe.
-                    value.Add(NativeCryptoHelper.DecryptPayloadText(22120), WriteCommon.ConvertToJe(data2.DicData[NativeCryptoHelper.DecryptPayloadText(22132)]));
-                    value.Add(NativeCryptoHelper.DecryptPayloadText(18922), WriteCommon.ConvertToFl(data2.Fl.ToString()));
-                    value.Add(NativeCryptoHelper.DecryptPayloadText(18930), WriteCommon.ConvertToJe(data2.Hj.ToString()));
-                    item.GetRowMaps().Add(value);
-                    num += data2.Hj;
-                }
-                if (pair.Key == NativeCryptoHelper.DecryptPayloadText(14252))
-                {
-                    foreach (QingBiaoData data2 in pair.Value)
-                    {
-                        value = new Dictionary<string, string>();
-                        // An Xh longer than one character marks a sub-row, numbered as the current
-                        // num2, then the separator text, then num3. For example, Xh values "1",
-                        // "1.1" and "1.2" after one earlier row give 2, then 2 plus separator plus
-                        // 1, then 2 plus separator plus 2. A sub-row before any top-level row gets
-                        // 0 as its prefix.
-                        if (data2.Xh.Length > 1)
-                        {
-                            value.Add(NativeCryptoHelper.DecryptPayloadText(11678), num2.ToString() + NativeCryptoHelper.DecryptPayloadText(11778) + num3++.ToString());
-                        }
-                        else
-                        {
-                            value.Add(NativeCryptoHelper.DecryptPayloadText(11678), (++num2).ToString());
-                        }
-                        value.Add(NativeCryptoHelper.DecryptPayloadText(12252), data2.Mc);
-                        value.Add(NativeCryptoHelper.DecryptPayloadText(18948), data2.DicData[NativeCryptoHelper.DecryptPayloadText(18948)]);
-                        value.Add(NativeCryptoHelper.DecryptPayloadText(22120), WriteCommon.ConvertToJe(data2.DicData[NativeCryptoHelper.DecryptPayloadText(22132)]));
-                        value.Add(NativeCryptoHelper.DecryptPayloadText(18922), WriteCommon.ConvertToFl(data2.Fl.ToString()));
-                        value.Add(NativeCryptoHelper.DecryptPayloadText(18930), WriteCommon.ConvertToJe(data2.Hj.ToString()));
-                        // Rows of this category are listed but never added to num, so the grand
-                        // total covers only the first and third categories.
-                        item.GetRowMaps().Add(value);
-                    }
-                }
-                if (pair.Key == NativeCryptoHelper.DecryptPayloadText(14274))
-                {
-                    value = new Dictionary<string, string>();
-                    // As with the first category, only the first item of this bucket is used.
-                    QingBiaoData data3 = pair.Value[0];
-                    value.Add(NativeCryptoHelper.DecryptPayloadText(11678), (++num2).ToString());
-                    value.Add(NativeCryptoHelper.DecryptPayloadText(12252), data3.Mc);
-                    value.Add(NativeCryptoHelper.DecryptPayloadText(18948), data3.DicData[NativeCryptoHelper.DecryptPayloadText(18948)]);
-                    value.Add(NativeCryptoHelper.DecryptPayloadText(22120), WriteCommon.ConvertToJe(data3.DicData[NativeCryptoHelper.DecryptPayloadText(22132)]));
-                    value.Add(NativeCryptoHelper.DecryptPayloadText(18922), WriteCommon.ConvertToFl(data3.Fl.ToString()));
-                    value.Add(NativeCryptoHelper.DecryptPayloadText(18930), WriteCommon.ConvertToJe(data3.Hj.ToString()));
-                    item.GetRowMaps().Add(value);
-                    num += data3.Hj;
-                }
-            }
-            item.GetRowMap().Add(NativeCryptoHelper.DecryptPayloadText(18930), WriteCommon.ConvertToJe(WriteCommon.MathRound(num, 2).ToString()));
-            list.Add(item);
-            return list;
-        }
-
         /// <summary>
         /// This method is the same as WriteGfsj_YC except that the rate column is blank for the
         /// first two categories. The third category still shows its rate.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static List<TableContext> BuildGroupedReportBlankRate(ReportData gc, string args1, string args2)
+        public static List<TableContext> BuildGroupedReportBlankRate(Dwgc gc, string args1, string args2)
         {
             // As in WriteGfsj_YC, the matching flag returns null rather than an empty table.
             if (gc.DicData[NativeCryptoHelper.DecryptPayloadText(26066)] == NativeCryptoHelper.DecryptPayloadText(14214))

@@ -10,7 +10,7 @@ namespace Alvorio.CreatePdf
   internal partial class GetReportData_FJ
   {
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-    public static List<TableContext> BuildPdfRows(ReportData gc, string args1, string args2)
+    public static List<TableContext> BuildPdfRows(Dwgc gc, string args1, string args2)
     {
       // A missing "blfs" key throws KeyNotFoundException here rather than falling through. When
       // the value is "3" the method returns null instead of an empty list, so callers must check

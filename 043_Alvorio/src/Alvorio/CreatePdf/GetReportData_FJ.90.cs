@@ -14,7 +14,7 @@ namespace Alvorio.CreatePdf
     internal partial class GetReportData_FJ
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private static void InsertClfMx_YC(ReportData gc, PdfReportWriter pdfCommon, PdfPTable table, QingBiaoData fbfxQd, Font tableFont)
+        private static void InsertClfMx_YC(Dwgc gc, PdfReportWriter pdfCommon, PdfPTable table, QingBiaoData fbfxQd, Font tableFont)
         {
             // The serial-number cell spans every row of this block: the header row, one row per
             // material, and the two summary rows. That gives the material count plus 3. For
@@ -87,7 +87,7 @@ namespace Alvorio.CreatePdf
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private static void InsertCsClfMx_YC(ReportData gc, PdfReportWriter pdfCommon, PdfPTable table, QingBiaoData CsxmQd, Font tableFont)
+        private static void InsertCsClfMx_YC(Dwgc gc, PdfReportWriter pdfCommon, PdfPTable table, QingBiaoData CsxmQd, Font tableFont)
         {
             decimal SLWW = CsxmQd.Sl;
             decimal CLF = CsxmQd.Clf;

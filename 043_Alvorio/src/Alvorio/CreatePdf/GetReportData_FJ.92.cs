@@ -18,7 +18,7 @@ namespace Alvorio.CreatePdf
               
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private static void InsertCsClfMx_YCQFY(ReportData gc, PdfReportWriter pdfCommon, PdfPTable table, QingBiaoData CsxmQd, Font tableFont)
+        private static void InsertCsClfMx_YCQFY(Dwgc gc, PdfReportWriter pdfCommon, PdfPTable table, QingBiaoData CsxmQd, Font tableFont)
         {
             // AllSl is the item's total quantity; each sub-item's share of it scales that
             // sub-item's resource quantities.

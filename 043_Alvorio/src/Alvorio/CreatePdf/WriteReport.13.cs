@@ -10,30 +10,8 @@ namespace Alvorio.CreatePdf
     /// <summary>
     /// 公用方法
     /// </summary>
-    internal class WriteReport
+    internal partial class WriteReport
     {
-        /// <summary>
-        /// 获取QfID（递归查找子项，取第一个非空值）
-        /// </summary>
-        public static string GetQfId(QingBiaoData ch)
-        {
-            // Depth-first search: the node's own QfID wins over any child's value. A key holding
-            // null counts as absent, so the search goes on into the children.
-            if (ch.DicData.ContainsKey("QfID") && ch.DicData["QfID"] != null)
-                return ch.DicData["QfID"].ToString();
-            // With no children, or no child subtree holding a QfID, the result stays empty rather
-            // than null.
-            string qfId = "";
-            foreach (var o in ch.Children)
-            {
-                qfId = GetQfId(o);
-                // Stop at the first non-empty result; later children are never visited.
-                if (!string.IsNullOrEmpty(qfId))
-                    break;
-            }
-
-            return qfId;
-        }
 
         /// <summary>
         /// 计算七级表子项小计综合合计之和
