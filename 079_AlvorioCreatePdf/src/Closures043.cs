@@ -219,6 +219,9 @@ namespace PdfReports
 
 namespace Alvorio.CreatePdf
 {
+    using System;
+    using DataBaseInterFace.Model;
+
     // The one instance whose predicates 043's pieces of GetReportData_FJ and CreatePdf pass to Where/First
     // (PredicateCache.Instance.IsX), as GetReportData_SL's cache declares its own; the pieces that declared these are
     // not in the repo.
@@ -227,6 +230,16 @@ namespace Alvorio.CreatePdf
         private sealed partial class PredicateCache
         {
             internal static readonly PredicateCache Instance = new PredicateCache();
+
+            internal static Func<QingBiaoData, bool> QingBiaoFilter346;
+
+            // The record-kind tests by number, as the cache's other IsDataTypeN members compare (EnumDataType)N.
+            internal bool IsDataType6First(QingBiaoData o) { return o.DataType == (EnumDataType)6; }
+            internal bool IsDataType11Fourth(QingBiaoData o) { return o.DataType == (EnumDataType)11; }
+            internal bool IsDataType13Second(QingBiaoData o) { return o.DataType == (EnumDataType)13; }
+            internal bool IsDataType16First(QingBiaoData o) { return o.DataType == (EnumDataType)16; }
+            internal bool HasDataType16Seventh(QingBiaoData o) { return o.DataType == (EnumDataType)16; }
+            internal bool HasDataType101Fifteenth(QingBiaoData o) { return o.DataType == (EnumDataType)101; }
         }
     }
 
