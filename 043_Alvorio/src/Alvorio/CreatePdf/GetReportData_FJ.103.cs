@@ -15,7 +15,7 @@ namespace Alvorio.CreatePdf
         /// 分部分项及措施项目综合单价附件
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public static List<TableContext> BuildReportRows4(ReportData gc, string args1, string args2)
+        public static List<TableContext> BuildReportRows4(Dwgc gc, string args1, string args2)
         {
             #region 附件
             // Unit-level projects get no attachment: callers receive null, not an empty list, so

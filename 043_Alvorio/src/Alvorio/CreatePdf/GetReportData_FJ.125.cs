@@ -11,7 +11,7 @@ namespace Alvorio.CreatePdf
         /// 单位工程测算汇总表
         /// </summary>
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public TableContext WriteDjcsfxb_TB_SHST(ReportData gc, string args1, string args2)
+        public TableContext WriteDjcsfxb_TB_SHST(Dwgc gc, string args1, string args2)
         {
             // The returned context holds header fields in the row map, one dictionary per report
             // row in the row maps, and an empty name list. Rows keep the order in which they are

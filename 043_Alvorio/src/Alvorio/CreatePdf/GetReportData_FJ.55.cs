@@ -9,7 +9,7 @@ namespace Alvorio.CreatePdf
     partial class GetReportData_FJ
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public TableContext BuildGroupedReport(ReportData gc, string args1, string args2)
+        public TableContext BuildGroupedReport(Dwgc gc, string args1, string args2)
         {
             // Each builder returns rows in print order in RowMaps, plus one header map in RowMap
             // holding the unit name and, for the list reports, the footer total under "Je".
@@ -144,7 +144,7 @@ namespace Alvorio.CreatePdf
             return m;
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public TableContext BuildTotalReport(ReportData gc, string args1, string args2)
+        public TableContext BuildTotalReport(Dwgc gc, string args1, string args2)
         {
             TableContext m = new TableContext();
             m.SetRowMaps(new List<Dictionary<string, string>>());
@@ -176,7 +176,7 @@ namespace Alvorio.CreatePdf
             return m;
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public TableContext BuildFeeReport2(ReportData gc, string args1, string args2)
+        public TableContext BuildFeeReport2(Dwgc gc, string args1, string args2)
         {
             TableContext m = new TableContext();
             m.SetRowMaps(new List<Dictionary<string, string>>());

@@ -15,7 +15,7 @@ namespace Alvorio.CreatePdf
         /// 各单项报表生成程序A2
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private static void InsertDeData_YCQFY(ReportData gc, PdfReportWriter pdfCommon, PdfPTable table, QingBiaoData fbfxQd, Font tableFont)
+        private static void InsertDeData_YCQFY(Dwgc gc, PdfReportWriter pdfCommon, PdfPTable table, QingBiaoData fbfxQd, Font tableFont)
         {
             decimal rgqdje = 0;
             decimal rgfxzjje = 0;
@@ -189,7 +189,7 @@ namespace Alvorio.CreatePdf
         /// 各单项报表生成程序A3
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private static void InsertClfMx_YCQFY(ReportData gc, PdfReportWriter pdfCommon, PdfPTable table, QingBiaoData fbfxQd, Font tableFont)
+        private static void InsertClfMx_YCQFY(Dwgc gc, PdfReportWriter pdfCommon, PdfPTable table, QingBiaoData fbfxQd, Font tableFont)
         {
             var materialList = fbfxQd.ListRcj.ToList();
             // The type cell spans one row per material plus three more: the header row and the two
