@@ -1,6 +1,8 @@
 // Stands in for the PDFViewerLib COM type library of the PDF viewer/signing ActiveX control: the signature object
 // returned by VerifySignature, the keyword find result and the option enums. The control itself is a Windows
-// ActiveX component; this stand-in has no signatures to report.
+// ActiveX component; its stand-in (AxPDFViewerLib.AxAxPDFViewer) checks a signature and fills a PDFSignature
+// with the result.
+using System.Collections.Generic;
 namespace PDFViewerLib
 {
     public interface IPDFSignature
@@ -12,13 +14,31 @@ namespace PDFViewerLib
         string GetSignTime(object format);
     }
 
+    /// <summary>One checked signature. Status 0 valid, 1 invalid, 2 format error, -1 other error (the values the
+    /// callers tell apart); certificate status 0 valid, 1 not valid at the signing time; the time stamp status is
+    /// -1 (chosen: "none") as the stand-in signs without a time stamp.</summary>
     public class PDFSignature : IPDFSignature
     {
-        public short GetSignatureStatus() { return (short)ESignatureStatus.SS_NOT_SIGNED; }
-        public short GetSignCertStatus() { return 0; }
-        public short GetTimestampStatus() { return 0; }
-        public string GetSignCertInfo(string propertyName) { return ""; }
-        public string GetSignTime(object format) { return ""; }
+        private readonly short signatureStatus;
+        private readonly short certStatus;
+        private readonly string signTime;
+        private readonly Dictionary<string, string> certInfo;
+
+        public PDFSignature() : this((short)ESignatureStatus.SS_NOT_SIGNED, 0, "", new Dictionary<string, string>()) { }
+
+        public PDFSignature(short signatureStatus, short certStatus, string signTime, Dictionary<string, string> certInfo)
+        {
+            this.signatureStatus = signatureStatus;
+            this.certStatus = certStatus;
+            this.signTime = signTime;
+            this.certInfo = certInfo;
+        }
+
+        public short GetSignatureStatus() { return signatureStatus; }
+        public short GetSignCertStatus() { return certStatus; }
+        public short GetTimestampStatus() { return -1; }
+        public string GetSignCertInfo(string propertyName) { return certInfo.TryGetValue(propertyName, out string v) ? v : ""; }
+        public string GetSignTime(object format) { return signTime; }
     }
 
     public class FindResult

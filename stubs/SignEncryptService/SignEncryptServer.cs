@@ -199,8 +199,9 @@ namespace SignEncryptService
 
         private object SignHashes(string tid)
         {
+            // the hash list stored under this tid (setSignHashListToAppService answers with it), not those of earlier signings
             List<string> values = new List<string>();
-            foreach (string list in hashes.Values)
+            foreach (string list in hashes.TryGetValue(tid, out string own) ? new[] { own } : hashes.Values.ToArray())
             {
                 foreach (JObject item in JArray.Parse(list == "" ? "[]" : list))
                 {

@@ -1,5 +1,6 @@
 // Missing own code, written from its callers (FormMain, OcxTrustSignPDF*): the dialog where the signer picks a seal
-// image and the way of signing (SignFunction: normal, keyword or cross-page seal, continuous signing). OK returns the
+// image and the way of signing (SignFunction.signFunctionNo as OcxTrustSignPDF reads it: 0 normal, 1 batch, 2
+// cross-page seal, 3 keyword; continuous signing). OK returns the
 // pick in _selectedSignImage and signFunction.
 using System;
 using System.Collections.Generic;
@@ -71,7 +72,7 @@ namespace App_SignUtility
             signFunction.crossType = (short)(comboCrossType.SelectedIndex + 1);
             signFunction.firstPage = 1;
             signFunction.lastPage = pageCount;
-            if (signFunction.signFunctionNo == 1 && signFunction.pdfSignKeyWord == "")
+            if (signFunction.signFunctionNo == 3 && signFunction.pdfSignKeyWord == "")
             {
                 MessageBox.Show("请输入关键字");
                 return;
@@ -83,7 +84,7 @@ namespace App_SignUtility
         {
             listViewSeals = new ListView { Location = new Point(10, 10), Size = new Size(460, 200), MultiSelect = false, HideSelection = false };
             comboFunction = new ComboBox { Location = new Point(10, 222), Size = new Size(140, 24), DropDownStyle = ComboBoxStyle.DropDownList };
-            comboFunction.Items.AddRange(new object[] { "普通签章", "关键字签章", "骑缝签章" });
+            comboFunction.Items.AddRange(new object[] { "普通签章", "批量签章", "骑缝签章", "关键字签章" });
             comboFunction.SelectedIndex = 0;
             comboCrossType = new ComboBox { Location = new Point(160, 222), Size = new Size(110, 24), DropDownStyle = ComboBoxStyle.DropDownList };
             comboCrossType.Items.AddRange(new object[] { "右骑缝", "左右骑缝", "左骑缝", "上下骑缝" });
