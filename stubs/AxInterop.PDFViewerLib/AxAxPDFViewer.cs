@@ -108,7 +108,7 @@ namespace AxPDFViewerLib
             {
                 foreach (iTextSharp.text.Rectangle seal in currentSeals)
                 {
-                    e.Graphics.DrawEllipse(pen, sheet.Left + (seal.Left - box.Left) * scale, sheet.Bottom - (seal.Top - box.Bottom) * scale, seal.Width * scale, seal.Height * scale);
+                    e.Graphics.DrawRectangle(pen, sheet.Left + (seal.Left - box.Left) * scale, sheet.Bottom - (seal.Top - box.Bottom) * scale, seal.Width * scale, seal.Height * scale);
                 }
             }
             string status = Path.GetFileName(openFile) + "  " + currentPage + " / " + pageBoxes.Count + (signatureCount > 0 ? "  signatures: " + signatureCount : "")
@@ -124,6 +124,12 @@ namespace AxPDFViewerLib
             placingSeal = null;
             Cursor = Cursors.Default;
             NotifyClickPoint?.Invoke(this, new _IAxPDFViewerEvents_NotifyClickPointEvent((e.X - sheet.Left) / scale, (sheet.Bottom - e.Y) / scale));
+        }
+
+        protected override void OnMouseEnter(EventArgs e)
+        {
+            base.OnMouseEnter(e);
+            Focus();   // the wheel goes to the focused control
         }
 
         protected override void OnMouseWheel(MouseEventArgs e)

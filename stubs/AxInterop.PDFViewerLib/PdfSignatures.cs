@@ -209,7 +209,8 @@ namespace AxPDFViewerLib
                 while (k < eof.Length && pdf[i + k] == eof[k]) k++;
                 if (k < eof.Length) continue;
                 int end = i + eof.Length;
-                while (end < pdf.Length && (pdf[end] == '\r' || pdf[end] == '\n')) end++;
+                if (end < pdf.Length && pdf[end] == '\r') end++;
+                if (end < pdf.Length && pdf[end] == '\n') end++;
                 return pdf.Take(end).ToArray();
             }
             return null;

@@ -12,6 +12,7 @@ using iTextSharp.text;
 using iTextSharp.text.pdf;
 using Xunit;
 using TrustSign = sign::alnedor.Business.OcxTrustSignPDF;
+using SignFunction = sign::alnedor.Business.SignFunction;
 using SignQRCodeVo = alnedor.Business.Vo.QRCodeVo;
 using SignUserInfoVo = alnedor.Business.Vo.UserInfoVo;
 using SignImageVo = alnedor.Business.Vo.SignImageVo;
@@ -55,36 +56,54 @@ namespace SignUtility.Tests
             return xobjects != null && xobjects.Keys.Any(k => HoldsImage(PdfReader.GetPdfObject(xobjects.Get(k)) as PdfDictionary, depth + 1));
         }
 
-        [Fact]
-        public void ClickOnPageTwoSignsItWithTheSealAndTheServicesSignatureValue()
+        private static bool PageHoldsImage(PdfReader reader, int page)
         {
-            int p = 18790;
-            string pdf = MadePdf(3);
-            string cert;
-            using (SignEncryptServer server = new SignEncryptServer(p))
+            PdfDictionary dic = reader.GetPageN(page);
+            PdfArray annots = dic.GetAsArray(PdfName.Annots);
+            return HoldsImage(dic, 0) || (annots != null && annots.ArrayList.Select(a => (PdfDictionary)PdfReader.GetPdfObject(a))
+                .Any(a => HoldsImage((PdfDictionary)PdfReader.GetPdfObject(a.GetAsDict(PdfName.Ap).Get(PdfName.N)), 0)));
+        }
+
+        /// <summary>Opens a made 3-page PDF in OcxTrustSignPDF as FormMain does after a scan login, against the stand-in
+        /// service, lets act work on it (the viewer is 600x800), and returns whether the window was told to leave the
+        /// signing state.</summary>
+        private static bool Signing(string pdf, Action<TrustSign, ClickedViewer, SignEncryptServer> act)
+        {
+            bool exited = false;
+            using (SignEncryptServer server = new SignEncryptServer(18790))
             {
                 server.Start();
-                string url = "http://127.0.0.1:" + p;
-                cert = server.CertBase64;
-                bool exited = false;
                 XDisplay.RunUi(() =>
                 {
                     using (ClickedViewer viewer = new ClickedViewer { Size = new Size(600, 800) })
                     {
                         TrustSign ocx = new TrustSign(viewer);
                         ocx.OnExitSign += (s, e) => exited = true;
-                        ocx.LoadUserInfo(url, "P0000000001", new SignQRCodeVo { tid = "T1", pid = "P1" },
+                        ocx.LoadUserInfo(server.Prefix.TrimEnd('/'), "P0000000001", new SignQRCodeVo { tid = "T1", pid = "P1" },
                             new SignUserInfoVo { accessToken = "t", personalTransactionCode = SignEncryptServer.PersonalCode, algorithmType = "RSA", pubCert = server.CertBase64 }, "");
                         Assert.True(ocx.AxOpenLocalPdf(pdf, out string err), err);
                         Assert.True(ocx.GetSealImageListInfo(out List<SignImageVo> seals, out err), err);
                         Assert.True(ocx.LocateSelectedSignImage(seals.Single(), out err), err);
-                        viewer.GoToPage(2);
-                        viewer.ClickAt(300, 390);   // the middle of the A4 sheet shown in 600x800
-                        Assert.Equal(1, viewer.GetSignatureCount());
+                        act(ocx, viewer, server);
                     }
                 });
-                Assert.True(exited);
             }
+            return exited;
+        }
+
+        [Fact]
+        public void ClickOnPageTwoSignsItWithTheSealAndTheServicesSignatureValue()
+        {
+            string pdf = MadePdf(3);
+            string cert = null;
+            bool exited = Signing(pdf, (ocx, viewer, server) =>
+            {
+                cert = server.CertBase64;
+                viewer.GoToPage(2);
+                viewer.ClickAt(300, 390);   // the middle of the A4 sheet shown in 600x800
+                Assert.Equal(1, viewer.GetSignatureCount());
+            });
+            Assert.True(exited);
 
             byte[] bytes = File.ReadAllBytes(pdf);
             PdfReader reader = new PdfReader(bytes);
@@ -93,8 +112,8 @@ namespace SignUtility.Tests
             Assert.Equal(2, (int)pos[0]);
             Assert.InRange((pos[1] + pos[3]) / 2, 292f, 303f);
             Assert.InRange((pos[2] + pos[4]) / 2, 415f, 427f);
-            PdfDictionary widget = reader.GetPageN(2).GetAsArray(PdfName.Annots).ArrayList.Select(a => (PdfDictionary)PdfReader.GetPdfObject(a)).Single();
-            Assert.True(HoldsImage((PdfDictionary)PdfReader.GetPdfObject(widget.GetAsDict(PdfName.Ap).Get(PdfName.N)), 0));
+            Assert.True(PageHoldsImage(reader, 2));
+            Assert.False(PageHoldsImage(reader, 1));
 
             // The value is the service's SHA256withRSA signature of the SHA-1 hash of the signed bytes.
             PdfDictionary sig = reader.AcroFields.GetSignatureDictionary(name);
@@ -107,6 +126,42 @@ namespace SignUtility.Tests
             RSA rsa = new X509Certificate2(Convert.FromBase64String(cert)).GetRSAPublicKey();
             Assert.True(rsa.VerifyData(hash, value, HashAlgorithmName.SHA256, RSASignaturePadding.Pkcs1));
             Assert.Contains("<SignatureStatus>有效</SignatureStatus>", File.ReadAllText(Path.ChangeExtension(pdf, ".xml")));
+        }
+
+        [Fact]
+        public void CrossPageSealPutsAPieceOnEveryPageUnderOneSignature()
+        {
+            string pdf = MadePdf(3);
+            Signing(pdf, (ocx, viewer, server) =>
+            {
+                ocx.signFunction = new SignFunction { signFunctionNo = 2, crossType = 1 };   // right edge, first to last page
+                viewer.ClickAt(300, 390);
+            });
+
+            PdfReader reader = new PdfReader(pdf);
+            Assert.Single(reader.AcroFields.GetSignatureNames());
+            Assert.True(PageHoldsImage(reader, 1) && PageHoldsImage(reader, 2) && PageHoldsImage(reader, 3));
+            Assert.Contains("<SignPattern>骑缝签:右骑缝;(page:1-3,", File.ReadAllText(Path.ChangeExtension(pdf, ".xml")));
+        }
+
+        [Fact]
+        public void RemovingTheLastSignatureRestoresTheFileAndDropsItsRecord()
+        {
+            string pdf = MadePdf(3);
+            byte[] before = File.ReadAllBytes(pdf);
+            Signing(pdf, (ocx, viewer, server) =>
+            {
+                viewer.ClickAt(300, 390);
+                Assert.True(ocx.AxGetLastSignCertSN(out string sn, out string err), err);
+                Assert.Equal(server.CertSn, sn);   // the serial the remove scan asks the phone about
+                string desc = "";
+                Assert.True(ocx.AxRemoveLastSignature(ref desc), desc);
+                ocx.GenerateFileSignatureXml("RemoveSign", "", -1);
+                Assert.Equal(0, viewer.GetSignatureCount());
+            });
+
+            Assert.Equal(before, File.ReadAllBytes(pdf));
+            Assert.DoesNotContain("<SignInfo>", File.ReadAllText(Path.ChangeExtension(pdf, ".xml")));
         }
     }
 }
