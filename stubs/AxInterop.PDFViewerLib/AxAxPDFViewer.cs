@@ -1,9 +1,10 @@
 // Stands in for AxPDFViewerLib.AxAxPDFViewer, the Windows Forms wrapper of the PDF viewer/signing ActiveX control,
 // and its event types. ActiveX does not run here, so this is a plain control: it renders no page content (it shows
 // the current page as a blank sheet of the page's size, with the boxes of the seals on it; the mouse wheel turns the
-// pages), finds no keywords, and signs through PdfSignatures (iTextSharp.LGPLv2.Core):
+// pages), and signs through PdfSignatures (iTextSharp.LGPLv2.Core):
 // ClickToPlaceSignature makes the next click on the page raise NotifyClickPoint (page coordinates in points, from
-// the page's lower left corner; GetCurrentPageNo is the clicked page); SignFile_Image / SignCrossPageSeal raise
+// the page's lower left corner; GetCurrentPageNo is the clicked page); FindKeyword finds text through PdfPig
+// (the same coordinates); SignFile_Image / SignCrossPageSeal raise
 // NotifySignHash with the Base64 hash of the signed bytes and, when the handler returns a signature value, write the
 // signed revision (seal image and value) into the open file.
 using System;
@@ -50,6 +51,7 @@ namespace AxPDFViewerLib
         private byte[] document;
         private readonly List<iTextSharp.text.Rectangle> pageBoxes = new List<iTextSharp.text.Rectangle>();
         private List<iTextSharp.text.Rectangle> currentSeals = new List<iTextSharp.text.Rectangle>();
+        private List<FindResult> findResults = new List<FindResult>();
         private int signatureCount;
         private int currentPage;
         private string placingSeal;
@@ -201,8 +203,15 @@ namespace AxPDFViewerLib
 
         public float GetPageWidth(int nPageNo) { return nPageNo < 1 || nPageNo > pageBoxes.Count ? 0 : pageBoxes[nPageNo - 1].Width; }
         public float GetPageHeight(int nPageNo) { return nPageNo < 1 || nPageNo > pageBoxes.Count ? 0 : pageBoxes[nPageNo - 1].Height; }
-        public int FindKeyword(string keyword, bool matchCase) { return 0; }
-        public FindResult GetFindResult(int index) { return new FindResult(); }
+        /// <summary>Finds keyword in the pages' text (through PdfPig); returns the number of places found.</summary>
+        public int FindKeyword(string keyword, bool matchCase)
+        {
+            findResults = document == null || string.IsNullOrEmpty(keyword) ? new List<FindResult>()
+                : PdfSignatures.Find(document, keyword, matchCase ? StringComparison.Ordinal : StringComparison.OrdinalIgnoreCase);
+            return findResults.Count;
+        }
+
+        public FindResult GetFindResult(int index) { return index >= 0 && index < findResults.Count ? findResults[index] : new FindResult(); }
         public int GetSignatureCount() { return signatureCount; }
 
         public PDFSignature VerifySignature(int index)

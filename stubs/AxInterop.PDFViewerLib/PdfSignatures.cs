@@ -216,6 +216,41 @@ namespace AxPDFViewerLib
             return null;
         }
 
+        /// <summary>The places where keyword stands, page by page (the corners from the page's lower left).</summary>
+        public static List<FindResult> Find(byte[] pdf, string keyword, StringComparison comparison)
+        {
+            List<FindResult> found = new List<FindResult>();
+            using (UglyToad.PdfPig.PdfDocument doc = UglyToad.PdfPig.PdfDocument.Open(pdf))
+            {
+                foreach (UglyToad.PdfPig.Content.Page page in doc.GetPages())
+                {
+                    IReadOnlyList<UglyToad.PdfPig.Content.Letter> letters = page.Letters;
+                    System.Text.StringBuilder text = new System.Text.StringBuilder();
+                    List<int> owner = new List<int>();
+                    for (int i = 0; i < letters.Count; i++)
+                    {
+                        text.Append(letters[i].Value);
+                        owner.AddRange(Enumerable.Repeat(i, letters[i].Value.Length));
+                    }
+                    string all = text.ToString();
+                    for (int at = all.IndexOf(keyword, comparison); at >= 0; at = all.IndexOf(keyword, at + keyword.Length, comparison))
+                    {
+                        var hit = Enumerable.Range(owner[at], owner[at + keyword.Length - 1] - owner[at] + 1).Select(i => letters[i].GlyphRectangle).ToList();
+                        double left = page.MediaBox.Bounds.Left, bottom = page.MediaBox.Bounds.Bottom;
+                        found.Add(new FindResult
+                        {
+                            pageNo = page.Number,
+                            x0 = (float)(hit.Min(r => r.Left) - left),
+                            y0 = (float)(hit.Min(r => r.Bottom) - bottom),
+                            x1 = (float)(hit.Max(r => r.Right) - left),
+                            y1 = (float)(hit.Max(r => r.Top) - bottom)
+                        });
+                    }
+                }
+            }
+            return found;
+        }
+
         private static string SubjectCN(X509Certificate cert)
         {
             return cert.SubjectDN.GetValueList(X509Name.CN).Cast<object>().Select(o => o.ToString()).FirstOrDefault() ?? cert.SubjectDN.ToString();

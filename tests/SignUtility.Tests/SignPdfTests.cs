@@ -145,6 +145,39 @@ namespace SignUtility.Tests
         }
 
         [Fact]
+        public void BatchSigningSealsEveryPageAtTheClickedPoint()
+        {
+            string pdf = MadePdf(3);
+            Signing(pdf, (ocx, viewer, server) =>
+            {
+                ocx.signFunction = new SignFunction { signFunctionNo = 1 };
+                viewer.ClickAt(300, 390);
+            });
+
+            PdfReader reader = new PdfReader(pdf);
+            Assert.Single(reader.AcroFields.GetSignatureNames());
+            Assert.True(PageHoldsImage(reader, 1) && PageHoldsImage(reader, 2) && PageHoldsImage(reader, 3));
+            Assert.Contains("<SignPattern>批量签;(page:1-3,", File.ReadAllText(Path.ChangeExtension(pdf, ".xml")));
+        }
+
+        [Fact]
+        public void KeywordSigningSealsWhereTheKeywordStands()
+        {
+            string pdf = MadePdf(3);
+            Signing(pdf, (ocx, viewer, server) =>
+            {
+                ocx.signFunction = new SignFunction { signFunctionNo = 3, pdfSignKeyWord = "page 2" };
+                Assert.True(ocx.LocateSelectedSignImage(ocx.currentSignImage, out string err), err);
+            });
+
+            PdfReader reader = new PdfReader(pdf);
+            float[] pos = reader.AcroFields.GetFieldPositions(reader.AcroFields.GetSignatureNames().Single());
+            Assert.Equal(2, (int)pos[0]);
+            Assert.InRange((pos[1] + pos[3]) / 2, 30f, 45f);     // Paragraph text starts at the 36pt margin
+            Assert.Contains("<SignPattern>关键字:page 2;(page:2,", File.ReadAllText(Path.ChangeExtension(pdf, ".xml")));
+        }
+
+        [Fact]
         public void RemovingTheLastSignatureRestoresTheFileAndDropsItsRecord()
         {
             string pdf = MadePdf(3);
