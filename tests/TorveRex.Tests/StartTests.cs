@@ -6,6 +6,9 @@ using System.Text.RegularExpressions;
 using System.Threading;
 using Xunit;
 
+// The tests start windows on one display: StartTests counts them, so they run one after another.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace TorveRex.Tests
 {
     /// <summary>
