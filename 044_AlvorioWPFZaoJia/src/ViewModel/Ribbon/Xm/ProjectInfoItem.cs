@@ -114,8 +114,8 @@ namespace Alvorio.WPF.ZaoJia.ViewModel.Ribbon.Xm
             data.IsExpand = IsExpand;
             // The parameter `IsExpand` hides the property of the same name, so this method always
             // uses the value passed in.
-            if (data.Parent != null) {
-                Expand(data.Parent, IsExpand);
+            if ((data as ProjectTreeItem).Parent != null) {
+                Expand((data as ProjectTreeItem).Parent, IsExpand);
             }
 
         }
@@ -461,8 +461,8 @@ namespace Alvorio.WPF.ZaoJia.ViewModel.Ribbon.Xm
             // first node with a null `Parent`, and a cycle in those links would overflow the
             // stack.
             data.IsExpand = IsExpand;
-            if (data.Parent != null) {
-                Expand(data.Parent, IsExpand);
+            if ((data as ProjectInfoItem).Parent != null) {
+                Expand((data as ProjectInfoItem).Parent, IsExpand);
             }
 
         }
