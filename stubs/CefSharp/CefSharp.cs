@@ -180,6 +180,17 @@ namespace CefSharp
         public bool IsLoading { get; private set; }
     }
 
+    /// <summary>Arguments of the browser's initialised-state change (061 SZYQFileShowCtl's handler signature).</summary>
+    public class IsBrowserInitializedChangedEventArgs : EventArgs
+    {
+        public IsBrowserInitializedChangedEventArgs(bool isBrowserInitialized)
+        {
+            IsBrowserInitialized = isBrowserInitialized;
+        }
+
+        public bool IsBrowserInitialized { get; private set; }
+    }
+
     /// <summary>Browser and frame of a control with no engine: nothing loads, scripts report failure.</summary>
     internal sealed class NoEngineBrowser : IBrowser, IFrame
     {

@@ -9,6 +9,8 @@ namespace TorveRex.Bizlogic.Entities
         public const string TableName = "ProjectInfor";
 
         public string ID { get; set; }
+        /// <summary>Version of the project database's layout (the areas' CheckDBVersion upgrades from it).</summary>
+        public string DBVersion { get; set; }
         /// <summary>Guid of the project, set when it is created.</summary>
         public string CreateGuid { get; set; }
         /// <summary>Creation time as text (yyyy-MM-dd HH:mm:ss).</summary>

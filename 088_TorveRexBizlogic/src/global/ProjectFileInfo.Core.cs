@@ -154,8 +154,43 @@ namespace TorveRex.Bizlogic.@global
                 return false;
             }
             m_currentProject = rows[0];
+            // The steps the areas hook into, in the order of their own OpenProject (029): the file
+            // must belong to the area and carry its suffix, the database is brought to the area's
+            // version, and the area's own opening logic runs last.
+            if (!CheckProjectArea() || !UpdateProjectSuffix(FileName))
+            {
+                return false;
+            }
+            CheckDBVersion(ProjectFile, m_currentProject.DBVersion);
             context.ProjectFilePathName = FileName;
+            if (!OpenProjectExtLogic())
+            {
+                return false;
+            }
             context.IsOpened = true;
+            return true;
+        }
+
+        /// <summary>Whether the opened project file belongs to this area (an area refuses another's); true here.</summary>
+        protected virtual bool CheckProjectArea()
+        {
+            return true;
+        }
+
+        /// <summary>Brings the project file's suffix to the area's; false refuses the file. Nothing to do here.</summary>
+        protected virtual bool UpdateProjectSuffix(string m_FileName)
+        {
+            return true;
+        }
+
+        /// <summary>Upgrades the project database from DBVersion to the area's layout (the areas hold their upgrade scripts); none here.</summary>
+        protected virtual void CheckDBVersion(string ProjectFile, string DBVersion)
+        {
+        }
+
+        /// <summary>The area's own steps after the project is read; false refuses the opening. None here.</summary>
+        public virtual bool OpenProjectExtLogic()
+        {
             return true;
         }
     }

@@ -44,7 +44,7 @@ namespace TorveRex.Bizlogic.lorvenia
 {
 	public class ProjectFileInfo : TorveRex.Bizlogic.@global.ProjectFileInfo
 	{
-		public override void CreateProject(string ProjectName, ZBFileInfo zbInfo)
+		public override void CreateProject(string ProjectName, @global.ZBFileInfo zbInfo)
 		{
 			context.FireDoProcess("新建工程", 20m);
 			context.ProjectFilePathName = ProjectName;
@@ -526,7 +526,7 @@ namespace TorveRex.Bizlogic.lorvenia
 			return TorveRex.Bizlogic.ComFunction.TransformationDV(dataTable.DefaultView, "XH");
 		}
 
-		public override void ImportDYFile(ZBFileInfo dyFileInfo, int dyNum, DataTable tbFileChgInfo)
+		public override void ImportDYFile(@global.ZBFileInfo dyFileInfo, int dyNum, DataTable tbFileChgInfo)
 		{
 			Golobal.Log.Info("导入答疑 - " + dyFileInfo.ZBGuid);
 			CommonDataRow commonDataRow = null;
