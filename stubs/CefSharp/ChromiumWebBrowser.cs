@@ -53,6 +53,12 @@ namespace CefSharp.WinForms
             Load(url);
         }
 
+        /// <summary>Loads the page text (as a data address when base64Encode is set).</summary>
+        public void LoadHtml(string html, bool base64Encode)
+        {
+            LoadHtml(html);
+        }
+
         public void RegisterJsObject(string name, object objectToBind, object options = null)
         {
             jsObjects[name] = objectToBind;

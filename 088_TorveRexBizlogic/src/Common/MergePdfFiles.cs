@@ -45,7 +45,7 @@ namespace TorveRex.Bizlogic.Common
         }
 
         /// <summary>Merges the listed PDFs (flattened: form and signature fields are not carried over).</summary>
-        public static string MergePDF(string toFile, string files, bool isFlatten, bool showPageNum, string tag = "", string waterPath = "")
+        public static string MergePDF(string toFile, string files, bool isFlatten, bool showPageNum = false, string tag = "", string waterPath = "")
         {
             return Merge(toFile, files, showPageNum, waterPath);
         }
@@ -55,7 +55,7 @@ namespace TorveRex.Bizlogic.Common
             return Merge(toFile, files, showPageNum, waterPath);
         }
 
-        public static string MergePDFWidhQZandLog(string toFile, string files, bool isFlatten, bool showPageNum, string tag = "", string waterPath = "")
+        public static string MergePDFWidhQZandLog(string toFile, string files, bool isFlatten, bool showPageNum = false, string tag = "", string waterPath = "")
         {
             return Merge(toFile, files, showPageNum, waterPath);
         }

@@ -177,6 +177,12 @@ namespace TorveRex.Bizlogic
             }
         }
 
+        /// <summary>StartCefWebbrowser under the name 061's WebElecGuaran and 088's PreSmartSignShowCtl call.</summary>
+        public static void InitializeCef()
+        {
+            StartCefWebbrowser();
+        }
+
         /// <summary>Opens the address in the user's default browser.</summary>
         public static void OpenUrlInDefaultBrowser(string url)
         {

@@ -267,7 +267,7 @@ namespace TorveRex.Bizlogic.@global
         /// Adds a file row to TBFiles (the tender's and clarifications' files: ZBDYTimes, FileGuid =
         /// the tender guid) from bytes; db/conn: the open project database of a running create/import.
         /// </summary>
-        public virtual void InsertFiles(string FileName, string RealName, byte[] bts, string FileType, string FileLX, string FileCatalog, Database db, DbConnection conn, string ZBGuid, int ZBDYTimes, string SignatureType)
+        public virtual void InsertFiles(string FileName, string RealName, byte[] bts, string FileType, string FileLX, string FileCatalog, Database db, DbConnection conn, string ZBGuid = "", int ZBDYTimes = 0, string SignatureType = "")
         {
             CommonDataRow row = db == null ? GetCommonDataRow("TBFiles") : GetCommonDataRow("TBFiles", db, conn);
             row["ID"] = Guid.NewGuid().ToString();
@@ -286,17 +286,17 @@ namespace TorveRex.Bizlogic.@global
         }
 
         /// <summary>InsertFiles from a file (no content when it is absent).</summary>
-        public virtual void InsertFiles(string FileName, string RealName, string path, string FileType, string FileLX, string FileCatalog, Database db, DbConnection conn, string ZBGuid, int ZBDYTimes, string SignatureType)
+        public virtual void InsertFiles(string FileName, string RealName, string path, string FileType, string FileLX, string FileCatalog, Database db, DbConnection conn, string ZBGuid = "", int ZBDYTimes = 0, string SignatureType = "")
         {
             InsertFiles(FileName, RealName, File.Exists(path) ? File.ReadAllBytes(path) : null, FileType, FileLX, FileCatalog, db, conn, ZBGuid, ZBDYTimes, SignatureType);
         }
 
-        public virtual void InsertFiles(string FileName, string RealName, byte[] bts, string FileType, string FileLX, string FileCatalog, string ZBGuid, int ZBDYTimes, string SignatureType)
+        public virtual void InsertFiles(string FileName, string RealName, byte[] bts, string FileType, string FileLX, string FileCatalog, string ZBGuid = "", int ZBDYTimes = 0, string SignatureType = "")
         {
             InsertFiles(FileName, RealName, bts, FileType, FileLX, FileCatalog, null, null, ZBGuid, ZBDYTimes, SignatureType);
         }
 
-        public virtual void InsertFiles(string FileName, string RealName, string path, string FileType, string FileLX, string FileCatalog, string ZBGuid, int ZBDYTimes, string SignatureType)
+        public virtual void InsertFiles(string FileName, string RealName, string path, string FileType, string FileLX, string FileCatalog, string ZBGuid = "", int ZBDYTimes = 0, string SignatureType = "")
         {
             InsertFiles(FileName, RealName, path, FileType, FileLX, FileCatalog, null, null, ZBGuid, ZBDYTimes, SignatureType);
         }

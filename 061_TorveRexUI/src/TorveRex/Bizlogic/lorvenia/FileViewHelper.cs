@@ -171,7 +171,7 @@ namespace TorveRex.Bizlogic.lorvenia
             // after the result is shown.
             string temppath = TBContext.Instance.GetApplicationStartupPath() + "\\FileViewTemp\\" + Guid.NewGuid().ToString();
             Directory.CreateDirectory(temppath);
-            ZBFileInfo zbfileInfo = ZBFileInfo.CreateInstance(BasicDB.Instance.SoftWareArea, temppath);
+            @global.ZBFileInfo zbfileInfo = ZBFileInfo.CreateInstance(BasicDB.Instance.SoftWareArea, temppath);
             zbfileInfo.InitFormFile(fileName);
             zbfileInfo.SeparateZBFile();
 
@@ -332,7 +332,7 @@ namespace TorveRex.Bizlogic.lorvenia
             string expPath = folderBrowserDialog.SelectedPath;
             string temppath = TBContext.Instance.GetApplicationStartupPath() + @"\FileViewTemp\" + Guid.NewGuid().ToString();
             Directory.CreateDirectory(temppath);
-            ZBFileInfo zbfileInfo = ZBFileInfo.CreateInstance(BasicDB.Instance.SoftWareArea, temppath);
+            @global.ZBFileInfo zbfileInfo = ZBFileInfo.CreateInstance(BasicDB.Instance.SoftWareArea, temppath);
             zbfileInfo.InitFormFile(fileName);
             zbfileInfo.SeparateBDFile();
 
