@@ -20,7 +20,7 @@ namespace Alvorio.QB.QingBiaoHelper
         /// <summary>
         /// Loaded once for each instance and used by GetXSDCodeLst.
         /// </summary>
-        List<QingBiao_Set_XsdCheck> XSDCodes = QB.QingBiaoHelper.DQCheckItemHelper.GetXsdCode();
+        List<QingBiao_Set_XsdCheck> XSDCodes = TorveRex.Bizlogic.Helper.DQCheckItemHelper.GetXsdCode();
         #region 检查XSD方法
         /// <summary>
         /// 检查XML是否符合XSD规范

@@ -3,6 +3,8 @@ using System.Linq;
 using Alvorio.ZTBIntelligentEvaluation.Entity;
 using DSkin.Controls;
 using Alvorio.QB.QingBiaoHelper;
+using TorveRex.Bizlogic.Helper;
+using QBTool.Bizlogic.QingBiaoHelper;
 using Alvorio.ZTBIntelligentEvaluation;
 using System.Data;
 using DataBaseInterFace;

@@ -11,7 +11,7 @@ namespace TorveRex.Bizlogic.Helper
     /// <summary>
     /// 勾选的地区数据校验项
     /// </summary>
-    public class DQCheckItemHelper
+    public partial class DQCheckItemHelper
     {
 
         /// <summary>
