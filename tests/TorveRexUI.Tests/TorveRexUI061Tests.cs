@@ -233,6 +233,111 @@ namespace TorveRexUI.Tests
             finally { Directory.Delete(target, true); }
         }
 
+        /// <summary>The bill exporter (M_ExpQD) with the folder the user picks.</summary>
+        class BillExport : LorroLin.IxriRen.ZBQDExp
+        {
+            class Picker : TorveRex.BaseForm
+            {
+                public string Folder;
+                public override FolderBrowserDialog FolderBrowserDialogMock(FolderBrowserDialog fbd)
+                {
+                    fbd.SelectedPath = Folder;
+                    return fbd;
+                }
+            }
+
+            public BillExport(string folder)
+            {
+                _common = new Picker { Folder = folder };
+            }
+        }
+
+        [Fact]
+        public void Bill_export_writes_the_stored_bill_of_the_latest_round_under_its_name()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "t061q_" + Guid.NewGuid().ToString("N"));
+            string target = Path.Combine(dir, "out");
+            Directory.CreateDirectory(target);
+            string db = Path.Combine(dir, "Project.db3");
+            using (var conn = new System.Data.SQLite.SQLiteConnection("Data Source=" + db + ";Version=3;"))
+            {
+                conn.Open();
+                new System.Data.SQLite.SQLiteCommand("create table TBFiles (ID text, FileName text, RealName text, FileCatalog text, FileType text, FileLx text, ZBDYTimes integer, BinFile blob)", conn).ExecuteNonQuery();
+                // the tender's bill, and the one of its clarification (round 1), which is the one exported
+                new System.Data.SQLite.SQLiteCommand("insert into TBFiles values ('1','清单.xml','清单.xml','-1','911','0',0,X'3C51442F3E'),('2','清单1.xml','清单1.xml','-1','911','0',1,X'3C5144206E3D2731272F3E')", conn).ExecuteNonQuery();
+            }
+            var ctx = new AreaContext { Db = new BasicDB("BasicDB.db3"), TemplateSavaPath = Path.Combine(dir, "save") + "/" };
+            ctx.ProjectFileInfo = new ProjectFileInfo { context = ctx, ProjectFile = db };
+
+            string shown = null;
+            Exception end = null;
+            RunUi(() => CloseForms(() =>
+            {
+                try { new BillExport(target) { TBContext = ctx }.RunModule(); }
+                catch (System.ComponentModel.Win32Exception ex) { end = ex; } // no "Explorer" program here to show the folder
+            }, f => shown = shown ?? string.Join("|", f.Controls.Cast<Control>().SelectMany(c => c.Controls.Cast<Control>().Concat(new[] { c })).Select(c => c.Text))));
+
+            Assert.Equal(new[] { "清单1.xml" }, Directory.GetFiles(target).Select(Path.GetFileName).ToArray());
+            Assert.Equal("<QD n='1'/>", File.ReadAllText(Path.Combine(target, "清单1.xml")));
+            Assert.Contains("清单文件导出成功", shown);
+        }
+
+        [Fact]
+        public void Payment_result_shows_the_paid_order_the_order_service_reports()
+        {
+            // the order service, on this machine: it answers the status query for the section posted
+            var service = new System.Net.HttpListener();
+            var probe = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((System.Net.IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            service.Prefixes.Add("http://127.0.0.1:" + port + "/");
+            service.Start();
+            string asked = null, posted = null;
+            var answer = new Thread(() =>
+            {
+                var c = service.GetContext();
+                asked = c.Request.Url.AbsolutePath;
+                posted = new StreamReader(c.Request.InputStream).ReadToEnd();
+                byte[] b = System.Text.Encoding.UTF8.GetBytes("{\"status\":{\"code\":\"1\",\"text\":\"\"},\"custom\":{\"IsZhiFu\":\"1\",\"ZhiFuDate\":\"2026-12-01 10:00\",\"ShouFeiMoney\":\"300\",\"ZhiFuUrl\":\"\"}}");
+                c.Response.OutputStream.Write(b, 0, b.Length);
+                c.Response.Close();
+            }) { IsBackground = true };
+            answer.Start();
+
+            var db = new BasicDB("BasicDB.db3") { TP_PaymentRestUrl = "http://127.0.0.1:" + port };
+            typeof(BasicDB).GetField("m_Instance", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, db);
+            var ctx = new AreaContext { Db = db };
+            ctx.ProjectFileInfo = new ProjectFileInfo { context = ctx };
+            ctx.ProjectFileInfo.CurrentProject = new TorveRex.Bizlogic.Entities.ProjectInfor { GCMC = "一标段", GCBH = "BD-01", UseZBFileGuid = "ZB-1" };
+
+            string paidAt = null, amount = null;
+            bool payAgainShown = true;
+            try
+            {
+                RunUi(() =>
+                {
+                    using (var form = new TorveRex.UI.IxriRen.PaymentChoose.frmPaymentResult { TBContext = ctx })
+                    {
+                        form.Show();
+                        Application.DoEvents();
+                        Func<string, Control> find = n => form.Controls.Find(n, true).Single();
+                        paidAt = find("lblPayTime").Text;
+                        amount = find("lblJinE").Text;
+                        payAgainShown = find("pnlButton1").Visible;
+                        form.Close();
+                    }
+                });
+            }
+            finally { service.Close(); }
+
+            Assert.Equal("/rest/tporderService/getOrderStatus", asked);
+            Assert.Contains("\"BiaoDuanNo\":\"BD-01\"", posted);
+            Assert.Equal("2026-12-01 10:00", paidAt);
+            Assert.Equal("300元(不含手续费)", amount);
+            Assert.False(payAgainShown);
+        }
+
         static void CloseForms(Action body, Action<Form> seen)
         {
             using (var closer = new System.Windows.Forms.Timer { Interval = 200 })
