@@ -114,6 +114,12 @@ namespace TorveRexCore.Tests
 
     public class ZBFileInfoTests
     {
+        class AreaContext : TBContext
+        {
+            public BasicDB Db;
+            public override BasicDB BasicDB => Db;
+        }
+
         const string Pbzb =
             "<?xml version='1.0' encoding='utf-8'?><XiangMuInfo XiangMuMC='道路工程' XiangMuBM='XM01' JianSheDW='建设局' ZhaoBiaoDL='代理公司' " +
             "UseZBTempName='施工' UseZBTempCode='TPL01' AreaName='alreto' ProjectType='1'>" +
@@ -169,6 +175,35 @@ namespace TorveRexCore.Tests
             DataView ps = zb.GetTechPS();
             Assert.Equal("1.2", ps[0]["XH"]);      // ordered by item number
             Assert.Equal("方案", ps[1]["PSYS"]);
+        }
+
+        [Fact]
+        public void A_project_made_from_a_tender_file_of_an_area_without_a_template_holds_its_record_and_files()
+        {
+            string dir = Db.TempDir();
+            var ctx = new AreaContext
+            {
+                Db = new BasicDB("BasicDB.db3") { SoftWareArea = "alreto" },
+                TemplatePath = Path.Combine(dir, "tpl") + "/",
+                TemplateSavaPath = Path.Combine(dir, "save") + "/",
+                TemplateTmpPath = Path.Combine(dir, "tmp") + "/",
+            };
+            var pfi = new ProjectFileInfo { context = ctx };
+            ctx.ProjectFileInfo = pfi;
+            var zb = new ZBFileInfo(Path.Combine(dir, "zb"));
+            zb.InitFormFile(MakeTenderFile());
+            zb.SeparateZBFile();
+
+            // The area ships no Template\Project.db3: the plain one is made. Packing the project file
+            // takes a drive-letter path (039's ZipFile), so here it stops after the database is written.
+            Assert.ThrowsAny<IOException>(() => pfi.CreateProject(Path.Combine(dir, "道路工程.tbp"), zb));
+
+            Assert.Equal("道路工程", pfi.ExecuteToString("select XiangMuMC from ProjectInfor"));
+            Assert.Equal("BD-01", pfi.ExecuteToString("select GCBH from ProjectInfor"));
+            Assert.Equal("G-1", pfi.ExecuteToString("select UseZBFileGuid from ProjectInfor"));
+            Assert.Equal("hi", File.ReadAllText(pfi.GetFile("投标函", "1.01")));
+            Assert.Equal("23", pfi.ExecuteToString("select DisplayType from TBFileForm where FileName='投标函'"));
+            Assert.Equal("2026-12-20", pfi.GetProjectInforEx("KBTime"));
         }
 
         [Fact]

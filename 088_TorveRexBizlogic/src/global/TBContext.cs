@@ -566,11 +566,32 @@ namespace TorveRex.Bizlogic.@global
             }
         }
 
-        /// <summary>Copies the area's empty project database to ProjectFile.</summary>
+        /// <summary>
+        /// Copies the area's empty project database to ProjectFile; an area that ships none in its
+        /// Template folder gets the plain one of this assembly (Resources/ProjectTemplate.sql).
+        /// </summary>
         public virtual void CopyTemplateDB(string ProjectFile)
         {
             string source = GetApplicationStartupPath() + "\\" + Area + "\\Template\\" + ProjectFolder;
-            FileOpi.Copy(source, ProjectFile, true);
+            if (File.Exists(source) || File.Exists(source.Replace('\\', Path.DirectorySeparatorChar)))
+            {
+                FileOpi.Copy(source, ProjectFile, true);
+                return;
+            }
+            string schema;
+            using (Stream stream = typeof(TBContext).Assembly.GetManifestResourceStream("TorveRex.Bizlogic.Resources.ProjectTemplate.sql"))
+            using (StreamReader reader = new StreamReader(stream))
+            {
+                schema = reader.ReadToEnd();
+            }
+            using (System.Data.SQLite.SQLiteConnection conn = new System.Data.SQLite.SQLiteConnection("Data Source=" + ProjectFile + ";Version=3;"))
+            {
+                conn.Open();
+                using (System.Data.SQLite.SQLiteCommand cmd = new System.Data.SQLite.SQLiteCommand(schema, conn))
+                {
+                    cmd.ExecuteNonQuery();
+                }
+            }
         }
         #endregion
 

@@ -1,0 +1,14 @@
+-- The empty project database (Project.db3) of an area that ships none in its Template folder: the
+-- tables and columns TorveRex.Bizlogic's ProjectFileInfo reads and writes (create, open, node files,
+-- project keys). Column types are SQLite's plain affinities; the names are the callers'.
+create table ProjectInfor (ID text, DBVersion text, CreateGuid text, CreateDate text, AreaName text,
+  XiaQuCode text, PlatFormCode text, UseZBTempCode text, UseZBTempName text, UseZBFileGuid text,
+  ZBFileCAType text, XMType text, BiaoDuanType text, IsZGYS integer, GCBH text, GCMC text, XiangMuBM text,
+  XiangMuMC text, JSDW text, ZBDL text, TBDW text, DanWeType text, WaterPath text,
+  FetchHuiYuanInfoDate text, csywlx text, BanBenHao text);
+create table TBFiles (ID text, FileName text, RealName text, FileCatalog text, FileType text, FileLx text,
+  ZBDYTimes integer, BinFile blob, PDFFile blob, FirstPDFFile blob, IsQianZhang integer,
+  IsPdfMarked integer, FileGuid text, SignatureType text);
+create table TBFileForm (ID text, FileName text, FileCatalog text, FileLx text, DisplayType text, IsNeedQianZhang text);
+create table ProjectInforEx (KeyName text, KeyValue text, ExternVal text);
+create table TechPDFFile (ID text, FileName text);
