@@ -174,5 +174,21 @@ namespace TorveRex.Bizlogic
             }
             return ".doc";
         }
+
+        /// <summary>Raises a page event (e.g. "onblur") on the fields of the id, so the page script reacts as after an edit (061 HtmlShowForm, 033).</summary>
+        public static void HtmlRaiseEvent(HtmlDocument doc, string id, string eventName)
+        {
+            if (doc == null || doc.All == null)
+            {
+                return;
+            }
+            foreach (HtmlElement el in doc.All)
+            {
+                if (IsField(el, id))
+                {
+                    el.RaiseEvent(eventName);
+                }
+            }
+        }
     }
 }

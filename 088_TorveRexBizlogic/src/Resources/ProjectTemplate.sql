@@ -12,3 +12,4 @@ create table TBFiles (ID text, FileName text, RealName text, FileCatalog text, F
 create table TBFileForm (ID text, FileName text, FileCatalog text, FileLx text, DisplayType text, IsNeedQianZhang text);
 create table ProjectInforEx (KeyName text, KeyValue text, ExternVal text);
 create table TechPDFFile (ID text, FileName text);
+create table EptInfor (KeyName text, KeyValue text, KeyType text);
