@@ -14,6 +14,11 @@ namespace TorveRex.UI.lorvenia
     using System.Text;
     using System.Web.UI.WebControls;
     using System.Windows.Forms;
+    // The names this file uses as TorveRex.Bizlogic's (it sits in TorveRex.UI.lorvenia, where they do not resolve).
+    using EntityPro = TorveRex.Bizlogic.EntityPro;
+    using global = TorveRex.Bizlogic.@global;
+    using TBCABase = TorveRex.Bizlogic.@global.TBCABase;
+    using TBContext = TorveRex.Bizlogic.@global.TBContext;
 
     /// <summary>
     /// Tool-fee order page: it signs a random number with the user's certificate and hands the
