@@ -23,7 +23,8 @@ namespace TorveRex.Bizlogic.@global
         /// <summary>
         /// Creates the project file ProjectName from the tender file: a fresh copy of the template
         /// database gets the project record, the tender's documents (TBFiles, catalog -1), its node list
-        /// (TBFileForm) and information keys, and is zipped (password AlvorioTB) to ProjectName.
+        /// (TBFileForm) and information keys, and is zipped (password AlvorioTB, as OpenProject reads it)
+        /// to ProjectName.
         /// </summary>
         public virtual void CreateProject(string ProjectName, ZBFileInfo zbInfo)
         {
@@ -91,10 +92,13 @@ namespace TorveRex.Bizlogic.@global
                 SaveProjectExInfor(item["Key"].ToString(), item["Value"].ToString());
             }
             context.FireDoProcess("新建工程", 80m);
-            string zip = context.TemplatePath + "\\tmp.zip";
-            context.ZipFile.MakeZipFile(context.TemplatePath + "\\", new[] { ProjectFile }, zip, 6, "AlvorioTB", "", true, false);
-            File.Copy(zip, ProjectName, true);
-            FileOpi.Delete(zip);
+            using (ICSharpCode.SharpZipLib.Zip.ZipOutputStream zip = new ICSharpCode.SharpZipLib.Zip.ZipOutputStream(File.Create(ProjectName)) { Password = "AlvorioTB" })
+            {
+                zip.SetLevel(6);
+                zip.PutNextEntry(new ICSharpCode.SharpZipLib.Zip.ZipEntry(TBContext.ProjectFolder));
+                byte[] bytes = File.ReadAllBytes(ProjectFile);
+                zip.Write(bytes, 0, bytes.Length);
+            }
             context.FireDoProcess("打开工程文件中，请稍候", 100m);
         }
 
