@@ -5,5 +5,10 @@ namespace TorveRex.Bizlogic.Common
 {
     public class MsgBoxA : AlvorioWinLib.Common.MsgBox
     {
+        /// <summary>ShowError of the message; the further texts (title, details, help) are empty at the callers and not shown.</summary>
+        public static void ShowError(string inStr, string title, string detail, string code, string help, string reserved)
+        {
+            ShowError(inStr);
+        }
     }
 }

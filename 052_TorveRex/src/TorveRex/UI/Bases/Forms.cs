@@ -395,10 +395,25 @@ namespace TorveRex.UI.HyZhiLiao
             mainPanel.Controls.Add(panel3);
             webBrowser = new WebBrowser { Name = "webBrowser", Dock = DockStyle.Fill };
             webBrowser.DocumentCompleted += (s, e) => webBrowser_DocumentCompleted(s, e);
-            panMsg = new Panel { Name = "panMsg", Visible = false };
+            panMsg = new Panel { Name = "panMsg", Visible = false, Dock = DockStyle.Top, Height = 24 };
+            lbkHYInfo = new LinkLabel { Name = "lbkHYInfo", Dock = DockStyle.Fill };
+            lbkHYInfo.LinkClicked += (s, e) => btnHuiYuan_Click(s, e);
+            panMsg.Controls.Add(lbkHYInfo);
+            mainPanel.Controls.Add(panMsg);
             epbtnSel = AddButton("epbtnSel", "选择", (s, e) => epbtnSel_Click(s, e));
             epbtnRefresh = AddButton("epbtnRefresh", "刷新", (s, e) => ShowLoad());
             btnHuiYuan = AddButton("btnHuiYuan", "会员资料", (s, e) => btnHuiYuan_Click(s, e));
+        }
+
+        /// <summary>When the member's data were fetched (link to fetch them again), shown over the page.</summary>
+        protected LinkLabel lbkHYInfo;
+
+        /// <summary>Shows when the member's data were last fetched (the project's FetchHuiYuanInfoDate), or that they were not.</summary>
+        protected void ShowFetchHuiYuanDate()
+        {
+            string date = TBContext.ProjectFileInfo.CurrentProject?.FetchHuiYuanInfoDate;
+            lbkHYInfo.Text = string.IsNullOrEmpty(date) ? "尚未获取会员信息，点击获取" : "会员信息获取时间：" + date + "，点击重新获取";
+            panMsg.Visible = true;
         }
 
         protected virtual bool SaveCurrentNode()
