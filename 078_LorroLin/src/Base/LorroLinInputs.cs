@@ -10,6 +10,32 @@ using TorveRex;
 namespace LorroLin
 {
     /// <summary>Asks for the member's login name (or a password / certificate number, per the caption).</summary>
+    /// <summary>Asks for the member's identity card number (the credit library reads a person's data by it).</summary>
+    public class InputHYSFZNo : InputHYLoginID
+    {
+        public InputHYSFZNo()
+        {
+            lblUserName.Text = "身份证号";
+        }
+
+        /// <summary>The number entered.</summary>
+        public string SFZNo
+        {
+            get { return LoginID; }
+            set { LoginID = value; }
+        }
+
+        protected override void btnOK_Click(object sender, EventArgs e)
+        {
+            if (SFZNo.Length == 0)
+            {
+                AlvorioWinLib.Common.MsgBox.ShowWarning("请输入身份证号码！");
+                return;
+            }
+            base.btnOK_Click(sender, e);
+        }
+    }
+
     public class InputHYLoginID : BaseForm
     {
         public Label lblUserName;

@@ -1,6 +1,7 @@
 // Missing own code of LorroLin: the section chooser (SelBD) of the forms that read a tender file with
 // several sections (025 frmViewZBFile; 030, 035, 061 frmNew) and the comparison of a further tender file
-// (ViewZBFile.ZBFileCompare, 025). Written from those callers.
+// (ViewZBFile.ZBFileCompare, 025), and the clarification comparison under the name 023 uses. Written
+// from those callers.
 using System.Windows.Forms;
 
 namespace LorroLin
@@ -48,6 +49,14 @@ namespace LorroLin.ViewZBFile
 {
     /// <summary>Compares a further tender file with the project's (the nodes it adds, changes or drops), as DYFileCompare does for a clarification.</summary>
     public class ZBFileCompare : DYFileCompare
+    {
+    }
+}
+
+namespace LorroLin.Common
+{
+    /// <summary>The clarification comparison under the name 023's view uses (LorroLin.Common): the same form, joined by derivation.</summary>
+    public class DYFileCompare : LorroLin.ViewZBFile.DYFileCompare
     {
     }
 }

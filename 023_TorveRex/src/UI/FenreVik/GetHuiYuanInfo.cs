@@ -13,6 +13,7 @@ using System.Xml;
 
 namespace TorveRex.UI.FenreVik
 {
+    using Common = TorveRex.Bizlogic.Common;
 	[TBUI("M_GetHYInfo", true)]
 	public class GetHuiYuanInfo : LorroLin.GetHuiYuanInfo
 	{

@@ -534,13 +534,31 @@ namespace TorveRex.UI.HyZhiLiao
         /// <summary>Name of the node the records are picked for (shown in the title).</summary>
         public string TagName = string.Empty;
 
+        /// <summary>Caption of the list, the boxes of the records (groupBox1: dgBasicInfo) and of their
+        /// certificates (groupBox2: dataGridView2), and the choice of several project managers.</summary>
+        protected Label lblTitle;
+        protected GroupBox groupBox1;
+        protected GroupBox groupBox2;
+        protected DataGridView dataGridView2;
+        protected CheckBox ckbMultXMJL;
+
         public ZhiLiaoSelector()
         {
             dgBasicInfo = new DataGridView { Name = "dgBasicInfo", Dock = DockStyle.Fill, AllowUserToAddRows = false };
             bnOK = new Button { Name = "bnOK", Text = "确定", Dock = DockStyle.Bottom };
             linkLogin = new LinkLabel { Name = "linkLogin", Text = "登录", Dock = DockStyle.Top };
-            mainPanel.Controls.Add(dgBasicInfo);
+            lblTitle = new Label { Name = "lblTitle", Dock = DockStyle.Top, Height = 24 };
+            groupBox1 = new GroupBox { Name = "groupBox1", Dock = DockStyle.Fill };
+            groupBox2 = new GroupBox { Name = "groupBox2", Dock = DockStyle.Bottom, Height = 160 };
+            dataGridView2 = new DataGridView { Name = "dataGridView2", Dock = DockStyle.Fill, AllowUserToAddRows = false, ReadOnly = true };
+            ckbMultXMJL = new CheckBox { Name = "ckbMultXMJL", Text = "选择多个项目经理", Dock = DockStyle.Bottom, Visible = false };
+            groupBox1.Controls.Add(dgBasicInfo);
+            groupBox2.Controls.Add(dataGridView2);
+            mainPanel.Controls.Add(groupBox1);
+            mainPanel.Controls.Add(groupBox2);
+            mainPanel.Controls.Add(ckbMultXMJL);
             mainPanel.Controls.Add(bnOK);
+            mainPanel.Controls.Add(lblTitle);
             mainPanel.Controls.Add(linkLogin);
             Load += (s, e) => ZhiShengSelector_Load(s, e);
             bnOK.Click += (s, e) => bnOK_Click(s, e);
@@ -594,10 +612,16 @@ namespace TorveRex.UI.HyZhiLiao
         /// <summary>Caption and text of the sub-items that need no scan file.</summary>
         protected Label label4;
         protected Label lblUnSM;
+        /// <summary>The text the records are searched for (btnSearch) and the records' choice column (IsChoose).</summary>
+        protected TextBox txtFind;
+        protected DataGridViewCheckBoxColumn colCK;
 
         public ZhiLiaoSelector2()
         {
             dgBasicInfo = new DataGridView { Name = "dgBasicInfo", Dock = DockStyle.Fill, AllowUserToAddRows = false };
+            colCK = new DataGridViewCheckBoxColumn { Name = "colCK", DataPropertyName = "IsChoose", HeaderText = "选择", Width = 50 };
+            dgBasicInfo.Columns.Add(colCK);
+            txtFind = new TextBox { Name = "txtFind", Dock = DockStyle.Top };
             dataGridView2 = new DataGridView { Name = "dataGridView2", Dock = DockStyle.Fill, AllowUserToAddRows = false };
             bnOK = new Button { Name = "bnOK", Text = "确定", Dock = DockStyle.Bottom };
             btnSearch = new Button { Name = "btnSearch", Text = "查询", Dock = DockStyle.Top };
@@ -620,7 +644,7 @@ namespace TorveRex.UI.HyZhiLiao
             groupBox2.Controls.Add(dataGridView2);
             groupBox2.Controls.Add(lblUnSM);
             groupBox2.Controls.Add(label4);
-            mainPanel.Controls.AddRange(new Control[] { groupBox1, groupBox2, bnOK, btnSearch, ckbMultXMJL, linkLogin });
+            mainPanel.Controls.AddRange(new Control[] { groupBox1, groupBox2, bnOK, btnSearch, txtFind, ckbMultXMJL, linkLogin });
             Load += (s, e) => ZhiShengSelector2_Load(s, e);
             bnOK.Click += (s, e) => bnOK_Click(s, e);
             btnSearch.Click += (s, e) => btnSearch_Click(s, e);
