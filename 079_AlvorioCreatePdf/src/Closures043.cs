@@ -14,6 +14,8 @@ namespace DataBaseMatching
 
 namespace PdfReports2
 {
+    using Resources;
+
     internal partial class ReportPdfWriter
     {
         /// <summary>One child item of a bill row (WriteReport with rates, ReportPdfWriter.109): its fee-table entry is the one of the same JjcxId.</summary>
@@ -63,6 +65,111 @@ namespace PdfReports2
             }
         }
 
+        // The resource-row matchers of the material writers FillReportTable2 (ReportPdfWriter.99) and WriteReportTable2
+        // (.102). Their sibling writers (FillReportTable, FillReportTable3 and the other three, .90/.97/.127) pick the rows
+        // of one bill item's resources in the same five steps, each with the same test in all five sets: the link key, a
+        // resource of the same code (Bh) in category 14194, in category 14214 without or with one of four names, and
+        // in category 18910. These are those tests under the names .99 and .102 call.
+
+        private sealed partial class ExcludingCodesMatcher
+        {
+            internal bool MatchesExcludingCodes(DataBaseInterFace.Model.QingBiaoData p)
+            {
+                return p.Bh == BaseRecord.Bh
+                    && p.Rcjlb == NativeCryptoHelper.DecryptPayloadText(14214)
+                    && p.Mc != NativeCryptoHelper.DecryptPayloadText(60020)
+                    && p.Mc != NativeCryptoHelper.DecryptPayloadText(21058)
+                    && p.Mc != NativeCryptoHelper.DecryptPayloadText(58154)
+                    && p.Mc != NativeCryptoHelper.DecryptPayloadText(60034);
+            }
+        }
+
+        private sealed class IncludingCodesMatcher
+        {
+            public DataBaseInterFace.Model.QingBiaoData BaseRecord;
+
+            internal bool MatchesIncludingCodes(DataBaseInterFace.Model.QingBiaoData p)
+            {
+                return p.Bh == BaseRecord.Bh
+                    && p.Rcjlb == NativeCryptoHelper.DecryptPayloadText(14214)
+                    && (p.Mc == NativeCryptoHelper.DecryptPayloadText(60020)
+                        || p.Mc == NativeCryptoHelper.DecryptPayloadText(21058)
+                        || p.Mc == NativeCryptoHelper.DecryptPayloadText(58154)
+                        || p.Mc == NativeCryptoHelper.DecryptPayloadText(60034));
+            }
+        }
+
+        private sealed class FourthGroupRowContext
+        {
+            public DataBaseInterFace.Model.QingBiaoData BaseRecord;
+
+            internal bool MatchesOtherType(DataBaseInterFace.Model.QingBiaoData p)
+            {
+                return p.Bh == BaseRecord.Bh && p.Rcjlb == NativeCryptoHelper.DecryptPayloadText(18910);
+            }
+        }
+
+        private sealed class DicDataKeyOnlyMatcher
+        {
+            public DataBaseInterFace.Model.QingBiaoData BaseRecord;
+
+            internal bool MatchesDicDataKeyOnly(DataBaseInterFace.Model.QingBiaoData p)
+            {
+                return p.DicData[NativeCryptoHelper.DecryptPayloadText(60000)]
+                    == BaseRecord.DicData[NativeCryptoHelper.DecryptPayloadText(60008)];
+            }
+        }
+
+        private sealed class ProjectRowContext
+        {
+            public DataBaseInterFace.Model.QingBiaoData BaseRecord;
+
+            internal bool MatchesRelatedTypeOnly(DataBaseInterFace.Model.QingBiaoData p)
+            {
+                return p.Bh == BaseRecord.Bh && p.Rcjlb == NativeCryptoHelper.DecryptPayloadText(14194);
+            }
+        }
+
+        private sealed class ExcludingCodesSameBatchMatcher
+        {
+            public DataBaseInterFace.Model.QingBiaoData BaseRecord;
+
+            internal bool MatchesExcludingCodesInBatch(DataBaseInterFace.Model.QingBiaoData p)
+            {
+                return p.Bh == BaseRecord.Bh
+                    && p.Rcjlb == NativeCryptoHelper.DecryptPayloadText(14214)
+                    && p.Mc != NativeCryptoHelper.DecryptPayloadText(60020)
+                    && p.Mc != NativeCryptoHelper.DecryptPayloadText(21058)
+                    && p.Mc != NativeCryptoHelper.DecryptPayloadText(58154)
+                    && p.Mc != NativeCryptoHelper.DecryptPayloadText(60034);
+            }
+        }
+
+        private sealed class IncludingCodesSameBatchMatcher
+        {
+            public DataBaseInterFace.Model.QingBiaoData BaseRecord;
+
+            internal bool MatchesIncludingCodesInBatch(DataBaseInterFace.Model.QingBiaoData p)
+            {
+                return p.Bh == BaseRecord.Bh
+                    && p.Rcjlb == NativeCryptoHelper.DecryptPayloadText(14214)
+                    && (p.Mc == NativeCryptoHelper.DecryptPayloadText(60020)
+                        || p.Mc == NativeCryptoHelper.DecryptPayloadText(21058)
+                        || p.Mc == NativeCryptoHelper.DecryptPayloadText(58154)
+                        || p.Mc == NativeCryptoHelper.DecryptPayloadText(60034));
+            }
+        }
+
+        private sealed class FourthProjectRowContext
+        {
+            public DataBaseInterFace.Model.QingBiaoData BaseRecord;
+
+            internal bool MatchesOtherTypeInBatch(DataBaseInterFace.Model.QingBiaoData p)
+            {
+                return p.Bh == BaseRecord.Bh && p.Rcjlb == NativeCryptoHelper.DecryptPayloadText(18910);
+            }
+        }
+
         private sealed class ItemRow2
         {
             public DataBaseInterFace.Model.QingBiaoData Item;
@@ -71,6 +178,41 @@ namespace PdfReports2
             {
                 return o.JjcxId == Item.JjcxId;
             }
+        }
+    }
+}
+
+namespace PdfReports
+{
+    using System;
+    using DataBaseInterFace.Model;
+
+    partial class PdfReportWriter
+    {
+        // The cached predicates of PdfReports' writers (.2, .5, .6, PdfReports.min) whose piece is not in the repo. Each
+        // tests what its name says: the record kind by its number (as PdfReports2's IsDataType2WithCslb02 compares
+        // (EnumDataType)2), or Cslb two.
+        private sealed partial class PredicateCache
+        {
+            internal static Func<QingBiaoData, bool> ItemFilter02;
+            internal static Func<QingBiaoData, bool> ItemFilter03;
+            internal static Func<QingBiaoData, bool> ItemFilter04;
+            internal static Func<QingBiaoData, bool> ItemFilter05;
+            internal static Func<QingBiaoData, bool> ItemFilter06;
+            internal static Func<QingBiaoData, bool> ItemFilter13;
+            internal static Func<QingBiaoData, bool> ItemFilter14;
+
+            internal bool IsDataType1Third(QingBiaoData o) { return o.DataType == (EnumDataType)1; }
+            internal bool IsDataType1Fourth(QingBiaoData o) { return o.DataType == (EnumDataType)1; }
+            internal bool IsDataType2First(QingBiaoData o) { return o.DataType == (EnumDataType)2; }
+            internal bool IsDataType2Second(QingBiaoData o) { return o.DataType == (EnumDataType)2; }
+            internal bool HasCslbTwo(QingBiaoData o) { return o.Cslb == 2; }
+            internal bool IsDataType10First(QingBiaoData o) { return o.DataType == (EnumDataType)10; }
+            internal bool IsDataType11(QingBiaoData o) { return o.DataType == (EnumDataType)11; }
+            internal bool IsDataType13(QingBiaoData o) { return o.DataType == (EnumDataType)13; }
+            internal bool IsDataType14(QingBiaoData o) { return o.DataType == (EnumDataType)14; }
+            internal bool IsDataType19First(QingBiaoData o) { return o.DataType == (EnumDataType)19; }
+            internal bool IsDataType40(QingBiaoData o) { return o.DataType == (EnumDataType)40; }
         }
     }
 }

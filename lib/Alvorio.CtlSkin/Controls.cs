@@ -126,6 +126,16 @@ namespace Alvorio.CtlSkin
     /// <summary>A skinned progress bar.</summary>
     public partial class EpProgressBar : ProgressBar
     {
+        public EpProgressBar()
+        {
+        }
+
+        /// <summary>A bar its form's designer adds to the form's components.</summary>
+        public EpProgressBar(System.ComponentModel.IContainer container)
+        {
+            container?.Add(this);
+        }
+
         public Image Back { get; set; }
         public Image BarBack { get; set; }
         public Color TrackBack { get; set; }
@@ -182,5 +192,18 @@ namespace Alvorio.CtlSkin
             SizeMode = TabSizeMode.Fixed;
             ItemSize = new Size(120, 28);
         }
+    }
+}
+
+namespace Alvorio.Controls
+{
+    /// <summary>The skinned push button under the older library's namespace (034's dialogs): Alvorio.CtlSkin.EpButton, joined by derivation.</summary>
+    public class EpButton : Alvorio.CtlSkin.EpButton
+    {
+    }
+
+    /// <summary>The grid button cell under the older library's namespace: Alvorio.CtlSkin.EpDataGridViewButtonCell, joined by derivation.</summary>
+    public class EpDataGridViewButtonCell : Alvorio.CtlSkin.EpDataGridViewButtonCell
+    {
     }
 }

@@ -1,6 +1,6 @@
 using System;
-using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using TorveRex;
 using TorveRex.Bizlogic;
@@ -9,61 +9,69 @@ using Xunit;
 namespace RegionalPlugins.Tests
 {
     /// <summary>
-    /// 018-026: each area plug-in lands beside the program under the name the splash's plug-in scan
-    /// (001 frmScreen) loads ("Alvorio*.dll"), and the scan's rule (BaseForm or IRunner types, each
-    /// [TBUI] key, a later type replacing an earlier one only with ReplaceBZB) registers its forms.
+    /// The splash's plug-in scan (001 frmScreen) takes the DLLs whose name starts with "Alvorio" from the
+    /// program's folder, and registers each BaseForm or IRunner type under its [TBUI] keys, replacing the
+    /// base UI's form where ReplaceBZB is set. Each area plug-in's output is such a DLL and its forms
+    /// carry the keys of the home window's modules for its area.
     /// </summary>
     public class PluginScanTests
     {
-        /// <summary>The splash's registration of one DLL's types over what is registered already.</summary>
-        static void Scan(string dll, Dictionary<string, Type> formTypes)
+        [Theory]
+        [InlineData("Alvorio.TorveRex.UI.SelriRex.dll", "-104")]
+        [InlineData("Alvorio.TorveRex.UI.DQBiaoKai.dll", "-100,M_NewFile,-104,3,M_ExpZBFile")]
+        [InlineData("Alvorio.TorveRex.UI.TelmeLin.dll", "M_GetHYInfo,M_NewFile")]
+        [InlineData("Alvorio.TorveRex.UI.DQEvnoLin.dll", "-104,3,M_ExpDYFile")]
+        [InlineData("Alvorio.TorveRex.UI.CYLETOR.dll", "M_NewFile")]
+        [InlineData("Alvorio.TorveRex.UI.FenreVik.dll", "25,8,M_GetHYInfo")]
+        [InlineData("Alvorio.TorveRex.UI.TellaFen.dll", "M_NewFile")]
+        [InlineData("Alvorio.TorveRex.UI.MIREVEX.dll", "M_ExpQD,37,-104,M_GetHYInfo")]
+        [InlineData("Alvorio.TorveRex.UI.DQQualeVioYKT.dll", "M_NewFile,22,10")]
+        [InlineData("Alvorio.TorveRex.UI.IxroRio.dll", "Edit")]
+        [InlineData("Alvorio.TorveRex.UI.RenvoNo.dll", "3,23")]
+        [InlineData("Alvorio.TorveRex.UI.DQSytaVik.dll", "23")]
+        [InlineData("Alvorio.TorveRex.UI.MiriRix.dll", "M_ViewDYFile")]
+        [InlineData("Alvorio.TorveRex.UI.IxnoRel.dll", "3,M_NewFile")]
+        [InlineData("Alvorio.TorveRex.UI.MibeZo.dll", "23,5,6,7,14")]
+        [InlineData("Alvorio.TorveRex.UI.DorneVik.dll", "M_ViewZBFile")]
+        [InlineData("Alvorio.TorveRex.UI.ObmeTor.dll", "-100")]
+        [InlineData("Alvorio.TorveRex.UI.AltaTo.dll", "-100,M_NewFile")]
+        public void Area_plugin_is_scanned_and_registers_its_forms(string dll, string keys)
         {
-            foreach (Type tp in Assembly.LoadFrom(dll).GetTypes())
+            string path = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, dll);
+            Assert.True(File.Exists(path));
+            Assert.StartsWith("Alvorio", Path.GetFileName(path));
+
+            var found = Assembly.LoadFrom(path).GetTypes()
+                .Where(tp => ComFunction.IsBaseOfType(tp, typeof(BaseForm)) || ComFunction.IsBaseOfType(tp, typeof(IRunner)))
+                .SelectMany(tp => tp.GetCustomAttributes(typeof(TBUIAttribute), true).Cast<TBUIAttribute>())
+                .ToList();
+            foreach (string key in keys.Split(','))
             {
-                if (!ComFunction.IsBaseOfType(tp, typeof(BaseForm)) && !ComFunction.IsBaseOfType(tp, typeof(IRunner)))
-                {
-                    continue;
-                }
-                foreach (TBUIAttribute attr in tp.GetCustomAttributes(typeof(TBUIAttribute), true))
-                {
-                    if (!formTypes.ContainsKey(attr.DisplayType))
-                    {
-                        formTypes.Add(attr.DisplayType, tp);
-                    }
-                    else if (attr.ReplaceBZB)
-                    {
-                        formTypes[attr.DisplayType] = tp;
-                    }
-                }
+                Assert.Contains(found, a => a.DisplayType == key && a.ReplaceBZB);
             }
         }
+    }
+}
 
-        [Fact]
-        public void Each_area_dll_registers_its_forms_over_the_base_ui()
+namespace RegionalPlugins.Tests
+{
+    /// <summary>The program's context for the configured area (TBContext.CreateInstance: the area's own where the plug-in has one)
+    /// gives the area plug-in's BiaoShuManage as its bid-file builder.</summary>
+    public class AreaBuilderTests
+    {
+        [Theory]
+        [InlineData("Alvorio.TorveRex.UI.RenvoNo.dll", "克州", "TorveRex.Bizlogic.克州.BiaoShuManage")]
+        [InlineData("Alvorio.TorveRex.UI.DQSytaVik.dll", "alreto", "TorveRex.Bizlogic.alreto.BiaoShuManage")]
+        [InlineData("Alvorio.TorveRex.UI.ObmeTor.dll", "solbelix", "TorveRex.Bizlogic.solbelix.BiaoShuManage")]
+        public void Area_bid_builder_is_the_plugins_own(string dll, string area, string builder)
         {
-            var expected = new[]
+            System.Reflection.Assembly.LoadFrom(System.IO.Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, dll));
+            AreaConfig.AsInstance(AreaConfig.Read(area, "投标工具", "V1"), () =>
             {
-                new[] { "Alvorio.TorveRex.UI.SelriRex.dll", "-104", "TorveRex.UI.SelriRex.frmViewZBFile" },
-                new[] { "Alvorio.TorveRex.UI.DQBiaoKai.dll", "-100", "TorveRex.UI.DQBiaoKai.GenTouBiaoFile" },
-                new[] { "Alvorio.TorveRex.UI.DQBiaoKai.dll", "M_NewFile", "TorveRex.UI.DQBiaoKai.frmNew" },
-                new[] { "Alvorio.TorveRex.UI.TelmeLin.dll", "M_GetHYInfo", "TorveRex.UI.TelmeLin.GetHuiYuanInfo" },
-                new[] { "Alvorio.TorveRex.UI.DQEvnoLin.dll", "26", "TorveRex.UI.DQEvnoLin.frmHWQDNew" },
-                new[] { "Alvorio.TorveRex.UI.CYLETOR.dll", "M_NewFile", "TorveRex.UI.CYLETOR.frmNew" },
-                new[] { "Alvorio.TorveRex.UI.FenreVik.dll", "25", "TorveRex.UI.FenreVik.MeterialImport" },
-                new[] { "Alvorio.TorveRex.UI.TellaFen.dll", "M_NewFile", "TorveRex.UI.TellaFen.frmNew" },
-                new[] { "Alvorio.TorveRex.UI.MIREVEX.dll", "M_ExpQD", "TorveRex.UI.MIREVEX.ZBQDExp" },
-                new[] { "Alvorio.TorveRex.UI.DQQualeVioYKT.dll", "22", "TorveRex.UI.DQQualeVioYKT.HtmlShowForm" },
-            };
-            string bin = AppDomain.CurrentDomain.BaseDirectory;
-            foreach (string[] row in expected)
-            {
-                string dll = Path.Combine(bin, row[0]);
-                Assert.True(File.Exists(dll), row[0]);
-                Assert.StartsWith("Alvorio", Path.GetFileName(dll));
-                var formTypes = new Dictionary<string, Type>();
-                Scan(dll, formTypes);
-                Assert.Equal(row[2], formTypes[row[1]].FullName);
-            }
+                var ctx = TorveRex.Bizlogic.@global.TBContext.CreateInstance();
+                Assert.Equal(builder, ctx.BiaoShuManage.GetType().FullName);
+                Assert.Same(ctx, ctx.BiaoShuManage.TBContext);
+            });
         }
     }
 }

@@ -10,7 +10,6 @@ namespace Alvorio.QB.InterfaceModel.WebApi.Result { internal static class Namesp
 namespace Alvorio.QB.QBController { internal static class NamespaceMarker { } }
 namespace Alvorio.QB.QBService.WebServices { internal static class NamespaceMarker { } }
 namespace Alvorio.QB.QingBiao.QingBiaoProcess { internal static class NamespaceMarker { } }
-namespace Alvorio.QB.ZLGLPicConvert { internal static class NamespaceMarker { } }
 namespace Alvorio.WinControls { internal static class NamespaceMarker { } }
 namespace Alvorio.ZTB.PriceCalWorkProcess { internal static class NamespaceMarker { } }
 namespace Alvorio.ZTB.QB.Api { internal static class NamespaceMarker { } }
@@ -68,7 +67,6 @@ namespace TorveRex.Bizlogic.PlugInCenter { internal static class NamespaceMarker
 namespace TorveRex.Bizlogic.ProBiz { internal static class NamespaceMarker { } }
 namespace TorveRex.Bizlogic.Service.TenderfileCheck { internal static class NamespaceMarker { } }
 namespace TorveRex.Bizlogic.SignByCaHelper { internal static class NamespaceMarker { } }
-namespace TorveRex.Bizlogic.Support { internal static class NamespaceMarker { } }
 namespace TorveRex.Bizlogic.TaskPan { internal static class NamespaceMarker { } }
 namespace TorveRex.Bizlogic.Upgrade { internal static class NamespaceMarker { } }
 namespace TorveRex.Bizlogic.ZNPS { internal static class NamespaceMarker { } }
