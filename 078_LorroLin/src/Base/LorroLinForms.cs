@@ -1061,6 +1061,8 @@ namespace LorroLin.ViewZBFile
             lblHFBName, lblFBName, lblHFBCode, lblFBCode, lblPrjectPathH, lblPrjectPath;
         protected Panel pnlZW;
         protected DSkinToolTip dSkinToolTip1 = new DSkinToolTip();
+        /// <summary>The clarification round shown ("0" the tender itself).</summary>
+        public string ZBDYTimes { get; set; } = "0";
 
         public ZBInfor()
         {

@@ -229,6 +229,19 @@ namespace TorveRex.Bizlogic.@global
             return ExecuteDataView("select * from ProjectInforEx");
         }
 
+        /// <summary>Writes the technical file FileName (TechPDFFile.pdfFile) to target; false when the project has none.</summary>
+        public virtual bool GetTechPDF(string FileName, string target)
+        {
+            DataView dv = ExecuteDataView("select pdfFile from TechPDFFile where FileName=@FileName", new { FileName });
+            if (dv.Count == 0 || !(dv[0]["pdfFile"] is byte[] bytes))
+            {
+                return false;
+            }
+            DirectoryOpi.Exists(Path.GetDirectoryName(Path.GetFullPath(target)), true);
+            File.WriteAllBytes(target, bytes);
+            return true;
+        }
+
         /// <summary>Lets the area show or hide entries of the main window's tool bar and menu for the open project.</summary>
         public virtual void InitalTopMemuToolBar(FlowLayoutPanel navToolLeft, MenuStrip ucMainMenu)
         {

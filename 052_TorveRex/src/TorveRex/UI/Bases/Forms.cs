@@ -1020,6 +1020,17 @@ namespace TorveRex.UI.Tech
             epbtnInput = AddButton("epbtnInput", "导入", (s, e) => epbtnInput_Click(s, e));
         }
 
+        /// <summary>Folder the node's technical files are written out to while shown.</summary>
+        protected string currentTemp
+        {
+            get
+            {
+                string dir = TBContext.TemplateTmpPath + "Tech";
+                DirectoryOpi.Exists(dir, true);
+                return dir;
+            }
+        }
+
         /// <summary>Size text of the technical files.</summary>
         protected virtual string GetFileSize()
         {

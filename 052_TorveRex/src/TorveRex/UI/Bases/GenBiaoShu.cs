@@ -589,6 +589,43 @@ namespace TorveRex.UI.GenBiaoShu
         protected virtual void pQZ_Click(object sender, EventArgs e)
         {
         }
+
+        /// <summary>The bid's nodes and how far each is (made PDF, signature).</summary>
+        protected DataGridView dataGridView1 = new DataGridView { Name = "dataGridView1", Dock = DockStyle.Bottom, Height = 200, ReadOnly = true, AllowUserToAddRows = false };
+
+        /// <summary>Some node of the list still has to be turned into its PDF.</summary>
+        protected bool StepConvert(DataView dv)
+        {
+            foreach (DataRowView row in dv)
+            {
+                if (row["DisplayType"].ToString() != "-1" && !TBContext.ProjectFileInfo.IsNodeComplete(row["RealName"].ToString(), row["FileCatalog"].ToString()))
+                {
+                    return true;
+                }
+            }
+            return false;
+        }
+
+        /// <summary>The bid has nodes to sign; else the user is told and false.</summary>
+        protected bool Check1(DataView dv)
+        {
+            if (dv == null || dv.Count == 0)
+            {
+                AlvorioWinLib.Common.MsgBox.ShowInformation("投标文件没有需要签章的文档！");
+                return false;
+            }
+            return true;
+        }
+
+        /// <summary>Shows the nodes (after signing, their new state).</summary>
+        protected void ShowGridData()
+        {
+            if (!mainPanel.Controls.Contains(dataGridView1))
+            {
+                mainPanel.Controls.Add(dataGridView1);
+            }
+            dataGridView1.DataSource = TBContext.ProjectFileInfo.GetListData();
+        }
     }
 
     /// <summary>Shows one PDF for signing.</summary>
