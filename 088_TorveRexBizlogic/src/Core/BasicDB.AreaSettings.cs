@@ -7,6 +7,9 @@ namespace TorveRex.Bizlogic.@global
         /// <summary>The member data chosen (hyChoose.xml) goes out with the bid file.</summary>
         public bool SendOutHyData { get; set; }
 
+        /// <summary>The platform (BZT) viewer opens PDFs through the local iWebNet service.</summary>
+        public bool BZT_IWebNetMode { get; set; }
+
         /// <summary>The template-level setting column of the template code's AllowFBList row; "" when there is none.</summary>
         public string GetConfigFromFBList(string column, string fbCode)
         {

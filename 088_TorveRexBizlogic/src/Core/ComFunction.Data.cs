@@ -32,6 +32,12 @@ namespace TorveRex.Bizlogic
             return table.DefaultView;
         }
 
+        /// <summary>TransformationDV for the sequence numbers of the evaluation items (column XH).</summary>
+        public static DataView TransformationDV2(DataView dv, string column)
+        {
+            return TransformationDV(dv, column);
+        }
+
         static int CompareOutline(string a, string b)
         {
             string[] pa = a.Split('.');

@@ -8,6 +8,7 @@ using Alvorio.Data;
 using TorveRex.Bizlogic;
 using TorveRex.Bizlogic.@global;
 using TorveRex.Bizlogic.限额;
+using TBContext = TorveRex.Bizlogic.@global.TBContext;
 using AlvorioWinLib.Common;
 
 namespace TorveRex.UI.MibeZo

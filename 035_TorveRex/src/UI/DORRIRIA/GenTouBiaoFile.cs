@@ -16,6 +16,7 @@ using AlvorioWinLib.Common;
 using LorroLin;
 using NorvoBex;
 
+using BiaoShuManage = TorveRex.Bizlogic.@global.BiaoShuManage;
 namespace TorveRex.UI.DORRIRIA
 {
     [TBUI("-100", true)]

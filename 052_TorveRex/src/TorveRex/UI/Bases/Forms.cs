@@ -66,6 +66,8 @@ namespace TorveRex.UI.WordShow
         /// <summary>The page is being printed to PDF / has finished loading.</summary>
         protected bool isOnPrint;
         protected bool isLoadComplete;
+        /// <summary>The node's html page shown in webBrowser1.</summary>
+        protected string htmlFilePath = string.Empty;
 
         public HtmlShowForm()
         {

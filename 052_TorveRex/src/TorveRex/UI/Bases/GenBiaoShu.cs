@@ -23,6 +23,8 @@ namespace TorveRex.UI.GenBiaoShu
         public List<string> lstPdfLinks = new List<string>();
         /// <summary>What the user confirmed: register the certificate, run the bid self-check, and let a failed check stop the generation.</summary>
         public bool IsRegistCert;
+        /// <summary>Kind of bill the values are compared with (the areas with several bills set it; "" for the one bill).</summary>
+        protected string QDType = string.Empty;
         public bool IsNeedCheckBS;
         public bool IsLimitBS;
         protected DataGridView dgvInfo;
