@@ -1,4 +1,3 @@
 // Namespaces this part names in using lines that no file of the suite declares (empty markers, so
 // the using lines compile; a type the files use from them is reported missing instead).
-namespace TorveRex.UI.IxroRio.whwebservice { internal static class NamespaceMarker { } }
 namespace TorveRex.UI.Common { internal static class NamespaceMarker { } }

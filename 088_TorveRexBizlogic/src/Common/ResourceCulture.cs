@@ -77,6 +77,23 @@ namespace TorveRex.Bizlogic.Common
             return key;
         }
 
+        /// <summary>Sets the texts of the buttons in the panel (and below) to their current-language texts ("设置按钮文字").</summary>
+        public static void SetButtonUI(Control panel)
+        {
+            if (panel == null)
+            {
+                return;
+            }
+            foreach (Control child in panel.Controls)
+            {
+                if (child is ButtonBase && !string.IsNullOrEmpty(child.Text))
+                {
+                    child.Text = GetString(child.Text);
+                }
+                SetButtonUI(child);
+            }
+        }
+
         /// <summary>Replaces the texts of a control and its children by their current-language texts.</summary>
         public static void SetUIChanges(Control control)
         {

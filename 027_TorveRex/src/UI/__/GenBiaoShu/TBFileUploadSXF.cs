@@ -6,6 +6,7 @@ using TorveRex.Bizlogic.@global;
 using TorveRex.Bizlogic.Common;
 using LorroLin;
 using TorveRex.UI.GenBiaoShu;
+using static TorveRex.Bizlogic.@global.BiaoShuManage;
 
 namespace TorveRex.UI.万华.GenBiaoShu
 {

@@ -974,13 +974,65 @@ namespace TorveRex.UI.Tech
         protected OpenFileDialog openFileDialog1 = new OpenFileDialog();
         protected Button btnAdd;
         protected Button epbtnInput;
+        /// <summary>Deletes the chosen technical file.</summary>
+        protected Button epBtnDel;
+        /// <summary>The files of the chosen chapter (TechTreeList1 rows).</summary>
+        protected DataGridView dgvTechFile;
+        /// <summary>The technical file shown now (TechPDFFile.FileName).</summary>
+        protected string CurrentName = string.Empty;
 
         public TechManualMake2()
         {
             TechTree = new TreeView { Name = "TechTree", Dock = DockStyle.Left, Width = 220 };
             mainPanel.Controls.Add(TechTree);
+            dgvTechFile = new DataGridView { Name = "dgvTechFile", Dock = DockStyle.Bottom, Height = 160, ReadOnly = true, AllowUserToAddRows = false };
+            mainPanel.Controls.Add(dgvTechFile);
             btnAdd = AddButton("btnAdd", "添加", (s, e) => btnAdd_Click(s, e));
             epbtnInput = AddButton("epbtnInput", "导入", (s, e) => epbtnInput_Click(s, e));
+            epBtnDel = AddButton("epBtnDel", "删除", (s, e) => epBtnDel_Click(s, e));
+        }
+
+        /// <summary>Folder the technical files are converted into while imported.</summary>
+        protected string currentTemp
+        {
+            get
+            {
+                string dir = TBContext.TemplateTmpPath + "Tech";
+                DirectoryOpi.Exists(dir, true);
+                return dir;
+            }
+        }
+
+        /// <summary>Keeps the file as the technical file FileName of the given type (TechPDFFile) under chapter TreeName.</summary>
+        protected void SaveToTechPDFFile(string FileName, string FileType, string filePath, string TreeName)
+        {
+            SaveToTechPDFFile(FileName, FileType, filePath, TreeName, Guid.NewGuid().ToString());
+        }
+
+        /// <summary>SaveToTechPDFFile with the row's guid (the stored file's name in the area's temp folder).</summary>
+        protected void SaveToTechPDFFile(string FileName, string FileType, string filePath, string TreeName, string guid)
+        {
+            TBContext.ProjectFileInfo.ExecuteNonQuery("delete from TechPDFFile where FileName=@FileName", new { FileName });
+            TBContext.ProjectFileInfo.ExecuteNonQuery("insert into TechPDFFile(FileName,FileType,pdfFile) values(@FileName,@FileType,@pdfFile)",
+                new { FileName, FileType, pdfFile = File.ReadAllBytes(filePath) });
+        }
+
+        /// <summary>Lists the files of chapter TreeName (TechTreeList1) in the grid.</summary>
+        protected virtual void ShowDGV(string TreeName)
+        {
+            dgvTechFile.DataSource = TBContext.ProjectFileInfo.ExecuteDataView("select * from TechTreeList1 where TreeName=@TreeName", new { TreeName });
+        }
+
+        /// <summary>Deletes the file chosen in the grid from its chapter and the project.</summary>
+        protected virtual void epBtnDel_Click(object sender, EventArgs e)
+        {
+            if (dgvTechFile.CurrentRow == null || !(dgvTechFile.CurrentRow.DataBoundItem is DataRowView row))
+            {
+                return;
+            }
+            TBContext.ProjectFileInfo.ExecuteNonQuery("delete from TechTreeList1 where TreeName=@TreeName and FileName=@FileName", new { TreeName = row["TreeName"].ToString(), FileName = row["FileName"].ToString() });
+            TBContext.ProjectFileInfo.ExecuteNonQuery("delete from TechPDFFile where FileName=@FileName", new { FileName = row["FileName"].ToString() });
+            ShowDGV(row["TreeName"].ToString());
         }
 
         /// <summary>Size text of the technical files.</summary>

@@ -711,6 +711,16 @@ namespace TorveRex.UI.GenBiaoShu
     /// <summary>Upload of the service-fee (SXF) file; same screen as TBFileUpload.</summary>
     public class TBFileUploadSXF : TBFileUpload
     {
+        /// <summary>The preview shows the whole bid file (both envelopes).</summary>
+        protected override void panPrintFile_Click(object sender, EventArgs e)
+        {
+            PrintFile(TBContext.TemplateSavaPath + "投标文件(预览).pdf", TorveRex.Bizlogic.@global.BiaoShuManage.GenType.All);
+        }
+
+        /// <summary>Makes the preview PDF temp of the envelope FileType and shows it (per area).</summary>
+        protected virtual void PrintFile(string temp, TorveRex.Bizlogic.@global.BiaoShuManage.GenType FileType)
+        {
+        }
     }
 
     /// <summary>List of bid files with upload progress.</summary>

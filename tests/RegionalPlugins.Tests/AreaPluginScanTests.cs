@@ -9,12 +9,12 @@ using Xunit;
 namespace RegionalPlugins.Tests
 {
     /// <summary>
-    /// The splash's plug-in scan (001 frmScreen) takes the DLLs whose name starts with "Alvorio" from the
+    /// 027-050: the splash's plug-in scan (001 frmScreen) takes the DLLs whose name starts with "Alvorio" from the
     /// program's folder, and registers each BaseForm or IRunner type under its [TBUI] keys, replacing the
     /// base UI's form where ReplaceBZB is set. Each area plug-in's output is such a DLL and its forms
     /// carry the keys of the home window's modules for its area.
     /// </summary>
-    public class PluginScanTests
+    public class AreaPluginScanTests
     {
         [Theory]
         [InlineData("Alvorio.TorveRex.UI.IxroRio.dll", "Edit")]
@@ -24,7 +24,7 @@ namespace RegionalPlugins.Tests
         [InlineData("Alvorio.TorveRex.UI.IxnoRel.dll", "3,M_NewFile")]
         [InlineData("Alvorio.TorveRex.UI.MibeZo.dll", "23,5,6,7,14")]
         [InlineData("Alvorio.TorveRex.UI.DorneVik.dll", "M_ViewZBFile")]
-        [InlineData("Alvorio.TorveRex.UI.ObmeTor.dll", "-100")]
+        [InlineData("Alvorio.TorveRex.UI.ObmeTor.dll", "-100,-104")]
         [InlineData("Alvorio.TorveRex.UI.AltaTo.dll", "-100,M_NewFile")]
         public void Area_plugin_is_scanned_and_registers_its_forms(string dll, string keys)
         {
