@@ -23,6 +23,8 @@ namespace TorveRex.UI.GenBiaoShu
         public List<string> lstPdfLinks = new List<string>();
         /// <summary>What the user confirmed: register the certificate, run the bid self-check, and let a failed check stop the generation.</summary>
         public bool IsRegistCert;
+        /// <summary>Kind of bill the values are compared with (the areas with several bills set it; "" for the one bill).</summary>
+        protected string QDType = string.Empty;
         public bool IsNeedCheckBS;
         public bool IsLimitBS;
         protected DataGridView dgvInfo;
@@ -746,6 +748,16 @@ namespace TorveRex.UI.GenBiaoShu
     /// <summary>Upload of the service-fee (SXF) file; same screen as TBFileUpload.</summary>
     public class TBFileUploadSXF : TBFileUpload
     {
+        /// <summary>The preview shows the whole bid file (both envelopes).</summary>
+        protected override void panPrintFile_Click(object sender, EventArgs e)
+        {
+            PrintFile(TBContext.TemplateSavaPath + "投标文件(预览).pdf", TorveRex.Bizlogic.@global.BiaoShuManage.GenType.All);
+        }
+
+        /// <summary>Makes the preview PDF temp of the envelope FileType and shows it (per area).</summary>
+        protected virtual void PrintFile(string temp, TorveRex.Bizlogic.@global.BiaoShuManage.GenType FileType)
+        {
+        }
     }
 
     /// <summary>List of bid files with upload progress.</summary>
