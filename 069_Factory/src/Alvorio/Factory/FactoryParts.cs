@@ -61,9 +61,10 @@ namespace View
 namespace ViewModel
 {
     /// <summary>
-    /// The main window's view model, the one application-wide object ComposeFactory_Standard creates.
+    /// The main window's view model under the name the factory uses: 044's MainWinViewModel, which the start
+    /// (085) reads back from the window's DataContext.
     /// </summary>
-    public class MainWindowViewModel
+    public class MainWindowViewModel : Alvorio.WPF.ZaoJia.ViewModel.MainWinViewModel
     {
     }
 }
