@@ -395,6 +395,15 @@ namespace TorveRex.Pro
             }
         }
         #endregion
-        // Dispose(bool): the same method stands in frmLoginPro.Designer.cs, which is built.
+        #region dispose()
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+        #endregion
     }
 }

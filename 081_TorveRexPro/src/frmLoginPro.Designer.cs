@@ -2,23 +2,7 @@ namespace TorveRex.Pro
 {
     partial class frmLoginPro
     {
-        /// <summary>
-        /// 必需的设计器变量。
-        /// </summary>
-        private System.ComponentModel.IContainer components = null;
-
-        /// <summary>
-        /// 清理所有正在使用的资源。
-        /// </summary>
-        /// <param name="disposing">如果应释放托管资源，为 true；否则为 false。</param>
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && (components != null))
-            {
-                components.Dispose();
-            }
-            base.Dispose(disposing);
-        }
+        // components and Dispose(bool): built from frmLoginPro.cs and frmLoginPro.4.cs (each stands there too).
 
         private void InitializeComponent()
         {

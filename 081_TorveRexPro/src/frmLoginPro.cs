@@ -93,7 +93,7 @@ namespace TorveRex.Pro
 
         private TBFileCAContext request = null;
 
-        // components: declared in frmLoginPro.Designer.cs.
+        private System.ComponentModel.IContainer components = null;
         private DSkin.Controls.DSkinToolTip dSkinToolTip1;
         private DSkin.Controls.DSkinPanel mainPanel;
         private DSkin.Controls.DSkinPanel pnlContent;

@@ -3301,11 +3301,11 @@ namespace TorveRex.Pro.Properties {
         }
         
         /// <summary>
-        ///   The login settings file in the program folder (frmLoginBase). Not in the shipped resources: its name as text.
+        ///   The login settings file in the program folder (frmLoginBase). Not in the shipped resources: the key as text.
         /// </summary>
         public static string TBTOOL_ini {
             get {
-                return "TBTOOL.ini";
+                return "TBTOOL_ini";
             }
         }
         

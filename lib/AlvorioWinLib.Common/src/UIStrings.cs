@@ -1,13 +1,13 @@
 namespace AlvorioWinLib.Common
 {
     /// <summary>
-    /// Button captions of the message box (missing own string resource; written from the names).
+    /// Button captions of the message box (missing own string resource: each returns its key as text).
     /// </summary>
     internal static class UIStrings
     {
-        internal const string MS_Confirm = "确定";
-        internal const string MS_Cancel = "取消";
-        internal const string M_YES = "是";
-        internal const string M_NO = "否";
+        internal const string MS_Confirm = nameof(MS_Confirm);
+        internal const string MS_Cancel = nameof(MS_Cancel);
+        internal const string M_YES = nameof(M_YES);
+        internal const string M_NO = nameof(M_NO);
     }
 }
