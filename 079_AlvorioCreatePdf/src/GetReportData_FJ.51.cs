@@ -226,11 +226,11 @@ namespace Alvorio.CreatePdf
             foreach (QingBiaoData item in gc.ListQtxmEx)
             {
                 // This check is re-evaluated for every item. While the list holds any
-                // Type_Qtxm_ZGCL item, the else-if below is never reached, so Type_Qtxm_ZGCL_WF
-                // items are only listed when no ZGCL item exists at all.
-                if (gc.ListQtxmEx.Where(o => o.DataType == EnumDataType.Zcbfwf).Count() > 0)
+                // ZcbfwfBt item (a group, its Zcbfwf rows as children), the else-if below is never
+                // reached, so Zcbfwf rows are listed on their own only when no group exists at all.
+                if (gc.ListQtxmEx.Where(o => o.DataType == EnumDataType.ZcbfwfBt).Count() > 0)
                 {
-                    if (item.DataType == EnumDataType.Zcbfwf)
+                    if (item.DataType == EnumDataType.ZcbfwfBt)
                     {
                         dic = new Dictionary<string, string>();
                         dic.Add("Xh", item.Xh);
@@ -289,7 +289,7 @@ namespace Alvorio.CreatePdf
                         }
                     }
                 }
-                else if(item.DataType == EnumDataType.QingDan)
+                else if(item.DataType == EnumDataType.Zcbfwf)
                 {
                     dic = new Dictionary<string, string>();
                     dic.Add("Xh", item.Xh);

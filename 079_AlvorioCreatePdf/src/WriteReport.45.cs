@@ -117,9 +117,10 @@ namespace Alvorio.CreatePdf
                 string xmfl = "";
                 string ylfl = "";
 
-                // Fee rates come from the pricing entry whose DjBh matches this norm's code. Its
-                // children carry the category codes that are checked below.
-                var jijia = jijiaList.Where(x => x.DicData["ID"] == dxqd.DicData["Qfid"]).FirstOrDefault();  // as this method's copy in 043 (WriteReport.35.cs) matches it; the model has no DjBh
+                // Fee rates come from the pricing entry whose ID is this norm's Qfid (as this method's
+                // copy in 043, WriteReport.35.cs, matches it). Its children carry the category codes
+                // that are checked below.
+                var jijia = jijiaList.Where(x => x.DicData["ID"] == dxqd.DicData["Qfid"]).FirstOrDefault();
                 foreach (var bzc in jijia.Children)
                 {
                     // Category 600 fills the management fee rate column and 700 fills the profit

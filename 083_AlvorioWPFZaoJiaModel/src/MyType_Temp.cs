@@ -272,7 +272,9 @@ namespace Alvorio.WPF.ZaoJia.Model
 
         private static readonly FeeCategory[] All = { 子目费用, 清单费用, 措施费用, Null, 子目费用_清单挑选, 分部费用 };
 
-        /// <summary>The categories of that fee code (none for an unknown or null code).</summary>
+        /// <summary>The categories whose Code is fydm (none for an unknown or null code). Its one caller,
+        /// CostGroup.CategoryName's setter, is handed what that property's getter gives, category.Code; no part
+        /// names other fee codes, so each category's code is its own name (chosen).</summary>
         public static System.Collections.Generic.List<FeeCategory> GetATypesFromFyDm(string fydm)
         {
             var lst = new System.Collections.Generic.List<FeeCategory>();

@@ -1,7 +1,9 @@
 // Own code written for the build: Settings is the settings object model XtSet (Version, SoftInfo, UserEvdebex...),
 // which the programs read through GlobalZaoJia.gSet (085, 070, 040: SoftInfo.BasicInfo.DllPath/ClassName,
-// Version.Title, UserEvdebex.Basic.IsRunInx86, UserEvdebex.Dog). The sections are filled from the files the
-// Read* methods already load: a property takes the attribute or the child element of its own name.
+// Version.Title, UserEvdebex.Basic.IsRunInx86, UserEvdebex.Dog). The first commit's Read* methods fill none of them,
+// yet 085's start calls ReadConfigSoftInfo and reads gSet.SoftInfo.BasicInfo on the next line (Version.Title right
+// after ReadConfigVersion, UserEvdebex after ReadAllSettings): so ReadConfigSoftInfo, ReadConfigVersion and ReadConfigUserEvdebex fill their
+// section from the file each already loads; a property takes the attribute or the child element of its own name.
 using System;
 using System.Globalization;
 using System.Reflection;

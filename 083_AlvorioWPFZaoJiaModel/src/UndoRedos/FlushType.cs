@@ -57,15 +57,14 @@ namespace Alvorio.WPF.ZaoJia.Model.UndoRedos
         //刷新所有
         ProjectTotal = 250
     }
-    // A class, not an interface: UnReDataEx creates it (new Functions()) and reads its static panel.
-    public partial class Functions
+    public interface Functions
     {
-        public virtual bool DoUnDo(UnReDataEx data) { return data.Undo(); }
-        public virtual bool DoReDo(UnReDataEx data) { return data.Redo(); }
+        bool DoUnDo(UnReDataEx data);
+        bool DoReDo(UnReDataEx data);
         /// <summary>
         /// A single flush call may carry several refresh targets in the list.
         /// </summary>
-        public virtual void DoFlush(UnReDataEx obj, int tabindex, List<FlushType> ft) { }
+        void DoFlush(UnReDataEx obj, int tabindex, List<FlushType> ft);
 
     }
 }

@@ -357,10 +357,20 @@ namespace Alvorio.WPF.ZaoJia.Model.UndoRedos
         }
     }
 
-    public partial class Functions
+    public partial class UnReDataEx
     {
-        /// <summary>The project panel the replayed records recalculate through; none until the program sets it.</summary>
-        public static GcbqPanel m_panelGCBQ;
+        /// <summary>What UnReDataEx.cs names Functions (FunctionSet, Functions.m_panelGCBQ): the record's own
+        /// implementation of the interface Functions (FlushType.cs); undo and redo are the record's own.</summary>
+        public class Functions : UndoRedos.Functions
+        {
+            /// <summary>The project panel the replayed records recalculate through; none until the program sets it.</summary>
+            public static GcbqPanel m_panelGCBQ;
+
+            public bool DoUnDo(UnReDataEx data) { return data.Undo(); }
+            public bool DoReDo(UnReDataEx data) { return data.Redo(); }
+            /// <summary>The model holds no view to refresh.</summary>
+            public void DoFlush(UnReDataEx obj, int tabindex, List<FlushType> ft) { }
+        }
     }
 
     public class GcbqPanel

@@ -1164,7 +1164,7 @@ namespace Alvorio.Import
                             listCSXM = getFilterData(filter, unit, listCSXM);
                             foreach (QingBiaoData qtxx in listCSXM)
                             {
-                                // Only title items (QingDanBiaoTi) whose Cslb is 1 are written.
+                                // Only title items (FenBu) whose Cslb is 1 are written.
                                 // Other measure items in the same list are ignored.
                                 if (qtxx.Cslb == 1 && qtxx.DataType == EnumDataType.FenBu)
                                 {
@@ -1391,7 +1391,7 @@ namespace Alvorio.Import
                             foreach (QingBiaoData qtxx in listCSXM)
                             {
                                 // Only bill-item entries (QingDan) in the measure list are
-                                // unit-price measures. Titles and CuoShi1 items are skipped.
+                                // unit-price measures. Titles (FenBu) and Cs items are skipped.
                                 if (qtxx.DataType == EnumDataType.QingDan)
                                 {
                                     DataRow row = tSchema.NewRow();

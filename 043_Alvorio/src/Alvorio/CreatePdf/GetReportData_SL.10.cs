@@ -70,7 +70,7 @@ namespace Alvorio.CreatePdf
         public static List<TableContext> GetReportData_AzFbfxDj_SL_JS(
             DataBaseInterFace.Model.Dwgc gc, string args1, string args2)
         {
-            List<TableContext> ListDwgc = new List<TableContext>();
+            List<TableContext> ListReportData = new List<TableContext>();
             TableContext rd = new TableContext();
             rd.SetRowMaps(new List<Dictionary<string, string>>());
             // The counters must be cleared before each report, otherwise numbering would continue
@@ -93,8 +93,8 @@ namespace Alvorio.CreatePdf
                         , ref strxh);
                 }
             }
-            ListDwgc.Add(rd);
-            return ListDwgc;
+            ListReportData.Add(rd);
+            return ListReportData;
         }
 
         //分部分项
@@ -249,7 +249,7 @@ namespace Alvorio.CreatePdf
         public static List<TableContext> GetReportData_Qcfl_SL(
             DataBaseInterFace.Model.Dwgc gc, string args1, string args2)
         {
-            List<TableContext> ListDwgc = new List<TableContext>();
+            List<TableContext> ListReportData = new List<TableContext>();
             TableContext rd = new TableContext();
             rd.SetRowMaps(new List<Dictionary<string, string>>());
             Dictionary<string, string> dicxx = new Dictionary<string, string>();
@@ -272,8 +272,8 @@ namespace Alvorio.CreatePdf
                     rd.GetRowMaps().Add(dicxx);
                 }
             }
-            ListDwgc.Add(rd);
-            return ListDwgc;
+            ListReportData.Add(rd);
+            return ListReportData;
         }
 
         //设备费用
@@ -281,7 +281,7 @@ namespace Alvorio.CreatePdf
         public static List<TableContext> GetReportData_Sbfl_SL(
             DataBaseInterFace.Model.Dwgc gc, string args1, string args2)
         {
-            List<TableContext> ListDwgc = new List<TableContext>();
+            List<TableContext> ListReportData = new List<TableContext>();
             TableContext rd = new TableContext();
             rd.SetRowMaps(new List<Dictionary<string, string>>());
             Dictionary<string, string> dicxx = new Dictionary<string, string>();
@@ -305,8 +305,8 @@ namespace Alvorio.CreatePdf
                     rd.GetRowMaps().Add(dicxx);
                 }
             }
-            ListDwgc.Add(rd);
-            return ListDwgc;
+            ListReportData.Add(rd);
+            return ListReportData;
         }
     }
 }
