@@ -194,9 +194,9 @@ namespace TorveRexCore.Tests
             zb.InitFormFile(MakeTenderFile());
             zb.SeparateZBFile();
 
-            // The area ships no Template\Project.db3: the plain one is made. Packing the project file
-            // takes a drive-letter path (039's ZipFile), so here it stops after the database is written.
-            Assert.ThrowsAny<IOException>(() => pfi.CreateProject(Path.Combine(dir, "道路工程.tbp"), zb));
+            // The area ships no Template\Project.db3: the plain one is made, filled and packed.
+            pfi.CreateProject(Path.Combine(dir, "道路工程.tbp"), zb);
+            Assert.True(File.Exists(Path.Combine(dir, "道路工程.tbp")));
 
             Assert.Equal("道路工程", pfi.ExecuteToString("select XiangMuMC from ProjectInfor"));
             Assert.Equal("BD-01", pfi.ExecuteToString("select GCBH from ProjectInfor"));

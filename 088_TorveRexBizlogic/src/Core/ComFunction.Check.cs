@@ -47,16 +47,13 @@ namespace TorveRex.Bizlogic
 {
     public partial class ComFunction
     {
-        /// <summary>
-        /// Hash of the bytes as upper-case hex, with the SHA-1 default of the suite's Hash class (011
-        /// Alvorio.ZtbMis.Bizlogic.Common.Hash, which this assembly does not reference): the version
-        /// stamp the areas' bid builds write.
-        /// </summary>
+        /// <summary>MD5 of the bytes as hex, as GetMD5 (026's EpCreate names the result BanBenHaoMD5): the
+        /// version stamp the areas' bid builds write.</summary>
         public static string ComputeHashString(byte[] bytSrc)
         {
-            using (System.Security.Cryptography.SHA1 sha = System.Security.Cryptography.SHA1.Create())
+            using (System.Security.Cryptography.MD5 md5 = System.Security.Cryptography.MD5.Create())
             {
-                return System.BitConverter.ToString(sha.ComputeHash(bytSrc)).Replace("-", "");
+                return Hex(md5.ComputeHash(bytSrc));
             }
         }
     }

@@ -1074,16 +1074,6 @@ namespace TorveRex.UI.Tech
             ShowDGV(row["TreeName"].ToString());
         }
 
-        /// <summary>Folder the node's technical files are written out to while shown.</summary>
-        protected string currentTemp
-        {
-            get
-            {
-                string dir = TBContext.TemplateTmpPath + "Tech";
-                DirectoryOpi.Exists(dir, true);
-                return dir;
-            }
-        }
 
         /// <summary>Size text of the technical files.</summary>
         protected virtual string GetFileSize()
