@@ -280,8 +280,36 @@ namespace C1.WPF.FlexGrid
         public void AutoSizeRows(int row, int row2, double extraSpace, bool allowShrink) { }
         public void Invalidate() { }
 
-        /// <summary>No layout is drawn by the stand-in, so no point lies in a cell.</summary>
-        public CellRange GetCellRangeAtPoint(Point pt) { return CellRange.Empty; }
+        /// <summary>The cell under the point (grid coordinates), from the sizes the grid keeps: past the header row(s) and
+        /// column(s) and the scroll offset, the visible row and column whose extent holds it; Empty outside the cells.</summary>
+        public CellRange GetCellRangeAtPoint(Point pt)
+        {
+            int row = IndexAt(Rows, pt.Y - Extent(ColumnHeaders.Rows) - ScrollPosition.Y, 24);
+            int col = IndexAt(Columns, pt.X - Extent(RowHeaders.Columns) - ScrollPosition.X, 64);
+            return row < 0 || col < 0 ? CellRange.Empty : new CellRange(row, col);
+        }
+
+        // A row or column without a size of its own takes its collection's DefaultSize, else 24 (rows) or 64 (columns), chosen.
+        private static double SizeOf<T>(RowColCollection<T> items, T item, double fallback) where T : RowCol
+        {
+            return item.ActualSize > 0 ? item.ActualSize : items.DefaultSize > 0 ? items.DefaultSize : fallback;
+        }
+
+        private static double Extent<T>(RowColCollection<T> items) where T : RowCol
+        {
+            return items.Where(i => i.Visible).Sum(i => SizeOf(items, i, typeof(T) == typeof(Row) ? 24 : 64));
+        }
+
+        private static int IndexAt<T>(RowColCollection<T> items, double offset, double fallback) where T : RowCol
+        {
+            if (offset < 0) return -1;
+            foreach (T item in items.Where(i => i.Visible))
+            {
+                offset -= SizeOf(items, item, fallback);
+                if (offset < 0) return item.Index;
+            }
+            return -1;
+        }
 
         public event System.Windows.Input.MouseButtonEventHandler DoubleClick;
         public event EventHandler<CellRangeEventArgs> SelectionChanged;

@@ -31,6 +31,7 @@ namespace SignEncryptService
         private readonly HttpListener listener = new HttpListener();
         private readonly ConcurrentDictionary<string, string> envelopes = new ConcurrentDictionary<string, string>();
         private readonly ConcurrentDictionary<string, string> hashes = new ConcurrentDictionary<string, string>();
+        private readonly ConcurrentDictionary<string, string> withdrawals = new ConcurrentDictionary<string, string>();
         private readonly AsymmetricCipherKeyPair keyPair;
         private int counter;
 
@@ -120,6 +121,7 @@ namespace SignEncryptService
         private object NewQRCode(string kind)
         {
             string tid = "T" + Interlocked.Increment(ref counter).ToString("D6");
+            if (kind == "withdraw") withdrawals[tid] = tid;
             return Ok(new { tid, pid = "P" + tid.Substring(1), content = "stand-in://" + kind + "?tid=" + tid, qrCodeImageBase64 = "" });
         }
 
@@ -200,18 +202,18 @@ namespace SignEncryptService
 
         private object SignHashes(string tid)
         {
-            // the hash list stored under this tid (setSignHashListToAppService answers with it), not those of earlier signings
+            // the hash list stored under this tid (setSignHashListToAppService answers with it); a withdraw code's tid has
+            // none: the phone confirms the withdrawal by signing that tid; any other tid has nothing signed yet
             List<string> values = new List<string>();
-            foreach (string list in hashes.TryGetValue(tid, out string own) ? new[] { own } : hashes.Values.ToArray())
+            if (!hashes.TryGetValue(tid, out string own) || own == "") own = "[]";
+            List<byte[]> toSign = JArray.Parse(own).Select(item => Convert.FromBase64String((string)item["signOriVal"])).ToList();
+            if (withdrawals.ContainsKey(tid)) toSign.Add(Encoding.UTF8.GetBytes(tid));
+            foreach (byte[] hash in toSign)
             {
-                foreach (JObject item in JArray.Parse(list == "" ? "[]" : list))
-                {
-                    byte[] hash = Convert.FromBase64String((string)item["signOriVal"]);
-                    ISigner signer = SignerUtilities.GetSigner("SHA256WITHRSA");
-                    signer.Init(true, keyPair.Private);
-                    signer.BlockUpdate(hash, 0, hash.Length);
-                    values.Add(Convert.ToBase64String(signer.GenerateSignature()));
-                }
+                ISigner signer = SignerUtilities.GetSigner("SHA256WITHRSA");
+                signer.Init(true, keyPair.Private);
+                signer.BlockUpdate(hash, 0, hash.Length);
+                values.Add(Convert.ToBase64String(signer.GenerateSignature()));
             }
             return new { signValueResults = values, pubCert = CertBase64, algorithm = "RSA", caOrgType = "STANDIN" };
         }

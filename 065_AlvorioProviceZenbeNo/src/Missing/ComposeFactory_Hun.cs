@@ -1,15 +1,34 @@
 // Own code written for the build: the ZenbeNo province's compose factory, the class its SoftInfo.xml names
 // (BasicInfo DllPath/ClassName) so that GalnoRia's start (085 App.Main, GlobalCommon.SetFactory) takes the
 // province's application objects: its configuration updater (FileConfigUpdate_Hun); the rest comes from the
-// standard factory (069).
+// standard factory (069). Made at the start, it is also the province's service locator (ServiceLocator.Current, which
+// QdxmViewModel_Hun asks for the IMainWindow): a type is answered with the application object it made of that type.
+using System;
+using System.Linq;
 using Alvorio.Factory;
 using Alvorio.Provice.ZenbeNo.ViewModel.GcUpdate;
 using Interface;
+using Microsoft.Practices.ServiceLocation;
 
 namespace Alvorio.Provice.ZenbeNo
 {
-    public class ComposeFactory_Hun : ComposeFactory_Standard
+    public class ComposeFactory_Hun : ComposeFactory_Standard, IServiceLocator
     {
+        public ComposeFactory_Hun()
+        {
+            ServiceLocator.SetLocatorProvider(() => this);
+        }
+
+        public object GetService(Type serviceType)
+        {
+            return dicApplication.Values.FirstOrDefault(serviceType.IsInstanceOfType);
+        }
+
+        public TService GetInstance<TService>()
+        {
+            return (TService)GetService(typeof(TService));
+        }
+
         protected override object CreateApplicationData(EnumApplication ae, object[] args = null)
         {
             switch (ae)
