@@ -279,8 +279,14 @@ namespace TorveRex.Bizlogic.@global
         }
         string m_DQInfo;
 
-        /// <summary>Area name a region rule replaced (empty when none).</summary>
-        public string ReviseAreaName { get; set; }
+        /// <summary>
+        /// The area (DQInfo) a tender's area name stands for in this tool: the name itself, or this
+        /// tool's area when the tender names none. An area's context may map its own names.
+        /// </summary>
+        public virtual string ReviseAreaName(string AreaName)
+        {
+            return string.IsNullOrEmpty(AreaName) ? DQInfo : AreaName;
+        }
 
         /// <summary>Bidder unit name (from the CA certificate or the project).</summary>
         public string TBDW { get; set; }
@@ -440,7 +446,7 @@ namespace TorveRex.Bizlogic.@global
         public List<VipProductInfo> AllVipProduct { get; set; }
         /// <summary>Message code entries by code (read as TBContext.MsgCodeList).</summary>
         public static Dictionary<string, MsgCodeInfo> MsgCodeList { get; set; } = new Dictionary<string, MsgCodeInfo>();
-        public BSCheckResult BSCheckProResult { get; set; }
+        public BSCheckResult BSCheckProResult { get; set; } = new BSCheckResult();
         /// <summary>The area's theme; an empty one until a theme DLL sets it (the splash reads it).</summary>
         public ThemeConfig ThemeConfig { get; set; } = new ThemeConfig();
 
@@ -566,11 +572,32 @@ namespace TorveRex.Bizlogic.@global
             }
         }
 
-        /// <summary>Copies the area's empty project database to ProjectFile.</summary>
+        /// <summary>
+        /// Copies the area's empty project database to ProjectFile; an area that ships none in its
+        /// Template folder gets the plain one of this assembly (Resources/ProjectTemplate.sql).
+        /// </summary>
         public virtual void CopyTemplateDB(string ProjectFile)
         {
             string source = GetApplicationStartupPath() + "\\" + Area + "\\Template\\" + ProjectFolder;
-            FileOpi.Copy(source, ProjectFile, true);
+            if (File.Exists(source) || File.Exists(source.Replace('\\', Path.DirectorySeparatorChar)))
+            {
+                FileOpi.Copy(source, ProjectFile, true);
+                return;
+            }
+            string schema;
+            using (Stream stream = typeof(TBContext).Assembly.GetManifestResourceStream("TorveRex.Bizlogic.Resources.ProjectTemplate.sql"))
+            using (StreamReader reader = new StreamReader(stream))
+            {
+                schema = reader.ReadToEnd();
+            }
+            using (System.Data.SQLite.SQLiteConnection conn = new System.Data.SQLite.SQLiteConnection("Data Source=" + ProjectFile + ";Version=3;"))
+            {
+                conn.Open();
+                using (System.Data.SQLite.SQLiteCommand cmd = new System.Data.SQLite.SQLiteCommand(schema, conn))
+                {
+                    cmd.ExecuteNonQuery();
+                }
+            }
         }
         #endregion
 

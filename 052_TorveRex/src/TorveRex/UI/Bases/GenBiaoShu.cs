@@ -23,6 +23,8 @@ namespace TorveRex.UI.GenBiaoShu
         public List<string> lstPdfLinks = new List<string>();
         /// <summary>What the user confirmed: register the certificate, run the bid self-check, and let a failed check stop the generation.</summary>
         public bool IsRegistCert;
+        /// <summary>Kind of bill the values are compared with (the areas with several bills set it; "" for the one bill).</summary>
+        protected string QDType = string.Empty;
         public bool IsNeedCheckBS;
         public bool IsLimitBS;
         protected DataGridView dgvInfo;
@@ -589,6 +591,43 @@ namespace TorveRex.UI.GenBiaoShu
         protected virtual void pQZ_Click(object sender, EventArgs e)
         {
         }
+
+        /// <summary>The bid's nodes and how far each is (made PDF, signature).</summary>
+        protected DataGridView dataGridView1 = new DataGridView { Name = "dataGridView1", Dock = DockStyle.Bottom, Height = 200, ReadOnly = true, AllowUserToAddRows = false };
+
+        /// <summary>Some node of the list still has to be turned into its PDF.</summary>
+        protected bool StepConvert(DataView dv)
+        {
+            foreach (DataRowView row in dv)
+            {
+                if (row["DisplayType"].ToString() != "-1" && !TBContext.ProjectFileInfo.IsNodeComplete(row["RealName"].ToString(), row["FileCatalog"].ToString()))
+                {
+                    return true;
+                }
+            }
+            return false;
+        }
+
+        /// <summary>The bid has nodes to sign; else the user is told and false.</summary>
+        protected bool Check1(DataView dv)
+        {
+            if (dv == null || dv.Count == 0)
+            {
+                AlvorioWinLib.Common.MsgBox.ShowInformation("投标文件没有需要签章的文档！");
+                return false;
+            }
+            return true;
+        }
+
+        /// <summary>Shows the nodes (after signing, their new state).</summary>
+        protected void ShowGridData()
+        {
+            if (!mainPanel.Controls.Contains(dataGridView1))
+            {
+                mainPanel.Controls.Add(dataGridView1);
+            }
+            dataGridView1.DataSource = TBContext.ProjectFileInfo.GetListData();
+        }
     }
 
     /// <summary>Shows one PDF for signing.</summary>
@@ -709,6 +748,16 @@ namespace TorveRex.UI.GenBiaoShu
     /// <summary>Upload of the service-fee (SXF) file; same screen as TBFileUpload.</summary>
     public class TBFileUploadSXF : TBFileUpload
     {
+        /// <summary>The preview shows the whole bid file (both envelopes).</summary>
+        protected override void panPrintFile_Click(object sender, EventArgs e)
+        {
+            PrintFile(TBContext.TemplateSavaPath + "投标文件(预览).pdf", TorveRex.Bizlogic.@global.BiaoShuManage.GenType.All);
+        }
+
+        /// <summary>Makes the preview PDF temp of the envelope FileType and shows it (per area).</summary>
+        protected virtual void PrintFile(string temp, TorveRex.Bizlogic.@global.BiaoShuManage.GenType FileType)
+        {
+        }
     }
 
     /// <summary>List of bid files with upload progress.</summary>
