@@ -101,5 +101,41 @@ namespace QingBiaoPlugins.Tests
                 Assert.Contains("Harbour", words);
             }
         }
+
+        /// <summary>
+        /// The Fujian total-contractor service-fee page (GetReportData_FJ.WriteZcbfwf_YC13): a group (ZcbfwfBt) is listed
+        /// with its Zcbfwf rows and its subtotal, and only the group's amount goes into the total; the rows, which the
+        /// import also keeps in the list, are not listed a second time.
+        /// </summary>
+        [Fact]
+        public void FujianServiceFeePage_ListsEachGroupWithItsRowsOnce()
+        {
+            var gc = new Dwgc(3);
+            gc.DicData["Mc"] = "Unit";
+            gc.DicData["Bh"] = "01";
+            gc.DicData["Jjms"] = "1";
+            var group = new QingBiaoData { DataType = EnumDataType.ZcbfwfBt };
+            group.DicData[DicDataKey.XH] = "1";
+            group.DicData[DicDataKey.MC] = "Service";
+            group.DicData[DicDataKey.HJ] = "30";
+            var row = new QingBiaoData { DataType = EnumDataType.Zcbfwf };
+            row.DicData[DicDataKey.XH] = "1.1";
+            row.DicData[DicDataKey.MC] = "Lifting";
+            row.DicData[DicDataKey.HJ] = "30";
+            row.DicData[DicDataKey.DJ] = "1000";
+            row.DicData[DicDataKey.FL] = "3";
+            row.DicData["Fwnr"] = "crane";
+            row.DicData["Jsjc"] = "value";
+            group.Children.Add(row);
+            gc.ListQtxmEx.Add(group);
+            gc.ListQtxmEx.Add(row);
+
+            Type fj = Assembly.Load("Alvorio.CreatePdf_Core").GetType("Alvorio.CreatePdf.GetReportData_FJ");
+            var pages = (System.Collections.IList)fj.GetMethod("WriteZcbfwf_YC13").Invoke(null, new object[] { gc, "", "" });
+            var rows = (System.Collections.Generic.List<System.Collections.Generic.Dictionary<string, string>>)pages[0].GetType().GetProperty("ListDicData").GetValue(pages[0]);
+
+            Assert.Equal(new[] { "Service", "Lifting", "小计", "合计" }, rows.Select(r => r["Mc"]).ToArray());
+            Assert.Equal("crane", rows[1]["Fwnr"]);
+        }
     }
 }
