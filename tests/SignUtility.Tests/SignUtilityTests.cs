@@ -193,5 +193,28 @@ namespace SignUtility.Tests
                 });
             }
         }
+
+        /// <summary>Scan to withdraw a seal (FormMain.ScanRemoveSignQR): the withdraw code's tid gets the phone user's
+        /// signature value and certificate, which the removal then needs; a tid no code or hash list was made for gets none.</summary>
+        [Fact]
+        public void WithdrawCodeGetsOneSignatureValue()
+        {
+            int p = Interlocked.Increment(ref port);
+            using (SignEncryptServer server = new SignEncryptServer(p))
+            {
+                server.Start();
+                string url = "http://127.0.0.1:" + p;
+                Assert.True(alnedor.Business.HttpRequestManager.GetRemoveSignQRCode(url, new alnedor.Business.Dto.RemoveSignQRCodeDto { platformCode = "P", certSn = server.CertSn },
+                    out SignQRCodeVo code, out string msg), msg);
+
+                Assert.True(alnedor.Business.HttpRequestManager.GetSignValue(url, new alnedor.Business.Dto.SignValueDto { tId = code.tid },
+                    out alnedor.Business.Vo.SignValueListVo values, out msg), msg);
+                Assert.Single(values.signValueResults);
+                Assert.Equal(server.CertBase64, values.pubCert);
+
+                alnedor.Business.HttpRequestManager.GetSignValue(url, new alnedor.Business.Dto.SignValueDto { tId = "T999999" }, out values, out msg);
+                Assert.Empty(values.signValueResults);
+            }
+        }
     }
 }
