@@ -102,7 +102,7 @@ namespace Alvorio.CreatePdf
         }
         #endregion
 
-        private static PdfPCell AddCellNoBoard_left(PdfPTable table, string strContent, Font font, int rowSpan, int colSpan)
+        internal static PdfPCell AddCellNoBoard_left(PdfPTable table, string strContent, Font font, int rowSpan, int colSpan)
         {
             PdfPCell pdfCell = new PdfPCell(new Paragraph(strContent, font));
             pdfCell.HorizontalAlignment = Element.ALIGN_LEFT;

@@ -58,19 +58,4 @@ namespace Alvorio.Frame.Bizlogic
             return Encoding.UTF8.GetString(Convert.FromBase64String(text ?? ""));
         }
     }
-
-    public class Hash
-    {
-        /// <summary>The MD5 of the text's UTF-8 bytes, as upper-case hex.</summary>
-        public string ComputeHashString(string text)
-        {
-            using (MD5 md5 = MD5.Create())
-            {
-                byte[] hash = md5.ComputeHash(Encoding.UTF8.GetBytes(text ?? ""));
-                StringBuilder hex = new StringBuilder();
-                foreach (byte b in hash) hex.Append(b.ToString("X2"));
-                return hex.ToString();
-            }
-        }
-    }
 }

@@ -2,7 +2,7 @@
 // slm_runtime) that Sense5 calls; the wrapper is not in the repo. No dongle is present: every call
 // answers a non-zero status (no device), and the out pointers stay empty.
 using System;
-using Alvorio.QB.ZLGLSenDog5;
+using SLM;
 
 namespace YXCNFyu9cBJPtpEbFQ
 {

@@ -1,8 +1,9 @@
 // Missing own helpers of the settings class (AppSetting), written from its calls: the ini file is
 // read and written through ZLGLCommon.ini; MD5.Secret/DeSecret is the tool's one-key string cipher
-// (ZLGLCommon.Trip3DES, whose key is taken through MD5).
+// (Trip3DES, whose key is taken through MD5; built in AlvorioWinLib.Common).
 using System;
 using Alvorio.QB.ZLGLCommon;
+using Trip3DES = AlvorioWinLib.Common.Trip3DES;
 
 namespace Alvorio.QB.ZLGLAdvCommon
 {

@@ -1,11 +1,11 @@
 using AlvorioWinLib.Common.Enum;
 
-namespace Alvorio.QB.ZLGLAdvEntity
+namespace AlvorioWinLib.Common.Entity
 {
     /// <summary>
     /// 模块类，完整的模块应包含以下内容。
     /// </summary>
-    public class EpModule
+    public partial class EpModule
     {
         /// <summary>
         /// 功能模块路径

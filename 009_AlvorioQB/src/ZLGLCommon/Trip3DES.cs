@@ -4,7 +4,7 @@ using System.Text;
 using System.Security.Cryptography;
 using System.IO;
 
-namespace Alvorio.QB.ZLGLCommon
+namespace AlvorioWinLib.Common
 {
     /// <summary>
     ///TripleDES这种对称加密类型主要利用加密解密共用一个密钥来实现的，也就是传说中的秘钥,密钥没什么多大要求，
@@ -37,7 +37,7 @@ namespace Alvorio.QB.ZLGLCommon
 
             mCSP.Key = Convert.FromBase64String(mKey);
             var vector = "tu89geji";
-            mCSP.IV = Convert.FromBase64String(vector);
+            mCSP.IV = Encoding.ASCII.GetBytes(vector);
             mCSP.Mode = CipherMode.ECB;
             mCSP.Padding = PaddingMode.PKCS7;
             ICryptoTransform ct = mCSP.CreateDecryptor(mCSP.Key, mCSP.IV);
@@ -64,7 +64,7 @@ namespace Alvorio.QB.ZLGLCommon
             //选择"对称加密类型"
             mCSP.Key = Convert.FromBase64String(mKey);
             var vector = "tu89geji";
-            mCSP.IV = Convert.FromBase64String(vector);
+            mCSP.IV = Encoding.ASCII.GetBytes(vector);
             mCSP.Mode = CipherMode.ECB;
             mCSP.Padding = PaddingMode.PKCS7;
 

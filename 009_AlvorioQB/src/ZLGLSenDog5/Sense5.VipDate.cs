@@ -1,6 +1,7 @@
 using System;
 using System.Runtime.InteropServices;
 using Newtonsoft.Json.Linq;
+using SLM;
 
 namespace Alvorio.QB.ZLGLSenDog5
 {

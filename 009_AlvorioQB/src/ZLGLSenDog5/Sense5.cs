@@ -8,6 +8,7 @@ using Alvorio.QB.ZLGLCommon;
 using Alvorio.QB.ZLGLEntity;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
+using SLM;
 using System;
 using System.Collections.Generic;
 using System.IO;

@@ -50,7 +50,7 @@ namespace Alvorio.ZtbMis.Bizlogic.Common
 
             if (!string.IsNullOrEmpty(context.Request.QueryString["loginID"]))
             {
-                if (context.Request.QueryString["loginID"] != new Alvorio.Frame.Bizlogic.Hash().ComputeHashString(context.User.Identity.Name))
+                if (context.Request.QueryString["loginID"] != new Hash().ComputeHashString(context.User.Identity.Name))
                 {
                     NoFound(context, "当前使用的用户身份发生了变化，无法进行此操作！");
                 }

@@ -428,7 +428,12 @@ namespace LorroLin
         {
         }
 
-        /// <summary>Names of the unit-type codes the member service returns.</summary>
+        /// <summary>
+        /// Member-type codes returned by the registry service map to these names. Unlisted members
+        /// take the previous value plus one, so 采购单位 is 12 and 施工单位 is 13 through 政府采购代理 at 21, and
+        /// 单位B is 52.
+        /// </summary>
+        // 023's FenreVik.GetHuiYuanInfo.Sys_DanWeiType, moved up here: GetDanWeiInfo and the areas' forms use it.
         public enum Sys_DanWeiType
         {
             建设单位 = 11,

@@ -23,7 +23,7 @@ namespace TorveRex.Bizlogic
         /// <summary>Reads the dongles (0: success); pfn receives the runtime's messages.</summary>
         public static int GetSense5Key(callback pfn)
         {
-            return Alvorio.QB.ZLGLSenDog5.Sense5.GetSense5Key(pfn == null ? null : new Alvorio.QB.ZLGLSenDog5.callback(pfn));
+            return Alvorio.QB.ZLGLSenDog5.Sense5.GetSense5Key(pfn == null ? null : new SLM.callback(pfn));
         }
     }
 }

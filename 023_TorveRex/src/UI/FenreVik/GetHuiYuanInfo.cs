@@ -17,35 +17,6 @@ namespace TorveRex.UI.FenreVik
 	public class GetHuiYuanInfo : LorroLin.GetHuiYuanInfo
 	{
 		/// <summary>
-		/// Member-type codes returned by the registry service map to these names. Unlisted members
-		/// take the previous value plus one, so 采购单位 is 12 and 施工单位 is 13 through 政府采购代理 at 21, and
-		/// 单位B is 52.
-		/// </summary>
-		public enum Sys_DanWeiType
-		{
-			建设单位 = 11,
-			采购单位,
-			施工单位,
-			监理单位,
-			勘察单位,
-			设计单位,
-			供应商,
-			招标代理,
-			项目管理,
-			园林单位,
-			政府采购代理,
-			拍卖代理 = 33,
-			咨询 = 42,
-			单位A = 51,
-			单位B,
-			土地拍卖 = 44,
-			房建及市政施工单位 = 131,
-			交通施工单位,
-			水利施工单位,
-			专家 = 59
-		}
-
-		/// <summary>
 		/// Variant used for the JiDian area. The order differs from Sys_DanWeiType, so the same
 		/// code can mean another type: 13 is 供应商 here but 施工单位 in Sys_DanWeiType. 招标代理 is fixed at
 		/// 18, so 16 and 17 have no name in this enum.

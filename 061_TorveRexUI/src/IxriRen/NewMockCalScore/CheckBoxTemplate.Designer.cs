@@ -1,6 +1,6 @@
-namespace TorveRex.UI.IxriRen.NewMockCalScore
+namespace TalreNex.Template
 {
-    partial class CheckBoxTemplate
+    partial class GridCheckTemplate
     {
         /// <summary> 
         /// 必需的设计器变量。
@@ -57,7 +57,7 @@ namespace TorveRex.UI.IxriRen.NewMockCalScore
             this.chkbox.TextColorDisabled = System.Drawing.Color.Gray;
             this.chkbox.CheckedChanged += new System.EventHandler(this.chkbox_CheckedChanged);
             // 
-            // CheckBoxTemplate
+            // GridCheckTemplate
             // 
             this.Controls.Add(this.chkbox);
             this.Size = new System.Drawing.Size(44, 40);

@@ -4,15 +4,15 @@ using System.Drawing;
 using System.Reflection;
 using System.Windows.Forms;
 
-namespace TorveRex.UI.IxriRen.NewMockCalScore
+namespace TalreNex.Template
 {
-    public partial class CheckBoxTemplate : DSkinGirdListCellTemplate
+    public partial class GridCheckTemplate : DSkinGirdListCellTemplate
     {
         protected string DataPropertyName;
 
         protected PropertyInfo property;
 
-        public CheckBoxTemplate()
+        public GridCheckTemplate()
         {
             InitializeComponent();
             ResetBtnsLocation();

@@ -1,44 +1,13 @@
-using AlvorioWinLib.Common.Enum;
-
 namespace AlvorioWinLib.Common.Entity
 {
     /// <summary>
-    /// One menu module: which form it opens and how (missing own class, written from its callers:
-    /// the menu file's EpModule nodes, the home windows' OpenCustomForm/DoItemClick and 088's
-    /// ModuleHelper, which merges the platform's application list into it).
+    /// The rest of the menu module (009's ZLGLAdvEntity/EpModule.cs holds the form, icon, tooltip and
+    /// binding members): the members the menu file's EpModule nodes, the home windows'
+    /// OpenCustomForm/DoItemClick and 088's ModuleHelper, which merges the platform's application
+    /// list into it, read besides.
     /// </summary>
-    public class EpModule
+    public partial class EpModule
     {
-        /// <summary>模块代码</summary>
-        public string ModuleCode { get; set; }
-        /// <summary>模块名</summary>
-        public string ModuleName { get; set; }
-        /// <summary>功能模块路径</summary>
-        public string ModuleUrl { get; set; }
-        /// <summary>窗体所在的程序集名</summary>
-        public string AssemblyName_Form { get; set; }
-        /// <summary>窗体所在的类名</summary>
-        public string FullClassName_Form { get; set; }
-        /// <summary>图标所在程序集名</summary>
-        public string AssemblyName_Icon { get; set; }
-        /// <summary>图标所在的资源名</summary>
-        public string ResourceName_Icon { get; set; }
-        /// <summary>热点图标所在程序集名</summary>
-        public string AssemblyName_HoverIcon { get; set; }
-        /// <summary>热点图标所在的资源名</summary>
-        public string ResourceName_HoverIcon { get; set; }
-        /// <summary>提示信息</summary>
-        public string ToolTip { get; set; }
-        /// <summary>窗体弹出形式</summary>
-        public FormTarget Target { get; set; }
-        /// <summary>是否在节点上面加线</summary>
-        public bool blnSeperator { get; set; }
-        /// <summary>快捷键</summary>
-        public string ShortKey { get; set; }
-        public string VisibleBindInfo { get; set; }
-        public string EnableBindInfo { get; set; }
-        /// <summary>模块窗体右靠</summary>
-        public bool RightToLeft { get; set; }
         /// <summary>Whether opening the module first closes the current form and project.</summary>
         public bool IfReplaceMainForm { get; set; }
         /// <summary>Shown in the offline (no network) list.</summary>

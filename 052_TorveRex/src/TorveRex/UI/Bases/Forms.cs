@@ -112,6 +112,7 @@ namespace TorveRex.UI.WordShow
         /// Builds a full page: the given style, the form scripts and the current body, minus the
         /// number bar and the date-picker div.
         /// </summary>
+        // 026's DQQualeVioYKT.HtmlShowForm.getBuilder, moved up here: 026 and 033's forms call it.
         protected StringBuilder getBuilder(string style, bool IsConvertPDF = false)
         {
             StringBuilder build = new StringBuilder();
