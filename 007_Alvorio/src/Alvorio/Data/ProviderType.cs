@@ -4,6 +4,11 @@ namespace Alvorio.Data {
     /// </summary>
     public enum ProviderType {
         Sqlite,
-        Access2007
+        Access2007,
+        // Names the area plug-ins use for the same providers (another version's spelling), joined as aliases.
+        SQLite = Sqlite,
+        Access = Access2007,
+        /// <summary>SQL Server, which no project database here uses (value chosen, apart from the others).</summary>
+        SqlServer = 2
     }
 }

@@ -9,6 +9,7 @@ using TorveRex.Bizlogic;
 using TorveRex.Bizlogic.@global;
 using TorveRex.Bizlogic.限额;
 using TBContext = TorveRex.Bizlogic.@global.TBContext;
+using HyZhiLiaoManage = TorveRex.Bizlogic.限额.HyZhiLiaoManage;
 using AlvorioWinLib.Common;
 
 namespace TorveRex.UI.MibeZo
