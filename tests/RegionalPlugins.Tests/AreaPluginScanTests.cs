@@ -17,6 +17,15 @@ namespace RegionalPlugins.Tests
     public class AreaPluginScanTests
     {
         [Theory]
+        [InlineData("Alvorio.TorveRex.UI.SelriRex.dll", "-104")]
+        [InlineData("Alvorio.TorveRex.UI.DQBiaoKai.dll", "-100,M_NewFile,-104,3,M_ExpZBFile")]
+        [InlineData("Alvorio.TorveRex.UI.TelmeLin.dll", "M_GetHYInfo,M_NewFile")]
+        [InlineData("Alvorio.TorveRex.UI.DQEvnoLin.dll", "-104,3,M_ExpDYFile")]
+        [InlineData("Alvorio.TorveRex.UI.CYLETOR.dll", "M_NewFile")]
+        [InlineData("Alvorio.TorveRex.UI.FenreVik.dll", "25,8,M_GetHYInfo")]
+        [InlineData("Alvorio.TorveRex.UI.TellaFen.dll", "M_NewFile")]
+        [InlineData("Alvorio.TorveRex.UI.MIREVEX.dll", "M_ExpQD,37,-104,M_GetHYInfo")]
+        [InlineData("Alvorio.TorveRex.UI.DQQualeVioYKT.dll", "M_NewFile,22,10")]
         [InlineData("Alvorio.TorveRex.UI.IxroRio.dll", "Edit")]
         [InlineData("Alvorio.TorveRex.UI.RenvoNo.dll", "3,23")]
         [InlineData("Alvorio.TorveRex.UI.DQSytaVik.dll", "23")]
