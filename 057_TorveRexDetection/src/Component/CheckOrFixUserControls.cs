@@ -435,6 +435,8 @@ namespace TorveRex.Detection.Component
             // 
             this.imageList1.ImageStream = ((ImageListStreamer)(resources.GetObject("imageList1.ImageStream")));
             this.imageList1.TransparentColor = Color.Transparent;
+            // The status images are not in the repository: three blank placeholders take their places.
+            if (this.imageList1.Images.Count == 0) this.imageList1.Images.AddRange(new Image[] { new Bitmap(16, 16), new Bitmap(16, 16), new Bitmap(16, 16) });
             this.imageList1.Images.SetKeyName(0, "status0");
             this.imageList1.Images.SetKeyName(1, "status1");
             this.imageList1.Images.SetKeyName(2, "status2");

@@ -9,6 +9,7 @@ using DSkin;
 using Alvorio.Data;
 using TorveRex.Bizlogic;
 using TorveRex.Bizlogic.lorvenia;
+using ComFunction = TorveRex.Bizlogic.lorvenia.ComFunction;
 using LorroLin;
 using static TorveRex.UI.IxriRen.JSExtensions;
 

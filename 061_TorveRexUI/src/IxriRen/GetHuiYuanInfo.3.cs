@@ -6,6 +6,7 @@ using Alvorio.Controls;
 using TorveRex.Bizlogic;
 using TorveRex.Bizlogic.基本类;
 using TorveRex.Bizlogic.lorvenia;
+using ComFunction = TorveRex.Bizlogic.lorvenia.ComFunction;
 using LorroLin;
 using LorroLin.Enums;
 

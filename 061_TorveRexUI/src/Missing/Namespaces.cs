@@ -1,6 +1,7 @@
 // Namespaces this part names in using lines that no built file declares (empty markers, so the using
 // lines compile; a type the files use from them is reported missing instead).
 namespace Alvorio.Controls { internal static class NamespaceMarker { } }
+namespace Alvorio.Controls.EpRadioButtonList { internal static class NamespaceMarker { } }
 namespace LorroLin.Enums { internal static class NamespaceMarker { } }
 namespace TorveRex.Bizlogic.基本类 { internal static class NamespaceMarker { } }
 namespace TorveRex.Bizlogic.QYHuiYuanInfo { internal static class NamespaceMarker { } }

@@ -30,13 +30,13 @@ namespace TorveRex.Bizlogic.lorvenia
             {
                 var path = TBContext.ProjectFileInfo.PbzbPath;
                 
-                var info = ZBFileInfo.CreateFormPBZB(TBContext, path);
+                var info = (ZBFileInfo)ZBFileInfo.CreateFormPBZB(TBContext, path);
                 // If the tender's own PBZB has no opening table, retry with a local template; if
                 // that also has none, there is nothing to compare and the check passes.
                 if (info.GetKBInfo() == null)
                 {
                     path = GetZBTempPath(info);
-                    info = ZBFileInfo.CreateFormPBZB(TBContext, path);
+                    info = (ZBFileInfo)ZBFileInfo.CreateFormPBZB(TBContext, path);
                     if (info.GetKBInfo() == null)
                     {
                         return true;
