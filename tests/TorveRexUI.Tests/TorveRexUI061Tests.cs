@@ -190,6 +190,8 @@ namespace TorveRexUI.Tests
             string tender = Path.Combine(dir, "招标文件.JSZF");
             File.WriteAllText(tender, "<?xml version='1.0' encoding='utf-8'?><ZBFileInfo><ZBFile><BiaoDuanName>一标段</BiaoDuanName></ZBFile><BiaoDuanNo>BD1</BiaoDuanNo>"
                 + "<ZBFileContent>" + Convert.ToBase64String(ms.ToArray()) + "</ZBFileContent></ZBFileInfo>");
+            // Mono's file dialog opens on the desktop folder, which a fresh machine lacks
+            Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory));
             // Mono's folder dialog picks folders under the home folder
             string target = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "t061e_" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(target);
