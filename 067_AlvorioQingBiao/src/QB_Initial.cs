@@ -260,8 +260,8 @@ namespace Alvorio.QingBiao
                         // substring, so one entry can cover several categories.
                         dTemp = gc.ListCsxm.Where(s => s.Cslb == 1 && s.DataType == EnumDataType.Cs && config.DicEleName["Xmlb"].Contains(s.DicData["Xmlb"])).Sum(s => s.Hj);
                         break;
-                    case EnumQfblb.单价措施项目合计:
-                        // This variant requires an exact category match with the config's "Xmlb".
+                    case EnumQfblb.安全文明施工费:
+                        // One lump-sum measure category (Cslb 1, exact "Xmlb" match), not the unit-price measures (Cslb 2).
                         dTemp = gc.ListCsxm.Where(s => s.Cslb == 1 && s.DataType == EnumDataType.Cs && s.DicData["Xmlb"] == config.DicEleName["Xmlb"]).Sum(s => s.Hj);
                         break;
                     case EnumQfblb.人工费:

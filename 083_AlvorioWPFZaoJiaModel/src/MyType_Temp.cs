@@ -263,18 +263,18 @@ namespace Alvorio.WPF.ZaoJia.Model
             Code = code;
         }
 
-        public static readonly FeeCategory 子目费用 = new FeeCategory("子目费用");
-        public static readonly FeeCategory 清单费用 = new FeeCategory("清单费用");
-        public static readonly FeeCategory 措施费用 = new FeeCategory("措施费用");
-        public static readonly FeeCategory Null = new FeeCategory("Null");
-        public static readonly FeeCategory 子目费用_清单挑选 = new FeeCategory("子目费用_清单挑选");
-        public static readonly FeeCategory 分部费用 = new FeeCategory("分部费用");
+        public static readonly FeeCategory 子目费用 = new FeeCategory("0");
+        public static readonly FeeCategory 清单费用 = new FeeCategory("1");
+        public static readonly FeeCategory 措施费用 = new FeeCategory("2");
+        public static readonly FeeCategory Null = new FeeCategory("3");
+        public static readonly FeeCategory 子目费用_清单挑选 = new FeeCategory("4");
+        public static readonly FeeCategory 分部费用 = new FeeCategory("5");
 
         private static readonly FeeCategory[] All = { 子目费用, 清单费用, 措施费用, Null, 子目费用_清单挑选, 分部费用 };
 
-        /// <summary>The categories whose Code is fydm (none for an unknown or null code). Its one caller,
-        /// CostGroup.CategoryName's setter, is handed what that property's getter gives, category.Code; no part
-        /// names other fee codes, so each category's code is its own name (chosen).</summary>
+        /// <summary>The categories whose fee code is fydm (none for an unknown or null code). Each category's code
+        /// is its value in the first commit's enum FeeCategory, as text; CostGroup.CategoryName's setter is handed
+        /// what its getter gives (category.Code), so a group reads back the category it was given.</summary>
         public static System.Collections.Generic.List<FeeCategory> GetATypesFromFyDm(string fydm)
         {
             var lst = new System.Collections.Generic.List<FeeCategory>();

@@ -141,7 +141,8 @@ namespace AxPDFViewerLib
             string time = m == null ? "" : signTime.ToString("yyyy-MM-dd HH:mm:ss");
             Dictionary<string, string> info = new Dictionary<string, string>();
             PdfString certString = dic.GetAsString(PdfName.Cert);
-            if (certString == null) return new PDFSignature(-1, -1, time, info);
+            short timestampStatus = TimestampStatus(reader, pdf, names, index);
+            if (certString == null) return new PDFSignature(-1, -1, time, info, timestampStatus);
             X509Certificate cert = new X509CertificateParser().ReadCertificate(certString.GetOriginalBytes());
             AsymmetricKeyParameter key = cert.GetPublicKey();
             info["SubjectCN"] = SubjectCN(cert);
@@ -156,7 +157,7 @@ namespace AxPDFViewerLib
 
             PdfArray range = dic.GetAsArray(PdfName.Byterange);
             int[] r = range.ArrayList.Select(o => ((PdfNumber)o).IntValue).ToArray();
-            if (r.Length != 4 || r[0] != 0 || r[2] + r[3] > pdf.Length) return new PDFSignature(2, certStatus, time, info);
+            if (r.Length != 4 || r[0] != 0 || r[2] + r[3] > pdf.Length) return new PDFSignature(2, certStatus, time, info, timestampStatus);
             byte[] signed = new byte[r[1] + r[3]];
             Array.Copy(pdf, r[0], signed, 0, r[1]);
             Array.Copy(pdf, r[2], signed, r[1], r[3]);
@@ -172,7 +173,37 @@ namespace AxPDFViewerLib
             {
                 valid = false;
             }
-            return new PDFSignature((short)(valid ? 0 : 1), certStatus, time, info);
+            return new PDFSignature((short)(valid ? 0 : 1), certStatus, time, info, timestampStatus);
+        }
+
+        /// <summary>The time stamp over signature number index: the first document time stamp (an RFC 3161 token,
+        /// /SubFilter /ETSI.RFC3161) signed after it. -1 when there is none; 0 when the token's message imprint is the
+        /// hash of the bytes it covers and its signer's certificate was valid at the stamped time; 1 otherwise.</summary>
+        private static short TimestampStatus(PdfReader reader, byte[] pdf, List<string> names, int index)
+        {
+            for (int i = index + 1; i < names.Count; i++)
+            {
+                PdfDictionary dic = reader.AcroFields.GetSignatureDictionary(names[i]);
+                if (!new PdfName("ETSI.RFC3161").Equals(dic.GetAsName(PdfName.Subfilter))) continue;
+                try
+                {
+                    Org.BouncyCastle.Tsp.TimeStampToken token = new Org.BouncyCastle.Tsp.TimeStampToken(
+                        new Org.BouncyCastle.Cms.CmsSignedData(dic.GetAsString(PdfName.Contents).GetOriginalBytes()));
+                    int[] r = dic.GetAsArray(PdfName.Byterange).ArrayList.Select(o => ((PdfNumber)o).IntValue).ToArray();
+                    byte[] covered = pdf.Skip(r[0]).Take(r[1]).Concat(pdf.Skip(r[2]).Take(r[3])).ToArray();
+                    byte[] hash = DigestUtilities.CalculateDigest(token.TimeStampInfo.MessageImprintAlgOid, covered);
+                    X509Certificate tsa = token.GetCertificates().EnumerateMatches(token.SignerID).Cast<X509Certificate>().FirstOrDefault();
+                    bool valid = hash.SequenceEqual(token.TimeStampInfo.GetMessageImprintDigest()) && tsa != null
+                        && tsa.IsValid(token.TimeStampInfo.GenTime);
+                    if (valid) token.Validate(tsa);
+                    return (short)(valid ? 0 : 1);
+                }
+                catch (Exception)
+                {
+                    return 1;
+                }
+            }
+            return -1;
         }
 
         /// <summary>Whether value is a signature of the hash under key: an RSA value may sign the hash as it is or a

@@ -15,19 +15,21 @@ namespace PDFViewerLib
     }
 
     /// <summary>One checked signature. Status 0 valid, 1 invalid, 2 format error, -1 other error (the values the
-    /// callers tell apart); certificate status 0 valid, 1 not valid at the signing time; the time stamp status is
-    /// -1 (chosen: "none") as the stand-in signs without a time stamp.</summary>
+    /// callers tell apart); certificate status 0 valid, 1 not valid at the signing time; time stamp status -1 none,
+    /// 0 valid, 1 invalid (the control's stand-in reads all three from the file).</summary>
     public class PDFSignature : IPDFSignature
     {
         private readonly short signatureStatus;
         private readonly short certStatus;
+        private readonly short timestampStatus;
         private readonly string signTime;
         private readonly Dictionary<string, string> certInfo;
 
         public PDFSignature() : this((short)ESignatureStatus.SS_NOT_SIGNED, 0, "", new Dictionary<string, string>()) { }
 
-        public PDFSignature(short signatureStatus, short certStatus, string signTime, Dictionary<string, string> certInfo)
+        public PDFSignature(short signatureStatus, short certStatus, string signTime, Dictionary<string, string> certInfo, short timestampStatus = -1)
         {
+            this.timestampStatus = timestampStatus;
             this.signatureStatus = signatureStatus;
             this.certStatus = certStatus;
             this.signTime = signTime;
@@ -36,7 +38,7 @@ namespace PDFViewerLib
 
         public short GetSignatureStatus() { return signatureStatus; }
         public short GetSignCertStatus() { return certStatus; }
-        public short GetTimestampStatus() { return -1; }
+        public short GetTimestampStatus() { return timestampStatus; }
         public string GetSignCertInfo(string propertyName) { return certInfo.TryGetValue(propertyName, out string v) ? v : ""; }
         public string GetSignTime(object format) { return signTime; }
     }

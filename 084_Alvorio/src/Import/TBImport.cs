@@ -10,10 +10,10 @@ using System.Xml;
 
 namespace Alvorio.Import
 {
-    // This file's 分部/清单标题/计算式清单父金额 (an enum version no part holds) are the model's QingDan, De and
-    // DeQuFeiMx, unlike 分部 = FenBu in the other files: its *QingDanDe* imports write each bill's norm items
-    // (Qdbh = the bill's Bh, Debh = the norm's, DeGuid) and their resources and fee rows, and the model keeps
-    // De under QingDan.Children with DeRcj and DeQuFeiMx below it; sections (FenBu) hold no norm items.
+    // 分部/清单标题/计算式清单父金额 (an enum version no part holds) are the model's QingDan, De and DeQuFeiMx
+    // (as 分部 is in CheckDataExOther): the *QingDanDe* imports write each bill's norm items (Qdbh = the bill's Bh,
+    // Debh = the norm's, DeGuid) and their resources and fee rows beside the QingDanBt/QingDan/QingDanRcj tables,
+    // and the model keeps De under QingDan.Children with DeRcj and DeQuFeiMx below it; sections (FenBu) hold no norm items.
     public class TBImport : ZBImport
     {
 

@@ -739,11 +739,11 @@ namespace Alvorio.ImportDB
             string checktye = "";
             switch (dt)
             {
-                case EnumDataType.FenBu:
+                case EnumDataType.QingDan:
                     checktye = "分部";
                     break;
 
-                case EnumDataType.QingDan:
+                case EnumDataType.FenBu:
                     checktye = "分部分项";
                     break;
 
