@@ -27,7 +27,7 @@ namespace TorveRex.UI.IxriRen
         {
             // The tile list is built only in certificate-selection mode. Every other mode uses the
             // base dialog's loading.
-            if (TBContext.Instance.IsSelectedEntity == BasicDB.CAModeSelected.选择证书)
+            if (TorveRex.Bizlogic.@global.TBContext.Instance.IsSelectedEntity == BasicDB.CAModeSelected.选择证书)
             {
                 panUserList.DSkinVScrollBar.Fillet = true;
                 panUserList.DSkinVScrollBar.ShowArrow = false;
@@ -406,9 +406,9 @@ namespace TorveRex.UI.IxriRen
                 {
                     // Blockchain records are written with the same keys and categories as the main
                     // record, but flagged with isBlockChain.
-                    QyYeJiInfo(xmlBlockChainResponse, danWeiGuid, danWeiName, "0", pdb, isBlockChain: true);
-                    QyYeJiInfo(xmlBlockChainResponse, danWeiGuid, danWeiName, "1", pdb, isBlockChain: true);
-                    QyYeJiInfo(xmlBlockChainResponse, danWeiGuid, danWeiName, "2", pdb, isBlockChain: true);
+                    QyYeJiInfo(xmlBlockChainResponse, danWeiGuid, danWeiName, "0", pdb, IsBlockChain: true);
+                    QyYeJiInfo(xmlBlockChainResponse, danWeiGuid, danWeiName, "1", pdb, IsBlockChain: true);
+                    QyYeJiInfo(xmlBlockChainResponse, danWeiGuid, danWeiName, "2", pdb, IsBlockChain: true);
                 }
 
                 TBContext_DoProcess("", 0, 100, 55);

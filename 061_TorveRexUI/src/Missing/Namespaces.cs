@@ -4,7 +4,6 @@ namespace Alvorio.Controls { internal static class NamespaceMarker { } }
 namespace Alvorio.Controls.EpRadioButtonList { internal static class NamespaceMarker { } }
 namespace LorroLin.Enums { internal static class NamespaceMarker { } }
 namespace TorveRex.Bizlogic.基本类 { internal static class NamespaceMarker { } }
-namespace TorveRex.Bizlogic.QYHuiYuanInfo { internal static class NamespaceMarker { } }
 namespace TorveRex.Pro.IBize { internal static class NamespaceMarker { } }
 namespace Interop.XceedZipLib { internal static class NamespaceMarker { } }
 namespace Alvorio.Minonor.Api.CreditCardService { internal static class NamespaceMarker { } }

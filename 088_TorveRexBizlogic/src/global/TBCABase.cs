@@ -185,11 +185,10 @@ namespace TorveRex.Bizlogic.@global
             return cbase == null ? "" : cbase.GetCertDN(WhichDN);
         }
 
-        /// <summary>The certificate holder's organisation number (credit checks, payment verification).
-        /// Chosen: the sources do not say which certificate field holds it; read from the subject's OU.</summary>
+        /// <summary>The certificate holder's organisation number (credit checks, payment verification).</summary>
         public virtual string GetUnitOrgNum()
         {
-            return GetCertDN("OU");
+            return cbase == null ? "" : cbase.GetUnitOrgNum();
         }
 
         /// <summary>Signs data with the certificate (digest 0); "" without an opened lock.</summary>
