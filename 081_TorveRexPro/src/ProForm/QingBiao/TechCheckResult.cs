@@ -10,7 +10,7 @@ using TorveRex.Bizlogic;
 
 namespace TorveRex.Pro.ProForm.QingBiao
 {
-    public class TechCheckResult : BaseForm
+    public partial class TechCheckResult : BaseForm
     {
         /// <summary>
         /// CheckPointCode and TempPathAll must be set before the form loads. Load throws if

@@ -2,6 +2,7 @@ using DSkin;
 using TorveRex.Bizlogic.Common;
 using TorveRex.Bizlogic.EntityPro;
 using TorveRex.UI.Properties;
+using TorveRex.Pro.ProForm.QingBiao;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
