@@ -1,6 +1,6 @@
 /* Stand-in for the suite's native CA library AlvoRioCA.Dll (Windows only), which 012's CommonCA calls
    through DllImport for CA type 0 and the types without a vendor class. Only the functions that
-   IxviTo and IPCCheckServer reach are here. There is no key device here: the library itself starts,
+   IxviTo, IPCCheckServer and the area bid builds (their check number) reach are here. There is no key device here: the library itself starts,
    no certificate is found, and every certificate, key and signature text comes back empty (NULL). */
 #include <stddef.h>
 
@@ -25,6 +25,8 @@ const char *EpDataVerify(const char *orgData, const char *cer, const char *ds, s
 }
 const char *EpGetEncryptSK(const char *data, const char *certPath) { (void)data; (void)certPath; return NULL; }
 const char *EpGetDecryptSK(const char *data) { (void)data; return NULL; }
+/* The check number of a bid encrypted by the library; its cipher isn't known: empty. */
+const char *EpEncryptStr(const char *mac, const char *pwd) { (void)mac; (void)pwd; return NULL; }
 
 /* 1 correct, 0 wrong, 2 locked; with no key the PIN can't be checked at all: -1. */
 int Ep_CheckUserPin(const char *pin) { (void)pin; return -1; }
