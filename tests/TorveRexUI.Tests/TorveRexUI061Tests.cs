@@ -198,10 +198,6 @@ namespace TorveRexUI.Tests
 
             string shown = null;
             Exception end = null;
-            // Mono's file dialog opens in the folder its ~/.mono/mwf_config last saved; where that one
-            // (e.g. "Desktop://") is gone, Open only shows an error box: start it in the tender's folder.
-            typeof(Form).Assembly.GetType("System.Windows.Forms.MWFConfig")?.GetMethod("SetValue", System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static)
-                ?.Invoke(null, new object[] { "FileDialog", "LastFolder", dir });
             RunUi(() =>
             {
                 using (var driver = new System.Windows.Forms.Timer { Interval = 200 })
