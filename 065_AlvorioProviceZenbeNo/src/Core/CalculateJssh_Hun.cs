@@ -57,7 +57,7 @@ namespace Alvorio.Provice.ZenbeNo.Core
         /// <summary>
         /// Left empty, so the summary in Dwhz keeps whatever the shared flow already put there.
         /// </summary>
-        protected override void CalJsshPc(CostItem2 Dwhz) { }
+        protected override void CalJsshPc(CostUnitSummary Dwhz) { }
 
         #endregion
 

@@ -5,7 +5,12 @@ global using AssessmentRecord = Alvorio.WPF.ZaoJia.Model.CostItem3;
 global using GcCostService = Alvorio.WPF.ZaoJia.Model.ZaoJia_GC_Zcbfwf;
 // The view model a charge-adjustment ribbon item opens: 046's IRibbonViewModel (IRibbonItem_Gzycz.ViewModel).
 global using IInitGzycz = Alvorio.WPF.ZaoJia.Core.IRibbonViewModel;
-// The resource-summary row (人材机汇总) the calculators take: 083's CostSummary (077's CalculateBase.CalDjtc…).
-global using GcRecordSummary = Alvorio.WPF.ZaoJia.Model.CostSummary;
+// The resource-summary row (人材机汇总) the calculators take: 083's ResourceSummary, the row 077's
+// CalculateBase.CalDjtc/CalCbfJcf/CeTzChange take (083's CostSummary is the cost-index lists, another thing).
+global using GcRecordSummary = Alvorio.WPF.ZaoJia.Model.ResourceSummary;
+// The cost line PrintData_Hun's ModelComparer compares: 083's CostItem, the cost row (chosen; nothing else names it).
+global using CostLine = Alvorio.WPF.ZaoJia.Model.CostItem;
 // The fee-standard row (取费标准): 083's ZaoJia_GC_Qfblb (Data_Gchz.gDicQfbl).
 global using QuoteGroup = Alvorio.WPF.ZaoJia.Model.ZaoJia_GC_Qfblb;
+// The other-items row (其他项目) whose print model Qtxm_Print lists its items and parent as: 083's ZaoJia_GC_Qtxm.
+global using EntryRecord = Alvorio.WPF.ZaoJia.Model.ZaoJia_GC_Qtxm;

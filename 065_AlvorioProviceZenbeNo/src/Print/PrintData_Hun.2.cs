@@ -8,19 +8,19 @@ namespace Alvorio.Provice.ZenbeNo.Print
     /// <summary>
     /// Derives from PrintData and adds only the nested summary types below.
     /// </summary>
-    public class PrintData_Hun : PrintData
+    public partial class PrintData_Hun : PrintData
     {
         /// <summary>
         /// Nested inside PrintData_Hun, so code outside the class refers to it as
         /// PrintData_Hun.ReportData.ReportInfo.
         /// </summary>
-        public class ReportData
+        public partial class ReportData
         {
             /// <summary>
             /// Plain auto-properties with no validation; any value not assigned stays null, so the
             /// report template must cope with a missing value in any category.
             /// </summary>
-            public class ReportInfo
+            public partial class ReportInfo
             {
                 /// <summary>
                 /// Every value here is a string with no conversion, so amounts and counts must be

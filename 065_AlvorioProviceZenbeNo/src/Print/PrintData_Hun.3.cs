@@ -11,20 +11,20 @@ namespace Alvorio.Provice.ZenbeNo.Print
     /// <summary>
     /// 打印数据
     /// </summary>
-    public class PrintData_Hun:PrintData
+    public partial class PrintData_Hun:PrintData
     {
         /// <summary>
         /// Container nested inside the print data so that report records stay grouped with this
         /// regional print class.
         /// </summary>
-        public class ReportData
+        public partial class ReportData
         {
             /// <summary>
             /// Flat record with one property per printed indicator. It has no validation or derived
             /// values: every field holds exactly what was assigned to it. The Amount prefix marks
             /// decimal values and the Text prefix marks strings.
             /// </summary>
-            public class ReportInfo
+            public partial class ReportInfo
             {
                 /// <summary>
                 /// Amount fields are decimal and start at 0, so an unset amount cannot be told

@@ -5,21 +5,21 @@ namespace Alvorio.Provice.ZenbeNo.Print
     /// This class only adds the nested report types to PrintData. It declares no members of its own
     /// on PrintData_Hun.
     /// </summary>
-    public class PrintData_Hun : PrintData
+    public partial class PrintData_Hun : PrintData
     {
         /// <summary>
         /// ReportData and ReportInfo are nested public types, so outside code reaches them as
         /// PrintData_Hun.ReportData.ReportInfo. Moving or renaming either one changes that
         /// qualified name.
         /// </summary>
-        public class ReportData
+        public partial class ReportData
         {
             /// <summary>
             /// Every member is an auto-property with no backing logic or validation, so an unset
             /// field stays null rather than an empty string. A report filling these in must handle
             /// null for any section that was never assigned.
             /// </summary>
-            public class ReportInfo
+            public partial class ReportInfo
             {
                 /// <summary>
                 /// This section carries only Main, Result and Signature. It has no Area, Summary or

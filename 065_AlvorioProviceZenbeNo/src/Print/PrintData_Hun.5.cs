@@ -4,6 +4,7 @@ namespace Alvorio.Provice.ZenbeNo.Print
     using Alvorio.WPF.ZaoJia.Common;
     using Alvorio.WPF.ZaoJia.Model;
     using Alvorio.WPF.ZaoJia.Print;
+    using Alvorio.WPF.ZaoJia.Print.Models;
     using Alvorio.WPF.ZaoJia.ViewModel;
     using System.Collections.Generic;
     using System.Runtime.CompilerServices;
@@ -11,11 +12,11 @@ namespace Alvorio.Provice.ZenbeNo.Print
     /// <summary>
     /// Nested types hold the summary indicators and the row comparers for the printout.
     /// </summary>
-    public class PrintData_Hun : PrintData
+    public partial class PrintData_Hun : PrintData
     {
-        public class ReportData
+        public partial class ReportData
         {
-            public class ReportInfo
+            public partial class ReportInfo
             {
                 public string ZszbJTSS { get; set; }
                 public string ZszbTWGC { get; set; }

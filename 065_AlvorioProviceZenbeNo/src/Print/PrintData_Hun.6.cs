@@ -19,7 +19,7 @@ namespace Alvorio.Provice.ZenbeNo.Print
     /// Adds no members, so every print and report behaviour comes from PrintData; changing
     /// PrintData changes this edition's output too.
     /// </summary>
-    public class PrintData_Hun: PrintData
+    public partial class PrintData_Hun: PrintData
     {
     }
 }

@@ -18,6 +18,6 @@ namespace Alvorio.Provice.ZenbeNo.Print {
     /// Declares no members of its own, so every print-data behavior comes unchanged from PrintData
     /// until overrides are added here.
     /// </summary>
-    public class PrintData_Hun : PrintData {
+    public partial class PrintData_Hun : PrintData {
     }
 }

@@ -5,19 +5,19 @@ namespace Alvorio.Provice.ZenbeNo.Print
     /// <summary>
     /// 打印数据源类
     /// </summary>
-    public class PrintData_Hun : PrintData
+    public partial class PrintData_Hun : PrintData
     {
         /// <summary>
         /// 数据类
         /// </summary>
-        public class ReportData
+        public partial class ReportData
         {
             /// <summary>
             /// Flat record of values handed to the print layer. Fields starting with Js_ and fields
             /// starting with Zszb form two separate groups. Nothing here links or validates one
             /// group against the other.
             /// </summary>
-            public class ReportInfo
+            public partial class ReportInfo
             {
                 public string Js_Zsm { get; set; }
                 /// <summary>
