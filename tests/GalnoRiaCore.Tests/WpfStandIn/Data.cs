@@ -1,0 +1,13 @@
+// Stand in for the WPF binding converter interface of PresentationFramework that 065's budget-page converters
+// implement (Mono test run only).
+using System.Globalization;
+
+namespace System.Windows.Data
+{
+    public interface IMultiValueConverter
+    {
+        object Convert(object[] values, Type targetType, object parameter, CultureInfo culture);
+
+        object[] ConvertBack(object value, Type[] targetTypes, object parameter, CultureInfo culture);
+    }
+}
