@@ -14,3 +14,5 @@ global using CostLine = Alvorio.WPF.ZaoJia.Model.CostItem;
 global using QuoteGroup = Alvorio.WPF.ZaoJia.Model.ZaoJia_GC_Qfblb;
 // The other-items row (其他项目) whose print model Qtxm_Print lists its items and parent as: 083's ZaoJia_GC_Qtxm.
 global using EntryRecord = Alvorio.WPF.ZaoJia.Model.ZaoJia_GC_Qtxm;
+// The bill's composite-price row (综合单价) a pricing window's node QdZhysNode stands for: 083's ZaoJia_GC_Zhys.
+global using ZhysTransaction = Alvorio.WPF.ZaoJia.Model.ZaoJia_GC_Zhys;
