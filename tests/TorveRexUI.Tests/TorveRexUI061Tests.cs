@@ -235,6 +235,37 @@ namespace TorveRexUI.Tests
             finally { Directory.Delete(target, true); }
         }
 
+        [Fact]
+        public void Bid_check_compares_the_opening_table_with_that_of_a_tender_made_elsewhere()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "t061c_" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(Path.Combine(dir, "save", "ZB1"));
+            File.WriteAllText(Path.Combine(dir, "save", "ZB1", "PBZB.xml"),
+                "<XiangMuInfo UseZBTempCode='SG'><JingJiBiao><KBInfo>"
+                + "<KBItem MC='投标报价' Type='1' DW='元' AttributeBeiZhu='TBBJ'/><KBItem MC='工期' Type='0' DW='天' AttributeBeiZhu='GQ'/>"
+                + "</KBInfo></JingJiBiao></XiangMuInfo>");
+            string db = Path.Combine(dir, "Project.db3");
+            using (var conn = new System.Data.SQLite.SQLiteConnection("Data Source=" + db + ";Version=3;"))
+            {
+                conn.Open();
+                new System.Data.SQLite.SQLiteCommand("create table ProjectInforEx (KeyName text, KeyValue text, ExternVal text);"
+                    + "create table TBYiLanBiao (MC text, Type text, DW text, AttributeBeiZhu text);"
+                    + "insert into ProjectInforEx values ('招标文件公司','other','');"
+                    + "insert into TBYiLanBiao values ('工期','0','天','GQ'),('投标报价','1','元','TBBJ')", conn).ExecuteNonQuery();
+            }
+            var ctx = new AreaContext { Db = new BasicDB("BasicDB.db3") { SoftWareArea = "lorvenia" }, TemplateSavaPath = Path.Combine(dir, "save") + "/", IsOpened = true };
+            ctx.ProjectFileInfo = new ProjectFileInfo { context = ctx, ProjectFile = db };
+            ctx.ProjectFileInfo.CurrentProject = new TorveRex.Bizlogic.Entities.ProjectInfor { UseZBFileGuid = "ZB1" };
+            var check = new TorveRex.Bizlogic.lorvenia.OtherCheckClass { TBContext = ctx };
+            Func<bool> formCheck = () => (bool)typeof(TorveRex.Bizlogic.lorvenia.OtherCheckClass)
+                .GetMethod("CheckTBFileForm", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(check, null);
+
+            // the tender came from another maker: only its opening table is compared, in name order
+            Assert.True(formCheck());
+            ctx.ProjectFileInfo.ExecuteNonQuery("update TBYiLanBiao set DW='万元' where MC='投标报价'");
+            Assert.False(formCheck());
+        }
+
         /// <summary>The bill exporter (M_ExpQD) with the folder the user picks.</summary>
         class BillExport : LorroLin.IxriRen.ZBQDExp
         {
