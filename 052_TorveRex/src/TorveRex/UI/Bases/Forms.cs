@@ -489,18 +489,7 @@ namespace TorveRex.UI.HyZhiLiao
         /// </summary>
         protected virtual string GetHTMLPath(string tmpFile, string RealName, string NodeType, string NodeCatalogy)
         {
-            Directory.CreateDirectory(tmpFile);
-            string path = Path.Combine(tmpFile, RealName + ".html");
-            string stored = TBContext.ProjectFileInfo.GetFile(RealName, NodeCatalogy, "0", true, 0);
-            if (!string.IsNullOrEmpty(stored) && File.Exists(stored))
-            {
-                File.Copy(stored, path, true);
-            }
-            else
-            {
-                File.WriteAllText(path, "<html><body></body></html>", Encoding.UTF8);
-            }
-            return path;
+            return TBContext.ProjectFileInfo.GetHTMLPath(tmpFile, RealName, NodeType, NodeCatalogy);
         }
 
         /// <summary>Adds one row of values to the table.</summary>
