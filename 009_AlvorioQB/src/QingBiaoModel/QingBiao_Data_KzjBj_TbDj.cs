@@ -7,7 +7,7 @@ namespace Alvorio.QB.QingBiaoModel
     /// <summary>
     /// A row comparing bid unit and total prices of one bill item, keyed by Row_ID.
     /// </summary>
-    public class QingBiao_Data_KzjBj_TbDj
+    public partial class QingBiao_Data_KzjBj_TbDj
     {
 
         /// <summary>

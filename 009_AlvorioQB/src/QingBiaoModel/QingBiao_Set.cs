@@ -278,6 +278,9 @@ namespace Alvorio.QB.QingBiaoModel
             set { this.table = value; }
         }
 
+        /// <summary>Tag of the check title the point is listed under (081's bill-check result tree groups the points by it).</summary>
+        public string ClasraTag { get; set; }
+
         public string ItemFrom
         {
             get { return this.itemFrom; }

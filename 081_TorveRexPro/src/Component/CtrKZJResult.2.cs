@@ -14,6 +14,8 @@ using System.Windows.Forms;
 
 namespace TorveRex.Pro.Component
 {
+    using Golobal = TorveRex.Bizlogic.Golobal;
+    using ComFunction = TorveRex.Bizlogic.ComFunction;
     public partial class CtrKZJResult : DSkinUserControl
     {
         /// <summary>

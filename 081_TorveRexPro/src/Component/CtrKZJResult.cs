@@ -12,7 +12,7 @@ namespace TorveRex.Pro.Component
 {
 	public partial class CtrKZJResult : DSkinUserControl
 	{
-		private TorveRex.Bizlogic.EntityPro.BSCheckInfo checkInfoValue = null;
+		private TorveRex.Bizlogic.EntityPro.BSCheckInfo checkInfoValue;
 
 		private TorveRex.Bizlogic.@global.TBContext tbContextValue = null;
 

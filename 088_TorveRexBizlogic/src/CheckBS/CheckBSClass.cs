@@ -89,6 +89,7 @@ namespace TorveRex.Bizlogic.CheckBS {
                     _BSTitle.Title = getXmlAttribute(node, "Title");
                     _BSTitle.Tag = getXmlAttribute(node, "Tag");
                     _BSTitle.Icon = getXmlAttribute(node, "Icon");
+                    _BSTitle.IsChoose = getXmlAttribute(node, "IsChoose");
                     if (WithChild)
                     {
                         // Each item takes the title text as its parent, so items under two titles

@@ -25,7 +25,7 @@ using SelveMex.selvemex.api;
 
 namespace TorveRex.Bizlogic.CheckBS
 {
-    public class CheckBSManage
+    public partial class CheckBSManage
     {
         private global.TBContext crv;
         /// <summary>

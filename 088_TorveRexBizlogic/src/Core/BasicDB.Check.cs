@@ -24,3 +24,26 @@ namespace TorveRex.Bizlogic.@global
         }
     }
 }
+
+namespace TorveRex.Bizlogic.@global
+{
+    public partial class BasicDB
+    {
+        /// <summary>File extension (lower case) of the bid-segment bill the bill check opens.</summary>
+        public string BSCheckBDFileFilter { get; set; }
+
+        /// <summary>
+        /// The regions and project types the home bill check may be run for (table CheckBSInfo:
+        /// CHOOSED_XZQH, CHOOSED_DQINFO, ZBQD_FILTER, TBQD_FILTER, KZJ_FILTER, CHOOSED_XMTYPENAME);
+        /// null when the configuration has no such table.
+        /// </summary>
+        public System.Data.DataView GetCheckBSInfo()
+        {
+            if (!TableExists("CheckBSInfo"))
+            {
+                return null;
+            }
+            return Query("select * from CheckBSInfo", null).DefaultView;
+        }
+    }
+}

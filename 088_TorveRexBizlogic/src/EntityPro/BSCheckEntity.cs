@@ -23,7 +23,13 @@ namespace TorveRex.Bizlogic.EntityPro
             Modality = 5,
             Responsiveness = 6,
             KZJCheck = 7,
-            TechContent = 8
+            TechContent = 8,
+            // The steps 081's CheckBSFormVip lists; nothing gives their numbers: chosen, after the others.
+            None = 9,
+            ZBFile = 10,
+            TBDecryptQD = 11,
+            TechDoc = 12,
+            BiaoDuanQD = 13
         }
         #endregion
 
@@ -57,7 +63,9 @@ namespace TorveRex.Bizlogic.EntityPro
             Origin_Econ = 2,
             Origin_Tech = 3,
             Encrpt_Econ = 4,
-            Encrpt_Tech = 5
+            Encrpt_Tech = 5,
+            /// <summary>The tender's technical template (081's CheckBSFormVip); number chosen.</summary>
+            TechTemplate = 6
         }
         #endregion
 
@@ -68,6 +76,8 @@ namespace TorveRex.Bizlogic.EntityPro
             public string Tag { get; set; }
             public string Icon { get; set; }
             public List<BSCheckItem> CheckItemList { get; set; }
+            /// <summary>"1" when the title is chosen for the check (081's CtrKZJResult reads it; the tree's IsChoose attribute).</summary>
+            public string IsChoose { get; set; }
         }
         #endregion
 

@@ -23,6 +23,9 @@ namespace TorveRex.Bizlogic.EntityPro
             set { _NodeCode = value; }
         }
 
+        /// <summary>Kind of the node's finding in the check result ("error" for a fault; 081's result panel counts those).</summary>
+        public string ntype { get; set; }
+
         public string NodeName
         {
             get { return _NodeName; }

@@ -853,5 +853,9 @@ namespace TorveRex.Bizlogic.EntityPro
         public string AsscessItemCode { get => _asscessItemCode; set => _asscessItemCode = value; }
         public string AsscessItemValue { get => _asscessItemValue; set => _asscessItemValue = value; }
         public MarkList markList { get => _markList; set => _markList = value; }
+        /// <summary>The item code under the name 081's result panel reads it.</summary>
+        public string CheckItemValue { get => _asscessItemCode; set => _asscessItemCode = value; }
+        /// <summary>The check title (group) under the name 081's result panel reads it.</summary>
+        public string cgrouptype { get => _pCheckTag; set => _pCheckTag = value; }
     }
 }

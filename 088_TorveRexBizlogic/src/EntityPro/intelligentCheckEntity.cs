@@ -141,6 +141,9 @@ namespace TorveRex.Bizlogic.EntityPro
     {
         public string FileGuid;
 
+        /// <summary>The file guid under the name 081's result panel matches attachments by.</summary>
+        public string FileName { get { return FileGuid; } set { FileGuid = value; } }
+
         /// <summary>
         /// ColumnData may be null when recognition gave no fields. Check ResultCode and ResultText
         /// first.

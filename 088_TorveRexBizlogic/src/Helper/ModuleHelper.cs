@@ -915,8 +915,17 @@ namespace TorveRex.Bizlogic.Helper
             /// <summary>Authenticated: 057's tool box names the Authorized state so.</summary>
             已认证 = Authorized,
             /// <summary>The module is not installed (057 hides its entry). Value chosen: no part gives it.</summary>
-            未安装 = 23
+            未安装 = 23,
+            // States 081's forms test (the VIP bill check, the home function lists); values chosen.
+            返回专家模式VIP鉴权 = 24,
+            测试期内 = 25,
+            半开通 = 26
         }
+
+        /// <summary>Application code of the sign-in check (081's CheckBSFormVip asks the same code when it checks the bill).</summary>
+        public const string ApplicationGuid_QD = "1-2-1-3-4-5-33-16-3";
+        /// <summary>Application code of the bid check (CheckBSFormVip's code when it checks a bid).</summary>
+        public const string ApplicationGuid_EPC = "1-2-1-3-4-3";
 
         /// <summary>Application codes of the modules whose state the file views ask (the code as text: no part gives it).</summary>
         public static class ModuleState

@@ -82,9 +82,9 @@ namespace DSkin.Controls
 
     public class DSkinGridListRow
     {
-        public DSkinGridListRow() { Cells = new List<DSkinGridListCell>(); Item = new DuiBaseControl(); Item.Tag = this; }
+        public DSkinGridListRow() { Cells = new DSkinGridListCellCollection(); Item = new DuiBaseControl(); Item.Tag = this; }
 
-        public List<DSkinGridListCell> Cells { get; private set; }
+        public DSkinGridListCellCollection Cells { get; private set; }
         public object RowData { get; set; }
         public object Tag { get; set; }
         public int Index { get; internal set; }
@@ -93,6 +93,12 @@ namespace DSkin.Controls
     }
 
     public class DSkinGridListRowCollection : DSkin.Common.Collection<DSkinGridListRow> { }
+
+    /// <summary>The cells of a row; InnerList is the list itself (081's CtrQBResult reads cells by position through it).</summary>
+    public class DSkinGridListCellCollection : List<DSkinGridListCell>
+    {
+        public List<DSkinGridListCell> InnerList { get { return this; } }
+    }
 
     /// <summary>Base of cell templates: an element shown in a cell, with the cell it shows.</summary>
     public class DSkinGirdListCellTemplate : DuiBaseControl
@@ -139,7 +145,7 @@ namespace DSkin.Controls
         }
     }
 
-    public class DSkinGridList : DSkinBaseControl, System.ComponentModel.ISupportInitialize
+    public partial class DSkinGridList : DSkinBaseControl, System.ComponentModel.ISupportInitialize
     {
         public void BeginInit() { }
         public void EndInit() { }

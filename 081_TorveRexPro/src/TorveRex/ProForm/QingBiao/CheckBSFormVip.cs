@@ -56,7 +56,7 @@ namespace TorveRex.ProForm.QingBiao
 
         public List<TorveRex.Bizlogic.EntityPro.BSCheckEntity.BSCheckTitle> bsCheckTitles;
 
-        public BSCheckInfo checkInfo = null;
+        public BSCheckInfo checkInfo;
 
         public List<string> TechPDFPath;
 
