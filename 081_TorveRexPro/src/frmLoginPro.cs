@@ -515,7 +515,6 @@ namespace TorveRex.Pro
             Task.Run(() => RefreshQRImage());
         }
 
-#if FRMLOGINPRO_NOLOGIN_QR  // second version of RefreshQRImage; frmLoginPro.5.cs's (the CA QR code, as in frmLoginBase) is built
         private async void RefreshQRImage()
         {
             JObject jo = null;
@@ -570,7 +569,6 @@ namespace TorveRex.Pro
             }
         }
 
-#endif
         void picTime_Tick(object sender, EventArgs e)
         {
             // Each tick first checks connectivity so polling stops and a retry image is shown as

@@ -1,6 +1,6 @@
 // Missing own code of NorvoBex (NorvoBex.TBFile): the rest of the scan-code request that 081's
 // login forms (frmLoginBase, frmLogin, frmLoginPro) use: the request head, its refresh, the
-// scanned certificate's serial number and company, the code id of a status query and the dongle
+// scanned certificate's serial number and company, the bid and server of a no-login QR code, the code id of a status query and the dongle
 // number sent back with the certificate. Written from those callers; only the members they use.
 using System;
 using System.Collections.Generic;
@@ -32,6 +32,24 @@ namespace NorvoBex.TBFile
                 byte[] hash = md5.ComputeHash(Encoding.UTF8.GetBytes(Param("AppCode") + Param("AppSecret") + head.timestamp));
                 head.token = BitConverter.ToString(hash).Replace("-", "").ToLower();
             }
+        }
+
+        /// <summary>Name of the bid the no-login QR code is asked for (parameter bid_name; empty when unset).</summary>
+        public string GetBidName()
+        {
+            return Param("bid_name");
+        }
+
+        /// <summary>Code of the bid the no-login QR code is asked for (parameter bid_code; empty when unset).</summary>
+        public string GetBidCode()
+        {
+            return Param("bid_code");
+        }
+
+        /// <summary>Address of the sign-in server the request goes to (parameter MP_ServerURL).</summary>
+        public string GetMPServerURL()
+        {
+            return Param("MP_ServerURL");
         }
 
         /// <summary>The scanned signing certificate, or null while none was sent back.</summary>

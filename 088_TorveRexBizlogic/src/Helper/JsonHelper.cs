@@ -5,7 +5,7 @@ using System.Text;
 
 namespace TorveRex.Bizlogic.Helper
 {
-    public static class JsonHelper
+    public static partial class JsonHelper
     {
         /// <summary>Posts the JSON text to the address: the reply's text, null when none came.</summary>
         public static string PostJson(string url, string json)

@@ -83,6 +83,7 @@ namespace TorveRex.Bizlogic.@global
             BasicDB db = BasicDB.Instance;
             Dictionary<string, string> dic = new Dictionary<string, string>();
             dic["MP_ServerURL"] = db.MP_ServerURL;
+            dic["bid_code"] = db.AlvorioBidCode;
             dic["AppCode"] = db.AppKey;
             dic["AppSecret"] = db.AppSecret;
             dic["AppName"] = string.IsNullOrEmpty(AppName) ? db.BZT_AppName : AppName;
