@@ -62,6 +62,8 @@ namespace TorveRex.Bizlogic.@global
         public string ZhaoBiaoDL = "";
         public string JianSheDW = "";
         public string TBDW = "";
+        /// <summary>The bill-check faults found in this bid (081's ucImportZBAndTB fills them, ucQBResult lists them).</summary>
+        public List<QDCompareResult> QBData = new List<QDCompareResult>();
         public string MachineKey = "";
         public string SoftWare = "";
         public string CheckNo = "";
