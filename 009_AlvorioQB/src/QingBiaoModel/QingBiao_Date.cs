@@ -43,6 +43,13 @@ namespace Alvorio.QB.QingBiaoModel
     public class QingBiao_Date_MeasureAccordCheck
     {
         public string ErrorType { get; set; }
+        public string XH { get; set; }
+        public string DanWeiGCNo { get; set; }
+        public string DanWeiGCName { get; set; }
+        public string MeasureItemName { get; set; }
+        public string ErrorContent { get; set; }
+        public string RightContent { get; set; }
+        public string ErrorDescription { get; set; }
     }
 
     /// <summary>A row of the measure item check (BS_JC_MeasuresXMCheck).</summary>
@@ -53,5 +60,14 @@ namespace Alvorio.QB.QingBiaoModel
     /// <summary>A row of the arithmetic error check (BS_JC_MathErrors).</summary>
     public class QingBiao_Date_MathErrors
     {
+        public string DanWeiGCNo { get; set; }
+        public string DanWeiGCName { get; set; }
+        /// <summary>The price as given, and as calculated from quantity and unit price.</summary>
+        public string TotalPrice { get; set; }
+        public string CalTotalPrice { get; set; }
+        public string ErrorDW { get; set; }
+        /// <summary>The message shown for the error (081 lists it as the error type).</summary>
+        public string TSXX { get; set; }
+        public string Formula { get; set; }
     }
 }

@@ -64,7 +64,8 @@ namespace TorveRex.Bizlogic.@global
         public string TBDW = "";
         /// <summary>The bill-check faults found in this bid (081's ucImportZBAndTB fills them, ucQBResult lists them).</summary>
         public List<QDCompareResult> QBData = new List<QDCompareResult>();
-        public string MachineKey = "";
+        /// <summary>The machine the bid was made on (TB.xml's MachineKey: MAC address, disk, CPU and board, separated by '@').</summary>
+        public MachineKey MachineKey = new MachineKey();
         public string SoftWare = "";
         public string CheckNo = "";
         public string QdLock = "";
@@ -234,7 +235,8 @@ namespace TorveRex.Bizlogic.@global
             ZhaoBiaoDL = Attr(root, "ZhaoBiaoDL");
             JianSheDW = Attr(root, "JianSheDW");
             TBDW = Attr(root, "TBDW");
-            MachineKey = Attr(root, "MachineKey");
+            string[] machine = (Attr(root, "MachineKey") + "@@@").Split('@');
+            MachineKey = new MachineKey { macAddress = machine[0], hardDiskNo = machine[1], cpuNo = machine[2], mainBoardNo = machine[3] };
             SoftWare = Attr(root, "SoftWare");
             CheckNo = Attr(root, "CheckNo");
             KbInfor.Rows.Clear();
