@@ -3,5 +3,4 @@
 namespace TorveRex.Bizlogic.AppExtend { internal static class NamespaceMarker { } }
 namespace TorveRex.Bizlogic.AppExtend.DataDIc { internal static class NamespaceMarker { } }
 namespace TorveRex.Bizlogic.Common.RtfParse { internal static class NamespaceMarker { } }
-namespace TorveRex.Bizlogic.Generater { internal static class NamespaceMarker { } }
 namespace TorveRex.UI.AppExtend.DataDIc { internal static class NamespaceMarker { } }

@@ -21,7 +21,7 @@ using TorveRex.Bizlogic.global;
 namespace LorroLin
 {
     /// <summary>Views the tender file (or a clarification file): its document tree and the chosen document.</summary>
-    public class frmViewZBFile : BaseForm
+    public partial class frmViewZBFile : BaseForm
     {
         protected Panel panContent;
         protected TreeView tvZBFile;

@@ -119,10 +119,11 @@ namespace TorveRex.Bizlogic
             }
         }
 
-        /// <summary>Ids of the page's fields (input, select, textarea), in page order.</summary>
-        public static ArrayList GetHtmlAllElemnts(HtmlDocument doc)
+        /// <summary>Ids of the page's fields (input, select, textarea), in page order. The areas take them
+        /// as an ArrayList, a List&lt;string&gt; or a string[] (HtmlElementIds converts).</summary>
+        public static HtmlElementIds GetHtmlAllElemnts(HtmlDocument doc)
         {
-            ArrayList ids = new ArrayList();
+            HtmlElementIds ids = new HtmlElementIds();
             if (doc == null)
             {
                 return ids;
@@ -189,6 +190,24 @@ namespace TorveRex.Bizlogic
                     el.RaiseEvent(eventName);
                 }
             }
+        }
+    }
+}
+
+namespace TorveRex.Bizlogic
+{
+    /// <summary>The field ids of GetHtmlAllElemnts: an ArrayList that the callers also take as a
+    /// List&lt;string&gt; or a string[].</summary>
+    public class HtmlElementIds : ArrayList
+    {
+        public static implicit operator System.Collections.Generic.List<string>(HtmlElementIds ids)
+        {
+            return new System.Collections.Generic.List<string>((string[])ids.ToArray(typeof(string)));
+        }
+
+        public static implicit operator string[](HtmlElementIds ids)
+        {
+            return (string[])ids.ToArray(typeof(string));
         }
     }
 }

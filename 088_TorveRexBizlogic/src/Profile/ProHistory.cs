@@ -36,6 +36,15 @@ namespace TorveRex.Bizlogic.Profile
             return ReadLines("ProjectHistory.txt").ToArray();
         }
 
+        /// <summary>Adds a project file opened as the newest (an earlier entry of it is dropped).</summary>
+        public void InsertHistory(string filePath)
+        {
+            List<string> lines = ReadLines("ProjectHistory.txt");
+            lines.RemoveAll(l => string.Equals(l, filePath, StringComparison.OrdinalIgnoreCase));
+            lines.Add(filePath);
+            WriteLines("ProjectHistory.txt", lines);
+        }
+
         /// <summary>Empties the list of project files opened (081 FrmViewProject's "clear history").</summary>
         public void TruncateHistroy()
         {

@@ -27,6 +27,7 @@ namespace TorveRex.UI.TellaFen
 {
     using Common = TorveRex.Bizlogic.Common;
     using ComFunction = TorveRex.Bizlogic.ComFunction;
+    using TBFile = NorvoBex.TBFile;
     [TBUIAttribute("-205", true)]
     public class GenTouBiaoFile : TorveRex.UI.GenBiaoShu.GenTouBiaoFile
     {

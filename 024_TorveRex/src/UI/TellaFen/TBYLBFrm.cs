@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Data;
 using TorveRex.Bizlogic;
 using TorveRex.Bizlogic.Common;
+using TorveRex.UI.TelmeLin;
 namespace TorveRex.UI.TellaFen
 {
     [TBUIAttribute("9", true)]

@@ -12,7 +12,7 @@ using LorroLin;
 namespace TorveRex.UI.TellaFen
 {
     [TBUIAttribute("-104", true)]
-    public class frmViewZBFile : LorroLin.frmViewZBFile
+    public partial class frmViewZBFile : LorroLin.frmViewZBFile
     {
         public override void ShowLoad()
         {

@@ -239,6 +239,11 @@ namespace TorveRex.UI.WordShow
     /// <summary>The bid summary table (开标一览表) as an html form.</summary>
     public class TBYLBFrm : HtmlShowForm
     {
+        /// <summary>The rows of the summary table (TBYiLanBiao) the page is filled from.</summary>
+        protected DataView dv;
+        /// <summary>The node's stored file (set when the form opens).</summary>
+        protected string FilePathName = string.Empty;
+
         /// <summary>Text of a cell value (DBNull → "").</summary>
         protected string Convertstr(object value)
         {
