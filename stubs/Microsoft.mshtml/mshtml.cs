@@ -1,5 +1,5 @@
 // Stands in for the mshtml interop types (IE DOM): HTMLDocument, IHTMLElement, IHTMLDOMNode,
-// IHTMLElementCollection and HTMLAnchorElementClass, with the members the callers use.
+// IHTMLElementCollection, DispHTMLDocument, HTMLAnchorElement and HTMLAnchorElementClass, with the members the callers use.
 using System.Collections;
 
 namespace mshtml
@@ -37,6 +37,17 @@ namespace mshtml
         IHTMLElementCollection getElementsByTagName(string v);
         IHTMLElement getElementById(string v);
         IHTMLElement createElement(string eTag);
+    }
+
+    /// <summary>The document's dispatch interface (the same members as HTMLDocument).</summary>
+    public interface DispHTMLDocument : HTMLDocument
+    {
+    }
+
+    /// <summary>An anchor (a) element as an element.</summary>
+    public interface HTMLAnchorElement : IHTMLElement
+    {
+        string href { get; set; }
     }
 
     /// <summary>An anchor (a) element.</summary>

@@ -1,5 +1,6 @@
 // Missing own code of TorveRex.Bizlogic: ProjectFileInfo members the area plug-ins' project opening
-// calls (024's, 029's and 031's ProjectFileInfo). Written from those callers: the project's code and
+// calls (024's, 029's and 031's ProjectFileInfo) and their bid summary forms save through (023's and
+// 034's TBYLBFrm). Written from those callers: the project's code and
 // the tenderer's names read again from the saved PBZB.xml; a saved library table whose files are held
 // inline (column "bin") unpacked into its library folder.
 using System;
@@ -69,6 +70,12 @@ namespace TorveRex.Bizlogic.@global
             }
             dt.Columns.Remove("bin");
             return dt;
+        }
+
+        /// <summary>Saves the value of one row (ID) of the bid summary table TBYiLanBiao.</summary>
+        public virtual void UpdateTBYiLanBiao(int ID, string Value)
+        {
+            ExecuteNonQuery("update TBYiLanBiao set Value=@Value where ID=@ID", new { Value, ID });
         }
     }
 }

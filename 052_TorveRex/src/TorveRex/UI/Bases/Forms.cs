@@ -385,6 +385,8 @@ namespace TorveRex.UI.HyZhiLiao
         protected Panel panMsg;
         /// <summary>Side panel holding the record tree (hidden by areas whose templates pick nothing).</summary>
         protected Panel panel3;
+        /// <summary>Holds the node's document view (fileShowCtl1).</summary>
+        protected Panel panelDoc;
         protected string TableName = string.Empty;
         /// <summary>Extra condition (" and ...") on the records of TableName, from the page's "where".</summary>
         protected string tblwhere = string.Empty;
@@ -398,13 +400,15 @@ namespace TorveRex.UI.HyZhiLiao
         protected DataView PicItemdv;
         /// <summary>Page control id -> the "@" field it shows, and id -> every "attribute:@field;" filled.</summary>
         protected Dictionary<string, string> allFields = new Dictionary<string, string>();
-        protected Dictionary<string, string> FillCtrlValues = new Dictionary<string, string>();
+        protected System.Collections.Hashtable FillCtrlValues = new System.Collections.Hashtable();
 
-        /// <summary>Name and catalog of the chosen sub-node (the node itself when none is chosen).</summary>
-        protected string SubNodeName => treeView.SelectedNode == null ? OpenNodeName : treeView.SelectedNode.Text;
-        protected string NodeFileCatalog => FileCatalog;
-        /// <summary>Material code of the chosen sub-node (its tag before "★").</summary>
-        protected string NodeType => treeView.SelectedNode?.Tag == null ? "" : treeView.SelectedNode.Tag.ToString().Split('★')[0];
+        /// <summary>Name and catalog of the chosen sub-node (the node itself when none is chosen),
+        /// unless an area sets them when a node is chosen.</summary>
+        protected string SubNodeName { get => subNodeName ?? (treeView.SelectedNode == null ? OpenNodeName : treeView.SelectedNode.Text); set => subNodeName = value; }
+        protected string NodeFileCatalog { get => nodeFileCatalog ?? FileCatalog; set => nodeFileCatalog = value; }
+        /// <summary>Material code of the chosen sub-node (its tag before "★"), unless an area sets it.</summary>
+        protected string NodeType { get => nodeType ?? (treeView.SelectedNode?.Tag == null ? "" : treeView.SelectedNode.Tag.ToString().Split('★')[0]); set => nodeType = value; }
+        string subNodeName, nodeFileCatalog, nodeType;
 
         public ZDYZiLiaoInfo()
         {
@@ -415,6 +419,12 @@ namespace TorveRex.UI.HyZhiLiao
             mainPanel.Controls.Add(panel3);
             webBrowser = new WebBrowser { Name = "webBrowser", Dock = DockStyle.Fill };
             webBrowser.DocumentCompleted += (s, e) => webBrowser_DocumentCompleted(s, e);
+            // The node's document (panelDoc, its PDF view) and its page (webBrowser) share the pane.
+            panelDoc = new Panel { Name = "panelDoc", Dock = DockStyle.Fill };
+            mainPanel.Controls.Remove(fileShowCtl1);
+            panelDoc.Controls.Add(fileShowCtl1);
+            mainPanel.Controls.Add(panelDoc);
+            mainPanel.Controls.Add(webBrowser);
             panMsg = new Panel { Name = "panMsg", Visible = false, Dock = DockStyle.Top, Height = 24 };
             lbkHYInfo = new LinkLabel { Name = "lbkHYInfo", Dock = DockStyle.Fill };
             lbkHYInfo.LinkClicked += (s, e) => btnHuiYuan_Click(s, e);
