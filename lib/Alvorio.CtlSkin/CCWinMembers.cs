@@ -5,6 +5,7 @@ namespace Alvorio.CtlSkin
     public partial class EpButton
     {
         public CCWin.SkinClass.ControlState ControlState { get; set; }
+        public CCWin.SkinClass.RoundStyle RoundStyle { get; set; }
     }
 
     public partial class EpProgressBar

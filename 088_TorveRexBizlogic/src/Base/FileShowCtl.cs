@@ -34,6 +34,9 @@ namespace TorveRex.Bizlogic.Component
 
         public bool CanVerifySign { get; set; } = true;
 
+        /// <summary>Seals pending for the file (phone-authorised mode), shown again by the seal components.</summary>
+        public List<string> signatureInfo;
+
         public event EventHandler<EventArgs> AfterSign;
 
         public event EventHandler<EventArgs> AfterDelSign;

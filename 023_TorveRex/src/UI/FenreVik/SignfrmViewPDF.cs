@@ -54,7 +54,7 @@ namespace TorveRex.UI.FenreVik
             basePdf1.InitSubCtl("1");
             // Centres the prompt horizontally. A 1000-wide form and a 200-wide label give x = 400.
             lblPrompt.Location = new Point((Width - lblPrompt.Width) / 2, 10);
-            if (BasicDB.Instance.IsSupportBatchSign)
+            if (BasicDB.Instance.IsSupportBatchSign == "1")
             {
                 // SignMode "3" is set only when batch signing is supported. The submit panel
                 // appears only if scan-code mode is also on.

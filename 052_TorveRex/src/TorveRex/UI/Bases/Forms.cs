@@ -1035,9 +1035,19 @@ namespace TorveRex.UI.Tech
         protected DataGridView dgvTechFile;
         /// <summary>The technical file shown now (TechPDFFile.FileName).</summary>
         protected string CurrentName = string.Empty;
+        /// <summary>Opened by a signing window: the file is to be sealed, the form is shown inside it
+        /// (IsGenForm), in the viewer's sign mode signMode.</summary>
+        public bool IsNeedQianZhang { get; set; }
+        public bool IsGenForm { get; set; }
+        public string signMode = string.Empty;
+        /// <summary>A seal was placed on / removed from the shown file.</summary>
+        public event EventHandler<EventArgs> AfterSign;
+        public event EventHandler<EventArgs> AfterDelSign;
 
         public TechManualMake2()
         {
+            fileShowCtl1.AfterSign += (s, e) => AfterSign?.Invoke(this, e);
+            fileShowCtl1.AfterDelSign += (s, e) => AfterDelSign?.Invoke(this, e);
             TechTree = new TreeView { Name = "TechTree", Dock = DockStyle.Left, Width = 220 };
             mainPanel.Controls.Add(TechTree);
             dgvTechFile = new DataGridView { Name = "dgvTechFile", Dock = DockStyle.Bottom, Height = 160, ReadOnly = true, AllowUserToAddRows = false };
