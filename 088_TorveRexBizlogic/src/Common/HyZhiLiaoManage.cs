@@ -13,7 +13,7 @@ using TorveRex.Bizlogic.Common;
 
 namespace TorveRex.Bizlogic
 {
-    public class HyZhiLiaoManage
+    public partial class HyZhiLiaoManage
     {
         /// <summary>Material code, table, title and name column of each credential kind.</summary>
         internal static readonly string[][] Kinds =

@@ -645,14 +645,37 @@ namespace TorveRex.UI.HyZhiLiao
         /// <summary>The text the records are searched for (btnSearch) and the records' choice column (IsChoose).</summary>
         protected TextBox txtFind;
         protected DataGridViewCheckBoxColumn colCK;
+        /// <summary>The details' columns the areas mark: validity (yxqShow) and the scan-file link (ViewAddr).</summary>
+        protected DataGridViewTextBoxColumn Column6;
+        protected DataGridViewLinkColumn Column7;
+        /// <summary>A detail's state icon (ChooseImg): no scan file, scan file, expired (blank placeholders).</summary>
+        protected System.Drawing.Image kongImage = new System.Drawing.Bitmap(16, 16);
+        protected System.Drawing.Image gouImage = new System.Drawing.Bitmap(16, 16);
+        protected System.Drawing.Image warnImage = new System.Drawing.Bitmap(16, 16);
+
+        /// <summary>The filter of a record's details: condition, and the record's unit (DanWeiGuid) where
+        /// the material is not the bidder's own (A0) and the table keeps units.</summary>
+        protected virtual string GetCondition(string condition, string danweiGuid, string CLBM, DataTable dt, bool isRecord)
+        {
+            if (CLBM != "A0" && !string.IsNullOrEmpty(danweiGuid) && dt != null && dt.Columns.Contains("DanWeiGuid"))
+            {
+                condition += " and DanWeiGuid='" + danweiGuid.Replace("'", "''") + "'";
+            }
+            return condition;
+        }
 
         public ZhiLiaoSelector2()
         {
+            dataGridView2 = new DataGridView { Name = "dataGridView2", Dock = DockStyle.Fill, AllowUserToAddRows = false };
+            dataGridView2.Columns.Add(new DataGridViewImageColumn { Name = "ChooseImg", DataPropertyName = "ChooseImg", HeaderText = "", Width = 24 });
+            Column6 = new DataGridViewTextBoxColumn { Name = "Column6", DataPropertyName = "yxqShow", HeaderText = "有效期", ReadOnly = true };
+            Column7 = new DataGridViewLinkColumn { Name = "Column7", DataPropertyName = "ViewAddr", HeaderText = "链接地址", ReadOnly = true };
+            dataGridView2.Columns.Add(Column6);
+            dataGridView2.Columns.Add(Column7);
             dgBasicInfo = new DataGridView { Name = "dgBasicInfo", Dock = DockStyle.Fill, AllowUserToAddRows = false };
             colCK = new DataGridViewCheckBoxColumn { Name = "colCK", DataPropertyName = "IsChoose", HeaderText = "选择", Width = 50 };
             dgBasicInfo.Columns.Add(colCK);
             txtFind = new TextBox { Name = "txtFind", Dock = DockStyle.Top };
-            dataGridView2 = new DataGridView { Name = "dataGridView2", Dock = DockStyle.Fill, AllowUserToAddRows = false };
             bnOK = new Button { Name = "bnOK", Text = "确定", Dock = DockStyle.Bottom };
             btnSearch = new Button { Name = "btnSearch", Text = "查询", Dock = DockStyle.Top };
             ckbMultXMJL = new CheckBox { Name = "ckbMultXMJL", Dock = DockStyle.Top };
@@ -1249,6 +1272,11 @@ namespace TorveRex.UI.GenBiaoShu
         protected TreeView leftTree;
         protected DataGridView dgDataShow;
         protected WebBrowser webBrowser1;
+        /// <summary>The check's name (progress and messages) and the bills it was run on (bid, tender, control price).</summary>
+        protected string CheckName = "检查标书";
+        protected string TBQDPath = string.Empty;
+        protected string ZBQDPath = string.Empty;
+        protected string BDQDPath = string.Empty;
 
         public CheckBSBaseForm()
         {
