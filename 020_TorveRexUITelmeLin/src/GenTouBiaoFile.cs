@@ -108,7 +108,7 @@ namespace TorveRex.UI.TelmeLin
                         if (byteqd == null || byteqd.Length == 0) { byteqd = TBContext.ProjectFileInfo.GetFileByFileType("99", iVersion); }//招标工程量清单
                         if (File.Exists(qdPath)) { File.Delete(qdPath); }
                         File.WriteAllBytes(qdPath, byteqd);
-                        checkbsForm.CheckBS(strQD, qdPath, false);
+                        checkbsForm.CheckBS(strQD, qdPath, false, false);
                     }
                 }
                 catch(Exception ex)

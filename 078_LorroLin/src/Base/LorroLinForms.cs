@@ -666,9 +666,22 @@ namespace LorroLin
         /// <summary>Whether the viewer works on a copy of the file.</summary>
         public bool IsCopyNew { get; set; }
 
+        /// <summary>The node's catalog, and whether the file is opened for sealing (viewer mode 7, else 6).</summary>
+        public string OpenFileCatalog { get { return FileCatalog; } set { FileCatalog = value; } }
+        public bool IsQianZhang { get; set; }
+
+        /// <summary>The document pane, as the signing callers name it.</summary>
+        public FileShowCtl basePdf1 { get { return fileShowCtl1; } }
+
+        /// <summary>A seal was placed on / removed from the file.</summary>
+        public event EventHandler<EventArgs> AfterSign;
+        public event EventHandler<EventArgs> AfterDelSign;
+
         public frmViewPDF()
         {
             fileShowCtl1 = new FileShowCtl { Name = "fileShowCtl1", Dock = DockStyle.Fill };
+            fileShowCtl1.AfterSign += (s, e) => AfterSign?.Invoke(this, e);
+            fileShowCtl1.AfterDelSign += (s, e) => AfterDelSign?.Invoke(this, e);
             Controls.Add(fileShowCtl1);
             Controls.Add(lblCAhelp);
             Controls.Add(lblPrompt);
@@ -678,6 +691,7 @@ namespace LorroLin
 
         protected virtual void frmViewPDF_Shown(object sender, EventArgs e)
         {
+            fileShowCtl1.PDFViewMode = IsQianZhang ? 7 : 6;
             fileShowCtl1.ShowFile(PDFPath, IsCopyNew);
         }
     }

@@ -128,6 +128,14 @@ namespace TorveRex.Bizlogic.Component
             return 0;
         }
 
+        public int GetSignCount(string pdfPath)
+        {
+            return GetSignCount(pdfPath, false);
+        }
+
+        /// <summary>The viewer this pane uses (its ControlType is the viewer type, BasicDB.PdfOpenType's values).</summary>
+        public Alvorio.ZTB.WebControls.EpDocShowCtl AlvorioPDFControl1 = new Alvorio.ZTB.WebControls.EpDocShowCtl { ID = "AlvorioPDFControl1", DocumentType = Alvorio.ZTB.WebControls.EpDocShowCtl.DocType.PDF, ControlType = "" };
+
         /// <summary>Writes the PDF as OFD; OFD output needs the converter, so the PDF is copied as is.</summary>
         public void ConvertPDFToOFD(string pdfPath, string ofdPath)
         {

@@ -1,6 +1,6 @@
 // Missing own code of TorveRex.Bizlogic: BasicDB members the area plug-ins' project opening and bid
 // generation call (024's and 031's ProjectFileInfo, 024's and 029's GenTouBiaoFile). Written from
-// those callers: the opened project goes to the home desks' project history (ProHistory); the region
+// those callers (and 020's generation, for ModeZSGS): the opened project goes to the home desks' project history (ProHistory); the region
 // check compares the file's region with the regions this tool opens; the tips after a bid file is made
 // are settings (InitFromDB fills them from the DQBasicInfo column of the same name).
 using System;
@@ -16,6 +16,9 @@ namespace TorveRex.Bizlogic.@global
 
         /// <summary>Tip shown after a CA-encrypted bid file is made; "" gives the default text.</summary>
         public string CA_CreateTip { get; set; }
+
+        /// <summary>How the bid is made without a certificate: "1" or "2" let 020's generation go on with no CA key.</summary>
+        public string ModeZSGS { get; set; }
 
         /// <summary>Records a project opened or created (project code gcbh, file) in the project history.</summary>
         public void RecordOpenProjectInfo(string gcbh, string projectFile)

@@ -219,6 +219,15 @@ namespace TorveRex.Bizlogic.@global
         }
 
         /// <summary>
+        /// Whether the key is an old one of the QG CA, which seals one file at a time (020's
+        /// generation). The CA classes of the suite hold no old QG CA key: false.
+        /// </summary>
+        public virtual bool IsOldQGCA
+        {
+            get { return false; }
+        }
+
+        /// <summary>
         /// Makes the encrypted bid file(s) through the CA component (CreateLastTBFile): each original XML of
         /// p["OrgFilePath"] into the file of p["TBFilePath"] at the same place (several joined by "*_@_#",
         /// with their FileGLGuid), for the tender's certificate p["CertPath"], encryption p["CryptType"] and
