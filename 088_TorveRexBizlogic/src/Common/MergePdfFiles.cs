@@ -45,7 +45,7 @@ namespace TorveRex.Bizlogic.Common
         }
 
         /// <summary>Merges the listed PDFs (flattened: form and signature fields are not carried over).</summary>
-        public static string MergePDF(string toFile, string files, bool isFlatten, bool showPageNum = false, string tag = "", string waterPath = "")
+        public static string MergePDF(string toFile, string files, bool isFlatten = true, bool showPageNum = false, string tag = "", string waterPath = "")
         {
             return Merge(toFile, files, showPageNum, waterPath);
         }

@@ -39,6 +39,13 @@ namespace ElroNo.QDManage
         protected DataGridView dgvList;
         /// <summary>The bill's rows shown in dgvList (the areas fill it in InitDataGrid).</summary>
         protected DataTable dt;
+        /// <summary>The tips above the cover, the instructions and the bill.</summary>
+        protected Label tipCover = new Label { Name = "tipCover", Dock = DockStyle.Top, AutoEllipsis = true };
+        protected Label tipInstrucion = new Label { Name = "tipInstrucion", Dock = DockStyle.Top, AutoEllipsis = true };
+        protected Label tipQD = new Label { Name = "tipQD", Dock = DockStyle.Top, AutoEllipsis = true };
+        /// <summary>The import tabs and their bar, as the velderio form names them.</summary>
+        protected TabControl tabControlImportQD { get { return tabUploadQD; } }
+        protected Control tabBarImportQD { get { return panelTopQD; } }
 
         public frmXMLQD()
         {
@@ -59,6 +66,9 @@ namespace ElroNo.QDManage
             tabPageInstrucion.Controls.Add(basePdf2);
             tabPageQD.Controls.Add(dgvList);
             tabPageQD.Controls.Add(basePdf1);
+            tabPageCover.Controls.Add(tipCover);
+            tabPageInstrucion.Controls.Add(tipInstrucion);
+            tabPageQD.Controls.Add(tipQD);
             tabUploadQD.TabPages.AddRange(new[] { tabPageCover, tabPageInstrucion, tabPageQD });
             mainPanel.Controls.Add(tabUploadQD);
             mainPanel.Controls.Add(panelTopQD);
