@@ -59,8 +59,8 @@ namespace TorveRex.Bizlogic
             return text == null ? null : text.Replace("'", "''");
         }
 
-        /// <summary>Splits on the separator, dropping empty entries.</summary>
-        public static List<string> GetSplitList(string text, char separator)
+        /// <summary>Splits on the separator (';' when none is given, as the lists of names are kept), dropping empty entries.</summary>
+        public static List<string> GetSplitList(string text, char separator = ';')
         {
             List<string> list = new List<string>();
             if (!string.IsNullOrEmpty(text))

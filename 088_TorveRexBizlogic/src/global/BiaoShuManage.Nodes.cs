@@ -33,6 +33,23 @@ namespace TorveRex.Bizlogic.@global
             return CreatOtherXMLElt(MainXML, "Tech", strNodeName, strFileName, nFileCatalog, strFileLx, BiaoShuPath);
         }
 
+        /// <summary>CreatTechOtherXMLElt for the node of display type strDisplayType (the entry is the same for every type).</summary>
+        public virtual XmlNode CreatTechOtherXMLElt(XmlDocument MainXML, string strNodeName, string strFileName, string nFileCatalog, string strFileLx, string BiaoShuPath, string strDisplayType)
+        {
+            return CreatTechOtherXMLElt(MainXML, strNodeName, strFileName, nFileCatalog, strFileLx, BiaoShuPath);
+        }
+
+        /// <summary>The entry of a file added to a technical chapter (TechTreeList1 row, shown under strNodeName) in the technical part's own XML.</summary>
+        public virtual XmlNode CreatTechExtendXMLElt(XmlDocument MainXML, string strNodeName, string strFileName, string nFileCatalog, string strFileLx, string BiaoShuPath, string strDisplayType)
+        {
+            return CreatOtherXMLElt(MainXML, "Tech", strNodeName, strFileName, nFileCatalog, strFileLx, BiaoShuPath);
+        }
+
+        /// <summary>Entries an area adds to the bid's extra information (TBExtInfoMX) after the machine key (numbered from ItemXH + 2); the common build adds none.</summary>
+        public virtual void AddTBExtInfo(XmlDocument MainXML, int ItemXH, XmlNode TBExtInfoMX, XmlNode lastNode)
+        {
+        }
+
         /// <summary>The TBFiles entry of a BIM sub-document (BIMTreeList1 row), kept as TemplateSavaPath\BIM\FileName.</summary>
         public virtual XmlNode CreateBIMOtherXMLElt(XmlDocument MainXML, string strNodeName, string strFileName, string nFileCatalog, string strFileLx, string BiaoShuPath)
         {

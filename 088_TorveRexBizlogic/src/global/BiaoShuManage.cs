@@ -198,6 +198,12 @@ namespace TorveRex.Bizlogic.@global
             return guid;
         }
 
+        /// <summary>ComBineJingJiBiao30 for the bill file at billFile.</summary>
+        protected virtual string ComBineJingJiBiao30(XmlDocument MainXML, XmlNode rootXML, string billFile, DataTable KBYLB)
+        {
+            return ComBineJingJiBiao30(MainXML, rootXML, File.ReadAllBytes(billFile), KBYLB);
+        }
+
         /// <summary>Puts the bill XML (bts) under the root as JingJiBiao; returns its bid price.</summary>
         protected virtual string ComBineJingJiBiao30(XmlDocument MainXML, XmlNode rootXML, byte[] bts, DataTable KBYLB)
         {
