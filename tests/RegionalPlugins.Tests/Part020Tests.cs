@@ -1,4 +1,6 @@
+using System.Collections.Generic;
 using System.IO;
+using TorveRex.Bizlogic.@global;
 using TorveRex.UI.TelmeLin;
 using Xunit;
 
@@ -18,6 +20,22 @@ namespace RegionalPlugins.Tests
             var reader = new GainXiangMuBM();
             Assert.Equal("XM-2024-017", reader.getXiangMuBM(pbzb));
             Assert.Equal("", reader.getXiangMuBM(other));
+        }
+    }
+
+    /// <summary>020 (TelmeLin): its new-project form makes the project from a tender file and opens it in the work area.</summary>
+    public class Part020NewProjectTests
+    {
+        [Fact]
+        public void New_project_from_a_tender_file_is_written_and_opened()
+        {
+            List<string> dialogs;
+            TBContext ctx = NewProject.Make("Alvorio.TorveRex.UI.TelmeLin.dll", "通用", ".TLTB", out dialogs);
+
+            Assert.True(dialogs.Count == 0, string.Join("\n", dialogs));
+            Assert.True(File.Exists(ctx.ProjectFilePathName));
+            Assert.True(ctx.IsOpened);
+            Assert.Equal("BD-01", ctx.ProjectFileInfo.CurrentProject.GCBH);
         }
     }
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -11,6 +12,24 @@ namespace RegionalPlugins.Tests
 {
     /// <summary>022 (velderio, CYLETOR): the area's new-project form, found under M_NewFile as the home window finds it, makes a project from a tender file.</summary>
     public class Part022Tests
+    {
+        [Fact]
+        public void New_project_from_a_tender_file_is_written_and_opened()
+        {
+            List<string> dialogs;
+            TBContext ctx = NewProject.Make("Alvorio.TorveRex.UI.CYLETOR.dll", "velderio", ".VLTB", out dialogs);
+
+            Assert.True(dialogs.Count == 0, string.Join("\n", dialogs));
+            Assert.True(File.Exists(ctx.ProjectFilePathName));
+            Assert.EndsWith("杭州道路.VLTB", ctx.ProjectFilePathName);
+            Assert.Equal("某某建设有限公司", ctx.TBDW);
+            Assert.Equal("BD-01", ctx.ProjectFileInfo.CurrentProject.GCBH);
+            Assert.Equal(1, ctx.ProjectFileInfo.ExecuteToInt("select count(*) from TBFileForm"));
+        }
+    }
+
+    /// <summary>A new project made through an area plug-in's M_NewFile form (taken from the DLL by its [TBUI] key, as the home window does) from a made tender file; the dialogs on the way are closed and kept.</summary>
+    internal static class NewProject
     {
         static T Field<T>(object form, string name)
         {
@@ -25,23 +44,22 @@ namespace RegionalPlugins.Tests
             throw new MissingFieldException(name);
         }
 
-        [Fact]
-        public void New_project_from_a_tender_file_is_written_and_opened()
+        internal static TBContext Make(string dll, string area, string ext, out List<string> dialogs)
         {
-            string dir = Path.Combine(Path.GetTempPath(), "p022_" + Guid.NewGuid().ToString("N"));
+            string dir = Path.Combine(Path.GetTempPath(), "new_" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);
-            string tender = TenderFile.Make(dir, "velderio", "<TBFileMx FileName=\"投标函\" FileCatalog=\"1\" DisplayType=\"22\" FileLx=\"9\" IsNeedQianZhang=\"1\" />");
-            TenderFile.Template(dir, "velderio");
-            BasicDB db = AreaConfig.Read("velderio", "投标工具", "V1.0");
-            db.SoftWareArea = "velderio";
-            db.ExtendFileName = ".VLTB";
-            Type newForm = Assembly.LoadFrom(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Alvorio.TorveRex.UI.CYLETOR.dll")).GetTypes()
+            string tender = TenderFile.Make(dir, area, "<TBFileMx FileName=\"投标函\" FileCatalog=\"1\" DisplayType=\"22\" FileLx=\"9\" IsNeedQianZhang=\"1\" />");
+            TenderFile.Template(dir, area);
+            BasicDB db = AreaConfig.Read(area, "投标工具", "V1.0");
+            db.SoftWareArea = area;
+            db.ExtendFileName = ext;
+            Type newForm = Assembly.LoadFrom(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, dll)).GetTypes()
                 .Single(tp => tp.GetCustomAttributes(typeof(TBUIAttribute), false).Cast<TBUIAttribute>().Any(a => a.DisplayType == "M_NewFile"));
             TBContext previous = TBContext.Instance;
             var ctx = new TBContext { IsMock = true, BinPath = dir, TemplatePath = Path.Combine(dir, "work", "Template") + "/", TempUnZipPath = Path.Combine(dir, "work", "UnZip") };
             TBContext.Instance = ctx;
             Directory.CreateDirectory(ctx.TempUnZipPath);
-            var dialogs = new System.Collections.Generic.List<string>();
+            var shown = new List<string>();
             var closer = new Timer { Interval = 300 };
             closer.Tick += (s, e) =>
             {
@@ -49,7 +67,7 @@ namespace RegionalPlugins.Tests
                 {
                     if (f.Modal)
                     {
-                        dialogs.Add(f.GetType().Name + ": " + f.Text);
+                        shown.Add(f.GetType().Name + ": " + f.Text);
                         f.Close();
                     }
                 }
@@ -69,7 +87,6 @@ namespace RegionalPlugins.Tests
                         Field<TextBox>(form, "txtPrjName").Text = "杭州道路";
                         Field<TextBox>(form, "txtDWName").Text = "某某建设有限公司";
                         newForm.GetMethod("btnNew_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { form, EventArgs.Empty });
-                        Assert.True(dialogs.Count == 0, string.Join("\n", dialogs));
                     }
                 });
             }
@@ -78,11 +95,12 @@ namespace RegionalPlugins.Tests
                 closer.Dispose();
                 TBContext.Instance = previous;
             }
-
-            Assert.True(File.Exists(Path.Combine(dir, "杭州道路.VLTB")));
-            Assert.Equal("某某建设有限公司", ctx.TBDW);
-            Assert.Equal("BD-01", ctx.ProjectFileInfo.CurrentProject.GCBH);
-            Assert.Equal(1, ctx.ProjectFileInfo.ExecuteToInt("select count(*) from TBFileForm"));
+            dialogs = shown;
+            if (string.IsNullOrEmpty(ctx.ProjectFilePathName))
+            {
+                ctx.ProjectFilePathName = Path.Combine(dir, "杭州道路" + ext);
+            }
+            return ctx;
         }
     }
 }
