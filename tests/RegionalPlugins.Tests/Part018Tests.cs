@@ -1,6 +1,7 @@
 using System;
 using System.Data.SQLite;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using TorveRex.Bizlogic.@global;
 using Xunit;
@@ -74,6 +75,41 @@ namespace RegionalPlugins.Tests
             finally
             {
                 field.SetValue(null, previous);
+            }
+        }
+    }
+}
+
+namespace RegionalPlugins.Tests
+{
+    /// <summary>018 (SelriRex): the tender-file view of a project on the pre-qualification template lists the tender's facts from the project.</summary>
+    public class Part018ViewTests
+    {
+        class View : TorveRex.UI.SelriRex.frmViewZBFile
+        {
+            public System.Data.DataTable Facts => (System.Data.DataTable)infor.dgvList.DataSource;
+        }
+
+        [Fact]
+        public void Tender_view_lists_the_sections_facts()
+        {
+            string db = Path.Combine(Path.GetTempPath(), "p018_" + Guid.NewGuid().ToString("N") + ".db3");
+            using (var conn = new SQLiteConnection("Data Source=" + db + ";Version=3;"))
+            {
+                conn.Open();
+                using (var cmd = new SQLiteCommand("create table ProjectInfor (ID text, GCBH text, GCMC text, ZBDL text, JSDW text, UseZBTempName text, UseZBTempCode text);" +
+                    "insert into ProjectInfor values ('1','FB-01','一分包','代理机构','采购单位','资格预审通用范本','ZGJNQYCGZGYSTYFB')", conn))
+                {
+                    cmd.ExecuteNonQuery();
+                }
+            }
+            var ctx = new TBContext();
+            ctx.ProjectFileInfo = new ProjectFileInfo { context = ctx, ProjectFile = db, CurrentProject = new TorveRex.Bizlogic.Entities.ProjectInfor { UseZBTempCode = "ZGJNQYCGZGYSTYFB" } };
+            using (var view = new View { TBContext = ctx })
+            {
+                view.ShowLoad();
+                Assert.Equal(new[] { "分包编号:FB-01", "分包名称:一分包", "代理机构:代理机构", "采购人:采购单位", "范本名称:资格预审通用范本", "范本编号:ZGJNQYCGZGYSTYFB" },
+                    view.Facts.Rows.Cast<System.Data.DataRow>().Select(r => r["Name"] + ":" + r["Content"]).ToArray());
             }
         }
     }
