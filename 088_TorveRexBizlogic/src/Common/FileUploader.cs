@@ -1,0 +1,19 @@
+// Missing own code of TorveRex.Bizlogic.Common: FileUploader, the client of the platform's bid-file
+// upload service. Written from its callers: so far the member the upload log and withdrawal (022's
+// TBFileUpOperLst) send, the tool and project the call comes from; the upload itself (UploadFile,
+// GetXmlFileInfo) is in no part and its callers stay out. Its layout is chosen: area, version and the
+// tender's guid, joined by '★'.
+using TorveRex.Bizlogic.@global;
+
+namespace TorveRex.Bizlogic.Common
+{
+    public class FileUploader
+    {
+        /// <summary>The tool and project a call to the upload service comes from.</summary>
+        public static string ProInfoGet(TBContext context)
+        {
+            string guid = context.ProjectFileInfo != null && context.ProjectFileInfo.CurrentProject != null ? context.ProjectFileInfo.CurrentProject.UseZBFileGuid : "";
+            return context.BasicDB.SoftWareArea + "★" + context.BasicDB.BanBenHao + "★" + guid;
+        }
+    }
+}
