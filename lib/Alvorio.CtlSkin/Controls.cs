@@ -155,6 +155,12 @@ namespace Alvorio.CtlSkin
     /// <summary>A horizontal line.</summary>
     public class EpLine : Control
     {
+        /// <summary>A line drawn over its parent's background (the designers set a transparent back colour).</summary>
+        public EpLine()
+        {
+            SetStyle(ControlStyles.SupportsTransparentBackColor, true);
+        }
+
         public Color LineColor { get; set; } = Color.Gray;
         public int LineHeight { get; set; } = 1;
 

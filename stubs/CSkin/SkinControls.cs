@@ -11,6 +11,12 @@ namespace CCWin.SkinControl
     /// <summary>A horizontal line of LineColor, LineHeight pixels thick.</summary>
     public class SkinLine : Control
     {
+        /// <summary>A line drawn over its parent's background (the designers set a transparent back colour).</summary>
+        public SkinLine()
+        {
+            SetStyle(ControlStyles.SupportsTransparentBackColor, true);
+        }
+
         public System.Drawing.Color LineColor { get; set; } = System.Drawing.Color.Gray;
 
         public int LineHeight { get; set; } = 1;

@@ -1,6 +1,7 @@
 using System;
 using System.Data.SQLite;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using TorveRex.Bizlogic.@global;
@@ -59,6 +60,73 @@ namespace RegionalPlugins.Tests
             Assert.Equal("李四", info.GetProjectInforEx("安全员1"));
             Assert.Equal("450101198001010022", info.GetProjectInforEx("安全员身份号1"));
             Assert.Equal("", info.GetProjectInforEx("安全员2"));
+        }
+    }
+}
+
+namespace RegionalPlugins.Tests
+{
+    /// <summary>023 (FenreVik): the signing window's submit keeps the seals placed in the phone-authorised mode as the nodes' signed PDFs.</summary>
+    public class Part023SealTests
+    {
+        [Fact]
+        public void Submitting_pending_seals_keeps_the_signed_PDFs()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "p023s_" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            string db = Path.Combine(dir, "Project.db3");
+            using (var conn = new SQLiteConnection("Data Source=" + db + ";Version=3;"))
+            {
+                conn.Open();
+                using (var cmd = new SQLiteCommand("create table TBFiles (ID text, FileName text, RealName text, FileCatalog text, FileType text, ZBDYTimes integer, PDFFile blob, IsQianZhang integer, IsPdfMarked integer, FileGuid text, SignatureType text);" +
+                    "insert into TBFiles values ('1','投标函','投标函','1','0',0,null,0,1,'G1','')", conn))
+                {
+                    cmd.ExecuteNonQuery();
+                }
+            }
+            string signed = Path.Combine(dir, "signed.pdf");
+            File.WriteAllBytes(signed, System.Text.Encoding.ASCII.GetBytes("%PDF-1.4 signed\n%%EOF\n"));
+            BasicDB basic = AreaConfig.Read("广西", "投标工具", "V1");
+            basic.PdfOpenType = "38";
+            var ctx = new TBContext { IsMock = true, BinPath = dir, TemplateSavaPath = Path.Combine(dir, "save") + "\\" };
+            ctx.ProjectFileInfo = new ProjectFileInfo { context = ctx, ProjectFile = db, CurrentProject = new TorveRex.Bizlogic.Entities.ProjectInfor() };
+            string seal = Newtonsoft.Json.JsonConvert.SerializeObject(new SelveMex.selvemex.bean.BaseReq
+            {
+                action = "sign",
+                request = Newtonsoft.Json.JsonConvert.SerializeObject(new SelveMex.selvemex.bean.req.ComSignReq { pdf = new SelveMex.selvemex.bean.Pdf { type = "pdf", src = signed } })
+            });
+            ctx.ProjectFileInfo.SaveSignatureInfo("投标函", "1", seal);
+            ctx.SignatureInfo = seal;
+
+            var closer = new Timer { Interval = 300 };
+            closer.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
+                {
+                    if (f.Modal) f.Close();
+                }
+            };
+            closer.Start();
+            try
+            {
+                AreaConfig.AsInstance(basic, () =>
+                {
+                    using (var form = new TorveRex.UI.FenreVik.SignfrmViewPDF(ctx.ProjectFileInfo.ExecuteDataView("select * from TBFiles"), ctx))
+                    {
+                        form.btnBatchSign_Click(null, EventArgs.Empty);
+                    }
+                });
+            }
+            finally
+            {
+                closer.Dispose();
+            }
+
+            Assert.Equal("", ctx.SignatureInfo);
+            Assert.Equal(0, ctx.ProjectFileInfo.GetSignatureInfo().Count);
+            Assert.Equal(1, ctx.ProjectFileInfo.ExecuteToInt("select IsQianZhang from TBFiles where FileGuid='G1'"));
+            Assert.Equal("38", ctx.ProjectFileInfo.ExecuteToString("select SignatureType from TBFiles where FileGuid='G1'"));
+            Assert.Equal(File.ReadAllBytes(signed), ctx.ProjectFileInfo.ExecuteDataView("select PDFFile from TBFiles where FileGuid='G1'")[0]["PDFFile"]);
         }
     }
 }

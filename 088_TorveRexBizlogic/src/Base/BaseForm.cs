@@ -61,12 +61,17 @@ namespace TorveRex
         protected DSkinPictureBox maxBox;
 
         private OpaqueLayer m_OpaqueLayer;
+        /// <summary>The mainPanel the form starts with (a designer may put its own in the field).</summary>
+        private readonly DSkinPanel basePanel;
         private Label warningPage;
 
         public BaseForm()
         {
             this.StartPosition = FormStartPosition.CenterScreen;
             this.mainPanel = new DSkinPanel { Name = "mainPanel", Dock = DockStyle.Fill };
+            // The derived designers order their controls against mainPanel (Controls.SetChildIndex), so it is the form's child from the start.
+            this.Controls.Add(this.mainPanel);
+            this.basePanel = this.mainPanel;
             this.panTop = new DSkinPanel { Name = "panTop", Dock = DockStyle.Top, Height = 48 };
             this.maxBox = new DSkinPictureBox { Name = "maxBox", Dock = DockStyle.Right, Width = 30 };
             this.panTop.Controls.Add(this.maxBox);
@@ -80,7 +85,11 @@ namespace TorveRex
         /// hold when the form loads is shown (unless the main window already hosts it).</summary>
         protected override void OnLoad(EventArgs e)
         {
-            if (this.mainPanel != null && this.mainPanel.Parent == null)
+            if (this.basePanel != this.mainPanel && this.basePanel.Parent == this && this.basePanel.Controls.Count == 0)
+            {
+                this.Controls.Remove(this.basePanel);
+            }
+            if (this.mainPanel != null && (this.mainPanel.Parent == null || this.mainPanel.Parent == this))
             {
                 this.Controls.Add(this.mainPanel);
                 this.mainPanel.BringToFront();
