@@ -94,8 +94,8 @@ namespace Alvorio.WPF.ZaoJia.View
             // 800×600 into 1000×750.
             if (SysConfig.ZjConfig.AppVersion == "0")
             {
-                this.Height *= App.WindowScale;
-                this.Width *= App.WindowScale;
+                this.Height *= Core.App.WindowScale;
+                this.Width *= Core.App.WindowScale;
             }
             this.InitWindowCommandButtons();
             #endregion

@@ -186,6 +186,15 @@ namespace C1.WPF.FlexGrid
         }
         public void Select(CellRange rng, bool scrollIntoView = true) { Selection = rng; }
         public void Select(int row, int col, bool scrollIntoView) { Selection = new CellRange(row, col); }
+        /// <summary>Selects the range from (row, col) to (row2, col2), negative starts meaning the first; in ListBox mode its rows become the selected rows.</summary>
+        public void Select(int row, int col, int row2, int col2, bool scrollIntoView)
+        {
+            CellRange rng = new CellRange(Math.Max(row, 0), Math.Max(col, 0), row2, col2);
+            if (SelectionMode == SelectionMode.ListBox)
+                AddToSelection(rng);
+            else
+                Selection = rng;
+        }
 
         public object this[int row, int col]
         {

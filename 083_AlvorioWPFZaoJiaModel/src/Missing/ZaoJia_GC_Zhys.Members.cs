@@ -13,6 +13,10 @@ namespace Alvorio.WPF.ZaoJia.Model
         public int PYSID { get; set; }
         public string PYSMC { get; set; }
         public string YSMC { get; set; }
+        /// <summary>The row's name (组合运算名称), as the over-height fee dialog lists it.</summary>
+        public string Zhsymc { get; set; }
+        /// <summary>The scheme (方案) number the over-height fee dialog files the row under.</summary>
+        public decimal Sgcj { get; set; }
         /// <summary>The form (表单) the row comes from.</summary>
         public string FromFm { get; set; }
         /// <summary>The item's unit cost and overhead rate (项目单价).</summary>

@@ -5,7 +5,7 @@ namespace Alvorio.WPF.ZaoJia.ViewModel.Rcjhz
     /// <summary>
     /// Labour figures for one section, keyed by the index passed to the constructor.
     /// </summary>
-    public class FqRgData : ModelBase
+    public partial class FqRgData : ModelBase
     {
         string fq;
         int _fqindex;
