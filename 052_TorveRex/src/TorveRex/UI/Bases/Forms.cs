@@ -66,6 +66,8 @@ namespace TorveRex.UI.WordShow
         /// <summary>The page is being printed to PDF / has finished loading.</summary>
         protected bool isOnPrint;
         protected bool isLoadComplete;
+        /// <summary>The node's html page shown in webBrowser1.</summary>
+        protected string htmlFilePath = string.Empty;
 
         public HtmlShowForm()
         {
@@ -112,6 +114,7 @@ namespace TorveRex.UI.WordShow
         /// Builds a full page: the given style, the form scripts and the current body, minus the
         /// number bar and the date-picker div.
         /// </summary>
+        // 026's DQQualeVioYKT.HtmlShowForm.getBuilder, moved up here: 026 and 033's forms call it.
         protected StringBuilder getBuilder(string style, bool IsConvertPDF = false)
         {
             StringBuilder build = new StringBuilder();
@@ -407,10 +410,25 @@ namespace TorveRex.UI.HyZhiLiao
             mainPanel.Controls.Add(panel3);
             webBrowser = new WebBrowser { Name = "webBrowser", Dock = DockStyle.Fill };
             webBrowser.DocumentCompleted += (s, e) => webBrowser_DocumentCompleted(s, e);
-            panMsg = new Panel { Name = "panMsg", Visible = false };
+            panMsg = new Panel { Name = "panMsg", Visible = false, Dock = DockStyle.Top, Height = 24 };
+            lbkHYInfo = new LinkLabel { Name = "lbkHYInfo", Dock = DockStyle.Fill };
+            lbkHYInfo.LinkClicked += (s, e) => btnHuiYuan_Click(s, e);
+            panMsg.Controls.Add(lbkHYInfo);
+            mainPanel.Controls.Add(panMsg);
             epbtnSel = AddButton("epbtnSel", "选择", (s, e) => epbtnSel_Click(s, e));
             epbtnRefresh = AddButton("epbtnRefresh", "刷新", (s, e) => ShowLoad());
             btnHuiYuan = AddButton("btnHuiYuan", "会员资料", (s, e) => btnHuiYuan_Click(s, e));
+        }
+
+        /// <summary>When the member's data were fetched (link to fetch them again), shown over the page.</summary>
+        protected LinkLabel lbkHYInfo;
+
+        /// <summary>Shows when the member's data were last fetched (the project's FetchHuiYuanInfoDate), or that they were not.</summary>
+        protected void ShowFetchHuiYuanDate()
+        {
+            string date = TBContext.ProjectFileInfo.CurrentProject?.FetchHuiYuanInfoDate;
+            lbkHYInfo.Text = string.IsNullOrEmpty(date) ? "尚未获取会员信息，点击获取" : "会员信息获取时间：" + date + "，点击重新获取";
+            panMsg.Visible = true;
         }
 
         protected virtual bool SaveCurrentNode()
@@ -531,13 +549,31 @@ namespace TorveRex.UI.HyZhiLiao
         /// <summary>Name of the node the records are picked for (shown in the title).</summary>
         public string TagName = string.Empty;
 
+        /// <summary>Caption of the list, the boxes of the records (groupBox1: dgBasicInfo) and of their
+        /// certificates (groupBox2: dataGridView2), and the choice of several project managers.</summary>
+        protected Label lblTitle;
+        protected GroupBox groupBox1;
+        protected GroupBox groupBox2;
+        protected DataGridView dataGridView2;
+        protected CheckBox ckbMultXMJL;
+
         public ZhiLiaoSelector()
         {
             dgBasicInfo = new DataGridView { Name = "dgBasicInfo", Dock = DockStyle.Fill, AllowUserToAddRows = false };
             bnOK = new Button { Name = "bnOK", Text = "确定", Dock = DockStyle.Bottom };
             linkLogin = new LinkLabel { Name = "linkLogin", Text = "登录", Dock = DockStyle.Top };
-            mainPanel.Controls.Add(dgBasicInfo);
+            lblTitle = new Label { Name = "lblTitle", Dock = DockStyle.Top, Height = 24 };
+            groupBox1 = new GroupBox { Name = "groupBox1", Dock = DockStyle.Fill };
+            groupBox2 = new GroupBox { Name = "groupBox2", Dock = DockStyle.Bottom, Height = 160 };
+            dataGridView2 = new DataGridView { Name = "dataGridView2", Dock = DockStyle.Fill, AllowUserToAddRows = false, ReadOnly = true };
+            ckbMultXMJL = new CheckBox { Name = "ckbMultXMJL", Text = "选择多个项目经理", Dock = DockStyle.Bottom, Visible = false };
+            groupBox1.Controls.Add(dgBasicInfo);
+            groupBox2.Controls.Add(dataGridView2);
+            mainPanel.Controls.Add(groupBox1);
+            mainPanel.Controls.Add(groupBox2);
+            mainPanel.Controls.Add(ckbMultXMJL);
             mainPanel.Controls.Add(bnOK);
+            mainPanel.Controls.Add(lblTitle);
             mainPanel.Controls.Add(linkLogin);
             Load += (s, e) => ZhiShengSelector_Load(s, e);
             bnOK.Click += (s, e) => bnOK_Click(s, e);
@@ -591,10 +627,16 @@ namespace TorveRex.UI.HyZhiLiao
         /// <summary>Caption and text of the sub-items that need no scan file.</summary>
         protected Label label4;
         protected Label lblUnSM;
+        /// <summary>The text the records are searched for (btnSearch) and the records' choice column (IsChoose).</summary>
+        protected TextBox txtFind;
+        protected DataGridViewCheckBoxColumn colCK;
 
         public ZhiLiaoSelector2()
         {
             dgBasicInfo = new DataGridView { Name = "dgBasicInfo", Dock = DockStyle.Fill, AllowUserToAddRows = false };
+            colCK = new DataGridViewCheckBoxColumn { Name = "colCK", DataPropertyName = "IsChoose", HeaderText = "选择", Width = 50 };
+            dgBasicInfo.Columns.Add(colCK);
+            txtFind = new TextBox { Name = "txtFind", Dock = DockStyle.Top };
             dataGridView2 = new DataGridView { Name = "dataGridView2", Dock = DockStyle.Fill, AllowUserToAddRows = false };
             bnOK = new Button { Name = "bnOK", Text = "确定", Dock = DockStyle.Bottom };
             btnSearch = new Button { Name = "btnSearch", Text = "查询", Dock = DockStyle.Top };
@@ -617,7 +659,7 @@ namespace TorveRex.UI.HyZhiLiao
             groupBox2.Controls.Add(dataGridView2);
             groupBox2.Controls.Add(lblUnSM);
             groupBox2.Controls.Add(label4);
-            mainPanel.Controls.AddRange(new Control[] { groupBox1, groupBox2, bnOK, btnSearch, ckbMultXMJL, linkLogin });
+            mainPanel.Controls.AddRange(new Control[] { groupBox1, groupBox2, bnOK, btnSearch, txtFind, ckbMultXMJL, linkLogin });
             Load += (s, e) => ZhiShengSelector2_Load(s, e);
             bnOK.Click += (s, e) => bnOK_Click(s, e);
             btnSearch.Click += (s, e) => btnSearch_Click(s, e);
@@ -972,14 +1014,67 @@ namespace TorveRex.UI.Tech
         protected OpenFileDialog openFileDialog1 = new OpenFileDialog();
         protected Button btnAdd;
         protected Button epbtnInput;
+        /// <summary>Deletes the chosen technical file.</summary>
+        protected Button epBtnDel;
+        /// <summary>The files of the chosen chapter (TechTreeList1 rows).</summary>
+        protected DataGridView dgvTechFile;
+        /// <summary>The technical file shown now (TechPDFFile.FileName).</summary>
+        protected string CurrentName = string.Empty;
 
         public TechManualMake2()
         {
             TechTree = new TreeView { Name = "TechTree", Dock = DockStyle.Left, Width = 220 };
             mainPanel.Controls.Add(TechTree);
+            dgvTechFile = new DataGridView { Name = "dgvTechFile", Dock = DockStyle.Bottom, Height = 160, ReadOnly = true, AllowUserToAddRows = false };
+            mainPanel.Controls.Add(dgvTechFile);
             btnAdd = AddButton("btnAdd", "添加", (s, e) => btnAdd_Click(s, e));
             epbtnInput = AddButton("epbtnInput", "导入", (s, e) => epbtnInput_Click(s, e));
+            epBtnDel = AddButton("epBtnDel", "删除", (s, e) => epBtnDel_Click(s, e));
         }
+
+        /// <summary>Folder the technical files are converted into while imported.</summary>
+        protected string currentTemp
+        {
+            get
+            {
+                string dir = TBContext.TemplateTmpPath + "Tech";
+                DirectoryOpi.Exists(dir, true);
+                return dir;
+            }
+        }
+
+        /// <summary>Keeps the file as the technical file FileName of the given type (TechPDFFile) under chapter TreeName.</summary>
+        protected void SaveToTechPDFFile(string FileName, string FileType, string filePath, string TreeName)
+        {
+            SaveToTechPDFFile(FileName, FileType, filePath, TreeName, Guid.NewGuid().ToString());
+        }
+
+        /// <summary>SaveToTechPDFFile with the row's guid (the stored file's name in the area's temp folder).</summary>
+        protected void SaveToTechPDFFile(string FileName, string FileType, string filePath, string TreeName, string guid)
+        {
+            TBContext.ProjectFileInfo.ExecuteNonQuery("delete from TechPDFFile where FileName=@FileName", new { FileName });
+            TBContext.ProjectFileInfo.ExecuteNonQuery("insert into TechPDFFile(FileName,FileType,pdfFile) values(@FileName,@FileType,@pdfFile)",
+                new { FileName, FileType, pdfFile = File.ReadAllBytes(filePath) });
+        }
+
+        /// <summary>Lists the files of chapter TreeName (TechTreeList1) in the grid.</summary>
+        protected virtual void ShowDGV(string TreeName)
+        {
+            dgvTechFile.DataSource = TBContext.ProjectFileInfo.ExecuteDataView("select * from TechTreeList1 where TreeName=@TreeName", new { TreeName });
+        }
+
+        /// <summary>Deletes the file chosen in the grid from its chapter and the project.</summary>
+        protected virtual void epBtnDel_Click(object sender, EventArgs e)
+        {
+            if (dgvTechFile.CurrentRow == null || !(dgvTechFile.CurrentRow.DataBoundItem is DataRowView row))
+            {
+                return;
+            }
+            TBContext.ProjectFileInfo.ExecuteNonQuery("delete from TechTreeList1 where TreeName=@TreeName and FileName=@FileName", new { TreeName = row["TreeName"].ToString(), FileName = row["FileName"].ToString() });
+            TBContext.ProjectFileInfo.ExecuteNonQuery("delete from TechPDFFile where FileName=@FileName", new { FileName = row["FileName"].ToString() });
+            ShowDGV(row["TreeName"].ToString());
+        }
+
 
         /// <summary>Size text of the technical files.</summary>
         protected virtual string GetFileSize()
