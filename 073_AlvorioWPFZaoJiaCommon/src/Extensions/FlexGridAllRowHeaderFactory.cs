@@ -7,7 +7,7 @@ namespace Alvorio.WPF.ZaoJia.Common.Extensions
     /// <summary>
     /// FlexGrid 行标题
     /// </summary>
-    public class FlexGridAllRowHeaderFactory : CellFactory
+    public partial class FlexGridAllRowHeaderFactory : CellFactory
     {
         public override void CreateRowHeaderContent(C1FlexGrid grid, Border bdr, CellRange range)
         {
