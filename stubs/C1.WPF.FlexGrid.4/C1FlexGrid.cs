@@ -54,6 +54,8 @@ namespace C1.WPF.FlexGrid
         public Brush SelectionBackground { get; set; }
         public Brush CursorBackground { get; set; }
         public double TreeIndent { get; set; }
+        /// <summary>What the group rows show of their rows' values; the stand-in draws no group rows.</summary>
+        public GroupRowAggregateTypeEnum GroupRowAggregateType { get; set; }
         public KeyAction KeyActionEnter { get; set; }
         public KeyAction KeyActionTab { get; set; }
         public ClipboardCopyMode ClipboardPasteMode { get; set; }

@@ -12,6 +12,8 @@ namespace C1.WPF.FlexGrid
     public enum GridLinesVisibility { None, Horizontal, Vertical, All, Both = All }
     public enum ClipboardCopyMode { None, ExcludeHeader, IncludeColumnHeader, IncludeRowHeader, IncludeAllHeaders }
     public enum KeyAction { None, MoveDown, MoveAcross, CycleOut }
+    /// <summary>What the group rows show of their rows' values (only Sum is named by the callers).</summary>
+    public enum GroupRowAggregateTypeEnum { None, Sum }
     public enum ClipboardPasteMode { None, Normal }
     public enum DataAreas { HeaderSplit }
     public enum FileFormat { OpenXml }

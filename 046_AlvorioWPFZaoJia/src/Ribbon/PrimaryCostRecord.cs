@@ -81,7 +81,7 @@ namespace Alvorio.WPF.ZaoJia.Ribbon
                     // entry N-1 of Config.JsfsValues, so 1 shows the first entry and 2 the second.
                     if (value - 1 < 0) this.JsfsShow = "";
                     else
-                    this.JsfsShow = Config.JsfsValues[value - 1].Key; this.TriggerChanged("CalcMethod"); } }
+                    this.JsfsShow = Alvorio.WPF.ZaoJia.Common.Config.JsfsValues[value - 1].Key; this.TriggerChanged("CalcMethod"); } }
         }
 
         private string _JsfsShow;
