@@ -12,6 +12,8 @@ namespace C1.WPF.FlexGrid
 
     public class CellFactory : ICellFactory
     {
+        /// <summary>An alignment kept on the factory (callers set it; the stand-in reads it nowhere).</summary>
+        public HorizontalAlignment HorizontalAlignment { get; set; }
         /// <summary>A Border holding the cell's content, with the cell styles applied.</summary>
         public virtual FrameworkElement CreateCell(C1FlexGrid grid, CellType cellType, CellRange range)
         {

@@ -18,6 +18,8 @@ namespace C1.WPF.FlexGrid
 
         public int Row { get { return _row; } set { _row = value; } }
         public int Column { get { return _col; } set { _col = value; } }
+        /// <summary>The first column (the name some callers use for Column).</summary>
+        public int Col { get { return _col; } set { _col = value; } }
         public int Row2 { get { return _row2; } set { _row2 = value; } }
         public int Column2 { get { return _col2; } set { _col2 = value; } }
         public int TopRow { get { return Math.Min(_row, _row2); } }
