@@ -20,9 +20,9 @@ namespace Alvorio.WPF.ZaoJia.Print.Models
     /// <summary>
     /// 模板类
     /// </summary>
-    public static class ReportTemplate 
+    public static partial class ReportTemplate 
     {
-        public class Report
+        public partial class Report
         {
             /// <summary>
             /// 报表模板路径
@@ -54,6 +54,7 @@ namespace Alvorio.WPF.ZaoJia.Print.Models
             // GetAttribute returns an empty string when "name" is missing, so FormName is then
             // empty rather than null.
             oReport.FormName = ReprtTreeoNode.GetAttribute("name").Trim();
+            oReport.Node = ReprtTreeoNode;
             // Each section is looked up as a direct child element. If one is missing, the matching
             // object keeps all its default values.
             InitReportNode(oReport.ReportSet, ReprtTreeoNode.SelectSingleNode("Set"));

@@ -15,7 +15,7 @@ namespace Alvorio.WPF.ZaoJia.Print.Models
     /// One folder or report template node built from an XML element; Type is a bit mask matched
     /// against the project type.
     /// </summary>
-    public class Report_Tree:ModelBase
+    public partial class Report_Tree:ModelBase
     {
         private string reportGuid = "";
         public string ReportGuid

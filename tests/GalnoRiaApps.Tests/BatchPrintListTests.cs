@@ -1,0 +1,55 @@
+using System.Collections.ObjectModel;
+using System.IO;
+using Alvorio.WPF.ZaoJia.Print.Models;
+using Xunit;
+
+namespace GalnoRiaApps.Tests
+{
+    /// <summary>The batch print's report list (060 ReportBatchSetting.GetRpList).</summary>
+    public class BatchPrintListTests
+    {
+        private static Report_Tree Report(bool ticked, string file)
+        {
+            var doc = new System.Xml.XmlDocument();
+            doc.LoadXml("<Report Name=\"r\" IsReport=\"true\" Type=\"1\" ReportGuid=\"g\"/>");
+            return new Report_Tree(doc.DocumentElement, "") { BatchCheck = ticked, ReportFile = file };
+        }
+
+        [Fact]
+        public void Only_ticked_reports_whose_file_exists_are_printed_and_only_unit_reports_are_printed_once_per_file()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "w3-batch-" + System.Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            try
+            {
+                string a = Path.Combine(dir, "a.mrt"), b = Path.Combine(dir, "b.mrt");
+                File.WriteAllText(a, "");
+                File.WriteAllText(b, "");
+                Report_Tree first = Report(true, a);
+                var setting = new ReportBatchSetting
+                {
+                    DwReports = new ObservableCollection<Report_Tree>
+                    {
+                        first,
+                        Report(true, a),
+                        Report(false, b),
+                        Report(true, Path.Combine(dir, "missing.mrt")),
+                    },
+                    XmReports = new ObservableCollection<Report_Tree>
+                    {
+                        Report(true, b),
+                        Report(true, b),
+                    },
+                };
+
+                Assert.Equal(new[] { first }, setting.GetRpList(1));
+                Assert.Equal(2, setting.GetRpList(3).Count);
+                Assert.Empty(setting.GetRpList(2));
+            }
+            finally
+            {
+                Directory.Delete(dir, true);
+            }
+        }
+    }
+}
