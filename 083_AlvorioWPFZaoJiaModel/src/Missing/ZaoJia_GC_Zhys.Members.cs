@@ -17,6 +17,10 @@ namespace Alvorio.WPF.ZaoJia.Model
         public string Zhsymc { get; set; }
         /// <summary>The scheme (方案) number the over-height fee dialog files the row under.</summary>
         public decimal Sgcj { get; set; }
+        /// <summary>A code of the row; 046's AzfyViewModel tells a main material (是否是主材) by one row's Fmth equal to another's Yzmth.</summary>
+        public string Fmth { get; set; }
+        /// <summary>A code of the row, matched against another row's Fmth (see Fmth).</summary>
+        public string Yzmth { get; set; }
         /// <summary>The form (表单) the row comes from.</summary>
         public string FromFm { get; set; }
         /// <summary>The item's unit cost and overhead rate (项目单价).</summary>

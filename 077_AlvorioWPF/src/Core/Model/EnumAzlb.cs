@@ -40,5 +40,7 @@ namespace Alvorio.WPF.ZaoJia.Core.Model
         QGJSJ = 51,
         GDJSJ = 52,
         HNTBZ = 53,
+        /// <summary>施工 (construction), which 046's AzfyViewModel starts its choice on; value chosen (the first commit gives none).</summary>
+        施工 = 200,
     }
 }
