@@ -79,6 +79,11 @@ namespace Alvorio.WPF.ZaoJia.Core
         public string AppVersion { get; set; } = "0";
     }
 
+}
+
+namespace Alvorio.WPF.ZaoJia.Core.wpfVm
+{
+    /// <summary>The windows' command-button setup, which every caller reaches through `using Alvorio.WPF.ZaoJia.Core.wpfVm`.</summary>
     public static class WindowCommandButtons
     {
         /// <summary>
