@@ -2,7 +2,8 @@
 // credential records whose required scans are missing (030 ZhiLiaoSelector2, 061 ZiLiaoSelector, 029
 // GenTouBiaoFile call it on the core class). Written after the fuller copies 025 and 061 keep in their
 // area classes: one line "<record>的<item>,<item>;" per chosen record with an item that NetZiLiao
-// requires a scan for and that has no file row (IsNode=2).
+// requires a scan for and that has no file row (IsNode=2). 020's credential picker and bid generation call it
+// too (a simpler copy written for them at the same time was dropped for this one).
 using System.Data;
 using TorveRex.Bizlogic.@global;
 
@@ -12,7 +13,7 @@ namespace TorveRex.Bizlogic
     {
         /// <summary>"" when nothing is missing. CLMC limits the report to one material code; where is
         /// appended to the record query (empty, or starting with " and").</summary>
-        public string GetZhiliaoUpInfo(TBContext TBContext, string CLMC = "", string where = "")
+        public virtual string GetZhiliaoUpInfo(TBContext TBContext, string CLMC = "", string where = "")
         {
             string cmd = "select distinct CLBM from NetZiLiao where depth=1";
             if (!string.IsNullOrEmpty(CLMC))

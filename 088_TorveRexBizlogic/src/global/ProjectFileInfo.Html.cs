@@ -1,4 +1,4 @@
-// Missing own code of TorveRex.Bizlogic: the node page and catalog order that the credential forms
+// Missing own code of TorveRex.Bizlogic: the node page that the credential forms
 // (052 ZDYZiLiaoInfo and LocalZiLiaoSelector, 061's forms) ask the project for. Written from those callers.
 using System.IO;
 using System.Text;
@@ -25,12 +25,6 @@ namespace TorveRex.Bizlogic.@global
                 File.WriteAllText(path, "<html><body></body></html>", Encoding.UTF8);
             }
             return path;
-        }
-
-        /// <summary>The sort of the bid's nodes by catalog (what follows "order by"), as GetListData sorts them.</summary>
-        public virtual string GetFileCatalogOrderStr()
-        {
-            return "FileCatalog";
         }
     }
 }
