@@ -6,6 +6,9 @@ using System.Windows.Forms;
 using DetectionTool2.Forms;
 using Xunit;
 
+// Mono's WinForms is not safe with forms made on two test threads at once.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace Detection.Tests
 {
     /// <summary>DetectionTool2's main window: the region display and the help-article ticker.</summary>
