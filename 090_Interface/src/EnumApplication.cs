@@ -28,6 +28,7 @@ namespace Interface
         Gddnsg,
         Gdhdgc,
         LnAzfy,
-        SptCl
+        SptCl,
+        Ybsj
     }
 }

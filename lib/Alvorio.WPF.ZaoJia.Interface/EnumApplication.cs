@@ -28,6 +28,7 @@ namespace Alvorio.WPF.ZaoJia.Interface
         Gddnsg,
         Gdhdgc,
         LnAzfy,
-        SptCl
+        SptCl,
+        Ybsj
     }
 }

@@ -16,3 +16,8 @@ global using QuoteGroup = Alvorio.WPF.ZaoJia.Model.ZaoJia_GC_Qfblb;
 global using EntryRecord = Alvorio.WPF.ZaoJia.Model.ZaoJia_GC_Qtxm;
 // The bill's composite-price row (综合单价) a pricing window's node QdZhysNode stands for: 083's ZaoJia_GC_Zhys.
 global using ZhysTransaction = Alvorio.WPF.ZaoJia.Model.ZaoJia_GC_Zhys;
+// The bid-material tables ZbclFunctions_Hun numbers: provisional-price materials (暂估价材料, 083's ZaoJia_GC_Zgjclb),
+// price-difference materials (差额调整, ZaoJia_GC_Cetzb) and index-adjusted materials (指数调整, ZaoJia_GC_Zstzb).
+global using GcMaterialList = Alvorio.WPF.ZaoJia.Model.ZaoJia_GC_Zgjclb;
+global using MeasureItem = Alvorio.WPF.ZaoJia.Model.ZaoJia_GC_Cetzb;
+global using TemporaryItem = Alvorio.WPF.ZaoJia.Model.ZaoJia_GC_Zstzb;
