@@ -180,7 +180,6 @@ namespace Resources.Engine { }
 namespace Stimulsoft.Report.Dictionary { }
 namespace Stimulsoft.Report.Export { }
 namespace StimulsoftTools { }
-namespace System.Ext { }
 namespace System.Log { }
 namespace System.Windows.Interactivity { }
 namespace TalmeLia { }

@@ -8,7 +8,7 @@ namespace Alvorio.Provice.ZenbeNo.View
     /// <summary>
     ///湖南造价2009
     /// </summary>
-    public class ProjectGroupRow : Alvorio.WPF.ZaoJia.Model.ModelBase, IEvdebexGroupRow
+    public partial class ProjectGroupRow : Alvorio.WPF.ZaoJia.Model.ModelBase, IEvdebexGroupRow
     {
         #region 属性定义
 
