@@ -1049,7 +1049,7 @@ namespace TorveRex.UI.Tech
             SaveToTechPDFFile(FileName, FileType, filePath, TreeName, Guid.NewGuid().ToString());
         }
 
-        /// <summary>SaveToTechPDFFile with the row's guid (the stored file's name in the area's temp folder).</summary>
+        /// <summary>SaveToTechPDFFile for a file the caller converted under a guid name (the row is kept as the 4-argument form keeps it).</summary>
         protected void SaveToTechPDFFile(string FileName, string FileType, string filePath, string TreeName, string guid)
         {
             TBContext.ProjectFileInfo.ExecuteNonQuery("delete from TechPDFFile where FileName=@FileName", new { FileName });

@@ -311,13 +311,10 @@ namespace TorveRex.UI.GenBiaoShu
             return true;
         }
 
-        /// <summary>
-        /// Whether the bid is built as two files (the economic part TB.xml and the technical part
-        /// TB2.xml, 双信封): the region's BasicDB.TBFileCount is "2" (chosen: the callers name no other source).
-        /// </summary>
+        /// <summary>Whether the bid is built as two files (the economic part TB.xml and the technical part TB2.xml, 双信封): ProjectFileInfo.IXSXF.</summary>
         protected virtual bool IXSXF()
         {
-            return TBContext.BasicDB.TBFileCount == "2";
+            return TBContext.ProjectFileInfo.IXSXF == "1";
         }
 
         /// <summary>The scan-file nodes' PDFs (FileLX 9) merged into one PDF for printing; "" when there are none.</summary>
