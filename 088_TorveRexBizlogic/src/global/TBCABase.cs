@@ -14,6 +14,12 @@ namespace TorveRex.Bizlogic.@global
         {
         }
 
+        /// <summary>Whether a batch signing (one CA session for many files) is running; 035's viewer then sets the H5 viewer up once.</summary>
+        public static bool IsBatchSign { get; set; }
+
+        /// <summary>Whether the H5 PDF viewer has been set up in the running batch signing.</summary>
+        public static bool IsH5Init { get; set; }
+
         /// <summary>The program context (set by TBContext when it creates the CA context).</summary>
         public TBContext context { get; set; }
 
