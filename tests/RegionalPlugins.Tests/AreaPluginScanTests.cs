@@ -29,12 +29,14 @@ namespace RegionalPlugins.Tests
         [InlineData("Alvorio.TorveRex.UI.IxroRio.dll", "Edit")]
         [InlineData("Alvorio.TorveRex.UI.RenvoNo.dll", "3,23")]
         [InlineData("Alvorio.TorveRex.UI.DQSytaVik.dll", "23")]
-        [InlineData("Alvorio.TorveRex.UI.MiriRix.dll", "M_ViewDYFile")]
+        [InlineData("Alvorio.TorveRex.UI.MiriRix.dll", "M_ViewDYFile,M_ExpQD,25,M_ExpZBFile")]
         [InlineData("Alvorio.TorveRex.UI.IxnoRel.dll", "3,M_NewFile")]
         [InlineData("Alvorio.TorveRex.UI.MibeZo.dll", "23,5,6,7,14")]
-        [InlineData("Alvorio.TorveRex.UI.DorneVik.dll", "M_ViewZBFile")]
+        [InlineData("Alvorio.TorveRex.UI.DorneVik.dll", "M_ViewZBFile,M_ExpQD,22")]
+        [InlineData("Alvorio.TorveRex.UI.DORRIRIA.dll", "22,M_Question,M_GetHYInfo")]
+        [InlineData("Alvorio.TorveRex.UI.EvnoVel.dll", "3")]
         [InlineData("Alvorio.TorveRex.UI.ObmeTor.dll", "-100,-104")]
-        [InlineData("Alvorio.TorveRex.UI.AltaTo.dll", "-100,M_NewFile")]
+        [InlineData("Alvorio.TorveRex.UI.AltaTo.dll", "-100,M_NewFile,3")]
         public void Area_plugin_is_scanned_and_registers_its_forms(string dll, string keys)
         {
             string path = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, dll);
