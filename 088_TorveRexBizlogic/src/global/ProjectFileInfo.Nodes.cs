@@ -54,6 +54,12 @@ namespace TorveRex.Bizlogic.@global
                 new { RealName, FileCatalog, ZBDYTimes }) > 0;
         }
 
+        /// <summary>Marks the node finished (its first PDF is marked "1"), for nodes whose form keeps its own data (032's frmZLFXBJB).</summary>
+        public virtual void NodeCompleteMarked(string RealName, string FileCatalog)
+        {
+            ExecuteNonQuery("update TBFiles set FirstPDFFile='1' where RealName=@RealName and FileCatalog=@FileCatalog", new { RealName, FileCatalog });
+        }
+
         /// <summary>Removes the node's completion mark.</summary>
         public virtual void ClearFirstPDFFile(string RealName, string FileCatalog)
         {

@@ -19,6 +19,7 @@ using System.Windows.Forms;
 
 namespace TorveRex.UI.IxnoRel
 {
+    using Color = System.Drawing.Color;
     [TBUIAttribute("72", true)]
     public class frmZLFXBJB : BaseForm
     {

@@ -14,6 +14,7 @@ using TorveRex.Bizlogic.Common;
 
 namespace TorveRex.UI.DORRIRIA
 {
+	using ZBInfor = LorroLin.ViewZBFile.ZBInfor;
 	[TBUIAttribute("-104", true)]
 	public class frmViewZBFile : LorroLin.frmViewZBFile
 	{
