@@ -14,6 +14,11 @@ namespace TorveRex.Bizlogic
         {
         }
 
+        /// <summary>A tip given by its own texts (MsgTitle, Msgcontent, MsgDesp, MsgUrlTitle, MsgUrl): the title stands where a code would.</summary>
+        public MsgTips(Dictionary<string, string> values) : this(values != null && values.ContainsKey("MsgTitle") ? values["MsgTitle"] : "", values)
+        {
+        }
+
         public MsgTips(string code, Dictionary<string, string> values)
         {
             Code = code;
