@@ -226,5 +226,66 @@ namespace TorveRex.Bizlogic
             new ZipFile().UnZipFile(zip, target, "");
             FileOpi.Delete(zip);
         }
+        /// <summary>
+        /// The chosen credential records whose chosen attachment kinds have no scanned file, one line
+        /// "name的kind,kind" per record joined by ";\r\n"; "" when nothing is missing. CLMC limits it to one
+        /// material code; where is added to each table's query (empty or " and ..."). A performance record
+        /// of a project manager (myType 1) counts only when that manager is chosen. (As 025's and 061's areas check.)
+        /// </summary>
+        public virtual string GetZhiliaoUpInfo(TBContext TBContext, string CLMC = "", string where = "")
+        {
+            string sql = "select distinct CLBM from NetZiLiao where depth=1";
+            if (!string.IsNullOrEmpty(CLMC))
+            {
+                sql += " and CLBM='" + CLMC.Replace("'", "''") + "'";
+            }
+            string content = "";
+            foreach (DataRowView code in TBContext.ProjectFileInfo.ExecuteDataView(sql))
+            {
+                string clbm = code["CLBM"].ToString();
+                string kinds = "select * from NetZiLiao where CLBM like '" + clbm.Replace("'", "''") + "%' and Depth=2";
+                DataView dvKinds = TBContext.ProjectFileInfo.ExecuteDataView(clbm == "A1" ? kinds + " or CLBM='A202' and Depth=2" : kinds);
+                string table = GetTableNameByCLBM(clbm);
+                if (string.IsNullOrEmpty(table))
+                {
+                    continue;
+                }
+                string field = GetMainInfoField(table);
+                bool yeJi = table.ToLower().Equals("qyyejilist");
+                DataView rows = TBContext.ProjectFileInfo.ExecuteDataView("select Type,IsNode,[Guid],MC," + field + ",IsChoose" + (yeJi ? ",Pguid,myType" : "") + " from " + table + " where 1=1 " + where);
+                DataView pms = yeJi ? TBContext.ProjectFileInfo.ExecuteDataView("select guid from QyPMList where 1=1 and IsChoose=1 and IsNode=0 ") : null;
+                rows.RowFilter = "IsChoose='True' and IsNode=0";
+                foreach (DataRowView main in rows)
+                {
+                    string name = main[field].ToString();
+                    string msg = "";
+                    DataView subs = new DataView(rows.Table) { RowFilter = "IsChoose='True' and IsNode=1 and [Guid]='" + main["Guid"] + "'" };
+                    foreach (DataRowView sub in subs)
+                    {
+                        dvKinds.RowFilter = "CLBM='" + sub["Type"] + "'";
+                        DataView files = new DataView(rows.Table) { RowFilter = " IsNode=2 and [Guid]='" + sub["Guid"] + "' and Type='" + sub["Type"] + "'" };
+                        if (dvKinds.Count > 0 && files.Count == 0 && !msg.Contains(sub["MC"].ToString()))
+                        {
+                            msg += sub["MC"] + ",";
+                        }
+                    }
+                    string line = name + "的" + msg.TrimEnd(',');
+                    if (string.IsNullOrEmpty(msg) || content.Contains(line))
+                    {
+                        continue;
+                    }
+                    if (yeJi && main["myType"].ToString() == "1")
+                    {
+                        pms.RowFilter = "guid='" + main["Pguid"] + "'";
+                        if (pms.Count == 0)
+                        {
+                            continue;
+                        }
+                    }
+                    content += line + ";\r\n";
+                }
+            }
+            return content.TrimEnd('\n').TrimEnd('\r').TrimEnd(';');
+        }
     }
 }

@@ -8,6 +8,8 @@ namespace Alvorio.Data {
         // Names the area plug-ins use for the same providers (another version's spelling), joined as aliases.
         SQLite = Sqlite,
         Access = Access2007,
+        /// <summary>The project's .db3 (SQLite) database, as 030's ProjectFileInfo names it.</summary>
+        DB = Sqlite,
         /// <summary>SQL Server, which no project database here uses (value chosen, apart from the others).</summary>
         SqlServer = 2
     }
