@@ -33,3 +33,4 @@ namespace AlvorioCommon { internal static class NamespaceMarker { } }
 namespace TorveRex.Bizlogic.Model { internal static class NamespaceMarker { } }
 namespace TorveRex.Bizlogic.Models { internal static class NamespaceMarker { } }
 namespace TorveRex.Bizlogic.Data { internal static class NamespaceMarker { } }
+namespace DotZLib { internal static class NamespaceMarker { } }
