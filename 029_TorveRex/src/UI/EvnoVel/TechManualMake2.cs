@@ -12,6 +12,7 @@ using TorveRex.Bizlogic;
 
 namespace TorveRex.UI.EvnoVel
 {
+    using MsgTips = TorveRex.Bizlogic.MsgTips;
     /// <summary>
     /// Regional override of plan import: file type rules, size limit, PDF conversion, watermark and
     /// tree entry.

@@ -1020,6 +1020,8 @@ namespace TorveRex.UI.Tech
         protected DataGridView dgvTechFile;
         /// <summary>The technical file shown now (TechPDFFile.FileName).</summary>
         protected string CurrentName = string.Empty;
+        /// <summary>The file dialogs (mockable in tries), as the other node forms keep them.</summary>
+        protected TorveRex.Bizlogic.Common.ICommonable _common = new BaseForm();
 
         public TechManualMake2()
         {
