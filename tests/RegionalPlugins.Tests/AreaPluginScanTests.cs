@@ -34,7 +34,7 @@ namespace RegionalPlugins.Tests
         [InlineData("Alvorio.TorveRex.UI.MibeZo.dll", "23,5,6,7,14")]
         [InlineData("Alvorio.TorveRex.UI.DorneVik.dll", "M_ViewZBFile,M_ExpQD,22")]
         [InlineData("Alvorio.TorveRex.UI.DORRIRIA.dll", "22,M_Question,M_GetHYInfo")]
-        [InlineData("Alvorio.TorveRex.UI.EvnoVel.dll", "3")]
+        [InlineData("Alvorio.TorveRex.UI.EvnoVel.dll", "3,1")]
         [InlineData("Alvorio.TorveRex.UI.ObmeTor.dll", "-100,-104")]
         [InlineData("Alvorio.TorveRex.UI.AltaTo.dll", "-100,M_NewFile,3")]
         public void Area_plugin_is_scanned_and_registers_its_forms(string dll, string keys)
