@@ -54,6 +54,12 @@ namespace TorveRex.Bizlogic.@global
                 new { RealName, FileCatalog, ZBDYTimes }) > 0;
         }
 
+        /// <summary>Whether the node's PDF has been made (its PDFFile is stored).</summary>
+        public virtual bool PDFIsGen(string RealName, string FileCatalog)
+        {
+            return ExecuteToInt("select count(*) from TBFiles where RealName=@RealName and FileCatalog=@FileCatalog and PDFFile is not null", new { RealName, FileCatalog }) > 0;
+        }
+
         /// <summary>Marks the node finished (its first PDF is marked "1"), for nodes whose form keeps its own data (032's frmZLFXBJB).</summary>
         public virtual void NodeCompleteMarked(string RealName, string FileCatalog)
         {

@@ -102,7 +102,7 @@ namespace TorveRex.UI.MiriRix
 
                 // Every saved extra-info row goes to the field "sys_" + KeyName. This runs after
                 // the fixed fields, so a row with the same name as one of them replaces its value.
-                DataRowView[] rowView = base.TBContext.ProjectFileInfo.GetProjectInforEx();
+                DataRowView[] rowView = base.TBContext.ProjectFileInfo.GetProjectInforEx().Cast<DataRowView>().ToArray();
                 foreach (DataRowView dv in rowView)
                 {
 
@@ -257,7 +257,7 @@ namespace TorveRex.UI.MiriRix
                     }
                 }
 
-                DataRowView[] rowView = base.TBContext.ProjectFileInfo.GetProjectInforEx();
+                DataRowView[] rowView = base.TBContext.ProjectFileInfo.GetProjectInforEx().Cast<DataRowView>().ToArray();
                 foreach (DataRowView dv in rowView)
                 {
 
