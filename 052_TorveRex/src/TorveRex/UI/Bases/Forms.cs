@@ -397,7 +397,12 @@ namespace TorveRex.UI.HyZhiLiao
 
         /// <summary>Name and catalog of the chosen sub-node (the node itself when none is chosen).</summary>
         protected string SubNodeName => treeView.SelectedNode == null ? OpenNodeName : treeView.SelectedNode.Text;
-        protected string NodeFileCatalog => FileCatalog;
+        protected string NodeFileCatalog
+        {
+            get { return nodeFileCatalog ?? FileCatalog; }
+            set { nodeFileCatalog = value; }
+        }
+        private string nodeFileCatalog;
         /// <summary>Material code of the chosen sub-node (its tag before "★").</summary>
         protected string NodeType => treeView.SelectedNode?.Tag == null ? "" : treeView.SelectedNode.Tag.ToString().Split('★')[0];
 
