@@ -35,6 +35,8 @@ namespace TorveRex.UI.GenBiaoShu
         /// <summary>Run the bid self-check after confirming.</summary>
         protected CheckBox ckbCheckBS = new CheckBox { Name = "ckbCheckBS", Text = "检查标书", Dock = DockStyle.Bottom, Checked = true };
         protected Label label1 = new Label { Name = "label1", Dock = DockStyle.Top, AutoSize = false, Height = 36 };
+        /// <summary>The web-link limit choice; no built form reads it (031 hides it for two regions), so it is not shown.</summary>
+        protected CheckBox ckbLimitNetUrl = new CheckBox { Name = "ckbLimitNetUrl", Visible = false };
         protected Button btnOK;
         protected Button btnCancel;
 
