@@ -29,7 +29,7 @@ namespace RegionalPlugins.Tests
         [InlineData("Alvorio.TorveRex.UI.IxroRio.dll", "Edit")]
         [InlineData("Alvorio.TorveRex.UI.RenvoNo.dll", "3,23")]
         [InlineData("Alvorio.TorveRex.UI.DQSytaVik.dll", "23")]
-        [InlineData("Alvorio.TorveRex.UI.MiriRix.dll", "M_ViewDYFile,M_ExpQD,25,M_ExpZBFile,22,5,6,7,14,23")]
+        [InlineData("Alvorio.TorveRex.UI.MiriRix.dll", "M_ViewDYFile,M_ExpQD,25,M_ExpZBFile,22,5,6,7,14,23,M_GetHYInfo")]
         [InlineData("Alvorio.TorveRex.UI.IxnoRel.dll", "3,M_NewFile")]
         [InlineData("Alvorio.TorveRex.UI.MibeZo.dll", "23,5,6,7,14")]
         [InlineData("Alvorio.TorveRex.UI.DorneVik.dll", "M_ViewZBFile,M_ExpQD,22")]

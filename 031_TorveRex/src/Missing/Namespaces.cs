@@ -21,7 +21,6 @@ namespace TorveRex.UI.GenBiaoShu.CommForm { internal static class NamespaceMarke
 namespace TorveRex.UI.GenBiaoShu.PreSDK { internal static class NamespaceMarker { } }
 namespace TorveRex.UI.GenBiaoShu.PreUI { internal static class NamespaceMarker { } }
 namespace TorveRex.UI.HYFengMian { internal static class NamespaceMarker { } }
-namespace TorveRex.UI.MiriRix.WebReference { internal static class NamespaceMarker { } }
 namespace TorveRex.UI.MyProPage { internal static class NamespaceMarker { } }
 namespace TorveRex.UI.ZhiLiao { internal static class NamespaceMarker { } }
 namespace TorveRex._PlugIn { internal static class NamespaceMarker { } }
