@@ -16,7 +16,6 @@ namespace TorveRex.Bizlogic.浙江省.BIZLogic.Views { internal static class Nam
 namespace TorveRex.Bizlogic.浙江省.PsgSignManger { internal static class NamespaceMarker { } }
 namespace TorveRex.ITBoard { internal static class NamespaceMarker { } }
 namespace TorveRex.PlugIn.Windows { internal static class NamespaceMarker { } }
-namespace TorveRex.UI.DQAJDZ { internal static class NamespaceMarker { } }
 namespace TorveRex.UI.GenBiaoShu.CommForm { internal static class NamespaceMarker { } }
 namespace TorveRex.UI.GenBiaoShu.PreSDK { internal static class NamespaceMarker { } }
 namespace TorveRex.UI.GenBiaoShu.PreUI { internal static class NamespaceMarker { } }
