@@ -15,7 +15,6 @@ namespace TorveRex.UI.AppCAType { internal static class NamespaceMarker { } }
 namespace TorveRex.UI.Common.cognitiveservices { internal static class NamespaceMarker { } }
 namespace TorveRex.UI.LiMitModule { internal static class NamespaceMarker { } }
 namespace TorveRex.UI.LiMitModule.Model { internal static class NamespaceMarker { } }
-namespace TorveRex.UI.MibeZo.mitera { internal static class NamespaceMarker { } }
 namespace TorveRex.UI.PZB { internal static class NamespaceMarker { } }
 namespace TorveRex.UI.Common { internal static class NamespaceMarker { } }
 namespace Alvorio.CtlSkin.Wf.Utils { internal static class NamespaceMarker { } }

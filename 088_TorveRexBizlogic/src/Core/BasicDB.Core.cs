@@ -36,7 +36,9 @@ namespace TorveRex.Bizlogic.@global
         public enum EpCAModeType
         {
             CA, EMP, EntitySoft, External, Java, LocalHuGuo, Ocx, SingleMode, USBkey, Web, WebCAMode,
-            XMLCASModeType, YWCA, ZheJianCA, USBkey文件模式, Web同系统, 纯FJCA锁加密
+            XMLCASModeType, YWCA, ZheJianCA, USBkey文件模式, Web同系统, 纯FJCA锁加密,
+            /// <summary>Lock-cabinet mode (033 TBCABase keeps its CA failures quiet in it).</summary>
+            锁柜模式
         }
 
         /// <summary>Login kinds of the advanced edition.</summary>
