@@ -200,6 +200,11 @@ namespace Alvorio.Controls
     /// <summary>The skinned push button under the older library's namespace (034's dialogs): Alvorio.CtlSkin.EpButton, joined by derivation.</summary>
     public class EpButton : Alvorio.CtlSkin.EpButton
     {
+        /// <summary>The gradient colours of the older skin (normal and hover), set by 034's designers and kept.</summary>
+        public System.Drawing.Color CenterColor { get; set; }
+        public System.Drawing.Color CenterColor2 { get; set; }
+        public System.Drawing.Color EndColor { get; set; }
+        public System.Drawing.Color EndColor2 { get; set; }
     }
 
     /// <summary>The grid button cell under the older library's namespace: Alvorio.CtlSkin.EpDataGridViewButtonCell, joined by derivation.</summary>

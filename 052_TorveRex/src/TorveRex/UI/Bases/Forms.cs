@@ -1220,6 +1220,12 @@ namespace TorveRex.UI.QDManage
         public virtual void tvwExcel_AfterLabelEdit(object sender, NodeLabelEditEventArgs e)
         {
         }
+        /// <summary>A converter's progress line (ConvertToPDF.logOutput), shown in the program's progress bar at the half-way mark (chosen: the converter gives no position).</summary>
+        protected void c_logOutput(string log)
+        {
+            TBContext.FireDoProcess(log, 50, "", -1, false);
+            Application.DoEvents();
+        }
     }
 }
 
