@@ -1180,6 +1180,8 @@ namespace TorveRex.UI.Other
     {
         /// <summary>The other materials of the node (each node's Tag names its file).</summary>
         protected TreeView treeViewList;
+        /// <summary>The same tree as 034's TechManualMakeCanAdd names it.</summary>
+        protected TreeView treeView1 => treeViewList;
 
         public OtherMeterial()
         {
