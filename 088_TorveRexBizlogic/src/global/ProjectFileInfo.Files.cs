@@ -296,6 +296,12 @@ namespace TorveRex.Bizlogic.@global
             InsertFiles(FileName, RealName, bts, FileType, FileLX, FileCatalog, null, null, ZBGuid, ZBDYTimes, SignatureType);
         }
 
+        /// <summary>InsertFiles of a file that belongs to no tender (no ZBGuid), for clarification round ZBDYTimes (034's frmHWQD).</summary>
+        public virtual void InsertFiles(string FileName, string RealName, byte[] bts, string FileType, string FileLX, string FileCatalog, int ZBDYTimes)
+        {
+            InsertFiles(FileName, RealName, bts, FileType, FileLX, FileCatalog, null, null, "", ZBDYTimes, "");
+        }
+
         public virtual void InsertFiles(string FileName, string RealName, string path, string FileType, string FileLX, string FileCatalog, string ZBGuid = "", int ZBDYTimes = 0, string SignatureType = "")
         {
             InsertFiles(FileName, RealName, path, FileType, FileLX, FileCatalog, null, null, ZBGuid, ZBDYTimes, SignatureType);
