@@ -62,7 +62,10 @@ namespace TorveRex.Bizlogic.@global
         public string ZhaoBiaoDL = "";
         public string JianSheDW = "";
         public string TBDW = "";
-        public string MachineKey = "";
+        /// <summary>The bill-check faults found in this bid (081's ucImportZBAndTB fills them, ucQBResult lists them).</summary>
+        public List<QDCompareResult> QBData = new List<QDCompareResult>();
+        /// <summary>The machine the bid was made on (TB.xml's MachineKey: MAC address, disk, CPU and board, separated by '@').</summary>
+        public MachineKey MachineKey = new MachineKey();
         public string SoftWare = "";
         public string CheckNo = "";
         public string QdLock = "";
@@ -232,7 +235,8 @@ namespace TorveRex.Bizlogic.@global
             ZhaoBiaoDL = Attr(root, "ZhaoBiaoDL");
             JianSheDW = Attr(root, "JianSheDW");
             TBDW = Attr(root, "TBDW");
-            MachineKey = Attr(root, "MachineKey");
+            string[] machine = (Attr(root, "MachineKey") + "@@@").Split('@');
+            MachineKey = new MachineKey { macAddress = machine[0], hardDiskNo = machine[1], cpuNo = machine[2], mainBoardNo = machine[3] };
             SoftWare = Attr(root, "SoftWare");
             CheckNo = Attr(root, "CheckNo");
             KbInfor.Rows.Clear();
