@@ -239,6 +239,9 @@ namespace TorveRex.UI.WordShow
     /// <summary>The bid summary table (开标一览表) as an html form.</summary>
     public class TBYLBFrm : HtmlShowForm
     {
+        /// <summary>The summary rows (TBYiLanBiao) the page is filled from and written back to.</summary>
+        protected DataView dv = new DataView();
+
         /// <summary>Text of a cell value (DBNull → "").</summary>
         protected string Convertstr(object value)
         {
