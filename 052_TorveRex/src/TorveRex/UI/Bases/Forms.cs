@@ -324,6 +324,8 @@ namespace TorveRex.UI.HyZhiLiao
     public class HyZhiLiaoInfo : TorveRex.UI.WordShow.HtmlShowForm
     {
         protected string TableName = string.Empty;
+        /// <summary>Page control id -> the values filled into it (034 starts it afresh before filling the page).</summary>
+        protected System.Collections.Hashtable FillCtrlValues = new System.Collections.Hashtable();
         /// <summary>The records' tree and the page shown (webBrowser1 under another name).</summary>
         protected TreeView treeView;
         protected WebBrowser webBrowser => webBrowser1;
