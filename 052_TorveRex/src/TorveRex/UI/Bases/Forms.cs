@@ -566,9 +566,22 @@ namespace TorveRex.UI.HyZhiLiao
         protected GroupBox groupBox2;
         protected DataGridView dataGridView2;
         protected CheckBox ckbMultXMJL;
+        /// <summary>Ticks (or clears) every record of the list (its IsChoose column).</summary>
+        protected CheckBox ckbCheckAll;
 
         public ZhiLiaoSelector()
         {
+            ckbCheckAll = new CheckBox { Name = "ckbCheckAll", Text = "全选", Dock = DockStyle.Top };
+            ckbCheckAll.CheckedChanged += (s, e) =>
+            {
+                if (dt.Columns.Contains("IsChoose"))
+                {
+                    foreach (DataRow row in dt.Rows)
+                    {
+                        row["IsChoose"] = ckbCheckAll.Checked;
+                    }
+                }
+            };
             dgBasicInfo = new DataGridView { Name = "dgBasicInfo", Dock = DockStyle.Fill, AllowUserToAddRows = false };
             bnOK = new Button { Name = "bnOK", Text = "确定", Dock = DockStyle.Bottom };
             linkLogin = new LinkLabel { Name = "linkLogin", Text = "登录", Dock = DockStyle.Top };
@@ -578,6 +591,7 @@ namespace TorveRex.UI.HyZhiLiao
             dataGridView2 = new DataGridView { Name = "dataGridView2", Dock = DockStyle.Fill, AllowUserToAddRows = false, ReadOnly = true };
             ckbMultXMJL = new CheckBox { Name = "ckbMultXMJL", Text = "选择多个项目经理", Dock = DockStyle.Bottom, Visible = false };
             groupBox1.Controls.Add(dgBasicInfo);
+            groupBox1.Controls.Add(ckbCheckAll);
             groupBox2.Controls.Add(dataGridView2);
             mainPanel.Controls.Add(groupBox1);
             mainPanel.Controls.Add(groupBox2);
