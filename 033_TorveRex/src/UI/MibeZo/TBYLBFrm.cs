@@ -1,3 +1,4 @@
+using System.Linq;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -96,7 +97,7 @@ namespace TorveRex.UI.MibeZo
 			// Snapshot of field values after loading; for a repeated element id only the first
 			// value is kept.
 			values = new Dictionary<string, string>();
-			List<string> list = ComFunction.GetHtmlAllElemnts(webBrowser1.Document);
+			List<string> list = ComFunction.GetHtmlAllElemnts(webBrowser1.Document).Cast<string>().ToList();
 			foreach (string str in list)
 			{
 				string val = ComFunction.GetHtmlValue(webBrowser1.Document, str);

@@ -8,7 +8,7 @@ namespace TorveRex.Bizlogic.Common
 {
     public partial class ZtbCaExternalProxy
     {
-        public CaCerInfo GetCertInfo(string NeedTypeNames, Dictionary<string, string> map)
+        public CaCerInfo GetCertInfo(string NeedTypeNames, Dictionary<string, string> map = null)
         {
             return GetCertInfo(BasicDB.Instance.Bid_CAType, BasicDB.Instance.Bid_KeyType, NeedTypeNames, map);
         }
