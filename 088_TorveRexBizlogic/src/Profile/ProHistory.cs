@@ -51,15 +51,6 @@ namespace TorveRex.Bizlogic.Profile
             WriteLines("ProjectHistory.txt", new string[0]);
         }
 
-        /// <summary>Puts a project file opened at the end of the list (BasicDB.RecordOpenProjectInfo).</summary>
-        public void InsertHistory(string filePath)
-        {
-            List<string> lines = ReadLines("ProjectHistory.txt");
-            lines.RemoveAll(l => string.Equals(l, filePath, StringComparison.OrdinalIgnoreCase));
-            lines.Add(filePath);
-            WriteLines("ProjectHistory.txt", lines);
-        }
-
         /// <summary>Drops a project file from the list.</summary>
         public void RemoveHistory(string filePath)
         {

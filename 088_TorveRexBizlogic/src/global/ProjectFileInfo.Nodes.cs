@@ -66,12 +66,6 @@ namespace TorveRex.Bizlogic.@global
             ExecuteNonQuery("update TBFiles set FirstPDFFile='1' where RealName=@RealName and FileCatalog=@FileCatalog", new { RealName, FileCatalog });
         }
 
-        /// <summary>Writes a row's value of the bid summary table (TBYiLanBiao), as the summary form edits it.</summary>
-        public virtual void UpdateTBYiLanBiao(int ID, string value)
-        {
-            ExecuteNonQuery("update TBYiLanBiao set Value=@value where ID=@ID", new { value, ID });
-        }
-
         /// <summary>Removes the node's completion mark.</summary>
         public virtual void ClearFirstPDFFile(string RealName, string FileCatalog)
         {
