@@ -14,6 +14,7 @@ using AlvorioWinLib.Common;
 
 namespace TorveRex.UI.MiriRix
 {
+    using WebService = TorveRex.UI.MiriRix.WebReference.WebService;
     [TBUI("M_GetHYInfo", true)]
     public class GetHuiYuanInfo : LorroLin.GetHuiYuanInfo
     {
