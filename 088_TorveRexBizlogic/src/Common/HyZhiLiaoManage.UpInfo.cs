@@ -1,9 +1,9 @@
-// Missing own code of TorveRex.Bizlogic: HyZhiLiaoManage.GetZhiliaoUpInfo, which 020's credential
-// picker (after saving the choice) and its bid generation (before making the file) show as the list
-// of chosen credentials whose scan files are not uploaded. Written from those callers: a chosen record
-// (IsNode=0, IsChoose) of the credential table has its scan files as IsNode=2 rows of the same Guid.
-using System;
-using System.Collections.Generic;
+// Missing own code of TorveRex.Bizlogic: HyZhiLiaoManage.GetZhiliaoUpInfo, the report of chosen
+// credential records whose required scans are missing (030 ZhiLiaoSelector2, 061 ZiLiaoSelector, 029
+// GenTouBiaoFile call it on the core class). Written after the fuller copies 025 and 061 keep in their
+// area classes: one line "<record>的<item>,<item>;" per chosen record with an item that NetZiLiao
+// requires a scan for and that has no file row (IsNode=2). 020's credential picker and bid generation call it
+// too (a simpler copy written for them at the same time was dropped for this one).
 using System.Data;
 using TorveRex.Bizlogic.@global;
 
@@ -11,34 +11,63 @@ namespace TorveRex.Bizlogic
 {
     public partial class HyZhiLiaoManage
     {
-        /// <summary>
-        /// "title：name" lines of the chosen records without a scan file, for the material code CLBM
-        /// (every credential table when "") and the extra condition where (" and ..."); "" when all
-        /// have one.
-        /// </summary>
-        public virtual string GetZhiliaoUpInfo(TBContext context, string CLBM, string where)
+        /// <summary>"" when nothing is missing. CLMC limits the report to one material code; where is
+        /// appended to the record query (empty, or starting with " and").</summary>
+        public virtual string GetZhiliaoUpInfo(TBContext TBContext, string CLMC = "", string where = "")
         {
-            List<string> lines = new List<string>();
-            List<string> tables = new List<string>();
-            foreach (string[] kind in Kinds)
+            string cmd = "select distinct CLBM from NetZiLiao where depth=1";
+            if (!string.IsNullOrEmpty(CLMC))
             {
-                if ((string.IsNullOrEmpty(CLBM) || kind[0] == CLBM) && !tables.Contains(kind[1]))
+                cmd += " and CLBM='" + CLMC.Replace("'", "''") + "'";
+            }
+            string info = "";
+            foreach (DataRowView code in TBContext.ProjectFileInfo.ExecuteDataView(cmd))
+            {
+                string clbm = code["CLBM"].ToString();
+                // A1 also takes the A202 requirements (project managers' performance).
+                DataView required = TBContext.ProjectFileInfo.ExecuteDataView("select * from NetZiLiao where CLBM like '" + clbm.Replace("'", "''") + "%' and Depth=2" + (clbm == "A1" ? " or CLBM='A202' and Depth=2" : ""));
+                string table = GetTableNameByCLBM(clbm);
+                if (table == "")
                 {
-                    tables.Add(kind[1]);
-                    if (context.ProjectFileInfo.ExecuteToInt("select count(*) from sqlite_master where type='table' and name=@name", new { name = kind[1] }) == 0)
+                    continue;
+                }
+                string mainField = GetMainInfoField(table);
+                bool isYeJi = table.ToLower() == "qyyejilist";
+                DataView records = TBContext.ProjectFileInfo.ExecuteDataView("select Type,IsNode,[Guid],MC," + mainField + ",IsChoose" + (isYeJi ? ",Pguid,myType" : "") + " from " + table + " where 1=1 " + where);
+                DataView managers = isYeJi ? TBContext.ProjectFileInfo.ExecuteDataView("select guid from QyPMList where 1=1 and IsChoose=1 and IsNode=0 ") : null;
+                records.RowFilter = "IsChoose=1 and IsNode=0";
+                foreach (DataRowView record in records)
+                {
+                    string missing = "";
+                    DataView items = new DataView(records.Table) { RowFilter = "IsChoose=1 and IsNode=1 and [Guid]='" + record["Guid"] + "'" };
+                    foreach (DataRowView item in items)
                     {
-                        continue;
+                        string type = item["Type"].ToString();
+                        string mc = item["MC"].ToString();
+                        required.RowFilter = "CLBM='" + type + "'";
+                        DataView files = new DataView(records.Table) { RowFilter = " IsNode=2 and [Guid]='" + item["Guid"] + "' and Type='" + type + "'" };
+                        if (required.Count > 0 && files.Count == 0 && !missing.Contains(mc))
+                        {
+                            missing += mc + ",";
+                        }
                     }
-                    string sql = "select * from " + kind[1] + " a where IsNode=0 and IsChoose='True'" + (where ?? "")
-                        + " and not exists (select 1 from " + kind[1] + " b where b.IsNode=2 and b.Guid=a.Guid)";
-                    foreach (DataRowView row in context.ProjectFileInfo.ExecuteDataView(sql))
+                    string line = record[mainField] + "的" + missing.TrimEnd(',');
+                    if (isYeJi && record["myType"].ToString() == "1")
                     {
-                        string name = row.DataView.Table.Columns.Contains(kind[3]) ? Convert.ToString(row[kind[3]]) : "";
-                        lines.Add(kind[2] + "：" + name);
+                        // A manager's performance is reported only when that manager is chosen.
+                        managers.RowFilter = "guid='" + record["Pguid"] + "'";
+                        if (managers.Count == 0)
+                        {
+                            continue;
+                        }
+                    }
+                    if (missing != "" && !info.Contains(line))
+                    {
+                        info += line + ";\r\n";
                     }
                 }
             }
-            return string.Join("\r\n", lines.ToArray());
+            return info;
         }
     }
 }

@@ -192,6 +192,12 @@ namespace TorveRex.Bizlogic.@global
             return cbase == null ? "" : cbase.GetCertDN(WhichDN);
         }
 
+        /// <summary>The certificate holder's organisation number (credit checks, payment verification).</summary>
+        public virtual string GetUnitOrgNum()
+        {
+            return cbase == null ? "" : cbase.GetUnitOrgNum();
+        }
+
         /// <summary>Signs data with the certificate (digest 0); "" without an opened lock.</summary>
         public virtual string EpSignData(string strData, string CurrentAcion = "")
         {
