@@ -395,11 +395,11 @@ namespace Alvorio.QB.QingBiaoBizlogic
                     // the tender slot is filled and the last flag is false. ImportTB fills the bid
                     // slot instead, and ImportKZJ fills the control-price slot.
                     Dictionary<string, string> dicXsdCheck = Alvorio.QB.QingBiaoHelper.XSDHelper.ChecXSD(prjTypeCode, this.provinceCode, this.zbQDFilePath, "", "", this.XSDCheckPath, false);
-                    if (!Convert.ToBoolean(dicXsdCheck["blresult"]))
+                    if (!Convert.ToBoolean(dicXsdCheck["Flag"]))
                     {
                         Alvorio.ZTBIntelligentEvaluation.Common.Log.Write2LogFiles("招标清单XSD校验失败");
                         imList.Add("false");
-                        imList.Add(dicXsdCheck["msg"]);
+                        imList.Add(dicXsdCheck["Message"]);
                         return imList;
                     }
                 }
@@ -472,11 +472,11 @@ namespace Alvorio.QB.QingBiaoBizlogic
                 if (this.TBQDisXSDCheck)
                 {
                     Dictionary<string, string> dicXsdCheck = Alvorio.QB.QingBiaoHelper.XSDHelper.ChecXSD(prjTypeCode, this.provinceCode, "", this.tbQDFilePath, "", this.XSDCheckPath, true);
-                    if (!Convert.ToBoolean(dicXsdCheck["blresult"]))
+                    if (!Convert.ToBoolean(dicXsdCheck["Flag"]))
                     {
                         Alvorio.ZTBIntelligentEvaluation.Common.Log.Write2LogFiles("投标清单XSD校验失败");
                         imList.Add("false");
-                        imList.Add(dicXsdCheck["msg"]);
+                        imList.Add(dicXsdCheck["Message"]);
                         return imList;
                     }
                 }
@@ -526,10 +526,10 @@ namespace Alvorio.QB.QingBiaoBizlogic
                 if (this.KZJQDisXSDCheck)
                 {
                     Dictionary<string, string> dicXsdCheck = Alvorio.QB.QingBiaoHelper.XSDHelper.ChecXSD(prjTypeCode, this.provinceCode, "", "", this.kzjQDFilePath, this.XSDCheckPath, false);
-                    if (!Convert.ToBoolean(dicXsdCheck["blresult"]))
+                    if (!Convert.ToBoolean(dicXsdCheck["Flag"]))
                     {
                         Alvorio.ZTBIntelligentEvaluation.Common.Log.Write2LogFiles("控制价清单XSD校验失败");
-                        return new List<string>() { "false", dicXsdCheck["msg"] };
+                        return new List<string>() { "false", dicXsdCheck["Message"] };
                     }
                 }
                 string kzjFilePath = tempFile.CopyFile(this.kzjQDFilePath, "_KZJ");

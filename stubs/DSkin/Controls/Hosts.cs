@@ -83,6 +83,9 @@ namespace DSkin.Controls
         private DuiHost dui;
         private DuiBackgroundRender duiBackgroundRender;
 
+        /// <summary>Its skin draws over the parent: designers give it a transparent back colour.</summary>
+        public DSkinBaseControl() { SetStyle(ControlStyles.SupportsTransparentBackColor, true); }
+
         private DuiHost Dui { get { return dui ?? (dui = new DuiHost(this)); } }
 
         [Browsable(false)]
