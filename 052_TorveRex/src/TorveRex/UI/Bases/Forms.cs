@@ -239,6 +239,11 @@ namespace TorveRex.UI.WordShow
     /// <summary>The bid summary table (开标一览表) as an html form.</summary>
     public class TBYLBFrm : HtmlShowForm
     {
+        /// <summary>The rows of the summary table (TBYiLanBiao) the page is filled from.</summary>
+        protected DataView dv;
+        /// <summary>The node's stored file (set when the form opens).</summary>
+        protected string FilePathName = string.Empty;
+
         /// <summary>Text of a cell value (DBNull → "").</summary>
         protected string Convertstr(object value)
         {
@@ -380,6 +385,8 @@ namespace TorveRex.UI.HyZhiLiao
         protected Panel panMsg;
         /// <summary>Side panel holding the record tree (hidden by areas whose templates pick nothing).</summary>
         protected Panel panel3;
+        /// <summary>Holds the node's document view (fileShowCtl1).</summary>
+        protected Panel panelDoc;
         protected string TableName = string.Empty;
         /// <summary>Extra condition (" and ...") on the records of TableName, from the page's "where".</summary>
         protected string tblwhere = string.Empty;
@@ -393,13 +400,15 @@ namespace TorveRex.UI.HyZhiLiao
         protected DataView PicItemdv;
         /// <summary>Page control id -> the "@" field it shows, and id -> every "attribute:@field;" filled.</summary>
         protected Dictionary<string, string> allFields = new Dictionary<string, string>();
-        protected Dictionary<string, string> FillCtrlValues = new Dictionary<string, string>();
+        protected System.Collections.Hashtable FillCtrlValues = new System.Collections.Hashtable();
 
-        /// <summary>Name and catalog of the chosen sub-node (the node itself when none is chosen).</summary>
-        protected string SubNodeName => treeView.SelectedNode == null ? OpenNodeName : treeView.SelectedNode.Text;
-        protected string NodeFileCatalog => FileCatalog;
-        /// <summary>Material code of the chosen sub-node (its tag before "★").</summary>
-        protected string NodeType => treeView.SelectedNode?.Tag == null ? "" : treeView.SelectedNode.Tag.ToString().Split('★')[0];
+        /// <summary>Name and catalog of the chosen sub-node (the node itself when none is chosen),
+        /// unless an area sets them when a node is chosen.</summary>
+        protected string SubNodeName { get => subNodeName ?? (treeView.SelectedNode == null ? OpenNodeName : treeView.SelectedNode.Text); set => subNodeName = value; }
+        protected string NodeFileCatalog { get => nodeFileCatalog ?? FileCatalog; set => nodeFileCatalog = value; }
+        /// <summary>Material code of the chosen sub-node (its tag before "★"), unless an area sets it.</summary>
+        protected string NodeType { get => nodeType ?? (treeView.SelectedNode?.Tag == null ? "" : treeView.SelectedNode.Tag.ToString().Split('★')[0]); set => nodeType = value; }
+        string subNodeName, nodeFileCatalog, nodeType;
 
         public ZDYZiLiaoInfo()
         {
@@ -410,6 +419,12 @@ namespace TorveRex.UI.HyZhiLiao
             mainPanel.Controls.Add(panel3);
             webBrowser = new WebBrowser { Name = "webBrowser", Dock = DockStyle.Fill };
             webBrowser.DocumentCompleted += (s, e) => webBrowser_DocumentCompleted(s, e);
+            // The node's document (panelDoc, its PDF view) and its page (webBrowser) share the pane.
+            panelDoc = new Panel { Name = "panelDoc", Dock = DockStyle.Fill };
+            mainPanel.Controls.Remove(fileShowCtl1);
+            panelDoc.Controls.Add(fileShowCtl1);
+            mainPanel.Controls.Add(panelDoc);
+            mainPanel.Controls.Add(webBrowser);
             panMsg = new Panel { Name = "panMsg", Visible = false, Dock = DockStyle.Top, Height = 24 };
             lbkHYInfo = new LinkLabel { Name = "lbkHYInfo", Dock = DockStyle.Fill };
             lbkHYInfo.LinkClicked += (s, e) => btnHuiYuan_Click(s, e);
@@ -630,14 +645,37 @@ namespace TorveRex.UI.HyZhiLiao
         /// <summary>The text the records are searched for (btnSearch) and the records' choice column (IsChoose).</summary>
         protected TextBox txtFind;
         protected DataGridViewCheckBoxColumn colCK;
+        /// <summary>The details' columns the areas mark: validity (yxqShow) and the scan-file link (ViewAddr).</summary>
+        protected DataGridViewTextBoxColumn Column6;
+        protected DataGridViewLinkColumn Column7;
+        /// <summary>A detail's state icon (ChooseImg): no scan file, scan file, expired (blank placeholders).</summary>
+        protected System.Drawing.Image kongImage = new System.Drawing.Bitmap(16, 16);
+        protected System.Drawing.Image gouImage = new System.Drawing.Bitmap(16, 16);
+        protected System.Drawing.Image warnImage = new System.Drawing.Bitmap(16, 16);
+
+        /// <summary>The filter of a record's details: condition, and the record's unit (DanWeiGuid) where
+        /// the material is not the bidder's own (A0) and the table keeps units.</summary>
+        protected virtual string GetCondition(string condition, string danweiGuid, string CLBM, DataTable dt, bool isRecord)
+        {
+            if (CLBM != "A0" && !string.IsNullOrEmpty(danweiGuid) && dt != null && dt.Columns.Contains("DanWeiGuid"))
+            {
+                condition += " and DanWeiGuid='" + danweiGuid.Replace("'", "''") + "'";
+            }
+            return condition;
+        }
 
         public ZhiLiaoSelector2()
         {
+            dataGridView2 = new DataGridView { Name = "dataGridView2", Dock = DockStyle.Fill, AllowUserToAddRows = false };
+            dataGridView2.Columns.Add(new DataGridViewImageColumn { Name = "ChooseImg", DataPropertyName = "ChooseImg", HeaderText = "", Width = 24 });
+            Column6 = new DataGridViewTextBoxColumn { Name = "Column6", DataPropertyName = "yxqShow", HeaderText = "有效期", ReadOnly = true };
+            Column7 = new DataGridViewLinkColumn { Name = "Column7", DataPropertyName = "ViewAddr", HeaderText = "链接地址", ReadOnly = true };
+            dataGridView2.Columns.Add(Column6);
+            dataGridView2.Columns.Add(Column7);
             dgBasicInfo = new DataGridView { Name = "dgBasicInfo", Dock = DockStyle.Fill, AllowUserToAddRows = false };
             colCK = new DataGridViewCheckBoxColumn { Name = "colCK", DataPropertyName = "IsChoose", HeaderText = "选择", Width = 50 };
             dgBasicInfo.Columns.Add(colCK);
             txtFind = new TextBox { Name = "txtFind", Dock = DockStyle.Top };
-            dataGridView2 = new DataGridView { Name = "dataGridView2", Dock = DockStyle.Fill, AllowUserToAddRows = false };
             bnOK = new Button { Name = "bnOK", Text = "确定", Dock = DockStyle.Bottom };
             btnSearch = new Button { Name = "btnSearch", Text = "查询", Dock = DockStyle.Top };
             ckbMultXMJL = new CheckBox { Name = "ckbMultXMJL", Dock = DockStyle.Top };
@@ -1020,9 +1058,19 @@ namespace TorveRex.UI.Tech
         protected DataGridView dgvTechFile;
         /// <summary>The technical file shown now (TechPDFFile.FileName).</summary>
         protected string CurrentName = string.Empty;
+        /// <summary>Opened by a signing window: the file is to be sealed, the form is shown inside it
+        /// (IsGenForm), in the viewer's sign mode signMode.</summary>
+        public bool IsNeedQianZhang { get; set; }
+        public bool IsGenForm { get; set; }
+        public string signMode = string.Empty;
+        /// <summary>A seal was placed on / removed from the shown file.</summary>
+        public event EventHandler<EventArgs> AfterSign;
+        public event EventHandler<EventArgs> AfterDelSign;
 
         public TechManualMake2()
         {
+            fileShowCtl1.AfterSign += (s, e) => AfterSign?.Invoke(this, e);
+            fileShowCtl1.AfterDelSign += (s, e) => AfterDelSign?.Invoke(this, e);
             TechTree = new TreeView { Name = "TechTree", Dock = DockStyle.Left, Width = 220 };
             mainPanel.Controls.Add(TechTree);
             dgvTechFile = new DataGridView { Name = "dgvTechFile", Dock = DockStyle.Bottom, Height = 160, ReadOnly = true, AllowUserToAddRows = false };
@@ -1224,6 +1272,11 @@ namespace TorveRex.UI.GenBiaoShu
         protected TreeView leftTree;
         protected DataGridView dgDataShow;
         protected WebBrowser webBrowser1;
+        /// <summary>The check's name (progress and messages) and the bills it was run on (bid, tender, control price).</summary>
+        protected string CheckName = "检查标书";
+        protected string TBQDPath = string.Empty;
+        protected string ZBQDPath = string.Empty;
+        protected string BDQDPath = string.Empty;
 
         public CheckBSBaseForm()
         {
