@@ -75,10 +75,12 @@ namespace Alvorio.XSDHelper
         /// <summary>"" when the file meets the schemas; else the schema errors, one per line.</summary>
         public string CheckXSDIsOk()
         {
-            string folder = Path.Combine(xsdCheckPath ?? "", areaCode ?? "");
+            // 009's bill run (QBPrepareByTBTool) names its reference database here: the folder holding it is the check folder.
+            string root = File.Exists(xsdCheckPath) ? Path.GetDirectoryName(xsdCheckPath) : xsdCheckPath;
+            string folder = Path.Combine(root ?? "", areaCode ?? "");
             if (!Directory.Exists(folder))
             {
-                folder = xsdCheckPath ?? "";
+                folder = root ?? "";
             }
             string[] xsdFiles = Directory.Exists(folder) ? Directory.GetFiles(folder, "*.xsd") : new string[0];
             if (xsdFiles.Length == 0)
