@@ -16,12 +16,10 @@ namespace TorveRex.Bizlogic.浙江省.BIZLogic.Views { internal static class Nam
 namespace TorveRex.Bizlogic.浙江省.PsgSignManger { internal static class NamespaceMarker { } }
 namespace TorveRex.ITBoard { internal static class NamespaceMarker { } }
 namespace TorveRex.PlugIn.Windows { internal static class NamespaceMarker { } }
-namespace TorveRex.UI.DQAJDZ { internal static class NamespaceMarker { } }
 namespace TorveRex.UI.GenBiaoShu.CommForm { internal static class NamespaceMarker { } }
 namespace TorveRex.UI.GenBiaoShu.PreSDK { internal static class NamespaceMarker { } }
 namespace TorveRex.UI.GenBiaoShu.PreUI { internal static class NamespaceMarker { } }
 namespace TorveRex.UI.HYFengMian { internal static class NamespaceMarker { } }
-namespace TorveRex.UI.MiriRix.WebReference { internal static class NamespaceMarker { } }
 namespace TorveRex.UI.MyProPage { internal static class NamespaceMarker { } }
 namespace TorveRex.UI.ZhiLiao { internal static class NamespaceMarker { } }
 namespace TorveRex._PlugIn { internal static class NamespaceMarker { } }
@@ -33,3 +31,4 @@ namespace AlvorioCommon { internal static class NamespaceMarker { } }
 namespace TorveRex.Bizlogic.Model { internal static class NamespaceMarker { } }
 namespace TorveRex.Bizlogic.Models { internal static class NamespaceMarker { } }
 namespace TorveRex.Bizlogic.Data { internal static class NamespaceMarker { } }
+namespace DotZLib { internal static class NamespaceMarker { } }
