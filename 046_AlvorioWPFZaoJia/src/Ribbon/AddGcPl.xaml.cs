@@ -75,9 +75,9 @@ namespace Alvorio.WPF.ZaoJia.Ribbon
         /// <typeparam name="T"></typeparam>
         /// <param name="name"></param>
         /// <returns></returns>
-        public T GetParameter<T>(string name) where T : class
+        public T GetParameter<T>(string name)
         {
-            return TransParameterManager.GetParameter(this, name) as T;
+            return TransParameterManager.GetParameter(this, name) is T t ? t : default(T);
         }
         /// <summary>
         /// 实现接口的方法
