@@ -7,7 +7,8 @@ namespace Alvorio.WPF.ZaoJia.ExtensionCore
         /// </summary>
         MainWindow,//主窗体
         Xm,//项目
-        Dwgc//单位工程
+        Dwgc,//单位工程
+        ExcelImport//Excel导入 (046's CompDjView; the member was missing, its place chosen)
     }
         public interface IWindow
         {

@@ -9,6 +9,7 @@ using System.ComponentModel;
 using System.Windows;
 using System.Windows.Input;
 using Alvorio.WPF.ZaoJia.Common;
+using Alvorio.WPF.ZaoJia.View.Cloud;
 
 namespace Alvorio.WPF.ZaoJia.Ribbon.Ztb.CompareKzj
 {
