@@ -368,7 +368,7 @@ namespace Alvorio.WPF.ZaoJia.Model
     /// Options for one filter or search run. The defaults save the result to a workset, with
     /// FilterType 0.
     /// </summary>
-    public class FilterOptions
+    public partial class FilterOptions
     {
         private bool saveToWorkset = true;
 
