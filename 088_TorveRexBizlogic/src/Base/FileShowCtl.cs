@@ -55,7 +55,7 @@ namespace TorveRex.Bizlogic.Component
             return ShowFile(filePathName, copyNew, "");
         }
 
-        public bool ShowFile(string filePathName, bool copyNew, string fileLX)
+        public bool ShowFile(string filePathName, bool OnlyIsEdit, string fileLX)
         {
             if (string.IsNullOrEmpty(filePathName) || !File.Exists(filePathName))
             {

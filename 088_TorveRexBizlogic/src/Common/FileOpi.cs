@@ -9,9 +9,9 @@ namespace TorveRex.Bizlogic.Common
     public class FileOpi : QuaroNex.Bizlogic.FileOpi
     {
         /// <summary>Copies a file (creating the target folder); false when the source is missing.</summary>
-        public new bool Copy(string sourceFileName, string destFileName, bool overwrite = false)
+        public new bool Copy(string sourceFileName, string destFileName, bool overWrite = false)
         {
-            return QuaroNex.Bizlogic.FileOpi.Copy(sourceFileName, destFileName, overwrite);
+            return QuaroNex.Bizlogic.FileOpi.Copy(sourceFileName, destFileName, overWrite);
         }
 
         /// <summary>Size as text: B, KB, MB or GB with two decimals.</summary>

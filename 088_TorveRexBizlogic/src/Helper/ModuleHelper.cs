@@ -15,7 +15,7 @@ using System.Xml;
 
 namespace TorveRex.Bizlogic.Helper
 {
-    public static class ModuleHelper
+    public static partial class ModuleHelper
     {
         #region 配置栏目
         /// <summary>
