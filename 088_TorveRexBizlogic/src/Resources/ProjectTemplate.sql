@@ -11,5 +11,7 @@ create table TBFiles (ID text, FileName text, RealName text, FileCatalog text, F
   IsPdfMarked integer, FileGuid text, SignatureType text);
 create table TBFileForm (ID text, FileName text, FileCatalog text, FileLx text, DisplayType text, IsNeedQianZhang text);
 create table ProjectInforEx (KeyName text, KeyValue text, ExternVal text);
-create table TechPDFFile (ID text, FileName text);
+create table TechPDFFile (ID text, FileName text, pdfFile blob);
 create table EptInfor (KeyName text, KeyValue text, KeyType text);
+create table TechFileCatalog (ID text, InterID text, ParentID text, FileCatalog text, OperatorID text, CatalogType text);
+create table TechAttachFile (FileName text, FileCatalog text, OperatorID text, SignStatus text, IsSign text);

@@ -8,7 +8,7 @@ using NorvoBex;
 
 namespace TorveRex.Bizlogic.@global
 {
-    public class TBCABase
+    public partial class TBCABase
     {
         public TBCABase()
         {

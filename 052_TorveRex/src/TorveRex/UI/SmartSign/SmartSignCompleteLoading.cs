@@ -707,7 +707,7 @@ namespace TorveRex.UI.SmartSign
                 string imgpath = item.signimg;
                 // xx and yy are shared across iterations; they are only valid when XYExchange_JS
                 // assigns both on every call.
-                PopplerPDFSignHelper.XYExchange_JS(item.x, item.y, item.page, reader, imgpath, ref xx, ref yy);
+                PopplerPDFSignHelper.XYExchange_JS(item.x, item.y, item.page, reader, imgpath, out xx, out yy);
                 item.x = xx;
                 item.y = yy;
             }
