@@ -326,6 +326,8 @@ namespace TorveRex.UI.HyZhiLiao
     public class HyZhiLiaoInfo : TorveRex.UI.WordShow.HtmlShowForm
     {
         protected string TableName = string.Empty;
+        /// <summary>Page control id -> the values filled into it (034 starts it afresh before filling the page).</summary>
+        protected System.Collections.Hashtable FillCtrlValues = new System.Collections.Hashtable();
         /// <summary>The records' tree and the page shown (webBrowser1 under another name).</summary>
         protected TreeView treeView;
         protected WebBrowser webBrowser => webBrowser1;
@@ -504,18 +506,7 @@ namespace TorveRex.UI.HyZhiLiao
         /// </summary>
         protected virtual string GetHTMLPath(string tmpFile, string RealName, string NodeType, string NodeCatalogy)
         {
-            Directory.CreateDirectory(tmpFile);
-            string path = Path.Combine(tmpFile, RealName + ".html");
-            string stored = TBContext.ProjectFileInfo.GetFile(RealName, NodeCatalogy, "0", true, 0);
-            if (!string.IsNullOrEmpty(stored) && File.Exists(stored))
-            {
-                File.Copy(stored, path, true);
-            }
-            else
-            {
-                File.WriteAllText(path, "<html><body></body></html>", Encoding.UTF8);
-            }
-            return path;
+            return TBContext.ProjectFileInfo.GetHTMLPath(tmpFile, RealName, NodeType, NodeCatalogy);
         }
 
         /// <summary>Adds one row of values to the table.</summary>
@@ -571,9 +562,22 @@ namespace TorveRex.UI.HyZhiLiao
         protected GroupBox groupBox2;
         protected DataGridView dataGridView2;
         protected CheckBox ckbMultXMJL;
+        /// <summary>Ticks (or clears) every record of the list (its IsChoose column).</summary>
+        protected CheckBox ckbCheckAll;
 
         public ZhiLiaoSelector()
         {
+            ckbCheckAll = new CheckBox { Name = "ckbCheckAll", Text = "全选", Dock = DockStyle.Top };
+            ckbCheckAll.CheckedChanged += (s, e) =>
+            {
+                if (dt.Columns.Contains("IsChoose"))
+                {
+                    foreach (DataRow row in dt.Rows)
+                    {
+                        row["IsChoose"] = ckbCheckAll.Checked;
+                    }
+                }
+            };
             dgBasicInfo = new DataGridView { Name = "dgBasicInfo", Dock = DockStyle.Fill, AllowUserToAddRows = false };
             bnOK = new Button { Name = "bnOK", Text = "确定", Dock = DockStyle.Bottom };
             linkLogin = new LinkLabel { Name = "linkLogin", Text = "登录", Dock = DockStyle.Top };
@@ -583,6 +587,7 @@ namespace TorveRex.UI.HyZhiLiao
             dataGridView2 = new DataGridView { Name = "dataGridView2", Dock = DockStyle.Fill, AllowUserToAddRows = false, ReadOnly = true };
             ckbMultXMJL = new CheckBox { Name = "ckbMultXMJL", Text = "选择多个项目经理", Dock = DockStyle.Bottom, Visible = false };
             groupBox1.Controls.Add(dgBasicInfo);
+            groupBox1.Controls.Add(ckbCheckAll);
             groupBox2.Controls.Add(dataGridView2);
             mainPanel.Controls.Add(groupBox1);
             mainPanel.Controls.Add(groupBox2);
@@ -1058,6 +1063,8 @@ namespace TorveRex.UI.Tech
         protected DataGridView dgvTechFile;
         /// <summary>The technical file shown now (TechPDFFile.FileName).</summary>
         protected string CurrentName = string.Empty;
+        /// <summary>The file dialogs (mockable in tries), as the other node forms keep them.</summary>
+        protected TorveRex.Bizlogic.Common.ICommonable _common = new BaseForm();
         /// <summary>Opened by a signing window: the file is to be sealed, the form is shown inside it
         /// (IsGenForm), in the viewer's sign mode signMode.</summary>
         public bool IsNeedQianZhang { get; set; }
@@ -1097,7 +1104,7 @@ namespace TorveRex.UI.Tech
             SaveToTechPDFFile(FileName, FileType, filePath, TreeName, Guid.NewGuid().ToString());
         }
 
-        /// <summary>SaveToTechPDFFile with the row's guid (the stored file's name in the area's temp folder).</summary>
+        /// <summary>SaveToTechPDFFile for a file the caller converted under a guid name (the row is kept as the 4-argument form keeps it).</summary>
         protected void SaveToTechPDFFile(string FileName, string FileType, string filePath, string TreeName, string guid)
         {
             TBContext.ProjectFileInfo.ExecuteNonQuery("delete from TechPDFFile where FileName=@FileName", new { FileName });
@@ -1221,6 +1228,8 @@ namespace TorveRex.UI.Other
     {
         /// <summary>The other materials of the node (each node's Tag names its file).</summary>
         protected TreeView treeViewList;
+        /// <summary>The same tree as 034's TechManualMakeCanAdd names it.</summary>
+        protected TreeView treeView1 => treeViewList;
 
         public OtherMeterial()
         {
@@ -1260,6 +1269,12 @@ namespace TorveRex.UI.QDManage
 
         public virtual void tvwExcel_AfterLabelEdit(object sender, NodeLabelEditEventArgs e)
         {
+        }
+        /// <summary>A converter's progress line (ConvertToPDF.logOutput), shown in the program's progress bar at the half-way mark (chosen: the converter gives no position).</summary>
+        protected void c_logOutput(string log)
+        {
+            TBContext.FireDoProcess(log, 50, "", -1, false);
+            Application.DoEvents();
         }
     }
 }

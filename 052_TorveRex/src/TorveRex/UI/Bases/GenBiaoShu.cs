@@ -35,6 +35,8 @@ namespace TorveRex.UI.GenBiaoShu
         /// <summary>Run the bid self-check after confirming.</summary>
         protected CheckBox ckbCheckBS = new CheckBox { Name = "ckbCheckBS", Text = "检查标书", Dock = DockStyle.Bottom, Checked = true };
         protected Label label1 = new Label { Name = "label1", Dock = DockStyle.Top, AutoSize = false, Height = 36 };
+        /// <summary>The web-link limit choice; no built form reads it (031 hides it for two regions), so it is not shown.</summary>
+        protected CheckBox ckbLimitNetUrl = new CheckBox { Name = "ckbLimitNetUrl", Visible = false };
         protected Button btnOK;
         protected Button btnCancel;
 
@@ -311,13 +313,10 @@ namespace TorveRex.UI.GenBiaoShu
             return true;
         }
 
-        /// <summary>
-        /// Whether the bid is built as two files (the economic part TB.xml and the technical part
-        /// TB2.xml, 双信封): the region's BasicDB.TBFileCount is "2" (chosen: the callers name no other source).
-        /// </summary>
+        /// <summary>Whether the bid is built as two files (the economic part TB.xml and the technical part TB2.xml, 双信封): ProjectFileInfo.IXSXF.</summary>
         protected virtual bool IXSXF()
         {
-            return TBContext.BasicDB.TBFileCount == "2";
+            return TBContext.ProjectFileInfo.IXSXF == "1";
         }
 
         /// <summary>The scan-file nodes' PDFs (FileLX 9) merged into one PDF for printing; "" when there are none.</summary>
