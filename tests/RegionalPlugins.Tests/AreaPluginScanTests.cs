@@ -28,7 +28,7 @@ namespace RegionalPlugins.Tests
         [InlineData("Alvorio.TorveRex.UI.DQQualeVioYKT.dll", "M_NewFile,22,10")]
         [InlineData("Alvorio.TorveRex.UI.IxroRio.dll", "Edit")]
         [InlineData("Alvorio.TorveRex.UI.RenvoNo.dll", "3,23")]
-        [InlineData("Alvorio.TorveRex.UI.DQSytaVik.dll", "23")]
+        [InlineData("Alvorio.TorveRex.UI.DQSytaVik.dll", "23,M_GetHYInfo")]
         [InlineData("Alvorio.TorveRex.UI.MiriRix.dll", "M_ViewDYFile,M_ExpQD,25,M_ExpZBFile,22,5,6,7,14,23,M_GetHYInfo")]
         [InlineData("Alvorio.TorveRex.UI.IxnoRel.dll", "3,M_NewFile,72")]
         [InlineData("Alvorio.TorveRex.UI.MibeZo.dll", "23,5,6,7,14")]
