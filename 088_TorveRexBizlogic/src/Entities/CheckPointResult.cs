@@ -158,6 +158,12 @@ namespace TorveRex.Bizlogic.Entities
 	/// </summary>
 	public class CheckMenu1
 	{
+		// The three ways of choosing check points in 081's CtrChooseFileNew; each value is the Name
+		// of its radio button there, which the control compares with the sender's Name (chosen).
+		public const string ZBWJ = "radioZBWJ";
+		public const string GCLX = "radioGCLX";
+		public const string ZDY = "radioZDY";
+
 		private string catalogName;
 
 		private System.Collections.Generic.List<CheckMenu2> subCatalogs;

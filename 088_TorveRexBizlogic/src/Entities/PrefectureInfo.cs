@@ -414,6 +414,8 @@ namespace TorveRex.Bizlogic.Entities
         public string isneedagree;
         public string agreement;
         public string loginmode;
+        /// <summary>Workflow code of the child app (081's CtrChooseFileNew takes the one with "100").</summary>
+        public string workflowcode;
     }
 
 

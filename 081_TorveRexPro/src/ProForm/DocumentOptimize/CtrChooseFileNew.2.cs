@@ -190,12 +190,12 @@ namespace TorveRex.Pro.ProForm.DocumentOptimize
                 SourceForm.checkType = "自定义";
                 SourceForm.menuList = this.ZDYaniBiaoMenuList;
             }
-            // Marking the step complete and raising wy happen only after every branch has passed
+            // Marking the step complete and raising btnNextClick happen only after every branch has passed
             // its checks; every failed check returns before this point.
             SourceForm.CompleteNowStep(true);
-            if (wy != null)
+            if (btnNextClick != null)
             {
-                wy(this, EventArgs.Empty);
+                btnNextClick(this, EventArgs.Empty);
             }
         }
 

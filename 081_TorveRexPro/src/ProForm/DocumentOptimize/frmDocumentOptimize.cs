@@ -303,7 +303,7 @@ namespace TorveRex.Pro.ProForm.DocumentOptimize
                 if (SelIndex == 1)
                 {
                     this.SetLoadingView(true, "正在检测文件");
-                    var m = this.tabSteps.TabPages[SelIndex].Controls.Find("tabpage" + SelIndex.ToString(), true);
+                    var m = this.tabSteps.TabPages[SelIndex].Controls.Find(ctrFileResult.Name, true);
                     if (m.Length > 0)
                     {
                         ((CtrFileResult)m[0]).DoCheck();
@@ -312,7 +312,7 @@ namespace TorveRex.Pro.ProForm.DocumentOptimize
                 if (SelIndex == 2)
                 {
                     this.SetLoadingView(true, "正在整理文件");
-                    var m = this.tabSteps.TabPages[SelIndex].Controls.Find("tabpage" + SelIndex.ToString(), true);
+                    var m = this.tabSteps.TabPages[SelIndex].Controls.Find(ctrOptimizeResult.Name, true);
                     if (m.Length > 0)
                     {
                         ((CtrOptimize)m[0]).DoOptimize();
