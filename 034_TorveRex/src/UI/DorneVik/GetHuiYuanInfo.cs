@@ -200,10 +200,10 @@ namespace TorveRex.UI.DorneVik
                     // TryParse sets et to DateTime.MinValue, replacing the DateTime.Now it started
                     // with, and that is the value stored.
                     DateTime.TryParse(objXmlRet.ToString(), out et);
-                    TBContext.ProjectFileInfo.CurrentProject.FetchHuiYuanInfoDate = et;
+                    TBContext.ProjectFileInfo.CurrentProject.FetchHuiYuanInfoDate = et.ToString("yyyy-MM-dd HH:mm:ss");
                     // Stored in a fixed "yyyy-MM-dd HH:mm:ss" text form, for example 2000-01-02
                     // 13:04:05, so the SQL literal does not depend on the current culture.
-                    TBContext.ProjectFileInfo.ExecuteNonQuery("update  ProjectInfor set FetchHuiYuanInfoDate='" + TBContext.ProjectFileInfo.CurrentProject.FetchHuiYuanInfoDate.ToString("yyyy-MM-dd HH:mm:ss") + "'");
+                    TBContext.ProjectFileInfo.ExecuteNonQuery("update  ProjectInfor set FetchHuiYuanInfoDate='" + TBContext.ProjectFileInfo.CurrentProject.FetchHuiYuanInfoDate + "'");
                 }
                 #endregion
                 xdoc = null;
@@ -305,7 +305,7 @@ namespace TorveRex.UI.DorneVik
             // In the advanced version, when exactly one top-level row exists in the table across
             // all companies, it is ticked automatically. With two or more rows, the ticks restored
             // above are left as they are.
-            if (TorveRex.Bizlogic.@global.TBContext.IsAdvanceVersion)
+            if (TBContext.IsAdvanceVersion)
             {
                 int ct = TBContext.ProjectFileInfo.ExecuteToInt("select count(*) from QyXinYongList where IsNode=0");
                 if (ct == 1)
