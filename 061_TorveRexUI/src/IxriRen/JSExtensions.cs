@@ -183,7 +183,7 @@ namespace TorveRex.UI.IxriRen
         /// 异步任务，等待结果，由于导入失信引发UI线程堵塞，所以需要保持UI线程，导致引擎停止
         /// </summary>
         /// <param name="action"></param>
-        public static void RunAsync(Action action)
+        public static void RunAsync(this Action action)
         {
             var task = Task.Factory.StartNew(action);
             while (!task.IsCompleted)

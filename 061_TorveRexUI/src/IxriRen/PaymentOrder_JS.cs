@@ -21,6 +21,7 @@ using TorveRex.Bizlogic.Common;
 using TorveRex.Bizlogic.Entities;
 using static TorveRex.Bizlogic.Golobal;
 using TorveRex.Bizlogic.Service;
+using LinkLabel = System.Windows.Forms.LinkLabel;
 
 namespace TorveRex.UI.IxriRen
 {
