@@ -1741,7 +1741,7 @@ namespace TorveRex.Bizlogic.lorvenia
 							DeletePDF(item2["FileName"].ToString(), item2["FileCatalog"].ToString());
 						}
 						ExecuteNonQuery("update TBFiles set IsQianZhang=0,IsPdfMarked=0 where FileCatalog in (select FileCatalog from TBFileForm  where DisplayType =23 or DisplayType=5 or DisplayType=6 or DisplayType=7)");
-						UpdateStepMenuState("-203", isEnable: false, isGray: true);
+						UpdateStepMenuState("-203", FileTBMsg: false, FileIsPass: true);
 						MsgBox.ShowInformation("[企业获奖]节点有更新，请留意该节点制作！");
 						SaveProjectExInfor("IsCovered", "true");
 					}
@@ -1772,7 +1772,7 @@ namespace TorveRex.Bizlogic.lorvenia
 							DeletePDF(item3["FileName"].ToString(), item3["FileCatalog"].ToString());
 						}
 						ExecuteNonQuery("update TBFiles set IsQianZhang=0,IsPdfMarked=0 where FileCatalog in (select FileCatalog from TBFileForm  where DisplayType =23 or DisplayType=5 or DisplayType=6 or DisplayType=7)");
-						UpdateStepMenuState("-203", isEnable: false, isGray: true);
+						UpdateStepMenuState("-203", FileTBMsg: false, FileIsPass: true);
 						SaveProjectExInfor("IsSupervise", "true");
 					}
 				}
