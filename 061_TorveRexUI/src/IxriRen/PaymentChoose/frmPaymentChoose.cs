@@ -6,6 +6,7 @@ using TorveRex.Bizlogic.Entities;
 using TorveRex.UI.IxriRen.PaymentChoose;
 using TorveRex.UI.IxriRen.Service;
 using AlvorioWinLib.Common;
+using EntityPro = TorveRex.Bizlogic.EntityPro;
 
 namespace TorveRex.UI.IxriRen.PaymentChoose
 {
