@@ -237,7 +237,7 @@ namespace TorveRex.UI.WordShow
     }
 
     /// <summary>The bid summary table (开标一览表) as an html form.</summary>
-    public class TBYLBFrm : HtmlShowForm
+    public partial class TBYLBFrm : HtmlShowForm
     {
         /// <summary>The rows of the summary table (TBYiLanBiao) the page is filled from.</summary>
         protected DataView dv;
@@ -962,11 +962,13 @@ namespace TorveRex.UI.Tech
         {
             get
             {
-                string dir = TBContext.TemplateTmpPath + "Tech";
+                string dir = _currentTemp ?? TBContext.TemplateTmpPath + "Tech";
                 DirectoryOpi.Exists(dir, true);
                 return dir;
             }
+            set { _currentTemp = value; }
         }
+        string _currentTemp;
 
         public override void ShowLoad()
         {
@@ -1050,7 +1052,7 @@ namespace TorveRex.UI.Tech
     }
 
     /// <summary>Second technical-bid form: chapters with added files, merged into one PDF.</summary>
-    public class TechManualMake2 : NodeFormBase
+    public partial class TechManualMake2 : NodeFormBase
     {
         protected TreeView TechTree;
         protected TreeNode selectNode;
@@ -1085,6 +1087,7 @@ namespace TorveRex.UI.Tech
             btnAdd = AddButton("btnAdd", "添加", (s, e) => btnAdd_Click(s, e));
             epbtnInput = AddButton("epbtnInput", "导入", (s, e) => epbtnInput_Click(s, e));
             epBtnDel = AddButton("epBtnDel", "删除", (s, e) => epBtnDel_Click(s, e));
+            LayoutRightPanel();
         }
 
         /// <summary>Folder the technical files are converted into while imported.</summary>
@@ -1092,11 +1095,13 @@ namespace TorveRex.UI.Tech
         {
             get
             {
-                string dir = TBContext.TemplateTmpPath + "Tech";
+                string dir = _currentTemp ?? TBContext.TemplateTmpPath + "Tech";
                 DirectoryOpi.Exists(dir, true);
                 return dir;
             }
+            set { _currentTemp = value; }
         }
+        string _currentTemp;
 
         /// <summary>Keeps the file as the technical file FileName of the given type (TechPDFFile) under chapter TreeName.</summary>
         protected void SaveToTechPDFFile(string FileName, string FileType, string filePath, string TreeName)
