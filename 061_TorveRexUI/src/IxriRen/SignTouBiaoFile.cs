@@ -19,6 +19,9 @@ using static TorveRex.Bizlogic.@global.BasicDB;
 
 namespace TorveRex.UI.IxriRen
 {
+    using ComFunction = TorveRex.Bizlogic.ComFunction;
+    using SignfrmViewPDF = TorveRex.UI.lorvenia.SignfrmViewPDF;
+
     /// <summary>
     /// Zaltadex override of the signing page, registered under UI code "-203".
     /// </summary>

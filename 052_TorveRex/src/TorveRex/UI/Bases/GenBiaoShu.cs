@@ -554,7 +554,7 @@ namespace TorveRex.UI.GenBiaoShu
     }
 
     /// <summary>Signs the nodes of the bid file one by one.</summary>
-    public class SignTouBiaoFile : BaseForm
+    public partial class SignTouBiaoFile : BaseForm
     {
         protected FileShowCtl fileShowCtl1;
         protected Button pQZ;
