@@ -8,7 +8,7 @@ using System.Data;
 using System.Linq;
 using System.IO;
 using System.Windows.Forms;
-using Common = TorveRex.Bizlogic.Common;
+using BizCommon = TorveRex.Bizlogic.Common;
 
 namespace TorveRex.UI.IxriRen
 {
@@ -50,7 +50,7 @@ namespace TorveRex.UI.IxriRen
 
             ZBFileInfo pbfilecmp = ZBFileInfo.CreateFormPBZB(base.TBContext, base.TBContext.ProjectFileInfo.PbzbPath);
             pbfilecmp.TmpPath = TBContext.TemplateTmpPath;
-            Common.DirectoryOpi.Exists(pbfilecmp.TmpPath + "\\ZB", false);
+            BizCommon.DirectoryOpi.Exists(pbfilecmp.TmpPath + "\\ZB", false);
             pbfilecmp.SpearetePBZB(base.TBContext.ProjectFileInfo.PbzbPath);
 
             dt = new DataTable();
@@ -254,8 +254,8 @@ namespace TorveRex.UI.IxriRen
                 string DYFileCatalog = "";
                 ecofileTemp = base.TBContext.ProjectFileInfo.GetFilePathByFileType("911", out DYFileCatalog, iDYTimes);
             }
-            string vVhash = Common.FileOpi.HashFile(ecofileTemp);
-            string vMhash = Common.FileOpi.HashFile(ecofileMy);
+            string vVhash = BizCommon.FileOpi.HashFile(ecofileTemp);
+            string vMhash = BizCommon.FileOpi.HashFile(ecofileMy);
             if (vVhash != vMhash)
             {
                 foreach (System.Data.DataRow tmpRow in dt.Select("DisplayType in (12,3)"))
@@ -281,9 +281,9 @@ namespace TorveRex.UI.IxriRen
                 // "NoNode" means the path helper found no entry; its hash is left empty, so a file
                 // present on only one side still counts as a difference.
                 if (vfile != "NoNode")
-                    vVersion = Common.FileOpi.HashFile(vfile);
+                    vVersion = BizCommon.FileOpi.HashFile(vfile);
                 if (myFile != "NoNode")
-                    mVersion = Common.FileOpi.HashFile(myFile);
+                    mVersion = BizCommon.FileOpi.HashFile(myFile);
                 if (vVersion != mVersion)
                 {
                     // Unlike the other blocks, type-4 rows are set to "修改" even when they were
@@ -304,9 +304,9 @@ namespace TorveRex.UI.IxriRen
                 string vVersion = "";
                 string mVersion = "";
                 if (vfile != "NoNode")
-                    vVersion = Common.FileOpi.HashFile(vfile);
+                    vVersion = BizCommon.FileOpi.HashFile(vfile);
                 if (myFile != "NoNode")
-                    mVersion = Common.FileOpi.HashFile(myFile);
+                    mVersion = BizCommon.FileOpi.HashFile(myFile);
                 if (vVersion != mVersion)
                 {
                     foreach (System.Data.DataRow tmpRow in dt.Select("DisplayType in (9,19)"))
@@ -330,9 +330,9 @@ namespace TorveRex.UI.IxriRen
                 string vVersion = "";
                 string mVersion = "";
                 if (vfile != "NoNode")
-                    vVersion = Common.FileOpi.HashFile(vfile);
+                    vVersion = BizCommon.FileOpi.HashFile(vfile);
                 if (myFile != "NoNode")
-                    mVersion = Common.FileOpi.HashFile(myFile);
+                    mVersion = BizCommon.FileOpi.HashFile(myFile);
                 if (vVersion != mVersion)
                 {
                     foreach (System.Data.DataRow tmpRow in dt.Select("DisplayType in (1,17)"))
@@ -520,7 +520,7 @@ namespace TorveRex.UI.IxriRen
                 if (fileType == "xls" || fileType == "xlsx" || fileType == "doc" || fileType == "docx" || fileType == "mpp")
                 {
                     this.ShowOpaqueLayer(this.mainPanel, 125, true);
-                    string err = new Common.ZtbFileExternalProxy().ConvertFile2PDF(ofd.FileName, pdfPath, true, true);
+                    string err = new BizCommon.ZtbFileExternalProxy().ConvertFile2PDF(ofd.FileName, pdfPath, true, true);
                     if (!string.IsNullOrEmpty(err))
                     {
                         base.TBContext.FireProcessEnd();
@@ -570,7 +570,7 @@ namespace TorveRex.UI.IxriRen
             }
             else
             {
-                string filter = Common.SystemInfo.GetFilter("*.pdf");
+                string filter = BizCommon.SystemInfo.GetFilter("*.pdf");
                 //外链文件处理
                 TalreNex.Controls.OpenFileDialogEx ofd = new TalreNex.Controls.OpenFileDialogEx();
                 ofd.Title = "导入";
@@ -626,7 +626,7 @@ namespace TorveRex.UI.IxriRen
                 if (fileType == "xls" || fileType == "xlsx" || fileType == "doc" || fileType == "docx" || fileType == "mpp")
                 {
                     this.ShowOpaqueLayer(this.mainPanel, 125, true);
-                    string err = new Common.ZtbFileExternalProxy().ConvertFile2PDF(ofd.FileName, pdfPath, true, true);
+                    string err = new BizCommon.ZtbFileExternalProxy().ConvertFile2PDF(ofd.FileName, pdfPath, true, true);
                     if (!string.IsNullOrEmpty(err))
                     {
                         base.TBContext.FireProcessEnd();

@@ -16,5 +16,13 @@ namespace TorveRex.Bizlogic
                 System.Threading.Thread.Sleep(1);
             }
         }
+
+        /// <summary>True when a file name holds characters the H5 (browser) PDF viewer cannot carry in a
+        /// file's address: % # &amp; + ; ' " &lt; &gt; and the backtick (the set is chosen: the viewer's own
+        /// list is not in the sources).</summary>
+        public static bool ExistsH5UnsupportedChar(string name)
+        {
+            return System.Text.RegularExpressions.Regex.IsMatch(name ?? "", "[%#&+;'\"<>`]");
+        }
     }
 }

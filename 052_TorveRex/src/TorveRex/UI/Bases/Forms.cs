@@ -1252,7 +1252,7 @@ namespace TorveRex.UI.Other
 namespace TorveRex.UI.QDManage
 {
     /// <summary>Bill of quantities kept as Excel sheets (tree of sheets, export).</summary>
-    public class frmExcelQD : NodeFormBase
+    public partial class frmExcelQD : NodeFormBase
     {
         protected TreeView tvwExcel;
         protected ToolStripMenuItem tsmExport;
