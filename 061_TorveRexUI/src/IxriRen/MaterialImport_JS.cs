@@ -170,7 +170,7 @@ namespace TorveRex.UI.IxriRen
 					btnImportFile.Text = "重新导入";
 				}
 				string fileLX = base.TBContext.ProjectFileInfo.GetFileLX(base.OpenNodeName, base.FileCatalog, 0);
-				fileShowCtl1.ShowFile(pdfPath, force: true, fileLX);
+				fileShowCtl1.ShowFile(pdfPath, true, fileLX);
 			}
 			if (base.TBContext.ProjectFileInfo.CurrentProject.AreaName == "DQLianYunGang" || base.TBContext.ProjectFileInfo.CurrentProject.AreaName == "DQLianYunGang7")
 			{
@@ -259,7 +259,7 @@ namespace TorveRex.UI.IxriRen
 			// Convert a prefixed copy so the stored slot "0" file is not opened or locked by the
 			// converter. The same copy is also what gets saved as the tech document.
 			string text = docPath + ComFunction.GetDocprefx(docPath);
-			base.TBContext.FileOpi.Copy(docPath, text, isMerger: false);
+			base.TBContext.FileOpi.Copy(docPath, text, false);
 			pdfPath = docPath + ".pdf";
 			base.TBContext.FireDoProcess("", 30m, "");
 			string text2 = new ZtbFileExternalProxy().ConvertFile2PDF(text, pdfPath, isKongbai: true, !base.IsOnGen);
@@ -321,12 +321,12 @@ namespace TorveRex.UI.IxriRen
 						// shown.
 						if (MsgBox.ShowQuestionYesNo("文件已经存在，是否覆盖？"))
 						{
-							base.TBContext.FileOpi.Copy(fileByFileCatalog, saveFileDialog1.FileName, isMerger: true);
+							base.TBContext.FileOpi.Copy(fileByFileCatalog, saveFileDialog1.FileName, true);
 						}
 					}
 					else
 					{
-						base.TBContext.FileOpi.Copy(fileByFileCatalog, saveFileDialog1.FileName, isMerger: true);
+						base.TBContext.FileOpi.Copy(fileByFileCatalog, saveFileDialog1.FileName, true);
 					}
 					MsgBox.ShowOK("导出成功!");
 				}
@@ -412,7 +412,7 @@ namespace TorveRex.UI.IxriRen
 				// The source is copied to a GUID-named temp file so the converter never touches
 				// the user's original. The extension is kept because the converter relies on it.
 				docPath = base.TBContext.TemplateTmpPath + Guid.NewGuid().ToString() + "." + text;
-				base.TBContext.FileOpi.Copy(filePath, docPath, isMerger: true);
+				base.TBContext.FileOpi.Copy(filePath, docPath, true);
 				// A non-empty return is an error message. Only the "user declined Aspose" message
 				// switches the page to the warning view; every other failure just ends quietly.
 				string text2 = new ZtbFileExternalProxy().ConvertFile2PDF(docPath, pdfPath, isKongbai: true, !base.TBContext.BasicDB.ExistsWeakenedFunctionType("7"));
@@ -458,7 +458,7 @@ namespace TorveRex.UI.IxriRen
                 }
                 // PDF and OFD are copied as-is with no conversion. They still get the watermark
                 // merge further down.
-                base.TBContext.FileOpi.Copy(filePath, pdfPath, isMerger: false);
+                base.TBContext.FileOpi.Copy(filePath, pdfPath, false);
 			}
 			else
 			{
@@ -469,7 +469,7 @@ namespace TorveRex.UI.IxriRen
 					base.HideOpaqueLayer();
 					return;
 				}
-				base.TBContext.FileOpi.Copy(filePath, pdfPath, isMerger: false);
+				base.TBContext.FileOpi.Copy(filePath, pdfPath, false);
 			}
 			// When OFD is enabled the PDF is converted in place. The tag is switched to "ofd" so
 			// the FileLx recorded below matches the stored format rather than the imported one.
@@ -508,7 +508,7 @@ namespace TorveRex.UI.IxriRen
 				FileCatalog = base.FileCatalog
 			});
 			btnImportFile.Text = "重新导入";
-			fileShowCtl1.ShowFile(pdfPath, force: true, fileLX);
+			fileShowCtl1.ShowFile(pdfPath, true, fileLX);
 			base.TBContext.FireDoProcess(GetType().Name + "|加载文件", 100m, "");
 			base.TBContext.FireDoProcess("导入成功", 100m);
 			// Subscribers to SetProcess are notified only after a successful import, never on any
@@ -641,7 +641,7 @@ namespace TorveRex.UI.IxriRen
 				FileCatalog = base.FileCatalog
 			});
 			base.TBContext.FireDoProcess("", 100m, "");
-			fileShowCtl1.ShowFile(pdfPath, force: true, "");
+			fileShowCtl1.ShowFile(pdfPath, true, "");
 			HideWarningPage();
 			base.HideOpaqueLayer();
 			base.TBContext.FireProcessEnd();
@@ -854,13 +854,13 @@ namespace TorveRex.UI.IxriRen
 		{
 			string text = sender.ToString();
 			text = new Service_LoginPro(new Dictionary<string, object>()).GetBQUrl(text);
-			ComFunction.CallWebBrowserRun(text, IsModel: true);
+			ComFunction.CallWebBrowserRun(text, true);
 		}
 
 		private void Web_doDownLoadSCK(object sender, EventArgs e)
 		{
 			string downloadURL = sender.ToString();
-			ComFunction.CallWebBrowserRun(downloadURL, IsModel: true);
+			ComFunction.CallWebBrowserRun(downloadURL, true);
 		}
 
 		private void Web_doGetSCK(object sender, EventArgs e)
@@ -993,7 +993,7 @@ namespace TorveRex.UI.IxriRen
 			// both the document and the PDF. It is recorded as a PDF-type file.
 			pdfPath = base.TBContext.TemplateTmpPath + base.OpenNodeName + ".pdf";
 			TorveRex.Bizlogic.Common.FileOpi.Delete(pdfPath);
-			base.TBContext.FileOpi.Copy(text, pdfPath, isMerger: false);
+			base.TBContext.FileOpi.Copy(text, pdfPath, false);
 			base.TBContext.ProjectFileInfo.SaveFile(base.OpenNodeName, base.FileCatalog, pdfPath, "0");
 			base.TBContext.ProjectFileInfo.SavePDF(base.OpenNodeName, base.FileCatalog, pdfPath);
 			string fileLXByFileTag = base.TBContext.ProjectFileInfo.GetFileLXByFileTag("pdf");
@@ -1003,7 +1003,7 @@ namespace TorveRex.UI.IxriRen
 				RealName = base.OpenNodeName,
 				FileCatalog = base.FileCatalog
 			});
-			fileShowCtl1.ShowFile(pdfPath, force: true, "");
+			fileShowCtl1.ShowFile(pdfPath, true, "");
 			base.TBContext.FireDoProcess("导入成功", 100m);
 			base.TBContext.FireProcessEnd();
 			base.HideOpaqueLayer();

@@ -10,6 +10,7 @@ using TorveRex.Bizlogic.Common;
 using TorveRex.Bizlogic.global;
 using TorveRex.UI.IxriRen.Properties;
 using TorveRex.UI.WordShow;
+using AlvorioWinLib.Common;
 using Interop.XceedZipLib;
 
 

@@ -17,7 +17,7 @@ using TorveRex.Bizlogic.global;
 
 namespace TorveRex
 {
-    public class BaseForm : DSkinForm, ICommonable
+    public partial class BaseForm : DSkinForm, ICommonable
     {
         /// <summary>The running context (area, project, settings).</summary>
         public TBContext TBContext { get; set; }

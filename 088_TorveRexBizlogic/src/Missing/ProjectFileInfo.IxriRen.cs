@@ -9,5 +9,16 @@ namespace TorveRex.Bizlogic.@global
         {
             return displayType;
         }
+        /// <summary>The node's Word document is kept for the tech check (BasicDB.TechCheckNodeName names it).</summary>
+        public virtual bool IsCheckTechFileNode(string RealName, string FileCatalog)
+        {
+            return BasicDB.Instance.ContainsTechCheckNodeName(RealName);
+        }
+
+        /// <summary>GetFile with only the rewrite choice (the callers name isMergeBak; round 0, type "0").</summary>
+        public string GetFile(string RealName, string FileCatalog, bool isMergeBak)
+        {
+            return GetFile(RealName, FileCatalog, isMergeBak, 0);
+        }
     }
 }

@@ -179,12 +179,6 @@ namespace ElroNo.QDManage
             return File.Exists(fileName) && XSDCheckQD(fileName);
         }
 
-        /// <summary>Shows the "not editable here" tip over a tab page (the tip key the area forms use).</summary>
-        public void ShowWarningPage(Control page)
-        {
-            InitWarningPage(page, System.Drawing.Point.Empty, page.Size, "WordQTips");
-        }
-
         protected virtual void toolBtnSCQD_Click(object sender, EventArgs e)
         {
         }

@@ -270,7 +270,7 @@ namespace TorveRex.UI.WordShow
 
     /// <summary>MeterialImport under the spelling the newer plug-ins use, joined by derivation, with the
     /// members they add: a separate start-import button, the size-limit tip and the import of one file.</summary>
-    public class MaterialImport : MeterialImport
+    public partial class MaterialImport : MeterialImport
     {
         protected Button btnStartImportFile;
         /// <summary>The node's PDF (set by InitDoc2Pdf).</summary>
