@@ -180,7 +180,7 @@ namespace LorroLin
     }
 
     /// <summary>Creates a new bid project from a tender file.</summary>
-    public class frmNew : BaseForm
+    public partial class frmNew : BaseForm
     {
         protected TextBox txtPrjName;
         protected TextBox txtDWName;

@@ -56,5 +56,20 @@ namespace TorveRex.Bizlogic.lorvenia
             value = cleaned;
             return true;
         }
+
+        /// <summary>The area takes the Guangxi CA (its tender files of CA type 127/340 are signed with the Java
+        /// CA): a code or name naming Guangxi (the rule is chosen: the area list is not in the sources).</summary>
+        public static bool EnableGXArea(string area)
+        {
+            return !string.IsNullOrEmpty(area) && (area.IndexOf("GuangXi", System.StringComparison.OrdinalIgnoreCase) >= 0 || area.Contains("广西"));
+        }
+
+        /// <summary>The node is one of the qualification (OCR) categories of ziZhiCodes (";"-separated): the
+        /// category code whose name the node bears (the code is the name: the table is not in the sources).</summary>
+        public static bool CheckOCRNode(string ziZhiCodes, string nodeName, out string ziZhiCode)
+        {
+            ziZhiCode = GetSplitList(ziZhiCodes, ';').FirstOrDefault(c => !string.IsNullOrEmpty(c) && (nodeName ?? "").Contains(c));
+            return ziZhiCode != null;
+        }
     }
 }
