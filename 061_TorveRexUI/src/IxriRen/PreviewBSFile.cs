@@ -6,7 +6,7 @@ using NorvoBex;
 using TorveRex.Bizlogic;
 using TorveRex.Bizlogic.Common;
 using TorveRex.Bizlogic.@global;
-using TorveRex.Bizlogic.@global.BiaoShuManage;
+using static TorveRex.Bizlogic.@global.BiaoShuManage;
 using TorveRex.UI.GenBiaoShu;
 using AlvorioWinLib.Common;
 using Newtonsoft.Json;
@@ -20,6 +20,8 @@ using System.Windows.Forms;
 
 namespace TorveRex.UI.IxriRen
 {
+    using ComFunction = TorveRex.Bizlogic.ComFunction;
+
     [TBUI("-206", true)]
     public class PreviewBSFile : TorveRex.UI.GenBiaoShu.PreviewBSFile
     {
@@ -84,7 +86,7 @@ namespace TorveRex.UI.IxriRen
                 string scanFile = "";
                 // The scan PDF is built only when IsZhuTi is false. Otherwise scanFile stays empty
                 // and no scan entry is added.
-                if (!TBContext.IsZhuTi())
+                if (!JSExtensions.IsZhuTi(TBContext))
                 {
                     scanFile = GenScanFilePDF();
                 }
