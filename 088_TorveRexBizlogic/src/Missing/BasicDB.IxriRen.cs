@@ -1,5 +1,6 @@
 // BasicDB members that 061's IxriRen forms call, written from those callers.
 using System;
+using System.Data;
 using System.Linq;
 
 namespace TorveRex.Bizlogic.@global
@@ -32,6 +33,21 @@ namespace TorveRex.Bizlogic.@global
         public string GetAllFileFilter(string[] codes)
         {
             return GetAllFileFilter(codes, false);
+        }
+
+        /// <summary>Address of the block chain's viewer of the member materials ("" when the area has none).</summary>
+        public string BCShowZhiLiaoIP { get; set; }
+
+        /// <summary>The record columns the template keeps in the project when records are picked (table
+        /// ZiLiaoSaveItem of the basic database: FBCode, colType = material code, colName = column; the table
+        /// name is chosen). Empty when the database has no such table.</summary>
+        public DataView GetSaveItems(string useZBTempCode)
+        {
+            if (!TableExists("ZiLiaoSaveItem"))
+            {
+                return new DataTable().DefaultView;
+            }
+            return Query("select * from ZiLiaoSaveItem where FBCode=@key", useZBTempCode ?? "").DefaultView;
         }
     }
 }

@@ -24,5 +24,18 @@ namespace TorveRex.Bizlogic
         {
             return System.Text.RegularExpressions.Regex.IsMatch(name ?? "", "[%#&+;'\"<>`]");
         }
+
+        /// <summary>A window of the program with the given name (or type name) is open.</summary>
+        public static bool IsFormOpen(string formName)
+        {
+            foreach (Form form in Application.OpenForms)
+            {
+                if (form.Name == formName || form.GetType().Name == formName)
+                {
+                    return true;
+                }
+            }
+            return false;
+        }
     }
 }

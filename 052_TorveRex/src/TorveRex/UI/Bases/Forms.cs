@@ -622,7 +622,7 @@ namespace TorveRex.UI.HyZhiLiao
     }
 
     /// <summary>Second-generation record picker (search box, multi-select, block-chain list).</summary>
-    public class ZhiLiaoSelector2 : BaseForm
+    public partial class ZhiLiaoSelector2 : BaseForm
     {
         protected DataGridView dgBasicInfo;
         protected DataGridView dataGridView2;
@@ -648,7 +648,7 @@ namespace TorveRex.UI.HyZhiLiao
         protected Label label4;
         protected Label lblUnSM;
         /// <summary>The text the records are searched for (btnSearch) and the records' choice column (IsChoose).</summary>
-        protected TextBox txtFind;
+        protected DSkinTextBox txtFind;
         protected DataGridViewCheckBoxColumn colCK;
         /// <summary>The details' columns the areas mark: validity (yxqShow) and the scan-file link (ViewAddr).</summary>
         protected DataGridViewTextBoxColumn Column6;
@@ -680,13 +680,13 @@ namespace TorveRex.UI.HyZhiLiao
             dgBasicInfo = new DataGridView { Name = "dgBasicInfo", Dock = DockStyle.Fill, AllowUserToAddRows = false };
             colCK = new DataGridViewCheckBoxColumn { Name = "colCK", DataPropertyName = "IsChoose", HeaderText = "选择", Width = 50 };
             dgBasicInfo.Columns.Add(colCK);
-            txtFind = new TextBox { Name = "txtFind", Dock = DockStyle.Top };
+            txtFind = new DSkinTextBox { Name = "txtFind", Dock = DockStyle.Top };
             bnOK = new Button { Name = "bnOK", Text = "确定", Dock = DockStyle.Bottom };
             btnSearch = new Button { Name = "btnSearch", Text = "查询", Dock = DockStyle.Top };
             ckbMultXMJL = new CheckBox { Name = "ckbMultXMJL", Dock = DockStyle.Top };
             linkLogin = new LinkLabel { Name = "linkLogin", Text = "登录", Dock = DockStyle.Top };
             tabControl = new TabControl { Name = "tabControl", Dock = DockStyle.Fill };
-            TabPage tabBasicInfo = new TabPage("基本信息") { Name = "tabBasicInfo" };
+            tabBasicInfo = new TabPage("基本信息") { Name = "tabBasicInfo" };
             tabBasicInfo.Controls.Add(dgBasicInfo);
             tabControl.Controls.Add(tabBasicInfo);
             dgvBlockChain = new DataGridView { Name = "dgvBlockChain", Dock = DockStyle.Fill, AllowUserToAddRows = false };
@@ -709,6 +709,7 @@ namespace TorveRex.UI.HyZhiLiao
             linkLogin.LinkClicked += (s, e) => linkLogin_LinkClicked(s, e);
             dgBasicInfo.CellContentClick += (s, e) => dgBasicInfo_CellContentClick(s, e);
             dgBasicInfo.RowEnter += (s, e) => dgBasicInfo_RowEnter(s, e);
+            InitExtControls();
         }
 
         protected bool ColContainsVal(DataView dv, string colName)
@@ -820,7 +821,7 @@ namespace TorveRex.UI.HyZiLiao
     {
     }
 
-    public class ZDYZiLiaoInfo : TorveRex.UI.HyZhiLiao.ZDYZiLiaoInfo
+    public partial class ZDYZiLiaoInfo : TorveRex.UI.HyZhiLiao.ZDYZiLiaoInfo
     {
     }
 
@@ -875,7 +876,7 @@ namespace TorveRex.UI.HyZiLiao
         }
     }
 
-    public class ZiLiaoSelector2 : TorveRex.UI.HyZhiLiao.ZhiLiaoSelector2
+    public partial class ZiLiaoSelector2 : TorveRex.UI.HyZhiLiao.ZhiLiaoSelector2
     {
         public ZiLiaoSelector2()
         {
