@@ -1,5 +1,5 @@
 // Stands in for the mshtml interop types (IE DOM): HTMLDocument, IHTMLElement, IHTMLDOMNode,
-// IHTMLElementCollection, DispHTMLDocument, HTMLAnchorElement and HTMLAnchorElementClass, with the members the callers use.
+// IHTMLStyle, IHTMLElementCollection, DispHTMLDocument, HTMLAnchorElement and HTMLAnchorElementClass, with the members the callers use.
 using System.Collections;
 
 namespace mshtml
@@ -16,6 +16,13 @@ namespace mshtml
         object all { get; }
         object children { get; }
         IHTMLElement parentElement { get; }
+        IHTMLStyle style { get; }
+    }
+
+    /// <summary>An element's inline style.</summary>
+    public interface IHTMLStyle
+    {
+        void setAttribute(string strAttributeName, object AttributeValue, int lFlags = 1);
     }
 
     public interface IHTMLDOMNode

@@ -377,7 +377,7 @@ namespace TorveRex.UI.HyZhiLiao
     }
 
     /// <summary>A user-defined credential node: a tree of records and their html page.</summary>
-    public class ZDYZiLiaoInfo : NodeFormBase
+    public partial class ZDYZiLiaoInfo : NodeFormBase
     {
         protected TreeView treeView;
         protected WebBrowser webBrowser;
@@ -435,6 +435,7 @@ namespace TorveRex.UI.HyZhiLiao
             epbtnSel = AddButton("epbtnSel", "选择", (s, e) => epbtnSel_Click(s, e));
             epbtnRefresh = AddButton("epbtnRefresh", "刷新", (s, e) => ShowLoad());
             btnHuiYuan = AddButton("btnHuiYuan", "会员资料", (s, e) => btnHuiYuan_Click(s, e));
+            InitExtControls();
         }
 
         /// <summary>When the member's data were fetched (link to fetch them again), shown over the page.</summary>

@@ -71,5 +71,24 @@ namespace TorveRex.Bizlogic.lorvenia
             ziZhiCode = GetSplitList(ziZhiCodes, ';').FirstOrDefault(c => !string.IsNullOrEmpty(c) && (nodeName ?? "").Contains(c));
             return ziZhiCode != null;
         }
+
+        /// <summary>Puts the value into a page element: the value of an input, select or text area, else its
+        /// text; with raiseChange the element's onchange runs as if the user had typed it.</summary>
+        public static void SetElementValue(string value, System.Windows.Forms.HtmlElement element, bool raiseChange)
+        {
+            string tag = (element.TagName ?? "").ToLower();
+            if (tag == "input" || tag == "select" || tag == "textarea")
+            {
+                element.SetAttribute("value", value);
+            }
+            else
+            {
+                element.InnerText = value;
+            }
+            if (raiseChange)
+            {
+                element.RaiseEvent("onchange");
+            }
+        }
     }
 }
