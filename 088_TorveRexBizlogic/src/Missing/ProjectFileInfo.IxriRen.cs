@@ -64,5 +64,11 @@ namespace TorveRex.Bizlogic.@global
                 return 0;
             }
         }
+
+        /// <summary>The folder of the project's member-material files (ends with "\\").</summary>
+        public virtual string CLFileFolder
+        {
+            get { return context.TemplatePath + "CLFile\\"; }
+        }
     }
 }

@@ -901,17 +901,18 @@ namespace TorveRex.UI.HyZiLiao
     }
 
     /// <summary>Chooses credential records by category (list on the left, records on the right).</summary>
-    public class SelectZiLiaoInfo : NodeFormBase
+    public partial class SelectZiLiaoInfo : NodeFormBase
     {
-        protected ListBox epListBox;
+        protected TalreNex.Controls.EpListBox epListBox;
         protected Button btnHuiYuan;
 
         public SelectZiLiaoInfo()
         {
-            epListBox = new ListBox { Name = "epListBox", Dock = DockStyle.Left, Width = 180 };
+            epListBox = new TalreNex.Controls.EpListBox { Name = "epListBox", Dock = DockStyle.Left, Width = 180 };
             epListBox.SelectedIndexChanged += (s, e) => epListBox_SelectedIndexChanged(s, e);
             mainPanel.Controls.Add(epListBox);
             btnHuiYuan = AddButton("btnHuiYuan", "会员资料", (s, e) => btnHuiYuan_Click(s, e));
+            InitExtControls();
         }
 
         protected virtual void epListBox_SelectedIndexChanged(object sender, EventArgs e)
