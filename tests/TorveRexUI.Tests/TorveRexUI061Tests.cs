@@ -11,7 +11,7 @@ using Xunit;
 namespace TorveRexUI.Tests
 {
     /// <summary>061 (area lorvenia): the tender-file split, the operating-guide runner and the OCX package decoder.</summary>
-    public class TorveRexUI061Tests
+    public partial class TorveRexUI061Tests
     {
         [Fact]
         public void Tender_file_is_split_and_a_prequalification_template_becomes_project_type_4()
