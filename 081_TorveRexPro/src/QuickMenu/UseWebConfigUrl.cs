@@ -8,6 +8,7 @@ using static TorveRex.Bizlogic.EntityPro.Del;
 using static TorveRex.Bizlogic.EntityPro.JsFile;
 using TorveRex.Bizlogic.Log;
 using TorveRex.Bizlogic.Service;
+using TorveRex.Bizlogic.Profile;
 using AlvorioWinLib.Common;
 using AlvorioWinLib.Common.BaseForm;
 using AlvorioWinLib.Common.Entity;

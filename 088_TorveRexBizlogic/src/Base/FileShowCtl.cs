@@ -11,7 +11,7 @@ using DSkin.Controls;
 
 namespace TorveRex.Bizlogic.Component
 {
-    public class FileShowCtl : DSkinUserControl
+    public partial class FileShowCtl : DSkinUserControl
     {
         private WebBrowser browser;
         private Label lblFile;

@@ -23,6 +23,9 @@ namespace TorveRex.Bizlogic.Common
         Success,
         Fail,
         /// <summary>The CA environment could not be set up.</summary>
-        Enviro
+        Enviro,
+        /// <summary>The user cancelled (081's MNJM2Form tests this and the next value).</summary>
+        取消,
+        密码错误
     }
 }

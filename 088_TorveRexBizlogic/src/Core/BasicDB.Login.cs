@@ -91,10 +91,10 @@ namespace TorveRex.Bizlogic.@global
         /// The file-dialog pattern of the given extensions ("*.a;*.b"): entries written as extensions
         /// (".ztbj", "*.ntbf", "doc") are taken as they are. Entries naming a kind of file by code or
         /// name ("ZF", "ebzf文件") would take their extensions from the region's file-kind settings,
-        /// which are not in the sources: they add nothing. What the flag and the region select is not in
+        /// which are not in the sources: they add nothing. What isUJM (the decrypted file's kinds, as 081's MNJM windows ask) and the region select is not in
         /// the sources either.
         /// </summary>
-        public string GetAllFileFilter(string[] codes, bool flag, string area = "")
+        public string GetAllFileFilter(string[] codes, bool isUJM = false, string area = "")
         {
             List<string> patterns = new List<string>();
             foreach (string code in codes ?? new string[0])

@@ -78,7 +78,7 @@ namespace TorveRex.Bizlogic.@global
         public string UploadJudgeIP { get; set; }
         public string EBUS_PdfOpenType { get; set; }
         public bool OrgIWebNetMode { get; set; }
-        public bool HideProjectExport { get; set; }
+        public string HideProjectExport { get; set; }
         public bool HideImportDY { get; set; }
         public bool IsShowHideRisk { get; set; }
         public bool IsNoShowBindComReadCA { get; set; }

@@ -8,7 +8,7 @@ using System.Text;
 
 namespace TorveRex.Bizlogic.Properties
 {
-    public static class Resources
+    public static partial class Resources
     {
         static System.Resources.ResourceManager resourceMan;
 

@@ -18,7 +18,7 @@ using TorveRex.Bizlogic.@global;
 
 namespace TorveRex.Bizlogic.Service
 {
-    public class Service_Platform
+    public partial class Service_Platform
     {
         protected string _restUrl;
         protected Dictionary<string, object> _arguments;

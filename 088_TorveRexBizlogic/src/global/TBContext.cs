@@ -243,7 +243,7 @@ namespace TorveRex.Bizlogic.@global
             TemplateAttachmentPath = TemplateTmpPath + "Attachment\\";
             TempUnZipPath = TempPath + "UnZip";
             FileTmpPath = TempPath + "File\\";
-            TempUploadFile = TempPath + "Upload\\";
+            TempUploadFile = new List<string>();
             PaymentOrderPath = TempPath + "PaymentOrder\\";
             ViewZbFilePath = TempPath + "ViewZbFile\\";
             ZTBFileViewPath = TempPath + "ZTBFileView\\";
@@ -306,7 +306,8 @@ namespace TorveRex.Bizlogic.@global
         public string TemplateAttachmentPath { get; set; }
         public string TempUnZipPath { get; set; }
         public string FileTmpPath { get; set; }
-        public string TempUploadFile { get; set; }
+        /// <summary>The files the embedded page had the user choose or drop, for its upload call (AnalysisHelper.DoUploadFile).</summary>
+        public List<string> TempUploadFile { get; set; }
         public string PaymentOrderPath { get; set; }
         public string ViewZbFilePath { get; set; }
         public string ZTBFileViewPath { get; set; }

@@ -15,7 +15,7 @@ using TorveRex.Bizlogic.Common;
 
 namespace TorveRex.Bizlogic.@global
 {
-    public class TBFileInfo
+    public partial class TBFileInfo
     {
         public TBFileInfo()
         {
@@ -239,6 +239,7 @@ namespace TorveRex.Bizlogic.@global
             MachineKey = new MachineKey { macAddress = machine[0], hardDiskNo = machine[1], cpuNo = machine[2], mainBoardNo = machine[3] };
             SoftWare = Attr(root, "SoftWare");
             CheckNo = Attr(root, "CheckNo");
+            EndBiaoShuDate = Attr(root, "EndBiaoShuDate");
             KbInfor.Rows.Clear();
             foreach (XmlNode node in xml.SelectNodes("/XiangMuInfo/TBInfo"))
             {

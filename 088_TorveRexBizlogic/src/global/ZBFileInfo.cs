@@ -16,7 +16,7 @@ using TorveRex.Bizlogic.Common;
 
 namespace TorveRex.Bizlogic.@global
 {
-    public class ZBFileInfo
+    public partial class ZBFileInfo
     {
         protected bool isFormFile;
         protected string m_XiangMuMC = "";

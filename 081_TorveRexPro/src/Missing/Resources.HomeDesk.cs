@@ -1,0 +1,12 @@
+// Missing own code of TorveRex.Pro: the names of the home-page desk controls that the function pages
+// look for to refresh their pinned functions (the new desk and the classic one, as
+// AllFuncsByTypeForm_RM names them).
+namespace TorveRex.Pro.Properties
+{
+    public partial class Resources
+    {
+        internal static string HomeDeskCtlNameNew { get { return "HomeDesignCtl"; } }
+
+        internal static string HomeDeskCtlName { get { return "ctlDesktopVITOption_V2"; } }
+    }
+}
