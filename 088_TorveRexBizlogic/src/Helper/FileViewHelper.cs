@@ -112,8 +112,9 @@ namespace TorveRex.Bizlogic.Helper
                 return;
             }
             AlvorioWinLib.Common.Entity.EpModule epModule = new AlvorioWinLib.Common.Entity.EpModule();
-            epModule.AssemblyName_Form = "TorveRex.Bizlogic.dll";
-            epModule.FullClassName_Form = "AlvorioWinLib.Common.BaseForm.frmBidderReader";
+            // The bid-file viewer (named frmBidderReader here, a form no part holds) is TorveRex.Pro's FileViewForm, which shows the file in Introduce.
+            epModule.AssemblyName_Form = "TorveRex.Pro.dll";
+            epModule.FullClassName_Form = "TorveRex.Pro.ProForm.FileView.FileViewForm";
             epModule.ModuleCode = filePath;
             epModule.ModuleName = Path.GetFileName(filePath);
             epModule.Introduce = filePath;
