@@ -15,7 +15,7 @@ using TorveRex.Bizlogic.Component;
 namespace TorveRex.UI.GenBiaoShu
 {
     /// <summary>Confirms the bid's key figures (price, manager, bill) before the file is generated.</summary>
-    public class BiaoShuInfoConfirm : BaseForm
+    public partial class BiaoShuInfoConfirm : BaseForm
     {
         /// <summary>Bid summary rows (Key, value, AttributeBeiZhu) shown for confirmation.</summary>
         public DataTable KBYLB = new DataTable();

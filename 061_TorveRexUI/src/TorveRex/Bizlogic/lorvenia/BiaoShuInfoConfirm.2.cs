@@ -235,7 +235,7 @@ namespace TorveRex.Bizlogic.lorvenia
                                 File.Delete(tmpDir + "\\" + filename);
                             }
                             TBContext.FileOpi.Copy(orgedit, tmpDir + "\\" + filename, true);
-                            xmldocQD = TBContext.QDContext.GetOrgEconXml(tmpDir + "\\" + filename);
+                            xmldocQD = LoadOrgEconXml(TBContext.QDContext.GetOrgEconXml(tmpDir + "\\" + filename));
                             // In this branch a bill that cannot be parsed ends the dialog with OK,
                             // while the else branch cancels with a message.
                             if (xmldocQD == null)
@@ -760,7 +760,7 @@ namespace TorveRex.Bizlogic.lorvenia
                                 // at the end.
                                 try
                                 {
-                                    xmldocQD = TBContext.QDContext.GetOrgEconXml(tmpDir + "\\" + filename);
+                                    xmldocQD = LoadOrgEconXml(TBContext.QDContext.GetOrgEconXml(tmpDir + "\\" + filename));
                                     if (xmldocQD == null)
                                     {
                                         AlvorioWinLib.Common.MsgBox.ShowInformation("未找到工程量清单!");
