@@ -28,6 +28,8 @@ namespace TorveRex.Bizlogic.@global
             CA, CASelected, CAChoices_Entity, CAPlatForm, CAService, BZT, BZTSelected, Bid, EMP, EMPCA,
             ElectronicLock, Entity, HARDWARE, SOFTWARE, UkeyUse, ToolGetWebCADeviceInfo, ZJCAndEBUSCA,
             NoCA, No, F, False, T, 未选中, 否, 挂服务器, 未选择, 企业数字证书, 标书制作证书, 电子标书离线CA, 中南, 选择证书,
+            /// <summary>Signing with one seal or with two (061 lorvenia SmartSignCompleteLoading).</summary>
+            单章, 双章,
             /// <summary>The initial state before a choice (061 ElectriLetter): UnSelected.</summary>
             选择初始化 = UnSelected
         }
