@@ -88,6 +88,12 @@ namespace SelveMex.selvemex.api
             return getKeyWordPositions(pdfPath, keys, null);
         }
 
+        /// <summary>The same search with the keys in a list (088 PreSmartSignShowCtl's seal places).</summary>
+        public static string getKeyWordPositions(string pdfPath, List<string> keys)
+        {
+            return getKeyWordPositions(pdfPath, keys.ToArray(), null);
+        }
+
         /// <summary>The same search with the keys in a list (CheckBSManage's sign checks).</summary>
         public static string getKeyWordPositions(string pdfPath, List<string> keys, List<PageRange> pageRanges)
         {
