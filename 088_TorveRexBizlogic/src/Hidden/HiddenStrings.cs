@@ -10,6 +10,15 @@ namespace TorveRex.Bizlogic.Service
             return id.ToString();
         }
     }
+
+    /// <summary>String table of 052's PopplerPDFSign (the viewer's pipe names; missing): returns the key as text.</summary>
+    public static class D1784Edd86b64d008
+    {
+        public static string ztvIBb45k1UX2Ei29s5(int id)
+        {
+            return id.ToString();
+        }
+    }
 }
 
 namespace l2vD8Fitdl8qSVEp19

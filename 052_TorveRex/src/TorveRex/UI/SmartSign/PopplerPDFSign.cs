@@ -297,7 +297,7 @@ namespace TorveRex.UI.SmartSign
                 if (this.dataView[i]["技术标"].ToString() == "1")
                 {
                     List<PopplerPDFSignEntity.PDFAndCatalog> ListPDFAndCatalog = new List<PopplerPDFSignEntity.PDFAndCatalog>();
-                    PopplerPDFSignEntity.EpPdfViewerClass.EpPdfViewerClassChild child2 = new PopplerPDFSignHelper().SetTechJson(Filename, FileCat, ref ListPDFAndCatalog);
+                    PopplerPDFSignEntity.EpPdfViewerClass.EpPdfViewerClassChild child2 = new PopplerPDFSignHelper().SetTechJson(Filename, FileCat, out ListPDFAndCatalog);
                     this.ListPDFAndCatalogs.AddRange(ListPDFAndCatalog);
                     epPdfViewerClassChildList.Add(child2);
                 }
