@@ -18,6 +18,7 @@ using System.Xml.Schema;
 
 namespace TorveRex.UI.TelmeLin
 {
+    using CheckHashQD = Alvorio.ZTB.QingBiao.Common.CheckHashQD;
     [TBUI("3", true)]
     public class frmXMLQD : ElroNo.QDManage.frmXMLQD
     {

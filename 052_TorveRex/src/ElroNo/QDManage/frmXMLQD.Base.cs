@@ -223,10 +223,37 @@ namespace ElroNo.QDManage
         /// <summary>The Excel-bill import panel (areas that take the bill from Excel).</summary>
         protected virtual void InitExcelQDPanel()
         {
+            excelQDImportPanel.TBContext = TBContext;
+            excelQDImportPanel.DQInfo = TBContext.BasicDB.XSDCheckArea;
+            excelQDImportPanel.FileCatalog = FileCatalog;
+            excelQDImportPanel.OpenNodeName = OpenNodeName;
+            excelQDImportPanel.Dock = DockStyle.Fill;
+            excelQDImportPanel.Visible = false;
+            if (excelQDImportPanel.Parent == null)
+            {
+                excelQDImportPanel.useQDFileclick += excelQDImportPanel_useQDFileclick;
+                excelQDImportPanel.RemoveAllQD += excelQDImportPanel_RemoveAllQD;
+                tabSelectQD.Controls.Add(excelQDImportPanel);
+            }
+            if (AllowExcelQDImport && TBContext.ProjectFileInfo.ContainsFile(ExcelQDImportPanel.ExcelFileName, FileCatalog, ExcelQDImportPanel.ExcelFileType))
+            {
+                ShowExcelQDPanel(true);
+                excelQDImportPanel.Init();
+            }
         }
 
+        /// <summary>Shows the Excel panel in place of the bill page's other controls, or hides it (the bill file is used then).</summary>
         protected virtual void ShowExcelQDPanel(bool show)
         {
+            foreach (Control c in tabSelectQD.Controls)
+            {
+                c.Visible = !show;
+            }
+            excelQDImportPanel.Visible = show;
+            if (!show)
+            {
+                excelQDImportPanel.IsUsed = false;
+            }
         }
 
         protected virtual void excelQDImportPanel_useQDFileclick(object sender, EventArgs e)
