@@ -14,7 +14,7 @@ using iTextSharp.text.pdf;
 
 namespace TorveRex.Bizlogic.Common
 {
-    public static class MergePdfFiles
+    public static partial class MergePdfFiles
     {
         /// <summary>Whether the PDF open type is the XS viewer's (3, 9, 38).</summary>
         public static bool IsXSPDF(string pdfOpenType)

@@ -5,6 +5,7 @@ using System.Runtime.InteropServices.ComTypes;
 using System.Windows.Forms;
 
 using DelSole;
+using DotZLibCompressor = DelSole.DotZLibCompressor;
 using Alvorio.CtlSkin;
 using Alvorio.Data;
 using NorvoBex;

@@ -62,6 +62,7 @@ namespace ElroNo.QDManage
             basePdf2 = new FileShowCtl { Name = "basePdf2", Dock = DockStyle.Fill };
             basePdf1 = new FileShowCtl { Name = "basePdf1", Dock = DockStyle.Right, Width = 400 };
             dgvList = new DataGridView { Name = "dgvList", Dock = DockStyle.Fill, ReadOnly = true, AllowUserToAddRows = false };
+            dgvList.Columns.AddRange(Column1, FileName, Column3, Column4);
             tabPageCover.Controls.Add(basePdfCover);
             tabPageInstrucion.Controls.Add(basePdf2);
             tabPageQD.Controls.Add(dgvList);
