@@ -1,13 +1,12 @@
 // Missing own code of TorveRex.Bizlogic.Common: FileUploader, the client of the platform's bid-file
 // upload service. Written from its callers: so far the member the upload log and withdrawal (022's
-// TBFileUpOperLst) send, the tool and project the call comes from; the upload itself (UploadFile,
-// GetXmlFileInfo) is in no part and its callers stay out. Its layout is chosen: area, version and the
-// tender's guid, joined by '★'.
+// TBFileUpOperLst) send, the tool and project the call comes from (its layout is chosen: area, version
+// and the tender's guid, joined by '★'); the upload itself is in FileUploader.Upload.cs.
 using TorveRex.Bizlogic.@global;
 
 namespace TorveRex.Bizlogic.Common
 {
-    public class FileUploader
+    public partial class FileUploader
     {
         /// <summary>The tool and project a call to the upload service comes from.</summary>
         public static string ProInfoGet(TBContext context)

@@ -1282,7 +1282,7 @@ namespace TorveRex.UI.QDManage
 namespace TorveRex.UI.GenBiaoShu
 {
     /// <summary>The bid self-check: a tree of check items and a grid of the rows that fail.</summary>
-    public class CheckBSBaseForm : BaseForm
+    public partial class CheckBSForm : BaseForm
     {
         protected TreeView leftTree;
         protected DataGridView dgDataShow;
@@ -1293,7 +1293,7 @@ namespace TorveRex.UI.GenBiaoShu
         protected string ZBQDPath = string.Empty;
         protected string BDQDPath = string.Empty;
 
-        public CheckBSBaseForm()
+        public CheckBSForm()
         {
             leftTree = new TreeView { Name = "leftTree", Dock = DockStyle.Left, Width = 220 };
             dgDataShow = new DataGridView { Name = "dgDataShow", Dock = DockStyle.Fill, ReadOnly = true, AllowUserToAddRows = false, AutoGenerateColumns = false };
@@ -1345,8 +1345,13 @@ namespace TorveRex.UI.GenBiaoShu
         }
     }
 
+    /// <summary>The general self-check the areas use where a hand-area bill path (QDHandAreaPath) is set (022, 029 assign it to a CheckBSForm).</summary>
+    public class CheckBSBaseForm : CheckBSForm
+    {
+    }
+
     /// <summary>The bid self-check form registered for -101.</summary>
-    public class CheckBSForm : CheckBSBaseForm
+    public partial class CheckBSForm
     {
         /// <summary>True when any check failed.</summary>
         public virtual bool HasError()

@@ -738,6 +738,12 @@ namespace TorveRex.UI.GenBiaoShu
         {
         }
 
+        /// <summary>Progress of the upload (FileUploader.DoProcess), shown on the context's progress bar.</summary>
+        protected virtual void uploader_DoProcess(TorveRex.Bizlogic.ProcessEventArgs e)
+        {
+            TBContext.FireDoProcess(e.Message, e.CurrentVal);
+        }
+
         /// <summary>Shows the bid file's preview (the area forms make it through the "-100" form).</summary>
         protected virtual void panPrintFile_Click(object sender, EventArgs e)
         {
@@ -762,6 +768,15 @@ namespace TorveRex.UI.GenBiaoShu
     /// <summary>List of bid files with upload progress.</summary>
     public class FileListControl : DSkinUserControl
     {
+        /// <summary>The kinds of file a bid generation makes (encrypted bid, its attachment and signed part, the unencrypted bid).</summary>
+        public enum FileType
+        {
+            EncryptTB,
+            EncryptAtt,
+            EncryptSPFile,
+            UEncryptTB
+        }
+
         protected ListView lvFiles;
 
         public FileListControl()
@@ -783,12 +798,13 @@ namespace TorveRex.UI.GenBiaoShu
         }
 
         /// <summary>Progress of the upload: shows the percentage on the file's row.</summary>
-        protected virtual void uploader_DoProcess(object sender, TorveRex.Bizlogic.ProcessEventArgs e)
+        protected virtual void uploader_DoProcess(TorveRex.Bizlogic.ProcessEventArgs e)
         {
             if (lvFiles.Items.Count > 0)
             {
-                lvFiles.Items[lvFiles.Items.Count - 1].SubItems[1].Text = e.ToString();
+                lvFiles.Items[lvFiles.Items.Count - 1].SubItems[1].Text = e.CurrentVal + "%";
             }
+            TBContext.FireDoProcess(e.Message, e.CurrentVal);
         }
     }
 }

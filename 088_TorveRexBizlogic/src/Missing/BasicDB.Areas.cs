@@ -1,0 +1,10 @@
+// Missing own code of TorveRex.Bizlogic: BasicDB settings the area plug-ins read (022, 029: the tender
+// bill's packing, ZBEconType; empty when the area's bill is plain XML). Written from the callers.
+namespace TorveRex.Bizlogic.@global
+{
+    public partial class BasicDB
+    {
+        /// <summary>How the area packs the tender's bill (read into QDContext.GetEconZBFile when set).</summary>
+        public string ZBEconType { get; set; }
+    }
+}
