@@ -24,6 +24,13 @@ namespace ActiproSoftware.Windows.Controls.Ribbon
 
         public object SelectedTab { get { return SelectedItem; } set { SelectedItem = value; } }
 
+        /// <summary>Whether the ribbon is shown open (065's main window reopens it).</summary>
+        public bool IsOpen
+        {
+            get { return Visibility == Visibility.Visible; }
+            set { Visibility = value ? Visibility.Visible : Visibility.Collapsed; }
+        }
+
         /// <summary>Selects the first enabled tab when none is selected.</summary>
         public void EnsureTabItemSelected()
         {

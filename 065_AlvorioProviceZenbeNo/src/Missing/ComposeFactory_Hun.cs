@@ -1,11 +1,12 @@
 // Own code written for the build: the ZenbeNo province's compose factory, the class its SoftInfo.xml names
 // (BasicInfo DllPath/ClassName) so that GalnoRia's start (085 App.Main, GlobalCommon.SetFactory) takes the
-// province's application objects: its configuration updater (FileConfigUpdate_Hun); the rest comes from the
+// province's application objects: its main window (MainWindow_Hun) and its configuration updater (FileConfigUpdate_Hun); the rest comes from the
 // standard factory (069). Made at the start, it is also the province's service locator (ServiceLocator.Current, which
 // QdxmViewModel_Hun asks for the IMainWindow): a type is answered with the application object it made of that type.
 using System;
 using System.Linq;
 using Alvorio.Factory;
+using Alvorio.Provice.ZenbeNo.View.Main;
 using Alvorio.Provice.ZenbeNo.ViewModel.GcUpdate;
 using Interface;
 using Microsoft.Practices.ServiceLocation;
@@ -27,6 +28,13 @@ namespace Alvorio.Provice.ZenbeNo
         public TService GetInstance<TService>()
         {
             return (TService)GetService(typeof(TService));
+        }
+
+        protected override object CreateMainWindow()
+        {
+            MainWindow_Hun window = new MainWindow_Hun();
+            window.CreateVm();
+            return window;
         }
 
         protected override object CreateApplicationData(EnumApplication ae, object[] args = null)

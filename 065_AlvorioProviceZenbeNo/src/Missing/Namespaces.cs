@@ -188,3 +188,4 @@ namespace TalmeLia.UnitOfAccount { }
 namespace TalmeLia.XmlOperate { }
 namespace WCFModel { }
 namespace ZaojiaAssert { }
+namespace Alvorio.WPF.ZaoJia.Common.Common { }
