@@ -9,6 +9,7 @@ namespace Dialogs
     /// Dialog model over one XmProject_Data. It keeps no state of its own apart from DialogResult.
     /// </summary>
     internal class ProjectDialog : ModelBase {
+        private XmProject_Data _Entity;
         public ProjectDialog(XmProject_Data d) {
             _Entity = d;
         }

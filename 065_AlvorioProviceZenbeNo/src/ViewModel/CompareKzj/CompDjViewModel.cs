@@ -6,7 +6,7 @@ namespace Alvorio.Provice.ZenbeNo.ViewModel.CompareKzj
     /// Comparison model for checking bid control prices. Its Kzj-prefixed switches are kept apart
     /// from the project's own switches, so changing one set here leaves the other untouched.
     /// </summary>
-    public class CompDjViewModel : ModelBase
+    public partial class CompDjViewModel : ModelBase
     {
         /// <summary>
         /// Every switch writes straight to _Entity and then raises change notification for its own
