@@ -55,3 +55,4 @@ namespace Alvorio.WPF.ZaoJia.Core.SubForm { }
 namespace Alvorio.WPF.ZaoJia.UndoRedo { }
 namespace Alvorio.WPF.ZaoJia.Model.ViewModel { }
 namespace Alvorio.WPF.ZaoJia.Common.XMLFile { }
+namespace Alvorio.WPF.ZaoJia.ViewModel.ServicesManagement { }

@@ -6,7 +6,7 @@ using Interface;
 
 namespace Alvorio.WPF.ZaoJia.ViewModel
 {
-    public class CsflViewModel : ModelBase,IMvvmData, IDisposable
+    public partial class CsflViewModel : ModelBase,IMvvmData, IDisposable
     {
         public string tagGuid { get; set; }
         private string _SelCsflLb;
