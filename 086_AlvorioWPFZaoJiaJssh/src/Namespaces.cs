@@ -56,3 +56,4 @@ namespace Alvorio.WPF.ZaoJia.UndoRedo { }
 namespace Alvorio.WPF.ZaoJia.Model.ViewModel { }
 namespace Alvorio.WPF.ZaoJia.Common.XMLFile { }
 namespace Alvorio.WPF.ZaoJia.ViewModel.ServicesManagement { }
+namespace Alvorio.WPF.ZaoJia.Model.Methods { }
