@@ -18,7 +18,7 @@ namespace Alvorio.WPF.ZaoJia.Model
 
     /// <summary>A row of the user's own material library to add to (我的材料库).</summary>
     [Serializable]
-    public partial class Clk_RcjHz : ModelBase { }
+    public partial class Clk_RcjHz : CostLineItem { }
 
     /// <summary>A draft section row of the previous project (往期工程).</summary>
     [Serializable]
