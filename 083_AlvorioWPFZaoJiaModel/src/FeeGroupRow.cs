@@ -617,29 +617,35 @@ namespace Alvorio.WPF.ZaoJia.Model
         /// <summary>
         /// Parent and Children form the grouped-grid tree from IEvdebexGroupRow. Neither is serialized.
         /// </summary>
+        [NonSerialized]
+        private FeeGroupRow _parent;
         public FeeGroupRow Parent
         {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return _parent;
             }
             
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set
             {
+                _parent = value;
             }
         }
 
+        [NonSerialized]
+        private List<FeeGroupRow> _children;
         public List<FeeGroupRow> Children
         {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                return null;
+                return _children;
             }
             
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set
             {
+                _children = value;
             }
         }
 
