@@ -12,9 +12,9 @@ namespace Alvorio.WPF.ZaoJia.Common
         extension(IEvdebexGroupRow row)
         {
             /// <summary>The row's children (its class's Items); none when it has no list.</summary>
-            public IEnumerable<IEvdebexGroupRow> Items =>
-                (row.GetType().GetProperty("Items")?.GetValue(row) as IEnumerable)?.OfType<IEvdebexGroupRow>()
-                ?? Enumerable.Empty<IEvdebexGroupRow>();
+            public List<IEvdebexGroupRow> Items =>
+                ((row.GetType().GetProperty("Items")?.GetValue(row) as IEnumerable)?.OfType<IEvdebexGroupRow>()
+                ?? Enumerable.Empty<IEvdebexGroupRow>()).ToList();
         }
     }
 }

@@ -1,3 +1,4 @@
+using Alvorio.WPF.ZaoJia.Common;
 using Newtonsoft.Json.Linq;
 using System;
 using System.Collections.Generic;

@@ -7,7 +7,7 @@ using System.Windows;
 
 namespace Alvorio.WPF.ZaoJia.Core.Model.Ztb
 {
-    public class ZtbFile : ZaoJia.Model.ModelBase, IEvdebexGroupRow
+    public partial class ZtbFile : ZaoJia.Model.ModelBase, IEvdebexGroupRow
     {
         public string Bh {get;set;}
         public string Mc { get; set; }
