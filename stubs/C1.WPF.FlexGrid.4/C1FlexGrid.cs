@@ -347,8 +347,20 @@ namespace C1.WPF.FlexGrid
         public GridPanel Panel { get; private set; }
         public CellRange CellRange { get; private set; }
         public int Row { get { return CellRange.Row; } }
-        public int Column { get { return CellRange.Column; } }
+        /// <summary>The column's index; read as an int. Code written against the column object reads its Name through it.</summary>
+        public CellColumn Column { get { return new CellColumn(Panel, CellRange.Column); } }
         public bool Cancel { get; set; }
+    }
+
+    /// <summary>A column index of an event, converting to int; Name is the name of the column at that index.</summary>
+    public struct CellColumn
+    {
+        private readonly GridPanel _panel;
+        private readonly int _index;
+        public CellColumn(GridPanel panel, int index) { _panel = panel; _index = index; }
+        public static implicit operator int(CellColumn c) { return c._index; }
+        public string Name { get { return _panel != null && _index >= 0 && _index < _panel.Columns.Count ? _panel.Columns[_index].Name : null; } }
+        public override string ToString() { return _index.ToString(); }
     }
 
     public class CellEditEventArgs : CellRangeEventArgs

@@ -10,9 +10,11 @@ using System.Windows.Controls.Primitives;
 using Alvorio.WPF.ZaoJia.ExtensionCore.MarkUpExtensions;
 using System.Windows.Markup;
 using System.Xaml;
+using ZaoJia_HA = Alvorio.WPF.ZaoJia.Core.Model.Ztb.ZaoJia_Gc_HA;
 
 namespace Alvorio.WPF.ZaoJia.Ribbon.Ztb.View
 {
+    using App = Alvorio.WPF.ZaoJia.Core.App;
     /// <summary>
     /// 工程清单确认
     /// </summary>

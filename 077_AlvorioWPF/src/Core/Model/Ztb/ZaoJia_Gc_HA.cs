@@ -8,7 +8,7 @@ namespace Alvorio.WPF.ZaoJia.Core.Model.Ztb
     /// <summary>
     /// 工程汇安 充值
     /// </summary>
-    public class ZaoJia_Gc_HA: ZaoJia.Model.ModelBase,Alvorio.WPF.ZaoJia.Common.IEvdebexGroupRow
+    public partial class ZaoJia_Gc_HA: ZaoJia.Model.ModelBase,Alvorio.WPF.ZaoJia.Common.IEvdebexGroupRow
     {
         /// <summary>
         /// 是否只拿当天的
