@@ -10,6 +10,7 @@ using Alvorio.WPF.ZaoJia.Core;
 
 namespace Alvorio.WPF.ZaoJia.View
 {
+    using FileInfo = System.IO.FileInfo;
     /// <summary>
     /// ReadOnlyGridView.xaml 的交互逻辑
     /// </summary>
