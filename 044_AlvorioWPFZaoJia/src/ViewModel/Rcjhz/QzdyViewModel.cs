@@ -15,7 +15,7 @@ namespace Alvorio.WPF.ZaoJia.ViewModel.Rcjhz
     /// compile time by the static type of the material argument (MainMaterialEntry, AdjustmentItem
     /// or AdjustmentEntry).
     /// </summary>
-    public class QzdyViewModel : ModelBase
+    public partial class QzdyViewModel : ModelBase
     {
         #region 定义属性
 
