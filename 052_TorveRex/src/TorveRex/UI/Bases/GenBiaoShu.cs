@@ -15,7 +15,7 @@ using TorveRex.Bizlogic.Component;
 namespace TorveRex.UI.GenBiaoShu
 {
     /// <summary>Confirms the bid's key figures (price, manager, bill) before the file is generated.</summary>
-    public class BiaoShuInfoConfirm : BaseForm
+    public partial class BiaoShuInfoConfirm : BaseForm
     {
         /// <summary>Bid summary rows (Key, value, AttributeBeiZhu) shown for confirmation.</summary>
         public DataTable KBYLB = new DataTable();
@@ -554,7 +554,7 @@ namespace TorveRex.UI.GenBiaoShu
     }
 
     /// <summary>Signs the nodes of the bid file one by one.</summary>
-    public class SignTouBiaoFile : BaseForm
+    public partial class SignTouBiaoFile : BaseForm
     {
         protected FileShowCtl fileShowCtl1;
         protected Button pQZ;
