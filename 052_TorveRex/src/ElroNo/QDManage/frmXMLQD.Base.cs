@@ -62,6 +62,7 @@ namespace ElroNo.QDManage
             basePdf2 = new FileShowCtl { Name = "basePdf2", Dock = DockStyle.Fill };
             basePdf1 = new FileShowCtl { Name = "basePdf1", Dock = DockStyle.Right, Width = 400 };
             dgvList = new DataGridView { Name = "dgvList", Dock = DockStyle.Fill, ReadOnly = true, AllowUserToAddRows = false };
+            dgvList.Columns.AddRange(Column1, FileName, Column3, Column4);
             tabPageCover.Controls.Add(basePdfCover);
             tabPageInstrucion.Controls.Add(basePdf2);
             tabPageQD.Controls.Add(dgvList);
@@ -217,10 +218,37 @@ namespace ElroNo.QDManage
         /// <summary>The Excel-bill import panel (areas that take the bill from Excel).</summary>
         protected virtual void InitExcelQDPanel()
         {
+            excelQDImportPanel.TBContext = TBContext;
+            excelQDImportPanel.DQInfo = TBContext.BasicDB.XSDCheckArea;
+            excelQDImportPanel.FileCatalog = FileCatalog;
+            excelQDImportPanel.OpenNodeName = OpenNodeName;
+            excelQDImportPanel.Dock = DockStyle.Fill;
+            excelQDImportPanel.Visible = false;
+            if (excelQDImportPanel.Parent == null)
+            {
+                excelQDImportPanel.useQDFileclick += excelQDImportPanel_useQDFileclick;
+                excelQDImportPanel.RemoveAllQD += excelQDImportPanel_RemoveAllQD;
+                tabSelectQD.Controls.Add(excelQDImportPanel);
+            }
+            if (AllowExcelQDImport && TBContext.ProjectFileInfo.ContainsFile(ExcelQDImportPanel.ExcelFileName, FileCatalog, ExcelQDImportPanel.ExcelFileType))
+            {
+                ShowExcelQDPanel(true);
+                excelQDImportPanel.Init();
+            }
         }
 
+        /// <summary>Shows the Excel panel in place of the bill page's other controls, or hides it (the bill file is used then).</summary>
         protected virtual void ShowExcelQDPanel(bool show)
         {
+            foreach (Control c in tabSelectQD.Controls)
+            {
+                c.Visible = !show;
+            }
+            excelQDImportPanel.Visible = show;
+            if (!show)
+            {
+                excelQDImportPanel.IsUsed = false;
+            }
         }
 
         protected virtual void excelQDImportPanel_useQDFileclick(object sender, EventArgs e)
