@@ -9,7 +9,7 @@ using Xunit;
 
 namespace TorveRexUI.Tests
 {
-    /// <summary>061's IxriRen node forms: the technical bid's chapter tree and the preview's choice of entries.</summary>
+    /// <summary>061's IxriRen node forms: the technical bid's chapter tree, the preview's choice of entries, the bid summary's page.</summary>
     public partial class TorveRexUI061Tests
     {
         [Fact]
@@ -85,6 +85,46 @@ namespace TorveRexUI.Tests
             });
             // a normal preview keeps made documents, not scans; one from the files keeps only scans and attachments
             Assert.Equal(new[] { false, true, true, false, false, true, true, true }, left);
+        }
+
+        [Fact]
+        public void Bid_summary_page_takes_the_area_template_of_its_code_and_refuses_to_open_without_one()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "t061y_" + Guid.NewGuid().ToString("N"));
+            string area = Path.Combine(dir, "lorvenia", "TbWordFile", "TZJLWFB-SG");
+            Directory.CreateDirectory(area);
+            File.WriteAllText(Path.Combine(area, "投标函附录.html"), "<html>附录</html>");
+            string db = Path.Combine(dir, "Project.db3");
+            using (var conn = new System.Data.SQLite.SQLiteConnection("Data Source=" + db + ";Version=3;"))
+            {
+                conn.Open();
+                new System.Data.SQLite.SQLiteCommand("create table ProjectInforEx (KeyName text, KeyValue text, ExternVal text);"
+                    + "create table TBFiles (RealName text, FileCatalog text, FileType text, ZBDYTimes integer, BinFile blob)", conn).ExecuteNonQuery();
+            }
+            var ctx = new AreaContext { Db = new BasicDB("BasicDB.db3") { SoftWareArea = "lorvenia" }, IsMock = true, BinPath = dir, TemplateTmpPath = Path.Combine(dir, "tmp") + "/", TemplateSavaPath = Path.Combine(dir, "save") + "/" };
+            Directory.CreateDirectory(ctx.TemplateTmpPath);
+            ctx.ProjectFileInfo = new ProjectFileInfo { context = ctx, ProjectFile = db, CurrentProject = new TorveRex.Bizlogic.Entities.ProjectInfor { UseZBTempCode = "TZJLWFB-SG" } };
+
+            bool opened = false, refused = false;
+            RunUi(() =>
+            {
+                using (var form = new TorveRex.UI.IxriRen.TBYLBFrm { TBContext = ctx, OpenNodeName = "开标一览表", FileCatalog = "3" })
+                {
+                    opened = form.OnPrepareOpen();
+                }
+                // another template code has no page of its own and the area has no default one
+                ctx.ProjectFileInfo.CurrentProject.UseZBTempCode = "SG";
+                using (var form = new TorveRex.UI.IxriRen.TBYLBFrm { TBContext = ctx, OpenNodeName = "开标一览表", FileCatalog = "3" })
+                {
+                    CloseForms(() => refused = !form.OnPrepareOpen(), f => { });
+                }
+            });
+
+            // a template code with TZJLWFB shows the bid letter's appendix, copied from the area's folder of that code
+            Assert.True(opened);
+            Assert.Equal("<html>附录</html>", File.ReadAllText(ctx.TemplateTmpPath + "投标函附录.html"));
+            Assert.True(refused);
+            Assert.False(File.Exists(ctx.TemplateTmpPath + "开标一览表.html"));
         }
     }
 }

@@ -37,7 +37,7 @@ namespace TorveRex.UI.HyZhiLiao
         void InitExtControls()
         {
             Column4 = new DataGridViewCheckBoxColumn { Name = "Column4", DataPropertyName = "IsUpload", HeaderText = "选择", Width = 50, Visible = false };
-            dataGridView2.Columns.Insert(0, Column4);
+            dataGridView2.Columns.Add(Column4);
             linkScanFile = new LinkLabel { Name = "linkScanFile", Text = "查看扫描件", Dock = DockStyle.Top };
             linkScanFile.LinkClicked += (s, e) => linkScanFile_LinkClicked(s, e);
             mainPanel.Controls.Add(linkScanFile);
