@@ -16,6 +16,7 @@ using C1.WPF.FlexGrid;
 
 namespace Alvorio.WPF.ZaoJia.View
 {
+    using FileInfo = System.IO.FileInfo;
     /// <summary>
     /// GridSelectionView.xaml 的交互逻辑
     /// </summary>

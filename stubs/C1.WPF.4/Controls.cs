@@ -61,6 +61,25 @@ namespace C1.WPF
 
         public object DropDownContent { get; set; }
 
+        private ListBox _listBox;
+
+        /// <summary>The list the drop-down shows when it lists items (ItemsSource); it becomes the drop-down content.</summary>
+        public ListBox ListBox
+        {
+            get
+            {
+                if (_listBox == null) { _listBox = new ListBox(); DropDownContent = _listBox; }
+                return _listBox;
+            }
+        }
+
+        /// <summary>The items the drop-down lists.</summary>
+        public System.Collections.IEnumerable ItemsSource
+        {
+            get { return ListBox.ItemsSource; }
+            set { ListBox.ItemsSource = value; }
+        }
+
         public event EventHandler<PropertyChangedEventArgs<bool>> IsDropDownOpenChanged;
 
         private void OnIsDropDownOpenChanged(bool oldValue, bool newValue)

@@ -8,7 +8,7 @@ using C1.WPF.FlexGrid;
 
 namespace Alvorio.WPF.ZaoJia.ViewModel
 {
-    public class ZaoJia_FeiMdMx_FzVm : ModelBase
+    public partial class ZaoJia_FeiMdMx_FzVm : ModelBase
     {
         private static readonly Dictionary<string, ZaoJia_FeiMdMx_FzVm> instances = new Dictionary<string, ZaoJia_FeiMdMx_FzVm>();
 
