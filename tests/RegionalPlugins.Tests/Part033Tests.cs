@@ -26,5 +26,25 @@ namespace RegionalPlugins.Tests
             Assert.Equal(new object[] { "技术标", "1" }, parts.Rows[1].ItemArray);
             Assert.Equal(new object[] { "经济标", "2" }, parts.Rows[2].ItemArray);
         }
+
+        [Fact]
+        public void The_HX_viewer_gets_its_file_in_the_page_address_and_other_viewers_by_command()
+        {
+            var basic = AreaConfig.Read("限额", "投标工具", "V1");
+            var helper = new TorveRex.Bizlogic.限额.PDFShowHelper();
+            var view = new System.Collections.Generic.Dictionary<string, string> { { "FilePath", @"C:\bid\a.pdf" }, { "PDFViewMode", "6" } };
+            AreaConfig.AsInstance(basic, () =>
+            {
+                basic.BZT_PdfOpenType = "65";
+                Assert.Equal("?filepath=C:/bid/a.pdf&pview=true", helper.GetViewHtmlParams(view));
+                view["PDFViewMode"] = "7";
+                Assert.Equal("?filepath=C:/bid/a.pdf", helper.GetViewHtmlParams(view));
+                Assert.Equal("", helper.GetOpenFileCmd(@"C:\bid\a.pdf"));
+
+                basic.BZT_PdfOpenType = "63";
+                Assert.Equal("", helper.GetViewHtmlParams(view));
+                Assert.StartsWith("epTools.openFile(", helper.GetOpenFileCmd(@"C:\bid\a.pdf"));
+            });
+        }
     }
 }

@@ -683,6 +683,19 @@ namespace TorveRex.UI.GenBiaoShu
             mainPanel.Controls.Add(panBtnBase);
             mainPanel.Controls.Add(panInfo);
             Load += (s, e) => { SetControlView(); ChangeBtnShow(); basePdf1.ShowFile(GetPDFPath(), false); };
+            btnSmartSign.Click += (s, e) => btnSmartSign_Click(s, e);
+        }
+
+        /// <summary>
+        /// Smart signing of the nodes: SelectSignTypeForm, the sources' smart-sign entry (its licence,
+        /// login and CA-mode checks, then the H5 or Poppler signing window by BasicDB.PreSmartSignType).
+        /// </summary>
+        protected virtual void btnSmartSign_Click(object sender, EventArgs e)
+        {
+            TorveRex.UI.SmartSign.SelectSignTypeForm frm = TBContext.GetExtType<TorveRex.UI.SmartSign.SelectSignTypeForm>(dataView, TBContext);
+            frm.frmHomeBase = frmHomeBase;
+            frm.StartPosition = FormStartPosition.CenterScreen;
+            frm.ShowDialog(this);
         }
 
         protected virtual void SetControlView()
