@@ -126,5 +126,30 @@ namespace TorveRexUI.Tests
             Assert.True(refused);
             Assert.False(File.Exists(ctx.TemplateTmpPath + "开标一览表.html"));
         }
+
+        [Fact]
+        public void Material_import_tip_names_the_size_limit_and_the_larger_one_of_the_design_document()
+        {
+            var ctx = new AreaContext { Db = new BasicDB("BasicDB.db3") { FileSize = 20, EnableCompressWordImage = true } };
+            ctx.ProjectFileInfo = new ProjectFileInfo { context = ctx, CurrentProject = new TorveRex.Bizlogic.Entities.ProjectInfor { UseZBTempCode = "SG" } };
+            string[] tips = null;
+            RunUi(() =>
+            {
+                Func<string, string, string> tip = (code, node) =>
+                {
+                    ctx.ProjectFileInfo.CurrentProject.UseZBTempCode = code;
+                    using (var form = new TorveRex.UI.IxriRen.MeterialImport { TBContext = ctx, OpenNodeName = node, DisplayType = "8" })
+                    {
+                        form.ShowSizeLimitTip();
+                        var bar = (FlowLayoutPanel)typeof(TorveRex.UI.WordShow.MaterialImport).GetField("fpanTip", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
+                        return bar.Controls.OfType<Label>().Single().Text;
+                    }
+                };
+                tips = new[] { tip("SG", "施工组织设计"), tip("JSBZGCZBHSHA001java", "方案设计文件") };
+            });
+            // equal limits with Word compression on: the tool compresses what is larger
+            Assert.Equal("导入文档时如大于20M工具可自行压缩", tips[0]);
+            Assert.Equal("请导入不大于200M的文件", tips[1]);
+        }
     }
 }

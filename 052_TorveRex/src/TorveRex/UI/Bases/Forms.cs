@@ -279,6 +279,7 @@ namespace TorveRex.UI.WordShow
         public MaterialImport()
         {
             btnStartImportFile = AddButton("btnStartImportFile", "开始导入", (s, e) => btnStartImportFile_Click(s, e));
+            mainPanel.Controls.Add(fpanTip);
         }
 
         /// <summary>Prepares the conversion and finds the node's PDF; returns the error text ("" when ready).</summary>
