@@ -434,6 +434,7 @@ namespace TorveRex.Bizlogic.@global
             table.Columns.Add("FileType");
             table.Columns.Add("FileLX");
             table.Columns.Add("SignatureType");
+            table.Columns.Add("FileTypeCode");
             table.Columns.Add("BinFile", typeof(byte[]));
             foreach (XmlNode node in doc.SelectNodes("/XiangMuInfo/BiaoShu/ZBFileTender/ZBFile"))
             {
@@ -446,6 +447,7 @@ namespace TorveRex.Bizlogic.@global
                 row["FileType"] = int.TryParse(lx, out n) ? (100 + n).ToString() : lx;
                 row["FileLX"] = Attr(node, "FileLx", "0");
                 row["SignatureType"] = Attr(node, "SignatureType");
+                row["FileTypeCode"] = Attr(node, "FileTypeCode");
                 if (node.Attributes["FileBase64"] != null)
                 {
                     row["BinFile"] = Convert.FromBase64String(node.Attributes["FileBase64"].Value);
