@@ -75,6 +75,8 @@ namespace TorveRex
             this.panTop = new DSkinPanel { Name = "panTop", Dock = DockStyle.Top, Height = 48 };
             this.maxBox = new DSkinPictureBox { Name = "maxBox", Dock = DockStyle.Right, Width = 30 };
             this.panTop.Controls.Add(this.maxBox);
+            // As mainPanel: designers order panTop too (081's BatchSignPDF: Controls.SetChildIndex(panTop, 0)).
+            this.Controls.Add(this.panTop);
             this.maxBox.Click += (s, e) =>
             {
                 this.WindowState = this.WindowState == FormWindowState.Maximized ? FormWindowState.Normal : FormWindowState.Maximized;
