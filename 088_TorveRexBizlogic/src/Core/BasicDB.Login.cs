@@ -89,7 +89,8 @@ namespace TorveRex.Bizlogic.@global
 
         /// <summary>
         /// The file-dialog pattern of the given extensions ("*.a;*.b"): entries written as extensions
-        /// (".ztbj", "*.ntbf", "doc") are taken as they are. Entries naming a kind of file by code or
+        /// (".ztbj", "*.ntbf", "doc") are taken as they are, and a described one ("招标文件 *.001", as
+        /// 088's AnalysisHelper writes them) by its pattern. Entries naming a kind of file by code or
         /// name ("ZF", "ebzf文件") would take their extensions from the region's file-kind settings,
         /// which are not in the sources: they add nothing. What isUJM (the decrypted file's kinds, as 081's MNJM windows ask) and the region select is not in
         /// the sources either.
@@ -97,12 +98,13 @@ namespace TorveRex.Bizlogic.@global
         public string GetAllFileFilter(string[] codes, bool isUJM = false, string area = "")
         {
             List<string> patterns = new List<string>();
-            foreach (string code in codes ?? new string[0])
+            foreach (string entry in codes ?? new string[0])
             {
-                if (string.IsNullOrEmpty(code))
+                if (string.IsNullOrEmpty(entry))
                 {
                     continue;
                 }
+                string code = entry.LastIndexOf("*.") > 0 ? entry.Substring(entry.LastIndexOf("*.")) : entry;
                 string ext = code.TrimStart('*').TrimStart('.');
                 bool isExtension = code.StartsWith(".") || code.StartsWith("*.") || (ext.Length > 0 && ext.ToLowerInvariant() == ext && System.Text.RegularExpressions.Regex.IsMatch(ext, "^[a-z0-9]+$"));
                 if (isExtension && !patterns.Contains("*." + ext))
