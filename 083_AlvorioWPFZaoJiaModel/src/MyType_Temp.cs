@@ -179,6 +179,8 @@ namespace Alvorio.WPF.ZaoJia.Model
         InsertDe,
         InsertDeNoDej,
         Replace,
+        // Named by 044's machinery-fee statistics (JxfTJViewModel: a quota line's price kinds); its value is chosen.
+        GEGONGJI,
     }
 
     public enum EnumTzfs
