@@ -157,6 +157,16 @@ namespace ActiproSoftware.Windows.Controls.Ribbon.Controls
     /// <summary>A button with a drop-down menu of items: a MenuItem whose click is the button part.</summary>
     public class SplitButton : MenuItem
     {
+        public static readonly new RoutedEvent ClickEvent =
+            EventManager.RegisterRoutedEvent("Click", RoutingStrategy.Bubble, typeof(EventHandler<ExecuteRoutedEventArgs>), typeof(SplitButton));
+
+        /// <summary>Raised when the button part is clicked (its command executes).</summary>
+        public new event EventHandler<ExecuteRoutedEventArgs> Click
+        {
+            add { AddHandler(ClickEvent, value); }
+            remove { RemoveHandler(ClickEvent, value); }
+        }
+
         public static readonly DependencyProperty LabelProperty =
             DependencyProperty.Register("Label", typeof(string), typeof(SplitButton), new PropertyMetadata(null, (d, e) => ((SplitButton)d).Header = e.NewValue));
 
@@ -179,7 +189,7 @@ namespace ActiproSoftware.Windows.Controls.Ribbon.Controls
 
         protected override void OnClick()
         {
-            OnClick(new ExecuteRoutedEventArgs(MenuItem.ClickEvent, this));
+            OnClick(new ExecuteRoutedEventArgs(ClickEvent, this));
         }
 
         protected virtual void OnClick(ExecuteRoutedEventArgs e)
@@ -190,7 +200,7 @@ namespace ActiproSoftware.Windows.Controls.Ribbon.Controls
         /// <summary>Raises Click, and runs Command if one is set.</summary>
         protected void RaiseClickEvent()
         {
-            RaiseEvent(new RoutedEventArgs(MenuItem.ClickEvent, this));
+            RaiseEvent(new ExecuteRoutedEventArgs(ClickEvent, this));
             ICommand cmd = Command;
             if (cmd != null && cmd.CanExecute(CommandParameter))
                 cmd.Execute(CommandParameter);

@@ -117,6 +117,8 @@ namespace C1.WPF.FlexGrid
 
         private void OnItemsSourceChanged(object value)
         {
+            EventHandler<CellRangeEventArgs> loading = LoadingRows;
+            if (loading != null) loading(this, new CellRangeEventArgs(Cells, new CellRange(0, 0, Rows.Count - 1, Columns.Count - 1)));
             Rows.Clear();
             IEnumerable items = value as IEnumerable;
             CollectionView = items == null || value is string ? null : System.Windows.Data.CollectionViewSource.GetDefaultView(items);
@@ -330,6 +332,8 @@ namespace C1.WPF.FlexGrid
         public event EventHandler<CellEditEventArgs> CellEditEnding;
         public event EventHandler<CellEditEventArgs> CellEditEnded;
         public event EventHandler<EventArgs> CursorMove;
+        /// <summary>Raised before the rows of a new ItemsSource are made.</summary>
+        public event EventHandler<CellRangeEventArgs> LoadingRows;
         public event EventHandler<CellRangeEventArgs> LoadedRows;
         public event EventHandler ItemsSourceChanged;
         public event EventHandler ScrollPositionChanged;
