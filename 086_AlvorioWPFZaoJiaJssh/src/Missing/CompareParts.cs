@@ -64,5 +64,10 @@ namespace Alvorio.WPF.ZaoJia.Jssh
         public static void ApplyBufferToFlexgrid(C1FlexGrid grid)
         {
         }
+
+        /// <summary>Lets go of the settings kept for a grid when its window closes; none are kept.</summary>
+        public static void CancelBufferToFlexgrid(C1FlexGrid grid)
+        {
+        }
     }
 }
