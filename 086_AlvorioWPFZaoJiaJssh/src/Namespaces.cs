@@ -57,3 +57,4 @@ namespace Alvorio.WPF.ZaoJia.Model.ViewModel { }
 namespace Alvorio.WPF.ZaoJia.Common.XMLFile { }
 namespace Alvorio.WPF.ZaoJia.ViewModel.ServicesManagement { }
 namespace Alvorio.WPF.ZaoJia.Model.Methods { }
+namespace Alvorio.WPF.ZaoJia.Jssh.ViewModel.Zalremex { }
