@@ -11,7 +11,7 @@ using Alvorio.WPF.ZaoJia.Interface;
 namespace Alvorio.WPF.ZaoJia.Model
 {
     [Serializable]
-    public class ModelBase : INotifyPropertyChanged, INotifyPropertyChanging, IDataErrorInfo
+    public partial class ModelBase : INotifyPropertyChanged, INotifyPropertyChanging, IDataErrorInfo
     {
         /// <summary>A second change channel carrying DataEventArgs; raised only through OnChangedEx.</summary>
         [NonSerialized]

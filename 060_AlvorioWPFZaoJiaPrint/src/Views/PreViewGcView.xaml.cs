@@ -15,7 +15,6 @@ using System.Data;
 using ActiproSoftware.Windows.Automation.Peers.Controls;
 using C1.WPF.FlexGrid;
 using ActiproSoftware.Windows.Controls.Ribbon;
-using Alvorio.WPF.ZaoJia.Print.TreeView;
 using Alvorio.WPF.ZaoJia.Print.ComboxHelper;
 using System.Data.SqlClient;
 using Alvorio.WPF.ZaoJia.Print.Views;
