@@ -68,6 +68,11 @@ namespace TorveRex.UI.IxriRen.Properties
         /// <summary>The project database upgrade scripts (/sqls/item with a version attribute).</summary>
         internal static string sql_js { get { return "<sqls />"; } }
 
+        /// <summary>The Xuzhou pages of the nodes 企业获奖 and 单位基本信息 (their content is not in the sources: empty pages).</summary>
+        internal static byte[] 企业获奖_徐州 { get { return System.Text.Encoding.UTF8.GetBytes("<html><body></body></html>"); } }
+
+        internal static byte[] 单位基本信息_徐州 { get { return System.Text.Encoding.UTF8.GetBytes("<html><body></body></html>"); } }
+
         /// <summary>The scoring-method names by Area and Code (PBBFs/*).</summary>
         internal static string PBBFCode { get { return "<PBBFs />"; } }
     }

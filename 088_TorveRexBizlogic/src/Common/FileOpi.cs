@@ -61,6 +61,11 @@ namespace TorveRex.Bizlogic.Common
     /// <summary>Folder helpers: 039's (QuaroNex) DirectoryOpi, joined by derivation.</summary>
     public class DirectoryOpi : QuaroNex.Bizlogic.DirectoryOpi
     {
+        /// <summary>TruncateDirPath; with isRemove false the folder stays, emptied (061 lorvenia ProjectFileInfo).</summary>
+        public static void TruncateDirPath(string Path, bool isCreate = false, bool isRemove = true)
+        {
+            QuaroNex.Bizlogic.DirectoryOpi.TruncateDirPath(Path, isCreate || !isRemove);
+        }
     }
 
     /// <summary>Zip helpers over SharpZipLib: 039's (QuaroNex) ZipFile, joined by derivation.</summary>

@@ -112,10 +112,14 @@ namespace TorveRex.Bizlogic
 
 
 
-        /// <summary>Opens an address in the default browser.</summary>
-        public static void CallWebBrowserRun(string url, bool useIE = true)
+        /// <summary>Opens an address in the default browser (isLog: the address goes to the log).</summary>
+        public static void CallWebBrowserRun(string url, bool useIE = true, bool isLog = false)
         {
             if (string.IsNullOrEmpty(url)) return;
+            if (isLog)
+            {
+                Golobal.Log.Info("打开网址：" + url);
+            }
             try
             {
                 Process.Start(url);

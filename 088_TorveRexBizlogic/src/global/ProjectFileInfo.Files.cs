@@ -112,10 +112,15 @@ namespace TorveRex.Bizlogic.@global
         /// <summary>
         /// Stores a node file: the content of path (none when path is empty or absent) goes into
         /// TBFiles and the save folder; the node's PDF and its marks are cleared, as they were made
-        /// from the earlier content. FirstMark marks the node's first PDF as made (FirstPDFFile).
+        /// from the earlier content. FirstMark marks the node's first PDF as made (FirstPDFFile); isLog
+        /// writes a log line of the node saved.
         /// </summary>
-        public virtual void SaveFile(string RealName, string FileCatalog, string path, string FileType = "0", string ZBGuid = "", bool FirstMark = false)
+        public virtual void SaveFile(string RealName, string FileCatalog, string path, string FileType = "0", string ZBGuid = "", bool FirstMark = false, bool isLog = false)
         {
+            if (isLog)
+            {
+                Golobal.Log.Info("保存文件：" + RealName + "(" + FileCatalog + ")：" + path);
+            }
             byte[] bytes = null;
             if (!string.IsNullOrEmpty(path) && File.Exists(path))
             {

@@ -47,6 +47,36 @@ namespace TorveRex.Bizlogic.lorvenia
             return context.IsThirdParty();
         }
 
+        /// <summary>
+        /// The name a project made by this tool records as its maker (ProjectInfor.SoftName), by which a
+        /// third-party edition refuses another tool's files: the tool's area alias itself.
+        /// </summary>
+        public static string GetSoftName(string areaAliasName)
+        {
+            return areaAliasName ?? "";
+        }
+
+        /// <summary>
+        /// Whether the node is a recognised (OCR) qualification node: its name is one of the ';'-separated
+        /// qualification category codes (BasicDB.ZiZhiCodes; a category's shown name is its code, as
+        /// ProjectFileInfo.GetZiZhiNameByCode gives it); zzCode is that code.
+        /// </summary>
+        public static bool CheckOCRNode(string ziZhiCodes, string nodeName, out string zzCode)
+        {
+            zzCode = GetSplitList(ziZhiCodes, ';').FirstOrDefault(c => c.Trim() == (nodeName ?? "").Trim());
+            return zzCode != null;
+        }
+
+        // Chosen: the sources name no list of the areas whose tender files may ask for the Java CA driver
+        // (ZBFileCAType 127/340); the one high-tech zone (高新区) code of the lorvenia areas is taken.
+        private static readonly string[] GXAreas = { "DQTCGXQ" };
+
+        /// <summary>Whether the area is one whose tender files may ask for the Java CA driver.</summary>
+        public static bool EnableGXArea(string dqInfo)
+        {
+            return !string.IsNullOrEmpty(dqInfo) && GXAreas.Any(a => string.Equals(a, dqInfo, System.StringComparison.OrdinalIgnoreCase));
+        }
+
         /// <summary>Removes zero-width characters; true when any was removed.</summary>
         public static bool RemoveZeroWidthCharacters(ref string value)
         {

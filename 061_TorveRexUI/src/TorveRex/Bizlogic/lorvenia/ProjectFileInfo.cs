@@ -39,6 +39,8 @@ using TorveRex.UI.DQXuZhou;
 using TorveRex.UI.DQChangZhouXin;
 using System.Web;
 using TorveRex.UI.IxriRen;
+using BaoHanInfo = TorveRex.UI.IxriRen.GetElecGuarantee.BaoHanInfo;
+using DanWeiInfo = TorveRex.UI.IxriRen.GetElecGuarantee.DanWeiInfo;
 
 namespace TorveRex.Bizlogic.lorvenia
 {
@@ -488,7 +490,7 @@ namespace TorveRex.Bizlogic.lorvenia
 			}
 		}
 
-		public DataView GetTechPS_XuZhou(ZBFileInfo zbInfo)
+		public DataView GetTechPS_XuZhou(@global.ZBFileInfo zbInfo)
 		{
 			XmlDocument xmlDocument = new XmlDocument();
 			if (string.IsNullOrEmpty(zbInfo.PBZBPath))
@@ -910,7 +912,7 @@ namespace TorveRex.Bizlogic.lorvenia
 				}
 			}
 			string text2 = context.TemplateSavaPath + CurrentProject.UseZBFileGuid + "\\PBZB.xml";
-			ZBFileInfo zBFileInfo = ZBFileInfo.CreateFormPBZB(context, text2);
+			@global.ZBFileInfo zBFileInfo = ZBFileInfo.CreateFormPBZB(context, text2);
 			DataView zBExInfo = zBFileInfo.GetZBExInfo();
 			foreach (DataRowView item9 in zBExInfo)
 			{
@@ -2126,7 +2128,7 @@ namespace TorveRex.Bizlogic.lorvenia
 			}
 		}
 
-		private string GetZBTempPath(ZBFileInfo zbInfo)
+		private string GetZBTempPath(@global.ZBFileInfo zbInfo)
 		{
 			string result = "";
 			if (zbInfo.ZBSoftName == "新点")
