@@ -1,6 +1,7 @@
 namespace TorveRex.UI.lorvenia
 {
     using DSkin.DirectUI;
+    using global = TorveRex.Bizlogic.@global;
     using TalreNex;
     using TorveRex.Bizlogic;
     using TorveRex.Bizlogic.@global;

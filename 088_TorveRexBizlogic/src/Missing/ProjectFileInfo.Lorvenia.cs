@@ -1,10 +1,8 @@
 // Missing own code of TorveRex.Bizlogic, written from the area ProjectFileInfo of 061 (lorvenia), which
 // 029 and the out-of-build 088 ProjectFileInfo.cs/.2.cs call the same way: the project database version
-// a new project records, the tender's further bills, the conditions context, a short wait and the
+// a new project records, the tender's further bills, the conditions context and the
 // file-name cleaning as an extension of string.
 using System;
-using System.Threading;
-using System.Windows.Forms;
 
 namespace TorveRex.Bizlogic.@global
 {
@@ -68,20 +66,6 @@ namespace TorveRex.Bizlogic.@global
 
 namespace TorveRex.Bizlogic
 {
-    public partial class ComFunction
-    {
-        /// <summary>Waits milliseconds while the window messages go on.</summary>
-        public static void Delay(int milliseconds)
-        {
-            DateTime end = DateTime.Now.AddMilliseconds(milliseconds);
-            while (DateTime.Now < end)
-            {
-                Application.DoEvents();
-                Thread.Sleep(1);
-            }
-        }
-    }
-
     /// <summary>ComFunction.ReplaceFileName as a member of the text (061 lorvenia ProjectFileInfo).</summary>
     public static class FileNameExtensions
     {

@@ -40,7 +40,7 @@ using TorveRex.UI;
 
 namespace TorveRex.Pro.Component.FileView
 {
-    public class FileViewControl: DSkinUserControl
+    public partial class FileViewControl: DSkinUserControl
     {
         protected string FuncCode = TorveRex.Bizlogic.@global.FunctionCode.zbwjck.ToString();
         protected string TempPathAll = "";
