@@ -266,6 +266,61 @@ namespace TorveRexUI.Tests
             Assert.False(formCheck());
         }
 
+        [Fact]
+        public void Bid_information_confirmation_lists_the_summary_items_and_refuses_an_unfilled_one()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "t061k_" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            string basic = Path.Combine(dir, "BasicDB.db3");
+            string db = Path.Combine(dir, "Project.db3");
+            using (var conn = new System.Data.SQLite.SQLiteConnection("Data Source=" + basic + ";Version=3;"))
+            {
+                conn.Open();
+                new System.Data.SQLite.SQLiteCommand("create table KaiBiaoInfo (id integer, SoftWare text, BiaoDuanType text, DataType text, TempType text, KeyName text, IsCompareQDorTBH text, CAInfo text)", conn).ExecuteNonQuery();
+            }
+            using (var conn = new System.Data.SQLite.SQLiteConnection("Data Source=" + db + ";Version=3;"))
+            {
+                conn.Open();
+                new System.Data.SQLite.SQLiteCommand("create table TBYiLanBiao (MC text, Type text, Value text, AttributeBeiZhu text, DW text, Istblr text, XFType text);"
+                    + "create table TBFileForm (FileName text, FileCatalog text, DisplayType text, FileLX text, FileType text);"
+                    + "create table ProjectInforEx (KeyName text, KeyValue text, ExternVal text);"
+                    + "insert into TBYiLanBiao values ('投标人名称','1','常州建设公司','DWMC','',null,null),('工期','0','','GQTS','天',null,null)", conn).ExecuteNonQuery();
+            }
+            var ctx = new AreaContext { Db = new BasicDB(basic) { SoftWareArea = "lorvenia" }, DQInfo = "DQChangZhouXin" };
+            ctx.ProjectFileInfo = new ProjectFileInfo { context = ctx, ProjectFile = db };
+            ctx.ProjectFileInfo.CurrentProject = new TorveRex.Bizlogic.Entities.ProjectInfor { UseZBTempCode = "czsznpbsgfb", AreaName = "DQChangZhouXin" };
+
+            string[] keys = null, values = null, sources = null;
+            bool emptyEditable = false, accepted = true;
+            string tip = null;
+            RunUi(() =>
+            {
+                var form = new TorveRex.Bizlogic.lorvenia.BiaoShuInfoConfirm { TBContext = ctx };
+                form.Show();
+                keys = form.KBYLB.Rows.Cast<System.Data.DataRow>().Select(r => r["key"].ToString()).ToArray();
+                values = form.KBYLB.Rows.Cast<System.Data.DataRow>().Select(r => r["value"].ToString()).ToArray();
+                sources = form.KBYLB.Rows.Cast<System.Data.DataRow>().Select(r => r["TenderFormName"].ToString()).ToArray();
+                var grid = (DataGridView)form.Controls.Find("dgvInfo", true)[0];
+                emptyEditable = !grid.Rows[1].Cells[1].ReadOnly;
+                var ok = (Button)form.Controls.Find("btnOK", true)[0];
+                CloseForms(() => ok.PerformClick(), f =>
+                {
+                    var msg = f as TorveRex.Bizlogic.MsgTips;
+                    if (msg != null) tip = msg.Values["Message"];
+                });
+                accepted = form.DialogResult == DialogResult.OK;
+            });
+
+            // the items the bidder filled in the project, in their order; those read from no document are confirmed here
+            Assert.Equal(new[] { "投标人名称", "工期" }, keys);
+            Assert.Equal(new[] { "常州建设公司", "" }, values);
+            Assert.Equal(new[] { "标书信息确认", "标书信息确认" }, sources);
+            Assert.True(emptyEditable);
+            // OK with the duration still empty names it and sends the user back to fill it in
+            Assert.Equal("还有\"工期\"未填写,请返回标书信息确认页面进行填写！\r\n", tip);
+            Assert.False(accepted);
+        }
+
         /// <summary>The bill exporter (M_ExpQD) with the folder the user picks.</summary>
         class BillExport : LorroLin.IxriRen.ZBQDExp
         {

@@ -42,9 +42,10 @@ namespace TorveRex.UI.GenBiaoShu
 
         public BiaoShuInfoConfirm()
         {
-            dgvInfo = new DataGridView { Name = "dgvInfo", Dock = DockStyle.Fill, ReadOnly = true, AllowUserToAddRows = false, AutoGenerateColumns = false };
-            dgvInfo.Columns.Add(new DataGridViewTextBoxColumn { Name = "Key", DataPropertyName = "Key", HeaderText = "项目" });
-            dgvInfo.Columns.Add(new DataGridViewTextBoxColumn { Name = "value", DataPropertyName = "value", HeaderText = "内容" });
+            // The columns are read-only; an area opens the cells the user must fill (its load sets their ReadOnly off).
+            dgvInfo = new DataGridView { Name = "dgvInfo", Dock = DockStyle.Fill, AllowUserToAddRows = false, AutoGenerateColumns = false };
+            dgvInfo.Columns.Add(new DataGridViewTextBoxColumn { Name = "Key", DataPropertyName = "Key", HeaderText = "项目", ReadOnly = true });
+            dgvInfo.Columns.Add(new DataGridViewTextBoxColumn { Name = "value", DataPropertyName = "value", HeaderText = "内容", ReadOnly = true });
             dataGridView1 = dgvInfo;
             mainPanel.Controls.Add(webBrowser1);
             mainPanel.Controls.Add(label1);
