@@ -27,6 +27,13 @@ using System.Windows.Forms;
 using Alvorio.ZTB.QingBiao;
 namespace TorveRex.UI.lorvenia
 {
+    // Names that two of the imported namespaces hold: the Windows link label, the area's ComFunction
+    // (it derives from the core one); the recent-file item and the drop menu of TalreNex under the
+    // names of their other version.
+    using LinkLabel = System.Windows.Forms.LinkLabel;
+    using ComFunction = TorveRex.Bizlogic.lorvenia.ComFunction;
+    using FileHistoryItemV3 = TalreNex.Controls.FileHistoryItemV2;
+    using MenuDropList1 = TalreNex.MenuDropList;
     public class HomeDeskCtlT7 : TorveRex.HomeDesk.HomeDeskCtlT7
     {
         private bool customLayoutInitialized;

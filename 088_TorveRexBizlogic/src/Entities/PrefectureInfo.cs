@@ -237,6 +237,8 @@ namespace TorveRex.Bizlogic.Entities
         public string ordernum;
         public string logo;
         public string locationtype;
+        /// <summary>Address of the advert's picture (061 lorvenia HomeDeskCtlT7 shows the region's one).</summary>
+        public string logocdnurl;
     }
 
     /// <summary>
