@@ -309,6 +309,7 @@ namespace TorveRexUI.Tests
                     if (msg != null) tip = msg.Values["Message"];
                 });
                 accepted = form.DialogResult == DialogResult.OK;
+                form.Dispose();
             });
 
             // the items the bidder filled in the project, in their order; those read from no document are confirmed here
@@ -319,6 +320,36 @@ namespace TorveRexUI.Tests
             // OK with the duration still empty names it and sends the user back to fill it in
             Assert.Equal("还有\"工期\"未填写,请返回标书信息确认页面进行填写！\r\n", tip);
             Assert.False(accepted);
+        }
+
+        [Fact]
+        public void Price_score_simulation_scores_the_bids_against_the_Changzhou_2021_benchmark()
+        {
+            decimal[] scores = null;
+            RunUi(() =>
+            {
+                var form = new TorveRex.UI.IxriRen.ProForm.MNCalScore();
+                form.Show();
+                form.ShowLoad();
+                var add = (Button)form.Controls.Find("btnAddPrice", true)[0];
+                for (int i = 0; i < 4; i++) add.PerformClick();
+                // three equal bids and a lower one: the benchmark's drawn bid is then 1000 whatever is drawn
+                decimal[] prices = { 1000m, 1000m, 1000m, 950m };
+                for (int i = 0; i < 4; i++) form.ScoreList[i].Price = prices[i];
+                Action<string, string> set = (name, text) => form.Controls.Find(name, true)[0].Text = text;
+                set("txtMaxScore", "100");
+                set("ddl_SGHLDJF_2021_K", "97");
+                set("ddl_SGHLDJF_2021_D", "20");
+                set("txt_SGHLDJF_2021_Max", "1200");
+                set("ddl_SGHLDJF_2021_Cut", "0");
+                set("ddp_lowPoint", "0.8");
+                set("ddp_highPointMultiple", "1.5");
+                ((Button)form.Controls.Find("btnCalScore", true)[0]).PerformClick();
+                scores = form.ScoreList.Select(x => x.Score).ToArray();
+                form.Dispose();
+            });
+            // benchmark (1200×80%×0.5 + 1000×0.3 + 950×0.2)×97% = 940.9; 1000 is 6.2812% above: 100 − 6.2812×0.8×1.5
+            Assert.Equal(new[] { 92.46m, 92.46m, 92.46m, 98.84m }, scores);
         }
 
         /// <summary>The bill exporter (M_ExpQD) with the folder the user picks.</summary>
