@@ -130,7 +130,7 @@ namespace Alvorio.Provice.ZenbeNo.ViewModel.Ribbon.Gzycz
             return true;
         }
 
-        private List<CostItem> closeMath(ZaoJia_De_RcjMx rcjmx, GcRecordSummary rcjhz, decimal gdzrg)
+        private List<CostItem> closeMath(ZaoJia_De_RcjMx rcjmx, ZaoJia_Property rcjhz, decimal gdzrg)
         {
             return null;
         }
