@@ -108,6 +108,12 @@ namespace Alvorio.WPF.ZaoJia.Model
             OnPropertyChanged(propertyName);
         }
 
+        /// <summary>As RaisePropertyChanged(() =&gt; Name).</summary>
+        public void NotifyPropertyChanged<T>(System.Linq.Expressions.Expression<Func<T>> property)
+        {
+            RaisePropertyChanged(property);
+        }
+
         public void Notify(string propertyName)
         {
             OnPropertyChanged(propertyName);

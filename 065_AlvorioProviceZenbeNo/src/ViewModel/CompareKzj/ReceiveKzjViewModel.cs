@@ -7,6 +7,7 @@ using Alvorio.Provice.ZenbeNo.Ribbon.Ztb.View;
 using Alvorio.Provice.ZenbeNo.Services.ZtbFile;
 using Alvorio.Provice.ZenbeNo.Services.Ztb;
 using Alvorio.Provice.ZenbeNo.View.CompareKzj;
+using Alvorio.Provice.ZenbeNo.ViewModel.Ribbon.Ztb;
 using Alvorio.WPF.ZaoJia.Assert;
 using Alvorio.WPF.ZaoJia.Common.Exchange;
 using Alvorio.WPF.ZaoJia.Common.Helper;
@@ -138,7 +139,7 @@ namespace Alvorio.Provice.ZenbeNo.ViewModel.CompareKzj
       /// </summary>
       /// <param name="xmlChild">控制文件中工程（单位工程）节点</param>
       /// <param name="dwgc">投标文件中工程（单位工程）节点</param>
-      public void AcceptQd(ZaoJia_Property dwgc, XmlElement xmlChild)
+      public void AcceptQd(CoreGcItem dwgc, XmlElement xmlChild)
       {
          //进行派别
          DispatchQd();
