@@ -17,7 +17,7 @@ namespace TorveRex.Bizlogic.@global
         /// free name into BiaoShuPath, Ehash is the PDF's hash and TenderName the copy's name. Without
         /// BiaoShuPath nothing is copied and the entry carries no hash. Null when the node has no PDF.
         /// </summary>
-        public virtual XmlNode CreatXMLElt(XmlDocument MainXML, string strFileName, string strFileLx, string strDisPlayType, string nFileCatalog, string BiaoShuPath)
+        public virtual XmlElement CreatXMLElt(XmlDocument MainXML, string strFileName, string strFileLx, string strDisPlayType, string nFileCatalog, string BiaoShuPath)
         {
             string pdf = TBContext.ProjectFileInfo.GetPDFFile(strFileName, nFileCatalog);
             if (string.IsNullOrEmpty(pdf) || !File.Exists(pdf))

@@ -25,7 +25,7 @@ using TorveRex.Bizlogic.Component.ToolBar;
 namespace TorveRex.UI.MibeZo
 {
 	[TBUIAttribute("37", true)]
-	public class TechManualMake : TorveRex.UI.Tech.TechManualMake
+	public partial class TechManualMake : TorveRex.UI.Tech.TechManualMake
 	{
         public override void ShowLoad()
         {
