@@ -1,6 +1,13 @@
 using System;
 using System.Data;
+using System.Data.SQLite;
 using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Security.Cryptography;
+using System.Text;
+using System.Xml;
+using TorveRex.Bizlogic.@global;
 using Xunit;
 
 namespace RegionalPlugins.Tests
@@ -45,6 +52,81 @@ namespace RegionalPlugins.Tests
                 Assert.Equal("", helper.GetViewHtmlParams(view));
                 Assert.StartsWith("epTools.openFile(", helper.GetOpenFileCmd(@"C:\bid\a.pdf"));
             });
+        }
+            /// <summary>
+        /// The area's bid build (TBContext.BiaoShuManage.CreatXMLFiles) packs the priced bill and hashes its
+        /// bid total into the check number, MD5(MD5(total) + DogNum + EndBiaoShuDate). For a project of type 3
+        /// the total counts only when the bill's 工程造价 row agrees with it; otherwise no total is hashed.
+        /// </summary>
+        [Fact]
+        public void A_built_bid_hashes_the_bill_total_only_when_the_project_cost_row_agrees()
+        {
+            Assembly.LoadFrom(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Alvorio.TorveRex.UI.MibeZo.dll"));
+            BasicDB db = AreaConfig.Read("限额", "投标工具", "V1");
+            db.DataFileVersion = "V3.0";
+            db.XSDCheckArea = "";
+            db.EconTBFileFilter = "XETB";
+            AreaConfig.AsInstance(db, () =>
+            {
+                string key = CheckNumberOfBid("88.00", out string dog, out string end);
+                Assert.Equal(Md5(Md5("88.00") + dog + end), key);
+                key = CheckNumberOfBid("88", out dog, out end);
+                Assert.Equal(Md5(Md5("") + dog + end), key);
+            });
+        }
+
+        /// <summary>Builds the bid of a type-3 project whose bill totals 88.00 and lists 工程造价 at costRow; gives JiaoYanNumber (and DogNum, EndBiaoShuDate).</summary>
+        static string CheckNumberOfBid(string costRow, out string dog, out string end)
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "p033_" + Guid.NewGuid().ToString("N")) + "/";
+            Directory.CreateDirectory(dir);
+            using (var conn = new SQLiteConnection("Data Source=" + dir + "Project.db3;Version=3;"))
+            {
+                conn.Open();
+                using (var cmd = new SQLiteCommand(
+                    "create table TBFiles (ID text, RealName text, FileCatalog text, FileType text, FileLX text, ZBDYTimes integer, BinFile blob);" +
+                    "insert into TBFiles values ('1', '工程量清单.xml', '-1', '330', '', 0, @bill);" +
+                    "create table TBFileForm (FileName text, FileCatalog text, DisplayType text, FileLX text);" +
+                    "create table ProjectInforEx (KeyName text, KeyValue text, ExternVal text);" +
+                    "create table QyXinYongList (ID integer, Guid text, DWName text, IsNode integer, IsChoose integer, yxq text);" +
+                    "create table QyZiZhiList (ID integer, Guid text, IsNode integer, IsChoose integer, mc text, yxq text);" +
+                    "create table QyRenYuanZiZhiList (ID integer, Guid text, IsNode integer, IsChoose integer, mc text, yxq text);" +
+                    string.Concat("PM AQSC XMManage ZCZJS YeJi CaiWu XinYu SuSong ZaiJianXM QiTa ZJLGCS QtTBCLZM".Split(' ')
+                        .Select(t => "create table Qy" + t + "List (ID integer, Guid text, IsNode integer, IsChoose integer);")), conn))
+                {
+                    cmd.Parameters.AddWithValue("@bill", Encoding.UTF8.GetBytes(
+                        "<JingJiBiao><TouBiaoXx Tbzj='88.00'/><Gcxx><Gcxmzjb><Item Mc='工程造价' Je='" + costRow + "'/></Gcxmzjb></Gcxx></JingJiBiao>"));
+                    cmd.ExecuteNonQuery();
+                }
+            }
+            TBContext ctx = TBContext.CreateInstance();
+            ctx.IsMock = true;
+            ctx.BinPath = dir + "bin";
+            ctx.TemplateTmpPath = dir + "tmp/";
+            ctx.TemplateTmpKBPath = dir + "kb/";
+            ctx.TemplateTBInfoLogPath = dir + "log/";
+            ctx.TemplateAttachmentPath = dir + "att/";
+            ctx.TemplateSavaPath = dir + "save/";
+            ctx.TBDW = "甲建设公司";
+            ctx.ProjectFileInfo = new ProjectFileInfo { context = ctx, ProjectFile = dir + "Project.db3" };
+            ctx.ProjectFileInfo.CurrentProject = new TorveRex.Bizlogic.Entities.ProjectInfor { XiangMuMC = "道路工程", GCBH = "BD-01", GCMC = "一标段", XMType = "3", CreateGuid = "G-1" };
+            Assert.IsType<TorveRex.Bizlogic.限额.BiaoShuManage>(ctx.BiaoShuManage);
+            AlvoRioCA.CAInit(0);
+
+            ctx.BiaoShuManage.CreatXMLFiles(dir + "投标文件.zip", null);
+
+            var doc = new XmlDocument();
+            doc.Load(ctx.GetTemplatePath() + "\\temp_TB\\TB.xml");
+            XmlNode bid = doc.SelectSingleNode("/XiangMuInfo/BiaoShu");
+            dog = bid.Attributes["DogNum"].Value;
+            end = bid.Attributes["EndBiaoShuDate"].Value;
+            return bid.Attributes["JiaoYanNumber"].Value;
+        }
+
+        static string Md5(string text)
+        {
+            using (var md5 = MD5.Create())
+                return string.Concat(md5.ComputeHash(Encoding.UTF8.GetBytes(text)).Select(b => b.ToString("x2")));
         }
     }
 }
