@@ -47,6 +47,15 @@ namespace TorveRex.Bizlogic.lorvenia
             return context.IsThirdParty();
         }
 
+        /// <summary>
+        /// The name a project made by this tool records as its maker (ProjectInfor.SoftName), by which a
+        /// third-party edition refuses another tool's files: the tool's area alias itself.
+        /// </summary>
+        public static string GetSoftName(string areaAliasName)
+        {
+            return areaAliasName ?? "";
+        }
+
         /// <summary>Removes zero-width characters; true when any was removed.</summary>
         public static bool RemoveZeroWidthCharacters(ref string value)
         {
