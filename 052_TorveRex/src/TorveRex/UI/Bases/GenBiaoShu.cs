@@ -702,6 +702,11 @@ namespace TorveRex.UI.GenBiaoShu
         protected Button panUploadHistroy;
         /// <summary>Previews the bid file before it is uploaded.</summary>
         protected Button panPrintFile;
+        /// <summary>The bid file unencrypted and encrypted ("标书未生成" while none is made).</summary>
+        protected TextBox txtUnJMFile = new TextBox { Name = "txtUnJMFile", Dock = DockStyle.Top, Text = "标书未生成" };
+        protected TextBox txtJMFile = new TextBox { Name = "txtJMFile", Dock = DockStyle.Top, Text = "标书未生成" };
+        /// <summary>The upload-log button as the area forms name it.</summary>
+        protected Button epBtnUploadHistroy => panUploadHistroy;
 
         public TBFileUpload()
         {
@@ -713,6 +718,8 @@ namespace TorveRex.UI.GenBiaoShu
             panUploadHistroy = new Button { Name = "panUploadHistroy", Text = "上传记录", Dock = DockStyle.Top };
             mainPanel.Controls.Add(panUploadHistroy);
             mainPanel.Controls.Add(panUploadBS);
+            mainPanel.Controls.Add(txtJMFile);
+            mainPanel.Controls.Add(txtUnJMFile);
             mainPanel.Controls.Add(lblInfo);
             Load += (s, e) => TBFileUpload_Load(s, e);
             panUploadBS.Click += (s, e) => panUploadBS_Click(s, e);
