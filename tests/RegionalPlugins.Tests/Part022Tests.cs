@@ -104,3 +104,55 @@ namespace RegionalPlugins.Tests
         }
     }
 }
+
+namespace RegionalPlugins.Tests
+{
+    /// <summary>022's upload of the bid file (FileListControl.UploadBS through FileUploader): the bid file's header and the file go to the area's upload address, and the service's reply comes back.</summary>
+    public class Part022UploadTests
+    {
+        [Fact]
+        public void Bid_file_is_sent_with_its_header_to_the_upload_address()
+        {
+            string bid = Path.GetTempFileName();
+            File.WriteAllText(bid, "<TBFile><Head UseZBFileGuid=\"ZB-7\" DogNum=\"SN-42\"><BiaoDuanNo>BD-01</BiaoDuanNo></Head><Body>" + new string('x', 5000) + "</Body></TBFile>");
+            int port;
+            var probe = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            probe.Start();
+            port = ((System.Net.IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            var listener = new System.Net.HttpListener();
+            listener.Prefixes.Add("http://127.0.0.1:" + port + "/upload/");
+            listener.Start();
+            byte[] received = null;
+            string query = null;
+            var server = System.Threading.Tasks.Task.Run(() =>
+            {
+                var c = listener.GetContext();
+                query = c.Request.Url.Query;
+                var ms = new MemoryStream();
+                c.Request.InputStream.CopyTo(ms);
+                received = ms.ToArray();
+                byte[] reply = System.Text.Encoding.UTF8.GetBytes("<Result>Success</Result>");
+                c.Response.OutputStream.Write(reply, 0, reply.Length);
+                c.Response.Close();
+            });
+
+            var info = TorveRex.Bizlogic.Common.FileUploader.GetXmlFileInfo(bid);
+            Assert.Equal("SN-42", info.DogNum);
+            Assert.Equal("BD-01", info.BiaoDuanNo);
+            var ctx = new TBContext { IsMock = true };
+            var progress = new List<int>();
+            var uploader = new TorveRex.Bizlogic.Common.FileUploader();
+            uploader.DoProcess += e => progress.Add(e.CurrentVal);
+            string answer = uploader.UploadFile(ctx, info, "http://127.0.0.1:" + port + "/upload/", "HASH", 1);
+            server.Wait(5000);
+            listener.Close();
+
+            Assert.Contains("Success", answer);
+            Assert.Equal(File.ReadAllBytes(bid), received);
+            Assert.Contains("BiaoDuanNo=BD-01", query);
+            Assert.Contains("UseZBFileGuid=ZB-7", query);
+            Assert.Equal(100, progress[progress.Count - 1]);
+        }
+    }
+}

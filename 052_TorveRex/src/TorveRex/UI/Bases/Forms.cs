@@ -1308,7 +1308,7 @@ namespace TorveRex.UI.GenBiaoShu
         }
 
         /// <summary>Adds a bound column; width -2 fills, format is the cell format ("" none).</summary>
-        protected void AddColumn(DataGridView dgv, string headerText, string dataPropertyName, int width, string format)
+        protected void AddColumn(DataGridView dgv, string headerText, string dataPropertyName, int width, string format = "")
         {
             DataGridViewTextBoxColumn col = new DataGridViewTextBoxColumn
             {
