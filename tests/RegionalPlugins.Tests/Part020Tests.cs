@@ -66,14 +66,19 @@ namespace RegionalPlugins.Tests
             ctx.ProjectFileInfo.InsertFiles("清单.xls", ElroNo.ExcelQDImportPanel.ExcelFileName, bytes.ToArray(), ElroNo.ExcelQDImportPanel.ExcelFileType, "0", "1");
 
             var panel = new ElroNo.ExcelQDImportPanel("新疆水利") { TBContext = ctx, DQInfo = "210", FileCatalog = "1", OpenNodeName = "工程量清单" };
-            panel.Init();
-            Assert.True(panel.IsUsed);
             var doc = new System.Xml.XmlDocument();
-            doc.Load(panel.ConvertToXML());
+            BasicDB db = AreaConfig.Read("通用", "投标工具", "V1.0");
+            db.SoftWareArea = "通用";
+            AreaConfig.AsInstance(db, () =>
+            {
+                panel.Init();
+                Assert.True(panel.IsUsed);
+                doc.Load(panel.ConvertToXML());
+            });
 
             var root = doc.DocumentElement;
             Assert.Equal("JingJiBiao", root.Name);
-            Assert.Equal("BD-01", root.GetAttribute("Xmbh"));
+            Assert.Equal(ctx.ProjectFileInfo.CurrentProject.XiangMuBM, root.GetAttribute("Xmbh"));
             Assert.Equal("210", root.GetAttribute("Dq"));
             var hang = root.SelectNodes("QdBiao[@Mc='分类分项']/QdHang");
             Assert.Equal(2, hang.Count);

@@ -144,7 +144,10 @@ namespace RegionalPlugins.Tests
             var progress = new List<int>();
             var uploader = new TorveRex.Bizlogic.Common.FileUploader();
             uploader.DoProcess += e => progress.Add(e.CurrentVal);
-            string answer = uploader.UploadFile(ctx, info, "http://127.0.0.1:" + port + "/upload/", "HASH", 1);
+            string answer = null;
+            BasicDB db = AreaConfig.Read("velderio", "投标工具", "V1.0");
+            db.SoftWareArea = "velderio";
+            AreaConfig.AsInstance(db, () => answer = uploader.UploadFile(ctx, info, "http://127.0.0.1:" + port + "/upload/", "HASH", 1));
             server.Wait(5000);
             listener.Close();
 
