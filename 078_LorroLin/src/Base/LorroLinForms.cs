@@ -180,16 +180,26 @@ namespace LorroLin
     }
 
     /// <summary>Creates a new bid project from a tender file.</summary>
-    public class frmNew : BaseForm
+    public partial class frmNew : BaseForm
     {
         protected TextBox txtPrjName;
         protected TextBox txtDWName;
         protected TextBox txtSaveFile;
         protected ComboBox cboZBFilePath;
         protected Label lblSelectFile;
-        protected Button btnNew;
+        protected Alvorio.Controls.EpButton btnNew;
         protected Button btnGetCerName;
         protected OpenFileDialog openFileDialog1 = new OpenFileDialog();
+        /// <summary>The older areas' layout (030, 034, 035): the tender file box and its browse button, the project file
+        /// dialog, the progress of the build (its bar, its text) and the thread that builds the project.</summary>
+        protected TextBox txtFile = new TextBox { Name = "txtFile", Dock = DockStyle.Top };
+        protected Alvorio.Controls.EpButton btnBrouse = new Alvorio.Controls.EpButton { Name = "btnBrouse", Text = "浏览", Dock = DockStyle.Top };
+        protected SaveFileDialog saveFileDialog1 = new SaveFileDialog();
+        protected ProgressBar pross = new ProgressBar { Name = "pross", Dock = DockStyle.Bottom, Visible = false };
+        protected Label lblInfo = new Label { Name = "lblInfo", Dock = DockStyle.Bottom };
+        protected System.Threading.Thread thd;
+        /// <summary>The area's settings (the form's context's).</summary>
+        protected BasicDB BasicDB => TBContext.BasicDB;
 
         public frmNew()
         {
@@ -198,9 +208,17 @@ namespace LorroLin
             txtSaveFile = new TextBox { Name = "txtSaveFile", Dock = DockStyle.Top };
             cboZBFilePath = new ComboBox { Name = "cboZBFilePath", Dock = DockStyle.Top };
             lblSelectFile = new Label { Name = "lblSelectFile", Dock = DockStyle.Top };
-            btnNew = new Button { Name = "btnNew", Text = "新建", Dock = DockStyle.Bottom };
+            btnNew = new Alvorio.Controls.EpButton { Name = "btnNew", Text = "新建", Dock = DockStyle.Bottom };
             btnGetCerName = new Button { Name = "btnGetCerName", Text = "读取证书", Dock = DockStyle.Bottom };
-            mainPanel.Controls.AddRange(new Control[] { txtSaveFile, txtDWName, txtPrjName, cboZBFilePath, lblSelectFile, btnGetCerName, btnNew });
+            mainPanel.Controls.AddRange(new Control[] { txtSaveFile, txtDWName, txtPrjName, cboZBFilePath, lblSelectFile, btnBrouse, txtFile, btnGetCerName, btnNew, lblInfo, pross });
+            AddProjectTabs();
+            btnBrouse.Click += (s, e) =>
+            {
+                if (openFileDialog1.ShowDialog() == DialogResult.OK)
+                {
+                    txtFile.Text = openFileDialog1.FileName;
+                }
+            };
             Load += (s, e) => frmNew_Load(s, e);
             FormClosing += (s, e) => frmNew_FormClosing(s, e);
             btnNew.Click += (s, e) => btnNew_Click(s, e);
