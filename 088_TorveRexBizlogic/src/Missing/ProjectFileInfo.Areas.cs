@@ -20,3 +20,16 @@ namespace TorveRex.Bizlogic.@global
         }
     }
 }
+
+namespace TorveRex.Bizlogic.@global
+{
+    public partial class ProjectFileInfo
+    {
+        /// <summary>The content of the stored file of that name (RealName, else FileName; the latest round's); null when there is none.</summary>
+        public virtual byte[] GetFileByFileName(string name)
+        {
+            System.Data.DataView dv = ExecuteDataView("select BinFile from TBFiles where RealName=@name or FileName=@name order by ZBDYTimes desc", new { name });
+            return dv.Count == 0 ? null : dv[0]["BinFile"] as byte[];
+        }
+    }
+}
