@@ -33,3 +33,24 @@ namespace TorveRex.Bizlogic.@global
         }
     }
 }
+
+namespace TorveRex.Bizlogic.@global
+{
+    public partial class ProjectFileInfo
+    {
+        /// <summary>
+        /// Drops the steps of the catalog FileCatalog ("" all) from the open project's step menu (TBContext.ucStepMenu),
+        /// as after a clarification import, which changes the nodes; the menu is built again when the project opens.
+        /// </summary>
+        public virtual void DeleteStepMenu(string FileCatalog)
+        {
+            TalreNex.Controls.StepMenu menu = context.ucStepMenu;
+            if (menu == null || menu.Steps == null)
+            {
+                return;
+            }
+            menu.Steps.RemoveAll(step => string.IsNullOrEmpty(FileCatalog) || step.NaviStepDisplayType == FileCatalog);
+            menu.RefreshStepPanel(menu.Steps);
+        }
+    }
+}
