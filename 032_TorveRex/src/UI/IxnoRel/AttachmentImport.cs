@@ -21,6 +21,7 @@ using Microsoft.Practices.EnterpriseLibrary.Data;
 
 namespace TorveRex.UI.IxnoRel
 {
+    using ComFunction = TorveRex.Bizlogic.ComFunction;
     [TBUIAttribute("-109", true)]
     public class AttachmentImport : global::TorveRex.UI.WordShow.AttachmentImport
     {

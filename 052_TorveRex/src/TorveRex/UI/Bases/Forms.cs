@@ -252,7 +252,7 @@ namespace TorveRex.UI.WordShow
     }
 
     /// <summary>Imports attachment files for the node.</summary>
-    public class AttachmentImport : MeterialImport
+    public partial class AttachmentImport : MeterialImport
     {
         /// <summary>Imports an attachment file for the node.</summary>
         protected Button btnImport;
