@@ -279,6 +279,7 @@ namespace TorveRex.UI.WordShow
         public MaterialImport()
         {
             btnStartImportFile = AddButton("btnStartImportFile", "开始导入", (s, e) => btnStartImportFile_Click(s, e));
+            mainPanel.Controls.Add(fpanTip);
         }
 
         /// <summary>Prepares the conversion and finds the node's PDF; returns the error text ("" when ready).</summary>
@@ -377,7 +378,7 @@ namespace TorveRex.UI.HyZhiLiao
     }
 
     /// <summary>A user-defined credential node: a tree of records and their html page.</summary>
-    public class ZDYZiLiaoInfo : NodeFormBase
+    public partial class ZDYZiLiaoInfo : NodeFormBase
     {
         protected TreeView treeView;
         protected WebBrowser webBrowser;
@@ -435,6 +436,7 @@ namespace TorveRex.UI.HyZhiLiao
             epbtnSel = AddButton("epbtnSel", "选择", (s, e) => epbtnSel_Click(s, e));
             epbtnRefresh = AddButton("epbtnRefresh", "刷新", (s, e) => ShowLoad());
             btnHuiYuan = AddButton("btnHuiYuan", "会员资料", (s, e) => btnHuiYuan_Click(s, e));
+            InitExtControls();
         }
 
         /// <summary>When the member's data were fetched (link to fetch them again), shown over the page.</summary>
@@ -622,7 +624,7 @@ namespace TorveRex.UI.HyZhiLiao
     }
 
     /// <summary>Second-generation record picker (search box, multi-select, block-chain list).</summary>
-    public class ZhiLiaoSelector2 : BaseForm
+    public partial class ZhiLiaoSelector2 : BaseForm
     {
         protected DataGridView dgBasicInfo;
         protected DataGridView dataGridView2;
@@ -648,7 +650,7 @@ namespace TorveRex.UI.HyZhiLiao
         protected Label label4;
         protected Label lblUnSM;
         /// <summary>The text the records are searched for (btnSearch) and the records' choice column (IsChoose).</summary>
-        protected TextBox txtFind;
+        protected DSkinTextBox txtFind;
         protected DataGridViewCheckBoxColumn colCK;
         /// <summary>The details' columns the areas mark: validity (yxqShow) and the scan-file link (ViewAddr).</summary>
         protected DataGridViewTextBoxColumn Column6;
@@ -680,13 +682,13 @@ namespace TorveRex.UI.HyZhiLiao
             dgBasicInfo = new DataGridView { Name = "dgBasicInfo", Dock = DockStyle.Fill, AllowUserToAddRows = false };
             colCK = new DataGridViewCheckBoxColumn { Name = "colCK", DataPropertyName = "IsChoose", HeaderText = "选择", Width = 50 };
             dgBasicInfo.Columns.Add(colCK);
-            txtFind = new TextBox { Name = "txtFind", Dock = DockStyle.Top };
+            txtFind = new DSkinTextBox { Name = "txtFind", Dock = DockStyle.Top };
             bnOK = new Button { Name = "bnOK", Text = "确定", Dock = DockStyle.Bottom };
             btnSearch = new Button { Name = "btnSearch", Text = "查询", Dock = DockStyle.Top };
             ckbMultXMJL = new CheckBox { Name = "ckbMultXMJL", Dock = DockStyle.Top };
             linkLogin = new LinkLabel { Name = "linkLogin", Text = "登录", Dock = DockStyle.Top };
             tabControl = new TabControl { Name = "tabControl", Dock = DockStyle.Fill };
-            TabPage tabBasicInfo = new TabPage("基本信息") { Name = "tabBasicInfo" };
+            tabBasicInfo = new TabPage("基本信息") { Name = "tabBasicInfo" };
             tabBasicInfo.Controls.Add(dgBasicInfo);
             tabControl.Controls.Add(tabBasicInfo);
             dgvBlockChain = new DataGridView { Name = "dgvBlockChain", Dock = DockStyle.Fill, AllowUserToAddRows = false };
@@ -709,6 +711,7 @@ namespace TorveRex.UI.HyZhiLiao
             linkLogin.LinkClicked += (s, e) => linkLogin_LinkClicked(s, e);
             dgBasicInfo.CellContentClick += (s, e) => dgBasicInfo_CellContentClick(s, e);
             dgBasicInfo.RowEnter += (s, e) => dgBasicInfo_RowEnter(s, e);
+            InitExtControls();
         }
 
         protected bool ColContainsVal(DataView dv, string colName)
@@ -820,7 +823,7 @@ namespace TorveRex.UI.HyZiLiao
     {
     }
 
-    public class ZDYZiLiaoInfo : TorveRex.UI.HyZhiLiao.ZDYZiLiaoInfo
+    public partial class ZDYZiLiaoInfo : TorveRex.UI.HyZhiLiao.ZDYZiLiaoInfo
     {
     }
 
@@ -875,7 +878,7 @@ namespace TorveRex.UI.HyZiLiao
         }
     }
 
-    public class ZiLiaoSelector2 : TorveRex.UI.HyZhiLiao.ZhiLiaoSelector2
+    public partial class ZiLiaoSelector2 : TorveRex.UI.HyZhiLiao.ZhiLiaoSelector2
     {
         public ZiLiaoSelector2()
         {
@@ -899,17 +902,18 @@ namespace TorveRex.UI.HyZiLiao
     }
 
     /// <summary>Chooses credential records by category (list on the left, records on the right).</summary>
-    public class SelectZiLiaoInfo : NodeFormBase
+    public partial class SelectZiLiaoInfo : NodeFormBase
     {
-        protected ListBox epListBox;
+        protected TalreNex.Controls.EpListBox epListBox;
         protected Button btnHuiYuan;
 
         public SelectZiLiaoInfo()
         {
-            epListBox = new ListBox { Name = "epListBox", Dock = DockStyle.Left, Width = 180 };
+            epListBox = new TalreNex.Controls.EpListBox { Name = "epListBox", Dock = DockStyle.Left, Width = 180 };
             epListBox.SelectedIndexChanged += (s, e) => epListBox_SelectedIndexChanged(s, e);
             mainPanel.Controls.Add(epListBox);
             btnHuiYuan = AddButton("btnHuiYuan", "会员资料", (s, e) => btnHuiYuan_Click(s, e));
+            InitExtControls();
         }
 
         protected virtual void epListBox_SelectedIndexChanged(object sender, EventArgs e)
