@@ -194,7 +194,6 @@ namespace LorroLin
         /// dialog, the progress of the build (its bar, its text) and the thread that builds the project.</summary>
         protected TextBox txtFile = new TextBox { Name = "txtFile", Dock = DockStyle.Top };
         protected Alvorio.Controls.EpButton btnBrouse = new Alvorio.Controls.EpButton { Name = "btnBrouse", Text = "浏览", Dock = DockStyle.Top };
-        protected SaveFileDialog saveFileDialog1 = new SaveFileDialog();
         protected ProgressBar pross = new ProgressBar { Name = "pross", Dock = DockStyle.Bottom, Visible = false };
         protected Label lblInfo = new Label { Name = "lblInfo", Dock = DockStyle.Bottom };
         protected System.Threading.Thread thd;
