@@ -2,6 +2,7 @@ using iTextSharp.text;
 using iTextSharp.text.pdf;
 using System;
 using System.Collections;
+using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
@@ -33,7 +34,7 @@ namespace TorveRex.UI.MiriRix
             BaseFont bfBaseFont = BaseFont.CreateFont(Environment.GetEnvironmentVariable("windir") + @"\fonts\simsun.ttc,1", BaseFont.IDENTITY_H, false);
             Font FontContent = new Font(bfBaseFont, 12, Font.NORMAL, Color.BLACK);
             Document doc = new Document();
-            ArrayList FileBookmarks = new ArrayList();
+            IList<System.util.INullValueDictionary<string, object>> FileBookmarks = null;
             using (FileStream newFileStream = new FileStream(destFile, FileMode.Create, FileAccess.Write))
             {
                 Image WaterImage = null;
@@ -202,11 +203,11 @@ namespace TorveRex.UI.MiriRix
         /// Returns null when the file is missing. That leaves Outlines null and the output without
         /// pages.
         /// </summary>
-        private static ArrayList AddFilePage(Document document, PdfWriter writer, string path, bool IsNeedLink)
+        private static IList<System.util.INullValueDictionary<string, object>> AddFilePage(Document document, PdfWriter writer, string path, bool IsNeedLink)
         {
             if (!File.Exists(path)) return null;
             PdfReader readernew = new PdfReader(path);
-            ArrayList listbookmark = SimpleBookmark.GetBookmark(readernew);
+            IList<System.util.INullValueDictionary<string, object>> listbookmark = SimpleBookmark.GetBookmark(readernew);
             for (int i = 1; i <= readernew.NumberOfPages; i++)
             {
                 // Page size must be set before NewPage, otherwise the size takes effect only on
@@ -217,7 +218,7 @@ namespace TorveRex.UI.MiriRix
                 PdfImportedPage importPage = writer.GetImportedPage(readernew, i);
 
 
-                ArrayList annotations = null;
+                List<PdfAnnotation.PdfImportedLink> annotations = null;
                 if (IsNeedLink)
                 {
                     annotations = readernew.GetLinks(i);
