@@ -31,7 +31,7 @@ namespace RegionalPlugins.Tests
         [InlineData("Alvorio.TorveRex.UI.DQSytaVik.dll", "23,M_GetHYInfo")]
         [InlineData("Alvorio.TorveRex.UI.MiriRix.dll", "M_ViewDYFile,M_ExpQD,25,M_ExpZBFile,22,5,6,7,14,23,M_GetHYInfo")]
         [InlineData("Alvorio.TorveRex.UI.IxnoRel.dll", "3,M_NewFile,72")]
-        [InlineData("Alvorio.TorveRex.UI.MibeZo.dll", "23,5,6,7,14,37,22")]
+        [InlineData("Alvorio.TorveRex.UI.MibeZo.dll", "23,5,6,7,14,37,22,-101")]
         [InlineData("Alvorio.TorveRex.UI.DorneVik.dll", "M_ViewZBFile,M_ExpQD,22,4,17,18,9,5,M_GetHYInfo")]
         [InlineData("Alvorio.TorveRex.UI.DORRIRIA.dll", "22,M_Question,M_GetHYInfo,-104")]
         [InlineData("Alvorio.TorveRex.UI.EvnoVel.dll", "3,1")]

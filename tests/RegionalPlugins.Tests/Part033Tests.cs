@@ -75,6 +75,47 @@ namespace RegionalPlugins.Tests
             });
         }
 
+        /// <summary>
+        /// The bid check's summary (CheckBSForm [-101], QBHZ, with the area's bill tool): each check's count of
+        /// failed rows, by error code, and the zero-price items of the bid bill; a type-2 project gets only the
+        /// calculation check.
+        /// </summary>
+        [Fact]
+        public void Bid_check_summary_counts_each_checks_failures_by_project_type()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "p033_" + Guid.NewGuid().ToString("N") + ".db3");
+            using (var conn = new SQLiteConnection("Data Source=" + file + ";Version=3;"))
+            {
+                conn.Open();
+                using (var cmd = new SQLiteCommand(
+                    "create table QD_BiaoDuan (Bh text); insert into QD_BiaoDuan values ('1');" +
+                    "create table QD_TB_QingDan (Bh text, Dj real); insert into QD_TB_QingDan values ('a', 0), ('b', 5);" +
+                    "create table QD_Eval_Errors (IsOK text, ErrorCode text);" +
+                    "insert into QD_Eval_Errors values ('0','10'), ('0','10'), ('1','10'), ('0','21'), ('0','36');", conn))
+                {
+                    cmd.ExecuteNonQuery();
+                }
+            }
+            var db = new Alvorio.Data.DB(file, "", Alvorio.Data.ProviderType.Sqlite);
+            var ctx = new TBContext { QDHandAreaPath = "清单" };
+            ctx.ProjectFileInfo = new ProjectFileInfo { context = ctx, CurrentProject = new TorveRex.Bizlogic.Entities.ProjectInfor { XMType = "1" } };
+            using (var form = new TorveRex.UI.MibeZo.CheckBSForm { TBContext = ctx })
+            {
+                MethodInfo show = typeof(TorveRex.UI.MibeZo.CheckBSForm).GetMethod("ShowTable", BindingFlags.Instance | BindingFlags.NonPublic);
+                FieldInfo table = typeof(TorveRex.UI.GenBiaoShu.CheckBSForm).GetField("table", BindingFlags.Instance | BindingFlags.NonPublic);
+
+                show.Invoke(form, new object[] { "汇总", "QBHZ", 0, db });
+                var rows = ((DataTable)table.GetValue(form)).Rows.Cast<DataRow>().Select(r => r[0] + "" + r[1]).ToArray();
+                Assert.Equal(new[] { "清单符合性检查错误：2", "清单单价为零检查错误：1", "措施项目符合性检查错误：0",
+                    "其他项目符合性检查错误：0", "取费检查错误：1", "清单错误检查：1" }, rows);
+
+                ctx.ProjectFileInfo.CurrentProject.XMType = "2";
+                show.Invoke(form, new object[] { "汇总", "QBHZ", 0, db });
+                rows = ((DataTable)table.GetValue(form)).Rows.Cast<DataRow>().Select(r => r[0] + "" + r[1]).ToArray();
+                Assert.Equal(new[] { "计算错误检查：1" }, rows);
+            }
+        }
+
         /// <summary>Builds the bid of a type-3 project whose bill totals 88.00 and lists 工程造价 at costRow; gives JiaoYanNumber (and DogNum, EndBiaoShuDate).</summary>
         static string CheckNumberOfBid(string costRow, out string dog, out string end)
         {

@@ -719,8 +719,10 @@ namespace TorveRex.UI.GenBiaoShu
         /// <summary>The bid file unencrypted and encrypted ("标书未生成" while none is made).</summary>
         protected TextBox txtUnJMFile = new TextBox { Name = "txtUnJMFile", Dock = DockStyle.Top, Text = "标书未生成" };
         protected TextBox txtJMFile = new TextBox { Name = "txtJMFile", Dock = DockStyle.Top, Text = "标书未生成" };
-        /// <summary>The upload-log button as the area forms name it.</summary>
+        /// <summary>The upload-log, upload and preview buttons as the area forms name them.</summary>
         protected Button epBtnUploadHistroy => panUploadHistroy;
+        protected Button epBtnUploadBS => panUploadBS;
+        protected Button epBtnPrintFile => panPrintFile;
 
         public TBFileUpload()
         {
