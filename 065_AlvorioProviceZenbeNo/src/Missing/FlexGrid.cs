@@ -2,7 +2,7 @@ using System;
 using System.Windows.Controls;
 using C1.WPF.FlexGrid;
 
-namespace Alvorio.WPF.ZaoJia.Common.Extensions
+namespace Alvorio.WPF.ZaoJia.Common
 {
     /// <summary>
     /// The bid-file windows' grid (fgGc, fgGcTb, fgGcZb, fgGcZbKz): a C1FlexGrid whose FillNumColumn runs as a cell edit

@@ -58,7 +58,7 @@ namespace Alvorio.Provice.ZenbeNo.Ribbon.Ztb.View
             // Passing true as handledEventsToo lets FlexGrid_KeyDown still see keys the grid has
             // already marked handled itself. It must be added before LoadData so keys pressed
             // during loading are caught.
-            fgGcTb.AddHandler(System.Windows.Input.KeyDownEvent, new System.Windows.Input.KeyEventHandler(FlexGrid_KeyDown), true);
+            fgGcTb.AddHandler(System.Windows.Input.Keyboard.KeyDownEvent, new System.Windows.Input.KeyEventHandler(FlexGrid_KeyDown), true);
 
             LoadData();
         }

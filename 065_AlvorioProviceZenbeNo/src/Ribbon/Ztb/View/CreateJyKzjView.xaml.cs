@@ -56,7 +56,7 @@ namespace Alvorio.Provice.ZenbeNo.Ribbon.Ztb.View
         {
             // handledEventsToo is true so FlexGrid_KeyDown runs even for keys the grid consumes
             // during editing or navigation.
-            fgGcTb.AddHandler(System.Windows.Input.KeyDownEvent, new System.Windows.Input.KeyEventHandler(FlexGrid_KeyDown), true);
+            fgGcTb.AddHandler(System.Windows.Input.Keyboard.KeyDownEvent, new System.Windows.Input.KeyEventHandler(FlexGrid_KeyDown), true);
 
             LoadData();
         }

@@ -56,9 +56,9 @@ namespace Alvorio.Provice.ZenbeNo.Ribbon.Ztb.View
         /// </summary>
         private void Window_Loaded(object sender, RoutedEventArgs e)
         {
-            fgGcZb.AddHandler(System.Windows.Input.KeyDownEvent, new System.Windows.Input.KeyEventHandler(FlexGrid_KeyDown), true);
-            fgGcZbKz.AddHandler(System.Windows.Input.KeyDownEvent, new System.Windows.Input.KeyEventHandler(FlexGrid_KeyDown), true);
-            fgGcTb.AddHandler(System.Windows.Input.KeyDownEvent, new System.Windows.Input.KeyEventHandler(FlexGrid_KeyDown), true);
+            fgGcZb.AddHandler(System.Windows.Input.Keyboard.KeyDownEvent, new System.Windows.Input.KeyEventHandler(FlexGrid_KeyDown), true);
+            fgGcZbKz.AddHandler(System.Windows.Input.Keyboard.KeyDownEvent, new System.Windows.Input.KeyEventHandler(FlexGrid_KeyDown), true);
+            fgGcTb.AddHandler(System.Windows.Input.Keyboard.KeyDownEvent, new System.Windows.Input.KeyEventHandler(FlexGrid_KeyDown), true);
 
             LoadData();
         }
