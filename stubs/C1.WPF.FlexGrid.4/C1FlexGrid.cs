@@ -168,16 +168,18 @@ namespace C1.WPF.FlexGrid
 
         public CellRange Selection
         {
-            get { return _selection; }
+            get { CellRange s = _selection; s._grid = this; return s; }
             set
             {
-                _selection = value;
+                _selection = value; _selection._grid = null;
                 EventHandler<CellRangeEventArgs> h = SelectionChanged;
                 if (h != null) h(this, new CellRangeEventArgs(Cells, value));
             }
         }
 
         public Row CurrentRow { get { return _selection.IsValid && _selection.Row < Rows.Count ? Rows[_selection.Row] : null; } }
+        /// <summary>The selection's active cell (its Row and Column, null when nothing is selected).</summary>
+        public GridCurrentCell CurrentCell { get { return new GridCurrentCell(CurrentRow, CurrentColumn); } }
         public Column CurrentColumn { get { return _selection.IsValid && _selection.Column < Columns.Count ? Columns[_selection.Column] : null; } }
 
         public void Select(int row, int col) { Selection = new CellRange(row, col); }

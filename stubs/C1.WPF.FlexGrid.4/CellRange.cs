@@ -6,6 +6,8 @@ namespace C1.WPF.FlexGrid
     public struct CellRange : IEquatable<CellRange>
     {
         private int _row, _col, _row2, _col2;
+        // The grid whose Selection handed out this range (null for a range built by new): Rows reads its rows.
+        internal C1FlexGrid _grid;
 
         public CellRange(int row, int column) : this(row, column, row, column) { }
 
@@ -29,6 +31,8 @@ namespace C1.WPF.FlexGrid
         public int RowSpan { get { return BottomRow - TopRow + 1; } }
         public int ColumnSpan { get { return RightColumn - LeftColumn + 1; } }
         public bool IsValid { get { return _row > -1 && _col > -1 && _row2 > -1 && _col2 > -1; } }
+        /// <summary>The rows of the grid this selection belongs to, indexed as the grid's rows; null for a range built by new.</summary>
+        public RowCollection Rows { get { return _grid != null ? _grid.Rows : null; } }
         public bool IsSingleCell { get { return IsValid && _row == _row2 && _col == _col2; } }
 
         public bool Contains(int row, int col)

@@ -49,6 +49,8 @@ namespace C1.WPF.FlexGrid
         public Row(object dataItem) { DataItem = dataItem; }
 
         public object DataItem { get; set; }
+        /// <summary>The table the row's item comes from (a DataRowView's table), else the grid's ItemsSource.</summary>
+        public object DataSource { get { return DataItem is System.Data.DataRowView drv ? drv.Row.Table : (_grid != null ? _grid.ItemsSource : null); } }
         public double Height { get { return _height; } set { _height = value; ActualSize = value < 0 ? 0 : value; } }
         public double ActualHeight { get { return ActualSize; } }
         public Brush Foreground { get; set; }
@@ -207,6 +209,9 @@ namespace C1.WPF.FlexGrid
     public class RowCollection : RowColCollection<Row>
     {
         public RowCollection(C1FlexGrid grid) : base(grid) { }
+
+        /// <summary>The header rows above the data rows: none here, the column headers are a panel of their own.</summary>
+        public int FixedTop { get { return 0; } }
     }
 
     public class ColumnCollection : RowColCollection<Column>
