@@ -20,3 +20,37 @@ namespace TorveRex.Bizlogic.@global
         }
     }
 }
+
+namespace TorveRex.Bizlogic.@global
+{
+    public partial class ProjectFileInfo
+    {
+        /// <summary>The content of the stored file of that name (RealName, else FileName; the latest round's); null when there is none.</summary>
+        public virtual byte[] GetFileByFileName(string name)
+        {
+            System.Data.DataView dv = ExecuteDataView("select BinFile from TBFiles where RealName=@name or FileName=@name order by ZBDYTimes desc", new { name });
+            return dv.Count == 0 ? null : dv[0]["BinFile"] as byte[];
+        }
+    }
+}
+
+namespace TorveRex.Bizlogic.@global
+{
+    public partial class ProjectFileInfo
+    {
+        /// <summary>
+        /// Drops the steps of the catalog FileCatalog ("" all) from the open project's step menu (TBContext.ucStepMenu),
+        /// as after a clarification import, which changes the nodes; the menu is built again when the project opens.
+        /// </summary>
+        public virtual void DeleteStepMenu(string FileCatalog)
+        {
+            TalreNex.Controls.StepMenu menu = context.ucStepMenu;
+            if (menu == null || menu.Steps == null)
+            {
+                return;
+            }
+            menu.Steps.RemoveAll(step => string.IsNullOrEmpty(FileCatalog) || step.NaviStepDisplayType == FileCatalog);
+            menu.RefreshStepPanel(menu.Steps);
+        }
+    }
+}

@@ -252,7 +252,7 @@ namespace TorveRex.UI.WordShow
     }
 
     /// <summary>Imports attachment files for the node.</summary>
-    public class AttachmentImport : MeterialImport
+    public partial class AttachmentImport : MeterialImport
     {
         /// <summary>Imports an attachment file for the node.</summary>
         protected Button btnImport;
@@ -1312,7 +1312,7 @@ namespace TorveRex.UI.GenBiaoShu
         }
 
         /// <summary>Adds a bound column; width -2 fills, format is the cell format ("" none).</summary>
-        protected void AddColumn(DataGridView dgv, string headerText, string dataPropertyName, int width, string format)
+        protected void AddColumn(DataGridView dgv, string headerText, string dataPropertyName, int width, string format = "")
         {
             DataGridViewTextBoxColumn col = new DataGridViewTextBoxColumn
             {
