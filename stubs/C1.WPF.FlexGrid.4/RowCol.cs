@@ -16,6 +16,8 @@ namespace C1.WPF.FlexGrid
         internal int _index = -1;
 
         public C1FlexGrid Grid { get { return _grid; } }
+        /// <summary>The grid that holds this row or column (the name older callers use for Grid).</summary>
+        public C1FlexGrid Owner { get { return _grid; } }
         public int Index { get { return _index; } }
         public static readonly DependencyProperty VisibilityProperty =
             DependencyProperty.Register("Visibility", typeof(Visibility), typeof(RowCol), new PropertyMetadata(Visibility.Visible));
