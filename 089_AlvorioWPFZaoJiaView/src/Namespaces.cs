@@ -11,6 +11,7 @@ namespace Alvorio.WPF.ZaoJia.Control { }
 namespace Alvorio.WPF.ZaoJia.ControlAssitence { }
 namespace Alvorio.WPF.ZaoJia.ControlSDK { }
 namespace Alvorio.WPF.ZaoJia.Core.Biz { }
+namespace Alvorio.WPF.ZaoJia.Core.Biz.BSJgzx_zdy { }
 namespace Alvorio.WPF.ZaoJia.Core.Common { }
 namespace Alvorio.WPF.ZaoJia.Core.Data { }
 namespace Alvorio.WPF.ZaoJia.Core.EventArg { }
