@@ -1,6 +1,7 @@
 // The help desk's question list (046's QuestionList) reads its questions and likes from the help-desk server, which no
-// part holds. The rows (PersonQ, DianZanQ) are own code with the members the window reads; the clients of that
-// server are a plain stand-in: the server can't be had here, so each list it serves comes back empty.
+// part holds. Its rows are 077's Core.CoreFunctions.PersonQ/DianZanQ (joined: the window reads a question's type as
+// Abuse and its reply status as question_state, which 077's row holds as QuestionTypeName and AnswerType). The clients
+// of that server are a plain stand-in: the server can't be had here, so each list it serves comes back empty.
 using System.Collections.Generic;
 
 namespace Alvorio.WPF.ZaoJia.Ribbon.Help.View
@@ -24,15 +25,15 @@ namespace Alvorio.WPF.ZaoJia.Ribbon.Help.View
             return new DianZanService();
         }
 
-        /// <summary>One question: its type (Abuse) and reply status (question_state), as the filters read them.</summary>
-        public class PersonQ
+        /// <summary>One question, with its type (Abuse) and reply status (question_state) under the names the filters read.</summary>
+        public class PersonQ : Alvorio.WPF.ZaoJia.Core.CoreFunctions.PersonQ
         {
-            public string Abuse { get; set; }
-            public string question_state { get; set; }
+            public string Abuse { get { return QuestionTypeName; } set { QuestionTypeName = value; } }
+            public string question_state { get { return AnswerType; } set { AnswerType = value; } }
         }
 
         /// <summary>One liked question.</summary>
-        public class DianZanQ
+        public class DianZanQ : Alvorio.WPF.ZaoJia.Core.CoreFunctions.DianZanQ
         {
         }
 
