@@ -103,7 +103,7 @@ namespace Alvorio.WPF.ZaoJia.Core.CoreFunctions
     }
 
 
-    public class Picture
+    public partial class Picture
     {
         private string filename;
         private string tupian;
