@@ -265,7 +265,7 @@ namespace TorveRex.UI.DorneVik
                     // An empty signature means no signing certificate was chosen. The signature is
                     // then verified at once against the key's certificate, so a bad signature
                     // stops the run before encryption.
-                    string strRtn = AlvoRioCA.SignFile(XmlPath, 0); //证书签名                 
+                    string strRtn = AlvoRioCA.SignFile(XmlPath, (short)0); //证书签名                 
                     if (string.IsNullOrEmpty(strRtn))
                     {
                         MsgBox.ShowWarning("请选择签名证书！");
