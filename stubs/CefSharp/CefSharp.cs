@@ -70,6 +70,7 @@ namespace CefSharp
         Task<JavascriptResponse> EvaluateScriptAsync(string script, TimeSpan? timeout = null);
         Task<JavascriptResponse> EvaluateScriptAsync(string script, string scriptUrl, int startLine, TimeSpan? timeout = null);
         void ExecuteJavaScriptAsync(string code, string scriptUrl = "about:blank", int startLine = 1);
+        Task<string> GetSourceAsync();
     }
 
     public interface IBrowser : IDisposable
@@ -82,6 +83,8 @@ namespace CefSharp
         void GoBack();
         void Reload(bool ignoreCache = false);
         void ShowDevTools();
+        System.Collections.Generic.List<long> GetFrameIdentifiers();
+        IFrame GetFrame(long identifier);
     }
 
     public interface IWebBrowser : IDisposable
@@ -219,6 +222,23 @@ namespace CefSharp
         }
 
         public void ExecuteJavaScriptAsync(string code, string scriptUrl = "about:blank", int startLine = 1) { }
+
+        /// <summary>Nothing loads, so the source is empty.</summary>
+        public Task<string> GetSourceAsync()
+        {
+            return Task.FromResult("");
+        }
+
+        /// <summary>The one (main) frame, identifier 0.</summary>
+        public System.Collections.Generic.List<long> GetFrameIdentifiers()
+        {
+            return new System.Collections.Generic.List<long> { 0 };
+        }
+
+        public IFrame GetFrame(long identifier)
+        {
+            return identifier == 0 ? this : null;
+        }
 
         public void Dispose()
         {

@@ -10,7 +10,7 @@ using CefSharp.WinForms;
 
 namespace TorveRex.Bizlogic
 {
-    public class CAMode : BaseForm
+    public partial class CAMode : BaseForm
     {
         /// <summary>The page of sign-in ways.</summary>
         protected ChromiumWebBrowser webbrowser;

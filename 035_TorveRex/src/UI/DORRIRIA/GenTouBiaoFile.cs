@@ -19,6 +19,8 @@ using NorvoBex;
 using BiaoShuManage = TorveRex.Bizlogic.@global.BiaoShuManage;
 namespace TorveRex.UI.DORRIRIA
 {
+    using ComFunction = TorveRex.Bizlogic.ComFunction;
+    using TBContext = TorveRex.Bizlogic.@global.TBContext;
     [TBUI("-100", true)]
     public class GenTouBiaoFile : GenBiaoShu.GenTouBiaoFile
     {
