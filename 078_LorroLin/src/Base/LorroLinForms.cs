@@ -945,7 +945,7 @@ namespace LorroLin.ViewZBFile
     }
 
     /// <summary>Shows the evaluation method (评标办法) of the tender file.</summary>
-    public class PBBF : BaseForm
+    public partial class PBBF : BaseForm
     {
         protected WebBrowser webBrowser1;
         /// <summary>Name of the evaluation method.</summary>
@@ -984,6 +984,7 @@ namespace LorroLin.ViewZBFile
             colView1 = new DataGridViewImageColumn { Name = "colView1" };
             tabPage1 = Page("tabPage1", "否决条款", fbtkList = Grid("fbtkList", Column1));
             tabPage2 = Page("tabPage2", "初步评审", cbpslist = Grid("cbpslist", colView1));
+            AddPSTypeList();
             tabPage3 = new TabPage("其他") { Name = "tabPage3" };
             tabPage4 = Page("tabPage4", "经济标评审", ecoxxps = Grid("ecoxxps", Column2));
             tabPage5 = Page("tabPage5", "技术标评审", jsbxxps = Grid("jsbxxps", Column3));
@@ -993,6 +994,7 @@ namespace LorroLin.ViewZBFile
             tabControl2.TabPages.AddRange(new[] { tabPage4, tabPage5, tabPage6, tabPage7 });
             FlowLayoutPanel rateBar = new FlowLayoutPanel { Dock = DockStyle.Top, Height = 24 };
             rateBar.Controls.AddRange(rates);
+            rateBar.Controls.AddRange(new Control[] { lbljjb3, lbljjb31, lbljsb3, lbljsb31, lblzhb3, lblzhb31, lblqt3, lblqt31 });
             Controls.Add(tabControl2);
             Controls.Add(rateBar);
             Controls.Add(tabControl1);
