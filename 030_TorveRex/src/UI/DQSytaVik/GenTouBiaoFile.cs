@@ -19,6 +19,7 @@ using AlvorioWinLib.Common;
 
 namespace TorveRex.UI.DQSytaVik
 {
+    using HD_CertIECtrl = TorveRex.UI.IxriRen.HD_CertIECtrl;
     [TorveRex.Bizlogic.TBUIAttribute("-100", true)]
     public class GenTouBiaoFile : TorveRex.UI.GenBiaoShu.GenTouBiaoFile
     {
