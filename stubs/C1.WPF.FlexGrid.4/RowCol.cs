@@ -16,6 +16,8 @@ namespace C1.WPF.FlexGrid
         internal int _index = -1;
 
         public C1FlexGrid Grid { get { return _grid; } }
+        /// <summary>The grid that holds this row or column (the name older callers use for Grid).</summary>
+        public C1FlexGrid Owner { get { return _grid; } }
         public int Index { get { return _index; } }
         public static readonly DependencyProperty VisibilityProperty =
             DependencyProperty.Register("Visibility", typeof(Visibility), typeof(RowCol), new PropertyMetadata(Visibility.Visible));
@@ -49,6 +51,8 @@ namespace C1.WPF.FlexGrid
         public Row(object dataItem) { DataItem = dataItem; }
 
         public object DataItem { get; set; }
+        /// <summary>The table the row's item comes from (a DataRowView's table), else the grid's ItemsSource.</summary>
+        public object DataSource { get { return DataItem is System.Data.DataRowView drv ? drv.Row.Table : (_grid != null ? _grid.ItemsSource : null); } }
         public double Height { get { return _height; } set { _height = value; ActualSize = value < 0 ? 0 : value; } }
         public double ActualHeight { get { return ActualSize; } }
         public Brush Foreground { get; set; }
@@ -207,6 +211,9 @@ namespace C1.WPF.FlexGrid
     public class RowCollection : RowColCollection<Row>
     {
         public RowCollection(C1FlexGrid grid) : base(grid) { }
+
+        /// <summary>The header rows above the data rows: none here, the column headers are a panel of their own.</summary>
+        public int FixedTop { get { return 0; } }
     }
 
     public class ColumnCollection : RowColCollection<Column>
