@@ -72,7 +72,7 @@ namespace QuaroNex.Bizlogic
         /// <param name="comment">备注</param>
         /// <param name="IsNeedRar">当zip压缩失败时,采用winrar压缩(默认支持)</param>
         /// <returns>压缩路径有异常时返回提示信息，否则返回空字符串</returns>
-        public string MakeZipFile(string routePath, string[] filenameToZip, string Zipedfiledname, int CompressionLevel, string password, string comment, bool IsNeedRar = true, bool IsUnicodeText = false)
+        public string MakeZipFile(string routePath, string[] filenameToZip, string Zipedfiledname, int CompressionLevel, string password, string comment = "", bool IsNeedRar = true, bool IsUnicodeText = false)
         {
             //回收资源
             System.Windows.Forms.Application.DoEvents();

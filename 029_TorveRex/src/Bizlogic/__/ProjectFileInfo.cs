@@ -56,6 +56,7 @@ using TorveRex.Bizlogic.@global.ExChangeCls;
 
 namespace TorveRex.Bizlogic.新疆
 {
+    using ProjectInfor = TorveRex.Bizlogic.Entities.ProjectInfor;
     public class ProjectFileInfo : global::TorveRex.Bizlogic.@global.ProjectFileInfo
     {
         public override void CreateProject(string ProjectName, ZBFileInfo zbInfo)
