@@ -152,7 +152,7 @@ namespace TorveRex.Bizlogic.中铝
                         string filePathByFileType = base.TBContext.ProjectFileInfo.GetFilePathByFileType("3000", out string _);
                         if (!string.IsNullOrEmpty(filePathByFileType))
                         {
-                            base.TBContext.FileOpi.Copy(filePathByFileType, text14, overWriter: true);
+                            base.TBContext.FileOpi.Copy(filePathByFileType, text14, overWrite: true);
                         }
                     }
                     XmlNode newChild = xmlDocument.CreateElement("JingJiBiao");
