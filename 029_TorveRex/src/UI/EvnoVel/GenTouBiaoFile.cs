@@ -14,6 +14,9 @@ using Common = TorveRex.Bizlogic.Common;
 
 namespace TorveRex.UI.EvnoVel
 {
+    using Common = TorveRex.Bizlogic.Common;
+    using ComFunction = TorveRex.Bizlogic.ComFunction;
+    using MsgTips = TorveRex.Bizlogic.MsgTips;
 	/// <summary>
     /// Summary description for GenTouBiaoFile.
     /// </summary>
