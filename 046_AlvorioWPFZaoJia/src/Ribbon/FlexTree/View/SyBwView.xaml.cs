@@ -5,6 +5,7 @@ using System.Windows.Controls;
 using Alvorio.WPF.ZaoJia.Common;
 using Alvorio.WPF.ZaoJia.Core;
 using Alvorio.WPF.ZaoJia.Core.Model;
+using Alvorio.WPF.Core.Model;
 using Alvorio.WPF.ZaoJia.Model;
 using Alvorio.WPF.ZaoJia.Interface;
 using C1.WPF;
