@@ -10,7 +10,7 @@ using TorveRex.Bizlogic.@global;
 
 namespace TorveRex.Bizlogic.Helper
 {
-    public static class OptimizationHelper
+    public static partial class OptimizationHelper
     {
         static readonly Random random = new Random();
 
