@@ -21,3 +21,7 @@ global using ZhysTransaction = Alvorio.WPF.ZaoJia.Model.ZaoJia_GC_Zhys;
 global using GcMaterialList = Alvorio.WPF.ZaoJia.Model.ZaoJia_GC_Zgjclb;
 global using MeasureItem = Alvorio.WPF.ZaoJia.Model.ZaoJia_GC_Cetzb;
 global using TemporaryItem = Alvorio.WPF.ZaoJia.Model.ZaoJia_GC_Zstzb;
+// The specialty (专业类别) and norm-specialty (定额专业类别) a unit's information grid (ZaoJia_Gc_Dwxx) shows:
+// 083's EnumZYLB, the program's 项目类别/专业类别.
+global using CostCategory = Alvorio.WPF.ZaoJia.Model.EnumZYLB;
+global using EnumDeZylb = Alvorio.WPF.ZaoJia.Model.EnumZYLB;
