@@ -3,6 +3,7 @@ using Alvorio.WPF.ZaoJia.Common;
 using Alvorio.WPF.ZaoJia.Common.Client;
 using Alvorio.WPF.ZaoJia.Model;
 using Alvorio.WPF.ZaoJia.ExtensionCore.Engine;
+using Alvorio.WPF.ZaoJia.Core.Common;
 using Microsoft.Win32;
 using System;
 using System.Collections.Generic;
