@@ -194,3 +194,18 @@ namespace ActiproSoftware.Windows.Controls.SuperTooltipLib
         }
     }
 }
+
+namespace ActiproSoftware.Windows
+{
+    /// <summary>Data-context helpers (called by 077's file dialog).</summary>
+    public static class ClientUtility
+    {
+        /// <summary>The named property of the item's data context (the item itself when it has none), as text.</summary>
+        public static string GetStringDataContextValue(object item, string propertyName)
+        {
+            var context = (item as FrameworkElement)?.DataContext ?? item;
+            var prop = context?.GetType().GetProperty(propertyName);
+            return prop?.GetValue(context, null)?.ToString();
+        }
+    }
+}

@@ -13,7 +13,7 @@ namespace Alvorio.WPF.ZaoJia.Core.AlvorioOpenFileDialog
     /// One dialog entry wrapping exactly one of a drive, a folder, a file or a cloud folder; the
     /// constructor used decides which getters return data.
     /// </summary>
-    public class MyFileInfo : ModelBase
+    public partial class MyFileInfo : ModelBase
     {
         private DriveInfo _driveInfo;
         private DirectoryInfo _directoryInfo;
@@ -72,7 +72,7 @@ namespace Alvorio.WPF.ZaoJia.Core.AlvorioOpenFileDialog
                 {
                     if (_cloudInfo != null)
                     {
-                        return _cloudInfo.Name;
+                        return _cloudInfo.FileName;
                     }
                     else
                         return "";
