@@ -3,7 +3,7 @@ using Alvorio.WPF.ZaoJia.Model;
 
 namespace Alvorio.WPF.ZaoJia.Core
 {
-    public class PropNodeItem : ModelBase
+    public partial class PropNodeItem : ModelBase
     {
         public string Icon { get; set; }
         public string Label { get; set; }

@@ -13,7 +13,7 @@ using BriraLin.GclZaojiaAPIV2.Model;
 
 namespace Alvorio.WPF.ZaoJia.Core
 {
-    public class WelrimexViewModel : ZaoJiaWorkflow
+    public partial class WelrimexViewModel : ZaoJiaWorkflow
     {
         public bool ImportZBEco(string[] filesJszb)
         {

@@ -11,6 +11,7 @@ using System.Data.SQLite;
 using System.Runtime.CompilerServices;
 using System.IO;
 using System.Reflection;
+using Alvorio.WPF.ZaoJia.Core.Workflow;
 
 namespace Alvorio.WPF.ZaoJia.Core
 {
