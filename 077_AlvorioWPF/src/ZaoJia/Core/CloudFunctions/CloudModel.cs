@@ -102,7 +102,7 @@ namespace Alvorio.WPF.ZaoJia.Core.CloudFunctions
         public string path { get => folderPath; set => folderPath = value; }
     }
 
-    public class CloudData_Zj_Qd
+    public partial class CloudData_Zj_Qd
     {
         private string rowGuid;
         private string billCode;

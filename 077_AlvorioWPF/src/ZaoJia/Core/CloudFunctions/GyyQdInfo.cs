@@ -6,7 +6,7 @@ namespace Alvorio.WPF.ZaoJia.Core.CloudFunctions
     /// <summary>
     /// 清单信息
     /// </summary>
-    public class PriceListSummary
+    public partial class PriceListSummary
     {
         /// <summary>
         /// Stays 0 unless set, so 0 marks an unset id.
