@@ -231,6 +231,7 @@ namespace C1.WPF.FlexGrid
 
         public bool StartEditing() { return StartEditing(true); }
         public bool StartEditing(bool fullEdit) { return !IsReadOnly && _selection.IsValid; }
+        public bool StartEditing(bool fullEdit, int row, int col) { Select(row, col); return StartEditing(fullEdit); }
         public bool FinishEditing() { ActiveEditor = null; return true; }
         public bool FinishEditing(bool cancel) { ActiveEditor = null; return true; }
         public void Refresh() { }

@@ -552,7 +552,7 @@ namespace Alvorio.WPF.ZaoJia.Print.Models
         /// <summary>
         /// 正文中出现的表格的内容
         /// </summary>
-        public class BodyCol
+        public partial class BodyCol
         {
             /// <summary>
             /// 表格的位置
