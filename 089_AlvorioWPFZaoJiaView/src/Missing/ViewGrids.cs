@@ -7,7 +7,7 @@ using Alvorio.WPF.ZaoJia.Core.Controls;
 namespace Alvorio.WPF.ZaoJia.View
 {
     /// <summary>The core's locating grid, as the views name it.</summary>
-    public class FindXxFlexGrid : Alvorio.WPF.ZaoJia.Core.Controls.FindXxFlexGrid
+    public partial class FindXxFlexGrid : Alvorio.WPF.ZaoJia.Core.Controls.FindXxFlexGrid
     {
     }
 
