@@ -12,7 +12,7 @@ namespace Alvorio.WPF.ZaoJia.Model
     /// be serializable, or serialization throws.
     /// </summary>
     [Serializable]
-    public class ZaoJia_GC_Workset : SelectableTreeNode, IEvdebexGroupRow
+    public partial class ZaoJia_GC_Workset : SelectableTreeNode, IEvdebexGroupRow
     {
         #region Fields
 

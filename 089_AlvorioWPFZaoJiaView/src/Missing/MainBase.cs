@@ -4,12 +4,12 @@ using System.Windows;
 
 namespace Alvorio.WPF.ZaoJia.View
 {
-    public static class MainBase
+    public static partial class MainBase
     {
         /// <summary>The program's main window.</summary>
         public static MainWindowAccess MainWindow { get; } = new MainWindowAccess();
 
-        public class MainWindowAccess
+        public partial class MainWindowAccess
         {
             /// <summary>The application's main window, or null when there is none.</summary>
             public Window GetWindow()
