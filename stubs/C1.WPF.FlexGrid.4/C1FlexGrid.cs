@@ -216,6 +216,8 @@ namespace C1.WPF.FlexGrid
 
         public object GetRowItem(int row) { return Rows[row].DataItem; }
         public object GetCellData(int row, int col) { return this[row, col]; }
+        /// <summary>The cell's value; the stand-in keeps no display formats, so the raw value either way.</summary>
+        public object GetCellData(int row, int col, bool raw) { return this[row, col]; }
         public void SetCellData(int row, int col, object value) { this[row, col] = value; }
 
         /// <summary>How a cell is selected: the cursor cell, inside the selection, or not.</summary>
