@@ -7,7 +7,7 @@ namespace Alvorio.WPF.ZaoJia.Jssh
     /// <summary>
     /// 各个专业特殊需求
     /// </summary>
-    public class FzFunctions_Jssh : ViewModel.FzFunctions
+    public class FzFunctions_Jssh : Alvorio.WPF.ZaoJia.ViewModel.FzFunctions
     {
         /// <summary>
         /// Empty on purpose: this discipline builds no view model of its own here, so nothing from
@@ -32,7 +32,7 @@ namespace Alvorio.WPF.ZaoJia.Jssh
         /// Always returns null and never assigns change, so callers get neither an edited item nor
         /// a change note.
         /// </summary>
-        public override ZaoJia_GC_Dezc EditDezc(string ColumnName, ZaoJia_GC_Dezc SelDezc, string OldValue, ProjectData.DezcGcxx gcxx, Model.UndoRedos.UndoRedoData cmd, ZaoJia_GC_HuanSuanEx huansuan, ref string change,bool dealhs = false)
+        public override ZaoJia_GC_Dezc EditDezc(string ColumnName, ZaoJia_GC_Dezc SelDezc, string OldValue, DezcGcxx gcxx, Model.UndoRedos.UndoRedoData cmd, ZaoJia_GC_HuanSuanEx huansuan, ref string change,bool dealhs = false)
         {
             return null;
         }

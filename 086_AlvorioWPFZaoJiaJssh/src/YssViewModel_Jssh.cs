@@ -31,6 +31,9 @@ using Alvorio.WPF.ZaoJia.Model.Helper.EnumHelper.UI;
 
 namespace Alvorio.WPF.ZaoJia.Jssh
 {
+    // 044's YssViewModel names the budget row CostItem.
+    using ZaoJia_GC_Zhys = Alvorio.WPF.ZaoJia.Model.CostItem;
+
     public class YssViewModel_Jssh : YssViewModel
     {
         public override void CreateVm()

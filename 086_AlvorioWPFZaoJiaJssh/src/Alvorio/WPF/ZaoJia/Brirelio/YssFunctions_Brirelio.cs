@@ -9,6 +9,10 @@ using Alvorio.WPF.ZaoJia.ViewModel;
 
 namespace Alvorio.WPF.ZaoJia.Brirelio
 {
+    // 077's YssFunctions names the budget row and the bill item CostItem3 and BillItem.
+    using ZaoJia_GC_Zhys = Alvorio.WPF.ZaoJia.Model.CostItem3;
+    using ZaoJia_Qd_Qdxm = Alvorio.WPF.ZaoJia.Model.BillItem;
+
     /// <summary>
     /// 设定之类的功能函数
     /// </summary>
