@@ -7,7 +7,7 @@ namespace Alvorio.WPF.ZaoJia.Core.ProjectData
 /// Carries a search or replace request and its selections between views. Lists default to null and
 /// ints to 0, so readers must check what the sender set.
 /// </summary>
-public class FindXx : System.EventArgs
+public partial class FindXx : System.EventArgs
 {
 		public string Qdgf;
 		public string DekID;
