@@ -4,10 +4,11 @@
 using System.Collections.ObjectModel;
 using System.Linq;
 using Alvorio.WPF.ZaoJia.Model;
+using Alvorio.WPF.ZaoJia.ViewModel;
 
 namespace Alvorio.WPF.ZaoJia.ViewModel.Gchz
 {
-    public class GchzMultiViewModel : ModelBase
+    public class GchzMultiViewModel : AbstractViewModel
     {
         public GchzMultiViewModel()
         {
@@ -30,6 +31,20 @@ namespace Alvorio.WPF.ZaoJia.ViewModel.Gchz
 
         /// <summary>The summary row selected.</summary>
         protected ZaoJia_GC_Dwhz dwhz;
+
+        /// <summary>The group node (分组节点) chosen in the grouping window; null when none is.</summary>
+        public VmOrTreeNodeData SelectedGroup { get; set; }
+
+        /// <summary>The group node chosen; null when none is.</summary>
+        public VmOrTreeNodeData CheckSelectGroup()
+        {
+            return SelectedGroup;
+        }
+
+        /// <summary>Edits the fee-category node (费用类别) of the page; nothing holds an editor for it, so nothing opens.</summary>
+        public void EditFylbNode()
+        {
+        }
 
         /// <summary>Shows the summary rows of a pricing procedure and selects the first one taken in.</summary>
         public virtual void LoadGchzByJjcx(ZaoJia_GC_JjcxList jjcx)

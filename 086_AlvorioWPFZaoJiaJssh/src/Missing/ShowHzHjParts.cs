@@ -10,7 +10,7 @@ using Alvorio.WPF.ZaoJia.Model;
 namespace Alvorio.WPF.ZaoJia.Jssh
 {
     /// <summary>The settlement audit session's shared state.</summary>
-    public static class AlvorioVsto
+    public static partial class AlvorioVsto
     {
         public static readonly AuditState gxj = new AuditState();
 
