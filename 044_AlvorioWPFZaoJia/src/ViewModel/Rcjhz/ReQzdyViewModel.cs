@@ -18,10 +18,11 @@ using Alvorio.WPF.ZaoJia.Model.RcjCommon;
 using Alvorio.WPF.ZaoJia.Model;
 using Alvorio.WPF.ZaoJia.Model.XmlBLL;
 using Alvorio.WPF.ZaoJia.Model.UndoRedos;
+using GalaSoft.MvvmLight.Messaging;
 
 namespace Alvorio.WPF.ZaoJia.ViewModel.Rcjhz
 {
-    public class ReQzdyViewModel : ModelBase
+    public partial class ReQzdyViewModel : ModelBase
     {
         #region 变量申明
         List<Model.ZaoJia_GC_ReQzdy> listBase; //最基本的显示内容
