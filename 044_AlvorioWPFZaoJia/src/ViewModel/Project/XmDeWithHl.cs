@@ -4,7 +4,7 @@ namespace Alvorio.WPF.ZaoJia.ViewModel.Project
     /// <summary>
     /// Holds one cost item together with the rate it is changed by.
     /// </summary>
-    public class XmDeWithHl
+    public partial class XmDeWithHl
     {
         //定额
         public CostItem GcSummary { get; set; }
