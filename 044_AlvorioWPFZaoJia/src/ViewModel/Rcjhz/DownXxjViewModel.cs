@@ -18,7 +18,7 @@ namespace Alvorio.WPF.ZaoJia.ViewModel.Rcjhz
     /// <summary>
     /// 下浮价统计的ViewModel
     /// </summary>
-    public class DownXxjViewModel : ModelBase
+    public partial class DownXxjViewModel : ModelBase
     {
         private string _province;//省份
 
