@@ -24,7 +24,7 @@ namespace Alvorio.WPF.ZaoJia.ViewModel.Ribbon.Ztb
     /// Base class for the tender, bid and control-price interface files. Every step here is a
     /// virtual no-op or a fixed result, so a region subclass must override each step it needs.
     /// </summary>
-    public class CreateXml : ModelBase
+    public partial class CreateXml : ModelBase
     {
         ObservableCollection<ZaoJia_GC_Dwhz> lstGchz;
         public ObservableCollection<ZaoJia_GC_Dwhz> LstGchz
