@@ -13,7 +13,7 @@ namespace Alvorio.WPF.ZaoJia.Core.Model
     /// <summary>
     /// 当前工作内是让我处理的转换资源
     /// </summary>
-    public class GzyczModel : ModelBase
+    public partial class GzyczModel : ModelBase
     {
         #region 属性
         public  bool IsTaxIncluded { set; get; } = true;
