@@ -1,4 +1,5 @@
-// Stand-in (C1.WPF.FlexGrid): C1FlexGrid.CurrentCell in the grid's older form, as 046's AutoMbgjView and DwppView read it.
+// Stand-in (C1.WPF.FlexGrid): C1FlexGrid.CurrentCell in the grid's older form, as 046's AutoMbgjView and DwppView read it
+// and 044's DwppViewModel starts an edit through it (IsEditing = true).
 namespace C1.WPF.FlexGrid
 {
     /// <summary>The selection's active cell: its row and column (null when nothing is selected).</summary>
@@ -7,5 +8,16 @@ namespace C1.WPF.FlexGrid
         public GridCurrentCell(Row row, Column column) { Row = row; Column = column; }
         public Row Row { get; private set; }
         public Column Column { get; private set; }
+        /// <summary>Whether the cell is being edited; setting true starts the grid's edit of it, false finishes it.</summary>
+        public bool IsEditing
+        {
+            get { return Row != null && Row.Grid != null && Row.Grid.ActiveEditor != null; }
+            set
+            {
+                C1FlexGrid grid = Row == null ? null : Row.Grid;
+                if (grid == null) return;
+                if (value) grid.StartEditing(); else grid.FinishEditing();
+            }
+        }
     }
 }
