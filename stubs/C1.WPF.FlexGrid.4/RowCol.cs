@@ -214,6 +214,8 @@ namespace C1.WPF.FlexGrid
 
         /// <summary>The header rows above the data rows: none here, the column headers are a panel of their own.</summary>
         public int FixedTop { get { return 0; } }
+        /// <summary>The older name of FixedTop (046's TreeGridEditorWindow starts its data rows there).</summary>
+        public int Fixed { get { return FixedTop; } }
     }
 
     public class ColumnCollection : RowColCollection<Column>

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 
 namespace Alvorio.WPF.ZaoJia
 {
-    public static class Constant
+    public static partial class Constant
     {
         /// <summary>The two resource-category codes (人材机类别). Nothing gives their values: "01" and "02" (chosen, after their names).</summary>
         public const string RCJ_LB_01 = "01";

@@ -14,6 +14,7 @@ using Alvorio.WPF.ZaoJia.Model;
 
 namespace Alvorio.WPF.ZaoJia.Ribbon.Config.View
 {
+    using App = Alvorio.WPF.ZaoJia.Core.App;
     /// <summary>
     /// 清单调整管理窗口
     /// </summary>

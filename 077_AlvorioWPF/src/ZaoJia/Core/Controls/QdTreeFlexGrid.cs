@@ -14,7 +14,7 @@ namespace Alvorio.WPF.ZaoJia.Core.Controls
     /// <summary>
     /// 清单树
     /// </summary>
-    public class QdTreeFlexGrid : C1FlexGrid
+    public partial class QdTreeFlexGrid : C1FlexGrid
     {
         /// <summary>
         /// 清单树
