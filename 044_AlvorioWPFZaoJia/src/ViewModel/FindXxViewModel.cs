@@ -23,7 +23,7 @@ namespace Alvorio.WPF.ZaoJia.ViewModel
     /// <summary>
     /// 查询信息ViewModel
     /// </summary>
-    public class FindXxViewModel : ModelBase, IMvvmData ,IDisposable
+    public partial class FindXxViewModel : ModelBase, IMvvmData ,IDisposable
     {
         private string _tagGuid;
         /// <summary>
