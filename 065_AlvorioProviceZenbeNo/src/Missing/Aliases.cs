@@ -25,3 +25,5 @@ global using TemporaryItem = Alvorio.WPF.ZaoJia.Model.ZaoJia_GC_Zstzb;
 // 083's EnumZYLB, the program's 项目类别/专业类别.
 global using CostCategory = Alvorio.WPF.ZaoJia.Model.EnumZYLB;
 global using EnumDeZylb = Alvorio.WPF.ZaoJia.Model.EnumZYLB;
+// The installation-fee item (安装费用) the charge dialogs list: 046's ItemViewModel (AzfyViewModel's steps take it).
+global using ZaoJia_Azfy = Alvorio.WPF.ZaoJia.Gzycz.ViewModels.ItemViewModel;

@@ -62,14 +62,14 @@ namespace Alvorio.Provice.ZenbeNo.ViewModel.Ribbon.Gzycz
 
         #region add
 
-        public override void NewRcj(ZaoJia_Azfy azfy_gc, AssessmentRecord zhys)
+        public override void NewRcj(ZaoJia_Azfy azfy_gc, ZhysTransaction zhys)
         {
         }
 
         /// <summary>
         /// Returns null, so callers must not assume a record is created.
         /// </summary>
-        protected override global::Alvorio.WPF.ZaoJia.Model.AssessmentRecord NewZhys(global::Alvorio.WPF.ZaoJia.Gzycz.ViewModels.ZaoJia_Azfy azfy_gc)
+        protected override ZhysTransaction NewZhys(ZaoJia_Azfy azfy_gc)
         {
             return null;
         }
