@@ -9,6 +9,7 @@ using Alvorio.WPF.ZaoJia.Assert;
 
 namespace Alvorio.Provice.ZenbeNo.Ribbon
 {
+    using MessageBoxWindow = Alvorio.WPF.ZaoJia.Common.MessageBoxEx;
     /// <summary>
     /// Adds the regional tender identifiers to the base settings, kept in EvdebexBasicSetExpand.
     /// </summary>
