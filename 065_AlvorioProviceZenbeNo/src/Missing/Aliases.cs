@@ -25,3 +25,5 @@ global using TemporaryItem = Alvorio.WPF.ZaoJia.Model.ZaoJia_GC_Zstzb;
 // 083's EnumZYLB, the program's 项目类别/专业类别.
 global using CostCategory = Alvorio.WPF.ZaoJia.Model.EnumZYLB;
 global using EnumDeZylb = Alvorio.WPF.ZaoJia.Model.EnumZYLB;
+// The pricing-procedure list (计价程序) of a unit work whose fee rates JjcxFunctions_Hun sets: 083's ZaoJia_GC_JjcxList.
+global using GcInquiryList = Alvorio.WPF.ZaoJia.Model.ZaoJia_GC_JjcxList;

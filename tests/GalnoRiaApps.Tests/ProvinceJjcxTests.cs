@@ -1,0 +1,35 @@
+using Alvorio.Provice.ZenbeNo.Common;
+using Alvorio.Provice.ZenbeNo.Core.CoreFunctions;
+using Alvorio.WPF.ZaoJia.Model;
+using Xunit;
+
+namespace GalnoRiaApps.Tests
+{
+    /// <summary>
+    /// The ZenbeNo province's fee rates of a pricing procedure (JjcxFunctions_Hun.AddQfbl) on a made unit work: the
+    /// procedure takes the project's ratio limit, gains the agent's rate of that ratio when its bidder has none, and
+    /// drops the rates the province's table no longer holds.
+    /// </summary>
+    public class ProvinceJjcxTests
+    {
+        [Fact]
+        public void The_procedure_gains_the_agents_rate_of_the_projects_ratio_and_drops_rates_no_longer_issued()
+        {
+            var dwgc = new ZaoJia_Property { PROJECT_CODE = "P-JJCX-1", TENDER_CODE = "T9" };
+            CoreConstant.GetCommoncontrolManagement("P-JJCX-1", CategoryCode.extbidder).zdbfb = 3m;
+            var agent5 = new ZaoJia_GC_Qfblb { KEY_NAME = "招标代理机构印鉴", FLOAT_RATIO = 5m, TBJZG_CODE = "T9" };
+            var agent3 = new ZaoJia_GC_Qfblb { KEY_NAME = "招标代理机构印鉴", FLOAT_RATIO = 3m, TBJZG_CODE = "T9" };
+            var builder = new ZaoJia_GC_Qfblb { KEY_NAME = "施工单位", FLOAT_RATIO = 3m, TBJZG_CODE = "C1" };
+            CommFunction.Client.Ratios.Clear();
+            CommFunction.Client.Ratios.AddRange(new[] { agent5, agent3, builder });
+            var jjcx = new ZaoJia_GC_JjcxList();
+            jjcx.ListQfb.Add(builder);
+            jjcx.ListQfb.Add(new ZaoJia_GC_Qfblb { KEY_NAME = "已撤销", TBJZG_CODE = "X" });
+
+            new JjcxFunctions_Hun().AddQfbl(jjcx, dwgc);
+
+            Assert.Equal(3m, jjcx.emqfzdbfb);
+            Assert.Equal(new[] { builder, agent3 }, jjcx.ListQfb);
+        }
+    }
+}
