@@ -8,6 +8,7 @@ using System.Windows;
 
 namespace Alvorio.Provice.ZenbeNo.View
 {
+    using LockQdShow = Alvorio.WPF.ZaoJia.ViewModel.Gchz.LockQdShow;
     /// <summary>
     /// Regional bill-of-quantities lock view that adds unit-project context loading when the full
     /// reload path is taken.

@@ -1,6 +1,6 @@
 namespace Alvorio.WPF.ZaoJia.ViewModel.Gchz
 {
-    public class LockQdShow : Model.ModelBase
+    public partial class LockQdShow : Model.ModelBase
     {
         /// <summary>
         /// Defaults to true, so a new bill item starts locked.
