@@ -20,7 +20,7 @@ namespace Alvorio.Provice.ZenbeNo.ViewModel.Gcxx
     [Resources.Sorting.CategorySortOrder("计价依据", 3)]
     [Resources.Sorting.CategorySortOrder("工程概况", 4)]
     [Resources.Sorting.CategorySortOrder("工程特征", 5)]
-    public class ZaoJia_Gc_Jzgc : ModelBase
+    public partial class ZaoJia_Gc_Jzgc : ModelBase
     {
 
         #region 属性

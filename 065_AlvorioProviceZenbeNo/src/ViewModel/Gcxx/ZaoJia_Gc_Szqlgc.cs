@@ -20,7 +20,7 @@ namespace Alvorio.Provice.ZenbeNo.ViewModel.Gcxx
     [CategorySortOrder("计价依据", 3)]
     [CategorySortOrder("工程概况", 4)]
     [CategorySortOrder("工程特征", 5)]
-    public class ZaoJia_Gc_Szqlgc : ModelBase
+    public partial class ZaoJia_Gc_Szqlgc : ModelBase
     {
 
         /// <summary>
