@@ -31,7 +31,7 @@ namespace Alvorio.Provice.ZenbeNo.ViewModel.Ribbon.Ztb
     /// main-contract tender files and the selected bid section, and it starts background generation
     /// of the bid interface files.
     /// </summary>
-    public class CreateTbViewModel20_Hun : ModelBase,IDisposable
+    public partial class CreateTbViewModel20_Hun : ModelBase,IDisposable
     {
 
         private XmProject_Data xmData { get; set; }
