@@ -7,7 +7,7 @@ namespace Alvorio.Provice.ZenbeNo.ViewModel.Ribbon.Ztb
     /// <summary>
     /// 多选树节点，用于指标检查树
     /// </summary>
-    public class CheckTree_Hun : ModelBase, IEvdebexGroupRow
+    public partial class CheckTree_Hun : ModelBase, IEvdebexGroupRow
     {
         #region 属性
 
@@ -125,7 +125,7 @@ namespace Alvorio.Provice.ZenbeNo.ViewModel.Ribbon.Ztb
     /// <summary>
     /// 工程量清单/检查指标/检查项目
     /// </summary>
-    public class InspectionItem : ModelBase
+    public partial class InspectionItem : ModelBase
     {
         #region 属性
         /// <summary>
