@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using Alvorio.WPF.ZaoJia.Model;
+using Alvorio.WPF.ZaoJia.Service;
 using Alvorio.WPF.ZaoJia.ViewModel.Rcjhz;
 using Xunit;
 
@@ -29,6 +30,26 @@ namespace GalnoRiaCore.Tests
             Assert.Null(defined.NewFlag);
             // The block's head (De2 0) is never reset.
             Assert.Equal(1, other.Flag);
+        }
+            [Fact]
+        public void RggzExtendGd_LoadData_ListsTheTeamWagesOfTheUnitsProject()
+        {
+            XmgkService.Table.Add(new ZaoJia_Gc_XmGk { Guid = "dw-1", ApproveCode = "A1", ProjectGuid = "xm-1" });
+            RggzService.Table.Add(new ZaoJia_RggzInfo { ApproveCode = "A1", ProjectGuid = "xm-1", TeamType = "工队", Area = "城市区", Amount = 150m });
+            RggzService.Table.Add(new ZaoJia_RggzInfo { ApproveCode = "A1", ProjectGuid = "xm-1", TeamType = "班组", LaborDanwei = "J", Area = "山区" });
+            RggzService.Table.Add(new ZaoJia_RggzInfo { ApproveCode = "A1", ProjectGuid = "xm-1", TeamType = "班组", LaborDanwei = "G", Area = "块状经济区", Amount = 99m });
+            RggzService.Table.Add(new ZaoJia_RggzInfo { ApproveCode = "A2", ProjectGuid = "xm-1", TeamType = "工队", Area = "城市区", Amount = 1m });
+
+            var vm = new RggzExtend_GdViewModel();
+            vm.LoadData("dw-1");
+
+            Assert.Equal(2, vm.RggzLst.Count);
+            Assert.Equal("城市区", vm.RggzLst[0].Code);
+            Assert.Equal(150m, vm.RggzLst[0].Amount);
+            // An area that is neither 城市区 nor 块状经济区 counts as 农村区; a missing wage is 0.
+            Assert.Equal("农村区", vm.RggzLst[1].Code);
+            Assert.Equal("山区", vm.RggzLst[1].Name);
+            Assert.Equal(0m, vm.RggzLst[1].Amount);
         }
     }
 }
