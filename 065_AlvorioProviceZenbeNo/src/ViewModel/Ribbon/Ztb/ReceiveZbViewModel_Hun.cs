@@ -27,7 +27,7 @@ namespace Alvorio.Provice.ZenbeNo.ViewModel.Ribbon.Ztb
     /// current cost project or rebuilds the tender package on disk. Each ZTBHelper it creates is
     /// disposed within the same method.
     /// </summary>
-    public class ReceiveZbViewModel_Hun : Alvorio.WPF.ZaoJia.Model.ModelBase, IDisposable
+    public partial class ReceiveZbViewModel_Hun : Alvorio.WPF.ZaoJia.Model.ModelBase, IDisposable
     {
         public ReceiveZbViewModel_Hun(int _ztbflag)
         {
