@@ -14,7 +14,7 @@ namespace Alvorio.Provice.ZenbeNo.ViewModel.Gcxx
     /// each category, so they only order fields within their own group.
     /// </summary>
     [CategorySortOrder("请先选择工程类型", 1), CategorySortOrder("项目介绍", 2), CategorySortOrder("计价依据", 3), CategorySortOrder("工程概况", 4), CategorySortOrder("工程特征", 5)]
-    public class ZaoJia_Gc_Szdlgc : ModelBase
+    public partial class ZaoJia_Gc_Szdlgc : ModelBase
     {
         /// <summary>
         /// Looks up the value stored for the pair (key, bm). It returns null when the MCYDeEdit
