@@ -1,3 +1,5 @@
+// BS: the value store is ParameterHelperHN (as SetValue's #else); no CS database helper is built here.
+#define BS
 using Alvorio.WPF.ZaoJia.Model;
 using System;
 using System.Linq;
