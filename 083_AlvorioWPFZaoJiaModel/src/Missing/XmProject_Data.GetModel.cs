@@ -1,6 +1,7 @@
 // Own code written for the build: the project's record tables as the province's tender-info view model reads and
 // saves them (065 UpdateZbInfoViewModel_Hun: curXm.GetModel.Query<GcRecordSummary>(null), Query<AssessmentRecord>,
-// Update), and the two record flags it reads; no part holds them. Records are kept per type, in insertion order.
+// Update), and the two record flags it reads; no part holds them. Records are kept per type, in insertion order,
+// and saved with the project.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -9,7 +10,6 @@ namespace Alvorio.WPF.ZaoJia.Model
 {
     public partial class XmProject_Data
     {
-        [NonSerialized]
         ProjectRecords _records;
 
         public ProjectRecords GetModel
@@ -18,6 +18,7 @@ namespace Alvorio.WPF.ZaoJia.Model
         }
     }
 
+    [Serializable]
     public class ProjectRecords
     {
         readonly Dictionary<Type, List<object>> tables = new Dictionary<Type, List<object>>();
