@@ -17,7 +17,7 @@ namespace Extras
 	/// <summary>
 	/// 工程汇总报表
 	/// </summary>
-	internal class GchzExtendedView : Alvorio.WPF.ZaoJia.View.Gchz.GchzView
+	internal class GchzExtendedView : Alvorio.WPF.ZaoJia.View.CostGroup.GchzView
     {
     }
 }
