@@ -1,5 +1,6 @@
 // Own code written for the build: the user configuration store the settings read and write (065 SettingsViewModel_Hun).
-// Zfbz reads the values of one configuration element of Config.xml (SystemPath.UserConfigPath), an attribute a key;
+// Zfbz reads the values of one user configuration of Config.xml (SystemPath.UserConfigPath): the element
+// UserEvdebex_<name>, as Settings reads UserEvdebex_Basic and UserEvdebex_Expand, an attribute a key;
 // ComposeService keeps named configuration data (kind, name) as JSON files in the same folder.
 using System.IO;
 using System.Linq;
@@ -13,11 +14,11 @@ namespace Alvorio.WPF.ZaoJia.Persistent
     {
         private XElement configuration;
 
-        /// <summary>Takes the element of that name of the user configuration; none when the file or element is missing.</summary>
+        /// <summary>Takes the user configuration of that name (UserEvdebex_&lt;name&gt;); none when the file or element is missing.</summary>
         public void SetConfiguration(string name)
         {
             string path = SystemPath.UserConfigPath;
-            configuration = File.Exists(path) ? XElement.Load(path).DescendantsAndSelf(name).FirstOrDefault() : null;
+            configuration = File.Exists(path) ? XElement.Load(path).Descendants("UserEvdebex_" + name).FirstOrDefault() : null;
         }
 
         /// <summary>The value stored under the key, "" when there is none.</summary>
