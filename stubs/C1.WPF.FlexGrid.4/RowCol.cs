@@ -28,7 +28,7 @@ namespace C1.WPF.FlexGrid
         public bool IsReadOnly { get; set; }
         public bool IsSelected { get; set; }
         public object Tag { get; set; }
-        public AllowMerging AllowMerging { get; set; }
+        public RowColMerging AllowMerging { get; set; }
         public AllowResizing AllowResizing { get; set; } = AllowResizing.Both;
         public Style CellStyle { get; set; }
         public double ActualSize { get; protected set; }
@@ -214,6 +214,17 @@ namespace C1.WPF.FlexGrid
 
         /// <summary>The header rows above the data rows: none here, the column headers are a panel of their own.</summary>
         public int FixedTop { get { return 0; } }
+
+        /// <summary>The fixed rows above the data rows (older callers' name for FixedTop).</summary>
+        public int Fixed { get { return FixedTop; } }
+
+        /// <summary>Adds a new unbound row at the end and returns it.</summary>
+        public Row Add()
+        {
+            Row row = new Row();
+            Add(row);
+            return row;
+        }
     }
 
     public class ColumnCollection : RowColCollection<Column>

@@ -5,7 +5,7 @@ using Alvorio.WPF.ZaoJia.Core.Controls;
 
 namespace Alvorio.WPF.ZaoJia.View
 {
-    public class GclJssFlexGrid : C1FlexGrid
+    public partial class GclJssFlexGrid : C1FlexGrid
     {
         public GclJssFlexGrid()
         {
