@@ -215,7 +215,7 @@ namespace C1.WPF.FlexGrid
         /// <summary>The header rows above the data rows: none here, the column headers are a panel of their own.</summary>
         public int FixedTop { get { return 0; } }
 
-        /// <summary>The fixed rows above the data rows (older callers' name for FixedTop).</summary>
+        /// <summary>The older name of FixedTop (046's TreeGridEditorWindow starts its data rows there).</summary>
         public int Fixed { get { return FixedTop; } }
 
         /// <summary>Adds a new unbound row at the end and returns it.</summary>
