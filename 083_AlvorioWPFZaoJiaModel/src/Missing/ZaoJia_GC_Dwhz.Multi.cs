@@ -18,7 +18,8 @@ namespace Alvorio.WPF.ZaoJia.Model
         /// <summary>The row's unit code (单位编号).</summary>
         public string S00DwbhWd { get; set; }
 
-        /// <summary>Raised when the row becomes the page's selected row.</summary>
+        /// <summary>Raised when the row becomes the page's selected row (those listening are not saved with the row).</summary>
+        [field: NonSerialized]
         public event EventHandler Selected;
 
         /// <summary>Makes the row the page's selected row: tells those listening.</summary>

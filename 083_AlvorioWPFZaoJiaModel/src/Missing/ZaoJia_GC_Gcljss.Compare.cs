@@ -1,6 +1,7 @@
 // Own code written for the build: what 086's quantity comparison window (GclJssCompareView) reads of a
 // quantity-calculation entry: which grid its detail rows go to, the rows, and how its row is shown; no part holds
 // them. The style values are kept as objects so the model loads where WPF's types do not.
+using System;
 using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Media;
@@ -15,8 +16,12 @@ namespace Alvorio.WPF.ZaoJia.Model
         /// <summary>The detail rows the entry carries.</summary>
         public List<ZaoJia_GC_Gcljss> ListGclJss { get; set; } = new List<ZaoJia_GC_Gcljss>();
 
+        // How the row is shown is not saved with it.
+        [NonSerialized]
         private object fontWeight;
+        [NonSerialized]
         private object background;
+        [NonSerialized]
         private object foreground;
 
         public FontWeight FontWeight
