@@ -277,7 +277,7 @@ namespace Alvorio.WPF.ZaoJia.ViewModel.Rcjhz
         /// <param name="Hzcl"></param>
         /// <param name="xxj"></param>
         /// <returns></returns>
-        protected virtual void RcjXxjDeal(ZaoJia_Property gc, CostLineItem Hzcl, decimal xxj)
+        protected virtual void RcjXxjDeal(ZaoJia_Property gc, ResourceSummary Hzcl, decimal xxj)
         {
 
         }
