@@ -39,19 +39,18 @@ namespace Alvorio.WPF.ZaoJia.Model
         /// <summary>工料机加价系数 of the unit.</summary>
         public decimal GLJJJJXS { get; set; }
 
-        [NonSerialized]
         private ZaoJia_Property_Aj _aj = new ZaoJia_Property_Aj();
 
         /// <summary>The unit's overview (案件): its worker classes and dates.</summary>
         public ZaoJia_Property_Aj aj { get { return _aj ?? (_aj = new ZaoJia_Property_Aj()); } }
 
-        [NonSerialized]
         private List<ProtertyGcxxItem> _protertyGcxx = new List<ProtertyGcxxItem>();
 
         /// <summary>The unit's project information: the policy document and amount it is priced under.</summary>
         public List<ProtertyGcxxItem> ProtertyGcxx { get { return _protertyGcxx ?? (_protertyGcxx = new List<ProtertyGcxxItem>()); } }
     }
 
+    [Serializable]
     public class ZaoJia_Property_Aj
     {
         /// <summary>The worker classes the unit employs.</summary>
@@ -62,6 +61,7 @@ namespace Alvorio.WPF.ZaoJia.Model
         public DateTime? CJSJ { get; set; }
     }
 
+    [Serializable]
     public class ProtertyGcxxItem
     {
         /// <summary>政策文件 (e.g. "HNJS001", "HNST001", "HNST003", "HNST004").</summary>

@@ -8,13 +8,14 @@ namespace Alvorio.WPF.ZaoJia.Model
 {
     public partial class XmProject_Data
     {
-        [NonSerialized]
+        // Saved with the project (GetObjectData writes every field); a project saved without it gets an empty one.
         private XmProData _proData = new XmProData();
 
         /// <summary>The project's own data beside its units.</summary>
         public XmProData ProData { get { return _proData ?? (_proData = new XmProData()); } }
     }
 
+    [Serializable]
     public class XmProData
     {
         private readonly CustomQfExpress _customQfExpress = new CustomQfExpress();
@@ -23,6 +24,7 @@ namespace Alvorio.WPF.ZaoJia.Model
         public CustomQfExpress CustomQfExpress { get { return _customQfExpress; } }
     }
 
+    [Serializable]
     public class CustomQfExpress
     {
         private readonly List<ZaoJia_Gb_ExpressionType> _lstGbExpression = new List<ZaoJia_Gb_ExpressionType>();
@@ -31,6 +33,7 @@ namespace Alvorio.WPF.ZaoJia.Model
     }
 
     /// <summary>A fee expression: its code, name, type (e.g. 补差价) and remark.</summary>
+    [Serializable]
     public class ZaoJia_Gb_ExpressionType : ModelBase
     {
         public int ExpressionCode { get; set; }
