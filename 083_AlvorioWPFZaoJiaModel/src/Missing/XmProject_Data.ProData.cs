@@ -8,7 +8,6 @@ namespace Alvorio.WPF.ZaoJia.Model
 {
     public partial class XmProject_Data
     {
-        // Saved with the project (GetObjectData writes every field); a project saved without it gets an empty one.
         private XmProData _proData = new XmProData();
 
         /// <summary>The project's own data beside its units.</summary>
