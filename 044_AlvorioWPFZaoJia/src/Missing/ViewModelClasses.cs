@@ -6,7 +6,7 @@ using Alvorio.WPF.ZaoJia.Model;
 namespace Alvorio.WPF.ZaoJia.ViewModel
 {
     /// <summary>The auxiliary-data functions (辅助功能) as the view models name them: 077's FzFunctionsCore.</summary>
-    public class FzFunctions : FzFunctionsCore { }
+    public partial class FzFunctions : FzFunctionsCore { }
 
     /// <summary>The bill/quota tree beside the measures sheet (清单定额树).</summary>
     public class QddeTreeViewModel : ModelBase { }

@@ -2,7 +2,7 @@
 // Callers in 077 (YssFunctions), 044, 046 and 089 name it; only what the built files call is here.
 namespace Alvorio.WPF.ZaoJia.Core
 {
-    public class FzFunctionsCore
+    public partial class FzFunctionsCore
     {
     }
 }
