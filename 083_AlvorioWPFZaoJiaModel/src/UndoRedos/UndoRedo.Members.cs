@@ -412,7 +412,7 @@ namespace Alvorio.WPF.ZaoJia.Model
 {
     /// <summary>A project (建设项目) with its sections.</summary>
     [Serializable]
-    public class ZaoJia_Project : ModelBase
+    public partial class ZaoJia_Project : ModelBase
     {
         public ulong ID { get; set; }
         public IList<ZaoJia_GC> GCObj { get; set; }

@@ -8,7 +8,7 @@ namespace Alvorio.WPF.ZaoJia.Core.CloudFunctions
     /// Row in the batch archive tree. Parent and Items link nodes both ways, and Items stays null
     /// until assigned.
     /// </summary>
-    public class PLCunDang : ModelBase, IEvdebexGroupRow
+    public partial class PLCunDang : ModelBase, IEvdebexGroupRow
     {
         public string ItemId { get; set; }
         public string Name { get; set; }
