@@ -47,15 +47,26 @@ namespace Alvorio.WPF.ZaoJia.Print.ViewModels
         public string Summarytype { get; set; } = "";
         public DataTable dtSource { get; set; } = new DataTable();
 
-        public ComboBox cbxHJ { get; set; } = new ComboBox();
-        public C1FlexGrid gridReport { get; set; } = new C1FlexGrid();
-        public RadioButton syLx { get; set; } = new RadioButton();
+        // The page's controls, made when first used (the column rules need none of them).
+        private PrintPage _page;
+        private PrintPage Page { get { return _page ?? (_page = new PrintPage()); } }
 
-        private Visibility _isShowSelSum = Visibility.Collapsed;
+        public ComboBox cbxHJ { get { return Page.cbxHJ; } set { Page.cbxHJ = value; } }
+        public C1FlexGrid gridReport { get { return Page.gridReport; } set { Page.gridReport = value; } }
+        public RadioButton syLx { get { return Page.syLx; } set { Page.syLx = value; } }
+
         public Visibility IsShowSelSum
         {
-            get { return _isShowSelSum; }
-            set { _isShowSelSum = value; OnPropertyChanged("IsShowSelSum"); }
+            get { return Page.IsShowSelSum; }
+            set { Page.IsShowSelSum = value; OnPropertyChanged("IsShowSelSum"); }
+        }
+
+        private class PrintPage
+        {
+            public ComboBox cbxHJ = new ComboBox();
+            public C1FlexGrid gridReport = new C1FlexGrid();
+            public RadioButton syLx = new RadioButton();
+            public Visibility IsShowSelSum = Visibility.Collapsed;
         }
 
         /// <summary>The page is (re)loaded: the report rows are shown as they are.</summary>
