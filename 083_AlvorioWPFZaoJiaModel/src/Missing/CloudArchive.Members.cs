@@ -20,8 +20,6 @@ namespace Alvorio.WPF.ZaoJia.Model
     {
         public int ID { get; set; }
         public int PID { get; set; }
-        /// <summary>The project's name (its Mc).</summary>
-        public string Name { get { return Mc; } set { Mc = value; } }
         /// <summary>The cloud folder the project is stored under.</summary>
         public string FolderPath { get; set; }
         public string LocalPath { get; set; }
