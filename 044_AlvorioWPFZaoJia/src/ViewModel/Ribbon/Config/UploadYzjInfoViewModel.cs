@@ -21,7 +21,7 @@ namespace Alvorio.WPF.ZaoJia.ViewModel.Ribbon.Config
     /// <summary>
     /// Holds the list of candidate info files for upload.
     /// </summary>
-    public class UploadYzjInfoViewModel
+    public partial class UploadYzjInfoViewModel
     {
         private List<YzjInfoFile> lstFile;
 

@@ -1,0 +1,51 @@
+// Own code written for the build: the grid and question helpers that 046's setting windows (UploadYzjInfoView) call,
+// in the namespace they name (Alvorio.WPF.ZaoJia.Common.Methods), and the cloud-price service's upload (YzfwHelper).
+// The cloud service can't be had here: a plain stand-in, the upload fails (nothing waits on it).
+using System;
+using System.Threading.Tasks;
+using System.Windows;
+using C1.WPF.FlexGrid;
+
+namespace Alvorio.WPF.ZaoJia.Common.Methods
+{
+    public static class AlvorioWorkMethod
+    {
+        /// <summary>The setting every setting grid starts with: rows are picked whole, one at a time.</summary>
+        public static void SetGridDefault(C1FlexGrid grid)
+        {
+            grid.SelectionMode = SelectionMode.Row;
+        }
+
+        public static void FgCommitEdit(C1FlexGrid grid)
+        {
+            grid.FinishEditing(false);
+        }
+
+        public static void FgCancelEdit(C1FlexGrid grid)
+        {
+            grid.FinishEditing(true);
+        }
+    }
+
+    public static class CommonMethod
+    {
+        public static MessageBoxResult ShowOKQuestion(string message)
+        {
+            return MessageBox.Show(message, "提示", MessageBoxButton.OKCancel, MessageBoxImage.Question);
+        }
+    }
+}
+
+namespace Alvorio.WPF.ZaoJia.ExtensionCore.YunZhiJia
+{
+    /// <summary>Stand-in for the cloud-price service's client: there is no service here, so an upload fails.</summary>
+    public static class YzfwHelper
+    {
+        public static Task UploadDwppAsync(string infoFile, string dwppFile)
+        {
+            var failed = new TaskCompletionSource<bool>();
+            failed.SetException(new NotSupportedException("The cloud-price service is not available in this build."));
+            return failed.Task;
+        }
+    }
+}
