@@ -151,7 +151,7 @@ namespace Alvorio.WPF.ZaoJia.Model
     }
 
     /// <summary>Where the program's data comes from.</summary>
-    public static class Setting
+    public static partial class Setting
     {
         public static class localDb
         {

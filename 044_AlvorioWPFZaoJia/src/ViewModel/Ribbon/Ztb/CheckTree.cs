@@ -8,6 +8,7 @@ using Alvorio.WPF.ZaoJia.Model;
 
 namespace Alvorio.WPF.ZaoJia.ViewModel.Ribbon.Ztb
 {
+    using Setting = Alvorio.WPF.ZaoJia.Model.Setting;
     /// <summary>
     /// 检查树
     /// </summary>
