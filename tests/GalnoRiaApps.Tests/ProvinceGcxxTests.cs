@@ -4,6 +4,9 @@ using Alvorio.WPF.ZaoJia.Core;
 using Alvorio.WPF.ZaoJia.Model;
 using Xunit;
 
+// The cost model keeps the open project and its services in statics: the test classes run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace GalnoRiaApps.Tests
 {
     /// <summary>

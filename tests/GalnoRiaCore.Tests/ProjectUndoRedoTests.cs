@@ -6,6 +6,9 @@ using Alvorio.WPF.ZaoJia.Model;
 using Alvorio.WPF.ZaoJia.Model.UndoRedos;
 using Xunit;
 
+// The cost model keeps the open project and its services in statics: the test classes run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace GalnoRiaCore.Tests
 {
     public class ProjectUndoRedoTests
