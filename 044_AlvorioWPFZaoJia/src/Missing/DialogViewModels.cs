@@ -29,6 +29,12 @@ namespace Alvorio.WPF.ZaoJia.ViewModel
                     return null;
             }
         }
+
+        /// <summary>The program's single view model of the kind (the main view model's, made on first request).</summary>
+        public static T GetInstance<T>() where T : class, new()
+        {
+            return Alvorio.WPF.ZaoJia.Core.App.MainViewModel.GetViewModel<T>();
+        }
     }
 
     /// <summary>

@@ -19,7 +19,7 @@ namespace Alvorio.WPF.ZaoJia.ViewModel
     /// View model for the quota line-item grid. It keeps the loaded items, the current and
     /// multi-selected items, and releases them on Dispose.
     /// </summary>
-    public class XjzmHuansuanViewModel : ModelBase, IMvvmData, IDisposable
+    public partial class XjzmHuansuanViewModel : ModelBase, IMvvmData, IDisposable
     {
         private string pgj;
         public string tagGuid

@@ -1,0 +1,39 @@
+// Own code written for the build: the SQL reading that 044's XjzmHuansuanViewModel does on the unit project's SQLite
+// file, which no part holds: the provider the project databases use, the quota-item query of a specialty, and a list
+// of rows read by that query (columns set the properties of the same name, through 073's DBHelper).
+using System.Collections.Generic;
+using System.Linq;
+using Alvorio.WPF.ZaoJia.Common.Helpers;
+using Alvorio.WPF.ZaoJia.Model;
+
+namespace Alvorio.WPF.ZaoJia.Core
+{
+    /// <summary>The database settings of the project files.</summary>
+    public static class DataBaseConfig
+    {
+        /// <summary>The project files are SQLite databases.</summary>
+        public const string DbProvider = "System.Data.SQLite";
+    }
+
+    /// <summary>The SQL the pages run on the project's tables.</summary>
+    public static class New_CommonSql
+    {
+        /// <summary>The table of the quota items (定额子目) (name chosen).</summary>
+        public const string DezcTable = "ZaoJia_GC_Dezc";
+
+        /// <summary>The given columns of the quota items of one specialty.</summary>
+        public static string SQL_Dezc_Select(int specialtyId, string fields)
+        {
+            return "select " + fields + " from " + DezcTable + " where specialty_id = " + specialtyId;
+        }
+    }
+
+    public partial class CommonFunctions
+    {
+        /// <summary>The rows the query reads from the SQLite file at dbPath, as objects of T.</summary>
+        public RangeObservableCollection<T> GetListBySql<T>(string dbPath, string provider, string sql) where T : new()
+        {
+            return new RangeObservableCollection<T>(new DBHelper(dbPath).GetList(typeof(T), sql, null).Cast<T>());
+        }
+    }
+}
