@@ -2,7 +2,7 @@ using System.Windows;
 
 namespace Alvorio.WPF.ZaoJia.ViewModel.Rcjhz
 {
-    public class UserInfoRecord : Alvorio.WPF.ZaoJia.Model.ModelBase
+    public partial class UserInfoRecord : Alvorio.WPF.ZaoJia.Model.ModelBase
     {
 
         private bool isSelected;

@@ -4,7 +4,7 @@ namespace Alvorio.WPF.ZaoJia.ViewModel.Rcjhz
     /// Plain holder for a file name and the folder it sits in. Nothing here checks or combines the
     /// two.
     /// </summary>
-    public class xxjfile
+    public partial class xxjfile
     {
         public string filename { get; set; }
         public string FolderPath { get; set; }

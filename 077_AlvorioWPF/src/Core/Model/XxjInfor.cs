@@ -1,6 +1,6 @@
 namespace Alvorio.WPF.ZaoJia.Core.Model
 {
-    public class XxjInfor : Alvorio.WPF.ZaoJia.Model.ModelBase
+    public partial class XxjInfor : Alvorio.WPF.ZaoJia.Model.ModelBase
     {
         public string ResourceCategory { get; set; }
         public string Code { get; set; }
