@@ -138,7 +138,7 @@ namespace Alvorio.WPF.ZaoJia.ViewModel.Ribbon.Xm
     /// <summary>
     /// 项目的汇总树结构
     /// </summary>
-    public class ProjectInfoItem : ModelBase, IEvdebexGroupRow
+    public partial class ProjectInfoItem : ModelBase, IEvdebexGroupRow
     {
          //返回成本科目名称,不导出
         private string _mc;
