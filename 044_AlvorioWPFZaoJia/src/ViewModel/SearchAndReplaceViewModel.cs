@@ -12,6 +12,8 @@ using Alvorio.WPF.ZaoJia.Core.Command;
 using System.Linq;
 using Alvorio.WPF.ZaoJia.Model;
 using Alvorio.WPF.ZaoJia.Core.Message;
+using Alvorio.WPF.ZaoJia.Common.UtilsLib;
+using GalaSoft.MvvmLight.Messaging;
 
 namespace Alvorio.WPF.ZaoJia.ViewModel
 {
