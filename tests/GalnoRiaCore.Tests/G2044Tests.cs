@@ -1,0 +1,96 @@
+using System;
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using System.IO;
+using System.Linq;
+using System.Text;
+using Alvorio.WPF.ZaoJia.Core.Model;
+using Alvorio.WPF.ZaoJia.Model;
+using Alvorio.WPF.ZaoJia.ViewModel;
+using Alvorio.WPF.ZaoJia.ViewModel.Rcjhz;
+using Alvorio.WPF.ZaoJia.ViewModel.Ribbon.Xm;
+using Xunit;
+
+namespace GalnoRiaCore.Tests
+{
+    /// <summary>Find/replace in the cost document, the price-file change, and the fee-rate adjustment (044).</summary>
+    public class G2044Tests
+    {
+        private static CostItem Category(int type, string bh, string mc, string dj)
+        {
+            var c = new CostItem { objectType = type };
+            c.OBJECTBH.Add(new ZbgjObject { _zbgj_BIAOZHUNBH = bh });
+            c.OBJECTMC.Add(new ZbgjObject { _zbgj_MINGCHENG = mc });
+            c.OBJECTDJ.Add(new ZbgjObject { _zbgj_DANJIA = dj });
+            return c;
+        }
+
+        [Fact]
+        public void Replace_in_all_categories_rewrites_codes_names_and_prices_and_search_marks_only_the_chosen_category()
+        {
+            var labour = Category(1, "A1-A2", "A工", "1A");
+            var material = Category(2, "A3", "砂A", "2A");
+            LazilyInitializer.ownerDocument = new ZaoJiaJsonDocument();
+            LazilyInitializer.ownerDocument._ZaoJia_Json.GCZYSLB.AddRange(new[] { labour, material });
+            var vm = new SearchAndReplaceViewModel { SearchText = "A", ReplaceText = "B", SearchBh = true, MatchMode = 0 };
+
+            vm.Replace();
+            Assert.Equal("B1-B2", labour.OBJECTBH[0]._zbgj_BIAOZHUNBH);
+            Assert.Equal("砂B", material.OBJECTMC[0]._zbgj_MINGCHENG);
+            Assert.Equal("2B", material.OBJECTDJ[0]._zbgj_DANJIA);
+            Assert.Equal(new[] { "A" }, vm.LstSearchText);
+
+            // Mode 1 with "material" picked searches category 2 only, in the ticked fields only.
+            vm.SearchText = "B";
+            vm.MatchMode = 1;
+            vm.SdCl.Checked = true;
+            vm.Search();
+            Assert.True(material.OBJECTBH[0].Search);
+            Assert.False(material.OBJECTMC[0].Search);
+            Assert.False(labour.OBJECTBH[0].Search);
+        }
+
+        [Fact]
+        public void A_rate_change_is_written_to_the_changed_price_file_that_the_editor_reads_back()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "g2044-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            string path = Path.Combine(dir, "杭州_clj.xxj");
+            var cipher = new Alvorio.WPF.ZaoJia.Common.EptRijndael.EptRijndael("k");
+            var info = new XxjInfor { cityName = "杭州" };
+            info.file.itempath = info.file.item1 = path;
+            info.file.item2 = "杭州_clj.xxj";
+            info.file.item3 = Convert.ToBase64String(cipher.EncryptByByte(Encoding.UTF8.GetBytes("rows")));
+            info.lstFileContent.Add(new XxjFileRow { item1 = path, item2 = "水泥", item4 = "t", item5 = 10m, item7 = "200" });
+            var record = new UserInfoRecord { mc = "水泥", mark = "t", sl = 3, Rate = 12m, File = new xxjfile { item1 = path, item2 = "杭州_clj.xxj" } };
+            var vm = new UserInfoViewModel { InfoItems = new ObservableCollection<XxjInfor> { info }, xxjDecrypt = cipher, SelCity = "杭州" };
+
+            Assert.True(vm.Jqfile(new List<UserInfoRecord> { record }, 1));
+
+            XxjFileRow row = vm.DecryptXxjFile(File.ReadAllText(Path.Combine(dir, "杭州_改价.xxj")))[0].lstFileContent[0];
+            Assert.Equal(12m, row.item5);
+            Assert.Equal("1", row.item21);
+            Assert.Equal("24", row.item13);
+            Assert.Equal(12m, record.JqRate);
+            Assert.False(string.IsNullOrEmpty(info.file.item6));
+            Directory.Delete(dir, true);
+        }
+
+        [Fact]
+        public void The_fee_rates_are_written_only_for_the_before_group_and_only_where_both_switches_are_on()
+        {
+            var vm = new XmTjViewModel();
+            var pi = new ProjectInfoItem { ZjRgof = true, ZjRgofhl = true, ZjRgofValue = "3.5", ZjRgofhlValue = "2", ZjKsfj = true, ZjKsfjhl1Value = "9" };
+            var rates = new Dictionary<string, ZaoJia_GC_Qfblb>();
+
+            vm.GetQfValue(pi, rates, XmTjViewModel.QfSetItem.After);
+            Assert.Empty(rates);
+
+            vm.GetQfValue(pi, rates, XmTjViewModel.QfSetItem.Before);
+            // The labour detail value is written first, then the base value under the same name.
+            Assert.Equal(3.5m, vm.GetBLvalue(rates, "删除Z0"));
+            // The quick surcharge's detail switch is off: nothing written.
+            Assert.Equal(0m, vm.GetBLvalue(rates, "删除Z4"));
+        }
+    }
+}
