@@ -7,6 +7,12 @@ namespace Alvorio.WPF.ZaoJia.ViewModel
 {
     public static class QdUtils
     {
+        /// <summary>The full path of a file under the program's folder (a template such as "templates\\总表.gczhb").</summary>
+        public static string GetTemplatePath(string relativePath)
+        {
+            return System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, relativePath.Replace('\\', System.IO.Path.DirectorySeparatorChar));
+        }
+
         public static string CheckDecrypt(byte[] data)
         {
             throw new NotSupportedException("The bill-file decryption is not available in this build.");

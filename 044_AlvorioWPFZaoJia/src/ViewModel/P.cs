@@ -11,7 +11,11 @@ namespace Alvorio.WPF.ZaoJia.ViewModel
         default_value,
         Clear,
         //删除
-        Del
+        Del,
+        // Normal and OpenAuth are the home window's states (no delete pending; opening the authorised sample); added last so
+        // the numbers above stay.
+        Normal,
+        OpenAuth
     }
 
     public enum OpHomeWindowFlag
@@ -38,6 +42,8 @@ namespace Alvorio.WPF.ZaoJia.ViewModel
         /// <summary>
         /// 新建的计算审核工程
         /// </summary>
-        NewJssh
+        NewJssh,
+        // the home window opened plainly (added last so the numbers above stay)
+        Normal
     }
 }
