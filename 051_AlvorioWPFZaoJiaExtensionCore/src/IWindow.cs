@@ -8,7 +8,8 @@ namespace Alvorio.WPF.ZaoJia.ExtensionCore
         MainWindow,//主窗体
         Xm,//项目
         Dwgc,//单位工程
-        ExcelImport//Excel导入 (046's CompDjView; the member was missing, its place chosen)
+        ExcelImport,//Excel导入 (046's CompDjView; the member was missing, its place chosen)
+        PrintPreview_XmTongJi//项目统计的打印预览 (046's XmTjView; the member was missing, its place chosen)
     }
         public interface IWindow
         {

@@ -61,6 +61,8 @@ namespace C1.WPF.FlexGrid
         public ClipboardCopyMode ClipboardPasteMode { get; set; }
         public bool IsSynchronizedWithCurrentItem { get; set; }
         public bool AllowSorting { get; set; } = true;
+        /// <summary>Whether Ctrl+wheel zooms the grid.</summary>
+        public bool MouseWheelZoomEnabled { get; set; } = true;
         public int FrozenBottomRows { get; set; }
         public bool AreRowGroupHeadersFrozen { get; set; }
         public string ChildItemsPath { get; set; }

@@ -134,6 +134,8 @@ namespace C1.WPF.FlexGrid
 
     public class Column : RowCol
     {
+        /// <summary>The column's place in display order (its index).</summary>
+        public int DisplayIndex { get { return Index; } }
 
         public static readonly DependencyProperty WidthProperty =
             DependencyProperty.Register("Width", typeof(GridLength), typeof(Column), new PropertyMetadata(GridLength.Auto, (d, e) => ((Column)d).ActualSize = ((GridLength)e.NewValue).IsAbsolute ? ((GridLength)e.NewValue).Value : ((Column)d).ActualSize));

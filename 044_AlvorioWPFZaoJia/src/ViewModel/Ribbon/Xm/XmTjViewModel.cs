@@ -10,7 +10,7 @@ using Alvorio.WPF.ZaoJia.ViewModel.Jjcx;
 
 namespace Alvorio.WPF.ZaoJia.ViewModel.Ribbon.Xm
 {
-	public class XmTjViewModel : ModelBase
+	public partial class XmTjViewModel : ModelBase
 	{
 		/// <summary>
 		/// Selects which fee-rate group a call applies to; GetQfValue acts only for Before or All,

@@ -1,0 +1,98 @@
+// Own code written for the build: what 046's XmTjView (the project statistics window) reads on its view model, which
+// no part holds: the choosable check columns (JjcxColumns), the grid the summary is bound to and printed from
+// (FgDataBinding, an XmTjFlexGrid), the refresh on close and the threshold select-all box's visibility.
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows;
+using C1.WPF.FlexGrid;
+using Alvorio.WPF.ZaoJia.Model;
+
+namespace Alvorio.WPF.ZaoJia.ViewModel.Ribbon.Xm
+{
+    /// <summary>A column of the statistics grid the user may show or hide; Type groups them ("阈值": thresholds).</summary>
+    public class JjcxColumns : ModelBase
+    {
+        public string ColumnName { get; set; }
+        public string Type { get; set; }
+        public bool IsSelected { get; set; }
+    }
+
+    public partial class XmTjViewModel
+    {
+        /// <summary>The grid's choosable columns.</summary>
+        public List<JjcxColumns> JjcxColumns { get; set; } = new List<JjcxColumns>();
+
+        private XmTjFlexGrid fgDataBinding;
+        /// <summary>The grid the project summary is bound to (its rows are the summary nodes).</summary>
+        public XmTjFlexGrid FgDataBinding
+        {
+            get
+            {
+                if (fgDataBinding == null)
+                    fgDataBinding = new XmTjFlexGrid { ItemsSource = ProjectInfo };
+                return fgDataBinding;
+            }
+        }
+
+        public Visibility IsAllCheckedFltz { get; set; } = Visibility.Collapsed;
+
+        /// <summary>Binds the grid to the project summary again.</summary>
+        public void RefreshFDBindingXm()
+        {
+            FgDataBinding.ItemsSource = null;
+            FgDataBinding.ItemsSource = ProjectInfo;
+        }
+    }
+
+    /// <summary>
+    /// The statistics grid as it is measured into print pages. A row's height is its own, else RowHeight. Measured from
+    /// the end of the rows, MeasureViewportOfRows gives Top = Height = the rows' total height; a page then takes the
+    /// rows from the first one not yet printed that fit in PageHeight (at least one), and the rest is measured again
+    /// from the top of the first row that did not fit (GetRectangle).
+    /// </summary>
+    public class XmTjFlexGrid : C1FlexGrid
+    {
+        /// <summary>The height of a row with none of its own (chosen: 24, the grid's own default).</summary>
+        public double RowHeight { get; set; } = 24;
+
+        /// <summary>The height a page offers its rows when the grid is not laid out (chosen: an A4 page less its margins).</summary>
+        public double PageHeight { get; set; } = 900;
+
+        private double HeightOf(Row r)
+        {
+            return r.Height > 0 ? r.Height : RowHeight;
+        }
+
+        private double TopOf(int row)
+        {
+            return Rows.Take(row).Sum(r => HeightOf(r));
+        }
+
+        public Rect MeasureViewportOfRows()
+        {
+            double h = TopOf(Rows.Count);
+            return new Rect(0, h, ActualWidth, h);
+        }
+
+        /// <summary>The index of the first row after this page, for the rows still to print (size.Height).</summary>
+        public int GetRowCountByViewportSize(Rect size)
+        {
+            double printed = TopOf(Rows.Count) - size.Height;
+            int row = 0;
+            while (row < Rows.Count && TopOf(row + 1) <= printed + 0.01)
+                row++;
+            double page = ActualHeight > 0 ? ActualHeight : PageHeight;
+            int end = row;
+            while (end < Rows.Count && (end == row || TopOf(end + 1) - TopOf(row) <= page))
+                end++;
+            return end;
+        }
+
+        public Rect GetRectangle(int row, int col, int row2, int col2)
+        {
+            double top = TopOf(row);
+            double bottom = TopOf(System.Math.Min(row2 + 1, Rows.Count));
+            return new Rect(0, top, ActualWidth, System.Math.Max(0, bottom - top));
+        }
+    }
+}
