@@ -134,8 +134,9 @@ namespace C1.WPF.FlexGrid
 
     public class Column : RowCol
     {
-        /// <summary>The column's place in display order (its index).</summary>
-        public int DisplayIndex { get { return Index; } }
+        private int? _displayIndex;
+        /// <summary>The column's place in display order: its index unless one was set.</summary>
+        public int DisplayIndex { get { return _displayIndex ?? Index; } set { _displayIndex = value; } }
 
         public static readonly DependencyProperty WidthProperty =
             DependencyProperty.Register("Width", typeof(GridLength), typeof(Column), new PropertyMetadata(GridLength.Auto, (d, e) => ((Column)d).ActualSize = ((GridLength)e.NewValue).IsAbsolute ? ((GridLength)e.NewValue).Value : ((Column)d).ActualSize));
