@@ -9,6 +9,9 @@ using Alvorio.WPF.ZaoJia.Model;
 using Alvorio.WPF.ZaoJia.ViewModel;
 using Alvorio.WPF.ZaoJia.ViewModel.Rcjhz;
 using Alvorio.WPF.ZaoJia.ViewModel.Ribbon.Xm;
+using Alvorio.WPF.ZaoJia.ViewModel.Project;
+using Alvorio.WPF.ZaoJia.Common.Helpers;
+using System.Data.SQLite;
 using Xunit;
 
 namespace GalnoRiaCore.Tests
@@ -91,6 +94,44 @@ namespace GalnoRiaCore.Tests
             Assert.Equal(3.5m, vm.GetBLvalue(rates, "删除Z0"));
             // The quick surcharge's detail switch is off: nothing written.
             Assert.Equal(0m, vm.GetBLvalue(rates, "删除Z4"));
+        }
+        [Fact]
+        public void The_statistics_loader_writes_the_building_year_costs_into_the_overview_and_skips_warning_rows()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "g2044-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            string old = ProjectManager.Instance.projectItem.DBPath;
+            ProjectManager.Instance.projectItem.DBPath = dir;
+            try
+            {
+                var cols = Enumerable.Range(1, 100).Select(i => "Content" + i + " text")
+                    .Concat(Enumerable.Range(1, 100).Select(i => "Num" + i + " real")).Concat(new[] { "logId text" });
+                using (var cn = new SQLiteConnection("Data Source=" + Path.Combine(dir, "ProjectInfo.db")))
+                {
+                    cn.Open();
+                    Action<string> run = sql => { using (var cmd = new SQLiteCommand(sql, cn)) cmd.ExecuteNonQuery(); };
+                    run("create table XmtjLog (logId text)");
+                    run("insert into XmtjLog values ('L1')");
+                    run("create table ProjectTable200 (" + string.Join(",", cols) + ")");
+                    run("insert into ProjectTable200 (Content6, Content48, Num26, Num27, logId) values ('A', 'c1', 10, 1200, 'L1')");
+                    run("insert into ProjectTable200 (Content6, Content48, Num26, Num27, logId) values ('B', 'c2', 20, 900, 'L1')");
+                    run("insert into ProjectTable200 (Content6, Content48, Num26, Num27, logId) values ('W', 'c3_YJ', 30, 500, 'L1')");
+                }
+                var xm = new XmProject_Data();
+                var vm = new ProjectTreeViewModel { ProjectData = xm };
+
+                vm.LoadData(new ProjectSaveInfo { ProjectData = xm }, "g");
+
+                Assert.Equal("总造价建造年度:1200元/㎡,B 900元/㎡", xm.OverView1);
+                Assert.Equal(new[] { "c1", "c2" }, vm.CostInfo.Select(p => p.Content48));
+                Assert.Equal(20m, vm.CostInfo[1].Dwdj);
+            }
+            finally
+            {
+                ProjectManager.Instance.projectItem.DBPath = old;
+                SQLiteConnection.ClearAllPools();
+                Directory.Delete(dir, true);
+            }
         }
     }
 }

@@ -22,7 +22,8 @@ namespace Alvorio.WPF.ZaoJia.ViewModel.Ribbon.Xm
         /// <summary>The grid's choosable columns.</summary>
         public List<JjcxColumns> JjcxColumns { get; set; } = new List<JjcxColumns>();
 
-        private XmTjFlexGrid fgDataBinding;
+        // Kept as object so the view model loads where no grid type can (the grid is made on first use).
+        private object fgDataBinding;
         /// <summary>The grid the project summary is bound to (its rows are the summary nodes).</summary>
         public XmTjFlexGrid FgDataBinding
         {
@@ -30,7 +31,7 @@ namespace Alvorio.WPF.ZaoJia.ViewModel.Ribbon.Xm
             {
                 if (fgDataBinding == null)
                     fgDataBinding = new XmTjFlexGrid { ItemsSource = ProjectInfo };
-                return fgDataBinding;
+                return (XmTjFlexGrid)fgDataBinding;
             }
         }
 
