@@ -7,7 +7,7 @@ using System.Windows.Controls;
 
 namespace Alvorio.WPF.ZaoJia.Ribbon
 {
-    public class Error
+    public partial class Error
     {
         // Outcome codes of a save; the values were chosen (nothing gives them).
         public const int 成功 = 0;

@@ -1,5 +1,4 @@
 // Namespaces the files name only in using lines, which no part holds (no type from them is used).
-namespace Alvorio.WPF.ZaoJia.ViewModel.Class { }
 namespace Alvorio.WPF.ZaoJia.ViewModel.Interface { }
 namespace Alvorio.WPF.ZaoJia.ViewModel.Main { }
 namespace Alvorio.WPF.ZaoJia.ViewModel.Win { }

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 
 namespace Alvorio.WPF.ZaoJia.Common
 {
-    public static class Config
+    public static partial class Config
     {
         public static readonly List<KeyValuePair<string, int>> JsfsValues = new List<KeyValuePair<string, int>>
         {

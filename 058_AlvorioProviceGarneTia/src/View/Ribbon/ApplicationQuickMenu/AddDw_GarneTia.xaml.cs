@@ -20,6 +20,8 @@ using Alvorio.WPF.ZaoJia.Common;
 
 namespace Alvorio.Provice.GarneTia.View.Ribbon.ApplicationQuickMenu
 {
+    using Error = Alvorio.WPF.ZaoJia.Ribbon.Error;
+    using DataHelper = Alvorio.WPF.ZaoJia.Common.SM4.MD5Utils;
     /// <summary>
     /// 新增单位窗口
     /// </summary>
