@@ -5,7 +5,7 @@ using GclZaojiaAPI.ServiceManagerV3.ZaoJia;
 
 namespace Alvorio.WPF.ZaoJia.ViewModel
 {
-    public class MainWinViewModel
+    public class MainWinViewModel : ZaoJiaViewModel
     {
         private readonly ZaoJiaManager zaoJiaManager = new ZaoJiaManager();
 

@@ -12,7 +12,7 @@ namespace Alvorio.WPF.ZaoJia.Core.Model.Ztb
     /// <summary>
     ///     单位工程(1/2级)对象列表
     /// </summary>
-    public class ZaoJia_Gc : ModelBase, IEvdebexGroupRow
+    public partial class ZaoJia_Gc : ModelBase, IEvdebexGroupRow
     {
         /// <summary>
         ///  工程规则 编号
