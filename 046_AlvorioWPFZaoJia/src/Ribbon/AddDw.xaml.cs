@@ -11,6 +11,7 @@ using ActiproSoftware.Windows.Controls.Ribbon.Primitives;
 
 namespace Alvorio.WPF.ZaoJia.Ribbon
 {
+    using App = Alvorio.WPF.ZaoJia.Core.App;
     /// <summary>
     /// AddDw.xaml 的交互逻辑
     /// </summary>

@@ -1,5 +1,5 @@
 // Own code written for the build: the columns of the template, unit-list and pricing-procedure rows that 058's
-// new-unit window (AddDw_GarneTia) reads.
+// new-unit windows (AddDw_GarneTia, 046's AddDw) read.
 namespace Alvorio.WPF.ZaoJia.Model
 {
     public partial class MubanList
@@ -11,6 +11,9 @@ namespace Alvorio.WPF.ZaoJia.Model
     public partial class DeList
     {
         public int Mbid { get; set; }
+        /// <summary>The pricing method's id (046's AddDw saves it).</summary>
+        public string ID { get; set; }
+        public string Type1 { get; set; }
         /// <summary>The unit name.</summary>
         public string Dwmc { get; set; }
     }
