@@ -51,6 +51,8 @@ namespace C1.WPF.FlexGrid
         public Row(object dataItem) { DataItem = dataItem; }
 
         public object DataItem { get; set; }
+        /// <summary>Layout data of the row that a caller may attach (null until set).</summary>
+        public RowData Data { get; set; }
         /// <summary>The table the row's item comes from (a DataRowView's table), else the grid's ItemsSource.</summary>
         public object DataSource { get { return DataItem is System.Data.DataRowView drv ? drv.Row.Table : (_grid != null ? _grid.ItemsSource : null); } }
         public double Height { get { return _height; } set { _height = value; ActualSize = value < 0 ? 0 : value; } }
@@ -104,6 +106,18 @@ namespace C1.WPF.FlexGrid
         public BoundRow(object dataItem) : base(dataItem) { }
         /// <summary>Whether the row's text shows bold.</summary>
         public bool IsBold { get; set; }
+
+        /// <summary>The bound item changed: the row's cells are shown again.</summary>
+        protected internal virtual void OnPropertyChanged(object dataItem)
+        {
+            OnPropertyChanged("Item[]");
+        }
+    }
+
+    /// <summary>Layout data attached to a row: the width its content takes, in characters.</summary>
+    public class RowData
+    {
+        public float CharacterWidth { get; set; }
     }
 
     /// <summary>The row the grid makes for each item of ItemsSource; its visibility can be set.</summary>

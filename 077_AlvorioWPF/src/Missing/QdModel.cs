@@ -4,7 +4,7 @@ using System;
 
 namespace Alvorio.WPF.ZaoJia.Interface.BLL.DaYsj
 {
-    public class QdModel
+    public partial class QdModel
     {
         public bool IsChecked { get; set; }
         /// <summary>The row's command type (ZaoJiaConstCommon.EC_CMD_TYPE_*).</summary>

@@ -1,6 +1,7 @@
 using System.Windows;
 using Alvorio.WPF.ZaoJia.Common;
 using Alvorio.WPF.ZaoJia.Core.Model;
+using Alvorio.WPF.ZaoJia.Interface.BLL.DaYsj;
 
 namespace Alvorio.Provice.ZenbeNo.Core.Model
 {
