@@ -154,7 +154,11 @@ namespace Alvorio.WPF.ZaoJia.Model
         JSZS_ADD = 18,
         JSLR_ADD = 19,
         JSER = 20,
-        JSSAN = 21
+        JSSAN = 21,
+        // The inspection modes of 065's RcjHzJiaoshenView_Hun; chosen values, each distinct.
+        验槽 = 22,
+        验槽台账 = 23,
+        隐蔽工程 = 24
     }
 
     /// <summary>

@@ -1,7 +1,6 @@
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
-using Action = Alvorio.WPF.ZaoJia.Command.Action;
 using Alvorio.WPF.ZaoJia.Jssh;
 using System.Linq.Expressions;
 using Alvorio.WPF.ZaoJia.Model;
