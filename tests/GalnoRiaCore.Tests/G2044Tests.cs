@@ -133,5 +133,46 @@ namespace GalnoRiaCore.Tests
                 Directory.Delete(dir, true);
             }
         }
+        private class OpenProject : Alvorio.WPF.ZaoJia.Interface.IXM
+        {
+            public object xmObj { get; set; }
+        }
+
+        [Fact]
+        public void A_quota_item_not_yet_loaded_is_read_from_the_unit_projects_database_of_the_projects_specialty()
+        {
+            string db = Path.Combine(Path.GetTempPath(), "g2044-" + Guid.NewGuid().ToString("N") + ".db");
+            using (var cn = new SQLiteConnection("Data Source=" + db))
+            {
+                cn.Open();
+                foreach (string sql in new[] {
+                    "create table ZaoJia_GC_Dezc (pkID integer, Guid text, FtzmGuid text, Mc text, specialty_id integer)",
+                    "insert into ZaoJia_GC_Dezc values (7, 'd7', 'f1', '挖土方', 3)",
+                    "insert into ZaoJia_GC_Dezc values (7, 'd7x', 'f1', '其他专业', 4)" })
+                    using (var cmd = new SQLiteCommand(sql, cn))
+                        cmd.ExecuteNonQuery();
+            }
+            var xm = new XmProject_Data { gActiveDwgc = new ZaoJia_Property { project_db_path = db } };
+            xm.Project_Custom.specialty_id = 3;
+            var old = Alvorio.WPF.ZaoJia.Core.CommonClass.CurrentProject;
+            Alvorio.WPF.ZaoJia.Core.CommonClass.CurrentProject = new OpenProject { xmObj = xm };
+            try
+            {
+                var vm = new XjzmHuansuanViewModel();
+
+                ActionRecord item = vm.ShowDezc(null, 7);
+
+                Assert.Equal("挖土方", item.Mc);
+                Assert.Single(vm.ListDezc);
+                // Once loaded, the item is found in the list by its section (FtzmGuid) and id.
+                Assert.Same(item, vm.ShowDezc(new ActionRecord { Guid = "f1" }, 7));
+            }
+            finally
+            {
+                Alvorio.WPF.ZaoJia.Core.CommonClass.CurrentProject = old;
+                SQLiteConnection.ClearAllPools();
+                File.Delete(db);
+            }
+        }
     }
 }
