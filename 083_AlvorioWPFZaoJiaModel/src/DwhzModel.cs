@@ -4,7 +4,7 @@ namespace Alvorio.WPF.ZaoJia.Model
     /// <summary>
     /// 单位行中的一项
     /// </summary>
-	public class DwhzItem
+	public partial class DwhzItem
 	{
 		private string colNameField;
 
