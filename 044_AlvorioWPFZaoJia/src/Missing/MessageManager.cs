@@ -1,5 +1,5 @@
 // Own code written for the build: the message bus 089's unit-summary windows send through; no part holds it.
-// A message is a member of a message interface (IGcxfMessage.ReloadForeign); Send hands its name to every open
+// A message is a member of a message interface (IGcxfMessage.ReloadForeign, IGchzMessage.SetReadOnly …); Send hands its name to every open
 // window that receives messages (Interface.IMessage).
 using System;
 using System.Linq;
@@ -14,6 +14,18 @@ namespace Alvorio.WPF.ZaoJia.ViewModel
         bool ReloadForeign { get; }
     }
 
+    public interface IGchzMessage
+    {
+        bool SetReadOnly { get; }
+        bool CancelReadOnly { get; }
+        bool LockCl { get; }
+        bool CancelLockCl { get; }
+        bool LockQd { get; }
+        bool CancelLockQd { get; }
+        bool MakeSecret { get; }
+        bool ViewReadOnly { get; }
+    }
+
     public class MessageManager
     {
         private static readonly MessageManager instance = new MessageManager();
@@ -25,10 +37,7 @@ namespace Alvorio.WPF.ZaoJia.ViewModel
 
         public void Send<T>(Expression<Func<T, object>> message)
         {
-            System.Linq.Expressions.Expression body = message.Body;
-            if (body is UnaryExpression unary)
-                body = unary.Operand;
-            string name = ((MemberExpression)body).Member.Name;
+            string name = HelperExtensions.GetMemberName(message);
             if (Application.Current == null)
                 return;
             foreach (var receiver in Application.Current.Windows.OfType<global::Interface.IMessage>().ToList())
