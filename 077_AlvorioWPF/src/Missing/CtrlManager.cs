@@ -27,7 +27,7 @@ namespace Alvorio.WPF.ZaoJia.Core
         public void ResetTreeEnvRoot(FlexGridTree grid)
         {
             tree.Insert(0, new TreeRow { Depth = 0, MC = "", Item = new DwhzItem() });
-            grid.ItemsSource = tree;
+            Show(grid);
         }
 
         /// <summary>Adds a child item under the selected item (a root item when none is selected).</summary>
@@ -43,15 +43,22 @@ namespace Alvorio.WPF.ZaoJia.Core
             while (at < tree.Count && tree[at].Depth > parent.Depth)
                 at++;
             tree.Insert(at, new TreeRow { Depth = parent.Depth + 1, Parent = parent, MC = "", Item = new DwhzItem() });
+            Show(grid);
+        }
+
+        /// <summary>Shows the tree anew in the grid.</summary>
+        private void Show(FlexGridTree grid)
+        {
+            grid.ItemsSource = null;
             grid.ItemsSource = tree;
         }
 
-        /// <summary>Inserts a new item before the item at index, at its level.</summary>
+        /// <summary>Inserts a new item at index, at the level of the given item (of the item at index when it is not in the tree).</summary>
         public void SetDwhz(DwhzItem item, int index)
         {
             if (index < 0 || index > tree.Count)
                 return;
-            TreeRow at = index < tree.Count ? tree[index] : null;
+            TreeRow at = tree.FirstOrDefault(t => item != null && t.Item == item) ?? (index < tree.Count ? tree[index] : null);
             tree.Insert(index, new TreeRow { Depth = at == null ? 0 : at.Depth, Parent = at == null ? null : at.Parent, MC = "", Item = new DwhzItem() });
         }
 
