@@ -7,6 +7,7 @@ using Interface;
 using Alvorio.WPF.ZaoJia.Gdxm;
 using Alvorio.WPF.ZaoJia.Model;
 using Alvorio.WPF.ZaoJia.Common.Helpers;
+using C1.WPF.FlexGrid;
 using Alvorio.WPF.ZaoJia.WltCore.AfterOutlookView;
 
 namespace Alvorio.WPF.ZaoJia.Jssh

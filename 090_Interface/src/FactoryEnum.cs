@@ -10,6 +10,7 @@ namespace Interface
         MainWindowView,
         DocumentFactory,
         Pdf_01_GC,
-        qtxm
+        qtxm,
+        改派工作流Factory
     }
 }

@@ -369,6 +369,10 @@ namespace C1.WPF.FlexGrid
         public CellColumn(GridPanel panel, int index) { _panel = panel; _index = index; }
         public static implicit operator int(CellColumn c) { return c._index; }
         public string Name { get { return _panel != null && _index >= 0 && _index < _panel.Columns.Count ? _panel.Columns[_index].Name : null; } }
+        /// <summary>The column's place among the columns (its index).</summary>
+        public int DisplayIndex { get { return _index; } }
+        /// <summary>The width of the column at that index (Auto when there is none).</summary>
+        public GridLength Width { get { return _panel != null && _index >= 0 && _index < _panel.Columns.Count ? _panel.Columns[_index].Width : GridLength.Auto; } }
         public override string ToString() { return _index.ToString(); }
     }
 

@@ -15,7 +15,7 @@ namespace C1.WPF.FlexGrid
     /// <summary>What the group rows show of their rows' values (only Sum is named by the callers).</summary>
     public enum GroupRowAggregateTypeEnum { None, Sum }
     public enum ClipboardPasteMode { None, Normal }
-    public enum DataAreas { HeaderSplit }
+    public enum DataAreas { HeaderSplit, None }
     public enum FileFormat { OpenXml }
     public enum ControlDragMode { None, Automatic, Manual }
 }

@@ -10,7 +10,7 @@ namespace Alvorio.WPF.ZaoJia.Common.Helpers
     /// Stores each grid's column layout string in the application settings dictionary, keyed by the
     /// grid's enum member name.
     /// </summary>
-    public class FlexGridHelper
+    public partial class FlexGridHelper
     {
         public string FilePath;
         /// <summary>
@@ -105,6 +105,9 @@ namespace Alvorio.WPF.ZaoJia.Common.Helpers
             EstimateItemsAudit = 3,
             Qdxm_Jiaoshen = 4,
             EstimateItemsDelivery = 5,
+            // Values chosen (nothing gives them): the outer and the inner grid of 086's review-submission views.
+            Outer = 6,
+            Low = 7,
         }
     }
 }
