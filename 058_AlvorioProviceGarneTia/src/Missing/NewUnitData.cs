@@ -5,6 +5,7 @@
 // log, and the number conversion AsDouble.
 using System;
 using System.Collections.Generic;
+using System.Data.SQLite;
 using System.Globalization;
 using System.IO;
 using System.Linq;
@@ -101,7 +102,7 @@ namespace Alvorio.WPF.ZaoJia.ViewModel.Class
         public static JjcxSave JJCXSave { get; } = new JjcxSave();
     }
 
-    /// <summary>Queries on the project database (Data.DbPath); "{0}"… in the SQL take the arguments.</summary>
+    /// <summary>Queries on the project database (Data.DbPath); "{0}"… in the SQL take the arguments, bound as parameters.</summary>
     public static class DBManager
     {
         static DBHelper Db
@@ -114,14 +115,24 @@ namespace Alvorio.WPF.ZaoJia.ViewModel.Class
             }
         }
 
+        static string Bind(string sql, object[] args, out SQLiteParameter[] parameters)
+        {
+            parameters = args.Select((a, i) => new SQLiteParameter("@p" + i, a ?? DBNull.Value)).ToArray();
+            return string.Format(sql, parameters.Select(p => (object)p.ParameterName).ToArray());
+        }
+
         public static List<T> Query<T>(string sql, params object[] args)
         {
-            return Db.GetList(typeof(T), string.Format(sql, args), null).Cast<T>().ToList();
+            SQLiteParameter[] parameters;
+            string text = Bind(sql, args, out parameters);
+            return Db.GetList(typeof(T), text, null, parameters).Cast<T>().ToList();
         }
 
         public static T QueryValue<T>(string sql, params object[] args)
         {
-            object o = Db.ExecuteScalar_Text(string.Format(sql, args));
+            SQLiteParameter[] parameters;
+            string text = Bind(sql, args, out parameters);
+            object o = Db.ExecuteScalar_Text(text, parameters);
             return o == null ? default(T) : (T)Convert.ChangeType(o, typeof(T), CultureInfo.InvariantCulture);
         }
     }

@@ -145,17 +145,18 @@ namespace Alvorio.WPF.ZaoJia.Common.Helpers
             return o == null || o == DBNull.Value ? 0 : Convert.ToInt32(o);
         }
 
-        public string ExecuteScalar_Text(string sql)
+        public string ExecuteScalar_Text(string sql, params SQLiteParameter[] parameters)
         {
-            object o = Scalar(sql);
+            object o = Scalar(sql, parameters);
             return o == null || o == DBNull.Value ? null : o.ToString();
         }
 
-        public DataTable GetDataTable(string sql)
+        public DataTable GetDataTable(string sql, params SQLiteParameter[] parameters)
         {
             using (var conn = Open())
             using (var adapter = new SQLiteDataAdapter(Sql(sql), conn))
             {
+                adapter.SelectCommand.Parameters.AddRange(parameters);
                 var dt = new DataTable();
                 adapter.Fill(dt);
                 return dt;
@@ -163,10 +164,10 @@ namespace Alvorio.WPF.ZaoJia.Common.Helpers
         }
 
         /// <summary>Rows of the query as a List of the given type (columns set the properties of the same name).</summary>
-        public IList GetList(Type type, string sql, string table)
+        public IList GetList(Type type, string sql, string table, params SQLiteParameter[] parameters)
         {
             var list = (IList)Activator.CreateInstance(typeof(List<>).MakeGenericType(type));
-            foreach (DataRow row in GetDataTable(sql).Rows)
+            foreach (DataRow row in GetDataTable(sql, parameters).Rows)
             {
                 object item = Activator.CreateInstance(type);
                 foreach (DataColumn col in row.Table.Columns)
