@@ -59,9 +59,10 @@ namespace Alvorio.WPF.ZaoJia.Core
         /// <summary>The open project; set by whoever opens it.</summary>
         public static Interface.IXM CurrentProject { get; set; }
 
+        /// <summary>The project set as open, else the one opened last (GlobalZaoJia.LstXm).</summary>
         public static Interface.IXM getCurrentProject()
         {
-            return CurrentProject;
+            return CurrentProject ?? GlobalZaoJia.LstXm.LastOrDefault();
         }
 
         /// <summary>The last of the rows that is shown (its IsVisible), or null.</summary>
