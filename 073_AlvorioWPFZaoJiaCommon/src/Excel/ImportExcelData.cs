@@ -14,7 +14,7 @@ namespace Alvorio.WPF.ZaoJia.Common.Excel
     /// <summary>
     /// 导入Excel类
     /// </summary>
-    public class ImportExcelData
+    public partial class ImportExcelData
     {
         #region 变量
 
