@@ -72,6 +72,8 @@ namespace C1.WPF.FlexGrid
         public IList<Row> SelectedRows { get; } = new List<Row>();
 
         public System.ComponentModel.ICollectionView CollectionView { get; private set; }
+        /// <summary>The grid's collection view under its older name (046 DwppView reads it).</summary>
+        public System.ComponentModel.ICollectionView Collection { get { return CollectionView; } }
         public ICellFactory CellFactory { get; set; }
 
         public bool AutoGenerateColumns { get; set; } = true;

@@ -25,6 +25,15 @@ namespace Alvorio.WPF.ZaoJia.Common.Methods
         {
             grid.FinishEditing(true);
         }
+
+        /// <summary>Locks row <paramref name="row"/> against editing when it is bound to a <typeparamref name="T"/> (DwppView).</summary>
+        public static void FgSetReadOnly<T>(C1FlexGrid grid, int row)
+        {
+            if (row >= 0 && row < grid.Rows.Count && grid.Rows[row].DataItem is T)
+            {
+                grid.Rows[row].IsReadOnly = true;
+            }
+        }
     }
 
     public static class CommonMethod
@@ -32,6 +41,12 @@ namespace Alvorio.WPF.ZaoJia.Common.Methods
         public static MessageBoxResult ShowOKQuestion(string message)
         {
             return MessageBox.Show(message, "提示", MessageBoxButton.OKCancel, MessageBoxImage.Question);
+        }
+
+        /// <summary>A question or notice owned by the window (DwppView's paste).</summary>
+        public static MessageBoxResult ShowMessage(this Window owner, string message, MessageBoxButton button)
+        {
+            return MessageBox.Show(owner, message, "提示", button, MessageBoxImage.Question);
         }
     }
 }
