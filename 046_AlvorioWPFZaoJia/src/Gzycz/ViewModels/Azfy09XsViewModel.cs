@@ -8,7 +8,7 @@ using System.Linq;
 
 namespace Alvorio.WPF.ZaoJia.Gzycz.ViewModels
 {
-    public class Azfy09XsViewModel : Alvorio.WPF.ZaoJia.Model.ModelBase, IRibbonViewModel, IDisposable
+    public partial class Azfy09XsViewModel : Alvorio.WPF.ZaoJia.Model.ModelBase, IRibbonViewModel, IDisposable
     {
         protected string dekid;
 

@@ -42,6 +42,8 @@ namespace Alvorio.WPF.ZaoJia.Core.Model
         HNTBZ = 53,
         /// <summary>施工 (construction), which 046's AzfyViewModel starts its choice on; value chosen (the first commit gives none).</summary>
         施工 = 200,
+        /// <summary>地面 (ground), which 046's Azfy09XsViewModel shows in view mode 0; value chosen (the first commit gives none).</summary>
+        地面 = 201,
         /// <summary>No installation category chosen yet, as 046's Csfy09XsViewModel tests it; value chosen (the first commit gives none).</summary>
         NOT_SET = -1,
     }
