@@ -12,7 +12,7 @@ namespace Alvorio.WPF.ZaoJia.Model
     /// default flag.
     /// </summary>
     [Serializable]
-    public class ZaoJia_GC_TabAzfy : ModelBase
+    public partial class ZaoJia_GC_TabAzfy : ModelBase
     {
         /// <summary>
         /// Only the group and detail are set here; SelValue starts null and isDefault false.

@@ -357,7 +357,8 @@ namespace C1.WPF.FlexGrid
         public CellRangeEventArgs(GridPanel panel, CellRange rng) { Panel = panel; CellRange = rng; }
         public GridPanel Panel { get; private set; }
         public CellRange CellRange { get; private set; }
-        public int Row { get { return CellRange.Row; } }
+        /// <summary>The row's index; read as an int. Code written against the row object reads its DataItem through it.</summary>
+        public CellRow Row { get { return new CellRow(Panel, CellRange.Row); } }
         /// <summary>The column's index; read as an int. Code written against the column object reads its Name through it.</summary>
         public CellColumn Column { get { return new CellColumn(Panel, CellRange.Column); } }
         public bool Cancel { get; set; }
@@ -371,6 +372,20 @@ namespace C1.WPF.FlexGrid
         public CellColumn(GridPanel panel, int index) { _panel = panel; _index = index; }
         public static implicit operator int(CellColumn c) { return c._index; }
         public string Name { get { return _panel != null && _index >= 0 && _index < _panel.Columns.Count ? _panel.Columns[_index].Name : null; } }
+        public override string ToString() { return _index.ToString(); }
+        /// <summary>The column's header as its header cell shows it (Content).</summary>
+        public ContentControl HeaderPresenter { get { return new ContentControl { Content = _panel != null && _index >= 0 && _index < _panel.Columns.Count ? _panel.Columns[_index].Header : null }; } }
+    }
+
+    /// <summary>A row index of an event, converting to int; DataItem is the item bound to the row at that index.</summary>
+    public struct CellRow
+    {
+        private readonly GridPanel _panel;
+        private readonly int _index;
+        public CellRow(GridPanel panel, int index) { _panel = panel; _index = index; }
+        public static implicit operator int(CellRow r) { return r._index; }
+        public int Index { get { return _index; } }
+        public object DataItem { get { return _panel != null && _index >= 0 && _index < _panel.Rows.Count ? _panel.Rows[_index].DataItem : null; } }
         public override string ToString() { return _index.ToString(); }
     }
 
