@@ -43,7 +43,8 @@ namespace Alvorio.WPF.ZaoJia.Gzycz.ViewModels
         public SelectedData InitSelectedData { get; set; } = new SelectedData();
 
         /// <summary>The grid row under the mouse (none recorded: the click handler then does nothing).</summary>
-        public GridPointer iFgNow { get; } = new GridPointer();
+        public GridPointer iFgNow { get { return pointer ?? (pointer = new GridPointer()); } }
+        private GridPointer pointer;
 
         /// <summary>Builds the fee list of the rows given: one item per row; user-added rows only with 补充定额 (bcde).</summary>
         public ObservableCollection<ItemViewModel> StatisAzfy_view(object tag, List<GzyczModel> rows, bool sgcg, bool bcde)
