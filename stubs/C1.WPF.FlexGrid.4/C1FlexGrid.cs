@@ -74,6 +74,8 @@ namespace C1.WPF.FlexGrid
         public IList<Row> SelectedRows { get; } = new List<Row>();
 
         public System.ComponentModel.ICollectionView CollectionView { get; private set; }
+        /// <summary>The grid's collection view under its older name (046 DwppView reads it).</summary>
+        public System.ComponentModel.ICollectionView Collection { get { return CollectionView; } }
         public ICellFactory CellFactory { get; set; }
 
         public bool AutoGenerateColumns { get; set; } = true;
@@ -357,7 +359,8 @@ namespace C1.WPF.FlexGrid
         public CellRangeEventArgs(GridPanel panel, CellRange rng) { Panel = panel; CellRange = rng; }
         public GridPanel Panel { get; private set; }
         public CellRange CellRange { get; private set; }
-        public int Row { get { return CellRange.Row; } }
+        /// <summary>The row's index; read as an int. Code written against the row object reads its DataItem through it.</summary>
+        public CellRow Row { get { return new CellRow(Panel, CellRange.Row); } }
         /// <summary>The column's index; read as an int. Code written against the column object reads its Name through it.</summary>
         public CellColumn Column { get { return new CellColumn(Panel, CellRange.Column); } }
         public bool Cancel { get; set; }
@@ -375,6 +378,20 @@ namespace C1.WPF.FlexGrid
         public int DisplayIndex { get { return _index; } }
         /// <summary>The width of the column at that index (Auto when there is none).</summary>
         public GridLength Width { get { return _panel != null && _index >= 0 && _index < _panel.Columns.Count ? _panel.Columns[_index].Width : GridLength.Auto; } }
+        public override string ToString() { return _index.ToString(); }
+        /// <summary>The column's header as its header cell shows it (Content).</summary>
+        public ContentControl HeaderPresenter { get { return new ContentControl { Content = _panel != null && _index >= 0 && _index < _panel.Columns.Count ? _panel.Columns[_index].Header : null }; } }
+    }
+
+    /// <summary>A row index of an event, converting to int; DataItem is the item bound to the row at that index.</summary>
+    public struct CellRow
+    {
+        private readonly GridPanel _panel;
+        private readonly int _index;
+        public CellRow(GridPanel panel, int index) { _panel = panel; _index = index; }
+        public static implicit operator int(CellRow r) { return r._index; }
+        public int Index { get { return _index; } }
+        public object DataItem { get { return _panel != null && _index >= 0 && _index < _panel.Rows.Count ? _panel.Rows[_index].DataItem : null; } }
         public override string ToString() { return _index.ToString(); }
     }
 
