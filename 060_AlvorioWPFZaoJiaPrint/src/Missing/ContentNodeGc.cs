@@ -42,13 +42,4 @@ namespace Alvorio.WPF.ZaoJia.Print.DataSource
             xm.gGcList.Remove(gc);
         }
     }
-
-    /// <summary>The grid event's row as an index (the stand-in grid hands the row's index).</summary>
-    internal static class EventRowIndex
-    {
-        extension(int row)
-        {
-            public int Index => row;
-        }
-    }
 }

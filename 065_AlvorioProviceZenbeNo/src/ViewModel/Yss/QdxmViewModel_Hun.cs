@@ -57,7 +57,7 @@ namespace Alvorio.Provice.ZenbeNo.ViewModel.Yss
         public override void GridBeginningEdit(object sender, CellEditEventArgs e)
         {
             base.GridBeginningEdit(sender, e);
-            object obj2 = this.GridGc.GetValue(e.Row, 1);
+            object obj2 = this.GridGc.GetValue(e.Row.Index, 1);
             // A row with an empty column 1 cannot be edited in any column.
             if ((obj2 == null) || (obj2.ToString() == string.Empty))
             {
@@ -67,11 +67,11 @@ namespace Alvorio.Provice.ZenbeNo.ViewModel.Yss
             {
                 // Column 15 holds the category, and "3" there restricts editing of column 10
                 // below.
-                object obj3 = this.GridGc.GetValue(e.Row, 15);
+                object obj3 = this.GridGc.GetValue(e.Row.Index, 15);
                 string str = "3";
                 bool flag = (obj3 != null) && (obj3.ToString() == str);
                 // Grid row indexes are assumed to match positions in LstGficsz one to one.
-                AssessmentRecord item = this.LstGficsz[e.Row];
+                AssessmentRecord item = this.LstGficsz[e.Row.Index];
                 string fldClasscode = item.FldCLASSCODE;
                 if (e.Col == 1)
                 {
@@ -134,7 +134,7 @@ namespace Alvorio.Provice.ZenbeNo.ViewModel.Yss
             {
                 // The flag is cleared first so that any category other than "0", "2" or "3" ends
                 // with it false.
-                AssessmentRecord item = this.LstGficsz[e.Row];
+                AssessmentRecord item = this.LstGficsz[e.Row.Index];
                 item.Fldzlkg = false;
                 switch (item.Fldlb)
                 {
