@@ -220,6 +220,8 @@ namespace C1.WPF.FlexGrid
 
         public object GetRowItem(int row) { return Rows[row].DataItem; }
         public object GetCellData(int row, int col) { return this[row, col]; }
+        /// <summary>Whether the grid scrolls the selected cell into view when the selection changes.</summary>
+        public bool AutoScrollIntoView { get; set; }
         /// <summary>The cell's value; the stand-in keeps no display formats, so the raw value either way.</summary>
         public object GetCellData(int row, int col, bool raw) { return this[row, col]; }
         public void SetCellData(int row, int col, object value) { this[row, col] = value; }
@@ -363,7 +365,20 @@ namespace C1.WPF.FlexGrid
         public CellRow Row { get { return new CellRow(Panel, CellRange.Row); } }
         /// <summary>The column's index; read as an int. Code written against the column object reads its Name through it.</summary>
         public CellColumn Column { get { return new CellColumn(Panel, CellRange.Column); } }
+        /// <summary>The cell of the event: its row and column indexes and its Column object.</summary>
+        public EventCell Cell { get { return new EventCell(Panel, CellRange); } }
         public bool Cancel { get; set; }
+    }
+
+    /// <summary>The cell of an event (CellRangeEventArgs.Cell): Row and Col are indexes, Column is the column object.</summary>
+    public struct EventCell
+    {
+        private readonly GridPanel _panel;
+        private readonly CellRange _range;
+        public EventCell(GridPanel panel, CellRange range) { _panel = panel; _range = range; }
+        public int Row { get { return _range.Row; } }
+        public int Col { get { return _range.Column; } }
+        public Column Column { get { return _panel != null && _range.Column >= 0 && _range.Column < _panel.Columns.Count ? _panel.Columns[_range.Column] : null; } }
     }
 
     /// <summary>A column index of an event, converting to int; Name is the name of the column at that index.</summary>

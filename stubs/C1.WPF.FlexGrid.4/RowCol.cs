@@ -49,6 +49,8 @@ namespace C1.WPF.FlexGrid
 
         public Row() { }
         public Row(object dataItem) { DataItem = dataItem; }
+        /// <summary>A name the caller gives the row (e.g. "head" for a header row).</summary>
+        public string Name { get; set; }
 
         public object DataItem { get; set; }
         /// <summary>Layout data of the row that a caller may attach (null until set).</summary>
