@@ -3,7 +3,6 @@ using Alvorio.WPF.ZaoJia.Interface;
 using Alvorio.WPF.ZaoJia.Model;
 using Alvorio.WPF.ZaoJia.Model.Model.DwModel;
 using Alvorio.WPF.ZaoJia.Model.ViewHelper;
-using Alvorio.WPF.ZaoJia.Model.XtSet;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -29,8 +28,8 @@ namespace Alvorio.WPF.ZaoJia.Jssh.View.Zalremex
         /// </summary>
         public int Lb = 0;//判断是否是方机械还是扭矩计算字段
         public string Bm = null;
-        public List<Model.Model.GcModel.ZaoJia_GC_Zalremex> DicZalremex;//所有结算指标
-        public Model.Model.GcModel.ZaoJia_GC_Zalremex Zalremex = null;
+        public List<ZaoJia_GC_Zalremex> DicZalremex;//所有结算指标
+        public ZaoJia_GC_Zalremex Zalremex = null;
         private string sjgs;
         public string Sjgs
         {
@@ -98,7 +97,7 @@ namespace Alvorio.WPF.ZaoJia.Jssh.View.Zalremex
             }
             return false;
         }
-        public void LoadData(int _Lb, List<Model.Model.GcModel.ZaoJia_GC_Zalremex> _zalremex)
+        public void LoadData(int _Lb, List<ZaoJia_GC_Zalremex> _zalremex)
         {
             this.Lb = _Lb;
             this.DicZalremex = _zalremex;
@@ -294,7 +293,7 @@ namespace Alvorio.WPF.ZaoJia.Jssh.View.Zalremex
         {
             // The operator warning applies only if the current indicator is "01" and that code
             // exists in DicZalremex.
-            if (DicZalremex.Exists(delegate (Model.Model.GcModel.ZaoJia_GC_Zalremex o) { return o.JS_BM == "01" && o.JS_BM == Zalremex.JS_BM; }))
+            if (DicZalremex.Exists(delegate (ZaoJia_GC_Zalremex o) { return o.JS_BM == "01" && o.JS_BM == Zalremex.JS_BM; }))
             {
                 if ((Solsatia.Contains("*") || Solsatia.Contains("/") || Solsatia.Contains("+") || Solsatia.Contains("-")) == false)
                 {
@@ -338,7 +337,7 @@ namespace Alvorio.WPF.ZaoJia.Jssh.View.Zalremex
         /// </summary>
         public bool Checkiif(string Solsatia)
         {
-            if (DicZalremex.Exists(delegate (Model.Model.GcModel.ZaoJia_GC_Zalremex o) { return o.JS_BM == "01" && o.JS_BM == Zalremex.JS_BM; }))
+            if (DicZalremex.Exists(delegate (ZaoJia_GC_Zalremex o) { return o.JS_BM == "01" && o.JS_BM == Zalremex.JS_BM; }))
             {
                 if ((Solsatia.Contains("*") || Solsatia.Contains("/") || Solsatia.Contains("+") || Solsatia.Contains("-")) == false)
                 {
