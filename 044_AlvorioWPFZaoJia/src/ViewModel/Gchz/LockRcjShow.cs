@@ -2,7 +2,7 @@ using System.Collections.Generic;
 
 namespace Alvorio.WPF.ZaoJia.ViewModel.Gchz
 {
-    public class LockRcjShow : Model.ModelBase
+    public partial class LockRcjShow : Model.ModelBase
     {
         /// <summary>
         /// Both locks default to true, so a new entry starts with quantity and unit price fixed.
