@@ -5,7 +5,7 @@ namespace Alvorio.WPF.ZaoJia.View.Cloud
     /// <summary>
     /// Project tree node wrapping a project property with a selection state.
     /// </summary>
-    public  class XmTree:ModelBase
+    public  partial class XmTree:ModelBase
     {
         public XmTree(ZaoJia_Property _gc,bool _sel=false)
         {

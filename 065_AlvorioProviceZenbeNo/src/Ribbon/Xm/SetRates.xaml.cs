@@ -16,6 +16,7 @@ using System.Windows.Controls;
 using C1.WPF.FlexGrid;
 using Alvorio.WPF.ZaoJia.Ribbon.Common;
 using Alvorio.WPF.ZaoJia.Print;
+using Alvorio.WPF.ZaoJia.View.Cloud;
 
 namespace Alvorio.Provice.ZenbeNo.Ribbon.Xm
 {

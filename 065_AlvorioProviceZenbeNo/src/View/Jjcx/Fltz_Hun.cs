@@ -8,7 +8,7 @@ namespace Alvorio.Provice.ZenbeNo.View.Jjcx
 	/// <summary>
 	/// 分类（调整）
 	/// </summary>
-	public class Fltz_Hun : ModelBase
+	public partial class Fltz_Hun : ModelBase
 	{
 		/// <summary>
 		/// 工程名
