@@ -158,7 +158,11 @@ namespace Alvorio.WPF.ZaoJia.Model
         // The inspection modes of 065's RcjHzJiaoshenView_Hun; chosen values, each distinct.
         验槽 = 22,
         验槽台账 = 23,
-        隐蔽工程 = 24
+        隐蔽工程 = 24,
+        // The correction modes of 065's QtxmAccountView_Hun; chosen values, each distinct.
+        更正项目添加 = 25,
+        更正项目审核 = 26,
+        更正项删除 = 27
     }
 
     /// <summary>

@@ -51,6 +51,8 @@ namespace C1.WPF.FlexGrid
         public Row(object dataItem) { DataItem = dataItem; }
 
         public object DataItem { get; set; }
+        /// <summary>The style of the row's cells (null: the grid's).</summary>
+        public Style Style { get; set; }
         /// <summary>Layout data of the row that a caller may attach (null until set).</summary>
         public RowData Data { get; set; }
         /// <summary>The table the row's item comes from (a DataRowView's table), else the grid's ItemsSource.</summary>

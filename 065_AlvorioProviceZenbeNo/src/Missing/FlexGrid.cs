@@ -11,6 +11,12 @@ namespace Alvorio.WPF.ZaoJia.Common
     /// </summary>
     public class FlexGrid : C1FlexGrid
     {
+        /// <summary>Ends the cell edit, keeping the value typed.</summary>
+        public void CommitEdit()
+        {
+            FinishEditing(false);
+        }
+
         public void FillNumColumn(FlexGrid grid, CellEditEventArgs e)
         {
             if (grid == null || e == null || e.CellRange.Column < 0 || e.CellRange.Column >= grid.Columns.Count) return;
