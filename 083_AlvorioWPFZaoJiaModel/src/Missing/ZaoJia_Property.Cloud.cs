@@ -72,6 +72,7 @@ namespace Alvorio.WPF.ZaoJia.Model
     }
 
     /// <summary>A sub-project and its unit projects.</summary>
+    [System.Serializable]
     public class XmGc_Data : ModelBase
     {
         /// <summary>Kind of sub-project ("07": one whose units are reloaded by the rate setting).</summary>
