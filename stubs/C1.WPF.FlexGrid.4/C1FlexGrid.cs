@@ -80,6 +80,8 @@ namespace C1.WPF.FlexGrid
 
         public bool AutoGenerateColumns { get; set; } = true;
         public bool IsReadOnly { get; set; }
+        /// <summary>Whether cells may be edited (the opposite of IsReadOnly).</summary>
+        public bool AllowEditing { get { return !IsReadOnly; } set { IsReadOnly = !value; } }
         public bool ShowErrors { get; set; }
         public bool IsSelectionHidden { get; set; }
         public bool ShowClipboardCopyHeaders { get; set; }

@@ -14,6 +14,8 @@ using ActiproSoftware.Windows.Controls.Ribbon.Controls;
 
 namespace Alvorio.WPF.ZaoJia.Ribbon
 {
+    using App = Alvorio.WPF.ZaoJia.Core.App;
+
     /// <summary>
     /// 造价取费设置界面
     /// 
