@@ -78,6 +78,7 @@ namespace Alvorio.WPF.ZaoJia.Model
     }
 
     /// <summary>A fee item of a unit as the index settings clear it.</summary>
+    [System.Serializable]
     public class ZszbFeeItem : ModelBase
     {
         public bool 分部工程费用标记 { get; private set; }
