@@ -30,8 +30,6 @@ namespace Alvorio.Provice.ZenbeNo.ViewModel.Wsbb { }
 namespace Alvorio.Provice.ZenbeNo.ViewModel.Ztb { }
 namespace Alvorio.Province.ZenbeNo.Core.HunModel.Model { }
 namespace Alvorio.WPF.CellFactories { }
-namespace Alvorio.WPF.Common { }
-namespace Alvorio.WPF.Controls { }
 namespace Alvorio.WPF.ExtensionCore { }
 namespace Alvorio.WPF.Jssh { }
 namespace Alvorio.WPF.Messages { }
@@ -152,7 +150,6 @@ namespace Alvorio.WPF.ZaoJia.View.Common { }
 namespace Alvorio.WPF.ZaoJia.View.Controls { }
 namespace Alvorio.WPF.ZaoJia.View.Excel { }
 namespace Alvorio.WPF.ZaoJia.View.Gchz { }
-namespace Alvorio.WPF.ZaoJia.View.Jssh { }
 namespace Alvorio.WPF.ZaoJia.View.LxjView { }
 namespace Alvorio.WPF.ZaoJia.View.NewProject.Step_bys { }
 namespace Alvorio.WPF.ZaoJia.View.Ribbon.Ztb { }
