@@ -1,5 +1,5 @@
 // Own code written for the build: the application's operating mode, which views read to pick their province's
-// titles and columns (065 RcjHzView_Hun). The province's factory (ComposeFactory_Hun) sets its mode when it is made.
+// titles and columns (065 RcjHzView_Hun). Nothing in the code sets it.
 namespace Alvorio.WPF.Common
 {
     /// <summary>Operating modes; values chosen, each distinct.</summary>

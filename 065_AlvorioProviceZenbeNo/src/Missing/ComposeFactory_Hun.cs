@@ -3,11 +3,9 @@
 // province's application objects: its main window (MainWindow_Hun) and its configuration updater (FileConfigUpdate_Hun); the rest comes from the
 // standard factory (069). Made at the start, it is also the province's service locator (ServiceLocator.Current, which
 // QdxmViewModel_Hun asks for the IMainWindow): a type is answered with the application object it made of that type.
-// Made, it sets the application's operating mode to the province's (AppStateInfo.OpmodeType, which its views read).
 using System;
 using System.Linq;
 using Alvorio.Factory;
-using Alvorio.WPF.Common;
 using Alvorio.Provice.ZenbeNo.View.Main;
 using Alvorio.Provice.ZenbeNo.ViewModel.GcUpdate;
 using Interface;
@@ -20,7 +18,6 @@ namespace Alvorio.Provice.ZenbeNo
         public ComposeFactory_Hun()
         {
             ServiceLocator.SetLocatorProvider(() => this);
-            AppStateInfo.OpmodeType = EnumOpmode.hun;
         }
 
         public object GetService(Type serviceType)
