@@ -3,7 +3,7 @@ using System.Collections.Generic;
 
 namespace Alvorio.WPF.ZaoJia.ViewModel
 {
-    public class FyShow : Alvorio.WPF.ZaoJia.Model.ModelBase, Alvorio.WPF.ZaoJia.Common.IEvdebexGroupRow
+    public partial class FyShow : Alvorio.WPF.ZaoJia.Model.ModelBase, Alvorio.WPF.ZaoJia.Common.IEvdebexGroupRow
     {
         private string _itemName;
         private string _unit;

@@ -4,6 +4,7 @@ using System.Collections.ObjectModel;
 using System.Linq;
 using System.Xml.Linq;
 using Alvorio.WPF.ZaoJia.Common;
+using Alvorio.WPF.ZaoJia.Common.UtilsLib;
 using Alvorio.WPF.ZaoJia.Model;
 using Alvorio.WPF.ZaoJia.Model.Model.BLLModel;
 using Alvorio.WPF.ZaoJia.Model.Model.DeModel;
@@ -202,7 +203,7 @@ namespace Alvorio.WPF.ZaoJia.ViewModel
                         ListGclShow = new ObservableCollection<FyShow>();
                         ListXhlShow = new ObservableCollection<FyShow>(); 
                         doc = XDocument.Parse(ZsConfig.Zszbsj);
-                        var xml = doc.Element("轻松告价转自设置备份文件(备份项目)");
+                        var xml = doc.Root;// the backup file's root (轻松告价转自设置备份文件(备份项目): the parentheses cannot stand in an XML name)
                         var xmlConfig = xml.Element("zszz");
 
                         foreach (var xml_s in xmlConfig.Elements())
@@ -835,7 +836,7 @@ namespace Alvorio.WPF.ZaoJia.ViewModel
                  
                 XDocument resXml = GlobalFun1.BuildZsPz(gXm2, DicFbfx2, DicCsxm2, DicRcjHz2);
                  
-                var xml = resXml.Element("轻松告价转自设置备份文件(备份项目)");
+                var xml = resXml.Root;
                 var xmlConfig = xml.Element("zszz");
                 if (xmlConfig != null)
                 {

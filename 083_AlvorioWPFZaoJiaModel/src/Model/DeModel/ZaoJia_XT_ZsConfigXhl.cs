@@ -6,7 +6,7 @@ using System.Windows;
 namespace Alvorio.WPF.ZaoJia.Model.Model.DeModel
 {
     [Serializable]
-    public class ZaoJia_Xt_ZsConfigXhl : ModelBase, IEvdebexGroupRow
+    public partial class ZaoJia_Xt_ZsConfigXhl : ModelBase, IEvdebexGroupRow
     {
 
         public int UKey { get; set; }
