@@ -34,6 +34,7 @@ namespace ActiproSoftware.Windows.Controls.Navigation
         }
 
         public object Content { get { return Header; } set { Header = value; } }
+        public DataTemplate ContentTemplate { get { return HeaderTemplate; } set { HeaderTemplate = value; } }
         public object Details { get; set; }
         public object Icon { get; set; }
         public string Text { get; set; }

@@ -36,6 +36,9 @@ namespace ActiproSoftware.Windows
     {
         public StringPropertyChangedRoutedEventArgs() { }
         public StringPropertyChangedRoutedEventArgs(RoutedEvent routedEvent, string oldValue, string newValue) : base(routedEvent, oldValue, newValue) { }
+
+        /// <summary>The dependency property whose value changed (a breadcrumb's PathProperty).</summary>
+        public DependencyProperty Property { get; set; }
     }
 
     public class CancelRoutedEventArgs : RoutedEventArgs

@@ -7,6 +7,7 @@ using System.Xml;
 using System.Xml.Linq;
 using ActiproSoftware.Windows;
 using ActiproSoftware.Windows.Controls.Navigation;
+using Alvorio.WPF.ZaoJia.Common;
 using Alvorio.WPF.ZaoJia.Core;
 using Alvorio.WPF.ZaoJia.Core.Views;
 using Alvorio.WPF.ZaoJia.Model;
@@ -14,10 +15,11 @@ using System.IO;
 using Microsoft.Win32;
 using System.Xml.Linq;
 using System.Windows;
+using FileInfo = System.IO.FileInfo;
 
 namespace Alvorio.WPF.ZaoJia.ViewModel
 {
-    public class GchzMobanSetViewModel : ModelBase
+    public partial class GchzMobanSetViewModel : ModelBase
     {
         private string _tagGuid;
         public string tagGuid

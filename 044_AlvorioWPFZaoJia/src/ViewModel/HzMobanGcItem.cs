@@ -12,7 +12,7 @@ namespace Alvorio.WPF.ZaoJia.ViewModel
    /// Item for a summary template. Moban is a plain pass-through to its backing field, so setting
    /// it raises no change notification.
    /// </summary>
-   public class HzMobanGcItem:ModelBase
+   public partial class HzMobanGcItem:ModelBase
     {
        public string MoBanPath;
        private string moban;

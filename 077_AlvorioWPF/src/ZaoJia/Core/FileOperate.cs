@@ -9,7 +9,7 @@ using Alvorio.WPF.ZaoJia.Model;
 
 namespace Alvorio.WPF.ZaoJia.Core
 {
-    public class FileOperate
+    public partial class FileOperate
     {
         /// <summary>The last error message; the callers show it and clear it.</summary>
         public static string errMsg = "";

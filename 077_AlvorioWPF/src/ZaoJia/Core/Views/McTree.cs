@@ -4,7 +4,7 @@ using System.Collections.Generic;
 
 namespace Alvorio.WPF.ZaoJia.Core.Views
 {
-    public class McTree : ModelBase, IEvdebexGroupRow
+    public partial class McTree : ModelBase, IEvdebexGroupRow
     {
         public string Name { get; set; }
         public EnumMcTree Category { get; set; }
