@@ -15,7 +15,7 @@ using System.Windows.Input;
 
 namespace Alvorio.WPF.ZaoJia.ViewModel
 {
-    public class CheckGcVM : ModelBase, IDisposable
+    public partial class CheckGcVM : ModelBase, IDisposable
     {
         private string titleValue;
         private ObservableCollection<CheckTree> checkTreeList;

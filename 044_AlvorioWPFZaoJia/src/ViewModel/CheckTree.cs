@@ -7,7 +7,7 @@ using Alvorio.WPF.ZaoJia.Core;
 
 namespace Alvorio.WPF.ZaoJia.ViewModel
 {
-    public class CheckTree : ModelBase, IEvdebexGroupRow
+    public partial class CheckTree : ModelBase, IEvdebexGroupRow
     {
         /// <summary>
         /// Level defaults to 2 when not given, and Parent stays null for a root node.

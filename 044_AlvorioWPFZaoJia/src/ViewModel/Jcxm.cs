@@ -7,7 +7,7 @@ namespace Alvorio.WPF.ZaoJia.ViewModel
     /// <summary>
     /// 检查项目类，也是FlexGrid数据项的数据类。
     /// </summary>
-    public class Jcxm
+    public partial class Jcxm
     {
         /// <summary>
         /// 错误类别
