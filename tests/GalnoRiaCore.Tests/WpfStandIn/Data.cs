@@ -11,3 +11,11 @@ namespace System.Windows.Data
         object[] ConvertBack(object value, Type[] targetTypes, object parameter, CultureInfo culture);
     }
 }
+
+namespace System.Windows.Data
+{
+    /// <summary>The list view 044's check page keeps its check items in.</summary>
+    public class ListCollectionView
+    {
+    }
+}

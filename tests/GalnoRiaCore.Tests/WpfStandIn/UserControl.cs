@@ -8,3 +8,11 @@ namespace System.Windows.Controls
     {
     }
 }
+
+namespace System.Windows
+{
+    /// <summary>The window 044's check page keeps (CurrentWindow).</summary>
+    public class Window
+    {
+    }
+}
