@@ -222,6 +222,13 @@ namespace C1.WPF.FlexGrid
         {
             foreach (T item in this.ToList()) action(item);
         }
+
+        /// <summary>Removes count rows/columns from index on.</summary>
+        public void RemoveRange(int index, int count)
+        {
+            if (index < 0 || count < 0 || index + count > Count) throw new ArgumentOutOfRangeException("count");
+            for (int i = 0; i < count; i++) RemoveAt(index);
+        }
         public int Frozen { get; set; }
         public int MaxGroupLevel { get; set; }
     }

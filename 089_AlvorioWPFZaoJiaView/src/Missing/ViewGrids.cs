@@ -45,5 +45,11 @@ namespace Alvorio.WPF.ZaoJia.View.Rcjhz.PlZj
             this.InitialSetting();
             HeadersVisibility = HeadersVisibility.Column;
         }
+
+        /// <summary>The column at index.</summary>
+        public Column Column(int index)
+        {
+            return Columns[index];
+        }
     }
 }

@@ -22,6 +22,7 @@ using Alvorio.WPF.ZaoJia.ViewModel;
 using C1.WPF.FlexGrid;
 using Newtonsoft.Json.Linq;
 using System.Data;
+using MvvmInvoke = Alvorio.WPF.ZaoJia.Core.MvvmInvoke;
 
 namespace Alvorio.WPF.ZaoJia.View.Rcjhz.PlZj
 {
@@ -67,6 +68,7 @@ namespace Alvorio.WPF.ZaoJia.View.Rcjhz.PlZj
             //参数二：已选类别的列表
             _dataSourceRcj = RcjItems;
             _selLbList = LstSelLb;
+            _dicDataSource = dicDataSource;
             _viewLoaded = true;
 
             string caclQdfs = GetbaseInfo("PlTzQdfs");
