@@ -24,7 +24,7 @@ namespace Alvorio.WPF.ZaoJia.Gzycz.ViewModels
     /// <summary>
     /// 定额算量
     /// </summary>
-    public class Csfy07YlViewModel : ModelBase, IRibbonViewModel, IDisposable
+    public partial class Csfy07YlViewModel : ModelBase, IRibbonViewModel, IDisposable
     {
         private string modeCode;
         private string stateCode;
