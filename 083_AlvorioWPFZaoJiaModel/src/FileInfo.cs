@@ -9,7 +9,7 @@ namespace Alvorio.WPF.ZaoJia.Model
     /// 文件头
     /// </summary>
     [Serializable]
-    public class FileInfo
+    public partial class FileInfo
     {
         /// <summary>
         /// 文件路径

@@ -112,6 +112,8 @@ namespace C1.WPF.FlexGrid
         public int MaxRows { get; set; }
         public ICollection<CellRange> MergingRows { get; set; }
         public object SelectedItem { get; set; }
+        /// <summary>The row of the selection (-1 when none); setting it selects that row.</summary>
+        public int SelectedIndex { get { return Selection.Row; } set { Select(value, 0); } }
         public int TopRow { get; set; }
 
         /// <summary>The items shown, one row each; columns are generated from the first item's properties when AutoGenerateColumns.</summary>

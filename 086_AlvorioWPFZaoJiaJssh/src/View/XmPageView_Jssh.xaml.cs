@@ -7,6 +7,7 @@ using Alvorio.WPF.ZaoJia.Core.SubForm;
 using Alvorio.WPF.ZaoJia.ExtensionCore;
 using Alvorio.WPF.ZaoJia.Model;
 using Alvorio.WPF.ZaoJia.ViewModel;
+using Alvorio.WPF.ZaoJia.Jssh.ViewModel;
 using Interface;
 using System;
 using System.Collections.Specialized;

@@ -25,7 +25,7 @@ using Alvorio.WPF.ZaoJia.Core.Model;
 
 namespace Alvorio.WPF.ZaoJia.Jssh.ViewModel
 {
-    public class XmPageViewModel_Jssh : XmPageViewModel
+    public partial class XmPageViewModel_Jssh : XmPageViewModel
     {
         /// <summary>
         /// 设置箱型列的可见性

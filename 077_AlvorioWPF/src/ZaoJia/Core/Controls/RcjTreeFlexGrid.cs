@@ -13,7 +13,7 @@ namespace Alvorio.WPF.ZaoJia.Core.Controls
     /// <summary>
     /// 树形Grid，和机械台班用的同一个，没啥区别
     /// </summary>
-    public class RcjTreeFlexGrid : C1FlexGrid, IDisposable
+    public partial class RcjTreeFlexGrid : C1FlexGrid, IDisposable
     {
         /// <summary>
         /// 树形grid
