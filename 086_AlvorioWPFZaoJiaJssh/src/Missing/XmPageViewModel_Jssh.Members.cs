@@ -53,8 +53,21 @@ namespace Alvorio.WPF.ZaoJia.Jssh.ViewModel
         public string ztflag { get; set; }
         /// <summary>The grid of the selected scheme's rows (row 0 the scheme's header).</summary>
         public C1FlexGrid CurrJsshRCJ { get; set; }
-        public ResourseTreeView uiTreeViewResourse { get; set; } = new ResourseTreeView();
-        public RcjMxWindow tcj_pz_RcjMxWindow { get; set; } = new RcjMxWindow();
+        private ResourseTreeView resourseTree;
+        private RcjMxWindow rcjMxWindow;
+
+        /// <summary>The tree of the resource files (made when first read).</summary>
+        public ResourseTreeView uiTreeViewResourse
+        {
+            get { return resourseTree ?? (resourseTree = new ResourseTreeView()); }
+            set { resourseTree = value; }
+        }
+
+        /// <summary>The resource-detail window (made when first opened).</summary>
+        public RcjMxWindow tcj_pz_RcjMxWindow
+        {
+            get { return rcjMxWindow ?? (rcjMxWindow = new RcjMxWindow()); }
+        }
         public object tcj_pz_viewmodel { get; set; }
 
         /// <summary>Starts the page's lists empty.</summary>
