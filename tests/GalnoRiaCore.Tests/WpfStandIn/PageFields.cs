@@ -1,5 +1,5 @@
 // Stands in for the WPF types of PresentationFramework that 086's settlement page view model keeps in fields
-// (its grid, resource tree and detail window; Mono test run only: the tests create none).
+// (its grid and resource tree; its detail window is UserControl.cs's Window; Mono test run only: the tests create none).
 namespace System.Windows.Controls
 {
     public class Control
@@ -7,13 +7,6 @@ namespace System.Windows.Controls
     }
 
     public class TreeView
-    {
-    }
-}
-
-namespace System.Windows
-{
-    public class Window
     {
     }
 }
