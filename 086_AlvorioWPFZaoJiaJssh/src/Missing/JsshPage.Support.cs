@@ -94,7 +94,8 @@ namespace Alvorio.WPF.ZaoJia.Jssh
     public static class Application_Static
     {
         /// <summary>The file-command processor. It answers ZalremexInfoById itself: the scheme of a project node
-        /// (args: scheme, project node guid, fixed id) holds the node's settlement-program rows that are not deleted.</summary>
+        /// (args: scheme, project node guid, fixed id) holds the rows not deleted whose MX_pid is that node (the
+        /// callers find a node's rows by MX_pid).</summary>
         public static FileCommandProcessor Processor { get; } = CreateProcessor();
 
         /// <summary>How the program runs (an EnumApplication name).</summary>
@@ -106,7 +107,7 @@ namespace Alvorio.WPF.ZaoJia.Jssh
             processor.Register(EnumFileCommand.ZalremexInfoById, args =>
             {
                 string node = args.Length > 1 ? Convert.ToString(args[1]) : null;
-                return new global::Alvorio.WPF.ZaoJia.ViewModel.XmPageViewModel.Zalremex { Value = FindTable.FindAll<ZaoJia_GC_Zalremex>(o => !o.isDelete && string.Equals(o.ParentId.ToString(), node, StringComparison.OrdinalIgnoreCase)) };
+                return new global::Alvorio.WPF.ZaoJia.ViewModel.XmPageViewModel.Zalremex { Value = FindTable.FindAll<ZaoJia_GC_Zalremex>(o => !o.isDelete && string.Equals(o.MX_pid, node, StringComparison.OrdinalIgnoreCase)) };
             });
             return processor;
         }
