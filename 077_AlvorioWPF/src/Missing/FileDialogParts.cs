@@ -10,16 +10,22 @@ namespace Alvorio.WPF.ZaoJia.Core.AlvorioOpenFileDialog
 {
     public partial class MyFileInfo
     {
-        /// <summary>The full path of the folder or file; a drive's root for a drive entry.</summary>
+        /// <summary>The full path of the folder or file; a drive's root for a drive entry; a virtual node's own path.</summary>
         public string FullPath
         {
-            get { return Info != null ? Info.FullName : DriveInfo?.Name; }
+            get { return _fullPath ?? (Info != null ? Info.FullName : DriveInfo?.Name); }
         }
 
-        /// <summary>Drives and folders hold other entries; files don't.</summary>
+        /// <summary>Drives and folders hold other entries; files don't. A virtual node is a folder when it is a root
+        /// ("computer", "cloud") or its last part is a cloud folder ("\+name").</summary>
         public bool IsDirectory
         {
-            get { return DriveInfo != null || Info is DirectoryInfo; }
+            get
+            {
+                if (_fullPath != null)
+                    return !_fullPath.Contains("\\") || _fullPath.LastIndexOf("\\+") == _fullPath.LastIndexOf("\\");
+                return DriveInfo != null || Info is DirectoryInfo;
+            }
         }
     }
 

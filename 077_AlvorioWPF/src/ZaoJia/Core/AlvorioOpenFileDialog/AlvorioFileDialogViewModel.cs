@@ -1,5 +1,6 @@
 using Alvorio.WPF.ZaoJia.Common;
 using Alvorio.WPF.ZaoJia.Core.CloudFunctions;
+using Alvorio.WPF.ZaoJia.Core.Util.CloudFunctions;
 using Alvorio.WPF.ZaoJia.Frame.Home;
 using System;
 using System.Collections.Generic;
@@ -8,7 +9,7 @@ using System.Runtime;
 using Alvorio.WPF.ZaoJia.Model;
 using System.Collections.ObjectModel;
 using ActiproSoftware.Windows;
-using Alvorio.WPF.ZaoJia.Model.Global;
+using static Alvorio.WPF.ZaoJia.Model.Global;
 using System.Windows;
 using System.Xml;
 using System.IO;
@@ -23,7 +24,7 @@ namespace Alvorio.WPF.ZaoJia.Core.AlvorioOpenFileDialog
     /// <summary>
     /// 通过ViewModel绑定后，在EpointFileDialog.xaml的Window的DataContext为EpointFileDialogViewModel，增加了扩展性简化调用，目的是为了支持MVVM框架，通用性极强;后期扩展性也可以很强。
     /// </summary>
-    public class AlvorioFileDialogViewModel : ModelBase
+    public partial class AlvorioFileDialogViewModel : ModelBase
     {
         #region PublicProperty
 

@@ -11,6 +11,12 @@ namespace Alvorio.WPF.ZaoJia.Core.AlvorioOpenFileDialog
         另存为本地文件 = 3,
         另存为云文件 = 4,
         批量存档 = 5,
+        // The members below are named by the dialog window and its view model; their values were chosen.
+        另存为 = 6,
+        打开本地文件 = 7,
+        保存本地文件 = 8,
+        打开云端文件 = 9,
+        保存云端文件 = 10,
     }
 
     /// <summary>
@@ -23,6 +29,8 @@ namespace Alvorio.WPF.ZaoJia.Core.AlvorioOpenFileDialog
         /// real action.
         /// </summary>
         default_value = 0,
+        /// <summary>No action chosen yet (named by the dialog window; value chosen).</summary>
+        Unknown = -1,
         NewGc = 1,
         NewXm = 2,
         JsZb = 3,

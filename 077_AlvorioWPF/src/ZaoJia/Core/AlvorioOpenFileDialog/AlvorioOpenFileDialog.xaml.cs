@@ -27,6 +27,7 @@ using Microsoft.Win32;
 using Alvorio.WPF.ZaoJia.Common.Util;
 using Alvorio.WPF.ZaoJia.Core.CloudFunctions;
 using static Alvorio.WPF.ZaoJia.Common.MethodExtension;
+using LoginWindow = Alvorio.WPF.ZaoJia.Core.Views.LoginWindow;
 
 namespace Alvorio.WPF.ZaoJia.Core.AlvorioOpenFileDialog
 {
@@ -82,7 +83,7 @@ namespace Alvorio.WPF.ZaoJia.Core.AlvorioOpenFileDialog
         private Thread thread;
 
 
-        public WindowType windowType => null;
+        public WindowType windowType => default(WindowType);
 
         /// <summary>
         /// 初始化文件选择对话框

@@ -6,7 +6,7 @@ namespace Alvorio.WPF.ZaoJia.Core.AlvorioOpenFileDialog
   /// <summary>
   /// A recently opened file; the icon is fetched from the shell on first read and then kept.
   /// </summary>
-  public class GcFile
+  public partial class GcFile
   {
     private string _name ;
 

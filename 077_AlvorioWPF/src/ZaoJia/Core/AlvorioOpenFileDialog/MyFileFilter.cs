@@ -6,7 +6,7 @@ namespace Alvorio.WPF.ZaoJia.Core.AlvorioOpenFileDialog
     /// <summary>
     /// Filter entry for the open-file dialog: a title with lists of name patterns and extensions.
     /// </summary>
-    public class MyFileFilter : ModelBase
+    public partial class MyFileFilter : ModelBase
     {
         public string Title { get; set; }
         public List<string> LstNameFilter { get; set; }

@@ -3,7 +3,7 @@ namespace Alvorio.WPF.ZaoJia.Core.AlvorioOpenFileDialog
   using System.Windows.Media ;
   using System.Windows.Media.Imaging ;
 
-  public class SearchedFile
+  public partial class SearchedFile
   {
     private GcFile _recentFileInfo ;
 

@@ -52,7 +52,7 @@ namespace Alvorio.WPF.ZaoJia.Core.CloudFunctions
         public List<CloudFolder> listCloudFolder { get => cloudFolders; set => cloudFolders = value; }
     }
 
-    public class CloudFile
+    public partial class CloudFile
     {
         string fileRowGuid;
         string projectRowGuid;
@@ -83,7 +83,7 @@ namespace Alvorio.WPF.ZaoJia.Core.CloudFunctions
         public string md5 { get => fileMd5; set => fileMd5 = value; }
     }
 
-    public class CloudFolder
+    public partial class CloudFolder
     {
         string rowGuid;
         string folderName;
