@@ -1,4 +1,5 @@
-// Stands in for the PresentationCore types that XmPageViewModel keeps in fields (Mono test run only).
+// Stands in for the PresentationCore types that XmPageViewModel and the file dialog's MyFileInfo keep in fields
+// (Mono test run only).
 [assembly: System.Reflection.AssemblyVersion("4.0.0.0")]
 
 namespace System.Windows
@@ -11,4 +12,11 @@ namespace System.Windows
 namespace System.Windows.Media
 {
     public abstract class Brush { }
+
+    public abstract class ImageSource { }
+}
+
+namespace System.Windows.Media.Imaging
+{
+    public abstract class BitmapSource : System.Windows.Media.ImageSource { }
 }
