@@ -26,7 +26,7 @@ namespace Alvorio.WPF.ZaoJia.Frame.Home
 
         public static List<RecentFile> LstRecent { get; set; } = new List<RecentFile>();
 
-        /// <summary>The recent-file list's XML file (elements "Recent" with attribute "FileFullPath").</summary>
+        /// <summary>The recent-file list's XML file (elements "Recent" with attribute "FileFullPath"; its place chosen).</summary>
         public static string ZaojiaRecentFilePath { get; set; } =
             Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "Alvorio", "ZaoJiaRecent.xml");
     }

@@ -20,6 +20,7 @@ namespace Alvorio.WPF.ZaoJia.Common
         /// <summary>The program's folders and state as the file dialog reads them.</summary>
         public static class GlobalVariableManager
         {
+            // The folders sit under LocalApplicationData\Alvorio (chosen: nothing names them).
             private static readonly string Root =
                 Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "Alvorio") + @"\";
 
