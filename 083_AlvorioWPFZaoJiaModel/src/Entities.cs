@@ -424,8 +424,9 @@ namespace Alvorio.WPF.ZaoJia.Model
     /// <summary>Kind of a node of the unit-project summary.</summary>
     public enum DwhzFlag { 分费用节点, 分部汇总, 项目总价 }
 
-    /// <summary>Project category.</summary>
-    public enum EnumGclb { 房建, 装配式房建, 安装, 市政, 园林, 修缮, 地铁, 城市轨道安装, 措施项目, House }
+    /// <summary>Project category. 044's ProjectInfoRecord stores it as its number in two digits and reads the codes
+    /// 01 房建, 02 市政, 03 安装, 04 修缮, 05 园林, 06 地铁, 07 城市轨道安装, 08 装配式房建: the values follow those codes.</summary>
+    public enum EnumGclb { 房建 = 1, 市政 = 2, 安装 = 3, 修缮 = 4, 园林 = 5, 地铁 = 6, 城市轨道安装 = 7, 装配式房建 = 8, 措施项目, House }
 
     /// <summary>Project category of the cost-sharing view.</summary>
     public enum EnumGclbFssg { }

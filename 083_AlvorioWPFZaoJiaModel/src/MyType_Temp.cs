@@ -91,6 +91,11 @@ namespace Alvorio.WPF.ZaoJia.Model
         SD17清单计价 = 201,
         SD17定额计价 = 101,
         HB全费用清单计价 = 301,
+        // Written for the build: the four pricing methods 044's ProjectInfoRecord maps the 3020 codes 01-04 to;
+        // values chosen, apart from the others.
+        清单计价 = 3,
+        全费用综合单价计价 = 4,
+        工料单价计价 = 5,
         // Written for the build: the kinds Settings keys column layouts by (OR-ed with 0, 1 or 3); their values
         // are not known, these keep clear of the low bits.
         清单 = 16,

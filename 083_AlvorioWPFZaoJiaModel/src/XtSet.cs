@@ -60,7 +60,7 @@ namespace Alvorio.WPF.ZaoJia.Model
     /// <summary>
     /// 工程信息
     /// </summary>
-    public class XtSet_Gcxx
+    public partial class XtSet_Gcxx
     {
         private string _bh;
         private string _mc;
