@@ -11,7 +11,7 @@ namespace Alvorio.WPF.ZaoJia.Model
     /// 计价程序数据对象
     /// </summary>
     [Serializable()]
-    public class Data_Jjcx : IDisposable
+    public partial class Data_Jjcx : IDisposable
     {
         /// <summary>
         /// 计价程序分类标记

@@ -9,7 +9,7 @@ namespace Alvorio.WPF.ZaoJia.Common
     /// begins. Written from those callers: in a numeric column an empty cell's editor is filled with 0 and its text
     /// selected, so a typed number replaces it (the behaviour is chosen from the name and the callers).
     /// </summary>
-    public class FlexGrid : C1FlexGrid
+    public partial class FlexGrid : C1FlexGrid
     {
         /// <summary>Ends the cell edit, keeping the value typed.</summary>
         public void CommitEdit()
