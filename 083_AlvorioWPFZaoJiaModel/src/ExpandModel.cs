@@ -9,7 +9,7 @@ namespace Alvorio.WPF.ZaoJia.Model
     /// 扩展模型
     /// </summary>
     [Serializable]
-    public class ExpandModel
+    public partial class ExpandModel
     {
         //版本16扩展序列化模型的涉及其他模型引用的成员扩充
         [NonSerialized]
