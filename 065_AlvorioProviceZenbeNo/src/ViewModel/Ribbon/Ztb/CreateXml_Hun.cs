@@ -26,7 +26,7 @@ using System.Xml.XPath;
 
 namespace Alvorio.Provice.ZenbeNo.ViewModel.Ribbon.Ztb
 {
-    public class CreateXml_Hun : ModelBase
+    public partial class CreateXml_Hun : ModelBase
     {
         #region 截取叫价出现的次数
         /// <summary>

@@ -1,0 +1,31 @@
+using System.Collections.Generic;
+using Alvorio.Provice.ZenbeNo.ViewModel.Ribbon.Ztb;
+using Xunit;
+
+namespace GalnoRiaApps.Tests
+{
+    /// <summary>
+    /// The ZenbeNo province's data-file writer (CreateXml_Hun.SplitJjcxSolsatia): of a section's pricing lines, the
+    /// formulas of those whose names stand inside the chosen line's name are taken, not the chosen line itself nor
+    /// an unnamed one.
+    /// </summary>
+    public class R5065bTests
+    {
+        [Fact]
+        public void The_formulas_of_the_lines_named_inside_the_chosen_one_are_taken()
+        {
+            var chosen = new CreateXml_Hun.EconomicRecord { Name = "安全文明施工费合计", Solsatia = "F1+F2" };
+            var items = new List<CreateXml_Hun.EconomicRecord>
+            {
+                chosen,
+                new CreateXml_Hun.EconomicRecord { Name = "安全文明施工费", Solsatia = "F1" },
+                new CreateXml_Hun.EconomicRecord { Name = "规费", Solsatia = "F3" },
+                new CreateXml_Hun.EconomicRecord { Name = "", Solsatia = "F4" },
+            };
+
+            List<string> taken = new CreateXml_Hun().SplitJjcxSolsatia(chosen, items);
+
+            Assert.Equal(new[] { "F1" }, taken);
+        }
+    }
+}
