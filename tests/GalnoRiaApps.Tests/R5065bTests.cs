@@ -1,10 +1,14 @@
 using System.Collections.Generic;
+using Alvorio.Provice.ZenbeNo.ViewModel.Gcxx;
 using Alvorio.Provice.ZenbeNo.ViewModel.Ribbon.Ztb;
+using Alvorio.WPF.ZaoJia.Model;
 using Xunit;
 
 namespace GalnoRiaApps.Tests
 {
     /// <summary>
+    /// The ZenbeNo province's project-information grid (ZaoJia_GC_Gcxx.SetValue/GetValue): a field written to the
+    /// property sheet reads back by its category and code; a category the sheet lacks reads as null.
     /// The ZenbeNo province's data-file writer (CreateXml_Hun.SplitJjcxSolsatia): of a section's pricing lines, the
     /// formulas of those whose names stand inside the chosen line's name are taken, not the chosen line itself nor
     /// an unnamed one.
@@ -26,6 +30,22 @@ namespace GalnoRiaApps.Tests
             List<string> taken = new CreateXml_Hun().SplitJjcxSolsatia(chosen, items);
 
             Assert.Equal(new[] { "F1" }, taken);
+        }
+
+        [Fact]
+        public void A_field_written_to_the_sheet_reads_back_and_a_missing_category_reads_null()
+        {
+            var sheet = new Dictionary<string, List<_Property>>
+            {
+                { "工程信息", new List<_Property> { new _Property { Bm = "GcMc" }, new _Property { Bm = "Jzmj" } } },
+            };
+            var grid = new ZaoJia_GC_Gcxx();
+
+            grid.SetValue(sheet, "工程信息", "Jzmj", "120.5");
+
+            Assert.Equal("120.5", grid.GetValue(sheet, "工程信息", "Jzmj"));
+            Assert.Null(grid.GetValue(sheet, "工程信息", "GcMc"));
+            Assert.Null(grid.GetValue(sheet, "招标信息", "Jzmj"));
         }
     }
 }

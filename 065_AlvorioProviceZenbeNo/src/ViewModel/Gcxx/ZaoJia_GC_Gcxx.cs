@@ -8,6 +8,7 @@ using ActiproSoftware.Windows.Controls.PropertyGrid;
 using Alvorio.Provice.ZenbeNo.Common;
 using Alvorio.WPF.ZaoJia.Model;
 using Alvorio.WPF.ZaoJia.ViewModel.Gcxx;
+using Alvorio.WPF.ZaoJia.Core.Ribbon;
 using System.ComponentModel.Design;
 using System.Data;
 using System.Windows.Forms;
@@ -28,7 +29,7 @@ namespace Alvorio.Provice.ZenbeNo.ViewModel.Gcxx
     [CategorySortOrderAttribute("投标信息", 5)]
     [CategorySortOrderAttribute("结算信息", 6)]
     [CategorySortOrderAttribute("招投标信息", 7)]
-    public class ZaoJia_GC_Gcxx : Alvorio.WPF.ZaoJia.Model.ModelBase
+    public partial class ZaoJia_GC_Gcxx : Alvorio.WPF.ZaoJia.Model.ModelBase
     {
         //获取控件值
         public string GetValue(Dictionary<string, List<_Property>> dic, string key, string bm)
@@ -47,7 +48,7 @@ namespace Alvorio.Provice.ZenbeNo.ViewModel.Gcxx
                 _Property p = dic[key].Find(q => q.Bm == bm);
                 if (p != null)
                 {
-                    s = p.Name;
+                    s = p.Value;
                 }
             }
             return s;

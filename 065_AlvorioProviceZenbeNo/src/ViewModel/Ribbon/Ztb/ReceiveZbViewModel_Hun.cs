@@ -22,6 +22,7 @@ using Alvorio.WPF.ZaoJia.Model.GCTree;
 using Alvorio.WPF.ZaoJia.View.Command;
 namespace Alvorio.Provice.ZenbeNo.ViewModel.Ribbon.Ztb
 {
+    using Project = Alvorio.WPF.ZaoJia.ViewModel.Views.Ztb.Project;
     /// <summary>
     /// View model for receiving a tender file. It either restores the file's sheets into the
     /// current cost project or rebuilds the tender package on disk. Each ZTBHelper it creates is
