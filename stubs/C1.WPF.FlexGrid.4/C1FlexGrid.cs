@@ -50,6 +50,8 @@ namespace C1.WPF.FlexGrid
         public GridPanel BottomLeftCornerCells { get; private set; }
         public IMergeManager MergeManager { get; set; }
         public FrameworkElement ActiveEditor { get; protected set; }
+        /// <summary>The active editor when it is a text cell editor (null otherwise).</summary>
+        public GridCellEditor CurrentEditor { get { return ActiveEditor as GridCellEditor; } }
         public Point ScrollPosition { get; set; }
         public Brush SelectionBackground { get; set; }
         public Brush CursorBackground { get; set; }

@@ -8,6 +8,9 @@ namespace C1.WPF.FlexGrid
         public GridCurrentCell(Row row, Column column) { Row = row; Column = column; }
         public Row Row { get; private set; }
         public Column Column { get; private set; }
+        /// <summary>The cell's row and column index; -1 when there is none.</summary>
+        public int RowIndex { get { return Row == null ? -1 : Row.Index; } }
+        public int ColumnIndex { get { return Column == null ? -1 : Column.Index; } }
         /// <summary>Whether the cell is being edited; setting true starts the grid's edit of it, false finishes it.</summary>
         public bool IsEditing
         {

@@ -27,6 +27,9 @@ namespace Alvorio.WPF.ZaoJia.Core.Common
 
         public List<T> Retrieve(Func<T, bool> where) { return rows.Where(where).ToList(); }
 
+        /// <summary>Removes the rows the filter picks; answers how many.</summary>
+        public int Delete(Func<T, bool> where) { return rows.RemoveAll(o => where(o)); }
+
         /// <summary>Stores the rows; the ones not held yet are added.</summary>
         public void Update(IEnumerable<T> items)
         {

@@ -8,7 +8,7 @@ namespace Alvorio.Provice.ZenbeNo.View.Jjcx
 	/// <summary>
 	/// 计价表费用汇总（明细用）
 	/// </summary>
-	public class MyJjcxFl_Hun : ModelBase
+	public partial class MyJjcxFl_Hun : ModelBase
 	{
 		/// <summary>
 		/// 取费ID
