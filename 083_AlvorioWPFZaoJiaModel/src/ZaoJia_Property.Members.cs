@@ -248,7 +248,7 @@ namespace Alvorio.WPF.ZaoJia.Model
             }
             if (src.DicProperty != null)
                 DicProperty = src.DicProperty.ToDictionary(k => k.Key, k => k.Value.Select(p => p.Clone()).ToList());
-            privateGuid = Guid.NewGuid().FormatGuid();
+            privateGuid = System.Guid.NewGuid().FormatGuid();
         }
     }
 

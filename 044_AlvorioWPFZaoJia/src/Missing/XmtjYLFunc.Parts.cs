@@ -44,6 +44,9 @@ namespace Alvorio.WPF.ZaoJia.Core.BLL.CommonBLL
     {
         /// <summary>The ending of a warning row's statistics code (value chosen).</summary>
         public const string WarningType = "_YJ";
+
+        /// <summary>The folder name that exports of units are written under (value chosen).</summary>
+        public const string TAG_TEMP_EXPORT = "TempExport";
     }
 
     /// <summary>Conversions that read DBNull and null as empty.</summary>
