@@ -3,7 +3,7 @@ using System.Collections.Generic;
 
 namespace Alvorio.WPF.ZaoJia.Model
 {
-    public interface IFilter
+    public partial interface IFilter
     {
         /// <summary>
         /// Group numbers used to filter; FilterType says how they are applied.
@@ -12,7 +12,7 @@ namespace Alvorio.WPF.ZaoJia.Model
         Int32 FilterType { get; }
     }
 
-    public interface IFilterStatus
+    public partial interface IFilterStatus
     {
         /// <summary>
         /// Maps each group number to its on or off state.

@@ -8,7 +8,7 @@ namespace Alvorio.WPF.ZaoJia.Model
     /// Filter choices kept as plain lists of layer names, component names, component numbers and
     /// group numbers.
     /// </summary>
-    public class ListFilter : IFilter
+    public partial class ListFilter : IFilter
     {
         /// <summary>
         /// Fixed type code, read-only, taken from FilterTypeEnum.ListFilter.

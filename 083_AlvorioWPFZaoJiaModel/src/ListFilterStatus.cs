@@ -6,7 +6,7 @@ namespace Alvorio.WPF.ZaoJia.Model
     /// <summary>
     /// Each dictionary maps a displayed value to whether it is switched on.
     /// </summary>
-    public class ListFilterStatus : IFilterStatus
+    public partial class ListFilterStatus : IFilterStatus
     {
         /// <summary>
         /// Uses the ListStatus code, which tells this holder apart from the plain list filter.

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 
 namespace Alvorio.WPF.ZaoJia.Model
 {
-    public class TreeFilter:IFilter
+    public partial class TreeFilter:IFilter
     {
         public TreeFilter()
 	    {

@@ -8,7 +8,7 @@ namespace Alvorio.WPF.ZaoJia.Model
     /// Binary serializable, so every dictionary level and its contents must also be serializable.
     /// </summary>
     [Serializable]
-    public class TreeFilterStatus : IFilterStatus
+    public partial class TreeFilterStatus : IFilterStatus
     {
         public int FilterType { get { return (int)FilterTypeEnum.ListFilter; } }
         /// <summary>

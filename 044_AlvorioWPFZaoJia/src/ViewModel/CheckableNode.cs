@@ -3,7 +3,7 @@ using Alvorio.WPF.ZaoJia.ViewModel;
 
 namespace Alvorio.WPF.ZaoJia.ViewModel
 {
-    public class CheckableNodeForFilter : Alvorio.WPF.ZaoJia.Model.ModelBase
+    public partial class CheckableNodeForFilter : Alvorio.WPF.ZaoJia.Model.ModelBase
     {
         private bool _isChecked;
         private string _name;

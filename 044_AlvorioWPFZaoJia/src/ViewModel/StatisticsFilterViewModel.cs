@@ -11,6 +11,9 @@ using Interface;
 
 namespace Alvorio.WPF.ZaoJia.ViewModel
 {
+    // The filter tree's nodes (groups, layers, component names and numbers), not the model's CheckableTreeNode.
+    using CheckableTreeNode = Alvorio.WPF.ZaoJia.ViewModel.CheckableNodeForFilter;
+
     /// <summary>
     /// 存储 数据过滤器设置 的Model
     /// </summary>
@@ -548,7 +551,7 @@ namespace Alvorio.WPF.ZaoJia.ViewModel
             /// <summary>
             /// 工作集勾选情况
             /// </summary>
-            IDictionary<string, IDictionary<string, IDictionary<string, bool>>> layerNamePair = this.GroupNodes.GroupBy(a => a.Name).ToDictionary(b => b.Key, g => g.ToList().First().Nodes.GroupBy(k => k.Name).ToDictionary(t => t.Key, c => c.ToList().First().Nodes.GroupBy(h => h.Name).ToDictionary(x => x.Key, z => z.ToList().First().CheckState == enumCheckState.True)));
+            Dictionary<string, Dictionary<string, Dictionary<string, bool>>> layerNamePair = this.GroupNodes.GroupBy(a => a.Name).ToDictionary(b => b.Key, g => g.ToList().First().Nodes.GroupBy(k => k.Name).ToDictionary(t => t.Key, c => c.ToList().First().Nodes.GroupBy(h => h.Name).ToDictionary(x => x.Key, z => z.ToList().First().CheckState == enumCheckState.True)));
 
             List<FilterDimension> option_FilterDimensions = new List<FilterDimension>();
             List<FilterComponent> option_FilterComponents = new List<FilterComponent>();
