@@ -147,12 +147,13 @@ namespace Alvorio.WPF.ZaoJia.Model
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-                return null;
+                return fybh;
             }
 
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set
             {
+                fybh = value;
             }
         }
 
@@ -192,12 +193,13 @@ namespace Alvorio.WPF.ZaoJia.Model
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-                return null;
+                return solsatia;
             }
 
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set
             {
+                solsatia = value;
             }
         }
 

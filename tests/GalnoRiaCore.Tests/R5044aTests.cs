@@ -1,13 +1,15 @@
 using System.Collections.Generic;
+using System.Collections.ObjectModel;
 using System.Linq;
 using Alvorio.WPF.ZaoJia.Model;
 using Alvorio.WPF.ZaoJia.ViewModel;
+using Alvorio.WPF.ZaoJia.ViewModel.Gchz;
 using Xunit;
 
 namespace GalnoRiaCore.Tests
 {
     /// <summary>The statistics filter's tree choices and its layer filter (044 StatisticsFilterViewModel,
-    /// TreeFilterControlViewModel).</summary>
+    /// TreeFilterControlViewModel), and the summary base's calculation order (044 GchzBase).</summary>
     public class R5044aTests
     {
         [Fact]
@@ -58,6 +60,21 @@ namespace GalnoRiaCore.Tests
             Assert.Equal(new List<string> { "L", "C" }, name.ComponentName);
             Assert.Equal("l", name.ParentGuid);
             Assert.Empty(saved.ListDimensions);
+        }
+    
+        [Fact]
+        public void The_fees_a_formula_names_take_the_largest_order_it_reaches()
+        {
+            ZaoJia_GC_Dwhz f1 = new ZaoJia_GC_Dwhz { Dwmc = "U", Fybh = "1", Ggxh = "1", MaxJsxh = "1" };
+            ZaoJia_GC_Dwhz f2 = new ZaoJia_GC_Dwhz { Dwmc = "U", Fybh = "2", Ggxh = "2", MaxJsxh = "2" };
+            ZaoJia_GC_Dwhz sum = new ZaoJia_GC_Dwhz { Dwmc = "U", Fybh = "3", Ggxh = "3", MaxJsxh = "0", Solsatia = "F1+F2" };
+            var vm = new GchzBase { LstGchz = new ObservableCollection<ZaoJia_GC_Dwhz> { f1, f2, sum } };
+
+            vm.ChangeJsxh(sum);
+
+            Assert.Equal("2", f1.MaxJsxh);
+            Assert.Equal("2", f2.MaxJsxh);
+            Assert.Equal("0", sum.MaxJsxh);
         }
     }
 }

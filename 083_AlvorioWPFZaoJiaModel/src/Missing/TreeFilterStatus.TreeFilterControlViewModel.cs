@@ -27,7 +27,7 @@ namespace Alvorio.WPF.ZaoJia.Model
         public List<DirectionVector> OutVects { get; private set; } = new List<DirectionVector>();
         public List<string> Materials { get; private set; } = new List<string>();
         public List<string> Layers { get; set; } = new List<string>();
-        public CustomFilter Custom { get; set; }
+        public TreeCustomFilter Custom { get; set; }
 
         /// <summary>Empties every criterion and drops the custom one.</summary>
         public void Clear()
@@ -75,7 +75,7 @@ namespace Alvorio.WPF.ZaoJia.Model
 
     /// <summary>A user-written criterion of a tree filter.</summary>
     [Serializable]
-    public class CustomFilter
+    public class TreeCustomFilter
     {
         public List<string> Condition { get; private set; } = new List<string>();
     }

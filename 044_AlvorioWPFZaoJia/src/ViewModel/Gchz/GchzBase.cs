@@ -25,11 +25,14 @@ using Alvorio.WPF.ZaoJia.Global;
 
 namespace Alvorio.WPF.ZaoJia.ViewModel.Gchz
 {
+    // The host message of Global, not the namespace Alvorio.WPF.ZaoJia.Message.
+    using Message = Alvorio.WPF.ZaoJia.Global.Message;
+
     /// <summary>
     /// This is the shared state and tree logic for the project cost summary screen. Derived screens
     /// override the virtual members to load, edit and save data.
     /// </summary>
-    public class GchzBase : ModelBase, Interface.IViewModel, Interface.IMvvmData, IDisposable, Interface.IMessage
+    public partial class GchzBase : ModelBase, Interface.IViewModel, Interface.IMvvmData, IDisposable, Interface.IMessage
     {
         #region parameter
 
