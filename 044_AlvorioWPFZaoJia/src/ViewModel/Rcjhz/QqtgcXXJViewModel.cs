@@ -82,7 +82,7 @@ namespace Alvorio.WPF.ZaoJia.ViewModel.Rcjhz
     }
 
 
-    public class QtgcXxj_RcjHz : ModelBase
+    public partial class QtgcXxj_RcjHz : ModelBase
     {
        
         /// <summary>
