@@ -1,15 +1,20 @@
+using System;
 using System.Collections.Generic;
+using System.Data.SQLite;
+using System.IO;
 using System.Collections.ObjectModel;
 using System.Linq;
+using Alvorio.WPF.ZaoJia.Common.Helpers;
 using Alvorio.WPF.ZaoJia.Model;
 using Alvorio.WPF.ZaoJia.ViewModel;
 using Alvorio.WPF.ZaoJia.ViewModel.Gchz;
+using Alvorio.WPF.ZaoJia.ViewModel.Project;
 using Xunit;
 
 namespace GalnoRiaCore.Tests
 {
     /// <summary>The statistics filter's tree choices and its layer filter (044 StatisticsFilterViewModel,
-    /// TreeFilterControlViewModel), and the summary base's calculation order (044 GchzBase).</summary>
+    /// TreeFilterControlViewModel), the summary base's calculation order (044 GchzBase) and the cable-material page's load (ProjectCostViewModel).</summary>
     public class R5044aTests
     {
         [Fact]
@@ -75,6 +80,43 @@ namespace GalnoRiaCore.Tests
             Assert.Equal("2", f1.MaxJsxh);
             Assert.Equal("2", f2.MaxJsxh);
             Assert.Equal("0", sum.MaxJsxh);
+        }
+    
+        [Fact]
+        public void The_cable_page_loads_the_shared_wire_entries_and_the_projects_own_rows()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "r5044a-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            string old = ProjectManager.Instance.projectItem.DBPath;
+            MainViewModel oldMain = MainViewModel.Instance;
+            ProjectManager.Instance.projectItem.DBPath = dir;
+            try
+            {
+                using (var cn = new SQLiteConnection("Data Source=" + Path.Combine(dir, "ProjectInfo.db")))
+                {
+                    cn.Open();
+                    Action<string> run = sql => { using (var cmd = new SQLiteCommand(sql, cn)) cmd.ExecuteNonQuery(); };
+                    run("create table ZaoJia_GC_RcjHz (id int, rctype int, projectid int, childid int, lb text, rcjcode text, rcjname text, rcjdw text, rcjprice decimal, rcjqty decimal, delstate int, syncnum decimal, yesno int, binType int, biecode text)");
+                    run("insert into ZaoJia_GC_RcjHz (id, projectid, childid, lb, rcjcode, rcjname, rcjprice) values (1, -1, 0, '电线', 'W1', '铜线', 5)");
+                    run("insert into ZaoJia_GC_RcjHz (id, projectid, childid, lb, rcjcode, rcjname, rcjprice) values (2, -1, 0, '钢材', 'S1', '钢筋', 4)");
+                    run("insert into ZaoJia_GC_RcjHz (id, projectid, childid, lb, rcjcode, rcjname, rcjprice) values (3, 0, 1, '电线', 'W2', '铝线', 3)");
+                    run("insert into ZaoJia_GC_RcjHz (id, projectid, childid, lb, rcjcode, rcjname, rcjprice, delstate) values (4, 0, 1, '电线', 'W3', '旧线', 3, 1)");
+                }
+                MainViewModel.Instance = new MainViewModel { VisibleProject = new XmProject_Data { Id = "0" } };
+                var vm = new ProjectCostViewModel();
+
+                vm.LoadData(new Dictionary<string, bool>(), null, 0, new RcjLeibie());
+
+                Assert.Equal(new[] { "W1" }, vm.ListMyRcj.Select(r => r.RcjCode));
+                Assert.Equal(new[] { "W2" }, vm.ListRcj.Select(r => r.RcjCode));
+            }
+            finally
+            {
+                ProjectManager.Instance.projectItem.DBPath = old;
+                MainViewModel.Instance = oldMain;
+                SQLiteConnection.ClearAllPools();
+                Directory.Delete(dir, true);
+            }
         }
     }
 }

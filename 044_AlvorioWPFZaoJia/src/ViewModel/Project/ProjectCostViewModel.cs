@@ -113,7 +113,7 @@ namespace Alvorio.WPF.ZaoJia.ViewModel.Project
             // Drops and recreates the temp table on every load, so rows from an earlier call
             // cannot appear twice in the union.
             Xgx_Xmxxxx.DB.ExecuteSql("drop table if exists temRcjHz");
-            Xgx_Xmxxxx.DB.ExecuteSql("create temp table temRcjHz (id int,rctype int,projectid int,lb nvarchar(50),rcjcode nvarchar(50),rcjname nvarchar(50),rcjdw nvarchar(50),rcjprice decimal,zgprice decimal,rcjqty decimal,rcjsj decimal,bwhj decimal,dxhj decimal,isclearzg int,isqd int,binType int,biecode nvarchar(50),czlx int,delstate int,isdetail int,syncnum decimal,yesno int)");
+            Xgx_Xmxxxx.DB.ExecuteSql("create temp table temRcjHz (id int,rctype int,projectid int,childid int,lb nvarchar(50),rcjcode nvarchar(50),rcjname nvarchar(50),rcjdw nvarchar(50),rcjprice decimal,zgprice decimal,rcjqty decimal,rcjsj decimal,bwhj decimal,dxhj decimal,isclearzg int,isqd int,binType int,biecode nvarchar(50),czlx int,delstate int,isdetail int,syncnum decimal,yesno int)");
             Xgx_Xmxxxx.DB.Insert(ListRcj.ToArray());
             int projectid = MainViewModel.Instance.VisibleProject.ProInfo.ProjectID;
             // Both halves filter on childid = ProjectID + 1 and skip deleted rows. For example,
