@@ -1,6 +1,7 @@
 // Own code written for the build: the members 044's ProjectCostViewModel (the project's cable-material page)
 // reads from the model: the resource-summary row's fields, the category's sub-item type, the project's id and
 // its project tree. Only the members it uses.
+using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 
@@ -36,6 +37,7 @@ namespace Alvorio.WPF.ZaoJia.Model
     }
 
     /// <summary>The project's number in its database.</summary>
+    [Serializable]
     public class XmProInfo
     {
         public int ProjectID { get; set; }
