@@ -9,6 +9,7 @@ using System.Windows.Resources;
 using Alvorio.WPF.ZaoJia.Interface;
 using Alvorio.WPF.ZaoJia.Core;
 using Alvorio.WPF.ZaoJia.Common;
+using Interface;
 
 namespace Alvorio.WPF.ZaoJia.Jssh
 {
