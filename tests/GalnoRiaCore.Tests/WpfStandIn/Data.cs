@@ -14,6 +14,17 @@ namespace System.Windows.Data
 
 namespace System.Windows.Data
 {
+    /// <summary>The one-value converter interface 086's KzjDjConverter implements.</summary>
+    public interface IValueConverter
+    {
+        object Convert(object value, Type targetType, object parameter, CultureInfo culture);
+
+        object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture);
+    }
+}
+
+namespace System.Windows.Data
+{
     /// <summary>The list view 044's check page keeps its check items in.</summary>
     public class ListCollectionView
     {
