@@ -1,0 +1,51 @@
+using System.Collections.Generic;
+using Alvorio.Provice.ZenbeNo.ViewModel.Gcxx;
+using Alvorio.Provice.ZenbeNo.ViewModel.Ribbon.Ztb;
+using Alvorio.WPF.ZaoJia.Model;
+using Xunit;
+
+namespace GalnoRiaApps.Tests
+{
+    /// <summary>
+    /// The ZenbeNo province's project-information grid (ZaoJia_GC_Gcxx.SetValue/GetValue): a field written to the
+    /// property sheet reads back by its category and code; a category the sheet lacks reads as null.
+    /// The ZenbeNo province's data-file writer (CreateXml_Hun.SplitJjcxSolsatia): of a section's pricing lines, the
+    /// formulas of those whose names stand inside the chosen line's name are taken, not the chosen line itself nor
+    /// an unnamed one.
+    /// </summary>
+    public class R5065bTests
+    {
+        [Fact]
+        public void The_formulas_of_the_lines_named_inside_the_chosen_one_are_taken()
+        {
+            var chosen = new CreateXml_Hun.EconomicRecord { Name = "安全文明施工费合计", Solsatia = "F1+F2" };
+            var items = new List<CreateXml_Hun.EconomicRecord>
+            {
+                chosen,
+                new CreateXml_Hun.EconomicRecord { Name = "安全文明施工费", Solsatia = "F1" },
+                new CreateXml_Hun.EconomicRecord { Name = "规费", Solsatia = "F3" },
+                new CreateXml_Hun.EconomicRecord { Name = "", Solsatia = "F4" },
+            };
+
+            List<string> taken = new CreateXml_Hun().SplitJjcxSolsatia(chosen, items);
+
+            Assert.Equal(new[] { "F1" }, taken);
+        }
+
+        [Fact]
+        public void A_field_written_to_the_sheet_reads_back_and_a_missing_category_reads_null()
+        {
+            var sheet = new Dictionary<string, List<_Property>>
+            {
+                { "工程信息", new List<_Property> { new _Property { Bm = "GcMc" }, new _Property { Bm = "Jzmj" } } },
+            };
+            var grid = new ZaoJia_GC_Gcxx();
+
+            grid.SetValue(sheet, "工程信息", "Jzmj", "120.5");
+
+            Assert.Equal("120.5", grid.GetValue(sheet, "工程信息", "Jzmj"));
+            Assert.Null(grid.GetValue(sheet, "工程信息", "GcMc"));
+            Assert.Null(grid.GetValue(sheet, "招标信息", "Jzmj"));
+        }
+    }
+}
