@@ -7,6 +7,7 @@ using System.Text;
 using System.Threading;
 using System.Web;
 using Alvorio.QB.QingBiaoCommon;
+using Alvorio.QB.QingBiaoHelper;
 using Alvorio.QB.QingBiaoModel;
 using Alvorio.QB.QingBiaoService;
 using Newtonsoft.Json;
@@ -114,6 +115,16 @@ namespace QBLogic.Tests
 
             Assert.False(xsd.GetTask().Result);
             Assert.Equal("2.1", xsd.XSDVersion);
+        }
+
+        [Fact]
+        public void AnBiaoUseIsRecorded()
+        {
+            reply = "{\"d\":{\"isSuccess\":\"1\",\"message\":\"\"},\"data\":{}}";
+            RecordHelper.RecordAnBiao();
+
+            Assert.Equal("/Alvorio.service.QBFromClient/SubmitAnbiaoInfo", LastPath);
+            Assert.Equal("有例外发生", LastData["AnbiaoInfo"]);
         }
     }
 }

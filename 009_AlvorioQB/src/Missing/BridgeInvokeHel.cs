@@ -1,5 +1,5 @@
 // Own code written for the build: the bid-check tool's bridge to its web services (103 QBMain calls it
-// for the user's balances and the server time), handing on to 009's services.
+// for the user's balances and the server time, RecordHelper to record a use), handing on to 009's services.
 using System;
 using System.Collections.Generic;
 using Alvorio.QB.QingBiaoEntity;
@@ -28,6 +28,17 @@ namespace Alvorio.QB.QingBiaoFunction
             if (!service.GetTask().Result)
                 throw new Exception(service.ExceptionInfo);
             return service.TimeStamp;
+        }
+    
+        /// <summary>
+        /// Records a use of the anonymous-bid check through Service_UseAnBiao ("SubmitAnbiaoInfo"); answers
+        /// whether the record was stored. That form carries no area, and the tool's version goes from
+        /// gInfo.SoftwareVersion, so areaCode and version are not sent.
+        /// </summary>
+        public bool LogUseAnBiao(string areaCode, string userGuid, string version, string printFileName, string anbiaoInfo)
+        {
+            Service_UseAnBiao service = new Service_UseAnBiao(new Dictionary<string, object> { { "UserGuid", userGuid }, { "Mobile", "" }, { "Name", "" }, { "AnbiaoInfo", anbiaoInfo }, { "PrintFileName", printFileName } });
+            return service.GetTask().Result;
         }
     }
 }

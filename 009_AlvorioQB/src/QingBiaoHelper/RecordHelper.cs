@@ -1,4 +1,5 @@
 using Alvorio.QB.QingBiaoCommon;
+using Alvorio.QB.QingBiaoFunction;
 using Alvorio.QB.QingBiaoModel;
 using Alvorio.ZTBIntelligentEvaluation.Common;
 using Alvorio.ZTBIntelligentEvaluation.ZTBEnum;
