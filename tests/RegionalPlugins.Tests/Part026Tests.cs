@@ -148,3 +148,31 @@ namespace RegionalPlugins.Tests
         }
     }
 }
+
+namespace RegionalPlugins.Tests
+{
+    /// <summary>026 (南平阳光招采): the encrypted bid file step raises when the CA gives no file.</summary>
+    public class Part026EpCreateTests
+    {
+        [Fact]
+        public void Bid_file_step_fails_when_the_CA_makes_no_file()
+        {
+            BasicDB db = AreaConfig.Read("南平阳光招采", "投标工具", "V1.0");
+            db.SoftWareArea = "南平阳光招采";
+            db.DataFileVersion = "V1.0";
+            var ctx = new TBContext { IsMock = true };
+            ctx.ProjectFileInfo = new ProjectFileInfo { context = ctx, CurrentProject = new TorveRex.Bizlogic.Entities.ProjectInfor { GCBH = "BD-01", GCMC = "一标段", UseZBFileGuid = "g1" } };
+            string dir = Path.Combine(Path.GetTempPath(), "p026e_" + Guid.NewGuid().ToString("N"));
+            string jm = Path.Combine(dir, "TB(加密).xml");
+            AreaConfig.AsInstance(db, () =>
+            {
+                var step = new TorveRex.Bizlogic.南平阳光招采.EpCreate(ctx);
+                // no CA is open here, so the CA context answers "0" and nothing is made
+                var e = Assert.Throws<TorveRex.Bizlogic.Common.NorvoBexException>(() =>
+                    step.CreateTBFile(Path.Combine(dir, "TB.xml"), "", jm, "", Path.Combine(dir, "ZBRcer.cer"), "gl1", "", false));
+                Assert.Equal("生成最终加密投标文件XML失败！", e.Message);
+            });
+            Assert.False(File.Exists(jm));
+        }
+    }
+}
