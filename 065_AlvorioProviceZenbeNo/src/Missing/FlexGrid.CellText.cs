@@ -1,3 +1,4 @@
+// Own code written for the build: the cell text that 065's DataToGc_Hun reads off its bill grid (FlexGrid is written in 065 too).
 namespace Alvorio.WPF.ZaoJia.Common
 {
     public partial class FlexGrid
