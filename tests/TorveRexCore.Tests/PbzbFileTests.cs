@@ -15,6 +15,10 @@ namespace TorveRexCore.Tests
         [Fact]
         public void A_node_file_is_taken_from_the_tender_data_only_into_the_save_folder()
         {
+            // The area's types are looked up through the program's context (BasicDB.Instance), made once per run.
+            string dir = Db.TempDir();
+            Db.Make(dir + "\\BasicDB.db3");
+            TBContext.Instance = new TBContext { IsMock = true, BinPath = dir };
             var ctx = new AreaContext { TemplateSavaPath = Path.Combine(Db.TempDir(), "save") + "/" };
             var pfi = new ProjectFileInfo { context = ctx, CurrentProject = new TorveRex.Bizlogic.Entities.ProjectInfor { UseZBFileGuid = "G-1" } };
             Directory.CreateDirectory(ctx.TemplateSavaPath + "1.01");
