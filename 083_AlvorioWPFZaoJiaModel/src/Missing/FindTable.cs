@@ -97,8 +97,11 @@ namespace Alvorio.WPF.ZaoJia.Model
         public static void Save(object item)
         {
             string table = item.GetType().Name;
+            // One column per stored value: SQLite's column names ignore case, so of the members whose names differ
+            // only in case (pid/Pid/PID, guid/Guid …) the first settable one is kept.
             List<PropertyInfo> props = item.GetType().GetProperties(BindingFlags.Public | BindingFlags.Instance)
-                .Where(p => p.CanRead && p.GetIndexParameters().Length == 0 && Simple(p.PropertyType)).ToList();
+                .Where(p => p.CanRead && p.CanWrite && p.GetIndexParameters().Length == 0 && Simple(p.PropertyType))
+                .GroupBy(p => p.Name, StringComparer.OrdinalIgnoreCase).Select(g => g.First()).ToList();
             var db = new DBHelper(DBConfig.JsshDbPath);
             db.ExecuteNonQuery("create table if not exists [" + table + "] (" + string.Join(", ", props.Select(p => "[" + p.Name + "]")) + ")");
             var have = new HashSet<string>(db.GetDataTable("select * from [" + table + "] where 1 = 0").Columns.Cast<DataColumn>().Select(c => c.ColumnName));
