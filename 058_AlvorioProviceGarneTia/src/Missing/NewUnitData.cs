@@ -118,6 +118,8 @@ namespace Alvorio.WPF.ZaoJia.ViewModel.Class
         static string Bind(string sql, object[] args, out SQLiteParameter[] parameters)
         {
             parameters = args.Select((a, i) => new SQLiteParameter("@p" + i, a ?? DBNull.Value)).ToArray();
+            // A placeholder the caller quotes ('{0}') stands for the value: the parameter takes the quotes' place.
+            sql = System.Text.RegularExpressions.Regex.Replace(sql, @"'\{(\d+)\}'", "{$1}");
             return string.Format(sql, parameters.Select(p => (object)p.ParameterName).ToArray());
         }
 
