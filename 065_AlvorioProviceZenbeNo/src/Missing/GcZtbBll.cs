@@ -3,7 +3,6 @@
 // tender of a project file); no part holds them. The tree is set by whoever loads the tenders.
 using System.Collections.ObjectModel;
 using System.IO;
-using System.Linq;
 using System.Xml;
 using Alvorio.WPF.ZaoJia.Model;
 using Alvorio.WPF.ZaoJia.ViewModel.Ribbon.Ztb;
@@ -63,19 +62,6 @@ namespace Alvorio.Provice.ZenbeNo.ViewModel.Ribbon.Ztb
         {
             public string Attribute { get { return t.Category; } set { t.Category = value; } }
             public string Eleval { get { return t.Code; } set { t.Code = value; } }
-        }
-    }
-}
-
-namespace Alvorio.WPF.ZaoJia.Common
-{
-    public static class ObservableCollectionForEach
-    {
-        /// <summary>Runs the action on each item of a copy of the collection, so it may change the collection.</summary>
-        public static void ForEach<T>(this ObservableCollection<T> items, System.Action<T> action)
-        {
-            foreach (var item in items.ToList())
-                action(item);
         }
     }
 }

@@ -4,6 +4,7 @@ using System.Collections.ObjectModel;
 using System.IO;
 using Alvorio.WPF.ZaoJia.Access;
 using Alvorio.WPF.ZaoJia.Common;
+using Alvorio.WPF.ZaoJia.Common.UtilsLib;
 using Alvorio.WPF.ZaoJia.Core;
 using Alvorio.WPF.ZaoJia.Model;
 using Alvorio.WPF.ZaoJia.View.LxjView;
