@@ -1,9 +1,8 @@
 // Own code written for the build: the load session of the installation-fee calculation that 046's Azfy09XsViewModel
 // runs (JsAzfy: LoadStart, LoadYszh, LoadEnd, HuiSuan, LoadView; Chk_Tx: LoadDepend). The quota service those loads
 // read from (another version's, its SQL names bqgztx) is held by no part: the session keeps the order its caller
-// describes (LoadStart before LoadYszh, LoadEnd after), the formula dependencies, and the error GetError returns.
+// describes (LoadStart before LoadYszh, LoadEnd after) and the error GetError returns.
 using System;
-using System.Collections.Generic;
 using Alvorio.WPF.ZaoJia.Core.Model;
 
 namespace Alvorio.WPF.ZaoJia.Core
@@ -12,16 +11,10 @@ namespace Alvorio.WPF.ZaoJia.Core
     {
         private string loadSession;
         private string loadError;
-        private readonly List<string> loadedCombinations = new List<string>();
-        private readonly Dictionary<string, string> formulaDepends = new Dictionary<string, string>();
 
-        /// <summary>Adds (add) or drops the formula dependency of row code.</summary>
+        /// <summary>Adds (add) or drops the formula dependency of row code; nothing reads the dependencies here.</summary>
         public void LoadDepend(string kind, string code, string name, string formula, bool add)
         {
-            if (add)
-                formulaDepends[code] = formula;
-            else
-                formulaDepends.Remove(code);
         }
 
         /// <summary>Opens a load session of the given kind.</summary>
@@ -29,7 +22,6 @@ namespace Alvorio.WPF.ZaoJia.Core
         {
             loadSession = kind;
             loadError = null;
-            loadedCombinations.Clear();
         }
 
         /// <summary>Loads the combination qrzh of row code from quota library dekid; false (see GetError) outside a session or without a row code.</summary>
@@ -45,7 +37,6 @@ namespace Alvorio.WPF.ZaoJia.Core
                 loadError = "费用编码为空：" + mc;
                 return false;
             }
-            loadedCombinations.Add(code + "|" + qrzh + "|" + dekid);
             return true;
         }
 

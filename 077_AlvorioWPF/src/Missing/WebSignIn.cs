@@ -6,8 +6,6 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.IO;
 using System.Linq;
-using System.Security.Cryptography;
-using System.Text;
 using System.Windows;
 using Alvorio.WPF.ZaoJia.Core.CoreFunctions;
 
@@ -69,8 +67,7 @@ namespace Alvorio.WPF.ZaoJia.ExtensionCore.Common
         /// <summary>The text's MD5 (UTF-8) as 32 lower-case hex digits.</summary>
         public static string MD5Encrypt(string text)
         {
-            using (var md5 = MD5.Create())
-                return string.Concat(md5.ComputeHash(Encoding.UTF8.GetBytes(text ?? "")).Select(b => b.ToString("x2")));
+            return Alvorio.WPF.ZaoJia.Common.Encrypt.Md5.Md5String(text ?? "");
         }
     }
 }
