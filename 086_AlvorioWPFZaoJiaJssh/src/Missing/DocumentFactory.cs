@@ -1,6 +1,6 @@
 // Own code written for the build: what KzjDjConverter reads an audited fee with. Core.Factory hands out the factory of a
-// kind (FactoryEnum); the document factory keeps each document's fee tables (fee name -> amount) by the document's key
-// and the table's kind. Nothing in the repo fills a fee table, so a document's table is empty until one is kept.
+// kind (FactoryEnum); the document factory gives a document's fee table (fee name -> amount) by the document's key and
+// the table's kind. Nothing in the repo fills a fee table, so every table is empty.
 using System.Collections.Generic;
 using Interface;
 
@@ -23,16 +23,9 @@ namespace Alvorio.WPF.ZaoJia.Core
 
     public class DocumentFactory
     {
-        readonly Dictionary<string, Dictionary<StringTableEnum, Dictionary<string, decimal>>> fees =
-            new Dictionary<string, Dictionary<StringTableEnum, Dictionary<string, decimal>>>();
-
-        /// <summary>The document's fee table of that kind (fee name -> amount); empty when the document has none.</summary>
+        /// <summary>The document's fee table of that kind (fee name -> amount): empty, as nothing in the repo keeps one.</summary>
         public Dictionary<string, decimal> GetCurveFee(string key, StringTableEnum table)
         {
-            Dictionary<StringTableEnum, Dictionary<string, decimal>> tables;
-            Dictionary<string, decimal> fee;
-            if (key != null && fees.TryGetValue(key, out tables) && tables.TryGetValue(table, out fee))
-                return fee;
             return new Dictionary<string, decimal>();
         }
     }

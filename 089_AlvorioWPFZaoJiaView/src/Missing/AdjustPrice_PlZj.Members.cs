@@ -45,7 +45,7 @@ namespace Alvorio.WPF.ZaoJia.View.Rcjhz.PlZj
         /// <summary>The value rounded to digits places, halves away from zero (as the view rounds line totals).</summary>
         public decimal M_Round(decimal value, int digits)
         {
-            return Math.Round(value, digits, MidpointRounding.AwayFromZero);
+            return value.Round(digits);
         }
 
         /// <summary>Whether the bill item's unit holds an equipment fee (设备费) row with a total.</summary>

@@ -3,8 +3,8 @@
 // Written from that caller.
 using System;
 using System.Collections.Generic;
-using System.Globalization;
 using System.IO;
+using Alvorio.WPF.ZaoJia.Common;
 
 namespace CommonFunction
 {
@@ -13,20 +13,19 @@ namespace CommonFunction
         /// <summary>The text as a decimal; 0 when it is empty or no number.</summary>
         public static decimal DecConvert(string text)
         {
-            decimal d;
-            return decimal.TryParse(text, NumberStyles.Any, CultureInfo.InvariantCulture, out d) ? d : 0m;
+            return text.ToDecimal();
         }
 
         /// <summary>The text as a decimal rounded to digits places.</summary>
         public static decimal DecConvert(string text, int digits)
         {
-            return Math.Round(DecConvert(text), digits, MidpointRounding.AwayFromZero);
+            return text.ToDecimal().Round(digits);
         }
 
         /// <summary>The value as a decimal rounded to digits places.</summary>
         public static decimal DecConvert(decimal value, int digits)
         {
-            return Math.Round(value, digits, MidpointRounding.AwayFromZero);
+            return value.Round(digits);
         }
 
         /// <summary>The text as a decimal; 0 when it is empty or no number.</summary>

@@ -23,9 +23,10 @@ namespace Alvorio.WPF.ZaoJia.View.Rcjhz.PlZj
             return Convert.ToInt32(MvvmInvoke.RibbonMainViewVm.LstNumRound[i].ItemParam1);
         }
 
-        private static decimal LineTotal(Rcj_Plzj r)
+        /// <summary>The row's line total, AdjustAllia × (Cll + Sj), at digits places (the first rounding setting's when none is given).</summary>
+        internal static decimal LineTotal(Rcj_Plzj r, int? digits = null)
         {
-            return Math.Round(r.AdjustAllia * (r.Cll + r.Sj), Digits(0), MidpointRounding.AwayFromZero);
+            return Math.Round(r.AdjustAllia * (r.Cll + r.Sj), digits ?? Digits(0), MidpointRounding.AwayFromZero);
         }
 
         /// <summary>The whole adjustment of the composite unit price (综合单价整体调整) chosen in cmbZj. The prices and
@@ -36,7 +37,7 @@ namespace Alvorio.WPF.ZaoJia.View.Rcjhz.PlZj
         {
             if (rows == null) return;
             foreach (var r in rows)
-                r.Hj = Math.Round(r.AdjustAllia * (r.Cll + r.Sj), (int)digits, MidpointRounding.AwayFromZero);
+                r.Hj = LineTotal(r, (int)digits);
         }
 
         /// <summary>Recalculates the labour-and-machine fee (row -4) from the labour and machine rows.</summary>
@@ -172,7 +173,7 @@ namespace Alvorio.WPF.ZaoJia.View.Rcjhz.PlZj
         public static void CalSumhj(int mode, List<Rcj_Plzj> rows, List<int> removeList)
         {
             foreach (var r in rows.Where(t => !removeList.Contains(t.Id)))
-                r.Hj = Math.Round(r.AdjustAllia * (r.Cll + r.Sj), Convert.ToInt32(MvvmInvoke.RibbonMainViewVm.LstNumRound[0].ItemParam1), MidpointRounding.AwayFromZero);
+                r.Hj = PlZjCalculator.LineTotal(r);
         }
     }
 }
