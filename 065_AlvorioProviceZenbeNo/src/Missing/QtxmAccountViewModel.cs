@@ -148,15 +148,12 @@ namespace Alvorio.WPF.ZaoJia.Jssh.UndoRedos
     using Alvorio.WPF.ZaoJia.Model.UndoRedos;
     using System.Collections.Generic;
 
-    /// <summary>Runs commands and keeps them for undo.</summary>
+    /// <summary>Runs commands (no caller asks it to undo one).</summary>
     public class UndoRedoManager
     {
-        readonly Stack<UndoRedoICommand> _undo = new Stack<UndoRedoICommand>();
-
         public void ExecuteCommand(UndoRedoICommand command)
         {
             command.Execute();
-            _undo.Push(command);
         }
     }
 
