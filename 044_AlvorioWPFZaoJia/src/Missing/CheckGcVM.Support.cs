@@ -25,7 +25,7 @@ namespace Alvorio.WPF.ZaoJia.ViewModel
         /// <summary>Adds the sheet as a node (with its sub-pages) under parent.</summary>
         public void CheckTreeItem(ZaoJia_Property item, ref CheckTree parent)
         {
-            var node = new CheckTree(item.GC_Lb, parent) { Data = item, Title = item.GC_Lb, GUID = item.ZaoJia_Property_GUID };
+            var node = new CheckTree(item.GC_Lb, parent) { Data = item, GUID = item.ZaoJia_Property_GUID };
             foreach (var child in item.Childrens)
                 CheckTreeItem(child, ref node);
             parent.Childrens.Add(node);
@@ -48,24 +48,25 @@ namespace Alvorio.WPF.ZaoJia.ViewModel
 
     public partial class CheckTree
     {
-        private List<CheckTree> _childrens = new List<CheckTree>();
-
         public CheckTree() : this(null)
         {
         }
 
         /// <summary>The sheet, row or project the node stands for.</summary>
         public dynamic Data { get; set; }
-        public string Title { get; set; }
+        /// <summary>The check page's name for the node's caption (Name).</summary>
+        public string Title { get { return Name; } set { Name = value; } }
         /// <summary>What the node jumps to in its sheet (a section id, a category name).</summary>
         public string TargetId { get; set; }
         public string GUID { get; set; }
-        public bool IsExpanded { get; set; }
+        /// <summary>The check page's name for IsExpand.</summary>
+        public bool IsExpanded { get { return IsExpand; } set { IsExpand = value; } }
 
+        /// <summary>The check page's name for the node's children (Item), made on first use.</summary>
         public List<CheckTree> Childrens
         {
-            get { return _childrens; }
-            set { _childrens = value; }
+            get { return Item ?? (Item = new List<CheckTree>()); }
+            set { Item = value; }
         }
     }
 
