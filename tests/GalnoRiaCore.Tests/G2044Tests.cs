@@ -106,17 +106,13 @@ namespace GalnoRiaCore.Tests
             {
                 var cols = Enumerable.Range(1, 100).Select(i => "Content" + i + " text")
                     .Concat(Enumerable.Range(1, 100).Select(i => "Num" + i + " real")).Concat(new[] { "logId text" });
-                using (var cn = new SQLiteConnection("Data Source=" + Path.Combine(dir, "ProjectInfo.db")))
-                {
-                    cn.Open();
-                    Action<string> run = sql => { using (var cmd = new SQLiteCommand(sql, cn)) cmd.ExecuteNonQuery(); };
-                    run("create table XmtjLog (logId text)");
-                    run("insert into XmtjLog values ('L1')");
-                    run("create table ProjectTable200 (" + string.Join(",", cols) + ")");
-                    run("insert into ProjectTable200 (Content6, Content48, Num26, Num27, logId) values ('A', 'c1', 10, 1200, 'L1')");
-                    run("insert into ProjectTable200 (Content6, Content48, Num26, Num27, logId) values ('B', 'c2', 20, 900, 'L1')");
-                    run("insert into ProjectTable200 (Content6, Content48, Num26, Num27, logId) values ('W', 'c3_YJ', 30, 500, 'L1')");
-                }
+                var h = new DBHelper(Path.Combine(dir, "ProjectInfo.db"));
+                h.ExecuteNonQuery("create table XmtjLog (logId text)");
+                h.ExecuteNonQuery("insert into XmtjLog values ('L1')");
+                h.ExecuteNonQuery("create table ProjectTable200 (" + string.Join(",", cols) + ")");
+                h.ExecuteNonQuery("insert into ProjectTable200 (Content6, Content48, Num26, Num27, logId) values ('A', 'c1', 10, 1200, 'L1')");
+                h.ExecuteNonQuery("insert into ProjectTable200 (Content6, Content48, Num26, Num27, logId) values ('B', 'c2', 20, 900, 'L1')");
+                h.ExecuteNonQuery("insert into ProjectTable200 (Content6, Content48, Num26, Num27, logId) values ('W', 'c3_YJ', 30, 500, 'L1')");
                 var xm = new XmProject_Data();
                 var vm = new ProjectTreeViewModel { ProjectData = xm };
 
@@ -133,29 +129,18 @@ namespace GalnoRiaCore.Tests
                 Directory.Delete(dir, true);
             }
         }
-        private class OpenProject : Alvorio.WPF.ZaoJia.Interface.IXM
-        {
-            public object xmObj { get; set; }
-        }
-
         [Fact]
         public void A_quota_item_not_yet_loaded_is_read_from_the_unit_projects_database_of_the_projects_specialty()
         {
             string db = Path.Combine(Path.GetTempPath(), "g2044-" + Guid.NewGuid().ToString("N") + ".db");
-            using (var cn = new SQLiteConnection("Data Source=" + db))
-            {
-                cn.Open();
-                foreach (string sql in new[] {
-                    "create table ZaoJia_GC_Dezc (pkID integer, Guid text, FtzmGuid text, Mc text, specialty_id integer)",
-                    "insert into ZaoJia_GC_Dezc values (7, 'd7', 'f1', '挖土方', 3)",
-                    "insert into ZaoJia_GC_Dezc values (7, 'd7x', 'f1', '其他专业', 4)" })
-                    using (var cmd = new SQLiteCommand(sql, cn))
-                        cmd.ExecuteNonQuery();
-            }
+            var h = new DBHelper(db);
+            h.ExecuteNonQuery("create table ZaoJia_GC_Dezc (pkID integer, Guid text, FtzmGuid text, Mc text, specialty_id integer)");
+            h.ExecuteNonQuery("insert into ZaoJia_GC_Dezc values (7, 'd7', 'f1', '挖土方', 3)");
+            h.ExecuteNonQuery("insert into ZaoJia_GC_Dezc values (7, 'd7x', 'f1', '其他专业', 4)");
             var xm = new XmProject_Data { gActiveDwgc = new ZaoJia_Property { project_db_path = db } };
             xm.Project_Custom.specialty_id = 3;
             var old = Alvorio.WPF.ZaoJia.Core.CommonClass.CurrentProject;
-            Alvorio.WPF.ZaoJia.Core.CommonClass.CurrentProject = new OpenProject { xmObj = xm };
+            Alvorio.WPF.ZaoJia.Core.CommonClass.CurrentProject = xm;
             try
             {
                 var vm = new XjzmHuansuanViewModel();

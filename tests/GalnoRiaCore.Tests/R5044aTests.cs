@@ -92,16 +92,12 @@ namespace GalnoRiaCore.Tests
             ProjectManager.Instance.projectItem.DBPath = dir;
             try
             {
-                using (var cn = new SQLiteConnection("Data Source=" + Path.Combine(dir, "ProjectInfo.db")))
-                {
-                    cn.Open();
-                    Action<string> run = sql => { using (var cmd = new SQLiteCommand(sql, cn)) cmd.ExecuteNonQuery(); };
-                    run("create table ZaoJia_GC_RcjHz (id int, rctype int, projectid int, childid int, lb text, rcjcode text, rcjname text, rcjdw text, rcjprice decimal, rcjqty decimal, delstate int, syncnum decimal, yesno int, binType int, biecode text)");
-                    run("insert into ZaoJia_GC_RcjHz (id, projectid, childid, lb, rcjcode, rcjname, rcjprice) values (1, -1, 0, '电线', 'W1', '铜线', 5)");
-                    run("insert into ZaoJia_GC_RcjHz (id, projectid, childid, lb, rcjcode, rcjname, rcjprice) values (2, -1, 0, '钢材', 'S1', '钢筋', 4)");
-                    run("insert into ZaoJia_GC_RcjHz (id, projectid, childid, lb, rcjcode, rcjname, rcjprice) values (3, 0, 1, '电线', 'W2', '铝线', 3)");
-                    run("insert into ZaoJia_GC_RcjHz (id, projectid, childid, lb, rcjcode, rcjname, rcjprice, delstate) values (4, 0, 1, '电线', 'W3', '旧线', 3, 1)");
-                }
+                var h = new DBHelper(Path.Combine(dir, "ProjectInfo.db"));
+                h.ExecuteNonQuery("create table ZaoJia_GC_RcjHz (id int, rctype int, projectid int, childid int, lb text, rcjcode text, rcjname text, rcjdw text, rcjprice decimal, rcjqty decimal, delstate int, syncnum decimal, yesno int, binType int, biecode text)");
+                h.ExecuteNonQuery("insert into ZaoJia_GC_RcjHz (id, projectid, childid, lb, rcjcode, rcjname, rcjprice) values (1, -1, 0, '电线', 'W1', '铜线', 5)");
+                h.ExecuteNonQuery("insert into ZaoJia_GC_RcjHz (id, projectid, childid, lb, rcjcode, rcjname, rcjprice) values (2, -1, 0, '钢材', 'S1', '钢筋', 4)");
+                h.ExecuteNonQuery("insert into ZaoJia_GC_RcjHz (id, projectid, childid, lb, rcjcode, rcjname, rcjprice) values (3, 0, 1, '电线', 'W2', '铝线', 3)");
+                h.ExecuteNonQuery("insert into ZaoJia_GC_RcjHz (id, projectid, childid, lb, rcjcode, rcjname, rcjprice, delstate) values (4, 0, 1, '电线', 'W3', '旧线', 3, 1)");
                 MainViewModel.Instance = new MainViewModel { VisibleProject = new XmProject_Data { Id = "0" } };
                 var vm = new ProjectCostViewModel();
 

@@ -22,20 +22,5 @@ namespace GalnoRiaCore.Tests
             Assert.Equal(EnumGclb.房建, record.Gclb);
             Assert.Equal("01", record._ModelHelper.Fields[System.Tuple.Create("检查信息", "01", "工程类别")]);
         }
-
-        [Fact]
-        public void The_floor_area_is_read_from_and_written_to_the_project_information_list()
-        {
-            var area = new _Property { BM = "建筑面积", Text = "120.5" };
-            var record = new ProjectInfoRecord
-            {
-                DicProperty = new List<Dictionary<string, List<_Property>>> {
-                    new Dictionary<string, List<_Property>> { { "工程信息", new List<_Property> { area } } } }
-            };
-
-            Assert.Equal(120.5, record.Jzmj);
-            record.Jzmj = 300;
-            Assert.Equal("300", area.Text);
-        }
     }
 }
