@@ -113,7 +113,7 @@ namespace Alvorio.WPF.ZaoJia.ViewModel.Project
         {
             get
             {
-                string path = string.Concat(ProjectManager.Instance.projectItem.DBPath, "/ProjectInfo.db");
+                string path = ProjectManager.Instance.projectItem.ProjectDbFile;
                 if (db == null || db.Path != path)
                     db = new ProjectDb(path);
                 return db;

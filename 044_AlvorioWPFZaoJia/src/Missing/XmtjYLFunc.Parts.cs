@@ -95,7 +95,7 @@ namespace Alvorio.WPF.ZaoJia.Core.BLL.CommonBLL
     {
         private static DBHelper Db(XmProject_Data xm, out bool exists)
         {
-            string path = string.Concat(ProjectManager.Instance.projectItem.DBPath, "/ProjectInfo.db");
+            string path = ProjectManager.Instance.projectItem.ProjectDbFile;
             exists = File.Exists(path);
             return exists ? new DBHelper(path) : null;
         }

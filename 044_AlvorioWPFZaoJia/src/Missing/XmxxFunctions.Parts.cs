@@ -108,7 +108,7 @@ namespace Alvorio.WPF.ZaoJia.Core.BLL.CommonBLL
         private static string ProjectDb()
         {
             var item = ProjectManager.Instance.projectItem;
-            return item == null ? null : string.Concat(item.DBPath, "/ProjectInfo.db");
+            return item == null ? null : item.ProjectDbFile;
         }
 
         public static bool ExportDwgc(string guid, string path)

@@ -14,6 +14,9 @@ namespace Alvorio.WPF.ZaoJia.Common.Helpers
         {
             /// <summary>The folder that holds the open project's databases.</summary>
             public string DBPath { get; set; }
+
+            /// <summary>The open project's database file, ProjectInfo.db in that folder.</summary>
+            public string ProjectDbFile { get { return string.Concat(DBPath, "/ProjectInfo.db"); } }
         }
     }
 }

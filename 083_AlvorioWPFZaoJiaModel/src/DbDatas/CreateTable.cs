@@ -9,7 +9,7 @@ namespace Alvorio.WPF.ZaoJia.Model.DbDatas
         /// <summary>工程量自动办理表: one column per GcxxAutoItem property, made when the file lacks it.</summary>
         public static void CreatGcxxAutoMeasurement()
         {
-            string path = string.Concat(ProjectManager.Instance.projectItem.DBPath, "/ProjectInfo.db");
+            string path = ProjectManager.Instance.projectItem.ProjectDbFile;
             new DBHelper(path).CreateTable("[文GuidGuid]_工程信息_自动办理配置表", typeof(GcxxAutoItem));
         }
     }

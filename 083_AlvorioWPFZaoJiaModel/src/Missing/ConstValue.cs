@@ -68,7 +68,7 @@ namespace Alvorio.WPF.ZaoJia.Model
         /// <summary>The open project's ProjectInfo.db (in ProjectManager's DBPath folder).</summary>
         public static LinqToSqlCore GetDataBase()
         {
-            return new LinqToSqlCore(string.Concat(ProjectManager.Instance.projectItem.DBPath, "/ProjectInfo.db"));
+            return new LinqToSqlCore(ProjectManager.Instance.projectItem.ProjectDbFile);
         }
 
         public int ExecuteNonQuery(string sql)

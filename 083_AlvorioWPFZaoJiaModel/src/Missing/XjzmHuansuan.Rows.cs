@@ -50,7 +50,7 @@ namespace Alvorio.WPF.ZaoJia.Model
                 if (projectDbPath != null)
                     return projectDbPath;
                 var item = Alvorio.WPF.ZaoJia.Common.Helpers.ProjectManager.Instance.projectItem;
-                return item == null ? null : string.Concat(item.DBPath, "/ProjectInfo.db");
+                return item == null ? null : item.ProjectDbFile;
             }
             set { projectDbPath = value; }
         }

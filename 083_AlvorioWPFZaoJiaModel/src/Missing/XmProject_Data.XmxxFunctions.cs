@@ -17,7 +17,7 @@ namespace Alvorio.WPF.ZaoJia.Model
                 if (_tdPropertyName != null)
                     return _tdPropertyName;
                 var item = ProjectManager.Instance.projectItem;
-                return item == null ? null : string.Concat(item.DBPath, "/ProjectInfo.db");
+                return item == null ? null : item.ProjectDbFile;
             }
             set { _tdPropertyName = value; }
         }
