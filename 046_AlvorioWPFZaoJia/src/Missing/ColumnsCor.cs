@@ -11,17 +11,12 @@ namespace Alvorio.WPF.ZaoJia.Ribbon
 {
     public class ColumnsCor
     {
-        private static string Text(object value)
-        {
-            return value == null || value == DBNull.Value ? string.Empty : value.ToString().Trim();
-        }
-
         /// <summary>Drops the columns that are empty in every row (left by cells merged across them).</summary>
         public void CleanMlMerge_One(DataTable dt)
         {
             foreach (DataColumn c in dt.Columns.Cast<DataColumn>().ToList())
             {
-                if (dt.Rows.Count > 0 && dt.Rows.Cast<DataRow>().All(r => Text(r[c]) == string.Empty))
+                if (dt.Rows.Count > 0 && dt.Rows.Cast<DataRow>().All(r => ExcelOper.Text(r[c]) == string.Empty))
                 {
                     dt.Columns.Remove(c);
                 }
@@ -33,7 +28,7 @@ namespace Alvorio.WPF.ZaoJia.Ribbon
         {
             foreach (DataRow r in dt.Rows.Cast<DataRow>().ToList())
             {
-                if (r.ItemArray.All(v => Text(v) == string.Empty))
+                if (r.ItemArray.All(v => ExcelOper.Text(v) == string.Empty))
                 {
                     dt.Rows.Remove(r);
                 }
@@ -62,7 +57,7 @@ namespace Alvorio.WPF.ZaoJia.Ribbon
             {
                 foreach (DataColumn c in dt.Columns)
                 {
-                    if (!c.ReadOnly && c.DataType == typeof(string) && Text(r[c]).ToLower() == "null")
+                    if (!c.ReadOnly && c.DataType == typeof(string) && ExcelOper.Text(r[c]).ToLower() == "null")
                     {
                         r[c] = string.Empty;
                     }
@@ -108,7 +103,7 @@ namespace Alvorio.WPF.ZaoJia.Ribbon
             }
             foreach (DataRow r in copy.Rows)
             {
-                string text = Text(r[1]);
+                string text = ExcelOper.Text(r[1]);
                 if (text.StartsWith("@"))
                 {
                     r["kind"] = text.Trim('@');

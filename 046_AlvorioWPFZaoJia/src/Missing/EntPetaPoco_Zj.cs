@@ -99,11 +99,10 @@ namespace Alvorio.WPF.ZaoJia.Ribbon
         /// <summary>Removes the rows whose cells (ID and kind aside) are all blank.</summary>
         public void DelBlankRow(DataTable dt)
         {
-            var skip = new[] { "ID", "kind", "sington", "geshi" };
+            DataColumn[] cells = ExcelOper.Cells(dt);
             foreach (DataRow row in dt.Rows.Cast<DataRow>().ToList())
             {
-                if (dt.Columns.Cast<DataColumn>().Where(c => !skip.Contains(c.ColumnName, StringComparer.OrdinalIgnoreCase))
-                    .All(c => row[c] == DBNull.Value || row[c].ToString().Trim() == string.Empty))
+                if (cells.All(c => ExcelOper.Text(row[c]) == string.Empty))
                 {
                     dt.Rows.Remove(row);
                 }

@@ -20,8 +20,7 @@ namespace Alvorio.WPF.ZaoJia.Ribbon
     {
         private static string Text(C1FlexGrid grid, int row, int col)
         {
-            object v = grid.GetCellData(row, col);
-            return v == null || v == DBNull.Value ? string.Empty : v.ToString().Trim();
+            return ExcelOper.Text(grid.GetCellData(row, col));
         }
 
         /// <summary>行定位: the header row is the first row (from <paramref name="start"/>, else the top) holding one of the

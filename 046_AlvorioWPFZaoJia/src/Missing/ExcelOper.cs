@@ -17,14 +17,16 @@ namespace Alvorio.WPF.ZaoJia.Ribbon
     {
         private static readonly string[] Own = { "ID", "kind", "sington", "geshi" };
 
-        private static DataColumn[] Cells(DataTable qd)
+        /// <summary>The bill's own columns (the cells), its ID and row-kind columns aside.</summary>
+        internal static DataColumn[] Cells(DataTable qd)
         {
             return qd.Columns.Cast<DataColumn>().Where(c => !Own.Contains(c.ColumnName, StringComparer.OrdinalIgnoreCase)).ToArray();
         }
 
-        private static string Text(DataRow row, DataColumn c)
+        /// <summary>A cell's text, trimmed; empty for no value.</summary>
+        internal static string Text(object value)
         {
-            return row[c] == DBNull.Value ? string.Empty : row[c].ToString().Trim();
+            return value == null || value == DBNull.Value ? string.Empty : value.ToString().Trim();
         }
 
         /// <summary>分类: a row with a name but no other filled cell is a title (kind 分部); the others are bill rows (清单).</summary>
@@ -37,11 +39,11 @@ namespace Alvorio.WPF.ZaoJia.Ribbon
             DataColumn[] cells = Cells(qd);
             foreach (DataRow row in qd.Rows)
             {
-                if (Text(row, qd.Columns["kind"]) != string.Empty)
+                if (Text(row[qd.Columns["kind"]]) != string.Empty)
                 {
                     continue;
                 }
-                int filled = cells.Count(c => Text(row, c) != string.Empty);
+                int filled = cells.Count(c => Text(row[c]) != string.Empty);
                 row["kind"] = filled <= 2 ? "分部" : "清单";
             }
         }
@@ -54,9 +56,9 @@ namespace Alvorio.WPF.ZaoJia.Ribbon
             {
                 foreach (DataColumn c in cells)
                 {
-                    string text = Text(row, c).Replace(",", string.Empty).Replace(" ", string.Empty);
+                    string text = Text(row[c]).Replace(",", string.Empty).Replace(" ", string.Empty);
                     decimal value;
-                    if (text != Text(row, c) && decimal.TryParse(text, NumberStyles.Number, CultureInfo.InvariantCulture, out value))
+                    if (text != Text(row[c]) && decimal.TryParse(text, NumberStyles.Number, CultureInfo.InvariantCulture, out value))
                     {
                         row[c] = value.ToString(CultureInfo.InvariantCulture);
                     }
@@ -74,11 +76,11 @@ namespace Alvorio.WPF.ZaoJia.Ribbon
             DataColumn[] cells = Cells(qd);
             foreach (DataRow row in qd.Rows)
             {
-                if (cells.Any(c => Text(row, c).Contains("小计")))
+                if (cells.Any(c => Text(row[c]).Contains("小计")))
                 {
                     row["kind"] = "小计";
                 }
-                else if (cells.Any(c => Text(row, c).Contains("合计") || Text(row, c).Contains("总计")))
+                else if (cells.Any(c => Text(row[c]).Contains("合计") || Text(row[c]).Contains("总计")))
                 {
                     row["kind"] = "总计";
                 }
