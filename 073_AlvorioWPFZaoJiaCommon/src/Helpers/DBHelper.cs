@@ -39,7 +39,8 @@ namespace Alvorio.WPF.ZaoJia.Common.Helpers
             return conn;
         }
 
-        private object Scalar(string sql, params SQLiteParameter[] parameters)
+        /// <summary>The first cell of the statement's result, as the driver gives it (null when there is no row).</summary>
+        public object ExecuteScalar(string sql, params SQLiteParameter[] parameters)
         {
             using (var conn = Open())
             using (var cmd = new SQLiteCommand(Sql(sql), conn))
@@ -141,13 +142,13 @@ namespace Alvorio.WPF.ZaoJia.Common.Helpers
 
         public int ExecuteScalar_Int(string sql, params SQLiteParameter[] parameters)
         {
-            object o = Scalar(sql, parameters);
+            object o = ExecuteScalar(sql, parameters);
             return o == null || o == DBNull.Value ? 0 : Convert.ToInt32(o);
         }
 
         public string ExecuteScalar_Text(string sql, params SQLiteParameter[] parameters)
         {
-            object o = Scalar(sql, parameters);
+            object o = ExecuteScalar(sql, parameters);
             return o == null || o == DBNull.Value ? null : o.ToString();
         }
 

@@ -4,7 +4,6 @@
 // Written from that caller.
 using System;
 using System.Collections.Generic;
-using System.Data.SQLite;
 using System.IO;
 using System.Linq;
 using Alvorio.WPF.ZaoJia.Model;
@@ -79,12 +78,7 @@ namespace Alvorio.WPF.ZaoJia.Core
         {
             if (string.IsNullOrEmpty(DbPath) || !File.Exists(DbPath))
                 return 0;
-            using (var cn = new SQLiteConnection("Data Source=" + DbPath))
-            {
-                cn.Open();
-                using (var cmd = new SQLiteCommand(sql, cn))
-                    return cmd.ExecuteNonQuery();
-            }
+            return new Alvorio.WPF.ZaoJia.Common.Helpers.DBHelper(DbPath).ExecuteNonQuery(sql);
         }
     }
 

@@ -13,6 +13,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Threading;
 using System.Xml.Serialization;
+using Alvorio.WPF.ZaoJia.Common.Helpers;
 
 namespace Alvorio.WPF.ZaoJia.Core
 {
@@ -67,9 +68,10 @@ namespace Alvorio.WPF.ZaoJia.Core
 
         public ClientTable dtb { get; } = new ClientTable();
 
-        public ClientDb db
+        /// <summary>Plain SQL on the collection database file.</summary>
+        public DBHelper db
         {
-            get { return new ClientDb(dtb.FilePath); }
+            get { return new DBHelper(dtb.FilePath); }
         }
 
         public SoftwareVersionInfo SoftwareVersion { get; } = new SoftwareVersionInfo();
@@ -82,52 +84,6 @@ namespace Alvorio.WPF.ZaoJia.Core
         public string TB_VERSION { get; set; } = "1";
     }
 
-    /// <summary>Plain SQL on the collection database file.</summary>
-    public class ClientDb
-    {
-        private readonly string _path;
-
-        public ClientDb(string path)
-        {
-            _path = path;
-        }
-
-        private SQLiteConnection Open()
-        {
-            var con = new SQLiteConnection("Data Source=" + _path);
-            con.Open();
-            return con;
-        }
-
-        public int ExecuteNonQuery(string sql, params SQLiteParameter[] args)
-        {
-            using (var con = Open())
-            using (var cmd = new SQLiteCommand(sql, con))
-            {
-                cmd.Parameters.AddRange(args);
-                return cmd.ExecuteNonQuery();
-            }
-        }
-
-        public object ExecuteScalar(string sql)
-        {
-            using (var con = Open())
-            using (var cmd = new SQLiteCommand(sql, con))
-                return cmd.ExecuteScalar();
-        }
-
-        public DataTable ExecuteDataTable(string sql)
-        {
-            using (var con = Open())
-            using (var adapter = new SQLiteDataAdapter(sql, con))
-            {
-                var table = new DataTable();
-                adapter.Fill(table);
-                return table;
-            }
-        }
-    }
-
     /// <summary>Writes model rows into the table of their class's name.</summary>
     public class ClientTable
     {
@@ -138,8 +94,8 @@ namespace Alvorio.WPF.ZaoJia.Core
         public void Update(object row)
         {
             string table = row.GetType().Name;
-            var db = new ClientDb(FilePath);
-            var columns = db.ExecuteDataTable("PRAGMA table_info([" + table + "])").Rows.Cast<DataRow>().Select(r => r["name"].ToString()).ToList();
+            var db = new DBHelper(FilePath);
+            var columns = db.GetDataTable("PRAGMA table_info([" + table + "])").Rows.Cast<DataRow>().Select(r => r["name"].ToString()).ToList();
             var props = row.GetType().GetProperties().Where(p => p.CanRead && p.GetIndexParameters().Length == 0 && columns.Contains(p.Name)).ToList();
             if (props.Count == 0)
                 return;
@@ -188,7 +144,7 @@ namespace Alvorio.WPF.ZaoJia.Core
 
         public static DataView getDataView(string sql)
         {
-            return ClientModel.GetInstance.db.ExecuteDataTable(sql).DefaultView;
+            return ClientModel.GetInstance.db.GetDataTable(sql).DefaultView;
         }
 
         public static string getGuid()
