@@ -6,6 +6,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 
 namespace Alvorio.WPF.ZaoJia.Model
 {
@@ -37,6 +38,12 @@ namespace Alvorio.WPF.ZaoJia.Model
 
         /// <summary>The projects open in this run (saved to Data\Restore after a crash).</summary>
         public static List<XmProject_Data> LstXm = new List<XmProject_Data>();
+
+        /// <summary>The unit projects of the open projects, project by project.</summary>
+        public static IEnumerable<ZaoJia_Property> AllGcs
+        {
+            get { return LstXm.Where(xm => xm.gGcList != null).SelectMany(xm => xm.gGcList); }
+        }
 
         /// <summary>The dongle keys. No dongle driver is here: the stand-in reports no dongle.</summary>
         public static IUseKey AlvorioKey = new NoDongleKey();

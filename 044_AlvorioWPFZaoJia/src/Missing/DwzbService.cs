@@ -18,8 +18,7 @@ namespace Alvorio.WPF.ZaoJia.ViewModel
         /// <summary>The unit-summary rows of every unit project of the open projects, project by project.</summary>
         public List<ZaoJia_GC_Dwhz> GetDwhzList()
         {
-            return GlobalZaoJia.LstXm.Where(xm => xm.gGcList != null)
-                .SelectMany(xm => xm.gGcList)
+            return GlobalZaoJia.AllGcs
                 .Where(gc => gc.dwgc_data != null && gc.dwgc_data.gGchz != null && gc.dwgc_data.gGchz.gDicDwhz != null)
                 .SelectMany(gc => gc.dwgc_data.gGchz.gDicDwhz.OfType<ZaoJia_GC_Dwhz>())
                 .ToList();

@@ -55,7 +55,7 @@ namespace Alvorio.WPF.ZaoJia.ViewModel.Gchz
         public void Work_Load(object state)
         {
             string guid = Dwhz == null ? Guid : Dwhz.Guid;
-            ZaoJia_Property gc = GlobalZaoJia.LstXm.Where(xm => xm.gGcList != null).SelectMany(xm => xm.gGcList)
+            ZaoJia_Property gc = GlobalZaoJia.AllGcs
                 .FirstOrDefault(o => guid != null && (o.tagGuid == guid || o.GcGuid == guid));
             Data_Gchz gchz = gc == null || gc.dwgc_data == null ? null : gc.dwgc_data.gGchz;
             UIDatasource = new ObservableCollection<FeeGroupRow>(gchz == null || gchz.gDicDwhz == null ? Enumerable.Empty<FeeGroupRow>() : gchz.gDicDwhz);

@@ -43,7 +43,7 @@ namespace Alvorio.WPF.ZaoJia.Model
         /// <summary>The summary rows (单位工程汇总) of the unit project whose procedure list holds jjcx; none when no open unit project does.</summary>
         public IEnumerable<ZaoJia_GC_Dwhz> GetDwhzList(ZaoJia_GC_JjcxList jjcx)
         {
-            Dwgc_Data data = GlobalZaoJia.LstXm.Where(xm => xm.gGcList != null).SelectMany(xm => xm.gGcList)
+            Dwgc_Data data = GlobalZaoJia.AllGcs
                 .Select(gc => gc.dwgc_data)
                 .FirstOrDefault(d => d != null && d.JjcxInfo != null && d.JjcxInfo.gJjcxList != null && d.JjcxInfo.gJjcxList.Contains(jjcx));
             if (data == null || data.gGchz == null || data.gGchz.gDicDwhz == null)

@@ -30,7 +30,7 @@ namespace Alvorio.WPF.ZaoJia.Model
         {
             IEnumerable<ZaoJia_Property> gcs = RefParent != null
                 ? RefParent.gGcList
-                : GlobalZaoJia.LstXm.SelectMany(x => x.gGcList);
+                : GlobalZaoJia.AllGcs;
             return gcs.FirstOrDefault(g => g.IsFatherGC && g.Id == fatherId);
         }
     }
