@@ -197,8 +197,8 @@ namespace Alvorio.WPF.ZaoJia.Model
         }
 
         /// <summary>Adds up the rows' values. Each field is an object whose property names the value to read from
-        /// the rows (e.g. new { TotalValue = "TotalValue" }); for the first field the result holds [0] the number
-        /// of rows, [1] the largest value and [2] the sum (this order is chosen; the callers read [2]).</summary>
+        /// the rows (e.g. new { TotalValue = "TotalValue" }); for the first field the result's [2] holds the sum, the
+        /// place the callers read (what [0] and [1] hold is shown by no caller: they stay 0).</summary>
         public static decimal[] GcFeeCalc(List<object> rows, List<object> fields)
         {
             var result = new decimal[3];
@@ -208,10 +208,7 @@ namespace Alvorio.WPF.ZaoJia.Model
                 return result;
             }
             string name = Convert.ToString(field.GetValue(fields[0], null));
-            List<decimal> values = rows.Where(r => r != null).Select(r => Value(r, name)).ToList();
-            result[0] = values.Count;
-            result[1] = values.Count == 0 ? 0 : values.Max();
-            result[2] = values.Sum();
+            result[2] = rows.Where(r => r != null).Sum(r => Value(r, name));
             return result;
         }
 
