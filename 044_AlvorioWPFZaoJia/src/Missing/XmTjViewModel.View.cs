@@ -78,13 +78,21 @@ namespace Alvorio.WPF.ZaoJia.ViewModel.Ribbon.Xm
         /// <summary>The index of the first row after this page, for the rows still to print (size.Height).</summary>
         public int GetRowCountByViewportSize(Rect size)
         {
-            double printed = TopOf(Rows.Count) - size.Height;
+            // The top of each row and the bottom of the last (top[Rows.Count]), added up once.
+            var top = new double[Rows.Count + 1];
+            int i = 0;
+            foreach (Row r in Rows)
+            {
+                top[i + 1] = top[i] + HeightOf(r);
+                i++;
+            }
+            double printed = top[Rows.Count] - size.Height;
             int row = 0;
-            while (row < Rows.Count && TopOf(row + 1) <= printed + 0.01)
+            while (row < Rows.Count && top[row + 1] <= printed + 0.01)
                 row++;
             double page = ActualHeight > 0 ? ActualHeight : PageHeight;
             int end = row;
-            while (end < Rows.Count && (end == row || TopOf(end + 1) - TopOf(row) <= page))
+            while (end < Rows.Count && (end == row || top[end + 1] - top[row] <= page))
                 end++;
             return end;
         }
