@@ -42,9 +42,11 @@ namespace Alvorio.WPF.ZaoJia.ViewModel
     /// <summary>The saved choice's file paths; the names were chosen (nothing gives them).</summary>
     public static class GCConstant
     {
+        /// <summary>The settings folder the page saves in (its own paths name C:\ProgramData\筑慧造价).</summary>
+        public const string DataDir = @"C:\ProgramData\筑慧造价\";
         public const string ZiDuanTongji = "ZiDuanTongji.txt";
         public const string ZiDuanUnit = "ZiDuanUnit.txt";
-        public const string ZiDuanLogo = @"C:\ProgramData\筑慧造价\ZiDuanLogo.png";
+        public const string ZiDuanLogo = DataDir + "ZiDuanLogo.png";
     }
 
     public static class GCCommon
@@ -62,7 +64,7 @@ namespace Alvorio.WPF.ZaoJia.ViewModel
         {
             try
             {
-                string dir = @"C:\ProgramData\筑慧造价\";
+                string dir = GCConstant.DataDir;
                 Directory.CreateDirectory(dir);
                 string probe = System.IO.Path.Combine(dir, Guid.NewGuid().ToString("N") + ".tmp");
                 File.WriteAllText(probe, "");
@@ -124,7 +126,7 @@ namespace Alvorio.WPF.ZaoJia.ViewModel
     /// <summary>The database of the unit table (DL_DW).</summary>
     public class ConnectionCQ
     {
-        public static string DbPath = @"C:\ProgramData\筑慧造价\DL.db";
+        public static string DbPath = GCConstant.DataDir + "DL.db";
 
         /// <summary>The database's name; the database and its unit table are created when missing.</summary>
         public string GetProjectCode()
@@ -186,9 +188,7 @@ namespace Alvorio.WPF.ZaoJia.ViewModel
             var args = new[] { new SQLiteParameter("@Id", id), new SQLiteParameter("@Pid", pid), new SQLiteParameter("@Name", name),
                 new SQLiteParameter("@SortNum", sortNum), new SQLiteParameter("@IsJs", isJs ? 1 : 0) };
             if (db.ExecuteNonQuery("update DL_DW set Name=@Name, Pid=@Pid, SortNum=@SortNum, IsJs=@IsJs where Id=@Id", args) == 0)
-                db.ExecuteNonQuery("insert into DL_DW ([Id],[Name],[Pid],[SortNum],[IsJs]) values (@Id,@Name,@Pid,@SortNum,@IsJs)",
-                    new SQLiteParameter("@Id", id), new SQLiteParameter("@Pid", pid), new SQLiteParameter("@Name", name),
-                    new SQLiteParameter("@SortNum", sortNum), new SQLiteParameter("@IsJs", isJs ? 1 : 0));
+                db.ExecuteNonQuery("insert into DL_DW ([Id],[Name],[Pid],[SortNum],[IsJs]) values (@Id,@Name,@Pid,@SortNum,@IsJs)", args);
         }
     }
 }
