@@ -200,9 +200,7 @@ namespace Alvorio.WPF.ZaoJia.ViewModel
         /// <summary>Brings the window that shows the project to the front.</summary>
         public static void FindDWGWnd(object project)
         {
-            if (Application.Current == null)
-                return;
-            var win = Application.Current.Windows.OfType<Window>().FirstOrDefault(w => w.DataContext == project);
+            var win = GCCommon.FindHost<Window>(project);
             if (win != null)
                 win.Activate();
         }
