@@ -148,25 +148,21 @@ namespace Alvorio.WPF.ZaoJia.ViewModel.Class
         }
     }
 
-    /// <summary>The user's operation log (a line per operation in the log folder).</summary>
+    /// <summary>The user's operation log: a line per operation in the program's log (GlobalZaoJia.WriteLog).</summary>
     public static class OperationLogHelper
     {
         public static void ToLog(string module, string operation, string detail)
         {
-            string dir = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Log");
-            Directory.CreateDirectory(dir);
-            File.AppendAllText(Path.Combine(dir, "Operation" + DateTime.Now.ToString("yyyyMMdd") + ".log"),
-                DateTime.Now.ToString("HH:mm:ss") + "\t" + module + "\t" + operation + "\t" + detail + Environment.NewLine);
+            GlobalZaoJia.WriteLog(module + "\t" + operation + "\t" + detail);
         }
     }
 
     public static class ConvertExtensions
     {
-        /// <summary>The value as a number; 0 when empty or not a number.</summary>
+        /// <summary>The value as a number; 0 when empty or not a number (044's ValObjToDouble).</summary>
         public static double AsDouble(this object value)
         {
-            double d;
-            return value != null && double.TryParse(value.ToString(), NumberStyles.Any, CultureInfo.InvariantCulture, out d) ? d : 0;
+            return Alvorio.WPF.ZaoJia.ProjectPage.Views.Ribbon.Tools.ValueExtension.ValObjToDouble(value);
         }
     }
 }
