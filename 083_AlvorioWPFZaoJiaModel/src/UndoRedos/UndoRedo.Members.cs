@@ -366,10 +366,10 @@ namespace Alvorio.WPF.ZaoJia.Model.UndoRedos
             /// <summary>The project panel the replayed records recalculate through; none until the program sets it.</summary>
             public static GcbqPanel m_panelGCBQ;
 
-            public bool DoUnDo(UnReDataEx data) { return data.Undo(); }
-            public bool DoReDo(UnReDataEx data) { return data.Redo(); }
-            /// <summary>The model holds no view to refresh.</summary>
-            public void DoFlush(UnReDataEx obj, int tabindex, List<FlushType> ft) { }
+            public virtual bool DoUnDo(UnReDataEx data) { return data.Undo(); }
+            public virtual bool DoReDo(UnReDataEx data) { return data.Redo(); }
+            /// <summary>The model holds no view to refresh (the views refresh themselves from its change notices).</summary>
+            public virtual void DoFlush(UnReDataEx obj, int tabindex, List<FlushType> ft) { }
         }
     }
 
