@@ -25,6 +25,7 @@ namespace Alvorio.WPF.ZaoJia.Ribbon
 
         /// <summary>The bill table this instance read last (GetFbfxQd); UpDateDetailAccess writes it back.</summary>
         private DataTable detail;
+        private int detailFrom;
 
         public EntPetaPoco_Zj()
         {
@@ -93,6 +94,7 @@ namespace Alvorio.WPF.ZaoJia.Ribbon
         public DataTable GetFbfxQd(int id, object args)
         {
             detail = GetBillDetial(QdTable, id);
+            detailFrom = id;
             return detail;
         }
 
@@ -109,12 +111,20 @@ namespace Alvorio.WPF.ZaoJia.Ribbon
             }
         }
 
-        /// <summary>Writes the bill rows this instance read (else the table as it stands) back, with their kinds (合计 rows).</summary>
+        /// <summary>Writes the bill rows this instance read (from its ID on; else the whole table as it stands) back in
+        /// place of those rows, with their kinds (合计 rows); the rows before that ID stay.</summary>
         public void UpDateDetailAccess()
         {
-            DataTable table = detail ?? db.GetDataTable("select * from ZaoJia_qd");
-            ExcelOper.GetJtNew(table);
-            UpdeteEntPetapoco_qd(table);
+            if (detail == null)
+            {
+                DataTable all = db.GetDataTable("select * from ZaoJia_qd");
+                ExcelOper.GetJtNew(all);
+                UpdeteEntPetapoco_qd(all);
+                return;
+            }
+            ExcelOper.GetJtNew(detail);
+            db.ExecuteNonQuery("delete from ZaoJia_qd where ID >= @id", new SQLiteParameter("@id", detailFrom));
+            AddQdfromDt(detail);
         }
 
         /// <summary>The rows of the bill table <paramref name="table"/> from the row with ID <paramref name="id"/> on.</summary>
