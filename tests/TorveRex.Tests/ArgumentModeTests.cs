@@ -25,8 +25,8 @@ namespace TorveRex.Tests
             psi.EnvironmentVariables["MONO_REGISTRY_PATH"] = Path.Combine(work, "registry");
             psi.EnvironmentVariables["HOME"] = Path.Combine(work, "home");
             psi.EnvironmentVariables["SystemRoot"] = Path.Combine(work, "Windows");
-            // regsvr32 (Install registers two COM libraries with it) is the stand-in beside this test.
-            psi.EnvironmentVariables["PATH"] = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "StandIns") + ":" + Environment.GetEnvironmentVariable("PATH");
+            // regsvr32 (Install registers two COM libraries with it) is the stand-in in stubs/regsvr32.
+            psi.EnvironmentVariables["PATH"] = Path.Combine(StartTests.RepoRoot(), "stubs", "regsvr32") + ":" + Environment.GetEnvironmentVariable("PATH");
             using (Process p = Process.Start(psi))
             {
                 Assert.True(p.WaitForExit(60000), "the program did not end");

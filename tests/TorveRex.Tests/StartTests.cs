@@ -77,8 +77,6 @@ namespace TorveRex.Tests
             Directory.CreateDirectory(Path.Combine(work, "Windows", "System32"));
             Directory.CreateDirectory(Path.Combine(work, "home"));
             Directory.CreateDirectory(Path.Combine(work, "registry", "ClassesRoot", "clsid"));
-            // regsvr32 (Install registers two COM libraries with it) is the stand-in beside this test.
-            string standIns = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "StandIns");
 
             ProcessStartInfo psi = new ProcessStartInfo("mono", "\"" + Path.Combine(app, "TorveRex.exe") + "\"")
             {
@@ -89,7 +87,8 @@ namespace TorveRex.Tests
             psi.EnvironmentVariables["MONO_REGISTRY_PATH"] = Path.Combine(work, "registry");
             psi.EnvironmentVariables["HOME"] = Path.Combine(work, "home");
             psi.EnvironmentVariables["SystemRoot"] = Path.Combine(work, "Windows");
-            psi.EnvironmentVariables["PATH"] = standIns + ":" + Environment.GetEnvironmentVariable("PATH");
+            // regsvr32 (Install registers two COM libraries with it) is the stand-in in stubs/regsvr32.
+            psi.EnvironmentVariables["PATH"] = Path.Combine(RepoRoot(), "stubs", "regsvr32") + ":" + Environment.GetEnvironmentVariable("PATH");
 
             // The program's log (log4net, log\yyyyMMdd.log in the program folder): only what this run adds.
             string logFile = Path.Combine(bin, "log", DateTime.Now.ToString("yyyyMMdd") + ".log");
