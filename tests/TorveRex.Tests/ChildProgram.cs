@@ -7,6 +7,7 @@ using System.Text;
 using System.Windows.Forms;
 using AlvorioWinLib.Common.BaseForm;
 using AlvorioWinLib.Common.Entity;
+using TorveRex.Bizlogic.Common;
 using TorveRex.Bizlogic.@global;
 using TorveRex.Bizlogic.EntityPro;
 
@@ -29,6 +30,9 @@ namespace TorveRex.Tests
                 {
                     case "home":
                         Home(args[1], args.Length > 3 ? new EpModule { ModuleCode = args[1], AssemblyName_Form = args[2], FullClassName_Form = args[3] } : null);
+                        break;
+                    case "certinfo":
+                        CertInfo();
                         break;
                 }
                 return 0;
@@ -97,6 +101,17 @@ namespace TorveRex.Tests
                 Environment.Exit(0);
             };
             Application.Run(home);
+        }
+
+        /// <summary>
+        /// The program's CA tasks ask the CA helper through ZtbCaExternalProxy, which runs
+        /// StartupPath\IxviTo\IxviTo.exe: the key's serial number and unit name (CA type 0, the suite's own).
+        /// </summary>
+        static void CertInfo()
+        {
+            CaCerInfo info = new ZtbCaExternalProxy().GetCertInfo(0, "", "GetCertSN★GetCertUnitName");
+            Print("CertSN", info.CertSN);
+            Print("CertUnitName", info.CertUnitName);
         }
 
         static IEnumerable<Form> OpenForms()

@@ -43,7 +43,10 @@ namespace TorveRex.Bizlogic.Common
         /// </summary>
         public string ExecuteZtbTool(InteraInfo info, int timeout)
         {
-            string exe = Path.Combine(ZtbToolPath ?? "", ZtbToolExeName ?? "");
+            // The callers name the folder with backslashes, as a Windows path; the program is started
+            // under the system's separator, so that its own folder (where Mono looks for its libraries)
+            // is that folder.
+            string exe = Path.Combine(ZtbToolPath ?? "", ZtbToolExeName ?? "").Replace('\\', Path.DirectorySeparatorChar);
             if (!File.Exists(exe))
             {
                 throw new FileNotFoundException("未找到程序：" + exe, exe);
