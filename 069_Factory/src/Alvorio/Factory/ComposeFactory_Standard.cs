@@ -62,27 +62,9 @@ namespace Alvorio.Factory
             {
                 case EnumApplication.MainWindowViewModel:
                     return new MainWindowViewModel();
-                case EnumApplication.MainWindow:
-                    return CreateMainWindow();
-                case EnumApplication.FileUpdater:
-                case EnumApplication.FileConfigUpdate:
-                    return new Alvorio.WPF.ZaoJia.ViewModel.FileConfigUpdate();
-                case EnumApplication.StartUp:
-                case EnumApplication.StartUpFunctions:
-                    return new StartUpFunctions();
                 default:
                     return null;
             }
-        }
-
-        /// <summary>
-        /// The program's main window (089 GalnoRia.MainWindow), its view model the MainWindowViewModel kept here.
-        /// </summary>
-        protected virtual object CreateMainWindow()
-        {
-            GalnoRia.MainWindow window = new GalnoRia.MainWindow();
-            window.CreateVm();
-            return window;
         }
     }
 }
