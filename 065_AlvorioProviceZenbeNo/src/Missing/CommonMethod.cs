@@ -1,8 +1,9 @@
 // Own code written for the build: the store of the project-overview values (工程概况, 计价依据, 工程特征 …)
 // that the province's property-grid models (ZaoJia_Gc_Szgl, ZaoJia_Gc_Szqlgc, ZaoJia_Gc_Jzgc) read and
 // write by key and sheet code. The values live in the open unit project's property sheets
-// (TreeParameter.CurrentGcxx.DicProperty: sheet code -> rows with Bm and Value), a row being added on
-// first write.
+// (TreeParameter.CurrentGcxx.DicProperty: sheet code -> rows with Bm and Value), read and written by 083's
+// ZaoJia_Property.GetValue/SetValue; here only what those lack: the open project, a missing row (null on
+// reading, added on first write) and the write of a plain row.
 using System;
 using System.Collections.Generic;
 using Alvorio.WPF.ZaoJia.Core;
@@ -19,19 +20,24 @@ namespace Alvorio.WPF.ZaoJia.Common
             return method;
         }
 
-        /// <summary>The value of key on sheet bm of the open unit project; null when it has none.</summary>
+        /// <summary>The value of key on sheet bm of the open unit project (ZaoJia_Property.GetValue); null when it has none.</summary>
         public string GetValue(string key, string bm)
         {
-            return Find(TreeParameter.CurrentGcxx, key, bm, false)?.Value;
+            var gcxx = TreeParameter.CurrentGcxx;
+            return Find(gcxx, key, bm, false) == null ? null : gcxx.GetValue(key, bm);
         }
 
-        /// <summary>Stores value under key on sheet bm of the open unit project.</summary>
+        /// <summary>Stores value under key on sheet bm of the open unit project. ZaoJia_Property.SetValue writes a
+        /// sheet's formula rows only: a plain row, or one missing yet, is written here.</summary>
         public bool SetValue(string key, string bm, string value)
         {
             var gcxx = TreeParameter.CurrentGcxx;
             if (gcxx == null)
                 throw new InvalidOperationException("no unit project is open");
-            Find(gcxx, key, bm, true).Value = value;
+            var row = Find(gcxx, key, bm, true);
+            if (row.IsDataStyle)
+                return gcxx.SetValue(key, bm, value);
+            row.Value = value;
             return true;
         }
 

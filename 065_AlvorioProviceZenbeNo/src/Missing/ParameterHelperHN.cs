@@ -1,12 +1,12 @@
 // Own code written for the build: the number and date conversions of stored text, and the province's (湖南)
 // parameter store, that the project-information grid (ZaoJia_Gc_Xmxx) reads and writes through; no part holds
-// them. The store hands on to CommonMethod's (the open unit project's project-information sheet, Sheets.Xmxx).
+// them. The store hands on to CommonMethod's (the open unit project's sheet named as the CS path's table,
+// tb_Gc_Xmxx; the model's own Sheets.Xmxx are its members, not a sheet).
 using System;
 using System.Data;
 using System.Globalization;
 using System.Threading.Tasks;
 using Alvorio.WPF.ZaoJia.Common;
-using Alvorio.WPF.ZaoJia.Model;
 
 namespace Alvorio.WPF.ZaoJia.Core
 {
@@ -54,7 +54,7 @@ namespace Alvorio.WPF.ZaoJia.Core
         {
             var dt = new DataTable();
             dt.Columns.Add(key);
-            string value = CommonMethod.GetMethod().GetValue(key, Sheets.Xmxx);
+            string value = CommonMethod.GetMethod().GetValue(key, "tb_Gc_Xmxx");
             if (value != null)
                 dt.Rows.Add(value);
             return dt;
@@ -62,7 +62,7 @@ namespace Alvorio.WPF.ZaoJia.Core
 
         public static Task<bool> SetValue(string key, string value)
         {
-            return Task.FromResult(CommonMethod.GetMethod().SetValue(key, Sheets.Xmxx, value));
+            return Task.FromResult(CommonMethod.GetMethod().SetValue(key, "tb_Gc_Xmxx", value));
         }
     }
 }
