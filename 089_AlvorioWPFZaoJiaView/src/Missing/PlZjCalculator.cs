@@ -136,7 +136,7 @@ namespace Alvorio.WPF.ZaoJia.View.Rcjhz.PlZj
         /// <summary>The settings file of the calculation (config/Qdhs.ini beside the program: the name is chosen).</summary>
         public static string IniFilePath = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "config", "Qdhs.ini");
 
-        /// <summary>The rows of the adjustment being calculated.</summary>
+        /// <summary>The rows of the adjustment being calculated (those AdjustPrice_PlZj.CheckData swaps in).</summary>
         public static List<Rcj_Plzj> PlZjRcjList = new List<Rcj_Plzj>();
 
         /// <summary>The row's travel (unrounded) total, at its market price.</summary>
@@ -146,16 +146,20 @@ namespace Alvorio.WPF.ZaoJia.View.Rcjhz.PlZj
             rcj.TravelHj = rcj.AdjustAllia * (rcj.Cll + rcj.Sj);
         }
 
-        /// <summary>Whether the quota has three layers: the quota tree is handed in by nothing here, so none has.</summary>
+        /// <summary>Whether the quota sourceFeeId has three layers. Its rows carry its id as SourceFeeId, and a row
+        /// hangs under the row whose Id is its DecompId: a second layer hangs under the quota itself, a third under
+        /// one of those.</summary>
         public static bool CheckIfQuotaContainsThreeLayer(int sourceFeeId)
         {
-            return false;
+            return PlZjRcjList.Any(r => r.SourceFeeId == sourceFeeId
+                && PlZjRcjList.Any(p => p.Id == r.DecompId && p.DecompId == sourceFeeId));
         }
 
-        /// <summary>Whether any part has an asking price set (询价): none is, nothing sets one.</summary>
+        /// <summary>Whether any part has an asking price set (询价): a row whose price state is the market price
+        /// (市价) asked for it.</summary>
         public static bool CheckIfAnyPartSetAskingPrice()
         {
-            return false;
+            return PlZjRcjList.Any(r => r.FeeState == "市价");
         }
 
         /// <summary>Stores the resource total (人材机合计) as the ribbon's sum [1]; the other figures are passed for

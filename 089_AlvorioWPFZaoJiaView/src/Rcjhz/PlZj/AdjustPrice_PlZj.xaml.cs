@@ -1231,7 +1231,7 @@ namespace Alvorio.WPF.ZaoJia.View.Rcjhz.PlZj
         {
             _viewLoaded = true;
 
-            PlZjRcjList = ListPlzjRcj;
+            PlZjRcjList = QdhsCalculateBase.PlZjRcjList = ListPlzjRcj;
 
             InitColumn();
             CalZjSj(null);
