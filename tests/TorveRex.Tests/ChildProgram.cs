@@ -43,7 +43,8 @@ namespace TorveRex.Tests
         /// <summary>
         /// As Program.Main makes the context and the splash, then what the splash does once the
         /// licence check has passed (its plug-in scan and the choice of the home window), then
-        /// Program.Main's start of that window; on the window, the module of that code is opened.
+        /// Program.Main's start of that window; on the window, the desk's tiles are named and the tile
+        /// of that code is clicked.
         /// Every window that module opens is named and closed. A module given with its assembly and
         /// class (as the platform's module list gives the quick-menu ones) is opened as it is.
         /// </summary>
@@ -86,7 +87,19 @@ namespace TorveRex.Tests
                     closer.Start();
                     if (module == null)
                     {
-                        home.OpenFormByModuleCode(moduleCode);
+                        // The desk's tiles (each part of a tile carries its module); the one of
+                        // that code is clicked.
+                        List<EpModule> tiles = new List<EpModule>();
+                        Control tile = null;
+                        foreach (Control part in Parts(home))
+                        {
+                            EpModule item = part.Tag as EpModule;
+                            if (item == null || tiles.Contains(item)) continue;
+                            tiles.Add(item);
+                            Print("tile", item.ModuleName);
+                            if (item.ModuleCode == moduleCode) tile = part;
+                        }
+                        typeof(Control).GetMethod("OnMouseClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(tile, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 1, 1, 0) });
                     }
                     else
                     {
@@ -97,6 +110,15 @@ namespace TorveRex.Tests
                 Environment.Exit(0);
             };
             Application.Run(home);
+        }
+
+        static IEnumerable<Control> Parts(Control parent)
+        {
+            foreach (Control child in parent.Controls)
+            {
+                yield return child;
+                foreach (Control part in Parts(child)) yield return part;
+            }
         }
 
         static IEnumerable<Form> OpenForms()

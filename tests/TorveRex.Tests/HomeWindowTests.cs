@@ -9,12 +9,13 @@ namespace TorveRex.Tests
     public class HomeWindowTests
     {
         [Fact]
-        public void HomeWindow_OpensTheAreaPluginsModuleRegisteredUnderItsCode()
+        public void HomeDesk_ShowsTheFunctionTiles_AndATilesClickOpensTheAreaPluginsModule()
         {
             Dictionary<string, string> v = ChildProgram.Run("home", "M_ExpZBFile");
 
             Assert.Equal("TorveRex.Bizlogic.山西新点.TBContext", v["area"]);
             Assert.Equal("TorveRex.frmHomePro", v["home"]);
+            Assert.Equal(new[] { "新建工程", "打开工程", "解开招标文件", "文件查看" }, v["tile"].Split('|'));
             Assert.Equal("LorroLin.ExpFile.山西新点.ZBFileExp", v["registered"]);
             Assert.Contains("选择文件", v["opened"].Split('|'));
         }

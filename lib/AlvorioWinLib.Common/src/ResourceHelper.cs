@@ -16,11 +16,19 @@ namespace AlvorioWinLib.Common
     /// </summary>
     public class ResourceHelper
     {
-        /// <summary>The menu file: /Application/EpModules/EpModule nodes, one per module.</summary>
+        /// <summary>
+        /// The menu file in the shape its reader reads: the calling assembly's own
+        /// "&lt;assembly&gt;.Resources.MenuBar.xml" when it has one (TorveRex's: the home desks' tiles,
+        /// /ConfigItems/Toolbars/AdvFuncionList/TbItem), else this library's
+        /// (/Application/EpModules/EpModule nodes, one per module).
+        /// </summary>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static XmlDocument ReadMenuBarXml_From_Resource()
         {
             XmlDocument doc = new XmlDocument();
-            using (Stream stream = typeof(ResourceHelper).Assembly.GetManifestResourceStream("AlvorioWinLib.Common.Resources.MenuBar.xml"))
+            Assembly caller = Assembly.GetCallingAssembly();
+            using (Stream stream = caller.GetManifestResourceStream(caller.GetName().Name + ".Resources.MenuBar.xml")
+                ?? typeof(ResourceHelper).Assembly.GetManifestResourceStream("AlvorioWinLib.Common.Resources.MenuBar.xml"))
             {
                 doc.Load(stream);
             }
