@@ -29,17 +29,25 @@ namespace AlvorioWinLib.Common.BaseForm
                 .Select(parseXmlNode2EpModule).OrderBy(m => m.OrderNum).ToList();
         }
 
-        /// <summary>Fills a list with one clickable item per module; a click opens the module.</summary>
+        /// <summary>
+        /// Fills a menu or tool bar list with one clickable item per module, side by side, each as
+        /// wide as its name; the list stands at the right of its bar, as wide as its items. A click
+        /// opens the module.
+        /// </summary>
         protected void FillModuleList(DSkinListBox list, System.Collections.Generic.List<EpModule> modules)
         {
+            list.Dock = DockStyle.Right;
+            list.Orientation = Orientation.Horizontal;
             list.Items.Clear();
             foreach (EpModule module in modules)
             {
                 EpModule item = module;
-                DuiLabel label = new DuiLabel { Text = item.ModuleName, Tag = item, AutoSize = true };
+                DuiLabel label = new DuiLabel { AutoSize = true, Text = item.ModuleName, Tag = item };
+                label.Margin = new Padding(8, (list.Height - label.Height) / 2, 8, 0);
                 label.MouseClick += (s, e) => DoItemClick(item);
                 list.Items.Add(label);
             }
+            list.Width = list.ContentLength;
         }
     }
 
