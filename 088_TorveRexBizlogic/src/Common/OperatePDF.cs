@@ -370,13 +370,13 @@ namespace TorveRex.Bizlogic.Common
 
             for (int i = 1, n = reader.NumberOfPages; i <= n; ++i)
             {
-                PdfArray contentarray = reader.GetPageN(i).GetAsArray(PdfName.Contents);
+                PdfArray contentarray = reader.GetPageN(i).GetAsArray(PdfName.CONTENTS);
                 if (contentarray != null)
                 {
                     for (int j = 0; j < contentarray.Size; j++)
                     {
                         // contenttext is decoded but never read.
-                        PrStream item = (PrStream)contentarray.GetAsStream(j);
+                        PRStream item = (PRStream)contentarray.GetAsStream(j);
                         string contenttext = System.Text.Encoding.ASCII.GetString(PdfReader.GetStreamBytes(item));
                         // Length is set to 0 together with the empty data so the stream dictionary
                         // matches its new contents.
@@ -425,8 +425,8 @@ namespace TorveRex.Bizlogic.Common
                     PdfDictionary pg = reader.GetPageN(i);
                     // The cast assumes every page has a Resources dictionary; if it is missing,
                     // res is null, the next line throws, and the method returns false.
-                    PdfDictionary res = (PdfDictionary)PdfReader.GetPdfObject(pg.Get(PdfName.Resources));
-                    PdfDictionary xobj = (PdfDictionary)PdfReader.GetPdfObject(res.Get(PdfName.Xobject));
+                    PdfDictionary res = (PdfDictionary)PdfReader.GetPdfObject(pg.Get(PdfName.RESOURCES));
+                    PdfDictionary xobj = (PdfDictionary)PdfReader.GetPdfObject(res.Get(PdfName.XOBJECT));
                     if (xobj != null)
                     {
 
@@ -440,10 +440,10 @@ namespace TorveRex.Bizlogic.Common
                                 PdfDictionary tg = (PdfDictionary)PdfReader.GetPdfObject(obj);
                                 // A picture that an earlier page shares was removed with that page
                                 // (tg is then null).
-                                PdfName type = tg?.GetAsName(PdfName.Subtype);
+                                PdfName type = tg?.GetAsName(PdfName.SUBTYPE);
                                 // Names are compared by their string form; only Image subtypes are
                                 // removed, and form XObjects stay.
-                                if (type != null && type.ToString() == PdfName.Image.ToString())
+                                if (type != null && type.ToString() == PdfName.IMAGE.ToString())
                                 {
 
                                     // This nulls the referenced object itself, so every page that
@@ -496,15 +496,15 @@ namespace TorveRex.Bizlogic.Common
                 // Unlike the other methods, this cleanup runs before the streams are emptied.
                 reader.RemoveUnusedObjects();
                 int numberOfPages = reader.NumberOfPages;
-                PrStream stream = null;
+                PRStream stream = null;
                 for (int i = 1; i <= numberOfPages; i++)
                 {
-                    PdfArray contentarray = reader.GetPageN(i).GetAsArray(PdfName.Contents);
+                    PdfArray contentarray = reader.GetPageN(i).GetAsArray(PdfName.CONTENTS);
                     if (contentarray != null)
                     {
                         for (int j = 0; j < contentarray.Size; j++)
                         {
-                            stream = (PrStream)contentarray.GetAsStream(j);
+                            stream = (PRStream)contentarray.GetAsStream(j);
                             if (j == 0)
                             {
                                 stream.Put(PdfName.LENGTH, new PdfNumber(0));
