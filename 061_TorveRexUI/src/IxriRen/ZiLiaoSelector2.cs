@@ -961,68 +961,6 @@ namespace TorveRex.UI.IxriRen
                 }
             }
         }
-
-        /// <summary>
-        /// 获取扫描件连接
-        /// </summary>
-        /// <param name="DanWeiGuid"></param>
-        /// <param name="ClientGuid"></param>
-        /// <param name="DanWeiType"></param>
-        /// <param name="CLBM"></param>
-        /// <param name="FileCode"></param>
-        /// <param name="TableName"></param>
-        /// <returns></returns>
-        public static string GetMeterialLink(TorveRex.Bizlogic.@global.TBContext TBContext, string DanWeiGuid, string ClientGuid, string DanWeiType, string CLBM, string FileCode, string TableName)
-        {
-
-            if (!string.IsNullOrEmpty(TableName) && !CLBM.StartsWith("A"))
-            {
-                CLBM = new TorveRex.Bizlogic.HyZhiLiaoManage().GetCLBMByTableName(TableName);
-            }
-            if (TBContext.ProjectFileInfo.CurrentProject.AreaName == "DQHuaiAnGGZYNew" && CLBM == "A4")
-            {
-                CLBM = "A13";
-            }
-            var stampTime = DateTime.MinValue;
-            // A sync time that will not parse stays at MinValue and raises an exception, so no
-            // link is built without a valid StampTime.
-            DateTime.TryParse(TBContext.ProjectFileInfo.FetchHuiYuanInfoDate, out stampTime);
-            if (stampTime == DateTime.MinValue)
-            {
-                throw new Exception("诚信库同步时间异常，请重新同步后尝试！");
-            }
-            var fileGuidPara = "FileGuid=" + TBContext.ProjectFileInfo.CurrentProject.UseZBFileGuid;
-            // For this tender source the braces in the Guid are percent-encoded.
-            if (TBContext.ProjectFileInfo.GetProjectInforEx("招标文件公司") == "广联达")
-            {
-                fileGuidPara = fileGuidPara.Replace("{", "%7b").Replace("}", "%7d");
-            }
-            string viewDanweiType = "";
-            var vdb = TBContext.ProjectFileInfo.GetProjectDB();
-            viewDanweiType = GetDanWeiType(DanWeiGuid, vdb);
-            vdb.CloseConn();
-            if (string.IsNullOrEmpty(viewDanweiType))
-            {
-                viewDanweiType = DanWeiType;
-            }
-            // Values joined with '★' keep only the part before the first '★'. The time uses the
-            // invariant format, so the signed text reads the same on any locale.
-            var sign = "DanWeiGuid=" + DanWeiGuid.Split('★')[0] + "&ClientGuid=" + ClientGuid.Split('★')[0] + "&DanWeiType=" + viewDanweiType + "&Type=" + CLBM + "&FileCode=" + FileCode + "&" + fileGuidPara + "&StampTime=" + stampTime.ToString("yyyy/MM/dd HH:mm:ss", System.Globalization.DateTimeFormatInfo.InvariantInfo);
-
-            // A literal "+" in the signature would read as a space in the query string, so it is
-            // encoded.
-            string sign2 = MD5.Encry(sign, "SIGN_KEY_PLACEHOLDER", stampTime).Replace("+", "%2B");
-            // The base address ends with "?" unless it already holds one.
-            var url = TBContext.BasicDB.ShowZhiLiaoIP.Contains("?") ? TBContext.BasicDB.ShowZhiLiaoIP : TBContext.BasicDB.ShowZhiLiaoIP + "?";
-            url = url + sign + "&t=1&p=" + sign2;
-            return url;
-        }
-
-
-        private static string GetDanWeiType(string danweiguid, Alvorio.Data.DB db)
-        {
-            return db.ExecuteToString("select danweitype from QyXinYongList where isnode = 0 and guid=@guid", new { guid = danweiguid });
-        }
         protected override void dataGridView2_CellContentClick(object sender, DataGridViewCellEventArgs e)
         {
             if (e.RowIndex < 0 || e.RowIndex > this.dataGridView2.Rows.Count - 1)
