@@ -57,7 +57,7 @@ namespace TorveRex.Bizlogic.限额
             XmlDocument doc = new XmlDocument();
             // The decoded file is loaded here only as a parse check, because GetTBZJ loads it
             // again.
-            string mimapath = TorveRex.UI.MibeZo.Decode.CreateInstance().FileDecode(bts, TBContext.GetTemplatePath());
+            string mimapath = TorveRex.UI.DQSytaVik.Decode.CreateInstance().FileDecode(bts, TBContext.GetTemplatePath());
             doc.Load(mimapath);
             return GetTBZJ(mimapath);
         }
