@@ -45,18 +45,7 @@ namespace TorveRex.UI
         /// <summary>The text of node's first child named NodeName (any case); "" when none.</summary>
         public static string GetNodeValue(XmlNode node, string NodeName)
         {
-            if (node == null)
-            {
-                return "";
-            }
-            foreach (XmlNode tmp in node.ChildNodes)
-            {
-                if (tmp.Name.Equals(NodeName, StringComparison.OrdinalIgnoreCase))
-                {
-                    return tmp.InnerText;
-                }
-            }
-            return "";
+            return TorveRex.Bizlogic.CheckBS.CheckBSFunction.GetNodeValue(node, NodeName);
         }
     }
 }
