@@ -243,7 +243,8 @@ namespace TorveRexUI.Tests
             File.WriteAllText(Path.Combine(dir, "save", "ZB1", "PBZB.xml"),
                 "<XiangMuInfo UseZBTempCode='SG'><JingJiBiao><KBInfo>"
                 + "<KBItem MC='投标报价' Type='1' DW='元' AttributeBeiZhu='TBBJ'/><KBItem MC='工期' Type='0' DW='天' AttributeBeiZhu='GQ'/>"
-                + "</KBInfo></JingJiBiao></XiangMuInfo>");
+                + "</KBInfo></JingJiBiao><BiaoShu><TBFileTender><TBFileMx FileName='投标函' FileCatalog='1' DisplayType='22' FileLx='9' IsNeedQianZhang='1'/>"
+                + "</TBFileTender></BiaoShu></XiangMuInfo>");
             string db = Path.Combine(dir, "Project.db3");
             using (var conn = new System.Data.SQLite.SQLiteConnection("Data Source=" + db + ";Version=3;"))
             {
@@ -253,7 +254,7 @@ namespace TorveRexUI.Tests
                     + "insert into ProjectInforEx values ('招标文件公司','other','');"
                     + "insert into TBYiLanBiao values ('工期','0','天','GQ'),('投标报价','1','元','TBBJ')", conn).ExecuteNonQuery();
             }
-            var ctx = new AreaContext { Db = new BasicDB("BasicDB.db3") { SoftWareArea = "lorvenia" }, TemplateSavaPath = Path.Combine(dir, "save") + "/", IsOpened = true };
+            var ctx = new AreaContext { Db = new BasicDB("BasicDB.db3") { SoftWareArea = "lorvenia" }, TemplateSavaPath = Path.Combine(dir, "save") + "/", IsOpened = true, DQInfo = "DQChangZhouXin" };
             ctx.ProjectFileInfo = new ProjectFileInfo { context = ctx, ProjectFile = db };
             ctx.ProjectFileInfo.CurrentProject = new TorveRex.Bizlogic.Entities.ProjectInfor { UseZBFileGuid = "ZB1" };
             var check = new TorveRex.Bizlogic.lorvenia.OtherCheckClass { TBContext = ctx };
@@ -263,6 +264,14 @@ namespace TorveRexUI.Tests
             // the tender came from another maker: only its opening table is compared, in name order
             Assert.True(formCheck());
             ctx.ProjectFileInfo.ExecuteNonQuery("update TBYiLanBiao set DW='万元' where MC='投标报价'");
+            Assert.False(formCheck());
+
+            // a tender of this maker: its parts (named RealName there) against the bid's (FileName)
+            ctx.ProjectFileInfo.ExecuteNonQuery("update ProjectInforEx set KeyValue='belrevio';"
+                + "create table TBFileForm (FileName text, FileLx text, FileCatalog text, DisplayType text, IsNeedQianZhang text);"
+                + "insert into TBFileForm values ('投标函','9','1','22','1')");
+            Assert.True(formCheck());
+            ctx.ProjectFileInfo.ExecuteNonQuery("update TBFileForm set IsNeedQianZhang='0'");
             Assert.False(formCheck());
         }
 

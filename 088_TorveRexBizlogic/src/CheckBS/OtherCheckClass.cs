@@ -126,31 +126,19 @@ namespace TorveRex.Bizlogic.CheckBS
         }
 
         /// <summary>
-        /// Whether two tables hold the same rows: the same number of rows and columns, and each cell
-        /// equal as text to the one at the same place (the columns are matched by position, so
-        /// tables whose columns are named differently compare by their order).
+        /// Whether two tables hold the same rows in the same order (ComFunction.CompareDataTable), in the
+        /// columns of the first that the second has: the tender's list of parts names a part RealName where
+        /// the bid's (TBFileForm) says FileName, and carries columns the bid's lacks (FileBase64).
         /// </summary>
-        protected bool CompareDataTable(DataTable dt1, DataTable dt2)
+        public static bool CompareDataTable(DataTable source, DataTable target)
         {
-            if (dt1 == null || dt2 == null)
+            DataTable named = source.Copy();
+            if (named.Columns.Contains("RealName") && !named.Columns.Contains("FileName") && target.Columns.Contains("FileName"))
             {
-                return dt1 == dt2;
+                named.Columns["RealName"].ColumnName = "FileName";
             }
-            if (dt1.Rows.Count != dt2.Rows.Count || dt1.Columns.Count != dt2.Columns.Count)
-            {
-                return false;
-            }
-            for (int i = 0; i < dt1.Rows.Count; i++)
-            {
-                for (int j = 0; j < dt1.Columns.Count; j++)
-                {
-                    if (!string.Equals(dt1.Rows[i][j].ToString().Trim(), dt2.Rows[i][j].ToString().Trim()))
-                    {
-                        return false;
-                    }
-                }
-            }
-            return true;
+            string[] columns = named.Columns.Cast<DataColumn>().Select(c => c.ColumnName).Where(target.Columns.Contains).ToArray();
+            return ComFunction.CompareDataTable(new DataView(named).ToTable(false, columns), new DataView(target).ToTable(false, columns));
         }
 
         /// <summary>The PDFs of the bid being checked (the unpacked bid's node files).</summary>

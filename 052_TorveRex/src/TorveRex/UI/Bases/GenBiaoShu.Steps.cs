@@ -40,22 +40,7 @@ namespace TorveRex.UI.GenBiaoShu
         /// <summary>The two tables hold the same rows in the same order (compared in the columns of the first that the second has).</summary>
         protected bool CompareDataTable(DataTable source, DataTable target)
         {
-            if (source.Rows.Count != target.Rows.Count)
-            {
-                return false;
-            }
-            for (int i = 0; i < source.Rows.Count; i++)
-            {
-                foreach (DataColumn col in source.Columns)
-                {
-                    string other = target.Columns.Contains(col.ColumnName) ? col.ColumnName : col.ColumnName == "RealName" && target.Columns.Contains("FileName") ? "FileName" : null;
-                    if (other != null && source.Rows[i][col].ToString() != target.Rows[i][other].ToString())
-                    {
-                        return false;
-                    }
-                }
-            }
-            return true;
+            return TorveRex.Bizlogic.CheckBS.OtherCheckClass.CompareDataTable(source, target);
         }
 
         /// <summary>Signs the node's PDF (isQZ) or shows it.</summary>
