@@ -18,14 +18,14 @@ namespace TorveRex.Bizlogic
             string cmd = "select distinct CLBM from NetZiLiao where depth=1";
             if (!string.IsNullOrEmpty(CLMC))
             {
-                cmd += " and CLBM='" + CLMC.Replace("'", "''") + "'";
+                cmd += " and CLBM=@CLBM";
             }
             string info = "";
-            foreach (DataRowView code in TBContext.ProjectFileInfo.ExecuteDataView(cmd))
+            foreach (DataRowView code in TBContext.ProjectFileInfo.ExecuteDataView(cmd, new { CLBM = CLMC }))
             {
                 string clbm = code["CLBM"].ToString();
                 // A1 also takes the A202 requirements (project managers' performance).
-                DataView required = TBContext.ProjectFileInfo.ExecuteDataView("select * from NetZiLiao where CLBM like '" + clbm.Replace("'", "''") + "%' and Depth=2" + (clbm == "A1" ? " or CLBM='A202' and Depth=2" : ""));
+                DataView required = TBContext.ProjectFileInfo.ExecuteDataView("select * from NetZiLiao where CLBM like @p and Depth=2" + (clbm == "A1" ? " or CLBM='A202' and Depth=2" : ""), new { p = clbm + "%" });
                 string table = GetTableNameByCLBM(clbm);
                 if (table == "")
                 {
