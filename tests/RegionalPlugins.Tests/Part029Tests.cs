@@ -2,12 +2,14 @@ using System;
 using System.Data.SQLite;
 using System.IO;
 using System.Reflection;
+using ICSharpCode.SharpZipLib.Zip;
 using TorveRex.Bizlogic.@global;
 using Xunit;
 
 namespace RegionalPlugins.Tests
 {
-    /// <summary>029 (新疆): a PDF imported into a technical chapter is stored as it is, listed under the chapter, and kept as the original file.</summary>
+    /// <summary>029 (新疆): a PDF imported into a technical chapter is stored as it is, listed under the chapter, and kept as the original file;
+    /// a project whose tender was made for another CA is not opened.</summary>
     public class Part029Tests
     {
         class Ctx : TBContext
@@ -57,6 +59,39 @@ namespace RegionalPlugins.Tests
             string guid = rows[0]["FileName"].ToString();
             Assert.Equal(File.ReadAllBytes(pdf), File.ReadAllBytes(ctx.TemplateTechDocPath + guid));
             Assert.Equal(1, ctx.ProjectFileInfo.ExecuteToInt("select count(*) from TechPDFFile where FileName='施工方案'"));
+        }
+
+        [Fact]
+        public void Project_opens_only_for_the_CA_its_tender_names()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "p029o_" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            BasicDB basic = AreaConfig.Read("新疆", "投标工具", "V1");
+            Func<string, bool> open = caType =>
+            {
+                string db = Path.Combine(dir, "Project.db3");
+                File.Delete(db);
+                using (var conn = new SQLiteConnection("Data Source=" + db + ";Version=3;"))
+                {
+                    conn.Open();
+                    using (var cmd = new SQLiteCommand("create table ProjectInfor (ID text, ZBFileCAType text); insert into ProjectInfor values ('1','" + caType + "')", conn))
+                        cmd.ExecuteNonQuery();
+                }
+                string project = Path.Combine(dir, "工程.XJTBP");
+                using (var zip = new ZipOutputStream(File.Create(project)) { Password = "AlvorioTB" })
+                {
+                    zip.PutNextEntry(new ZipEntry("Project.db3"));
+                    byte[] bytes = File.ReadAllBytes(db);
+                    zip.Write(bytes, 0, bytes.Length);
+                }
+                var ctx = new Ctx { Db = basic, FileTmpPath = Path.Combine(dir, "File") + "/", TemplatePath = Path.Combine(dir, "Template") + "/",
+                    TemplateSavaPath = Path.Combine(dir, "save") + "/", TemplateTmpPath = Path.Combine(dir, "tmp") + "/" };
+                ctx.ProjectFileInfo = new TorveRex.Bizlogic.新疆.ProjectFileInfo { context = ctx };
+                return ctx.ProjectFileInfo.OpenProject(project);
+            };
+
+            Assert.False(open("999"));
+            Assert.True(open(basic.Bid_CAType.ToString()));
         }
     }
 }

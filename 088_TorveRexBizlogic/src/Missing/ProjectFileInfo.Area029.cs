@@ -32,10 +32,13 @@ namespace TorveRex.Bizlogic.@global
             return kbInfoType;
         }
 
-        /// <summary>Whether the tender's CA type (ProjectInfor.ZBFileCAType) can be worked with here; false refuses the opening. True here.</summary>
+        /// <summary>Whether the tender's CA type (ProjectInfor.ZBFileCAType) can be worked with here: none named (the
+        /// program's own is used, as the bid's signing does), the program's (BasicDB.Bid_CAType) or the phone
+        /// certificate's (TBContext.IsEMPCAType); false refuses the opening.</summary>
         protected virtual bool CheckZBFileCAType()
         {
-            return true;
+            string caType = CurrentProject.ZBFileCAType;
+            return string.IsNullOrEmpty(caType) || caType == context.BasicDB.Bid_CAType.ToString() || context.IsEMPCAType(caType);
         }
 
         /// <summary>Takes the opened project database as a file under templatePath. The project database
