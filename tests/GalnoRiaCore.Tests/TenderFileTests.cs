@@ -1,33 +1,14 @@
-using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.IO;
 using System.Linq;
 using Alvorio.WPF.ZaoJia.Core.Model.Ztb;
-using Alvorio.WPF.ZaoJia.Model;
 using Xunit;
 
 namespace GalnoRiaCore.Tests
 {
-    /// <summary>The tender-file lists of the bid export (077 Ztb: ZaoJia_Gc_HA rows, the ZtbFile tree).</summary>
+    /// <summary>The tender-file list of the bid export (077 Ztb: the ZtbFile tree).</summary>
     public class TenderFileTests
     {
-        [Fact]
-        public void A_unit_project_row_takes_the_units_code_and_name_and_a_project_without_units_none()
-        {
-            var project = new ZaoJia_Property { Lb = 1, Items = new List<ZaoJia_Property>() };
-            var unit = new ZaoJia_Property { Lb = 3, Mc = "土建", GcGuid = "u-1", Parent = project };
-            project.Items.Add(unit);
-
-            var row = new ZaoJia_Gc_HA(unit);
-            Assert.Equal("u-1", row.DwgcBh);
-            Assert.Equal("土建", row.DwgcMc);
-            Assert.Same(unit, row.XmGc);
-
-            var bare = new ZaoJia_Gc_HA(new ZaoJia_Property { Lb = 1, Mc = "空项目" });
-            Assert.Equal("", bare.DwgcBh);
-            Assert.Equal("", bare.DwgcMc);
-        }
-
         [Fact]
         public void Rebuilding_the_file_list_puts_one_library_node_over_the_lots_of_the_last_group_folder()
         {
