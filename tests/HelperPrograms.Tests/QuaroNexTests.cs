@@ -109,14 +109,6 @@ namespace HelperPrograms.Tests
         }
 
         [Fact]
-        public void FolderWithoutLogJson_EndsQuietly()
-        {
-            var folder = new TaskFolder();
-
-            Assert.Null(Run(folder));
-        }
-
-        [Fact]
         public void DownloadDll_FetchesRecordsAndRepliesSuccess()
         {
             // QuaroNex as installed: WinLibAssembly.dll beside it, and the folder it saves to

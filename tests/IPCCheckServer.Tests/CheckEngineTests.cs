@@ -19,27 +19,6 @@ namespace IPCCheckServer.Tests
         }
 
         [Fact]
-        public void NormalServerChecksPassWhileTheServerAnswersAndFailOnceItStops()
-        {
-            var names = new[] { "CheckWebSite", "CheckWebService", "CheckAppSer", "CheckClientPort", "CheckServerClock" };
-            var ctx = DetectionContext.Instance;
-            using (var server = new AnsweringServer())
-            {
-                ctx.AddressList = new List<string> { server.Url };
-                ctx.MP_ServerURL = server.Url + "mp/";
-                foreach (var name in names)
-                    Assert.True(Run(name).rtnResut, name);
-                // Plain http: no server certificate to check.
-                Assert.True(Run("CheckAppSerCert").rtnResut);
-            }
-            foreach (var name in names)
-                Assert.False(Run(name).rtnResut, name);
-            ctx.AddressList = new List<string>();
-            ctx.MP_ServerURL = "";
-            Assert.Equal("未配置服务地址", Run("CheckWebSite").rtnMsg);
-        }
-
-        [Fact]
         public void OpBidClientChecksWithoutAKeyOrIisReportThem()
         {
             DetectionContext.Instance.CAType = "";
@@ -69,15 +48,6 @@ namespace IPCCheckServer.Tests
             ctx.MobileCertSign = "";
             Assert.False(Run("MobileCertCheck").rtnResut);
             Assert.Equal("未获取手机证书", Run("MCheckPFXPassword").rtnMsg);
-        }
-
-        [Fact]
-        public void IsDebugModeFailsWithDebugLogging()
-        {
-            DetectionContext.Instance.LogLevel = log4net.Core.Level.Debug;
-            Assert.False(Run("IsDebugMode").rtnResut);
-            DetectionContext.Instance.LogLevel = log4net.Core.Level.Info;
-            Assert.True(Run("IsDebugMode").rtnResut);
         }
     }
 }

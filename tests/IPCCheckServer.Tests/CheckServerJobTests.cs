@@ -67,6 +67,10 @@ namespace IPCCheckServer.Tests
             Assert.Equal("FALSE", Find(msgs, "CheckWebSite").rtnResut);
             // A hidden-string check name: no class, so the engine reports it failed.
             Assert.Equal("FALSE", Find(msgs, "CheckItem_12220").rtnResut);
+
+            // With no address set the server checks say so.
+            var unset = CheckServerHost.CopyChecker(new Dictionary<string, string> { { "AddressList", "" }, { "MP_ServerURL", "" } });
+            Assert.Equal("未配置服务地址", Find(CheckServerHost.Run(unset, "DoCheckAction_Normal \"\" \"\""), "CheckWebSite").rtnMsg);
         }
 
         [Fact]
