@@ -33,7 +33,8 @@ namespace TorveRexPro.Tests
             File.WriteAllText(zb, "<QD Version=\"2.0\"><Item Code=\"010101001001\" Name=\"挖土方\" Qty=\"100\" /><Item Code=\"010101002001\" Name=\"回填方\" Qty=\"50\" /></QD>");
             File.WriteAllText(tb, "<QD Version=\"2.0\" tbdw=\"Bidder One\"><Item Code=\"010101001001\" Name=\"挖土方\" Qty=\"100\" /><Item Code=\"010101002001\" Name=\"回填方\" Qty=\"45\" /></QD>");
 
-            // 009 loads the plug-in from the domain's base folder (see QBLogic.Tests' bill-check run).
+            // 009 loads the plug-in from the domain's base folder: xunit's base has no closing separator, so the
+            // file name 009 appends to it points beside the folder; a copy is put there.
             string plugin = Path.Combine(Path.GetDirectoryName(typeof(VipBillCheckTests).Assembly.Location), "Generator.Bridge2.0.T1.dll");
             string loaded = AppDomain.CurrentDomain.BaseDirectory + "Generator.Bridge2.0.T1.dll";
             if (Path.GetFullPath(loaded) != Path.GetFullPath(plugin)) File.Copy(plugin, loaded, true);
@@ -69,6 +70,9 @@ namespace TorveRexPro.Tests
                 Assert.Equal("50", reader.GetValue(2).ToString());
                 Assert.False(reader.Read());
             }
+            // The run reads the bidder's name from the bid bill; with no control price there is none to compare.
+            Assert.Equal("Bidder One", Alvorio.QB.QingBiaoModel.GlobalQingBiao.gDate.gTbtz_Qdxx.qdtbdw);
+            Assert.False(Alvorio.QB.QingBiaoModel.GlobalQingBiao.gPro.IsKzj);
         }
     }
 }
