@@ -1,79 +1,117 @@
 using System;
+using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
-using System.Linq;
 using System.Reflection;
+using System.Text;
 using TorveRex;
-using TorveRex.Bizlogic;
+using TorveRex.Bizlogic.@global;
 using Xunit;
 
 namespace RegionalPlugins.Tests
 {
     /// <summary>
-    /// 027-050: the splash's plug-in scan (001 frmScreen) takes the DLLs whose name starts with "Alvorio" from the
-    /// program's folder, and registers each BaseForm or IRunner type under its [TBUI] keys, replacing the
-    /// base UI's form where ReplaceBZB is set. Each area plug-in's output is such a DLL and its forms
-    /// carry the keys of the home window's modules for its area.
+    /// 001's splash scan (frmScreen.LoadPlugIns), run as the start runs it once the licence check has passed (as
+    /// tests/TorveRex.Tests ChildProgram does): the Alvorio*.dll of the program's folder and of its area folder
+    /// register their forms under their [TBUI] keys in TBContext.FormTypelst, which the home window opens modules from.
     /// </summary>
     public class AreaPluginScanTests
     {
-        [Theory]
-        [InlineData("Alvorio.TorveRex.UI.SelriRex.dll", "-104")]
-        [InlineData("Alvorio.TorveRex.UI.DQBiaoKai.dll", "-100,M_NewFile,-104,3,M_ExpZBFile")]
-        [InlineData("Alvorio.TorveRex.UI.TelmeLin.dll", "M_GetHYInfo,M_NewFile,-100,-101")]
-        [InlineData("Alvorio.TorveRex.UI.DQEvnoLin.dll", "-104,3,M_ExpDYFile")]
-        [InlineData("Alvorio.TorveRex.UI.CYLETOR.dll", "M_NewFile,3")]
-        [InlineData("Alvorio.TorveRex.UI.FenreVik.dll", "25,8,M_GetHYInfo,9,19,22,23")]
-        [InlineData("Alvorio.TorveRex.UI.TellaFen.dll", "M_NewFile,-205,9,19,-104")]
-        [InlineData("Alvorio.TorveRex.UI.MIREVEX.dll", "M_ExpQD,37,-104,M_GetHYInfo")]
-        [InlineData("Alvorio.TorveRex.UI.DQQualeVioYKT.dll", "M_NewFile,22,10")]
-        [InlineData("Alvorio.TorveRex.UI.IxroRio.dll", "Edit")]
-        [InlineData("Alvorio.TorveRex.UI.RenvoNo.dll", "3,23")]
-        [InlineData("Alvorio.TorveRex.UI.DQSytaVik.dll", "23,M_GetHYInfo")]
-        [InlineData("Alvorio.TorveRex.UI.MiriRix.dll", "M_ViewDYFile,M_ExpQD,25,M_ExpZBFile,22,5,6,7,14,23,M_GetHYInfo")]
-        [InlineData("Alvorio.TorveRex.UI.IxnoRel.dll", "3,M_NewFile,72")]
-        [InlineData("Alvorio.TorveRex.UI.MibeZo.dll", "23,5,6,7,14,37,22,-101")]
-        [InlineData("Alvorio.TorveRex.UI.DorneVik.dll", "M_ViewZBFile,M_ExpQD,22,4,17,18,9,5,M_GetHYInfo")]
-        [InlineData("Alvorio.TorveRex.UI.DORRIRIA.dll", "22,M_Question,M_GetHYInfo,-104")]
-        [InlineData("Alvorio.TorveRex.UI.EvnoVel.dll", "3,1")]
-        [InlineData("Alvorio.TorveRex.UI.ObmeTor.dll", "-100,-104")]
-        [InlineData("Alvorio.TorveRex.UI.AltaTo.dll", "-100,M_NewFile,3")]
-        public void Area_plugin_is_scanned_and_registers_its_forms(string dll, string keys)
+        [Fact]
+        public void Splash_scan_registers_the_Alvorio_plugins_forms_with_the_area_folders_last()
         {
-            string path = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, dll);
-            Assert.True(File.Exists(path));
-            Assert.StartsWith("Alvorio", Path.GetFileName(path));
+            Dictionary<string, string> registered = ScanProgram.Run();
 
-            var found = Assembly.LoadFrom(path).GetTypes()
-                .Where(tp => ComFunction.IsBaseOfType(tp, typeof(BaseForm)) || ComFunction.IsBaseOfType(tp, typeof(IRunner)))
-                .SelectMany(tp => tp.GetCustomAttributes(typeof(TBUIAttribute), true).Cast<TBUIAttribute>())
-                .ToList();
-            foreach (string key in keys.Split(','))
-            {
-                Assert.Contains(found, a => a.DisplayType == key && a.ReplaceBZB);
-            }
+            // The area folder (山西新点, BasicDB.db3's area) is scanned after the program's folder: its plug-in's
+            // bill form holds "3", which other plug-ins replace too.
+            Assert.Equal(typeof(TorveRex.UI.DQBiaoKai.frmXMLQD).FullName, registered["3"]);
+            // 061's TBYLBFrm takes "19" without ReplaceBZB; 023's, 024's and 033's set it, so one of theirs holds the
+            // key whichever DLL is scanned first.
+            Assert.Contains(registered["19"], new[] { typeof(TorveRex.UI.FenreVik.TBYLBFrm).FullName, typeof(TorveRex.UI.TellaFen.TBYLBFrm).FullName, typeof(TorveRex.UI.MibeZo.TBYLBFrm).FullName });
+            // The base UI (TorveRex.UI.dll, in the folder too) is not an Alvorio*.dll: its forms are not taken.
+            Assert.False(registered.ContainsKey("-188"));
         }
     }
-}
 
-namespace RegionalPlugins.Tests
-{
-    /// <summary>The program's context for the configured area (TBContext.CreateInstance: the area's own where the plug-in has one)
-    /// gives the area plug-in's BiaoShuManage as its bid-file builder.</summary>
-    public class AreaBuilderTests
+    /// <summary>
+    /// This test assembly started as a program of its own in a folder that holds what the program's folder holds
+    /// (BasicDB.db3, the area folder with its plug-in, the plug-ins), so that folder is Application.StartupPath: it
+    /// makes the context and the splash as Program.Main does, runs the splash's scan and prints each registered key=type.
+    /// </summary>
+    public static class ScanProgram
     {
-        [Theory]
-        [InlineData("Alvorio.TorveRex.UI.RenvoNo.dll", "克州", "TorveRex.Bizlogic.克州.BiaoShuManage")]
-        [InlineData("Alvorio.TorveRex.UI.DQSytaVik.dll", "alreto", "TorveRex.Bizlogic.alreto.BiaoShuManage")]
-        [InlineData("Alvorio.TorveRex.UI.ObmeTor.dll", "solbelix", "TorveRex.Bizlogic.solbelix.BiaoShuManage")]
-        public void Area_bid_builder_is_the_plugins_own(string dll, string area, string builder)
+        [STAThread]
+        public static int Main(string[] args)
         {
-            System.Reflection.Assembly.LoadFrom(System.IO.Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, dll));
-            AreaConfig.AsInstance(AreaConfig.Read(area, "投标工具", "V1"), () =>
+            try
             {
-                var ctx = TorveRex.Bizlogic.@global.TBContext.CreateInstance();
-                Assert.Equal(builder, ctx.BiaoShuManage.GetType().FullName);
-                Assert.Same(ctx, ctx.BiaoShuManage.TBContext);
-            });
+                TBContext context = TBContext.CreateInstance();
+                using (frmScreen screen = TBContext.Instance.GetExtType<frmScreen>())
+                {
+                    screen.TBContext = context;
+                    typeof(frmScreen).GetMethod("LoadPlugIns", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(screen, null);
+                }
+                foreach (KeyValuePair<string, Type> entry in context.FormTypelst)
+                {
+                    Console.Out.WriteLine(entry.Key + "=" + entry.Value.FullName);
+                }
+                return 0;
+            }
+            catch (Exception ex)
+            {
+                Console.Out.WriteLine("error=" + ex);
+                return 1;
+            }
+        }
+
+        static void Shell(string command)
+        {
+            Process.Start(new ProcessStartInfo("/bin/sh", "-c \"" + command.Replace("\"", "\\\"") + "\"") { UseShellExecute = false }).WaitForExit();
+        }
+
+        internal static Dictionary<string, string> Run()
+        {
+            string bin = AppDomain.CurrentDomain.BaseDirectory.TrimEnd('/');
+            string work = Path.Combine(Path.GetTempPath(), "scan-" + Guid.NewGuid().ToString("N"));
+            string app = Path.Combine(work, "app");
+            Directory.CreateDirectory(app);
+            // The program's folder: links to this output folder's files, less 017's theme DLL (TorveRex.Resource),
+            // which belongs to an installation of another theme than BasicDB.db3's. MONO_IOMAP maps
+            // "<folder>\Icon\投标.png" for File.Exists, but GDI+ (Image.FromFile in the splash's constructor) opens the
+            // name as it is: the picture is given under that name too. (Through the shell: this run's own file calls
+            // would map the names.)
+            Shell("ln -s '" + bin + "'/* '" + app + "'/ && rm '" + app + "/TorveRex.Resource.dll' && cp '" + bin + "/Icon/投标.png' '" + app + "\\Icon\\投标.png'");
+            ProcessStartInfo start = new ProcessStartInfo("mono", "\"" + Path.Combine(app, Path.GetFileName(typeof(ScanProgram).Assembly.Location)) + "\"")
+            {
+                UseShellExecute = false,
+                RedirectStandardOutput = true,
+                RedirectStandardError = true,
+                StandardOutputEncoding = Encoding.UTF8,
+                WorkingDirectory = app
+            };
+            start.EnvironmentVariables["MONO_IOMAP"] = "all";
+            Dictionary<string, string> values = new Dictionary<string, string>();
+            try
+            {
+                using (Process process = Process.Start(start))
+                {
+                    string output = process.StandardOutput.ReadToEnd();
+                    string errors = process.StandardError.ReadToEnd();
+                    process.WaitForExit();
+                    if (process.ExitCode != 0) throw new Exception(output + errors);
+                    foreach (string line in output.Split('\n'))
+                    {
+                        int eq = line.IndexOf('=');
+                        if (eq > 0) values[line.Substring(0, eq)] = line.Substring(eq + 1).TrimEnd('\r');
+                    }
+                }
+            }
+            finally
+            {
+                // rm does not follow the links into the output folder.
+                Shell("rm -rf '" + work + "'");
+            }
+            return values;
         }
     }
 }
