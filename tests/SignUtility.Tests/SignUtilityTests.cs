@@ -194,26 +194,29 @@ namespace SignUtility.Tests
             }
         }
 
-        /// <summary>Scan to withdraw a seal (FormMain.ScanRemoveSignQR): the withdraw code's tid gets the phone user's
-        /// signature value and certificate, which the removal then needs; a tid no code or hash list was made for gets none.</summary>
+        /// <summary>Scan to withdraw a seal (FormMain.ScanRemoveSignQR): its scan window shows the withdraw code, the phone
+        /// user scans and signs it, and the removal gets that signature value and the user's certificate.</summary>
         [Fact]
-        public void WithdrawCodeGetsOneSignatureValue()
+        public void ScanToWithdrawGetsThePhoneUsersSignatureAndCertificate()
         {
             int p = Interlocked.Increment(ref port);
             using (SignEncryptServer server = new SignEncryptServer(p))
             {
                 server.Start();
-                string url = "http://127.0.0.1:" + p;
-                Assert.True(alnedor.Business.HttpRequestManager.GetRemoveSignQRCode(url, new alnedor.Business.Dto.RemoveSignQRCodeDto { platformCode = "P", certSn = server.CertSn },
-                    out SignQRCodeVo code, out string msg), msg);
+                XDisplay.RunUi(() =>
+                {
+                    SignParams.args = new string[] { };
+                    using (SignFormMain form = new SignFormMain(new[] { "#serviceUrl:http://127.0.0.1:" + p, "#platformCode:P0000000001" }))
+                    {
+                        form.Show();
+                        object[] args = { "http://127.0.0.1:" + p, "P0000000001", server.CertSn, null, null, null };
+                        bool scanned = (bool)typeof(SignFormMain).GetMethod("ScanRemoveSignQR", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(form, args);
 
-                Assert.True(alnedor.Business.HttpRequestManager.GetSignValue(url, new alnedor.Business.Dto.SignValueDto { tId = code.tid },
-                    out alnedor.Business.Vo.SignValueListVo values, out msg), msg);
-                Assert.Single(values.signValueResults);
-                Assert.Equal(server.CertBase64, values.pubCert);
-
-                alnedor.Business.HttpRequestManager.GetSignValue(url, new alnedor.Business.Dto.SignValueDto { tId = "T999999" }, out values, out msg);
-                Assert.Empty(values.signValueResults);
+                        Assert.True(scanned, (string)args[5]);
+                        Assert.False(string.IsNullOrWhiteSpace((string)args[3]));
+                        Assert.Equal(server.CertBase64, args[4]);
+                    }
+                });
             }
         }
     }
