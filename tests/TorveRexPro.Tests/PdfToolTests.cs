@@ -1,7 +1,9 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
+using System.Linq;
 using iTextSharp.text;
 using iTextSharp.text.pdf;
 using TorveRex.Bizlogic.Common;
@@ -14,7 +16,7 @@ namespace TorveRexPro.Tests
     /// The PDF tools' work, through the helpers their forms call: frmSeperatePDF splits by a page range
     /// (OperatePDF.SeperatePDF), frmConvertPDF2Pics/frmWatermarkSet stamp a picture watermark
     /// (WatermarkHelper.InsertImageWatermark), frmPDFWatermark takes the pictures out again
-    /// (OperatePDF.ProcOne4XObject); PicsConvertForm makes pictures into a PDF (PicConvert).
+    /// (OperatePDF.ProcOne4XObject); PicsConvertForm itself makes pictures into a PDF.
     /// </summary>
     public class PdfToolTests : IDisposable
     {
@@ -92,23 +94,40 @@ namespace TorveRexPro.Tests
             Assert.Equal(3, OperatePDF.GetPDFPages(pdf));
         }
 
+        /// <summary>PicsConvertForm, opened for pictures to PDF, takes the pictures dropped on its list and makes them
+        /// into one PDF in the program's folder (AttachTrans), a page a picture fitted to the configured size (200x200),
+        /// and shows it.</summary>
         [Fact]
         public void PicturesToPdf_APagePerPicture_FittedToTheConfiguredSize()
         {
-            string[] pictures = { Path.Combine(dir, "wide.png"), Path.Combine(dir, "tall.png") };
-            using (Bitmap wide = new Bitmap(400, 200)) wide.Save(pictures[0], ImageFormat.Png);
-            using (Bitmap tall = new Bitmap(100, 300)) tall.Save(pictures[1], ImageFormat.Png);
-            string pdf = Path.Combine(dir, "pics.pdf");
+            string[] pictures = { Path.Combine(dir, "wide.jpg"), Path.Combine(dir, "tall.jpg") };
+            using (Bitmap wide = new Bitmap(400, 200)) wide.Save(pictures[0], ImageFormat.Jpeg);
+            using (Bitmap tall = new Bitmap(200, 600)) tall.Save(pictures[1], ImageFormat.Jpeg);
+            using (var conn = new System.Data.SQLite.SQLiteConnection("Data Source=" + Path.Combine(dir, "BasicDB.db3")))
+            {
+                conn.Open();
+                new System.Data.SQLite.SQLiteCommand("create table DQBasicInfo (SoftWare text, PicWidth int, PicHeight int); insert into DQBasicInfo values ('T1', 200, 200);", conn).ExecuteNonQuery();
+            }
 
-            new Alvorio.QB.ZLGLPicConvert.PicConvert().ConvertToPDF(pictures, dir, 200, 200, pdf);
-
-            PdfReader reader = new PdfReader(pdf);
-            Assert.Equal(2, reader.NumberOfPages);
-            Assert.Equal(200f, reader.GetPageSize(1).Width);
-            Assert.Equal(100f, reader.GetPageSize(1).Height);
-            Assert.Equal(67f, reader.GetPageSize(2).Width);
-            Assert.Equal(200f, reader.GetPageSize(2).Height);
-            reader.Close();
+            Dictionary<string, string> run = PicsProgram.Run(dir, pictures);
+            string pdf = run["pdf"];
+            try
+            {
+                Assert.Equal("图片转换成PDF", run["shown"]);
+                PdfReader reader = new PdfReader(pdf);
+                Assert.Equal(2, reader.NumberOfPages);
+                Assert.Equal(200f, reader.GetPageSize(1).Width);
+                Assert.Equal(100f, reader.GetPageSize(1).Height);
+                Assert.Equal(67f, reader.GetPageSize(2).Width);
+                Assert.Equal(200f, reader.GetPageSize(2).Height);
+                reader.Close();
+            }
+            finally
+            {
+                // The form's PDF and its working folder, made in the output folder.
+                File.Delete(pdf);
+                Directory.Delete(Path.ChangeExtension(pdf, null), true);
+            }
         }
 
         [Fact]
@@ -131,6 +150,95 @@ namespace TorveRexPro.Tests
             Assert.All(PicturesPerPage(marked), n => Assert.True(n > 0));
             Assert.Equal(new[] { 0, 0 }, PicturesPerPage(cleaned));
             Assert.Equal(2, Pages(cleaned));
+        }
+    }
+
+    /// <summary>
+    /// This test assembly started as a program of its own in its output folder, so that folder is Application.StartupPath,
+    /// where PicsConvertForm writes: the form, opened for pictures to PDF under the configuration of the given folder's
+    /// BasicDB.db3, takes the given pictures dropped on its list and converts them; the window it opens is closed.
+    /// Prints the window's title (shown=) and the PDF made (pdf=).
+    /// </summary>
+    public static class PicsProgram
+    {
+        [STAThread]
+        public static int Main(string[] args)
+        {
+            try
+            {
+                TorveRex.Bizlogic.@global.TBContext.Instance = new TorveRex.Bizlogic.@global.TBContext { IsMock = true, BinPath = args[0] };
+                string attach = Path.Combine(System.Windows.Forms.Application.StartupPath, "AttachTrans");
+                var before = Directory.Exists(attach) ? Directory.GetFiles(attach, "*.pdf") : new string[0];
+                var closer = new System.Windows.Forms.Timer { Interval = 300 };
+                closer.Tick += (s, e) =>
+                {
+                    foreach (System.Windows.Forms.Form f in System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().ToArray())
+                    {
+                        if (f.Modal)
+                        {
+                            Console.Out.WriteLine("shown=" + f.Text);
+                            f.Close();
+                        }
+                    }
+                };
+                closer.Start();
+                using (var form = new TorveRex.Pro.ProForm.PicsConvertForm(2))
+                {
+                    form.Show();
+                    var drop = new System.Windows.Forms.DataObject(System.Windows.Forms.DataFormats.FileDrop, args.Skip(1).ToArray());
+                    Invoke(form, "gridFileList_DragDrop", new System.Windows.Forms.DragEventArgs(drop, 0, 0, 0, System.Windows.Forms.DragDropEffects.Link, System.Windows.Forms.DragDropEffects.Link));
+                    Invoke(form, "btnConvert_MouseClick", new System.Windows.Forms.MouseEventArgs(System.Windows.Forms.MouseButtons.Left, 1, 0, 0, 0));
+                }
+                closer.Dispose();
+                foreach (string pdf in Directory.GetFiles(attach, "*.pdf").Except(before))
+                {
+                    Console.Out.WriteLine("pdf=" + pdf);
+                }
+                return 0;
+            }
+            catch (Exception ex)
+            {
+                Console.Out.WriteLine("error=" + ex);
+                return 1;
+            }
+        }
+
+        static void Invoke(object form, string handler, EventArgs e)
+        {
+            form.GetType().GetMethod(handler, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(form, new object[] { form, e });
+        }
+
+        /// <summary>Runs the form in a new process of this assembly; its printed values (a name printed more than once:
+        /// the values joined by '|').</summary>
+        internal static Dictionary<string, string> Run(string configDir, string[] pictures)
+        {
+            string bin = AppDomain.CurrentDomain.BaseDirectory;
+            var start = new System.Diagnostics.ProcessStartInfo("mono", "\"" + Path.Combine(bin, Path.GetFileName(typeof(PicsProgram).Assembly.Location)) + "\" \"" + configDir + "\" \"" + string.Join("\" \"", pictures) + "\"")
+            {
+                UseShellExecute = false,
+                RedirectStandardOutput = true,
+                RedirectStandardError = true,
+                StandardOutputEncoding = System.Text.Encoding.UTF8,
+                WorkingDirectory = bin
+            };
+            start.EnvironmentVariables["MONO_IOMAP"] = "all";
+            XDisplay.Ensure();
+            var values = new Dictionary<string, string>();
+            using (var process = System.Diagnostics.Process.Start(start))
+            {
+                string output = process.StandardOutput.ReadToEnd();
+                string errors = process.StandardError.ReadToEnd();
+                process.WaitForExit();
+                if (process.ExitCode != 0) throw new Exception(output + errors);
+                foreach (string line in output.Split('\n'))
+                {
+                    int eq = line.IndexOf('=');
+                    if (eq <= 0) continue;
+                    string name = line.Substring(0, eq), value = line.Substring(eq + 1).TrimEnd('\r');
+                    values[name] = values.ContainsKey(name) ? values[name] + "|" + value : value;
+                }
+            }
+            return values;
         }
     }
 }

@@ -29,7 +29,11 @@ namespace Alvorio.QB.ZLGLPicConvert
                         g.InterpolationMode = InterpolationMode.HighQualityBicubic;
                         g.DrawImage(source, 0, 0, w, h);
                     }
-                    target.Save(fileTo, FormatOf(fileTo));
+                    // Through a stream: GDI+ takes a file name as it is, where the program's own paths are Windows ones.
+                    using (FileStream stream = new FileStream(fileTo, FileMode.Create))
+                    {
+                        target.Save(stream, FormatOf(fileTo));
+                    }
                 }
             }
         }
