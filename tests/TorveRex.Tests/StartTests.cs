@@ -59,7 +59,7 @@ namespace TorveRex.Tests
         }
 
         [Fact]
-        public void FirstStart_NoDongle_SplashStopsAtTheLicenceRefusal()
+        public void FirstStart_SplashStopsAtTheToolsPastExpiryDate()
         {
             string bin = Path.Combine(RepoRoot(), "080_TorveRex", "bin", "Debug");
             string work = Path.Combine(Path.GetTempPath(), "TorveRexStart-" + Guid.NewGuid().ToString("N"));
