@@ -36,7 +36,8 @@ namespace RegionalPlugins.Tests
     /// <summary>
     /// This test assembly started as a program of its own in a folder that holds what the program's folder holds
     /// (BasicDB.db3, the area folder with its plug-in, the plug-ins), so that folder is Application.StartupPath: it
-    /// makes the context and the splash as Program.Main does, runs the splash's scan and prints each registered key=type.
+    /// makes the context and the splash as Program.Main does, runs the splash's scan and prints each registered key=type
+    /// (given "upload", an address and a bid file: 022's upload job instead, Part022Tests.Upload).
     /// </summary>
     public static class ScanProgram
     {
@@ -50,6 +51,11 @@ namespace RegionalPlugins.Tests
                 {
                     screen.TBContext = context;
                     typeof(frmScreen).GetMethod("LoadPlugIns", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(screen, null);
+                }
+                if (args.Length == 3 && args[0] == "upload")
+                {
+                    Part022Tests.Upload(args[1], args[2]);
+                    return 0;
                 }
                 foreach (KeyValuePair<string, Type> entry in context.FormTypelst)
                 {
@@ -69,7 +75,8 @@ namespace RegionalPlugins.Tests
             Process.Start(new ProcessStartInfo("/bin/sh", "-c \"" + command.Replace("\"", "\\\"") + "\"") { UseShellExecute = false }).WaitForExit();
         }
 
-        internal static Dictionary<string, string> Run()
+        /// <summary>Runs this program in such a folder; its printed values (a name printed more than once: the values joined by '|').</summary>
+        internal static Dictionary<string, string> Run(params string[] args)
         {
             string bin = AppDomain.CurrentDomain.BaseDirectory.TrimEnd('/');
             string work = Path.Combine(Path.GetTempPath(), "scan-" + Guid.NewGuid().ToString("N"));
@@ -81,7 +88,9 @@ namespace RegionalPlugins.Tests
             // name as it is: the picture is given under that name too. (Through the shell: this run's own file calls
             // would map the names.)
             Shell("ln -s '" + bin + "'/* '" + app + "'/ && rm '" + app + "/TorveRex.Resource.dll' && cp '" + bin + "/Icon/投标.png' '" + app + "\\Icon\\投标.png'");
-            ProcessStartInfo start = new ProcessStartInfo("mono", "\"" + Path.Combine(app, Path.GetFileName(typeof(ScanProgram).Assembly.Location)) + "\"")
+            StringBuilder arguments = new StringBuilder("\"" + Path.Combine(app, Path.GetFileName(typeof(ScanProgram).Assembly.Location)) + "\"");
+            foreach (string arg in args) arguments.Append(" \"" + arg + "\"");
+            ProcessStartInfo start = new ProcessStartInfo("mono", arguments.ToString())
             {
                 UseShellExecute = false,
                 RedirectStandardOutput = true,
@@ -102,7 +111,9 @@ namespace RegionalPlugins.Tests
                     foreach (string line in output.Split('\n'))
                     {
                         int eq = line.IndexOf('=');
-                        if (eq > 0) values[line.Substring(0, eq)] = line.Substring(eq + 1).TrimEnd('\r');
+                        if (eq <= 0) continue;
+                        string name = line.Substring(0, eq), value = line.Substring(eq + 1).TrimEnd('\r');
+                        values[name] = values.ContainsKey(name) ? values[name] + "|" + value : value;
                     }
                 }
             }

@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using System.Reflection;
 using System.Windows.Forms;
 using TorveRex.Bizlogic;
@@ -10,7 +12,7 @@ using Xunit;
 
 namespace RegionalPlugins.Tests
 {
-    /// <summary>022 (velderio, CYLETOR): the area's new-project form, found under M_NewFile as the home window finds it, makes a project from a tender file.</summary>
+    /// <summary>022 (velderio, CYLETOR): the area's new-project form, found under M_NewFile as the home window finds it, makes a project from a tender file; its upload of the bid file.</summary>
     public class Part022Tests
     {
         [Fact]
@@ -25,6 +27,71 @@ namespace RegionalPlugins.Tests
             Assert.Equal("某某建设有限公司", ctx.TBDW);
             Assert.Equal("BD-01", ctx.ProjectFileInfo.CurrentProject.GCBH);
             Assert.Equal(1, ctx.ProjectFileInfo.ExecuteToInt("select count(*) from TBFileForm"));
+        }
+
+        /// <summary>
+        /// 022's upload of the bid file, run in the program's folder (ScanProgram, after the splash's scan): the area's
+        /// FileListControl, taken as 081's CheckBSFormVip takes it, reads the key's certificate through the CA helper
+        /// (StartupPath\IxviTo\IxviTo.exe) before it sends. No key here: the job stops at its message.
+        /// </summary>
+        [Fact]
+        public void Bid_upload_asks_the_CA_helper_and_sends_nothing_without_a_key()
+        {
+            var probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            string address = "http://127.0.0.1:" + ((IPEndPoint)probe.LocalEndpoint).Port + "/upload/";
+            probe.Stop();
+            int requests = 0;
+            var listener = new HttpListener();
+            listener.Prefixes.Add(address);
+            listener.Start();
+            listener.BeginGetContext(r => { try { HttpListenerContext c = listener.EndGetContext(r); requests++; c.Response.Close(); } catch (Exception) { } }, null);
+            // No DogNum in its header: sent without a key, the file would match the key's empty serial number.
+            string bid = Path.GetTempFileName();
+            File.WriteAllText(bid, "<TBFile><Head><BiaoDuanNo>BD-01</BiaoDuanNo></Head></TBFile>");
+            Dictionary<string, string> v;
+            try
+            {
+                v = ScanProgram.Run("upload", address, bid);
+            }
+            finally
+            {
+                listener.Close();
+                File.Delete(bid);
+            }
+
+            Assert.Equal("TorveRex.Bizlogic.velderio.FileListControl", v["control"]);
+            Assert.Equal("未检测到CA锁，请检查！", v["dialog"]);
+            Assert.Equal(0, requests);
+        }
+
+        /// <summary>The job in the program: the area's settings with the upload address, a certificate mode chosen; each dialog's message is printed and the dialog closed.</summary>
+        internal static void Upload(string address, string bid)
+        {
+            BasicDB db = AreaConfig.Read("velderio", "投标工具", "V1.0");
+            db.SoftWareArea = "velderio";
+            db.TBFileUploadIP = address;
+            using (var closer = new Timer { Interval = 300 })
+            {
+                closer.Tick += (s, e) =>
+                {
+                    foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToArray())
+                    {
+                        Console.Out.WriteLine("dialog=" + (f.Controls.Find("lblInfo", true).FirstOrDefault() ?? f).Text);
+                        f.Close();
+                    }
+                };
+                closer.Start();
+                AreaConfig.AsInstance(db, () =>
+                {
+                    TBContext ctx = TBContext.CreateInstance();
+                    ctx.IsSelectedEntity = BasicDB.CAModeSelected.CA;
+                    var control = ctx.GetExtType<TorveRex.UI.GenBiaoShu.FileListControl>("TorveRex.UI.HomeUIFactory" + ctx.BasicDB.SoftWareArea + ".dll");
+                    Console.Out.WriteLine("control=" + control.GetType().FullName);
+                    control.TBContext = ctx;
+                    control.UploadBS(bid);
+                });
+            }
         }
     }
 
