@@ -19,12 +19,6 @@ namespace Alvorio.MisBizLogic2
             return Conn.CreateDatabase(string.IsNullOrEmpty(connectionString) ? Conn.GetConnectionString(DefaultName) : connectionString);
         }
 
-        /// <summary>A new, closed connection to the AlvorioMis database.</summary>
-        public static DbConnection Connection
-        {
-            get { return GetDatabase(null).CreateConnection(); }
-        }
-
         public static DataView ExecuteDataView(string strSql)
         {
             return ExecuteDataView(strSql, null);

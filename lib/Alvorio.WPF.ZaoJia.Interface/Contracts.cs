@@ -35,13 +35,6 @@ namespace Alvorio.WPF.ZaoJia.Interface
     }
 
     /// <summary>
-    /// Creates and looks up views and view models by tag guid, and the application-wide objects.
-    /// </summary>
-    public interface IComposeFactory : global::Interface.IComposeFactory
-    {
-    }
-
-    /// <summary>
     /// Hands a named parameter to whoever asks, typed as the caller requests (GetParameter).
     /// </summary>
     public interface TransParameter : global::Interface.TransParameter

@@ -53,12 +53,6 @@ namespace Alvorio.Web.UI.WebControls2X
 
     public class GridSortCommandEventArgs : EventArgs
     {
-        public GridSortCommandEventArgs(string sortExpression)
-        {
-            SortExpression = sortExpression;
-        }
-
-        public string SortExpression { get; private set; }
     }
 
     public enum CommandType
@@ -90,10 +84,6 @@ namespace Alvorio.Web.UI.WebControls2X
     {
         private readonly List<ToolCommand> commands = new List<ToolCommand>();
 
-        public int Count { get { return commands.Count; } }
-
-        public ToolCommand this[int index] { get { return commands[index]; } }
-
         /// <summary>The command of that name, or null.</summary>
         public ToolCommand this[string commandName]
         {
@@ -103,11 +93,6 @@ namespace Alvorio.Web.UI.WebControls2X
         public void Add(ToolCommand command)
         {
             commands.Add(command);
-        }
-
-        public void Remove(ToolCommand command)
-        {
-            commands.Remove(command);
         }
 
         public IEnumerator<ToolCommand> GetEnumerator()

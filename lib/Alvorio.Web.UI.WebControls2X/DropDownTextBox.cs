@@ -57,13 +57,9 @@ namespace Alvorio.Web.UI.WebControls2X
 
         public void Add(DropDownItem item) { items.Add(item); }
 
-        public void Add(string text) { items.Add(new DropDownItem(text, text)); }
-
         public void Insert(int index, DropDownItem item) { items.Insert(index, item); }
 
         public void Remove(DropDownItem item) { items.Remove(item); }
-
-        public void RemoveAt(int index) { items.RemoveAt(index); }
 
         public void Clear() { items.Clear(); }
 
@@ -127,11 +123,6 @@ namespace Alvorio.Web.UI.WebControls2X
         {
             get { int i = SelectedIndex; return i >= 0 ? items[i].Value : ""; }
             set { SelectedIndex = items.IndexOf(items.FindByValue(value)); }
-        }
-
-        public string Text
-        {
-            get { int i = SelectedIndex; return i >= 0 ? items[i].Text : ""; }
         }
 
         protected override void AddAttributesToRender(HtmlTextWriter writer)

@@ -50,11 +50,6 @@ namespace Alvorio.Web.UI.WebControls2X
 
         /// <summary>The same collection as ChildNodes.</summary>
         public AlvorioTreeNodeCollection Nodes { get { return childNodes; } }
-
-        public string FullPath
-        {
-            get { return Parent == null ? Text : Parent.FullPath + "/" + Text; }
-        }
     }
 
     public class AlvorioTreeNodeCollection : IEnumerable<AlvorioTreeNode>
@@ -73,17 +68,10 @@ namespace Alvorio.Web.UI.WebControls2X
 
         public int Count { get { return nodes.Count; } }
 
-        public AlvorioTreeNode this[int index] { get { return nodes[index]; } }
-
         public void Add(AlvorioTreeNode node)
         {
             node.Parent = owner;
             nodes.Add(node);
-        }
-
-        public void Remove(AlvorioTreeNode node)
-        {
-            nodes.Remove(node);
         }
 
         public void Clear()
@@ -124,12 +112,10 @@ namespace Alvorio.Web.UI.WebControls2X
     public class TreeView : WebControl
     {
         private readonly AlvorioTreeNodeCollection nodes = new AlvorioTreeNodeCollection();
-        private readonly ClientSideEvents clientSideEvents = new ClientSideEvents();
 
         public AlvorioTreeNodeCollection Nodes { get { return nodes; } }
         public string RootNodeText { get; set; }
         public bool AutoPostBack { get; set; }
-        public ClientSideEvents ClientSideEvents { get { return clientSideEvents; } }
 
         /// <summary>The value the tree's selection is matched against (kept in view state).</summary>
         public string ValueField

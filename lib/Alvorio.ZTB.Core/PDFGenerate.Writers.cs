@@ -9,7 +9,6 @@ namespace Alvorio.ZTB.Core
         /// <summary>Cell alignments (the Element.ALIGN_* values).</summary>
         public const int ALIGN_LEFT = Element.ALIGN_LEFT;
         public const int ALIGN_CENTER = Element.ALIGN_CENTER;
-        public const int ALIGN_RIGHT = Element.ALIGN_RIGHT;
 
         /// <summary>A one-cell entry with the given alignment (see AddToCell2(text, hAlign, style, rowspan, colspan)).</summary>
         public PdfPCell AddToCell2(string text, int hAlign, string style)

@@ -202,12 +202,6 @@ namespace Alvorio.ZTB.Core
             return baseFont;
         }
 
-        public BaseFont SetBaseFont(string fontName)
-        {
-            baseFont = GetBaseFont(fontName);
-            return baseFont;
-        }
-
         public BaseFont GetBaseFont()
         {
             return baseFont;
@@ -259,28 +253,6 @@ namespace Alvorio.ZTB.Core
         public Rectangle GetPageSize()
         {
             return document != null ? document.PageSize : PageSize.A4;
-        }
-
-        /// <summary>
-        /// Puts every page of another PDF into the document, each on its own page, with a
-        /// bookmark titled <paramref name="title"/> on the first. A missing file adds nothing.
-        /// </summary>
-        public void InsertPDF(string path, string title)
-        {
-            if (string.IsNullOrEmpty(path) || !File.Exists(path)) return;
-            PdfReader reader = new PdfReader(path);
-            PdfContentByte cb = Pdfwriter.DirectContent;
-            for (int i = 1; i <= reader.NumberOfPages; i++)
-            {
-                document.NewPage();
-                // An empty chunk makes the page count as written.
-                document.Add(new Chunk(" "));
-                PdfImportedPage page = Pdfwriter.GetImportedPage(reader, i);
-                cb.AddTemplate(page, 0, 0);
-                if (i == 1 && !string.IsNullOrEmpty(title))
-                    new PdfOutline(cb.RootOutline, new PdfDestination(PdfDestination.FITH, document.PageSize.Height), title);
-            }
-            document.NewPage();
         }
         #endregion
 
@@ -371,12 +343,6 @@ namespace Alvorio.ZTB.Core
         public Phrase AddChunk(Phrase phrase, Chunk chunk)
         {
             phrase.Add(chunk);
-            return phrase;
-        }
-
-        public Phrase AddChunk(Phrase phrase, Phrase other)
-        {
-            phrase.Add(other);
             return phrase;
         }
 
@@ -712,44 +678,6 @@ namespace Alvorio.ZTB.Core
             if (string.IsNullOrEmpty(value)) return "";
             if (!decimal.TryParse(value.Trim(), NumberStyles.Any, CultureInfo.InvariantCulture, out d)) return value;
             return Math.Round(d, digits, MidpointRounding.AwayFromZero).ToString("F" + digits, CultureInfo.InvariantCulture);
-        }
-        #endregion
-
-        #region watermark
-        /// <summary>
-        /// Draws <paramref name="image"/> in the middle of every page from now on; behind the text
-        /// unless <paramref name="overText"/> is true.
-        /// </summary>
-        public void AddWaterMark(System.Drawing.Image image, bool overText)
-        {
-            if (image == null) return;
-            Image img;
-            using (MemoryStream ms = new MemoryStream())
-            {
-                image.Save(ms, System.Drawing.Imaging.ImageFormat.Png);
-                img = Image.GetInstance(ms.ToArray());
-            }
-            Pdfwriter.PageEvent = new WaterMarkEvent(img, overText);
-        }
-
-        private class WaterMarkEvent : PdfPageEventHelper
-        {
-            private readonly Image image;
-            private readonly bool overText;
-
-            public WaterMarkEvent(Image image, bool overText)
-            {
-                this.image = image;
-                this.overText = overText;
-            }
-
-            public override void OnEndPage(PdfWriter writer, Document document)
-            {
-                PdfContentByte cb = overText ? writer.DirectContent : writer.DirectContentUnder;
-                Rectangle page = document.PageSize;
-                image.SetAbsolutePosition((page.Width - image.ScaledWidth) / 2, (page.Height - image.ScaledHeight) / 2);
-                cb.AddImage(image);
-            }
         }
         #endregion
     }

@@ -38,8 +38,6 @@ namespace WWBCommon
             pos = 0;
         }
 
-        public bool EOF() { return pos >= data.Length; }
-
         private bool TryPeekItem(out string item, out int next)
         {
             item = null;

@@ -40,8 +40,6 @@ namespace Alvorio.MisBizLogic2.Data
         /// <summary>A transaction the row's writes join (its connection is used); none by default.</summary>
         public IDbTransaction Trans { get; set; }
 
-        public string R_KeyField { get { return keyField; } }
-
         /// <summary>Whether the row was found in the table.</summary>
         public bool R_HasFilled { get { return hasFilled; } }
 
@@ -134,17 +132,6 @@ namespace Alvorio.MisBizLogic2.Data
             cmd.CommandText = "UPDATE " + tableName + " SET " + sets + " WHERE " + keyField + "=" + p + "KeyValue";
             bool done = Execute(db, cmd) > 0;
             if (done) changed.Clear();
-            return done;
-        }
-
-        public virtual bool Delete()
-        {
-            Database db = CreateDatabase();
-            string p = Conn.ParameterMarker(db);
-            DbCommand cmd = db.GetSqlStringCommand("DELETE FROM " + tableName + " WHERE " + keyField + "=" + p + "KeyValue");
-            db.AddInParameter(cmd, p + "KeyValue", DbType.String, Convert.ToString(keyValue));
-            bool done = Execute(db, cmd) > 0;
-            if (done) hasFilled = false;
             return done;
         }
 

@@ -16,11 +16,6 @@ namespace Alvorio.MisBizLogic2.Data
         {
         }
 
-        public MisGuidRow(string TableName, string RowGuid, string ConnectionString)
-            : base(TableName, "RowGuid", RowGuid, ConnectionString)
-        {
-        }
-
         /// <summary>The row's RowGuid column.</summary>
         public string RowGuid
         {

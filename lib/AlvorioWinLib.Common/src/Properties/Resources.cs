@@ -26,8 +26,6 @@ namespace AlvorioWinLib.Common.Properties
         public static Bitmap more_Hover { get { return Blank(); } }
         public static Bitmap max { get { return Blank(); } }
         public static Bitmap normal { get { return Blank(); } }
-        public static Bitmap save { get { return Blank(); } }
-        public static Bitmap saveSuccess { get { return Blank(); } }
         public static Bitmap welcomelogo { get { return Blank(); } }
         public static Bitmap manualbutton { get { return Blank(); } }
     }
