@@ -3,7 +3,6 @@
 // given) through the Enterprise Library stand-in.
 using System;
 using System.Data;
-using System.Data.Common;
 using System.Data.OracleClient;
 using System.Data.SqlClient;
 using Microsoft.Practices.EnterpriseLibrary.Data;

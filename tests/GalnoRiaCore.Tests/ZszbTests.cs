@@ -15,10 +15,8 @@ namespace GalnoRiaCore.Tests
         public void XmSetZszb_ShowXmDxZszb_KeepsOnlyTheImportedRowsOfTheUnitsPage()
         {
             var unit = new ZaoJia_Property();
-            var ids = new PropertyGroup { Description = "主要id值" };
-            ids.Add(new _Property { Name = "ZYID", Value = "U1" });
-            var fees = new PropertyGroup { Name = "表达式6" };
-            fees.Add(new _Property { ID = "F1", shjrexpr = "人工费,1.00", shwork = 1m });
+            var ids = new PropertyGroup { Description = "主要id值", PropertyCollection = { new _Property { Name = "ZYID", Value = "U1" } } };
+            var fees = new PropertyGroup { Name = "表达式6", PropertyCollection = { new _Property { ID = "F1", shjrexpr = "人工费,1.00", shwork = 1m } } };
             unit.DialogPage.TreeGroupCollection.Add(new TreeGroup { GroupCollection = { ids, fees } });
             // The imported file: settings of unit U1 for rows of majors M1 and M2 (M3 is not in it).
             GlobalStatusClass.GuoLvXml = XElement.Parse("<root><zszz>"

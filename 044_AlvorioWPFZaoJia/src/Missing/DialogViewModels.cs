@@ -83,7 +83,6 @@ namespace Alvorio.WPF.ZaoJia.ViewModel
     public class CGF : ModelBase
     {
         public string GUID { get; set; }
-        public string Mc { get; set; }
     }
 
     /// <summary>

@@ -70,7 +70,7 @@ namespace Alvorio.WPF.ZaoJia.Global
         public List<object> Args { get; private set; }
     }
 
-    /// <summary>The queue of messages the host takes in turn.</summary>
+    /// <summary>The queue of messages to the host (no host in the build takes them).</summary>
     public static class MsgList
     {
         private static readonly ConcurrentQueue<Message> queue = new ConcurrentQueue<Message>();
@@ -78,11 +78,6 @@ namespace Alvorio.WPF.ZaoJia.Global
         public static void Enqueue(Message msg)
         {
             queue.Enqueue(msg);
-        }
-
-        public static bool TryDequeue(out Message msg)
-        {
-            return queue.TryDequeue(out msg);
         }
     }
 

@@ -18,12 +18,10 @@ namespace Alvorio.WPF.ZaoJia.Model
 
 namespace Alvorio.WPF.ZaoJia.ViewModel
 {
-    /// <summary>A node of the guidance tree: its header and its child nodes.</summary>
+    /// <summary>A node of the guidance tree: its header.</summary>
     public class ZyServicesTree : ModelBase
     {
         public string Header { get; set; }
-
-        public ObservableCollection<ZyServicesTree> Children { get; } = new ObservableCollection<ZyServicesTree>();
     }
 
     public static class ZyCollectionExtensions

@@ -65,13 +65,6 @@ namespace Alvorio.WPF.ZaoJia.ViewModel
 
         public abstract bool CanExecute(object parameter);
         public abstract void Execute(object parameter);
-
-        protected void OnCanExecuteChanged()
-        {
-            EventHandler handler = CanExecuteChanged;
-            if (handler != null)
-                handler(this, EventArgs.Empty);
-        }
     }
 
     /// <summary>Makes the budget sheet's UI commands by name: the YssUiCommand class of that name among the loaded

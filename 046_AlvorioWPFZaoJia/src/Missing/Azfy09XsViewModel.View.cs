@@ -75,7 +75,6 @@ namespace Alvorio.WPF.ZaoJia.Gzycz.ViewModels
         public class GcflItem
         {
             public string ID { get; set; }
-            public string Name { get; set; }
         }
 
         public class GridPointer

@@ -145,12 +145,6 @@ namespace Alvorio.WPF.ZaoJia.Ribbon
             return Error.成功;
         }
 
-        public IEnumerable<BudgetFileRow> Files(string kind)
-        {
-            List<BudgetFileRow> list;
-            return files.TryGetValue(kind, out list) ? list : Enumerable.Empty<BudgetFileRow>();
-        }
-
         public int AddYswj(ys row) { return Add("预算", row); }
         public int AddJsws(jsws row) { return Add("决算", row); }
         public int AddJses(jsws row) { return Add("结算", row); }

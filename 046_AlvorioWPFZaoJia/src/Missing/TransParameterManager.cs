@@ -10,12 +10,6 @@ namespace Alvorio.WPF.ZaoJia.Ribbon
         private static readonly ConditionalWeakTable<object, Dictionary<string, object>> store =
             new ConditionalWeakTable<object, Dictionary<string, object>>();
 
-        /// <summary>Hands the named parameter to the owner.</summary>
-        public static void SetParameter(object owner, string name, object value)
-        {
-            store.GetOrCreateValue(owner)[name] = value;
-        }
-
         /// <summary>The owner's named parameter, or null when none was handed to it.</summary>
         public static object GetParameter(object owner, string name)
         {

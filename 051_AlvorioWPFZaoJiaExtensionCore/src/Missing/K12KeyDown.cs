@@ -9,9 +9,6 @@ namespace Alvorio.WPF.ZaoJia.ExtensionCore
     {
         private static readonly List<Window> windows = new List<Window>();
 
-        /// <summary>The open windows registered for the shared key handling.</summary>
-        public static IList<Window> Windows { get { return windows; } }
-
         /// <summary>Registers the window until it closes.</summary>
         public static void Add(Window win)
         {

@@ -21,8 +21,6 @@ namespace TorveRex.UI
 
         public string UseZBFileGuid { get; set; }
         public string DogNum { get; set; }
-        public string BiaoDuanNo { get; set; }
-        public string CertContext { get; set; }
 
         public TBFileUpOperLst()
         {

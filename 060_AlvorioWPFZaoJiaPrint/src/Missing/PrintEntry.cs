@@ -1,7 +1,6 @@
 // Own code written for the build: the report tree entry and the print window's opening with it, which 046's
 // XmSetZszbView (造价取费设置) uses for its print button; no part holds them.
 using System;
-using System.Collections.Generic;
 using System.Windows.Media;
 
 namespace Alvorio.WPF.ZaoJia.Print
@@ -18,14 +17,13 @@ namespace Alvorio.WPF.ZaoJia.Print
         AGus5FrameworkZjPrint = 0,
     }
 
-    /// <summary>An entry of the report tree: its name, the object it prints, when it was made and the entries under it.</summary>
+    /// <summary>An entry of the report tree: its name, the object it prints and when it was made.</summary>
     public class PrintEntry
     {
         public string Name { get; set; }
         public object Source { get; set; }
         public bool IsPrintPreview { get; set; }
         public DateTime? EntryDateTime { get; set; }
-        public List<PrintEntry> Children { get; } = new List<PrintEntry>();
 
         public override string ToString() { return Name ?? ""; }
     }

@@ -17,11 +17,6 @@ namespace Alvorio.Provice.ZenbeNo.Core.Model
 
     public static class Msg
     {
-        public static void Show(string message)
-        {
-            MessageBox.Show(message);
-        }
-
         public static void ShowBox(string message, EnumShow show)
         {
             MessageBox.Show(message, "提示");

@@ -72,7 +72,6 @@ namespace Alvorio.WPF.ZaoJia.Model.ShuJu
     public class Brxx
     {
         public string ID { get; set; }
-        public string Xm { get; set; }
         public ObservableCollection<QtxmModel> QtList { get; } = new ObservableCollection<QtxmModel>();
     }
 

@@ -176,11 +176,6 @@ namespace Interface
         public static readonly FactoryContainer instance = new FactoryContainer();
         readonly Dictionary<FactoryEnum, object> _services = new Dictionary<FactoryEnum, object>();
 
-        public void Register(FactoryEnum kind, object service)
-        {
-            _services[kind] = service;
-        }
-
         public object Factory(FactoryEnum kind)
         {
             object s;

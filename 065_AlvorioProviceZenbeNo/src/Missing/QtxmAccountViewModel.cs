@@ -39,7 +39,6 @@ namespace Alvorio.WPF.ZaoJia.Jssh.ViewModel.Account
         public int FjType { get; set; }
 
         public ObservableCollection<QtxmModel> AcctData { get; } = new ObservableCollection<QtxmModel>();
-        public ObservableCollection<JssKapzModel> JskData { get; } = new ObservableCollection<JssKapzModel>();
 
         public Brxx selecteditem_Brxx { get; set; }
         public Brxx SelectedItemBrxx { get { return selecteditem_Brxx; } set { selecteditem_Brxx = value; } }

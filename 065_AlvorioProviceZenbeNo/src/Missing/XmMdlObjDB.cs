@@ -23,8 +23,6 @@ namespace Alvorio.WPF.ZaoJia.Core.Common
     {
         private readonly List<T> rows = new List<T>();
 
-        public void Create(IEnumerable<T> items) { rows.AddRange(items); }
-
         public List<T> Retrieve(Func<T, bool> where) { return rows.Where(where).ToList(); }
 
         /// <summary>Removes the rows the filter picks; answers how many.</summary>

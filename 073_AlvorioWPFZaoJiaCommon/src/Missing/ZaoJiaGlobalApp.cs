@@ -29,11 +29,6 @@ namespace Alvorio.WPF.ZaoJia.Common
             { typeof(IUIVisualizerService), new ActiveWindowVisualizer() },
         };
 
-        public static void Register<T>(T service)
-        {
-            services[typeof(T)] = service;
-        }
-
         public static T GetServicce<T>()
         {
             object s;

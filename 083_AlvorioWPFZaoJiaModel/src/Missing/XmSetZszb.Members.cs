@@ -85,9 +85,6 @@ namespace Alvorio.WPF.ZaoJia.Model
         public string Description { get; set; }
         public List<_Property> PropertyCollection { get; set; } = new List<_Property>();
 
-        /// <summary>Adds a property and makes this group its parent.</summary>
-        public void Add(_Property p) { p.Parent = this; PropertyCollection.Add(p); }
-
         /// <summary>Whether the group's name starts with the text.</summary>
         public bool StartsWith(string text) { return Name != null && Name.StartsWith(text, StringComparison.Ordinal); }
     }

@@ -52,13 +52,6 @@ namespace Alvorio.WPF.ZaoJia.Model
                 tsValues = new Dictionary<string, int>();
             tsValues[name] = value;
         }
-
-        /// <summary>A named settings value, or the default when it was never set.</summary>
-        public int GetTsByName(string name, int defaultValue)
-        {
-            int value;
-            return tsValues != null && tsValues.TryGetValue(name, out value) ? value : defaultValue;
-        }
     }
 
     /// <summary>The template a unit project was made from: its model type.</summary>

@@ -35,12 +35,11 @@ namespace Alvorio.WPF.ZaoJia.View
         }
     }
 
-    /// <summary>A node of the class tree: its guid, its parent's guid ("#" at the top) and its name.</summary>
+    /// <summary>A node of the class tree: its guid and its parent's guid ("#" at the top).</summary>
     public class FXTreeStruc
     {
         public string nGuid { get; set; }
         public string pGuid { get; set; }
-        public string Name { get; set; }
         public ObservableCollection<FXTreeStruc> Children { get; set; } = new ObservableCollection<FXTreeStruc>();
     }
 

@@ -5,7 +5,6 @@
 // this file is no longer used and goes.
 using System;
 using NorvoBex;
-using NorvoBex.TBFile;
 
 // In the global namespace (like AlvoRioCA), so every caller sees it without a using.
 public static class CABaseMissing
@@ -14,12 +13,6 @@ public static class CABaseMissing
     {
         return new NotSupportedException("NorvoBex.CABase." + member + " is missing from this NorvoBex");
     }
-
-    /// <summary>Sends a scan-code request to the CA service (mobile certificate).</summary>
-    public static RtnMsg ProcessTBFileRequest(this CABase ca, TBFileCAContext context) { throw Missing("ProcessTBFileRequest"); }
-
-    /// <summary>Serial number of the inserted key.</summary>
-    public static string GetDeviceNum(this CABase ca) { throw Missing("GetDeviceNum"); }
 
     /// <summary>Serial number of the inserted key, read with the licence key.</summary>
     public static string GetDeviceNumWithLic(this CABase ca, string licenseKey) { throw Missing("GetDeviceNumWithLic"); }

@@ -14,7 +14,6 @@ namespace PdfWriterDialog
     /// <summary>A quota (定额) row under a bill item: code, name, unit, quantity and its labour/material/machine costs.</summary>
     public class Entity_De
     {
-        public string TreeID;
         public string bFlag;
         public string Code;
         public string Name;

@@ -35,11 +35,10 @@ namespace QBTool.Common
         public string checkRult_NoOk = "BS_JC_QingDanRuleCheck";
     }
 
-    /// <summary>A project type offered in the first step (JSON Key, Name, Value).</summary>
+    /// <summary>A project type offered in the first step (its JSON Key and Value).</summary>
     public class ProjectType
     {
         public string Key { get; set; }
-        public string Name { get; set; }
         public string Value { get; set; }
     }
 }
