@@ -1,20 +1,14 @@
 namespace Alvorio.WPF.ZaoJia.Interface
 {
     /// <summary>
-    /// Application-wide objects and application parts (the same members as 090's Interface.EnumApplication,
-    /// so ComposeFactoryExtension can map one to the other by name). Members are those the callers name.
+    /// Application-wide objects and application parts (named as in 090's Interface.EnumApplication, so
+    /// ComposeFactoryExtension can map one to the other by name). Members are those the callers name.
     /// </summary>
     public enum EnumApplication
     {
         MainWindow,
-        MainWindowView,
-        MainWindowViewModel,
         FileUpdater,
-        FileConfigUpdate,
         StartUp,
-        StartUpFunctions,
-        ZaoJia,
-        MdEmbed,
         NotRecord,
         RIBBON_CONTROL,
         QDTZ_WINDOW,

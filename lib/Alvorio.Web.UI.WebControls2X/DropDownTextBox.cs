@@ -160,17 +160,13 @@ namespace Alvorio.Web.UI.WebControls2X
 
     public enum eInputDateType
     {
-        Date,
-        DateTime,
-        Time
+        Date
     }
 
     /// <summary>The separator a date box writes between year, month and day.</summary>
     public enum DateCharacter
     {
-        LINK,
-        SLASH,
-        CHINESE
+        LINK
     }
 
     /// <summary>A text box for a date (yyyy-MM-dd with the LINK separator).</summary>

@@ -17,11 +17,11 @@ namespace Alvorio.Workflow.Bizlogic
         public enum TrueOrFalse { False = 0, True = 1 }
 
         /// <summary>What a participator entry names.</summary>
-        public enum ParticipatorType { UserGuid = 1, RoleGuid = 2, OUGuid = 3 }
+        public enum ParticipatorType { UserGuid = 1, RoleGuid = 2 }
 
-        public enum WorkItemStatus { Waiting = 1, Finished = 2, Agented = 3, Finished_Flow = 4, Finished_Stop = 5 }
+        public enum WorkItemStatus { Finished = 2, Agented = 3, Finished_Flow = 4, Finished_Stop = 5 }
 
-        public enum ProcessInstanceStatus { Running = 1, Suspended = 2, Stopped = 3, Finished = 4 }
+        public enum ProcessInstanceStatus { Running = 1, Suspended = 2, Stopped = 3 }
     }
 
     internal static class WorkflowDb

@@ -98,8 +98,8 @@ namespace Alvorio.ZTB.Core
         /// <summary>Note text the writers put before remarks.</summary>
         public string strBZBW = "备注：";
 
-        public enum ParagraphType { LEFT = 0, CENTER = 1, RIGHT = 2 }
-        public enum ALIGN { LEFT = 0, CENTER = 1, RIGHT = 2 }
+        public enum ParagraphType { LEFT = 0, CENTER = 1 }
+        public enum ALIGN { LEFT = 0, CENTER = 1 }
 
         private static readonly Dictionary<string, string> FontFiles = new Dictionary<string, string>
         {

@@ -43,15 +43,12 @@ namespace AlvorioBid_Constant.Enums
         /// <summary>Kinds of unit taking part in a project (stored as the number).</summary>
         public enum Sys_DanWeiType
         {
-            招标人 = 1,
-            招标代理机构 = 2,
-            投标人 = 3
+            招标代理机构 = 2
         }
 
         /// <summary>Kinds of finance entry.</summary>
         public enum CaiWu_ShouZhiType
         {
-            收入 = 1,
             支付 = 2
         }
 

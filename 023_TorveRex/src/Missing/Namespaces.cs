@@ -1,9 +1,6 @@
 // Namespaces this part names in using lines that no file of the suite declares (empty markers, so
 // the using lines compile; a type the files use from them is reported missing instead).
-namespace Alvorio.Controls.DataGridViewEmumCell { internal static class NamespaceMarker { } }
 namespace Alvorio.Data.DataAccess { internal static class NamespaceMarker { } }
-namespace Alvorio.Tools { internal static class NamespaceMarker { } }
-namespace Alvorio.Tools.FileTools { internal static class NamespaceMarker { } }
 namespace LorroLin.Bizlogic { internal static class NamespaceMarker { } }
 namespace SearchConfig { internal static class NamespaceMarker { } }
 namespace TorveRex.Barcode { internal static class NamespaceMarker { } }

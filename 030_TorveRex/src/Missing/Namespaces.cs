@@ -1,6 +1,5 @@
 // Namespaces this part names in using lines that no file of the suite declares (empty markers, so
 // the using lines compile; a type the files use from them is reported missing instead).
-namespace Alvorio.Controls.EpRadioButtonList { internal static class NamespaceMarker { } }
 namespace AlvorioCA { internal static class NamespaceMarker { } }
 namespace ResourceManager { internal static class NamespaceMarker { } }
 namespace TorveRex.Bizlogic.BLL.Entity { internal static class NamespaceMarker { } }

@@ -1,6 +1,5 @@
 // Namespaces this part names in using lines that no file of the suite declares (empty markers, so
 // the using lines compile; a type the files use from them is reported missing instead).
-namespace Alvorio.Controls { internal static class NamespaceMarker { } }
 namespace Alvorio.CtlSkin.Controls { internal static class NamespaceMarker { } }
 namespace Alvorio.Data.DBException { internal static class NamespaceMarker { } }
 namespace CBSPMWeb.Service.Business.MarkDataAcceptService { internal static class NamespaceMarker { } }

@@ -16,7 +16,6 @@ namespace TorveRex.UI.Common.cognitiveservices { internal static class Namespace
 namespace TorveRex.UI.LiMitModule { internal static class NamespaceMarker { } }
 namespace TorveRex.UI.LiMitModule.Model { internal static class NamespaceMarker { } }
 namespace TorveRex.UI.PZB { internal static class NamespaceMarker { } }
-namespace TorveRex.UI.Common { internal static class NamespaceMarker { } }
 namespace Alvorio.CtlSkin.Wf.Utils { internal static class NamespaceMarker { } }
 namespace TorveRex.Bizlogic.Component.ToolBar { internal static class NamespaceMarker { } }
 namespace Alvorio.Win.Tools { internal static class NamespaceMarker { } }

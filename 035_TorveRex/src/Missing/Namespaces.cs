@@ -8,6 +8,5 @@ namespace TorveRex.Bizlogic.JJ { internal static class NamespaceMarker { } }
 namespace TorveRex.Bizlogic.JWFB { internal static class NamespaceMarker { } }
 namespace TorveRex.Bizlogic.Scale { internal static class NamespaceMarker { } }
 namespace TorveRex.Bizlogic.Scale.Interface { internal static class NamespaceMarker { } }
-namespace TorveRex.UI.Common { internal static class NamespaceMarker { } }
 namespace TorveRex.Bizlogic.BLL.FileOperate { internal static class NamespaceMarker { } }
 namespace TorveRex.Bizlogic.common { internal static class NamespaceMarker { } }

@@ -64,8 +64,7 @@ namespace Alvorio.WPF.ZaoJia.ViewModel
     {
         public enum OpWin
         {
-            newGcWin,
-            openGcWin
+            newGcWin
         }
 
         public OpWin opWin;

@@ -14,12 +14,10 @@ using C1.WPF.FlexGrid;
 
 namespace Alvorio.WPF.ZaoJia.Model
 {
-    /// <summary>造价类型 of a sheet (values chosen: only Gcs is named).</summary>
+    /// <summary>造价类型 of a sheet (value chosen: only Gcs is named).</summary>
     public enum ZaoJiaType
     {
         Gcs = 0,
-        Ys = 1,
-        Js = 2,
     }
 
     /// <summary>Where the sheet's rows were loaded from (values chosen).</summary>

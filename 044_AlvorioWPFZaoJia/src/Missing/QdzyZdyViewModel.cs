@@ -7,12 +7,10 @@ using Alvorio.WPF.ZaoJia.Model;
 
 namespace Alvorio.WPF.ZaoJia.Model
 {
-    /// <summary>工程类型 of a project as the guidance pane tells them apart (values chosen: only Jz is named).</summary>
+    /// <summary>工程类型 of a project as the guidance pane tells them apart (value chosen: only Jz is named).</summary>
     public enum EngType
     {
         Jz = 0,
-        Az = 1,
-        Sz = 2,
     }
 }
 

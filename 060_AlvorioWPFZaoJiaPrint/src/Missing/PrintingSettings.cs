@@ -16,8 +16,7 @@ namespace Alvorio.WPF.ZaoJia.Print.Printing
     /// <summary>The kind of data the print module works on (XM: a whole project).</summary>
     public enum DataTypeEnum
     {
-        XM,
-        GC
+        XM
     }
 
     public static class ResourcesHelper

@@ -1,7 +1,5 @@
 // Namespaces this part names in using lines that no built file declares (empty markers, so the using
 // lines compile; a type the files use from them is reported missing instead).
-namespace Alvorio.Controls { internal static class NamespaceMarker { } }
-namespace Alvorio.Controls.EpRadioButtonList { internal static class NamespaceMarker { } }
 namespace LorroLin.Enums { internal static class NamespaceMarker { } }
 namespace TorveRex.Bizlogic.基本类 { internal static class NamespaceMarker { } }
 namespace TorveRex.Pro.IBize { internal static class NamespaceMarker { } }
@@ -44,8 +42,3 @@ namespace TorveRex.Pro.Utility { internal static class NamespaceMarker { } }
 namespace TorveRex.UI.SCGLForms.SCGLBases { internal static class NamespaceMarker { } }
 namespace ZBEPLogic.ZCauthorize { internal static class NamespaceMarker { } }
 namespace TorveRex.Bizlogic.@global.ZBTempManage { internal static class NamespaceMarker { } }
-// this part's own namespaces whose files are not all built yet
-namespace TorveRex.UI.IxriRen.Common { internal static class NamespaceMarker { } }
-namespace TorveRex.UI.IxriRen.Service { internal static class NamespaceMarker { } }
-namespace TorveRex.UI.IxriRen.WordShow { internal static class NamespaceMarker { } }
-namespace TorveRex.UI.lorvenia { internal static class NamespaceMarker { } }

@@ -22,8 +22,8 @@ namespace Alvorio.WPF.ZaoJia.ViewModel.Tools.调整指数
         public override string ToString() { return Fy.ToString(); }
     }
 
-    /// <summary>Resource kinds (values chosen in order).</summary>
-    public enum 人材机类型 { 人工, 材料, 机械 }
+    /// <summary>Resource kinds (the one the callers name).</summary>
+    public enum 人材机类型 { 人工 }
 
     /// <summary>A consumption index row: resource kind and name.</summary>
     public class ZszbRecord

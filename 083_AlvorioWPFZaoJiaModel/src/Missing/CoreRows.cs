@@ -32,8 +32,6 @@ namespace Alvorio.WPF.ZaoJia.Model
         NotStart,
         Running,
         Completed,
-        SetVal,
-        End,
-        KillProce
+        SetVal
     }
 }

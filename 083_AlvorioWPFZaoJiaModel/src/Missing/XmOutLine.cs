@@ -4,21 +4,17 @@ using System.Collections.Generic;
 
 namespace Alvorio.WPF.ZaoJia.Model
 {
-    /// <summary>The kind of an outline node. Values chosen: only 建设项目 is named by the callers.</summary>
+    /// <summary>The kind of an outline node. Value chosen: only 建设项目 is named by the callers.</summary>
     public enum EnumXmlx
     {
         建设项目 = 0,
-        单项工程 = 1,
-        单位工程 = 2,
     }
 
-    /// <summary>A row's save state. Values chosen (only UnChanged and New are named).</summary>
+    /// <summary>A row's save state. Values chosen (the callers name UnChanged and New).</summary>
     public enum EntityState
     {
         UnChanged = 0,
         New = 1,
-        Modified = 2,
-        Deleted = 3,
     }
 
     /// <summary>An operation a project may forbid. Value chosen.</summary>

@@ -43,7 +43,6 @@ namespace Alvorio.WPF.ZaoJia.Gdxm
         public enum 新建数据行时处理流程
         {
             不处理 = 0,
-            处理 = 1,
         }
 
         /// <summary>Creates the view model of a grid view, named after the view, and shows its rows in the grid.</summary>

@@ -10,7 +10,7 @@ using C1.WPF.FlexGrid;
 namespace Alvorio.WPF.ZaoJia.View.Controls
 {
     /// <summary>How a control shows its scroll bars (both directions alike); the values are ScrollBarVisibility's.</summary>
-    public enum ScrollVisibility { Disabled = 0, Auto = 1, Hidden = 2, Visible = 3 }
+    public enum ScrollVisibility { Disabled = 0, Auto = 1 }
 
     public static class GridHelper
     {

@@ -4,11 +4,11 @@ namespace Alvorio.MisBizLogic2.Const
 {
     public class EnumList
     {
-        public enum OperateType { ADD = 1, UPDATE = 2, DELETE = 3, VIEW = 4 }
+        public enum OperateType { DELETE = 3 }
 
         public enum OperateStatus { FAIL = 0, SUCESS = 1 }
 
         /// <summary>What a meeting-room (site) log entry is about.</summary>
-        public enum MTROperType { 场地 = 1, 预定 = 2 }
+        public enum MTROperType { 场地 = 1 }
     }
 }

@@ -10,7 +10,6 @@ namespace AlvorioWinLib.Common.Global { internal static class NamespaceMarker { 
 namespace AlvorioWinLib.Common.MsgForm { internal static class NamespaceMarker { } }
 namespace AlvorioWinLib.Common.Network { internal static class NamespaceMarker { } }
 namespace AlvorioWinLib.Common.PrintHelper { internal static class NamespaceMarker { } }
-namespace AlvorioWinLib.Common.Sense { internal static class NamespaceMarker { } }
 namespace AlvorioWinLib.Common.Sense5 { internal static class NamespaceMarker { } }
 namespace AlvorioWinLib.Common.Sense5New { internal static class NamespaceMarker { } }
 namespace AlvorioWinLib.Common.Tree { internal static class NamespaceMarker { } }
