@@ -3,7 +3,6 @@
 // given) through the Enterprise Library stand-in.
 using System;
 using System.Data;
-using System.Data.Common;
 using System.Data.OracleClient;
 using System.Data.SqlClient;
 using Microsoft.Practices.EnterpriseLibrary.Data;
@@ -17,12 +16,6 @@ namespace Alvorio.MisBizLogic2
         private static Database GetDatabase(string connectionString)
         {
             return Conn.CreateDatabase(string.IsNullOrEmpty(connectionString) ? Conn.GetConnectionString(DefaultName) : connectionString);
-        }
-
-        /// <summary>A new, closed connection to the AlvorioMis database.</summary>
-        public static DbConnection Connection
-        {
-            get { return GetDatabase(null).CreateConnection(); }
         }
 
         public static DataView ExecuteDataView(string strSql)

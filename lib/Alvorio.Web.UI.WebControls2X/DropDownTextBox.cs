@@ -57,13 +57,9 @@ namespace Alvorio.Web.UI.WebControls2X
 
         public void Add(DropDownItem item) { items.Add(item); }
 
-        public void Add(string text) { items.Add(new DropDownItem(text, text)); }
-
         public void Insert(int index, DropDownItem item) { items.Insert(index, item); }
 
         public void Remove(DropDownItem item) { items.Remove(item); }
-
-        public void RemoveAt(int index) { items.RemoveAt(index); }
 
         public void Clear() { items.Clear(); }
 
@@ -129,11 +125,6 @@ namespace Alvorio.Web.UI.WebControls2X
             set { SelectedIndex = items.IndexOf(items.FindByValue(value)); }
         }
 
-        public string Text
-        {
-            get { int i = SelectedIndex; return i >= 0 ? items[i].Text : ""; }
-        }
-
         protected override void AddAttributesToRender(HtmlTextWriter writer)
         {
             writer.AddAttribute(HtmlTextWriterAttribute.Name, UniqueID);
@@ -169,17 +160,13 @@ namespace Alvorio.Web.UI.WebControls2X
 
     public enum eInputDateType
     {
-        Date,
-        DateTime,
-        Time
+        Date
     }
 
     /// <summary>The separator a date box writes between year, month and day.</summary>
     public enum DateCharacter
     {
-        LINK,
-        SLASH,
-        CHINESE
+        LINK
     }
 
     /// <summary>A text box for a date (yyyy-MM-dd with the LINK separator).</summary>

@@ -7,23 +7,19 @@ using Alvorio.WPF.ZaoJia.Model;
 
 namespace Alvorio.WPF.ZaoJia.Model
 {
-    /// <summary>工程类型 of a project as the guidance pane tells them apart (values chosen: only Jz is named).</summary>
+    /// <summary>工程类型 of a project as the guidance pane tells them apart (value chosen: only Jz is named).</summary>
     public enum EngType
     {
         Jz = 0,
-        Az = 1,
-        Sz = 2,
     }
 }
 
 namespace Alvorio.WPF.ZaoJia.ViewModel
 {
-    /// <summary>A node of the guidance tree: its header and its child nodes.</summary>
+    /// <summary>A node of the guidance tree: its header.</summary>
     public class ZyServicesTree : ModelBase
     {
         public string Header { get; set; }
-
-        public ObservableCollection<ZyServicesTree> Children { get; } = new ObservableCollection<ZyServicesTree>();
     }
 
     public static class ZyCollectionExtensions
