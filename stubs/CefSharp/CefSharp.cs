@@ -19,11 +19,6 @@ namespace CefSharp
         public static void EnableHighDPISupport()
         {
         }
-
-        public static void Shutdown()
-        {
-            IsInitialized = false;
-        }
     }
 
     public static class CefSharpSettings
@@ -33,43 +28,31 @@ namespace CefSharp
 
     public abstract class CefSettingsBase
     {
-        public string CachePath { get; set; }
-        public string Locale { get; set; }
-        public string UserAgent { get; set; }
-        public string LogFile { get; set; }
     }
 
-    public enum KeyType { RawKeyDown, KeyDown, KeyUp, Char }
+    public enum KeyType { RawKeyDown, KeyUp }
 
     [Flags]
     public enum CefEventFlags
     {
-        None = 0, CapsLockOn = 1, ShiftDown = 2, ControlDown = 4, AltDown = 8, LeftMouseButton = 16,
-        MiddleMouseButton = 32, RightMouseButton = 64, CommandDown = 128, NumLockOn = 256, IsKeyPad = 512,
-        IsLeft = 1024, IsRight = 2048
+        ControlDown = 4
     }
 
     public enum WindowOpenDisposition
     {
-        Unknown, CurrentTab, SingletonTab, NewForegroundTab, NewBackgroundTab, NewPopup, NewWindow, SaveToDisk,
-        OffTheRecord, IgnoreAction
     }
 
     /// <summary>Result of a script evaluation.</summary>
     public class JavascriptResponse
     {
-        public bool Success { get; set; }
         public string Message { get; set; }
         public object Result { get; set; }
     }
 
     public interface IFrame : IDisposable
     {
-        bool IsMain { get; }
-        string Url { get; }
         Task<JavascriptResponse> EvaluateScriptAsync(string script, TimeSpan? timeout = null);
         Task<JavascriptResponse> EvaluateScriptAsync(string script, string scriptUrl, int startLine, TimeSpan? timeout = null);
-        void ExecuteJavaScriptAsync(string code, string scriptUrl = "about:blank", int startLine = 1);
         Task<string> GetSourceAsync();
     }
 
@@ -80,7 +63,6 @@ namespace CefSharp
         bool IsLoading { get; }
         bool CanGoBack { get; }
         IFrame MainFrame { get; }
-        void GoBack();
         void Reload(bool ignoreCache = false);
         void ShowDevTools();
         System.Collections.Generic.List<long> GetFrameIdentifiers();
@@ -89,9 +71,6 @@ namespace CefSharp
 
     public interface IWebBrowser : IDisposable
     {
-        string Address { get; }
-        bool IsBrowserInitialized { get; }
-        void Load(string url);
     }
 
     public interface IPopupFeatures { }
@@ -100,14 +79,6 @@ namespace CefSharp
 
     public class DownloadItem
     {
-        public int Id { get; set; }
-        public string Url { get; set; }
-        public string SuggestedFileName { get; set; }
-        public string FullPath { get; set; }
-        public bool IsComplete { get; set; }
-        public bool IsCancelled { get; set; }
-        public long TotalBytes { get; set; }
-        public long ReceivedBytes { get; set; }
     }
 
     public interface IBeforeDownloadCallback : IDisposable
@@ -118,8 +89,6 @@ namespace CefSharp
 
     public interface IDownloadItemCallback : IDisposable
     {
-        bool IsDisposed { get; }
-        void Cancel();
     }
 
     public interface ILifeSpanHandler
@@ -151,47 +120,19 @@ namespace CefSharp
     /// <summary>Drag handler (the parts only hold and pass on instances).</summary>
     public interface IDragHandler { }
 
+    /// <summary>Arguments of a frame's load end; with no engine none is raised.</summary>
     public class FrameLoadEndEventArgs : EventArgs
     {
-        public FrameLoadEndEventArgs(IBrowser browser, IFrame frame, int httpStatusCode)
-        {
-            Browser = browser;
-            Frame = frame;
-            HttpStatusCode = httpStatusCode;
-            Url = frame != null ? frame.Url : "";
-        }
-
-        public IBrowser Browser { get; private set; }
-        public IFrame Frame { get; private set; }
         public string Url { get; private set; }
-        public int HttpStatusCode { get; private set; }
     }
 
     public class LoadingStateChangedEventArgs : EventArgs
     {
-        public LoadingStateChangedEventArgs(IBrowser browser, bool canGoBack, bool canGoForward, bool isLoading)
-        {
-            Browser = browser;
-            CanGoBack = canGoBack;
-            CanGoForward = canGoForward;
-            IsLoading = isLoading;
-        }
-
-        public IBrowser Browser { get; private set; }
-        public bool CanGoBack { get; private set; }
-        public bool CanGoForward { get; private set; }
-        public bool IsLoading { get; private set; }
     }
 
     /// <summary>Arguments of the browser's initialised-state change (061 SZYQFileShowCtl's handler signature).</summary>
     public class IsBrowserInitializedChangedEventArgs : EventArgs
     {
-        public IsBrowserInitializedChangedEventArgs(bool isBrowserInitialized)
-        {
-            IsBrowserInitialized = isBrowserInitialized;
-        }
-
-        public bool IsBrowserInitialized { get; private set; }
     }
 
     /// <summary>Browser and frame of a control with no engine: nothing loads, scripts report failure.</summary>
@@ -204,24 +145,19 @@ namespace CefSharp
         public bool IsLoading { get { return false; } }
         public bool CanGoBack { get { return false; } }
         public IFrame MainFrame { get { return this; } }
-        public bool IsMain { get { return true; } }
-        public string Url { get; set; }
 
-        public void GoBack() { }
         public void Reload(bool ignoreCache = false) { }
         public void ShowDevTools() { }
 
         public Task<JavascriptResponse> EvaluateScriptAsync(string script, TimeSpan? timeout = null)
         {
-            return Task.FromResult(new JavascriptResponse { Success = false, Message = NoEngine });
+            return Task.FromResult(new JavascriptResponse { Message = NoEngine });
         }
 
         public Task<JavascriptResponse> EvaluateScriptAsync(string script, string scriptUrl, int startLine, TimeSpan? timeout = null)
         {
             return EvaluateScriptAsync(script, timeout);
         }
-
-        public void ExecuteJavaScriptAsync(string code, string scriptUrl = "about:blank", int startLine = 1) { }
 
         /// <summary>Nothing loads, so the source is empty.</summary>
         public Task<string> GetSourceAsync()

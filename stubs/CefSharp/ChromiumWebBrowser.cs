@@ -1,7 +1,6 @@
 // Stand-in for CefSharp.WinForms (not served): the browser control. With no engine it is an empty
-// control that keeps its address and handlers; no page loads, so no load events are raised.
+// control that keeps its handlers; no page loads, so no load events are raised.
 using System;
-using System.Collections.Generic;
 using System.Windows.Forms;
 
 namespace CefSharp.WinForms
@@ -13,19 +12,14 @@ namespace CefSharp.WinForms
     public class ChromiumWebBrowser : Control, IWebBrowser
     {
         readonly NoEngineBrowser browser = new NoEngineBrowser();
-        readonly Dictionary<string, object> jsObjects = new Dictionary<string, object>();
 
         public ChromiumWebBrowser(string address)
         {
-            Address = address;
-            browser.Url = address;
         }
 
         public ChromiumWebBrowser(string address, IRequestContext requestContext) : this(address)
         {
         }
-
-        public string Address { get; private set; }
 
         /// <summary>Always false: there is no engine to create the browser.</summary>
         public bool IsBrowserInitialized { get { return false; } }
@@ -39,29 +33,18 @@ namespace CefSharp.WinForms
         public event EventHandler<FrameLoadEndEventArgs> FrameLoadEnd;
         public event EventHandler<LoadingStateChangedEventArgs> LoadingStateChanged;
 
-        /// <summary>Objects registered for page script, by name.</summary>
-        public IDictionary<string, object> JavascriptObjects { get { return jsObjects; } }
-
+        /// <summary>No page loads: there is no engine.</summary>
         public void Load(string url)
         {
-            Address = url;
-            browser.Url = url;
         }
 
-        public void LoadHtml(string html, string url = "http://rendering/")
-        {
-            Load(url);
-        }
-
-        /// <summary>Loads the page text (as a data address when base64Encode is set).</summary>
         public void LoadHtml(string html, bool base64Encode)
         {
-            LoadHtml(html);
         }
 
+        /// <summary>No page script runs here, so the object is not handed to any.</summary>
         public void RegisterJsObject(string name, object objectToBind, object options = null)
         {
-            jsObjects[name] = objectToBind;
         }
 
         public IBrowser GetBrowser()
@@ -71,12 +54,10 @@ namespace CefSharp.WinForms
 
         public void ExecuteScriptAsync(string script)
         {
-            browser.ExecuteJavaScriptAsync(script);
         }
 
         public void Back()
         {
-            browser.GoBack();
         }
 
         public void Reload()
