@@ -20,18 +20,16 @@ namespace C1.WPF.FlexGrid
         public static readonly DependencyProperty SelectionModeProperty =
             DependencyProperty.Register("SelectionMode", typeof(SelectionMode), typeof(C1FlexGrid), new PropertyMetadata(SelectionMode.Cell));
         private CellRange _selection = CellRange.Empty;
-        private int _updating;
 
         public C1FlexGrid()
         {
             _rows = new RowCollection(this);
             _columns = new ColumnCollection(this);
-            Cells = new GridPanel(this, CellType.Cell, Rows, Columns);
-            ColumnHeaders = new GridPanel(this, CellType.ColumnHeader, new RowCollection(this), Columns);
-            ColumnFooters = new GridPanel(this, CellType.ColumnFooter, new RowCollection(this), Columns);
-            RowHeaders = new GridPanel(this, CellType.RowHeader, Rows, new ColumnCollection(this));
-            TopLeftCells = new GridPanel(this, CellType.TopLeft, ColumnHeaders.Rows, RowHeaders.Columns);
-            BottomLeftCornerCells = new GridPanel(this, CellType.BottomLeft, ColumnFooters.Rows, RowHeaders.Columns);
+            Cells = new GridPanel(this, Rows, Columns);
+            ColumnHeaders = new GridPanel(this, new RowCollection(this), Columns);
+            ColumnFooters = new GridPanel(this, new RowCollection(this), Columns);
+            RowHeaders = new GridPanel(this, Rows, new ColumnCollection(this));
+            BottomLeftCornerCells = new GridPanel(this, ColumnFooters.Rows, RowHeaders.Columns);
             ColumnHeaders.Rows.Add(new Row());
             RowHeaders.Columns.Add(new Column());
             CellFactory = new CellFactory();
@@ -45,7 +43,6 @@ namespace C1.WPF.FlexGrid
         public GridPanel Cells { get; private set; }
         public GridPanel ColumnHeaders { get; private set; }
         public GridPanel RowHeaders { get; private set; }
-        public GridPanel TopLeftCells { get; private set; }
         public GridPanel ColumnFooters { get; private set; }
         public GridPanel BottomLeftCornerCells { get; private set; }
         public IMergeManager MergeManager { get; set; }
@@ -67,7 +64,6 @@ namespace C1.WPF.FlexGrid
         public bool MouseWheelZoomEnabled { get; set; } = true;
         public int FrozenBottomRows { get; set; }
         public bool AreRowGroupHeadersFrozen { get; set; }
-        public string ChildItemsPath { get; set; }
 
         /// <summary>The data items of the selected rows.</summary>
         public System.Collections.IList SelectedItems { get; } = new List<object>();
@@ -85,8 +81,6 @@ namespace C1.WPF.FlexGrid
         /// <summary>Whether cells may be edited (the opposite of IsReadOnly).</summary>
         public bool AllowEditing { get { return !IsReadOnly; } set { IsReadOnly = !value; } }
         public bool ShowErrors { get; set; }
-        public bool IsSelectionHidden { get; set; }
-        public bool ShowClipboardCopyHeaders { get; set; }
         public HeadersVisibility HeadersVisibility { get; set; } = HeadersVisibility.All;
         public SelectionMode SelectionMode
         {
@@ -98,9 +92,6 @@ namespace C1.WPF.FlexGrid
         public AllowMerging AllowMerging { get; set; }
         public GridLinesVisibility GridLinesVisibility { get; set; }
         public ClipboardCopyMode ClipboardCopyMode { get; set; }
-        public Visibility BorderVisibility { get; set; }
-        public Brush BorderColor { get; set; }
-        public int FrozenColumns { get; set; }
         public int FrozenTopRows { get; set; }
         /// <summary>The frozen rows at the top (the same count as FrozenTopRows).</summary>
         public int FrozenRows { get { return FrozenTopRows; } set { FrozenTopRows = value; } }
@@ -111,12 +102,9 @@ namespace C1.WPF.FlexGrid
         public ScrollBarVisibility VerticalScrollBarVisibility { get; set; } = ScrollBarVisibility.Auto;
         /// <summary>The rule that merges cells (the same object as MergeManager).</summary>
         public IMergeManager MergedRange { get { return MergeManager; } set { MergeManager = value; } }
-        public int MaxRows { get; set; }
-        public ICollection<CellRange> MergingRows { get; set; }
         public object SelectedItem { get; set; }
         /// <summary>The row of the selection (-1 when none); setting it selects that row.</summary>
         public int SelectedIndex { get { return Selection.Row; } set { Select(value, 0); } }
-        public int TopRow { get; set; }
 
         /// <summary>The items shown, one row each; columns are generated from the first item's properties when AutoGenerateColumns.</summary>
         public object ItemsSource
@@ -224,7 +212,6 @@ namespace C1.WPF.FlexGrid
             set { Rows[row][colName] = value; }
         }
 
-        public object GetRowItem(int row) { return Rows[row].DataItem; }
         public object GetCellData(int row, int col) { return this[row, col]; }
         /// <summary>Whether the grid scrolls the selected cell into view when the selection changes.</summary>
         public bool AutoScrollIntoView { get; set; }
@@ -240,7 +227,7 @@ namespace C1.WPF.FlexGrid
         }
 
         /// <summary>No layout is drawn by the stand-in, so nothing lies under the pointer.</summary>
-        public HitTestInfo HitTest(Point pt) { return new HitTestInfo(this, CellType.None, -1, -1); }
+        public HitTestInfo HitTest(Point pt) { return new HitTestInfo(-1, -1); }
         public HitTestInfo HitTest(System.Windows.Input.MouseEventArgs e) { return HitTest(e.GetPosition(this)); }
 
         public bool StartEditing() { return StartEditing(true); }
@@ -250,7 +237,6 @@ namespace C1.WPF.FlexGrid
         public bool FinishEditing(bool cancel) { ActiveEditor = null; return true; }
         public void Refresh() { }
         public void InvalidateCellsLayout() { }
-        public object GetCellRawValue(int row, int col) { return this[row, col]; }
 
         public string GetCellDisplayValue(int row, int col)
         {
@@ -259,25 +245,6 @@ namespace C1.WPF.FlexGrid
             string fmt = Columns[col].Format;
             IFormattable f = v as IFormattable;
             return f != null && !string.IsNullOrEmpty(fmt) ? f.ToString(fmt, null) : v.ToString();
-        }
-
-        /// <summary>The first row, from startRow on (down or up, wrapping if asked), whose cell in col matches the text; -1 if none.</summary>
-        public int FindRow(string text, int startRow, int col, bool fullMatch = true, bool caseSensitive = false, bool wrap = true, bool down = true)
-        {
-            int n = Rows.Count;
-            StringComparison cmp = caseSensitive ? StringComparison.Ordinal : StringComparison.OrdinalIgnoreCase;
-            for (int k = 0; k < n; k++)
-            {
-                int r = down ? startRow + k : startRow - k;
-                if (r >= n || r < 0)
-                {
-                    if (!wrap) break;
-                    r = (r % n + n) % n;
-                }
-                string v = GetCellDisplayValue(r, col);
-                if (fullMatch ? string.Equals(v, text, cmp) : v.IndexOf(text ?? "", cmp) >= 0) return r;
-            }
-            return -1;
         }
 
         /// <summary>Writes the visible columns (a header row, then the shown text of each row) as an .xlsx workbook, whatever the file's extension.</summary>
@@ -298,57 +265,17 @@ namespace C1.WPF.FlexGrid
                 book.Save(fs);
         }
 
-        public void BeginUpdate() { _updating++; }
-        public void EndUpdate() { if (_updating > 0) _updating--; }
-        public bool IsUpdating { get { return _updating > 0; } }
-
         public void ScrollIntoView(int row, int col) { }
-        public void AutoSizeColumn(int col, bool includeHeader = false) { }
-        public void AutoSizeColumns(int col, int col2, double extraSpace) { }
-        public void AutoSizeRows(int row, int row2, double extraSpace) { }
         public void AutoSizeColumns(int col, int col2, double extraSpace, bool allowShrink, bool includeColumnHeaders) { }
         public void AutoSizeRows(int row, int row2, double extraSpace, bool allowShrink) { }
         public void Invalidate() { }
-
-        /// <summary>The cell under the point (grid coordinates), from the sizes the grid keeps: past the header row(s) and
-        /// column(s) and the scroll offset, the visible row and column whose extent holds it; Empty outside the cells.</summary>
-        public CellRange GetCellRangeAtPoint(Point pt)
-        {
-            int row = IndexAt(Rows, pt.Y - Extent(ColumnHeaders.Rows) - ScrollPosition.Y, 24);
-            int col = IndexAt(Columns, pt.X - Extent(RowHeaders.Columns) - ScrollPosition.X, 64);
-            return row < 0 || col < 0 ? CellRange.Empty : new CellRange(row, col);
-        }
-
-        // A row or column without a size of its own takes its collection's DefaultSize, else 24 (rows) or 64 (columns), chosen.
-        private static double SizeOf<T>(RowColCollection<T> items, T item, double fallback) where T : RowCol
-        {
-            return item.ActualSize > 0 ? item.ActualSize : items.DefaultSize > 0 ? items.DefaultSize : fallback;
-        }
-
-        private static double Extent<T>(RowColCollection<T> items) where T : RowCol
-        {
-            return items.Where(i => i.Visible).Sum(i => SizeOf(items, i, typeof(T) == typeof(Row) ? 24 : 64));
-        }
-
-        private static int IndexAt<T>(RowColCollection<T> items, double offset, double fallback) where T : RowCol
-        {
-            if (offset < 0) return -1;
-            foreach (T item in items.Where(i => i.Visible))
-            {
-                offset -= SizeOf(items, item, fallback);
-                if (offset < 0) return item.Index;
-            }
-            return -1;
-        }
 
         public event System.Windows.Input.MouseButtonEventHandler DoubleClick;
         public event EventHandler<CellRangeEventArgs> SelectionChanged;
         public event EventHandler<CellRangeEventArgs> SelectionChanging;
         public event EventHandler<CellEditEventArgs> BeginningEdit;
         public event EventHandler<CellEditEventArgs> PrepareCellForEdit;
-        public event EventHandler<CellEditEventArgs> CellEditEnding;
         public event EventHandler<CellEditEventArgs> CellEditEnded;
-        public event EventHandler<EventArgs> CursorMove;
         /// <summary>Raised before the rows of a new ItemsSource are made.</summary>
         public event EventHandler<CellRangeEventArgs> LoadingRows;
         public event EventHandler<CellRangeEventArgs> LoadedRows;
@@ -357,8 +284,6 @@ namespace C1.WPF.FlexGrid
         public event EventHandler ScrollPositionChanging;
         public event EventHandler SelectedItemChanged;
         public event EventHandler<CellRangeEventArgs> ResizedColumn;
-        public event EventHandler<CellRangeEventArgs> ResizedRow;
-        public event EventHandler<CellRangeEventArgs> SortedColumn;
         public event EventHandler<CellRangeEventArgs> DraggedColumn;
     }
 
@@ -420,20 +345,17 @@ namespace C1.WPF.FlexGrid
     {
         public CellEditEventArgs(GridPanel panel, CellRange rng) : base(panel, rng) { }
         public FrameworkElement Editor { get; set; }
-        public bool CancelEdits { get; set; }
     }
 
     /// <summary>One area of the grid (cells, row headers, column headers, top-left corner).</summary>
     public class GridPanel : Control
     {
-        public GridPanel(C1FlexGrid grid, CellType cellType, RowCollection rows, ColumnCollection cols)
+        public GridPanel(C1FlexGrid grid, RowCollection rows, ColumnCollection cols)
         {
-            Grid = grid; CellType = cellType; Rows = rows; Columns = cols;
+            Rows = rows; Columns = cols;
             rows._grid = grid; cols._grid = grid;
         }
 
-        public C1FlexGrid Grid { get; private set; }
-        public CellType CellType { get; private set; }
         public RowCollection Rows { get; private set; }
         public ColumnCollection Columns { get; private set; }
 
@@ -442,9 +364,6 @@ namespace C1.WPF.FlexGrid
             get { return Rows[row][Columns[col]]; }
             set { Rows[row][Columns[col]] = value; }
         }
-
-        /// <summary>Elements added to the panel (e.g. drawn header decorations).</summary>
-        public System.Collections.Generic.List<UIElement> Children { get; } = new System.Collections.Generic.List<UIElement>();
     }
 
     public enum SelectedState { None, Selected, Cursor }
@@ -452,13 +371,11 @@ namespace C1.WPF.FlexGrid
     /// <summary>Where a point lies in the grid.</summary>
     public class HitTestInfo
     {
-        public HitTestInfo(C1FlexGrid grid, CellType cellType, int row, int column)
+        public HitTestInfo(int row, int column)
         {
-            Grid = grid; CellType = cellType; Row = row; Column = column;
+            Row = row; Column = column;
         }
 
-        public C1FlexGrid Grid { get; private set; }
-        public CellType CellType { get; private set; }
         public int Row { get; private set; }
         public int Column { get; private set; }
         public CellRange CellRange { get { return new CellRange(Row, Column); } }
@@ -473,14 +390,5 @@ namespace C1.WPF.FlexGrid
     /// <summary>A combo box used as a cell editor.</summary>
     public class C1FlexComboBox : ComboBox
     {
-    }
-
-    /// <summary>A visual drawn from a DrawingVisual, placed in a grid panel.</summary>
-    public class DrawnElement : FrameworkElement
-    {
-        private readonly Visual _visual;
-        public DrawnElement(Visual visual) { _visual = visual; AddVisualChild(visual); }
-        protected override int VisualChildrenCount { get { return 1; } }
-        protected override Visual GetVisualChild(int index) { return _visual; }
     }
 }

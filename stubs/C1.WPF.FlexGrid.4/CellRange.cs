@@ -28,12 +28,9 @@ namespace C1.WPF.FlexGrid
         public int BottomRow { get { return Math.Max(_row, _row2); } }
         public int LeftColumn { get { return Math.Min(_col, _col2); } }
         public int RightColumn { get { return Math.Max(_col, _col2); } }
-        public int RowSpan { get { return BottomRow - TopRow + 1; } }
-        public int ColumnSpan { get { return RightColumn - LeftColumn + 1; } }
         public bool IsValid { get { return _row > -1 && _col > -1 && _row2 > -1 && _col2 > -1; } }
         /// <summary>The rows of the grid this selection belongs to, indexed as the grid's rows; null for a range built by new.</summary>
         public RowCollection Rows { get { return _grid != null ? _grid.Rows : null; } }
-        public bool IsSingleCell { get { return IsValid && _row == _row2 && _col == _col2; } }
 
         public bool Contains(int row, int col)
         {
@@ -45,12 +42,6 @@ namespace C1.WPF.FlexGrid
             return rng.IsValid && Contains(rng.TopRow, rng.LeftColumn) && Contains(rng.BottomRow, rng.RightColumn);
         }
 
-        public bool Intersects(CellRange rng)
-        {
-            return IsValid && rng.IsValid && rng.TopRow <= BottomRow && rng.BottomRow >= TopRow
-                && rng.LeftColumn <= RightColumn && rng.RightColumn >= LeftColumn;
-        }
-
         public bool Equals(CellRange other)
         {
             return _row == other._row && _col == other._col && _row2 == other._row2 && _col2 == other._col2;
@@ -58,8 +49,6 @@ namespace C1.WPF.FlexGrid
 
         public override bool Equals(object obj) { return obj is CellRange && Equals((CellRange)obj); }
         public override int GetHashCode() { return _row ^ (_col << 8) ^ (_row2 << 16) ^ (_col2 << 24); }
-        public static bool operator ==(CellRange a, CellRange b) { return a.Equals(b); }
-        public static bool operator !=(CellRange a, CellRange b) { return !a.Equals(b); }
         public override string ToString() { return string.Format("({0},{1})-({2},{3})", _row, _col, _row2, _col2); }
     }
 }

@@ -28,9 +28,8 @@ namespace C1.WPF.FlexGrid
         public bool IsReadOnly { get; set; }
         public bool IsSelected { get; set; }
         public object Tag { get; set; }
-        public RowColMerging AllowMerging { get; set; }
-        public AllowResizing AllowResizing { get; set; } = AllowResizing.Both;
-        public Style CellStyle { get; set; }
+        /// <summary>Whether the row's or column's cells merge; the stand-in draws no cells.</summary>
+        public bool AllowMerging { get; set; }
         public double ActualSize { get; protected set; }
 
         public event PropertyChangedEventHandler PropertyChanged;
@@ -127,7 +126,6 @@ namespace C1.WPF.FlexGrid
     /// <summary>The row the grid makes for each item of ItemsSource; its visibility can be set.</summary>
     public class C1FlexGridRow : BoundRow
     {
-        public C1FlexGridRow() { }
         public C1FlexGridRow(object dataItem) : base(dataItem) { }
     }
 
@@ -135,19 +133,6 @@ namespace C1.WPF.FlexGrid
     {
         public int Level { get; set; }
         public bool IsCollapsed { get; set; }
-        public bool HasChildren
-        {
-            get { return _grid != null && Index + 1 < _grid.Rows.Count && !(_grid.Rows[Index + 1] is GroupRow && ((GroupRow)_grid.Rows[Index + 1]).Level <= Level); }
-        }
-
-        /// <summary>The rows of this group: from this row down to the row before the next group of the same or a higher level.</summary>
-        public CellRange GetCellRange()
-        {
-            int last = Index;
-            while (last + 1 < _grid.Rows.Count && !(_grid.Rows[last + 1] is GroupRow && ((GroupRow)_grid.Rows[last + 1]).Level <= Level))
-                last++;
-            return new CellRange(Index, 0, last, Math.Max(0, _grid.Columns.Count - 1));
-        }
     }
 
     public class Column : RowCol
@@ -177,12 +162,8 @@ namespace C1.WPF.FlexGrid
 
         /// <summary>The name of the item property the column is bound to (its binding path).</summary>
         public string BoundPropertyName { get { return Binding != null && Binding.Path != null ? Binding.Path.Path : null; } }
-        public VerticalAlignment VerticalAlignment { get; set; }
         public double MinWidth { get; set; }
         public double MaxWidth { get; set; } = double.PositiveInfinity;
-        public Type EditorType { get; set; }
-        public FrameworkElement Editor { get; set; }
-        public Func<int, int, bool?> MergingCondition { get; set; }
 
         public GridLength Width
         {
@@ -191,12 +172,6 @@ namespace C1.WPF.FlexGrid
         }
 
         public double ActualWidth { get { return ActualSize; } }
-
-        /// <summary>Left edge of the column: the widths of the visible columns before it.</summary>
-        public double ActualLength
-        {
-            get { return _grid == null ? 0 : _grid.Columns.Where(c => c.Index < Index && c.Visible).Sum(c => c.ActualWidth); }
-        }
     }
 
     public abstract class RowColCollection<T> : ObservableCollection<T> where T : RowCol
@@ -229,8 +204,6 @@ namespace C1.WPF.FlexGrid
             if (index < 0 || count < 0 || index + count > Count) throw new ArgumentOutOfRangeException("count");
             for (int i = 0; i < count; i++) RemoveAt(index);
         }
-        public int Frozen { get; set; }
-        public int MaxGroupLevel { get; set; }
     }
 
     public class RowCollection : RowColCollection<Row>
@@ -263,26 +236,13 @@ namespace C1.WPF.FlexGrid
         }
 
         public bool Contains(string name) { return this[name] != null; }
-
-        public int IndexOf(string name) { Column c = this[name]; return c == null ? -1 : c.Index; }
     }
 
-    /// <summary>One choice of a column's value map: the stored key, the value, the text shown and its colours.</summary>
-    public class DataMapItem
-    {
-        public object Key { get; set; }
-        public object Value { get; set; }
-        public object Display { get; set; }
-        public Color ForeColor { get; set; }
-        public Color BackColor { get; set; }
-    }
-
-    /// <summary>The choices a column's cells offer (Column.DataMap).</summary>
-    public class DataMapCollection : List<DataMapItem>
+    /// <summary>The choices a column's cells offer (Column.DataMap); the stand-in draws no cells, so it keeps none.</summary>
+    public class DataMapCollection
     {
         public void Add(object key, object value, object display, Color foreColor, Color backColor)
         {
-            Add(new DataMapItem { Key = key, Value = value, Display = display, ForeColor = foreColor, BackColor = backColor });
         }
     }
 
