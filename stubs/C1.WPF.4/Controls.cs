@@ -7,58 +7,33 @@ using System.Windows.Controls.Primitives;
 
 namespace C1.WPF
 {
-    /// <summary>Old and new value of a changed property.</summary>
+    /// <summary>A changed property's event data (its handlers read none of it).</summary>
     public class PropertyChangedEventArgs<T> : EventArgs
     {
-        public PropertyChangedEventArgs(T oldValue, T newValue) { OldValue = oldValue; NewValue = newValue; }
-        public T OldValue { get; private set; }
-        public T NewValue { get; private set; }
     }
 
     public class SourcedEventArgs : EventArgs
     {
-        public object Source { get; set; }
     }
 
     public class CancelSourceEventArgs : SourcedEventArgs
     {
-        public bool Cancel { get; set; }
     }
 
+    /// <summary>A tab control; the stand-in draws no close buttons, so the close events are not raised.</summary>
     public class C1TabControl : TabControl
     {
         public event EventHandler<CancelSourceEventArgs> TabItemClosing;
         public event EventHandler<SourcedEventArgs> TabItemClosed;
-
-        /// <summary>Closes a tab: TabItemClosing may cancel, else the tab is removed and TabItemClosed raised.</summary>
-        public void CloseTab(C1TabItem item)
-        {
-            CancelSourceEventArgs e = new CancelSourceEventArgs { Source = item };
-            EventHandler<CancelSourceEventArgs> closing = TabItemClosing;
-            if (closing != null) closing(this, e);
-            if (e.Cancel) return;
-            if (Items.Contains(item)) Items.Remove(item);
-            EventHandler<SourcedEventArgs> closed = TabItemClosed;
-            if (closed != null) closed(this, new SourcedEventArgs { Source = item });
-        }
     }
 
     public class C1TabItem : TabItem
     {
     }
 
-    /// <summary>A button that opens DropDownContent in a popup.</summary>
+    /// <summary>A button with a drop-down part (DropDownContent); nothing opens it here, so IsDropDownOpenChanged is not raised.</summary>
     public class DropDown : HeaderedContentControl
     {
-        public static readonly DependencyProperty IsDropDownOpenProperty =
-            DependencyProperty.Register("IsDropDownOpen", typeof(bool), typeof(DropDown), new PropertyMetadata(false, (d, e) => ((DropDown)d).OnIsDropDownOpenChanged((bool)e.OldValue, (bool)e.NewValue)));
-
-        public bool IsDropDownOpen
-        {
-            get { return (bool)GetValue(IsDropDownOpenProperty); }
-            set { SetValue(IsDropDownOpenProperty, value); }
-        }
-
         public object DropDownContent { get; set; }
 
         private ListBox _listBox;
@@ -81,12 +56,6 @@ namespace C1.WPF
         }
 
         public event EventHandler<PropertyChangedEventArgs<bool>> IsDropDownOpenChanged;
-
-        private void OnIsDropDownOpenChanged(bool oldValue, bool newValue)
-        {
-            EventHandler<PropertyChangedEventArgs<bool>> h = IsDropDownOpenChanged;
-            if (h != null) h(this, new PropertyChangedEventArgs<bool>(oldValue, newValue));
-        }
     }
 
     public class C1DropDown : DropDown
@@ -122,10 +91,5 @@ namespace C1.WPF
 
     public class C1NumericBox : TextBox
     {
-        public double Value
-        {
-            get { double d; return double.TryParse(Text, out d) ? d : 0; }
-            set { Text = value.ToString(); }
-        }
     }
 }

@@ -6,7 +6,6 @@ namespace C1.WPF.Extended
     [AttributeUsage(AttributeTargets.Property | AttributeTargets.Field)]
     public sealed class BrowsableAttribute : Attribute
     {
-        public BrowsableAttribute(bool browsable) { Browsable = browsable; }
-        public bool Browsable { get; private set; }
+        public BrowsableAttribute(bool browsable) { }
     }
 }

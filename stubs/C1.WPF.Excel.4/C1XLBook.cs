@@ -11,7 +11,7 @@ using NPOI.XSSF.UserModel;
 namespace C1.WPF.Excel
 {
     public enum XLAlignHorzEnum { General, Left, Center, Right }
-    public enum XLAlignVertEnum { Top, Center, Bottom }
+    public enum XLAlignVertEnum { Top, Center }
     public enum XLLineStyleEnum { None, Thin, Medium, Thick }
 
     public class C1XLBook
