@@ -6,9 +6,6 @@ namespace ActiproSoftware.Windows.Controls.Docking
     /// <summary>A docking window event; Cancel stops a closing.</summary>
     public class DockingWindowEventArgs : RoutedEventArgs
     {
-        public DockingWindowEventArgs() { }
-        public DockingWindowEventArgs(RoutedEvent routedEvent, object window) : base(routedEvent) { Window = window; }
-        public object Window { get; private set; }
         public bool Cancel { get; set; }
     }
 }

@@ -11,14 +11,13 @@ using System.Windows.Markup;
 
 namespace ActiproSoftware.Windows.Controls.Navigation
 {
-    public enum BreadcrumbOpeningArrowDirection { PointingRight, PointingDown }
+    public enum BreadcrumbOpeningArrowDirection { PointingDown }
 
     /// <summary>Asks the application to turn a breadcrumb item into its path text (or back).</summary>
     public class BreadcrumbConvertItemEventArgs : RoutedEventArgs
     {
         public object Item { get; set; }
         public object ConvertedItem { get; set; }
-        public string Path { get; set; }
     }
 
     /// <summary>A node of the breadcrumb: header/content plus child items.</summary>

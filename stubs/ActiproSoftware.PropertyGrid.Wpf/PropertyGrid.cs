@@ -13,14 +13,11 @@ namespace ActiproSoftware.Windows.Controls.PropertyGrid
     /// <summary>A property value is about to change.</summary>
     public class PropertyDataAccessorChangingRoutedEventArgs : RoutedEventArgs
     {
-        public Primitives.IDataAccessor PropertyDataAccessor { get; set; }
-        public bool Cancel { get; set; }
     }
 
     /// <summary>A property value changed.</summary>
     public class PropertyDataAccessorChangedRoutedEventArgs : RoutedEventArgs
     {
-        public Primitives.IDataAccessor PropertyDataAccessor { get; set; }
     }
 
     /// <summary>Shows the properties of SelectedObject for editing.</summary>

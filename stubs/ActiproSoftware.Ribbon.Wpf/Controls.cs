@@ -12,15 +12,8 @@ namespace ActiproSoftware.Windows.Controls.Ribbon
     /// <summary>The ribbon: a tab control whose tabs are its Tabs.</summary>
     public class Ribbon : TabControl
     {
-        public bool IsApplicationButtonVisible { get; set; } = true;
-
         /// <summary>The ribbon's tabs (its items).</summary>
         public ItemCollection Tabs { get { return Items; } }
-
-        private readonly ObservableCollection<object> _tabPanelItems = new ObservableCollection<object>();
-
-        /// <summary>Items shown beside the tab headers.</summary>
-        public ObservableCollection<object> TabPanelItems { get { return _tabPanelItems; } }
 
         public object SelectedTab { get { return SelectedItem; } set { SelectedItem = value; } }
 
@@ -58,10 +51,7 @@ namespace ActiproSoftware.Windows.Controls.Ribbon.Controls
     /// <summary>Arguments of a ribbon control's command execution (a click).</summary>
     public class ExecuteRoutedEventArgs : RoutedEventArgs
     {
-        public ExecuteRoutedEventArgs() { }
-        public ExecuteRoutedEventArgs(RoutedEvent routedEvent) : base(routedEvent) { }
         public ExecuteRoutedEventArgs(RoutedEvent routedEvent, object source) : base(routedEvent, source) { }
-        public object Parameter { get; set; }
     }
 
     /// <summary>A ribbon tab: its Label is the tab header; its groups are laid out side by side as its content.</summary>
@@ -147,7 +137,6 @@ namespace ActiproSoftware.Windows.Controls.Ribbon.Controls
 
     public class ComboBox : System.Windows.Controls.ComboBox
     {
-        public string Label { get; set; }
     }
 
     public class Menu : System.Windows.Controls.Menu

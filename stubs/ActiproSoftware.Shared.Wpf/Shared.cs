@@ -1,9 +1,7 @@
 // Stand-in for ActiproSoftware.Shared.Wpf (Actipro shared library): routed event arguments, the deferrable
 // collection, the popup button, the themed message box and the theme catalogs.
 using System;
-using System.Collections.Generic;
 using System.Collections.ObjectModel;
-using System.Collections.Specialized;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
@@ -19,24 +17,19 @@ namespace ActiproSoftware.Windows
         public PropertyChangedRoutedEventArgs() { }
         public PropertyChangedRoutedEventArgs(RoutedEvent routedEvent, T oldValue, T newValue) : base(routedEvent)
         {
-            OldValue = oldValue; NewValue = newValue;
+            NewValue = newValue;
         }
 
-        public T OldValue { get; private set; }
         public T NewValue { get; private set; }
     }
 
     public class ObjectPropertyChangedRoutedEventArgs : PropertyChangedRoutedEventArgs<object>
     {
-        public ObjectPropertyChangedRoutedEventArgs() { }
         public ObjectPropertyChangedRoutedEventArgs(RoutedEvent routedEvent, object oldValue, object newValue) : base(routedEvent, oldValue, newValue) { }
     }
 
     public class StringPropertyChangedRoutedEventArgs : PropertyChangedRoutedEventArgs<string>
     {
-        public StringPropertyChangedRoutedEventArgs() { }
-        public StringPropertyChangedRoutedEventArgs(RoutedEvent routedEvent, string oldValue, string newValue) : base(routedEvent, oldValue, newValue) { }
-
         /// <summary>The dependency property whose value changed (a breadcrumb's PathProperty).</summary>
         public DependencyProperty Property { get; set; }
     }
@@ -44,37 +37,12 @@ namespace ActiproSoftware.Windows
     public class CancelRoutedEventArgs : RoutedEventArgs
     {
         public CancelRoutedEventArgs() { }
-        public CancelRoutedEventArgs(RoutedEvent routedEvent) : base(routedEvent) { }
         public bool Cancel { get; set; }
     }
 
-    /// <summary>An ObservableCollection whose change notifications can be held back while many items change.</summary>
+    /// <summary>An ObservableCollection (the callers hold back no notifications).</summary>
     public class DeferrableObservableCollection<T> : ObservableCollection<T>
     {
-        private int _deferLevel;
-        private bool _changed;
-
-        public DeferrableObservableCollection() { }
-        public DeferrableObservableCollection(IEnumerable<T> items) : base(items) { }
-
-        public void BeginUpdate() { _deferLevel++; }
-
-        public void EndUpdate()
-        {
-            if (_deferLevel > 0 && --_deferLevel == 0 && _changed)
-            {
-                _changed = false;
-                base.OnCollectionChanged(new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Reset));
-            }
-        }
-
-        public bool IsUpdating { get { return _deferLevel > 0; } }
-
-        protected override void OnCollectionChanged(NotifyCollectionChangedEventArgs e)
-        {
-            if (_deferLevel > 0) { _changed = true; return; }
-            base.OnCollectionChanged(e);
-        }
     }
 }
 
