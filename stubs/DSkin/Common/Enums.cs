@@ -7,10 +7,10 @@ using System.Drawing.Imaging;
 namespace DSkin
 {
     /// <summary>Where a drop-down shows its resize grip.</summary>
-    public enum ResizeGridLocation { None, BottomRight, LeftBottom, WinRarStyle }
+    public enum ResizeGridLocation { BottomRight, LeftBottom, WinRarStyle }
 
     /// <summary>How a form shows its caption text.</summary>
-    public enum TextShowModes { None, Normal, Center }
+    public enum TextShowModes { None }
 
     /// <summary>Image attributes for common effects.</summary>
     public static class ImageEffects
@@ -28,7 +28,7 @@ namespace DSkin
 
 namespace DSkin.Common
 {
-    public enum RoundStyle { None, All, Left, Right, Top, Bottom, BottomLeft, BottomRight }
+    public enum RoundStyle { All, Top }
 
     /// <summary>FontAwesome icon characters; each value is the character's code point in the FontAwesome 4 font.</summary>
     public enum FontAwesomeChars
@@ -47,8 +47,8 @@ namespace DSkin.Common
 namespace DSkin.DirectUI
 {
     public enum BorderTypes { Solid, Dash, Dotted, Dashed, Inner, Partial, QuadWidth }
-    public enum ForeImageDrawModes { Normal, Center, Stretch, StretchImageArea }
-    public enum TextEffects { None, Bolder, GlowText, Stroke, Stroke10 }
+    public enum ForeImageDrawModes { Center, Stretch, StretchImageArea }
+    public enum TextEffects { Bolder, GlowText, Stroke10 }
 
     /// <summary>Base of all DirectUI elements.</summary>
     public abstract class DuiControlBase
@@ -61,8 +61,8 @@ namespace DSkin.Controls
 {
     public enum ePageImagePosition { Left, Right }
     public enum GridLineShowModes { None, Normal, All }
-    public enum CollapsePanel { None, Panel1, Panel2 }
-    public enum ChatBoxContextMenuMode { None, Default }
+    public enum CollapsePanel { None }
+    public enum ChatBoxContextMenuMode { None }
 
     /// <summary>One stop of a gradient.</summary>
     public class BlendColor

@@ -10,7 +10,7 @@ using DSkin.DirectUI;
 
 namespace DSkin.Controls
 {
-    public enum ControlStates { Normal, Hover, Pressed, Focused }
+    public enum ControlStates { Normal, Hover, Pressed }
 
     public partial class DSkinButton
     {
@@ -33,7 +33,6 @@ namespace DSkin.Controls
         public int ButtonBorderWidth { get; set; }
         public bool ShowButtonBorder { get; set; }
         public int Radius { get; set; }
-        public Common.RoundStyle RoundStyle { get; set; }
         public Image NormalImage { get; set; }
         public Image HoverImage { get; set; }
         public Image PressedImage { get; set; }
@@ -164,7 +163,6 @@ namespace DSkin.Controls
     {
         public bool DrawFocusRectangle { get; set; }
         public Color EffectColor { get; set; }
-        public int EffectValue { get; set; }
         public Padding TextInnerPadding { get; set; }
     }
 }

@@ -7,7 +7,7 @@ using System.Windows.Forms;
 namespace DSkin.Controls
 {
     /// <summary>The edge or corner of its parent that a drag bar sits on and resizes.</summary>
-    public enum DragBarPositions { Left, Top, Right, Bottom, LeftTop, RightTop, LeftBottom, RightBottom }
+    public enum DragBarPositions { Right, Bottom, RightTop, LeftBottom, RightBottom }
 
     public class DSkinDragBar : Control
     {

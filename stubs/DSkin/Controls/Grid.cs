@@ -33,7 +33,6 @@ namespace DSkin.Controls
         public DockStyle DockStyle { get; set; }
         public Type CellTemplate { get; set; }
         public object Tag { get; set; }
-        public int Index { get; internal set; }
     }
 
     public class DSkinGridListColumnCollection : DSkin.Common.Collection<DSkinGridListColumn>
@@ -42,13 +41,8 @@ namespace DSkin.Controls
 
         internal DSkinGridListColumnCollection(DSkinGridList grid) { this.grid = grid; }
 
-        protected override void InsertItem(int index, DSkinGridListColumn c) { base.InsertItem(index, c); for (int i = 0; i < Count; i++) this[i].Index = i; grid.Rebuild(); }
+        protected override void InsertItem(int index, DSkinGridListColumn c) { base.InsertItem(index, c); grid.Rebuild(); }
         protected override void ClearItems() { base.ClearItems(); grid.Rebuild(); }
-
-        public DSkinGridListColumn this[string name]
-        {
-            get { return Find(c => c.Name == name); }
-        }
     }
 
     public class DSkinGridListCell
@@ -87,7 +81,6 @@ namespace DSkin.Controls
         public DSkinGridListCellCollection Cells { get; private set; }
         public object RowData { get; set; }
         public object Tag { get; set; }
-        public int Index { get; internal set; }
         /// <summary>The row element.</summary>
         public DuiBaseControl Item { get; private set; }
     }
@@ -124,11 +117,10 @@ namespace DSkin.Controls
 
     public class DSkinGridListMouseEventArgs : EventArgs
     {
-        public DSkinGridListMouseEventArgs(DSkinGridListRow item, int cellIndex, MouseButtons button) { Item = item; CellIndex = cellIndex; Button = button; }
+        public DSkinGridListMouseEventArgs(DSkinGridListRow item, int cellIndex) { Item = item; CellIndex = cellIndex; }
 
         public DSkinGridListRow Item { get; private set; }
         public int CellIndex { get; private set; }
-        public MouseButtons Button { get; private set; }
     }
 
     /// <summary>The row area of a DSkinGridList; Value is its scroll position in pixels.</summary>
@@ -275,7 +267,7 @@ namespace DSkin.Controls
 
         private void AddRow(object data)
         {
-            DSkinGridListRow row = new DSkinGridListRow { RowData = data, Index = Rows.Count };
+            DSkinGridListRow row = new DSkinGridListRow { RowData = data };
             row.Item.MouseClick += Row_MouseClick;
             foreach (DSkinGridListColumn col in Columns)
             {
@@ -307,7 +299,7 @@ namespace DSkin.Controls
             for (int i = 0; i < row.Cells.Count; i++)
                 if (row.Cells[i].CellControl.Bounds.Contains(e.Location)) index = i;
             SelectedItem = row;
-            ItemClick?.Invoke(this, new DSkinGridListMouseEventArgs(row, index, e.Button));
+            ItemClick?.Invoke(this, new DSkinGridListMouseEventArgs(row, index));
         }
 
         /// <summary>Column widths: fixed widths first, Fill columns share what is left.</summary>

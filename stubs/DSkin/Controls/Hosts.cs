@@ -24,23 +24,10 @@ namespace DSkin.Forms
 
         public DuiBackgroundRender DuiBackgroundRender { get { return duiBackgroundRender ?? (duiBackgroundRender = new DuiBackgroundRender(this)); } }
 
-        private Borders borders;
-
-        public Borders Borders { get { return borders ?? (borders = new Borders(this)); } }
-
-        /// <summary>Kept for the skin's cached drawing; drawing here is direct.</summary>
-        public bool BitmapCache { get; set; }
-
         /// <summary>Image for the lower right corner of the control.</summary>
         public Image RightBottom { get; set; }
 
         public System.Drawing.Imaging.ImageAttributes ImageAttribute { get; set; }
-
-        public System.Drawing.Text.TextRenderingHint TextRenderMode { get; set; }
-
-        /// <summary>Edges kept unstretched when the background image is drawn as nine parts.</summary>
-        public Padding SudokuPartitionWidth { get; set; }
-        public bool SudokuDrawBackImage { get; set; }
 
         public event EventHandler<AcceptTaskEventArgs> AcceptTask;
 
@@ -52,7 +39,6 @@ namespace DSkin.Forms
             PaintFace(e, ref painted);
             if (!painted) base.OnPaint(e);
             if (duiBackgroundRender != null) duiBackgroundRender.DrawBorder(e.Graphics);
-            if (borders != null) borders.Draw(e.Graphics, ClientRectangle);
             if (RightBottom != null) e.Graphics.DrawImage(RightBottom, Width - RightBottom.Width, Height - RightBottom.Height, RightBottom.Width, RightBottom.Height);
             if (dui != null) dui.Paint(e);
         }
@@ -97,19 +83,8 @@ namespace DSkin.Controls
 
         public Borders Borders { get { return borders ?? (borders = new Borders(this)); } }
 
-        /// <summary>Kept for the skin's cached drawing; drawing here is direct.</summary>
-        public bool BitmapCache { get; set; }
-
         /// <summary>Image for the lower right corner of the control.</summary>
         public Image RightBottom { get; set; }
-
-        public System.Drawing.Imaging.ImageAttributes ImageAttribute { get; set; }
-
-        public System.Drawing.Text.TextRenderingHint TextRenderMode { get; set; }
-
-        /// <summary>Edges kept unstretched when the background image is drawn as nine parts.</summary>
-        public Padding SudokuPartitionWidth { get; set; }
-        public bool SudokuDrawBackImage { get; set; }
 
         public event EventHandler<AcceptTaskEventArgs> AcceptTask;
 
@@ -159,19 +134,10 @@ namespace DSkin.Controls
 
         public Borders Borders { get { return borders ?? (borders = new Borders(this)); } }
 
-        /// <summary>Kept for the skin's cached drawing; drawing here is direct.</summary>
-        public bool BitmapCache { get; set; }
-
         /// <summary>Image for the lower right corner of the control.</summary>
         public Image RightBottom { get; set; }
 
         public System.Drawing.Imaging.ImageAttributes ImageAttribute { get; set; }
-
-        public System.Drawing.Text.TextRenderingHint TextRenderMode { get; set; }
-
-        /// <summary>Edges kept unstretched when the background image is drawn as nine parts.</summary>
-        public Padding SudokuPartitionWidth { get; set; }
-        public bool SudokuDrawBackImage { get; set; }
 
         public event EventHandler<AcceptTaskEventArgs> AcceptTask;
 
@@ -221,19 +187,8 @@ namespace DSkin.Controls
 
         public Borders Borders { get { return borders ?? (borders = new Borders(this)); } }
 
-        /// <summary>Kept for the skin's cached drawing; drawing here is direct.</summary>
-        public bool BitmapCache { get; set; }
-
         /// <summary>Image for the lower right corner of the control.</summary>
         public Image RightBottom { get; set; }
-
-        public System.Drawing.Imaging.ImageAttributes ImageAttribute { get; set; }
-
-        public System.Drawing.Text.TextRenderingHint TextRenderMode { get; set; }
-
-        /// <summary>Edges kept unstretched when the background image is drawn as nine parts.</summary>
-        public Padding SudokuPartitionWidth { get; set; }
-        public bool SudokuDrawBackImage { get; set; }
 
         public event EventHandler<AcceptTaskEventArgs> AcceptTask;
 
@@ -270,32 +225,14 @@ namespace DSkin.Controls
     public partial class ControlHost : Panel, IDuiHost
     {
         private DuiHost dui;
-        private DuiBackgroundRender duiBackgroundRender;
 
         private DuiHost Dui { get { return dui ?? (dui = new DuiHost(this)); } }
 
         [Browsable(false)]
         public DuiControlCollection DUIControls { get { return Dui.Controls; } }
 
-        public DuiBackgroundRender DuiBackgroundRender { get { return duiBackgroundRender ?? (duiBackgroundRender = new DuiBackgroundRender(this)); } }
-
-        private Borders borders;
-
-        public Borders Borders { get { return borders ?? (borders = new Borders(this)); } }
-
-        /// <summary>Kept for the skin's cached drawing; drawing here is direct.</summary>
-        public bool BitmapCache { get; set; }
-
         /// <summary>Image for the lower right corner of the control.</summary>
         public Image RightBottom { get; set; }
-
-        public System.Drawing.Imaging.ImageAttributes ImageAttribute { get; set; }
-
-        public System.Drawing.Text.TextRenderingHint TextRenderMode { get; set; }
-
-        /// <summary>Edges kept unstretched when the background image is drawn as nine parts.</summary>
-        public Padding SudokuPartitionWidth { get; set; }
-        public bool SudokuDrawBackImage { get; set; }
 
         public event EventHandler<AcceptTaskEventArgs> AcceptTask;
 
@@ -306,8 +243,6 @@ namespace DSkin.Controls
             bool painted = false;
             PaintFace(e, ref painted);
             if (!painted) base.OnPaint(e);
-            if (duiBackgroundRender != null) duiBackgroundRender.DrawBorder(e.Graphics);
-            if (borders != null) borders.Draw(e.Graphics, ClientRectangle);
             if (RightBottom != null) e.Graphics.DrawImage(RightBottom, Width - RightBottom.Width, Height - RightBottom.Height, RightBottom.Width, RightBottom.Height);
             if (dui != null) dui.Paint(e);
         }
@@ -345,13 +280,8 @@ namespace DSkin.Controls
 
         public Borders Borders { get { return borders ?? (borders = new Borders(this)); } }
 
-        /// <summary>Kept for the skin's cached drawing; drawing here is direct.</summary>
-        public bool BitmapCache { get; set; }
-
         /// <summary>Image for the lower right corner of the control.</summary>
         public Image RightBottom { get; set; }
-
-        public System.Drawing.Imaging.ImageAttributes ImageAttribute { get; set; }
 
         public System.Drawing.Text.TextRenderingHint TextRenderMode { get; set; }
 
@@ -394,32 +324,14 @@ namespace DSkin.Controls
     public partial class DSkinHtmlLabel : Label, IDuiHost
     {
         private DuiHost dui;
-        private DuiBackgroundRender duiBackgroundRender;
 
         private DuiHost Dui { get { return dui ?? (dui = new DuiHost(this)); } }
 
         [Browsable(false)]
         public DuiControlCollection DUIControls { get { return Dui.Controls; } }
 
-        public DuiBackgroundRender DuiBackgroundRender { get { return duiBackgroundRender ?? (duiBackgroundRender = new DuiBackgroundRender(this)); } }
-
-        private Borders borders;
-
-        public Borders Borders { get { return borders ?? (borders = new Borders(this)); } }
-
-        /// <summary>Kept for the skin's cached drawing; drawing here is direct.</summary>
-        public bool BitmapCache { get; set; }
-
         /// <summary>Image for the lower right corner of the control.</summary>
         public Image RightBottom { get; set; }
-
-        public System.Drawing.Imaging.ImageAttributes ImageAttribute { get; set; }
-
-        public System.Drawing.Text.TextRenderingHint TextRenderMode { get; set; }
-
-        /// <summary>Edges kept unstretched when the background image is drawn as nine parts.</summary>
-        public Padding SudokuPartitionWidth { get; set; }
-        public bool SudokuDrawBackImage { get; set; }
 
         public event EventHandler<AcceptTaskEventArgs> AcceptTask;
 
@@ -430,8 +342,6 @@ namespace DSkin.Controls
             bool painted = false;
             PaintFace(e, ref painted);
             if (!painted) base.OnPaint(e);
-            if (duiBackgroundRender != null) duiBackgroundRender.DrawBorder(e.Graphics);
-            if (borders != null) borders.Draw(e.Graphics, ClientRectangle);
             if (RightBottom != null) e.Graphics.DrawImage(RightBottom, Width - RightBottom.Width, Height - RightBottom.Height, RightBottom.Width, RightBottom.Height);
             if (dui != null) dui.Paint(e);
         }
@@ -469,19 +379,11 @@ namespace DSkin.Controls
 
         public Borders Borders { get { return borders ?? (borders = new Borders(this)); } }
 
-        /// <summary>Kept for the skin's cached drawing; drawing here is direct.</summary>
-        public bool BitmapCache { get; set; }
-
         /// <summary>Image for the lower right corner of the control.</summary>
         public Image RightBottom { get; set; }
 
-        public System.Drawing.Imaging.ImageAttributes ImageAttribute { get; set; }
-
-        public System.Drawing.Text.TextRenderingHint TextRenderMode { get; set; }
-
         /// <summary>Edges kept unstretched when the background image is drawn as nine parts.</summary>
         public Padding SudokuPartitionWidth { get; set; }
-        public bool SudokuDrawBackImage { get; set; }
 
         public event EventHandler<AcceptTaskEventArgs> AcceptTask;
 
@@ -531,19 +433,13 @@ namespace DSkin.Controls
 
         public Borders Borders { get { return borders ?? (borders = new Borders(this)); } }
 
-        /// <summary>Kept for the skin's cached drawing; drawing here is direct.</summary>
-        public bool BitmapCache { get; set; }
-
         /// <summary>Image for the lower right corner of the control.</summary>
         public Image RightBottom { get; set; }
-
-        public System.Drawing.Imaging.ImageAttributes ImageAttribute { get; set; }
 
         public System.Drawing.Text.TextRenderingHint TextRenderMode { get; set; }
 
         /// <summary>Edges kept unstretched when the background image is drawn as nine parts.</summary>
         public Padding SudokuPartitionWidth { get; set; }
-        public bool SudokuDrawBackImage { get; set; }
 
         public event EventHandler<AcceptTaskEventArgs> AcceptTask;
 
@@ -580,32 +476,14 @@ namespace DSkin.Controls
     public partial class DSkinCheckBox : CheckBox, IDuiHost
     {
         private DuiHost dui;
-        private DuiBackgroundRender duiBackgroundRender;
 
         private DuiHost Dui { get { return dui ?? (dui = new DuiHost(this)); } }
 
         [Browsable(false)]
         public DuiControlCollection DUIControls { get { return Dui.Controls; } }
 
-        public DuiBackgroundRender DuiBackgroundRender { get { return duiBackgroundRender ?? (duiBackgroundRender = new DuiBackgroundRender(this)); } }
-
-        private Borders borders;
-
-        public Borders Borders { get { return borders ?? (borders = new Borders(this)); } }
-
-        /// <summary>Kept for the skin's cached drawing; drawing here is direct.</summary>
-        public bool BitmapCache { get; set; }
-
         /// <summary>Image for the lower right corner of the control.</summary>
         public Image RightBottom { get; set; }
-
-        public System.Drawing.Imaging.ImageAttributes ImageAttribute { get; set; }
-
-        public System.Drawing.Text.TextRenderingHint TextRenderMode { get; set; }
-
-        /// <summary>Edges kept unstretched when the background image is drawn as nine parts.</summary>
-        public Padding SudokuPartitionWidth { get; set; }
-        public bool SudokuDrawBackImage { get; set; }
 
         public event EventHandler<AcceptTaskEventArgs> AcceptTask;
 
@@ -616,8 +494,6 @@ namespace DSkin.Controls
             bool painted = false;
             PaintFace(e, ref painted);
             if (!painted) base.OnPaint(e);
-            if (duiBackgroundRender != null) duiBackgroundRender.DrawBorder(e.Graphics);
-            if (borders != null) borders.Draw(e.Graphics, ClientRectangle);
             if (RightBottom != null) e.Graphics.DrawImage(RightBottom, Width - RightBottom.Width, Height - RightBottom.Height, RightBottom.Width, RightBottom.Height);
             if (dui != null) dui.Paint(e);
         }
@@ -642,32 +518,14 @@ namespace DSkin.Controls
     public partial class DSkinRadioButton : RadioButton, IDuiHost
     {
         private DuiHost dui;
-        private DuiBackgroundRender duiBackgroundRender;
 
         private DuiHost Dui { get { return dui ?? (dui = new DuiHost(this)); } }
 
         [Browsable(false)]
         public DuiControlCollection DUIControls { get { return Dui.Controls; } }
 
-        public DuiBackgroundRender DuiBackgroundRender { get { return duiBackgroundRender ?? (duiBackgroundRender = new DuiBackgroundRender(this)); } }
-
-        private Borders borders;
-
-        public Borders Borders { get { return borders ?? (borders = new Borders(this)); } }
-
-        /// <summary>Kept for the skin's cached drawing; drawing here is direct.</summary>
-        public bool BitmapCache { get; set; }
-
         /// <summary>Image for the lower right corner of the control.</summary>
         public Image RightBottom { get; set; }
-
-        public System.Drawing.Imaging.ImageAttributes ImageAttribute { get; set; }
-
-        public System.Drawing.Text.TextRenderingHint TextRenderMode { get; set; }
-
-        /// <summary>Edges kept unstretched when the background image is drawn as nine parts.</summary>
-        public Padding SudokuPartitionWidth { get; set; }
-        public bool SudokuDrawBackImage { get; set; }
 
         public event EventHandler<AcceptTaskEventArgs> AcceptTask;
 
@@ -678,8 +536,6 @@ namespace DSkin.Controls
             bool painted = false;
             PaintFace(e, ref painted);
             if (!painted) base.OnPaint(e);
-            if (duiBackgroundRender != null) duiBackgroundRender.DrawBorder(e.Graphics);
-            if (borders != null) borders.Draw(e.Graphics, ClientRectangle);
             if (RightBottom != null) e.Graphics.DrawImage(RightBottom, Width - RightBottom.Width, Height - RightBottom.Height, RightBottom.Width, RightBottom.Height);
             if (dui != null) dui.Paint(e);
         }
@@ -722,14 +578,6 @@ namespace DSkin.Controls
 
         /// <summary>Image for the lower right corner of the control.</summary>
         public Image RightBottom { get; set; }
-
-        public System.Drawing.Imaging.ImageAttributes ImageAttribute { get; set; }
-
-        public System.Drawing.Text.TextRenderingHint TextRenderMode { get; set; }
-
-        /// <summary>Edges kept unstretched when the background image is drawn as nine parts.</summary>
-        public Padding SudokuPartitionWidth { get; set; }
-        public bool SudokuDrawBackImage { get; set; }
 
         public event EventHandler<AcceptTaskEventArgs> AcceptTask;
 
@@ -785,14 +633,6 @@ namespace DSkin.Controls
         /// <summary>Image for the lower right corner of the control.</summary>
         public Image RightBottom { get; set; }
 
-        public System.Drawing.Imaging.ImageAttributes ImageAttribute { get; set; }
-
-        public System.Drawing.Text.TextRenderingHint TextRenderMode { get; set; }
-
-        /// <summary>Edges kept unstretched when the background image is drawn as nine parts.</summary>
-        public Padding SudokuPartitionWidth { get; set; }
-        public bool SudokuDrawBackImage { get; set; }
-
         public event EventHandler<AcceptTaskEventArgs> AcceptTask;
 
         public void OnAcceptTask(AcceptTaskEventArgs e) { AcceptTask?.Invoke(this, e); }
@@ -828,32 +668,17 @@ namespace DSkin.Controls
     public partial class DSkinTableLayoutPanel : TableLayoutPanel, IDuiHost
     {
         private DuiHost dui;
-        private DuiBackgroundRender duiBackgroundRender;
 
         private DuiHost Dui { get { return dui ?? (dui = new DuiHost(this)); } }
 
         [Browsable(false)]
         public DuiControlCollection DUIControls { get { return Dui.Controls; } }
 
-        public DuiBackgroundRender DuiBackgroundRender { get { return duiBackgroundRender ?? (duiBackgroundRender = new DuiBackgroundRender(this)); } }
-
-        private Borders borders;
-
-        public Borders Borders { get { return borders ?? (borders = new Borders(this)); } }
-
         /// <summary>Kept for the skin's cached drawing; drawing here is direct.</summary>
         public bool BitmapCache { get; set; }
 
         /// <summary>Image for the lower right corner of the control.</summary>
         public Image RightBottom { get; set; }
-
-        public System.Drawing.Imaging.ImageAttributes ImageAttribute { get; set; }
-
-        public System.Drawing.Text.TextRenderingHint TextRenderMode { get; set; }
-
-        /// <summary>Edges kept unstretched when the background image is drawn as nine parts.</summary>
-        public Padding SudokuPartitionWidth { get; set; }
-        public bool SudokuDrawBackImage { get; set; }
 
         public event EventHandler<AcceptTaskEventArgs> AcceptTask;
 
@@ -864,8 +689,6 @@ namespace DSkin.Controls
             bool painted = false;
             PaintFace(e, ref painted);
             if (!painted) base.OnPaint(e);
-            if (duiBackgroundRender != null) duiBackgroundRender.DrawBorder(e.Graphics);
-            if (borders != null) borders.Draw(e.Graphics, ClientRectangle);
             if (RightBottom != null) e.Graphics.DrawImage(RightBottom, Width - RightBottom.Width, Height - RightBottom.Height, RightBottom.Width, RightBottom.Height);
             if (dui != null) dui.Paint(e);
         }
@@ -890,32 +713,18 @@ namespace DSkin.Controls
     public partial class DSkinGroupBox : GroupBox, IDuiHost
     {
         private DuiHost dui;
-        private DuiBackgroundRender duiBackgroundRender;
 
         private DuiHost Dui { get { return dui ?? (dui = new DuiHost(this)); } }
 
         [Browsable(false)]
         public DuiControlCollection DUIControls { get { return Dui.Controls; } }
 
-        public DuiBackgroundRender DuiBackgroundRender { get { return duiBackgroundRender ?? (duiBackgroundRender = new DuiBackgroundRender(this)); } }
-
         private Borders borders;
 
         public Borders Borders { get { return borders ?? (borders = new Borders(this)); } }
 
-        /// <summary>Kept for the skin's cached drawing; drawing here is direct.</summary>
-        public bool BitmapCache { get; set; }
-
         /// <summary>Image for the lower right corner of the control.</summary>
         public Image RightBottom { get; set; }
-
-        public System.Drawing.Imaging.ImageAttributes ImageAttribute { get; set; }
-
-        public System.Drawing.Text.TextRenderingHint TextRenderMode { get; set; }
-
-        /// <summary>Edges kept unstretched when the background image is drawn as nine parts.</summary>
-        public Padding SudokuPartitionWidth { get; set; }
-        public bool SudokuDrawBackImage { get; set; }
 
         public event EventHandler<AcceptTaskEventArgs> AcceptTask;
 
@@ -926,7 +735,6 @@ namespace DSkin.Controls
             bool painted = false;
             PaintFace(e, ref painted);
             if (!painted) base.OnPaint(e);
-            if (duiBackgroundRender != null) duiBackgroundRender.DrawBorder(e.Graphics);
             if (borders != null) borders.Draw(e.Graphics, ClientRectangle);
             if (RightBottom != null) e.Graphics.DrawImage(RightBottom, Width - RightBottom.Width, Height - RightBottom.Height, RightBottom.Width, RightBottom.Height);
             if (dui != null) dui.Paint(e);
@@ -952,32 +760,14 @@ namespace DSkin.Controls
     public partial class DSkinTabPage : TabPage, IDuiHost
     {
         private DuiHost dui;
-        private DuiBackgroundRender duiBackgroundRender;
 
         private DuiHost Dui { get { return dui ?? (dui = new DuiHost(this)); } }
 
         [Browsable(false)]
         public DuiControlCollection DUIControls { get { return Dui.Controls; } }
 
-        public DuiBackgroundRender DuiBackgroundRender { get { return duiBackgroundRender ?? (duiBackgroundRender = new DuiBackgroundRender(this)); } }
-
-        private Borders borders;
-
-        public Borders Borders { get { return borders ?? (borders = new Borders(this)); } }
-
-        /// <summary>Kept for the skin's cached drawing; drawing here is direct.</summary>
-        public bool BitmapCache { get; set; }
-
         /// <summary>Image for the lower right corner of the control.</summary>
         public Image RightBottom { get; set; }
-
-        public System.Drawing.Imaging.ImageAttributes ImageAttribute { get; set; }
-
-        public System.Drawing.Text.TextRenderingHint TextRenderMode { get; set; }
-
-        /// <summary>Edges kept unstretched when the background image is drawn as nine parts.</summary>
-        public Padding SudokuPartitionWidth { get; set; }
-        public bool SudokuDrawBackImage { get; set; }
 
         public event EventHandler<AcceptTaskEventArgs> AcceptTask;
 
@@ -988,8 +778,6 @@ namespace DSkin.Controls
             bool painted = false;
             PaintFace(e, ref painted);
             if (!painted) base.OnPaint(e);
-            if (duiBackgroundRender != null) duiBackgroundRender.DrawBorder(e.Graphics);
-            if (borders != null) borders.Draw(e.Graphics, ClientRectangle);
             if (RightBottom != null) e.Graphics.DrawImage(RightBottom, Width - RightBottom.Width, Height - RightBottom.Height, RightBottom.Width, RightBottom.Height);
             if (dui != null) dui.Paint(e);
         }
@@ -1023,23 +811,10 @@ namespace DSkin.Controls
 
         public DuiBackgroundRender DuiBackgroundRender { get { return duiBackgroundRender ?? (duiBackgroundRender = new DuiBackgroundRender(this)); } }
 
-        private Borders borders;
-
-        public Borders Borders { get { return borders ?? (borders = new Borders(this)); } }
-
-        /// <summary>Kept for the skin's cached drawing; drawing here is direct.</summary>
-        public bool BitmapCache { get; set; }
-
         /// <summary>Image for the lower right corner of the control.</summary>
         public Image RightBottom { get; set; }
 
-        public System.Drawing.Imaging.ImageAttributes ImageAttribute { get; set; }
-
         public System.Drawing.Text.TextRenderingHint TextRenderMode { get; set; }
-
-        /// <summary>Edges kept unstretched when the background image is drawn as nine parts.</summary>
-        public Padding SudokuPartitionWidth { get; set; }
-        public bool SudokuDrawBackImage { get; set; }
 
         public event EventHandler<AcceptTaskEventArgs> AcceptTask;
 
@@ -1051,7 +826,6 @@ namespace DSkin.Controls
             PaintFace(e, ref painted);
             if (!painted) base.OnPaint(e);
             if (duiBackgroundRender != null) duiBackgroundRender.DrawBorder(e.Graphics);
-            if (borders != null) borders.Draw(e.Graphics, ClientRectangle);
             if (RightBottom != null) e.Graphics.DrawImage(RightBottom, Width - RightBottom.Width, Height - RightBottom.Height, RightBottom.Width, RightBottom.Height);
             if (dui != null) dui.Paint(e);
         }

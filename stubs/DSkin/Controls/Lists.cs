@@ -11,7 +11,7 @@ using DSkin.DirectUI;
 
 namespace DSkin.Controls
 {
-    public enum SelectionModes { None, One, Multiple }
+    public enum SelectionModes { None, One }
 
     /// <summary>A list of DirectUI items, stacked and scrolled by the mouse wheel.</summary>
     public class DSkinListBox : DSkinBaseControl, ISupportInitialize
@@ -95,8 +95,6 @@ namespace DSkin.Controls
 
         public DSkinTreeViewNode() { Nodes = new DSkinTreeViewNodeCollection(this); }
 
-        public DSkinTreeViewNode(string text) : this() { Text = text; }
-
         public string Text { get; set; }
         public string Name { get; set; }
         public object Tag { get; set; }
@@ -153,8 +151,6 @@ namespace DSkin.Controls
 
         public void Open() { isOpen = true; if (TreeView != null) TreeView.LayoutNodes(); }
         public void Close() { isOpen = false; if (TreeView != null) TreeView.LayoutNodes(); }
-        public void Expand() { Open(); }
-        public void Collapse() { Close(); }
 
         internal void SetTree(DSkinTreeView tree)
         {
@@ -206,10 +202,6 @@ namespace DSkin.Controls
 
     public class DSkinTreeViewNodeClickEventArgs : EventArgs
     {
-        public DSkinTreeViewNodeClickEventArgs(DSkinTreeViewNode node, MouseButtons button) { Node = node; Button = button; }
-
-        public DSkinTreeViewNode Node { get; private set; }
-        public MouseButtons Button { get; private set; }
     }
 
     /// <summary>A tree whose node rows are DirectUI elements, indented by level; a click selects and opens or closes a node.</summary>
@@ -288,7 +280,7 @@ namespace DSkin.Controls
             DSkinTreeViewNode n = (DSkinTreeViewNode)((DuiBaseControl)sender).Tag;
             SelectedNode = n;
             if (n.Nodes.Count > 0) { if (n.IsOpen) n.Close(); else n.Open(); }
-            NodeClick?.Invoke(this, new DSkinTreeViewNodeClickEventArgs(n, e.Button));
+            NodeClick?.Invoke(this, new DSkinTreeViewNodeClickEventArgs());
         }
 
         protected override void OnSizeChanged(EventArgs e) { base.OnSizeChanged(e); LayoutNodes(); }
@@ -311,10 +303,6 @@ namespace DSkin.Controls
 
     public class DSkinTabBarEventArgs : EventArgs
     {
-        public DSkinTabBarEventArgs(DSkinTabItem item, int index) { Item = item; Index = index; }
-
-        public DSkinTabItem Item { get; private set; }
-        public int Index { get; private set; }
     }
 
     /// <summary>A row of tab items that switch the pages of a TabControl.</summary>
@@ -366,7 +354,7 @@ namespace DSkin.Controls
             if (i < 0) return;
             foreach (DuiBaseControl c in Items) c.IsSelected = c == item;
             if (tabControl != null && item.TabPage != null && tabControl.TabPages.Contains(item.TabPage)) tabControl.SelectedTab = item.TabPage;
-            TabControlSelectedIndexChanged?.Invoke(this, new DSkinTabBarEventArgs(item, i));
+            TabControlSelectedIndexChanged?.Invoke(this, new DSkinTabBarEventArgs());
         }
     }
 

@@ -16,17 +16,11 @@ namespace DSkin.Controls
         public DSkinToolTip(IContainer container) : base(container) { }
     }
     public partial class DSkinProgressBar : ProgressBar { }
-    public partial class DSkinVScrollBar : VScrollBar { }
-    public partial class DSkinHScrollBar : HScrollBar { }
     public partial class DSkinTrackBar : TrackBar { }
     public partial class DSkinSplitContainer : SplitContainer { }
     public partial class DSkinNumericUpDown : NumericUpDown { }
     public partial class DSkinComboBox : ComboBox { }
-    public partial class DSkinContextMenuStrip : ContextMenuStrip
-    {
-        public DSkinContextMenuStrip() { }
-        public DSkinContextMenuStrip(IContainer container) : base(container) { }
-    }
+    public partial class DSkinContextMenuStrip : ContextMenuStrip { }
     public partial class DSkinChatRichTextBox : RichTextBox { }
     public partial class DSkinColorSelectPanel : Panel { }
     public partial class DSkinTabControl : TabControl { }

@@ -186,8 +186,6 @@ namespace DSkin.DirectUI
         public int Top { get { return bounds.Y; } set { Location = new Point(bounds.X, value); } }
         public int Width { get { return bounds.Width; } set { Size = new Size(value, bounds.Height); } }
         public int Height { get { return bounds.Height; } set { Size = new Size(bounds.Width, value); } }
-        public int Right { get { return bounds.Right; } }
-        public int Bottom { get { return bounds.Bottom; } }
         public Rectangle ClientRectangle { get { return new Rectangle(Point.Empty, bounds.Size); } }
 
         public event EventHandler Load;
@@ -273,27 +271,6 @@ namespace DSkin.DirectUI
             if (c != null && !c.IsDisposed) c.Invalidate();
         }
 
-        public void Invalidate(Rectangle rect) { Invalidate(); }
-        public void Refresh() { Invalidate(); }
-        /// <summary>Whether the element took the focus (plain elements take none).</summary>
-        public bool Focus() { return false; }
-
-        public void BringToFront()
-        {
-            if (Parent == null) return;
-            DuiControlCollection cs = Parent.Controls;
-            cs.Remove(this);
-            cs.Add(this);
-        }
-
-        public void SendToBack()
-        {
-            if (Parent == null) return;
-            DuiControlCollection cs = Parent.Controls;
-            cs.Remove(this);
-            cs.Insert(0, this);
-        }
-
         /// <summary>Position of this element in the holder control's client area.</summary>
         public Point LocationToHost
         {
@@ -313,19 +290,11 @@ namespace DSkin.DirectUI
             return h == null ? q : h.PointToScreen(q);
         }
 
-        public Point PointToClient(Point screen)
-        {
-            Control h = HostControl;
-            Point p = h == null ? screen : h.PointToClient(screen);
-            Point q = LocationToHost;
-            return new Point(p.X - q.X, p.Y - q.Y);
-        }
-
         /// <summary>Hands a named task up to the holder control, which raises its AcceptTask event.</summary>
         public void SendTask(string taskName, object data)
         {
             IDuiHost h = HostControl as IDuiHost;
-            if (h != null) h.OnAcceptTask(new AcceptTaskEventArgs(this, taskName, data));
+            if (h != null) h.OnAcceptTask(new AcceptTaskEventArgs(taskName, data));
         }
 
         public virtual Size GetPreferredSize()
@@ -333,8 +302,6 @@ namespace DSkin.DirectUI
             Size s = TextRenderer.MeasureText(Text ?? "", Font);
             return new Size(s.Width + Padding.Horizontal, s.Height + Padding.Vertical);
         }
-
-        internal bool IsLoaded { get { return loaded; } }
 
         internal void OnChildAdded(DuiBaseControl c)
         {
@@ -451,15 +418,6 @@ namespace DSkin.DirectUI
             foreach (DuiBaseControl c in controls) Add(c);
         }
 
-        public DuiBaseControl this[string name]
-        {
-            get
-            {
-                foreach (DuiBaseControl c in this) if (c.Name == name) return c;
-                return null;
-            }
-        }
-
         public DuiBaseControl[] ToArray()
         {
             DuiBaseControl[] a = new DuiBaseControl[Count];
@@ -497,16 +455,11 @@ namespace DSkin.DirectUI
     /// <summary>Mouse data handed to a DirectUI element, in the element's own coordinates.</summary>
     public class DuiMouseEventArgs : MouseEventArgs
     {
-        public DuiMouseEventArgs(MouseButtons button, int clicks, int x, int y, int delta)
-            : base(button, clicks, x, y, delta) { }
-
         public DuiMouseEventArgs(DuiBaseControl originalSource, MouseButtons button, int clicks, int x, int y, int delta)
             : base(button, clicks, x, y, delta) { OriginalSource = originalSource; }
 
         /// <summary>The element the mouse was over.</summary>
         public DuiBaseControl OriginalSource { get; private set; }
-
-        public bool Handled { get; set; }
     }
 
     /// <summary>Names the element an event is about.</summary>
@@ -520,14 +473,12 @@ namespace DSkin.DirectUI
     /// <summary>A task sent up by an element with SendTask.</summary>
     public class AcceptTaskEventArgs : EventArgs
     {
-        public AcceptTaskEventArgs(DuiBaseControl source, string taskName, object data)
+        public AcceptTaskEventArgs(string taskName, object data)
         {
-            Source = source;
             TaskName = taskName;
             Data = data;
         }
 
-        public DuiBaseControl Source { get; private set; }
         public string TaskName { get; private set; }
         public object Data { get; private set; }
     }
@@ -535,9 +486,7 @@ namespace DSkin.DirectUI
     /// <summary>Border lines drawn round an element.</summary>
     public class Borders
     {
-        private readonly object owner;
-
-        public Borders(object owner) { this.owner = owner; }
+        public Borders(object owner) { }
 
         public Color TopColor { get; set; }
         public Color BottomColor { get; set; }

@@ -355,8 +355,6 @@ namespace DSkin.DirectUI
             }
         }
 
-        public object SelectedItem { get { return selectedIndex < 0 ? null : Items[selectedIndex]; } }
-
         protected internal override void OnMouseClick(DuiMouseEventArgs e)
         {
             base.OnMouseClick(e);
