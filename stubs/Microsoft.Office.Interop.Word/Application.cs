@@ -1,6 +1,6 @@
 // Stands in for Microsoft.Office.Interop.Word.Application (the Word host) and its event interface
-// ApplicationEvents4_Event. No Word runs: documents are held in memory and the events are raised by
-// Documents.Open and Document.Save/Close.
+// ApplicationEvents4_Event. No Word runs: documents are held in memory; Documents.Open raises
+// DocumentOpen and WindowActivate.
 using System;
 
 namespace Microsoft.Office.Interop.Word
@@ -57,29 +57,6 @@ namespace Microsoft.Office.Interop.Word
             var w = WindowActivate;
             if (w != null) w(doc, doc.ActiveWindow);
         }
-
-        internal void OnNew(Document doc)
-        {
-            ActiveDocument = doc;
-            var h = NewDocument;
-            if (h != null) h(doc);
-        }
-
-        internal bool OnBeforeSave(Document doc)
-        {
-            bool saveAsUI = false, cancel = false;
-            var h = DocumentBeforeSave;
-            if (h != null) h(doc, ref saveAsUI, ref cancel);
-            return cancel;
-        }
-
-        internal bool OnBeforeClose(Document doc)
-        {
-            bool cancel = false;
-            var h = DocumentBeforeClose;
-            if (h != null) h(doc, ref cancel);
-            return cancel;
-        }
     }
 
     public class Documents : System.Collections.Generic.IEnumerable<Document>
@@ -94,26 +71,11 @@ namespace Microsoft.Office.Interop.Word
         /// the given text and bookmarks ("name", start, end), and raises DocumentOpen.</summary>
         public Document Open(string FileName, string text = "", params Tuple<string, int, int>[] bookmarks)
         {
-            var doc = new Document(app, FileName, text);
+            var doc = new Document(FileName, text);
             foreach (var b in bookmarks) doc.Bookmarks.Add(b.Item1, doc.Range(b.Item2, b.Item3));
             list.Add(doc);
             app.OnOpened(doc);
             return doc;
-        }
-
-        /// <summary>A new empty document; raises NewDocument.</summary>
-        public Document Add()
-        {
-            var doc = new Document(app, "Document" + (list.Count + 1), "");
-            list.Add(doc);
-            app.OnNew(doc);
-            return doc;
-        }
-
-        internal void Closed(Document doc)
-        {
-            list.Remove(doc);
-            if (app.ActiveDocument == doc) app.ActiveDocument = list.Count > 0 ? list[list.Count - 1] : null;
         }
 
         public System.Collections.Generic.IEnumerator<Document> GetEnumerator() { return list.GetEnumerator(); }
@@ -123,7 +85,5 @@ namespace Microsoft.Office.Interop.Word
     /// <summary>A document window (one per document here).</summary>
     public class Window
     {
-        internal Window(Document doc) { Document = doc; }
-        public Document Document { get; private set; }
     }
 }

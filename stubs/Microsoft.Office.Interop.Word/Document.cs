@@ -10,22 +10,19 @@ namespace Microsoft.Office.Interop.Word
 {
     public class Document
     {
-        private readonly Application app;
         private readonly StringBuilder text;
         private readonly List<Range> ranges = new List<Range>();
         internal Selection selection;
 
-        internal Document(Application app, string fullName, string content)
+        internal Document(string fullName, string content)
         {
-            this.app = app;
             FullName = fullName;
             text = new StringBuilder(content ?? "");
             Bookmarks = new Bookmarks(this);
-            ActiveWindow = new Window(this);
+            ActiveWindow = new Window();
             Saved = true;
         }
 
-        public Application Application { get { return app; } }
         public string FullName { get; private set; }
         public Window ActiveWindow { get; private set; }
         public Bookmarks Bookmarks { get; private set; }
@@ -85,22 +82,6 @@ namespace Microsoft.Office.Interop.Word
             FullName = Path.GetFullPath(FileName.ToString());
             Saved = true;
         }
-
-        /// <summary>Saves the document: raises DocumentBeforeSave, then writes it unless a handler cancelled.</summary>
-        public void Save()
-        {
-            if (app.OnBeforeSave(this)) return;
-            if (File.Exists(FullName) || Directory.Exists(Path.GetDirectoryName(Path.GetFullPath(FullName))))
-                File.WriteAllText(FullName, text.ToString(), System.Text.Encoding.UTF8);
-            Saved = true;
-        }
-
-        /// <summary>Closes the document: raises DocumentBeforeClose.</summary>
-        public void Close()
-        {
-            if (app.OnBeforeClose(this)) return;
-            app.Documents.Closed(this);
-        }
     }
 
     public class Range
@@ -133,8 +114,6 @@ namespace Microsoft.Office.Interop.Word
         internal Selection(Range range) { this.range = range; }
         /// <summary>A new Range over the selected text (as in Word, each call gives its own object).</summary>
         public Range Range { get { return range.Document.Range(range.Start, range.End); } }
-        public int Start { get { return range.Start; } }
-        public int End { get { return range.End; } }
         public string Text { get { return range.Text; } set { range.Text = value; } }
     }
 
@@ -198,10 +177,7 @@ namespace Microsoft.Office.Interop.Word
 
     public enum WdColorIndex
     {
-        wdByAuthor = -1,
         wdAuto = 0,
-        wdNoHighlight = 0,
-        wdBlack = 1,
         wdBlue = 2,
         wdTurquoise = 3,
         wdBrightGreen = 4,
@@ -210,22 +186,11 @@ namespace Microsoft.Office.Interop.Word
         wdYellow = 7,
         wdWhite = 8,
         wdDarkBlue = 9,
-        wdTeal = 10,
-        wdGreen = 11,
-        wdViolet = 12,
-        wdDarkRed = 13,
-        wdDarkYellow = 14,
-        wdGray50 = 15,
-        wdGray25 = 16
+        wdTeal = 10
     }
 
     public enum WdSaveFormat
     {
-        wdFormatDocument = 0,
-        wdFormatTemplate = 1,
-        wdFormatText = 2,
-        wdFormatRTF = 6,
-        wdFormatXMLDocument = 12,
-        wdFormatPDF = 17
+        wdFormatDocument = 0
     }
 }

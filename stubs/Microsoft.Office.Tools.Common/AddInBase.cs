@@ -17,19 +17,12 @@ namespace Microsoft.Office.Tools
 
     public abstract class AddInBase : Component, IEntryPoint, ISupportInitialize
     {
-        private readonly Factory factory;
         private readonly IServiceProvider serviceProvider;
 
         protected AddInBase(Factory factory, IServiceProvider serviceProvider, string primaryCookie, string identifier)
         {
-            this.factory = factory;
             this.serviceProvider = serviceProvider;
-            PrimaryCookie = primaryCookie;
-            Identifier = identifier;
         }
-
-        public string PrimaryCookie { get; private set; }
-        public string Identifier { get; private set; }
 
         public event EventHandler Startup;
         public event EventHandler Shutdown;

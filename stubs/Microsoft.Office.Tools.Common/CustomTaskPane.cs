@@ -1,6 +1,6 @@
 // Stands in for Microsoft.Office.Tools.CustomTaskPane and CustomTaskPaneCollection: a pane holds the
 // add-in's UserControl for one document window. The stand-in host has no Word window to dock it in, so a
-// pane only keeps its control, title, window and visibility.
+// pane only keeps its control, window and visibility.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -13,17 +13,14 @@ namespace Microsoft.Office.Tools
     {
         private bool visible;
 
-        internal CustomTaskPane(UserControl control, string title, object window)
+        internal CustomTaskPane(UserControl control, object window)
         {
             Control = control;
-            Title = title;
             Window = window;
         }
 
         public UserControl Control { get; private set; }
-        public string Title { get; private set; }
         public object Window { get; private set; }
-        public int Width { get; set; }
 
         public bool Visible
         {
@@ -47,18 +44,12 @@ namespace Microsoft.Office.Tools
         private readonly List<CustomTaskPane> panes = new List<CustomTaskPane>();
 
         public int Count { get { return panes.Count; } }
-        public CustomTaskPane this[int index] { get { return panes[index]; } }
 
         public CustomTaskPane Add(UserControl control, string title, object window)
         {
-            var pane = new CustomTaskPane(control, title, window);
+            var pane = new CustomTaskPane(control, window);
             panes.Add(pane);
             return pane;
-        }
-
-        public CustomTaskPane Add(UserControl control, string title)
-        {
-            return Add(control, title, null);
         }
 
         public bool Remove(CustomTaskPane customTaskPane)

@@ -1,7 +1,6 @@
 // Stands in for the ribbon designer types of Microsoft.Office.Tools.Ribbon (RibbonBase, RibbonFactory,
 // RibbonTab, RibbonGroup, RibbonButton, RibbonCollectionBase, the event args and handlers). There is no
-// Office ribbon to draw on: the objects keep their properties, and PerformClick raises a button's Click as
-// Office does when the user presses it.
+// Office ribbon to draw on or press: the objects keep their properties.
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -14,18 +13,15 @@ namespace Microsoft.Office.Tools.Ribbon
 
     public class RibbonControlEventArgs : EventArgs
     {
-        public RibbonControlEventArgs(RibbonControl control) { Control = control; }
-        public RibbonControl Control { get; private set; }
     }
 
     public class RibbonUIEventArgs : EventArgs { }
 
-    public enum RibbonControlIdType { Custom = 0, Office = 1 }
+    public enum RibbonControlIdType { Office = 1 }
 
     public class RibbonControlId
     {
         public RibbonControlIdType ControlIdType { get; set; }
-        public string OfficeId { get; set; }
     }
 
     /// <summary>Creates the ribbon objects and keeps the ribbons loaded for one add-in.</summary>
@@ -44,7 +40,6 @@ namespace Microsoft.Office.Tools.Ribbon
         public object Tag { get; set; }
         public void SuspendLayout() { }
         public void ResumeLayout(bool performLayout) { }
-        public void ResumeLayout() { }
         public void PerformLayout() { }
     }
 
@@ -79,13 +74,6 @@ namespace Microsoft.Office.Tools.Ribbon
         public string OfficeImageId { get; set; }
         public bool ShowImage { get; set; }
         public event RibbonControlEventHandler Click;
-
-        /// <summary>What Office does when the user presses the button.</summary>
-        public void PerformClick()
-        {
-            var h = Click;
-            if (h != null) h(this, new RibbonControlEventArgs(this));
-        }
     }
 
     public class RibbonBase : Component
@@ -105,7 +93,6 @@ namespace Microsoft.Office.Tools.Ribbon
 
         public void SuspendLayout() { }
         public void ResumeLayout(bool performLayout) { }
-        public void PerformLayout() { }
 
         /// <summary>Office loads the ribbon: raises Load.</summary>
         internal void OnLoad()

@@ -11,7 +11,6 @@ namespace Microsoft.Office.Tools.Word
     public interface ApplicationFactory : Microsoft.Office.Tools.Factory
     {
         Document GetVstoObject(W.Document document);
-        bool HasVstoObject(W.Document document);
     }
 
     public class WordApplicationFactory : ApplicationFactory, IServiceProvider
@@ -50,7 +49,5 @@ namespace Microsoft.Office.Tools.Word
             }
             return vsto;
         }
-
-        public bool HasVstoObject(W.Document document) { return documents.ContainsKey(document); }
     }
 }

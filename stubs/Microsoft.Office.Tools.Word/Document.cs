@@ -13,19 +13,15 @@ namespace Microsoft.Office.Tools.Word
 
     public class SelectionEventArgs : EventArgs
     {
-        public SelectionEventArgs(W.Selection selection) { Selection = selection; }
-        public W.Selection Selection { get; private set; }
     }
 
     public class Document
     {
         internal Document(W.Document inner)
         {
-            InnerObject = inner;
             Controls = new ControlCollection(inner);
         }
 
-        public W.Document InnerObject { get; private set; }
         public ControlCollection Controls { get; private set; }
     }
 
@@ -37,8 +33,6 @@ namespace Microsoft.Office.Tools.Word
         internal ControlCollection(W.Document doc) { this.doc = doc; }
 
         public int Count { get { return controls.Count; } }
-
-        public object this[int index] { get { return controls[index]; } }
 
         public object this[string name]
         {
@@ -73,12 +67,6 @@ namespace Microsoft.Office.Tools.Word
             var bm = control as BookmarkImpl;
             if (bm != null) bm.Delete();
             return true;
-        }
-
-        public bool Remove(string name)
-        {
-            int i = IndexOf(name);
-            return i >= 0 && Remove(controls[i]);
         }
 
         private int IndexOf(string name)
@@ -128,14 +116,8 @@ namespace Microsoft.Office.Tools.Word
             set { inner.Range.HighlightColorIndex = value; }
         }
 
+        /// <summary>Raised by the runtime when the Word selection enters the bookmark; the stand-in host has no selection.</summary>
         public event SelectionEventHandler Selected;
-
-        /// <summary>What the runtime does when the Word selection enters the bookmark.</summary>
-        public void OnSelected(W.Selection selection)
-        {
-            var h = Selected;
-            if (h != null) h(this, new SelectionEventArgs(selection));
-        }
 
         internal void Delete() { inner.Delete(); }
 

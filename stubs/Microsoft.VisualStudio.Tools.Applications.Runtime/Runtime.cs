@@ -8,8 +8,7 @@ namespace Microsoft.VisualStudio.Tools.Applications.Runtime
     [AttributeUsage(AttributeTargets.Class, AllowMultiple = false)]
     public sealed class StartupObjectAttribute : Attribute
     {
-        public StartupObjectAttribute(int index) { Index = index; }
-        public int Index { get; private set; }
+        public StartupObjectAttribute(int index) { }
     }
 
     /// <summary>The calls the host makes on a loaded add-in, in this order.</summary>
