@@ -1,7 +1,7 @@
 // Stand-in for the Dapper.Contrib.Extensions the callers use: Insert<T> inserts one entity, GetList<T>
-// selects the rows matching a where/order clause. The table is the one [Table] names, else the
-// type's name (the callers' own SQL names the same table, e.g. MyProject); the key property ([Key]
-// or "Id") is left to the database. Values go as parameters through Dapper.
+// selects the rows matching a where/order clause. The table is the type's name (the callers' own SQL
+// names the same table, e.g. MyProject); the key property "Id" is left to the database. Values go as
+// parameters through Dapper.
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -10,32 +10,16 @@ using System.Reflection;
 
 namespace Dapper.Contrib.Extensions
 {
-    [AttributeUsage(AttributeTargets.Class)]
-    public class TableAttribute : Attribute
-    {
-        public TableAttribute(string tableName)
-        {
-            Name = tableName;
-        }
-
-        public string Name { get; set; }
-    }
-
-    [AttributeUsage(AttributeTargets.Property)]
-    public class KeyAttribute : Attribute
-    {
-    }
-
     public static class SqlMapperExtensions
     {
         /// <summary>Returns the number of rows inserted.</summary>
         public static long Insert<T>(this IDbConnection connection, T entityToInsert, IDbTransaction transaction = null, int? commandTimeout = null) where T : class
         {
             Type type = typeof(T);
-            string tableName = TableName(type);
+            string tableName = type.Name;
             List<PropertyInfo> columns = type.GetProperties(BindingFlags.Public | BindingFlags.Instance)
                 .Where(p => p.CanRead && p.GetIndexParameters().Length == 0)
-                .Where(p => p.GetCustomAttribute<KeyAttribute>() == null && !string.Equals(p.Name, "Id", StringComparison.OrdinalIgnoreCase))
+                .Where(p => !string.Equals(p.Name, "Id", StringComparison.OrdinalIgnoreCase))
                 .Where(p => IsSimple(p.PropertyType))
                 .ToList();
             string sql = "insert into " + tableName + " (" + string.Join(", ", columns.Select(c => c.Name)) + ") values ("
@@ -46,13 +30,7 @@ namespace Dapper.Contrib.Extensions
         /// <summary>Rows of T's table matching the clause ("where ... order by ..."), with its parameters.</summary>
         public static IEnumerable<T> GetList<T>(this IDbConnection connection, string conditions, object parameters = null, IDbTransaction transaction = null, int? commandTimeout = null)
         {
-            return connection.Query<T>("select * from " + TableName(typeof(T)) + " " + conditions, parameters, transaction, true, commandTimeout);
-        }
-
-        private static string TableName(Type type)
-        {
-            TableAttribute table = type.GetCustomAttribute<TableAttribute>();
-            return table != null ? table.Name : type.Name;
+            return connection.Query<T>("select * from " + typeof(T).Name + " " + conditions, parameters, transaction, true, commandTimeout);
         }
 
         private static bool IsSimple(Type type)

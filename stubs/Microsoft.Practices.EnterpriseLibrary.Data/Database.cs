@@ -86,34 +86,14 @@ namespace Microsoft.Practices.EnterpriseLibrary.Data
             AddParameter(command, name, dbType, 0, direction, false, 0, 0, sourceColumn, sourceVersion, value);
         }
 
-        public void AddInParameter(DbCommand command, string name, DbType dbType)
-        {
-            AddParameter(command, name, dbType, ParameterDirection.Input, string.Empty, DataRowVersion.Default, null);
-        }
-
         public void AddInParameter(DbCommand command, string name, DbType dbType, object value)
         {
             AddParameter(command, name, dbType, ParameterDirection.Input, string.Empty, DataRowVersion.Default, value);
         }
 
-        public void AddInParameter(DbCommand command, string name, DbType dbType, string sourceColumn, DataRowVersion sourceVersion)
-        {
-            AddParameter(command, name, dbType, 0, ParameterDirection.Input, true, 0, 0, sourceColumn, sourceVersion, null);
-        }
-
         public void AddOutParameter(DbCommand command, string name, DbType dbType, int size)
         {
             AddParameter(command, name, dbType, size, ParameterDirection.Output, true, 0, 0, string.Empty, DataRowVersion.Default, DBNull.Value);
-        }
-
-        public virtual object GetParameterValue(DbCommand command, string name)
-        {
-            return command.Parameters[BuildParameterName(name)].Value;
-        }
-
-        public virtual void SetParameterValue(DbCommand command, string parameterName, object value)
-        {
-            command.Parameters[BuildParameterName(parameterName)].Value = value ?? DBNull.Value;
         }
 
         public virtual int ExecuteNonQuery(DbCommand command)
@@ -134,12 +114,6 @@ namespace Microsoft.Practices.EnterpriseLibrary.Data
                 return command.ExecuteScalar();
         }
 
-        public virtual object ExecuteScalar(DbCommand command, DbTransaction transaction)
-        {
-            Enlist(command, transaction);
-            return command.ExecuteScalar();
-        }
-
         /// <summary>The reader closes its connection when it is closed.</summary>
         public virtual IDataReader ExecuteReader(DbCommand command)
         {
@@ -155,22 +129,10 @@ namespace Microsoft.Practices.EnterpriseLibrary.Data
             }
         }
 
-        public virtual IDataReader ExecuteReader(DbCommand command, DbTransaction transaction)
-        {
-            Enlist(command, transaction);
-            return command.ExecuteReader();
-        }
-
         public virtual DataSet ExecuteDataSet(DbCommand command)
         {
             using (DbConnection connection = OpenConnection(command))
                 return Fill(command);
-        }
-
-        public virtual DataSet ExecuteDataSet(DbCommand command, DbTransaction transaction)
-        {
-            Enlist(command, transaction);
-            return Fill(command);
         }
 
         /// <summary>The first table of the command's result, as a view.</summary>
