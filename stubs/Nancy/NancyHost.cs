@@ -75,7 +75,7 @@ namespace Nancy.Hosting.Self
                     NancyModule module = (NancyModule)Activator.CreateInstance(t);
                     Func<dynamic, object> action;
                     if (!module.Routes.TryGetValue(key, out action)) continue;
-                    module.Request = new Request(ctx.Request.HttpMethod, path, body);
+                    module.Request = new Request(body);
                     Write(ctx, action(new System.Dynamic.ExpandoObject()));
                     return;
                 }

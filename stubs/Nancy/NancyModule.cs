@@ -10,15 +10,11 @@ namespace Nancy
     /// <summary>The request a route handles.</summary>
     public class Request
     {
-        public Request(string method, string path, Stream body)
+        public Request(Stream body)
         {
-            Method = method;
-            Path = path;
             Body = body;
         }
 
-        public string Method { get; private set; }
-        public string Path { get; private set; }
         public Stream Body { get; private set; }
     }
 
@@ -26,9 +22,7 @@ namespace Nancy
     public enum HttpStatusCode
     {
         OK = 200,
-        BadRequest = 400,
         NotFound = 404,
-        MethodNotAllowed = 405,
         InternalServerError = 500
     }
 
@@ -40,13 +34,6 @@ namespace Nancy
         {
         }
 
-        protected NancyModule(string modulePath)
-        {
-            ModulePath = modulePath;
-        }
-
-        public string ModulePath { get; private set; }
-
         /// <summary>The request being handled.</summary>
         public Request Request { get; set; }
 
@@ -56,14 +43,9 @@ namespace Nancy
             get { return routes; }
         }
 
-        public void Get(string path, Func<dynamic, object> action)
-        {
-            routes["GET " + (ModulePath ?? "") + path] = action;
-        }
-
         public void Post(string path, Func<dynamic, object> action)
         {
-            routes["POST " + (ModulePath ?? "") + path] = action;
+            routes["POST " + path] = action;
         }
     }
 }

@@ -2,7 +2,6 @@
 // Quartz.DisallowConcurrentExecutionAttribute): the synchronous job contract the jobs implement.
 // A scheduler calls Execute; a host or test may call it directly.
 using System;
-using System.Collections.Generic;
 
 namespace Quartz
 {
@@ -15,8 +14,6 @@ namespace Quartz
     /// <summary>What a running job is told about its run.</summary>
     public interface IJobExecutionContext
     {
-        DateTimeOffset FireTimeUtc { get; }
-        IDictionary<string, object> MergedJobDataMap { get; }
     }
 
     /// <summary>Marks a job whose runs must not overlap.</summary>

@@ -12,28 +12,22 @@ namespace ThoughtWorks.QRCode.Codec
 {
     public class QRCodeEncoder
     {
-        public enum ENCODE_MODE { ALPHA_NUMERIC, NUMERIC, BYTE }
+        public enum ENCODE_MODE { BYTE }
 
-        public enum ERROR_CORRECTION { L, M, Q, H }
+        public enum ERROR_CORRECTION { M }
 
         public ENCODE_MODE QRCodeEncodeMode { get; set; } = ENCODE_MODE.BYTE;
         public int QRCodeScale { get; set; } = 4;
         /// <summary>Symbol version 1-40; 0 picks the smallest that fits.</summary>
         public int QRCodeVersion { get; set; } = 7;
         public ERROR_CORRECTION QRCodeErrorCorrect { get; set; } = ERROR_CORRECTION.M;
-        public Color QRCodeBackgroundColor { get; set; } = Color.White;
-        public Color QRCodeForegroundColor { get; set; } = Color.Black;
 
+        /// <summary>The text goes as UTF-8.</summary>
         public Bitmap Encode(string content)
         {
-            return Encode(content, Encoding.UTF8);
-        }
-
-        public Bitmap Encode(string content, Encoding encoding)
-        {
             var hints = new Dictionary<EncodeHintType, object>();
-            hints[EncodeHintType.CHARACTER_SET] = encoding.WebName;
-            hints[EncodeHintType.ERROR_CORRECTION] = ToLevel(QRCodeErrorCorrect);
+            hints[EncodeHintType.CHARACTER_SET] = Encoding.UTF8.WebName;
+            hints[EncodeHintType.ERROR_CORRECTION] = ErrorCorrectionLevel.M;
             hints[EncodeHintType.MARGIN] = 4;
             if (QRCodeVersion > 0)
             {
@@ -43,9 +37,9 @@ namespace ThoughtWorks.QRCode.Codec
             int scale = QRCodeScale < 1 ? 1 : QRCodeScale;
             Bitmap bmp = new Bitmap(m.Width * scale, m.Height * scale);
             using (Graphics g = Graphics.FromImage(bmp))
-            using (Brush fore = new SolidBrush(QRCodeForegroundColor))
+            using (Brush fore = new SolidBrush(Color.Black))
             {
-                g.Clear(QRCodeBackgroundColor);
+                g.Clear(Color.White);
                 for (int y = 0; y < m.Height; y++)
                 {
                     for (int x = 0; x < m.Width; x++)
@@ -58,17 +52,6 @@ namespace ThoughtWorks.QRCode.Codec
                 }
             }
             return bmp;
-        }
-
-        static ErrorCorrectionLevel ToLevel(ERROR_CORRECTION e)
-        {
-            switch (e)
-            {
-                case ERROR_CORRECTION.L: return ErrorCorrectionLevel.L;
-                case ERROR_CORRECTION.Q: return ErrorCorrectionLevel.Q;
-                case ERROR_CORRECTION.H: return ErrorCorrectionLevel.H;
-                default: return ErrorCorrectionLevel.M;
-            }
         }
     }
 }

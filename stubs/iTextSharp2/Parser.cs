@@ -35,22 +35,12 @@ namespace iTextSharp2.text.pdf.parser
             }
             return strategy.GetResultantText();
         }
-
-        public static string GetTextFromPage(PdfReader reader, int pageNumber)
-        {
-            return GetTextFromPage(reader, pageNumber, new SimpleTextExtractionStrategy());
-        }
     }
 
-    /// <summary>An image met while a page is parsed: the encoded image bytes.</summary>
+    /// <summary>An image met while a page is parsed: the encoded image bytes (no parse here hands one out).</summary>
     public class ImageRenderInfo
     {
         private readonly byte[] imageBytes;
-
-        public ImageRenderInfo(byte[] imageBytes)
-        {
-            this.imageBytes = imageBytes;
-        }
 
         public PdfImageObject GetImage()
         {
@@ -65,11 +55,6 @@ namespace iTextSharp2.text.pdf.parser
         public PdfImageObject(byte[] imageBytes)
         {
             this.imageBytes = imageBytes;
-        }
-
-        public byte[] GetImageAsBytes()
-        {
-            return imageBytes;
         }
 
         public Image GetDrawingImage()

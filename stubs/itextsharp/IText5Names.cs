@@ -21,7 +21,6 @@ namespace iTextSharp.text
         {
             public static int ALIGN_LEFT => Element.ALIGN_LEFT;
             public static int ALIGN_CENTER => Element.ALIGN_CENTER;
-            public static int ALIGN_RIGHT => Element.ALIGN_RIGHT;
         }
 
         extension(Font)
@@ -60,15 +59,6 @@ namespace iTextSharp.text.pdf
             {
                 return BaseFont.CreateFont(name, encoding, embedded != 0);
             }
-        }
-
-        extension(PdfName)
-        {
-            public static PdfName CONTENTS => PdfName.Contents;
-            public static PdfName RESOURCES => PdfName.Resources;
-            public static PdfName XOBJECT => PdfName.Xobject;
-            public static PdfName SUBTYPE => PdfName.Subtype;
-            public static PdfName IMAGE => PdfName.Image;
         }
 
         extension(SimpleBookmark)

@@ -29,7 +29,6 @@ namespace iTextSharp.text.pdf.seal
 
     public class SES_SealInfo
     {
-        public string EsID { get; private set; }
         public SES_ESPropertyInfo Property { get; private set; }
         public SES_ESPictrueInfo Picture { get; private set; }
         public ExtData[] ExtDatas { get; private set; }
@@ -38,7 +37,6 @@ namespace iTextSharp.text.pdf.seal
         public static SES_SealInfo GetInstance(Asn1Sequence seq)
         {
             var info = new SES_SealInfo();
-            info.EsID = seq[1].ToString();
             info.Property = SES_ESPropertyInfo.GetInstance(Asn1Sequence.GetInstance(seq[2]));
             info.Picture = SES_ESPictrueInfo.GetInstance(Asn1Sequence.GetInstance(seq[3]));
             var ext = new List<ExtData>();
@@ -54,7 +52,6 @@ namespace iTextSharp.text.pdf.seal
     {
         public int Type { get; private set; }
         public string Name { get; private set; }
-        public DateTime CreateDate { get; private set; }
         public DateTime ValidStartTime { get; private set; }
         public DateTime ValidEndTime { get; private set; }
 
@@ -75,7 +72,6 @@ namespace iTextSharp.text.pdf.seal
             }
             if (times.Count >= 3)
             {
-                p.CreateDate = times[0];
                 p.ValidStartTime = times[1];
                 p.ValidEndTime = times[2];
             }
@@ -85,19 +81,14 @@ namespace iTextSharp.text.pdf.seal
 
     public class SES_ESPictrueInfo
     {
-        public string Type { get; private set; }
         /// the picture bytes, Base64
         public string Data { get; private set; }
-        public int Width { get; private set; }
-        public int Height { get; private set; }
 
+        // type IA5String, data OCTET STRING, width INTEGER, height INTEGER
         public static SES_ESPictrueInfo GetInstance(Asn1Sequence seq)
         {
             var p = new SES_ESPictrueInfo();
-            p.Type = ((IAsn1String)seq[0]).GetString();
             p.Data = Convert.ToBase64String(Asn1OctetString.GetInstance(seq[1]).GetOctets());
-            p.Width = DerInteger.GetInstance(seq[2]).Value.IntValue;
-            p.Height = DerInteger.GetInstance(seq[3]).Value.IntValue;
             return p;
         }
     }
@@ -105,7 +96,6 @@ namespace iTextSharp.text.pdf.seal
     public class ExtData
     {
         public string ExtnID { get; private set; }
-        public bool Critical { get; private set; }
         public string ExtnValue { get; private set; }
 
         // ExtData ::= SEQUENCE { extnID OID, critical BOOLEAN DEFAULT FALSE, extnValue OCTET STRING }
@@ -114,8 +104,6 @@ namespace iTextSharp.text.pdf.seal
             var x = new ExtData();
             x.ExtnID = DerObjectIdentifier.GetInstance(seq[0]).Id;
             Asn1Encodable last = seq[seq.Count - 1];
-            if (seq.Count > 2)
-                x.Critical = DerBoolean.GetInstance(seq[1]).IsTrue;
             x.ExtnValue = Encoding.UTF8.GetString(Asn1OctetString.GetInstance(last).GetOctets());
             return x;
         }
