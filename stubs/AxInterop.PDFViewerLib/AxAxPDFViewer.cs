@@ -36,7 +36,6 @@ namespace AxPDFViewerLib
     {
         public string strCertSN;
         public bool pbAuthorized;
-        public _IAxPDFViewerEvents_NotifyPreRemoveSignatureEvent(string strCertSN, bool pbAuthorized) { this.strCertSN = strCertSN; this.pbAuthorized = pbAuthorized; }
     }
 
     public delegate void _IAxPDFViewerEvents_NotifyClickPointEventHandler(object sender, _IAxPDFViewerEvents_NotifyClickPointEvent e);

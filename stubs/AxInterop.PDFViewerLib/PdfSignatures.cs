@@ -272,9 +272,7 @@ namespace AxPDFViewerLib
                         {
                             pageNo = page.Number,
                             x0 = (float)(hit.Min(r => r.Left) - left),
-                            y0 = (float)(hit.Min(r => r.Bottom) - bottom),
-                            x1 = (float)(hit.Max(r => r.Right) - left),
-                            y1 = (float)(hit.Max(r => r.Top) - bottom)
+                            y0 = (float)(hit.Min(r => r.Bottom) - bottom)
                         });
                     }
                 }

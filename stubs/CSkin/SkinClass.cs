@@ -4,5 +4,5 @@ namespace CCWin.SkinClass
 {
     public enum ControlState { Normal }
 
-    public enum RoundStyle { All, Top }
+    public enum RoundStyle { All }
 }

@@ -4,9 +4,9 @@
 // verification answers the error code NotVerified, and GetErrorMessage explains it.
 namespace Hebca.Svs.Client
 {
-    public enum SignType { AttachP7, DetachP7, Raw }
+    public enum SignType { AttachP7 }
 
-    public enum VerifyFlag { VerifyNone, VerifyCRL, VerifyOCSP }
+    public enum VerifyFlag { VerifyNone }
 
     public class SvsClient
     {

@@ -48,27 +48,21 @@ namespace PDFViewerLib
         public int pageNo;
         public float x0;
         public float y0;
-        public float x1;
-        public float y1;
     }
 
     public enum ESignatureStatus
     {
         SS_SIGNED_VALID = 0,
-        SS_SIGNED_INVALID = 1,
         SS_NOT_SIGNED = 2
     }
 
     public enum ERemoveSignTimeRestriction
     {
-        RST_NOT_ALLOW = 0,
-        RST_ALLOW_ALL = 1,
         RST_ONLY_ALLOW_RECENT_SIGNATURE = 2
     }
 
     public enum ESidebarType
     {
-        SBT_NONE = 0,
         SBT_CERTIFICATE_LIST = 1
     }
 }

@@ -7,7 +7,6 @@ namespace XceedZipLib
 {
     public class XceedZipClass
     {
-        public string LicenseKey { get; private set; }
         public string ZipFilename { get; set; }
         public string FilesToProcess { get; set; }
         public string UnzipToFolder { get; set; }
@@ -21,7 +20,6 @@ namespace XceedZipLib
 
         public bool License(string key)
         {
-            LicenseKey = key;
             return false;
         }
 

@@ -31,11 +31,8 @@ namespace Memcached.ClientLibrary
         public long MaintenanceSleep { get; set; }
         public bool Failover { get; set; }
         public bool Nagle { get; set; }
-        public bool Initialized { get; private set; }
-
         public void Initialize()
         {
-            Initialized = true;
         }
 
         /// <summary>A connected socket to the server for the key ("host:port"), or null.</summary>

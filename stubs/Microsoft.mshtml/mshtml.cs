@@ -10,7 +10,6 @@ namespace mshtml
         void setAttribute(string strAttributeName, object AttributeValue, int lFlags = 1);
         bool removeAttribute(string strAttributeName, int lFlags = 1);
         string tagName { get; }
-        string id { get; set; }
         string innerHTML { get; set; }
         string innerText { get; set; }
         object all { get; }
@@ -62,11 +61,8 @@ namespace mshtml
     {
         public virtual string href { get; set; }
 
-        public virtual string IHTMLElement_innerText { get; set; }
-
         public virtual void IHTMLElement_set_innerText(string p)
         {
-            IHTMLElement_innerText = p;
         }
     }
 }

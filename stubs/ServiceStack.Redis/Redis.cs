@@ -20,11 +20,8 @@ namespace ServiceStack.Redis
 
     public class PooledRedisClientManager : IRedisClientsManager
     {
-        private readonly string[] hosts;
-
         public PooledRedisClientManager(params string[] readWriteHosts)
         {
-            hosts = readWriteHosts;
         }
 
         public IRedisClient GetClient()

@@ -5,15 +5,13 @@ using System.Drawing;
 namespace Stimulsoft.Base.Drawing
 {
     [Flags]
-    public enum StiBorderSides { None = 0, Top = 1, Left = 2, Right = 4, Bottom = 8, All = 15 }
+    public enum StiBorderSides { None = 0, Top = 1, Bottom = 8 }
 
-    public enum StiTextHorAlignment { Left, Center, Right, Width }
+    public enum StiTextHorAlignment { Left, Center, Right }
 
     public class StiSolidBrush
     {
-        public StiSolidBrush() : this(Color.Transparent) { }
-        public StiSolidBrush(Color color) { Color = color; }
-        public Color Color { get; set; }
+        public StiSolidBrush(Color color) { }
     }
 
     public class StiAdvancedBorder

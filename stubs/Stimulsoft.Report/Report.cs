@@ -7,9 +7,9 @@ using Stimulsoft.Report.Components;
 
 namespace Stimulsoft.Report
 {
-    public enum StiReportUnitType { Centimeters, HundredthsOfInch, Inches, Millimeters }
+    public enum StiReportUnitType { Centimeters }
 
-    public enum StiReportLanguageType { CSharp, VB, JS }
+    public enum StiReportLanguageType { CSharp }
 
     public class StiReport
     {
@@ -22,15 +22,11 @@ namespace Stimulsoft.Report
         public StiReportUnitType ReportUnit { get; set; }
         public StiReportLanguageType ScriptLanguage { get; set; }
 
-        /// <summary>The template file loaded last.</summary>
-        public string FileName { get; private set; }
-
         /// <summary>Loads a report template; a missing file throws FileNotFoundException.</summary>
         public StiReport Load(string path)
         {
             if (!File.Exists(path))
                 throw new FileNotFoundException("Report template not found.", path);
-            FileName = path;
             return this;
         }
     }
@@ -44,7 +40,7 @@ namespace Stimulsoft.Report.Components
 {
     public enum StiPageOrientation { Portrait, Landscape }
 
-    public enum StiTextQuality { Standard, Typographic, Wysiwyg }
+    public enum StiTextQuality { Typographic, Wysiwyg }
 
     public class StiMargins
     {

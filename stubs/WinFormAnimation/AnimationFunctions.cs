@@ -4,7 +4,6 @@ namespace WinFormAnimation
 {
     public enum KnownAnimationFunctions
     {
-        None,
         Linear,
         Liner
     }
