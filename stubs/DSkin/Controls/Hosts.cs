@@ -29,9 +29,7 @@ namespace DSkin.Forms
 
         public System.Drawing.Imaging.ImageAttributes ImageAttribute { get; set; }
 
-        public event EventHandler<AcceptTaskEventArgs> AcceptTask;
-
-        public void OnAcceptTask(AcceptTaskEventArgs e) { AcceptTask?.Invoke(this, e); }
+        public void OnAcceptTask(AcceptTaskEventArgs e) { }
 
         protected override void OnPaint(PaintEventArgs e)
         {
@@ -139,9 +137,7 @@ namespace DSkin.Controls
 
         public System.Drawing.Imaging.ImageAttributes ImageAttribute { get; set; }
 
-        public event EventHandler<AcceptTaskEventArgs> AcceptTask;
-
-        public void OnAcceptTask(AcceptTaskEventArgs e) { AcceptTask?.Invoke(this, e); }
+        public void OnAcceptTask(AcceptTaskEventArgs e) { }
 
         protected override void OnPaint(PaintEventArgs e)
         {
@@ -190,9 +186,7 @@ namespace DSkin.Controls
         /// <summary>Image for the lower right corner of the control.</summary>
         public Image RightBottom { get; set; }
 
-        public event EventHandler<AcceptTaskEventArgs> AcceptTask;
-
-        public void OnAcceptTask(AcceptTaskEventArgs e) { AcceptTask?.Invoke(this, e); }
+        public void OnAcceptTask(AcceptTaskEventArgs e) { }
 
         protected override void OnPaint(PaintEventArgs e)
         {
@@ -234,9 +228,7 @@ namespace DSkin.Controls
         /// <summary>Image for the lower right corner of the control.</summary>
         public Image RightBottom { get; set; }
 
-        public event EventHandler<AcceptTaskEventArgs> AcceptTask;
-
-        public void OnAcceptTask(AcceptTaskEventArgs e) { AcceptTask?.Invoke(this, e); }
+        public void OnAcceptTask(AcceptTaskEventArgs e) { }
 
         protected override void OnPaint(PaintEventArgs e)
         {
@@ -289,9 +281,7 @@ namespace DSkin.Controls
         public Padding SudokuPartitionWidth { get; set; }
         public bool SudokuDrawBackImage { get; set; }
 
-        public event EventHandler<AcceptTaskEventArgs> AcceptTask;
-
-        public void OnAcceptTask(AcceptTaskEventArgs e) { AcceptTask?.Invoke(this, e); }
+        public void OnAcceptTask(AcceptTaskEventArgs e) { }
 
         protected override void OnPaint(PaintEventArgs e)
         {
@@ -333,9 +323,7 @@ namespace DSkin.Controls
         /// <summary>Image for the lower right corner of the control.</summary>
         public Image RightBottom { get; set; }
 
-        public event EventHandler<AcceptTaskEventArgs> AcceptTask;
-
-        public void OnAcceptTask(AcceptTaskEventArgs e) { AcceptTask?.Invoke(this, e); }
+        public void OnAcceptTask(AcceptTaskEventArgs e) { }
 
         protected override void OnPaint(PaintEventArgs e)
         {
@@ -385,9 +373,7 @@ namespace DSkin.Controls
         /// <summary>Edges kept unstretched when the background image is drawn as nine parts.</summary>
         public Padding SudokuPartitionWidth { get; set; }
 
-        public event EventHandler<AcceptTaskEventArgs> AcceptTask;
-
-        public void OnAcceptTask(AcceptTaskEventArgs e) { AcceptTask?.Invoke(this, e); }
+        public void OnAcceptTask(AcceptTaskEventArgs e) { }
 
         protected override void OnPaint(PaintEventArgs e)
         {
@@ -441,9 +427,7 @@ namespace DSkin.Controls
         /// <summary>Edges kept unstretched when the background image is drawn as nine parts.</summary>
         public Padding SudokuPartitionWidth { get; set; }
 
-        public event EventHandler<AcceptTaskEventArgs> AcceptTask;
-
-        public void OnAcceptTask(AcceptTaskEventArgs e) { AcceptTask?.Invoke(this, e); }
+        public void OnAcceptTask(AcceptTaskEventArgs e) { }
 
         protected override void OnPaint(PaintEventArgs e)
         {
@@ -485,9 +469,7 @@ namespace DSkin.Controls
         /// <summary>Image for the lower right corner of the control.</summary>
         public Image RightBottom { get; set; }
 
-        public event EventHandler<AcceptTaskEventArgs> AcceptTask;
-
-        public void OnAcceptTask(AcceptTaskEventArgs e) { AcceptTask?.Invoke(this, e); }
+        public void OnAcceptTask(AcceptTaskEventArgs e) { }
 
         protected override void OnPaint(PaintEventArgs e)
         {
@@ -527,9 +509,7 @@ namespace DSkin.Controls
         /// <summary>Image for the lower right corner of the control.</summary>
         public Image RightBottom { get; set; }
 
-        public event EventHandler<AcceptTaskEventArgs> AcceptTask;
-
-        public void OnAcceptTask(AcceptTaskEventArgs e) { AcceptTask?.Invoke(this, e); }
+        public void OnAcceptTask(AcceptTaskEventArgs e) { }
 
         protected override void OnPaint(PaintEventArgs e)
         {
@@ -579,9 +559,7 @@ namespace DSkin.Controls
         /// <summary>Image for the lower right corner of the control.</summary>
         public Image RightBottom { get; set; }
 
-        public event EventHandler<AcceptTaskEventArgs> AcceptTask;
-
-        public void OnAcceptTask(AcceptTaskEventArgs e) { AcceptTask?.Invoke(this, e); }
+        public void OnAcceptTask(AcceptTaskEventArgs e) { }
 
         protected override void OnPaint(PaintEventArgs e)
         {
@@ -633,9 +611,7 @@ namespace DSkin.Controls
         /// <summary>Image for the lower right corner of the control.</summary>
         public Image RightBottom { get; set; }
 
-        public event EventHandler<AcceptTaskEventArgs> AcceptTask;
-
-        public void OnAcceptTask(AcceptTaskEventArgs e) { AcceptTask?.Invoke(this, e); }
+        public void OnAcceptTask(AcceptTaskEventArgs e) { }
 
         protected override void OnPaint(PaintEventArgs e)
         {
@@ -680,9 +656,7 @@ namespace DSkin.Controls
         /// <summary>Image for the lower right corner of the control.</summary>
         public Image RightBottom { get; set; }
 
-        public event EventHandler<AcceptTaskEventArgs> AcceptTask;
-
-        public void OnAcceptTask(AcceptTaskEventArgs e) { AcceptTask?.Invoke(this, e); }
+        public void OnAcceptTask(AcceptTaskEventArgs e) { }
 
         protected override void OnPaint(PaintEventArgs e)
         {
@@ -726,9 +700,7 @@ namespace DSkin.Controls
         /// <summary>Image for the lower right corner of the control.</summary>
         public Image RightBottom { get; set; }
 
-        public event EventHandler<AcceptTaskEventArgs> AcceptTask;
-
-        public void OnAcceptTask(AcceptTaskEventArgs e) { AcceptTask?.Invoke(this, e); }
+        public void OnAcceptTask(AcceptTaskEventArgs e) { }
 
         protected override void OnPaint(PaintEventArgs e)
         {
@@ -769,9 +741,7 @@ namespace DSkin.Controls
         /// <summary>Image for the lower right corner of the control.</summary>
         public Image RightBottom { get; set; }
 
-        public event EventHandler<AcceptTaskEventArgs> AcceptTask;
-
-        public void OnAcceptTask(AcceptTaskEventArgs e) { AcceptTask?.Invoke(this, e); }
+        public void OnAcceptTask(AcceptTaskEventArgs e) { }
 
         protected override void OnPaint(PaintEventArgs e)
         {
@@ -816,9 +786,7 @@ namespace DSkin.Controls
 
         public System.Drawing.Text.TextRenderingHint TextRenderMode { get; set; }
 
-        public event EventHandler<AcceptTaskEventArgs> AcceptTask;
-
-        public void OnAcceptTask(AcceptTaskEventArgs e) { AcceptTask?.Invoke(this, e); }
+        public void OnAcceptTask(AcceptTaskEventArgs e) { }
 
         protected override void OnPaint(PaintEventArgs e)
         {
