@@ -24,27 +24,12 @@ namespace DSkin.Forms
 
         public DuiBackgroundRender DuiBackgroundRender { get { return duiBackgroundRender ?? (duiBackgroundRender = new DuiBackgroundRender(this)); } }
 
-        private Borders borders;
-
-        public Borders Borders { get { return borders ?? (borders = new Borders(this)); } }
-
-        /// <summary>Kept for the skin's cached drawing; drawing here is direct.</summary>
-        public bool BitmapCache { get; set; }
-
         /// <summary>Image for the lower right corner of the control.</summary>
         public Image RightBottom { get; set; }
 
         public System.Drawing.Imaging.ImageAttributes ImageAttribute { get; set; }
 
-        public System.Drawing.Text.TextRenderingHint TextRenderMode { get; set; }
-
-        /// <summary>Edges kept unstretched when the background image is drawn as nine parts.</summary>
-        public Padding SudokuPartitionWidth { get; set; }
-        public bool SudokuDrawBackImage { get; set; }
-
-        public event EventHandler<AcceptTaskEventArgs> AcceptTask;
-
-        public void OnAcceptTask(AcceptTaskEventArgs e) { AcceptTask?.Invoke(this, e); }
+        public void OnAcceptTask(AcceptTaskEventArgs e) { }
 
         protected override void OnPaint(PaintEventArgs e)
         {
@@ -52,7 +37,6 @@ namespace DSkin.Forms
             PaintFace(e, ref painted);
             if (!painted) base.OnPaint(e);
             if (duiBackgroundRender != null) duiBackgroundRender.DrawBorder(e.Graphics);
-            if (borders != null) borders.Draw(e.Graphics, ClientRectangle);
             if (RightBottom != null) e.Graphics.DrawImage(RightBottom, Width - RightBottom.Width, Height - RightBottom.Height, RightBottom.Width, RightBottom.Height);
             if (dui != null) dui.Paint(e);
         }
@@ -97,19 +81,8 @@ namespace DSkin.Controls
 
         public Borders Borders { get { return borders ?? (borders = new Borders(this)); } }
 
-        /// <summary>Kept for the skin's cached drawing; drawing here is direct.</summary>
-        public bool BitmapCache { get; set; }
-
         /// <summary>Image for the lower right corner of the control.</summary>
         public Image RightBottom { get; set; }
-
-        public System.Drawing.Imaging.ImageAttributes ImageAttribute { get; set; }
-
-        public System.Drawing.Text.TextRenderingHint TextRenderMode { get; set; }
-
-        /// <summary>Edges kept unstretched when the background image is drawn as nine parts.</summary>
-        public Padding SudokuPartitionWidth { get; set; }
-        public bool SudokuDrawBackImage { get; set; }
 
         public event EventHandler<AcceptTaskEventArgs> AcceptTask;
 
@@ -159,23 +132,12 @@ namespace DSkin.Controls
 
         public Borders Borders { get { return borders ?? (borders = new Borders(this)); } }
 
-        /// <summary>Kept for the skin's cached drawing; drawing here is direct.</summary>
-        public bool BitmapCache { get; set; }
-
         /// <summary>Image for the lower right corner of the control.</summary>
         public Image RightBottom { get; set; }
 
         public System.Drawing.Imaging.ImageAttributes ImageAttribute { get; set; }
 
-        public System.Drawing.Text.TextRenderingHint TextRenderMode { get; set; }
-
-        /// <summary>Edges kept unstretched when the background image is drawn as nine parts.</summary>
-        public Padding SudokuPartitionWidth { get; set; }
-        public bool SudokuDrawBackImage { get; set; }
-
-        public event EventHandler<AcceptTaskEventArgs> AcceptTask;
-
-        public void OnAcceptTask(AcceptTaskEventArgs e) { AcceptTask?.Invoke(this, e); }
+        public void OnAcceptTask(AcceptTaskEventArgs e) { }
 
         protected override void OnPaint(PaintEventArgs e)
         {
@@ -221,23 +183,10 @@ namespace DSkin.Controls
 
         public Borders Borders { get { return borders ?? (borders = new Borders(this)); } }
 
-        /// <summary>Kept for the skin's cached drawing; drawing here is direct.</summary>
-        public bool BitmapCache { get; set; }
-
         /// <summary>Image for the lower right corner of the control.</summary>
         public Image RightBottom { get; set; }
 
-        public System.Drawing.Imaging.ImageAttributes ImageAttribute { get; set; }
-
-        public System.Drawing.Text.TextRenderingHint TextRenderMode { get; set; }
-
-        /// <summary>Edges kept unstretched when the background image is drawn as nine parts.</summary>
-        public Padding SudokuPartitionWidth { get; set; }
-        public bool SudokuDrawBackImage { get; set; }
-
-        public event EventHandler<AcceptTaskEventArgs> AcceptTask;
-
-        public void OnAcceptTask(AcceptTaskEventArgs e) { AcceptTask?.Invoke(this, e); }
+        public void OnAcceptTask(AcceptTaskEventArgs e) { }
 
         protected override void OnPaint(PaintEventArgs e)
         {
@@ -270,44 +219,22 @@ namespace DSkin.Controls
     public partial class ControlHost : Panel, IDuiHost
     {
         private DuiHost dui;
-        private DuiBackgroundRender duiBackgroundRender;
 
         private DuiHost Dui { get { return dui ?? (dui = new DuiHost(this)); } }
 
         [Browsable(false)]
         public DuiControlCollection DUIControls { get { return Dui.Controls; } }
 
-        public DuiBackgroundRender DuiBackgroundRender { get { return duiBackgroundRender ?? (duiBackgroundRender = new DuiBackgroundRender(this)); } }
-
-        private Borders borders;
-
-        public Borders Borders { get { return borders ?? (borders = new Borders(this)); } }
-
-        /// <summary>Kept for the skin's cached drawing; drawing here is direct.</summary>
-        public bool BitmapCache { get; set; }
-
         /// <summary>Image for the lower right corner of the control.</summary>
         public Image RightBottom { get; set; }
 
-        public System.Drawing.Imaging.ImageAttributes ImageAttribute { get; set; }
-
-        public System.Drawing.Text.TextRenderingHint TextRenderMode { get; set; }
-
-        /// <summary>Edges kept unstretched when the background image is drawn as nine parts.</summary>
-        public Padding SudokuPartitionWidth { get; set; }
-        public bool SudokuDrawBackImage { get; set; }
-
-        public event EventHandler<AcceptTaskEventArgs> AcceptTask;
-
-        public void OnAcceptTask(AcceptTaskEventArgs e) { AcceptTask?.Invoke(this, e); }
+        public void OnAcceptTask(AcceptTaskEventArgs e) { }
 
         protected override void OnPaint(PaintEventArgs e)
         {
             bool painted = false;
             PaintFace(e, ref painted);
             if (!painted) base.OnPaint(e);
-            if (duiBackgroundRender != null) duiBackgroundRender.DrawBorder(e.Graphics);
-            if (borders != null) borders.Draw(e.Graphics, ClientRectangle);
             if (RightBottom != null) e.Graphics.DrawImage(RightBottom, Width - RightBottom.Width, Height - RightBottom.Height, RightBottom.Width, RightBottom.Height);
             if (dui != null) dui.Paint(e);
         }
@@ -345,13 +272,8 @@ namespace DSkin.Controls
 
         public Borders Borders { get { return borders ?? (borders = new Borders(this)); } }
 
-        /// <summary>Kept for the skin's cached drawing; drawing here is direct.</summary>
-        public bool BitmapCache { get; set; }
-
         /// <summary>Image for the lower right corner of the control.</summary>
         public Image RightBottom { get; set; }
-
-        public System.Drawing.Imaging.ImageAttributes ImageAttribute { get; set; }
 
         public System.Drawing.Text.TextRenderingHint TextRenderMode { get; set; }
 
@@ -359,9 +281,7 @@ namespace DSkin.Controls
         public Padding SudokuPartitionWidth { get; set; }
         public bool SudokuDrawBackImage { get; set; }
 
-        public event EventHandler<AcceptTaskEventArgs> AcceptTask;
-
-        public void OnAcceptTask(AcceptTaskEventArgs e) { AcceptTask?.Invoke(this, e); }
+        public void OnAcceptTask(AcceptTaskEventArgs e) { }
 
         protected override void OnPaint(PaintEventArgs e)
         {
@@ -394,44 +314,22 @@ namespace DSkin.Controls
     public partial class DSkinHtmlLabel : Label, IDuiHost
     {
         private DuiHost dui;
-        private DuiBackgroundRender duiBackgroundRender;
 
         private DuiHost Dui { get { return dui ?? (dui = new DuiHost(this)); } }
 
         [Browsable(false)]
         public DuiControlCollection DUIControls { get { return Dui.Controls; } }
 
-        public DuiBackgroundRender DuiBackgroundRender { get { return duiBackgroundRender ?? (duiBackgroundRender = new DuiBackgroundRender(this)); } }
-
-        private Borders borders;
-
-        public Borders Borders { get { return borders ?? (borders = new Borders(this)); } }
-
-        /// <summary>Kept for the skin's cached drawing; drawing here is direct.</summary>
-        public bool BitmapCache { get; set; }
-
         /// <summary>Image for the lower right corner of the control.</summary>
         public Image RightBottom { get; set; }
 
-        public System.Drawing.Imaging.ImageAttributes ImageAttribute { get; set; }
-
-        public System.Drawing.Text.TextRenderingHint TextRenderMode { get; set; }
-
-        /// <summary>Edges kept unstretched when the background image is drawn as nine parts.</summary>
-        public Padding SudokuPartitionWidth { get; set; }
-        public bool SudokuDrawBackImage { get; set; }
-
-        public event EventHandler<AcceptTaskEventArgs> AcceptTask;
-
-        public void OnAcceptTask(AcceptTaskEventArgs e) { AcceptTask?.Invoke(this, e); }
+        public void OnAcceptTask(AcceptTaskEventArgs e) { }
 
         protected override void OnPaint(PaintEventArgs e)
         {
             bool painted = false;
             PaintFace(e, ref painted);
             if (!painted) base.OnPaint(e);
-            if (duiBackgroundRender != null) duiBackgroundRender.DrawBorder(e.Graphics);
-            if (borders != null) borders.Draw(e.Graphics, ClientRectangle);
             if (RightBottom != null) e.Graphics.DrawImage(RightBottom, Width - RightBottom.Width, Height - RightBottom.Height, RightBottom.Width, RightBottom.Height);
             if (dui != null) dui.Paint(e);
         }
@@ -469,23 +367,13 @@ namespace DSkin.Controls
 
         public Borders Borders { get { return borders ?? (borders = new Borders(this)); } }
 
-        /// <summary>Kept for the skin's cached drawing; drawing here is direct.</summary>
-        public bool BitmapCache { get; set; }
-
         /// <summary>Image for the lower right corner of the control.</summary>
         public Image RightBottom { get; set; }
 
-        public System.Drawing.Imaging.ImageAttributes ImageAttribute { get; set; }
-
-        public System.Drawing.Text.TextRenderingHint TextRenderMode { get; set; }
-
         /// <summary>Edges kept unstretched when the background image is drawn as nine parts.</summary>
         public Padding SudokuPartitionWidth { get; set; }
-        public bool SudokuDrawBackImage { get; set; }
 
-        public event EventHandler<AcceptTaskEventArgs> AcceptTask;
-
-        public void OnAcceptTask(AcceptTaskEventArgs e) { AcceptTask?.Invoke(this, e); }
+        public void OnAcceptTask(AcceptTaskEventArgs e) { }
 
         protected override void OnPaint(PaintEventArgs e)
         {
@@ -531,23 +419,15 @@ namespace DSkin.Controls
 
         public Borders Borders { get { return borders ?? (borders = new Borders(this)); } }
 
-        /// <summary>Kept for the skin's cached drawing; drawing here is direct.</summary>
-        public bool BitmapCache { get; set; }
-
         /// <summary>Image for the lower right corner of the control.</summary>
         public Image RightBottom { get; set; }
-
-        public System.Drawing.Imaging.ImageAttributes ImageAttribute { get; set; }
 
         public System.Drawing.Text.TextRenderingHint TextRenderMode { get; set; }
 
         /// <summary>Edges kept unstretched when the background image is drawn as nine parts.</summary>
         public Padding SudokuPartitionWidth { get; set; }
-        public bool SudokuDrawBackImage { get; set; }
 
-        public event EventHandler<AcceptTaskEventArgs> AcceptTask;
-
-        public void OnAcceptTask(AcceptTaskEventArgs e) { AcceptTask?.Invoke(this, e); }
+        public void OnAcceptTask(AcceptTaskEventArgs e) { }
 
         protected override void OnPaint(PaintEventArgs e)
         {
@@ -580,44 +460,22 @@ namespace DSkin.Controls
     public partial class DSkinCheckBox : CheckBox, IDuiHost
     {
         private DuiHost dui;
-        private DuiBackgroundRender duiBackgroundRender;
 
         private DuiHost Dui { get { return dui ?? (dui = new DuiHost(this)); } }
 
         [Browsable(false)]
         public DuiControlCollection DUIControls { get { return Dui.Controls; } }
 
-        public DuiBackgroundRender DuiBackgroundRender { get { return duiBackgroundRender ?? (duiBackgroundRender = new DuiBackgroundRender(this)); } }
-
-        private Borders borders;
-
-        public Borders Borders { get { return borders ?? (borders = new Borders(this)); } }
-
-        /// <summary>Kept for the skin's cached drawing; drawing here is direct.</summary>
-        public bool BitmapCache { get; set; }
-
         /// <summary>Image for the lower right corner of the control.</summary>
         public Image RightBottom { get; set; }
 
-        public System.Drawing.Imaging.ImageAttributes ImageAttribute { get; set; }
-
-        public System.Drawing.Text.TextRenderingHint TextRenderMode { get; set; }
-
-        /// <summary>Edges kept unstretched when the background image is drawn as nine parts.</summary>
-        public Padding SudokuPartitionWidth { get; set; }
-        public bool SudokuDrawBackImage { get; set; }
-
-        public event EventHandler<AcceptTaskEventArgs> AcceptTask;
-
-        public void OnAcceptTask(AcceptTaskEventArgs e) { AcceptTask?.Invoke(this, e); }
+        public void OnAcceptTask(AcceptTaskEventArgs e) { }
 
         protected override void OnPaint(PaintEventArgs e)
         {
             bool painted = false;
             PaintFace(e, ref painted);
             if (!painted) base.OnPaint(e);
-            if (duiBackgroundRender != null) duiBackgroundRender.DrawBorder(e.Graphics);
-            if (borders != null) borders.Draw(e.Graphics, ClientRectangle);
             if (RightBottom != null) e.Graphics.DrawImage(RightBottom, Width - RightBottom.Width, Height - RightBottom.Height, RightBottom.Width, RightBottom.Height);
             if (dui != null) dui.Paint(e);
         }
@@ -642,44 +500,22 @@ namespace DSkin.Controls
     public partial class DSkinRadioButton : RadioButton, IDuiHost
     {
         private DuiHost dui;
-        private DuiBackgroundRender duiBackgroundRender;
 
         private DuiHost Dui { get { return dui ?? (dui = new DuiHost(this)); } }
 
         [Browsable(false)]
         public DuiControlCollection DUIControls { get { return Dui.Controls; } }
 
-        public DuiBackgroundRender DuiBackgroundRender { get { return duiBackgroundRender ?? (duiBackgroundRender = new DuiBackgroundRender(this)); } }
-
-        private Borders borders;
-
-        public Borders Borders { get { return borders ?? (borders = new Borders(this)); } }
-
-        /// <summary>Kept for the skin's cached drawing; drawing here is direct.</summary>
-        public bool BitmapCache { get; set; }
-
         /// <summary>Image for the lower right corner of the control.</summary>
         public Image RightBottom { get; set; }
 
-        public System.Drawing.Imaging.ImageAttributes ImageAttribute { get; set; }
-
-        public System.Drawing.Text.TextRenderingHint TextRenderMode { get; set; }
-
-        /// <summary>Edges kept unstretched when the background image is drawn as nine parts.</summary>
-        public Padding SudokuPartitionWidth { get; set; }
-        public bool SudokuDrawBackImage { get; set; }
-
-        public event EventHandler<AcceptTaskEventArgs> AcceptTask;
-
-        public void OnAcceptTask(AcceptTaskEventArgs e) { AcceptTask?.Invoke(this, e); }
+        public void OnAcceptTask(AcceptTaskEventArgs e) { }
 
         protected override void OnPaint(PaintEventArgs e)
         {
             bool painted = false;
             PaintFace(e, ref painted);
             if (!painted) base.OnPaint(e);
-            if (duiBackgroundRender != null) duiBackgroundRender.DrawBorder(e.Graphics);
-            if (borders != null) borders.Draw(e.Graphics, ClientRectangle);
             if (RightBottom != null) e.Graphics.DrawImage(RightBottom, Width - RightBottom.Width, Height - RightBottom.Height, RightBottom.Width, RightBottom.Height);
             if (dui != null) dui.Paint(e);
         }
@@ -723,17 +559,7 @@ namespace DSkin.Controls
         /// <summary>Image for the lower right corner of the control.</summary>
         public Image RightBottom { get; set; }
 
-        public System.Drawing.Imaging.ImageAttributes ImageAttribute { get; set; }
-
-        public System.Drawing.Text.TextRenderingHint TextRenderMode { get; set; }
-
-        /// <summary>Edges kept unstretched when the background image is drawn as nine parts.</summary>
-        public Padding SudokuPartitionWidth { get; set; }
-        public bool SudokuDrawBackImage { get; set; }
-
-        public event EventHandler<AcceptTaskEventArgs> AcceptTask;
-
-        public void OnAcceptTask(AcceptTaskEventArgs e) { AcceptTask?.Invoke(this, e); }
+        public void OnAcceptTask(AcceptTaskEventArgs e) { }
 
         protected override void OnPaint(PaintEventArgs e)
         {
@@ -785,17 +611,7 @@ namespace DSkin.Controls
         /// <summary>Image for the lower right corner of the control.</summary>
         public Image RightBottom { get; set; }
 
-        public System.Drawing.Imaging.ImageAttributes ImageAttribute { get; set; }
-
-        public System.Drawing.Text.TextRenderingHint TextRenderMode { get; set; }
-
-        /// <summary>Edges kept unstretched when the background image is drawn as nine parts.</summary>
-        public Padding SudokuPartitionWidth { get; set; }
-        public bool SudokuDrawBackImage { get; set; }
-
-        public event EventHandler<AcceptTaskEventArgs> AcceptTask;
-
-        public void OnAcceptTask(AcceptTaskEventArgs e) { AcceptTask?.Invoke(this, e); }
+        public void OnAcceptTask(AcceptTaskEventArgs e) { }
 
         protected override void OnPaint(PaintEventArgs e)
         {
@@ -828,18 +644,11 @@ namespace DSkin.Controls
     public partial class DSkinTableLayoutPanel : TableLayoutPanel, IDuiHost
     {
         private DuiHost dui;
-        private DuiBackgroundRender duiBackgroundRender;
 
         private DuiHost Dui { get { return dui ?? (dui = new DuiHost(this)); } }
 
         [Browsable(false)]
         public DuiControlCollection DUIControls { get { return Dui.Controls; } }
-
-        public DuiBackgroundRender DuiBackgroundRender { get { return duiBackgroundRender ?? (duiBackgroundRender = new DuiBackgroundRender(this)); } }
-
-        private Borders borders;
-
-        public Borders Borders { get { return borders ?? (borders = new Borders(this)); } }
 
         /// <summary>Kept for the skin's cached drawing; drawing here is direct.</summary>
         public bool BitmapCache { get; set; }
@@ -847,25 +656,13 @@ namespace DSkin.Controls
         /// <summary>Image for the lower right corner of the control.</summary>
         public Image RightBottom { get; set; }
 
-        public System.Drawing.Imaging.ImageAttributes ImageAttribute { get; set; }
-
-        public System.Drawing.Text.TextRenderingHint TextRenderMode { get; set; }
-
-        /// <summary>Edges kept unstretched when the background image is drawn as nine parts.</summary>
-        public Padding SudokuPartitionWidth { get; set; }
-        public bool SudokuDrawBackImage { get; set; }
-
-        public event EventHandler<AcceptTaskEventArgs> AcceptTask;
-
-        public void OnAcceptTask(AcceptTaskEventArgs e) { AcceptTask?.Invoke(this, e); }
+        public void OnAcceptTask(AcceptTaskEventArgs e) { }
 
         protected override void OnPaint(PaintEventArgs e)
         {
             bool painted = false;
             PaintFace(e, ref painted);
             if (!painted) base.OnPaint(e);
-            if (duiBackgroundRender != null) duiBackgroundRender.DrawBorder(e.Graphics);
-            if (borders != null) borders.Draw(e.Graphics, ClientRectangle);
             if (RightBottom != null) e.Graphics.DrawImage(RightBottom, Width - RightBottom.Width, Height - RightBottom.Height, RightBottom.Width, RightBottom.Height);
             if (dui != null) dui.Paint(e);
         }
@@ -890,43 +687,26 @@ namespace DSkin.Controls
     public partial class DSkinGroupBox : GroupBox, IDuiHost
     {
         private DuiHost dui;
-        private DuiBackgroundRender duiBackgroundRender;
 
         private DuiHost Dui { get { return dui ?? (dui = new DuiHost(this)); } }
 
         [Browsable(false)]
         public DuiControlCollection DUIControls { get { return Dui.Controls; } }
 
-        public DuiBackgroundRender DuiBackgroundRender { get { return duiBackgroundRender ?? (duiBackgroundRender = new DuiBackgroundRender(this)); } }
-
         private Borders borders;
 
         public Borders Borders { get { return borders ?? (borders = new Borders(this)); } }
 
-        /// <summary>Kept for the skin's cached drawing; drawing here is direct.</summary>
-        public bool BitmapCache { get; set; }
-
         /// <summary>Image for the lower right corner of the control.</summary>
         public Image RightBottom { get; set; }
 
-        public System.Drawing.Imaging.ImageAttributes ImageAttribute { get; set; }
-
-        public System.Drawing.Text.TextRenderingHint TextRenderMode { get; set; }
-
-        /// <summary>Edges kept unstretched when the background image is drawn as nine parts.</summary>
-        public Padding SudokuPartitionWidth { get; set; }
-        public bool SudokuDrawBackImage { get; set; }
-
-        public event EventHandler<AcceptTaskEventArgs> AcceptTask;
-
-        public void OnAcceptTask(AcceptTaskEventArgs e) { AcceptTask?.Invoke(this, e); }
+        public void OnAcceptTask(AcceptTaskEventArgs e) { }
 
         protected override void OnPaint(PaintEventArgs e)
         {
             bool painted = false;
             PaintFace(e, ref painted);
             if (!painted) base.OnPaint(e);
-            if (duiBackgroundRender != null) duiBackgroundRender.DrawBorder(e.Graphics);
             if (borders != null) borders.Draw(e.Graphics, ClientRectangle);
             if (RightBottom != null) e.Graphics.DrawImage(RightBottom, Width - RightBottom.Width, Height - RightBottom.Height, RightBottom.Width, RightBottom.Height);
             if (dui != null) dui.Paint(e);
@@ -952,44 +732,22 @@ namespace DSkin.Controls
     public partial class DSkinTabPage : TabPage, IDuiHost
     {
         private DuiHost dui;
-        private DuiBackgroundRender duiBackgroundRender;
 
         private DuiHost Dui { get { return dui ?? (dui = new DuiHost(this)); } }
 
         [Browsable(false)]
         public DuiControlCollection DUIControls { get { return Dui.Controls; } }
 
-        public DuiBackgroundRender DuiBackgroundRender { get { return duiBackgroundRender ?? (duiBackgroundRender = new DuiBackgroundRender(this)); } }
-
-        private Borders borders;
-
-        public Borders Borders { get { return borders ?? (borders = new Borders(this)); } }
-
-        /// <summary>Kept for the skin's cached drawing; drawing here is direct.</summary>
-        public bool BitmapCache { get; set; }
-
         /// <summary>Image for the lower right corner of the control.</summary>
         public Image RightBottom { get; set; }
 
-        public System.Drawing.Imaging.ImageAttributes ImageAttribute { get; set; }
-
-        public System.Drawing.Text.TextRenderingHint TextRenderMode { get; set; }
-
-        /// <summary>Edges kept unstretched when the background image is drawn as nine parts.</summary>
-        public Padding SudokuPartitionWidth { get; set; }
-        public bool SudokuDrawBackImage { get; set; }
-
-        public event EventHandler<AcceptTaskEventArgs> AcceptTask;
-
-        public void OnAcceptTask(AcceptTaskEventArgs e) { AcceptTask?.Invoke(this, e); }
+        public void OnAcceptTask(AcceptTaskEventArgs e) { }
 
         protected override void OnPaint(PaintEventArgs e)
         {
             bool painted = false;
             PaintFace(e, ref painted);
             if (!painted) base.OnPaint(e);
-            if (duiBackgroundRender != null) duiBackgroundRender.DrawBorder(e.Graphics);
-            if (borders != null) borders.Draw(e.Graphics, ClientRectangle);
             if (RightBottom != null) e.Graphics.DrawImage(RightBottom, Width - RightBottom.Width, Height - RightBottom.Height, RightBottom.Width, RightBottom.Height);
             if (dui != null) dui.Paint(e);
         }
@@ -1023,27 +781,12 @@ namespace DSkin.Controls
 
         public DuiBackgroundRender DuiBackgroundRender { get { return duiBackgroundRender ?? (duiBackgroundRender = new DuiBackgroundRender(this)); } }
 
-        private Borders borders;
-
-        public Borders Borders { get { return borders ?? (borders = new Borders(this)); } }
-
-        /// <summary>Kept for the skin's cached drawing; drawing here is direct.</summary>
-        public bool BitmapCache { get; set; }
-
         /// <summary>Image for the lower right corner of the control.</summary>
         public Image RightBottom { get; set; }
 
-        public System.Drawing.Imaging.ImageAttributes ImageAttribute { get; set; }
-
         public System.Drawing.Text.TextRenderingHint TextRenderMode { get; set; }
 
-        /// <summary>Edges kept unstretched when the background image is drawn as nine parts.</summary>
-        public Padding SudokuPartitionWidth { get; set; }
-        public bool SudokuDrawBackImage { get; set; }
-
-        public event EventHandler<AcceptTaskEventArgs> AcceptTask;
-
-        public void OnAcceptTask(AcceptTaskEventArgs e) { AcceptTask?.Invoke(this, e); }
+        public void OnAcceptTask(AcceptTaskEventArgs e) { }
 
         protected override void OnPaint(PaintEventArgs e)
         {
@@ -1051,7 +794,6 @@ namespace DSkin.Controls
             PaintFace(e, ref painted);
             if (!painted) base.OnPaint(e);
             if (duiBackgroundRender != null) duiBackgroundRender.DrawBorder(e.Graphics);
-            if (borders != null) borders.Draw(e.Graphics, ClientRectangle);
             if (RightBottom != null) e.Graphics.DrawImage(RightBottom, Width - RightBottom.Width, Height - RightBottom.Height, RightBottom.Width, RightBottom.Height);
             if (dui != null) dui.Paint(e);
         }
