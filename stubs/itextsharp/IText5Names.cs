@@ -61,6 +61,15 @@ namespace iTextSharp.text.pdf
             }
         }
 
+        extension(PdfName)
+        {
+            public static PdfName CONTENTS => PdfName.Contents;
+            public static PdfName RESOURCES => PdfName.Resources;
+            public static PdfName XOBJECT => PdfName.Xobject;
+            public static PdfName SUBTYPE => PdfName.Subtype;
+            public static PdfName IMAGE => PdfName.Image;
+        }
+
         extension(SimpleBookmark)
         {
             /// <summary>The bookmarks (an ArrayList of bookmark maps, as GetBookmark gives them) as XML.</summary>
