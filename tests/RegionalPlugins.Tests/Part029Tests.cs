@@ -87,7 +87,10 @@ namespace RegionalPlugins.Tests
                 var ctx = new Ctx { Db = basic, FileTmpPath = Path.Combine(dir, "File") + "/", TemplatePath = Path.Combine(dir, "Template") + "/",
                     TemplateSavaPath = Path.Combine(dir, "save") + "/", TemplateTmpPath = Path.Combine(dir, "tmp") + "/" };
                 ctx.ProjectFileInfo = new TorveRex.Bizlogic.新疆.ProjectFileInfo { context = ctx };
-                return ctx.ProjectFileInfo.OpenProject(project);
+                // The rest of the opening reads the area's settings as the program's own (BasicDB.Instance).
+                bool opened = false;
+                AreaConfig.AsInstance(basic, () => opened = ctx.ProjectFileInfo.OpenProject(project));
+                return opened;
             };
 
             Assert.False(open("999"));
