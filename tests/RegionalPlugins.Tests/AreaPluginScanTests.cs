@@ -88,41 +88,15 @@ namespace RegionalPlugins.Tests
             // name as it is: the picture is given under that name too. (Through the shell: this run's own file calls
             // would map the names.)
             Shell("ln -s '" + bin + "'/* '" + app + "'/ && rm '" + app + "/TorveRex.Resource.dll' && cp '" + bin + "/Icon/投标.png' '" + app + "\\Icon\\投标.png'");
-            StringBuilder arguments = new StringBuilder("\"" + Path.Combine(app, Path.GetFileName(typeof(ScanProgram).Assembly.Location)) + "\"");
-            foreach (string arg in args) arguments.Append(" \"" + arg + "\"");
-            ProcessStartInfo start = new ProcessStartInfo("mono", arguments.ToString())
-            {
-                UseShellExecute = false,
-                RedirectStandardOutput = true,
-                RedirectStandardError = true,
-                StandardOutputEncoding = Encoding.UTF8,
-                WorkingDirectory = app
-            };
-            start.EnvironmentVariables["MONO_IOMAP"] = "all";
-            Dictionary<string, string> values = new Dictionary<string, string>();
             try
             {
-                using (Process process = Process.Start(start))
-                {
-                    string output = process.StandardOutput.ReadToEnd();
-                    string errors = process.StandardError.ReadToEnd();
-                    process.WaitForExit();
-                    if (process.ExitCode != 0) throw new Exception(output + errors);
-                    foreach (string line in output.Split('\n'))
-                    {
-                        int eq = line.IndexOf('=');
-                        if (eq <= 0) continue;
-                        string name = line.Substring(0, eq), value = line.Substring(eq + 1).TrimEnd('\r');
-                        values[name] = values.ContainsKey(name) ? values[name] + "|" + value : value;
-                    }
-                }
+                return TestShared.ChildRun.Run(Path.Combine(app, Path.GetFileName(typeof(ScanProgram).Assembly.Location)), app, args);
             }
             finally
             {
                 // rm does not follow the links into the output folder.
                 Shell("rm -rf '" + work + "'");
             }
-            return values;
         }
     }
 }

@@ -155,39 +155,18 @@ namespace TorveRex.Tests
         {
             string dir = AppDomain.CurrentDomain.BaseDirectory;
             string exe = Path.Combine(dir, Path.GetFileName(typeof(ChildProgram).Assembly.Location));
-            StringBuilder arguments = new StringBuilder("\"" + exe + "\"");
-            foreach (string arg in args) arguments.Append(" \"" + arg + "\"");
-            ProcessStartInfo start = new ProcessStartInfo("mono", arguments.ToString())
-            {
-                UseShellExecute = false,
-                RedirectStandardOutput = true,
-                RedirectStandardError = true,
-                StandardOutputEncoding = Encoding.UTF8,
-                WorkingDirectory = dir
-            };
-            start.EnvironmentVariables["MONO_IOMAP"] = "all";
             // MONO_IOMAP maps "<folder>\Icon\投标.png" for File.Exists, but GDI+ (Image.FromFile in the
             // splash's constructor) opens the name as it is: the picture is given under that name too.
             string picture = dir.TrimEnd('/') + "\\Icon\\投标.png";
             File.Copy(Path.Combine(dir, "Icon", "投标.png"), picture, true);
-            Dictionary<string, string> values = new Dictionary<string, string>();
-            using (Process process = Process.Start(start))
+            try
             {
-                string output = process.StandardOutput.ReadToEnd();
-                string errors = process.StandardError.ReadToEnd();
-                process.WaitForExit();
-                File.Delete(picture);
-                if (process.ExitCode != 0) throw new Exception(output + errors);
-                foreach (string line in output.Split('\n'))
-                {
-                    int eq = line.IndexOf('=');
-                    if (eq <= 0) continue;
-                    string name = line.Substring(0, eq);
-                    string value = line.Substring(eq + 1).TrimEnd('\r');
-                    values[name] = values.ContainsKey(name) ? values[name] + "|" + value : value;
-                }
+                return TestShared.ChildRun.Run(exe, dir, args);
             }
-            return values;
+            finally
+            {
+                File.Delete(picture);
+            }
         }
     }
 }

@@ -213,32 +213,10 @@ namespace TorveRexPro.Tests
         internal static Dictionary<string, string> Run(string configDir, string[] pictures)
         {
             string bin = AppDomain.CurrentDomain.BaseDirectory;
-            var start = new System.Diagnostics.ProcessStartInfo("mono", "\"" + Path.Combine(bin, Path.GetFileName(typeof(PicsProgram).Assembly.Location)) + "\" \"" + configDir + "\" \"" + string.Join("\" \"", pictures) + "\"")
-            {
-                UseShellExecute = false,
-                RedirectStandardOutput = true,
-                RedirectStandardError = true,
-                StandardOutputEncoding = System.Text.Encoding.UTF8,
-                WorkingDirectory = bin
-            };
-            start.EnvironmentVariables["MONO_IOMAP"] = "all";
             XDisplay.Ensure();
-            var values = new Dictionary<string, string>();
-            using (var process = System.Diagnostics.Process.Start(start))
-            {
-                string output = process.StandardOutput.ReadToEnd();
-                string errors = process.StandardError.ReadToEnd();
-                process.WaitForExit();
-                if (process.ExitCode != 0) throw new Exception(output + errors);
-                foreach (string line in output.Split('\n'))
-                {
-                    int eq = line.IndexOf('=');
-                    if (eq <= 0) continue;
-                    string name = line.Substring(0, eq), value = line.Substring(eq + 1).TrimEnd('\r');
-                    values[name] = values.ContainsKey(name) ? values[name] + "|" + value : value;
-                }
-            }
-            return values;
+            var args = new List<string> { configDir };
+            args.AddRange(pictures);
+            return TestShared.ChildRun.Run(Path.Combine(bin, Path.GetFileName(typeof(PicsProgram).Assembly.Location)), bin, args);
         }
     }
 }

@@ -82,31 +82,7 @@ namespace ZtbMis.Tests
         public static System.Collections.Generic.Dictionary<string, string> Run(params string[] args)
         {
             string exe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, Path.GetFileName(typeof(ChildProgram).Assembly.Location));
-            bool mono = Type.GetType("Mono.Runtime") != null;
-            StringBuilder arguments = new StringBuilder(mono ? "\"" + exe + "\"" : "");
-            foreach (string arg in args) arguments.Append(" \"" + arg + "\"");
-            ProcessStartInfo start = new ProcessStartInfo(mono ? "mono" : exe, arguments.ToString().Trim())
-            {
-                UseShellExecute = false,
-                RedirectStandardOutput = true,
-                RedirectStandardError = true,
-                StandardOutputEncoding = Encoding.UTF8,
-                WorkingDirectory = Path.GetDirectoryName(exe)
-            };
-            var values = new System.Collections.Generic.Dictionary<string, string>();
-            using (Process process = Process.Start(start))
-            {
-                string output = process.StandardOutput.ReadToEnd();
-                string errors = process.StandardError.ReadToEnd();
-                process.WaitForExit();
-                if (process.ExitCode != 0) throw new Exception(output + errors);
-                foreach (string line in output.Split('\n'))
-                {
-                    int eq = line.IndexOf('=');
-                    if (eq > 0) values[line.Substring(0, eq)] = line.Substring(eq + 1).TrimEnd('\r');
-                }
-            }
-            return values;
+            return TestShared.ChildRun.Run(exe, Path.GetDirectoryName(exe), args);
         }
     }
 }
