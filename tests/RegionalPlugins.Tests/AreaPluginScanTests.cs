@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Reflection;
-using System.Text;
 using TorveRex;
 using TorveRex.Bizlogic.@global;
 using Xunit;

@@ -1,9 +1,7 @@
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
 using System.IO;
 using System.Reflection;
-using System.Text;
 using System.Windows.Forms;
 using AlvorioWinLib.Common.BaseForm;
 using AlvorioWinLib.Common.Entity;

@@ -1,8 +1,6 @@
 using System;
 using System.Data;
-using System.Diagnostics;
 using System.IO;
-using System.Text;
 using Alvorio.MisBizLogic2.Data;
 using Alvorio.ZtbMis.Bizlogic.Common;
 using Alvorio.ZtbMis.Bizlogic.Sys;
