@@ -170,15 +170,8 @@ namespace DSkin.Controls
         partial void PaintFace(PaintEventArgs e, ref bool painted)
         {
             if (Image != null || string.IsNullOrEmpty(Text)) return;
-            int align = (int)TextAlign;
-            using (StringFormat format = new StringFormat())
-            using (Brush brush = new SolidBrush(Enabled ? ForeColor : SystemColors.GrayText))
-            {
-                format.Alignment = (align & 0x444) != 0 ? StringAlignment.Far : (align & 0x222) != 0 ? StringAlignment.Center : StringAlignment.Near;
-                format.LineAlignment = align >= 0x100 ? StringAlignment.Far : align >= 0x10 ? StringAlignment.Center : StringAlignment.Near;
-                if (AutoEllipsis) format.Trimming = StringTrimming.EllipsisCharacter;
-                e.Graphics.DrawString(Text, Font, brush, new Rectangle(Padding.Left, Padding.Top, Width - Padding.Horizontal, Height - Padding.Vertical), format);
-            }
+            TextRenderer.DrawText(e.Graphics, Text, Font, new Rectangle(Padding.Left, Padding.Top, Width - Padding.Horizontal, Height - Padding.Vertical),
+                Enabled ? ForeColor : SystemColors.GrayText, DuiPaint.Flags(TextAlign, AutoEllipsis));
             painted = true;
         }
     }
