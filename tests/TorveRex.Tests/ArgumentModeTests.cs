@@ -15,19 +15,7 @@ namespace TorveRex.Tests
     {
         static void RunProgram(string work, string argument)
         {
-            string app = Path.Combine(work, "app");
-            ProcessStartInfo psi = new ProcessStartInfo("mono", "\"" + Path.Combine(app, "TorveRex.exe") + "\" " + argument)
-            {
-                UseShellExecute = false,
-                WorkingDirectory = app
-            };
-            psi.EnvironmentVariables["MONO_IOMAP"] = "all";
-            psi.EnvironmentVariables["MONO_REGISTRY_PATH"] = Path.Combine(work, "registry");
-            psi.EnvironmentVariables["HOME"] = Path.Combine(work, "home");
-            psi.EnvironmentVariables["SystemRoot"] = Path.Combine(work, "Windows");
-            // regsvr32 (Install registers two COM libraries with it) is the stand-in in stubs/regsvr32.
-            psi.EnvironmentVariables["PATH"] = Path.Combine(StartTests.RepoRoot(), "stubs", "regsvr32") + ":" + Environment.GetEnvironmentVariable("PATH");
-            using (Process p = Process.Start(psi))
+            using (Process p = Process.Start(StartTests.ProgramStart(work, argument)))
             {
                 Assert.True(p.WaitForExit(60000), "the program did not end");
                 Assert.Equal(0, p.ExitCode);
@@ -53,11 +41,7 @@ namespace TorveRex.Tests
         {
             string bin = Path.Combine(StartTests.RepoRoot(), "080_TorveRex", "bin", "Debug");
             string work = Path.Combine(Path.GetTempPath(), "TorveRexArgs-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(Path.Combine(work, "Windows", "SysWOW64"));
-            Directory.CreateDirectory(Path.Combine(work, "Windows", "System32"));
-            Directory.CreateDirectory(Path.Combine(work, "home"));
-            Directory.CreateDirectory(Path.Combine(work, "registry", "ClassesRoot", "clsid"));
-            Process.Start("ln", "-s \"" + bin + "\" \"" + Path.Combine(work, "app") + "\"").WaitForExit();
+            StartTests.NewInstall(bin, work);
             try
             {
                 RunProgram(work, "-i");

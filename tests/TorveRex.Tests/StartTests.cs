@@ -37,6 +37,42 @@ namespace TorveRex.Tests
             return dir;
         }
 
+        /// <summary>
+        /// A fresh install under work for the program folder bin: the program folder reached as work/app through a
+        /// link (so that the backslash paths the program builds from it can be given as real names too), this run's
+        /// Windows folder (SystemRoot) and user folder, and a machine registry as a fresh Windows has it
+        /// (HKCR\CLSID exists: Install adds its key under it). Answers the program folder.
+        /// </summary>
+        internal static string NewInstall(string bin, string work)
+        {
+            Directory.CreateDirectory(Path.Combine(work, "Windows", "SysWOW64"));
+            Directory.CreateDirectory(Path.Combine(work, "Windows", "System32"));
+            Directory.CreateDirectory(Path.Combine(work, "home"));
+            Directory.CreateDirectory(Path.Combine(work, "registry", "ClassesRoot", "clsid"));
+            string app = Path.Combine(work, "app");
+            Process.Start("ln", "-s \"" + bin + "\" \"" + app + "\"").WaitForExit();
+            return app;
+        }
+
+        /// <summary>The start of the program of that install with the argument ("" for none), on its Windows folder,
+        /// user folder and registry; regsvr32 (Install registers two COM libraries with it) is the stand-in in
+        /// stubs/regsvr32.</summary>
+        internal static ProcessStartInfo ProgramStart(string work, string argument)
+        {
+            string app = Path.Combine(work, "app");
+            ProcessStartInfo psi = new ProcessStartInfo("mono", ("\"" + Path.Combine(app, "TorveRex.exe") + "\" " + argument).TrimEnd())
+            {
+                UseShellExecute = false,
+                WorkingDirectory = app
+            };
+            psi.EnvironmentVariables["MONO_IOMAP"] = "all";
+            psi.EnvironmentVariables["MONO_REGISTRY_PATH"] = Path.Combine(work, "registry");
+            psi.EnvironmentVariables["HOME"] = Path.Combine(work, "home");
+            psi.EnvironmentVariables["SystemRoot"] = Path.Combine(work, "Windows");
+            psi.EnvironmentVariables["PATH"] = Path.Combine(RepoRoot(), "stubs", "regsvr32") + ":" + Environment.GetEnvironmentVariable("PATH");
+            return psi;
+        }
+
         /// <summary>The top-level windows on the display (xwininfo); Name is "" for a window without one.</summary>
         static List<Window> TopWindows()
         {
@@ -63,32 +99,11 @@ namespace TorveRex.Tests
         {
             string bin = Path.Combine(RepoRoot(), "080_TorveRex", "bin", "Debug");
             string work = Path.Combine(Path.GetTempPath(), "TorveRexStart-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(work);
-            // The program folder, reached through a link, so that the backslash paths the program
-            // builds from it can be given as real names too (below).
-            string app = Path.Combine(work, "app");
-            Process.Start("ln", "-s \"" + bin + "\" \"" + app + "\"").WaitForExit();
+            string app = NewInstall(bin, work);
             // MONO_IOMAP maps "<app>\Icon\投标.png" for File.Exists, but GDI+ (Image.FromFile in the
             // splash's constructor) opens the name as it is: the picture is given under that name too.
             Process.Start("cp", "\"" + Path.Combine(bin, "Icon", "投标.png") + "\" \"" + app + "\\Icon\\投标.png\"").WaitForExit();
-            // This run's Windows folder (SystemRoot) and user folder, and a machine registry as a
-            // fresh Windows has it: HKCR\CLSID exists (Install adds its key under it).
-            Directory.CreateDirectory(Path.Combine(work, "Windows", "SysWOW64"));
-            Directory.CreateDirectory(Path.Combine(work, "Windows", "System32"));
-            Directory.CreateDirectory(Path.Combine(work, "home"));
-            Directory.CreateDirectory(Path.Combine(work, "registry", "ClassesRoot", "clsid"));
-
-            ProcessStartInfo psi = new ProcessStartInfo("mono", "\"" + Path.Combine(app, "TorveRex.exe") + "\"")
-            {
-                UseShellExecute = false,
-                WorkingDirectory = app
-            };
-            psi.EnvironmentVariables["MONO_IOMAP"] = "all";
-            psi.EnvironmentVariables["MONO_REGISTRY_PATH"] = Path.Combine(work, "registry");
-            psi.EnvironmentVariables["HOME"] = Path.Combine(work, "home");
-            psi.EnvironmentVariables["SystemRoot"] = Path.Combine(work, "Windows");
-            // regsvr32 (Install registers two COM libraries with it) is the stand-in in stubs/regsvr32.
-            psi.EnvironmentVariables["PATH"] = Path.Combine(RepoRoot(), "stubs", "regsvr32") + ":" + Environment.GetEnvironmentVariable("PATH");
+            ProcessStartInfo psi = ProgramStart(work, "");
 
             // The program's log (log4net, log\yyyyMMdd.log in the program folder): only what this run adds.
             string logFile = Path.Combine(bin, "log", DateTime.Now.ToString("yyyyMMdd") + ".log");
