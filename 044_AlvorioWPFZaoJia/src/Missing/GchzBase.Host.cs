@@ -3,7 +3,6 @@
 // configuration), the host message queue and its messages, the message box, the parameters handed to a panel
 // and the XML fee templates, and the language strings.
 using System;
-using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Configuration;
 using System.Data;
@@ -70,14 +69,11 @@ namespace Alvorio.WPF.ZaoJia.Global
         public List<object> Args { get; private set; }
     }
 
-    /// <summary>The queue of messages to the host (no host in the build takes them).</summary>
+    /// <summary>The queue of messages to the host. No host in the build takes them, so none is kept.</summary>
     public static class MsgList
     {
-        private static readonly ConcurrentQueue<Message> queue = new ConcurrentQueue<Message>();
-
         public static void Enqueue(Message msg)
         {
-            queue.Enqueue(msg);
         }
     }
 
@@ -92,13 +88,10 @@ namespace Alvorio.WPF.ZaoJia.Global
     /// <summary>The parameters handed to a panel before it is shown, and the fee templates' XML tables.</summary>
     public static class parameter
     {
-        private static readonly Dictionary<string, Dictionary<string, object>> msgs = new Dictionary<string, Dictionary<string, object>>();
-
-        /// <summary>Keeps the parameters for the panel of that file name (replacing earlier ones).</summary>
+        /// <summary>Hands the parameters to the panel of that file name. No panel in the build reads them, so none
+        /// are kept.</summary>
         public static void AddMsg(string panel, Dictionary<string, object> args)
         {
-            lock (msgs)
-                msgs[panel] = args;
         }
 
         /// <summary>The named table of the XML file (an empty table of that name when the file has none).</summary>
