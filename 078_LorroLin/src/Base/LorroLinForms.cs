@@ -202,22 +202,25 @@ namespace LorroLin
 
         public frmNew()
         {
-            txtPrjName = new TextBox { Name = "txtPrjName", Dock = DockStyle.Top };
+            // The project's name and folder are those of the 新建工程 tab (its 选择保存位置 chooses the folder).
+            txtPrjName = tbProjectNew.txtName;
             txtDWName = new TextBox { Name = "txtDWName", Dock = DockStyle.Top };
-            txtSaveFile = new TextBox { Name = "txtSaveFile", Dock = DockStyle.Top };
+            txtSaveFile = tbProjectNew.txtPath;
             cboZBFilePath = new ComboBox { Name = "cboZBFilePath", Dock = DockStyle.Top };
             lblSelectFile = new Label { Name = "lblSelectFile", Dock = DockStyle.Top };
             btnNew = new Alvorio.Controls.EpButton { Name = "btnNew", Text = "新建", Dock = DockStyle.Bottom };
             btnGetCerName = new Button { Name = "btnGetCerName", Text = "读取证书", Dock = DockStyle.Bottom };
-            mainPanel.Controls.AddRange(new Control[] { txtSaveFile, txtDWName, txtPrjName, cboZBFilePath, lblSelectFile, btnBrouse, txtFile, btnGetCerName, btnNew, lblInfo, pross });
+            mainPanel.Controls.AddRange(new Control[] { txtDWName, cboZBFilePath, lblSelectFile, btnBrouse, txtFile, btnGetCerName, btnNew, lblInfo, pross });
             AddProjectTabs();
+            ClientSize = new Size(560, 480);
             btnBrouse.Click += (s, e) =>
             {
                 if (openFileDialog1.ShowDialog() == DialogResult.OK)
                 {
-                    txtFile.Text = openFileDialog1.FileName;
+                    SelectZBFile(txtFile.Text = openFileDialog1.FileName);
                 }
             };
+            txtSaveFile.TextChanged += (s, e) => btnNew.Enabled = GetButtonState();
             Load += (s, e) => frmNew_Load(s, e);
             FormClosing += (s, e) => frmNew_FormClosing(s, e);
             btnNew.Click += (s, e) => btnNew_Click(s, e);
@@ -370,16 +373,20 @@ namespace LorroLin
         {
         }
 
-        /// <summary>Refreshes the inputs for the chosen tender file.</summary>
+        /// <summary>Refreshes the inputs for the chosen tender file ("ZB": the project is named after its section number).</summary>
         public virtual void RefreshControl(string FileLx = "", string FilePath = "")
         {
+            if (FileLx == "ZB" && File.Exists(FilePath))
+            {
+                txtPrjName.Text = ComFunction.ReadXmlFileElement(FilePath, "BiaoDuanNo");
+            }
             btnNew.Enabled = GetButtonState();
         }
 
-        /// <summary>The new button is enabled once a project name and tender file are given.</summary>
+        /// <summary>The new button is enabled once a project name, tender file and folder are given.</summary>
         protected bool GetButtonState()
         {
-            return txtPrjName.Text.Trim().Length > 0 && cboZBFilePath.Text.Trim().Length > 0;
+            return txtPrjName.Text.Trim().Length > 0 && (lblSelectFile.Text.Length > 0 || cboZBFilePath.Text.Trim().Length > 0) && txtSaveFile.Text.Trim().Length > 0;
         }
 
         /// <summary>Enables or disables the new button (disabled while the project is made).</summary>

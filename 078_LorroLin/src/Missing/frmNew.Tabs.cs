@@ -49,8 +49,8 @@ namespace LorroLin
     /// <summary>The folder and the file name of a project file to make.</summary>
     public class ProjectFileBox : UserControl
     {
-        readonly TextBox txtPath = new TextBox { Dock = DockStyle.Top };
-        readonly TextBox txtName = new TextBox { Dock = DockStyle.Top };
+        internal readonly TextBox txtPath = new TextBox { Dock = DockStyle.Top };
+        internal readonly TextBox txtName = new TextBox { Dock = DockStyle.Top };
 
         public ProjectFileBox()
         {
