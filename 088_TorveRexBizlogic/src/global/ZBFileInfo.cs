@@ -476,10 +476,10 @@ namespace TorveRex.Bizlogic.@global
             return ZBFileTable(doc).DefaultView;
         }
 
-        /// <summary>The drawings (CAD) of the tender; null when it has none.</summary>
+        /// <summary>The drawings (CAD) of the tender; an empty ZBFileCAD when it has none.</summary>
         public virtual XmlNode GetZBFileCAD()
         {
-            return LoadPBZB().SelectSingleNode("/XiangMuInfo/BiaoShu/ZBFileCAD");
+            return LoadPBZB().SelectSingleNode("/XiangMuInfo/BiaoShu/ZBFileCAD") ?? new XmlDocument().CreateElement("ZBFileCAD");
         }
 
         /// <summary>Files the tender keeps on the platform (NetFile); null when none.</summary>
