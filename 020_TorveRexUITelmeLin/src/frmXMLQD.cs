@@ -1131,13 +1131,13 @@ namespace TorveRex.UI.TelmeLin
         }
 
         /// <summary>
-        /// The trailing backslash stops C:\a\bc from matching C:\a\b. Example: base C:\a\b with
+        /// The trailing separator stops C:\a\bc from matching C:\a\b. Example: base C:\a\b with
         /// path C:\a\b\..\c.xml resolves to C:\a\c.xml, which does not start with C:\a\b\, so the
         /// result is false.
         /// </summary>
         private static bool IsInsideFolder(string baseFolder, string path)
         {
-            string root = Path.GetFullPath(baseFolder).TrimEnd('\\') + @"\";
+            string root = Path.GetFullPath(baseFolder).TrimEnd('\\', '/') + Path.DirectorySeparatorChar;
             return Path.GetFullPath(path).StartsWith(root, StringComparison.OrdinalIgnoreCase);
         }
 

@@ -702,7 +702,7 @@ namespace TorveRex.Bizlogic.CheckBS
             // Both paths are normalised before comparison, so a name such as "..\x.zip" or a
             // rooted path that resolves outside the folder throws InvalidDataException. A null
             // name resolves to the folder itself and passes.
-            string basePath = Path.GetFullPath(folder).TrimEnd('\\') + "\\";
+            string basePath = Path.GetFullPath(folder).TrimEnd('\\', '/') + Path.DirectorySeparatorChar;
             string fullPath = Path.GetFullPath(Path.Combine(basePath, name ?? ""));
             if (!fullPath.StartsWith(basePath, StringComparison.OrdinalIgnoreCase))
             {

@@ -368,7 +368,7 @@ namespace TorveRex.Bizlogic.Helper
         /// <returns></returns>
         private static string PathInFolder(string baseDir, string name)
         {
-            string root = Path.GetFullPath(baseDir).TrimEnd('\\') + "\\";
+            string root = Path.GetFullPath(baseDir).TrimEnd('\\', '/') + Path.DirectorySeparatorChar;
             string full = Path.GetFullPath(root + name);
             if (!full.StartsWith(root, StringComparison.OrdinalIgnoreCase))
             {

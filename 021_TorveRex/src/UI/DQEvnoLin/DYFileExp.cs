@@ -116,7 +116,7 @@ namespace TorveRex.UI.DQEvnoLin
 
         private static bool IsInFolder(string folder, string fullPath)
         {
-            string root = System.IO.Path.GetFullPath(folder).TrimEnd('\\', '/') + @"\";
+            string root = System.IO.Path.GetFullPath(folder).TrimEnd('\\', '/') + System.IO.Path.DirectorySeparatorChar;
             return fullPath.StartsWith(root, StringComparison.OrdinalIgnoreCase);
         }
     }

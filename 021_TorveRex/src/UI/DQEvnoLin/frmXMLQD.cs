@@ -451,7 +451,7 @@ namespace TorveRex.UI.DQEvnoLin
             // root "...\FileTemp\abc\", a path in "...\FileTemp\abcd\" does not match. GetFullPath
             // resolves ".." first, so a name taken from the control-price package cannot point
             // outside baseDir.
-            string root = Path.GetFullPath(baseDir).TrimEnd('\\', '/') + "\\";
+            string root = Path.GetFullPath(baseDir).TrimEnd('\\', '/') + Path.DirectorySeparatorChar;
             string full = Path.GetFullPath(Path.Combine(root, name ?? string.Empty));
             // Names that resolve outside the folder throw here. A null name resolves to the folder
             // itself.

@@ -153,7 +153,7 @@ namespace TorveRex.UI.MIREVEX
         /// </summary>
         private static bool IsUnderFolder(string baseDir, string fullPath)
         {
-            string root = Path.GetFullPath(baseDir).TrimEnd('\\', '/') + "\\";
+            string root = Path.GetFullPath(baseDir).TrimEnd('\\', '/') + Path.DirectorySeparatorChar;
             return Path.GetFullPath(fullPath).StartsWith(root, StringComparison.OrdinalIgnoreCase);
         }
     }

@@ -194,7 +194,7 @@ namespace TorveRex.UI.MIREVEX
         /// </summary>
         private static bool IsInsideFolder(string folder, string path)
         {
-            string root = System.IO.Path.GetFullPath(folder).TrimEnd('\\') + "\\";
+            string root = System.IO.Path.GetFullPath(folder).TrimEnd('\\', '/') + System.IO.Path.DirectorySeparatorChar;
             return System.IO.Path.GetFullPath(path).StartsWith(root, StringComparison.OrdinalIgnoreCase);
         }
     }

@@ -202,12 +202,12 @@ namespace TorveRex.UI.MIREVEX
                             byte[] binFile = dv[0]["BinFile"] as byte[];
                             path = this.TBContext.TemplatePath + "\\" + tag1;
                             // The resolved path must stay under the template folder, so a name
-                            // such as "..\x.dwg" is not written outside it. The trailing backslash
+                            // such as "..\x.dwg" is not written outside it. The trailing separator
                             // stops a sibling folder like "TemplateX" from matching the prefix.
                             string baseFullPath = Path.GetFullPath(this.TBContext.TemplatePath + "\\");
-                            if (!baseFullPath.EndsWith("\\"))
+                            if (!baseFullPath.EndsWith(Path.DirectorySeparatorChar.ToString()))
                             {
-                                baseFullPath += "\\";
+                                baseFullPath += Path.DirectorySeparatorChar;
                             }
                             if (!Path.GetFullPath(path).StartsWith(baseFullPath, StringComparison.OrdinalIgnoreCase))
                             {

@@ -370,7 +370,7 @@ namespace TorveRex.UI.DQSytaVik
 
         private static string CombineWithin(string baseDir, string name)
         {
-            string root = Path.GetFullPath(baseDir).TrimEnd('\\') + "\\";
+            string root = Path.GetFullPath(baseDir).TrimEnd('\\', '/') + Path.DirectorySeparatorChar;
             string full = Path.GetFullPath(root + name);
             if (!full.StartsWith(root, StringComparison.OrdinalIgnoreCase))
                 throw new InvalidDataException(name);

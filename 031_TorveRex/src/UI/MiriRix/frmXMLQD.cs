@@ -690,9 +690,9 @@ namespace TorveRex.UI.MiriRix
         /// </summary>
         private static string CombineInFolder(string folder, string name)
         {
-            // The trailing backslash stops a sibling folder that shares the prefix, such as "清单2",
+            // The trailing separator stops a sibling folder that shares the prefix, such as "清单2",
             // from counting as inside "清单". The comparison ignores case, as Windows paths do.
-            string baseFull = Path.GetFullPath(folder).TrimEnd('\\') + "\\";
+            string baseFull = Path.GetFullPath(folder).TrimEnd('\\', '/') + Path.DirectorySeparatorChar;
             // GetFullPath resolves any ".." in the name before the prefix test. For example,
             // folder "C:\t\清单" with name "..\x.pdf" resolves to "C:\t\x.pdf", fails the test, and
             // returns null.

@@ -39,7 +39,7 @@ namespace Alvorio.ZTBIntelligentEvaluation.Evaluation.ZTBImport
 
         private static void CheckPathInDir(string p_sDirPath, string p_sFilePath)
         {
-            string sDir = Path.GetFullPath(p_sDirPath).TrimEnd('\\', '/') + "\\";
+            string sDir = Path.GetFullPath(p_sDirPath).TrimEnd('\\', '/') + Path.DirectorySeparatorChar;
             if (!Path.GetFullPath(p_sFilePath).StartsWith(sDir, StringComparison.OrdinalIgnoreCase))
             {
                 throw new Exception("文件名无效：" + p_sFilePath);

@@ -104,7 +104,7 @@ namespace LorroLin.ExpFile.山西新点
         {
             // Appending one separator stops a sibling like "C:\Out2" from matching base "C:\Out";
             // comparison ignores case as Windows paths do.
-            string root = System.IO.Path.GetFullPath(basePath).TrimEnd('\\', '/') + "\\";
+            string root = System.IO.Path.GetFullPath(basePath).TrimEnd('\\', '/') + System.IO.Path.DirectorySeparatorChar;
             return System.IO.Path.GetFullPath(path).StartsWith(root, StringComparison.OrdinalIgnoreCase);
         }
     }

@@ -368,7 +368,7 @@ namespace LorroLin.ExpFile.浙江省
         private static bool IsInsideFolder(string baseFolder, string fileName)
         {
             // A trailing separator stops a sibling such as "ZB2" from passing as inside "ZB".
-            string basePath = Path.GetFullPath(baseFolder).TrimEnd('\\') + "\\";
+            string basePath = Path.GetFullPath(baseFolder).TrimEnd('\\', '/') + Path.DirectorySeparatorChar;
             // A null name becomes the base folder itself, which counts as inside.
             string fullPath = Path.GetFullPath(Path.Combine(basePath, fileName ?? ""));
             // The comparison ignores case because Windows paths are case-insensitive.

@@ -156,14 +156,14 @@ namespace LorroLin.ExpFile.限额
 
         /// <summary>
         /// Resolves name under basePath and rejects results outside it, for example "..\\x" from
-        /// "C:\\a" becoming "C:\\x". The trailing backslash on both sides stops "C:\\ab" matching
+        /// "C:\\a" becoming "C:\\x". The trailing separator on both sides stops "C:\\ab" matching
         /// base "C:\\a", and lets the base itself match.
         /// </summary>
         private static string PathUnder(string basePath, string name)
         {
-            string baseFull = Path.GetFullPath(basePath).TrimEnd('\\') + "\\";
+            string baseFull = Path.GetFullPath(basePath).TrimEnd('\\', '/') + Path.DirectorySeparatorChar;
             string full = Path.GetFullPath(basePath + "\\" + name);
-            if (!(full + "\\").StartsWith(baseFull, StringComparison.OrdinalIgnoreCase))
+            if (!(full + Path.DirectorySeparatorChar).StartsWith(baseFull, StringComparison.OrdinalIgnoreCase))
             {
                 throw new InvalidDataException("文件名无效: " + name);
             }

@@ -422,7 +422,7 @@ namespace TorveRex.Bizlogic.lorvenia
         /// </summary>
         private static string PathInFolder(string folder, string name)
         {
-            string baseDir = Path.GetFullPath(folder).TrimEnd('\\', '/') + "\\";
+            string baseDir = Path.GetFullPath(folder).TrimEnd('\\', '/') + Path.DirectorySeparatorChar;
             string fullPath = Path.GetFullPath(Path.Combine(folder, name));
             if (!fullPath.StartsWith(baseDir, StringComparison.OrdinalIgnoreCase))
             {
