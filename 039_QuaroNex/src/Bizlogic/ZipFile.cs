@@ -88,7 +88,8 @@ namespace QuaroNex.Bizlogic
              
                 //设置支持中文字符编码
                 ICSharpCode.SharpZipLib.Zip.ZipStrings.CodePage = System.Text.Encoding.GetEncoding("GBK").CodePage;
-                Regex regex = new Regex(@"^[a-zA-Z]{1}[:]{1}\\([a-zA-Z0-9_-]+(\\[a-zA-Z0-9_-]+)*)*");
+                // A path from a drive's root (X:\), or from the root of a system without drives (/).
+                Regex regex = new Regex(@"^([a-zA-Z]{1}[:]{1}\\|/)([a-zA-Z0-9_-]+(\\[a-zA-Z0-9_-]+)*)*");
                 if (!regex.Match(Zipedfiledname).Success)
                 {
                     File.Delete(Zipedfiledname);

@@ -97,7 +97,7 @@ namespace TorveRex.Bizlogic.@global
         public string Version { get { return m_Version; } }
         public string ZBGuid { get { return m_ZBGuid; } }
         public DateTime CreateData { get { return m_CreateData; } }
-        public string ZBRQianMingBase64 { get; set; }
+        public string ZBRQianMingBase64 { get; set; } = "";
         public string ZBSoftName { get; set; }
         public string AreaName { get; set; }
         public string PBBF { get; set; }
@@ -482,10 +482,10 @@ namespace TorveRex.Bizlogic.@global
             return LoadPBZB().SelectSingleNode("/XiangMuInfo/BiaoShu/ZBFileCAD") ?? new XmlDocument().CreateElement("ZBFileCAD");
         }
 
-        /// <summary>Files the tender keeps on the platform (NetFile); null when none.</summary>
+        /// <summary>Files the tender keeps on the platform (NetFile); an empty NetFile when none.</summary>
         public virtual XmlNode GetNetFile()
         {
-            return LoadPBZB().SelectSingleNode("/XiangMuInfo/BiaoShu/NetFile");
+            return LoadPBZB().SelectSingleNode("/XiangMuInfo/BiaoShu/NetFile") ?? new XmlDocument().CreateElement("NetFile");
         }
 
         /// <summary>The bid-opening summary settings (JingJiBiao/KBInfo); null when none.</summary>
