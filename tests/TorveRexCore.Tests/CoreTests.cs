@@ -159,6 +159,17 @@ namespace TorveRexCore.Tests
             TorveRex.Bizlogic.Common.ZipFile.Instance.UnZipFile(zip, outDir, "AlvorioTB");
             Assert.Equal("content", File.ReadAllText(Path.Combine(outDir, "Project.db3")));
         }
+
+        [Fact]
+        public void IsFileOpen_is_true_only_for_a_file_that_cannot_be_opened_to_read_and_write()
+        {
+            // What each file dialog's FileOk asks of every chosen file. Root (the tests' user) opens any
+            // plain file; a read-only sysfs attribute refuses a read-write open even to root.
+            string file = Path.Combine(Db.TempDir(), "a.txt");
+            File.WriteAllText(file, "");
+            Assert.False(ComFunction.IsFileOpen(file));
+            Assert.True(ComFunction.IsFileOpen("/sys/devices/system/cpu/online"));
+        }
     }
 }
 
