@@ -121,13 +121,6 @@ namespace TorveRex.Bizlogic.@global
         /// </summary>
         public virtual bool OpenProject(string FileName)
         {
-            return OpenProject(FileName, false);
-        }
-
-        /// <summary>OpenProject; IfNewPrj: the project was just created (the areas then skip their
-        /// progress window).</summary>
-        public virtual bool OpenProject(string FileName, bool IfNewPrj)
-        {
             string dir = context.TemplatePath;
             DirectoryOpi.Exists(dir, true);
             new ZipFile().UnZipFile(FileName, dir, "AlvorioTB");
@@ -169,6 +162,13 @@ namespace TorveRex.Bizlogic.@global
             }
             context.IsOpened = true;
             return true;
+        }
+
+        /// <summary>OpenProject; IfNewPrj: the project was just created (the areas then skip their
+        /// progress window). An area's own OpenProject(FileName) runs here too.</summary>
+        public virtual bool OpenProject(string FileName, bool IfNewPrj)
+        {
+            return OpenProject(FileName);
         }
 
         /// <summary>Whether the opened project file belongs to this area (an area refuses another's); true here.</summary>
