@@ -30,6 +30,7 @@ namespace TorveRex.Tests
                         Home(args[1], args.Length > 3 ? new EpModule { ModuleCode = args[1], AssemblyName_Form = args[2], FullClassName_Form = args[3] } : null);
                         break;
                     case "unpack": UnpackJob.Run(args[1], args[2]); break;
+                    case "newproject": NewProjectJob.Run(args[1], args[2], args.Length > 3); break;
                     case "certinfo":
                         CertInfo();
                         break;

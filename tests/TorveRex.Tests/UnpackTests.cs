@@ -44,7 +44,7 @@ namespace TorveRex.Tests
         }
 
         /// <summary>A tender file of the area: header elements beside the Base64 of a zip holding PBZB.xml and the files it names.</summary>
-        static string Tender()
+        internal static string Tender()
         {
             MemoryStream zip = new MemoryStream();
             using (ZipOutputStream stream = new ZipOutputStream(zip))
@@ -53,7 +53,7 @@ namespace TorveRex.Tests
                 {
                     { "PBZB.xml", "<XiangMuInfo XiangMuMC='文化中心' BiaoDuanType='1'><JingJiBiao><TouBiaoXx Tbzj='100'/></JingJiBiao><BiaoShu>" +
                         "<ZBFileTender><ZBFile TenderLx='1' TenderName='招标文件正文.pdf'/><ZBFile TenderLx='3' TenderName='tech.doc'/></ZBFileTender>" +
-                        "<ZBFileCAD><CADMuLu MuLuName='图纸' Xh='1'><CAD CADTenderName='site.dwg' CADFileName='site.dwg'/></CADMuLu></ZBFileCAD>" +
+                        "<ZBFileCAD><CADMuLu MuLuName='图纸' Xh='1'><CAD CADTenderName='site.dwg' CADFileName='site.dwg' CADFileLx='1' NO='1'/></CADMuLu></ZBFileCAD>" +
                         "<TBFileTender><TBFileMx FileName='投标函' FileLx='1' FileCatalog='1.01' DisplayType='23'/></TBFileTender></BiaoShu></XiangMuInfo>" },
                     { "招标文件正文.pdf", "%PDF-1.4" }, { "tech.doc", "tech" }, { "site.dwg", "dwg" },
                 })
