@@ -23,6 +23,7 @@ namespace TorveRex.Tests
                 Assert.Contains("BD-01.Etbp", v["file"].Split('|'));
                 Assert.Equal("LorroLin.MainForm " + Path.Combine(folder, "BD-01.Etbp"), v["work"].Replace('\\', '/'));
                 Assert.Equal("投标函", v["node"]);
+                Assert.EndsWith("提示", v["dialog"]);   // 019's own opening ran (its tip)
             }
             finally
             {

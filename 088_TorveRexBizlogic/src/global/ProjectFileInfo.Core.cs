@@ -121,6 +121,28 @@ namespace TorveRex.Bizlogic.@global
         /// </summary>
         public virtual bool OpenProject(string FileName)
         {
+            opening = true;
+            try
+            {
+                return OpenProject(FileName, false);
+            }
+            finally
+            {
+                opening = false;
+            }
+        }
+
+        /// <summary>Set while OpenProject(FileName) runs.</summary>
+        bool opening;
+
+        /// <summary>OpenProject; IfNewPrj: the project was just created (the areas then skip their
+        /// progress window). An area that has its own OpenProject(FileName) opens through that one.</summary>
+        public virtual bool OpenProject(string FileName, bool IfNewPrj)
+        {
+            if (!opening && GetType().GetMethod("OpenProject", new[] { typeof(string) }).DeclaringType != typeof(ProjectFileInfo))
+            {
+                return OpenProject(FileName);
+            }
             string dir = context.TemplatePath;
             DirectoryOpi.Exists(dir, true);
             new ZipFile().UnZipFile(FileName, dir, "AlvorioTB");
@@ -162,13 +184,6 @@ namespace TorveRex.Bizlogic.@global
             }
             context.IsOpened = true;
             return true;
-        }
-
-        /// <summary>OpenProject; IfNewPrj: the project was just created (the areas then skip their
-        /// progress window). An area's own OpenProject(FileName) runs here too.</summary>
-        public virtual bool OpenProject(string FileName, bool IfNewPrj)
-        {
-            return OpenProject(FileName);
         }
 
         /// <summary>Whether the opened project file belongs to this area (an area refuses another's); true here.</summary>
