@@ -824,6 +824,14 @@ namespace LorroLin
             if (ParentFrm != null)
             {
                 Bounds = ParentFrm.Bounds;
+                // A dialog open over the window stays above the mask (frmAbout shows the mask from its Load).
+                BeginInvoke((MethodInvoker)delegate
+                {
+                    foreach (Form form in Application.OpenForms)
+                    {
+                        if (form.Modal) form.BringToFront();
+                    }
+                });
             }
             base.OnShown(e);
         }
