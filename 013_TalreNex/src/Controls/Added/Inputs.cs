@@ -2,23 +2,27 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using DSkin.Controls;
+using DSkin.DirectUI;
 
 namespace TalreNex.Controls
 {
     /// <summary>
     /// Single-line text input of the forms (missing own class, written from its callers): a skinned
-    /// panel holding a borderless text box, with a hint text shown while it is empty.
+    /// panel whose first control is a skinned host holding a DirectUI text box (081's frmSetting
+    /// filters the keys of that DuiTextBox), with a hint text shown while it is empty.
     /// </summary>
     public class NormalTextBox : DSkinUserControl
     {
-        protected readonly DSkinTextBox txtInput = new DSkinTextBox();
+        private readonly DSkinBaseControl inputHost = new DSkinBaseControl();
+        protected readonly DuiTextBox txtInput = new DuiTextBox();
         private readonly ToolTip tip = new ToolTip();
         private string toolTip;
 
         public NormalTextBox()
         {
-            txtInput.BorderStyle = BorderStyle.None;
             txtInput.Dock = DockStyle.Fill;
+            inputHost.Dock = DockStyle.Fill;
+            inputHost.DUIControls.Add(txtInput);
             txtInput.TextChanged += (s, e) => OnTextChanged(e);
             txtInput.KeyPress += (s, e) => OnKeyPress(e);
             txtInput.KeyDown += (s, e) => OnKeyDown(e);
@@ -26,7 +30,7 @@ namespace TalreNex.Controls
             BackColor = Color.White;
             Borders.AllColor = Color.FromArgb(217, 217, 217);
             Borders.AllWidth = 1;
-            Controls.Add(txtInput);
+            Controls.Add(inputHost);
             Size = new Size(200, 30);
         }
 
@@ -60,7 +64,7 @@ namespace TalreNex.Controls
         public string ToolTip
         {
             get { return toolTip; }
-            set { toolTip = value; tip.SetToolTip(txtInput, value); }
+            set { toolTip = value; tip.SetToolTip(inputHost, value); }
         }
 
         public new void Focus()
@@ -91,7 +95,7 @@ namespace TalreNex.Controls
         }
 
         /// <summary>The text box of the search input.</summary>
-        public DSkinTextBox txtInfo
+        public DuiTextBox txtInfo
         {
             get { return txtInput; }
         }
