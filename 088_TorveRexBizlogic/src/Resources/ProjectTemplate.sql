@@ -1,7 +1,8 @@
 -- The empty project database (Project.db3) of an area that ships none in its Template folder: the
 -- tables and columns TorveRex.Bizlogic's ProjectFileInfo reads and writes (create, open, node files,
--- project keys) and those the areas' create writes (019: the tender's keys, drawings, platform files, the
--- technical and BIM trees, the bid-opening list). Column types are SQLite's plain affinities; the names are the callers'.
+-- project keys) and those the areas' create writes (019: the tender's keys, drawings, platform files,
+-- the technical and BIM trees, the bid-opening list). Column types are SQLite's plain affinities; the
+-- names are the callers'.
 create table ProjectInfor (ID text, DBVersion text, CreateGuid text, CreateDate text, AreaName text,
   XiaQuCode text, PlatFormCode text, UseZBTempCode text, UseZBTempName text, UseZBFileGuid text,
   ZBFileCAType text, XMType text, BiaoDuanType text, IsZGYS integer, GCBH text, GCMC text, XiangMuBM text,
