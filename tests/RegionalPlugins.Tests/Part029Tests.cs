@@ -89,7 +89,7 @@ namespace RegionalPlugins.Tests
                 ctx.ProjectFileInfo = new TorveRex.Bizlogic.新疆.ProjectFileInfo { context = ctx };
                 // The rest of the opening reads the area's settings as the program's own (BasicDB.Instance).
                 bool opened = false;
-                AreaConfig.AsInstance(basic, () => opened = ctx.ProjectFileInfo.OpenProject(project));
+                AreaConfig.AsInstance(basic, () => opened = ctx.ProjectFileInfo.OpenProject(project, false));
                 return opened;
             };
 

@@ -67,11 +67,45 @@ namespace LorroLin
             linkImportDY.Click += (s, e) => btnImportDY_Click(s, e);
         }
 
+        /// <summary>
+        /// Fills the tree: the tender and each clarification (newest first), each with its basic
+        /// information, evaluation method, documents and drawings, tagged "kind★name★round[★signature]"
+        /// as the areas' views build it; the newest basic information is chosen.
+        /// </summary>
         public override void ShowLoad()
         {
             infor.TBContext = TBContext;
             InitCultureUI();
             InitZBInfor();
+            tvZBFile.Nodes.Clear();
+            for (int i = TBContext.ProjectFileInfo.ExecuteToInt("select max(ZBDYTimes) from TBFiles"); i >= 0; i--)
+            {
+                TreeNode round = tvZBFile.Nodes.Add(i == 0 ? "招标文件" : "答疑文件（第" + i + "次）");
+                round.Tag = i;
+                round.Nodes.Add(new TreeNode("招标基本信息") { Tag = "ProjectInfor★★" + i });
+                if (BasicDB.Instance.IsShowPBBF != "1")
+                {
+                    round.Nodes.Add(new TreeNode("评标办法") { Tag = "PBBF★PBZB.xml★" + i });
+                }
+                foreach (DataRowView drv in TBContext.ProjectFileInfo.GetZBFileForm(i))
+                {
+                    string name = drv["FileName"].ToString();
+                    if (name.ToLower().EndsWith(".xml") && drv["FileLX"].ToString() != "3")
+                    {
+                        continue;
+                    }
+                    round.Nodes.Add(new TreeNode(name.Contains(".") ? name.Substring(0, name.LastIndexOf('.')) : name) { Tag = "TbFiles★" + drv["RealName"] + "★" + i + "★" + drv["SignatureType"] });
+                }
+                DataView drawings = TBContext.ProjectFileInfo.ExecuteDataView("select * from CADFile");
+                drawings.RowFilter = "NodeDepth=2 and ZBDYTimes='" + i + "'";
+                if (drawings.Count > 0)
+                {
+                    drawings.RowFilter = "";
+                    BindTuZhiTree(drawings, round.Nodes.Add("设计图纸"), i);
+                }
+            }
+            tvZBFile.ExpandAll();
+            tvZBFile.SelectedNode = tvZBFile.Nodes[0].Nodes[0];
         }
 
         /// <summary>Fills the tree from the tender file.</summary>
@@ -155,10 +189,15 @@ namespace LorroLin
         {
         }
 
-        /// <summary>Shows the document of the chosen node (its Tag is the file path).</summary>
+        /// <summary>Shows what the chosen node stands for (a "kind★name★round" Tag), or the document whose path is its Tag.</summary>
         protected virtual void treeView1_AfterSelect(object sender, TreeViewEventArgs e)
         {
             string path = e.Node?.Tag as string;
+            if (path != null && path.Contains("★"))
+            {
+                ShowNodeTag(path);
+                return;
+            }
             if (!string.IsNullOrEmpty(path) && File.Exists(path))
             {
                 fileShowCtl.ShowFile(path, false);
@@ -713,7 +752,10 @@ namespace LorroLin
         }
     }
 
-    /// <summary>The project work area module (opened from the home desk as "LorroLin.MainForm").</summary>
+    /// <summary>
+    /// The project work area module (opened from the home desk as "LorroLin.MainForm"): the open project's
+    /// nodes on the left (the area's modules and the bid's parts, TBFileForm), the chosen node's form in the rest.
+    /// </summary>
     public class MainForm : BaseForm
     {
         /// <summary>The project file the work area opens.</summary>
@@ -722,29 +764,112 @@ namespace LorroLin
         /// <summary>The project was just created (its area then skips the opening progress).</summary>
         public bool IfNewPrj { get; set; } = true;
 
+        /// <summary>The project's nodes; each Tag is { name, catalog, display type }.</summary>
+        protected TreeView tvNodes = new TreeView { Name = "tvNodes", Dock = DockStyle.Left, Width = 240, HideSelection = false };
+        /// <summary>Holds the chosen node's form.</summary>
+        protected Panel panNode = new Panel { Name = "panNode", Dock = DockStyle.Fill };
+        /// <summary>The form of the chosen node (null when its type has none).</summary>
+        protected BaseForm nodeForm;
+
         public MainForm()
         {
+            mainPanel.Controls.Add(panNode);
+            mainPanel.Controls.Add(tvNodes);
+            tvNodes.AfterSelect += (s, e) => ShowNode(e.Node?.Tag as string[]);
         }
 
-        public MainForm(string FileName)
+        public MainForm(string FileName) : this()
         {
             ProjectFile = FileName;
         }
 
-        /// <summary>Opens the project file; false (the work area is not shown) when it cannot be read.</summary>
+        /// <summary>Opens the project file (asked for when none is given); false (the work area is not shown) when none is chosen or it cannot be read.</summary>
         public override bool OnPrepareOpen()
         {
             if (string.IsNullOrEmpty(ProjectFile))
             {
-                return base.OnPrepareOpen();
+                OpenFileDialog ofd = new OpenFileDialog { Title = "打开工程", Filter = "投标工程文件(*" + TBContext.BasicDB.ExtendFileName + ")|*" + TBContext.BasicDB.ExtendFileName };
+                ProjectFile = OpenFileDialogMock(ofd).FileName;
+                if (string.IsNullOrEmpty(ProjectFile))
+                {
+                    return false;
+                }
             }
-            if (!TBContext.ProjectFileInfo.OpenProject(ProjectFile, IfNewPrj))
+            bool opened = false;
+            try
+            {
+                opened = TBContext.ProjectFileInfo.OpenProject(ProjectFile, IfNewPrj);
+            }
+            catch (Exception ex)
+            {
+                // The areas' OpenProject throw for a file they cannot unpack (文件已经损坏!).
+                Golobal.Log.Error("打开工程文件失败", ex);
+            }
+            if (!opened)
             {
                 AlvorioWinLib.Common.MsgBox.ShowError("打开工程文件失败！");
                 return false;
             }
             Text = TBContext.GetOpenProjectTabName();
             return true;
+        }
+
+        /// <summary>Lists the nodes: 查看招标文件 (-104), the bid's parts by catalog, 生成投标文件 (-100).</summary>
+        public override void ShowLoad()
+        {
+            tvNodes.Nodes.Clear();
+            AddNode("查看招标文件", "", "-104");
+            foreach (DataRowView row in TBContext.ProjectFileInfo.GetTBFileForm())
+            {
+                AddNode(row["FileName"].ToString(), row["FileCatalog"].ToString(), row["DisplayType"].ToString());
+            }
+            AddNode("生成投标文件", "", "-100");
+        }
+
+        /// <summary>Lists a node; a module node (catalog "") only when the area registers its form.</summary>
+        void AddNode(string name, string catalog, string displayType)
+        {
+            if (catalog.Length == 0 && !TBContext.FormTypelst.ContainsKey(displayType))
+            {
+                return;
+            }
+            tvNodes.Nodes.Add(new TreeNode(name) { Tag = new[] { name, catalog, displayType } });
+        }
+
+        /// <summary>Shows the form registered for the node's display type in the work area (nothing when none is).</summary>
+        protected virtual void ShowNode(string[] node)
+        {
+            if (nodeForm != null && !nodeForm.OnPrepareClose())
+            {
+                return;
+            }
+            panNode.Controls.Clear();
+            nodeForm?.ControlDispose();
+            nodeForm = null;
+            Type type;
+            if (node == null || !TBContext.FormTypelst.TryGetValue(node[2], out type) || !typeof(BaseForm).IsAssignableFrom(type))
+            {
+                return;
+            }
+            nodeForm = (BaseForm)Activator.CreateInstance(type);
+            nodeForm.TBContext = TBContext;
+            nodeForm.frmHomeBase = frmHomeBase;
+            nodeForm.OpenNodeName = node[0];
+            nodeForm.FileCatalog = node[1];
+            nodeForm.DisplayType = node[2];
+            if (!nodeForm.OnPrepareOpen())
+            {
+                nodeForm = null;
+                return;
+            }
+            panNode.Controls.Add(nodeForm.GetMailPanel());
+            nodeForm.ShowLoad();
+        }
+
+        /// <summary>The chosen node's form may keep the work area open (e.g. unsaved work).</summary>
+        public override bool OnPrepareClose()
+        {
+            return nodeForm == null || nodeForm.OnPrepareClose();
         }
     }
 

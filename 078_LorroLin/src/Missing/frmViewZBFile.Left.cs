@@ -1,8 +1,8 @@
 // Missing own code of LorroLin: the members of the tender-file view that 024's frmViewZBFile (the
 // version whose document tree is a DSkin tree and whose actions sit in a left-hand panel) calls.
 // Written from that caller: the left panel's actions (import a clarification file, export the bill),
-// the click on a node of the DSkin tree, whose Tag is "kind★name★round[★signature]" as the areas
-// build it (ProjectInfor, PBBF, TbFiles), and the drawings under a node.
+// the click on a node of the DSkin tree (and of the base's plain tree), whose Tag is
+// "kind★name★round[★signature]" as the areas build it (ProjectInfor, PBBF, TbFiles), and the drawings under a node.
 using System;
 using System.Data;
 using System.Windows.Forms;
@@ -45,7 +45,12 @@ namespace LorroLin
         protected virtual void TvZBFile_NodeClick(object sender, EventArgs e)
         {
             DSkinTreeViewNode node = (sender as DSkinTreeView)?.SelectedNode;
-            string tag = node?.Tag as string;
+            ShowNodeTag(node?.Tag as string);
+        }
+
+        /// <summary>Shows what a node of either tree stands for, by its Tag "kind★name★round[★signature]".</summary>
+        protected void ShowNodeTag(string tag)
+        {
             if (string.IsNullOrEmpty(tag) || !tag.Contains("★"))
             {
                 return;

@@ -114,22 +114,22 @@ namespace TorveRex.Bizlogic.@global
             ExecuteNonQuery("Insert Into ProjectInforEx (KeyName,KeyValue,ExternVal) Values (@KeyName,@KeyValue,@ExternVal)", new { KeyName = keyName, KeyValue = keyValue, ExternVal = externVal ?? "" });
         }
 
+        /// <summary>OpenProject; IfNewPrj: the project was just created (the areas that override this
+        /// then skip their progress window). The others override OpenProject(FileName), called here.</summary>
+        public virtual bool OpenProject(string FileName, bool IfNewPrj)
+        {
+            return OpenProject(FileName);
+        }
+
         /// <summary>
         /// Opens a project file: unpacks it (password AlvorioTB, as the program reads projects) into the
-        /// template folder, takes its database as the working database and reads the project record.
+        /// emptied template folder, takes its database as the working database and reads the project record.
         /// False when the file holds no database or no project record.
         /// </summary>
         public virtual bool OpenProject(string FileName)
         {
-            return OpenProject(FileName, false);
-        }
-
-        /// <summary>OpenProject; IfNewPrj: the project was just created (the areas then skip their
-        /// progress window).</summary>
-        public virtual bool OpenProject(string FileName, bool IfNewPrj)
-        {
             string dir = context.TemplatePath;
-            DirectoryOpi.Exists(dir, true);
+            DirectoryOpi.TruncateDirPath(dir, true);
             new ZipFile().UnZipFile(FileName, dir, "AlvorioTB");
             string target = dir + TBContext.ProjectFolder;
             if (!File.Exists(target))

@@ -87,9 +87,10 @@ namespace TorveRex.Bizlogic.@global
             return WriteOut(dv[0]["BinFile"] as byte[], path);
         }
 
+        /// <summary>GetFile of any file type (the tender's files, catalog -1, are of theirs: 102, 99...).</summary>
         public virtual string GetFile(string RealName, string FileCatalog, bool isMergeBak, int ZBDYTimes = 0)
         {
-            return GetFile(RealName, FileCatalog, "0", isMergeBak, ZBDYTimes);
+            return GetFile(RealName, FileCatalog, null, isMergeBak, ZBDYTimes);
         }
 
         /// <summary>Content of the node file; null when the project holds none.</summary>

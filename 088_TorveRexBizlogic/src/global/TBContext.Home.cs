@@ -44,11 +44,12 @@ namespace TorveRex.Bizlogic.@global
             return true;
         }
 
-        /// <summary>Closes the open project (the caller saves it first when it should be kept).</summary>
+        /// <summary>Closes the open project (the caller saves it first when it should be kept). IsOpenChanged
+        /// is raised while the project is still there (the home window reads its name).</summary>
         public virtual void CloseProject()
         {
-            ProjectFileInfo = null;
             IsOpened = false;
+            ProjectFileInfo = null;
             ProjectFilePathName = "";
         }
 
