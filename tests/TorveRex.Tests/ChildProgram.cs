@@ -29,6 +29,9 @@ namespace TorveRex.Tests
                     case "home":
                         Home(args[1], args.Length > 3 ? new EpModule { ModuleCode = args[1], AssemblyName_Form = args[2], FullClassName_Form = args[3] } : null);
                         break;
+                    case "project":
+                        ProjectJob.Run(args[1], args.Length > 2);
+                        break;
                     case "certinfo":
                         CertInfo();
                         break;
