@@ -32,6 +32,7 @@ namespace TorveRex.Tests
                     case "project":
                         ProjectJob.Run(args[1], args.Length > 2);
                         break;
+                    case "unpack": UnpackJob.Run(args[1], args[2]); break;
                     case "certinfo":
                         CertInfo();
                         break;
