@@ -31,7 +31,7 @@ namespace TorveRex.Tests
                 ZBFileInfo zb = ZBFileInfo.CreateInstance(context.Area, "");
                 zb.InitFormFile(file);
                 zb.SeparateZBFile();
-                file = Path.ChangeExtension(file, ".tbj");
+                file = Path.ChangeExtension(file, context.BasicDB.ExtendFileName);
                 context.ProjectFileInfo.CreateProject(file, zb);
                 context.CloseProject();
             }

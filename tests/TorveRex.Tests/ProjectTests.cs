@@ -60,7 +60,7 @@ namespace TorveRex.Tests
         [Fact]
         public void OpeningAFileThatIsNoProject_ShowsItsError()
         {
-            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".tbj");
+            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".Etbp");
             File.WriteAllText(file, "no project");
 
             Dictionary<string, string> v = ChildProgram.Run("project", file);
