@@ -98,7 +98,9 @@ namespace RegionalPlugins.Tests
             {
                 conn.Open();
                 using (var cmd = new SQLiteCommand("create table ProjectInfor (ID text, GCBH text, GCMC text, ZBDL text, JSDW text, UseZBTempName text, UseZBTempCode text);" +
-                    "insert into ProjectInfor values ('1','FB-01','一分包','代理机构','采购单位','资格预审通用范本','ZGJNQYCGZGYSTYFB')", conn))
+                    "insert into ProjectInfor values ('1','FB-01','一分包','代理机构','采购单位','资格预审通用范本','ZGJNQYCGZGYSTYFB');" +
+                    "create table TBFiles (ID text, FileName text, RealName text, FileCatalog text, FileType text, FileLx text, ZBDYTimes integer, SignatureType text, FileGuid text);" +
+                    "create table CADFile (RealName text, NodeDepth text, ZBDYTimes integer)", conn))
                 {
                     cmd.ExecuteNonQuery();
                 }

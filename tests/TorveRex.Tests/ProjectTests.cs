@@ -44,7 +44,7 @@ namespace TorveRex.Tests
             Dictionary<string, string> v = ChildProgram.Run("project", MakeTenderFile());
 
             Assert.Equal("查看招标文件,投标函,已标价工程量清单,生成投标文件", v["nodes"]);
-            Assert.Equal("招标文件,招标基本信息,评标办法,招标文件正文", v["zbfile"]);
+            Assert.Equal("招标文件,招标基本信息,招标文件正文", v["zbfile"]);
         }
 
         [Fact]

@@ -69,8 +69,8 @@ namespace LorroLin
 
         /// <summary>
         /// Fills the tree: the tender and each clarification (newest first), each with its basic
-        /// information, evaluation method, documents and drawings, tagged "kind★name★round[★signature]"
-        /// as the areas' views build it; the newest basic information is chosen.
+        /// information, documents and drawings, tagged "kind★name★round[★signature]" as the areas'
+        /// views build it (021's); the newest basic information is chosen.
         /// </summary>
         public override void ShowLoad()
         {
@@ -83,10 +83,6 @@ namespace LorroLin
                 TreeNode round = tvZBFile.Nodes.Add(i == 0 ? "招标文件" : "答疑文件（第" + i + "次）");
                 round.Tag = i;
                 round.Nodes.Add(new TreeNode("招标基本信息") { Tag = "ProjectInfor★★" + i });
-                if (BasicDB.Instance.IsShowPBBF != "1")
-                {
-                    round.Nodes.Add(new TreeNode("评标办法") { Tag = "PBBF★PBZB.xml★" + i });
-                }
                 foreach (DataRowView drv in TBContext.ProjectFileInfo.GetZBFileForm(i))
                 {
                     string name = drv["FileName"].ToString();
