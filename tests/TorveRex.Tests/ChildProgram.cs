@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using AlvorioWinLib.Common.BaseForm;
@@ -49,30 +50,15 @@ namespace TorveRex.Tests
         }
 
         /// <summary>
-        /// As Program.Main makes the context and the splash, then what the splash does once the
-        /// licence check has passed (its plug-in scan and the choice of the home window), then
-        /// Program.Main's start of that window; on the window, the desk's tiles are named and the tile
-        /// of that code is clicked.
+        /// The home window as the program starts it (StartHome); on the window, the desk's tiles are
+        /// named and the tile of that code is clicked.
         /// Every window that module opens is named and closed. A module given with its assembly and
         /// class (as the platform's module list gives the quick-menu ones) is opened as it is.
         /// </summary>
         static void Home(string moduleCode, EpModule module)
         {
-            Application.EnableVisualStyles();
-            TBContext context = TBContext.CreateInstance();
-            if (BasicDB.Instance.AdvancedEdition)
-            {
-                AdvanceTBGlobalInfo.InitAdvTBGlobalInfo();
-            }
-            frmScreen screen = TBContext.Instance.GetExtType<frmScreen>();
-            screen.TBContext = context;
-            typeof(frmScreen).GetMethod("LoadPlugIns", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(screen, null);
-            typeof(frmScreen).GetMethod("SetMainFormInstance", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(screen, null);
-            Type program = typeof(frmScreen).Assembly.GetType("TorveRex.Program");
-            dynamic mainForm = program.GetField("MainForm", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
-            mainForm.CurrentProjectPath = "";
-            mainForm.TBContext = context;
-            EpHomeBase home = (EpHomeBase)mainForm;
+            TBContext context;
+            EpHomeBase home = StartHome(out context);
             Print("area", context.GetType().FullName);
             Print("home", home.GetType().FullName);
             Type registered;
@@ -107,7 +93,7 @@ namespace TorveRex.Tests
                             Print("tile", item.ModuleName);
                             if (item.ModuleCode == moduleCode) tile = part;
                         }
-                        typeof(Control).GetMethod("OnMouseClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(tile, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 1, 1, 0) });
+                        Click(tile);
                     }
                     else
                     {
@@ -121,6 +107,50 @@ namespace TorveRex.Tests
         }
 
         /// <summary>
+        /// As Program.Main makes the context and the splash, then what the splash does once the licence
+        /// check has passed (its plug-in scan and the choice of the home window), then Program.Main's
+        /// start of that window (no project file; Application.Run is the caller's).
+        /// </summary>
+        internal static EpHomeBase StartHome(out TBContext context)
+        {
+            Application.EnableVisualStyles();
+            context = TBContext.CreateInstance();
+            if (BasicDB.Instance.AdvancedEdition)
+            {
+                AdvanceTBGlobalInfo.InitAdvTBGlobalInfo();
+            }
+            frmScreen screen = TBContext.Instance.GetExtType<frmScreen>();
+            screen.TBContext = context;
+            typeof(frmScreen).GetMethod("LoadPlugIns", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(screen, null);
+            typeof(frmScreen).GetMethod("SetMainFormInstance", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(screen, null);
+            dynamic mainForm = typeof(frmScreen).Assembly.GetType("TorveRex.Program").GetField("MainForm", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            mainForm.CurrentProjectPath = "";
+            mainForm.TBContext = context;
+            return (EpHomeBase)mainForm;
+        }
+
+        /// <summary>A left click on a part of the window (a desk tile's part carries its module).</summary>
+        internal static void Click(Control part)
+        {
+            typeof(Control).GetMethod("OnMouseClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(part, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 1, 1, 0) });
+        }
+
+        /// <summary>
+        /// Answers a dialog as a user would: the file typed into an open dialog's name box, the folder
+        /// given to a folder dialog (its tree reaches no folder outside the desktop here), then its OK
+        /// (a window without one is closed).
+        /// </summary>
+        internal static void Answer(Form dialog, string file, string folder)
+        {
+            object owner = dialog.GetType().GetField("owner", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(dialog);
+            if (owner is FileDialog) ((Control)typeof(FileDialog).GetField("fileNameComboBox", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner)).Text = file;
+            if (owner is FolderBrowserDialog) ((FolderBrowserDialog)owner).SelectedPath = folder;
+            IButtonControl ok = dialog.AcceptButton ?? Parts(dialog).OfType<IButtonControl>().FirstOrDefault(b => b.DialogResult == DialogResult.OK);
+            if (ok != null) ok.PerformClick();
+            else dialog.Close();
+        }
+
+        /// <summary>
         /// The program's CA tasks ask the CA helper through ZtbCaExternalProxy, which runs
         /// StartupPath\IxviTo\IxviTo.exe: the key's serial number and unit name (CA type 0, the suite's own).
         /// </summary>
@@ -131,7 +161,7 @@ namespace TorveRex.Tests
             Print("CertUnitName", info.CertUnitName);
         }
 
-        static IEnumerable<Control> Parts(Control parent)
+        internal static IEnumerable<Control> Parts(Control parent)
         {
             foreach (Control child in parent.Controls)
             {
@@ -140,7 +170,7 @@ namespace TorveRex.Tests
             }
         }
 
-        static IEnumerable<Form> OpenForms()
+        internal static IEnumerable<Form> OpenForms()
         {
             foreach (Form form in Application.OpenForms)
             {
@@ -148,9 +178,9 @@ namespace TorveRex.Tests
             }
         }
 
-        static void Print(string name, object value)
+        internal static void Print(string name, object value)
         {
-            Console.Out.WriteLine(name + "=" + Convert.ToString(value));
+            Console.Out.WriteLine(name + "=" + Convert.ToString(value).Replace("\r", "").Replace("\n", " "));
             Console.Out.Flush();
         }
 

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
@@ -9,7 +10,6 @@ using AlvorioWinLib.Common.Entity;
 using DSkin.DirectUI;
 using ICSharpCode.SharpZipLib.Zip;
 using TorveRex.Bizlogic.@global;
-using TorveRex.Bizlogic.EntityPro;
 using Xunit;
 
 namespace TorveRex.Tests
@@ -73,33 +73,21 @@ namespace TorveRex.Tests
     {
         public static void Run(string moduleCode, string from)
         {
-            Application.EnableVisualStyles();
-            TBContext context = TBContext.CreateInstance();
-            if (BasicDB.Instance.AdvancedEdition)
-            {
-                AdvanceTBGlobalInfo.InitAdvTBGlobalInfo();
-            }
-            frmScreen screen = TBContext.Instance.GetExtType<frmScreen>();
-            screen.TBContext = context;
-            typeof(frmScreen).GetMethod("LoadPlugIns", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(screen, null);
-            typeof(frmScreen).GetMethod("SetMainFormInstance", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(screen, null);
-            dynamic mainForm = typeof(frmScreen).Assembly.GetType("TorveRex.Program").GetField("MainForm", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
-            mainForm.CurrentProjectPath = "";
-            mainForm.TBContext = context;
-            EpHomeBase home = (EpHomeBase)mainForm;
+            TBContext context;
+            EpHomeBase home = ChildProgram.StartHome(out context);
             // As Program.Main's handler: a failed Windows-only call in a window's message (the viewer tree's
             // user32 ShowScrollBar) is noted and the window goes on.
-            Application.ThreadException += (s, e) => Print("threadexception", e.Exception.GetType().Name);
+            Application.ThreadException += (s, e) => ChildProgram.Print("threadexception", e.Exception.GetType().Name);
             home.Shown += (s, e) =>
             {
                 using (Timer closer = new Timer { Interval = 500 })
                 {
                     closer.Tick += (s2, e2) =>
                     {
-                        foreach (Form form in new List<Form>(OpenForms()))
+                        foreach (Form form in new List<Form>(ChildProgram.OpenForms()))
                         {
                             if (form == home) continue;
-                            Print("dialog", form.GetType().FullName);
+                            ChildProgram.Print("dialog", form.GetType().FullName);
                             form.Close();
                         }
                     };
@@ -112,12 +100,11 @@ namespace TorveRex.Tests
                         }
                         else
                         {
-                            Control tile = Find(home, c => c.Tag is EpModule && ((EpModule)c.Tag).ModuleCode == moduleCode);
-                            typeof(Control).GetMethod("OnMouseClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(tile, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 1, 1, 0) });
+                            ChildProgram.Click(ChildProgram.Parts(home).First(c => c.Tag is EpModule && ((EpModule)c.Tag).ModuleCode == moduleCode));
                             Application.DoEvents();
                             if (from == "list")
                             {
-                                dynamic list = Find(home, c => c.Name == "lstHistory");
+                                dynamic list = ChildProgram.Parts(home).First(c => c.Name == "lstHistory");
                                 dynamic item = list.Items[0];
                                 DuiBaseControl part = item.panBase;
                                 typeof(DuiBaseControl).GetMethod("OnMouseClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(part, new object[] { new DuiMouseEventArgs(part, MouseButtons.Left, 1, 1, 1, 0) });
@@ -125,42 +112,17 @@ namespace TorveRex.Tests
                         }
                         Application.DoEvents();
                         object hosted = home.GetType().GetField("CurrentMainForm", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(home);
-                        Print("hosted", hosted == null ? "" : hosted.GetType().FullName);
+                        ChildProgram.Print("hosted", hosted == null ? "" : hosted.GetType().FullName);
                     }
                     catch (Exception ex)
                     {
-                        Print("error", ex.ToString().Replace("\n", " "));
+                        ChildProgram.Print("error", ex.ToString().Replace("\n", " "));
                     }
                 }
                 // Closing the window would ask whether to leave.
                 Environment.Exit(0);
             };
             Application.Run(home);
-        }
-
-        static Control Find(Control parent, Predicate<Control> match)
-        {
-            foreach (Control child in parent.Controls)
-            {
-                if (match(child)) return child;
-                Control found = Find(child, match);
-                if (found != null) return found;
-            }
-            return null;
-        }
-
-        static IEnumerable<Form> OpenForms()
-        {
-            foreach (Form form in Application.OpenForms)
-            {
-                yield return form;
-            }
-        }
-
-        static void Print(string name, object value)
-        {
-            Console.Out.WriteLine(name + "=" + Convert.ToString(value));
-            Console.Out.Flush();
         }
     }
 }

@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.Data;
 using System.IO;
 using System.Linq;
@@ -8,7 +7,6 @@ using System.Windows.Forms;
 using AlvorioWinLib.Common.BaseForm;
 using AlvorioWinLib.Common.Entity;
 using TorveRex.Bizlogic.@global;
-using TorveRex.Bizlogic.EntityPro;
 
 namespace TorveRex.Tests
 {
@@ -22,16 +20,8 @@ namespace TorveRex.Tests
     {
         public static void Run(string tender, string folder, bool clearName)
         {
-            TBContext context = TBContext.CreateInstance();
-            if (BasicDB.Instance.AdvancedEdition) AdvanceTBGlobalInfo.InitAdvTBGlobalInfo();
-            frmScreen screen = TBContext.Instance.GetExtType<frmScreen>();
-            screen.TBContext = context;
-            typeof(frmScreen).GetMethod("LoadPlugIns", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(screen, null);
-            typeof(frmScreen).GetMethod("SetMainFormInstance", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(screen, null);
-            dynamic mainForm = typeof(frmScreen).Assembly.GetType("TorveRex.Program").GetField("MainForm", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
-            mainForm.CurrentProjectPath = "";
-            mainForm.TBContext = context;
-            EpHomeBase home = mainForm;
+            TBContext context;
+            EpHomeBase home = ChildProgram.StartHome(out context);
             int step = 0;
             bool warned = false;
             Timer answer = new Timer { Interval = 300 };
@@ -42,12 +32,12 @@ namespace TorveRex.Tests
                 {
                     if (step < 3)
                     {
-                        Button button = (Button)Parts(top).First(p => p is Button && p.Text == new[] { "浏览", "选择保存位置", "新建" }[step]);
+                        Button button = (Button)ChildProgram.Parts(top).First(p => p is Button && p.Text == new[] { "浏览", "选择保存位置", "新建" }[step]);
                         if (step++ == 2)
                         {
                             TextBox name = (TextBox)typeof(LorroLin.frmNew).GetField("txtPrjName", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(top);
-                            Print("name", name.Text);
-                            Print("enabled", button.Enabled);
+                            ChildProgram.Print("name", name.Text);
+                            ChildProgram.Print("enabled", button.Enabled);
                             if (clearName) name.Text = "";
                         }
                         // Clicked once this tick has returned, so that the ticks answer the dialogs it opens.
@@ -57,54 +47,29 @@ namespace TorveRex.Tests
                     return;
                 }
                 if (top == null) return;
-                List<Control> parts = Parts(top);
-                Print("dialog", top.Text);
-                // The file typed into the open dialog's name box; the folder dialog given its path.
-                object dialog = top.GetType().GetField("owner", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(top);
-                if (dialog is FileDialog) ((Control)typeof(FileDialog).GetField("fileNameComboBox", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog)).Text = tender;
-                if (dialog is FolderBrowserDialog) ((FolderBrowserDialog)dialog).SelectedPath = folder;
-                foreach (Control part in parts.Where(p => p.Name == "lblInfo"))
+                ChildProgram.Print("dialog", top.Text);
+                foreach (Control part in ChildProgram.Parts(top).Where(p => p.Name == "lblInfo"))
                 {
-                    Print("message", part.Text);
+                    ChildProgram.Print("message", part.Text);
                     warned = true;
                 }
-                IButtonControl ok = top.AcceptButton ?? parts.OfType<IButtonControl>().FirstOrDefault(b => b.DialogResult == DialogResult.OK);
-                if (ok != null) ok.PerformClick();
-                else top.Close();
+                ChildProgram.Answer(top, tender, folder);
             };
             home.Shown += (s, e) =>
             {
                 answer.Start();
-                Control tile = Parts(home).First(p => p.Tag is EpModule && ((EpModule)p.Tag).ModuleCode == "M_NewFile");
-                typeof(Control).GetMethod("OnMouseClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(tile, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 1, 1, 0) });
+                ChildProgram.Click(ChildProgram.Parts(home).First(p => p.Tag is EpModule && ((EpModule)p.Tag).ModuleCode == "M_NewFile"));
                 answer.Stop();
                 BaseForm work = (BaseForm)home.GetType().GetField("CurrentMainForm", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(home);
-                Print("work", work == null ? "" : work.GetType().FullName + " " + ((LorroLin.MainForm)work).ProjectFile);
-                foreach (string file in Directory.GetFiles(folder)) Print("file", Path.GetFileName(file));
+                ChildProgram.Print("work", work == null ? "" : work.GetType().FullName + " " + ((LorroLin.MainForm)work).ProjectFile);
+                foreach (string file in Directory.GetFiles(folder)) ChildProgram.Print("file", Path.GetFileName(file));
                 if (context.IsOpened)
                 {
-                    foreach (DataRowView node in context.ProjectFileInfo.ExecuteDataView("select FileName from TBFileForm")) Print("node", node["FileName"]);
+                    foreach (DataRowView node in context.ProjectFileInfo.ExecuteDataView("select FileName from TBFileForm")) ChildProgram.Print("node", node["FileName"]);
                 }
                 Environment.Exit(0);
             };
             Application.Run(home);
-        }
-
-        static List<Control> Parts(Control parent)
-        {
-            List<Control> parts = new List<Control>();
-            foreach (Control child in parent.Controls)
-            {
-                parts.Add(child);
-                parts.AddRange(Parts(child));
-            }
-            return parts;
-        }
-
-        static void Print(string name, object value)
-        {
-            Console.Out.WriteLine(name + "=" + Convert.ToString(value).Replace("\r", "").Replace("\n", " "));
-            Console.Out.Flush();
         }
     }
 }

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Reflection;
 using System.Windows.Forms;
 using AlvorioWinLib.Common.BaseForm;
 using TorveRex.Bizlogic.@global;
@@ -19,13 +18,8 @@ namespace TorveRex.Tests
     {
         public static void Run(string file, bool close)
         {
-            Application.EnableVisualStyles();
-            TBContext context = TBContext.CreateInstance();
-            frmScreen screen = TBContext.Instance.GetExtType<frmScreen>();
-            screen.TBContext = context;
-            typeof(frmScreen).GetMethod("LoadPlugIns", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(screen, null);
-            typeof(frmScreen).GetMethod("SetMainFormInstance", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(screen, null);
-            dynamic mainForm = typeof(frmScreen).Assembly.GetType("TorveRex.Program").GetField("MainForm", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            TBContext context;
+            EpHomeBase home = ChildProgram.StartHome(out context);
             if (file.EndsWith("ZF"))
             {
                 ZBFileInfo zb = ZBFileInfo.CreateInstance(context.Area, "");
@@ -35,17 +29,15 @@ namespace TorveRex.Tests
                 context.ProjectFileInfo.CreateProject(file, zb);
                 context.CloseProject();
             }
-            mainForm.CurrentProjectPath = file;
-            mainForm.TBContext = context;
-            EpHomeBase home = (EpHomeBase)mainForm;
+            ((dynamic)home).CurrentProjectPath = file;
             Timer closer = new Timer { Interval = 500 };
             closer.Tick += (s, e) =>
             {
-                foreach (Form form in new List<Form>(Forms(Application.OpenForms)))
+                foreach (Form form in new List<Form>(ChildProgram.OpenForms()))
                 {
                     if (form == home) continue;
                     Control[] message = form.Controls.Find("lblInfo", true);
-                    Print("opened", message.Length > 0 ? message[0].Text : form.Text);
+                    ChildProgram.Print("opened", message.Length > 0 ? message[0].Text : form.Text);
                     form.Close();
                 }
             };
@@ -53,21 +45,21 @@ namespace TorveRex.Tests
             home.Shown += (s, e) =>
             {
                 Control[] tree = home.Controls.Find("tvNodes", true);
-                Print("nodes", string.Join(",", Nodes(home, "tvNodes")));
+                ChildProgram.Print("nodes", string.Join(",", Nodes(home, "tvNodes")));
                 if (tree.Length > 0)
                 {
                     // The first node (查看招标文件) is chosen.
                     ((TreeView)tree[0]).SelectedNode = ((TreeView)tree[0]).Nodes[0];
                 }
-                Print("zbfile", string.Join(",", Nodes(home, "tvZBFile")));
+                ChildProgram.Print("zbfile", string.Join(",", Nodes(home, "tvZBFile")));
                 if (close)
                 {
                     DateTime saved = File.GetLastWriteTimeUtc(file);
                     home.OpenFormByModuleCode("M_SaveProj");
-                    Print("saved", File.GetLastWriteTimeUtc(file) > saved);
+                    ChildProgram.Print("saved", File.GetLastWriteTimeUtc(file) > saved);
                     home.OpenFormByModuleCode("M_CloseProj");
-                    Print("content", home.Controls.Find("mainPanel", true)[0].Controls[0].GetType().Name);
-                    Print("isopened", context.IsOpened);
+                    ChildProgram.Print("content", home.Controls.Find("mainPanel", true)[0].Controls[0].GetType().Name);
+                    ChildProgram.Print("isopened", context.IsOpened);
                 }
                 Environment.Exit(0);
             };
@@ -90,15 +82,5 @@ namespace TorveRex.Tests
             }
         }
 
-        static IEnumerable<Form> Forms(FormCollection forms)
-        {
-            foreach (Form form in forms) yield return form;
-        }
-
-        static void Print(string name, object value)
-        {
-            Console.Out.WriteLine(name + "=" + Convert.ToString(value));
-            Console.Out.Flush();
-        }
     }
 }
