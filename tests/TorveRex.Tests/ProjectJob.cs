@@ -9,10 +9,9 @@ namespace TorveRex.Tests
 {
     /// <summary>
     /// The project job behind the licence check: the program started as Program.Main starts it with a
-    /// project file (the home window opens it as module M_OpenFile, the work area LorroLin.MainForm). A
-    /// tender file (*ZF) is first made into a project beside it by the area's ProjectFileInfo.CreateProject,
-    /// as 新建工程 does. Prints the messages shown, the work area's nodes and the tree of the chosen node's
-    /// form; with "close", 保存工程 and 关闭工程 then run and what the home window shows is printed.
+    /// project file (the home window opens it as module M_OpenFile, the work area LorroLin.MainForm).
+    /// Prints the messages shown, the work area's nodes and the tree of the chosen node's form; with
+    /// "close", 保存工程 and 关闭工程 then run and what the home window shows is printed.
     /// </summary>
     public static class ProjectJob
     {
@@ -20,15 +19,6 @@ namespace TorveRex.Tests
         {
             TBContext context;
             EpHomeBase home = ChildProgram.StartHome(out context);
-            if (file.EndsWith("ZF"))
-            {
-                ZBFileInfo zb = ZBFileInfo.CreateInstance(context.Area, "");
-                zb.InitFormFile(file);
-                zb.SeparateZBFile();
-                file = Path.ChangeExtension(file, context.BasicDB.ExtendFileName);
-                context.ProjectFileInfo.CreateProject(file, zb);
-                context.CloseProject();
-            }
             ((dynamic)home).CurrentProjectPath = file;
             Timer closer = new Timer { Interval = 500 };
             closer.Tick += (s, e) =>

@@ -11,10 +11,11 @@ namespace TorveRex.Tests
     public class ProjectTests
     {
         /// <summary>
-        /// A tender file of the area's shape (文化中心.EtbZF): the header beside the Base64 zip of PBZB.xml
-        /// (the tender's document, the bid's nodes 投标函 and 已标价工程量清单) and the document.
+        /// A project made by 新建工程 (NewProjectJob) from a tender file of the area's shape (文化中心.EtbZF):
+        /// the header beside the Base64 zip of PBZB.xml (the tender's document, the bid's nodes 投标函 and
+        /// 已标价工程量清单) and the document.
         /// </summary>
-        static string MakeTenderFile()
+        static string MakeProject()
         {
             string pbzb = "<XiangMuInfo XiangMuMC='文化中心' XiangMuBM='XM01' BiaoDuanType='1'><JingJiBiao/><BiaoShu>" +
                 "<ZBFileTender><ZBFile TenderLx='2' TenderName='招标文件正文.pdf' FileName='招标文件正文.pdf'/></ZBFileTender><ZBFileCAD/><NetFile/>" +
@@ -35,13 +36,14 @@ namespace TorveRex.Tests
             string file = Path.Combine(dir, "文化中心.EtbZF");
             File.WriteAllText(file, "<ZBFileInfo><BiaoDuanName>一标段</BiaoDuanName><BiaoDuanNo>BD-01</BiaoDuanNo><ZBGuid>G-1</ZBGuid><Version>1.0</Version>" +
                 "<ZBRPublicKey>AA==</ZBRPublicKey><ZBRQianMing>AA==</ZBRQianMing><ZBFileContent>" + Convert.ToBase64String(ms.ToArray()) + "</ZBFileContent></ZBFileInfo>");
-            return file;
+            ChildProgram.Run("newproject", file, dir);
+            return Path.Combine(dir, "BD-01.Etbp");
         }
 
         [Fact]
         public void OpeningAProject_ListsItsNodes_AndTheTenderViewShowsTheTendersDocuments()
         {
-            Dictionary<string, string> v = ChildProgram.Run("project", MakeTenderFile());
+            Dictionary<string, string> v = ChildProgram.Run("project", MakeProject());
 
             Assert.Equal("查看招标文件,投标函,已标价工程量清单,生成投标文件", v["nodes"]);
             Assert.Equal("招标文件,招标基本信息,招标文件正文", v["zbfile"]);
@@ -50,7 +52,7 @@ namespace TorveRex.Tests
         [Fact]
         public void SaveAndCloseProject_SaveTheFile_AndReturnToTheDesk()
         {
-            Dictionary<string, string> v = ChildProgram.Run("project", MakeTenderFile(), "close");
+            Dictionary<string, string> v = ChildProgram.Run("project", MakeProject(), "close");
 
             Assert.Equal("True", v["saved"]);
             Assert.Equal("HomeDeskCtl", v["content"]);
