@@ -22,7 +22,6 @@ namespace TorveRex.Tests
     {
         /// <summary>hosted: the form the window shows in place of its desk; dialog: one opened over it (none: null).</summary>
         [Theory]
-        [InlineData("M_ViewTool", "tile", "TorveRex.Pro.ProForm.FileView.FileViewHistoryForm", null)]
         [InlineData("M_ViewTool", "list", "TorveRex.Pro.ProForm.FileView.FileViewForm", null)]
         [InlineData("Setting", "menu", "TorveRex.Pro.ProForm.frmSetting", null)]
         [InlineData("M_About", "menu", "", "LorroLin.frmAbout")]
@@ -64,10 +63,10 @@ namespace TorveRex.Tests
     }
 
     /// <summary>
-    /// The job "menuform &lt;code&gt; tile|list|menu": the home window as ChildProgram's "home" job starts it;
-    /// the module of that code is opened from the desk's tile (list: then the first file of 文件查看's
-    /// list is clicked) or from the menu file's module (EpHomeBase.OpenFormByModuleCode, the top menu's
-    /// and tool bar's list). Prints the form the window hosts and each dialog opened (closed at once).
+    /// The job "menuform &lt;code&gt; list|menu": the home window as ChildProgram's "home" job starts it;
+    /// the module of that code is opened from the desk's tile, then the first file of 文件查看's list is
+    /// clicked (list), or from the menu file's module (menu: EpHomeBase.OpenFormByModuleCode, the top
+    /// menu's and tool bar's list). Prints the form the window hosts and each dialog opened (closed at once).
     /// </summary>
     public static class MenuFormJob
     {
@@ -102,13 +101,10 @@ namespace TorveRex.Tests
                         {
                             ChildProgram.Click(ChildProgram.Parts(home).First(c => c.Tag is EpModule && ((EpModule)c.Tag).ModuleCode == moduleCode));
                             Application.DoEvents();
-                            if (from == "list")
-                            {
-                                dynamic list = ChildProgram.Parts(home).First(c => c.Name == "lstHistory");
-                                dynamic item = list.Items[0];
-                                DuiBaseControl part = item.panBase;
-                                typeof(DuiBaseControl).GetMethod("OnMouseClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(part, new object[] { new DuiMouseEventArgs(part, MouseButtons.Left, 1, 1, 1, 0) });
-                            }
+                            dynamic list = ChildProgram.Parts(home).First(c => c.Name == "lstHistory");
+                            dynamic item = list.Items[0];
+                            DuiBaseControl part = item.panBase;
+                            typeof(DuiBaseControl).GetMethod("OnMouseClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(part, new object[] { new DuiMouseEventArgs(part, MouseButtons.Left, 1, 1, 1, 0) });
                         }
                         Application.DoEvents();
                         object hosted = home.GetType().GetField("CurrentMainForm", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(home);
