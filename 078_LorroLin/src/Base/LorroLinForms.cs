@@ -1,7 +1,7 @@
 // Missing own code of LorroLin: the base forms and runners the area plug-ins subclass (frmViewZBFile 12x,
 // frmNew 11x, GetHuiYuanInfo 15x, frmViewPDF, ViewZBFile.{DYFileCompare, PBBF, ZBInfor},
-// ExpFile.{ZBFileExp, ZBQDExp}) and the progress windows the main window uses (frmProcess,
-// frmProcessIndicator, HomePageTip, MainForm). Written from the subclasses and callers: each holds the
+// ExpFile.{ZBFileExp, ZBQDExp}), the windows the main window uses (frmProcess, frmProcessIndicator,
+// HomePageTip) and the project's work area (MainForm). Written from the subclasses and callers: each holds the
 // virtual members they override and the members they reach through base., doing the plain work the
 // names say.
 using System;
