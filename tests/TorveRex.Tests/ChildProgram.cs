@@ -65,20 +65,8 @@ namespace TorveRex.Tests
             Print("registered", context.FormTypelst.TryGetValue(moduleCode, out registered) ? registered.FullName : "");
             home.Shown += (s, e) =>
             {
-                using (Timer closer = new Timer { Interval = 500 })
+                using (Closer(home, "opened", form => form.Text))
                 {
-                    closer.Tick += (s2, e2) =>
-                    {
-                        foreach (Form form in new List<Form>(OpenForms()))
-                        {
-                            if (form != home)
-                            {
-                                Print("opened", form.Text);
-                                form.Close();
-                            }
-                        }
-                    };
-                    closer.Start();
                     if (module == null)
                     {
                         // The desk's tiles (each part of a tile carries its module); the one of
@@ -129,6 +117,23 @@ namespace TorveRex.Tests
             return (EpHomeBase)mainForm;
         }
 
+        /// <summary>Every half second, each window open beside the home window is printed (name=value of it) and closed.</summary>
+        internal static Timer Closer(Form home, string name, Func<Form, object> value)
+        {
+            Timer closer = new Timer { Interval = 500 };
+            closer.Tick += (s, e) =>
+            {
+                foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
+                {
+                    if (form == home) continue;
+                    Print(name, value(form));
+                    form.Close();
+                }
+            };
+            closer.Start();
+            return closer;
+        }
+
         /// <summary>A left click on a part of the window (a desk tile's part carries its module).</summary>
         internal static void Click(Control part)
         {
@@ -167,14 +172,6 @@ namespace TorveRex.Tests
             {
                 yield return child;
                 foreach (Control part in Parts(child)) yield return part;
-            }
-        }
-
-        internal static IEnumerable<Form> OpenForms()
-        {
-            foreach (Form form in Application.OpenForms)
-            {
-                yield return form;
             }
         }
 

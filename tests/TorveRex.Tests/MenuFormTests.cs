@@ -79,18 +79,8 @@ namespace TorveRex.Tests
             Application.ThreadException += (s, e) => ChildProgram.Print("threadexception", e.Exception.GetType().Name);
             home.Shown += (s, e) =>
             {
-                using (Timer closer = new Timer { Interval = 500 })
+                using (ChildProgram.Closer(home, "dialog", form => form.GetType().FullName))
                 {
-                    closer.Tick += (s2, e2) =>
-                    {
-                        foreach (Form form in new List<Form>(ChildProgram.OpenForms()))
-                        {
-                            if (form == home) continue;
-                            ChildProgram.Print("dialog", form.GetType().FullName);
-                            form.Close();
-                        }
-                    };
-                    closer.Start();
                     try
                     {
                         if (from == "menu")

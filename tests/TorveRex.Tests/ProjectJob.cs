@@ -20,18 +20,11 @@ namespace TorveRex.Tests
             TBContext context;
             EpHomeBase home = ChildProgram.StartHome(out context);
             ((dynamic)home).CurrentProjectPath = file;
-            Timer closer = new Timer { Interval = 500 };
-            closer.Tick += (s, e) =>
+            ChildProgram.Closer(home, "opened", form =>
             {
-                foreach (Form form in new List<Form>(ChildProgram.OpenForms()))
-                {
-                    if (form == home) continue;
-                    Control[] message = form.Controls.Find("lblInfo", true);
-                    ChildProgram.Print("opened", message.Length > 0 ? message[0].Text : form.Text);
-                    form.Close();
-                }
-            };
-            closer.Start();
+                Control[] message = form.Controls.Find("lblInfo", true);
+                return message.Length > 0 ? message[0].Text : form.Text;
+            });
             home.Shown += (s, e) =>
             {
                 Control[] tree = home.Controls.Find("tvNodes", true);
