@@ -22,7 +22,7 @@ namespace TorveRex.Tests
                 Assert.Contains("文化中心.EtbZF", v["file"].Split('|'));
                 Assert.Contains("BD-01.Etbp", v["file"].Split('|'));
                 Assert.Equal("LorroLin.MainForm " + Path.Combine(folder, "BD-01.Etbp"), v["work"].Replace('\\', '/'));
-                Assert.Equal("投标函", v["node"]);
+                Assert.Equal("投标函|已标价工程量清单", v["node"]);
                 Assert.EndsWith("提示", v["dialog"]);   // 019's own opening ran (its tip)
             }
             finally

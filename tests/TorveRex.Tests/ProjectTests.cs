@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Text;
-using ICSharpCode.SharpZipLib.Zip;
 using Xunit;
 
 namespace TorveRex.Tests
@@ -10,32 +8,13 @@ namespace TorveRex.Tests
     /// <summary>Behind the licence check: a project opened in the work area, saved and closed (ProjectJob).</summary>
     public class ProjectTests
     {
-        /// <summary>
-        /// A project made by 新建工程 (NewProjectJob) from a tender file of the area's shape (文化中心.EtbZF):
-        /// the header beside the Base64 zip of PBZB.xml (the tender's document, the bid's nodes 投标函 and
-        /// 已标价工程量清单) and the document.
-        /// </summary>
+        /// <summary>A project made by 新建工程 (NewProjectJob) from the area's tender file (UnpackTests.Tender).</summary>
         static string MakeProject()
         {
-            string pbzb = "<XiangMuInfo XiangMuMC='文化中心' XiangMuBM='XM01' BiaoDuanType='1'><JingJiBiao/><BiaoShu>" +
-                "<ZBFileTender><ZBFile TenderLx='2' TenderName='招标文件正文.pdf' FileName='招标文件正文.pdf'/></ZBFileTender><ZBFileCAD/><NetFile/>" +
-                "<TBFileTender><TBFileMx FileName='投标函' FileLx='1' FileCatalog='1' DisplayType='23' FileBase64='aGk='/>" +
-                "<TBFileMx FileName='已标价工程量清单' FileLx='3' FileCatalog='2' DisplayType='3'/></TBFileTender></BiaoShu></XiangMuInfo>";
-            MemoryStream ms = new MemoryStream();
-            using (ZipOutputStream zip = new ZipOutputStream(ms))
-            {
-                foreach (KeyValuePair<string, string> entry in new Dictionary<string, string> { { "PBZB.xml", pbzb }, { "招标文件正文.pdf", "%PDF-1.4\n%%EOF\n" } })
-                {
-                    zip.PutNextEntry(new ZipEntry(entry.Key));
-                    byte[] bytes = Encoding.UTF8.GetBytes(entry.Value);
-                    zip.Write(bytes, 0, bytes.Length);
-                }
-            }
             string dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
             Directory.CreateDirectory(dir);
             string file = Path.Combine(dir, "文化中心.EtbZF");
-            File.WriteAllText(file, "<ZBFileInfo><BiaoDuanName>一标段</BiaoDuanName><BiaoDuanNo>BD-01</BiaoDuanNo><ZBGuid>G-1</ZBGuid><Version>1.0</Version>" +
-                "<ZBRPublicKey>AA==</ZBRPublicKey><ZBRQianMing>AA==</ZBRQianMing><ZBFileContent>" + Convert.ToBase64String(ms.ToArray()) + "</ZBFileContent></ZBFileInfo>");
+            File.WriteAllText(file, UnpackTests.Tender());
             ChildProgram.Run("newproject", file, dir);
             return Path.Combine(dir, "BD-01.Etbp");
         }
@@ -46,7 +25,7 @@ namespace TorveRex.Tests
             Dictionary<string, string> v = ChildProgram.Run("project", MakeProject());
 
             Assert.Equal("查看招标文件,投标函,已标价工程量清单,生成投标文件", v["nodes"]);
-            Assert.Equal("招标文件,招标基本信息,招标文件正文", v["zbfile"]);
+            Assert.StartsWith("招标文件,招标基本信息,招标文件正文,tech,设计图纸", v["zbfile"]);
         }
 
         [Fact]

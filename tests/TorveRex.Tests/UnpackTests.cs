@@ -54,7 +54,8 @@ namespace TorveRex.Tests
                     { "PBZB.xml", "<XiangMuInfo XiangMuMC='文化中心' BiaoDuanType='1'><JingJiBiao><TouBiaoXx Tbzj='100'/></JingJiBiao><BiaoShu>" +
                         "<ZBFileTender><ZBFile TenderLx='1' TenderName='招标文件正文.pdf'/><ZBFile TenderLx='3' TenderName='tech.doc'/></ZBFileTender>" +
                         "<ZBFileCAD><CADMuLu MuLuName='图纸' Xh='1'><CAD CADTenderName='site.dwg' CADFileName='site.dwg' CADFileLx='1' NO='1'/></CADMuLu></ZBFileCAD>" +
-                        "<TBFileTender><TBFileMx FileName='投标函' FileLx='1' FileCatalog='1.01' DisplayType='23'/></TBFileTender></BiaoShu></XiangMuInfo>" },
+                        "<TBFileTender><TBFileMx FileName='投标函' FileLx='1' FileCatalog='1.01' DisplayType='23'/>" +
+                        "<TBFileMx FileName='已标价工程量清单' FileLx='3' FileCatalog='1.02' DisplayType='3'/></TBFileTender></BiaoShu></XiangMuInfo>" },
                     { "招标文件正文.pdf", "%PDF-1.4" }, { "tech.doc", "tech" }, { "site.dwg", "dwg" },
                 })
                 {
