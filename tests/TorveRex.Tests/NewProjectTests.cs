@@ -51,7 +51,7 @@ namespace TorveRex.Tests
         }
 
         /// <summary>The job with the area's tender file (as the unpack test makes it) in the folder; the name cleared before 新建 when asked.</summary>
-        static Dictionary<string, string> New(string folder, bool clearName)
+        internal static Dictionary<string, string> New(string folder, bool clearName)
         {
             string tender = Path.Combine(folder, "文化中心.EtbZF");
             File.WriteAllText(tender, UnpackTests.Tender());

@@ -8,14 +8,12 @@ namespace TorveRex.Tests
     /// <summary>Behind the licence check: a project opened in the work area, saved and closed (ProjectJob).</summary>
     public class ProjectTests
     {
-        /// <summary>A project made by 新建工程 (NewProjectJob) from the area's tender file (UnpackTests.Tender).</summary>
+        /// <summary>A project made by 新建工程 (NewProjectTests.New) from the area's tender file.</summary>
         static string MakeProject()
         {
             string dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
             Directory.CreateDirectory(dir);
-            string file = Path.Combine(dir, "文化中心.EtbZF");
-            File.WriteAllText(file, UnpackTests.Tender());
-            ChildProgram.Run("newproject", file, dir);
+            NewProjectTests.New(dir, false);
             return Path.Combine(dir, "BD-01.Etbp");
         }
 
