@@ -87,7 +87,7 @@ namespace TorveRex.Bizlogic.@global
             return WriteOut(dv[0]["BinFile"] as byte[], path);
         }
 
-        /// <summary>GetFile of any file type (the tender's files, catalog -1, are of theirs: 102, 99...).</summary>
+        /// <summary>GetFile whatever the file's type (the tender's files, catalog -1, carry their own types: 102, 99...).</summary>
         public virtual string GetFile(string RealName, string FileCatalog, bool isMergeBak, int ZBDYTimes = 0)
         {
             return GetFile(RealName, FileCatalog, null, isMergeBak, ZBDYTimes);
