@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using AlvorioWinLib.Common.BaseForm;
@@ -49,50 +50,23 @@ namespace TorveRex.Tests
         }
 
         /// <summary>
-        /// As Program.Main makes the context and the splash, then what the splash does once the
-        /// licence check has passed (its plug-in scan and the choice of the home window), then
-        /// Program.Main's start of that window; on the window, the desk's tiles are named and the tile
-        /// of that code is clicked.
+        /// The home window as the program starts it (StartHome); on the window, the desk's tiles are
+        /// named and the tile of that code is clicked.
         /// Every window that module opens is named and closed. A module given with its assembly and
         /// class (as the platform's module list gives the quick-menu ones) is opened as it is.
         /// </summary>
         static void Home(string moduleCode, EpModule module)
         {
-            Application.EnableVisualStyles();
-            TBContext context = TBContext.CreateInstance();
-            if (BasicDB.Instance.AdvancedEdition)
-            {
-                AdvanceTBGlobalInfo.InitAdvTBGlobalInfo();
-            }
-            frmScreen screen = TBContext.Instance.GetExtType<frmScreen>();
-            screen.TBContext = context;
-            typeof(frmScreen).GetMethod("LoadPlugIns", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(screen, null);
-            typeof(frmScreen).GetMethod("SetMainFormInstance", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(screen, null);
-            Type program = typeof(frmScreen).Assembly.GetType("TorveRex.Program");
-            dynamic mainForm = program.GetField("MainForm", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
-            mainForm.CurrentProjectPath = "";
-            mainForm.TBContext = context;
-            EpHomeBase home = (EpHomeBase)mainForm;
+            TBContext context;
+            EpHomeBase home = StartHome(out context);
             Print("area", context.GetType().FullName);
             Print("home", home.GetType().FullName);
             Type registered;
             Print("registered", context.FormTypelst.TryGetValue(moduleCode, out registered) ? registered.FullName : "");
             home.Shown += (s, e) =>
             {
-                using (Timer closer = new Timer { Interval = 500 })
+                using (Closer(home, "opened", form => form.Text))
                 {
-                    closer.Tick += (s2, e2) =>
-                    {
-                        foreach (Form form in new List<Form>(OpenForms()))
-                        {
-                            if (form != home)
-                            {
-                                Print("opened", form.Text);
-                                form.Close();
-                            }
-                        }
-                    };
-                    closer.Start();
                     if (module == null)
                     {
                         // The desk's tiles (each part of a tile carries its module); the one of
@@ -107,7 +81,7 @@ namespace TorveRex.Tests
                             Print("tile", item.ModuleName);
                             if (item.ModuleCode == moduleCode) tile = part;
                         }
-                        typeof(Control).GetMethod("OnMouseClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(tile, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 1, 1, 0) });
+                        Click(tile);
                     }
                     else
                     {
@@ -121,6 +95,67 @@ namespace TorveRex.Tests
         }
 
         /// <summary>
+        /// As Program.Main makes the context and the splash, then what the splash does once the licence
+        /// check has passed (its plug-in scan and the choice of the home window), then Program.Main's
+        /// start of that window (no project file; Application.Run is the caller's).
+        /// </summary>
+        internal static EpHomeBase StartHome(out TBContext context)
+        {
+            Application.EnableVisualStyles();
+            context = TBContext.CreateInstance();
+            if (BasicDB.Instance.AdvancedEdition)
+            {
+                AdvanceTBGlobalInfo.InitAdvTBGlobalInfo();
+            }
+            frmScreen screen = TBContext.Instance.GetExtType<frmScreen>();
+            screen.TBContext = context;
+            typeof(frmScreen).GetMethod("LoadPlugIns", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(screen, null);
+            typeof(frmScreen).GetMethod("SetMainFormInstance", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(screen, null);
+            dynamic mainForm = typeof(frmScreen).Assembly.GetType("TorveRex.Program").GetField("MainForm", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            mainForm.CurrentProjectPath = "";
+            mainForm.TBContext = context;
+            return (EpHomeBase)mainForm;
+        }
+
+        /// <summary>Every half second, each window open beside the home window is printed (name=value of it) and closed.</summary>
+        internal static Timer Closer(Form home, string name, Func<Form, object> value)
+        {
+            Timer closer = new Timer { Interval = 500 };
+            closer.Tick += (s, e) =>
+            {
+                foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
+                {
+                    if (form == home) continue;
+                    Print(name, value(form));
+                    form.Close();
+                }
+            };
+            closer.Start();
+            return closer;
+        }
+
+        /// <summary>A left click on a part of the window (a desk tile's part carries its module).</summary>
+        internal static void Click(Control part)
+        {
+            typeof(Control).GetMethod("OnMouseClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(part, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 1, 1, 0) });
+        }
+
+        /// <summary>
+        /// Answers a dialog as a user would: the file typed into an open dialog's name box, the folder
+        /// given to a folder dialog (its tree reaches no folder outside the desktop here), then its OK
+        /// (a window without one is closed).
+        /// </summary>
+        internal static void Answer(Form dialog, string file, string folder)
+        {
+            object owner = dialog.GetType().GetField("owner", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(dialog);
+            if (owner is FileDialog) ((Control)typeof(FileDialog).GetField("fileNameComboBox", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner)).Text = file;
+            if (owner is FolderBrowserDialog) ((FolderBrowserDialog)owner).SelectedPath = folder;
+            IButtonControl ok = dialog.AcceptButton ?? Parts(dialog).OfType<IButtonControl>().FirstOrDefault(b => b.DialogResult == DialogResult.OK);
+            if (ok != null) ok.PerformClick();
+            else dialog.Close();
+        }
+
+        /// <summary>
         /// The program's CA tasks ask the CA helper through ZtbCaExternalProxy, which runs
         /// StartupPath\IxviTo\IxviTo.exe: the key's serial number and unit name (CA type 0, the suite's own).
         /// </summary>
@@ -131,7 +166,7 @@ namespace TorveRex.Tests
             Print("CertUnitName", info.CertUnitName);
         }
 
-        static IEnumerable<Control> Parts(Control parent)
+        internal static IEnumerable<Control> Parts(Control parent)
         {
             foreach (Control child in parent.Controls)
             {
@@ -140,17 +175,9 @@ namespace TorveRex.Tests
             }
         }
 
-        static IEnumerable<Form> OpenForms()
+        internal static void Print(string name, object value)
         {
-            foreach (Form form in Application.OpenForms)
-            {
-                yield return form;
-            }
-        }
-
-        static void Print(string name, object value)
-        {
-            Console.Out.WriteLine(name + "=" + Convert.ToString(value));
+            Console.Out.WriteLine(name + "=" + Convert.ToString(value).Replace("\r", "").Replace("\n", " "));
             Console.Out.Flush();
         }
 

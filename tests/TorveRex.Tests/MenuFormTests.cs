@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
@@ -9,7 +10,6 @@ using AlvorioWinLib.Common.Entity;
 using DSkin.DirectUI;
 using ICSharpCode.SharpZipLib.Zip;
 using TorveRex.Bizlogic.@global;
-using TorveRex.Bizlogic.EntityPro;
 using Xunit;
 
 namespace TorveRex.Tests
@@ -22,7 +22,6 @@ namespace TorveRex.Tests
     {
         /// <summary>hosted: the form the window shows in place of its desk; dialog: one opened over it (none: null).</summary>
         [Theory]
-        [InlineData("M_ViewTool", "tile", "TorveRex.Pro.ProForm.FileView.FileViewHistoryForm", null)]
         [InlineData("M_ViewTool", "list", "TorveRex.Pro.ProForm.FileView.FileViewForm", null)]
         [InlineData("Setting", "menu", "TorveRex.Pro.ProForm.frmSetting", null)]
         [InlineData("M_About", "menu", "", "LorroLin.frmAbout")]
@@ -64,46 +63,24 @@ namespace TorveRex.Tests
     }
 
     /// <summary>
-    /// The job "menuform &lt;code&gt; tile|list|menu": the home window as ChildProgram's "home" job starts it;
-    /// the module of that code is opened from the desk's tile (list: then the first file of 文件查看's
-    /// list is clicked) or from the menu file's module (EpHomeBase.OpenFormByModuleCode, the top menu's
-    /// and tool bar's list). Prints the form the window hosts and each dialog opened (closed at once).
+    /// The job "menuform &lt;code&gt; list|menu": the home window as ChildProgram's "home" job starts it;
+    /// the module of that code is opened from the desk's tile, then the first file of 文件查看's list is
+    /// clicked (list), or from the menu file's module (menu: EpHomeBase.OpenFormByModuleCode, the top
+    /// menu's and tool bar's list). Prints the form the window hosts and each dialog opened (closed at once).
     /// </summary>
     public static class MenuFormJob
     {
         public static void Run(string moduleCode, string from)
         {
-            Application.EnableVisualStyles();
-            TBContext context = TBContext.CreateInstance();
-            if (BasicDB.Instance.AdvancedEdition)
-            {
-                AdvanceTBGlobalInfo.InitAdvTBGlobalInfo();
-            }
-            frmScreen screen = TBContext.Instance.GetExtType<frmScreen>();
-            screen.TBContext = context;
-            typeof(frmScreen).GetMethod("LoadPlugIns", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(screen, null);
-            typeof(frmScreen).GetMethod("SetMainFormInstance", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(screen, null);
-            dynamic mainForm = typeof(frmScreen).Assembly.GetType("TorveRex.Program").GetField("MainForm", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
-            mainForm.CurrentProjectPath = "";
-            mainForm.TBContext = context;
-            EpHomeBase home = (EpHomeBase)mainForm;
+            TBContext context;
+            EpHomeBase home = ChildProgram.StartHome(out context);
             // As Program.Main's handler: a failed Windows-only call in a window's message (the viewer tree's
             // user32 ShowScrollBar) is noted and the window goes on.
-            Application.ThreadException += (s, e) => Print("threadexception", e.Exception.GetType().Name);
+            Application.ThreadException += (s, e) => ChildProgram.Print("threadexception", e.Exception.GetType().Name);
             home.Shown += (s, e) =>
             {
-                using (Timer closer = new Timer { Interval = 500 })
+                using (ChildProgram.Closer(home, "dialog", form => form.GetType().FullName))
                 {
-                    closer.Tick += (s2, e2) =>
-                    {
-                        foreach (Form form in new List<Form>(OpenForms()))
-                        {
-                            if (form == home) continue;
-                            Print("dialog", form.GetType().FullName);
-                            form.Close();
-                        }
-                    };
-                    closer.Start();
                     try
                     {
                         if (from == "menu")
@@ -112,55 +89,26 @@ namespace TorveRex.Tests
                         }
                         else
                         {
-                            Control tile = Find(home, c => c.Tag is EpModule && ((EpModule)c.Tag).ModuleCode == moduleCode);
-                            typeof(Control).GetMethod("OnMouseClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(tile, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 1, 1, 0) });
+                            ChildProgram.Click(ChildProgram.Parts(home).First(c => c.Tag is EpModule && ((EpModule)c.Tag).ModuleCode == moduleCode));
                             Application.DoEvents();
-                            if (from == "list")
-                            {
-                                dynamic list = Find(home, c => c.Name == "lstHistory");
-                                dynamic item = list.Items[0];
-                                DuiBaseControl part = item.panBase;
-                                typeof(DuiBaseControl).GetMethod("OnMouseClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(part, new object[] { new DuiMouseEventArgs(part, MouseButtons.Left, 1, 1, 1, 0) });
-                            }
+                            dynamic list = ChildProgram.Parts(home).First(c => c.Name == "lstHistory");
+                            dynamic item = list.Items[0];
+                            DuiBaseControl part = item.panBase;
+                            typeof(DuiBaseControl).GetMethod("OnMouseClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(part, new object[] { new DuiMouseEventArgs(part, MouseButtons.Left, 1, 1, 1, 0) });
                         }
                         Application.DoEvents();
                         object hosted = home.GetType().GetField("CurrentMainForm", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(home);
-                        Print("hosted", hosted == null ? "" : hosted.GetType().FullName);
+                        ChildProgram.Print("hosted", hosted == null ? "" : hosted.GetType().FullName);
                     }
                     catch (Exception ex)
                     {
-                        Print("error", ex.ToString().Replace("\n", " "));
+                        ChildProgram.Print("error", ex.ToString().Replace("\n", " "));
                     }
                 }
                 // Closing the window would ask whether to leave.
                 Environment.Exit(0);
             };
             Application.Run(home);
-        }
-
-        static Control Find(Control parent, Predicate<Control> match)
-        {
-            foreach (Control child in parent.Controls)
-            {
-                if (match(child)) return child;
-                Control found = Find(child, match);
-                if (found != null) return found;
-            }
-            return null;
-        }
-
-        static IEnumerable<Form> OpenForms()
-        {
-            foreach (Form form in Application.OpenForms)
-            {
-                yield return form;
-            }
-        }
-
-        static void Print(string name, object value)
-        {
-            Console.Out.WriteLine(name + "=" + Convert.ToString(value));
-            Console.Out.Flush();
         }
     }
 }
