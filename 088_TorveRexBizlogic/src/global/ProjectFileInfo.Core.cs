@@ -34,7 +34,7 @@ namespace TorveRex.Bizlogic.@global
         /// <summary>Working database of the open project (TemplatePath + Project.db3).</summary>
         public string ProjectFile { get; set; }
 
-        /// <summary>Full path of the project file.</summary>
+        /// <summary>Name of the project file, without its folder and suffix (the backups and bid files are named after it).</summary>
         public string ProjectName { get; set; }
 
         /// <summary>True while the project is saved by the automatic backup.</summary>
@@ -147,7 +147,7 @@ namespace TorveRex.Bizlogic.@global
                 File.Copy(db, target, true);
             }
             ProjectFile = target;
-            ProjectName = FileName;
+            ProjectName = Path.GetFileNameWithoutExtension(FileName);
             List<Entities.ProjectInfor> rows = EntityHelper.ConvertDv_2_EntityList<Entities.ProjectInfor>(ExecuteDataView("select * from " + Entities.ProjectInfor.TableName));
             if (rows == null || rows.Count == 0)
             {
