@@ -110,9 +110,13 @@ namespace LorroLin
             InitZBInfor("0");
         }
 
-        /// <summary>Fills the tree for the tender file or clarification number ZBDYTimes ("0" = tender).</summary>
+        /// <summary>Fills the basic information page for the tender file or clarification number ZBDYTimes ("0" = tender).</summary>
         protected virtual void InitZBInfor(string ZBDYTimes = "0")
         {
+            infor.TBContext = TBContext;
+            infor.ZBDYTimes = ZBDYTimes;
+            InitCultureUI(infor);
+            infor.ZBInfor_Load(infor, EventArgs.Empty);
         }
 
         /// <summary>Adds the drawings (图纸) of the file under the node, starting at index i.</summary>
@@ -264,6 +268,8 @@ namespace LorroLin
 
         protected virtual void frmNew_Load(object sender, EventArgs e)
         {
+            // The area's tender, clarification and prequalification files, as the areas' own Load (035, 061) set it.
+            openFileDialog1.Filter = "招标文件、答疑文件、资审文件、资审澄清文件|*" + BasicDB.FileFilter + "ZF;*" + BasicDB.FileFilter + "CF;*" + BasicDB.FileFilter + "ZS;*" + BasicDB.FileFilter + "CS";
             RefreshControl();
         }
 
@@ -798,6 +804,16 @@ namespace LorroLin
                     return false;
                 }
             }
+            // 打开工程 while a project is open: opening empties the folder that project works in, so it
+            // is saved and closed first, as 关闭工程 does (it stays open when its work area refuses).
+            if (moduleItem != null && TBContext.IsOpened)
+            {
+                frmHomeBase.OpenFormByModuleCode("M_CloseProj");
+                if (TBContext.IsOpened)
+                {
+                    return false;
+                }
+            }
             bool opened = false;
             try
             {
@@ -1265,8 +1281,21 @@ namespace LorroLin.ViewZBFile
             return new Label { Name = name, Text = text, AutoSize = true };
         }
 
+        /// <summary>Shows the project's facts (ProjectInfor) and its file, as 061's own layout fills the same labels.</summary>
         public virtual void ZBInfor_Load(object sender, EventArgs e)
         {
+            if (TBContext == null)
+            {
+                return;
+            }
+            DataView dt = TBContext.ProjectFileInfo.ExecuteDataView("select * from ProjectInfor");
+            lblBDNo.Text = dt[0]["GCBH"].ToString();
+            lblBDName.Text = dt[0]["GCMC"].ToString();
+            lblZBDL.Text = dt[0]["ZBDL"].ToString();
+            lblJSDW.Text = dt[0]["JSDW"].ToString();
+            lblFBName.Text = dt[0]["UseZBTempName"].ToString();
+            lblFBCode.Text = dt[0]["UseZBTempCode"].ToString();
+            lblPrjectPath.Text = TBContext.ProjectFilePathName;
         }
     }
 }
