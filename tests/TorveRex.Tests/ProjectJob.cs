@@ -17,7 +17,7 @@ namespace TorveRex.Tests
     /// </summary>
     public static class ProjectJob
     {
-        public static void Run(string file, bool close)
+        public static void Run(string file, bool close, bool reopen = false)
         {
             Application.EnableVisualStyles();
             TBContext context = TBContext.CreateInstance();
@@ -60,6 +60,16 @@ namespace TorveRex.Tests
                     ((TreeView)tree[0]).SelectedNode = ((TreeView)tree[0]).Nodes[0];
                 }
                 Print("zbfile", string.Join(",", Nodes(home, "tvZBFile")));
+                Control[] bdno = home.Controls.Find("lblBDNo", true);
+                Print("bdno", bdno.Length > 0 ? bdno[0].Text : "");
+                if (reopen)
+                {
+                    // 打开工程 (the menu's module) on the project while it is open.
+                    DateTime saved = File.GetLastWriteTimeUtc(file);
+                    home.OpenFormByModuleCode("M_OpenFile", file);
+                    Print("saved", File.GetLastWriteTimeUtc(file) > saved);
+                    Print("nodes", string.Join(",", Nodes(home, "tvNodes")));
+                }
                 if (close)
                 {
                     DateTime saved = File.GetLastWriteTimeUtc(file);

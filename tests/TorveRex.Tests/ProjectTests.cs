@@ -45,6 +45,16 @@ namespace TorveRex.Tests
 
             Assert.Equal("查看招标文件,投标函,已标价工程量清单,生成投标文件", v["nodes"]);
             Assert.Equal("招标文件,招标基本信息,招标文件正文", v["zbfile"]);
+            Assert.Equal("BD-01", v["bdno"]);
+        }
+
+        [Fact]
+        public void OpeningAProjectWhileOneIsOpen_SavesAndClosesItFirst()
+        {
+            Dictionary<string, string> v = ChildProgram.Run("project", MakeTenderFile(), "reopen");
+
+            Assert.Equal("True", v["saved"]);
+            Assert.Equal("查看招标文件,投标函,已标价工程量清单,生成投标文件|查看招标文件,投标函,已标价工程量清单,生成投标文件", v["nodes"]);
         }
 
         [Fact]
