@@ -119,9 +119,20 @@ namespace LorroLin
             infor.ZBInfor_Load(infor, EventArgs.Empty);
         }
 
-        /// <summary>Adds the drawings (图纸) of the file under the node, starting at index i.</summary>
+        /// <summary>Adds the drawings (图纸, CADFile rows) of round i under the node: the second level, then each
+        /// folder's rows (MotherXh its Realxh), tagged "CADFile★name★round★" (an address "CADFileUrl★…").</summary>
         protected virtual void BindTuZhiTree(object files, TreeNode node, int i)
         {
+            foreach (DataRowView row in (DataView)files)
+            {
+                if (row["ZBDYTimes"].ToString() == i.ToString() && (node.Name.Length == 0 ? row["NodeDepth"].ToString() == "2" : row["MotherXh"].ToString() == node.Name))
+                {
+                    string name = row["RealName"].ToString();
+                    TreeNode child = node.Nodes.Add(row["Realxh"].ToString(), string.IsNullOrEmpty(row["FileName"].ToString()) ? name : row["FileName"].ToString());
+                    child.Tag = (row["IsUrl"].ToString() == "1" ? "CADFileUrl★" : "CADFile★") + name + "★" + i + "★";
+                    BindTuZhiTree(files, child, i);
+                }
+            }
         }
 
         /// <summary>Sets the language of the labels.</summary>

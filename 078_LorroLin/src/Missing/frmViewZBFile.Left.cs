@@ -2,7 +2,7 @@
 // version whose document tree is a DSkin tree and whose actions sit in a left-hand panel) calls.
 // Written from that caller: the left panel's actions (import a clarification file, export the bill),
 // the click on a node of the DSkin tree (and of the base's plain tree), whose Tag is
-// "kind★name★round[★signature]" as the areas build it (ProjectInfor, PBBF, TbFiles), and the drawings under a node.
+// "kind★name★round[★signature]" as the areas build it (ProjectInfor, PBBF, TbFiles, CADFile, CADFileUrl), and the drawings under a node.
 using System;
 using System.Data;
 using System.Windows.Forms;
@@ -83,6 +83,24 @@ namespace LorroLin
                 }
                 InitFileShowCtl(fileType, "");
                 fileShowCtl.ShowFile(url, true);
+            }
+            else if (kind == "CADFileUrl")
+            {
+                InitFileShowCtl(realName.ToUpper().Contains("UPLOADBIM_SHOW") ? "8" : "6", realName);
+            }
+            else if (kind == "CADFile")
+            {
+                // The drawing is written into the template folder and shown, as 035's view does.
+                DataView dv = TBContext.ProjectFileInfo.ExecuteDataView("select BinFile from CADFile where RealName=@RealName and ZBDYTimes=@ZBDYTimes", new { RealName = realName, ZBDYTimes = round });
+                byte[] bytes = dv.Count == 0 ? null : dv[0]["BinFile"] as byte[];
+                if (bytes == null)
+                {
+                    return;
+                }
+                string path = System.IO.Path.Combine(TBContext.TemplatePath, System.IO.Path.GetFileName(realName));
+                System.IO.File.WriteAllBytes(path, bytes);
+                InitFileShowCtl(ComFunction.GetFileTypeByFileName(path), "");
+                fileShowCtl.ShowFile(path, true);
             }
         }
 
