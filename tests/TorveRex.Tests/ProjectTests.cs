@@ -12,18 +12,18 @@ namespace TorveRex.Tests
     {
         /// <summary>
         /// A tender file of the area's shape (文化中心.EtbZF): the header beside the Base64 zip of PBZB.xml
-        /// (the tender's document, the bid's nodes 投标函 and 已标价工程量清单) and the document.
+        /// (the tender's document and drawing, the bid's nodes 投标函 and 已标价工程量清单) and those files.
         /// </summary>
         static string MakeTenderFile()
         {
             string pbzb = "<XiangMuInfo XiangMuMC='文化中心' XiangMuBM='XM01' BiaoDuanType='1'><JingJiBiao/><BiaoShu>" +
-                "<ZBFileTender><ZBFile TenderLx='2' TenderName='招标文件正文.pdf' FileName='招标文件正文.pdf'/></ZBFileTender><ZBFileCAD/><NetFile/>" +
+                "<ZBFileTender><ZBFile TenderLx='2' TenderName='招标文件正文.pdf' FileName='招标文件正文.pdf'/></ZBFileTender><ZBFileCAD><CADMuLu MuLuName='图纸' Xh='1'><CAD CADTenderName='site.dwg' CADFileName='site.dwg' CADFileLx='1' NO='1'/></CADMuLu></ZBFileCAD><NetFile/>" +
                 "<TBFileTender><TBFileMx FileName='投标函' FileLx='1' FileCatalog='1' DisplayType='23' FileBase64='aGk='/>" +
                 "<TBFileMx FileName='已标价工程量清单' FileLx='3' FileCatalog='2' DisplayType='3'/></TBFileTender></BiaoShu></XiangMuInfo>";
             MemoryStream ms = new MemoryStream();
             using (ZipOutputStream zip = new ZipOutputStream(ms))
             {
-                foreach (KeyValuePair<string, string> entry in new Dictionary<string, string> { { "PBZB.xml", pbzb }, { "招标文件正文.pdf", "%PDF-1.4\n%%EOF\n" } })
+                foreach (KeyValuePair<string, string> entry in new Dictionary<string, string> { { "PBZB.xml", pbzb }, { "招标文件正文.pdf", "%PDF-1.4\n%%EOF\n" }, { "site.dwg", "dwg" } })
                 {
                     zip.PutNextEntry(new ZipEntry(entry.Key));
                     byte[] bytes = Encoding.UTF8.GetBytes(entry.Value);
@@ -44,7 +44,7 @@ namespace TorveRex.Tests
             Dictionary<string, string> v = ChildProgram.Run("project", MakeTenderFile());
 
             Assert.Equal("查看招标文件,投标函,已标价工程量清单,生成投标文件", v["nodes"]);
-            Assert.Equal("招标文件,招标基本信息,招标文件正文", v["zbfile"]);
+            Assert.Equal("招标文件,招标基本信息,招标文件正文,设计图纸,site.dwg", v["zbfile"]);
             Assert.Equal("BD-01", v["bdno"]);
         }
 
