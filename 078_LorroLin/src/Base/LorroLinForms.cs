@@ -340,6 +340,8 @@ namespace LorroLin
                 GetButtonState(true);
                 return;
             }
+            // An open project is saved and closed first: the new one is built in the folder it works in (as the areas' own 新建 do).
+            frmHomeBase?.OpenFormByModuleCode("M_CloseProj", null);
             if (TBContext.OpenModel == TBContext.OCType.New)
             {
                 TBContext.ZbFilePathName = zbPath;
