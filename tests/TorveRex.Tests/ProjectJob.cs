@@ -11,11 +11,12 @@ namespace TorveRex.Tests
     /// The project job behind the licence check: the program started as Program.Main starts it with a
     /// project file (the home window opens it as module M_OpenFile, the work area LorroLin.MainForm).
     /// Prints the messages shown, the work area's nodes and the tree of the chosen node's form; with
-    /// "close", 保存工程 and 关闭工程 then run and what the home window shows is printed.
+    /// "close", 保存工程 and 关闭工程 then run and what the home window shows is printed; with "reopen",
+    /// 打开工程 runs on the same file while it is open.
     /// </summary>
     public static class ProjectJob
     {
-        public static void Run(string file, bool close)
+        public static void Run(string file, bool close, bool reopen = false)
         {
             TBContext context;
             EpHomeBase home = ChildProgram.StartHome(out context);
@@ -35,6 +36,16 @@ namespace TorveRex.Tests
                     ((TreeView)tree[0]).SelectedNode = ((TreeView)tree[0]).Nodes[0];
                 }
                 ChildProgram.Print("zbfile", string.Join(",", Nodes(home, "tvZBFile")));
+                Control[] bdno = home.Controls.Find("lblBDNo", true);
+                ChildProgram.Print("bdno", bdno.Length > 0 ? bdno[0].Text : "");
+                if (reopen)
+                {
+                    // 打开工程 (the menu's module) on the project while it is open.
+                    DateTime saved = File.GetLastWriteTimeUtc(file);
+                    home.OpenFormByModuleCode("M_OpenFile", file);
+                    ChildProgram.Print("saved", File.GetLastWriteTimeUtc(file) > saved);
+                    ChildProgram.Print("nodes", string.Join(",", Nodes(home, "tvNodes")));
+                }
                 if (close)
                 {
                     DateTime saved = File.GetLastWriteTimeUtc(file);

@@ -23,7 +23,17 @@ namespace TorveRex.Tests
             Dictionary<string, string> v = ChildProgram.Run("project", MakeProject());
 
             Assert.Equal("查看招标文件,投标函,已标价工程量清单,生成投标文件", v["nodes"]);
-            Assert.StartsWith("招标文件,招标基本信息,招标文件正文,tech,设计图纸", v["zbfile"]);
+            Assert.Equal("招标文件,招标基本信息,招标文件正文,tech,设计图纸,site.dwg", v["zbfile"]);
+            Assert.Equal("BD-01", v["bdno"]);
+        }
+
+        [Fact]
+        public void OpeningAProjectWhileOneIsOpen_SavesAndClosesItFirst()
+        {
+            Dictionary<string, string> v = ChildProgram.Run("project", MakeProject(), "reopen");
+
+            Assert.Equal("True", v["saved"]);
+            Assert.Equal("查看招标文件,投标函,已标价工程量清单,生成投标文件|查看招标文件,投标函,已标价工程量清单,生成投标文件", v["nodes"]);
         }
 
         [Fact]

@@ -110,14 +110,29 @@ namespace LorroLin
             InitZBInfor("0");
         }
 
-        /// <summary>Fills the tree for the tender file or clarification number ZBDYTimes ("0" = tender).</summary>
+        /// <summary>Fills the basic information page for the tender file or clarification number ZBDYTimes ("0" = tender).</summary>
         protected virtual void InitZBInfor(string ZBDYTimes = "0")
         {
+            infor.TBContext = TBContext;
+            infor.ZBDYTimes = ZBDYTimes;
+            InitCultureUI(infor);
+            infor.ZBInfor_Load(infor, EventArgs.Empty);
         }
 
-        /// <summary>Adds the drawings (图纸) of the file under the node, starting at index i.</summary>
+        /// <summary>Adds the drawings (图纸, CADFile rows) of round i under the node: the second level, then each
+        /// folder's rows (MotherXh its Realxh), tagged "CADFile★name★round★" (an address "CADFileUrl★…").</summary>
         protected virtual void BindTuZhiTree(object files, TreeNode node, int i)
         {
+            foreach (DataRowView row in (DataView)files)
+            {
+                if (row["ZBDYTimes"].ToString() == i.ToString() && (node.Name.Length == 0 ? row["NodeDepth"].ToString() == "2" : row["MotherXh"].ToString() == node.Name))
+                {
+                    string name = row["RealName"].ToString();
+                    TreeNode child = node.Nodes.Add(row["Realxh"].ToString(), string.IsNullOrEmpty(row["FileName"].ToString()) ? name : row["FileName"].ToString());
+                    child.Tag = (row["IsUrl"].ToString() == "1" ? "CADFileUrl★" : "CADFile★") + name + "★" + i + "★";
+                    BindTuZhiTree(files, child, i);
+                }
+            }
         }
 
         /// <summary>Sets the language of the labels.</summary>
@@ -264,6 +279,8 @@ namespace LorroLin
 
         protected virtual void frmNew_Load(object sender, EventArgs e)
         {
+            // The area's tender, clarification and prequalification files, as the areas' own Load (035, 061) set it.
+            openFileDialog1.Filter = "招标文件、答疑文件、资审文件、资审澄清文件|*" + BasicDB.FileFilter + "ZF;*" + BasicDB.FileFilter + "CF;*" + BasicDB.FileFilter + "ZS;*" + BasicDB.FileFilter + "CS";
             RefreshControl();
         }
 
@@ -323,6 +340,8 @@ namespace LorroLin
                 GetButtonState(true);
                 return;
             }
+            // An open project is saved and closed first: the new one is built in the folder it works in (as the areas' own 新建 do).
+            frmHomeBase?.OpenFormByModuleCode("M_CloseProj", null);
             if (TBContext.OpenModel == TBContext.OCType.New)
             {
                 TBContext.ZbFilePathName = zbPath;
@@ -798,6 +817,16 @@ namespace LorroLin
                     return false;
                 }
             }
+            // 打开工程 while a project is open: opening empties the folder that project works in, so it
+            // is saved and closed first, as 关闭工程 does (it stays open when its work area refuses).
+            if (moduleItem != null && TBContext.IsOpened)
+            {
+                frmHomeBase.OpenFormByModuleCode("M_CloseProj");
+                if (TBContext.IsOpened)
+                {
+                    return false;
+                }
+            }
             bool opened = false;
             try
             {
@@ -1265,8 +1294,21 @@ namespace LorroLin.ViewZBFile
             return new Label { Name = name, Text = text, AutoSize = true };
         }
 
+        /// <summary>Shows the project's facts (ProjectInfor) and its file, as 061's own layout fills the same labels.</summary>
         public virtual void ZBInfor_Load(object sender, EventArgs e)
         {
+            if (TBContext == null)
+            {
+                return;
+            }
+            DataView dt = TBContext.ProjectFileInfo.ExecuteDataView("select * from ProjectInfor");
+            lblBDNo.Text = dt[0]["GCBH"].ToString();
+            lblBDName.Text = dt[0]["GCMC"].ToString();
+            lblZBDL.Text = dt[0]["ZBDL"].ToString();
+            lblJSDW.Text = dt[0]["JSDW"].ToString();
+            lblFBName.Text = dt[0]["UseZBTempName"].ToString();
+            lblFBCode.Text = dt[0]["UseZBTempCode"].ToString();
+            lblPrjectPath.Text = TBContext.ProjectFilePathName;
         }
     }
 }
