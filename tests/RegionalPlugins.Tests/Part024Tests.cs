@@ -37,8 +37,7 @@ namespace RegionalPlugins.Tests
                 using (var cmd = new SQLiteCommand(
                     "create table TBFiles (ID text, FileName text, RealName text, FileCatalog text, FileType text, FileLx text, ZBDYTimes integer, BinFile blob, SignatureType text, FileGuid text);" +
                     "insert into TBFiles values ('1','招标文件正文.pdf','招标文件正文.pdf','-1','0','1',0,@pdf,'',''),('2','工程量清单.xml','工程量清单.xml','-1','0','1',0,@pdf,'',''),('3','答疑纪要.pdf','答疑纪要.pdf','-1','0','1',1,@pdf,'','');" +
-                    "create table CADFile (ID text, RealName text, NodeDepth integer, ZBDYTimes text, BinFile blob);" +
-                    "create table ProjectInfor (GCBH text, GCMC text, ZBDL text, JSDW text, UseZBTempName text, UseZBTempCode text); insert into ProjectInfor (GCBH) values ('BD-01')", conn))
+                    "create table CADFile (ID text, RealName text, NodeDepth integer, ZBDYTimes text, BinFile blob)", conn))
                 {
                     cmd.Parameters.AddWithValue("@pdf", System.Text.Encoding.ASCII.GetBytes("%PDF-1.4\n%%EOF\n"));
                     cmd.ExecuteNonQuery();

@@ -78,6 +78,7 @@ namespace LorroLin
             InitCultureUI();
             InitZBInfor();
             tvZBFile.Nodes.Clear();
+            DataView drawings = TBContext.ProjectFileInfo.ExecuteDataView("select * from CADFile");
             for (int i = TBContext.ProjectFileInfo.ExecuteToInt("select max(ZBDYTimes) from TBFiles"); i >= 0; i--)
             {
                 TreeNode round = tvZBFile.Nodes.Add(i == 0 ? "招标文件" : "答疑文件（第" + i + "次）");
@@ -92,7 +93,6 @@ namespace LorroLin
                     }
                     round.Nodes.Add(new TreeNode(name.Contains(".") ? name.Substring(0, name.LastIndexOf('.')) : name) { Tag = "TbFiles★" + drv["RealName"] + "★" + i + "★" + drv["SignatureType"] });
                 }
-                DataView drawings = TBContext.ProjectFileInfo.ExecuteDataView("select * from CADFile");
                 drawings.RowFilter = "NodeDepth=2 and ZBDYTimes='" + i + "'";
                 if (drawings.Count > 0)
                 {
@@ -1294,20 +1294,20 @@ namespace LorroLin.ViewZBFile
             return new Label { Name = name, Text = text, AutoSize = true };
         }
 
-        /// <summary>Shows the project's facts (ProjectInfor) and its file, as 061's own layout fills the same labels.</summary>
+        /// <summary>Shows the open project's record (ProjectInfor) and its file, as 061's own layout fills the same labels.</summary>
         public virtual void ZBInfor_Load(object sender, EventArgs e)
         {
             if (TBContext == null)
             {
                 return;
             }
-            DataView dt = TBContext.ProjectFileInfo.ExecuteDataView("select * from ProjectInfor");
-            lblBDNo.Text = dt[0]["GCBH"].ToString();
-            lblBDName.Text = dt[0]["GCMC"].ToString();
-            lblZBDL.Text = dt[0]["ZBDL"].ToString();
-            lblJSDW.Text = dt[0]["JSDW"].ToString();
-            lblFBName.Text = dt[0]["UseZBTempName"].ToString();
-            lblFBCode.Text = dt[0]["UseZBTempCode"].ToString();
+            TorveRex.Bizlogic.Entities.ProjectInfor project = TBContext.ProjectFileInfo.CurrentProject;
+            lblBDNo.Text = project.GCBH;
+            lblBDName.Text = project.GCMC;
+            lblZBDL.Text = project.ZBDL;
+            lblJSDW.Text = project.JSDW;
+            lblFBName.Text = project.UseZBTempName;
+            lblFBCode.Text = project.UseZBTempCode;
             lblPrjectPath.Text = TBContext.ProjectFilePathName;
         }
     }
