@@ -187,16 +187,23 @@ namespace TorveRex.Tests
             string dir = AppDomain.CurrentDomain.BaseDirectory;
             string exe = Path.Combine(dir, Path.GetFileName(typeof(ChildProgram).Assembly.Location));
             // MONO_IOMAP maps "<folder>\Icon\投标.png" for File.Exists, but GDI+ (Image.FromFile in the
-            // splash's constructor) opens the name as it is: the picture is given under that name too.
-            string picture = dir.TrimEnd('/') + "\\Icon\\投标.png";
-            File.Copy(Path.Combine(dir, "Icon", "投标.png"), picture, true);
+            // splash's and frmAbout's constructors) opens the name as it is: the pictures are given under
+            // those names too.
+            string[] pictures = { "Icon\\投标.png", "skin\\aboutBg.png" };
+            foreach (string picture in pictures)
+            {
+                File.Copy(Path.Combine(dir, picture.Replace('\\', '/')), dir.TrimEnd('/') + "\\" + picture, true);
+            }
             try
             {
                 return TestShared.ChildRun.Run(exe, dir, args);
             }
             finally
             {
-                File.Delete(picture);
+                foreach (string picture in pictures)
+                {
+                    File.Delete(dir.TrimEnd('/') + "\\" + picture);
+                }
             }
         }
     }

@@ -28,9 +28,6 @@ namespace TorveRex.Tests
         public void AMenuModuleOpensItsForm(string moduleCode, string from, string hosted, string dialog)
         {
             string dir = AppDomain.CurrentDomain.BaseDirectory;
-            // As the splash picture (ChildProgram.Run): GDI+ opens frmAbout's "<folder>\skin\aboutBg.png" by that name.
-            string picture = dir.TrimEnd('/') + "\\skin\\aboutBg.png";
-            File.Copy(Path.Combine(dir, "skin", "aboutBg.png"), picture, true);
             // 文件查看's list (History\FileViewHistory.txt) holds a tender file, as FileViewTests makes one.
             string history = Path.Combine(dir, "History", "FileViewHistory.txt");
             string file = Path.Combine(Path.GetTempPath(), "menuform_" + Guid.NewGuid().ToString("N") + ".zbp");
@@ -55,7 +52,6 @@ namespace TorveRex.Tests
             }
             finally
             {
-                File.Delete(picture);
                 File.Delete(history);
                 File.Delete(file);
             }
