@@ -254,6 +254,28 @@ namespace Alvorio.ZTB.Core
         {
             return document != null ? document.PageSize : PageSize.A4;
         }
+
+        /// <summary>
+        /// Puts every page of another PDF into the document, each on its own page, with a
+        /// bookmark titled <paramref name="title"/> on the first. A missing file adds nothing.
+        /// </summary>
+        public void InsertPDF(string path, string title)
+        {
+            if (string.IsNullOrEmpty(path) || !File.Exists(path)) return;
+            PdfReader reader = new PdfReader(path);
+            PdfContentByte cb = Pdfwriter.DirectContent;
+            for (int i = 1; i <= reader.NumberOfPages; i++)
+            {
+                document.NewPage();
+                // An empty chunk makes the page count as written.
+                document.Add(new Chunk(" "));
+                PdfImportedPage page = Pdfwriter.GetImportedPage(reader, i);
+                cb.AddTemplate(page, 0, 0);
+                if (i == 1 && !string.IsNullOrEmpty(title))
+                    new PdfOutline(cb.RootOutline, new PdfDestination(PdfDestination.FITH, document.PageSize.Height), title);
+            }
+            document.NewPage();
+        }
         #endregion
 
         #region chapters, sections, paragraphs

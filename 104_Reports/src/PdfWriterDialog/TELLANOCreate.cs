@@ -78,7 +78,7 @@ namespace ReportWriterDialog
 namespace ElvaLio
 {
     /// <summary>The host the ElvaLio drivers report to; a class of the PdfWriterDialog.TELLANOCreate chain so every writer accepts it.</summary>
-    public class TELLANOCreate : ReportWriterDialog.TELLANOCreate
+    public partial class TELLANOCreate : ReportWriterDialog.TELLANOCreate
     {
     }
 
