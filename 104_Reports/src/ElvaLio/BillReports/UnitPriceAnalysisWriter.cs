@@ -310,9 +310,9 @@ namespace ElvaLio.BillReports
             {
                 GetNodeFormByNode(pdfGenerate, globalCache, qdlst, qdnode);
             }
-            // A leaf node without a Solsatia attribute throws here; the Qdxrcjhl test is only reached
+            // A leaf item is taken when it has a formula (Solsatia); the Qdxrcjhl test is only reached
             // when the first test is false.
-            if ((node.ChildNodes.Count == 0 && node.Attributes["Solsatia"].Value.ToString() != "") || node.SelectNodes("Qdxrcjhl").Count != 0)
+            if ((node.ChildNodes.Count == 0 && ((XmlElement)node).GetAttribute("Solsatia") != "") || node.SelectNodes("Qdxrcjhl").Count != 0)
             {
                 qdlst.Add(node);
             }
