@@ -4,9 +4,11 @@
 -- area (SoftWare) is 山西新点, whose plug-in (019) the build puts in the program's 山西新点 folder; the
 -- advanced edition (its home window frmHomePro and sign-in); the sign-in services' address
 -- (MP_ServerURL) is this machine, where none runs; the suffixes that the home window's jobs (unpacking
--- a tender file, new and open project) give their files: the project file (ExtendFileName, .Etbp as
+-- a tender file, new and open project) give their files: the area's file suffix (FileFilter, with its
+-- dot: .EtbZF tender, .EtbTF bid, .nEtbTF unencrypted bid), the project file (ExtendFileName, .Etbp as
 -- the install registers it) and the bill of quantities of a tender and of a bid (EconZBFileFilter,
--- EconTBFileFilter: xml, written without the dot).
+-- EconTBFileFilter: xml, written without the dot); the platform's bid-file upload service
+-- (TBFileUploadIP, 上传投标文件) is this machine too, where none runs.
 -- BasicDB.db3 beside it is made from this file: sqlite3 BasicDB.db3 < BasicDB.sql
 CREATE TABLE DQBasicInfo (
   SoftWare TEXT,
@@ -34,8 +36,9 @@ CREATE TABLE DQBasicInfo (
   MP_ServerURL TEXT,
   ExtendFileName TEXT,
   EconZBFileFilter TEXT,
-  EconTBFileFilter TEXT
+  EconTBFileFilter TEXT,
+  TBFileUploadIP TEXT
 );
 INSERT INTO DQBasicInfo VALUES ('山西新点', '投标文件制作软件', '通用', '通用', '1.0', '1.0', '2020-12-31',
-  '投标工程', 'Etb', '0', 1, 0, 0, 0, 0, 0, 0, 0, '', '', '', '账号密码登录', 'http://127.0.0.1:9/',
-  '.Etbp', 'xml', 'xml');
+  '投标工程', '.Etb', '0', 1, 0, 0, 0, 0, 0, 0, 0, '', '', '', '账号密码登录', 'http://127.0.0.1:9/',
+  '.Etbp', 'xml', 'xml', 'http://127.0.0.1:9/');

@@ -748,13 +748,86 @@ namespace TorveRex.UI.GenBiaoShu
             return string.Empty;
         }
 
+        /// <summary>
+        /// Names the files 生成 made for the project: in StartupPath\标书备份\&lt;GCBH&gt;\, the unencrypted one
+        /// ("…(不加密…)" with FileFilter's ".n…" suffix) and the encrypted one (FileFilter's suffix), each "TF"
+        /// ("SF" for a prequalification); the newest of each kind.
+        /// </summary>
         protected virtual void TBFileUpload_Load(object sender, EventArgs e)
         {
             lblInfo.Text = GetLableInfo();
+            string tf = TBContext.ProjectFileInfo.CurrentProject.IsZGYS == 1 ? "SF" : "TF";
+            string unJMSuffix = TBContext.BasicDB.FileFilter.Replace(".", ".n") + tf;
+            string jmSuffix = TBContext.BasicDB.FileFilter + tf;
+            string dir = Application.StartupPath + "\\标书备份\\" + TorveRex.Bizlogic.ComFunction.ReplaceFileName(TBContext.ProjectFileInfo.CurrentProject.GCBH);
+            if (!Directory.Exists(dir))
+            {
+                return;
+            }
+            List<string> files = new List<string>(Directory.GetFiles(dir));
+            files.Sort((a, b) => File.GetLastWriteTime(a).CompareTo(File.GetLastWriteTime(b)));
+            foreach (string file in files)
+            {
+                string name = Path.GetFileName(file);
+                if (name.Contains("(不加密") && name.EndsWith(unJMSuffix))
+                {
+                    txtUnJMFile.Text = file;
+                }
+                else if (!name.Contains("(不加密") && name.EndsWith(jmSuffix))
+                {
+                    txtJMFile.Text = file;
+                }
+            }
         }
 
+        /// <summary>
+        /// Sends the encrypted bid file to the platform's upload service (BasicDB.TBFileUploadIP) through
+        /// FileUploader, with its hash, and shows the service's answer.
+        /// </summary>
         protected virtual void panUploadBS_Click(object sender, EventArgs e)
         {
+            if (txtUnJMFile.Text == "标书未生成")
+            {
+                AlvorioWinLib.Common.MsgBox.ShowWarning("标书还未生成，无法上传!");
+                return;
+            }
+            if (txtJMFile.Text == "标书未生成")
+            {
+                AlvorioWinLib.Common.MsgBox.ShowInformation("加密文件不存在!");
+                return;
+            }
+            string strUpLoadUrl = TBContext.BasicDB.TBFileUploadIP;
+            if (string.IsNullOrEmpty(strUpLoadUrl))
+            {
+                AlvorioWinLib.Common.MsgBox.ShowInformation("未配置上传地址！");
+                return;
+            }
+            try
+            {
+                string strFileMD5 = global::AlvoRioCA.HashFile(txtJMFile.Text);
+                TorveRex.Bizlogic.Common.FileUploader fu = new TorveRex.Bizlogic.Common.FileUploader();
+                fu.DoProcess += new TorveRex.Bizlogic.global.TBContext.ProcessHandler(this.uploader_DoProcess);
+                TBContext.FireInitProcessBar("上传投标文件", 0, 100, TorveRex.Bizlogic.ProcessEventArgs.SowType.Step);
+                TorveRex.Bizlogic.Common.FileUploader.UpFileInnerInfo fi = TorveRex.Bizlogic.Common.FileUploader.GetXmlFileInfo(txtJMFile.Text);
+                string UploadMsg = fu.UploadFile(TBContext, fi, strUpLoadUrl, strFileMD5, 500);
+                if (UploadMsg.Contains("Success"))
+                {
+                    AlvorioWinLib.Common.MsgBox.ShowInformation("上传成功!");
+                }
+                else
+                {
+                    AlvorioWinLib.Common.MsgBox.ShowError("上传异常，服务器返回信息:" + UploadMsg);
+                }
+            }
+            catch (Exception ex)
+            {
+                TorveRex.Bizlogic.Golobal.Log.Error("上传投标文件失败", ex);
+                AlvorioWinLib.Common.MsgBox.ShowError("投标文件失败:" + ex.Message);
+            }
+            finally
+            {
+                TBContext.FireProcessEnd();
+            }
         }
 
         protected virtual void panUploadHistroy_Click(object sender, EventArgs e)
@@ -767,9 +840,22 @@ namespace TorveRex.UI.GenBiaoShu
             TBContext.FireDoProcess(e.Message, e.CurrentVal);
         }
 
-        /// <summary>Shows the bid file's preview (the area forms make it through the "-100" form).</summary>
+        /// <summary>
+        /// Shows the bid file's preview (TemplateSavaPath\投标文件(预览).pdf, as 查看 saves it); while there is
+        /// none, 查看 of the generation form ("-100") makes it and shows it.
+        /// </summary>
         protected virtual void panPrintFile_Click(object sender, EventArgs e)
         {
+            string path = TBContext.TemplateSavaPath + "投标文件(预览).pdf";
+            if (!File.Exists(path))
+            {
+                GenTouBiaoFile objGen = Activator.CreateInstance(TBContext.FormTypelst["-100"]) as GenTouBiaoFile;
+                objGen.TBContext = TBContext;
+                objGen.pStepView_Click(null, null);
+                return;
+            }
+            frmViewPDF frm = new frmViewPDF { FilePath = path, LabInfo = GetLableInfo(), TBContext = TBContext };
+            frm.ShowDialog();
         }
     }
 
