@@ -1,0 +1,39 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using Xunit;
+
+namespace TorveRex.Tests
+{
+    /// <summary>Behind the licence check: 生成投标文件's 完成 (019's GenTouBiaoFile) opens the upload form on the bid 生成 made (UploadJob).</summary>
+    public class UploadTests
+    {
+        [Fact]
+        public void Finish_NamesTheGeneratedBid_PreviewsIt_AndItsUploadEndsInTheFailureMessage()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
+            Directory.CreateDirectory(folder);
+            string backups = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "标书备份");
+            try
+            {
+                NewProjectTests.New(folder, false);
+
+                Dictionary<string, string> v = ChildProgram.Run("upload", Path.Combine(folder, "BD-01.Etbp"));
+
+                Assert.False(v.ContainsKey("error"), v.ContainsKey("error") ? v["error"] : "");
+                Assert.Equal("TorveRex.UI.DQBiaoKai.GenTouBiaoFile", v["gen"]);
+                Assert.Equal("True", v["generated"]);   // 019's StepGen finds the bid where the job put it
+                Assert.Equal(v["written"].Replace('\\', '/'), v["unjmfile"].Replace('\\', '/'));
+                Assert.EndsWith("/标书备份/BD-01/BD-01(不加密).nEtbTF", v["unjmfile"].Replace('\\', '/'));
+                Assert.EndsWith("投标文件(预览).pdf", v["preview"]);
+                // No upload service answers here (TBFileUploadIP is 127.0.0.1).
+                Assert.Contains(v["message"].Split('|'), m => m.StartsWith("上传异常，服务器返回信息:"));
+            }
+            finally
+            {
+                Directory.Delete(folder, true);
+                if (Directory.Exists(backups)) Directory.Delete(backups, true);
+            }
+        }
+    }
+}
