@@ -45,14 +45,14 @@ namespace TorveRex.Tests
             try
             {
                 RunProgram(work, "-i");
-                // BasicDB.db3: area alias 通用, file extension prefix Etb.
-                Assert.Equal("通用招标文件", DefaultValue(work, "EtbZF"));
+                // BasicDB.db3: area alias 通用, file extension prefix .Etb.
+                Assert.Equal("通用招标文件", DefaultValue(work, ".EtbZF"));
                 // The project type is registered with and without the area prefix; the second wins.
                 Assert.Equal("投标工程文件", DefaultValue(work, ".Etbp"));
                 Assert.Equal(Path.Combine(work, "app", "TorveRex.exe") + " \"%1\"", DefaultValue(work, "通用投标工程文件\\Shell\\Open\\Command"));
 
                 RunProgram(work, "-u");
-                Assert.Null(DefaultValue(work, "EtbZF"));
+                Assert.Null(DefaultValue(work, ".EtbZF"));
                 Assert.Null(DefaultValue(work, "通用招标文件"));
             }
             finally

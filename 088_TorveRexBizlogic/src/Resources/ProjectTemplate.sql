@@ -8,7 +8,7 @@ create table ProjectInfor (ID text, DBVersion text, CreateGuid text, CreateDate 
   ZBFileCAType text, XMType text, BiaoDuanType text, IsZGYS integer, GCBH text, GCMC text, XiangMuBM text,
   XiangMuMC text, JSDW text, ZBDL text, TBDW text, DanWeType text, WaterPath text,
   FetchHuiYuanInfoDate text, csywlx text, BanBenHao text, TechAB text, IsZGHS text, TechPFLX text,
-  ZBMoBanFileName text, ZBQDFileName text, ZBQDPDFFileName text, ZBDYFileName text);
+  ZBMoBanFileName text, ZBQDFileName text, ZBQDPDFFileName text, ZBDYFileName text, EncryptIV text, EncryptKey text);
 create table TBFiles (ID text, FileName text, RealName text, FileCatalog text, FileType text, FileLx text,
   ZBDYTimes integer, BinFile blob, PDFFile blob, FirstPDFFile blob, IsQianZhang integer,
   IsPdfMarked integer, FileGuid text, SignatureType text);
@@ -24,4 +24,5 @@ create table CADFile (RealName text, FileName text, NodeDepth text, IsDaoRu text
 create table NetZiLiao (CLMC text, CLBM text, Depth text, NetType text, BeiZhu text);
 create table TechTreeList (BookMark text, NodeName text, NodeType text, NodeDepth text, FileType text, NodePage text, IsZBHave text);
 create table BIMTreeList (BookMark text, NodeName text, NodeType text, NodeDepth text, FileType text, NodePage text, IsZBHave text);
-create table TBYiLanBiao (ID text, MC text, DW text, Type text, AttributeBeiZhu text);
+create table TBYiLanBiao (ID text, MC text, DW text, Type text, AttributeBeiZhu text, Value text);
+create table QyXinYongList (ID integer, Guid text, IsNode integer, IsChoose integer, DWName text);

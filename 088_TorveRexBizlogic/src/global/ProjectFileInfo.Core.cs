@@ -123,13 +123,17 @@ namespace TorveRex.Bizlogic.@global
 
         /// <summary>
         /// Opens a project file: unpacks it (password AlvorioTB, as the program reads projects) into the
-        /// emptied template folder, takes its database as the working database and reads the project record.
-        /// False when the file holds no database or no project record.
+        /// emptied template folder (its temp folder, where the forms make their files, is made when absent),
+        /// takes its database as the working database and reads the project record. The save folder, where
+        /// the project's stored files are handed out, starts empty too: no file of another project is taken
+        /// for one of this project's. False when the file holds no database or no project record.
         /// </summary>
         public virtual bool OpenProject(string FileName)
         {
             string dir = context.TemplatePath;
             DirectoryOpi.TruncateDirPath(dir, true);
+            DirectoryOpi.TruncateDirPath(context.TemplateSavaPath, true);
+            DirectoryOpi.Exists(context.TemplateTmpPath, true);
             new ZipFile().UnZipFile(FileName, dir, "AlvorioTB");
             string target = dir + TBContext.ProjectFolder;
             if (!File.Exists(target))

@@ -226,6 +226,12 @@ namespace TorveRex.UI.GenBiaoShu
             dataGridView1.DataSource = TBContext.ProjectFileInfo.GetListData(true);
         }
 
+        /// <summary>The page is shown (by the work area, and again after a node was turned into its PDF): the nodes and their state.</summary>
+        public override void ShowLoad()
+        {
+            ShowDataView();
+        }
+
         /// <summary>Every node that must be made has its PDF; else the missing ones are named and false.</summary>
         public virtual bool Check2(DataView dv)
         {
@@ -378,7 +384,18 @@ namespace TorveRex.UI.GenBiaoShu
             dataGridView1 = new DataGridView { Name = "dataGridView1", Dock = DockStyle.Fill, AllowUserToAddRows = false, AutoGenerateColumns = false };
             dataGridView1.Columns.Add(new DataGridViewTextBoxColumn { Name = "FileCatalog", DataPropertyName = "FileCatalog", HeaderText = "目录", ReadOnly = true });
             dataGridView1.Columns.Add(new DataGridViewTextBoxColumn { Name = "RealName", DataPropertyName = "RealName", HeaderText = "名称", ReadOnly = true, AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill });
+            dataGridView1.Columns.Add(new DataGridViewTextBoxColumn { Name = "IsGen", DataPropertyName = "IsGen", HeaderText = "状态", ReadOnly = true });
             dataGridView1.Columns.AddRange(new DataGridViewColumn[] { colConvertBS, colViewBS, colBSQZ });
+            // A node's state: its PDF is made (IsGen), and signed (IsQianZhang).
+            dataGridView1.CellFormatting += (s, e) =>
+            {
+                DataRowView row = e.RowIndex >= 0 && dataGridView1.Columns[e.ColumnIndex].Name == "IsGen" ? dataGridView1.Rows[e.RowIndex].DataBoundItem as DataRowView : null;
+                if (row != null)
+                {
+                    e.Value = row["IsGen"].ToString() != "1" ? "未转换" : row["IsQianZhang"].ToString() == "1" ? "已签章" : "已转换";
+                    e.FormattingApplied = true;
+                }
+            };
             fileShowCtl1 = new FileShowCtl { Name = "fileShowCtl1", Dock = DockStyle.Right, Width = 400 };
             FlowLayoutPanel steps = epStepButton;
             steps.Dock = DockStyle.Top;

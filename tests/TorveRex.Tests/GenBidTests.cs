@@ -1,0 +1,77 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using Xunit;
+
+namespace TorveRex.Tests
+{
+    /// <summary>Behind the licence check: the work area's 生成投标文件 (019's GenTouBiaoFile on 052's base) for a project made by 新建工程.</summary>
+    public class GenBidTests
+    {
+        /// <summary>The program's backup folder of the section's bid files (019: &lt;exe folder&gt;\标书备份\&lt;GCBH&gt;).</summary>
+        static readonly string Backup = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "标书备份");
+
+        /// <summary>GenBidJob on a project made by NewProjectTests.New in a new folder (its nodes' PDFs: "all" or "letter").</summary>
+        static Dictionary<string, string> Gen(string folder, string pdfs)
+        {
+            NewProjectTests.New(folder, false);
+            // 生成 ends by showing the file in Explorer: the stand-in in stubs/Explorer.
+            string path = Environment.GetEnvironmentVariable("PATH");
+            Environment.SetEnvironmentVariable("PATH", Path.Combine(StartTests.RepoRoot(), "stubs", "Explorer") + ":" + path);
+            try
+            {
+                return ChildProgram.Run("genbid", Path.Combine(folder, "BD-01.Etbp"), pdfs, folder);
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("PATH", path);
+            }
+        }
+
+        [Fact]
+        public void Generate_WithEveryNodesPdfAndNoCAKey_WritesTheUnencryptedBidFile_AndViewShowsItsPreview()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
+            Directory.CreateDirectory(folder);
+            try
+            {
+                Dictionary<string, string> v = Gen(folder, "all");
+
+                Assert.Equal("1.01 投标函 已转换|1.02 已标价工程量清单 已转换", v["row"]);
+                Assert.Equal("未检测到CA锁，将无法生成加密文件！是否继续？|文件生成成功!", v["message"]);
+                // Kept in the program's backup folder and copied to the folder chosen.
+                string bid = File.ReadAllText(Path.Combine(Backup, "BD-01", "BD-01(不加密).nEtbTF"));
+                Assert.Contains("BiaoDuanBM=\"BD-01\"", bid);
+                Assert.Contains("<TBFiles Xh=\"2\" FileName=\"已标价工程量清单\"", bid);
+                Assert.Equal(bid, File.ReadAllText(Path.Combine(folder, "BD-01(不加密).nEtbTF")));
+                // 查看: the merged preview, its table of contents and the two nodes' pages.
+                Assert.Equal("投标文件(预览).pdf", v["view"]);
+                Assert.Equal("3", v["pages"]);
+            }
+            finally
+            {
+                Directory.Delete(folder, true);
+                if (Directory.Exists(Backup)) Directory.Delete(Backup, true);
+            }
+        }
+
+        [Fact]
+        public void Generate_WithANodeLackingItsPdf_NamesItAndWritesNothing()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
+            Directory.CreateDirectory(folder);
+            try
+            {
+                Dictionary<string, string> v = Gen(folder, "letter");
+
+                Assert.Equal("1.01 投标函 已转换|1.02 已标价工程量清单 未转换", v["row"]);
+                Assert.Equal("以下节点尚未生成PDF，请先完成： 1.02 已标价工程量清单", v["message"]);
+                Assert.False(Directory.Exists(Path.Combine(Backup, "BD-01")));
+            }
+            finally
+            {
+                Directory.Delete(folder, true);
+            }
+        }
+    }
+}
