@@ -37,7 +37,7 @@ namespace TorveRex.Tests
                     case "menuform": MenuFormJob.Run(args[1], args[2]); break;
                     case "newproject": NewProjectJob.Run(args[1], args[2], args.Length > 3); break;
                     case "genbid": GenBidJob.Run(args[1], args[2], args[3]); break;
-                    case "upload": UploadJob.Run(args[1]); break;
+                    case "upload": UploadJob.Run(args[1], args[2]); break;
                     case "certinfo":
                         CertInfo();
                         break;

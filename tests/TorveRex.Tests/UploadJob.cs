@@ -1,7 +1,7 @@
 using System;
+using System.Data;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using AlvorioWinLib.Common.BaseForm;
 using TorveRex.Bizlogic.@global;
@@ -10,15 +10,16 @@ using TorveRex.UI.GenBiaoShu;
 namespace TorveRex.Tests
 {
     /// <summary>
-    /// The job "upload &lt;project&gt;": the project opened as ProjectJob opens it, its node 生成投标文件 chosen
-    /// (019's GenTouBiaoFile). The files 019's 生成 and 查看 write are put where they write them (the
-    /// unencrypted and encrypted bid in StartupPath\标书备份\&lt;GCBH&gt;\, the preview in TemplateSavaPath), and
-    /// 019's StepGen is asked whether it finds the bid made. Then 完成: on the upload form its file boxes are
-    /// printed, 预览投标文件 and 上传投标文件 are clicked; the preview's file and each message are printed.
+    /// The job "upload &lt;project&gt; &lt;folder&gt;": the project opened as ProjectJob opens it, its nodes given
+    /// their PDFs through the project's store (as GenBidJob gives them), its node 生成投标文件 chosen (019's
+    /// GenTouBiaoFile) and 生成 clicked (the bid saved to the folder too). There is no CA key, so 生成 makes
+    /// no encrypted bid: one is put beside the unencrypted bid, under the name 生成 gives it with a key.
+    /// Then 完成: on the upload form its file boxes are printed, 预览投标文件 and 上传投标文件 are clicked.
+    /// Every window is printed (its message; a viewer's file) and answered: Yes, else OK.
     /// </summary>
     public static class UploadJob
     {
-        public static void Run(string file)
+        public static void Run(string file, string folder)
         {
             TBContext context;
             EpHomeBase home = ChildProgram.StartHome(out context);
@@ -27,7 +28,7 @@ namespace TorveRex.Tests
             Timer answer = new Timer { Interval = 300 };
             answer.Tick += (s, e) =>
             {
-                Form top = Application.OpenForms.Cast<Form>().LastOrDefault(f => f != home && f.Visible && !f.GetType().Name.StartsWith("frmProcess"));
+                Form top = Application.OpenForms.Cast<Form>().LastOrDefault(f => f != home && f.Visible && f.Modal);
                 if (top == null) return;
                 if (top is TBFileUpload)
                 {
@@ -45,34 +46,40 @@ namespace TorveRex.Tests
                     else top.Close();
                     return;
                 }
-                if (top is TorveRex.UI.frmViewPDF) ChildProgram.Print("preview", ((TorveRex.UI.frmViewPDF)top).FilePath);
-                else
+                if (top is TorveRex.UI.frmViewPDF)
                 {
-                    Control[] info = top.Controls.Find("lblInfo", true);
-                    ChildProgram.Print("message", info.Length > 0 ? info[0].Text : top.Text);
+                    ChildProgram.Print("preview", ((TorveRex.UI.frmViewPDF)top).FilePath);
+                    top.Close();
+                    return;
                 }
-                top.Close();
+                foreach (Control part in ChildProgram.Parts(top).Where(p => p.Name == "lblInfo" && p.Text.Length > 0)) ChildProgram.Print("message", part.Text);
+                IButtonControl yes = ChildProgram.Parts(top).OfType<IButtonControl>().FirstOrDefault(b => b.DialogResult == DialogResult.Yes);
+                if (yes != null) yes.PerformClick();
+                else ChildProgram.Answer(top, "", folder);
             };
-            // The area's tip on opening the project is answered too.
+            // From the start: the area's tip when the project opens is answered too.
             answer.Start();
             home.Shown += (s, e) =>
             {
+                foreach (DataRowView node in context.ProjectFileInfo.GetTBFileForm())
+                {
+                    string pdf = Path.Combine(folder, node["FileCatalog"] + ".pdf");
+                    iTextSharp.text.Document document = new iTextSharp.text.Document();
+                    using (FileStream stream = new FileStream(pdf, FileMode.Create))
+                    {
+                        iTextSharp.text.pdf.PdfWriter.GetInstance(document, stream);
+                        document.Open();
+                        document.Add(new iTextSharp.text.Paragraph("node " + node["FileCatalog"]));
+                        document.Close();
+                    }
+                    context.ProjectFileInfo.SavePDF(node["FileName"].ToString(), node["FileCatalog"].ToString(), pdf);
+                }
                 TreeView tree = (TreeView)home.Controls.Find("tvNodes", true)[0];
                 tree.SelectedNode = tree.Nodes.Cast<TreeNode>().First(n => n.Text == "生成投标文件");
-                BaseForm work = (BaseForm)home.GetType().GetField("CurrentMainForm", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(home);
-                GenTouBiaoFile gen = (GenTouBiaoFile)typeof(LorroLin.MainForm).GetField("nodeForm", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(work);
-                ChildProgram.Print("gen", gen.GetType().FullName);
+                ((Button)home.Controls.Find("pStepGen", true)[0]).PerformClick();
 
-                string dir = Application.StartupPath + "\\标书备份\\" + TorveRex.Bizlogic.ComFunction.ReplaceFileName(context.ProjectFileInfo.CurrentProject.GCBH);
-                Directory.CreateDirectory(dir);
-                string name = dir + "\\" + context.ProjectFileInfo.ProjectName;
-                string unjm = name + "(不加密)" + context.BasicDB.FileFilter.Replace(".", ".n") + "TF";
-                File.WriteAllText(unjm, "<TBFile><BiaoDuanNo>BD-01</BiaoDuanNo></TBFile>");
-                File.WriteAllText(name + context.BasicDB.FileFilter + "TF", "<TBFile><IsEncrypt>1</IsEncrypt><BiaoDuanNo>BD-01</BiaoDuanNo></TBFile>");
-                Directory.CreateDirectory(context.TemplateSavaPath);
-                File.WriteAllText(context.TemplateSavaPath + "投标文件(预览).pdf", "%PDF-1.4");
-                ChildProgram.Print("written", unjm);
-                ChildProgram.Print("generated", !gen.StepGen(0));
+                string bid = Application.StartupPath + "\\标书备份\\" + TorveRex.Bizlogic.ComFunction.ReplaceFileName(context.ProjectFileInfo.CurrentProject.GCBH) + "\\" + context.ProjectFileInfo.ProjectName;
+                File.WriteAllText(bid + context.BasicDB.FileFilter + "TF", "<TBFile><IsEncrypt>1</IsEncrypt><BiaoDuanNo>BD-01</BiaoDuanNo></TBFile>");
 
                 ((Button)home.Controls.Find("pStepFinish", true)[0]).PerformClick();
                 answer.Stop();

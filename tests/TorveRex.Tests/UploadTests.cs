@@ -14,23 +14,27 @@ namespace TorveRex.Tests
             string folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
             Directory.CreateDirectory(folder);
             string backups = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "标书备份");
+            // 生成 ends by showing the file in Explorer: the stand-in in stubs/Explorer.
+            string path = Environment.GetEnvironmentVariable("PATH");
+            Environment.SetEnvironmentVariable("PATH", Path.Combine(StartTests.RepoRoot(), "stubs", "Explorer") + ":" + path);
             try
             {
                 NewProjectTests.New(folder, false);
 
-                Dictionary<string, string> v = ChildProgram.Run("upload", Path.Combine(folder, "BD-01.Etbp"));
+                Dictionary<string, string> v = ChildProgram.Run("upload", Path.Combine(folder, "BD-01.Etbp"), folder);
 
                 Assert.False(v.ContainsKey("error"), v.ContainsKey("error") ? v["error"] : "");
-                Assert.Equal("TorveRex.UI.DQBiaoKai.GenTouBiaoFile", v["gen"]);
-                Assert.Equal("True", v["generated"]);   // 019's StepGen finds the bid where the job put it
-                Assert.Equal(v["written"].Replace('\\', '/'), v["unjmfile"].Replace('\\', '/'));
+                Assert.Contains("文件生成成功!", v["message"].Split('|'));
                 Assert.EndsWith("/标书备份/BD-01/BD-01(不加密).nEtbTF", v["unjmfile"].Replace('\\', '/'));
+                Assert.EndsWith("/标书备份/BD-01/BD-01.EtbTF", v["jmfile"].Replace('\\', '/'));
+                // There was no preview yet: 查看 of 生成投标文件 made it.
                 Assert.EndsWith("投标文件(预览).pdf", v["preview"]);
                 // No upload service answers here (TBFileUploadIP is 127.0.0.1).
                 Assert.Contains(v["message"].Split('|'), m => m.StartsWith("上传异常，服务器返回信息:"));
             }
             finally
             {
+                Environment.SetEnvironmentVariable("PATH", path);
                 Directory.Delete(folder, true);
                 if (Directory.Exists(backups)) Directory.Delete(backups, true);
             }
