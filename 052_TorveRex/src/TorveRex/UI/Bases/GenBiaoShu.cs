@@ -226,6 +226,12 @@ namespace TorveRex.UI.GenBiaoShu
             dataGridView1.DataSource = TBContext.ProjectFileInfo.GetListData(true);
         }
 
+        /// <summary>The page is shown (by the work area, and again after a node was turned into its PDF): the nodes and their state.</summary>
+        public override void ShowLoad()
+        {
+            ShowDataView();
+        }
+
         /// <summary>Every node that must be made has its PDF; else the missing ones are named and false.</summary>
         public virtual bool Check2(DataView dv)
         {
@@ -378,7 +384,18 @@ namespace TorveRex.UI.GenBiaoShu
             dataGridView1 = new DataGridView { Name = "dataGridView1", Dock = DockStyle.Fill, AllowUserToAddRows = false, AutoGenerateColumns = false };
             dataGridView1.Columns.Add(new DataGridViewTextBoxColumn { Name = "FileCatalog", DataPropertyName = "FileCatalog", HeaderText = "目录", ReadOnly = true });
             dataGridView1.Columns.Add(new DataGridViewTextBoxColumn { Name = "RealName", DataPropertyName = "RealName", HeaderText = "名称", ReadOnly = true, AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill });
+            dataGridView1.Columns.Add(new DataGridViewTextBoxColumn { Name = "IsGen", DataPropertyName = "IsGen", HeaderText = "状态", ReadOnly = true });
             dataGridView1.Columns.AddRange(new DataGridViewColumn[] { colConvertBS, colViewBS, colBSQZ });
+            // A node's state: its PDF is made (IsGen), and signed (IsQianZhang).
+            dataGridView1.CellFormatting += (s, e) =>
+            {
+                DataRowView row = e.RowIndex >= 0 && dataGridView1.Columns[e.ColumnIndex].Name == "IsGen" ? dataGridView1.Rows[e.RowIndex].DataBoundItem as DataRowView : null;
+                if (row != null)
+                {
+                    e.Value = row["IsGen"].ToString() != "1" ? "未转换" : row["IsQianZhang"].ToString() == "1" ? "已签章" : "已转换";
+                    e.FormattingApplied = true;
+                }
+            };
             fileShowCtl1 = new FileShowCtl { Name = "fileShowCtl1", Dock = DockStyle.Right, Width = 400 };
             FlowLayoutPanel steps = epStepButton;
             steps.Dock = DockStyle.Top;
@@ -748,13 +765,86 @@ namespace TorveRex.UI.GenBiaoShu
             return string.Empty;
         }
 
+        /// <summary>
+        /// Names the files 生成 made for the project: in StartupPath\标书备份\&lt;GCBH&gt;\, the unencrypted one
+        /// ("…(不加密…)" with FileFilter's ".n…" suffix) and the encrypted one (FileFilter's suffix), each "TF"
+        /// ("SF" for a prequalification); the newest of each kind.
+        /// </summary>
         protected virtual void TBFileUpload_Load(object sender, EventArgs e)
         {
             lblInfo.Text = GetLableInfo();
+            string tf = TBContext.ProjectFileInfo.CurrentProject.IsZGYS == 1 ? "SF" : "TF";
+            string unJMSuffix = TBContext.BasicDB.FileFilter.Replace(".", ".n") + tf;
+            string jmSuffix = TBContext.BasicDB.FileFilter + tf;
+            string dir = Application.StartupPath + "\\标书备份\\" + TorveRex.Bizlogic.ComFunction.ReplaceFileName(TBContext.ProjectFileInfo.CurrentProject.GCBH);
+            if (!Directory.Exists(dir))
+            {
+                return;
+            }
+            List<string> files = new List<string>(Directory.GetFiles(dir));
+            files.Sort((a, b) => File.GetLastWriteTime(a).CompareTo(File.GetLastWriteTime(b)));
+            foreach (string file in files)
+            {
+                string name = Path.GetFileName(file);
+                if (name.Contains("(不加密") && name.EndsWith(unJMSuffix))
+                {
+                    txtUnJMFile.Text = file;
+                }
+                else if (!name.Contains("(不加密") && name.EndsWith(jmSuffix))
+                {
+                    txtJMFile.Text = file;
+                }
+            }
         }
 
+        /// <summary>
+        /// Sends the encrypted bid file to the platform's upload service (BasicDB.TBFileUploadIP) through
+        /// FileUploader, with its hash, and shows the service's answer.
+        /// </summary>
         protected virtual void panUploadBS_Click(object sender, EventArgs e)
         {
+            if (txtUnJMFile.Text == "标书未生成")
+            {
+                AlvorioWinLib.Common.MsgBox.ShowWarning("标书还未生成，无法上传!");
+                return;
+            }
+            if (txtJMFile.Text == "标书未生成")
+            {
+                AlvorioWinLib.Common.MsgBox.ShowInformation("加密文件不存在!");
+                return;
+            }
+            string strUpLoadUrl = TBContext.BasicDB.TBFileUploadIP;
+            if (string.IsNullOrEmpty(strUpLoadUrl))
+            {
+                AlvorioWinLib.Common.MsgBox.ShowInformation("未配置上传地址！");
+                return;
+            }
+            try
+            {
+                string strFileMD5 = global::AlvoRioCA.HashFile(txtJMFile.Text);
+                TorveRex.Bizlogic.Common.FileUploader fu = new TorveRex.Bizlogic.Common.FileUploader();
+                fu.DoProcess += new TorveRex.Bizlogic.global.TBContext.ProcessHandler(this.uploader_DoProcess);
+                TBContext.FireInitProcessBar("上传投标文件", 0, 100, TorveRex.Bizlogic.ProcessEventArgs.SowType.Step);
+                TorveRex.Bizlogic.Common.FileUploader.UpFileInnerInfo fi = TorveRex.Bizlogic.Common.FileUploader.GetXmlFileInfo(txtJMFile.Text);
+                string UploadMsg = fu.UploadFile(TBContext, fi, strUpLoadUrl, strFileMD5, 500);
+                if (UploadMsg.Contains("Success"))
+                {
+                    AlvorioWinLib.Common.MsgBox.ShowInformation("上传成功!");
+                }
+                else
+                {
+                    AlvorioWinLib.Common.MsgBox.ShowError("上传异常，服务器返回信息:" + UploadMsg);
+                }
+            }
+            catch (Exception ex)
+            {
+                TorveRex.Bizlogic.Golobal.Log.Error("上传投标文件失败", ex);
+                AlvorioWinLib.Common.MsgBox.ShowError("投标文件失败:" + ex.Message);
+            }
+            finally
+            {
+                TBContext.FireProcessEnd();
+            }
         }
 
         protected virtual void panUploadHistroy_Click(object sender, EventArgs e)
@@ -767,9 +857,22 @@ namespace TorveRex.UI.GenBiaoShu
             TBContext.FireDoProcess(e.Message, e.CurrentVal);
         }
 
-        /// <summary>Shows the bid file's preview (the area forms make it through the "-100" form).</summary>
+        /// <summary>
+        /// Shows the bid file's preview (TemplateSavaPath\投标文件(预览).pdf, as 查看 saves it); while there is
+        /// none, 查看 of the generation form ("-100") makes it and shows it.
+        /// </summary>
         protected virtual void panPrintFile_Click(object sender, EventArgs e)
         {
+            string path = TBContext.TemplateSavaPath + "投标文件(预览).pdf";
+            if (!File.Exists(path))
+            {
+                GenTouBiaoFile objGen = Activator.CreateInstance(TBContext.FormTypelst["-100"]) as GenTouBiaoFile;
+                objGen.TBContext = TBContext;
+                objGen.pStepView_Click(null, null);
+                return;
+            }
+            frmViewPDF frm = new frmViewPDF { FilePath = path, LabInfo = GetLableInfo(), TBContext = TBContext };
+            frm.ShowDialog();
         }
     }
 
