@@ -74,7 +74,7 @@ namespace RegionalPlugins.Tests
                 using (var conn = new SQLiteConnection("Data Source=" + db + ";Version=3;"))
                 {
                     conn.Open();
-                    using (var cmd = new SQLiteCommand("create table ProjectInfor (ID text, ZBFileCAType text); insert into ProjectInfor values ('1','" + caType + "')", conn))
+                    using (var cmd = new SQLiteCommand("create table ProjectInfor (ID text, ZBFileCAType text); insert into ProjectInfor values ('1','" + caType + "'); create table TBFiles (RealName text, FileGuid text, ZBDYTimes integer, BinFile blob)", conn))
                         cmd.ExecuteNonQuery();
                 }
                 string project = Path.Combine(dir, "工程.XJTBP");

@@ -24,13 +24,13 @@ namespace TorveRex.Bizlogic.@global
             return GetDB();
         }
 
-        /// <summary>The tender's evaluation data PBZB.xml, saved under the tender file's guid (written out from the project's store, where the tender's files are kept, when not yet there).</summary>
+        /// <summary>The tender's evaluation data PBZB.xml, saved under the tender file's guid (written out from the open project's store, where the tender's files are kept, when not yet there).</summary>
         public virtual string PbzbPath
         {
             get
             {
                 string path = context.TemplateSavaPath + CurrentProject.UseZBFileGuid + "\\PBZB.xml";
-                if (!File.Exists(path))
+                if (!File.Exists(path) && !string.IsNullOrEmpty(ProjectFile))
                 {
                     DataView dv = ExecuteDataView("select BinFile from TBFiles where RealName='PBZB.xml' and FileGuid=@FileGuid order by ZBDYTimes desc", new { FileGuid = CurrentProject.UseZBFileGuid });
                     WriteOut(dv.Count > 0 ? dv[0]["BinFile"] as byte[] : null, path);
