@@ -36,6 +36,7 @@ namespace TorveRex.Tests
                     case "unpack": UnpackJob.Run(args[1], args[2]); break;
                     case "menuform": MenuFormJob.Run(args[1], args[2]); break;
                     case "newproject": NewProjectJob.Run(args[1], args[2], args.Length > 3); break;
+                    case "billform": BillFormJob.Run(args[1], args[2]); break;
                     case "certinfo":
                         CertInfo();
                         break;

@@ -51,7 +51,7 @@ namespace TorveRex.Tests
             {
                 foreach (KeyValuePair<string, string> entry in new Dictionary<string, string>
                 {
-                    { "PBZB.xml", "<XiangMuInfo XiangMuMC='文化中心' BiaoDuanType='1'><JingJiBiao><TouBiaoXx Tbzj='100'/></JingJiBiao><BiaoShu>" +
+                    { "PBZB.xml", "<XiangMuInfo XiangMuMC='文化中心' BiaoDuanType='1' ProjectType='1'><JingJiBiao><TouBiaoXx Tbzj='100'/></JingJiBiao><BiaoShu>" +
                         "<ZBFileTender><ZBFile TenderLx='1' TenderName='招标文件正文.pdf'/><ZBFile TenderLx='3' TenderName='tech.doc'/></ZBFileTender>" +
                         "<ZBFileCAD><CADMuLu MuLuName='图纸' Xh='1'><CAD CADTenderName='site.dwg' CADFileName='site.dwg' CADFileLx='1' NO='1'/></CADMuLu></ZBFileCAD>" +
                         "<TBFileTender><TBFileMx FileName='投标函' FileLx='1' FileCatalog='1.01' DisplayType='23'/>" +
