@@ -37,6 +37,7 @@ namespace TorveRex.Tests
                     case "menuform": MenuFormJob.Run(args[1], args[2]); break;
                     case "newproject": NewProjectJob.Run(args[1], args[2], args.Length > 3); break;
                     case "billform": BillFormJob.Run(args[1], args[2]); break;
+                    case "genbid": GenBidJob.Run(args[1], args[2], args[3]); break;
                     case "certinfo":
                         CertInfo();
                         break;
