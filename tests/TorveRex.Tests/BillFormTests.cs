@@ -36,8 +36,9 @@ namespace TorveRex.Tests
         [Fact]
         public void ImportingABillThenUploadingIt_StoresTheNodesPdfAndShowsIt()
         {
-            Dictionary<string, string> v = Run("<JingJiBiao Version='1.0'><TouBiaoXx Tbzj='100'/><Dxgcxx Dxgcbh='1' Dxgcmc='主楼'>" +
-                "<Dwgcxx Dwgcbh='1-1' Dwgcmc='土建'/><Dwgcxx Dwgcbh='1-2' Dwgcmc='安装'/></Dxgcxx></JingJiBiao>");
+            const string item = "<QdXm><QdBt Lb='1' Name='100' Je='100'><QdMx Qdbm='101' Name='总则' Dw='项' Sl='1' Zhdj='100' Zhhj='100'/></QdBt></QdXm>";
+            Dictionary<string, string> v = Run("<JingJiBiao Version='1.0'><TouBiaoXx Tbzj='200'/><Dxgcxx Dxgcbh='1' Dxgcmc='主楼'>" +
+                "<Dwgcxx Dwgcbh='1-1' Dwgcmc='土建'>" + item + "</Dwgcxx><Dwgcxx Dwgcbh='1-2' Dwgcmc='安装'>" + item + "</Dwgcxx></Dxgcxx></JingJiBiao>");
 
             Assert.False(v.ContainsKey("error"), v.ContainsKey("error") ? v["error"] : "");
             Assert.Equal("2", v["rows"]);
