@@ -12,8 +12,9 @@ namespace TorveRex.Tests
     /// <summary>
     /// 生成投标文件 behind the licence check: the project opened in the work area (as ProjectJob), its nodes
     /// given their PDFs through the project's store as the node forms do (all of them, or only the bid
-    /// letter's with "letter"), then the work area's node 生成投标文件 chosen. Prints its list (catalog, name,
-    /// state), clicks 生成 and, when every node has its PDF, 查看; every window they open is printed (its
+    /// letter's with "letter") and the bid's bill as the areas' bill forms store it (投标原始清单, type 330),
+    /// then the work area's node 生成投标文件 chosen. Prints its list (catalog, name, state), clicks the first
+    /// row's 签章, 生成 and, when every node has its PDF, 查看; every window they open is printed (its
     /// message; the file a viewer shows and its pages) and answered: Yes, else OK (the folder dialog given the folder).
     /// </summary>
     public static class GenBidJob
@@ -51,6 +52,12 @@ namespace TorveRex.Tests
                     string pdf = Path.Combine(folder, node["FileCatalog"] + ".pdf");
                     Pdf(pdf, "node " + node["FileCatalog"]);
                     context.ProjectFileInfo.SavePDF(node["FileName"].ToString(), node["FileCatalog"].ToString(), pdf);
+                    if (node["DisplayType"].ToString() == "3")
+                    {
+                        string bill = Path.Combine(folder, "投标清单.xml");
+                        File.WriteAllText(bill, "<JingJiBiao><TouBiaoXx Tbzj=\"1000.00\" /></JingJiBiao>");
+                        context.ProjectFileInfo.SaveFile("投标原始清单", node["FileCatalog"].ToString(), bill, "330");
+                    }
                 }
                 TreeView tree = (TreeView)home.Controls.Find("tvNodes", true)[0];
                 tree.SelectedNode = tree.Nodes.Cast<TreeNode>().First(n => n.Text == "生成投标文件");
@@ -59,6 +66,9 @@ namespace TorveRex.Tests
                 {
                     ChildProgram.Print("row", string.Join(" ", new[] { "FileCatalog", "RealName", "IsGen" }.Select(c => row.Cells[c].FormattedValue)));
                 }
+                // The row's 签章 cell clicked, as the grid reports a click on a cell's button.
+                typeof(DataGridView).GetMethod("OnCellContentClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                    .Invoke(list, new object[] { new DataGridViewCellEventArgs(list.Columns["colBSQZ"].Index, 0) });
                 ((Button)home.Controls.Find("pStepGen", true)[0]).PerformClick();
                 if (pdfs == "all") ((Button)home.Controls.Find("pStepView", true)[0]).PerformClick();
                 answer.Stop();

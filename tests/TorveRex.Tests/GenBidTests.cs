@@ -28,8 +28,27 @@ namespace TorveRex.Tests
             }
         }
 
+        /// <summary>The entries of a bid file (the program zips it with GBK names).</summary>
+        static Dictionary<string, byte[]> Unzip(string file)
+        {
+            ICSharpCode.SharpZipLib.Zip.ZipStrings.CodePage = System.Text.Encoding.GetEncoding("GBK").CodePage;
+            Dictionary<string, byte[]> entries = new Dictionary<string, byte[]>();
+            using (ICSharpCode.SharpZipLib.Zip.ZipFile zip = new ICSharpCode.SharpZipLib.Zip.ZipFile(file))
+            {
+                foreach (ICSharpCode.SharpZipLib.Zip.ZipEntry entry in zip)
+                {
+                    using (MemoryStream stream = new MemoryStream())
+                    {
+                        zip.GetInputStream(entry).CopyTo(stream);
+                        entries[entry.Name.Replace('\\', '/')] = stream.ToArray();
+                    }
+                }
+            }
+            return entries;
+        }
+
         [Fact]
-        public void Generate_WithEveryNodesPdfAndNoCAKey_WritesTheUnencryptedBidFile_AndViewShowsItsPreview()
+        public void SignAndGenerate_WithEveryNodesPdfAndNoCAKey_SignAsksForTheCertification_GenerateWritesTheUnencryptedBidFile_AndViewShowsItsPreview()
         {
             string folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
             Directory.CreateDirectory(folder);
@@ -38,12 +57,20 @@ namespace TorveRex.Tests
                 Dictionary<string, string> v = Gen(folder, "all");
 
                 Assert.Equal("1.01 投标函 已转换|1.02 已标价工程量清单 已转换", v["row"]);
-                Assert.Equal("未检测到CA锁，将无法生成加密文件！是否继续？|文件生成成功!", v["message"]);
-                // Kept in the program's backup folder and copied to the folder chosen.
-                string bid = File.ReadAllText(Path.Combine(Backup, "BD-01", "BD-01(不加密).nEtbTF"));
-                Assert.Contains("BiaoDuanBM=\"BD-01\"", bid);
-                Assert.Contains("<TBFiles Xh=\"2\" FileName=\"已标价工程量清单\"", bid);
-                Assert.Equal(bid, File.ReadAllText(Path.Combine(folder, "BD-01(不加密).nEtbTF")));
+                // 签章 with no CA key: no way of certification is chosen.
+                Assert.Equal("请先选择证书认证方式！|未检测到CA锁，将无法生成加密文件！是否继续？|文件生成成功!", v["message"]);
+                // Kept in the program's backup folder and copied to the folder chosen: a zip of the
+                // manifest TB.xml, the bid's bill and each node's PDF.
+                string file = Path.Combine(Backup, "BD-01", "BD-01(不加密).nEtbTF");
+                Assert.Equal(File.ReadAllBytes(file), File.ReadAllBytes(Path.Combine(folder, "BD-01(不加密).nEtbTF")));
+                Dictionary<string, byte[]> bid = Unzip(file);
+                string manifest = System.Text.Encoding.UTF8.GetString(bid["TB.xml"]);
+                Assert.Contains("BiaoDuanBM=\"BD-01\"", manifest);
+                Assert.Contains("FileName=\"已标价工程量清单\"", manifest);
+                Assert.Contains("TenderName=\"已标价工程量清单.pdf\"", manifest);
+                Assert.Equal(File.ReadAllBytes(Path.Combine(folder, "投标清单.xml")), bid["JingJibiao/Echo.xml"]);
+                Assert.Equal(File.ReadAllBytes(Path.Combine(folder, "1.01.pdf")), bid["BiaoShu/投标函.pdf"]);
+                Assert.Equal(File.ReadAllBytes(Path.Combine(folder, "1.02.pdf")), bid["BiaoShu/已标价工程量清单.pdf"]);
                 // 查看: the merged preview, its table of contents and the two nodes' pages.
                 Assert.Equal("投标文件(预览).pdf", v["view"]);
                 Assert.Equal("3", v["pages"]);
@@ -65,7 +92,7 @@ namespace TorveRex.Tests
                 Dictionary<string, string> v = Gen(folder, "letter");
 
                 Assert.Equal("1.01 投标函 已转换|1.02 已标价工程量清单 未转换", v["row"]);
-                Assert.Equal("以下节点尚未生成PDF，请先完成： 1.02 已标价工程量清单", v["message"]);
+                Assert.Equal("请先选择证书认证方式！|以下节点尚未生成PDF，请先完成： 1.02 已标价工程量清单", v["message"]);
                 Assert.False(Directory.Exists(Path.Combine(Backup, "BD-01")));
             }
             finally

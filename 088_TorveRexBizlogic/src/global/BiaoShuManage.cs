@@ -106,17 +106,32 @@ namespace TorveRex.Bizlogic.@global
         }
 
         /// <summary>
-        /// The bid XML of format 3.0, in the layout the areas' builds write: root XiangMuInfo with the
-        /// project's data, BiaoShu with one TBFiles entry per node of the bid (TBFileForm; the bill of
-        /// the project as JingJiBiao, see ComBineJingJiBiao30, unless the build is technical only), a
-        /// TBInfo entry per bid-opening summary row (KBYLB: Key, Value, KeyExt, KeyType) and TBExtInfo
-        /// with the project settings (ProjectInforEx); then the area's extra files (GenExternFile).
+        /// The bid file of format 3.0, in the layout the areas' builds write: the manifest TB.xml in the
+        /// build folder (TempPath) with root XiangMuInfo holding the project's data; an empty JingJiBiao
+        /// whose bill, the bid's own (投标原始清单, file type 330, as the bill forms store it), is written
+        /// to JingJibiao\Echo.xml (ComBineJingJiBiao30), unless the build is technical only; BiaoShu with
+        /// one TBFiles entry per node of the bid (TBFileForm), whose PDF is copied into BiaoShu\ and named
+        /// in the entry (CreatXMLElt); a TBInfo entry per bid-opening summary row (KBYLB: Key, Value,
+        /// KeyExt, KeyType) and TBExtInfo with the project settings (ProjectInforEx). The manifest, the
+        /// bill and the nodes' PDFs (with the area's extra files, GenExternFile) are zipped into xmlPath.
         /// Returns the file's guid.
         /// </summary>
         public virtual string CreatXMLFilesV30(string xmlPath, DataTable KBYLB)
         {
             TempPath = TBContext.TemplateTmpKBPath;
             DirectoryOpi.Exists(TempPath, true);
+            string tbXml = TempPath + "\\TB.xml";
+            string jjbPath = TempPath + "\\JingJibiao";
+            string bsPath = TempPath + "\\BiaoShu";
+            // Emptied on every build, so that only this build's bill and PDFs are zipped.
+            foreach (string dir in new[] { jjbPath, bsPath })
+            {
+                if (Directory.Exists(dir))
+                {
+                    Directory.Delete(dir, true);
+                }
+                Directory.CreateDirectory(dir);
+            }
             Entities.ProjectInfor project = TBContext.ProjectFileInfo.CurrentProject;
             string guid = Guid.NewGuid().ToString();
             XmlDocument MainXML = new XmlDocument();
@@ -130,34 +145,64 @@ namespace TorveRex.Bizlogic.@global
             root.Attributes.Append(CreateAttrib(MainXML, "TBDW", TBContext.TBDW));
             root.Attributes.Append(CreateAttrib(MainXML, "CheckNo", ""));
             root.Attributes.Append(CreateAttrib(MainXML, "FileGuid", guid));
+            root.Attributes.Append(CreateAttrib(MainXML, "ZipContent", "1"));
             MainXML.AppendChild(root);
+
+            string tbzj = "";
+            bool withBill = genType != GenType.noJingJibiao && genType != GenType.Tech && genType != GenType.JS;
+            if (withBill)
+            {
+                tbzj = ComBineJingJiBiao30(MainXML, root, TBContext.ProjectFileInfo.GetFileByFileType("330", 0), KBYLB);
+            }
 
             XmlElement biaoShu = MainXML.CreateElement("BiaoShu");
             biaoShu.Attributes.Append(CreateAttrib(MainXML, "CreateGuid", project.CreateGuid));
-            int xh = 1;
             foreach (DataRowView drv in TBContext.ProjectFileInfo.ExecuteDataView("select * from TBFileForm order by FileCatalog"))
             {
-                if (drv["DisplayType"].ToString() == "24")
+                string displayType = drv["DisplayType"].ToString();
+                if (displayType == "24")
                 {
                     continue;
                 }
-                XmlElement file = MainXML.CreateElement("TBFiles");
-                file.Attributes.Append(CreateAttrib(MainXML, "Xh", xh++));
-                file.Attributes.Append(CreateAttrib(MainXML, "FileName", drv["FileName"]));
-                file.Attributes.Append(CreateAttrib(MainXML, "TBFileLx", drv["FileLX"]));
-                file.Attributes.Append(CreateAttrib(MainXML, "FileType", "1"));
-                file.Attributes.Append(CreateAttrib(MainXML, "FileCatalog", drv["FileCatalog"]));
-                biaoShu.AppendChild(file);
+                if (displayType == "-1")
+                {
+                    // A node the tool does not make: listed without a file.
+                    XmlElement file = MainXML.CreateElement("TBFiles");
+                    file.Attributes.Append(CreateAttrib(MainXML, "Xh", "1"));
+                    file.Attributes.Append(CreateAttrib(MainXML, "FileName", drv["FileName"]));
+                    file.Attributes.Append(CreateAttrib(MainXML, "TBFileLx", drv["FileLX"]));
+                    file.Attributes.Append(CreateAttrib(MainXML, "FileType", "1"));
+                    file.Attributes.Append(CreateAttrib(MainXML, "FileCatalog", drv["FileCatalog"]));
+                    file.Attributes.Append(CreateAttrib(MainXML, "FileSignature", " "));
+                    file.Attributes.Append(CreateAttrib(MainXML, "PbSignatureKey", " "));
+                    file.Attributes.Append(CreateAttrib(MainXML, "BinFile", " "));
+                    file.Attributes.Append(CreateAttrib(MainXML, "Ehash", " "));
+                    file.Attributes.Append(CreateAttrib(MainXML, "TenderName", " "));
+                    biaoShu.AppendChild(file);
+                }
+                else if (displayType == "10")
+                {
+                    // A group of files: each file of the node with its own PDF.
+                    foreach (DataRowView row in TBContext.ProjectFileInfo.ExecuteDataView("select * from TBFiles where FileCatalog=@FileCatalog and RealName=@RealName", new { FileCatalog = drv["FileCatalog"].ToString(), RealName = drv["FileName"].ToString() }))
+                    {
+                        XmlElement file = CreatXMLElt(MainXML, row["RealName"].ToString(), row["FileLX"].ToString(), displayType, row["FileCatalog"].ToString(), bsPath);
+                        if (file != null)
+                        {
+                            biaoShu.AppendChild(file);
+                        }
+                    }
+                }
+                else
+                {
+                    XmlElement file = CreatXMLElt(MainXML, drv["FileName"].ToString(), drv["FileLX"].ToString(), displayType, drv["FileCatalog"].ToString(), bsPath);
+                    if (file != null)
+                    {
+                        biaoShu.AppendChild(file);
+                    }
+                }
+                CreatExternXMLElt(MainXML, biaoShu, drv["FileName"].ToString(), drv["FileLX"].ToString(), displayType, drv["FileCatalog"].ToString(), "");
             }
             root.AppendChild(biaoShu);
-
-            int times = TBContext.ProjectFileInfo.ExecuteToInt("select max(ZBDYTimes) from TBFiles");
-            byte[] bill = TBContext.ProjectFileInfo.GetFileByFileType("99", times);
-            string tbzj = "";
-            if (bill != null && bill.Length > 0 && genType != GenType.noJingJibiao && genType != GenType.Tech)
-            {
-                tbzj = ComBineJingJiBiao30(MainXML, root, bill, KBYLB);
-            }
 
             if (KBYLB != null)
             {
@@ -192,9 +237,16 @@ namespace TorveRex.Bizlogic.@global
             root.AppendChild(ext);
 
             CreateChooseXMLNetFileInfo(tbzj);
+            MainXML.Save(tbXml);
+            ArrayList lst = new ArrayList { tbXml };
+            if (withBill)
+            {
+                lst.AddRange(Directory.GetFiles(jjbPath));
+            }
+            lst.AddRange(Directory.GetFiles(bsPath));
+            GenExternFile(TempPath, lst);
             DirectoryOpi.Exists(Path.GetDirectoryName(Path.GetFullPath(xmlPath)), true);
-            MainXML.Save(xmlPath);
-            GenExternFile(TempPath, new ArrayList { xmlPath });
+            TBContext.ZipFile.MakeZipFile(TempPath + "\\", lst.ToArray(typeof(string)) as string[], xmlPath, 5, "", "", true, false);
             return guid;
         }
 
@@ -204,18 +256,20 @@ namespace TorveRex.Bizlogic.@global
             return ComBineJingJiBiao30(MainXML, rootXML, File.ReadAllBytes(billFile), KBYLB);
         }
 
-        /// <summary>Puts the bill XML (bts) under the root as JingJiBiao; returns its bid price.</summary>
+        /// <summary>
+        /// The bill section, as the areas write it: an empty JingJiBiao under the root, and the bill (bts)
+        /// as JingJibiao\Echo.xml of the build; returns its bid price ("" when there is no bill).
+        /// </summary>
         protected virtual string ComBineJingJiBiao30(XmlDocument MainXML, XmlNode rootXML, byte[] bts, DataTable KBYLB)
         {
-            string billPath = TempPath + "\\JingJiBiao.xml";
-            File.WriteAllBytes(billPath, bts);
-            XmlDocument bill = new XmlDocument();
-            bill.XmlResolver = null;
-            bill.Load(billPath);
-            if (bill.DocumentElement != null)
+            rootXML.AppendChild(MainXML.CreateElement("JingJiBiao"));
+            if (bts == null || bts.Length == 0)
             {
-                rootXML.AppendChild(MainXML.ImportNode(bill.DocumentElement, true));
+                return "";
             }
+            DirectoryOpi.Exists(TempPath + "\\JingJibiao", true);
+            string billPath = TempPath + "\\JingJibiao\\Echo.xml";
+            File.WriteAllBytes(billPath, bts);
             return GetTBZJ(billPath);
         }
 

@@ -522,9 +522,58 @@ namespace TorveRex.UI.GenBiaoShu
             }
         }
 
-        /// <summary>Signs one node's PDF.</summary>
+        /// <summary>
+        /// Signs one node's PDF, as the areas do it (035, 020): a way of certification must be chosen (and
+        /// a lock's certificate read); with no certificate the choice is reset and nothing is signed. The
+        /// node's PDF opens in the signing viewer; the list is shown again after a seal is placed or removed.
+        /// </summary>
         protected virtual void PDFQZ(string FileName, string DisplayType, string FileCatalog)
         {
+            TorveRex.Bizlogic.@global.TBContext context = TorveRex.Bizlogic.@global.TBContext.Instance;
+            if (context.IsSelectedEntity == TorveRex.Bizlogic.@global.BasicDB.CAModeSelected.UnSelected)
+            {
+                AlvorioWinLib.Common.MsgBox.ShowInformation("请先选择证书认证方式！");
+                return;
+            }
+            else if (TBContext.CAContext.IsCertInit == 0 && context.IsSelectedEntity == TorveRex.Bizlogic.@global.BasicDB.CAModeSelected.ElectronicLock)
+            {
+                AlvorioWinLib.Common.MsgBox.ShowInformation("请先选择证书认证方式！");
+                return;
+            }
+            string cerSN = TBContext.CAContext.GetCertSN();
+            if (string.IsNullOrEmpty(cerSN))
+            {
+                context.IsSelectedEntity = TorveRex.Bizlogic.@global.BasicDB.CAModeSelected.UnSelected;
+                return;
+            }
+            if (!TBContext.FormTypelst.ContainsKey(DisplayType) || TBContext.FormTypelst[DisplayType] == null)
+            {
+                return;
+            }
+            BaseForm frm = new BaseForm();
+            frm.TBContext = TBContext;
+            frm.OpenNodeName = FileName;
+            frm.FileCatalog = FileCatalog;
+            string strPath = frm.GetPDFPath();
+            if (string.IsNullOrEmpty(strPath))
+            {
+                return;
+            }
+            LorroLin.frmViewPDF form = new LorroLin.frmViewPDF();
+            form.FilePath = strPath;
+            form.Width = 1000;
+            form.Height = 700;
+            form.OpenNodeName = FileName;
+            form.OpenFileCatalog = FileCatalog;
+            form.TBContext = TBContext;
+            form.IsQianZhang = true;
+            form.ShowInTaskbar = true;
+            form.Text = "文件签章";
+            form.AfterSign += new EventHandler<EventArgs>(cvrtFrm_AfterSign);
+            form.AfterDelSign += new EventHandler<EventArgs>(cvrtFrm_AfterDelSign);
+            form.StartPosition = FormStartPosition.CenterScreen;
+            form.ShowDialog();
+            ShowDataView();
         }
 
         /// <summary>Shows the generated bid file.</summary>
