@@ -28,18 +28,19 @@ namespace TorveRex.Tests
             }
         }
 
-        /// <summary>The entries of a bid file (the program zips it with GBK names).</summary>
+        /// <summary>The entries of a bid file, read as the program reads one (039's ZipFile.UnZipFile: GBK names).</summary>
         static Dictionary<string, byte[]> Unzip(string file)
         {
             ICSharpCode.SharpZipLib.Zip.ZipStrings.CodePage = System.Text.Encoding.GetEncoding("GBK").CodePage;
             Dictionary<string, byte[]> entries = new Dictionary<string, byte[]>();
-            using (ICSharpCode.SharpZipLib.Zip.ZipFile zip = new ICSharpCode.SharpZipLib.Zip.ZipFile(file))
+            using (ICSharpCode.SharpZipLib.Zip.ZipInputStream zip = new ICSharpCode.SharpZipLib.Zip.ZipInputStream(File.OpenRead(file)))
             {
-                foreach (ICSharpCode.SharpZipLib.Zip.ZipEntry entry in zip)
+                ICSharpCode.SharpZipLib.Zip.ZipEntry entry;
+                while ((entry = zip.GetNextEntry()) != null)
                 {
                     using (MemoryStream stream = new MemoryStream())
                     {
-                        zip.GetInputStream(entry).CopyTo(stream);
+                        zip.CopyTo(stream);
                         entries[entry.Name.Replace('\\', '/')] = stream.ToArray();
                     }
                 }
