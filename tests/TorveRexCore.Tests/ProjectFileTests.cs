@@ -243,37 +243,60 @@ namespace TorveRexCore.Tests
 
     public class BiaoShuTests
     {
+        /// <summary>The manifest TB.xml of a built bid (a zip, as the areas pack it).</summary>
+        static XmlDocument Manifest(string bid)
+        {
+            using (var zip = new ZipInputStream(File.OpenRead(bid)))
+            {
+                ZipEntry entry;
+                while ((entry = zip.GetNextEntry()) != null)
+                {
+                    if (entry.Name == "TB.xml")
+                    {
+                        var doc = new XmlDocument();
+                        doc.Load(zip);
+                        return doc;
+                    }
+                }
+            }
+            return null;
+        }
+
         [Fact]
-        public void The_bid_xml_carries_the_project_the_summary_and_the_bill_with_its_price()
+        public void The_bid_file_carries_the_project_the_summary_the_nodes_pdfs_and_the_bids_bill()
         {
             ProjectFileInfo pfi = Project.Make(out TBContext ctx);
-            pfi.ExecuteNonQuery("insert into TBFiles (ID,RealName,FileCatalog,FileType,ZBDYTimes,BinFile) values ('1','工程量清单.xml','-1','99',0,@b)",
-                new { b = Encoding.UTF8.GetBytes("<JingJiBiao><TouBiaoXx Tbzj='88.00'/></JingJiBiao>") });
+            // The tender's bill (99) is not the bid's: the bid carries its own (投标原始清单, 330).
+            pfi.ExecuteNonQuery("insert into TBFiles (ID,RealName,FileCatalog,FileType,ZBDYTimes,BinFile) values ('1','工程量清单.xml','-1','99',0,@b),('2','投标原始清单','1.02','330',0,@c)",
+                new { b = Encoding.UTF8.GetBytes("<JingJiBiao><TouBiaoXx Tbzj='0.00'/></JingJiBiao>"), c = Encoding.UTF8.GetBytes("<JingJiBiao><TouBiaoXx Tbzj='88.00'/></JingJiBiao>") });
             Project.Exec(pfi.ProjectFile, "create table QyXinYongList (ID integer, Guid text, IsNode integer, IsChoose integer)");
             pfi.SaveProjectExInfor("工期", "90");
+            pfi.SavePDF("投标函", "1.01", Project.Write("投标函.pdf", "%PDF letter"));
             var kb = new DataTable();
             kb.Columns.Add("Key");
             kb.Columns.Add("Value");
             kb.Rows.Add("投标报价", "88.00");
 
-            string xml = Path.Combine(Db.TempDir(), "TB.xml");
-            string guid = new BiaoShuManage(ctx).CreatXMLFiles(xml, kb);
+            string bid = Path.Combine(Db.TempDir(), "TB.xml");
+            string guid = new BiaoShuManage(ctx).CreatXMLFiles(bid, kb);
 
-            var doc = new XmlDocument();
-            doc.Load(xml);
+            XmlDocument doc = Manifest(bid);
             XmlNode root = doc.SelectSingleNode("/XiangMuInfo");
             Assert.Equal(guid, root.Attributes["FileGuid"].Value);
             Assert.Equal("BD-01", root.Attributes["BiaoDuanBM"].Value);
             Assert.Equal("88.00", doc.SelectSingleNode("/XiangMuInfo/TBInfo[@Key='投标报价']/@Value").Value);
-            Assert.Equal("88.00", doc.SelectSingleNode("/XiangMuInfo/JingJiBiao/TouBiaoXx/@Tbzj").Value);
+            Assert.NotNull(doc.SelectSingleNode("/XiangMuInfo/JingJiBiao"));
             Assert.Equal("90", doc.SelectSingleNode("/XiangMuInfo/TBExtInfo/TBExtInfoMX[@Key='工期']/@Value").Value);
             var files = doc.SelectNodes("/XiangMuInfo/BiaoShu/TBFiles");   // the table of contents (24) is no bid node
             Assert.Equal(1, files.Count);
             Assert.Equal("1.01", files[0].Attributes["FileCatalog"].Value);
+            Assert.Equal("投标函.pdf", files[0].Attributes["TenderName"].Value);
+            // The bill is the bid's, kept beside the manifest as the areas keep it.
+            Assert.Equal("88.00", new BiaoShuManage(ctx).GetTBZJ(ctx.TemplateTmpKBPath + "\\JingJibiao\\Echo.xml"));
         }
 
         [Fact]
-        public void A_built_bid_packed_as_a_zip_is_read_back_by_the_bid_reader()
+        public void A_built_bid_is_read_back_by_the_bid_reader()
         {
             ProjectFileInfo pfi = Project.Make(out TBContext ctx);
             Project.Exec(pfi.ProjectFile, "create table QyXinYongList (ID integer, Guid text, IsNode integer, IsChoose integer)");
@@ -282,10 +305,9 @@ namespace TorveRexCore.Tests
             kb.Columns.Add("Value");
             kb.Rows.Add("投标报价", "88.00");
             ctx.TBDW = "甲建设公司";
-            string dir = Db.TempDir();
-            new BiaoShuManage(ctx).CreatXMLFiles(Path.Combine(dir, "TB.xml"), kb);
+            pfi.SavePDF("投标函", "1.01", Project.Write("投标函.pdf", "%PDF letter"));
             string bid = Path.Combine(Db.TempDir(), "投标文件.zip");
-            new FastZip().CreateZip(bid, dir, false, "TB.xml");
+            new BiaoShuManage(ctx).CreatXMLFiles(bid, kb);
 
             var tb = new TBFileInfo(Db.TempDir());
             tb.InitTBInfo(bid);
@@ -316,14 +338,12 @@ namespace TorveRexCore.Tests
         public void A_technical_build_leaves_the_bill_out()
         {
             ProjectFileInfo pfi = Project.Make(out TBContext ctx);
-            pfi.ExecuteNonQuery("insert into TBFiles (ID,RealName,FileCatalog,FileType,ZBDYTimes,BinFile) values ('1','q','-1','99',0,@b)",
+            pfi.ExecuteNonQuery("insert into TBFiles (ID,RealName,FileCatalog,FileType,ZBDYTimes,BinFile) values ('1','q','1.02','330',0,@b)",
                 new { b = Encoding.UTF8.GetBytes("<JingJiBiao/>") });
             Project.Exec(pfi.ProjectFile, "create table QyXinYongList (ID integer, Guid text, IsNode integer, IsChoose integer)");
-            string xml = Path.Combine(Db.TempDir(), "TB.xml");
-            new BiaoShuManage(ctx) { genType = BiaoShuManage.GenType.Tech }.CreatXMLFiles(xml, null);
-            var doc = new XmlDocument();
-            doc.Load(xml);
-            Assert.Null(doc.SelectSingleNode("/XiangMuInfo/JingJiBiao"));
+            string bid = Path.Combine(Db.TempDir(), "TB.xml");
+            new BiaoShuManage(ctx) { genType = BiaoShuManage.GenType.Tech }.CreatXMLFiles(bid, null);
+            Assert.Null(Manifest(bid).SelectSingleNode("/XiangMuInfo/JingJiBiao"));
         }
     }
 
