@@ -42,6 +42,7 @@ namespace TorveRex.Tests
 
             Assert.False(v.ContainsKey("error"), v.ContainsKey("error") ? v["error"] : "");
             Assert.Equal("2", v["rows"]);
+            Assert.Equal("True", v["original"]);
             Assert.Equal("True", v["upload"]);
             Assert.Equal("转换成功!", v["message"]);
             Assert.Equal("%PDF", v["pdf"]);
@@ -55,6 +56,7 @@ namespace TorveRex.Tests
 
             Assert.StartsWith("Unexpected end of file", v["message"]);
             Assert.Equal("0", v["rows"]);
+            Assert.Equal("False", v["original"]);
             Assert.Equal("", v["pdf"]);
         }
     }
@@ -94,6 +96,8 @@ namespace TorveRex.Tests
                 tabs.SelectedTab = (TabPage)tabs.Controls.Find("tabPageQD", false)[0];
                 ((Button)form.Controls.Find("btnAddQD", true)[0]).PerformClick();
                 ChildProgram.Print("rows", ((DataGridView)form.Controls.Find("dgvList", true)[0]).Rows.Count);
+                // The bid's original bill (type 330), which the bid file's builder takes.
+                ChildProgram.Print("original", context.ProjectFileInfo.GetFileByFileType("330", 0) != null);
                 Button upload = (Button)form.Controls.Find("btnSCQD", true)[0];
                 ChildProgram.Print("upload", upload.Enabled);
                 upload.PerformClick();

@@ -185,6 +185,8 @@ namespace ElroNo.QDManage
             InitDataGrid(filePath);
             // The bill is the node's file (as the areas' toolAdd_Click store it); a PDF made from an earlier bill is dropped.
             TBContext.ProjectFileInfo.SaveFile(OpenNodeName, FileCatalog, filePath, "0", "");
+            // The bid's original bill (投标原始清单, type 330), which the bid file's builder takes as the bid's bill.
+            TBContext.ProjectFileInfo.SaveFile("投标原始清单", FileCatalog, filePath, "330", "");
             ClearGenPDF();
             SetTabPageView(true, QDStep.Import);
         }
