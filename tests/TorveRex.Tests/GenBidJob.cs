@@ -46,19 +46,7 @@ namespace TorveRex.Tests
             answer.Start();
             home.Shown += (s, e) =>
             {
-                foreach (DataRowView node in context.ProjectFileInfo.GetTBFileForm())
-                {
-                    if (pdfs == "letter" && node["DisplayType"].ToString() != "23") continue;
-                    string pdf = Path.Combine(folder, node["FileCatalog"] + ".pdf");
-                    Pdf(pdf, "node " + node["FileCatalog"]);
-                    context.ProjectFileInfo.SavePDF(node["FileName"].ToString(), node["FileCatalog"].ToString(), pdf);
-                    if (node["DisplayType"].ToString() == "3")
-                    {
-                        string bill = Path.Combine(folder, "投标清单.xml");
-                        File.WriteAllText(bill, "<JingJiBiao><TouBiaoXx Tbzj=\"1000.00\" /></JingJiBiao>");
-                        context.ProjectFileInfo.SaveFile("投标原始清单", node["FileCatalog"].ToString(), bill, "330");
-                    }
-                }
+                GiveNodes(context, folder, pdfs == "letter");
                 TreeView tree = (TreeView)home.Controls.Find("tvNodes", true)[0];
                 tree.SelectedNode = tree.Nodes.Cast<TreeNode>().First(n => n.Text == "生成投标文件");
                 DataGridView list = (DataGridView)home.Controls.Find("panNode", true)[0].Controls.Find("dataGridView1", true)[0];
@@ -75,6 +63,27 @@ namespace TorveRex.Tests
                 Environment.Exit(0);
             };
             Application.Run(home);
+        }
+
+        /// <summary>
+        /// The nodes' PDFs (only the bid letter's, DisplayType 23, with letterOnly) stored as the node forms store
+        /// them, and the bid's bill as the areas' bill forms store it (投标原始清单, type 330).
+        /// </summary>
+        internal static void GiveNodes(TBContext context, string folder, bool letterOnly)
+        {
+            foreach (DataRowView node in context.ProjectFileInfo.GetTBFileForm())
+            {
+                if (letterOnly && node["DisplayType"].ToString() != "23") continue;
+                string pdf = Path.Combine(folder, node["FileCatalog"] + ".pdf");
+                Pdf(pdf, "node " + node["FileCatalog"]);
+                context.ProjectFileInfo.SavePDF(node["FileName"].ToString(), node["FileCatalog"].ToString(), pdf);
+                if (node["DisplayType"].ToString() == "3")
+                {
+                    string bill = Path.Combine(folder, "投标清单.xml");
+                    File.WriteAllText(bill, "<JingJiBiao><TouBiaoXx Tbzj=\"1000.00\" /></JingJiBiao>");
+                    context.ProjectFileInfo.SaveFile("投标原始清单", node["FileCatalog"].ToString(), bill, "330");
+                }
+            }
         }
 
         /// <summary>A one-page PDF with the text.</summary>

@@ -1,5 +1,4 @@
 using System;
-using System.Data;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -11,7 +10,7 @@ namespace TorveRex.Tests
 {
     /// <summary>
     /// The job "upload &lt;project&gt; &lt;folder&gt;": the project opened as ProjectJob opens it, its nodes given
-    /// their PDFs through the project's store (as GenBidJob gives them), its node 生成投标文件 chosen (019's
+    /// their PDFs and its bill through the project's store (GenBidJob.GiveNodes), its node 生成投标文件 chosen (019's
     /// GenTouBiaoFile) and 生成 clicked (the bid saved to the folder too). There is no CA key, so 生成 makes
     /// no encrypted bid: one is put beside the unencrypted bid, under the name 生成 gives it with a key.
     /// Then 完成: on the upload form its file boxes are printed, 预览投标文件 and 上传投标文件 are clicked.
@@ -61,19 +60,7 @@ namespace TorveRex.Tests
             answer.Start();
             home.Shown += (s, e) =>
             {
-                foreach (DataRowView node in context.ProjectFileInfo.GetTBFileForm())
-                {
-                    string pdf = Path.Combine(folder, node["FileCatalog"] + ".pdf");
-                    iTextSharp.text.Document document = new iTextSharp.text.Document();
-                    using (FileStream stream = new FileStream(pdf, FileMode.Create))
-                    {
-                        iTextSharp.text.pdf.PdfWriter.GetInstance(document, stream);
-                        document.Open();
-                        document.Add(new iTextSharp.text.Paragraph("node " + node["FileCatalog"]));
-                        document.Close();
-                    }
-                    context.ProjectFileInfo.SavePDF(node["FileName"].ToString(), node["FileCatalog"].ToString(), pdf);
-                }
+                GenBidJob.GiveNodes(context, folder, false);
                 TreeView tree = (TreeView)home.Controls.Find("tvNodes", true)[0];
                 tree.SelectedNode = tree.Nodes.Cast<TreeNode>().First(n => n.Text == "生成投标文件");
                 ((Button)home.Controls.Find("pStepGen", true)[0]).PerformClick();

@@ -530,12 +530,8 @@ namespace TorveRex.UI.GenBiaoShu
         protected virtual void PDFQZ(string FileName, string DisplayType, string FileCatalog)
         {
             TorveRex.Bizlogic.@global.TBContext context = TorveRex.Bizlogic.@global.TBContext.Instance;
-            if (context.IsSelectedEntity == TorveRex.Bizlogic.@global.BasicDB.CAModeSelected.UnSelected)
-            {
-                AlvorioWinLib.Common.MsgBox.ShowInformation("请先选择证书认证方式！");
-                return;
-            }
-            else if (TBContext.CAContext.IsCertInit == 0 && context.IsSelectedEntity == TorveRex.Bizlogic.@global.BasicDB.CAModeSelected.ElectronicLock)
+            if (context.IsSelectedEntity == TorveRex.Bizlogic.@global.BasicDB.CAModeSelected.UnSelected
+                || (TBContext.CAContext.IsCertInit == 0 && context.IsSelectedEntity == TorveRex.Bizlogic.@global.BasicDB.CAModeSelected.ElectronicLock))
             {
                 AlvorioWinLib.Common.MsgBox.ShowInformation("请先选择证书认证方式！");
                 return;
