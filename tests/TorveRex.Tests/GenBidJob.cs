@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -15,7 +16,8 @@ namespace TorveRex.Tests
     /// letter's with "letter") and the bid's bill as the areas' bill forms store it (投标原始清单, type 330),
     /// then the work area's node 生成投标文件 chosen. Prints its list (catalog, name, state), clicks the first
     /// row's 签章, 生成 and, when every node has its PDF, 查看; every window they open is printed (its
-    /// message; the file a viewer shows and its pages) and answered: Yes, else OK (the folder dialog given the folder).
+    /// message; the file a viewer shows, its pages, whether it is seen and the signing prompt shows) and
+    /// answered: Yes, else OK (the folder dialog given the folder).
     /// </summary>
     public static class GenBidJob
     {
@@ -37,6 +39,7 @@ namespace TorveRex.Tests
                 {
                     ChildProgram.Print("view", Path.GetFileName(pane.strNewFileName));
                     ChildProgram.Print("pages", new iTextSharp.text.pdf.PdfReader(pane.strNewFileName).NumberOfPages);
+                    PrintSeen(top, pane);
                 }
                 IButtonControl yes = ChildProgram.Parts(top).OfType<IButtonControl>().FirstOrDefault(b => b.DialogResult == DialogResult.Yes);
                 if (yes != null) yes.PerformClick();
@@ -63,6 +66,19 @@ namespace TorveRex.Tests
                 Environment.Exit(0);
             };
             Application.Run(home);
+        }
+
+        /// <summary>
+        /// Prints "seen": "viewer" when the deepest control at the middle of the window's body is the viewer
+        /// or inside it (else that control's name), and "prompt": whether LorroLin's signing prompt shows.
+        /// </summary>
+        internal static void PrintSeen(Form top, FileShowCtl pane)
+        {
+            Point middle = top.PointToScreen(new Point(top.ClientSize.Width / 2, top.ClientSize.Height / 2));
+            Control seen = top;
+            for (Control child; (child = seen.GetChildAtPoint(seen.PointToClient(middle), GetChildAtPointSkip.Invisible)) != null;) seen = child;
+            ChildProgram.Print("seen", seen == pane || pane.Contains(seen) ? "viewer" : seen.Name);
+            ChildProgram.Print("prompt", (top as LorroLin.frmViewPDF)?.lblPrompt.Visible);
         }
 
         /// <summary>

@@ -59,7 +59,8 @@ namespace TorveRex.Tests
 
                 Assert.Equal("1.01 投标函 已转换|1.02 已标价工程量清单 已转换", v["row"]);
                 // 签章 with no CA key: no way of certification is chosen.
-                Assert.Equal("请先选择证书认证方式！|未检测到CA锁，将无法生成加密文件！是否继续？|文件生成成功!", v["message"]);
+                // Then 查看's preview, with its line above the document.
+                Assert.Equal("请先选择证书认证方式！|未检测到CA锁，将无法生成加密文件！是否继续？|文件生成成功!|此处预览将不会显示签章信息以及图纸文件，不会影响正常投标。 如果需要打印带章的文件，请在下面列表中点击查看！", v["message"]);
                 // Kept in the program's backup folder and copied to the folder chosen: a zip of the
                 // manifest TB.xml, the bid's bill and each node's PDF.
                 string file = Path.Combine(Backup, "BD-01", "BD-01(不加密).nEtbTF");
@@ -75,6 +76,9 @@ namespace TorveRex.Tests
                 // 查看: the merged preview, its table of contents and the two nodes' pages.
                 Assert.Equal("投标文件(预览).pdf", v["view"]);
                 Assert.Equal("3", v["pages"]);
+                // It is seen in the window's body, without the signing prompt.
+                Assert.Equal("viewer", v["seen"]);
+                Assert.Equal("False", v["prompt"]);
             }
             finally
             {

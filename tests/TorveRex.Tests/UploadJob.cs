@@ -14,7 +14,8 @@ namespace TorveRex.Tests
     /// GenTouBiaoFile) and 生成 clicked (the bid saved to the folder too). There is no CA key, so 生成 makes
     /// no encrypted bid: one is put beside the unencrypted bid, under the name 生成 gives it with a key.
     /// Then 完成: on the upload form its file boxes are printed, 预览投标文件 and 上传投标文件 are clicked.
-    /// Every window is printed (its message; a viewer's file) and answered: Yes, else OK.
+    /// Every window is printed (its message; a viewer's file, whether it is seen and the signing prompt shows)
+    /// and answered: Yes, else OK.
     /// </summary>
     public static class UploadJob
     {
@@ -48,6 +49,7 @@ namespace TorveRex.Tests
                 if (top is TorveRex.UI.frmViewPDF)
                 {
                     ChildProgram.Print("preview", ((TorveRex.UI.frmViewPDF)top).FilePath);
+                    GenBidJob.PrintSeen(top, ((TorveRex.UI.frmViewPDF)top).basePdf1);
                     top.Close();
                     return;
                 }

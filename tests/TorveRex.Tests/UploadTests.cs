@@ -29,6 +29,9 @@ namespace TorveRex.Tests
                 Assert.EndsWith("/标书备份/BD-01/BD-01.EtbTF", v["jmfile"].Replace('\\', '/'));
                 // There was no preview yet: 查看 of 生成投标文件 made it.
                 Assert.EndsWith("投标文件(预览).pdf", v["preview"]);
+                // The viewer is seen in the window's body, without the signing prompt.
+                Assert.Equal("viewer", v["seen"]);
+                Assert.Equal("False", v["prompt"]);
                 // No upload service answers here (TBFileUploadIP is 127.0.0.1).
                 Assert.Contains(v["message"].Split('|'), m => m.StartsWith("上传异常，服务器返回信息:"));
             }

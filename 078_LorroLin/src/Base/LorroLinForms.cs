@@ -760,10 +760,12 @@ namespace LorroLin
             fileShowCtl1 = new FileShowCtl { Name = "fileShowCtl1", Dock = DockStyle.Fill };
             fileShowCtl1.AfterSign += (s, e) => AfterSign?.Invoke(this, e);
             fileShowCtl1.AfterDelSign += (s, e) => AfterDelSign?.Invoke(this, e);
-            Controls.Add(fileShowCtl1);
-            Controls.Add(lblCAhelp);
-            Controls.Add(lblPrompt);
-            Controls.Add(lblInfo);
+            mainPanel.Controls.Add(fileShowCtl1);
+            mainPanel.Controls.Add(lblCAhelp);
+            mainPanel.Controls.Add(lblPrompt);
+            mainPanel.Controls.Add(lblInfo);
+            // The size the areas' signing window opens at (023's SignfrmViewPDF).
+            ClientSize = new Size(1000, 700);
             Shown += (s, e) => frmViewPDF_Shown(s, e);
         }
 

@@ -799,6 +799,8 @@ namespace TorveRex.UI.GenBiaoShu
             mainPanel.Controls.Add(txtJMFile);
             mainPanel.Controls.Add(txtUnJMFile);
             mainPanel.Controls.Add(lblInfo);
+            // Wide enough for the file boxes to show a whole path.
+            ClientSize = new Size(720, 300);
             Load += (s, e) => TBFileUpload_Load(s, e);
             panUploadBS.Click += (s, e) => panUploadBS_Click(s, e);
             panUploadHistroy.Click += (s, e) => panUploadHistroy_Click(s, e);
