@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
 using AlvorioWinLib.Common.BaseForm;
@@ -10,9 +11,9 @@ namespace TorveRex.Tests
     /// <summary>
     /// The project job behind the licence check: the program started as Program.Main starts it with a
     /// project file (the home window opens it as module M_OpenFile, the work area LorroLin.MainForm).
-    /// Prints the messages shown, the work area's nodes and the tree of the chosen node's form; with
-    /// "close", 保存工程 and 关闭工程 then run and what the home window shows is printed; with "reopen",
-    /// 打开工程 runs on the same file while it is open.
+    /// Prints the messages shown, the work area's nodes, the tree of the chosen node's form and what is
+    /// seen in the middle of its basic information pane; with "close", 保存工程 and 关闭工程 then run and
+    /// what the home window shows is printed; with "reopen", 打开工程 runs on the same file while it is open.
     /// </summary>
     public static class ProjectJob
     {
@@ -38,6 +39,7 @@ namespace TorveRex.Tests
                 ChildProgram.Print("zbfile", string.Join(",", Nodes(home, "tvZBFile")));
                 Control[] bdno = home.Controls.Find("lblBDNo", true);
                 ChildProgram.Print("bdno", bdno.Length > 0 ? bdno[0].Text : "");
+                ChildProgram.Print("inforseen", Seen(home, "infor"));
                 if (reopen)
                 {
                     // 打开工程 (the menu's module) on the project while it is open.
@@ -58,6 +60,21 @@ namespace TorveRex.Tests
                 Environment.Exit(0);
             };
             Application.Run(home);
+        }
+
+        /// <summary>The names of the controls GetChildAtPoint finds at the middle of the control of that name, from it down to the deepest.</summary>
+        static string Seen(Control parent, string name)
+        {
+            Control[] found = parent.Controls.Find(name, true);
+            List<string> names = new List<string>();
+            Control control = found.Length > 0 ? found[0] : null;
+            Point point = control == null ? Point.Empty : new Point(control.ClientSize.Width / 2, control.ClientSize.Height / 2);
+            for (Control child; control != null && (child = control.GetChildAtPoint(point)) != null; control = child)
+            {
+                point.Offset(-child.Left, -child.Top);
+                names.Add(child.Name);
+            }
+            return string.Join("/", names);
         }
 
         /// <summary>The texts of the nodes (all levels) of the tree of that name in the window.</summary>

@@ -25,6 +25,8 @@ namespace TorveRex.Tests
             Assert.Equal("查看招标文件,投标函,已标价工程量清单,生成投标文件", v["nodes"]);
             Assert.Equal("招标文件,招标基本信息,招标文件正文,tech,设计图纸,site.dwg", v["zbfile"]);
             Assert.Equal("BD-01", v["bdno"]);
+            // The basic information's list is what is seen in the middle of its pane, not an empty panel over it.
+            Assert.Equal("mainPanel/dgvList", v["inforseen"]);
         }
 
         [Fact]

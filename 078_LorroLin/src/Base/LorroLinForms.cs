@@ -1136,7 +1136,7 @@ namespace LorroLin.ViewZBFile
         /// <summary>Builds the pages and lists (again, when an area's constructor calls it).</summary>
         protected void InitializeComponent()
         {
-            Controls.Clear();
+            mainPanel.Controls.Clear();
             webBrowser1 = new WebBrowser { Name = "webBrowser1", Dock = DockStyle.Fill, Visible = false };
             lblpbbf = new Label { Name = "lblpbbf", Dock = DockStyle.Top, Height = 28 };
             Label[] rates = { lbljjb11 = new Label(), lbljjb21 = new Label(), lbljsb11 = new Label(), lbljsb21 = new Label(), lblzhb11 = new Label(), lblzhb21 = new Label(), lblqt11 = new Label(), lblqt21 = new Label() };
@@ -1160,11 +1160,11 @@ namespace LorroLin.ViewZBFile
             FlowLayoutPanel rateBar = new FlowLayoutPanel { Dock = DockStyle.Top, Height = 24 };
             rateBar.Controls.AddRange(rates);
             rateBar.Controls.AddRange(new Control[] { lbljjb3, lbljjb31, lbljsb3, lbljsb31, lblzhb3, lblzhb31, lblqt3, lblqt31 });
-            Controls.Add(tabControl2);
-            Controls.Add(rateBar);
-            Controls.Add(tabControl1);
-            Controls.Add(lblpbbf);
-            Controls.Add(webBrowser1);
+            mainPanel.Controls.Add(tabControl2);
+            mainPanel.Controls.Add(rateBar);
+            mainPanel.Controls.Add(tabControl1);
+            mainPanel.Controls.Add(lblpbbf);
+            mainPanel.Controls.Add(webBrowser1);
         }
 
         static TabPage Page(string name, string text, Control content)
@@ -1283,9 +1283,9 @@ namespace LorroLin.ViewZBFile
             };
             table.Controls.AddRange(pairs);
             pnlZW = new Panel { Name = "pnlZW", Dock = DockStyle.Bottom, Visible = false };
-            Controls.Add(dgvList);
-            Controls.Add(table);
-            Controls.Add(pnlZW);
+            mainPanel.Controls.Add(dgvList);
+            mainPanel.Controls.Add(table);
+            mainPanel.Controls.Add(pnlZW);
             Load += (s, e) => ZBInfor_Load(s, e);
         }
 

@@ -33,7 +33,7 @@ namespace TorveRex.Pro.Component
             gridDetail.ReadOnly = true;
             gridDetail.AllowUserToAddRows = false;
             gridDetail.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill;
-            Controls.Add(gridDetail);
+            mainPanel.Controls.Add(gridDetail);
             Load += frmDetail_Load;
         }
 
