@@ -28,19 +28,19 @@ namespace TorveRex.Tests
             }
         }
 
-        /// <summary>The entries of a bid file, read as the program reads one (039's ZipFile.UnZipFile: GBK names).</summary>
+        /// <summary>The entries of a bid file, listed by its central directory as a zip reader lists them, with GBK names (039's ZipFile.UnZipFile: GBK).</summary>
         static Dictionary<string, byte[]> Unzip(string file)
         {
             ICSharpCode.SharpZipLib.Zip.ZipStrings.CodePage = System.Text.Encoding.GetEncoding("GBK").CodePage;
             Dictionary<string, byte[]> entries = new Dictionary<string, byte[]>();
-            using (ICSharpCode.SharpZipLib.Zip.ZipInputStream zip = new ICSharpCode.SharpZipLib.Zip.ZipInputStream(File.OpenRead(file)))
+            using (ICSharpCode.SharpZipLib.Zip.ZipFile zip = new ICSharpCode.SharpZipLib.Zip.ZipFile(file))
             {
-                ICSharpCode.SharpZipLib.Zip.ZipEntry entry;
-                while ((entry = zip.GetNextEntry()) != null)
+                foreach (ICSharpCode.SharpZipLib.Zip.ZipEntry entry in zip)
                 {
+                    using (Stream input = zip.GetInputStream(entry))
                     using (MemoryStream stream = new MemoryStream())
                     {
-                        zip.CopyTo(stream);
+                        input.CopyTo(stream);
                         entries[entry.Name.Replace('\\', '/')] = stream.ToArray();
                     }
                 }

@@ -182,7 +182,7 @@ namespace TorveRexUI.Tests
             {
                 foreach (var e in new[] { Tuple.Create("PBZB.xml", pbzb), Tuple.Create("EcoMain.xml", "<JingJiBiao Version='2.0'/>"), Tuple.Create("招标正文.pdf", "%PDF-1.4 正文") })
                 {
-                    zip.PutNextEntry(new ICSharpCode.SharpZipLib.Zip.ZipEntry(e.Item1));
+                    zip.PutNextEntry(new ICSharpCode.SharpZipLib.Zip.ZipEntry(e.Item1) { IsUnicodeText = true });
                     byte[] b = System.Text.Encoding.UTF8.GetBytes(e.Item2);
                     zip.Write(b, 0, b.Length);
                 }

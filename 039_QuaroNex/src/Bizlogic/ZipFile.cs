@@ -87,7 +87,7 @@ namespace QuaroNex.Bizlogic
             {
              
                 //设置支持中文字符编码
-                ICSharpCode.SharpZipLib.Zip.ZipStrings.CodePage = System.Text.Encoding.GetEncoding("GBK").CodePage;
+                ICSharpCode.SharpZipLib.Zip.ZipConstants.DefaultCodePage = System.Text.Encoding.GetEncoding("GBK").CodePage;
                 // A path from a drive's root (X:\), or from the root of a system without drives (/).
                 Regex regex = new Regex(@"^([a-zA-Z]{1}[:]{1}\\|/)([a-zA-Z0-9_-]+(\\[a-zA-Z0-9_-]+)*)*");
                 if (!regex.Match(Zipedfiledname).Success)
@@ -285,7 +285,7 @@ namespace QuaroNex.Bizlogic
             try
             {
                 //设置支持中文字符编码
-                ICSharpCode.SharpZipLib.Zip.ZipStrings.CodePage = System.Text.Encoding.GetEncoding("GBK").CodePage;
+                ICSharpCode.SharpZipLib.Zip.ZipConstants.DefaultCodePage = System.Text.Encoding.GetEncoding("GBK").CodePage;
 
                 fileReader = new FileStream(zipFile, System.IO.FileMode.Open, FileAccess.Read);
                 s = new ICSharpCode.SharpZipLib.Zip.ZipInputStream(fileReader);
