@@ -178,6 +178,14 @@ namespace TorveRex.Tests
             }
         }
 
+        /// <summary>The deepest visible control at the middle of the control (GetChildAtPoint from it down): what is seen there.</summary>
+        internal static Control Seen(Control control)
+        {
+            System.Drawing.Point middle = control.PointToScreen(new System.Drawing.Point(control.ClientSize.Width / 2, control.ClientSize.Height / 2));
+            for (Control child; (child = control.GetChildAtPoint(control.PointToClient(middle), GetChildAtPointSkip.Invisible)) != null;) control = child;
+            return control;
+        }
+
         internal static void Print(string name, object value)
         {
             Console.Out.WriteLine(name + "=" + Convert.ToString(value).Replace("\r", "").Replace("\n", " "));

@@ -1,6 +1,5 @@
 using System;
 using System.Data;
-using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -74,9 +73,7 @@ namespace TorveRex.Tests
         /// </summary>
         internal static void PrintSeen(Form top, FileShowCtl pane)
         {
-            Point middle = top.PointToScreen(new Point(top.ClientSize.Width / 2, top.ClientSize.Height / 2));
-            Control seen = top;
-            for (Control child; (child = seen.GetChildAtPoint(seen.PointToClient(middle), GetChildAtPointSkip.Invisible)) != null;) seen = child;
+            Control seen = ChildProgram.Seen(top);
             ChildProgram.Print("seen", seen == pane || pane.Contains(seen) ? "viewer" : seen.Name);
             ChildProgram.Print("prompt", (top as LorroLin.frmViewPDF)?.lblPrompt.Visible);
         }

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
 using AlvorioWinLib.Common.BaseForm;
@@ -39,7 +38,8 @@ namespace TorveRex.Tests
                 ChildProgram.Print("zbfile", string.Join(",", Nodes(home, "tvZBFile")));
                 Control[] bdno = home.Controls.Find("lblBDNo", true);
                 ChildProgram.Print("bdno", bdno.Length > 0 ? bdno[0].Text : "");
-                ChildProgram.Print("inforseen", Seen(home, "infor"));
+                Control[] infor = home.Controls.Find("infor", true);
+                ChildProgram.Print("inforseen", infor.Length > 0 ? ChildProgram.Seen(infor[0]).Name : "");
                 if (reopen)
                 {
                     // 打开工程 (the menu's module) on the project while it is open.
@@ -60,21 +60,6 @@ namespace TorveRex.Tests
                 Environment.Exit(0);
             };
             Application.Run(home);
-        }
-
-        /// <summary>The names of the controls GetChildAtPoint finds at the middle of the control of that name, from it down to the deepest.</summary>
-        static string Seen(Control parent, string name)
-        {
-            Control[] found = parent.Controls.Find(name, true);
-            List<string> names = new List<string>();
-            Control control = found.Length > 0 ? found[0] : null;
-            Point point = control == null ? Point.Empty : new Point(control.ClientSize.Width / 2, control.ClientSize.Height / 2);
-            for (Control child; control != null && (child = control.GetChildAtPoint(point)) != null; control = child)
-            {
-                point.Offset(-child.Left, -child.Top);
-                names.Add(child.Name);
-            }
-            return string.Join("/", names);
         }
 
         /// <summary>The texts of the nodes (all levels) of the tree of that name in the window.</summary>

@@ -26,7 +26,7 @@ namespace TorveRex.Tests
             Assert.Equal("招标文件,招标基本信息,招标文件正文,tech,设计图纸,site.dwg", v["zbfile"]);
             Assert.Equal("BD-01", v["bdno"]);
             // The basic information's list is what is seen in the middle of its pane, not an empty panel over it.
-            Assert.Equal("mainPanel/dgvList", v["inforseen"]);
+            Assert.Equal("dgvList", v["inforseen"]);
         }
 
         [Fact]
