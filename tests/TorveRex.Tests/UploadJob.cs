@@ -13,8 +13,9 @@ namespace TorveRex.Tests
     /// their PDFs and its bill through the project's store (GenBidJob.GiveNodes), its node 生成投标文件 chosen (019's
     /// GenTouBiaoFile) and 生成 clicked (the bid saved to the folder too). There is no CA key, so 生成 makes
     /// no encrypted bid: one is put beside the unencrypted bid, under the name 生成 gives it with a key.
-    /// Then 完成: on the upload form its file boxes are printed, 预览投标文件 and 上传投标文件 are clicked.
-    /// Every window is printed (its message; a viewer's file, whether it is seen and the signing prompt shows)
+    /// Then 完成: on the upload form its file boxes are printed, 预览投标文件 is clicked twice (the preview made, then
+    /// the one made shown) and 上传投标文件 once.
+    /// Every window is printed (its message; a viewer's file and line, whether it is seen and the signing prompt shows)
     /// and answered: Yes, else OK.
     /// </summary>
     public static class UploadJob
@@ -24,7 +25,7 @@ namespace TorveRex.Tests
             TBContext context;
             EpHomeBase home = ChildProgram.StartHome(out context);
             ((dynamic)home).CurrentProjectPath = file;
-            int step = 0;
+            int step = 0, previews = 0;
             Timer answer = new Timer { Interval = 300 };
             answer.Tick += (s, e) =>
             {
@@ -37,9 +38,11 @@ namespace TorveRex.Tests
                         ChildProgram.Print("unjmfile", top.Controls.Find("txtUnJMFile", true)[0].Text);
                         ChildProgram.Print("jmfile", top.Controls.Find("txtJMFile", true)[0].Text);
                     }
-                    if (step < 2)
+                    if (step < 3)
                     {
-                        Button button = (Button)top.Controls.Find(new[] { "panPrintFile", "panUploadBS" }[step++], true)[0];
+                        // A button once the preview the one before opened is closed.
+                        if (step > previews) return;
+                        Button button = (Button)top.Controls.Find(new[] { "panPrintFile", "panPrintFile", "panUploadBS" }[step++], true)[0];
                         // Clicked once this tick has returned, so that the ticks answer the windows it opens.
                         top.BeginInvoke((Action)button.PerformClick);
                     }
@@ -49,7 +52,9 @@ namespace TorveRex.Tests
                 if (top is TorveRex.UI.frmViewPDF)
                 {
                     ChildProgram.Print("preview", ((TorveRex.UI.frmViewPDF)top).FilePath);
+                    ChildProgram.Print("previewinfo", ((TorveRex.UI.frmViewPDF)top).LabInfo);
                     GenBidJob.PrintSeen(top, ((TorveRex.UI.frmViewPDF)top).basePdf1);
+                    previews++;
                     top.Close();
                     return;
                 }

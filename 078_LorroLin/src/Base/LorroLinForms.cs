@@ -727,7 +727,7 @@ namespace LorroLin
     public class frmViewPDF : BaseForm
     {
         protected FileShowCtl fileShowCtl1;
-        /// <summary>The notice above the document (LabInfo), the signing prompt and the CA help link.</summary>
+        /// <summary>The notice above the document (LabInfo), the signing prompt and the CA help link (shown when sealing).</summary>
         public Label lblInfo = new Label { Name = "lblInfo", Dock = DockStyle.Top, Height = 36 };
         public Label lblPrompt = new Label { Name = "lblPrompt", Dock = DockStyle.Top, Height = 24, Text = "请严格按照招标文件要求进行签章。" };
         public LinkLabel lblCAhelp = new LinkLabel { Name = "lblCAhelp", Dock = DockStyle.Top, Height = 24, Text = "CA帮助" };
@@ -771,6 +771,8 @@ namespace LorroLin
 
         protected virtual void frmViewPDF_Shown(object sender, EventArgs e)
         {
+            // The signing prompt and the CA help are for sealing; a preview shows neither.
+            lblPrompt.Visible = lblCAhelp.Visible = IsQianZhang;
             fileShowCtl1.PDFViewMode = IsQianZhang ? 7 : 6;
             fileShowCtl1.ShowFile(PDFPath, IsCopyNew);
         }

@@ -806,10 +806,13 @@ namespace TorveRex.UI.GenBiaoShu
             panUploadHistroy.Click += (s, e) => panUploadHistroy_Click(s, e);
         }
 
-        /// <summary>Text shown above the upload buttons.</summary>
+        /// <summary>
+        /// Text shown above the upload buttons and the preview: what the preview leaves out, as 019's 查看 words it
+        /// for the merge the viewer type uses (the areas give their own).
+        /// </summary>
         protected virtual string GetLableInfo()
         {
-            return string.Empty;
+            return TorveRex.Bizlogic.Common.MergePdfFiles.IsXSPDF(TBContext.BasicDB.PdfOpenType) ? "此处预览将不会显示图纸文件，不会影响正常投标。" : "此处预览将不会显示签章信息以及图纸文件，不会影响正常投标。\r\n如果需要打印带章的文件，请在下面列表中点击查看！";
         }
 
         /// <summary>
