@@ -205,12 +205,17 @@ namespace TorveRex.Tests
             {
                 File.Copy(Path.Combine(dir, picture.Replace('\\', '/')), dir.TrimEnd('/') + "\\" + picture, true);
             }
+            // The jobs that end by showing a file or folder in Explorer (解开, 生成) find the stand-in in
+            // stubs/Explorer on PATH, as the program is started.
+            string path = Environment.GetEnvironmentVariable("PATH");
+            Environment.SetEnvironmentVariable("PATH", Path.Combine(StartTests.RepoRoot(), "stubs", "Explorer") + ":" + path);
             try
             {
                 return TestShared.ChildRun.Run(exe, dir, args);
             }
             finally
             {
+                Environment.SetEnvironmentVariable("PATH", path);
                 foreach (string picture in pictures)
                 {
                     File.Delete(dir.TrimEnd('/') + "\\" + picture);

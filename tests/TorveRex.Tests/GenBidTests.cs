@@ -15,17 +15,7 @@ namespace TorveRex.Tests
         static Dictionary<string, string> Gen(string folder, string pdfs)
         {
             NewProjectTests.New(folder, false);
-            // 生成 ends by showing the file in Explorer: the stand-in in stubs/Explorer.
-            string path = Environment.GetEnvironmentVariable("PATH");
-            Environment.SetEnvironmentVariable("PATH", Path.Combine(StartTests.RepoRoot(), "stubs", "Explorer") + ":" + path);
-            try
-            {
-                return ChildProgram.Run("genbid", Path.Combine(folder, "BD-01.Etbp"), pdfs, folder);
-            }
-            finally
-            {
-                Environment.SetEnvironmentVariable("PATH", path);
-            }
+            return ChildProgram.Run("genbid", Path.Combine(folder, "BD-01.Etbp"), pdfs, folder);
         }
 
         /// <summary>The entries of a bid file, listed by its central directory as a zip reader lists them, with GBK names (039's ZipFile.UnZipFile: GBK).</summary>

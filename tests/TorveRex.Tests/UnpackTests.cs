@@ -19,9 +19,6 @@ namespace TorveRex.Tests
             Directory.CreateDirectory(folder);
             string tender = Path.Combine(work, "文化中心.EtbZF");
             File.WriteAllText(tender, Tender());
-            // The unpack ends by showing the folder in Explorer: the stand-in in stubs/Explorer.
-            string path = Environment.GetEnvironmentVariable("PATH");
-            Environment.SetEnvironmentVariable("PATH", Path.Combine(StartTests.RepoRoot(), "stubs", "Explorer") + ":" + path);
             try
             {
                 Dictionary<string, string> v = ChildProgram.Run("unpack", tender, folder);
@@ -38,7 +35,6 @@ namespace TorveRex.Tests
             }
             finally
             {
-                Environment.SetEnvironmentVariable("PATH", path);
                 Directory.Delete(work, true);
             }
         }

@@ -14,9 +14,6 @@ namespace TorveRex.Tests
             string folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
             Directory.CreateDirectory(folder);
             string backups = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "标书备份");
-            // 生成 ends by showing the file in Explorer: the stand-in in stubs/Explorer.
-            string path = Environment.GetEnvironmentVariable("PATH");
-            Environment.SetEnvironmentVariable("PATH", Path.Combine(StartTests.RepoRoot(), "stubs", "Explorer") + ":" + path);
             try
             {
                 NewProjectTests.New(folder, false);
@@ -41,7 +38,6 @@ namespace TorveRex.Tests
             }
             finally
             {
-                Environment.SetEnvironmentVariable("PATH", path);
                 Directory.Delete(folder, true);
                 if (Directory.Exists(backups)) Directory.Delete(backups, true);
             }
