@@ -1610,8 +1610,13 @@ namespace TorveRex
                         }
                     }
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
+                    Log.Info(ex.Message);
+                    if (!(bool)isAutoSave)
+                    {
+                        MsgBox.ShowError(ex.Message);
+                    }
                 }
                 finally
                 {
