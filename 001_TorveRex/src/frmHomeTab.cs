@@ -75,6 +75,10 @@ namespace TorveRex
         /// </summary>
         private TorveRex.Bizlogic.ProcessEventArgs.SowType currentShowType;
         private int closeCount = 0;
+        /// <summary>
+        /// Set when the last call of AutoSaveProject failed with an error.
+        /// </summary>
+        private bool lastSaveFailed = false;
 
         /// <summary>
         /// 当前软件处理保存中，其它操作避免出现
@@ -363,6 +367,10 @@ namespace TorveRex
                     // Saved before closing so that the last state is written and a backup copy is
                     // made.
                     AutoSaveProject(false);
+                    if (lastSaveFailed && !MsgBox.ShowQuestionOKCancel("工程保存失败，是否仍然关闭工程？"))
+                    {
+                        return;
+                    }
                     TBContext.CloseProject();
                     ShowDesk();//返回首页桌面
                     if (ctrDesk != null && ctrDesk.HomeDesk != null)
@@ -566,8 +574,11 @@ namespace TorveRex
                 //关闭之前先执行每个窗体对需要进行的验证
                 if (TabBaseForms.ContainsKey(moduleCode))
                 {
-                    // The result is not checked here; the entry is removed either way.
-                    TabBaseForms[moduleCode].OnPrepareClose();
+                    // A refusal keeps the tab, the entry and the project open.
+                    if (!TabBaseForms[moduleCode].OnPrepareClose())
+                    {
+                        return;
+                    }
                     // Removed before M_CloseProj runs, so the OnPrepareClose check there finds no
                     // M_OpenFile entry and the project closes without a second check.
                     TabBaseForms.Remove(moduleCode);
@@ -576,6 +587,11 @@ namespace TorveRex
                 if (moduleCode.Equals("M_OpenFile"))//关闭工程相关的页卡时关闭工程
                 {
                     OpenFormByModuleCode("M_CloseProj", null);
+                    // Closing refused after a failed save keeps the project and its tab open.
+                    if (lastSaveFailed && TBContext.IsOpened)
+                    {
+                        return;
+                    }
                 }
                 if (moduleCode.Equals("M_NoticeSet"))//关闭消息提示，重新刷新头部咨询数
                 {
@@ -1173,6 +1189,7 @@ namespace TorveRex
         /// <param name="isAutoSave"></param>
         public override void AutoSaveProject(object isAutoSave)
         {
+            lastSaveFailed = false;
             if (TBContext.ProjectFileInfo == null)
             {
                 return;
@@ -1304,6 +1321,11 @@ namespace TorveRex
             }
             catch (Exception ex)//出现错误不再抛出
             {
+                lastSaveFailed = true;
+                if (!(bool)isAutoSave)
+                {
+                    MsgBox.ShowError("工程保存失败：" + ex.Message);
+                }
                 return;
             }
             finally
@@ -1427,11 +1449,14 @@ namespace TorveRex
                 {
                     of.Value.OnPrepareClose();
                 }
-                // A failed save returns from the try. The finally still runs, but
-                // base.ExitApplication is skipped. Temp and backup folders are cleared only after
-                // a successful save.
+                // A failed save re-enables the window and returns from the try. The finally still
+                // runs, but base.ExitApplication is skipped. Temp and backup folders are cleared
+                // only after a successful save.
                 if (!TBContext.SaveProject())
                 {
+                    MsgBox.ShowError("工程保存失败！");
+                    Enabled = true;
+                    this.FormClosed += this.frmTabHomeBase_FormClosed;
                     return;
                 }
                 TBContext.ProjectFileInfo.TruncateTempPath(false);//清空临时文件
