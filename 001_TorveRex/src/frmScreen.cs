@@ -480,10 +480,10 @@ namespace TorveRex
                     driverversion = driverversion.Replace("v", "");
                     string proOcxVersion = TBContext.BasicDB.T_Driver_Version;
                     proOcxVersion = proOcxVersion.ToLower().Replace("v", "");
-                    // new Version needs at least major.minor, so an empty or single-number string
-                    // throws here, and nothing catches it. "V3.2.1" becomes "3.2.1". Parts compare
+                    // new Version needs at least major.minor, so an empty string is read as 0.0
+                    // and a single number gets ".0" appended. "V3.2.1" becomes "3.2.1". Parts compare
                     // numerically, so 3.2.1 is lower than 3.10.
-                    Version driverver = new Version(driverversion);
+                    Version driverver = new Version(driverversion.Contains(".") ? driverversion : (string.IsNullOrEmpty(driverversion) ? "0" : driverversion) + ".0");
                     Version proOcxver = new Version(proOcxVersion);
                     if (driverver < proOcxver)
                     {
@@ -581,7 +581,10 @@ namespace TorveRex
             if (tdOperation!=null)
             {
                 ReportProgress(95, "平台信息获取中……");
-                tdOperation.Join();
+                while (!tdOperation.Join(50))
+                {
+                    Application.DoEvents();
+                }
             }
             ReportProgress(100, "加载完成");
 
