@@ -307,7 +307,7 @@ namespace App_EncryptUtility
                     //增加或选择本次服务地址
                     if (this.optServiceUrl.Items.Contains(this.optServiceUrl.Text))
                     {
-                        nodeListServiceUrl[this.optServiceUrl.Items.IndexOf(this.optServiceUrl.Text)].Attributes["checked"].InnerText = "true";
+                        ((XmlElement)nodeListServiceUrl[this.optServiceUrl.Items.IndexOf(this.optServiceUrl.Text)]).SetAttribute("checked", "true");
                     }
                     else
                     {
@@ -335,7 +335,7 @@ namespace App_EncryptUtility
                     //增加或选择本次平台编码
                     if (this.optPlatformCode.Items.Contains(this.optPlatformCode.Text))
                     {
-                        nodeListPlatformCode[this.optPlatformCode.Items.IndexOf(this.optPlatformCode.Text)].Attributes["checked"].InnerText = "true";
+                        ((XmlElement)nodeListPlatformCode[this.optPlatformCode.Items.IndexOf(this.optPlatformCode.Text)]).SetAttribute("checked", "true");
                     }
                     else
                     {
