@@ -219,7 +219,7 @@ namespace App_EncryptUtility
                     }
                     else
                     {
-                        destDir = tmp + cdir.Substring(cdir.LastIndexOf("/DotNetF")) + file + ext;
+                        destDir = tmp + cdir.Substring(cdir.LastIndexOf("/DotNetF", StringComparison.OrdinalIgnoreCase)) + file + ext;
                     }
                     Directory.CreateDirectory(Path.GetDirectoryName(destDir));
                     if (!File.Exists(destDir))
