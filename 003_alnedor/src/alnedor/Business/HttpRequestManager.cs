@@ -51,7 +51,7 @@ namespace alnedor.Business
                     HttpResponseMessage response;
                     if (formData)
                     {
-                        // GetFormDataContent needs every string field set.
+                        // Unset string fields go out as empty values.
                         foreach (FieldInfo field in dto.GetType().GetFields())
                         {
                             if (field.FieldType == typeof(string) && field.GetValue(dto) == null) field.SetValue(dto, "");

@@ -98,9 +98,11 @@ namespace alnedor.Business.Dto
                 object value = item.GetValue(this);
                 if (item.FieldType == typeof(string))
                 {
-                    // Every string field must be non-null: ToString() on a null value throws, and
-                    // no null check is made here.
-                    _formDataContent.Add(new StringContent(value.ToString(), Encoding.UTF8), item.Name);
+                    // A string field left null is not sent, as in the query builders.
+                    if (value != null)
+                    {
+                        _formDataContent.Add(new StringContent(value.ToString(), Encoding.UTF8), item.Name);
+                    }
                 }
                 else if (item.FieldType == typeof(System.IO.FileInfo))
                 {

@@ -39,8 +39,7 @@ namespace alnedor.Business.Dto
         public string platformUserName;
 
         /// <summary>
-        /// All eight fields are strings, so none may be null when this goes out as form data, or
-        /// GetFormDataContent throws.
+        /// All eight fields are strings; HttpRequestManager sends an unset one as an empty value.
         /// </summary>
         public string url
         {
