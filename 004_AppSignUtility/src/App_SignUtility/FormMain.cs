@@ -753,6 +753,8 @@ namespace App_SignUtility
                     else
                     {
                         splitContainer1.Panel1Collapsed = true;
+                        GlobalParams.fileOriPathList = null;
+                        GlobalParams.fileCachePathList = null;
                         FileInfo pdfFile1 = new FileInfo(GlobalParams.assemblyDir + "Cache\\" + openFileDialog1.SafeFileName);
                         if (openFileDialog1.FileName != pdfFile1.FullName)
                         {
@@ -1343,7 +1345,14 @@ namespace App_SignUtility
             }
             else
             {
-                buttonOutput_Click(null, null);
+                if (!string.IsNullOrEmpty(ocxSignPdf._pdfFilePath))
+                {
+                    buttonOutput_Click(null, null);
+                }
+                if (!this.IsDisposed && string.IsNullOrEmpty(ocxSignPdf._pdfFilePath))
+                {
+                    this.Close();
+                }
             }
         }
         #endregion
