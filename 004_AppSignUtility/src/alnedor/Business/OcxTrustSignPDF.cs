@@ -832,9 +832,13 @@ namespace alnedor.Business
                     }
                 }
             }
+            // While polling continues, error text from the status call is only logged.
             if(!string.IsNullOrEmpty(strDesc))
             {
-                MessageBox.Show(strDesc);
+                if (timerExitStatus.Enabled)
+                    LogInternal.AddLog(strDesc);
+                else
+                    MessageBox.Show(strDesc);
             }
         }
 
