@@ -151,7 +151,14 @@ namespace alnedor.Business
                     new System.Threading.Thread(() =>
                     {
                         System.Threading.Thread.Sleep(100);
-                        axAxPDFViewer1.ClickToPlaceSignature(currentSignImage.sealImage);
+                        try
+                        {
+                            axAxPDFViewer1.Invoke(new MethodInvoker(() => axAxPDFViewer1.ClickToPlaceSignature(currentSignImage.sealImage)));
+                        }
+                        catch (Exception ex)
+                        {
+                            LogInternal.AddLog(ex.ToString());
+                        }
                     }).Start();
                 }                
             }
@@ -539,11 +546,14 @@ namespace alnedor.Business
                     strDesc = "APP端签章状态:" + exitSignVo.exitReason;
                 }
             }
-            // Shows the exit reason, or any error text from the status call or the reset. This can
-            // happen on every tick while the call keeps failing.
+            // Shows the exit reason, or any error text from the reset, once polling has stopped.
+            // While polling continues, error text from the status call is only logged.
             if (!string.IsNullOrEmpty(strDesc))
             {                
-                MessageBox.Show(strDesc);
+                if (timerExitStatus.Enabled)
+                    LogInternal.AddLog(strDesc);
+                else
+                    MessageBox.Show(strDesc);
             }
         }
 
