@@ -134,11 +134,18 @@ namespace alnedor.Business
                 {
                     LogInternal.AddLog("连续签章，开始定位下个签章...");
                     // Placement starts on a background thread after a 100 ms delay, presumably so
-                    // the freshly opened file settles; currentSignImage must already be set, or
-                    // this throws unobserved on that thread.
+                    // the freshly opened file settles; the placement runs on the viewer's UI thread,
+                    // and a failure there is logged.
                     new Thread(() => {
                         Thread.Sleep(100);
-                        axAxPDFViewer1.ClickToPlaceSignature(currentSignImage.sealImage);
+                        try
+                        {
+                            axAxPDFViewer1.Invoke((MethodInvoker)(() => axAxPDFViewer1.ClickToPlaceSignature(currentSignImage.sealImage)));
+                        }
+                        catch (Exception ex)
+                        {
+                            LogInternal.AddLog(ex.ToString());
+                        }
                     }).Start();
                 }
             }
