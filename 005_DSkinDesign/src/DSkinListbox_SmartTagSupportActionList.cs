@@ -46,9 +46,9 @@ namespace DSkin.Design
             }
             set
             {
-                // The setter looks up a property named by the display text, not "Items"; the
+                // The setter looks up the "Items" property by name; the
                 // lookup throws ArgumentException unless a property with that name exists.
-                GetPropertyByName("列表中的项").SetValue(this.control, value);
+                GetPropertyByName("Items").SetValue(this.control, value);
             }
         }
         public override DesignerActionItemCollection GetSortedActionItems()
