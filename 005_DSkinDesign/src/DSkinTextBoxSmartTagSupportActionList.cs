@@ -44,9 +44,9 @@ namespace DSkin.Design
             }
             set
             {
-                // This setter writes straight to the control rather than through a
-                // PropertyDescriptor, so the change bypasses the designer's change notification.
-                this.control.Multiline = value;
+                // This setter writes through a PropertyDescriptor, so the change goes
+                // through the designer's change notification.
+                GetPropertyByName("Multiline").SetValue(this.control, value);
             }
         }
         public override DesignerActionItemCollection GetSortedActionItems()
