@@ -45,7 +45,7 @@ namespace DSkin.Design
             }
             set
             {
-                GetPropertyByName("列表中的项").SetValue(this.control, value);
+                GetPropertyByName("Nodes").SetValue(this.control, value);
             }
         }
 
