@@ -175,7 +175,8 @@ namespace DSkin.Design
                 {
                     Size = new Size(5, 5),
                     Location = new Point(this.Width - 5, this.Height - 5),
-                    DragBarPosition = DragBarPositions.RightBottom
+                    DragBarPosition = DragBarPositions.RightBottom,
+                    Anchor = AnchorStyles.Right | AnchorStyles.Bottom
                 };
                 resizeButton.MouseDown += delegate
                 {
