@@ -193,12 +193,18 @@ namespace DSkin.Design
                                             // The Changing/Changed pair records the drag as a
                                             // single undo step, from the values saved at button
                                             // down to the current ones.
+                                            Point newLocation = selectedControl.Location;
+                                            selectedControl.Location = oldLocation;
                                             componentChangeService.OnComponentChanging(selectedControl, TypeDescriptor.GetProperties(selectedControl)["Location"]);
+                                            selectedControl.Location = newLocation;
                                             componentChangeService.OnComponentChanged(selectedControl, TypeDescriptor.GetProperties(selectedControl)["Location"], oldLocation, selectedControl.Location);
                                         }
                                         if (selectedControl != null && oldSize != selectedControl.Size)
                                         {
+                                            Size newSize = selectedControl.Size;
+                                            selectedControl.Size = oldSize;
                                             componentChangeService.OnComponentChanging(selectedControl, TypeDescriptor.GetProperties(selectedControl)["Size"]);
+                                            selectedControl.Size = newSize;
                                             componentChangeService.OnComponentChanged(selectedControl, TypeDescriptor.GetProperties(selectedControl)["Size"], oldSize, selectedControl.Size);
                                         }
                                         return;
