@@ -194,6 +194,7 @@ namespace ElectronicSeal
                 });
                 t.SetApartmentState(System.Threading.ApartmentState.STA);
                 t.Start();
+                t.Join();
                 while (true)
                 {
                     if (openstate == 1)
