@@ -321,7 +321,10 @@ namespace ElectronicSeal
             }
             catch (System.Exception ex)
             {
-                return "";
+                JObject exjobj = new JObject();
+                exjobj.Add("errorCode", "-1");
+                exjobj.Add("errorInfo", ex.Message + "，请重新操作，若还有问题请联系客服人员（" + this.telephonecall + "）处理！");
+                return JsonConvert.SerializeObject(exjobj);
             }
         }
 
