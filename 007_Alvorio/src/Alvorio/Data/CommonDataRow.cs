@@ -109,7 +109,7 @@ namespace Alvorio.Data
             {
                 mKeyField = value;
 
-                this.SaveField_Add(this.mKeyField.FieldName, value);
+                this.SaveField_Add(this.mKeyField.FieldName, value.FieldValue);
             }
         }
         /// <summary>
@@ -127,7 +127,7 @@ namespace Alvorio.Data
 
                 foreach (DataField df in mMutiKeyField)
                 {
-                    SaveField_Add(df.FieldName, df);
+                    SaveField_Add(df.FieldName, df.FieldValue);
                 }
             }
         }
@@ -270,7 +270,7 @@ namespace Alvorio.Data
         {
             get
             {
-                if (FieldName == mKeyField.FieldName && mKeyField.FieldValue != null)
+                if (mKeyField != null && FieldName == mKeyField.FieldName && mKeyField.FieldValue != null)
                 {
                     return mKeyField.FieldValue;
                 }
@@ -428,7 +428,7 @@ namespace Alvorio.Data
             //加上复合主键
             foreach (DataField mKeyField in mMutiKeyField)
             {
-                if (!mSaveFields.ContainsKey(mKeyField.FieldName) && !mKeyField.AutoIncrement)
+                if (!mSaveFields.ContainsKey(mKeyField.FieldName) && (!mKeyField.AutoIncrement || db.DbProviderFactory.ToString() == "System.Data.OleDb.OleDbFactory"))
                 {
                     if (db.DbProviderFactory.ToString() == "System.Data.OleDb.OleDbFactory")
                     {
@@ -463,15 +463,17 @@ namespace Alvorio.Data
                 }
                 else
                 {
-                    db.ExecuteNonQuery((System.Data.Common.DbCommand)dbCmd);
+                    dbCmd.ExecuteNonQuery();
                 }
                 //由于不懂如何取回access的自动编号值，故在此用另外的方式处理一下
                 foreach (DataField mKeyField in mMutiKeyField)
                 {
                     if (mKeyField.AutoIncrement && DBProviderType == ProviderType.Access2007)
                     {
-                        DbCommand dbCmdGetAutoID = db.GetSqlStringCommand("select @@identity");
-                        int intID = (int)db.ExecuteScalar(dbCmdGetAutoID);
+                        DbCommand dbCmdGetAutoID = dbCmd.Connection.CreateCommand();
+                        dbCmdGetAutoID.CommandText = "select @@identity";
+                        dbCmdGetAutoID.Transaction = dbCmd.Transaction;
+                        int intID = Convert.ToInt32(dbCmdGetAutoID.ExecuteScalar());
 
                         mKeyField.FieldValue = intID;
                         mAllFields[mKeyField.FieldName].FieldValue = mKeyField.FieldValue ;
@@ -616,18 +618,17 @@ namespace Alvorio.Data
             DbCommand dbCmd = Db.GetSqlStringCommand(strUpdateSql);
 
             //所要的字段的参数值
+            foreach (KeyValuePair<string, DataField> kvp in mSaveFields)
+            {
+                //除开复合主键的值外
+                if (this.mAllFields.ContainsKey(kvp.Key) && !mMutiKeyField.Exists(df => df.FieldName == kvp.Key) && !IsOracleClobField(Db, kvp.Value))
+                {
+                    Db.AddInParameter(dbCmd, kvp.Value.FieldName, DataTypeConverter.GetDbType(kvp.Value.FieldType), kvp.Value.FieldValue);
+                }
+            }
+
             foreach (DataField mKeyField in mMutiKeyField)
             {
-                foreach (KeyValuePair<string, DataField> kvp in mSaveFields)
-                {
-                    //除开复合主键的值外
-                    if (this.mAllFields.ContainsKey(kvp.Key) && kvp.Key != mKeyField.FieldName && !IsOracleClobField(Db, kvp.Value))
-                    {
-                        Db.AddInParameter(dbCmd, kvp.Value.FieldName, DataTypeConverter.GetDbType(kvp.Value.FieldType), kvp.Value.FieldValue);
-                    }
-                    
-                }
-
                 //多键则在where条件里
                 if (mKeyField.FieldValue != null)
                 {
@@ -968,7 +969,7 @@ namespace Alvorio.Data
             {
                 if (mKeyField.FieldValue == null)
                 {
-                    return "";
+                    return " WHERE 1<>1";
                 }
 
                 if (intCount > 1)
