@@ -269,6 +269,10 @@ namespace Alvorio.Data
             // Each inner dictionary builds one command. The "CommandText" entry must come before
             // its parameter entries, because a parameter met first has no command to join. That
             // throws, which rolls back the transaction and returns 0.
+            if (this.connection_sqlite != null)
+            {
+                this.connection_sqlite.Close();
+            }
             this.connection_sqlite = new SQLiteConnection(this.ConnectionString);
             this.connection_sqlite.Open();
             int result;
@@ -317,6 +321,10 @@ namespace Alvorio.Data
         {
             // A failing statement in the list is caught and skipped, so the others still commit.
             // The count only covers the statements that succeeded.
+            if (this.connection_sqlite != null)
+            {
+                this.connection_sqlite.Close();
+            }
             this.connection_sqlite = new SQLiteConnection(this.ConnectionString);
             this.connection_sqlite.Open();
             int result;
@@ -469,6 +477,32 @@ namespace Alvorio.Data
             }
         }
 
+        private static string RewriteIsNull_Access(string strsql)
+        {
+            int start = strsql.IndexOf("ISNULL(");
+            while (start >= 0)
+            {
+                int depth = 0, comma = -1, end = -1;
+                for (int i = start + 6; i < strsql.Length && end < 0; i++)
+                {
+                    char c = strsql[i];
+                    if (c == '(') depth++;
+                    else if (c == ')' && --depth == 0) end = i;
+                    else if (c == ',' && depth == 1 && comma < 0) comma = i;
+                }
+                if (end < 0 || comma < 0)
+                {
+                    start = strsql.IndexOf("ISNULL(", start + 7);
+                    continue;
+                }
+                string a = strsql.Substring(start + 7, comma - start - 7);
+                string b = strsql.Substring(comma + 1, end - comma - 1);
+                strsql = strsql.Substring(0, start) + "IIF(ISNULL(" + a + ")," + b + "," + a + ")" + strsql.Substring(end + 1);
+                start = strsql.IndexOf("ISNULL(", start + 11);
+            }
+            return strsql;
+        }
+
         public string SQL_Encode(string strParam)
         {
             // Single quotes are doubled for use inside a quoted literal, so "it's" becomes
@@ -497,12 +531,10 @@ namespace Alvorio.Data
                     }
                 case ProviderType.Access2007:
 
-                    // Only the function name changes from ISNULL to IIF. The arguments are passed
-                    // through as written.
-                    strsql = strsql.Replace("+@+", "+").Replace("ISNULL", "IIF");
-                    // "len" is matched anywhere in the text, including inside longer words.
-                    strsql = strsql.Replace("len", "LENGTH").Replace("ISNULL", "IIF");
-                    strsql = strsql.Replace("datalength", "LENGTH");
+                    // A two-argument ISNULL(a,b) becomes IIF(ISNULL(a),b,a).
+                    strsql = RewriteIsNull_Access(strsql.Replace("+@+", "+"));
+                    // "datalength" becomes Access's LEN function.
+                    strsql = strsql.Replace("datalength", "LEN");
                     strsql = strsql.Replace("getDate()", "Now()");
 
 
