@@ -62,14 +62,14 @@ namespace Alvorio.FuZhu.PingBiao.Bizlogic2.Eco.XiangXiPS
                 string StrSql = "";
                 if (GlobalContent.DBType == ProviderType.Access2007)
                 {
-                    StrSql = "select bQingDanItem.YuanXingJianE,bQingDanItem.YuanXingBiLiE,aQingDanItem.YuanXingDingE from tb_PingBiao_QingDanItem aQingDanItem inner join (select Guid, YuanXingDingE, SuSunShiYueValue, ShanShouID from tb_PingBiao_BiaoDuan bBiaoDuan left join TB_PingBiao_QingDanItem bQingDanItem on bBiaoDuan.Guid=bQingDanItem.BiaoDuanGuid) bQingDanItem on aQingDanItem.ShanShouID=bQingDanItem.ShanShouID where aQingDanItem.BiaoDuanGuid='" + EscapeSql(BiaoDuanGuid) + "'";
+                    StrSql = "select bQingDanItem.YuanXingJianE,bQingDanItem.YuanXingBiLiE,aQingDanItem.YuanXingDingE from tb_PingBiao_QingDanItem aQingDanItem inner join (select Guid, YuanXingDingE, YuanXingJianE, YuanXingBiLiE, SuSunShiYueValue, ShanShouID from tb_PingBiao_BiaoDuan bBiaoDuan left join TB_PingBiao_QingDanItem bQingDanItem on bBiaoDuan.Guid=bQingDanItem.BiaoDuanGuid) bQingDanItem on aQingDanItem.ShanShouID=bQingDanItem.ShanShouID where aQingDanItem.BiaoDuanGuid='" + EscapeSql(BiaoDuanGuid) + "'";
                 }
                 else
                 {
                     bool flag = GlobalContent.DBType == ProviderType.Sqlite;
                     if (flag)
                     {
-                        StrSql = "select bQingDanItem.YuanXingJianE,bQingDanItem.YuanXingBiLiE,aQingDanItem.YuanXingDingE from tb_PingBiao_QingDanItem aQingDanItem inner join (select Guid, YuanXingDingE, SuSunShiYueValue, ShanShouID from tb_PingBiao_BiaoDuan bBiaoDuan left join TB_PingBiao_QingDanItem bQingDanItem on bBiaoDuan.Guid=bQingDanItem.BiaoDuanGuid) bQingDanItem on aQingDanItem.ShanShouID=bQingDanItem.ShanShouID where aQingDanItem.BiaoDuanGuid='" + EscapeSql(BiaoDuanGuid) + "'";
+                        StrSql = "select bQingDanItem.YuanXingJianE,bQingDanItem.YuanXingBiLiE,aQingDanItem.YuanXingDingE from tb_PingBiao_QingDanItem aQingDanItem inner join (select Guid, YuanXingDingE, YuanXingJianE, YuanXingBiLiE, SuSunShiYueValue, ShanShouID from tb_PingBiao_BiaoDuan bBiaoDuan left join TB_PingBiao_QingDanItem bQingDanItem on bBiaoDuan.Guid=bQingDanItem.BiaoDuanGuid) bQingDanItem on aQingDanItem.ShanShouID=bQingDanItem.ShanShouID where aQingDanItem.BiaoDuanGuid='" + EscapeSql(BiaoDuanGuid) + "'";
                     }
                 }
                 DataView ResultView = this.dbOB.ExecuteDataView(StrSql);
@@ -544,7 +544,7 @@ namespace Alvorio.FuZhu.PingBiao.Bizlogic2.Eco.XiangXiPS
                 {
                     // Table names are concatenated unescaped, so they must come from code, not
                     // user input.
-                    SQL = "alter table " + tableName;
+                    SQL = "select count(1) from " + tableName;
                     this.dbOB.ExecuteNonQuery(SQL);
                 }
                 else
