@@ -31,13 +31,13 @@ namespace Alvorio.FuZhu.PingBiao.DQAnHuiS.Bizlogic2
                     // Per row, a zero unit price means the stored all-in price is used, otherwise
                     // unit price times quantity, e.g. 12.5 × 40 = 500. The two sums cover the
                     // plain and the _JX price columns.
-                    strSql = "select Sum(iif([Bph_UintPrice2]=0,[Bph_AllPrice2],[Bph_UintPrice2]*[Bph_ProjectNumber]))+Sum(iif([Bph_UintPrice2_JX]=0,[Bph_AllPrice2_JX],[Bph_UintPrice2_JX]*[Bph_ProjectNumber]))  from Tb_QingDanItem_AnHui where Bph_BiaoDuanGuid = '" + safeGuid + "';";
+                    strSql = "select Sum(iif([Bph_UintPrice2]=0,[Bph_AllPrice2],[Bph_UintPrice2]*[Bph_ProjectNumber])),Sum(iif([Bph_UintPrice2_JX]=0,[Bph_AllPrice2_JX],[Bph_UintPrice2_JX]*[Bph_ProjectNumber]))  from Tb_QingDanItem_AnHui where Bph_BiaoDuanGuid = '" + safeGuid + "';";
                 }
                 else if (GlobalContent.DBType == ProviderType.Sqlite)
                 {
                     // Same expression in SQLite syntax: CASE instead of iif, backticks instead of
                     // brackets.
-                    strSql = "select Sum(case when `Bph_UintPrice2`=0 then `Bph_AllPrice2` else `Bph_UintPrice2`*`Bph_ProjectNumber` end)+Sum(case when `Bph_UintPrice2_JX`=0 then `Bph_AllPrice2_JX` else `Bph_UintPrice2_JX`*`Bph_ProjectNumber` end) from Tb_QingDanItem_AnHui where Bph_BiaoDuanGuid = '" + safeGuid + "';";
+                    strSql = "select Sum(case when `Bph_UintPrice2`=0 then `Bph_AllPrice2` else `Bph_UintPrice2`*`Bph_ProjectNumber` end),Sum(case when `Bph_UintPrice2_JX`=0 then `Bph_AllPrice2_JX` else `Bph_UintPrice2_JX`*`Bph_ProjectNumber` end) from Tb_QingDanItem_AnHui where Bph_BiaoDuanGuid = '" + safeGuid + "';";
                 }
                 DataView dv = DBHelper.ExecuteDataView(strSql);
                 // SUM over no matching rows yields NULL, which reads as "", so the total stays 0.
