@@ -15,7 +15,7 @@ using Alvorio.FuZhu.PingBiao.Core.BaseDB;
 namespace Alvorio.FuZhu.PingBiao.DQDorneVik.PingBiao_Eco.BaoJiaFenXi
 {
 	/// <summary>
-	/// Variant for this province. It parses "b9" and always passes the section key "b0".
+	/// Variant for this province. It parses "b9" and passes the section key read from "b0".
 	/// </summary>
 	public class TouBiaoJGBPHFXNew : TouBiaoJGBPHFX
 	{
@@ -26,7 +26,7 @@ namespace Alvorio.FuZhu.PingBiao.DQDorneVik.PingBiao_Eco.BaoJiaFenXi
 				// A non-numeric or empty "b9" throws here, and nothing gets stored.
 				double BphCuoShiBJRatio = System.Convert.ToDouble (drBiaoDuan ["b9"].ToString ());
 				DB_PingBiao_Tb_QingDanItem_DorneVik eb_Tb_QingDanItem_DorneVik = new DB_PingBiao_Tb_QingDanItem_DorneVik ();
-				string BphCuoShiBJ = eb_Tb_QingDanItem_DorneVik.GetBphCuoShiCalcuate ("b0", BphCuoShiBJRatio);
+				string BphCuoShiBJ = eb_Tb_QingDanItem_DorneVik.GetBphCuoShiCalcuate (drBiaoDuan ["b0"].ToString (), BphCuoShiBJRatio);
 				return BphCuoShiBJ;
 			}
 			catch (Exception ex) {
