@@ -83,7 +83,7 @@ namespace Alvorio.FuZhu.PingBiao.DQHeNanS.Bizlogic2
                 {
                     // Only quote rows with a floating discount or a floating quote contribute
                     // extension values.
-                    strSql = " select DateDefineExtTable.ExtValue as ExtValue " +
+                    strSql = " select DateDefineExtTable.ExtValue as ExtValue, DateDefineExtTable.ExtName as ExtName " +
                         "from BaoJiaBiaoDuanBaseInfoHeNan,DateDefineExtTable " +
                         "where(len(BaoJiaBiaoDuanBaseInfoHeNan.FuDongBaoJiaZheKou)>0 or len(BaoJiaBiaoDuanBaseInfoHeNan.FuDongBaoJiao)>0) and " +
                         "BaoJiaBiaoDuanBaseInfoHeNan.RefBiaoDuanGuid= '" + guidSql + "' and " +
@@ -92,7 +92,7 @@ namespace Alvorio.FuZhu.PingBiao.DQHeNanS.Bizlogic2
                 }
                 else if (GlobalContent.DBType == DBCommon.ProviderType.Sqlite)
                 {
-                    strSql = " select DateDefineExtTable.ExtValue as ExtValue " +
+                    strSql = " select DateDefineExtTable.ExtValue as ExtValue, DateDefineExtTable.ExtName as ExtName " +
                        "from BaoJiaBiaoDuanBaseInfoHeNan,DateDefineExtTable " +
                        "where(length(BaoJiaBiaoDuanBaseInfoHeNan.FuDongBaoJiaZheKou)>0 or length(BaoJiaBiaoDuanBaseInfoHeNan.FuDongBaoJiao)>0) and " +
                        "BaoJiaBiaoDuanBaseInfoHeNan.RefBiaoDuanGuid= '" + guidSql + "' and " +
