@@ -83,21 +83,21 @@ namespace Alvorio.FuZhu.PingBiao.DQHuBeiS.Bizlogic2
                 {
                     // Only quote rows with a floating discount or a floating quote contribute
                     // extension values.
-                    strSql = " select DateDefineExtTable.ExtValue as ExtValue " +
+                    strSql = " select DateDefineExtTable.ExtValue as ExtValue, DateDefineExtTable.ExtName as ExtName " +
                         "from BaoJiaBiaoDuanBaseInfoHubei,DateDefineExtTable " +
                         "where(len(BaoJiaBiaoDuanBaseInfoHubei.FuDongBaoJiaZheKou)>0 or len(BaoJiaBiaoDuanBaseInfoHubei.FuDongBaoJiao)>0) and " +
                         "BaoJiaBiaoDuanBaseInfoHubei.RefBiaoDuanGuid= '" + guidSql + "' and " +
                         "BaoJiaBiaoDuanBaseInfoHubei.Guid= DateDefineExtTable.TableRefGuid and " +
-                        "DateDefineExtTable.ExtName = 'QingDefrozenAmount'";
+                        "DateDefineExtTable.ExtName in ('BaoJiaBiaoDuanBaseInfoHubeiGuidMinFuDongBaoJiao','BaoJiaBiaoDuanBaseInfoHubeiGuidAvgFuDongBaoJiao')";
                 }
                 else if (GlobalContent.DBType == DBCommon.ProviderType.Sqlite)
                 {
-                    strSql = " select DateDefineExtTable.ExtValue as ExtValue " +
+                    strSql = " select DateDefineExtTable.ExtValue as ExtValue, DateDefineExtTable.ExtName as ExtName " +
                        "from BaoJiaBiaoDuanBaseInfoHubei,DateDefineExtTable " +
                        "where(length(BaoJiaBiaoDuanBaseInfoHubei.FuDongBaoJiaZheKou)>0 or length(BaoJiaBiaoDuanBaseInfoHubei.FuDongBaoJiao)>0) and " +
                        "BaoJiaBiaoDuanBaseInfoHubei.RefBiaoDuanGuid= '" + guidSql + "' and " +
                        "BaoJiaBiaoDuanBaseInfoHubei.Guid= DateDefineExtTable.TableRefGuid and " +
-                       "DateDefineExtTable.ExtName = 'QingDefrozenAmount'";
+                       "DateDefineExtTable.ExtName in ('BaoJiaBiaoDuanBaseInfoHubeiGuidMinFuDongBaoJiao','BaoJiaBiaoDuanBaseInfoHubeiGuidAvgFuDongBaoJiao')";
                 }
 
                 //获取 有效浮动报价dv
