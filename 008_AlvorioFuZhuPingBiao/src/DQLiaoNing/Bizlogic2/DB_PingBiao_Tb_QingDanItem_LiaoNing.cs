@@ -54,19 +54,20 @@ namespace Alvorio.FuZhu.PingBiao.DQLiaoNing.Bizlogic2 {
 				dataView = eppDBHelper.ExecuteDataView(strSql);
 
 				// Only the first returned row is used.
+				int firstValueIndex = GlobalContent.DBType == DBCommon.ProviderType.Sqlite ? 1 : 0;
 				if (dataView.Count != 0)
 				{
-					if (dataView[0][0].ToString() != "")
+					if (dataView[0][firstValueIndex].ToString() != "")
 					{
-						zhubanfabaojia = System.Convert.ToDouble(dataView[0][0].ToString());
+						zhubanfabaojia = System.Convert.ToDouble(dataView[0][firstValueIndex].ToString());
 					}
 				}
 
 				if (dataView.Count != 0)
 				{
-					if (dataView[0][1].ToString() != "")
+					if (dataView[0][firstValueIndex + 1].ToString() != "")
 					{
-						chiyouren = System.Convert.ToDouble(dataView[0][1].ToString());
+						chiyouren = System.Convert.ToDouble(dataView[0][firstValueIndex + 1].ToString());
 					}
 				}
 
