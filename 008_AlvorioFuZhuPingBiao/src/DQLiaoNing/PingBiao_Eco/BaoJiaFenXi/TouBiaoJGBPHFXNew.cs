@@ -16,7 +16,7 @@ namespace Alvorio.FuZhu.PingBiao.DQLiaoNing.PingBiao_Eco.BaoJiaFenXi
 {
 	/// <summary>
 	/// Province variant with the same flow: read "b9", then call the matching data class with the
-	/// section key "b0".
+	/// section key read from "b0".
 	/// </summary>
 	public class TouBiaoJGBPHFXNew : TouBiaoJGBPHFX
 	{
@@ -28,7 +28,7 @@ namespace Alvorio.FuZhu.PingBiao.DQLiaoNing.PingBiao_Eco.BaoJiaFenXi
 				// Throws FormatException if "b9" is empty or not numeric in the current culture.
 				double BphCuoShiBJRatio = System.Convert.ToDouble (drBiaoDuan ["b9"].ToString ());
 				DB_PingBiao_Tb_QingDanItem_LiaoNing eb_Tb_QingDanItem_LiaoNing = new DB_PingBiao_Tb_QingDanItem_LiaoNing ();
-				string BphCuoShiBJ = eb_Tb_QingDanItem_LiaoNing.GetBphCuoShiCalcuate ("b0", BphCuoShiBJRatio);
+				string BphCuoShiBJ = eb_Tb_QingDanItem_LiaoNing.GetBphCuoShiCalcuate (drBiaoDuan ["b0"].ToString (), BphCuoShiBJRatio);
 				return BphCuoShiBJ;
 			} catch (Exception ex) {
 				// Exceptions from parsing, database access or storing are passed up to the caller.
