@@ -15,7 +15,8 @@ using Alvorio.FuZhu.PingBiao.Core.BaseDB;
 namespace Alvorio.FuZhu.PingBiao.DQNeiMengS.PingBiao_Eco.BaoJiaFenXi
 {
     /// <summary>
-    /// Variant for this province: the ratio comes from "b9" and the section key is always "b0".
+    /// Variant for this province: the ratio comes from "b9" and the section key is read from
+    /// "b0".
     /// </summary>
     public class TouBiaoJGBPHFXNew : TouBiaoJGBPHFX
     {
@@ -26,7 +27,7 @@ namespace Alvorio.FuZhu.PingBiao.DQNeiMengS.PingBiao_Eco.BaoJiaFenXi
                 // An empty or malformed "b9" throws FormatException here.
                 double BphCuoShiBJRatio = System.Convert.ToDouble(drBiaoDuan["b9"].ToString());
                 DB_PingBiao_Tb_QingDanItem_NeiMeng eb_Tb_QingDanItem_NeiMeng = new DB_PingBiao_Tb_QingDanItem_NeiMeng();
-                string BphCuoShiBJ = eb_Tb_QingDanItem_NeiMeng.GetBphCuoShiCalcuate("b0", BphCuoShiBJRatio);
+                string BphCuoShiBJ = eb_Tb_QingDanItem_NeiMeng.GetBphCuoShiCalcuate(drBiaoDuan["b0"].ToString(), BphCuoShiBJRatio);
                 return BphCuoShiBJ;
             }
             catch (Exception ex) {
