@@ -53,15 +53,16 @@ namespace Alvorio.FuZhu.PingBiao.DQNingXia.Bizlogic2 {
 
                 // Only the first row is read; further matches are ignored. Empty cells leave the
                 // defaults of 0 and 1 in place.
+                int firstCol = GlobalContent.DBType == DBCommon.ProviderType.Sqlite ? 1 : 0;
                 if (dataView.Count != 0) {
-                    if (dataView [0] [0].ToString () != "") {
-                        zhubanfabaojia = System.Convert.ToDouble (dataView [0] [0].ToString ());
+                    if (dataView [0] [firstCol].ToString () != "") {
+                        zhubanfabaojia = System.Convert.ToDouble (dataView [0] [firstCol].ToString ());
                     }
                 }
 
                 if (dataView.Count != 0) {
-                    if (dataView [0] [1].ToString () != "") {
-                        chiyouren = System.Convert.ToDouble (dataView [0] [1].ToString ());
+                    if (dataView [0] [firstCol + 1].ToString () != "") {
+                        chiyouren = System.Convert.ToDouble (dataView [0] [firstCol + 1].ToString ());
                     }
                 }
 
