@@ -26,9 +26,8 @@ namespace Alvorio.FuZhu.PingBiao.DQNingXia.PingBiao_Eco.BaoJiaFenXi {
                 // value throws FormatException before anything is stored.
                 double BphCuoShiBJRatio = System.Convert.ToDouble (drBiaoDuan ["b9"].ToString ());
                 DB_PingBiao_Tb_QingDanItem_NingXia eb_Tb_QingDanItem_NingXia = new DB_PingBiao_Tb_QingDanItem_NingXia ();
-                // The section key passed on is the literal "b0", not a value read from the JSON
-                // row.
-                string BphCuoShiBJ = eb_Tb_QingDanItem_NingXia.GetBphCuoShiCalcuate ("b0", BphCuoShiBJRatio);
+                // The section key passed on is the value of "b0" read from the JSON row.
+                string BphCuoShiBJ = eb_Tb_QingDanItem_NingXia.GetBphCuoShiCalcuate (drBiaoDuan ["b0"].ToString (), BphCuoShiBJRatio);
                 return BphCuoShiBJ;
             }
             catch (Exception ex) {
