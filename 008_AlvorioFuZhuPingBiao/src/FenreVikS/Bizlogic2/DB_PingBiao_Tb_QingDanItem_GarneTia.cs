@@ -88,8 +88,9 @@ namespace Alvorio.FuZhu.PingBiao.FenreVikS.Bizlogic2
                 }
                 DataView _dataView2 = _DBOperateBase.ExecuteDataView(_SQL);
                 // The aggregate yields one row. Each filter keeps or drops that row, and the
-                // subtraction runs only if the row is kept. Both filters read column 0.
-                _dataView2.RowFilter = "C1=0";
+                // subtraction runs only if the row is kept. The first filter reads column 0 and the
+                // second reads column 1.
+                _dataView2.RowFilter = "C1<>0";
                 if (_dataView2.Count != 0)
                 {
                     if (_dataView2[0][0].ToString() != "")
@@ -97,12 +98,12 @@ namespace Alvorio.FuZhu.PingBiao.FenreVikS.Bizlogic2
                         _ZBSum -= Convert.ToDouble(_dataView2[0][0].ToString());
                     }
                 }
-                _dataView2.RowFilter = "C2=0";
+                _dataView2.RowFilter = "C2<>0";
                 if (_dataView2.Count != 0)
                 {
-                    if (_dataView2[0][0].ToString() != "")
+                    if (_dataView2[0][1].ToString() != "")
                     {
-                        _CZSum -= Convert.ToDouble(_dataView2[0][0].ToString());
+                        _CZSum -= Convert.ToDouble(_dataView2[0][1].ToString());
                     }
                 }
 
