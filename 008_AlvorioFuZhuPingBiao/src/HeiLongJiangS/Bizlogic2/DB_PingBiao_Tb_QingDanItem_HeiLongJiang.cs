@@ -87,7 +87,7 @@ namespace Alvorio.FuZhu.PingBiao.HeiLongJiangS.Bizlogic2
                 {
                     // Reads the floating-quote extension values only for quote rows that have a
                     // floating discount or a floating quote filled in.
-                    strSql = " select DateDefineExtTable.ExtValue as ExtValue " +
+                    strSql = " select DateDefineExtTable.ExtValue as ExtValue, DateDefineExtTable.ExtName as ExtName " +
                         "from BaoJiaBiaoDuanBaseInfoHeiLongJiang,DateDefineExtTable " +
                         "where(len(BaoJiaBiaoDuanBaseInfoHeiLongJiang.FuDongBaoJiaZheKou)>0 or len(BaoJiaBiaoDuanBaseInfoHeiLongJiang.FuDongBaoJiao)>0) and " +
                         "BaoJiaBiaoDuanBaseInfoHeiLongJiang.RefBiaoDuanGuid= '" + guidSql + "' and " +
@@ -96,7 +96,7 @@ namespace Alvorio.FuZhu.PingBiao.HeiLongJiangS.Bizlogic2
                 }
                 else if (GlobalContent.DBType == DBCommon.ProviderType.Sqlite)
                 {
-                    strSql = " select DateDefineExtTable.ExtValue as ExtValue " +
+                    strSql = " select DateDefineExtTable.ExtValue as ExtValue, DateDefineExtTable.ExtName as ExtName " +
                        "from BaoJiaBiaoDuanBaseInfoHeiLongJiang,DateDefineExtTable " +
                        "where(length(BaoJiaBiaoDuanBaseInfoHeiLongJiang.FuDongBaoJiaZheKou)>0 or length(BaoJiaBiaoDuanBaseInfoHeiLongJiang.FuDongBaoJiao)>0) and " +
                        "BaoJiaBiaoDuanBaseInfoHeiLongJiang.RefBiaoDuanGuid= '" + guidSql + "' and " +
