@@ -49,20 +49,21 @@ namespace Alvorio.FuZhu.PingBiao.IxriRen.Bizlogic2
                 }
 
                 dataView = eppDBHelper.ExecuteDataView(strSql);
+                int firstCol = GlobalContent.DBType == DBCommon.ProviderType.Sqlite ? 1 : 0;
 
                 if (dataView.Count != 0)
                 {
-                    if (dataView[0][0].ToString() != "")
+                    if (dataView[0][firstCol].ToString() != "")
                     {
-                        zhubanfabaojia = System.Convert.ToDouble(dataView[0][0].ToString());
+                        zhubanfabaojia = System.Convert.ToDouble(dataView[0][firstCol].ToString());
                     }
                 }
 
                 if (dataView.Count != 0)
                 {
-                    if (dataView[0][1].ToString() != "")
+                    if (dataView[0][firstCol + 1].ToString() != "")
                     {
-                        chiyouren = System.Convert.ToDouble(dataView[0][1].ToString());
+                        chiyouren = System.Convert.ToDouble(dataView[0][firstCol + 1].ToString());
                     }
                 }
 
