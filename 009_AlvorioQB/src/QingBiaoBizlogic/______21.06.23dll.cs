@@ -118,9 +118,7 @@ namespace Alvorio.QB.QingBiaoBizlogic
         public bool StartQingBiao()
         {
             #region 清标
-            // Any exception in this phase is only logged. The method still goes on to the second
-            // phase and returns true, so a true result does not prove the check results were
-            // filled.
+            // Any exception in this phase is logged and reported, and the method returns false.
             try
             {
                 // The tender and bid bills, and the control-price bill when present, are imported
@@ -195,6 +193,8 @@ namespace Alvorio.QB.QingBiaoBizlogic
             catch (Exception e)
             {
                 Alvorio.ZTBIntelligentEvaluation.Common.Log.Write2LogFiles("SYClibrate出错了！" + e.Message + Environment.NewLine + e.StackTrace);
+                new MessageForm("清标失败！", 2).ShowDialog();
+                return false;
             }
             #endregion
 
