@@ -128,9 +128,13 @@ namespace Alvorio.QB.QingBiaoCommon
         {
             string tempIp = string.Empty;
             WebRequest wr = WebRequest.Create("http://www.ip138.com/ips138.asp");
-            Stream s = wr.GetResponse().GetResponseStream();
-            StreamReader sr = new StreamReader(s, Encoding.Default);
-            string all = sr.ReadToEnd(); //读取网站的数据
+            string all;
+            using (WebResponse resp = wr.GetResponse())
+            using (Stream s = resp.GetResponseStream())
+            using (StreamReader sr = new StreamReader(s, Encoding.Default))
+            {
+                all = sr.ReadToEnd(); //读取网站的数据
+            }
 
             Regex reg = new Regex(@"本站数据：(?<query>.+)", RegexOptions.IgnoreCase);
             MatchCollection mc = reg.Matches(all);
@@ -148,9 +152,13 @@ namespace Alvorio.QB.QingBiaoCommon
         {
             string tempIp = string.Empty;
             WebRequest wr = WebRequest.Create("http://www.ip138.com/ips138.asp");
-            Stream s = wr.GetResponse().GetResponseStream();
-            StreamReader sr = new StreamReader(s, Encoding.Default);
-            string all = sr.ReadToEnd(); //读取网站的数据
+            string all;
+            using (WebResponse resp = wr.GetResponse())
+            using (Stream s = resp.GetResponseStream())
+            using (StreamReader sr = new StreamReader(s, Encoding.Default))
+            {
+                all = sr.ReadToEnd(); //读取网站的数据
+            }
 
             string pattern = @"(\d+)\.(\d+)\.(\d+)\.(\d+)";
             return Regex.Match(all, pattern, RegexOptions.IgnoreCase).ToString();
@@ -180,6 +188,10 @@ namespace Alvorio.QB.QingBiaoCommon
                     conn.Open();
                 }
                 catch (InvalidOperationException ex)
+                {
+                    return false;
+                }
+                catch (OleDbException ex)
                 {
                     return false;
                 }
