@@ -98,6 +98,7 @@ namespace Alvorio.QB.QingBiaoCommon
         public T Json2Obj<T>(string obj)
         {
             JavaScriptSerializer jsSerializer = new JavaScriptSerializer();
+            jsSerializer.MaxJsonLength = 100000000;
             return jsSerializer.Deserialize<T>(obj);
         }
     }
