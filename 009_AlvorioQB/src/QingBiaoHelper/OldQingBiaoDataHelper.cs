@@ -810,7 +810,7 @@ namespace Alvorio.QB.QingBiaoHelper
                     item.MeasureItemId = Convert.ToString(row["MeasureItemId"]);
                     item.Row_ID = numId++;
                     item.Xmtz = Convert.ToString(row["Xmtz"]);
-                    item.ZongHeUnitPrice = Convert.ToDouble(row["ZongHeTotalPrice"]);
+                    item.ZongHeUnitPrice = Convert.ToDouble(row["ZongHeUnitPrice"]);
 
                     GlobalQingBiao.gDate.listKzjBj_CsfDj.Add(item);
                 }
@@ -828,8 +828,8 @@ namespace Alvorio.QB.QingBiaoHelper
                 foreach (var item in GlobalQingBiao.gDate.listKzjBj_CsfDj)
                 {
                     DataRow dr =
-                        dt.Select("MeasureItemId='" + item.MeasureItemId + "' and DanWeiGCNO='" + item.DanWeiGCNO + "'")
-                            .SingleOrDefault();//按标段匹配
+                        dt.Select("MeasureItemId='" + item.MeasureItemId + "'")
+                            .SingleOrDefault();
                     string ddj = dr == null ? "0" : dr["ZongHeTotalPrice"].ToString();
                     item.ZongHeTotalPrice = Convert.ToDouble(ddj);
                     // Same rule as the unit-price comparison: a zero total gives 0 and "NaN%".
