@@ -23,6 +23,11 @@ namespace Alvorio.QB.QingBiaoSQLite
         private string mCreateTable;
 
         /// <summary>
+        /// 表名
+        /// </summary>
+        private string mTableName;
+
+        /// <summary>
         /// 数据类型数组
         /// </summary>
         private string[] mParamDataTypes;
@@ -96,7 +101,8 @@ namespace Alvorio.QB.QingBiaoSQLite
             mParamDataTypes = mParamDataTypes_List.ToArray();
             
             //构造插入语句
-            mInsertInto = string.Format("INSERT INTO {0} VALUES({1})", mCreateTable, string.Join(",", mColumnNamesForParam_ListT.ToArray()));
+            mTableName = TableName;
+            mInsertInto = string.Format("INSERT INTO {0} VALUES({1})", mTableName, string.Join(",", mColumnNamesForParam_ListT.ToArray()));
 
             //构造列名称
             mColumnNames = mColumnNames_List.ToArray();
@@ -143,7 +149,7 @@ namespace Alvorio.QB.QingBiaoSQLite
                     raw_value.Add(string.Format("'{1}'", mParamDataTypes[i], databaseRow[i].ToString().Replace("'", "''")));
                 }
             }
-            return string.Format("INSERT INTO {0} VALUES({1})", mCreateTable, string.Join(",", raw_value.ToArray()));
+            return string.Format("INSERT INTO {0} VALUES({1})", mTableName, string.Join(",", raw_value.ToArray()));
 
         }
 
@@ -163,6 +169,7 @@ namespace Alvorio.QB.QingBiaoSQLite
                     SQLiteTransaction transaction = conn.BeginTransaction();
                     foreach (DataRow databaseRow in dataTable.Rows)
                     {                        
+                        myCmd.Parameters.Clear();
                         for (int i = 0; i < mColumnCount; i++)
                         {
                             object raw_value = (object)null;
