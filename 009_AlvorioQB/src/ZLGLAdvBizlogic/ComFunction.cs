@@ -210,10 +210,12 @@ namespace Alvorio.QB.ZLGLAdvBizlogic
 			sw.Write(ps);
 			sw.Close();
 
-			HttpWebResponse response = (HttpWebResponse)request.GetResponse();
-			StreamReader sr = new StreamReader(response.GetResponseStream());
-			string result = sr.ReadToEnd();
-			return result;
+			using (HttpWebResponse response = (HttpWebResponse)request.GetResponse())
+			using (StreamReader sr = new StreamReader(response.GetResponseStream()))
+			{
+				string result = sr.ReadToEnd();
+				return result;
+			}
 		}
 
 		/// <summary>
