@@ -67,10 +67,21 @@ namespace Alvorio.QB.ZLGLAdvCommon
 
         public static bool CheckVersion(string newver, string curVer)
         {
-            // Dots are dropped and the remaining digits are compared as one number. For example,
-            // "1.2.3" becomes 123 and "1.2.4" becomes 124, so the second counts as newer. A null
-            // argument throws at Replace.
-            return Utils.StrToLong(newver.Replace(".", "")) > Utils.StrToLong(curVer.Replace(".", ""));
+            // The dot-separated parts are compared as numbers from left to right, and a missing
+            // part counts as 0. For example, "1.2.4" is newer than "1.2.3". A null argument
+            // throws at Split.
+            string[] n = newver.Split('.');
+            string[] c = curVer.Split('.');
+            for (int i = 0; i < Math.Max(n.Length, c.Length); i++)
+            {
+                long a = i < n.Length ? Utils.StrToLong(n[i]) : 0;
+                long b = i < c.Length ? Utils.StrToLong(c[i]) : 0;
+                if (a != b)
+                {
+                    return a > b;
+                }
+            }
+            return false;
         }
 
         /// <summary>
