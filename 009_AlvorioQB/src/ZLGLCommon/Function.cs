@@ -102,7 +102,7 @@ namespace Alvorio.QB.ZLGLCommon
             {
                 return null;
             }
-            using (MemoryStream ms = new MemoryStream(byteArrayIn))
+            MemoryStream ms = new MemoryStream(byteArrayIn);
             {
                 Image image = Image.FromStream(ms);
                 ms.Flush();
@@ -324,8 +324,10 @@ namespace Alvorio.QB.ZLGLCommon
                 HttpWebResponse WebResponse1 = (HttpWebResponse)HttpWebRequest1.GetResponse();
                 Stream WebStream = WebResponse1.GetResponseStream();
 
-                SaveBinaryFile(WebResponse1, FileName);
-                FileSize = WebResponse1.ContentLength;
+                if (SaveBinaryFile(WebResponse1, FileName))
+                {
+                    FileSize = WebResponse1.ContentLength;
+                }
             }
             catch (Exception)
             {
