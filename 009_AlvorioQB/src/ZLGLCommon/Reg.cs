@@ -24,7 +24,9 @@ namespace Alvorio.QB.ZLGLCommon
                 {
                     return "";
                 }
-                return key.GetValue("").ToString().Replace("\"", "").Replace("%1", "").Trim();
+                object defaultValue = key.GetValue("");
+                if (defaultValue == null) { return ""; }
+                return defaultValue.ToString().Replace("\"", "").Replace("%1", "").Trim();
             }
             else
             {
