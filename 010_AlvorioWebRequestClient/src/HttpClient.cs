@@ -213,8 +213,8 @@ namespace Alvorio.WebRequestClient
                     streamWriter.Write(data, 0, data.Length);                    
                 }
 
-                // HttpRequest returns the body of error replies as well and returns null only when
-                // no response arrived at all, so the success log below also covers HTTP error
+                // HttpRequest returns the body of error replies as well and throws when no
+                // response arrived at all, so the success log below also covers HTTP error
                 // statuses.
                 var strResult = HttpRequest(request);
                 stopwatch.Stop(); //  停止监视
@@ -301,10 +301,10 @@ namespace Alvorio.WebRequestClient
             catch (WebException ex)
             {
                 response = ex.Response as HttpWebResponse;
+                if (response == null) throw;
             }
             if (response == null)
             {
-                // Null reaches the caller, and a typed Request then deserializes null.
                 return null;
             }
             var responseContent = string.Empty;
