@@ -32,6 +32,7 @@ namespace Alvorio.WebRequestClient.Utils
         {
             //创建写线程
             WriteThread = new System.Threading.Thread(new System.Threading.ThreadStart(WriteMsg));
+            WriteThread.IsBackground = true;
             //创建消息队列
             MsgQueue = new Queue<string>();
             //文件路径
@@ -174,7 +175,10 @@ namespace Alvorio.WebRequestClient.Utils
                     }
                     //日志输出文件
                     string filename = FilePath + DateTime.Now.ToString("yyyy-MM-dd") + ".log";
-                    StreamWriter swFromFile = new StreamWriter(filename, true);
+                    StreamWriter swFromFile = null;
+                    try
+                    {
+                    swFromFile = new StreamWriter(filename, true);
                     // Count is read without the lock; this thread is the only one that dequeues,
                     // so a non-zero count still has an item.
                     while (MsgQueue.Count > 0)
@@ -201,6 +205,14 @@ namespace Alvorio.WebRequestClient.Utils
                     }
                     swFromFile.Flush();
                     swFromFile.Close();
+                    }
+                    catch (IOException)
+                    {
+                    }
+                    finally
+                    {
+                        swFromFile?.Dispose();
+                    }
                     autoResetEventFlag = true;
                     // Blocks until the next enqueue sets the event.
                     aEvent.WaitOne();//当消息队列中没有消息时候线程阻塞
