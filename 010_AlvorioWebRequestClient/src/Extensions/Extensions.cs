@@ -246,8 +246,6 @@ namespace Alvorio.WebRequestClient.Extensions
                         str = SerializeUtil.SerializeToXml(obj);
                         break;
                     case SerializeType.Binary:
-                        // Binary output goes through the lossy byte-to-string conversion in
-                        // SerializeUtil.
                         str = SerializeUtil.SerializeToBinary(obj);
                         break;
                     default:

@@ -47,15 +47,14 @@ namespace Alvorio.WebRequestClient.Utils
 
             try
             {
-                // Binary output is turned into text by UTF-8 decoding, which is not reversible for
-                // arbitrary bytes. DeserializeFromBinary re-encodes that text without putting back
-                // the 3 skipped bytes.
+                // Binary output is turned into text with Base64, which DeserializeFromBinary
+                // reverses exactly.
                 MemoryStream serializeStream = new MemoryStream();
                 BinaryFormatter bf = new BinaryFormatter();
                 bf.Serialize(serializeStream, obj);
                 byte[] returnByte = serializeStream.ToArray();
                 serializeStream.Close();
-                return ConvertToString(returnByte);
+                return Convert.ToBase64String(returnByte);
             }
             catch (Exception ex)
             {
@@ -118,7 +117,7 @@ namespace Alvorio.WebRequestClient.Utils
             try
             {
                 T returnbody = default(T);
-                byte[] restoreByte = ConvertToByte(data);
+                byte[] restoreByte = Convert.FromBase64String(data);
                 MemoryStream restoreStream = new MemoryStream();
                 restoreStream.Write(restoreByte, 0, restoreByte.Length);
                 restoreStream.Position = 0;
