@@ -45,7 +45,7 @@ namespace Alvorio.ZtbMis.Bizlogic
         {
             base.OnInit(e);
             Initchkshowold();
-            if (chkshowold.Checked)
+            if (chkshowold.Checked || (IsPostBack && chkshowold.UniqueID != null && Request.Form[chkshowold.UniqueID] != null))
             {
                 ViewState["JSGC_FileDownLoad_Log"] = "View_JSGC_FileDownLoad_Log";
             }
@@ -109,7 +109,7 @@ namespace Alvorio.ZtbMis.Bizlogic
                     //如果是检察员不能编辑
                     if (!hasEditP && DB_AllowTo.IsJianDu() && !DB_AllowTo.EnableEditRadioButton4JianDu())
                     {
-                        if (!Page.IsPostBack) rdo.Items.RemoveAt(1);
+                        if (!Page.IsPostBack && rdo != null) rdo.Items.RemoveAt(1);
 
                     }
                     //业务都能删除？否则就隐藏删除按钮
@@ -268,7 +268,7 @@ namespace Alvorio.ZtbMis.Bizlogic
                     }
                     else
                     {
-                        HttpContext.Current.Response.Redirect(HttpContext.Current.Server.MapPath("~\\Pages\\haveNoRights.aspx"));
+                        HttpContext.Current.Response.Redirect("~/Pages/haveNoRights.aspx");
                     }
                 }
                 else
