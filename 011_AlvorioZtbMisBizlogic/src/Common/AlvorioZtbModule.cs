@@ -30,7 +30,7 @@ namespace Alvorio.ZtbMis.Bizlogic.Common
             if (Convert.ToString(HttpContext.Current.Session["StatusCode"]) != "2")
             {
                 HttpApplication app = (HttpApplication)sender;
-                var url = app.Context.Request.Url.ToString();
+                var url = app.Context.Request.Url.AbsolutePath.ToLower();
                 bool CanAccess = false;
                 foreach (var item in AllowAppName)
                 {
