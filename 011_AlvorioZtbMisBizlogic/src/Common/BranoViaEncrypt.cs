@@ -1200,7 +1200,8 @@ namespace Alvorio.ZtbMis.Bizlogic.Common
                             string[] returnValue = DecryStrForServer(Convert.ToString(oRow[f]), EPKey, outKey, ProjectType, logger);
                             oRow[f] = returnValue[0];
                             outKey = returnValue[1];
-                            blnHasUpdate = true;
+                            if (returnValue[1] != "")
+                                blnHasUpdate = true;
                         }
                         catch (Exception ex)
                         {
@@ -2186,8 +2187,8 @@ namespace Alvorio.ZtbMis.Bizlogic.Common
         string GetEncryKey(string Direction, string OutGuid, string ProjectType, Database db = null, bool doDecryAnyTime = false, log4net.ILog logger = null)
         {
             #region 个性化加解密实现（密钥使用个性化规则）
-            // This overload uses the caller's Database and never opens its own connection, so db
-            // must not be null on the built-in path.
+            // This overload uses the caller's Database; when none is given, the built-in path
+            // opens the default connection.
             if (encryptValidator != null)
             {
                 return encryptValidator.GetKey(Direction, OutGuid, ProjectType, db, doDecryAnyTime, logger);
@@ -2211,6 +2212,9 @@ namespace Alvorio.ZtbMis.Bizlogic.Common
 
 
                 string SQL = "";
+
+                if (db == null)
+                    db = DatabaseFactory.CreateDatabase(ConfigurationManager.ConnectionStrings["AlvorioMis_ConnectionString"].ConnectionString);
 
                 #region 获取sql
                 switch (ProjectType)
