@@ -37,6 +37,11 @@ namespace Alvorio.ZtbMis.Bizlogic.Common
 
         public static string GetDisplayName()
         {
+            if(HttpContext.Current==null)
+            {
+                return "数据交互服务执行模式";
+            }
+
             if (HttpContext.Current.Session["LoginID"] == null)
             {
                 return "尚未登陆或初始化";
