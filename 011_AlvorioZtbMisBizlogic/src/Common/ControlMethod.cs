@@ -63,7 +63,7 @@ namespace Alvorio.ZtbMis.Bizlogic.Common
             string[] hide_value_array;
             foreach (ListItem item in ctrl.Items)
             {
-                if (values.IndexOf(item.Value + ";") == -1)
+                if ((";" + values + ";").IndexOf(";" + item.Value + ";") == -1)
                 {
                     hide_value = hide_value + item.Value + ";";
                 }
@@ -83,7 +83,7 @@ namespace Alvorio.ZtbMis.Bizlogic.Common
             string[] hide_value_array;
             foreach (ListItem item in ctrl.Items)
             {
-                if (values.IndexOf(item.Value + ";") == -1)
+                if ((";" + values + ";").IndexOf(";" + item.Value + ";") == -1)
                 {
                     hide_value = hide_value + item.Value + ";";
                 }
@@ -308,7 +308,7 @@ namespace Alvorio.ZtbMis.Bizlogic.Common
         public static int GetGridIndexByText(Alvorio.Web.UI.WebControls2X.DataGrid Grid, string Text)
         {
             int _int = -1;
-            for (int i = 1; i <= Grid.Columns.Count; i++)
+            for (int i = 0; i < Grid.Columns.Count; i++)
             {
                 if (Grid.Columns[i].HeaderText == Text)
                 {
@@ -506,12 +506,14 @@ namespace Alvorio.ZtbMis.Bizlogic.Common
             if (SelectedKey != "")
             {
                 DropDownItem Item = LC.Items.FindByText(SelectedKey);
-                Item.Selected = true;
+                if (Item != null)
+                    Item.Selected = true;
             }
             else if (SelectedValue != "")
             {
                 DropDownItem Item = LC.Items.FindByValue(SelectedValue);
-                Item.Selected = true;
+                if (Item != null)
+                    Item.Selected = true;
             }
         }
 
