@@ -137,10 +137,10 @@ namespace Alvorio.ZtbMis.Bizlogic.Common
             {
                 foreach (DirectoryInfo dir in dirs)
                 {
-                    if (dir.LastWriteTime < dtBefore) DeleteDic(dir.FullName);
+                    if (dir.LastWriteTime < dtBefore) DeleteDic(dir.FullName, dtBefore);
                 }
             }
-            Directory.Delete(dirInfo.FullName, true);
+            if (dirInfo.GetFileSystemInfos().Length == 0) Directory.Delete(dirInfo.FullName, true);
 
         }
 
@@ -422,10 +422,10 @@ namespace Alvorio.ZtbMis.Bizlogic.Common
         {
             // Each entry keeps its leading dot and is followed by "|".
             string AllowImgFileType = ".jpeg|.gif|.jpg|.png|.bmp|.pic|.tiff|.ico|.iff|.lbm|.mag|.mac|.mpt|.opt|"; //支持上传的图片格式
-            // The extension includes the dot and keeps its case, so ".JPG" is not found in the
-            // lower-case list. A name with no dot makes Substring throw
+            // The extension includes the dot and is lower-cased to match the list. A name with no
+            // dot makes Substring throw
             // ArgumentOutOfRangeException.
-            string ExtendName = StrFileName.Substring(StrFileName.LastIndexOf('.')); //扩展名
+            string ExtendName = StrFileName.Substring(StrFileName.LastIndexOf('.')).ToLower(); //扩展名
             return AllowImgFileType.ToLower().IndexOf(ExtendName) > -1;
         }
         /// <summary>
