@@ -20,21 +20,27 @@ namespace Alvorio.ZtbMis.Bizlogic.Common
 		/// </summary>
 		private static string strOrgOid = "";
 		private static string hashName = "";
+		private static readonly object cacheLock = new object();
 
 		internal static HashAlgorithm GetHashAlgorithm(string oid)
 		{
 			//hash算法OID可能是MD5,SHA-1,SHA-256,SHA-384,SHA-512 and RIPEMD-160
-			if(string.IsNullOrEmpty(strOrgOid) || oid!=strOrgOid)
+			string name;
+			lock(cacheLock)
 			{
-				Oid Oid = new Oid(oid);//获取Hash算法名称
-				hashName=Oid.FriendlyName;
-				strOrgOid=oid;
+				if(string.IsNullOrEmpty(strOrgOid) || oid!=strOrgOid)
+				{
+					Oid Oid = new Oid(oid);//获取Hash算法名称
+					hashName=Oid.FriendlyName;
+					strOrgOid=oid;
+				}
+				name=hashName;
 			}
 
 			// Every call creates a new algorithm object. Create returns null for a name it does
 			// not know, hence the exception.
-			HashAlgorithm alg = HashAlgorithm.Create(hashName);
-			if(alg==null) throw new HashArithmeticNotSupportedException("不支持要求的HASH算法"+hashName);
+			HashAlgorithm alg = HashAlgorithm.Create(name);
+			if(alg==null) throw new HashArithmeticNotSupportedException("不支持要求的HASH算法"+name);
 			return alg;
 		}
 		
