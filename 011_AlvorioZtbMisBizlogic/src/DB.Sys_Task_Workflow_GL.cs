@@ -157,7 +157,7 @@ namespace Alvorio.ZtbMis.Bizlogic
             // isnull reports the requested region for them. b.IsEnabled is selected after a.*, so
             // the result holds two IsEnabled columns.
             string SQL = "select a.*,b.RowGuid,b.ProcessGuid as CustomProcessGuid,b.IsEnabled,isnull(b.XiaQuCode,@XiaQuCode) as XiaQuCode from Sys_Task_Workflow a left join Sys_Task_Workflow_Custom b on a.TaskGuid=b.TaskGuid and b.XiaQuCode=@XiaQuCode     WHERE  1=1 ";
-            string SQL2 = SQL;
+            string SQL2 = "select a.*,b.RowGuid,b.ProcessGuid as CustomProcessGuid,b.IsEnabled,nvl(b.XiaQuCode,:XiaQuCode) as XiaQuCode from Sys_Task_Workflow a left join Sys_Task_Workflow_Custom b on a.TaskGuid=b.TaskGuid and b.XiaQuCode=:XiaQuCode     WHERE  1=1 ";
             if (!string.IsNullOrEmpty(ProjectJiaoYiType))
             {
                 SQL += " and a.ProjectJiaoYiType=@ProjectJiaoYiType";
