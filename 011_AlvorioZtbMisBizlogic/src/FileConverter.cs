@@ -29,8 +29,10 @@ namespace Alvorio.ZtbMis.Bizlogic
             //文件转PDF
             Document document = new Document(PageSize.A4, 50, 50, 50, 50);
             // Create mode truncates an existing file at OutPDFPath. If a source image fails to
-            // load, the exception escapes before the Close calls, so this stream stays open.
+            // load, this stream is still closed before the exception escapes.
             FileStream fs = new FileStream(OutPDFPath, FileMode.Create, FileAccess.Write);
+            try
+            {
             PdfWriter writer = PdfWriter.GetInstance(document, fs);
             document.Open();
 
@@ -127,7 +129,11 @@ namespace Alvorio.ZtbMis.Bizlogic
             }
             if (writer != null)
                 writer.Close();
-            fs.Close();
+            }
+            finally
+            {
+                fs.Close();
+            }
         }
 
 
