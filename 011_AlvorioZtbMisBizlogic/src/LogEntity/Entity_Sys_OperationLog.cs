@@ -82,7 +82,8 @@ namespace Alvorio.ZtbMis.Bizlogic.LogEntity
         /// 操作时间
         /// </summary>
         [MongoDB.Bson.Serialization.Attributes.BsonDateTimeOptions(Kind = System.DateTimeKind.Local)]
-        public System.DateTime OperateTime { get { return System.DateTime.Now; } set { } }
+        public System.DateTime OperateTime { get { return _OperateTime; } set { _OperateTime = value; } }
+        private System.DateTime _OperateTime = System.DateTime.Now;
 
         /// <summary>
         /// 操作步骤
