@@ -123,13 +123,13 @@ namespace Alvorio.ZtbMis.Bizlogic.Sys
             // Transaction id is the platform code, then the current hour as yyyyMMddHH, then a
             // 7-digit sequence from the auto-number table. For example, code P01 at 14:00 on
             // 2020-01-02 with sequence 0000005 gives "P01202001021400000005".
-            string transactionid = Frame_Config.GetConfigValue("PlatformCode_CHLM", SingletonContext.Instance.CurrentPlateInfo.PlatformCode) + DateTime.Now.ToString("yyyyMMddHH") + DB_AutoNumber.AutoNumber("采虹联盟接口调用编号", "", 7);
+            string transactionid = Frame_Config.GetConfigValue("PlatformCode_CHLM", SingletonContext.Instance.CurrentPlateInfo == null ? "" : SingletonContext.Instance.CurrentPlateInfo.PlatformCode) + DateTime.Now.ToString("yyyyMMddHH") + DB_AutoNumber.AutoNumber("采虹联盟接口调用编号", "", 7);
 
             var requestdata = new
             {
                 token,
                 transactionid,
-                platformcode = Frame_Config.GetConfigValue("PlatformCode_CHLM", SingletonContext.Instance.CurrentPlateInfo.PlatformCode),
+                platformcode = Frame_Config.GetConfigValue("PlatformCode_CHLM", SingletonContext.Instance.CurrentPlateInfo == null ? "" : SingletonContext.Instance.CurrentPlateInfo.PlatformCode),
                 serviceid,
                 content,
                 timestamp = DateTime.Now.ToString("yyyyMMddHHmmssSSS")
