@@ -45,7 +45,7 @@ namespace Alvorio.ZtbMis.Bizlogic.Sys
         {
             XiaQuCode = SqlValue(XiaQuCode);
             TaskCode = SqlValue(TaskCode);
-            string strSql = "select a.*,b.RowGuid,b.ProcessGuid CustomProcessGuid,b.IsEnabled,isnull(b.XiaQuCode,'" + XiaQuCode + "') XiaQuCode " +
+            string strSql = "select a.*,b.RowGuid,b.ProcessGuid CustomProcessGuid,b.IsEnabled CustomIsEnabled,isnull(b.XiaQuCode,'" + XiaQuCode + "') XiaQuCode " +
                 "from Sys_Task_Workflow a left join Sys_Task_Workflow_Custom b on a.TaskGuid=b.TaskGuid and b.XiaQuCode='" + XiaQuCode +
                 "' WHERE  a.TaskCode='" + TaskCode + "'  and (isnull(b.XiaQuCode,'" + XiaQuCode + "')='" + XiaQuCode + "' or b.XiaQuCode is null)";
 
@@ -55,7 +55,7 @@ namespace Alvorio.ZtbMis.Bizlogic.Sys
                 // Unit mode needs Session["DanWeiGuid"]. A missing session value throws
                 // NullReferenceException.
                 String DanWeiGuid = SqlValue(HttpContext.Current.Session["DanWeiGuid"].ToString());
-                strSql = "select a.*,b.RowGuid,b.ProcessGuid CustomProcessGuid,b.IsEnabled,isnull(b.DanWeiGuid,'" + DanWeiGuid
+                strSql = "select a.*,b.RowGuid,b.ProcessGuid CustomProcessGuid,b.IsEnabled CustomIsEnabled,isnull(b.DanWeiGuid,'" + DanWeiGuid
                     + "') DanWeiGuid from Sys_Task_Workflow a left join Sys_Task_Workflow_Custom b on a.TaskGuid=b.TaskGuid and b.DanWeiGuid='"
                     + DanWeiGuid + "' WHERE  a.TaskCode='" + TaskCode + "'  and (isnull(b.DanWeiGuid,'" + DanWeiGuid + "')='" + DanWeiGuid
                     + "' or b.DanWeiGuid is null)";
@@ -71,7 +71,9 @@ namespace Alvorio.ZtbMis.Bizlogic.Sys
             DataView dvProcess = GetProcessDataView(XiaQuCode, TaskCode);
             if (dvProcess.Count > 0)
             {
-                if (!Convert.IsDBNull(dvProcess[0]["CustomProcessGuid"]))
+                string isEnabled = Convert.ToString(dvProcess[0]["CustomIsEnabled"]).Trim();
+                bool customDisabled = isEnabled == "0" || string.Equals(isEnabled, "False", StringComparison.OrdinalIgnoreCase);
+                if (!Convert.IsDBNull(dvProcess[0]["CustomProcessGuid"]) && !customDisabled)
                 {
                     processGuid = Convert.ToString(dvProcess[0]["CustomProcessGuid"]);
                 }
