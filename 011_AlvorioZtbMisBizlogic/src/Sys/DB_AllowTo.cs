@@ -158,7 +158,7 @@ namespace Alvorio.ZtbMis.Bizlogic.Sys
             {
                 foreach (KeyValuePair<Object, string> kv in Controls)
                 {
-                    if (kv.Key.GetType() == typeof(System.Web.UI.WebControls.DataGridColumn))
+                    if (kv.Key is System.Web.UI.WebControls.DataGridColumn)
                     {
                         ((DataGridColumn)kv.Key).Visible = false;
                     }
@@ -219,7 +219,7 @@ namespace Alvorio.ZtbMis.Bizlogic.Sys
                 }
                 else
                 {
-                    System.Web.HttpContext.Current.Response.Redirect(System.Web.HttpContext.Current.Server.MapPath("~\\Pages\\haveNoRights.aspx"));
+                    System.Web.HttpContext.Current.Response.Redirect("~/Pages/haveNoRights.aspx");
                 }
             }
             else
@@ -310,7 +310,7 @@ namespace Alvorio.ZtbMis.Bizlogic.Sys
                 }
                 else
                 {
-                    System.Web.HttpContext.Current.Response.Redirect(System.Web.HttpContext.Current.Server.MapPath("~\\Pages\\haveNoRights.aspx"));
+                    System.Web.HttpContext.Current.Response.Redirect("~/Pages/haveNoRights.aspx");
                 }
             }
             else
@@ -414,8 +414,8 @@ namespace Alvorio.ZtbMis.Bizlogic.Sys
                         {
                             continue;
                         }
-                        if ((tc.CommandName.Contains("add") && bIsAdd) || (tc.CommandName.Contains("edit") && bIsEdit) || (tc.CommandName.Contains("del") && bIsDel))
-                            tc.Visible = true;
+                        if ((tc.CommandName.Contains("add") && !bIsAdd) || (tc.CommandName.Contains("edit") && !bIsEdit) || (tc.CommandName.Contains("del") && !bIsDel))
+                            tc.Visible = false;
                     }
                     return;
                 }
