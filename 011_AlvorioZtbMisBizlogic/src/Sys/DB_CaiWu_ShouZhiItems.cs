@@ -103,7 +103,7 @@ namespace Alvorio.ZtbMis.Bizlogic.Sys
         public DataView ZongHeFeiTongJi(string where)
         {
             string sql = "select sum(Convert(money,JiaoNaMoney)) as FeiYong," +
-                    "sum(Convert(money,YingShouMoney))+(select sum(Convert(money,YingShouMoney)) from JSGC_JiaoYiTongZhi where JiaoNaMoney<>YingShouMoney) as FeiYongYingJiao " +
+                    "sum(Convert(money,YingShouMoney))+sum(case when JiaoNaMoney<>YingShouMoney then Convert(money,YingShouMoney) else 0 end) as FeiYongYingJiao " +
                     "from JSGC_JiaoYiTongZhi where 1=1 ";
             if (where != "")
             {
