@@ -86,7 +86,7 @@ namespace Alvorio.ZtbMis.Bizlogic.Sys
                                 @"UPDATE jsgc_biaoduaninfo set changdiisselected ='0' where biaoduanguid in (select biaoduanguid from MTR_YuDingAndBD where YuDingGuid=:YuDingGuid)");
                             DbCommand objCmd7 = db.GetSqlStringCommand(strEndSQL7);
                             db.AddInParameter(objCmd7, "YuDingGuid", DbType.String, strYuDingGuid);
-                            db.ExecuteNonQuery(objCmd7);
+                            db.ExecuteNonQuery(objCmd7, (DbTransaction)trans);
                         }
                         else if (dvProject[0]["UseType"].ToString() == "1")//自审
                         {
@@ -94,7 +94,7 @@ namespace Alvorio.ZtbMis.Bizlogic.Sys
                                 @"UPDATE jsgc_biaoduaninfo set ZSChangDiIsSelected ='0' where biaoduanguid in (select biaoduanguid from MTR_YuDingAndBD where YuDingGuid=:YuDingGuid)");
                             DbCommand objCmd7 = db.GetSqlStringCommand(strEndSQL7);
                             db.AddInParameter(objCmd7, "YuDingGuid", DbType.String, strYuDingGuid);
-                            db.ExecuteNonQuery(objCmd7);
+                            db.ExecuteNonQuery(objCmd7, (DbTransaction)trans);
                         }
                     }
                     else if (dvProject[0]["ProjectType"].ToString() == "2")//政府采购
@@ -105,7 +105,7 @@ namespace Alvorio.ZtbMis.Bizlogic.Sys
                            @"UPDATE Zfcg_BiaoDuan set ChangDiIsYuYue ='0' where biaoduanguid in (select biaoduanguid from MTR_YuDingAndBD where YuDingGuid=:YuDingGuid)");
                         DbCommand objCmd7 = db.GetSqlStringCommand(strEndSQL7);
                         db.AddInParameter(objCmd7, "YuDingGuid", DbType.String, strYuDingGuid);
-                        db.ExecuteNonQuery(objCmd7);
+                        db.ExecuteNonQuery(objCmd7, (DbTransaction)trans);
                     }
 
                     //删除mtr_project中对应会议预定的记录
@@ -113,21 +113,21 @@ namespace Alvorio.ZtbMis.Bizlogic.Sys
                             @"delete from MTR_Project where YuDingGuid=:YuDingGuid ");
                     DBCommand_ChangDi = db.GetSqlStringCommand(strSQLChangDi);
                     db.AddInParameter(DBCommand_ChangDi, "YuDingGuid", DbType.String, strYuDingGuid);
-                    db.ExecuteNonQuery(DBCommand_ChangDi);
+                    db.ExecuteNonQuery(DBCommand_ChangDi, (DbTransaction)trans);
 
                     //删除Mtr_YuDingAndBD中对应会议预定的记录
                     string strYudingAndBD = Microsoft.Practices.EnterpriseLibrary.Data.Configuration.DatabaseSettings.CmdSwitch(@"delete from MTR_YuDingAndBD where YuDingGuid=@YuDingGuid ",
                             @"delete from MTR_YuDingAndBD where YuDingGuid=:YuDingGuid ");
                     DbCommand DBCommand_ChangDi1 = db.GetSqlStringCommand(strYudingAndBD);
                     db.AddInParameter(DBCommand_ChangDi1, "YuDingGuid", DbType.String, strYuDingGuid);
-                    db.ExecuteNonQuery(DBCommand_ChangDi1);
+                    db.ExecuteNonQuery(DBCommand_ChangDi1, (DbTransaction)trans);
 
                     //删除Mtr_Usetime中对应会议预定的记录
                     string strUsetime = Microsoft.Practices.EnterpriseLibrary.Data.Configuration.DatabaseSettings.CmdSwitch(@"delete from MTR_UseTime where YuDingGuid=@YuDingGuid ",
                             @"delete from MTR_UseTime where YuDingGuid=:YuDingGuid ");
                     DbCommand DBCommand_ChangDi2 = db.GetSqlStringCommand(strUsetime);
                     db.AddInParameter(DBCommand_ChangDi2, "YuDingGuid", DbType.String, strYuDingGuid);
-                    db.ExecuteNonQuery(DBCommand_ChangDi2);
+                    db.ExecuteNonQuery(DBCommand_ChangDi2, (DbTransaction)trans);
 
                     // The log call runs before Commit, so an exception while logging rolls back
                     // the whole delete.
@@ -581,10 +581,20 @@ namespace Alvorio.ZtbMis.Bizlogic.Sys
                 strSQL.Append(@" SELECT Count(1) From Mtr_Usetime Where ");
                 strSQL.Append(@" YuDingGuid!='" + SqlEscape(strYuDingGuid) + "'");
                 strSQL.Append(@" AND MTR_Guid='" + SqlEscape(row["MTR_Guid"].ToString()) + "'");
-                // This free check counts only bookings whose start or end lies strictly inside the
-                // requested span. The query uses convert(datetime, ...) syntax.
-                strSQL.Append(@" AND (('" + DateFrom.ToString() + @"' > convert(datetime,usefromhour) AND '" + DateFrom.ToString() + @"'< convert(datetime,usetoHour))");
-                strSQL.Append(@" OR ('" + DateTo.ToString() + @"' > convert(datetime,usefromhour) AND '" + DateTo.ToString() + @"' < convert(datetime,usetoHour) ))");
+                // This free check counts bookings that overlap the requested span, including ones
+                // the span covers. SQL Server uses convert(datetime, ...) and Oracle uses to_date.
+                if (new DBAccessBaseType().IsSQLServer)
+                {
+                    strSQL.Append(@" AND (('" + DateFrom.ToString() + @"' > convert(datetime,usefromhour) AND '" + DateFrom.ToString() + @"'< convert(datetime,usetoHour))");
+                    strSQL.Append(@" OR ('" + DateTo.ToString() + @"' > convert(datetime,usefromhour) AND '" + DateTo.ToString() + @"' < convert(datetime,usetoHour) )");
+                    strSQL.Append(@" OR ('" + DateFrom.ToString() + @"' <= convert(datetime,usefromhour) AND '" + DateTo.ToString() + @"' >= convert(datetime,usetoHour) ))");
+                }
+                else
+                {
+                    strSQL.Append(@" AND ((to_date('" + DateFrom.ToString() + @"','yyyy-MM-dd HH24:mi:ss') > usefromhour AND to_date('" + DateFrom.ToString() + @"','yyyy-MM-dd HH24:mi:ss') < usetoHour)");
+                    strSQL.Append(@" OR (to_date('" + DateTo.ToString() + @"','yyyy-MM-dd HH24:mi:ss') > usefromhour AND to_date('" + DateTo.ToString() + @"','yyyy-MM-dd HH24:mi:ss') < usetoHour)");
+                    strSQL.Append(@" OR (to_date('" + DateFrom.ToString() + @"','yyyy-MM-dd HH24:mi:ss') <= usefromhour AND to_date('" + DateTo.ToString() + @"','yyyy-MM-dd HH24:mi:ss') >= usetoHour))");
+                }
                 iCount = DB.ExecuteToInt(strSQL.ToString());
                 // The first room with no such overlap is returned by name, and the remaining rooms
                 // are not checked.
