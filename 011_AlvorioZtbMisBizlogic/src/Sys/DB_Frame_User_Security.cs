@@ -45,7 +45,7 @@ namespace Alvorio.ZtbMis.Bizlogic.Sys
                 cmdText = database.DbProviderFactory.ToString() != "System.Data.OracleClient.OracleClientFactory" ? "Select * from frame_user_security where UserGuid=@UserGuid and DATEADD(MINUTE," + lockMinute + ", locktime)>=@locktime" : "Select * from frame_user_security where UserGuid=:UserGuid and locktime+ " + lockMinute + "/(24*60)>=:locktime";
                 DbCommand cmd = database.GetSqlStringCommand(cmdText);
                 database.AddInParameter(cmd, "UserGuid", System.Data.DbType.String, UserGuid);
-                database.AddInParameter(cmd, "locktime", System.Data.DbType.Date, DateTime.Now.ToString());
+                database.AddInParameter(cmd, "locktime", System.Data.DbType.DateTime, DateTime.Now);
                 return database.ExecuteDataView(cmd).Count > 0;
             }
 			
@@ -71,7 +71,7 @@ namespace Alvorio.ZtbMis.Bizlogic.Sys
 			}
 			DbCommand cmd = database.GetSqlStringCommand(cmdText);
 			database.AddInParameter(cmd, "UserGuid", System.Data.DbType.String, UserGuid);
-            database.AddInParameter(cmd, "locktime", System.Data.DbType.Date, DateTime.Now.ToString());
+            database.AddInParameter(cmd, "locktime", System.Data.DbType.DateTime, DateTime.Now);
 			database.ExecuteNonQuery(cmd);
 		}
 		/// <summary>
@@ -100,7 +100,7 @@ namespace Alvorio.ZtbMis.Bizlogic.Sys
                 database.AddInParameter(cmd, "UserGuid", System.Data.DbType.String, UserGuid);
                 // Moving locktime back by the configured minutes makes its expiry equal to now.
                 // The minute-based check then only matches during the same instant.
-                database.AddInParameter(cmd, "locktime", System.Data.DbType.Date, DateTime.Now.AddMinutes(-Convert.ToInt32(sTime)).ToString());
+                database.AddInParameter(cmd, "locktime", System.Data.DbType.DateTime, DateTime.Now.AddMinutes(-Convert.ToInt32(sTime)));
                 database.ExecuteNonQuery(cmd);
             }
 
