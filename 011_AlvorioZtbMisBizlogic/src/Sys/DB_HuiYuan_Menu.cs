@@ -192,8 +192,8 @@ namespace Alvorio.ZtbMis.Bizlogic.Sys
                     DataView dv = MisBizLogic2.DB.ExecuteDataView("SELECT OUGuid,IsInfoAdmin FROM HuiYuan_User WHERE UserGuid = '" + SafeSql(UserGuid) + "'");
                     if (dv.Count > 0)
                     {
-                        // A user who is an info admin, or who is not found in HuiYuan_User, gets
-                        // all enabled menus with no MenuRight filter.
+                        // A user who is an info admin gets all enabled menus with no MenuRight
+                        // filter. A user not found in HuiYuan_User gets no menus.
                         if (dv[0]["IsInfoAdmin"].ToString() != "1")
                         {
                             // A menu is allowed if it is granted to everyone, to the user, to the
@@ -207,6 +207,10 @@ namespace Alvorio.ZtbMis.Bizlogic.Sys
                                     " OR (AllowTo IN (SELECT RoleGuid FROM HuiYuan_Role4OU WHERE OUGuid = '" + SafeSql(dv[0]["OUGuid"].ToString()) + "'))) " +
                                     " AND AllowType = 'Role')) ";
                         }
+                    }
+                    else
+                    {
+                        sql += " and RowGuid IN ('') ";
                     }
                     sql += " Order By OrderNum Desc ";
                     Users_HuiYuanMenus = MisBizLogic2.DB.ExecuteDataView(sql).Table;
@@ -262,15 +266,18 @@ namespace Alvorio.ZtbMis.Bizlogic.Sys
          {
              get
              {
-                 // Session["UserGuid"] must be set. If it is missing, ToString throws before the
-                 // cache is checked.
-                 if (!_UserHuiYuanMenus.ContainsKey(System.Web.HttpContext.Current.Session["UserGuid"].ToString()))
+                 lock (lck)
                  {
-                     UserBuildMenuCach(System.Web.HttpContext.Current.Session["UserGuid"].ToString());
+                     // Session["UserGuid"] must be set. If it is missing, ToString throws before the
+                     // cache is checked.
+                     if (!_UserHuiYuanMenus.ContainsKey(System.Web.HttpContext.Current.Session["UserGuid"].ToString()))
+                     {
+                         UserBuildMenuCach(System.Web.HttpContext.Current.Session["UserGuid"].ToString());
+                     }
+                     // If UserBuildMenuCach failed and logged its error, the key is absent and this
+                     // indexer throws KeyNotFoundException.
+                     return _UserHuiYuanMenus[System.Web.HttpContext.Current.Session["UserGuid"].ToString()];
                  }
-                 // If UserBuildMenuCach failed and logged its error, the key is absent and this
-                 // indexer throws KeyNotFoundException.
-                 return _UserHuiYuanMenus[System.Web.HttpContext.Current.Session["UserGuid"].ToString()];
              }
          }
 
@@ -280,13 +287,16 @@ namespace Alvorio.ZtbMis.Bizlogic.Sys
              get
              {
 
-                 // Only the menu dictionary is checked here, so the URL dictionary must always be
-                 // filled together with it or this indexer throws.
-                 if (!_UserHuiYuanMenus.ContainsKey(System.Web.HttpContext.Current.Session["UserGuid"].ToString()))
+                 lock (lck)
                  {
-                     UserBuildMenuCach(System.Web.HttpContext.Current.Session["UserGuid"].ToString());
+                     // The URL dictionary itself is checked, so it is rebuilt whenever its entry
+                     // is missing.
+                     if (!_UserHyUrlRight.ContainsKey(System.Web.HttpContext.Current.Session["UserGuid"].ToString()))
+                     {
+                         UserBuildMenuCach(System.Web.HttpContext.Current.Session["UserGuid"].ToString());
+                     }
+                     return _UserHyUrlRight[System.Web.HttpContext.Current.Session["UserGuid"].ToString()];
                  }
-                 return _UserHyUrlRight[System.Web.HttpContext.Current.Session["UserGuid"].ToString()];
              }
          }
          private static Dictionary<string, List<E_HyMenuUrls>> _UserHyUrlRight = new Dictionary<string, List<E_HyMenuUrls>>();
@@ -322,8 +332,11 @@ namespace Alvorio.ZtbMis.Bizlogic.Sys
                      sql += ")";
                  }
              }
-             // An empty string means no filter is applied: the user is an info admin, or the user
-             // row was not found.
+             else
+             {
+                 sql = " and RowGuid IN ('')";
+             }
+             // An empty string means no filter is applied: the user is an info admin.
              return sql;
          } 
     }
