@@ -784,6 +784,12 @@ namespace Alvorio.ZtbMis.Bizlogic.Sys
         /// </summary>
         public static void Sys_OperationLog_Add_NoTran(LogEntity.Entity_Sys_OperationLog _Entity_Sys_OperationLog,bool NeedEncrypt=false)
         {
+            // Shortens the entity's own field before any encryption, so the 2000 characters
+            // are counted on the plain text. Only the SQL branch shortens it.
+            if (!IsUseMongoDB() && _Entity_Sys_OperationLog.OperateContent.Length > 2000)
+            {
+                _Entity_Sys_OperationLog.OperateContent = _Entity_Sys_OperationLog.OperateContent.Substring(0, 2000);
+            }
             // Encrypts the caller's entity in place before the store is chosen, so both MongoDB
             // and SQL receive encrypted values and the caller's object is changed too.
             if (NeedEncrypt)
@@ -803,12 +809,6 @@ namespace Alvorio.ZtbMis.Bizlogic.Sys
 
                 string strSql = DatabaseSettings.CmdSwitch(@"INSERT INTO Sys_OperationLog(ProjectGuid,XiaQuCode,SubSystemCode,FromIP,UserType,OperateType,OperateContent,UserGuid,OperateUserName,OperateUnit,OperateTime,RowGuid,OperateStep,ProjectName,SafeLevel,OrgGuid) VALUES(@ProjectGuid,@XiaQuCode,@SubSystemCode,@FromIP,@UserType,@OperateType,@OperateContent,@UserGuid,@OperateUserName,@OperateUnit,@OperateTime,@RowGuid,@OperateStep,@ProjectName,@SafeLevel,@OrgGuid)",
                                                           @"INSERT INTO Sys_OperationLog(ProjectGuid,XiaQuCode,SubSystemCode,FromIP,UserType,OperateType,OperateContent,UserGuid,OperateUserName,OperateUnit,OperateTime,RowGuid,OperateStep,ProjectName,SafeLevel,OrgGuid) VALUES(:ProjectGuid,:XiaQuCode,:SubSystemCode,:FromIP,:UserType,:OperateType,:OperateContent,:UserGuid,:OperateUserName,:OperateUnit,:OperateTime,:RowGuid,:OperateStep,:ProjectName,:SafeLevel,:OrgGuid)");
-                // Shortens the entity's own field, after any encryption, so the 2000 characters
-                // are counted on the stored text. Only the SQL branch shortens it.
-                if (_Entity_Sys_OperationLog.OperateContent.Length > 2000)
-                {
-                    _Entity_Sys_OperationLog.OperateContent = _Entity_Sys_OperationLog.OperateContent.Substring(0, 2000);
-                }
                 DbCommand cmd = db.GetSqlStringCommand(strSql);
                 db.AddInParameter(cmd, "ProjectGuid", DbType.String, _Entity_Sys_OperationLog.ProjectGuid);
                 db.AddInParameter(cmd, "XiaQuCode", DbType.String, _Entity_Sys_OperationLog.XiaQuCode);
