@@ -99,7 +99,7 @@ namespace Alvorio.ZtbMis.Bizlogic.Sys
                     }
                 case Sys_TiXingNodeName.抽签结果:
                     {
-                        DataView dtChouQian = DB.ExecuteDataView("Select b.BiaoDuanNo,b.BiaoDuanName,c.LianXiRen,c.LiXiMobile,case c.IsIn when '1' then '抽签入围' else '未抽中不入围' end as czResult,c.DanWeiGuid,a.BiaoDuanGuid,c.IsDecrypted From JSGC_ChouQianRW a LEFT JOIN JSGC_BiaoDuanInfo b on a.BiaoDuanGuid=b.BiaoDuanGuid LEFT JOIN JSGC_TouBiaoDanWei c on a.BiaoDuanGuid=c.BiaoDuanGuid Where RowGuid='" + MisRowGuid + "'");
+                        DataView dtChouQian = DB.ExecuteDataView("Select b.BiaoDuanNo,b.BiaoDuanName,c.LianXiRen,c.LiXiMobile,case c.IsIn when '1' then '抽签入围' else '未抽中不入围' end as czResult,c.DanWeiGuid,a.BiaoDuanGuid,c.IsDecrypted From JSGC_ChouQianRW a LEFT JOIN JSGC_BiaoDuanInfo b on a.BiaoDuanGuid=b.BiaoDuanGuid LEFT JOIN JSGC_TouBiaoDanWei c on a.BiaoDuanGuid=c.BiaoDuanGuid Where a.RowGuid='" + MisRowGuid + "'");
                         if (dtChouQian.Count > 0)
                         {
                             BranoViaEncrypt.Instance.DecryDataTable(dtChouQian.Table, "jsgc_toubiaodanwei", dtChouQian[0]["BiaoDuanGuid"].ToString(), ProjectType);
@@ -434,7 +434,7 @@ From JSGC_TOUBIAODANWEI a LEFT JOIN JSGC_BiaoDuanInfo b on a.BiaoDuanGuid=b.Biao
                     }
                 case Sys_TiXingNodeName.抽签结果:
                     {
-                        strsql = "Select b.BiaoDuanNo,b.BiaoDuanName,c.LianXiRen,c.LiXiMobile,case c.IsIn when '1' then '抽签入围' else '未抽中不入围' end as czResult,c.DanWeiGuid,a.BiaoDuanGuid,c.IsDecrypted From JSGC_ChouQianRW a LEFT JOIN JSGC_BiaoDuanInfo b on a.BiaoDuanGuid=b.BiaoDuanGuid LEFT JOIN JSGC_TouBiaoDanWei c on a.BiaoDuanGuid=c.BiaoDuanGuid Where RowGuid='" + MisRowGuid + "'";
+                        strsql = "Select b.BiaoDuanNo,b.BiaoDuanName,c.LianXiRen,c.LiXiMobile,case c.IsIn when '1' then '抽签入围' else '未抽中不入围' end as czResult,c.DanWeiGuid,a.BiaoDuanGuid,c.IsDecrypted From JSGC_ChouQianRW a LEFT JOIN JSGC_BiaoDuanInfo b on a.BiaoDuanGuid=b.BiaoDuanGuid LEFT JOIN JSGC_TouBiaoDanWei c on a.BiaoDuanGuid=c.BiaoDuanGuid Where a.RowGuid='" + MisRowGuid + "'";
                         dt = ExecuteDataView_Tran(con, tran, strsql);
                         if (dt.Count > 0)
                         {
