@@ -238,11 +238,11 @@ namespace Alvorio.ZtbMis.Bizlogic.Sys
             // status and uploader unchanged.
             UpdateAttachContent(Content, AttachGuid);
 
-            // getdate() is SQL Server syntax, so the ":" variant used for Oracle keeps it
-            // unchanged.
+            // getdate() is SQL Server syntax, so the ":" variant used for Oracle uses sysdate
+            // instead.
             string strSql = "UPDATE ZHGL_AttachInfo_YeWu SET  AuditStatus=@AuditStatus, UploadDateTime=getdate(),UploadUserGuid=@UploadUserGuid,  UploadUserDisplayName=@UploadUserDisplayName Where AttachGuid=@AttachGuid";
             Database database = DatabaseFactory.CreateDatabase(Conn.GetConnectionString("AlvorioMis_ConnectionString"));
-            DbCommand dbCommand = database.GetSqlStringCommand(DatabaseSettings.CmdSwitch(strSql, strSql.Replace("@", ":")));
+            DbCommand dbCommand = database.GetSqlStringCommand(DatabaseSettings.CmdSwitch(strSql, strSql.Replace("@", ":").Replace("getdate()", "sysdate")));
             database.AddInParameter(dbCommand, "AuditStatus", System.Data.DbType.String, AuditStatus);
             database.AddInParameter(dbCommand, "UploadUserGuid", System.Data.DbType.String, UploadUserGuid);
             database.AddInParameter(dbCommand, "UploadUserDisplayName", System.Data.DbType.String, UploadUserDisplayName);
@@ -558,6 +558,7 @@ namespace Alvorio.ZtbMis.Bizlogic.Sys
             catch
             {
                 conn.Close();
+                throw;
             }
         }
 
@@ -1613,10 +1614,14 @@ namespace Alvorio.ZtbMis.Bizlogic.Sys
             {
                 Frame.Bizlogic.AttachStorageInfo.DB_Frame_AttachConfig da = new Frame.Bizlogic.AttachStorageInfo.DB_Frame_AttachConfig();
                 string AttachConStr = da.GetDetail(dv[0]["Attach_ConnectionStringName"].ToString()).Attach_ConnectionString;
+                if (String.IsNullOrEmpty(AttachConStr))
+                {
+                    AttachConStr = Conn.GetConnectionString("AlvorioMis_ConnectionString");
+                }
 
                 Database database = isNeedDoFactory ? DatabaseFactory.CreateDatabase(AttachConStr, dbProviderFactory) : DatabaseFactory.CreateDatabase(AttachConStr);
-                // DATALENGTH is SQL Server syntax and is not rewritten for the Oracle variant.
-                string strSql = database.DbProviderFactory.ToString() != "System.Data.OracleClient.OracleClientFactory" ? "SELECT DATALENGTH(Content) FROM Frame_AttachStorage Where AttachGuid=@AttachGuid" : "SELECT DATALENGTH(Content) FROM Frame_AttachStorage Where AttachGuid=:AttachGuid";
+                // DATALENGTH is SQL Server syntax; the Oracle variant uses DBMS_LOB.GETLENGTH.
+                string strSql = database.DbProviderFactory.ToString() != "System.Data.OracleClient.OracleClientFactory" ? "SELECT DATALENGTH(Content) FROM Frame_AttachStorage Where AttachGuid=@AttachGuid" : "SELECT DBMS_LOB.GETLENGTH(Content) FROM Frame_AttachStorage Where AttachGuid=:AttachGuid";
                 DbCommand dbCommand = database.GetSqlStringCommand(strSql);
                 database.AddInParameter(dbCommand, "AttachGuid", System.Data.DbType.String, AttachGuid);
                 object obj = database.ExecuteScalar(dbCommand);
