@@ -41,7 +41,7 @@ namespace Alvorio.ZtbMis.Bizlogic.Sys
                 string.Format(
                 @"DECLARE @x XML;SELECT top 1 @x=notecontent FROM zhgl_pdfnote WHERE FAttachGuid='{0}' order by Row_ID desc;SELECT COUNT(*) FROM @x.nodes('//xsnotes/xsnote') T(item)"
                 ,SqlText(FAttachGuid)), 
-                @"SELECT count(EXTRACTVALUE(aa, '/xsnotes/xsnote', '')) from (select XMLTYPE(notecontent) aa  from zhgl_pdfnote WHERE FAttachGuid='" + SqlText(FAttachGuid) + "' and rownum=1 order by Row_ID desc)");
+                @"SELECT count(*) from (select XMLTYPE(notecontent) aa from (select notecontent from zhgl_pdfnote WHERE FAttachGuid='" + SqlText(FAttachGuid) + "' order by Row_ID desc) where rownum=1) t, TABLE(XMLSEQUENCE(EXTRACT(t.aa, '/xsnotes/xsnote'))) x");
             return MisBizLogic2.DB.ExecuteToInt(sSql);
         }
 
