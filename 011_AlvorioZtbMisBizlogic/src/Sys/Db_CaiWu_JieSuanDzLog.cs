@@ -109,7 +109,7 @@ namespace Alvorio.ZtbMis.Bizlogic.Sys
 
             // Numbers are written straight into the SQL text through ToString. Only RowGuid is
             // quoted, with its quotes doubled.
-            DB.ExecuteNonQuery("update CaiWu_JieSuanDzLog set ZhiFuMoney=" + ZhiFuMoney.ToString() + ", ZhiFuCount=" + ZhiFuCount.ToString() + ",JSBankAMoney=" + JSBankAMoney.ToString() + ",JSBankBMoney=" + JSBankBMoney.ToString() + ",JSBankCMoney=" + JSBankCMoney.ToString() + ",JSBankDMoney=" + JSBankDMoney.ToString() + ",JieSuanResult='1'  WHERE  RowGuid='" + (RowGuid ?? "").Replace("'", "''") + "'");
+            DB.ExecuteNonQuery("update CaiWu_JieSuanDzLog set ZhiFuMoney=" + ZhiFuMoney.ToString() + ", ZhiFuCount=" + ZhiFuCount.ToString() + ",JSBankAMoney=" + JSBankAMoney.ToString() + ",JSBankBMoney=" + JSBankBMoney.ToString() + ",JSBankCMoney=" + JSBankCMoney.ToString() + ",JSBankDMoney=" + JSBankDMoney.ToString() + ",JieSuanMoney=" + JieSuanMoney.ToString() + ",JieSuanResult='1'  WHERE  RowGuid='" + (RowGuid ?? "").Replace("'", "''") + "'");
         }
 
         /// <summary>
