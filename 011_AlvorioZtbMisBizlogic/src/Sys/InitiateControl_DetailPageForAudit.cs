@@ -763,6 +763,11 @@ namespace Alvorio.ZtbMis.Bizlogic.Sys
                                             break;
                                     }
                                 }
+                                else if (!Convert.IsDBNull(oRow[fieldName]))
+                                {
+                                    oLabel.ForeColor = System.Drawing.Color.Red;
+                                    oLabel.ToolTip = "原值为：" + oRow[fieldName].ToString();
+                                }
 
                             }
                         }
