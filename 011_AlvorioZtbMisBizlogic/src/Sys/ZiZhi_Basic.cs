@@ -496,7 +496,10 @@ namespace Alvorio.ZtbMis.Bizlogic.Sys
                     foreach (System.Data.DataRowView dr in dv)
                     {
                         Alvorio.Web.UI.WebControls2X.AlvorioTreeNode node = GetNodeTreeView(dr["Item_Code"].ToString(), dr[_TextField].ToString(), dr["IsItem"].ToString(), dr["HasDengJi"].ToString());
-                        nodeRoot.ChildNodes.Add(node);
+                        if (node != null)
+                        {
+                            nodeRoot.ChildNodes.Add(node);
+                        }
                     }
                     if (dv.Count == 0)
                     {
@@ -516,7 +519,10 @@ namespace Alvorio.ZtbMis.Bizlogic.Sys
                 foreach (System.Data.DataRowView dr in dv)
                 {
                     Alvorio.Web.UI.WebControls2X.AlvorioTreeNode node = GetNodeTreeView(dr["Item_Code"].ToString(), dr[_TextField].ToString(), dr["IsItem"].ToString(), dr["HasDengJi"].ToString());
-                    tree.Nodes.Add(node);
+                    if (node != null)
+                    {
+                        tree.Nodes.Add(node);
+                    }
                 }
                 if (dv.Count == 0)
                 {
