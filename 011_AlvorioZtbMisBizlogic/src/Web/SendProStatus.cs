@@ -121,6 +121,7 @@ namespace Alvorio.ZtbMis.Bizlogic.Web
                 string strDisplayColorTXT = "";
                 string strTitleEx = "";
                 WebDB_Helper wdh = new WebDB_Helper();
+                System.Collections.Generic.List<MisGuidRow> pendingRows = new System.Collections.Generic.List<MisGuidRow>();
                 for (int i = 0; i < dv.Count; i++)
                 {
                     // Only the first linked section row is used. A notice with no linked section
@@ -177,11 +178,9 @@ namespace Alvorio.ZtbMis.Bizlogic.Web
                         //是否出现在报名中中标题修改
                         MisGuidRow mr2 = new MisGuidRow(Convert.ToString(dv[i]["TableName"]), Convert.ToString(dv[i]["RowGuid"]));
                         mr2["GongGaoTitleEx"] = strTitleEx;
-                        // The row is written to the database before the push to the website
-                        // happens, and the push can fail. If it does, the exception is only
-                        // logged, so the database already holds the new tag and the next run will
-                        // not find the old tag to replace. The website title then stays stale.
-                        mr2.Update();
+                        // The changed row is held and written to the database only after the
+                        // push to the website completes without an exception.
+                        pendingRows.Add(mr2);
                     }
                 }
                 //采购
@@ -259,7 +258,7 @@ namespace Alvorio.ZtbMis.Bizlogic.Web
                             //是否出现在报名中中标题修改
                             MisGuidRow mguidr1 = new MisGuidRow(Convert.ToString(dv[i]["TableName"]), Convert.ToString(dv[i]["RowGuid"]));
                             mguidr1["GongGaoTitleEx"] = strTitleEx;
-                            mguidr1.Update();
+                            pendingRows.Add(mguidr1);
                         }
                     }
                     //项目澄清
@@ -277,7 +276,7 @@ namespace Alvorio.ZtbMis.Bizlogic.Web
                             //是否出现在报名中中标题修改
                             MisGuidRow mguidr1 = new MisGuidRow(Convert.ToString(dv[i]["TableName"]), Convert.ToString(dv[i]["RowGuid"]));
                             mguidr1["GongGaoTitleEx"] = strTitleEx;
-                            mguidr1.Update();
+                            pendingRows.Add(mguidr1);
                         }
                     }
                     #endregion
@@ -338,7 +337,7 @@ namespace Alvorio.ZtbMis.Bizlogic.Web
                             //是否出现在报名中中标题修改
                             MisGuidRow mguidr1 = new MisGuidRow(Convert.ToString(dv[i]["TableName"]), Convert.ToString(dv[i]["RowGuid"]));
                             mguidr1["GongGaoTitleEx"] = strTitleEx;
-                            mguidr1.Update();
+                            pendingRows.Add(mguidr1);
                         }
                     }
                     //项目澄清
@@ -356,7 +355,7 @@ namespace Alvorio.ZtbMis.Bizlogic.Web
                             //是否出现在报名中中标题修改
                             MisGuidRow mguidr1 = new MisGuidRow(Convert.ToString(dv[i]["TableName"]), Convert.ToString(dv[i]["RowGuid"]));
                             mguidr1["GongGaoTitleEx"] = strTitleEx;
-                            mguidr1.Update();
+                            pendingRows.Add(mguidr1);
                         }
                     }
                     #endregion
@@ -413,7 +412,7 @@ namespace Alvorio.ZtbMis.Bizlogic.Web
                             //是否出现在报名中中标题修改
                             MisGuidRow mguidr1 = new MisGuidRow(Convert.ToString(dv[i]["TableName"]), Convert.ToString(dv[i]["RowGuid"]));
                             mguidr1["GongGaoTitleEx"] = strTitleEx;
-                            mguidr1.Update();
+                            pendingRows.Add(mguidr1);
                         }
                     }
                     //项目澄清
@@ -431,7 +430,7 @@ namespace Alvorio.ZtbMis.Bizlogic.Web
                             //是否出现在报名中中标题修改
                             MisGuidRow mguidr1 = new MisGuidRow(Convert.ToString(dv[i]["TableName"]), Convert.ToString(dv[i]["RowGuid"]));
                             mguidr1["GongGaoTitleEx"] = strTitleEx;
-                            mguidr1.Update();
+                            pendingRows.Add(mguidr1);
                         }
                     }
                     #endregion
@@ -498,6 +497,10 @@ namespace Alvorio.ZtbMis.Bizlogic.Web
                                 strData = web.InformationEditTitleEX(strToken, str64Json);
                             }
                             logger.Info("webservice更新公告结果：" + strData + ",更新时间：" + DateTime.Now.ToString());
+                            foreach (MisGuidRow pendingRow in pendingRows)
+                            {
+                                pendingRow.Update();
+                            }
                         }
                         catch (Exception ex)
                         {
