@@ -199,9 +199,14 @@ namespace Alvorio.ZtbMis.Bizlogic.Web
         string IsYeWuZuoFei,
         string CategoryConfigGuid)
         {
+            DbConnection connection = db.CreateConnection();
+            connection.Open();
+            DbTransaction transaction = connection.BeginTransaction();
+            try
+            {
             //如果之前有可以先删除
-            Information_Delete(InfoID);
-            WebDB_Info_InCategory_Delete(InfoID);
+            Information_Delete(InfoID, transaction);
+            WebDB_Info_InCategory_Delete(InfoID, transaction);
 
 
             string strSql;
@@ -258,7 +263,7 @@ namespace Alvorio.ZtbMis.Bizlogic.Web
                 db.AddInParameter(dbCommand, "OtherAttib", DbType.String, OtherAttib);
                 db.AddInParameter(dbCommand, "IsYeWuZuoFei", DbType.String, IsYeWuZuoFei);
                 db.AddInParameter(dbCommand, "CategoryConfigGuid", DbType.String, CategoryConfigGuid);
-                db.ExecuteNonQuery(dbCommand);
+                db.ExecuteNonQuery(dbCommand, transaction);
             }
             else
             {
@@ -305,7 +310,18 @@ namespace Alvorio.ZtbMis.Bizlogic.Web
                 ora.AddParameter(dbCommand, "OtherAttib", OracleType.NVarChar, OtherAttib.Length, ParameterDirection.Input, true, 0, 0, "", DataRowVersion.Default, OtherAttib);
                 ora.AddParameter(dbCommand, "IsYeWuZuoFei", OracleType.NVarChar, IsYeWuZuoFei.Length, ParameterDirection.Input, true, 0, 0, "", DataRowVersion.Default, IsYeWuZuoFei);
                 ora.AddParameter(dbCommand, "CategoryConfigGuid", OracleType.NVarChar, CategoryConfigGuid.Length, ParameterDirection.Input, true, 0, 0, "", DataRowVersion.Default, CategoryConfigGuid);
-                ora.ExecuteNonQuery(dbCommand);
+                ora.ExecuteNonQuery(dbCommand, transaction);
+            }
+            transaction.Commit();
+            }
+            catch
+            {
+                transaction.Rollback();
+                throw;
+            }
+            finally
+            {
+                connection.Close();
             }
         }
 
