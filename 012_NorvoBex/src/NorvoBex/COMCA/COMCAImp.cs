@@ -197,7 +197,7 @@ namespace NorvoBex.COMCA
                 string hash = GetHash(strData);
 
                 SignedData.GetType().InvokeMember(("Content"), System.Reflection.BindingFlags.SetProperty, null, SignedData, new object[] { hash });
-                if (DigitalCert == System.DBNull.Value)
+                if (DigitalCert == null)
                 {
                     DigitalCert = getDigitalCert();
                 }
