@@ -284,7 +284,7 @@ namespace NorvoBex.GALVOLIA
                 int num2 = 0;
                 int num3 = 0;
                 long num4 = new System.IO.FileInfo(strOrgFilePath).Length;
-                System.IO.FileStream stream3 = System.IO.File.Open(strOrgFilePath, FileMode.Open);
+                System.IO.FileStream stream3 = System.IO.File.Open(strOrgFilePath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
                 do
                 {
                     num2 = stream3.Read(buffer1, 0, 0x300);
@@ -500,7 +500,7 @@ namespace NorvoBex.GALVOLIA
                 int num12 = 0;
                 int num14 = 0;
                 long num15 = new System.IO.FileInfo(strOrgFilePath).Length;
-                System.IO.FileStream stream4 = System.IO.File.Open(strOrgFilePath, FileMode.Open);
+                System.IO.FileStream stream4 = System.IO.File.Open(strOrgFilePath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
                 do
                 {
                     num12 = stream4.Read(buffer1, 0, 0x300);
