@@ -421,9 +421,9 @@ namespace NorvoBex.GARRODEX
 				sb.AppendLine("EpCaObj.prototype.CertSubjectKeyID = function () {try{ return '';}catch(ex){ThrowEx('读取使用者密钥标识符信息出现异常，请检查锁是否插好!');}}");
 				sb.AppendLine("EpCaObj.prototype.QianZhangInfo = function () {try{ return $$('Ax').ReadSealInfo();}catch(ex){ThrowEx('读取签章信息出现异常，请检查锁是否插好!');}}");
 				// The year, month and day characters are replaced so the date uses '-' separators.
-				// The last character is then dropped, the same way GetCertValidDate trims the
-				// server-side value.
-				sb.AppendLine("EpCaObj.prototype.CertYouXiaoQi = function () {try{if(this.InitSCCert()){var dt = $$('JITDSignOcx').getCertInfo('SC',6,'').replace('年', '-').replace('月', '-').replace('日', ''); return dt.substr(0,dt.length-1);}else{return ''}}catch(ex){ThrowEx('读取有效期信息出现异常，请检查锁是否插好!');}}");
+				// Removing the day character matches the last character GetCertValidDate trims
+				// from the server-side value.
+				sb.AppendLine("EpCaObj.prototype.CertYouXiaoQi = function () {try{if(this.InitSCCert()){var dt = $$('JITDSignOcx').getCertInfo('SC',6,'').replace('年', '-').replace('月', '-').replace('日', ''); return dt;}else{return ''}}catch(ex){ThrowEx('读取有效期信息出现异常，请检查锁是否插好!');}}");
 				sb.AppendLine("EpCaObj.prototype.ReadQianZhangInfo = function (xh) {try{return $$('Ax').ReadInfoByType(xh);}catch(ex){ThrowEx('读取指定签章信息出现异常，请检查锁是否插好!');}}");
 				sb.AppendLine("EpCaObj.prototype.SignData = function (OrgData) {try{ if(this.InitSCCert()){var zt=$$('JITDSignOcx').GetCertInfo('SC',0,'');return $$('JITDSignOcx').DetachSignStr(zt,OrgData)}else{return''}}catch(ex){ThrowEx('数据签名出现异常，请检查锁是否插好!');}}");
 				// Client-side verification treats a result of '0' as valid, the same convention
@@ -457,7 +457,7 @@ namespace NorvoBex.GARRODEX
 				sb.AppendLine("EpCaObj.prototype.DeviceNum = function () {try{ var rtn =  $$('Ax').ReadSerial(4); $$('[PID]DeviceNum').value=rtn; return rtn; }catch(ex){ThrowEx('读取设备唯一标识符信息出现异常，请检查锁是否插好!');}}");
 				sb.AppendLine("EpCaObj.prototype.CertSubjectKeyID = function () {try{var rtn= ''; $$('[PID]CK').value=rtn; return rtn;}catch(ex){ThrowEx('读取使用者密钥标识符信息出现异常，请检查锁是否插好!');}}");
 				sb.AppendLine("EpCaObj.prototype.QianZhangInfo = function () {try{ var rtn= $$('Ax').ReadSealInfo();$$('[PID]QZ').value=rtn; return rtn;}catch(ex){ThrowEx('读取签章信息出现异常，请检查锁是否插好!');}}");
-				sb.AppendLine("EpCaObj.prototype.CertYouXiaoQi = function () {try{ var rtn ='';if(this.InitSCCert()){var dt = $$('JITDSignOcx').getCertInfo('SC',6,'').replace('年', '-').replace('月', '-').replace('日', ''); rtn = dt.substr(0,dt.length-1);}else{rtn = ''} $$('[PID]YXQ').value=rtn; return rtn; }catch(ex){ThrowEx('读取有效期信息出现异常，请检查锁是否插好!');}}");
+				sb.AppendLine("EpCaObj.prototype.CertYouXiaoQi = function () {try{ var rtn ='';if(this.InitSCCert()){var dt = $$('JITDSignOcx').getCertInfo('SC',6,'').replace('年', '-').replace('月', '-').replace('日', ''); rtn = dt;}else{rtn = ''} $$('[PID]YXQ').value=rtn; return rtn; }catch(ex){ThrowEx('读取有效期信息出现异常，请检查锁是否插好!');}}");
 				sb.AppendLine("EpCaObj.prototype.ReadQianZhangInfo = function (xh) {try{return $$('Ax').ReadInfoByType(xh);}catch(ex){ThrowEx('读取指定签章信息出现异常，请检查锁是否插好!');}}");
 				// The original data is stored in its page field before signing, so it is filled in
 				// even if signing fails.
