@@ -3,6 +3,7 @@ using DS20SignLib;
 using System.Collections;
 using System.Text;
 using System.Reflection;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 namespace NorvoBex.GFACA
 {
@@ -285,9 +286,9 @@ namespace NorvoBex.GFACA
 			{
 			dynamic objCert = (dynamic)clientEncCerts[0];
 			// The length argument is computed on a copy where each "×" becomes "**", so it counts
-			// that character as two; for "a×b" it passes 4, not 3. String.Replace is literal, so
-			// the second Replace only matches that exact text and is not treated as a pattern.
-			object encSK = objCert.GetType().InvokeMember("EnvelopedEncryptMsg", BindingFlags.InvokeMethod, null, objCert,new object[] { strData ,strData.Replace("×","**").Replace("/[^(\0-ÿ)]/g","**").Length});
+			// that character as two; for "a×b" it passes 4, not 3. Every other character outside
+			// the range 0x00-0xFF is also counted as two.
+			object encSK = objCert.GetType().InvokeMember("EnvelopedEncryptMsg", BindingFlags.InvokeMethod, null, objCert,new object[] { strData ,Regex.Replace(strData.Replace("×","**"), @"[^\x00-\xff]", "**").Length});
 				return encSK.ToString();
 			}
 		}
@@ -302,8 +303,7 @@ namespace NorvoBex.GFACA
 		public override string GetDecryptSK(string strData)
 		{
 			dynamic objCert = (dynamic)clientEncCerts[0];
-			// This uses the same length rule as GetEncryptSK, so the length matches what the
-			// encrypting side passed for the same text.
+			// This counts each "×" as two, as GetEncryptSK does.
 			object encSK = axDS20SignCtl1.EnvelopedDecryptMsg(strData, strData.Replace("×","**").Replace("/[^(\0-ÿ)]/g","**").Length );
 			return encSK.ToString();
 		}
