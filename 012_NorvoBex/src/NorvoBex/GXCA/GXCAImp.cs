@@ -35,14 +35,15 @@ namespace NorvoBex.GXCA
         private object[] filterCerts(string dateFlag)
         {
             System.Collections.ArrayList m_certs = new System.Collections.ArrayList();
-            this.RecvCerts = this.iTrusPTA.GetType().InvokeMember("MyCertificates", System.Reflection.BindingFlags.GetProperty, null, this.iTrusPTA, new object[] { });
-            int count = Convert.ToInt32(this.RecvCerts.GetType().InvokeMember("Count", System.Reflection.BindingFlags.GetProperty, null, this.RecvCerts, new object[] { }));
+            object t_Certs = this.iTrusPTA.GetType().InvokeMember("MyCertificates", System.Reflection.BindingFlags.GetProperty, null, this.iTrusPTA, new object[] { });
+            this.RecvCerts = System.Activator.CreateInstance(Type.GetTypeFromCLSID(new Guid("66F50F46-70A0-4A05-BD5E-FBCC0F9641EC")));
+            int count = Convert.ToInt32(t_Certs.GetType().InvokeMember("Count", System.Reflection.BindingFlags.GetProperty, null, t_Certs, new object[] { }));
             DateTime now = new DateTime();
             if (count > 0)
             {
                 for (int j = 1; j <= count; j++)
                 {
-                    object cert = this.RecvCerts.GetType().InvokeMember("Item", System.Reflection.BindingFlags.InvokeMethod, null, this.RecvCerts, new object[] { j });
+                    object cert = t_Certs.GetType().InvokeMember("Item", System.Reflection.BindingFlags.InvokeMethod, null, t_Certs, new object[] { j });
                     object t_Issuer = cert.GetType().InvokeMember("Issuer", System.Reflection.BindingFlags.GetProperty, null, cert, new object[] { });
                     string t_Issuer_str = "";
                     t_Issuer_str = t_Issuer.ToString().ToLower();
@@ -293,6 +294,7 @@ namespace NorvoBex.GXCA
                 Type CertTypeTemp = Type.GetTypeFromCLSID(new Guid("D8E0863D-7643-4553-89AD-A4EBCCDAA710"));
                 object Cert = System.Activator.CreateInstance(CertTypeTemp);
                 Cert.GetType().InvokeMember("CreateFromStream", System.Reflection.BindingFlags.InvokeMethod, null, Cert, new object[] { certText });
+                this.RecvCerts2 = System.Activator.CreateInstance(Type.GetTypeFromCLSID(new Guid("66F50F46-70A0-4A05-BD5E-FBCC0F9641EC")));
                 this.RecvCerts2.GetType().InvokeMember("Add", System.Reflection.BindingFlags.InvokeMethod, null, this.RecvCerts2, new object[] { Cert });
                 object Cipher_Data21 = this.RecvCerts2.GetType().InvokeMember("EncryptMessage", System.Reflection.BindingFlags.InvokeMethod, null, this.RecvCerts2, new object[] { strData, 0x04 });
                 return Cipher_Data21.ToString();
