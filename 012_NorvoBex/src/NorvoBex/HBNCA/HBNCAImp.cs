@@ -116,7 +116,7 @@ namespace NorvoBex.HBNCA
         {
             try
             {
-                var b = SvsManager.VerifyCertSign(Encoding.ASCII.GetBytes(OrgDate), Cer, Ds);
+                var b = SvsManager.VerifyCertSign(Encoding.UTF8.GetBytes(OrgDate), Cer, Ds);
                 if (b == 0)
                     return "0";
                 else
