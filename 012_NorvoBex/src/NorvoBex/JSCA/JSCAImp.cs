@@ -299,7 +299,6 @@ namespace NorvoBex.JSCA
                 JsEnDecrypt.GetType().InvokeMember("Debug_", System.Reflection.BindingFlags.SetProperty, null, JsEnDecrypt, new object[] { 0 });
                 JsEnDecrypt.GetType().InvokeMember("B64SessionKey", System.Reflection.BindingFlags.SetProperty, null, JsEnDecrypt, new object[] { strData });
                 object obj = JsEnDecrypt.GetType().InvokeMember("gtEncryptSessionKey", System.Reflection.BindingFlags.InvokeMethod, null, JsEnDecrypt, new object[] { });
-                MessageBox.Show(obj.ToString());
                 // The result is converted with ToInt64 here but with ToInt32 in the file branch.
                 // Either way, only 0 counts as success.
                 if (Convert.ToInt64(obj) == 0)
@@ -308,7 +307,6 @@ namespace NorvoBex.JSCA
                     object CertContext = JsEnDecrypt.GetType().InvokeMember("B64Certificate", System.Reflection.BindingFlags.GetProperty, null, JsEnDecrypt, new object[] { }).ToString();
                     WriteCert(CertContext.ToString());
                     object sd = JsEnDecrypt.GetType().InvokeMember("B64SessionKey", System.Reflection.BindingFlags.GetProperty, null, JsEnDecrypt, new object[] { }).ToString();
-                    MessageBox.Show(sd.ToString());
                     return sd.ToString();
                 }
                 else
@@ -328,11 +326,9 @@ namespace NorvoBex.JSCA
             JsEnDecrypt.GetType().InvokeMember("Debug_", System.Reflection.BindingFlags.SetProperty, null, JsEnDecrypt, new object[] { 0 });
             JsEnDecrypt.GetType().InvokeMember("B64SessionKey", System.Reflection.BindingFlags.SetProperty, null, JsEnDecrypt, new object[] { strData });
             object rest = JsEnDecrypt.GetType().InvokeMember("gtDecryptSessionKey", System.Reflection.BindingFlags.InvokeMethod, null, JsEnDecrypt, new object[] { });
-            MessageBox.Show(rest.ToString());
             if (Convert.ToInt64(rest) == 0)
             {
                 string sd = JsEnDecrypt.GetType().InvokeMember("B64SessionKey", System.Reflection.BindingFlags.GetProperty, null, JsEnDecrypt, new object[] { }).ToString();
-                MessageBox.Show(sd.ToString());
                 return sd.ToString();
             }
             else
