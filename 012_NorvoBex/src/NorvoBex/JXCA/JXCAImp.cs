@@ -340,7 +340,7 @@ namespace NorvoBex.JXCA
                 sbRtn.AppendLine("try{var eng = $$('JITDSignOcx'); return eng.getCertInfo('SC', 6, '');}catch(ex){ThrowEx('读取有效期信息出现异常，请检查锁是否插好!');}}");
 
                 sbRtn.Append("EpCaObj.prototype.ReadQianZhangInfo = function (xh) {");
-                sbRtn.AppendLine("try{ return $$('pObj').ReadSealInfo(xh);}catch(ex){ThrowEx('读取指定签章信息出现异常，请检查锁是否插好!');}}");
+                sbRtn.AppendLine("try{ return ReadSealInfo(xh);}catch(ex){ThrowEx('读取指定签章信息出现异常，请检查锁是否插好!');}}");
 
                 sbRtn.AppendLine("EpCaObj.prototype.SignData = function (OrgData) { var eng;try{eng = $$('JITDSignOcx');eng.SetCert('SC','','','','C=CN, S=DorneVik, L=NanChang, O=DorneVik Information Center, OU=DorneVik Certificate Authority, CN=JXCA', '');return eng.DetachSign('', OrgData);}catch(ex){ThrowEx('数据签名出现异常，请检查锁是否插好!');}}");
 
@@ -415,7 +415,7 @@ namespace NorvoBex.JXCA
                 sbRtn.AppendLine("try{var eng = $$('JITDSignOcx'); var rtn = eng.getCertInfo('SC', 6, '');$$('[PID]YXQ').value=rtn; return rtn;}catch(ex){ThrowEx('读取有效期信息出现异常，请检查锁是否插好!');}}");
 
                 sbRtn.Append("EpCaObj.prototype.ReadQianZhangInfo = function (xh) {");
-                sbRtn.AppendLine("try{ return $$('pObj').ReadSealInfo(xh);}catch(ex){ThrowEx('读取指定签章信息出现异常，请检查锁是否插好!');}}");
+                sbRtn.AppendLine("try{ return ReadSealInfo(xh);}catch(ex){ThrowEx('读取指定签章信息出现异常，请检查锁是否插好!');}}");
 
                 sbRtn.AppendLine("EpCaObj.prototype.SignData = function (OrgData) { $$('[PID]OrgData').value=OrgData;var eng;try{eng = $$('JITDSignOcx');eng.SetCert('SC','','','','C=CN, S=DorneVik, L=NanChang, O=DorneVik Information Center, OU=DorneVik Certificate Authority, CN=JXCA', '');var rtn = eng.DetachSign('', OrgData); $$('[PID]DS').value=rtn; return rtn;}catch(ex){ThrowEx('数据签名出现异常，请检查锁是否插好!');}}");
 
