@@ -226,7 +226,8 @@ namespace NorvoBex.SCCA
             }
             catch (Exception E)
             {
-
+                System.Windows.Forms.MessageBox.Show(E.Message);
+                AllCerts = new object[0];
                 return false;
             }
 
@@ -250,6 +251,8 @@ namespace NorvoBex.SCCA
             }
             catch (Exception E)
             {
+                System.Windows.Forms.MessageBox.Show(E.Message);
+                AllCerts = new object[0];
                 return false;
             }
 
@@ -286,7 +289,7 @@ namespace NorvoBex.SCCA
                 string sPublisher = xCert.GetType().InvokeMember("Subject",
                           System.Reflection.BindingFlags.GetProperty,
                           null, xCert, new object[] { }).ToString();
-                sPublisher = sPublisher.Substring(sPublisher.IndexOf(", CN=") + 5, sPublisher.Length - sPublisher.IndexOf(", CN=") - 6) + ',';
+                sPublisher = sPublisher.Substring(sPublisher.IndexOf(", CN=") + 5, sPublisher.Length - sPublisher.IndexOf(", CN=") - 5) + ',';
                 return sPublisher.Substring(0, sPublisher.IndexOf(","));
 
             }
