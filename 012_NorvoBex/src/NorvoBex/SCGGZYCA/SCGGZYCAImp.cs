@@ -203,8 +203,10 @@ namespace NorvoBex.SCGGZYCA
                 }
                 return true;
             }
-            catch (Exception)
+            catch (Exception err)
             {
+                MessageBox.Show(err.Message);
+                AllCerts = new Object[0];
                 return false;
             }
             
@@ -228,8 +230,10 @@ namespace NorvoBex.SCGGZYCA
                 return true;
                
             }
-            catch (Exception)
+            catch (Exception err)
             {
+                MessageBox.Show(err.Message);
+                AllCerts = new Object[0];
                 return false;
             }
         }
@@ -259,7 +263,7 @@ namespace NorvoBex.SCGGZYCA
 
                 string SubStr = Subject.ToString();
 
-                SubStr = SubStr.Substring(SubStr.IndexOf(", CN=") + 5, SubStr.Length - SubStr.IndexOf(", CN=") - 6)+',';
+                SubStr = SubStr.Substring(SubStr.IndexOf(", CN=") + 5, SubStr.Length - SubStr.IndexOf(", CN=") - 5)+',';
                 
                 return SubStr.Substring(0, SubStr.IndexOf(","));
             }
