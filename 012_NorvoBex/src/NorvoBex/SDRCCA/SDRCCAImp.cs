@@ -71,7 +71,7 @@ namespace NorvoBex.SDRCCA
                     // Entries are split on the literal "&&&", and the first entry that equals the
                     // entry after it becomes the client ID.
                     string[] strs = Regex.Split(oResult.ToString(), "&&&", RegexOptions.IgnoreCase);
-                    for (int a = 0; a < strs.Length; a++)
+                    for (int a = 0; a < strs.Length - 1; a++)
                     {
                         if (strs[a] == strs[a + 1])
                         {
