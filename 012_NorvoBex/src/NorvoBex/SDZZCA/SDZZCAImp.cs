@@ -67,6 +67,7 @@ namespace NorvoBex.SDZZCA
             }
             else
             {
+                arr.AppendLine("var clientID='';");
                 arr.AppendLine("function GetCertID() {try{var userlist=$$('CASecurityClient').SOF_GetUserList();var temp=userlist.indexOf('&&&');if(temp>0){var list=userlist.split('&&&');for(var x=0;x<list.length;x++){if(list[x]==list[x+1]){clientID=list[x];break}}}else{clientID=$$('CASecurityClient').SOF_GetUserList()}}catch(ex){ThrowEx('读取锁信息出错！');}}");
                 arr.AppendLine("EpCaObj.prototype.InitClientCert = function () { GetCertID();return true;}");
                 // Each getter's written value goes to a fixed field suffix (SN, CN, PublicKey and
