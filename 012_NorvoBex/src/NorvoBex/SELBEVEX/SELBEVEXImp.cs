@@ -100,8 +100,8 @@ namespace NorvoBex.SELBEVEX
 
         /// <summary>
         /// The PIN is cached for the lifetime of this instance, so the dialog appears at most once
-        /// while a non-empty PIN has been entered. If the dialog returns an empty string, the next
-        /// call prompts again.
+        /// while a non-empty PIN has been entered. If the dialog returns an empty string, or the key
+        /// rejects the PIN, the next call prompts again.
         /// </summary>
         string strPin = "";
 
@@ -163,8 +163,9 @@ namespace NorvoBex.SELBEVEX
                 strPin = f.passText;
             }
             // The PIN must be verified before SM2Sign. Otherwise the key will not use the private
-            // key.
-            axHNPRT1.VerifyPin(strPin);
+            // key. A rejected PIN is not kept, so the next call prompts again.
+            if (axHNPRT1.VerifyPin(strPin) + "" != "0")
+                strPin = "";
             return axHNPRT1.SM2Sign("", strData);
         }
 
@@ -217,7 +218,8 @@ namespace NorvoBex.SELBEVEX
                     f.ShowDialog();
                     strPin = f.passText;
                 }
-                axHNPRT1.VerifyPin(strPin);
+                if (axHNPRT1.VerifyPin(strPin) + "" != "0")
+                    strPin = "";
                 // SM2EncryptInit and SM2EncryptFinal bracket the envelope call. Final runs only if
                 // the envelope call did not throw.
                 axHNPRT1.SM2EncryptInit();
@@ -234,7 +236,8 @@ namespace NorvoBex.SELBEVEX
                     f.ShowDialog();
                     strPin = f.passText;
                 }
-                axHNPRT1.VerifyPin(strPin);
+                if (axHNPRT1.VerifyPin(strPin) + "" != "0")
+                    strPin = "";
                 axHNPRT1.SM2EncryptInit();
                 enccert = axHNPRT1.GetSM2CertInfo(8, "");
                 rtn = axHNPRT1.SM2EncryptEnvelop(strData, enccert) + "";
@@ -254,7 +257,8 @@ namespace NorvoBex.SELBEVEX
                 f.ShowDialog();
                 strPin = f.passText;
             }
-            axHNPRT1.VerifyPin(strPin);
+            if (axHNPRT1.VerifyPin(strPin) + "" != "0")
+                strPin = "";
             // The decrypt session is opened after the PIN is verified, because opening the
             // envelope needs the private key.
             axHNPRT1.SM2DecryptInit();
@@ -302,7 +306,7 @@ namespace NorvoBex.SELBEVEX
                 // and page text must not contain a single quote.
                 strScript.AppendLine("EpCaObj.prototype.SignData = function (OrgData) {try{ SignInit(); var url='" + url + "'; if(strPin==''){ strPin=window.showModalDialog(url,null,'dialogHeight=60px;dialogWidth=80px;resizable:yes');} $$('selbevexocx').VerifyPin(strPin); return $$('selbevexocx').SM2Sign('', OrgData);}catch(ex){ThrowEx('数据签名出现异常，请检查锁是否插好!');}}");
                 strScript.AppendLine("EpCaObj.prototype.VerifyData = function (OrgData, SingCerInfo, SinInfo) {try{ if(signInit=='1') SignInit(); var url='" + url + "'; if(strPin==''){ strPin=window.showModalDialog(url,null,'dialogHeight=60px;dialogWidth=80px;resizable:yes');} $$('selbevexocx').VerifyPin(strPin); return  $$('selbevexocx').SM2VerifySign(SinInfo, OrgData, SingCerInfo) =='0'; }catch(ex){ThrowEx('数据验签出现异常!');}}");
-                strScript.AppendLine("EpCaObj.prototype.SignFile = function (FilePath) {try{ var hashValue = $$('iWebOA').HashFile(FilePath);SignInit(); return $$('selbevexocx').SM2Sign('', hashValue); }catch(ex){ThrowEx('文件签名出现异常，请检查锁是否插好!');}}");
+                strScript.AppendLine("EpCaObj.prototype.SignFile = function (FilePath) {try{ var hashValue = $$('iWebOA').HashFile(FilePath);SignInit(); var url='" + url + "'; if(strPin==''){ strPin=window.showModalDialog(url,null,'dialogHeight=60px;dialogWidth=80px;resizable:yes');} $$('selbevexocx').VerifyPin(strPin); return $$('selbevexocx').SM2Sign('', hashValue); }catch(ex){ThrowEx('文件签名出现异常，请检查锁是否插好!');}}");
                 strScript.AppendLine("EpCaObj.prototype.VerifyFile = function (FilePath, SingCerInfo, SinInfo) {try{ var hashValue = $$('iWebOA').HashFile(FilePath); if(signInit=='1') SignInit(); return  $$('selbevexocx').SM2VerifySign(SinInfo, hashValue, SingCerInfo) =='0'; }catch(ex){ThrowEx('文件验签出现异常!');}}");
                 strScript.AppendLine("EpCaObj.prototype.Encrypt = function (OrgData) {try{ EnInit(); $$('selbevexocx').SM2EncryptInit(); var enccert = $$('selbevexocx').GetSM2CertInfo(8, ''); var rtn = $$('selbevexocx').SM2EncryptEnvelop(OrgData, enccert); $$('selbevexocx').SM2EncryptFinal(); return rtn;} catch(ex) { ThrowEx('加密出现异常，请检查锁是否插好!'); }}");
                 strScript.AppendLine("EpCaObj.prototype.Decrypt = function (JiaMiData) {try{ EnInit(); var url='" + url + "'; if(strPin==''){ strPin=window.showModalDialog(url,null,'dialogHeight=60px;dialogWidth=80px;resizable:yes');} $$('selbevexocx').VerifyPin(strPin); $$('selbevexocx').SM2DecryptInit();var enccert = $$('selbevexocx').GetSM2CertInfo(8, ''); var rtn = $$('selbevexocx').SM2DecryptEnvelop(JiaMiData); $$('selbevexocx').SM2EncryptFinal(); return rtn; }catch(ex){ThrowEx('解密过程出现异常，可能的原因：'+ex.description)}}");
