@@ -130,6 +130,7 @@ namespace NorvoBex.SNCA
             object Fc = FilteredCertificatesn.GetType().InvokeMember(
                             "Find", System.Reflection.BindingFlags.InvokeMethod,
                             null, FilteredCertificatesn, new object[] { 2, "ShaanxiCA" });
+            if (Convert.ToInt32(Fc.GetType().InvokeMember("Count", System.Reflection.BindingFlags.GetProperty, null, Fc, null)) == 0) return null;
             object _Certificates = Fc.GetType().InvokeMember(
                             "Item", System.Reflection.BindingFlags.GetProperty,
                             null, Fc, new object[] { 1 });
@@ -143,6 +144,7 @@ namespace NorvoBex.SNCA
         public object getDigitalCert()
         {
             if (Thumbprint == null) Thumbprint = InitszThumbprint();
+            if (Thumbprint == null) return null;
             
             object szThumbprint = Thumbprint;
 
@@ -280,7 +282,7 @@ namespace NorvoBex.SNCA
                 object OrgData = strData;
                 SignedData.GetType().InvokeMember(
                     "Content", System.Reflection.BindingFlags.SetProperty,
-                    null, SignedData, new object[] { OrgData.GetHashCode() });
+                    null, SignedData, new object[] { OrgData });
                 if (DigitalCert == null) {
                     DigitalCert = getDigitalCert();
                     if (DigitalCert == null) return "";
@@ -334,6 +336,10 @@ namespace NorvoBex.SNCA
                 SignedData.GetType().InvokeMember(
                     "Verify", System.Reflection.BindingFlags.InvokeMethod,
                     null, SignedData, new object[] { sign1, sign0, sign2 });
+                object signedContent = SignedData.GetType().InvokeMember(
+                    "Content", System.Reflection.BindingFlags.GetProperty,
+                    null, SignedData, null);
+                if (!String.Equals(strOrgData, Convert.ToString(signedContent))) return "0";
                 return "1";
             }
             catch (Exception es)
@@ -421,6 +427,7 @@ namespace NorvoBex.SNCA
 		      
 		        oCert = null;//Certificate
                 oCert = FilterCertificates(CAPICOM_KEY_USAGE.CAPICOM_DATA_ENCIPHERMENT_KEY_USAGE);
+                if (oCert == null) return "";
 		        return EncryptDatabyCert(strData,oCert);
                 }
                 else {
@@ -486,7 +493,7 @@ namespace NorvoBex.SNCA
                 CAPICOM.StoreClass oMyStore = new CAPICOM.StoreClass();//objMyStore
 
                 oMyStore.Open(CAPICOM.CAPICOM_STORE_LOCATION.CAPICOM_CURRENT_USER_STORE, "MY", CAPICOM.CAPICOM_STORE_OPEN_MODE.CAPICOM_STORE_OPEN_READ_ONLY);
-                oCertificates = (CAPICOM.ICertificates2)((CAPICOM.ICertificates2)((CAPICOM.ICertificates2)((CAPICOM.ICertificates2)((CAPICOM.ICertificates2)oMyStore.Certificates).Find(CAPICOM.CAPICOM_CERTIFICATE_FIND_TYPE.CAPICOM_CERTIFICATE_FIND_KEY_USAGE, uSel, true)).Find(CAPICOM.CAPICOM_CERTIFICATE_FIND_TYPE.CAPICOM_CERTIFICATE_FIND_TIME_VALID, CAPICOM.CAPICOM_CERTIFICATE_FIND_TYPE.CAPICOM_CERTIFICATE_FIND_SHA1_HASH, true)).Find(CAPICOM.CAPICOM_CERTIFICATE_FIND_TYPE.CAPICOM_CERTIFICATE_FIND_ISSUER_NAME, "ShaanxiCA", true)).Select("请选择用户证书", "选择您想使用的证书", true);
+                oCertificates = (CAPICOM.ICertificates2)((CAPICOM.ICertificates2)((CAPICOM.ICertificates2)((CAPICOM.ICertificates2)((CAPICOM.ICertificates2)oMyStore.Certificates).Find(CAPICOM.CAPICOM_CERTIFICATE_FIND_TYPE.CAPICOM_CERTIFICATE_FIND_KEY_USAGE, uSel, true)).Find(CAPICOM.CAPICOM_CERTIFICATE_FIND_TYPE.CAPICOM_CERTIFICATE_FIND_TIME_VALID, DateTime.Now, true)).Find(CAPICOM.CAPICOM_CERTIFICATE_FIND_TYPE.CAPICOM_CERTIFICATE_FIND_ISSUER_NAME, "ShaanxiCA", true)).Select("请选择用户证书", "选择您想使用的证书", true);
                 oCertificate =(CAPICOM.ICertificate2) oCertificates[1];
             }
 	        catch (Exception ex)
