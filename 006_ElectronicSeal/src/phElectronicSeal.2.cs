@@ -555,6 +555,7 @@ namespace ElectronicSeal
                     }));
                     threadtest.SetApartmentState(ApartmentState.STA);
                     threadtest.Start();
+                    threadtest.Join();
                     while (true)
                     {
                         if (openstate == 1)
@@ -624,6 +625,7 @@ namespace ElectronicSeal
                     }));
                     threadtest.SetApartmentState(ApartmentState.STA);
                     threadtest.Start();
+                    threadtest.Join();
                     while (true)
                     {
                         if (openstate == 1)
