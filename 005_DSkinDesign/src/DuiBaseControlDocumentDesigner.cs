@@ -271,11 +271,15 @@ namespace DSkin.Design
                 {
                     if (oldLocation != selectedControl.Location)
                     {
-                        TypeDescriptor.GetProperties(selectedControl)["Location"].SetValue(selectedControl, selectedControl.Location);
+                        Point newLocation = selectedControl.Location;
+                        selectedControl.Location = oldLocation;
+                        TypeDescriptor.GetProperties(selectedControl)["Location"].SetValue(selectedControl, newLocation);
                     }
                     if (oldSize != selectedControl.Size)
                     {
-                        TypeDescriptor.GetProperties(selectedControl)["Size"].SetValue(selectedControl, selectedControl.Size);
+                        Size newSize = selectedControl.Size;
+                        selectedControl.Size = oldSize;
+                        TypeDescriptor.GetProperties(selectedControl)["Size"].SetValue(selectedControl, newSize);
                     }
                 }
                 mouseOperation = MouseOperation.None;
