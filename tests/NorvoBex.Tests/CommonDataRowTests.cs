@@ -71,6 +71,52 @@ namespace NorvoBex.Tests
         }
 
         [Fact]
+        public void Insert_AfterTheKeyFieldIsAssigned_StoresTheKeysValue()
+        {
+            CommonDataRow row = Row(null);
+            row.R_KeyField = new DataField("Guid", typeof(string), "g3");
+            row["Name"] = "丁公司";
+            Assert.True(row.Insert());
+
+            Assert.Equal("丁公司", Row("g3")["Name"]);
+        }
+
+        [Fact]
+        public void Indexer_OfARowBuiltFromAKeyDictionary_ReadsTheField()
+        {
+            CommonDataRow row = Row("g4");
+            row["Name"] = "戊公司";
+            row.Insert();
+
+            CommonDataRow loaded = new CommonDataRow("Firm", new Dictionary<string, string> { { "Guid", "g4" } }, file);
+            Assert.Equal("戊公司", loaded["Name"]);
+        }
+
+        [Fact]
+        public void Delete_OfARowWhoseKeyWasNeverSet_LeavesTheTable()
+        {
+            CommonDataRow row = Row("g1");
+            row["Name"] = "A";
+            row.Insert();
+
+            Assert.True(Row(null).Delete());
+            Assert.True(Row("g1").R_HasFilled);
+        }
+
+        [Fact]
+        public void Update_OfARowWhoseKeyWasNeverSet_LeavesTheOtherRows()
+        {
+            CommonDataRow row = Row("g1");
+            row["Name"] = "A";
+            row.Insert();
+
+            CommonDataRow keyless = Row(null);
+            keyless["Name"] = "B";
+            keyless.Update();
+            Assert.Equal("A", Row("g1")["Name"]);
+        }
+
+        [Fact]
         public void CommonDataRow2_LoadsTheRowIntoItsEntityAndSavesIt()
         {
             CommonDataRow row = Row("g2");
