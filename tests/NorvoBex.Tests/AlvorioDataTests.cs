@@ -47,5 +47,19 @@ namespace NorvoBex.Tests
             Assert.Equal(5, db.ExecuteToInt("select max(ZBDYTimes) from TBFiles"));
             db.CloseConn();
         }
+
+        [Fact]
+        public void CmdSwitch_ForAccess_TurnsATwoArgumentIsNullIntoIif()
+        {
+            DB db = new DB { DBProviderType = ProviderType.Access2007 };
+            Assert.Equal("select IIF(ISNULL(Name),'无',Name) from Firm", db.CmdSwitch("select ISNULL(Name,'无') from Firm"));
+        }
+
+        [Fact]
+        public void CmdSwitch_ForAccess_TurnsDatalengthIntoLen()
+        {
+            DB db = new DB { DBProviderType = ProviderType.Access2007 };
+            Assert.Equal("select LEN(Name) from Firm", db.CmdSwitch("select datalength(Name) from Firm"));
+        }
     }
 }
