@@ -1,5 +1,8 @@
 using System.Collections.Generic;
+using System.Net;
+using System.Net.Sockets;
 using Alvorio.WebRequestClient;
+using Alvorio.WebRequestClient.Extensions;
 using Newtonsoft.Json.Linq;
 using Xunit;
 
@@ -53,6 +56,26 @@ namespace ServiceClients.Tests
                 var reply = client.Post(server.Url + "/missing", "{}");
                 Assert.Contains("bad", reply);
             }
+        }
+
+        [Fact]
+        public void No_server_listening_throws_instead_of_returning_null()
+        {
+            var l = new TcpListener(IPAddress.Loopback, 0);
+            l.Start();
+            int port = ((IPEndPoint)l.LocalEndpoint).Port;
+            l.Stop();
+
+            var client = new HttpClient(ReqParamType.Json);
+            Assert.Throws<WebException>(() => client.Get("http://127.0.0.1:" + port + "/api/find", "id=1"));
+        }
+
+        [Fact]
+        public void Binary_serialization_round_trips()
+        {
+            var list = new List<string> { "甲", "b" };
+            string text = list.SerializeObject(SerializeType.Binary);
+            Assert.Equal(list, text.DeserializeObject<List<string>>(SerializeType.Binary));
         }
     }
 }
