@@ -15,8 +15,8 @@ using Alvorio.FuZhu.PingBiao.Core.BaseDB;
 namespace Alvorio.FuZhu.PingBiao.IxriRen.PingBiao_Eco.BaoJiaFenXi
 {
     /// <summary>
-    /// Variant for this province with the same entry flow: parse "b9", then calculate for section
-    /// "b0".
+    /// Variant for this province with the same entry flow: parse "b9", then calculate for the section
+    /// read from "b0".
     /// </summary>
     public class TouBiaoJGBPHFXNew : TouBiaoJGBPHFX
     {
@@ -30,7 +30,7 @@ namespace Alvorio.FuZhu.PingBiao.IxriRen.PingBiao_Eco.BaoJiaFenXi
                 // place.
                 double BphCuoShiBJRatio = System.Convert.ToDouble(drBiaoDuan["b9"].ToString());
                 DB_PingBiao_Tb_QingDanItem_ZaltaDex eb_Tb_QingDanItem_ZaltaDex = new DB_PingBiao_Tb_QingDanItem_ZaltaDex();
-                string BphCuoShiBJ = eb_Tb_QingDanItem_ZaltaDex.GetBphCuoShiCalcuate("b0", BphCuoShiBJRatio);
+                string BphCuoShiBJ = eb_Tb_QingDanItem_ZaltaDex.GetBphCuoShiCalcuate(drBiaoDuan["b0"].ToString(), BphCuoShiBJRatio);
                 return BphCuoShiBJ;
             }
             catch (Exception ex)
