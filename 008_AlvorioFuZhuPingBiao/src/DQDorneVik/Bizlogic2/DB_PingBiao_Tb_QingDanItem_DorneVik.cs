@@ -36,8 +36,8 @@ namespace Alvorio.FuZhu.PingBiao.DQDorneVik.Bizlogic2 {
 				if (GlobalContent.DBType == DBCommon.ProviderType.Access2007) {
 					strSql = "SELECT Tb_QingDanItem_DorneVik.NumValue, Tb_QingDanItem_DorneVikRef.NumValue FROM tEc_IndexNodeInst INNER JOIN (Tb_QingDanItemRef INNER JOIN (tEc_IndexNodeInst AS tEc_IndexNodeInstRef INNER JOIN (Tb_QingDanItemPar INNER JOIN Tb_QingDanItem_DorneVik ON Tb_QingDanItemPar.ID = Tb_QingDanItem_DorneVik.ID) ON tEc_IndexNodeInstRef.CateGory = Tb_QingDanItemPar.Guid)) ON tEc_IndexNodeInst.CateGory = Tb_QingDanItemRef.Guid INNER JOIN (Tb_QingDanItemPar  INNER JOIN (tEc_IndexNodeInst AS tEc_IndexNodeInstHaiTa INNER JOIN Tb_QingDanItem_DorneVikRef ON tEc_IndexNodeInstHaiTa.CateGory = Tb_QingDanItem_DorneVikRef.ID) ON Tb_QingDanItemPar.Guid = tEc_IndexNodeInstHaiTa.CateGory ) ON Tb_QingDanItemRef.ID = Tb_QingDanItem_DorneVikRef.ID ON tEc_IndexNodeInst.IndexInstID = Tb_QingDanItem_DorneVik.IndID WHERE (((tEc_IndexNodeInstHaiTa.DelFlag)='N') AND ((tEc_IndexNodeInstRef.DelFlag)='N') AND ((tEc_IndexNodeInst.DelFlag)='N') AND ((Tb_QingDanItem_DorneVik.ParentID)='" + safeBiaoDuanGuid + "'))";
 				} else if (GlobalContent.DBType == DBCommon.ProviderType.Sqlite) {
-					// On SQLite, column 0 is IndexInstID, so the values read below differ in
-					// meaning from the Access form.
+					// On SQLite, column 0 is IndexInstID, so the values read below start one
+					// column later than in the Access form.
 					strSql = "SELECT tEc_IndexNodeInst.IndexInstID,Tb_QingDanItem_DorneVik.NumValue, Tb_QingDanItem_DorneVikRef.NumValue FROM tEc_IndexNodeInst INNER JOIN (Tb_QingDanItemRef INNER JOIN (tEc_IndexNodeInst AS tEc_IndexNodeInstRef INNER JOIN (Tb_QingDanItemPar INNER JOIN Tb_QingDanItem_DorneVik ON Tb_QingDanItemPar.ID = Tb_QingDanItem_DorneVik.ID) ON tEc_IndexNodeInstRef.CateGory = Tb_QingDanItemPar.Guid)) ON tEc_IndexNodeInst.CateGory = Tb_QingDanItemRef.Guid INNER JOIN (Tb_QingDanItemPar  INNER JOIN (tEc_IndexNodeInst AS tEc_IndexNodeInstHaiTa INNER JOIN Tb_QingDanItem_DorneVikRef ON tEc_IndexNodeInstHaiTa.CateGory = Tb_QingDanItem_DorneVikRef.ID) ON Tb_QingDanItemPar.Guid = tEc_IndexNodeInstHaiTa.CateGory ) ON Tb_QingDanItemRef.ID = Tb_QingDanItem_DorneVikRef.ID ON tEc_IndexNodeInst.IndexInstID = Tb_QingDanItem_DorneVik.IndID WHERE (((tEc_IndexNodeInstHaiTa.DelFlag)='N') AND ((tEc_IndexNodeInstRef.DelFlag)='N') AND ((tEc_IndexNodeInst.DelFlag)='N') AND ((Tb_QingDanItem_DorneVik.ParentID)='" + safeBiaoDuanGuid + "'))";
 
 				}
@@ -45,15 +45,16 @@ namespace Alvorio.FuZhu.PingBiao.DQDorneVik.Bizlogic2 {
 				dataView=eppDBHelper.ExecuteDataView(strSql);
 
 				// Only row 0 is read; an empty result keeps 0 and 1.
+				int firstCol = GlobalContent.DBType == DBCommon.ProviderType.Sqlite ? 1 : 0;
 				if(dataView.Count!=0){
-					if(dataView[0][0].ToString()!=""){
-						zhubanfabaojia=System.Convert.ToDouble( dataView[0][0].ToString());
+					if(dataView[0][firstCol].ToString()!=""){
+						zhubanfabaojia=System.Convert.ToDouble( dataView[0][firstCol].ToString());
 					}
 				}
 
 				if(dataView.Count!=0){
-					if(dataView[0][1].ToString()!=""){
-						chiyouren=System.Convert.ToDouble( dataView[0][1].ToString ());
+					if(dataView[0][firstCol + 1].ToString()!=""){
+						chiyouren=System.Convert.ToDouble( dataView[0][firstCol + 1].ToString ());
 					}
 				}
 
