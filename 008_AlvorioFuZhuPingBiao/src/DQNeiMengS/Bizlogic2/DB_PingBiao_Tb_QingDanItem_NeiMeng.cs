@@ -44,15 +44,16 @@ namespace Alvorio.FuZhu.PingBiao.DQNeiMengS.Bizlogic2
 
                 // Only the first row counts. If there are no rows, the test below compares |1-0|/1
                 // = 1 against the ratio.
+                int firstCol = GlobalContent.DBType == DBCommon.ProviderType.Sqlite ? 1 : 0;
                 if (dataView.Count != 0) {
-                    if (dataView[0][0].ToString() != "") {
-                        zhubanfabaojia = System.Convert.ToDouble(dataView[0][0].ToString());
+                    if (dataView[0][firstCol].ToString() != "") {
+                        zhubanfabaojia = System.Convert.ToDouble(dataView[0][firstCol].ToString());
                     }
                 }
 
                 if (dataView.Count != 0) {
-                    if (dataView[0][1].ToString() != "") {
-                        chiyouren = System.Convert.ToDouble(dataView[0][1].ToString());
+                    if (dataView[0][firstCol + 1].ToString() != "") {
+                        chiyouren = System.Convert.ToDouble(dataView[0][firstCol + 1].ToString());
                     }
                 }
 
