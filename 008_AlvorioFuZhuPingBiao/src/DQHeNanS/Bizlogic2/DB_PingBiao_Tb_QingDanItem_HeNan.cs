@@ -88,7 +88,7 @@ namespace Alvorio.FuZhu.PingBiao.DQHeNanS.Bizlogic2
                         "where(len(BaoJiaBiaoDuanBaseInfoHeNan.FuDongBaoJiaZheKou)>0 or len(BaoJiaBiaoDuanBaseInfoHeNan.FuDongBaoJiao)>0) and " +
                         "BaoJiaBiaoDuanBaseInfoHeNan.RefBiaoDuanGuid= '" + guidSql + "' and " +
                         "BaoJiaBiaoDuanBaseInfoHeNan.Guid= DateDefineExtTable.TableRefGuid and " +
-                        "DateDefineExtTable.ExtName = 'QingDefrozenAmount'";
+                        "DateDefineExtTable.ExtName in ('BaoJiaBiaoDuanBaseInfoHeNanGuidMinFuDongBaoJiao','BaoJiaBiaoDuanBaseInfoHeNanGuidAvgFuDongBaoJiao')";
                 }
                 else if (GlobalContent.DBType == DBCommon.ProviderType.Sqlite)
                 {
@@ -97,7 +97,7 @@ namespace Alvorio.FuZhu.PingBiao.DQHeNanS.Bizlogic2
                        "where(length(BaoJiaBiaoDuanBaseInfoHeNan.FuDongBaoJiaZheKou)>0 or length(BaoJiaBiaoDuanBaseInfoHeNan.FuDongBaoJiao)>0) and " +
                        "BaoJiaBiaoDuanBaseInfoHeNan.RefBiaoDuanGuid= '" + guidSql + "' and " +
                        "BaoJiaBiaoDuanBaseInfoHeNan.Guid= DateDefineExtTable.TableRefGuid and " +
-                       "DateDefineExtTable.ExtName = 'QingDefrozenAmount'";
+                       "DateDefineExtTable.ExtName in ('BaoJiaBiaoDuanBaseInfoHeNanGuidMinFuDongBaoJiao','BaoJiaBiaoDuanBaseInfoHeNanGuidAvgFuDongBaoJiao')";
                 }
 
                 //获取 有效浮动报价dv
