@@ -92,7 +92,7 @@ namespace Alvorio.FuZhu.PingBiao.HeiLongJiangS.Bizlogic2
                         "where(len(BaoJiaBiaoDuanBaseInfoHeiLongJiang.FuDongBaoJiaZheKou)>0 or len(BaoJiaBiaoDuanBaseInfoHeiLongJiang.FuDongBaoJiao)>0) and " +
                         "BaoJiaBiaoDuanBaseInfoHeiLongJiang.RefBiaoDuanGuid= '" + guidSql + "' and " +
                         "BaoJiaBiaoDuanBaseInfoHeiLongJiang.Guid= DateDefineExtTable.TableRefGuid and " +
-                        "DateDefineExtTable.ExtName = 'QingDefrozenAmount'";
+                        "DateDefineExtTable.ExtName in ('BaoJiaBiaoDuanBaseInfoHeiLongJiangGuidMinFuDongBaoJiao','BaoJiaBiaoDuanBaseInfoHeiLongJiangGuidAvgFuDongBaoJiao')";
                 }
                 else if (GlobalContent.DBType == DBCommon.ProviderType.Sqlite)
                 {
@@ -101,7 +101,7 @@ namespace Alvorio.FuZhu.PingBiao.HeiLongJiangS.Bizlogic2
                        "where(length(BaoJiaBiaoDuanBaseInfoHeiLongJiang.FuDongBaoJiaZheKou)>0 or length(BaoJiaBiaoDuanBaseInfoHeiLongJiang.FuDongBaoJiao)>0) and " +
                        "BaoJiaBiaoDuanBaseInfoHeiLongJiang.RefBiaoDuanGuid= '" + guidSql + "' and " +
                        "BaoJiaBiaoDuanBaseInfoHeiLongJiang.Guid= DateDefineExtTable.TableRefGuid and " +
-                       "DateDefineExtTable.ExtName = 'QingDefrozenAmount'";
+                       "DateDefineExtTable.ExtName in ('BaoJiaBiaoDuanBaseInfoHeiLongJiangGuidMinFuDongBaoJiao','BaoJiaBiaoDuanBaseInfoHeiLongJiangGuidAvgFuDongBaoJiao')";
                 }
 
                 //获取 有效浮动报价dv
