@@ -32,15 +32,21 @@ namespace Alvorio.FuZhu.PingBiao.FenreVikS.Bizlogic2
                 string _SafeBiaoDuanGuid = (BiaoDuanGuid ?? "").Replace("'", "''");
                 if (GlobalContent.DBType == ProviderType.Access2007)
                 {
-                    // Access needs the derived table T. C2 is the constant 1 here and in the
-                    // SQLite branch.
-                    _SQL = @"SELECT C1,C2 FROM (
-									SELECT SUM(Price * Qty) C1, 1 C2 FROM Tb_PingBiao_QingDanItem WHERE 1 = 1 AND BiaoDuanGuid = '" + _SafeBiaoDuanGuid + @"'
+                    // Access needs the derived table T. C2 is the estimate total from
+                    // Tb_PingBiao_QingDanItemGuJia here and in the SQLite branch.
+                    _SQL = @"SELECT SUM(C1) C1, SUM(C2) C2 FROM (
+									SELECT Price * Qty C1, 0 C2 FROM Tb_PingBiao_QingDanItem WHERE 1 = 1 AND BiaoDuanGuid = '" + _SafeBiaoDuanGuid + @"'
+									UNION ALL
+									SELECT 0 C1, Price * Qty C2 FROM Tb_PingBiao_QingDanItemGuJia WHERE 1 = 1 AND BiaoDuanGuid = '" + _SafeBiaoDuanGuid + @"'
 								) T ";
                 }
                 else if (GlobalContent.DBType == ProviderType.Sqlite)
                 {
-                    _SQL = @"SELECT Sum( Price * Qty ) C1 , 1 C2 FROM Tb_PingBiao_QingDanItem WHERE 1 = 1 AND BiaoDuanGuid = '" + _SafeBiaoDuanGuid + @"'";
+                    _SQL = @"SELECT Sum(C1) C1, Sum(C2) C2 FROM (
+									SELECT Price * Qty C1, 0 C2 FROM Tb_PingBiao_QingDanItem WHERE 1 = 1 AND BiaoDuanGuid = '" + _SafeBiaoDuanGuid + @"'
+									UNION ALL
+									SELECT 0 C1, Price * Qty C2 FROM Tb_PingBiao_QingDanItemGuJia WHERE 1 = 1 AND BiaoDuanGuid = '" + _SafeBiaoDuanGuid + @"'
+								)";
                 }
                 // If the provider is neither Access nor SQLite, _SQL is still empty when it is
                 // executed.
@@ -56,8 +62,8 @@ namespace Alvorio.FuZhu.PingBiao.FenreVikS.Bizlogic2
                         _ZBSum = Convert.ToDouble(_dataView[0][0].ToString());
                     }
                 }
-                // Column 1 is the constant 1 from the query, so _CZSum is 1 whenever a row comes
-                // back.
+                // Column 1 is the estimate total from the query; _CZSum keeps 1 when it is
+                // empty.
                 double _CZSum = 1.0; //最高投标限价总计
                 if (_dataView.Count != 0)
                 {
@@ -69,13 +75,12 @@ namespace Alvorio.FuZhu.PingBiao.FenreVikS.Bizlogic2
 
                 if (GlobalContent.DBType == ProviderType.Access2007)
                 {
-                    // Access matches Code exactly against '850' with a text comparison (STRCOMP
-                    // mode 1). The SQLite branch instead compares the first three characters of
-                    // Code.
+                    // Access compares the first three characters of Code against '850' with a
+                    // text comparison (STRCOMP mode 1), as the SQLite branch does.
                     _SQL = @"SELECT SUM(C1) C1, SUM(C2) C2 FROM (
-									SELECT  Price * Qty C1, 0 C2 FROM Tb_PingBiao_QingDanItem WHERE BiaoDuanGuid = '" + _SafeBiaoDuanGuid + @"' AND STRCOMP(code, '850', 1) = 0
+									SELECT  Price * Qty C1, 0 C2 FROM Tb_PingBiao_QingDanItem WHERE BiaoDuanGuid = '" + _SafeBiaoDuanGuid + @"' AND STRCOMP(LEFT(code, 3), '850', 1) = 0
 									UNION ALL
-									SELECT 0 C1,  Price * Qty C2 FROM Tb_PingBiao_QingDanItemGuJia WHERE BiaoDuanGuid = '" + _SafeBiaoDuanGuid + @"' AND STRCOMP(Code, '850', 1) = 0 
+									SELECT 0 C1,  Price * Qty C2 FROM Tb_PingBiao_QingDanItemGuJia WHERE BiaoDuanGuid = '" + _SafeBiaoDuanGuid + @"' AND STRCOMP(LEFT(Code, 3), '850', 1) = 0 
 								) T ";
                 }
                 else if (GlobalContent.DBType == ProviderType.Sqlite)
