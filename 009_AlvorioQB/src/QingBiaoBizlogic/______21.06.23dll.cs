@@ -227,7 +227,7 @@ namespace Alvorio.QB.QingBiaoBizlogic
         /// This does the same work as StartQingBiao, but for a summary project made of several
         /// specialties. The two dictionaries are keyed by specialty name and map to tender and bid
         /// file paths. dicHZTB must hold every key of dicHZZB except the EPC one, or the lookup
-        /// throws and the first phase is abandoned and only logged.
+        /// throws and the method reports the failure and returns false.
         /// </summary>
         public bool StartQingBiaoHuiZongBiao(Dictionary<string, string> dicHZZB, Dictionary<string, string> dicHZTB)
         {
@@ -334,6 +334,8 @@ namespace Alvorio.QB.QingBiaoBizlogic
             catch (Exception e)
             {
                 Alvorio.ZTBIntelligentEvaluation.Common.Log.Write2LogFiles("SYClibrate出错了！" + e.Message + Environment.NewLine + e.StackTrace);
+                new MessageForm("清标失败！", 2).ShowDialog();
+                return false;
             }
             #endregion
 
