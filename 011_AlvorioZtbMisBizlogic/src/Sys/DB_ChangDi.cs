@@ -1109,7 +1109,7 @@ namespace Alvorio.ZtbMis.Bizlogic.Sys
                 CHLMBusiness.CreateChildNode(doc, root, "FAILREASON", "成功");
                 // PLATFORMCODE falls back to the current platform's code when PlatformCode_CHLM is
                 // not configured.
-                CHLMBusiness.CreateChildNode(doc, root, "PLATFORMCODE", Frame_Config.GetConfigValue("PlatformCode_CHLM", SingletonContext.Instance.CurrentPlateInfo.PlatformCode));
+                CHLMBusiness.CreateChildNode(doc, root, "PLATFORMCODE", Frame_Config.GetConfigValue("PlatformCode_CHLM", SingletonContext.Instance.CurrentPlateInfo == null ? "" : SingletonContext.Instance.CurrentPlateInfo.PlatformCode));
                 xml = doc.InnerXml;
             }
             else if (Alvorio.Frame.Bizlogic.Frame_Config.GetConfigValue("chlmisusepay_local", "0") == "1")
