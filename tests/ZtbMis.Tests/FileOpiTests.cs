@@ -43,5 +43,35 @@ namespace ZtbMis.Tests
                 Directory.Delete(folder, true);
             }
         }
+
+        [Fact]
+        public void DeleteDic_with_a_cutoff_keeps_files_written_after_it()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "fileopi-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            try
+            {
+                string oldFile = Path.Combine(folder, "old.txt");
+                string newFile = Path.Combine(folder, "new.txt");
+                File.WriteAllText(oldFile, "old");
+                File.WriteAllText(newFile, "new");
+                File.SetLastWriteTime(oldFile, DateTime.Now.AddDays(-2));
+
+                new FileOpi().DeleteDic(folder, DateTime.Now.AddDays(-1));
+
+                Assert.False(File.Exists(oldFile));
+                Assert.True(File.Exists(newFile));
+            }
+            finally
+            {
+                if (Directory.Exists(folder)) Directory.Delete(folder, true);
+            }
+        }
+
+        [Fact]
+        public void IsImageFile_accepts_an_upper_case_extension()
+        {
+            Assert.True(new FileOpi().IsImageFile("photo.JPG"));
+        }
     }
 }
