@@ -43,5 +43,14 @@ namespace ZtbMis.Tests
             Assert.Equal("王五", v["dec.LianXiRen"]);
             Assert.Contains("DownAttachGMEncryKey", v["nokey"]);
         }
+
+        [Fact]
+        public void DecryStrNew_without_a_database_reads_the_key_on_the_default_connection()
+        {
+            Dictionary<string, string> v = ChildProgram.Run("decrynew", db.Folder, "bd-nokey");
+
+            Assert.NotEqual("赵六", v["enc"]);
+            Assert.Equal("赵六", v["dec"]);
+        }
     }
 }

@@ -50,6 +50,11 @@ namespace ZtbMis.Tests
                         try { BranoViaEncrypt.Instance.EncryStrByGM("王五", ""); Print("nokey", "accepted"); }
                         catch (Exception ex) { Print("nokey", ex.Message); }
                         break;
+                    case "decrynew":
+                        string cipher = BranoViaEncrypt.Instance.EncryStr("赵六", "", ClsEnum.SubSysName.JSGC);
+                        Print("enc", cipher);
+                        Print("dec", BranoViaEncrypt.Instance.DecryStrNew(cipher, args[2], "3", null, true));
+                        break;
                     case "judge":
                         DB_JudgeDecrypted judge = new DB_JudgeDecrypted();
                         for (int i = 2; i < args.Length; i++)
