@@ -34,5 +34,26 @@ namespace ZtbMis.Tests
                 Directory.Delete(folder, true);
             }
         }
+
+        [Fact]
+        public void ConvertImage2PDF_releases_the_output_file_when_an_image_is_missing()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "fileconv-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            try
+            {
+                string pdf = Path.Combine(folder, "out.pdf");
+
+                Assert.Throws<Exception>(() => new FileConverter().ConvertImage2PDF(new[] { Path.Combine(folder, "missing.png") }, pdf));
+
+                using (FileStream again = new FileStream(pdf, FileMode.Create, FileAccess.Write, FileShare.None))
+                {
+                }
+            }
+            finally
+            {
+                Directory.Delete(folder, true);
+            }
+        }
     }
 }
