@@ -417,9 +417,14 @@ string IsYeWuZuoFei)
         int InfoStatusCode,
         Alvorio.WebbuilderInfo.Bizlogic.Category.DB_CategoryMana DBCat)
         {
+            DbConnection connection = db.CreateConnection();
+            connection.Open();
+            DbTransaction transaction = connection.BeginTransaction();
+            try
+            {
             //如果之前有可以先删除
-            Information_Delete(InfoID);
-            WebDB_Info_InCategory_Delete(InfoID);
+            Information_Delete(InfoID, transaction);
+            WebDB_Info_InCategory_Delete(InfoID, transaction);
 
 
             string strSql;
@@ -480,7 +485,7 @@ string IsYeWuZuoFei)
 
                 db.AddInParameter(dbCommand, "OUGuid", DbType.String, HttpContext.Current == null ? "" : HttpContext.Current.Session["OUGuid"]);
                 db.AddInParameter(dbCommand, "OUCode", DbType.String, HttpContext.Current == null ? "" : ContextHelper.GetOUCode());
-                db.ExecuteNonQuery(dbCommand);
+                db.ExecuteNonQuery(dbCommand, transaction);
             }
             else
             {
@@ -531,11 +536,21 @@ string IsYeWuZuoFei)
 
                 ora.AddParameter(dbCommand, "OUGuid", OracleType.NVarChar, 50, ParameterDirection.Input, true, 0, 0, "", DataRowVersion.Default, HttpContext.Current == null ? "" : HttpContext.Current.Session["OUGuid"]);
                 ora.AddParameter(dbCommand, "OUCode", OracleType.NVarChar, 50, ParameterDirection.Input, true, 0, 0, "", DataRowVersion.Default, HttpContext.Current == null ? "" : ContextHelper.GetOUCode());
-                ora.ExecuteNonQuery(dbCommand);
+                ora.ExecuteNonQuery(dbCommand, transaction);
             }
 
-            AddInfoCategory(InfoID, CategoryNum, InfoStatusCode, DBCat);
-
+            AddInfoCategory(InfoID, CategoryNum, InfoStatusCode, DBCat, transaction);
+            transaction.Commit();
+            }
+            catch
+            {
+                transaction.Rollback();
+                throw;
+            }
+            finally
+            {
+                connection.Close();
+            }
         }
         /// <summary>
         /// 删除WebDB_Information表
