@@ -514,9 +514,10 @@ namespace Alvorio.ZtbMis.Bizlogic.Web
                 // Voided notices are those with status code '3'. Unlike the timed updates, this
                 // pass scans every such row on each run, not just a 30 minute window.
                 string strStatus = "<font color='red'>[已作废]</font>";
-                // The JSON buffer is cleared so the void-tag push sends only the titles changed in
-                // this pass.
+                // The JSON buffer and the held rows are cleared so the void-tag push sends, and
+                // then saves, only the titles changed in this pass.
                 strJson = "";
+                pendingRows.Clear();
 
                 if (!isOracle)
                 {
@@ -574,7 +575,7 @@ namespace Alvorio.ZtbMis.Bizlogic.Web
 
                     MisGuidRow mguidr1 = new MisGuidRow(Convert.ToString(dv[i]["TableName"]), Convert.ToString(dv[i]["RowGuid"]));
                     mguidr1["GongGaoTitleEx"] = strTitleEx;
-                    mguidr1.Update();
+                    pendingRows.Add(mguidr1);
                 }
 
 
@@ -613,6 +614,10 @@ namespace Alvorio.ZtbMis.Bizlogic.Web
                             strData = web.InformationEditTitleEX(strToken, str64Json);
                         }
                         logger.Info("webservice更新公告结果：" + strData + ",更新时间：" + DateTime.Now.ToString());
+                        foreach (MisGuidRow pendingRow in pendingRows)
+                        {
+                            pendingRow.Update();
+                        }
                     }
                     catch (Exception ex)
                     {
