@@ -23,6 +23,18 @@ namespace ZtbMis.Tests
         }
 
         [Fact]
+        public void UpdateJieSuanInfo_of_the_task_manager_writes_the_settlement_amount()
+        {
+            string guid = System.Guid.NewGuid().ToString();
+            DB_CaiWu_JieSuanDzLog log = new DB_CaiWu_JieSuanDzLog();
+            log.InsertDuiZhangGuid(guid, new System.DateTime(2024, 5, 6));
+
+            log.UpdateJieSuanInfo(guid, 100m, 2, 40m, 30m, 20m, 10m, 95m);
+
+            Assert.Equal("95", System.Convert.ToString(db.Scalar("select JieSuanMoney from CaiWu_JieSuanDzLog where RowGuid='" + guid + "'")));
+        }
+
+        [Fact]
         public void Judge_counts_a_section_decrypted_by_flag_or_by_an_unencrypted_tender_method()
         {
             db.Execute("insert into JSGC_BiaoDuanInfo values ('bd-flag', '1', 'G')");

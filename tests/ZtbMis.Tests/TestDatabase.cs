@@ -49,6 +49,7 @@ namespace ZtbMis.Tests
             Execute("create table JSGC_BiaoDuanInfo (BiaoDuanGuid text, IsDecrypted text, ZhaoBiaoFangShi text)");
             Execute("create table JSGC_ZBFileAndBD (BeiAnGuid text, BiaoDuanGuid text)");
             Execute("create table ZHGL_EKey (EKey text, OutGuid text)");
+            Execute("create table CaiWu_JieSuanDzLog (RowGuid text, DuiZhangDate datetime, ZhiFuMoney numeric, ZhiFuCount int, JSBankAMoney numeric, JSBankBMoney numeric, JSBankCMoney numeric, JSBankDMoney numeric, JieSuanMoney numeric, JieSuanResult text)");
             Execute("create table Sys_ValidateLog (RowGuid text, VUrl text, VTime datetime, VIp text, VIp2 text, VMac text, VMac2 text, VUserGuid text, VUserName text, VMethod text, TableName text, IsInWhiteList text)");
         }
 
