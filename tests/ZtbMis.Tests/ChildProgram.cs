@@ -55,6 +55,16 @@ namespace ZtbMis.Tests
                         Print("enc", cipher);
                         Print("dec", BranoViaEncrypt.Instance.DecryStrNew(cipher, args[2], "3", null, true));
                         break;
+                    case "oplog":
+                        Alvorio.ZtbMis.Bizlogic.LogEntity.Entity_Sys_OperationLog log = new Alvorio.ZtbMis.Bizlogic.LogEntity.Entity_Sys_OperationLog();
+                        log.ProjectGuid = "";
+                        log.SubSystemCode = Convert.ToString((int)ClsEnum.SubSysName.JSGC);
+                        log.OperateStep = args[2];
+                        log.OperateContent = args[3];
+                        DB_OperationLog.Sys_OperationLog_Add_NoTran(log, true);
+                        string stored = Alvorio.MisBizLogic2.DB.ExecuteToString("select OperateContent from Sys_OperationLog where OperateStep='" + args[2] + "'");
+                        Print("dec.OperateContent", BranoViaEncrypt.Instance.DecryStr(stored, "", ClsEnum.SubSysName.JSGC));
+                        break;
                     case "judge":
                         DB_JudgeDecrypted judge = new DB_JudgeDecrypted();
                         for (int i = 2; i < args.Length; i++)

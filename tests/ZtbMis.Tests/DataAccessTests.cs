@@ -35,6 +35,16 @@ namespace ZtbMis.Tests
         }
 
         [Fact]
+        public void An_encrypted_log_longer_than_2000_characters_is_stored_decryptable_and_cut_to_2000()
+        {
+            string content = new string('解', 2100);
+
+            Dictionary<string, string> v = ChildProgram.Run("oplog", db.Folder, "long-log", content);
+
+            Assert.Equal(content.Substring(0, 2000), v["dec.OperateContent"]);
+        }
+
+        [Fact]
         public void Judge_counts_a_section_decrypted_by_flag_or_by_an_unencrypted_tender_method()
         {
             db.Execute("insert into JSGC_BiaoDuanInfo values ('bd-flag', '1', 'G')");

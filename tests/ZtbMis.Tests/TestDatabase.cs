@@ -50,6 +50,7 @@ namespace ZtbMis.Tests
             Execute("create table JSGC_ZBFileAndBD (BeiAnGuid text, BiaoDuanGuid text)");
             Execute("create table ZHGL_EKey (EKey text, OutGuid text)");
             Execute("create table CaiWu_JieSuanDzLog (RowGuid text, DuiZhangDate datetime, ZhiFuMoney numeric, ZhiFuCount int, JSBankAMoney numeric, JSBankBMoney numeric, JSBankCMoney numeric, JSBankDMoney numeric, JieSuanMoney numeric, JieSuanResult text)");
+            Execute("create table Sys_OperationLog (ProjectGuid text, XiaQuCode text, SubSystemCode text, FromIP text, UserType text, OperateType text, OperateContent text, UserGuid text, OperateUserName text, OperateUnit text, OperateTime datetime, RowGuid text, OperateStep text, ProjectName text, SafeLevel text, OrgGuid text)");
             Execute("create table Sys_ValidateLog (RowGuid text, VUrl text, VTime datetime, VIp text, VIp2 text, VMac text, VMac2 text, VUserGuid text, VUserName text, VMethod text, TableName text, IsInWhiteList text)");
         }
 
