@@ -48,7 +48,7 @@ namespace NorvoBex.SDCA
             {
                 // The millisecond value (0 to 999) makes the query string differ between most
                 // requests.
-                PwdPage = System.Web.HttpContext.Current.Request.ApplicationPath +
+                PwdPage = System.Web.HttpContext.Current.Request.ApplicationPath.TrimEnd('/') +
                          "/pages/pwd.htm?id=" + DateTime.Now.Millisecond +
                          "&Title=输入口令&Info=请输入设备的用户口令:";
                 // These script-level variables are the browser's PIN cache, mirroring KeyCert and
@@ -83,7 +83,7 @@ namespace NorvoBex.SDCA
             }
             else
             {
-                PwdPage = System.Web.HttpContext.Current.Request.ApplicationPath +
+                PwdPage = System.Web.HttpContext.Current.Request.ApplicationPath.TrimEnd('/') +
                          "/pages/pwd.htm?id=" + DateTime.Now.Millisecond +
                          "&Title=输入口令&Info=请输入设备的用户口令:";
                 // From here the script matches the custom-layout branch, except that results are
