@@ -283,7 +283,7 @@ namespace NorvoBex.SELBEVEX
             {
                 // Millisecond is in the range 0–999. It gives the PIN page URL a varying query
                 // value, so repeated dialogs are less likely to reuse a cached page.
-                url = System.Web.HttpContext.Current.Request.ApplicationPath
+                url = System.Web.HttpContext.Current.Request.ApplicationPath.TrimEnd('/')
                                 + "/pages/pwd.htm?id=" + System.DateTime.Now.Millisecond
                                 + "&Title=输入口令&Info=请输入设备的用户口令:";
 
@@ -315,7 +315,7 @@ namespace NorvoBex.SELBEVEX
             }
             else
             {
-                url = System.Web.HttpContext.Current.Request.ApplicationPath + "/pages/pwd.htm?id=" + DateTime.Now.Millisecond.ToString() + "&Title=输入口令&Info=请输入设备的用户口令:";
+                url = System.Web.HttpContext.Current.Request.ApplicationPath.TrimEnd('/') + "/pages/pwd.htm?id=" + DateTime.Now.Millisecond.ToString() + "&Title=输入口令&Info=请输入设备的用户口令:";
 
                 strScript.AppendLine("EpCaObj.prototype.InitClientCert = function () { $$('selbevexocx').SetSM2CertChooseType(1); var rtn =$$('selbevexocx').SM2Config('海泰Key 1.0'); if(rtn =='0') return true; else return false;} ");
                 strScript.AppendLine("var signInit = 1; var enInit = 1; var strPin='';");
