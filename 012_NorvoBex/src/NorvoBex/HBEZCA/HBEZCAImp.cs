@@ -191,7 +191,7 @@ namespace NorvoBex.HBEZCA
                     throw new Exception("CA模块函数丢失，请检查。");
                 }
                 object oBase64StringBuffer = oMethodInfo.Invoke(obj, objArgs2);
-                if (oBase64StringBuffer != null)
+                if (oBase64StringBuffer != null && (oBase64StringBuffer is bool ? (bool)oBase64StringBuffer : Convert.ToInt32(oBase64StringBuffer) == 0))
                 {
                     return "1";
                 }
