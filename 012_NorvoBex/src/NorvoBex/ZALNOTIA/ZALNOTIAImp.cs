@@ -249,7 +249,7 @@ namespace NorvoBex.ZALNOTIA
                 sbd.AppendLine("EpCaObj.prototype.CertSubjectKeyID = function () {try{ return '';}catch(ex){ThrowEx('读取使用者密钥标识符信息出现异常，请检查锁是否插好!');}}");
                 sbd.AppendLine("EpCaObj.prototype.QianZhangInfo =  function () {try{ return ReadSealInfo(-1);}catch(ex){ThrowEx('读取签章信息出现异常，请检查锁是否插好!');}}");
                 sbd.AppendLine("EpCaObj.prototype.CertYouXiaoQi = function () {try{ var vardate = $$('CAIS').SOF_GetCertInfo(Signcer, 12);var year = vardate.substring(0,4);var month = vardate.substring(4,6);var date =vardate.substring(6,8);return year+'-'+month+'-'+date;}catch(ex){ThrowEx('读取有效期信息出现异常，请检查锁是否插好!');}}");
-                sbd.AppendLine("EpCaObj.prototype.ReadQianZhangInfo = function (xh) {try{ return $$('pObj').ReadSealInfo(xh);}catch(ex){ThrowEx('读取指定签章信息出现异常，请检查锁是否插好!');}}");
+                sbd.AppendLine("EpCaObj.prototype.ReadQianZhangInfo = function (xh) {try{ return ReadSealInfo(xh);}catch(ex){ThrowEx('读取指定签章信息出现异常，请检查锁是否插好!');}}");
                 sbd.AppendLine("EpCaObj.prototype.SignData = function (OrgData) {try{ get_cert_id();return $$('CAIS').SOF_SignData(cur_cert_id, OrgData);}catch(ex){ThrowEx('数据签名出现异常，请检查锁是否插好!');}}");
                 sbd.AppendLine("EpCaObj.prototype.VerifyData = function (OrgData, SingCerInfo, SinInfo) {try{ return $$('CAIS').SOF_VerifySignedData(SingCerInfo, OrgData, SinInfo);}catch(ex){ThrowEx('数据验签出现异常!');}}");
                 sbd.AppendLine("EpCaObj.prototype.SignFile = function (FilePath) {try{  get_cert_id(); var hashValue = $$('iWebOA').HashFile(FilePath);return $$('CAIS').SOF_SignData(cur_cert_id, hashValue);}catch(ex){ThrowEx('数据签名出现异常，请检查锁是否插好!');}}");
@@ -283,7 +283,7 @@ namespace NorvoBex.ZALNOTIA
                 sbd.AppendLine("EpCaObj.prototype.CertSubjectKeyID = function () {try{ $$('[PID]CK').value='';return '';}catch(ex){ThrowEx('读取使用者密钥标识符信息出现异常，请检查锁是否插好!');}}");
                 sbd.AppendLine("EpCaObj.prototype.QianZhangInfo =  function () {try{ var rtn = ReadSealInfo(-1);$$('[PID]QZ').value=rtn; return rtn;}catch(ex){ThrowEx('读取签章信息出现异常，请检查锁是否插好!');}}");
                 sbd.AppendLine("EpCaObj.prototype.CertYouXiaoQi = function () {try{ var vardate = $$('CAIS').SOF_GetCertInfo(Signcer, 12);var year = vardate.substring(0,4);var month = vardate.substring(4,6);var date =vardate.substring(6,8);var rtn= year+'-'+month+'-'+date;$$('[PID]YXQ').value=rtn; return rtn;}catch(ex){ThrowEx('读取有效期信息出现异常，请检查锁是否插好!');}}");
-                sbd.AppendLine("EpCaObj.prototype.ReadQianZhangInfo = function (xh) {try{ return $$('pObj').ReadSealInfo(xh);}catch(ex){ThrowEx('读取指定签章信息出现异常，请检查锁是否插好!');}}");
+                sbd.AppendLine("EpCaObj.prototype.ReadQianZhangInfo = function (xh) {try{ return ReadSealInfo(xh);}catch(ex){ThrowEx('读取指定签章信息出现异常，请检查锁是否插好!');}}");
                 // The original data is stored in the OrgData field before signing, so the field
                 // holds the data even if signing then throws.
                 sbd.AppendLine("EpCaObj.prototype.SignData = function (OrgData) {try{ get_cert_id();$$('[PID]OrgData').value=OrgData;var rtn = $$('CAIS').SOF_SignData(cur_cert_id, OrgData);$$('[PID]DS').value=rtn; return rtn;}catch(ex){ThrowEx('数据签名出现异常，请检查锁是否插好!');}}");
