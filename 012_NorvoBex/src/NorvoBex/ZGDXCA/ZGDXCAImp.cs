@@ -105,11 +105,9 @@ namespace NorvoBex.ZGDXCA
                     + "}catch(ex){ThrowEx('读取签章信息出现异常，请检查锁是否插好!');}"
                     + "}");
 
-                // This reads without selecting a certificate, so the date comes from whichever
-                // certificate the previous call selected.
                 sb.AppendLine("EpCaObj.prototype.CertYouXiaoQi = function () {"
                     + "try{"
-                    + " return $$('DigitalSignOCX').GetCertValidDate();"
+                    + " $$('DigitalSignOCX').SelectCert(1); return $$('DigitalSignOCX').GetCertValidDate();"
                     + "}catch(ex){ThrowEx('读取有效期信息出现异常，请检查锁是否插好!');}"
                     + "}");
 
@@ -227,7 +225,7 @@ namespace NorvoBex.ZGDXCA
 
                 sb.AppendLine("EpCaObj.prototype.CertYouXiaoQi = function () {"
                     + "try{"
-                    + " var rtn= $$('DigitalSignOCX').GetCertValidDate();$$('[PID]YXQ').value=rtn; return rtn;"
+                    + " $$('DigitalSignOCX').SelectCert(1); var rtn= $$('DigitalSignOCX').GetCertValidDate();$$('[PID]YXQ').value=rtn; return rtn;"
                     + "}catch(ex){ThrowEx('读取有效期信息出现异常，请检查锁是否插好!');}"
                     + "}");
 
