@@ -237,8 +237,7 @@ namespace NorvoBex.MIDERIO
             }
             else
             {
-                // This branch does not declare clientID; it relies on the variable being defined
-                // elsewhere on the page.
+                ret.AppendLine("var clientID='';");
                 ret.AppendLine("function GetCertID() {try{var userlist=$$('CASecurityClient').SOF_GetUserList();var temp=userlist.indexOf('&&&');if(temp>0){var list=userlist.split('&&&');for(var x=0;x<list.length;x++){if(list[x]==list[x+1]){clientID=list[x];break}}}else{clientID=$$('CASecurityClient').SOF_GetUserList()}}catch(ex){ThrowEx('读取锁信息出错！');}}");
 
                 ret.AppendLine("EpCaObj.prototype.InitClientCert = function () { GetCertID();return true;}");
