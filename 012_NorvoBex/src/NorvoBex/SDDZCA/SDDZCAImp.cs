@@ -79,8 +79,7 @@ namespace NorvoBex.SDDZCA
             }
             else
             {
-                // This branch declares no clientID variable, so the generated script only works
-                // when the page already defines one.
+                pioStringBuilder.AppendLine("var clientID='';");
                 pioStringBuilder.AppendLine("function GetCertID() {try{var userlist=$$('CASecurityClient').SOF_GetUserList();var temp=userlist.indexOf('&&&');if(temp>0){var list=userlist.split('&&&');for(var x=0;x<list.length;x++){if(list[x]==list[x+1]){clientID=list[x];break}}}else{clientID=$$('CASecurityClient').SOF_GetUserList()}}catch(ex){ThrowEx('读取锁信息出错！');}}");
                 pioStringBuilder.AppendLine("EpCaObj.prototype.InitClientCert = function () { GetCertID();return true;}");
                 // In this layout each getter also writes its result into a hidden field whose id
