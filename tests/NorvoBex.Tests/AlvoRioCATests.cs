@@ -43,6 +43,20 @@ namespace NorvoBex.Tests
             Assert.Equal(0, AlvoRioCA.CAInit(14));
         }
 
+        /// <summary>Stands in for SDRCCA's key driver, which CAInit would create by class id.</summary>
+        private class UserListDriver
+        {
+            public string SOF_GetUserList() { return "id&&&name"; }
+        }
+
+        [Fact]
+        public void CertInit_OfAUserListWithoutARepeatedEntry_Succeeds()
+        {
+            CABase ca = AlvoRioCA.GetCAInstance(27);
+            ca.GetType().GetField("g_clsSDRCCA").SetValue(ca, new UserListDriver());
+            Assert.Equal(1, ca.CertInit(0, "", ""));
+        }
+
         [Fact]
         public void HashFile_IsTheFilesSha1()
         {
