@@ -1731,9 +1731,13 @@ namespace TorveRex
 
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-
+                TorveRex.Bizlogic.Golobal.Log.Info(ex.Message);
+                if (isAutoSave == null || !(bool)isAutoSave)
+                {
+                    MsgBox.ShowError(ex.Message);
+                }
             }
             finally
             {
