@@ -12,11 +12,12 @@ namespace TorveRex.Tests
     /// project file (the home window opens it as module M_OpenFile, the work area LorroLin.MainForm).
     /// Prints the messages shown, the work area's nodes, the tree of the chosen node's form and what is
     /// seen in the middle of its basic information pane; with "close", 保存工程 and 关闭工程 then run and
-    /// what the home window shows is printed; with "reopen", 打开工程 runs on the same file while it is open.
+    /// what the home window shows is printed; with "reopen", 打开工程 runs on the same file while it is open;
+    /// with "locked", 保存工程 runs while the project file is held open by another (FileShare.None).
     /// </summary>
     public static class ProjectJob
     {
-        public static void Run(string file, bool close, bool reopen = false)
+        public static void Run(string file, bool close, bool reopen = false, bool locked = false)
         {
             TBContext context;
             EpHomeBase home = ChildProgram.StartHome(out context);
@@ -47,6 +48,13 @@ namespace TorveRex.Tests
                     home.OpenFormByModuleCode("M_OpenFile", file);
                     ChildProgram.Print("saved", File.GetLastWriteTimeUtc(file) > saved);
                     ChildProgram.Print("nodes", string.Join(",", Nodes(home, "tvNodes")));
+                }
+                if (locked)
+                {
+                    using (new FileStream(file, FileMode.Open, FileAccess.ReadWrite, FileShare.None))
+                    {
+                        home.OpenFormByModuleCode("M_SaveProj");
+                    }
                 }
                 if (close)
                 {

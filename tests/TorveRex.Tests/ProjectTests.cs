@@ -49,6 +49,17 @@ namespace TorveRex.Tests
         }
 
         [Fact]
+        public void SavingWhileTheProjectFileIsLocked_ShowsTheError()
+        {
+            string project = MakeProject();
+
+            Dictionary<string, string> v = ChildProgram.Run("project", project, "locked");
+
+            // The save's error names the file it could not write.
+            Assert.Contains(Path.GetFileName(project), v.ContainsKey("opened") ? v["opened"] : "");
+        }
+
+        [Fact]
         public void OpeningAFileThatIsNoProject_ShowsItsError()
         {
             string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".Etbp");
