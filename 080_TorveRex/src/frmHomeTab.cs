@@ -695,8 +695,11 @@ namespace TorveRex
                 if (TabBaseForms.ContainsKey(moduleCode))
                 {
                     // The tab's form is asked to prepare, then disposed and unregistered, before
-                    // the tab is removed. Its OnPrepareClose result is not checked here.
-                    TabBaseForms[moduleCode].OnPrepareClose();
+                    // the tab is removed. A refusal keeps the tab, the form and the project open.
+                    if (!TabBaseForms[moduleCode].OnPrepareClose())
+                    {
+                        return;
+                    }
                     TabBaseForms[moduleCode].ControlDispose();
                     TabBaseForms.Remove(moduleCode);
                 }
@@ -1383,7 +1386,7 @@ namespace TorveRex
                 if (!String.IsNullOrEmpty(TBContext.BasicDB.AutoSaveNum))
                 {
                     // AutoSaveNum comes from configuration. Convert.ToInt32 throws on non-numeric
-                    // text, and the catch below then ends the save quietly. A value of 0 or less
+                    // text, and the catch below then ends the save, shown if manual. A value of 0 or less
                     // skips the loop, so i stays 1 and the rotation branch runs.
                     intAutoSaveNum = Convert.ToInt32(TBContext.BasicDB.AutoSaveNum);
                 }
@@ -1453,8 +1456,12 @@ namespace TorveRex
                     }
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                if (!(bool)isAutoSave)
+                {
+                    MsgBox.ShowError("工程保存失败：" + ex.Message);
+                }
                 return;
             }
             finally
