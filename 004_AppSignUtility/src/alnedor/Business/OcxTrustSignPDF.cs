@@ -175,7 +175,14 @@ namespace alnedor.Business
                     // 不知道为什么要延时才能正常执行
                     Thread thread = new Thread(()=> { 
                         Thread.Sleep(100);
-                        axAxPDFViewer1.ClickToPlaceSignature(currentSignImage.sealImage);
+                        try
+                        {
+                            axAxPDFViewer1.Invoke(new MethodInvoker(() => axAxPDFViewer1.ClickToPlaceSignature(currentSignImage.sealImage)));
+                        }
+                        catch (Exception ex)
+                        {
+                            LogInternal.AddLog(ex.ToString());
+                        }
                     }); 
                     thread.Start();
                 }
