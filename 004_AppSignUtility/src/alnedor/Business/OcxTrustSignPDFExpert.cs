@@ -541,11 +541,14 @@ namespace alnedor.Business
                         strDesc = "APP端签章状态:" + exitSign.exitReason;
                 }
             }
-            // strDesc is shown whether it holds a request error, a reset error or the app's exit
-            // reason.
+            // strDesc is shown once polling has stopped, whether it holds a reset error or the
+            // app's exit reason. While polling continues, a request error is only logged.
             if (!string.IsNullOrEmpty(strDesc))
             {
-                MessageBox.Show(strDesc);
+                if (timerExitStatus.Enabled)
+                    LogInternal.AddLog(strDesc);
+                else
+                    MessageBox.Show(strDesc);
             }
         }
 
