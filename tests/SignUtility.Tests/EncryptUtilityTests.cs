@@ -213,6 +213,34 @@ namespace SignUtility.Tests
             });
         }
 
+        [Fact]
+        public void SettingsSaveAListedAddressThatHadNoCheckedMark()
+        {
+            string config = NewFile("App_EncryptUtility.xml", "<?xml version=\"1.0\" encoding=\"utf-8\"?><configuration><appSettings>"
+                + "<serviceUrl checked=\"true\">http://127.0.0.1:1</serviceUrl><serviceUrl>http://127.0.0.1:2</serviceUrl>"
+                + "<platformCode checked=\"true\">P0000000001</platformCode></appSettings></configuration>");
+            string assemblyPath = GlobalParams.assemblyPath;
+            XDisplay.RunUi(() =>
+            {
+                Reset();
+                GlobalParams.assemblyPath = Path.ChangeExtension(config, ".exe");
+                try
+                {
+                    using (FormSettings form = new FormSettings())
+                    using (AutoCloseMessageBoxes())
+                    {
+                        ((ComboBox)typeof(FormSettings).GetField("optServiceUrl", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form)).Text = "http://127.0.0.1:2";
+                        Call(form, "buttonConfirm_Click", null, EventArgs.Empty);
+                    }
+                }
+                finally { GlobalParams.assemblyPath = assemblyPath; }
+            });
+
+            System.Xml.XmlDocument saved = new System.Xml.XmlDocument();
+            saved.Load(config);
+            Assert.Equal("http://127.0.0.1:2", saved.SelectSingleNode("/configuration/appSettings/serviceUrl[@checked='true']")?.InnerText);
+        }
+
         /// <summary>Closes the program's "done" message boxes while a handler runs modally.</summary>
         private static System.Windows.Forms.Timer AutoCloseMessageBoxes()
         {

@@ -170,6 +170,130 @@ namespace SignUtility.Tests
         }
     
         [Fact]
+        public void OpeningOneFileAfterAFileSetLeavesTheSetBehind()
+        {
+            string dir = NewDir();
+            string c = Path.Combine(dir, "c.pdf");
+            foreach (string name in new[] { "a.pdf", "b.pdf", "c.pdf" }) File.WriteAllBytes(Path.Combine(dir, name), Pdf());
+            XDisplay.RunUi(() =>
+            {
+                using (SignFormMain form = Started())
+                {
+                    using (Answer(form, "\"a.pdf\" \"b.pdf\"", dir)) Call(form, "buttonOpenFiles_Click");
+                    Assert.Equal(2, SignParams.fileOriPathList.Length);
+
+                    using (Answer(form, c, dir)) Call(form, "buttonOpenFiles_Click");
+
+                    // Export and the signed check take the open file, not the set before it.
+                    Assert.Null(SignParams.fileOriPathList);
+                    Assert.Null(SignParams.fileCachePathList);
+                }
+            });
+        }
+
+        [Fact]
+        public void ClosingAfterTheSignedFileSetWasExportedClosesTheWindow()
+        {
+            string dir = NewDir();
+            string outDir = Path.Combine(dir, "out");
+            Directory.CreateDirectory(outDir);
+            foreach (string name in new[] { "a.pdf", "b.pdf" }) File.WriteAllBytes(Path.Combine(dir, name), Pdf());
+            bool closed = false;
+            XDisplay.RunUi(() =>
+            {
+                SignFormMain form = Started();
+                try
+                {
+                    using (Answer(form, "\"a.pdf\" \"b.pdf\"", dir)) Call(form, "buttonOpenFiles_Click");
+                    // Both files of the set carry their signature record, as after signing.
+                    foreach (string cached in SignParams.fileCachePathList)
+                    {
+                        File.WriteAllText(Path.ChangeExtension(cached, ".xml"), "<FileSignatureList><SignInfo/></FileSignatureList>");
+                    }
+                    using (Answer(form, "", outDir))
+                    {
+                        Call(form, "buttonOutput_Click");
+                        Assert.True(File.Exists(Path.Combine(outDir, "b.pdf")));
+
+                        Call(form, "Form_Close");
+                    }
+                    closed = form.IsDisposed;
+                }
+                finally { form.Dispose(); }
+            });
+            Assert.True(closed);
+        }
+
+        /// <summary>A one-page PDF.</summary>
+        private static byte[] Pdf()
+        {
+            using (MemoryStream m = new MemoryStream())
+            {
+                iTextSharp.text.Document doc = new iTextSharp.text.Document();
+                iTextSharp.text.pdf.PdfWriter.GetInstance(doc, m);
+                doc.Open();
+                doc.Add(new iTextSharp.text.Paragraph("page"));
+                doc.Close();
+                return m.ToArray();
+            }
+        }
+
+        /// <summary>App_SignUtility's window shown as the program starts it with no file.</summary>
+        private static SignFormMain Started()
+        {
+            SignParams.args = new string[] { };
+            SignParams.fileDestPathList = null;
+            SignParams.fileOriPathList = null;
+            SignParams.IsZip = false;
+            SignFormMain form = new SignFormMain(new[] { "#serviceUrl:http://127.0.0.1:5", "#platformCode:P0000000005" });
+            form.Show();
+            Application.DoEvents();
+            return form;
+        }
+
+        private static void Call(object target, string method)
+        {
+            target.GetType().GetMethod(method, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(target, new object[] { null, EventArgs.Empty });
+        }
+
+        /// <summary>While a handler runs, answers the dialogs it opens as a user would: the file name typed into an
+        /// open dialog, the folder given to a folder dialog (both in that folder), then OK; a message is closed.</summary>
+        private static System.Windows.Forms.Timer Answer(Form main, string file, string folder)
+        {
+            System.Windows.Forms.Timer t = new System.Windows.Forms.Timer { Interval = 300 };
+            t.Tick += (s, e) =>
+            {
+                foreach (Form dialog in Application.OpenForms.Cast<Form>().Where(f => f != main && f.Visible).ToArray())
+                {
+                    var flags = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
+                    object owner = dialog.GetType().GetField("owner", flags)?.GetValue(dialog);
+                    if (owner is FileDialog)
+                    {
+                        object view = typeof(FileDialog).GetField("mwfFileView", flags).GetValue(owner);
+                        view.GetType().GetMethod("ChangeDirectory", flags | System.Reflection.BindingFlags.Public, null, new[] { typeof(object), typeof(string) }, null).Invoke(view, new object[] { null, folder });
+                        ((Control)typeof(FileDialog).GetField("fileNameComboBox", flags).GetValue(owner)).Text = file;
+                    }
+                    if (owner is FolderBrowserDialog) ((FolderBrowserDialog)owner).SelectedPath = folder;
+                    IButtonControl ok = owner == null ? null : dialog.AcceptButton ?? Parts(dialog).OfType<IButtonControl>().FirstOrDefault(b => b.DialogResult == DialogResult.OK);
+                    // Answered once this tick has returned, so that the ticks answer what that opens.
+                    if (ok != null) dialog.BeginInvoke((Action)ok.PerformClick);
+                    else dialog.BeginInvoke((Action)dialog.Close);
+                }
+            };
+            t.Start();
+            return t;
+        }
+
+        private static IEnumerable<Control> Parts(Control parent)
+        {
+            foreach (Control child in parent.Controls)
+            {
+                yield return child;
+                foreach (Control part in Parts(child)) yield return part;
+            }
+        }
+
+        [Fact]
         public void BuyerSealChosenFromTheServiceListKeepsItsSealId()
         {
             int p = Interlocked.Increment(ref port);
@@ -192,6 +316,41 @@ namespace SignUtility.Tests
                     }
                 });
             }
+        }
+
+        [Fact]
+        public void BuyerExitPollThatFailsWhileSigningShowsNoMessage()
+        {
+            int shown = 0;
+            XDisplay.RunUi(() =>
+            {
+                using (AxPDFViewerLib.AxAxPDFViewer viewer = new AxPDFViewerLib.AxAxPDFViewer())
+                {
+                    BuyerSign ocx = new BuyerSign(viewer);
+                    // Nothing listens on this port: every exit-status call fails.
+                    ocx.LoadUserInfo("http://127.0.0.1:9", "P0000000001", new SignQRCodeVo { tid = "T1", pid = "P1" },
+                        new SignUserInfoVo { accessToken = "t", personalTransactionCode = SignEncryptServer.PersonalCode, algorithmType = "RSA" }, "T01");
+                    ocx.timerExitStatus.Interval = 3600000;
+                    ocx.timerExitStatus.Start();
+                    System.Windows.Forms.Timer closer = new System.Windows.Forms.Timer { Interval = 300 };
+                    closer.Tick += (s, e) =>
+                    {
+                        foreach (Form f in Application.OpenForms.Cast<Form>().ToArray()) { shown++; f.Close(); }
+                    };
+                    closer.Start();
+                    try
+                    {
+                        // One tick of the poll while signing goes on.
+                        typeof(BuyerSign).GetMethod("timerExitStatus_Tick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(ocx, new object[] { null, EventArgs.Empty });
+                    }
+                    finally
+                    {
+                        closer.Dispose();
+                        ocx.timerExitStatus.Stop();
+                    }
+                }
+            });
+            Assert.Equal(0, shown);
         }
 
         /// <summary>Scan to withdraw a seal (FormMain.ScanRemoveSignQR): its scan window shows the withdraw code, the phone
