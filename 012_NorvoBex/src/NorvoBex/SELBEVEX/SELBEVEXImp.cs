@@ -150,22 +150,31 @@ namespace NorvoBex.SELBEVEX
             return axHNPRT1.GetSM2CertInfo(8, ""); ;
         }
 
-        public override string SignData(string strData, short nDigest)
+        /// <summary>
+        /// Asks for the PIN when none is cached and verifies it with the key. A rejected PIN is not
+        /// kept, so the next call prompts again.
+        /// </summary>
+        private void EnterAndVerifyPin()
         {
-
-            // The signing certificate is always re-selected here, because a preceding encryption
-            // call may have switched the key to the encryption certificate.
-            SignInit();
             if (string.IsNullOrEmpty(strPin))
             {
                 frmPassWord f = new frmPassWord();
                 f.ShowDialog();
                 strPin = f.passText;
             }
-            // The PIN must be verified before SM2Sign. Otherwise the key will not use the private
-            // key. A rejected PIN is not kept, so the next call prompts again.
             if (axHNPRT1.VerifyPin(strPin) + "" != "0")
                 strPin = "";
+        }
+
+        public override string SignData(string strData, short nDigest)
+        {
+
+            // The signing certificate is always re-selected here, because a preceding encryption
+            // call may have switched the key to the encryption certificate.
+            SignInit();
+            // The PIN must be verified before SM2Sign. Otherwise the key will not use the private
+            // key.
+            EnterAndVerifyPin();
             return axHNPRT1.SM2Sign("", strData);
         }
 
@@ -212,14 +221,7 @@ namespace NorvoBex.SELBEVEX
                     .Replace("-----BEGIN CERTIFICATE-----", "")
                     .Replace("-----END CERTIFICATE-----", "")
                     .Replace("\r\n", "");
-                if (string.IsNullOrEmpty(strPin))
-                {
-                    frmPassWord f = new frmPassWord();
-                    f.ShowDialog();
-                    strPin = f.passText;
-                }
-                if (axHNPRT1.VerifyPin(strPin) + "" != "0")
-                    strPin = "";
+                EnterAndVerifyPin();
                 // SM2EncryptInit and SM2EncryptFinal bracket the envelope call. Final runs only if
                 // the envelope call did not throw.
                 axHNPRT1.SM2EncryptInit();
@@ -230,14 +232,7 @@ namespace NorvoBex.SELBEVEX
             {
                 // The encryption certificate must be selected before reading it from the key.
                 EnInit();
-                if (string.IsNullOrEmpty(strPin))
-                {
-                    frmPassWord f = new frmPassWord();
-                    f.ShowDialog();
-                    strPin = f.passText;
-                }
-                if (axHNPRT1.VerifyPin(strPin) + "" != "0")
-                    strPin = "";
+                EnterAndVerifyPin();
                 axHNPRT1.SM2EncryptInit();
                 enccert = axHNPRT1.GetSM2CertInfo(8, "");
                 rtn = axHNPRT1.SM2EncryptEnvelop(strData, enccert) + "";
@@ -251,14 +246,7 @@ namespace NorvoBex.SELBEVEX
         public override string GetDecryptSK(string strData)
         {
             EnInit();
-            if (string.IsNullOrEmpty(strPin))
-            {
-                frmPassWord f = new frmPassWord();
-                f.ShowDialog();
-                strPin = f.passText;
-            }
-            if (axHNPRT1.VerifyPin(strPin) + "" != "0")
-                strPin = "";
+            EnterAndVerifyPin();
             // The decrypt session is opened after the PIN is verified, because opening the
             // envelope needs the private key.
             axHNPRT1.SM2DecryptInit();
