@@ -48,7 +48,7 @@ namespace SignUtility.Tests
             return form;
         }
 
-        private static void Call(object target, string method, params object[] args)
+        internal static void Call(object target, string method, params object[] args)
         {
             target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(target, args);
         }

@@ -30,7 +30,7 @@ namespace SignUtility.Tests
             public void ClickAt(int x, int y) { OnMouseClick(new MouseEventArgs(MouseButtons.Left, 1, x, y, 0)); }
         }
 
-        private static string MadePdf(int pages)
+        internal static string MadePdf(int pages)
         {
             string path = Path.Combine(Path.GetTempPath(), "sign-pdf-" + Guid.NewGuid().ToString("N") + ".pdf");
             using (FileStream fs = File.Create(path))

@@ -174,15 +174,15 @@ namespace SignUtility.Tests
         {
             string dir = NewDir();
             string c = Path.Combine(dir, "c.pdf");
-            foreach (string name in new[] { "a.pdf", "b.pdf", "c.pdf" }) File.WriteAllBytes(Path.Combine(dir, name), Pdf());
+            foreach (string name in new[] { "a.pdf", "b.pdf", "c.pdf" }) File.Copy(SignPdfTests.MadePdf(1), Path.Combine(dir, name));
             XDisplay.RunUi(() =>
             {
                 using (SignFormMain form = Started())
                 {
-                    using (Answer(form, "\"a.pdf\" \"b.pdf\"", dir)) Call(form, "buttonOpenFiles_Click");
+                    using (Answer(form, "\"a.pdf\" \"b.pdf\"", dir)) EncryptUtilityTests.Call(form, "buttonOpenFiles_Click", null, EventArgs.Empty);
                     Assert.Equal(2, SignParams.fileOriPathList.Length);
 
-                    using (Answer(form, c, dir)) Call(form, "buttonOpenFiles_Click");
+                    using (Answer(form, c, dir)) EncryptUtilityTests.Call(form, "buttonOpenFiles_Click", null, EventArgs.Empty);
 
                     // Export and the signed check take the open file, not the set before it.
                     Assert.Null(SignParams.fileOriPathList);
@@ -197,14 +197,14 @@ namespace SignUtility.Tests
             string dir = NewDir();
             string outDir = Path.Combine(dir, "out");
             Directory.CreateDirectory(outDir);
-            foreach (string name in new[] { "a.pdf", "b.pdf" }) File.WriteAllBytes(Path.Combine(dir, name), Pdf());
+            foreach (string name in new[] { "a.pdf", "b.pdf" }) File.Copy(SignPdfTests.MadePdf(1), Path.Combine(dir, name));
             bool closed = false;
             XDisplay.RunUi(() =>
             {
                 SignFormMain form = Started();
                 try
                 {
-                    using (Answer(form, "\"a.pdf\" \"b.pdf\"", dir)) Call(form, "buttonOpenFiles_Click");
+                    using (Answer(form, "\"a.pdf\" \"b.pdf\"", dir)) EncryptUtilityTests.Call(form, "buttonOpenFiles_Click", null, EventArgs.Empty);
                     // Both files of the set carry their signature record, as after signing.
                     foreach (string cached in SignParams.fileCachePathList)
                     {
@@ -212,30 +212,16 @@ namespace SignUtility.Tests
                     }
                     using (Answer(form, "", outDir))
                     {
-                        Call(form, "buttonOutput_Click");
+                        EncryptUtilityTests.Call(form, "buttonOutput_Click", null, EventArgs.Empty);
                         Assert.True(File.Exists(Path.Combine(outDir, "b.pdf")));
 
-                        Call(form, "Form_Close");
+                        EncryptUtilityTests.Call(form, "Form_Close", null, EventArgs.Empty);
                     }
                     closed = form.IsDisposed;
                 }
                 finally { form.Dispose(); }
             });
             Assert.True(closed);
-        }
-
-        /// <summary>A one-page PDF.</summary>
-        private static byte[] Pdf()
-        {
-            using (MemoryStream m = new MemoryStream())
-            {
-                iTextSharp.text.Document doc = new iTextSharp.text.Document();
-                iTextSharp.text.pdf.PdfWriter.GetInstance(doc, m);
-                doc.Open();
-                doc.Add(new iTextSharp.text.Paragraph("page"));
-                doc.Close();
-                return m.ToArray();
-            }
         }
 
         /// <summary>App_SignUtility's window shown as the program starts it with no file.</summary>
@@ -249,11 +235,6 @@ namespace SignUtility.Tests
             form.Show();
             Application.DoEvents();
             return form;
-        }
-
-        private static void Call(object target, string method)
-        {
-            target.GetType().GetMethod(method, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(target, new object[] { null, EventArgs.Empty });
         }
 
         /// <summary>While a handler runs, answers the dialogs it opens as a user would: the file name typed into an
@@ -341,7 +322,7 @@ namespace SignUtility.Tests
                     try
                     {
                         // One tick of the poll while signing goes on.
-                        typeof(BuyerSign).GetMethod("timerExitStatus_Tick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(ocx, new object[] { null, EventArgs.Empty });
+                        EncryptUtilityTests.Call(ocx, "timerExitStatus_Tick", null, EventArgs.Empty);
                     }
                     finally
                     {
