@@ -20,20 +20,11 @@ namespace QBLogic.Tests
 
         private static string MakeDb()
         {
-            string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".cbwdb");
-            using (var conn = new SQLiteConnection("Data Source=" + path))
-            {
-                conn.Open();
-                var cmd = conn.CreateCommand();
-                cmd.CommandText =
-                    "create table tb_PingBiao_QingDanItem (BiaoDuanGuid text, ShanShouID text, Code_b18_Value real, Code_a7_Value real, " +
-                    "Code_b18_ChengBenValue real, Code_a7_ChengBenValue real, b18_value real, a7_Value real, ShiJi_ChengBenE real, YuanXingDingE real);" +
-                    "create table TB_PingBiao_BiaoDuanExt (Guid text, KeyValue text, BiaoDuanGuid text, KeyName text);" +
-                    // measures 80 against a base of 100 (ratio 0.8); costs 100 against 100 (ratio 1.0)
-                    "insert into tb_PingBiao_QingDanItem values ('" + Section + "', 'B-1', 80, 100, 100, 100, 0, 0, 0, 0);";
-                cmd.ExecuteNonQuery();
-            }
-            return path;
+            return AreaDb(
+                "create table tb_PingBiao_QingDanItem (BiaoDuanGuid text, ShanShouID text, Code_b18_Value real, Code_a7_Value real, " +
+                "Code_b18_ChengBenValue real, Code_a7_ChengBenValue real, b18_value real, a7_Value real, ShiJi_ChengBenE real, YuanXingDingE real);" +
+                // measures 80 against a base of 100 (ratio 0.8); costs 100 against 100 (ratio 1.0)
+                "insert into tb_PingBiao_QingDanItem values ('" + Section + "', 'B-1', 80, 100, 100, 100, 0, 0, 0, 0);");
         }
 
         private static string Json(string method, string db, string ratio)
@@ -42,7 +33,7 @@ namespace QBLogic.Tests
                    "\",\"DBType\":\"" + db.Replace("\\", "\\\\") + "\",\"76\":\"" + ratio + "\"}";
         }
 
-        /// <summary>An area database: the section settings table plus the area's own tables; the area classes are called directly on it.</summary>
+        /// <summary>A database of the section settings table plus the given tables, set as the one the area classes, called directly, work on.</summary>
         private static string AreaDb(string script)
         {
             string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".cbwdb");
