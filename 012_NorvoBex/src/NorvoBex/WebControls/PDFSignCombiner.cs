@@ -410,8 +410,6 @@ namespace NorvoBex.WebControls
                     //合并批注信息
                     MethodInfo mg = obISignature.GetType().GetMethod("AddPostil");
                     mg.Invoke(obISignature, new object[1] { item });
-                    MethodInfo comment = obISignature.GetType().GetMethod("AddPostil");           
-                    comment.Invoke(obISignature, new object[1] { item });
                    
                 }
                 return true;
@@ -577,8 +575,8 @@ namespace NorvoBex.WebControls
             Type at = assmebly.GetType("TGPDFSignLib.PDFSignImpl");
             MethodInfo cgm = at.GetMethod("mergePdf");
             object instance = System.Activator.CreateInstance(at);
-            // ret starts at 1 (failure) and an exception on an item keeps the previous value, so
-            // the result reflects the last item that returned, and an empty list yields false.
+            // ret starts at 1 (failure) and an exception on an item sets it back to 1, so
+            // the result reflects the last item, and an empty list yields false.
             int ret = 1;
             foreach (string item in SingLst)
             {
@@ -590,6 +588,7 @@ namespace NorvoBex.WebControls
                 }
                 catch (System.Exception)
                 {
+                    ret = 1;
                 }
             }
             if (ret == 0)
@@ -621,7 +620,7 @@ namespace NorvoBex.WebControls
                 w.Close(); fs.Close();
 
                 //构建用章相关的文件路径
-                string type = "." + System.IO.Path.GetFileName(PDFPath).Split('.')[1].ToLower().ToString();
+                string type = System.IO.Path.GetExtension(PDFPath).ToLower();
                 string strNewEdcFile = tmpDir + "//" + tmpFileNmae + "_New.edc";
                 uint iReturnValue = 0;
                 if (type.Equals(".pdf"))
@@ -714,7 +713,7 @@ namespace NorvoBex.WebControls
                 // doubled backslashes, e.g. "x\r\n" becomes "{'SealInfos':[x]}".
                 param = "{" + param.Replace("\r", "").Replace("\n", "").Replace("\\\\", "\\") + "}";
 
-                // The service is called with the bytes read before the loop; the last argument 5
+                // The service is called with the document as merged so far; the last argument 5
                 // is passed through to the client unchanged.
                 ret = hw_client.CallServiceMergeSeal(caUrl, mybyte, param, 5);
 
@@ -730,6 +729,7 @@ namespace NorvoBex.WebControls
                     fs.Write(ret, 0, ret.Length);
                     fs.Flush();
                 }
+                mybyte = ret;
             }
 
             return true;
