@@ -46,21 +46,21 @@ namespace NorvoBex.ZALNOTIA
         }
 
         /// <summary>
-        /// Every signing, encryption and decryption entry point calls this first, so the container
-        /// used can differ between two calls when more than one certificate is listed.
+        /// Every signing, encryption and decryption entry point calls this first. The container
+        /// already chosen is kept while it is still listed.
         /// </summary>
         public void get_cert_id()
         {
             // The list is read as entries of the form name||container, each ending in &&&. The
-            // loop picks the first container that differs from cur_cert_id. With
-            // "n1||c1&&&n2||c2&&&" and cur_cert_id empty it picks c1; on the next call it skips c1
-            // and picks c2. So repeated calls step through the containers rather than keeping one.
+            // loop keeps cur_cert_id when its container is still listed; otherwise the first
+            // container is picked. With "n1||c1&&&n2||c2&&&" and cur_cert_id empty it picks c1,
+            // and later calls keep c1.
             object usrlst = CAIS.GetType().InvokeMember("SOF_GetUserList", BindingFlags.InvokeMethod, null, CAIS, null);
+            string first = "";
             int i;
             string left;
             string right;
-            // If every container equals cur_cert_id (for example a single key already selected),
-            // the loop runs out of entries and cur_cert_id stays as it was.
+            // If the list is empty, cur_cert_id stays as it was.
             while (usrlst.ToString() != "")
             {
                 i = usrlst.ToString().IndexOf("&&&");
@@ -69,13 +69,16 @@ namespace NorvoBex.ZALNOTIA
                 int j = left.IndexOf("||");
                 string name = left.Substring(0, j);
                 string container = left.Substring(j + 2, left.Length - (j + 2));
-                if (cur_cert_id != container)
+                if (first == "")
+                    first = container;
+                if (cur_cert_id == container)
                 {
-                    cur_cert_id = container;
                     break;
                 }
                 usrlst = right;
             }
+            if (usrlst.ToString() == "" && first != "")
+                cur_cert_id = first;
         }
         public override void CAClose()
         {
@@ -237,9 +240,9 @@ namespace NorvoBex.ZALNOTIA
             if (UseCustomLayOut)
             {
                 sbd.AppendLine("var Signcer ='';var Encer='';var cur_cert_id = '';");
-                // The script get_cert_id repeats the C# selection rule, so page calls step through
-                // containers in the same way the server-side calls do.
-                sbd.AppendLine("function get_cert_id(){ var usrlst = $$('CAIS').SOF_GetUserList(); while (usrlst != '') { var i = usrlst.indexOf('&&&'); var left = usrlst.substring(0, i);var right = usrlst.substring(i + 3, usrlst.length);var j = left.indexOf('||');var name = left.substring(0, j);var container = left.substring(j + 2, left.length);if (cur_cert_id != container) {cur_cert_id = container;break;} usrlst = right;}};");
+                // The script get_cert_id repeats the C# selection rule, so page calls keep one
+                // container in the same way the server-side calls do.
+                sbd.AppendLine("function get_cert_id(){ var usrlst = $$('CAIS').SOF_GetUserList(); var first = ''; while (usrlst != '') { var i = usrlst.indexOf('&&&'); var left = usrlst.substring(0, i);var right = usrlst.substring(i + 3, usrlst.length);var j = left.indexOf('||');var name = left.substring(0, j);var container = left.substring(j + 2, left.length);if (first == '') first = container;if (cur_cert_id == container) {break;} usrlst = right;} if (usrlst == '' && first != '') cur_cert_id = first;};");
                 sbd.AppendLine("EpCaObj.prototype.InitClientCert = function () { get_cert_id();Signcer = $$('CAIS').SOF_ExportUserCert(cur_cert_id); Encer =$$('CAIS').SOF_ExportExChangeUserCert(cur_cert_id); return true;}");
                 sbd.AppendLine("EpCaObj.prototype.ClientSignCertSN = function () {try{ return $$('CAIS').SOF_GetCertInfo(Signcer, 2);}catch(ex){ThrowEx('读取证书序列号信息出现异常，请检查锁是否插好!');}}");
                 sbd.AppendLine("EpCaObj.prototype.ClientSignCertCN = function () {try{ return $$('CAIS').SOF_GetCertInfo(Signcer, 17)}catch(ex){ThrowEx('读取使用者信息出现异常，请检查锁是否插好!');}}");
@@ -270,7 +273,7 @@ namespace NorvoBex.ZALNOTIA
             else
             {
                 sbd.AppendLine("var Signcer ='';var Encer='';var cur_cert_id = '';");
-                sbd.AppendLine("function get_cert_id(){ var usrlst = $$('CAIS').SOF_GetUserList(); while (usrlst != '') { var i = usrlst.indexOf('&&&'); var left = usrlst.substring(0, i);var right = usrlst.substring(i + 3, usrlst.length);var j = left.indexOf('||');var name = left.substring(0, j);var container = left.substring(j + 2, left.length);if (cur_cert_id != container) {cur_cert_id = container;break;} usrlst = right;}};");
+                sbd.AppendLine("function get_cert_id(){ var usrlst = $$('CAIS').SOF_GetUserList(); var first = ''; while (usrlst != '') { var i = usrlst.indexOf('&&&'); var left = usrlst.substring(0, i);var right = usrlst.substring(i + 3, usrlst.length);var j = left.indexOf('||');var name = left.substring(0, j);var container = left.substring(j + 2, left.length);if (first == '') first = container;if (cur_cert_id == container) {break;} usrlst = right;} if (usrlst == '' && first != '') cur_cert_id = first;};");
                 sbd.AppendLine("EpCaObj.prototype.InitClientCert = function () { get_cert_id();Signcer = $$('CAIS').SOF_ExportUserCert(cur_cert_id); Encer =$$('CAIS').SOF_ExportExChangeUserCert(cur_cert_id); return true;}");
                 // Unlike the custom-layout branch, each getter in this branch also writes its
                 // result into the page field named with the [PID] prefix, so those fields must
