@@ -329,13 +329,14 @@ namespace NorvoBex.ZJYWCA
         }
 
         /// <summary>
-        /// Loads the interop assembly from the application's startup folder. It throws if the file
+        /// Loads the interop assembly from the application's assembly folder. It throws if the file
         /// cannot be loaded or does not contain TgSignLib.TgSignControlClass.
         /// </summary>
         private Type GetDynCAType()
         {
             string path = "";
-            path = System.Windows.Forms.Application.StartupPath;
+            string searchPath = AppDomain.CurrentDomain.RelativeSearchPath;
+            path = (string.IsNullOrEmpty(searchPath) ? AppDomain.CurrentDomain.BaseDirectory : System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, searchPath)).TrimEnd('\\');
             System.Reflection.Assembly asm;
             try
             {
