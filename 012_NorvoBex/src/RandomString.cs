@@ -39,6 +39,6 @@ public static class RandomString
 
         var str = string.Format("{0," + length + "}", r.Next());
         str = str.Replace(' ', '0');
-        return str;
+        return str.Length > length ? str.Substring(str.Length - length) : str;
     }
 }
