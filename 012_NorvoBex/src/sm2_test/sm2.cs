@@ -155,8 +155,8 @@ namespace sm2_test
             }
             catch (Exception e)
             {
-                // The exception text is returned in place of a response and is not stored in
-                // retext.
+                // The exception text is returned in place of a response and retext is cleared.
+                retext = "";
                 return e.ToString();
             }
 
