@@ -166,9 +166,9 @@ namespace TalreNex.Controls
     {
       if (this.TotalCount > 0)
       {
-        // Rounds up, so 45 records at 20 per page give 3 pages. A PageSize of -1 makes the
-        // quotient negative, and the PageCount setter then stores 0.
-        this.PageCount = Convert.ToInt32(Math.Ceiling(Convert.ToDouble(this.TotalCount) / Convert.ToDouble(this.PageSize)));
+        // Rounds up, so 45 records at 20 per page give 3 pages. A PageSize of -1 shows all
+        // records on a single page.
+        this.PageCount = (this.PageSize == -1) ? 1 : Convert.ToInt32(Math.Ceiling(Convert.ToDouble(this.TotalCount) / Convert.ToDouble(this.PageSize)));
         return;
       }
       this.PageCount = 0;
@@ -219,6 +219,10 @@ namespace TalreNex.Controls
       if (this.CurrentPage > this.PageCount)
       {
         this.CurrentPage = this.PageCount;
+        if (this.PageCount > 0 && this.eventPaging != null)
+        {
+          this.eventPaging(new EventArgs());
+        }
       }
       Size size = new Size(0, this.lblPrefix.Height);
       this.lblTotalCount.MinimumSize = (this.lblPageCount.MinimumSize = size);
