@@ -71,9 +71,9 @@ namespace TalreNex.Controls
             // was given.
             if (this.panContent.MinimumSize == new Size(0, 0))
             {
-                // Tall panels snap to the 400x300 layout from the designer, with the message at y
-                // = 231.
-                if (this.panContent.Height >= 300)
+                // In a tall control the panel snaps to the 400x300 layout from the designer, with
+                // the message at y = 231.
+                if (base.Height >= 300)
                 {
                     this.panContent.Size = new Size(0x190, 300);
                     this.lblNoNetTip.Location = new Point(0, 0xe7);
