@@ -51,6 +51,7 @@ namespace TalreNex.Controls
             // are wired only once the control loads.
             duiTextBox1.Controls.Add(lblWate);
             duiTextBox1.TextChanged += DuiTextBox1_TextChanged;
+            lblWate.Visible = duiTextBox1.Text == "";
         }
 
         private void DuiTextBox1_TextChanged(object sender, EventArgs e)
