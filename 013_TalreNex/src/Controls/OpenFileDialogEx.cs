@@ -174,13 +174,16 @@ namespace TalreNex.Controls
             List<string> types = new List<string>();
             foreach (Match item in matchs)
             {
-                types.Add(item.Value.ToLower());
+                foreach (string part in item.Value.Split(';', ','))
+                {
+                    types.Add(part.Trim().ToLower());
+                }
             }
             types = types.Distinct().ToList();
             if (types.Count == 0) return true;
-            // Each entry must be exactly "*" plus the extension. An entry such as "*.jpg;*.png"
-            // inside one pair of parentheses matches neither file type.
-            if (types.Contains("*" + fileextension))
+            // Text in one pair of parentheses is split on ";" and ",". Each entry must be exactly
+            // "*" plus the extension, or the all-files pattern.
+            if (types.Contains("*" + fileextension) || types.Contains("*.*") || types.Contains("*"))
             {
                 return true;
             }
