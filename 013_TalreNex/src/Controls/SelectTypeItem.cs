@@ -70,11 +70,12 @@ namespace TalreNex.Controls
             this.panel2.MouseEnter += new System.EventHandler(this.panel1_MouseEnter);
             this.hydesc.MouseLeave += new System.EventHandler(this.panel1_MouseLeave);
             this.panel2.MouseLeave += new System.EventHandler(this.panel1_MouseLeave);
-            // Clicks on any of the three surfaces are raised as one ItemClick with this tile as
+            // Clicks on any of the four surfaces are raised as one ItemClick with this tile as
             // sender, whichever child was hit.
             this.panel1.MouseClick += new System.Windows.Forms.MouseEventHandler(this.TypeItem_MouseClick);
             this.panel2.MouseClick += new System.Windows.Forms.MouseEventHandler(this.TypeItem_MouseClick);
             this.hydesc.MouseClick += new System.Windows.Forms.MouseEventHandler(this.TypeItem_MouseClick);
+            this.panel3.MouseClick += new System.Windows.Forms.MouseEventHandler(this.TypeItem_MouseClick);
 
             // Unknown keys leave the default icon set in InitializeComponent, which is the same
             // image as key "13".
