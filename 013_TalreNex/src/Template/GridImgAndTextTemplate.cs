@@ -66,10 +66,10 @@ namespace TalreNex.Template
         }
         private void GridCellImgTemplate_Load(object sender, EventArgs e)
         {
-            // Reads the verification status from the third cell of the same row; both that value
-            // and this cell's value must be non-null or ToString throws.
-            string verify = this.Cell.DSkinGridListRow.Cells[2].Value.ToString();
-            fileName.Text = this.Cell.Value.ToString();
+            // Reads the verification status from the third cell of the same row; a null value
+            // in either cell is read as an empty string.
+            string verify = Convert.ToString(this.Cell.DSkinGridListRow.Cells[2].Value);
+            fileName.Text = Convert.ToString(this.Cell.Value);
             // The tooltip shows the full name, since the label ellipsizes long text.
             fileName.ToolTip = fileName.Text;
             switch (verify)
