@@ -189,7 +189,7 @@ namespace ObraVan
                     strsql += " and " + where;
                 // Order by is only added while the query holds a single select; once "union"
                 // appears the combined rows come back in no set order.
-                if (!strsql.Contains("union"))
+                if (tableNames.Length == 1)
                 {
                     strsql += " Order by  Row_ID ";
                 }
@@ -421,9 +421,8 @@ namespace ObraVan
                         else
                             bhs = "";
 
-                        // The update assumes the risk fee column exists, since it carries no
-                        // trailing comma; if it is missing the statement ends with a comma before
-                        // where and fails.
+                        // The risk fee assignment carries no trailing comma; a comma left by a
+                        // missing column is trimmed before where is appended.
                         string sql = "update PingBiao_TB_QingDanItem set ";
 
                         cc = GetColIndex("人工费", dt, HeaderTbl.DefaultView);
@@ -446,7 +445,7 @@ namespace ObraVan
                         if (cc > 0)
                             sql += "LawfeeRate=" + SqlNumber(dr["F" + cc]);
 
-                        sql = sql + " where QingDanNO='" + SqlText(bhs) + "'"+" and BiaoDuanGuid='" + SqlText(BiaoDuanGuid) + "' and DanWeiGuid='" + SqlText(DanWeiGuid) + "'and  DanWeiGCNo='" + SqlText(DanWeiGCNo) + "' and DanWeiGCName='" + SqlText(DanWeiGCName) + "'";
+                        sql = sql.TrimEnd(',') + " where QingDanNO='" + SqlText(bhs) + "'"+" and BiaoDuanGuid='" + SqlText(BiaoDuanGuid) + "' and DanWeiGuid='" + SqlText(DanWeiGuid) + "'and  DanWeiGCNo='" + SqlText(DanWeiGCNo) + "' and DanWeiGCName='" + SqlText(DanWeiGCName) + "'";
                         System.Data.OleDb.OleDbCommand cmd1 = new System.Data.OleDb.OleDbCommand(sql, db.connection_oledb);
                         int k = cmd1.ExecuteNonQuery();
                         // When no bill row matches the code, the same prices are written to the
@@ -495,6 +494,7 @@ namespace ObraVan
                         else
                             bhs = "";
 
+                        if (bhs.Trim().Length == 0) continue;
                         string sql = "update PingBiao_TB_QingDanItem set ";
 
                         cc = GetColIndex("人工费*金额", dt, HeaderTbl.DefaultView);
@@ -530,9 +530,8 @@ namespace ObraVan
                             sql += "LawfeeRate=" + SqlNumber(dr["F" + cc]);
 
                         // Jsgz is matched with a leading wildcard, so every bill row whose Jsgz
-                        // ends with the code is updated, and an empty code updates all rows of the
-                        // unit.
-                        sql = sql + " where Jsgz like '%" + SqlText(bhs) + "' "+" and BiaoDuanGuid='" + SqlText(BiaoDuanGuid) + "' and DanWeiGuid='" + SqlText(DanWeiGuid) + "'and  DanWeiGCNo='" + SqlText(DanWeiGCNo) + "' and DanWeiGCName='" + SqlText(DanWeiGCName) + "'";
+                        // ends with the code is updated; a row with an empty code is skipped.
+                        sql = sql.TrimEnd(',') + " where Jsgz like '%" + SqlText(bhs) + "' "+" and BiaoDuanGuid='" + SqlText(BiaoDuanGuid) + "' and DanWeiGuid='" + SqlText(DanWeiGuid) + "'and  DanWeiGCNo='" + SqlText(DanWeiGCNo) + "' and DanWeiGCName='" + SqlText(DanWeiGCName) + "'";
                         System.Data.OleDb.OleDbCommand cmd1 = new System.Data.OleDb.OleDbCommand(sql, db.connection_oledb);
                         int k = cmd1.ExecuteNonQuery();
                     }
