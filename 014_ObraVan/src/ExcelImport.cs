@@ -117,6 +117,7 @@ namespace ObraVan
                                 if (dr["FF"].ToString() == "11")
                                 {
                                     iW1++;
+                                    iW2 = 0;
                                     dr["FB"] = iW1;
                                 }
                                 else
