@@ -68,8 +68,8 @@ namespace TorveRex.Resource_T12.Component
         public override void LoadFileList()
         {
             // Clearing first stops repeated resize calls from piling up duplicate tiles.
-            if (flowHistory.Controls.Count > 0)
-                flowHistory.Controls.Clear();
+            while (flowHistory.Controls.Count > 0)
+                flowHistory.Controls[0].Dispose();
 
             List<HistroyViewFileInfo> list = this.getRecentFiles();
             int i = 1;
@@ -256,8 +256,9 @@ namespace TorveRex.Resource_T12.Component
                     WebRequest webreq = WebRequest.Create(cSInfo.WxQrCodeUrl);
                     WebResponse webres = webreq.GetResponse();
                     using (Stream stream = webres.GetResponseStream())
+                    using (Image img = System.Drawing.Image.FromStream(stream))
                     {
-                        this.picHide.Image = System.Drawing.Image.FromStream(stream);
+                        this.picHide.Image = new Bitmap(img);
                     }
                 }
                 else
