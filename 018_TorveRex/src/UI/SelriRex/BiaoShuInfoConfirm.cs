@@ -62,14 +62,14 @@ namespace TorveRex.UI.SelriRex
                                 totalPrice += Convert.ToDecimal(dt.Rows[i]["value"]);
                             }
 
-                            // The sum and the confirmed value are compared as text, so "100" and
-                            // "100.00" count as different.
+                            // The sum and the confirmed value are compared as numbers, so "100" and
+                            // "100.00" count as equal.
                             tbzj = totalPrice.ToString();
 
                             string tbzj2 = "";
                             string key2 = "";
                             // Only the first row marked Tbzj is used; with no such row tbzj2 stays
-                            // empty and the check fails unless the sum is also empty.
+                            // empty and the check fails.
                             foreach (DataRowView item in this.KBYLB.DefaultView)
                             {
                                 if (item["AttributeBeiZhu"].ToString() == "Tbzj")
@@ -79,7 +79,8 @@ namespace TorveRex.UI.SelriRex
                                     break;
                                 }
                             }
-                            if (tbzj != tbzj2)
+                            decimal tbzj2Value;
+                            if (!decimal.TryParse(tbzj2, out tbzj2Value) || tbzj2Value != totalPrice)
                             {
                                 strPdfMsg += key2 + "与" + fileName + "中的不一致\r\n";
                                 strPdfMsg += "标书信息确认：" + tbzj2 + "\r\n";
