@@ -661,13 +661,14 @@ namespace TorveRex.Bizlogic.山西新点
 				else
 				{
 					fileData2 = Encoding.Default.GetBytes("");
-					// When the amendment has no matching tender row, an empty file is added; this
-					// resets the loop view's filter to one name, so later iterations index a
-					// different row set.
+					// When the amendment has no matching tender row, an empty file is added; the
+					// loop view's filter is narrowed to one name here and then restored so later
+					// iterations index the same row set.
 					dataView.RowFilter = "NeedChange=true and ChangeDesc<>'删除' and RealName='" + dataView[i]["RealName"] + "'";
 					value2 = dataView[0]["FileCatalog"].ToString();
 					fileName = dataView[0]["RealName"].ToString();
 					realName = dataView[0]["RealName"].ToString();
+					dataView.RowFilter = "NeedChange=true and ChangeDesc<>'删除'";
 				}
 				InsertFiles(fileName, realName, fileData2, "0", value, value2, "", 0, "");
 			}
@@ -809,7 +810,7 @@ namespace TorveRex.Bizlogic.山西新点
 			}
 			if (tbFileChgInfo.Select("DisplayType in (30) and ChangeDesc in('修改','新增')").Length != 0)
 			{
-				ExecuteNonQuery("delete from BIMTreeList where NodeType=2 and NodeDepth=2");
+				ExecuteNonQuery("delete from BIMTreeList where NodeType=2 and (NodeDepth=2 or (NodeDepth=1 and IsZBHave=1))");
 				tBFileTender = dyFileInfo.GetTechPS();
 				tBFileTender.RowFilter = "PFDMapDesp='1'";
 				ExecuteToString("select FileCatalog from TBFileForm where DisplayType in (30)");
