@@ -50,7 +50,7 @@ namespace TorveRex.UI.DQBiaoKai
         }
 
         /// <summary>
-        /// Messages build up across calls, because the list is a field that is never cleared.
+        /// Holds the messages of the most recent check; the list is cleared at the start of each check.
         /// </summary>
         private List<string> ValidateInfos = new List<string>();
 
@@ -84,6 +84,7 @@ namespace TorveRex.UI.DQBiaoKai
 
             //获取文件对应的XSD
             strFullXSDPath = "";
+            ValidateInfos.Clear();
             string StartUpPath = System.Windows.Forms.Application.StartupPath;
             string strXSDPath = StartUpPath + "\\投标文件.xsd";
 
