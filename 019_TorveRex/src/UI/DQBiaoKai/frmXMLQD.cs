@@ -111,6 +111,7 @@ namespace TorveRex.UI.DQBiaoKai
                 ClearGenPDF();
 
                 this.HideOpaqueLayer();
+                this.TBContext.FireProcessEnd();
             }
         }
 
