@@ -48,7 +48,7 @@ namespace TorveRex.UI.TelmeLin
 				}
 				// For these pre-qualification projects only the bidder-name row is collected,
 				// except under the two templates excluded here.
-				if (base.TBContext.ProjectFileInfo.CurrentProject.IsZGYS == 1 && base.TBContext.ProjectFileInfo.CurrentProject.UseZBTempCode != "CJZZGYS" && base.TBContext.ProjectFileInfo.CurrentProject.UseZBTempCode != "CJZSLZGSC")
+				if (base.KBYLB.Rows.Count == 0 && base.TBContext.ProjectFileInfo.CurrentProject.IsZGYS == 1 && base.TBContext.ProjectFileInfo.CurrentProject.UseZBTempCode != "CJZZGYS" && base.TBContext.ProjectFileInfo.CurrentProject.UseZBTempCode != "CJZSLZGSC")
 				{
 					dataView.Table.Rows.Clear();
 					DataRow dataRow = dataView.Table.NewRow();
@@ -181,10 +181,10 @@ namespace TorveRex.UI.TelmeLin
 									{
 										string htmlValue = ComFunction.GetHtmlValue(this.webBrowser1.Document, "Gq_end");
 										string htmlValue2 = ComFunction.GetHtmlValue(this.webBrowser1.Document, "Gq_start");
-										if (!string.IsNullOrEmpty(htmlValue2) && !string.IsNullOrEmpty(htmlValue))
+										DateTime dateTime;
+										DateTime dateTime2;
+										if (!string.IsNullOrEmpty(htmlValue2) && !string.IsNullOrEmpty(htmlValue) && DateTime.TryParse(htmlValue2, out dateTime) && DateTime.TryParse(htmlValue, out dateTime2))
 										{
-											DateTime dateTime = Convert.ToDateTime(ComFunction.GetHtmlValue(this.webBrowser1.Document, "Gq_start"));
-											DateTime dateTime2 = Convert.ToDateTime(ComFunction.GetHtmlValue(this.webBrowser1.Document, "Gq_end"));
 											// The duration counts both the start and end dates.
 											// For example, a start of the 1st and an end of the
 											// 10th of the same month gives 9 + 1 = 10 days.
@@ -363,21 +363,21 @@ namespace TorveRex.UI.TelmeLin
 						if (base.TBContext.ProjectFileInfo.CurrentProject.UseZBTempCode == "CJZFJSGWFB" && dataRowView3["Attribute"].ToString().Equals("Gq") && string.IsNullOrEmpty(dataRowView3["Value"].ToString()))
 						{
 							this.dataGridView1.Rows[j].Cells[1] = new DataGridViewTextBoxCell();
-							this.dataGridView1.Rows[2].ReadOnly = true;
+							this.dataGridView1.Rows[j].ReadOnly = true;
 						}
 						else if (!dataRowView3["Attribute"].ToString().StartsWith("EP_") && !dataRowView3["Attribute"].ToString().StartsWith("sys_TBDW"))
 						{
 							if (base.TBContext.ProjectFileInfo.CurrentProject.UseZBTempCode == "CJZXJZB" && dataRowView3["key"].ToString().Equals("投标报价（大写）"))
 							{
 								this.dataGridView1.Rows[j].Cells[1] = new DataGridViewTextBoxCell();
-								this.dataGridView1.Rows[2].ReadOnly = true;
+								this.dataGridView1.Rows[j].ReadOnly = true;
 							}
 							else
 							{
 								if (base.TBContext.ProjectFileInfo.CurrentProject.UseZBTempCode == "CJZGLSGTYFB" && (dataRowView3["AttributeBeizhu"].ToString().Equals("tbzj") || dataRowView3["AttributeBeizhu"].ToString().Equals("Tbzj")))
 								{
 									this.dataGridView1.Rows[j].Cells[1] = new DataGridViewTextBoxCell();
-									this.dataGridView1.Rows[2].ReadOnly = true;
+									this.dataGridView1.Rows[j].ReadOnly = true;
 								}
 								else if (string.IsNullOrEmpty(this.dataGridView1[1, j].Value.ToString()))
 								{
@@ -1120,11 +1120,11 @@ namespace TorveRex.UI.TelmeLin
 					"JingJiBiao/TouBiaoXx",
 					"Zlcn"
 				});
-				dictionary.Add("投标报价", new string[]
+				dictionary["投标报价"] = new string[]
 				{
 					"JingJiBiao/TouBiaoXx",
 					"Tbzj"
-				});
+				};
 				dictionary.Add("工期", new string[]
 				{
 					"JingJiBiao/TouBiaoXx",
