@@ -21,6 +21,9 @@ namespace TorveRex.UI.TelmeLin
     [System.Runtime.InteropServices.ComVisible(true)]
     public class CheckBSForm : GenBiaoShu.CheckBSForm
     {
+        // Set when the last CallQDCheck run did not complete, so CheckBS does not read old results.
+        private bool qdCheckFailed;
+
         /// <summary>
         /// 清单检查
         /// </summary>
@@ -30,14 +33,14 @@ namespace TorveRex.UI.TelmeLin
         /// <param name="DQInfo"></param>
         public override void CallQDCheck(string ZBQDXML,string TBQDXML,string BDQDXML,string DQInfo)
         {
-            // Stays empty if the copy step throws before a path is chosen; the provider branch
-            // below then falls to SQLite with a path that has no file name.
+            // Stays empty if the copy step throws before a path is chosen; the method then stops.
             string dbpath = "";
+            qdCheckFailed = false;
 
             try
             {
                 // Split projects work on a SQLite copy and the others on an Access copy; CheckBS
-                // later probes for the .mdb first, so both methods must agree on these two file
+                // later picks by the same flag, so both methods must agree on these two file
                 // names.
                 if (BasicDB.Instance.IsSpliteQB)
                 {
@@ -53,8 +56,12 @@ namespace TorveRex.UI.TelmeLin
 
 
             }
-            catch
+            catch (Exception ex)
             {
+                qdCheckFailed = true;
+                TorveRex.Bizlogic.Golobal.Log.Error("清标出错", ex);
+                AlvorioWinLib.Common.MsgBox.ShowError(CheckName + "出错：" + ex.Message);
+                return;
             }
 
             // The converter DLL is looked up area-specific list folder first, then the area
@@ -218,8 +225,8 @@ namespace TorveRex.UI.TelmeLin
             }
             catch (Exception ex)
             {
-                // Errors are logged and shown rather than rethrown, so CheckBS goes on to read
-                // whatever results the database holds.
+                // Errors are logged and shown rather than rethrown; CheckBS sees the failure flag.
+                qdCheckFailed = true;
                 TorveRex.Bizlogic.Golobal.Log.Error("清标出错", ex);
                 AlvorioWinLib.Common.MsgBox.ShowError(CheckName + "出错：" + ex.Message);
             }
@@ -247,11 +254,12 @@ namespace TorveRex.UI.TelmeLin
             BDQDPath = BDQD;
             CheckName = "检查标书";
             CallQDCheck(ZBQD, TBQD, BDQD, DQInfo);
+            if (qdCheckFailed)
+                return false;
 
-            // The .mdb is probed first; if a stale .mdb is left beside a fresh .db3, the stale one
-            // is read.
+            // The file is chosen by the same flag CallQDCheck used, so a leftover file is not read.
             string dbpath = TBContext.TemplateTmpPath + "123.mdb";
-            if (!File.Exists(dbpath))
+            if (BasicDB.Instance.IsSpliteQB)
             {
                 dbpath = TBContext.TemplateTmpPath + "123.db3";
             }
