@@ -224,7 +224,7 @@ namespace TorveRex.UI.TelmeLin
         {
             try
             {
-				if (this.TBContext.ProjectFileInfo.CurrentProject.UseZBTempCode == "CJZFJSZJL" || this.TBContext.ProjectFileInfo.CurrentProject.UseZBTempCode == " CJZFWSZZHPGF")
+				if (this.TBContext.ProjectFileInfo.CurrentProject.UseZBTempCode == "CJZFJSZJL" || this.TBContext.ProjectFileInfo.CurrentProject.UseZBTempCode == "CJZFWSZZHPGF")
                 {
                     if (this.CLBM == "A3")
                     {
@@ -519,6 +519,10 @@ namespace TorveRex.UI.TelmeLin
             if (!base.ColContainsVal(this.dataGridView2.DataSource as DataView, "yxqShow"))
             {
                 this.dataGridView2.Columns["Column6"].Visible = false;
+            }
+            else
+            {
+                this.dataGridView2.Columns["Column6"].Visible = true;
             }
         }
 	}
