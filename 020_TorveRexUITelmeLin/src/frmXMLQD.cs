@@ -154,15 +154,26 @@ namespace TorveRex.UI.TelmeLin
                         fileName = openFileDialog.FileName;
                     }
                     XmlDocument document = new XmlDocument();
-                    document.Load(fileName);
-                    XmlNode node = document.SelectSingleNode("/JingJiBiao");
+                    XmlNode node = null;
                     try
                     {
-                        str4 = node.Attributes["Bbh"].Value.ToString();
+                        document.Load(fileName);
+                        node = document.SelectSingleNode("/JingJiBiao");
+                        try
+                        {
+                            str4 = node.Attributes["Bbh"].Value.ToString();
+                        }
+                        catch
+                        {
+                            str4 = node.Attributes["Version"].Value.ToString();
+                        }
                     }
-                    catch
+                    catch (Exception e4)
                     {
-                        str4 = node.Attributes["Version"].Value.ToString();
+                        this.filePath = "";
+                        Log.Error("接受清单出错", e4);
+                        MsgBox.ShowError("请导入正确清单:" + e4.Message);
+                        return;
                     }
                     if (zBQDVersion != str4)
                     {
@@ -173,8 +184,7 @@ namespace TorveRex.UI.TelmeLin
                         return;
                     }
                     // A version 2.0 file must have a non-empty DogNum containing the marker.
-                    // Otherwise the import stops with a warning and filePath keeps the picked
-                    // file.
+                    // Otherwise the import stops with a warning and filePath is cleared.
                     if (str4 == "2.0")
                     {
                         string str5 = node.Attributes["DogNum"].Value.ToString();
@@ -183,12 +193,14 @@ namespace TorveRex.UI.TelmeLin
                             if (!str5.Contains("ep88888"))
                             {
                                 MsgBox.ShowWarning("清单格式不正确，请使用转换工具转换后再进行上传！");
+                                this.filePath = "";
                                 return;
                             }
                         }
                         else
                         {
                             MsgBox.ShowWarning("清单格式不正确，请使用转换工具转换后再进行上传！");
+                            this.filePath = "";
                             return;
                         }
                     }
@@ -205,12 +217,14 @@ namespace TorveRex.UI.TelmeLin
                             if (!(PtrStr2.Contains("AlvorioSoft+888") || PtrStr2.Contains("GlodonSoft2020XJFJ")))
                             {
                                 MsgBox.ShowWarning("清单格式不正确，请使用转换工具转换后再进行上传！");
+                                this.filePath = "";
                                 return;
                             }
                         }
                         else
                         {
                             MsgBox.ShowWarning("清单格式不正确，请使用转换工具转换后再进行上传！");
+                            this.filePath = "";
                             return;
                         }
                     }
@@ -494,6 +508,7 @@ namespace TorveRex.UI.TelmeLin
                         }
                         catch (Exception ex)
                         {
+                            err += wjmcdwgc + ":" + ex.Message + ",";
                         }
                         finally
                         {
