@@ -111,7 +111,11 @@ namespace TorveRex.UI.DQEvnoLin
                         document.Load(str8 + @"\" + fileName);
                     }
                     XmlNode node = document.SelectSingleNode(xPath);
-                    if (string.IsNullOrEmpty(str3))
+                    if (node == null)
+                    {
+                        str6 = "";
+                    }
+                    else if (string.IsNullOrEmpty(str3))
                     {
                         str6 = node.InnerText;
                     }
@@ -312,13 +316,24 @@ namespace TorveRex.UI.DQEvnoLin
                 {
                     node = document.SelectSingleNode("/标段/项目信息/投标信息");
                 }
+                if (node == null)
+                {
+                    return false;
+                }
                 XmlElement element = (XmlElement)node;
-                tBZJ = Convert.ToDouble(element.GetAttribute("投标总价"));
-                gQ = Convert.ToDouble(element.GetAttribute("投标工期"));
-                bZJ = Convert.ToDouble(element.GetAttribute("投标保证金"));
-                zLCN = Convert.ToString(element.GetAttribute("质量承诺"));
-                xMJL = Convert.ToString(element.GetAttribute("项目经理"));
-                dWMC = Convert.ToString(element.GetAttribute("投标人"));
+                try
+                {
+                    tBZJ = Convert.ToDouble(element.GetAttribute("投标总价"));
+                    gQ = Convert.ToDouble(element.GetAttribute("投标工期"));
+                    bZJ = Convert.ToDouble(element.GetAttribute("投标保证金"));
+                    zLCN = Convert.ToString(element.GetAttribute("质量承诺"));
+                    xMJL = Convert.ToString(element.GetAttribute("项目经理"));
+                    dWMC = Convert.ToString(element.GetAttribute("投标人"));
+                }
+                catch (FormatException)
+                {
+                    return false;
+                }
                 try
                 {
                     aQWMSGF = Convert.ToDouble(element.GetAttribute("安全文明施工专项费")) / 10000.0;
