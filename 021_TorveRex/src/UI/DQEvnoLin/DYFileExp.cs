@@ -28,7 +28,7 @@ namespace TorveRex.UI.DQEvnoLin
                     ZBFileInfo zBInfo = ZBFileInfo.CreateInstance(base.TBContext.Area, path);
                     zBInfo.InitFormFile(dialog.FileName);
                     zBInfo.SeparateZBFile();
-                    string sPath = dialog2.SelectedPath + @"\" + DateTime.Now.ToString("HHmmss") + zBInfo.BiaoDuanMC;
+                    string sPath = dialog2.SelectedPath + @"\" + DateTime.Now.ToString("HHmmss") + System.IO.Path.GetFileName(zBInfo.BiaoDuanMC);
                     if (!System.IO.Directory.Exists(sPath))
                     {
                         System.IO.Directory.CreateDirectory(sPath);
