@@ -29,15 +29,16 @@ namespace TorveRex.UI.DQEvnoLin
             {
                 TBContext.FireInitProcessBar("开始导入原始数据", 0, 100, ProcessEventArgs.SowType.ShowProcess, false);
                 string fileName = "";
-                // File type "199" is the stored tender list. Its QdCSData nodes each carry a QDBM
-                // list number and key/value/allowedit/type children.
-                MemoryStream xmlMemoryStream = new MemoryStream(TBContext.ProjectFileInfo.GetFileByFileType("199", out fileName, 0));
-                XmlDocument xmlDoc = new XmlDocument();
-                xmlDoc.Load(xmlMemoryStream);
                 DB projectDb = TBContext.ProjectFileInfo.GetProjectDB();
                 try
                 {
+                    // File type "199" is the stored tender list. Its QdCSData nodes each carry a QDBM
+                    // list number and key/value/allowedit/type children.
+                    MemoryStream xmlMemoryStream = new MemoryStream(TBContext.ProjectFileInfo.GetFileByFileType("199", out fileName, 0));
+                    XmlDocument xmlDoc = new XmlDocument();
+                    xmlDoc.Load(xmlMemoryStream);
                     DataTable dt = projectDb.ExecuteDataView("select * from EconHWQingDanCS where 1<>1 ").Table;
+                    projectDb.ExecuteNonQuery("delete from TechCanShuXYBiao");
                     DataTable dtBookMarkEvdebex = projectDb.ExecuteDataView("select * from TechCanShuXYBiao").Table;
                     // The parameter definitions come from the first QdCSData node only, so every
                     // list is expected to share that node's keys in the same order.
@@ -145,12 +146,10 @@ namespace TorveRex.UI.DQEvnoLin
                         // receives an empty string it cannot convert.
                         if (!string.IsNullOrEmpty(dtCNDB.Rows[t]["TBCanShu"].ToString()))
                         {
-                            // Cell t+1 is filled from the t-th stored row of this list, so the
-                            // rows of EconHWQingDanCS must come back in the same order as the
-                            // TechCanShuXYBiao rows after the first. Column 0 holds the list
-                            // number, taken from the "货物清单编号" definition that the import adds
-                            // first.
-                            newRow[t + 1] = dtCNDB.Rows[t]["TBCanShu"].ToString();
+                            // Each stored value goes to the column named by its BookMarkName.
+                            // Column 0 holds the list number, taken from the "货物清单编号"
+                            // definition that the import adds first.
+                            newRow[dtCNDB.Rows[t]["BookMarkName"].ToString()] = dtCNDB.Rows[t]["TBCanShu"].ToString();
                         }
 
                     }
@@ -194,6 +193,10 @@ namespace TorveRex.UI.DQEvnoLin
         protected virtual bool Save()
         {
             DataTable dt = dataGridView1.DataSource as DataTable;
+            if (dt == null)
+            {
+                return false;
+            }
             DB projectDb = TBContext.ProjectFileInfo.GetProjectDB();
             try
             {
@@ -222,6 +225,7 @@ namespace TorveRex.UI.DQEvnoLin
             {
                 Golobal.Log.Error("解析货物清单出错", e);
                 MsgBox.ShowError("解析货物清单出错!");
+                return false;
             }
             finally
             {
