@@ -18,6 +18,8 @@ namespace TorveRex.UI.DQEvnoLin
     [TBUIAttribute("3", true)]
     public class frmXMLQD : ElroNo.QDManage.frmXMLQD
     {
+        private bool qdRejected;
+
         protected override void toolAdd_Click(object sender, EventArgs e)
         {
             int count = 0;
@@ -97,12 +99,6 @@ namespace TorveRex.UI.DQEvnoLin
                             return;
                         }
                         string Kzjpath = frm.ControlPriceXmlPath;
-                        if (!CheckKzjandTB(Kzjpath, filePath))
-                        {
-                            // On a mismatch, filePath is cleared so no bid file stays selected.
-                            filePath = null;
-                            return;
-                        }
                         try
                         {
                             string qdpath = TBContext.GetTemplatePath() + "\\tmp\\清单.xml";
@@ -112,6 +108,12 @@ namespace TorveRex.UI.DQEvnoLin
                         catch (Exception)
                         {
 
+                        }
+                        if (!CheckKzjandTB(Kzjpath, filePath))
+                        {
+                            // On a mismatch, filePath is cleared so no bid file stays selected.
+                            filePath = null;
+                            return;
                         }
                     }
 
@@ -134,6 +136,10 @@ namespace TorveRex.UI.DQEvnoLin
                         return;
                     }
                     InitDataGrid(desPath);
+                    if (qdRejected)
+                    {
+                        return;
+                    }
                     // The working copy is saved under the node name. The file at filePath, which
                     // may be the decompressed one, is stored as the original.
                     TBContext.ProjectFileInfo.SaveFile(OpenNodeName, FileCatalog, desPath, "0", "");
@@ -154,6 +160,7 @@ namespace TorveRex.UI.DQEvnoLin
 
         protected override void InitDataGrid(string filePath)
         {
+            qdRejected = false;
             if (File.Exists(filePath) == false)
             {
                 dgvList.DataSource = null;
@@ -190,6 +197,7 @@ namespace TorveRex.UI.DQEvnoLin
                         if (type != "投标")
                         {
                             MsgBox.ShowError("上传的不是投标清单，请选择投标清单！！！");
+                            qdRejected = true;
                             return;
                         }
                         XmlNodeList xmlList = qdDoc.SelectNodes("标段/单项工程");
@@ -228,6 +236,7 @@ namespace TorveRex.UI.DQEvnoLin
                         if (type != "投标")
                         {
                             MsgBox.ShowError("上传的不是投标清单，请选择投标清单！！！");
+                            qdRejected = true;
                             return;
                         }
                     int i =0;
@@ -247,6 +256,7 @@ namespace TorveRex.UI.DQEvnoLin
                         if (type != "投标")
                         {
                             MsgBox.ShowError("上传的不是投标清单，请选择投标清单！！！");
+                            qdRejected = true;
                             return;
                         }
                     int i = 0;
@@ -269,6 +279,7 @@ namespace TorveRex.UI.DQEvnoLin
             }
             catch (Exception e)
             {
+                qdRejected = true;
                 Golobal.Log.Error(e.Message, e);
             }
         }
