@@ -51,14 +51,15 @@ namespace TorveRex.Bizlogic.velderio
                     }
                 }
                 //只有在需要从清单中获取属性的时候才执行
+                Dictionary<string, string[]> rowAttrs = QDAttrs;
                 if (string.IsNullOrEmpty(Attribute))
                 {
-                    // For a row with no Attribute, the map is replaced by the bill's own table,
+                    // For a row with no Attribute, the bill's own table is used instead of the map,
                     // and the row is skipped if its Key is absent.
-                    QDAttrs = TBContext.QDContext.GetQDHashTable("");
-                    if (!QDAttrs.ContainsKey(Key)) continue;
+                    rowAttrs = TBContext.QDContext.GetQDHashTable("");
+                    if (!rowAttrs.ContainsKey(Key)) continue;
                 }
-                QDValue = TBContext.ProjectFileInfo.GetQDAttributeValueByPath(qdFilePath, QDAttrs[Key], ref doc, ID, Key,"Common");
+                QDValue = TBContext.ProjectFileInfo.GetQDAttributeValueByPath(qdFilePath, rowAttrs[Key], ref doc, ID, Key,"Common");
                 // Each mismatch adds three lines to the report: the key, the confirmed value and
                 // the bill value.
                 if (!CompareValue(QDValue, Value))
