@@ -269,13 +269,22 @@ namespace TorveRex.UI.CYLETOR
             string ret = "";
             // The endpoint choice follows the same ".asmx" rule as in ShowData, so a withdrawal
             // reaches the same service that supplied the history.
-            if (TBContext.BasicDB.TBFileUploadIP.ToLower().Contains(".asmx"))
+            try
             {
-                 ret = CaWebService.CancelLastUpload2(UseZBFileGuid, ProjectInfo, DogNum, "", SignInfo, SignData, PublicCert);
+                if (TBContext.BasicDB.TBFileUploadIP.ToLower().Contains(".asmx"))
+                {
+                     ret = CaWebService.CancelLastUpload2(UseZBFileGuid, ProjectInfo, DogNum, "", SignInfo, SignData, PublicCert);
+                }
+                else
+                {
+                    ret = CaWebService.CancelLastUpload_MultiBD(UseZBFileGuid, BiaoDuanNo,ProjectInfo, DogNum, "", SignInfo, SignData, PublicCert);
+                }
             }
-            else
+            catch (Exception ex)
             {
-                ret = CaWebService.CancelLastUpload_MultiBD(UseZBFileGuid, BiaoDuanNo,ProjectInfo, DogNum, "", SignInfo, SignData, PublicCert);
+                Log.Error("撤销投标出错", ex);
+                MsgBox.ShowError("服务器端异常，请稍候再试");
+                return;
             }
             
             if (ret.Contains("Success"))
