@@ -131,7 +131,7 @@ namespace TorveRex.UI.CYLETOR
             }
             // A leading 'V' is stripped before parsing, so "V1.5" is compared as 1.5 and sent to
             // the older tool.
-            if (!string.IsNullOrEmpty(zbFile.Version) && new Version(zbFile.Version.TrimStart('V')) < new Version("2.0"))
+            if (!string.IsNullOrEmpty(zbFile.Version) && new Version(zbFile.Version.TrimStart('V') + (zbFile.Version.Contains(".") ? "" : ".0")) < new Version("2.0"))
             {
                 GetButtonState(true);
                 MsgBox.ShowWarning("该招标文件需要用老版的投标工具来打开！");
