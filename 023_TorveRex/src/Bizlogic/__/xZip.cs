@@ -415,9 +415,13 @@ namespace TorveRex.Bizlogic.广西
             XzSetSkipIfOlderDate(hUnzip, false);
             XzSetSkipIfOlderVersion(hUnzip, false);
 
-            // The return code is ignored, so a wrong password or other failure is not reported to
-            // the caller.
-            XzUnzip(hUnzip);
+            // A non-zero return code, such as for a wrong password, is reported to the caller as
+            // an exception.
+            Int32 nResult = XzUnzip(hUnzip);
+            if (nResult != 0)
+            {
+                throw new Exception("XzUnzip error " + nResult);
+            }
             
         }
 
@@ -485,9 +489,13 @@ namespace TorveRex.Bizlogic.广西
             XzSetSkipIfOlderDate(hUnzip, false);
             XzSetSkipIfOlderVersion(hUnzip, false);
 
-            // Entries arrive through the callback. Two entries with the same name make
-            // Dictionary.Add throw, and the callback rethrows that exception.
-            XzUnzip(hUnzip);
+            // Entries arrive through the callback. Data that arrives under the same name is
+            // joined into one entry.
+            Int32 nResult = XzUnzip(hUnzip);
+            if (nResult != 0)
+            {
+                throw new Exception("XzUnzip error " + nResult);
+            }
             return DicbufMemo;
         }
 
@@ -527,9 +535,9 @@ namespace TorveRex.Bizlogic.广西
                 {
                     byte[] buf = new byte[(Int32)pdwUncompressedSize];
                     System.Runtime.InteropServices.Marshal.Copy(pbUncompressedData, buf, 0, (Int32)pdwUncompressedSize);
-                    // The file is opened in Append mode, so an existing file with the same name
-                    // keeps its old content, and the new data is added after it.
-                    using (FileStream stream = new FileStream(strTargetFile, FileMode.Append))
+                    // The file is opened in Create mode, so an existing file with the same name
+                    // is replaced by the new data.
+                    using (FileStream stream = new FileStream(strTargetFile, FileMode.Create))
                     {
 
                         stream.Write(buf, 0, buf.Length);
@@ -547,7 +555,7 @@ namespace TorveRex.Bizlogic.广西
                     {
                         byte[] buf = new byte[(Int32)pdwUncompressedSize];
                         System.Runtime.InteropServices.Marshal.Copy(pbUncompressedData, buf, 0, (Int32)pdwUncompressedSize);
-                        using (FileStream stream = new FileStream(strTargetFile, FileMode.Append))
+                        using (FileStream stream = new FileStream(strTargetFile, FileMode.Create))
                         {
 
                             stream.Write(buf, 0, buf.Length);
@@ -625,7 +633,18 @@ namespace TorveRex.Bizlogic.广西
                         // size.
                         byte[] bufData = new byte[xcdUnzippingMemoryFileParams.dwDataSize];
                         Marshal.Copy(xcdUnzippingMemoryFileParams.pbUncompressedData, bufData, 0, xcdUnzippingMemoryFileParams.dwDataSize);
-                        DicbufMemo.Add(xcdUnzippingMemoryFileParams.szFilename, bufData);
+                        byte[] bufOld;
+                        if (DicbufMemo.TryGetValue(xcdUnzippingMemoryFileParams.szFilename, out bufOld))
+                        {
+                            byte[] bufJoin = new byte[bufOld.Length + bufData.Length];
+                            Buffer.BlockCopy(bufOld, 0, bufJoin, 0, bufOld.Length);
+                            Buffer.BlockCopy(bufData, 0, bufJoin, bufOld.Length, bufData.Length);
+                            DicbufMemo[xcdUnzippingMemoryFileParams.szFilename] = bufJoin;
+                        }
+                        else
+                        {
+                            DicbufMemo.Add(xcdUnzippingMemoryFileParams.szFilename, bufData);
+                        }
                         break;
                 }
             }
