@@ -265,7 +265,7 @@ namespace TorveRex.UI.FenreVik
         {
             // A row index of -1 is a click on the column header row, which has no person behind
             // it.
-            if (e.RowIndex == -1)
+            if (e.RowIndex == -1 || e.ColumnIndex == -1)
             {
                 return;
             }
