@@ -53,9 +53,9 @@ namespace TorveRex.UI.FenreVik
                 infoChecst.Text = infoval;
                 infoChecst.ForeColor = Color.Black;
                 PanelList.Controls.Add(infoChecst);
-                // This is a substring test, so an option is pre-ticked whenever its text appears
-                // anywhere in Chooseval. For example, "AB" being present also ticks "A".
-                if (Chooseval.Contains(infoval))
+                // An option is pre-ticked only when it equals one of the ';'-separated entries
+                // in Chooseval.
+                if (Chooseval.Split(';').Contains(infoval))
                 {
                     infoChecst.Checked = true;
                 }
