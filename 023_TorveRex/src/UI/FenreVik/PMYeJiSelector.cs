@@ -78,27 +78,27 @@ namespace TorveRex.UI.FenreVik
             if (TBContext.ProjectFileInfo.GetProjectInforEx("FenreVikZJT2") == "1")
             {
                 //当为施工单位项目经理的时候
-                if (this.CLBM == "A1" && tbWhere.ToLower().Contains("mytype=1"))
+                if (this.CLBM == "A1" && tbWhere.Replace(" ", "").ToLower().Contains("mytype=1"))
                 {
                     dvYeJi = TBContext.ProjectFileInfo.ExecuteDataView("SELECT Guid,PGuid,idcardNo,XmName,ZhongBiaoDate,IsChoose,PName,DanWeiGuid from QyYeJiList where IsNode=0 and MyType=4");
                 }
-                else if (this.CLBM == "A1" && tbWhere.ToLower().Contains("mytype=2"))
+                else if (this.CLBM == "A1" && tbWhere.Replace(" ", "").ToLower().Contains("mytype=2"))
                 {
                     dvYeJi = TBContext.ProjectFileInfo.ExecuteDataView("SELECT Guid,PGuid,idcardNo,XmName,ZhongBiaoDate,IsChoose,PName,DanWeiGuid from QyYeJiList where IsNode=0 and MyType=5");
                 }
-                else if (this.CLBM == "A1" && tbWhere.ToLower().Contains("mytype=3"))
+                else if (this.CLBM == "A1" && tbWhere.Replace(" ", "").ToLower().Contains("mytype=3"))
                 {
                     dvYeJi = TBContext.ProjectFileInfo.ExecuteDataView("SELECT Guid,PGuid,idcardNo,XmName,ZhongBiaoDate,IsChoose,PName,DanWeiGuid from QyYeJiList where IsNode=0 and MyType=6");
                 }
-                else if (this.CLBM == "A1" && tbWhere.ToLower().Contains("mytype=4"))
+                else if (this.CLBM == "A1" && tbWhere.Replace(" ", "").ToLower().Contains("mytype=4"))
                 {
                     dvYeJi = TBContext.ProjectFileInfo.ExecuteDataView("SELECT Guid,PGuid,idcardNo,XmName,ZhongBiaoDate,IsChoose,PName,DanWeiGuid from QyYeJiList where IsNode=0 and MyType=11");
                 }
-                else if (this.CLBM == "A1" && tbWhere.ToLower().Contains("mytype=5"))
+                else if (this.CLBM == "A1" && tbWhere.Replace(" ", "").ToLower().Contains("mytype=5"))
                 {
                     dvYeJi = TBContext.ProjectFileInfo.ExecuteDataView("SELECT Guid,PGuid,idcardNo,XmName,ZhongBiaoDate,IsChoose,PName,DanWeiGuid from QyYeJiList where IsNode=0 and MyType=12");
                 }
-                else if (this.CLBM == "A1" && tbWhere.ToLower().Contains("mytype=6"))
+                else if (this.CLBM == "A1" && tbWhere.Replace(" ", "").ToLower().Contains("mytype=6"))
                 {
                     dvYeJi = TBContext.ProjectFileInfo.ExecuteDataView("SELECT Guid,PGuid,idcardNo,XmName,ZhongBiaoDate,IsChoose,PName,DanWeiGuid from QyYeJiList where IsNode=0 and MyType=13");
                 }
@@ -114,21 +114,25 @@ namespace TorveRex.UI.FenreVik
                 {
                     dvYeJi = TBContext.ProjectFileInfo.ExecuteDataView("SELECT Guid,PGuid,idcardNo,XmName,ZhongBiaoDate,IsChoose,PName,DanWeiGuid from QyYeJiList where IsNode=0 and MyType=8");
                 }
+                else
+                {
+                    dvYeJi = TBContext.ProjectFileInfo.ExecuteDataView("SELECT Guid,PGuid,idcardNo,XmName,ZhongBiaoDate,IsChoose,PName,DanWeiGuid from QyYeJiList where IsNode=0 and MyType=1");
+                }
             }
             else
             {
                 //工程监理 总监理工程师
                 //监理机构、施工单位、勘察\设计单位
                 //项目经理
-                if (tbWhere.Contains("MyType=2"))
+                if (tbWhere.Replace(" ", "").ToLower().Contains("mytype=2"))
                 {
                     dvYeJi = TBContext.ProjectFileInfo.ExecuteDataView("SELECT Guid,PGuid,XmName,ZhongBiaoDate,IsChoose,PName,DanWeiGuid from QyYeJiList where IsNode=0 and MyType=4");
                 }
-                else if (tbWhere.Contains("MyType=3"))
+                else if (tbWhere.Replace(" ", "").ToLower().Contains("mytype=3"))
                 {
                     dvYeJi = TBContext.ProjectFileInfo.ExecuteDataView("SELECT Guid,PGuid,XmName,ZhongBiaoDate,IsChoose,PName,DanWeiGuid from QyYeJiList where IsNode=0 and MyType=5");
                 }
-                else if (tbWhere.Contains("MyType=4"))
+                else if (tbWhere.Replace(" ", "").ToLower().Contains("mytype=4"))
                 {
                     dvYeJi = TBContext.ProjectFileInfo.ExecuteDataView("SELECT Guid,PGuid,XmName,ZhongBiaoDate,IsChoose,PName,DanWeiGuid from QyYeJiList where IsNode=0 and MyType=6");
                 }
@@ -145,11 +149,11 @@ namespace TorveRex.UI.FenreVik
                 {
                     //分组
                     ListViewGroup group = new ListViewGroup();
-                    if (this.CLBM == "A1" || this.CLBM == "A15" || this.CLBM == "A16")
+                    if (this.CLBM == "A1")
                     {
                         group.Header = drv["PmName"].ToString();
                     }
-                    else if (this.CLBM == "A2")
+                    else if (this.CLBM == "A2" || this.CLBM == "A15" || this.CLBM == "A16")
                     {
                         group.Header = drv["RYName"].ToString();
                     }
