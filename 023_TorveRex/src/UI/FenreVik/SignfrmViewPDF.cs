@@ -222,9 +222,9 @@ namespace TorveRex.UI.FenreVik
                         frmTech.Hide();
                         basePdf1.Show();
                     }
-                    // This local hides the filePath field, which only btnUp_Click and
-                    // btnNext_Click set and GetPDFPath reads.
-                    string filePath = TBContext.ProjectFileInfo.GetPDFFile(FileName, OpenFileCatalog);
+                    // This sets the filePath field, which btnUp_Click and btnNext_Click also
+                    // set and GetPDFPath reads.
+                    filePath = TBContext.ProjectFileInfo.GetPDFFile(FileName, OpenFileCatalog);
                     basePdf1.signatureInfo = TBContext.ProjectFileInfo.GetSignatureInfo(FileName, OpenFileCatalog, false);
                     Application.DoEvents();
                     basePdf1.RefreshControl();
