@@ -220,7 +220,7 @@ namespace TorveRex.UI.FenreVik
                 {
                     foreach (string key in values.Keys)
                     {
-                        if (!values[key].Equals(NewValues[key]))
+                        if (!NewValues.ContainsKey(key) || !values[key].Equals(NewValues[key]))
                         {
                             _isdirty = true;
                             break;
