@@ -27,6 +27,10 @@ namespace TorveRex.UI.FenreVik
             {
                 allRow = TBContext.ProjectFileInfo.ExecuteDataView("select Name,SFZH from QyZJLGCSList  where IsNode=0 and mytype = 0 and IsChoose=true");
             }
+            else if (TBContext.ProjectFileInfo.CurrentProject.UseZBTempCode == "JGXZJTJL2017GG")
+            {
+                allRow = TBContext.ProjectFileInfo.ExecuteDataView("select Name,JLYZGZSBH,SFZH from QyZJLGCSList  where IsNode=0 and mytype = 0 and IsChoose=true");
+            }
             else if (TBContext.ProjectFileInfo.CurrentProject.UseZBTempCode == "JGXZJTJL2020GJY")
             {
                 // This template reads from the project manager list, restricted to mytype 1. The
@@ -35,7 +39,7 @@ namespace TorveRex.UI.FenreVik
             }
             // Earlier entries are removed before saving, so that a shorter selection does not
             // leave stale higher-numbered keys behind.
-            TBContext.ProjectFileInfo.ExecuteNonQuery("Delete From ProjectInforEx where KeyName like '总监理工程师%' or KeyName like '总监理工程师身份证号%' or KeyName like '注册监理工程师注册证书号%'");
+            TBContext.ProjectFileInfo.ExecuteNonQuery("Delete From ProjectInforEx where KeyName like '总监理工程师%' or KeyName like '总监理工程师身份证号%' or KeyName like '注册监理工程师注册证书号%' or KeyName like '项目总监理工程师%'");
             // The numbering starts at 1. With two selected rows the keys are "总监理工程师1", "总监理工程师2"
             // and the matching ID-number keys.
             int i = 0;
