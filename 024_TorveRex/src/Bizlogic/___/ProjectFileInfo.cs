@@ -132,6 +132,10 @@ namespace TorveRex.Bizlogic.黑龙江
                     xml_toub.Load(MuLuPath + "工程量清单汇总表.xml");
                     foreach (XmlNode xn in xml_toub.SelectNodes("/HuiZongBiao/HuiZongBiaoMx"))
                     {
+                        if (!IsInsideFolder(MuLuPath, MuLuPath + xn.Attributes["qdname"].Value))
+                        {
+                            continue;
+                        }
                         tmpBin = File.ReadAllBytes(MuLuPath + xn.Attributes["qdname"].Value);
                         InsertFiles(xn.Attributes["qdname"].Value, xn.Attributes["qdname"].Value, tmpBin, (1000 + int.Parse(xn.Attributes["Xh"].Value)).ToString(), "0", "-1", DB, conn, zbInfo.ZBGuid, 0, "");
                     }
@@ -221,7 +225,8 @@ namespace TorveRex.Bizlogic.黑龙江
                         if (cdr["IsUrl"] == "0")
                         {
                             byte[] temp = null;
-                            if (File.Exists(zbInfo.TmpPath + "/ZB/" + dn.Attributes["CADTenderName"].Value))
+                            if (IsInsideFolder(zbInfo.TmpPath + "/ZB/", zbInfo.TmpPath + "/ZB/" + dn.Attributes["CADTenderName"].Value)
+                                && File.Exists(zbInfo.TmpPath + "/ZB/" + dn.Attributes["CADTenderName"].Value))
                             {
                                 temp = File.ReadAllBytes(zbInfo.TmpPath + "/ZB/" + dn.Attributes["CADTenderName"].Value);
                             }
@@ -693,7 +698,7 @@ namespace TorveRex.Bizlogic.黑龙江
             if (tbFileChgInfo.Select("DisplayType in (30) and ChangeDesc in('修改','新增')").Length > 0)
             {
                 //插入图文件
-                this.ExecuteNonQuery("delete from BIMTreeList where NodeType=2 and NodeDepth=2");
+                this.ExecuteNonQuery("delete from BIMTreeList where NodeType=2 and (NodeDepth=2 or (NodeDepth=1 and IsZBHave=1))");
                 DataView dv1 = dyFileInfo.GetTechPS();
                 dv1.RowFilter = "PFDMapDesp='1'";
                 string bookName1 = this.ExecuteToString("select FileCatalog from TBFileForm where DisplayType in (30)");
