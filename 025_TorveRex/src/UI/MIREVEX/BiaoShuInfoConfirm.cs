@@ -285,9 +285,10 @@ namespace TorveRex.UI.MIREVEX
                 if (KBYLB.Rows.Count > 0)
                     t_tableKBInfo.Table.Rows.Clear();
 
-                // For prequalification projects, the default items are replaced by a single entry
-                // for the bidder's name.
-                if (this.TBContext.ProjectFileInfo.CurrentProject.IsZGYS == 1)
+                // For prequalification projects with no saved rows yet, the default items are
+                // replaced by a single entry for the bidder's name.
+                if (this.TBContext.ProjectFileInfo.CurrentProject.IsZGYS == 1
+                    && (KBYLB.Rows.Count == 0 || (KBYLB.Rows.Count == 1 && string.IsNullOrEmpty(KBYLB.Rows[0][0].ToString()))))
                 {
                     t_tableKBInfo.Table.Rows.Clear();
                     DataRow dr10 = t_tableKBInfo.Table.NewRow();
