@@ -221,8 +221,8 @@ namespace TorveRex.UI.MIREVEX
                 MsgBoxA.ShowInformation("该类型文档暂不支持编辑功能！");
                 return;
             }
-            // The stored file has no Word extension, so it is renamed with one before Word opens
-            // it; afterwards docPath points to the renamed file.
+            // The stored file has no Word extension, so it is copied to a path with one before Word
+            // opens it; afterwards docPath points to the copy.
             string tmpDocPath = docPath + "." + fileTag;
             try
             {
@@ -233,9 +233,8 @@ namespace TorveRex.UI.MIREVEX
             {
                 throw new Exception("文件被占用，请重启电脑后再进行制作!", ex);
             }
-            File.Move(docPath, tmpDocPath);
-            // This check runs after the rename, so on a non-Word file the renamed file is left in
-            // place.
+            File.Copy(docPath, tmpDocPath);
+            // This check runs after the copy, so on a non-Word file the copy is left in place.
             if (!ComFunction.IsWord(tmpDocPath))
             {
                 MsgBoxA.ShowInformation("该类型文档暂不支持编辑功能！");
@@ -280,6 +279,7 @@ namespace TorveRex.UI.MIREVEX
             {
                 TBContext.FireProcessEnd();
                 HideOpaqueLayer();
+                MsgBoxA.ShowWarning(errorInfo2);
                 return;
             }
             TBContext.FireDoProcess("", 80);
