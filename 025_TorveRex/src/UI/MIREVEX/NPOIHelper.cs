@@ -157,8 +157,8 @@ namespace TorveRex.UI.MIREVEX
                     dRow2.CreateCell(1).SetCellValue(rowview["ZiBiaoDuanName"].ToString());
                     dRow2.CreateCell(2).SetCellValue(rowview["BiaoName"].ToString());
                     dRow2.CreateCell(3).SetCellValue(rowview["BiaoDiscription"].ToString());
-                    dRow2.CreateCell(4).SetCellValue(rowview["BiaoDiscription"].ToString());
-                    dRow2.CreateCell(5).SetCellValue(rowview["BiaoDiscription"].ToString());
+                    dRow2.CreateCell(4).SetCellValue(rowview["departureplace"].ToString());
+                    dRow2.CreateCell(5).SetCellValue(rowview["destination"].ToString());
                     dRow2.CreateCell(6).SetCellValue(rowview["Num"].ToString());
                     dRow2.CreateCell(7).SetCellValue(rowview["Unit"].ToString());
                     dRow2.CreateCell(8).SetCellValue(rowview["UnitPrice"].ToString());
@@ -172,13 +172,15 @@ namespace TorveRex.UI.MIREVEX
                 // cell20 starts at 1; for example, 3 rows merge rows 1 to 3.
                 if (rowXH == 1)
                 {
-                    // An empty group gives a merge range ending before it starts.
-                    sheet.AddMergedRegion(new CellRangeAddress(cell20, Count, 10, 10));
+                    // A group of fewer than two rows is not merged.
+                    if (Count > 1)
+                        sheet.AddMergedRegion(new CellRangeAddress(cell20, Count, 10, 10));
                     cell20 += Count;
                 }
                 else
                 {
-                    sheet.AddMergedRegion(new CellRangeAddress(cell20, cell20 + Count - 1, 10, 10));
+                    if (Count > 1)
+                        sheet.AddMergedRegion(new CellRangeAddress(cell20, cell20 + Count - 1, 10, 10));
                     cell20 += Count;
                 }
                 rowXH++;
@@ -334,12 +336,14 @@ namespace TorveRex.UI.MIREVEX
                 {
                     // Here the XH column (0) is merged per group, whereas Export merges the
                     // Summation column (10).
-                    sheet.AddMergedRegion(new CellRangeAddress(cell20, Count, 0, 0));
+                    if (Count > 1)
+                        sheet.AddMergedRegion(new CellRangeAddress(cell20, Count, 0, 0));
                     cell20 += Count;
                 }
                 else
                 {
-                    sheet.AddMergedRegion(new CellRangeAddress(cell20, cell20 + Count - 1, 0, 0));
+                    if (Count > 1)
+                        sheet.AddMergedRegion(new CellRangeAddress(cell20, cell20 + Count - 1, 0, 0));
                     cell20 += Count;
                 }
                 rowXH++;
