@@ -121,12 +121,15 @@ namespace TorveRex.UI.MIREVEX
 
                 // The document is rebuilt with JingJiBiao as its only root, so any XiangMuInfo
                 // wrapper is dropped.
-                ecomainDoc.RemoveAll();
-                ecomainDoc.AppendChild(ecoNode);
+                if (ecoNode != null)
+                {
+                    ecomainDoc.RemoveAll();
+                    ecomainDoc.AppendChild(ecoNode);
+                }
 
 
                 ecomainDoc.Save(zbPath + "\\工程量清单" + strClearFileType);
-                if (!string.IsNullOrEmpty(ecoNode.Attributes["Version"].Value) && ecoNode.Attributes["Version"].Value == "4.0" || strClearFileType.EndsWith("DLZB"))
+                if (!string.IsNullOrEmpty(ecoNode?.Attributes["Version"]?.Value) && ecoNode.Attributes["Version"].Value == "4.0" || strClearFileType.EndsWith("DLZB"))
                 {
                     // Version 4.0 and DLZB files are compressed in place: source and target are
                     // the same path.
