@@ -29,7 +29,7 @@ namespace TorveRex.UI.MIREVEX
             string strExportFile = "";
             string strExportFileName = "工程量清单.zip";
             DataView EcoDataView = base.TBContext.ProjectFileInfo.ExecuteDataView("select BinFile,FileName from TBFiles where FileType=12 and FileName ='"+strExportFileName+"' order by ZBDYTimes desc");
-            if (EcoDataView.Count == 0 || EcoDataView[0]["BinFile"] == null)//清单数据
+            if (EcoDataView.Count == 0 || EcoDataView[0]["BinFile"] == null || EcoDataView[0]["BinFile"] is DBNull)//清单数据
             {
                 byte[] strTotal = base.TBContext.ProjectFileInfo.GetFileByFileType("99", out strExportFile, 0);
                 if (strTotal == null)
@@ -94,7 +94,8 @@ namespace TorveRex.UI.MIREVEX
                             }
                             else
                             {
-                                System.IO.File.WriteAllBytes(FileFDlg.SelectedPath + "\\" + Guid.NewGuid().ToString() + strExportFile, strBase64Str);
+                                strExportFile = Guid.NewGuid().ToString() + strExportFile;
+                                System.IO.File.WriteAllBytes(FileFDlg.SelectedPath + "\\" + strExportFile, strBase64Str);
                             }
                         }
                         else
@@ -121,7 +122,8 @@ namespace TorveRex.UI.MIREVEX
                         }
                         else
                         {
-                            System.IO.File.WriteAllBytes(FileFDlg.SelectedPath + "\\" + Guid.NewGuid().ToString() + strExportFile, strTotal);
+                            strExportFile = Guid.NewGuid().ToString() + strExportFile;
+                            System.IO.File.WriteAllBytes(FileFDlg.SelectedPath + "\\" + strExportFile, strTotal);
                         }
                     }
                     else
@@ -131,7 +133,7 @@ namespace TorveRex.UI.MIREVEX
                 }
 
                 // Version 4.0 and DLZB output is compressed in place at the same path.
-                if (!string.IsNullOrEmpty(ecoNode.Attributes["Version"].Value) && ecoNode.Attributes["Version"].Value == "4.0" || strExportFile.EndsWith("DLZB"))
+                if (!string.IsNullOrEmpty(ecoNode.Attributes["Version"]?.Value) && ecoNode.Attributes["Version"].Value == "4.0" || strExportFile.EndsWith("DLZB"))
                 {
                     DotZLib.Compress(FileFDlg.SelectedPath + "\\" + strExportFile, FileFDlg.SelectedPath + "\\" + strExportFile);
                 }
