@@ -116,8 +116,8 @@ namespace TorveRex.UI.MIREVEX
             try
             {
                 // The whole table is deleted and reinserted rather than updated row by row. On an
-                // error the failure is logged and shown, and the method still goes on to rebuild
-                // the XML and return true.
+                // error the failure is logged and shown, and the method returns false without
+                // rebuilding the XML.
                 ProjectDB.ExecuteNonQuery("delete from EconHWQingDanCS");
                 ProjectDB.InsertBatch("EconHWQingDanCS", dt);
             }
@@ -125,6 +125,7 @@ namespace TorveRex.UI.MIREVEX
             {
                 Golobal.Log.Error("解析货物清单出错", ex);
                 MsgBox.ShowError("解析货物清单出错!");
+                return false;
             }
             finally
             {
@@ -386,8 +387,7 @@ namespace TorveRex.UI.MIREVEX
 
         private void button1_Click(object sender, EventArgs e)
         {
-            // In the shown code Save always returns true, so the message appears even after a
-            // logged save error.
+            // Save returns false after a logged save error, so the message appears only on success.
             if (Save())
             {
                 MessageBox.Show("保存成功！");
