@@ -447,7 +447,7 @@ namespace TorveRex.UI.MIREVEX
                 this.TBContext.ProjectFileInfo.ImportDYFile(dyFileInfo, 1, form.tbfilelst);
                 this.TBContext.ProjectFileInfo.ExecuteNonQuery("update TBFiles set ZBDYTimes=0");
             }
-            catch (Exception)
+            catch (Exception ex)
             {
                 this.Dispose();
 
@@ -465,6 +465,8 @@ namespace TorveRex.UI.MIREVEX
 
                 this.TBContext.FireProcessEnd();
                 this.mainPanel.Enabled = true;
+                Golobal.Log.Error("导入招标文件失败！", ex);
+                MsgBox.ShowError("导入招标文件失败！");
                 return;
             }
 
