@@ -161,13 +161,13 @@ namespace TorveRex.UI.DQQualeVioYKT
                     XmlNode attrNode = doc.SelectSingleNode(AttrPath);
                     if (string.IsNullOrEmpty(att))
                     {
-                        // With no attribute name the node text is used. A missing node makes
-                        // attrNode null and throws here.
-                        val = attrNode.InnerText;
+                        // With no attribute name the node text is used. A missing node gives
+                        // an empty value.
+                        val = attrNode == null ? "" : attrNode.InnerText;
                     }
                     else
                     {
-                        val = attrNode.Attributes[att] == null ? "" : attrNode.Attributes[att].Value;
+                        val = attrNode == null || attrNode.Attributes[att] == null ? "" : attrNode.Attributes[att].Value;
                     }
                 }
                 DataRow m = KBYLB.NewRow();
