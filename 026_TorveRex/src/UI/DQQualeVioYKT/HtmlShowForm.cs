@@ -102,8 +102,9 @@ namespace TorveRex.UI.DQQualeVioYKT
                         }
                         cla = cla.ToLower();
 
-                        // Empty, hidden and date-picker (wdate) inputs stay as they are.
-                        if (!string.IsNullOrEmpty(match) && !string.IsNullOrEmpty(value) && !type.Contains("hidden") && !cla.Contains("wdate"))
+                        // Empty, hidden, checkbox, radio and date-picker (wdate) inputs stay as
+                        // they are.
+                        if (!string.IsNullOrEmpty(match) && !string.IsNullOrEmpty(value) && !type.Contains("hidden") && !type.Contains("checkbox") && !type.Contains("radio") && !cla.Contains("wdate"))
                         {
                             htmlStr = htmlStr.Replace(match, "<span class=\"showtxtinfo\" >" + value + "</span>");
                         }
@@ -121,11 +122,11 @@ namespace TorveRex.UI.DQQualeVioYKT
                 {
                     string match = m2.Value;
                     // Takes the text after "selected value=" up to '>'. If none is found, it takes
-                    // the first value= anywhere in the block.
+                    // the value of an option tag whose selected flag follows its value.
                     Match attr2 = new Regex("(?<=selected\\s+value=)[^>]+", RegexOptions.IgnoreCase).Match(match);
                     if (attr2 == null || string.IsNullOrEmpty(attr2.Value))
                     {
-                        attr2 = new Regex("value=[\\S]*?[\\s|>]", RegexOptions.IgnoreCase).Match(match);
+                        attr2 = new Regex("(?<=value=)[^\\s>]+(?=[^<>]*\\sselected)", RegexOptions.IgnoreCase).Match(match);
                     }
                     if (attr2 != null && !string.IsNullOrEmpty(attr2.Value))
                     {
@@ -133,7 +134,7 @@ namespace TorveRex.UI.DQQualeVioYKT
                     }
                 }
                 // Only finds selects the first pass left unchanged, and uses the selected option's
-                // text.
+                // text, or the first option's value when none is selected.
                 Regex regex3 = new Regex(@"<SELECT[\s\S]*?</SELECT>", RegexOptions.IgnoreCase);
                 foreach (Match m3 in regex3.Matches(htmlStr))
                 {
@@ -141,7 +142,7 @@ namespace TorveRex.UI.DQQualeVioYKT
                     Match attr3 = new Regex("<OPTION selected[\\s\\S]*?</OPTION>", RegexOptions.IgnoreCase).Match(match);
                     if (attr3 == null || string.IsNullOrEmpty(attr3.Value))
                     {
-                        attr3 = new Regex("value=[\\S]*?[\\s|>]", RegexOptions.IgnoreCase).Match(match);
+                        attr3 = new Regex("(?<=value=)[^\\s>]+", RegexOptions.IgnoreCase).Match(match);
                     }
                     if (attr3 != null && !string.IsNullOrEmpty(attr3.Value))
                     {
