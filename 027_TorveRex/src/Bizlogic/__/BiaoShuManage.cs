@@ -733,6 +733,7 @@ namespace TorveRex.Bizlogic.万华
                 catch (Exception exception3)
                 {
                     Golobal.Log.Error("获取的标段信息存在问题", exception3);
+                    MsgBox.ShowError("获取的标段信息存在问题!");
                 }
             }
             catch (Exception exception4)
