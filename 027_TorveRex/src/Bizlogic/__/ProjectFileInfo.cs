@@ -108,6 +108,8 @@ namespace TorveRex.Bizlogic.万华
                 {
                     XmlDocument xmldoc = new XmlDocument();
                     xmldoc.LoadXml(content);
+                    if (File.Exists(context.GetTemplatePath() + "\\tmp\\BiaoDuanInfo.xml"))
+                        File.Delete(context.GetTemplatePath() + "\\tmp\\BiaoDuanInfo.xml");
                     foreach (XmlNode node in xmldoc.SelectNodes("/xmlroot"))
                     {
                         // The document is written once for each /xmlroot node; since a document
@@ -138,13 +140,12 @@ namespace TorveRex.Bizlogic.万华
                             DataTable copydt = dvtemp.Table;
                             int idindex = 0;
 
-                            // Every CaiGouItem in the document is added for each BiaoDuanInfo
-                            // node, not only the items under that node. With two sections and
-                            // three items this gives six rows.
+                            // For each BiaoDuanInfo node, only the CaiGouItem entries under
+                            // that node are added.
                             foreach (XmlNode item in xmldoc.SelectNodes("/xmlroot/BiaoDuanInfo"))
                             {
 
-                                foreach (XmlNode item1 in xmldoc.SelectNodes("/xmlroot/BiaoDuanInfo/CaiGouItemList/CaiGouItem"))
+                                foreach (XmlNode item1 in item.SelectNodes("CaiGouItemList/CaiGouItem"))
                                 {
                                     DataRow newRow = copydt.NewRow();
                                     // ID numbers by section, so all items of one section share an
