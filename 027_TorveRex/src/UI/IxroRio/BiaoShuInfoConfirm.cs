@@ -139,10 +139,13 @@ namespace TorveRex.UI.IxroRio
                         doc.Load(filepath + "\\" + filename);
                     }
                     XmlNode curNode = doc.SelectSingleNode(AtrrPath);
-                    if (string.IsNullOrEmpty(attributeName))
+                    if (curNode == null)
                     {
-                        // An XPath that matches nothing leaves curNode null, and this line then
-                        // throws.
+                        // An XPath that matches nothing leaves curNode null and the value empty.
+                        keyValue = "";
+                    }
+                    else if (string.IsNullOrEmpty(attributeName))
+                    {
                         keyValue = curNode.InnerText;
                     }
                     else
