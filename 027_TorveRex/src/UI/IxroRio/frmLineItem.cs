@@ -38,17 +38,14 @@ namespace TorveRex.UI.IxroRio
                     try
                     {
                         DataTable dt = TBContext.ProjectFileInfo.GetProjectDB().ExecuteDataView("select * from EconHWQingDanCS where 1<>1 ").Table;
-                        int id = 0;
                         foreach (System.Xml.XmlNode ChildNode in doc.SelectNodes("/xmlroot/BiaoDuanInfo"))
                         {
-                            // This selects every CaiGouItem under every BiaoDuanInfo in the
-                            // document, not only those under ChildNode. Each row takes ID from the
-                            // outer loop counter plus one, so all rows added in one outer pass
-                            // share the same ID.
-                            foreach (System.Xml.XmlNode ChildNode1 in doc.SelectNodes("/xmlroot/BiaoDuanInfo/CaiGouItemList/CaiGouItem"))
+                            // This selects only the CaiGouItem nodes under ChildNode. Each row
+                            // takes the next sequential ID across all sections.
+                            foreach (System.Xml.XmlNode ChildNode1 in ChildNode.SelectNodes("CaiGouItemList/CaiGouItem"))
                             {
                                 DataRow dr = dt.NewRow();
-                                dr["ID"] = id + 1;
+                                dr["ID"] = dt.Rows.Count + 1;
                                 dr["BookMarkName"] = GetNodeValue(ChildNode, "BiaoDuanGuid");
                                 dr["DanWeiGcName"] = GetNodeValue(ChildNode, "ProjectName");
                                 dr["Count"] = GetNodeValue(ChildNode, "ProjectNo");
@@ -80,7 +77,6 @@ namespace TorveRex.UI.IxroRio
                                 dt.Rows.Add(dr);
 
                             }
-                            id++;
                         }
                         // The table is emptied before the batch insert, so after a successful
                         // parse it holds only the rows built from the XML.
@@ -259,6 +255,7 @@ namespace TorveRex.UI.IxroRio
             {
                 Golobal.Log.Error("解析行项目信息出错", ex);
                 MsgBox.ShowError("解析行项目信息出错!");
+                return false;
             }
             finally
             {
@@ -572,7 +569,7 @@ namespace TorveRex.UI.IxroRio
             {
                 try
                 {
-                    ConStr = "Provider=Microsoft.ACE.OLEDB.12.0;Data Source = " + FilePath + ";Extended Properties = 'Excel 8.0;HDR=YES;IMEX=1'";
+                    ConStr = "Provider=Microsoft.ACE.OLEDB.12.0;Data Source = " + FilePath + ";Extended Properties = 'Excel 12.0 Xml;HDR=YES;IMEX=1'";
                 }
                 catch
                 {
@@ -785,8 +782,15 @@ namespace TorveRex.UI.IxroRio
                 // This keeps each row's RowGuid through the delete-and-insert in Save.
                 table.Rows[i][table.Columns.Count - 1] = dttmp1.Rows[i][7];
             }
-            // The grid now holds the imported table itself, and that is what Save writes back.
-            this.dataGridView1.DataSource = table;
+            // The grid now holds the stored rows with the imported prices, and that is what Save
+            // writes back.
+            DataTable full = TBContext.ProjectFileInfo.GetProjectDB().ExecuteDataView("select * from EconHWQingDanCS").Table;
+            for (int i = 0; i < table.Rows.Count; i++)
+            {
+                full.Rows[i]["DanJia"] = table.Rows[i]["DanJia"];
+                full.Rows[i]["PinPai"] = table.Rows[i]["PinPai"];
+            }
+            this.dataGridView1.DataSource = full;
             this.dataGridView1.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill;
 
             if (!Save())
