@@ -124,9 +124,10 @@ namespace TorveRex.UI.RenvoNo
             if (!string.IsNullOrEmpty(TBContext.BasicDB.BlockChainIP) && CLBM.Equals("A5"))
             {
                 dgvBlockChain.AutoGenerateColumns = false;
-                this.dgvBlockChain.DataSource = view;
-                // Both grids share this view, so this filter also replaces the A2 or default
-                // filter on the main grid.
+                var bcView = new DataView(this.dt);
+                bcView.RowFilter = "IsNode=0 and IsQKL is not null";
+                this.dgvBlockChain.DataSource = bcView;
+                // The main grid leaves out block-chain rows, which are shown on their own tab.
                 view.RowFilter = "IsNode=0 and IsQKL is null";
             }
 
