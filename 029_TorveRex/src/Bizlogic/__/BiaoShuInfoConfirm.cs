@@ -166,7 +166,7 @@ namespace TorveRex.Bizlogic.新疆
                                 }
                             }
                             // If GetFile returned no path, webBrowser1 stays null here.
-                            if (webBrowser1.Document != null)
+                            if (webBrowser1 != null && webBrowser1.Document != null)
                             {
                                 v = ComFunction.GetHtmlValue(webBrowser1.Document, attr);
                             }
