@@ -77,7 +77,8 @@ namespace TorveRex.UI.EvnoVel
                 }
                 catch
                 {
-                    // This return leaves the opaque layer shown.
+                    // The overlay is hidden before returning so the panel is not left blocked.
+                    this.HideOpaqueLayer();
                     return;
                 }
 
@@ -87,10 +88,14 @@ namespace TorveRex.UI.EvnoVel
                     webBrowser.Url = new Uri(htmlPath);
                     webBrowser.DocumentCompleted += new WebBrowserDocumentCompletedEventHandler(webBrowser_DocumentCompleted);
                 }
+                else
+                {
+                    this.HideOpaqueLayer();
+                    return;
+                }
 
                 // Blocks the UI thread until the page handler sets isLoadComplete. The loop only
-                // exits if the handler runs, so a path not ending in htm or html, with no browser
-                // created, never ends it.
+                // exits if the handler runs, so it is only reached once a browser was created.
                 while (!isLoadComplete)
                 {
                     //必须加上这条语句,不然webBrowser不能及时加载网页
