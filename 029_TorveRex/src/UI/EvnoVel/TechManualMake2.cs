@@ -53,9 +53,15 @@ namespace TorveRex.UI.EvnoVel
             if (openFileDialog1.FileName == "")
                 return;
 
+            if (selectNode == null)
+            {
+                MsgBox.ShowWarning("请先选择节点");
+                return;
+            }
+
             foreach (string fileFilePath in openFileDialog1.FileNames)
             {
-                // Throws if no tree node is selected.
+                // A tree node is selected at this point.
                 AddTechFile(fileFilePath, selectNode.Text);
             }
            
