@@ -315,9 +315,12 @@ namespace TorveRex.UI.EvnoVel
 
                                 string kbTime = TBContext.ProjectFileInfo.GetProjectInforEx("开标时间完整");
                                 DateTime kbdate = DateTime.Now;
-                                DateTime.TryParse(kbTime, out kbdate);
+                                if (!DateTime.TryParse(kbTime, out kbdate))
+                                {
+                                    kbdate = DateTime.Now;
+                                }
                                 // Validity is measured against bid opening. If the bid date fails
-                                // to parse, kbdate becomes DateTime.MinValue. Example: validity
+                                // to parse, kbdate falls back to the current time. Example: validity
                                 // ending 10 days before opening shows "(过期10天)" and clears the
                                 // tick; 20 days after shows "(剩20天)".
                                 TimeSpan ts = time - kbdate;//证件日期-开标日期
@@ -376,7 +379,10 @@ namespace TorveRex.UI.EvnoVel
 
                                 string kbTime = TBContext.ProjectFileInfo.GetProjectInforEx("开标时间完整");
                                 DateTime kbdate = DateTime.Now;
-                                DateTime.TryParse(kbTime, out kbdate);
+                                if (!DateTime.TryParse(kbTime, out kbdate))
+                                {
+                                    kbdate = DateTime.Now;
+                                }
                                 TimeSpan ts = time - kbdate;//证件日期-开标日期
                                 if (ts.TotalMilliseconds < 0)//小于0表示证件已过期
                                 {
@@ -398,6 +404,10 @@ namespace TorveRex.UI.EvnoVel
             if (!ColContainsVal(dataGridView2.DataSource as DataView, "yxqShow"))
             {
                 dataGridView2.Columns["Column6"].Visible = false;
+            }
+            else
+            {
+                dataGridView2.Columns["Column6"].Visible = true;
             }
         }
     }
