@@ -375,13 +375,13 @@ namespace TorveRex.Bizlogic.alreto
                 {
                     SaveProjectExInfor(dr["KeyName"].ToString(), dr["Value"].ToString());
                 }
-                context.FileOpi.Copy(context.TemplatePath + "\\Project.db3", context.TemplatePath + "\\" + zbInfo.BiaoDuanMC + ".db3", false);
-                context.ZipFile.MakeZipFile(context.TemplatePath + "\\", new string[] { context.TemplatePath + "\\" + zbInfo.BiaoDuanMC + ".db3" }, context.TemplatePath + "\\tmp.zip", 6, "<ZIP_PASSWORD>", "", true, false);
+                context.FileOpi.Copy(context.TemplatePath + "\\Project.db3", context.TemplatePath + "\\" + ComFunction.ReplaceFileName(zbInfo.BiaoDuanMC) + ".db3", false);
+                context.ZipFile.MakeZipFile(context.TemplatePath + "\\", new string[] { context.TemplatePath + "\\" + ComFunction.ReplaceFileName(zbInfo.BiaoDuanMC) + ".db3" }, context.TemplatePath + "\\tmp.zip", 6, "<ZIP_PASSWORD>", "", true, false);
                 context.FireDoProcess("新建工程", 90);
                 Common.FileOpi.Delete(ProjectName);
                 context.FileOpi.Copy(context.TemplatePath + "\\tmp.zip", ProjectName, false);
                 Common.FileOpi.Delete(context.TemplatePath + "\\tmp.zip");
-                Common.FileOpi.Delete(context.TemplatePath + "\\" + zbInfo.BiaoDuanMC + ".db3");
+                Common.FileOpi.Delete(context.TemplatePath + "\\" + ComFunction.ReplaceFileName(zbInfo.BiaoDuanMC) + ".db3");
                 CommonDataRow2<ProjectInfor> commRow = new global.ProjectDB2<ProjectInfor>(ProjectFile).GetCommonDataRow("ProjectInfor", new DataField("ID", typeof(string), (object)1));
                 commRow.Init();
                 m_currentProject = commRow.POCO_Entity;
@@ -547,10 +547,11 @@ namespace TorveRex.Bizlogic.alreto
                 else
                 {
                     b = System.Text.Encoding.Default.GetBytes("");
-                    tbCkclView.RowFilter = "NeedChange=true and ChangeDesc<>'删除' and RealName='" + tbCkclView[i]["RealName"].ToString() + "'";
-                    fileCatalog = tbCkclView[0]["FileCatalog"].ToString();
-                    filename = tbCkclView[0]["RealName"].ToString();
-                    RealName = tbCkclView[0]["RealName"].ToString();
+                    DataView chgView = new DataView(tbFileChgInfo);
+                    chgView.RowFilter = "NeedChange=true and ChangeDesc<>'删除' and RealName='" + tbCkclView[i]["RealName"].ToString() + "'";
+                    fileCatalog = chgView[0]["FileCatalog"].ToString();
+                    filename = chgView[0]["RealName"].ToString();
+                    RealName = chgView[0]["RealName"].ToString();
                 }
                 InsertFiles(filename, RealName, b, "0", fileLx, fileCatalog, "");
             }
@@ -637,7 +638,13 @@ namespace TorveRex.Bizlogic.alreto
                     {
                         commonDataRow["IsUrl"] = "0";
                     }
-                    context.FileOpi.Copy(dyFileInfo.TmpPath + "/ZB/" + cadNode.Attributes["CADTenderName"].Value, dyFileInfo.TmpPath + "/ZB/" + cadNode.Attributes["CADTenderName"].Value, false);
+                    Bin = null;
+                    string cadPath = dyFileInfo.TmpPath + "/ZB/" + cadNode.Attributes["CADTenderName"].Value;
+                    if (IsInsideFolder(dyFileInfo.TmpPath + "/ZB/", cadPath) && File.Exists(cadPath))
+                    {
+                        Bin = File.ReadAllBytes(cadPath);
+                    }
+                    commonDataRow["BinFile"] = Bin;
                     commonDataRow["ZBDYTimes"] = dyNum;
                     commonDataRow.Insert();
                 }
