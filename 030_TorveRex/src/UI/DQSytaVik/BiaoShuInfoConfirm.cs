@@ -51,7 +51,7 @@ namespace TorveRex.UI.DQSytaVik
             {
                 string TypeName = "";
                 byte[] btXml = TBContext.ProjectFileInfo.GetFileByFileType("330", out TypeName);
-                if (btXml == null)
+                if (btXml == null && KBYLB.Rows.Count == 0)
                 {
                     dv = TBContext.BasicDB.GetKaiBiaoInfo(TBContext.Area, TBContext.DQInfo, "2",TBContext.ProjectFileInfo.CurrentProject.XMType);
                 }
