@@ -367,14 +367,14 @@ namespace TorveRex.UI.DQSytaVik
                     {
                         Where = " where Dj=0";
                     }
-                    AddColumn(dgDataShow, "单位工程编号", "DanWeiGCNo", -2);
-                    AddColumn(dgDataShow, "单位工程名称", "DanWeiGCName", -2);
-                    AddColumn(dgDataShow, "清单项编码", "Bh", -2);
-                    AddColumn(dgDataShow, "清单项名称", "Mc", -2);
-                    AddColumn(dgDataShow, "错误描述", "Summary", -2);
-                    AddColumn(dgDataShow, "错误类型", "ErrorCode", -2);
-                    AddColumn(dgDataShow, "错误项", "StrError", -2);
-                    AddColumn(dgDataShow, "正确项", "StrRight", -2);
+                    AddColumn(dgDataShow, "序号", "Row_ID", 50);
+                    AddColumn(dgDataShow, "清单编码", "QingDanNO", 100);
+                    AddColumn(dgDataShow, "项目名称", "QingDanName", 100);
+                    AddColumn(dgDataShow, "项目特征", "Xmtz", -2);
+                    AddColumn(dgDataShow, "计量单位", "Dw", 50);
+                    AddColumn(dgDataShow, "工程数量", "Sl", 100);
+                    AddColumn(dgDataShow, "综合单价", "Dj", 100);
+                    AddColumn(dgDataShow, "其中：暂估价", "Zgj", 100);
                 }
             }
             else if (tp == 1)
@@ -473,7 +473,7 @@ namespace TorveRex.UI.DQSytaVik
                     AddColumn(dgDataShow, "序号", "Xh", 50);
                     AddColumn(dgDataShow, "工程编号", "DanWeiGCNo", 100);
                     AddColumn(dgDataShow, "名称", "Mc", 100);
-                    AddColumn(dgDataShow, "费率", "Mc", 100);
+                    AddColumn(dgDataShow, "费率", "Fl", 100);
                 }
             }
             else if (tp == 2)
@@ -486,7 +486,7 @@ namespace TorveRex.UI.DQSytaVik
                     AddColumn(dgDataShow, "金额(元)", "Hj", 100);
                     AddColumn(dgDataShow, "暂估价", "Zgj", 100);
                 }
-                else if (TableName == "QD_TB_FeiYongWj")
+                else if (TableName == "QD_TB_FeiYongWj" && !Title.Equals("规费、税金项目清单与计价表"))
                 {
                     AddColumn(dgDataShow, "序号", "Xh", 50);
                     AddColumn(dgDataShow, "工程名称", "DanWeiGCName", -2);
