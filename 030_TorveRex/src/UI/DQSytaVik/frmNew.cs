@@ -64,11 +64,12 @@ namespace TorveRex.UI.DQSytaVik
                 {
                     if (MsgBox.ShowQuestionYesNo("是否需要导出工程量清单?"))
                     {
-                        if (TBContext.ProjectFileInfo.CurrentProject.XMType == "3")
+                        // Type 3 converts the bill XML (type 99); without it, the stored list is
+                        // saved as it is.
+                        string fileName = "";
+                        byte[] fileBuf = TBContext.ProjectFileInfo.GetFileByFileType("99", out fileName, 0);
+                        if (TBContext.ProjectFileInfo.CurrentProject.XMType == "3" && fileBuf != null)
                         {
-                            byte[] fileBuf;
-                            string fileName = "";
-                            fileBuf = TBContext.ProjectFileInfo.GetFileByFileType("99", out fileName, 0);
                             XmlDocument document2 = new XmlDocument();
                             MemoryStream stream = new MemoryStream(fileBuf);
                             document2.Load(stream);
