@@ -17,6 +17,10 @@ namespace TorveRex.UI.alreto.ViewZBFile
         /// </summary>
         public override void InitData(string XMLPath)
         {
+            if (!this.tabControl1.TabPages.Contains(this.tabPage2))
+            {
+                this.tabControl1.TabPages.Add(this.tabPage2);
+            }
             if (!this.tabControl1.TabPages.Contains(this.tabPage3))
             {
                 this.tabControl1.TabPages.Add(this.tabPage3);
