@@ -756,6 +756,10 @@ namespace TorveRex.Bizlogic.浙江省
                         Ps = TBContext.ProjectFileInfo.ExecuteDataView("select * from TechTreeList where NodeDepth=1 ");
 
                         XmlNode FileNode1 = CreatXMLElt(doc, dr["FileName"].ToString(), dr["FileLX"].ToString(), dr["DisplayType"].ToString(), dr["FileCatalog"].ToString(), gongPingShangWu);
+                        if (FileNode1 != null)
+                        {
+                            BiaoShu.AppendChild(FileNode1);
+                        }
                     }
                 }
                 else
@@ -1314,7 +1318,7 @@ namespace TorveRex.Bizlogic.浙江省
                     nodeQFN.Attributes.Append(CreateAttrib(MainXML, "Name", BTPS[i][NameField]));
                     nodeQFN.Attributes.Append(CreateAttrib(MainXML, "NameGuid", BTPS[i]["Guid"]));
 
-                    MXPS = TBContext.ProjectFileInfo.ExecuteDataView("select * from  " + TalbeName + " where Isnode=1 and IsChoose=true and Guid='" + EscapeSql(BTPS[0]["Guid"]) + "'  order by Id ");
+                    MXPS = TBContext.ProjectFileInfo.ExecuteDataView("select * from  " + TalbeName + " where Isnode=1 and IsChoose=true and Guid='" + EscapeSql(BTPS[i]["Guid"]) + "'  order by Id ");
                     for (int j = 0; j < MXPS.Count; j++)
                     {
                         nodeMX = MainXML.CreateElement("TBNetFileMX");
@@ -1519,7 +1523,7 @@ namespace TorveRex.Bizlogic.浙江省
                         string pppath = TBContext.TemplateSavaPath + node1.Attributes["FileCatalog"].Value + "\\" + node1.Attributes["FileName"].Value;
                         // The file is looked for first in the catalog subfolder and then directly
                         // in the save folder, always with a ".pdf" extension.
-                        if (!File.Exists(pppath))
+                        if (!File.Exists(pppath + ".pdf"))
                             pppath = TBContext.TemplateSavaPath + node1.Attributes["FileName"].Value;
                         FileStream fsj = new FileInfo(pppath + ".pdf").OpenRead();
                         btsJiJiBao = new byte[fsj.Length];
