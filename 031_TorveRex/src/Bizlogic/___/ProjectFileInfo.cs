@@ -1044,10 +1044,11 @@ namespace TorveRex.Bizlogic.浙江省
                 else
                 {
                     m_fileBinTemp = System.Text.Encoding.Default.GetBytes("");
-                    tbFileView.RowFilter = "NeedChange=true and ChangeDesc<>'删除' and RealName='" + tbFileView[i]["RealName"].ToString() + "' ";
-                    fileCatalogTemp = tbFileView[0]["FileCatalog"].ToString();
-                    fileNameTemp = tbFileView[0]["RealName"].ToString();
-                    realNameTemp = tbFileView[0]["RealName"].ToString();
+                    DataView tbFileViewOne = new DataView(tbFileChgInfo);
+                    tbFileViewOne.RowFilter = "NeedChange=true and ChangeDesc<>'删除' and RealName='" + tbFileView[i]["RealName"].ToString() + "' ";
+                    fileCatalogTemp = tbFileViewOne[0]["FileCatalog"].ToString();
+                    fileNameTemp = tbFileViewOne[0]["RealName"].ToString();
+                    realNameTemp = tbFileViewOne[0]["RealName"].ToString();
                 }
                 base.InsertFiles(fileNameTemp, realNameTemp, m_fileBinTemp, "0", fileLXTemp, fileCatalogTemp, "");
             }
