@@ -82,7 +82,7 @@ namespace LorroLin.ExpFile.浙江省
             // read below.
             zbfile.SeparateZBFile();
             //生成zb解出根目录和标段名称文件夹
-            string ZBPath = zbfbd.SelectedPath + "\\" + DateTime.Now.ToString("HHmmss") + zbfile.BiaoDuanMC;
+            string ZBPath = zbfbd.SelectedPath + "\\" + DateTime.Now.ToString("HHmmss") + string.Join("_", (zbfile.BiaoDuanMC ?? "").Split(Path.GetInvalidFileNameChars()));
 
             //根目录是否存在
             if (Directory.Exists(ZBPath))
@@ -240,11 +240,11 @@ namespace LorroLin.ExpFile.浙江省
                         {
                             if (tDoc.InnerXml.Contains("水利项目信息表"))
                             {
-                                jjNode = tDoc.SelectSingleNode("/浙江省水利工程建设项目");
+                                jjNode = tDoc.SelectSingleNode("/浙江省水利工程建设项目") ?? tDoc.SelectSingleNode("/XiangMuInfo/浙江省水利工程建设项目");
                             }
                             else if (tDoc.InnerXml.Contains("建设项目信息表"))
                             {
-                                jjNode = tDoc.SelectSingleNode("/浙江省建设工程计价成果文件数据标准");
+                                jjNode = tDoc.SelectSingleNode("/浙江省建设工程计价成果文件数据标准") ?? tDoc.SelectSingleNode("/XiangMuInfo/浙江省建设工程计价成果文件数据标准");
                             }
                         }
                         #endregion
