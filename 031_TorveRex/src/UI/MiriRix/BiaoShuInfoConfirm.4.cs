@@ -114,8 +114,12 @@ namespace TorveRex.UI.MiriRix
         }
         if (!string.IsNullOrEmpty(str4))
         {
-          // A non-numeric letter value throws here, and nothing in this method catches it.
-          num4 = Convert.ToDouble(str4);
+          // A non-numeric letter value blocks generation with a message.
+          if (!double.TryParse(str4, out num4))
+          {
+            MsgBox.ShowInformation("报价不是数字类型,请返回修改！");
+            return false;
+          }
         }
         else if ((this.TBContext.DQInfo.ToLower() != "dqtaishun") && (this.TBContext.ProjectFileInfo.CurrentProject.UseZBTempCode != "TSGLWFB"))
         {
@@ -405,10 +409,11 @@ namespace TorveRex.UI.MiriRix
               {
                 double num20 = Convert.ToDouble(this.GetQDAttributeValue(key, xmlFile, qDHashTable[key])) + Convert.ToDouble(this.GetQDAttributeValue("预备金", xmlFile, qDHashTable["预备金"]));
                 str23 = num20.ToString();
-                // This is a string comparison, so equal amounts in different text forms count as a
-                // mismatch. For example, a sum formatting as "1000" does not match an entered
-                // "1000.00".
-                if (str23 != str26)
+                // The amounts are compared as numbers to within half a cent, so equal amounts in
+                // different text forms match. For example, a sum formatting as "1000" matches an
+                // entered "1000.00".
+                double num19;
+                if (!double.TryParse(str26, out num19) || (Math.Abs(num20 - num19) >= 0.005))
                 {
                   str24 = str24 + key + "与清单中的不一致\r\n";
                   str24 = str24 + "清单：" + str23 + "\r\n投标函：" + str26 + "\r\n";
@@ -1042,13 +1047,14 @@ namespace TorveRex.UI.MiriRix
           }
           if (!str61.Contains("sys_") && dictionary3.ContainsKey(str63))
           {
-            // As in the NoFanBenZJRA branch, the list total plus 预备金 must equal the entered text
-            // exactly, except for XMType "2" and "3".
+            // As in the NoFanBenZJRA branch, the list total plus 预备金 must match the entered total
+            // to within half a cent, except for XMType "2" and "3".
             if (str61.Equals("Ept_Tbzj") && ((this.TBContext.ProjectFileInfo.CurrentProject.XMType != "3") && (this.TBContext.ProjectFileInfo.CurrentProject.XMType != "2")))
             {
               double num36 = Convert.ToDouble(this.GetQDAttributeValue(str63, document4, dictionary3[str63])) + Convert.ToDouble(this.GetQDAttributeValue("预备金", document4, dictionary3["预备金"]));
               str59 = num36.ToString();
-              if (str59 != str62)
+              double num37;
+              if (!double.TryParse(str62, out num37) || (Math.Abs(num36 - num37) >= 0.005))
               {
                 str60 = str60 + str63 + "与清单中的不一致\r\n";
                 str60 = str60 + "清单：" + str59 + "\r\n标书信息确认：" + str62 + "\r\n";
