@@ -425,7 +425,10 @@ namespace TorveRex.UI.MiriRix
             if (Row.Length == 0)
             {
                 Row = KBYLB.Select("key='投标报价'");
-                tbh_Tbzj_Ext = Row[0]["keyExt"].ToString();
+                if (Row.Length != 0)
+                {
+                    tbh_Tbzj_Ext = Row[0]["keyExt"].ToString();
+                }
             }
             if (Row.Length != 0)
             {
@@ -445,8 +448,11 @@ namespace TorveRex.UI.MiriRix
             double tbh_Tbzj_L = 0;
             double.TryParse(tbh_Tbzj.ToString(), out tbh_Tbzj_L);
             string tbh_xmjl = null;
-            Row = KBYLB.Select("key='项目经理'");
-            tbh_xmjl = Row[0]["value"].ToString();
+            Row = KBYLB.Select("key='项目经理' or key='项目负责人' or key='项目总监'");
+            if (Row.Length != 0)
+            {
+                tbh_xmjl = Row[0]["value"].ToString();
+            }
             object tbh_bzjBj = 0;
             double tbh_bzjBj_L = 0;
             object tbh_Gq_LX = 0;
@@ -459,7 +465,10 @@ namespace TorveRex.UI.MiriRix
 
 
                 Row = KBYLB.Select("key='质量目标'");
-                tbh_zlcn_LX = Row[0]["value"].ToString();
+                if (Row.Length != 0)
+                {
+                    tbh_zlcn_LX = Row[0]["value"].ToString();
+                }
                 Row = KBYLB.Select("key='工期'");
                 tbh_Gq_LX = Row[0]["value"];
                 Row = KBYLB.Select("key='投标保证金'");
@@ -673,7 +682,11 @@ namespace TorveRex.UI.MiriRix
             }
             if (!string.IsNullOrEmpty(tbh_Tbzj))
             {
-                tbh_Tbzj_L = System.Convert.ToDouble(tbh_Tbzj);
+                if (!double.TryParse(tbh_Tbzj, out tbh_Tbzj_L))
+                {
+                    System.Windows.Forms.MessageBox.Show("报价不是数字类型,请返回修改！");
+                    return false;
+                }
             }
             else
             {
@@ -773,7 +786,11 @@ namespace TorveRex.UI.MiriRix
             }
             if (!string.IsNullOrEmpty(tbzj_s))
             {
-                tbzj = System.Convert.ToDouble(tbzj_s);
+                if (!double.TryParse(tbzj_s, out tbzj))
+                {
+                    System.Windows.Forms.MessageBox.Show("报价不是数字类型,请返回修改！");
+                    return false;
+                }
             }
             else
             {
