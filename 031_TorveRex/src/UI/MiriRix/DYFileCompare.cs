@@ -166,7 +166,7 @@ namespace TorveRex.UI.MiriRix
 
                 // This must run before the type-23 roll-up below, because a type-24 chapter
                 // flagged here has to be visible when its parent total is rechecked.
-                DataRow[] drsms = memtbfileinfo.Select("DisplayType in (23,5,6,7,14)");//顺序不能颠倒
+                DataRow[] drsms = memtbfileinfo.Select("DisplayType in (24,23,5,6,7,14)");//顺序不能颠倒
                 foreach (DataRow drsm in drsms)
                 {
                     if (drsm["ChangeDesc"].ToString() == "不变")
