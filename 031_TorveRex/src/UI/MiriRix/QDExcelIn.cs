@@ -158,6 +158,7 @@ namespace TorveRex.UI.MiriRix
                             string ErrMsg = new ZtbFileExternalProxy().ConvertFile2PDF(GCLQDDJZHBPath, GCLQDDJZHB, true, true);
                             if (!string.IsNullOrEmpty(ErrMsg))
                             {
+                                MsgBox.ShowError(ErrMsg);
                                 return;
                             }
                         }
