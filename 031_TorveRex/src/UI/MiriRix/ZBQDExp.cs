@@ -89,7 +89,7 @@ namespace TorveRex.UI.MiriRix
                  DataView dv =this.TBContext.ProjectFileInfo.ExecuteDataView("select BinFile,FileName from TBFiles where FileType=12 and FileName ='" + zipFileName + "' order by ZBDYTimes desc");
                  // There is no stored zip, or its content is null, so the file is rebuilt from the
                  // type 99 XML instead.
-                 if (dv.Count == 0 || dv[0]["BinFile"] == null)
+                 if (dv.Count == 0 || dv[0]["BinFile"] == null || dv[0]["BinFile"] == DBNull.Value)
                  {
                      byte[] getFile = this.TBContext.ProjectFileInfo.GetFileByFileType("99", out curFileName, filetimes);
                      if (getFile == null)
@@ -207,10 +207,10 @@ namespace TorveRex.UI.MiriRix
             }
             else
             {
-                DataView dv = this.TBContext.ProjectFileInfo.ExecuteDataView("select BinFile,RealName from TBFiles where FileType=12 and RealName ='" + zipFileName + "'");
+                DataView dv = this.TBContext.ProjectFileInfo.ExecuteDataView("select BinFile,RealName from TBFiles where FileType=12 and RealName ='" + zipFileName + "' order by ZBDYTimes desc");
 
 
-                if (dv.Count == 0 || dv[0]["BinFile"] == null)
+                if (dv.Count == 0 || dv[0]["BinFile"] == null || dv[0]["BinFile"] == DBNull.Value)
                 {
                     byte[] getFile = this.TBContext.ProjectFileInfo.GetFileByFileType("99", out curFileName, filetimes);
                     if (getFile == null)
@@ -318,6 +318,12 @@ namespace TorveRex.UI.MiriRix
                     }
                   
 
+                    if (rootJingjiBiao == null)
+                    {
+                        this.InsertQDZBFile();
+                        return;
+                    }
+
                     // SydaZa takes its own path further down. Every other region goes through
                     // the version-based naming and the optional compression.
                     if (TBContext.DQInfo.ToLower() != "dqsydaza")
@@ -361,9 +367,9 @@ namespace TorveRex.UI.MiriRix
                             
                         }
 
-                        // For this template, in region "00", the "x" suffix is added no matter
-                        // what the interface version is.
-                        if (TBContext.DQInfo.Equals("00") && TBContext.ProjectFileInfo.CurrentProject.UseZBTempCode.Equals("RASSLGCSGFB"))
+                        // For this template, in region "00", the "x" suffix is added here when
+                        // the interface version has not already added it.
+                        if (TBContext.DQInfo.Equals("00") && TBContext.ProjectFileInfo.CurrentProject.UseZBTempCode.Equals("RASSLGCSGFB") && InterfaceVersion != "2.0" && InterfaceVersion != "2.1")
                         {
                             
                                 curFileName = curFileName.Replace("." + TBContext.BasicDB.EconZBFileFilter, "." + TBContext.BasicDB.EconZBFileFilter + "x");
