@@ -50,11 +50,14 @@ namespace TorveRex.UI.NortaZa
 				}
 				this.leftTree.ExpandAll();
 				// The root is selected first and then its first child. Selecting the child raises
-				// AfterSelect, which loads the first view. This needs XMType "1", since that is
-				// the only case in which child nodes are added.
+				// AfterSelect, which loads the first view. The child is selected only when one was
+				// added, which happens for XMType "1".
 				this.leftTree.SelectedNode = this.leftTree.Nodes[0];
 				this.leftTree.AutoScrollOffset = new Point(0, 0);
-				this.leftTree.SelectedNode = this.leftTree.Nodes[0].Nodes[0];
+				if (this.leftTree.Nodes[0].Nodes.Count > 0)
+				{
+					this.leftTree.SelectedNode = this.leftTree.Nodes[0].Nodes[0];
+				}
 				return;
 			}
 			if (base.TBContext.DQInfo.ToLower() == "dqlishui")
@@ -72,7 +75,10 @@ namespace TorveRex.UI.NortaZa
 				this.leftTree.ExpandAll();
 				this.leftTree.SelectedNode = this.leftTree.Nodes[0];
 				this.leftTree.AutoScrollOffset = new Point(0, 0);
-				this.leftTree.SelectedNode = this.leftTree.Nodes[0].Nodes[0];
+				if (this.leftTree.Nodes[0].Nodes.Count > 0)
+				{
+					this.leftTree.SelectedNode = this.leftTree.Nodes[0].Nodes[0];
+				}
 				return;
 			}
 			base.ShowLoad();
@@ -93,6 +99,12 @@ namespace TorveRex.UI.NortaZa
 				if (array == null || array.Length == 0)
 				{
 					array = this.TBContext.ProjectFileInfo.GetFileByFileType("99", num);
+				}
+				if (array == null || array.Length == 0)
+				{
+					MsgBox.ShowWarning("未找到招标工程量清单，无法执行标书检查");
+					this.ZBQDPath = null;
+					return;
 				}
 				if (File.Exists(this.ZBQDPath))
 				{
