@@ -713,11 +713,11 @@ namespace TorveRex.Bizlogic.中铝
             {
                 string text2 = dataView[i]["Guid"].ToString();
                 string text3 = base.TBContext.TemplateHyDataPath + text2 + ".xml";
-                // If one chosen company file is missing, the method returns at once and
-                // hyChoose.xml is not written at all.
+                // If one chosen company file is missing, that company is skipped and the
+                // rest are still written.
                 if (!File.Exists(text3))
                 {
-                    return;
+                    continue;
                 }
                 string text4 = base.TBContext.TemplateTmpKBPath + "\\HyData\\" + text2 + ".xml";
                 // File.Copy is called without overwrite, so a leftover copy with the same name
