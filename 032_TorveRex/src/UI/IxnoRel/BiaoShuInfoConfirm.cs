@@ -63,19 +63,21 @@ namespace TorveRex.UI.IxnoRel
                         TBContext.FileOpi.Copy(filePath, unZipPath + "\\" + fname, true);
                         pbzb = (unZipPath + "\\" + fname);
                     }
+                    Dictionary<string, string[]> pathHt = ht;
+                    string pathKey = key;
                     if (string.IsNullOrEmpty(attribute))
                     {
                         // Rows with no attribute path are looked up by their remark value in a
-                        // fresh table. That replaces ht for the rest of the loop.
-                        ht = TBContext.QDContext.GetQDHashTable("");
-                        if (!ht.ContainsKey(beiZhuValue))
+                        // fresh table, used for this row only.
+                        pathHt = TBContext.QDContext.GetQDHashTable("");
+                        pathKey = beiZhuValue;
+                        if (!pathHt.ContainsKey(beiZhuValue))
                         {
                             continue;
                         }
                     }
-                    // When ht was not replaced above, this indexes ht by beiZhuValue, which throws
-                    // if that key is absent.
-                    str = TBContext.ProjectFileInfo.GetQDAttributeValueByPath(pbzb, ht[beiZhuValue], ref xmlDoc, attri_id, key,QDType);
+                    // Other rows are looked up by their key in ht.
+                    str = TBContext.ProjectFileInfo.GetQDAttributeValueByPath(pbzb, pathHt[pathKey], ref xmlDoc, attri_id, key,QDType);
                     if (!CompareValue(str, value))
                     {
                         value2 = value2 + key + "与清单中的不一致" + "\r\n";
