@@ -169,6 +169,10 @@ namespace TorveRex.UI.IxnoRel
         protected virtual bool Save()
         {
             DataTable dataTable = this.dataGridView1.DataSource as DataTable;
+            if (dataTable == null)
+            {
+                return false;
+            }
             // Rows and columns are written in DataTable order; ShowLoad reads this same file back
             // on the next open.
             File.WriteAllText(base.TBContext.TemplateSavaPath + base.FileCatalog + "\\" + "FXBJ.json", Newtonsoft.Json.JsonConvert.SerializeObject(dataTable));
