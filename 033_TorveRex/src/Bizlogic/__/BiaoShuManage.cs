@@ -66,7 +66,7 @@ namespace TorveRex.Bizlogic.限额
         /// Each branch reads the bid total from the location its regional file format uses. Branch
         /// order matters: the first matching rule wins, so area 287 with XMType "3" never reaches
         /// the consistency check in the later XMType "3" branch. Any read failure is logged and
-        /// returns an empty string.
+        /// passed on to the caller.
         /// </summary>
         public override string GetTBZJ(string strFilePath)
         {
@@ -105,13 +105,12 @@ namespace TorveRex.Bizlogic.限额
                     if (rootnode.Attributes["Tbzj"] == null) return "";
                     // In this branch the total is returned only when every item whose Mc contains
                     // "工程造价" has a Je equal to Tbzj as a string, so "100" and "100.00" count as a
-                    // mismatch. That exception is caught below, and the caller then receives an
-                    // empty string.
+                    // mismatch. That exception is logged below and then passed on to the caller.
                     Tbzj = rootnode.Attributes["Tbzj"].Value;
                     //核对工程项目中的工程造价和投标总价是否一致，如果一致才能获取投标总价
                     XmlNode Gcxx = doc.SelectSingleNode("/JingJiBiao/Gcxx/Gcxmzjb");
                     // If the Gcxmzjb node is missing, Gcxx is null here; the resulting exception
-                    // is caught below and also ends as an empty string.
+                    // is logged below and also passed on to the caller.
                     foreach (XmlNode node in Gcxx.ChildNodes)
                     {
                         XmlElement tbzj = (XmlElement)node;
@@ -204,7 +203,7 @@ namespace TorveRex.Bizlogic.限额
             catch (Exception ex)
             {
                 Golobal.Log.Error("报价读取失败", ex);
-                return "";
+                throw;
             }
         }
 
