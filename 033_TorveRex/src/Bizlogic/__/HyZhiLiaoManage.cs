@@ -829,10 +829,8 @@ namespace TorveRex.Bizlogic.限额
                 Title = "诉讼及仲裁情况";
                 DetailTitle = "您已提交到企业诚信库的【诉讼及仲裁情况明细】如下";
                 DataGridViewTextBoxColumn column41 = new DataGridViewTextBoxColumn();
-                // Here the first column is bound to "Beizhu", while InitGrid binds this category
-                // to "ReMark". The data source given to this grid must therefore expose a column
-                // named Beizhu.
-                column41.DataPropertyName = "Beizhu";
+                // As in InitGrid, the first column of this category is bound to "ReMark".
+                column41.DataPropertyName = "ReMark";
                 column41.HeaderText = "诉讼及仲裁说明";
                 column41.ReadOnly = true;
                 column41.Width = 390;
