@@ -23,7 +23,8 @@ namespace TorveRex.Bizlogic.@global.限额
             isFormFile = true;
             ZBFilePath = File;//记录下招标文件的全路径
             XmlReader Reader = XmlReader.Create(File);
-            while (Reader.Read())
+            bool onElement = false;
+            while (onElement || Reader.Read())
             {
                 if (Reader.NodeType == XmlNodeType.Element)
                 {
@@ -85,6 +86,8 @@ namespace TorveRex.Bizlogic.@global.限额
                     }
                     else if (NodeName == "SoftName")
                     { ZBSoftName = Reader.Value; }
+                    // The inner reads may already stand on the next element; handle it without reading past it.
+                    onElement = Reader.NodeType == XmlNodeType.Element;
                 }
             }
             Reader.Close();
