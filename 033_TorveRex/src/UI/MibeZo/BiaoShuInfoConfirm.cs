@@ -51,7 +51,7 @@ namespace TorveRex.UI.MibeZo
                 }
                 // Pre-qualification projects confirm only the bidder name, whatever list was
                 // loaded above.
-                if (base.TBContext.ProjectFileInfo.CurrentProject.IsZGYS == 1)
+                if (base.TBContext.ProjectFileInfo.CurrentProject.IsZGYS == 1 && this.KBYLB.Rows.Count == 0)
                 {
                     dvKaiBiaoInfo.Table.Rows.Clear();
                     System.Data.DataRow dr = dvKaiBiaoInfo.Table.NewRow();
@@ -145,7 +145,7 @@ namespace TorveRex.UI.MibeZo
                             // as 元, and only Type 0 values go through the number checks in
                             // btnOK_Click.
                             dr["Type"] = string.IsNullOrEmpty(keyExt) ? 1 : 0;
-                            if (dr.Table.Columns.Contains("AttributeBeiZhu"))
+                            if (dr.Table.Columns.Contains("AttributeBeiZhu") && item.Row.Table.Columns.Contains("KeyType"))
                             {
                                 dr["AttributeBeiZhu"] = item["KeyType"].ToString();
                             }
