@@ -293,7 +293,7 @@ namespace TorveRex.UI.MibeZo
                 tBFileTender2 = base.dyFileInfo.GetTBFileTenderOther();
                 foreach (DataRowView dataRowView2 in tBFileTender2)
                 {
-                    tBFileTender.RowFilter = "RealName='" + dataRowView2["RealName"]?.ToString() + "'";
+                    tBFileTender.RowFilter = "RealName='" + dataRowView2["RealName"]?.ToString().Replace("'", "''") + "'";
                     byte[] array4 = dataRowView2["BinFile"] as byte[];
                     if (tBFileTender.Count > 0)
                     {
@@ -678,7 +678,7 @@ namespace TorveRex.UI.MibeZo
                 tBFileTender2 = base.dyFileInfo.GetTBFileTenderOther();
                 foreach (DataRowView dataRowView2 in tBFileTender2)
                 {
-                    tBFileTender.RowFilter = "RealName='" + dataRowView2["RealName"]?.ToString() + "'";
+                    tBFileTender.RowFilter = "RealName='" + dataRowView2["RealName"]?.ToString().Replace("'", "''") + "'";
                     byte[] array4 = dataRowView2["BinFile"] as byte[];
                     if (tBFileTender.Count > 0)
                     {
@@ -1079,7 +1079,7 @@ namespace TorveRex.UI.MibeZo
                     tBFileTender2 = base.dyFileInfo.GetTBFileTenderOther();
                     foreach (DataRowView dataRowView2 in tBFileTender2)
                     {
-                        tBFileTender.RowFilter = "RealName='" + dataRowView2["RealName"]?.ToString() + "'";
+                        tBFileTender.RowFilter = "RealName='" + dataRowView2["RealName"]?.ToString().Replace("'", "''") + "'";
                         byte[] array4 = dataRowView2["BinFile"] as byte[];
                         if (tBFileTender.Count > 0)
                         {
@@ -1469,7 +1469,7 @@ namespace TorveRex.UI.MibeZo
                         tBFileTender2 = base.dyFileInfo.GetTBFileTenderOther();
                         foreach (DataRowView dataRowView2 in tBFileTender2)
                         {
-                            tBFileTender.RowFilter = "RealName='" + dataRowView2["RealName"]?.ToString() + "'";
+                            tBFileTender.RowFilter = "RealName='" + dataRowView2["RealName"]?.ToString().Replace("'", "''") + "'";
                             byte[] array4 = dataRowView2["BinFile"] as byte[];
                             if (tBFileTender.Count > 0)
                             {
@@ -1857,7 +1857,7 @@ namespace TorveRex.UI.MibeZo
                         tBFileTender2 = base.dyFileInfo.GetTBFileTenderOther();
                         foreach (DataRowView dataRowView2 in tBFileTender2)
                         {
-                            tBFileTender.RowFilter = "RealName='" + dataRowView2["RealName"]?.ToString() + "'";
+                            tBFileTender.RowFilter = "RealName='" + dataRowView2["RealName"]?.ToString().Replace("'", "''") + "'";
                             byte[] array4 = dataRowView2["BinFile"] as byte[];
                             if (tBFileTender.Count > 0)
                             {
