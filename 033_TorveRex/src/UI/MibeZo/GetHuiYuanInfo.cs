@@ -161,6 +161,9 @@ namespace TorveRex.UI.MibeZo
                             new MsgTips("HY001", new Dictionary<string, string>() { { "Msgcontent", "1、请确认当前使用的数字证书能正常登录会员系统\r\n\r\n2、请确认诚信库(主体库)信息已审核通过" } }).ShowDialog();
                         TBContext_DoProcess("", 0, 100, 100);
                         HideOpaqueLayer();
+                        btnOk.Enabled = true;
+                        btnClose.Enabled = true;
+                        panUserList.Enabled = true;
                         return;
                     }
 
