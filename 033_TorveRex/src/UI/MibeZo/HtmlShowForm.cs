@@ -171,7 +171,7 @@ namespace TorveRex.UI.MibeZo
                             // Only ids present in the load snapshot are compared, so elements
                             // added later never count as changes. Raising onblur lets the page's
                             // blur handlers run on the changed field before the HTML is captured.
-                            if (tmpValues.ContainsKey(key) && !values[key].Equals(tmpValues[key]))
+                            if (tmpValues.ContainsKey(key) && !string.Equals(values[key], tmpValues[key]))
                             {
                                 ComFunction.HtmlRaiseEvent(webBrowser1.Document, key, "onblur");
                                 isChanged = true;
