@@ -109,9 +109,9 @@ namespace TorveRex.UI.MibeZo
                     // "DetectionTool2 for 2;1".
                     DetectionToolCode = "DetectionTool2 for " + CAType+";"+pdfType;
                 }
-                // Opening the key writable under LocalMachine can fail without admin rights; the
-                // catch then leaves no tool path.
-                RegistryKey rsg = Registry.LocalMachine.OpenSubKey("SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\App Paths\\" + DetectionToolCode, true);
+                // The key under LocalMachine is opened read-only; any failure is caught and
+                // leaves no tool path.
+                RegistryKey rsg = Registry.LocalMachine.OpenSubKey("SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\App Paths\\" + DetectionToolCode, false);
                 if (rsg != null)
                 {
                     object strworkDir = rsg.GetValue("App Path");
