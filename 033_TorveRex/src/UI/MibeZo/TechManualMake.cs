@@ -78,6 +78,8 @@ namespace TorveRex.UI.MibeZo
                 xmSetting.Encoding = Encoding.UTF8;
                 XmlWriter xmlN = null;
                 xmlN = XmlWriter.Create(fnxml);
+                try
+                {
                 xmlN.WriteStartDocument();
                 xmlN.WriteStartElement("files");
                 // With no depth-2 nodes the root is the only bookmark and must have a file.
@@ -176,7 +178,11 @@ namespace TorveRex.UI.MibeZo
                     }
                 }
                 xmlN.WriteEndElement();
-                xmlN.Close();//清除缓存,主要用来XML文件的生成
+                }
+                finally
+                {
+                    xmlN.Close();//清除缓存,主要用来XML文件的生成
+                }
 
                 //合并成一个文档
                 TBContext.FireDoProcess("", 50);
@@ -324,6 +330,7 @@ namespace TorveRex.UI.MibeZo
 				if (ComFunction.CheckPDFHasPassword(sourceFile))
 				{
 					MsgBoxA.ShowWarning("该PDF中设置了密码，无法导入！请处理后重新导入！");
+					TBContext.FireProcessEnd();
 					HideOpaqueLayer();
 					return;
 				}
@@ -333,6 +340,7 @@ namespace TorveRex.UI.MibeZo
 			else
 			{
 				MsgBoxA.ShowWarning("该格式不被支持，请重新导入");
+				TBContext.FireProcessEnd();
 				HideOpaqueLayer();
 				return;
 			}
