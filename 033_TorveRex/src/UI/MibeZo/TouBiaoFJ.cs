@@ -359,7 +359,7 @@ namespace TorveRex.UI.MibeZo
                     if (qtInfo != null)
                     {
                         // 处理暂列金额
-                        string zzString = qtInfo.SelectSingleNode("暂列金额").Attributes["金额"]?.Value;
+                        string zzString = qtInfo.SelectSingleNode("暂列金额")?.Attributes?["金额"]?.Value;
                         if (!string.IsNullOrEmpty(zzString) && decimal.TryParse(zzString, out decimal tempQiTa))
                         {
                             qitazanlie = tempQiTa;
@@ -367,7 +367,7 @@ namespace TorveRex.UI.MibeZo
                         }
 
                         // 处理专业工程暂估价
-                        string zygcString = qtInfo.SelectSingleNode("专业工程暂估价").Attributes["金额"]?.Value;
+                        string zygcString = qtInfo.SelectSingleNode("专业工程暂估价")?.Attributes?["金额"]?.Value;
                         if (!string.IsNullOrEmpty(zygcString) && decimal.TryParse(zygcString, out decimal tempQtZy))
                         {
                             qitazhuanye = tempQtZy;
@@ -375,7 +375,7 @@ namespace TorveRex.UI.MibeZo
                         }
 
                         // 处理计日工
-                        string jrgString = qtInfo.SelectSingleNode("计日工").Attributes["金额"]?.Value;
+                        string jrgString = qtInfo.SelectSingleNode("计日工")?.Attributes?["金额"]?.Value;
                         if (!string.IsNullOrEmpty(jrgString) && decimal.TryParse(jrgString, out decimal tempQtJR))
                         {
                             qitajiri = tempQtJR;
@@ -383,7 +383,7 @@ namespace TorveRex.UI.MibeZo
                         }
 
                         // 处理总承包服务费
-                        string zcbString = qtInfo.SelectSingleNode("总承包服务费").Attributes["金额"]?.Value;
+                        string zcbString = qtInfo.SelectSingleNode("总承包服务费")?.Attributes?["金额"]?.Value;
                         if (!string.IsNullOrEmpty(zcbString) && decimal.TryParse(zcbString, out decimal tempQtZFW))
                         {
                             qitazongcheng = tempQtZFW;
