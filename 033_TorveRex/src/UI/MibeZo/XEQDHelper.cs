@@ -112,9 +112,8 @@ namespace TorveRex.UI.MibeZo
             XmlDocument xmlDoc = new XmlDocument();
             xmlDoc.Load(result);
             XmlNode getNode = xmlDoc.SelectSingleNode(qdPath);
-            // The lookup result is not used, so this overload returns true whenever loading
-            // succeeds.
-            return true;
+            // This overload returns true only when the configured path is found in the file.
+            return getNode != null;
         }
 
 
