@@ -69,7 +69,7 @@ namespace TorveRex.UI.MibeZo
 
             public IntPtr pbUncompressedData;         // Uncompressed data for this file.
             public int dwDataSize;                  // Size of this data.
-            private bool bEndOfData;                 // TRUE if this it the last data chunk for this file.
+            internal bool bEndOfData;                // TRUE if this it the last data chunk for this file.
         };
 
 
@@ -419,8 +419,8 @@ namespace TorveRex.UI.MibeZo
                 {
                     byte[] aaa = new byte[(int)iptr2];
                     Marshal.Copy(iptr1, aaa, 0, (int)iptr2);
-                    // Append keeps any content a file already has and adds the new bytes after it.
-                    using (FileStream fs = new FileStream(strEntryPath, FileMode.Append))
+                    // Create replaces any content a file already has with the new bytes.
+                    using (FileStream fs = new FileStream(strEntryPath, FileMode.Create))
                     {
                         fs.Write(aaa, 0, aaa.Length);
                     }
@@ -433,7 +433,7 @@ namespace TorveRex.UI.MibeZo
                     {
                         byte[] aaa = new byte[(int)iptr2];
                         Marshal.Copy(iptr1, aaa, 0, (int)iptr2);
-                        using (FileStream fs = new FileStream(strEntryPath, FileMode.Append))
+                        using (FileStream fs = new FileStream(strEntryPath, FileMode.Create))
                         {
                             fs.Write(aaa, 0, aaa.Length);
                         }
@@ -469,6 +469,8 @@ namespace TorveRex.UI.MibeZo
 
 
         private Dictionary<string, byte[]> DicbufMemo = new Dictionary<string, byte[]>();
+        // Name of the entry whose last data chunk has not arrived yet.
+        private string strMemoOpen;
         private void XceedZipCallbackProc(int wXceedMessage, IntPtr lParam)
         {
             try
@@ -507,9 +509,11 @@ namespace TorveRex.UI.MibeZo
                             xcdUnzippingMemoryFileParamsA xcdUnzippingMemory = (xcdUnzippingMemoryFileParamsA)Marshal.PtrToStructure(lParam, typeof(xcdUnzippingMemoryFileParamsA));
                             byte[] ttbb11 = new byte[xcdUnzippingMemory.dwDataSize];
                             Marshal.Copy(xcdUnzippingMemory.pbUncompressedData, ttbb11, 0, xcdUnzippingMemory.dwDataSize);
-                            // Add accepts each name once; a second chunk for the same file or a
-                            // repeated name throws ArgumentException.
-                            DicbufMemo.Add(xcdUnzippingMemory.szFilename, ttbb11);
+                            // A further chunk of the entry being read is appended to its data; a
+                            // later entry with the same name replaces it.
+                            byte[] bufOld;
+                            DicbufMemo[xcdUnzippingMemory.szFilename] = xcdUnzippingMemory.szFilename == strMemoOpen && DicbufMemo.TryGetValue(xcdUnzippingMemory.szFilename, out bufOld) ? bufOld.Concat(ttbb11).ToArray() : ttbb11;
+                            strMemoOpen = xcdUnzippingMemory.bEndOfData ? null : xcdUnzippingMemory.szFilename;
 
                             break;
                         }
