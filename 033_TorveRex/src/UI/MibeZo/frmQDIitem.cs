@@ -48,7 +48,7 @@ namespace TorveRex.UI.MibeZo
             {
                 // Every row is deleted before the grid's table is inserted, so the database ends
                 // up holding exactly the rows shown in the grid; if the insert fails after the
-                // delete, the error is only logged and shown.
+                // delete, the error is logged and shown and Save returns false.
                 projectDB.ExecuteNonQuery("delete from EconHWQingDanCS", null);
                 projectDB.InsertBatch("EconHWQingDanCS", dt);
             }
@@ -56,6 +56,7 @@ namespace TorveRex.UI.MibeZo
             {
                 Golobal.Log.Error("保存清单分项报价出错", ex);
                 MsgBoxA.ShowError("保存清单分项报价出错!");
+                return false;
             }
             finally
             {
@@ -182,8 +183,13 @@ namespace TorveRex.UI.MibeZo
 
         private void dgvList_EditingControlShowing(object sender, DataGridViewEditingControlShowingEventArgs e)
         {
-            // The handler is added each time an editing control is shown, and the grid may reuse
-            // the same text box, so handlers can pile up.
+            // The grid may reuse the same text box, so the handler is removed first and added
+            // again only for the TBTotal column.
+            DataGridViewTextBoxEditingControl editBox = e.Control as DataGridViewTextBoxEditingControl;
+            if (editBox != null)
+            {
+                editBox.KeyPress -= new KeyPressEventHandler(Cells_KeyPress);
+            }
             if (dgvList.CurrentCell.RowIndex > -1 && dgvList.CurrentCell.OwningColumn.Name == "TBTotal")
             {
                 DataGridViewTextBoxEditingControl textBox = (DataGridViewTextBoxEditingControl)e.Control;
