@@ -552,9 +552,8 @@ namespace TorveRex.Bizlogic.gartano
             string strTBDW = TBContext.TBDW;
 
             #region 查找当前登录企业.如果CA没有企业名称。应该选择项目下企业
-            // Unlike the older path, an empty CA name is not replaced with "none" here, and the
-            // local strTBDW is not refreshed from the CA. The first company in QyXinYongList is
-            // used instead.
+            // Unlike the older path, an empty CA name is not replaced with "none" here. When the
+            // CA gives no name, the first company in QyXinYongList is used instead.
             if (strTBDW == "none" || strTBDW == "" || strTBDW == null)
             {
                 int ret = 0;
@@ -568,6 +567,7 @@ namespace TorveRex.Bizlogic.gartano
                 {
                     TBContext.TBDW = AlvoRioCA.GetCertUnitName();
                 }
+                strTBDW = TBContext.TBDW;
             }
             #endregion
 
