@@ -50,9 +50,14 @@ namespace LorroLin.ExpFile
             ZBFileInfo zbfileinfo = ZBFileInfo.CreateInstance(this.TBContext.Area, TempFileDir);
             zbfileinfo.InitFormFile(Openfile.FileName);
             zbfileinfo.SeparateZBFile();
-            string Eco_TBPath = dir.SelectedPath + Path.DirectorySeparatorChar +
-                DateTime.Now.Hour.ToString() + DateTime.Now.Minute.ToString() + DateTime.Now.Second.ToString()
-                + Path.DirectorySeparatorChar + zbfileinfo.BiaoDuanMC;
+            string Eco_TBRoot = dir.SelectedPath + Path.DirectorySeparatorChar +
+                DateTime.Now.Hour.ToString() + DateTime.Now.Minute.ToString() + DateTime.Now.Second.ToString();
+            string Eco_TBPath = Eco_TBRoot + Path.DirectorySeparatorChar + zbfileinfo.BiaoDuanMC;
+            if (!Path.GetFullPath(Eco_TBPath).StartsWith(Path.GetFullPath(Eco_TBRoot) + Path.DirectorySeparatorChar, StringComparison.OrdinalIgnoreCase))
+            {
+                Directory.Delete(TempFileDir, true);
+                return;
+            }
             if (Directory.Exists(Eco_TBPath))
             {
                 Directory.Delete(Eco_TBPath, true);
@@ -92,9 +97,9 @@ namespace LorroLin.ExpFile
                     tmpdoc.RemoveAll();
                     tmpdoc.AppendChild(tmpdoc.CreateXmlDeclaration("1.0", "UTF-8", ""));
                     tmpdoc.AppendChild(NewNode);
-                    if (EcoNode.Attributes["DataType"] != null && EcoNode.Attributes["DataType"].Value == "zip")
+                    if (NewNode.Attributes["DataType"] != null && NewNode.Attributes["DataType"].Value == "zip")
                     {
-                        byte[] b = Convert.FromBase64String(EcoNode.InnerText);
+                        byte[] b = Convert.FromBase64String(NewNode.InnerText);
                         File.WriteAllBytes(Eco_TBPath + "\\工程量清单" + extName, b);
                     }
                     else
@@ -119,8 +124,8 @@ namespace LorroLin.ExpFile
             DataView dvTenderFile = zbfileinfo.GetZBFileTender();
             foreach (DataRowView rowview in dvTenderFile)
             {
-                File.Copy(TempFileDir + Path.DirectorySeparatorChar + "ZB" + Path.DirectorySeparatorChar + rowview["FileName"],
-                    Eco_TBPath + Path.DirectorySeparatorChar + rowview["FileName"]);
+                File.Copy(TempFileDir + Path.DirectorySeparatorChar + "ZB" + Path.DirectorySeparatorChar + Path.GetFileName(Convert.ToString(rowview["FileName"])),
+                    Eco_TBPath + Path.DirectorySeparatorChar + Path.GetFileName(Convert.ToString(rowview["FileName"])));
             }
             MsgBox.ShowInformation("招标文件解开成功!" + Environment.NewLine + "请查看" + Eco_TBPath + "目录");
             Directory.Delete(TempFileDir, true);
