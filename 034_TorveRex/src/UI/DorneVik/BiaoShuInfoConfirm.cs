@@ -59,9 +59,9 @@ namespace TorveRex.UI.DorneVik
             }
 
             DataRow t;
-            // Prequalified projects only ever ask for the bidder name, taken from the certificate.
-            // This replaces whatever the configuration returned.
-            if (TBContext.ProjectFileInfo.CurrentProject.IsZGYS == 1)
+            // Prequalified projects without saved rows ask only for the bidder name, taken from the
+            // certificate. This replaces whatever the configuration returned.
+            if (TBContext.ProjectFileInfo.CurrentProject.IsZGYS == 1 && KBYLB.Rows.Count == 0)
             {
                 //资格预审招标项目
                 KBInfo.Table.Rows.Clear();
@@ -812,7 +812,12 @@ namespace TorveRex.UI.DorneVik
 
             if (!String.IsNullOrEmpty(gqzb) && !String.IsNullOrEmpty(contbgq))
             {
-                double d1 = Convert.ToDouble(contbgq);
+                double d1;
+                if (!double.TryParse(contbgq, out d1))
+                {
+                    AlvorioWinLib.Common.MsgBox.ShowInformation("投标函中工期需介于" + 1 + "与" + gqzb + "之间，请返回修改！");
+                    return false;
+                }
                 double d2 = Convert.ToDouble(gqzb);
                 if (d2 > 0)
                 {
