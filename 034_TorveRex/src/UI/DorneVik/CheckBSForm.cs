@@ -32,6 +32,12 @@ namespace TorveRex.UI.DorneVik
                 {
                     leftTree.Nodes.Add("清标结果查看  ").NodeFont = fontStyle2;
                 }
+                else
+                {
+                    leftTree.Nodes.Add("清标结果查看  ").NodeFont = fontStyle2;
+                    leftTree.Nodes.Add("招标清单查看  ").NodeFont = fontStyle2;
+                    leftTree.Nodes.Add("投标清单查看  ").NodeFont = fontStyle2;
+                }
             }
             else
             {
