@@ -122,16 +122,16 @@ namespace TorveRex.UI.DorneVik
                         suydynode.AppendChild(rootNode.ChildNodes[0]);
                     }
                     // rootNode is detached here but still holds no attributes, since they were
-                    // moved above; the DataType check below reads rootNode after the move.
+                    // moved above; the DataType check below reads suydynode, which now holds them.
                     doc.RemoveAll();
 
                     doc.AppendChild(doc.CreateXmlDeclaration("1.0", "UTF-8", ""));
                     doc.AppendChild(suydynode);
-                    if (rootNode.Attributes["DataType"] != null && rootNode.Attributes["DataType"].Value == "zip")
+                    if (suydynode.Attributes["DataType"] != null && suydynode.Attributes["DataType"].Value == "zip")
                     {
                         // For zipped data the element text is Base64 and is written out as raw
                         // bytes, without the rebuilt document.
-                        byte[] b1 = Convert.FromBase64String(rootNode.InnerText);
+                        byte[] b1 = Convert.FromBase64String(suydynode.InnerText);
                         File.WriteAllBytes(strDestPath + "\\工程量清单" + strFileExt, b1);
                     }
                     else
