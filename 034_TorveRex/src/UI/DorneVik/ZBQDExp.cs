@@ -55,7 +55,8 @@ namespace TorveRex.UI.DorneVik
                 }
                 catch
                 {
-
+                    MsgBox.ShowInformation("您还未导入工程量清单文件，无法导出！");
+                    return;
                 }
                 XmlNode nd1 = xmldoc1.SelectSingleNode("/XiangMuInfo").FirstChild;
                 if (nd1 == null)
@@ -103,6 +104,7 @@ namespace TorveRex.UI.DorneVik
                     xmldoc.RemoveAll();
                     xmldoc.AppendChild(xmldoc.CreateXmlDeclaration("1.0", "UTF-8", ""));
                     xmldoc.AppendChild(new_node);
+                    node = new_node;
                 }
                 else
                 {
@@ -148,7 +150,21 @@ namespace TorveRex.UI.DorneVik
                     {
                         if (MsgBox.ShowQuestionOKCancel("目标文件已存在，是否覆盖？"))
                         {
-                            File.WriteAllBytes(browser.SelectedPath + "\\" + filename, bs);
+                            if (TBContext.BasicDB.XSDCheckArea.Equals("0"))
+                            {
+                                string tempfilename = Application.StartupPath + @"\FileTemp\Jiemfile.xml";
+                                string filename1 = browser.SelectedPath + "\\" + filename;
+                                if (File.Exists(tempfilename))
+                                {
+                                    File.Delete(tempfilename);
+                                }
+                                File.WriteAllBytes(tempfilename, bs);
+                                DotZLib.Compress(tempfilename, filename1);
+                            }
+                            else
+                            {
+                                File.WriteAllBytes(browser.SelectedPath + "\\" + filename, bs);
+                            }
                             MsgBox.ShowInformation("清单文件导出成功，保存在：" + browser.SelectedPath);
                             System.Diagnostics.Process.Start("Explorer", browser.SelectedPath);
                             return;
