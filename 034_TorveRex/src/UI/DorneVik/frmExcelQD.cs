@@ -88,8 +88,8 @@ namespace TorveRex.UI.DorneVik
                 return;
             }
             TreeNode tnNew = this.tvwExcel.SelectedNode.Nodes.Add(fileName);
-            // The maximum is a string comparison, so "X.9" ranks above "X.10". After ten children
-            // the next number can repeat.
+            // The maximum is a string comparison, so "X.9" ranks above "X.10". It only tells
+            // whether children exist; the next number is computed numerically below.
             string MaxFileCatalog = this.TBContext.ProjectFileInfo.ExecuteToString("SELECT max(filecatalog) from tbfiles where filecatalog like '" + this.FileCatalog.Replace("'", "''") + ".%'");
             string FileCatalog_Son = "";
             if (string.IsNullOrEmpty(MaxFileCatalog))
@@ -98,10 +98,15 @@ namespace TorveRex.UI.DorneVik
             }
             else
             {
-                // Takes the suffix after "FileCatalog." and adds one; for example "3.2.4" with
-                // catalog "3.2" gives "3.2.5". A nested suffix such as "4.1" would make Parse
-                // throw.
-                int newMark = Int32.Parse(MaxFileCatalog.Substring(this.FileCatalog.Length + 1)) + 1;
+                // Takes the highest suffix after "FileCatalog." and adds one; for example "3.2.4" with
+                // catalog "3.2" gives "3.2.5". A nested suffix such as "4.1" counts by its first
+                // part.
+                int newMark = 1;
+                foreach (DataRowView rowCatalog in dv)
+                {
+                    string suffix = rowCatalog["FileCatalog"].ToString().Substring(this.FileCatalog.Length + 1).Split('.')[0];
+                    newMark = Math.Max(newMark, Int32.Parse(suffix) + 1);
+                }
                 FileCatalog_Son = this.FileCatalog + "." + newMark;
             }
             tnNew.Tag = FileCatalog_Son;
