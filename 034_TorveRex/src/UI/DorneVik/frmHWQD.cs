@@ -251,6 +251,7 @@ namespace TorveRex.UI.DorneVik
             {
                 Golobal.Log.Error("解析货物清单出错", ex);
                 MsgBox.ShowError("解析货物清单出错!");
+                return false;
             }
             finally
             {
