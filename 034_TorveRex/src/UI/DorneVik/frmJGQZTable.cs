@@ -174,6 +174,7 @@ namespace TorveRex.UI.DorneVik
                         {
                             MsgBox.ShowWarning("投标人建议值不能为负数！");
                             this.dgvList.Rows[e.RowIndex].Cells[e.ColumnIndex].Value = "";
+                            UpdateFixedPart();
                             return;
                         }
                     }
@@ -181,6 +182,7 @@ namespace TorveRex.UI.DorneVik
                     {
                         MsgBox.ShowWarning("投标人建议值中包含非法字符！（比如：全角类型）");
                         this.dgvList.Rows[e.RowIndex].Cells[e.ColumnIndex].Value = "";
+                        UpdateFixedPart();
                         return;
                     }
                 }
@@ -191,6 +193,12 @@ namespace TorveRex.UI.DorneVik
                         MsgBox.ShowWarning("投标人建议值不是合法的数字");
                     }
                     this.dgvList.Rows[e.RowIndex].Cells[e.ColumnIndex].Value = "";
+                    // The fixed part itself is not recalculated here: a value the regex refuses
+                    // (such as "1E-16") would be written back and refused again without end.
+                    if (Convert.ToString(this.dgvList.Rows[e.RowIndex].Cells["DZName"].Value) != "定值部分")
+                    {
+                        UpdateFixedPart();
+                    }
                     return;
                 }
 
@@ -219,12 +227,14 @@ namespace TorveRex.UI.DorneVik
                     {
                         MsgBox.ShowWarning("投标人建议值不在允许范围内");
                         this.dgvList.Rows[e.RowIndex].Cells[e.ColumnIndex].Value = "";
+                        UpdateFixedPart();
                         return;
                     }
                     if (dTBJY > 1)
                     {
                         MsgBox.ShowWarning("合计不能大于1");
                         this.dgvList.Rows[e.RowIndex].Cells[e.ColumnIndex].Value = "";
+                        UpdateFixedPart();
                         return;
                     }
                     else
@@ -256,6 +266,27 @@ namespace TorveRex.UI.DorneVik
             }
         }
         /// <summary>
+        /// 重新计算定值部分
+        /// </summary>
+        private void UpdateFixedPart()
+        {
+            double dTBJY = 0;
+            foreach (DataGridViewRow row in dgvList.Rows)
+            {
+                if (!string.IsNullOrEmpty(Convert.ToString(row.Cells["TBJYZhi"].Value)) && Convert.ToString(row.Cells["DZName"].Value) != "合计" && Convert.ToString(row.Cells["DZName"].Value) != "定值部分")
+                {
+                    dTBJY += Convert.ToDouble(row.Cells["TBJYZhi"].Value);
+                }
+            }
+            foreach (DataGridViewRow row in dgvList.Rows)
+            {
+                if (Convert.ToString(row.Cells["DZName"].Value) == "定值部分")
+                {
+                    row.Cells["TBJYZhi"].Value = Convert.ToString(1 - dTBJY);
+                }
+            }
+        }
+        /// <summary>
         /// 设置pdf已经修改或者生成投标人签章需要重新生成
         /// </summary>
         public void initPDF()
@@ -268,15 +299,17 @@ namespace TorveRex.UI.DorneVik
             // Throws, before any PDF work, when a row with both bounds has no suggestion. The
             // message lists those row names.
             string path = this.GetJGQZ();
-            // On failure nothing is saved, but the progress bar still reaches 100 and "转换成功" is
-            // still shown.
-            if (this.ConvertJGQZPDF(filePath, this.OpenNodeName, this.DisplayType))
+            // On failure nothing is saved and "转换成功" is not shown, but the progress bar still
+            // reaches 100.
+            bool converted = this.ConvertJGQZPDF(filePath, this.OpenNodeName, this.DisplayType);
+            if (converted)
             {
                 this.TBContext.ProjectFileInfo.SaveFile(this.OpenNodeName + ".xml", this.FileCatalog, path);
                 this.TBContext.ProjectFileInfo.SavePDF(this.OpenNodeName, this.FileCatalog, this.TBContext.GetTemplatePath() + "\\tmp\\" + this.OpenNodeName + ".pdf");
             }
             this.TBContext.FireDoProcess("", 100);
-            MsgBox.ShowInformation("转换成功!");
+            if (converted)
+                MsgBox.ShowInformation("转换成功!");
             base.ConvertToPDF();
         }
         private string GetJGQZ()
