@@ -109,8 +109,20 @@ namespace TorveRex.UI.DorneVik
                 return;
             }
             // A leading V is stripped before parsing. For example, "V1.5" gives 1.5, which is
-            // below 2.0 and is refused. A version string that does not parse throws here.
-            if (!String.IsNullOrEmpty(zbFile.Version) && (new System.Version(zbFile.Version.TrimStart(new char[] { 'V' })) < new System.Version("2.0")))
+            // below 2.0 and is refused. A single number is read as a major version, and a version
+            // string that does not parse is reported as a file that cannot be read.
+            bool isOldVersion;
+            try
+            {
+                isOldVersion = !String.IsNullOrEmpty(zbFile.Version) && IsOldVersion(zbFile.Version);
+            }
+            catch (Exception error)
+            {
+                Golobal.Log.Error("招标或答疑文件有问题，无法正常解析", error);
+                MsgBox.ShowError("招标或答疑文件有问题，无法正常解析:" + error.Message);
+                return;
+            }
+            if (isOldVersion)
             {
                 MsgBox.ShowWarning("该招标文件需要用老版的投标工具来打开！");
                 return;
@@ -136,6 +148,17 @@ namespace TorveRex.UI.DorneVik
             // this order.
             thd = new System.Threading.Thread(this.DoCreateProject);
             thd.Start(new object[] { saveFileDialog1.FileName, zbFile });
+        }
+
+        private static bool IsOldVersion(string version)
+        {
+            string v = version.TrimStart(new char[] { 'V' });
+            int major;
+            if (int.TryParse(v, out major))
+            {
+                return major < 2;
+            }
+            return new System.Version(v) < new System.Version("2.0");
         }
         /// <summary>
         /// 加载清单文件数据
