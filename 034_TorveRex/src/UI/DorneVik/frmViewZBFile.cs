@@ -269,10 +269,9 @@ namespace TorveRex.UI.DorneVik
                 DirectoryInfo diQD = new DirectoryInfo(openFileDialog1.SelectedPath + "\\" + TBContext.ProjectFileInfo.CurrentProject.XiangMuMC);
                 diQD.Create();
 
-                // Rows are read newest clarification round first; if two rounds hold the same file
-                // name, the later write in this loop (an older round) overwrites the newer one on
-                // disk.
-                DataView dvQD = TBContext.ProjectFileInfo.ExecuteDataView("select BinFile,RealName,FileName from TBFiles where FileType= 12  order by ZBDYTimes desc");
+                // Rows are read oldest round first; if two rounds hold the same file name, the
+                // later write in this loop (a newer round) overwrites the older one on disk.
+                DataView dvQD = TBContext.ProjectFileInfo.ExecuteDataView("select BinFile,RealName,FileName from TBFiles where FileType= 12  order by ZBDYTimes asc");
                 if (dvQD.Count == 0)
                 {
                     MsgBox.ShowWarning("清单文件不存在");
