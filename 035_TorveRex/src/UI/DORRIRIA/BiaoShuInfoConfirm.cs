@@ -52,7 +52,8 @@ namespace TorveRex.UI.DORRIRIA
                     dv.Table.Rows.Clear();
 
                 //资格预审获取投标人名称
-                if (TBContext.ProjectFileInfo.CurrentProject.IsZGYS == 1)
+                if (TBContext.ProjectFileInfo.CurrentProject.IsZGYS == 1 &&
+                    (KBYLB.Rows.Count == 0 || (KBYLB.Rows.Count == 1 && string.IsNullOrEmpty(KBYLB.Rows[0][0].ToString()))))
                 {
                     if (TBContext.ProjectFileInfo.CurrentProject.UseZBTempCode == "ZTJZGYSWFB")
                     {
@@ -103,8 +104,11 @@ namespace TorveRex.UI.DORRIRIA
                         {
                             // Rows with neither a path nor an attribute get "r" as a non-empty
                             // value, so they are not turned into editable cells and do not fail
-                            // the required-field check.
-                            text = "r";
+                            // the required-field check, except the ZTJZGYSWFB bidder-name row,
+                            // which stays empty so it is typed in.
+                            text = TBContext.ProjectFileInfo.CurrentProject.IsZGYS == 1 &&
+                                   TBContext.ProjectFileInfo.CurrentProject.UseZBTempCode == "ZTJZGYSWFB" &&
+                                   keyName == "投标人名称" ? "" : "r";
                         }
                         else
                         {
