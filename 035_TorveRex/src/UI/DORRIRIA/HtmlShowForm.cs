@@ -593,7 +593,7 @@ namespace TorveRex.UI.DORRIRIA
                             {
                                 // The first field whose value differs from the load-time snapshot
                                 // is enough to save.
-                                if (!values[key].Equals(values2[key]))
+                                if (!values2.ContainsKey(key) || !values[key].Equals(values2[key]))
                                 {
                                     isdoc = true;
                                     break;
