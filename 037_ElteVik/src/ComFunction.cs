@@ -137,6 +137,7 @@ namespace ElteVik
         public static string MakeZipFile(string routePath, string[] filenameToZip, string Zipedfiledname, 
             int CompressionLevel, string password, string comment)
         {
+            ZipOutputStream s = null;
             try
             {
                 //压缩文件正则判断路径
@@ -148,7 +149,7 @@ namespace ElteVik
                     return "压缩文件的路径有误!";
                 }
                 //压缩流
-                ZipOutputStream s = new ZipOutputStream(File.Open(Zipedfiledname, FileMode.Create));
+                s = new ZipOutputStream(File.Open(Zipedfiledname, FileMode.Create));
                 //密码
                 if (password != null && password.Length > 0)
                 {
@@ -196,6 +197,10 @@ namespace ElteVik
             catch (Exception ee)
             {
                 // On any error, the partial archive is removed before rethrowing.
+                if (s != null)
+                {
+                    try { s.Close(); } catch (Exception) { }
+                }
                 System.IO.File.Delete(Zipedfiledname);
                 throw ee;
             }
