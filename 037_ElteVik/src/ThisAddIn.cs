@@ -33,6 +33,8 @@ namespace ElteVik
         /// Local working folder. Per-form subfolders are created under it on save.
         /// </summary>
         static string tmpPath = "C:\\WordForm";    //表单临时文件路径 after word2003+   upload formId  datasource
+        // Param and tmpParam as they were when each document was opened.
+        static Dictionary<Word.Document, string[]> DocParams = new Dictionary<Word.Document, string[]>();
         //得到后台服务器地址
         private void eventInterface_DocumentOpen(Word.Document Doc)
         {
@@ -70,6 +72,7 @@ namespace ElteVik
                 // same value unless it is set again.
                 this.Application.UserAddress = "";
             }
+            DocParams[Doc] = new string[] { Param, tmpParam };
 
             //清理临时文件
             if (Directory.Exists(tmpPath))
@@ -218,6 +221,11 @@ namespace ElteVik
         {
             // Only documents opened from the server, whose Param holds "server;formId", are
             // handled here. Any other document returns at once and Word saves it as usual.
+            string[] docParam;
+            if (!DocParams.TryGetValue(Doc, out docParam))
+                return;
+            string Param = docParam[0];
+            string tmpParam = docParam[1];
             if (string.IsNullOrEmpty(Param)||!Param.Contains(";"))
                 return;
            
@@ -261,13 +269,13 @@ namespace ElteVik
                 object format = Word.WdSaveFormat.wdFormatDocument;
                 object missing = Type.Missing;
 
-                Globals.ThisAddIn.Application.ActiveDocument.SaveAs2(ref tmpfilename, ref format, ref missing, ref missing,
+                Doc.SaveAs2(ref tmpfilename, ref format, ref missing, ref missing,
              ref missing, ref missing, ref missing, ref missing, ref missing, ref missing,
              ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing);
                 // SaveAs2 moves the open document to this local copy, so Doc.FullName no longer
                 // holds the server URL after a save. Later saves still reach the server because
-                // Param is static and keeps its value.
-                Globals.ThisAddIn.Application.ActiveDocument.SaveAs2(ref filename, ref format, ref missing, ref missing,
+                // the document's entry in DocParams keeps its value.
+                Doc.SaveAs2(ref filename, ref format, ref missing, ref missing,
                 ref missing, ref missing, ref missing, ref missing, ref missing, ref missing,
                 ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing);
 
@@ -298,7 +306,7 @@ namespace ElteVik
                     // message and Word then carries on with its own save to the current path.
                     throw ee;
                 }
-                Microsoft.Office.Tools.Word.Document vstoDo = Globals.Factory.GetVstoObject(Globals.ThisAddIn.Application.ActiveDocument);
+                Microsoft.Office.Tools.Word.Document vstoDo = Globals.Factory.GetVstoObject(Doc);
                 string vXml = "<Controls>";
                 foreach (System.ComponentModel.ISupportInitialize ctrl in vstoDo.Controls)
                 {
@@ -343,7 +351,7 @@ namespace ElteVik
                 }
 
               
-                this.Application.ActiveDocument.Saved = true;
+                Doc.Saved = true;
                 // Both SaveAs2 calls and the two uploads are done at this point. Cancel stops Word
                 // from saving again, and Saved = true stops the unsaved-changes prompt.
                 Cancel = true;
