@@ -44,6 +44,10 @@ namespace ElteVik
             Document vstoDoc = Globals.Factory.GetVstoObject(Globals.ThisAddIn.Application.ActiveDocument);
             Bookmark curBookMark = (Bookmark)vstoDoc.Controls[BMName];
             Bookmark curOtherBookMark = null;
+            if (curBookMark.Tag == null)
+            {
+                return;
+            }
             XmlDocument xdoc = new XmlDocument();
             xdoc.XmlResolver = null;
             xdoc.LoadXml(curBookMark.Tag.ToString());
