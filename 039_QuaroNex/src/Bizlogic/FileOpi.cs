@@ -113,7 +113,13 @@ namespace QuaroNex.Bizlogic
             //目标文件大于200MB，则采用分段复制
             if (f.Length <= 20971520L * 10)
             {
-                File.Copy(sourceFileName, destFileName, true);
+                // As in the chunked path below, an existing destination without overwrite gives
+                // false.
+                if (!overwrite && File.Exists(destFileName))
+                {
+                    return false;
+                }
+                File.Copy(sourceFileName, destFileName, overwrite);
                 return true;
             }
             if (overwrite)
@@ -244,9 +250,9 @@ namespace QuaroNex.Bizlogic
             FileStream pFileStream = null;
             try
             {
-                // OpenOrCreate does not truncate. A longer existing file keeps its trailing bytes
-                // after the written data.
-                pFileStream = new FileStream(fileName, FileMode.OpenOrCreate);
+                // Create truncates an existing file, so no old bytes remain after the written
+                // data.
+                pFileStream = new FileStream(fileName, FileMode.Create);
                 pFileStream.Write(pReadByte, 0, pReadByte.Length);
             }
             catch
