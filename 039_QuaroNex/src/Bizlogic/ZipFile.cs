@@ -106,7 +106,7 @@ namespace QuaroNex.Bizlogic
                     DirectoryOpi.GetListFiles(path, ref files);
                 }
 
-                using (fileWriter = File.Open(Zipedfiledname, System.IO.FileMode.OpenOrCreate))
+                using (fileWriter = File.Open(Zipedfiledname, System.IO.FileMode.Create))
                 {
                     using (ZipStream = new ICSharpCode.SharpZipLib.Zip.ZipOutputStream(fileWriter))
                     {
