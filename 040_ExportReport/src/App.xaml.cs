@@ -11,13 +11,14 @@ namespace ExportReport
     /// </summary>
     public partial class App : Application
     {
+        private System.Threading.Timer t;
         private void Application_Startup(object sender, StartupEventArgs e)
         {
             try
             {
                 // Created disabled, then armed once on the next line, so Close fires a single time
                 // after 30 minutes (1,800,000 ms) and ends the process even if the export hangs.
-                System.Threading.Timer t = new Timer(new TimerCallback(Close), null, Timeout.Infinite, 1000 * 60 * 30);
+                t = new Timer(new TimerCallback(Close), null, Timeout.Infinite, 1000 * 60 * 30);
                 t.Change(1000 * 60 * 30, Timeout.Infinite);
                 // Libraries and settings are read relative to the program folder, so the working
                 // directory must point there whatever folder launched the process.
