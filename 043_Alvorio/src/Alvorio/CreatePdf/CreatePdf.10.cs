@@ -535,6 +535,12 @@ namespace Alvorio.CreatePdf
                                 // One separate table per record. The tables are collected in the
                                 // chapter and flushed to the document in batches to limit memory
                                 // use on large reports.
+                                // A shared table opened by an earlier case is placed in the
+                                // chapter before the per-record tables replace it.
+                                if (table != null)
+                                {
+                                    ch1.Add(table);
+                                }
                                 var qblist = ResolveDataList(m.xmdw, bindTable.ItemSource, null);
                                 int i = 0;
                                 foreach (DataBaseInterFace.Model.QingBiaoData qdata in qblist)
@@ -769,6 +775,10 @@ namespace Alvorio.CreatePdf
                                         }
                                         foreach (TableCell bindCell in bindTable.GetChildren().Where(c => c.TableType == "header"))
                                         {
+                                            if (targetRows.Count == 0)
+                                            {
+                                                break;
+                                            }
                                             // The Header text holds a key and an optional second
                                             // argument, separated by a comma. The resolved value
                                             // replaces the Header text.
@@ -802,7 +812,7 @@ namespace Alvorio.CreatePdf
                                         // A sub-table is never split. If its ColWidths would push
                                         // the chunk past i5, a new chunk starts before it.
                                         // Sub-tables do not count towards rowIndex.
-                                        if (allCells[ii].isSubTable && rowIndex + allCells[ii].ColWidths.Length > i5)
+                                        if (allCells[ii].isSubTable && tableModelList1.Count > 0 && rowIndex + allCells[ii].ColWidths.Length > i5)
                                         {
                                             i4++;
                                             break;
