@@ -543,6 +543,10 @@ namespace Alvorio.CreatePdf
                         // first one, because the column list is filled only once.
                         List<QingBiaoData> items = ResolveDataList(m.xmdw, col.ItemSource, null);
                         int tableCount = 0;
+                        if (table != null)
+                        {
+                            c.Add(table);
+                        }
                         foreach (QingBiaoData item in items)
                         {
                             table = CreateTable(p, col, false);
