@@ -259,6 +259,7 @@ namespace Alvorio.CreatePdf
                                                                     else
                                                                     {
                                                                         num += 1;
+                                                                        text1 = num.ToString();
                                                                     }
                                                                     num3 = 0;
                                                                     s.AddTableCell(table, text1, 1, column5.ColSpan, column5.hAlign, column5.vAlign, column5.ResolveFont(), column5.GetGroupId());
