@@ -271,9 +271,9 @@ namespace Alvorio.CreatePdf
                                     }
                                 }
 
-                                // This check runs outside the null/empty guard above, so
-                                // ItemSourceEx must be non-null whenever this point is reached.
-                                if (cell.ItemSourceEx.Contains("S"))
+                                // This check runs outside the null/empty guard above, so it
+                                // repeats that guard itself.
+                                if (!string.IsNullOrEmpty(cell.ItemSourceEx) && cell.ItemSourceEx.Contains("S"))
                                 {
                                     List<DataBaseInterFace.Model.QingBiaoData> xjzbsDatas = new List<DataBaseInterFace.Model.QingBiaoData>();
                                     List<DataBaseInterFace.Model.QingBiaoData> rcjDatas = new List<DataBaseInterFace.Model.QingBiaoData>();
@@ -1356,7 +1356,7 @@ namespace Alvorio.CreatePdf
                                         }
                                     }
 
-                                    if (cell.ItemSourceEx.Contains("S"))
+                                    if (!string.IsNullOrEmpty(cell.ItemSourceEx) && cell.ItemSourceEx.Contains("S"))
                                     {
                                         List<DataBaseInterFace.Model.QingBiaoData> u7Datas = new List<DataBaseInterFace.Model.QingBiaoData>();
                                         List<DataBaseInterFace.Model.QingBiaoData> u6Datas = new List<DataBaseInterFace.Model.QingBiaoData>();
@@ -1435,10 +1435,9 @@ namespace Alvorio.CreatePdf
                                     }
 
                                     int printedColumnRows = 0;
-                                    // mergedCount makes sure a "valueType" column is printed only
-                                    // on its first row. The cell's row span then covers the
-                                    // following rows, and those rows add nothing for it.
-                                    int mergedCount = 1;
+                                    // A "valueType" column is printed only on the first row of
+                                    // each span. The cell's row span then covers the following
+                                    // rows, and those rows add nothing for it.
                                     foreach (DataBaseInterFace.Model.QingBiaoData row in rows)
                                     {
                                         if (!string.IsNullOrEmpty(cell.ItemSourceEx) && cell.ItemSourceEx == "HeBingQueListYu")
@@ -1564,14 +1563,13 @@ namespace Alvorio.CreatePdf
                                                     }
                                                     else if (column.GetAttributes().ContainsKey("valueType"))
                                                     {
-                                                        // Later rows skip this column entirely, because the
-                                                        // first cell's span already covers them. This
-                                                        // includes valueType values other than "库房单位个数".
-                                                        if (mergedCount == 1)
+                                                        // Rows already covered by an earlier cell's span
+                                                        // skip this column. A new cell starts once that
+                                                        // span is used up.
+                                                        if (rowSpan <= 1 || printedColumnRows % rowSpan == 0)
                                                         {
                                                             writer.AddTableCell(table, text, rowSpan, column.ColSpan, column.hAlign, column.vAlign, column.ResolveFont(), column.GetGroupId());
                                                         }
-                                                        mergedCount++;
                                                     }
                                                     else
                                                     {
