@@ -47,13 +47,27 @@ namespace Alvorio.CreatePdf
                 {
                     // A digit character minus 48 gives its numeral index. Any non-digit throws and
                     // falls through to the catch.
+                    int pos = nums.Length - 1 - i;
+                    if (nums[i] == '0')
+                    {
+                        string trimmed = numstr.TrimEnd('零');
+                        if (pos == 4 && trimmed.Length > 0 && !trimmed.EndsWith("亿"))
+                        {
+                            numstr = trimmed + places[pos];
+                        }
+                        else if (!numstr.EndsWith("零"))
+                        {
+                            numstr += cnNums[0];
+                        }
+                        continue;
+                    }
                     numstr += cnNums[nums[i] - 48];
                     // The place unit comes from the distance to the end. For example, "105" gives
-                    // "壹佰零拾伍", because zeros keep their unit. More than nine digits runs past
+                    // "壹佰零伍", because a zero takes no unit. More than nine digits runs past
                     // places and throws.
-                    numstr += places[nums.Length - 1 - i];
+                    numstr += places[pos];
                 }
-                return numstr;
+                return numstr.Length > 1 ? numstr.TrimEnd('零') : numstr;
             }
             catch
             {
