@@ -311,9 +311,12 @@ namespace Alvorio.CreatePdf
                     {
                         if (qb.Bh == jqRcj.Bh)
                         {
-                            // This Add has no ContainsKey guard. A row that already got
-                            // "gljrcj_bh" in the matching step above would make it throw.
-                            qb.DicData.Add("gljrcj_bh", jqRcj.DicData["rcjhz_bh"]);
+                            // A row that already got "gljrcj_bh" in the matching step above
+                            // keeps its value.
+                            if (!qb.DicData.ContainsKey("gljrcj_bh"))
+                            {
+                                qb.DicData.Add("gljrcj_bh", jqRcj.DicData["rcjhz_bh"]);
+                            }
                             break;
                         }
                     }
