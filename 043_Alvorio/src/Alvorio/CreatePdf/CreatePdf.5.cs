@@ -160,7 +160,7 @@ namespace Alvorio.CreatePdf
                         {
                             flag = true;
                         }
-                        str = str.Substring(6);
+                        str = str.Substring("NODISTANCT(".Length);
                         if (obj is QingBiaoData)
                         {
                             string[] strArray3 = str.Split(new char[] { ';' });
@@ -230,7 +230,7 @@ namespace Alvorio.CreatePdf
                         // stay as typed.
                         foreach (string str4 in str2.Split(separator))
                         {
-                            if (!Regex.IsMatch(str4, @"[^A-Za-z0-9]"))
+                            if ((str4.Length > 0) && !Regex.IsMatch(str4, @"[^A-Za-z0-9]"))
                             {
                                 if (obj is ReportData)
                                 {
