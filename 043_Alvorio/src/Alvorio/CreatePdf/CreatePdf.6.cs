@@ -25,6 +25,7 @@ namespace Alvorio.CreatePdf
         {
             string str = "";
             bool IsDistinct = false;
+            string funcRule = null;
             try
             {
                 if (o.GetAttributes().TryGetValue("convertParameterValue", out str))
@@ -69,7 +70,7 @@ namespace Alvorio.CreatePdf
                                     // Only the last separator is cut off. For example, items A and
                                     // B with topsplit "/" give "A/B". A blank or whitespace
                                     // separator is kept as it is.
-                                    if (stemp.LastIndexOf(o.GetAttributes()["topsplit"]) != -1 && !string.IsNullOrWhiteSpace(o.GetAttributes()["topsplit"]))
+                                    if (ReferenceEquals(match, matchs[matchs.Length - 1]) && stemp.LastIndexOf(o.GetAttributes()["topsplit"]) != -1 && !string.IsNullOrWhiteSpace(o.GetAttributes()["topsplit"]))
                                     {
                                         stemp = stemp.Substring(0, stemp.LastIndexOf(o.GetAttributes()["topsplit"]));
                                     }
@@ -99,19 +100,20 @@ namespace Alvorio.CreatePdf
                         string stmp = str;
                         stmp = stmp.Substring(4);
                         char[] parms = new char[] { '+', '-', '*', '/', '(', ')' };
+                        funcRule = str;
                         foreach (var parm in stmp.Split(parms))
                         {
                             // The pattern is not anchored. A token with a digit or a dot anywhere
-                            // in it is kept as a literal, and only tokens with neither are looked
-                            // up as fields.
-                            if (!Regex.IsMatch(parm, @"(\d|\.)+"))
+                            // in it is kept as a literal, and only non-empty tokens with neither
+                            // are looked up as fields.
+                            if (!string.IsNullOrEmpty(parm) && !Regex.IsMatch(parm, @"(\d|\.)+"))
                             {
                                 if (m is ReportData)
                                 {
                                     // The cell's rule attribute is overwritten with each operand
                                     // while it is resolved. Line 119 writes the full rule back, so
                                     // a later call still sees the "func" rule. If an operand
-                                    // throws, the attribute is left holding that operand.
+                                    // throws, the catch writes the full rule back.
                                     o.GetAttributes()["convertParameterValue"] = parm;
                                     var splistpArray = parm.Split(',');
                                     o.SetTextSelector(dataCommon.GetStrFun_Dwgc(splistpArray[0], splistpArray.Length > 1 ? splistpArray[1] : ""));
@@ -335,6 +337,10 @@ namespace Alvorio.CreatePdf
             }
             catch (Exception ex)
             {
+                if (funcRule != null)
+                {
+                    o.GetAttributes()["convertParameterValue"] = funcRule;
+                }
                 logger.WriteLog("当前获取配置信息失败：" + o.ToString());
                 logger.WriteLog(ex);
                 return null;
@@ -348,6 +354,7 @@ namespace Alvorio.CreatePdf
         private string ResolveCellText(object m, TableCell o)
         {
 
+            string funcRule = null;
             try
             {
                 string str = "";
@@ -362,9 +369,10 @@ namespace Alvorio.CreatePdf
                         string stmp = str;
                         stmp = stmp.Substring(4);
                         char[] parms = new char[] { '+', '-', '*', '/', '(', ')' };
+                        funcRule = str;
                         foreach (var parm in stmp.Split(parms))
                         {
-                            if (!Regex.IsMatch(parm, @"(\d|\.)+"))
+                            if (!string.IsNullOrEmpty(parm) && !Regex.IsMatch(parm, @"(\d|\.)+"))
                             {
                                 if (m is ReportData)
                                 {
@@ -613,6 +621,10 @@ namespace Alvorio.CreatePdf
             }
             catch (Exception ex)
             {
+                if (funcRule != null)
+                {
+                    o.GetAttributes()["convertParameterValue"] = funcRule;
+                }
                 logger.WriteLog("当前获取配置信息失败" + o.ToString());
                 logger.WriteLog(ex);
                 return null;
