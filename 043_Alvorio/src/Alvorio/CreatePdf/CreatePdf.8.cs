@@ -667,6 +667,11 @@ namespace Alvorio.CreatePdf
                         // sub-table header spans and returns where it stopped, so the outer loop
                         // continues after those cells.
                         num = this.AddCells(m, cfggrid, pdfPTable, num + 1, cell.ColSpan);
+                        bool failed = num == -1;
+                        if (failed)
+                        {
+                            return -1;
+                        }
                         m.AddElementCell(p, pdfPTable, cell.RowSpan, cell.ColSpan);
                     }
                     else
