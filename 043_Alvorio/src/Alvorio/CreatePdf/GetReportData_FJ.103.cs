@@ -32,8 +32,8 @@ namespace Alvorio.CreatePdf
             _nodeFile.SetNameList(new List<string>());
             _nodeFile.SetRowMap(new Dictionary<string, string>());
             // The title row sits in the single-row map, apart from the data rows. The number line
-            // shows gc.Mc and the short-name line shows gc.Bh, in that order.
-            _nodeFile.GetRowMap().Add(StaticData.PUBLIC_CODE.ZH_MC, StaticData.FJ_ZHDJ.FULLTEXTTITLE + "\r\n项目编号：" + gc.Mc + "\r\n项目简称：" + gc.Bh + StaticData.FJ_ZHDJ.FULLTEXTSUFFIX);
+            // shows gc.Bh and the short-name line shows gc.Mc, in that order.
+            _nodeFile.GetRowMap().Add(StaticData.PUBLIC_CODE.ZH_MC, StaticData.FJ_ZHDJ.FULLTEXTTITLE + "\r\n项目编号：" + gc.Bh + "\r\n项目简称：" + gc.Mc + StaticData.FJ_ZHDJ.FULLTEXTSUFFIX);
 
             #region 内容            
             // One running sequence number serves both loops, so measure items carry on from the
