@@ -219,7 +219,7 @@ public bool MatchesEitherKind(QingBiaoData c){return c != null && c.Bh == this.A
             {
                 unitPrice = 0m;
             }
-            pdfCommon.AddTableCell(table, WriteCommon.ConvertToJe(Math.Round(unitPrice, 2, MidpointRounding.AwayFromZero).ToString()), 1, 5, 2, 5, tableFont);
+            pdfCommon.AddTableCell(table, WriteCommon.ConvertToJe(Math.Round(unitPrice, 2, MidpointRounding.AwayFromZero).ToString()), 1, 4, 2, 5, tableFont);
             pdfCommon.AddTableCell(table, NativeCryptoHelper.DecryptPayloadText(20910), 1, 8, 1, 5, tableFont);
             pdfCommon.AddTableCell(table, WriteCommon.ConvertToJe(fbfxQd.DicData[NativeCryptoHelper.DecryptPayloadText(12366)]), 1, 4, 2, 5, tableFont);
         }
