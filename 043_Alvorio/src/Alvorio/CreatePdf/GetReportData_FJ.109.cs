@@ -151,14 +151,14 @@ namespace Alvorio.CreatePdf
                                 {
                                     // Adds the child's share into the existing row. The Price
                                     // field holds the accumulated quantity here, not a price.
-                                    zlhz.Price = zlhz.Price + csxmQdrcj.Sl * qdzscslf * zjfql;
+                                    zlhz.Price = zlhz.Price + fyqdRcj.Sl * qdzscslf * zjfql;
                                 }
                                 else
                                 {
                                     hjNum++;
                                     zlhz = new ReportRow();
                                     zlhz.RecordId = zjfrcj.DicData[Resources.NativeCryptoHelper.DecryptPayloadText(27326)].ToString();
-                                    zlhz.Price = csxmQdrcj.Sl * qdzscslf * zjfql;
+                                    zlhz.Price = fyqdRcj.Sl * qdzscslf * zjfql;
                                     zlhz.Label = zrcj.Mc;//主量名称赋值
                                     zlhz.Title = zrcj.DicData[Resources.NativeCryptoHelper.DecryptPayloadText(12290)];
                                     zlhz.Unit = zrcj.Dw;
