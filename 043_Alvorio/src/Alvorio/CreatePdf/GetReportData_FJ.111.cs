@@ -248,7 +248,7 @@ namespace Alvorio.CreatePdf
 
             d.Add("xh", "二");
             d.Add("xmmc", "设计、施工期间处理水电气及市政管网、线路迁改、工程保险等");
-            d.Add("hj", WriteCommon.ConvertToJe(others1.ToString()));
+            d.Add("hj", WriteCommon.ConvertToJe(upkeep.ToString()));
             d.Add("bz", "");
 
             ret.GetRowMaps().Add(d);
@@ -293,7 +293,7 @@ namespace Alvorio.CreatePdf
 
             // The grand total is built from the category sums directly, not from the printed row
             // strings, and is the only value rounded to two decimals.
-            amount = amornament + others2 + others1 + demolition;
+            amount = amornament + upkeep + others2 + others1 + demolition;
 
             ret.GetRowMap().Add("hj", WriteCommon.ConvertToJe(WriteCommon.MathRound(amount, 2).ToString()));
             return ret;
