@@ -111,15 +111,6 @@ namespace Alvorio.CreatePdf
               // Entries reaching this check must also hold a JEType key.
               if (ls.DicData.Count != 0 && ls.DicData[TitleNode.JEType] == ConvertJeType.ZhanKai)
               {
-                  dfje_Hj += WriteCommon.ConvertToDecimal(ls.DicData[TitleNode.Je]);
-              }
-          }
-
-          foreach (QingBiaoData ls in gc.ListCsxm.Where(p => p.DicData.Count != 0))
-          {
-              if (ls.DicData.Count != 0 && ls.DicData[TitleNode.JEType] == ConvertJeType.ZhanKai)
-              {
-                  dfje_Hj += WriteCommon.ConvertToDecimal(ls.DicData[TitleNode.Je]);
                   dfje_gfhj += WriteCommon.ConvertToDecimal(ls.DicData[TitleNode.Je]);
               }
           }
