@@ -169,8 +169,8 @@ namespace Alvorio.CreatePdf
             {
                 maxLevel = gc.ListCsxm.FirstOrDefault(s => s.DataType == EnumDataType.项).Level;
             }
-            // Only rows whose DataType is 清单 are passed to the branches below.
-            foreach (QingBiaoData gcfbfx in gc.ListCsxm.Where(s => s.DataType == EnumDataType.清单))
+            // Every row of ListCsxm is passed to the branches below.
+            foreach (QingBiaoData gcfbfx in gc.ListCsxm)
             {
                 if (gcfbfx.DataType == EnumDataType.部分)
                 {
