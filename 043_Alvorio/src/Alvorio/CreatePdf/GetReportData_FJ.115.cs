@@ -106,7 +106,7 @@ namespace Alvorio.CreatePdf
             rd = new Dictionary<string, string>();
             rd.Add("xh", "二");
             rd.Add("xmmc", "其他规划设计费");
-            rd.Add("je", WriteCommon.ConvertToJe(d2.ToString()));
+            rd.Add("je", WriteCommon.ConvertToJe(d1.ToString()));
             rd.Add("bz", "");
             ret.GetRowMaps().Add(rd);
             rd = new Dictionary<string, string>();
