@@ -256,7 +256,7 @@ namespace Alvorio.CreatePdf
 			// thirdPartB reuses csxmLeafAmount and xmCsxmLeafAmount, which are also in
 			// secondAmount, and adds childCsxmAmount, which comes only from the children's measure
 			// items. The two sets of buckets can therefore differ.
-			thirdPartB = csxmLeafAmount + childCsxmAmount + xmCsxmLeafAmount;
+			thirdPartB = hzAmount5 + csxmLeafAmount + childCsxmAmount + xmCsxmLeafAmount;
 			fourthAmount = csxmAmount + xmCsxmAmount + hzAmount3;
 			thirdPartA = hzAmount4 + csxmSubLeafAmount + xmCsxmSubLeafAmount;
 			fifthPart1 = xmQtxmAmount1 + qtxmAmount1 + hzAmount6;
