@@ -137,10 +137,10 @@ namespace Alvorio.CreatePdf
             #region 所有合计不用求和,直接传
             // Chooses the one list level to print. The level stays -1, meaning every list row is
             // printed, unless some List row has a level other than 1. Otherwise it takes the Level
-            // of the first List row that is not level 1 and whose ColNo is -1 or even.
+            // of the first List row that is not level 1 and whose ColNo is -1 or even, if any.
             int level = -1;
             if (gc.ListFbfx.Any((o) => { return o.DataType == EnumDataType.List && o.Level != 1; }))
-                level = gc.ListFbfx.FirstOrDefault((o) => { return o.DataType == EnumDataType.List && o.Level != 1 && (o.ColNo == -1 ? true : (o.ColNo & 1) == 0); }).Level;
+                level = gc.ListFbfx.FirstOrDefault((o) => { return o.DataType == EnumDataType.List && o.Level != 1 && (o.ColNo == -1 ? true : (o.ColNo & 1) == 0); })?.Level ?? -1;
 
             foreach (QingBiaoData qbData in gc.ListFbfx)
             {
@@ -247,7 +247,7 @@ namespace Alvorio.CreatePdf
             // The level is chosen from all measure items, project-level ones included, even though
             // only non-project items are printed below.
             if (gc.ListCsxm.Any((o) => { return o.DataType == EnumDataType.List && o.Level != 1; }))
-                level = gc.ListCsxm.FirstOrDefault((o) => { return o.DataType == EnumDataType.List && o.Level != 1 && (o.ColNo == -1 ? true : (o.ColNo & 1) == 0); }).Level;
+                level = gc.ListCsxm.FirstOrDefault((o) => { return o.DataType == EnumDataType.List && o.Level != 1 && (o.ColNo == -1 ? true : (o.ColNo & 1) == 0); })?.Level ?? -1;
 
             foreach (QingBiaoData qbData in gc.ListCsxm.Where((o) => { return o.IsPrj == false; }))
             {
