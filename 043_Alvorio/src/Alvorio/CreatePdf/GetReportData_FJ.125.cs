@@ -142,8 +142,8 @@ namespace Alvorio.CreatePdf
                 level = gc.ListCsxm.FirstOrDefault(x => x.DataType == EnumDataType.FBFX).Level;
             }
 
-            // Only FBFX entries of this section are enumerated here.
-            foreach (var item in gc.ListCsxm.Where(x => x.DataType == EnumDataType.FBFX))
+            // All entries of this section are enumerated here.
+            foreach (var item in gc.ListCsxm)
             {
                 if (item.DataType == EnumDataType.FBFX)
                 {
