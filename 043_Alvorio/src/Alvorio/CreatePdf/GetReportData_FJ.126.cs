@@ -52,9 +52,9 @@ namespace Alvorio.CreatePdf
                     dic.Add("xmmc", item.Bh);
                     dic.Add("dw", item.Dw);
                     dic.Add("jsl", item.Mc);
-                    // Rows that are not "2A1" are still read for "dbcsf", so they must carry that
-                    // key.
-                    dic.Add("dbcsf", item.DicData["dbcsf"]);
+                    // Rows that are not "2A1" and have data are still read for "dbcsf", so they must
+                    // carry that key. An empty DicData leaves it blank.
+                    dic.Add("dbcsf", item.DicData.Count != 0 ? item.DicData["dbcsf"] : "");
                     dic.Add("xj", "");
                     reportData.GetRowMaps().Add(dic);
                 }
