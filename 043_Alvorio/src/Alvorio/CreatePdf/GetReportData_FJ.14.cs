@@ -26,6 +26,7 @@ namespace Alvorio.CreatePdf
             {
                 if (qingBiaoData.Lb == "3")
                 {
+                    totalJe2 = 0m;
                     dicDetails = new Dictionary<string, string>();
                     dicDetails.Add("Xh", qingBiaoData.Xh);
                     dicDetails.Add("Mc", qingBiaoData.Mc);
@@ -49,8 +50,8 @@ namespace Alvorio.CreatePdf
                         totalJe2 += pam.Hj;
 
                     }
-                    // totalJe2 is declared outside the loop and never reset here, so this adds its
-                    // running value so far to the grand total.
+                    // totalJe2 is reset at the start of each group, so this adds only this group's
+                    // subtotal to the grand total.
                     totalJe += totalJe2;
                     dicDetails = new Dictionary<string, string>();
                     // The subtotal row repeats the label "利润" in every text column, and only Hj
@@ -68,6 +69,7 @@ namespace Alvorio.CreatePdf
                 }
                 else if (qingBiaoData.Lb == "4")
                 {
+                    totalJe3 = 0m;
                     dicDetails = new Dictionary<string, string>();
                     dicDetails.Add("Xh", qingBiaoData.Xh);
                     dicDetails.Add("Mc", qingBiaoData.Mc);
@@ -103,6 +105,7 @@ namespace Alvorio.CreatePdf
                 }
                 else if (qingBiaoData.Lb == "5")
                 {
+                    totalJe4 = 0m;
                     dicDetails = new Dictionary<string, string>();
                     dicDetails.Add("Xh", qingBiaoData.Xh);
                     dicDetails.Add("Mc", qingBiaoData.Mc);
