@@ -160,9 +160,9 @@ namespace Alvorio.CreatePdf
                 // item sets the depth that is printed.
                 dengj = gc.ListCsxm.FirstOrDefault(it => it.DataType == EnumDataType.List).Level;
             }
-            // Cell entries are filtered out before the loop, so each row here comes from a List
-            // entry at the chosen depth.
-            foreach (QingBiaoData qbd in gc.ListCsxm.Where(it => it.DataType != EnumDataType.Cell))
+            // Cell entries print as headings followed by their children; List entries print only
+            // at the chosen depth.
+            foreach (QingBiaoData qbd in gc.ListCsxm)
             {
                 if (qbd.DataType == EnumDataType.Cell)
                 {
