@@ -28,7 +28,7 @@ namespace Alvorio.CreatePdf
             // Only used rows of the three kinds are kept, in their source order. Section grouping
             // depends on that order.
             List<QingBiaoData> xmList = gc.ListCsxm.Where(x => x.IsUse == 1 && (x.DataType == EnumDataType.POINT || x.DataType == EnumDataType.SUBTOTAL || x.DataType == EnumDataType.SUM)).ToList();
-            for (int i = 1; i < xmList.Count(); i++)
+            for (int i = 0; i < xmList.Count(); i++)
             {
                 QingBiaoData val = xmList[i];
                 // SUBTOTAL rows act as section headers. Before a new header is written, the
