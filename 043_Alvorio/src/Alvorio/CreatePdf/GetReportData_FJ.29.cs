@@ -88,61 +88,61 @@ namespace Alvorio.CreatePdf
                     // Unit project amounts come from the summary rows in ListDwhz, keyed by Xh;
                     // here Xh 100 gives the total amount. Only the first matching row is used, so
                     // any later duplicates are ignored.
-                    QingBiaoData _qb = dwgc_child.ListDwhz.Where(data1 => data1.Xh == 100).FirstOrDefault();
+                    QingBiaoData _qb = dwgc_child.ListDwhz.Where(data1 => data1.Xh == "100").FirstOrDefault();
                     if (_qb != null)
                     { listData.Add("je", WriteCommon.ConvertToJe(_qb.Hj.ToString())); }
                     else
                     { listData.Add("je", ""); }
 
-                    _qb = dwgc_child.ListDwhz.Where(data1 => data1.Xh == 1).FirstOrDefault();
+                    _qb = dwgc_child.ListDwhz.Where(data1 => data1.Xh == "1").FirstOrDefault();
                     if (_qb != null)
                     { listData.Add("zgj", WriteCommon.ConvertToJe(_qb.Hj.ToString())); }
                     else
                     { listData.Add("zgj", ""); }
 
-                    _qb = dwgc_child.ListDwhz.Where(data1 => data1.Xh == 200).FirstOrDefault();
+                    _qb = dwgc_child.ListDwhz.Where(data1 => data1.Xh == "200").FirstOrDefault();
                     if (_qb != null)
                     { listData.Add("sf", WriteCommon.ConvertToJe(_qb.Hj.ToString())); }
                     else
                     { listData.Add("sf", ""); }
 
-                    _qb = dwgc_child.ListDwhz.Where(data1 => data1.Xh == 210).FirstOrDefault();
+                    _qb = dwgc_child.ListDwhz.Where(data1 => data1.Xh == "210").FirstOrDefault();
                     if (_qb != null)
                     { listData.Add("lr", WriteCommon.ConvertToJe(_qb.Hj.ToString())); }
                     else
                     { listData.Add("lr", ""); }
 
-                    _qb = dwgc_child.ListDwhz.Where(data1 => data1.Xh == 212).FirstOrDefault();
+                    _qb = dwgc_child.ListDwhz.Where(data1 => data1.Xh == "212").FirstOrDefault();
                     if (_qb != null)
                     { listData.Add("gf", WriteCommon.ConvertToJe(_qb.Hj.ToString())); }
                     else
                     { listData.Add("gf", ""); }
 
-                    _qb = dwgc_child.ListDwhz.Where(data1 => data1.Xh == 213).FirstOrDefault();
+                    _qb = dwgc_child.ListDwhz.Where(data1 => data1.Xh == "213").FirstOrDefault();
                     if (_qb != null)
                     { listData.Add("aqcsf", WriteCommon.ConvertToJe(_qb.Hj.ToString())); }
                     else
                     { listData.Add("aqcsf", ""); }
 
-                    _qb = dwgc_child.ListDwhz.Where(data1 => data1.Xh == 216).FirstOrDefault();
+                    _qb = dwgc_child.ListDwhz.Where(data1 => data1.Xh == "216").FirstOrDefault();
                     if (_qb != null)
                     { listData.Add("jyf", WriteCommon.ConvertToJe(_qb.Hj.ToString())); }
                     else
                     { listData.Add("jyf", ""); }
 
-                    _qb = dwgc_child.ListDwhz.Where(data1 => data1.Xh == 211).FirstOrDefault();
+                    _qb = dwgc_child.ListDwhz.Where(data1 => data1.Xh == "211").FirstOrDefault();
                     if (_qb != null)
                     { listData.Add("bjlf", WriteCommon.ConvertToJe(_qb.Hj.ToString())); }
                     else
                     { listData.Add("bjlf", ""); }
 
-                    _qb = dwgc_child.ListDwhz.Where(data1 => data1.Xh == 211).FirstOrDefault();
+                    _qb = dwgc_child.ListDwhz.Where(data1 => data1.Xh == "211").FirstOrDefault();
                     if (_qb != null)
                     { listData.Add("aqcsf_ss", WriteCommon.ConvertToJe(_qb.Hj.ToString())); }
                     else
                     { listData.Add("aqcsf_ss", ""); }
 
-                    _qb = dwgc_child.ListDwhz.Where(data1 => data1.Xh == 217).FirstOrDefault();
+                    _qb = dwgc_child.ListDwhz.Where(data1 => data1.Xh == "217").FirstOrDefault();
                     if (_qb != null)
                     { listData.Add("wmsg", WriteCommon.ConvertToJe(_qb.Hj.ToString())); }
                     else
