@@ -7,7 +7,7 @@ using System.Runtime.CompilerServices;
 
 namespace Alvorio.CreatePdf
 {
-    class GetReportData_FJ
+    partial class GetReportData_FJ
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static List<TableContext> WriteDwhz_QH(ReportData gc, string args1, string args2)
