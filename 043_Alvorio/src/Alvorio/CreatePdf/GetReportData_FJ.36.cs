@@ -34,7 +34,7 @@ namespace Alvorio.CreatePdf
             {
                 // The Count check keeps the "gfitemtype" lookup from running on an empty
                 // dictionary; a non-empty one without that key still throws KeyNotFoundException,
-                // and the else branch reads "gfitemamount" with no guard at all.
+                // and the else branch leaves "Sl" blank when the dictionary is empty.
                 if (q.DicData.Count > 0 && q.DicData["gfitemtype"] == "2")
                 {
                     // Only type "2" items count toward the total and show an amount; other rows
@@ -56,7 +56,7 @@ namespace Alvorio.CreatePdf
                     dic.Add("Bh", q.Bh);
                     dic.Add("Dw", q.Dw);
                     dic.Add("Mc", q.Mc);
-                    dic.Add("Sl", q.DicData["gfitemamount"]);
+                    dic.Add("Sl", q.DicData.Count > 0 ? q.DicData["gfitemamount"] : "");
                     dic.Add("Je", "");
                     saveData.GetRowMaps().Add(dic);
                 }
