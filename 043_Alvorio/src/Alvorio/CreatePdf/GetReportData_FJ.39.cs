@@ -159,7 +159,7 @@ namespace Alvorio.CreatePdf
             // passes the level filter below.
             int level = -1;
             if (xm.xmdw.ListCsxm.Any(PredicateCache.Instance.IsDataTypeOneAndCslbTwo))
-                level = xm.xmdw.ListCsxm.FirstOrDefault(PredicateCache.Instance.IsDataTypeOne).Level;
+                level = xm.xmdw.ListCsxm.FirstOrDefault(PredicateCache.Instance.IsDataTypeOneAndCslbTwo).Level;
             foreach (QingBiaoData item in xm.xmdw.ListCsxm.Where(PredicateCache.Instance.IsCslbTwoAlt))
             {
                 // 材料 items contribute their flagged children, while 机械 items contribute
