@@ -57,6 +57,25 @@ namespace NorvoBex.Tests
             Assert.Equal(1, ca.CertInit(0, "", ""));
         }
 
+        /// <summary>Stands in for ZALNOTIA's key driver: a key holding two containers.</summary>
+        private class TwoContainerDriver
+        {
+            public string SOF_GetUserList() { return "n1||c1&&&n2||c2&&&"; }
+            public string SOF_ExportUserCert(string id) { return "cert of " + id; }
+            public string SOF_ExportExChangeUserCert(string id) { return "enc cert of " + id; }
+            public string SOF_SignData(string id, string data) { return id + ":" + data; }
+        }
+
+        [Fact]
+        public void CertInit_ThenSignData_SignsWithTheContainerOfTheExportedCertificate()
+        {
+            CABase ca = AlvoRioCA.GetCAInstance(62);
+            ca.GetType().GetField("CAIS", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(ca, new TwoContainerDriver());
+            ca.CertInit(0, "", "");
+            Assert.Equal("cert of c1", ca.GetCertConext());
+            Assert.Equal("c1:data", ca.SignData("data", 0));
+        }
+
         [Fact]
         public void HashFile_IsTheFilesSha1()
         {

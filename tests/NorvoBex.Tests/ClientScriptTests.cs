@@ -101,6 +101,16 @@ namespace NorvoBex.Tests
         [Theory]
         [InlineData(true)]
         [InlineData(false)]
+        public void ZALNOTIA_SignData_AfterInitClientCert_UsesTheSameContainer(bool customLayOut)
+        {
+            string controls = "controls.CAIS={SOF_GetUserList:function(){return 'n1||c1&&&n2||c2&&&';}, SOF_ExportUserCert:function(id){return 'cert';},"
+                + " SOF_ExportExChangeUserCert:function(id){return 'enc';}, SOF_SignData:function(id,data){return id+':'+data;}};";
+            Assert.Equal("c1:data", Run(62, customLayOut, controls, "ca.InitClientCert(); ca.SignData('data')"));
+        }
+
+        [Theory]
+        [InlineData(true)]
+        [InlineData(false)]
         public void DORSARIO_ClientSignCertCN_OfADnWhoseCNIsLast(bool customLayOut)
         {
             string controls = "controls.DigitalSignOCX={SelectCert:function(n){}, GetCertDN:function(){return 'C=CN,O=Acme,CN=Bidder';}};";
