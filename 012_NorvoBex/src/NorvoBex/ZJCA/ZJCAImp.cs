@@ -395,11 +395,11 @@ namespace NorvoBex.ZJCA
         private  Type GetDynCAType()
         {
             string strCAPath = "";
-            strCAPath = System.Windows.Forms.Application.StartupPath;
+            strCAPath = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, AppDomain.CurrentDomain.RelativeSearchPath ?? "").TrimEnd('\\');
             System.Reflection.Assembly objTrustAssembly;
             try
             {
-                // The interop assembly is loaded from the application's startup folder by absolute
+                // The interop assembly is loaded from the application's assembly folder by absolute
                 // path. A load failure of any kind is reported as a missing file.
                 objTrustAssembly = System.Reflection.Assembly.LoadFile(strCAPath + "\\Interop.ZJCAPILib.dll");
             }
