@@ -34,9 +34,9 @@ namespace NorvoBex.MIDERIO
         /// <returns></returns>
         Type GetDynCAType()
         {
-            // The interop assembly is expected beside the host executable, so the lookup depends
-            // on the startup folder, not on the current working directory.
-            string m_CAPath = Application.StartupPath;
+            // The interop assembly is expected in the application's assembly folder (bin under a
+            // web host), not in the host process folder or the current working directory.
+            string m_CAPath = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, AppDomain.CurrentDomain.RelativeSearchPath ?? "").TrimEnd('\\');
             Assembly m_Assembly;
             try
             {
