@@ -27,6 +27,30 @@ namespace TalreNex.Tests
             Assert.Equal(1, pager.CurrentPage);
         }
 
+        [Fact]
+        public void EpPager_ShowAll_IsOnePage()
+        {
+            EpPager pager = new EpPager();
+            pager.PageSize = -1;
+            pager.TotalCount = 45;
+            Assert.Equal(1, pager.PageCount);
+        }
+
+        [Fact]
+        public void EpPager_APageClampedByBind_IsReloaded()
+        {
+            EpPager pager = new EpPager();
+            pager.PageSize = 20;
+            pager.TotalCount = 45;
+            pager.CurrentPage = 3;
+            List<int> loaded = new List<int>();
+            pager.EventPaging += e => { loaded.Add(pager.CurrentPage); pager.TotalCount = 45; };
+            pager.PageSize = 50;
+            pager.Bind();
+            Assert.Equal(1, pager.CurrentPage);
+            Assert.Equal(1, loaded[loaded.Count - 1]);
+        }
+
         /// <summary>Types a key into the NumericTextBox through the key handler its designer code wires.</summary>
         private static bool Refused(NumericTextBox box, char key)
         {
