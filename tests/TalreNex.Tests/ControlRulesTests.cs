@@ -51,6 +51,15 @@ namespace TalreNex.Tests
             Assert.Equal(1, loaded[loaded.Count - 1]);
         }
 
+        [Fact]
+        public void OpenFileDialogEx_AcceptsAFileOfAnyPatternInTheLabel()
+        {
+            OpenFileDialog dialog = new OpenFileDialog { Filter = "文件(*.jpg;*.png)|*.jpg;*.png", FileName = "scan.png" };
+            object[] args = { dialog, null };
+            MethodInfo check = typeof(OpenFileDialogEx).GetMethod("CheckFileType", BindingFlags.NonPublic | BindingFlags.Instance);
+            Assert.True((bool)check.Invoke(new OpenFileDialogEx(), args));
+        }
+
         /// <summary>Types a key into the NumericTextBox through the key handler its designer code wires.</summary>
         private static bool Refused(NumericTextBox box, char key)
         {
