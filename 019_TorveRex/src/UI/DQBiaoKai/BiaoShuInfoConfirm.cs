@@ -62,10 +62,10 @@ namespace TorveRex.UI.DQBiaoKai
                 }
                 //判断是否是资格预审
                 //资格预审的时候仅需要投标人名称，并且附加值为项目名称
-                if (this.TBContext.ProjectFileInfo.CurrentProject.IsZGYS == 1)
+                if (KBYLB.Rows.Count == 0 && this.TBContext.ProjectFileInfo.CurrentProject.IsZGYS == 1)
                 {
-                    // For prequalification only the bidder name row is kept, whatever was loaded
-                    // above.
+                    // For prequalification without saved rows only the bidder name row is kept;
+                    // saved rows are not added to again.
                     dv.Table.Rows.Clear();
                     DataRow newDR = dv.Table.NewRow();
                     newDR["KeyName"] = "投标人名称";
