@@ -24,7 +24,7 @@ namespace TorveRex.UI.DQEvnoLin
             {
                 kaiBiaoInfo.Table.Rows.Clear();
             }
-            if (base.TBContext.ProjectFileInfo.CurrentProject.IsZGYS == 1)
+            if (base.KBYLB.Rows.Count == 0 && base.TBContext.ProjectFileInfo.CurrentProject.IsZGYS == 1)
             {
                 kaiBiaoInfo.Table.Rows.Clear();
                 DataRow obj2 = kaiBiaoInfo.Table.NewRow();
