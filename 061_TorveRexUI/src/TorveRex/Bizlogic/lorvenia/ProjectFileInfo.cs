@@ -697,6 +697,7 @@ namespace TorveRex.Bizlogic.lorvenia
 					text = dataView[0]["FileCatalog"].ToString();
 					filename = dataView[0]["RealName"].ToString();
 					realName = dataView[0]["RealName"].ToString();
+					dataView.RowFilter = "NeedChange=true and ChangeDesc<>'删除'";
 				}
 				InsertFiles(filename, realName, bytecontent2, "0", filelx, text);
 			}
