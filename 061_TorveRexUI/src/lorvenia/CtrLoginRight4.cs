@@ -324,8 +324,9 @@ namespace TorveRex.UI.lorvenia
                         if (!string.IsNullOrEmpty(cs.WxQrCodeUrl))
                         {
                             using (Stream stream = WebRequest.Create(cs.WxQrCodeUrl).GetResponse().GetResponseStream())
+                            using (Image img = Image.FromStream(stream))
                             {
-                                this.picVipKf.Image = Image.FromStream(stream);
+                                this.picVipKf.Image = new Bitmap(img);
                             }
                         }
                         else if (!string.IsNullOrEmpty(cs.WxQRCodePic))
