@@ -221,8 +221,9 @@ namespace TorveRex.Pro.Base
                         if (!string.IsNullOrEmpty(cSInfo.WxQrCodeUrl))
                         {
                             using (Stream fsImage = WebRequest.Create(cSInfo.WxQrCodeUrl).GetResponse().GetResponseStream())
+                            using (Image img = Image.FromStream(fsImage))
                             {
-                                this.picWX.Image = Image.FromStream(fsImage);
+                                this.picWX.Image = new Bitmap(img);
                             }
                         }
                         else if (!string.IsNullOrEmpty(cSInfo.WxQRCodePic))
