@@ -298,8 +298,9 @@ namespace TorveRex.Pro.Component
                                     if (!string.IsNullOrEmpty(csInfo.WxQrCodeUrl))
                                     {
                                         using (System.IO.Stream IO = System.Net.WebRequest.Create(csInfo.WxQrCodeUrl).GetResponse().GetResponseStream())
+                                        using (Image img = Image.FromStream(IO))
                                         {
-                                            picVipKf.Image = Image.FromStream(IO);
+                                            picVipKf.Image = new Bitmap(img);
                                         }
                                     }
                                     else if(!string.IsNullOrEmpty(csInfo.WxQRCodePic))
