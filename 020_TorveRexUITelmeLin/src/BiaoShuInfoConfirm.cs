@@ -247,7 +247,11 @@ namespace TorveRex.UI.TelmeLin
 							}
 						}
 						XmlNode xmlNode2 = xmlDocument.SelectSingleNode(text4);
-						if (string.IsNullOrEmpty(text3))
+						if (xmlNode2 == null)
+						{
+							text5 = "";
+						}
+						else if (string.IsNullOrEmpty(text3))
 						{
 							text5 = xmlNode2.InnerText;
 						}
