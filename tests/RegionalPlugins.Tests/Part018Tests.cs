@@ -116,3 +116,46 @@ namespace RegionalPlugins.Tests
         }
     }
 }
+
+namespace RegionalPlugins.Tests
+{
+    /// <summary>018 (SelriRex): on the ZGJNCGTYFB_FZ template the confirmed bid total is compared with the sum of the quote form's items as an amount.</summary>
+    public class Part018ConfirmTests
+    {
+        [Fact]
+        public void Confirmed_total_with_decimals_matches_the_item_sum()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "p018c_" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(Path.Combine(dir, "save", "c1"));
+            File.WriteAllText(Path.Combine(dir, "save", "c1", "fxbj.json"), "[{\"value\":\"60\"},{\"value\":\"40\"}]");
+            string db = Path.Combine(dir, "Project.db3");
+            using (var conn = new SQLiteConnection("Data Source=" + db + ";Version=3;"))
+            {
+                conn.Open();
+                using (var cmd = new SQLiteCommand("create table TBFileForm (FileName text, FileCatalog text, DisplayType text); insert into TBFileForm values ('分项报价表','c1','72');" +
+                    "create table ProjectInforEx (KeyName text, KeyValue text, ExternVal text); insert into ProjectInforEx values ('中节能报价类型','总价','')", conn))
+                    cmd.ExecuteNonQuery();
+            }
+            var ctx = new TBContext { TemplateSavaPath = Path.Combine(dir, "save") + "/" };
+            ctx.ProjectFileInfo = new ProjectFileInfo { context = ctx, ProjectFile = db, CurrentProject = new TorveRex.Bizlogic.Entities.ProjectInfor { UseZBTempCode = "ZGJNCGTYFB_FZ" } };
+
+            var dialogs = new System.Collections.Generic.List<string>();
+            using (var closer = new System.Windows.Forms.Timer { Interval = 300 })
+            using (var confirm = new TorveRex.UI.SelriRex.BiaoShuInfoConfirm { TBContext = ctx })
+            {
+                closer.Tick += (s, e) =>
+                {
+                    foreach (System.Windows.Forms.Form f in System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().Where(f => f.Modal).ToArray())
+                    {
+                        dialogs.Add(f.GetType().Name);
+                        f.Close();
+                    }
+                };
+                closer.Start();
+                confirm.KBYLB.Rows.Add("投标总价", "100.00", "Tbzj");
+                Assert.True(confirm.CompareTBBJ());
+                Assert.Empty(dialogs);
+            }
+        }
+    }
+}
