@@ -1,6 +1,7 @@
 using System;
 using System.Data.SQLite;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using ICSharpCode.SharpZipLib.Zip;
 using TorveRex.Bizlogic.@global;
@@ -54,6 +55,46 @@ namespace RegionalPlugins.Tests
             Assert.Equal(0, info.ExecuteToInt("select Count(*) from TBFileForm where DisPlayType=4"));
             Assert.Equal(2, info.ExecuteToInt("select Count(*) from TBFileForm where DisPlayType=26"));
             Assert.Equal(1, info.ExecuteToInt("select Count(*) from TBFileForm where DisPlayType=1"));
+        }
+    }
+}
+
+namespace RegionalPlugins.Tests
+{
+    /// <summary>021 (重咨): the goods-list form saves only what its grid holds.</summary>
+    public class Part021GoodsListTests
+    {
+        class GoodsList : TorveRex.UI.DQEvnoLin.frmHWQDNew
+        {
+            public bool SaveNow() => Save();
+        }
+
+        [Fact]
+        public void Saving_with_no_list_loaded_keeps_the_stored_lists()
+        {
+            string db = Path.Combine(Path.GetTempPath(), "p021h_" + Guid.NewGuid().ToString("N") + ".db3");
+            using (var conn = new SQLiteConnection("Data Source=" + db + ";Version=3;"))
+            {
+                conn.Open();
+                using (var cmd = new SQLiteCommand("create table TechCanShuXYBiao (BookMarkName text, CanShuData text, DataType text);" +
+                    "create table EconHWQingDanCS (QDNO text, BookMarkName text, TBCanShu text); insert into EconHWQingDanCS values ('QD1','品牌','甲')", conn))
+                    cmd.ExecuteNonQuery();
+            }
+            var ctx = new TBContext();
+            ctx.ProjectFileInfo = new ProjectFileInfo { context = ctx, ProjectFile = db, CurrentProject = new TorveRex.Bizlogic.Entities.ProjectInfor() };
+
+            using (var closer = new Timer { Interval = 300 })
+            using (var form = new GoodsList { TBContext = ctx })
+            {
+                closer.Tick += (s, e) =>
+                {
+                    foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToArray())
+                        f.Close();
+                };
+                closer.Start();
+                Assert.False(form.SaveNow());
+            }
+            Assert.Equal(1, ctx.ProjectFileInfo.ExecuteToInt("select count(*) from EconHWQingDanCS"));
         }
     }
 }
