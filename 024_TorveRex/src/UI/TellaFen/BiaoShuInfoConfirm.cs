@@ -58,22 +58,23 @@ namespace TorveRex.UI.TellaFen
                     System.IO.File.WriteAllBytes(templateTmpPath + "\\" + FileName, fileByFileType);
                     text2 = TBContext.QDContext.GetOrgEconXml(templateTmpPath + "\\" + FileName);
                 }
+                Dictionary<string, string[]> rowDictionary = dictionary;
                 if (string.IsNullOrEmpty(text5))
                 {
-                    // For these two templates the map from GetCompareQD is kept; for all others it
-                    // is replaced with the bill's own hash table, rebuilt on every such row.
+                    // For these two templates the map from GetCompareQD is kept; for all others
+                    // the bill's own hash table, rebuilt on every such row, is used for this row.
                     if (TBContext.ProjectFileInfo.CurrentProject.UseZBTempCode != "HLJGLSG" && TBContext.ProjectFileInfo.CurrentProject.UseZBTempCode != "HLJGLSGLJDZBMB")
                     {
-                        dictionary = TBContext.QDContext.GetQDHashTable("");
+                        rowDictionary = TBContext.QDContext.GetQDHashTable("");
                     }
-                    if (!dictionary.ContainsKey(text4))
+                    if (!rowDictionary.ContainsKey(text4))
                     {
                         continue;
                     }
                 }
-                // dictionary[text4] is safe here because both branches above skip keys the map
+                // rowDictionary[text4] is safe here because both branches above skip keys the map
                 // does not hold.
-                text = TBContext.ProjectFileInfo.GetQDAttributeValueByPath(text2, dictionary[text4], ref xmlDocOrg, strValue);
+                text = TBContext.ProjectFileInfo.GetQDAttributeValueByPath(text2, rowDictionary[text4], ref xmlDocOrg, strValue);
                 if (!CompareValue(text, text3, strValue))
                 {
                     value = value + text4 + "与清单中的不一致\r\n";
