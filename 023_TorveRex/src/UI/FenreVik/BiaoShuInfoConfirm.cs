@@ -147,8 +147,10 @@ namespace TorveRex.UI.FenreVik
                 objView.Table.Rows.Clear();
             }
 
-            // Projects with IsZGYS = 1 list only the bidder-name row, whatever was loaded above.
-            if (base.TBContext.ProjectFileInfo.CurrentProject.IsZGYS == 1)
+            // Projects with IsZGYS = 1 and no saved rows to keep list only the bidder-name row.
+            if (base.TBContext.ProjectFileInfo.CurrentProject.IsZGYS == 1
+                && (KBYLB.Rows.Count == 0 || (KBYLB.Rows.Count == 1 && string.IsNullOrEmpty(KBYLB.Rows[0][0].ToString()))
+                    || base.TBContext.ProjectFileInfo.CurrentProject.UseZBTempCode == "GXLZSGFB-2017" || base.TBContext.ProjectFileInfo.CurrentProject.UseZBTempCode == "JGXLZSGFB-2017"))
             {
                 objView.Table.Rows.Clear();
                 DataRow dRow = objView.Table.NewRow();
