@@ -93,14 +93,17 @@ namespace TorveRex.UI.MIREVEX
                         jjbNode.RemoveChild(kbInfo);
                     }
                 }
-                // The document is emptied and rebuilt with only the economic node as root, which
-                // must have been found for the Version lookup to succeed.
-                xmlDocNewNode.RemoveAll();
-                xmlDocNewNode.AppendChild(jjbNode);
+                // The document is emptied and rebuilt with only the economic node as root, when
+                // that node was found.
+                if (jjbNode != null)
+                {
+                    xmlDocNewNode.RemoveAll();
+                    xmlDocNewNode.AppendChild(jjbNode);
+                }
                 xmlDocNewNode.Save(strTargetPath + "\\工程量清单" + filefilter);
                 // Version 4.0 or a DLZB extension is compressed in place, overwriting the saved
                 // XML.
-                if (jjbNode.Attributes["Version"] != null && !string.IsNullOrEmpty(jjbNode.Attributes["Version"].Value) && jjbNode.Attributes["Version"].Value == "4.0" || filefilter.EndsWith("DLZB"))
+                if (jjbNode?.Attributes["Version"] != null && !string.IsNullOrEmpty(jjbNode.Attributes["Version"].Value) && jjbNode.Attributes["Version"].Value == "4.0" || filefilter.EndsWith("DLZB"))
                 {
                     DelSole.DotZLibCompressor.DotZLib.Compress(strTargetPath + "\\工程量清单" + filefilter, strTargetPath + "\\工程量清单" + filefilter);
                 }
