@@ -32,5 +32,24 @@ namespace RegionalPlugins.Tests
             Assert.Equal("电缆", back.Rows[2][2]);
             Assert.Equal(0, NPOIHelper.ImportExcel(file, "其他工作表").Rows.Count);
         }
+
+        [Fact]
+        public void A_one_row_lot_is_exported_with_its_places()
+        {
+            var dt = new DataTable();
+            foreach (string c in new[] { "XH", "ZiBiaoDuanName", "BiaoName", "BiaoDiscription", "departureplace", "destination", "Num", "Unit", "UnitPrice", "TotalPrice", "Summation" })
+                dt.Columns.Add(c);
+            dt.Rows.Add("1", "子标段A", "水泵", "离心泵", "南宁", "柳州", "2", "台", "100", "200", "200");
+            var xh = new DataTable();
+            xh.Columns.Add("XH");
+            xh.Rows.Add("1");
+            string file = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".xlsx");
+
+            new NPOIHelper().Export(dt, file, xh.DefaultView);
+            DataTable back = NPOIHelper.ImportExcel(file, "子标段报价表");
+
+            Assert.Equal("南宁", back.Rows[0][4]);
+            Assert.Equal("柳州", back.Rows[0][5]);
+        }
     }
 }
