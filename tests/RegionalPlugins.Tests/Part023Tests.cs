@@ -9,7 +9,7 @@ using Xunit;
 
 namespace RegionalPlugins.Tests
 {
-    /// <summary>023 (广西): the window title carries the version; the chosen managers and safety officers are saved with the project.</summary>
+    /// <summary>023 (广西): the window title carries the version; the chosen managers and safety officers are saved with the project; a chosen person's past projects are listed.</summary>
     public class Part023Tests
     {
         class Guangxi : TorveRex.Bizlogic.广西.TBContext
@@ -60,6 +60,33 @@ namespace RegionalPlugins.Tests
             Assert.Equal("李四", info.GetProjectInforEx("安全员1"));
             Assert.Equal("450101198001010022", info.GetProjectInforEx("安全员身份号1"));
             Assert.Equal("", info.GetProjectInforEx("安全员2"));
+        }
+
+        [Fact]
+        public void Survey_staff_performance_lists_each_chosen_persons_projects()
+        {
+            string db = Path.Combine(Path.GetTempPath(), "p023y_" + Guid.NewGuid().ToString("N") + ".db3");
+            using (var conn = new SQLiteConnection("Data Source=" + db + ";Version=3;"))
+            {
+                conn.Open();
+                using (var cmd = new SQLiteCommand(
+                    "create table ProjectInforEx (KeyName text, KeyValue text, ExternVal text);" +
+                    "insert into ProjectInforEx values ('FenreVikZJT2','1','');" +
+                    "create table QyAQSCList (RYSFZH text, RYName text, DanWeiGuid text, IsNode int, IsChoose int);" +
+                    "insert into QyAQSCList values ('450101198001010022','李四','D1',0,1);" +
+                    "create table QyYeJiList (Guid text, PGuid text, idcardNo text, XmName text, ZhongBiaoDate text, IsChoose int, PName text, DanWeiGuid text, IsNode int, MyType int);" +
+                    "insert into QyYeJiList values ('Y1','P1','450101198001010022','南宁勘察','2020-01-01',0,'李四','D1',0,1)", conn))
+                    cmd.ExecuteNonQuery();
+            }
+            var ctx = new TBContext();
+            ctx.ProjectFileInfo = new ProjectFileInfo { context = ctx, ProjectFile = db, CurrentProject = new TorveRex.Bizlogic.Entities.ProjectInfor() };
+            using (var form = new TorveRex.UI.FenreVik.PMYeJiSelector { TBContext = ctx, CLBM = "A15" })
+            {
+                form.PMYeJiSelector_Load(form, EventArgs.Empty);
+                ListView list = (ListView)form.Controls.Find("listView", true).Single();
+                Assert.Equal("李四", list.Groups[0].Header);
+                Assert.Equal("南宁勘察", list.Items[0].Text);
+            }
         }
     }
 }
