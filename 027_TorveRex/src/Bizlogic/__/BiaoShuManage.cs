@@ -637,6 +637,8 @@ namespace TorveRex.Bizlogic.万华
                 {
                     XmlDocument xmlDocument = new XmlDocument();
                     xmlDocument.LoadXml(caiGouItemByBiaoDuan);
+                    if (File.Exists(base.TBContext.GetTemplatePath() + "\\tmp\\BiaoDuanInfo.xml"))
+                        File.Delete(base.TBContext.GetTemplatePath() + "\\tmp\\BiaoDuanInfo.xml");
                     // The response is saved to disk only when its root element is xmlroot.
                     foreach (XmlNode item in xmlDocument.SelectNodes("/xmlroot"))
                     {
