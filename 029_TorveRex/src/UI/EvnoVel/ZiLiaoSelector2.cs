@@ -146,9 +146,10 @@ namespace TorveRex.UI.EvnoVel
             if (!string.IsNullOrEmpty(TBContext.BasicDB.BlockChainIP) && CLBM.Equals("A5"))
             {
                 this.dgvBlockChain.AutoGenerateColumns = false;
-                this.dgvBlockChain.DataSource = dv;
-                // This overwrites the filter; the main grid shares this DataView, so in blockchain
-                // mode it also hides rows with IsQKL set.
+                DataView bcView = new DataView(dt);
+                bcView.RowFilter = "IsNode=0 and IsQKL is not null";
+                this.dgvBlockChain.DataSource = bcView;
+                // The main grid leaves out block-chain rows, which are shown on their own tab.
                 dv.RowFilter = "IsNode=0 and IsQKL is null";
             }
 
