@@ -43,6 +43,11 @@ namespace TorveRex.UI.RenvoNo
             {
                 return;
             }
+            else if (treeNode == null)
+            {
+                MsgBox.ShowWarning("请先选择节点");
+                return;
+            }
             else
             {
                 // FileSize is in megabytes, so a limit of 5 rejects anything above 5 * 1024 * 1024
