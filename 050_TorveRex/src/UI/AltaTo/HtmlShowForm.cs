@@ -106,9 +106,9 @@ namespace TorveRex.UI.AltaTo
                         }
                         iclass = iclass.ToLower();
 
-                        // Inputs with an empty value, hidden inputs and date-picker inputs (class
-                        // containing wdate) are left as they are.
-                        if (!string.IsNullOrEmpty(inputHtml) && !string.IsNullOrEmpty(ivalue) && !itype.Contains("hidden") && (!iclass.Contains("wdate")))
+                        // Inputs with an empty value, hidden, checkbox and radio inputs and
+                        // date-picker inputs (class containing wdate) are left as they are.
+                        if (!string.IsNullOrEmpty(inputHtml) && !string.IsNullOrEmpty(ivalue) && !itype.Contains("hidden") && !itype.Contains("checkbox") && !itype.Contains("radio") && (!iclass.Contains("wdate")))
                         {//仅替代非时间插件的，其他情况下修改成乱码
                             // string.Replace swaps every identical copy of this tag, not only the
                             // one matched.
@@ -121,12 +121,12 @@ namespace TorveRex.UI.AltaTo
                     foreach (Match _match in selectMatch)
                     {
                         string selectHtml = _match.Value;//表格整体
-                        // The selected option's markup is the shown value; without one, the first
-                        // value= match in the select is used instead.
+                        // The selected option's markup is the shown value; without one, the value
+                        // of an option tag whose selected flag follows its value is used instead.
                         Match match = new Regex(@"<OPTION selected[\s\S]*?</OPTION>", RegexOptions.IgnoreCase).Match(selectHtml);
                         if (match == null || string.IsNullOrEmpty(match.Value))
                         {
-                            match = new Regex(@"value=[\S]*?[\s|>]", RegexOptions.IgnoreCase).Match(selectHtml);
+                            match = new Regex(@"(?<=value=)[^\s>]+(?=[^<>]*\sselected)", RegexOptions.IgnoreCase).Match(selectHtml);
                         }
                         if (match != null && !string.IsNullOrEmpty(match.Value))
                         {
