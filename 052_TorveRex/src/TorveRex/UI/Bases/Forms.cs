@@ -87,7 +87,7 @@ namespace TorveRex.UI.WordShow
 
         /// <summary>
         /// The page's filled inputs as plain text for the PDF: each input with a value (not hidden, not
-        /// a date picker) becomes &lt;span class="showtxtinfo"&gt;value&lt;/span&gt;, one tag at a time.
+        /// a checkbox or radio, not a date picker) becomes &lt;span class="showtxtinfo"&gt;value&lt;/span&gt;, one tag at a time.
         /// </summary>
         protected string HtmlInputReplace(string htmlStr)
         {
@@ -96,7 +96,7 @@ namespace TorveRex.UI.WordShow
                 string value = InputAttribute(m.Value, "value");
                 string type = InputAttribute(m.Value, "type").ToLower();
                 string cla = InputAttribute(m.Value, "class").ToLower();
-                if (string.IsNullOrEmpty(value) || type.Contains("hidden") || cla.Contains("wdate"))
+                if (string.IsNullOrEmpty(value) || type.Contains("hidden") || type.Contains("checkbox") || type.Contains("radio") || cla.Contains("wdate"))
                 {
                     return m.Value;
                 }
