@@ -1151,8 +1151,8 @@ namespace TorveRex.UI.IxriRen
 									.TrimEnd('>');
 							}
 							inputType = inputType.ToLower();
-							// Hidden inputs and inputs with empty values stay as tags.
-							if (!string.IsNullOrEmpty(inputTag) && !string.IsNullOrEmpty(inputValue) && !inputType.Contains("hidden"))
+							// Hidden, checkbox and radio inputs and inputs with empty values stay as tags.
+							if (!string.IsNullOrEmpty(inputTag) && !string.IsNullOrEmpty(inputValue) && !inputType.Contains("hidden") && !inputType.Contains("checkbox") && !inputType.Contains("radio"))
 							{
 								bodyHtml = bodyHtml.Replace(inputTag, "<span class=\"showtxtinfo\" >" + inputValue + "</span>");
 							}
