@@ -140,7 +140,7 @@ namespace TorveRex.UI.AltaTo
                                 }
                             }
                             // A null Document leaves the value empty.
-                            if (webBrowser1.Document != null)
+                            if (webBrowser1 != null && webBrowser1.Document != null)
                             {
                                 value = TorveRex.Bizlogic.ComFunction.GetHtmlValue(webBrowser1.Document, str_Attribute);
                             }
@@ -560,7 +560,7 @@ namespace TorveRex.UI.AltaTo
                             }
                         }
                     }
-                    if (webBrowser1.Document != null)
+                    if (webBrowser1 != null && webBrowser1.Document != null)
                     {
                         // This template looks attributes up by the row's AttributeBeiZhu, matching
                         // GetDictionary's field-code keys such as "Tbdw". The others look them up
