@@ -90,7 +90,7 @@ namespace TorveRex.Bizlogic.lorvenia
 
                         }
 
-                        if (webBrowser1.Document != null)
+                        if (webBrowser1 != null && webBrowser1.Document != null)
                         {
                             if (TBContext.ProjectFileInfo.CurrentProject.UseZBTempCode == "TCJLHSGGZY" || TBContext.ProjectFileInfo.CurrentProject.UseZBTempCode == "TCJLHSGGZYNEW")
                             {
@@ -388,7 +388,7 @@ namespace TorveRex.Bizlogic.lorvenia
                             }
 
                         }
-                        if (webBrowser1.Document != null)
+                        if (webBrowser1 != null && webBrowser1.Document != null)
                         {
                             // Keys with no HTML attribute are skipped entirely.
                             string htmlAtrribute = GetHtmlAttribute(XMKey);
@@ -811,7 +811,7 @@ namespace TorveRex.Bizlogic.lorvenia
                         }
                     }
                 }
-                if (webBrowser1.Document != null)
+                if (webBrowser1 != null && webBrowser1.Document != null)
                 {
 
                     // The value is read before the element test; a skipped item simply adds no
