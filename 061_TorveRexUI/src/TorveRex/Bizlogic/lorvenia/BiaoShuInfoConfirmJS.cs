@@ -412,7 +412,7 @@ namespace TorveRex.Bizlogic.lorvenia
                 }
 
                 //比对属性
-                if (webBrowser1.Document != null)
+                if (webBrowser1 != null && webBrowser1.Document != null)
                 {
                     var getAttrStr = GetHtmlAttribute(tmpKey);
                     if (string.IsNullOrEmpty(getAttrStr))
