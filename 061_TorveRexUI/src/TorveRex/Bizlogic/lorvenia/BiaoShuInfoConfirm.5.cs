@@ -712,15 +712,15 @@ namespace TorveRex.Bizlogic.lorvenia
 
         protected void GetNodeValue(XmlDocument qdxml, string Attribute, string AtrrPath, out string Value)
         {
-            // If AtrrPath matches no node, rtNode is null and reading from it throws.
+            // If AtrrPath matches no node, the value is empty.
             XmlNode rtNode = qdxml.SelectSingleNode(AtrrPath);
             if (string.IsNullOrEmpty(Attribute))
             {
-                Value = rtNode.InnerText;
+                Value = rtNode == null ? "" : rtNode.InnerText;
             }
             else
             {
-                Value = rtNode.Attributes[Attribute] == null ? "" : rtNode.Attributes[Attribute].Value;
+                Value = rtNode == null || rtNode.Attributes[Attribute] == null ? "" : rtNode.Attributes[Attribute].Value;
             }
             // An empty Tbr attribute is read again from /JingJiBiao/TouBiaoXx. With the path used
             // here this is the same node, so the value stays empty. If Attribute were null, this
