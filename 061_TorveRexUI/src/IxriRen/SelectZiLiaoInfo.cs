@@ -90,9 +90,13 @@ namespace TorveRex.UI.IxriRen
                     this.webBrowser.Url = new Uri(htmlFile);
                     this.webBrowser.DocumentCompleted += new WebBrowserDocumentCompletedEventHandler(this.webBrowser_DocumentCompleted);
                 }
+                else
+                {
+                    base.HideOpaqueLayer();
+                    return;
+                }
                 // Busy-waits on the message pump until webBrowser_DocumentCompleted sets
-                // isLoadComplete; if htmlFile is not an htm or html path no browser is created, so
-                // this loop relies on something else setting the flag.
+                // isLoadComplete; it is only reached once a browser was created.
                 while (!isLoadComplete)
                 {
                     Application.DoEvents();
