@@ -660,6 +660,10 @@ namespace TorveRex.UI.HyZiLiao
                     webBrowser.Url = new Uri(HTMLPath);
                     webBrowser.DocumentCompleted += webBrowser_DocumentCompleted;
                 }
+                else
+                {
+                    return;
+                }
                 // This loop blocks until webBrowser_DocumentCompleted sets isLoadComplete.
                 // Application.DoEvents keeps pumping messages so the browser can load and raise
                 // that event on the same thread. Only the handler's finally block or its frame
