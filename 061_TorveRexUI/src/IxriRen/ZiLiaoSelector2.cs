@@ -159,12 +159,14 @@ namespace TorveRex.UI.IxriRen
             {
                 dv.RowFilter = "IsNode=0";
             }
-            // The main grid and the chain grid share this view. The narrower filter set last
-            // applies to both.
+            // The chain grid has its own view of the block-chain rows, which the main grid
+            // leaves out.
             if (!string.IsNullOrEmpty(base.TBContext.BasicDB.BlockChainIP) && CLBM.Equals("A5"))
             {
                 dgvBlockChain.AutoGenerateColumns = false;
-                dgvBlockChain.DataSource = dv;
+                DataView bcView = new DataView(dt);
+                bcView.RowFilter = "IsNode=0 and IsQKL is not null";
+                dgvBlockChain.DataSource = bcView;
                 dv.RowFilter = "IsNode=0 and IsQKL is null";
             }
             this.dgBasicInfo.AutoGenerateColumns = false;
