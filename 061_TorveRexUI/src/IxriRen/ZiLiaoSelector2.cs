@@ -392,12 +392,14 @@ namespace TorveRex.UI.IxriRen
                             if (System.DateTime.TryParse(yxqValue, out yxqDt))
                             {
                                 dataRowView["yxqShow"] = yxqDt.ToString("yyyy年MM月dd日", System.Globalization.DateTimeFormatInfo.InvariantInfo);
-                                // When the open time will not parse, TryParse leaves openDt as
-                                // DateTime.MinValue, which makes timeSpan very large, so no expiry
-                                // mark appears.
+                                // When the open time will not parse, the current time is used.
                                 var openDate = base.TBContext.ProjectFileInfo.GetProjectInforEx("开标时间完整");
                                 var openDt = DateTime.Now;
                                 var isParse = System.DateTime.TryParse(openDate, out openDt);
+                                if (!isParse)
+                                {
+                                    openDt = DateTime.Now;
+                                }
 
                                 var timeSpan = yxqDt - openDt;
 
@@ -428,6 +430,10 @@ namespace TorveRex.UI.IxriRen
             if (!ColContainsVal(dataGridView2.DataSource as DataView, "yxqShow"))
             {
                 this.dataGridView2.Columns["Column6"].Visible = false;
+            }
+            else
+            {
+                this.dataGridView2.Columns["Column6"].Visible = true;
             }
         }
 
