@@ -1,5 +1,7 @@
 using System;
+using System.Data.SQLite;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using TorveRex.Bizlogic.@global;
 using Xunit;
@@ -34,6 +36,34 @@ namespace RegionalPlugins.Tests
                 db.PdfOpenType = "38";
                 Assert.StartsWith("此处预览将不会显示签章信息以及图纸文件", (string)notice.Invoke(form, null));
             }
+        }
+
+        [Fact]
+        public void Line_items_are_listed_once_under_their_own_section()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "p027l_" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(Path.Combine(dir, "万华", "Template", "tmp"));
+            File.WriteAllText(Path.Combine(dir, "万华", "Template", "tmp", "BiaoDuanInfo.xml"),
+                "<xmlroot><BiaoDuanInfo><BiaoDuanGuid>S1</BiaoDuanGuid><CaiGouItemList><CaiGouItem><RowGuid>r1</RowGuid></CaiGouItem></CaiGouItemList></BiaoDuanInfo>" +
+                "<BiaoDuanInfo><BiaoDuanGuid>S2</BiaoDuanGuid><CaiGouItemList><CaiGouItem><RowGuid>r2</RowGuid></CaiGouItem><CaiGouItem><RowGuid>r3</RowGuid></CaiGouItem></CaiGouItemList></BiaoDuanInfo></xmlroot>");
+            string db = Path.Combine(dir, "Project.db3");
+            using (var conn = new SQLiteConnection("Data Source=" + db + ";Version=3;"))
+            {
+                conn.Open();
+                using (var cmd = new SQLiteCommand("create table EconHWQingDanCS (ID integer primary key, " + string.Join(" text, ",
+                    "BookMarkName DanWeiGcName Count GuiGe TBCanShu ZBReMark TBTotal DanWei ZZShName DanJia PinPai Depth RealXH ChanDi QDNO DanWeiGcNo BiaoZunOrTuHao JiaoHuoAddress ShouHuoRen JiaoHuoStatus JiaoHuoTiaoJian JiaoHuoDate YZFDanjia DZDanjia DZTotal YunJu YSzj ItemGuid".Split(' ')) + " text)", conn))
+                    cmd.ExecuteNonQuery();
+            }
+            BasicDB basic = AreaConfig.Read("万华", "投标工具", "V1");
+            basic.SoftWareArea = "万华";
+            var ctx = new Ctx { Db = basic, IsMock = true, BinPath = dir };
+            ctx.ProjectFileInfo = new ProjectFileInfo { context = ctx, ProjectFile = db };
+
+            using (var form = new TorveRex.UI.IxroRio.frmLineItem { TBContext = ctx })
+                form.OnPrepareOpen();
+
+            var rows = ctx.ProjectFileInfo.ExecuteDataView("select BookMarkName, TBCanShu from EconHWQingDanCS order by ID");
+            Assert.Equal(new[] { "S1 r1", "S2 r2", "S2 r3" }, rows.Cast<System.Data.DataRowView>().Select(r => r[0] + " " + r[1]).ToArray());
         }
     }
 }
