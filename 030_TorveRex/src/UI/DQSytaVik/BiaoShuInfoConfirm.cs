@@ -167,12 +167,11 @@ namespace TorveRex.UI.DQSytaVik
                         }
                     }
 
-                    // A path that matches no node leaves qdXn null, and the reads below then
-                    // throw.
+                    // A path that matches no node leaves qdXn null and the value empty.
                     XmlNode qdXn = qdXml.SelectSingleNode(attrPath);
                     if (string.IsNullOrEmpty(attr))
                     {
-                        row2 = qdXn.InnerText;
+                        row2 = qdXn == null ? "" : qdXn.InnerText;
                     }
                     else
                         if (attr.Equals("Xmjl"))
@@ -181,7 +180,7 @@ namespace TorveRex.UI.DQSytaVik
                         }
                         else
                         {
-                            row2 = qdXn.Attributes[attr] == null ? "" : qdXn.Attributes[attr].Value;
+                            row2 = qdXn == null || qdXn.Attributes[attr] == null ? "" : qdXn.Attributes[attr].Value;
                         }
                 }
                 DataRow dr = KBYLB.NewRow();
