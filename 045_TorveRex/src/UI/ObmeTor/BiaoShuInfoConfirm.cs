@@ -177,12 +177,12 @@ namespace TorveRex.UI.ObmeTor
                     XmlNode xn = xd.SelectSingleNode(atrrPath);
                     if (string.IsNullOrEmpty(Attribute))
                     {
-                        value = xn.InnerText;
+                        value = xn == null ? "" : xn.InnerText;
                     }
                     else
                     {
-                        // A missing attribute gives an empty value rather than an exception.
-                        value = xn.Attributes[Attribute] == null ? "" : xn.Attributes[Attribute].Value;
+                        // A missing node or attribute gives an empty value rather than an exception.
+                        value = xn == null || xn.Attributes[Attribute] == null ? "" : xn.Attributes[Attribute].Value;
 
                     }
                     #endregion
