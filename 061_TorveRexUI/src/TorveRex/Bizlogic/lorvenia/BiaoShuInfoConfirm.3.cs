@@ -285,18 +285,17 @@ namespace TorveRex.Bizlogic.lorvenia
                 string attribute = dr["Attribute"].ToString();
                 string atrr_path = dr["AtrrPath"].ToString();
                 string value = "";
-                // The configured path must exist in the document; SelectSingleNode returns null
-                // for a missing node and the next lines then throw.
+                // A configured path that matches no node gives an empty value.
                 XmlNode node = xmldoc.SelectSingleNode(atrr_path);
                 if (string.IsNullOrEmpty(attribute))
                 {
-                    value = node.InnerText;
+                    value = node == null ? "" : node.InnerText;
                 }
                 else
                 {
                     // A missing attribute gives an empty value instead of an error, so the row
                     // still appears for the user to confirm.
-                    value = node.Attributes[attribute] == null ? "" : node.Attributes[attribute].Value;
+                    value = node == null || node.Attributes[attribute] == null ? "" : node.Attributes[attribute].Value;
                 }
 
                 DataRow row = dt.NewRow();
