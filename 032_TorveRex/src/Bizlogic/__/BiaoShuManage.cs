@@ -361,12 +361,16 @@ namespace TorveRex.Bizlogic.中铝
 
                         }
                         // dataView3 is reused after the loop, so this test is true only when the
-                        // depth-1 fallback also found no rows. The element built here is never
+                        // depth-1 fallback also found no rows. The document itself is then
                         // appended to the manifest.
                         if (dataView3.Count == 0)
                         {
                             dataView3 = base.TBContext.ProjectFileInfo.ExecuteDataView("select * from TechTreeList where NodeDepth=1 ");
                             XmlNode xmlNode7 = CreatXMLElt(xmlDocument, item["FileName"].ToString(), item["FileLX"].ToString(), item["DisplayType"].ToString(), item["FileCatalog"].ToString(), text3);
+                            if (xmlNode7 != null)
+                            {
+                                xmlNode.AppendChild(xmlNode7);
+                            }
                         }
 
                     }
