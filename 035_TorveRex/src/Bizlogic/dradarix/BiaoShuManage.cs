@@ -304,7 +304,11 @@ namespace TorveRex.Bizlogic.dradarix
 
                     if (ChapterDv.Count == 0)
                     {
-                        CreatXMLElt(xmlDoc, drv["FileName"].ToString(), drv["FileLX"].ToString(), drv["DisplayType"].ToString(), drv["FileCatalog"].ToString(), BiaoShuFolderPath);
+                        XmlNode tbfilesele = CreatXMLElt(xmlDoc, drv["FileName"].ToString(), drv["FileLX"].ToString(), drv["DisplayType"].ToString(), drv["FileCatalog"].ToString(), BiaoShuFolderPath);
+                        if (tbfilesele != null)
+                        {
+                            xn.AppendChild(tbfilesele);
+                        }
                     }
 
                 }
