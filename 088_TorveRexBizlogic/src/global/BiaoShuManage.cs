@@ -319,7 +319,7 @@ namespace TorveRex.Bizlogic.@global
         /// <summary>
         /// Writes HyData\hyChoose.xml of the build: root HyInfo holding the data file
         /// (TemplateHyDataPath\&lt;Guid&gt;.xml) of each member company chosen in QyXinYongList (032's
-        /// version adds its own nodes); nothing is written when a chosen company's file is missing.
+        /// version adds its own nodes); a chosen company whose file is missing is left out.
         /// </summary>
         public virtual void CreateChooseXMLNetFileInfo(string TBZJ)
         {
@@ -332,7 +332,7 @@ namespace TorveRex.Bizlogic.@global
                 string file = TBContext.TemplateHyDataPath + row["Guid"] + ".xml";
                 if (!File.Exists(file))
                 {
-                    return;
+                    continue;
                 }
                 XmlDocument data = new XmlDocument();
                 data.XmlResolver = null;
