@@ -64,7 +64,7 @@ namespace TorveRex.UI.IxriRen
             zBFileInfo.SeparateZBFile();
             // The time prefix (HHmmss) keeps repeated exports of the same section apart, e.g.
             // "143015Section1".
-            string path2 = folderBrowserDialog.SelectedPath + "\\" + System.DateTime.Now.ToString("HHmmss") + zBFileInfo.BiaoDuanMC;
+            string path2 = folderBrowserDialog.SelectedPath + "\\" + System.DateTime.Now.ToString("HHmmss") + string.Join("_", (zBFileInfo.BiaoDuanMC ?? "").Split(Path.GetInvalidFileNameChars()));
             if (!Directory.Exists(path2))
             {
                 Directory.CreateDirectory(path2);
