@@ -132,7 +132,7 @@ namespace TorveRex.UI.IxnoRel
             }
             // For these types, identical bodies can still differ in their SMJ data, so that is
             // compared separately.
-            foreach (DataRow dr in dt.Select("DisplayType in (23,5,6,7,14)"))
+            foreach (DataRow dr in dt.Select("DisplayType in (24,23,5,6,7,14)"))
             {
                 if (dr["ChangeDesc"].ToString() == "不变")
                 {
