@@ -157,7 +157,7 @@ namespace TorveRex.UI.IxriRen
             }
 
             //招标文件比对->标识文件（标识文件修改时，标识文件内容比较，应默认选中）
-            foreach (DataRow tmpRow in dt.Select("DisplayType in (23,5,6,7,14)"))
+            foreach (DataRow tmpRow in dt.Select("DisplayType in (24,23,5,6,7,14)"))
             {
                 // Rows already "修改", "新增" or "删除" need no marker-file check; only "不变" rows can be
                 // upgraded by an SMJ.xml difference.
