@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.IO.Compression;
+using System.Linq;
 using Microsoft.Win32;
 using Newtonsoft.Json.Linq;
 using QuaroNex.Bizlogic;
@@ -189,6 +190,35 @@ namespace HelperPrograms.Tests
                     File.Delete(ini);
                 }
             }
+        }
+
+        [Fact]
+        public void MakeZipFile_ReplacesALargerArchiveOfTheSameName()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "quaronexzip-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            File.WriteAllBytes(Path.Combine(dir, "big.bin"), new byte[100000]);
+            File.WriteAllText(Path.Combine(dir, "small.txt"), "x");
+            string target = Path.Combine(dir, "out.zip");
+
+            new QuaroNex.Bizlogic.ZipFile().MakeZipFile(dir + "/", new[] { Path.Combine(dir, "big.bin") }, target, 0, "");
+            new QuaroNex.Bizlogic.ZipFile().MakeZipFile(dir + "/", new[] { Path.Combine(dir, "small.txt") }, target, 0, "");
+
+            using (var zip = new ZipArchive(File.OpenRead(target), ZipArchiveMode.Read))
+            {
+                Assert.Equal(new[] { "small.txt" }, zip.Entries.Select(e => e.Name));
+            }
+        }
+
+        [Fact]
+        public void WriteByteToFile_LeavesNoOldBytesBehindAShorterWrite()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "quaronexbytes-" + Guid.NewGuid().ToString("N"));
+            File.WriteAllText(file, "old content");
+
+            Assert.True(FileOpi.WriteByteToFile(new byte[] { (byte)'n', (byte)'e', (byte)'w' }, file));
+
+            Assert.Equal("new", File.ReadAllText(file));
         }
     }
 }
