@@ -262,11 +262,12 @@ namespace TorveRex.UI.MiriRix
                     // loop only adds what the IsZGYS block puts back.
                     dv.Table.Rows.Clear();
                 }
-                // This runs after the clear above. With IsZGYS == 1 the bidder-name row is
-                // therefore looked up and appended even when saved TBYiLanBiao rows were kept. The
-                // row has only KeyName and Attribute set, so AtrrPath and keyExt read as "". It
-                // takes the letter-page path and gets Type 1.
-                if (TBContext.ProjectFileInfo.CurrentProject.IsZGYS == 1)
+                // With IsZGYS == 1 and no saved TBYiLanBiao rows, the bidder-name row is the only
+                // one looked up; saved rows are shown as they are. The row has only KeyName and
+                // Attribute set, so AtrrPath and keyExt read as "". It takes the letter-page path
+                // and gets Type 1.
+                if (TBContext.ProjectFileInfo.CurrentProject.IsZGYS == 1 &&
+                    (KBYLB.Rows.Count == 0 || (KBYLB.Rows.Count == 1 && string.IsNullOrEmpty(KBYLB.Rows[0][0].ToString()))))
                 {
                     dv.Table.Rows.Clear();
                     DataRow row = dv.Table.NewRow();
@@ -462,9 +463,10 @@ namespace TorveRex.UI.MiriRix
                     {
                         dv.Table.Rows.Clear();
                     }
-                    // As in the "00" branch, this runs after the clear. With IsZGYS == 1 the
-                    // bidder-name row is added on top of any saved rows.
-                    if (TBContext.ProjectFileInfo.CurrentProject.IsZGYS == 1)
+                    // As in the "00" branch, with IsZGYS == 1 the bidder-name row is added only
+                    // when there are no saved rows.
+                    if (TBContext.ProjectFileInfo.CurrentProject.IsZGYS == 1 &&
+                        (KBYLB.Rows.Count == 0 || (KBYLB.Rows.Count == 1 && string.IsNullOrEmpty(KBYLB.Rows[0][0].ToString()))))
                     {
                         dv.Table.Rows.Clear();
                         DataRow row = dv.Table.NewRow();
@@ -657,7 +659,8 @@ namespace TorveRex.UI.MiriRix
                     {
                         dv.Table.Rows.Clear();
                     }
-                    if (TBContext.ProjectFileInfo.CurrentProject.IsZGYS == 1)
+                    if (TBContext.ProjectFileInfo.CurrentProject.IsZGYS == 1 &&
+                        (KBYLB.Rows.Count == 0 || (KBYLB.Rows.Count == 1 && string.IsNullOrEmpty(KBYLB.Rows[0][0].ToString()))))
                     {
                         dv.Table.Rows.Clear();
                         DataRow row = dv.Table.NewRow();
@@ -878,7 +881,8 @@ namespace TorveRex.UI.MiriRix
                 {
                     dv.Table.Rows.Clear();
                 }
-                if (TBContext.ProjectFileInfo.CurrentProject.IsZGYS == 1)
+                if (TBContext.ProjectFileInfo.CurrentProject.IsZGYS == 1 &&
+                    (KBYLB.Rows.Count == 0 || (KBYLB.Rows.Count == 1 && string.IsNullOrEmpty(KBYLB.Rows[0][0].ToString()))))
                 {
                     dv.Table.Rows.Clear();
                     DataRow row = dv.Table.NewRow();
@@ -1264,7 +1268,8 @@ namespace TorveRex.UI.MiriRix
                     {
                         dv.Table.Rows.Clear();
                     }
-                    if (TBContext.ProjectFileInfo.CurrentProject.IsZGYS == 1)
+                    if (TBContext.ProjectFileInfo.CurrentProject.IsZGYS == 1 &&
+                        (KBYLB.Rows.Count == 0 || (KBYLB.Rows.Count == 1 && string.IsNullOrEmpty(KBYLB.Rows[0][0].ToString()))))
                     {
                         dv.Table.Rows.Clear();
                         DataRow row = dv.Table.NewRow();
@@ -1429,7 +1434,8 @@ namespace TorveRex.UI.MiriRix
                     {
                         dv.Table.Rows.Clear();
                     }
-                    if (TBContext.ProjectFileInfo.CurrentProject.IsZGYS == 1)
+                    if (TBContext.ProjectFileInfo.CurrentProject.IsZGYS == 1 &&
+                        (KBYLB.Rows.Count == 0 || (KBYLB.Rows.Count == 1 && string.IsNullOrEmpty(KBYLB.Rows[0][0].ToString()))))
                     {
                         dv.Table.Rows.Clear();
                         DataRow row = dv.Table.NewRow();
@@ -1950,7 +1956,8 @@ namespace TorveRex.UI.MiriRix
                 {
                     dv.Table.Rows.Clear();
                 }
-                if (TBContext.ProjectFileInfo.CurrentProject.IsZGYS == 1)
+                if (TBContext.ProjectFileInfo.CurrentProject.IsZGYS == 1 &&
+                    (KBYLB.Rows.Count == 0 || (KBYLB.Rows.Count == 1 && string.IsNullOrEmpty(KBYLB.Rows[0][0].ToString()))))
                 {
                     dv.Table.Rows.Clear();
                     DataRow row = dv.Table.NewRow();
@@ -2119,7 +2126,8 @@ namespace TorveRex.UI.MiriRix
                 {
                     dv.Table.Rows.Clear();
                 }
-                if (TBContext.ProjectFileInfo.CurrentProject.IsZGYS == 1)
+                if (TBContext.ProjectFileInfo.CurrentProject.IsZGYS == 1 &&
+                    (KBYLB.Rows.Count == 0 || (KBYLB.Rows.Count == 1 && string.IsNullOrEmpty(KBYLB.Rows[0][0].ToString()))))
                 {
                     dv.Table.Rows.Clear();
                     DataRow row = dv.Table.NewRow();
@@ -2326,7 +2334,8 @@ namespace TorveRex.UI.MiriRix
                 {
                     dv.Table.Rows.Clear();
                 }
-                if (TBContext.ProjectFileInfo.CurrentProject.IsZGYS == 1)
+                if (TBContext.ProjectFileInfo.CurrentProject.IsZGYS == 1 &&
+                    (KBYLB.Rows.Count == 0 || (KBYLB.Rows.Count == 1 && string.IsNullOrEmpty(KBYLB.Rows[0][0].ToString()))))
                 {
                     dv.Table.Rows.Clear();
                     DataRow row = dv.Table.NewRow();
@@ -2510,7 +2519,8 @@ namespace TorveRex.UI.MiriRix
                 {
                     dv.Table.Rows.Clear();
                 }
-                if (TBContext.ProjectFileInfo.CurrentProject.IsZGYS == 1)
+                if (TBContext.ProjectFileInfo.CurrentProject.IsZGYS == 1 &&
+                    (KBYLB.Rows.Count == 0 || (KBYLB.Rows.Count == 1 && string.IsNullOrEmpty(KBYLB.Rows[0][0].ToString()))))
                 {
                     dv.Table.Rows.Clear();
                     DataRow row = dv.Table.NewRow();
@@ -2708,7 +2718,8 @@ namespace TorveRex.UI.MiriRix
                 {
                     dv.Table.Rows.Clear();
                 }
-                if (TBContext.ProjectFileInfo.CurrentProject.IsZGYS == 1)
+                if (TBContext.ProjectFileInfo.CurrentProject.IsZGYS == 1 &&
+                    (KBYLB.Rows.Count == 0 || (KBYLB.Rows.Count == 1 && string.IsNullOrEmpty(KBYLB.Rows[0][0].ToString()))))
                 {
                     dv.Table.Rows.Clear();
                     DataRow row = dv.Table.NewRow();
@@ -2894,7 +2905,8 @@ namespace TorveRex.UI.MiriRix
                 {
                     dv.Table.Rows.Clear();
                 }
-                if (TBContext.ProjectFileInfo.CurrentProject.IsZGYS == 1)
+                if (TBContext.ProjectFileInfo.CurrentProject.IsZGYS == 1 &&
+                    (KBYLB.Rows.Count == 0 || (KBYLB.Rows.Count == 1 && string.IsNullOrEmpty(KBYLB.Rows[0][0].ToString()))))
                 {
                     dv.Table.Rows.Clear();
                     DataRow row = dv.Table.NewRow();
@@ -3062,7 +3074,8 @@ namespace TorveRex.UI.MiriRix
                 {
                     dv.Table.Rows.Clear();
                 }
-                if (TBContext.ProjectFileInfo.CurrentProject.IsZGYS == 1)
+                if (TBContext.ProjectFileInfo.CurrentProject.IsZGYS == 1 &&
+                    (KBYLB.Rows.Count == 0 || (KBYLB.Rows.Count == 1 && string.IsNullOrEmpty(KBYLB.Rows[0][0].ToString()))))
                 {
                     dv.Table.Rows.Clear();
                     DataRow row = dv.Table.NewRow();
@@ -3274,7 +3287,8 @@ namespace TorveRex.UI.MiriRix
                     {
                         dv.Table.Rows.Clear();
                     }
-                    if (TBContext.ProjectFileInfo.CurrentProject.IsZGYS == 1)
+                    if (TBContext.ProjectFileInfo.CurrentProject.IsZGYS == 1 &&
+                        (KBYLB.Rows.Count == 0 || (KBYLB.Rows.Count == 1 && string.IsNullOrEmpty(KBYLB.Rows[0][0].ToString()))))
                     {
                         dv.Table.Rows.Clear();
                         DataRow row = dv.Table.NewRow();
@@ -3632,7 +3646,8 @@ namespace TorveRex.UI.MiriRix
                     {
                         dv.Table.Rows.Clear();
                     }
-                    if (TBContext.ProjectFileInfo.CurrentProject.IsZGYS == 1)
+                    if (TBContext.ProjectFileInfo.CurrentProject.IsZGYS == 1 &&
+                        (KBYLB.Rows.Count == 0 || (KBYLB.Rows.Count == 1 && string.IsNullOrEmpty(KBYLB.Rows[0][0].ToString()))))
                     {
                         dv.Table.Rows.Clear();
                         DataRow row = dv.Table.NewRow();
@@ -3795,7 +3810,8 @@ namespace TorveRex.UI.MiriRix
                     {
                         dv.Table.Rows.Clear();
                     }
-                    if (TBContext.ProjectFileInfo.CurrentProject.IsZGYS == 1)
+                    if (TBContext.ProjectFileInfo.CurrentProject.IsZGYS == 1 &&
+                        (KBYLB.Rows.Count == 0 || (KBYLB.Rows.Count == 1 && string.IsNullOrEmpty(KBYLB.Rows[0][0].ToString()))))
                     {
                         dv.Table.Rows.Clear();
                         DataRow row = dv.Table.NewRow();
@@ -3979,7 +3995,8 @@ namespace TorveRex.UI.MiriRix
                 {
                     dv.Table.Rows.Clear();
                 }
-                if (TBContext.ProjectFileInfo.CurrentProject.IsZGYS == 1)
+                if (TBContext.ProjectFileInfo.CurrentProject.IsZGYS == 1 &&
+                    (KBYLB.Rows.Count == 0 || (KBYLB.Rows.Count == 1 && string.IsNullOrEmpty(KBYLB.Rows[0][0].ToString()))))
                 {
                     dv.Table.Rows.Clear();
                     DataRow row = dv.Table.NewRow();
@@ -4144,7 +4161,8 @@ namespace TorveRex.UI.MiriRix
                     {
                         dv.Table.Rows.Clear();
                     }
-                    if (TBContext.ProjectFileInfo.CurrentProject.IsZGYS == 1)
+                    if (TBContext.ProjectFileInfo.CurrentProject.IsZGYS == 1 &&
+                        (KBYLB.Rows.Count == 0 || (KBYLB.Rows.Count == 1 && string.IsNullOrEmpty(KBYLB.Rows[0][0].ToString()))))
                     {
                         dv.Table.Rows.Clear();
                         DataRow row = dv.Table.NewRow();
@@ -4312,7 +4330,8 @@ namespace TorveRex.UI.MiriRix
                     {
                         dv.Table.Rows.Clear();
                     }
-                    if (TBContext.ProjectFileInfo.CurrentProject.IsZGYS == 1)
+                    if (TBContext.ProjectFileInfo.CurrentProject.IsZGYS == 1 &&
+                        (KBYLB.Rows.Count == 0 || (KBYLB.Rows.Count == 1 && string.IsNullOrEmpty(KBYLB.Rows[0][0].ToString()))))
                     {
                         dv.Table.Rows.Clear();
                         DataRow row = dv.Table.NewRow();
@@ -4486,7 +4505,8 @@ namespace TorveRex.UI.MiriRix
                         dv.Table.Rows.Clear();
                     }
 
-                    if (TBContext.ProjectFileInfo.CurrentProject.IsZGYS == 1)
+                    if (TBContext.ProjectFileInfo.CurrentProject.IsZGYS == 1 &&
+                        (KBYLB.Rows.Count == 0 || (KBYLB.Rows.Count == 1 && string.IsNullOrEmpty(KBYLB.Rows[0][0].ToString()))))
                     {
                         dv.Table.Rows.Clear();
                         DataRow row = dv.Table.NewRow();
@@ -4658,7 +4678,8 @@ namespace TorveRex.UI.MiriRix
                         dv.Table.Rows.Clear();
                     }
 
-                    if (TBContext.ProjectFileInfo.CurrentProject.IsZGYS == 1)
+                    if (TBContext.ProjectFileInfo.CurrentProject.IsZGYS == 1 &&
+                        (KBYLB.Rows.Count == 0 || (KBYLB.Rows.Count == 1 && string.IsNullOrEmpty(KBYLB.Rows[0][0].ToString()))))
                     {
                         dv.Table.Rows.Clear();
                         DataRow row = dv.Table.NewRow();
@@ -4865,7 +4886,8 @@ namespace TorveRex.UI.MiriRix
                         dv.Table.Rows.Clear();
                     }
 
-                    if (TBContext.ProjectFileInfo.CurrentProject.IsZGYS == 1)
+                    if (TBContext.ProjectFileInfo.CurrentProject.IsZGYS == 1 &&
+                        (KBYLB.Rows.Count == 0 || (KBYLB.Rows.Count == 1 && string.IsNullOrEmpty(KBYLB.Rows[0][0].ToString()))))
                     {
                         dv.Table.Rows.Clear();
                         DataRow row = dv.Table.NewRow();
@@ -5030,7 +5052,8 @@ namespace TorveRex.UI.MiriRix
                     {
                         dv.Table.Rows.Clear();
                     }
-                    if (TBContext.ProjectFileInfo.CurrentProject.IsZGYS == 1)
+                    if (TBContext.ProjectFileInfo.CurrentProject.IsZGYS == 1 &&
+                        (KBYLB.Rows.Count == 0 || (KBYLB.Rows.Count == 1 && string.IsNullOrEmpty(KBYLB.Rows[0][0].ToString()))))
                     {
                         dv.Table.Rows.Clear();
                         DataRow row = dv.Table.NewRow();
@@ -5199,7 +5222,8 @@ namespace TorveRex.UI.MiriRix
                         dv.Table.Rows.Clear();
                     }
 
-                    if (TBContext.ProjectFileInfo.CurrentProject.IsZGYS == 1)
+                    if (TBContext.ProjectFileInfo.CurrentProject.IsZGYS == 1 &&
+                        (KBYLB.Rows.Count == 0 || (KBYLB.Rows.Count == 1 && string.IsNullOrEmpty(KBYLB.Rows[0][0].ToString()))))
                     {
                         dv.Table.Rows.Clear();
                         DataRow row = dv.Table.NewRow();
