@@ -56,7 +56,7 @@ namespace RegionalPlugins.Tests
             /// <summary>
         /// The area's bid build (TBContext.BiaoShuManage.CreatXMLFiles) packs the priced bill and hashes its
         /// bid total into the check number, MD5(MD5(total) + DogNum + EndBiaoShuDate). For a project of type 3
-        /// the total counts only when the bill's 工程造价 row agrees with it; otherwise no total is hashed.
+        /// the total counts only when the bill's 工程造价 row agrees with it; otherwise the build stops with that error.
         /// </summary>
         [Fact]
         public void A_built_bid_hashes_the_bill_total_only_when_the_project_cost_row_agrees()
@@ -70,8 +70,8 @@ namespace RegionalPlugins.Tests
             {
                 string key = CheckNumberOfBid("88.00", out string dog, out string end);
                 Assert.Equal(Md5(Md5("88.00") + dog + end), key);
-                key = CheckNumberOfBid("88", out dog, out end);
-                Assert.Equal(Md5(Md5("") + dog + end), key);
+                Exception ex = Assert.Throws<Exception>(() => CheckNumberOfBid("88", out dog, out end));
+                Assert.Contains("工程造价不一致", ex.Message);
             });
         }
 
