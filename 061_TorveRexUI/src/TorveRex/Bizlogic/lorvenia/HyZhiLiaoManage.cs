@@ -1362,9 +1362,7 @@ namespace TorveRex.Bizlogic.lorvenia
                 DetailTitle = "您已提交到企业诚信库的【诉讼及仲裁情况明细】如下";
 
                 DataGridViewTextBoxColumn MCColumn = new DataGridViewTextBoxColumn();
-                // This layout binds Beizhu, while InitGrid's A8 binds ReMark. The data source must
-                // carry the column that the chosen method binds.
-                MCColumn.DataPropertyName = "Beizhu";
+                MCColumn.DataPropertyName = "ReMark";
                 MCColumn.HeaderText = "诉讼及仲裁说明";
                 MCColumn.ReadOnly = true;
                 MCColumn.Width = 390;
