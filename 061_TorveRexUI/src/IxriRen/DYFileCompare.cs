@@ -200,7 +200,7 @@ namespace TorveRex.UI.IxriRen
             {
                 // Other bid files are matched by RealName alone, and every row is recorded with
                 // DisplayType "10" whatever its own type.
-                dvTender_pb.RowFilter = "RealName='" + drv["RealName"] + "'";
+                dvTender_pb.RowFilter = "RealName='" + drv["RealName"].ToString().Replace("'", "''") + "'";
                 byte[] orginBin = drv["BinFile"] as byte[];
                 if (dvTender_pb.Count > 0)
                 {
