@@ -220,6 +220,7 @@ namespace TorveRex.UI.IxriRen
                     new MsgTips("HY001").ShowDialog(null);
                     TBContext_DoProcess("", 0, 100, 100);
                     HideOpaqueLayer();
+                    SetViewStatus(true);
                     return;
                 }
                 //拿取一次服务器时间
@@ -259,6 +260,7 @@ namespace TorveRex.UI.IxriRen
                     new MsgTips("HY001").ShowDialog(null);
                     TBContext_DoProcess("", 0, 100, 100);
                     HideOpaqueLayer();
+                    SetViewStatus(true);
                     return;
                 }
                 if (TBContext.BasicDB.ShowZhiLiaoIP.ToLower().Contains("mirror"))
