@@ -445,7 +445,7 @@ namespace TorveRex.UI.IxriRen
                                 {
                                     // Keys that appear only on the current page are ignored. Only
                                     // fields present in the load-time snapshot are compared.
-                                    if (!values[key].Equals(tmpView[key]))
+                                    if (!string.Equals(values[key], tmpView[key]))
                                     {
                                         ComFunction.HtmlRaiseEvent(this.webBrowser1.Document, key, "onblur");
                                         isSave = true;
