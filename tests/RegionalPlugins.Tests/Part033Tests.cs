@@ -35,6 +35,18 @@ namespace RegionalPlugins.Tests
         }
 
         [Fact]
+        public void A_tender_header_element_after_an_empty_element_is_read()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "p033_" + Guid.NewGuid().ToString("N") + ".xml");
+            File.WriteAllText(file, "<ZBFile><BiaoDuanName>一标段</BiaoDuanName><Memo/><ZBGuid>G-1</ZBGuid><Version>3.0</Version></ZBFile>");
+
+            var info = new TorveRex.Bizlogic.@global.限额.ZBFileInfo(Path.GetTempPath());
+            info.InitFormFile(file);
+
+            Assert.Equal(new[] { "一标段", "G-1", "3.0" }, new[] { info.BiaoDuanMC, info.ZBGuid, info.Version });
+        }
+
+        [Fact]
         public void The_HX_viewer_gets_its_file_in_the_page_address_and_other_viewers_by_command()
         {
             var basic = AreaConfig.Read("限额", "投标工具", "V1");
