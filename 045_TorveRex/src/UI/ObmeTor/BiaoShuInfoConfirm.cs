@@ -40,17 +40,16 @@ namespace TorveRex.UI.ObmeTor
             KBYLB.Columns.Add("Attribute");
 
             // Rows already stored in TBYiLanBiao replace the default open-bid template rows, so
-            // the loop below adds nothing unless a qualification-review project puts its single
-            // row back.
+            // the loop below adds nothing.
             if (KBYLB.Rows.Count > 0)
             {
                 kbview.Table.Rows.Clear();
             }
 
             #region 投标单位
-            // For a qualification-review project the summary is reduced to the bidder name alone,
-            // whatever was stored or configured.
-            if (this.TBContext.ProjectFileInfo.CurrentProject.IsZGYS == 1)
+            // For a qualification-review project with no stored rows the summary is reduced to the
+            // bidder name alone, whatever was configured.
+            if (this.TBContext.ProjectFileInfo.CurrentProject.IsZGYS == 1 && KBYLB.Rows.Count == 0)
             {
                 kbview.Table.Rows.Clear();
                 DataRow newrow = kbview.Table.NewRow();
