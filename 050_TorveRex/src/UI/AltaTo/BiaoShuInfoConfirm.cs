@@ -57,16 +57,15 @@ namespace TorveRex.UI.AltaTo
                 // letter.
                 KBYLB.Columns.Add("Attribute");
                 // Rows stored in TBYiLanBiao take precedence: the opening-info rows are dropped so
-                // the loop below adds nothing to them. The IsZGYS case below can still add its
-                // single row.
+                // the loop below adds nothing to them.
                 if (KBYLB.Rows.Count > 0)
                 {
                     dv.Table.Rows.Clear();
                 }
-                // For IsZGYS == 1 the list is reduced to one bidder-name row. It has no AtrrPath,
-                // so its value is read from the bid letter page through the "sys_TBDW" attribute,
-                // and its empty keyExt gives Type 1.
-                if (TBContext.ProjectFileInfo.CurrentProject.IsZGYS == 1)
+                // For IsZGYS == 1 with no stored rows the list is reduced to one bidder-name row. It
+                // has no AtrrPath, so its value is read from the bid letter page through the
+                // "sys_TBDW" attribute, and its empty keyExt gives Type 1.
+                if (TBContext.ProjectFileInfo.CurrentProject.IsZGYS == 1 && KBYLB.Rows.Count == 0)
                 {
                     dv.Table.Rows.Clear();
                     DataRow dr = dv.Table.NewRow();
