@@ -395,9 +395,16 @@ namespace TorveRex.UI.IxriRen
             if (!string.IsNullOrEmpty(zBFileInfo.Version))
             {
                 // The leading 'V' is stripped before parsing, so "V1.5" compares as 1.5 and is
-                // rejected as older than 2.0; a version string that still fails to parse after
-                // trimming throws here, outside the try block above.
-                if (new System.Version(zBFileInfo.Version.TrimStart('V')) < new System.Version("2.0"))
+                // rejected as older than 2.0; a single number is read as a major version, and a
+                // version string that does not parse is reported like an unreadable file.
+                System.Version zbVersion;
+                if (!System.Version.TryParse(zBFileInfo.Version.TrimStart('V') + (zBFileInfo.Version.Contains(".") ? "" : ".0"), out zbVersion))
+                {
+                    base.GetButtonState(true);
+                    new MsgTips("NZB001").ShowDialog();
+                    return;
+                }
+                if (zbVersion < new System.Version("2.0"))
                 {
                     base.GetButtonState(true);
                     MsgBox.ShowWarning("该招标文件需要用老版的投标工具来打开！");
