@@ -534,9 +534,9 @@ namespace TorveRex.UI.IxriRen
                     File.Copy(ofd.FileName, pdfPath, true);
                 }
                 TreeNode node = this.tvwExcel.SelectedNode.Nodes.Add(realName);
-                // The next child catalog is the maximum plus one, for example "3.2" with maximum
-                // "3.2.7" gives "3.2.8". Max compares strings, so "3.2.10" ranks below "3.2.9"; a
-                // deeper catalog makes int.Parse throw.
+                // The next child catalog is the highest child number plus one, for example "3.2"
+                // with children up to "3.2.7" gives "3.2.8". A deeper catalog such as "3.2.4.1"
+                // counts by its child number 4.
                 string maxfc = base.TBContext.ProjectFileInfo.ExecuteToString("SELECT max(filecatalog) from tbfiles where filecatalog like @filecatalog", new { filecatalog = this.FileCatalog + ".%" });
                 string newfc = "";
                 if (string.IsNullOrEmpty(maxfc))
@@ -545,7 +545,11 @@ namespace TorveRex.UI.IxriRen
                 }
                 else
                 {
-                    int maxVal = int.Parse(maxfc.Substring(this.FileCatalog.Length + 1)) + 1;
+                    int maxVal = 1;
+                    foreach (DataRowView drv in TBContext.ProjectFileInfo.ExecuteDataView("select FileCatalog from TBFiles where FileCatalog like @FileCatalog", new { FileCatalog = this.FileCatalog + ".%" }))
+                    {
+                        maxVal = Math.Max(maxVal, int.Parse(drv["FileCatalog"].ToString().Substring(this.FileCatalog.Length + 1).Split('.')[0]) + 1);
+                    }
                     newfc = this.FileCatalog + "." + maxVal;
 
                 }
@@ -647,7 +651,11 @@ namespace TorveRex.UI.IxriRen
                 }
                 else
                 {
-                    int maxVal = int.Parse(maxfc.Substring(this.FileCatalog.Length + 1)) + 1;
+                    int maxVal = 1;
+                    foreach (DataRowView drv in TBContext.ProjectFileInfo.ExecuteDataView("select FileCatalog from TBFiles where FileCatalog like @FileCatalog", new { FileCatalog = this.FileCatalog + ".%" }))
+                    {
+                        maxVal = Math.Max(maxVal, int.Parse(drv["FileCatalog"].ToString().Substring(this.FileCatalog.Length + 1).Split('.')[0]) + 1);
+                    }
                     newfc = this.FileCatalog + "." + maxVal;
 
                 }
