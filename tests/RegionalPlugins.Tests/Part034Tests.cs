@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Windows.Forms;
 using System.Xml;
 using Xunit;
 
@@ -39,6 +40,33 @@ namespace RegionalPlugins.Tests
             Assert.Equal("ZHPGF", zb.PBBF);
             Assert.Equal("招标文件.pdf", zb.ZBMoBanFileName);
             Assert.Equal("清单.xml", zb.ZBQDFileName);
+        }
+
+        class Area : TorveRex.Bizlogic.@global.TBContext
+        {
+            public TorveRex.Bizlogic.@global.BasicDB Db;
+            public override TorveRex.Bizlogic.@global.BasicDB BasicDB => Db;
+        }
+
+        class Check : TorveRex.UI.DorneVik.CheckBSForm
+        {
+            public TreeView Tree => leftTree;
+        }
+
+        /// <summary>The bid check (-101) of a type-2 project outside check area "0" shows its three roots and opens on the summary.</summary>
+        [Fact]
+        public void Bid_check_of_a_type_2_project_outside_check_area_0_opens_on_the_summary()
+        {
+            var basic = AreaConfig.Read("gartano", "投标工具", "V1");
+            basic.XSDCheckArea = "1";
+            var ctx = new Area { Db = basic };
+            ctx.ProjectFileInfo = new TorveRex.Bizlogic.@global.ProjectFileInfo { context = ctx, CurrentProject = new TorveRex.Bizlogic.Entities.ProjectInfor { XMType = "2" } };
+            using (var form = new Check { TBContext = ctx })
+            {
+                form.ShowLoad();
+                Assert.Equal(3, form.Tree.Nodes.Count);
+                Assert.Equal("QBHZ", form.Tree.SelectedNode.Tag);
+            }
         }
     }
 }
