@@ -1,4 +1,5 @@
 using System;
+using System.Data.SQLite;
 using System.IO;
 using System.Windows.Forms;
 using System.Xml;
@@ -66,6 +67,33 @@ namespace RegionalPlugins.Tests
                 form.ShowLoad();
                 Assert.Equal(3, form.Tree.Nodes.Count);
                 Assert.Equal("QBHZ", form.Tree.SelectedNode.Tag);
+            }
+        }
+
+        /// <summary>Clearing a suggested weight of the price-index weight table (26) gives its share back to the fixed part.</summary>
+        [Fact]
+        public void Clearing_a_weight_gives_its_share_back_to_the_fixed_part()
+        {
+            string db = Path.Combine(Path.GetTempPath(), "p034_" + Guid.NewGuid().ToString("N") + ".db3");
+            using (var conn = new SQLiteConnection("Data Source=" + db + ";Version=3;"))
+            {
+                conn.Open();
+                using (var cmd = new SQLiteCommand(
+                    "create table JX_JiaGeQuanZhong (ID integer, DZName text, JGDaiHao text, JGZhiShu text, QZDaiHao text, MinValue text, MaxValue text, TBJYZhi text, JGLaiYuan text);" +
+                    "insert into JX_JiaGeQuanZhong (ID, DZName, MinValue, MaxValue, TBJYZhi) values (1, '定值部分', null, null, '0.7'), (2, '人工', '0.1', '0.6', '0.3'), (3, '合计', null, null, '1');" +
+                    "create table TBFiles (RealName text, IsPdfMarked integer, IsQianZhang integer)", conn))
+                {
+                    cmd.ExecuteNonQuery();
+                }
+            }
+            var ctx = new Area { Db = AreaConfig.Read("gartano", "投标工具", "V1"), IsMock = true };
+            ctx.ProjectFileInfo = new TorveRex.Bizlogic.@global.ProjectFileInfo { context = ctx, ProjectFile = db, CurrentProject = new TorveRex.Bizlogic.Entities.ProjectInfor() };
+            using (var form = new TorveRex.UI.DorneVik.frmJGQZTable { TBContext = ctx })
+            {
+                form.ShowLoad();
+                var grid = (DataGridView)form.Controls.Find("dgvList", true)[0];
+                grid.Rows[1].Cells["TBJYZhi"].Value = "";
+                Assert.Equal("1", grid.Rows[0].Cells["TBJYZhi"].Value);
             }
         }
     }
