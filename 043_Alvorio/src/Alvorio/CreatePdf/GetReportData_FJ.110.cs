@@ -311,7 +311,7 @@ namespace Alvorio.CreatePdf
             firstSecondTotal = hzAmount4 + xmCsxmSecondAmount + csxmSecondAmount;
             // flaggedTotal uses childCsxmAmount, collected from child units, which firstTotal does
             // not include, so the two are not parts of one another.
-            flaggedTotal = csxmFlaggedAmount + childCsxmAmount + xmCsxmFlaggedAmount;
+            flaggedTotal = hzAmount7 + csxmFlaggedAmount + childCsxmAmount + xmCsxmFlaggedAmount;
             secondTotal = csxmAmount + xmCsxmAmount + hzAmount5;
             subTotal = hzAmount6 + csxmSubAmount + xmCsxmSubAmount;
             otherTotal9 = xmQtxmAmount9 + qtxmAmount9 + hzAmount8;
