@@ -428,11 +428,10 @@ namespace Alvorio.CreatePdf
             Dictionary<string, string> dic = new Dictionary<string, string>();
             rd.ListData = new List<string>();
             int zrLevel = -1;
-            // zrLevel is taken from the first 清标材料 entry in the whole ListCsxm, whatever its Cslb.
-            // That lookup runs only when some 清标材料 entry has Cslb 2. Otherwise it stays -1.
+            // zrLevel is taken from the first 清标材料 entry with Cslb 2. With none, it stays -1.
             if (xm.xmdw.ListCsxm.Any(o => o.DataType == EnumDataType.FenBu && o.Cslb == 2))
             {
-                zrLevel = xm.xmdw.ListCsxm.FirstOrDefault(o => o.DataType == EnumDataType.FenBu).Level;
+                zrLevel = xm.xmdw.ListCsxm.FirstOrDefault(o => o.DataType == EnumDataType.FenBu && o.Cslb == 2).Level;
             }
             foreach (var csxm in xm.xmdw.ListCsxm.Where(o => o.Cslb == 2))
             {
