@@ -33,6 +33,7 @@ namespace Alvorio.CreatePdf
         {
             // Any exception while binding or formatting is logged and turns into a null return, so
             // callers must handle null as well as "".
+            string calRule = null;
             try
             {
                 string str = "";
@@ -50,6 +51,7 @@ namespace Alvorio.CreatePdf
                         // "cal,a*b+2" gives the tokens a, b and 2; if a binds to 3 and b to 4,
                         // Compute evaluates "3*4+2" as 14.
                         string calStr = str;
+                        calRule = str;
                         calStr = calStr.Substring(4);
                         char[] separator = new[] { '+', '-', '*', '/', '(', ')' };
                         var list = calStr.Split(separator);
@@ -238,6 +240,10 @@ namespace Alvorio.CreatePdf
             }
             catch (Exception ex)
             {
+                if (calRule != null)
+                {
+                    col.DicData["Data"] = calRule;
+                }
                 log.WriteLog("GetBindStr出错:" + col.ToString());
                 log.WriteLog(ex);
                 return null;
