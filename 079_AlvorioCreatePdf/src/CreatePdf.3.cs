@@ -435,6 +435,7 @@ namespace Alvorio.CreatePdf {
 		{
 			string Data = "";
 			bool isExternFun = false;
+			string calRule = null;
 			try
 			{
 				if(cfg.DicData.TryGetValue("Data" , out Data))
@@ -488,6 +489,7 @@ namespace Alvorio.CreatePdf {
 						else if (Data.StartsWith("cal,"))  //统计计算变量，如：核算数量=设计数量*600/160
 						{
 							string sh = Data;
+							calRule = Data;
 							sh = sh.Substring(4);
 							char[] aryOperator = new char[] { '+', '-', '*', '/','(',')' };
 							// Every operand that is not numeric is replaced with its looked-up
@@ -668,6 +670,10 @@ namespace Alvorio.CreatePdf {
 			}
 			catch(Exception ex)
 			{
+				if (calRule != null)
+				{
+					cfg.DicData["Data"] = calRule;
+				}
 				log.WriteLog("GetDataString出错:" + cfg.ToString());
 				log.WriteLog(ex);
 				// Callers get null on failure but "" when no Data or CalData key exists, so they
