@@ -145,6 +145,7 @@ namespace Alvorio.CreatePdf
             string[] strArray2;
             string str5;
             string str6;
+            string calcRule = null;
             try
             {
                 bool flag = false;
@@ -191,13 +192,13 @@ namespace Alvorio.CreatePdf
                                     // The separator added after the last value is cut off. A
                                     // whitespace-only JOINCODE is left in place because
                                     // IsNullOrWhiteSpace rules out the trim.
-                                    if ((str3.LastIndexOf(model0.GetAttributes()["JOINCODE"]) != -1) && !string.IsNullOrWhiteSpace(model0.GetAttributes()["JOINCODE"]))
+                                    if (ReferenceEquals(item, strArray3[strArray3.Length - 1]) && (str3.LastIndexOf(model0.GetAttributes()["JOINCODE"]) != -1) && !string.IsNullOrWhiteSpace(model0.GetAttributes()["JOINCODE"]))
                                     {
                                         str3 = str3.Substring(0, str3.LastIndexOf(model0.GetAttributes()["JOINCODE"]));
                                     }
                                     // With JOINCODE, values from every segment accumulate into the
-                                    // same str3. The trim runs after each segment, so separators
-                                    // between segments are removed as well.
+                                    // same str3. The trim runs after the last segment only, so
+                                    // separators between segments stay.
                                     continue;
                                 }
                                 foreach (QingBiaoData data3 in data)
@@ -222,6 +223,7 @@ namespace Alvorio.CreatePdf
                     else if (StringEx.StartsWithEx(str, "CALC("))
                     {
                         string str2 = str;
+                        calcRule = str;
                         str2 = str2.Substring(4);
                         char[] separator = new char[] { '+', '-', '*', '/', '(', ')' };
                         // Splitting on the operators and parentheses leaves bare operands. Only
@@ -611,6 +613,10 @@ namespace Alvorio.CreatePdf
             }
             catch (Exception exception)
             {
+                if (calcRule != null)
+                {
+                    model0.GetAttributes()["QIAN"] = calcRule;
+                }
                 // Any failure while resolving a cell is logged with the cell description and
                 // returns null instead of propagating. Callers receive null, not "", on error.
                 this.logger.WriteLog("column 表达式转换出错" + model0.ToString());
