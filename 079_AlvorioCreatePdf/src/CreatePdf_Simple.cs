@@ -605,12 +605,6 @@ namespace Alvorio.CreatePdf
             {
                 result = result.Substring(1, result.Length - 1);
             }
-            // A trailing zero after 十 is dropped, so "20" gives 二十 instead of 二十零. Other inner
-            // zeros such as 一百零十 are not collapsed.
-            if (result.EndsWith("十零"))
-            {
-                result = result.Substring(0, result.Length - 1);
-            }
             return result;
         }
 
@@ -631,10 +625,26 @@ namespace Alvorio.CreatePdf
                     // A character that is not a digit, or a number longer than nine digits, throws
                     // an index error, and the catch then returns the input unchanged, so "12.5" or
                     // "-3" pass through as they are.
+                    int pos = cArry.Length - 1 - i;
+                    // A zero takes no unit and a run of zeros gives one 零, so "105" gives 一百零五;
+                    // the 万 of a zero ten-thousands place is kept, as in 十万.
+                    if (cArry[i] == '0')
+                    {
+                        string trimmed = restr.TrimEnd('零');
+                        if (pos == 4 && trimmed.Length > 0 && !trimmed.EndsWith("亿"))
+                        {
+                            restr = trimmed + BArry1[pos];
+                        }
+                        else if (!restr.EndsWith("零"))
+                        {
+                            restr += BArry[0];
+                        }
+                        continue;
+                    }
                     restr += BArry[cArry[i] - '0'];
-                    restr += BArry1[cArry.Length - 1 - i];
+                    restr += BArry1[pos];
                 }
-                return restr;
+                return restr.Length > 1 ? restr.TrimEnd('零') : restr;
             }
             catch
             {
