@@ -106,8 +106,7 @@ namespace Reports.Tables
         /// </summary>
         public static string NumberToChinese(string number)
         {
-            // Leading and trailing "零" are trimmed once each; for "100" the raw result "壹佰零拾零"
-            // becomes "壹佰零拾".
+            // Leading and trailing "零" are trimmed once each.
             string s = numberToChinese(number);
             if (s.StartsWith("零"))
             {
@@ -121,8 +120,8 @@ namespace Reports.Tables
         }
 
         /// <summary>
-        /// Reads the string digit by digit, adding a numeral and a place unit from the right. For
-        /// "305" this gives "叁佰零拾伍".
+        /// Reads the string digit by digit, adding a numeral and a place unit from the right. A zero
+        /// takes no unit and a run of zeros gives one 零, so "305" gives "叁佰零伍".
         /// </summary>
         static string numberToChinese(string number)
         {
@@ -138,10 +137,25 @@ namespace Reports.Tables
                 {
                     // A non-digit character gives a wrong index and throws, so the catch returns
                     // the input unchanged.
+                    int pos = c.Length - 1 - i;
+                    if (c[i] == '0')
+                    {
+                        // The 万 of a zero ten-thousands place is kept, as in 壹拾万.
+                        string trimmed = s.TrimEnd('零');
+                        if (pos == 4 && trimmed.Length > 0 && !trimmed.EndsWith("亿"))
+                        {
+                            s = trimmed + ls_rmb2[pos];
+                        }
+                        else if (!s.EndsWith("零"))
+                        {
+                            s += ls_rmb1[0];
+                        }
+                        continue;
+                    }
                     s += ls_rmb1[(int)(c[i] - '0')];
-                    s += ls_rmb2[c.Length - 1 - i];
+                    s += ls_rmb2[pos];
                 }
-                return s;
+                return s.Length > 1 ? s.TrimEnd('零') : s;
             }
             catch
             {
