@@ -137,5 +137,31 @@ namespace QingBiaoPlugins.Tests
             Assert.Equal(new[] { "Service", "Lifting", "小计", "合计" }, rows.Select(r => r["Mc"]).ToArray());
             Assert.Equal("crane", rows[1]["Fwnr"]);
         }
+
+        /// <summary>
+        /// The project other-fees page (GetReportData_FJ.WriteQtxm_Xm_DfSh): row two shows the category 2 (upkeep)
+        /// sum and the total adds every category.
+        /// </summary>
+        [Fact]
+        public void OtherFeesPage_ShowsUpkeepAndCountsItInTheTotal()
+        {
+            var xm = new XmData();
+            xm.Xmxx.DicData["jsxz"] = "New";
+            foreach (var c in new[] { new[] { "1", "10" }, new[] { "2", "20" } })
+            {
+                var fee = new QingBiaoData();
+                fee.DicData["lbmc"] = c[0];
+                fee.DicData["hj"] = c[1];
+                xm.xmdw.ListQtxmEx.Add(fee);
+            }
+
+            Type fj = Assembly.Load("Alvorio.CreatePdf_Core").GetType("Alvorio.CreatePdf.GetReportData_FJ");
+            object page = fj.GetMethod("WriteQtxm_Xm_DfSh").Invoke(Activator.CreateInstance(fj), new object[] { xm, "", "" });
+            var rows = (System.Collections.Generic.List<System.Collections.Generic.Dictionary<string, string>>)page.GetType().GetMethod("GetRowMaps").Invoke(page, null);
+            var total = (System.Collections.Generic.Dictionary<string, string>)page.GetType().GetMethod("GetRowMap").Invoke(page, null);
+
+            Assert.Equal("20", rows[1]["hj"]);
+            Assert.Equal("30", total["hj"]);
+        }
     }
 }
