@@ -163,5 +163,27 @@ namespace QingBiaoPlugins.Tests
             Assert.Equal("20", rows[1]["hj"]);
             Assert.Equal("30", total["hj"]);
         }
+
+        /// <summary>
+        /// The unit measure analysis page (GetReportData_FJ.WriteDjcsfxb_TB_SHST) lists a top-level SBFX measure item
+        /// that no FBFX group holds.
+        /// </summary>
+        [Fact]
+        public void MeasureAnalysisPage_ListsATopLevelSbfxItem()
+        {
+            var gc = new Dwgc(3) { xmParent = new XmData() };
+            gc.DicData["Mc"] = "Unit";
+            gc.xmParent.Xmxx.DicData["Xmmc"] = "Project";
+            var item = new QingBiaoData { DataType = EnumDataType.SBFX };
+            item.DicData[DicDataKey.MC] = "Scaffold";
+            foreach (string key in new[] { "Sl", "Rgf", "Clf", "Jxf", "Glf", "Dj" }) item.DicData[key] = "1";
+            gc.ListCsxm.Add(item);
+
+            Type fj = Assembly.Load("Alvorio.CreatePdf_Core").GetType("Alvorio.CreatePdf.GetReportData_FJ");
+            object page = fj.GetMethod("WriteDjcsfxb_TB_SHST").Invoke(Activator.CreateInstance(fj), new object[] { gc, "", "" });
+            var rows = (System.Collections.Generic.List<System.Collections.Generic.Dictionary<string, string>>)page.GetType().GetMethod("GetRowMaps").Invoke(page, null);
+
+            Assert.Equal(new[] { "Scaffold" }, rows.Select(r => r["Mc"]).ToArray());
+        }
     }
 }
