@@ -758,10 +758,13 @@ namespace Alvorio.CreatePdf
                                 // Header texts are filled in order from the header items,
                                 // consuming one item per header. The stored header has the form
                                 // "key" or "key,argument". If there are more marked headers than
-                                // items, RemoveAt on the emptied list throws and the chapter
-                                // returns false.
+                                // items, the headers past the last item keep their stored text.
                                 foreach (TableCell header in col.GetChildren().Where(PredicateCache.Instance.HasOtherMarkerB))
                                 {
+                                    if (headerItems.Count == 0)
+                                    {
+                                        break;
+                                    }
                                     string[] parts = header.Header.Split(new char[] { ',' });
                                     header.Header = dataCommon.GetKeyString(headerItems.FirstOrDefault(), parts[0], parts.Length == 2 ? parts[1] : "");
                                     headerItems.RemoveAt(0);
@@ -791,7 +794,7 @@ namespace Alvorio.CreatePdf
                             // of its widths past the limit opens the next page instead.
                             for (int k = start; k < allCols.Count; k++)
                             {
-                                if (allCols[k].isSubTable && taken + allCols[k].ColWidths.Length > columnsPerPage)
+                                if (allCols[k].isSubTable && pageCols.Count > 0 && taken + allCols[k].ColWidths.Length > columnsPerPage)
                                 {
                                     pageCount++;
                                     break;
