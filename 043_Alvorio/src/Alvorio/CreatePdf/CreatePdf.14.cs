@@ -839,10 +839,14 @@ namespace Alvorio.CreatePdf
 
                                         // Each repeated header takes its text from the next
                                         // record, in order, because the list is consumed from the
-                                        // front. This requires at least as many records as
-                                        // matching header cells.
+                                        // front. Header cells past the last record keep their
+                                        // stored text.
                                         foreach (TableCell headerCell in cell.GetChildren().Where(PredicateCache.Instance.HasDicKeyAlt))
                                         {
+                                            if (datas.Count == 0)
+                                            {
+                                                break;
+                                            }
                                             string[] datakey = headerCell.Header.Split(',');
                                             headerCell.Header = dataCommon.GetKeyString(datas.FirstOrDefault(), datakey[0], datakey.Length == 2 ? datakey[1] : "");
                                             datas.RemoveAt(0);
@@ -872,7 +876,7 @@ namespace Alvorio.CreatePdf
                                     {
                                         // A sub table is never split across pages. If its width
                                         // would push past the limit, it starts the next page.
-                                        if (allCells[j].isSubTable && used + allCells[j].ColWidths.Length > pageColumns)
+                                        if (allCells[j].isSubTable && reportList.Count > 0 && used + allCells[j].ColWidths.Length > pageColumns)
                                         {
                                             pageCount++;
                                             break;
