@@ -40,7 +40,7 @@ namespace Alvorio.CreatePdf
                         {
                             IsDistinct = true;
                         }
-                        str = str.Substring(6);
+                        str = str.Substring("Details;".Length);
                         if (m is QingBiaoData)
                         {
                             string[] matchs = str.Split(';');
