@@ -142,11 +142,10 @@ namespace Alvorio.CreatePdf
             m.ListData = new List<string>();
             decimal Hj = 0;
             int cclevel = -1;
-            // Both the existence check and the loop consider only Cslb == 2 items. The level,
-            // however, is taken from the first Fb in the whole ListCsxm.
+            // The existence check, the level and the loop consider only Cslb == 2 items.
             if (gc.ListCsxm.Any(o => o.DataType == EnumDataType.FenBu && o.Cslb == 2))
             {
-                cclevel = gc.ListCsxm.FirstOrDefault(o => o.DataType == EnumDataType.FenBu).Level;
+                cclevel = gc.ListCsxm.FirstOrDefault(o => o.DataType == EnumDataType.FenBu && o.Cslb == 2).Level;
             }
             foreach (QingBiaoData qbFb in gc.ListCsxm.Where(o => o.Cslb == 2))
             {
