@@ -217,11 +217,10 @@ namespace Alvorio.CreatePdf
 
             // lx2 plays the same role as lx1, but for the measures list.
             int lx2 = -1;
-            // The guard requires a bill item with Cslb 2. The level itself is then read from the
-            // first bill item in ListCsxm, whatever its Cslb.
+            // The level is read from the first bill item with Cslb 2.
             if (gc.ListCsxm.Any(o => o.DataType == EnumDataType.FenBu && o.Cslb == 2))
             {
-                lx2 = gc.ListCsxm.FirstOrDefault(o => o.DataType == EnumDataType.FenBu).Level;
+                lx2 = gc.ListCsxm.FirstOrDefault(o => o.DataType == EnumDataType.FenBu && o.Cslb == 2).Level;
             }
 
             // Each fee standard becomes a group heading. The group lists the Cslb 2 measures whose
