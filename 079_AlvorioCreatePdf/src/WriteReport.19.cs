@@ -92,7 +92,7 @@ namespace Alvorio.CreatePdf
                 fbfxspace = gc.ListFbfx.FirstOrDefault(o => o.DataType == EnumDataType.FenBu).Level;
             int cscspace = -1;
             if (gc.ListCsxm.Any(o => o.DataType == EnumDataType.FenBu && o.Cslb == 2))
-                cscspace = gc.ListCsxm.FirstOrDefault(o => o.DataType == EnumDataType.FenBu).Level;
+                cscspace = gc.ListCsxm.FirstOrDefault(o => o.DataType == EnumDataType.FenBu && o.Cslb == 2).Level;
 
             List<QingBiaoData> listFBFX = gc.ListFbfx;
             DataCommon.SetRelation(listFBFX, 0);
