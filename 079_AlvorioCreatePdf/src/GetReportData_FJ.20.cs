@@ -160,12 +160,10 @@ namespace Alvorio.CreatePdf
             decimal dHj = 0;
 
             int? levelMax = -1;
-            // The existence test only counts group nodes with Cslb == 2, while the level is read
-            // from the first group node in the list of any Cslb. The first group's level is used
-            // whatever its Cslb.
+            // The level is read from the first group node with Cslb == 2.
             if (gc.ListCsxm.Any(o => o.DataType == EnumDataType.FenBu && o.Cslb == 2))
             {
-                levelMax = gc.ListCsxm.FirstOrDefault(o => o.DataType == EnumDataType.FenBu).Level;
+                levelMax = gc.ListCsxm.FirstOrDefault(o => o.DataType == EnumDataType.FenBu && o.Cslb == 2).Level;
             }
 
             // The filter applies only to the top-level walk. Children of a group are printed
@@ -354,7 +352,7 @@ namespace Alvorio.CreatePdf
             levelMax = -1;
             if (gc.ListCsxm.Any(o => o.DataType == EnumDataType.FenBu && o.Cslb == 2))
             {
-                levelMax = gc.ListCsxm.FirstOrDefault(o => o.DataType == EnumDataType.FenBu).Level;
+                levelMax = gc.ListCsxm.FirstOrDefault(o => o.DataType == EnumDataType.FenBu && o.Cslb == 2).Level;
             }
 
             // The same shape as the first pass. A change to the row layout must be made in both
