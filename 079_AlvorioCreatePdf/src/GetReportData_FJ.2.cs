@@ -437,7 +437,7 @@ namespace Alvorio.CreatePdf
             // ListCsxm independently.
             if (gc.ListCsxm.Any(o => o.DataType == EnumDataType.FenBu && o.Cslb == 2))
             {
-                zlfbAuto = gc.ListCsxm.FirstOrDefault(o => o.DataType == EnumDataType.FenBu).Level;
+                zlfbAuto = gc.ListCsxm.FirstOrDefault(o => o.DataType == EnumDataType.FenBu && o.Cslb == 2).Level;
             }
 
             // This first pass only totals the measure items, because the section heading printed
