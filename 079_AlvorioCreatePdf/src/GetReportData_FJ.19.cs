@@ -452,11 +452,10 @@ namespace Alvorio.CreatePdf
             Dictionary<string, string> tempdic = new Dictionary<string, string>();
             spData.ListData = new List<string>();
             int index = -1;
-            // The existence check is limited to Cslb 2. The level itself is taken from the first
-            // Fbfx entry in the whole measure list, whatever its Cslb.
+            // The level is taken from the first Fbfx entry with Cslb 2.
             if (gc.ListCsxm.Any(o => o.DataType == EnumDataType.FenBu && o.Cslb == 2))
             {
-                index = gc.ListCsxm.FirstOrDefault(o => o.DataType == EnumDataType.FenBu).Level;
+                index = gc.ListCsxm.FirstOrDefault(o => o.DataType == EnumDataType.FenBu && o.Cslb == 2).Level;
             }
             // Only unit-price measures (Cslb 2) are listed. Rows here carry no Zgj or Bz keys,
             // unlike the works bill.
