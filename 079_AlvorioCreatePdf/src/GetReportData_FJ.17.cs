@@ -33,10 +33,10 @@ namespace Alvorio.CreatePdf
             // printed.
             if (xm.xmdw.ListCsxm.Any(o => o.DataType == EnumDataType.FenBu && o.Cslb == 2))
             {
-                // The level comes from the first category row in the whole list, regardless of its
-                // Cslb. Only top-level items at that same level are printed directly, because
-                // items that sit under a category are printed through that category's Children.
-                lvflinxh = xm.xmdw.ListCsxm.Where(o => o.DataType == EnumDataType.FenBu).FirstOrDefault().Level;
+                // The level comes from the first category row with Cslb 2. Only top-level items at
+                // that same level are printed directly, because items that sit under a category
+                // are printed through that category's Children.
+                lvflinxh = xm.xmdw.ListCsxm.Where(o => o.DataType == EnumDataType.FenBu && o.Cslb == 2).FirstOrDefault().Level;
             }
 
             // Cslb 2 selects unit-price measures. Rows keep the source list order, and each
@@ -120,7 +120,7 @@ namespace Alvorio.CreatePdf
             int lvflinxh = -1;
             if (xm.xmdw.ListCsxm.Any(o => o.DataType == EnumDataType.FenBu && o.Cslb == 2))
             {
-                lvflinxh = xm.xmdw.ListCsxm.Where(o => o.DataType == EnumDataType.FenBu).FirstOrDefault().Level;
+                lvflinxh = xm.xmdw.ListCsxm.Where(o => o.DataType == EnumDataType.FenBu && o.Cslb == 2).FirstOrDefault().Level;
             }
             foreach (var item in xm.xmdw.ListCsxm.Where(o => o.Cslb == 2))
             {
@@ -283,7 +283,7 @@ namespace Alvorio.CreatePdf
             int lvflinxh = -1;
             if (xm.xmdw.ListCsxm.Any(o => o.DataType == EnumDataType.FenBu && o.Cslb == 2))
             {
-                lvflinxh = xm.xmdw.ListCsxm.Where(o => o.DataType == EnumDataType.FenBu).FirstOrDefault().Level;
+                lvflinxh = xm.xmdw.ListCsxm.Where(o => o.DataType == EnumDataType.FenBu && o.Cslb == 2).FirstOrDefault().Level;
             }
             foreach (var item in xm.xmdw.ListCsxm.Where(o => o.Cslb == 2))
             {
