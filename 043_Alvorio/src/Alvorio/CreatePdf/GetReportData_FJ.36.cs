@@ -129,9 +129,7 @@ namespace Alvorio.CreatePdf
             int level = -1;
             if (xm.xmdw.ListCsxm.Any(PredicateCache.Instance.IsDataType1CslbTwoB))
             {
-                // FirstOrDefault is dereferenced directly, so once the Any check passes at least
-                // one item must also match IsDataType1B or this throws NullReferenceException.
-                level = xm.xmdw.ListCsxm.FirstOrDefault(PredicateCache.Instance.IsDataType1B)
+                level = xm.xmdw.ListCsxm.FirstOrDefault(PredicateCache.Instance.IsDataType1CslbTwoB)
                     .Level;
             }
 
