@@ -215,12 +215,10 @@ namespace Alvorio.CreatePdf
 			Dictionary<string, string> dictionary = new Dictionary<string, string>();
 			sTemplate.SetNameList(new List<string>());
 			int num = -1;
-			// This mirrors the reference-level setup in the itemized work table. If the
-			// FirstOrDefault predicate matches no item even though Any() was true, reading Level
-			// throws.
+			// This mirrors the reference-level setup in the itemized work table.
 			if (gc.ListCsxm.Any(PredicateCache.Instance.IsDataTypeOneAndCslbTwoAlt))
 			{
-				num = gc.ListCsxm.FirstOrDefault(PredicateCache.Instance.IsDataTypeOneAltFive).Level;
+				num = gc.ListCsxm.FirstOrDefault(PredicateCache.Instance.IsDataTypeOneAndCslbTwoAlt).Level;
 			}
 			// Only items passing this predicate are listed. This table has two fewer columns than
 			// the itemized work table, so its rows stop at the column written last below.
