@@ -225,7 +225,7 @@ namespace Alvorio.CreatePdf
             //是否显示 项目细数
             if (gc.ListCsxm.Any(o => o.DataType == EnumDataType.Item && o.Cslb == 2))
             {
-                xmxs_fbfx = gc.ListCsxm.FirstOrDefault(o => o.DataType == EnumDataType.Item).Level;
+                xmxs_fbfx = gc.ListCsxm.FirstOrDefault(o => o.DataType == EnumDataType.Item && o.Cslb == 2).Level;
             }
             foreach (QingBiaoData itemJJcsxm in
                 gc.ListCsxm.Where(o => o.Cslb == 2))
