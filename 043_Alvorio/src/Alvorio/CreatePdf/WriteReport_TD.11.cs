@@ -243,7 +243,7 @@ namespace Alvorio.CreatePdf
             // when it holds a Qd entry with Cslb 2.
             if (gc.ListCsxm.Any(o => o.DataType == EnumDataType.Qd && o.Cslb == 2))
             {
-                FbfxSf = gc.ListCsxm.FirstOrDefault(o => o.DataType == EnumDataType.Qd).Level;
+                FbfxSf = gc.ListCsxm.FirstOrDefault(o => o.DataType == EnumDataType.Qd && o.Cslb == 2).Level;
             }
             // Only Cslb 2 entries belong to the unit-price measure section. The running row number
             // in index carries on from the itemised section, so numbering is continuous across
