@@ -221,7 +221,7 @@ namespace Alvorio.CreatePdf
             //单价措施
             lv = -1;
             if (gc.ListCsxm.Any(o => o.DataType == EnumDataType.分部工程 && o.Cslb == 2))
-            { lv = gc.ListCsxm.FirstOrDefault(o => o.DataType == EnumDataType.分部工程).Level; }//有几个子分部时，只添加第一级别的分部
+            { lv = gc.ListCsxm.FirstOrDefault(o => o.DataType == EnumDataType.分部工程 && o.Cslb == 2).Level; }//有几个子分部时，只添加第一级别的分部
             // For each fee standard under each ListJjcx entry, a caption row is written first.
             // Then every measure item with Cslb 2 whose QfID equals that standard's Fydm is
             // written. An item matching several standards is printed under each of them. A
