@@ -267,11 +267,10 @@ namespace PdfReports
             // list's level.
             dingE = -1;
 
-            // The level comes from the first bill item in the whole measure list. The Any check
-            // only ensures that some bill item exists.
+            // The level comes from the first bill item with Cslb 2.
             if (m.ListCsxm.Any(c => c.DataType == EnumDataType.QingDan && c.Cslb == 2))
             {
-                dingE = m.ListCsxm.FirstOrDefault(c => c.DataType == EnumDataType.QingDan).Level;
+                dingE = m.ListCsxm.FirstOrDefault(c => c.DataType == EnumDataType.QingDan && c.Cslb == 2).Level;
             }
 
             // Only measure items with Cslb equal to 2 are written. Items in any other category are
