@@ -212,10 +212,10 @@ namespace PdfReports
             // from the work-item list above.
             smallLevel = -1;
             // Same rule as for the work-item list: -1 keeps every small-class measure item;
-            // otherwise only the level of the first item matching the second predicate.
+            // otherwise only the level of the first such item.
             if (data.ListCsxm.Any(PredicateCache.Instance.IsDataTypeOneWithCslbTwoB))
             {
-                smallLevel = data.ListCsxm.FirstOrDefault(PredicateCache.Instance.IsDataTypeOneH).Level;
+                smallLevel = data.ListCsxm.FirstOrDefault(PredicateCache.Instance.IsDataTypeOneWithCslbTwoB).Level;
             }
             // The measure part is grouped by the children of each entry in this list. Each child
             // produces a heading row, then the measure items belonging to it.
