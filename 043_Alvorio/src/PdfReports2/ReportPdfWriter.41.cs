@@ -103,7 +103,7 @@ namespace PdfReports2
             int csxmLevel = -1;
             if (data.ListCsxm.Any(PredicateCache.ReportFilter068 ?? (PredicateCache.ReportFilter068 = new Func<QingBiaoData, bool>(PredicateCache.SharedInstance.IsDataType1CslbTwo))))
             {
-                csxmLevel = data.ListCsxm.FirstOrDefault(PredicateCache.ReportFilter069 ?? (PredicateCache.ReportFilter069 = new Func<QingBiaoData, bool>(PredicateCache.SharedInstance.IsDataType1L))).Level;
+                csxmLevel = data.ListCsxm.FirstOrDefault(PredicateCache.ReportFilter068 ?? (PredicateCache.ReportFilter068 = new Func<QingBiaoData, bool>(PredicateCache.SharedInstance.IsDataType1CslbTwo))).Level;
             }
 
             List<QingBiaoData> fbfxList = data.ListFbfx;
