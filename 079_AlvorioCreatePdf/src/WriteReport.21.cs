@@ -194,7 +194,7 @@ namespace Alvorio.CreatePdf
             level = -1;
             if (gc.ListCsxm.Any(o => o.DataType == EnumDataType.FenBu && o.Cslb==2))
             {
-                level = gc.ListCsxm.FirstOrDefault(o => o.DataType == EnumDataType.FenBu).Level;
+                level = gc.ListCsxm.FirstOrDefault(o => o.DataType == EnumDataType.FenBu && o.Cslb == 2).Level;
             }
             foreach (QingBiaoData dh in gc.ListJjcx)
             {
