@@ -195,7 +195,7 @@ namespace TorveRex.UI.SelriRex
             {
                 // Other files are matched by name only, and they are always listed as display type
                 // 10.
-                pz_tbzb.RowFilter = "RealName='" + item["RealName"].ToString() + "'";
+                pz_tbzb.RowFilter = "RealName='" + item["RealName"].ToString().Replace("'", "''") + "'";
                 Byte[] bytItem = item["BinFile"] as Byte[];
                 if (pz_tbzb.Count > 0)
                 {
