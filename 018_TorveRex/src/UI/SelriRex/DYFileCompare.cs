@@ -425,9 +425,9 @@ namespace TorveRex.UI.SelriRex
             FileStream pFileStream = null;
             try
             {
-                // OpenOrCreate does not truncate the file, so a shorter write would leave old
-                // bytes at the end. This is why the caller deletes the file first.
-                pFileStream = new FileStream(fileName, FileMode.OpenOrCreate);
+                // Create truncates an existing file, so no old bytes remain after the written
+                // data.
+                pFileStream = new FileStream(fileName, FileMode.Create);
                 pFileStream.Write(pReadByte, 0, pReadByte.Length);
             }
             catch
