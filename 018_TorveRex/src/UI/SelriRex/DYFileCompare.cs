@@ -153,7 +153,7 @@ namespace TorveRex.UI.SelriRex
             }
 
             //修改投标花名册的比较
-            foreach (DataRow item in tbfilelst.Select("DisplayType in (23,5,6,7,14)"))
+            foreach (DataRow item in tbfilelst.Select("DisplayType in (24,23,5,6,7,14)"))
             {
                 if (item["ChangeDesc"].ToString() == "不变")
                 {
