@@ -188,7 +188,7 @@ namespace TorveRex.UI.TelmeLin
             foreach (DataRowView drv in zdv_DY)
             {
                 // Shared tables are matched by name alone and always reported as type 10.
-                zdv_ZB.RowFilter = "RealName='" + drv["RealName"] + "'";
+                zdv_ZB.RowFilter = "RealName='" + drv["RealName"].ToString().Replace("'", "''") + "'";
 
                 byte[] buff = drv["BinFile"] as byte[];
 
