@@ -147,7 +147,7 @@ namespace TorveRex.UI.TelmeLin
             #region 中标历史文件
             // For these types, content lives in separate XML files, so an unchanged verdict is
             // checked again against those files.
-            DataRow[] drArr_Temp = dt.Select("DisplayType in (23,5,6,7,14)");
+            DataRow[] drArr_Temp = dt.Select("DisplayType in (24,23,5,6,7,14)");
             foreach (DataRow dr in drArr_Temp)
             {
                 if (dr["ChangeDesc"].ToString() == "不变")
