@@ -144,7 +144,8 @@ namespace TorveRex.UI.DQEvnoLin
 		public virtual void InitFormFile(string File)
 		{
 			XmlReader xmlReader = XmlReader.Create(File);
-			while (xmlReader.Read())
+			bool onElement = false;
+			while (onElement || xmlReader.Read())
 			{
 				if (xmlReader.NodeType == XmlNodeType.Element)
 				{
@@ -192,6 +193,8 @@ namespace TorveRex.UI.DQEvnoLin
 					{
 						this.BDFile = xmlReader.Value;
 					}
+					// The inner reads may already stand on the next element; handle it without reading past it.
+					onElement = xmlReader.NodeType == XmlNodeType.Element;
 				}
 			}
 			xmlReader.Close();
