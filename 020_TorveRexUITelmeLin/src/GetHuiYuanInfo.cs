@@ -48,8 +48,8 @@ namespace TorveRex.UI.TelmeLin
                 MsgBoxA.ShowWarning("选择身份类型后开始同步诚信库信息！");
                 return;
             }
-            // Input is locked while the sync runs. The catch paths re-enable it, but the success
-            // path and the empty-DanWeiGuid path leave it disabled.
+            // Input is locked while the sync runs. The catch paths and the empty-DanWeiGuid path
+            // re-enable it, but the success path leaves it disabled.
             btnOk.Enabled = false;
             btnClose.Enabled = false;
             panUserList.Enabled = false;
@@ -144,6 +144,9 @@ namespace TorveRex.UI.TelmeLin
                     }
                     TBContext_DoProcess("", 0, 100, 100);
                     HideOpaqueLayer();
+                    btnOk.Enabled = true;
+                    btnClose.Enabled = true;
+                    panUserList.Enabled = true;
                     return;
                 }
 
