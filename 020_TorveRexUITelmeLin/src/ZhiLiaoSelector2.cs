@@ -139,10 +139,11 @@ namespace TorveRex.UI.TelmeLin
                     if (!string.IsNullOrEmpty(TBContext.BasicDB.BlockChainIP) && CLBM.Equals("A5"))
                     {
                         this.dgvBlockChain.AutoGenerateColumns = false;
-                        this.dgvBlockChain.DataSource = dv;
-                        // This filter is set on the same view that dgBasicInfo is bound to below,
-                        // so both grids show only the rows whose IsQKL is null, not just the
-                        // blockchain grid.
+                        DataView bcView = new DataView(this.dt);
+                        bcView.RowFilter = "IsNode=0 and IsQKL is not null";
+                        this.dgvBlockChain.DataSource = bcView;
+                        // The main grid leaves out block-chain rows, which are shown on their own
+                        // tab.
                         dv.RowFilter = "IsNode=0 and IsQKL is null";
                     }
                     this.dgBasicInfo.AutoGenerateColumns = false;
