@@ -200,12 +200,12 @@ namespace TorveRex.UI.DQBiaoKai
                         if (string.IsNullOrEmpty(attribute))
                         {
                             // With no attribute name the node text is used; a path that matches no
-                            // node throws here and is caught below as an initialisation failure.
-                            value = kbNode.InnerText;
+                            // node gives an empty value.
+                            value = kbNode == null ? "" : kbNode.InnerText;
                         }
                         else
                         {
-                            value = kbNode.Attributes[attribute] == null ? "" : kbNode.Attributes[attribute].Value;
+                            value = kbNode == null || kbNode.Attributes[attribute] == null ? "" : kbNode.Attributes[attribute].Value;
                         }
                     }
                     DataRow dr = KBYLB.NewRow();
