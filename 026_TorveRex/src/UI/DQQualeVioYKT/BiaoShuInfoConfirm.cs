@@ -44,9 +44,9 @@ namespace TorveRex.UI.DQQualeVioYKT
             {
                 dv.Table.Rows.Clear();
             }
-            // For qualification pre-review only the bidder name is asked for, and it replaces
-            // every other field.
-            if (TBContext.ProjectFileInfo.CurrentProject.IsZGYS == 1)
+            // For qualification pre-review with no saved rows only the bidder name is asked for,
+            // and it replaces every other field.
+            if (TBContext.ProjectFileInfo.CurrentProject.IsZGYS == 1 && KBYLB.Rows.Count == 0)
             {
                 dv.Table.Rows.Clear();
                 DataRow DRZGYS = dv.Table.NewRow();
