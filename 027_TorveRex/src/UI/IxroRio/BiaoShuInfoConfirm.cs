@@ -36,8 +36,8 @@ namespace TorveRex.UI.IxroRio
             {
                 dv.Table.Rows.Clear();
             }
-            // For IsZGYS = 1 the only figure asked is the bidder name.
-            if (TBContext.ProjectFileInfo.CurrentProject.IsZGYS == 1)
+            // For IsZGYS = 1 with no saved rows the only figure asked is the bidder name.
+            if (TBContext.ProjectFileInfo.CurrentProject.IsZGYS == 1 && this.KBYLB.Rows.Count == 0)
             {
                 dv.Table.Rows.Clear();
 
