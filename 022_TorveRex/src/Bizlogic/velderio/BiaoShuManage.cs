@@ -619,7 +619,7 @@ namespace TorveRex.Bizlogic.velderio
                     TBFiles.Attributes.Append(CreateAttrib(themeDoc, "TenderName", " "));
                     BiaoShu.AppendChild(TBFiles);
                     // The same depth-2, then depth-1 fallback as the preview. The single-node call
-                    // below runs only when both are empty, and its result is not added to BiaoShu.
+                    // below runs only when both are empty, and its result is added to BiaoShu.
                     DataView techList = TBContext.ProjectFileInfo.ExecuteDataView("select * from TechTreeList where NodeType in (2,3) and NodeDepth=2 ");
                     if (techList.Count == 0)
                     {
@@ -659,7 +659,11 @@ namespace TorveRex.Bizlogic.velderio
                     if (techList.Count == 0)
                     {
                         techList = TBContext.ProjectFileInfo.ExecuteDataView("select * from TechTreeList where NodeDepth=1 ");
-                        CreatXMLElt(themeDoc, dr["FileName"].ToString(), dr["FileLX"].ToString(), dr["DisplayType"].ToString(), dr["FileCatalog"].ToString(), ScanFileListPath);
+                        XmlNode FilesNode = CreatXMLElt(themeDoc, dr["FileName"].ToString(), dr["FileLX"].ToString(), dr["DisplayType"].ToString(), dr["FileCatalog"].ToString(), ScanFileListPath);
+                        if (FilesNode != null)
+                        {
+                            BiaoShu.AppendChild(FilesNode);
+                        }
                     }
                 }
                 else if (TBContext.ProjectFileInfo.GetTechMakeType(dr["DisplayType"].ToString()) == TBContext.TechMakeType.中文通用扩展)
