@@ -316,11 +316,15 @@ namespace TorveRex.Bizlogic.万华
                             }
                         }
                     }
-                    // This runs only when the tree is empty, so the row is still passed through
-                    // CreatXMLElt.
+                    // This runs only when the tree is empty, so the row itself is still added
+                    // through CreatXMLElt.
                     if (dataView3.Count == 0)
                     {
-                        CreatXMLElt(xmlDocument, item["FileName"].ToString(), item["FileLX"].ToString(), item["DisplayType"].ToString(), item["FileCatalog"].ToString(), text3);
+                        XmlNode xmlNode16 = CreatXMLElt(xmlDocument, item["FileName"].ToString(), item["FileLX"].ToString(), item["DisplayType"].ToString(), item["FileCatalog"].ToString(), text3);
+                        if (xmlNode16 != null)
+                        {
+                            xmlNode.AppendChild(xmlNode16);
+                        }
                     }
                 }
                 else if (item["DisplayType"].ToString() == "30")
