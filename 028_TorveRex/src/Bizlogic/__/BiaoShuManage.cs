@@ -328,6 +328,10 @@ namespace TorveRex.Bizlogic.克州
                     {
                         dvResult = TBContext.ProjectFileInfo.ExecuteDataView("select * from TechTreeList where NodeDepth=1 ");
                         XmlNode tempNode = CreatXMLElt(xmldoc, drv["FileName"].ToString(), drv["FileLX"].ToString(), drv["DisplayType"].ToString(), drv["FileCatalog"].ToString(), tempPathBS);
+                        if (tempNode != null)
+                        {
+                            xmlnode.AppendChild(tempNode);
+                        }
                     }
 
                 }
