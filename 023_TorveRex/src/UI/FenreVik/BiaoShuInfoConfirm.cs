@@ -857,14 +857,14 @@ namespace TorveRex.UI.FenreVik
 
                         doc.Load(Path.Combine(tmppath, strFileName));
                     }
-                    // A path that matches nothing makes objNode null, and the next access throws.
-                    // A missing attribute gives an empty value instead.
+                    // A path that matches nothing makes objNode null, and a missing node or
+                    // attribute gives an empty value.
                     XmlNode objNode = doc.SelectSingleNode(strAtrrPath);
                     if (string.IsNullOrEmpty(strAttribute))
-                        strValue = objNode.InnerText;
+                        strValue = objNode == null ? "" : objNode.InnerText;
                     else
                     {
-                        strValue = objNode.Attributes[strAttribute] == null
+                        strValue = objNode == null || objNode.Attributes[strAttribute] == null
                             ? ""
                             : objNode.Attributes[strAttribute].Value;
                     }
