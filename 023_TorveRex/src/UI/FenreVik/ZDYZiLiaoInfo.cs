@@ -842,8 +842,8 @@ namespace TorveRex.UI.FenreVik
                     inner = new Regex("BORDER-COLLAPSE: collapse", RegexOptions.IgnoreCase).Replace(inner, "");
                     Regex rx = new Regex("<input[\\s\\S]*?>", RegexOptions.IgnoreCase);
 
-                    // Every non-hidden input with a value becomes a plain span holding that value.
-                    // Inputs with an empty value stay as they are.
+                    // Every input with a value, other than hidden, checkbox and radio ones, becomes
+                    // a plain span holding that value. Inputs with an empty value stay as they are.
                     foreach (Match a in rx.Matches(inner))
                     {
                         string ctl = a.Value;
@@ -879,7 +879,7 @@ namespace TorveRex.UI.FenreVik
                             classs = mch.Value.Substring("class=".Length).TrimStart('"').TrimEnd('"').TrimEnd('>');
                         }
                         classs = classs.ToLower();
-                        if (!string.IsNullOrEmpty(ctl) && !string.IsNullOrEmpty(value) && !type.Contains("hidden"))
+                        if (!string.IsNullOrEmpty(ctl) && !string.IsNullOrEmpty(value) && !type.Contains("hidden") && !type.Contains("checkbox") && !type.Contains("radio"))
                         {
                             inner = inner.Replace(ctl, "<span class=\"showtxtinfo\" >" + value + "</span>");
                         }
