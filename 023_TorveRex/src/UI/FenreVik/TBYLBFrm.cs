@@ -327,7 +327,7 @@ namespace TorveRex.UI.FenreVik
 
                 // Each visible input with a non-empty value becomes a span holding its text, e.g.
                 // <input type="text" value="12.5"> becomes <span class="showtxtinfo" >12.5</span>.
-                // Empty or hidden inputs stay as they are.
+                // Empty, hidden, checkbox and radio inputs stay as they are.
                 Regex regInput = new Regex(@"<input[\s\S]*?>", RegexOptions.IgnoreCase);
                 MatchCollection matches = regInput.Matches(body);
                 foreach (Match item in matches)
@@ -370,7 +370,7 @@ namespace TorveRex.UI.FenreVik
                         sclass = mClass.Value.Substring("class=".Length).TrimStart(new char[] { '"' }).TrimEnd(new char[] { '"' }).TrimEnd(new char[] { '>' });
                     }
                     sclass = sclass.ToLower();
-                    if (!string.IsNullOrEmpty(val) && !string.IsNullOrEmpty(svalue) && !stype.Contains("hidden"))
+                    if (!string.IsNullOrEmpty(val) && !string.IsNullOrEmpty(svalue) && !stype.Contains("hidden") && !stype.Contains("checkbox") && !stype.Contains("radio"))
                     {
                         // String Replace swaps every identical copy of this tag, not just this
                         // occurrence.
