@@ -128,14 +128,13 @@ namespace TorveRex.UI.FenreVik
             {
                 //回滚
                 this.Dispose();
-                // Rollback picks the backup by the same existence test used when taking it, then
-                // deletes the backup copy.
-                if (System.IO.File.Exists(TBContext.GetTemplatePath() + "\\Project.accdb" ))
+                // Rollback restores whichever backup copy exists, then deletes the backup copy.
+                if (System.IO.File.Exists(TBContext.GetTemplatePath() + "\\tmp\\copy.accdb" ))
                 {
                     System.IO.File.Copy(TBContext.GetTemplatePath() + "\\tmp\\copy.accdb", TBContext.GetTemplatePath() + "\\Project.accdb", true);
                     System.IO.File.Delete(TBContext.GetTemplatePath() + "\\tmp\\copy.accdb");
                 }
-                else
+                else if (System.IO.File.Exists(TBContext.GetTemplatePath() + "\\tmp\\copy.db3"))
                 {
                     System.IO.File.Copy(TBContext.GetTemplatePath() + "\\tmp\\copy.db3", TBContext.GetTemplatePath() + "\\Project.db3", true);
                     System.IO.File.Delete(TBContext.GetTemplatePath() + "\\tmp\\copy.db3");
