@@ -126,7 +126,7 @@ namespace TorveRex.Bizlogic.广西
             // Size of the uncompressed data contained in the memory buffer (can be less than the real size of the file being unccompressed in case only part of the files has been required during extraction)
             public Int32 dwDataSize;
             // Flag that indicates if the entire stream of data has processed.
-            private bool bEndOfData;
+            internal bool bEndOfData;
         }
 
         /// <summary>
@@ -229,6 +229,8 @@ namespace TorveRex.Bizlogic.广西
         /// and clears it on the next call.
         /// </summary>
         private Dictionary<string, byte[]> DicbufMemo = new Dictionary<string, byte[]>();
+        // Name of the entry whose last data chunk has not arrived yet.
+        private string strMemoOpen;
         #endregion
 
         #region dll文件特性
@@ -489,8 +491,8 @@ namespace TorveRex.Bizlogic.广西
             XzSetSkipIfOlderDate(hUnzip, false);
             XzSetSkipIfOlderVersion(hUnzip, false);
 
-            // Entries arrive through the callback. Data that arrives under the same name is
-            // joined into one entry.
+            // Entries arrive through the callback. The data chunks of one entry are joined; a
+            // later entry with the same name replaces it.
             Int32 nResult = XzUnzip(hUnzip);
             if (nResult != 0)
             {
@@ -634,7 +636,7 @@ namespace TorveRex.Bizlogic.广西
                         byte[] bufData = new byte[xcdUnzippingMemoryFileParams.dwDataSize];
                         Marshal.Copy(xcdUnzippingMemoryFileParams.pbUncompressedData, bufData, 0, xcdUnzippingMemoryFileParams.dwDataSize);
                         byte[] bufOld;
-                        if (DicbufMemo.TryGetValue(xcdUnzippingMemoryFileParams.szFilename, out bufOld))
+                        if (xcdUnzippingMemoryFileParams.szFilename == strMemoOpen && DicbufMemo.TryGetValue(xcdUnzippingMemoryFileParams.szFilename, out bufOld))
                         {
                             byte[] bufJoin = new byte[bufOld.Length + bufData.Length];
                             Buffer.BlockCopy(bufOld, 0, bufJoin, 0, bufOld.Length);
@@ -643,8 +645,9 @@ namespace TorveRex.Bizlogic.广西
                         }
                         else
                         {
-                            DicbufMemo.Add(xcdUnzippingMemoryFileParams.szFilename, bufData);
+                            DicbufMemo[xcdUnzippingMemoryFileParams.szFilename] = bufData;
                         }
+                        strMemoOpen = xcdUnzippingMemoryFileParams.bEndOfData ? null : xcdUnzippingMemoryFileParams.szFilename;
                         break;
                 }
             }
