@@ -153,7 +153,7 @@ namespace TorveRex.UI.MIREVEX
             }
 
             //这里是计算标题问题 23是31条上面的标题
-            foreach (DataRow drv in tbfilelst.Select("DisplayType in (23,5,6,7,14)"))
+            foreach (DataRow drv in tbfilelst.Select("DisplayType in (24,23,5,6,7,14)"))
             {
                 if (drv["ChangeDesc"].ToString() == "不变")
                 {
@@ -188,7 +188,7 @@ namespace TorveRex.UI.MIREVEX
             dvDYFile = base.dyFileInfo.GetTBFileTenderOther();
             foreach (DataRowView drv in dvDYFile)
             {
-                dvPBZBFile.RowFilter = "RealName='" + drv["RealName"] + "'";
+                dvPBZBFile.RowFilter = "RealName='" + drv["RealName"].ToString().Replace("'", "''") + "'";
                 byte[] bInfo = drv["BinFile"] as byte[];
                 if (dvPBZBFile.Count > 0)
                 {
