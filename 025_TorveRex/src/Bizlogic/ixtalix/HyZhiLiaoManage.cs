@@ -1042,10 +1042,7 @@ namespace TorveRex.Bizlogic.ixtalix
 												Title = "诉讼及仲裁情况";
 												DetailTitle = "您已提交到企业诚信库的【诉讼及仲裁情况明细】如下";
 												DataGridViewTextBoxColumn beizhuColumn = new DataGridViewTextBoxColumn();
-												// This branch binds the explanation column to
-												// Beizhu, while InitGrid binds the same header to
-												// ReMark.
-												beizhuColumn.DataPropertyName = "Beizhu";
+												beizhuColumn.DataPropertyName = "ReMark";
 												beizhuColumn.HeaderText = "诉讼及仲裁说明";
 												beizhuColumn.ReadOnly = true;
 												beizhuColumn.Width = 390;
