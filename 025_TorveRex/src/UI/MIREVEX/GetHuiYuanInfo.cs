@@ -273,6 +273,9 @@ namespace TorveRex.UI.MIREVEX
 						new MsgTips("HY001").ShowDialog();
 						base.TBContext_DoProcess("", 0, 100, 100);
 						base.HideOpaqueLayer();
+						this.btnOk.Enabled = true;
+						this.btnClose.Enabled = true;
+						this.panUserList.Enabled = true;
 					}
 					else
 					{
