@@ -508,6 +508,8 @@ namespace TorveRex.Bizlogic.ixtalix
                 {
                     System.Xml.XmlDocument xDoc = new System.Xml.XmlDocument();
                     xDoc.LoadXml(BDInfo);
+                    if (File.Exists(context.GetTemplatePath() + "\\tmp\\BiaoDuanInfo.xml"))
+                        File.Delete(context.GetTemplatePath() + "\\tmp\\BiaoDuanInfo.xml");
                     System.Xml.XmlNodeList nodeLst = xDoc.SelectNodes("/xmlroot/BiaoDuanList");
 
                     foreach (System.Xml.XmlNode item in nodeLst)
