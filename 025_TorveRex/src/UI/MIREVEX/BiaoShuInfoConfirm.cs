@@ -539,18 +539,17 @@ namespace TorveRex.UI.MIREVEX
                                 doc = new XmlDocument();
                                 doc.Load(TempName + "\\" + qdName);
                             }
-                            // An XPath that matches nothing leaves newsNode null. The catch below
-                            // then closes the dialog as cancelled.
+                            // A path that matches nothing leaves newsNode null and the value empty.
                             XmlNode newsNode = doc.SelectSingleNode(attrPath);
                             // With no attribute name the node text is used. A missing attribute
                             // gives an empty string.
                             if (string.IsNullOrEmpty(attribute))
                             {
-                                value = newsNode.InnerText;
+                                value = newsNode == null ? "" : newsNode.InnerText;
                             }
                             else
                             {
-                                value = newsNode.Attributes[attribute] == null ? "" : newsNode.Attributes[attribute].Value;
+                                value = newsNode == null || newsNode.Attributes[attribute] == null ? "" : newsNode.Attributes[attribute].Value;
                             }
                         }
                         DataRow newRow = KBYLB.NewRow();
