@@ -342,7 +342,7 @@ namespace TorveRex.UI.MIREVEX
                     File.Copy(this.TBContext.GetTemplatePath() + "\\tmp\\copy.accdb", this.TBContext.GetTemplatePath() + "\\Project.accdb", true);
                     File.Delete(this.TBContext.GetTemplatePath() + "\\tmp\\copy.accdb");
                 }
-                else
+                else if (File.Exists(this.TBContext.GetTemplatePath() + "\\tmp\\copy.db3"))
                 {
                     File.Copy(this.TBContext.GetTemplatePath() + "\\tmp\\copy.db3", this.TBContext.GetTemplatePath() + "\\Project.db3", true);
                     File.Delete(this.TBContext.GetTemplatePath() + "\\tmp\\copy.db3");
@@ -456,7 +456,7 @@ namespace TorveRex.UI.MIREVEX
                     File.Copy(this.TBContext.GetTemplatePath() + "\\tmp\\copy.accdb", this.TBContext.GetTemplatePath() + "\\Project.accdb", true);
                     File.Delete(this.TBContext.GetTemplatePath() + "\\tmp\\copy.accdb");
                 }
-                else
+                else if (File.Exists(this.TBContext.GetTemplatePath() + "\\tmp\\copy.db3"))
                 {
                     File.Copy(this.TBContext.GetTemplatePath() + "\\tmp\\copy.db3", this.TBContext.GetTemplatePath() + "\\Project.db3", true);
                     File.Delete(this.TBContext.GetTemplatePath() + "\\tmp\\copy.db3");
