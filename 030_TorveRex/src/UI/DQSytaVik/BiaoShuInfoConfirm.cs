@@ -57,9 +57,9 @@ namespace TorveRex.UI.DQSytaVik
                 }
             }
 
-            // A qualification-prequalification project confirms only the bidder name, so every
-            // other definition is replaced by this one row.
-            if (TBContext.ProjectFileInfo.CurrentProject.IsZGYS == 1)
+            // A qualification-prequalification project without saved rows confirms only the
+            // bidder name, so every other definition is replaced by this one row.
+            if (TBContext.ProjectFileInfo.CurrentProject.IsZGYS == 1 && KBYLB.Rows.Count == 0)
             {
                 dv.Table.Rows.Clear();
                 DataRow dr = dv.Table.NewRow();
