@@ -391,6 +391,10 @@ namespace TorveRex.Bizlogic.alreto
                         dv = base.TBContext.ProjectFileInfo.ExecuteDataView("select * from TechTreeList where NodeDepth=1 ");
                         XmlNode xmlElt1 = CreatXMLElt(xmldoc, dr["FileName"].ToString(), dr["FileLX"].ToString(),
                                  dr["DisplayType"].ToString(), dr["FileCatalog"].ToString(), xmlBSPath);
+                        if (xmlElt1 != null)
+                        {
+                            xmlNode.AppendChild(xmlElt1);
+                        }
                     }
                     #endregion
 
@@ -838,6 +842,10 @@ namespace TorveRex.Bizlogic.alreto
                         dv = base.TBContext.ProjectFileInfo.ExecuteDataView("select * from TechTreeList where NodeDepth=1 ");
                         XmlNode xmlElt1 = CreatXMLElt(xmldoc, dr["FileName"].ToString(), dr["FileLX"].ToString(),
                                 dr["DisplayType"].ToString(), dr["FileCatalog"].ToString(), "");
+                        if (xmlElt1 != null)
+                        {
+                            xmlNode.AppendChild(xmlElt1);
+                        }
                     }
                     #endregion
 
