@@ -245,7 +245,7 @@ namespace TorveRex.UI.DQSytaVik
 
             #region 版本控制
 
-            if (!string.IsNullOrEmpty(zbfi.Version) && new Version(zbfi.Version.TrimStart('V')) < new Version("2.0"))
+            if (!string.IsNullOrEmpty(zbfi.Version) && new Version(zbfi.Version.TrimStart('V') + (zbfi.Version.Contains(".") ? "" : ".0")) < new Version("2.0"))
             {
                 GetButtonState(true);
                 MsgBox.ShowWarning("该招标文件需要用老版的投标工具来打开！");
