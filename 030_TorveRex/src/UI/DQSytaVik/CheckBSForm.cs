@@ -50,8 +50,8 @@ namespace TorveRex.UI.DQSytaVik
             this.leftTree.Nodes.Add("投标清单查看  ").NodeFont = fontNode;
 
             // XMType selects the set of leaves. Values "1", "2", "3" and "5" are handled. Any
-            // other value leaves the three roots without children, and then the access to
-            // Nodes[0].Nodes[0] below throws.
+            // other value leaves the three roots without children, and then only the root is
+            // selected below.
             if (TBContext.ProjectFileInfo.CurrentProject.XMType == "1")
             {
                 // Several result leaves share the tag "QD_Eval_Errors". ShowTable tells them apart
@@ -125,7 +125,10 @@ namespace TorveRex.UI.DQSytaVik
             //选择第一个节点
             this.leftTree.SelectedNode = this.leftTree.Nodes[0];
             this.leftTree.AutoScrollOffset = new Point(0, 0);
-            this.leftTree.SelectedNode = this.leftTree.Nodes[0].Nodes[0];
+            if (this.leftTree.Nodes[0].Nodes.Count > 0)
+            {
+                this.leftTree.SelectedNode = this.leftTree.Nodes[0].Nodes[0];
+            }
         }
 
         /// <summary>
