@@ -236,6 +236,9 @@ namespace TorveRex.UI.MiriRix
                         new MsgTips("HY001").ShowDialog();
                         TBContext_DoProcess("", 0, 100, 100);
                         HideOpaqueLayer();
+                        btnOk.Enabled = true;
+                        btnClose.Enabled = true;
+                        panUserList.Enabled = true;
                         return;
                     }
                     // The working key is the bare guid plus '★' plus the chosen identity type. For
