@@ -199,7 +199,7 @@ namespace TorveRex.UI.MiriRix
 
                         // An empty attribute name means the node's text is used. Otherwise the
                         // value of the named attribute on the node found by the XPath is used.
-                        value = string.IsNullOrEmpty(keyAtr) ? node.InnerText : node.Attributes[keyAtr].Value;
+                        value = node == null ? "" : string.IsNullOrEmpty(keyAtr) ? node.InnerText : node.Attributes[keyAtr].Value;
                     }
                     DataRow newProjectKey = KBYLB.NewRow();
                     newProjectKey["key"] = key;
@@ -383,13 +383,13 @@ namespace TorveRex.UI.MiriRix
                         XmlNode node = doc.SelectSingleNode(AtrrPath);
                         if (string.IsNullOrEmpty(keyAtr))
                         {
-                            value = node.InnerText;
+                            value = node == null ? "" : node.InnerText;
                         }
                         else
                         {
                             // A missing attribute gives "" instead of an exception, and the row
                             // then becomes an empty cell in the grid.
-                            value = node.Attributes[keyAtr] == null ? "" : node.Attributes[keyAtr].Value;
+                            value = node == null || node.Attributes[keyAtr] == null ? "" : node.Attributes[keyAtr].Value;
                         }
                     }
                     DataRow newProjectKey = KBYLB.NewRow();
@@ -598,11 +598,11 @@ namespace TorveRex.UI.MiriRix
                         XmlNode node = doc.SelectSingleNode(AtrrPath);
                         if (string.IsNullOrEmpty(keyAtr))
                         {
-                            value = node.InnerText;
+                            value = node == null ? "" : node.InnerText;
                         }
                         else
                         {
-                            value = node.Attributes[keyAtr] == null ? "" : node.Attributes[keyAtr].Value;
+                            value = node == null || node.Attributes[keyAtr] == null ? "" : node.Attributes[keyAtr].Value;
                         }
                     }
                     DataRow newProjectKey = KBYLB.NewRow();
@@ -782,11 +782,11 @@ namespace TorveRex.UI.MiriRix
                         XmlNode node = doc.SelectSingleNode(AtrrPath);
                         if (string.IsNullOrEmpty(keyAtr))
                         {
-                            value = node.InnerText;
+                            value = node == null ? "" : node.InnerText;
                         }
                         else
                         {
-                            value = node.Attributes[keyAtr] == null ? "" : node.Attributes[keyAtr].Value;
+                            value = node == null || node.Attributes[keyAtr] == null ? "" : node.Attributes[keyAtr].Value;
                         }
                     }
                     DataRow newProjectKey = KBYLB.NewRow();
@@ -1168,11 +1168,11 @@ namespace TorveRex.UI.MiriRix
                         XmlNode node = doc.SelectSingleNode(AtrrPath);
                         if (string.IsNullOrEmpty(keyAtr))
                         {
-                            value = node.InnerText;
+                            value = node == null ? "" : node.InnerText;
                         }
                         else
                         {
-                            value = node.Attributes[keyAtr] == null ? "" : node.Attributes[keyAtr].Value;
+                            value = node == null || node.Attributes[keyAtr] == null ? "" : node.Attributes[keyAtr].Value;
                         }
                     }
                     DataRow newProjectKey = KBYLB.NewRow();
@@ -1371,11 +1371,11 @@ namespace TorveRex.UI.MiriRix
                             XmlNode node = doc.SelectSingleNode(AtrrPath);
                             if (string.IsNullOrEmpty(keyAtr))
                             {
-                                value = node.InnerText;
+                                value = node == null ? "" : node.InnerText;
                             }
                             else
                             {
-                                value = node.Attributes[keyAtr] == null ? "" : node.Attributes[keyAtr].Value;
+                                value = node == null || node.Attributes[keyAtr] == null ? "" : node.Attributes[keyAtr].Value;
                             }
                         }
                         DataRow newProjectKey = KBYLB.NewRow();
@@ -1535,11 +1535,11 @@ namespace TorveRex.UI.MiriRix
                             XmlNode node = doc.SelectSingleNode(AtrrPath);
                             if (string.IsNullOrEmpty(keyAtr))
                             {
-                                value = node.InnerText;
+                                value = node == null ? "" : node.InnerText;
                             }
                             else
                             {
-                                value = node.Attributes[keyAtr] == null ? "" : node.Attributes[keyAtr].Value;
+                                value = node == null || node.Attributes[keyAtr] == null ? "" : node.Attributes[keyAtr].Value;
                             }
                         }
                         DataRow newProjectKey = KBYLB.NewRow();
@@ -1705,11 +1705,11 @@ namespace TorveRex.UI.MiriRix
                         XmlNode node = doc1.SelectSingleNode(AtrrPath);
                         if (string.IsNullOrEmpty(keyAtr))
                         {
-                            value = node.InnerText;
+                            value = node == null ? "" : node.InnerText;
                         }
                         else
                         {
-                            value = node.Attributes[keyAtr] == null ? "" : node.Attributes[keyAtr].Value;
+                            value = node == null || node.Attributes[keyAtr] == null ? "" : node.Attributes[keyAtr].Value;
                         }
                     }
                     DataRow newProjectKey1 = KBYLB.NewRow();
@@ -1894,11 +1894,11 @@ namespace TorveRex.UI.MiriRix
                             XmlNode node = doc1.SelectSingleNode(AtrrPath);
                             if (string.IsNullOrEmpty(keyAtr))
                             {
-                                value = node.InnerText;
+                                value = node == null ? "" : node.InnerText;
                             }
                             else
                             {
-                                value = node.Attributes[keyAtr] == null ? "" : node.Attributes[keyAtr].Value;
+                                value = node == null || node.Attributes[keyAtr] == null ? "" : node.Attributes[keyAtr].Value;
                             }
                         }
                         DataRow newProjectKey1 = KBYLB.NewRow();
@@ -2060,11 +2060,11 @@ namespace TorveRex.UI.MiriRix
                         XmlNode node = doc.SelectSingleNode(AtrrPath);
                         if (string.IsNullOrEmpty(keyAtr))
                         {
-                            value = node.InnerText;
+                            value = node == null ? "" : node.InnerText;
                         }
                         else
                         {
-                            value = node.Attributes[keyAtr] == null ? "" : node.Attributes[keyAtr].Value;
+                            value = node == null || node.Attributes[keyAtr] == null ? "" : node.Attributes[keyAtr].Value;
                         }
                     }
                     DataRow newProjectKey = KBYLB.NewRow();
@@ -2228,11 +2228,11 @@ namespace TorveRex.UI.MiriRix
                         XmlNode node = doc.SelectSingleNode(AtrrPath);
                         if (string.IsNullOrEmpty(keyAtr))
                         {
-                            value = node.InnerText;
+                            value = node == null ? "" : node.InnerText;
                         }
                         else
                         {
-                            value = node.Attributes[keyAtr] == null ? "" : node.Attributes[keyAtr].Value;
+                            value = node == null || node.Attributes[keyAtr] == null ? "" : node.Attributes[keyAtr].Value;
                         }
                     }
                     DataRow newProjectKey = KBYLB.NewRow();
@@ -2438,11 +2438,11 @@ namespace TorveRex.UI.MiriRix
                         XmlNode node = doc.SelectSingleNode(AtrrPath);
                         if (string.IsNullOrEmpty(keyAtr))
                         {
-                            value = node.InnerText;
+                            value = node == null ? "" : node.InnerText;
                         }
                         else
                         {
-                            value = node.Attributes[keyAtr] == null ? "" : node.Attributes[keyAtr].Value;
+                            value = node == null || node.Attributes[keyAtr] == null ? "" : node.Attributes[keyAtr].Value;
                         }
                     }
                     DataRow newProjectKey = KBYLB.NewRow();
@@ -2621,11 +2621,11 @@ namespace TorveRex.UI.MiriRix
                         XmlNode node = doc.SelectSingleNode(AtrrPath);
                         if (string.IsNullOrEmpty(keyAtr))
                         {
-                            value = node.InnerText;
+                            value = node == null ? "" : node.InnerText;
                         }
                         else
                         {
-                            value = node.Attributes[keyAtr] == null ? "" : node.Attributes[keyAtr].Value;
+                            value = node == null || node.Attributes[keyAtr] == null ? "" : node.Attributes[keyAtr].Value;
                         }
                     }
                     DataRow newProjectKey = KBYLB.NewRow();
@@ -2824,11 +2824,11 @@ namespace TorveRex.UI.MiriRix
                         XmlNode node = doc.SelectSingleNode(AtrrPath);
                         if (string.IsNullOrEmpty(keyAtr))
                         {
-                            value = node.InnerText;
+                            value = node == null ? "" : node.InnerText;
                         }
                         else
                         {
-                            value = node.Attributes[keyAtr] == null ? "" : node.Attributes[keyAtr].Value;
+                            value = node == null || node.Attributes[keyAtr] == null ? "" : node.Attributes[keyAtr].Value;
                         }
                     }
                     DataRow newProjectKey = KBYLB.NewRow();
@@ -3004,11 +3004,11 @@ namespace TorveRex.UI.MiriRix
                         XmlNode node = doc.SelectSingleNode(AtrrPath);
                         if (string.IsNullOrEmpty(keyAtr))
                         {
-                            value = node.InnerText;
+                            value = node == null ? "" : node.InnerText;
                         }
                         else
                         {
-                            value = node.Attributes[keyAtr] == null ? "" : node.Attributes[keyAtr].Value;
+                            value = node == null || node.Attributes[keyAtr] == null ? "" : node.Attributes[keyAtr].Value;
                         }
                     }
                     DataRow newProjectKey = KBYLB.NewRow();
@@ -3219,11 +3219,11 @@ namespace TorveRex.UI.MiriRix
                         XmlNode node = doc.SelectSingleNode(AtrrPath);
                         if (string.IsNullOrEmpty(keyAtr))
                         {
-                            value = node.InnerText;
+                            value = node == null ? "" : node.InnerText;
                         }
                         else
                         {
-                            value = node.Attributes[keyAtr] == null ? "" : node.Attributes[keyAtr].Value;
+                            value = node == null || node.Attributes[keyAtr] == null ? "" : node.Attributes[keyAtr].Value;
                         }
 
 
@@ -3416,11 +3416,11 @@ namespace TorveRex.UI.MiriRix
                             XmlNode node = doc.SelectSingleNode(AtrrPath);
                             if (string.IsNullOrEmpty(keyAtr))
                             {
-                                value = node.InnerText;
+                                value = node == null ? "" : node.InnerText;
                             }
                             else
                             {
-                                value = node.Attributes[keyAtr] == null ? "" : node.Attributes[keyAtr].Value;
+                                value = node == null || node.Attributes[keyAtr] == null ? "" : node.Attributes[keyAtr].Value;
                             }
                         }
                         DataRow newProjectKey = KBYLB.NewRow();
@@ -3583,11 +3583,11 @@ namespace TorveRex.UI.MiriRix
                             XmlNode node = doc.SelectSingleNode(AtrrPath);
                             if (string.IsNullOrEmpty(keyAtr))
                             {
-                                value = node.InnerText;
+                                value = node == null ? "" : node.InnerText;
                             }
                             else
                             {
-                                value = node.Attributes[keyAtr] == null ? "" : node.Attributes[keyAtr].Value;
+                                value = node == null || node.Attributes[keyAtr] == null ? "" : node.Attributes[keyAtr].Value;
                             }
                         }
                         DataRow newProjectKey = KBYLB.NewRow();
@@ -3752,11 +3752,11 @@ namespace TorveRex.UI.MiriRix
                             XmlNode node = doc.SelectSingleNode(AtrrPath);
                             if (string.IsNullOrEmpty(keyAtr))
                             {
-                                value = node.InnerText;
+                                value = node == null ? "" : node.InnerText;
                             }
                             else
                             {
-                                value = node.Attributes[keyAtr] == null ? "" : node.Attributes[keyAtr].Value;
+                                value = node == null || node.Attributes[keyAtr] == null ? "" : node.Attributes[keyAtr].Value;
                             }
                         }
                         DataRow newProjectKey = KBYLB.NewRow();
@@ -3930,11 +3930,11 @@ namespace TorveRex.UI.MiriRix
                             XmlNode node = doc.SelectSingleNode(AtrrPath);
                             if (string.IsNullOrEmpty(keyAtr))
                             {
-                                value = node.InnerText;
+                                value = node == null ? "" : node.InnerText;
                             }
                             else
                             {
-                                value = node.Attributes[keyAtr] == null ? "" : node.Attributes[keyAtr].Value;
+                                value = node == null || node.Attributes[keyAtr] == null ? "" : node.Attributes[keyAtr].Value;
                             }
                         }
                         DataRow newProjectKey = KBYLB.NewRow();
@@ -4101,11 +4101,11 @@ namespace TorveRex.UI.MiriRix
                         XmlNode node = doc.SelectSingleNode(AtrrPath);
                         if (string.IsNullOrEmpty(keyAtr))
                         {
-                            value = node.InnerText;
+                            value = node == null ? "" : node.InnerText;
                         }
                         else
                         {
-                            value = node.Attributes[keyAtr] == null ? "" : node.Attributes[keyAtr].Value;
+                            value = node == null || node.Attributes[keyAtr] == null ? "" : node.Attributes[keyAtr].Value;
                         }
                     }
                     DataRow newProjectKey = KBYLB.NewRow();
@@ -4266,11 +4266,11 @@ namespace TorveRex.UI.MiriRix
                             XmlNode node = doc.SelectSingleNode(AtrrPath);
                             if (string.IsNullOrEmpty(keyAtr))
                             {
-                                value = node.InnerText;
+                                value = node == null ? "" : node.InnerText;
                             }
                             else
                             {
-                                value = node.Attributes[keyAtr] == null ? "" : node.Attributes[keyAtr].Value;
+                                value = node == null || node.Attributes[keyAtr] == null ? "" : node.Attributes[keyAtr].Value;
                             }
                         }
                         DataRow newProjectKey = KBYLB.NewRow();
@@ -4436,11 +4436,11 @@ namespace TorveRex.UI.MiriRix
                             XmlNode node = doc.SelectSingleNode(AtrrPath);
                             if (string.IsNullOrEmpty(keyAtr))
                             {
-                                value = node.InnerText;
+                                value = node == null ? "" : node.InnerText;
                             }
                             else
                             {
-                                value = node.Attributes[keyAtr] == null ? "" : node.Attributes[keyAtr].Value;
+                                value = node == null || node.Attributes[keyAtr] == null ? "" : node.Attributes[keyAtr].Value;
                             }
                         }
                         DataRow newProjectKey = KBYLB.NewRow();
@@ -4609,11 +4609,11 @@ namespace TorveRex.UI.MiriRix
                             XmlNode node = doc.SelectSingleNode(AtrrPath);
                             if (string.IsNullOrEmpty(keyAtr))
                             {
-                                value = node.InnerText;
+                                value = node == null ? "" : node.InnerText;
                             }
                             else
                             {
-                                value = node.Attributes[keyAtr] == null ? "" : node.Attributes[keyAtr].Value;
+                                value = node == null || node.Attributes[keyAtr] == null ? "" : node.Attributes[keyAtr].Value;
                             }
                         }
                         DataRow newProjectKey = KBYLB.NewRow();
@@ -4823,11 +4823,11 @@ namespace TorveRex.UI.MiriRix
                             XmlNode node = doc.SelectSingleNode(AtrrPath);
                             if (string.IsNullOrEmpty(keyAtr))
                             {
-                                value = node.InnerText;
+                                value = node == null ? "" : node.InnerText;
                             }
                             else
                             {
-                                value = node.Attributes[keyAtr] == null ? "" : node.Attributes[keyAtr].Value;
+                                value = node == null || node.Attributes[keyAtr] == null ? "" : node.Attributes[keyAtr].Value;
                             }
                         }
                         DataRow newProjectKey = KBYLB.NewRow();
@@ -4992,11 +4992,11 @@ namespace TorveRex.UI.MiriRix
                             XmlNode node = doc.SelectSingleNode(AtrrPath);
                             if (string.IsNullOrEmpty(keyAtr))
                             {
-                                value = node.InnerText;
+                                value = node == null ? "" : node.InnerText;
                             }
                             else
                             {
-                                value = node.Attributes[keyAtr] == null ? "" : node.Attributes[keyAtr].Value;
+                                value = node == null || node.Attributes[keyAtr] == null ? "" : node.Attributes[keyAtr].Value;
                             }
                         }
                         DataRow newProjectKey = KBYLB.NewRow();
@@ -5161,11 +5161,11 @@ namespace TorveRex.UI.MiriRix
                             XmlNode node = doc.SelectSingleNode(AtrrPath);
                             if (string.IsNullOrEmpty(keyAtr))
                             {
-                                value = node.InnerText;
+                                value = node == null ? "" : node.InnerText;
                             }
                             else
                             {
-                                value = node.Attributes[keyAtr] == null ? "" : node.Attributes[keyAtr].Value;
+                                value = node == null || node.Attributes[keyAtr] == null ? "" : node.Attributes[keyAtr].Value;
                             }
                         }
                         DataRow newProjectKey = KBYLB.NewRow();
@@ -5328,11 +5328,11 @@ namespace TorveRex.UI.MiriRix
                             XmlNode node = doc.SelectSingleNode(AtrrPath);
                             if (string.IsNullOrEmpty(keyAtr))
                             {
-                                value = node.InnerText;
+                                value = node == null ? "" : node.InnerText;
                             }
                             else
                             {
-                                value = node.Attributes[keyAtr] == null ? "" : node.Attributes[keyAtr].Value;
+                                value = node == null || node.Attributes[keyAtr] == null ? "" : node.Attributes[keyAtr].Value;
                             }
                         }
                         DataRow newProjectKey = KBYLB.NewRow();
