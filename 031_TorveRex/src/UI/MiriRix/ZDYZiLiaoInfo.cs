@@ -994,8 +994,8 @@ namespace TorveRex.UI.MiriRix
                         classno = classno.ToLower();
 
                         // Each visible input that has a value is replaced by a span showing that
-                        // value; hidden inputs and empty inputs are left as they are.
-                        if (!string.IsNullOrEmpty(ss) && !string.IsNullOrEmpty(valueno) && !typeno.Contains("hidden"))
+                        // value; hidden, checkbox, radio and empty inputs are left as they are.
+                        if (!string.IsNullOrEmpty(ss) && !string.IsNullOrEmpty(valueno) && !typeno.Contains("hidden") && !typeno.Contains("checkbox") && !typeno.Contains("radio"))
                         {
                             bodystr = bodystr.Replace(ss, "<span class=\"showtxtinfo\" >" + valueno + "</span>");
                         }
