@@ -1163,8 +1163,11 @@ namespace TorveRex.UI.NortaZa
 					ImportCommon.CopyDB(text);
 				}
 			}
-			catch
+			catch (Exception ex)
 			{
+				Golobal.Log.Error("清标出错", ex);
+				MsgBox.ShowError(this.CheckName + "出错：" + ex.Message);
+				return;
 			}
 			// The plug-in is looked up in order: the area's 清单 folder, then the area folder, then
 			// the startup folder.
@@ -1475,16 +1478,15 @@ namespace TorveRex.UI.NortaZa
 			{
 				return;
 			}
-			// The .mdb file is tried before the .db3 file. If both exist in the temp folder, the
-			// page reads the .mdb, whichever one the last check wrote.
+			// The file is chosen by the same flag CallQDCheck used, so a leftover file is not read.
 			string text = this.TBContext.TemplateTmpPath + "123.mdb";
-			if (!File.Exists(text))
+			if (BasicDB.Instance.IsSpliteQB)
 			{
 				text = this.TBContext.TemplateTmpPath + "123.db3";
-				if (!File.Exists(text))
-				{
-					return;
-				}
+			}
+			if (!File.Exists(text))
+			{
+				return;
 			}
 			DB db;
 			if (text.ToLower().EndsWith(".mdb"))
