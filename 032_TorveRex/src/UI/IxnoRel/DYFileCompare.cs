@@ -167,7 +167,7 @@ namespace TorveRex.UI.IxnoRel
             dvDy = dyFileInfo.GetTBFileTenderOther();
             foreach (DataRowView drv in dvDy)
             {
-                dvOrignalZB.RowFilter = "RealName='" + drv["RealName"] + "'";
+                dvOrignalZB.RowFilter = "RealName='" + drv["RealName"].ToString().Replace("'", "''") + "'";
                 byte[] buffer = drv["BinFile"] as byte[];
                 if (dvOrignalZB.Count > 0)
                 {
