@@ -224,7 +224,7 @@ namespace TorveRex.UI.IxnoRel
                     File.Copy(TBContext.GetTemplatePath() + "\\tmp\\copy.accdb", TBContext.GetTemplatePath() + "\\Project.accdb", true);
                     File.Delete(TBContext.GetTemplatePath() + "\\tmp\\copy.accdb");
                 }
-                else
+                else if (File.Exists(TBContext.GetTemplatePath() + "\\tmp\\copy.db3"))
                 {
                     File.Copy(TBContext.GetTemplatePath() + "\\tmp\\copy.db3", TBContext.GetTemplatePath() + "\\Project.db3", true);
                     File.Delete(TBContext.GetTemplatePath() + "\\tmp\\copy.db3");
