@@ -250,18 +250,18 @@ namespace TorveRex.UI.MibeZo
                                 XML = new System.Xml.XmlDocument();
                                 XML.Load(templatePath + "\\" + fileName);
                             }
-                            // SelectSingleNode returns null when the path does not match. Reading
-                            // it would then throw, and the catch below turns that into Cancel.
+                            // SelectSingleNode returns null when the path does not match, and the
+                            // value is then empty.
                             System.Xml.XmlNode node = XML.SelectSingleNode(atrrPath);
                             if (string.IsNullOrEmpty(attribute))
                             {
-                                value = node.InnerText;
+                                value = node == null ? "" : node.InnerText;
                             }
                             else
                             {
                                 // An attribute missing on the matched node becomes an empty value,
                                 // not an error.
-                                value = node.Attributes[attribute] == null ? "" : node.Attributes[attribute].Value;
+                                value = node == null || node.Attributes[attribute] == null ? "" : node.Attributes[attribute].Value;
                             }
                         }
                         System.Data.DataRow dr = this.KBYLB.NewRow();
@@ -355,11 +355,11 @@ namespace TorveRex.UI.MibeZo
                             System.Xml.XmlNode node = XML.SelectSingleNode(atrrPath);
                             if (string.IsNullOrEmpty(attribute))
                             {
-                                value = node.InnerText;
+                                value = node == null ? "" : node.InnerText;
                             }
                             else
                             {
-                                value = node.Attributes[attribute] == null ? "" : node.Attributes[attribute].Value;
+                                value = node == null || node.Attributes[attribute] == null ? "" : node.Attributes[attribute].Value;
                             }
                         }
                         System.Data.DataRow dr = this.KBYLB.NewRow();
