@@ -182,17 +182,16 @@ namespace TorveRex.UI.DORRIRIA
                             templatexml.XmlResolver = null;
                             templatexml.Load(templatePath + "\\" + filename);
                         }
-                        // SelectSingleNode returns null when the path does not match, and the next
-                        // lines then throw; the outer catch turns that into an initialization
-                        // error and a Cancel result.
+                        // SelectSingleNode returns null when the path does not match, and the
+                        // value is then empty.
                         XmlNode xmlNode = templatexml.SelectSingleNode(atrrPath);
                         if (string.IsNullOrEmpty(attribute))
                         {
-                            text = xmlNode.InnerText;
+                            text = xmlNode == null ? "" : xmlNode.InnerText;
                         }
                         else
                         {
-                            text = xmlNode.Attributes[attribute] == null
+                            text = xmlNode == null || xmlNode.Attributes[attribute] == null
                                 ? ""
                                 : xmlNode.Attributes[attribute].Value;
                         }
