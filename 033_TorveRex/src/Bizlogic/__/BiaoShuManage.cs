@@ -516,9 +516,11 @@ namespace TorveRex.Bizlogic.限额
                     {
                         TBContext.ProjectFileInfo.ExecuteDataView("select * from TechTreeList where NodeDepth=1 ");
                         {
-                            // The node built here is not appended to the document.
-                            CreatXMLElt(doc, drv["FileName"].ToString(), drv["FileLX"].ToString(), drv["DisplayType"].ToString(),
+                            // The node built here is appended to the document.
+                            XmlNode rootnodeFiles1 = CreatXMLElt(doc, drv["FileName"].ToString(), drv["FileLX"].ToString(), drv["DisplayType"].ToString(),
                             drv["FileCatalog"].ToString(), BiaoShuPath);
+                            if (rootnodeFiles1 != null)
+                                rootnode2.AppendChild(rootnodeFiles1);
                         }
                     }
                 }
