@@ -249,7 +249,7 @@ namespace TorveRex.UI.MibeZo
                 // The listed DisplayTypes can look unchanged as binaries yet differ in their SMJ
                 // data. Only rows still unchanged are rechecked. CompareXML2 returning true marks
                 // the row as changed.
-                foreach (DataRow dataRow in dataTable.Select("DisplayType in (23,5,6,7,14)"))
+                foreach (DataRow dataRow in dataTable.Select("DisplayType in (24,23,5,6,7,14)"))
                 {
                     if (dataRow["ChangeDesc"].ToString() == "不变")
                     {
@@ -646,7 +646,7 @@ namespace TorveRex.UI.MibeZo
                         });
                     }
                 }
-                foreach (DataRow dataRow in dataTable.Select("DisplayType in (23,5,6,7,14)"))
+                foreach (DataRow dataRow in dataTable.Select("DisplayType in (24,23,5,6,7,14)"))
                 {
                     if (dataRow["ChangeDesc"].ToString() == "不变")
                     {
@@ -1047,7 +1047,7 @@ namespace TorveRex.UI.MibeZo
                             });
                         }
                     }
-                    foreach (DataRow dataRow in dataTable.Select("DisplayType in (23,5,6,7,14)"))
+                    foreach (DataRow dataRow in dataTable.Select("DisplayType in (24,23,5,6,7,14)"))
                     {
                         if (dataRow["ChangeDesc"].ToString() == "不变")
                         {
@@ -1437,7 +1437,7 @@ namespace TorveRex.UI.MibeZo
                                 });
                             }
                         }
-                        foreach (DataRow dataRow in dataTable.Select("DisplayType in (23,5,6,7,14)"))
+                        foreach (DataRow dataRow in dataTable.Select("DisplayType in (24,23,5,6,7,14)"))
                         {
                             if (dataRow["ChangeDesc"].ToString() == "不变")
                             {
@@ -1825,7 +1825,7 @@ namespace TorveRex.UI.MibeZo
                                 });
                             }
                         }
-                        foreach (DataRow dataRow in dataTable.Select("DisplayType in (23,5,6,7,14)"))
+                        foreach (DataRow dataRow in dataTable.Select("DisplayType in (24,23,5,6,7,14)"))
                         {
                             if (dataRow["ChangeDesc"].ToString() == "不变")
                             {
