@@ -137,14 +137,14 @@ namespace TorveRex.UI.MibeZo
 					{
 						text = " where Dj=0";
 					}
-					base.AddColumn(this.dgDataShow, "单位工程编号", "DanWeiGCNo", -2, "");
-					base.AddColumn(this.dgDataShow, "单位工程名称", "DanWeiGCName", -2, "");
-					base.AddColumn(this.dgDataShow, "清单项编码", "Bh", -2, "");
-					base.AddColumn(this.dgDataShow, "清单项名称", "Mc", -2, "");
-					base.AddColumn(this.dgDataShow, "错误描述", "Summary", -2, "");
-					base.AddColumn(this.dgDataShow, "错误类型", "ErrorCode", -2, "");
-					base.AddColumn(this.dgDataShow, "错误项", "StrError", -2, "");
-					base.AddColumn(this.dgDataShow, "正确项", "StrRight", -2, "");
+					base.AddColumn(this.dgDataShow, "序号", "Row_ID", 50, "");
+					base.AddColumn(this.dgDataShow, "清单编码", "QingDanNO", 100, "");
+					base.AddColumn(this.dgDataShow, "项目名称", "QingDanName", 100, "");
+					base.AddColumn(this.dgDataShow, "项目特征", "Xmtz", -2, "");
+					base.AddColumn(this.dgDataShow, "计量单位", "Dw", 50, "");
+					base.AddColumn(this.dgDataShow, "工程数量", "Sl", 100, "");
+					base.AddColumn(this.dgDataShow, "综合单价", "Dj", 100, "");
+					base.AddColumn(this.dgDataShow, "其中：暂估价", "Zgj", 100, "");
 				}
 			}
 			else if (tp == 1)
