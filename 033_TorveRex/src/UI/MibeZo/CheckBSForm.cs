@@ -394,8 +394,11 @@ namespace TorveRex.UI.MibeZo
 						Alvorio.ZTB.Core.ImportCommon.CopyDB(text);
 					}
 				}
-				catch
+				catch (Exception ex)
 				{
+					TorveRex.Bizlogic.Golobal.Log.Error("清标出错", ex);
+					MsgBox.ShowError(this.CheckName + "出错：" + ex.Message);
+					return;
 				}
 				// The converter library is looked up in order: the XSDCheckArea folder, then the
 				// Area folder, then the startup folder. The first file that exists is used.
