@@ -390,7 +390,11 @@ namespace TorveRex.UI.MibeZo
             XzSetSkipIfNotExisting(hUnzip, false);
             XzSetSkipIfOlderDate(hUnzip, false);
             XzSetSkipIfOlderVersion(hUnzip, false);
-            XzUnzip(hUnzip);
+            int nResult = XzUnzip(hUnzip);
+            if (nResult != 0)
+            {
+                throw new Exception("XzUnzip error " + nResult);
+            }
             return DicbufMemo;
         }
         //解压内存文件，从内存压缩文件流中解压文件。
