@@ -288,10 +288,10 @@ namespace TorveRex.UI.DorneVik
                         }
                         formClass = formClass.ToLower();
 
-                        // Hidden fields, date inputs (class wdate) and inputs with an empty value
-                        // stay untouched. Every other input becomes a plain text span so the PDF
-                        // shows only the entered text.
-                        if (!string.IsNullOrEmpty(str) && !string.IsNullOrEmpty(value) && !type.Contains("hidden") && !formClass.Contains("wdate"))
+                        // Hidden fields, checkboxes, radios, date inputs (class wdate) and inputs
+                        // with an empty value stay untouched. Every other input becomes a plain
+                        // text span so the PDF shows only the entered text.
+                        if (!string.IsNullOrEmpty(str) && !string.IsNullOrEmpty(value) && !type.Contains("hidden") && !type.Contains("checkbox") && !type.Contains("radio") && !formClass.Contains("wdate"))
                         {
                             // Replace swaps every identical copy of this markup in the page at
                             // once, so repeated identical inputs all change in one step.
@@ -343,7 +343,7 @@ namespace TorveRex.UI.DorneVik
                         }
                         formClass = formClass.ToLower();
 
-                        if (!string.IsNullOrEmpty(str) && !string.IsNullOrEmpty(value) && !type.Contains("hidden") && !formClass.Contains("wdate"))
+                        if (!string.IsNullOrEmpty(str) && !string.IsNullOrEmpty(value) && !type.Contains("hidden") && !type.Contains("checkbox") && !type.Contains("radio") && !formClass.Contains("wdate"))
                         {
                             body = body.Replace(str, "<span class=\"showtxtinfo\" >" + value + "</span>");
                         }
