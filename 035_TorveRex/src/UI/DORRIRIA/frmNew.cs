@@ -262,7 +262,7 @@ namespace TorveRex.UI.DORRIRIA
             {
                 // The leading 'V' is stripped so a value like "V1.5" parses as 1.5; a tender file
                 // below 2.0 is rejected because it needs the older bidding tool.
-                Version v1 = new Version(zbFileInfo.Version.TrimStart('V'));
+                Version v1 = new Version(zbFileInfo.Version.TrimStart('V') + (zbFileInfo.Version.Contains(".") ? "" : ".0"));
                 Version v2 = new Version("2.0");
                 if (v1 < v2)
                 {
