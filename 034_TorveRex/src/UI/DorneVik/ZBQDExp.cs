@@ -146,31 +146,7 @@ namespace TorveRex.UI.DorneVik
                     stream.Position = 0;
                     bs = new byte[stream.Length];
                     stream.Read(bs, 0, bs.Length);
-                    if (System.IO.File.Exists(browser.SelectedPath + "\\" + filename))
-                    {
-                        if (MsgBox.ShowQuestionOKCancel("目标文件已存在，是否覆盖？"))
-                        {
-                            if (TBContext.BasicDB.XSDCheckArea.Equals("0"))
-                            {
-                                string tempfilename = Application.StartupPath + @"\FileTemp\Jiemfile.xml";
-                                string filename1 = browser.SelectedPath + "\\" + filename;
-                                if (File.Exists(tempfilename))
-                                {
-                                    File.Delete(tempfilename);
-                                }
-                                File.WriteAllBytes(tempfilename, bs);
-                                DotZLib.Compress(tempfilename, filename1);
-                            }
-                            else
-                            {
-                                File.WriteAllBytes(browser.SelectedPath + "\\" + filename, bs);
-                            }
-                            MsgBox.ShowInformation("清单文件导出成功，保存在：" + browser.SelectedPath);
-                            System.Diagnostics.Process.Start("Explorer", browser.SelectedPath);
-                            return;
-                        }
-                    }
-                    else
+                    if (!System.IO.File.Exists(browser.SelectedPath + "\\" + filename) || MsgBox.ShowQuestionOKCancel("目标文件已存在，是否覆盖？"))
                     {
                         // When XSDCheckArea is "0", the XML is staged in FileTemp\Jiemfile.xml and
                         // compressed into the target. Any earlier staging file is removed first.
