@@ -5,7 +5,7 @@ using ReportModels2;
 
 namespace Alvorio.CreatePdf
 {
-    class GetReportData_FJ
+    partial class GetReportData_FJ
     {
         /// <summary>
         /// Builds the sub-item works table. It keeps one row map for the header and totals, one
