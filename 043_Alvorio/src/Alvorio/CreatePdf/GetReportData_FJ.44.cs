@@ -58,7 +58,7 @@ namespace Alvorio.CreatePdf
                     dicRow.Add("名称", item.Bh);
                     dicRow.Add("单位", item.Dw);
                     dicRow.Add("数量", item.Mc);
-                    dicRow.Add("单价", item.DicData["单价"]);
+                    dicRow.Add("单价", item.DicData.Count != 0 ? item.DicData["单价"] : "");
                     dicRow.Add("合价", "");
                     getReportDataBase.GetRowMaps().Add(dicRow);
                 }
@@ -97,7 +97,7 @@ namespace Alvorio.CreatePdf
                 dicRow.Add("序号", (i++).ToString());
                 dicRow.Add("名称", item.Bh);
                 dicRow.Add("计算基础", item.Mc);
-                dicRow.Add("单价", item.DicData["单价"]);
+                dicRow.Add("单价", item.DicData.Count != 0 ? item.DicData["单价"] : "");
                 dicRow.Add("小计", WriteCommon.ConvertToJe(item.Hj.ToString()));
                 hj = hj + item.Hj;
                 getReportDataBase.GetRowMaps().Add(dicRow);
