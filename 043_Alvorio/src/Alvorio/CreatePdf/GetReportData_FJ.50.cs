@@ -39,7 +39,7 @@ namespace Alvorio.CreatePdf
             //一.分部分项工程
             foreach (var qd in xm.xmdw.ListCsxm.Where(m => m.DataType == EnumDataType.一级标题))
             {
-                if (qd.DataType == EnumDataType.一级项) hj += qd.Hj;
+                if (qd.DataType == EnumDataType.一级标题) hj += qd.Hj;
                 dtcom = new Dictionary<string, string>();
                 dtcom.Add(WriteCommon.xh, qd.Xh);
                 dtcom.Add(WriteCommon.bh, qd.Bh);
