@@ -198,9 +198,9 @@ namespace Alvorio.CreatePdf
             // ddcn_2 totals only the measure section. Each measure amount is also added to ddcn,
             // so the grand total covers both sections.
             decimal ddcn_2 = 0;
-            // Headings are filtered out of the measure list before iterating, so every item
+            // Headings in the measure list number and total their children; every other item
             // reached here is handled as a priced measure row.
-            foreach (var item in gc.ListCsxm.Where(c=>c.DataType != EnumDataType.Gc))
+            foreach (var item in gc.ListCsxm)
             {
                 if (item.DataType == EnumDataType.Gc)
                 {
