@@ -123,9 +123,11 @@ namespace Alvorio.CreatePdf
                 }
                 else
                 {
-                    // Top-level items that are not SieSum are summed directly. Their children
+                    // Top-level items that are not SieSum are summed directly, unless they are
+                    // XmSum and already summed in the first pass. Their children
                     // print without adding to the total.
-                    je += sub1.Hj;
+                    if (sub1.DataType != EnumDataType.XmSum)
+                        je += sub1.Hj;
                     listSub = new Dictionary<string, string>();
                     listSub.Add(NativeCryptoHelper.DecryptPayloadText(11678), sub1.Xh);
                     listSub.Add(NativeCryptoHelper.DecryptPayloadText(12214), sub1.Bh);
