@@ -125,8 +125,8 @@ namespace Alvorio.CreatePdf
             // Section totals for the measure items only. They start at zero here and are filled
             // only by the loop that follows.
             decimal dejz = 0;decimal dehj = 0;
-            // Heading row for the measure-item section. It is written before the loop, so it reads
-            // the section totals before any item is added.
+            // Heading row for the measure-item section. It is written before the loop, and its
+            // amount is filled in once the loop has added every item.
             dic = new Dictionary<string, string>();
             dic.Add(NativeCryptoHelper.DecryptPayloadText(11678), "");
             dic.Add(NativeCryptoHelper.DecryptPayloadText(12214), "");
@@ -139,6 +139,7 @@ namespace Alvorio.CreatePdf
             dic.Add(NativeCryptoHelper.DecryptPayloadText(15814), "");
             row.GetRowMaps().Add(dic);
             row.GetNameList().Add(NativeCryptoHelper.DecryptPayloadText(26034));
+            Dictionary<string, string> deHead = dic;
             // Only measure items passing this predicate are listed, and each is added to both the
             // report totals and the section totals.
             foreach (QingBiaoData item1 in gc.ListCsxm.Where(PredicateCache.Instance.IsDataType2Seventh))
@@ -161,6 +162,7 @@ namespace Alvorio.CreatePdf
                 dejz += item1.Hj;
                 dehj += WriteCommon.ConvertToDecimal(item1.DicData[NativeCryptoHelper.DecryptPayloadText(15814)]);
             }
+            deHead[NativeCryptoHelper.DecryptPayloadText(18930)] = WriteCommon.ConvertToJe(WriteCommon.MathRound(dejz, 2).ToString());
             // The measure-item subtotal row is always written, even when no measure item passed
             // the filter. In that case its values are rounded zeros.
             dic = new Dictionary<string, string>();
