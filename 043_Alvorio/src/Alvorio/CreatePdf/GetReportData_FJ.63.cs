@@ -99,6 +99,7 @@ namespace Alvorio.CreatePdf
             }
 
 
+            jf = jfzj + jfjn + jfkgxmzd + jfkgxmjn + jfkhxmzd + jfkhxmjn + jfxmlka + jfxmlksb;
             // The summary row always comes first and takes row number 1. Its code column is left
             // blank, unlike the subtotal rows.
             d7 = new Dictionary<string, string>();
