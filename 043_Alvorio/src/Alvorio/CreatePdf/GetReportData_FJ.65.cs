@@ -27,9 +27,9 @@ namespace Alvorio.CreatePdf
             decimal independentTotal = 0;
             decimal indirectTotal = 0;
             decimal grandTotal = 0;
-            // The loop visits only items whose Lb is "14194"; any other item adds no rows and
+            // The loop visits every item; an item whose Lb matches no branch adds no rows and
             // nothing to the grand total.
-            foreach (var m in gc.ListQtxmEx.Where(x => x.Lb == "14194"))
+            foreach (var m in gc.ListQtxmEx)
             {
                 // The totals are reset for each item, so every subtotal row covers the children of
                 // its own group only.
