@@ -70,9 +70,9 @@ namespace Alvorio.CreatePdf
                             rowData = new Dictionary<string, string>();
                             rowData.Add("X-編號", qb1.Xh);
                             rowData.Add("X-項目名稱", qb1.Mc);
-                            // The quantity column is filled from Dj and formatted as an amount,
+                            // The quantity column is filled from Sl and formatted as an amount,
                             // while the waste amount uses the Fl formatter.
-                            rowData.Add("X-數量", WriteCommon.ConvertToJe(qb1.Dj.ToString()));
+                            rowData.Add("X-數量", WriteCommon.ConvertToJe(qb1.Sl.ToString()));
                             rowData.Add("X-單位", qb1.DicData["X-單位"]);
                             rowData.Add("X-廢棄物類別", qb1.DicData["X-廢棄物類別"]);
                             rowData.Add("X-廢棄物數量", WriteCommon.ConvertToFl(qb1.Fl.ToString()));
@@ -120,15 +120,15 @@ namespace Alvorio.CreatePdf
                         rowData = new Dictionary<string, string>();
                         rowData.Add("X-編號", qb.Xh);
                         rowData.Add("X-項目名稱", qb.Mc);
-                        rowData.Add("X-數量", WriteCommon.ConvertToJe(qb.Dj.ToString()));
+                        rowData.Add("X-數量", WriteCommon.ConvertToJe(qb.Sl.ToString()));
                         rowData.Add("X-單位", qb.DicData["X-單位"]);
                         rowData.Add("X-廢棄物類別", qb.DicData["X-廢棄物類別"]);
                         rowData.Add("X-廢棄物數量", WriteCommon.ConvertToFl(qb.Fl.ToString()));
                         rowData.Add("X-運輸處置費", WriteCommon.ConvertToJe(qb.Hj.ToString()));
-                        // In item mode an item counts toward the grand total only when its Xmlb
-                        // matches one of the two display settings. Unmatched items are still
+                        // In item mode an item counts toward the grand total only when the display
+                        // setting is one of the two that write a total row. Items are always
                         // listed.
-                        if(qb.Xmlb == "只顯示合計" || qb.Xmlb == "附加注釋1")
+                        if(gc.DicData["FeiYongHeJiType"] == "只顯示合計" || gc.DicData["FeiYongHeJiType"] == "附加注釋1")
                         {
                             HjHz += qb.Hj;
                         }
