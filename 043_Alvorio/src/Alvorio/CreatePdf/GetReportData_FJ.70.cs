@@ -246,6 +246,7 @@ namespace Alvorio.CreatePdf
 			else
 			{
 				d3 = Math.Round(d2 / num, 2, MidpointRounding.AwayFromZero);
+				d2 /= num;
 			}
 			pdfCommon.AddTableCell(table, NativeCryptoHelper.DecryptPayloadText(21058), 1, 7, 1, 5, tableFont, null);
 			pdfCommon.AddTableCell(table, NativeCryptoHelper.DecryptPayloadText(21072), 1, 1, 1, 5, tableFont, null);
