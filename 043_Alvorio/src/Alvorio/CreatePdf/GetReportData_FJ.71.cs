@@ -92,10 +92,10 @@ namespace Alvorio.CreatePdf
                                     var glsl = qtqtx.ReferenceRecordItem.Sl;
                                     if (rcjqd != null)
                                     {
-                                        // The counterpart path multiplies child quantity, share
+                                        // The counterpart path multiplies resource quantity, share
                                         // and linked quantity, for example 3 × 2 × 0.5 = 3; it
-                                        // uses the child quantity, not the resource quantity.
-                                        rcjqd.Price += item.Sl * glYs * glsl;
+                                        // uses the resource quantity, not the child quantity.
+                                        rcjqd.Price += rcjMatch.StateRecordMatch.Sl * glYs * glsl;
                                     }
                                     else
                                     {
@@ -105,7 +105,7 @@ namespace Alvorio.CreatePdf
                                         index++;
                                         rcjqd = new ReportRow();
                                         rcjqd.RecordId = qtqtx.ReferenceRecordItem.RcjId.ToString();
-                                        rcjqd.Price = item.Sl * glYs * glsl;
+                                        rcjqd.Price = rcjMatch.StateRecordMatch.Sl * glYs * glsl;
                                         rcjqd.Label = rcjxqtx.Mc;
                                         rcjqd.Title = rcjxqtx.DicData[NativeCryptoHelper.DecryptPayloadText(12290)];
                                         rcjqd.Unit = rcjxqtx.Dw;
