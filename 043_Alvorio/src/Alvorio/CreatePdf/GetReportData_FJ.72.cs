@@ -28,8 +28,8 @@ namespace Alvorio.CreatePdf
             foreach (QingBiaoData rcj in CsxmQd.Children)
             {
                 // A blank 单价 counts as 0. Any other non-numeric text makes Convert.ToDecimal
-                // throw. Only the unit prices are added up, not price times quantity.
-                tzTotalJe += Convert.ToDecimal(rcj.DicData[("单价")] == "" ? "0.00" : rcj.DicData["单价"]);               
+                // throw. Each unit price is multiplied by the child's quantity before it is added up.
+                tzTotalJe += rcj.Sl * Convert.ToDecimal(rcj.DicData[("单价")] == "" ? "0.00" : rcj.DicData["单价"]);               
             }
 
             //表体构建
@@ -83,9 +83,9 @@ namespace Alvorio.CreatePdf
                                 if (qlData!=null)
                                 {
 
-                                // The amount is child Sl times per-unit quantity times the 折合工日
-                                // Sl. For example, 10 × 2.5 × 0.4 gives 10.
-                                qlData.Price += rcj.Sl * quanlity * showQlData;
+                                // The amount is resource Sl times per-unit quantity times the 折合工日
+                                // Sl. For example, 4 × 2.5 × 0.4 gives 4.
+                                qlData.Price += item.Sl * quanlity * showQlData;
                             }
                                 else
                                 {
@@ -93,7 +93,7 @@ namespace Alvorio.CreatePdf
                                     // row span stays equal to the number of printed rows.
                                     rowCount++;//行数加1
                                     qlData = new ReportRow() { RecordId = sbData.RcjId.ToString() };
-                                    qlData.Price = rcj.Sl * quanlity * showQlData;
+                                    qlData.Price = item.Sl * quanlity * showQlData;
                                     qlData.Label = rcjData.Mc;
                                     qlData.Title = rcjData.DicData["数量/消耗定额"];
                                     qlData.Unit = rcjData.Dw;
@@ -230,8 +230,8 @@ namespace Alvorio.CreatePdf
             // are taken away.
             pdfCommon.AddTableCell(table, WriteCommon.ConvertToJe(WriteCommon.MathRound(clf - cz - ztzjehj, 2).ToString()), 1, 1, 2, 5, tableFont, null);
             pdfCommon.AddTableCell(table, "/", 1, 1, 1, 5, tableFont, null);
-            // In the 合 计 row, the 合价 column holds Clf minus cz.
-            pdfCommon.AddTableCell(table, WriteCommon.ConvertToJe(WriteCommon.MathRound((clf - cz), 2).ToString()), 1, 1, 2, 5, tableFont, null);
+            // In the 合 计 row, the market total column holds cz minus the summed market amounts.
+            pdfCommon.AddTableCell(table, WriteCommon.ConvertToJe(WriteCommon.MathRound((cz - dsjhj), 2).ToString()), 1, 1, 2, 5, tableFont, null);
 
             pdfCommon.AddTableCell(table, "市场价合计", 1, 9, 1, 5, tableFont, null);
             pdfCommon.AddTableCell(table, "/", 1, 1, 1, 5, tableFont, null);
