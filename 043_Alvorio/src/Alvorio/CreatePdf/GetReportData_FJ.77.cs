@@ -330,7 +330,7 @@ namespace Alvorio.CreatePdf
                 dic = new Dictionary<string, string>();
                 dic.Add("isxh", "");
                 dic.Add("col1", global::Resources.NativeCryptoHelper.DecryptPayloadText(27160));
-                dic.Add("col3", WriteCommon.ConvertToJe(gc.DicData[global::Resources.NativeCryptoHelper.DecryptPayloadText(27178)] == "1" ? bccc.ToString() : "4"));
+                dic.Add("col3", WriteCommon.ConvertToJe(gc.DicData[global::Resources.NativeCryptoHelper.DecryptPayloadText(27178)] == "1" ? bccc.ToString() : "0"));
                 dic.Add("col4", "");
                 data.GetRowMaps().Add(dic);
             }
