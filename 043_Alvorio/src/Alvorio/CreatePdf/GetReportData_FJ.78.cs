@@ -142,9 +142,9 @@ namespace Alvorio.CreatePdf
             thisTableData.Add(WccResource.__ir, WccResource.__io);
             thisTableData.Add(WccResource.__is, WccResource.__io);
             thisTableData.Add(WccResource.__it, WccResource.__io);
-            // zjXmHjAll is still 0 here because the measure items are summed only in the loop
-            // below, so this heading row always shows a rounded zero amount.
-            thisTableData.Add(WccResource.__iu, WriteCommon.ConvertToJe(WriteCommon.MathRound(zjXmHjAll, 2).ToString()));
+            // The heading row shows the block amount, summed here from the same measure items
+            // that the loop below lists.
+            thisTableData.Add(WccResource.__iu, WriteCommon.ConvertToJe(WriteCommon.MathRound(gc.ListCsxm.Where(t => t.DicData[WccResource.__ih] == WccResource.__ii).Sum(t => (decimal)t.Hj), 2).ToString()));
             thisTableData.Add(WccResource.__ff, WccResource.__io);
             YBFXData.GetRowMaps().Add(thisTableData);
             // Only measure items whose DicData entry under __ih equals __ii are included. Each one
