@@ -130,7 +130,7 @@ namespace Alvorio.CreatePdf
             v.Add("dw", "");
             v.Add("sl", "");
             v.Add("dj", "");
-            v.Add("hj", WriteCommon.ConvertToJe(WriteCommon.MathRound(aqwmhj, 2).ToString()));
+            v.Add("hj", WriteCommon.ConvertToJe(WriteCommon.MathRound(dbhj, 2).ToString()));
             v.Add("dbfdj", "");
             model1.GetRowMaps().Add(v);
             // Measure items count toward both the grand totals and their own aqwm totals, which
