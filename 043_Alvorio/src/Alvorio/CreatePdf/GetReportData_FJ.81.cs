@@ -125,6 +125,7 @@ namespace Alvorio.CreatePdf
                         feeSum8 = GetReportData_FJ.SumJe_YC(category, categories);
                     }
                 }
+                total = feeSum1 + feeSum2 + feeSum3 + feeSum4 + feeSum5 + feeSum6 + feeSum7 + feeSum8;
                 // The first data row is the overall summary line. It takes row number 1, has no
                 // code, and leaves all other columns empty except the amount.
                 row = new Dictionary<string, string>();
