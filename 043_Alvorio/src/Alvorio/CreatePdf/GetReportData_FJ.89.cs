@@ -274,7 +274,7 @@ namespace Alvorio.CreatePdf
                 // FormatException.
                 fbSbjeTotal = fbSbjeTotal + (Convert.ToDecimal(childItem.DicData["设备金额"] == "" ? "0" : childItem.DicData["设备金额"]));
             }
-            // Footer layout is 4+4 labels, then 4 amounts and a 4-wide ratio cell, then 4+5 for
+            // Footer layout is 4+4 labels, then 4 amounts and a 3-wide ratio cell, then 4+5 for
             // the contingency row and 8+4 for the closing row.
             pdfCommon.AddTableCell(table, "其中：设备费", 1, 4, 1, 5, tableFont);
             pdfCommon.AddTableCell(table, "其中：主要材料费", 1, 4, 1, 5, tableFont);
@@ -295,7 +295,7 @@ namespace Alvorio.CreatePdf
                 // with a "%" appended and no scaling.
                 fbRgfPercent = fbRgfKyzc / fbHrfDc;
             }
-            pdfCommon.AddTableCell(table, WriteCommon.ConvertToJe((WriteCommon.MathRound(fbRgfPercent, 2)).ToString()) + "%", 1, 4, 1, 5, tableFont);
+            pdfCommon.AddTableCell(table, WriteCommon.ConvertToJe((WriteCommon.MathRound(fbRgfPercent, 2)).ToString()) + "%", 1, 3, 1, 5, tableFont);
 
             pdfCommon.AddTableCell(table, "预备费(直接费)", 1, 4, 1, 5, tableFont);
 
