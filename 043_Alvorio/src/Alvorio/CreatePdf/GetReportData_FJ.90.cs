@@ -290,7 +290,7 @@ namespace Alvorio.CreatePdf
             // 40.00 - 22.63 - 12.35 gives 5.02.
             pdfCommon.AddTableCell(table, WriteCommon.ConvertToJe(WriteCommon.MathRound(CLF - ClQDz - MONEY, 2).ToString()), 1, 1, 2, 5, tableFont);
             pdfCommon.AddTableCell(table, "损耗", 1, 1, 1, 5, tableFont);
-            pdfCommon.AddTableCell(table, WriteCommon.ConvertToJe(WriteCommon.MathRound(CLF - ClQDz, 2).ToString()), 1, 1, 2, 5, tableFont);
+            pdfCommon.AddTableCell(table, WriteCommon.ConvertToJe(WriteCommon.MathRound(ClQDz - SCJE, 2).ToString()), 1, 1, 2, 5, tableFont);
             pdfCommon.AddTableCell(table, "合计", 1, 7, 1, 5, tableFont);
             pdfCommon.AddTableCell(table, "损耗", 1, 1, 1, 5, tableFont);
             pdfCommon.AddTableCell(table, WriteCommon.ConvertToJe(WriteCommon.MathRound(CLF - ClQDz, 2).ToString()), 1, 1, 2, 5, tableFont);
