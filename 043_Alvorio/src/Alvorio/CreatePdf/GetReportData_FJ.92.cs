@@ -72,14 +72,14 @@ namespace Alvorio.CreatePdf
                                 var mydtrcj = RcjList.Where(p => p.RcjId == mydt.RcjId).FirstOrDefault();
                                 if (mydtrcj != null)
                                 {
-                                    // The substitute's quantity is the sub-item's own Sl times its
-                                    // share times this rate, not the resource's Sl.
+                                    // The substitute's quantity is the replaced resource's Sl times
+                                    // the sub-item's share times this rate.
                                     decimal rate = mydt.Sl;
                                     //有代替关系
                                     var child1 = childlist.Find(p => p.RecordId == mydt.RcjId);
                                     if (child1 != null)
                                     {
-                                        child1.Price = child1.Price + child.Sl * ChildBl * rate;
+                                        child1.Price = child1.Price + aa.Sl * ChildBl * rate;
                                     }
                                     else
                                     {
@@ -88,7 +88,7 @@ namespace Alvorio.CreatePdf
                                         rows += 1;
                                         child1 = new ReportRow();
                                         child1.RecordId = mydt.RcjId.ToString();
-                                        child1.Price = child.Sl * ChildBl * rate;
+                                        child1.Price = aa.Sl * ChildBl * rate;
                                         child1.Label = mydtrcj.Mc;
                                         child1.Title = mydtrcj.DicData["Dw"];
                                         child1.Unit = mydtrcj.Dw;
