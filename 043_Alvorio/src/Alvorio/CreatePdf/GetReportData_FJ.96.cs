@@ -137,7 +137,7 @@ namespace Alvorio.CreatePdf
             colstr.Add("gc", "");
             colstr.Add("jldw", "");
             colstr.Add("hsje", "");
-            colstr.Add("bhsje", WriteCommon.ConvertToJe(WriteCommon.MathRound(hj1, 2).ToString()));
+            colstr.Add("bhsje", WriteCommon.ConvertToJe(WriteCommon.MathRound(gc.ListCsxm.Where(p => p.DataType == EnumDataType.Other).Sum(p => p.Hj), 2).ToString()));
             colstr.Add("shbhsje", "");
             model.GetRowMaps().Add(colstr);
             if (!model.GetCountMap().ContainsKey("其他项目"))
