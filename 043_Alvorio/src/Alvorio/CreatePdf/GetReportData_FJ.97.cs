@@ -143,6 +143,7 @@ namespace Alvorio.CreatePdf
 				dictionary.Add("dShPbjg", "");
 				table.GetRowMaps().Add(dictionary);
 				table.GetNameList().Add("相关费用");
+				Dictionary<string, string> csxmHeader = dictionary;
 				// Only top-level fee entries (Level 0) are listed and summed.
 				foreach (QingBiaoData csxm in gc.ListCsxm.Where((QingBiaoData x) => x.Level == 0))
 				{
@@ -163,6 +164,7 @@ namespace Alvorio.CreatePdf
 					csxmHj += csxm.Hj;
 					csxmShPbjg += WriteCommon.ConvertToDecimal(csxm.DicData["dShPbjg"]);
 				}
+				csxmHeader["dHj"] = WriteCommon.ConvertToJe(WriteCommon.MathRound(csxmHj, 2).ToString());
 				dictionary = new Dictionary<string, string>();
 				dictionary.Add("cIndex", "");
 				dictionary.Add("sXmBh", "");
