@@ -294,8 +294,8 @@ namespace Alvorio.CreatePdf
                     dicxx = new Dictionary<string, string>();
                     dicxx.Add("字段_序号", curdata.Xh);
                     dicxx.Add("字段_项目名称", curdata.Mc);
-                    dicxx.Add("字段_设备名称", WriteCommon.ConvertToJe(curdata.DicData["字段_设备名称"]));
-                    dicxx.Add("字段_规格型号", WriteCommon.ConvertToJe(curdata.DicData["字段_规格型号"]));
+                    dicxx.Add("字段_设备名称", curdata.DicData["字段_设备名称"]);
+                    dicxx.Add("字段_规格型号", curdata.DicData["字段_规格型号"]);
                     dicxx.Add("字段_人工费", WriteCommon.ConvertToJe(curdata.DicData["字段_人工费"]));
                     dicxx.Add("字段_材料费", WriteCommon.ConvertToJe(curdata.DicData["字段_材料费"]));
                     dicxx.Add("字段_机具费", WriteCommon.ConvertToJe(curdata.DicData["字段_机具费"]));
