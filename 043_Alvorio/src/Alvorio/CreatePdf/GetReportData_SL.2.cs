@@ -275,8 +275,8 @@ namespace Alvorio.CreatePdf
                         dictionary6.Add(Resources.NativeCryptoHelper.DecryptPayloadText(18930), WriteCommon.ConvertToJe(Math.Round(value2, 2).ToString()));
                         item.GetRowMaps().Add(dictionary6);
                         // The third pass lists second-category lines. It reads the category from a
-                        // dictionary field (12562), not Rcjlb, and it checks only one of the two
-                        // flag fields used at 72. So the rows can differ from what value2 summed.
+                        // dictionary field (12562), not Rcjlb, and it checks both flag fields used
+                        // at 72. So the rows can differ from what value2 summed.
                         if (fb.ListRcj.Count != 0)
                         {
                             using (List<QingBiaoData>.Enumerator enumerator2 = fb.ListRcj.GetEnumerator())
@@ -305,7 +305,7 @@ namespace Alvorio.CreatePdf
                                         {
                                             num15 = Convert.ToDecimal((qingBiaoData3.DicData[Resources.NativeCryptoHelper.DecryptPayloadText(12424)].ToString() == "") ? Resources.NativeCryptoHelper.DecryptPayloadText(12942) : qingBiaoData3.DicData[Resources.NativeCryptoHelper.DecryptPayloadText(12424)].ToString());
                                         }
-                                        if (text6 == Resources.NativeCryptoHelper.DecryptPayloadText(14214) && Dw3 != Resources.NativeCryptoHelper.DecryptPayloadText(27498) && text7 != Resources.NativeCryptoHelper.DecryptPayloadText(11482))
+                                        if (text6 == Resources.NativeCryptoHelper.DecryptPayloadText(14214) && Dw3 != Resources.NativeCryptoHelper.DecryptPayloadText(27498) && text7 != Resources.NativeCryptoHelper.DecryptPayloadText(11482) && qingBiaoData3.DicData[Resources.NativeCryptoHelper.DecryptPayloadText(27486)] != Resources.NativeCryptoHelper.DecryptPayloadText(11482))
                                         {
                                             Dictionary<string, string> dictionary7 = new Dictionary<string, string>();
                                             dictionary7.Add(Resources.NativeCryptoHelper.DecryptPayloadText(11678), "");
@@ -420,10 +420,9 @@ namespace Alvorio.CreatePdf
                         dictionary13.Add(Resources.NativeCryptoHelper.DecryptPayloadText(12252), Resources.NativeCryptoHelper.DecryptPayloadText(27834));
                         dictionary13.Add(Resources.NativeCryptoHelper.DecryptPayloadText(12290), "");
                         dictionary13.Add(Resources.NativeCryptoHelper.DecryptPayloadText(12328), Resources.NativeCryptoHelper.DecryptPayloadText(27654));
-                        // The two fields are converted without an empty-string fallback, so an
-                        // empty value throws here, unlike the other reads. The sum is not rounded
-                        // before formatting.
-                        dictionary13.Add(Resources.NativeCryptoHelper.DecryptPayloadText(20646), WriteCommon.ConvertToJe((Convert.ToDecimal(fb.DicData[Resources.NativeCryptoHelper.DecryptPayloadText(27846)]) + Convert.ToDecimal(fb.DicData[Resources.NativeCryptoHelper.DecryptPayloadText(27868)])).ToString()) + Resources.NativeCryptoHelper.DecryptPayloadText(16838));
+                        // The two fields are converted with the same empty-string fallback as the
+                        // other reads. The sum is not rounded before formatting.
+                        dictionary13.Add(Resources.NativeCryptoHelper.DecryptPayloadText(20646), WriteCommon.ConvertToJe((Convert.ToDecimal((fb.DicData[Resources.NativeCryptoHelper.DecryptPayloadText(27846)] == "") ? Resources.NativeCryptoHelper.DecryptPayloadText(12942) : fb.DicData[Resources.NativeCryptoHelper.DecryptPayloadText(27846)]) + Convert.ToDecimal((fb.DicData[Resources.NativeCryptoHelper.DecryptPayloadText(27868)] == "") ? Resources.NativeCryptoHelper.DecryptPayloadText(12942) : fb.DicData[Resources.NativeCryptoHelper.DecryptPayloadText(27868)])).ToString()) + Resources.NativeCryptoHelper.DecryptPayloadText(16838));
                         dictionary13.Add(Resources.NativeCryptoHelper.DecryptPayloadText(12366), "");
                         dictionary13.Add(Resources.NativeCryptoHelper.DecryptPayloadText(18930), WriteCommon.ConvertToJe(Math.Round(num9, 2).ToString()));
                         item.GetRowMaps().Add(dictionary13);
