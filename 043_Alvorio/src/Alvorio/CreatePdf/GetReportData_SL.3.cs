@@ -254,6 +254,7 @@ namespace Alvorio.CreatePdf
                                 // that field matches.
                                 string rcjlb = itemRcjhzmx.DicData[NativeCryptoHelper.DecryptPayloadText(12562)];
                                 string djbj = itemRcjhzmx.DicData[NativeCryptoHelper.DecryptPayloadText(27468)];
+                                string zcbj = itemRcjhzmx.DicData[NativeCryptoHelper.DecryptPayloadText(27486)];
                                 string dw = itemRcjhzmx.Dw;
                                 decimal Sgsl = System.Convert.ToDecimal(itemRcj.DicData[NativeCryptoHelper.DecryptPayloadText(20646)] == "" ? NativeCryptoHelper.DecryptPayloadText(12942) : itemRcj.DicData[NativeCryptoHelper.DecryptPayloadText(20646)]);
                                 decimal dj = 0;
@@ -265,10 +266,10 @@ namespace Alvorio.CreatePdf
                                 {
                                     dj = System.Convert.ToDecimal(itemRcjhzmx.DicData[NativeCryptoHelper.DecryptPayloadText(12424)].ToString() == "" ? NativeCryptoHelper.DecryptPayloadText(12942) : itemRcjhzmx.DicData[NativeCryptoHelper.DecryptPayloadText(12424)].ToString());
                                 }
-                                // Unlike the total at 58, this filter does not test zcbj. Items
-                                // carrying that flag are listed here as well as under the flagged
+                                // Like the total at 58, this filter also tests zcbj. Items
+                                // carrying that flag are listed only under the flagged
                                 // list further down.
-                                if (rcjlb == NativeCryptoHelper.DecryptPayloadText(14214) && dw != NativeCryptoHelper.DecryptPayloadText(27498) && djbj != NativeCryptoHelper.DecryptPayloadText(11482))
+                                if (rcjlb == NativeCryptoHelper.DecryptPayloadText(14214) && dw != NativeCryptoHelper.DecryptPayloadText(27498) && djbj != NativeCryptoHelper.DecryptPayloadText(11482) && zcbj != NativeCryptoHelper.DecryptPayloadText(11482))
                                 {
                                     var dicZc = new Dictionary<string, string>();
                                     dicZc.Add(NativeCryptoHelper.DecryptPayloadText(11678), "");
@@ -368,9 +369,9 @@ namespace Alvorio.CreatePdf
                     dic9.Add(NativeCryptoHelper.DecryptPayloadText(12252), NativeCryptoHelper.DecryptPayloadText(27834));
                     dic9.Add(NativeCryptoHelper.DecryptPayloadText(12290), "");
                     dic9.Add(NativeCryptoHelper.DecryptPayloadText(12328), NativeCryptoHelper.DecryptPayloadText(27654));
-                    // Here the two values are converted with no empty-string fallback. An empty or
-                    // non-numeric value throws FormatException.
-                    dic9.Add(NativeCryptoHelper.DecryptPayloadText(20646), WriteCommon.ConvertToJe((System.Convert.ToDecimal(itemHZ.DicData[NativeCryptoHelper.DecryptPayloadText(28262)]) + System.Convert.ToDecimal(itemHZ.DicData[NativeCryptoHelper.DecryptPayloadText(28284)])).ToString()) + NativeCryptoHelper.DecryptPayloadText(16838));
+                    // Here the two values are converted with the same empty-string fallback. Any
+                    // other non-numeric value throws FormatException.
+                    dic9.Add(NativeCryptoHelper.DecryptPayloadText(20646), WriteCommon.ConvertToJe((System.Convert.ToDecimal(itemHZ.DicData[NativeCryptoHelper.DecryptPayloadText(28262)] == "" ? NativeCryptoHelper.DecryptPayloadText(12942) : itemHZ.DicData[NativeCryptoHelper.DecryptPayloadText(28262)]) + System.Convert.ToDecimal(itemHZ.DicData[NativeCryptoHelper.DecryptPayloadText(28284)] == "" ? NativeCryptoHelper.DecryptPayloadText(12942) : itemHZ.DicData[NativeCryptoHelper.DecryptPayloadText(28284)])).ToString()) + NativeCryptoHelper.DecryptPayloadText(16838));
                     dic9.Add(NativeCryptoHelper.DecryptPayloadText(12366), "");
                     dic9.Add(NativeCryptoHelper.DecryptPayloadText(18930), WriteCommon.ConvertToJe(Math.Round(gclzfzf, 2).ToString()));
                     Institution.GetRowMaps().Add(dic9);
