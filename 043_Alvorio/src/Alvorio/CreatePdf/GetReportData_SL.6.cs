@@ -78,6 +78,7 @@ namespace Alvorio.CreatePdf
                         decimal value4 = 0;
                         decimal value5 = 0;
                         decimal value6 = 0;
+                        jiexiao = 0;
 
                         foreach (QingBiaoData child in autoData1.Children)
                         {
