@@ -51,6 +51,7 @@ namespace Alvorio.CreatePdf
                         // Every other heading keeps the Hj it already holds.
                         if (qbData.Fbcch == "010201002")
                         {
+                            hjAll = 0M;
                             foreach (DataBaseInterFace.Model.QingBiaoData data in WriteCommon.GetChildren(listqdxm, qbData))
                             {
                                 if (data.Bh == "010201002")
@@ -59,8 +60,8 @@ namespace Alvorio.CreatePdf
                                 }
                             }
                             // The heading's hj becomes the rounded sum of the Hj of its children
-                            // that carry the same code. The cumulative total hjAll is used, which
-                            // is never reset inside this method.
+                            // that carry the same code. The total hjAll is reset for each heading
+                            // before its children are summed.
                             dicData["hj"] = WriteCommon.ConvertToJe(WriteCommon.MathRound(hjAll, 2).ToString());
                         }
                         ListDicData.Add(dicData);
