@@ -20,14 +20,13 @@ namespace Alvorio.CreatePdf
         public static List<TableContext> GetReportData_Csxmfj_SL(Dwgc gc, String args1, String args2)
         {
             List<TableContext> hzTasks = new List<TableContext>();
-            // The level filter is a substring test on the text "(9,-200)", so every level whose
-            // decimal form appears inside that text passes, not only the two values written there.
-            List<QingBiaoData> listqwfbfx = gc.ListCsxm.Where(p => "(9,-200)".Contains(p.Level.ToString()) && p.DataType == EnumDataType.AllData).ToList();
+            // The level filter admits only the two values written there.
+            List<QingBiaoData> listqwfbfx = gc.ListCsxm.Where(p => new[] { 9, -200 }.Contains(p.Level) && p.DataType == EnumDataType.AllData).ToList();
             // When there are no full-data items at these levels, part-data items are used in their
             // place.
             if (listqwfbfx.Count == 0)
             {
-                listqwfbfx = gc.ListCsxm.Where(p => "(9,-200)".Contains(p.Level.ToString()) && p.DataType == EnumDataType.PartData).ToList();
+                listqwfbfx = gc.ListCsxm.Where(p => new[] { 9, -200 }.Contains(p.Level) && p.DataType == EnumDataType.PartData).ToList();
             }
             foreach (QingBiaoData comInfo in listqwfbfx)
             {
@@ -56,10 +55,10 @@ namespace Alvorio.CreatePdf
 
             // Same build as the loop above, for the second level filter; its tables are appended
             // after those, so output order follows the filter order.
-            List<QingBiaoData> listqwfbfx2 = gc.ListCsxm.Where(p => "(9,-400)".Contains(p.Level.ToString()) && p.DataType == EnumDataType.AllData).ToList();
+            List<QingBiaoData> listqwfbfx2 = gc.ListCsxm.Where(p => new[] { 9, -400 }.Contains(p.Level) && p.DataType == EnumDataType.AllData).ToList();
             if (listqwfbfx2.Count == 0)
             {
-                listqwfbfx2 = gc.ListCsxm.Where(p => "(9,-400)".Contains(p.Level.ToString()) && p.DataType == EnumDataType.PartData).ToList();
+                listqwfbfx2 = gc.ListCsxm.Where(p => new[] { 9, -400 }.Contains(p.Level) && p.DataType == EnumDataType.PartData).ToList();
             }
             foreach (QingBiaoData comInfo in listqwfbfx2)
             {
