@@ -180,9 +180,8 @@ namespace Alvorio.CreatePdf
                 List<string> colSub = Regex.Split(report.ReportTableSubTotal.DataColumn, ";;").ToList();
                 List<int> listSubColumn = new List<int>();
                 // DataColumn holds 1-based column numbers joined by ";;", and they become 0-based
-                // here. Every part must parse as an integer, so an empty DataColumn makes
-                // Convert.ToInt32 throw even when only page numbers are printed.
-                colSub.ForEach(o => listSubColumn.Add(Convert.ToInt32(o) - 1));
+                // here. Empty parts are skipped, and every other part must parse as an integer.
+                colSub.Where(o => o != "").ToList().ForEach(o => listSubColumn.Add(Convert.ToInt32(o) - 1));
                 PdfPTableEvents eventTitle = new PdfPTableEvents(title, pdfCommon);
 
                 #region 页码
@@ -398,11 +397,13 @@ namespace Alvorio.CreatePdf
                     // while the value repeats. It stops at the first different value.
                     if (o.IsMerge)
                     {
-                        // An empty value in a merging column ends the whole row, and the row's
-                        // remaining cells are not added.
+                        // An empty value in a merging column is not merged and is added as a
+                        // single cell.
                         if (string.IsNullOrEmpty(DicData[o.Data]))
                         {
-                            break;
+                            pdfCommon.AddToCell(title, DicData[o.Data], 1, 1, Convert.ToInt32(o.DataAlignment), 5, font_tableContent);
+                            column_TableData++;
+                            continue;
                         }
                         int rowSpan = 1;
                         foreach (TableData table in listMergeRows.Where(t => t.Column == column_TableData && t.Row > row_TableData))
@@ -644,7 +645,7 @@ namespace Alvorio.CreatePdf
             {
                 List<string> colSub = Regex.Split(report.ReportTableSubTotal.DataColumn, ";;").ToList();
                 List<int> listSubColumn = new List<int>();
-                colSub.ForEach(o => listSubColumn.Add(Convert.ToInt32(o) - 1));
+                colSub.Where(o => o != "").ToList().ForEach(o => listSubColumn.Add(Convert.ToInt32(o) - 1));
                 PdfPTableEvents eventTitle = new PdfPTableEvents(title, pdfCommon);
 
                 #region 页码
@@ -826,7 +827,9 @@ namespace Alvorio.CreatePdf
                     {
                         if (string.IsNullOrEmpty(DicData[o.Data]))
                         {
-                            break;
+                            pdfCommon.AddToCell(title, DicData[o.Data], 1, 1, Convert.ToInt32(o.DataAlignment), 5, font_tableContent);
+                            column_TableData++;
+                            continue;
                         }
                         int rowSpan = 1;
                         foreach (TableData table in listMergeRows.Where(t => t.Column == column_TableData && t.Row > row_TableData))
