@@ -242,9 +242,9 @@ namespace Alvorio.CreatePdf
             {
                 if (pageNo > 1)
                 {
-                    // Later pages also take the size of page 1, so a source with mixed page sizes
-                    // is drawn on pages sized like its first page.
-                    document.SetPageSize(reader.GetPageSizeWithRotation(1));
+                    // Later pages take the size of their own source page, so a source with mixed
+                    // page sizes keeps each page's size.
+                    document.SetPageSize(reader.GetPageSizeWithRotation(pageNo));
                     NewPage(1);
                 }
 
@@ -903,10 +903,8 @@ namespace Alvorio.CreatePdf
                     PdfContentByte canvas = canvases[3];
                     ColumnText ct = new ColumnText(canvas);
                     ct.AddText(new Paragraph(WriteCommon.ConvertToJe(allVlaue.ToString("0.00")), rowFont));
-                    // The box is built from the cell found by SelectRowCell, not from lastRowCell,
-                    // so the two must resolve to the same cell. If SelectRowCell returned null
-                    // while GetCells()[index] did not, prowCell.Height throws here.
-                    ct.SetSimpleColumn(x + 1, y + 1 - prowCell.Height, x + prowCell.Width - 1, y + prowCell.Height - 1, 9, Element.ALIGN_RIGHT);
+                    // The box is built from lastRowCell, the same cell that gives x.
+                    ct.SetSimpleColumn(x + 1, y + 1 - lastRowCell.Height, x + lastRowCell.Width - 1, y + lastRowCell.Height - 1, 9, Element.ALIGN_RIGHT);
                     ct.Go();
                 }
             }
