@@ -187,12 +187,12 @@ namespace Alvorio.CreatePdf
                     continue;
                 }
 
-                if(preModel.Level < listdata[i].Level)
+                if(preModel.Level > listdata[i].Level)
                 {
                     return;
                 }
 
-                if(preModel.Level - listdata[i].Level == 1)
+                if(listdata[i].Level - preModel.Level == 1)
                 {
                     preModel.Children.Add(listdata[i]);
                     listdata[i].Parent = preModel;
