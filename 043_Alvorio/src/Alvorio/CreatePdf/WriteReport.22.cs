@@ -312,7 +312,7 @@ namespace Alvorio.CreatePdf
                         themeAzGcmc.Alignment = Element.ALIGN_LEFT;
                         AzSection.Add(themeAzGcmc);
 
-                        float[] t1 = new float[] { 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1 };
+                        float[] t1 = new float[] { 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1 };
                         PdfPTable tableAz = pdfCommon.CreatePDFTable(t1);
 
                         Font cellFontAz1 = pdfCommon.SetFont(report.ReportTableContent.Font, report.ReportTableContent.FontSize, report.ReportTableContent.FontStyle, report.ReportTableContent.FontColor);
@@ -345,7 +345,7 @@ namespace Alvorio.CreatePdf
                         PdfPTable tableAz3 = pdfCommon.CreatePDFTable(widths);
                         pdfCommon.AddToCell(tableAz3, "其中3", 1, 1, 1, 5, cellFontAz1);
                         pdfCommon.AddToCell(tableAz3, "安全防护文明施工措施费\n\n", 1, 1, 1, 5, cellFontAz1);
-                        pdfCommon.AddToCell(tableAz, tableAz3, 1, 1);
+                        pdfCommon.AddToCell(tableAz, tableAz3, 1, 2);
                         // Twelve keys, with no 税前项目费 column in the installation tables. 材料设备费 is
                         // the key for the 材料(设备)费 header.
                         string names = "工程总造价,分部分项和单价措施项目工程费,总价措施项目费,其他项目费,规费,增值税,人工费,材料设备费,机械费,管理费,利润,其中安全防护文明施工措施费";
@@ -362,11 +362,11 @@ namespace Alvorio.CreatePdf
 
 
                         pdfCommon.AddToCell(tableAz, "金额(元)", 1, 2, 1, 5, cellFontAz1);
-                        writeline(zbfxData, "", "", "", "", "", "", "", "", "", "金额", qibiao, pdfCommon, tableAz, cellFontAz1);
+                        writeline(zbfxData, "其中安全防护文明施工措施费", "", "", "", "", "", "", "", "", "金额", qibiao, pdfCommon, tableAz, cellFontAz1);
                         pdfCommon.AddToCell(tableAz, "单方造价(元 / m2)", 1, 2, 1, 5, cellFontAz1);
-                        writeline(zbfxData, "", "", "", "", "", "", "", "", "", "单方造价", qibiao, pdfCommon, tableAz, cellFontAz1);
+                        writeline(zbfxData, "其中安全防护文明施工措施费", "", "", "", "", "", "", "", "", "单方造价", qibiao, pdfCommon, tableAz, cellFontAz1);
                         pdfCommon.AddToCell(tableAz, "占总造价比例 % ", 1, 2, 1, 5, cellFontAz1);
-                        writeline(zbfxData, "", "", "", "", "", "", "", "", "", "占总造价比例", qibiao, pdfCommon, tableAz, cellFontAz1);
+                        writeline(zbfxData, "其中安全防护文明施工措施费", "", "", "", "", "", "", "", "", "占总造价比例", qibiao, pdfCommon, tableAz, cellFontAz1);
 
                         pdfCommon.AddToCell(tableAz, "分部分项和单价措施项目工程", 1, 2, 1, 5, cellFontAz1);
                         pdfCommon.AddToCell(tableAz, "电气", 1, 1, 1, 5, cellFontAz1);
@@ -1350,7 +1350,7 @@ namespace Alvorio.CreatePdf
                         themeAzGcmc.Alignment = Element.ALIGN_LEFT;
                         AzSection.Add(themeAzGcmc);
 
-                        float[] t1 = new float[] { 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1 };
+                        float[] t1 = new float[] { 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1 };
                         PdfPTable tableAz = pdfCommon.CreatePDFTable(t1);
 
                         Font cellFontAz1 = pdfCommon.SetFont(report.ReportTableContent.Font, report.ReportTableContent.FontSize, report.ReportTableContent.FontStyle, report.ReportTableContent.FontColor);
@@ -1380,7 +1380,7 @@ namespace Alvorio.CreatePdf
                         PdfPTable tableAz3 = pdfCommon.CreatePDFTable(widths);
                         pdfCommon.AddToCell(tableAz3, "其中3", 1, 1, 1, 5, cellFontAz1);
                         pdfCommon.AddToCell(tableAz3, "安全防护文明施工措施费\n\n", 1, 1, 1, 5, cellFontAz1);
-                        pdfCommon.AddToCell(tableAz, tableAz3, 1, 1);
+                        pdfCommon.AddToCell(tableAz, tableAz3, 1, 2);
                         // The tax figure is read under 税金; the header cell still reads 增值税.
                         string names = "工程总造价,分部分项和单价措施项目工程费,总价措施项目费,其他项目费,规费,税金,人工费,材料设备费,机械费,管理费,利润,其中安全防护文明施工措施费";
                         string[] zbfxData = names.Split(',');
@@ -1395,11 +1395,11 @@ namespace Alvorio.CreatePdf
 
 
                         pdfCommon.AddToCell(tableAz, "金额(元)", 1, 2, 1, 5, cellFontAz1);
-                        writeline(zbfxData, "", "", "", "", "", "", "", "", "", "金额", qibiao, pdfCommon, tableAz, cellFontAz1);
+                        writeline(zbfxData, "其中安全防护文明施工措施费", "", "", "", "", "", "", "", "", "金额", qibiao, pdfCommon, tableAz, cellFontAz1);
                         pdfCommon.AddToCell(tableAz, "单方造价(元 / m2)", 1, 2, 1, 5, cellFontAz1);
-                        writeline(zbfxData, "", "", "", "", "", "", "", "", "", "单方造价", qibiao, pdfCommon, tableAz, cellFontAz1);
+                        writeline(zbfxData, "其中安全防护文明施工措施费", "", "", "", "", "", "", "", "", "单方造价", qibiao, pdfCommon, tableAz, cellFontAz1);
                         pdfCommon.AddToCell(tableAz, "占总造价比例 % ", 1, 2, 1, 5, cellFontAz1);
-                        writeline(zbfxData, "", "", "", "", "", "", "", "", "", "占总造价比例", qibiao, pdfCommon, tableAz, cellFontAz1);
+                        writeline(zbfxData, "其中安全防护文明施工措施费", "", "", "", "", "", "", "", "", "占总造价比例", qibiao, pdfCommon, tableAz, cellFontAz1);
 
                         pdfCommon.AddToCell(tableAz, "分部分项和单价措施项目工程", 1, 2, 1, 5, cellFontAz1);
                         pdfCommon.AddToCell(tableAz, "电气", 1, 1, 1, 5, cellFontAz1);
