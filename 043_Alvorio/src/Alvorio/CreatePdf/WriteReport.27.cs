@@ -423,10 +423,10 @@ namespace Alvorio.CreatePdf
             cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "投标总价(小写): ____________________________________________________", 85, pdfCommon.document.PageSize.Height - 190 - iPianyi_y, 0);
             cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, zzj, 180, pdfCommon.document.PageSize.Height - 188 - iPianyi_y, 0);
             cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "        (大写): ____________________________________________________", 85, pdfCommon.document.PageSize.Height - 210 - iPianyi_y, 0);
-            // Convert.ToDecimal parses zzj with the current culture and throws on an empty or
-            // non-numeric string. The figures line above prints zzj exactly as stored, and only
+            // An empty zzj prints no words. Otherwise Convert.ToDecimal parses zzj with the current
+            // culture and throws on a non-numeric string. The figures line above prints zzj exactly as stored, and only
             // this line converts it to words.
-            sText = WriteCommon.MoneyChange(Convert.ToDecimal(zzj));
+            sText = zzj != "" ? WriteCommon.MoneyChange(Convert.ToDecimal(zzj)) : "";
             cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, sText, 180, pdfCommon.document.PageSize.Height - 208 - iPianyi_y, 0);
 
             // The bidder, legal representative and preparer rows have fixed gaps between them.
@@ -519,9 +519,9 @@ namespace Alvorio.CreatePdf
             cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "投标总价(小写): ________________________________________________", 65, 560 - iPianyi_y, 0);
             cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, zzj, 200, 562 - iPianyi_y, 0);
             cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "        (大写): ________________________________________________", 65, 540 - iPianyi_y, 0);
-            // zzj must hold a number that Convert.ToDecimal can parse in the current culture. An
-            // empty string throws here, before any signature fields are drawn.
-            mc = WriteCommon.MoneyChange(Convert.ToDecimal(zzj));
+            // zzj must be empty or hold a number that Convert.ToDecimal can parse in the current culture. An
+            // empty string prints no words.
+            mc = zzj != "" ? WriteCommon.MoneyChange(Convert.ToDecimal(zzj)) : "";
             cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, mc, 200, 542 - iPianyi_y, 0);
 
             mc = xm.Ztbxx.DicData["Zbr"];
