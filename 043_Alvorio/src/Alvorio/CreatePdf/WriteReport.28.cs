@@ -23,7 +23,7 @@ namespace Alvorio.CreatePdf
         public static void WritePDF_SH(XmData xm, Dwgc gc, Chapter chap, Report report, PdfCommon pdfCommon)
         {
             // The report data comes back null when it is not a ReportData. The title falls back to
-            // the plain report title in that case.
+            // the plain report title in that case, and the table and end note are left out.
             ReportData reportData = ReportDataCommon.GetReportData(gc, report) as ReportData;
             //另起页
             pdfCommon.NewPage(1);
@@ -57,9 +57,10 @@ namespace Alvorio.CreatePdf
                     report.ReportTitle.FontColor));
             paraTitle.Alignment = Element.ALIGN_CENTER;
             sectionFirst.Add(paraTitle);
-            ReportDataCommon.CreatePDFTable(report, pdfCommon, reportData, sectionFirst);
+            if (reportData != null)
+                ReportDataCommon.CreatePDFTable(report, pdfCommon, reportData, sectionFirst);
             //文字或图片注释
-            if (reportData.DicData != null && reportData.DicData.ContainsKey("EndText"))
+            if (reportData != null && reportData.DicData != null && reportData.DicData.ContainsKey("EndText"))
             {
                 // The leading newline leaves a blank line between the table and the right-aligned
                 // end note.
@@ -113,9 +114,10 @@ namespace Alvorio.CreatePdf
                     report.ReportTitle.FontColor));
             paraTitle.Alignment = Element.ALIGN_CENTER;
             curChap.Add(paraTitle);
-            ReportDataCommon.CreatePDFTable(report, pdfCommon, reportData, curChap);
+            if (reportData != null)
+                ReportDataCommon.CreatePDFTable(report, pdfCommon, reportData, curChap);
             //文字或图片注释
-            if (reportData.DicData != null && reportData.DicData.ContainsKey("EndText"))
+            if (reportData != null && reportData.DicData != null && reportData.DicData.ContainsKey("EndText"))
             {
                 Paragraph paraXH = new Paragraph("\n" + reportData.DicData["EndText"], font);
                 paraXH.Alignment = Element.ALIGN_RIGHT;
