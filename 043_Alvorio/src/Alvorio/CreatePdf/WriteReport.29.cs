@@ -117,10 +117,11 @@ namespace Alvorio.CreatePdf
                  string ybfxfzb = "";
 
                  // Finds the fee template whose ID equals the child's Qfid. If no template
-                 // matches, FirstOrDefault returns null and reading jj.Children throws.
+                 // matches, FirstOrDefault returns null and the rates stay empty.
                  QingBiaoData jj = jijiaList.Where(p => p.DicData["ID"] == ch.DicData["Qfid"]).FirstOrDefault();
                  // A later matching fee overwrites an earlier one. If codes repeat, the last one
                  // wins. Risk fees must match both the code 1800 and the exact name 一般风险费.
+                 if (jj != null)
                  foreach (QingBiaoData fei in jj.Children)
                  {
                      if (fei.Fylb == "600")
