@@ -60,6 +60,9 @@ namespace Alvorio.CreatePdf
             foreach (Dwgc dwgc in xm.gGcList.Where(s => s.Lb == 3))
             {
                 hjSigleDw = 0;
+                hj = 0;
+                hj2 = 0;
+                zgjSigleDw = 0;
                 pdfCommon.AddToCell(table, i.ToString(), 1, 1, 1, 5, fontContent);
                 pdfCommon.AddToCell(table, dwgc.DicData["Mc"], 1, 1, 0, 5, fontContent);
                 foreach (QingBiaoData qt in dwgc.ListDwhz)
@@ -87,7 +90,7 @@ namespace Alvorio.CreatePdf
                         zgjAll += Convert.ToDecimal(qt.DicData["Zgj"] == "" ? "0" : qt.DicData["Zgj"]);//统计合计
                     }
                 }
-                // This cell shows hj, the Hj of the last Fylb "6" row read so far. The accumulated
+                // This cell shows hj, the Hj of this unit's last Fylb "6" row, or 0. The accumulated
                 // otherFeeStaticPrice is shown only in the totals row.
                 pdfCommon.AddToCell(table, WriteCommon.ConvertToJe(WriteCommon.MathRound(hj, 2).ToString()), 1, 1, 2, 5, fontContent);
                 foreach (QingBiaoData qt in dwgc.ListQtxm)//措施费取汇总表中名称为安全文明施工费的结果
@@ -105,7 +108,7 @@ namespace Alvorio.CreatePdf
                 foreach (QingBiaoData qt in dwgc.ListCsxm)//工程费取措施项目中的结果
                 {
                     // Only the first Xmlb "1" row counts, because the break stops the loop. If no
-                    // such row exists, zgjSigleDw keeps its value from the previous unit.
+                    // such row exists, zgjSigleDw stays zero for this unit.
                     if (qt.DicData["Xmlb"] == "1")
                     {
                         // This row adds six cells in total, the two label cells plus four amounts.
@@ -199,6 +202,9 @@ namespace Alvorio.CreatePdf
                 foreach (Dwgc gc in dwgc.Children)
                 {
                     hjSigleDw = 0;
+                    hj = 0;
+                    hj2 = 0;
+                    zgjSigleDw = 0;
                     pdfCommon.AddToCell(table, i.ToString(), 1, 1, 1, 5, fontContent);
                     pdfCommon.AddToCell(table, gc.DicData["Mc"], 1, 1, 0, 5, fontContent);
                     foreach (QingBiaoData qt in gc.ListDwhz)
@@ -219,7 +225,7 @@ namespace Alvorio.CreatePdf
                             zgjAll += Convert.ToDecimal(qt.DicData["Zgj"] == "" ? "0" : qt.DicData["Zgj"]);//统计合计
                         }
                     }
-                    // As in the tender view, this shows the last Fylb "6" Hj read, while the
+                    // As in the tender view, this shows the child's last Fylb "6" Hj, while the
                     // running sum is kept for the totals row.
                     pdfCommon.AddToCell(table, WriteCommon.ConvertToJe(WriteCommon.MathRound(hj, 2).ToString()), 1, 1, 2, 5, fontContent);
                     foreach (QingBiaoData qt in gc.ListQtxm)//措施费取汇总表中名称为安全文明施工费的结果
