@@ -105,6 +105,7 @@ namespace Alvorio.CreatePdf
                 // rates. If several children match one category, the last one wins. If none
                 // matches, the rate stays an empty string and goes to `ConvertToFl` as is.
                 var dljijia = jijiaList.Where(p => p.DicData["ID"] == ch.DicData["Qfid"]).FirstOrDefault();
+                if (dljijia != null)
                 foreach (var jijia in dljijia.Children)
                 {
                     if (jijia.Fylb == "600")
