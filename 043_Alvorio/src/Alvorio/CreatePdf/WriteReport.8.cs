@@ -295,9 +295,9 @@ report.ReportTableSum.FontStyle, report.ReportTableSum.FontColor);
             pcb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "投标总价(小写): ______________________________________________", 50, pdfCommon.document.PageSize.Height - 190 - lenhg, 0);
             pcb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, str, 180, pdfCommon.document.PageSize.Height - 188 - lenhg, 0);
             pcb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "        (大写): ______________________________________________", 50, pdfCommon.document.PageSize.Height - 210 - lenhg, 0);
-            // MoneyChange writes the same bid total in words. Convert.ToDecimal needs Zzj to be a
-            // numeric string; the figures line above prints it as stored.
-            str = WriteCommon.MoneyChange(Convert.ToDecimal(str));
+            // MoneyChange writes the same bid total in words. ConvertToDecimal turns Zzj into a
+            // number; the figures line above prints it as stored.
+            str = WriteCommon.MoneyChange(WriteCommon.ConvertToDecimal(str));
             pcb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, str, 180, pdfCommon.document.PageSize.Height - 208 - lenhg, 0);
             str = xm.Ztbxx.DicData["Tbr"];
 
