@@ -79,11 +79,14 @@ namespace Alvorio.CreatePdf
             // number comes from xh.
             foreach (DataBaseInterFace.Model.Dwgc Gcxx in xm.gGcList.Where(s=>s.Lb==3))
             {
-                // The provisional-sum and safety-fee figures are reset for every unit because each
-                // one adds up two sources: the summary row below and this unit's other-item or
-                // measure rows.
+                // Every figure is reset for each unit, so a unit without a summary row shows 0.
+                // The provisional-sum and safety-fee figures each add up two sources: the summary
+                // row below and this unit's other-item or measure rows.
                 tabsSum = 0;
                 csssum = 0;
+                gczj = 0;
+                gf = 0;
+                sj = 0;
                 //序号
                 pdfCommon.AddToCell(table, xh.ToString(), 1, 1, 1, Element.ALIGN_MIDDLE, tableFont);
                 //名称
