@@ -471,23 +471,23 @@ namespace Alvorio.CreatePdf
             content.ShowTextAligned(PdfContentByte.ALIGN_LEFT, name, 180, pdfCommon.document.PageSize.Height - 338 - nameLength, 0);
             content.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "投  标  人: _________________________________________", 50, pdfCommon.document.PageSize.Height - 420 - nameLength, 0);
             name = xm.Ztbxx.DicData["Tbr"];
-            // nameLength is reused as the line width for the bidder name. From this point on the
-            // later fields shift by 15 points, not by the name-line total computed above.
-            nameLength = 15;
+            // start is reused as the line width for the bidder name. The later fields keep
+            // shifting by the name-line total held in nameLength.
+            start = 15;
 
-            t = name.Length % nameLength == 0 ? name.Length / nameLength : name.Length / nameLength + 1;
-            string test = "".PadLeft(nameLength * 2, '_');
+            t = name.Length % start == 0 ? name.Length / start : name.Length / start + 1;
+            string test = "".PadLeft(start * 2, '_');
             for (int i = 0; i < t; i++)
             {
                 string n = "";
                 //最后的名字
                 if (i == t - 1)
                 {
-                    n = name.Substring(i * nameLength, name.Length % nameLength != 0 ? name.Length % nameLength : nameLength);
+                    n = name.Substring(i * start, name.Length % start != 0 ? name.Length % start : start);
                 }
                 else
                 {
-                    n = name.Substring(i * nameLength, nameLength);
+                    n = name.Substring(i * start, start);
                 }
                 // Bidder lines stack upward from the underline, the same as on the bidding cover:
                 // for 2 lines the offsets are +20 and 0.
