@@ -212,7 +212,7 @@ namespace Alvorio.CreatePdf
                     QDHJ += QDDJHJ;
                 }
                 pdfCommon.AddToCell(tableMaterial, item.DicData["Xh"], 1, 1, Element.ALIGN_CENTER, 5, contFont);
-                pdfCommon.AddToCell(tableMaterial, item.DicData["Mc"], 1, 1, Element.ALIGN_LEFT, 5, contFont);
+                pdfCommon.AddToCell(tableMaterial, item.DicData["Mc"], 1, 2, Element.ALIGN_LEFT, 5, contFont);
                 // Category 2.1 shows a blank amount, but it still has no effect on the total
                 // because its Xmlb contains a ".".
                 if (item.DicData["Xmlb"] == "2.1")
@@ -233,7 +233,7 @@ namespace Alvorio.CreatePdf
             {
                 Font sumFont = pdfCommon.SetFont(report.ReportTableSum.Font, report.ReportTableSum.FontSize,
                                                           report.ReportTableSum.FontStyle, report.ReportTableSum.FontColor);
-                pdfCommon.AddToCell(tableMaterial, "合计", 1, 2, Element.ALIGN_CENTER, 5, sumFont);
+                pdfCommon.AddToCell(tableMaterial, "合计", 1, 3, Element.ALIGN_CENTER, 5, sumFont);
                 pdfCommon.AddToCell(tableMaterial, WriteCommon.ConvertToJe(WriteCommon.MathRound(QDHJ, 2).ToString()), 1, 1, Element.ALIGN_RIGHT, 5, sumFont);
                 pdfCommon.AddToCell(tableMaterial, "", 1, 1, Element.ALIGN_RIGHT, 5, sumFont);
                 pdfCommon.AddToCell(tableMaterial, "", 1, 1, Element.ALIGN_CENTER, 5, sumFont);
