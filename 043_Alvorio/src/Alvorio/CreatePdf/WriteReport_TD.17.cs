@@ -101,6 +101,8 @@ namespace Alvorio.CreatePdf
                                 pdfCommon.AddToCell(table, WriteCommon.ConvertToJe(objchild.DicData["Sl"]), 1, 1, 2, 5, font2);
                                 pdfCommon.AddToCell(table, WriteCommon.ConvertToJe(objchild.DicData["Dj"]), 1, 1, 2, 5, font2);
                                 pdfCommon.AddToCell(table, WriteCommon.ConvertToJe(objchild.DicData["Hj"]), 1, 1, 2, 5, font2);
+                                decimal hjChild;
+                                if (decimal.TryParse(objchild.DicData["Hj"], out hjChild)) zrgclz += hjChild;
                             }
                         }
                     }
@@ -118,6 +120,8 @@ namespace Alvorio.CreatePdf
                             pdfCommon.AddToCell(table, WriteCommon.ConvertToJe(obj.DicData["Sl"]), 1, 1, 2, 5, font2);
                             pdfCommon.AddToCell(table, WriteCommon.ConvertToJe(obj.DicData["Dj"]), 1, 1, 0, 5, font2);
                             pdfCommon.AddToCell(table, WriteCommon.ConvertToJe(obj.DicData["Hj"]), 1, 1, 0, 5, font2);
+                            decimal hjItem;
+                            if (decimal.TryParse(obj.DicData["Hj"], out hjItem)) zrgclz += hjItem;
                         }
                     }
                 }
@@ -129,7 +133,7 @@ namespace Alvorio.CreatePdf
             {
                 fontHe = pdfCommon.SetFont(report.ReportTableSum.Font, report.ReportTableSum.FontSize,
                 report.ReportTableSum.FontStyle, report.ReportTableSum.FontColor);
-                pdfCommon.AddToCell(table, "合计", 1, 4, 1, 5, fontHe);
+                pdfCommon.AddToCell(table, "合计", 1, 3, 1, 5, fontHe);
                 pdfCommon.AddToCell(table, "", 1, 1, 0, 5, font2);
                 pdfCommon.AddToCell(table, "", 1, 1, 0, 5, font2);
                 pdfCommon.AddToCell(table, "", 1, 1, 0, 5, font2);
