@@ -404,8 +404,9 @@ namespace Alvorio.CreatePdf
                     Paragraph gc_sectionName = new Paragraph("工程名称：" + gc.Mc + "\n\n", pdfCommon.SetFont("宋体", 9, Font.NORMAL, iTextSharp.text.Color.BLACK));
                     gc_sectionName.Alignment = 0;
                     section.Add(gc_sectionName);
-                    // Fourteen weights here, against sixteen in the other layouts of this method.
-                    float[] widths = { 1f, 1f, 1f, 1f, 1f, 1f, 1f, 1f, 1f, 1f, 1f, 1f, 1f, 1f };
+                    // Sixteen weights, as in the other layouts of this method. Heading row 1 + 2 +
+                    // 1 + 5 + 5 + 2 = 16, because the 其中3 table is two wide here.
+                    float[] widths = { 1f, 1f, 1f, 1f, 1f, 1f, 1f, 1f, 1f, 1f, 1f, 1f, 1f, 1f, 1f, 1f };
                     PdfPTable tab_Content = pdfCommon.CreatePDFTable(widths);
                     Font fConten = pdfCommon.SetFont(report.ReportTableContent.Font, report.ReportTableContent.FontSize, report.ReportTableContent.FontStyle, report.ReportTableContent.FontColor);
                     // A plain label rather than one character per line. First number 8 covers two
@@ -439,7 +440,7 @@ namespace Alvorio.CreatePdf
                     table_temp = pdfCommon.CreatePDFTable(widths);
                     pdfCommon.AddToCell(table_temp, "其中3", 1, 1, 1, 5, fConten);
                     pdfCommon.AddToCell(table_temp, "安全防护文明施工措施费\n\n", 1, 1, 1, 5, fConten);
-                    pdfCommon.AddToCell(tab_Content, table_temp, 1, 1);
+                    pdfCommon.AddToCell(tab_Content, table_temp, 1, 2);
 
                     // Twelve keys. 材料设备费 drops the brackets of its header 材料(设备)费.
                     string ss = "工程总造价,分部分项和单价措施项目工程费,总价措施项目费,其他项目费,规费,增值税,人工费,材料设备费,机械费,管理费,利润,其中安全防护文明施工措施费";
@@ -455,17 +456,17 @@ namespace Alvorio.CreatePdf
 
                     pdfCommon.AddToCell(tab_Content, "金额(元)", 1, 2, 1, 5, fConten);
 
-                    writeline(tempss, "", "", "", "", "", "", "", "", "", "金额", child3, pdfCommon, tab_Content, fConten);
+                    writeline(tempss, "其中安全防护文明施工措施费", "", "", "", "", "", "", "", "", "金额", child3, pdfCommon, tab_Content, fConten);
 
 
                     pdfCommon.AddToCell(tab_Content, "单方造价(元 / m2)", 1, 2, 1, 5, fConten);
 
-                    writeline(tempss, "", "", "", "", "", "", "", "", "", "单方造价", child3, pdfCommon, tab_Content, fConten);
+                    writeline(tempss, "其中安全防护文明施工措施费", "", "", "", "", "", "", "", "", "单方造价", child3, pdfCommon, tab_Content, fConten);
 
 
                     pdfCommon.AddToCell(tab_Content, "占总造价比例 % ", 1, 2, 1, 5, fConten);
 
-                    writeline(tempss, "", "", "", "", "", "", "", "", "", "占总造价比例", child3, pdfCommon, tab_Content, fConten);
+                    writeline(tempss, "其中安全防护文明施工措施费", "", "", "", "", "", "", "", "", "占总造价比例", child3, pdfCommon, tab_Content, fConten);
 
 
 
@@ -1485,7 +1486,7 @@ namespace Alvorio.CreatePdf
                     writeline(tempss, "制冷主机", "", "", "", "", "", "", "", "", "平米用量", child3, pdfCommon, tab_Content, fConten);
 
                     
-                    PdfPTable tab_Content2 = pdfCommon.CreatePDFTable(widths);
+                    PdfPTable tab_Content2 = pdfCommon.CreatePDFTable(new float[] { 2f });
                     //************************The last line，填充软件名
                     string rjName = "";
                     string rjVersion = "";
@@ -1826,7 +1827,7 @@ namespace Alvorio.CreatePdf
                     Paragraph gc_sectionName = new Paragraph("工程名称：" + gc.Mc + "\n\n", pdfCommon.SetFont("宋体", 9, Font.NORMAL, iTextSharp.text.Color.BLACK));
                     gc_sectionName.Alignment = 0;
                     section.Add(gc_sectionName);
-                    float[] widths = { 1f, 1f, 1f, 1f, 1f, 1f, 1f, 1f, 1f, 1f, 1f, 1f, 1f, 1f };
+                    float[] widths = { 1f, 1f, 1f, 1f, 1f, 1f, 1f, 1f, 1f, 1f, 1f, 1f, 1f, 1f, 1f, 1f };
                     PdfPTable tab_Content = pdfCommon.CreatePDFTable(widths);
                     Font fConten = pdfCommon.SetFont(report.ReportTableContent.Font, report.ReportTableContent.FontSize, report.ReportTableContent.FontStyle, report.ReportTableContent.FontColor);
                     // First number 8: two header groups of a heading row plus three value rows.
@@ -1857,7 +1858,7 @@ namespace Alvorio.CreatePdf
                     table_temp = pdfCommon.CreatePDFTable(widths);
                     pdfCommon.AddToCell(table_temp, "其中3", 1, 1, 1, 5, fConten);
                     pdfCommon.AddToCell(table_temp, "安全防护文明施工措施费\n\n", 1, 1, 1, 5, fConten);
-                    pdfCommon.AddToCell(tab_Content, table_temp, 1, 1);
+                    pdfCommon.AddToCell(tab_Content, table_temp, 1, 2);
 
                     // The tax key is 税金, while the header cell reads 增值税.
                     string ss = "工程总造价,分部分项和单价措施项目工程费,总价措施项目费,其他项目费,规费,税金,人工费,材料设备费,机械费,管理费,利润,其中安全防护文明施工措施费";
@@ -1871,17 +1872,17 @@ namespace Alvorio.CreatePdf
 
                     pdfCommon.AddToCell(tab_Content, "金额(元)", 1, 2, 1, 5, fConten);
 
-                    writeline(tempss, "", "", "", "", "", "", "", "", "", "金额", child3, pdfCommon, tab_Content, fConten);
+                    writeline(tempss, "其中安全防护文明施工措施费", "", "", "", "", "", "", "", "", "金额", child3, pdfCommon, tab_Content, fConten);
 
 
                     pdfCommon.AddToCell(tab_Content, "单方造价(元 / m2)", 1, 2, 1, 5, fConten);
 
-                    writeline(tempss, "", "", "", "", "", "", "", "", "", "单方造价", child3, pdfCommon, tab_Content, fConten);
+                    writeline(tempss, "其中安全防护文明施工措施费", "", "", "", "", "", "", "", "", "单方造价", child3, pdfCommon, tab_Content, fConten);
 
 
                     pdfCommon.AddToCell(tab_Content, "占总造价比例 % ", 1, 2, 1, 5, fConten);
 
-                    writeline(tempss, "", "", "", "", "", "", "", "", "", "占总造价比例", child3, pdfCommon, tab_Content, fConten);
+                    writeline(tempss, "其中安全防护文明施工措施费", "", "", "", "", "", "", "", "", "占总造价比例", child3, pdfCommon, tab_Content, fConten);
 
 
 
@@ -2842,7 +2843,7 @@ namespace Alvorio.CreatePdf
                     writeline(tempss, "制冷主机", "", "", "", "", "", "", "", "", "平米用量", child3, pdfCommon, tab_Content, fConten);
 
                     
-                    PdfPTable tab_Content2 = pdfCommon.CreatePDFTable(widths);
+                    PdfPTable tab_Content2 = pdfCommon.CreatePDFTable(new float[] { 2f });
                     //************************The last line，填充软件名
                     string rjName = "";
                     string rjVersion = "";
