@@ -57,8 +57,11 @@ namespace Alvorio.CreatePdf
             // if printed, an all-zero total row.
             foreach (Dwgc it in xm.gGcList.Where(s => s.Lb == 3))
             {
-                // Only glf and lr are reset here, because the later loops add to them with +=.
+                // All five are reset here; glf and lr also because the later loops add to them with +=.
                 // clf, gf and sj are plain assignments inside the loop below.
+                clf = new decimal(0);
+                gf = new decimal(0);
+                sj = new decimal(0);
                 glf = new decimal(0);
                 lr = new decimal(0);
                 pdfCommon.AddToCell(table, xh, 1, 1, 1, pdfCommon.HORIZONTAL_ALIGN, tableContentFont);
