@@ -43,6 +43,10 @@ namespace DataBaseMatching
                     oReportInfo.ReportTitle.FontSize, oReportInfo.ReportTitle.FontStyle, 
                     oReportInfo.ReportTitle.FontColor));
             }
+            if (oSection == null || oTitleParagraph == null)
+            {
+                return;
+            }
             oTitleParagraph.Alignment = Element.ALIGN_CENTER;
             oSection.Add(oTitleParagraph);
 
