@@ -8,10 +8,10 @@ foreach(QingBiaoData Dwhz in gc.ListFbfx){if(Dwhz.DataType==EnumDataType.нЄд�
 // Only level-1 measure items are summed. Items with an empty DicData are skipped. A non-empty
 // DicData without the amount key throws KeyNotFoundException, and the same holds for every amount
 // lookup below.
-foreach(QingBiaoData xm in gc.ListCsxm.Where(s=>s.Level=="1")){if(xm.DicData.Count!=0){sbf+=WriteCommon.ConvertToDecimal(xm.DicData[NativeCryptoHelper.DecryptPayloadText(18930)]);jsf+=WriteCommon.ConvertToDecimal(xm.DicData[NativeCryptoHelper.DecryptPayloadText(18930)]);}}
+foreach(QingBiaoData xm in gc.ListCsxm.Where(s=>s.Level=="1")){if(xm.DicData.Count!=0){jsf+=WriteCommon.ConvertToDecimal(xm.DicData[NativeCryptoHelper.DecryptPayloadText(18930)]);}}
 // Splits level-1 measure items by whether they have children, so leaf items and parent items are
 // handled in separate passes.
-foreach(QingBiaoData xm in gc.ListCsxm.Where(s=>s.Level=="1"&&s.Children.Count()==0)){if(xm.DicData.Count!=0&&xm.Children.Count()==0){sbf+=WriteCommon.ConvertToDecimal(xm.DicData[NativeCryptoHelper.DecryptPayloadText(18930)]);}}foreach(QingBiaoData xm in gc.ListCsxm.Where(s=>s.Level=="1"&&s.Children.Count()>0)){if(xm.DicData.Count!=0&&xm.Children.Count()==0){sbf+=WriteCommon.ConvertToDecimal(xm.DicData[NativeCryptoHelper.DecryptPayloadText(18930)]);cl+=WriteCommon.ConvertToDecimal(xm.DicData[NativeCryptoHelper.DecryptPayloadText(18930)]);}}
+foreach(QingBiaoData xm in gc.ListCsxm.Where(s=>s.Level=="1"&&s.Children.Count()==0)){if(xm.DicData.Count!=0&&xm.Children.Count()==0){sbf+=WriteCommon.ConvertToDecimal(xm.DicData[NativeCryptoHelper.DecryptPayloadText(18930)]);}}foreach(QingBiaoData xm in gc.ListCsxm.Where(s=>s.Level=="1"&&s.Children.Count()>0)){if(xm.DicData.Count!=0&&xm.Children.Count()>0){sbf+=WriteCommon.ConvertToDecimal(xm.DicData[NativeCryptoHelper.DecryptPayloadText(18930)]);cl+=WriteCommon.ConvertToDecimal(xm.DicData[NativeCryptoHelper.DecryptPayloadText(18930)]);}}
 foreach(QingBiaoData qtxm in gc.ListQtxmEx.Where(s=>s.Level=="1")){if(qtxm.DicData.Count!=0){gzf+=WriteCommon.ConvertToDecimal(qtxm.DicData[NativeCryptoHelper.DecryptPayloadText(18930)]);}}
 // Items of the one matching Fylb count only when they are leaves; other level-1 items pass the
 // filter whatever their children. Either way the body adds an item only when it has no children.
