@@ -238,9 +238,8 @@ namespace PdfReportGeneration
 
             cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "批   准   用   地   机   关", writeCommon.mDocument.PageSize.Left + 35, 130 - yushu, 0);
             string text = xmDataObj.Ztbxx.DicData[DwgcDataBase.批准日期];
-            // A non-empty value is expected to hold at least three dash-separated parts, and
-            // arr[0], arr[1] and arr[2] fill the three slots. An empty value fills the slots with
-            // blanks instead.
+            // The dash-separated parts arr[0], arr[1] and arr[2] fill the three slots; a slot with
+            // no part, or an empty value, is left blank.
             string[] arr = text.Split('-');
             if (text.Length == 0)
             {
@@ -249,7 +248,7 @@ namespace PdfReportGeneration
             }
             else
             {
-                string arrText = string.Format("省（市、自治区）{0}市{1}区（县）{2}", arr[0], arr[1], arr[2]);
+                string arrText = string.Format("省（市、自治区）{0}市{1}区（县）{2}", arr[0], arr.Length > 1 ? arr[1] : "", arr.Length > 2 ? arr[2] : "");
                 cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, arrText, writeCommon.mDocument.PageSize.Left + 35, 50 - yushu, 0);
             }          
 
