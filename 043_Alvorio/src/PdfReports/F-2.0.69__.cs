@@ -70,9 +70,11 @@ namespace PdfReports
             int _beginIndex = 1;
             foreach (ReportData _Dwgc in m.gGcList.Where(f => f.DicData["Sfzdxmgc"] == "是"))
             {
-                // Only these two are reset for each row. The other three RenGongFei values keep
-                // what was last assigned, so a sub-project with no matching summary shows that
-                // earlier value.
+                // All five RenGongFei values are reset for each row, so a sub-project with no
+                // matching summary shows zero.
+                RenGongFeiAnZhuang = 0;
+                RenGongFeiZhuangShi = 0;
+                RenGongFeiShengChan = 0;
                 RenGongFeiShiZheng = 0;
                 RenGongFeiErCiBanYun = 0;
                 p.AddTableCell(_PdfPTable, _beginIndex.ToString(), 1, 1, 1, 5, _FontContent);
