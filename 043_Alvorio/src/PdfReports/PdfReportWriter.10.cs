@@ -90,8 +90,8 @@ namespace PdfReports
             content.ShowTextAligned(PdfContentByte.ALIGN_LEFT, text, 180, writer.PdfDocument.PageSize.Height - 188 - offset, 0);
             content.ShowTextAligned(PdfContentByte.ALIGN_LEFT, Resources.NativeCryptoHelper.DecryptPayloadText(34148), 50, writer.PdfDocument.PageSize.Height - 210 - offset, 0);
             // The same raw amount string is printed in figures above and in words here;
-            // Convert.ToDecimal throws if the stored value is empty or not numeric.
-            text = WriteCommon.MoneyChange(Convert.ToDecimal(text));
+            // the tolerant conversion is used so an empty stored value counts as zero.
+            text = WriteCommon.MoneyChange(WriteCommon.ConvertToDecimal(text));
             content.ShowTextAligned(PdfContentByte.ALIGN_LEFT, text, 180, writer.PdfDocument.PageSize.Height - 208 - offset, 0);
             text = data.Ztbxx.DicData[Resources.NativeCryptoHelper.DecryptPayloadText(20018)];
             // Same midpoint split as the first field, but offset is incremented because it already
