@@ -350,9 +350,9 @@ namespace PdfReports
             cb.ShowTextAligned(Element.ALIGN_LEFT, "监理单位名称:", 85, pdfCommon.PdfDocument.PageSize.Height - 190 - lineSzie, 0);
             cb.ShowTextAligned(Element.ALIGN_LEFT, zjgcsText, 180, pdfCommon.PdfDocument.PageSize.Height - 188 - lineSzie, 0);
             cb.ShowTextAligned(Element.ALIGN_LEFT, "合格金额：", 85, pdfCommon.PdfDocument.PageSize.Height - 210 - lineSzie, 0);
-            // Convert.ToDecimal throws if this text is not a number, and MoneyChange turns the
-            // decimal into the amount shown in words.
-            mcValue = WriteCommon.MoneyChange(Convert.ToDecimal(zjgcsText));
+            // WriteCommon.ConvertToDecimal turns this text into a decimal, and MoneyChange turns
+            // the decimal into the amount shown in words.
+            mcValue = WriteCommon.MoneyChange(WriteCommon.ConvertToDecimal(zjgcsText));
             cb.ShowTextAligned(Element.ALIGN_LEFT, mcValue, 180, pdfCommon.PdfDocument.PageSize.Height - 208 - lineSzie, 0);
             cb.ShowTextAligned(Element.ALIGN_LEFT, "工程项目负责人:", 85, pdfCommon.PdfDocument.PageSize.Height - 305 - lineSzie, 0);
             mcValue = bagh1Text;
