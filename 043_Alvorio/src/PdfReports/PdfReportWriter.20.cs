@@ -240,7 +240,7 @@ namespace PdfReports
                     s.AddTableCell(table, WriteCommon.ConvertToJe(hj.ToString()), 1, 1, 2, 5, font, null);
                 }
                 s.AddTableCell(table, "", 1, 1, 0, 2, font, null);
-                s.AddTableCell(table, item.DicData[NativeCryptoHelper.DecryptPayloadText(18730)], 1, 1, 0, 5, font, null);
+                s.AddTableCell(table, item.DicData[NativeCryptoHelper.DecryptPayloadText(18730)], 1, 2, 0, 5, font, null);
             }
 
             //合计行处理
@@ -254,7 +254,7 @@ namespace PdfReports
                 s.AddTableCell(table, NativeCryptoHelper.DecryptPayloadText(25774), 1, 2, 1, 5, qtfontheji, null);
                 s.AddTableCell(table, WriteCommon.ConvertToJe(WriteCommon.MathRound(syhj, 2).ToString()), 1, 1, 2, 5, qtfontheji, null);
                 s.AddTableCell(table, "", 1, 1, 2, 5, qtfontheji, null);
-                s.AddTableCell(table, "", 1, 1, 1, 5, qtfontheji, null);
+                s.AddTableCell(table, "", 1, 2, 1, 5, qtfontheji, null);
             }
 
             // Adding the table and then starting a new page keeps the next section off this
