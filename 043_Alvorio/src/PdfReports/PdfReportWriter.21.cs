@@ -273,10 +273,9 @@ namespace PdfReports
                             s.AddTableCell(pdfPTable, WriteCommon.ConvertToJe(item2.Hj.ToString()), 0x1, 0x1, 0x2, 0x5, f2, null);
                             s.AddTableCell(pdfPTable, item2.DicData[Resources.NativeCryptoHelper.DecryptPayloadText(0x492A)], 0x1, 0x1, 0x0, 0x5, f2, null);
                         }
-                        // The total is chosen separately from the display filter above. It adds
-                        // items whose Xmlb equals this value whether or not they were printed, so
-                        // the total need not equal the sum of the visible amounts.
-                        if (item2.Xmlb == Resources.NativeCryptoHelper.DecryptPayloadText(0x3772))
+                        // The total uses the same value as the display filter above, so it adds
+                        // exactly the amounts printed as detail rows.
+                        if (item2.Xmlb == Resources.NativeCryptoHelper.DecryptPayloadText(0x3786))
                         {
                             d += item2.Hj;
                         }
