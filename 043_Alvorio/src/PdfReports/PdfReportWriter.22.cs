@@ -77,8 +77,8 @@ namespace PdfReports
             // Only the first branch adds to this total. When ListRcjhzMx is empty it stays zero,
             // and the second sum row shows zero.
             decimal decGcf = 0m;
-            // This is set but never cleared. Once a row with an empty xmmc is seen, that row and
-            // every later row in the loop carry this text in the remark column.
+            // This is set for each row: only a row with an empty xmmc carries this text in the
+            // remark column.
             string xm = "";
             // When ListRcjhzMx has rows, only those are printed. Otherwise the table is filled
             // from the rows of ListQtxmEx that pass the cached predicate. The two sources are
@@ -91,6 +91,7 @@ namespace PdfReports
                     // skipped and do not affect the numbering or the totals.
                     if (q.DicData["xmbm"] == "ALL")
                     {
+                        xm = "";
                         if (q.DicData["xmmc"] == "")
                         {
                             decGcf += q.Hj;
@@ -220,8 +221,8 @@ namespace PdfReports
                         {
                             writer.AddTableCell(oPdfTable, r.Xh, 1, 1, Element.ALIGN_CENTER, Element.ALIGN_MIDDLE, oContentFont);
                             writer.AddTableCell(oPdfTable, r.Mc, 1, 1, Element.ALIGN_LEFT, Element.ALIGN_MIDDLE, oContentFont);
-                            writer.AddTableCell(oPdfTable, r.DicData["bz"], 1, 1, Element.ALIGN_LEFT, Element.ALIGN_MIDDLE, oContentFont);
                             writer.AddTableCell(oPdfTable, WriteCommon.ConvertToJe(r.Hj.ToString()), 1, 1, Element.ALIGN_RIGHT, Element.ALIGN_MIDDLE, oContentFont);
+                            writer.AddTableCell(oPdfTable, "", 1, 1, Element.ALIGN_RIGHT, Element.ALIGN_MIDDLE, oContentFont);
                             writer.AddTableCell(oPdfTable, "", 1, 1, Element.ALIGN_RIGHT, Element.ALIGN_MIDDLE, oContentFont);
                             writer.AddTableCell(oPdfTable, r.DicData["bz"], 1, 1, Element.ALIGN_LEFT, Element.ALIGN_MIDDLE, oContentFont);
                         }
@@ -238,11 +239,11 @@ namespace PdfReports
             if (entry.ReportTableSum.IsPrint)
             {
                 Font oSumFont = writer.CreateFont(entry.ReportTableSum.Font, entry.ReportTableSum.FontSize, entry.ReportTableSum.FontStyle, entry.ReportTableSum.FontColor);
-                // Six cells, with the total in the fourth column, under the amount column.
+                // Six cells, with the total in the third column, under the amount column.
                 writer.AddTableCell(oPdfTable, "", 1, 1, Element.ALIGN_RIGHT, Element.ALIGN_MIDDLE, oSumFont);
                 writer.AddTableCell(oPdfTable, "合计", 1, 1, Element.ALIGN_CENTER, Element.ALIGN_MIDDLE, oSumFont);
-                writer.AddTableCell(oPdfTable, "", 1, 1, Element.ALIGN_RIGHT, Element.ALIGN_MIDDLE, oSumFont);
                 writer.AddTableCell(oPdfTable, WriteCommon.ConvertToJe(WriteCommon.MathRound(decHj, 2).ToString()), 1, 1, Element.ALIGN_RIGHT, Element.ALIGN_MIDDLE, oSumFont);
+                writer.AddTableCell(oPdfTable, "", 1, 1, Element.ALIGN_RIGHT, Element.ALIGN_MIDDLE, oSumFont);
                 writer.AddTableCell(oPdfTable, "", 1, 1, Element.ALIGN_RIGHT, Element.ALIGN_MIDDLE, oSumFont);
                 writer.AddTableCell(oPdfTable, "", 1, 1, Element.ALIGN_RIGHT, Element.ALIGN_MIDDLE, oSumFont);
             }
