@@ -109,10 +109,10 @@ namespace PdfReports
                 content.ShowTextAligned(PdfContentByte.ALIGN_LEFT, xmMc, writer.PdfDocument.PageSize.Left + 124, 302, 0);
             else
             {
-                // The split lines here start at 382 and 362 while the labels sit at 320 and 300.
+                // The split lines here start at 322 and 302, beside the labels at 320 and 300.
                 // Changing the label positions does not move these lines.
-                content.ShowTextAligned(PdfContentByte.ALIGN_LEFT, xmMc.Substring(0, 10), writer.PdfDocument.PageSize.Left + 124, 382 - strNum, 0);
-                content.ShowTextAligned(PdfContentByte.ALIGN_LEFT, xmMc.Substring(10), writer.PdfDocument.PageSize.Left + 124, 362 - strNum, 0);
+                content.ShowTextAligned(PdfContentByte.ALIGN_LEFT, xmMc.Substring(0, 10), writer.PdfDocument.PageSize.Left + 124, 322 - strNum, 0);
+                content.ShowTextAligned(PdfContentByte.ALIGN_LEFT, xmMc.Substring(10), writer.PdfDocument.PageSize.Left + 124, 302 - strNum, 0);
             }
             xmMc = m.Ztbxx.DicData["TBBM"];
             content.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "招标编号", writer.PdfDocument.PageSize.Left + 300, 320, 0);
@@ -121,8 +121,8 @@ namespace PdfReports
                 content.ShowTextAligned(PdfContentByte.ALIGN_LEFT, xmMc, writer.PdfDocument.PageSize.Left + 398, 302, 0);
             else
             {
-                content.ShowTextAligned(PdfContentByte.ALIGN_LEFT, xmMc.Substring(0, 10), writer.PdfDocument.PageSize.Left + 398, 382 - strNum, 0);
-                content.ShowTextAligned(PdfContentByte.ALIGN_LEFT, xmMc.Substring(10), writer.PdfDocument.PageSize.Left + 398, 362 - strNum, 0);
+                content.ShowTextAligned(PdfContentByte.ALIGN_LEFT, xmMc.Substring(0, 10), writer.PdfDocument.PageSize.Left + 398, 322 - strNum, 0);
+                content.ShowTextAligned(PdfContentByte.ALIGN_LEFT, xmMc.Substring(10), writer.PdfDocument.PageSize.Left + 398, 302 - strNum, 0);
             }
             xmMc = m.Ztbxx.DicData["GCBM"];
             content.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "工程编码", writer.PdfDocument.PageSize.Left + 50, 180, 0);
@@ -222,16 +222,16 @@ namespace PdfReports
                 writer.AddTableCell(contentTable, entity.DicData["SerialNumber"], 1, 1, 1, 5, content_content, null);
                 writer.AddTableCell(contentTable, entity.DicData["code"] + entity.DicData["CLASSCODE"], 1, 1, 0, 5, content_content, null);
                 writer.AddTableCell(contentTable, entity.DicData["NAME"], 1, 1, 1, 5, content_content, null);
-                // PRICE is rounded to 6 decimals before ConvertToJe formats it. For example,
-                // 1.23456789 becomes 1.234568.
-                writer.AddTableCell(contentTable, Alvorio.CreatePdf.WriteCommon.ConvertToJe(Alvorio.CreatePdf.WriteCommon.MathRound(Alvorio.CreatePdf.WriteCommon.ConvertToDecimal(entity.DicData["PRICE"]), 6).ToString()), 1, 1, 2, 5, content_content, null);
+                // These two cells are blank for the material code and material name columns.
+                writer.AddTableCell(contentTable, "", 1, 1, 1, 5, content_content, null);
+                writer.AddTableCell(contentTable, "", 1, 1, 1, 5, content_content, null);
                 writer.AddTableCell(contentTable, Alvorio.CreatePdf.WriteCommon.ConvertToJe(entity.DicData["QBGCL"]), 1, 1, 2, 5, content_content, null);
                 writer.AddTableCell(contentTable, Alvorio.CreatePdf.WriteCommon.ConvertToJe(entity.DicData["TBGCL"]), 1, 1, 2, 5, content_content, null);
                 writer.AddTableCell(contentTable, Alvorio.CreatePdf.WriteCommon.ConvertToJe(entity.DicData["GCLC"]), 1, 1, 2, 5, content_content, null);
                 writer.AddTableCell(contentTable, Alvorio.CreatePdf.WriteCommon.ConvertToJe(entity.DicData["QBGLDJ"]), 1, 1, 2, 5, content_content, null);
-                // These two cells are blank so the row reaches the ten columns.
-                writer.AddTableCell(contentTable, "", 1, 1, 1, 5, content_content, null);
-                writer.AddTableCell(contentTable, "", 1, 1, 1, 5, content_content, null);
+                // PRICE is rounded to 6 decimals before ConvertToJe formats it. For example,
+                // 1.23456789 becomes 1.234568.
+                writer.AddTableCell(contentTable, Alvorio.CreatePdf.WriteCommon.ConvertToJe(Alvorio.CreatePdf.WriteCommon.MathRound(Alvorio.CreatePdf.WriteCommon.ConvertToDecimal(entity.DicData["PRICE"]), 6).ToString()), 1, 1, 2, 5, content_content, null);
             }
             if (reportXml.ReportTableSum.IsPrint)
             {
@@ -291,10 +291,10 @@ namespace PdfReports
                 // These are six cells per item in the order of the header row.
                 writer.AddTableCell(contentTable, entity.DicData["SerialNumber"], 1, 1, 1, 5, content_content, null);
                 writer.AddTableCell(contentTable, entity.DicData["code"] + "-" + entity.DicData["CLASSCODE"], 1, 1, 0, 5, content_content, null);
-                writer.AddTableCell(contentTable, Alvorio.CreatePdf.WriteCommon.ConvertToJe(entity.DicData["Unit"]), 1, 1, 2, 5, content_content, null);
+                writer.AddTableCell(contentTable, entity.DicData["MATERIALName"], 1, 1, 0, 5, content_content, null);
+                writer.AddTableCell(contentTable, entity.DicData["Unit"], 1, 1, 1, 5, content_content, null);
                 writer.AddTableCell(contentTable, Alvorio.CreatePdf.WriteCommon.ConvertToJe(entity.DicData["QBGCL"]), 1, 1, 2, 5, content_content, null);
                 writer.AddTableCell(contentTable, Alvorio.CreatePdf.WriteCommon.ConvertToJe(entity.DicData["TBGCL"]), 1, 1, 2, 5, content_content, null);
-                writer.AddTableCell(contentTable, entity.DicData["MATERIALName"], 1, 1, 0, 5, content_content, null);
             }
 
             
