@@ -169,6 +169,11 @@ namespace PdfReports
 							s.AddTableCell(pdfPTable, WriteCommon.ConvertToJe(qingBiaoData2.DicData[Resources.NativeCryptoHelper.DecryptPayloadText(20646)]), 1, 1, 2, 5, font2, null);
 							s.AddTableCell(pdfPTable, WriteCommon.ConvertToJe(qingBiaoData2.DicData[Resources.NativeCryptoHelper.DecryptPayloadText(12366)]), 1, 1, 2, 5, font2, null);
 							s.AddTableCell(pdfPTable, WriteCommon.ConvertToJe(qingBiaoData2.DicData[Resources.NativeCryptoHelper.DecryptPayloadText(18930)]), 1, 1, 2, 5, font2, null);
+							decimal childAmount;
+							if (decimal.TryParse(qingBiaoData2.DicData[Resources.NativeCryptoHelper.DecryptPayloadText(18930)], out childAmount))
+							{
+								num2 += childAmount;
+							}
 						}
 					}
 				}
@@ -182,19 +187,23 @@ namespace PdfReports
 					s.AddTableCell(pdfPTable, WriteCommon.ConvertToJe(qingBiaoData.DicData[Resources.NativeCryptoHelper.DecryptPayloadText(20646)]), 1, 1, 2, 5, font2, null);
 					s.AddTableCell(pdfPTable, WriteCommon.ConvertToJe(qingBiaoData.DicData[Resources.NativeCryptoHelper.DecryptPayloadText(12366)]), 1, 1, 0, 5, font2, null);
 					s.AddTableCell(pdfPTable, WriteCommon.ConvertToJe(qingBiaoData.DicData[Resources.NativeCryptoHelper.DecryptPayloadText(18930)]), 1, 1, 0, 5, font2, null);
+					decimal rowAmount;
+					if (decimal.TryParse(qingBiaoData.DicData[Resources.NativeCryptoHelper.DecryptPayloadText(18930)], out rowAmount))
+					{
+						num2 += rowAmount;
+					}
 				}
 			}
 			if (p.ReportTableSum.IsPrint)
 			{
 				iTextSharp.text.Font font3 = s.CreateFont(p.ReportTableSum.Font, p.ReportTableSum.FontSize, p.ReportTableSum.FontStyle, p.ReportTableSum.FontColor);
-				// The label spans 4 columns and is followed by 4 single cells. Together these fill
-				// 8 columns, which matches the summary table's width array.
-				s.AddTableCell(pdfPTable, Resources.NativeCryptoHelper.DecryptPayloadText(25774), 1, 4, 1, 5, font3, null);
+				// The label spans 3 columns and is followed by 4 single cells. Together these fill
+				// 7 columns, which matches this table's width array.
+				s.AddTableCell(pdfPTable, Resources.NativeCryptoHelper.DecryptPayloadText(25774), 1, 3, 1, 5, font3, null);
 				s.AddTableCell(pdfPTable, "", 1, 1, 0, 5, font2, null);
 				s.AddTableCell(pdfPTable, "", 1, 1, 0, 5, font2, null);
 				s.AddTableCell(pdfPTable, "", 1, 1, 0, 5, font2, null);
-				// num2 is never increased in this method, so the total shown is always the
-				// formatted value of zero.
+				// num2 holds the sum of the amounts of the listed rows.
 				s.AddTableCell(pdfPTable, WriteCommon.ConvertToJe(num2.ToString()), 1, 1, 0, 5, font2, null);
 			}
 			s.AddElementToSection(pdfPTable, section);
