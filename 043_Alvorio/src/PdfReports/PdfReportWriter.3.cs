@@ -205,7 +205,7 @@ namespace PdfReports
                         name = summary.DicData[NativeCryptoHelper.DecryptPayloadText(12252)] + summary.DicData[NativeCryptoHelper.DecryptPayloadText(12290)];
                         code = summary.DicData[NativeCryptoHelper.DecryptPayloadText(12328)];
                         price = WriteCommon.ConvertToDecimal(summary.DicData[NativeCryptoHelper.DecryptPayloadText(12366)]);
-                        amount = WriteCommon.ConvertToDecimal(item.DicData[NativeCryptoHelper.DecryptPayloadText(18930)]);
+                        amount = WriteCommon.MathRound(price * WriteCommon.ConvertToDecimal(item.DicData[NativeCryptoHelper.DecryptPayloadText(20646)]), 2);
                         writer.AddTableCell(table, name, 1, 7, 0, 5, font, null);
                         writer.AddTableCell(table, code, 1, 1, 1, 5, font, null);
                         writer.AddTableCell(table, item.DicData[NativeCryptoHelper.DecryptPayloadText(20646)], 1, 1, 2, 5, font, null);
