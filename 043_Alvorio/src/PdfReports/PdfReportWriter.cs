@@ -48,10 +48,14 @@ namespace PdfReports
             decimal total = 0M;
             int level = -1;
             // If any row has the type "部门分部分项", only projects whose Level matches the first
-            // "专业分部分项" row are listed. Otherwise level stays -1 and every project row is listed.
+            // "专业分部分项" row are listed. If either row is missing, level stays -1 and every project row is listed.
             if (reportData.ListFbfx.Any(r => r.Type == "部门分部分项"))
             {
-                level = reportData.ListFbfx.FirstOrDefault(r => r.Type == "专业分部分项").Level;
+                var specialtyRow = reportData.ListFbfx.FirstOrDefault(r => r.Type == "专业分部分项");
+                if (specialtyRow != null)
+                {
+                    level = specialtyRow.Level;
+                }
             }
 
             // Each row adds exactly six cells in header order, so PdfPTable wraps to a new row
