@@ -22,8 +22,8 @@ namespace PdfReports
             var cb = pdfCommon.Writer.DirectContent;
             cb.BeginText();
             string curText = xm.Xmxx.Mc;
-            // The amount is read from the "jsdwId" entry and must parse as a decimal later, or
-            // Convert.ToDecimal throws.
+            // The amount is read from the "jsdwId" entry and is written in words later only when
+            // it parses as a decimal.
             string amountText = xm.Ztbxx.DicData["jsdwId"];
             float left = pdfCommon.Document.PageSize.Left;
             cb.SetFontAndSize(pdfCommon.GetBaseFont(), 16);
@@ -75,7 +75,8 @@ namespace PdfReports
             cb.ShowTextAligned(0, TextResources.StringLookup.Get(38230), 65, 540 - rewriteTitleH, 0);
             // curText is reused from here on; the project name is no longer needed once the name
             // lines are drawn.
-            curText = WriteCommon.MoneyChange(Convert.ToDecimal(amountText));
+            decimal amountValue;
+            curText = decimal.TryParse(amountText, out amountValue) ? WriteCommon.MoneyChange(amountValue) : "";
             cb.ShowTextAligned(0, curText, 200, 542 - rewriteTitleH, 0);
             // 单位模块
             curText = xm.Ztbxx.DicData[TextResources.StringLookup.Get(10168)];
@@ -109,11 +110,15 @@ namespace PdfReports
             // 日期模块
             cb.ShowTextAligned(0, TextResources.StringLookup.Get(23984), left + 42, 90 - rewriteTitleH, 0);
             string startDate = xm.Ztbxx.DicData["ImportStartTime"];
-            // An empty start date is shown blank. Any other value must parse as a date, or
+            // An empty or zero start date is shown blank. Any other value must parse as a date, or
             // Convert.ToDateTime throws.
-            if (startDate != "")
+            if (startDate != "" && startDate != "0000-00-00 00:00:00")
             {
                 startDate = Convert.ToDateTime(startDate).ToString("yyyy-MM-dd");
+            }
+            else
+            {
+                startDate = "";
             }
             cb.ShowTextAligned(0, startDate, left + 142, 90 - rewriteTitleH, 0);
             cb.ShowTextAligned(0, TextResources.StringLookup.Get(24004), left + 315, 90 - rewriteTitleH, 0);
