@@ -459,9 +459,9 @@ namespace PdfReports
             c.ShowTextAligned(0, s2, 180, p.lgTR7TxKL2.PageSize.Height - 188 - fz2, 0f);
             c.ShowTextAligned(0, TextResources.StringLookup.rAExFuysQl(10582), 85, p.lgTR7TxKL2.PageSize.Height - 210 - fz2, 0f);
             // The amount string must convert with Convert.ToDecimal before it can be written in
-            // words. An empty or non-numeric value throws here, after the earlier text has already
-            // been drawn.
-            s7 = Alvorio.CreatePdf.WriteCommon.MoneyChange(Convert.ToDecimal(s2));
+            // words. An empty value is drawn blank. A non-numeric value throws here, after the
+            // earlier text has already been drawn.
+            s7 = s2 == "" ? "" : Alvorio.CreatePdf.WriteCommon.MoneyChange(Convert.ToDecimal(s2));
             c.ShowTextAligned(0, s7, 180, p.lgTR7TxKL2.PageSize.Height - 208 - fz2, 0f);
 
             c.ShowTextAligned(0, TextResources.StringLookup.rAExFuysQl(10728), 85, p.lgTR7TxKL2.PageSize.Height - 305 - fz2, 0f);
