@@ -225,9 +225,11 @@ namespace PdfReports {
       section.Add(titleParagraph);
 
       // The tables are added after the title, so the section reads title, tables, then footnote.
-      ReportDataService.ReportHelper.NdgkSD26K5(report, context, data, section);
+      if (data != null) {
+        ReportDataService.ReportHelper.NdgkSD26K5(report, context, data, section);
+      }
 
-      if (data.Prgw4H2fAN() != null && data.Prgw4H2fAN().ContainsKey(TextResources.StringLookup.rAExFuysQl(20090))) {
+      if (data != null && data.Prgw4H2fAN() != null && data.Prgw4H2fAN().ContainsKey(TextResources.StringLookup.rAExFuysQl(20090))) {
         iTextSharp.text.Paragraph footer = new iTextSharp.text.Paragraph(TextResources.StringLookup.rAExFuysQl(12806) + data.Prgw4H2fAN()[TextResources.StringLookup.rAExFuysQl(20090)], smallTitleFont);
         // The iText alignment value 2 right-aligns the footnote.
         footer.Alignment = 2;
@@ -257,9 +259,11 @@ namespace PdfReports {
       titleParagraph.Alignment = 1;
       section.Add(titleParagraph);
 
-      ReportDataService.ReportHelper.NdgkSD26K5(report, context, data, section);
+      if (data != null) {
+        ReportDataService.ReportHelper.NdgkSD26K5(report, context, data, section);
+      }
 
-      if (data.Prgw4H2fAN() != null && data.Prgw4H2fAN().ContainsKey(TextResources.StringLookup.rAExFuysQl(20090))) {
+      if (data != null && data.Prgw4H2fAN() != null && data.Prgw4H2fAN().ContainsKey(TextResources.StringLookup.rAExFuysQl(20090))) {
         iTextSharp.text.Paragraph footer = new iTextSharp.text.Paragraph(TextResources.StringLookup.rAExFuysQl(12806) + data.Prgw4H2fAN()[TextResources.StringLookup.rAExFuysQl(20090)], smallTitleFont);
         footer.Alignment = 2;
         section.Add(footer);
@@ -336,9 +340,9 @@ namespace PdfReports {
           footer.Alignment = 2;
           chapter.Add(footer);
         }
-        context.lgTR7TxKL2.Add(chapter);
         chapter.NewPage();
       }
+      context.lgTR7TxKL2.Add(chapter);
     }
 
     /// <summary>
