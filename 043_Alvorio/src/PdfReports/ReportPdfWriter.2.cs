@@ -279,9 +279,13 @@ namespace PdfReports
 			cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, v3, 180, p.lgTR7TxKL2.PageSize.Height - 188 - addstarty - addstarty2, 0);
 
 			cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "串   号:", 50, p.lgTR7TxKL2.PageSize.Height - 210 - addstarty - addstarty2, 0);
-			// The value is converted with MoneyChange before display. Results over 20 characters
+			// A numeric value is converted with MoneyChange before display. Results over 20 characters
 			// are split in half over two lines. For example, 25 characters become 12 and 13.
-			v3 = WriteCommon.MoneyChange(Convert.ToDecimal(v3));
+			decimal lshmValue;
+			if (decimal.TryParse(v3, out lshmValue))
+			{
+				v3 = WriteCommon.MoneyChange(lshmValue);
+			}
 			if (v3.Length <= 20)
 			{
 				cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, v3, 180, p.lgTR7TxKL2.PageSize.Height - 208 - addstarty - addstarty2, 0);
