@@ -68,8 +68,8 @@ internal partial class ReportPdfWriter
             int yaoqiu = 14;
             y = y - 20;
             // If the total price is missing, a fixed fallback text is printed instead. The same
-            // text is passed to Convert.ToDecimal below, so it must parse as a number or the page
-            // throws.
+            // text is passed to Convert.ToDecimal below to build the price in words, an empty
+            // value as zero.
             data = (m.Ztbxx.DicData.ContainsKey(TextResources.StringLookup.rAExFuysQl(10444)) ? m.Ztbxx.DicData[TextResources.StringLookup.rAExFuysQl(10444)] : TextResources.StringLookup.rAExFuysQl(8424));
             x.ShowTextAligned(iTextSharp.text.Element.ALIGN_LEFT, TextResources.StringLookup.rAExFuysQl(26188), p.lgTR7TxKL2.PageSize.Left + 50, y, 0);
             x.ShowTextAligned(iTextSharp.text.Element.ALIGN_LEFT, data, p.lgTR7TxKL2.PageSize.Left + 240, y, 0);
@@ -77,7 +77,7 @@ internal partial class ReportPdfWriter
             x.ShowTextAligned(iTextSharp.text.Element.ALIGN_LEFT, TextResources.StringLookup.rAExFuysQl(26302), p.lgTR7TxKL2.PageSize.Left + 50, y, 0);
             // The price in words is built from the same value shown in figures, so both always
             // agree.
-            string chinese = Alvorio.CreatePdf.WriteCommon.MoneyChange(Convert.ToDecimal(data));
+            string chinese = Alvorio.CreatePdf.WriteCommon.MoneyChange(Convert.ToDecimal(data == "" ? "0" : data));
             // Wraps the words at 28 characters per line using a 14-point line step. The next
             // 140-point drop leaves room for these lines.
             PmbdkMpup7(x, chinese, 28, p.lgTR7TxKL2.PageSize.Left + 240, y, yaoqiu);
@@ -230,7 +230,7 @@ internal partial class ReportPdfWriter
             p.hB9kTfxmma(g_t, TextResources.StringLookup.rAExFuysQl(26586), 1, 1, iTextSharp.text.Element.ALIGN_CENTER, iTextSharp.text.Element.ALIGN_MIDDLE, headFont);
             p.hB9kTfxmma(g_t, TextResources.StringLookup.rAExFuysQl(26602), 1, 1, iTextSharp.text.Element.ALIGN_CENTER, iTextSharp.text.Element.ALIGN_MIDDLE, headFont);
             // A nested 3-column header that is merged below into the main table as one cell
-            // spanning 4 columns. Its first cell spans all 4, giving a group caption above the
+            // spanning 3 columns. Its first cell spans all 4, giving a group caption above the
             // sub-headings.
             zx = new float[] { 2f, 2f, 2f };
             iTextSharp.text.pdf.PdfPTable jtrgkq_t = p.OZekoC062r(zx);
@@ -239,7 +239,7 @@ internal partial class ReportPdfWriter
             p.hB9kTfxmma(jtrgkq_t, TextResources.StringLookup.rAExFuysQl(12738), 1, 1, iTextSharp.text.Element.ALIGN_CENTER, iTextSharp.text.Element.ALIGN_MIDDLE, headFont);
             p.hB9kTfxmma(jtrgkq_t, TextResources.StringLookup.rAExFuysQl(15432), 1, 1, iTextSharp.text.Element.ALIGN_CENTER, iTextSharp.text.Element.ALIGN_MIDDLE, headFont);
             //合并表头
-            p.ypAkyPX6qK(g_t, jtrgkq_t, 1, 4);
+            p.ypAkyPX6qK(g_t, jtrgkq_t, 1, 3);
             //内容
             int gutaSerialNumber = 1;
             // The totals add up rounded values, so they match the sum of the figures shown and not
