@@ -122,9 +122,9 @@ namespace PdfReports
             a1.ShowTextAligned(PdfContentByte.ALIGN_LEFT, s, 180, p.Document.PageSize.Height - 218 - al - l3 - l33, 0);
 
             a1.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "招标金额：", 50, p.Document.PageSize.Height - 240 - al - l3 - l33, 0);  //招标金额
-            // Convert.ToDecimal throws if GCZJ is not a valid number. A null value gives zero
-            // instead.
-            s = WriteCommon.MoneyChange(Convert.ToDecimal(s));
+            // The GCZJ value is read as an amount through the same helper used for the table
+            // rows.
+            s = WriteCommon.MoneyChange(WriteCommon.ConvertToDecimal(s));
             // The amount in words fits on one line up to 20 characters. Longer text is split in
             // half by character count.
             if (s.Length <= 20)
