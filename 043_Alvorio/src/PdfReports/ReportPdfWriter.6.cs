@@ -233,7 +233,7 @@ namespace PdfReports
 			{
 				directContent.ShowTextAligned(1, text4.Substring(0, 15), pWriter.PdfWriterDoc.PageSize.Width / 2f + 43f, (float)(630 - num), 0f);
 				directContent.ShowTextAligned(1, text4.Substring(15), pWriter.PdfWriterDoc.PageSize.Width / 2f + 43f, (float)(607 - num), 0f);
-				directContent.ShowTextAligned(1, "整", pWriter.PdfWriterDoc.PageSize.Width / 2f + 43f, (float)(605 - num), 0f);
+				directContent.ShowTextAligned(0, "整", pWriter.PdfWriterDoc.PageSize.Width / 2f + 43f + pWriter.GetBaseFont().GetWidthPoint(text4.Substring(15), 16f) / 2f, (float)(607 - num), 0f);
 			}
 			directContent.SetFontAndSize(pWriter.GetBaseFont(), 16f);
 			string text5 = xmData.Ztbxx.DicData["招标人"];
