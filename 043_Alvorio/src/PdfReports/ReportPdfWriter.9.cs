@@ -239,9 +239,13 @@ namespace PdfReports
             // An empty date is left empty, so the label prints alone.
             if (str != "")
             {
-                // Convert.ToDateTime throws when the text is not a date, so only empty or
-                // parseable values get through.
-                str = Convert.ToDateTime(str).ToString("yyyy年MM月dd日");
+                // TryParse keeps the raw text when it is not a date, so an odd value is printed as
+                // entered.
+                DateTime dt;
+                if (DateTime.TryParse(str, out dt))
+                {
+                    str = dt.ToString("yyyy年MM月dd日");
+                }
             }
             string tmp = "评估基准日：" + str;
             cb.ShowTextAligned(Element.ALIGN_LEFT, tmp, 85, pdfCommon.Document.PageSize.Height - rowMark - 510 - extraRowMark - nameRowMark, 0);
