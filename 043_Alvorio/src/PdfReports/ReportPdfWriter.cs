@@ -192,7 +192,7 @@ namespace PdfReports
 				}
 				cb.ShowTextAligned(0, tempText3, 160f, p.document.PageSize.Height - 548f + (icount - 1) * 20 - k * 20 - y, 0f);
 			}
-			str = m.Ztbxx.DicData[TextResources.StringLookup.GetString(23474)];
+			str = (m.Ztbxx.DicData.ContainsKey(TextResources.StringLookup.GetString(23474)) ? m.Ztbxx.DicData[TextResources.StringLookup.GetString(23474)] : "");
 			if (str != "")
 			{
 				str = Convert.ToDateTime(str).ToString(TextResources.StringLookup.GetString(8712));
@@ -404,9 +404,8 @@ namespace PdfReports
 				cb.ShowTextAligned(0, str.Substring(10), p.document.PageSize.Left + 393f, 192 - y, 0f);
 			}
 			cb.ShowTextAligned(0, TextResources.StringLookup.GetString(23984), p.document.PageSize.Left + 42, 100 - y, 0f);
-			// Indexed without a key check, unlike the expiry date below. An empty value prints
-			// blank.
-			str = m.Ztbxx.DicData[TextResources.StringLookup.GetString(23218)];
+			// A missing or empty value prints blank.
+			str = (m.Ztbxx.DicData.ContainsKey(TextResources.StringLookup.GetString(23218)) ? m.Ztbxx.DicData[TextResources.StringLookup.GetString(23218)] : "");
 			if (str != "")
 			{
 				DateTime result = Convert.ToDateTime(str);
