@@ -113,7 +113,9 @@ namespace PdfReports2
                                  // Rates are found by the first four characters of the sub-item
                                  // code plus "n", so item.Bh must have at least four characters.
                                  // Only the first matching rate block is used.
-                                 foreach (var item2 in rates.Where(s => s.Bh == item.Bh.Substring(0, 4) + "n").FirstOrDefault().Children)
+                                 var rateBlock = rates.Where(s => s.Bh == item.Bh.Substring(0, 4) + "n").FirstOrDefault();
+                                 if (rateBlock != null)
+                                 foreach (var item2 in rateBlock.Children)
                                  {
                                      // If a category appears more than once in the block, the last
                                      // one wins. A category that is missing leaves its string
