@@ -325,7 +325,7 @@ namespace PdfReports2 {
                 // This throws on an unparseable non-empty date, as on the registration cover.
                 DateTime djdate = Convert.ToDateTime(djsj);
 
-                string sdjsj = "填发时间:" + djdate.ToString("yyyy年MM月dd日");
+                string sdjsj = "查询日期:" + djdate.ToString("yyyy年MM月dd日");
                 cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, sdjsj, 50, pdfCommon.PdfDocument.PageSize.Height - (float)(650 + xmlen), 0);
             }
 
