@@ -111,9 +111,9 @@ namespace PdfReports2
             tcb.ShowTextAligned(Element.ALIGN_LEFT, 合同价款, pdfCommon.PdfDocument.PageSize.Left + 180, 722 + hh - pdj * pdds, 0);//竖方向
             //合同金额
             tcb.ShowTextAligned(Element.ALIGN_LEFT, "金额（人民币大写）：", pdfCommon.PdfDocument.PageSize.Left + 30, 700 + hh - pdj * pdds, 0);//竖方向
-            // Convert.ToDecimal throws on empty or non-numeric text, so the amount field must hold
-            // a number before the cover is drawn.
-            string heji大写 = WriteCommon.MoneyChange(Convert.ToDecimal(合同价款));
+            // Convert.ToDecimal throws on non-numeric text. An empty amount field leaves the
+            // uppercase amount blank.
+            string heji大写 = 合同价款.Length == 0 ? "" : WriteCommon.MoneyChange(Convert.ToDecimal(合同价款));
             tcb.ShowTextAligned(Element.ALIGN_LEFT, heji大写, pdfCommon.PdfDocument.PageSize.Left + 180, 702 + hh - pdj * pdds, 0);//竖方向
             //乙方（总承包）
             tcb.SetFontAndSize(pdfCommon.LoadBaseFont(), 16);
