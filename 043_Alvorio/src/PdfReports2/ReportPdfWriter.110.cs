@@ -32,9 +32,9 @@ namespace PdfReports2
 				2f
 			};
 			PdfPTable pdfPTable = pdfCommon.CreateTable(widths);
-			// Rows are written only when gc.ListRcjhzMx has entries, even though the loop reads
-			// gc.ListCsxm; with an empty ListRcjhzMx the table is still added, with no item rows.
-			if (gc.ListRcjhzMx.Count > 0)
+			// Rows are written only when gc.ListCsxm has entries, the list the loop reads;
+			// with an empty ListCsxm the table is still added, with no item rows.
+			if (gc.ListCsxm.Count > 0)
 			{
 				foreach (QingBiaoData data in from w in gc.ListCsxm
 				where PredicateCache.SharedInstance.IsDataType2WithCslb08(w)
