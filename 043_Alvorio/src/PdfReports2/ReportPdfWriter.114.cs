@@ -101,6 +101,7 @@ namespace PdfReports2
             directContent.ShowTextAligned(0, NativeCryptoHelper.DecryptPayloadText(55688), 33f, (float)(650 - titleOffset), 0f);
             directContent.ShowTextAligned(0, amountText, 200f, (float)(652 - titleOffset), 0f);
             directContent.ShowTextAligned(0, NativeCryptoHelper.DecryptPayloadText(51208), 65f, (float)(630 - titleOffset), 0f);
+            text = "";
             // Convert.ToDecimal throws FormatException if the stored amount is not a number in the
             // current culture.
             if (amountText != "")
@@ -459,8 +460,9 @@ namespace PdfReports2
             section.Add(paragraph);
 
             // The table is added after the title paragraph, so it appears below it.
-            ReportRenderer.AddSectionTable(entry, writer, report, section);
-            if (report.GetRowMap() != null && report.GetRowMap().ContainsKey(NativeCryptoHelper.DecryptPayloadText(28978)))
+            if (report != null)
+                ReportRenderer.AddSectionTable(entry, writer, report, section);
+            if (report != null && report.GetRowMap() != null && report.GetRowMap().ContainsKey(NativeCryptoHelper.DecryptPayloadText(28978)))
             {
                 // The caption uses the small-title font created above and is added after the
                 // table.
@@ -535,11 +537,11 @@ namespace PdfReports2
                 paragraph2.Alignment = 2;
                 chapter.Add(paragraph2);
             }
-            // iTextSharp renders a chapter's content when it is added to the document, so this
-            // must come after the title, table and caption.
-            writer.PdfDocument.Add(chapter);
             // Starts a new page so the next output begins on a fresh page.
             chapter.NewPage();
+            // iTextSharp renders a chapter's content when it is added to the document, so this
+            // must come after the title, table, caption and page break.
+            writer.PdfDocument.Add(chapter);
         }
     }
 }
