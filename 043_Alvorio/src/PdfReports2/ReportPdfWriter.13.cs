@@ -38,10 +38,10 @@ namespace PdfReports2
             writer.AddTableCell(table, "序号", 1, 1, 1, 5, headerFont, null);
             writer.AddTableCell(table, "项目名称", 1, 1, 1, 5, headerFont, null);
             writer.AddTableCell(table, "型号/规格", 1, 1, 1, 5, headerFont, null);
-            writer.AddTableCell(table, "单位", 1, 1, 1, 5, headerFont, null);
+            writer.AddTableCell(table, "金额", 1, 1, 1, 5, headerFont, null);
             writer.AddTableCell(table, "数量", 1, 1, 1, 5, headerFont, null);
             writer.AddTableCell(table, "单价", 1, 1, 1, 5, headerFont, null);
-            writer.AddTableCell(table, "合价", 1, 1, 1, 5, headerFont, null);
+            writer.AddTableCell(table, "备注", 1, 1, 1, 5, headerFont, null);
 
             decimal totalMoney = 0;
             // Rows whose CalculateType is "0" are left out of both the table and the subtotal.
