@@ -91,14 +91,14 @@ namespace PdfReports2
                 // An empty value counts as 0. Any other text must parse as a decimal, or
                 // Convert.ToDecimal throws and the whole page fails. The sum feeds the
                 // remaining-cost row.
-                dBfbNT += Convert.ToDecimal(data.DicData["F_计量单位"] == "" ? "0" : data.DicData["F_计量单位"]);
-                // Within each data row, cells go in column order: name first, then the sort-number
-                // text built from two fields joined by "-", then unit, quantity, share and section
+                dBfbNT += Convert.ToDecimal(data.DicData["F_要乘的百分比"] == "" ? "0" : data.DicData["F_要乘的百分比"]);
+                // Within each data row, cells go in column order: the sort-number text built from
+                // two fields joined by "-" first, then name, then unit, quantity, share and section
                 // quantity.
-                create.AddTableCell(cTable, data.DicData["F_名称"], 1, 1, 1, 5, _newFontTdContent);
                 create.InsertTableUseChineseFontContent(cTable, data.DicData["F_单个字符排序"] + "-"
                     + data.DicData["F_分部分项名称排序"],
                     1, 1, 0, 5, _newFontTdContent, "1");
+                create.AddTableCell(cTable, data.DicData["F_名称"], 1, 1, 1, 5, _newFontTdContent);
                 create.AddTableCell(cTable, data.DicData["F_计量单位"], 1, 1, 2, 5, _newFontTdContent);
                 create.AddTableCell(cTable, data.DicData["F_工程数量"], 1, 1, 2, 5, _newFontTdContent);
                 create.AddTableCell(cTable, data.DicData["F_要乘的百分比"], 1, 1, 2, 5, _newFontTdContent);
