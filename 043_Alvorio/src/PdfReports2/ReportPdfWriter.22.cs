@@ -48,7 +48,7 @@ namespace PdfReports2
 			s.AddTableCell(aTbl, "序号", 1, 1, 1, 5, headerFont, null);//表头
 			s.AddTableCell(aTbl, "项目名称", 1, 1, 1, 5, headerFont, null);//表头
 			s.AddTableCell(aTbl, "单位", 1, 1, 1, 5, headerFont, null);//表头
-			s.AddTableCell(aTbl, "工程量", 1, 4, 1, 5, headerFont, null);//表头
+			s.AddTableCell(aTbl, "工程量", 1, 1, 1, 5, headerFont, null);//表头
 
 
 			// Sum of FXHJ over leaf rows of ListCsxm, shown as the amount of any SFLJ "3" row. For
