@@ -180,12 +180,12 @@ namespace PdfReports2
             dblZdjAmount = 0;
             int k = 1;
             int maxCun = -1;
-            // This layout picks the row level from the first row whose ExtField3 is "0" rather
-            // than "1". The two layouts can therefore list different quantity rows from the same
-            // data.
-            if (m.ListCsxm.Any(c => c.ExtField3 == "0"))
+            // This layout picks the row level from the first row whose ExtField3 is "1", as the
+            // filled layout does. The two layouts therefore list the same quantity rows from the
+            // same data.
+            if (m.ListCsxm.Any(c => c.ExtField3 == "1"))
             {
-                maxCun = m.ListCsxm.FirstOrDefault(c => c.ExtField3 == "0").Level;
+                maxCun = m.ListCsxm.FirstOrDefault(c => c.ExtField3 == "1").Level;
             }
             foreach (QingBiaoData model2 in m.ListCsxm)
             {
