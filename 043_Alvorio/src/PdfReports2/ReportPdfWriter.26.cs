@@ -256,11 +256,10 @@ namespace PdfReports2
 				writer.AddTableCell(table, item.DicData["xh"], 1, 1, 1, 5, contentFont, null);
 				writer.AddRichTableCell(table, item.DicData["mc"] + "<br>" + item.DicData["txnr"], 1, 1, 0, 5, contentFont, "1", null);
 				writer.AddRichTableCell(table, item.DicData["ggxh"], 1, 1, 1, 5, contentFont, "1", null);
-				// The jldw value is converted to a decimal and rounded to 6 places before
-				// printing. It must therefore be numeric text in whatever form ConvertToDecimal
-				// accepts.
-				writer.AddTableCell(table, WriteCommon.MathRound(WriteCommon.ConvertToDecimal(item.DicData["jldw"]), 6).ToString(), 1, 1, 2, 5, contentFont, null);
-				writer.AddTableCell(table, item.DicData["sl"], 1, 1, 2, 5, contentFont, null);
+				// The jldw value is printed as text. The sl value is converted to a decimal and
+				// rounded to 6 places before printing.
+				writer.AddTableCell(table, item.DicData["jldw"], 1, 1, 2, 5, contentFont, null);
+				writer.AddTableCell(table, WriteCommon.MathRound(WriteCommon.ConvertToDecimal(item.DicData["sl"]), 6).ToString(), 1, 1, 2, 5, contentFont, null);
 				writer.AddTableCell(table, item.DicData["price"], 1, 1, 2, 5, contentFont, null);
 				writer.AddTableCell(table, item.DicData["sumprice"], 1, 1, 2, 5, contentFont, null);
 				// The pricing-category column is always printed blank.
