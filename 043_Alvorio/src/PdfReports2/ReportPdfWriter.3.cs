@@ -77,8 +77,8 @@ namespace PdfReports2
             cb.SetFontAndSize(p.LoadBaseFont(), 14);
             var fontsize = 14;
             top = top - 20;
-            // A missing key gives an empty string, and Convert.ToDecimal on an empty string throws
-            // a FormatException before the amount in words is written.
+            // A missing key gives an empty string, and an empty value leaves the amount in words
+            // blank.
             str = m.Ztbxx.DicData.ContainsKey("xzzje") ? m.Ztbxx.DicData["xzzje"] : "";//行政赔偿总金额
             cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "行政赔偿总金额", p.PdfDocument.PageSize.Left + 50, top, 0);
             cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, str, p.PdfDocument.PageSize.Left + 240, top, 0);
@@ -87,7 +87,7 @@ namespace PdfReports2
             cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "（大写）", p.PdfDocument.PageSize.Left + 50, top, 0);
             // The amount in words replaces the figure in str, so the figure must be drawn before
             // this line.
-            str = Alvorio.CreatePdf.WriteCommon.MoneyChange(Convert.ToDecimal(str));
+            str = string.IsNullOrWhiteSpace(str) ? "" : Alvorio.CreatePdf.WriteCommon.MoneyChange(Convert.ToDecimal(str));
             // The amount in words wraps at 28 characters per line. The 140-unit drop after it
             // leaves room for several wrapped lines.
             WriteWrappedTextLines(cb, str, 28, p.PdfDocument.PageSize.Left + 240, top, fontsize);
@@ -239,7 +239,7 @@ namespace PdfReports2
             chapter.Add(pr_x);
 
             // Six column weights in the order number, name, quantity, then three amount columns.
-            // The amount headers below are built as a separate 3-column table that spans 4 columns
+            // The amount headers below are built as a separate 3-column table that spans 3 columns
             // of this one.
             float[] tms1 = new float[] { 1, 4, 2, 2, 2, 2 };
             Font font2 = p.CreateFont(o.ReportTableHeader.Font, o.ReportTableHeader.FontSize, o.ReportTableHeader.FontStyle, o.ReportTableHeader.FontColor);
@@ -250,11 +250,11 @@ namespace PdfReports2
             p.AddTableCell(t1, "数量", 1, 1, 1, 5, font2, null);
             float[] tms2 = new float[] { 2, 2, 2 };
             var t2 = p.CreateTable(tms2);
-            p.AddTableCell(t2, "权利人申报的数额", 1, 4, 1, 5, font2, null);
+            p.AddTableCell(t2, "权利人申报的数额", 1, 3, 1, 5, font2, null);
             p.AddTableCell(t2, "损毁的价格", 1, 1, 1, 5, font2, null);
             p.AddTableCell(t2, "应赔偿的额度", 1, 1, 1, 5, font2, null);
             p.AddTableCell(t2, "备注", 1, 1, 1, 5, font2, null);
-            p.AddElementCell(t1, t2, 1, 4);
+            p.AddElementCell(t1, t2, 1, 3);
             int t = 1;
             decimal sumelements1 = 0;
             decimal sumelements2 = 0;
