@@ -38,7 +38,7 @@ namespace PdfReports2
             Write.AddTableCell(table, "序号", 1, 1, 1, 5, headerFont);
             Write.AddTableCell(table, "项目名称", 1, 1, 1, 5, headerFont);
             Write.AddTableCell(table, "本期投入", 1, 1, 1, 5, headerFont);
-            Write.AddTableCell(table, "离设", 1, 4, 1, 5, headerFont);
+            Write.AddTableCell(table, "离设", 1, 1, 1, 5, headerFont);
 
             // DicData is indexed directly, so a report with no "jsfs" entry throws before any row
             // is written. Any value other than the two handled modes leaves only the category rows
