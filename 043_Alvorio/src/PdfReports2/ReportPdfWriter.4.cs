@@ -76,18 +76,17 @@ namespace PdfReports2
                     if (item.DicData["费用性质"] == "人工费")
                     {
                         // An empty amount counts as zero. Any other non-numeric text makes
-                        // Convert.ToDecimal throw. The value is assigned, not added, so with
-                        // several matching rows the cell shows the last one, while the running
-                        // total adds each one.
-                        laborCost = Convert.ToDecimal(item.DicData["造价"] == "" ? "0" : item.DicData["造价"]);
-                        totalLabor += laborCost;
+                        // Convert.ToDecimal throw. Each matching row is added to both the cell
+                        // and the running total.
+                        laborCost += Convert.ToDecimal(item.DicData["造价"] == "" ? "0" : item.DicData["造价"]);
+                        totalLabor += Convert.ToDecimal(item.DicData["造价"] == "" ? "0" : item.DicData["造价"]);
                     }
                     // This is a separate if, not an else. A row is tested for machinery even after
                     // the labour test, and a machinery row is never counted as material.
                     if (item.DicData["费用性质"] == "机械费")
                     {
-                        machineCost = Convert.ToDecimal(item.DicData["造价"] == "" ? "0" : item.DicData["造价"]);
-                        totalMachine += machineCost;
+                        machineCost += Convert.ToDecimal(item.DicData["造价"] == "" ? "0" : item.DicData["造价"]);
+                        totalMachine += Convert.ToDecimal(item.DicData["造价"] == "" ? "0" : item.DicData["造价"]);
                     }
                     else if (item.DicData["费用性质"] == NativeCryptoHelper.DecryptPayloadText(14194) || item.DicData["费用性质"] == "暂列金额")
                     {
@@ -212,17 +211,16 @@ namespace PdfReports2
                     {
                         if (item.DicData["费用性质"] == "人工费")
                         {
-                            // Last matching row wins for the cell, while every match is added to
-                            // the total.
-                            laborCost = Convert.ToDecimal(item.DicData["造价"] == "" ? "0" : item.DicData["造价"]);
-                            totalLabor += laborCost;
+                            // Every matching row is added to both the cell and the total.
+                            laborCost += Convert.ToDecimal(item.DicData["造价"] == "" ? "0" : item.DicData["造价"]);
+                            totalLabor += Convert.ToDecimal(item.DicData["造价"] == "" ? "0" : item.DicData["造价"]);
                         }
                         // Independent of the labour test. A machinery row is never also counted as
                         // material.
                         if (item.DicData["费用性质"] == "机械费")
                         {
-                            machineCost = Convert.ToDecimal(item.DicData["造价"] == "" ? "0" : item.DicData["造价"]);
-                            totalMachine += machineCost;
+                            machineCost += Convert.ToDecimal(item.DicData["造价"] == "" ? "0" : item.DicData["造价"]);
+                            totalMachine += Convert.ToDecimal(item.DicData["造价"] == "" ? "0" : item.DicData["造价"]);
                         }
                         else if (item.DicData["费用性质"] == NativeCryptoHelper.DecryptPayloadText(14194) || item.DicData["费用性质"] == "暂列金额")
                         {
