@@ -311,8 +311,11 @@ namespace PdfReports2
                                 write.AddTableCell(table, "", 1, 1, Element.ALIGN_CENTER, Element.ALIGN_MIDDLE, contentFont, null);
                                 write.AddTableCell(table, "", 1, 1, Element.ALIGN_CENTER, Element.ALIGN_MIDDLE, contentFont, null);
                                 write.AddTableCell(table, "", 1, 1, Element.ALIGN_CENTER, Element.ALIGN_MIDDLE, contentFont, null);
-                                // These print groupAmountA and groupAmountB exactly as they stand
-                                // after the reset at 225 and 226.
+                                // These print groupAmountA and groupAmountB as summed over the
+                                // group's children under the current heading.
+                                List<decimal> sums = SumMatchingItems(item, current.Reference.DicData["Dm"]);
+                                groupAmountA = sums[0];
+                                groupAmountB = sums[1];
                                 write.AddTableCell(table, WriteCommon.ConvertToJe(WriteCommon.MathRound(groupAmountA, 2).ToString()), 1, 1, Element.ALIGN_RIGHT, Element.ALIGN_MIDDLE, contentFont, null);
                                 write.AddTableCell(table, WriteCommon.ConvertToJe(WriteCommon.MathRound(groupAmountB, 2).ToString()), 1, 1, Element.ALIGN_RIGHT, Element.ALIGN_MIDDLE, contentFont, null);
                             }
