@@ -170,7 +170,7 @@ namespace PdfReports2
                 foreach (QingBiaoData child in m.Children)
                 {
                     has = ContainsQfId(child, ProjectId);                    
-                    break;
+                    if (has) break;
                 }
                 return has;
             }
