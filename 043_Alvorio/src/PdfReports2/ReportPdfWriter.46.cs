@@ -114,9 +114,8 @@ namespace PdfReports2
                         decimal zzsbfzzsbfzzsbfzzsbf = Alvorio.CreatePdf.WriteCommon.ConvertToDecimal(item3.DicData["设备费"]);
                         // Each child's 工料费 becomes a share of the parent's 工料费, rounded to six
                         // places. For example, 50 / 200 gives 0.250000. If the parent's gcl is
-                        // zero, decimal division throws a DivideByZeroException and the section is
-                        // not written.
-                        glf = Alvorio.CreatePdf.WriteCommon.MathRound(glf / gcl, 6);
+                        // zero, the share is taken as zero.
+                        glf = gcl == 0 ? 0m : Alvorio.CreatePdf.WriteCommon.MathRound(glf / gcl, 6);
                         // The child's five cost fields are weighted by that share and rounded to
                         // two places before adding. The total is therefore a sum of
                         // already-rounded amounts. For example, (100 + 200 + 50 + 30 + 20) * 0.25
