@@ -95,7 +95,7 @@ namespace PdfReports2
                             pdfWriter.AddTextCell(tableTit, cs.Mc, 1, 1, Element.ALIGN_LEFT, Element.ALIGN_MIDDLE, ctFont, CellOption);
                             pdfWriter.AddTextCell(tableTit, cs.Bz, 1, 1, Element.ALIGN_LEFT, Element.ALIGN_MIDDLE, ctFont, CellOption);
 
-                            pdfWriter.AddTableCell(tableTit, WriteCommon.ConvertToFl(cs.CsHj.ToString()), 1, 1, Element.ALIGN_RIGHT, Element.ALIGN_MIDDLE, ctFont);
+                            pdfWriter.AddTableCell(tableTit, WriteCommon.ConvertToFl(cs.Fl.ToString()), 1, 1, Element.ALIGN_RIGHT, Element.ALIGN_MIDDLE, ctFont);
                             pdfWriter.AddTableCell(tableTit, WriteCommon.ConvertToJe(cs.Sj.ToString()), 1, 1, Element.ALIGN_RIGHT, Element.ALIGN_MIDDLE, ctFont);
                             pdfWriter.AddTableCell(tableTit, WriteCommon.ConvertToJe(cs.HsHj.ToString()), 1, 1, Element.ALIGN_RIGHT, Element.ALIGN_MIDDLE, ctFont);
 
