@@ -81,17 +81,16 @@ namespace PdfReports2
                             writer.AddTextCell(table, entry.Bz, PdfPCell.ALIGN_CENTER, PdfPCell.ALIGN_CENTER, PdfPCell.ALIGN_LEFT, 5, contentFont, Resources.NativeCryptoHelper.DecryptPayloadText(26516));
                         }
                         // The level of the first item listed under this section. It stays -1 when
-                        // the section has none, so the sum below then looks at level 0.
+                        // the section has none, and the sum below then adds nothing.
                         var level = -1;
                         if (reportData.ListQtxm.Where(x => x.Fydm == item.Fydm).FirstOrDefault() != null)
                         {
                             level = reportData.ListQtxm.Where(x => x.Fydm == item.Fydm).FirstOrDefault().Level;
                         }
-                        // This scans the whole of ListQtxm, not just this section's items. It adds
-                        // every item one level below the level found above whose Xmlb matches the
-                        // fixed value, and it does so once per section. The total therefore
-                        // depends on levels, not on the rows printed.
-                        foreach (var child in (from x in reportData.ListQtxm where x.Level == level + 1 select x))
+                        // This looks only at this section's items. It adds each of them that is one
+                        // level below the level found above and whose Xmlb matches the fixed
+                        // value, so every printed row is counted at most once per section.
+                        foreach (var child in (from x in reportData.ListQtxm where x.Fydm == item.Fydm && x.Level == level + 1 select x))
                         {
                             if (child.Xmlb == Resources.NativeCryptoHelper.DecryptPayloadText(14194))
                             {
