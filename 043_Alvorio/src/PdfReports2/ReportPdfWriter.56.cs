@@ -177,12 +177,13 @@ namespace PdfReports2
                         write.AddTableCell(tableJjcx, "", 1, 1, 1, 5, fontMainTableContent);
                         write.AddTableCell(tableJjcx, "", 1, 1, 1, 5, fontMainTableContent);
                         var xh = 1;
+                        int level = gcData.ListQtxm.Where(a => a.Xmlx == item2.Id).Select(a => a.Level).FirstOrDefault();
                         foreach (var item3 in gcData.ListQtxm.Where(a => a.Xmlx == item2.Id))
                         {
                             // In the evaluation report, only type "004" items get a row and
-                            // consume a sequence number. The total below still adds every "003"
-                            // item at any level, so printed rows and the total can come from
-                            // different items.
+                            // consume a sequence number. The total below still adds "003" items
+                            // at the first item's level, so printed rows and the total can come
+                            // from different items.
                             if (Array.IndexOf(new string[] { "004" }, item3.Xmlb) >= 0)
                             {
                                 write.AddTableCell(tableJjcx, (xh++).ToString(), 1, 1, 1, 5, fontMainTableContent);
@@ -192,9 +193,9 @@ namespace PdfReports2
                                 write.AddTableCell(tableJjcx, "", 1, 1, 2, 5, fontMainTableContent);
                                 write.SetTableCellValue(tableJjcx, item3.DicData["fxsm"], 1, 1, 0, 5, fontMainTableContent, Resources.NativeCryptoHelper.DecryptPayloadText(26516));
                             }
-                            // This total has no level filter, unlike the tender review branch.
-                            // Nested "003" items are therefore all summed.
-                            if (item3.Xmlb == "003")
+                            // As in the tender review branch, only items at the level of the
+                            // first item of this category are summed.
+                            if (item3.Xmlb == "003" && item3.Level == level)
                             {
                                 hj += item3.HsHj;
                             }
