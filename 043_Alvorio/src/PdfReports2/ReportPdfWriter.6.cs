@@ -297,6 +297,13 @@ namespace PdfReports2
                                         s.AddContentCell(t1, WriteCommon.ConvertToJe(fen.Hj.ToString()), 1, 1, 2, 5, font2, NativeCryptoHelper.DecryptPayloadText(36370), null);
                                         s.AddContentCell(t1, NativeCryptoHelper.DecryptPayloadText(37222), 1, 1, 0, 0, font2, NativeCryptoHelper.DecryptPayloadText(36370), null);
                                     }
+                                    else
+                                    {
+                                        s.AddContentCell(t1, "", 1, 1, 0, 0, font2, NativeCryptoHelper.DecryptPayloadText(36370), null);
+                                        s.AddContentCell(t1, "", 1, 1, 0, 0, font2, NativeCryptoHelper.DecryptPayloadText(36370), null);
+                                        s.AddContentCell(t1, WriteCommon.ConvertToJe(fen.Hj.ToString()), 1, 1, 2, 5, font2, NativeCryptoHelper.DecryptPayloadText(36370), null);
+                                        s.AddContentCell(t1, "", 1, 1, 0, 0, font2, NativeCryptoHelper.DecryptPayloadText(36370), null);
+                                    }
                                     fenx++;
                                 }
                             }
