@@ -111,7 +111,7 @@ namespace PdfReports2
                     currDoc.AddTableCell(qingBiaopdftable, "", 1, 1, 0, 5, _TableContentFont, null);
                     currDoc.AddTableCell(qingBiaopdftable, "", 1, 1, 0, 5, _TableContentFont, null);
                     currDoc.AddTableCell(qingBiaopdftable, "", 1, 1, 0, 5, _TableContentFont, null);
-                    currDoc.AddTableCell(qingBiaopdftable, "", 1, 1, 2, 5, _TableContentFont, null);
+                    currDoc.AddTableCell(qingBiaopdftable, Alvorio.CreatePdf.WriteCommon.ConvertToJe(dSum.ToString()), 1, 1, 2, 5, _TableContentFont, null);
                     currDoc.AddTableCell(qingBiaopdftable, "", 1, 1, 0, 5, _TableContentFont, null);
                     currDoc.AddTableCell(qingBiaopdftable, "", 1, 1, 0, 5, _TableContentFont, null);
                     currDoc.AddTableCell(qingBiaopdftable, "", 1, 1, 0, 5, _TableContentFont, null);
@@ -193,7 +193,7 @@ namespace PdfReports2
                     currDoc.AddTableCell(qingBiaopdftable, "", 1, 1, 0, 5, _TableContentFont, null);
                     currDoc.AddTableCell(qingBiaopdftable, "", 1, 1, 0, 5, _TableContentFont, null);
                     currDoc.AddTableCell(qingBiaopdftable, "", 1, 1, 0, 5, _TableContentFont, null);
-                    currDoc.AddTableCell(qingBiaopdftable, "", 1, 1, 2, 5, _TableContentFont, null);
+                    currDoc.AddTableCell(qingBiaopdftable, Alvorio.CreatePdf.WriteCommon.ConvertToJe(dSum.ToString()), 1, 1, 2, 5, _TableContentFont, null);
                     currDoc.AddTableCell(qingBiaopdftable, "", 1, 1, 0, 5, _TableContentFont, null);
                     currDoc.AddTableCell(qingBiaopdftable, "", 1, 1, 0, 5, _TableContentFont, null);
                     currDoc.AddTableCell(qingBiaopdftable, "", 1, 1, 0, 5, _TableContentFont, null);
