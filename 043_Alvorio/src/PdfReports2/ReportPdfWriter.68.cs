@@ -80,7 +80,7 @@ namespace PdfReports2
                     section.NewPage();
                     return;
                 }
-                // This running sum of feiyong is not written into the total row below.
+                // This running sum of feiyong is written into the total row below.
                 decimal num = 0m;
                 for (int i = 0; i < list.Count(); i++)
                 {
@@ -88,6 +88,7 @@ namespace PdfReports2
                     // Convert.ToDecimal reads a null value as 0. Text that is not a number throws
                     // here, before any cell of that row is added, so the table is left unwritten.
                     num += Convert.ToDecimal(qingBiaoData.DicData["feiyong"]);
+                    writer.AddTableCell(pdfPTable, (i + 1).ToString(), 1, 1, 1, 5, font2, null);
                     writer.AddTableCell(pdfPTable, qingBiaoData.DicData["GCORFYNAME"], 1, 1, 1, 5, font2, null);
                     // The code and the quantity share one cell, split by a line break. This cell
                     // uses a different alignment argument from its neighbours.
@@ -97,16 +98,15 @@ namespace PdfReports2
                     // alignment 2, unlike the text cells.
                     writer.AddTableCell(pdfPTable, WriteCommon.ConvertToJe(qingBiaoData.DicData["jzgc_feiyong"]), 1, 1, 2, 5, font2, null);
                     writer.AddTableCell(pdfPTable, WriteCommon.ConvertToJe(qingBiaoData.DicData["anzhuang_feiyong"]), 1, 1, 2, 5, font2, null);
-                    writer.AddTableCell(pdfPTable, WriteCommon.ConvertToJe(qingBiaoData.DicData["feiyong"]), 1, 1, 2, 5, font2, null);
                     writer.AddTableCell(pdfPTable, WriteCommon.ConvertToJe(qingBiaoData.DicData["shebei_feiyong"]), 1, 1, 2, 5, font2, null);
-                    // These three blank cells pad the row out to the ten columns of the header.
+                    writer.AddTableCell(pdfPTable, WriteCommon.ConvertToJe(qingBiaoData.DicData["feiyong"]), 1, 1, 2, 5, font2, null);
+                    // These two blank cells pad the row out to the ten columns of the header.
                     writer.AddTableCell(pdfPTable, "", 1, 1, 2, 5, font2, null);
-                    writer.AddTableCell(pdfPTable, "", 1, 1, 1, 5, font2, null);
                     writer.AddTableCell(pdfPTable, "", 1, 1, 1, 5, font2, null);
                 }
 
                 // The total row is optional. When printed, it also has ten cells: the 合计 label in
-                // the sum font and nine blank cells.
+                // the sum font, the running sum under 费用累计 and eight blank cells.
                 if (reportEntry.ReportTableSum.IsPrint)
                 {
                     Font font3 = writer.CreateFont(reportEntry.ReportTableSum.Font, reportEntry.ReportTableSum.FontSize, reportEntry.ReportTableSum.FontStyle, reportEntry.ReportTableSum.FontColor);
@@ -117,7 +117,7 @@ namespace PdfReports2
                     writer.AddTableCell(pdfPTable, "", 1, 1, 0, 5, font2, null);
                     writer.AddTableCell(pdfPTable, "", 1, 1, 2, 5, font2, null);
                     writer.AddTableCell(pdfPTable, "", 1, 1, 0, 5, font2, null);
-                    writer.AddTableCell(pdfPTable, "", 1, 1, 0, 5, font2, null);
+                    writer.AddTableCell(pdfPTable, WriteCommon.ConvertToJe(num.ToString()), 1, 1, 2, 5, font2, null);
                     writer.AddTableCell(pdfPTable, "", 1, 1, 0, 5, font2, null);
                     writer.AddTableCell(pdfPTable, "", 1, 1, 0, 5, font2, null);
                 }
@@ -191,15 +191,15 @@ namespace PdfReports2
                     {
                         qingBiaoData2 = list2[j];
                         num2 += Convert.ToDecimal(qingBiaoData2.DicData["feiyong"]);
+                        writer.AddTableCell(pdfPTable2, (j + 1).ToString(), 1, 1, 1, 5, font5, null);
                         writer.AddTableCell(pdfPTable2, qingBiaoData2.DicData["GCORFYNAME"], 1, 1, 1, 5, font5, null);
                         writer.AddFormattedCell(pdfPTable2, qingBiaoData2.DicData["gongcheng_code"] + "\n" + qingBiaoData2.DicData["shuliang"], 1, 1, 0, 5, font5, "", null);
                         writer.AddFormattedCell(pdfPTable2, qingBiaoData2.DicData["danwei"], 1, 1, 1, 5, font5, "", null);
                         writer.AddTableCell(pdfPTable2, WriteCommon.ConvertToJe(qingBiaoData2.DicData["jzgc_feiyong"]), 1, 1, 2, 5, font5, null);
                         writer.AddTableCell(pdfPTable2, WriteCommon.ConvertToJe(qingBiaoData2.DicData["anzhuang_feiyong"]), 1, 1, 2, 5, font5, null);
-                        writer.AddTableCell(pdfPTable2, WriteCommon.ConvertToJe(qingBiaoData2.DicData["feiyong"]), 1, 1, 2, 5, font5, null);
                         writer.AddTableCell(pdfPTable2, WriteCommon.ConvertToJe(qingBiaoData2.DicData["shebei_feiyong"]), 1, 1, 2, 5, font5, null);
+                        writer.AddTableCell(pdfPTable2, WriteCommon.ConvertToJe(qingBiaoData2.DicData["feiyong"]), 1, 1, 2, 5, font5, null);
                         writer.AddTableCell(pdfPTable2, "", 1, 1, 2, 5, font5, null);
-                        writer.AddTableCell(pdfPTable2, "", 1, 1, 1, 5, font5, null);
                         writer.AddTableCell(pdfPTable2, "", 1, 1, 1, 5, font5, null);
                     }
 
@@ -213,7 +213,7 @@ namespace PdfReports2
                         writer.AddTableCell(pdfPTable2, "", 1, 1, 0, 5, font5, null);
                         writer.AddTableCell(pdfPTable2, "", 1, 1, 2, 5, font5, null);
                         writer.AddTableCell(pdfPTable2, "", 1, 1, 0, 5, font5, null);
-                        writer.AddTableCell(pdfPTable2, "", 1, 1, 0, 5, font5, null);
+                        writer.AddTableCell(pdfPTable2, WriteCommon.ConvertToJe(num2.ToString()), 1, 1, 2, 5, font5, null);
                         writer.AddTableCell(pdfPTable2, "", 1, 1, 0, 5, font5, null);
                         writer.AddTableCell(pdfPTable2, "", 1, 1, 0, 5, font5, null);
                     }
