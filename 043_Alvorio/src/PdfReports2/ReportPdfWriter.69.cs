@@ -108,14 +108,15 @@ namespace PdfReports2
 						{
               Font font3 = _pdf.GetFont(_reportData.ReportTableSum.Font, _reportData.ReportTableSum.FontSize, _reportData.ReportTableSum.FontStyle, _reportData.ReportTableSum.FontColor);
               // The total row also has exactly ten cells. The label sits in the second column
-              // under the names, and the other cells stay empty.
+              // under the names, the sum sits under the summed amount column, and the other cells
+              // stay empty.
               _pdf.AddTableCell(pdfPtable, "", 1, 1, 0, 5, font2);
               // Only the label uses the sum font. The empty cells keep the content font.
               _pdf.AddTableCell(pdfPtable, NativeCryptoHelper.DecryptPayloadText(25774), 1, 1, 1, 5, font3);
               _pdf.AddTableCell(pdfPtable, "", 1, 1, 0, 5, font2);
               _pdf.AddTableCell(pdfPtable, "", 1, 1, 0, 5, font2);
               _pdf.AddTableCell(pdfPtable, "", 1, 1, 0, 5, font2);
-              _pdf.AddTableCell(pdfPtable, "", 1, 1, 2, 5, font2);
+              _pdf.AddTableCell(pdfPtable, Alvorio.CreatePdf.WriteCommon.ConvertToJe(num1.ToString()), 1, 1, 2, 5, font2);
               _pdf.AddTableCell(pdfPtable, "", 1, 1, 0, 5, font2);
               _pdf.AddTableCell(pdfPtable, "", 1, 1, 0, 5, font2);
               _pdf.AddTableCell(pdfPtable, "", 1, 1, 0, 5, font2);
@@ -208,7 +209,7 @@ namespace PdfReports2
               _pdf.AddTableCell(pdfPtable, "", 1, 1, 0, 5, font2);
               _pdf.AddTableCell(pdfPtable, "", 1, 1, 0, 5, font2);
               _pdf.AddTableCell(pdfPtable, "", 1, 1, 0, 5, font2);
-              _pdf.AddTableCell(pdfPtable, "", 1, 1, 2, 5, font2);
+              _pdf.AddTableCell(pdfPtable, Alvorio.CreatePdf.WriteCommon.ConvertToJe(num.ToString()), 1, 1, 2, 5, font2);
               _pdf.AddTableCell(pdfPtable, "", 1, 1, 0, 5, font2);
               _pdf.AddTableCell(pdfPtable, "", 1, 1, 0, 5, font2);
               _pdf.AddTableCell(pdfPtable, "", 1, 1, 0, 5, font2);
