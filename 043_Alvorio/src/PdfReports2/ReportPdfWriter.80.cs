@@ -104,13 +104,14 @@ namespace PdfReports2
                 }
                 cb.ShowTextAligned(Element.ALIGN_LEFT, wt, 160, pdfCommon.PdfDocument.PageSize.Height - 568 + (lineNum - 1) * 20 - i * 20 - offset, 0);
             }
-            // A non-empty value must parse as a date. Convert.ToDateTime throws on anything else,
-            // which stops the page partway through the text block. An empty value skips formatting
+            // A non-empty value that parses as a date is formatted; any other text is printed as
+            // it stands. An empty value skips formatting
             // and prints nothing.
             string bzxdw = xm.Ztbxx.DicData[Resources.NativeCryptoHelper.DecryptPayloadText(33060)];//决定书下达日期
-            if (bzxdw != "")
+            DateTime bzxdwDate;
+            if (bzxdw != "" && DateTime.TryParse(bzxdw, out bzxdwDate))
             {
-                bzxdw = Convert.ToDateTime(bzxdw).ToString(Resources.NativeCryptoHelper.DecryptPayloadText(14090));
+                bzxdw = bzxdwDate.ToString(Resources.NativeCryptoHelper.DecryptPayloadText(14090));
             }
             text = bzxdw;
             // The date is centred on the page without the +18 shift used for the name and title.
