@@ -297,7 +297,7 @@ namespace PdfReports2
                 cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, strpartData, 160, pdfCommon.PdfDocument.PageSize.Height - 568 + (groupCount - 1) * 20 - j * 20 - mRun, 0);
             }
             //发证
-            string strResult = xm.Ztbxx.DicData["YEFT"];
+            string strResult = xm.Ztbxx.DicData["TZRQ"];
             if (strResult != "")
             {
                 strResult = Convert.ToDateTime(strResult).ToString("yyyy年MM月dd日");
