@@ -121,9 +121,9 @@ namespace PdfReports2
             cb.ShowTextAligned(0, "检察官", 85, pdfCommon.PdfDocument.PageSize.Height - 200 - nAdd - allAdd, 0);
 
 
-            // str still holds the JSJKTQYJME value. Convert.ToDecimal throws on text that is not a
-            // number, including an empty string, and it parses with the current culture.
-            str=Alvorio.CreatePdf.WriteCommon.MoneyChange(Convert.ToDecimal(str));
+            // str still holds the JSJKTQYJME value. Text that is not a number, including an empty
+            // string, is kept as it stands, and parsing uses the current culture.
+            decimal amount; if (decimal.TryParse(str, out amount)) { str=Alvorio.CreatePdf.WriteCommon.MoneyChange(amount); }
 
             nBeginTop = 26;
             allSub = str.Length % nBeginTop == 0 ? str.Length / nBeginTop : str.Length / nBeginTop + 1;
@@ -330,9 +330,9 @@ namespace PdfReports2
             cb.ShowTextAligned(iTextSharp.text.pdf.PdfContentByte.ALIGN_CENTER, str3, pdfCommon.PdfDocument.PageSize.Width / 2 + 18, 600 - nAdd, 0);
 
             cb.ShowTextAligned(iTextSharp.text.pdf.PdfContentByte.ALIGN_CENTER, "请  求  人 ", pdfCommon.PdfDocument.PageSize.Width / 2 - 7, 570 - nAdd, 0);
-            // Convert.ToDecimal throws on non-numeric or empty input, so this field must hold a
-            // number.
-            str3 = Alvorio.CreatePdf.WriteCommon.MoneyChange(Convert.ToDecimal(str3));
+            // Non-numeric or empty input is kept as it stands rather than converted to uppercase
+            // words.
+            decimal amount; if (decimal.TryParse(str3, out amount)) { str3 = Alvorio.CreatePdf.WriteCommon.MoneyChange(amount); }
 
             // Amounts of up to 15 characters fit on one line. Longer ones split at character 15
             // onto a second line 28 points lower, and the "(大写)" mark appears only in that case.
