@@ -52,7 +52,7 @@ namespace PdfReports2
             wc.AddCenteredCell(table, "", font, 1, 1);
 
 
-            wc.AddTableCell(table, "单价", 1, 2, 1, 5, font, null);
+            wc.AddTableCell(table, "单价", 1, 1, 1, 5, font, null);
             wc.AddTableCell(table, "金额", 1, 1, 1, 5, font, null);
 
             wc.AddTableCell(table, "人工费", 1, 1, 1, 5, font, null);
