@@ -124,9 +124,9 @@ namespace PdfReports2
             content.ShowTextAligned(0, text2, 180f, p.PdfDocument.PageSize.Height - 188f - (float)num, 0f);
             content.ShowTextAligned(0, Resources.NativeCryptoHelper.DecryptPayloadText(19882), 85f, p.PdfDocument.PageSize.Height - 210f - (float)num, 0f);
             // The amount in words is built from the same string shown in figures.
-            // Convert.ToDecimal throws if that string is empty or not numeric, and then the page
-            // is never finished.
-            text7 = WriteCommon.MoneyChange(Convert.ToDecimal(text2));
+            // An empty amount is printed blank. Convert.ToDecimal throws if the string is not
+            // numeric, and then the page is never finished.
+            text7 = text2 != "" ? WriteCommon.MoneyChange(Convert.ToDecimal(text2)) : "";
             content.ShowTextAligned(0, text7, 180f, p.PdfDocument.PageSize.Height - 208f - (float)num, 0f);
             content.ShowTextAligned(0, Resources.NativeCryptoHelper.DecryptPayloadText(20028), 85f, p.PdfDocument.PageSize.Height - 305f - (float)num, 0f);
             text7 = text3;
@@ -339,8 +339,9 @@ namespace PdfReports2
             y.Add(paragraph4);
             // The table goes after the centred title and before the footnote, and this order is
             // the printed order.
-            ReportExport.ReportRenderer.AddSectionTable(s, u, tableContext, y);// 数据表
-            bool flag2 = tableContext.GetRowMap() != null && tableContext.GetRowMap().ContainsKey(Resources.NativeCryptoHelper.DecryptPayloadText(28978));
+            if (tableContext != null)
+                ReportExport.ReportRenderer.AddSectionTable(s, u, tableContext, y);// 数据表
+            bool flag2 = tableContext != null && tableContext.GetRowMap() != null && tableContext.GetRowMap().ContainsKey(Resources.NativeCryptoHelper.DecryptPayloadText(28978));
             if (flag2)
             {
                 Paragraph paragraph5 = new Paragraph(Resources.NativeCryptoHelper.DecryptPayloadText(15864) + tableContext.GetRowMap()[Resources.NativeCryptoHelper.DecryptPayloadText(28978)], font);
@@ -375,8 +376,9 @@ namespace PdfReports2
             paragraph3.Alignment = 1;
             chapter.Add(paragraph3);
             // The table is placed after the centred title and before the footnote.
-            ReportExport.ReportRenderer.AddChapterTable(o, p, tableContext, chapter);//数据表
-            bool flag2 = tableContext.GetRowMap() != null && tableContext.GetRowMap().ContainsKey(Resources.NativeCryptoHelper.DecryptPayloadText(28978));
+            if (tableContext != null)
+                ReportExport.ReportRenderer.AddChapterTable(o, p, tableContext, chapter);//数据表
+            bool flag2 = tableContext != null && tableContext.GetRowMap() != null && tableContext.GetRowMap().ContainsKey(Resources.NativeCryptoHelper.DecryptPayloadText(28978));
             if (flag2)
             {
                 Paragraph paragraph4 = new Paragraph(Resources.NativeCryptoHelper.DecryptPayloadText(15864) + tableContext.GetRowMap()[Resources.NativeCryptoHelper.DecryptPayloadText(28978)], font);
