@@ -95,7 +95,8 @@ namespace PdfReports2
 			directContent.ShowTextAligned(0, "委托咨询报酬总额：", 50f, (float)(518 - yOffset), 0f);
 			// An empty string becomes "0" so Convert.ToDecimal gets a number. Any other text that
 			// is not a number makes it throw a FormatException.
-			fieldText = Alvorio.CreatePdf.WriteCommon.MoneyChange(Convert.ToDecimal((responsiblePerson == "") ? "0" : responsiblePerson));
+			string declaredAmount = xm.Xmxx.DicData["SBSJ"];
+			fieldText = Alvorio.CreatePdf.WriteCommon.MoneyChange(Convert.ToDecimal((declaredAmount == "") ? "0" : declaredAmount));
 			// 44 characters is two lines of 22. Anything longer is drawn at 10pt with 30 per line.
 			if (fieldText.Length <= 44)
 			{
