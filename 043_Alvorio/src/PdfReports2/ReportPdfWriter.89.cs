@@ -163,7 +163,7 @@ namespace PdfReports2
             }
             directcb.SetFontAndSize(pdfCommon.LoadBaseFont(), 15);
             directcb.ShowTextAligned(0, "竣工日期：", pdfCommon.PdfDocument.PageSize.Left + 300, (float)(246 - xx), 0);
-            gcmc = jsdw;
+            gcmc = "";
             if (gcmc.Length <= 130)
             {
                 WriteWrappedLines(directcb, gcmc, 13, pdfCommon.PdfDocument.PageSize.Left + 380, 246 - xx, 14.5f);
