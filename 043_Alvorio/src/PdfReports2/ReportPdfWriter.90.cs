@@ -104,7 +104,7 @@ namespace PdfReports2
                 string techRate = "", orgRate = "", envRate = "";
                 // Only the first fee record matching this unit is read. If several children share
                 // a category, the last one seen decides the rate.
-                foreach (var feeItem in feeList.Where(keyFilter.MatchesDicKeyPair).FirstOrDefault().Children)
+                foreach (var feeItem in feeList.Where(keyFilter.MatchesDicKeyPair).Take(1).SelectMany(f => f.Children))
                 {
                     if (feeItem.Fylb == "Jscsxmf")
                     {
