@@ -114,7 +114,9 @@ namespace PdfReports2
                 // Only the first fee entry in feeList that matches this child is read. Its
                 // children are scanned in order, and a later matching item overwrites an earlier
                 // rate of the same kind.
-                foreach (DataBaseInterFace.Model.QingBiaoData feeItem in feeList.Where(childState.MatchesDicDataKey1).FirstOrDefault().Children)
+                DataBaseInterFace.Model.QingBiaoData feeEntry = feeList.Where(childState.MatchesDicDataKey1).FirstOrDefault();
+                if (feeEntry != null)
+                foreach (DataBaseInterFace.Model.QingBiaoData feeItem in feeEntry.Children)
                 {
                     if (feeItem.Fylb == Resources.NativeCryptoHelper.DecryptPayloadText(52748))
                     {
