@@ -96,10 +96,10 @@ namespace PdfReports2
 				string secondRate = "";
 				string thirdRate = "";
 				// The rates come from the first fee item that matches this child. If none matches,
-				// FirstOrDefault returns null and reading Children throws. A rate with no matching
+				// no fees are read and every rate stays empty. A rate with no matching
 				// fee stays empty and is passed on as an empty string. When several fees share a
 				// category, the last one wins.
-				foreach (QingBiaoData fee in feeItems.Where(childMatch.MatchesDicDataKey2).FirstOrDefault().Children)
+				foreach (QingBiaoData fee in feeItems.Where(childMatch.MatchesDicDataKey2).FirstOrDefault()?.Children ?? Enumerable.Empty<QingBiaoData>())
 				{
 					if (fee.Fylb == Resources.NativeCryptoHelper.DecryptPayloadText(52748))
 					{
