@@ -137,7 +137,7 @@ namespace PdfReports2
                 otherRate = "";
                 // When several fees share a category, the last one wins, because each match
                 // overwrites the earlier value.
-                foreach (QingBiaoData fee in feeItems.Where(feeMatcher.MatchesDicDataKey3).FirstOrDefault().Children)
+                foreach (QingBiaoData fee in feeItems.Where(feeMatcher.MatchesDicDataKey3).FirstOrDefault()?.Children ?? Enumerable.Empty<QingBiaoData>())
                 {
                     if (fee.Fylb == "规费")
                     {
