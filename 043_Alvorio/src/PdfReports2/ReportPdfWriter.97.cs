@@ -28,11 +28,11 @@ namespace PdfReports2
             #region 第一行-绘画表格
             // The first header row pairs each label with its value from m. The spans
             // 1,1,2,5,2,2,2,2 add up to 17.
-            writeHelper.AddTableCell(pdfTable1, @"项目名称", 1, 1, 1, 5, titleFont);
+            writeHelper.AddTableCell(pdfTable1, @"项目编码", 1, 1, 1, 5, titleFont);
             writeHelper.AddTableCell(pdfTable1, m.Bh, 1, 1, 1, 5, titleFont);
-            writeHelper.AddTableCell(pdfTable1, @"单位", 1, 2, 1, 5, titleFont);
+            writeHelper.AddTableCell(pdfTable1, @"项目名称", 1, 2, 1, 5, titleFont);
             writeHelper.AddTableCell(pdfTable1, m.Mc, 1, 5, 1, 5, titleFont);
-            writeHelper.AddTableCell(pdfTable1, @"数量", 1, 2, 1, 5, titleFont);
+            writeHelper.AddTableCell(pdfTable1, @"单位", 1, 2, 1, 5, titleFont);
             writeHelper.AddTableCell(pdfTable1, m.Dw, 1, 2, 1, 5, titleFont);
             writeHelper.AddTableCell(pdfTable1, @"单价", 1, 2, 1, 5, titleFont);
             writeHelper.AddTableCell(pdfTable1, m.Dj.ToString(), 1, 2, 1, 5, titleFont);
@@ -133,7 +133,9 @@ namespace PdfReports2
                 // Only the first group in p that matches this child is read. If several fee lines
                 // share a category, the last one wins because each match overwrites the one
                 // before.
-                foreach (var item1 in p.Where(rowContext.MatchesDicDataKey4).FirstOrDefault().Children)
+                QingBiaoData rateGroup = p.Where(rowContext.MatchesDicDataKey4).FirstOrDefault();
+                if (rateGroup != null)
+                foreach (var item1 in rateGroup.Children)
                 {
                     if (item1.Fylb == "企业管理费")
                     {
