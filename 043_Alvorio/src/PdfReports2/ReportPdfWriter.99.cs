@@ -136,7 +136,7 @@ rateItems,
 					rateC = "";
 					foreach (DataBaseInterFace.Model.
 				QingBiaoData feeItem in 
-				(rateItems.Where(childContext.MatchesDicDataKey5).FirstOrDefault().Children)) {
+				(rateItems.Where(childContext.MatchesDicDataKey5).FirstOrDefault()?.Children ?? Enumerable.Empty<DataBaseInterFace.Model.QingBiaoData>())) {
 						// Each matching fee item overwrites the rate found before it, so the last
 						// match in Children wins. A rate left empty is passed as an empty string
 						// to ConvertToFl.
