@@ -401,7 +401,7 @@ namespace PdfReports2
                   "7",
                   "9",
                   "0"
-                }, qingBiaoData.DicData["SFPC"]) >= 0)
+                }, qingBiaoData.Fylb) >= 0)
                 {
                   writer.AddTableCell(pdfPtable, qingBiaoData.Xh, 1, 1, 1, 5, font2, new int?());
                   if (qingBiaoData.Fylb == "0")
@@ -423,7 +423,7 @@ namespace PdfReports2
                 "8",
                 "9",
                 "0"
-              }, qingBiaoData.DicData["SFPC"]) >= 0)
+              }, qingBiaoData.Fylb) >= 0)
               {
                 writer.AddTableCell(pdfPtable, qingBiaoData.Xh, 1, 1, 1, 5, font2, new int?());
                 if (qingBiaoData.Fylb == "0")
