@@ -104,10 +104,10 @@ namespace PdfReports2
             }
  
                 // This six-cell row is added after the data rows whether or not the sum row below
-                // is printed.
+                // is printed. It shows the remaining share, 1 minus the summed amounts.
                 s.AddTableCell(dataTable, "", 1, 1, 1, 5, fontContext);
                 s.AddTableCell(dataTable, NativeCryptoHelper.DecryptPayloadText(25420), 1, 1, 1, 5, fontContext);
-                s.AddTableCell(dataTable, "", 1, 1, 2, 5, fontContext);
+                s.AddTableCell(dataTable, Alvorio.CreatePdf.WriteCommon.ConvertToJe((decimal.One - priceSum).ToString()), 1, 1, 2, 5, fontContext);
                 s.AddTableCell(dataTable, NativeCryptoHelper.DecryptPayloadText(11672), 1, 1, 1, 5, fontContext);
                 s.AddTableCell(dataTable, NativeCryptoHelper.DecryptPayloadText(11672), 1, 1, 1, 5, fontContext);
                 s.AddTableCell(dataTable, "", 1, 1, 0, 5, fontContext);
