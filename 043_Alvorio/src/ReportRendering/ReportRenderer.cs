@@ -437,11 +437,13 @@ namespace ReportRendering
                     // column.
                     if (z.IsMerge)
                     {
-                        // An empty value leaves the column loop for this row. The remaining
-                        // columns of the row get no cell in this pass.
+                        // An empty value is never merged down the column; it gets a plain
+                        // single cell so the remaining columns of the row stay aligned.
                         if (string.IsNullOrEmpty(dic[z.Data]))
                         {
-                            break;
+                            builder.AddCell(dataTable, dic[z.Data], 1, 1, Convert.ToInt32(z.DataAlignment), 5, contentFont);
+                            column_TableData++;
+                            continue;
                         }
 
                         var count = 1;
@@ -896,10 +898,12 @@ namespace ReportRendering
 
                     if (z.IsMerge)
                     {
-                        // An empty value ends this row's cells here, as in RenderSection.
+                        // An empty value gets a plain single cell, as in RenderSection.
                         if (string.IsNullOrEmpty(dic[z.Data]))
                         {
-                            break;
+                            builder.AddCell(dataTable, dic[z.Data], 1, 1, Convert.ToInt32(z.DataAlignment), 5, contentFont);
+                            column_TableData++;
+                            continue;
                         }
 
                         var count = 1;
