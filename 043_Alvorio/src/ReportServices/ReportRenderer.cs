@@ -159,10 +159,10 @@ namespace ReportExport
             {
                 List<int> pos = new List<int>();
                 // DataColumn holds 1-based column numbers, which are turned into 0-based positions
-                // for the table event. Every part must parse as an integer, or Convert.ToInt32
-                // throws.
+                // for the table event. Every non-empty part must parse as an integer, or
+                // Convert.ToInt32 throws.
                 List<string> sumcolumn = Regex.Split(report.ReportTableSubTotal.DataColumn, NativeCryptoHelper.DecryptPayloadText(19344)).ToList();
-                sumcolumn.ForEach(p => { pos.Add(Convert.ToInt32(p) - 1); });
+                sumcolumn.ForEach(p => { if (!string.IsNullOrEmpty(p)) pos.Add(Convert.ToInt32(p) - 1); });
                 // The same event object serves both page numbering and running subtotals, so it is
                 // attached whenever either one is printed.
                 SummaryTableEvent pdfptableeventchange = new SummaryTableEvent(ReportTable, writer);
@@ -706,7 +706,7 @@ namespace ReportExport
             {
                 List<int> pos = new List<int>();
                 List<string> sumcolumn = Regex.Split(report.ReportTableSubTotal.DataColumn, NativeCryptoHelper.DecryptPayloadText(19344)).ToList();
-                sumcolumn.ForEach(p => { pos.Add(Convert.ToInt32(p) - 1); });
+                sumcolumn.ForEach(p => { if (!string.IsNullOrEmpty(p)) pos.Add(Convert.ToInt32(p) - 1); });
                 SummaryTableEvent pdfptableeventchange = new SummaryTableEvent(ReportTable, writer);
                 if (report.ReportPageNum.IsPrint)
                 {
