@@ -29,7 +29,8 @@ namespace ObraVan
           }
           protected static byte[] GetFileData(string fileUrl)
           {
-              FileStream fs = File.OpenRead(fileUrl);
+              using (FileStream fs = File.OpenRead(fileUrl))
+              {
               // Casting to int means a file over 2 GB would give a wrong size, though only the
               // first 4086 bytes are read anyway.
               int filesize = (int)fs.Length; //获取文件大小
@@ -72,6 +73,7 @@ namespace ObraVan
                   {
                       return null;
                   }
+              }
               }
           }
 
