@@ -20,12 +20,12 @@ namespace Alvorio.WPF.ZaoJia.ProjectPage.Views.Ribbon.Tools.Jsq
         private double dblOperand2; //操作数2
         /// <summary>
         /// Starts as null, not "", so the first operator press takes the else branch, where
-        /// txtGsXs.Text must already parse as a number.
+        /// txtGsXs.Text is read as the second operand.
         /// </summary>
         private string strCalc; //运算符
         private double num;   //记忆数
         /// <summary>
-        /// Counts decimal points typed into the current operand; reset only when an operator is
+        /// Counts decimal points typed into the current operand; reset when an operator or clear is
         /// pressed, so a second "." is ignored until then.
         /// </summary>
         private int eDot;   //小数点只添加一次
@@ -81,6 +81,8 @@ namespace Alvorio.WPF.ZaoJia.ProjectPage.Views.Ribbon.Tools.Jsq
             // does nothing until the grid is loaded again.
             txtGsXs.Text = null;
             fg_GsShow.ItemsSource = null;
+            strCalc = "";
+            eDot = 0;
            
         }
         /// <summary>
@@ -88,17 +90,11 @@ namespace Alvorio.WPF.ZaoJia.ProjectPage.Views.Ribbon.Tools.Jsq
         /// </summary>
         private void ButtonTsCal_Click(object sender, RoutedEventArgs e)
         {
-            // Uses the date separator as if it were the decimal separator when splitting d/90. The
-            // first digit after it being 5 or more turns d into radians; otherwise d is passed as
-            // given. Example: 45/90 = 0.5 converts, 30/90 = 0.333 does not.
-            string sy = System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat.DateSeparator;
+            // d is entered in degrees and turned into radians before the trigonometric call.
             TextBox result = txtGsXs;
-            // Throws on an empty box or an error word, because double.Parse has no fallback.
-            double d = double.Parse(result.Text);
-            if ((d / 90).ToString().Contains(sy) && int.Parse((d / 90).ToString().Split(char.Parse(sy))[1].Substring(0, 1)) >= 5)
-            {
-                d = d * Math.PI / 180.0;
-            }
+            // An empty box or an error word is read as 0.
+            double d = ParseOrZero(result.Text);
+            d = d * Math.PI / 180.0;
                         switch (((Button)sender).Content.ToString())
             {
                 case "sin":
@@ -128,6 +124,13 @@ namespace Alvorio.WPF.ZaoJia.ProjectPage.Views.Ribbon.Tools.Jsq
                 eDot++;
             }
         }
+
+        private static double ParseOrZero(string s)
+        {
+            double v;
+            double.TryParse(s, out v);
+            return v;
+        }
        /// <summary>
        /// 公式按钮运算符
        /// </summary>
@@ -138,14 +141,14 @@ namespace Alvorio.WPF.ZaoJia.ProjectPage.Views.Ribbon.Tools.Jsq
             if (strCalc == "")
             {
                 strCalc = ((Button)sender).Content.ToString();
-                dblOperand1 = double.Parse(txtGsXs.Text);
+                dblOperand1 = ParseOrZero(txtGsXs.Text);
                 txtGsXs.Text = "0";
             }
             else
             {
                 // Chained operators evaluate the pending one first, left to right. Example: 2 + 3
                 // * gives 5, and 5 becomes the new first operand.
-                dblOperand2 = double.Parse(txtGsXs.Text);
+                dblOperand2 = ParseOrZero(txtGsXs.Text);
                 switch (strCalc)
                 {
                     case "+":
@@ -210,12 +213,11 @@ namespace Alvorio.WPF.ZaoJia.ProjectPage.Views.Ribbon.Tools.Jsq
                     txtGsXs.Text = num.ToString();
                     break;
                 case "M-":
-                    // M- and M+ throw if the box holds an error word, because they use
-                    // double.Parse.
-                    num = num - double.Parse(txtGsXs.Text);
+                    // M- and M+ read an error word or an empty box as 0.
+                    num = num - ParseOrZero(txtGsXs.Text);
                     break;
                 case "M+":
-                    num = num + double.Parse(txtGsXs.Text);
+                    num = num + ParseOrZero(txtGsXs.Text);
                     break;
             }
         }
@@ -226,7 +228,7 @@ namespace Alvorio.WPF.ZaoJia.ProjectPage.Views.Ribbon.Tools.Jsq
         {
             if (((Button)sender).Content.ToString() == "1/x")
             {
-                double d = double.Parse(txtGsXs.Text);
+                double d = ParseOrZero(txtGsXs.Text);
                 // 1/0 shows "无限" instead of computing infinity; a negative root shows "非法", which
                 // "=" later clears.
                 if (d != 0)
@@ -240,7 +242,7 @@ namespace Alvorio.WPF.ZaoJia.ProjectPage.Views.Ribbon.Tools.Jsq
             }
             else
             {
-                double d = double.Parse(txtGsXs.Text);
+                double d = ParseOrZero(txtGsXs.Text);
                 if (d >= 0)
                    txtGsXs.Text = ((double)Math.Sqrt(d)).ToString();
                 else
@@ -256,7 +258,7 @@ namespace Alvorio.WPF.ZaoJia.ProjectPage.Views.Ribbon.Tools.Jsq
             double.TryParse(txtGsXs.Text, out dblOperand2);
             // With no pending operator "=" only clears a "非法" result; it never repeats the last
             // operation.
-            if (strCalc == "")
+            if (string.IsNullOrEmpty(strCalc))
             {
                 if (txtGsXs.Text == "非法")
                 {
@@ -290,6 +292,7 @@ namespace Alvorio.WPF.ZaoJia.ProjectPage.Views.Ribbon.Tools.Jsq
                     }
                     break;
             }
+            strCalc = "";
         }
         #region GTE
         /// <summary>
@@ -335,10 +338,10 @@ namespace Alvorio.WPF.ZaoJia.ProjectPage.Views.Ribbon.Tools.Jsq
             if (GtxtAnswer.Text.Length == 0)
                 return;
             // Always removes the last character, wherever the caret is; replacing Text moves the
-            // caret, so the caret index is read after the change.
-            GtxtAnswer.Text = GtxtAnswer.Text.Substring(0, GtxtAnswer.Text.Length - 1);
+            // caret, so the caret index is read before the change.
             var CurPos = GtxtAnswer.CaretIndex;
-            GtxtAnswer.CaretIndex = CurPos - 1;
+            GtxtAnswer.Text = GtxtAnswer.Text.Substring(0, GtxtAnswer.Text.Length - 1);
+            GtxtAnswer.CaretIndex = Math.Max(0, CurPos - 1);
         }
         /// <summary>
         /// 公式按钮所有按键
@@ -838,7 +841,7 @@ namespace Alvorio.WPF.ZaoJia.ProjectPage.Views.Ribbon.Tools.Jsq
                                     _Stack.Push(_bNum2.ValObjToStr());
                                     // Drops the handled bracket so the next loop pass finds the
                                     // following "[".
-                                    RObj = RObj.Substring(_1 + 1, RObj.Length - _0 - 2);
+                                    RObj = RObj.Substring(_1 + 1, RObj.Length - _1 - 1);
                                     continue;
                                 }
                                 break;
