@@ -111,6 +111,7 @@ namespace Alvorio.WPF.ZaoJia.ViewModel
             this.title = "";
             string lxrxm = "";
             string lxrdh = "";
+            string dwgcmc = "";
             if (CurrentProject != null)
             {
                 if (CurrentProject is XmProject_Data)
@@ -133,6 +134,7 @@ namespace Alvorio.WPF.ZaoJia.ViewModel
                     var _dwhz = DataSearch.SelectData<ZaoJia_GC_Dwhz>(null, p => p.ZaoJia_Property_GUID == CurrentProject.ZaoJia_Property_GUID, out errStr);
                     if (_dwhz != null && _dwhz.Count > 0)
                     {
+                        dwgcmc = _dwhz[0].DWGCMC;
                         lxrxm = _dwhz[0].LXR;
                         lxrdh = _dwhz[0].LXRDH;
                     }
@@ -140,7 +142,7 @@ namespace Alvorio.WPF.ZaoJia.ViewModel
                     // project name as the title prefix.
                     if (CurrentProject.SJId.StartsWith("1.2.") && CurrentProject.E_Type == "1" && CurrentProject.FBFX == "1")
                     {
-                        title = TitlteHelper.GetCheckSelectViewTitle(null, _dwhz[0].DWGCMC, "建筑安装工程费汇总表", lxrxm, lxrdh);
+                        title = TitlteHelper.GetCheckSelectViewTitle(null, dwgcmc, "建筑安装工程费汇总表", lxrxm, lxrdh);
                     }
                     else
                     {
@@ -157,7 +159,7 @@ namespace Alvorio.WPF.ZaoJia.ViewModel
                         }
                         else
                         {
-                            title = TitlteHelper.GetCheckSelectViewTitle(null, _dwhz[0].DWGCMC, "单项工程", lxrxm, lxrdh);
+                            title = TitlteHelper.GetCheckSelectViewTitle(null, dwgcmc, "单项工程", lxrxm, lxrdh);
                         }
                     }
                 }
