@@ -131,9 +131,9 @@ namespace Alvorio.WPF.ZaoJia.ViewModel
         }
         /// <summary>
         /// Walks only into children that are already expanded, so a collapsed branch is never
-        /// visited. Count is written on this instance, not on the visited node, so it ends up
-        /// holding the child count of the last non-empty node reached. For example, a node with 3
-        /// children whose one expanded child has 2 children leaves Count at 2.
+        /// visited. Count is written on each visited node and holds its child count plus the Count
+        /// of each expanded child. For example, a node with 3 children whose one expanded child has
+        /// 2 children gets Count 5.
         /// </summary>
         private void UpdateChildren(CheckTree node)
         {
@@ -141,13 +141,16 @@ namespace Alvorio.WPF.ZaoJia.ViewModel
             if (node.Item == null || node.Item.Count == 0)
                 return;
 
-            Count = node.Item.Count;
+            node.Count = node.Item.Count;
             var items = node.Item;
 
             for (int i = 0; i < items.Count; i++)
             {
                 if (items[i].IsExpand == true)
+                {
                     UpdateChildren(items[i]);
+                    node.Count += items[i].Count;
+                }
             }
         }
         private bool isVisible;
