@@ -190,11 +190,11 @@ namespace Alvorio.WPF.ZaoJia.ViewModel.Cloud
             // The new row is ordered after the highest 定额 Id; with 57 it gets Order 58. When that
             // maximum is 0, the highest Id of any row is used instead. When that is still 0, Order
             // becomes -1.
-            var iExistDelId = LstZhys.Where(p => p.ZhyType == EnumZhyType.定额).Max(p => p.Id);
+            var iExistDelId = LstZhys.Where(p => p.ZhyType == EnumZhyType.定额).Select(p => p.Id).DefaultIfEmpty().Max();
             //未添加任何节点的情况下，也至少要有一行小节章数据，否则导致导入失败
             if (iExistDelId == 0)
             {
-                iExistDelId = LstZhys.Max(p => p.Id);
+                iExistDelId = LstZhys.Select(p => p.Id).DefaultIfEmpty().Max();
             }
            
             MyGyyQdmx.MapParas.Information.TempId = NewZc.Id;
@@ -234,8 +234,8 @@ namespace Alvorio.WPF.ZaoJia.ViewModel.Cloud
             #region 插入后显示
             mx.MapParas = MyGyyQdmx.MapParas;
             mx.RCRuleID = MyGyyQdmx.RcjCalcMethod;
-            // This throws when str[0] is not a decimal.
-            mx.Ysz = decimal.Parse(str[0]);
+            // An empty str[0] counts as 1; otherwise this throws when str[0] is not a decimal.
+            mx.Ysz = str[0] == "" ? 1 : decimal.Parse(str[0]);
             mx.Imported = "yun";
             mx.LstPqzc = MyGyyQdmx.LstPqDemxstr;
             mx.LstZhys = MyGyyQdmx.LstZhys;
@@ -278,8 +278,18 @@ namespace Alvorio.WPF.ZaoJia.ViewModel.Cloud
                             if (!MyGyyQdmx.MapParas.Option.EnableGUI)
                             {
                                 System.Windows.MessageBox.Show("章节不支持该子目", "提示");
-                                // This return happens after the row has already been added, and
-                                // before LstDeID and LstRcj are appended.
+                                // The row added above is taken out again before this return, and
+                                // LstDeID and LstRcj are not appended.
+                                if (cmd != null)
+                                {
+                                    (cmd.obj as ZaoJia_Property).ZaoJia_GC_Zhys.Remove(str1);
+                                    (cmd.obj as ZaoJia_Property).ZaoJia_GC_Zhys1.Remove(str1);
+                                }
+                                else
+                                {
+                                    CurrentGC.ZaoJia_GC_Zhys.Remove(str1);
+                                    CurrentGC.ZaoJia_GC_Zhys1.Remove(str1);
+                                }
                                 return;
                             }                           
                     }
