@@ -108,7 +108,7 @@ namespace Alvorio.WPF.ZaoJia.ViewModel
                 {
                     return null;
                 }
-                if (fgQd.Rows.Count == 0)
+                if (fgQd.Rows.Count == 0 || fgQd.Selection.TopRow < 0)
                 {
                     return null;
                 }
