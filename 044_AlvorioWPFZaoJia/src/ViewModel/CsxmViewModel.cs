@@ -139,8 +139,8 @@ namespace Alvorio.WPF.ZaoJia.ViewModel
         /// </summary>
         public event EventHandler<AutoSizeRowEventArgs> AutoSizeHandler
         {
-            add { }
-            remove { }
+            add { autoSizeHandler += value; }
+            remove { autoSizeHandler -= value; }
         }
         /// <summary>
         /// This backing delegate is the one AutoSizeRows invokes, not the public AutoSizeHandler
