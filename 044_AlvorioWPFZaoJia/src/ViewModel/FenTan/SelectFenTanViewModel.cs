@@ -102,9 +102,8 @@ namespace Alvorio.WPF.ZaoJia.ViewModel.FenTan
                 //获取已选分摊YSID
                 if (ListFenTan.Count > 0)
                 {
-                    // Assumes every row with a non-null listZhys has at least one item, because
-                    // [0] throws on an empty list.
-                    lstYsid = ListFenTan.Where(o => o.listZhys != null).Select(o => o.listZhys[0].ysid).ToList();
+                    // Rows whose listZhys is null or empty are skipped.
+                    lstYsid = ListFenTan.Where(o => o.listZhys != null && o.listZhys.Count > 0).Select(o => o.listZhys[0].ysid).ToList();
                 }
             }
             else if (lx == 1)//取定额人材机消耗量
@@ -155,7 +154,7 @@ namespace Alvorio.WPF.ZaoJia.ViewModel.FenTan
                 //获取已选分摊YSID
                 if (ListFenTan.Count > 0)
                 {
-                    lstYsid = ListFenTan.Where(o => o.listZhys != null).Select(o => o.listZhys[0].ysid).ToList();
+                    lstYsid = ListFenTan.Where(o => o.listZhys != null && o.listZhys.Count > 0).Select(o => o.listZhys[0].ysid).ToList();
                 }
             }
 
@@ -270,8 +269,9 @@ namespace Alvorio.WPF.ZaoJia.ViewModel.FenTan
                                 // does not leak into later edits.
                                 foreach (var zhys_FenTan in obc)
                                 {
-                                    fenTan.activeObj = zhys_FenTan;
+                                    zhys_FenTan.activeObj = zhys_FenTan;
                                     ResetRelationship(-1, new List<Zhys_FenTan>() { zhys_FenTan });
+                                    zhys_FenTan.activeObj = null;
                                 }
                                 fenTan.activeObj = null;
                                 // Only the first row whose ysid matches guid1 is switched to the
@@ -343,7 +343,7 @@ namespace Alvorio.WPF.ZaoJia.ViewModel.FenTan
                             obj.listZhys.Add(zhys);
                             obj.fentanzt = 1;
                             obj.ZaoJia_GC_FenTanSource = LoadGCMXCache.lstZaoJia_GC_FenTanSource.FirstOrDefault(o => o.id == new Guid("{66c570b8-d8bd-4f39-a67d-db35f23eb984}"));
-                            obj.ZaoJia_GC_FenTanTarget = LoadGCMXCache.lstZaoJia_GC_FenTanTarget.FirstOrDefault(o => o.id == zhys.ZaoJia_GC_FenTanTarget.id);
+                            obj.ZaoJia_GC_FenTanTarget = LoadGCMXCache.lstZaoJia_GC_FenTanTarget.FirstOrDefault(o => o.id == (zhys.ZaoJia_GC_FenTanTarget != null ? zhys.ZaoJia_GC_FenTanTarget.id : new Guid("{ffa46e4d-006d-43cc-b4f3-a855d8fb53b7}")));
                             obj.DgsFenTan = true;
                             // The mode decides which flag is set. Modes 0 and 3 mark the item as
                             // apportioned, and mode 1 marks it as taking standard consumption
