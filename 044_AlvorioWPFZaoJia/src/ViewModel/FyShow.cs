@@ -139,8 +139,8 @@ namespace Alvorio.WPF.ZaoJia.ViewModel
             {
                 return;
             }
-            // Only direct children are searched for the row that holds data, then the search
-            // recurses from that row, so hidden rows and their subtrees are never changed.
+            // Direct children are searched for the row that holds data, then the search
+            // recurses into each visible child, so hidden rows and their subtrees are never changed.
             foreach (var item in Children)
             {
                 // The cast yields null when data is not a FyShow, and IndexOf(null) then finds no
@@ -148,10 +148,12 @@ namespace Alvorio.WPF.ZaoJia.ViewModel
                 if (item.IsVisible == true && item.Children != null && item.Children.IndexOf(data as FyShow) != -1)
                 {
                     item.IsExpand = IsExpand;
-                    // Recursing passes the matched group as the new target, so an expand or
-                    // collapse spreads to a child of that group that holds it, and on down the
-                    // chain.
-                    Expand(item, IsExpand);
+                }
+                // Recursing into each visible child searches that child's own subtree for the
+                // row that holds data, and on down the chain.
+                if (item.IsVisible == true)
+                {
+                    item.Expand(data, IsExpand);
                 }
             }
         }
