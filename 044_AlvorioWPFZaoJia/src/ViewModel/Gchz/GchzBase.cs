@@ -763,7 +763,12 @@ namespace Alvorio.WPF.ZaoJia.ViewModel.Gchz
                 // name.
                 var lstFylb = LstFylb.Where(s2 => !(s2.ParentID == "-1000" || s2.ParentID == "-999")).ToList();
 
-                string strFyZy = lstFylb.FirstOrDefault(s2 => s2.QybMc == strFyFl).Qybh;//对应的费用性质
+                var fylb = lstFylb.FirstOrDefault(s2 => s2.QybMc == strFyFl);
+                if (fylb == null)
+                {
+                    continue;
+                }
+                string strFyZy = fylb.Qybh;//对应的费用性质
                 // The matched category number is written onto the calculation-method object itself
                 // before it is returned.
                 solsatia.FeiYongLbZjbh = strFyZy;
@@ -851,8 +856,8 @@ namespace Alvorio.WPF.ZaoJia.ViewModel.Gchz
                         continue;
                     }
                     // If a referenced fee has its own order equal to its maximum order, its row
-                    // number competes for the maximum. Otherwise its MaxJsxh replaces the running
-                    // value outright instead of being compared.
+                    // number competes for the maximum. Otherwise its MaxJsxh competes for the
+                    // maximum.
                     if (theDwhz.MaxJsxh == theDwhz.Ggxh) //如果只计算该费用的序号 继续
                     {
                         if (maxjsxh < Convert.ToInt32(theDwhz.Ggxh)) //记录下序号最大的费用项
@@ -862,7 +867,10 @@ namespace Alvorio.WPF.ZaoJia.ViewModel.Gchz
                     }
                     else
                     {
-                        maxjsxh = Convert.ToInt32(theDwhz.MaxJsxh); //找取所在含有计算公式的费用项的MaxJsxh Or Ggxh
+                        if (maxjsxh < Convert.ToInt32(theDwhz.MaxJsxh))
+                        {
+                            maxjsxh = Convert.ToInt32(theDwhz.MaxJsxh); //找取所在含有计算公式的费用项的MaxJsxh Or Ggxh
+                        }
                     }
                     theDwhzs.Add(theDwhz); //记录所有着计算公式中含有的费用项
                 }
@@ -875,7 +883,7 @@ namespace Alvorio.WPF.ZaoJia.ViewModel.Gchz
                     {
                         if (o.MaxJsxh == maxjsxh.ToString())
                         {
-                            break;
+                            continue;
                         }
                         o.MaxJsxh = maxjsxh.ToString();
                         // An empty property name tells WPF bindings that every property on this
@@ -949,6 +957,7 @@ namespace Alvorio.WPF.ZaoJia.ViewModel.Gchz
 
             foreach (ZaoJia_GC_Dwhz item in lstfybh)
             {
+                maxJsxh = 0;
                 // The formula is upper-cased before digits are read. A null formula is treated as
                 // empty.
                 string strSolsatia = item.Solsatia.ConvertIsNullToEmpty().ToUpper();
@@ -963,8 +972,8 @@ namespace Alvorio.WPF.ZaoJia.ViewModel.Gchz
                     {
                         continue;
                     }
-                    // maxJsxh is not reset between formulas, so each later formula's rows receive
-                    // the largest order seen so far across all earlier formulas.
+                    // maxJsxh is reset for each formula, so each formula's rows receive the
+                    // largest order among that formula's own referenced fees.
                     if (maxJsxh < Convert.ToInt32(theDwhz.Ggxh))
                     {
                         maxJsxh = Convert.ToInt32(theDwhz.Ggxh);
