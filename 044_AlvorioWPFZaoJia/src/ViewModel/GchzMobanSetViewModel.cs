@@ -161,6 +161,7 @@ namespace Alvorio.WPF.ZaoJia.ViewModel
             if (SelFile == null)
                 return;
             SelMyGcAll = new ObservableCollection<HzMobanGcItem>();
+            SelMyGcAll.Add(new HzMobanGcItem { mobanStep = 1,uuid="1", treeid="0", code="001", name="施工", IsRoot=true, children= new List<HzMobanGcItem>(), isopen="√",bzf=0,dj=0,jsl=0,sortnum=0 });
             ListMyGc = new ObservableCollection<HzMobanGcItem>();
             var path = SelFile.McFile.FullName;
             XDocument xml;
@@ -190,7 +191,6 @@ namespace Alvorio.WPF.ZaoJia.ViewModel
                 }
                 var tempRoot = SelMyGcAll.First(o => o.treeid == node.parentid);
                 tempRoot.children.Add(node);
-                tempRoot = tempRoot.children.Last();
                 foreach (var xe1 in xe.Elements())
                 {
                     var node1 = new HzMobanGcItem();
@@ -286,7 +286,6 @@ namespace Alvorio.WPF.ZaoJia.ViewModel
                 var tempRoot = SelMyGcAll.First(o => o.treeid == node.parentid);
 
                 tempRoot.children.Add(node);
-                tempRoot = tempRoot.children.Last();
                 // A top-level node whose isopen is "√" becomes a summary unit under the root unit.
                 if (node.isopen == "√")
                 {
@@ -307,9 +306,9 @@ namespace Alvorio.WPF.ZaoJia.ViewModel
                     }
                     // First throws if no child of tempRoot matches node1.parentid.
                     tempRoot.children.First(o => o.treeid == node1.parentid).children.Add(node1);
-                    // After this line, tempRoot points at the node1 just added. The lookup for the
-                    // next xe1 element starts from that node.
-                    tempRoot = tempRoot.children.Last();
+                    // After this line, tempRoot1 points at the last child of tempRoot. The lookup
+                    // for the next xe1 element still starts from tempRoot.
+                    var tempRoot1 = tempRoot.children.Last();
                     foreach (var xe2 in xe1.Elements())
                     {
                         var node2 = new HzMobanGcItem();
@@ -322,8 +321,8 @@ namespace Alvorio.WPF.ZaoJia.ViewModel
                                 prop.SetValue(node2, Convert.ChangeType(att.Value, prop.PropertyType), null);
                             }
                         }
-                        // First throws if no child of tempRoot matches node2.parentid.
-                        tempRoot.children.First(o => o.treeid == node2.parentid).children.Add(node2);
+                        // First throws if no child of tempRoot1 matches node2.parentid.
+                        tempRoot1.children.First(o => o.treeid == node2.parentid).children.Add(node2);
 
                         if (node2.isopen == "√")
                         {
@@ -384,8 +383,10 @@ namespace Alvorio.WPF.ZaoJia.ViewModel
                 return;
             }
             var leafList = new List<HzMobanGcItem>();
-            // Throws if SelMyGcAll is empty, which happens when no template has been chosen. Only
+            // Nothing is saved if SelMyGcAll is empty, which happens when no template has been chosen. Only
             // nodes with isLeaf set are collected, and the children of a leaf are never visited.
+            if (this.SelMyGcAll == null || this.SelMyGcAll.Count == 0)
+                return;
             collectLeaves(this.SelMyGcAll[0], leafList);
             this.ListMyGc = new ObservableCollection<HzMobanGcItem>(leafList);
             var gclis = this.ListMyGc.Select(o => o.treeid);
