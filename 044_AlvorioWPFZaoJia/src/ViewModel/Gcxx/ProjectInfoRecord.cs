@@ -1242,14 +1242,14 @@ namespace Alvorio.WPF.ZaoJia.ViewModel.Gcxx
                 if (DicProperty != null)
                 {
                     var dic = DicProperty.FindInPrecsion("精度信息");
-                    SetValue(dic, "精度信息", "定额计价程序精度", value.ToString());
+                    SetValue(dic, "精度信息", "定额计价程序精度", (value > 15 ? 15 : value < 0 ? 0 : value).ToString());
                     // Because every read of PreDejs refreshes _PreDejs from the list, old is the
                     // value last read, and that is normally what the grid showed before the edit.
                     var old = _PreDejs;
-                    // The stored text is written first, from the raw value, so the list holds
-                    // whatever was entered even when the field below is not changed. The message
+                    // The stored text is written first, from the value limited to 0 to 15, so the
+                    // list is updated even when the field below is not changed. The message
                     // and change notice depend only on the field comparison.
-                    _PreDejs = value > 15 && value < 0 ? 15 : value;
+                    _PreDejs = value > 15 ? 15 : value < 0 ? 0 : value;
                     // The confirmation and notification fire only when the number differs from the
                     // previous field value. Entering the same number again sets the text silently.
                     if (_PreDejs != old)
