@@ -175,8 +175,8 @@ namespace Alvorio.WPF.ZaoJia.ViewModel
 
         }
         /// <summary>
-        /// Each open handler clears this flag and then waits in a loop until something else sets it
-        /// back to true.
+        /// Each open handler clears this flag, sets it back to true once the dialog closes, and then
+        /// waits in a loop until it is true.
         /// </summary>
         private bool ifCycleOpen = true;    //是否在循环打开文件
         private void btnOpenBack_Click(object sender, RoutedEventArgs e)  //清单折录-打开
@@ -189,6 +189,7 @@ namespace Alvorio.WPF.ZaoJia.ViewModel
             dialog.Multiselect = true;
 
             System.Windows.Forms.DialogResult dr = dialog.ShowDialog();
+            ifCycleOpen = true;
 
             if (dr == System.Windows.Forms.DialogResult.OK)
             {
@@ -200,8 +201,8 @@ namespace Alvorio.WPF.ZaoJia.ViewModel
 
                 try
                 {
-                    // Busy-wait on the UI thread. Nothing in this class sets ifCycleOpen back to
-                    // true.
+                    // Waits on the UI thread until ifCycleOpen is true; it is set back to true once
+                    // the dialog closes.
                     while (ifCycleOpen == false)
                     {
                     }
@@ -249,6 +250,7 @@ namespace Alvorio.WPF.ZaoJia.ViewModel
             dialog.Filter = "(*.szgczb,*.qdgc,*.GCZHB)|*.szgczb;*.qdgc;*.GCZHB|(*.zb)|*.zb";
             dialog.Multiselect = true;
             System.Windows.Forms.DialogResult dr = dialog.ShowDialog();
+            ifCycleOpen = true;
 
             if (dr == System.Windows.Forms.DialogResult.OK)
             {
@@ -367,6 +369,7 @@ namespace Alvorio.WPF.ZaoJia.ViewModel
             dialog.Filter = "(*.szgczb,*.qdgc,*.GCZHB)|*.szgczb;*.qdgc;*.GCZHB";
             dialog.Multiselect = true;
             System.Windows.Forms.DialogResult dr = dialog.ShowDialog();
+            ifCycleOpen = true;
 
             if (dr == System.Windows.Forms.DialogResult.OK)
             {
@@ -440,6 +443,7 @@ namespace Alvorio.WPF.ZaoJia.ViewModel
                     }
                 }
             }
+            xmldocument.Save(path);
         }
 
         #endregion
