@@ -136,8 +136,8 @@ namespace Alvorio.WPF.ZaoJia.ViewModel.Project
             }
 
             //拼造价信息
-            ProjectData.OverView1 = strJznd;
-            ProjectData.OverView2 = strYyny;
+            YLInfo.ProjectData.OverView1 = strJznd;
+            YLInfo.ProjectData.OverView2 = strYyny;
 
         }
 
