@@ -180,7 +180,7 @@ namespace Alvorio.WPF.ZaoJia.ViewModel.Rcjhz
                     else
                     {
                         //判断下限是否是大于0的数
-                        if (System.Convert.ToDouble(item.XxjMin) <= 0)
+                        if (!double.TryParse(item.XxjMin, out double xxjMin) || xxjMin <= 0)
                         {
                             MessageBoxResult ret = MessageBoxResult.Yes;
                             string str = $"注意：您填写的专业: {item.SpecialtyCombox} 的系数过小!";
@@ -194,7 +194,7 @@ namespace Alvorio.WPF.ZaoJia.ViewModel.Rcjhz
                         }
                         // The lower bound must be above zero and not above the upper one. For
                         // example 0.9 to 1.1 passes, while 1.2 to 1.0 is rejected.
-                        if (Convert.ToDouble(item.XxjMin) > Convert.ToDouble(item.XxjMax))
+                        if (!double.TryParse(item.XxjMax, out double xxjMax) || xxjMin > xxjMax)
                         {
                             MessageBoxResult ret = MessageBoxResult.Yes;
                             string str = $"注意：您填写的专业: {item.SpecialtyCombox},系数设置不正确，请重新输入";
