@@ -370,7 +370,7 @@ namespace Alvorio.WPF.ZaoJia.ViewModel.Rcjhz
         /// </summary>
         List<ActionRecord> GetSub(ActionRecord gc)
         {
-            gc.NewChildXmGc = Dwgc.NewChildXmGc = new PropertyBase().Getchilds(gc);
+            gc.NewChildXmGc = new PropertyBase().Getchilds(gc);
             if (gc.NewChildXmGc.ListData != null)
             {
                 for (int i = 0; i < gc.NewChildXmGc.ListData.Count; i++)
