@@ -64,7 +64,7 @@ namespace Alvorio.WPF.ZaoJia.ViewModel.Rcjhz
                 List<int> ListDe = Helper.GetMemolistFromPJ(ReCl.PJ);
                 // Old-format entries have no Flag or Flag 0, and a 0 in the second PJ value.
                 // Everything else takes the new path.
-                bool isOldType = (!ReCl.Flag.HasValue || ReCl.Flag.Value == 0) && ListDe.Count >= 1 && ListDe[1] == 0;
+                bool isOldType = (!ReCl.Flag.HasValue || ReCl.Flag.Value == 0) && ListDe.Count > 1 && ListDe[1] == 0;
                 if (ReCl.Flag == 1)
                 {
                     List<Model.ActionRecord> listAllrcj = (from p in this.XmData.GC_Dezc where !p.LbID.HasValue && p.Flag.HasValue && p.Flag == 1 select p).ToList();
@@ -310,7 +310,7 @@ namespace Alvorio.WPF.ZaoJia.ViewModel.Rcjhz
                 foreach (ZaoJia_GC_ReQzdy adata in ListReQzdy.Where(p => !p.Bh.EndsWith("明细")))
                 {
                     List<int> ListDe = Helper.GetMemolistFromPJ(adata.PJ);
-                    if (ListDe.Count >= 1)
+                    if (ListDe.Count > 1)
                     {
                         int body = ListDe[1];
                         // The label comes from the block's top-level work item, the one with De2
@@ -329,7 +329,7 @@ namespace Alvorio.WPF.ZaoJia.ViewModel.Rcjhz
                         {
                             List<Model.CostLineItem> listAllrcj = XmData.GC_RcjHz.Where(s => s.UnitType == (int)DwBasicEnum.rcj && s.NoType == flagtemp && (!s.Flag.HasValue || s.Flag.Value == 0) && s.CjID == null).ToList();
                             string strBh = "";
-                            List<Model.CostLineItem> listCur = listAllrcj.FindAll(o => o.CpZbID == ListDe[0] * 10000 + ListDe[1]);
+                            List<Model.CostLineItem> listCur = listAllrcj.FindAll(o => o.CpZbID == ListDe[0]);
                             if (listCur.Count !=0&& listCur[listCur.Count - 1].SortSuperior != null)
                             {
                                 
