@@ -127,7 +127,7 @@ namespace Alvorio.WPF.ZaoJia.ViewModel.Rcjhz
                 }
                 this.cities.Insert(0, " ");
             }
-            else
+            else if (this.InfoItems.Count == 1)
             {
                 foreach (XxjInfor current in this.InfoItems)
                 {
@@ -209,7 +209,7 @@ namespace Alvorio.WPF.ZaoJia.ViewModel.Rcjhz
         public bool Jqfile(IEnumerable<UserInfoRecord> yhxxj, int count)
         {
             List<XxjInfor> dataList = this.InfoItems.ToList();
-            yhxxj.All((o) => {
+            bool saved = yhxxj.All((o) => {
                 var xxjFile = dataList.FirstOrDefault(x => x.file.itempath == o.File.item1);
                 if(xxjFile.IsNull())
                 {
@@ -251,7 +251,7 @@ namespace Alvorio.WPF.ZaoJia.ViewModel.Rcjhz
                 this.SaveXxjFile(this.InfoItems.Where(x => x.file.item2 == o.File.item2 && x.file.item1 == o.File.item1 && o.sl > 0).ToList(), this.SelCity + "_改价.xxj");
                 return true;
             });
-            return true;
+            return saved;
         }
 
         public virtual List<XxjInfor> DecryptXxjFile(string strFile)
