@@ -46,9 +46,9 @@ namespace Alvorio.WPF.ZaoJia.ViewModel.Ribbon.Config
             set
             {
                 dwppShow = value;
-                // This raises "Dwpp", not "DwppShow", so a binding to DwppShow is not told when
-                // the collection is replaced.
-                OnPropertyChanged("Dwpp");
+                // Keeps the grid given to LoadData showing the current collection.
+                if (showGrid != null) showGrid.ItemsSource = value;
+                OnPropertyChanged("DwppShow");
             }
         }
 
@@ -56,6 +56,11 @@ namespace Alvorio.WPF.ZaoJia.ViewModel.Ribbon.Config
         /// 单位品牌集合
         /// </summary>
         private ObservableCollection<Dwpp> dwppShow;
+
+        /// <summary>
+        /// 显示单位品牌的表格
+        /// </summary>
+        private C1FlexGrid showGrid;
 
         /// <summary>
         /// 获取或设置用于查询展示的单位品牌集合
@@ -66,7 +71,7 @@ namespace Alvorio.WPF.ZaoJia.ViewModel.Ribbon.Config
             set
             {
                 selDwpp = value;
-                // Like DwppShow, this raises "Dwpp" rather than "SelDwpp".
+                // This raises "Dwpp" rather than "SelDwpp".
                 OnPropertyChanged("Dwpp");
             }
         }
@@ -176,8 +181,9 @@ namespace Alvorio.WPF.ZaoJia.ViewModel.Ribbon.Config
             DwppShow = Dwpp;
             // SelDwpp starts empty on every load; only DeleteDwpp touches it, removing saved rows.
             SelDwpp = new ObservableCollection<Dwpp>();
-            // The grid is bound to this DwppShow instance only; a later DwppShow assignment from
-            // SearchDwpp does not rebind fg.
+            // The grid is bound to DwppShow; a later DwppShow assignment from SearchDwpp rebinds
+            // fg through the DwppShow setter.
+            showGrid = fg;
             fg.ItemsSource = DwppShow;
         }
 
@@ -216,9 +222,8 @@ namespace Alvorio.WPF.ZaoJia.ViewModel.Ribbon.Config
                     return;
                 }
 
-                // Matching is by ID, so several unsaved rows with ID 0 all match and are all
-                // removed together.
-                var delDwpp = DwppShow.Where(o => o.ID == CurrentDwpp.ID).ToList();
+                // Saved rows match by ID; an unsaved row with ID 0 matches only itself.
+                var delDwpp = DwppShow.Where(o => CurrentDwpp.ID == 0 ? o == CurrentDwpp : o.ID == CurrentDwpp.ID).ToList();
                 foreach (var o in delDwpp)
                 {
                     if (o.ID != 0)
@@ -230,6 +235,7 @@ namespace Alvorio.WPF.ZaoJia.ViewModel.Ribbon.Config
                         SelDwpp.Remove(o);
                     }
                     DwppShow.Remove(o);
+                    Dwpp.Remove(o);
 
                     // After each removal the first remaining row becomes current, or null when the
                     // list is empty.
