@@ -15,9 +15,10 @@ namespace Alvorio.WPF.ZaoJia.ViewModel.Ribbon.Ztb
         /// </summary>
         public virtual void XsdValidate(string filePath,int ztbflag) //验证总体安装标效指标范围值XSD标准
         {
+            XmlTextReader reader = null;
+            XmlReader xmlRader = null;
             try
             {
-                XmlTextReader reader = null;
                 reader = new XmlTextReader(filePath);
                 // DTDs are parsed, but with no resolver, external entities and DTD files are not
                 // fetched.
@@ -60,7 +61,7 @@ namespace Alvorio.WPF.ZaoJia.ViewModel.Ribbon.Ztb
                 settings.ValidationFlags |= System.Xml.Schema.XmlSchemaValidationFlags.ReportValidationWarnings;
                 settings.ValidationType = ValidationType.Schema;
                 settings.ValidationEventHandler += new ValidationEventHandler(SettingsValidationEventHandler);
-                XmlReader xmlRader = XmlReader.Create(reader, settings);
+                xmlRader = XmlReader.Create(reader, settings);
                 // Validation happens only as the reader advances, so the whole document must be
                 // read.
                 while (xmlRader.Read()) { }
@@ -71,6 +72,11 @@ namespace Alvorio.WPF.ZaoJia.ViewModel.Ribbon.Ztb
                 // Load failures, such as a missing file, bad XML or a bad schema, are reported the
                 // same way as validation errors.
                 xsdError += " Error:" + ex.Message;
+            }
+            finally
+            {
+                if (xmlRader != null) xmlRader.Close();
+                if (reader != null) reader.Close();
             }
             if (xsdError != "")
             {
