@@ -122,9 +122,9 @@ namespace Alvorio.CreatePdf
             dic.Add("Dw", "");
             dic.Add("Sl", "");
             dic.Add("Dj", "");
-            // This header row is written before the measure loop runs, so it uses total2_Hj as it
-            // stands at this point.
-            dic.Add("Hj", WriteCommon.ConvertToJe(WriteCommon.MathRound(total2_Hj, 2).ToString()));
+            // This header row is written before the measure loop runs, so it sums the measure
+            // amounts itself.
+            dic.Add("Hj", WriteCommon.ConvertToJe(WriteCommon.MathRound(gc.ListCsxm.Where(o => o.DataType == EnumDataType.QingDan).Sum(o => o.Hj), 2).ToString()));
             dic.Add("Zgj", "");
             reportData.ListDicData.Add(dic);
             reportData.ListData.Add("单价措施项目");
@@ -277,8 +277,8 @@ namespace Alvorio.CreatePdf
             dic.Add("Dw", "");
             dic.Add("Sl", "");
             dic.Add("Dj", "");
-            // Written before the measure loop, so it uses total2_Hj as it stands at this point.
-            dic.Add("Hj", WriteCommon.ConvertToJe(WriteCommon.MathRound(total2_Hj, 2).ToString()));
+            // Written before the measure loop, so it sums the measure amounts itself.
+            dic.Add("Hj", WriteCommon.ConvertToJe(WriteCommon.MathRound(gc.ListCsxm.Where(o => o.DataType == EnumDataType.QingDan).Sum(o => o.Hj), 2).ToString()));
             dic.Add("Zgj", "");
             reportData.ListDicData.Add(dic);
             reportData.ListData.Add("单价措施项目");
