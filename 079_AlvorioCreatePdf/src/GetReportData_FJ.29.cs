@@ -489,6 +489,7 @@ namespace Alvorio.CreatePdf
                 }
             }
 
+            DecZj = DecAqwmsgf + DecYjsgzjf + DecEcbyf + DecDywjsgzjf + DecGcdwfcf + DecYjfzzjf + DecYwgc + DecQt;
 
             //第一行增加总价措施项目
             dic = new Dictionary<string, string>();
