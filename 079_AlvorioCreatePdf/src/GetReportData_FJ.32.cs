@@ -324,7 +324,10 @@ namespace Alvorio.CreatePdf
             if (gclsl == 0)
                 clqtf = 0;
             else
+            {
                 clqtf = Math.Round(clzghj / gclsl, 2, MidpointRounding.AwayFromZero);
+                clzghj /= gclsl;
+            }
             pdfCommon.AddToCell(table, "其他材料费", 1, 7, 1, 5, tableFont);
             pdfCommon.AddToCell(table, "--", 1, 1, 1, 5, tableFont);
             pdfCommon.AddToCell(table, WriteCommon.ConvertToJe(WriteCommon.MathRound(clf - clqtf - clhj, 2).ToString()), 1, 1, 2, 5, tableFont);
