@@ -68,14 +68,14 @@ namespace Alvorio.CreatePdf
                                 decimal pbrcjSl = pbrcj.Sl;
                                 if (model != null)
                                 {
-                                    model.dRcjhl += cs.Sl * csrgfdwhsl * pbrcjSl;
+                                    model.dRcjhl += dercj.Sl * csrgfdwhsl * pbrcjSl;
                                 }
                                 else
                                 {
                                     rcjCount += 1;
                                     model = new Entity_Zycl();
                                     model.RcjId = pbrcj.RcjId.ToString();
-                                    model.dRcjhl = cs.Sl * csrgfdwhsl * pbrcjSl;
+                                    model.dRcjhl = dercj.Sl * csrgfdwhsl * pbrcjSl;
                                     model.mc = pbzycl.Mc;
                                     model.ggxh = pbzycl.DicData["Gg"];
                                     model.dw = pbzycl.Dw;
