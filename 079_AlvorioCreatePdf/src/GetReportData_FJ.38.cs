@@ -491,8 +491,8 @@ namespace Alvorio.CreatePdf
             decimal measureHj = 0;
             decimal measureZgj = 0;
 
-            // This heading row is written before the loop, so measureHj is still 0 here. The
-            // measure total appears only in the subtotal row below.
+            // This heading row is written before the loop, so it sums the measure amounts itself;
+            // the subtotal row below shows the same total.
             row = new Dictionary<string, string>();
             row.Add("Xh", "");
             row.Add("Bh", "");
@@ -501,7 +501,7 @@ namespace Alvorio.CreatePdf
             row.Add("Dw", "");
             row.Add("Sl", "");
             row.Add("Dj", "");
-            row.Add("Hj", WriteCommon.ConvertToJe(WriteCommon.MathRound(measureHj, 2).ToString()));
+            row.Add("Hj", WriteCommon.ConvertToJe(WriteCommon.MathRound(gc.ListCsxm.Where(o => o.DataType == EnumDataType.QingDan).Sum(o => o.Hj), 2).ToString()));
             row.Add("Zgj", "");
             report.ListDicData.Add(row);
 
