@@ -156,7 +156,7 @@ namespace Alvorio.CreatePdf
             dic.Add("Dw", "");
             dic.Add("Sl", "");
             dic.Add("Dj", "");
-            dic.Add("Hj", WriteCommon.ConvertToJe(WriteCommon.MathRound(fbfxRowHj,2).ToString()));
+            dic.Add("Hj", WriteCommon.ConvertToJe(WriteCommon.MathRound(gc.ListCsxm.Where(o => o.DataType == EnumDataType.QingDan).Sum(o => o.Hj),2).ToString()));
             dic.Add("Zgj", "");
             reportData.ListDicData.Add(dic);
             // Only Single measure items are listed here. Sum-type measure items belong to the
