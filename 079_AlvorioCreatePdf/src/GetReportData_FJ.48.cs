@@ -486,9 +486,8 @@ namespace Alvorio.CreatePdf
             dic.Add("Dw", "");
             dic.Add("Sl", "");
             dic.Add("Dj", "");
-            // fbfx_sum is still 0 here, so the measure header always shows 0.00 in the amount
-            // column.
-            dic.Add("Hj", WriteCommon.ConvertToJe(WriteCommon.MathRound(fbfx_sum, 2).ToString()));
+            // fbfx_sum is still 0 here, so the measure header sums the measure amounts itself.
+            dic.Add("Hj", WriteCommon.ConvertToJe(WriteCommon.MathRound(gc.ListCsxm.Where(o => o.DataType == EnumDataType.QingDan).Sum(o => o.Hj), 2).ToString()));
             dic.Add("Zgj", "");
             reportData.ListDicData.Add(dic);
             if (!reportData.ListData_Dic.ContainsKey("单价措施项目"))
