@@ -140,8 +140,8 @@ namespace Alvorio.CreatePdf
             ggfdic.Add("Dw", "");
             ggfdic.Add("Sl", "");
             ggfdic.Add("Dj", "");
-            // treeHj is read here before the loop below has added anything to it.
-            ggfdic.Add("Hj", WriteCommon.ConvertToJe(WriteCommon.MathRound(treeHj, 2).ToString()));
+            // treeHj is still 0 here, so the heading sums the measure amounts itself.
+            ggfdic.Add("Hj", WriteCommon.ConvertToJe(WriteCommon.MathRound(gc.ListCsxm.Where(o => o.DataType == EnumDataType.QingDan).Sum(o => o.Hj), 2).ToString()));
             ggfdic.Add("Zgj", "");
             ggfData.ListDicData.Add(ggfdic);
             ggfData.ListData.Add("单价措施项目");
