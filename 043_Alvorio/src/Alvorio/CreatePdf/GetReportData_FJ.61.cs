@@ -122,7 +122,7 @@ namespace Alvorio.CreatePdf
             }
 
             // Both counters are set to zero here, before the measure items are summed, so the
-            // subtotal row below always shows 0.00 and no 合价.
+            // subtotal row below sums the measure amounts itself and shows no 合价.
             dqheji = 0;
             sqheji = 0;
             eachColumn = new Dictionary<string, string>();
@@ -135,7 +135,7 @@ namespace Alvorio.CreatePdf
             eachColumn.Add("工程量", "");
             // MathRound to 2 places is applied before ConvertToJe formats the value, for example
             // 12.345 becomes 12.35 if it rounds half up.
-            eachColumn.Add("综合单价", WriteCommon.ConvertToJe(WriteCommon.MathRound(sqheji,2).ToString()));
+            eachColumn.Add("综合单价", WriteCommon.ConvertToJe(WriteCommon.MathRound(gc.ListCsxm.Where(PredicateCache.Instance.IsDataType2Eighth).Sum(d => d.Hj),2).ToString()));
             eachColumn.Add("合价", "");
             dataSet.GetRowMaps().Add(eachColumn);
             dataSet.GetNameList().Add("小计");
