@@ -107,6 +107,7 @@ namespace Alvorio.CreatePdf
                 }
 
             }
+            hj = anaqwmsgf + yjsgzj + ecbyf + yygcjsb + dyjsg + gcdwfcf + yczzjf + qt;
 
             dic = new Dictionary<string, string>();
             // Xh is one running counter across the whole table, covering the heading, category
