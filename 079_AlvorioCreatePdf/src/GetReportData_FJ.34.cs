@@ -236,6 +236,7 @@ namespace Alvorio.CreatePdf
             else
             {
                 zgclf = Math.Round(zgcl / cb_sl, 2, MidpointRounding.AwayFromZero);
+                zgcl /= cb_sl;
             }
 
             pdfCommon.AddToCell(table, "其他材料费", 1, 9, 1, 5, tableFont);
