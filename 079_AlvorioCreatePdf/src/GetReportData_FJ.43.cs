@@ -333,6 +333,7 @@ namespace Alvorio.CreatePdf
 			else
 			{
 				clzgPrice5 = Math.Round(clzgMoment / loan, 2, MidpointRounding.AwayFromZero);
+				clzgMoment /= loan;
 			}
 			pdfCommon.AddToCell(table, "其他材料费", 1, 7, 1, 5, tableFont, null);
 			pdfCommon.AddToCell(table, "--", 1, 1, 1, 5, tableFont, null);
