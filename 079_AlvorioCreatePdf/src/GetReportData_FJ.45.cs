@@ -210,6 +210,7 @@ namespace Alvorio.CreatePdf
             else
             {
                 zgrHj = Math.Round((clzgHj / qdsl), 2, MidpointRounding.AwayFromZero);
+                clzgHj /= qdsl;
             }
 
             
