@@ -315,14 +315,14 @@ namespace Alvorio.CreatePdf
 									var rcjtshh = rcjxq.Sl;
 									if (savefjxm != null)
 									{
-										savefjxm.dRcjhl += qd_pair.Sl * gcsl_onefenbu * rcjtshh;
+										savefjxm.dRcjhl += dercj.Sl * gcsl_onefenbu * rcjtshh;
 									}
 									else
 									{
 										liccount_table_cailiaofei++;
 										savefjxm = new Entity_Zycl();
 										savefjxm.RcjId = rcjxq.RcjId.ToString();
-										savefjxm.dRcjhl = qd_pair.Sl * gcsl_onefenbu * rcjtshh;
+										savefjxm.dRcjhl = dercj.Sl * gcsl_onefenbu * rcjtshh;
 										savefjxm.mc = fjxmexpair.Mc;
 										savefjxm.ggxh = fjxmexpair.DicData["Gg"];
 										savefjxm.dw = fjxmexpair.Dw;
@@ -452,7 +452,7 @@ namespace Alvorio.CreatePdf
 				1, 2, 5, tableFont);
 
 			pdfCommon.AddToCell(table, "-", 1, 1, 1, 5, tableFont);
-			pdfCommon.AddToCell(table, WriteCommon.ConvertToJe(WriteCommon.MathRound(cb_clf - pdzgclf, 2).ToString()), 1, 1,
+			pdfCommon.AddToCell(table, WriteCommon.ConvertToJe(WriteCommon.MathRound(pdzgclf - zancailiaofei_hj, 2).ToString()), 1, 1,
 				2, 5, tableFont);
 			//合计材料费
 			pdfCommon.AddToCell(table, "材料费小计", 1, 9, 1, 5, tableFont);
