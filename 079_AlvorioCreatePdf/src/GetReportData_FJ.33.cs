@@ -190,7 +190,7 @@ namespace Alvorio.CreatePdf
             pdfCommon.AddToCell(table, "--", 1, 1, 1, 5, tableFont);
             pdfCommon.AddToCell(table, WriteCommon.ConvertToJe(WriteCommon.MathRound(clfhj - qtxmhjNoTax - czhj, 2).ToString()), 1, 1, 2, 5, tableFont);
             pdfCommon.AddToCell(table, "--", 1, 1, 1, 5, tableFont);
-            pdfCommon.AddToCell(table, WriteCommon.ConvertToJe(WriteCommon.MathRound(clfhj - qtxmhjNoTax, 2).ToString()), 1, 1, 2, 5, tableFont);
+            pdfCommon.AddToCell(table, WriteCommon.ConvertToJe(WriteCommon.MathRound(qtxmhjNoTax - zgjxfxj, 2).ToString()), 1, 1, 2, 5, tableFont);
 
             pdfCommon.AddToCell(table, "材料费小计", 1, 7, 1, 5, tableFont, null);
             pdfCommon.AddToCell(table, "--", 1, 1, 1, 5, tableFont);
