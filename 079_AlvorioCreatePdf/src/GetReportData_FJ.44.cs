@@ -59,14 +59,14 @@ namespace Alvorio.CreatePdf
                                     decimal znClsl = pbCsxmQd.Sl;
                                     if (znjz != null)
                                     {
-                                        znjz.dRcjhl += qdcs.Sl * hl * znClsl;
+                                        znjz.dRcjhl += rcj.Sl * hl * znClsl;
                                     }
                                     else
                                     {
                                         iRow++;
                                         znjz = new Entity_Zycl();
                                         znjz.RcjId = pbCsxmQd.RcjId.ToString();
-                                        znjz.dRcjhl += qdcs.Sl * hl * znClsl;
+                                        znjz.dRcjhl += rcj.Sl * hl * znClsl;
                                         znjz.mc = CsxmRcjQd.Mc;
                                         znjz.ggxh = CsxmRcjQd.DicData["Gg"];
                                         znjz.dw = CsxmRcjQd.Dw;
