@@ -181,7 +181,7 @@ namespace Alvorio.CreatePdf
             pdfCommon.AddToCell(table, "--", 1, 1, 1, 5, tableFont);
             pdfCommon.AddToCell(table, WriteCommon.ConvertToJe(WriteCommon.MathRound(axclf - zrcj - axj, 2).ToString()), 1, 1, 2, 5, tableFont);
             pdfCommon.AddToCell(table, "--", 1, 1, 1, 5, tableFont);
-            pdfCommon.AddToCell(table, WriteCommon.ConvertToJe(WriteCommon.MathRound(axclf - zrcj, 2).ToString()), 1, 1, 2, 5, tableFont);
+            pdfCommon.AddToCell(table, WriteCommon.ConvertToJe(WriteCommon.MathRound(zrcj - axgj, 2).ToString()), 1, 1, 2, 5, tableFont);
             pdfCommon.AddToCell(table, "材料费小计", 1, 7, 1, 5, tableFont);
             pdfCommon.AddToCell(table, "--", 1, 1, 1, 5, tableFont);
             pdfCommon.AddToCell(table, WriteCommon.ConvertToJe(WriteCommon.MathRound(axclf - zrcj, 2).ToString()), 1, 1, 2, 5, tableFont);
