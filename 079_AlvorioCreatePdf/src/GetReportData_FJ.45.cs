@@ -284,13 +284,13 @@ namespace Alvorio.CreatePdf
                                     decimal RcjSl = pbrcj.Sl;
                                     if (cailiao != null)
                                     {
-                                        cailiao.dRcjhl += deCs.Sl * cssl * RcjSl;
+                                        cailiao.dRcjhl += dercj.Sl * cssl * RcjSl;
                                     }
                                     else {
                                         size += 1;
                                         cailiao = new Entity_Zycl();
                                         cailiao.RcjId = pbrcj.RcjId.ToString();
-                                        cailiao.dRcjhl = deCs.Sl * cssl * RcjSl;
+                                        cailiao.dRcjhl = dercj.Sl * cssl * RcjSl;
                                         cailiao.mc = zbrcj.Mc;
                                         cailiao.ggxh = zbrcj.DicData["Gg"];
                                         cailiao.dw = zbrcj.Dw;
