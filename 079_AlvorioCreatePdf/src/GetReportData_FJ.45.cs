@@ -410,7 +410,7 @@ namespace Alvorio.CreatePdf
             pdfCommon.AddToCell(table, "--", 1, 1, 1, 5, tableFont);
             pdfCommon.AddToCell(table, WriteCommon.ConvertToJe(WriteCommon.MathRound(clf - zgr - clHj, 2).ToString()), 1, 1, 2, 5, tableFont);
             pdfCommon.AddToCell(table, "--", 1, 1, 1, 5, tableFont);
-            pdfCommon.AddToCell(table, WriteCommon.ConvertToJe(WriteCommon.MathRound(clf - zgr, 2).ToString()), 1, 1, 2, 5, tableFont);
+            pdfCommon.AddToCell(table, WriteCommon.ConvertToJe(WriteCommon.MathRound(zgr - clzgHj, 2).ToString()), 1, 1, 2, 5, tableFont);
             pdfCommon.AddToCell(table, "材料费小计", 1, 9, 1, 5, tableFont);
             pdfCommon.AddToCell(table, "--", 1, 1, 1, 5, tableFont);
             pdfCommon.AddToCell(table, WriteCommon.ConvertToJe(WriteCommon.MathRound(clf - zgr, 2).ToString()), 1, 1, 2, 5, tableFont);
