@@ -81,14 +81,14 @@ namespace Alvorio.CreatePdf
                                     decimal fbfxhlzy = ylrcj.Sl;
                                     if (model != null)
                                     {
-                                        model.dRcjhl = model.dRcjhl + (fbfxQdXmQd.Sl * fbfxHl * fbfxhlzy);
+                                        model.dRcjhl = model.dRcjhl + (rcj.Sl * fbfxHl * fbfxhlzy);
                                     }
                                     else
                                     {
                                         iReportTableHeaderHigh++;
                                         model = new Entity_Zycl();
                                         model.RcjId = ylrcj.DicData["PbMxId"].ToString();
-                                        model.dRcjhl = fbfxQdXmQd.Sl * fbfxHl * fbfxhlzy;
+                                        model.dRcjhl = rcj.Sl * fbfxHl * fbfxhlzy;
                                         model.mc = ylrcjMxzy.Mc;
                                         model.ggxh = ylrcjMxzy.DicData["Gg"];
                                         model.dw = ylrcjMxzy.Dw;
