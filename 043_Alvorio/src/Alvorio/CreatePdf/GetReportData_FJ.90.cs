@@ -140,10 +140,10 @@ namespace Alvorio.CreatePdf
                                 QingBiaoData hsRcj = tf.FirstOrDefault(a => a.RcjId == tagRcj2.RcjId);
                                 if (hsRcj != null)
                                 {
-                                    // Here the row quantity is childRCJ.Sl * dgql * czcxs. For
-                                    // example, child quantity 2 with a measure quantity of 4 gives
-                                    // dgql 0.5, and with a coefficient of 3 the result is 2 * 0.5
-                                    // * 3 = 3.
+                                    // Here the row quantity is temp.Sl * dgql * czcxs. For
+                                    // example, resource quantity 2 with a child quantity of 2 over
+                                    // a measure quantity of 4 gives dgql 0.5, and with a coefficient
+                                    // of 3 the result is 2 * 0.5 * 3 = 3.
                                     decimal czcxs = tagRcj2.Sl;               //初始量系数 =单位换算前机械的量
 
                                     //找已经加进列表的
@@ -153,7 +153,7 @@ namespace Alvorio.CreatePdf
                                     // children adds to one row instead of appearing twice.
                                     if (oldTemp != null)
                                     {
-                                        oldTemp.Price = oldTemp.Price + childRCJ.Sl * dgql * czcxs;
+                                        oldTemp.Price = oldTemp.Price + temp.Sl * dgql * czcxs;
                                     }
                                     else
                                     {
@@ -163,7 +163,7 @@ namespace Alvorio.CreatePdf
                                         // resources that map to the same entry therefore share one
                                         // row.
                                         oldTemp.RecordId = tagRcj2.RcjId.ToString();
-                                        oldTemp.Price = childRCJ.Sl * dgql * czcxs;
+                                        oldTemp.Price = temp.Sl * dgql * czcxs;
                                         oldTemp.Label = hsRcj.Mc;           //换算前名字
                                         oldTemp.Title = hsRcj.DicData["DEJS"];             //定额价税
 
