@@ -64,6 +64,7 @@ namespace Alvorio.CreatePdf
                 // This is the rated total per unit of quantity, rounded to 2 places with ties away
                 // from zero. For example, 125.50 / 4 = 31.375, which becomes 31.38.
                 m6 = Math.Round(m3 / m4, 2, MidpointRounding.AwayFromZero);
+                m3 /= m4;
             }    //清单定额单价
 
 
