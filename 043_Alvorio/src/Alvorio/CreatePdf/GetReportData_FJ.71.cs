@@ -245,11 +245,12 @@ namespace Alvorio.CreatePdf
 
             pdfCommon.AddTableCell(table, NativeCryptoHelper.DecryptPayloadText(21072), 1, 1, 1, 5, tableFont);
             // The remaining amount is the material fee minus the fee unit price minus the
-            // main-material subtotal; the equipment subtotal je2 is not subtracted.
+            // main-material subtotal; the equipment subtotal je2 is subtracted from the fee unit
+            // price in the next cell.
             pdfCommon.AddTableCell(table, WriteCommon.ConvertToJe(WriteCommon.MathRound(clf - gfdj - je1, 2).ToString()), 1, 1, 2, 5, tableFont);
 
             pdfCommon.AddTableCell(table, NativeCryptoHelper.DecryptPayloadText(21072), 1, 1, 1, 5, tableFont);
-            pdfCommon.AddTableCell(table, WriteCommon.ConvertToJe(WriteCommon.MathRound(clf - gfdj, 2).ToString()), 1, 1, 2, 5, tableFont);
+            pdfCommon.AddTableCell(table, WriteCommon.ConvertToJe(WriteCommon.MathRound(gfdj - je2, 2).ToString()), 1, 1, 2, 5, tableFont);
 
             pdfCommon.AddTableCell(table, NativeCryptoHelper.DecryptPayloadText(21080), 1, 7, 1, 5, tableFont);
             pdfCommon.AddTableCell(table, NativeCryptoHelper.DecryptPayloadText(21072), 1, 1, 1, 5, tableFont);
