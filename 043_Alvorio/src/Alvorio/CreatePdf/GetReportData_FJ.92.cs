@@ -223,11 +223,11 @@ namespace Alvorio.CreatePdf
             // cells as a detail row.
             pdfCommon.AddTableCell(table, "小计", 1, 9, 1, 5, tableFont);
             pdfCommon.AddTableCell(table, "", 1, 1, 1, 5, tableFont);
-            // Subtotal example: AllPrice 500, All3 20 and All1 100 give 380 here and 480 in the
-            // last column.
+            // Subtotal example: AllPrice 500, All3 20 and All1 100 give 380 here; with All2 15
+            // the last column shows 5.
             pdfCommon.AddTableCell(table, WriteCommon.ConvertToJe(WriteCommon.MathRound(AllPrice - All3 - All1, 2).ToString()), 1, 1, 2, 5, tableFont);
             pdfCommon.AddTableCell(table, "", 1, 1, 1, 5, tableFont);
-            pdfCommon.AddTableCell(table, WriteCommon.ConvertToJe(WriteCommon.MathRound(AllPrice - All3, 2).ToString()), 1, 1, 2, 5, tableFont);
+            pdfCommon.AddTableCell(table, WriteCommon.ConvertToJe(WriteCommon.MathRound(All3 - All2, 2).ToString()), 1, 1, 2, 5, tableFont);
 
 
             pdfCommon.AddTableCell(table, "合计", 1, 9, 1, 5, tableFont);
