@@ -137,15 +137,15 @@ namespace Alvorio.CreatePdf
                             ReportRow reportRow2 = list.Find(qtxmMatcher.MatchesRow);
                             if (reportRow2 != null)
                             {
-                                // Here the sub-item quantity is multiplied by its share and by the
-                                // extra's quantity. For example, 2 × 0.5 × 3 gives 3.
-                                reportRow2.Price = reportRow2.Price + (child.Sl * glzybhl * glzybhlDj);
+                                // Here the resource quantity is multiplied by the sub-item's share
+                                // and by the extra's quantity. For example, 2 × 0.5 × 3 gives 3.
+                                reportRow2.Price = reportRow2.Price + (rcjMatcher.AnchorU.Sl * glzybhl * glzybhlDj);
                                 continue;
                             }
                             num2++;
                             reportRow2 = new ReportRow();
                             reportRow2.RecordId = qtxmMatcher.MatchedItem.DicData[NativeCryptoHelper.DecryptPayloadText(27326)].ToString();
-                            reportRow2.Price = child.Sl * glzybhl * glzybhlDj;
+                            reportRow2.Price = rcjMatcher.AnchorU.Sl * glzybhl * glzybhlDj;
                             reportRow2.Label = mcdj.Mc;
                             reportRow2.Title = mcdj.DicData[NativeCryptoHelper.DecryptPayloadText(12290)];
                             reportRow2.Unit = mcdj.Dw;
