@@ -185,5 +185,39 @@ namespace QingBiaoPlugins.Tests
 
             Assert.Equal(new[] { "Scaffold" }, rows.Select(r => r["Mc"]).ToArray());
         }
+
+        static System.Collections.Generic.List<System.Collections.Generic.Dictionary<string, string>> Rows(object page) =>
+            (System.Collections.Generic.List<System.Collections.Generic.Dictionary<string, string>>)page.GetType().GetMethod("GetRowMaps").Invoke(page, null);
+
+        static System.Collections.Generic.Dictionary<string, string> Total(object page) =>
+            (System.Collections.Generic.Dictionary<string, string>)page.GetType().GetMethod("GetRowMap").Invoke(page, null);
+
+        static QingBiaoData Priced(EnumDataType type, string mc, string hj)
+        {
+            var item = new QingBiaoData { DataType = type };
+            item.DicData[DicDataKey.MC] = mc;
+            foreach (string key in new[] { "Sl", "Dj", "Rgf", "Clf", "Jxf", "Glf", "Lr" }) item.DicData[key] = "1";
+            item.DicData[DicDataKey.HJ] = hj;
+            return item;
+        }
+
+        /// <summary>
+        /// The measure-item page (GetReportData_FJ.BuildProjectReport): a top-level XmSum item is listed in both passes
+        /// but counted once in the page total.
+        /// </summary>
+        [Fact]
+        public void MeasureItemPage_CountsATopLevelSummaryItemOnce()
+        {
+            var gc = new Dwgc(3);
+            gc.DicData["Mc"] = "Unit";
+            var item = Priced(EnumDataType.XmSum, "Works", "10000");
+            item.DicData[DicDataKey.XH] = "1";
+            gc.ListCsxm.Add(item);
+
+            Type fj = Assembly.Load("Alvorio.CreatePdf_Core").GetType("Alvorio.CreatePdf.GetReportData_FJ");
+            object page = fj.GetMethod("BuildProjectReport").Invoke(Activator.CreateInstance(fj), new object[] { gc, "", "" });
+
+            Assert.Equal("1", Total(page).Values.Last());   // the page total, in ten-thousands
+        }
     }
 }
