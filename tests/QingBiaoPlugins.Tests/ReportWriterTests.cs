@@ -219,5 +219,26 @@ namespace QingBiaoPlugins.Tests
 
             Assert.Equal("1", Total(page).Values.Last());   // the page total, in ten-thousands
         }
+
+        /// <summary>
+        /// The highway page (GetReportData_FJ.BuildReport3): a heading in the measure list numbers its children and adds
+        /// them to the section and page totals.
+        /// </summary>
+        [Fact]
+        public void HighwayPage_ListsAndTotalsTheChildrenOfAMeasureHeading()
+        {
+            var gc = new Dwgc(3);
+            gc.DicData["Mc"] = "Unit";
+            var heading = new QingBiaoData { DataType = EnumDataType.Gc };
+            heading.Children.Add(Priced(EnumDataType.Gcl, "Guard rail", "100"));
+            gc.ListCsxm.Add(heading);
+
+            Type fj = Assembly.Load("Alvorio.CreatePdf_Core").GetType("Alvorio.CreatePdf.GetReportData_FJ");
+            object page = fj.GetMethod("BuildReport3").Invoke(Activator.CreateInstance(fj), new object[] { gc, "", "" });
+
+            Assert.Contains(Rows(page), r => r["COL_3"] == "Guard rail" && r["COL_1"] == "1");
+            Assert.Equal("100", Rows(page).Last()["COL_13"]);
+            Assert.Equal("100", Total(page)["COL_13"]);
+        }
     }
 }
