@@ -240,5 +240,32 @@ namespace QingBiaoPlugins.Tests
             Assert.Equal("100", Rows(page).Last()["COL_13"]);
             Assert.Equal("100", Total(page)["COL_13"]);
         }
+
+        /// <summary>
+        /// The waste-fee page (GetReportData_FJ.BuildSummaryReport) without chapters: an item row shows its quantity, and
+        /// the total row adds the items.
+        /// </summary>
+        [Fact]
+        public void WasteFeePage_ShowsQuantitiesAndTotalsTheItems()
+        {
+            var gc = new Dwgc(3);
+            gc.DicData["FeiYongHeJiType"] = "只顯示合計";
+            var item = new QingBiaoData { DataType = EnumDataType.清单项 };
+            item.DicData[DicDataKey.SL] = "3";
+            item.DicData[DicDataKey.DJ] = "50";
+            item.DicData[DicDataKey.HJ] = "150";
+            item.DicData[DicDataKey.FL] = "2";
+            item.DicData["Xmlb"] = "1";
+            item.DicData["X-單位"] = "t";
+            item.DicData["X-廢棄物類別"] = "soil";
+            gc.ListQtxmEx.Add(item);
+
+            Type fj = Assembly.Load("Alvorio.CreatePdf_Core").GetType("Alvorio.CreatePdf.GetReportData_FJ");
+            var pages = (System.Collections.IList)fj.GetMethod("BuildSummaryReport").Invoke(null, new object[] { gc, "", "" });
+            var rows = Rows(pages[0]);
+
+            Assert.Equal("3", rows[0]["X-數量"]);
+            Assert.Equal("150", rows.Last()["X-運輸處置費"]);
+        }
     }
 }
