@@ -267,5 +267,31 @@ namespace QingBiaoPlugins.Tests
             Assert.Equal("3", rows[0]["X-數量"]);
             Assert.Equal("150", rows.Last()["X-運輸處置費"]);
         }
+
+        /// <summary>
+        /// The Hubei lump-sum measure page for the tender limit (GetReportData_FJ.WriteZjcs_ZB_HB): the summary row and
+        /// the page total add the category sums.
+        /// </summary>
+        [Fact]
+        public void LumpSumMeasureLimitPage_SummaryRowAddsTheCategories()
+        {
+            var gc = new Dwgc(3);
+            gc.DicData["Jjms"] = "1";
+            foreach (var c in new[] { new[] { "0", "10" }, new[] { "1", "5" } })
+            {
+                var fee = Priced(EnumDataType.Cs, "Fee", c[1]);
+                fee.DicData["Xmlb"] = c[0];
+                fee.DicData["Bz"] = "";
+                gc.ListCsxm.Add(fee);
+            }
+
+            Type fj = Assembly.Load("Alvorio.CreatePdf_Core").GetType("Alvorio.CreatePdf.GetReportData_FJ");
+            var pages = (System.Collections.IList)fj.GetMethod("WriteZjcs_ZB_HB").Invoke(null, new object[] { gc, "", "" });
+            var rows = (System.Collections.Generic.List<System.Collections.Generic.Dictionary<string, string>>)pages[0].GetType().GetProperty("ListDicData").GetValue(pages[0]);
+            var total = (System.Collections.Generic.Dictionary<string, string>)pages[0].GetType().GetProperty("DicData").GetValue(pages[0]);
+
+            Assert.Equal("15", rows[0]["Je"]);
+            Assert.Equal("15", total["Hj"]);
+        }
     }
 }
