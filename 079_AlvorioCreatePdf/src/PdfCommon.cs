@@ -794,9 +794,9 @@ namespace Alvorio.CreatePdf
                 ColumnText ct = new ColumnText(canvases[PdfPTable.TEXTCANVAS]);
                 ct.AddText(new Paragraph(WriteCommon.ConvertToJe(totalVal.ToString("0.00")), font0));
                 ct.SetSimpleColumn(x + 1f,
-                    y + 1f - cell.Height,
-                    x + cell.Width - 1f,
-                    y + cell.Height - 1f, 9f, 2);//Element.ALIGN_RIGHT
+                    y + 1f - pc0.Height,
+                    x + pc0.Width - 1f,
+                    y + pc0.Height - 1f, 9f, 2);//Element.ALIGN_RIGHT
                 ct.Go();
             }
         }
