@@ -292,9 +292,8 @@ namespace Alvorio.CreatePdf
             topLevel = -1;
             if (gc.ListCsxm.Any(o => o.DataType == EnumDataType.FenBu && o.Cslb == 2))
             {
-                // Only a part row with Cslb 2 counts in the Any test. The level itself is read
-                // from the first part row in the list.
-                topLevel = gc.ListCsxm.FirstOrDefault(o => o.DataType == EnumDataType.FenBu).Level;
+                // The level is read from the first part row with Cslb 2.
+                topLevel = gc.ListCsxm.FirstOrDefault(o => o.DataType == EnumDataType.FenBu && o.Cslb == 2).Level;
 
             }
 
