@@ -201,7 +201,7 @@ namespace Alvorio.CreatePdf
                     decHjAll = decHjAll + decHj;
                 }
                 pdfCommon.AddToCell(table, item.DicData["Xh"], 1, 1, PdfPCell.ALIGN_CENTER, PdfPCell.ALIGN_MIDDLE, fcontent);
-                pdfCommon.AddToCell(table, item.DicData["Mc"], 1, 1, PdfPCell.ALIGN_LEFT, PdfPCell.ALIGN_MIDDLE, fcontent);
+                pdfCommon.AddToCell(table, item.DicData["Mc"], 1, 2, PdfPCell.ALIGN_LEFT, PdfPCell.ALIGN_MIDDLE, fcontent);
                 // Category "2.1" rows show a blank amount, but they are still listed.
                 if (item.DicData["Xmlb"] == "2.1")
                 {
@@ -217,7 +217,7 @@ namespace Alvorio.CreatePdf
             if (report.ReportTableSum.IsPrint)
             {
                 iTextSharp.text.Font qtxmsumfc = pdfCommon.SetFont(report.ReportTableSum.Font, report.ReportTableSum.FontSize, report.ReportTableSum.FontStyle, report.ReportTableSum.FontColor);
-                pdfCommon.AddToCell(table, "合计", 1, 2, PdfPCell.ALIGN_CENTER, PdfPCell.ALIGN_MIDDLE, qtxmsumfc);
+                pdfCommon.AddToCell(table, "合计", 1, 3, PdfPCell.ALIGN_CENTER, PdfPCell.ALIGN_MIDDLE, qtxmsumfc);
                 pdfCommon.AddToCell(table, WriteCommon.ConvertToJe(WriteCommon.MathRound(decHjAll, 2).ToString()), 1, 1, PdfPCell.ALIGN_RIGHT, PdfPCell.ALIGN_MIDDLE, qtxmsumfc);
                 pdfCommon.AddToCell(table, "", 1, 1, PdfPCell.ALIGN_RIGHT, PdfPCell.ALIGN_MIDDLE, qtxmsumfc);
                 pdfCommon.AddToCell(table, "", 1, 1, PdfPCell.ALIGN_CENTER, PdfPCell.ALIGN_MIDDLE, qtxmsumfc);
