@@ -93,6 +93,7 @@ namespace Alvorio.CreatePdf
                             pdfCommon.AddToCell(concludetable, WriteCommon.ConvertToJe(xm.DicData["Sl"]), 1, 1, Element.ALIGN_RIGHT, 5, cfont1);
                             pdfCommon.AddToCell(concludetable, WriteCommon.ConvertToJe(xm.DicData["Dj"]), 1, 1, Element.ALIGN_RIGHT, 5, cfont1);
                             pdfCommon.AddToCell(concludetable, WriteCommon.ConvertToJe(xm.DicData["Hj"]), 1, 1, Element.ALIGN_RIGHT, 5, cfont1);
+                            sumAmount += WriteCommon.ConvertToDecimal(xm.DicData["Hj"]);
                         }
                     }
                 }
@@ -112,13 +113,14 @@ namespace Alvorio.CreatePdf
                         pdfCommon.AddToCell(concludetable, WriteCommon.ConvertToJe(fl.DicData["Sl"]), 1, 1, Element.ALIGN_RIGHT, 5, cfont1);
                         pdfCommon.AddToCell(concludetable, WriteCommon.ConvertToJe(fl.DicData["Dj"]), 1, 1, Element.ALIGN_LEFT, 5, cfont1);
                         pdfCommon.AddToCell(concludetable, WriteCommon.ConvertToJe(fl.DicData["Hj"]), 1, 1, Element.ALIGN_LEFT, 5, cfont1);
+                        sumAmount += WriteCommon.ConvertToDecimal(fl.DicData["Hj"]);
                     }
                 }
             }
             if (report.ReportTableSum.IsPrint)//是否打印合计金额
             {
                 Font cfont2 = pdfCommon.SetFont(report.ReportTableSum.Font, report.ReportTableSum.FontSize, report.ReportTableSum.FontStyle, report.ReportTableSum.FontColor);
-                pdfCommon.AddToCell(concludetable, "合计", 1, 4, Element.ALIGN_CENTER, 5, cfont2);
+                pdfCommon.AddToCell(concludetable, "合计", 1, 3, Element.ALIGN_CENTER, 5, cfont2);
                 pdfCommon.AddToCell(concludetable, "", 1, 1, Element.ALIGN_LEFT, 5, cfont1);
                 pdfCommon.AddToCell(concludetable, "", 1, 1, Element.ALIGN_LEFT, 5, cfont1);
                 pdfCommon.AddToCell(concludetable, "", 1, 1, Element.ALIGN_LEFT, 5, cfont1);
