@@ -428,9 +428,8 @@ namespace Alvorio.CreatePdf
             decimal gfAll = 0;
             decimal sjAll = 0;
 
-            // zzj, gf and sj are not reset per unit project. A unit with no Fylb 8, 5 or 7 line
-            // prints the previous unit's value, though the grand totals still add only what was
-            // found.
+            // zzj, gf and sj are reset per unit project with the other two, so a unit with no
+            // Fylb 8, 5 or 7 line leaves that cell blank.
             decimal zzj = 0;//整体
             decimal gf = 0;
             decimal sj = 0;
@@ -441,6 +440,9 @@ namespace Alvorio.CreatePdf
             //输出单位工程
             foreach (var a in xm.gGcList.Where(s => s.Lb == 3))
             {
+                zzj = 0;
+                gf = 0;
+                sj = 0;
                 zgjxm = 0;
                 aqwmfxm = 0;
                 pdfCommon.AddToCell(table, (indexNum++).ToString(), 1, 1, 1, 5, fontContent);
