@@ -370,7 +370,7 @@ namespace Alvorio.CreatePdf
                     Paragraph NewParaA = new Paragraph("工程名称：" + gc.Mc + "\n\n", pdfCommon.SetFont("宋体", 9, Font.NORMAL, Color.BLACK));
                     NewParaA.Alignment = Element.ALIGN_LEFT;
                     NewsectionA.Add(NewParaA);
-                    float[] NewTableWidthsA = { 1f, 1f, 1f, 1f, 1f, 1f, 1f, 1f, 1f, 1f, 1f, 1f, 1f, 1f };
+                    float[] NewTableWidthsA = { 1f, 1f, 1f, 1f, 1f, 1f, 1f, 1f, 1f, 1f, 1f, 1f, 1f, 1f, 1f, 1f };
                     PdfPTable NewTableA = pdfCommon.CreatePDFTable(NewTableWidthsA);
                     Font HeaderFontA = pdfCommon.SetFont(report.ReportTableContent.Font, report.ReportTableContent.FontSize, report.ReportTableContent.FontStyle, report.ReportTableContent.FontColor);
                     // The eight-row span covers the header row plus three value rows for each of
@@ -408,9 +408,9 @@ namespace Alvorio.CreatePdf
                     NewTableA51 = pdfCommon.CreatePDFTable(NewTableA5);
                     pdfCommon.AddToCell(NewTableA51, "其中3", 1, 1, 1, 5, HeaderFontA);
                     pdfCommon.AddToCell(NewTableA51, "安全防护文明施工措施费\n\n", 1, 1, 1, 5, HeaderFontA);
-                    pdfCommon.AddToCell(NewTableA, NewTableA51, 1, 1);
-                    // Twelve names, one per single value column. There is no 税前项目费, and 材料设备费
-                    // stands where the building list has 材料费.
+                    pdfCommon.AddToCell(NewTableA, NewTableA51, 1, 2);
+                    // Twelve names, one per value column; the last spans two, as its 其中3 header does.
+                    // There is no 税前项目费, and 材料设备费 stands where the building list has 材料费.
                     string[] sring = { "工程总造价", "分部分项和单价措施项目工程费", "总价措施项目费", "其他项目费", "规费", "增值税", "人工费", "材料设备费", "机械费", "管理费", "利润", "其中安全防护文明施工措施费" };
                     QingBiaoData Gcdata = null;
                     // Reads the unit totals group of the last Jzs item. The Children access needs
@@ -421,11 +421,11 @@ namespace Alvorio.CreatePdf
                         string mname = Gcdata.Children.Count.ToString();
                     }
                     pdfCommon.AddToCell(NewTableA, "金额(元)", 1, 2, 1, 5, HeaderFontA);
-                    writeline(sring, "", "", "", "", "", "", "", "", "", "金额", Gcdata, pdfCommon, NewTableA, HeaderFontA);
+                    writeline(sring, "其中安全防护文明施工措施费", "", "", "", "", "", "", "", "", "金额", Gcdata, pdfCommon, NewTableA, HeaderFontA);
                     pdfCommon.AddToCell(NewTableA, "单方造价(元 / m2)", 1, 2, 1, 5, HeaderFontA);
-                    writeline(sring, "", "", "", "", "", "", "", "", "", "单方造价", Gcdata, pdfCommon, NewTableA, HeaderFontA);
+                    writeline(sring, "其中安全防护文明施工措施费", "", "", "", "", "", "", "", "", "单方造价", Gcdata, pdfCommon, NewTableA, HeaderFontA);
                     pdfCommon.AddToCell(NewTableA, "占总造价比例 % ", 1, 2, 1, 5, HeaderFontA);
-                    writeline(sring, "", "", "", "", "", "", "", "", "", "占总造价比例", Gcdata, pdfCommon, NewTableA, HeaderFontA);
+                    writeline(sring, "其中安全防护文明施工措施费", "", "", "", "", "", "", "", "", "占总造价比例", Gcdata, pdfCommon, NewTableA, HeaderFontA);
 
                     //第二行表格标题
                     pdfCommon.AddToCell(NewTableA, "分部分项和单价措施项目工程", 1, 2, 1, 5, HeaderFontA);
@@ -1350,7 +1350,7 @@ namespace Alvorio.CreatePdf
                     #region 软件信息
                     //创建报告内容模块
                     float[] NewTableWidth2 = { 9f, 9f };
-                    PdfPTable NewTable2 = pdfCommon.CreatePDFTable(NewTableNzj5);
+                    PdfPTable NewTable2 = pdfCommon.CreatePDFTable(new float[] { 2f });
                     string mc = "";
                     string Vcode = "";
                     string no = "";
@@ -1672,7 +1672,7 @@ namespace Alvorio.CreatePdf
                     Paragraph NewParaJL = new Paragraph("工程名称：" + gc.Mc + "\n\n", pdfCommon.SetFont("宋体", 9, Font.NORMAL, Color.BLACK));
                     NewParaJL.Alignment = Element.ALIGN_LEFT;
                     NewsectionJL.Add(NewParaJL);
-                    float[] NewTableWidthsJL = { 1f, 1f, 1f, 1f, 1f, 1f, 1f, 1f, 1f, 1f, 1f, 1f, 1f, 1f };
+                    float[] NewTableWidthsJL = { 1f, 1f, 1f, 1f, 1f, 1f, 1f, 1f, 1f, 1f, 1f, 1f, 1f, 1f, 1f, 1f };
                     PdfPTable NewTableJL = pdfCommon.CreatePDFTable(NewTableWidthsJL);
                     Font DataFontJL = pdfCommon.SetFont(report.ReportTableContent.Font, report.ReportTableContent.FontSize, report.ReportTableContent.FontStyle, report.ReportTableContent.FontColor);
                     // Eight rows: header and three value rows for each of the two cost blocks.
@@ -1706,7 +1706,7 @@ namespace Alvorio.CreatePdf
                     NewTable511 = pdfCommon.CreatePDFTable(NewTableJL5);
                     pdfCommon.AddToCell(NewTable511, "其中3", 1, 1, 1, 5, DataFontJL);
                     pdfCommon.AddToCell(NewTable511, "安全防护文明施工措施费\n\n", 1, 1, 1, 5, DataFontJL);
-                    pdfCommon.AddToCell(NewTableJL, NewTable511, 1, 1);
+                    pdfCommon.AddToCell(NewTableJL, NewTable511, 1, 2);
                     // Twelve names. The tax column is passed as 税金 while the header reads 增值税.
                     string[] sring = { "工程总造价", "分部分项和单价措施项目工程费", "总价措施项目费", "其他项目费", "规费", "税金", "人工费", "材料设备费", "机械费", "管理费", "利润", "其中安全防护文明施工措施费" };
                     QingBiaoData Gcdata = null;
@@ -1717,11 +1717,11 @@ namespace Alvorio.CreatePdf
                         string mname = Gcdata.Children.Count.ToString();
                     }
                     pdfCommon.AddToCell(NewTableJL, "金额(元)", 1, 2, 1, 5, DataFontJL);
-                    writeline(sring, "", "", "", "", "", "", "", "", "", "金额", Gcdata, pdfCommon, NewTableJL, DataFontJL);
+                    writeline(sring, "其中安全防护文明施工措施费", "", "", "", "", "", "", "", "", "金额", Gcdata, pdfCommon, NewTableJL, DataFontJL);
                     pdfCommon.AddToCell(NewTableJL, "单方造价(元 / m2)", 1, 2, 1, 5, DataFontJL);
-                    writeline(sring, "", "", "", "", "", "", "", "", "", "单方造价", Gcdata, pdfCommon, NewTableJL, DataFontJL);
+                    writeline(sring, "其中安全防护文明施工措施费", "", "", "", "", "", "", "", "", "单方造价", Gcdata, pdfCommon, NewTableJL, DataFontJL);
                     pdfCommon.AddToCell(NewTableJL, "占总造价比例 % ", 1, 2, 1, 5, DataFontJL);
-                    writeline(sring, "", "", "", "", "", "", "", "", "", "占总造价比例", Gcdata, pdfCommon, NewTableJL, DataFontJL);
+                    writeline(sring, "其中安全防护文明施工措施费", "", "", "", "", "", "", "", "", "占总造价比例", Gcdata, pdfCommon, NewTableJL, DataFontJL);
 
                     //第二行表格标题
                     pdfCommon.AddToCell(NewTableJL, "分部分项和单价措施项目工程", 1, 2, 1, 5, DataFontJL);
@@ -2599,7 +2599,7 @@ namespace Alvorio.CreatePdf
                     #region 软件信息
                     //创建报告内容模块
                     float[] NewTableWidth2 = { 9f, 9f };
-                    PdfPTable NewTable2 = pdfCommon.CreatePDFTable(NewTableNzj5);
+                    PdfPTable NewTable2 = pdfCommon.CreatePDFTable(new float[] { 2f });
                     string mc = "";
                     string Vcode = "";
                     string no = "";
