@@ -293,5 +293,35 @@ namespace QingBiaoPlugins.Tests
             Assert.Equal("15", rows[0]["Je"]);
             Assert.Equal("15", total["Hj"]);
         }
+
+        static System.Collections.Generic.List<System.Collections.Generic.Dictionary<string, string>> RowMaps(object table)
+        {
+            return (System.Collections.Generic.List<System.Collections.Generic.Dictionary<string, string>>)table.GetType().GetMethod("GetRowMaps").Invoke(table, null);
+        }
+
+        /// <summary>
+        /// The water-works equipment fee page (GetReportData_SL.GetReportData_Sbfl_SL) copies the equipment name and
+        /// model as text; only the fee columns go through the amount formatter.
+        /// </summary>
+        [Fact]
+        public void WaterWorksEquipmentFeePage_KeepsTheEquipmentNameAndModel()
+        {
+            var gc = new Dwgc(3);
+            var fee = new QingBiaoData();
+            fee.DicData["Fylb"] = "设备费用";
+            fee.DicData[DicDataKey.XH] = "1";
+            fee.DicData[DicDataKey.MC] = "Pumping station";
+            fee.DicData["字段_设备名称"] = "Pump";
+            fee.DicData["字段_规格型号"] = "XG-200";
+            foreach (string key in new[] { "字段_人工费", "字段_材料费", "字段_机具费", "字段_人材机小计", "字段_管理费利润", "字段_备注" }) fee.DicData[key] = "";
+            gc.ListGfsj.Add(fee);
+
+            Type sl = Assembly.Load("Alvorio.CreatePdf_Core").GetType("Alvorio.CreatePdf.GetReportData_SL");
+            var pages = (System.Collections.IList)sl.GetMethod("GetReportData_Sbfl_SL").Invoke(null, new object[] { gc, "", "" });
+            var row = RowMaps(pages[0]).Single();
+
+            Assert.Equal("Pump", row["字段_设备名称"]);
+            Assert.Equal("XG-200", row["字段_规格型号"]);
+        }
     }
 }
