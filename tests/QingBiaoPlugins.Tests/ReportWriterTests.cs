@@ -323,5 +323,37 @@ namespace QingBiaoPlugins.Tests
             Assert.Equal("Pump", row["字段_设备名称"]);
             Assert.Equal("XG-200", row["字段_规格型号"]);
         }
+
+        /// <summary>
+        /// The water-works install bill (GetReportData_SL.GetReportData_AzFbfFormBT_SL): each heading with code
+        /// 010201002 shows the sum of its own children with that code.
+        /// </summary>
+        [Fact]
+        public void WaterWorksInstallBill_EachHeadingShowsItsOwnChildrenSum()
+        {
+            var list = new System.Collections.Generic.List<QingBiaoData>();
+            foreach (string hj in new[] { "100", "50" })
+            {
+                var heading = new QingBiaoData { DataType = EnumDataType.Data, Level = 1 };
+                heading.DicData[DicDataKey.BH] = "01";
+                heading.DicData[DicDataKey.MC] = "Heading";
+                heading.DicData[DicDataKey.HJ] = "0";
+                heading.DicData["Fbcch"] = "010201002";
+                heading.DicData["bz"] = "";
+                var item = new QingBiaoData { DataType = EnumDataType.Fbfx, Level = 2 };
+                item.DicData[DicDataKey.BH] = "010201002";
+                item.DicData[DicDataKey.HJ] = hj;
+                foreach (string key in new[] { "Sl", "Sbf", "Dj" }) item.DicData[key] = "0";
+                foreach (string key in new[] { "Mc", "Xmtz", "specsxznamecch", "bz", "fbcch" }) item.DicData[key] = "";
+                list.Add(heading);
+                list.Add(item);
+            }
+
+            Type sl = Assembly.Load("Alvorio.CreatePdf_Core").GetType("Alvorio.CreatePdf.GetReportData_SL");
+            var rows = (System.Collections.Generic.List<System.Collections.Generic.Dictionary<string, string>>)sl.GetMethod("GetReportData_AzFbfFormBT_SL")
+                .Invoke(null, new object[] { list, new System.Collections.Generic.List<System.Collections.Generic.Dictionary<string, string>>() });
+
+            Assert.Equal(new[] { "100", "50" }, new[] { rows[0]["hj"], rows[2]["hj"] });
+        }
     }
 }
