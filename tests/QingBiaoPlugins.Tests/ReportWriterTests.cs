@@ -355,5 +355,28 @@ namespace QingBiaoPlugins.Tests
 
             Assert.Equal(new[] { "100", "50" }, new[] { rows[0]["hj"], rows[2]["hj"] });
         }
+
+        /// <summary>
+        /// The water-works measure pages (GetReportData_SL.GetReportData_Csxmfj_SL) get one table per measure item at
+        /// level 9 in each of its two lists (9 and -200, 9 and -400); an item at level 2 gets none.
+        /// </summary>
+        [Fact]
+        public void WaterWorksMeasurePages_ListOnlyItemsAtTheNamedLevels()
+        {
+            var gc = new Dwgc(3);
+            foreach (var m in new[] { new { Mc = "Scaffold", Level = 9 }, new { Mc = "Night work", Level = 2 } })
+            {
+                var item = new QingBiaoData { DataType = EnumDataType.AllData, Level = m.Level };
+                item.DicData[DicDataKey.MC] = m.Mc;
+                item.DicData[DicDataKey.HJ] = "10";
+                gc.ListCsxm.Add(item);
+            }
+
+            Type sl = Assembly.Load("Alvorio.CreatePdf_Core").GetType("Alvorio.CreatePdf.GetReportData_SL");
+            var pages = (System.Collections.IList)sl.GetMethod("GetReportData_Csxmfj_SL").Invoke(null, new object[] { gc, "", "" });
+
+            Assert.Equal(2, pages.Count);
+            Assert.DoesNotContain("Night work", pages.Cast<object>().SelectMany(RowMaps).SelectMany(r => r.Values));
+        }
     }
 }
