@@ -324,8 +324,8 @@ namespace Alvorio.CreatePdf
                     aTitle2.Alignment = Element.ALIGN_LEFT;
                     subCatPart2.Add(aTitle2);
 
-                    // 14 equal columns for the installation layout.
-                    float[] widths2 = { 1f, 1f, 1f, 1f, 1f, 1f, 1f, 1f, 1f, 1f, 1f, 1f, 1f, 1f };
+                    // 16 equal columns for the installation layout.
+                    float[] widths2 = { 1f, 1f, 1f, 1f, 1f, 1f, 1f, 1f, 1f, 1f, 1f, 1f, 1f, 1f, 1f, 1f };
                     iTextSharp.text.pdf.PdfPTable table2 = pdfCommon.CreatePDFTable(widths2);
                     Font aTitle2_H = pdfCommon.SetFont(report.ReportTableContent.Font, report.ReportTableContent.FontSize, report.ReportTableContent.FontStyle, report.ReportTableContent.FontColor);
 
@@ -361,7 +361,7 @@ namespace Alvorio.CreatePdf
                     table3_4 = pdfCommon.CreatePDFTable(widths_4);
                     pdfCommon.AddToCell(table3_4, "其中3", 1, 1, 1, Element.ALIGN_MIDDLE, aTitle2_H, null);
                     pdfCommon.AddToCell(table3_4, "安全防护文明施工措施费\n\n", 1, 1, 1, Element.ALIGN_MIDDLE, aTitle2_H, null);
-                    pdfCommon.AddToCell(table2, table3_4, 1, 1);
+                    pdfCommon.AddToCell(table2, table3_4, 1, 2);
 
                     // 12 keys in header order. "材料设备费" replaces "材料费" for installation work.
                     string[] Jd_List = "工程总造价,分部分项和单价措施项目工程费,总价措施项目费,其他项目费,规费,增值税,人工费,材料设备费,机械费,管理费,利润,其中安全防护文明施工措施费".Split(',');
@@ -378,13 +378,13 @@ namespace Alvorio.CreatePdf
                     //一级节点 建安表
 
                     pdfCommon.AddToCell(table2, "金额(元)", 1, 2, 1, Element.ALIGN_MIDDLE, aTitle2_H, null);
-                    writeline(Jd_List, "", "", "", "", "", "", "", "", "", "", "", "", "金额", Dw_Model, pdfCommon, table2, aTitle2_H);
+                    writeline(Jd_List, "其中安全防护文明施工措施费", "", "", "", "", "", "", "", "", "", "", "", "金额", Dw_Model, pdfCommon, table2, aTitle2_H);
 
                     pdfCommon.AddToCell(table2, "单方造价(元 / m2)", 1, 2, 1, Element.ALIGN_MIDDLE, aTitle2_H, null);
-                    writeline(Jd_List, "", "", "", "", "", "", "", "", "", "", "", "", "单方造价", Dw_Model, pdfCommon, table2, aTitle2_H);
+                    writeline(Jd_List, "其中安全防护文明施工措施费", "", "", "", "", "", "", "", "", "", "", "", "单方造价", Dw_Model, pdfCommon, table2, aTitle2_H);
 
                     pdfCommon.AddToCell(table2, "占总造价比例 % ", 1, 2, 1, Element.ALIGN_MIDDLE, aTitle2_H, null);
-                    writeline(Jd_List, "", "", "", "", "", "", "", "", "", "", "", "", "占总造价比例", Dw_Model, pdfCommon, table2, aTitle2_H);
+                    writeline(Jd_List, "其中安全防护文明施工措施费", "", "", "", "", "", "", "", "", "", "", "", "占总造价比例", Dw_Model, pdfCommon, table2, aTitle2_H);
 
                     //二级节点 建安表
                     pdfCommon.AddToCell(table2, "分部分项和单价措施项目工程", 1, 2, 1, Element.ALIGN_MIDDLE, aTitle2_H, null);
@@ -1416,7 +1416,7 @@ namespace Alvorio.CreatePdf
                     aTitle2.Alignment = Element.ALIGN_LEFT;
                     subCatPart2.Add(aTitle2);
 
-                    float[] widths2 = { 1f, 1f, 1f, 1f, 1f, 1f, 1f, 1f, 1f, 1f, 1f, 1f, 1f, 1f };
+                    float[] widths2 = { 1f, 1f, 1f, 1f, 1f, 1f, 1f, 1f, 1f, 1f, 1f, 1f, 1f, 1f, 1f, 1f };
                     iTextSharp.text.pdf.PdfPTable table2 = pdfCommon.CreatePDFTable(widths2);
                     Font aTitle2_H = pdfCommon.SetFont(report.ReportTableContent.Font, report.ReportTableContent.FontSize, report.ReportTableContent.FontStyle, report.ReportTableContent.FontColor);
 
@@ -1448,7 +1448,7 @@ namespace Alvorio.CreatePdf
                     table3_4 = pdfCommon.CreatePDFTable(widths_4);
                     pdfCommon.AddToCell(table3_4, "其中3", 1, 1, 1, Element.ALIGN_MIDDLE, aTitle2_H, null);
                     pdfCommon.AddToCell(table3_4, "安全防护文明施工措施费\n\n", 1, 1, 1, Element.ALIGN_MIDDLE, aTitle2_H, null);
-                    pdfCommon.AddToCell(table2, table3_4, 1, 1);
+                    pdfCommon.AddToCell(table2, table3_4, 1, 2);
 
                     // The key "税金" replaces "增值税" for simplified tax.
                     string[] Jd_List = "工程总造价,分部分项和单价措施项目工程费,总价措施项目费,其他项目费,规费,税金,人工费,材料设备费,机械费,管理费,利润,其中安全防护文明施工措施费".Split(',');
@@ -1464,13 +1464,13 @@ namespace Alvorio.CreatePdf
                     //一级节点 建安表
 
                     pdfCommon.AddToCell(table2, "金额(元)", 1, 2, 1, Element.ALIGN_MIDDLE, aTitle2_H, null);
-                    writeline(Jd_List, "", "", "", "", "", "", "", "", "", "", "", "", "金额", Dw_Model, pdfCommon, table2, aTitle2_H);
+                    writeline(Jd_List, "其中安全防护文明施工措施费", "", "", "", "", "", "", "", "", "", "", "", "金额", Dw_Model, pdfCommon, table2, aTitle2_H);
 
                     pdfCommon.AddToCell(table2, "单方造价(元 / m2)", 1, 2, 1, Element.ALIGN_MIDDLE, aTitle2_H, null);
-                    writeline(Jd_List, "", "", "", "", "", "", "", "", "", "", "", "", "单方造价", Dw_Model, pdfCommon, table2, aTitle2_H);
+                    writeline(Jd_List, "其中安全防护文明施工措施费", "", "", "", "", "", "", "", "", "", "", "", "单方造价", Dw_Model, pdfCommon, table2, aTitle2_H);
 
                     pdfCommon.AddToCell(table2, "占总造价比例 % ", 1, 2, 1, Element.ALIGN_MIDDLE, aTitle2_H, null);
-                    writeline(Jd_List, "", "", "", "", "", "", "", "", "", "", "", "", "占总造价比例", Dw_Model, pdfCommon, table2, aTitle2_H);
+                    writeline(Jd_List, "其中安全防护文明施工措施费", "", "", "", "", "", "", "", "", "", "", "", "占总造价比例", Dw_Model, pdfCommon, table2, aTitle2_H);
 
                     //二级节点 建安表
                     pdfCommon.AddToCell(table2, "分部分项和单价措施项目工程", 1, 2, 1, Element.ALIGN_MIDDLE, aTitle2_H, null);
