@@ -30,7 +30,6 @@ namespace Alvorio.CreatePdf
             pdfCommon.AddToCell(table, "数量", 2, 1, 1, 5, tableContentFont);
             pdfCommon.AddToCell(table, "单价", 1, 6, 1, 5, tableContentFont);
             pdfCommon.AddToCell(table, "合价", 1, 9, 1, 5, tableContentFont);
-            pdfCommon.AddCellNoBoard(table, "", tableContentFont, 1, 1);
             pdfCommon.AddToCell(table, "人工费", 1, 2, 1, 5, tableContentFont);
             pdfCommon.AddToCell(table, "材料费", 1, 1, 1, 5, tableContentFont);
             pdfCommon.AddToCell(table, "机械费", 1, 1, 1, 5, tableContentFont);
