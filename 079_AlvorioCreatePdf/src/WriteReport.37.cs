@@ -559,9 +559,10 @@ pdfCommon.document.PageSize.Left + 315, 90 - biaoquanheight, 0);
                 180, pdfCommon.document.PageSize.Height - 188 - y, 0);
             pdfwriter.ShowTextAligned(Element.ALIGN_LEFT, "        (大写): ____________________________________________________",
 85, pdfCommon.document.PageSize.Height - 210 - y, 0);
-            // The total must be a decimal string that Convert.ToDecimal accepts under the current
-            // culture. An empty or non-numeric value throws here, partway through the text block.
-            mc = WriteCommon.MoneyChange(Convert.ToDecimal(zzj));
+            // An empty total prints no words. Any other total must be a decimal string that
+            // Convert.ToDecimal accepts under the current culture, or it throws here, partway
+            // through the text block.
+            mc = zzj != "" ? WriteCommon.MoneyChange(Convert.ToDecimal(zzj)) : "";
             pdfwriter.ShowTextAligned(Element.ALIGN_LEFT, mc,
                 180, pdfCommon.document.PageSize.Height - 208 - y, 0);
 
@@ -685,8 +686,9 @@ pdfCommon.document.PageSize.Left + 315, 90 - biaoquanheight, 0);
             pdfwriter.ShowTextAligned(Element.ALIGN_LEFT, "        (大写): ________________________________________________",
 65, 540 - biaoquanheight, 0);
 
-            // zzj must parse as a decimal, or the cover throws before any party fields are drawn.
-            string money = WriteCommon.MoneyChange(Convert.ToDecimal(zzj));
+            // An empty zzj prints no words; any other zzj must parse as a decimal, or the cover
+            // throws before any party fields are drawn.
+            string money = zzj != "" ? WriteCommon.MoneyChange(Convert.ToDecimal(zzj)) : "";
             pdfwriter.ShowTextAligned(Element.ALIGN_LEFT, money,
                 200, 542 - biaoquanheight, 0);
 
