@@ -462,9 +462,9 @@ namespace Alvorio.CreatePdf
             cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, zzj, 180, pdfCommon.document.PageSize.Height - 188 - Tzh, 0);
             //大写金额
             cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "        (大写): ____________________________________________________", 85, pdfCommon.document.PageSize.Height - 210 - Tzh, 0);
-            // Convert.ToDecimal throws on an empty or non-numeric total, so Zzj must hold a number
-            // before this page is drawn. The amount in words comes from WriteCommon.MoneyChange.
-            sMC = WriteCommon.MoneyChange(Convert.ToDecimal(zzj));
+            // An empty total prints no words. Otherwise Convert.ToDecimal throws on a non-numeric
+            // total. The amount in words comes from WriteCommon.MoneyChange.
+            sMC = zzj != "" ? WriteCommon.MoneyChange(Convert.ToDecimal(zzj)) : "";
             cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, sMC, 180, pdfCommon.document.PageSize.Height - 208 - Tzh, 0);
             cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "投  标  人: ________________________________________________________", 85, pdfCommon.document.PageSize.Height - 305 - Tzh, 0);
             //投标人
@@ -563,9 +563,10 @@ namespace Alvorio.CreatePdf
             #endregion
             cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "        (大写): ________________________________________________", 65, 540 - XmmcFrontLine, 0);
             #region 写大写最高限价
-            // Convert.ToDecimal throws on an empty or non-numeric limit. The figure above is drawn
-            // before this call, so a bad value fails after part of the page is already written.
-            mc = WriteCommon.MoneyChange(Convert.ToDecimal(zzj));
+            // An empty limit prints no words. Convert.ToDecimal throws on a non-numeric limit; the
+            // figure above is drawn before this call, so a bad value fails after part of the page is
+            // already written.
+            mc = zzj != "" ? WriteCommon.MoneyChange(Convert.ToDecimal(zzj)) : "";
             cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, mc, 200, 542 - XmmcFrontLine, 0);
             #endregion
             cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "招 标 人: ____________________", pdfCommon.document.PageSize.Left + 50, 420 - XmmcFrontLine, 0);
