@@ -29,11 +29,11 @@ namespace Alvorio.CreatePdf
             pTitle.Alignment = Element.ALIGN_CENTER;
             s.Add(pTitle);
 
-            ReportDataCommon.CreatePDFTable(report, pdfCommon, data, s);
+            // A null result from GetReportData leaves out the table and the closing note.
+            if (data != null)
+                ReportDataCommon.CreatePDFTable(report, pdfCommon, data, s);
 
-            // data is dereferenced here without the null check used for the title, so a null
-            // result from GetReportData throws at this point.
-            if (data.DicData != null && data.DicData.ContainsKey("EndText"))
+            if (data != null && data.DicData != null && data.DicData.ContainsKey("EndText"))
             {
                 //生成结尾
                 iTextSharp.text.Paragraph pEnd = new iTextSharp.text.Paragraph("\n" + data.DicData["EndText"], fSmallTitle);
@@ -64,9 +64,10 @@ namespace Alvorio.CreatePdf
             pTitle.Alignment = Element.ALIGN_CENTER;
             chap.Add(pTitle);
 
-            ReportDataCommon.CreatePDFTable(report, pdfCommon, data, chap);
+            if (data != null)
+                ReportDataCommon.CreatePDFTable(report, pdfCommon, data, chap);
 
-            if (data.DicData != null && data.DicData.ContainsKey("EndText"))
+            if (data != null && data.DicData != null && data.DicData.ContainsKey("EndText"))
             {
                 //生成结尾
                 iTextSharp.text.Paragraph pEnd = new iTextSharp.text.Paragraph("\n" + data.DicData["EndText"], fSmallTitle);
