@@ -94,7 +94,9 @@ namespace Alvorio.CreatePdf
 				// empty string.
 				string 管理费费率 = "", 利润费率 = "", 一般风险费费率 = "";
 				// Rates come from the first pricing program whose Bh equals the quota line's Jjcx.
-				foreach (var group in jijiaList.Where(a => a.Bh == qd1.DicData["Jjcx"]).FirstOrDefault().Children)
+				QingBiaoData program = jijiaList.Where(a => a.Bh == qd1.DicData["Jjcx"]).FirstOrDefault();
+				if (program != null)
+				foreach (var group in program.Children)
 				{
 					// If several groups share a fee category, the last one in Children wins. The
 					// general risk rate needs both the name and category 1800 to match.
