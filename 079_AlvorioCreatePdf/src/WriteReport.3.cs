@@ -322,6 +322,9 @@ namespace Alvorio.CreatePdf
             foreach (var gcTemp in xm.gGcList.Where(s => s.Lb == 3))
             {
                 decimal hz = 0;
+                glf_hj = 0;
+                zgg_hj = 0;
+                qzgg_hj = 0;
                 pdfCommon.AddToCell(pdfPTable, nusub.ToString(), 1, 1, 1, 5, fontcontent);
                 pdfCommon.AddToCell(pdfPTable, gcTemp.DicData["Mc"], 1, 1, 0, 5, fontcontent, "");
                 foreach (var dwtemp in gcTemp.ListDwhz)
