@@ -53,6 +53,9 @@ namespace Alvorio.CreatePdf
                 foreach (Dwgc dwgc in item.Children)
                 {
                     jeaq = 0;
+                    jegf = 0;
+                    jezj = 0;
+                    je = 0;
                     pdfCommon.AddToCell(sectionSub, xh.ToString(), 1, 1, 1, 5, fontSub);
                     pdfCommon.AddToCell(sectionSub, dwgc.DicData["Mc"], 1, 1, Element.ALIGN_LEFT, 5, fontSub, "");
                     foreach(var fbfx in dwgc.ListDwhz)
