@@ -109,6 +109,7 @@ namespace Alvorio.CreatePdf
                 // Quota lines are matched to their fee breakdown by Bh, and only the first match
                 // is used.
                 QingBiaoData jiji = jijiaList.Where(p => p.Bh == qd2.Bh).ToList().FirstOrDefault();
+                if (jiji != null)
                 foreach (var jiji2 in jiji.Children)
                 {
                     if (jiji2.Fylb == "600")
