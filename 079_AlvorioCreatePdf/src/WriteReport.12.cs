@@ -180,7 +180,7 @@ namespace Alvorio.CreatePdf
                 0);
             pdfByte.ShowTextAligned(Element.ALIGN_LEFT, "        (大写): ______________________________________________", 50, pdfCommon.document.PageSize.Height - 210 - n,
                0);
-            string dx = WriteCommon.MoneyChange(System.Convert.ToDecimal(ZZJ));
+            string dx = WriteCommon.MoneyChange(WriteCommon.ConvertToDecimal(ZZJ));
             pdfByte.ShowTextAligned(Element.ALIGN_LEFT, dx, 180, pdfCommon.document.PageSize.Height - 208 - n,
                 0);
             string TBR = xm.Ztbxx.DicData["Tbr"];
