@@ -202,9 +202,9 @@ namespace Alvorio.CreatePdf
             over.ShowTextAligned(PdfContentByte.ALIGN_LEFT, all, 180, pdfCommon.document.PageSize.Height - 188 - fontWidth, 0);
 
             over.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "        (大写): ______________________________________________", 50, pdfCommon.document.PageSize.Height - 210 - fontWidth, 0);
-            // Zzj must parse as a decimal. An empty or non-numeric value throws here, after the
-            // figure has already been drawn.
-            all = Alvorio.CreatePdf.WriteCommon.MoneyChange(Convert.ToDecimal(all));
+            // An empty Zzj counts as zero. A non-numeric value throws here, after the figure has
+            // already been drawn.
+            all = Alvorio.CreatePdf.WriteCommon.MoneyChange(Alvorio.CreatePdf.WriteCommon.ConvertToDecimal(all));
             over.ShowTextAligned(PdfContentByte.ALIGN_LEFT, all, 180, pdfCommon.document.PageSize.Height - 208 - fontWidth, 0);
 
             #endregion
