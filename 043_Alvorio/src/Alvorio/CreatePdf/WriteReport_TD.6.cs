@@ -272,9 +272,9 @@ namespace Alvorio.CreatePdf
             cb.ShowTextAligned(Element.ALIGN_LEFT, "投标总价(小写): ______________________________________________", 50, pdfCommon.document.PageSize.Height - 190 - y, 0);
             cb.ShowTextAligned(Element.ALIGN_LEFT, _Content, 180, pdfCommon.document.PageSize.Height - 188 - y, 0);
             cb.ShowTextAligned(Element.ALIGN_LEFT, "        (大写): ______________________________________________", 50, pdfCommon.document.PageSize.Height - 210 - y, 0);
-            // The amount in words is built from the same text as the figures. That text must parse
-            // as a decimal, or Convert.ToDecimal throws.
-            _Content = WriteCommon.MoneyChange(Convert.ToDecimal(_Content));
+            // The amount in words is built from the same text as the figures. ConvertToDecimal
+            // reads an empty text as zero.
+            _Content = WriteCommon.MoneyChange(WriteCommon.ConvertToDecimal(_Content));
             cb.ShowTextAligned(Element.ALIGN_LEFT, _Content, 180, pdfCommon.document.PageSize.Height - 208 - y, 0);
 
             _Content = xm.Ztbxx.DicData["Tbr"];
