@@ -350,7 +350,7 @@ namespace PdfReportGeneration
             }
             else
             {
-                string arrText = string.Format("省（市、自治区）{0}市{1}区（县）{2}", arr[0], arr[1], arr[2]);
+                string arrText = string.Format("省（市、自治区）{0}市{1}区（县）{2}", arr[0], arr.Length > 1 ? arr[1] : "", arr.Length > 2 ? arr[2] : "");
                 cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, arrText, writeCommon.mDocument.PageSize.Left + 35, 120 - yushu, 0);
             }        
 
