@@ -386,14 +386,9 @@ namespace ReportExport
 
                         // Vertical merge takes the run of equal values directly below in the same
                         // column, and marks those cells so their rows skip them.
-                        if (d1.IsMerge)
+                        // An empty value in a merge column is not merged; it gets a plain cell.
+                        if (d1.IsMerge && !String.IsNullOrEmpty(d[d1.Data]))
                         {
-                            // An empty value in a merge column ends the whole row: no further
-                            // columns of that row are written.
-                            if (String.IsNullOrEmpty(d[d1.Data]))
-                            {
-                                break;
-                            }
                             int i1 = 1;
                             foreach (var t in table.Where(o => o.Column == Column && o.Row > Row))
                             {
@@ -464,12 +459,8 @@ namespace ReportExport
                             }
                         }
 
-                        if (d1.IsMerge)
+                        if (d1.IsMerge && !String.IsNullOrEmpty(d[d1.Data]))
                         {
-                            if (String.IsNullOrEmpty(d[d1.Data]))
-                            {
-                                break;
-                            }
                             int i1 = 1;
                             foreach (var t in table.Where(o => o.Column == Column && o.Row > Row))
                             {
@@ -885,12 +876,8 @@ namespace ReportExport
                             }
                         }
 
-                        if (d1.IsMerge)
+                        if (d1.IsMerge && !String.IsNullOrEmpty(d[d1.Data]))
                         {
-                            if (String.IsNullOrEmpty(d[d1.Data]))
-                            {
-                                break;
-                            }
                             int i1 = 1;
                             foreach (var t in table.Where(o => o.Column == Column && o.Row > Row))
                             {
@@ -957,12 +944,8 @@ namespace ReportExport
                             }
                         }
 
-                        if (d1.IsMerge)
+                        if (d1.IsMerge && !String.IsNullOrEmpty(d[d1.Data]))
                         {
-                            if (String.IsNullOrEmpty(d[d1.Data]))
-                            {
-                                break;
-                            }
                             int i1 = 1;
                             foreach (var t in table.Where(o => o.Column == Column && o.Row > Row))
                             {
