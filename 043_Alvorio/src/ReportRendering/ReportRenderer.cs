@@ -192,9 +192,9 @@ namespace ReportRendering
                 var listColumn = new List<int>();
 
                 // DataColumn holds 1-based column numbers; the table event expects 0-based
-                // indices, so "1,3" becomes {0, 2}. Each part must parse as an integer, or Convert
-                // throws FormatException.
-                listTableSubTotal.ForEach(z => listColumn.Add(Convert.ToInt32(z) - 1));
+                // indices, so "1,3" becomes {0, 2}. Empty parts are skipped; every other part must
+                // parse as an integer, or Convert throws FormatException.
+                listTableSubTotal.ForEach(z => { if (!string.IsNullOrEmpty(z)) listColumn.Add(Convert.ToInt32(z) - 1); });
 
                 var pdfPTableEvent1 = new ReportTableEvent(dataTable, builder);
 
@@ -699,7 +699,7 @@ namespace ReportRendering
 
                 var listColumn = new List<int>();
 
-                listTableSubTotal.ForEach(z => listColumn.Add(Convert.ToInt32(z) - 1));
+                listTableSubTotal.ForEach(z => { if (!string.IsNullOrEmpty(z)) listColumn.Add(Convert.ToInt32(z) - 1); });
 
                 var pdfPTableEvent1 = new ReportTableEvent(dataTable, builder);
 
