@@ -149,7 +149,8 @@ namespace Alvorio.CreatePdf
                 List<int> listColumn1 = new List<int>();
                 listColumn.ForEach(o =>
                 {
-                    listColumn1.Add(Convert.ToInt32(o) - 1);
+                    if (o != "")
+                        listColumn1.Add(Convert.ToInt32(o) - 1);
                 });
                 //设置表的回调事件
                 PdfPTableEvents events = new PdfPTableEvents(table1, pdfCommon);
@@ -610,7 +611,8 @@ namespace Alvorio.CreatePdf
                 List<int> listColumn1 = new List<int>();
                 listColumn.ForEach(o =>
                 {
-                    listColumn1.Add(Convert.ToInt32(o) - 1);
+                    if (o != "")
+                        listColumn1.Add(Convert.ToInt32(o) - 1);
                 });
                 //设置表的回调事件
                 PdfPTableEvents events = new PdfPTableEvents(table1, pdfCommon);
