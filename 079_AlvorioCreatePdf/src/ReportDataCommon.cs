@@ -319,12 +319,8 @@ namespace Alvorio.CreatePdf
                             }
                         }
                         //若列需要合并
-                        if (o.IsMerge)
+                        if (o.IsMerge && !string.IsNullOrEmpty(dicData[o.Data]))
                         {
-                            if (string.IsNullOrEmpty(dicData[o.Data]))
-                            {
-                                break;
-                            }
                             int rowSpan = 1;
                             //往下对比是否有增值
                             foreach (TableData o1 in listTableData.Where(o1 => o1.Column == column_TableData && o1.Row > row_TableData))
@@ -385,12 +381,8 @@ namespace Alvorio.CreatePdf
                             }
                         }
                         //若列需要合并
-                        if (o.IsMerge)
+                        if (o.IsMerge && !string.IsNullOrEmpty(dicData[o.Data]))
                         {
-                            if (string.IsNullOrEmpty(dicData[o.Data]))
-                            {
-                                break;
-                            }
                             int rowSpan = 1;
                             //往下对比是否有增值
                             foreach (TableData o1 in listTableData.Where(o1 => o1.Column == column_TableData && o1.Row > row_TableData))
@@ -781,12 +773,8 @@ namespace Alvorio.CreatePdf
                             }
                         }
                         //若列需要合并
-                        if (o.IsMerge)
+                        if (o.IsMerge && !string.IsNullOrEmpty(dicData[o.Data]))
                         {
-                            if (string.IsNullOrEmpty(dicData[o.Data]))
-                            {
-                                break;
-                            }
                             int rowSpan = 1;
                             //往下对比是否有增值
                             foreach (TableData o1 in listTableData.Where(o1 => o1.Column == column_TableData && o1.Row > row_TableData))
@@ -847,12 +835,8 @@ namespace Alvorio.CreatePdf
                             }
                         }
                         //若列需要合并
-                        if (o.IsMerge)
+                        if (o.IsMerge && !string.IsNullOrEmpty(dicData[o.Data]))
                         {
-                            if (string.IsNullOrEmpty(dicData[o.Data]))
-                            {
-                                break;
-                            }
                             int rowSpan = 1;
                             //往下对比是否有增值
                             foreach (TableData o1 in listTableData.Where(o1 => o1.Column == column_TableData && o1.Row > row_TableData))
