@@ -15,7 +15,7 @@ namespace QingBiaoPlugins.Tests
         /// TrueType font under those names does: the system's DejaVu Sans is copied there (it has no Chinese glyphs,
         /// so only the Latin text and figures are read back).
         /// </summary>
-        static void EnsureFonts()
+        internal static void EnsureFonts()
         {
             string fonts = Path.Combine(PluginArea.Bin, "QbFonts");
             Directory.CreateDirectory(fonts);

@@ -1,0 +1,164 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using DataBaseInterFace;
+using DataBaseInterFace.Model;
+using iTextSharp.text;
+using iTextSharp.text.pdf;
+using Xunit;
+
+namespace QingBiaoPlugins.Tests
+{
+    /// <summary>
+    /// Tables and pages of the CreatePdf plug-in's report writers (Alvorio.CreatePdf.ReportDataCommon and WriteReport),
+    /// called on made data; table rows are read back from the PdfPTable, pages from the written PDF. A writer that sets
+    /// fonts loads them from QbFonts beside the entry assembly, so it runs in a domain whose entry is TestConsole.exe,
+    /// as in PdfTests.
+    /// </summary>
+    public class ReportTableTests
+    {
+        static Assembly Asm => Assembly.Load("Alvorio.CreatePdf_Core");
+
+        static object Make(string type, params object[] props)
+        {
+            object o = Activator.CreateInstance(Asm.GetType("Alvorio.CreatePdf." + type, true), true);
+            for (int i = 0; i < props.Length; i += 2)
+                o.GetType().GetProperty((string)props[i]).SetValue(o, props[i + 1]);
+            return o;
+        }
+
+        static IList ListOf(string type, params object[] items)
+        {
+            var list = (IList)Activator.CreateInstance(typeof(List<>).MakeGenericType(Asm.GetType("Alvorio.CreatePdf." + type, true)));
+            foreach (object item in items) list.Add(item);
+            return list;
+        }
+
+        static object NewPdfCommon()
+        {
+            string pdf = Path.Combine(Path.GetTempPath(), "rtt_" + Guid.NewGuid().ToString("N") + ".pdf");
+            return Activator.CreateInstance(Asm.GetType("Alvorio.CreatePdf.PdfCommon", true), pdf, PageSize.A4, 36f, 36f, 36f, 36f,
+                new ClassLog(Path.GetTempPath()));
+        }
+
+        static object RunInProgramDomain(CrossAppDomainDelegate body)
+        {
+            PdfTests.EnsureFonts();
+            AppDomain dom = AppDomain.CreateDomain("program", null, new AppDomainSetup { ApplicationBase = PluginArea.Bin });
+            try
+            {
+                dom.ExecuteAssembly(Path.Combine(PluginArea.Bin, "TestConsole.exe"), new string[0]);
+                dom.DoCallBack(body);
+                return dom.GetData("result");
+            }
+            finally
+            {
+                AppDomain.Unload(dom);
+            }
+        }
+
+        static string[][] Cells(PdfPTable table) =>
+            table.Rows.Select(r => r.GetCells().Select(c => c?.Phrase?.Content).ToArray()).ToArray();
+
+        /// <summary>
+        /// The table of a configured report (ReportDataCommon.CreatePDFTable) that prints page numbers and has no
+        /// subtotal columns, with a vertically merged column whose value is empty in the first row: the table is
+        /// written, and that row keeps its other value in its own column.
+        /// </summary>
+        [Fact]
+        public void ConfiguredTable_PageNumbersWithoutSubtotal_EmptyMergedValueKeepsItsRow()
+        {
+            var rows = (string[][])RunInProgramDomain(WriteConfiguredTable);
+
+            Assert.Equal(new[] { "", "Levelling" }, rows[1]);
+            Assert.Equal(new[] { "Earthwork", "Trenching" }, rows[2]);
+        }
+
+        static void WriteConfiguredTable()
+        {
+            object black = Asm.GetType("Alvorio.CreatePdf.Color", true).GetField("BLACK").GetValue(null);
+            object[] font = { "Font", "宋体", "FontSize", 9, "FontColor", black };
+            IList contents = ListOf("ReportContent");
+            for (int i = 0; i < 6; i++) contents.Add(Make("ReportContent", "IsPrint", false));
+            IList columns = ListOf("ReportColumn",
+                Make("ReportColumn", "IsPrint", true, "Title", "Part", "Width", 1f, "Data", "Part", "TitleAlignment", "1", "DataAlignment", "1", "IsMerge", true),
+                Make("ReportColumn", "IsPrint", true, "Title", "Work", "Width", 1f, "Data", "Work", "TitleAlignment", "1", "DataAlignment", "1"));
+            object report = Make("Report",
+                "ReportSmallTitle", Make("ReportSmallTitle", font.Concat(new object[] { "ReportContents", contents }).ToArray()),
+                "ReportTableHeader", Make("ReportTableHeader", font.Concat(new object[] { "MergeContent", "", "ReportColumns", columns }).ToArray()),
+                "ReportTableContent", Make("ReportTableContent", font),
+                "ReportTableSubTotal", Make("ReportTableSubTotal", font.Concat(new object[] { "DataColumn", "" }).ToArray()),
+                "ReportTableSum", Make("ReportTableSum", font),
+                "ReportPageNum", Make("ReportPageNum", "IsPrint", true, "Content", "%p%", "FontSize", 9));
+            object data = Make("ReportData", "DicData", new Dictionary<string, string>(), "ListDicData", new List<Dictionary<string, string>>
+            {
+                new Dictionary<string, string> { { "Part", "" }, { "Work", "Levelling" } },
+                new Dictionary<string, string> { { "Part", "Earthwork" }, { "Work", "Trenching" } },
+            });
+            var chapter = new Chapter(new Paragraph("Works"), 1);
+
+            Asm.GetType("Alvorio.CreatePdf.ReportDataCommon", true)
+                .GetMethod("CreatePDFTable", new[] { report.GetType(), Asm.GetType("Alvorio.CreatePdf.PdfCommon"), data.GetType(), typeof(Chapter) })
+                .Invoke(null, new[] { report, NewPdfCommon(), data, chapter });
+
+            AppDomain.CurrentDomain.SetData("result", Cells(chapter.OfType<PdfPTable>().Single()));
+        }
+
+        /// <summary>
+        /// The composite unit price analysis of a bill item (WriteReport.InsertRstNew, a 20-column table): the
+        /// unit-price and total sub-headers fill the 15 columns beside the four row-spanning norm headers, so the
+        /// labour-price row that follows starts in the first column.
+        /// </summary>
+        [Fact]
+        public void UnitPriceAnalysis_SubHeadersFillTheirRow()
+        {
+            var qd = new QingBiaoData();
+            foreach (string key in new[] { "Bh", "Mc", "Dw", "Sl", "Dj", "Zcf", "Sbf", "Fcf", "Clfxf", "Zgj" }) qd.DicData[key] = "";
+            qd.DicData["Sl"] = "1";
+            qd.DicData["Dj"] = "0";
+            var table = new PdfPTable(20);
+
+            Asm.GetType("Alvorio.CreatePdf.WriteReport", true).GetMethod("InsertRstNew", BindingFlags.NonPublic | BindingFlags.Static)
+                .Invoke(null, new object[] { qd, new List<QingBiaoData>(), table, NewPdfCommon(), new Font() });
+
+            string[][] rows = Cells(table);
+            Assert.Equal("利润", rows[3][19]);
+            Assert.StartsWith("人工单价", rows[4][0]);
+        }
+
+        /// <summary>
+        /// The bid form (WriteReport.WriteFy_TB_SH) of a project whose bid total is not filled in yet: the page is
+        /// written.
+        /// </summary>
+        [Fact]
+        public void BidForm_EmptyBidTotal_IsWritten()
+        {
+            string pdf = (string)RunInProgramDomain(WriteBidForm);
+
+            using (UglyToad.PdfPig.PdfDocument doc = UglyToad.PdfPig.PdfDocument.Open(pdf))
+            {
+                Assert.Contains("Harbour", doc.GetPages().SelectMany(p => p.GetWords()).Select(w => w.Text));
+            }
+        }
+
+        static void WriteBidForm()
+        {
+            var xm = new XmData { Xmxx = new QingBiaoData(), Ztbxx = new QingBiaoData() };
+            xm.Xmxx.DicData["Mc"] = "Harbour Road Works";
+            xm.Xmxx.DicData["Bh"] = "B-1";
+            foreach (string key in new[] { "Zzj", "Tbr", "BzTime", "TbrDb", "Bzr" }) xm.Ztbxx.DicData[key] = "";
+            object report = Make("Report", "ReportChapter", "Bid form", "ReportTitle", Make("ReportTitle", "Title", "Bid form", "FontSize", 16));
+            object pdfCommon = NewPdfCommon();
+            Type type = pdfCommon.GetType();
+
+            type.GetMethod("OpenPdf").Invoke(pdfCommon, null);
+            Asm.GetType("Alvorio.CreatePdf.WriteReport", true).GetMethod("WriteFy_TB_SH").Invoke(null, new[] { xm, report, pdfCommon });
+            type.GetMethod("ClosePdf").Invoke(pdfCommon, null);
+
+            AppDomain.CurrentDomain.SetData("result", ((FileStream)type.GetField("fs").GetValue(pdfCommon)).Name);
+        }
+    }
+}
