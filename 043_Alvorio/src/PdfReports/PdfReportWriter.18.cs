@@ -277,8 +277,6 @@ namespace PdfReports
             // left out of both the rows and the totals.
             foreach (var xiangmu in m.ListCsxm.Where(c => c.Cslb == 2))
             {
-                decimal fenLeiQty = 0;
-                decimal fenLeiSum = 0;
                 decimal gongGongRenGongFei = 0;
                 decimal gongGongShuiLvFw = 0;
                 decimal gongGongLiaoJi = 0;
@@ -291,17 +289,16 @@ namespace PdfReports
 
                 if (xiangmu.DataType == EnumDataType.QingDan)//子项
                 {
-                    // Its return value is not used. The group row shows the fenLei values declared
-                    // above.
-                    CollectTotals(xiangmu);
+                    // The first two totals go into the last two columns of the group row.
+                    var cntr = CollectTotals(xiangmu);
 
                     writeCommon.AddTableCell(table, "", 1, 1, 1, 5, contentFont);
                     writeCommon.AddTableCell(table, xiangmu.DicData["Col3"], 1, 1, 1, 5, contentFont);
                     writeCommon.AddTableCell(table, xiangmu.DicData["Col5"], 1, 2, 0, 5, contentFont);
                     writeCommon.AddTableCell(table, "", 1, 1, 1, 5, contentFont);
                     writeCommon.AddTableCell(table, "", 1, 1, 1, 5, contentFont);
-                    writeCommon.AddTableCell(table, WriteCommon.ConvertToJe(WriteCommon.MathRound(fenLeiQty, 2).ToString()), 1, 1, 2, 5, contentFont);
-                    writeCommon.AddTableCell(table, WriteCommon.ConvertToJe(WriteCommon.MathRound(fenLeiSum, 2).ToString()), 1, 1, 2, 5, contentFont);
+                    writeCommon.AddTableCell(table, WriteCommon.ConvertToJe(WriteCommon.MathRound(cntr[0], 2).ToString()), 1, 1, 2, 5, contentFont);
+                    writeCommon.AddTableCell(table, WriteCommon.ConvertToJe(WriteCommon.MathRound(cntr[1], 2).ToString()), 1, 1, 2, 5, contentFont);
 
                     #region 明细
                     // The outer loop runs over the ListJjcx groups, so children are printed in
