@@ -45,11 +45,10 @@ namespace PdfReports2
 					paragraph2.Alignment = 2;
 					chapter.Add(paragraph2);
 				}
-				// The same chapter object is added again for every table, after chapter.NewPage
-				// has been called on it, so each later add includes all content gathered so far.
-				p.PdfDocument.Add(chapter);
 				chapter.NewPage();
 			}
+			// The chapter goes to the document once, after every table is in it.
+			p.PdfDocument.Add(chapter);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
