@@ -155,9 +155,9 @@ namespace DataBaseMatching
             directContent.ShowTextAligned(0, "（1）工程总价费(元)：", 50f, p.document.PageSize.Height - 190f - (float)num2, 0f);
             directContent.ShowTextAligned(0, text, 180f, p.document.PageSize.Height - 188f - (float)num2, 0f);
             directContent.ShowTextAligned(0, "（2）工程总价费(大写)：", 50f, p.document.PageSize.Height - 210f - (float)num2, 0f);
-            // The raw figure is drawn first and then converted for the written-out line. A
-            // non-numeric "gczjfy" throws here.
-            text = WriteCommon.MoneyChange(Convert.ToDecimal(text));
+            // The raw figure is drawn first and then converted for the written-out line. An
+            // empty "gczjfy" counts as zero; other non-numeric text throws here.
+            text = WriteCommon.MoneyChange(WriteCommon.ConvertToDecimal(text));
             directContent.ShowTextAligned(0, text, 180f, p.document.PageSize.Height - 208f - (float)num2, 0f);
             text = m.Ztbxx.DicData["gczjsj"];
             if (text.Length < 25)
