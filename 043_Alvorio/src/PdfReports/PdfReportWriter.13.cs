@@ -192,9 +192,8 @@ namespace PdfReports {
 			cb.ShowTextAligned(Element.ALIGN_CENTER, NativeCryptoHelper.DecryptPayloadText(38490), p.PdfDocument.PageSize.Width / 2 - 7, 600 - iLineY, 0);
 			cb.ShowTextAligned(Element.ALIGN_CENTER, strObj, p.PdfDocument.PageSize.Width / 2 + 18, 600 - iLineY, 0);
 			cb.ShowTextAligned(Element.ALIGN_CENTER, NativeCryptoHelper.DecryptPayloadText(38586), p.PdfDocument.PageSize.Width / 2 - 7, 570 - iLineY, 0);
-			// Convert.ToDecimal throws on an empty or non-numeric amount, so the budget field must
-			// hold a number before the cover is drawn.
-			string daxieStr = WriteCommon.MoneyChange(Convert.ToDecimal(strObj));
+			// An empty amount counts as zero; other non-numeric text throws here.
+			string daxieStr = WriteCommon.MoneyChange(WriteCommon.ConvertToDecimal(strObj));
 			// Amounts in words longer than 15 characters are split. The first 15 stay on the line,
 			// the rest go 28 points lower, and the extra label is drawn 2 points below that.
 			if (daxieStr.Length <= 15)
