@@ -91,9 +91,9 @@ namespace PdfReports
             directContent.ShowTextAligned(0, TextResources.StringLookup.rAExFuysQl(10454), 85f, ((pdfCommon.lgTR7TxKL2.PageSize.Height - 180f) - num3) - num5, 0f);
             directContent.ShowTextAligned(0, str, 180f, ((pdfCommon.lgTR7TxKL2.PageSize.Height - 178f) - num3) - num5, 0f);
             directContent.ShowTextAligned(0, TextResources.StringLookup.rAExFuysQl(10582), 85f, ((pdfCommon.lgTR7TxKL2.PageSize.Height - 200f) - num3) - num5, 0f);
-            // The amount is converted to words from the same string shown in figures. A blank or
-            // non-numeric value throws here.
-            xmmc = Alvorio.CreatePdf.WriteCommon.MoneyChange(Convert.ToDecimal(str));
+            // The amount is converted to words from the same string shown in figures. A blank
+            // value is drawn blank; a non-numeric value throws here.
+            xmmc = str == "" ? "" : Alvorio.CreatePdf.WriteCommon.MoneyChange(Convert.ToDecimal(str));
             count = 0x1a;
             num6 = (xmmc.Length % count) == 0 ? (xmmc.Length / count) : ((xmmc.Length / count) + 1);
             // The underline for the amount in words carries an extra looked-up suffix after the
@@ -252,9 +252,9 @@ namespace PdfReports
             directContent.ShowTextAligned(1, TextResources.StringLookup.rAExFuysQl(27896), (pdfCommon.lgTR7TxKL2.PageSize.Width / 2f) - 7f, (float)(600 - num2), 0f);
             directContent.ShowTextAligned(1, str, (pdfCommon.lgTR7TxKL2.PageSize.Width / 2f) + 18f, (float)(600 - num2), 0f);
             directContent.ShowTextAligned(1, TextResources.StringLookup.rAExFuysQl(27992), (pdfCommon.lgTR7TxKL2.PageSize.Width / 2f) - 7f, (float)(570 - num2), 0f);
-            // The amount in words must come from a value Convert.ToDecimal can parse, or this
-            // throws.
-            str2 = Alvorio.CreatePdf.WriteCommon.MoneyChange(Convert.ToDecimal(str));
+            // A blank amount is drawn blank. Any other value must be one Convert.ToDecimal can
+            // parse, or this throws.
+            str2 = str == "" ? "" : Alvorio.CreatePdf.WriteCommon.MoneyChange(Convert.ToDecimal(str));
             // The amount in words fits on one line up to 15 characters. A longer one is split at
             // 15, with the rest placed 28 points lower. For example, 20 characters give lines of
             // 15 and 5.
