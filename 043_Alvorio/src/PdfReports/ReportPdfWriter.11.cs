@@ -325,8 +325,9 @@ namespace PdfReports
             cb.ShowTextAligned(0, shuilu, 180, pdfCommon.Document.PageSize.Height - (rewriteTitleH) - 178 - rewriteTitleMinus, 0);
             cb.ShowTextAligned(0, "施工单位：", 85, pdfCommon.Document.PageSize.Height - (rewriteTitleH) - 200 - rewriteTitleMinus, 0);
             // The amount from "jsdwId" is converted to text and wrapped at 26 characters under the
-            // construction-unit label. It must parse as a decimal, or this throws.
-            string restrewriteText = WriteCommon.MoneyChange(Convert.ToDecimal(shuilu));
+            // construction-unit label, only when it parses as a decimal.
+            decimal amountValue;
+            string restrewriteText = decimal.TryParse(shuilu, out amountValue) ? WriteCommon.MoneyChange(amountValue) : "";
             paddingRightLen = 26;
             rewriteTitleNum = restrewriteText.Length % paddingRightLen == 0 ? restrewriteText.Length / paddingRightLen : restrewriteText.Length / paddingRightLen + 1;
             // The "(盖印)" suffix follows each underline for this field.
