@@ -378,5 +378,259 @@ namespace QingBiaoPlugins.Tests
             Assert.Equal(2, pages.Count);
             Assert.DoesNotContain("Night work", pages.Cast<object>().SelectMany(RowMaps).SelectMany(r => r.Values));
         }
+
+        /// <summary>
+        /// Runs one of the cases below (a static method given the plug-in assembly and an open PdfWriting.PdfReportWriter)
+        /// with TestConsole.exe as the entry assembly, and returns the words of the PDF it wrote.
+        /// </summary>
+        static string[] WriteCase(string name)
+        {
+            EnsureTtc();
+            string outPdf = Path.Combine(Path.GetTempPath(), "rpw_" + Guid.NewGuid().ToString("N") + ".pdf");
+            AppDomain dom = AppDomain.CreateDomain("program", null, new AppDomainSetup { ApplicationBase = PluginArea.Bin });
+            try
+            {
+                dom.ExecuteAssembly(Path.Combine(PluginArea.Bin, "TestConsole.exe"), new string[0]);
+                dom.SetData("out", outPdf);
+                dom.SetData("case", name);
+                dom.DoCallBack(WriteCaseHere);
+            }
+            finally
+            {
+                AppDomain.Unload(dom);
+            }
+            using (PdfDocument doc = PdfDocument.Open(outPdf))
+            {
+                return doc.GetPages().SelectMany(p => p.GetWords()).Select(w => w.Text).ToArray();
+            }
+        }
+
+        static void WriteCaseHere()
+        {
+            Assembly asm = Assembly.Load("Alvorio.CreatePdf_Core");
+            Type writerType = asm.GetType("PdfWriting.PdfReportWriter");
+            object writer = Activator.CreateInstance(writerType, (string)AppDomain.CurrentDomain.GetData("out"), iTextSharp.text.PageSize.A4,
+                36f, 36f, 36f, 36f, new ClassLog(Path.GetTempPath()));
+            writerType.GetMethod("OpenDocument").Invoke(writer, null);
+            typeof(ReportWriterTests).GetMethod((string)AppDomain.CurrentDomain.GetData("case"), BindingFlags.NonPublic | BindingFlags.Static)
+                .Invoke(null, new[] { asm, writer });
+            writerType.GetMethod("CloseDocument").Invoke(writer, null);
+        }
+
+        /// <summary>Calls the PdfReports.PdfReportWriter writer of that name taking these arguments.</summary>
+        static void Write(Assembly asm, string method, params object[] args)
+        {
+            asm.GetType("PdfReports.PdfReportWriter").GetMethods(BindingFlags.Public | BindingFlags.Static)
+                .Single(m => m.Name == method && m.GetParameters().Select(p => p.ParameterType).SequenceEqual(args.Select(a => a.GetType())))
+                .Invoke(null, args);
+        }
+
+        /// <summary>Calls a writer that adds its section to a chapter, then adds the chapter to the document.</summary>
+        static void WriteSection(Assembly asm, object writer, string method, Dwgc gc)
+        {
+            var chapter = (iTextSharp.text.Chapter)writer.GetType().GetMethod("CreateChapter").Invoke(writer, new object[] { "Unit", true });
+            Write(asm, method, gc, chapter, Entry(asm), writer);
+            ((iTextSharp.text.Document)writer.GetType().GetField("PdfDocument").GetValue(writer)).Add(chapter);
+        }
+
+        /// <summary>The settings the writers read: title, header, content and a printed sum row.</summary>
+        static object Entry(Assembly asm)
+        {
+            object entry = Activator.CreateInstance(asm.GetType("ReportModels.ReportEntry"), true);
+            Set(entry, "ReportChapter", "Report");
+            object title = Style(asm, "ReportHeaders.ReportHeaderStyle", 16);
+            Set(title, "Title", "Report");
+            Set(entry, "ReportTitle", title);
+            Set(entry, "ReportTableHeader", Style(asm, "ReportTables.TableBlock", 9));
+            Set(entry, "ReportTableContent", Style(asm, "ReportStyles.TextStyle", 9));
+            object sum = Style(asm, "ExtendedCellModels.ExtendedCell", 9);
+            Set(sum, "IsPrint", true);
+            Set(entry, "ReportTableSum", sum);
+            return entry;
+        }
+
+        static object Style(Assembly asm, string type, int fontSize)
+        {
+            object style = Activator.CreateInstance(asm.GetType(type), true);
+            Set(style, "FontSize", fontSize);
+            return style;
+        }
+
+        static void Set(object o, string property, object value) => o.GetType().GetProperty(property).SetValue(o, value);
+
+        /// <summary>A field name the writers take from their string table.</summary>
+        static string Key(Assembly asm, int id) =>
+            (string)asm.GetType("Resources.NativeCryptoHelper").GetMethod("DecryptPayloadText").Invoke(null, new object[] { id });
+
+        /// <summary>
+        /// The summary chapter (PdfReports.PdfReportWriter.WriteSummaryChapter): a flagged sub-project with no
+        /// installation summary shows no installation amount, though the one before it had one.
+        /// </summary>
+        [Fact]
+        public void SummaryChapter_SubProjectWithoutASummaryShowsNoEarlierAmount()
+        {
+            string[] words = WriteCase(nameof(SummaryChapterCase));
+
+            Assert.Contains("Beta", words);
+            Assert.Equal(2, words.Count(w => w == "111"));   // Alpha's row and the totals row
+        }
+
+        static void SummaryChapterCase(Assembly asm, object writer)
+        {
+            var xm = new XmData();
+            xm.Xmxx.DicData[DicDataKey.MC] = "Harbour";
+            xm.xmdw.DicData["Sfzdxmgc"] = "否";
+            foreach (string name in new[] { "Alpha", "Beta" })
+            {
+                var gc = new Dwgc(3);
+                gc.DicData["Sfzdxmgc"] = "是";
+                gc.DicData["Dwgcmc"] = name;
+                xm.gGcList.Add(gc);
+            }
+            var install = new QingBiaoData();
+            install.DicData["Hzgclb"] = "安装工程";
+            install.DicData["Rchj"] = "111";
+            xm.gGcList[1].ListDwhz.Add(install);
+            Write(asm, "WriteSummaryChapter", xm, Entry(asm), writer);
+        }
+
+        /// <summary>The detail chapter (WriteDetailChapter): its sum row holds the sum of the listed amounts.</summary>
+        [Fact]
+        public void DetailChapter_SumRowAddsTheListedAmounts()
+        {
+            string[] words = WriteCase(nameof(DetailChapterCase));
+
+            Assert.Contains("10", words);
+            Assert.Contains("15", words);
+        }
+
+        static void DetailChapterCase(Assembly asm, object writer)
+        {
+            var gc = new Dwgc(3);
+            gc.DicData["Mc"] = "Unit";
+            foreach (string amount in new[] { "10", "5" })
+            {
+                var row = new QingBiaoData { DataType = EnumDataType.CurrentTable };
+                foreach (int id in new[] { 12214, 12252, 12328, 20646, 12366 })
+                {
+                    row.DicData[Key(asm, id)] = "";
+                }
+                row.DicData[Key(asm, 18930)] = amount;
+                gc.ListFbfx.Add(row);
+            }
+            WriteSection(asm, writer, "WriteDetailChapter", gc);
+        }
+
+        /// <summary>
+        /// The bill and measure report (WriteReportChapter): a category 2 measure item's group row shows the totals of
+        /// its priced children.
+        /// </summary>
+        [Fact]
+        public void MeasureReport_GroupRowShowsItsChildrensTotals()
+        {
+            string[] words = WriteCase(nameof(MeasureGroupCase));
+
+            Assert.Contains("Scaffold", words);
+            Assert.Equal(2, words.Count(w => w == "42"));   // the stated total and unit price times quantity
+        }
+
+        static void MeasureGroupCase(Assembly asm, object writer)
+        {
+            var gc = new Dwgc(3);
+            gc.DicData["Mc"] = "Unit";
+            var group = new QingBiaoData { DataType = EnumDataType.QingDan, Cslb = 2 };
+            group.DicData["Col3"] = "G1";
+            group.DicData["Col5"] = "Scaffold";
+            var child = new QingBiaoData { DataType = EnumDataType.Child };
+            child.DicData[DicDataKey.HJ] = "42";
+            child.DicData["综合单价"] = "6";
+            child.DicData["工程量"] = "7";
+            group.Children.Add(child);
+            gc.ListCsxm.Add(group);
+            WriteSection(asm, writer, "WriteReportChapter", gc);
+        }
+
+        /// <summary>
+        /// The project report (WriteReportChapter2) of a list with a department row and no specialty row lists the
+        /// project rows.
+        /// </summary>
+        [Fact]
+        public void ProjectReport_DepartmentRowWithoutASpecialtyRowIsListed()
+        {
+            string[] words = WriteCase(nameof(DepartmentRowCase));
+
+            Assert.Contains("Paving", words);
+        }
+
+        static void DepartmentRowCase(Assembly asm, object writer)
+        {
+            var gc = new Dwgc(3);
+            gc.DicData["Mc"] = "Unit";
+            gc.DicData["Bh"] = "01";
+            var row = new QingBiaoData { DataType = EnumDataType.Project };
+            row.DicData["Type"] = "部门分部分项";
+            row.DicData[Key(asm, 11678)] = "1";
+            row.DicData[Key(asm, 12252)] = "Paving";
+            row.DicData[DicDataKey.DW] = "m2";
+            row.DicData[DicDataKey.SL] = "5";
+            row.DicData[DicDataKey.DJ] = "5";
+            row.DicData[DicDataKey.HJ] = "25";
+            gc.ListFbfx.Add(row);
+            WriteSection(asm, writer, "WriteReportChapter2", gc);
+        }
+
+        /// <summary>The cover page (WriteSummaryPage) of a project whose amount is not filled in yet.</summary>
+        [Fact]
+        public void CoverPage_EmptyAmountIsWritten()
+        {
+            string[] words = WriteCase(nameof(CoverPageCase));
+
+            Assert.Contains("Harbour", words);
+        }
+
+        static void CoverPageCase(Assembly asm, object writer)
+        {
+            var xm = new XmData();
+            xm.Xmxx.DicData[DicDataKey.MC] = "Harbour Road";
+            foreach (int id in new[] { 19468, 19744, 20018, 20162, 32804 })
+            {
+                xm.Ztbxx.DicData[Key(asm, id)] = "";
+            }
+            Write(asm, "WriteSummaryPage", xm, Entry(asm), writer);
+        }
+
+        /// <summary>
+        /// The categorized summary (WriteCategorizedReport): an other-charges row fills the table's six columns, so the
+        /// total row after it is printed with the charge's amount.
+        /// </summary>
+        [Fact]
+        public void CategorizedReport_OtherChargeAndItsTotalArePrinted()
+        {
+            string[] words = WriteCase(nameof(CategorizedReportCase));
+
+            Assert.Contains("Remark", words);
+            Assert.Equal(2, words.Count(w => w == "77"));   // the charge's row and the total row
+        }
+
+        static void CategorizedReportCase(Assembly asm, object writer)
+        {
+            var gc = new Dwgc(3);
+            gc.DicData["Mc"] = "Unit";
+            var item = new QingBiaoData { DataType = EnumDataType.邮箱 };
+            item.DicData[Key(asm, 59988)] = Key(asm, 11482);
+            foreach (int id in new[] { 18930, 20808, 20818 })
+            {
+                item.DicData[Key(asm, id)] = "";
+            }
+            gc.ListFbfx.Add(item);
+            var fee = new QingBiaoData();
+            fee.DicData[Key(asm, 18930)] = "77";
+            fee.DicData[Key(asm, 22364)] = "x";
+            fee.DicData[Key(asm, 11678)] = "1";
+            fee.DicData[Key(asm, 12252)] = "Fee";
+            fee.DicData[Key(asm, 18730)] = "Remark";
+            gc.ListQtxm.Add(fee);
+            WriteSection(asm, writer, "WriteCategorizedReport", gc);
+        }
     }
 }
