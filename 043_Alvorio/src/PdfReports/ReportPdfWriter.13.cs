@@ -293,9 +293,11 @@ namespace PdfReports {
 
       // Tables go straight into the chapter here, not into a section, so this uses the chapter
       // form of the table helper.
-      ReportDataService.ReportHelper.ejhkOBubjr(report, context, data, chapter);
+      if (data != null) {
+        ReportDataService.ReportHelper.ejhkOBubjr(report, context, data, chapter);
+      }
 
-      if (data.Prgw4H2fAN() != null && data.Prgw4H2fAN().ContainsKey(TextResources.StringLookup.rAExFuysQl(20090))) {
+      if (data != null && data.Prgw4H2fAN() != null && data.Prgw4H2fAN().ContainsKey(TextResources.StringLookup.rAExFuysQl(20090))) {
         iTextSharp.text.Paragraph footer = new iTextSharp.text.Paragraph(TextResources.StringLookup.rAExFuysQl(12806) + data.Prgw4H2fAN()[TextResources.StringLookup.rAExFuysQl(20090)], smallTitleFont);
         footer.Alignment = 2;
         chapter.Add(footer);
