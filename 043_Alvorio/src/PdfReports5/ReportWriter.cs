@@ -457,9 +457,9 @@ namespace PdfReports5
             content.ShowTextAligned(0, projectData.Ztbxx.DicData[NativeCryptoHelper.DecryptPayloadText(19744)], 180, writer.PdfDocument.PageSize.Height - 308 - offset, 0);
 
             content.ShowTextAligned(0, NativeCryptoHelper.DecryptPayloadText(34148), 50, writer.PdfDocument.PageSize.Height - 340 - offset, 0);
-            // Convert.ToDecimal throws on an empty or non-numeric amount, so that field must hold
-            // a number before this page is written. The same field is also printed raw above.
-            amountText = Alvorio.CreatePdf.WriteCommon.MoneyChange(Convert.ToDecimal(projectData.Ztbxx.DicData[NativeCryptoHelper.DecryptPayloadText(19744)]));
+            // An empty amount counts as zero; other non-numeric text throws, so that field must
+            // hold a number before this page is written. The same field is also printed raw above.
+            amountText = Alvorio.CreatePdf.WriteCommon.MoneyChange(Alvorio.CreatePdf.WriteCommon.ConvertToDecimal(projectData.Ztbxx.DicData[NativeCryptoHelper.DecryptPayloadText(19744)]));
             content.ShowTextAligned(0, amountText, 180, writer.PdfDocument.PageSize.Height - 338 - offset, 0);
 
             content.ShowTextAligned(0, NativeCryptoHelper.DecryptPayloadText(57232), 50, writer.PdfDocument.PageSize.Height - 420 - offset, 0);
@@ -555,7 +555,7 @@ namespace PdfReports5
             content.ShowTextAligned(0, NativeCryptoHelper.DecryptPayloadText(57560), 50, writer.PdfDocument.PageSize.Height - 340 - offset, 0);
             // The amount is shown twice: as the raw field value, then converted to words by
             // MoneyChange.
-            string amountText = Alvorio.CreatePdf.WriteCommon.MoneyChange(Convert.ToDecimal(projectData.Ztbxx.DicData[NativeCryptoHelper.DecryptPayloadText(19744)]));
+            string amountText = Alvorio.CreatePdf.WriteCommon.MoneyChange(Alvorio.CreatePdf.WriteCommon.ConvertToDecimal(projectData.Ztbxx.DicData[NativeCryptoHelper.DecryptPayloadText(19744)]));
             content.ShowTextAligned(0, amountText, 180, writer.PdfDocument.PageSize.Height - 338 - offset, 0);
 
             content.ShowTextAligned(0, NativeCryptoHelper.DecryptPayloadText(57676), 50, writer.PdfDocument.PageSize.Height - 420 - offset, 0);
