@@ -294,16 +294,16 @@ namespace PdfReports2
             }
 
             // When the key is missing, a default text is used instead of an empty string. The same
-            // value then goes to Convert.ToDecimal below.
+            // value then goes to ConvertToDecimal below.
             svalue = xmdata.Ztbxx.DicData.ContainsKey(NativeCryptoHelper.DecryptPayloadText(19744)) ? xmdata.Ztbxx.DicData[NativeCryptoHelper.DecryptPayloadText(19744)] : NativeCryptoHelper.DecryptPayloadText(12942);
             directContent.ShowTextAligned(Element.ALIGN_LEFT, NativeCryptoHelper.DecryptPayloadText(34032), 50, documentBase.PdfDocument.PageSize.Height - 190 - height - tcount, 0);
             directContent.ShowTextAligned(Element.ALIGN_LEFT, svalue, 180, documentBase.PdfDocument.PageSize.Height - 188 - height - tcount, 0);
 
             directContent.ShowTextAligned(Element.ALIGN_LEFT, NativeCryptoHelper.DecryptPayloadText(34148), 50, documentBase.PdfDocument.PageSize.Height - 210 - height - tcount, 0);
 
-            // Convert.ToDecimal throws if the amount is not numeric. The converted text replaces
-            // svalue, so the amount in figures has to be drawn before this line.
-            svalue = WriteCommon.MoneyChange(Convert.ToDecimal(svalue));
+            // An empty amount counts as zero; other non-numeric text throws. The converted text
+            // replaces svalue, so the amount in figures has to be drawn before this line.
+            svalue = WriteCommon.MoneyChange(WriteCommon.ConvertToDecimal(svalue));
             // Amounts in words longer than 20 characters are split at the midpoint into two rows.
             // The second row gets its own label and adds 20 to height, which shifts every later
             // item on the page down.
