@@ -88,9 +88,8 @@ namespace PdfReports2
             cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, name, 180, p.PdfDocument.PageSize.Height - 188 - y - LHeight, 0);
 
             cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, Resources.NativeCryptoHelper.DecryptPayloadText(34148), 50, p.PdfDocument.PageSize.Height - 210 - y - LHeight, 0);
-            // Convert.ToDecimal throws on text that is not numeric, so the stored amount must
-            // parse as a decimal.
-            name = WriteCommon.MoneyChange(Convert.ToDecimal(name));//提取大写金额部分
+            // An empty amount counts as zero; other text that is not numeric throws.
+            name = WriteCommon.MoneyChange(WriteCommon.ConvertToDecimal(name));//提取大写金额部分
             // Capital words longer than 20 characters are split at half length onto two rows. For
             // example, 30 characters become 15 plus 15.
             if (name.Length <= 20)
