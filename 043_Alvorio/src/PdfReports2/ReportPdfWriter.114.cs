@@ -495,9 +495,10 @@ namespace PdfReports2
             section.Add(paragraph);
 
             // The table is added after the centred title.
-            ReportRenderer.AddSectionTable(entry, writer, report, section);
+            if (report != null)
+                ReportRenderer.AddSectionTable(entry, writer, report, section);
             // The caption follows the table, right-aligned.
-            if (report.GetRowMap() != null && report.GetRowMap().ContainsKey(NativeCryptoHelper.DecryptPayloadText(28978)))
+            if (report != null && report.GetRowMap() != null && report.GetRowMap().ContainsKey(NativeCryptoHelper.DecryptPayloadText(28978)))
             {
                 Paragraph paragraph2 = new Paragraph(NativeCryptoHelper.DecryptPayloadText(15864) + report.GetRowMap()[NativeCryptoHelper.DecryptPayloadText(28978)], font);
                 paragraph2.Alignment = 2;
@@ -530,8 +531,9 @@ namespace PdfReports2
             chapter.Add(paragraph);
             
             // The table is added after the title, so it appears below it.
-            ReportRenderer.AddChapterTable(entry, writer, report, chapter);
-            if (report.GetRowMap() != null && report.GetRowMap().ContainsKey(NativeCryptoHelper.DecryptPayloadText(28978)))
+            if (report != null)
+                ReportRenderer.AddChapterTable(entry, writer, report, chapter);
+            if (report != null && report.GetRowMap() != null && report.GetRowMap().ContainsKey(NativeCryptoHelper.DecryptPayloadText(28978)))
             {
                 Paragraph paragraph2 = new Paragraph(NativeCryptoHelper.DecryptPayloadText(15864) + report.GetRowMap()[NativeCryptoHelper.DecryptPayloadText(28978)], font);
                 paragraph2.Alignment = 2;
