@@ -38,15 +38,15 @@ namespace QingBiaoPlugins.Tests
             File.WriteAllBytes(ttc, head.Concat(ttf).ToArray());
         }
 
-        /// <summary>Runs the writer with TestConsole.exe as the entry assembly, as in the program (the test host has none).</summary>
-        static void RunInProgramDomain(string outPdf)
+        /// <summary>Runs a writer with TestConsole.exe as the entry assembly, as in the program (the test host has none).</summary>
+        static void RunInProgramDomain(string outPdf, CrossAppDomainDelegate write)
         {
             AppDomain dom = AppDomain.CreateDomain("program", null, new AppDomainSetup { ApplicationBase = PluginArea.Bin });
             try
             {
                 dom.ExecuteAssembly(Path.Combine(PluginArea.Bin, "TestConsole.exe"), new string[0]);
                 dom.SetData("out", outPdf);
-                dom.DoCallBack(WriteHere);
+                dom.DoCallBack(write);
             }
             finally
             {
@@ -90,7 +90,7 @@ namespace QingBiaoPlugins.Tests
             EnsureTtc();
             string outPdf = Path.Combine(Path.GetTempPath(), "rpw_" + Guid.NewGuid().ToString("N") + ".pdf");
 
-            RunInProgramDomain(outPdf);
+            RunInProgramDomain(outPdf, WriteHere);
 
             using (PdfDocument doc = PdfDocument.Open(outPdf))
             {
@@ -631,6 +631,91 @@ namespace QingBiaoPlugins.Tests
             fee.DicData[Key(asm, 18730)] = "Remark";
             gc.ListQtxm.Add(fee);
             WriteSection(asm, writer, "WriteCategorizedReport", gc);
+        }
+
+        /// <summary>
+        /// Writes one page of PdfReports2.ReportPdfWriter (called with the data, then a chapter where the writer takes
+        /// one, the entry and the writer) into the file named by the domain's "out" data. The entry has 9-point title,
+        /// table and sum styles and prints the sum row.
+        /// </summary>
+        static void WritePage(string method, object data)
+        {
+            Assembly asm = Assembly.Load("Alvorio.CreatePdf_Core");
+            Func<string, object> style = name =>
+            {
+                object s = Activator.CreateInstance(asm.GetType(name), true);
+                s.GetType().GetProperty("FontSize").SetValue(s, 9);
+                return s;
+            };
+            object entry = Activator.CreateInstance(asm.GetType("ReportModels.ReportEntry"), true);
+            object title = style("ReportHeaders.ReportHeaderStyle");
+            title.GetType().GetProperty("Title").SetValue(title, "Report");
+            object sum = style("ExtendedCellModels.ExtendedCell");
+            sum.GetType().GetProperty("IsPrint").SetValue(sum, true);
+            entry.GetType().GetProperty("ReportChapter").SetValue(entry, "Report");
+            entry.GetType().GetProperty("ReportTitle").SetValue(entry, title);
+            entry.GetType().GetProperty("ReportTableHeader").SetValue(entry, style("ReportTables.TableBlock"));
+            entry.GetType().GetProperty("ReportTableContent").SetValue(entry, style("ReportStyles.TextStyle"));
+            entry.GetType().GetProperty("ReportTableSum").SetValue(entry, sum);
+
+            Type writerType = asm.GetType("PdfWriting.PdfReportWriter");
+            object writer = Activator.CreateInstance(writerType, (string)AppDomain.CurrentDomain.GetData("out"), iTextSharp.text.PageSize.A4,
+                36f, 36f, 36f, 36f, new ClassLog(Path.GetTempPath()));
+            writerType.GetMethod("OpenDocument").Invoke(writer, null);
+            MethodInfo page = asm.GetType("PdfReports2.ReportPdfWriter").GetMethod(method);
+            if (page.GetParameters().Length == 4)
+            {
+                var chapter = new iTextSharp.text.Chapter(new iTextSharp.text.Paragraph("Report"), 1);
+                page.Invoke(null, new[] { data, chapter, entry, writer });
+                ((iTextSharp.text.Document)writerType.GetField("PdfDocument").GetValue(writer)).Add(chapter);
+            }
+            else
+            {
+                page.Invoke(null, new[] { data, entry, writer });
+            }
+            writerType.GetMethod("CloseDocument").Invoke(writer, null);
+        }
+
+        static string[] WriteAndRead(CrossAppDomainDelegate write)
+        {
+            EnsureTtc();
+            string outPdf = Path.Combine(Path.GetTempPath(), "rpw_" + Guid.NewGuid().ToString("N") + ".pdf");
+            RunInProgramDomain(outPdf, write);
+            using (PdfDocument doc = PdfDocument.Open(outPdf))
+            {
+                return doc.GetPages().SelectMany(p => p.GetWords()).Select(w => w.Text).ToArray();
+            }
+        }
+
+        static void WriteStatement()
+        {
+            var unit = new Dwgc(3);
+            unit.DicData["Mc"] = "Unit";
+            unit.DicData["Bh"] = "01";
+            var row = new QingBiaoData();
+            row.DicData["SourceTableName"] = "清表";
+            row.DicData["F_单个字符排序"] = "A";
+            row.DicData["F_分部分项名称排序"] = "1";
+            row.DicData["F_名称"] = "Earthworks";
+            row.DicData["F_计量单位"] = "m3";
+            row.DicData["F_工程数量"] = "200";
+            row.DicData["F_要乘的百分比"] = "0.4";
+            row.DicData["F_该分部工程量"] = "80";
+            unit.ListQtxmEx.Add(row);
+            WritePage("WriteStatementPage", unit);
+        }
+
+        /// <summary>
+        /// The statement page (ReportPdfWriter.WriteStatementPage) lists a row whose unit is a symbol and shows the
+        /// share left for the cost quantity: one minus the listed shares.
+        /// </summary>
+        [Fact]
+        public void StatementPage_RowWithAUnitSymbol_LeavesTheRestOfTheShare()
+        {
+            string[] words = WriteAndRead(WriteStatement);
+
+            Assert.Contains("Earthworks", words);
+            Assert.Contains("0.6", words);
         }
     }
 }
