@@ -717,5 +717,24 @@ namespace QingBiaoPlugins.Tests
             Assert.Contains("Earthworks", words);
             Assert.Contains("0.6", words);
         }
+
+        static void WriteContractCover()
+        {
+            var xm = new XmData();
+            xm.Xmxx.DicData[DicDataKey.MC] = "Harbour Road Works";
+            foreach (string key in new[] { "甲方单位", "乙方单位", "丙方单位", "项目名称", "合同价款_最高限价", "订立时间", "编制时间_发包日期", "归档时间" })
+                xm.Ztbxx.DicData[key] = "";
+            xm.Ztbxx.DicData["合同编号"] = "HT-0815";
+            WritePage("WriteBDCover1_HN", xm);
+        }
+
+        /// <summary>The contract cover (ReportPdfWriter.WriteBDCover1_HN) is drawn for a contract whose amount is left blank.</summary>
+        [Fact]
+        public void ContractCover_BlankAmount_IsDrawn()
+        {
+            string[] words = WriteAndRead(WriteContractCover);
+
+            Assert.Contains("HT-0815", words);
+        }
     }
 }
