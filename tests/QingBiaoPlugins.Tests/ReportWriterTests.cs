@@ -736,5 +736,34 @@ namespace QingBiaoPlugins.Tests
 
             Assert.Contains("HT-0815", words);
         }
+
+        static void WriteUnitCosts()
+        {
+            var xm = new XmData();
+            xm.Xmxx.DicData[DicDataKey.MC] = "Works";
+            var unit = new Dwgc(3);
+            unit.DicData["单位工程目录名称"] = "Hall";
+            foreach (string amount in new[] { "120", "30.5" })
+            {
+                var labour = new QingBiaoData();
+                labour.DicData["费用性质"] = "人工费";
+                labour.DicData["造价"] = amount;
+                unit.ListDwhz.Add(labour);
+            }
+            xm.gGcList.Add(unit);
+            WritePage("AddGroupedReportChapter", xm);
+        }
+
+        /// <summary>
+        /// The unit cost summary (ReportPdfWriter.AddGroupedReportChapter): a unit with two labour rows shows their sum
+        /// in its labour cell, the figure the totals row adds up.
+        /// </summary>
+        [Fact]
+        public void UnitCostSummary_UnitWithTwoLabourRows_ShowsTheirSum()
+        {
+            string[] words = WriteAndRead(WriteUnitCosts);
+
+            Assert.Equal(2, words.Count(w => w == "150.5"));
+        }
     }
 }
