@@ -765,5 +765,42 @@ namespace QingBiaoPlugins.Tests
 
             Assert.Equal(2, words.Count(w => w == "150.5"));
         }
+
+        /// <summary>
+        /// The cost table of the summary chapter (ReportPdfWriter.WriteCostTable) writes a sub-item whose code has no
+        /// rate block in the rates list; its rate cells stay blank.
+        /// </summary>
+        [Fact]
+        public void CostTable_SubItemWithoutARateBlock_IsWritten()
+        {
+            var parent = new QingBiaoData();
+            foreach (string key in new[] { DicDataKey.BH, DicDataKey.MC, DicDataKey.DW })
+                parent.DicData[key] = "P";
+            parent.DicData[DicDataKey.SL] = "10";
+            parent.DicData[DicDataKey.DJ] = "0";
+            var item = new QingBiaoData();
+            item.DicData[DicDataKey.BH] = "0101001";
+            item.DicData[DicDataKey.MC] = "Footing";
+            item.DicData[DicDataKey.DW] = "m3";
+            item.DicData[DicDataKey.SL] = "2.5";
+            item.DicData[DicDataKey.DJ] = "400";
+            foreach (string key in new[] { "ConvertDl", "ConvertRGF", "ShedianRGF", "Shenhe", "ShechaiRGF", "GuanLiRGF", "JiXieFei",
+                "QiTaRGF", "ZhengCaiDi", "JiJieFei", "RenGongFei" })
+                item.DicData[key] = "";
+            parent.Children.Add(item);
+
+            Assembly asm = Assembly.Load("Alvorio.CreatePdf_Core");
+            Type writerType = asm.GetType("PdfWriting.PdfReportWriter");
+            object writer = Activator.CreateInstance(writerType, Path.Combine(Path.GetTempPath(), "rpw_" + Guid.NewGuid().ToString("N") + ".pdf"),
+                iTextSharp.text.PageSize.A4, 36f, 36f, 36f, 36f, new ClassLog(Path.GetTempPath()));
+            var table = new iTextSharp.text.pdf.PdfPTable(17);
+            asm.GetType("PdfReports2.ReportPdfWriter").GetMethod("WriteCostTable", BindingFlags.NonPublic | BindingFlags.Static)
+                .Invoke(null, new object[] { parent, new System.Collections.Generic.List<QingBiaoData>(), new System.Collections.Generic.List<QingBiaoData>(),
+                    table, writer, new iTextSharp.text.Font() });
+
+            var texts = table.Rows.SelectMany(r => r.GetCells()).Where(c => c != null && c.Phrase != null).Select(c => c.Phrase.Content).ToArray();
+            Assert.Contains("Footing", texts);
+            Assert.Contains("100", texts);   // 400 × 2.5 / 10
+        }
     }
 }
