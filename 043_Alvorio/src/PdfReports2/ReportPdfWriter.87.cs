@@ -203,8 +203,8 @@ namespace PdfReports2
             content.ShowTextAligned(0, text2, 200f, (float)(562 - num2), 0f);
             content.ShowTextAligned(0, Resources.NativeCryptoHelper.DecryptPayloadText(51208), 65f, (float)(540 - num2), 0f);
             // The amount in words is derived from text2, the same value printed in figures just
-            // above.
-            text = WriteCommon.MoneyChange(Convert.ToDecimal(text2));
+            // above. An empty amount is printed blank.
+            text = text2 != "" ? WriteCommon.MoneyChange(Convert.ToDecimal(text2)) : "";
             content.ShowTextAligned(0, text, 200f, (float)(542 - num2), 0f);
             text = m.Ztbxx.DicData[Resources.NativeCryptoHelper.DecryptPayloadText(19468)];
             content.ShowTextAligned(0, Resources.NativeCryptoHelper.DecryptPayloadText(33214), p.PdfDocument.PageSize.Left + 50f, (float)(420 - num2), 0f);
