@@ -206,8 +206,8 @@ namespace PdfReports2
                                         s.AddContentCell(t1, "110.2-630%", m.ListQtxmEx.Where(y => y.Mc.Contains("夜间施工增加费（一）1单项")).Count(), 1, 1, 5, font2, NativeCryptoHelper.DecryptPayloadText(36370), null);
                                     }
                                     // Each detail row prints different formula and basis text
-                                    // depending on its Xmlb value. Only the two listed values add
-                                    // cells after the number and rate.
+                                    // depending on its Xmlb value. Any other value gets blank text
+                                    // cells beside its amount.
                                     if (dan.Xmlb == NativeCryptoHelper.DecryptPayloadText(14194))
                                     {
                                         s.AddContentCell(t1, "315*7%", 1, 1, 0, 0, font2, NativeCryptoHelper.DecryptPayloadText(36370), null);
@@ -221,6 +221,13 @@ namespace PdfReports2
                                         s.AddContentCell(t1, "XMJSF", 1, 1, 0, 0, font2, NativeCryptoHelper.DecryptPayloadText(36370), null);
                                         s.AddContentCell(t1, WriteCommon.ConvertToJe(dan.Hj.ToString()), 1, 1, 2, 5, font2, NativeCryptoHelper.DecryptPayloadText(36370), null);
                                         s.AddContentCell(t1, NativeCryptoHelper.DecryptPayloadText(36826), 1, 1, 0, 0, font2, NativeCryptoHelper.DecryptPayloadText(36370), null);
+                                    }
+                                    else
+                                    {
+                                        s.AddContentCell(t1, "", 1, 1, 0, 0, font2, NativeCryptoHelper.DecryptPayloadText(36370), null);
+                                        s.AddContentCell(t1, "", 1, 1, 0, 0, font2, NativeCryptoHelper.DecryptPayloadText(36370), null);
+                                        s.AddContentCell(t1, WriteCommon.ConvertToJe(dan.Hj.ToString()), 1, 1, 2, 5, font2, NativeCryptoHelper.DecryptPayloadText(36370), null);
+                                        s.AddContentCell(t1, "", 1, 1, 0, 0, font2, NativeCryptoHelper.DecryptPayloadText(36370), null);
                                     }
                                     danx++;
                                 }
