@@ -229,11 +229,12 @@ namespace PdfReports2
                 content.ShowTextAligned(0, line, 160, writer.PdfDocument.PageSize.Height - 568 + (lineCount - 1) * 20 - i * 20 - offset, 0);
             }
             text = project.Ztbxx.DicData.ContainsKey(Resources.NativeCryptoHelper.DecryptPayloadText(33060)) ? project.Ztbxx.DicData[Resources.NativeCryptoHelper.DecryptPayloadText(33060)] : "";
-            if (text != "")
+            DateTime date;
+            if (text != "" && DateTime.TryParse(text, out date))
             {
                 // The stored date is parsed with the current culture and re-formatted. Unparseable
-                // text throws here, and empty text is left blank.
-                text = Convert.ToDateTime(text).ToString(Resources.NativeCryptoHelper.DecryptPayloadText(14090));
+                // text is printed as it stands, and empty text is left blank.
+                text = date.ToString(Resources.NativeCryptoHelper.DecryptPayloadText(14090));
             }
             // The date is centred on the page and shifted down by the same offset as the other
             // elements.
