@@ -120,7 +120,7 @@ namespace PdfReports2
 				string glf3 = "";
 				string glf6 = "";
 				// Only the first fee group accepted by the key-only matcher is read.
-				foreach (QingBiaoData qingbiaoDataChildren in costDataList.Where(keyMatcher.MatchesDicDataKeyOnly).FirstOrDefault().Children)
+				foreach (QingBiaoData qingbiaoDataChildren in costDataList.Where(keyMatcher.MatchesDicDataKeyOnly).FirstOrDefault()?.Children ?? Enumerable.Empty<QingBiaoData>())
 				{
 					if (qingbiaoDataChildren.Fylb == NativeCryptoHelper.DecryptPayloadText(52748))
 					{
