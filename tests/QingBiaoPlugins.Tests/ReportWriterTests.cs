@@ -102,6 +102,125 @@ namespace QingBiaoPlugins.Tests
             }
         }
 
+        /// <summary>A report entry with the fonts, title and total row the PdfReports2 table writers read.</summary>
+        static object MakeEntry(Assembly asm)
+        {
+            object entry = Activator.CreateInstance(asm.GetType("ReportModels.ReportEntry"), true);
+            foreach (var part in new[] { new[] { "ReportTitle", "ReportHeaders.ReportHeaderStyle" }, new[] { "ReportTableHeader", "ReportTables.TableBlock" },
+                new[] { "ReportTableContent", "ReportStyles.TextStyle" }, new[] { "ReportTableSum", "ExtendedCellModels.ExtendedCell" } })
+            {
+                object style = Activator.CreateInstance(asm.GetType(part[1]), true);
+                style.GetType().GetProperty("FontSize").SetValue(style, 9);
+                style.GetType().GetProperty("IsPrint").SetValue(style, true);
+                if (part[0] == "ReportTitle") style.GetType().GetProperty("Title").SetValue(style, "Report");
+                entry.GetType().GetProperty(part[0]).SetValue(entry, style);
+            }
+            entry.GetType().GetProperty("ReportChapter").SetValue(entry, "Report");
+            return entry;
+        }
+
+        /// <summary>Opens a writer on the "out" file, lets <paramref name="write"/> fill a chapter of it and closes it.</summary>
+        static void WriteChapter(Action<Assembly, object, object, iTextSharp.text.Chapter> write)
+        {
+            Assembly asm = Assembly.Load("Alvorio.CreatePdf_Core");
+            Type writerType = asm.GetType("PdfWriting.PdfReportWriter");
+            object writer = Activator.CreateInstance(writerType, (string)AppDomain.CurrentDomain.GetData("out"), iTextSharp.text.PageSize.A4, 36f, 36f, 36f, 36f,
+                new ClassLog(Path.GetTempPath()));
+            writerType.GetMethod("OpenDocument").Invoke(writer, null);
+            var chapter = new iTextSharp.text.Chapter(new iTextSharp.text.Paragraph("Units"), 1);
+            write(asm, MakeEntry(asm), writer, chapter);
+            ((iTextSharp.text.Document)writerType.GetField("PdfDocument").GetValue(writer)).Add(chapter);
+            writerType.GetMethod("CloseDocument").Invoke(writer, null);
+        }
+
+        static string[] WordsOf(CrossAppDomainDelegate write)
+        {
+            EnsureTtc();
+            string outPdf = Path.Combine(Path.GetTempPath(), "rpw_" + Guid.NewGuid().ToString("N") + ".pdf");
+            RunInProgramDomain(outPdf, write);
+            using (PdfDocument doc = PdfDocument.Open(outPdf))
+                return doc.GetPages().SelectMany(p => p.GetWords()).Select(w => w.Text).ToArray();
+        }
+
+        static void WriteDeclarationSummary()
+        {
+            WriteChapter((asm, entry, writer, chapter) =>
+            {
+                var unit = new Dwgc(3);
+                unit.DicData["Mc"] = "Unit";
+                unit.DicData["form_type"] = "申报";
+                foreach (string fee in new[] { "12.5", "17.25" })
+                {
+                    var item = new QingBiaoData();
+                    foreach (string key in new[] { "GCORFYNAME", "gongcheng_code", "shuliang", "danwei", "jzgc_feiyong", "anzhuang_feiyong", "shebei_feiyong" })
+                        item.DicData[key] = "";
+                    item.DicData["SB_TABLE_PART"] = "1";
+                    item.DicData["feiyong"] = fee;
+                    unit.ListQtxmEx.Add(item);
+                }
+                asm.GetType("PdfReports2.ReportPdfWriter").GetMethod("WriteSummaryReport", new[] { typeof(XmData), typeof(Dwgc), chapter.GetType(), entry.GetType(), writer.GetType() }).Invoke(null, new[] { new XmData(), unit, chapter, entry, writer });
+            });
+        }
+
+        /// <summary>
+        /// The 申报 summary table (PdfReports2.ReportPdfWriter.WriteSummaryReport) prints the running sum of the fees
+        /// in its total row.
+        /// </summary>
+        [Fact]
+        public void DeclarationSummary_PrintsTheFeeTotal()
+        {
+            Assert.Contains("29.75", WordsOf(WriteDeclarationSummary));
+        }
+
+        static void WriteEquipmentPage()
+        {
+            WriteChapter((asm, entry, writer, chapter) =>
+            {
+                var unit = new Dwgc(3);
+                unit.DicData["Mc"] = "Unit";
+                unit.DicData["Bh"] = "1";
+                var item = new QingBiaoData { DataType = EnumDataType.设备购置费, Level = -9999 };
+                foreach (string key in new[] { "Name", "TableExpression1", "TableExpression2", "UnitName", "f_ShenheSl", "f_ShenheUnitPrice", "f_ShenheMoney", "f_JSMoney" })
+                    item.DicData[key] = "";
+                item.DicData["Code"] = "Pump";
+                unit.ListFbfx.Add(item);
+                asm.GetType("PdfReports2.ReportPdfWriter").GetMethod("BuildReportSection3").Invoke(null, new[] { unit, chapter, entry, writer });
+            });
+        }
+
+        /// <summary>
+        /// The equipment fee page (PdfReports2.ReportPdfWriter.BuildReportSection3) is written when an equipment item
+        /// has level -9999 and none has a positive level.
+        /// </summary>
+        [Fact]
+        public void EquipmentPage_IsWrittenWithoutAPositiveLevel()
+        {
+            Assert.Contains("Pump", WordsOf(WriteEquipmentPage));
+        }
+
+        static void WriteProsecutionCover()
+        {
+            WriteChapter((asm, entry, writer, chapter) =>
+            {
+                var xm = new XmData { Xmxx = new QingBiaoData(), Ztbxx = new QingBiaoData() };
+                xm.Xmxx.DicData[DicDataKey.MC] = "Harbour";
+                foreach (string key in new[] { "AH", "JSJKTQYJME", "FY", "YSRXM", "SQSJNK" })
+                    xm.Ztbxx.DicData[key] = "";
+                xm.Ztbxx.DicData["JCY"] = "Prosecutor";
+                asm.GetType("PdfReports2.ReportPdfWriter").GetMethod("WriteCover1_Qi_JALRIREN").Invoke(null, new[] { xm, entry, writer });
+            });
+        }
+
+        /// <summary>
+        /// The prosecution cover (PdfReports2.ReportPdfWriter.WriteCover1_Qi_JALRIREN) is finished when its amount
+        /// field is left blank.
+        /// </summary>
+        [Fact]
+        public void ProsecutionCover_IsWrittenWithABlankAmount()
+        {
+            Assert.Contains("Prosecutor", WordsOf(WriteProsecutionCover));
+        }
+
         /// <summary>
         /// The Fujian total-contractor service-fee page (GetReportData_FJ.WriteZcbfwf_YC13): a group (ZcbfwfBt) is listed
         /// with its Zcbfwf rows and its subtotal, and only the group's amount goes into the total; the rows, which the
