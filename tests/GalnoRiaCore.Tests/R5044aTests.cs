@@ -81,6 +81,20 @@ namespace GalnoRiaCore.Tests
             Assert.Equal("2", f2.MaxJsxh);
             Assert.Equal("0", sum.MaxJsxh);
         }
+
+        [Fact]
+        public void Every_fee_a_formula_names_takes_the_largest_order_when_the_first_already_holds_it()
+        {
+            ZaoJia_GC_Dwhz f1 = new ZaoJia_GC_Dwhz { Dwmc = "U", Fybh = "1", Ggxh = "3", MaxJsxh = "3" };
+            ZaoJia_GC_Dwhz f2 = new ZaoJia_GC_Dwhz { Dwmc = "U", Fybh = "2", Ggxh = "2", MaxJsxh = "2" };
+            ZaoJia_GC_Dwhz sum = new ZaoJia_GC_Dwhz { Dwmc = "U", Fybh = "4", Ggxh = "4", MaxJsxh = "0", Solsatia = "F1+F2" };
+            var vm = new GchzBase { LstGchz = new ObservableCollection<ZaoJia_GC_Dwhz> { f1, f2, sum } };
+
+            vm.ChangeJsxh(sum);
+
+            Assert.Equal("3", f1.MaxJsxh);
+            Assert.Equal("3", f2.MaxJsxh);
+        }
     
         [Fact]
         public void The_cable_page_loads_the_shared_wire_entries_and_the_projects_own_rows()
