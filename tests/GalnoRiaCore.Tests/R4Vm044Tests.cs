@@ -15,6 +15,11 @@ namespace GalnoRiaCore.Tests
             public SheetCheck(ZaoJia_Property sheet) { CurrentData = sheet; }
         }
 
+        private class UnitCheck : CheckGcVM
+        {
+            public UnitCheck(ZaoJia_Property unit) { CurrentProject = unit; }
+        }
+
         private static ZaoJia_Property Page(string guid, string lb, string type)
         {
             return new ZaoJia_Property { PROJECTUID = "p", ParentGUID = "s", ZaoJia_Property_GUID = guid, GC_Lb = lb, E_Type = type };
@@ -50,6 +55,19 @@ namespace GalnoRiaCore.Tests
             Assert.Equal("土建【费用】", vm.LstCheckTree[4].Childrens.Single().Title);
             Assert.Equal(new[] { "【人材机造价汇总】", "【人工】", "【材料】" }, vm.LstCheckTree[5].Childrens.Select(t => t.Title));
             Assert.Equal("【Q1 检测费】", vm.LstCheckTree[6].Childrens.Single().Title);
+        }
+
+        [Fact]
+        public void A_sheet_with_no_summary_row_opens_with_the_form_name_as_title()
+        {
+            var summary = new UnitCheck(new ZaoJia_Property { ZaoJia_Property_GUID = "u1", SJId = "1.2.1", E_Type = "1", FBFX = "1" });
+            var single = new UnitCheck(new ZaoJia_Property { ZaoJia_Property_GUID = "u2", SJId = "2.1", E_Type = "2", FBFX = "0" });
+
+            summary.InitialCheckGcVM("CX", false);
+            single.InitialCheckGcVM("CX", false);
+
+            Assert.Equal("建筑安装工程费汇总表", summary.title);
+            Assert.Equal("单项工程", single.title);
         }
     }
 }
