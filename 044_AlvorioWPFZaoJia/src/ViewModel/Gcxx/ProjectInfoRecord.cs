@@ -1288,12 +1288,12 @@ namespace Alvorio.WPF.ZaoJia.ViewModel.Gcxx
                 if (DicProperty != null)
                 {
                     var dic = DicProperty.FindInPrecsion("精度信息");
-                    SetValue(dic, "精度信息", "清单计价程序精度", value.ToString());
+                    SetValue(dic, "精度信息", "清单计价程序精度", (value > 15 ? 15 : value < 0 ? 0 : value).ToString());
                     var old = _PreQdfbjs;
                     // The store, compare, message and notify steps follow the same order as
                     // PreDejs: the text is stored first, and the message appears only when the
                     // value changes.
-                    _PreQdfbjs = value > 15 && value < 0 ? 15 : value;
+                    _PreQdfbjs = value > 15 ? 15 : value < 0 ? 0 : value;
                     if (_PreQdfbjs != old)
                     {
                         OldMessager.ShowMessage(string.Format("清单计价程序精度值修改成功,当前精度值:{0}", _PreQdfbjs), MessageType.Highlight);
@@ -1329,11 +1329,11 @@ namespace Alvorio.WPF.ZaoJia.ViewModel.Gcxx
                 if (DicProperty != null)
                 {
                     var dic = DicProperty.FindInPrecsion("精度信息");
-                    SetValue(dic, "精度信息", "清单分部综合合价精度", value.ToString());
+                    SetValue(dic, "精度信息", "清单分部综合合价精度", (value > 15 ? 15 : value < 0 ? 0 : value).ToString());
                     var old = _PreQdfbzhhj;
                     // The same sequence as PreDejs applies here. The list text is updated before
                     // the compare, so an unchanged value still rewrites the stored text.
-                    _PreQdfbzhhj = value > 15 && value < 0 ? 15 : value;
+                    _PreQdfbzhhj = value > 15 ? 15 : value < 0 ? 0 : value;
                     if (_PreQdfbzhhj != old)
                     {
                         OldMessager.ShowMessage(string.Format("清单分部综合合价精度值修改成功,当前精度值:{0}", _PreQdfbzhhj), MessageType.Highlight);
@@ -1369,11 +1369,11 @@ namespace Alvorio.WPF.ZaoJia.ViewModel.Gcxx
                 if (DicProperty != null)
                 {
                     var dic = DicProperty.FindInPrecsion("精度信息");
-                    SetValue(dic, "精度信息", "工料机组成定额合价精度", value.ToString());
+                    SetValue(dic, "精度信息", "工料机组成定额合价精度", (value > 15 ? 15 : value < 0 ? 0 : value).ToString());
                     var old = _PreZCHj;
                     // The same sequence as PreDejs applies, with the material, labour and
                     // machinery quota total precision as the key.
-                    _PreZCHj = value > 15 && value < 0 ? 15 : value;
+                    _PreZCHj = value > 15 ? 15 : value < 0 ? 0 : value;
                     if (_PreZCHj != old)
                     {
                         OldMessager.ShowMessage(string.Format("工料机组成定额合价精度值修改成功,当前精度值:{0}", _PreZCHj), MessageType.Highlight);
@@ -1410,11 +1410,11 @@ namespace Alvorio.WPF.ZaoJia.ViewModel.Gcxx
                 if (DicProperty != null)
                 {
                     var dic = DicProperty.FindInPrecsion("精度信息");
-                    SetValue(dic, "精度信息", "工料机组成市场合价精度", value.ToString());
+                    SetValue(dic, "精度信息", "工料机组成市场合价精度", (value > 15 ? 15 : value < 0 ? 0 : value).ToString());
                     var old = _PreZCXhj;
                     // The same sequence as PreDejs applies, with the material, labour and
                     // machinery market total precision as the key.
-                    _PreZCXhj = value > 15 && value < 0 ? 15 : value;
+                    _PreZCXhj = value > 15 ? 15 : value < 0 ? 0 : value;
                     if (_PreZCXhj != old)
                     {
                         OldMessager.ShowMessage(string.Format("工料机组成市场合价精度值修改成功,当前精度值:{0}", _PreZCXhj), MessageType.Highlight);
@@ -1448,11 +1448,11 @@ namespace Alvorio.WPF.ZaoJia.ViewModel.Gcxx
                 if (DicProperty != null)
                 {
                     var dic = DicProperty.FindInPrecsion("精度信息");
-                    SetValue(dic, "精度信息", "总工日精度", value.ToString());
+                    SetValue(dic, "精度信息", "总工日精度", (value > 15 ? 15 : value < 0 ? 0 : value).ToString());
                     var old = _PreZgr;
                     // The same sequence as PreDejs applies, with the total work-day precision as
                     // the key.
-                    _PreZgr = value > 15 && value < 0 ? 15 : value;
+                    _PreZgr = value > 15 ? 15 : value < 0 ? 0 : value;
                     if (_PreZgr != old)
                     {
                         OldMessager.ShowMessage(string.Format("总工日精度值修改成功,当前精度值:{0}", _PreZgr), MessageType.Highlight);
@@ -1489,11 +1489,11 @@ namespace Alvorio.WPF.ZaoJia.ViewModel.Gcxx
                 if (DicProperty != null)
                 {
                     var dic = DicProperty.FindInPrecsion("精度信息");
-                    SetValue(dic, "精度信息", "变量保留位数精度", value.ToString());
+                    SetValue(dic, "精度信息", "变量保留位数精度", (value > 15 ? 15 : value < 0 ? 0 : value).ToString());
                     var old = _PreBL;
                     // The same sequence as PreDejs applies, with the variable-table precision as
                     // the key. The total work-day variable has its own key above.
-                    _PreBL = value > 15 && value < 0 ? 15 : value;
+                    _PreBL = value > 15 ? 15 : value < 0 ? 0 : value;
                     if (_PreBL != old)
                     {
                         OldMessager.ShowMessage(string.Format("变量保留位数精度修改成功,当前精度值:{0}", _PreBL), MessageType.Highlight);
@@ -1531,11 +1531,11 @@ namespace Alvorio.WPF.ZaoJia.ViewModel.Gcxx
                 if (DicProperty != null)
                 {
                     var dic = DicProperty.FindInPrecsion("精度信息");
-                    SetValue(dic, "精度信息", "其他项目精度", value.ToString());
+                    SetValue(dic, "精度信息", "其他项目精度", (value > 15 ? 15 : value < 0 ? 0 : value).ToString());
                     var old = _PreQtxm;
                     // The same sequence as PreDejs applies, with the other-items precision as the
                     // key.
-                    _PreQtxm = value > 15 && value < 0 ? 15 : value;
+                    _PreQtxm = value > 15 ? 15 : value < 0 ? 0 : value;
                     if (_PreQtxm != old)
                     {
                         OldMessager.ShowMessage(string.Format("其他项目精度值修改成功,当前精度值:{0}", _PreQtxm), MessageType.Highlight);
@@ -1572,11 +1572,11 @@ namespace Alvorio.WPF.ZaoJia.ViewModel.Gcxx
                 if (DicProperty != null)
                 {
                     var dic = DicProperty.FindInPrecsion("精度信息");
-                    SetValue(dic, "精度信息", "计算结果为百分比的保留位数", value.ToString());
+                    SetValue(dic, "精度信息", "计算结果为百分比的保留位数", (value > 15 ? 15 : value < 0 ? 0 : value).ToString());
                     var old = _PrePercent;
                     // The same sequence as PreDejs applies, with the percentage-result precision
                     // as the key.
-                    _PrePercent = value > 15 && value < 0 ? 15 : value;
+                    _PrePercent = value > 15 ? 15 : value < 0 ? 0 : value;
                     if (_PrePercent != old)
                     {
                         OldMessager.ShowMessage(string.Format("计算结果为百分比的保留位数值修改成功,当前精度值:{0}", _PrePercent), MessageType.Highlight);
@@ -1613,11 +1613,11 @@ namespace Alvorio.WPF.ZaoJia.ViewModel.Gcxx
                 if (DicProperty != null)
                 {
                     var dic = DicProperty.FindInPrecsion("精度信息");
-                    SetValue(dic, "精度信息", "计算基数保留精度", value.ToString());
+                    SetValue(dic, "精度信息", "计算基数保留精度", (value > 15 ? 15 : value < 0 ? 0 : value).ToString());
                     var old = _PreJsjs;
                     // The same sequence as PreDejs applies, with the calculation-base precision as
                     // the key.
-                    _PreJsjs = value > 15 && value < 0 ? 15 : value;
+                    _PreJsjs = value > 15 ? 15 : value < 0 ? 0 : value;
                     if (_PreJsjs != old)
                     {
                         OldMessager.ShowMessage(string.Format("计算基数保留精度值修改成功,当前精度值:{0}", _PreJsjs), MessageType.Highlight);
@@ -1655,11 +1655,11 @@ namespace Alvorio.WPF.ZaoJia.ViewModel.Gcxx
                 if (DicProperty != null)
                 {
                     var dic = DicProperty.FindInPrecsion("精度信息");
-                    SetValue(dic, "精度信息", "计算基数*费率的结果保留位数", value.ToString());
+                    SetValue(dic, "精度信息", "计算基数*费率的结果保留位数", (value > 15 ? 15 : value < 0 ? 0 : value).ToString());
                     var old = _PreJe;
                     // The same sequence as PreDejs applies, with the base times rate precision as
                     // the key.
-                    _PreJe = value > 15 && value < 0 ? 15 : value;
+                    _PreJe = value > 15 ? 15 : value < 0 ? 0 : value;
                     if (_PreJe != old)
                     {
                         OldMessager.ShowMessage(string.Format("计算基数*费率的结果保留位数值修改成功,当前精度值:{0}", _PreJe), MessageType.Highlight);
