@@ -727,9 +727,11 @@ namespace Alvorio.Provice.ZenbeNo.ViewModel.Ribbon.Ztb
                 XmlReaderSettings settings = new XmlReaderSettings();
                 settings.ValidationType = ValidationType.Schema;
                 settings.Schemas = schemas;
-                XmlReader validatingReader = XmlReader.Create(file, settings);
-                while (validatingReader.Read())
+                using (XmlReader validatingReader = XmlReader.Create(file, settings))
                 {
+                    while (validatingReader.Read())
+                    {
+                    }
                 }
                 return true;
             }
