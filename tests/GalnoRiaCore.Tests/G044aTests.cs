@@ -31,6 +31,34 @@ namespace GalnoRiaCore.Tests
             // The block's head (De2 0) is never reset.
             Assert.Equal(1, other.Flag);
         }
+        [Fact]
+        public void ReQzdy_AnEntryWithOneBlockNumberIsRecovered_AndALabelComesFromTheItemsParentRow()
+        {
+            var defined = new ActionRecord { Flag = 1, De1 = 3, De2 = 12, NewFlag = "Y" };
+            var xm = new XmProject_Data();
+            xm.GC_Dezc.Add(defined);
+            // A labour/material row of work item (3, 12) and the parent row its label comes from.
+            xm.GC_RcjHz.Add(new CostLineItem { UnitType = 1, NoType = 2, Sdxh = 7, Cj2Mc = "钢材" });
+            xm.GC_RcjHz.Add(new CostLineItem { UnitType = 1, NoType = 2, CpZbID = 30012, SortSuperior = 7 });
+            var vm = new ReQzdyViewModel { XmData = xm };
+            var single = new ZaoJia_GC_ReQzdy { PJ = "30012", Bh = "y" };
+            var def = new ZaoJia_GC_ReQzdy { Flag = 1, PJ = "30012,5", Bh = "x" };
+
+            vm.RecoverUniform(new List<ZaoJia_GC_ReQzdy> { single, def });
+            Assert.Null(defined.Flag);
+
+            CQSRCJAndQDJH.QDJHIDS.Add(System.Tuple.Create(1, 2));
+            try
+            {
+                vm.ListReQzdy = new List<ZaoJia_GC_ReQzdy> { def, single };
+                vm.DealBh(def, false);
+                Assert.Equal("钢材", def.Bh);
+            }
+            finally
+            {
+                CQSRCJAndQDJH.QDJHIDS.Clear();
+            }
+        }
             [Fact]
         public void RggzExtendGd_LoadData_ListsTheTeamWagesOfTheUnitsProject()
         {
