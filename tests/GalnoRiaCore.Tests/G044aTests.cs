@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using Alvorio.WPF.ZaoJia.Model;
 using Alvorio.WPF.ZaoJia.Service;
 using Alvorio.WPF.ZaoJia.ViewModel.Rcjhz;
+using Alvorio.WPF.ZaoJia.ViewModel.Gcxx;
 using Xunit;
 
 namespace GalnoRiaCore.Tests
@@ -58,6 +59,22 @@ namespace GalnoRiaCore.Tests
             {
                 CQSRCJAndQDJH.QDJHIDS.Clear();
             }
+        }
+
+        [Fact]
+        public void A_quota_precision_above_15_or_below_0_is_kept_and_stored_within_0_to_15()
+        {
+            var stored = new _Property { BM = "定额计价程序精度", Text = "15" };
+            var rec = new ProjectInfoRecord { DicProperty = new List<Dictionary<string, List<_Property>>> { new Dictionary<string, List<_Property>> { { "精度信息", new List<_Property> { stored } } } } };
+            // At the bound already, an entry beyond it changes nothing (so no message is shown).
+            Assert.Equal(15, rec.PreDejs);
+            rec.PreDejs = 20;
+            Assert.Equal("15", stored.Text);
+
+            stored.Text = "0";
+            Assert.Equal(0, rec.PreDejs);
+            rec.PreDejs = -1;
+            Assert.Equal("0", stored.Text);
         }
             [Fact]
         public void RggzExtendGd_LoadData_ListsTheTeamWagesOfTheUnitsProject()
