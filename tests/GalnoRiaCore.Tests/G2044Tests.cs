@@ -80,6 +80,17 @@ namespace GalnoRiaCore.Tests
         }
 
         [Fact]
+        public void The_price_file_editor_loads_with_no_files_and_reports_a_failed_save_when_a_records_file_is_not_open()
+        {
+            var vm = new UserInfoViewModel { InfoItems = new ObservableCollection<XxjInfor>() };
+            vm.LoadData();
+            Assert.Empty(vm.LstCitys);
+
+            var record = new UserInfoRecord { mc = "水泥", Rate = 12m, File = new xxjfile { item1 = "/tmp/杭州_clj.xxj", item2 = "杭州_clj.xxj" } };
+            Assert.False(vm.Jqfile(new List<UserInfoRecord> { record }, 1));
+        }
+
+        [Fact]
         public void The_fee_rates_are_written_only_for_the_before_group_and_only_where_both_switches_are_on()
         {
             var vm = new XmTjViewModel();
