@@ -386,9 +386,9 @@ namespace PdfReports2
                 chapter.Add(paragraph4);
             }
             // In iTextSharp, content must be added to a Chapter before the chapter is added to the
-            // document. This call therefore comes after the title, table and footnote.
-            p.PdfDocument.Add(chapter);
+            // document. This call therefore comes after the title, table, footnote and page break.
             chapter.NewPage();
+            p.PdfDocument.Add(chapter);
         }
     }
 }
