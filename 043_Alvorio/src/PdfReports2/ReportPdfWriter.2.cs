@@ -180,10 +180,10 @@ namespace PdfReports2
             directContent.ShowTextAligned(Element.ALIGN_LEFT, NativeCryptoHelper.DecryptPayloadText(33590), documentBase.PdfDocument.PageSize.Left + 315, height, 0);
 
             svalue = xmdata.Ztbxx.DicData.ContainsKey(NativeCryptoHelper.DecryptPayloadText(33060)) ? xmdata.Ztbxx.DicData[NativeCryptoHelper.DecryptPayloadText(33060)] : "";
-            if (svalue != "")
+            DateTime decisionDate;
+            if (svalue != "" && DateTime.TryParse(svalue, out decisionDate))
             {
-                DateTime tm = Convert.ToDateTime(svalue);
-                svalue = tm.ToString(NativeCryptoHelper.DecryptPayloadText(14090));
+                svalue = decisionDate.ToString(NativeCryptoHelper.DecryptPayloadText(14090));
             }
             directContent.ShowTextAligned(Element.ALIGN_LEFT, svalue, documentBase.PdfDocument.PageSize.Left + 415, height, 0);
 
