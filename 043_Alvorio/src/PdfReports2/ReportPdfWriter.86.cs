@@ -246,9 +246,10 @@ namespace PdfReports2
             cb.ShowTextAligned(Element.ALIGN_LEFT, NativeCryptoHelper.DecryptPayloadText(33590), p.PdfDocument.PageSize.Left + 315, 90 - tdNum, 0);
             //rq2
             val = m.Ztbxx.DicData[NativeCryptoHelper.DecryptPayloadText(33060)];
-            if (val != "")
+            DateTime valDate;
+            if (val != "" && DateTime.TryParse(val, out valDate))
             {
-                val = Convert.ToDateTime(val).ToString(NativeCryptoHelper.DecryptPayloadText(14090));
+                val = valDate.ToString(NativeCryptoHelper.DecryptPayloadText(14090));
             }
             cb.ShowTextAligned(Element.ALIGN_LEFT, val, p.PdfDocument.PageSize.Left + 415, 90 - tdNum, 0);
 
