@@ -295,10 +295,10 @@ namespace PdfReports2
             content.ShowTextAligned(0, firstDate, p.PdfDocument.PageSize.Left + 142f, (float)(90 - num2), 0f);
             content.ShowTextAligned(0, Resources.NativeCryptoHelper.DecryptPayloadText(33590), p.PdfDocument.PageSize.Left + 315f, (float)(90 - num2), 0f);
             string secondDate = m.Ztbxx.DicData[Resources.NativeCryptoHelper.DecryptPayloadText(33060)];
-            bool flag9 = secondDate != "";
-            if (flag9)
+            DateTime secondDateValue;
+            if (secondDate != "" && DateTime.TryParse(secondDate, out secondDateValue))
             {
-                secondDate = Convert.ToDateTime(secondDate).ToString(Resources.NativeCryptoHelper.DecryptPayloadText(14090));
+                secondDate = secondDateValue.ToString(Resources.NativeCryptoHelper.DecryptPayloadText(14090));
             }
             content.ShowTextAligned(0, secondDate, p.PdfDocument.PageSize.Left + 415f, (float)(90 - num2), 0f);
             // The small 10-point notes are placed under the matching labels, using the same num2
