@@ -512,14 +512,14 @@ namespace PdfReports2 {
             if (m.Ztbxx.DicData.ContainsKey(NativeCryptoHelper.DecryptPayloadText(33060))) {
                 reportName = m.Ztbxx.DicData[NativeCryptoHelper.DecryptPayloadText(33060)];
             }
-            // This is the second date, with the same empty and parse rules, drawn at X = Left +
-            // 315.
+            // This is the second date, with the same empty rule, drawn at X = Left + 315. Text that
+            // is no date is drawn as it stands.
             if (reportName.Length == 0) {
                 cb.ShowTextAligned(0, NativeCryptoHelper.DecryptPayloadText(14116),
                     p.PdfDocument.PageSize.Left + 315, 220 - adjust, 0);
             } else {
-                DateTime t = Convert.ToDateTime(reportName); ;
-                string temp_str = NativeCryptoHelper.DecryptPayloadText(35242) + t.ToString(NativeCryptoHelper.DecryptPayloadText(14090));
+                DateTime t;
+                string temp_str = NativeCryptoHelper.DecryptPayloadText(35242) + (DateTime.TryParse(reportName, out t) ? t.ToString(NativeCryptoHelper.DecryptPayloadText(14090)) : reportName);
                 cb.ShowTextAligned(0, temp_str,
                  p.PdfDocument.PageSize.Left + 315, 220 - adjust, 0);
             }
