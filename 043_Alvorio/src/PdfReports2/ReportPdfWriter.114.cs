@@ -414,11 +414,11 @@ namespace PdfReports2
             {
                 secondDate = data.Ztbxx.DicData[NativeCryptoHelper.DecryptPayloadText(33060)];
             }
-            if (secondDate != "")
+            DateTime secondDateValue;
+            if (secondDate != "" && DateTime.TryParse(secondDate, out secondDateValue))
             {
-                // This follows the same rule as the first date. An empty value is drawn as an
-                // empty string.
-                secondDate = Convert.ToDateTime(secondDate).ToString(NativeCryptoHelper.DecryptPayloadText(14090));
+                // An empty value is drawn as an empty string, and text that is no date as it stands.
+                secondDate = secondDateValue.ToString(NativeCryptoHelper.DecryptPayloadText(14090));
             }
             directContent.ShowTextAligned(0, secondDate, (writer.PdfDocument as iTextSharp.text.Document).PageSize.Left + 415f, (float)(90 - titleOffset), 0f);
             // Captions are drawn at 10pt. Each sits 12 points below its label row: 450 to 438, 320
