@@ -477,14 +477,14 @@ namespace Alvorio.CreatePdf
 
             }
 
-            // A missing total defaults to "0", so MoneyChange is given 0 instead of failing on an
-            // empty string. A present but non-numeric value still throws.
+            // A missing or empty total counts as 0 for MoneyChange. A present but non-numeric value
+            // still throws.
             MC = xm.Ztbxx.DicData.ContainsKey("Zzj") ? xm.Ztbxx.DicData["Zzj"] : "0";
 
             cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "投标总价(小写): ______________________________________________", 50f, pdfCommon.document.PageSize.Height - 190 - height - nameheight, 0);
             cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, MC, 180f, pdfCommon.document.PageSize.Height - 188 - height - nameheight, 0);
             cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "        (大写): ______________________________________________", 50f, pdfCommon.document.PageSize.Height - 210 - height - nameheight, 0);
-            MC = WriteCommon.MoneyChange(Convert.ToDecimal(MC));
+            MC = WriteCommon.MoneyChange(WriteCommon.ConvertToDecimal(MC));
             // An amount in words longer than 20 characters splits at its midpoint. Increasing
             // height by 20 makes room for the second line and moves every later row down with it.
             // A 25-character amount breaks after character 12.
