@@ -381,7 +381,7 @@ namespace Alvorio.CreatePdf
                 pdfCommon.document.PageSize.Height - pianyiwei - 200 - pyWeiZbr - pyWei, 0);
             // The amount in words comes from WriteCommon.MoneyChange and is split into rows of 26
             // characters.
-            string str_Daxie = WriteCommon.MoneyChange(Convert.ToDecimal(str));
+            string str_Daxie = WriteCommon.MoneyChange(WriteCommon.ConvertToDecimal(str));
             width = 26;
             h = str_Daxie.Length % width == 0 ? str_Daxie.Length / width : (str_Daxie.Length / width) + 1;
             sTemp = "".PadLeft(width * 2, '_') + "__";
@@ -549,7 +549,7 @@ namespace Alvorio.CreatePdf
             cb.ShowTextAligned(PdfContentByte.ALIGN_CENTER, str, pdfCommon.document.PageSize.Width / 2 + 18, 600 - pianyiwei, 0);
             cb.ShowTextAligned(PdfContentByte.ALIGN_CENTER, "          (大写): ___________________________________",
                 pdfCommon.document.PageSize.Width / 2 - 7, 570 - pianyiwei, 0);
-            string str_Daxie = WriteCommon.MoneyChange(Convert.ToDecimal(str));
+            string str_Daxie = WriteCommon.MoneyChange(WriteCommon.ConvertToDecimal(str));
             // The amount in words is not split by the general rule. Up to 15 characters fit on one
             // line. Anything longer breaks once at 15, and the rest goes on a second line 28
             // points lower with its own underline. A very long amount is therefore still two lines
