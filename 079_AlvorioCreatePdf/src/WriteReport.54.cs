@@ -567,9 +567,8 @@ namespace Alvorio.CreatePdf
             cb.ShowTextAligned(Element.ALIGN_LEFT, "投标总价(小写): ______________________________________________", 50, pdfCommon.document.PageSize.Height - 190 - DotLineNum - DotLineNum1, 0);
             cb.ShowTextAligned(Element.ALIGN_LEFT, str, 180, pdfCommon.document.PageSize.Height - 188 - DotLineNum - DotLineNum1, 0);
             cb.ShowTextAligned(Element.ALIGN_LEFT, "        (大写): ______________________________________________", 50, pdfCommon.document.PageSize.Height - 210 - DotLineNum - DotLineNum1, 0);
-            // Convert.ToDecimal throws when the stored text is not a number. Only the missing-key
-            // case is covered by the "0" default.
-            str = WriteCommon.MoneyChange(Convert.ToDecimal(str));
+            // An empty total counts as zero, as a missing key does.
+            str = WriteCommon.MoneyChange(WriteCommon.ConvertToDecimal(str));
             //总造价大写
             if (str.Length <= 20)
             {
