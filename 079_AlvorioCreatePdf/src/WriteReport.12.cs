@@ -346,7 +346,7 @@ namespace Alvorio.CreatePdf
                 0);
             pdfByte.ShowTextAligned(Element.ALIGN_LEFT, "        (大写): ______________________________________________", 50, pdfCommon.document.PageSize.Height - 240 - yy - yy2 - yy3,
                0);
-            string dx = WriteCommon.MoneyChange(System.Convert.ToDecimal(MC));
+            string dx = WriteCommon.MoneyChange(WriteCommon.ConvertToDecimal(MC));
             if (dx.Length <= 20)
             {
             pdfByte.ShowTextAligned(Element.ALIGN_LEFT, dx, 180, pdfCommon.document.PageSize.Height - 238 - yy - yy2 - yy3,
