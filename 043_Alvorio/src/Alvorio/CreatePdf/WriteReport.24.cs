@@ -226,7 +226,7 @@ namespace Alvorio.CreatePdf
             cb.ShowTextAligned(1, str, pdfCommon.document.PageSize.Width / 2 + 18, 600 - num, 0);
 
             cb.ShowTextAligned(1, "          (大写): ___________________________________", pdfCommon.document.PageSize.Width / 2 - 7, 570 - num, 0);
-            str = WriteCommon.MoneyChange(Convert.ToDecimal(str));
+            str = WriteCommon.MoneyChange(WriteCommon.ConvertToDecimal(str));
             // The amount in words is split after 15 characters onto a second line 28 points lower,
             // with a second underline drawn for it.
             if (str.Length <= 15)
