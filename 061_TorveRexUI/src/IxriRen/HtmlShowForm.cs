@@ -167,11 +167,11 @@ namespace TorveRex.UI.IxriRen
                         }
                         classText = classText.ToLower();
 
-                        // Inputs that are empty, hidden or date pickers (class wdate) are left as
-                        // they are. Every other input is replaced by a plain span showing its
-                        // value.
+                        // Inputs that are empty, hidden, checkboxes, radios or date pickers (class
+                        // wdate) are left as they are. Every other input is replaced by a plain span
+                        // showing its value.
                         if (!string.IsNullOrEmpty(matchStr) && !string.IsNullOrEmpty(valueText)
-                            && !typeText.Contains(@"hidden") && !classText.Contains(@"wdate"))
+                            && !typeText.Contains(@"hidden") && !typeText.Contains(@"checkbox") && !typeText.Contains(@"radio") && !classText.Contains(@"wdate"))
                         {
                             sbReplaceTextArea = sbReplaceTextArea.Replace(matchStr, "<span class=\"showtxtinfo\" >" + valueText + "</span>");
                         }
