@@ -117,7 +117,7 @@ try{
                 object obj = method.Invoke(objCA, args);
 
 
-                if (obj != null && (obj is bool ? (bool)obj : Convert.ToInt32(obj) == 0))
+                if (IsVerifyOk(obj))
                 {
                     return "0";
                 }

@@ -191,7 +191,7 @@ namespace NorvoBex.HBEZCA
                     throw new Exception("CA模块函数丢失，请检查。");
                 }
                 object oBase64StringBuffer = oMethodInfo.Invoke(obj, objArgs2);
-                if (oBase64StringBuffer != null && (oBase64StringBuffer is bool ? (bool)oBase64StringBuffer : Convert.ToInt32(oBase64StringBuffer) == 0))
+                if (IsVerifyOk(oBase64StringBuffer))
                 {
                     return "1";
                 }
@@ -208,6 +208,14 @@ namespace NorvoBex.HBEZCA
             {
                 throw new Exception("服务器上尚未安装好驱动，找不到所需的COM组件。" + (e.InnerException != null ? e.InnerException.Message : e.Message));
             }
+        }
+
+        /// <summary>
+        /// SOF_VerifySignedDataPkcs7 的返回值是否表示验签通过：bool 取其值，其余按 0 为通过；null 为不通过。
+        /// </summary>
+        protected static bool IsVerifyOk(object r)
+        {
+            return r != null && (r is bool ? (bool)r : Convert.ToInt32(r) == 0);
         }
         public override string GetCertEncrypt()
         {
