@@ -206,6 +206,14 @@ namespace NorvoBex
             }
             return "";
         }
+        /// <summary>
+        /// The application's assembly folder (bin under a web host), without a trailing backslash;
+        /// the vendor classes load their interop assemblies from it.
+        /// </summary>
+        protected static string InteropFolder
+        {
+            get { return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, AppDomain.CurrentDomain.RelativeSearchPath ?? "").TrimEnd('\\'); }
+        }
 
         // Windows CryptoAPI (advapi32) for the vendor classes that encrypt bid files themselves.
         protected const uint PROV_RSA_SCHANNEL = 12;

@@ -36,7 +36,7 @@ namespace NorvoBex.MIDERIO
         {
             // The interop assembly is expected in the application's assembly folder (bin under a
             // web host), not in the host process folder or the current working directory.
-            string m_CAPath = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, AppDomain.CurrentDomain.RelativeSearchPath ?? "").TrimEnd('\\');
+            string m_CAPath = InteropFolder;
             Assembly m_Assembly;
             try
             {

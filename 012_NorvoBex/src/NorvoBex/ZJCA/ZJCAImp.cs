@@ -395,7 +395,7 @@ namespace NorvoBex.ZJCA
         private  Type GetDynCAType()
         {
             string strCAPath = "";
-            strCAPath = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, AppDomain.CurrentDomain.RelativeSearchPath ?? "").TrimEnd('\\');
+            strCAPath = InteropFolder;
             System.Reflection.Assembly objTrustAssembly;
             try
             {

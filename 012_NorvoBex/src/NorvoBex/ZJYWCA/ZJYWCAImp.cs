@@ -335,8 +335,7 @@ namespace NorvoBex.ZJYWCA
         private Type GetDynCAType()
         {
             string path = "";
-            string searchPath = AppDomain.CurrentDomain.RelativeSearchPath;
-            path = (string.IsNullOrEmpty(searchPath) ? AppDomain.CurrentDomain.BaseDirectory : System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, searchPath)).TrimEnd('\\');
+            path = InteropFolder;
             System.Reflection.Assembly asm;
             try
             {
