@@ -510,9 +510,10 @@ namespace Alvorio.Data
             return strParam.Replace("'", "''");
         }
         /// <summary>
-        /// Every rewrite is a plain, case-sensitive text replacement. It also matches inside
-        /// identifiers and string literals. For example, "getDate()" becomes "date('now')" for
-        /// SQLite and "Now()" for Access.
+        /// Every rewrite is a plain, case-sensitive text replacement, except Access's two-argument
+        /// ISNULL(a,b), which becomes IIF(ISNULL(a),b,a) (also case-sensitive). All of them also
+        /// match inside identifiers and string literals. For example, "getDate()" becomes
+        /// "date('now')" for SQLite and "Now()" for Access.
         /// </summary>
         public string CmdSwitch(string strsql)
         {
