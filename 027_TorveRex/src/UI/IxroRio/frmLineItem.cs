@@ -232,7 +232,7 @@ namespace TorveRex.UI.IxroRio
         {
             DataTable dt = null;
             // After ShowLoad the grid is bound to a DataView. After an import it is bound directly
-            // to the imported DataTable. Both cases are handled here.
+            // to the stored table with the imported prices. Both cases are handled here.
             dt = this.dataGridView1.DataSource as DataTable;
             if (dt == null)
             {
@@ -778,9 +778,6 @@ namespace TorveRex.UI.IxroRio
                         return;
                     }
                 }
-                // TBCanShu comes from the stored row at the same position, not from the sheet.
-                // This keeps each row's RowGuid through the delete-and-insert in Save.
-                table.Rows[i][table.Columns.Count - 1] = dttmp1.Rows[i][7];
             }
             // The grid now holds the stored rows with the imported prices, and that is what Save
             // writes back.
