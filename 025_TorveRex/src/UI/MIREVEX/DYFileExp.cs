@@ -103,7 +103,7 @@ namespace TorveRex.UI.MIREVEX
                 xmlDocNewNode.Save(strTargetPath + "\\工程量清单" + filefilter);
                 // Version 4.0 or a DLZB extension is compressed in place, overwriting the saved
                 // XML.
-                if (jjbNode?.Attributes["Version"] != null && !string.IsNullOrEmpty(jjbNode.Attributes["Version"].Value) && jjbNode.Attributes["Version"].Value == "4.0" || filefilter.EndsWith("DLZB"))
+                if (jjbNode?.Attributes["Version"]?.Value == "4.0" || filefilter.EndsWith("DLZB"))
                 {
                     DelSole.DotZLibCompressor.DotZLib.Compress(strTargetPath + "\\工程量清单" + filefilter, strTargetPath + "\\工程量清单" + filefilter);
                 }

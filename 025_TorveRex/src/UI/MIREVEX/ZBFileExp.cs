@@ -129,7 +129,7 @@ namespace TorveRex.UI.MIREVEX
 
 
                 ecomainDoc.Save(zbPath + "\\工程量清单" + strClearFileType);
-                if (!string.IsNullOrEmpty(ecoNode?.Attributes["Version"]?.Value) && ecoNode.Attributes["Version"].Value == "4.0" || strClearFileType.EndsWith("DLZB"))
+                if (ecoNode?.Attributes["Version"]?.Value == "4.0" || strClearFileType.EndsWith("DLZB"))
                 {
                     // Version 4.0 and DLZB files are compressed in place: source and target are
                     // the same path.

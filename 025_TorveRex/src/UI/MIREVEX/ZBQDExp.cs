@@ -133,7 +133,7 @@ namespace TorveRex.UI.MIREVEX
                 }
 
                 // Version 4.0 and DLZB output is compressed in place at the same path.
-                if (!string.IsNullOrEmpty(ecoNode.Attributes["Version"]?.Value) && ecoNode.Attributes["Version"].Value == "4.0" || strExportFile.EndsWith("DLZB"))
+                if (ecoNode.Attributes["Version"]?.Value == "4.0" || strExportFile.EndsWith("DLZB"))
                 {
                     DotZLib.Compress(FileFDlg.SelectedPath + "\\" + strExportFile, FileFDlg.SelectedPath + "\\" + strExportFile);
                 }
