@@ -375,13 +375,14 @@ namespace TorveRex.Bizlogic.alreto
                 {
                     SaveProjectExInfor(dr["KeyName"].ToString(), dr["Value"].ToString());
                 }
-                context.FileOpi.Copy(context.TemplatePath + "\\Project.db3", context.TemplatePath + "\\" + ComFunction.ReplaceFileName(zbInfo.BiaoDuanMC) + ".db3", false);
-                context.ZipFile.MakeZipFile(context.TemplatePath + "\\", new string[] { context.TemplatePath + "\\" + ComFunction.ReplaceFileName(zbInfo.BiaoDuanMC) + ".db3" }, context.TemplatePath + "\\tmp.zip", 6, "<ZIP_PASSWORD>", "", true, false);
+                string db3Path = context.TemplatePath + "\\" + ComFunction.ReplaceFileName(zbInfo.BiaoDuanMC) + ".db3";
+                context.FileOpi.Copy(context.TemplatePath + "\\Project.db3", db3Path, false);
+                context.ZipFile.MakeZipFile(context.TemplatePath + "\\", new string[] { db3Path }, context.TemplatePath + "\\tmp.zip", 6, "<ZIP_PASSWORD>", "", true, false);
                 context.FireDoProcess("新建工程", 90);
                 Common.FileOpi.Delete(ProjectName);
                 context.FileOpi.Copy(context.TemplatePath + "\\tmp.zip", ProjectName, false);
                 Common.FileOpi.Delete(context.TemplatePath + "\\tmp.zip");
-                Common.FileOpi.Delete(context.TemplatePath + "\\" + ComFunction.ReplaceFileName(zbInfo.BiaoDuanMC) + ".db3");
+                Common.FileOpi.Delete(db3Path);
                 CommonDataRow2<ProjectInfor> commRow = new global.ProjectDB2<ProjectInfor>(ProjectFile).GetCommonDataRow("ProjectInfor", new DataField("ID", typeof(string), (object)1));
                 commRow.Init();
                 m_currentProject = commRow.POCO_Entity;

@@ -379,14 +379,15 @@ namespace TorveRex.Bizlogic.gartano
                 }
 
                 //数据库已经操作完毕了
-                System.IO.File.Copy(context.GetTemplatePath() + "\\Project.accdb", context.GetTemplatePath() + "\\" + ComFunction.ReplaceFileName(zbInfo.BiaoDuanMC) + ".accdb");
-                ComFunction.MakeZipFile(context.GetTemplatePath() + "\\", new string[] { context.GetTemplatePath() + "\\" + ComFunction.ReplaceFileName(zbInfo.BiaoDuanMC) + ".accdb" }, context.GetTemplatePath() + "\\tmp.zip", 6, ZipPassword, "");
+                string accdbPath = context.GetTemplatePath() + "\\" + ComFunction.ReplaceFileName(zbInfo.BiaoDuanMC) + ".accdb";
+                System.IO.File.Copy(context.GetTemplatePath() + "\\Project.accdb", accdbPath);
+                ComFunction.MakeZipFile(context.GetTemplatePath() + "\\", new string[] { accdbPath }, context.GetTemplatePath() + "\\tmp.zip", 6, ZipPassword, "");
 
                 context.FireDoProcess("新建工程", 90);
                 if (System.IO.File.Exists(ProjectName)) System.IO.File.Delete(ProjectName);
                 System.IO.File.Copy(context.GetTemplatePath() + "\\tmp.zip", ProjectName);
                 System.IO.File.Delete(context.GetTemplatePath() + "\\tmp.zip");
-                System.IO.File.Delete(context.GetTemplatePath() + "\\" + ComFunction.ReplaceFileName(zbInfo.BiaoDuanMC) + ".accdb");
+                System.IO.File.Delete(accdbPath);
 
                 Alvorio.Data.CommonDataRow2<TorveRex.Bizlogic.Entities.ProjectInfor> row1 = new Alvorio.Data.CommonDataRow2<TorveRex.Bizlogic.Entities.ProjectInfor>("ProjectInfor", new Alvorio.Data.DataField("ID", typeof(string), 1), Alvorio.Data.Connection.GetConnectionString_Access2007(ProjectFile, AccessPassword), Alvorio.Data.ProviderType.OleDb);
                 row1.Init();
