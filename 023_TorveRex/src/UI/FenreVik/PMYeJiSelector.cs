@@ -78,27 +78,27 @@ namespace TorveRex.UI.FenreVik
             if (TBContext.ProjectFileInfo.GetProjectInforEx("FenreVikZJT2") == "1")
             {
                 //当为施工单位项目经理的时候
-                if (this.CLBM == "A1" && tbWhere.Replace(" ", "").ToLower().Contains("mytype=1"))
+                if (this.CLBM == "A1" && HasMyType(1))
                 {
                     dvYeJi = TBContext.ProjectFileInfo.ExecuteDataView("SELECT Guid,PGuid,idcardNo,XmName,ZhongBiaoDate,IsChoose,PName,DanWeiGuid from QyYeJiList where IsNode=0 and MyType=4");
                 }
-                else if (this.CLBM == "A1" && tbWhere.Replace(" ", "").ToLower().Contains("mytype=2"))
+                else if (this.CLBM == "A1" && HasMyType(2))
                 {
                     dvYeJi = TBContext.ProjectFileInfo.ExecuteDataView("SELECT Guid,PGuid,idcardNo,XmName,ZhongBiaoDate,IsChoose,PName,DanWeiGuid from QyYeJiList where IsNode=0 and MyType=5");
                 }
-                else if (this.CLBM == "A1" && tbWhere.Replace(" ", "").ToLower().Contains("mytype=3"))
+                else if (this.CLBM == "A1" && HasMyType(3))
                 {
                     dvYeJi = TBContext.ProjectFileInfo.ExecuteDataView("SELECT Guid,PGuid,idcardNo,XmName,ZhongBiaoDate,IsChoose,PName,DanWeiGuid from QyYeJiList where IsNode=0 and MyType=6");
                 }
-                else if (this.CLBM == "A1" && tbWhere.Replace(" ", "").ToLower().Contains("mytype=4"))
+                else if (this.CLBM == "A1" && HasMyType(4))
                 {
                     dvYeJi = TBContext.ProjectFileInfo.ExecuteDataView("SELECT Guid,PGuid,idcardNo,XmName,ZhongBiaoDate,IsChoose,PName,DanWeiGuid from QyYeJiList where IsNode=0 and MyType=11");
                 }
-                else if (this.CLBM == "A1" && tbWhere.Replace(" ", "").ToLower().Contains("mytype=5"))
+                else if (this.CLBM == "A1" && HasMyType(5))
                 {
                     dvYeJi = TBContext.ProjectFileInfo.ExecuteDataView("SELECT Guid,PGuid,idcardNo,XmName,ZhongBiaoDate,IsChoose,PName,DanWeiGuid from QyYeJiList where IsNode=0 and MyType=12");
                 }
-                else if (this.CLBM == "A1" && tbWhere.Replace(" ", "").ToLower().Contains("mytype=6"))
+                else if (this.CLBM == "A1" && HasMyType(6))
                 {
                     dvYeJi = TBContext.ProjectFileInfo.ExecuteDataView("SELECT Guid,PGuid,idcardNo,XmName,ZhongBiaoDate,IsChoose,PName,DanWeiGuid from QyYeJiList where IsNode=0 and MyType=13");
                 }
@@ -124,15 +124,15 @@ namespace TorveRex.UI.FenreVik
                 //工程监理 总监理工程师
                 //监理机构、施工单位、勘察\设计单位
                 //项目经理
-                if (tbWhere.Replace(" ", "").ToLower().Contains("mytype=2"))
+                if (HasMyType(2))
                 {
                     dvYeJi = TBContext.ProjectFileInfo.ExecuteDataView("SELECT Guid,PGuid,XmName,ZhongBiaoDate,IsChoose,PName,DanWeiGuid from QyYeJiList where IsNode=0 and MyType=4");
                 }
-                else if (tbWhere.Replace(" ", "").ToLower().Contains("mytype=3"))
+                else if (HasMyType(3))
                 {
                     dvYeJi = TBContext.ProjectFileInfo.ExecuteDataView("SELECT Guid,PGuid,XmName,ZhongBiaoDate,IsChoose,PName,DanWeiGuid from QyYeJiList where IsNode=0 and MyType=5");
                 }
-                else if (tbWhere.Replace(" ", "").ToLower().Contains("mytype=4"))
+                else if (HasMyType(4))
                 {
                     dvYeJi = TBContext.ProjectFileInfo.ExecuteDataView("SELECT Guid,PGuid,XmName,ZhongBiaoDate,IsChoose,PName,DanWeiGuid from QyYeJiList where IsNode=0 and MyType=6");
                 }
@@ -303,27 +303,27 @@ namespace TorveRex.UI.FenreVik
                 {
                     // Spaces are stripped and case is ignored, so "MyType = 2" and "mytype=2" are
                     // treated alike.
-                    if (tbWhere.Replace(" ", "").ToLower().Contains("mytype=1"))
+                    if (HasMyType(1))
                     {
                         MYType = "MyType=4";
                     }
-                    else if (tbWhere.Replace(" ", "").ToLower().Contains("mytype=2"))
+                    else if (HasMyType(2))
                     {
                         MYType = "MyType=5";
                     }
-                    else if (tbWhere.Replace(" ", "").ToLower().Contains("mytype=3"))
+                    else if (HasMyType(3))
                     {
                         MYType = "MyType=6";
                     }
-                    else if (tbWhere.Replace(" ", "").ToLower().Contains("mytype=4"))
+                    else if (HasMyType(4))
                     {
                         MYType = "MyType=11";
                     }
-                    else if (tbWhere.Replace(" ", "").ToLower().Contains("mytype=5"))
+                    else if (HasMyType(5))
                     {
                         MYType = "MyType=12";
                     }
-                    else if (tbWhere.Replace(" ", "").ToLower().Contains("mytype=6"))
+                    else if (HasMyType(6))
                     {
                         MYType = "MyType=13";
                     }
@@ -343,15 +343,15 @@ namespace TorveRex.UI.FenreVik
             }
             else
             {
-                if (tbWhere.Replace(" ", "").ToLower().Contains("mytype=2"))
+                if (HasMyType(2))
                 {
                     MYType = "MyType=4";
                 }
-                else if (tbWhere.Replace(" ", "").ToLower().Contains("mytype=3"))
+                else if (HasMyType(3))
                 {
                     MYType = "MyType=5";
                 }
-                else if (tbWhere.Replace(" ", "").ToLower().Contains("mytype=4"))
+                else if (HasMyType(4))
                 {
                     MYType = "MyType=6";
                 }
@@ -396,6 +396,14 @@ namespace TorveRex.UI.FenreVik
                 TBContext.ProjectFileInfo.ExecuteNonQuery(sqlUpdate);
                 
             }
+        }
+
+        /// <summary>
+        /// True when tbWhere, with spaces removed and lower-cased, contains "mytype=" followed by n.
+        /// </summary>
+        private bool HasMyType(int n)
+        {
+            return tbWhere.Replace(" ", "").ToLower().Contains("mytype=" + n);
         }
     }
 }
