@@ -370,14 +370,7 @@ namespace TorveRex.UI.DQSytaVik
                     {
                         Where = " where Dj=0";
                     }
-                    AddColumn(dgDataShow, "序号", "Row_ID", 50);
-                    AddColumn(dgDataShow, "清单编码", "QingDanNO", 100);
-                    AddColumn(dgDataShow, "项目名称", "QingDanName", 100);
-                    AddColumn(dgDataShow, "项目特征", "Xmtz", -2);
-                    AddColumn(dgDataShow, "计量单位", "Dw", 50);
-                    AddColumn(dgDataShow, "工程数量", "Sl", 100);
-                    AddColumn(dgDataShow, "综合单价", "Dj", 100);
-                    AddColumn(dgDataShow, "其中：暂估价", "Zgj", 100);
+                    AddTBQingDanColumns();
                 }
             }
             else if (tp == 1)
@@ -500,14 +493,7 @@ namespace TorveRex.UI.DQSytaVik
                 }
                 else if (TableName == "QD_TB_QingDan")
                 {
-                    AddColumn(dgDataShow, "序号", "Row_ID", 50);
-                    AddColumn(dgDataShow, "清单编码", "QingDanNO", 100);
-                    AddColumn(dgDataShow, "项目名称", "QingDanName", 100);
-                    AddColumn(dgDataShow, "项目特征", "Xmtz", -2);
-                    AddColumn(dgDataShow, "计量单位", "Dw", 50);
-                    AddColumn(dgDataShow, "工程数量", "Sl", 100);
-                    AddColumn(dgDataShow, "综合单价", "Dj", 100);
-                    AddColumn(dgDataShow, "其中：暂估价", "Zgj", 100);
+                    AddTBQingDanColumns();
                 }
                 else if (TableName == "QD_TB_QiTaXm")
                 {
@@ -594,6 +580,21 @@ namespace TorveRex.UI.DQSytaVik
             ReplaceErrorTypeCode(dv);
             dgDataShow.AutoSizeRowsMode = DataGridViewAutoSizeRowsMode.AllCells;
             dgDataShow.DataSource = dv;
+        }
+
+        /// <summary>
+        /// Adds the grid columns of the bid list table QD_TB_QingDan.
+        /// </summary>
+        private void AddTBQingDanColumns()
+        {
+            AddColumn(dgDataShow, "序号", "Row_ID", 50);
+            AddColumn(dgDataShow, "清单编码", "QingDanNO", 100);
+            AddColumn(dgDataShow, "项目名称", "QingDanName", 100);
+            AddColumn(dgDataShow, "项目特征", "Xmtz", -2);
+            AddColumn(dgDataShow, "计量单位", "Dw", 50);
+            AddColumn(dgDataShow, "工程数量", "Sl", 100);
+            AddColumn(dgDataShow, "综合单价", "Dj", 100);
+            AddColumn(dgDataShow, "其中：暂估价", "Zgj", 100);
         }
         /// <summary>
         /// Runs the external checking engine on the tender and bid lists, and it writes its results

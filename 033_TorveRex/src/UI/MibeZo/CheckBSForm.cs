@@ -137,14 +137,7 @@ namespace TorveRex.UI.MibeZo
 					{
 						text = " where Dj=0";
 					}
-					base.AddColumn(this.dgDataShow, "序号", "Row_ID", 50, "");
-					base.AddColumn(this.dgDataShow, "清单编码", "QingDanNO", 100, "");
-					base.AddColumn(this.dgDataShow, "项目名称", "QingDanName", 100, "");
-					base.AddColumn(this.dgDataShow, "项目特征", "Xmtz", -2, "");
-					base.AddColumn(this.dgDataShow, "计量单位", "Dw", 50, "");
-					base.AddColumn(this.dgDataShow, "工程数量", "Sl", 100, "");
-					base.AddColumn(this.dgDataShow, "综合单价", "Dj", 100, "");
-					base.AddColumn(this.dgDataShow, "其中：暂估价", "Zgj", 100, "");
+					this.AddTBQingDanColumns();
 				}
 			}
 			else if (tp == 1)
@@ -263,14 +256,7 @@ namespace TorveRex.UI.MibeZo
 				}
 				else if (TableName == "QD_TB_QingDan")
 				{
-					base.AddColumn(this.dgDataShow, "序号", "Row_ID", 50, "");
-					base.AddColumn(this.dgDataShow, "清单编码", "QingDanNO", 100, "");
-					base.AddColumn(this.dgDataShow, "项目名称", "QingDanName", 100, "");
-					base.AddColumn(this.dgDataShow, "项目特征", "Xmtz", -2, "");
-					base.AddColumn(this.dgDataShow, "计量单位", "Dw", 50, "");
-					base.AddColumn(this.dgDataShow, "工程数量", "Sl", 100, "");
-					base.AddColumn(this.dgDataShow, "综合单价", "Dj", 100, "");
-					base.AddColumn(this.dgDataShow, "其中：暂估价", "Zgj", 100, "");
+					this.AddTBQingDanColumns();
 				}
 				else if (TableName == "QD_TB_QiTaXm")
 				{
@@ -353,6 +339,21 @@ namespace TorveRex.UI.MibeZo
 			base.ReplaceErrorTypeCode(dataView);
 			this.dgDataShow.AutoSizeRowsMode = DataGridViewAutoSizeRowsMode.AllCells;
 			this.dgDataShow.DataSource = dataView;
+		}
+
+		/// <summary>
+		/// Adds the grid columns of the bid list table QD_TB_QingDan.
+		/// </summary>
+		private void AddTBQingDanColumns()
+		{
+			base.AddColumn(this.dgDataShow, "序号", "Row_ID", 50, "");
+			base.AddColumn(this.dgDataShow, "清单编码", "QingDanNO", 100, "");
+			base.AddColumn(this.dgDataShow, "项目名称", "QingDanName", 100, "");
+			base.AddColumn(this.dgDataShow, "项目特征", "Xmtz", -2, "");
+			base.AddColumn(this.dgDataShow, "计量单位", "Dw", 50, "");
+			base.AddColumn(this.dgDataShow, "工程数量", "Sl", 100, "");
+			base.AddColumn(this.dgDataShow, "综合单价", "Dj", 100, "");
+			base.AddColumn(this.dgDataShow, "其中：暂估价", "Zgj", 100, "");
 		}
 
 		/// <summary>
