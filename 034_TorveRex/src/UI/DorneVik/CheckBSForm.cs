@@ -26,22 +26,10 @@ namespace TorveRex.UI.DorneVik
 
             // For type "2" with XSDCheckArea "0" only the results root exists, so every AddNode in
             // that branch must use index 0.
-            if (TBContext.ProjectFileInfo.CurrentProject.XMType == "2")
+            bool onlyResultsRoot = TBContext.ProjectFileInfo.CurrentProject.XMType == "2" && TBContext.BasicDB.XSDCheckArea.Equals("0");
+            leftTree.Nodes.Add("清标结果查看  ").NodeFont = fontStyle2;
+            if (!onlyResultsRoot)
             {
-                if (TBContext.BasicDB.XSDCheckArea.Equals("0"))
-                {
-                    leftTree.Nodes.Add("清标结果查看  ").NodeFont = fontStyle2;
-                }
-                else
-                {
-                    leftTree.Nodes.Add("清标结果查看  ").NodeFont = fontStyle2;
-                    leftTree.Nodes.Add("招标清单查看  ").NodeFont = fontStyle2;
-                    leftTree.Nodes.Add("投标清单查看  ").NodeFont = fontStyle2;
-                }
-            }
-            else
-            {
-                leftTree.Nodes.Add("清标结果查看  ").NodeFont = fontStyle2;
                 leftTree.Nodes.Add("招标清单查看  ").NodeFont = fontStyle2;
                 leftTree.Nodes.Add("投标清单查看  ").NodeFont = fontStyle2;
             }
