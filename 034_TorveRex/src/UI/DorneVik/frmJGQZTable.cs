@@ -202,16 +202,8 @@ namespace TorveRex.UI.DorneVik
                     return;
                 }
 
-                // Sums every entered suggestion except the total and fixed rows. The grid already
-                // holds the new value, so it is included.
-                double dTBJY = 0;
-                foreach (DataGridViewRow row in dgvList.Rows)
-                {
-                    if (!string.IsNullOrEmpty(Convert.ToString(row.Cells["TBJYZhi"].Value)) && Convert.ToString(row.Cells["DZName"].Value) != "合计" && Convert.ToString(row.Cells["DZName"].Value) != "定值部分")
-                    {
-                        dTBJY += Convert.ToDouble(row.Cells["TBJYZhi"].Value);
-                    }
-                }
+                // The grid already holds the new value, so it is included in the sum.
+                double dTBJY = SuggestionSum();
 
                 // Empty Min or Max counts as 0, so a row with both blank accepts only 0. Any
                 // conversion error in this block is swallowed, and the PDF flags are still reset
@@ -240,17 +232,7 @@ namespace TorveRex.UI.DorneVik
                     else
                     {
                         //更新定值
-                        foreach (DataGridViewRow row in dgvList.Rows)
-                        {
-                            if (Convert.ToString(row.Cells["DZName"].Value) == "定值部分")
-                            {
-                                // Example: entries 0.3 and 0.25 give a sum of 0.55, so the fixed
-                                // part becomes 0.45. A sum of exactly 1 leaves the fixed part at
-                                // 0.
-                                double dDZ = 1 - dTBJY;
-                                row.Cells["TBJYZhi"].Value = Convert.ToString(dDZ);
-                            }
-                        }
+                        SetFixedPart(dTBJY);
                     }
                 }
                 catch
@@ -270,6 +252,13 @@ namespace TorveRex.UI.DorneVik
         /// </summary>
         private void UpdateFixedPart()
         {
+            SetFixedPart(SuggestionSum());
+        }
+        /// <summary>
+        /// Sums every entered suggestion except the total and fixed rows.
+        /// </summary>
+        private double SuggestionSum()
+        {
             double dTBJY = 0;
             foreach (DataGridViewRow row in dgvList.Rows)
             {
@@ -278,11 +267,21 @@ namespace TorveRex.UI.DorneVik
                     dTBJY += Convert.ToDouble(row.Cells["TBJYZhi"].Value);
                 }
             }
+            return dTBJY;
+        }
+        /// <summary>
+        /// Sets the fixed-part row to 1 minus the given sum of suggestions.
+        /// </summary>
+        private void SetFixedPart(double dTBJY)
+        {
             foreach (DataGridViewRow row in dgvList.Rows)
             {
                 if (Convert.ToString(row.Cells["DZName"].Value) == "定值部分")
                 {
-                    row.Cells["TBJYZhi"].Value = Convert.ToString(1 - dTBJY);
+                    // Example: entries 0.3 and 0.25 give a sum of 0.55, so the fixed part becomes
+                    // 0.45. A sum of exactly 1 leaves the fixed part at 0.
+                    double dDZ = 1 - dTBJY;
+                    row.Cells["TBJYZhi"].Value = Convert.ToString(dDZ);
                 }
             }
         }
