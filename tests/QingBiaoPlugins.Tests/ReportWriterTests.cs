@@ -133,15 +133,6 @@ namespace QingBiaoPlugins.Tests
             writerType.GetMethod("CloseDocument").Invoke(writer, null);
         }
 
-        static string[] WordsOf(CrossAppDomainDelegate write)
-        {
-            EnsureTtc();
-            string outPdf = Path.Combine(Path.GetTempPath(), "rpw_" + Guid.NewGuid().ToString("N") + ".pdf");
-            RunInProgramDomain(outPdf, write);
-            using (PdfDocument doc = PdfDocument.Open(outPdf))
-                return doc.GetPages().SelectMany(p => p.GetWords()).Select(w => w.Text).ToArray();
-        }
-
         static void WriteDeclarationSummary()
         {
             WriteChapter((asm, entry, writer, chapter) =>
@@ -169,7 +160,7 @@ namespace QingBiaoPlugins.Tests
         [Fact]
         public void DeclarationSummary_PrintsTheFeeTotal()
         {
-            Assert.Contains("29.75", WordsOf(WriteDeclarationSummary));
+            Assert.Contains("29.75", WriteAndRead(WriteDeclarationSummary));
         }
 
         static void WriteEquipmentPage()
@@ -195,7 +186,7 @@ namespace QingBiaoPlugins.Tests
         [Fact]
         public void EquipmentPage_IsWrittenWithoutAPositiveLevel()
         {
-            Assert.Contains("Pump", WordsOf(WriteEquipmentPage));
+            Assert.Contains("Pump", WriteAndRead(WriteEquipmentPage));
         }
 
         static void WriteProsecutionCover()
@@ -218,7 +209,7 @@ namespace QingBiaoPlugins.Tests
         [Fact]
         public void ProsecutionCover_IsWrittenWithABlankAmount()
         {
-            Assert.Contains("Prosecutor", WordsOf(WriteProsecutionCover));
+            Assert.Contains("Prosecutor", WriteAndRead(WriteProsecutionCover));
         }
 
         /// <summary>
