@@ -212,6 +212,10 @@ namespace QingBiaoPlugins.Tests
             Assert.Contains("Prosecutor", WriteAndRead(WriteProsecutionCover));
         }
 
+        static Type Fj => Assembly.Load("Alvorio.CreatePdf_Core").GetType("Alvorio.CreatePdf.GetReportData_FJ");
+
+        static Type Sl => Assembly.Load("Alvorio.CreatePdf_Core").GetType("Alvorio.CreatePdf.GetReportData_SL");
+
         /// <summary>
         /// The Fujian total-contractor service-fee page (GetReportData_FJ.WriteZcbfwf_YC13): a group (ZcbfwfBt) is listed
         /// with its Zcbfwf rows and its subtotal, and only the group's amount goes into the total; the rows, which the
@@ -240,8 +244,7 @@ namespace QingBiaoPlugins.Tests
             gc.ListQtxmEx.Add(group);
             gc.ListQtxmEx.Add(row);
 
-            Type fj = Assembly.Load("Alvorio.CreatePdf_Core").GetType("Alvorio.CreatePdf.GetReportData_FJ");
-            var pages = (System.Collections.IList)fj.GetMethod("WriteZcbfwf_YC13").Invoke(null, new object[] { gc, "", "" });
+            var pages = (System.Collections.IList)Fj.GetMethod("WriteZcbfwf_YC13").Invoke(null, new object[] { gc, "", "" });
             var rows = (System.Collections.Generic.List<System.Collections.Generic.Dictionary<string, string>>)pages[0].GetType().GetProperty("ListDicData").GetValue(pages[0]);
 
             Assert.Equal(new[] { "Service", "Lifting", "小计", "合计" }, rows.Select(r => r["Mc"]).ToArray());
@@ -265,10 +268,9 @@ namespace QingBiaoPlugins.Tests
                 xm.xmdw.ListQtxmEx.Add(fee);
             }
 
-            Type fj = Assembly.Load("Alvorio.CreatePdf_Core").GetType("Alvorio.CreatePdf.GetReportData_FJ");
-            object page = fj.GetMethod("WriteQtxm_Xm_DfSh").Invoke(Activator.CreateInstance(fj), new object[] { xm, "", "" });
-            var rows = (System.Collections.Generic.List<System.Collections.Generic.Dictionary<string, string>>)page.GetType().GetMethod("GetRowMaps").Invoke(page, null);
-            var total = (System.Collections.Generic.Dictionary<string, string>)page.GetType().GetMethod("GetRowMap").Invoke(page, null);
+            object page = Fj.GetMethod("WriteQtxm_Xm_DfSh").Invoke(Activator.CreateInstance(Fj), new object[] { xm, "", "" });
+            var rows = Rows(page);
+            var total = Total(page);
 
             Assert.Equal("20", rows[1]["hj"]);
             Assert.Equal("30", total["hj"]);
@@ -289,9 +291,8 @@ namespace QingBiaoPlugins.Tests
             foreach (string key in new[] { "Sl", "Rgf", "Clf", "Jxf", "Glf", "Dj" }) item.DicData[key] = "1";
             gc.ListCsxm.Add(item);
 
-            Type fj = Assembly.Load("Alvorio.CreatePdf_Core").GetType("Alvorio.CreatePdf.GetReportData_FJ");
-            object page = fj.GetMethod("WriteDjcsfxb_TB_SHST").Invoke(Activator.CreateInstance(fj), new object[] { gc, "", "" });
-            var rows = (System.Collections.Generic.List<System.Collections.Generic.Dictionary<string, string>>)page.GetType().GetMethod("GetRowMaps").Invoke(page, null);
+            object page = Fj.GetMethod("WriteDjcsfxb_TB_SHST").Invoke(Activator.CreateInstance(Fj), new object[] { gc, "", "" });
+            var rows = Rows(page);
 
             Assert.Equal(new[] { "Scaffold" }, rows.Select(r => r["Mc"]).ToArray());
         }
@@ -324,8 +325,7 @@ namespace QingBiaoPlugins.Tests
             item.DicData[DicDataKey.XH] = "1";
             gc.ListCsxm.Add(item);
 
-            Type fj = Assembly.Load("Alvorio.CreatePdf_Core").GetType("Alvorio.CreatePdf.GetReportData_FJ");
-            object page = fj.GetMethod("BuildProjectReport").Invoke(Activator.CreateInstance(fj), new object[] { gc, "", "" });
+            object page = Fj.GetMethod("BuildProjectReport").Invoke(Activator.CreateInstance(Fj), new object[] { gc, "", "" });
 
             Assert.Equal("1", Total(page).Values.Last());   // the page total, in ten-thousands
         }
@@ -343,8 +343,7 @@ namespace QingBiaoPlugins.Tests
             heading.Children.Add(Priced(EnumDataType.Gcl, "Guard rail", "100"));
             gc.ListCsxm.Add(heading);
 
-            Type fj = Assembly.Load("Alvorio.CreatePdf_Core").GetType("Alvorio.CreatePdf.GetReportData_FJ");
-            object page = fj.GetMethod("BuildReport3").Invoke(Activator.CreateInstance(fj), new object[] { gc, "", "" });
+            object page = Fj.GetMethod("BuildReport3").Invoke(Activator.CreateInstance(Fj), new object[] { gc, "", "" });
 
             Assert.Contains(Rows(page), r => r["COL_3"] == "Guard rail" && r["COL_1"] == "1");
             Assert.Equal("100", Rows(page).Last()["COL_13"]);
@@ -370,8 +369,7 @@ namespace QingBiaoPlugins.Tests
             item.DicData["X-廢棄物類別"] = "soil";
             gc.ListQtxmEx.Add(item);
 
-            Type fj = Assembly.Load("Alvorio.CreatePdf_Core").GetType("Alvorio.CreatePdf.GetReportData_FJ");
-            var pages = (System.Collections.IList)fj.GetMethod("BuildSummaryReport").Invoke(null, new object[] { gc, "", "" });
+            var pages = (System.Collections.IList)Fj.GetMethod("BuildSummaryReport").Invoke(null, new object[] { gc, "", "" });
             var rows = Rows(pages[0]);
 
             Assert.Equal("3", rows[0]["X-數量"]);
@@ -395,18 +393,12 @@ namespace QingBiaoPlugins.Tests
                 gc.ListCsxm.Add(fee);
             }
 
-            Type fj = Assembly.Load("Alvorio.CreatePdf_Core").GetType("Alvorio.CreatePdf.GetReportData_FJ");
-            var pages = (System.Collections.IList)fj.GetMethod("WriteZjcs_ZB_HB").Invoke(null, new object[] { gc, "", "" });
+            var pages = (System.Collections.IList)Fj.GetMethod("WriteZjcs_ZB_HB").Invoke(null, new object[] { gc, "", "" });
             var rows = (System.Collections.Generic.List<System.Collections.Generic.Dictionary<string, string>>)pages[0].GetType().GetProperty("ListDicData").GetValue(pages[0]);
             var total = (System.Collections.Generic.Dictionary<string, string>)pages[0].GetType().GetProperty("DicData").GetValue(pages[0]);
 
             Assert.Equal("15", rows[0]["Je"]);
             Assert.Equal("15", total["Hj"]);
-        }
-
-        static System.Collections.Generic.List<System.Collections.Generic.Dictionary<string, string>> RowMaps(object table)
-        {
-            return (System.Collections.Generic.List<System.Collections.Generic.Dictionary<string, string>>)table.GetType().GetMethod("GetRowMaps").Invoke(table, null);
         }
 
         /// <summary>
@@ -426,9 +418,8 @@ namespace QingBiaoPlugins.Tests
             foreach (string key in new[] { "字段_人工费", "字段_材料费", "字段_机具费", "字段_人材机小计", "字段_管理费利润", "字段_备注" }) fee.DicData[key] = "";
             gc.ListGfsj.Add(fee);
 
-            Type sl = Assembly.Load("Alvorio.CreatePdf_Core").GetType("Alvorio.CreatePdf.GetReportData_SL");
-            var pages = (System.Collections.IList)sl.GetMethod("GetReportData_Sbfl_SL").Invoke(null, new object[] { gc, "", "" });
-            var row = RowMaps(pages[0]).Single();
+            var pages = (System.Collections.IList)Sl.GetMethod("GetReportData_Sbfl_SL").Invoke(null, new object[] { gc, "", "" });
+            var row = Rows(pages[0]).Single();
 
             Assert.Equal("Pump", row["字段_设备名称"]);
             Assert.Equal("XG-200", row["字段_规格型号"]);
@@ -459,8 +450,7 @@ namespace QingBiaoPlugins.Tests
                 list.Add(item);
             }
 
-            Type sl = Assembly.Load("Alvorio.CreatePdf_Core").GetType("Alvorio.CreatePdf.GetReportData_SL");
-            var rows = (System.Collections.Generic.List<System.Collections.Generic.Dictionary<string, string>>)sl.GetMethod("GetReportData_AzFbfFormBT_SL")
+            var rows = (System.Collections.Generic.List<System.Collections.Generic.Dictionary<string, string>>)Sl.GetMethod("GetReportData_AzFbfFormBT_SL")
                 .Invoke(null, new object[] { list, new System.Collections.Generic.List<System.Collections.Generic.Dictionary<string, string>>() });
 
             Assert.Equal(new[] { "100", "50" }, new[] { rows[0]["hj"], rows[2]["hj"] });
@@ -482,11 +472,10 @@ namespace QingBiaoPlugins.Tests
                 gc.ListCsxm.Add(item);
             }
 
-            Type sl = Assembly.Load("Alvorio.CreatePdf_Core").GetType("Alvorio.CreatePdf.GetReportData_SL");
-            var pages = (System.Collections.IList)sl.GetMethod("GetReportData_Csxmfj_SL").Invoke(null, new object[] { gc, "", "" });
+            var pages = (System.Collections.IList)Sl.GetMethod("GetReportData_Csxmfj_SL").Invoke(null, new object[] { gc, "", "" });
 
             Assert.Equal(2, pages.Count);
-            Assert.DoesNotContain("Night work", pages.Cast<object>().SelectMany(RowMaps).SelectMany(r => r.Values));
+            Assert.DoesNotContain("Night work", pages.Cast<object>().SelectMany(Rows).SelectMany(r => r.Values));
         }
 
         /// <summary>
