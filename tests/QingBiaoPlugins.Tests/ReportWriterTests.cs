@@ -532,12 +532,12 @@ namespace QingBiaoPlugins.Tests
             ((iTextSharp.text.Document)writer.GetType().GetField("PdfDocument").GetValue(writer)).Add(chapter);
         }
 
-        /// <summary>The settings the writers read: title, header, content and a printed sum row.</summary>
-        static object Entry(Assembly asm)
+        /// <summary>The settings the writers read: title (of that font size), header, content and a printed sum row.</summary>
+        static object Entry(Assembly asm, int titleSize = 16)
         {
             object entry = Activator.CreateInstance(asm.GetType("ReportModels.ReportEntry"), true);
             Set(entry, "ReportChapter", "Report");
-            object title = Style(asm, "ReportHeaders.ReportHeaderStyle", 16);
+            object title = Style(asm, "ReportHeaders.ReportHeaderStyle", titleSize);
             Set(title, "Title", "Report");
             Set(entry, "ReportTitle", title);
             Set(entry, "ReportTableHeader", Style(asm, "ReportTables.TableBlock", 9));
@@ -740,22 +740,7 @@ namespace QingBiaoPlugins.Tests
         static void WritePage(string method, object data)
         {
             Assembly asm = Assembly.Load("Alvorio.CreatePdf_Core");
-            Func<string, object> style = name =>
-            {
-                object s = Activator.CreateInstance(asm.GetType(name), true);
-                s.GetType().GetProperty("FontSize").SetValue(s, 9);
-                return s;
-            };
-            object entry = Activator.CreateInstance(asm.GetType("ReportModels.ReportEntry"), true);
-            object title = style("ReportHeaders.ReportHeaderStyle");
-            title.GetType().GetProperty("Title").SetValue(title, "Report");
-            object sum = style("ExtendedCellModels.ExtendedCell");
-            sum.GetType().GetProperty("IsPrint").SetValue(sum, true);
-            entry.GetType().GetProperty("ReportChapter").SetValue(entry, "Report");
-            entry.GetType().GetProperty("ReportTitle").SetValue(entry, title);
-            entry.GetType().GetProperty("ReportTableHeader").SetValue(entry, style("ReportTables.TableBlock"));
-            entry.GetType().GetProperty("ReportTableContent").SetValue(entry, style("ReportStyles.TextStyle"));
-            entry.GetType().GetProperty("ReportTableSum").SetValue(entry, sum);
+            object entry = Entry(asm, 9);
 
             Type writerType = asm.GetType("PdfWriting.PdfReportWriter");
             object writer = Activator.CreateInstance(writerType, (string)AppDomain.CurrentDomain.GetData("out"), iTextSharp.text.PageSize.A4,
