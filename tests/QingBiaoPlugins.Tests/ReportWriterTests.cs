@@ -38,14 +38,18 @@ namespace QingBiaoPlugins.Tests
             File.WriteAllBytes(ttc, head.Concat(ttf).ToArray());
         }
 
-        /// <summary>Runs a writer with TestConsole.exe as the entry assembly, as in the program (the test host has none).</summary>
-        static void RunInProgramDomain(string outPdf, CrossAppDomainDelegate write)
+        /// <summary>
+        /// Runs a writer with TestConsole.exe as the entry assembly, as in the program (the test host has none); the
+        /// domain's "out" data is the file to write and its "case" data the case name.
+        /// </summary>
+        static void RunInProgramDomain(string outPdf, CrossAppDomainDelegate write, string caseName = null)
         {
             AppDomain dom = AppDomain.CreateDomain("program", null, new AppDomainSetup { ApplicationBase = PluginArea.Bin });
             try
             {
                 dom.ExecuteAssembly(Path.Combine(PluginArea.Bin, "TestConsole.exe"), new string[0]);
                 dom.SetData("out", outPdf);
+                dom.SetData("case", caseName);
                 dom.DoCallBack(write);
             }
             finally
@@ -482,27 +486,7 @@ namespace QingBiaoPlugins.Tests
         /// Runs one of the cases below (a static method given the plug-in assembly and an open PdfWriting.PdfReportWriter)
         /// with TestConsole.exe as the entry assembly, and returns the words of the PDF it wrote.
         /// </summary>
-        static string[] WriteCase(string name)
-        {
-            EnsureTtc();
-            string outPdf = Path.Combine(Path.GetTempPath(), "rpw_" + Guid.NewGuid().ToString("N") + ".pdf");
-            AppDomain dom = AppDomain.CreateDomain("program", null, new AppDomainSetup { ApplicationBase = PluginArea.Bin });
-            try
-            {
-                dom.ExecuteAssembly(Path.Combine(PluginArea.Bin, "TestConsole.exe"), new string[0]);
-                dom.SetData("out", outPdf);
-                dom.SetData("case", name);
-                dom.DoCallBack(WriteCaseHere);
-            }
-            finally
-            {
-                AppDomain.Unload(dom);
-            }
-            using (PdfDocument doc = PdfDocument.Open(outPdf))
-            {
-                return doc.GetPages().SelectMany(p => p.GetWords()).Select(w => w.Text).ToArray();
-            }
-        }
+        static string[] WriteCase(string name) => WriteAndRead(WriteCaseHere, name);
 
         static void WriteCaseHere()
         {
@@ -760,11 +744,11 @@ namespace QingBiaoPlugins.Tests
             writerType.GetMethod("CloseDocument").Invoke(writer, null);
         }
 
-        static string[] WriteAndRead(CrossAppDomainDelegate write)
+        static string[] WriteAndRead(CrossAppDomainDelegate write, string caseName = null)
         {
             EnsureTtc();
             string outPdf = Path.Combine(Path.GetTempPath(), "rpw_" + Guid.NewGuid().ToString("N") + ".pdf");
-            RunInProgramDomain(outPdf, write);
+            RunInProgramDomain(outPdf, write, caseName);
             using (PdfDocument doc = PdfDocument.Open(outPdf))
             {
                 return doc.GetPages().SelectMany(p => p.GetWords()).Select(w => w.Text).ToArray();
