@@ -47,17 +47,7 @@ namespace QingBiaoPlugins.Tests
         static object RunInProgramDomain(CrossAppDomainDelegate body)
         {
             PdfTests.EnsureFonts();
-            AppDomain dom = AppDomain.CreateDomain("program", null, new AppDomainSetup { ApplicationBase = PluginArea.Bin });
-            try
-            {
-                dom.ExecuteAssembly(Path.Combine(PluginArea.Bin, "TestConsole.exe"), new string[0]);
-                dom.DoCallBack(body);
-                return dom.GetData("result");
-            }
-            finally
-            {
-                AppDomain.Unload(dom);
-            }
+            return ReportWriterTests.RunInProgramDomain(null, body);
         }
 
         static string[][] Cells(PdfPTable table) =>

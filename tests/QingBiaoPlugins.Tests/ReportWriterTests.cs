@@ -40,9 +40,9 @@ namespace QingBiaoPlugins.Tests
 
         /// <summary>
         /// Runs a writer with TestConsole.exe as the entry assembly, as in the program (the test host has none); the
-        /// domain's "out" data is the file to write and its "case" data the case name.
+        /// domain's "out" data is the file to write and its "case" data the case name. Returns the domain's "result" data.
         /// </summary>
-        static void RunInProgramDomain(string outPdf, CrossAppDomainDelegate write, string caseName = null)
+        internal static object RunInProgramDomain(string outPdf, CrossAppDomainDelegate write, string caseName = null)
         {
             AppDomain dom = AppDomain.CreateDomain("program", null, new AppDomainSetup { ApplicationBase = PluginArea.Bin });
             try
@@ -51,6 +51,7 @@ namespace QingBiaoPlugins.Tests
                 dom.SetData("out", outPdf);
                 dom.SetData("case", caseName);
                 dom.DoCallBack(write);
+                return dom.GetData("result");
             }
             finally
             {
