@@ -10,8 +10,10 @@ using Xunit;
 namespace QingBiaoPlugins.Tests
 {
     /// <summary>
-    /// One of 043's report writers in the CreatePdf plug-in (PdfReports2.ReportPdfWriter.WriteSummaryPage, the
-    /// mortgage-registration certificate page), run on a made project through PdfWriting.PdfReportWriter.
+    /// 043's report writers in the CreatePdf plug-in, run on made projects: pages of PdfReports2.ReportPdfWriter and
+    /// PdfReports.PdfReportWriter, written through PdfWriting.PdfReportWriter and read back from the PDF (one cost table
+    /// from its PdfPTable), and the page data of Alvorio.CreatePdf.GetReportData_FJ and GetReportData_SL, read from the
+    /// rows they return.
     /// </summary>
     public class ReportWriterTests
     {
