@@ -78,7 +78,7 @@ namespace ServiceClients.Tests
             _listener.Close();
         }
 
-        private static int FreePort()
+        internal static int FreePort()
         {
             var l = new TcpListener(IPAddress.Loopback, 0);
             l.Start();

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Net;
-using System.Net.Sockets;
 using Alvorio.WebRequestClient;
 using Alvorio.WebRequestClient.Extensions;
 using Newtonsoft.Json.Linq;
@@ -61,10 +60,7 @@ namespace ServiceClients.Tests
         [Fact]
         public void No_server_listening_throws_instead_of_returning_null()
         {
-            var l = new TcpListener(IPAddress.Loopback, 0);
-            l.Start();
-            int port = ((IPEndPoint)l.LocalEndpoint).Port;
-            l.Stop();
+            int port = LocalServer.FreePort();
 
             var client = new HttpClient(ReqParamType.Json);
             Assert.Throws<WebException>(() => client.Get("http://127.0.0.1:" + port + "/api/find", "id=1"));
