@@ -31,7 +31,7 @@ namespace TorveRex.Tests
                         Home(args[1], args.Length > 3 ? new EpModule { ModuleCode = args[1], AssemblyName_Form = args[2], FullClassName_Form = args[3] } : null);
                         break;
                     case "project":
-                        ProjectJob.Run(args[1], args.Length > 2 && args[2] == "close", args.Length > 2 && args[2] == "reopen", args.Length > 2 && args[2] == "locked");
+                        ProjectJob.Run(args[1], args.Length > 2 ? args[2] : "");
                         break;
                     case "unpack": UnpackJob.Run(args[1], args[2]); break;
                     case "menuform": MenuFormJob.Run(args[1], args[2]); break;

@@ -17,7 +17,7 @@ namespace TorveRex.Tests
     /// </summary>
     public static class ProjectJob
     {
-        public static void Run(string file, bool close, bool reopen = false, bool locked = false)
+        public static void Run(string file, string mode)
         {
             TBContext context;
             EpHomeBase home = ChildProgram.StartHome(out context);
@@ -41,7 +41,7 @@ namespace TorveRex.Tests
                 ChildProgram.Print("bdno", bdno.Length > 0 ? bdno[0].Text : "");
                 Control[] infor = home.Controls.Find("infor", true);
                 ChildProgram.Print("inforseen", infor.Length > 0 ? ChildProgram.Seen(infor[0]).Name : "");
-                if (reopen)
+                if (mode == "reopen")
                 {
                     // 打开工程 (the menu's module) on the project while it is open.
                     DateTime saved = File.GetLastWriteTimeUtc(file);
@@ -49,14 +49,14 @@ namespace TorveRex.Tests
                     ChildProgram.Print("saved", File.GetLastWriteTimeUtc(file) > saved);
                     ChildProgram.Print("nodes", string.Join(",", Nodes(home, "tvNodes")));
                 }
-                if (locked)
+                if (mode == "locked")
                 {
                     using (new FileStream(file, FileMode.Open, FileAccess.ReadWrite, FileShare.None))
                     {
                         home.OpenFormByModuleCode("M_SaveProj");
                     }
                 }
-                if (close)
+                if (mode == "close")
                 {
                     DateTime saved = File.GetLastWriteTimeUtc(file);
                     home.OpenFormByModuleCode("M_SaveProj");
