@@ -487,6 +487,20 @@ namespace TorveRex.UI.IxriRen
             this.fileShowCtl.ShowFile(fileName, false, "");
         }
 
+        /// <summary>
+        /// The highest child number plus one among the rows' FileCatalog values under this.FileCatalog
+        /// (at least 1); a deeper catalog such as "3.2.4.1" under "3.2" counts by its child number 4.
+        /// </summary>
+        private int NextChildNumber(DataView children)
+        {
+            int maxVal = 1;
+            foreach (DataRowView drv in children)
+            {
+                maxVal = Math.Max(maxVal, int.Parse(drv["FileCatalog"].ToString().Substring(this.FileCatalog.Length + 1).Split('.')[0]) + 1);
+            }
+            return maxVal;
+        }
+
         protected override void tsmExport_Click(object sender, System.EventArgs e)
         {
             // The YXSLSG template accepts only Excel files from a plain dialog; other templates
@@ -504,7 +518,8 @@ namespace TorveRex.UI.IxriRen
                 // Takes the name between the final backslash and the last dot; a file with no
                 // extension makes LastIndexOf return -1 and Substring throw.
                 string realName = fileStrs[fileStrs.Length - 1].Substring(0, fileStrs[fileStrs.Length - 1].LastIndexOf("."));
-                foreach (DataRowView drv in TBContext.ProjectFileInfo.ExecuteDataView("select RealName,FileCatalog from TBFiles where FileCatalog like @FileCatalog", new { FileCatalog = this.FileCatalog + ".%" }))
+                DataView children = TBContext.ProjectFileInfo.ExecuteDataView("select RealName,FileCatalog from TBFiles where FileCatalog like @FileCatalog", new { FileCatalog = this.FileCatalog + ".%" });
+                foreach (DataRowView drv in children)
                 {
                     string currentRealName = drv["RealName"].ToString();
                     if (realName.Equals(currentRealName))
@@ -545,12 +560,7 @@ namespace TorveRex.UI.IxriRen
                 }
                 else
                 {
-                    int maxVal = 1;
-                    foreach (DataRowView drv in TBContext.ProjectFileInfo.ExecuteDataView("select FileCatalog from TBFiles where FileCatalog like @FileCatalog", new { FileCatalog = this.FileCatalog + ".%" }))
-                    {
-                        maxVal = Math.Max(maxVal, int.Parse(drv["FileCatalog"].ToString().Substring(this.FileCatalog.Length + 1).Split('.')[0]) + 1);
-                    }
-                    newfc = this.FileCatalog + "." + maxVal;
+                    newfc = this.FileCatalog + "." + NextChildNumber(children);
 
                 }
                 node.Tag = newfc;
@@ -615,7 +625,8 @@ namespace TorveRex.UI.IxriRen
                     return;
                 }
 
-                foreach (DataRowView drv in TBContext.ProjectFileInfo.ExecuteDataView("select RealName,FileCatalog from TBFiles where FileCatalog like @FileCatalog", new { FileCatalog = this.FileCatalog + ".%" }))
+                DataView children = TBContext.ProjectFileInfo.ExecuteDataView("select RealName,FileCatalog from TBFiles where FileCatalog like @FileCatalog", new { FileCatalog = this.FileCatalog + ".%" });
+                foreach (DataRowView drv in children)
                 {
                     string currentRealName = drv["RealName"].ToString();
                     if (realName.Equals(currentRealName))
@@ -651,12 +662,7 @@ namespace TorveRex.UI.IxriRen
                 }
                 else
                 {
-                    int maxVal = 1;
-                    foreach (DataRowView drv in TBContext.ProjectFileInfo.ExecuteDataView("select FileCatalog from TBFiles where FileCatalog like @FileCatalog", new { FileCatalog = this.FileCatalog + ".%" }))
-                    {
-                        maxVal = Math.Max(maxVal, int.Parse(drv["FileCatalog"].ToString().Substring(this.FileCatalog.Length + 1).Split('.')[0]) + 1);
-                    }
-                    newfc = this.FileCatalog + "." + maxVal;
+                    newfc = this.FileCatalog + "." + NextChildNumber(children);
 
                 }
                 TreeNode node = this.tvwExcel.SelectedNode.Nodes.Add(realName);
