@@ -174,22 +174,15 @@ namespace Alvorio.WPF.ZaoJia.ViewModel
 
 
         }
-        /// <summary>
-        /// Each open handler clears this flag, sets it back to true once the dialog closes, and then
-        /// waits in a loop until it is true.
-        /// </summary>
-        private bool ifCycleOpen = true;    //是否在循环打开文件
         private void btnOpenBack_Click(object sender, RoutedEventArgs e)  //清单折录-打开
         {
 
-            ifCycleOpen = false;
             string routePath = "";
             System.Windows.Forms.OpenFileDialog dialog = new System.Windows.Forms.OpenFileDialog();
             dialog.Filter = "(*.szgczb,*.qdgc)|*.szgczb;*.qdgc";
             dialog.Multiselect = true;
 
             System.Windows.Forms.DialogResult dr = dialog.ShowDialog();
-            ifCycleOpen = true;
 
             if (dr == System.Windows.Forms.DialogResult.OK)
             {
@@ -201,11 +194,6 @@ namespace Alvorio.WPF.ZaoJia.ViewModel
 
                 try
                 {
-                    // Waits on the UI thread until ifCycleOpen is true; it is set back to true once
-                    // the dialog closes.
-                    while (ifCycleOpen == false)
-                    {
-                    }
                     // Drops the trailing '|' added by the loop above; at least one file is always
                     // selected when the dialog returns OK.
                     routePath = routePath.Substring(0, routePath.Length - 1);
@@ -243,14 +231,12 @@ namespace Alvorio.WPF.ZaoJia.ViewModel
 
         private void btnOpenBtm_Click(object sender, RoutedEventArgs e)  //清单折录-打开
         {
-            ifCycleOpen = false;
             string routePath = "";
             System.Windows.Forms.OpenFileDialog dialog = new System.Windows.Forms.OpenFileDialog();
             // Unlike the other open buttons, this filter also offers a separate *.zb choice.
             dialog.Filter = "(*.szgczb,*.qdgc,*.GCZHB)|*.szgczb;*.qdgc;*.GCZHB|(*.zb)|*.zb";
             dialog.Multiselect = true;
             System.Windows.Forms.DialogResult dr = dialog.ShowDialog();
-            ifCycleOpen = true;
 
             if (dr == System.Windows.Forms.DialogResult.OK)
             {
@@ -262,9 +248,6 @@ namespace Alvorio.WPF.ZaoJia.ViewModel
 
                 try
                 {
-                    while (ifCycleOpen == false)
-                    {
-                    }
                     routePath = routePath.Substring(0, routePath.Length - 1);
                     this.FilePath = routePath;
 
@@ -363,13 +346,11 @@ namespace Alvorio.WPF.ZaoJia.ViewModel
 
         private void btnOpen_Click(object sender, RoutedEventArgs e)   //【打开按钮事件】
         {
-            ifCycleOpen = false;
             string routePath = "";
             System.Windows.Forms.OpenFileDialog dialog = new System.Windows.Forms.OpenFileDialog();
             dialog.Filter = "(*.szgczb,*.qdgc,*.GCZHB)|*.szgczb;*.qdgc;*.GCZHB";
             dialog.Multiselect = true;
             System.Windows.Forms.DialogResult dr = dialog.ShowDialog();
-            ifCycleOpen = true;
 
             if (dr == System.Windows.Forms.DialogResult.OK)
             {
@@ -381,9 +362,6 @@ namespace Alvorio.WPF.ZaoJia.ViewModel
 
                 try
                 {
-                    while (ifCycleOpen == false)
-                    {
-                    }
                     routePath = routePath.Substring(0, routePath.Length - 1);
                     this.FilePath = routePath;
 
