@@ -1239,17 +1239,18 @@ namespace Alvorio.WPF.ZaoJia.ViewModel.Gcxx
             }
             set
             {
+                value = value > 15 ? 15 : value < 0 ? 0 : value;
                 if (DicProperty != null)
                 {
                     var dic = DicProperty.FindInPrecsion("精度信息");
-                    SetValue(dic, "精度信息", "定额计价程序精度", (value > 15 ? 15 : value < 0 ? 0 : value).ToString());
+                    SetValue(dic, "精度信息", "定额计价程序精度", value.ToString());
                     // Because every read of PreDejs refreshes _PreDejs from the list, old is the
                     // value last read, and that is normally what the grid showed before the edit.
                     var old = _PreDejs;
                     // The stored text is written first, from the value limited to 0 to 15, so the
                     // list is updated even when the field below is not changed. The message
                     // and change notice depend only on the field comparison.
-                    _PreDejs = value > 15 ? 15 : value < 0 ? 0 : value;
+                    _PreDejs = value;
                     // The confirmation and notification fire only when the number differs from the
                     // previous field value. Entering the same number again sets the text silently.
                     if (_PreDejs != old)
@@ -1285,15 +1286,16 @@ namespace Alvorio.WPF.ZaoJia.ViewModel.Gcxx
             }
             set
             {
+                value = value > 15 ? 15 : value < 0 ? 0 : value;
                 if (DicProperty != null)
                 {
                     var dic = DicProperty.FindInPrecsion("精度信息");
-                    SetValue(dic, "精度信息", "清单计价程序精度", (value > 15 ? 15 : value < 0 ? 0 : value).ToString());
+                    SetValue(dic, "精度信息", "清单计价程序精度", value.ToString());
                     var old = _PreQdfbjs;
                     // The store, compare, message and notify steps follow the same order as
                     // PreDejs: the text is stored first, and the message appears only when the
                     // value changes.
-                    _PreQdfbjs = value > 15 ? 15 : value < 0 ? 0 : value;
+                    _PreQdfbjs = value;
                     if (_PreQdfbjs != old)
                     {
                         OldMessager.ShowMessage(string.Format("清单计价程序精度值修改成功,当前精度值:{0}", _PreQdfbjs), MessageType.Highlight);
@@ -1326,14 +1328,15 @@ namespace Alvorio.WPF.ZaoJia.ViewModel.Gcxx
             }
             set
             {
+                value = value > 15 ? 15 : value < 0 ? 0 : value;
                 if (DicProperty != null)
                 {
                     var dic = DicProperty.FindInPrecsion("精度信息");
-                    SetValue(dic, "精度信息", "清单分部综合合价精度", (value > 15 ? 15 : value < 0 ? 0 : value).ToString());
+                    SetValue(dic, "精度信息", "清单分部综合合价精度", value.ToString());
                     var old = _PreQdfbzhhj;
                     // The same sequence as PreDejs applies here. The list text is updated before
                     // the compare, so an unchanged value still rewrites the stored text.
-                    _PreQdfbzhhj = value > 15 ? 15 : value < 0 ? 0 : value;
+                    _PreQdfbzhhj = value;
                     if (_PreQdfbzhhj != old)
                     {
                         OldMessager.ShowMessage(string.Format("清单分部综合合价精度值修改成功,当前精度值:{0}", _PreQdfbzhhj), MessageType.Highlight);
@@ -1366,14 +1369,15 @@ namespace Alvorio.WPF.ZaoJia.ViewModel.Gcxx
             }
             set
             {
+                value = value > 15 ? 15 : value < 0 ? 0 : value;
                 if (DicProperty != null)
                 {
                     var dic = DicProperty.FindInPrecsion("精度信息");
-                    SetValue(dic, "精度信息", "工料机组成定额合价精度", (value > 15 ? 15 : value < 0 ? 0 : value).ToString());
+                    SetValue(dic, "精度信息", "工料机组成定额合价精度", value.ToString());
                     var old = _PreZCHj;
                     // The same sequence as PreDejs applies, with the material, labour and
                     // machinery quota total precision as the key.
-                    _PreZCHj = value > 15 ? 15 : value < 0 ? 0 : value;
+                    _PreZCHj = value;
                     if (_PreZCHj != old)
                     {
                         OldMessager.ShowMessage(string.Format("工料机组成定额合价精度值修改成功,当前精度值:{0}", _PreZCHj), MessageType.Highlight);
@@ -1407,14 +1411,15 @@ namespace Alvorio.WPF.ZaoJia.ViewModel.Gcxx
             }
             set
             {
+                value = value > 15 ? 15 : value < 0 ? 0 : value;
                 if (DicProperty != null)
                 {
                     var dic = DicProperty.FindInPrecsion("精度信息");
-                    SetValue(dic, "精度信息", "工料机组成市场合价精度", (value > 15 ? 15 : value < 0 ? 0 : value).ToString());
+                    SetValue(dic, "精度信息", "工料机组成市场合价精度", value.ToString());
                     var old = _PreZCXhj;
                     // The same sequence as PreDejs applies, with the material, labour and
                     // machinery market total precision as the key.
-                    _PreZCXhj = value > 15 ? 15 : value < 0 ? 0 : value;
+                    _PreZCXhj = value;
                     if (_PreZCXhj != old)
                     {
                         OldMessager.ShowMessage(string.Format("工料机组成市场合价精度值修改成功,当前精度值:{0}", _PreZCXhj), MessageType.Highlight);
@@ -1445,14 +1450,15 @@ namespace Alvorio.WPF.ZaoJia.ViewModel.Gcxx
             }
             set
             {
+                value = value > 15 ? 15 : value < 0 ? 0 : value;
                 if (DicProperty != null)
                 {
                     var dic = DicProperty.FindInPrecsion("精度信息");
-                    SetValue(dic, "精度信息", "总工日精度", (value > 15 ? 15 : value < 0 ? 0 : value).ToString());
+                    SetValue(dic, "精度信息", "总工日精度", value.ToString());
                     var old = _PreZgr;
                     // The same sequence as PreDejs applies, with the total work-day precision as
                     // the key.
-                    _PreZgr = value > 15 ? 15 : value < 0 ? 0 : value;
+                    _PreZgr = value;
                     if (_PreZgr != old)
                     {
                         OldMessager.ShowMessage(string.Format("总工日精度值修改成功,当前精度值:{0}", _PreZgr), MessageType.Highlight);
@@ -1486,14 +1492,15 @@ namespace Alvorio.WPF.ZaoJia.ViewModel.Gcxx
             }
             set
             {
+                value = value > 15 ? 15 : value < 0 ? 0 : value;
                 if (DicProperty != null)
                 {
                     var dic = DicProperty.FindInPrecsion("精度信息");
-                    SetValue(dic, "精度信息", "变量保留位数精度", (value > 15 ? 15 : value < 0 ? 0 : value).ToString());
+                    SetValue(dic, "精度信息", "变量保留位数精度", value.ToString());
                     var old = _PreBL;
                     // The same sequence as PreDejs applies, with the variable-table precision as
                     // the key. The total work-day variable has its own key above.
-                    _PreBL = value > 15 ? 15 : value < 0 ? 0 : value;
+                    _PreBL = value;
                     if (_PreBL != old)
                     {
                         OldMessager.ShowMessage(string.Format("变量保留位数精度修改成功,当前精度值:{0}", _PreBL), MessageType.Highlight);
@@ -1528,14 +1535,15 @@ namespace Alvorio.WPF.ZaoJia.ViewModel.Gcxx
             }
             set
             {
+                value = value > 15 ? 15 : value < 0 ? 0 : value;
                 if (DicProperty != null)
                 {
                     var dic = DicProperty.FindInPrecsion("精度信息");
-                    SetValue(dic, "精度信息", "其他项目精度", (value > 15 ? 15 : value < 0 ? 0 : value).ToString());
+                    SetValue(dic, "精度信息", "其他项目精度", value.ToString());
                     var old = _PreQtxm;
                     // The same sequence as PreDejs applies, with the other-items precision as the
                     // key.
-                    _PreQtxm = value > 15 ? 15 : value < 0 ? 0 : value;
+                    _PreQtxm = value;
                     if (_PreQtxm != old)
                     {
                         OldMessager.ShowMessage(string.Format("其他项目精度值修改成功,当前精度值:{0}", _PreQtxm), MessageType.Highlight);
@@ -1569,14 +1577,15 @@ namespace Alvorio.WPF.ZaoJia.ViewModel.Gcxx
             }
             set
             {
+                value = value > 15 ? 15 : value < 0 ? 0 : value;
                 if (DicProperty != null)
                 {
                     var dic = DicProperty.FindInPrecsion("精度信息");
-                    SetValue(dic, "精度信息", "计算结果为百分比的保留位数", (value > 15 ? 15 : value < 0 ? 0 : value).ToString());
+                    SetValue(dic, "精度信息", "计算结果为百分比的保留位数", value.ToString());
                     var old = _PrePercent;
                     // The same sequence as PreDejs applies, with the percentage-result precision
                     // as the key.
-                    _PrePercent = value > 15 ? 15 : value < 0 ? 0 : value;
+                    _PrePercent = value;
                     if (_PrePercent != old)
                     {
                         OldMessager.ShowMessage(string.Format("计算结果为百分比的保留位数值修改成功,当前精度值:{0}", _PrePercent), MessageType.Highlight);
@@ -1610,14 +1619,15 @@ namespace Alvorio.WPF.ZaoJia.ViewModel.Gcxx
             }
             set
             {
+                value = value > 15 ? 15 : value < 0 ? 0 : value;
                 if (DicProperty != null)
                 {
                     var dic = DicProperty.FindInPrecsion("精度信息");
-                    SetValue(dic, "精度信息", "计算基数保留精度", (value > 15 ? 15 : value < 0 ? 0 : value).ToString());
+                    SetValue(dic, "精度信息", "计算基数保留精度", value.ToString());
                     var old = _PreJsjs;
                     // The same sequence as PreDejs applies, with the calculation-base precision as
                     // the key.
-                    _PreJsjs = value > 15 ? 15 : value < 0 ? 0 : value;
+                    _PreJsjs = value;
                     if (_PreJsjs != old)
                     {
                         OldMessager.ShowMessage(string.Format("计算基数保留精度值修改成功,当前精度值:{0}", _PreJsjs), MessageType.Highlight);
@@ -1652,14 +1662,15 @@ namespace Alvorio.WPF.ZaoJia.ViewModel.Gcxx
             }
             set
             {
+                value = value > 15 ? 15 : value < 0 ? 0 : value;
                 if (DicProperty != null)
                 {
                     var dic = DicProperty.FindInPrecsion("精度信息");
-                    SetValue(dic, "精度信息", "计算基数*费率的结果保留位数", (value > 15 ? 15 : value < 0 ? 0 : value).ToString());
+                    SetValue(dic, "精度信息", "计算基数*费率的结果保留位数", value.ToString());
                     var old = _PreJe;
                     // The same sequence as PreDejs applies, with the base times rate precision as
                     // the key.
-                    _PreJe = value > 15 ? 15 : value < 0 ? 0 : value;
+                    _PreJe = value;
                     if (_PreJe != old)
                     {
                         OldMessager.ShowMessage(string.Format("计算基数*费率的结果保留位数值修改成功,当前精度值:{0}", _PreJe), MessageType.Highlight);
