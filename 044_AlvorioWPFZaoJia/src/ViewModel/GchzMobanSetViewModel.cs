@@ -161,7 +161,7 @@ namespace Alvorio.WPF.ZaoJia.ViewModel
             if (SelFile == null)
                 return;
             SelMyGcAll = new ObservableCollection<HzMobanGcItem>();
-            SelMyGcAll.Add(new HzMobanGcItem { mobanStep = 1,uuid="1", treeid="0", code="001", name="施工", IsRoot=true, children= new List<HzMobanGcItem>(), isopen="√",bzf=0,dj=0,jsl=0,sortnum=0 });
+            SelMyGcAll.Add(NewRootItem());
             ListMyGc = new ObservableCollection<HzMobanGcItem>();
             var path = SelFile.McFile.FullName;
             XDocument xml;
@@ -218,6 +218,15 @@ namespace Alvorio.WPF.ZaoJia.ViewModel
 
         }
 
+        /// <summary>
+        /// A new synthetic root "施工" with treeid "0", under which template nodes whose parentid is
+        /// "0" hang.
+        /// </summary>
+        private static HzMobanGcItem NewRootItem()
+        {
+            return new HzMobanGcItem { mobanStep = 1,uuid="1", treeid="0", code="001", name="施工", IsRoot=true, children= new List<HzMobanGcItem>(), isopen="√",bzf=0,dj=0,jsl=0,sortnum=0 };
+        }
+
         private void collectLeaves(HzMobanGcItem a, List<HzMobanGcItem> b)
         {
             if (a.isLeaf)
@@ -257,7 +266,7 @@ namespace Alvorio.WPF.ZaoJia.ViewModel
             SelMyGcAll = new ObservableCollection<HzMobanGcItem>();
             // This is the synthetic root "施工" with treeid "0". Template nodes whose parentid is
             // "0" hang under it. It is always SelMyGcAll[0], which BtnOK relies on.
-            gcItem = new HzMobanGcItem { mobanStep = 1,uuid="1", treeid="0", code="001", name="施工", IsRoot=true, children= new List<HzMobanGcItem>(), isopen="√",bzf=0,dj=0,jsl=0,sortnum=0 };
+            gcItem = NewRootItem();
             SelMyGcAll.Add(gcItem);
             // The root unit gets uuid "1", pid "0" and sortNum 1. Units added from the template
             // take later numbers in reading order.
