@@ -112,7 +112,7 @@ namespace Alvorio.CreatePdf
                 }
             }
             // total2_* hold the unit-price measures alone, for their own subtotal row.
-            decimal total2_Hj; total2_Hj = 0;
+            decimal total2_Hj; total2_Hj = gc.ListCsxm.Where(o => o.DataType == EnumDataType.QingDan).Sum(o => o.Hj);
             decimal total2_Zgj; total2_Zgj = 0;
             dic = new Dictionary<string, string>();
             dic.Add("Xh", "");
@@ -122,9 +122,9 @@ namespace Alvorio.CreatePdf
             dic.Add("Dw", "");
             dic.Add("Sl", "");
             dic.Add("Dj", "");
-            // This header row is written before the measure loop runs, so it sums the measure
-            // amounts itself.
-            dic.Add("Hj", WriteCommon.ConvertToJe(WriteCommon.MathRound(gc.ListCsxm.Where(o => o.DataType == EnumDataType.QingDan).Sum(o => o.Hj), 2).ToString()));
+            // This header row is written before the measure loop runs; total2_Hj already holds
+            // the measure amounts.
+            dic.Add("Hj", WriteCommon.ConvertToJe(WriteCommon.MathRound(total2_Hj, 2).ToString()));
             dic.Add("Zgj", "");
             reportData.ListDicData.Add(dic);
             reportData.ListData.Add("单价措施项目");
@@ -145,12 +145,12 @@ namespace Alvorio.CreatePdf
                 dic.Add("Hj", WriteCommon.ConvertToJe(fb.Hj.ToString()));
                 dic.Add("Zgj", WriteCommon.ConvertToJe(fb.DicData["Zgj"]));
                 reportData.ListDicData.Add(dic);
-                // Each measure is added to both the overall and the measure totals. Example:
+                // Each measure is added to the overall totals and to the measure Zgj subtotal
+                // (total2_Hj already holds the measure amounts). Example:
                 // section items of 1200.50 and 300.25 and one measure of 99.25 give an overall Hj
                 // of 1600.00 and a measure subtotal of 99.25.
                 total_Hj += fb.Hj;
                 total_Zgj += WriteCommon.ConvertToDecimal(fb.DicData["Zgj"]);
-                total2_Hj += fb.Hj;
                 total2_Zgj += WriteCommon.ConvertToDecimal(fb.DicData["Zgj"]);
             }
             // This subtotal row is always added, even when there are no measures, and its title is
@@ -267,7 +267,7 @@ namespace Alvorio.CreatePdf
                     }
                 }
             }
-            decimal total2_Hj; total2_Hj = 0;
+            decimal total2_Hj; total2_Hj = gc.ListCsxm.Where(o => o.DataType == EnumDataType.QingDan).Sum(o => o.Hj);
             decimal total2_Zgj; total2_Zgj = 0;
             dic = new Dictionary<string, string>();
             dic.Add("Xh", "");
@@ -277,8 +277,8 @@ namespace Alvorio.CreatePdf
             dic.Add("Dw", "");
             dic.Add("Sl", "");
             dic.Add("Dj", "");
-            // Written before the measure loop, so it sums the measure amounts itself.
-            dic.Add("Hj", WriteCommon.ConvertToJe(WriteCommon.MathRound(gc.ListCsxm.Where(o => o.DataType == EnumDataType.QingDan).Sum(o => o.Hj), 2).ToString()));
+            // Written before the measure loop; total2_Hj already holds the measure amounts.
+            dic.Add("Hj", WriteCommon.ConvertToJe(WriteCommon.MathRound(total2_Hj, 2).ToString()));
             dic.Add("Zgj", "");
             reportData.ListDicData.Add(dic);
             reportData.ListData.Add("单价措施项目");
@@ -296,10 +296,10 @@ namespace Alvorio.CreatePdf
                 dic.Add("Hj", WriteCommon.ConvertToJe(fb.Hj.ToString()));
                 dic.Add("Zgj", WriteCommon.ConvertToJe(fb.DicData["Zgj"]));
                 reportData.ListDicData.Add(dic);
-                // Each measure feeds both the overall totals and the measure subtotal.
+                // Each measure feeds the overall totals and the measure Zgj subtotal; total2_Hj
+                // already holds the measure amounts.
                 total_Hj += fb.Hj;
                 total_Zgj += WriteCommon.ConvertToDecimal(fb.DicData["Zgj"]);
-                total2_Hj += fb.Hj;
                 total2_Zgj += WriteCommon.ConvertToDecimal(fb.DicData["Zgj"]);
             }
             dic = new Dictionary<string, string>();

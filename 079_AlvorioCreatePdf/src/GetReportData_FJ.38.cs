@@ -488,11 +488,11 @@ namespace Alvorio.CreatePdf
             }
 
             //单价措施项目
-            decimal measureHj = 0;
+            decimal measureHj = gc.ListCsxm.Where(o => o.DataType == EnumDataType.QingDan).Sum(o => o.Hj);
             decimal measureZgj = 0;
 
-            // This heading row is written before the loop, so it sums the measure amounts itself;
-            // the subtotal row below shows the same total.
+            // This heading row is written before the loop; measureHj already holds the measure
+            // amounts, and the subtotal row below shows the same total.
             row = new Dictionary<string, string>();
             row.Add("Xh", "");
             row.Add("Bh", "");
@@ -501,7 +501,7 @@ namespace Alvorio.CreatePdf
             row.Add("Dw", "");
             row.Add("Sl", "");
             row.Add("Dj", "");
-            row.Add("Hj", WriteCommon.ConvertToJe(WriteCommon.MathRound(gc.ListCsxm.Where(o => o.DataType == EnumDataType.QingDan).Sum(o => o.Hj), 2).ToString()));
+            row.Add("Hj", WriteCommon.ConvertToJe(WriteCommon.MathRound(measureHj, 2).ToString()));
             row.Add("Zgj", "");
             report.ListDicData.Add(row);
 
@@ -522,10 +522,10 @@ namespace Alvorio.CreatePdf
                 row.Add("Hj", WriteCommon.ConvertToJe(measure.Hj.ToString()));
                 row.Add("Zgj", WriteCommon.ConvertToJe(measure.DicData["Zgj"]));
                 report.ListDicData.Add(row);
-                // Measures count both toward the grand totals and toward their own subtotal.
+                // Measures count toward the grand totals and toward their own Zgj subtotal
+                // (measureHj already holds their amounts).
                 totalHj = totalHj + measure.Hj;
                 totalZgj = totalZgj + WriteCommon.ConvertToDecimal(measure.DicData["Zgj"]);
-                measureHj += measure.Hj;
                 measureZgj += WriteCommon.ConvertToDecimal(measure.DicData["Zgj"]);
             }
 

@@ -146,7 +146,7 @@ namespace Alvorio.CreatePdf
                 }
             }
             //输出单价措施项目
-            fbfxRowHj = 0;
+            fbfxRowHj = gc.ListCsxm.Where(o => o.DataType == EnumDataType.QingDan).Sum(o => o.Hj);
             fbfxRowZgjHj = 0;
             dic = new Dictionary<string, string>();
             dic.Add("Xh", "");
@@ -156,7 +156,7 @@ namespace Alvorio.CreatePdf
             dic.Add("Dw", "");
             dic.Add("Sl", "");
             dic.Add("Dj", "");
-            dic.Add("Hj", WriteCommon.ConvertToJe(WriteCommon.MathRound(gc.ListCsxm.Where(o => o.DataType == EnumDataType.QingDan).Sum(o => o.Hj),2).ToString()));
+            dic.Add("Hj", WriteCommon.ConvertToJe(WriteCommon.MathRound(fbfxRowHj,2).ToString()));
             dic.Add("Zgj", "");
             reportData.ListDicData.Add(dic);
             // Only Single measure items are listed here. Sum-type measure items belong to the
@@ -177,11 +177,11 @@ namespace Alvorio.CreatePdf
                 dic.Add("Zgj", WriteCommon.ConvertToJe(csCell.DicData["Zgj"]));
                 reportData.ListDicData.Add(dic);
 
-                // Measure items are added to both the overall totals and the measure subtotal.
+                // Measure items are added to the overall totals and to the measure Zgj subtotal
+                // (fbfxRowHj already holds their amounts).
                 HjFbfx += csCell.Hj;
                 HjZgj += WriteCommon.ConvertToDecimal(csCell.DicData["Zgj"]);
 
-                fbfxRowHj += csCell.Hj;
                 fbfxRowZgjHj += WriteCommon.ConvertToDecimal(csCell.DicData["Zgj"]);
             }
             //分部小计

@@ -475,7 +475,7 @@ namespace Alvorio.CreatePdf
                 }
             }
 
-            decimal fbfx_sum = 0;
+            decimal fbfx_sum = gc.ListCsxm.Where(o => o.DataType == EnumDataType.QingDan).Sum(o => o.Hj);
             decimal fbfx_sum_zgj = 0;
 
             dic = new Dictionary<string, string>();
@@ -486,8 +486,8 @@ namespace Alvorio.CreatePdf
             dic.Add("Dw", "");
             dic.Add("Sl", "");
             dic.Add("Dj", "");
-            // fbfx_sum is still 0 here, so the measure header sums the measure amounts itself.
-            dic.Add("Hj", WriteCommon.ConvertToJe(WriteCommon.MathRound(gc.ListCsxm.Where(o => o.DataType == EnumDataType.QingDan).Sum(o => o.Hj), 2).ToString()));
+            // fbfx_sum already holds the measure amounts, though the loop below has not run yet.
+            dic.Add("Hj", WriteCommon.ConvertToJe(WriteCommon.MathRound(fbfx_sum, 2).ToString()));
             dic.Add("Zgj", "");
             reportData.ListDicData.Add(dic);
             if (!reportData.ListData_Dic.ContainsKey("单价措施项目"))
@@ -515,9 +515,8 @@ namespace Alvorio.CreatePdf
                 reportData.ListDicData.Add(dic);
                 fbfxHj += qb.Hj;
                 fbfxHj_Zgj += WriteCommon.ConvertToDecimal(qb.DicData["Zgj"]);
-                // Measure amounts go into both the page total and the measure subtotal written
-                // below.
-                fbfx_sum += qb.Hj;
+                // Measure amounts go into the page total; fbfx_sum already holds them for the
+                // measure subtotal written below.
                 fbfx_sum_zgj += WriteCommon.ConvertToDecimal(qb.DicData["Zgj"]);
             }
 

@@ -128,9 +128,9 @@ namespace Alvorio.CreatePdf
                     }
                 }
             }
-            // These hold the running totals for the unit-price measure block only. The same
-            // amounts are also added into totalHj and totalZgj.
-            decimal treeHj = 0;
+            // These hold the totals for the unit-price measure block only: treeHj is summed here,
+            // treeZgj by the loop below. The same amounts are also added into totalHj and totalZgj.
+            decimal treeHj = gc.ListCsxm.Where(o => o.DataType == EnumDataType.QingDan).Sum(o => o.Hj);
             decimal treeZgj = 0;
             ggfdic = new Dictionary<string, string>();
             ggfdic.Add("Xh", "");
@@ -140,8 +140,8 @@ namespace Alvorio.CreatePdf
             ggfdic.Add("Dw", "");
             ggfdic.Add("Sl", "");
             ggfdic.Add("Dj", "");
-            // treeHj is still 0 here, so the heading sums the measure amounts itself.
-            ggfdic.Add("Hj", WriteCommon.ConvertToJe(WriteCommon.MathRound(gc.ListCsxm.Where(o => o.DataType == EnumDataType.QingDan).Sum(o => o.Hj), 2).ToString()));
+            // treeHj already holds the measure amounts, though the loop below has not run yet.
+            ggfdic.Add("Hj", WriteCommon.ConvertToJe(WriteCommon.MathRound(treeHj, 2).ToString()));
             ggfdic.Add("Zgj", "");
             ggfData.ListDicData.Add(ggfdic);
             ggfData.ListData.Add("单价措施项目");
@@ -162,7 +162,6 @@ namespace Alvorio.CreatePdf
                 ggfData.ListDicData.Add(ggfdic);
                 totalHj += xmItem.Hj;
                 totalZgj += WriteCommon.ConvertToDecimal(xmItem.DicData["Zgj"]);
-                treeHj += xmItem.Hj;
                 treeZgj += WriteCommon.ConvertToDecimal(xmItem.DicData["Zgj"]);
             }
             // Closes the measure block with its own subtotal, rounded to 2 places. For example,
