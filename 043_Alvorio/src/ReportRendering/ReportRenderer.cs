@@ -435,17 +435,10 @@ namespace ReportRendering
                     // Vertical merging is a per-column setting. Because horizontal merging is
                     // checked first, a value that merges across a row is never also merged down a
                     // column.
-                    if (z.IsMerge)
+                    // An empty value is never merged down the column; it falls through to a
+                    // plain single cell so the remaining columns of the row stay aligned.
+                    if (z.IsMerge && !string.IsNullOrEmpty(dic[z.Data]))
                     {
-                        // An empty value is never merged down the column; it gets a plain
-                        // single cell so the remaining columns of the row stay aligned.
-                        if (string.IsNullOrEmpty(dic[z.Data]))
-                        {
-                            builder.AddCell(dataTable, dic[z.Data], 1, 1, Convert.ToInt32(z.DataAlignment), 5, contentFont);
-                            column_TableData++;
-                            continue;
-                        }
-
                         var count = 1;
 
 
@@ -896,16 +889,9 @@ namespace ReportRendering
 
                     }
 
-                    if (z.IsMerge)
+                    // An empty value gets a plain single cell, as in RenderSection.
+                    if (z.IsMerge && !string.IsNullOrEmpty(dic[z.Data]))
                     {
-                        // An empty value gets a plain single cell, as in RenderSection.
-                        if (string.IsNullOrEmpty(dic[z.Data]))
-                        {
-                            builder.AddCell(dataTable, dic[z.Data], 1, 1, Convert.ToInt32(z.DataAlignment), 5, contentFont);
-                            column_TableData++;
-                            continue;
-                        }
-
                         var count = 1;
 
 

@@ -395,16 +395,10 @@ namespace Alvorio.CreatePdf
                     #region 部分合并
                     // A vertical merge joins the cell with the cells below it in the same column
                     // while the value repeats. It stops at the first different value.
-                    if (o.IsMerge)
+                    // An empty value in a merging column is not merged and falls through to a
+                    // single cell.
+                    if (o.IsMerge && !string.IsNullOrEmpty(DicData[o.Data]))
                     {
-                        // An empty value in a merging column is not merged and is added as a
-                        // single cell.
-                        if (string.IsNullOrEmpty(DicData[o.Data]))
-                        {
-                            pdfCommon.AddToCell(title, DicData[o.Data], 1, 1, Convert.ToInt32(o.DataAlignment), 5, font_tableContent);
-                            column_TableData++;
-                            continue;
-                        }
                         int rowSpan = 1;
                         foreach (TableData table in listMergeRows.Where(t => t.Column == column_TableData && t.Row > row_TableData))
                         {
@@ -823,14 +817,8 @@ namespace Alvorio.CreatePdf
                     #endregion
 
                     #region 部分合并
-                    if (o.IsMerge)
+                    if (o.IsMerge && !string.IsNullOrEmpty(DicData[o.Data]))
                     {
-                        if (string.IsNullOrEmpty(DicData[o.Data]))
-                        {
-                            pdfCommon.AddToCell(title, DicData[o.Data], 1, 1, Convert.ToInt32(o.DataAlignment), 5, font_tableContent);
-                            column_TableData++;
-                            continue;
-                        }
                         int rowSpan = 1;
                         foreach (TableData table in listMergeRows.Where(t => t.Column == column_TableData && t.Row > row_TableData))
                         {
