@@ -70,10 +70,6 @@ namespace PdfReports2
             decimal fbfxFjjy = 0;
             decimal fbfxQufjh = 0;
             decimal fbfxZhh = 0;
-            // Both values are set to zero at the top of each item iteration and printed at 237 and
-            // 238.
-            decimal groupAmountA = 0;
-            decimal groupAmountB = 0;
             decimal csxmJl = 0;
             decimal csxmAmount = 0;
             decimal csxmEquipment = 0;
@@ -134,9 +130,6 @@ namespace PdfReports2
 
                     foreach (QingBiaoData item in fbfxList)
                     {
-                        // The reset happens per list row, not per child.
-                        groupAmountA = 0;
-                        groupAmountB = 0;
                         if (item.DataType == EnumDataType.XiangMuJi)
                         {
                             // Only project groups under this one fixed parent code are expanded.
@@ -296,8 +289,6 @@ namespace PdfReports2
                     // caller.
                     foreach (QingBiaoData item in data.ListCsxm.Where(PredicateCache.ReportFilter071 ?? (PredicateCache.ReportFilter071 = new Func<QingBiaoData, bool>(PredicateCache.SharedInstance.IsCslbTwoB))))
                     {
-                        groupAmountA = 0;
-                        groupAmountB = 0;
                         if (item.DataType == EnumDataType.XiangMuJi)
                         {
                             // The group row is printed only when the group itself sits directly
@@ -311,13 +302,11 @@ namespace PdfReports2
                                 write.AddTableCell(table, "", 1, 1, Element.ALIGN_CENTER, Element.ALIGN_MIDDLE, contentFont, null);
                                 write.AddTableCell(table, "", 1, 1, Element.ALIGN_CENTER, Element.ALIGN_MIDDLE, contentFont, null);
                                 write.AddTableCell(table, "", 1, 1, Element.ALIGN_CENTER, Element.ALIGN_MIDDLE, contentFont, null);
-                                // These print groupAmountA and groupAmountB as summed over the
-                                // group's children under the current heading.
+                                // These print the sums over the group's children under the
+                                // current heading.
                                 List<decimal> sums = SumMatchingItems(item, current.Reference.DicData["Dm"]);
-                                groupAmountA = sums[0];
-                                groupAmountB = sums[1];
-                                write.AddTableCell(table, WriteCommon.ConvertToJe(WriteCommon.MathRound(groupAmountA, 2).ToString()), 1, 1, Element.ALIGN_RIGHT, Element.ALIGN_MIDDLE, contentFont, null);
-                                write.AddTableCell(table, WriteCommon.ConvertToJe(WriteCommon.MathRound(groupAmountB, 2).ToString()), 1, 1, Element.ALIGN_RIGHT, Element.ALIGN_MIDDLE, contentFont, null);
+                                write.AddTableCell(table, WriteCommon.ConvertToJe(WriteCommon.MathRound(sums[0], 2).ToString()), 1, 1, Element.ALIGN_RIGHT, Element.ALIGN_MIDDLE, contentFont, null);
+                                write.AddTableCell(table, WriteCommon.ConvertToJe(WriteCommon.MathRound(sums[1], 2).ToString()), 1, 1, Element.ALIGN_RIGHT, Element.ALIGN_MIDDLE, contentFont, null);
                             }
                             // Each child row is matched to the heading separately by its own
                             // ParentDm, so a detail can appear under a heading even if its group
