@@ -121,8 +121,8 @@ namespace Alvorio.CreatePdf
                 }
             }
 
-            // Both counters are set to zero here, before the measure items are summed, so the
-            // subtotal row below sums the measure amounts itself and shows no 合价.
+            // Both counters are set to zero here, before the measure items are summed. The
+            // subtotal row below shows no 合价; its 综合单价 is set after the loop from sqheji.
             dqheji = 0;
             sqheji = 0;
             eachColumn = new Dictionary<string, string>();
@@ -135,10 +135,11 @@ namespace Alvorio.CreatePdf
             eachColumn.Add("工程量", "");
             // MathRound to 2 places is applied before ConvertToJe formats the value, for example
             // 12.345 becomes 12.35 if it rounds half up.
-            eachColumn.Add("综合单价", WriteCommon.ConvertToJe(WriteCommon.MathRound(gc.ListCsxm.Where(PredicateCache.Instance.IsDataType2Eighth).Sum(d => d.Hj),2).ToString()));
+            eachColumn.Add("综合单价", WriteCommon.ConvertToJe(WriteCommon.MathRound(sqheji,2).ToString()));
             eachColumn.Add("合价", "");
             dataSet.GetRowMaps().Add(eachColumn);
             dataSet.GetNameList().Add("小计");
+            Dictionary<string, string> csxmHead = eachColumn;
 
             // Measure items are kept only when they pass IsDataType2Eighth. Their 项目名称 is read
             // from DicData, so each kept item must have that key.
@@ -161,6 +162,7 @@ namespace Alvorio.CreatePdf
                 sqheji += data.Hj;
                 dqheji += WriteCommon.ConvertToDecimal(data.DicData["合价"]);
             }
+            csxmHead["综合单价"] = WriteCommon.ConvertToJe(WriteCommon.MathRound(sqheji,2).ToString());
 
             eachColumn = new Dictionary<string, string>();
             eachColumn.Add("序号", "");

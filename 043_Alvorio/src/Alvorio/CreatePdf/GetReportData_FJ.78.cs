@@ -142,11 +142,12 @@ namespace Alvorio.CreatePdf
             thisTableData.Add(WccResource.__ir, WccResource.__io);
             thisTableData.Add(WccResource.__is, WccResource.__io);
             thisTableData.Add(WccResource.__it, WccResource.__io);
-            // The heading row shows the block amount, summed here from the same measure items
-            // that the loop below lists.
-            thisTableData.Add(WccResource.__iu, WriteCommon.ConvertToJe(WriteCommon.MathRound(gc.ListCsxm.Where(t => t.DicData[WccResource.__ih] == WccResource.__ii).Sum(t => (decimal)t.Hj), 2).ToString()));
+            // The heading row shows the block amount. zjXmHjAll is still 0 here; the amount is set
+            // after the loop below, which sums the same measure items it lists.
+            thisTableData.Add(WccResource.__iu, WriteCommon.ConvertToJe(WriteCommon.MathRound(zjXmHjAll, 2).ToString()));
             thisTableData.Add(WccResource.__ff, WccResource.__io);
             YBFXData.GetRowMaps().Add(thisTableData);
+            Dictionary<string, string> zjXmHead = thisTableData;
             // Only measure items whose DicData entry under __ih equals __ii are included. Each one
             // also adds to the grand totals, so allHj and zzsfJE cover both the work items and
             // these measure items.
@@ -168,6 +169,7 @@ namespace Alvorio.CreatePdf
                 zjXmHjAll = zjXmHjAll + item.Hj;
                 zjXmzzsfJEAll = zjXmzzsfJEAll + WriteCommon.ConvertToDecimal(item.DicData[WccResource.__ff]);
             }
+            zjXmHead[WccResource.__iu] = WriteCommon.ConvertToJe(WriteCommon.MathRound(zjXmHjAll, 2).ToString());
             // Subtotal row for the measure block, reusing the same label resource as the section
             // subtotals. It is always written, even when no measure items pass the filter; in that
             // case it shows zero amounts.

@@ -137,9 +137,10 @@ namespace Alvorio.CreatePdf
             colstr.Add("gc", "");
             colstr.Add("jldw", "");
             colstr.Add("hsje", "");
-            colstr.Add("bhsje", WriteCommon.ConvertToJe(WriteCommon.MathRound(gc.ListCsxm.Where(p => p.DataType == EnumDataType.Other).Sum(p => p.Hj), 2).ToString()));
+            colstr.Add("bhsje", WriteCommon.ConvertToJe(WriteCommon.MathRound(hj1, 2).ToString()));
             colstr.Add("shbhsje", "");
             model.GetRowMaps().Add(colstr);
+            Dictionary<string, string> otherHead = colstr;
             if (!model.GetCountMap().ContainsKey("其他项目"))
             {
                 model.GetCountMap().Add("其他项目", 1);
@@ -168,6 +169,8 @@ namespace Alvorio.CreatePdf
                 hj1 += item.Hj;
                 count1 += WriteCommon.ConvertToDecimal(item.DicData["shbhsje"]);
             }
+            // The heading row above shows the other-items amount once the loop has summed it.
+            otherHead["bhsje"] = WriteCommon.ConvertToJe(WriteCommon.MathRound(hj1, 2).ToString());
 
             colstr = new Dictionary<string, string>();
             colstr.Add("xh", "");
