@@ -283,13 +283,13 @@ namespace Alvorio.WPF.ZaoJia.ViewModel
                 switch (MatchMode)
                 {
                     // In this branch every category's code, name and unit price are rewritten,
-                    // whichever field checkboxes are ticked.
+                    // each only when its field checkbox is ticked.
                     case 0:
                         childList.ForEach(e =>
                         {
                             e.OBJECTBH.ForEach(y =>
                             {
-                                if (y._zbgj_BIAOZHUNBH.Contains(SearchText))
+                                if (SearchBh && y._zbgj_BIAOZHUNBH.Contains(SearchText))
                                 {
                                     // String.Replace swaps every occurrence, not only the first.
                                     // For example, "A1-A2" with "A" replaced by "B" becomes
@@ -299,14 +299,14 @@ namespace Alvorio.WPF.ZaoJia.ViewModel
                             });
                             e.OBJECTMC.ForEach(y =>
                             {
-                                if (y._zbgj_MINGCHENG.Contains(SearchText))
+                                if (SearchMc && y._zbgj_MINGCHENG.Contains(SearchText))
                                 {
                                     y._zbgj_MINGCHENG = y._zbgj_MINGCHENG.Replace(SearchText, ReplaceText);
                                 }
                             });
                             e.OBJECTDJ.ForEach(y =>
                             {
-                                if (y._zbgj_DANJIA.Contains(SearchText))
+                                if (SearchDj && y._zbgj_DANJIA.Contains(SearchText))
                                 {
                                     // The unit price is held as text, so the replacement can leave
                                     // a value that no longer parses as a number.
@@ -340,21 +340,21 @@ namespace Alvorio.WPF.ZaoJia.ViewModel
                         CostItem g = GetGcZysModelByIndex(a);
                         g.OBJECTBH.ForEach(y =>
                         {
-                            if (y._zbgj_BIAOZHUNBH.Contains(SearchText))
+                            if (SearchBh && y._zbgj_BIAOZHUNBH.Contains(SearchText))
                             {
                                 y._zbgj_BIAOZHUNBH = y._zbgj_BIAOZHUNBH.Replace(SearchText, ReplaceText);
                             }
                         });
                         g.OBJECTMC.ForEach(y =>
                         {
-                            if (y._zbgj_MINGCHENG.Contains(SearchText))
+                            if (SearchMc && y._zbgj_MINGCHENG.Contains(SearchText))
                             {
                                 y._zbgj_MINGCHENG = y._zbgj_MINGCHENG.Replace(SearchText, ReplaceText);
                             }
                         });
                         g.OBJECTDJ.ForEach(y =>
                         {
-                            if (y._zbgj_DANJIA.Contains(SearchText))
+                            if (SearchDj && y._zbgj_DANJIA.Contains(SearchText))
                             {
                                 y._zbgj_DANJIA = y._zbgj_DANJIA.Replace(SearchText, ReplaceText);
                             }
@@ -383,21 +383,21 @@ namespace Alvorio.WPF.ZaoJia.ViewModel
                         CostItem m = GetGcZysModelByIndex(b);
                         m.OBJECTBH.ForEach(y =>
                         {
-                            if (y._zbgj_BIAOZHUNBH.Contains(SearchText))
+                            if (SearchBh && y._zbgj_BIAOZHUNBH.Contains(SearchText))
                             {
                                 y._zbgj_BIAOZHUNBH = y._zbgj_BIAOZHUNBH.Replace(SearchText, ReplaceText);
                             }
                         });
                         m.OBJECTMC.ForEach(y =>
                         {
-                            if (y._zbgj_MINGCHENG.Contains(SearchText))
+                            if (SearchMc && y._zbgj_MINGCHENG.Contains(SearchText))
                             {
                                 y._zbgj_MINGCHENG = y._zbgj_MINGCHENG.Replace(SearchText, ReplaceText);
                             }
                         });
                         m.OBJECTDJ.ForEach(y =>
                         {
-                            if (y._zbgj_DANJIA.Contains(SearchText))
+                            if (SearchDj && y._zbgj_DANJIA.Contains(SearchText))
                             {
                                 y._zbgj_DANJIA = y._zbgj_DANJIA.Replace(SearchText, ReplaceText);
                             }
