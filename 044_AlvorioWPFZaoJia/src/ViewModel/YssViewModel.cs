@@ -239,10 +239,10 @@ namespace Alvorio.WPF.ZaoJia.ViewModel
             CostItem ret = SelZhys;
             while (hasQd == false)
             {
-                // Climbing continues only while the current row's parent is not a "Z0003" row. The
+                // Climbing continues only while the current row has a parent. The
                 // row must also not list itself as its own parent, because a self-parented row
                 // would otherwise make the loop spin forever.
-                if ((ret.YS_ZHYS_PID == null || (ret.YS_ZHYS_PID != null && ret.YS_ZHYS_PID.ZMLY11 != "Z0003")) && ret.YS_ZHYS_ID != ret.YS_ZHYS_PID.YS_ZHYS_ID)
+                if (ret.YS_ZHYS_PID != null && ret.YS_ZHYS_ID != ret.YS_ZHYS_PID.YS_ZHYS_ID)
                 {
                     ret = ret.YS_ZHYS_PID;
 
