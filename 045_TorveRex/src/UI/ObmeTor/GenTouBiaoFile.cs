@@ -365,7 +365,14 @@ namespace TorveRex.UI.ObmeTor
                             else if (TBContext.BasicDB.TBFileCount == "2")
                             {
                                 createResult = AlvoRioCA.CreateLastTBFile(path2, JMPath1, ZBRcerPath, TorveRex.Bizlogic.@global.BasicDB.Instance.JiaMi, 0, TBContext.ProjectFileInfo.CurrentProject.UseZBFileGuid, fileGLGuid2 + "*_@_#" + fileGLGuid, strBiaoduanNo, strBiaoduanName, TBContext.BasicDB.DataFileVersion.Replace("V", ""), version, versionHash);
-                                createResult = AlvoRioCA.CreateLastTBFile(path1, JMPath, ZBRcerPath, TorveRex.Bizlogic.@global.BasicDB.Instance.JiaMi, 0, TBContext.ProjectFileInfo.CurrentProject.UseZBFileGuid, fileGLGuid2 + "*_@_#" + fileGLGuid, strBiaoduanNo, strBiaoduanName, TBContext.BasicDB.DataFileVersion.Replace("V", ""), version, versionHash);
+                                if (!File.Exists(JMPath1))
+                                {
+                                    createResult = "0";
+                                }
+                                if (createResult != "0")
+                                {
+                                    createResult = AlvoRioCA.CreateLastTBFile(path1, JMPath, ZBRcerPath, TorveRex.Bizlogic.@global.BasicDB.Instance.JiaMi, 0, TBContext.ProjectFileInfo.CurrentProject.UseZBFileGuid, fileGLGuid2 + "*_@_#" + fileGLGuid, strBiaoduanNo, strBiaoduanName, TBContext.BasicDB.DataFileVersion.Replace("V", ""), version, versionHash);
+                                }
                             }
                            
                         }
