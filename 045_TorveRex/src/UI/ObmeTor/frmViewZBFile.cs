@@ -149,8 +149,8 @@ namespace TorveRex.UI.ObmeTor
                     {
                         return;
                     }
-                    // An existing file of the same name is reused rather than overwritten.
-                    if (!File.Exists(newpath))
+                    // An existing file of the same name is reused only when its content matches.
+                    if (!File.Exists(newpath) || !File.ReadAllBytes(newpath).SequenceEqual(value))
                     {
                         File.WriteAllBytes(newpath, value);
                     }
