@@ -148,8 +148,8 @@ namespace Alvorio.WPF.ZaoJia.ImportData
                         if (selItem == null)
                         {
                             // A new ZaoJia_XM_Rcj is built from a copy of the record and
-                            // initialised, then added to the node's Children, while the original
-                            // record is what goes into ParentChildren and the dictionary below.
+                            // initialised, then added to the node's Children, and the same copy
+                            // is what goes into ParentChildren and the dictionary below.
                             ZaoJia_XM_Rcj x = new ZaoJia_XM_Rcj();
                             x = r.CopyToNew<ZaoJia_XM_Rcj>();
                             x.INITDATA();
@@ -157,7 +157,7 @@ namespace Alvorio.WPF.ZaoJia.ImportData
                             x.HASSAVEMARK = true;
 
                             xmjp.Children.Add(x);
-                            lstInsert.Add(r);
+                            lstInsert.Add(x);
 
                         }
                         else
