@@ -111,12 +111,11 @@ namespace Alvorio.WPF.ZaoJia.Ribbon
                 return;
             }
 
-            // Validation runs in this order: name, category, region, status. Only the first
-            // failing field is reported. Assigning DialogResult on a modally shown window also
-            // closes it, so the user must reopen the dialog after a warning.
+            // Validation runs in this order: name, category, region, status, pricing method. Only
+            // the first failing field is reported, and the window stays open so the user can
+            // correct it.
             if (txtname.Text.Trim() == "")
             {
-                DialogResult = false;
                 EppControls.MessageBoxes.ShowMsgWarning("工程名称为空，请输入！");
 
                 return;
@@ -124,7 +123,6 @@ namespace Alvorio.WPF.ZaoJia.Ribbon
 
             if (GclbComboBox.SelectedItem == null)
             {
-                DialogResult = false;
                 EppControls.MessageBoxes.ShowMsgWarning("工程类别不可为空！");
 
                 return;
@@ -132,14 +130,17 @@ namespace Alvorio.WPF.ZaoJia.Ribbon
 
             if (RegionComboBox.SelectedItem == null)
             {
-                DialogResult = false;
                 EppControls.MessageBoxes.ShowMsgWarning("地区不可为空！");
                 return;
             }
             if (StatusComboBox.SelectedItem == null)
             {
-                DialogResult = false;
                 EppControls.MessageBoxes.ShowMsgWarning("初始状态不可为空！");
+                return;
+            }
+            if (PricingMethodComboBox.SelectedItem == null)
+            {
+                EppControls.MessageBoxes.ShowMsgWarning("计税方式不可为空！");
                 return;
             }
 
@@ -149,6 +150,12 @@ namespace Alvorio.WPF.ZaoJia.Ribbon
             // save records under the wrong stage.
             EnumCzzt tzm = (EnumCzzt)StatusComboBox.SelectedIndex;
 
+            MubanList selectedMb = lisbox_mb.SelectedItem as MubanList;
+            if (selectedMb != null)
+            {
+                this.mb = selectedMb;
+            }
+
             switch (tzm)
             {
                 case EnumCzzt.预算状态:
@@ -157,8 +164,7 @@ namespace Alvorio.WPF.ZaoJia.Ribbon
                     yst.Mc = txtname.Text.Trim();
                     yst.Gclx = (GclbComboBox.SelectedItem as DwList).ID;
                     yst.Sf = (RegionComboBox.SelectedItem as DiquList).ID;
-                    // PricingMethodComboBox is not checked above. The cast here is only meaningful
-                    // when an item is selected.
+                    // PricingMethodComboBox is checked above, so an item is selected here.
                     yst.Jsfs = (PricingMethodComboBox.SelectedItem as DeList).ID;
                     yst.Czzt = (int)tzm;
                     if (lisbox_mb.SelectedIndex == -1)
@@ -167,9 +173,9 @@ namespace Alvorio.WPF.ZaoJia.Ribbon
                     }
                     else
                     {
-                        // The template ID comes from mb, not from the list box selection. mb
-                        // starts as a new MubanList and only changes through its setter. The list
-                        // box index only decides whether an ID is written at all. With no
+                        // The template ID comes from mb, which takes the list box selection when
+                        // that selection is a template. Otherwise mb keeps its current value. The
+                        // list box index only decides whether an ID is written at all. With no
                         // selection, an empty string is stored.
                         yst.Jsmb = this.mb.ID;
                     }
