@@ -83,10 +83,9 @@ namespace Alvorio.WPF.ZaoJia.Ribbon.Config.View
             {
                 return;
             }
-            // Assumes every edited cell's editor is a DwhsXsCellEditor; any other editor makes
-            // this throw.
+            // Only a DwhsXsCellEditor gets its grid assigned; other editors are passed over.
             DwhsXsCellEditor cellEditor = e.Editor as DwhsXsCellEditor;
-            cellEditor.fg = cellEditor.row.Owner;
+            if (cellEditor != null) cellEditor.fg = cellEditor.row.Owner;
             XtSet_DwhsXs dwhsXs = (XtSet_DwhsXs)row.DataItem;
             // Tells the view model which item was just edited so it can react to the change.
             VM.OnDgwListSelectionChange(dwhsXs);
