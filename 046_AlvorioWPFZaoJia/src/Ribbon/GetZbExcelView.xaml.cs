@@ -104,21 +104,21 @@ namespace Alvorio.WPF.ZaoJia.Ribbon
                     if (Config.Instance().CuiWuZhongXinDb.Database.ExecuteSqlCommand(executeSql[i]) == -1)//执行失败
                     {
                         MessageBox.Show(executeSql[i] + "执行失败", "系统提示", MessageBoxButton.OK, MessageBoxImage.Error);
-                        break;
+                        return;
                     }
                 }
                 catch (Exception e1)
                 {
                     MessageBox.Show(e1.Message, "系统提示", MessageBoxButton.OK, MessageBoxImage.Error);
-                    break;
+                    return;
                 }
                 // Value is set before Maximum, so after the last statement the bar shows Count-1
                 // of Count. For example, with 5 statements it stops at 4/5.
                 importProgress.Value = i;
                 importProgress.Maximum = executeSql.Count;
             }
-            // The message box and the disabling of the buttons run even when the loop stopped
-            // early on a failure.
+            // The message box and the disabling of the buttons run only when no statement
+            // failed.
             MessageBox.Show("执行完毕", "系统提示", MessageBoxButton.OK, MessageBoxImage.Information);
             btnRowReg.IsEnabled = false;
             btnDelRows.IsEnabled = false;
@@ -136,6 +136,10 @@ namespace Alvorio.WPF.ZaoJia.Ribbon
         }
         private void SaveDbFile()
         {
+            if (excel == null)
+            {
+                return;
+            }
             // The path must contain a '.'. Without one, Substring gets -1 and throws. For example,
             // C:\x\a.xlsx becomes C:\x\a.dat.
             string SaveCfgName = txtPath.Text.Substring(0, txtPath.Text.LastIndexOf(".")) + ".dat";
