@@ -139,6 +139,7 @@ namespace Alvorio.WPF.ZaoJia.Ribbon.Help.View
                 Stream temp = Stream.Null;
                 temp = new FileStream(Tb_Sctp.Tag + "", FileMode.Open, FileAccess.Read);
                 Picture1.tpTemp = temp;
+                typePictureList = new List<Picture>();
                 typePictureList.Add(Picture1);
             }
             else if (0 == fileLength)
