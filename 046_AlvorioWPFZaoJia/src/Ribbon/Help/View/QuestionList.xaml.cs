@@ -50,13 +50,14 @@ namespace Alvorio.WPF.ZaoJia.Ribbon.Help.View
         /// </summary>
         private void CB_Wtlx_SelectionChanged(object sender, RoutedEventArgs e)
         {
-            if (string.IsNullOrEmpty(CB_Wtlx.Text))
+            string wtlx = SelectedText(e, CB_Wtlx.Text);
+            if (string.IsNullOrEmpty(wtlx))
             {
                 fgQuestion.ItemsSource = persons;
             }
             else
             {
-                fgQuestion.ItemsSource = persons.Where(T =>T.Abuse == CB_Wtlx.Text);
+                fgQuestion.ItemsSource = persons.Where(T =>T.Abuse == wtlx);
             }
         }
 
@@ -66,14 +67,25 @@ namespace Alvorio.WPF.ZaoJia.Ribbon.Help.View
         /// </summary>
         private void CB_Hfzt_SelectionChanged(object sender, RoutedEventArgs e)
         {
-              if (string.IsNullOrEmpty(CB_Hfzt.Text))
+              string hfzt = SelectedText(e, CB_Hfzt.Text);
+              if (string.IsNullOrEmpty(hfzt))
             {
                 fgQuestion.ItemsSource = persons;
             }
             else
             {
-                fgQuestion.ItemsSource = persons.Where(T =>T.question_state == CB_Hfzt.Text);
+                fgQuestion.ItemsSource = persons.Where(T =>T.question_state == hfzt);
             }
+        }
+
+        private static string SelectedText(RoutedEventArgs e, string fallback)
+        {
+            var args = e as SelectionChangedEventArgs;
+            if (args == null) return fallback;
+            if (args.AddedItems.Count == 0) return string.Empty;
+            object item = args.AddedItems[0];
+            object content = item is ContentControl ? ((ContentControl)item).Content : item;
+            return content == null ? null : content.ToString();
         }
 
         /// <summary>
