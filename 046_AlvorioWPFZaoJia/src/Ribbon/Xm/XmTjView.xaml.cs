@@ -29,6 +29,7 @@ namespace Alvorio.WPF.ZaoJia.Ribbon.Xm
     {
         public XmTjViewModel VM;
         private bool isInitialized;
+        private bool hasSavedColumns;
         public XmTjView()
         {
             InitializeComponent();
@@ -40,6 +41,7 @@ namespace Alvorio.WPF.ZaoJia.Ribbon.Xm
             this.Closed += Window_Closed;
             if (Common.Core.Core.JjcxColumns != null)
             {
+                hasSavedColumns = true;
                 Common.Core.Core.JjcxColumns.ForEach(c =>
                 {
                     if (VM.JjcxColumns.Exists(o => o.ColumnName == c.ColumnName))
@@ -189,6 +191,7 @@ namespace Alvorio.WPF.ZaoJia.Ribbon.Xm
             fgDataBinding.Columns.Insert(0, FgXm.Columns["DjStatus"]);
             fgDataBinding.Columns.Add(FgXm.Columns["fld_szm200"]);
             fgDataBinding.Columns.Add(FgXm.Columns["fld_jd"]);
+            fgDataBinding.Columns.Add(FgXm.Columns["fld_btnAddXmInfo"]);
 
             var previewWindow = new PrintPreviewWindow(pvr, fixedDocument);
             pvr.TaskItem = pvr;
@@ -258,7 +261,7 @@ namespace Alvorio.WPF.ZaoJia.Ribbon.Xm
         private void XmTjView_Loaded(object sender, RoutedEventArgs e)
         {
             //将校验列信息反馈至列表数据 需在grid Loaded后执行
-            if (Common.Core.Core.JjcxColumns != null)
+            if (hasSavedColumns)
             {
                 Common.Core.Core.JjcxColumns.ForEach(c =>
                 {
@@ -283,8 +286,8 @@ namespace Alvorio.WPF.ZaoJia.Ribbon.Xm
                 }
                 catch (Exception ex)
                 {
-                    // The question's answer is only checked before rebinding the ribbon at the end
-                    // of this block.
+                    // The question's answer is checked before deleting rows and before rebinding
+                    // the ribbon at the end of this block.
                     System.Windows.Forms.DialogResult dialogResult = WPFCommon.ShowCustomerQuestionDialog("检测到有错误项，是否删除。\r\n错误信息：" + ex.Message);
                     try
                     {
@@ -293,7 +296,7 @@ namespace Alvorio.WPF.ZaoJia.Ribbon.Xm
                         var plists = new List<tjb_xmjcjg>();
                         // Rows whose fld_biaoti passes HeaderColumnContentIsLegal are kept and
                         // converted for reinsertion. The others are deleted straight away with
-                        // AlwaysSaving.
+                        // AlwaysSaving when the answer is Yes.
                         for (int i = 0; i < list.Count; i++)
                         {
                             var selectedItem = list[i];
@@ -301,7 +304,7 @@ namespace Alvorio.WPF.ZaoJia.Ribbon.Xm
                             {
                                 plists.Add(selectedItem.ConvertToPd());
                             }
-                            else
+                            else if (dialogResult == System.Windows.Forms.DialogResult.Yes)
                             {
                                 entity.Delete(selectedItem, SaveOptionalEnum.AlwaysSaving);
                             }
