@@ -35,8 +35,14 @@ namespace Alvorio.WPF.ZaoJia.Ribbon
                 ActiproSoftware.Windows.Controls.Theme.ThemedMessageBox.Show("输入不能为空！");
                 return;
             }
-            // Throws a FormatException on text that is not a decimal.
-            XfCoefficient = Convert.ToDecimal(text_xfxs.Text.Trim());
+            // Text that is not a decimal is rejected with a message.
+            decimal value;
+            if (!decimal.TryParse(text_xfxs.Text.Trim(), out value))
+            {
+                ActiproSoftware.Windows.Controls.Theme.ThemedMessageBox.Show("请输入有效的数字！");
+                return;
+            }
+            XfCoefficient = value;
             DialogResult = true;
         }
 
