@@ -45,10 +45,11 @@ namespace Alvorio.QingBiao
 
                     decimal dec_Jj = 0;
                     decimal dec_Yj = 0;
+                    listJj.Clear();
                     foreach (string propName in arrJ)
                     {
-                        // listJj is shared across all DpIds and never cleared, so the row kept
-                        // below may come from an earlier DpId.
+                        // listJj is cleared for each DpId, so the row kept below comes from the
+                        // current DpId.
                         dec_Jj += dataCommon.GetDwgcSum(dwgc, propName, listJj, run_Prop);
                     }
 
@@ -490,9 +491,8 @@ namespace Alvorio.QingBiao
                         }
                         else if (isRtSend)
                         {
-                            // isNoBigError is reset to true here, so a later pass can hide an
-                            // earlier failure in the returned result.
-                            isNoBigError = true;
+                            // A passing row is recorded with flag 1 and leaves earlier failures in
+                            // the returned result.
                             int wRt = 1;
                             ListErrorInfo.Add(SetErrInfo(currentConfig.DicEleName["表头提示"], dec_4, dec_3, wRt));
                         }
@@ -512,7 +512,6 @@ namespace Alvorio.QingBiao
                         }
                         else if (isRtSend)
                         {
-                            isNoBigError = true;
                             int wRt = 1;
                             ListErrorInfo.Add(SetErrInfo(currentConfig.DicEleName["表头提示"], dec_4, dec_3, wRt));
                         }
@@ -537,7 +536,6 @@ namespace Alvorio.QingBiao
                         }
                         else
                         {
-                            isNoBigError = true;
                             int wRt = 1;
                             ListErrorInfo.Add(SetErrInfo(currentConfig.DicEleName["表头提示"], dec_4, dec_3, wRt));
                         }
@@ -549,7 +547,7 @@ namespace Alvorio.QingBiao
             }
 
 
-            // Returns false only if the last row that changed the flag failed.
+            // Returns false if any row failed.
             return isNoBigError;
 
         }
