@@ -144,7 +144,6 @@ namespace Alvorio.QingBiao
                         {
                             // In summary mode, correct rows are recorded too, with status 1, next
                             // to the mismatches.
-                            isCorrect = true;
                             int status = 1;
                             ListErrorInfo.Add(SetErrInfo(currentConfig.DicEleName["ErrName"], dwValue, iSumValue, status));
                         }
