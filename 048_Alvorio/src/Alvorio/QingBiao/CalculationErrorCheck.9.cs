@@ -345,7 +345,7 @@ namespace Alvorio.QingBiao
                             cond = item.DicData[Config.Runtime.fld_jiacai];
                             int isPOk = 1;
                             // A range is written as "lower~upper".
-                            if (cond.Contains(BasicSymbol.LINEBREAK))
+                            if (cond.Contains("~"))
                             {
                                 string[] bounds = cond.Split(new char[] { '~' });
                                 if (this.currentConfig.DicEleName.ContainsKey(Config.Jscwjc.cuowuIDS))
