@@ -338,7 +338,7 @@ namespace Alvorio.QingBiao
                                                        db.CreateDbParameter("@DanWeiGuid",danWeiGuid,ParameterDirection.Input)
                                                    };
                 // The values are passed as parameters rather than concatenated into the SQL text.
-                DataTable dt = db.ExecuteDataTable("select * from ( select DanWeiGCNo  from Epointqb_RiskPlan where BiaoDuanGuid = @BiaoDuanGuid and DanWeiGuid = @DanWeiGuid )", parameters, CommandType.Text);//执行SQL
+                DataTable dt = db.ExecuteDataTable("select * from ( select DanWeiGCNo  from Epointqb_RiskPlan where BiaoDuanGuid = @BiaoDuanGuid and DanWeiGuid = @DanWeiGuid ) t", parameters, CommandType.Text);//执行SQL
                 foreach (DataRow row in dt.Rows)
                 {
                     var dw = new Entity_Dwgc();
