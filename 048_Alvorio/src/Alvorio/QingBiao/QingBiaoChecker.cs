@@ -396,7 +396,7 @@ namespace Alvorio.QingBiao
                         else
                         {
                             CurrentGc = gc;
-                            if (gc.DicData[zbkey] != gc.DicData[zbkey])
+                            if (gc.DicData[zbkey] != gc.DicData[tbkey])
                             {
                                 ListErrorInfo.Add(returnstring(str_GetDescription(gc.DicData[zbkey]) + "和" + str_GetDescription(gc.DicData[tbkey]), gc.DicData[zbkey], gc.DicData[tbkey]));
                                 CurrentGc = null;
@@ -426,7 +426,7 @@ namespace Alvorio.QingBiao
                 // the tender amount is then reported, using the decimal overload of returnstring.
                 decimal.TryParse(tbxm.Ztbxx.DicData[tblb], out tbdb);
             }
-            if (tbxm.Ztbxx.DicData.Any(o => o.Key == zblb))
+            if (zbxm.Ztbxx.DicData.Any(o => o.Key == zblb))
             {
                 decimal.TryParse(zbxm.Ztbxx.DicData[zblb], out zbdb);
             }
@@ -1651,10 +1651,9 @@ namespace Alvorio.QingBiao
 
                 if (isPase && !string.IsNullOrEmpty(saveField1))
                 {
-                    // Dictionary.Add throws if saveField1 is already on the bid row. This happens
-                    // when the row is compared twice, or when more than one text field is
-                    // configured.
-                    ztbdata.DicData.Add(saveField1, zbvalue);
+                    // The tender value is stored on the bid row under saveField1, replacing any
+                    // value already stored there.
+                    ztbdata.DicData[saveField1] = zbvalue;
                 }
                 else if (currentConfig.DicEleName.ContainsKey(StringTable.StringLookup.GetString(2856)))
                 {
@@ -2984,8 +2983,7 @@ namespace Alvorio.QingBiao
                 }
                 else
                 {
-                    // Branch rows are processed depth first, before their own code is written.
-                    AssignQdbmCodes(dwgc, child);
+                    // Branch rows write their own code first, and their children are processed after.
                     QingBiaoData parent = GetParent(dwgc.ListFbfx, child);
                     child.DicData.Add(StringTable.StringLookup.GetString(3378), StringTable.StringLookup.GetString(78));
                     if (child.Level == 5)
@@ -2996,6 +2994,7 @@ namespace Alvorio.QingBiao
                     {
                         child.DicData.Add(StringTable.StringLookup.GetString(4732), parent.DicData[StringTable.StringLookup.GetString(4732)] + StringTable.StringLookup.GetString(4758) + child.Bh);
                     }
+                    AssignQdbmCodes(dwgc, child);
                 }
             }
             return true;
