@@ -44,9 +44,8 @@ namespace BriraLin.GclZaojiaAPIV3.DB.QuantityCombination
             // until something assigns it.
             get { return _userValue ?? this.Value; }
             // Any assignment pins the value, even one equal to Value, and later changes to Value
-            // no longer show here. Deserialization calls this setter too, so a round-tripped item
-            // always has its own user value.
-            set { _userValue = value; }
+            // no longer show here. During deserialization a value equal to Value is read as unset.
+            set { _userValue = (_deserializing && value == this.Value) ? (double?)null : value; }
         }
         /// <summary>
         /// 单位
@@ -98,6 +97,17 @@ namespace BriraLin.GclZaojiaAPIV3.DB.QuantityCombination
         /// 用户指定值
         /// </summary>
         protected double? _userValue;
+        /// <summary>
+        /// 是否正在反序列化
+        /// </summary>
+        [NonSerialized]
+        private bool _deserializing;
+
+        [OnDeserializing]
+        private void OnDeserializingUserValue(StreamingContext context) { _deserializing = true; }
+
+        [OnDeserialized]
+        private void OnDeserializedUserValue(StreamingContext context) { _deserializing = false; }
         /// <summary>
         /// 总价
         /// </summary>
