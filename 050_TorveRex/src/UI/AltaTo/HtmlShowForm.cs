@@ -256,9 +256,8 @@ namespace TorveRex.UI.AltaTo
                     // 等待保存时间过短，会造成打开文件失败
                     System.Threading.Thread.Sleep(500);
                     var matchCount = Regex.Matches(htmlStr, "sys_BiaoDuanName").Count;
-                    // The written cover is kept only when it contains sys_BiaoDuanName at least
-                    // once.
-                    if (matchCount <= 0)
+                    // The written cover is kept only when it does not contain sys_BiaoDuanName.
+                    if (matchCount > 0)
                     {
                         // 如果包含标段名称信息，会造成定位结点名称到标书中时，替换成含有标段名称信息的封面，需删除，使用正常模板替换
                         File.Delete(htmlPath);
