@@ -636,9 +636,9 @@ namespace TorveRex.UI.AltaTo
                         }
 
 
-                        catch (Exception)
+                        catch (Exception ex)
                         {
-
+                            msg += docNam + ":" + ex.Message + ",";
                         }
                         finally
                         {
