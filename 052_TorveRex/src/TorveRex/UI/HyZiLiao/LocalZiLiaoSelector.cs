@@ -564,7 +564,7 @@ namespace TorveRex.UI.HyZiLiao
                     }
                     // The top-level menu is built only on first load. Later reloads reuse the
                     // existing items and rebuild their tabs.
-                    DataView dataView = TBContext.ProjectFileInfo.ExecuteDataView("select ZLFLMC,parentflid,olddatasource from DATA_FILECATALOG " + TBContext.ProjectFileInfo.GetFileCatalogOrderStr(), null);
+                    DataView dataView = TBContext.ProjectFileInfo.ExecuteDataView("select ZLFLMC,parentflid,olddatasource,flid,denzh from DATA_FILECATALOG " + TBContext.ProjectFileInfo.GetFileCatalogOrderStr(), null);
                     dataView.RowFilter = @"flid is not null and parentflid !='' and parentflid IS NOT NULL and parentflid!='AH' and denzh = 0";
 
                     DataView listEvdebexName = new SelectZiLiaoInfo() { TBContext = TBContext }.SortNetZiLiao(dataView);
@@ -639,9 +639,10 @@ namespace TorveRex.UI.HyZiLiao
                 {
                     localfff = dvFlInfo[0]["LOCALDATAROUTING"].ToString();
                 }
-                // The flag and filter are reset before loading, so values from the previous
-                // template do not carry over.
+                // The flag, table name and filter are reset before loading, so values from the
+                // previous template do not carry over.
                 isLoadComplete = false;
+                TableName = "";
                 tblwhere = "";
                 string HTMLPath;
                 try
@@ -666,8 +667,7 @@ namespace TorveRex.UI.HyZiLiao
                 }
                 // This loop blocks until webBrowser_DocumentCompleted sets isLoadComplete.
                 // Application.DoEvents keeps pumping messages so the browser can load and raise
-                // that event on the same thread. Only the handler's finally block or its frame
-                // check ever ends the wait.
+                // that event on the same thread. Only the handler's finally block ends the wait.
                 while (!isLoadComplete)
                 {
                     Application.DoEvents();
@@ -722,14 +722,13 @@ namespace TorveRex.UI.HyZiLiao
         /// <param name="e"></param>
         void webBrowser_DocumentCompleted(object sender, WebBrowserDocumentCompletedEventArgs e)
         {
-            isLoadComplete = false;
             // DocumentCompleted also fires for each frame in the page. Any URL other than the top
-            // document just releases the wait, without reading the table attributes.
+            // document is ignored, and the wait continues for the top document.
             if (e.Url.ToString() != webBrowser.Url.ToString())
             {
-                isLoadComplete = true;
                 return;
             }
+            isLoadComplete = false;
             // Returning here leaves isLoadComplete false, so the wait in GetAllHuiYuanInfo keeps
             // spinning until a later event arrives with ReadyState Complete.
             if (webBrowser.ReadyState != WebBrowserReadyState.Complete) return;
