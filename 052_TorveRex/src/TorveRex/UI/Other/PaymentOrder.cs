@@ -54,6 +54,7 @@ namespace TorveRex.UI.Other
         private WhiteBlueButton btnDelete;
         protected BlueButton btnGetBaoHan;
         private DSkinFlowLayoutPanel RadioPanel;
+        private bool isSettingDefaultRadio;//设置默认单选项时不取消文件生成结果
 
         public PaymentOrder()
         {
@@ -309,7 +310,9 @@ namespace TorveRex.UI.Other
             }
             //设置付款条件单选栏的默认值 若数据库有值则勾选对应项，否则勾选第一项
             payOrderTag = string.IsNullOrEmpty(TBContext.ProjectFileInfo.GetProjectInforEx("PayOrderTag")) ? 0 : int.Parse(TBContext.ProjectFileInfo.GetProjectInforEx("PayOrderTag"));
+            isSettingDefaultRadio = true;
             ((DSkinRadioButton)RadioPanel.Controls[payOrderTag]).Checked = true;
+            isSettingDefaultRadio = false;
         }
         /// <summary>
         /// 单选框选中事件
@@ -321,6 +324,10 @@ namespace TorveRex.UI.Other
             // CheckedChanged fires for the button being unchecked as well as the one being
             // checked. GetTip always reads whichever button is checked now.
             lblTips.Text = GetTip();//切换类型显示的提示语要更换
+            if (isSettingDefaultRadio)
+            {
+                return;
+            }
             //取消文件生成结果
             TBContext.ProjectFileInfo.DeleteGenInfo();
         }
