@@ -99,11 +99,11 @@ namespace TorveRex.UI.Other
                     //不需要判断是否导入过 只要没有导入 都可以进入下次导入  
                     EmptyOldData(zizhicode);
 
-                    DataView dvScanFile = this.TBContext.ProjectFileInfo.ExecuteDataView("select guid,filename from zb_scanfile_content where catalogguid=@catalogguid", new { catalogguid = zizhicode });
+                    DataView dvScanFile = this.TBContext.ProjectFileInfo.ExecuteDataView("select guid,filename,fileId from zb_scanfile_content where catalogguid=@catalogguid", new { catalogguid = zizhicode });
                     List<string> fileGuidList = GetFileGuidList(dvScanFile);
                     foreach (string fileGuid in fileGuidList)
                     {
-                        dvScanFile.RowFilter = "guid='"+ fileGuid + "'";
+                        dvScanFile.RowFilter = "fileId='"+ fileGuid + "'";
                         EpTreeViewNode itemNode = new EpTreeViewNode();
                         itemNode.Text = dvScanFile[0]["filename"].ToString();
                         // File nodes carry the file id after the "*", and IsCurrentNodeFinish and
@@ -214,13 +214,12 @@ namespace TorveRex.UI.Other
                 return true;
             }
             //如果是多次导入,那么下面的所有文件都导入 才是true
-            dv = this.TBContext.ProjectFileInfo.ExecuteDataView("SELECT guid,filename FROM zb_scanfile_content where catalogguid=@catalogguid", new { catalogguid = ziZhiCode });
+            dv = this.TBContext.ProjectFileInfo.ExecuteDataView("SELECT guid,filename,fileId FROM zb_scanfile_content where catalogguid=@catalogguid", new { catalogguid = ziZhiCode });
             List<string> fileGuidList = GetFileGuidList(dv);
             foreach (string fileGuid in fileGuidList)
             {
-                dv.RowFilter = "guid = '" + fileGuid + "'";
-                //这里的filter中 写的是content的guid  上面转换一次 得到file
-                if (dv.Count == 0)
+                //每个文件都需要有对应的文件选择记录
+                if (!IsCurrentNodeFinish(ziZhiCode, fileGuid))
                 {
                     return false;
                 }
@@ -236,6 +235,10 @@ namespace TorveRex.UI.Other
             // Every configured category must be finished; with no categories the result is true.
             foreach (string zizhicode in ComFunction.GetSplitList(TBContext.BasicDB.ZiZhiCodes, ';'))
             {
+                if (string.IsNullOrEmpty(zizhicode))
+                {
+                    continue;
+                }
                 if (!IsCurrentZiZhiFinish(zizhicode))
                 {
                     return false;
@@ -362,8 +365,11 @@ namespace TorveRex.UI.Other
         {
             if (this.oldFrm != null)
             {
-                // The pane's own close result is ignored here; only the base result decides.
-                this.oldFrm.OnPrepareClose();
+                // If the pane refuses to close, the dialog stays open.
+                if (!this.oldFrm.OnPrepareClose())
+                {
+                    return false;
+                }
             }
             return base.OnPrepareClose();
         }
