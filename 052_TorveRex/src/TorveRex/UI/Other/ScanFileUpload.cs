@@ -189,9 +189,9 @@ namespace TorveRex.UI.Other
 			// The temporary PDF is removed first so that a failed conversion cannot leave the
 			// previous import's PDF to be copied and shown.
 			FileOpi.Delete(text2);
-			// Only jpg, jpeg, jpe and png reach conversion; every other extension, pdf and the
-			// others listed in the dialog filter included, ends at the format warning below.
-			if (text == ".jpg" || text == ".jpeg" || text == ".jpe" || text == ".png")
+			// The image formats listed in the dialog filter reach conversion and a pdf is copied
+			// as it is; any other extension ends at the format warning below.
+			if (text == ".jpg" || text == ".jpeg" || text == ".jpe" || text == ".png" || text == ".gif" || text == ".bmp" || text == ".jfif" || text == ".tif")
 			{
 				string text3 = base.TBContext.TemplateTmpPath + Guid.NewGuid().ToString() + text;
 				base.TBContext.FileOpi.Copy(filePath, text3, overWrite: true);
@@ -201,6 +201,10 @@ namespace TorveRex.UI.Other
 				{
 					return;
 				}
+			}
+			else if (text == ".pdf")
+			{
+				base.TBContext.FileOpi.Copy(filePath, text2, overWrite: true);
 			}
 			else
 			{
@@ -213,9 +217,10 @@ namespace TorveRex.UI.Other
 			string savePath = GetSavePath(filePath);
 			string text4 = savePath + text;
 			string pdfSavepath = savePath + "\\file.pdf";
-			// Old database rows and saved files named "file" are cleared before the new copies are
-			// written, so the fresh pdf is not deleted by this step.
+			// Old database rows, saved files named "file" and the earlier source image are cleared
+			// before the new copies are written, so the fresh pdf is not deleted by this step.
 			DeleteSaveFile(pdfSavepath);
+			DeleteSaveFile(savePath);
 			// The source image is copied next to the PDF under the name of the save folder plus
 			// its extension; FindFileLX later finds it by that name to learn the file type.
 			base.TBContext.FileOpi.Copy(filePath, text4, overWrite: true);
@@ -455,6 +460,7 @@ namespace TorveRex.UI.Other
 				FileName = Path.GetFileNameWithoutExtension(filePath);
 				DirectoryOpi.Exists(base.TBContext.IntelligentPath + curZiZhiCode + "\\", true);
 				text = base.TBContext.IntelligentPath + curZiZhiCode + "\\" + FileGuid;
+				DirectoryOpi.Exists(text + "\\", true);
 			}
 			return text;
 		}
@@ -518,8 +524,11 @@ namespace TorveRex.UI.Other
 				return;
 			}
 			// DeleteSaveFile is given the GenVersion path, so it clears files named after that
-			// path in its folder, plus the database rows.
+			// path in its folder, plus the database rows; file.pdf and the source image follow.
+			fileShowCtlPdf.CloseFile();
 			DeleteSaveFile(text);
+			DeleteSaveFile(Path.GetDirectoryName(text) + "\\file.pdf");
+			DeleteSaveFile(Path.GetDirectoryName(text));
 			ShowLoad();
 			base.TBContext.ProjectFileInfo.DeleteGenInfo();
 			base.TBContext.ProjectFileInfo.UpdateStepMenuState(FileCatalog, FileTBMsg: false, FileIsPass: true);
