@@ -139,6 +139,11 @@ namespace TorveRex.UI.QDManage
                 {
                     File.Delete(economyCheckTempPath);
                 }
+                if (economyCheckByte == null)
+                {
+                    AlvorioWinLib.Common.MsgBox.ShowInformation("未检测到签到证书，请联系招标代理机构，确保已为您分配签到证书！");
+                    return;
+                }
                 File.WriteAllBytes(economyCheckTempPath, economyCheckByte);
 
                 if (!context.CheckBSManage.ExistsZBQD(economyCheckTempPath))
