@@ -120,7 +120,10 @@ namespace TorveRex.UI.QDManage
 					// duplicate rows (distinct = true). If two rows hold identical values they
 					// collapse into one, so the grid row count can be lower than the count of
 					// matched source rows.
-					dataTable = source.CopyToDataTable().DefaultView.ToTable(true, dicFxbjCols.Keys.ToArray());
+					if (source.Any())
+					{
+						dataTable = source.CopyToDataTable().DefaultView.ToTable(true, dicFxbjCols.Keys.ToArray());
+					}
 				}
 				else
 				{
@@ -306,9 +309,6 @@ namespace TorveRex.UI.QDManage
 					}
 				}
 				webBrowser.Navigate(text);
-				// This second navigation replaces the first one, so the page shown is the one at
-				// the save path, not the temp HTML.
-				webBrowser.Navigate(base.TBContext.TemplateSavaPath + base.FileCatalog + "\\" + base.OpenNodeName);
 				webBrowser.Dock = DockStyle.Fill;
 				mainPanel.Controls.Add(webBrowser);
 			}
@@ -456,7 +456,7 @@ namespace TorveRex.UI.QDManage
 					// Relies on the i-th matched row id lining up with the i-th fxbjInfoRow
 					// element just written. That holds only when the grid kept one row per source
 					// row in the same order.
-					for (int i = 0; i < rowIds.ToList().Count; i++)
+					for (int i = 0; i < rowIds.ToList().Count && i < rowElements.Count(); i++)
 					{
 						foreach (TabPage tabPage in tabControl.TabPages)
 						{
