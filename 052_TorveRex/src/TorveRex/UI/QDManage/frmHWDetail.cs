@@ -97,9 +97,20 @@ namespace TorveRex.UI.QDManage
                 if (num == 1)
                 {
                     string key = item.Key;
-                    // Parsing here is not guarded, so one entry that is not a string dictionary
-                    // throws out of Load even though the first entry passed the probe.
-                    Dictionary<string, string> dictionary2 = JSONHelper.DeserializeObject<Dictionary<string, string>>(item.Value.ToString());
+                    // An entry that is not a string dictionary, even though the first entry passed
+                    // the probe, becomes a single row holding its raw value text.
+                    Dictionary<string, string> dictionary2 = null;
+                    try
+                    {
+                        dictionary2 = JSONHelper.DeserializeObject<Dictionary<string, string>>(item.Value.ToString());
+                    }
+                    catch
+                    {
+                    }
+                    if (dictionary2 == null)
+                    {
+                        dictionary2 = new Dictionary<string, string> { { key, Convert.ToString(item.Value) } };
+                    }
                     if (dictionary2.Count == 0)
                     {
                         DataRow dataRow = dataTable.NewRow();
