@@ -731,7 +731,7 @@ namespace TorveRex.UI.QDManage
 				}
 				System.IO.File.Copy(fileName, text, true);
 			}
-			else if (fileName.ToLower().EndsWith(".jpg") || fileName.ToLower().EndsWith(".png") || fileName.ToLower().EndsWith(".bmp"))
+			else if (fileName.ToLower().EndsWith(".jpg") || fileName.ToLower().EndsWith(".jpeg") || fileName.ToLower().EndsWith(".png") || fileName.ToLower().EndsWith(".bmp"))
 			{
 				if (!ComFunction.IsImgOK(fileName))
 				{
