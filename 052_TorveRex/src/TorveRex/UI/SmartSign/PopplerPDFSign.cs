@@ -516,7 +516,8 @@ namespace TorveRex.UI.SmartSign
         ///  </summary>
         public virtual void StartServer()
         {
-            // Each loop pass opens a fresh pipe instance and serves one client and one line. Any
+            // Each loop pass opens a fresh pipe instance and serves one client and one line. A
+            // failure while handling a message is logged and the loop goes on. Any other
             // exception ends the loop for good, after which no further viewer messages are
             // received.
             _taskServerReceive = Task.Run(() =>
@@ -539,10 +540,20 @@ namespace TorveRex.UI.SmartSign
                             {
                                 // The viewer sends one base64 line, and trailing NUL characters
                                 // are stripped before it is decoded.
-                                string message = sr.ReadLine().TrimEnd('\0');
-                                // AfterMessageDo runs on this thread-pool thread, not the UI
-                                // thread.
-                                this.AfterMessageDo(ComFunction.DecodeBase64(message));
+                                string message = sr.ReadLine();
+                                if (message != null)
+                                {
+                                    try
+                                    {
+                                        // AfterMessageDo runs on this thread-pool thread, not the UI
+                                        // thread.
+                                        this.AfterMessageDo(ComFunction.DecodeBase64(message.TrimEnd('\0')));
+                                    }
+                                    catch (Exception ex)
+                                    {
+                                        TorveRex.Bizlogic.Golobal.Log.Error("智能签署处理QT消息 " + ex.ToString());
+                                    }
+                                }
                             }
                         }
                     }
@@ -550,9 +561,9 @@ namespace TorveRex.UI.SmartSign
                     {
                         break;
                     }
-                    catch (Exception)
+                    catch (Exception ex)
                     {
-
+                        TorveRex.Bizlogic.Golobal.Log.Error("智能签署接收QT消息 " + ex.ToString());
                         break;
                     }
                 }
@@ -600,7 +611,7 @@ namespace TorveRex.UI.SmartSign
                     {
                         cts.Cancel();
                     }
-                    this.DialogResult = DialogResult.OK;
+                    this.Invoke(new Action(() => this.DialogResult = DialogResult.OK));
                     break;
                 default:
                     break;
@@ -618,7 +629,7 @@ namespace TorveRex.UI.SmartSign
                 {
                     cts.Cancel();
                 }
-                this.DialogResult = DialogResult.OK;
+                this.Invoke(new Action(() => this.DialogResult = DialogResult.OK));
                 return;
             }
             if (message.ToLower().Contains("pdffile_sign_success"))
@@ -763,6 +774,11 @@ namespace TorveRex.UI.SmartSign
         /// </summary>
         private void MsgShowChange()
         {
+            if (this.InvokeRequired)
+            {
+                this.Invoke(new Action(MsgShowChange));
+                return;
+            }
             loadingProgress1.Visible = false;
             lblWaiting.Text = "正在智能签署……";
             lblWaiting.Location = new Point((pnlWait.Width - lblWaiting.Width) / 2, PicWaiting.Location.Y + PicWaiting.Height + 3);
