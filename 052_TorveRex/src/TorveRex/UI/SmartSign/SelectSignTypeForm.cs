@@ -141,8 +141,8 @@ namespace TorveRex.UI.SmartSign
 
 		/// <summary>
 		/// Order matters: the licence check comes first, then login, then the CA mode. A missing
-		/// login only opens the login prompt and does not return, so the flow goes on to the CA
-		/// check.
+		/// login opens the login prompt, and the flow goes on to the CA check only once the user
+		/// is logged in.
 		/// </summary>
 		private void PicSmartSign_Click(object sender, EventArgs e)
 		{
@@ -153,6 +153,10 @@ namespace TorveRex.UI.SmartSign
 			if (!AdvanceTBGlobalInfo.gUser.IsLogin)
 			{
 				frmHomeBase.ShowLogin();
+				if (!AdvanceTBGlobalInfo.gUser.IsLogin)
+				{
+					return;
+				}
 			}
 			if (TBContext.Instance.IsSelectedEntity == BasicDB.CAModeSelected.None)
 			{
