@@ -190,7 +190,7 @@ namespace TorveRex.UI.SmartSign
             // ends signing sets the bar to 100 and CurrentStepNum to 100 together.
             if (this.progressBar1.Value >= 100)
             {
-                ControlChange(true);
+                this.Invoke(new Action(() => ControlChange(true)));
             }
         }
 
@@ -302,11 +302,13 @@ namespace TorveRex.UI.SmartSign
                 newPwd.TBContext = TBContext;
                 newPwd.BringToFront();
                 newPwd.TopMost = true;
-                // Cancelling the password dialog leaves the loop without setting progress to 100,
-                // so the bar stays below CurrentStepNum.
+                // Cancelling the password dialog sets progress to 100 so the progress thread
+                // finishes the form.
                 if (newPwd.ShowDialog(this) != DialogResult.OK)
                 {
                     MsgBox.ShowInformation(l2vD8Fitdl8qSVEp19.mEqmoE9UxRmX9ogcto.qZdWvqGMnV(88644));
+                    progressBar1.Value = 100;
+                    CurrentStepNum = 100;
                     return;
                 }
 
