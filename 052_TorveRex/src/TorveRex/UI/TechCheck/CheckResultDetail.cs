@@ -127,6 +127,7 @@ namespace TorveRex.UI.TechCheck
                     ctr.TempPathAll = TempPathAll;
                     ctr.Tag = item;
                     ctr.Location = new System.Drawing.Point(indexX, indexY);
+                    ctr.outFileName = outFileName;
                     pnlResultRG.Controls.Add(ctr);
                     if (ctr.Width + indexX >= TableWith)
                     {
