@@ -159,14 +159,14 @@ namespace TorveRex.UI.TechCheck
                 // must run before any cached results are applied, because SetCheckResult matches
                 // against the controls created here.
                 InitUserControls(0);
-                // When no files are passed in, every file in the project's UploadFile folder is
-                // checked. fileName maps a name without extension to its current path, so two
+                // When no files are passed in, every file except PDFs in the project's UploadFile
+                // folder is checked. fileName maps a name without extension to its current path, so two
                 // files whose names differ only by extension would make Add throw.
                 if (filePath == null)
                 {
                     if (Directory.Exists(TBContext.TemplateSavaPath + @"\UploadFile"))
                     {
-                        filePath = Directory.GetFiles(TBContext.TemplateSavaPath + @"\UploadFile");
+                        filePath = Directory.GetFiles(TBContext.TemplateSavaPath + @"\UploadFile").Where(p => !string.Equals(Path.GetExtension(p), ".pdf", StringComparison.OrdinalIgnoreCase)).ToArray();
                         foreach (string path in filePath)
                         {
                             fileName.Add(Path.GetFileNameWithoutExtension(path), path);
@@ -466,7 +466,7 @@ namespace TorveRex.UI.TechCheck
                     MsgBox.ShowError("审查格式出现异常：" + ex.Message);
                     // After a formatting failure the hosting form is closed on the UI thread. The
                     // check below still runs on whatever filePath holds.
-                    Invoke(new System.Action(this.ParentForm.Close));
+                    Invoke(new System.Action(() => (this.ParentForm ?? this).Close()));
                 }
             }
             // Both branches end with SetFinalCheckList and SetlblFinish(true), so the "finished"
@@ -480,7 +480,7 @@ namespace TorveRex.UI.TechCheck
                 checkfileResult = GetCheckResultNew(this.filePath);
                 if (checkfileResult != null)
                 {
-                    CheckPointList.Controls.Clear();
+                    Invoke(new System.Action(() => CheckPointList.Controls.Clear()));
                     List<QBCheckResultItem> lstQBItem = checkfileResult.sites;
                     // Results are numbered from 1 in the order returned. The numbers are both the
                     // display index and the key.
@@ -1109,8 +1109,8 @@ namespace TorveRex.UI.TechCheck
 
             this.btnExportOptimize.Visible = true;
             lblFinish.Text = "审查完毕";
-            // This is called after the recheck from the worker thread and touches controls
-            // directly. The counts come from the recheck, not from AddCheckResult.
+            // This runs on the UI thread after the recheck and touches controls directly. The
+            // counts are those tallied after the recheck.
             lblFinish.ForeColor = TotalError > 0 ? Color.FromArgb(242, 163, 58) : Color.FromArgb(0, 168, 112);
             string errormsg = "";
             if (TotalError > 0)
@@ -1506,10 +1506,10 @@ namespace TorveRex.UI.TechCheck
                                 });
                         }
                     }
-                    // The controls are cleared directly from the worker thread before re-adding,
+                    // The controls are cleared on the UI thread before re-adding,
                     // and items are added in reverse for the same top-docking reason as in
                     // CheckFormat.
-                    CheckPointList.Controls.Clear();
+                    Invoke(new System.Action(() => CheckPointList.Controls.Clear()));
                     List<QBCheckResultItem> lstQBItem = this.optimizeResult.sites;
                     Dictionary<int, QBCheckResultItem> dicFileReusult = new Dictionary<int, QBCheckResultItem>();
                     int i = 1;
@@ -1519,19 +1519,20 @@ namespace TorveRex.UI.TechCheck
                     }
                     int CtlWidth = CheckPointList.Width;
                     this.MsgErrorItems = "";
+                    errorCount = 0;
                     for (int j = dicFileReusult.Count; j > 0; j--)
                     {
                         AddCheckResult(dicFileReusult[j], j, CtlWidth);
                     }
                     SetFinalCheckList();
-                    SetOptimizeResultView(errorCount, manualCount);
+                    Invoke(new System.Action(() => SetOptimizeResultView(errorCount, manualCount)));
                 }
             }
             catch (Exception ex)
             {
                 Log.Error("审查格式出现异常：" + ex.Message + Environment.NewLine + ex.StackTrace);
                 MsgBox.ShowError("审查格式出现异常：" + ex.Message);
-                Invoke(new System.Action(this.ParentForm.Close));
+                Invoke(new System.Action(() => (this.ParentForm ?? this).Close()));
             }
         }
         /// <summary>
