@@ -121,7 +121,7 @@ namespace TorveRex.UI.TechCheck
 
         public void GetResultFromDB()
         {
-            string sql = "SELECT A.RowId,A.PackageFileName,A.CheckTitle,A.CheckSource,A.CheckContent,A.CheckState,A.Remark,(SELECT CodeText FROM Basic_CannedIdeaCode WHERE CodeName='CheckState' AND CodeValue=A.CheckState) CheckStateName FROM CheckResult A Where 1=1";
+            string sql = "SELECT * FROM (SELECT A.RowId,A.PackageFileName,A.CheckTitle,A.CheckSource,A.CheckContent,A.CheckState,A.Remark,A.InSortNumber,(SELECT CodeText FROM Basic_CannedIdeaCode WHERE CodeName='CheckState' AND CodeValue=A.CheckState) CheckStateName FROM CheckResult A Where 1=1";
             
 
             // A null or empty check type adds no type condition.
@@ -151,16 +151,16 @@ namespace TorveRex.UI.TechCheck
                 }
             }
 
+            sql += ")mbr ";
+
             if(sql.ToLower().Contains("checkcode desc"))
             {
-                sql += " ,mbr.CheckTitle,A.InSortNumber ";
+                sql += " ,mbr.CheckTitle,mbr.InSortNumber ";
             }
             else
             {
-                sql += " order by mbr.CheckTitle,A.InSortNumber ";
+                sql += " order by mbr.CheckTitle,mbr.InSortNumber ";
             }
-
-            sql += ")mbr ";
           
             // The database at dbPath is opened with a password, so dbPath must be set before
             // ShowLoad runs.
