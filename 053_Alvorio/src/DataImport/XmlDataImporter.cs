@@ -77,7 +77,7 @@ namespace DataImport
             DataTable ab = CreateTable(o, x, w, out aa);
             while (s.MoveNext())
             {
-                AddRow(ab, u, v, aa, s.Current, y, z);
+                AddRow(ab, u, v, aa, s.Current.Clone(), y, z);
             }
             return ab;
         }
@@ -112,7 +112,7 @@ namespace DataImport
             ab.WriteStartElement(s);
             while (u.MoveNext())
             {
-                CreateXmlByDatafromXml(ab, v, w, u.Current, x, y);
+                CreateXmlByDatafromXml(ab, v, w, u.Current.Clone(), x, y);
             }
             ab.WriteEndElement();
             ab.Flush();
