@@ -485,10 +485,10 @@ namespace Alvorio.Import
                                         if (method_info == null)
                                         {
                                             // The extension method must take the project's runtime
-                                            // type followed by four strings, matching the order of
+                                            // type followed by five strings, matching the order of
                                             // obj_extend: config folder, check, data source,
                                             // decimal digits and result type.
-                                            MethodInfo method_info_extend = Handle.tp_extend.GetMethod(methodName, new Type[] { tbXm.GetType(), typeof(string), typeof(string), typeof(string), typeof(string) });
+                                            MethodInfo method_info_extend = Handle.tp_extend.GetMethod(methodName, new Type[] { tbXm.GetType(), typeof(string), typeof(string), typeof(string), typeof(string), typeof(string) });
                                             object[] obj_extend = { tbXm, folder_config, checkaa, dataSource, decimalDigits, resultType };
                                             if (method_info_extend == null)
                                             {
@@ -721,7 +721,7 @@ namespace Alvorio.Import
         {
             // The pattern is applied with Regex.IsMatch, which matches anywhere in the value
             // unless the rule's pattern is anchored.
-            if (!string.IsNullOrEmpty(pattern) && !Regex.IsMatch(dd.DicData[code], pattern))
+            if (!string.IsNullOrEmpty(pattern) && dd.DicData[code] != null && !Regex.IsMatch(dd.DicData[code], pattern))
             {
                 // As with the other checks, the heading appears once per rule and each failing
                 // value gets its own line.
