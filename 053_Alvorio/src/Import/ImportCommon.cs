@@ -67,7 +67,7 @@ namespace Alvorio.Import
             var dt = this.GetTableSchema(db, fields, insertTableName, out dicNumField);//表结构
             while (nov.MoveNext())
             {
-                this.GetVals_Into_DataTable(dt, dicStaticFields, dicQueryFields, dicNumField, nov.Current, flagType, flagFieldName);
+                this.GetVals_Into_DataTable(dt, dicStaticFields, dicQueryFields, dicNumField, nov.Current.Clone(), flagType, flagFieldName);
             }
             return dt;
         }
@@ -100,7 +100,7 @@ namespace Alvorio.Import
             xw.WriteStartElement(rootXMLName);
             while (nov.MoveNext())
             {
-                this.GetVals_Into_XML(xw, dicStaticFields, dicQueryFields, nov.Current, flagType, flagFieldName);
+                this.GetVals_Into_XML(xw, dicStaticFields, dicQueryFields, nov.Current.Clone(), flagType, flagFieldName);
             }
             xw.WriteEndElement();
             xw.Flush();
@@ -198,13 +198,17 @@ namespace Alvorio.Import
                     foreach (var fd in fields)
                     {
                         var fdName = fd.Trim();
-                        // Only Decimal, Int32, Double and Single count as numeric. Other numeric
-                        // types, such as Int64 or Int16, are treated as text, so an empty value is
-                        // not turned into DBNull for them.
+                        // Decimal, Int32, Double, Single, Int64, Int16, DateTime and Boolean
+                        // count here, so an empty value becomes DBNull for them. Other types are
+                        // treated as text.
                         if (dt.Columns[fdName].DataType == Type.GetType("System.Decimal") ||
                             dt.Columns[fdName].DataType == Type.GetType("System.Int32") ||
                             dt.Columns[fdName].DataType == Type.GetType("System.Double") ||
-                            dt.Columns[fdName].DataType == Type.GetType("System.Single")
+                            dt.Columns[fdName].DataType == Type.GetType("System.Single") ||
+                            dt.Columns[fdName].DataType == Type.GetType("System.Int64") ||
+                            dt.Columns[fdName].DataType == Type.GetType("System.Int16") ||
+                            dt.Columns[fdName].DataType == Type.GetType("System.DateTime") ||
+                            dt.Columns[fdName].DataType == Type.GetType("System.Boolean")
                             )
                         {
                             dicNumField.Add(fdName, true);
