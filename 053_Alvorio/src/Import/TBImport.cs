@@ -521,11 +521,11 @@ namespace Alvorio.Import
             //查找数据字段
             Dictionary<string, string> lstDataFields = GetQueryFields(ele);
 
-            if (!lstDataFields.ContainsKey(QingBiaoData.Key_FlbGranddadBh))
+            if (!lstDataFields.ContainsKey(QingBiaoData.Key_DataBh))
             {
                 lstDataFields.Add(QingBiaoData.Key_DataBh, "");
             }
-            if (!lstDataFields.ContainsKey(QingBiaoData.Key_DataBh))
+            if (!lstDataFields.ContainsKey(QingBiaoData.Key_DataBhDe))
             {
                 lstDataFields.Add(QingBiaoData.Key_DataBhDe, "");
             }
@@ -761,11 +761,11 @@ namespace Alvorio.Import
             //查找数据字段
             Dictionary<string, string> lstDataFields = GetQueryFields(ele);
 
-            if (!lstDataFields.ContainsKey(QingBiaoData.Key_FlbGranddadBh))
+            if (!lstDataFields.ContainsKey(QingBiaoData.Key_DataBh))
             {
                 lstDataFields.Add(QingBiaoData.Key_DataBh, "");
             }
-            if (!lstDataFields.ContainsKey(QingBiaoData.Key_DataBh))
+            if (!lstDataFields.ContainsKey(QingBiaoData.Key_DataBhDe))
             {
                 lstDataFields.Add(QingBiaoData.Key_DataBhDe, "");
             }
@@ -1168,11 +1168,11 @@ namespace Alvorio.Import
             //查找数据字段
             Dictionary<string, string> lstDataFields = GetQueryFields(ele);
 
-            if (!lstDataFields.ContainsKey(QingBiaoData.Key_FlbGranddadBh))
+            if (!lstDataFields.ContainsKey(QingBiaoData.Key_DataBh))
             {
                 lstDataFields.Add(QingBiaoData.Key_DataBh, "");
             }
-            if (!lstDataFields.ContainsKey(QingBiaoData.Key_DataBh))
+            if (!lstDataFields.ContainsKey(QingBiaoData.Key_DataBhDe))
             {
                 lstDataFields.Add(QingBiaoData.Key_DataBhDe, "");
             }
@@ -1271,11 +1271,11 @@ namespace Alvorio.Import
             //查找数据字段
             Dictionary<string, string> lstDataFields = GetQueryFields(ele);
 
-            if (!lstDataFields.ContainsKey(QingBiaoData.Key_FlbGranddadBh))
+            if (!lstDataFields.ContainsKey(QingBiaoData.Key_DataBh))
             {
                 lstDataFields.Add(QingBiaoData.Key_DataBh, "");
             }
-            if (!lstDataFields.ContainsKey(QingBiaoData.Key_DataBh))
+            if (!lstDataFields.ContainsKey(QingBiaoData.Key_DataBhDe))
             {
                 lstDataFields.Add(QingBiaoData.Key_DataBhDe, "");
             }
