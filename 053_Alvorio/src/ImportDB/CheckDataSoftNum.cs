@@ -45,7 +45,7 @@ namespace Alvorio.ImportDB
                 // Name mode is on only for the exact value "1", and any other value turns it off.
                 SPCheckMode = "1".Equals(root.GetAttribute("SPCheckMode"));
 
-                var itemList = root.SelectNodes("/Check/CheckList/Item");
+                var itemList = root.SelectNodes("Check/CheckList/Item");
 
                 foreach (XmlNode item in itemList)
                 {
