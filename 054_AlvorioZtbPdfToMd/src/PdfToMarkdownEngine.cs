@@ -64,6 +64,7 @@ namespace Alvorio.Ztb.PdfToMd
 
             int totalFiles = pdfPaths.Count;
             int completedFiles = 0;
+            var usedOutputDirs = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
 
             // Results come back in input order, with one entry per attempted file. Files after a
             // cancelled one get no entry at all.
@@ -106,9 +107,13 @@ namespace Alvorio.Ztb.PdfToMd
 
                 // 计算单个文件的输出目录（文件名 + _markdown 后缀）
                 var fileName = Path.GetFileNameWithoutExtension(pdfPath);
-                // Two inputs with the same base name in different folders map to the same output
-                // folder.
+                // Two inputs with the same base name in different folders get numbered output
+                // folders so neither overwrites the other.
                 var fileOutputDir = Path.Combine(outputDir, $"{fileName}_markdown");
+                for (int n = 2; !usedOutputDirs.Add(fileOutputDir); n++)
+                {
+                    fileOutputDir = Path.Combine(outputDir, $"{fileName}_{n}_markdown");
+                }
 
                 // 报告当前正在处理的文件
                 Golobal.Log.Info($"开始转换 ({completedFiles + 1}/{totalFiles}): {pdfPath}");
