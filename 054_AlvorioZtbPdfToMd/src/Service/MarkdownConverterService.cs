@@ -958,6 +958,7 @@ namespace Alvorio.Ztb.PdfToMd.Service
                                         Y1 = boundsRect.Top
                                     }
                                 });
+                                bitmap.Dispose();
                             }
                             catch
                             {
