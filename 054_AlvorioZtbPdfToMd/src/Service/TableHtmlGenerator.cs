@@ -40,8 +40,8 @@ namespace Alvorio.Ztb.PdfToMd.Service
         }
 
         /// <summary>
-        /// Cells are matched to columns by their order within the row, not by ColumnIndex, so a
-        /// missing cell shifts the rest of that row left.
+        /// Cells are matched to columns by their ColumnIndex, so a missing cell leaves only that
+        /// column empty.
         /// </summary>
         public static string FromTableInfo(TableInfo table)
         {
@@ -55,9 +55,10 @@ namespace Alvorio.Ztb.PdfToMd.Service
                 for (int c = 0; c < table.Columns; c++)
                 {
                     string cell = "";
-                    // Extra columns past the cells found for this row are padded with empty cells.
-                    if (cells != null && c < cells.Count)
-                        cell = EscapeHtml(cells[c].Content);
+                    // Columns with no matching cell in this row are left empty.
+                    int idx = cells != null ? cells.FindIndex(x => x.ColumnIndex == c) : -1;
+                    if (idx >= 0)
+                        cell = EscapeHtml(cells[idx].Content);
                     if (r == 0)
                         sb.AppendLine($"    <th>{cell}</th>");
                     else
