@@ -99,6 +99,10 @@ namespace Alvorio.ZTB.QingBiao.Common
             {
                 XSDCheckDescDllPath = Application.StartupPath + @"\ZtbClient\QingBiao\" + AreaName + @"\" + AlvoRioQD.GetProjectInfor().AreaName + ".dll";
             }
+            if (!File.Exists(XSDCheckDescDllPath))
+            {
+                return null;
+            }
             var assembly = Assembly.LoadFile(XSDCheckDescDllPath);
             if (assembly == null)
             {
