@@ -22,10 +22,20 @@ namespace Alvorio.ZTB.QingBiao.DQImplementation._264
             string ErrorMsg = "";
             XmlDocument xmlDoc = new XmlDocument();
             xmlDoc.XmlResolver = null;
-            xmlDoc.Load(XMLPath);
-            // If the node or the attribute is missing, this line throws instead of returning a
-            // message.
-            string nodeValue = xmlDoc.SelectSingleNode(AlvoRioQD.GUIDQingbiao_WJ).Attributes[AlvoRioQD.GUIDQingbiao_DC].Value.ToString();
+            try
+            {
+                xmlDoc.Load(XMLPath);
+            }
+            catch (XmlException)
+            {
+                return "无法获取电子标书号！";
+            }
+            // If the node or the attribute is missing, the value stays empty and a message is
+            // returned.
+            string nodeValue = "";
+            XmlNode qdNode = xmlDoc.SelectSingleNode(AlvoRioQD.GUIDQingbiao_WJ);
+            if (qdNode != null && qdNode.Attributes != null && qdNode.Attributes[AlvoRioQD.GUIDQingbiao_DC] != null)
+                nodeValue = qdNode.Attributes[AlvoRioQD.GUIDQingbiao_DC].Value;
             if (!string.IsNullOrEmpty(nodeValue))
             {
                 // The attribute value goes through the native StringSet export and the returned
