@@ -20,7 +20,7 @@ namespace XmlSchemaChecking
             {
                 string QDxsdpath = Application.StartupPath + "\\" + Alvorio.ZTB.QingBiao.AlvoRioQD.context.Area + @"\txlCommXsd.xsd";
                 string SmxsdPath = Application.StartupPath + "\\" + Alvorio.ZTB.QingBiao.AlvoRioQD.context.Area + @"\txlSm.xsd";
-                string xmlcheckrs = CheckXMLXSD(tssmpath);
+                string xmlcheckrs = CheckXMLXSD(tssmpath + "\\投标文件.xml");
                 // EditVersion values 研讨版 and 终稿版 switch both schemas to the YT variants. Any other
                 // value, or an empty result when the sign file can't be read, keeps the default
                 // pair.
@@ -54,6 +54,8 @@ namespace XmlSchemaChecking
                 }
                 catch (Exception ex)
                 {
+                    Golobal.Log.Error("处理广东省标书检测出错" + ex);
+                    errmsg += ex.Message + "\r\n";
                 }
                 finally { if (sreq != null) sreq.Close(); }
 
