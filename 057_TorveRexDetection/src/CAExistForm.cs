@@ -156,7 +156,7 @@ namespace TorveRex.Detection
             exep.WaitForExit();
             // Retry, Ignore and OK are checked in that order; if no branch sets DialogResult, the
             // form stays open.
-            if (qcaExitResultMsg.rtnMsg == IPCProjectKey._FAILD_CODE)
+            if (qcaExitResultMsg.rtnResut == IPCProjectKey._FAILD_CODE)
             {
                 Log.Debug(IPCProjectKey.rtnMsg + qcaExitResultMsg.rtnMsg);
                 this.DialogResult = System.Windows.Forms.DialogResult.Retry;
