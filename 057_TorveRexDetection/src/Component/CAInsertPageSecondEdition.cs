@@ -59,7 +59,7 @@ namespace TorveRex.Detection.Component
 
         /// <summary>
         /// This records that the picture was scaled up, so a later restore knows to divide it back.
-        /// This class only ever sets it to true.
+        /// It is cleared again once the picture has been divided back.
         /// </summary>
         public bool isChanged;
 
@@ -104,8 +104,8 @@ namespace TorveRex.Detection.Component
             // The check time, maintenance time, config reset and arrow state are refreshed on
             // every call, even when no certificate is initialised.
             ShowLastCheckTime();
-            ShowLastRepairTime();
             ResetConfigini();
+            ShowLastRepairTime();
             SetMoveButtonView();
             // When IsCertInit is 0, the issuer and expiry labels keep whatever text they already
             // have.
@@ -151,7 +151,8 @@ namespace TorveRex.Detection.Component
         public void Execute(object o)
         {
             // Print_Action is null whenever no arrow is held, so ticks then have no effect.
-            if (Print_Action != null) { Print_Action(); }//执行
+            var action = Print_Action;
+            if (action != null) { this.BeginInvoke(action); }//执行
         }
 
         private void btnMoveLeft_MouseDown(object sender, System.Windows.Forms.MouseEventArgs e)
@@ -301,17 +302,21 @@ namespace TorveRex.Detection.Component
                 case 1080:
                     if (this.ParentForm.WindowState == System.Windows.Forms.FormWindowState.Maximized)
                     {
-                        isChanged = true;
-                        // Maximizing scales the status picture up, and restoring divides it back
-                        // only if a scale-up was recorded. For example, 356x281 at 1.5 becomes
-                        // 534x421, because the cast truncates 421.5.
-                        this.picStatus.Height = (int)(this.picStatus.Height * 1.5);
-                        this.picStatus.Width = (int)(this.picStatus.Width * 1.5);
+                        if (!isChanged)
+                        {
+                            isChanged = true;
+                            // Maximizing scales the status picture up, and restoring divides it back
+                            // only if a scale-up was recorded. For example, 356x281 at 1.5 becomes
+                            // 534x421, because the cast truncates 421.5.
+                            this.picStatus.Height = (int)(this.picStatus.Height * 1.5);
+                            this.picStatus.Width = (int)(this.picStatus.Width * 1.5);
+                        }
                     }
                     else
                     {
                         if (isChanged)
                         {
+                            isChanged = false;
                             this.picStatus.Height = (int)(this.picStatus.Height / 1.5);
                             this.picStatus.Width = (int)(this.picStatus.Width / 1.5);
                         }
@@ -345,14 +350,18 @@ namespace TorveRex.Detection.Component
                 case 900:
                     if (this.ParentForm.WindowState == System.Windows.Forms.FormWindowState.Maximized)
                     {
-                        isChanged = true;
-                        this.picStatus.Height = (int)(this.picStatus.Height * 1.2);
-                        this.picStatus.Width = (int)(this.picStatus.Width * 1.2);
+                        if (!isChanged)
+                        {
+                            isChanged = true;
+                            this.picStatus.Height = (int)(this.picStatus.Height * 1.2);
+                            this.picStatus.Width = (int)(this.picStatus.Width * 1.2);
+                        }
                     }
                     else
                     {
                         if (isChanged)
                         {
+                            isChanged = false;
                             this.picStatus.Height = (int)(this.picStatus.Height / 1.2);
                             this.picStatus.Width = (int)(this.picStatus.Width / 1.2);
                         }
@@ -377,14 +386,18 @@ namespace TorveRex.Detection.Component
                 case 1440:
                     if (this.ParentForm.WindowState == System.Windows.Forms.FormWindowState.Maximized)
                     {
-                        isChanged = true;
-                        this.picStatus.Height = (int)(this.picStatus.Height * 1.8);
-                        this.picStatus.Width = (int)(this.picStatus.Width * 1.8);
+                        if (!isChanged)
+                        {
+                            isChanged = true;
+                            this.picStatus.Height = (int)(this.picStatus.Height * 1.8);
+                            this.picStatus.Width = (int)(this.picStatus.Width * 1.8);
+                        }
                     }
                     else
                     {
                         if (isChanged)
                         {
+                            isChanged = false;
                             this.picStatus.Height = (int)(this.picStatus.Height / 1.8);
                             this.picStatus.Width = (int)(this.picStatus.Width / 1.8);
                         }
