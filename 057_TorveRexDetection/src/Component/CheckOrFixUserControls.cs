@@ -295,11 +295,11 @@ namespace TorveRex.Detection.Component
                             break;
                         SetCheckOrFixUserControlsImage(CkResult);
                     }
-                    // Once the helper has exited, this keeps reading the queue until the end
-                    // message turns up. Results queued just before exit are therefore still shown.
+                    // Once the helper has exited, this reads what is left in the queue, stopping
+                    // at the end message. Results queued just before exit are therefore still shown.
                     if (thr.HasExited)
                     {
-                        while (queue != null && r != false)
+                        while (queue != null && r != false && queue.Count > 0)
                         {
                             if (queue.Count > 0)
                             {
