@@ -257,7 +257,12 @@ namespace TorveRex.Detection.Component {
 						MsgBox.ShowError( "修复异常，请查看日志。" );
 					}
 				} else {
-					EnvironmentRepair_Sigle( CheckMethod );
+					try {
+						EnvironmentRepair_Sigle( CheckMethod );
+					} catch( Exception ex ) {
+						logger.Error( ex );
+						MsgBox.ShowError( "修复异常，请查看日志。" );
+					}
 				}
 			};
 		}
@@ -312,24 +317,31 @@ namespace TorveRex.Detection.Component {
 						break;
 					}
 
+					if( ++i > MAXLISTEN ) {
+						break;
+					}
+					System.Threading.Thread.Sleep( 1000 );
 				}
 
-				// A success message ends polling with i still at 0, below MAXLISTEN, so the method
-				// waits here for the repair process to exit before re-enabling the button.
+				// A success message ends polling with i below MAXLISTEN, so the method waits here
+				// up to the remaining seconds for the repair process to exit, killing it otherwise,
+				// before re-enabling the button.
 				if( i < MAXLISTEN ) {
-					p.WaitForExit();
+					if( !p.WaitForExit( ( MAXLISTEN - i ) * 1000 ) ) {
+						p.Kill();
+					}
 				} else {
 					if( p != null && !p.HasExited ) {
 						p.Kill();
-						SetCheckOrFixUserControlsImage( new KeyValuePair<string, bool>( DetectionConst.QUEUE_KEY_OVERTIME, true ) );
+						SetCheckOrFixUserControlsImage( new KeyValuePair<string, IpcMsg>( DetectionConst.QUEUE_KEY_OVERTIME, new IpcMsg() ) );
 					}
 				}
 
 				SetRepairEnable( true );
 
 			} catch( Exception e ) {
-				// Every failure is wrapped in DeException. Only the .NET path in the click handler
-				// catches it; for other items it leaves the Click handler.
+				// Every failure is wrapped in DeException. The click handler catches it for every
+				// item.
 				throw new DeException( "", "安装.net运行库失败!", e );
 			}
 		}
