@@ -229,7 +229,7 @@ namespace TorveRex.Detection.Component
 			IPCHelper.CallIPCServer(out pClient, mEqmoE9UxRmX9ogcto.qZdWvqGMnV(6810));
 			bool DictContinue = true;
 			int RunTimeCount = 0;
-			while (DictContinue)
+			while (DictContinue && pClient != null && RunTimeCount < MAXLISTEN)
 			{
 				Queue<KeyValuePair<string, IpcMsg>> qMsg = ChannelQueue.qMsg;
 				if (qMsg != null && qMsg.Count > 0)
@@ -246,8 +246,9 @@ namespace TorveRex.Detection.Component
 					}
 				}
 				Thread.Sleep(100);
+				RunTimeCount++;
 			}
-			if (RunTimeCount < MAXLISTEN)
+			if (pClient != null && (!DictContinue || RunTimeCount < MAXLISTEN))
 			{
 				pClient.WaitForExit();
 			}
@@ -419,6 +420,7 @@ namespace TorveRex.Detection.Component
 			}
 			if (readyCheckIPC)
 			{
+				readyCheckIPC = false;
 				CheckActive();
 			}
 		}
@@ -562,6 +564,10 @@ namespace TorveRex.Detection.Component
 								exitRecurse = false;
 							}
 							CKResultsDict[CkResult.Key] = CkResult.Value;
+						}
+						else
+						{
+							break;
 						}
 						Thread.Sleep(100);
 					}
