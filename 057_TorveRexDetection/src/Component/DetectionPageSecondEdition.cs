@@ -135,6 +135,11 @@ namespace TorveRex.Detection.Component
         /// </summary>
         private List<NewCheckResult> showResult;
 
+        /// <summary>
+        /// 各分类容器的初始高度
+        /// </summary>
+        private readonly Dictionary<NewCheckResult, int> resultBaseHeight = new Dictionary<NewCheckResult, int>();
+
         DataSet dt_CheckList;
 
         /// <summary>
@@ -419,7 +424,7 @@ namespace TorveRex.Detection.Component
                 IPCHelper.CallIPCServer(out pSendInfo, TestProject.IPCFuncs.Func_GetControlsInfo);
                 bool isListen = true;
                 int Total = 0;
-                while (isListen)
+                while (isListen && Total < MAXLISTEN)
                 {
                     Queue<KeyValuePair<string, MessageObject.IpcMsg>> qMsg = ChannelQueue.qMsg;
                     if (qMsg != null && qMsg.Count > 0)
@@ -435,6 +440,7 @@ namespace TorveRex.Detection.Component
                         }
                     }
                     Thread.Sleep(100);
+                    Total++;
                 }
 
                 if (Total < MAXLISTEN)
@@ -513,9 +519,9 @@ namespace TorveRex.Detection.Component
                 }
                 DOItem.Clear();
 
-                foreach (NewCheckItem Item in FailItem)
+                foreach (NewCheckItem Item in FinishItem)
                 {
-                    if (FinishItem.Contains(Item)) FinishItem.Remove(Item);
+                    if (FailItem.Contains(Item)) FailItem.Remove(Item);
                 }
             }
             else
@@ -611,7 +617,7 @@ namespace TorveRex.Detection.Component
                     return;
                 }
                 int rows = (int)Math.Ceiling(((decimal)DOItem.Count / rowsInt));
-                doResult.Height *= rows;
+                doResult.Height = GetBaseHeight(doResult) * rows;
                 doResult.Refresh();
             }
             if (SuggestItem.Count != 0)
@@ -631,7 +637,7 @@ namespace TorveRex.Detection.Component
                     return;
                 }
                 int rows = (int)Math.Ceiling(((decimal)SuggestItem.Count / rowsInt));
-                suggestResult.Height *= rows;
+                suggestResult.Height = GetBaseHeight(suggestResult) * rows;
                 suggestResult.ResumeLayout();
             }
             if (FailItem.Count != 0)
@@ -652,7 +658,7 @@ namespace TorveRex.Detection.Component
                     return;
                 }
                 int rows = (int)Math.Ceiling(((decimal)FailItem.Count / rowsInt));
-                failResult.Height *= rows;
+                failResult.Height = GetBaseHeight(failResult) * rows;
                 failResult.Refresh();
             }
             if (FinishItem.Count != 0)
@@ -671,7 +677,7 @@ namespace TorveRex.Detection.Component
                     return;
                 }
                 int rows = (int)Math.Ceiling(((decimal)FinishItem.Count / rowsInt));
-                finishResult.Height *= rows;
+                finishResult.Height = GetBaseHeight(finishResult) * rows;
                 finishResult.Refresh();
             }
             if (UnWantedItem.Count != 0)
@@ -739,6 +745,18 @@ namespace TorveRex.Detection.Component
             skPanelCkItems.ResumeLayout(true);
             this.canReDraw = true;
             skPanelCkItems.Refresh();
+        }
+
+        /// <summary>
+        /// 获取分类容器的初始高度
+        /// </summary>
+        private int GetBaseHeight(NewCheckResult result)
+        {
+            if (!resultBaseHeight.ContainsKey(result))
+            {
+                resultBaseHeight[result] = result.Height;
+            }
+            return resultBaseHeight[result];
         }
 
         /// <summary>
@@ -1217,7 +1235,7 @@ namespace TorveRex.Detection.Component
 
                 if (pSendChecked.HasExited)
                 {
-                    while (qMsg != null && isListening != false)
+                    while (qMsg != null && isListening != false && wait++ < MAXLISTEN)
                     {
                         if (qMsg.Count > 0)
                         {
@@ -1379,7 +1397,10 @@ namespace TorveRex.Detection.Component
                         {
                             ((NewCheckMainItem)item1).changeItemPic(2);
                         }
-                        ((NewCheckMainItem)item1).changeItemPic(1);
+                        else
+                        {
+                            ((NewCheckMainItem)item1).changeItemPic(1);
+                        }
 
                     }
                     else
@@ -2128,6 +2149,11 @@ namespace TorveRex.Detection.Component
                     }
                     break;
                 default:
+                    ReSetRepairStatue();
+                    foreach (NewCheckItem item in FailItem)
+                    {
+                        item.SetItemStatue(4, "需修复");
+                    }
                     break;
             }
             btnRepair.EnableClick = true;
