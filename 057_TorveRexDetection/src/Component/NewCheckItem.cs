@@ -240,7 +240,7 @@ namespace TorveRex.Detection.Component
                     {
                         // Unlike case 0, this also drops the character before the last '#'.
                         // "abc#evdebex" becomes "ab".
-                        result = result.Substring(0, result.LastIndexOf("#")-1);
+                        result = result.Substring(0, Math.Max(0, result.LastIndexOf("#")-1));
                     }
 
                     this.lblResult.Text = result;
@@ -353,9 +353,9 @@ namespace TorveRex.Detection.Component
                     if (process.HasExited)
                     {
                         // After the helper exits, the remaining messages are drained. This loop
-                        // ends only once a true SECURITY message is read, and that message is
-                        // still passed on for display.
-                        while (Queue != null && flag != false)
+                        // ends once a true SECURITY message is read or the queue is empty, and
+                        // that message is still passed on for display.
+                        while (Queue != null && flag != false && Queue.Count > 0)
                         {
                             if (Queue.Count > 0)
                             {
