@@ -66,9 +66,9 @@ namespace TorveRex.Detection.Component
             }
             set
             {
-                isDropDown = value;
-                // Setting the property then calls the toggle, which inverts the value again, so
-                // the stored state ends opposite to the value assigned.
+                isDropDown = !value;
+                // The opposite is stored first because the toggle inverts it, so the stored
+                // state ends equal to the value assigned.
                 SetControlHeight();
             }
         }
