@@ -242,7 +242,7 @@ namespace Alvorio.Provice.GarneTia.View.Ribbon.ApplicationQuickMenu
 
                     Data.xmDataInfo.XmData.Xmbh = txtbh.Text.Trim();
                     Data.xmDataInfo.XmData.Gcmc = txtname.Text.Trim();
-                    Data.xmDataInfo.XmData.Czzt = cmb_czzt.Text.Trim();
+                    Data.xmDataInfo.XmData.Czzt = cmb_czzt.SelectedValue.ToString().Trim();
                     break;
             }
         }
