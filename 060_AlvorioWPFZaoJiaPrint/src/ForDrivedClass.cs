@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Windows;
 using System.IO;
 using System.Windows.Resources;
@@ -27,7 +28,7 @@ namespace Alvorio.WPF.ZaoJia.Print
                     Grid grid = (Grid)element.FindName("content");
                     if (grid != null)
                     {
-                        foreach (TreeViewItem item in grid.Children)
+                        foreach (TreeViewItem item in grid.Children.OfType<TreeViewItem>())
                         {
                         }
                     }
