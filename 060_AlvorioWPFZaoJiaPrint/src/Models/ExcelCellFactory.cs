@@ -18,6 +18,7 @@ namespace Alvorio.WPF.ZaoJia.Print.Models
         Dictionary<string, string> _nameMap;
         string SourceName;
         CellStyle ErrorStyle;
+        Dictionary<Border, RoutedEventHandler> _focusHandlers = new Dictionary<Border, RoutedEventHandler>();
 
         public event Action<object, CellRangeEventArgs, bool> SourceNameValueChanged;
         void CellFactory_SourceNameValueChanged(int row, int col, bool obj)
@@ -39,6 +40,13 @@ namespace Alvorio.WPF.ZaoJia.Print.Models
         /// </summary>
         public override void CreateCellContent(C1FlexGrid grid, Border bdr, CellRange rng)
         {
+            RoutedEventHandler oldHandler;
+            if (_focusHandlers.TryGetValue(bdr, out oldHandler))
+            {
+                grid.GotFocus -= oldHandler;
+                _focusHandlers.Remove(bdr);
+            }
+
             if (rng.Column <= 4)
             {
                 base.CreateCellContent(grid, bdr, rng);
@@ -52,13 +60,13 @@ namespace Alvorio.WPF.ZaoJia.Print.Models
             {
                 PrintField field = _fields[column.ColumnName];
                 // The picker is built lazily when the grid gains focus, not when the cell is
-                // created. Each call adds another handler to the grid, so a cell that is recreated
-                // leaves earlier handlers attached.
-                grid.GotFocus += (sen, args) =>
+                // created. The handler added for a cell replaces any earlier one and is removed
+                // when the cell is disposed.
+                RoutedEventHandler focusHandler = (sen, args) =>
                 {
-                    Point position = Mouse.GetPosition(bdr);
+                    Point position = Mouse.GetPosition(grid);
 
-                    // The hit test uses a point relative to this cell's border. The picker is only
+                    // The hit test uses a point relative to the grid. The picker is only
                     // placed when the pointer is on this same range or the hit is invalid.
                     CellRange range = grid.HitTest(position).CellRange;
                     if (!range.IsValid || range.Equals(rng))
@@ -87,6 +95,8 @@ namespace Alvorio.WPF.ZaoJia.Print.Models
                         CellFactory_SourceNameValueChanged(rng.Row, rng.Column, true);
                     }
                 };
+                grid.GotFocus += focusHandler;
+                _focusHandlers[bdr] = focusHandler;
             }
         }
 
@@ -224,6 +234,14 @@ namespace Alvorio.WPF.ZaoJia.Print.Models
         public override void DisposeCell(C1FlexGrid grid, CellType cellType, FrameworkElement cell)
         {
             cell.ClearValue(SelectedItemClass.AttachValueProperty);
+
+            RoutedEventHandler focusHandler;
+            var border = cell as Border;
+            if (border != null && _focusHandlers.TryGetValue(border, out focusHandler))
+            {
+                grid.GotFocus -= focusHandler;
+                _focusHandlers.Remove(border);
+            }
 
             base.DisposeCell(grid, cellType, cell);
         }
