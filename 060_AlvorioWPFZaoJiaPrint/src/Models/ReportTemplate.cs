@@ -179,13 +179,11 @@ namespace Alvorio.WPF.ZaoJia.Print.Models
 
             //报表最终位置
             mrtReport.Pages[0].Margins.Left = ReportXml.ReportSet.MarginLeft;
-            // The right margin copies the left one, so MarginRight from the settings never reaches
-            // the report. For example, MarginLeft 1.5 gives margins of 1.5 on both sides.
-            mrtReport.Pages[0].Margins.Right = mrtReport.Pages[0].Margins.Left;
+            // The right margin is taken from MarginRight in the settings.
+            mrtReport.Pages[0].Margins.Right = ReportXml.ReportSet.MarginRight;
             mrtReport.Pages[0].Margins.Top = ReportXml.ReportSet.MarginTop;
-            // The bottom margin copies the top one in the same way, so MarginBottom from the
-            // settings is ignored.
-            mrtReport.Pages[0].Margins.Bottom = mrtReport.Pages[0].Margins.Top;
+            // The bottom margin is taken from MarginBottom in the settings.
+            mrtReport.Pages[0].Margins.Bottom = ReportXml.ReportSet.MarginBottom;
             // The paper size is set a second time here, so this assignment decides the final size:
             // portrait pages get A4 and landscape pages get A3. The A4 set earlier never survives,
             // and PageSize from the settings is not used.
