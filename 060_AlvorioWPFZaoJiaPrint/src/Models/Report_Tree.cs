@@ -147,24 +147,28 @@ namespace Alvorio.WPF.ZaoJia.Print.Models
         {
             if (Parent != null)
             {
+                Nullable<bool> state = null;
+                bool first = true;
                 foreach (Report_Tree o in Parent.ChildNodes)
                 {
                     if (o != null)
                     {
-                        // Only report siblings are marked indeterminate; folder siblings keep
-                        // their state.
-                        if (o.IsReport == true)
+                        // The parent is checked or unchecked only when all children agree;
+                        // otherwise it is indeterminate.
+                        if (first)
                         {
-                            if (o.IsChecked == false)
-                            {
-                                o.IsChecked = null;
-                                // A sibling set to null no longer matches false, so this recursion
-                                // stops after each sibling is visited once.
-                                o.SetChecked();
-                            }
+                            state = o.IsChecked;
+                            first = false;
+                        }
+                        else if (state != o.IsChecked)
+                        {
+                            state = null;
                         }
                     }
                 }
+                Parent.IsChecked = state;
+                // The recursion stops at the root, which has no parent.
+                Parent.SetChecked();
             }
 
         }
@@ -177,6 +181,7 @@ namespace Alvorio.WPF.ZaoJia.Print.Models
             foreach (var x in ChildNodes)
             {
                 x.IsChecked = Checked;
+                x.SetChildNodeIsChecked(Checked);
                 x.SetChecked();
             }
         }
