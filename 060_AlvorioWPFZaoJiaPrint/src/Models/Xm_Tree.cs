@@ -134,12 +134,12 @@ namespace Alvorio.WPF.ZaoJia.Print.Models
         //向下递归找
         public void SetChildNodeIsChecked(Nullable<bool> Checked)
         {
-            // Each child takes the given state, then SetChecked walks its siblings, so one call
-            // can touch the whole child level.
+            // Each child takes the given state, then passes it down to its own children, so one
+            // call can touch the whole subtree.
             foreach (var x in Items)
             {
                 x.IsChecked = Checked;
-                x.SetChecked();
+                x.SetChildNodeIsChecked(Checked);
             }
         }
         //向上递归
