@@ -223,9 +223,9 @@ namespace Alvorio.WPF.ZaoJia.Print.ViewModels
                 pv.comGroupSUM.AddRange(Listcomb);
             }
 
-            // A null cmbText is not equal to the empty string, so it also takes the grouped-total
+            // A null or blank cmbText shows the plain data view instead of the grouped-total
             // path.
-            if (pv.Summarytype != "")
+            if (!string.IsNullOrWhiteSpace(pv.Summarytype))
             {
                 pv.initTotalCount(pv.dtSource, pv.Summarytype, pv.comGroupSUM);
             }
