@@ -32,10 +32,13 @@ namespace Alvorio.WPF.ZaoJia.Print.Views
                 // before updating it.
                 if (w.Shutdown)
                 {
-                    w.Close();
-                    w = new PrintProgressBar();
-                    w.Show();
-                    w.Shutdown = false;
+                    w.Dispatcher.Invoke(new System.Threading.ThreadStart(delegate
+                    {
+                        w.Close();
+                        w = new PrintProgressBar();
+                        w.Show();
+                        w.Shutdown = false;
+                    }));
                 }
                 // Invoke marshals the update onto the window's UI thread, so SetPValue may be
                 // called from a print worker thread.
