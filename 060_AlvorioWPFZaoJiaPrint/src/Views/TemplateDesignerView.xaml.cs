@@ -1059,7 +1059,7 @@ namespace Alvorio.WPF.ZaoJia.Print.Views
                     fun.SetCellValueFormat(fgDesigner, i, EnumTotalLXR.标题, EnumCDXX.标题);               //  D6
                     fun.SetCellValueFormat(fgDesigner, i, EnumTotalLXR.折叠值, EnumCDXX.折叠值);               //  L14
                     // 总页值
-                    fun.SetCellValueFormat(fgDesigner, i, EnumPageTotalLXR.值, EnumCDXX.折叠值);
+                    fun.SetCellValueFormat(fgDesigner, i, EnumPageTotalLXR.值, EnumCDXX.值类型);
                     fun.SetCellValueFormat(fgDesigner, i, EnumPageTotalLXR.列宽, EnumCDXX.列宽类型);
                     fun.SetCellValueFormat(fgDesigner, i, EnumPageTotalLXR.变量名, EnumCDXX.总计值变量);
                     fun.SetCellValueFormat(fgDesigner, i, EnumPageTotalLXR.字段, EnumCDXX.不可选);
@@ -1107,7 +1107,7 @@ namespace Alvorio.WPF.ZaoJia.Print.Views
                     // Only the next row is compared before the inner loop breaks, and the last row
                     // in range is never compared. Example: rows 2-6 compare 2 with 3, 3 with 4 and
                     // 4 with 5.
-                    int si = i + 1 >= endRow - 1 ? endRow : i + 1;
+                    int si = i + 1;
                     var curVal = fun.ToString(fgDesigner.GetCellData(i, valX)).Trim();
                     for (int j = si; j <= endRow; j++)
                     {
