@@ -49,8 +49,11 @@ namespace TorveRex.UI.IxriRen.Common
                         var SignResult = result.document.Where(d => d.awaitingSignatureFileName == signFileName).SingleOrDefault();
                         if (SignResult != null)
                         {
-                            CAForm.callbackRequestType = result.callbackRequestType;
-                            CAForm.Close();
+                            CAForm.Invoke(new Action(() =>
+                            {
+                                CAForm.callbackRequestType = result.callbackRequestType;
+                                CAForm.Close();
+                            }));
                         }
                     }
                     return HttpStatusCode.OK;
