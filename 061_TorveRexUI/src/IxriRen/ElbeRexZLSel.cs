@@ -106,7 +106,7 @@ namespace TorveRex.UI.IxriRen
 			DataRowView dataRowView = this.dgBasic.Rows[e.RowIndex].DataBoundItem as DataRowView;
 			// The filter runs on a copy so the shared dv keeps no RowFilter between row changes.
 			DataView defaultView = this.dv.Table.Copy().DefaultView;
-			defaultView.RowFilter = "KeyName='" + dataRowView["idName"].ToString() + "'";
+			defaultView.RowFilter = "KeyName='" + dataRowView["idName"].ToString().Replace("'", "''") + "'";
 			foreach (DataRowView dataRowView2 in defaultView)
 			{
 				DataRow dataRow = dataTable.NewRow();
