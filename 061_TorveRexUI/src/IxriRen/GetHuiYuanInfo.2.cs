@@ -284,7 +284,8 @@ namespace TorveRex.UI.IxriRen
                             drXinYongAttr["Type"] = item2.Attributes["Type"].Value;
                             drXinYongAttr["IsNode"] = 1;
                             drXinYongAttr["IsChoose"] = true;
-                            dt_child.Rows.Add(drXinYongAttr);
+                            if (TBContext.DQInfo != "DQSuQianX")
+                                dt_child.Rows.Add(drXinYongAttr);
                             // For Changzhou, the expiry date (yxq) of the A003 certificate goes
                             // into Kzzd3 of the company row. The row has already been added to the
                             // table, so it is updated in place.
