@@ -167,7 +167,7 @@ namespace TorveRex.UI.IxriRen
 							dr1["mc"] = node1.Attributes["mc"].Value;
 							dr1["Type"] = node1.Attributes["Type"].Value;
 							dr1["MyType"] = MyType;
-							dr["shdate"] = GetNodeValue(node, "shdate");
+							dr1["shdate"] = GetNodeValue(node, "shdate");
 							if (IsBlockChain)
 							{
 								dr1["IsQKL"] = "1";
@@ -260,7 +260,16 @@ namespace TorveRex.UI.IxriRen
 						{
 							// Without a unit the price is scaled by 10000, for example "3" becomes
 							// "30000".
-							dr["ZhongBiaoJia"] = Convert.ToString(Convert.ToDouble(GetNodeValue(node, "ZhongBiaoPrice").ToString()) * 10000);
+							var str = GetNodeValue(node, "ZhongBiaoPrice");
+							try
+							{
+								str = Convert.ToString(Convert.ToDouble(str) * 10000);
+							}
+							catch
+							{
+								// ignored
+							}
+							dr["ZhongBiaoJia"] = str;
 						}
 
 					}
@@ -879,8 +888,8 @@ namespace TorveRex.UI.IxriRen
 						}
 						dr["MyType"] = MyType;
 						dr["IsNode"] = 0;
-						// Here the tick is looked up with the project name in place of the Guid.
-						dr["IsChoose"] = guidlst.Contains(dr["XMname"] + "," + dr["MC"]);
+						// Here the tick is looked up by the project Guid.
+						dr["IsChoose"] = guidlst.Contains(dr["Guid"] + "," + dr["MC"]);
 						// The page link of the project is stored in FileGuid on the project row.
 						dr["FileGuid"] = GetNodeValue(node, "PageLink");
 						if (guidlst.Contains(dr["Guid"] + "," + dr["MC"]))
