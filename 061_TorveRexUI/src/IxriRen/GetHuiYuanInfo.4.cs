@@ -199,6 +199,15 @@ namespace TorveRex.UI.IxriRen
                         danweiguid0 = strCurrDWGuid.Split('★')[0],
                         MyType = myType
                     });
+                    foreach (XmlNode pmNode in main.ChildNodes)
+                    {
+                        db.ExecuteNonQuery("delete from QyPMList where (danweiguid=@danweiguid or danweiguid=@danweiguid0) and MyType=@MyType", new
+                        {
+                            danweiguid = strCurrDWGuid,
+                            danweiguid0 = strCurrDWGuid.Split('★')[0],
+                            MyType = this.GetDetailZhengType(pmNode)
+                        });
+                    }
 
                 }
 
@@ -206,8 +215,8 @@ namespace TorveRex.UI.IxriRen
                 foreach (XmlNode node in main.ChildNodes)
                 {
                     // myType is overwritten for each person from its certificate type. The delete
-                    // above already used the caller's value, and each person's rows, including its
-                    // certificate and file rows, carry that person's own type.
+                    // above cleared the caller's type and each person's type, and each person's
+                    // rows, including its certificate and file rows, carry that person's own type.
                     myType = this.GetDetailZhengType(node);
                     DataRow dr = dt.NewRow();
                     dr["danweiguid"] = strCurrDWGuid;
