@@ -586,12 +586,12 @@ namespace TorveRex.UI.IxriRen
                             }
                         }
                     }
-                    // The key is the unit name, MC and Guid. The order must match the
+                    // The key is the unit name and MC, plus Guid where the list above includes it. The order must match the
                     // "danweiname,MC,Guid" or "DWName,MC" lists above. Guid may already come from
                     // a config mapping at this point, so the key has to be built after the mapping
                     // loop.
-                    NewRow["IsChoose"] = arraylst.Contains(NewRow[sFieldDanweiName]?.ToString()+ "," + NewRow["MC"]?.ToString() + "," + NewRow["Guid"]?.ToString());
-                    if (arraylst.Contains(NewRow[sFieldDanweiName]?.ToString() + "," + NewRow["MC"]?.ToString() + "," + NewRow["Guid"]?.ToString()))
+                    NewRow["IsChoose"] = arraylst.Contains(NewRow[sFieldDanweiName]?.ToString()+ "," + NewRow["MC"]?.ToString() + (string.IsNullOrEmpty(strWhere) && (strType == "A1" || strType == "A0") ? "" : "," + NewRow["Guid"]?.ToString()));
+                    if (arraylst.Contains(NewRow[sFieldDanweiName]?.ToString() + "," + NewRow["MC"]?.ToString() + (string.IsNullOrEmpty(strWhere) && (strType == "A1" || strType == "A0") ? "" : "," + NewRow["Guid"]?.ToString())))
                         GetDBValue(dbdataView, "Guid", NewRow);
                     ReDT.Rows.Add(NewRow);
 
@@ -676,7 +676,14 @@ namespace TorveRex.UI.IxriRen
             {
                 // The table name is taken from TableNameList and used both as the target of the
                 // delete and in the sqlite_master check.
-                TBContext.ProjectFileInfo.ExecuteNonQuery("DELETE FROM " + strTbName + " WHERE EXISTS (SELECT 1 FROM sqlite_master WHERE type='table' AND name='" + strTbName + "');", null);
+                try
+                {
+                    TBContext.ProjectFileInfo.ExecuteNonQuery("DELETE FROM " + strTbName + " WHERE EXISTS (SELECT 1 FROM sqlite_master WHERE type='table' AND name='" + strTbName + "');", null);
+                }
+                catch (Exception)
+                {
+                    // A table missing from this project is skipped.
+                }
             }
             // This runs after the tables are emptied. Forms whose State is 3 keep their state.
             TBContext.ProjectFileInfo.ExecuteNonQuery("UPDATE TBFileForm SET State=0 WHERE DisplayType = 24 AND State is not null AND State<>3 ", null);
