@@ -181,16 +181,16 @@ namespace TorveRex.UI.IxriRen
                     foreach (Match match in selectRegex.Matches(sbReplaceTextArea))
                     {
                         string matchStr = match.Value;
-                        // The selected option supplies the text. Without one, the first value= in
+                        // The selected option supplies the text. Without one, the first option in
                         // the select is used instead.
                         Match subMatch = new Regex(@"<OPTION selected[\s\S]*?</OPTION>", RegexOptions.IgnoreCase).Match(matchStr);
                         if (subMatch == null || string.IsNullOrEmpty(subMatch.Value))
                         {
-                            subMatch = new Regex(@"value=[\S]*?[\s|>]", RegexOptions.IgnoreCase).Match(matchStr);
+                            subMatch = new Regex(@"<OPTION[\s\S]*?</OPTION>", RegexOptions.IgnoreCase).Match(matchStr);
                         }
                         if (subMatch != null && !string.IsNullOrEmpty(subMatch.Value))
                         {
-                            string htmlText = subMatch.Value.Replace(@"<OPTION selected>", "").Replace(@"</OPTION>", "");
+                            string htmlText = new Regex(@"<OPTION[^>]*>", RegexOptions.IgnoreCase).Replace(subMatch.Value, "").Replace(@"</OPTION>", "");
                             sbReplaceTextArea = sbReplaceTextArea.Replace(matchStr, "<span class=\"showtxtinfo\" >" + htmlText + "</span>");
 
                         }
