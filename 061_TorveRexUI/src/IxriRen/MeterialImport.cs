@@ -334,10 +334,18 @@ namespace TorveRex.UI.IxriRen
                 XmlDocument doc = new XmlDocument();
 
                 string filePath = Application.StartupPath + "\\" + BasicDB.Instance.SoftWareArea + "\\ZBFiles\\" + this.TBContext.ProjectFileInfo.CurrentProject.UseZBTempCode + "-" + this.TBContext.DQInfo + "-" + this.TBContext.ProjectFileInfo.CurrentProject.UseZBTempName + ".xml";
-                // Unlike SetButtonView_GLT, there is no PbzbPath fallback and no null check on
-                // node here. This relies on the button being hidden in those cases.
+                // As in SetButtonView_GLT, the project's PbzbPath file is used when the local
+                // template is missing, and a missing node ends the handler.
+                if (!File.Exists(filePath))
+                {
+                    filePath = this.TBContext.ProjectFileInfo.PbzbPath;
+                }
                 doc.Load(filePath);
                 XmlNode node = doc.SelectSingleNode("//XiangMuInfo/BiaoShu/TBFileTender/TBFileMx[@FileCatalog='" + this.FileCatalog + "']");
+                if (node == null)
+                {
+                    return;
+                }
                 byte[] arr = Convert.FromBase64String(node.Attributes["FileBase64"].Value);
                 saveFileDialog2.Filter = "支持文件类型(*.doc)|*.doc";
                 string strFilename = node.Attributes["FileName"].Value.ToString();
