@@ -55,8 +55,14 @@ namespace TorveRex.UI.IxriRen.NewMockCalScore
             var num1Count = (int)Math.Round(invalidCount * (parmNum1.Value / 100), MidpointRounding.AwayFromZero);
             var num2Count = (int)Math.Round(invalidCount * (parmNum2.Value / 100), MidpointRounding.AwayFromZero);//剔除个数
             // Trimming is by position, so ties at a cut boundary are split rather than kept. If
-            // num1Count+num2Count reaches the bid count, Average throws on the empty sequence.
-            var avg = scoreList.OrderByDescending(s => s.Price).Skip(num1Count).OrderBy(s => s.Price).Skip(num2Count).Average(s => s.Price.GetValueOrDefault());
+            // num1Count+num2Count reaches the bid count, no bids remain and no value is calculated.
+            var remaining = scoreList.OrderByDescending(s => s.Price).Skip(num1Count).OrderBy(s => s.Price).Skip(num2Count).ToList();
+            if (remaining.Count == 0)
+            {
+                referenceValue = 0;
+                return false;
+            }
+            var avg = remaining.Average(s => s.Price.GetValueOrDefault());
             // For example, A=1000 with K=96 gives 960.00.
             referenceValue = avg * parmK.Value / 100;
             referenceValue = Math.Round(referenceValue, 2, MidpointRounding.AwayFromZero);
