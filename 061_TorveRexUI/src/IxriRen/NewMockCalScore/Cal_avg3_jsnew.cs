@@ -62,12 +62,12 @@ namespace TorveRex.UI.IxriRen.NewMockCalScore
                 // The cap is the price at position maxIndex in descending order. For example, 10
                 // bids with num1 = 20 gives index 2, so the third-highest price becomes the cap.
                 var maxIndex = (int)Math.Round(allCounts * (parmNum1.Value / 100), MidpointRounding.AwayFromZero);
-                var maxPrice = scoreList.OrderByDescending(s => s.Price).Skip(maxIndex).FirstOrDefault().Price ?? 0;
+                var maxPrice = scoreList.OrderByDescending(s => s.Price).Skip(maxIndex).FirstOrDefault()?.Price ?? 0;
                 var minIndex = (int)Math.Round(allCounts * (parmNum2.Value / 100), MidpointRounding.AwayFromZero);
-                var minPrice = scoreList.OrderBy(s => s.Price).Skip(minIndex).FirstOrDefault().Price ?? 0;
+                var minPrice = scoreList.OrderBy(s => s.Price).Skip(minIndex).FirstOrDefault()?.Price ?? 0;
                 // The filter is inclusive, so every bid equal to a boundary price is kept. Tied
                 // boundary prices are never trimmed.
-                pingjA = scoreList.Where(s => s.Price <= maxPrice && s.Price >= minPrice).Average(s => s.Price ?? 0);
+                pingjA = scoreList.Where(s => s.Price <= maxPrice && s.Price >= minPrice).Select(s => s.Price ?? 0).DefaultIfEmpty().Average();
             }
             else if (allCounts >= 4)
             {
@@ -78,7 +78,7 @@ namespace TorveRex.UI.IxriRen.NewMockCalScore
             else
             {
                 // With fewer than 4 bids, the second-lowest price stands in for A.
-                pingjA = scoreList.OrderBy(s => s.Price).Skip(1).FirstOrDefault().Price ?? 0;
+                pingjA = scoreList.OrderBy(s => s.Price).Skip(1).FirstOrDefault()?.Price ?? 0;
             }
 
             referenceValue = pingjA * parmK.Value / 100;
