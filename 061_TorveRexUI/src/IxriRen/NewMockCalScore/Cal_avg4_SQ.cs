@@ -28,7 +28,7 @@ namespace TorveRex.UI.IxriRen.NewMockCalScore
         {
             // Bids are ordered by price ascending, and skipping one yields the second-lowest bid.
             // A null price counts as 0.
-            referenceValue = scoreList.OrderBy(s => s.Price).Skip(1).FirstOrDefault().Price ?? 0;
+            referenceValue = scoreList.OrderBy(s => s.Price).Skip(1).FirstOrDefault()?.Price ?? 0;
             // The result is rounded to 2 decimals, half away from zero.
             referenceValue = Math.Round(referenceValue, 2, MidpointRounding.AwayFromZero);
             return true;
