@@ -282,6 +282,7 @@ namespace TorveRex.UI.IxriRen.NewMockCalScore
 
         private void picDel1_Click(object sender, EventArgs e)
         {
+            ResetState();
             ResetZBFileControls();
         }
 
