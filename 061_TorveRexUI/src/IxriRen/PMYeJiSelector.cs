@@ -67,14 +67,17 @@ namespace TorveRex.UI.IxriRen
                 // Maps tbWhere's MyType=2, 3, 4 to project MyType 4, 5, 6. Anything else uses 1.
                 if (tbWhere.Contains("MyType=2"))
                 {
+                    YeJiType = 4;
                     dvProject = TBContext.ProjectFileInfo.ExecuteDataView("SELECT Guid,PGuid,XmName,ZhongBiaoDate,IsChoose,PName,DanWeiGuid from QyYeJiList where IsNode=0 and MyType=4", null);
                 }
                 else if (tbWhere.Contains("MyType=3"))
                 {
+                    YeJiType = 5;
                     dvProject = TBContext.ProjectFileInfo.ExecuteDataView("SELECT Guid,PGuid,XmName,ZhongBiaoDate,IsChoose,PName,DanWeiGuid from QyYeJiList where IsNode=0 and MyType=5", null);
                 }
                 else if (tbWhere.Contains("MyType=4"))
                 {
+                    YeJiType = 6;
                     dvProject = TBContext.ProjectFileInfo.ExecuteDataView("SELECT Guid,PGuid,XmName,ZhongBiaoDate,IsChoose,PName,DanWeiGuid from QyYeJiList where IsNode=0 and MyType=6", null);
                 } 
                 else
