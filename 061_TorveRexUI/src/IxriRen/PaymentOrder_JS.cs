@@ -545,9 +545,11 @@ namespace TorveRex.UI.IxriRen
             {
                 JSExtensions.GetCreditInfo_WithOutCXK(TBContext);
             }).RunAsync();
-            // The list is rebuilt right after the sync is started on another thread, using
-            // whatever credit data CheckALLCreditInfo reads at that moment.
+            // RunAsync pumps messages until the sync on another thread has finished, so the list
+            // is rebuilt from the synced credit data. Restoring the saved choice is no user change.
+            isLoading = true;
             ShowRadioButton();
+            isLoading = false;
             TBContext.ShowTopPopMessage("同步结束");
         }
 
