@@ -291,7 +291,7 @@ namespace TorveRex.UI.IxriRen.ProForm
                         }
                         else
                         {
-                            Score.Score = (Math.Round(Challengeelv * decimal_lowPointRate, 2, MidpointRounding.AwayFromZero)) * -1 + this.maxScore;
+                            Score.Score = (Math.Round(Challengeelv * decimal_lowPointRate, 2, MidpointRounding.AwayFromZero)) + this.maxScore;
                         }
                         // Scores never go below zero.
                         Score.Score = ((Score.Score > 0) ? Score.Score : 0);
