@@ -443,6 +443,8 @@ namespace TorveRex.UI.IxriRen
                     fileTag = System.IO.Path.GetExtension(curfilename);
             }
 
+            if (fileTag == "")
+                return "";
             // Substring(1) drops the leading dot, so ".jpg" becomes "jpg" before the lookup.
             return TBContext.ProjectFileInfo.GetFileLXByFileTag(fileTag.Substring(1));
         }
@@ -627,6 +629,11 @@ namespace TorveRex.UI.IxriRen
                 // The original is kept as code + extension, for example "A001.jpg". FindFileLX and
                 // btnOCR_Click rebuild this same name later.
                 string cainPath = TBContext.IntelligentPath + curZiZhiCode + ext;
+                foreach (string oldfile in System.IO.Directory.GetFiles(TBContext.IntelligentPath))
+                {
+                    if (!oldfile.EndsWith(".pdf") && System.IO.Path.GetFileNameWithoutExtension(oldfile) == curZiZhiCode)
+                        FileOpi.Delete(oldfile);
+                }
                 TBContext.FileOpi.Copy(openFileDialog1.FileName, cainPath, true);
 
                 string pdfPath = TBContext.IntelligentPath + curZiZhiCode + ".pdf";
