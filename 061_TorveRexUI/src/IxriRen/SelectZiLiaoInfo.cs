@@ -139,9 +139,9 @@ namespace TorveRex.UI.IxriRen
             selector.DisplayType = this.DisplayType;
             selector.CLBM = NodeType;
             selector.tbwhere = where;
-            // NodeFileCatalog must contain a dot, otherwise LastIndexOf returns -1 and Substring
-            // throws.
-            selector.FileCatalog = NodeFileCatalog.Substring(0, NodeFileCatalog.LastIndexOf('.'));
+            // A NodeFileCatalog without a dot is used whole as the file catalog.
+            int dotIndex = NodeFileCatalog.LastIndexOf('.');
+            selector.FileCatalog = dotIndex >= 0 ? NodeFileCatalog.Substring(0, dotIndex) : NodeFileCatalog;
             (selector as ZiLiaoSelector2).NodeFileCatalog = NodeFileCatalog;
             controlHost.Controls.Add(selector.GetMailPanel());
             selector.ShowLoad();
