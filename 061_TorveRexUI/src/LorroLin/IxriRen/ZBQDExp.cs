@@ -172,6 +172,11 @@ namespace LorroLin.IxriRen
                     }                   
                     if (this.TBContext.ProjectFileInfo.CurrentProject.XMType == "3")
                     {
+                        if (node2 == null)
+                        {
+                            MsgBox.ShowWarning("清单文件不存在");
+                            return;
+                        }
                         byte[] bytes2 = Convert.FromBase64String(((XmlElement)node2).GetAttribute("FileBase64"));
                         // The first matching flag wins: 新版水利清单, IsBaiShengSL, Isyznkz, then the
                         // DQSytaVik region, otherwise ".slzb".
