@@ -124,7 +124,15 @@ namespace TorveRex.UI.RaldaRio
                             continue;
                         }
 
-                        GetBlockChainInfo(url, FileGuid, filename);
+                        try
+                        {
+                            GetBlockChainInfo(url, FileGuid, filename);
+                        }
+                        catch (Exception dlEx)
+                        {
+                            TorveRex.Bizlogic.Golobal.Log.Error("下载区块链附件失败，FileGuid:" + FileGuid, dlEx);
+                            continue;
+                        }
 
                         if (File.Exists(filename) && new FileInfo(filename).Length > 0 && checkFile(filename, FileGuid))
                         {
