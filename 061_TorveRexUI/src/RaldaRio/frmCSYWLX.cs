@@ -63,8 +63,8 @@ namespace TorveRex.UI.RaldaRio
                 return;
             }
 
-            // A null service result leaves Message empty, and LoadXml then throws on the empty
-            // string.
+            // A null service result leaves Message empty, and LoadXml is then skipped so the list
+            // stays empty.
             string Message = "";
             if (ojbResult != null)
             {
@@ -81,7 +81,10 @@ namespace TorveRex.UI.RaldaRio
             // Setting XmlResolver to null stops LoadXml from fetching external DTDs or entities
             // named in the reply.
             doc.XmlResolver = null;
-            doc.LoadXml(Message);
+            if (!string.IsNullOrEmpty(Message))
+            {
+                doc.LoadXml(Message);
+            }
 
             Golobal.Log.Info("业务返回信息："+ Message);
             XmlNodeList xNodelist = null;
