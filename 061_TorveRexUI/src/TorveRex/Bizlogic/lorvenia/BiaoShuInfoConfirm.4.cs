@@ -653,6 +653,7 @@ namespace TorveRex.Bizlogic.lorvenia
                     if (dv.Count > 0 && dv[0]["DisplayType"].ToString() == "22")
                     {
                         string url = TBContext.ProjectFileInfo.GetFile(dv[0]["FileName"].ToString(), TBHFileCatalog, true);
+                        webBrow = null;
                         if (!string.IsNullOrEmpty(url))
                         {
                             // CopyTempCtyle runs before the page loads.
@@ -668,9 +669,9 @@ namespace TorveRex.Bizlogic.lorvenia
                             }
                         }
                         // When the GetFile url is empty, webBrow is not created for this row and
-                        // stays null, or it still holds the page from an earlier row.
+                        // stays null, so the row is not compared.
                         strKeyAttribute = dic.ContainsKey(strKey) ? dic[strKey][1] : GetHtmlAttribute(strKey);
-                        if (!string.IsNullOrEmpty(strKeyAttribute) && webBrow.Document.GetElementById(strKeyAttribute) != null)
+                        if (!string.IsNullOrEmpty(strKeyAttribute) && webBrow != null && webBrow.Document.GetElementById(strKeyAttribute) != null)
                         {
                             strKeyAttribute = ComFunction.GetHtmlValue(webBrow.Document, strKeyAttribute);
                             if (!CompareValue(strKeyAttribute, strValue))
