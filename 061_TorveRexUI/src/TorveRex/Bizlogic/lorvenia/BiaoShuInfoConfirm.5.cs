@@ -453,7 +453,7 @@ namespace TorveRex.Bizlogic.lorvenia
 
                             if (rows.Count > 3)
                             {
-                                tmp = ComparePmNameEx(rows, KBYLB.Rows[i]["value"].ToString().Trim(), TenderFormName);
+                                tmp += ComparePmNameEx(rows, KBYLB.Rows[i]["value"].ToString().Trim(), TenderFormName);
                             }
                             else
                             {
