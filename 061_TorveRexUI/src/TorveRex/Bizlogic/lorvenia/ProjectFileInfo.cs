@@ -693,11 +693,11 @@ namespace TorveRex.Bizlogic.lorvenia
 				else
 				{
 					bytecontent2 = Encoding.Default.GetBytes("");
-					dataView.RowFilter = "NeedChange=true and ChangeDesc<>'删除' and RealName='" + dataView[i]["RealName"]?.ToString() + "'";
-					text = dataView[0]["FileCatalog"].ToString();
-					filename = dataView[0]["RealName"].ToString();
-					realName = dataView[0]["RealName"].ToString();
-					dataView.RowFilter = "NeedChange=true and ChangeDesc<>'删除'";
+					DataView chgView = new DataView(tbFileChgInfo);
+					chgView.RowFilter = "NeedChange=true and ChangeDesc<>'删除' and RealName='" + dataView[i]["RealName"]?.ToString() + "'";
+					text = chgView[0]["FileCatalog"].ToString();
+					filename = chgView[0]["RealName"].ToString();
+					realName = chgView[0]["RealName"].ToString();
 				}
 				InsertFiles(filename, realName, bytecontent2, "0", filelx, text);
 			}
@@ -1039,7 +1039,10 @@ namespace TorveRex.Bizlogic.lorvenia
 					}
 					dataView[i]["IsGen"] = num2;
 					dataView[i]["isPDFMarked"] = num2;
-					dataView[i]["IsQianZhang"] = dataView2[0]["IsQianZhang"];
+					if (dataView2.Count > 0)
+					{
+						dataView[i]["IsQianZhang"] = dataView2[0]["IsQianZhang"];
+					}
 					continue;
 				}
 				if (dataView[i]["DisplayType"].ToString() == "11")
@@ -1111,8 +1114,11 @@ namespace TorveRex.Bizlogic.lorvenia
 					}) > 0)
 					{
 						dataView[i]["IsGen"] = 1;
-						dataView[i]["isPDFMarked"] = dataView2[0]["isPDFMarked"];
-						dataView[i]["IsQianZhang"] = dataView2[0]["IsQianZhang"];
+						if (dataView2.Count > 0)
+						{
+							dataView[i]["isPDFMarked"] = dataView2[0]["isPDFMarked"];
+							dataView[i]["IsQianZhang"] = dataView2[0]["IsQianZhang"];
+						}
 					}
 				}
 				else if (dataView[i]["DisplayType"].ToString() == "-109")
@@ -1673,7 +1679,7 @@ namespace TorveRex.Bizlogic.lorvenia
 			{
 				context.BasicDB.IsNeedPaymentOrder = true;
 			}
-			if (new Version(m_currentProject.DBVersion) <= new Version("8.2.1.15") && context.DQInfo == "DQChangZhouXin")
+			if (context.DQInfo == "DQChangZhouXin" && (string.IsNullOrEmpty(m_currentProject.DBVersion) || new Version(m_currentProject.DBVersion) <= new Version("8.2.1.15")))
 			{
 				DataView projectInforEx = GetProjectInforEx();
 				projectInforEx.RowFilter = "KeyName='出函机构联系人（非必填）'";
