@@ -23,12 +23,20 @@ namespace TorveRex.UI.lorvenia
     public class CtrLoginRight4 : TorveRex.Pro.Component.CtrLoginRight4
     {
         /// <summary>
-        /// Does the regional label, phone and theme setup first. When called off the UI thread it
-        /// marshals only the base InitLogin onto the UI thread and returns, so the layout below
-        /// runs only on the UI thread.
+        /// When called off the UI thread it first marshals the whole InitLogin onto the UI thread
+        /// and returns, so the regional label, phone and theme setup and the layout below run
+        /// only on the UI thread.
         /// </summary>
         public override void InitLogin()
         {
+            if (this.InvokeRequired)
+            {
+                this.Invoke(new MethodInvoker(() =>
+                {
+                    this.InitLogin();
+                }));
+                return;
+            }
             var phone = TBContext.BasicDB.PhoneNumber;
             if (!string.IsNullOrEmpty(phone))
             {
@@ -61,15 +69,6 @@ namespace TorveRex.UI.lorvenia
             {
                 this.pnlLoginTop.BackgroundImage = TBContext.GetThemeResource("LoginBack", "");
                 this.btnKfLine0.Image = this.btnKfLine1.Image = TBContext.GetThemeResource("KfBtn", "");
-            }
-
-            if (this.InvokeRequired)
-            {
-                this.Invoke(new MethodInvoker(() =>
-                {
-                    base.InitLogin();
-                }));
-                return;
             }
 
             // This first placement is overwritten below, where the head picture is right-aligned
@@ -239,15 +238,15 @@ namespace TorveRex.UI.lorvenia
                 {
                     user.CSInfo = new Bizlogic.Service.Service_Platform(new Dictionary<string, object>()).GetRandomCsisOperator(TBContext.PrefecturePlatformInfo);
                 }
-                // An empty or null list always lands here, so a CSInfo fetched above never reaches
-                // the single-contact branch.
-                if (user.CSList == null || user.CSList.Count == 0)
+                // An empty or null list lands here only when no CSInfo was fetched; a CSInfo
+                // alone reaches the single-contact branch.
+                if ((user.CSList == null || user.CSList.Count == 0) && user.CSInfo == null)
                 {
                     picVipKf.Image = IxriRen.Properties.Resources.QRKf;
                     this.pnlVipKF3.Visible = true;
                     pnlVipKF2.Visible = pnlVipKF1.Visible = pnlVipKF0.Visible = false;
                 }
-                else if (user.CSList.Count > 1)
+                else if (user.CSList != null && user.CSList.Count > 1)
                 {
                     this.pnlVipKF2.Visible = true;
                     this.pnlVipKF1.Visible = this.pnlVipKF0.Visible = this.pnlVipKF3.Visible = false;
