@@ -376,10 +376,12 @@ namespace TorveRex.UI.lorvenia
                     dataView[i]["FileType"] = -1;
                 }
             }
-            // With no rows, the method leaves the tree hidden and in update mode with only the
-            // info node.
+            // With no rows, the tree is shown with only the info node.
             if (dataView.Count == 0)
             {
+                this.treeViewFile.EndUpdate();
+                this.treeViewFile.ResumeLayout(false);
+                this.treeViewFile.Visible = true;
                 return;
             }
             // An independent copy of the rows, so that filtering for children does not disturb the
@@ -459,7 +461,7 @@ namespace TorveRex.UI.lorvenia
                         // A third-level parent that has fourth-level descendants (e.g. "1.2.3.%")
                         // is retagged as a directory node instead of a file.
                         DataViewAll.RowFilter = "FileCatalog like '" + catalogs + ".%'";
-                        if (DataViewAll.Count > 0)
+                        if (DataViewAll.Count > 0 && tmpTreeNode2.Tag != null)
                         {
                             tmpTreeNode2.Tag = tmpTreeNode2.Tag.ToString().Replace("ZbFiles", "TeachMuLu");
                         }
@@ -469,7 +471,8 @@ namespace TorveRex.UI.lorvenia
                         tmpTreeNode2.Nodes.Add(tmpTreeNode3);
                         break;
                     case 4:
-                        tmpTreeNode3.Tag = tmpTreeNode3.Tag.ToString().Replace("ZbFiles", "TeachMuLu");
+                        if (tmpTreeNode3.Tag != null)
+                            tmpTreeNode3.Tag = tmpTreeNode3.Tag.ToString().Replace("ZbFiles", "TeachMuLu");
                         tmpTreeNode3.Name = "";
                         tmpTreeNode3.Nodes.Add(childNod);
                         break;
