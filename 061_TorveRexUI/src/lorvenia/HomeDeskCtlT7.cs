@@ -2130,7 +2130,10 @@ namespace TorveRex.UI.lorvenia
                     }
                     using (var ms = new MemoryStream(imgData))
                     {
-                        picAdvBottom.BackgroundImage = Image.FromStream(ms);
+                        using (Image img = Image.FromStream(ms))
+                        {
+                            picAdvBottom.BackgroundImage = new Bitmap(img);
+                        }
                     }
                     picAdvBottom.BackgroundImageLayout = ImageLayout.Center;
                     picAdvBottom.Visible = true;
