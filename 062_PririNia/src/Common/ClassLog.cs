@@ -135,9 +135,8 @@ namespace PririNia.Common
                     }
                     System.IO.FileStream m_fs1;          //文件流
                     System.IO.StreamWriter m_sw1;        //文件流操作类
-                    // Create mode replaces any existing file, so each call leaves only this one
-                    // entry.
-                    m_fs1 = new System.IO.FileStream(filelog, System.IO.FileMode.Create, System.IO.FileAccess.Write, System.IO.FileShare.ReadWrite);
+                    // Append mode keeps any existing entries and adds this one at the end.
+                    m_fs1 = new System.IO.FileStream(filelog, System.IO.FileMode.Append, System.IO.FileAccess.Write, System.IO.FileShare.ReadWrite);
                     m_sw1 = new System.IO.StreamWriter(m_fs1, System.Text.Encoding.Unicode);
 
                     //写入日志
