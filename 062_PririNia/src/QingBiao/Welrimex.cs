@@ -510,12 +510,12 @@ namespace PririNia.QingBiao
                         {
                             return false;
                         }
-                        // The tolerance 0.1m and unit key "TestDw" are passed as is. The unit key
-                        // has to match the key the bid was imported under.
-                        qdFunctions.GetType().GetMethod("QingBiao", new Type[] { typeof(string), typeof(string), typeof(decimal) }).Invoke(qdFunctions, new object[] { @pathTB, @"TestDw", 0.1m });
+                        // The tolerance 0.1m is passed as is. The unit key ("BD001" when IsBiaoDi,
+                        // else "TestDw") has to match the key the bid was imported under.
+                        qdFunctions.GetType().GetMethod("QingBiao", new Type[] { typeof(string), typeof(string), typeof(decimal) }).Invoke(qdFunctions, new object[] { IsBiaoDi ? pathKzj : pathTB, IsBiaoDi ? @"BD001" : @"TestDw", 0.1m });
                         // Eval2Db's result is returned to the caller, but the summary is still
                         // shown when it is false.
-                        bool bFlag = (bool)qdFunctions.GetType().GetMethod("Eval2Db", new Type[] { typeof(string), typeof(string), typeof(string) }).Invoke(qdFunctions, new object[] { "guid", @"TestDw", @"投标单位" });
+                        bool bFlag = (bool)qdFunctions.GetType().GetMethod("Eval2Db", new Type[] { typeof(string), typeof(string), typeof(string) }).Invoke(qdFunctions, new object[] { "guid", IsBiaoDi ? @"BD001" : @"TestDw", @"投标单位" });
                         DisplayResult("清标结果查看");
                         return bFlag;
                     }
