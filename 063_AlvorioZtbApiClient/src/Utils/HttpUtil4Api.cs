@@ -50,9 +50,9 @@ namespace Alvorio.Ztb.ApiClient.Utils
                     // service-name throws here and fails the whole type initializer.
                     clientMap.Add(client.ServiceName.ToLower(), client);
                     Dictionary<string, string> subServices = new Dictionary<string, string>();
-                    // A client without a sub-services element has a null list, which throws here
-                    // and again in DoHttp.
-                    client.SubServices.ForEach(subService =>
+                    // A client without a sub-services element has a null list and gets no
+                    // sub-service prefixes.
+                    client.SubServices?.ForEach(subService =>
                     {
                         subServices.Add(subService.Name.ToLower(), subService.UrlPrefix);
                     });
@@ -130,7 +130,7 @@ namespace Alvorio.Ztb.ApiClient.Utils
                 client = clientMap[serviceName];
             }
             //子服务
-            var subServicePrefix = (client.SubServices.Where(s => s.Name.ToLower() == subServiceName)).FirstOrDefault()?.UrlPrefix ?? "";
+            var subServicePrefix = (client.SubServices?.Where(s => s.Name.ToLower() == subServiceName))?.FirstOrDefault()?.UrlPrefix ?? "";
             subServicePrefix = subServicePrefix == "" ? "/" : "/" + subServicePrefix.Trim('/') + "/";
             var url = client.ServiceUrl.TrimEnd('/') + subServicePrefix + apiUrl.TrimStart('/');
             // GET parameters are also sent as one JSON string. A null argument serializes to the
