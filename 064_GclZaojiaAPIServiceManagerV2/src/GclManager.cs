@@ -21,6 +21,8 @@ namespace GclZaojiaAPI.ServiceManagerV2
 
         public GclManager()
         {
+            _timer = new Timer();
+            _timer.Elapsed += _timer_Elapsed;
         }
 
         /// <summary>
