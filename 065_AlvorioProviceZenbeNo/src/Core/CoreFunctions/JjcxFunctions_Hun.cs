@@ -25,8 +25,9 @@ namespace Alvorio.Provice.ZenbeNo.Core.CoreFunctions
             {
                 QuoteGroup quoteGroup = (from var in QfblbListCopy
                                          where var.KEY_NAME == "招标代理机构印鉴".Replace(" ", "")
-                                         select var).ToList<QuoteGroup>()[0];
-                JjcxCurrent.ListQfb.Add(quoteGroup);
+                                         select var).FirstOrDefault();
+                if (quoteGroup != null)
+                    JjcxCurrent.ListQfb.Add(quoteGroup);
             }
             JjcxCurrent.ListQfb = new System.Collections.ObjectModel.ObservableCollection<QuoteGroup>(JjcxCurrent.ListQfb.Where(x => qfblbList.Exists(y => y.KEY_NAME == x.KEY_NAME)).ToList());
         }
