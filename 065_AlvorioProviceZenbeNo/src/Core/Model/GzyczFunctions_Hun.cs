@@ -58,7 +58,7 @@ namespace Alvorio.Provice.ZenbeNo.Core.Model
                 foreach (var qd in lst)
                 {
                     qd.QDXMdict.Clear();
-                    qd.QDXMdict.TryAdd(MainViewModel.InstanceMainVm.DEKID, lstSource);
+                    qd.QDXMdict.TryAdd(MainViewModel.InstanceMainVm.DEKID, lstSource.Select(s => Deepcopy2(s)).ToList());
                     // Items that are not editable (BJ false) become read-only, except the
                     // safety-and-civilized-construction fee.
                     if (!qd.BJ && qd.MC != "安全文明施工费")  //湖南非定型化措施不可编辑
@@ -242,12 +242,13 @@ namespace Alvorio.Provice.ZenbeNo.Core.Model
                 var spum = GetMrqd(azlb, is13);
                 var splitqd = listgc.Where(p => p.AZLB == azlb && p.QDLB == (is13 ? "1.3" : "0.8")).ToList();
                 // rate is 1 in 0.8 mode. In 1.3 mode it is FYL/100, for example FYL 59 gives 0.59.
-                // This throws if no matching list exists.
+                // It stays 1 if no matching list exists.
                 var rate = 1d;
                 if (is13)
                 {
                     get13QdRate();
-                    rate = splitqd.FirstOrDefault(p => p.AZLB == azlb && p.QDLB == (is13 ? "1.3" : "0.8")).FYL / 100;
+                    var rateqd = splitqd.FirstOrDefault(p => p.AZLB == azlb && p.QDLB == (is13 ? "1.3" : "0.8"));
+                    if (rateqd != null) rate = rateqd.FYL / 100;
                 }
 
                 foreach (var qdm in splitqd)
@@ -281,6 +282,7 @@ namespace Alvorio.Provice.ZenbeNo.Core.Model
                                     // are not iterated again.
                                     foreach (var zxm in qdxm.ChildCommonQDs.ToList())
                                     {
+                                        qdxm.ChildCommonQDs.Remove(zxm);
                                         qdxm.ChildCommonQDs.Add(Deepcopy2(zxm));
                                     }
                                 }
@@ -381,9 +383,10 @@ namespace Alvorio.Provice.ZenbeNo.Core.Model
 
                                 // In 0.8 mode the night fee is reduced by rate times itself. With
                                 // rate 1 this leaves 0, and the removed amount is credited to the
-                                // 1.3 list's YJZJJE.
+                                // 1.3 list's YJZJJE when one is present.
                                 qdxm.JSF_2 = decimal.Round(qdxm.JSF_2 - xz * (decimal)rate, 6);
-                                splitqd.FirstOrDefault(_ => _.QDLB == "1.3").YJZJJE = xz - qdxm.JSF_2;
+                                var yjqd13 = splitqd.FirstOrDefault(_ => _.QDLB == "1.3");
+                                if (yjqd13 != null) yjqd13.YJZJJE = xz - qdxm.JSF_2;
                             }
                             qdxm.IsTargetJse = true;
                             if (is13)
@@ -394,10 +397,10 @@ namespace Alvorio.Provice.ZenbeNo.Core.Model
                                 qdxm.JE = qdxm.JSF * (isxz ? (decimal)rate : 1);
                                 if (qdxm.MC == "利用坐标架生产") qdxm.JE = 0;
                                 // jsf adds the BJJE percentage markup when BJ is set. For example,
-                                // JE 100 with BJJE 5 gives 105. JSF_2 is rescaled by jsf/JSF, so
-                                // this divides by zero when JSF is 0.
+                                // JE 100 with BJJE 5 gives 105. JSF_2 is rescaled by jsf/JSF, and
+                                // is left as is when JSF is 0.
                                 var jsf = qdxm.JE * (qdxm.BJ ? (decimal)(1 + qdxm.BJJE / 100) : 1);
-                                qdxm.JSF_2 = decimal.Round(jsf * qdxm.JSF_2 / qdxm.JSF, 6);
+                                qdxm.JSF_2 = qdxm.JSF == 0 ? qdxm.JSF_2 : decimal.Round(jsf * qdxm.JSF_2 / qdxm.JSF, 6);
                                 var jsfOld = Math.Round(qdxm.JSF_2, 2);
                                 if (qdxm.MC == "夜间施工增加费")
                                 {
@@ -592,9 +595,9 @@ namespace Alvorio.Provice.ZenbeNo.Core.Model
                             jldf.JE = decimal.Round(jldf.JSF, 4);
 
                             // The total is capped at the summed JE of the AST13070508 items. A
-                            // null sum means no such items exist, and then no cap is applied.
+                            // cap is applied only when such items exist.
                             var tmpmax = splitqd.Sum(p => p.QDXMdict[MainViewModel.InstanceMainVm.DEKID].FirstOrDefault(ip => ip.SFDM == "AST13070508")?.JE);
-                            if (tmpmax != null)
+                            if (tmpmax != null && splitqd.Any(p => p.QDXMdict[MainViewModel.InstanceMainVm.DEKID].Any(ip => ip.SFDM == "AST13070508")))
                                 jldf.JSF = jldf.JE = (jldf.JSF <= tmpmax) ? jldf.JSF : (decimal)tmpmax;
                         }
                         #region 其他项目费
