@@ -94,8 +94,8 @@ namespace Alvorio.Provice.ZenbeNo.Ribbon.BianZhi
             }
             #endregion 先清除原始数据
 
-            // First throws if every record is named "措施项目". That includes an empty input list.
-            AssessmentRecord ObjZy = LstObjZhys.First(o => o.ProjectName.ToString() != "措施项目");
+            // FirstOrDefault gives null if every record is named "措施项目". That includes an empty input list.
+            AssessmentRecord ObjZy = LstObjZhys.FirstOrDefault(o => o.ProjectName.ToString() != "措施项目");
             #endregion
 
             #region 赋值止
