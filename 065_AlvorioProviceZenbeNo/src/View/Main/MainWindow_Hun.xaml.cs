@@ -485,12 +485,15 @@ namespace Alvorio.Provice.ZenbeNo.View.Main
         protected override void OnDockSiteWindowClosing(object sender, DockingWindowEventArgs e)
         {
             // Asks before exiting; answering No sets e.Cancel so the dock site stays open. The app
-            // hook is released on both answers, including when the close is cancelled.
+            // hook is released only when the user confirms the exit.
             if (MessageBox.Show("此操作将退出程序，确定退出程序吗？", "提示", System.Windows.MessageBoxButton.YesNo, System.Windows.MessageBoxImage.Question) == System.Windows.MessageBoxResult.No)
             {
                 e.Cancel = true;
             }
-            Plugin.Tools.GlobalObject.CloseAppHook();
+            else
+            {
+                Plugin.Tools.GlobalObject.CloseAppHook();
+            }
         }
 
         /// <summary>
