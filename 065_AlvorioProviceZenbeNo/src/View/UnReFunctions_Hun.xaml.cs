@@ -73,10 +73,10 @@ namespace Alvorio.Provice.ZenbeNo.View
                                         where o.ObjExLb == 45
                                         select o).FirstOrDefault();
                 Alvorio.Provice.ZenbeNo.Core.Model.AzfyRecord item = beginData.OldData as Alvorio.Provice.ZenbeNo.Core.Model.AzfyRecord;
-                // For code 45, NewData is read as an AzfyRecord array here and as a single
-                // AzfyRecord on the next line, so at least one of the two reads yields null or
-                // throws.
-                Alvorio.Provice.ZenbeNo.Core.Model.AzfyRecord az = ((Alvorio.Provice.ZenbeNo.Core.Model.AzfyRecord[])beginData.NewData)[0];
+                // For code 45, NewData may hold an AzfyRecord array or a single AzfyRecord; the
+                // first array record is used when present, otherwise the old record.
+                Alvorio.Provice.ZenbeNo.Core.Model.AzfyRecord[] azArr = beginData.NewData as Alvorio.Provice.ZenbeNo.Core.Model.AzfyRecord[];
+                Alvorio.Provice.ZenbeNo.Core.Model.AzfyRecord az = azArr != null ? azArr[0] : item;
                 Alvorio.Provice.ZenbeNo.Core.Model.AzfyRecord newAzfy = beginData.NewData as Alvorio.Provice.ZenbeNo.Core.Model.AzfyRecord;
                 int ObjExLb = 44;
                 // Both fee values are computed against the first array record, so old and new stay
