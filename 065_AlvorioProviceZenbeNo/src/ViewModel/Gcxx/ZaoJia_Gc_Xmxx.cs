@@ -36,7 +36,8 @@ namespace Alvorio.Provice.ZenbeNo.ViewModel.Gcxx
             String str = "";
             if (dt != null && dt.Rows.Count > 0)
                 str = dt.Rows[0].ItemArray[0].ToString();
-            dt.Dispose();
+            if (dt != null)
+                dt.Dispose();
             return str;
 
         }
@@ -155,7 +156,7 @@ namespace Alvorio.Provice.ZenbeNo.ViewModel.Gcxx
             get { return (EnumCzzt)(int)MathHelper.StringToDouble(GetValue("czzt", "1"), 0); }
             set
             {
-                SetValue("czzt", "1",  value + "");
+                SetValue("czzt", "1",  ((Int32)value) + "");
                 OnPropertyChanged("ReadOnlyCzzt");
             }
         }
