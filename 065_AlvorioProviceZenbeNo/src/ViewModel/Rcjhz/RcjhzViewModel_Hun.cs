@@ -1,5 +1,6 @@
 using System;
 using System.Windows;
+using System.Windows.Threading;
 using C1.WPF.FlexGrid;
 using Alvorio.WPF.ZaoJia.Core.RcjhzGc;
 using Alvorio.WPF.ZaoJia.Core.Tzfc;
@@ -27,6 +28,8 @@ namespace Alvorio.Provice.ZenbeNo.ViewModel.Rcjhz
 {
     public class RcjhzViewModel_Hun : RcjHzViewModel
     {
+        private bool? _zcwjTzAnswer;
+
         #region 工程信息加减价
 
         /// <summary>
@@ -48,8 +51,13 @@ namespace Alvorio.Provice.ZenbeNo.ViewModel.Rcjhz
                         return;
                     }
 
-                    // Asked once per call. Cancel leaves the line and the coefficient untouched.
-                    if (MessageBox.Show("是否取费按照政策文件调整建筑工种有关费用？", "确认", MessageBoxButton.OKCancel) == MessageBoxResult.OK)
+                    // Asked once per run of calls on the dispatcher. Cancel leaves the line and the coefficient untouched.
+                    if (_zcwjTzAnswer == null)
+                    {
+                        _zcwjTzAnswer = MessageBox.Show("是否取费按照政策文件调整建筑工种有关费用？", "确认", MessageBoxButton.OKCancel) == MessageBoxResult.OK;
+                        Application.Current.Dispatcher.BeginInvoke(new Action(() => _zcwjTzAnswer = null), DispatcherPriority.Background);
+                    }
+                    if (_zcwjTzAnswer.Value)
                     {
                         if (gc.ProtertyGcxx[0].ZCWJID == "HNJS001")
                         {
