@@ -355,8 +355,8 @@ namespace Alvorio.Provice.ZenbeNo.ViewModel.Ribbon.Xm
                                 }
 
                                 // After matching, every record of each child whose eponid equals a
-                                // target's eponid is appended to that target; the same records are
-                                // appended again for every zhys in the loop.
+                                // target's eponid is appended to that target; records the target
+                                // already holds are not appended again.
                                 var lstChildZhys = from child in item.zhengta
                                                    from dy in dwgcDatas
                                                    where child.eponid == dy.eponid
@@ -364,7 +364,7 @@ namespace Alvorio.Provice.ZenbeNo.ViewModel.Ribbon.Xm
 
                                 foreach (var v in lstChildZhys)
                                 {
-                                    v.key.LstZHYS.AddRange(v.values);
+                                    v.key.LstZHYS.AddRange(v.values.Where(r => !v.key.LstZHYS.Contains(r)).ToList());
                                 }
                             }
                             #endregion
@@ -543,7 +543,7 @@ namespace Alvorio.Provice.ZenbeNo.ViewModel.Ribbon.Xm
                         {
                             // A match candidate w with a null de_num or De_dw throws here, because
                             // Equals is called on its own fields.
-                            return GetBhKey(w, zhys.bhkey).Equals(GetBhKey(zhys, zhys.bhkey)) && w.de_num.Equals(zhys.de_num) && w.De_dw.Equals(zhys.De_dw);
+                            return GetBhKey(w, w.bhkey).Equals(GetBhKey(zhys, zhys.bhkey)) && w.de_num.Equals(zhys.de_num) && w.De_dw.Equals(zhys.De_dw);
                         });
                     });
             });
