@@ -285,18 +285,22 @@ namespace Alvorio.Provice.ZenbeNo.ViewModel.Ribbon.Ztb
                         // is shown from the worker thread and nothing is generated.
                         new Thread(delegate ()
                         {
+                            try
+                            {
                             // The "Content" entry is removed before each run, so a value left from
                             // the previous generation is not carried into this one.
                             Model20ProviceHelper.Instance.Params.Remove("Content");
                             #region 请标文件
                             if (BidFiles == null || BidFiles.Count == 0 || string.IsNullOrEmpty(BidFiles[0].FilePath))
                             {
+                                RevertSignProgress();
                                 WeakMessageBox.Instance.ShowMessage(17);
                                 return;
                             }
 
                             if (xmData == null)
                             {
+                                RevertSignProgress();
                                 WeakMessageBox.Instance.ShowMessage<LocalMessage_ZTB>(LocalMessage_ZTB.P_Ztb_Warning_No_Input_Project);
                                 return;
                             }
@@ -306,6 +310,7 @@ namespace Alvorio.Provice.ZenbeNo.ViewModel.Ribbon.Ztb
                             // true, so the list is never indexed when review is off.
                             if (this.ReviewChecked && (BidControlFiles == null || BidControlFiles.Count == 0))
                             {
+                                RevertSignProgress();
                                 WeakMessageBox.Instance.ShowMessage<LocalMessage_ZTB>(LocalMessage_ZTB.P_Ztb_Warning_MainContract);
                                 return;
                             }
@@ -325,7 +330,16 @@ namespace Alvorio.Provice.ZenbeNo.ViewModel.Ribbon.Ztb
 
                             // This runs whatever the two ReplaceTbXml calls returned.
                             createtbxml(txtTbfile);
+                            }
+                            catch (System.Exception ex)
+                            {
+                                RevertSignProgress();
+                                ShowCreateTbError(ex);
+                            }
                         }).Start();
+                        break;
+                    default:
+                        RevertSignProgress();
                         break;
                 }
             }
@@ -366,6 +380,25 @@ namespace Alvorio.Provice.ZenbeNo.ViewModel.Ribbon.Ztb
 
         private void SendProperty(ZaoJia_Property property)
         {
+        }
+
+        private void ShowCreateTbError(System.Exception e)
+        {
+            if (e is global::System.Collections.Generic.KeyNotFoundException || e is global::System.FormatException)
+            {
+                if ((SelectedTenderItem.Ztb_Flag.HasValue ? SelectedTenderItem.Ztb_Flag.Value : (int)switch_flag.工程量清单) == 9)
+                {
+                    WeakMessageBox.Instance.ShowMessage<LocalMessage_ZTB>(LocalMessage_ZTB.P_Ztb_Warning_Empty_Gcmb);
+                }
+                else
+                {
+                    WeakMessageBox.Instance.ShowMessage<LocalMessage_ZTB>(LocalMessage_ZTB.P_Ztb_Warning_ProjectList_Input_Error);
+                }
+            }
+            else
+            {
+                WeakMessageBox.Instance.ShowMessage<LocalMessage>(LocalMessage.P_Comm_Msg_UnKnow);
+            }
         }
     }
 }
