@@ -283,7 +283,8 @@ namespace Alvorio.Provice.ZenbeNo.ViewModel.Ribbon.Ztb
                         // The zip name has no folder, so it is created relative to the current
                         // working directory. A false result is treated as "file already exists",
                         // and the user is asked whether to overwrite.
-                        if (!ZIPHelper.ZipByPath(zbName + ".zip", tarPath + "\\" + zbName))
+                        string zipFile = zbName + ".zip";
+                        if (!ZIPHelper.ZipByPath(zipFile, tarPath + "\\" + zbName))
                         {
                             MessageBoxResult selectR;
                             selectR = System.Windows.MessageBox.Show("文件已存在，是否覆盖？", "提示", MessageBoxButton.OKCancel, MessageBoxImage.Question);
@@ -295,13 +296,14 @@ namespace Alvorio.Provice.ZenbeNo.ViewModel.Ribbon.Ztb
                             }
 
                             // The retry zips into the temp directory. The stream opened below
-                            // still reads the zip in the working directory.
+                            // then reads the zip from the temp directory.
                             string zipTemp = Path.Combine(Project.TempDirPath, zbName + ".zip");
                             ZIPHelper.ZipByPath(zipTemp, tarPath + "\\" + zbName);
+                            zipFile = zipTemp;
                         }
 
                         // ReadWrite access fails if another process holds the zip open.
-                        using (FileStream ms = new FileStream(zbName + ".zip", FileMode.Open, FileAccess.ReadWrite))
+                        using (FileStream ms = new FileStream(zipFile, FileMode.Open, FileAccess.ReadWrite))
                         {
                             EncryptionLib.EncryptionFileNZ.DecryptFileWithName(tarFile, ms, SelZbFile.FileName);
                         }
@@ -413,7 +415,8 @@ namespace Alvorio.Provice.ZenbeNo.ViewModel.Ribbon.Ztb
 
                         // A false result prompts for overwrite, and any answer other than OK ends
                         // the method.
-                        if (!ZIPHelper.ZipByPath(zbName + ".zip", tarPath + "\\" + zbName))
+                        string zipFile = zbName + ".zip";
+                        if (!ZIPHelper.ZipByPath(zipFile, tarPath + "\\" + zbName))
                         {
                             MessageBoxResult selectR;
                             selectR = System.Windows.MessageBox.Show("文件已存在，是否覆盖？", "提示", MessageBoxButton.OKCancel, MessageBoxImage.Question);
@@ -426,9 +429,10 @@ namespace Alvorio.Provice.ZenbeNo.ViewModel.Ribbon.Ztb
                             string zipTemp = Path.Combine(Project.TempDirPath, zbName + ".zip");
 
                             ZIPHelper.ZipByPath(zipTemp, tarPath + "\\" + zbName);
+                            zipFile = zipTemp;
                         }
 
-                        using (FileStream ms = new FileStream(zbName + ".zip", FileMode.Open, FileAccess.ReadWrite))
+                        using (FileStream ms = new FileStream(zipFile, FileMode.Open, FileAccess.ReadWrite))
                         {
                             EncryptionLib.EncryptionFileNZ.DecryptFileWithName(tarFile, ms, SelZbFile.FileName);
                         }
@@ -476,17 +480,19 @@ namespace Alvorio.Provice.ZenbeNo.ViewModel.Ribbon.Ztb
                             ZtbBeforeSaveCallback);
 
                         // Here a failed zip is reported as a locked file. Processing still
-                        // continues with the zip in the working directory.
-                        if (!ZIPHelper.ZipByPath(zbName + ".zip", tarFile + "\\" + zbName))
+                        // continues with the zip retried in the temp directory.
+                        string zipFile = zbName + ".zip";
+                        if (!ZIPHelper.ZipByPath(zipFile, tarFile + "\\" + zbName))
                         {
                             ShowMsgError(view, "请先关闭被占用的文件！");
 
                             string zipTemp = Path.Combine(Project.TempDirPath, zbName + ".zip");
 
                             ZIPHelper.ZipByPath(zipTemp, tarFile + "\\" + zbName);
+                            zipFile = zipTemp;
                         }
 
-                        using (FileStream ms = new FileStream(zbName + ".zip", FileMode.Open, FileAccess.ReadWrite))
+                        using (FileStream ms = new FileStream(zipFile, FileMode.Open, FileAccess.ReadWrite))
                         {
                             // The output file is tarFile\zbName.zbs, so tarFile here is a folder.
                             // For example, folder "D:\out" with zbPath "x\abc.dwex" gives
@@ -504,11 +510,11 @@ namespace Alvorio.Provice.ZenbeNo.ViewModel.Ribbon.Ztb
 
                         CompilerHelper helper = new CompilerHelper();
 
-                        XmProject_Data xm = GetXmData(curDwgcData.ProjectGuid);
+                        XmProject_Data xm = curDwgcData == null ? null : GetXmData(curDwgcData.ProjectGuid);
 
                         // Signing is skipped silently when no project data is found for
-                        // curDwgcData's ProjectGuid. That also means curDwgcData must be non-null
-                        // at this point.
+                        // curDwgcData's ProjectGuid. It is also skipped when curDwgcData is
+                        // null.
                         if (xm != null)
                             helper.BidSignFile(tarFile + "\\" + zbName, xm.Guid, "", null);
 
