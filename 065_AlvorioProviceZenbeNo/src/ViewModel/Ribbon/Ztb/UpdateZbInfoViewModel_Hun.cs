@@ -75,10 +75,10 @@ namespace Alvorio.Provice.ZenbeNo.ViewModel.Ribbon.Ztb
             LstCheckTree = new ObservableCollection<CheckTree_Hun>();
             var ZbHuizongDrv = this.curXm.GetModel.Query<GcRecordSummary>(null).FirstOrDefault();
 
-            // Assumes a summary record exists; FirstOrDefault returns null on an empty query and
-            // the property read would then throw. bIsJwj set gives three sub-categories, otherwise
+            // FirstOrDefault returns null on an empty query; with no summary record the flag is
+            // treated as unset. bIsJwj set gives three sub-categories, otherwise
             // seven.
-            if (ZbHuizongDrv.bIsJwj == true)
+            if (ZbHuizongDrv != null && ZbHuizongDrv.bIsJwj == true)
             {
                 var children = new ObservableCollection<CheckTree_Hun>();
                 children.Add(new CheckTree_Hun
