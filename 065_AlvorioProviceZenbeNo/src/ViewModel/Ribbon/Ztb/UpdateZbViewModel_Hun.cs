@@ -62,8 +62,12 @@ namespace Alvorio.Provice.ZenbeNo.ViewModel.Ribbon.Ztb
 		public void fgGc_DoubleClick()
 		{
 			// The selection is read from the editor in the currently selected tab; if that tab is
-			// not an EditView or nothing is selected, this throws.
+			// not an EditView, this throws. With nothing selected the handler does nothing.
 			this.SelZbFile = (view_Root.Instance.lstView[view_Root.Instance.Sel_Tab_Index] as EditView).zbSel.SelectedItem as ZtbTree;
+			if (this.SelZbFile == null)
+			{
+				return;
+			}
 			// Source is AppPath\ztbs\<Attribute>\<Attribute>.xml; the copy is named by Eleval, not
 			// Attribute, inside the project's folder under ZTB. File.Copy without overwrite throws
 			// if that target already exists, so picking the same template twice fails here.
