@@ -36,9 +36,8 @@ namespace Alvorio.Provice.ZenbeNo.ViewModel.Yss.Fz.MainViewModel.Qdzy
                     {
                         ZyServicesTreeViewAdapter adapter = new ZyServicesTreeViewAdapter(new ZyServicePortClient());
                         adapter.ReInitializeLoad(jsonQdDtoData);
-                        // Keeps only nodes whose Header sorts after "统计表" under culture-aware
-                        // comparison, so that node itself is dropped.
-                        Dezy.AddFrom(from x in adapter.ZyServicesTrees where string.Compare(x.Header, "统计表") > 0 select x);
+                        // Keeps every node except the one whose Header is "统计表".
+                        Dezy.AddFrom(from x in adapter.ZyServicesTrees where !string.Equals(x.Header, "统计表") select x);
                     }
                 }
             }
@@ -51,7 +50,7 @@ namespace Alvorio.Provice.ZenbeNo.ViewModel.Yss.Fz.MainViewModel.Qdzy
                     {
                         ZyServicesTreeViewAdapter adapter = new ZyServicesTreeViewAdapter(new ZyServicePortClient());
                         adapter.ReInitializeLoad(jsonQdDtoData);
-                        Dezy.AddFrom(from x in adapter.ZyServicesTrees where string.Compare(x.Header, "统计表") > 0 select x);
+                        Dezy.AddFrom(from x in adapter.ZyServicesTrees where !string.Equals(x.Header, "统计表") select x);
                     }
                 }
             }
