@@ -219,7 +219,7 @@ namespace Alvorio.Provice.ZenbeNo.ViewModel.Zszb
             }
             // This call reads ProjectRecord.GCLX, and ProjectRecord is assigned only in the isXM
             // branch above.
-            this.LoadGcxx(ProjectRecord.GCLX);
+            this.LoadGcxx(ProjectRecord != null ? ProjectRecord.GCLX : null);
         }
 
         public void LoadGcxx(string gclx)
@@ -280,13 +280,13 @@ namespace Alvorio.Provice.ZenbeNo.ViewModel.Zszb
                 var gs = fb.ListGs;
                 int gg = 1;
                 // Moves the node one position down, behind the element that followed it.
-                var movedFb = items[index]; items.RemoveAt(index); items.Insert(index + 1, movedFb);
+                var movedFb = items[index]; items.RemoveAt(index); items.Insert(Math.Min(index + 1, items.Count), movedFb);
                 foreach (var fx in gs)
                 {
                     int f = items.IndexOf(fx);
                     // Moves each child to a position counted from the parent, offset by the
-                    // child's own old index.
-                    var movedFx = items[f]; items.RemoveAt(f); items.Insert(index + 1 + f, movedFx);
+                    // child's ordinal.
+                    var movedFx = items[f]; items.RemoveAt(f); items.Insert(Math.Min(index + 1 + gg, items.Count), movedFx);
                     // The first child lends its TreeDinge to the parent node itself. Every later
                     // child gets a new node inserted after the parent instead.
                     if (gg==1)
