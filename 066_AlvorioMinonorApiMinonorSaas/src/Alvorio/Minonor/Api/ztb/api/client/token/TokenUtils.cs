@@ -88,8 +88,8 @@ namespace Alvorio.Minonor.Api.ztb.api.client.token
 		/// <returns> </returns>
 		public static long GetCurrentTimeUnix(double addMinutes = 5)
 		{
-			// Both times are local, so the difference matches Unix seconds.
-			TimeSpan cha = (DateTime.Now.AddMinutes(addMinutes) - TimeZone.CurrentTimeZone.ToLocalTime(new DateTime(1970, 1, 1)));
+			// Both times are UTC, so the difference matches Unix seconds.
+			TimeSpan cha = (DateTime.UtcNow.AddMinutes(addMinutes) - new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc));
 			long t = (long)cha.TotalSeconds;
 			return t;
 		}
