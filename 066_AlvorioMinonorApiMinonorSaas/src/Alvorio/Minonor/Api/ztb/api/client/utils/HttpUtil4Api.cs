@@ -30,6 +30,8 @@ namespace Alvorio.Minonor.Api.ztb.api.client.utils
         private static Dictionary<string, Dictionary<string, string>> subServiceUrlMaps =
             new Dictionary<string, Dictionary<string, string>>();
 
+        private static readonly object signLogLock = new object();
+
         /// <summary>
         /// Runs once per AppDomain. Any exception here fails the type initializer, and every later
         /// use of this class then throws TypeInitializationException. Causes include an unreadable
@@ -189,7 +191,10 @@ namespace Alvorio.Minonor.Api.ztb.api.client.utils
 
             // The path is relative to the current working directory, and the file is overwritten
             // on each call. This line is reached only when the headers were built without error.
-            File.WriteAllText("signLogInfo.txt", signLogInfo);
+            lock (signLogLock)
+            {
+                File.WriteAllText("signLogInfo.txt", signLogInfo);
+            }
             return headerMap;
         }
 
@@ -350,7 +355,7 @@ namespace Alvorio.Minonor.Api.ztb.api.client.utils
         {
             string res;
 
-            string param = "client_id=" + client_id + "&client_secret=" + client_secret + "&grant_type=client_credentials";
+            string param = "client_id=" + Uri.EscapeDataString(client_id) + "&client_secret=" + Uri.EscapeDataString(client_secret) + "&grant_type=client_credentials";
             String getssotokenurl = url + "/api/iframeserver/oauth/token";
             
             try
