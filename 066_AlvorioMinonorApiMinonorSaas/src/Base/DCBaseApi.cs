@@ -99,9 +99,9 @@ namespace Alvorio.Minonor.Api.MinonorSaas.Base {
         public String getFileType(String fileName) {
             String[] fileTypes = new String[] { ".exe", ".dll", ".bat", ".asp", ".jsp", ".sh", ".php", ".com" };
             foreach (String item in fileTypes) {
-                // Suffix matching is case-sensitive and returns the first matching blocked
+                // Suffix matching ignores case and returns the first matching blocked
                 // extension, or "" if none match. A null name throws.
-                if (fileName.EndsWith(item)) {
+                if (fileName.EndsWith(item, StringComparison.OrdinalIgnoreCase)) {
                     return item;
                 }
             }
