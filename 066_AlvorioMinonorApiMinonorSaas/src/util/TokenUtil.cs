@@ -42,7 +42,7 @@ namespace Alvorio.Minonor.Api.MinonorSaas.util
 		}
 		private static long getTimestamp(double offsetMinutes = 5.0)
 		{
-			TimeSpan dif = DateTime.Now.AddMinutes(offsetMinutes) - TimeZone.CurrentTimeZone.ToLocalTime(new System.DateTime(1970, 1, 1));
+			TimeSpan dif = DateTime.UtcNow.AddMinutes(offsetMinutes) - new System.DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc);
 			long timestamp = (long)dif.TotalSeconds;
 			return timestamp;
 		}
