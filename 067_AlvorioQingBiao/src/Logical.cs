@@ -16,7 +16,7 @@ namespace Alvorio.QingBiao
 
         static object Not(List<Expression> p)
         {
-            return !Convert.ToBoolean(p[0]._token.Value);
+            return !Convert.ToBoolean(p[0].Evaluate());
         }
 
         /// <summary>
@@ -25,7 +25,7 @@ namespace Alvorio.QingBiao
         /// </summary>
         static object If(List<Expression> p)
         {
-            return Convert.ToBoolean(p[0]._token.Value) ? p[1].Evaluate() : p[2].Evaluate();
+            return Convert.ToBoolean(p[0].Evaluate()) ? p[1].Evaluate() : p[2].Evaluate();
         }
 
         static object True(List<Expression> p)
