@@ -422,9 +422,9 @@ namespace Alvorio.QingBiao
         protected virtual bool Welrimex_Auto_General(XmData zbxm, XmData tbxm)
         {
             // The default is 3 when Gclb does not parse. TryParse writes 0 on failure, so the 3
-            // holds only when parsing succeeds.
+            // is set again in that case.
             int lb = 3;
-            int.TryParse(currentConfig.DicEleName["Gclb"], out lb);
+            if (!int.TryParse(currentConfig.DicEleName["Gclb"], out lb)) lb = 3;
             return commonFun.Welrimex_Auto_General(zbxm, tbxm, Welrimex_General, lb);
         }
 
@@ -474,7 +474,10 @@ namespace Alvorio.QingBiao
                 string value = rgdj[1];
                 foreach (QingBiaoData data in tblist)
                 {
-                    if (decimal.Parse(data.DicData[key]) < decimal.Parse(value))
+                    // A row value that is not a number counts as 0.
+                    decimal rowValue;
+                    decimal.TryParse(data.DicData[key], out rowValue);
+                    if (rowValue < decimal.Parse(value))
                     {
                         flg = false;
                         SetErrInfo(currentConfig.DicEleName["Summary"], value, data.DicData[key]);
@@ -1182,12 +1185,11 @@ namespace Alvorio.QingBiao
                     }
                     continue;
                 }
-                else//如果还有子项，则先递归处理子项
+                else//如果还有子项，则先设置自身编码再递归处理子项
                 {
                     // DicData.Add throws on an existing key, so this method can run only once per
                     // data set. A second Initial_Qdbm call on the same data would fail here or at
                     // the top level.
-                    GetQdbm(dwgc, child);
                     QingBiaoData pData = GetParent(dwgc.ListFbfx, child);
                     child.DicData.Add("js", "0");
                     if (child.Level == 5)//层级为5级
@@ -1198,6 +1200,7 @@ namespace Alvorio.QingBiao
                     {
                         child.DicData.Add("Parent_QDBM", pData.DicData["Parent_QDBM"] + "~" + child.Bh);//上层父级编码+自身编码
                     }
+                    GetQdbm(dwgc, child);
                 }
             }
             return true;
