@@ -132,17 +132,17 @@ namespace SelveMex.selvemex.api
             try
             {
                 EpKeyFunction epkeyfunc = null;
+                string signedVal = StrSignData;
                 // A value already set in StrSignData is returned for every digest without signing
                 // again.
                 if (string.IsNullOrEmpty(StrSignData))//未给临时变量赋值，则进入
                 {
                     epkeyfunc = new EpKeyFunction();
-                    // After the first signing the result stays in StrSignData, so later digests
-                    // reuse it.
-                    StrSignData = epkeyfunc.Alvorio_ECCSignData(degistid, "");
+                    // The signing result is used for this call only.
+                    signedVal = epkeyfunc.Alvorio_ECCSignData(degistid, "");
                 }
                 // The first argument is passed as 1 for every returned result.
-                SignResult signResult = new SignResult(1,StrSignData); // 签名值
+                SignResult signResult = new SignResult(1,signedVal); // 签名值
                 return signResult;
             }
             catch (System.Exception e)
