@@ -24,7 +24,7 @@ namespace SelveMex.selvemex.api.impl
         private MCertService mcertservice;
         /// <summary>
         /// Static, so pending sign sessions outlive any one ActionImpl instance and are shared
-        /// across threads with no locking; entries stay until a matching sign completes and removes
+        /// across threads under a lock on the dictionary; entries stay until a matching sign completes and removes
         /// them.
         /// </summary>
         private static Dictionary<string, Object> signServiceDic = new Dictionary<string, object>();
@@ -230,7 +230,7 @@ namespace SelveMex.selvemex.api.impl
                 string key = GetIntValueFromKey(ResourceStrings.StringResolver.k0QWd4ooLRG(34476), qrText, ResourceStrings.StringResolver.k0QWd4ooLRG(213578));
                 // Dictionary.Add throws if this key is already pending, so a repeated QR key fails
                 // the pre-sign.
-                signServiceDic.Add(key, service);
+                lock (signServiceDic) { signServiceDic.Add(key, service); }
                 result = ResourceStrings.StringResolver.k0QWd4ooLRG(213598) + qrText + ResourceStrings.StringResolver.k0QWd4ooLRG(116920);
             }
             catch (Exception e)
@@ -279,7 +279,7 @@ namespace SelveMex.selvemex.api.impl
                         service.preSign();
                         // Batch services are stored under their service ID, not under a QR key, so
                         // the returned oid values can find them later.
-                        signServiceDic.Add(service.getServiceID(), service);
+                        lock (signServiceDic) { signServiceDic.Add(service.getServiceID(), service); }
                         dic.Add(tmp, service);
                     }
                     else
@@ -316,10 +316,11 @@ namespace SelveMex.selvemex.api.impl
                             {
                                 // An oid not found in the dictionary throws KeyNotFoundException,
                                 // stopping the rest of the batch.
-                                SignService tmp = (SignService)signServiceDic[o.oid];
+                                SignService tmp;
+                                lock (signServiceDic) { tmp = (SignService)signServiceDic[o.oid]; }
                                 signedData = o.signed;
                                 tmp.endSign(signedData);
-                                signServiceDic.Remove(o.oid);
+                                lock (signServiceDic) { signServiceDic.Remove(o.oid); }
                             }
                         }
                         else
@@ -358,8 +359,9 @@ namespace SelveMex.selvemex.api.impl
                 //查询相关信息
                 string key = GetIntValueFromKey(ResourceStrings.StringResolver.k0QWd4ooLRG(34476), qrcodeid, ResourceStrings.StringResolver.k0QWd4ooLRG(213578));
                 // The indexer throws KeyNotFoundException on an unknown key before the null check
-                // can run; the catch below then swallows it.
-                SignService service = (SignService)signServiceDic[key];
+                // can run; the catch below then rethrows it.
+                SignService service;
+                lock (signServiceDic) { service = (SignService)signServiceDic[key]; }
                 if (service == null)
                 {
                     throw new Exception(ResourceStrings.StringResolver.k0QWd4ooLRG(213696));
@@ -393,11 +395,11 @@ namespace SelveMex.selvemex.api.impl
                     service.endSign(signedData);
                     string checkresult = service.getSignVerify();
                     //发送个api实现章带有验签结果的pdf文件
-                    outApi.dealSignInfo(service.getSignReq().pdf, result);
+                    outApi.dealSignInfo(service.getSignReq().pdf, checkresult);
                     result = ResourceStrings.StringResolver.k0QWd4ooLRG(213742) + checkresult + ResourceStrings.StringResolver.k0QWd4ooLRG(213842);
                     // The session is removed only after a successful endSign, so a failure leaves
                     // it open for a retry.
-                    signServiceDic.Remove(key);
+                    lock (signServiceDic) { signServiceDic.Remove(key); }
                 } else
                 {
                     result = ResourceStrings.StringResolver.k0QWd4ooLRG(213874);
@@ -406,7 +408,7 @@ namespace SelveMex.selvemex.api.impl
             }
             catch (Exception e)
             {
-                
+                throw;
             }
             return result;
         }
@@ -440,10 +442,11 @@ namespace SelveMex.selvemex.api.impl
                         IList<QRInfo.SignatureObject> list = (List<QRInfo.SignatureObject>)v;
                         foreach (QRInfo.SignatureObject o in list)
                         {
-                            SignService tmp = (SignService)signServiceDic[o.oid];
+                            SignService tmp;
+                            lock (signServiceDic) { tmp = (SignService)signServiceDic[o.oid]; }
                             signedData = o.signed;
                             tmp.endSign(signedData);
-                            signServiceDic.Remove(o.oid);
+                            lock (signServiceDic) { signServiceDic.Remove(o.oid); }
                         }
                     }
                     else
@@ -460,7 +463,7 @@ namespace SelveMex.selvemex.api.impl
             }
             catch (Exception e)
             {
-                
+                throw;
             }
             return result;
         }
