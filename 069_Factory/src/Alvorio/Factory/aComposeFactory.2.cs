@@ -246,7 +246,7 @@ namespace Alvorio.Factory
                 var tmp = q1.First();
                 Func<KeyValuePair<FactoryEnum, IMvvmData>, bool> fs2 = s =>
                 {
-                    if (s.Value.GetType() == this.GetType())
+                    if (s.Value != null && s.Value.GetType() == this.GetType())
                         return true;
                     return false;
                 };
@@ -256,9 +256,9 @@ namespace Alvorio.Factory
                         return true;
                     return false;
                 };
-                // Overwrites the value only when the existing Pdf_01_GC value has the factory's
-                // own type. Otherwise it calls Add, which throws if Pdf_01_GC is already present
-                // with a value of another type.
+                // Overwrites the value in place when the existing Pdf_01_GC value has the factory's
+                // own type. Otherwise it sets the value through the indexer, replacing any
+                // existing Pdf_01_GC value of another type.
                 if (tmp.Item2.Where(fs2).Where(fs3).Count() == 1)
                 {
                     tmp.Item2[FactoryEnum.Pdf_01_GC] = gc as ManageShare;
@@ -269,7 +269,7 @@ namespace Alvorio.Factory
                     // The tuple is removed and appended again, which moves the key to the end of
                     // the list.
                     listGCView.Remove(tmp);
-                    tmp.Item2.Add(FactoryEnum.Pdf_01_GC, gc as ManageShare);
+                    tmp.Item2[FactoryEnum.Pdf_01_GC] = gc as ManageShare;
                     listGCView.Add(tmp);
                 }
             }
