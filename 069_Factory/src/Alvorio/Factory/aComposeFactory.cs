@@ -244,22 +244,15 @@ namespace Alvorio.Factory
             if (q1.Count() == 1)
             {
                 var tmp = q1.First();
-                Func<KeyValuePair<FactoryEnum, IMvvmData>, bool> fs2 = s =>
-                {
-                    if (s.Value.GetType() == this.GetType())
-                        return true;
-                    return false;
-                };
                 Func<KeyValuePair<FactoryEnum, IMvvmData>, bool> fs3 = s =>
                 {
                     if (s.Key == FactoryEnum.Pdf_01_GC)
                         return true;
                     return false;
                 };
-                // Overwrites the value only when the existing Pdf_01_GC value has the factory's
-                // own type. Otherwise it calls Add, which throws if Pdf_01_GC is already present
-                // with a value of another type.
-                if (tmp.Item2.Where(fs2).Where(fs3).Count() == 1)
+                // Overwrites the value when Pdf_01_GC is already present. Otherwise it calls Add
+                // to insert it.
+                if (tmp.Item2.Where(fs3).Count() == 1)
                 {
                     tmp.Item2[FactoryEnum.Pdf_01_GC] = gc as ManageShare;
                 }
