@@ -293,56 +293,61 @@ namespace Alvorio.ImportMem
         [MethodImpl(MethodImplOptions.NoInlining)]
         void BuildQingBiaoTree(XmlReader reader, QingBiaoData QdData = null)
         {
-            QingBiaoData newqd = null;
-            if (reader.Read())
+            while (true)
             {
-                if (reader.NodeType == XmlNodeType.Element)
+                QingBiaoData newqd = null;
+                if (reader.Read())
                 {
-                    string tag = reader.Name;
-                    newqd = new QingBiaoData();
-                    newqd.str2decimal = dataFun.Str2Decimal;
-                    newqd.Level = reader.Depth;
-                    newqd.DicData.Add("MiaoShu", tag);
-                    for (int i = 0; i < reader.AttributeCount; i++)
+                    if (reader.NodeType == XmlNodeType.Element)
                     {
-                        reader.MoveToAttribute(i);
-                        newqd.DicData.Add(reader.Name, reader.Value);
+                        string tag = reader.Name;
+                        newqd = new QingBiaoData();
+                        newqd.str2decimal = dataFun.Str2Decimal;
+                        newqd.Level = reader.Depth;
+                        newqd.DicData.Add("MiaoShu", tag);
+                        for (int i = 0; i < reader.AttributeCount; i++)
+                        {
+                            reader.MoveToAttribute(i);
+                            newqd.DicData.Add(reader.Name, reader.Value);
+                        }
+                    }
+                    else if (reader.NodeType == XmlNodeType.EndElement)
+                    {
+                        var temp = QdData;
+                        // Building stops at the end tag whose name matches the root's Mc. Any other
+                        // end tag moves the current node up one level.
+                        while (temp.Parent != null)
+                        {
+                            temp = temp.Parent;
+                        }
+                        if (temp.Mc == reader.Name)
+                        {
+                            return;
+                        }
+                        else QdData = QdData.Parent;
                     }
                 }
-                else if (reader.NodeType == XmlNodeType.EndElement)
+                else
+                    return;
+                if (newqd != null)
                 {
-                    var temp = QdData;
-                    // Recursion stops at the end tag whose name matches the root's Mc. Any other
-                    // end tag moves the current node up one level.
-                    while (temp.Parent != null)
+                    // A deeper node becomes a child of the current node. A node at the same depth
+                    // becomes a sibling under the same parent.
+                    if (newqd.Level > QdData.Level)
                     {
-                        temp = temp.Parent;
+                        QdData.Children.Add(newqd);
+                        newqd.Parent = QdData;
                     }
-                    if (temp.Mc == reader.Name)
+                    else if (newqd.Level == QdData.Level)
                     {
-                        return;
+                        newqd.Parent = QdData.Parent;
+                        newqd.Parent.Children.Add(newqd);
                     }
-                    else QdData = QdData.Parent;
                 }
+                // Continues from the new node, or from the same or moved-up node when nothing was
+                // created.
+                QdData = newqd ?? QdData;
             }
-            if (newqd != null)
-            {
-                // A deeper node becomes a child of the current node. A node at the same depth
-                // becomes a sibling under the same parent.
-                if (newqd.Level > QdData.Level)
-                {
-                    QdData.Children.Add(newqd);
-                    newqd.Parent = QdData;
-                }
-                else if (newqd.Level == QdData.Level)
-                {
-                    newqd.Parent = QdData.Parent;
-                    newqd.Parent.Children.Add(newqd);
-                }
-            }
-            // Continues from the new node, or from the same or moved-up node when nothing was
-            // created.
-            BuildQingBiaoTree(reader, newqd ?? QdData);
         }
     }
 }
