@@ -24,16 +24,16 @@ namespace Alvorio.ImportMem
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void 万元指标取税3(Dwgc gc)
         {
-            // Only Ly projects whose parent Glsf is "80" get the 2% deduction; every other project
+            // Only Ly projects whose parent Glsf is "80" get the 3% deduction; every other project
             // copies the unit price unchanged.
             if (gc.Lb == (int)EnumLb.Ly && gc.Parent.DicData["Glsf"] == "80")
             {
                 //万元指标
                 foreach (var o in gc.ListFbfx.Where(o => o.DataType == EnumDataType.QingDan))
                 {
-                    // Dj 100.005 gives 98.0049, which rounds to 98.00. Add throws if DjWybc
+                    // Dj 100.005 gives 97.00485, which rounds to 97.00. Add throws if DjWybc
                     // already exists on the item.
-                    o.DicData.Add("DjWybc", Math.Round(o.Dj * 0.98M, 2, MidpointRounding.AwayFromZero).ToString());
+                    o.DicData.Add("DjWybc", Math.Round(o.Dj * 0.97M, 2, MidpointRounding.AwayFromZero).ToString());
                 }
             }
             else
