@@ -210,9 +210,8 @@ namespace Alvorio.ImportMem
         {
             decimal signMoney;
             formula = formula.Replace("(暂定)", "");
-            // ROUND(x,2) and sq(x) are rewritten to [x] and every remaining ")" to "]", so the
-            // split below never cuts inside a rounded group, and BiaoJiaCalc receives square
-            // brackets rather than parentheses.
+            // ROUND(x,2) and sq(x) are rewritten to [x] and every remaining ")" to "]", so
+            // BiaoJiaCalc receives square brackets rather than parentheses.
             formula = formula.Replace("ROUND(", "[");
             formula = formula.Replace(",2)", "]");
             formula = formula.Replace("sq(", "[");
@@ -221,7 +220,7 @@ namespace Alvorio.ImportMem
             formula = formula.Replace("÷", "/");
             if (formula != "")
             {
-                string[] arr = formula.Split(new char[] { '+', '-', '*', '/', '(', ')' });
+                string[] arr = formula.Split(new char[] { '+', '-', '*', '/', '(', ')', '[', ']' });
                 BiaoJiaCalc cc = new BiaoJiaCalc();
                 int index = 0;
 
