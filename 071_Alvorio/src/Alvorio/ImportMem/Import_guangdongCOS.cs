@@ -196,7 +196,7 @@ namespace Alvorio.ImportMem
                     // Replaces only the first copy of the token at or after startIndex, so the
                     // same name found earlier in the already rewritten text is left alone.
                     // Example: in "a+a", the second "a" is matched from startIndex, not the first.
-                    format = format.Substring(0, index + curExp.Length).Replace(curExp, replaceVal) + format.Substring(index + curExp.Length);
+                    format = format.Substring(0, index) + replaceVal + format.Substring(index + curExp.Length);
                     // Moves the search past the inserted value, so text inside "(…)" is not
                     // matched again by a later token.
                     startIndex = index + replaceVal.Length;
