@@ -96,10 +96,10 @@ namespace Alvorio.ImportMem
                         dataTmp.DicData[nameof(QingBiaoData3_1.Unit3_1)] = item.Dw;
                         dataTmp.DicData[nameof(QingBiaoData3_1.GG3_1)] = item.Gg;
                         dataTmp.DicData[nameof(QingBiaoData3_1.Sl3_1)] = item.DicData[nameof(QingBiaoData3_1.Sl3_1)];
-                        dataTmp.DicData[nameof(QingBiaoData3_1.Bj3_1)] = item.DicData[nameof(QingBiaoData3_1.Sl3_1)];
+                        dataTmp.DicData[nameof(QingBiaoData3_1.Bj3_1)] = item.DicData[nameof(QingBiaoData3_1.Bj3_1)];
                         decimal XTsl;
                         // Text that cannot be parsed leaves XTsl at 0, so Hj becomes "0".
-                        decimal.TryParse(item.DicData[nameof(QingBiaoData3_1.Sl3_1)], out XTsl);
+                        decimal.TryParse(item.DicData[nameof(QingBiaoData3_1.Bj3_1)], out XTsl);
                         // Rounds to 2 places away from zero, e.g. 2.345 becomes 2.35.
                         dataTmp.DicData[nameof(QingBiaoData3_1.Hj3_1)] = Math.Round(item.Sl * XTsl, 2, MidpointRounding.AwayFromZero).ToString();
                         dataTmp.DicData[nameof(QingBiaoData3_1.SFQf3_1)] = "否";
