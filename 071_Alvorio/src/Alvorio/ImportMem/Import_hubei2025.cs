@@ -227,8 +227,8 @@ namespace Alvorio.ImportMem
                     }
                 }
             }
-            // These totals are declared outside the section loop. They keep accumulating across
-            // every qualifying measure section, so each later section receives the running total.
+            // These totals are declared outside the section loop and are reset at the start of
+            // every qualifying measure section.
             decimal rgf = 0;
             decimal clf = 0;
             decimal jxf = 0;
@@ -249,6 +249,8 @@ namespace Alvorio.ImportMem
             decimal hsjsse = 0;
             foreach (var item in k.xmdw.ListCsxm.Where(s=>s.DataType==EnumDataType.FenBu && s.Cslb==1))
             {
+                rgf = clf = jxf = glf = lr = all = jxse = jsse = 0;
+                hsrgf = hsclf = hsjxf = hsglf = hslr = hsall = hsjxse = hsjsse = 0;
                 foreach (var f in item.Children)
                 {
                     if (f.Cslb == 1)
