@@ -207,20 +207,18 @@ namespace Alvorio.ImportMem
                 qb.DicData.Add("Biaoshi", "201101");
                 xm.xmdw.ListQtxmEx.Add(qb);
 
-                // Domestic category "3" is written with BiaoSys "20110205", the same code the
-                // outside P2 row uses further down.
+                // Domestic category "3" is written with BiaoSys "20110405", its own domestic code.
                 qb = new QingBiaoData();
                 qb.DicData.Add("DataType", "OPG0103010020149");
-                qb.DicData.Add("BiaoSys", "20110205");
+                qb.DicData.Add("BiaoSys", "20110405");
                 qb.DicData.Add("Kind", dec_20110405.ToString());
                 qb.DicData.Add("Biaoshi", "201101");
                 xm.xmdw.ListQtxmEx.Add(qb);
 
-                // Domestic category "4" is written with BiaoSys "20110206", the same code the
-                // outside P3 row uses.
+                // Domestic category "4" is written with BiaoSys "20110406", its own domestic code.
                 qb = new QingBiaoData();
                 qb.DicData.Add("DataType", "OPG010301002015A");
-                qb.DicData.Add("BiaoSys", "20110206");
+                qb.DicData.Add("BiaoSys", "20110406");
                 qb.DicData.Add("Kind", dec_20110406.ToString());
                 qb.DicData.Add("Biaoshi", "201101");
                 xm.xmdw.ListQtxmEx.Add(qb);
