@@ -13,7 +13,7 @@ namespace Alvorio.WPF.ZaoJia.Print.Models
 {
     /// <summary>
     /// One project node in the checkable print tree; ticks spread downward through Items and
-    /// sideways through the parent's Items.
+    /// upward to the parent.
     /// </summary>
     public class Xm_Tree:ModelBase
     {
@@ -146,23 +146,29 @@ namespace Alvorio.WPF.ZaoJia.Print.Models
         public void SetChecked()
         {
 
-            // Every sibling that is unticked, including this node, becomes indeterminate; siblings
-            // already ticked or indeterminate are left alone.
+            // The parent is ticked or unticked only when all its children agree; otherwise it
+            // is indeterminate. The recursion stops at the root, which has no parent.
             if (Parent != null)
             {
+                Nullable<bool> state = null;
+                bool first = true;
                 foreach (Xm_Tree o in Parent.Items)
                 {
                     if (o != null)
                     {
-                        if (o.IsChecked == false)
+                        if (first)
                         {
-                            o.IsChecked = null;
-                            // Recursion ends because a node changed to null no longer equals
-                            // false, so each sibling is visited at most once per change.
-                            o.SetChecked();
+                            state = o.IsChecked;
+                            first = false;
+                        }
+                        else if (state != o.IsChecked)
+                        {
+                            state = null;
                         }
                     }
                 }
+                Parent.IsChecked = state;
+                Parent.SetChecked();
             }
         }
 
