@@ -29,7 +29,7 @@ namespace GalnoRiaCore.Tests
         }
 
         [Fact]
-        public void Replace_in_all_categories_rewrites_codes_names_and_prices_and_search_marks_only_the_chosen_category()
+        public void Replace_in_all_categories_rewrites_only_the_ticked_field_and_search_marks_only_the_chosen_category()
         {
             var labour = Category(1, "A1-A2", "A工", "1A");
             var material = Category(2, "A3", "砂A", "2A");
@@ -39,8 +39,8 @@ namespace GalnoRiaCore.Tests
 
             vm.Replace();
             Assert.Equal("B1-B2", labour.OBJECTBH[0]._zbgj_BIAOZHUNBH);
-            Assert.Equal("砂B", material.OBJECTMC[0]._zbgj_MINGCHENG);
-            Assert.Equal("2B", material.OBJECTDJ[0]._zbgj_DANJIA);
+            Assert.Equal("砂A", material.OBJECTMC[0]._zbgj_MINGCHENG);
+            Assert.Equal("2A", material.OBJECTDJ[0]._zbgj_DANJIA);
             Assert.Equal(new[] { "A" }, vm.LstSearchText);
 
             // Mode 1 with "material" picked searches category 2 only, in the ticked fields only.
