@@ -39,5 +39,17 @@ namespace GalnoRiaCore.Tests
             Assert.Equal("unit-7", row.Gljsdwgcliid);
             Assert.Null(row.Children);
         }
+
+        [Fact]
+        public void The_bill_looked_up_from_a_quota_row_is_its_Z0003_ancestor_and_a_row_without_one_is_returned_as_it_is()
+        {
+            var sheet = new YssViewModel();
+            var bill = new CostItem { YS_ZHYS_ID = "1", ZMLY11 = "Z0003", YS_ZHYS_PID = new CostItem { YS_ZHYS_ID = "0" } };
+            var quota = new CostItem { YS_ZHYS_ID = "3", YS_ZHYS_PID = new CostItem { YS_ZHYS_ID = "2", YS_ZHYS_PID = bill } };
+            var loose = new CostItem { YS_ZHYS_ID = "4" };
+
+            Assert.Same(bill, sheet.GetFowerdDingE(quota, null));
+            Assert.Same(loose, sheet.GetFowerdDingE(loose, null));
+        }
     }
 }
