@@ -51,5 +51,27 @@ namespace GalnoRiaApps.Tests
                 Directory.Delete(dir, true);
             }
         }
+
+        [Fact]
+        public void Ticking_one_report_leaves_its_sibling_unticked_and_the_folder_mixed_and_unticking_the_root_unticks_every_level()
+        {
+            Report_Tree root = Report(false, null), folder = Report(false, null), one = Report(false, null), two = Report(false, null);
+            root.ChildNodes.Add(folder);
+            folder.Parent = root;
+            foreach (Report_Tree r in new[] { one, two })
+            {
+                r.IsChecked = false;
+                r.Parent = folder;
+                folder.ChildNodes.Add(r);
+            }
+
+            one.IsChecked = true;
+            one.SetChecked();
+            Assert.False(two.IsChecked);
+            Assert.Null(folder.IsChecked);
+
+            root.SetChildNodeIsChecked(false);
+            Assert.Equal(new bool?[] { false, false, false }, new[] { folder.IsChecked, one.IsChecked, two.IsChecked });
+        }
     }
 }
