@@ -221,7 +221,7 @@ namespace TorveRex.Bizlogic.lorvenia
                                 // are expanded into every ordering, so 3 names give 3! = 6 arrays.
                                 if (dv1.Count > 3)
                                 {
-                                    msg = ComparePmNameEx(dv1, KBYLB.Rows[i]["value"].ToString().Trim(), seachFileName);
+                                    msg = msg + ComparePmNameEx(dv1, KBYLB.Rows[i]["value"].ToString().Trim(), seachFileName);
                                 }
                                 else
                                 {
