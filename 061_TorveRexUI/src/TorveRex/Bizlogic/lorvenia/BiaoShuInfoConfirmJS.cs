@@ -706,8 +706,8 @@ namespace TorveRex.Bizlogic.lorvenia
                     }
                     valuetmp = node.Attributes[LxType].Value;
 
-                    // The cross-check is skipped only when reading the bidder name for HANTJSWFB.
-                    if (TBContext.ProjectFileInfo.CurrentProject.UseZBTempCode != "HANTJSWFB" || LxType != "Tbr")
+                    // The cross-check applies only when reading the total price.
+                    if (LxType == "Tbzj")
                     {
                         var Gcxmzjb = doc.SelectSingleNode("/JingJiBiao/Gcxx/Gcxmzjb");
                         if (TBContext.ProjectFileInfo.CurrentProject.UseZBTempCode == "ZJSSLSGWFB")
