@@ -194,8 +194,8 @@ namespace TorveRex.Bizlogic.lorvenia
                             if (rows.Count > 3)
                             {
                                 // ComparePmNameEx builds its own message for large selections. Its
-                                // result is assigned to tmp rather than appended to it.
-                                tmp = ComparePmNameEx(rows, KBYLB.Rows[i]["value"].ToString().Trim(), TenderFormName);
+                                // result is appended to tmp.
+                                tmp += ComparePmNameEx(rows, KBYLB.Rows[i]["value"].ToString().Trim(), TenderFormName);
                             }
                             else
                             {
@@ -275,7 +275,7 @@ namespace TorveRex.Bizlogic.lorvenia
                             DataView rows = this.TBContext.ProjectFileInfo.ExecuteDataView("select Pmname from QyPMList where IsNode=0 and IsChoose=true");
                             if (rows.Count > 3)
                             {
-                                tmp = ComparePmNameEx(rows, KBYLB.Rows[i]["value"].ToString().Trim(), TenderFormName);
+                                tmp += ComparePmNameEx(rows, KBYLB.Rows[i]["value"].ToString().Trim(), TenderFormName);
                             }
                             else
                             {
