@@ -4,6 +4,7 @@ using System.Data;
 using System.Xml;
 using System.Windows.Forms;
 using System.Collections.Generic;
+using System.Linq;
 using TorveRex.Bizlogic.@global;
 using LorroLin.ViewZBFile;
 using LorroLin;
@@ -213,9 +214,9 @@ namespace TorveRex.UI.MIREVEX
                             {
                                 break;
                             }
-                            // A file extracted earlier is reused as it is and is not overwritten
-                            // with the stored bytes.
-                            if (!File.Exists(path))
+                            // A file extracted earlier is reused only when its content matches
+                            // the stored bytes.
+                            if (!File.Exists(path) || !File.ReadAllBytes(path).SequenceEqual(binFile))
                             {
                                 File.WriteAllBytes(path, binFile);
                             }
