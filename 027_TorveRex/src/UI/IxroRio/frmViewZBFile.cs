@@ -80,9 +80,9 @@ namespace TorveRex.UI.IxroRio
                     {
                         return;
                     }
-                    // An existing file with the same name is shown as is and is not rewritten from
-                    // the database.
-                    if (!System.IO.File.Exists(fileUrl1))
+                    // An existing file with the same name is reused only when its content matches
+                    // the stored bytes.
+                    if (!System.IO.File.Exists(fileUrl1) || !System.Linq.Enumerable.SequenceEqual(System.IO.File.ReadAllBytes(fileUrl1), buffer))
                     {
                         System.IO.File.WriteAllBytes(fileUrl1, buffer);
                     }
