@@ -7,6 +7,7 @@ using System;
 using System.Data;
 using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 using TorveRex.Bizlogic.Common;
@@ -353,7 +354,8 @@ namespace TorveRex.UI.DORRIRIA
 				// realName comes from the database, so the full path is checked before any bytes
 				// are written, keeping the file inside the template folder.
 				if (!IsInsideFolder(this.TBContext.TemplatePath + "\\", filePath)) return;
-				if (!File.Exists(filePath))
+				// An existing file of the same name is reused only when its content matches.
+				if (!File.Exists(filePath) || !File.ReadAllBytes(filePath).SequenceEqual(binData))
 				{
 					System.IO.File.WriteAllBytes(filePath, binData);
 				}
