@@ -206,14 +206,15 @@ namespace TorveRex.Pro.Component
                             {
                                 tempUser.CSInfo = new Service_Platform(new Dictionary<string, object>()).GetRandomCsisOperator(TBContext.PrefecturePlatformInfo);
                             }
-                            // With no staff returned, only the hotline panel (pnlVipKF3) is shown.
-                            if (tempUser.CSList == null || tempUser.CSList.Count <= 0)
+                            // With no staff returned and no single contact, only the hotline panel
+                            // (pnlVipKF3) is shown.
+                            if ((tempUser.CSList == null || tempUser.CSList.Count <= 0) && tempUser.CSInfo == null)
                             {
                                 picVipKf.Image = Resources.VipKF;
                                 pnlVipKF3.Visible = true;
                                 pnlVipKF2.Visible = pnlVipKF1.Visible = pnlVipKF0.Visible = false;
                             }
-                            else if (tempUser.CSList.Count > 1)
+                            else if (tempUser.CSList != null && tempUser.CSList.Count > 1)
                             {
                                 pnlVipKF2.Visible = true;
                                 pnlVipKF1.Visible = pnlVipKF0.Visible = pnlVipKF3.Visible = false;
@@ -283,7 +284,8 @@ namespace TorveRex.Pro.Component
                             }
                             else
                             {  
-                                // Exactly one staff member: the single-contact panel is shown.
+                                // Exactly one staff member, or the single contact: the single-contact
+                                // panel is shown.
                                 pnlVipKF1.Visible = true;
                                 pnlVipKF0.Visible = pnlVipKF2.Visible = pnlVipKF3.Visible = false;
 
