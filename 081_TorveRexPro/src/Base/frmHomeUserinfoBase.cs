@@ -189,20 +189,20 @@ namespace TorveRex.Pro.Base
                     user.CSInfo = new Bizlogic.Service.Service_Platform(new Dictionary<string, object>()).GetRandomCsisOperator(this.TBContext.PrefecturePlatformInfo);
                 }
 
-                // With no contact list, the generic hotline panel is shown. It is docked to fill
-                // pnlKF, so it covers the personal contact controls underneath.
-                if (user.CSList == null || user.CSList.Count == 0)
+                // With no contact list and no single contact, the generic hotline panel is shown.
+                // It is docked to fill pnlKF, so it covers the personal contact controls underneath.
+                if ((user.CSList == null || user.CSList.Count == 0) && user.CSInfo == null)
                 {
                     this.pnlVipKF3.Visible = true;
                 }
                 else
                 {
                     this.pnlVipKF3.Visible = false;
-                    Bizlogic.EntityPro.CSInfo cSInfo = user.CSList[0];
+                    Bizlogic.EntityPro.CSInfo cSInfo = (user.CSList == null || user.CSList.Count == 0) ? user.CSInfo : user.CSList[0];
                     // Only when there is more than one contact is an operator of type "1"
                     // preferred over the first entry. If none has that type, the first entry is
                     // kept.
-                    if (user.CSList.Count > 1 && cSInfo.OperatorType != "1")//不是商务
+                    if (user.CSList != null && user.CSList.Count > 1 && cSInfo.OperatorType != "1")//不是商务
                     {
                         Bizlogic.EntityPro.CSInfo bsInfo = user.CSList.Find(p => p.OperatorType == "1");
                         if (bsInfo != null)
