@@ -663,7 +663,7 @@ namespace TorveRex.Pro.Component.FileView
                         // whenever the number is present. In that case the parent's tag switches
                         // from 附件 to 界面, which turns on PDF-mode handling.
                         dv.RowFilter = "strjeoutlinenumber like '%" + strjeoutlinenumber + "%' ";
-                        if (dv.Count > 0)
+                        if (dv.Count > 0 && node2.Tag != null)
                         {
                             node2.Tag = node2.Tag.ToString().Replace("附件", "界面");
                         }
@@ -674,7 +674,8 @@ namespace TorveRex.Pro.Component.FileView
                     case 4:
 
                         // A level-4 row always marks its parent as 界面.
-                        node3.Tag = node3.Tag.ToString().Replace("附件", "界面");
+                        if (node3.Tag != null)
+                            node3.Tag = node3.Tag.ToString().Replace("附件", "界面");
                         node3.Name = "";
                         node3.Nodes.Add(treNode);
                         break;
