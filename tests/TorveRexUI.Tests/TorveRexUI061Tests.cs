@@ -332,6 +332,40 @@ namespace TorveRexUI.Tests
         }
 
         [Fact]
+        public void Manager_check_keeps_the_mismatch_of_an_earlier_row_when_four_managers_are_chosen()
+        {
+            string db = Path.Combine(Path.GetTempPath(), "t061m_" + Guid.NewGuid().ToString("N") + ".db3");
+            using (var conn = new System.Data.SQLite.SQLiteConnection("Data Source=" + db + ";Version=3;"))
+            {
+                conn.Open();
+                new System.Data.SQLite.SQLiteCommand("create table NetZiLiao (CLBM text, NetType integer);"
+                    + "create table TBFileForm (FileName text, FileCatalog text, DisPlayType text, FileLX text);"
+                    + "create table QyPMList (Pmname text, IsNode integer, IsChoose integer, mytype text);"
+                    + "insert into NetZiLiao values ('A1',0);"
+                    + "insert into QyPMList values ('张三',0,1,'0'),('李四',0,1,'0'),('王五',0,1,'0'),('赵六',0,1,'0')", conn).ExecuteNonQuery();
+            }
+            var ctx = new AreaContext { DQInfo = "DQChangZhouXin" };
+            ctx.ProjectFileInfo = new ProjectFileInfo { context = ctx, ProjectFile = db };
+            ctx.ProjectFileInfo.CurrentProject = new TorveRex.Bizlogic.Entities.ProjectInfor { UseZBTempCode = "czsznpbsgfb" };
+
+            bool same = true;
+            RunUi(() =>
+            {
+                var form = new TorveRex.Bizlogic.lorvenia.BiaoShuInfoConfirm { TBContext = ctx };
+                form.KBYLB = new System.Data.DataTable();
+                form.KBYLB.Columns.Add("Key");
+                form.KBYLB.Columns.Add("value");
+                form.KBYLB.Rows.Add("项目经理", "张三、李四、王五、钱七");
+                form.KBYLB.Rows.Add("项目负责人", "张三、李四、王五、赵六");
+                CloseForms(() => same = form.CompareXMJL(), f => { });
+                form.Dispose();
+            });
+
+            // the manager row names 钱七, whom nobody chose; the matching row after it does not clear that
+            Assert.False(same);
+        }
+
+        [Fact]
         public void Price_score_simulation_scores_the_bids_against_the_Changzhou_2021_benchmark()
         {
             decimal[] scores = null;
