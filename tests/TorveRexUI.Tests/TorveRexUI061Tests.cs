@@ -366,6 +366,29 @@ namespace TorveRexUI.Tests
         }
 
         [Fact]
+        public void Bill_of_a_type_3_project_gives_its_duration_and_its_total_beside_an_agreeing_cost_row()
+        {
+            string bill = Path.Combine(Path.GetTempPath(), "t061q_" + Guid.NewGuid().ToString("N") + ".xml");
+            File.WriteAllText(bill, "<JingJiBiao><TouBiaoXx Tbzj='100.00' Gq='365'/><Gcxx><Gcxmzjb><Item Mc='工程造价' Je='100.00'/></Gcxmzjb></Gcxx></JingJiBiao>");
+            var ctx = new AreaContext { Db = new BasicDB(bill) { SoftWareArea = "lorvenia" }, DQInfo = "DQChangZhouXin" };
+            ctx.ProjectFileInfo = new ProjectFileInfo { context = ctx };
+            ctx.ProjectFileInfo.CurrentProject = new TorveRex.Bizlogic.Entities.ProjectInfor { UseZBTempCode = "czsznpbsgfb", XMType = "3" };
+
+            string duration = null, total = null;
+            RunUi(() =>
+            {
+                using (var form = new TorveRex.Bizlogic.lorvenia.BiaoShuInfoConfirm { TBContext = ctx })
+                {
+                    duration = form.GetTBZJ2(bill, "Gq");
+                    total = form.GetTBZJ2(bill, "Tbzj");
+                }
+            });
+
+            Assert.Equal("365", duration);
+            Assert.Equal("100.00", total);
+        }
+
+        [Fact]
         public void Price_score_simulation_scores_the_bids_against_the_Changzhou_2021_benchmark()
         {
             decimal[] scores = null;
