@@ -97,11 +97,13 @@ namespace TorveRex.UI.lorvenia
                 frmCaPassword.TBContext = TBContext;
                 frmCaPassword.BringToFront();
                 frmCaPassword.TopMost = true;
-                // Cancelling the password dialog returns at once, without finishing the progress
-                // or killing the service.
+                // Cancelling the password dialog sets progress to 100 so the progress thread
+                // finishes the form.
                 if (frmCaPassword.ShowDialog(this) != DialogResult.OK)
                 {
                     MsgBox.ShowInformation("请输入密码！");
+                    progressBar1.Value = 100;
+                    CurrentStepNum = 100;
                     return;
                 }
                 CAPwd = frmCaPassword.caPwd;
