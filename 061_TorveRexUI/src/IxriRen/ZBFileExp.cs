@@ -31,9 +31,7 @@ namespace TorveRex.UI.IxriRen
 
                 if (BasicDB.Instance.SoftWameAreaInfo("DQWuXiJGGZ").Count > 0)
                 {
-                    // No separator comes before this extra pattern, so it joins onto the previous
-                    // pattern.
-                    openFileDialogEx.Filter += "*.WXZS;";
+                    openFileDialogEx.Filter += ";*.WXZS";
                 }
             }
             else if (FileType.Equals("DY"))
@@ -41,7 +39,7 @@ namespace TorveRex.UI.IxriRen
                 openFileDialogEx.Filter = "答疑文件、资审澄清文件|*" + TBContext.BasicDB.FileFilter + "CF;*" + TBContext.BasicDB.FileFilter + "CS";
                 if (BasicDB.Instance.SoftWameAreaInfo("DQWuXiJGGZ").Count > 0)
                 {
-                    openFileDialogEx.Filter += "*.WXCS;";
+                    openFileDialogEx.Filter += ";*.WXCS";
                 }
             }
             if (openFileDialogEx.ShowDialog() != DialogResult.OK)
@@ -59,7 +57,7 @@ namespace TorveRex.UI.IxriRen
             string path = Application.StartupPath + "\\FileTemp\\";
             path = path + Guid.NewGuid().ToString();
             Directory.CreateDirectory(path);
-            ZBFileInfo zBFileInfo = ZBFileInfo.CreateInstance(TBContext.Area, "");
+            ZBFileInfo zBFileInfo = ZBFileInfo.CreateInstance(TBContext.Area, path);
             zBFileInfo.InitFormFile(openFileDialogEx.FileName);
             zBFileInfo.SeparateZBFile();
             // The time prefix (HHmmss) keeps repeated exports of the same section apart, e.g.
@@ -206,8 +204,8 @@ namespace TorveRex.UI.IxriRen
                     }
                 }
             }
-            // CAD drawings are always read from the temp "ZB" folder, even in branches that used
-            // TmpPath above; missing files are skipped.
+            // CAD drawings are read from the temp "ZB" folder (the TmpPath used above); missing
+            // files are skipped.
             foreach (XmlNode item in zBFileInfo.GetZBFileCAD().ChildNodes)
             {
                 foreach (XmlNode item2 in item.ChildNodes)
