@@ -388,7 +388,16 @@ namespace TorveRex.UI.IxriRen
 								}
 								else
 								{
-									dr["ZhongBiaoJia"] = Convert.ToString(Convert.ToDouble(GetNodeValue(node, "ZhongBiaoPrice").ToString()) * 10000);
+									var str = GetNodeValue(node, "ZhongBiaoPrice");
+									try
+									{
+										str = Convert.ToString(Convert.ToDouble(str) * 10000);
+									}
+									catch
+									{
+										// ignored
+									}
+									dr["ZhongBiaoJia"] = str;
 								}
 
 							}
@@ -521,7 +530,16 @@ namespace TorveRex.UI.IxriRen
 								}
 								else
 								{
-									dr["ZhongBiaoJia"] = Convert.ToString(Convert.ToDouble(GetNodeValue(node, "ZhongBiaoPrice").ToString()) * 10000);
+									var str = GetNodeValue(node, "ZhongBiaoPrice");
+									try
+									{
+										str = Convert.ToString(Convert.ToDouble(str) * 10000);
+									}
+									catch
+									{
+										// ignored
+									}
+									dr["ZhongBiaoJia"] = str;
 								}
 
 							}
@@ -634,7 +652,16 @@ namespace TorveRex.UI.IxriRen
 								}
 								else
 								{
-									dr["ZhongBiaoJia"] = Convert.ToString(Convert.ToDouble(GetNodeValue(node, "ZhongBiaoPrice").ToString()) * 10000);
+									var str = GetNodeValue(node, "ZhongBiaoPrice");
+									try
+									{
+										str = Convert.ToString(Convert.ToDouble(str) * 10000);
+									}
+									catch
+									{
+										// ignored
+									}
+									dr["ZhongBiaoJia"] = str;
 								}
 
 							}
