@@ -982,7 +982,7 @@ namespace TorveRex.UI.FenreVik
 			// Bid price rules. If a unit is given, the unit text is appended to the number, for
 			// example "120" plus "万元" gives "120万元". An empty price stays empty. Otherwise the
 			// price is treated as 万 and converted: "1.5" becomes "15000". The parse uses the
-			// current culture and throws on a non-numeric price.
+			// current culture; a non-numeric price is kept as given.
 			if (!string.IsNullOrEmpty(GetNodeValue(node, "ZhongBiaoPriceDW")))
 			{
 				dataRow["ZhongBiaoJia"] = GetNodeValue(node, "ZhongBiaoPrice") + GetNodeValue(node, "ZhongBiaoPriceDW");
@@ -993,7 +993,15 @@ namespace TorveRex.UI.FenreVik
 			}
 			else
 			{
-				dataRow["ZhongBiaoJia"] = Convert.ToString(Convert.ToDouble(GetNodeValue(node, "ZhongBiaoPrice").ToString()) * 10000.0);
+				string price = GetNodeValue(node, "ZhongBiaoPrice");
+				try
+				{
+					price = Convert.ToString(Convert.ToDouble(price) * 10000.0);
+				}
+				catch
+				{
+				}
+				dataRow["ZhongBiaoJia"] = price;
 			}
 			if (base.TBContext.ProjectFileInfo.GetProjectInforEx("FenreVikShuiLi") == "1")
 			{
