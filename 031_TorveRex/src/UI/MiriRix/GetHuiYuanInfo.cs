@@ -1823,14 +1823,22 @@ namespace TorveRex.UI.MiriRix
                     newDr["PName"] = GetNodeValue(node, "PMName");
                     // An empty price is stored as-is. Any other value is multiplied by 10000
                     // before saving; for example, "12.5" is stored as "125000". The parse uses the
-                    // current culture, and text that is not numeric throws.
+                    // current culture, and text that is not numeric is stored as given.
                     if (string.IsNullOrEmpty(GetNodeValue(node, "ZhongBiaoPrice")))
                     {
                         newDr["ZhongBiaoJia"] = GetNodeValue(node, "ZhongBiaoPrice");
                     }
                     else
                     {
-                        newDr["ZhongBiaoJia"] = Convert.ToString(Convert.ToDouble(GetNodeValue(node, "ZhongBiaoPrice").ToString()) * 10000);
+                        string price = GetNodeValue(node, "ZhongBiaoPrice");
+                        try
+                        {
+                            price = Convert.ToString(Convert.ToDouble(price) * 10000);
+                        }
+                        catch
+                        {
+                        }
+                        newDr["ZhongBiaoJia"] = price;
                     }
                     newDr["ZhongBiaoFL"] = GetNodeValue(node, "ZhongBiaoFeiLv");
                     newDr["ZhongBiaoDate"] = GetNodeValue(node, "ZhongBiaoDate");
@@ -2247,7 +2255,15 @@ namespace TorveRex.UI.MiriRix
                     }
                     else
                     {
-                        newDr["hetongjia"] = Convert.ToString(Convert.ToDouble(GetNodeValue(node, "ZhongBiaoPrice").ToString()) * 10000);
+                        string price = GetNodeValue(node, "ZhongBiaoPrice");
+                        try
+                        {
+                            price = Convert.ToString(Convert.ToDouble(price) * 10000);
+                        }
+                        catch
+                        {
+                        }
+                        newDr["hetongjia"] = price;
                     }
                     newDr["IsNode"] = 0;
                     // This selection key also includes isnode and Type, matching the column list
