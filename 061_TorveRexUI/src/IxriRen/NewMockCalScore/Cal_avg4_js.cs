@@ -64,8 +64,15 @@ namespace TorveRex.UI.IxriRen.NewMockCalScore
             var invalidCount = scoreList.Count;
             var num1Count = (int)Math.Round(invalidCount * (parmNum1.Value / 100), MidpointRounding.AwayFromZero);
             var num2Count = (int)Math.Round(invalidCount * (parmNum2.Value / 100), MidpointRounding.AwayFromZero);//剔除个数
-            // Trimming is by position after sorting. Ties at a cut are not kept together.
-            var avg = scoreList.OrderByDescending(s => s.Price).Skip(num1Count).OrderBy(s => s.Price).Skip(num2Count).Average(s => s.Price.GetValueOrDefault());
+            // Trimming is by position after sorting. Ties at a cut are not kept together. If
+            // num1Count+num2Count reaches the bid count, no bids remain and no value is calculated.
+            var remaining = scoreList.OrderByDescending(s => s.Price).Skip(num1Count).OrderBy(s => s.Price).Skip(num2Count).ToList();
+            if (remaining.Count == 0)
+            {
+                referenceValue = 0;
+                return false;
+            }
+            var avg = remaining.Average(s => s.Price.GetValueOrDefault());
             // C = A×K1×Q1 + B×K2×Q2, all in percent. For example, A=900, K1=96, Q1=60, B=1000,
             // K2=95, Q2=40 gives 518.4 + 380 = 898.40.
             referenceValue = avg * (parmK1.Value / 100) * (parmQ1.Value / 100) + parmB.Value * (parmK2.Value / 100) * (par3 / 100);
