@@ -77,11 +77,11 @@ namespace TorveRex.UI.IxriRen.NewMockCalScore
                 var num2Count = (int)Math.Round(count * (parmNum2.Value / 100), MidpointRounding.AwayFromZero);
                 // These are the boundary prices after skipping by position. Filtering by value
                 // below keeps ties at each boundary, unlike the positional trim in avg4_js.
-                var maxPrice = scoreList.OrderByDescending(s => s.Price).Skip(num1Count).FirstOrDefault().Price.GetValueOrDefault();
-                var minPrice = scoreList.OrderBy(s => s.Price).Skip(num2Count).FirstOrDefault().Price.GetValueOrDefault();
+                var maxPrice = scoreList.OrderByDescending(s => s.Price).Skip(num1Count).FirstOrDefault()?.Price ?? 0;
+                var minPrice = scoreList.OrderBy(s => s.Price).Skip(num2Count).FirstOrDefault()?.Price ?? 0;
                 // Bids tied with maxPrice or minPrice are all kept. For example, 8 bids trimmed
                 // 1+1 may average more than 6 prices.
-                average = scoreList.Where(s => s.Price <= maxPrice && s.Price >= minPrice).Average(s => s.Price.GetValueOrDefault());
+                average = scoreList.Where(s => s.Price <= maxPrice && s.Price >= minPrice).Select(s => s.Price ?? 0).DefaultIfEmpty().Average();
             }
             else if (count >= 4 && count < 7)
             {
@@ -92,9 +92,9 @@ namespace TorveRex.UI.IxriRen.NewMockCalScore
             }
             else
             {
-                // With fewer than 4 bids, A is the second-lowest price by position. With one bid,
-                // FirstOrDefault is null and .Price throws.
-                average = scoreList.OrderBy(s => s.Price).Skip(1).FirstOrDefault().Price.GetValueOrDefault();
+                // With fewer than 4 bids, A is the second-lowest price by position; with one bid
+                // it is 0.
+                average = scoreList.OrderBy(s => s.Price).Skip(1).FirstOrDefault()?.Price ?? 0;
             }
 
             // This has the same weighted form as avg4_js, with only A computed differently. For
