@@ -76,9 +76,8 @@ namespace TorveRex.UI.IxriRen.NewMockCalScore
             }
             else
             {
-                // Fewer than 4 bids use the second-lowest price. A single bid throws, because
-                // FirstOrDefault is null.
-                average = scoreList.OrderBy(s => s.Price).Skip(1).FirstOrDefault().Price.GetValueOrDefault();
+                // Fewer than 4 bids use the second-lowest price; a single bid gives 0.
+                average = scoreList.OrderBy(s => s.Price).Skip(1).FirstOrDefault()?.Price ?? 0;
             }
 
             // For example, A=1000 with num1=95 gives 950.00.
