@@ -42,7 +42,7 @@ namespace TorveRex.UI.IxriRen.NewMockCalScore
         public override bool CalReferenceValue(List<ScoreInfo> scoreList, out decimal referenceValue)
         {
             //次低价
-            var avg = scoreList.OrderBy(s => s.Price).Skip(1).FirstOrDefault().Price.GetValueOrDefault();
+            var avg = scoreList.OrderBy(s => s.Price).Skip(1).FirstOrDefault()?.Price ?? 0;
 
             // For example, a second-lowest price of 800 with B1=95 gives 760.00.
             referenceValue = avg * parmB1.Value / 100;
