@@ -132,9 +132,10 @@ namespace TorveRex.UI.EvnoVel
             selector.DisplayType = DisplayType;
             selector.CLBM = NodeType;
             selector.tbwhere = tbwhere;
-            // Throws if the catalog has no '.', or if the Tag had a single part and
-            // NodeFileCatalog is still null.
-            selector.FileCatalog = NodeFileCatalog.Substring(0, NodeFileCatalog.LastIndexOf('.'));
+            // A NodeFileCatalog without a dot is used whole as the file catalog. It is null, and
+            // this throws, only if the Tag had a single part.
+            int dotIndex = NodeFileCatalog.LastIndexOf('.');
+            selector.FileCatalog = dotIndex >= 0 ? NodeFileCatalog.Substring(0, dotIndex) : NodeFileCatalog;
             controlHost.Controls.Add(selector.GetMailPanel());
 
             selector.ShowLoad();
