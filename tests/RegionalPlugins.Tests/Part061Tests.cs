@@ -39,6 +39,24 @@ namespace RegionalPlugins.Tests
         }
 
         [Fact]
+        public void Reference_formulas_handle_few_bids()
+        {
+            decimal value;
+            // two bids trimmed 40% from each end leave none: no value, and no exception
+            BaseReference avg3 = MockFactory.CreateReference("avg3_js([num1],[num2])");
+            avg3.ParseFormulaParam("[num1]:40,[num2]:40,系数K:96");
+            Assert.False(avg3.CalReferenceValue(Bids(900m, 1000m), out value));
+            // one bid has no second-lowest price
+            Assert.True(MockFactory.CreateReference("avg4_SQ").CalReferenceValue(Bids(1000m), out value));
+            Assert.Equal(0m, value);
+            // A = 900, C = 800; 820 is the only bid between C and 95% of A, so it is B
+            BaseReference abc = MockFactory.CreateReference("avg_ABC");
+            abc.ParseFormulaParam("下浮率△:10,最高投标限价:1000,下浮系数K:90");
+            Assert.True(abc.CalReferenceValue(Bids(800m, 820m, 900m, 950m), out value));
+            Assert.Equal(770.40m, value); // (450 + 246 + 160) x 90%
+        }
+
+        [Fact]
         public void Missing_coefficient_fails_the_parameter_check()
         {
             BaseReference reference = MockFactory.CreateReference("avg3_js([num1],[num2])");
