@@ -176,11 +176,11 @@ namespace TorveRexUI.Tests
 
             // the tender package: header elements and the Base64 of a zip with PBZB.xml, EcoMain.xml and a listed document
             string pbzb = "<XiangMuInfo XiangMuMC='项目' XiangMuBM='BM1' JianSheDW='建设局' ZhaoBiaoDL='代理' AreaName='lorvenia' ProjectType='01' UseZBTempCode='SG' UseZBTempName='施工'>"
-                + "<JingJiBiao Version='2.0'><KBInfo/></JingJiBiao><BiaoShu><ZBFileTender><ZBFile TenderLx='1' TenderName='招标正文.pdf' FileName='招标正文'/></ZBFileTender><ZBFileCAD/></BiaoShu></XiangMuInfo>";
+                + "<JingJiBiao Version='2.0'><KBInfo/></JingJiBiao><BiaoShu><ZBFileTender><ZBFile TenderLx='1' TenderName='招标正文.pdf' FileName='招标正文'/></ZBFileTender><ZBFileCAD><CAD><CADFile CADTenderName='图纸.dwg'/></CAD></ZBFileCAD></BiaoShu></XiangMuInfo>";
             var ms = new MemoryStream();
             using (var zip = new ICSharpCode.SharpZipLib.Zip.ZipOutputStream(ms))
             {
-                foreach (var e in new[] { Tuple.Create("PBZB.xml", pbzb), Tuple.Create("EcoMain.xml", "<JingJiBiao Version='2.0'/>"), Tuple.Create("招标正文.pdf", "%PDF-1.4 正文") })
+                foreach (var e in new[] { Tuple.Create("PBZB.xml", pbzb), Tuple.Create("EcoMain.xml", "<JingJiBiao Version='2.0'/>"), Tuple.Create("招标正文.pdf", "%PDF-1.4 正文"), Tuple.Create("图纸.dwg", "CAD") })
                 {
                     zip.PutNextEntry(new ICSharpCode.SharpZipLib.Zip.ZipEntry(e.Item1) { IsUnicodeText = true });
                     byte[] b = System.Text.Encoding.UTF8.GetBytes(e.Item2);
@@ -226,6 +226,7 @@ namespace TorveRexUI.Tests
             {
             Assert.EndsWith("一标段", section);
             Assert.Equal("%PDF-1.4 正文", File.ReadAllText(Path.Combine(section, "招标正文.pdf")));
+            Assert.Equal("CAD", File.ReadAllText(Path.Combine(section, "图纸.dwg"))); // the tender's CAD drawing
             // the bill goes out under the extension of its version (2.0: .jszbx), without the opening info
             var bill = new System.Xml.XmlDocument();
             bill.Load(Path.Combine(section, "工程量清单.jszbx"));
@@ -391,6 +392,22 @@ namespace TorveRexUI.Tests
         [Fact]
         public void Price_score_simulation_scores_the_bids_against_the_Changzhou_2021_benchmark()
         {
+            // three equal bids and a lower one: the benchmark's drawn bid is then 1000 whatever is drawn
+            decimal[] scores = ScoreChangzhou2021(1000m, 1000m, 1000m, 950m);
+            // benchmark (1200×80%×0.5 + 1000×0.3 + 950×0.2)×97% = 940.9; 1000 is 6.2812% above: 100 − 6.2812×0.8×1.5
+            Assert.Equal(new[] { 92.46m, 92.46m, 92.46m, 98.84m }, scores);
+        }
+
+        [Fact]
+        public void Price_score_simulation_deducts_for_a_bid_below_the_Changzhou_2021_benchmark()
+        {
+            decimal[] scores = ScoreChangzhou2021(1000m, 1000m, 1000m, 900m);
+            // benchmark (480 + 300 + 180)×97% = 931.2; 900 is 3.3505% below: 100 − 3.3505×0.8, not above 100
+            Assert.Equal(new[] { 91.13m, 91.13m, 91.13m, 97.32m }, scores);
+        }
+
+        static decimal[] ScoreChangzhou2021(params decimal[] prices)
+        {
             decimal[] scores = null;
             RunUi(() =>
             {
@@ -398,10 +415,8 @@ namespace TorveRexUI.Tests
                 form.Show();
                 form.ShowLoad();
                 var add = (Button)form.Controls.Find("btnAddPrice", true)[0];
-                for (int i = 0; i < 4; i++) add.PerformClick();
-                // three equal bids and a lower one: the benchmark's drawn bid is then 1000 whatever is drawn
-                decimal[] prices = { 1000m, 1000m, 1000m, 950m };
-                for (int i = 0; i < 4; i++) form.ScoreList[i].Price = prices[i];
+                for (int i = 0; i < prices.Length; i++) add.PerformClick();
+                for (int i = 0; i < prices.Length; i++) form.ScoreList[i].Price = prices[i];
                 Action<string, string> set = (name, text) => form.Controls.Find(name, true)[0].Text = text;
                 set("txtMaxScore", "100");
                 set("ddl_SGHLDJF_2021_K", "97");
@@ -414,8 +429,7 @@ namespace TorveRexUI.Tests
                 scores = form.ScoreList.Select(x => x.Score).ToArray();
                 form.Dispose();
             });
-            // benchmark (1200×80%×0.5 + 1000×0.3 + 950×0.2)×97% = 940.9; 1000 is 6.2812% above: 100 − 6.2812×0.8×1.5
-            Assert.Equal(new[] { 92.46m, 92.46m, 92.46m, 98.84m }, scores);
+            return scores;
         }
 
         /// <summary>The bill exporter (M_ExpQD) with the folder the user picks.</summary>
