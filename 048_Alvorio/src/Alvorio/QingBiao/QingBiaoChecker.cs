@@ -741,9 +741,9 @@ namespace Alvorio.QingBiao
         protected virtual bool Welrimex_Auto_General(XmData zbxm, XmData tbxm)
         {
             int checkBh = 3;
-            // If TableType does not parse, TryParse sets checkBh to 0 and not to the starting 3. A
-            // missing TableType key throws.
-            int.TryParse(currentConfig.DicEleName["TableType"], out checkBh);
+            // If TableType does not parse, checkBh is set back to the starting 3. A missing
+            // TableType key throws.
+            if (!int.TryParse(currentConfig.DicEleName["TableType"], out checkBh)) checkBh = 3;
             return Fun.Welrimex_Auto_General(zbxm, tbxm, Welrimex_General, checkBh);
         }
 
@@ -799,15 +799,16 @@ namespace Alvorio.QingBiao
             if (currentConfig.DicEleName.ContainsKey("numValueGreater"))
             {
                 // numValueGreater is "field,limit". Example: "Qty,0" reports every bid row whose
-                // Qty is below 0. Both values go through decimal.Parse, which throws on text that
-                // is not a number.
+                // Qty is below 0. A row value that is not a number counts as 0.
                 string[] valueSplit = currentConfig.DicEleName["numValueGreater"].Split(',');
                 string numFieldName = valueSplit[0];
                 string numFieldValue = valueSplit[1];
                 foreach (QingBiaoData data in ztbdata)
                 {
                     this.CurrentData = data;
-                    if (decimal.Parse(data.DicData[numFieldName]) < decimal.Parse(numFieldValue))
+                    decimal rowValue;
+                    decimal.TryParse(data.DicData[numFieldName], out rowValue);
+                    if (rowValue < decimal.Parse(numFieldValue))
                     {
                         isOk = false;
                         returnstring(currentConfig.DicEleName["Summary"], numFieldValue, data.DicData[numFieldName]);
@@ -1087,7 +1088,7 @@ namespace Alvorio.QingBiao
         protected virtual bool CheckAutoPrimaryRows(XmData zbxm, XmData tbxm)
         {
             int checkBh = 3;
-            int.TryParse(currentConfig.DicEleName["TableType"], out checkBh);
+            if (!int.TryParse(currentConfig.DicEleName["TableType"], out checkBh)) checkBh = 3;
             return Fun.Welrimex_Auto_General(zbxm, tbxm, CheckAutoPrimaryRows, checkBh);
         }
 
@@ -2401,7 +2402,7 @@ namespace Alvorio.QingBiao
         protected virtual bool Welrimex_General_ZbTbDifferent(XmData zbxm, XmData tbxm)
         {
             int checkBh = 3;
-            int.TryParse(currentConfig.DicEleName["TableType"], out checkBh);
+            if (!int.TryParse(currentConfig.DicEleName["TableType"], out checkBh)) checkBh = 3;
             return Fun.Welrimex_Auto_General(zbxm, tbxm, Welrimex_ZbTbDifferent, checkBh);
         }
 
@@ -2432,7 +2433,7 @@ namespace Alvorio.QingBiao
         protected virtual bool Welrimex_General_Hz(XmData zbxm, XmData tbxm)
         {
             int checkBh = 3;
-            int.TryParse(currentConfig.DicEleName["TableType"], out checkBh);
+            if (!int.TryParse(currentConfig.DicEleName["TableType"], out checkBh)) checkBh = 3;
             return Fun.Welrimex_Auto_General(zbxm, tbxm, CheckGroupedValues, checkBh);
         }
 
@@ -2525,7 +2526,7 @@ namespace Alvorio.QingBiao
         protected virtual bool Welrimex_General_ZJ30(XmData zbxm, XmData tbxm)
         {
             int checkBh = 3;
-            int.TryParse(currentConfig.DicEleName["TableType"], out checkBh);
+            if (!int.TryParse(currentConfig.DicEleName["TableType"], out checkBh)) checkBh = 3;
             return Fun.Welrimex_Auto_General(zbxm, tbxm, CheckGroupedLimit, checkBh);
         }
 
@@ -2676,7 +2677,7 @@ namespace Alvorio.QingBiao
         protected virtual bool CheckProjectRows(XmData zbxm, XmData tbxm)
         {
             int checkBh = 3;
-            int.TryParse(currentConfig.DicEleName["TableType"], out checkBh);
+            if (!int.TryParse(currentConfig.DicEleName["TableType"], out checkBh)) checkBh = 3;
             // The bid's other-info rows act as the reference side, and its units are matched
             // against them.
             List<QingBiaoData> ztbdata = tbxm.QtxxList.ToList();
@@ -3050,7 +3051,7 @@ namespace Alvorio.QingBiao
         protected virtual bool Welrimex_General_TbDifferent(XmData zbxm, XmData tbxm)
         {
             int checkBh = 3;
-            int.TryParse(currentConfig.DicEleName["TableType"], out checkBh);
+            if (!int.TryParse(currentConfig.DicEleName["TableType"], out checkBh)) checkBh = 3;
             return Fun.Welrimex_Auto_General(zbxm, tbxm, Welrimex_General_TbDifferent, checkBh);
         }
 
