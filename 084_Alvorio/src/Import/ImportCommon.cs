@@ -69,7 +69,7 @@ namespace Alvorio.Import
             // with no rows.
             while (nov.MoveNext())
             {
-                GetVals_Into_DataTable(dtSchema, dicStaticFields, dicQueryFields, dicnf, nov.Current, flagType, flagFieldName);
+                GetVals_Into_DataTable(dtSchema, dicStaticFields, dicQueryFields, dicnf, nov.Current.Clone(), flagType, flagFieldName);
             }
 
             return dtSchema;
@@ -109,7 +109,7 @@ namespace Alvorio.Import
             xw.WriteStartElement(rootXMLName);
             while (nov.MoveNext())
             {
-                GetVals_Into_XML(xw, dicStaticFields, dicQueryFields, nov.Current, flagType, flagFieldName);
+                GetVals_Into_XML(xw, dicStaticFields, dicQueryFields, nov.Current.Clone(), flagType, flagFieldName);
             }
             // Close must come before sb.ToString(), or buffered content may be missing from the
             // returned string.
@@ -219,10 +219,11 @@ namespace Alvorio.Import
                     foreach (string col in fields)
                     {
                         string tempcol = col.Trim();
-                        // Only Decimal, Int32, Double and Single count as numeric. Other types,
-                        // such as Int64 or Int16, are marked false, so an empty value for them is
-                        // stored as an empty string rather than DBNull.
-                        if (schema.Columns[tempcol].DataType == System.Type.GetType("System.Decimal") || schema.Columns[tempcol].DataType == System.Type.GetType("System.Int32") || schema.Columns[tempcol].DataType == System.Type.GetType("System.Double") || schema.Columns[tempcol].DataType == System.Type.GetType("System.Single"))
+                        // Decimal, Int32, Double, Single, Int64, Int16, DateTime and Boolean are
+                        // marked true, so an empty value for them is stored as DBNull. Other types
+                        // are marked false.
+                        if (schema.Columns[tempcol].DataType == System.Type.GetType("System.Decimal") || schema.Columns[tempcol].DataType == System.Type.GetType("System.Int32") || schema.Columns[tempcol].DataType == System.Type.GetType("System.Double") || schema.Columns[tempcol].DataType == System.Type.GetType("System.Single")
+                            || schema.Columns[tempcol].DataType == System.Type.GetType("System.Int64") || schema.Columns[tempcol].DataType == System.Type.GetType("System.Int16") || schema.Columns[tempcol].DataType == System.Type.GetType("System.DateTime") || schema.Columns[tempcol].DataType == System.Type.GetType("System.Boolean"))
                         {
                             dicNumField.Add(tempcol, true);
                         }
@@ -554,10 +555,10 @@ namespace Alvorio.Import
                             }
                         }
                     }
-                    // This moves the caller's navigator. Callers in this class pass nov.Current or
-                    // a Clone(). If the root is reached while "../" paths remain, MoveToParent
-                    // returns false, the navigator stays put, and the loop keeps stripping
-                    // prefixes until they are read at the root.
+                    // This moves the caller's navigator. Callers in this class pass a Clone(). If
+                    // the root is reached while "../" paths remain, MoveToParent returns false, the
+                    // navigator stays put, and the loop keeps stripping prefixes until they are
+                    // read at the root.
                     nov.MoveToParent();
                 }
                 return dicDirValues;
