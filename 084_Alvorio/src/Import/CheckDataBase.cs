@@ -449,11 +449,9 @@ namespace Alvorio.Import
                                         otherCheckMethod = typeof(Alvorio.ImportDB.CheckDataExOther).GetMethod(OtherCheckNameExt);
                                         if (otherCheckMethod == null)
                                         {
-                                            // The lookup signature lists five types but passes six
-                                            // arguments. A method is only found when the signature
-                                            // fits the named types, and the argument count must
-                                            // still agree with that method when it is invoked.
-                                            var otherHandle = DataBaseInterFace.Handle.tp_extend.GetMethod(OtherCheckNameExt, new Type[] { tbXm.GetType(), typeof(string), typeof(string), typeof(string), typeof(string) });
+                                            // The lookup signature lists the six types of the
+                                            // arguments passed below.
+                                            var otherHandle = DataBaseInterFace.Handle.tp_extend.GetMethod(OtherCheckNameExt, new Type[] { tbXm.GetType(), typeof(string), typeof(string), typeof(string), typeof(string), typeof(string) });
                                             object[] otherHandleParams = new object[] { tbXm, folder_config, OtherCheckFilterExt, OtherCheckContentExt, precision, OtherProp };
                                             if (otherHandle == null)
                                             {
@@ -661,9 +659,8 @@ namespace Alvorio.Import
         private void MatchCheck(string fieldName, string description, UnitProject gc, IDicData item, string match, ref bool hasErrorBt)
         {
             // The pattern is the configuration text used as a regex with no anchors, so it matches
-            // anywhere in the value unless it has ^ and $ itself. A null field value makes IsMatch
-            // throw, because no null check runs here, unlike the length check.
-            if (!string.IsNullOrEmpty(match) && !Regex.IsMatch(item.DicData[fieldName], match))
+            // anywhere in the value unless it has ^ and $ itself. A null field value is skipped.
+            if (!string.IsNullOrEmpty(match) && item.DicData[fieldName] != null && !Regex.IsMatch(item.DicData[fieldName], match))
             {
                 if (!hasErrorBt)
                 {
