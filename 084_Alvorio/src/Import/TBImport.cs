@@ -476,11 +476,11 @@ namespace Alvorio.Import
             Dictionary<string, string> dicImportFields = this.GetStaticFields(biaoDuanGuid, danWeiGuid, danWeiName, false);
 
             Dictionary<string, string> dicQueryFields = this.GetQueryFields(ele);
-            if (!dicQueryFields.ContainsKey("Qdbm"))
+            if (!dicQueryFields.ContainsKey("Qdbh"))
             {
                 dicQueryFields.Add("Qdbh", "");
             }
-            if (!dicQueryFields.ContainsKey("Debm"))
+            if (!dicQueryFields.ContainsKey("Debh"))
             {
                 dicQueryFields.Add("Debh", "");
             }
@@ -675,11 +675,11 @@ namespace Alvorio.Import
         {
             Dictionary<string, string> dicImportFields = this.GetStaticFields(biaoDuanGuid, danWeiGuid, danWeiName, false);
             Dictionary<string, string> dicQueryFields = this.GetQueryFields(ele);
-            if (!dicQueryFields.ContainsKey("Qdbm"))
+            if (!dicQueryFields.ContainsKey("Qdbh"))
             {
                 dicQueryFields.Add("Qdbh", "");
             }
-            if (!dicQueryFields.ContainsKey("Debm"))
+            if (!dicQueryFields.ContainsKey("Debh"))
             {
                 dicQueryFields.Add("Debh", "");
             }
@@ -986,11 +986,11 @@ namespace Alvorio.Import
         {
             Dictionary<string, string> dicImportFields = this.GetStaticFields(biaoDuanGuid, danWeiGuid, danWeiName, false);
             Dictionary<string, string> dicQueryFields = this.GetQueryFields(ele);
-            if (!dicQueryFields.ContainsKey("Qdbm"))
+            if (!dicQueryFields.ContainsKey("Qdbh"))
             {
                 dicQueryFields.Add("Qdbh", "");
             }
-            if (!dicQueryFields.ContainsKey("Debm"))
+            if (!dicQueryFields.ContainsKey("Debh"))
             {
                 dicQueryFields.Add("Debh", "");
             }
@@ -1061,11 +1061,11 @@ namespace Alvorio.Import
         {
             Dictionary<string, string> dicImportFields = this.GetStaticFields(biaoDuanGuid, danWeiGuid, danWeiName, false);
             Dictionary<string, string> dicQueryFields = this.GetQueryFields(ele);
-            if (!dicQueryFields.ContainsKey("Qdbm"))
+            if (!dicQueryFields.ContainsKey("Qdbh"))
             {
                 dicQueryFields.Add("Qdbh", "");
             }
-            if (!dicQueryFields.ContainsKey("Debm"))
+            if (!dicQueryFields.ContainsKey("Debh"))
             {
                 dicQueryFields.Add("Debh", "");
             }
