@@ -279,6 +279,7 @@ namespace Alvorio.QingBiao
                     string configitemor2 = valueinfo[3] + "==\"" + jj + "\"";
                     decimal value1 = 0;
                     decimal value2 = 0;
+                    listTemp.Clear();
                     foreach (string obj in sum)
                     {
                         value1 += dataFun.GetDwgcSum(dwgc, obj, listTemp, configitemor2);
@@ -288,8 +289,8 @@ namespace Alvorio.QingBiao
                         value2 += dataFun.GetDwgcSum(dwgc, key, null, configitemor2);
                     }
                     curGc = dwgc;
-                    // listTemp accumulates across groups, so the row attached to a record is
-                    // always the first one collected, even in later groups.
+                    // listTemp is cleared for each group, so the row attached to a record comes
+                    // from the current group.
                     curData = listTemp.FirstOrDefault();
                     if (commonFun.isError(value1, value2))
                     {
