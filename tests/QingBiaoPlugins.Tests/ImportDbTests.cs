@@ -1,5 +1,9 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
+using System.Xml;
+using System.Xml.XPath;
+using DataBaseInterFace;
 using QingBiao_Core.Controllers;
 using Xunit;
 
@@ -62,6 +66,23 @@ namespace QingBiaoPlugins.Tests
             Assert.Equal(0, controller.Post(new[] { PluginArea.Name, "tb2db", "MySql", PluginArea.ConnStr, PluginArea.File("tb.xml"), bd, "false", "DWB", "投标人乙", "false" }));
 
             Assert.Equal(6, PluginArea.Query("SELECT Mc FROM QD_TB_QingDan WHERE BiaoDuanGuid = @p", bd).Rows.Count);
+        }
+
+        [Fact]
+        public void SingleTableXml_WritesEveryNodeOfAChildIterator()
+        {
+            XmlDocument doc = new XmlDocument();
+            doc.LoadXml("<r><p><i V=\"1\" /><i V=\"2\" /><i V=\"3\" /></p></r>");
+            XPathNavigator nav = doc.CreateNavigator();
+            nav.MoveToFirstChild();
+            nav.MoveToFirstChild();
+            Type type = typeof(Alvorio.Import.TBImport).Assembly.GetType("Alvorio.Import.ImportCommon");
+            object common = Activator.CreateInstance(type, new object[] { null });
+
+            string xml = (string)type.GetMethod("GetSigleXML").Invoke(common, new object[] { new DBHelper("", DbProviderType.MySql, null), "rows",
+                nav.SelectChildren(XPathNodeType.Element), new Dictionary<string, string>(), new Dictionary<string, string> { { "V", "@V" } }, 0, "" });
+
+            Assert.Equal("<rows><Row V=\"1\" /><Row V=\"2\" /><Row V=\"3\" /></rows>", xml);
         }
     }
 }
