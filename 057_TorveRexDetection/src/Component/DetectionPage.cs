@@ -274,7 +274,7 @@ namespace TorveRex.Detection.Component
 
                 bool hasKey = true;
                 int i = 0;
-                while (hasKey)
+                while (hasKey && i < MAXLISTEN)
                 {
                     // ChannelQueue.qMsg is the queue filled by the remoting singleton. The loop
                     // polls it every 100 ms and takes only the first message, which it treats as
@@ -293,7 +293,7 @@ namespace TorveRex.Detection.Component
                         DrawWrongCheckItems(dt_CheckList.Tables[0]);
                     }
                     Thread.Sleep(100);
-
+                    i++;
                 }
                 // i is compared against MAXLISTEN to choose between waiting for the helper to exit
                 // and killing it and showing the exception page.
@@ -769,6 +769,10 @@ namespace TorveRex.Detection.Component
                                 }
                             }
                             retDict[CkResult.Key] = CkResult.Value;
+                        }
+                        else
+                        {
+                            break;
                         }
 
                         Thread.Sleep(100);
