@@ -249,8 +249,8 @@ namespace TorveRex.Detection.Component
         {
             skBtnRepair.Click += (object obj, EventArgs e) =>
             {
-                // Only this check asks for confirmation and reports success or failure in a box.
-                // Other checks show their outcome only through this row.
+                // Only this check asks for confirmation and reports success in a box. Other
+                // checks show their outcome through this row, and only a failure in a box.
                 if (CheckMethod == "TbClearUselessFile") 
                 {
                     if (!MsgBox.ShowQuestionYesNo("当前检测修复操作可能会清理掉不需要的TB文件,确定执行吗？"))
@@ -268,7 +268,15 @@ namespace TorveRex.Detection.Component
                     }
                     return;
                 }
-                EnvironmentRepair_Sigle(CheckMethod);
+                try
+                {
+                    EnvironmentRepair_Sigle(CheckMethod);
+                }
+                catch (Exception ex)
+                {
+                    logger.Error(ex);
+                    MsgBox.ShowError("操作失败");
+                }
             };
         }
         void EnvironmentRepair_Sigle(string CheckMethod)
@@ -314,15 +322,21 @@ namespace TorveRex.Detection.Component
                         n = MAXLISTEN + 1;
                         break;
                     }
+                    if (++n > MAXLISTEN)
+                        break;
+                    System.Threading.Thread.Sleep(1000);
                 }
-                // n stays 0 when the end message broke the loop. In that case the helper may still
-                // be running and is waited on here.
+                // n stays below MAXLISTEN when the end message broke the loop. In that case the
+                // helper may still be running and is waited on for the remaining seconds, then killed.
                 if (n < MAXLISTEN)
-                    thr.WaitForExit();
+                {
+                    if (!thr.WaitForExit((MAXLISTEN - n) * 1000))
+                        thr.Kill();
+                }
                 else if (thr != null && !thr.HasExited)
                 {
                     thr.Kill();
-                    SetCheckOrFixUserControlsImage(new KeyValuePair<string, bool>(DESEncrypt.DesDecrypt("M7qE2TC/a6A="), true));
+                    SetCheckOrFixUserControlsImage(new KeyValuePair<string, MessageObject.IpcMsg>(DESEncrypt.DesDecrypt("M7qE2TC/a6A="), new MessageObject.IpcMsg()));
                 }
 
                 // Each result disables the button (see SetCheckOrFixUserControlsImage), so it is
@@ -331,9 +345,8 @@ namespace TorveRex.Detection.Component
             }
             catch (Exception ex)
             {
-                // Any failure is rethrown with the original kept as the inner exception. For
-                // TbClearUselessFile the click handler catches it and shows a failure box. For
-                // other checks it leaves the Click handler.
+                // Any failure is rethrown with the original kept as the inner exception. The click
+                // handler catches it and shows a failure box.
                 throw new DeException("", DESEncrypt.DesDecrypt("jlLKx/TkCL79L4+RyqcettxVjPKR727WN9xIxubKjRk="), ex);
             }
         }
