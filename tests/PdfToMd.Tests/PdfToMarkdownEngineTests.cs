@@ -5,6 +5,9 @@ using System.Linq;
 using System.Threading.Tasks;
 using Alvorio.Ztb.PdfToMd;
 using Alvorio.Ztb.PdfToMd.Contracts;
+using TableCellInfo = Alvorio.Ztb.PdfToMd.Models.TableCellInfo;
+using TableInfo = Alvorio.Ztb.PdfToMd.Models.TableInfo;
+using Alvorio.Ztb.PdfToMd.Service;
 using iTextSharp.text;
 using iTextSharp.text.pdf;
 using Xunit;
@@ -94,6 +97,38 @@ namespace PdfToMd.Tests
             var rel = link.Substring(link.IndexOf('(') + 1).TrimEnd('\r', ')');
             Assert.True(File.Exists(Path.Combine(outDir, rel)), rel);
             Assert.Equal(1, result.ImageCount);
+        }
+
+        [Fact]
+        public async Task Batch_KeepsBothOutputs_OfTwoPdfsWithTheSameName()
+        {
+            Directory.CreateDirectory(Path.Combine(dir, "a"));
+            Directory.CreateDirectory(Path.Combine(dir, "b"));
+            var first = MakePdf(Path.Combine("a", "bid.pdf"));
+            var second = MakePdf(Path.Combine("b", "bid.pdf"));
+            var outDir = Path.Combine(dir, "same");
+
+            var results = await new PdfToMarkdownEngine().ConvertPdfToMarkdownAsync(new List<string> { first, second }, outDir);
+
+            Assert.All(results, r => Assert.Equal(ConvertStatus.Success, r.Status));
+            Assert.NotEqual(results[0].ContentMdPath, results[1].ContentMdPath);
+            Assert.True(File.Exists(results[0].ContentMdPath));
+            Assert.True(File.Exists(results[1].ContentMdPath));
+        }
+
+        [Fact]
+        public void TableInfoHtml_PutsEachCellInItsOwnColumn_WhenACellIsMissing()
+        {
+            var table = new TableInfo { Rows = 2, Columns = 3 };
+            table.Cells.Add(new TableCellInfo { RowIndex = 0, ColumnIndex = 0, Content = "Item" });
+            table.Cells.Add(new TableCellInfo { RowIndex = 0, ColumnIndex = 2, Content = "Price" });
+            table.Cells.Add(new TableCellInfo { RowIndex = 0, ColumnIndex = 1, Content = "Qty" });
+            table.Cells.Add(new TableCellInfo { RowIndex = 1, ColumnIndex = 2, Content = "340" });
+
+            var html = TableHtmlGenerator.FromTableInfo(table).Replace("\r", "").Replace("\n", "").Replace(" ", "");
+
+            Assert.Contains("<tr><th>Item</th><th>Qty</th><th>Price</th></tr>", html);
+            Assert.Contains("<tr><td></td><td></td><td>340</td></tr>", html);
         }
 
         private static int CountOf(string text, string word)
