@@ -49,6 +49,28 @@ namespace Detection.Tests
             }
         }
 
+        [Fact]
+        public void A_repair_whose_checker_exits_without_the_end_message_still_returns()
+        {
+            using (var row = new CheckOrFixUserControls())
+            {
+                ChannelQueue.qMsg.Clear();
+                var repair = System.Threading.Tasks.Task.Run(() => typeof(CheckOrFixUserControls)
+                    .GetMethod("EnvironmentRepair_Sigle", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(row, new object[] { "NetCheck" }));
+                Assert.True(repair.Wait(20000), "the repair still waits for the checker");
+            }
+        }
+
+        [Fact]
+        public void A_repaired_item_whose_reason_starts_with_the_separator_shows_no_reason()
+        {
+            using (var item = new NewCheckItem())
+            {
+                item.SetItemStatue(2, "#E12");
+                Assert.Equal("", ((Control)typeof(NewCheckItem).GetField("lblResult", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(item)).Text);
+            }
+        }
+
         static string Label2(CheckOrFixUserControls c)
         {
             return ((Control)typeof(CheckOrFixUserControls).GetField("label2", BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(c)).Text;
