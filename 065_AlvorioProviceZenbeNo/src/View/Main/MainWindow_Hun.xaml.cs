@@ -503,8 +503,8 @@ namespace Alvorio.Provice.ZenbeNo.View.Main
         /// <param name="e"></param>
         protected override void window_Closing(object sender, CancelEventArgs e)
         {
-            // Same exit prompt for the window itself. CheckService and the related services are
-            // closed only when the user confirms; the app hook is released either way.
+            // Same exit prompt for the window itself. CheckService, the related services and the
+            // app hook are released only when the user confirms.
             if (MessageBox.Show("此操作将退出程序，确定退出程序吗？", "提示", System.Windows.MessageBoxButton.YesNo, System.Windows.MessageBoxImage.Question) == System.Windows.MessageBoxResult.No)
             {
                 e.Cancel = true;
@@ -514,9 +514,9 @@ namespace Alvorio.Provice.ZenbeNo.View.Main
                 CheckService.Close();
 
                 LocalHelper.CloseAllRelationService();
-            }
 
-            Plugin.Tools.GlobalObject.CloseAppHook();
+                Plugin.Tools.GlobalObject.CloseAppHook();
+            }
         }
 
         #endregion
