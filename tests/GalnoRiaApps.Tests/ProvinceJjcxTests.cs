@@ -31,5 +31,21 @@ namespace GalnoRiaApps.Tests
             Assert.Equal(3m, jjcx.emqfzdbfb);
             Assert.Equal(new[] { builder, agent3 }, jjcx.ListQfb);
         }
+
+        [Fact]
+        public void A_ratio_that_leaves_out_the_agents_seal_adds_no_agent_rate()
+        {
+            var dwgc = new ZaoJia_Property { PROJECT_CODE = "P-JJCX-2", TENDER_CODE = "T9" };
+            CoreConstant.GetCommoncontrolManagement("P-JJCX-2", CategoryCode.extbidder).zdbfb = 3m;
+            var builder = new ZaoJia_GC_Qfblb { KEY_NAME = "施工单位", FLOAT_RATIO = 3m, TBJZG_CODE = "C1" };
+            CommFunction.Client.Ratios.Clear();
+            CommFunction.Client.Ratios.AddRange(new[] { new ZaoJia_GC_Qfblb { KEY_NAME = "招标代理机构印鉴", FLOAT_RATIO = 5m }, builder });
+            var jjcx = new ZaoJia_GC_JjcxList();
+            jjcx.ListQfb.Add(builder);
+
+            new JjcxFunctions_Hun().AddQfbl(jjcx, dwgc);
+
+            Assert.Equal(new[] { builder }, jjcx.ListQfb);
+        }
     }
 }
