@@ -40,5 +40,21 @@ namespace GalnoRiaApps.Tests
                 CommonMethods.ClassViewModel.ListExMsg.Clear();
             }
         }
+
+        [Fact]
+        public void Undoing_a_restore_that_a_change_recorded_begins_from_its_single_records()
+        {
+            // A change's undo records its restore with the changed fee as OldData and the old fee as NewData.
+            var changed = new AzfyRecord { LaborCoefficient = 1m, Rate = 10m };
+            var old = new AzfyRecord { LaborCoefficient = 1m, Rate = 5m };
+            var begin = new UnReDataEx { ObjExLb = 45, OldData = changed, NewData = old };
+            var data = new UnReDataEx { ObjExLb = 45, listBegin = new List<UnReDataEx> { begin } };
+
+            Assert.True(new UnReFunctions_Hun().DoUnDo(data));
+
+            Assert.Equal(44, data.ObjExLb);
+            Assert.Same(changed, ((AzfyRecord[])data.OldData)[0]);
+            Assert.Same(old, data.NewData);
+        }
     }
 }
