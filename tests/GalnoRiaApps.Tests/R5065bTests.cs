@@ -11,7 +11,7 @@ namespace GalnoRiaApps.Tests
     /// property sheet reads back by its category and code; a category the sheet lacks reads as null.
     /// The ZenbeNo province's data-file writer (CreateXml_Hun.SplitJjcxSolsatia): of a section's pricing lines, the
     /// formulas of those whose names stand inside the chosen line's name are taken, not the chosen line itself nor
-    /// an unnamed one.
+    /// an unnamed one. The index settings (XmSetZszbViewModel_Hun) of a unit open with no project chosen.
     /// </summary>
     public class R5065bTests
     {
@@ -46,6 +46,14 @@ namespace GalnoRiaApps.Tests
             Assert.Equal("120.5", grid.GetValue(sheet, "工程信息", "Jzmj"));
             Assert.Null(grid.GetValue(sheet, "工程信息", "GcMc"));
             Assert.Null(grid.GetValue(sheet, "招标信息", "Jzmj"));
+        }
+
+        [Fact]
+        public void The_index_settings_of_a_unit_open_without_a_project_and_offer_the_fee_columns()
+        {
+            var vm = new Alvorio.Provice.ZenbeNo.ViewModel.Zszb.XmSetZszbViewModel_Hun(false);
+
+            Assert.Equal(8, vm.ListZhysShow.Count);
         }
     }
 }
