@@ -35,5 +35,25 @@ namespace GalnoRiaApps.Tests
             Assert.Same(updater, GlobalCommon.gComposeFactory.GetApplicationData(EnumApplication.FileUpdater, null));
             Assert.IsType<ViewModel.MainWindowViewModel>(GlobalCommon.gComposeFactory.GetApplicationData(EnumApplication.MainWindowViewModel));
         }
+
+        private class Factory : Alvorio.Factory.ComposeFactory_Standard
+        {
+            public object Gc(string guid)
+            {
+                return listGCView.Find(t => t.Item1 == guid).Item2[FactoryEnum.Pdf_01_GC];
+            }
+        }
+
+        [Fact]
+        public void A_documents_print_object_given_again_replaces_the_first()
+        {
+            var factory = new Factory();
+            var second = new global::Model.ManageShare();
+
+            factory.AddGcToFactory("doc", new global::Model.ManageShare());
+            factory.AddGcToFactory("doc", second);
+
+            Assert.Same(second, factory.Gc("doc"));
+        }
     }
 }
