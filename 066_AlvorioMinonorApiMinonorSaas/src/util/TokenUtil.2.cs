@@ -66,7 +66,7 @@ namespace Alvorio.Minonor.Api.MinonorSaas.util
         {
             // Gives seconds since the Unix epoch, moved addMinutes ahead. For example, with 5
             // minutes and a current value of 1,000,000 the result is 1,000,300.
-            TimeSpan cha = (DateTime.Now.AddMinutes(addMinutes) - TimeZone.CurrentTimeZone.ToLocalTime(new System.DateTime(1970, 1, 1)));
+            TimeSpan cha = (DateTime.UtcNow.AddMinutes(addMinutes) - new System.DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc));
             // The cast drops fractional seconds.
             long t = (long)cha.TotalSeconds;
             return t;
