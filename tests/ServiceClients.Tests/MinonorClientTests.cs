@@ -3,6 +3,7 @@ using System.IO;
 using System.Linq;
 using Alvorio.Minonor.Api.MinonorSaas;
 using Alvorio.Minonor.Api.MinonorSaas.model;
+using Alvorio.Minonor.Api.ztb.api.client.utils;
 using Newtonsoft.Json.Linq;
 using Xunit;
 
@@ -16,13 +17,7 @@ namespace ServiceClients.Tests
             using (var server = new LocalServer(path => "{\"custom\":{\"access_token\":\"tok-1\"}}", 1))
             {
                 // HttpUtil4Api reads api-client-properties.xml from the application base once.
-                File.WriteAllText(Path.Combine(AppDomain.CurrentDomain.SetupInformation.ApplicationBase, "api-client-properties.xml"),
-                    "<apiClientProperties><client>" +
-                    "<serviceUrl>" + server.Url + "/gw</serviceUrl><serviceName>ebpugateway</serviceName>" +
-                    "<clientId>app1</clientId><clientSecret>s3cret</clientSecret>" +
-                    "<epaasClientId>epa1</epaasClientId><epaasClientSecret>epsec</epaasClientSecret><epaasClientIv>iv</epaasClientIv>" +
-                    "<epaasUrl>" + server.Url + "/epaas</epaasUrl><platformcode>P1</platformcode><systemtype>S1</systemtype>" +
-                    "<subService name=\"llm\" urlPrefix=\"/llm/\" /></client></apiClientProperties>");
+                WriteConfig(server.Url);
 
                 var request = new MatchGongShiRequest();
                 request.setQuestions(new JArray("q1"));
@@ -39,6 +34,40 @@ namespace ServiceClients.Tests
                 Assert.Contains("client_id=epa1", token.Body);
                 Assert.Contains("grant_type=client_credentials", token.Body);
             }
+        }
+
+        [Fact]
+        public void The_sso_token_request_form_encodes_a_secret_holding_plus_and_equals()
+        {
+            using (var server = new LocalServer(path => "{\"custom\":{\"access_token\":\"tok-1\"}}", 1))
+            {
+                WriteConfig(server.Url);
+                // The configuration is read once per AppDomain, so a fresh one keeps this test's
+                // server out of the other test's client.
+                var domain = AppDomain.CreateDomain("SsoToken", null, AppDomain.CurrentDomain.SetupInformation);
+                domain.SetData("url", server.Url + "/epaas");
+                try { domain.DoCallBack(GetSsoToken); }
+                finally { AppDomain.Unload(domain); }
+                server.Dispose();
+
+                Assert.Contains("client_secret=a%2Bb%3D&", server.Body);
+            }
+        }
+
+        private static void GetSsoToken()
+        {
+            HttpUtil4Api.ssotoken("epa1", "a+b=", (string)AppDomain.CurrentDomain.GetData("url"));
+        }
+
+        private static void WriteConfig(string url)
+        {
+            File.WriteAllText(Path.Combine(AppDomain.CurrentDomain.SetupInformation.ApplicationBase, "api-client-properties.xml"),
+                "<apiClientProperties><client>" +
+                "<serviceUrl>" + url + "/gw</serviceUrl><serviceName>ebpugateway</serviceName>" +
+                "<clientId>app1</clientId><clientSecret>s3cret</clientSecret>" +
+                "<epaasClientId>epa1</epaasClientId><epaasClientSecret>epsec</epaasClientSecret><epaasClientIv>iv</epaasClientIv>" +
+                "<epaasUrl>" + url + "/epaas</epaasUrl><platformcode>P1</platformcode><systemtype>S1</systemtype>" +
+                "<subService name=\"llm\" urlPrefix=\"/llm/\" /></client></apiClientProperties>");
         }
     }
 }
