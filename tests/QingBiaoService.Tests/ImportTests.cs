@@ -1,5 +1,6 @@
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using Alvorio.ImportMem;
 using DataBaseInterFace;
 using DataBaseInterFace.Model;
@@ -53,6 +54,31 @@ namespace QingBiaoService.Tests
                 .Where(q => q.DataType == EnumDataType.QingDan).ToList();
             Assert.NotEmpty(items);
             Assert.All(items, q => Assert.Equal(q.Dj.ToString(), q.DicData["DjWybc"]));
+        }
+
+        [Fact]
+        public void RegionImporter_Hubei2025_TotalsEachMeasureSectionOnItsOwn()
+        {
+            var xm = new XmData();
+            foreach (string rgf in new[] { "10", "20" })
+            {
+                var section = new QingBiaoData(EnumDataType.FenBu) { Cslb = 1 };
+                section.DicData["是否合并"] = "否";
+                var line = new QingBiaoData(EnumDataType.QingDan) { Cslb = 1 };
+                foreach (string key in new[] { "Clf", "Jxf", "Glf", "Lr" })
+                    line.DicData[key] = "0";
+                foreach (string key in new[] { "子目类别", "增值税销项税额", "进项可抵扣进项税", "据实列入可抵扣税额" })
+                    line.DicData[key] = "";
+                line.DicData["Rgf"] = rgf;
+                section.Children.Add(line);
+                xm.xmdw.ListCsxm.Add(section);
+            }
+            // The section totals are made by the private step InitDelayData runs after the base load.
+            typeof(Import_hubei2025).GetMethod("QtfyCljsptfeiZhSh", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(new Import_hubei2025(), new object[] { xm });
+
+            Assert.Equal("10", xm.xmdw.ListCsxm[0].DicData["人工费"]);
+            Assert.Equal("20", xm.xmdw.ListCsxm[1].DicData["人工费"]);
         }
 
         [Fact]
