@@ -82,6 +82,24 @@ namespace QingBiaoService.Tests
         }
 
         [Fact]
+        public void RegionImporter_HenanAnyang_PricesAContractorMaterialByItsUnitPrice()
+        {
+            var gc = new Dwgc(3) { xmParent = new XmData() };
+            var material = new QingBiaoData(EnumDataType.ChengBaoRenCeCl);
+            material.DicData["RcjId"] = "C1";
+            material.DicData["Sl"] = "2";
+            material.DicData["Sl3_1"] = "2";
+            material.DicData["Bj3_1"] = "5";
+            gc.ListQtxmEx.Add(material);
+            typeof(Import_henanYDJC_anyang).GetMethod("SetData5_1Ytsl", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(new Import_henanYDJC_anyang(), new object[] { gc });
+
+            QingBiaoData entry = gc.ListQtxmEx.Single(q => q.DataType == EnumDataType.Pscl);
+            Assert.Equal("5", entry.DicData["Bj3_1"]);
+            Assert.Equal("10", entry.DicData["Hj3_1"]);
+        }
+
+        [Fact]
         public void Initial_ConfigElementWithoutELb_Fails()
         {
             string dir = TestFiles.NewDir();
