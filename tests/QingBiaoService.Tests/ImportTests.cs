@@ -100,6 +100,20 @@ namespace QingBiaoService.Tests
         }
 
         [Fact]
+        public void RegionImporter_Guangdong40_ReadsFeeCodesInsideARoundedGroup()
+        {
+            var rows = new[] { new QingBiaoData(), new QingBiaoData() }.ToList();
+            rows[0].DicData["Fylb"] = "A";
+            rows[0].DicData["GLJDLF"] = "1.5";
+            rows[1].DicData["Fylb"] = "B";
+            rows[1].DicData["GLJDLF"] = "2";
+            object cost = typeof(Import_guangdong40).GetMethod("computeQDLabourCost", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(new Import_guangdong40(), new object[] { "ROUND(A+B,2)*2", rows });
+
+            Assert.Equal(7m, (decimal)cost);
+        }
+
+        [Fact]
         public void Initial_ConfigElementWithoutELb_Fails()
         {
             string dir = TestFiles.NewDir();
