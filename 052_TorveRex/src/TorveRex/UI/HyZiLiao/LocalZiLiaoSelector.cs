@@ -701,9 +701,10 @@ namespace TorveRex.UI.HyZiLiao
             myZiLiaoSelector.DisplayType = DisplayType;
             myZiLiaoSelector.CLBM = NodeType;
             myZiLiaoSelector.tbwhere = tbwww;
-            // The catalog code must contain a dot, because everything from the last dot on is
-            // dropped. For example, "01.02.03" becomes "01.02".
-            myZiLiaoSelector.FileCatalog = NodeFileCatalog.Substring(0, NodeFileCatalog.LastIndexOf('.'));
+            // Everything from the last dot on is dropped, so "01.02.03" becomes "01.02". A catalog
+            // code without a dot is used whole.
+            int dotIndex = NodeFileCatalog.LastIndexOf('.');
+            myZiLiaoSelector.FileCatalog = dotIndex >= 0 ? NodeFileCatalog.Substring(0, dotIndex) : NodeFileCatalog;
             TabPage tabpage = new TabPage();
             tabpage.Text = curSelectItem.Text;
             // SaveHuiYuanInfo matches this Tag against its table names to find the grid whose
