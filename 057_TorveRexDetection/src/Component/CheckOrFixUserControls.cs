@@ -309,13 +309,10 @@ namespace TorveRex.Detection.Component
                     {
                         while (queue != null && r != false && queue.Count > 0)
                         {
-                            if (queue.Count > 0)
-                            {
-                                CkResult = queue.Dequeue();
-                                if (CkResult.Key.Equals(DESEncrypt.DesDecrypt("y0HaD/WB+NI=")) && CkResult.Value.IsTrue())
-                                    r = false;
-                                SetCheckOrFixUserControlsImage(CkResult);
-                            }
+                            CkResult = queue.Dequeue();
+                            if (CkResult.Key.Equals(DESEncrypt.DesDecrypt("y0HaD/WB+NI=")) && CkResult.Value.IsTrue())
+                                r = false;
+                            SetCheckOrFixUserControlsImage(CkResult);
                         }
                         // Pushing n past MAXLISTEN marks the exit path, so the WaitForExit branch
                         // below is skipped.
