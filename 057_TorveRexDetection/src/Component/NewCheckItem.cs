@@ -357,16 +357,13 @@ namespace TorveRex.Detection.Component
                         // that message is still passed on for display.
                         while (Queue != null && flag != false && Queue.Count > 0)
                         {
-                            if (Queue.Count > 0)
-                            {
-                                CkResult = (KeyValuePair<string, IpcMsg>)Queue.Dequeue();
+                            CkResult = (KeyValuePair<string, IpcMsg>)Queue.Dequeue();
 
-                                if (CkResult.Key.Equals("SECURITY") && CkResult.Value.IsTrue())
-                                {
-                                    flag = false;
-                                }
-                                SetCheckOrFixUserControlsImage(CkResult);
+                            if (CkResult.Key.Equals("SECURITY") && CkResult.Value.IsTrue())
+                            {
+                                flag = false;
                             }
+                            SetCheckOrFixUserControlsImage(CkResult);
                         }
 
                         // Marks the exit path so the code below skips WaitForExit and kills only a
