@@ -248,7 +248,7 @@ namespace TorveRex.Detection.Component
 				Thread.Sleep(100);
 				RunTimeCount++;
 			}
-			if (pClient != null && (!DictContinue || RunTimeCount < MAXLISTEN))
+			if (!DictContinue)
 			{
 				pClient.WaitForExit();
 			}
