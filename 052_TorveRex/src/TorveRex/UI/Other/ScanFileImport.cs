@@ -235,10 +235,6 @@ namespace TorveRex.UI.Other
             // Every configured category must be finished; with no categories the result is true.
             foreach (string zizhicode in ComFunction.GetSplitList(TBContext.BasicDB.ZiZhiCodes, ';'))
             {
-                if (string.IsNullOrEmpty(zizhicode))
-                {
-                    continue;
-                }
                 if (!IsCurrentZiZhiFinish(zizhicode))
                 {
                     return false;
