@@ -73,13 +73,13 @@ namespace TorveRex.UI.SmartSign
                 // Past 5 the bar only advances while Value <= CurrentStepNum, so it climbs to
                 // CurrentStepNum + 1 and waits; e.g. with CurrentStepNum 40 it stops at 41. It
                 // passes 5 on its own, and it reaches 100 only once CurrentStepNum is 99 or more.
-                this.Invoke(new Action(() =>
-                {
-                    if (this.progressBar.Value <= this.CurrentStepNum || this.progressBar.Value <= 5) {
+                if (this.progressBar.Value <= this.CurrentStepNum || this.progressBar.Value <= 5) {
+                    this.Invoke(new Action(() =>
+                    {
                         this.progressBar.Value += 1;
                         this.lblPercent.Text = this.progressBar.Value.ToString() + "%";
-                    }
-                }));
+                    }));
+                }
 
                 // At 5 ms per step, going from 0 to 100 takes at least about 0.5 s.
                 Thread.Sleep(5);
