@@ -458,7 +458,6 @@ namespace TorveRex.UI.Other
 				// files instead of starting a new record.
 				FileGuid = (string.IsNullOrEmpty(FileGuid) ? Guid.NewGuid().ToString() : FileGuid);
 				FileName = Path.GetFileNameWithoutExtension(filePath);
-				DirectoryOpi.Exists(base.TBContext.IntelligentPath + curZiZhiCode + "\\", true);
 				text = base.TBContext.IntelligentPath + curZiZhiCode + "\\" + FileGuid;
 				DirectoryOpi.Exists(text + "\\", true);
 			}
