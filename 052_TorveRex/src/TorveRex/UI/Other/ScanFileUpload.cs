@@ -219,8 +219,7 @@ namespace TorveRex.UI.Other
 			string pdfSavepath = savePath + "\\file.pdf";
 			// Old database rows, saved files named "file" and the earlier source image are cleared
 			// before the new copies are written, so the fresh pdf is not deleted by this step.
-			DeleteSaveFile(pdfSavepath);
-			DeleteSaveFile(savePath);
+			DeleteSaveFile(pdfSavepath, savePath);
 			// The source image is copied next to the PDF under the name of the save folder plus
 			// its extension; FindFileLX later finds it by that name to learn the file type.
 			base.TBContext.FileOpi.Copy(filePath, text4, overWrite: true);
@@ -464,21 +463,24 @@ namespace TorveRex.UI.Other
 			return text;
 		}
 
-		private void DeleteSaveFile(string pdfSavepath)
+		private void DeleteSaveFile(params string[] pdfSavepaths)
 		{
 			base.TBContext.ProjectFileInfo.ExecuteNonQuery("delete ztb_construction_scanfile where zizhicode=@zizhicode and fileguid=@fileguid", new
 			{
 				zizhicode = curZiZhiCode,
 				fileguid = FileGuid
 			});
-			string[] files = Directory.GetFiles(Path.GetDirectoryName(pdfSavepath));
-			foreach (string text in files)
+			foreach (string pdfSavepath in pdfSavepaths)
 			{
-				// Every file whose name without extension matches the given path's is deleted, so
-				// both the pdf and the source image with the same name go.
-				if (Path.GetFileNameWithoutExtension(text) == Path.GetFileNameWithoutExtension(pdfSavepath))
+				string[] files = Directory.GetFiles(Path.GetDirectoryName(pdfSavepath));
+				foreach (string text in files)
 				{
-					File.Delete(text);
+					// Every file whose name without extension matches the given path's is deleted, so
+					// both the pdf and the source image with the same name go.
+					if (Path.GetFileNameWithoutExtension(text) == Path.GetFileNameWithoutExtension(pdfSavepath))
+					{
+						File.Delete(text);
+					}
 				}
 			}
 		}
@@ -525,9 +527,7 @@ namespace TorveRex.UI.Other
 			// DeleteSaveFile is given the GenVersion path, so it clears files named after that
 			// path in its folder, plus the database rows; file.pdf and the source image follow.
 			fileShowCtlPdf.CloseFile();
-			DeleteSaveFile(text);
-			DeleteSaveFile(Path.GetDirectoryName(text) + "\\file.pdf");
-			DeleteSaveFile(Path.GetDirectoryName(text));
+			DeleteSaveFile(text, Path.GetDirectoryName(text) + "\\file.pdf", Path.GetDirectoryName(text));
 			ShowLoad();
 			base.TBContext.ProjectFileInfo.DeleteGenInfo();
 			base.TBContext.ProjectFileInfo.UpdateStepMenuState(FileCatalog, FileTBMsg: false, FileIsPass: true);
