@@ -1484,7 +1484,6 @@ namespace TorveRex.UI.TechCheck
                         // Nodes flagged for manual review, plus nodes 0005 and 0006, count toward
                         // manualCount instead of errors.
                         manualCount += qBItem.nodes.Where<QBCheckResultItemNode>(p => (p.isRenGong == "true" || p.NodeCode == "TechFileStructure_0005" || p.NodeCode == "TechFileStructure_0006")).Count<QBCheckResultItemNode>();
-                        errorCount += qBItem.nodes.Where<QBCheckResultItemNode>(p => (p.CheckResult == "false" && (p.NodeCode != "TechFileStructure_0005" && p.NodeCode != "TechFileStructure_0006"))).ToList<QBCheckResultItemNode>().Count;
                         foreach (QBCheckResultItemNode qBNodeItem in qBItem.nodes.Where<QBCheckResultItemNode>(p => (p.CheckResult == "false" && (p.NodeCode != "TechFileStructure_0005" && p.NodeCode != "TechFileStructure_0006"))).ToList<QBCheckResultItemNode>())
                         {
                             MsgErrorItems += qBNodeItem.NodeName + "、";
@@ -1519,7 +1518,6 @@ namespace TorveRex.UI.TechCheck
                     }
                     int CtlWidth = CheckPointList.Width;
                     this.MsgErrorItems = "";
-                    errorCount = 0;
                     for (int j = dicFileReusult.Count; j > 0; j--)
                     {
                         AddCheckResult(dicFileReusult[j], j, CtlWidth);
