@@ -68,13 +68,12 @@ namespace TorveRex.UI.IxriRen.NewMockCalScore
             decimal Bvalue = 0;
             if (maxB > Cvalue)
             {
-                // The candidates are ordered ascending. A
-                // random pick is then made through a fresh Guid sort key, so repeated runs can
-                // give different B values.
-                Bvalue = scoreList.Where(s => s.Price > Cvalue && s.Price < maxB).OrderBy(s => s.Price ?? 0).OrderBy(x => Guid.NewGuid()).FirstOrDefault().Price ?? 0;
+                // A random pick is made through a fresh Guid sort key, so repeated runs can give
+                // different B values.
+                Bvalue = scoreList.Where(s => s.Price > Cvalue && s.Price < maxB).OrderBy(x => Guid.NewGuid()).FirstOrDefault().Price ?? 0;
             }
             else
-                Bvalue = scoreList.Where(s => s.Price > Cvalue).OrderBy(s => s.Price ?? 0).OrderBy(x => Guid.NewGuid()).FirstOrDefault().Price ?? 0;
+                Bvalue = scoreList.Where(s => s.Price > Cvalue).OrderBy(x => Guid.NewGuid()).FirstOrDefault().Price ?? 0;
             
             // Weights are 50/30/20, and K is given in percent.
             referenceValue = (A * 0.5m + Bvalue * 0.3m + Cvalue * 0.2m) * (parmK.Value/100);
