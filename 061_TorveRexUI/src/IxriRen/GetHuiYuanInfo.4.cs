@@ -193,19 +193,14 @@ namespace TorveRex.UI.IxriRen
                 }
                 else
                 {
-                    db.ExecuteNonQuery("delete from QyPMList where (danweiguid=@danweiguid or danweiguid=@danweiguid0) and MyType=@MyType", new
-                    {
-                        danweiguid = strCurrDWGuid,
-                        danweiguid0 = strCurrDWGuid.Split('★')[0],
-                        MyType = myType
-                    });
-                    foreach (XmlNode pmNode in main.ChildNodes)
+                    // The caller's type and each person's type are cleared, each distinct type once.
+                    foreach (string pmType in new[] { myType }.Concat(main.ChildNodes.Cast<XmlNode>().Select(this.GetDetailZhengType)).Distinct())
                     {
                         db.ExecuteNonQuery("delete from QyPMList where (danweiguid=@danweiguid or danweiguid=@danweiguid0) and MyType=@MyType", new
                         {
                             danweiguid = strCurrDWGuid,
                             danweiguid0 = strCurrDWGuid.Split('★')[0],
-                            MyType = this.GetDetailZhengType(pmNode)
+                            MyType = pmType
                         });
                     }
 
