@@ -590,8 +590,9 @@ namespace TorveRex.UI.IxriRen
                     // "danweiname,MC,Guid" or "DWName,MC" lists above. Guid may already come from
                     // a config mapping at this point, so the key has to be built after the mapping
                     // loop.
-                    NewRow["IsChoose"] = arraylst.Contains(NewRow[sFieldDanweiName]?.ToString()+ "," + NewRow["MC"]?.ToString() + (string.IsNullOrEmpty(strWhere) && (strType == "A1" || strType == "A0") ? "" : "," + NewRow["Guid"]?.ToString()));
-                    if (arraylst.Contains(NewRow[sFieldDanweiName]?.ToString() + "," + NewRow["MC"]?.ToString() + (string.IsNullOrEmpty(strWhere) && (strType == "A1" || strType == "A0") ? "" : "," + NewRow["Guid"]?.ToString())))
+                    string chooseKey = NewRow[sFieldDanweiName]?.ToString() + "," + NewRow["MC"]?.ToString() + (string.IsNullOrEmpty(strWhere) && (strType == "A1" || strType == "A0") ? "" : "," + NewRow["Guid"]?.ToString());
+                    NewRow["IsChoose"] = arraylst.Contains(chooseKey);
+                    if (arraylst.Contains(chooseKey))
                         GetDBValue(dbdataView, "Guid", NewRow);
                     ReDT.Rows.Add(NewRow);
 
