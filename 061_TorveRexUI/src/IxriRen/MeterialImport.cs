@@ -297,11 +297,10 @@ namespace TorveRex.UI.IxriRen
 
 
         /// <summary>
-        /// 根据当前登录用户权限显示操作按钮
+        /// Finds this node's TBFileMx in the template XML, or null.
         /// </summary>
-        private void SetButtonView_GLT()
+        private XmlNode GetTemplateFileNode()
         {
-            btnEdit.Visible = SystemInfo.IsAllowEdit();
             // The local template XML is named by template code, DQInfo and template name. If it is
             // missing, the project's PbzbPath file is used instead.
             string filePath = Application.StartupPath + "\\" + BasicDB.Instance.SoftWareArea + "\\ZBFiles\\" + this.TBContext.ProjectFileInfo.CurrentProject.UseZBTempCode + "-" + this.TBContext.DQInfo + "-" + this.TBContext.ProjectFileInfo.CurrentProject.UseZBTempName + ".xml";
@@ -314,7 +313,16 @@ namespace TorveRex.UI.IxriRen
             doc.Load(filePath);
             // FileCatalog is placed inside the XPath literal as it is, so a value containing an
             // apostrophe breaks the query.
-            XmlNode node = doc.SelectSingleNode("//XiangMuInfo/BiaoShu/TBFileTender/TBFileMx[@FileCatalog='" + this.FileCatalog + "']");
+            return doc.SelectSingleNode("//XiangMuInfo/BiaoShu/TBFileTender/TBFileMx[@FileCatalog='" + this.FileCatalog + "']");
+        }
+
+        /// <summary>
+        /// 根据当前登录用户权限显示操作按钮
+        /// </summary>
+        private void SetButtonView_GLT()
+        {
+            btnEdit.Visible = SystemInfo.IsAllowEdit();
+            XmlNode node = GetTemplateFileNode();
             if (node == null)
             {
                 btnStartImportFile.Visible = false;
@@ -331,17 +339,8 @@ namespace TorveRex.UI.IxriRen
         {
             if (!string.IsNullOrEmpty(this.TBContext.ProjectFileInfo.GetProjectInforEx("招标文件公司")) && this.TBContext.ProjectFileInfo.GetProjectInforEx("招标文件公司") != "新点")
             {
-                XmlDocument doc = new XmlDocument();
-
-                string filePath = Application.StartupPath + "\\" + BasicDB.Instance.SoftWareArea + "\\ZBFiles\\" + this.TBContext.ProjectFileInfo.CurrentProject.UseZBTempCode + "-" + this.TBContext.DQInfo + "-" + this.TBContext.ProjectFileInfo.CurrentProject.UseZBTempName + ".xml";
-                // As in SetButtonView_GLT, the project's PbzbPath file is used when the local
-                // template is missing, and a missing node ends the handler.
-                if (!File.Exists(filePath))
-                {
-                    filePath = this.TBContext.ProjectFileInfo.PbzbPath;
-                }
-                doc.Load(filePath);
-                XmlNode node = doc.SelectSingleNode("//XiangMuInfo/BiaoShu/TBFileTender/TBFileMx[@FileCatalog='" + this.FileCatalog + "']");
+                // As in SetButtonView_GLT, a missing node ends the handler.
+                XmlNode node = GetTemplateFileNode();
                 if (node == null)
                 {
                     return;
