@@ -428,6 +428,14 @@ namespace TorveRex.UI.IxriRen
         }
 
         /// <summary>
+        /// True for a stored original of curZiZhiCode: same base name, not the PDF copy.
+        /// </summary>
+        private bool IsOriginalFile(string path)
+        {
+            return !path.EndsWith(".pdf") && System.IO.Path.GetFileNameWithoutExtension(path) == curZiZhiCode;
+        }
+
+        /// <summary>
         /// Finds the original file saved under IntelligentPath with the same base name as
         /// curZiZhiCode but a non-PDF extension, and returns its file type.
         /// </summary>
@@ -439,7 +447,7 @@ namespace TorveRex.UI.IxriRen
             {
                 // If several originals match, the last one listed wins. The PDF copy is excluded
                 // because it shares the base name.
-                if (!curfilename.EndsWith(".pdf") && System.IO.Path.GetFileNameWithoutExtension(curfilename) == curZiZhiCode)
+                if (IsOriginalFile(curfilename))
                     fileTag = System.IO.Path.GetExtension(curfilename);
             }
 
@@ -631,7 +639,7 @@ namespace TorveRex.UI.IxriRen
                 string cainPath = TBContext.IntelligentPath + curZiZhiCode + ext;
                 foreach (string oldfile in System.IO.Directory.GetFiles(TBContext.IntelligentPath))
                 {
-                    if (!oldfile.EndsWith(".pdf") && System.IO.Path.GetFileNameWithoutExtension(oldfile) == curZiZhiCode)
+                    if (IsOriginalFile(oldfile))
                         FileOpi.Delete(oldfile);
                 }
                 TBContext.FileOpi.Copy(openFileDialog1.FileName, cainPath, true);
