@@ -618,7 +618,6 @@ namespace TorveRex.Bizlogic.lorvenia
         /// </summary>
         public override string CompareTBH()
         {
-            System.Windows.Forms.WebBrowser webBrow = null;
             string strValue, strKey, strKeyAttribute;
             string re = "";
             Dictionary<string, string[]> dic = GetCompareTBH_JS();
@@ -653,7 +652,7 @@ namespace TorveRex.Bizlogic.lorvenia
                     if (dv.Count > 0 && dv[0]["DisplayType"].ToString() == "22")
                     {
                         string url = TBContext.ProjectFileInfo.GetFile(dv[0]["FileName"].ToString(), TBHFileCatalog, true);
-                        webBrow = null;
+                        System.Windows.Forms.WebBrowser webBrow = null;
                         if (!string.IsNullOrEmpty(url))
                         {
                             // CopyTempCtyle runs before the page loads.
