@@ -1,5 +1,4 @@
 using System;
-using System.Linq;
 using System.Windows;
 using System.IO;
 using System.Windows.Resources;
@@ -26,12 +25,6 @@ namespace Alvorio.WPF.ZaoJia.Print
                     FrameworkElement element = (FrameworkElement)System.Windows.Markup.XamlReader.Parse(reader3.ReadToEnd());
                     // The cast throws if "content" names something other than a Grid.
                     Grid grid = (Grid)element.FindName("content");
-                    if (grid != null)
-                    {
-                        foreach (TreeViewItem item in grid.Children.OfType<TreeViewItem>())
-                        {
-                        }
-                    }
                 }
             }
             catch (Exception e)
