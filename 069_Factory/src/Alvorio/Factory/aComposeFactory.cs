@@ -244,15 +244,9 @@ namespace Alvorio.Factory
             if (q1.Count() == 1)
             {
                 var tmp = q1.First();
-                Func<KeyValuePair<FactoryEnum, IMvvmData>, bool> fs3 = s =>
-                {
-                    if (s.Key == FactoryEnum.Pdf_01_GC)
-                        return true;
-                    return false;
-                };
                 // Overwrites the value when Pdf_01_GC is already present. Otherwise it calls Add
                 // to insert it.
-                if (tmp.Item2.Where(fs3).Count() == 1)
+                if (tmp.Item2.ContainsKey(FactoryEnum.Pdf_01_GC))
                 {
                     tmp.Item2[FactoryEnum.Pdf_01_GC] = gc as ManageShare;
                 }
