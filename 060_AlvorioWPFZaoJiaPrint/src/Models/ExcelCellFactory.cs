@@ -40,12 +40,7 @@ namespace Alvorio.WPF.ZaoJia.Print.Models
         /// </summary>
         public override void CreateCellContent(C1FlexGrid grid, Border bdr, CellRange rng)
         {
-            RoutedEventHandler oldHandler;
-            if (_focusHandlers.TryGetValue(bdr, out oldHandler))
-            {
-                grid.GotFocus -= oldHandler;
-                _focusHandlers.Remove(bdr);
-            }
+            RemoveFocusHandler(grid, bdr);
 
             if (rng.Column <= 4)
             {
@@ -235,17 +230,28 @@ namespace Alvorio.WPF.ZaoJia.Print.Models
         {
             cell.ClearValue(SelectedItemClass.AttachValueProperty);
 
-            RoutedEventHandler focusHandler;
             var border = cell as Border;
-            if (border != null && _focusHandlers.TryGetValue(border, out focusHandler))
+            if (border != null)
             {
-                grid.GotFocus -= focusHandler;
-                _focusHandlers.Remove(border);
+                RemoveFocusHandler(grid, border);
             }
 
             base.DisposeCell(grid, cellType, cell);
         }
         #endregion
+
+        /// <summary>
+        /// Detaches the focus handler that CreateCellContent added for this cell, if any.
+        /// </summary>
+        void RemoveFocusHandler(C1FlexGrid grid, Border bdr)
+        {
+            RoutedEventHandler focusHandler;
+            if (_focusHandlers.TryGetValue(bdr, out focusHandler))
+            {
+                grid.GotFocus -= focusHandler;
+                _focusHandlers.Remove(bdr);
+            }
+        }
 
         /// <summary>
         /// A per-row style is applied after the base styles so it overrides them. Only body cells
