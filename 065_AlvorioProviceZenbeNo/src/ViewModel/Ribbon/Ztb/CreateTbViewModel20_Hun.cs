@@ -348,25 +348,7 @@ namespace Alvorio.Provice.ZenbeNo.ViewModel.Ribbon.Ztb
                 // The progress display is reverted before the message is shown, so the bar does
                 // not stay up after a failed start.
                 RevertSignProgress();
-                // Key and format errors get a project-data message. Any other exception gets the
-                // generic unknown-error message.
-                if (e is global::System.Collections.Generic.KeyNotFoundException || e is global::System.FormatException)
-                {
-                    // A missing flag is treated as 工程量清单 before it is compared with 9, so a null
-                    // flag never selects the empty-template message.
-                    if ((SelectedTenderItem.Ztb_Flag.HasValue ? SelectedTenderItem.Ztb_Flag.Value : (int)switch_flag.工程量清单) == 9)
-                    {
-                        WeakMessageBox.Instance.ShowMessage<LocalMessage_ZTB>(LocalMessage_ZTB.P_Ztb_Warning_Empty_Gcmb);
-                    }
-                    else
-                    {
-                        WeakMessageBox.Instance.ShowMessage<LocalMessage_ZTB>(LocalMessage_ZTB.P_Ztb_Warning_ProjectList_Input_Error);
-                    }
-                }
-                else
-                {
-                    WeakMessageBox.Instance.ShowMessage<LocalMessage>(LocalMessage.P_Comm_Msg_UnKnow);
-                }
+                ShowCreateTbError(e);
             }
 
         }
@@ -384,8 +366,12 @@ namespace Alvorio.Provice.ZenbeNo.ViewModel.Ribbon.Ztb
 
         private void ShowCreateTbError(System.Exception e)
         {
+            // Key and format errors get a project-data message. Any other exception gets the
+            // generic unknown-error message.
             if (e is global::System.Collections.Generic.KeyNotFoundException || e is global::System.FormatException)
             {
+                // A missing flag is treated as 工程量清单 before it is compared with 9, so a null
+                // flag never selects the empty-template message.
                 if ((SelectedTenderItem.Ztb_Flag.HasValue ? SelectedTenderItem.Ztb_Flag.Value : (int)switch_flag.工程量清单) == 9)
                 {
                     WeakMessageBox.Instance.ShowMessage<LocalMessage_ZTB>(LocalMessage_ZTB.P_Ztb_Warning_Empty_Gcmb);
