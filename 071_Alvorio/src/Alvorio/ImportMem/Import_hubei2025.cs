@@ -227,30 +227,28 @@ namespace Alvorio.ImportMem
                     }
                 }
             }
-            // These totals are declared outside the section loop and are reset at the start of
-            // every qualifying measure section.
-            decimal rgf = 0;
-            decimal clf = 0;
-            decimal jxf = 0;
-            decimal glf = 0;
-            decimal lr = 0;
-            decimal all = 0;
-            decimal jxse = 0;
-            decimal jsse = 0;
-
-
-            decimal hsrgf = 0;
-            decimal hsclf = 0;
-            decimal hsjxf = 0;
-            decimal hsglf = 0;
-            decimal hslr = 0;
-            decimal hsall = 0;
-            decimal hsjxse = 0;
-            decimal hsjsse = 0;
             foreach (var item in k.xmdw.ListCsxm.Where(s=>s.DataType==EnumDataType.FenBu && s.Cslb==1))
             {
-                rgf = clf = jxf = glf = lr = all = jxse = jsse = 0;
-                hsrgf = hsclf = hsjxf = hsglf = hslr = hsall = hsjxse = hsjsse = 0;
+                // These totals are declared inside the section loop, so each qualifying measure
+                // section starts from zero.
+                decimal rgf = 0;
+                decimal clf = 0;
+                decimal jxf = 0;
+                decimal glf = 0;
+                decimal lr = 0;
+                decimal all = 0;
+                decimal jxse = 0;
+                decimal jsse = 0;
+
+
+                decimal hsrgf = 0;
+                decimal hsclf = 0;
+                decimal hsjxf = 0;
+                decimal hsglf = 0;
+                decimal hslr = 0;
+                decimal hsall = 0;
+                decimal hsjxse = 0;
+                decimal hsjsse = 0;
                 foreach (var f in item.Children)
                 {
                     if (f.Cslb == 1)
