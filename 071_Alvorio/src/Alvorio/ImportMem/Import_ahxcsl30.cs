@@ -255,13 +255,16 @@ namespace Alvorio.ImportMem
                         // This branch tests the parent's own djfs, not the value just written to
                         // the fee line. With djfs "2", qita is included: jzgz 100, zcs 20, sjs 5,
                         // sgf 3, qita 2 gives 130.00. Any other djfs gives 128.00.
-                        if (!another.DicData.ContainsKey("jrfy") && fbfx.DicData["djfs"] == "2")
+                        if (!another.DicData.ContainsKey("jrfy"))
                         {
-                            another.DicData.Add("jrfy", Math.Round(jzgz + zcs + sjs + sgf + qita, 2, MidpointRounding.AwayFromZero).ToString());
-                        }
-                        else if (!another.DicData.ContainsKey("jrfy"))
-                        {
-                            another.DicData.Add("jrfy", Math.Round(jzgz + zcs + sjs + sgf, 2, MidpointRounding.AwayFromZero).ToString());
+                            if (fbfx.DicData["djfs"] == "2")
+                            {
+                                another.DicData.Add("jrfy", Math.Round(jzgz + zcs + sjs + sgf + qita, 2, MidpointRounding.AwayFromZero).ToString());
+                            }
+                            else
+                            {
+                                another.DicData.Add("jrfy", Math.Round(jzgz + zcs + sjs + sgf, 2, MidpointRounding.AwayFromZero).ToString());
+                            }
                         }
                     }
                     else if (another.DicData["dm"] == "2")
