@@ -223,7 +223,7 @@ namespace Alvorio.Minonor.Api.ztb.api.client.utils
                 req.Headers.Add("Authorization", headerMap["Authorization"]);
                 req.Headers.Add("(Charset)", "UTF-8 " + headerMap["(Charset)"]);
                 
-                string postData = string.Format("Content-Disposition:form-data;name=\"requestStr\";filename=\"requestStr\";\r\n\r\n", "file", filepath);
+                string postData = "Content-Disposition:form-data;name=\"requestStr\";filename=\"requestStr\";\r\n\r\n";
                 byte[] paraData = System.Text.Encoding.UTF8.GetBytes(postData);
 
                 reqstream.Write(boundarybytes, 0, boundarybytes.Length);
