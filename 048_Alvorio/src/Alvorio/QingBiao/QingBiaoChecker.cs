@@ -738,12 +738,18 @@ namespace Alvorio.QingBiao
             return Fun.AutoReview(zbxm, tbxm, Welrimex_General);
         }
 
+        /// <summary>
+        /// The configured TableType, or 3 when it does not parse. A missing TableType key throws.
+        /// </summary>
+        private int TableTypeOrDefault()
+        {
+            int checkBh;
+            return int.TryParse(currentConfig.DicEleName["TableType"], out checkBh) ? checkBh : 3;
+        }
+
         protected virtual bool Welrimex_Auto_General(XmData zbxm, XmData tbxm)
         {
-            int checkBh = 3;
-            // If TableType does not parse, checkBh is set back to the starting 3. A missing
-            // TableType key throws.
-            if (!int.TryParse(currentConfig.DicEleName["TableType"], out checkBh)) checkBh = 3;
+            int checkBh = TableTypeOrDefault();
             return Fun.Welrimex_Auto_General(zbxm, tbxm, Welrimex_General, checkBh);
         }
 
@@ -1087,8 +1093,7 @@ namespace Alvorio.QingBiao
         /// <returns></returns>
         protected virtual bool CheckAutoPrimaryRows(XmData zbxm, XmData tbxm)
         {
-            int checkBh = 3;
-            if (!int.TryParse(currentConfig.DicEleName["TableType"], out checkBh)) checkBh = 3;
+            int checkBh = TableTypeOrDefault();
             return Fun.Welrimex_Auto_General(zbxm, tbxm, CheckAutoPrimaryRows, checkBh);
         }
 
@@ -2401,8 +2406,7 @@ namespace Alvorio.QingBiao
 
         protected virtual bool Welrimex_General_ZbTbDifferent(XmData zbxm, XmData tbxm)
         {
-            int checkBh = 3;
-            if (!int.TryParse(currentConfig.DicEleName["TableType"], out checkBh)) checkBh = 3;
+            int checkBh = TableTypeOrDefault();
             return Fun.Welrimex_Auto_General(zbxm, tbxm, Welrimex_ZbTbDifferent, checkBh);
         }
 
@@ -2432,8 +2436,7 @@ namespace Alvorio.QingBiao
 
         protected virtual bool Welrimex_General_Hz(XmData zbxm, XmData tbxm)
         {
-            int checkBh = 3;
-            if (!int.TryParse(currentConfig.DicEleName["TableType"], out checkBh)) checkBh = 3;
+            int checkBh = TableTypeOrDefault();
             return Fun.Welrimex_Auto_General(zbxm, tbxm, CheckGroupedValues, checkBh);
         }
 
@@ -2525,8 +2528,7 @@ namespace Alvorio.QingBiao
 
         protected virtual bool Welrimex_General_ZJ30(XmData zbxm, XmData tbxm)
         {
-            int checkBh = 3;
-            if (!int.TryParse(currentConfig.DicEleName["TableType"], out checkBh)) checkBh = 3;
+            int checkBh = TableTypeOrDefault();
             return Fun.Welrimex_Auto_General(zbxm, tbxm, CheckGroupedLimit, checkBh);
         }
 
@@ -2676,8 +2678,7 @@ namespace Alvorio.QingBiao
         /// <returns></returns>
         protected virtual bool CheckProjectRows(XmData zbxm, XmData tbxm)
         {
-            int checkBh = 3;
-            if (!int.TryParse(currentConfig.DicEleName["TableType"], out checkBh)) checkBh = 3;
+            int checkBh = TableTypeOrDefault();
             // The bid's other-info rows act as the reference side, and its units are matched
             // against them.
             List<QingBiaoData> ztbdata = tbxm.QtxxList.ToList();
@@ -3050,8 +3051,7 @@ namespace Alvorio.QingBiao
 
         protected virtual bool Welrimex_General_TbDifferent(XmData zbxm, XmData tbxm)
         {
-            int checkBh = 3;
-            if (!int.TryParse(currentConfig.DicEleName["TableType"], out checkBh)) checkBh = 3;
+            int checkBh = TableTypeOrDefault();
             return Fun.Welrimex_Auto_General(zbxm, tbxm, Welrimex_General_TbDifferent, checkBh);
         }
 
