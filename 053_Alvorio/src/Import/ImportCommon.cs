@@ -201,14 +201,15 @@ namespace Alvorio.Import
                         // Decimal, Int32, Double, Single, Int64, Int16, DateTime and Boolean
                         // count here, so an empty value becomes DBNull for them. Other types are
                         // treated as text.
-                        if (dt.Columns[fdName].DataType == Type.GetType("System.Decimal") ||
-                            dt.Columns[fdName].DataType == Type.GetType("System.Int32") ||
-                            dt.Columns[fdName].DataType == Type.GetType("System.Double") ||
-                            dt.Columns[fdName].DataType == Type.GetType("System.Single") ||
-                            dt.Columns[fdName].DataType == Type.GetType("System.Int64") ||
-                            dt.Columns[fdName].DataType == Type.GetType("System.Int16") ||
-                            dt.Columns[fdName].DataType == Type.GetType("System.DateTime") ||
-                            dt.Columns[fdName].DataType == Type.GetType("System.Boolean")
+                        var colType = dt.Columns[fdName].DataType;
+                        if (colType == typeof(decimal) ||
+                            colType == typeof(int) ||
+                            colType == typeof(double) ||
+                            colType == typeof(float) ||
+                            colType == typeof(long) ||
+                            colType == typeof(short) ||
+                            colType == typeof(DateTime) ||
+                            colType == typeof(bool)
                             )
                         {
                             dicNumField.Add(fdName, true);
