@@ -222,8 +222,9 @@ namespace Alvorio.Import
                         // Decimal, Int32, Double, Single, Int64, Int16, DateTime and Boolean are
                         // marked true, so an empty value for them is stored as DBNull. Other types
                         // are marked false.
-                        if (schema.Columns[tempcol].DataType == System.Type.GetType("System.Decimal") || schema.Columns[tempcol].DataType == System.Type.GetType("System.Int32") || schema.Columns[tempcol].DataType == System.Type.GetType("System.Double") || schema.Columns[tempcol].DataType == System.Type.GetType("System.Single")
-                            || schema.Columns[tempcol].DataType == System.Type.GetType("System.Int64") || schema.Columns[tempcol].DataType == System.Type.GetType("System.Int16") || schema.Columns[tempcol].DataType == System.Type.GetType("System.DateTime") || schema.Columns[tempcol].DataType == System.Type.GetType("System.Boolean"))
+                        System.Type colType = schema.Columns[tempcol].DataType;
+                        if (colType == typeof(decimal) || colType == typeof(int) || colType == typeof(double) || colType == typeof(float)
+                            || colType == typeof(long) || colType == typeof(short) || colType == typeof(System.DateTime) || colType == typeof(bool))
                         {
                             dicNumField.Add(tempcol, true);
                         }
