@@ -56,9 +56,9 @@ namespace Alvorio.Ztb.PdfToMd.Service
                 {
                     string cell = "";
                     // Columns with no matching cell in this row are left empty.
-                    int idx = cells != null ? cells.FindIndex(x => x.ColumnIndex == c) : -1;
-                    if (idx >= 0)
-                        cell = EscapeHtml(cells[idx].Content);
+                    var match = cells?.Find(x => x.ColumnIndex == c);
+                    if (match != null)
+                        cell = EscapeHtml(match.Content);
                     if (r == 0)
                         sb.AppendLine($"    <th>{cell}</th>");
                     else
