@@ -183,7 +183,7 @@ namespace TorveRex.UI.TelmeLin
 										string htmlValue2 = ComFunction.GetHtmlValue(this.webBrowser1.Document, "Gq_start");
 										DateTime dateTime;
 										DateTime dateTime2;
-										if (!string.IsNullOrEmpty(htmlValue2) && !string.IsNullOrEmpty(htmlValue) && DateTime.TryParse(htmlValue2, out dateTime) && DateTime.TryParse(htmlValue, out dateTime2))
+										if (DateTime.TryParse(htmlValue2, out dateTime) && DateTime.TryParse(htmlValue, out dateTime2))
 										{
 											// The duration counts both the start and end dates.
 											// For example, a start of the 1st and an end of the
