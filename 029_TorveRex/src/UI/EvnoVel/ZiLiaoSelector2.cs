@@ -402,14 +402,7 @@ namespace TorveRex.UI.EvnoVel
             }
 
             // The validity column is hidden when no attachment has a date.
-            if (!ColContainsVal(dataGridView2.DataSource as DataView, "yxqShow"))
-            {
-                dataGridView2.Columns["Column6"].Visible = false;
-            }
-            else
-            {
-                dataGridView2.Columns["Column6"].Visible = true;
-            }
+            dataGridView2.Columns["Column6"].Visible = ColContainsVal(dataGridView2.DataSource as DataView, "yxqShow");
         }
     }
 }
