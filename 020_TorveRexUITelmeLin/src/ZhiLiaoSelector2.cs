@@ -517,14 +517,7 @@ namespace TorveRex.UI.TelmeLin
             }
 
             // The expiry column is hidden when no attachment for this item has an expiry value.
-            if (!base.ColContainsVal(this.dataGridView2.DataSource as DataView, "yxqShow"))
-            {
-                this.dataGridView2.Columns["Column6"].Visible = false;
-            }
-            else
-            {
-                this.dataGridView2.Columns["Column6"].Visible = true;
-            }
+            this.dataGridView2.Columns["Column6"].Visible = base.ColContainsVal(this.dataGridView2.DataSource as DataView, "yxqShow");
         }
 	}
 }
