@@ -262,12 +262,17 @@ namespace TorveRex.UI.MiriRix
                     // loop only adds what the IsZGYS block puts back.
                     dv.Table.Rows.Clear();
                 }
+                // A single saved row with a blank key counts as no saved data, so the IsZGYS row
+                // below is still looked up.
+                if (KBYLB.Rows.Count == 1 && string.IsNullOrEmpty(KBYLB.Rows[0][0].ToString()))
+                {
+                    KBYLB.Rows.Clear();
+                }
                 // With IsZGYS == 1 and no saved TBYiLanBiao rows, the bidder-name row is the only
                 // one looked up; saved rows are shown as they are. The row has only KeyName and
                 // Attribute set, so AtrrPath and keyExt read as "". It takes the letter-page path
                 // and gets Type 1.
-                if (TBContext.ProjectFileInfo.CurrentProject.IsZGYS == 1 &&
-                    (KBYLB.Rows.Count == 0 || (KBYLB.Rows.Count == 1 && string.IsNullOrEmpty(KBYLB.Rows[0][0].ToString()))))
+                if (TBContext.ProjectFileInfo.CurrentProject.IsZGYS == 1 && KBYLB.Rows.Count == 0)
                 {
                     dv.Table.Rows.Clear();
                     DataRow row = dv.Table.NewRow();
@@ -277,12 +282,6 @@ namespace TorveRex.UI.MiriRix
                 }
                 XmlDocument doc = null;
                 WebBrowser web = null;
-                // This check comes after the IsZGYS row was added, so the bidder-name row is still
-                // looked up even when the saved rows are cleared here.
-                if (KBYLB.Rows.Count == 1 && string.IsNullOrEmpty(KBYLB.Rows[0][0].ToString()))
-                {
-                    KBYLB.Rows.Clear();
-                }
 
                 foreach (DataRowView drv1 in dv)
                 {
@@ -463,23 +462,22 @@ namespace TorveRex.UI.MiriRix
                     {
                         dv.Table.Rows.Clear();
                     }
-                    // As in the "00" branch, with IsZGYS == 1 the bidder-name row is added only
-                    // when there are no saved rows.
-                    if (TBContext.ProjectFileInfo.CurrentProject.IsZGYS == 1 &&
-                        (KBYLB.Rows.Count == 0 || (KBYLB.Rows.Count == 1 && string.IsNullOrEmpty(KBYLB.Rows[0][0].ToString()))))
-                    {
-                        dv.Table.Rows.Clear();
-                        DataRow row = dv.Table.NewRow();
-                        row["KeyName"] = "投标人名称";
-                        row["Attribute"] = "sys_TBDW";
-                        dv.Table.Rows.Add(row);
-                    }
                     // A saved set made of one row with a blank key is treated as no saved data.
                     // The definitions were already cleared above, so the loop then adds only the
                     // IsZGYS row, if any.
                     if (KBYLB.Rows.Count == 1 && string.IsNullOrEmpty(KBYLB.Rows[0][0].ToString()))
                     {
                         KBYLB.Rows.Clear();
+                    }
+                    // As in the "00" branch, with IsZGYS == 1 the bidder-name row is added only
+                    // when there are no saved rows.
+                    if (TBContext.ProjectFileInfo.CurrentProject.IsZGYS == 1 && KBYLB.Rows.Count == 0)
+                    {
+                        dv.Table.Rows.Clear();
+                        DataRow row = dv.Table.NewRow();
+                        row["KeyName"] = "投标人名称";
+                        row["Attribute"] = "sys_TBDW";
+                        dv.Table.Rows.Add(row);
                     }
                 }
                 else
@@ -659,18 +657,17 @@ namespace TorveRex.UI.MiriRix
                     {
                         dv.Table.Rows.Clear();
                     }
-                    if (TBContext.ProjectFileInfo.CurrentProject.IsZGYS == 1 &&
-                        (KBYLB.Rows.Count == 0 || (KBYLB.Rows.Count == 1 && string.IsNullOrEmpty(KBYLB.Rows[0][0].ToString()))))
+                    if (KBYLB.Rows.Count == 1 && string.IsNullOrEmpty(KBYLB.Rows[0][0].ToString()))
+                    {
+                        KBYLB.Rows.Clear();
+                    }
+                    if (TBContext.ProjectFileInfo.CurrentProject.IsZGYS == 1 && KBYLB.Rows.Count == 0)
                     {
                         dv.Table.Rows.Clear();
                         DataRow row = dv.Table.NewRow();
                         row["KeyName"] = "投标人名称";
                         row["Attribute"] = "sys_TBDW";
                         dv.Table.Rows.Add(row);
-                    }
-                    if (KBYLB.Rows.Count == 1 && string.IsNullOrEmpty(KBYLB.Rows[0][0].ToString()))
-                    {
-                        KBYLB.Rows.Clear();
                     }
                 }
                 else
@@ -881,8 +878,13 @@ namespace TorveRex.UI.MiriRix
                 {
                     dv.Table.Rows.Clear();
                 }
-                if (TBContext.ProjectFileInfo.CurrentProject.IsZGYS == 1 &&
-                    (KBYLB.Rows.Count == 0 || (KBYLB.Rows.Count == 1 && string.IsNullOrEmpty(KBYLB.Rows[0][0].ToString()))))
+                // A single saved row with a blank key counts as no saved data, so the IsZGYS row
+                // below is still looked up.
+                if (KBYLB.Rows.Count == 1 && string.IsNullOrEmpty(KBYLB.Rows[0][0].ToString()))
+                {
+                    KBYLB.Rows.Clear();
+                }
+                if (TBContext.ProjectFileInfo.CurrentProject.IsZGYS == 1 && KBYLB.Rows.Count == 0)
                 {
                     dv.Table.Rows.Clear();
                     DataRow row = dv.Table.NewRow();
@@ -897,12 +899,6 @@ namespace TorveRex.UI.MiriRix
                 }
                 XmlDocument doc = null;
                 WebBrowser web = null;
-                // Runs after the IsZGYS row was added, so clearing a blank saved row still leaves
-                // that lookup in place.
-                if (KBYLB.Rows.Count == 1 && string.IsNullOrEmpty(KBYLB.Rows[0][0].ToString()))
-                {
-                    KBYLB.Rows.Clear();
-                }
 
                 foreach (DataRowView drv1 in dv)
                 {
@@ -1268,8 +1264,11 @@ namespace TorveRex.UI.MiriRix
                     {
                         dv.Table.Rows.Clear();
                     }
-                    if (TBContext.ProjectFileInfo.CurrentProject.IsZGYS == 1 &&
-                        (KBYLB.Rows.Count == 0 || (KBYLB.Rows.Count == 1 && string.IsNullOrEmpty(KBYLB.Rows[0][0].ToString()))))
+                    if (KBYLB.Rows.Count == 1 && string.IsNullOrEmpty(KBYLB.Rows[0][0].ToString()))
+                    {
+                        KBYLB.Rows.Clear();
+                    }
+                    if (TBContext.ProjectFileInfo.CurrentProject.IsZGYS == 1 && KBYLB.Rows.Count == 0)
                     {
                         dv.Table.Rows.Clear();
                         DataRow row = dv.Table.NewRow();
@@ -1279,10 +1278,6 @@ namespace TorveRex.UI.MiriRix
                     }
                     XmlDocument doc = null;
                     WebBrowser web = null;
-                    if (KBYLB.Rows.Count == 1 && string.IsNullOrEmpty(KBYLB.Rows[0][0].ToString()))
-                    {
-                        KBYLB.Rows.Clear();
-                    }
 
                     foreach (DataRowView drv1 in dv)
                     {
@@ -1434,8 +1429,11 @@ namespace TorveRex.UI.MiriRix
                     {
                         dv.Table.Rows.Clear();
                     }
-                    if (TBContext.ProjectFileInfo.CurrentProject.IsZGYS == 1 &&
-                        (KBYLB.Rows.Count == 0 || (KBYLB.Rows.Count == 1 && string.IsNullOrEmpty(KBYLB.Rows[0][0].ToString()))))
+                    if (KBYLB.Rows.Count == 1 && string.IsNullOrEmpty(KBYLB.Rows[0][0].ToString()))
+                    {
+                        KBYLB.Rows.Clear();
+                    }
+                    if (TBContext.ProjectFileInfo.CurrentProject.IsZGYS == 1 && KBYLB.Rows.Count == 0)
                     {
                         dv.Table.Rows.Clear();
                         DataRow row = dv.Table.NewRow();
@@ -1445,10 +1443,6 @@ namespace TorveRex.UI.MiriRix
                     }
                     XmlDocument doc = null;
                     WebBrowser web = null;
-                    if (KBYLB.Rows.Count == 1 && string.IsNullOrEmpty(KBYLB.Rows[0][0].ToString()))
-                    {
-                        KBYLB.Rows.Clear();
-                    }
 
                     foreach (DataRowView drv1 in dv)
                     {
@@ -1956,8 +1950,11 @@ namespace TorveRex.UI.MiriRix
                 {
                     dv.Table.Rows.Clear();
                 }
-                if (TBContext.ProjectFileInfo.CurrentProject.IsZGYS == 1 &&
-                    (KBYLB.Rows.Count == 0 || (KBYLB.Rows.Count == 1 && string.IsNullOrEmpty(KBYLB.Rows[0][0].ToString()))))
+                if (KBYLB.Rows.Count == 1 && string.IsNullOrEmpty(KBYLB.Rows[0][0].ToString()))
+                {
+                    KBYLB.Rows.Clear();
+                }
+                if (TBContext.ProjectFileInfo.CurrentProject.IsZGYS == 1 && KBYLB.Rows.Count == 0)
                 {
                     dv.Table.Rows.Clear();
                     DataRow row = dv.Table.NewRow();
@@ -1967,10 +1964,6 @@ namespace TorveRex.UI.MiriRix
                 }
                 XmlDocument doc = null;
                 WebBrowser web = null;
-                if (KBYLB.Rows.Count == 1 && string.IsNullOrEmpty(KBYLB.Rows[0][0].ToString()))
-                {
-                    KBYLB.Rows.Clear();
-                }
 
                 foreach (DataRowView drv1 in dv)
                 {
@@ -2126,8 +2119,11 @@ namespace TorveRex.UI.MiriRix
                 {
                     dv.Table.Rows.Clear();
                 }
-                if (TBContext.ProjectFileInfo.CurrentProject.IsZGYS == 1 &&
-                    (KBYLB.Rows.Count == 0 || (KBYLB.Rows.Count == 1 && string.IsNullOrEmpty(KBYLB.Rows[0][0].ToString()))))
+                if (KBYLB.Rows.Count == 1 && string.IsNullOrEmpty(KBYLB.Rows[0][0].ToString()))
+                {
+                    KBYLB.Rows.Clear();
+                }
+                if (TBContext.ProjectFileInfo.CurrentProject.IsZGYS == 1 && KBYLB.Rows.Count == 0)
                 {
                     dv.Table.Rows.Clear();
                     DataRow row = dv.Table.NewRow();
@@ -2137,10 +2133,6 @@ namespace TorveRex.UI.MiriRix
                 }
                 XmlDocument doc = null;
                 WebBrowser web = null;
-                if (KBYLB.Rows.Count == 1 && string.IsNullOrEmpty(KBYLB.Rows[0][0].ToString()))
-                {
-                    KBYLB.Rows.Clear();
-                }
 
                 foreach (DataRowView drv1 in dv)
                 {
@@ -2334,8 +2326,13 @@ namespace TorveRex.UI.MiriRix
                 {
                     dv.Table.Rows.Clear();
                 }
-                if (TBContext.ProjectFileInfo.CurrentProject.IsZGYS == 1 &&
-                    (KBYLB.Rows.Count == 0 || (KBYLB.Rows.Count == 1 && string.IsNullOrEmpty(KBYLB.Rows[0][0].ToString()))))
+                // A single saved row with a blank key counts as no saved data, so the IsZGYS row
+                // below is still looked up.
+                if (KBYLB.Rows.Count == 1 && string.IsNullOrEmpty(KBYLB.Rows[0][0].ToString()))
+                {
+                    KBYLB.Rows.Clear();
+                }
+                if (TBContext.ProjectFileInfo.CurrentProject.IsZGYS == 1 && KBYLB.Rows.Count == 0)
                 {
                     dv.Table.Rows.Clear();
                     DataRow row = dv.Table.NewRow();
@@ -2345,12 +2342,6 @@ namespace TorveRex.UI.MiriRix
                 }
                 XmlDocument doc = null;
                 WebBrowser web = null;
-                // Runs after the IsZGYS row was added, so clearing a blank saved row still leaves
-                // that lookup in place.
-                if (KBYLB.Rows.Count == 1 && string.IsNullOrEmpty(KBYLB.Rows[0][0].ToString()))
-                {
-                    KBYLB.Rows.Clear();
-                }
 
                 foreach (DataRowView drv1 in dv)
                 {
@@ -2519,8 +2510,11 @@ namespace TorveRex.UI.MiriRix
                 {
                     dv.Table.Rows.Clear();
                 }
-                if (TBContext.ProjectFileInfo.CurrentProject.IsZGYS == 1 &&
-                    (KBYLB.Rows.Count == 0 || (KBYLB.Rows.Count == 1 && string.IsNullOrEmpty(KBYLB.Rows[0][0].ToString()))))
+                if (KBYLB.Rows.Count == 1 && string.IsNullOrEmpty(KBYLB.Rows[0][0].ToString()))
+                {
+                    KBYLB.Rows.Clear();
+                }
+                if (TBContext.ProjectFileInfo.CurrentProject.IsZGYS == 1 && KBYLB.Rows.Count == 0)
                 {
                     dv.Table.Rows.Clear();
                     DataRow row = dv.Table.NewRow();
@@ -2530,10 +2524,6 @@ namespace TorveRex.UI.MiriRix
                 }
                 XmlDocument doc = null;
                 WebBrowser web = null;
-                if (KBYLB.Rows.Count == 1 && string.IsNullOrEmpty(KBYLB.Rows[0][0].ToString()))
-                {
-                    KBYLB.Rows.Clear();
-                }
 
                 foreach (DataRowView drv1 in dv)
                 {
@@ -2718,8 +2708,11 @@ namespace TorveRex.UI.MiriRix
                 {
                     dv.Table.Rows.Clear();
                 }
-                if (TBContext.ProjectFileInfo.CurrentProject.IsZGYS == 1 &&
-                    (KBYLB.Rows.Count == 0 || (KBYLB.Rows.Count == 1 && string.IsNullOrEmpty(KBYLB.Rows[0][0].ToString()))))
+                if (KBYLB.Rows.Count == 1 && string.IsNullOrEmpty(KBYLB.Rows[0][0].ToString()))
+                {
+                    KBYLB.Rows.Clear();
+                }
+                if (TBContext.ProjectFileInfo.CurrentProject.IsZGYS == 1 && KBYLB.Rows.Count == 0)
                 {
                     dv.Table.Rows.Clear();
                     DataRow row = dv.Table.NewRow();
@@ -2729,10 +2722,6 @@ namespace TorveRex.UI.MiriRix
                 }
                 XmlDocument doc = null;
                 WebBrowser web = null;
-                if (KBYLB.Rows.Count == 1 && string.IsNullOrEmpty(KBYLB.Rows[0][0].ToString()))
-                {
-                    KBYLB.Rows.Clear();
-                }
 
                 foreach (DataRowView drv1 in dv)
                 {
@@ -2905,8 +2894,11 @@ namespace TorveRex.UI.MiriRix
                 {
                     dv.Table.Rows.Clear();
                 }
-                if (TBContext.ProjectFileInfo.CurrentProject.IsZGYS == 1 &&
-                    (KBYLB.Rows.Count == 0 || (KBYLB.Rows.Count == 1 && string.IsNullOrEmpty(KBYLB.Rows[0][0].ToString()))))
+                if (KBYLB.Rows.Count == 1 && string.IsNullOrEmpty(KBYLB.Rows[0][0].ToString()))
+                {
+                    KBYLB.Rows.Clear();
+                }
+                if (TBContext.ProjectFileInfo.CurrentProject.IsZGYS == 1 && KBYLB.Rows.Count == 0)
                 {
                     dv.Table.Rows.Clear();
                     DataRow row = dv.Table.NewRow();
@@ -2916,10 +2908,6 @@ namespace TorveRex.UI.MiriRix
                 }
                 XmlDocument doc = null;
                 WebBrowser web = null;
-                if (KBYLB.Rows.Count == 1 && string.IsNullOrEmpty(KBYLB.Rows[0][0].ToString()))
-                {
-                    KBYLB.Rows.Clear();
-                }
 
                 foreach (DataRowView drv1 in dv)
                 {
@@ -3074,8 +3062,11 @@ namespace TorveRex.UI.MiriRix
                 {
                     dv.Table.Rows.Clear();
                 }
-                if (TBContext.ProjectFileInfo.CurrentProject.IsZGYS == 1 &&
-                    (KBYLB.Rows.Count == 0 || (KBYLB.Rows.Count == 1 && string.IsNullOrEmpty(KBYLB.Rows[0][0].ToString()))))
+                if (KBYLB.Rows.Count == 1 && string.IsNullOrEmpty(KBYLB.Rows[0][0].ToString()))
+                {
+                    KBYLB.Rows.Clear();
+                }
+                if (TBContext.ProjectFileInfo.CurrentProject.IsZGYS == 1 && KBYLB.Rows.Count == 0)
                 {
                     dv.Table.Rows.Clear();
                     DataRow row = dv.Table.NewRow();
@@ -3086,10 +3077,6 @@ namespace TorveRex.UI.MiriRix
                 XmlDocument doc = null;
                 WebBrowser web = null;
                 WebBrowser webBJH = null;
-                if (KBYLB.Rows.Count == 1 && string.IsNullOrEmpty(KBYLB.Rows[0][0].ToString()))
-                {
-                    KBYLB.Rows.Clear();
-                }
 
                 foreach (DataRowView drv1 in dv)
                 {
@@ -3287,8 +3274,11 @@ namespace TorveRex.UI.MiriRix
                     {
                         dv.Table.Rows.Clear();
                     }
-                    if (TBContext.ProjectFileInfo.CurrentProject.IsZGYS == 1 &&
-                        (KBYLB.Rows.Count == 0 || (KBYLB.Rows.Count == 1 && string.IsNullOrEmpty(KBYLB.Rows[0][0].ToString()))))
+                    if (KBYLB.Rows.Count == 1 && string.IsNullOrEmpty(KBYLB.Rows[0][0].ToString()))
+                    {
+                        KBYLB.Rows.Clear();
+                    }
+                    if (TBContext.ProjectFileInfo.CurrentProject.IsZGYS == 1 && KBYLB.Rows.Count == 0)
                     {
                         dv.Table.Rows.Clear();
                         DataRow row = dv.Table.NewRow();
@@ -3298,10 +3288,6 @@ namespace TorveRex.UI.MiriRix
                     }
                     XmlDocument doc = null;
                     WebBrowser web = null;
-                    if (KBYLB.Rows.Count == 1 && string.IsNullOrEmpty(KBYLB.Rows[0][0].ToString()))
-                    {
-                        KBYLB.Rows.Clear();
-                    }
 
                     foreach (DataRowView drv1 in dv)
                     {
@@ -3646,8 +3632,11 @@ namespace TorveRex.UI.MiriRix
                     {
                         dv.Table.Rows.Clear();
                     }
-                    if (TBContext.ProjectFileInfo.CurrentProject.IsZGYS == 1 &&
-                        (KBYLB.Rows.Count == 0 || (KBYLB.Rows.Count == 1 && string.IsNullOrEmpty(KBYLB.Rows[0][0].ToString()))))
+                    if (KBYLB.Rows.Count == 1 && string.IsNullOrEmpty(KBYLB.Rows[0][0].ToString()))
+                    {
+                        KBYLB.Rows.Clear();
+                    }
+                    if (TBContext.ProjectFileInfo.CurrentProject.IsZGYS == 1 && KBYLB.Rows.Count == 0)
                     {
                         dv.Table.Rows.Clear();
                         DataRow row = dv.Table.NewRow();
@@ -3657,10 +3646,6 @@ namespace TorveRex.UI.MiriRix
                     }
                     XmlDocument doc = null;
                     WebBrowser web = null;
-                    if (KBYLB.Rows.Count == 1 && string.IsNullOrEmpty(KBYLB.Rows[0][0].ToString()))
-                    {
-                        KBYLB.Rows.Clear();
-                    }
 
                     foreach (DataRowView drv1 in dv)
                     {
@@ -3810,8 +3795,11 @@ namespace TorveRex.UI.MiriRix
                     {
                         dv.Table.Rows.Clear();
                     }
-                    if (TBContext.ProjectFileInfo.CurrentProject.IsZGYS == 1 &&
-                        (KBYLB.Rows.Count == 0 || (KBYLB.Rows.Count == 1 && string.IsNullOrEmpty(KBYLB.Rows[0][0].ToString()))))
+                    if (KBYLB.Rows.Count == 1 && string.IsNullOrEmpty(KBYLB.Rows[0][0].ToString()))
+                    {
+                        KBYLB.Rows.Clear();
+                    }
+                    if (TBContext.ProjectFileInfo.CurrentProject.IsZGYS == 1 && KBYLB.Rows.Count == 0)
                     {
                         dv.Table.Rows.Clear();
                         DataRow row = dv.Table.NewRow();
@@ -3821,10 +3809,6 @@ namespace TorveRex.UI.MiriRix
                     }
                     XmlDocument doc = null;
                     WebBrowser web = null;
-                    if (KBYLB.Rows.Count == 1 && string.IsNullOrEmpty(KBYLB.Rows[0][0].ToString()))
-                    {
-                        KBYLB.Rows.Clear();
-                    }
 
                     foreach (DataRowView drv1 in dv)
                     {
@@ -3995,8 +3979,11 @@ namespace TorveRex.UI.MiriRix
                 {
                     dv.Table.Rows.Clear();
                 }
-                if (TBContext.ProjectFileInfo.CurrentProject.IsZGYS == 1 &&
-                    (KBYLB.Rows.Count == 0 || (KBYLB.Rows.Count == 1 && string.IsNullOrEmpty(KBYLB.Rows[0][0].ToString()))))
+                if (KBYLB.Rows.Count == 1 && string.IsNullOrEmpty(KBYLB.Rows[0][0].ToString()))
+                {
+                    KBYLB.Rows.Clear();
+                }
+                if (TBContext.ProjectFileInfo.CurrentProject.IsZGYS == 1 && KBYLB.Rows.Count == 0)
                 {
                     dv.Table.Rows.Clear();
                     DataRow row = dv.Table.NewRow();
@@ -4006,10 +3993,6 @@ namespace TorveRex.UI.MiriRix
                 }
                 XmlDocument doc = null;
                 WebBrowser web = null;
-                if (KBYLB.Rows.Count == 1 && string.IsNullOrEmpty(KBYLB.Rows[0][0].ToString()))
-                {
-                    KBYLB.Rows.Clear();
-                }
 
                 foreach (DataRowView drv1 in dv)
                 {
@@ -4161,8 +4144,11 @@ namespace TorveRex.UI.MiriRix
                     {
                         dv.Table.Rows.Clear();
                     }
-                    if (TBContext.ProjectFileInfo.CurrentProject.IsZGYS == 1 &&
-                        (KBYLB.Rows.Count == 0 || (KBYLB.Rows.Count == 1 && string.IsNullOrEmpty(KBYLB.Rows[0][0].ToString()))))
+                    if (KBYLB.Rows.Count == 1 && string.IsNullOrEmpty(KBYLB.Rows[0][0].ToString()))
+                    {
+                        KBYLB.Rows.Clear();
+                    }
+                    if (TBContext.ProjectFileInfo.CurrentProject.IsZGYS == 1 && KBYLB.Rows.Count == 0)
                     {
                         dv.Table.Rows.Clear();
                         DataRow row = dv.Table.NewRow();
@@ -4174,10 +4160,6 @@ namespace TorveRex.UI.MiriRix
                     }
                     XmlDocument doc = null;
                     WebBrowser web = null;
-                    if (KBYLB.Rows.Count == 1 && string.IsNullOrEmpty(KBYLB.Rows[0][0].ToString()))
-                    {
-                        KBYLB.Rows.Clear();
-                    }
 
                     foreach (DataRowView drv1 in dv)
                     {
@@ -4330,8 +4312,11 @@ namespace TorveRex.UI.MiriRix
                     {
                         dv.Table.Rows.Clear();
                     }
-                    if (TBContext.ProjectFileInfo.CurrentProject.IsZGYS == 1 &&
-                        (KBYLB.Rows.Count == 0 || (KBYLB.Rows.Count == 1 && string.IsNullOrEmpty(KBYLB.Rows[0][0].ToString()))))
+                    if (KBYLB.Rows.Count == 1 && string.IsNullOrEmpty(KBYLB.Rows[0][0].ToString()))
+                    {
+                        KBYLB.Rows.Clear();
+                    }
+                    if (TBContext.ProjectFileInfo.CurrentProject.IsZGYS == 1 && KBYLB.Rows.Count == 0)
                     {
                         dv.Table.Rows.Clear();
                         DataRow row = dv.Table.NewRow();
@@ -4341,10 +4326,6 @@ namespace TorveRex.UI.MiriRix
                     }
                     XmlDocument doc = null;
                     WebBrowser web = null;
-                    if (KBYLB.Rows.Count == 1 && string.IsNullOrEmpty(KBYLB.Rows[0][0].ToString()))
-                    {
-                        KBYLB.Rows.Clear();
-                    }
 
                     foreach (DataRowView drv1 in dv)
                     {
@@ -4505,8 +4486,11 @@ namespace TorveRex.UI.MiriRix
                         dv.Table.Rows.Clear();
                     }
 
-                    if (TBContext.ProjectFileInfo.CurrentProject.IsZGYS == 1 &&
-                        (KBYLB.Rows.Count == 0 || (KBYLB.Rows.Count == 1 && string.IsNullOrEmpty(KBYLB.Rows[0][0].ToString()))))
+                    if (KBYLB.Rows.Count == 1 && string.IsNullOrEmpty(KBYLB.Rows[0][0].ToString()))
+                    {
+                        KBYLB.Rows.Clear();
+                    }
+                    if (TBContext.ProjectFileInfo.CurrentProject.IsZGYS == 1 && KBYLB.Rows.Count == 0)
                     {
                         dv.Table.Rows.Clear();
                         DataRow row = dv.Table.NewRow();
@@ -4516,10 +4500,6 @@ namespace TorveRex.UI.MiriRix
                     }
                     XmlDocument doc = null;
                     WebBrowser web = null;
-                    if (KBYLB.Rows.Count == 1 && string.IsNullOrEmpty(KBYLB.Rows[0][0].ToString()))
-                    {
-                        KBYLB.Rows.Clear();
-                    }
 
                     foreach (DataRowView drv1 in dv)
                     {
@@ -4678,8 +4658,11 @@ namespace TorveRex.UI.MiriRix
                         dv.Table.Rows.Clear();
                     }
 
-                    if (TBContext.ProjectFileInfo.CurrentProject.IsZGYS == 1 &&
-                        (KBYLB.Rows.Count == 0 || (KBYLB.Rows.Count == 1 && string.IsNullOrEmpty(KBYLB.Rows[0][0].ToString()))))
+                    if (KBYLB.Rows.Count == 1 && string.IsNullOrEmpty(KBYLB.Rows[0][0].ToString()))
+                    {
+                        KBYLB.Rows.Clear();
+                    }
+                    if (TBContext.ProjectFileInfo.CurrentProject.IsZGYS == 1 && KBYLB.Rows.Count == 0)
                     {
                         dv.Table.Rows.Clear();
                         DataRow row = dv.Table.NewRow();
@@ -4690,10 +4673,6 @@ namespace TorveRex.UI.MiriRix
                     XmlDocument doc = null;
                     WebBrowser web = null;
                     WebBrowser webBJH = null;
-                    if (KBYLB.Rows.Count == 1 && string.IsNullOrEmpty(KBYLB.Rows[0][0].ToString()))
-                    {
-                        KBYLB.Rows.Clear();
-                    }
 
                     foreach (DataRowView drv1 in dv)
                     {
@@ -4886,8 +4865,11 @@ namespace TorveRex.UI.MiriRix
                         dv.Table.Rows.Clear();
                     }
 
-                    if (TBContext.ProjectFileInfo.CurrentProject.IsZGYS == 1 &&
-                        (KBYLB.Rows.Count == 0 || (KBYLB.Rows.Count == 1 && string.IsNullOrEmpty(KBYLB.Rows[0][0].ToString()))))
+                    if (KBYLB.Rows.Count == 1 && string.IsNullOrEmpty(KBYLB.Rows[0][0].ToString()))
+                    {
+                        KBYLB.Rows.Clear();
+                    }
+                    if (TBContext.ProjectFileInfo.CurrentProject.IsZGYS == 1 && KBYLB.Rows.Count == 0)
                     {
                         dv.Table.Rows.Clear();
                         DataRow row = dv.Table.NewRow();
@@ -4897,10 +4879,6 @@ namespace TorveRex.UI.MiriRix
                     }
                     XmlDocument doc = null;
                     WebBrowser web = null;
-                    if (KBYLB.Rows.Count == 1 && string.IsNullOrEmpty(KBYLB.Rows[0][0].ToString()))
-                    {
-                        KBYLB.Rows.Clear();
-                    }
 
                     foreach (DataRowView drv1 in dv)
                     {
@@ -5052,8 +5030,11 @@ namespace TorveRex.UI.MiriRix
                     {
                         dv.Table.Rows.Clear();
                     }
-                    if (TBContext.ProjectFileInfo.CurrentProject.IsZGYS == 1 &&
-                        (KBYLB.Rows.Count == 0 || (KBYLB.Rows.Count == 1 && string.IsNullOrEmpty(KBYLB.Rows[0][0].ToString()))))
+                    if (KBYLB.Rows.Count == 1 && string.IsNullOrEmpty(KBYLB.Rows[0][0].ToString()))
+                    {
+                        KBYLB.Rows.Clear();
+                    }
+                    if (TBContext.ProjectFileInfo.CurrentProject.IsZGYS == 1 && KBYLB.Rows.Count == 0)
                     {
                         dv.Table.Rows.Clear();
                         DataRow row = dv.Table.NewRow();
@@ -5063,10 +5044,6 @@ namespace TorveRex.UI.MiriRix
                     }
                     XmlDocument doc = null;
                     WebBrowser web = null;
-                    if (KBYLB.Rows.Count == 1 && string.IsNullOrEmpty(KBYLB.Rows[0][0].ToString()))
-                    {
-                        KBYLB.Rows.Clear();
-                    }
 
                     foreach (DataRowView drv1 in dv)
                     {
@@ -5222,8 +5199,11 @@ namespace TorveRex.UI.MiriRix
                         dv.Table.Rows.Clear();
                     }
 
-                    if (TBContext.ProjectFileInfo.CurrentProject.IsZGYS == 1 &&
-                        (KBYLB.Rows.Count == 0 || (KBYLB.Rows.Count == 1 && string.IsNullOrEmpty(KBYLB.Rows[0][0].ToString()))))
+                    if (KBYLB.Rows.Count == 1 && string.IsNullOrEmpty(KBYLB.Rows[0][0].ToString()))
+                    {
+                        KBYLB.Rows.Clear();
+                    }
+                    if (TBContext.ProjectFileInfo.CurrentProject.IsZGYS == 1 && KBYLB.Rows.Count == 0)
                     {
                         dv.Table.Rows.Clear();
                         DataRow row = dv.Table.NewRow();
@@ -5233,10 +5213,6 @@ namespace TorveRex.UI.MiriRix
                     }
                     XmlDocument doc = null;
                     WebBrowser web = null;
-                    if (KBYLB.Rows.Count == 1 && string.IsNullOrEmpty(KBYLB.Rows[0][0].ToString()))
-                    {
-                        KBYLB.Rows.Clear();
-                    }
 
                     foreach (DataRowView drv1 in dv)
                     {
