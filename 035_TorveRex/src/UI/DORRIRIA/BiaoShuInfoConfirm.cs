@@ -51,9 +51,13 @@ namespace TorveRex.UI.DORRIRIA
                 if (KBYLB.Rows.Count > 0)
                     dv.Table.Rows.Clear();
 
+                //如果界面中显示的内容为空行
+                if (KBYLB.Rows.Count == 1 && string.IsNullOrEmpty(KBYLB.Rows[0][0].ToString()))
+                {
+                    KBYLB.Rows.Clear();
+                }
                 //资格预审获取投标人名称
-                if (TBContext.ProjectFileInfo.CurrentProject.IsZGYS == 1 &&
-                    (KBYLB.Rows.Count == 0 || (KBYLB.Rows.Count == 1 && string.IsNullOrEmpty(KBYLB.Rows[0][0].ToString()))))
+                if (TBContext.ProjectFileInfo.CurrentProject.IsZGYS == 1 && KBYLB.Rows.Count == 0)
                 {
                     if (TBContext.ProjectFileInfo.CurrentProject.UseZBTempCode == "ZTJZGYSWFB")
                     {
@@ -77,11 +81,6 @@ namespace TorveRex.UI.DORRIRIA
                 }
                 XmlDocument templatexml = null;
                 WebBrowser wbTemp = null;
-                //如果界面中显示的内容为空行
-                if (KBYLB.Rows.Count == 1 && string.IsNullOrEmpty(KBYLB.Rows[0][0].ToString()))
-                {
-                    KBYLB.Rows.Clear();
-                }
                 foreach (DataRowView drv in dv)
                 {
                     //需要用户更改键名
