@@ -67,8 +67,8 @@ namespace TorveRex.UI.DQSytaVik
                         // Type 3 converts the bill XML (type 99); without it, the stored list is
                         // saved as it is.
                         string fileName = "";
-                        byte[] fileBuf = TBContext.ProjectFileInfo.GetFileByFileType("99", out fileName, 0);
-                        if (TBContext.ProjectFileInfo.CurrentProject.XMType == "3" && fileBuf != null)
+                        byte[] fileBuf = TBContext.ProjectFileInfo.CurrentProject.XMType == "3" ? TBContext.ProjectFileInfo.GetFileByFileType("99", out fileName, 0) : null;
+                        if (fileBuf != null)
                         {
                             XmlDocument document2 = new XmlDocument();
                             MemoryStream stream = new MemoryStream(fileBuf);
