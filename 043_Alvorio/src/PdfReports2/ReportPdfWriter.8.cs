@@ -70,7 +70,7 @@ namespace PdfReports2
                 // When any item has Level -9999, only the items at the level of the first item
                 // with a positive level, if there is one, are printed and summed. Deeper levels
                 // of equipment items are skipped.
-                MinLe = reportData.ListFbfx.Where(n => n.Level > 0).Select(n => n.Level).DefaultIfEmpty(-1).First();
+                MinLe = reportData.ListFbfx.FirstOrDefault(n => n.Level > 0)?.Level ?? -1;
             }
             decimal lie1, lie2;
             foreach (DataBaseInterFace.Model.QingBiaoData q in reportData.ListFbfx)
