@@ -597,7 +597,7 @@ namespace Alvorio.Provice.ZenbeNo.Core.Model
                             // The total is capped at the summed JE of the AST13070508 items. A
                             // cap is applied only when such items exist.
                             var tmpmax = splitqd.Sum(p => p.QDXMdict[MainViewModel.InstanceMainVm.DEKID].FirstOrDefault(ip => ip.SFDM == "AST13070508")?.JE);
-                            if (tmpmax != null && splitqd.Any(p => p.QDXMdict[MainViewModel.InstanceMainVm.DEKID].Any(ip => ip.SFDM == "AST13070508")))
+                            if (splitqd.Any(p => p.QDXMdict[MainViewModel.InstanceMainVm.DEKID].Any(ip => ip.SFDM == "AST13070508")))
                                 jldf.JSF = jldf.JE = (jldf.JSF <= tmpmax) ? jldf.JSF : (decimal)tmpmax;
                         }
                         #region 其他项目费
