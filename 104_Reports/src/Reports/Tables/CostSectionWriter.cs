@@ -106,7 +106,8 @@ namespace Reports.Tables
         /// </summary>
         public static string NumberToChinese(string number)
         {
-            // Leading and trailing "零" are trimmed once each.
+            // Leading and trailing "零" are trimmed once each; numberToChinese writes a run of zeros
+            // as one 零, so once is enough.
             string s = numberToChinese(number);
             if (s.StartsWith("零"))
             {
@@ -155,7 +156,7 @@ namespace Reports.Tables
                     s += ls_rmb1[(int)(c[i] - '0')];
                     s += ls_rmb2[pos];
                 }
-                return s.Length > 1 ? s.TrimEnd('零') : s;
+                return s;
             }
             catch
             {
