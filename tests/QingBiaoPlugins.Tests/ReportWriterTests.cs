@@ -109,23 +109,6 @@ namespace QingBiaoPlugins.Tests
             }
         }
 
-        /// <summary>A report entry with the fonts, title and total row the PdfReports2 table writers read.</summary>
-        static object MakeEntry(Assembly asm)
-        {
-            object entry = Activator.CreateInstance(asm.GetType("ReportModels.ReportEntry"), true);
-            foreach (var part in new[] { new[] { "ReportTitle", "ReportHeaders.ReportHeaderStyle" }, new[] { "ReportTableHeader", "ReportTables.TableBlock" },
-                new[] { "ReportTableContent", "ReportStyles.TextStyle" }, new[] { "ReportTableSum", "ExtendedCellModels.ExtendedCell" } })
-            {
-                object style = Activator.CreateInstance(asm.GetType(part[1]), true);
-                style.GetType().GetProperty("FontSize").SetValue(style, 9);
-                style.GetType().GetProperty("IsPrint").SetValue(style, true);
-                if (part[0] == "ReportTitle") style.GetType().GetProperty("Title").SetValue(style, "Report");
-                entry.GetType().GetProperty(part[0]).SetValue(entry, style);
-            }
-            entry.GetType().GetProperty("ReportChapter").SetValue(entry, "Report");
-            return entry;
-        }
-
         /// <summary>Opens a writer on the "out" file, lets <paramref name="write"/> fill a chapter of it and closes it.</summary>
         static void WriteChapter(Action<Assembly, object, object, iTextSharp.text.Chapter> write)
         {
@@ -135,7 +118,7 @@ namespace QingBiaoPlugins.Tests
                 new ClassLog(Path.GetTempPath()));
             writerType.GetMethod("OpenDocument").Invoke(writer, null);
             var chapter = new iTextSharp.text.Chapter(new iTextSharp.text.Paragraph("Units"), 1);
-            write(asm, MakeEntry(asm), writer, chapter);
+            write(asm, Entry(asm, 9), writer, chapter);
             ((iTextSharp.text.Document)writerType.GetField("PdfDocument").GetValue(writer)).Add(chapter);
             writerType.GetMethod("CloseDocument").Invoke(writer, null);
         }
