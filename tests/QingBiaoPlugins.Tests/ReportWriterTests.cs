@@ -109,18 +109,30 @@ namespace QingBiaoPlugins.Tests
             }
         }
 
-        /// <summary>Opens a writer on the "out" file, lets <paramref name="write"/> fill a chapter of it and closes it.</summary>
-        static void WriteChapter(Action<Assembly, object, object, iTextSharp.text.Chapter> write)
+        /// <summary>
+        /// Opens a PdfWriting.PdfReportWriter on the file named by the domain's "out" data, lets <paramref name="write"/>
+        /// (given the plug-in assembly and the writer) fill it and closes it.
+        /// </summary>
+        static void WriteOut(Action<Assembly, object> write)
         {
             Assembly asm = Assembly.Load("Alvorio.CreatePdf_Core");
             Type writerType = asm.GetType("PdfWriting.PdfReportWriter");
-            object writer = Activator.CreateInstance(writerType, (string)AppDomain.CurrentDomain.GetData("out"), iTextSharp.text.PageSize.A4, 36f, 36f, 36f, 36f,
-                new ClassLog(Path.GetTempPath()));
+            object writer = Activator.CreateInstance(writerType, (string)AppDomain.CurrentDomain.GetData("out"), iTextSharp.text.PageSize.A4,
+                36f, 36f, 36f, 36f, new ClassLog(Path.GetTempPath()));
             writerType.GetMethod("OpenDocument").Invoke(writer, null);
-            var chapter = new iTextSharp.text.Chapter(new iTextSharp.text.Paragraph("Units"), 1);
-            write(asm, Entry(asm, 9), writer, chapter);
-            ((iTextSharp.text.Document)writerType.GetField("PdfDocument").GetValue(writer)).Add(chapter);
+            write(asm, writer);
             writerType.GetMethod("CloseDocument").Invoke(writer, null);
+        }
+
+        /// <summary>Opens a writer on the "out" file, lets <paramref name="write"/> fill a chapter of it and closes it.</summary>
+        static void WriteChapter(Action<Assembly, object, object, iTextSharp.text.Chapter> write)
+        {
+            WriteOut((asm, writer) =>
+            {
+                var chapter = new iTextSharp.text.Chapter(new iTextSharp.text.Paragraph("Units"), 1);
+                write(asm, Entry(asm, 9), writer, chapter);
+                ((iTextSharp.text.Document)writer.GetType().GetField("PdfDocument").GetValue(writer)).Add(chapter);
+            });
         }
 
         static void WriteDeclarationSummary()
@@ -476,14 +488,8 @@ namespace QingBiaoPlugins.Tests
 
         static void WriteCaseHere()
         {
-            Assembly asm = Assembly.Load("Alvorio.CreatePdf_Core");
-            Type writerType = asm.GetType("PdfWriting.PdfReportWriter");
-            object writer = Activator.CreateInstance(writerType, (string)AppDomain.CurrentDomain.GetData("out"), iTextSharp.text.PageSize.A4,
-                36f, 36f, 36f, 36f, new ClassLog(Path.GetTempPath()));
-            writerType.GetMethod("OpenDocument").Invoke(writer, null);
-            typeof(ReportWriterTests).GetMethod((string)AppDomain.CurrentDomain.GetData("case"), BindingFlags.NonPublic | BindingFlags.Static)
-                .Invoke(null, new[] { asm, writer });
-            writerType.GetMethod("CloseDocument").Invoke(writer, null);
+            WriteOut((asm, writer) => typeof(ReportWriterTests).GetMethod((string)AppDomain.CurrentDomain.GetData("case"), BindingFlags.NonPublic | BindingFlags.Static)
+                .Invoke(null, new[] { asm, writer }));
         }
 
         /// <summary>Calls the PdfReports.PdfReportWriter writer of that name taking these arguments.</summary>
@@ -709,25 +715,21 @@ namespace QingBiaoPlugins.Tests
         /// </summary>
         static void WritePage(string method, object data)
         {
-            Assembly asm = Assembly.Load("Alvorio.CreatePdf_Core");
-            object entry = Entry(asm, 9);
-
-            Type writerType = asm.GetType("PdfWriting.PdfReportWriter");
-            object writer = Activator.CreateInstance(writerType, (string)AppDomain.CurrentDomain.GetData("out"), iTextSharp.text.PageSize.A4,
-                36f, 36f, 36f, 36f, new ClassLog(Path.GetTempPath()));
-            writerType.GetMethod("OpenDocument").Invoke(writer, null);
-            MethodInfo page = asm.GetType("PdfReports2.ReportPdfWriter").GetMethod(method);
-            if (page.GetParameters().Length == 4)
+            WriteOut((asm, writer) =>
             {
-                var chapter = new iTextSharp.text.Chapter(new iTextSharp.text.Paragraph("Report"), 1);
-                page.Invoke(null, new[] { data, chapter, entry, writer });
-                ((iTextSharp.text.Document)writerType.GetField("PdfDocument").GetValue(writer)).Add(chapter);
-            }
-            else
-            {
-                page.Invoke(null, new[] { data, entry, writer });
-            }
-            writerType.GetMethod("CloseDocument").Invoke(writer, null);
+                object entry = Entry(asm, 9);
+                MethodInfo page = asm.GetType("PdfReports2.ReportPdfWriter").GetMethod(method);
+                if (page.GetParameters().Length == 4)
+                {
+                    var chapter = new iTextSharp.text.Chapter(new iTextSharp.text.Paragraph("Report"), 1);
+                    page.Invoke(null, new[] { data, chapter, entry, writer });
+                    ((iTextSharp.text.Document)writer.GetType().GetField("PdfDocument").GetValue(writer)).Add(chapter);
+                }
+                else
+                {
+                    page.Invoke(null, new[] { data, entry, writer });
+                }
+            });
         }
 
         static string[] WriteAndRead(CrossAppDomainDelegate write, string caseName = null)
