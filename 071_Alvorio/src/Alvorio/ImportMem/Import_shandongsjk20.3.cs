@@ -61,8 +61,8 @@ namespace Alvorio.ImportMem
                             decimal Hj = 0;
                             if (dic1.ContainsKey(Xh))
                             {
-                                Hj = Hj + item.Hj;
-                                model.DicData[QingbiaodataCsName.Hj] = Hj.ToString();
+                                Hj = dic1[Xh].Hj + item.Hj;
+                                dic1[Xh].DicData[QingbiaodataCsName.Hj] = Hj.ToString();
                             }
                             else
                             {
@@ -187,7 +187,7 @@ namespace Alvorio.ImportMem
                             else
                             {
                                 // Material amounts count only when CsDj is "否" and IsZcCl is not
-                                // "人工费". Both paths continue, which skips the "税金" check that
+                                // "人工费". Both paths continue, which skips the "机械费" check that
                                 // follows.
                                 if (rcjInfo.DicData[QingbiaodataCsName.DjFx] == QingbiaodataCsName.Cl || rcjInfo.DicData[QingbiaodataCsName.DjFx] == QingbiaodataCsName.Clf || rcjInfo.DicData[QingbiaodataCsName.DjFx] == QingbiaodataCsName.Zcf || rcjInfo.DicData[QingbiaodataCsName.DjFx] == "材料设备费")
                                 {
@@ -201,9 +201,9 @@ namespace Alvorio.ImportMem
                                         continue;
                                     }
                                 }
-                                // Only resources whose DjFx is "税金" add to the third total. Other
+                                // Only resources whose DjFx is "机械费" add to the third total. Other
                                 // categories contribute to no total.
-                                if (rcjInfo.DicData[QingbiaodataCsName.DjFx] == "税金")
+                                if (rcjInfo.DicData[QingbiaodataCsName.DjFx] == "机械费")
                                 {
                                     HsSb = HsSb + HsFmoney;
                                 }
