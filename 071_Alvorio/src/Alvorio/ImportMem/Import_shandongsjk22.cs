@@ -52,10 +52,10 @@ namespace Alvorio.ImportMem
                 // adds 2000 * 3 / 100 = 60.
                 bzjTotal += hj * bzj / 100;
                 glfTotal += hj * qyLmlr / 100;
-                qyLmlrTotal += hj * zjf / 100;
+                zjfTotal += hj * zjf / 100;
                 // These rates are not divided by 100 and are scaled by jsxs instead: sjfjssrbl 5
                 // with jsxs 1.2 adds 6. If jsxs is 0, the item adds nothing here.
-                zjfTotal += jrsj * jsxs;
+                qyLmlrTotal += jrsj * jsxs;
                 jrsjTotal += wfpjsf * jsxs;
                 wfpjsfTotal += sjclf * jsxs;
                 sjclfTotal += sjclfhsc * jsxs;
@@ -191,8 +191,8 @@ namespace Alvorio.ImportMem
                 decimal jsxs = dataFun.Str2Decimal(cs.DicData["jsxs"]);
                 bzjTotal += hj * bzj / 100;
                 glfTotal += hj * qyLmlr / 100;
-                qyLmlrTotal += hj * zjf / 100;
-                zjfTotal += jrsj * jsxs;
+                zjfTotal += hj * zjf / 100;
+                qyLmlrTotal += jrsj * jsxs;
                 jrsjTotal += wfpjsf * jsxs;
                 wfpjsfTotal += sjclf * jsxs;
                 sjclfTotal += sjclfhsc * jsxs;
