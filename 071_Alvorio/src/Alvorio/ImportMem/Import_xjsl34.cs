@@ -160,8 +160,8 @@ namespace Alvorio.ImportMem
         public static string MoneyChange(decimal value)
         {
             return Regex.Replace(Regex.Replace(
-            value.ToString("#.00"), ".", ""),
-            @"-d", delegate (Match m)
+            value.ToString("#.00"), @"\.", ""),
+            @"[-\d]", delegate (Match m)
             {
                 return @"érìsìwǔliùqībāji負"[m.Value[0] - '-'].ToString();
             });
