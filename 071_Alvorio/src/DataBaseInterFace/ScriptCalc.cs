@@ -73,20 +73,22 @@ namespace DataBaseInterFace
                 else if (IsOperator(Expression[i]))
                 {
                     string s = Expression[i].ToString();
-                    if (st.Count > 0)
+                    while (st.Count > 0)
                     {
                         string s2 = st.Peek();
                         if (s2 != "(" && !HasHigherPriority(s, s2))
                             postFix += st.Pop() + "|";
+                        else
+                            break;
                     }
                     st.Push(s);
                     i++;
                 }
                 else if (!char.IsNumber(Expression[i]))
                 {
-                    string temp = new Regex(@"[\s\S]{1}[^ee(E+E-e+e-)]*-|[\s\S]{1}[^ee(E+E-e+e-)]*\+|[\s\S]{1}[^ee(E+E-e+e-)]*\*|[\s\S]{1}[^ee(E+E-e+e-)]*/").Match(Expression, i).Value;
+                    string temp = new Regex(@"\G[\s\S]{1}[^-+*/()]*[-+*/()]").Match(Expression, i).Value;
                     if (string.IsNullOrEmpty(temp))
-                        temp = Expression + "+";
+                        temp = Expression.Substring(i) + "+";
                     if (temp.Contains("("))
                     {
                         int count = 0;
