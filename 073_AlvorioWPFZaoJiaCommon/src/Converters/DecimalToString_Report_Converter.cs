@@ -13,13 +13,12 @@ namespace Alvorio.WPF.ZaoJia.Common.Converters
     {
         public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
         {
-            return (decimal)value;
+            return DataExchangeHelper.DecimalToString_Report((decimal)value);
         }
 
         public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
         {
-            // Formatting happens on the way back, so the target receives the report string form of
-            // the decimal.
+            // Returns the report string form of the decimal.
             return DataExchangeHelper.DecimalToString_Report((decimal)value);
         }
     }
