@@ -19,13 +19,13 @@ namespace Alvorio.WPF.ZaoJia.Common.Converters
                 MemberValues valueItem = (MemberValues)value;
 
                 object result = valueItem.Value;
-                if ((Type)valueItem.GetType().GetGenericArguments()[0] == typeof(DateTime) && result is DateTime)
+                if (result is DateTime)
                 {
                     result = ((DateTime)result).ToString("yyyy-MM-dd");
                 }
 
                 // A nullable date holding null is left as null rather than formatted.
-                if ((Type)valueItem.GetType().GetGenericArguments()[0] == typeof(DateTime?) && result != null)
+                if (result is DateTime)
                 {
                     result = ((DateTime)result).ToString("yyyy-MM-dd");
                 }
