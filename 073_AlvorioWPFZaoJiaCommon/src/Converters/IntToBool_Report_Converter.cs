@@ -13,8 +13,8 @@ namespace Alvorio.WPF.ZaoJia.Common.Converters
         public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
         {
             int iValue = (int)value;
-            // Any non-zero value counts as true, so both 1 and 2 read as checked.
-            return iValue == 0 ? false : true;
+            // 0 and 2 read as unchecked; any other value counts as true.
+            return (iValue == 0 || iValue == 2) ? false : true;
         }
 
         public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
