@@ -23,7 +23,7 @@ namespace Alvorio.WPF.ZaoJia.Common
         #endregion
 
         #region Public Static Members
-        public static DependencyProperty IsVisibleProperty;
+        public static DependencyProperty IsVisibleProperty = DependencyProperty.Register("IsVisibles", typeof(bool), typeof(CustomGroupRow), new PropertyMetadata(true));
         private DependencyPropertyDescriptor descriptor;
         public bool IsVisibles
         {
@@ -92,6 +92,8 @@ namespace Alvorio.WPF.ZaoJia.Common
             BindingOperations.SetBinding(m_row, Row.VisibilityProperty, new Binding
             {
                 Source = this,
+                Path = new PropertyPath(IsVisibleProperty),
+                Converter = new BooleanToVisibilityConverter(),
             });
 
         }
