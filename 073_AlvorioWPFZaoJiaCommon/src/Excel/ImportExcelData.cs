@@ -107,13 +107,13 @@ namespace Alvorio.WPF.ZaoJia.Common.Excel
             for (int j = 0; j < cellCount; j++)
             {
                 ICell cell = headerRow.GetCell(j);
-                if (cell == null || string.IsNullOrEmpty(cell.StringCellValue))
+                if (cell == null || string.IsNullOrEmpty(cell.ToString()))
                 {
                     continue;
                 }
-                if (!data.Columns.Contains(cell.StringCellValue))
+                if (!data.Columns.Contains(cell.ToString()))
                 {
-                    DataColumn column = new DataColumn(cell.StringCellValue, typeof(string));
+                    DataColumn column = new DataColumn(cell.ToString(), typeof(string));
                     data.Columns.Add(column);
                 }
             }
@@ -126,11 +126,11 @@ namespace Alvorio.WPF.ZaoJia.Common.Excel
                     for (int j = 0; j < cellCount; j++)
                     {
                         ICell headerCell = headerRow.GetCell(j);
-                        if (headerCell == null || !data.Columns.Contains(headerCell.StringCellValue))
+                        if (headerCell == null || !data.Columns.Contains(headerCell.ToString()))
                         {
                             continue;
                         }
-                        string columnName = headerCell.StringCellValue;
+                        string columnName = headerCell.ToString();
                         ICell cell = row.GetCell(j);
                         if (cell != null)
                             switch (cell.CellType)
