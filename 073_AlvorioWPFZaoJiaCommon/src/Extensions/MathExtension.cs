@@ -209,9 +209,8 @@ namespace Alvorio.WPF.ZaoJia.Common.Extensions
         /// <returns></returns>
         public static decimal Round(decimal v, int x)
         {
-            // CalcMinValue does integer division 1/result, which is 1 when decimals is 0 and 0
-            // otherwise, so only x = 0 shifts the value, by a whole 1, before rounding.
-            return Math.Round(v + CalcMinValue(x), x, MidpointRounding.AwayFromZero);
+            // Decimal arithmetic is exact, so AwayFromZero rounding needs no offset added first.
+            return Math.Round(v, x, MidpointRounding.AwayFromZero);
         }
 
         /// <summary>
