@@ -549,7 +549,7 @@ namespace Alvorio.WPF.ZaoJia.Common.Extensions
 
             else
 
-                return GetAlphaColumnHeader(((i - 1) / 26)) + GetAlphaColumnHeader(((i - 1) % 26 + 1));
+                return GetAlphaColumnHeader(((i - 1) / 26)) + GetAlphaColumnHeader(((i - 1) % 26 + 1), s);
 
         }
     }
