@@ -72,7 +72,7 @@ namespace Alvorio.WPF.ZaoJia.Common.Helpers
         {
             try
             {
-                foreach (var subscription in this._list)
+                foreach (var subscription in this._list.ToArray())
                 {
                     // Per-handler catch, so one failing handler does not stop the rest from being
                     // called.
