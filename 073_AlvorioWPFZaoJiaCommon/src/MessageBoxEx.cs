@@ -35,12 +35,12 @@ namespace Alvorio.WPF.ZaoJia.Common
         {
             // The first argument goes into the messageBoxText slot and the second into caption,
             // matching the four-argument overload's parameter order.
-            return Show("系统信息", messageBoxText, MessageBoxButton.OK, MessageBoxImage.Information);
+            return Show(messageBoxText, "系统信息", MessageBoxButton.OK, MessageBoxImage.Information);
         }
 
         public static MessageBoxResult Show(string messageBoxText, string caption)
         {
-            return Show(caption, messageBoxText, MessageBoxButton.OK, MessageBoxImage.Information);
+            return Show(messageBoxText, caption, MessageBoxButton.OK, MessageBoxImage.Information);
         }
 
         public static Window GetActiveWindow(Window win)
