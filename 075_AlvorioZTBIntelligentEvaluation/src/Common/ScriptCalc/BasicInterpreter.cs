@@ -440,8 +440,8 @@ namespace Alvorio.ZTBIntelligentEvaluation.Common.ScriptCalc
             {
                 Int32 temp = curPos;
                 // Any character not in this delimiter set, including digits and '_', continues the
-                // name. The '<= 0' test also treats ';' at index 0 as part of a name.
-                while (temp < prog.Length - 1 && ";,+-<>/*%^=()\r\n ".IndexOf(prog[temp]) <= 0)
+                // name.
+                while (temp < prog.Length - 1 && ";,+-<>/*%^=()\r\n ".IndexOf(prog[temp]) < 0)
                 {
                     temp ++;
                 }
@@ -537,7 +537,7 @@ namespace Alvorio.ZTBIntelligentEvaluation.Common.ScriptCalc
         void get_exp(ref object result) 
         {
             this.get_token();
-            if (tokenVal.ToString()[0] == 0) 
+            if (tokenVal == null || tokenVal.ToString()[0] == 0) 
             { // 没有表达式
                 this.serror(2);
                 return;
@@ -669,8 +669,8 @@ namespace Alvorio.ZTBIntelligentEvaluation.Common.ScriptCalc
         }
 
         /// <summary>
-        /// Handles '*', '/' and '%'. The right side is parsed by a recursive level3 call, so
-        /// "8/4/2" groups as 8/(4/2) = 4.
+        /// Handles '*', '/' and '%' from left to right, so
+        /// "8/4/2" groups as (8/4)/2 = 1.
         /// </summary>
         private void level3(ref object result) 
         {
@@ -680,7 +680,7 @@ namespace Alvorio.ZTBIntelligentEvaluation.Common.ScriptCalc
             {
                 this.get_token();
                 object temp = null;
-                level3(ref temp) ;
+                level4(ref temp) ;
                 arith(op, ref result, ref temp);
                 op = tokenVal.ToString()[0];
             }
@@ -767,7 +767,7 @@ namespace Alvorio.ZTBIntelligentEvaluation.Common.ScriptCalc
                 get_token();
             }
             //  结果值
-            short accept = 1;
+            short accept = 0;
             if (funname.Equals("sin"))
             {
                 result = Math.Sin(System.Convert.ToDouble(tmplevel.ToString()));
@@ -797,6 +797,11 @@ namespace Alvorio.ZTBIntelligentEvaluation.Common.ScriptCalc
                     this.get_token();
                     level2(ref tmplevel);
                     valueList.Add(tmplevel);	// 参数
+                    if (tokenVal.ToString() == ")")
+                    {
+                        this.get_token();
+                        break;
+                    }
                 }
                 //  交给进程去处理可能存在的函数
                 if (OutFunction != null)
@@ -1079,6 +1084,7 @@ namespace Alvorio.ZTBIntelligentEvaluation.Common.ScriptCalc
                 else    
                 {	//计算表达式
                     this.putback();
+                    result = null;
                     get_exp(ref result);
                     this.get_token();
                     this.outPut += result.ToString();
