@@ -89,11 +89,11 @@ namespace Alvorio.ZTBIntelligentEvaluation.Common.ScriptCalc
                 {//如果是函数名，则拿到函数
                     // A name runs up to the next operator or whitespace; a name at the end of the
                     // text has none, so the rest of the expression plus a space is used.
-                    Regex regex = new Regex("[\\S]*?[\\+\\-\\*\\/\\s]");
+                    Regex regex = new Regex("[\\S]*?[\\+\\-\\*\\/\\s\\)]");
                     string expTemp = regex.Match(Expression, pos).Value;
                     if (string.IsNullOrEmpty(expTemp))
                     {
-                        expTemp = Expression + " ";
+                        expTemp = Expression.Substring(pos) + " ";
                     }
 
                     if (expTemp.Contains("("))//带参数的函数
