@@ -160,13 +160,12 @@ namespace Alvorio.ZTBIntelligentEvaluation.DataBase.DBEntity
             sb.Append(" FROM ");
             sb.Append(m_sTableName);
 
-            // A non-empty sSqlWhere always ends with " AND ", so passing it with no parameters
-            // leaves a dangling AND in the SQL.
+            // A non-empty sSqlWhere is joined to the parameter conditions with " AND " only when
+            // there are parameter conditions.
             if (!string.IsNullOrEmpty(sSqlWhere))
             {
                 sb.Append(" WHERE ");
                 sb.Append(sSqlWhere);
-                sb.Append(" AND ");
             }
             //处理查询条件
             Dictionary<string, DBCmdParameter> dicWhereCmdParameter = new Dictionary<string,DBCmdParameter>();
@@ -180,6 +179,10 @@ namespace Alvorio.ZTBIntelligentEvaluation.DataBase.DBEntity
                 if (string.IsNullOrEmpty(sSqlWhere))
                 {
                     sb.Append(" WHERE ");
+                }
+                else
+                {
+                    sb.Append(" AND ");
                 }
                 sb.Append(_wheresSql);
             }
