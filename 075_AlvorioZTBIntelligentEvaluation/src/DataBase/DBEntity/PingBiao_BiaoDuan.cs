@@ -182,7 +182,8 @@ namespace Alvorio.ZTBIntelligentEvaluation.DataBase.DBEntity
             // This passes an empty where text and the RowGuid parameter taken from
             // dicDataCmdParameter. RowGuid must have been recorded before Select is called.
             // Results are filled into this same instance.
-            new DBTableHelper<PingBiao_BiaoDuan>(dbOptBase).QueryTableEntity(dataReader => (PingBiao_BiaoDuan)FillEntity(dataReader), "",
+            new DBTableHelper<PingBiao_BiaoDuan>(dbOptBase).QueryTableEntity(dataReader => (PingBiao_BiaoDuan)FillEntity(dataReader),
+                InitEntitySqlCmd("", dicDataCmdParameter["RowGuid"]),
                 dicDataCmdParameter["RowGuid"]);
         }
 
