@@ -300,7 +300,8 @@ namespace Alvorio.ZTBIntelligentEvaluation.DataBase.DBEntity
             // This requires RowGuid to be present in dicDataCmdParameter, which a prior Record on
             // RowGuid provides. The where text is empty, and the row is filled into this same
             // instance.
-            new DBTableHelper<PingBiao_KaiBiaoTouBiao>(dbOptBase).QueryTableEntity(dataReader => (PingBiao_KaiBiaoTouBiao)FillEntity(dataReader), "",
+            new DBTableHelper<PingBiao_KaiBiaoTouBiao>(dbOptBase).QueryTableEntity(dataReader => (PingBiao_KaiBiaoTouBiao)FillEntity(dataReader),
+                InitEntitySqlCmd("", dicDataCmdParameter["RowGuid"]),
                 dicDataCmdParameter["RowGuid"]);
         }
 
