@@ -539,8 +539,8 @@ namespace Alvorio.ZTBIntelligentEvaluation.DataBase.DBEntity
         /// </summary>
         public int ChuBuPWS
         {
-            // ChuBuPWS is the only Int32 column. FillEntity reads it with a direct unboxing cast
-            // instead of the parse-with-default used for the decimal columns.
+            // ChuBuPWS is the only Int32 column. FillEntity reads it with Convert.ToInt32 and a
+            // DBNull check instead of the parse-with-default used for the decimal columns.
             set
             {
                 Record("ChuBuPWS", DbType.Int32, value);
@@ -669,10 +669,9 @@ namespace Alvorio.ZTBIntelligentEvaluation.DataBase.DBEntity
             if (dataReader["Zh_LastPassPoint"] != null) { _zh_LastPassPoint = decimal.Parse(CommonFunctions.GetDataReaderValue(dataReader, "Zh_LastPassPoint", "0")); }
             if (dataReader["QT_PassPoint"] != null) { _qT_PassPoint = decimal.Parse(CommonFunctions.GetDataReaderValue(dataReader, "QT_PassPoint", "0")); }
             if (dataReader["QT_LastPassPoint"] != null) { _qT_LastPassPoint = decimal.Parse(CommonFunctions.GetDataReaderValue(dataReader, "QT_LastPassPoint", "0")); }
-            // Unboxing with (int) needs the boxed value to be exactly an Int32. A DBNull, or a
-            // column the provider returns as Int64, Int16 or decimal, throws InvalidCastException
-            // here instead of falling back to 0.
-            if (dataReader["ChuBuPWS"] != null) { _chuBuPWS = (int)dataReader["ChuBuPWS"]; }
+            // Convert.ToInt32 accepts any numeric type the provider returns, and a DBNull falls
+            // back to 0.
+            if (dataReader["ChuBuPWS"] != null) { _chuBuPWS = dataReader["ChuBuPWS"] == DBNull.Value ? 0 : Convert.ToInt32(dataReader["ChuBuPWS"]); }
             // The four Heavyweights columns are read like the other decimals, so a missing weight
             // becomes 0. Any caller that divides by or sums these weights receives 0, not an
             // error.
