@@ -836,7 +836,7 @@ namespace Alvorio.ZTBIntelligentEvaluation.Evaluation.BaoJiaCalc
                 }
                 else
                 {
-                    pvalue = chae * Convert.ToDecimal(args[2]);
+                    pvalue = chae / Convert.ToDecimal(args[1]) * Convert.ToDecimal(args[2]);
                 }
                 dValue = pvalue;
                 if (numchae < 0)
@@ -845,7 +845,7 @@ namespace Alvorio.ZTBIntelligentEvaluation.Evaluation.BaoJiaCalc
                 }
                 else
                 {
-                    AddSepFun(funcName, args, "((" + m_dTouBiaoPrice + "-" + m_dJiZhunZhi + ")÷" + m_dJiZhunZhi + ")×100×" + args[2], dValue, "当报价高于基准值的，每高" + args[1] + "%扣" + args[2] + "分");
+                    AddSepFun(funcName, args, "((" + m_dTouBiaoPrice + "-" + m_dJiZhunZhi + ")÷" + m_dJiZhunZhi + ")×100÷" + args[1] + "×" + args[2], dValue, "当报价高于基准值的，每高" + args[1] + "%扣" + args[2] + "分");
                 }
                 return true;
             }
@@ -911,7 +911,7 @@ namespace Alvorio.ZTBIntelligentEvaluation.Evaluation.BaoJiaCalc
                 dv.RowFilter = "TouBiaoPrice>='" + (Convert.ToDecimal(kzj) * topf).ToString() + "' and TouBiaoPrice<='" + (Convert.ToDecimal(kzj) * bottomf).ToString() + "' and isfeibiao<>'1' ";
                 if (dv.Count >= Convert.ToDecimal(args[0]))
                 {
-                    pvalue = GetAverageValue(dv, valueField, Convert.ToInt32(args[1]), Convert.ToInt32(args[2]));
+                    pvalue = GetAverageValue(dv, valueField, Convert.ToInt32(args[2]), Convert.ToInt32(args[1]));
                 }
                 else
                 {
@@ -1117,7 +1117,7 @@ namespace Alvorio.ZTBIntelligentEvaluation.Evaluation.BaoJiaCalc
                 }
 
 
-                dValue = (p1 * p2 + psumTemp / p2_1Count * (1 - p2)) * p3;
+                dValue = (p1 * p2 + (p2_1Count == 0 ? 0 : psumTemp / p2_1Count) * (1 - p2)) * p3;
 
                 dValue = Math.Round(dValue, 2, MidpointRounding.AwayFromZero);
 
