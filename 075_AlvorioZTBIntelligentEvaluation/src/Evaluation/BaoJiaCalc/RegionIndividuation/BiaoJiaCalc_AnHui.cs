@@ -64,7 +64,7 @@ namespace Alvorio.ZTBIntelligentEvaluation.Evaluation.BaoJiaCalc.RegionIndividua
                 //a为平均值的百分比
                 decimal p_a = Convert.ToDecimal(parlist[0]);
                 // Starts at MaxValue so any bid above the cutoff replaces it. If no bid passes,
-                // MaxValue is what reaches the rounding.
+                // the result is 0.
                 dValue = decimal.MaxValue;
                 //最低价:先求有效标中最小值
                 decimal ctmp = GetAverageValue(m_dvDanWeiList, "TouBiaoPrice", 0, 0) * p_a / 100;
@@ -77,7 +77,7 @@ namespace Alvorio.ZTBIntelligentEvaluation.Evaluation.BaoJiaCalc.RegionIndividua
                         dValue = (dValue > dTmp) ? dTmp : dValue;
                     }
                 }
-                dValue = Math.Round(dValue, 2, MidpointRounding.AwayFromZero);
+                dValue = dValue == decimal.MaxValue ? 0 : Math.Round(dValue, 2, MidpointRounding.AwayFromZero);
                 return true;
 
             }
