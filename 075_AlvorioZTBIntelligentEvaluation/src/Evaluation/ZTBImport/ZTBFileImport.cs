@@ -214,7 +214,8 @@ namespace Alvorio.ZTBIntelligentEvaluation.Evaluation.ZTBImport
             XmlDocument oDoc3 = new XmlDocument();
             oDoc3.XmlResolver = null;
             oDoc3.Load(p_sAttachFilePath);
-            XmlNodeList nodeList2 = oDoc3.SelectSingleNode("XiangMuInfo").ChildNodes;
+            XmlNode oTechRootNode = oDoc3.SelectSingleNode("XiangMuInfo") ?? oDoc3.DocumentElement;
+            XmlNodeList nodeList2 = oTechRootNode.ChildNodes;
             for (int i = 0; i < nodeList2.Count; i++)
             {
                 XmlNode xn = nodeList2[i];
@@ -1230,7 +1231,7 @@ namespace Alvorio.ZTBIntelligentEvaluation.Evaluation.ZTBImport
         protected virtual void SeparateBDFile(string p_sBDFilePath, 
             out string Eco_TbFilePath, out string Tech_TbFilePath, out string BiaoShuFilePath)
         {
-            string TempPath = m_sRootDirPath + "\\TB";
+            string TempPath = m_sRootDirPath + "\\BD";
             Eco_TbFilePath = "";
             Tech_TbFilePath = "";
             BiaoShuFilePath = "";
