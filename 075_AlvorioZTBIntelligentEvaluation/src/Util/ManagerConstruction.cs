@@ -94,6 +94,7 @@ namespace Alvorio.ZTBIntelligentEvaluation.Util
             }
             catch
             {
+                throw;
 
             }
             //添加序号
