@@ -280,9 +280,11 @@ namespace Alvorio.ZTBIntelligentEvaluation.Util
 
         private string ImgToBase64String(String imgFile)
         {
-            Bitmap bmp = new Bitmap(imgFile);
             MemoryStream ms = new MemoryStream();
-            bmp.Save(ms, ImageFormat.Jpeg);
+            using (Bitmap bmp = new Bitmap(imgFile))
+            {
+                bmp.Save(ms, ImageFormat.Jpeg);
+            }
 
             Byte[] imgbyte = new byte[ms.Length];
             //定位并读取资源，起始点为0 0，读取长度为流的长度
