@@ -33,12 +33,12 @@ namespace Alvorio.ZTBIntelligentEvaluation.Util
                 {
                     string type = drv["PFDType"].ToString();
                     string url = drv["PFDMapUrl"].ToString();
-                    // The empty check comes first so Substring(0, 1) always has a character. Only
-                    // the first URL for each pair of first character and PFDType is expanded, e.g.
-                    // "3.2" with type A gives key "3A", and a later "3.5" with type A is skipped.
-                    if (!string.IsNullOrEmpty(url) && !pfdMap.ContainsKey(url.Substring(0,1)+type))
+                    // The empty check comes first so an empty URL is never expanded. Each pair
+                    // of URL and PFDType is expanded once, e.g. "3.2" and "3.5" with type A are
+                    // both expanded.
+                    if (!string.IsNullOrEmpty(url) && !pfdMap.ContainsKey(url + "|" + type))
                     {
-                        pfdMap.Add(url.Substring(0, 1) + type, "1");
+                        pfdMap.Add(url + "|" + type, "1");
                         // Quotes are doubled to keep the URL a literal, but '%' and '_' in it
                         // still act as LIKE wildcards. Every file whose FileCatalog starts with
                         // the URL is listed.
