@@ -156,9 +156,10 @@ namespace Ocx4PDF
 
                     HttpWebRequest req = (HttpWebRequest)HttpWebRequest.Create(sURL);
                     req.Credentials = CredentialCache.DefaultCredentials;
-                    WebResponse res = req.GetResponse();
-                    Stream resStream = res.GetResponseStream();
-                    FileStream fs = new FileStream(sPDFFileName, FileMode.Create);
+                    using (WebResponse res = req.GetResponse())
+                    using (Stream resStream = res.GetResponseStream())
+                    using (FileStream fs = new FileStream(sPDFFileName, FileMode.Create))
+                    {
                     byte[] bin = new byte[2048];
                     while (true)
                     {
@@ -168,6 +169,7 @@ namespace Ocx4PDF
                         fs.Write(bin, 0, iSize);
                     }
                     fs.Close();
+                    }
                     return MyCommon.MyXmlReturn(0, "", sXml, null);
                 }
 
@@ -227,7 +229,7 @@ namespace Ocx4PDF
                 #region init setvirable
 
                 PdfStamper ps = null;
-                PdfReader reader;
+                PdfReader reader = null;
                 PdfWriter writer;
 
                 XmlNode nPDF;
@@ -266,8 +268,13 @@ namespace Ocx4PDF
 
                 #region Reader stamper
 
+                FileStream fsDes = null;
+                bool bClosed = false;
+                try
+                {
                 reader = new PdfReader(sOrifn);
-                ps = new PdfStamper(reader, new FileStream(sDesfn, FileMode.Create));
+                fsDes = new FileStream(sDesfn, FileMode.Create);
+                ps = new PdfStamper(reader, fsDes);
 
 
                 #endregion
@@ -359,6 +366,16 @@ namespace Ocx4PDF
 
 
                 ps.Close();
+                bClosed = true;
+                }
+                finally
+                {
+                    if (!bClosed)
+                    {
+                        if (fsDes != null) fsDes.Close();
+                        if (reader != null) reader.Close();
+                    }
+                }
                 #endregion
 
                 #region 单独操作
