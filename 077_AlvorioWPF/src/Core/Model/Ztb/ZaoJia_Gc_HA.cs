@@ -95,9 +95,8 @@ namespace Alvorio.WPF.ZaoJia.Core.Model.Ztb
                 foreach (var item in data.Items)
                 {
                     Expand(item, IsExpand);
-                    // After recursing, leaf children have both flags reset from this instance's
-                    // IsExpand rather than from the argument, which can differ when Expand is
-                    // called on another row.
+                    // After recursing, leaf children have both flags reset from the state
+                    // that Expand just applied to them.
                     UpdateLeafState((ZaoJia_Gc_HA)item);
                 }
             }
@@ -112,8 +111,8 @@ namespace Alvorio.WPF.ZaoJia.Core.Model.Ztb
         {
             if (row.Items == null || row.Items.Count == 0)
             {
-                row.IsVisible = IsExpand;
-                row.IsExpand = IsExpand;
+                row.IsVisible = row.IsExpand;
+                row.IsExpand = row.IsVisible;
             }
         }
     }
