@@ -104,9 +104,9 @@ namespace Alvorio.WPF.ZaoJia.Core.Model.Ztb
 
 
 
-            // The children list also holds the removed old group nodes, because the new rows were
-            // appended to groups.
-            dd.Items = new List<ZtbFile>(groups);
+            // The children list holds only the new rows that were appended to groups, not the
+            // removed old group nodes.
+            dd.Items = groups.Where(g => g.Parent == dd).ToList();
 
 
 
