@@ -195,9 +195,9 @@ namespace Alvorio.WPF.ZaoJia.Core.AlvorioOpenFileDialog
 
                     this.LstFile = new ObservableCollection<MyFileInfo>(fileInfo.Children.Where(a =>
                     {
-                        // A file is listed only when its DisplayName equals one of the filter
-                        // strings exactly. Directories are always excluded in this branch.
-                        return a.IsDirectory != true && lstFilter.Contains(a.DisplayName);
+                        // A file is listed only when its DisplayName matches one of the filter
+                        // patterns. Directories are always excluded in this branch.
+                        return a.IsDirectory != true && MatchesFilter(a.DisplayName, lstFilter);
                     }).OrderBy(d => d.IsDirectory, new BoolDescendingComparer()).ThenBy(e => e.DisplayName));
                 }
                 else
@@ -222,6 +222,23 @@ namespace Alvorio.WPF.ZaoJia.Core.AlvorioOpenFileDialog
             // Cloud folder paths carry a "\+" marker, so any path starting with "cloud\+" counts
             // as a root here, alongside the computer and cloud roots.
             return fileInfo.IsDirectory != true || fileInfo.FullPathNoExt == "computer" || fileInfo.FullPathNoExt == "cloud" || fileInfo.FullPathNoExt.StartsWith("cloud\\+") || fileInfo.DisplayName == "此电脑" || fileInfo.DisplayName == "我的云盘";
+        }
+
+        /// <summary>
+        /// 判断文件名是否匹配过滤通配符
+        /// </summary>
+        private static bool MatchesFilter(string name, List<string> lstFilter)
+        {
+            foreach (string filter in lstFilter)
+            {
+                foreach (string pattern in filter.Split(';'))
+                {
+                    string regex = "^" + Regex.Escape(pattern.Trim()).Replace(@"\*", ".*").Replace(@"\?", ".") + "$";
+                    if (Regex.IsMatch(name, regex, RegexOptions.IgnoreCase))
+                        return true;
+                }
+            }
+            return false;
         }
 
         /// <summary>
@@ -353,20 +370,18 @@ namespace Alvorio.WPF.ZaoJia.Core.AlvorioOpenFileDialog
                         MyFileInfo cchFile = impl.FindMyFileInfoByFullPath(cch.FullPath);
                         if (cchFile != null)
                         {
-                            // The cloud root is cleared once for each connected child found, so
-                            // after the loop it holds only the items of the last child that was
-                            // found.
+                            // Each connected child found is emptied and reloaded under its own
+                            // node.
                             cchFile.Children.Clear();
-                            ModelParam.ZaoJiaCloudRoot.Children.Clear();
                             foreach (var folder in cch.ChildrenFolder)
                             {
-                                // Items are added under ZaoJiaCloudRoot, not under cchFile, and
-                                // each takes its owner type from that connected child.
-                                LoadCloudFolder(folder, ModelParam.ZaoJiaCloudRoot, (int)cch.OwnerSysType);
+                                // Items are added under cchFile, and each takes its owner type
+                                // from that connected child.
+                                LoadCloudFolder(folder, cchFile, (int)cch.OwnerSysType);
                             }
                             foreach (var file in cch.ChildrenFile)
                             {
-                                LoadCloudFile(file, ModelParam.ZaoJiaCloudRoot, (int)cch.OwnerSysType);
+                                LoadCloudFile(file, cchFile, (int)cch.OwnerSysType);
                             }
                         }
                     }
@@ -869,9 +884,8 @@ namespace Alvorio.WPF.ZaoJia.Core.AlvorioOpenFileDialog
             {
                 Common.Helper.IOHelper.DeleteFile(strRemove);
             }
-            // From here DisplayName alone is used as the path. A relative name is resolved against
-            // the process working directory.
-            strRemove = myFileInfo.DisplayName;
+            // From here the same rebuilt path is used.
+            strRemove = impl.CombineMyPath(parentFullPath, myFileInfo.DisplayName);
             if (myFileInfo.OwnerSystem == OwnerSystem.Local)
             {
                 if (Directory.Exists(strRemove))
@@ -933,7 +947,7 @@ namespace Alvorio.WPF.ZaoJia.Core.AlvorioOpenFileDialog
         }
         public MyFileInfo Undo(MyFileInfo myFileInfo)
         {
-            string strPath = myFileInfo.DisplayName;
+            string strPath = impl.CombineMyPath(Common.Helper.IOHelper.GetFileDir(myFileInfo.FullPath), myFileInfo.DisplayName);
             // Parent must be non-null. The restored node takes its parent's OperateId.
             myFileInfo.OperateId = myFileInfo.Parent.OperateId;
             if (!Directory.Exists(strPath))
