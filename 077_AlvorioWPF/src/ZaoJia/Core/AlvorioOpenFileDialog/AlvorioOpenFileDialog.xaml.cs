@@ -503,7 +503,7 @@ namespace Alvorio.WPF.ZaoJia.Core.AlvorioOpenFileDialog
             {
                 if (!exts.Contains(currentFile.FileFormat))
                 {
-                    string newFileName = currentFile.FileName + '.' + exts[0];
+                    string newFileName = currentFile.FileName + '.' + exts[0].TrimStart('*', '.');
                     string newFilePath = System.IO.Path.Combine(path, "files", newFileName);
                     this.txtFileName.Text = newFileName;
 
@@ -522,7 +522,7 @@ namespace Alvorio.WPF.ZaoJia.Core.AlvorioOpenFileDialog
             }
             else if (!exts.Any(c => fileName.EndsWith(c)))
             {
-                this.txtFileName.Text = fileName + "." + exts[0];
+                this.txtFileName.Text = fileName + "." + exts[0].TrimStart('*', '.');
             }
         }
 
@@ -910,6 +910,9 @@ namespace Alvorio.WPF.ZaoJia.Core.AlvorioOpenFileDialog
                     {
                         return false;
                     }
+                    string archivePath = Path.Combine(filePath, file.Name + "temp.zip");
+                    if (File.Exists(archivePath)) File.Delete(archivePath);
+                    File.Move(Path.Combine(filePath, file.Name + "temp"), archivePath);
                     // A folder left from an earlier extraction would block ExtractToDirectory,
                     // which throws on existing files. So the folder is emptied first (its json
                     // files are kept) and then removed.
@@ -918,7 +921,7 @@ namespace Alvorio.WPF.ZaoJia.Core.AlvorioOpenFileDialog
                         ClearDirectory(Path.Combine(filePath, file.Name + "temp"));
                         Directory.Delete(Path.Combine(filePath, file.Name + "temp"));
                     }
-                    ZipFile.ExtractToDirectory(Path.Combine(filePath, file.Name + "temp"), Path.Combine(filePath, file.Name + "temp"));
+                    ZipFile.ExtractToDirectory(archivePath, Path.Combine(filePath, file.Name + "temp"));
                     // 8 is the length of ".gclData", so the substring is the bare project name.
                     // For example, "abc.gclData" gives "abc", and the files fetched are
                     // "abcjson.data" and "abcsq.data". Paths have "/" doubled to "//" before
@@ -969,7 +972,7 @@ namespace Alvorio.WPF.ZaoJia.Core.AlvorioOpenFileDialog
             // "files" subfolder. Nothing is downloaded.
             if (!IsCloud)
             {
-                return File.Exists(data.path + @"\files\" + file.Name);
+                return data != null && File.Exists(data.path + @"\files\" + file.Name);
             }
             // Cloud preview needs a "files" child node. Only its first match is used, and the
             // named document must be among that node's children.
@@ -1338,8 +1341,7 @@ namespace Alvorio.WPF.ZaoJia.Core.AlvorioOpenFileDialog
                 var file = ((CloudFile)filesFolder).children.Find(x => ((CloudFile)x).name == files[index].Name) as CloudFile;
                 if (file != null)
                 {
-                    file.file = DecompressBytes.ConvertDataByteZiB(file.file);
-                    totalSize += file.file.Length;
+                    totalSize += DecompressBytes.ConvertDataByteZiB(file.file).Length;
                     totalCount++;
                 }
             }
@@ -1365,7 +1367,6 @@ namespace Alvorio.WPF.ZaoJia.Core.AlvorioOpenFileDialog
                 var file = ((CloudFile)filesFolder).children.FirstOrDefault(x => ((CloudFile)x).name == files[index].Name) as CloudFile;
                 if (file != null)
                 {
-                    file.file = DecompressBytes.ConvertDataByteZiB(file.file);
                     WriteFiles(new List<MyFileInfo>() { files[index] }, path);
                 }
             }
@@ -1719,21 +1720,15 @@ namespace Alvorio.WPF.ZaoJia.Core.AlvorioOpenFileDialog
                                 if (fs.CanRead)
                                 {
                                     // The file is read in 1024-byte steps for FileSize/1024
-                                    // iterations. Each iteration consumes several blocks, and the
-                                    // loop stops when a read comes back short.
+                                    // iterations. Each iteration consumes one block, and the
+                                    // remainder is read after the loop.
                                     for (long i = 0; i < (FileSize / _readBufferSize); i++)
                                     {
                                         byte[] _fileBuffer = br.ReadBytes(_readBufferSize);
-                                        _readCount = br.Read(_fileBuffer, 0, _readBufferSize);
-                                        br.ReadBytes(_readBufferSize);
-                                        if (br.ReadBytes(_readBufferSize).Length < _readBufferSize)
-                                        {
-                                            long? _lastbufferSize = FileSize - _readCount * _readBufferSize;
-                                            byte[] _fileBuffer1 = br.ReadBytes(Convert.ToInt32(_lastbufferSize));
-                                            br.ReadBytes(Convert.ToInt32(_lastbufferSize));
-                                            break;
-                                        }
+                                        _readCount += _fileBuffer.Length;
                                     }
+                                    long? _lastbufferSize = FileSize - _readCount;
+                                    byte[] _fileBuffer1 = br.ReadBytes(Convert.ToInt32(_lastbufferSize));
                                 }
                                 else
                                 {
