@@ -1053,10 +1053,10 @@ namespace Alvorio.WPF.ZaoJia.Core
                                             }
                                         }
                                         else drMoban.SetCellValue(scope[9], gfcl.ToString("F4"));
-                                        // In this branch the key is added a second time for the
-                                        // same scope. Dictionary.Add therefore throws
-                                        // ArgumentException whenever this path runs.
-                                        Dwgc.STDLOST.Add(Dwgc.intScopeStd[scope[0]], drMoban.DPlvAsDecimal);//不做计算
+                                        // The key is added here only when the rounding above has
+                                        // not already stored it for this scope.
+                                        if (!Dwgc.STDLOST.ContainsKey(Dwgc.intScopeStd[scope[0]]))
+                                            Dwgc.STDLOST.Add(Dwgc.intScopeStd[scope[0]], drMoban.DPlvAsDecimal);//不做计算
                                     }
                                 }
                             }
@@ -1099,7 +1099,8 @@ namespace Alvorio.WPF.ZaoJia.Core
                                         }
                                     }
                                     else drMoban.SetCellValue(scope[9], gfcl.ToString("F4"));
-                                    Dwgc.STDLOST.Add(Dwgc.intScopeStd[scope[0]], drMoban.DPlvAsDecimal);//不做计算
+                                    if (!Dwgc.STDLOST.ContainsKey(Dwgc.intScopeStd[scope[0]]))
+                                        Dwgc.STDLOST.Add(Dwgc.intScopeStd[scope[0]], drMoban.DPlvAsDecimal);//不做计算
                                 }
                             }
                         }
@@ -1296,8 +1297,11 @@ namespace Alvorio.WPF.ZaoJia.Core
             if (myData != null) myData.Dispose();
             if (myOleDbCommand != null) myOleDbCommand.Dispose();
 
-            // tableDwgc must have a row here. If the fill failed and the catch only created the
-            // table, tableDwgc is the empty one assigned before the fill, and Rows[0] throws.
+            // tableDwgc must have a row here. If the fill failed, the table created by the catch
+            // is read again first.
+            if (tableDwgc.Rows.Count == 0)
+                using (OleDbDataAdapter daBgflag = new OleDbDataAdapter("Select * from dwgcbgflag", connDwgc))
+                    daBgflag.Fill(tableDwgc);
             if (Convert.ToInt32(tableDwgc.Rows[0]["bgflag"].ToString()) == 0)
             {
                 intJCzyId = iZyID;
