@@ -46,9 +46,15 @@ namespace Alvorio.WPF.ZaoJia.Core.Views
 						while (enumerator2.MoveNext())
 						{
 							string item = enumerator2.Current;
-							if (IPAddress.Parse(new Ping().Send(item).Address.ToString()) != null)
+							try
 							{
-								return;
+								if (new Ping().Send(item).Status == IPStatus.Success)
+								{
+									return;
+								}
+							}
+							catch (PingException)
+							{
 							}
 						}
 					}
