@@ -244,12 +244,11 @@ namespace Alvorio.WPF.ZaoJia.Core
         /// <param name="stepUserTime"></param>
         public void importProcess(string stepName, int percent, string stepUserTime)
         {
-            MainWindow frm = ((MainWindow)Application.Current.MainWindow);
-
             // Invoke runs the control updates on the UI thread and waits for them to finish, so
             // this can be called from a worker thread but blocks it until the window is updated.
             Application.Current.Dispatcher.Invoke(new Action(() =>
             {
+                MainWindow frm = ((MainWindow)Application.Current.MainWindow);
 
                 frm.stepName.Text = stepName;
                 frm.processbar.Value = percent;
@@ -588,10 +587,10 @@ namespace Alvorio.WPF.ZaoJia.Core
                 // A NULL second argument arrives as DBNull, and Convert.ToInt32 on DBNull throws
                 // InvalidCastException.
                 int digits = Convert.ToInt32(args[1]);
-                // Math.Round on a decimal uses midpoint-to-even by default, so with 2 digits 2.345
-                // gives 2.34 and 2.355 gives 2.36. digits outside 0 to 28 throws
+                // Midpoints round away from zero, so with 2 digits 2.345 gives 2.35 and 2.355
+                // gives 2.36. digits outside 0 to 28 throws
                 // ArgumentOutOfRangeException.
-                return Math.Round(value, digits);
+                return Math.Round(value, digits, MidpointRounding.AwayFromZero);
             }
         }
     }
