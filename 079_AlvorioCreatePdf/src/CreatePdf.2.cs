@@ -30,6 +30,7 @@ namespace Alvorio.CreatePdf
             // Any exception thrown below, including a missing "Version", "Jsfs" or "Bggf" key in
             // xm.Xmxx.DicData, ends in the catch block, is logged and returns false instead of
             // reaching the caller.
+            PdfCommon PdfCreate = null;
             try
             {
                 // partPdf is set only when arrPdfPath holds exactly one path. With no array, an
@@ -114,7 +115,7 @@ namespace Alvorio.CreatePdf
 
                 // The page is A4 with 36-point margins on every side. 36 points is half an inch,
                 // about 12.7 mm.
-                PdfCommon PdfCreate = new PdfCommon(outPath, PageSize.A4, 36, 36, 36, 36, log);
+                PdfCreate = new PdfCommon(outPath, PageSize.A4, 36, 36, 36, 36, log);
                 // A null writer means the output file could not be opened, so the method stops
                 // before anything is written.
                 if (PdfCreate.pdfwriter == null)
@@ -1911,8 +1912,8 @@ namespace Alvorio.CreatePdf
                     GC.Collect();
                 }
 
-                // The document is closed only on success. On an exception the catch block logs the
-                // error and returns false without closing it.
+                // The document is closed here on success. On an exception the catch block logs the
+                // error, closes the document and file stream, and returns false.
                 PdfCreate.ClosePdf();
 
                 return true;
@@ -1924,6 +1925,11 @@ namespace Alvorio.CreatePdf
                 // exception details under this heading.
                 log.WriteLog("生成报表PDF文件异常:");
                 log.WriteLog(ex);
+                if (PdfCreate != null)
+                {
+                    try { if (PdfCreate.document != null) { PdfCreate.document.Close(); } } catch { }
+                    try { if (PdfCreate.fs != null) { PdfCreate.fs.Close(); } } catch { }
+                }
                 return false;
             }
         }
