@@ -16,6 +16,7 @@ namespace Alvorio.CreatePdf {
 
 		public bool StartCreatePdf_Config(XmData xm, string outPath, string smPdfPath, string coverPdfPath, string ProjectType, string BiaoDuanType,string DQInfo, string FileType, bool needZhdjfx, string[] arrPdfPath = null) 
 		{
+			PdfCommon pdfCommon = null;
 			try
 			{
 				string guildPdfPath = null;
@@ -88,7 +89,7 @@ namespace Alvorio.CreatePdf {
 					return false;
 				}
 			
-				PdfCommon pdfCommon = new PdfCommon(outPath, iTextSharp.text.PageSize.A4, 36, 36, 36, 36,log);
+				pdfCommon = new PdfCommon(outPath, iTextSharp.text.PageSize.A4, 36, 36, 36, 36,log);
 				// A null writer means the output could not be created, for example because the
 				// file is locked or the path cannot be written to.
 				if(pdfCommon.pdfwriter == null)
@@ -105,6 +106,7 @@ namespace Alvorio.CreatePdf {
 				if(!pdfCommon.OpenPdf()) 
 				{
 					log.WriteLog("打开PDF文件异常");
+					pdfCommon.ClosePdf();
 					return false;
 				}
 
@@ -225,6 +227,10 @@ namespace Alvorio.CreatePdf {
 			{
 				log.WriteLog("生成报表PDF文件异常2:");
 				log.WriteLog(e);
+				if(pdfCommon != null)
+				{
+					try { pdfCommon.ClosePdf(); } catch { }
+				}
 			}
 			return false;
 		}
@@ -285,7 +291,7 @@ namespace Alvorio.CreatePdf {
 			}
 			ListTempKFBF = dwgc.ListQtxmEx.Where(o=> { return o.DataType == EnumDataType.RuChangRenGongFei; }).ToList();
 			// This copy also runs below when the summary rows carry Rcjhz_Zcxhxs. If both flags
-			// are set, Add throws on the duplicate key.
+			// are set, the later copy sets the same key again.
 			if(ListTempKFBF.Count>0 && ListTempKFBF[0].DicData.ContainsKey("Rcjhz_Zcxhxs"))
 			{
 				foreach(QingBiaoData item in dwgc.ListQtxmEx.Where(o => {return o.DataType==EnumDataType.RuChangRenGongFei;}))
@@ -372,7 +378,7 @@ namespace Alvorio.CreatePdf {
 					{
                         if (item.Bh == item1.Bh)
                         {
-							item.DicData.Add("Rcjhz_Ysj", item1.DicData["Ysj"]);
+							item.DicData["Rcjhz_Ysj"] = item1.DicData["Ysj"];
 							break;
 						}
                     }
@@ -430,6 +436,10 @@ namespace Alvorio.CreatePdf {
 					DicRcj.Remove(item.RcjId);
 				}
 			}
+		}
+		private static string ReplaceOperand(string expr, string operand, string value)
+		{
+			return Regex.Replace(expr, @"(?<![^+\-*/()])" + Regex.Escape(operand) + @"(?![^+\-*/()])", m => value);
 		}
 		private string GetDataString(object data, DataConfig cfg)
 		{
@@ -507,17 +517,17 @@ namespace Alvorio.CreatePdf {
 										cfg.DicData ["Data"] = str;
 										string[] str1=str.Split(new char[]{','});
 										cfg.Binding_Xm = datacommon.GetStrFun_Dwgc(str1[0], str1.Length > 1 ? str1[1] : "");
-										sh = sh.Replace (str, cfg.Binding_Xm.Invoke (data as Dwgc));
+										sh = ReplaceOperand (sh, str, cfg.Binding_Xm.Invoke (data as Dwgc));
 									} else if (data is QingBiaoData) {
 										cfg.DicData ["Data"] = str;
 										string[] str1=str.Split(new char[]{','});
 										cfg.Binding = datacommon.GetStrFun(str1[0], str1.Length > 1 ? str1[1] : "");
-										sh = sh.Replace (str, cfg.Binding.Invoke(data as QingBiaoData));
+										sh = ReplaceOperand (sh, str, cfg.Binding.Invoke(data as QingBiaoData));
 									} else {
 										// For owners other than Dwgc or QingBiaoData, unknown
 										// operands count as 0 so the expression can still be
 										// computed.
-										sh = sh.Replace (str, "0");
+										sh = ReplaceOperand (sh, str, "0");
 									}
 								}
 							}
