@@ -1126,6 +1126,8 @@ namespace Alvorio.CreatePdf
                         pdfCommon.AddToCell(subTable, s.Header, s.RowSpan, s.ColSpan,
                                 s.HeaderhAlign, s.HeadervAlign, s.HeaderFont, s.CellBorder);
                         i = CreateHeaderNew(pdfCommon, cfggrid, subTable, i + 1, s.ColSpan);
+                        if (i == -1)
+                            return -1;
                         pdfCommon.AddToCell(table, subTable, s.RowSpan, s.ColSpan);
                     }
                     else
