@@ -479,10 +479,9 @@ namespace Alvorio.CreatePdf
                                 }
                             }
                         }
-                        // Dictionary.Add throws if "Qdsl" is already present. Processing the same
-                        // bill item twice therefore fails, and WritePdf_Complex catches the error
-                        // and returns false.
-                        rcj.DicData.Add("Qdsl", s.ToString());
+                        // The indexer overwrites any earlier "Qdsl", so the same bill item can be
+                        // processed more than once.
+                        rcj.DicData["Qdsl"] = s.ToString();
                     }                  
                 }
             }
