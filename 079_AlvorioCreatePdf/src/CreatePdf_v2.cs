@@ -312,10 +312,10 @@ namespace Alvorio.CreatePdf
                                         foreach (DataConfig cell in drr.Rows)
                                         {
                                             ResetAutoNumber(cell, "ResetAutoNumber", ref autonumber);
-                                            // This checks isEnable but calls isEnable_Xm. A cell
-                                            // with isEnable set and isEnable_Xm null throws and
-                                            // fails the chapter.
-                                            if (cell.isEnable == null || cell.isEnable_Xm(dwgc))
+                                            // A cell is printed when isEnable is unset, when
+                                            // isEnable_Xm is unset, or when isEnable_Xm accepts the
+                                            // unit.
+                                            if (cell.isEnable == null || cell.isEnable_Xm == null || cell.isEnable_Xm(dwgc))
                                             {
                                                 if (cell.DataType == "grid")
                                                 {
