@@ -219,7 +219,7 @@ namespace Alvorio.CreatePdf
                     dicData.Add("Bh", item.Bh);
                     dicData.Add("Dw", item.Dw);
                     dicData.Add("Xmmc", item.Mc);
-                    dicData.Add("Gznr", item.DicData["Gznr"]);
+                    dicData.Add("Gznr", item.DicData.Count != 0 ? item.DicData["Gznr"] : "");
                     dicData.Add("Hj", "");
                     rData.ListDicData.Add(dicData);
                 }
