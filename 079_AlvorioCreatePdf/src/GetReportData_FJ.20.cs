@@ -487,7 +487,7 @@ namespace Alvorio.CreatePdf
                     dd.Add("Bh", item.Bh);
                     dd.Add("Dw", item.Dw);
                     dd.Add("Xmmc", item.Mc);
-                    dd.Add("Gznr", item.DicData["Gznr"]);
+                    dd.Add("Gznr", item.DicData.ContainsKey("Gznr") ? item.DicData["Gznr"] : "");
                     // The amount cell is blank rather than zero, so that the row shows as having
                     // no amount of its own.
                     dd.Add("Hj", "");
