@@ -222,6 +222,7 @@ namespace Alvorio.CreatePdf
                             dic.Add("Bh", item3.Bh);
                             dic.Add("Mc", item3.Mc);
                             dic.Add("Dw", item3.Dw);
+                            dic.Add("Sl", WriteCommon.ConvertToJe(item3.Sl.ToString()));
                             dic.Add("Dj", WriteCommon.ConvertToJe(WriteCommon.MathRound(item3.Rgf + item3.Clf + item3.Jxf, 2).ToString()));
                             dic.Add("Rgf", WriteCommon.ConvertToJe(item3.Rgf.ToString()));
                             dic.Add("Clf", WriteCommon.ConvertToJe(item3.Clf.ToString()));
