@@ -520,9 +520,8 @@ namespace Alvorio.CreatePdf
                 dic.Add("Cehj", WriteCommon.ConvertToJe(item.DicData["CeHj"]));
                 dic.Add("Bz", item.DicData["Bz"]);
                 hj += item.Hj;
-                // Unlike Jsje in the other-items table, an empty ZgSl is not replaced by 0 here,
-                // and Convert.ToDecimal throws on it.
-                sl += Convert.ToDecimal(item.DicData["ZgSl"]);
+                // As with Jsje in the other-items table, an empty ZgSl counts as 0 here.
+                sl += Convert.ToDecimal(item.DicData["ZgSl"] == "" ? "0" : item.DicData["ZgSl"]);
                 data.ListDicData.Add(dic);
             }
             // Sl adds quantities across different materials and units. For example, 10 plus 2.5
