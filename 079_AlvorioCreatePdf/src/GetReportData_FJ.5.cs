@@ -224,9 +224,9 @@ namespace Alvorio.CreatePdf
                         // totals. If ListDwhz has no "6" entry, both totals stay 0, and if several
                         // occur, the last one wins.
                         num = current.Hj;
-                        // Convert.ToDecimal throws on an empty or non-numeric "Zgj" here. The item
-                        // sums in the other methods map "" to 0 before converting.
-                        num3 = Convert.ToDecimal(current.DicData["Zgj"]);
+                        // Convert.ToDecimal throws on a non-numeric "Zgj" here. As in the item
+                        // sums in the other methods, "" is mapped to 0 before converting.
+                        num3 = Convert.ToDecimal((current.DicData["Zgj"] == "") ? "0" : current.DicData["Zgj"]);
                     }
                 }
             }
