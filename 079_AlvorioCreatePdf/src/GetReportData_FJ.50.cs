@@ -519,10 +519,10 @@ namespace Alvorio.CreatePdf
                 // The provisional amounts (Hj) are totalled. The confirmed amounts and the
                 // differences are not.
                 HjSum += qtxm.Hj;
-                // Unlike Jsje in WriteQtxm_YC13, an empty ZgSl is not read as 0, so
-                // Convert.ToDecimal throws on an empty or non-numeric string. The quantities are
+                // Like Jsje in WriteQtxm_YC13, an empty ZgSl is read as 0, and
+                // Convert.ToDecimal throws on any other non-numeric string. The quantities are
                 // added across all rows whatever their unit.
-                Sl += Convert.ToDecimal(qtxm.DicData["ZgSl"]);
+                Sl += Convert.ToDecimal(qtxm.DicData["ZgSl"] == "" ? "0" : qtxm.DicData["ZgSl"]);
                 ReportDataCS.ListDicData.Add(DicData);
             }
             // Both the quantity total and the amount total are rounded to two places only here.
