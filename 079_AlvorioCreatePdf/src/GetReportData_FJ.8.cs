@@ -218,7 +218,7 @@ namespace Alvorio.CreatePdf
             }
 
             //其他措施项目费
-            foreach (QingBiaoData q in g.ListCsxm.Where(o => o.Sublb != 1 && o.Cslb == 1))
+            foreach (QingBiaoData q in g.ListCsxm.Where(o => o.Sublb != 1 && o.Cslb == 1 && o.DataType != EnumDataType.FenBu))
             {
                 if (q.DicData.Count != 0) { QitaCSJesum += WriteCommon.ConvertToDecimal(q.DicData["Hj"]); }
             }
