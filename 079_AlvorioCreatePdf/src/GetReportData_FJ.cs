@@ -363,7 +363,7 @@ namespace Alvorio.CreatePdf
 
             // This is the unpriced material, the Zcf + Sbf that was removed from the material
             // column above.
-            decimal wjjclf = Convert.ToDecimal(fbfxQd.DicData["Zcf"]) + Convert.ToDecimal(fbfxQd.DicData["Sbf"]);
+            decimal wjjclf = WriteCommon.ConvertToDecimal(fbfxQd.DicData["Zcf"]) + WriteCommon.ConvertToDecimal(fbfxQd.DicData["Sbf"]);
             pdfCommon.AddToCell(table, WriteCommon.ConvertToJe(WriteCommon.MathRound(wjjclf, 2).ToString()), 1, 4, PdfPCell.ALIGN_CENTER, 5, tableFont);
 
 
