@@ -185,13 +185,13 @@ namespace Alvorio.CreatePdf
                 }
 
                 //判断root下级的
-                if (root.Level < current.Level)
+                if (root.Level > current.Level)
                 {
                     return;
                 }
                 else
                 {
-                    if (root.Level - current.Level == 1)
+                    if (current.Level - root.Level == 1 || i - 1 == index)
                     {
                         root.Children.Add(current);
                         current.Parent = root;
