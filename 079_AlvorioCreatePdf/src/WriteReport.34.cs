@@ -586,12 +586,13 @@ namespace Alvorio.CreatePdf
                 add1 += 20;
             }
             // The same string is printed as the figure and parsed for the amount in words. A value
-            // that is not numeric makes Convert.ToDecimal throw, and an empty value does too.
+            // that is not numeric, or is empty, is printed as entered in place of the words.
             string sjj = xm.Ztbxx.DicData["Zzj"];
             cb.ShowTextAligned(0, "投标总价(小写): ____________________________________________________", 85, pdfCommon.document.PageSize.Height - 180 - top1 - add1, 0);
             cb.ShowTextAligned(0, sjj, 180, pdfCommon.document.PageSize.Height - 178 - top1 - add1, 0);
             cb.ShowTextAligned(0, "        (大写): ____________________________________________________", 85, pdfCommon.document.PageSize.Height - 200 - top1 - add1, 0);
-            text = WriteCommon.MoneyChange(Convert.ToDecimal(sjj));
+            decimal zj;
+            text = decimal.TryParse(sjj, out zj) ? WriteCommon.MoneyChange(zj) : sjj;
             length = 26;
             len = text.Length % length == 0 ? text.Length / length : text.Length / length + 1;
             // The amount-in-words underline is two underscores longer than the other underlines.
