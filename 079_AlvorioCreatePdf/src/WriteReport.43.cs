@@ -120,10 +120,9 @@ namespace Alvorio.CreatePdf
                 string glfFl = "";
                 string lrFl = "";
                 string ybfxFl = "";
-                // Every quota row must match a fee template in jijiaList. FirstOrDefault returns
-                // null when none matches, and reading Children on that null throws. Rates left
-                // empty here print through ConvertToFl as empty strings.
-                foreach (QingBiaoData bzc in jijiaList.Where(x => MatchFeeTemplate(ch, x)).FirstOrDefault().Children)
+                // A quota row with no matching fee template in jijiaList reads no children, so its
+                // rates stay empty. Rates left empty here print through ConvertToFl as empty strings.
+                foreach (QingBiaoData bzc in jijiaList.Where(x => MatchFeeTemplate(ch, x)).FirstOrDefault()?.Children ?? Enumerable.Empty<QingBiaoData>())
                 {
 
                     //企业管理费--费率
