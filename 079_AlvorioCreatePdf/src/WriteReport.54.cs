@@ -41,10 +41,11 @@ namespace Alvorio.CreatePdf
             ReportTitleElement.Alignment = Element.ALIGN_CENTER;
             section.Add(ReportTitleElement);
 
-            ReportDataCommon.CreatePDFTable(report, pdfCommon, rpt, section);
+            if (rpt != null)
+                ReportDataCommon.CreatePDFTable(report, pdfCommon, rpt, section);
 
             //段落后面的文字
-            if (rpt.DicData != null && rpt.DicData.ContainsKey("EndText"))
+            if (rpt != null && rpt.DicData != null && rpt.DicData.ContainsKey("EndText"))
             {
                 // The leading newline leaves a blank line between the table and the closing text,
                 // which is aligned to the right.
@@ -85,10 +86,11 @@ namespace Alvorio.CreatePdf
             ReportTitleElement.Alignment = Element.ALIGN_CENTER;
             section.Add(ReportTitleElement);
 
-            ReportDataCommon.CreatePDFTable(report, pdfCommon, rpt, section);
+            if (rpt != null)
+                ReportDataCommon.CreatePDFTable(report, pdfCommon, rpt, section);
 
             //段落后面的文字
-            if (rpt.DicData != null && rpt.DicData.ContainsKey("EndText"))
+            if (rpt != null && rpt.DicData != null && rpt.DicData.ContainsKey("EndText"))
             {
                 Paragraph text = new Paragraph("\n" + rpt.DicData["EndText"], Font1);
                 text.Alignment = Element.ALIGN_RIGHT;
@@ -129,10 +131,11 @@ namespace Alvorio.CreatePdf
 
             // The table is added to the chapter directly here, because this overload has no parent
             // chapter to create a section in.
-            ReportDataCommon.CreatePDFTable(report, pdfCommon, rpt, chap);
+            if (rpt != null)
+                ReportDataCommon.CreatePDFTable(report, pdfCommon, rpt, chap);
 
             //段落后面的文字
-            if (rpt.DicData != null && rpt.DicData.ContainsKey("EndText"))
+            if (rpt != null && rpt.DicData != null && rpt.DicData.ContainsKey("EndText"))
             {
                 Paragraph text = new Paragraph("\n" + rpt.DicData["EndText"], Font1);
                 text.Alignment = Element.ALIGN_RIGHT;
@@ -149,6 +152,10 @@ namespace Alvorio.CreatePdf
         {
             // The as cast gives null when the report data is not a list of ReportData.
             List<ReportData> rpt = ReportDataCommon.GetReportData(xm, report) as List<ReportData>;
+            if (rpt == null)
+            {
+                return;
+            }
             pdfCommon.NewPage(1);
             iTextSharp.text.Chapter chap = pdfCommon.CreateChapter(report.ReportChapter, true);
             iTextSharp.text.Font Font1 = pdfCommon.SetFont(report.ReportSmallTitle.Font, report.ReportSmallTitle.FontSize,
