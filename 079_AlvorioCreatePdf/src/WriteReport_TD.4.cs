@@ -211,7 +211,7 @@ namespace Alvorio.CreatePdf
                 hj += WriteCommon.ConvertToDecimal(item.DicData["Zjje"]);
                 pdfCommon.AddToCell(table, WriteCommon.ConvertToJe(WriteCommon.MathRound(WriteCommon.ConvertToDecimal(item.DicData["Zjje"]), 2).ToString()), 1, 1, 2, 5, fContentFont);
                 int n = item.Children.Count;
-                foreach (var j in item.Children)
+                foreach (var j in item.Children.Take(10))
                 {
                     // Payment amounts are neither rounded here nor added to hj, so the 合计 row
                     // covers only the 总价金额 column.
