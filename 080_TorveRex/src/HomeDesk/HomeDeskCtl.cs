@@ -306,11 +306,11 @@ namespace TorveRex.HomeDesk
                 return;
             }
             int count = 0;
-            // Large tiles are used only when the bottom panel is at least 380 high and the current
-            // total width fits. Otherwise all tiles drop to the minimum size. For example, four
+            // Large tiles are used only when the bottom panel is at least 380 high and the total
+            // width of large tiles fits. Otherwise all tiles drop to the minimum size. For example, four
             // large tiles give 4*230 + 3*25 = 995, so a panel 900 wide gets small tiles: 4*190 +
             // 3*15 = 805.
-            if (pnlBottom.Height >= 380 && sumFunsWidth <= pnlBottom.Width)// 窗体高度大于等于380且按钮总宽度小于底部Pannel宽度
+            if (pnlBottom.Height >= 380 && funsCount * btnMaxWidth + (funsCount - 1) * btnMaxMargin <= pnlBottom.Width)// 窗体高度大于等于380且按钮总宽度小于底部Pannel宽度
             {
                 sumFunsWidth = 0;
                 foreach (Control item in flowPnlFunctions.Controls)
