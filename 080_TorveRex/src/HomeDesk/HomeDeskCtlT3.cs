@@ -271,6 +271,7 @@ namespace TorveRex.HomeDesk
             this.webBrowser.Name = "webBrowser";
             this.webBrowser.Size = new System.Drawing.Size(677, 347);
             this.webBrowser.TabIndex = 0;
+            this.webBrowser.NewWindow += new System.ComponentModel.CancelEventHandler(this.webBrowser_NewWindow);
             // 
             // dSkinToolTip1
             // 
