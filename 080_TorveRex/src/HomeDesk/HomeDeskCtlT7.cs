@@ -1331,8 +1331,7 @@ namespace TorveRex.HomeDesk
                 var con = pnlMid.Parent;
                 floatControl.Location = new Point(con.Width - floatControl.Width - 10, con.Height - floatControl.Height - 10);
             }
-            // The resize runs through Task.Run, so ResetControl executes on a thread-pool thread,
-            // not the UI thread.
+            // The resize runs ResetControl on the UI thread.
             AsyncResetControl();
         }
         protected virtual void ResetControl()
@@ -1381,10 +1380,7 @@ namespace TorveRex.HomeDesk
         {
             // ResetControl touches control sizes and window handles, which WinForms expects on the
             // thread that created them.
-            Task.Run(() =>
-            {
-                ResetControl();
-            });
+            ResetControl();
         }
         private void webBrowser_NewWindow(object sender, System.ComponentModel.CancelEventArgs e)
         {
@@ -1456,6 +1452,10 @@ namespace TorveRex.HomeDesk
         }
         protected void btnNext_Click(object sender, EventArgs e)
         {
+            if (bqInfos == null)
+            {
+                return;
+            }
             timer1.Stop();
             // Wraps the 1-based index forward: with 3 items, 3 becomes 1, otherwise it adds one.
             // The timer is stopped first so a tick cannot advance the item again right after the
@@ -1473,6 +1473,10 @@ namespace TorveRex.HomeDesk
         }
         protected void btnPre_Click(object sender, EventArgs e)
         {
+            if (bqInfos == null)
+            {
+                return;
+            }
             timer1.Stop();
             // Wraps backward: at position 1 it jumps to the last item, so with 3 items 1 becomes
             // 3.
@@ -1606,12 +1610,9 @@ namespace TorveRex.HomeDesk
         private bool IsAddZJModule { get; set; }
         protected async void ShowAddEconMakeTipsAsync()
         {
-            // LoadAddEconMakeTips runs on a thread-pool thread and shows a modal dialog there, so
-            // that dialog has no owner on the UI thread.
-            Task.Run(() =>
-            {
-                LoadAddEconMakeTips();
-            });
+            // LoadAddEconMakeTips is queued to the UI thread so its modal dialog runs there after
+            // loading finishes.
+            BeginInvoke(new Action(LoadAddEconMakeTips));
         }
         private void LoadAddEconMakeTips()
         {
