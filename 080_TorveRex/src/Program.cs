@@ -1145,9 +1145,9 @@ namespace TorveRex
         /// <returns></returns>
         static bool IsReged(string Area)
         {
-            // Checks only that the key exists. Opening it for write can throw where HKCR is
+            // Checks only that the key exists. It is opened read-only because HKCR can be
             // read-only.
-            RegistryKey key = Registry.ClassesRoot.OpenSubKey(Area + Program.GetProjectRegName(), true);
+            RegistryKey key = Registry.ClassesRoot.OpenSubKey(Area + Program.GetProjectRegName());
             if (key == null)
                 return false;
             return true;
