@@ -307,7 +307,7 @@ namespace TorveRex
                 // Centres the project panel within the top bar. For example, with a top bar of
                 // 1280 and a panel of 400, X = 440.
                 panelCurPrj.Location = new Point((panelTop.Width - panelCurPrj.Width) / 2, panelCurPrj.Location.Y);
-                panelCurPrj.Visible = !TBContext.IsOpened;
+                panelCurPrj.Visible = TBContext.IsOpened;
                 if (panelCurPrj.Visible == false)
                 {
                     pnlProcess.Visible = panelCurPrj.Visible;
@@ -1078,7 +1078,7 @@ namespace TorveRex
         {
             string sPjFile = ((ToolStripMenuItem)sender).Text;
             // The file path is taken from after the first space of the menu item text.
-            sPjFile = sPjFile.Substring(sPjFile.IndexOf(' ') + 1, sPjFile.Length - 2);
+            sPjFile = sPjFile.Substring(sPjFile.IndexOf(' ') + 1);
             if (File.Exists(sPjFile))
             {
                 try
