@@ -365,7 +365,7 @@ namespace TorveRex
                 // The label is centred in the top panel: for example, a panel of 1280 px and a
                 // label of 390 px give x = 445. SizeChanged repeats this calculation.
                 this.lblCurBD.Location = new Point((this.panelTop.Width - this.lblCurBD.Width) / 2, this.lblCurBD.Location.Y);
-                this.lblCurBD.Visible = !TBContext.IsOpened;
+                this.lblCurBD.Visible = TBContext.IsOpened;
                 if (!this.lblCurBD.Visible)
                 {
                     this.pnlProcess.Visible = this.lblCurBD.Visible;
