@@ -379,6 +379,7 @@ namespace TorveRex.Pro.Base
                 if (string.IsNullOrEmpty(buyUrl))
                 {
                     MsgBox.ShowError("请联系管理员，配置VIP信息！");
+                    homeBaseForm.HideMaskLayer();
                     return;
                 }
                 // Each query parameter is appended only if the URL does not already name it,
@@ -510,6 +511,7 @@ namespace TorveRex.Pro.Base
             if (string.IsNullOrEmpty(buyUrl))
             {
                 MsgBox.ShowError("请联系管理员，配置VIP信息！");
+                homeBaseForm.HideMaskLayer();
                 return;
             }
             if (!String.IsNullOrEmpty(ProductGuid) && !buyUrl.ToLower().Contains("productguid"))
