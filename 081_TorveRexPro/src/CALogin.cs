@@ -494,7 +494,7 @@ namespace TorveRex.Pro
             baseCA.Borders.AllColor = Color.Gainsboro;
 
             // This follows the same save, force External, read, restore sequence as InitLockLogin.
-            // The early return below exits before the restore at the end.
+            // The early return below restores it before exiting as well.
             var caType = this.TBContext.BasicDB.CAModeType;
             this.TBContext.BasicDB.CAModeType = BasicDB.EpCAModeType.External;
             if (this.TBContext != null&& this.TBContext.IsSelectedEntity != BasicDB.CAModeSelected.NoneSelected)
@@ -508,6 +508,7 @@ namespace TorveRex.Pro
                     // Resets the selection so the next read prompts for a certificate again
                     // instead of reusing the empty one.
                     this.TBContext.IsSelectedEntity = BasicDB.CAModeSelected.NoneSelected;
+                    this.TBContext.BasicDB.CAModeType = caType;
                     return;
                 }
 
