@@ -136,6 +136,7 @@ namespace TorveRex.Pro
                     {
                         Golobal.Log.Error("验证网络链接:" + SystemHelper.NetWorkStatus().ToString());
                         SetShow("error", "当前网络不可用，请检查您的网络设置后重试", "", "重试");
+                        TBContext.BasicDB.CAModeType = saveModeType;
                         return;
                     }
                     else
@@ -150,6 +151,7 @@ namespace TorveRex.Pro
                             if (!ProLoginHelper.CALogin(CertSN, CertUnitName, "", ref mrevalue))
                             {
                                 SetShow("error", "请输入正确的密码后重试", "", "重试");
+                                TBContext.BasicDB.CAModeType = saveModeType;
                                 return;
                             }
                             else
