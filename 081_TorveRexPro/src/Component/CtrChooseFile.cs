@@ -668,6 +668,8 @@ namespace TorveRex.Pro.Component
             {
                 ZBFilePath = dicDefaultFile["zbFile"].ToString();
                 checkInfo = (BSCheckInfo)dicDefaultFile["checkInfo"];
+                string zbQDPath = checkInfo.ZBQDPath;
+                string tbQDPath = checkInfo.TBQDPath;
                 SelectTBFilter = dicDefaultFile["selectTBFilter"].ToString();
                 ShowSelectFileView("zb", ZBFilePath, !string.IsNullOrEmpty(ZBFilePath));
                 ShowSelectFileView("tb", checkInfo.UnJmTbFilePath, !string.IsNullOrEmpty(checkInfo.UnJmTbFilePath));
@@ -677,6 +679,8 @@ namespace TorveRex.Pro.Component
                     ShowSelectFileView("bd", BDFilePath, !string.IsNullOrEmpty(BDFilePath));
                 }
                 checkInfo = (BSCheckInfo)dicDefaultFile["checkInfo"];
+                checkInfo.ZBQDPath = zbQDPath;
+                checkInfo.TBQDPath = tbQDPath;
                 pBoxNext_Click(null, null);
                 dicDefaultFile = null;
             }
