@@ -251,11 +251,11 @@ namespace TorveRex.Pro.Component
             }
 
             //精确数字
-            string pattern = "^[+-]?[0-9]+(.[0-9]+)?$";
+            string pattern = "^[+-]?[0-9]+(\\.[0-9]+)?$";
             //数值+%
-            string pattern1 = "^[+-]?(\\d*\\.\\d{1,})|((?!0\\d)\\d*(\\.\\d+)?)%$";
+            string pattern1 = "^(?:[+-]?(\\d*\\.\\d{1,})|((?!0\\d)\\d*(\\.\\d+)?)%)$";
             //小于0 + 数值
-            string pattern2 = "^-(0{0,}[\\.]{0,}0{0,})|((?!0\\d)\\d*(\\.\\d+)?)$";
+            string pattern2 = "^(?:-(0{0,}[\\.]{0,}0{0,})|((?!0\\d)\\d*(\\.\\d+)?))$";
             // The input is rejected only when it matches none of the three patterns. Passing any
             // one of them is enough to continue.
             if (!(System.Text.RegularExpressions.Regex.IsMatch(txtTBDJ.Text.Trim(), pattern)) &&
