@@ -1151,11 +1151,10 @@ namespace TorveRex.Pro.Component
                 return;
             }
             // When reached through DoReset, this one-second wait runs on the worker thread before
-            // the Invoke below. When TimerVip_Tick calls ResetVip directly, the wait runs on the
-            // UI thread and holds it for the full second.
-            Thread.Sleep(1000);
+            // the Invoke below. When ResetVip is already on the UI thread, no wait is made.
             if (this.InvokeRequired)
             {
+                Thread.Sleep(1000);
                 ResetUserDelegate callAMethod = new ResetUserDelegate(ResetVip);
                 this.Invoke(callAMethod, new object[] { });
                 return;
@@ -1407,11 +1406,11 @@ namespace TorveRex.Pro.Component
                 // empty and prefecture info exists.
                 if (!string.IsNullOrEmpty(TBContext.BasicDB.ZhQ_Guid))
                 {
-                    userUrl += "&ZhQ_Guid=" + TBContext.BasicDB.ZhQ_Guid;
+                    userUrl += "?ZhQ_Guid=" + TBContext.BasicDB.ZhQ_Guid;
                 }
                 else if (TBContext.PrefectureInfo != null)
                 {
-                    userUrl += "&prefectureguid=" + TBContext.PrefectureInfo.basic.prefectureguid;
+                    userUrl += "?prefectureguid=" + TBContext.PrefectureInfo.basic.prefectureguid;
                 }
                 userUrl = new Service_LoginPro(new Dictionary<string, object>()).GetBQUrl(userUrl);
                 WebBrowserForm frm = new WebBrowserForm("账号设置", userUrl, "");
