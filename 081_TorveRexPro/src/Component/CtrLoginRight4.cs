@@ -45,6 +45,11 @@ namespace TorveRex.Pro.Component
 
         public override void InitLogin()
         {
+            if (this.InvokeRequired)
+            {
+                this.Invoke(new MethodInvoker(InvokeInitLogin));
+                return;
+            }
             // 获取客服热线
             var phoneNumber = TBContext.BasicDB.PhoneNumber;
             // With no hotline configured, the designer placeholder number and the call buttons
@@ -89,9 +94,7 @@ namespace TorveRex.Pro.Component
             btnKfLine0.Image = btnKfLine1.Image = TBContext.GetThemeResource("checkDefault", "");
             if (this.InvokeRequired)
             {
-                // Invoke re-runs the whole of InitLogin on the UI thread and returns here, so the
-                // steps above this check run once on the calling thread and again inside the
-                // invoked call.
+                // Invoke re-runs the whole of InitLogin on the UI thread and returns here.
                 this.Invoke(new MethodInvoker(InvokeInitLogin));
                 return;
             }
@@ -235,12 +238,12 @@ namespace TorveRex.Pro.Component
                                     //{"success":true,"msg":{"WxQRCodePic":"iVBORw0KGgoAAAANSUhEUgAAA............."},"data":null,"errorMsg":"请求成功","errorCode":"5000"}
                                     if (!string.IsNullOrEmpty(base64))
                                     {
-                                        // A value that starts with this JSON prefix is cut after
-                                        // its first colon before base64 decoding. Any other value
-                                        // is decoded as it stands.
+                                        // A value that starts with this JSON prefix has its
+                                        // WxQRCodePic value taken out before base64 decoding. Any
+                                        // other value is decoded as it stands.
                                         if (base64.StartsWith("{\"success\""))
                                         {
-                                            base64 = base64.Substring(base64.IndexOf(":") + 1);
+                                            base64 = ExtractQrBase64(base64);
                                         }
 
                                         // The stream is left open because an Image made by
@@ -270,7 +273,7 @@ namespace TorveRex.Pro.Component
                                     {
                                         if (base64.StartsWith("{\"success\""))
                                         {
-                                            base64 = base64.Substring(base64.IndexOf(":") + 1);
+                                            base64 = ExtractQrBase64(base64);
                                         }
 
                                         var ms = new System.IO.MemoryStream(Convert.FromBase64String(base64));
@@ -311,7 +314,7 @@ namespace TorveRex.Pro.Component
                                         //{"success":true,"msg":{"WxQRCodePic":"iVBORw0KGgoAAAANSUhEUgAAA............."},"data":null,"errorMsg":"请求成功","errorCode":"5000"}
                                         if (base64.StartsWith("{\"success\""))
                                         {
-                                            base64 = base64.Substring(base64.IndexOf(":") + 1);
+                                            base64 = ExtractQrBase64(base64);
                                         }
                                         var ms = new System.IO.MemoryStream(Convert.FromBase64String(base64));
                                         picVipKf.Image = Image.FromStream(ms);
@@ -635,6 +638,16 @@ namespace TorveRex.Pro.Component
         private void InvokeInitLogin()
         {
             InitLogin();
+        }
+
+        private static string ExtractQrBase64(string value)
+        {
+            const string key = "\"WxQRCodePic\":\"";
+            int start = value.IndexOf(key);
+            if (start < 0) return value;
+            start += key.Length;
+            int end = value.IndexOf('"', start);
+            return end < 0 ? value.Substring(start) : value.Substring(start, end - start);
         }
     }
 }
