@@ -78,7 +78,8 @@ namespace TorveRex.Pro.Component
                             picHead.DuiBackgroundRender.RenderBorders = true;
                             // Any download or decode failure is swallowed and leaves the default
                             // picture.
-                            picHead.BackgroundImage = Image.FromStream(stream);
+                            using (Image img = Image.FromStream(stream))
+                                picHead.BackgroundImage = new Bitmap(img);
                         }
                     }
                     catch
