@@ -74,6 +74,7 @@ namespace TorveRex.Pro.Component
                 {
                     ZnpsLableTitle.Text = curShowZnpsInfo.AsscessItemValue;
                     lableZnpsYQ.Text = TBContext.CheckBSManage.GetReviewStandard(checkInfo, curShowZnpsInfo.AsscessItemValue);
+                    if (curShowZnpsInfo.markList == null) { return; }
                     lableZnpsResult.Text = curShowZnpsInfo.markList.status;
                     // Any status other than exactly "合规" is drawn in the failure colours.
                     if (lableZnpsResult.Text == "合规")
