@@ -249,7 +249,7 @@ namespace TorveRex.Pro.Component
             }
             for (int i = 0; i < dvOrg.Count; i++)
             {
-                XmlNode node1 = doc.SelectSingleNode("//Keys/Key[@xm_mlKey=\'" + dvOrg[i]["FileName"].ToString() + "\']");
+                XmlNode node1 = doc.SelectSingleNode("//Keys/Key[@xm_mlKey=" + XPathLiteral(dvOrg[i]["FileName"].ToString()) + "]");
                 if (node1 == null)
                 {
                     // If there is no key for the full name, the name is retried without its
@@ -258,7 +258,7 @@ namespace TorveRex.Pro.Component
                     if (dvOrg[i]["FileName"].ToString().EndsWith(".dc") || dvOrg[i]["FileName"].ToString().EndsWith(".be") || dvOrg[i]["FileName"].ToString().EndsWith(".df"))
                     {
                         string tbName = Path.GetFileNameWithoutExtension(dvOrg[i]["FileName"].ToString());
-                        node1 = doc.SelectSingleNode("//Keys/Key[@xm_mlKey=\'" + tbName + "\']");
+                        node1 = doc.SelectSingleNode("//Keys/Key[@xm_mlKey=" + XPathLiteral(tbName) + "]");
                     }
                 }
                 if (node1 != null)
@@ -273,6 +273,13 @@ namespace TorveRex.Pro.Component
                 }
             }
             return dt;
+        }
+
+        private static string XPathLiteral(string value)
+        {
+            if (!value.Contains("'")) return "'" + value + "'";
+            if (!value.Contains("\"")) return "\"" + value + "\"";
+            return "concat('" + value.Replace("'", "',\"'\",'") + "')";
         }
 
         private void GetTechCheckResult()
