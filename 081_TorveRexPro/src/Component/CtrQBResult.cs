@@ -229,7 +229,7 @@ namespace TorveRex.Pro.Component
                 if (tag.ErrorCount <= 0)
                 {
                     node.Open();
-                    if (selCheckItem == null)
+                    if (selCheckItem == null && node.Nodes.Count > 0)
                     {
                         selCheckItem = ((TemplateNodeTagClass)node.Nodes[0].Tag).CheckTag;
                     }
@@ -694,10 +694,10 @@ namespace TorveRex.Pro.Component
             string title = e == null ? ((DSkinTreeViewNode)sender).Text : e.OriginalSource.Text;
             if (!string.IsNullOrEmpty(title))
             {
-                // Item labels get "(n)" appended when n > 0, so the text is cut at the first "("
-                // to recover the TableDic key; e.g. "Price list(3)" becomes "Price list". A label
-                // that has "(" in its own name would be cut short and not found.
-                int start = title.IndexOf("(") > -1 ? title.IndexOf("(") : title.Length;
+                // Item labels get "(n)" appended when n > 0, so a text that is not itself a key is
+                // cut at the last "(" to recover the TableDic key; e.g. "Price list(3)" becomes
+                // "Price list".
+                int start = TableDic.ContainsKey(title) ? title.Length : (title.LastIndexOf("(") > -1 ? title.LastIndexOf("(") : title.Length);
                 title = title.Substring(0, start);
                 // TableDic is filled only by GetEconChildNodes, for visible items whose source is
                 // "db", so only those labels can be looked up here.
