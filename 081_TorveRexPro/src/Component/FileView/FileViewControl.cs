@@ -370,9 +370,9 @@ namespace TorveRex.Pro.Component.FileView
                     context.FuncContext.Init(FuncCode);
                     context.FuncContext[FuncCode].BasicDB.ReloadBasinInfo(zbFileInfo.AreaName);
 
-                    // Both .zbp5 and .lxq are treated as "dy" and get the "zbp5" tree. The other
-                    // extensions pass their last two characters as the tree tag: .zbp gives "bp"
-                    // and .zbpw gives "pw".
+                    // Both .zbp5 and .lxq are treated as "dy" and get the "zbp5" tree. .zbp gives
+                    // the tree tag "zb" and .zbpw gives "zbpw". Other extensions pass their last
+                    // two characters.
                     if (FilePath.ToLower().EndsWith(".zbp5") || FilePath.ToLower().EndsWith(".lxq"))
                     {
                         this.FileType = "dy";
@@ -381,7 +381,7 @@ namespace TorveRex.Pro.Component.FileView
                     else
                     {
                         this.FileType = "zb";
-                        ShowZBTree(zbFileInfo, this.FilePath.Substring(this.FilePath.Length - 2).ToLower());
+                        ShowZBTree(zbFileInfo, FilePath.ToLower().EndsWith(".zbpw") ? "zbpw" : FilePath.ToLower().EndsWith(".zbp") ? "zb" : this.FilePath.Substring(this.FilePath.Length - 2).ToLower());
                     }
 
                 }
@@ -439,12 +439,19 @@ namespace TorveRex.Pro.Component.FileView
 
                 }
                 #endregion
-                // This branch has no try/catch, so an unpacking failure on a bid file propagates
-                // to the caller instead of producing a message and returning false.
-                this.tbFileInfo = new TBFileInfo(TempPathAll);
-                this.tbFileInfo.InitTBInfo(FilePath);
-                this.tbFileInfo.SeparateTBFile();
-                ShowTBTree();
+                // An unpacking failure on a bid file shows a message and returns false.
+                try
+                {
+                    this.tbFileInfo = new TBFileInfo(TempPathAll);
+                    this.tbFileInfo.InitTBInfo(FilePath);
+                    this.tbFileInfo.SeparateTBFile();
+                    ShowTBTree();
+                }
+                catch
+                {
+                    new MsgTips("文件解压缩出现异常！").ShowDialog();
+                    return false;
+                }
 
             }
             else
@@ -460,8 +467,8 @@ namespace TorveRex.Pro.Component.FileView
         {
             treeViewFile.Nodes.Clear();
             TreeNode GGWJ;
-            // With the tags passed from LoadInfoByFilePath, "zbp5" gets the first label and "bp"
-            // and "pw" get the second. The value "zb" is never passed from that method.
+            // With the tags passed from LoadInfoByFilePath, "zb" and "zbp5" get the first label
+            // and the other tags get the second.
             if (endTag == "zb" || endTag == "zbp5")
             {
                 GGWJ = new TreeNode()
