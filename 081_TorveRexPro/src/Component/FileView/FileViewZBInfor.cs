@@ -63,8 +63,8 @@ namespace TorveRex.Pro.Component.FileView
         {
             string projectType = zbFileInfo.ProjectType;
             // The prequalification flag is set when the template name contains either phrase. Only
-            // the "货物" branch of getAZTBInfo changes its labels because of it.
-            bool isZGYS = zbFileInfo.UseZBTempName.Contains("资格预审文件") || zbFileInfo.UseZBTempName.Contains("资格预审公告");
+            // the "货物" branch of getAZTBInfo checks it.
+            bool isZGYS = zbFileInfo.UseZBTempName != null && (zbFileInfo.UseZBTempName.Contains("资格预审文件") || zbFileInfo.UseZBTempName.Contains("资格预审公告"));
             ArrayList list = getAZTBInfo(projectType, isZGYS);
             return list;
         }
@@ -95,8 +95,8 @@ namespace TorveRex.Pro.Component.FileView
                     {
                         list.Add("标段编号");
                         list.Add("标段名称");
-                        list.Add("获取资料日");
-                        list.Add("获取资料时");
+                        list.Add("招标类型");
+                        list.Add("建设单位");
                         list.Add("开标时间");
                         list.Add("提交投标文件截止时间");
                     }
