@@ -130,7 +130,19 @@ namespace TorveRex.Pro.Component
         /// </summary>
         public void BindFolderInfo()
         {
-            string[] dirStrs = Directory.GetDirectories(SelPath + mEqmoE9UxRmX9ogcto.qZdWvqGMnV(568), mEqmoE9UxRmX9ogcto.qZdWvqGMnV(14754), SearchOption.TopDirectoryOnly);
+            string[] dirStrs;
+            string[] fileStrs;
+            try
+            {
+                dirStrs = Directory.GetDirectories(SelPath + mEqmoE9UxRmX9ogcto.qZdWvqGMnV(568), mEqmoE9UxRmX9ogcto.qZdWvqGMnV(14754), SearchOption.TopDirectoryOnly);
+                fileStrs = Directory.GetFiles(SelPath);
+            }
+            catch (Exception ex) when (ex is IOException || ex is UnauthorizedAccessException)
+            {
+                ShowHisButton();
+                MsgBox.ShowInformation(ex.Message, baseForm);
+                return;
+            }
             List<HistroyViewFileInfo> fileInfos = new List<HistroyViewFileInfo>();
             // Both the hosted controls and the items are cleared so groups from the previous
             // folder don't remain.
@@ -168,7 +180,6 @@ namespace TorveRex.Pro.Component
 
             // Files are listed without a hidden filter, unlike folders.
             fileInfos = new List<HistroyViewFileInfo>();
-            string[] fileStrs = Directory.GetFiles(SelPath);
             if (fileStrs.Length > 0)
             {
                 foreach (string item in fileStrs)
