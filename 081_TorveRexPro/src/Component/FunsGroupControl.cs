@@ -204,17 +204,17 @@ namespace TorveRex.Pro.Component
             this.btnExpand.Text = this.isDropDown ? "收起" : "展开";
             if (this.isDropDown == false)
             {
-                // Each tick removes one DoEffectHeight step; once within one step of the two-row
+                // Each tick removes one DoEffectHeight step; once within one step of the MaxLine-row
                 // height it snaps to it exactly and returns false to end the animation.
                 this.DoEffect(10, () =>
                 {
                     this.Height -= DoEffectHeight;
                     this.fpnlAppItemList.Height -= DoEffectHeight;
-                    var finalHeight = this.pnlTile.Height + (itemHeight * 2) + this.pnlBottom.Height;
+                    var finalHeight = this.pnlTile.Height + (itemHeight * MaxLine) + this.pnlBottom.Height;
                     if (this.Height <= finalHeight + DoEffectHeight)
                     {
                         this.Height = finalHeight;
-                        this.fpnlAppItemList.Height = itemHeight * 2;
+                        this.fpnlAppItemList.Height = itemHeight * MaxLine;
                         return false;
                     }
                     else
