@@ -202,14 +202,14 @@ namespace TorveRex.Pro.Component
 
                 case "通知失败":
                     this.txtCell.Text = "通知失败";
-                    this.txtCell.ForeColor = Color.FromArgb(140, 140, 140);
-                    this.picCell.Image = Properties.Resources.loading;
+                    this.txtCell.ForeColor = Color.FromArgb(224, 44, 44);
+                    this.picCell.Image = Properties.Resources.state_error;
                     break;
 
                 case "通知成功":
                     this.txtCell.Text = "通知成功";
-                    this.txtCell.ForeColor = Color.FromArgb(224, 44, 44);
-                    this.picCell.Image = Properties.Resources.state_error;
+                    this.txtCell.ForeColor = Color.FromArgb(13, 178, 129);
+                    this.picCell.Image = Properties.Resources.sign_success;
                     break;
 
                 case "确认绑定":
