@@ -71,7 +71,7 @@ namespace TorveRex.Pro.Component.MultiCompare
 				{
 					MsgBox.ShowInformation("资源上传失败(技术偏离自动响应仅对数字证书报名电子投标文件有效)");
 					loadingProgress.DoProcess(100, "");
-					EnableControl.Enabled = true;
+					SetLoadingView(false);
 					return;
 				}
 				loadingProgress.DoProcess(80, "正在下载...");
@@ -79,7 +79,7 @@ namespace TorveRex.Pro.Component.MultiCompare
 				{
 					MsgBox.ShowInformation("技术分析-获取服务器资源文件过程中出现异常");
 					loadingProgress.DoProcess(100, "");
-					EnableControl.Enabled = true;
+					SetLoadingView(false);
 					return;
 				}
 				// This pause leaves the 80% step on screen before the list loads.
