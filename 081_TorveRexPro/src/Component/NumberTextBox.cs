@@ -44,6 +44,7 @@ namespace TorveRex.Pro.Component
             // The placeholder label is shown only while the text is exactly empty; it is added on
             // load, so it exists before this handler first runs.
             this.duitxt.TextChanged += (ss, ee) => { wate.Visible = duitxt.Text == ""; };
+            wate.Visible = duitxt.Text == "";
         }
         /// <summary>
         /// 属性
