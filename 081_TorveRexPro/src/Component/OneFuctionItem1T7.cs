@@ -160,7 +160,7 @@ namespace TorveRex.Pro.Component
 			// hover.
 			this.lblFunName.Text = this.FunName;
 			this.ToolTip = this.ToolTip;
-			this.picFunIcon.BackgroundImage = ResourceHelper.GetImage(this.IconAssemblyName, this.IconResourceName);
+			this.picFunIcon.BackgroundImage = this.IfSelect ? ResourceHelper.GetImage(this.HoverIconAssemblyName, this.HoverIconResourceName) : ResourceHelper.GetImage(this.IconAssemblyName, this.IconResourceName);
 		}
 
 		private void OneFuctionItem1T7_MouseEnter(object sender, System.EventArgs e)
