@@ -217,12 +217,26 @@ namespace TorveRex.Pro.Component
                     //先优先使用cdn路径。
                     if (!string.IsNullOrEmpty(this.logocdnurl))
                     {
-                        // A blocking web request on the UI thread; Load waits until the response
-                        // arrives or the request fails.
-                        using (Stream stream = WebRequest.Create(this.logocdnurl).GetResponse().GetResponseStream())
+                        // The icon is downloaded in the background; the completion handler runs on
+                        // the UI thread and sets the icon once the data arrives.
+                        WebClient iconClient = new WebClient();
+                        iconClient.DownloadDataCompleted += (s, args) =>
                         {
-                            this.picFunIcon.BackgroundImage = Image.FromStream(stream);
-                        }
+                            iconClient.Dispose();
+                            if (args.Error != null || args.Cancelled || this.IsDisposed)
+                            {
+                                return;
+                            }
+                            try
+                            {
+                                this.picFunIcon.BackgroundImage = Image.FromStream(new MemoryStream(args.Result));
+                            }
+                            catch
+                            {
+
+                            }
+                        };
+                        iconClient.DownloadDataAsync(new Uri(this.logocdnurl));
                     }
                     else
                     {
