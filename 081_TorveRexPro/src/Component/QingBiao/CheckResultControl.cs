@@ -251,7 +251,7 @@ namespace TorveRex.Pro.Component.QingBiao
                 // With no items the whole control, header included, gets height 0. Example: width
                 // 1070, list padding 50, item slot 300 gives floor(1020/300)=3 per row. Seven
                 // items then make 3 rows, so the height is 60 + 3 × row height.
-                this.Size = new System.Drawing.Size(position, lt == 0 ? 0 : (panCheckMsg.Height + chkItemHeight * lt));
+                this.Size = new System.Drawing.Size(position, lt == 0 ? 0 : (isDropDown ? panCheckMsg.Height + chkItemHeight * lt : panCheckMsg.Height));
             }
             catch { }
             if (DoInvalidate != null)
