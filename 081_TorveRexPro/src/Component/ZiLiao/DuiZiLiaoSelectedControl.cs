@@ -202,14 +202,14 @@ namespace TorveRex.Pro.Component.ZiLiao
 		}
 
 		/// <summary>
-		/// Removing the row shrinks CurrentCheckItemCount, which drives the height below. Only
-		/// fields whose Value is an empty string are dropped from lstSelected here.
+		/// Removing the row shrinks CurrentCheckItemCount, which drives the height below. Fields
+		/// whose Value is the removed row's file id are dropped from lstSelected here.
 		/// </summary>
 		private void Item_DeleteHander(object sender, EventArgs e)
 		{
 			ListBoxItemCanDelete item = sender as ListBoxItemCanDelete;
 			this.lstContent.Items.Remove(item);
-			this.lstSelected.RemoveAll((ScanFileField p) => p.Value == "");
+			this.lstSelected.RemoveAll((ScanFileField p) => p.Value == item.Tag.ToString().Split(':')[1]);
 			this.ChangeResultControlHeight();
 			// DoDeleteItem is raised after the resize, so handlers see the panel's new height. The
 			// sender is the removed row.
