@@ -147,8 +147,13 @@ namespace TorveRex.Pro.Component.ZiLiao
                 {
                     return;
                 }
-                // Throws if the merged file is absent in TempPath; ShowMergePage only skips
+                // Ends the export if the merged file is absent in TempPath; ShowMergePage only skips
                 // display in that case.
+                if (!File.Exists(mergeFilePath))
+                {
+                    MsgBox.ShowInformation("合并文件不存在");
+                    return;
+                }
                 File.Copy(mergeFilePath, exportPath, true);
             }
             else
@@ -157,6 +162,11 @@ namespace TorveRex.Pro.Component.ZiLiao
                 // 创建文件夹
                 DirectoryOpi.Exists(exportPath, true);
                 // 获取文件列表
+                if (!System.IO.Directory.Exists(TempPath + "\\拆卷后文件"))
+                {
+                    MsgBox.ShowInformation("拆卷后文件不存在");
+                    return;
+                }
                 String[] files = System.IO.Directory.GetFiles(TempPath + "\\拆卷后文件");
 
                 // Stays false when every copy was declined or failed, so no success message or
