@@ -67,7 +67,7 @@ namespace TorveRex.Pro.Component
             {
                 info.Value.QBData.ForEach(p =>
                 {
-                    p.ErrorType = p.ErrorType.Replace("，", "").Replace("","");
+                    p.ErrorType = p.ErrorType.Replace("，", "");
                 });
                 lstReason.AddRange(info.Value.QBData.Select(p => p.ErrorType));
             }
