@@ -176,9 +176,9 @@ namespace TorveRex.Pro.Component
                 foreach (var item2 in mapTBInfo)
                 {
 
-                    // Unlike the lock check, there is no empty-address guard here, so files that
-                    // all carry an empty address are grouped together and shown in red.
-                    if (item.Value.MachineKey.macAddress.Equals(item2.Value.MachineKey.macAddress) && Index != indexTemp2)
+                    // Like the lock check, an empty or missing address is never grouped, so files
+                    // without an address are not flagged as matching one another.
+                    if (!string.IsNullOrEmpty(item.Value.MachineKey.macAddress) && item.Value.MachineKey.macAddress.Equals(item2.Value.MachineKey.macAddress) && Index != indexTemp2)
                     {
                         SameMacStr += Path.GetFileNameWithoutExtension(item2.Value.TBFileName) + ",";
                         indexC2++;
