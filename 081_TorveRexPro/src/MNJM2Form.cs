@@ -563,16 +563,16 @@ namespace TorveRex.Pro
 					string currentMachineKey = cAInstance.GetCurrentMachineKey();
 					Log.Info("readCertCode:" + currentMachineKey);
 					string[] array4 = currentMachineKey.Split('@');
-					dicMachine.Add("网卡编号", array4[0].Replace("|", "\r\n"));
-					dicMachine.Add("硬盘编号", array4[1].Replace("|", "\r\n"));
-					dicMachine.Add("处理器编号", array4[2].Replace("|", "\r\n"));
+					dicMachine["网卡编号"] = array4[0].Replace("|", "\r\n");
+					dicMachine["硬盘编号"] = array4[1].Replace("|", "\r\n");
+					dicMachine["处理器编号"] = array4[2].Replace("|", "\r\n");
 				}
 				catch (Exception ex2)
 				{
 					Log.Info("本机码异常2，如下:" + ex2.Message);
-					dicMachine.Add("网卡编号", SystemHelper.WMIGetMACString());
-					dicMachine.Add("硬盘编号", SystemHelper.GetHardDiskID());
-					dicMachine.Add("处理器编号", SystemHelper.GetCpuID());
+					dicMachine["网卡编号"] = SystemHelper.WMIGetMACString();
+					dicMachine["硬盘编号"] = SystemHelper.GetHardDiskID();
+					dicMachine["处理器编号"] = SystemHelper.GetCpuID();
 				}
 			}
 			extType.dicInfo_CA = dicCA;
