@@ -96,11 +96,14 @@ namespace TorveRex.Pro
                             saveFileDialog1.Title = "保存文件...";
                             saveFileDialog1.Filter = "PDF文件(*.pdf)|*.pdf";
 
-                            // If this dialog is cancelled, OutPdfName keeps the existing path, so
-                            // the merge still overwrites that file.
+                            // If this dialog is cancelled, the merge is not run.
                             if (saveFileDialog1.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                             {
                                 OutPdfName = saveFileDialog1.FileName;
+                            }
+                            else
+                            {
+                                return;
                             }
 
                         }
@@ -153,9 +156,9 @@ namespace TorveRex.Pro
                                 }
                                 else
                                 {
-                                    // Cancelling the save dialog still overwrites the file that
-                                    // already exists in the folder.
-                                    File.Copy(item.ConverPDFPath, fileName, true);
+                                    // Cancelling the save dialog skips this file and leaves the
+                                    // existing one in the folder.
+                                    continue;
                                 }
                             }
                         }
