@@ -263,7 +263,7 @@ namespace TorveRex.Pro.ProForm
                     {
                         // This scrolls the list so the clicked group's top edge lines up with the
                         // top of the panel.
-                        int scrollTop = funsGroupControl.Location.Y;
+                        int scrollTop = funsGroupControl.Location.Y - flowPnlFunList.AutoScrollPosition.Y;
                         flowPnlFunList.AutoScrollPosition = new Point(0, scrollTop);
                     }
                 }
