@@ -304,7 +304,7 @@ namespace TorveRex.Pro.ProForm
                 {
                     writeAll = MsgBox.ShowQuestionYesNo("存在重复签章文件,是否全部追加签章？\n 选择“是”为全部追加签章。 \n 选择“否”将弹出提示框逐个确认追加签章。");
                 }
-                if (!(item.ImageIndex == 0 && writeAll))
+                if (item.ImageIndex != 0 || writeAll || MsgBox.ShowQuestionYesNo("文件“" + FileName + "”已签章，是否追加签章？"))
                 {
                     //将选中树设置为pdf文件
                     foreach (TreeNode node in this.treeViewExList.Nodes[0].Nodes)
@@ -371,8 +371,15 @@ namespace TorveRex.Pro.ProForm
                     Application.DoEvents();
                     Thread.Sleep(200);
                 }
-                var form = new PDFSignCheckResult() { dicCheckResult = taskResult.Result, SignCountList = SignCountList };
-                form.ShowDialog();
+                try
+                {
+                    var form = new PDFSignCheckResult() { dicCheckResult = taskResult.Result, SignCountList = SignCountList };
+                    form.ShowDialog();
+                }
+                catch (Exception ex)
+                {
+                    MsgBox.ShowError(ex.InnerException?.Message ?? ex.Message);
+                }
             }
             else
             {
