@@ -301,7 +301,10 @@ namespace TorveRex.Pro.ProForm.DocumentOptimize
             {
                 var tt = GetCheckResult(CheckFilePath, CheckPdfPath.ToArray(), strZtbFilePath,
                  anbiaoExchangeFormatPath);
-
+                if (tt == null)
+                {
+                    return;
+                }
             }
             //解析执行结果
 
@@ -330,6 +333,8 @@ namespace TorveRex.Pro.ProForm.DocumentOptimize
                                   dataResult = group1.ToList()
                               }).ToList();
 
+            this.Invoke(new Action(() =>
+            {
             //绑定文件树
             BindFileTree(SourceForm.lstFile);
 
@@ -353,6 +358,7 @@ namespace TorveRex.Pro.ProForm.DocumentOptimize
             contentLabel2.AutoSize = true;
             contentLabel4.AutoSize = true;
             BindStat();
+            }));
 
 
             SourceForm.FinishLoad();
