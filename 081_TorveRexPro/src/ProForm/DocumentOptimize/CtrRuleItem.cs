@@ -76,6 +76,7 @@ namespace TorveRex.Pro.ProForm.DocumentOptimize
 			}
 			redLblNotice.Text = text;
 			LoadFinish = true;
+			FlowPanelPoint_SizeChanged(flowPanelPoint, EventArgs.Empty);
 		}
 
 		private void FlowPanelPoint_SizeChanged(object sender, EventArgs e)
