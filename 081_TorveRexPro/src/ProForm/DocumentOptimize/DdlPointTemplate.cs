@@ -432,12 +432,19 @@ namespace TorveRex.Pro.ProForm.DocumentOptimize
             {
                 string input = PointValue;
                 // Plain number values are stored as number plus unit text; the first signed
-                // decimal number is taken as the value and whatever is left becomes the unit
-                // label.
+                // decimal number is taken as the value and whatever is left becomes the selected
+                // unit when the drop-down shows, or else the unit label.
                 string pattern = @"((-?\d+)(\.\d+)?)";
                 string val = System.Text.RegularExpressions.Regex.Match(input, pattern).Value;
                 this.txtValue.Text = val;
-                this.lblUnit.Text = input.Replace(val, "");
+                if (this.ddlUnit.Visible)
+                {
+                    this.ddlUnit.SelectedValue = input.Replace(val, "");
+                }
+                else
+                {
+                    this.lblUnit.Text = input.Replace(val, "");
+                }
             }
         }
 
