@@ -96,9 +96,10 @@ namespace TorveRex.Pro.ProForm.DocumentOptimize {
         /// <param name="selStepNum"></param>
         public void SelectStepItem(string selStepNum) {
             DSkin.DirectUI.DuiLabel btnStep = new DSkin.DirectUI.DuiLabel();
-            // The group part after '|' is empty, so int.Parse on it in the click handler throws
-            // unless the handler changes.
-            btnStep.Tag = selStepNum + "|";
+            // The group part after '|' is taken from the matching step so the click handler can
+            // parse it.
+            StepInfo selStep = Steps.Find(a => a.NaviStepDisplayType == selStepNum);
+            btnStep.Tag = selStepNum + "|" + (selStep != null ? selStep.NaviStepGroup : "");
             btnStep_MouseClick(btnStep, null);
         }
         /// <summary>
