@@ -121,6 +121,10 @@ namespace TorveRex.Pro.ProForm
                     {
                         webClient.DownloadFile(path2, localPath);
                     }
+                    else
+                    {
+                        throw new InvalidOperationException();
+                    }
                 }
                 catch
                 {
