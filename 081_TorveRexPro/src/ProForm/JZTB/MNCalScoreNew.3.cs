@@ -31,9 +31,15 @@ namespace TorveRex.Pro.ProForm.JZTB
                 txtMaxScore.Focus();
                 return;
             }
-            // decimal.Parse throws on text that is not a number. Only the empty case is checked
-            // before this.
-            maxScore = decimal.Parse(txtMaxScore.Text);
+            // Text that is not a number is reported and the calculation stops.
+            decimal parsedMaxScore;
+            if (!decimal.TryParse(txtMaxScore.Text, out parsedMaxScore))
+            {
+                MsgBox.ShowError("请维护正确的投标报价分数！");
+                txtMaxScore.Focus();
+                return;
+            }
+            maxScore = parsedMaxScore;
 
             ScoreList = ConvertDtToList(dtScoreList);
 
