@@ -104,12 +104,15 @@ namespace TorveRex.Pro.ProForm.JZTB
                     }
                     decimal outAveSCORE = 0;
                     decimal outStdvSCORE = 0;
+                    string outAveText = "", outStdvText = "";
                     // Only one box gets this ratio, and only when both source values parse and the
                     // divisor is non-zero. It overwrites the text just set from the pairs. For
                     // example, 2 over 8 shows 0.25.
                     if (item.Name == l2vD8Fitdl8qSVEp19.mEqmoE9UxRmX9ogcto.qZdWvqGMnV(76260)
-                        && decimal.TryParse(pairs[l2vD8Fitdl8qSVEp19.mEqmoE9UxRmX9ogcto.qZdWvqGMnV(76248)], out outAveSCORE)
-                        && decimal.TryParse(pairs[l2vD8Fitdl8qSVEp19.mEqmoE9UxRmX9ogcto.qZdWvqGMnV(76272)], out outStdvSCORE)
+                        && pairs.TryGetValue(l2vD8Fitdl8qSVEp19.mEqmoE9UxRmX9ogcto.qZdWvqGMnV(76248), out outAveText)
+                        && decimal.TryParse(outAveText, out outAveSCORE)
+                        && pairs.TryGetValue(l2vD8Fitdl8qSVEp19.mEqmoE9UxRmX9ogcto.qZdWvqGMnV(76272), out outStdvText)
+                        && decimal.TryParse(outStdvText, out outStdvSCORE)
                         && outAveSCORE != 0)
                     {
                         item.Text = (outStdvSCORE / outAveSCORE).ToString();
