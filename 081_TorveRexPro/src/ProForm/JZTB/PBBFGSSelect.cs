@@ -243,8 +243,8 @@ namespace TorveRex.Pro.ProForm.JZTB
 
         private void btnSure_Click(object sender, EventArgs e)
         {
-            // Confirm requires a pick whose JZZGSName is non-empty, whatever Title is.
-            if(SelPBBFDetail == null || string.IsNullOrEmpty(SelPBBFDetail.JZZGSName))
+            // Confirm requires a pick whose rule name for the current Title is non-empty.
+            if(SelPBBFDetail == null || string.IsNullOrEmpty(Title == "基准价计算规则" ? SelPBBFDetail.KFGSName : SelPBBFDetail.JZZGSName))
             {
                 MsgBox.ShowError("请选择公式！");
                 return;
