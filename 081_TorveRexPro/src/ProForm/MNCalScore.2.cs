@@ -63,11 +63,19 @@ namespace TorveRex.Pro.ProForm
                 MsgBox.ShowError("生成个数不是有效整数");
                 return;
             }
-            decimal maxPrice = Convert.ToDecimal(txtRandomMaxPrice.Text.Trim());
+            if (!decimal.TryParse(txtRandomMaxPrice.Text.Trim(), out decimal maxPrice))
+            {
+                MsgBox.ShowError("最大价格不是有效数字");
+                return;
+            }
             // Rounding max down and min up keeps every integer price inside the entered decimal
             // range.
             maxInt = Convert.ToInt32(Math.Floor(maxPrice));
-            decimal minPrice = Convert.ToDecimal(txtRandomMinPrice.Text.Trim());
+            if (!decimal.TryParse(txtRandomMinPrice.Text.Trim(), out decimal minPrice))
+            {
+                MsgBox.ShowError("最小价格不是有效数字");
+                return;
+            }
             minInt = Convert.ToInt32(Math.Ceiling(minPrice));
             if (maxPrice < minPrice)
             {
