@@ -290,7 +290,7 @@ namespace TorveRex.Pro.ProForm
                         }
                 }
             }
-            if (count2 == dt.Rows.Count)
+            if (dt.Rows.Count == 0)
             {
                 this.chkAll.Checked = false;
                 this.chkAll.Enabled = false;
