@@ -290,6 +290,8 @@ namespace TorveRex.Pro.ProForm
                 strFileName = row.Cells[1].Value.ToString();
                 // The image is opened inside a using block so the file handle is released before
                 // CompressImage reads the same file.
+                try
+                {
                 using (System.Drawing.Image pImg = System.Drawing.Image.FromFile(strFileName))
                 {
                     // Either axis below minDpi blocks the conversion outright. A narrow width only
@@ -302,6 +304,13 @@ namespace TorveRex.Pro.ProForm
                     {
                         retStr2 = retStr2 + Path.GetFileName(strFileName) + "，";
                     }
+                }
+                }
+                catch (Exception ex)
+                {
+                    MsgBox.ShowError("转换图片时出现异常");
+                    Golobal.Log.Error("图片处理出错：" + ex.Message + Environment.NewLine + ex.StackTrace);
+                    return;
                 }
             }
             // All files are checked first so one message can list every offender. The names are
@@ -331,12 +340,22 @@ namespace TorveRex.Pro.ProForm
                     {
                         m_SelectedFolder = folderDialog.SelectedPath;
                         folderDialog.Dispose();
+                        HashSet<string> usedPaths = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
+                        foreach (DSkinGridListRow r in this.gridFileList.Rows)
+                        {
+                            usedPaths.Add(Path.GetFullPath(r.Cells[1].Value.ToString()));
+                        }
                         foreach (DSkinGridListRow row in this.gridFileList.Rows)
                         {
                             string strFileNameFrom = row.Cells[1].Value.ToString();
-                            // Files with the same name from different source folders map to the
-                            // same target path.
+                            // A target that matches a listed source or an earlier output gets a
+                            // numbered suffix.
                             string strFileNameTo = m_SelectedFolder + "\\" + Path.GetFileName(strFileNameFrom);
+                            for (int n = 1; usedPaths.Contains(Path.GetFullPath(strFileNameTo)); n++)
+                            {
+                                strFileNameTo = Path.Combine(m_SelectedFolder, Path.GetFileNameWithoutExtension(strFileNameFrom) + "(" + n + ")" + Path.GetExtension(strFileNameFrom));
+                            }
+                            usedPaths.Add(Path.GetFullPath(strFileNameTo));
                             convert.CompressImage(strFileNameFrom, strFileNameTo, dWidth, dHeight);
 
                         }
@@ -389,6 +408,8 @@ namespace TorveRex.Pro.ProForm
             foreach (DSkinGridListRow row in this.gridFileList.Rows)
             {
                 strFileName = row.Cells[1].Value.ToString();
+                try
+                {
                 using (System.Drawing.Image pImg = System.Drawing.Image.FromFile(strFileName))
                 {
                     if (pImg.HorizontalResolution < minDpi || pImg.VerticalResolution < minDpi)
@@ -399,6 +420,13 @@ namespace TorveRex.Pro.ProForm
                     {
                         retStr2 = retStr2 + Path.GetFileName(strFileName) + "，";
                     }
+                }
+                }
+                catch (Exception ex)
+                {
+                    MsgBox.ShowError("转换图片时出现异常");
+                    Golobal.Log.Error("图片处理出错：" + ex.Message + Environment.NewLine + ex.StackTrace);
+                    return;
                 }
             }
             if (retStr != "")
