@@ -465,8 +465,12 @@ namespace TorveRex.Pro.ProForm.Platform
             }
             #endregion
 
-            lblProvinceName.Text = this.TBContext.PrefectureCityList.Find(s => s.CityCode == this.TBContext.BasicDB.ZhQ_ProvinceCode).CityName;
+            lblProvinceName.Text = this.TBContext.PrefectureCityList?.Find(s => s.CityCode == this.TBContext.BasicDB.ZhQ_ProvinceCode)?.CityName;
             allPlatList = new List<PrefecturePlatform>();
+            if (prefectureInfo == null || prefectureInfo.basic == null || this.TBContext.PrefectureCityList == null)
+            {
+                return;
+            }
             xiaqulist = prefectureInfo.basic.xiaqulist;
 
             if (!string.IsNullOrEmpty(PlatformType))
