@@ -108,13 +108,13 @@ namespace TorveRex.Pro.ProForm.QingBiao
             // categories on the wrong rows.
             for (int i = 0; i < dvOrg.Count; i++)
             {
-                var checkNode = document.SelectSingleNode("/QingBiao/Item[@FileName='" + dvOrg[i]["F_FileName"].ToString() + "']");
+                var checkNode = document.SelectSingleNode("/QingBiao/Item[@FileName=" + XPathLiteral(dvOrg[i]["F_FileName"].ToString()) + "]");
                 // Only .doc, .docx and .pdf names get a second lookup without the extension, e.g.
                 // "plan.docx" is retried as "plan". The check is case-sensitive.
                 if (checkNode == null && (dvOrg[i]["F_FileName"].ToString().EndsWith(".doc") || dvOrg[i]["F_FileName"].ToString().EndsWith(".docx") || dvOrg[i]["F_FileName"].ToString().EndsWith(".pdf")))
                 {
                     string fileName = Path.GetFileNameWithoutExtension(dvOrg[i]["F_FileName"].ToString());
-                    checkNode = document.SelectSingleNode("/QingBiao/Item[@FileName='" + fileName + "']");
+                    checkNode = document.SelectSingleNode("/QingBiao/Item[@FileName=" + XPathLiteral(fileName) + "]");
                 }
                 if (checkNode != null)
                 {
@@ -127,6 +127,13 @@ namespace TorveRex.Pro.ProForm.QingBiao
 
             return dt;
         }
+        private static string XPathLiteral(string value)
+        {
+            if (!value.Contains("'")) return "'" + value + "'";
+            if (!value.Contains("\"")) return "\"" + value + "\"";
+            return "concat('" + value.Replace("'", "', \"'\", '") + "')";
+        }
+
         private void TechCheckResult_Load(object sender, EventArgs e)
         {
             BindResult();
