@@ -8,6 +8,7 @@ using System.Text;
 using TorveRex.Bizlogic;
 using AlvorioWinLib.Common.Properties;
 using System.Threading;
+using System.Threading.Tasks;
 
 namespace TorveRex.Pro.ProForm
 {
@@ -36,7 +37,7 @@ namespace TorveRex.Pro.ProForm
 			this.InitializeComponent();
 			this.picTip.BackgroundImage=Resources.msgInformation;
 		}
-		private void BtnSingle_Click(object sender, EventArgs e)
+		private async void BtnSingle_Click(object sender, EventArgs e)
 		{
 			TBTool_User gInfo = AdvanceTBGlobalInfo.gUser;
 			string userName = gInfo.CertDogNum;
@@ -48,8 +49,12 @@ namespace TorveRex.Pro.ProForm
 			ComFunction.CallWebBrowserRun(url,true);
 			this.panelBottom.Visible = false;
 			this.lblInfo.Text = "已下载文件,请按压证书载入令牌！";
-			// Blocks the UI thread for two seconds before the confirm panel appears.
-			Thread.Sleep(2000);
+			// Waits two seconds, without blocking the UI thread, before the confirm panel appears.
+			await Task.Delay(2000);
+			if (this.IsDisposed)
+			{
+				return;
+			}
 			// panelBuy and panelBottom are both docked at the bottom with the same size, so only
 			// one is shown at a time.
 			this.panelBuy.Visible = true;
