@@ -25,6 +25,7 @@ namespace TorveRex.Pro.ProForm
         protected TalreNex.Controls.NormalTextBox txtCompany;
         protected TalreNex.Controls.ContentLabel lblCheck;
         private TalreNex.Controls.BlueButton btnReadCA;
+        private BasicDB.CAModeSelected? caModeBeforeReset;
 
         public frmBindCompany()
         {
@@ -110,6 +111,11 @@ namespace TorveRex.Pro.ProForm
 
         protected virtual void btnReadCA_Click(object sender, EventArgs e)
         {
+            if (caModeBeforeReset.HasValue && base.TBContext.IsSelectedEntity == BasicDB.CAModeSelected.否)
+            {
+                base.TBContext.IsSelectedEntity = caModeBeforeReset.Value;
+            }
+            caModeBeforeReset = null;
             // When the mode is 否, no certificate read happens and the name already held in
             // CAContext is used.
             if (base.TBContext.IsSelectedEntity != BasicDB.CAModeSelected.否)
@@ -125,7 +131,8 @@ namespace TorveRex.Pro.ProForm
                     {
                         MsgBox.ShowInformation("请确认加密锁是否已正常连接，测试加密锁口令：测试环境：11111111 正式环境：88888888");
                     }
-                    // After a failed read the mode resets to 否, so the next click skips the read.
+                    // After a failed read the mode resets to 否; the earlier mode is kept so the next click reads again.
+                    caModeBeforeReset = base.TBContext.IsSelectedEntity;
                     base.TBContext.IsSelectedEntity = BasicDB.CAModeSelected.否;
                     return;
                 }
