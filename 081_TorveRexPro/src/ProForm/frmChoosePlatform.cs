@@ -134,6 +134,10 @@ namespace TorveRex.Pro.ProForm
 
         public void BindAll()
         {
+            foreach (Control old in this.pnlAll.Controls.Cast<Control>().ToList())
+            {
+                old.Dispose();
+            }
             this.pnlAll.Controls.Clear();
             //第一步获取平台数据列表
             string provincecode = this.TBContext.BasicDB.BQ_ProductGuid.Substring(0, 2) + "0000";
