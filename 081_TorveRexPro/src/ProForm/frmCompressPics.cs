@@ -211,7 +211,7 @@ namespace TorveRex.Pro.ProForm
             {
                 OpenFileDialogEx openFileDialog = new OpenFileDialogEx();
                 openFileDialog.Multiselect = true;
-                openFileDialog.Filter = "PDF文件 (*.pdf)|*.pdf";
+                openFileDialog.Filter = "图片文件 (*.jpg;*.jpeg;*.bmp;*.tif;*.png)|*.jpg;*.jpeg;*.bmp;*.tif;*.png";
 				string[] tmpFiles = _common.OpenFileDialogMockMulti(openFileDialog);
                 if (tmpFiles != null)
                 {
