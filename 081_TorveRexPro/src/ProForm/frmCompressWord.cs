@@ -258,10 +258,9 @@ namespace TorveRex.Pro.ProForm
                 }
 
                 file.NowState = "压缩中";
-                // The output keeps only the source file name. Two rows with the same name from
-                // different folders write to the same temp file, and the later result replaces the
-                // earlier one.
-                string tempFilePath = this.tempFilePath + @"\" + file.FileName;
+                // The output name is the row index followed by the source file name, so two rows
+                // with the same name from different folders write to different temp files.
+                string tempFilePath = this.tempFilePath + @"\" + i + "_" + file.FileName;
                 // 100 is passed unless the mode is "按指定宽度" and numQXD is in (0, 100]. numQXD
                 // starts at 80 and steps by 10.
                 int ddlModeValue = 100;
@@ -322,6 +321,7 @@ namespace TorveRex.Pro.ProForm
                 btnRestart.Visible = false;
                 btnExportAll.Visible = false;
                 btnStart.Visible = true;
+                RefreshGridData();
             }
 
         }
