@@ -175,12 +175,16 @@ namespace TorveRex.Pro.ProForm
             ConvertResult = true;
             for (var i = startPageNum; i <= endPageNum; i++)
             {
+                Image sourceImage = null;
+                Bitmap colour = null;
+                Bitmap target = null;
+                Graphics graphics = null;
                 try
                 {
                     // Page numbers are 1-based and the library's page index is 0-based, hence i -
                     // 1. The render resolution is 56 times the Definition value: One gives 56, Two
                     // gives 112, Six gives 336.
-                    var sourceImage = pdfFile.GetPageImage(i - 1, 56 * (int)definition);
+                    sourceImage = pdfFile.GetPageImage(i - 1, 56 * (int)definition);
 
                      var max = sourceImage.Width > sourceImage.Height ? sourceImage.Height : sourceImage.Width;
                      // The longer side does not matter here: max holds the shorter side. When that
@@ -189,8 +193,9 @@ namespace TorveRex.Pro.ProForm
                      // is.
                      var physicsheight =   max > 1080 ? sourceImage.Height / 2 : sourceImage.Height;
                      var physicswidth = max > 1080 ? sourceImage.Width / 2 : sourceImage.Width;
-                     Bitmap target =new Bitmap(physicswidth, physicsheight);
-                     Graphics graphics = Graphics.FromImage(target);
+                     target = new Bitmap(physicswidth, physicsheight);
+                     colour = target;
+                     graphics = Graphics.FromImage(target);
                     graphics.InterpolationMode = InterpolationMode.HighQualityBicubic;
                     graphics.DrawImage(sourceImage,
                         new Rectangle(0, 0, physicswidth, physicsheight),
@@ -224,6 +229,13 @@ namespace TorveRex.Pro.ProForm
                     // A failed page does not stop the loop. The remaining pages are still
                     // converted.
                     ConvertResult = false;
+                }
+                finally
+                {
+                    if (graphics != null) graphics.Dispose();
+                    if (colour != null) colour.Dispose();
+                    if (target != null) target.Dispose();
+                    if (sourceImage != null) sourceImage.Dispose();
                 }
             }
         }
@@ -455,13 +467,20 @@ namespace TorveRex.Pro.ProForm
                         if (int.Parse(item.Key) > int.Parse(item.Value) || int.Parse(item.Key) == 0 || int.Parse(item.Value) == 0)
                         {
                             MsgBox.ShowError("输入页数格式不正确，例如：1-3，10，11，14");
+                            file.Dispose();
                             return;
                         }
                         if (int.Parse(item.Value) > file.PageCount)
                         {
                             MsgBox.ShowError("输入页数格式不正确，要与pdf页总量保持一致");
+                            file.Dispose();
                             return;
                         }
+                    }
+                    // Page images left in the temp folder by an earlier run are removed first.
+                    foreach (FileInfo oldImage in new DirectoryInfo(TempFilePath).GetFiles("*." + GetImageFormat().ToString(), SearchOption.TopDirectoryOnly))
+                    {
+                        oldImage.Delete();
                     }
                     var result = true;
                     foreach (KeyValuePair<string, string> item in arrlist)
@@ -469,6 +488,7 @@ namespace TorveRex.Pro.ProForm
                         var output = item.Value;
                         ConvertPDF2Image(file, TempFilePath, name, int.Parse(item.Key), int.Parse(item.Value), GetImageFormat(), GetImageSize(), ref result);
                     }
+                    file.Dispose();
 
                     //获取临时文件中所有的图片文件
                     DirectoryInfo dir = new DirectoryInfo(TempFilePath);
@@ -543,8 +563,11 @@ namespace TorveRex.Pro.ProForm
                         if (!string.IsNullOrEmpty(start) && !string.IsNullOrEmpty(end))
                         {
                             // The start page is the dictionary key. A repeated start, as in
-                            // "3,3-5", makes Add throw ArgumentException.
-                            arrlist.Add(start, end);
+                            // "3,3-5", keeps the range with the later end page.
+                            if (!arrlist.ContainsKey(start) || int.Parse(end) > int.Parse(arrlist[start]))
+                            {
+                                arrlist[start] = end;
+                            }
                         }
                     }
                 }
@@ -804,6 +827,11 @@ namespace TorveRex.Pro.ProForm
                     }
                     this.selectFileWater.Text = dlg.FileName;
                     var pdf = this.selectFileInput.Text;
+                    if (string.IsNullOrEmpty(pdf))
+                    {
+                        MsgBox.ShowInformation("请先选择PDF文件");
+                        return;
+                    }
                     if (this.radioCustomWatermark.Checked)
                     {
                         if (string.IsNullOrEmpty(selectFileWater.Text))
