@@ -381,10 +381,12 @@ namespace TorveRex.Pro.ProForm
 				}
 				else
 				{
-					// The conversion reads a copy placed in the temp folder. The PDF is named
-					// after the source's base name.
-					string text = tempPath + picFileInfo.FileName;
-					string text2 = tempPath + Path.GetFileNameWithoutExtension(picFileInfo.FilePath) + ".pdf";
+					// The conversion reads a copy placed in its own subfolder of the temp folder.
+					// The PDF is named after the source's base name.
+					string itemDir = tempPath + i.ToString() + "\\";
+					Directory.CreateDirectory(itemDir);
+					string text = itemDir + picFileInfo.FileName;
+					string text2 = itemDir + Path.GetFileNameWithoutExtension(picFileInfo.FilePath) + ".pdf";
 					File.Copy(picFileInfo.FilePath, text);
 					// An empty return means the conversion succeeded. Any other text leaves
 					// ConverPDFPath unset and marks the tile as failed.
@@ -432,6 +434,10 @@ namespace TorveRex.Pro.ProForm
 						{
 							text3 = val.FileName;
 						}
+						else
+						{
+							return;
+						}
 					}
 				}
 				// MergePDF returns an error text, and an empty string means success.
@@ -477,7 +483,7 @@ namespace TorveRex.Pro.ProForm
 								}
 								else
 								{
-									File.Copy(current2.ConverPDFPath, destFileName, true);
+									continue;
 								}
 							}
 						}
