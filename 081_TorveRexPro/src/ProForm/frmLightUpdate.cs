@@ -49,6 +49,11 @@ namespace TorveRex.Pro.ProForm
 
 		public void DoUpdateValue(string PText, int PValue)
 		{
+			if (base.InvokeRequired)
+			{
+				base.Invoke(new Action<string, int>(this.DoUpdateValue), PText, PValue);
+				return;
+			}
 			this.lblProgress.Text = PText;
 			this.progressUpdate.Value = PValue;
 			this.progressUpdate.Refresh();
@@ -75,7 +80,7 @@ namespace TorveRex.Pro.ProForm
 				{
 					File.Delete(text3);
 				}
-				this.progressUpdate.Maximum = (int)((double)num * 1.2);
+				base.Invoke(new Action(delegate { this.progressUpdate.Maximum = (int)((double)num * 1.2); }));
 				Stream responseStream = httpWebResponse.GetResponseStream();
 				Stream stream = new FileStream(text3, FileMode.Create);
 				long num2 = 0L;
@@ -102,7 +107,7 @@ namespace TorveRex.Pro.ProForm
 						Directory.CreateDirectory(text4);
 					}
 					this.DoUpdateValue("获取更新包...", Convert.ToInt32((double)this.progressUpdate.Maximum * 0.9));
-					bool flag4 = !File.Exists(text4 + "\\" + fileNameWithoutExtension.Replace(extension, ".msi")) && !File.Exists(text4 + "\\setup.exe");
+					bool flag4 = !File.Exists(text4 + "\\" + fileNameWithoutExtension + ".msi") && !File.Exists(text4 + "\\setup.exe");
 					if (flag4)
 					{
 						bool flag5 = extension == ".rar";
@@ -115,10 +120,10 @@ namespace TorveRex.Pro.ProForm
 							new ZipFile().UnZipFile(text3, text4, "");
 						}
 					}
-					bool flag6 = File.Exists(text4 + "\\" + fileNameWithoutExtension.Replace(extension, ".msi"));
+					bool flag6 = File.Exists(text4 + "\\" + fileNameWithoutExtension + ".msi");
 					if (flag6)
 					{
-						new ComFunction().RunInstallMSI(text4 + "\\" + fileNameWithoutExtension.Replace(extension, ".msi"));
+						new ComFunction().RunInstallMSI(text4 + "\\" + fileNameWithoutExtension + ".msi");
 					}
 					else
 					{
@@ -154,7 +159,7 @@ namespace TorveRex.Pro.ProForm
 			{
 				text2 = "更新包失败错误:" + ex.Message;
 				MsgBox.ShowError("更新包安装包 " + fileNameWithoutExtension);
-				this.DialogResult = DialogResult.Cancel;
+				base.Invoke(new Action(delegate { this.DialogResult = DialogResult.Cancel; }));
 			}
 		}
 
