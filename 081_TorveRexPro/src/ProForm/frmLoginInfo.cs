@@ -370,6 +370,11 @@ namespace TorveRex.Pro.ProForm
 
                 }
             }
+            else
+            {
+                this.Deactivate += FrmLoginInfo_Deactivate;
+                timerClose.Start();
+            }
         }
 
         private void LblLogout_MouseEnter(object sender, EventArgs e)
@@ -576,7 +581,7 @@ namespace TorveRex.Pro.ProForm
                     base.WndProc(ref m);
                     // WM_NCHITTEST packs screen X in the low word of LParam and Y in the high
                     // word.
-                    Point vPoint = new Point((int)m.LParam & 0xFFFF, (int)m.LParam >> 16 & 0xFFFF);
+                    Point vPoint = new Point((short)((int)m.LParam & 0xFFFF), (short)((int)m.LParam >> 16 & 0xFFFF));
                     vPoint = PointToClient(vPoint);
                     // Within 5 pixels of an edge, the standard resize codes are returned: 10 to 17
                     // for left, right, top, the corners and bottom. Corners are tested first, so
