@@ -547,7 +547,7 @@ namespace TorveRex.Pro.ProForm
                     break;
                 case 0x84:                          // 命中测试，用于窗体边缘调整大小
                     base.WndProc(ref m);
-                    Point vPoint = new Point((int)m.LParam & 0xFFFF, (int)m.LParam >> 16 & 0xFFFF);
+                    Point vPoint = new Point(unchecked((short)(long)m.LParam), unchecked((short)((long)m.LParam >> 16)));
                     vPoint = PointToClient(vPoint);
 
                     if (vPoint.X <= 5)
