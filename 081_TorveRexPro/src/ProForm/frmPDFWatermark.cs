@@ -317,7 +317,7 @@ namespace TorveRex.Pro.ProForm
 			// Size is shown in MiB to two decimals, e.g. 3,670,016 bytes / 1024 / 1024 = 3.50,
 			// giving "3.50M".
 			wf.FileSize = (realSize / 1024d / 1024d).ToString("f2") + "M";
-			string newpath = tempPath + wf.FileName;
+			string newpath = tempPath + Guid.NewGuid().ToString("N") + "_" + wf.FileName;
 			// The temp name must be unique within tempPath, because this overload of File.Copy
 			// does not overwrite and throws if the target exists.
 			File.Copy(FilePath, newpath);
@@ -454,7 +454,7 @@ namespace TorveRex.Pro.ProForm
 							}
 							else
 							{
-								File.Copy(fi.DelWaterPDFPath, newp, true);
+								continue;
 							}
 						}
 					}
