@@ -255,7 +255,7 @@ namespace TorveRex.Pro.ProForm
                                 if (info.Length == 0)
                                 {
                                     MsgBox.ShowInformation("文件【" + fullname + "】占用大小为0KB,无法分割");
-                                    return;
+                                    continue;
                                 }
                                 try
                                 {
@@ -267,7 +267,7 @@ namespace TorveRex.Pro.ProForm
                                 catch
                                 {
                                     MsgBox.ShowInformation("打开文件【" + fullname + "】失败,请核对");
-                                    return;
+                                    continue;
                                 }
                                 // A name must come back unchanged from both ReplaceFileName and
                                 // ReplaceAndSubFileName with limit 50. The messages treat any
@@ -670,13 +670,14 @@ namespace TorveRex.Pro.ProForm
                 delRow.Cells[5].CellControl.Controls[1].Text = "分割中...";
                 delRow.Cells[5].CellControl.Controls[1].ForeColor = Color.FromArgb(140, 140, 140);
                 data.NowState = "分割中...";
-                string fileCopyPathHZ = copypath + data.FileName;
+                string fileCopyPathHZ = copypath + i + @"\" + data.FileName;
+                DirectoryOpi.Exists(copypath + i + @"\", true);
                 // There is one subfolder per source, named after the file without its extension.
                 // It is created before splitting so the splitter can write into it.
                 string specialFilePath = outpath + @"\" + Path.GetFileNameWithoutExtension(data.FilePath) + @"\";
                 DirectoryOpi.Exists(specialFilePath, true);
-                // The copy is named by file name only, inside the folder made at the start of this
-                // run.
+                // The copy keeps its file name, inside a per-row folder under the one made at the
+                // start of this run.
                 File.Copy(data.FilePath, fileCopyPathHZ);
                 //获取参数
                 string operate_state = "";
