@@ -161,7 +161,7 @@ namespace TorveRex.Pro.ProForm
             try
             {
                 //得到子健
-                var subKey = Registry.ClassesRoot.OpenSubKey(name, true);
+                var subKey = Registry.ClassesRoot.OpenSubKey(name, false);
                 if (subKey != null)
                 {
                     value = subKey.GetValue("").ToString();
@@ -227,7 +227,11 @@ namespace TorveRex.Pro.ProForm
         }
         void TxtTime_KeyPress(object sender, KeyPressEventArgs e)
         {
-            if (!IsInt(txtTime.Text))
+            if (char.IsControl(e.KeyChar))
+            {
+                return;
+            }
+            if (txtTime.Text.Length > 0 && !IsInt(txtTime.Text))
             {
                 e.Handled = true;
             }
