@@ -236,7 +236,7 @@ namespace TorveRex.Pro.ProForm
 				}
 				// A digit or capital letter followed by 17, 19 or 20 digits, for 18, 20 or 21
 				// characters in all.
-				Regex reg = new Regex("^[0-9A-Z](\\d{17}|\\d{19}|\\d{20})");
+				Regex reg = new Regex("^[0-9A-Z](\\d{17}|\\d{19}|\\d{20})$");
 				Match m = reg.Match(this.txtUnitCode.Text);
 				if (!string.IsNullOrEmpty(this.txtUnitCode.Text) && !m.Success)
 				{
