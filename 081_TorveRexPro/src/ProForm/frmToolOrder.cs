@@ -573,7 +573,7 @@ namespace TorveRex.Pro.ProForm
             else if (e.TaskName.StartsWith(nameof(PaymentInvoice.bohuinginvoiceurl)))
             {
                 //下载指定的发票
-                int filenum = Convert.ToInt32(e.TaskName.Substring(4));
+                int filenum = Convert.ToInt32(e.TaskName.Substring(nameof(PaymentInvoice.bohuinginvoiceurl).Length));
 
                 var urls = (String[])data["Urls"];
                 // Task numbers are 1-based, so task number 1 reads urls[0].
