@@ -295,12 +295,15 @@ namespace TorveRex.Pro.QuickMenu
         /// <param name="text"></param>
         public static void SetText(string text)
         {
-            // If the clipboard cannot be opened, this retries by recursion with no limit or delay,
-            // and it keeps going for as long as another program holds the clipboard.
-            if (!OpenClipboard(IntPtr.Zero))
+            // If the clipboard cannot be opened, for example while another program holds it,
+            // the attempt is repeated a few times, then nothing is copied.
+            for (int tries = 0; !OpenClipboard(IntPtr.Zero); tries++)
             {
-                SetText(text);
-                return;
+                if (tries == 10)
+                {
+                    return;
+                }
+                System.Threading.Thread.Sleep(10);
             }
             EmptyClipboard();    //先清空剪切板 自己玩的时候不清空会影响其他数据
             // The global memory from StringToHGlobalUni is handed to the clipboard and is not
@@ -338,8 +341,7 @@ namespace TorveRex.Pro.QuickMenu
         private string Web_doGetConfig()
         {
             string appPath = Application.StartupPath + "\\tools\\";
-            // The tool is started and not waited for. data.ini may be read before the tool writes
-            // it, or an older copy may be read.
+            // The tool is started and waited for, so data.ini is read after the tool writes it.
             ProcessStartInfo startInfo = new ProcessStartInfo
             {
                 FileName = appPath + "zfgas.exe",
@@ -353,6 +355,7 @@ namespace TorveRex.Pro.QuickMenu
             {
                 process.StartInfo = startInfo;
                 process.Start();
+                process.WaitForExit();
             }
 
             string savePath = appPath + @"data.ini";
