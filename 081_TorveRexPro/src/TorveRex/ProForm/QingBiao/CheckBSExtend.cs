@@ -104,6 +104,8 @@ namespace TorveRex.ProForm.QingBiao
                 frm.dicDefaultFile = dicDefaultFile;
                 if (!frm.OnPrepareOpen())
                 {
+                    frm.DoStepChange -= Frm_DoStepChange;
+                    frm = null;
                     return false; ;
                 }
                 TBContext.CurrentBaseForm = frm;
