@@ -365,7 +365,7 @@ namespace TorveRex.Pro
                             extObj.Add("ACCOUNTOPENID", "");
                             extObj.Add("PWD", "");
 
-                            string externalId = txtUser.Text.Trim();
+                            string externalId = txtPhone.Text.Trim();
 
                             string json = JsonConvert.SerializeObject(extObj);
                             AdvanceTBGlobalInfo.gUser.IsLogin = false;
