@@ -91,6 +91,8 @@ namespace TorveRex.Pro
 
         private string strQRInfoCode;
 
+        private int pollBusy;
+
         private TBFileCAContext request = null;
 
         private System.ComponentModel.IContainer components = null;
@@ -495,11 +497,13 @@ namespace TorveRex.Pro
             // The code is renewed every 60 seconds while the scan status is polled each second.
             refreshTimer.Enabled = true;
             refreshTimer.Interval = 1000 * 60;
-            // Tick handlers are added with +=, and each refresh adds picTime_Tick again, so after
-            // several refreshes one tick can run the poll several times.
+            // Each tick handler is removed before it is added, so repeated refreshes keep a single
+            // handler per timer.
+            refreshTimer.Tick -= refreshTimer_Tick;
             refreshTimer.Tick += refreshTimer_Tick;
             picTime.Enabled = true;
             picTime.Interval = 1000;
+            picTime.Tick -= picTime_Tick;
             picTime.Tick += picTime_Tick;
         }
 
@@ -510,9 +514,9 @@ namespace TorveRex.Pro
 
         private void RefreshQRImageAsyc()
         {
-            // The request runs off the UI thread; the timer and picture updates that follow are
-            // made from that thread.
-            Task.Run(() => RefreshQRImage());
+            // The request is awaited from the UI thread, so the timer and picture updates that
+            // follow are made on that thread.
+            RefreshQRImage();
         }
 
         private async void RefreshQRImage()
@@ -532,6 +536,7 @@ namespace TorveRex.Pro
             }, null, TBContext.DelegateHelper.JsonApiPost);
             picTime.Enabled = true;
             picTime.Interval = 1000;
+            picTime.Tick -= picTime_Tick;
             picTime.Tick += picTime_Tick;
             if (null != jo)
             {
@@ -544,6 +549,7 @@ namespace TorveRex.Pro
                     string qrVal = EncryptHelper.NoLoginQRInfoEncryption(strQRInfoCode);
                     picQR.Image = QRUtil.GetQrImage(qrVal, 155);
                     picTime.Interval = 1000;
+                    picTime.Tick -= picTime_Tick;
                     picTime.Tick += picTime_Tick;
                 }
                 else
@@ -583,6 +589,7 @@ namespace TorveRex.Pro
                 return;
             }
 
+            if (Interlocked.CompareExchange(ref pollBusy, 1, 0) != 0) return;
             Task.Run(() => {
 
                 #region 本地扫码登录
@@ -610,6 +617,7 @@ namespace TorveRex.Pro
                         if (backcode == "200")
                         {
 
+                            this.Invoke(new Action(() => {
                             CurUserInfoHelper.CurUserInfo.TokenId = obj.smtoken;
                             CurUserInfoHelper.CurUserInfo.UserId = obj.smuserguid;
                             CurUserInfoHelper.CurUserInfo.UserName = obj.smusername;
@@ -629,6 +637,8 @@ namespace TorveRex.Pro
                             // Timers and the tick handler are cleared after success so the poll
                             // does not repeat once the dialog result is set.
                             picTime.Tick -= picTime_Tick;
+                            return;
+                            }));
                             return;
 
                         }
@@ -670,6 +680,7 @@ namespace TorveRex.Pro
 
                             // An empty configured area code skips the check; otherwise the
                             // returned district must match or login is refused and polling stops.
+                            this.Invoke(new Action(() => {
                             if (SoftwareAreaCode != "" && SoftwareAreaCode != obj.SMUserDistCode.ToString())
                             {
                                 MsgBox.ShowError("配置文件与授权文件的市级区域编码不一致！");
@@ -702,11 +713,12 @@ namespace TorveRex.Pro
                             refreshTimer.Enabled = false;
                             picTime.Tick -= picTime_Tick;
                             return;
+                            }));
                         }
                     }
                 }
                 #endregion
-            });
+            }).ContinueWith(t => Interlocked.Exchange(ref pollBusy, 0));
 
         }
         #endregion
