@@ -107,7 +107,7 @@ namespace PDFCommon
 
                 string password = null;
 
-                StringBuilder temp = new StringBuilder();
+                StringBuilder temp = new StringBuilder(80);
                 GetPrivateProfileString("SealInfo", "数量", "0", temp, 8, "c:\\MELRATRA\\config.ini");
                 int i= int.Parse(temp.ToString());
                 for(int j=0;j<i;j++)
