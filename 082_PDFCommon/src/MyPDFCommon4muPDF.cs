@@ -529,7 +529,9 @@ namespace PDFCommon
                     MatureData.SetAttribute("type", "URI");
                     XmlElement GoToURI = doc.CreateElement("GotoURI");
 
-                    GoToURI.SetAttribute("value", Action.ToString());
+                    Object URI = null;
+                    map.TryGetValue("URI", out URI);
+                    GoToURI.SetAttribute("value", null == URI ? "" : URI.ToString());
                     MatureData.AppendChild(GoToURI);
                 }
                 else
@@ -579,7 +581,7 @@ namespace PDFCommon
                             if (map.TryGetValue("Kids", out oKids))
                             {
                                 IList<INullValueDictionary<string, Object>> Kids = oKids as IList<INullValueDictionary<string, Object>>;
-                                XmlNodeList nKids = root.SelectNodes("Kids");
+                                XmlNodeList nKids = n.SelectNodes("Kids");
                                 if (nKids.Count > 0)
                                     RemoveBookmarks(ref Kids, nKids[0]);
                             }
@@ -649,7 +651,7 @@ namespace PDFCommon
                             else if (typeLink.Equals("GotoURI"))
                             {
                                 XmlNode GotoURI = n.SelectSingleNode("GotoURI");
-                                string strGotoURI = GotoURI.Attributes["value"].ToString();
+                                string strGotoURI = GotoURI.Attributes["value"].Value;
                                 mapNew.Add("Action", "URI");
                                 mapNew.Add("URI", strGotoURI);
                             }
@@ -684,7 +686,7 @@ namespace PDFCommon
                         if (mapData.TryGetValue("Kids", out oKids))
                         {
                             IList<INullValueDictionary<string, Object>> Kids = oKids as IList<INullValueDictionary<string, Object>>;
-                            XmlNodeList nKids = root.SelectNodes("Kids");
+                            XmlNodeList nKids = n.SelectNodes("Kids");
                             if (nKids.Count > 0)
                                 AddBookmarks(ref Kids, nKids[0], ref r, bNeedAdd ? true : bNeedAddAll);
                         }
