@@ -295,6 +295,7 @@ namespace Alvorio.WPF.ZaoJia.Model
 
                     //独立基础检测
                     CheckableTreeNode root2 = new CheckableTreeNode();
+                    bool found2 = false;
 
 
                     foreach (CheckableTreeNode child in this.Children.ToList())
@@ -317,6 +318,7 @@ namespace Alvorio.WPF.ZaoJia.Model
                         if (child.Name == "D直径分清单")
                         {
                             root2 = child;
+                            found2 = true;
                         }
 
                         i++;
@@ -334,13 +336,17 @@ namespace Alvorio.WPF.ZaoJia.Model
 
 
                         this.Children.Remove(root1);
+                        if (index2 < index_1)
+                        {
+                            index_1--;
+                        }
 
                         this.InsertChild(index_1 + 1, node);
 
                     }
 
                     //独立基础检测
-                    if (found1 && foundRoot_1)
+                    if (found1 && foundRoot_1 && found2)
                     {
                         // Both branches insert at index_1 + 1, so this node ends up in front of
                         // the one inserted above. With both removed nodes placed after 直径分清单, the
