@@ -525,7 +525,7 @@ namespace Alvorio.WPF.ZaoJia.Model
             }
         }
 
-        [PrintSource("合计（投标）", "TbJe", 2, 3, Available = new int[] { 0, 0, 0, 15, 15 }, TotalCondition = "$SourceNmae.Xmlb.Length==1 && !$SourceName.IsDel")]
+        [PrintSource("合计（投标）", "TbJe", 2, 3, Available = new int[] { 0, 0, 0, 15, 15 }, TotalCondition = "$SourceName.Xmlb.Length==1 && !$SourceName.IsDel")]
         public decimal TbJe
         {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -573,7 +573,7 @@ namespace Alvorio.WPF.ZaoJia.Model
             }
         }
 
-        [PrintSource("合计（结算）","JsJe", 2, 3, Available = new int[] { 0, 0, 0, 0, 15 }, TotalCondition = "$SourceNmae.Xmlb.Length==1 && !$SourceName.IsDel")]
+        [PrintSource("合计（结算）","JsJe", 2, 3, Available = new int[] { 0, 0, 0, 0, 15 }, TotalCondition = "$SourceName.Xmlb.Length==1 && !$SourceName.IsDel")]
         public decimal JsJe
         {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
