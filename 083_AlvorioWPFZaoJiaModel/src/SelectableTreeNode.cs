@@ -42,7 +42,7 @@ namespace Alvorio.WPF.ZaoJia.Model
                 SelectableTreeNode selectedNode = new SelectableTreeNode();
                 if (IsSelected)
                 {
-                    return Parent;
+                    return this;
                 }
 
                 return selectedNode;
