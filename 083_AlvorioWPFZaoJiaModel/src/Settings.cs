@@ -421,6 +421,11 @@ namespace Alvorio.WPF.ZaoJia.Model
                     {
                         singleDwzh.zh = Settings.SelectedJjccStyle;
                     }
+                    var dwEle = rootele.Descendants("UserEvdebex_DW").FirstOrDefault(p => (string)p.Attribute("ZhDW") == "上层建筑");
+                    if (dwEle != null)
+                    {
+                        dwEle.SetAttributeValue("ZhZh", Settings.SelectedJjccStyle);
+                    }
 
                     var jsonxx = EWSDKMgr.Instance.GetProjectDzsyMode[1] as JsonXx;
                     if (jsonxx != null)
@@ -443,9 +448,8 @@ namespace Alvorio.WPF.ZaoJia.Model
                         }
                     }
 
-                    // The XElement is not changed between loading and this point, so the file is
-                    // written back with the same content; the edits above change only in-memory
-                    // objects.
+                    // Only the 上层建筑 style is changed in the XElement before this point; the
+                    // other edits above change only in-memory objects.
                     doc.InnerXml = rootele.ToString();
                     doc.Save(path);
                     State.ReadConfig.ConfigPath = path;
@@ -557,11 +561,11 @@ namespace Alvorio.WPF.ZaoJia.Model
                     }
                     zhVal += "!;";
                 }
-                // Each list adds the 3-character group terminator "!;" after its rows, so this
+                // Each list adds the 2-character group terminator "!;" after its rows, so this
                 // trims only the last one; if every list is empty the string is "!;!;!;!;" and the
-                // split below yields no groups.
-                zhVal = zhVal.Substring(0, zhVal.Length - 3);
-                string[] zhs = zhVal.Split(new string[] { "!;" }, StringSplitOptions.RemoveEmptyEntries);
+                // split below yields four empty groups.
+                zhVal = zhVal.Substring(0, zhVal.Length - 2);
+                string[] zhs = zhVal.Split(new string[] { "!;" }, StringSplitOptions.None);
                 string[] zhs2;
                 using (StreamWriter stream = new StreamWriter(path, false, Encoding.UTF8))
                 {
@@ -569,8 +573,8 @@ namespace Alvorio.WPF.ZaoJia.Model
                     stream.Write("<Root>\r\n");
                     stream.Write("  <Gcl>\r\n");
                     // The group index picks the closing and opening tags, so the list order Gcl,
-                    // Zj, Hl, Dj must match dic_Gcl, dic_Zj, dic_Hl, dic_Dj; an empty list is
-                    // dropped by RemoveEmptyEntries and every later group moves up one tag.
+                    // Zj, Hl, Dj must match dic_Gcl, dic_Zj, dic_Hl, dic_Dj; an empty list keeps
+                    // its own empty group, so every group stays under its tag.
                     for (int k = 0; k < zhs.Length; k++)
                     {
                         if (k == 1)
