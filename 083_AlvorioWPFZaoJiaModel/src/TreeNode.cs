@@ -122,7 +122,11 @@ namespace Alvorio.WPF.ZaoJia.Model
         {
             get
             {
-                // The collection has no default value and stays null until set inside this class.
+                // The collection is created empty on first access.
+                if (children == null)
+                {
+                    children = new ObservableCollection<T>();
+                }
                 return children;
             }
             // Outside code can change the contents but cannot swap the collection itself.
