@@ -47,13 +47,14 @@ namespace Alvorio.WPF.ZaoJia.Model.UndoRedos
 
         /// <summary>
         /// The same Type always gets the same array back. This keeps the property order identical
-        /// between two snapshots of the same type.
+        /// between two snapshots of the same type. Only writable, non-indexed properties are taken,
+        /// the ones a snapshot can read and put back.
         /// </summary>
         static PropertyInfo[] GetCachedProperties(Type type)
         {
             if (propertyCache.ContainsKey(type))
                 return propertyCache[type];
-            var properties = type.GetProperties();
+            var properties = Array.FindAll(type.GetProperties(), p => p.CanWrite && p.GetIndexParameters().Length == 0);
             propertyCache[type] = properties;
             return properties;
         }
@@ -85,7 +86,7 @@ namespace Alvorio.WPF.ZaoJia.Model.UndoRedos
             this.Quote = GetKey(this.Proto);
             if (_Op == Operate.Update)
             {
-                this.OldClone = Proto;
+                this.OldClone = this.GetPropertyValues(Proto);
                 // For a contract line, its current state is stored through DataSaveManage.
                 // SaveNewClone later reads a flag from that store using the item's Guid.
                 if(this.Proto is ProductGcCase)
@@ -110,16 +111,16 @@ namespace Alvorio.WPF.ZaoJia.Model.UndoRedos
                 }
             }
 
-            // NewClone is set before the branch, so Redo reads the values to reapply from the same
-            // object it writes to.
-            this.NewClone = this.Proto;
+            // NewClone is set before the branch, so Redo can reapply the values the item holds
+            // now.
+            this.NewClone = this.Op == Operate.Update ? (object)this.GetPropertyValues(this.Proto) : this.Proto;
             if (this.Op == Operate.Update)
             {
                 // Writes the stored ID flag back into Jjxe or Jsdj before the snapshot is taken.
                 // The snapshot then includes that value.
                 this.SaveNewClone(this.Proto);
                 var list1 = this.GetPropertyValues(this.Proto);
-                var list2 = this.GetPropertyValues(this.OldClone);
+                var list2 = (List<KeyValuePair<PropertyInfo, object>>)this.OldClone;
                 // The two lists are paired by position, not by name. This holds only while both
                 // objects have the same runtime type, so the cached arrays match.
                 for (int i = 0; i < list1.Count; i++)
@@ -134,7 +135,7 @@ namespace Alvorio.WPF.ZaoJia.Model.UndoRedos
                     AlvorioAPITool.SelectGC = this.CurrentGc;
                 }
             }
-            else if (Op == Operate.Insert)
+            else if (Op == Operate.Delete)
             {
                 // Only projects and sections return a child list. For any other item type, value
                 // is null and neither Insert nor Delete changes anything.
@@ -204,7 +205,7 @@ namespace Alvorio.WPF.ZaoJia.Model.UndoRedos
                     }
                 }
             }
-            else if (Op == Operate.Delete )
+            else if (Op == Operate.Insert)
             {
                 var value = this.GetRefValue(this.Proto);
                 if (value is IList<ZaoJia_Project>)
@@ -293,12 +294,12 @@ namespace Alvorio.WPF.ZaoJia.Model.UndoRedos
         /// </summary>
         public bool Redo()
         {
-            this.NewClone = this.Proto;
+            this.OldClone = this.Op == Operate.Update ? (object)this.GetPropertyValues(this.Proto) : this.OldClone;
             if (this.Op == Operate.Update)
             {
                 this.SaveNewClone(this.Proto);
                 var list1 = this.GetPropertyValues(this.Proto);
-                var list2 = this.GetPropertyValues(this.NewClone);
+                var list2 = (List<KeyValuePair<PropertyInfo, object>>)this.NewClone;
                 for (int i = 0; i < list1.Count; i++)
                 {
                     list1[i].Key.SetValue(this.Proto, list2[i].Value, null);
