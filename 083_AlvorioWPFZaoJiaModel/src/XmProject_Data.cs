@@ -33,6 +33,7 @@ namespace Alvorio.WPF.ZaoJia.Model
         public string m_name;
         public bool gIsXmActive;
 
+        [NonSerialized]
         public System.Windows.Controls.UserControl m_dwgcpage;
 
         public byte[] GuidSign;
@@ -185,8 +186,8 @@ namespace Alvorio.WPF.ZaoJia.Model
 
 
         /// <summary>
-        /// Writes every instance field, private ones included, under its field name, so it pairs
-        /// with the constructor above. A field whose value cannot be added is skipped.
+        /// Writes every instance field not marked non-serialized, private ones included, under its
+        /// field name, so it pairs with the constructor above. A field whose value cannot be added is skipped.
         /// </summary>
         public void GetObjectData(SerializationInfo info, StreamingContext stream)
         {
@@ -195,6 +196,7 @@ namespace Alvorio.WPF.ZaoJia.Model
 
             foreach (System.Reflection.FieldInfo fi in fii)
             {
+                if (fi.IsNotSerialized) continue;
                 try
                 {
                     info.AddValue(fi.Name, fi.GetValue(this));
@@ -361,20 +363,20 @@ namespace Alvorio.WPF.ZaoJia.Model
                       && (string.IsNullOrEmpty(s.parser_mb_id) && s.PROJECT_TEMPLET_ID == dd.id ||
                       !string.IsNullOrEmpty(s.parser_mb_id) && s.parser_mb_id == dd.id)
                      && s.Project_Code == gGcList[0].gZaoJia.Data.xmbh).
-                     OrderByDescending(a => Convert.ToInt64(a.PROJECT_VERSION)).ToList();
+                     OrderByDescending(a => a.PROJECT_VERSION, Comparer<string>.Create(CompareVersion)).ToList();
             var ls2 = lsa.FirstOrDefault(s => s.Project_Code == gGcList[0].gZaoJia.Data.xmbh);
-            lsa = lsa.OrderByDescending(s => Convert.ToInt32(s.PROJECT_VERSION)).ToList();
+            lsa = lsa.OrderByDescending(s => s.PROJECT_VERSION, Comparer<string>.Create(CompareVersion)).ToList();
 
             string versionforx = string.Empty;
 
             string a1 = ((int)(enumxdw.nsbb)).ToString();
 
-            // The latest version string is kept as it is for enumxdw.nsbb projects. Otherwise ".0"
+            // The latest version string is kept as it is for enumxdw.nsbb projects. Otherwise the last ".0"
             // becomes "." so that the "0.0" suffix below yields the next level, e.g. "V2.0" ->
             // "V2." -> "V2.0.0".
             if (a1 == this.gGcList[0].gZaoJia.Data.xm_xing.ToString() || (ls.Count == 0 && ls2 != null && a1 != ls2.xm_xing.ToString()))
                 versionforx = ls.Count == 0 ? "V1.0" : lsa.FirstOrDefault().PROJECT_VERSION;
-            else versionforx = ls.Count == 0 ? "V1.0" : lsa.FirstOrDefault().PROJECT_VERSION.Replace(".0", ".");
+            else versionforx = ls.Count == 0 ? "V1.0" : ReplaceLastDotZero(lsa.FirstOrDefault().PROJECT_VERSION);
 
 
             if ((senum & SaveOptionalEnum.Enum1) != 0)
@@ -406,7 +408,27 @@ namespace Alvorio.WPF.ZaoJia.Model
             return f;
         }
 
+        private static int CompareVersion(string x, string y)
+        {
+            string[] px = (x ?? "").TrimStart('V', 'v').Split('.');
+            string[] py = (y ?? "").TrimStart('V', 'v').Split('.');
+            for (int i = 0; i < Math.Max(px.Length, py.Length); i++)
+            {
+                long nx, ny;
+                long.TryParse(i < px.Length ? px[i] : "0", out nx);
+                long.TryParse(i < py.Length ? py[i] : "0", out ny);
+                if (nx != ny) return nx.CompareTo(ny);
+            }
+            return px.Length.CompareTo(py.Length);
+        }
 
+        private static string ReplaceLastDotZero(string v)
+        {
+            int k = v.LastIndexOf(".0");
+            return k < 0 ? v : v.Remove(k + 1, 1);
+        }
+
+        [field: NonSerialized]
         public event SaveProjectEvent SaveXM;
 
         public void OnSaveProjectEvent(XmProject_Data xm)
