@@ -355,7 +355,22 @@ namespace Alvorio.WPF.ZaoJia.Model
 
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            unchecked
+            {
+                int hash = 17;
+                hash = hash * 31 + (this.Bh == null ? 0 : this.Bh.GetHashCode());
+                hash = hash * 31 + (this.Mc == null ? 0 : this.Mc.GetHashCode());
+                hash = hash * 31 + (this.Gg == null ? 0 : this.Gg.GetHashCode());
+                hash = hash * 31 + (this.Dw == null ? 0 : this.Dw.GetHashCode());
+                hash = hash * 31 + this.Sl.GetHashCode();
+                hash = hash * 31 + this.TbDj.GetHashCode();
+                hash = hash * 31 + this.JzDj.GetHashCode();
+                hash = hash * 31 + this.Cgj.GetHashCode();
+                hash = hash * 31 + this.Qrj.GetHashCode();
+                hash = hash * 31 + this.Fxxs.GetHashCode();
+                hash = hash * 31 + (this.Bz == null ? 0 : this.Bz.GetHashCode());
+                return hash;
+            }
         }
 
         public override bool Equals(object obj)
