@@ -56,6 +56,7 @@ namespace WpfCommon.Tests
         {
             Assert.Equal(2.35m, MathExtension.Round(2.345m, 2));
             Assert.Equal(-2.35m, MathExtension.Round(-2.345m, 2));
+            Assert.Equal(2m, MathExtension.Round(2.3m, 0));
         }
 
         [Fact]
