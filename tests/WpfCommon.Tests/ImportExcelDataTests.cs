@@ -58,5 +58,22 @@ namespace WpfCommon.Tests
             import.Dispose();
             Assert.Equal("土方开挖", t.Rows[1]["名称"]);
         }
+
+        [Fact]
+        public void NumericHeaderCellNamesItsColumn()
+        {
+            XSSFWorkbook wb = new XSSFWorkbook();
+            var sh = wb.CreateSheet("清单");
+            sh.CreateRow(0).CreateCell(0).SetCellValue(2024);
+            sh.CreateRow(1).CreateCell(0).SetCellValue("土方开挖");
+            string path = Path.Combine(Path.GetTempPath(), "w1-import-" + Path.GetRandomFileName() + ".xlsx");
+            using (FileStream fs = File.Create(path))
+                wb.Write(fs);
+            ImportExcelData import = new ImportExcelData();
+            import.InitWorkbook(path);
+            DataTable t = import.ExcelToDataTable("清单");
+            import.Dispose();
+            Assert.Equal("土方开挖", t.Rows[0]["2024"]);
+        }
     }
 }
