@@ -409,8 +409,8 @@ namespace Alvorio.ZTBIntelligentEvaluation.DataBase.DBEntity
         }
         /// <summary>
         /// Loads this entity by its own RowGuid. The "RowGuid" entry must already be in
-        /// dicDataCmdParameter before this is called, or the lookup fails. An empty SQL string is
-        /// passed, so the helper builds the statement itself.
+        /// dicDataCmdParameter before this is called, or the lookup fails. The statement is built by
+        /// InitEntitySqlCmd from that entry.
         /// </summary>
         public override void Select(DBOperateBase dbOptBase)
         {
@@ -418,7 +418,7 @@ namespace Alvorio.ZTBIntelligentEvaluation.DataBase.DBEntity
             dataReader =>
             {
                 return (PingBiao_PFD)this.FillEntity(dataReader);
-            }, "", dicDataCmdParameter["RowGuid"]);
+            }, InitEntitySqlCmd("", dicDataCmdParameter["RowGuid"]), dicDataCmdParameter["RowGuid"]);
         }
         /// <summary>
         /// Insert, Update and Delete all hand the whole entity to the helper. What they write
