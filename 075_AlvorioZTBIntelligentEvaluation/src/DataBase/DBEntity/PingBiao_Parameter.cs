@@ -704,7 +704,7 @@ namespace Alvorio.ZTBIntelligentEvaluation.DataBase.DBEntity
 
 
         /// <summary>
-        /// Reloads this instance in place by RowGuid. It passes an empty SQL text and takes the key
+        /// Reloads this instance in place by RowGuid. It builds the SQL text with InitEntitySqlCmd and takes the key
         /// from dicDataCmdParameter, so a RowGuid entry must already be present there before Select
         /// is called.
         /// </summary>
@@ -712,7 +712,7 @@ namespace Alvorio.ZTBIntelligentEvaluation.DataBase.DBEntity
         {
            new DBTableHelper<PingBiao_Parameter>(dbOptBase).QueryTableEntity(
                 dataReader => (PingBiao_Parameter)FillEntity(dataReader),
-                "",
+                InitEntitySqlCmd("", dicDataCmdParameter["RowGuid"]),
                 dicDataCmdParameter["RowGuid"]);
         }
 
