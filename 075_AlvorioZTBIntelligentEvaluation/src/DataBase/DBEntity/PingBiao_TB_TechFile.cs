@@ -279,7 +279,7 @@ namespace Alvorio.ZTBIntelligentEvaluation.DataBase.DBEntity
             dataReader =>
             {
                 return (PingBiao_TB_TechFile)this.FillEntity(dataReader);
-            }, "", dicDataCmdParameter["RowGuid"]);
+            }, InitEntitySqlCmd("", dicDataCmdParameter["RowGuid"]), dicDataCmdParameter["RowGuid"]);
         }
         public override void Insert(DBOperateBase dbOptBase)
         {
