@@ -129,7 +129,7 @@ namespace Alvorio.ZTBIntelligentEvaluation.DataBase.DBEntity
                   (dataReader) =>
                   {
                       return FillEntity(dataReader) as PingBiao_ZB_TechFile;
-                  }, "", dicDataCmdParameter["RowGuid"]);
+                  }, InitEntitySqlCmd("", dicDataCmdParameter["RowGuid"]), dicDataCmdParameter["RowGuid"]);
         }
 
         public override void Insert(DBOperateBase dbOptBase)
