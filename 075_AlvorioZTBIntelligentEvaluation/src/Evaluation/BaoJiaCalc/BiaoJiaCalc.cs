@@ -986,7 +986,7 @@ namespace Alvorio.ZTBIntelligentEvaluation.Evaluation.BaoJiaCalc
 
             // LEASTAVGPERCENT(pct): the lowest bid strictly above pct% of the average. Example:
             // bids 70, 90, 100, 120 with pct 90 give a threshold of 76.5 and a result of 90. With
-            // no bid above it, the result stays at decimal.MaxValue.
+            // no bid above it, the result is 0.
             if (fname.ToUpper().Equals("LEASTAVGPERCENT"))
             {
                 if (parlist.Count != 1)
@@ -1008,7 +1008,7 @@ namespace Alvorio.ZTBIntelligentEvaluation.Evaluation.BaoJiaCalc
                     }
                 }
 
-                dValue = Math.Round(dValue, 2, MidpointRounding.AwayFromZero);
+                dValue = dValue == decimal.MaxValue ? 0 : Math.Round(dValue, 2, MidpointRounding.AwayFromZero);
 
 
                 return true;
