@@ -52,6 +52,24 @@ namespace QBLogic.Tests
             Assert.Equal(66.67m, byGuid["c"].EcoMark);
         }
 
+        [Fact]
+        public void Gzkf1DeductsPerStepOfItsSecondArgument()
+        {
+            var price = NewHelper().TBPriceCalculationModel;
+            // Base price: the lowest bid; above it, 1 point per 2 percent.
+            price.SettingFormula(Formula("least"), Formula("gzkf1(5,2,1)"), new Dictionary<string, object>());
+            var bids = new List<CalcDanWeiEntity>
+            {
+                new CalcDanWeiEntity { DanWeiGuid = "a", DanWeiName = "A", TouBiaoPrice = 90m },
+                new CalcDanWeiEntity { DanWeiGuid = "b", DanWeiName = "B", TouBiaoPrice = 99m },
+            };
+
+            var byGuid = price.CalcDanWeiMark(bids).ToDictionary(s => s.DanWeiGuid);
+
+            // 99 is 10% above 90: five steps of 2%.
+            Assert.Equal(95m, byGuid["b"].EcoMark);
+        }
+
         private static string MakeTenderFile(string dir)
         {
             string pbzb =
