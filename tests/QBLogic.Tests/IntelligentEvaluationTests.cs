@@ -11,6 +11,7 @@ using Alvorio.ZTBIntelligentEvaluation.DataBase.DBEntity;
 using Alvorio.ZTBIntelligentEvaluation.Entity;
 using Alvorio.ZTBIntelligentEvaluation.Evaluation.ZTBImport;
 using Xunit;
+using FormulaCalc = Alvorio.ZTBIntelligentEvaluation.Common.ScriptCalc.ScriptCalc;
 
 namespace QBLogic.Tests
 {
@@ -68,6 +69,19 @@ namespace QBLogic.Tests
 
             // 99 is 10% above 90: five steps of 2%.
             Assert.Equal(95m, byGuid["b"].EcoMark);
+        }
+
+        [Fact]
+        public void FormulaNamesBeforeAClosingParenthesisOrAtTheEndAreResolved()
+        {
+            FormulaCalc.VariableEventHandler names = (ref string name, ref decimal value, ref short accept) =>
+            {
+                value = name == "x" ? 3m : 0m;
+                accept = 1;
+            };
+
+            Assert.Equal(8m, FormulaCalc.CalcStr("(1+x)*2", names));
+            Assert.Equal(4m, FormulaCalc.CalcStr("1+x", names));
         }
 
         private static string MakeTenderFile(string dir)
