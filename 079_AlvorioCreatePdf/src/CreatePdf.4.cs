@@ -70,21 +70,21 @@ namespace Alvorio.CreatePdf
                                     col.DicData["Data"] = item;
                                     string[] dd = item.Split(',');
                                     col.Binding_Xm = datacommon.GetStrFun_Dwgc(dd[0], dd.Length > 1 ? dd[1] : "");
-                                    // Replace substitutes every occurrence of the token text in
-                                    // the expression, not only the current token.
-                                    calStr = calStr.Replace(item, col.Binding_Xm((data as Dwgc)));
+                                    // ReplaceOperand substitutes every whole occurrence of the
+                                    // token in the expression, not only the current token.
+                                    calStr = ReplaceOperand(calStr, item, col.Binding_Xm((data as Dwgc)));
                                 }
                                 else if (data is QingBiaoData)
                                 {
                                     col.DicData["Data"] = item;
                                     string[] dd = item.Split(',');
                                     col.Binding = datacommon.GetStrFun(dd[0], dd.Length > 1 ? dd[1] : "");
-                                    calStr = calStr.Replace(item, col.Binding((data as QingBiaoData)));
+                                    calStr = ReplaceOperand(calStr, item, col.Binding((data as QingBiaoData)));
                                 }
                                 else
                                 {
                                     //其余不处理
-                                    calStr = calStr.Replace(item, "0");
+                                    calStr = ReplaceOperand(calStr, item, "0");
                                 }
                             }
                         }
