@@ -192,7 +192,7 @@ namespace Alvorio.CreatePdf
                     return;
                 }
 
-                if(listdata[i].Level - preModel.Level == 1)
+                if(listdata[i].Level - preModel.Level == 1 || i - 1 == index)
                 {
                     preModel.Children.Add(listdata[i]);
                     listdata[i].Parent = preModel;
