@@ -131,11 +131,12 @@ namespace Alvorio.CreatePdf
                     // configuration.
                     PdfCreate.AddWaterMark(System.IO.Path.Combine(path, fileType.WaterMark), fileType.ShowPageNum);
                 }
-                // Every write below needs an open document. A failed open returns false, and the
-                // writer created above is left as it is.
+                // Every write below needs an open document. A failed open closes the writer
+                // created above and returns false.
                 if (!PdfCreate.OpenPdf())
                 {
                     log.WriteLog("打开PDF文件异常");
+                    PdfCreate.ClosePdf();
                     return false;
                 }
                 //工程节为离线打印  
