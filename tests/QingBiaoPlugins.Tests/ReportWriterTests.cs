@@ -404,6 +404,30 @@ namespace QingBiaoPlugins.Tests
         }
 
         /// <summary>
+        /// The project cost summary (GetReportData_FJ.WriteXmhz_SH): a lump-sum measure group row (FenBu) carrying its
+        /// subtotal is not added on top of its member row, so line 2.1.2 shows the member amount, as line 2 does.
+        /// </summary>
+        [Fact]
+        public void ProjectSummary_MeasureGroupRowIsNotCountedTwice()
+        {
+            var xm = new XmData();
+            xm.Xmxx.DicData["Mc"] = "Project";
+            xm.Xmxx.DicData["Bdh"] = "1";
+            foreach (EnumDataType type in new[] { EnumDataType.FenBu, EnumDataType.Cs })
+            {
+                var item = new QingBiaoData { DataType = type, Cslb = 1, Sublb = 2 };
+                item.DicData[DicDataKey.HJ] = "30";
+                xm.xmdw.ListCsxm.Add(item);
+            }
+
+            object page = Fj.GetMethod("WriteXmhz_SH").Invoke(Activator.CreateInstance(Fj), new object[] { xm, "", "" });
+            var rows = (System.Collections.Generic.List<System.Collections.Generic.Dictionary<string, string>>)page.GetType().GetProperty("ListDicData").GetValue(page);
+
+            Assert.Equal("30", rows.Single(r => r["Xh"] == "2")["Hj"]);
+            Assert.Equal("30", rows.Single(r => r["Xh"] == "2.1.2")["Hj"]);
+        }
+
+        /// <summary>
         /// The water-works equipment fee page (GetReportData_SL.GetReportData_Sbfl_SL) copies the equipment name and
         /// model as text; only the fee columns go through the amount formatter.
         /// </summary>
