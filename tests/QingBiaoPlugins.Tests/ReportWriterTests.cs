@@ -428,6 +428,33 @@ namespace QingBiaoPlugins.Tests
         }
 
         /// <summary>
+        /// The provisional material price page (GetReportData_FJ.WriteClzg_YC): a row whose provisional quantity is left
+        /// empty is listed, and the quantity total counts it as 0.
+        /// </summary>
+        [Fact]
+        public void MaterialProvisionalPage_EmptyQuantityCountsAsZero()
+        {
+            var gc = new Dwgc(3);
+            gc.DicData["Mc"] = "Unit";
+            gc.DicData["Bh"] = "01";
+            foreach (string sl in new[] { "", "2" })
+            {
+                var item = new QingBiaoData { DataType = EnumDataType.Clzg };
+                foreach (string key in new[] { "Xh", "Mc", "Dw", "Gg", "QrSl", "QrDj", "QrHj", "CeDj", "CeHj", "Bz" }) item.DicData[key] = "";
+                item.DicData["ZgSl"] = sl;
+                item.DicData[DicDataKey.DJ] = "5";
+                item.DicData[DicDataKey.HJ] = "10";
+                gc.ListQtxmEx.Add(item);
+            }
+
+            var pages = (System.Collections.IList)Fj.GetMethod("WriteClzg_YC").Invoke(null, new object[] { gc, "", "" });
+            var total = (System.Collections.Generic.Dictionary<string, string>)pages[0].GetType().GetProperty("DicData").GetValue(pages[0]);
+
+            Assert.Equal("2", total["Sl"]);
+            Assert.Equal("20", total["Hj"]);
+        }
+
+        /// <summary>
         /// The water-works equipment fee page (GetReportData_SL.GetReportData_Sbfl_SL) copies the equipment name and
         /// model as text; only the fee columns go through the amount formatter.
         /// </summary>
