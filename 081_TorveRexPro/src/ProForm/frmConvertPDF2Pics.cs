@@ -293,13 +293,18 @@ namespace TorveRex.Pro.ProForm
             this.TBContext.FireInitProcessBar("开始转换", 0, 100, TorveRex.Bizlogic.ProcessEventArgs.SowType.ShowSmallState, true, "");
             for (var i = startPageNum; i <= endPageNum; i++)
             {
+                Image sourceImage = null;
+                Bitmap colour = null;
+                Bitmap target = null;
+                Graphics graphics = null;
                 try{
-                    var sourceImage = pdfFile.GetPageImage(i - 1, 56 * (int)definition);
+                    sourceImage = pdfFile.GetPageImage(i - 1, 56 * (int)definition);
                     var max = sourceImage.Width > sourceImage.Height ? sourceImage.Height : sourceImage.Width;
                     var physicsheight = max > 1080 ? sourceImage.Height / 2 : sourceImage.Height;
                     var physicswidth = max > 1080 ? sourceImage.Width / 2 : sourceImage.Width;
-                    Bitmap target = new Bitmap(physicswidth, physicsheight);
-                    Graphics graphics = Graphics.FromImage(target);  
+                    target = new Bitmap(physicswidth, physicsheight);
+                    colour = target;
+                    graphics = Graphics.FromImage(target);  
                     graphics.InterpolationMode = InterpolationMode.HighQualityBicubic;
                     graphics.DrawImage(sourceImage,
                         new Rectangle(0, 0, physicswidth, physicsheight),
@@ -319,6 +324,13 @@ namespace TorveRex.Pro.ProForm
                 }catch(Exception ex)
                 {
                     Alvorio.ZTBIntelligentEvaluation.Common.Log.Write2LogFiles("生成图片失败，异常页码：第" + i + "页 "+ "出错信息:" + ex.Message + Environment.NewLine + ex.StackTrace );
+                }
+                finally
+                {
+                    if (graphics != null) graphics.Dispose();
+                    if (colour != null) colour.Dispose();
+                    if (target != null) target.Dispose();
+                    if (sourceImage != null) sourceImage.Dispose();
                 }
 
                 this.TBContext.FireDoProcess("生成" + endPageNum + "张图片引擎中，第" + i + "张", (decimal)i * j, "",-1);
