@@ -503,10 +503,8 @@ namespace TorveRex.Pro.ProForm
                     {
                         base.WndProc(ref m);
                         // LParam packs screen coordinates as x in the low 16 bits and y in the
-                        // high 16 bits. The masks drop sign bits, so a point left of or above the
-                        // primary monitor yields a large positive value rather than a negative
-                        // one.
-                        Point vPoint = new Point((int)m.LParam & 0xFFFF,(int)m.LParam >>16 & 0xFFFF);
+                        // high 16 bits, each a signed value.
+                        Point vPoint = new Point((short)((int)m.LParam & 0xFFFF),(short)((int)m.LParam >>16 & 0xFFFF));
                         vPoint = PointToClient(vPoint);
                         // A 5-pixel band along each edge maps to a resize hit-test code, e.g. X <=
                         // 5 and Y <= 5 gives 13 (top-left corner). Points inside the band keep the
