@@ -94,6 +94,20 @@ namespace TorveRexPro.Tests
             Assert.Equal(3, OperatePDF.GetPDFPages(pdf));
         }
 
+        /// <summary>frmConvertPDF2Pics reads the typed pages as ranges keyed by their first page; a page typed again as
+        /// the start of a range keeps the longer range.</summary>
+        [Fact]
+        public void PdfToPictures_APageTypedAgainAsARangeStart_KeepsTheLongerRange()
+        {
+            Dictionary<string, string> pages = null;
+            XDisplay.RunUi(() =>
+            {
+                using (var form = new TorveRex.Pro.ProForm.frmConvertPDF2Pics()) pages = form.GetSelectPage("3,3-5,8");
+            });
+
+            Assert.Equal(new Dictionary<string, string> { { "3", "5" }, { "8", "8" } }, pages);
+        }
+
         /// <summary>PicsConvertForm, opened for pictures to PDF, takes the pictures dropped on its list and makes them
         /// into one PDF in the program's folder (AttachTrans), a page a picture fitted to the configured size (200x200),
         /// and shows it.</summary>
