@@ -52,5 +52,38 @@ namespace TorveRexPro.Tests
             Assert.Equal("技术标文件", shown.Rows[0]["BookMark"]);
             Assert.Equal("商务标文件", shown.Rows[1]["BookMark"]);
         }
+
+        [Fact]
+        public void AFileNameWithAnApostropheIsFiledUnderItsCategory()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "techcheck_" + Path.GetRandomFileName());
+            Directory.CreateDirectory(dir);
+            string db = Path.Combine(dir, "qb.db");
+            using (var conn = new SQLiteConnection("Data Source=" + db))
+            {
+                conn.Open();
+                new SQLiteCommand("create table T_TechCheckResult (F_CheckPointCode text, F_FileName text, F_Time text, "
+                    + "F_BigRuleName text, F_SubRuleName text, F_ObjectName text, F_Influ text, F_Result text, Remark text);"
+                    + "insert into T_TechCheckResult values ('CP1', '张三''s 施工方案.docx', '2024-05-02', '格式', '字体', '正文', '低', '不一致', '');", conn).ExecuteNonQuery();
+            }
+            File.WriteAllText(Path.Combine(dir, "config.xml"),
+                "<QingBiao><Common><Item Check='是' SourceName='商务标文件'/></Common>"
+                + "<Item FileName=\"张三's 施工方案\" SourceName='技术标文件'/></QingBiao>");
+            GlobalQingBiao.gPro = new QingBiao_Pro { DBPath = db };
+
+            DataTable shown = null;
+            XDisplay.RunUi(() =>
+            {
+                using (var form = new TechCheckResult { CheckPointCode = "CP1", TempPathAll = dir })
+                {
+                    form.Show();
+                    var grid = typeof(TechCheckResult).GetField("gridTechList", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
+                    shown = (DataTable)grid.GetType().GetProperty("DataSource").GetValue(grid);
+                    form.Close();
+                }
+            });
+
+            Assert.Equal("技术标文件", shown.Rows[0]["BookMark"]);
+        }
     }
 }
