@@ -503,7 +503,7 @@ namespace TorveRex.Pro.ProForm
 						}
 						else
 						{
-							File.Copy(text6, text5, true);
+							return;
 						}
 					}
 				}
