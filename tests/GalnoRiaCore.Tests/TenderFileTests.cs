@@ -32,7 +32,7 @@ namespace GalnoRiaCore.Tests
                 Assert.Equal(new[] { "01", "02" }, lots.Select(l => l.Bh));
                 Assert.Equal(new[] { "一标段", "二标段" }, lots.Select(l => l.Mc));
                 Assert.All(lots, l => Assert.Same(library, l.Parent));
-                Assert.Contains(group, library.Items);
+                Assert.DoesNotContain(group, library.Items);
             }
             finally
             {
