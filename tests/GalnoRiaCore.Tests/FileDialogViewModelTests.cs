@@ -33,5 +33,20 @@ namespace GalnoRiaCore.Tests
             vm.ShowFileSystem(folder);
             Assert.Equal(new[] { "z工程", "a.txt", "b.gc" }, vm.LstFile.Select(f => f.DisplayName));
         }
+
+        [Fact]
+        public void FolderListing_WithAnExtensionFilter_ListsOnlyTheFilesOfThatPattern()
+        {
+            Directory.CreateDirectory(Path.Combine(dir, "z工程"));
+            File.WriteAllText(Path.Combine(dir, "b.gc"), "");
+            File.WriteAllText(Path.Combine(dir, "a.txt"), "");
+            var folder = new MyFileInfo(dir, null);
+            folder.UpdateChildren();
+
+            var vm = new AlvorioFileDialogViewModel();
+            vm.SetFilter("工程文件 (*.gc)|*.gc|所有文件 (*.*)|*.*");
+            vm.ShowFileSystem(folder);
+            Assert.Equal(new[] { "b.gc" }, vm.LstFile.Select(f => f.DisplayName));
+        }
     }
 }
