@@ -63,6 +63,20 @@ namespace GalnoRiaCore.Tests
         }
 
         [Fact]
+        public void UpdateOfAPricingBasis_IsUndoneAndRedone()
+        {
+            var basis = new PricingBasis { Yssm = "土建" };
+            var step = new UnReDataEx(basis, Operate.Update);
+            basis.Yssm = "安装";
+
+            step.Undo();
+            Assert.Equal("土建", basis.Yssm);
+
+            step.Redo();
+            Assert.Equal("安装", basis.Yssm);
+        }
+
+        [Fact]
         public void SavedProject_LoadsAsAProject_WithAFreshTempGuid_AndUnitsPointingBack()
         {
             var xm = new XmProject_Data(false);
