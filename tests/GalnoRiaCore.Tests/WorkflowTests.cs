@@ -24,5 +24,13 @@ namespace GalnoRiaCore.Tests
             Assert.Null(flow.GetRowData(view[1], "Name"));
             Assert.Null(flow.GetRowData(null, "Name"));
         }
+
+        [Fact]
+        public void SqlRound_RoundsHalfUp()
+        {
+            var round = new ZaoJiaWorkflow.Round();
+            Assert.Equal(2.35m, round.Invoke(new object[] { 2.345m, 2 }));
+            Assert.Equal(2.36m, round.Invoke(new object[] { 2.355m, 2 }));
+        }
     }
 }
