@@ -691,7 +691,7 @@ namespace Alvorio.WPF.ZaoJia.Core.AlvorioOpenFileDialog
             SearchedFile searchedFile;
             List<SearchedFile> lstSearchedFile = new List<SearchedFile>();
             // Both branches search all files below dir recursively and keep only Relevancy > 0.
-            // The filtered branch also requires DisplayName to equal a filter string.
+            // The filtered branch also requires DisplayName to match a filter pattern.
             if (this.SelFileFilter.FilterName.EndsWith("(*.*)"))
             {
                 List<MyFileInfo> lstAllMatchedFile = GetAllChildrenFiles(dir);
@@ -738,7 +738,7 @@ namespace Alvorio.WPF.ZaoJia.Core.AlvorioOpenFileDialog
                     searchedFile.Relevancy = CompareFilename(strMc, item.DisplayName);
                     if (searchedFile.Relevancy > 0)
                     {
-                        if (lstFilter.Contains(item.DisplayName))
+                        if (MatchesFilter(item.DisplayName, lstFilter))
                             lstSearchedFile.Add(searchedFile);
                     }
                 }
