@@ -1270,9 +1270,9 @@ namespace PririNia.QingBiao
                 {
                     decimal moneyting = Convert.ToDecimal(args[0]);
                     int nSpace = Convert.ToInt32(args[1]);
-                    // Math.Round on decimal uses banker's rounding: 2.345 to 2 places gives 2.34,
-                    // and 2.355 gives 2.36.
-                    return Math.Round(moneyting, nSpace);
+                    // Midpoints round away from zero: 2.345 to 2 places gives 2.35, and 2.355
+                    // gives 2.36.
+                    return Math.Round(moneyting, nSpace, MidpointRounding.AwayFromZero);
                 }
                 catch (Exception ex)
                 {
