@@ -257,10 +257,10 @@ namespace Alvorio.CreatePdf
             cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "投标总价(小写): ______________________________________________", 50, pdfCommon.document.PageSize.Height - 190 - addHeight, 0);
             cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, tmpTitle, 180, pdfCommon.document.PageSize.Height - 188 - addHeight, 0);
             cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "        (大写): ______________________________________________", 50, pdfCommon.document.PageSize.Height - 210 - addHeight, 0);
-            // The amount is drawn first as stored, then converted to decimal and written out in
-            // words by MoneyChange. An empty or non-numeric Zzj makes Convert.ToDecimal throw, so
-            // the amount in words is never drawn.
-            tmpTitle = WriteCommon.MoneyChange(Convert.ToDecimal(tmpTitle));
+            // The amount is drawn first as stored, then written out in words by MoneyChange. An
+            // empty or non-numeric Zzj is drawn as entered in place of the words.
+            decimal zj;
+            tmpTitle = decimal.TryParse(tmpTitle, out zj) ? WriteCommon.MoneyChange(zj) : tmpTitle;
             cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, tmpTitle, 180, pdfCommon.document.PageSize.Height - 208 - addHeight, 0);
 
             cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "投  标  人: __________________________________________________", 50, pdfCommon.document.PageSize.Height - 330 - addHeight, 0);
