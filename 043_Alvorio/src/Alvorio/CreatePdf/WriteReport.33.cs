@@ -134,11 +134,10 @@ namespace Alvorio.CreatePdf
                 string gldj_Fl2 = "";
                 string gldj_Fl3 = "";
 
-                // Finds the fee template linked to this sub-item through Qfid. The sub-item's Qfid
-                // must match an ID in jijiaList, because the result is used directly in the loop
-                // below.
+                // Finds the fee template linked to this sub-item through Qfid. A sub-item whose Qfid
+                // matches no ID in jijiaList reads no fee lines, so its rates stay empty.
                 QingBiaoData qd_fl = jijiaList.Where(p => p.DicData["ID"] == qd.DicData["Qfid"]).FirstOrDefault();
-                foreach (QingBiaoData temp in qd_fl.Children)
+                foreach (QingBiaoData temp in qd_fl?.Children ?? Enumerable.Empty<QingBiaoData>())
                 {
                     // Fee lines are told apart by their Fylb category. The general-risk line also
                     // has to match by name, so other 1800 lines are ignored. If several lines
