@@ -157,7 +157,7 @@ namespace Alvorio.CreatePdf
 
 
                 int count = row.Children.Count;
-                foreach (QingBiaoData child in row.Children)
+                foreach (QingBiaoData child in row.Children.Take(10))
                 {
                     pdfCommon.AddToCell(pdfTable, WriteCommon.ConvertToJe(WriteCommon.ConvertToDecimal(child.DicData["Zfje"]).ToString()), 1, 1, 2, 5, fontContent);
                 }
