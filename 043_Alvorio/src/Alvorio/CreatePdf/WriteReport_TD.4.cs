@@ -438,10 +438,9 @@ namespace Alvorio.CreatePdf
                 pdfCommon.AddToCell(table, qty.DicData["Mc"], 1, 1, 0, 5, F_TableContent);
                 sumDecimal += WriteCommon.ConvertToDecimal(qty.DicData["Zjje"]);
                 pdfCommon.AddToCell(table, WriteCommon.ConvertToJe(WriteCommon.MathRound(WriteCommon.ConvertToDecimal(qty.DicData["Zjje"]), 2).ToString()), 1, 1, 2, 5, F_TableContent);
-                // Each item is expected to have at most ten payment children, one per payment
-                // column.
+                // The first ten payment children fill the ten payment columns, one each.
                 var cnt = qty.Children.Count;
-                foreach (QingBiaoData z in qty.Children)
+                foreach (QingBiaoData z in qty.Children.Take(10))
                 {
                     pdfCommon.AddToCell(table, WriteCommon.ConvertToJe(WriteCommon.ConvertToDecimal(z.DicData["Zfje"]).ToString()), 1, 1, 2, 5, F_TableContent);
                 }
