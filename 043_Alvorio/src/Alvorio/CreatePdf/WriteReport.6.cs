@@ -442,7 +442,7 @@ namespace Alvorio.CreatePdf
                 // Each child holds one payment, and the children are laid out in order from the
                 // first payment to the tenth.
                 int count3 = qb.Children.Count;
-                foreach (QingBiaoData qb1 in qb.Children)
+                foreach (QingBiaoData qb1 in qb.Children.Take(10))
                 {
                     pdfCommon.AddToCell(table1, WriteCommon.ConvertToJe(WriteCommon.ConvertToDecimal(qb1.DicData["Zfje"]).ToString()),
                          1, 1, 2, 5, font1);
