@@ -44,10 +44,10 @@ namespace QingBiaoPlugins.Tests
                 new ClassLog(Path.GetTempPath()));
         }
 
-        static object RunInProgramDomain(CrossAppDomainDelegate body)
+        static object RunInProgramDomain(CrossAppDomainDelegate body, string caseName = null)
         {
             PdfTests.EnsureFonts();
-            return ReportWriterTests.RunInProgramDomain(null, body);
+            return ReportWriterTests.RunInProgramDomain(null, body, caseName);
         }
 
         static string[][] Cells(PdfPTable table) =>
@@ -120,13 +120,15 @@ namespace QingBiaoPlugins.Tests
         }
 
         /// <summary>
-        /// The bid form (WriteReport.WriteFy_TB_SH) of a project whose bid total is not filled in yet: the page is
-        /// written.
+        /// The bid form (WriteReport.WriteFy_TB_SH) and the bid cover (WriteReport.WriteCover1_Qi_JALRIREN) of a project
+        /// whose bid total is not filled in yet: the page is written.
         /// </summary>
-        [Fact]
-        public void BidForm_EmptyBidTotal_IsWritten()
+        [Theory]
+        [InlineData("WriteFy_TB_SH")]
+        [InlineData("WriteCover1_Qi_JALRIREN")]
+        public void BidForm_EmptyBidTotal_IsWritten(string writer)
         {
-            string pdf = (string)RunInProgramDomain(WriteBidForm);
+            string pdf = (string)RunInProgramDomain(WriteBidForm, writer);
 
             using (UglyToad.PdfPig.PdfDocument doc = UglyToad.PdfPig.PdfDocument.Open(pdf))
             {
@@ -139,13 +141,13 @@ namespace QingBiaoPlugins.Tests
             var xm = new XmData { Xmxx = new QingBiaoData(), Ztbxx = new QingBiaoData() };
             xm.Xmxx.DicData["Mc"] = "Harbour Road Works";
             xm.Xmxx.DicData["Bh"] = "B-1";
-            foreach (string key in new[] { "Zzj", "Tbr", "BzTime", "TbrDb", "Bzr" }) xm.Ztbxx.DicData[key] = "";
+            foreach (string key in new[] { "Zzj", "Tbr", "BzTime", "TbrDb", "Bzr", "Zbr" }) xm.Ztbxx.DicData[key] = "";
             object report = Make("Report", "ReportChapter", "Bid form", "ReportTitle", Make("ReportTitle", "Title", "Bid form", "FontSize", 16));
             object pdfCommon = NewPdfCommon();
             Type type = pdfCommon.GetType();
 
             type.GetMethod("OpenPdf").Invoke(pdfCommon, null);
-            Asm.GetType("Alvorio.CreatePdf.WriteReport", true).GetMethod("WriteFy_TB_SH").Invoke(null, new[] { xm, report, pdfCommon });
+            Asm.GetType("Alvorio.CreatePdf.WriteReport", true).GetMethod((string)AppDomain.CurrentDomain.GetData("case")).Invoke(null, new[] { xm, report, pdfCommon });
             type.GetMethod("ClosePdf").Invoke(pdfCommon, null);
 
             AppDomain.CurrentDomain.SetData("result", ((FileStream)type.GetField("fs").GetValue(pdfCommon)).Name);
