@@ -152,5 +152,50 @@ namespace QingBiaoPlugins.Tests
 
             AppDomain.CurrentDomain.SetData("result", ((FileStream)type.GetField("fs").GetValue(pdfCommon)).Name);
         }
+
+        /// <summary>
+        /// The specialist-work payments sheet (WriteZjxmjdk of WriteReport_TD and of WriteReport, ten payment columns) of
+        /// an item paid in eleven instalments: the item keeps to its row, so the total row starts in the first column.
+        /// </summary>
+        [Theory]
+        [InlineData("Alvorio.CreatePdf.WriteReport_TD")]
+        [InlineData("Alvorio.CreatePdf.WriteReport")]
+        public void PaymentsSheet_ElevenPayments_TotalRowStaysInPlace(string writer)
+        {
+            var rows = (string[][])RunInProgramDomain(WritePaymentsSheet, writer);
+
+            Assert.Equal("合计", rows[2][0]);
+        }
+
+        static void WritePaymentsSheet()
+        {
+            object black = Asm.GetType("Alvorio.CreatePdf.Color", true).GetField("BLACK").GetValue(null);
+            object[] font = { "Font", "宋体", "FontSize", 9, "FontColor", black };
+            object report = Make("Report", "ReportChapter", "Payments",
+                "ReportTitle", Make("ReportTitle", font.Concat(new object[] { "Title", "Payments" }).ToArray()),
+                "ReportTableHeader", Make("ReportTableHeader", font),
+                "ReportTableContent", Make("ReportTableContent", font),
+                "ReportTableSum", Make("ReportTableSum", font.Concat(new object[] { "IsPrint", true }).ToArray()));
+            var gc = new Dwgc(3);
+            gc.DicData["Mc"] = "Unit";
+            gc.DicData["Bh"] = "01";
+            var item = new QingBiaoData { DataType = EnumDataType.Zygczg };
+            item.DicData["Xh"] = "1";
+            item.DicData["Mc"] = "Lifts";
+            item.DicData["Zjje"] = "1100";
+            for (int i = 0; i < 11; i++)
+            {
+                var payment = new QingBiaoData();
+                payment.DicData["Zfje"] = "100";
+                item.Children.Add(payment);
+            }
+            gc.ListQtxmEx.Add(item);
+            var chapter = new Chapter(new Paragraph("Works"), 1);
+
+            Asm.GetType((string)AppDomain.CurrentDomain.GetData("case"), true).GetMethod("WriteZjxmjdk")
+                .Invoke(null, new[] { gc, chapter, report, NewPdfCommon() });
+
+            AppDomain.CurrentDomain.SetData("result", Cells(chapter.OfType<Section>().Single().OfType<PdfPTable>().Single()));
+        }
     }
 }
