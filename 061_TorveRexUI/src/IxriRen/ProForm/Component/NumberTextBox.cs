@@ -63,10 +63,9 @@ namespace TorveRex.UI.IxriRen.ProForm.Component
             duitxt.Controls.Add(wate);
             duitxt.TextChanged += (ss, ee) =>
               {
-                  // Text set before load raises no visibility update here, so a non-empty initial
-                  // value can leave the placeholder showing until the next edit.
                   wate.Visible = duitxt.Text == "";
               };
+            wate.Visible = duitxt.Text == "";
         }
 
         [Description("文本框内容"), DesignerSerializationVisibility(DesignerSerializationVisibility.Visible)]
