@@ -71,10 +71,23 @@ namespace TorveRex.Pro.Component
 				{
 					if (!string.IsNullOrEmpty(logocdnurl))
 					{
-						using (Stream stream = WebRequest.Create(logocdnurl).GetResponse().GetResponseStream())
+						WebClient iconClient = new WebClient();
+						iconClient.DownloadDataCompleted += (s, args) =>
 						{
-							pnlContent.BackgroundImage = Image.FromStream(stream);
-						}
+							iconClient.Dispose();
+							if (args.Error != null || args.Cancelled || IsDisposed)
+							{
+								return;
+							}
+							try
+							{
+								pnlContent.BackgroundImage = Image.FromStream(new MemoryStream(args.Result));
+							}
+							catch
+							{
+							}
+						};
+						iconClient.DownloadDataAsync(new Uri(logocdnurl));
 					}
 					else
 					{
