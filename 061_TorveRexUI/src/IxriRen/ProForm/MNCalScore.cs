@@ -209,7 +209,14 @@ namespace TorveRex.UI.IxriRen.ProForm
                 this.txtMaxScore.Focus();
                 return;
             }
-            this.maxScore = decimal.Parse(this.txtMaxScore.Text);
+            decimal parsedMaxScore;
+            if (!decimal.TryParse(this.txtMaxScore.Text, out parsedMaxScore))
+            {
+                MsgBox.ShowError("请输入正确的总分分值！");
+                this.txtMaxScore.Focus();
+                return;
+            }
+            this.maxScore = parsedMaxScore;
             // The benchmark needs several bids, so fewer than 3 rows stop here before any formula
             // runs.
             if (this.ScoreList.Count < 3)
