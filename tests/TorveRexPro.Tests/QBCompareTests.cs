@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
+using System.Windows.Forms;
 using TorveRex.Bizlogic.@global;
 using TorveRex.Pro.Component;
 using Xunit;
@@ -46,6 +47,31 @@ namespace TorveRexPro.Tests
 
             Assert.Single(shared);
             Assert.Equal("010101001001", shared[0].QingDanNo);
+        }
+
+        [Fact]
+        public void LoadingTheResultDropsTheCommaFromErrorReasons()
+        {
+            var map = new Dictionary<string, TBFileInfo>();
+            foreach (string name in new[] { "one", "two" })
+            {
+                var bid = new TBFileInfo { TBFileName = name + ".tbfile", CompareFileGuid = name };
+                bid.QBData.Add(new QDCompareResult { DanweiGCNo = "01", QingDanNo = "010101001001", ErrorType = "单价错误，偏高", CompareErr = "圈内未圈出" });
+                map.Add(name, bid);
+            }
+
+            XDisplay.RunUi(() =>
+            {
+                using (var form = new Form { Width = 1000, Height = 700 })
+                {
+                    form.Controls.Add(new ucQBResult { mapTBInfo = map, Dock = DockStyle.Fill });
+                    form.Show();
+                    Application.DoEvents();
+                    form.Close();
+                }
+            });
+
+            Assert.Equal("单价错误偏高", map["one"].QBData[0].ErrorType);
         }
     }
 }
