@@ -62,5 +62,34 @@ namespace TorveRexPro.Tests
             Assert.Equal("D1(three,one,)", table.Rows[2]["SameDogNumAndName"]);
             Assert.Equal("无", table.Rows[1]["CountS"]);
         }
+
+        [Fact]
+        public void BidsWithoutAMachineAddressAreNotListedTogether()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "bidcompare-" + Path.GetRandomFileName());
+            Directory.CreateDirectory(dir);
+            var map = new Dictionary<string, TBFileInfo>
+            {
+                { "1", Bid(dir, "one", "Bidder One", "", "") },
+                { "2", Bid(dir, "two", "Bidder Two", "", "") },
+            };
+
+            DataTable table = null;
+            XDisplay.RunUi(() =>
+            {
+                using (var form = new Form { Width = 1000, Height = 700 })
+                {
+                    var result = new ucTBResult { mapTBInfo = map, NeedQB = false, Dock = DockStyle.Fill };
+                    form.Controls.Add(result);
+                    form.Show();
+                    Application.DoEvents();
+                    table = (DataTable)result.rowMergeViewTBResult.DataSource;
+                    form.Close();
+                }
+            });
+
+            Assert.Equal("/", table.Rows[0]["SameMacAddressAndName"]);
+            Assert.Equal("无", table.Rows[1]["Count"]);
+        }
     }
 }
