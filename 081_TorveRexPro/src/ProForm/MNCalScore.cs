@@ -371,7 +371,13 @@ namespace TorveRex.Pro.ProForm
                 txtMaxScore.Focus();
                 return;
             }
-            maxScore = decimal.Parse(txtMaxScore.Text);
+            if (!decimal.TryParse(txtMaxScore.Text, out decimal parsedMaxScore))
+            {
+                MsgBox.ShowError("请填写正确的评审满分！");
+                txtMaxScore.Focus();
+                return;
+            }
+            maxScore = parsedMaxScore;
             ScoreList = ConvertDtToList(dtScoreList);
             if (ScoreList.Count == 0)
             {
