@@ -220,6 +220,7 @@ namespace TorveRex.HomeDesk
             webBrowser.Name = "webBrowser";
             webBrowser.Size = new System.Drawing.Size(362, 231);
             webBrowser.TabIndex = 0;
+            webBrowser.NewWindow += webBrowser_NewWindow;
             // 
             // dSkinToolTip1
             // 
