@@ -155,6 +155,7 @@ namespace TorveRex.HomeDesk
             this.webBrowser.Name = "webBrowser";
             this.webBrowser.Size = new System.Drawing.Size(800, 329);
             this.webBrowser.TabIndex = 0;
+            this.webBrowser.NewWindow += new System.ComponentModel.CancelEventHandler(this.webBrowser_NewWindow);
             // 
             // dSkinToolTip1
             // 
