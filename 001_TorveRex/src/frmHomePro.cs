@@ -299,7 +299,7 @@ namespace TorveRex
                 // Centred in the header: with a 1280 px panel and a 390 px label, x is (1280 -
                 // 390) / 2 = 445.
                 this.lblCurBD.Location = new Point((this.panelTop.Width - lblCurBD.Width) / 2, this.lblCurBD.Location.Y);
-                this.lblCurBD.Visible = !this.TBContext.IsOpened;
+                this.lblCurBD.Visible = this.TBContext.IsOpened;
                 if (!this.lblCurBD.Visible)
                 {
                     this.pnlProcess.Visible = this.lblCurBD.Visible;
