@@ -824,9 +824,9 @@ namespace TorveRex.Pro.Base
             if (this == null)
                 return;
 
-            Thread.Sleep(1000);//避免NET连接未完成
             if (this.InvokeRequired)
             {
+                Thread.Sleep(1000);//避免NET连接未完成
                 ResetUserDelegate dele = new ResetUserDelegate(ResetVip);
                 // Re-enters on the UI thread. The one-second wait above has already run on the
                 // calling thread.
