@@ -841,10 +841,9 @@ namespace TorveRex.Pro.Base
             }
             // This runs first on the worker thread started by DoReset. It waits one second, then
             // marshals back through Invoke, so the body below always runs on the UI thread.
-            Thread.Sleep(1000);
-
             if (this.InvokeRequired)
             {
+                Thread.Sleep(1000);
                 ResetUserDelegate rfd = new ResetUserDelegate(ResetVip);
                 this.Invoke(rfd);
             }
