@@ -169,7 +169,10 @@ namespace TorveRex.UI.lorvenia
                         this.picHead.DuiBackgroundRender.Radius = picHead.Height - 1;
                         this.picHead.DuiBackgroundRender.BorderColor = Color.White;
                         this.picHead.DuiBackgroundRender.RenderBorders = true;
-                        this.picHead.BackgroundImage = Image.FromStream(stream);
+                        using (Image image = Image.FromStream(stream))
+                        {
+                            this.picHead.BackgroundImage = new Bitmap(image);
+                        }
                     }
                 }
                 catch
