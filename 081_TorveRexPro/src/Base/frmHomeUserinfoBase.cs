@@ -161,7 +161,10 @@ namespace TorveRex.Pro.Base
                     this.picHead.DuiBackgroundRender.BorderColor = Color.White;
                     this.picHead.DuiBackgroundRender.RenderBorders = true;
 
-                    this.picHead.BackgroundImage = Image.FromStream(fsImage);
+                    using (Image image = Image.FromStream(fsImage))
+                    {
+                        this.picHead.BackgroundImage = new Bitmap(image);
+                    }
                 }
             }
             catch
