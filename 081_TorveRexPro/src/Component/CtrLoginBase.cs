@@ -158,7 +158,10 @@ namespace TorveRex.Pro.Component
                     using (Stream stream = WebRequest.Create(curUser.HeadPicUrl).GetResponse().GetResponseStream())
                     {
                         //利用Stream建立Image对象
-                        picHead.Image = Image.FromStream(stream);
+                        using (Image image = Image.FromStream(stream))
+                        {
+                            picHead.Image = new Bitmap(image);
+                        }
                     }
                 }
                 catch
