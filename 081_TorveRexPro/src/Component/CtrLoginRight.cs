@@ -68,7 +68,10 @@ namespace TorveRex.Pro.Component
 					// falls back to the built-in head image.
 					using (Stream responseStream = WebRequest.Create(gUser.HeadPicUrl).GetResponse().GetResponseStream())
 					{
-						this.picHead.Image = Image.FromStream(responseStream);
+						using (Image image = Image.FromStream(responseStream))
+						{
+							this.picHead.Image = new Bitmap(image);
+						}
 					}
 				}
 				catch
