@@ -155,7 +155,10 @@ namespace TorveRex.Pro.Component
                             picHead.DuiBackgroundRender.Radius = picHead.Height - 1;
                             picHead.DuiBackgroundRender.BorderColor = Color.White;
                             picHead.DuiBackgroundRender.RenderBorders = true;
-                            picHead.BackgroundImage = Image.FromStream(IO);
+                            using (Image image = Image.FromStream(IO))
+                            {
+                                picHead.BackgroundImage = new Bitmap(image);
+                            }
                         }
                     }
                     catch
