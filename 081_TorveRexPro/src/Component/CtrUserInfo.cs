@@ -170,7 +170,10 @@ namespace TorveRex.Pro.Component
                         picHead.DuiBackgroundRender.BorderColor = Color.White;
                         picHead.DuiBackgroundRender.RenderBorders = true;
 
-                        picHead.BackgroundImage = Image.FromStream(s);
+                        using (Image image = Image.FromStream(s))
+                        {
+                            picHead.BackgroundImage = new Bitmap(image);
+                        }
                     }
                 }
                 catch
