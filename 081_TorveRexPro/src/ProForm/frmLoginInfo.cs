@@ -202,7 +202,10 @@ namespace TorveRex.Pro.ProForm
                         picHead.DuiBackgroundRender.Radius = picHead.Height - 1;
                         picHead.DuiBackgroundRender.BorderColor = Color.White;
                         picHead.DuiBackgroundRender.RenderBorders = true;
-                        picHead.BackgroundImage = Image.FromStream(stream);
+                        using (Image image = Image.FromStream(stream))
+                        {
+                            picHead.BackgroundImage = new Bitmap(image);
+                        }
                     }
                 }
                 catch
