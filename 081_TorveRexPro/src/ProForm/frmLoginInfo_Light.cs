@@ -128,7 +128,10 @@ namespace TorveRex.Pro.ProForm
                     // failure, including a null or empty URL, falls back to the default image.
                     using (var stream = WebRequest.Create(user.HeadPicUrl).GetResponse().GetResponseStream())
                     {
-                        picHead.Image = Image.FromStream(stream);
+                        using (Image image = Image.FromStream(stream))
+                        {
+                            picHead.Image = new Bitmap(image);
+                        }
                     }
                 }
                 catch
