@@ -149,10 +149,18 @@ namespace TorveRex.UI.lorvenia
 
 
 
-                this.tbFileInfo = new TBFileInfo(this.TempPathAll);
-                this.tbFileInfo.InitTBInfo(this.FilePath);
-                this.tbFileInfo.SeparateTBFile();
-                this.ShowTBTree_JS();
+                try
+                {
+                    this.tbFileInfo = new TBFileInfo(this.TempPathAll);
+                    this.tbFileInfo.InitTBInfo(this.FilePath);
+                    this.tbFileInfo.SeparateTBFile();
+                    this.ShowTBTree_JS();
+                }
+                catch
+                {
+                    new MsgTips("文件解压缩出现异常！").ShowDialog();
+                    return false;
+                }
             }
             else
             {
