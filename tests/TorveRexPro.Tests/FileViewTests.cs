@@ -22,6 +22,29 @@ namespace TorveRexPro.Tests
         [Fact]
         public void ATenderFileShowsItsMainInformationAndDocuments()
         {
+            string root, info;
+            string[] nodes = View("招标文件.zbp", out root, out info);
+
+            Assert.Equal(new[] { "主体信息", "qd.pdf" }, nodes.Where(n => n != "保证金缴纳信息").ToArray());
+            Assert.Contains("BD-01", info.Split('|'));
+        }
+
+        [Fact]
+        public void APlainTenderFileIsAnOrdinaryTender_AndAWFileShowsNoDepositNode()
+        {
+            string root, info;
+            View("招标文件.zbp", out root, out info);
+            Assert.Equal("普通招标", root);
+
+            string[] nodes = View("招标文件.zbpw", out root, out info);
+            Assert.Equal("电子评标", root);
+            Assert.DoesNotContain("保证金缴纳信息", nodes);
+        }
+
+        /// <summary>Makes a tender file of that name in a new folder and opens it in the viewer: gives the
+        /// tree's first-level nodes, the root's text and the main information shown for the first node.</summary>
+        static string[] View(string name, out string root, out string info)
+        {
             string dir = Path.Combine(Path.GetTempPath(), "fileview_" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);
             using (var conn = new SQLiteConnection("Data Source=" + Path.Combine(dir, "BasicDB.db3")))
@@ -40,12 +63,12 @@ namespace TorveRexPro.Tests
                 zip.Write(b, 0, b.Length);
                 zip.CloseEntry();
             }
-            string file = Path.Combine(dir, "招标文件.zbp");
+            string file = Path.Combine(dir, name);
             File.WriteAllText(file, "<?xml version='1.0' encoding='utf-8'?><ZBFileInfo><ZBFile><BiaoDuanName>一标段</BiaoDuanName></ZBFile><BiaoDuanNo>BD-01</BiaoDuanNo>"
                 + "<ZBGuid>G-1</ZBGuid><Version>3.0</Version><ZBFileContent>" + Convert.ToBase64String(ms.ToArray()) + "</ZBFileContent></ZBFileInfo>");
 
             string[] nodes = null;
-            string info = null;
+            string rootText = null, shown = null;
             XDisplay.RunUi(() =>
             {
                 // As Program.Main's global handler: the tree's Windows-only scroll-bar call (user32
@@ -57,17 +80,18 @@ namespace TorveRexPro.Tests
                     form.Show();
                     Application.DoEvents();
                     TreeView tree = (TreeView)form.Controls.Find("treeViewFile", true)[0];
+                    rootText = tree.Nodes[0].Text;
                     nodes = tree.Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text).ToArray();
                     tree.SelectedNode = tree.Nodes[0].Nodes[0];
                     Application.DoEvents();
                     DataGridView grid = (DataGridView)form.Controls.Find("ZBXXDataGridView", true)[0];
-                    info = string.Join("|", grid.Rows.Cast<DataGridViewRow>().Select(r => Convert.ToString(r.Cells[1].Value)));
+                    shown = string.Join("|", grid.Rows.Cast<DataGridViewRow>().Select(r => Convert.ToString(r.Cells[1].Value)));
                     form.Close();
                 }
             });
-
-            Assert.Equal(new[] { "主体信息", "qd.pdf" }, nodes.Where(n => n != "保证金缴纳信息").ToArray());
-            Assert.Contains("BD-01", info.Split('|'));
+            root = rootText;
+            info = shown;
+            return nodes;
         }
     }
 }
