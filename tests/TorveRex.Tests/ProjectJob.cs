@@ -41,6 +41,9 @@ namespace TorveRex.Tests
                 ChildProgram.Print("bdno", bdno.Length > 0 ? bdno[0].Text : "");
                 Control[] infor = home.Controls.Find("infor", true);
                 ChildProgram.Print("inforseen", infor.Length > 0 ? ChildProgram.Seen(infor[0]).Name : "");
+                // The open project's name in the home window's top bar.
+                Control[] curbd = home.Controls.Find("lblCurBD", true);
+                ChildProgram.Print("curbd", curbd.Length > 0 && curbd[0].Visible);
                 if (mode == "reopen")
                 {
                     // 打开工程 (the menu's module) on the project while it is open.
@@ -64,6 +67,7 @@ namespace TorveRex.Tests
                     home.OpenFormByModuleCode("M_CloseProj");
                     ChildProgram.Print("content", home.Controls.Find("mainPanel", true)[0].Controls[0].GetType().Name);
                     ChildProgram.Print("isopened", context.IsOpened);
+                    ChildProgram.Print("curbd", curbd.Length > 0 && curbd[0].Visible);
                 }
                 Environment.Exit(0);
             };

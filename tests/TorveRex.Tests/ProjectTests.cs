@@ -49,6 +49,14 @@ namespace TorveRex.Tests
         }
 
         [Fact]
+        public void TheProjectsNameShowsInTheTopBarWhileTheProjectIsOpen()
+        {
+            Dictionary<string, string> v = ChildProgram.Run("project", MakeProject(), "close");
+
+            Assert.Equal("True|False", v["curbd"]);
+        }
+
+        [Fact]
         public void SavingWhileTheProjectFileIsLocked_ShowsTheError()
         {
             string project = MakeProject();
