@@ -19,12 +19,8 @@ namespace Alvorio.WPF.ZaoJia.Common.Converters
                 MemberValues valueItem = (MemberValues)value;
 
                 object result = valueItem.Value;
-                if (result is DateTime)
-                {
-                    result = ((DateTime)result).ToString("yyyy-MM-dd");
-                }
-
-                // A nullable date holding null is left as null rather than formatted.
+                // A date, nullable or not, is formatted; a nullable date holding null is left as
+                // null.
                 if (result is DateTime)
                 {
                     result = ((DateTime)result).ToString("yyyy-MM-dd");
