@@ -95,25 +95,10 @@ namespace Alvorio.WPF.ZaoJia.Core.Model.Ztb
                 foreach (var item in data.Items)
                 {
                     Expand(item, IsExpand);
-                    // After recursing, leaf children have both flags reset from the state
-                    // that Expand just applied to them.
-                    UpdateLeafState((ZaoJia_Gc_HA)item);
                 }
             }
         }
 
         public bool IsVisible { get; set; } = false;
-
-        /// <summary>
-        /// Touches only leaves; rows that have children keep the values set by Expand.
-        /// </summary>
-        private void UpdateLeafState(ZaoJia_Gc_HA row)
-        {
-            if (row.Items == null || row.Items.Count == 0)
-            {
-                row.IsVisible = row.IsExpand;
-                row.IsExpand = row.IsVisible;
-            }
-        }
     }
 }
