@@ -294,9 +294,9 @@ namespace Alvorio.WPF.ZaoJia.Model.UndoRedos
         /// </summary>
         public bool Redo()
         {
-            this.OldClone = this.Op == Operate.Update ? (object)this.GetPropertyValues(this.Proto) : this.OldClone;
             if (this.Op == Operate.Update)
             {
+                this.OldClone = this.GetPropertyValues(this.Proto);
                 this.SaveNewClone(this.Proto);
                 var list1 = this.GetPropertyValues(this.Proto);
                 var list2 = (List<KeyValuePair<PropertyInfo, object>>)this.NewClone;
