@@ -300,16 +300,16 @@ namespace Alvorio.WPF.ZaoJia.Model
         /// renaming the property needs a matching change here.
         /// </summary>
         [PrintSource("人材机编号", "Bh", 2, 0)]
-        public string Bh { [MethodImpl(MethodImplOptions.NoInlining)] get; [MethodImpl(MethodImplOptions.NoInlining)] set; }
+        public string Bh { [MethodImpl(MethodImplOptions.NoInlining)] get { return this.bh; } [MethodImpl(MethodImplOptions.NoInlining)] set { this.bh = value; } }
 
         [PrintSource("人材机名称", "Mc", 2, 0)]
-        public string Mc { [MethodImpl(MethodImplOptions.NoInlining)] get; [MethodImpl(MethodImplOptions.NoInlining)] set; }
+        public string Mc { [MethodImpl(MethodImplOptions.NoInlining)] get { return this.mc; } [MethodImpl(MethodImplOptions.NoInlining)] set { this.mc = value; } }
 
         [PrintSource("人材机规格", "Gg", 2, 0)]
-        public string Gg { [MethodImpl(MethodImplOptions.NoInlining)] get; [MethodImpl(MethodImplOptions.NoInlining)] set; }
+        public string Gg { [MethodImpl(MethodImplOptions.NoInlining)] get { return this.gg; } [MethodImpl(MethodImplOptions.NoInlining)] set { this.gg = value; } }
 
         [PrintSource("人材机单位", "Dw", 2, 0)]
-        public string Dw { [MethodImpl(MethodImplOptions.NoInlining)] get; [MethodImpl(MethodImplOptions.NoInlining)] set; }
+        public string Dw { [MethodImpl(MethodImplOptions.NoInlining)] get { return this.dw; } [MethodImpl(MethodImplOptions.NoInlining)] set { this.dw = value; } }
 
         [PrintSource("定额价", "Dej", 2, 0)]
         public decimal Dej { [MethodImpl(MethodImplOptions.NoInlining)] get; [MethodImpl(MethodImplOptions.NoInlining)] set; }
@@ -335,10 +335,10 @@ namespace Alvorio.WPF.ZaoJia.Model
         public bool IsChaiFen { [MethodImpl(MethodImplOptions.NoInlining)] get; [MethodImpl(MethodImplOptions.NoInlining)] set; }
 
         [PrintSource("定额数量", "Desl", 2, 0)]
-        public decimal Desl { [MethodImpl(MethodImplOptions.NoInlining)] get; [MethodImpl(MethodImplOptions.NoInlining)] set; }
+        public decimal Desl { [MethodImpl(MethodImplOptions.NoInlining)] get { return this.desl; } [MethodImpl(MethodImplOptions.NoInlining)] set { this.desl = value; } }
 
         [PrintSource("数量", "Sl", 2, 0)]
-        public decimal Sl { [MethodImpl(MethodImplOptions.NoInlining)] get; [MethodImpl(MethodImplOptions.NoInlining)] set; }
+        public decimal Sl { [MethodImpl(MethodImplOptions.NoInlining)] get { return this.sl; } [MethodImpl(MethodImplOptions.NoInlining)] set { this.sl = value; } }
 
         [PrintSource("系数调整", "Xstz", 2, 0)]
         public decimal Xstz { [MethodImpl(MethodImplOptions.NoInlining)] get; [MethodImpl(MethodImplOptions.NoInlining)] set; }
@@ -395,66 +395,66 @@ namespace Alvorio.WPF.ZaoJia.Model
         public bool IsVisible { [MethodImpl(MethodImplOptions.NoInlining)] get; [MethodImpl(MethodImplOptions.NoInlining)] set; }
 
         [PrintSource("现行价", "Xxj", 2, 0)]
-        public decimal Xxj { [MethodImpl(MethodImplOptions.NoInlining)] get; [MethodImpl(MethodImplOptions.NoInlining)] set; }
+        public decimal Xxj { [MethodImpl(MethodImplOptions.NoInlining)] get { return this.xxj; } [MethodImpl(MethodImplOptions.NoInlining)] set { this.xxj = value; } }
 
         [PrintSource("供应商", "Gys", 2, 0)]
-        public string Gys { [MethodImpl(MethodImplOptions.NoInlining)] get; [MethodImpl(MethodImplOptions.NoInlining)] set; }
+        public string Gys { [MethodImpl(MethodImplOptions.NoInlining)] get { return this.gys; } [MethodImpl(MethodImplOptions.NoInlining)] set { this.gys = value; } }
 
         [PrintSource("产地", "Cd", 2, 0)]
-        public string Cd { [MethodImpl(MethodImplOptions.NoInlining)] get; [MethodImpl(MethodImplOptions.NoInlining)] set; }
+        public string Cd { [MethodImpl(MethodImplOptions.NoInlining)] get { return this.cd; } [MethodImpl(MethodImplOptions.NoInlining)] set { this.cd = value; } }
 
         [PrintSource("品牌", "Pinpai", 2, 0)]
-        public string Pinpai { [MethodImpl(MethodImplOptions.NoInlining)] get; [MethodImpl(MethodImplOptions.NoInlining)] set; }
+        public string Pinpai { [MethodImpl(MethodImplOptions.NoInlining)] get { return this.pinpai; } [MethodImpl(MethodImplOptions.NoInlining)] set { this.pinpai = value; } }
 
         [PrintSource("质量等级", "Zldj", 2, 0)]
-        public string Zldj { [MethodImpl(MethodImplOptions.NoInlining)] get; [MethodImpl(MethodImplOptions.NoInlining)] set; }
+        public string Zldj { [MethodImpl(MethodImplOptions.NoInlining)] get { return this.zldj; } [MethodImpl(MethodImplOptions.NoInlining)] set { this.zldj = value; } }
 
         [PrintSource("备注", "Bz", 2, 0)]
-        public string Bz { [MethodImpl(MethodImplOptions.NoInlining)] get; [MethodImpl(MethodImplOptions.NoInlining)] set; }
+        public string Bz { [MethodImpl(MethodImplOptions.NoInlining)] get { return this.bz; } [MethodImpl(MethodImplOptions.NoInlining)] set { this.bz = value; } }
 
         [PrintSource("交货方式", "DeliveryMode", 2, 0)]
-        public string DeliveryMode { [MethodImpl(MethodImplOptions.NoInlining)] get; [MethodImpl(MethodImplOptions.NoInlining)] set; }
+        public string DeliveryMode { [MethodImpl(MethodImplOptions.NoInlining)] get { return this.deliverymode; } [MethodImpl(MethodImplOptions.NoInlining)] set { this.deliverymode = value; } }
 
         [PrintSource("送达地点", "DeliveryPlace", 2, 0)]
-        public string DeliveryPlace { [MethodImpl(MethodImplOptions.NoInlining)] get; [MethodImpl(MethodImplOptions.NoInlining)] set; }
+        public string DeliveryPlace { [MethodImpl(MethodImplOptions.NoInlining)] get { return this.deliveryplace; } [MethodImpl(MethodImplOptions.NoInlining)] set { this.deliveryplace = value; } }
 
         [PrintSource("偏差说明", "PcSm", 2, 0)]
-        public string PcSm { [MethodImpl(MethodImplOptions.NoInlining)] get; [MethodImpl(MethodImplOptions.NoInlining)] set; }
+        public string PcSm { [MethodImpl(MethodImplOptions.NoInlining)] get { return this.pcsm; } [MethodImpl(MethodImplOptions.NoInlining)] set { this.pcsm = value; } }
 
         [PrintSource("三材系数", "Scxs", 2, 0)]
-        public decimal Scxs { [MethodImpl(MethodImplOptions.NoInlining)] get; [MethodImpl(MethodImplOptions.NoInlining)] set; }
+        public decimal Scxs { [MethodImpl(MethodImplOptions.NoInlining)] get { return this.scxs; } [MethodImpl(MethodImplOptions.NoInlining)] set { this.scxs = value; } }
 
-        public bool IsZg { [MethodImpl(MethodImplOptions.NoInlining)] get; [MethodImpl(MethodImplOptions.NoInlining)] set; }
+        public bool IsZg { [MethodImpl(MethodImplOptions.NoInlining)] get { return this.isZg; } [MethodImpl(MethodImplOptions.NoInlining)] set { this.isZg = value; } }
 
-        public bool IsJg { [MethodImpl(MethodImplOptions.NoInlining)] get; [MethodImpl(MethodImplOptions.NoInlining)] set; }
+        public bool IsJg { [MethodImpl(MethodImplOptions.NoInlining)] get { return this.isJg; } [MethodImpl(MethodImplOptions.NoInlining)] set { this.isJg = value; } }
 
-        public bool IsJp { [MethodImpl(MethodImplOptions.NoInlining)] get; [MethodImpl(MethodImplOptions.NoInlining)] set; }
+        public bool IsJp { [MethodImpl(MethodImplOptions.NoInlining)] get { return this.isJp; } [MethodImpl(MethodImplOptions.NoInlining)] set { this.isJp = value; } }
 
-        public bool IsZycl { [MethodImpl(MethodImplOptions.NoInlining)] get; [MethodImpl(MethodImplOptions.NoInlining)] set; }
+        public bool IsZycl { [MethodImpl(MethodImplOptions.NoInlining)] get { return this.isZycl; } [MethodImpl(MethodImplOptions.NoInlining)] set { this.isZycl = value; } }
 
-        public bool IsCetz { [MethodImpl(MethodImplOptions.NoInlining)] get; [MethodImpl(MethodImplOptions.NoInlining)] set; }
+        public bool IsCetz { [MethodImpl(MethodImplOptions.NoInlining)] get { return this.isCetz; } [MethodImpl(MethodImplOptions.NoInlining)] set { this.isCetz = value; } }
 
-        public bool IsZstz { [MethodImpl(MethodImplOptions.NoInlining)] get; [MethodImpl(MethodImplOptions.NoInlining)] set; }
+        public bool IsZstz { [MethodImpl(MethodImplOptions.NoInlining)] get { return this.isZstz; } [MethodImpl(MethodImplOptions.NoInlining)] set { this.isZstz = value; } }
 
-        public string Zszb_HlZC { [MethodImpl(MethodImplOptions.NoInlining)] get; [MethodImpl(MethodImplOptions.NoInlining)] set; }
+        public string Zszb_HlZC { [MethodImpl(MethodImplOptions.NoInlining)] get { return this.zszb_HlZC; } [MethodImpl(MethodImplOptions.NoInlining)] set { this.zszb_HlZC = value; } }
 
-        public string Zszb_DjZC { [MethodImpl(MethodImplOptions.NoInlining)] get; [MethodImpl(MethodImplOptions.NoInlining)] set; }
+        public string Zszb_DjZC { [MethodImpl(MethodImplOptions.NoInlining)] get { return this.zszb_DjZC; } [MethodImpl(MethodImplOptions.NoInlining)] set { this.zszb_DjZC = value; } }
 
-        public decimal Dsj { [MethodImpl(MethodImplOptions.NoInlining)] get; [MethodImpl(MethodImplOptions.NoInlining)] set; }
+        public decimal Dsj { [MethodImpl(MethodImplOptions.NoInlining)] get { return this.dsj; } [MethodImpl(MethodImplOptions.NoInlining)] set { this.dsj = value; } }
 
-        public string ClID { [MethodImpl(MethodImplOptions.NoInlining)] get; [MethodImpl(MethodImplOptions.NoInlining)] set; }
+        public string ClID { [MethodImpl(MethodImplOptions.NoInlining)] get { return this.clID; } [MethodImpl(MethodImplOptions.NoInlining)] set { this.clID = value; } }
 
-        public decimal DsjHj { [MethodImpl(MethodImplOptions.NoInlining)] get; [MethodImpl(MethodImplOptions.NoInlining)] set; }
+        public decimal DsjHj { [MethodImpl(MethodImplOptions.NoInlining)] get { return this.dsjHj; } [MethodImpl(MethodImplOptions.NoInlining)] set { this.dsjHj = value; } }
 
         [PrintSource("定额合计", "DeHj", 2, 0)]
-        public decimal DeHj { [MethodImpl(MethodImplOptions.NoInlining)] get; [MethodImpl(MethodImplOptions.NoInlining)] set; }
+        public decimal DeHj { [MethodImpl(MethodImplOptions.NoInlining)] get { return this.dehj; } [MethodImpl(MethodImplOptions.NoInlining)] set { this.dehj = value; } }
 
         /// <summary>
         /// TotalCondition marks this column as one to be summed in printed totals. No other column
         /// here has it.
         /// </summary>
         [PrintSource("现合计", "XHj", 2, 0, TotalCondition="true")]
-        public decimal XHj { [MethodImpl(MethodImplOptions.NoInlining)] get; [MethodImpl(MethodImplOptions.NoInlining)] set; }
+        public decimal XHj { [MethodImpl(MethodImplOptions.NoInlining)] get { return this.xhj; } [MethodImpl(MethodImplOptions.NoInlining)] set { this.xhj = value; } }
 
         public decimal Sl_Pb { [MethodImpl(MethodImplOptions.NoInlining)] get; [MethodImpl(MethodImplOptions.NoInlining)] set; }
 
@@ -522,39 +522,39 @@ namespace Alvorio.WPF.ZaoJia.Model
         /// saved separately. Changing one does not update the other in this class.
         /// </summary>
         [PrintSource("含税价（营改增用）", "XxjHs", 2, 0)]
-        public decimal XxjHs { [MethodImpl(MethodImplOptions.NoInlining)] get; [MethodImpl(MethodImplOptions.NoInlining)] set; }
+        public decimal XxjHs { [MethodImpl(MethodImplOptions.NoInlining)] get { return this.xxjHs; } [MethodImpl(MethodImplOptions.NoInlining)] set { this.xxjHs = value; } }
 
         [PrintSource("除税价（营改增用）", "XxjCs", 2, 0)]
-        public decimal XxjCs { [MethodImpl(MethodImplOptions.NoInlining)] get; [MethodImpl(MethodImplOptions.NoInlining)] set; }
+        public decimal XxjCs { [MethodImpl(MethodImplOptions.NoInlining)] get { return this.xxjCs; } [MethodImpl(MethodImplOptions.NoInlining)] set { this.xxjCs = value; } }
 
         [PrintSource("调整系数（营改增用）", "Tzxs", 2, 0)]
-        public decimal Tzxs { [MethodImpl(MethodImplOptions.NoInlining)] get; [MethodImpl(MethodImplOptions.NoInlining)] set; }
+        public decimal Tzxs { [MethodImpl(MethodImplOptions.NoInlining)] get { return this.tzxs; } [MethodImpl(MethodImplOptions.NoInlining)] set { this.tzxs = value; } }
 
         [PrintSource("原调整系数（出厂税率）（营改增用）", "YTzxs", 2, 0)]
-        public decimal YTzxs { [MethodImpl(MethodImplOptions.NoInlining)] get; [MethodImpl(MethodImplOptions.NoInlining)] set; }
+        public decimal YTzxs { [MethodImpl(MethodImplOptions.NoInlining)] get { return this.yTzxs; } [MethodImpl(MethodImplOptions.NoInlining)] set { this.yTzxs = value; } }
 
         [PrintSource("保管费系数（营改增用）", "Bgxs", 2, 0)]
-        public decimal Bgxs { [MethodImpl(MethodImplOptions.NoInlining)] get; [MethodImpl(MethodImplOptions.NoInlining)] set; }
+        public decimal Bgxs { [MethodImpl(MethodImplOptions.NoInlining)] get { return this.bgxs; } [MethodImpl(MethodImplOptions.NoInlining)] set { this.bgxs = value; } }
 
         [PrintSource("单价含税（营改增用）", "DjHs", 2, 0)]
-        public decimal DjHs { [MethodImpl(MethodImplOptions.NoInlining)] get; [MethodImpl(MethodImplOptions.NoInlining)] set; }
+        public decimal DjHs { [MethodImpl(MethodImplOptions.NoInlining)] get { return this.djHs; } [MethodImpl(MethodImplOptions.NoInlining)] set { this.djHs = value; } }
 
         [PrintSource("单价除税（营改增用）", "DjCs", 2, 0)]
-        public decimal DjCs { [MethodImpl(MethodImplOptions.NoInlining)] get; [MethodImpl(MethodImplOptions.NoInlining)] set; }
+        public decimal DjCs { [MethodImpl(MethodImplOptions.NoInlining)] get { return this.djCs; } [MethodImpl(MethodImplOptions.NoInlining)] set { this.djCs = value; } }
 
-        public decimal DsjHs { [MethodImpl(MethodImplOptions.NoInlining)] get; [MethodImpl(MethodImplOptions.NoInlining)] set; }
+        public decimal DsjHs { [MethodImpl(MethodImplOptions.NoInlining)] get { return this.dsjHs; } [MethodImpl(MethodImplOptions.NoInlining)] set { this.dsjHs = value; } }
 
-        public decimal DsjCs { [MethodImpl(MethodImplOptions.NoInlining)] get; [MethodImpl(MethodImplOptions.NoInlining)] set; }
+        public decimal DsjCs { [MethodImpl(MethodImplOptions.NoInlining)] get { return this.dsjCs; } [MethodImpl(MethodImplOptions.NoInlining)] set { this.dsjCs = value; } }
 
-        public decimal JxsDj { [MethodImpl(MethodImplOptions.NoInlining)] get; [MethodImpl(MethodImplOptions.NoInlining)] set; }
+        public decimal JxsDj { [MethodImpl(MethodImplOptions.NoInlining)] get { return this.jxsdj; } [MethodImpl(MethodImplOptions.NoInlining)] set { this.jxsdj = value; } }
 
-        public decimal JxsHj { [MethodImpl(MethodImplOptions.NoInlining)] get; [MethodImpl(MethodImplOptions.NoInlining)] set; }
+        public decimal JxsHj { [MethodImpl(MethodImplOptions.NoInlining)] get { return this.jxshj; } [MethodImpl(MethodImplOptions.NoInlining)] set { this.jxshj = value; } }
 
-        public decimal Qtjc { [MethodImpl(MethodImplOptions.NoInlining)] get; [MethodImpl(MethodImplOptions.NoInlining)] set; }
+        public decimal Qtjc { [MethodImpl(MethodImplOptions.NoInlining)] get { return this._Qtjc; } [MethodImpl(MethodImplOptions.NoInlining)] set { this._Qtjc = value; } }
 
-        public decimal QfFy { [MethodImpl(MethodImplOptions.NoInlining)] get; [MethodImpl(MethodImplOptions.NoInlining)] set; }
+        public decimal QfFy { [MethodImpl(MethodImplOptions.NoInlining)] get { return this._QfFy; } [MethodImpl(MethodImplOptions.NoInlining)] set { this._QfFy = value; } }
 
-        public decimal DjhsHj { [MethodImpl(MethodImplOptions.NoInlining)] get; [MethodImpl(MethodImplOptions.NoInlining)] set; }
+        public decimal DjhsHj { [MethodImpl(MethodImplOptions.NoInlining)] get { return this._DjhsHj; } [MethodImpl(MethodImplOptions.NoInlining)] set { this._DjhsHj = value; } }
 
         public string MemberMark { [MethodImpl(MethodImplOptions.NoInlining)] get; [MethodImpl(MethodImplOptions.NoInlining)] set; }
     }
