@@ -139,7 +139,7 @@ namespace Alvorio.WPF.ZaoJia.Model
         /// Initialized to true in the constructor. A stored value replaces it only when it is
         /// present in the stream.
         /// </summary>
-        [ProtoMember(8)]
+        [ProtoMember(8, IsRequired = true)]
         private bool _IsZjj = true;
         public bool IsZjj
         {
@@ -147,7 +147,7 @@ namespace Alvorio.WPF.ZaoJia.Model
             set { _IsZjj = value; }
         }
 
-        [ProtoMember(9)]
+        [ProtoMember(9, IsRequired = true)]
         private bool _IsBt = true;
         public bool IsBt
         {
@@ -219,7 +219,7 @@ namespace Alvorio.WPF.ZaoJia.Model
             }
         }
 
-        [ProtoMember(14)]
+        [ProtoMember(14, IsRequired = true)]
         private bool _isvisible = true;
         public bool IsVisible
         {
