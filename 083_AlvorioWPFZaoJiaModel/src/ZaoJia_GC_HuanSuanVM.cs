@@ -54,12 +54,12 @@ namespace Alvorio.WPF.ZaoJia.Model
         }
 
         /// <summary>
-        /// The note is only stored once at least one line change or code has been recorded; on an
-        /// empty record the text is dropped.
+        /// The note is stored when it is not blank or once at least one line change or code has
+        /// been recorded; a blank note on an empty record is dropped.
         /// </summary>
         public void SetShuoming(string str)
         {
-            if (this.ListDezcData.Count > 0 || this.ListBzBh.Count > 0)
+            if (!string.IsNullOrWhiteSpace(str) || this.ListDezcData.Count > 0 || this.ListBzBh.Count > 0)
             {
                 HuansuanSm = str; 
             }
@@ -104,9 +104,10 @@ namespace Alvorio.WPF.ZaoJia.Model
             else
             {
                 var m = moldel[0];
-                // The branch follows the property name of the stored entry, not the incoming
-                // boundname, so a later edit of a different property is written into the first
-                // one's field.
+                // The stored entry takes the incoming boundname and new value, so the branch
+                // follows the property that was actually edited.
+                m.BoundPropertyName = model.BoundPropertyName;
+                m.newValue = model.newValue;
                 if (m.BoundPropertyName == "Rcjlb")
                     m.Rcjlb = Convert.ToInt32(model.newValue);
                 else if (m.BoundPropertyName == "Mc")
@@ -225,9 +226,8 @@ namespace Alvorio.WPF.ZaoJia.Model
                 hs = new ZaoJia_GC_HuanSuanEx(cur, _HuansuanSm, DateTime.Now, cur.GC_Zhys.Where(o => o.ParentID == 9999).ToList().First().ZhysID);
                 list.First().ZaoJia_GC_HuanSuan = hs;
             }
-            // Whatever was found, the returned record's Ysid is overwritten with the id of the
-            // first basis whose ParentID is 9999.
-            hs.Ysid = cur.GC_Zhys.Where(o=>o.ParentID==9999).ToList().First().ZhysID;
+            // Whatever was found, the returned record's Ysid is set to the requested id.
+            hs.Ysid = ysid;
             return hs;
         }
 
