@@ -478,7 +478,7 @@ namespace Alvorio.Import
                     // parent number, even if it has a parent object.
                     if (unit.Parent == null || unit.Lb == 1)
                     {
-                        row["Parent_No"] = null;
+                        row["Parent_No"] = DBNull.Value;
                     }
                     else
                     {
@@ -846,6 +846,7 @@ namespace Alvorio.Import
                         case 1:
                             //总汇总表
                             GfsjList = unit.ListGfsj;
+                            GfsjList = getFilterData(filter, unit, GfsjList);
                             foreach (QingBiaoData qtxx in GfsjList)
                             {
                                 DataRow row = tSchema.NewRow();
