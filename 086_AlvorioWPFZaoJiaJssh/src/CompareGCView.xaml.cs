@@ -41,9 +41,8 @@ namespace Alvorio.WPF.ZaoJia.Jssh
             // LstZhys is passed through to the comparison together with the settlement changes.
             CompareJSDate(CompareModel, ocJsZhys,LstZhys);//比较同一工程合同和结算的帐数数据
                 this.GcFlexGridTree.ItemsSource = CompareModel.ocZhys;//帐数数据绑定终态表
-                // The compare grid binds to the model object itself, so the model must be
-                // enumerable as rows.
-                this.fgCompare.ItemsSource = CompareModel;//比较数据绑定比较表
+                // The compare grid binds to the model's comparison row list.
+                this.fgCompare.ItemsSource = CompareModel.Comparelst;//比较数据绑定比较表
 
                this.fgCompare.ContextMenu = null;//屏蔽合同对比的右键功能
         }
