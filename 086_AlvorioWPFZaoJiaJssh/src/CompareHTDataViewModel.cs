@@ -68,7 +68,7 @@ namespace Alvorio.WPF.ZaoJia.Jssh
             // Picks the settlement item whose node id is 1. The setter does not store the value:
             // it clears the displayed nodes, then imports for it, and reading SelectedGc still
             // returns CurrentGc.
-            SelectedGc = ocJsZhys.ToList().FindAll(t => t.Zhys_NodeId == 1).FirstOrDefault().ZhysConvProperty();
+            SelectedGc = ocJsZhys.ToList().FindAll(t => t.Zhys_NodeId == 1).FirstOrDefault()?.ZhysConvProperty();
             #region
             foreach (ZaoJia_GC_Zhys item in LstZhys)
             {
@@ -116,6 +116,7 @@ namespace Alvorio.WPF.ZaoJia.Jssh
             }
             #endregion
             this.Comparelst = new ObservableCollection<CompareThreeParty>(lststc);            
+            IsShowDifOnly = false;
             ObservableCollection<ZaoJia_Property> XMNODES = new ObservableCollection<ZaoJia_Property>();  
             // The new collection created above is replaced by the project's children list.
             XMNODES = CurrentGc.xmOCChildren;
@@ -144,6 +145,7 @@ namespace Alvorio.WPF.ZaoJia.Jssh
                     // and shows in the pink colour; a negative value shows green and zero shows
                     // black.
                     SXIMP[i].RQH = SXIMP[i].Qdprice - SXIMP[i].Sxprice;
+                    SXIMP[i].IsShowItem = true;
                     if (SXIMP[i].RQH == 0)
                     {
                         SXIMP[i].ShowItemColor = "Black";
@@ -162,7 +164,7 @@ namespace Alvorio.WPF.ZaoJia.Jssh
                 {
                     if (SXIMP[i].RQH == 0)
                     {                      
-                        SXIMP[i].IsShowItem = IsShowDifOnly;
+                        SXIMP[i].IsShowItem = !IsShowDifOnly;
                     }                    
                 }
 
