@@ -202,11 +202,11 @@ namespace Alvorio.WPF.ZaoJia.Jssh
                 fgGclBf.Rows[i].AllowMerging = false;
             }
 
-            // The right grid copies each row height of the left grid by index; if it has more rows
-            // than the left grid, the indexer goes out of range.
+            // The right grid copies each row height of the left grid by index; rows beyond the
+            // left grid's row count keep their own height.
             for (int i = 0; i < fgGcl.Rows.Count; i++)
             {
-                fgGcl.Rows[i].Height = fgGclBf.Rows[i].Height;
+                fgGcl.Rows[i].Height = i < fgGclBf.Rows.Count ? fgGclBf.Rows[i].Height : fgGcl.Rows[i].Height;
                 fgGcl.Rows[i].AllowMerging = false;
             }
         }
