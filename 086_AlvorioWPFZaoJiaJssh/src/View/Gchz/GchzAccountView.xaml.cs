@@ -104,10 +104,6 @@ namespace Alvorio.WPF.ZaoJia.Jssh.View.Gchz
             //重新从起始行加载最新的数据。
             CreateVm();
 
-            // The fresh view model's unit summary tree is emptied right after CreateVm bound it,
-            // so after an update the unit summary grid shows no rows while the fee category grid
-            // keeps its data.
-            this.m_GchzViewModel.UITreeSource_Dwhz.Clear();
             this.fgDwhz.ItemsSource = this.m_GchzViewModel.UITreeSource_Dwhz;//绑定树形结构。
             this.fgFylb.ItemsSource = this.m_GchzViewModel.UITreeSource_Fylb;
         }
