@@ -54,6 +54,10 @@ namespace Alvorio.WPF.ZaoJia.Jssh.View.JieSuanSh
 
 		private void rdbShowHj_Checked(object sender, RoutedEventArgs e)
 		{
+			if (_vm == null)
+			{
+				return;
+			}
 			// Store the choice first: the label and grid format both read iHjPcHjLbl after this.
 			AlvorioVsto.gxj.iHjPcHjLbl = 0;
 			_vm.ShowPcHjLable();
@@ -62,6 +66,10 @@ namespace Alvorio.WPF.ZaoJia.Jssh.View.JieSuanSh
 
 		private void rdbShowHz_Checked(object sender, RoutedEventArgs e)
 		{
+			if (_vm == null)
+			{
+				return;
+			}
 			AlvorioVsto.gxj.iHjPcHjLbl = 1;
 			_vm.ShowPcHjLable();
 			FlexGridDals.InitHzHjGridFormat(fgHzHj, AlvorioVsto.gxj.iHjPcHjLbl, _vm.currentGCZhysSort);
