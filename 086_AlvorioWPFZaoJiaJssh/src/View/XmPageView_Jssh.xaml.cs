@@ -220,23 +220,21 @@ namespace Alvorio.WPF.ZaoJia.Jssh.View
 
             obj.Content = f2;
 
-            // GetDwgc reads the currently selected tab, which is not the new one. The new tab is
-            // added only at the end, so the status, the title prefix and the workflow text come
-            // from the tab that was active before. With no open tab, SelectedItem is null and the
-            // cast throws.
-            Czzt = FillWorkHelper.GetCurrentStatusById(this.GetDwgc.Id);
+            // The status, the title prefix and the workflow text come from the unit project being
+            // opened. The new tab is added only at the end.
+            Czzt = FillWorkHelper.GetCurrentStatusById(_Dwgc.Id);
 
             string text = _Dwgc.DisplayName;
 
             // In connected mode the title gets the project name as a prefix unless the parent type
             // is Dwgc, Multi or Signle. For example, "项目A" and "土建" give "项目A_土建".
-            if ((this.GetDwgc.ParentType == null || (this.GetDwgc.ParentType != (int)DwgcType.Dwgc && this.GetDwgc.ParentType != (int)DwgcType.Multi && this.GetDwgc.ParentType != (int)DwgcType.Signle))
+            if ((_Dwgc.ParentType == null || (_Dwgc.ParentType != (int)DwgcType.Dwgc && _Dwgc.ParentType != (int)DwgcType.Multi && _Dwgc.ParentType != (int)DwgcType.Signle))
                 && !DBConfig.EvaluateMode)
             {
                 text = GetXm().XmName + "_" + _Dwgc.DisplayName;
             }
 
-            string workflow = new WorkLoad_BLL().GetFlowStatusTextById(this.GetDwgc.Id);
+            string workflow = new WorkLoad_BLL().GetFlowStatusTextById(_Dwgc.Id);
 
             // The workflow status is appended only when it is non-empty, giving for example
             // "项目A_土建_审核中".
