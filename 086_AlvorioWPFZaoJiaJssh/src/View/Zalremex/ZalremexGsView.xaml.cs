@@ -139,7 +139,8 @@ namespace Alvorio.WPF.ZaoJia.Jssh.View.Zalremex
                     MyBlb oBlb = this.lstBlb[Index];
                     int ColIndex = fgGs.Columns["BLB"].Index;
                     int RowIndex = fgGs.Selection.Row;
-                    fgGs[RowIndex, ColIndex] = oBlb.Bm;
+                    if (RowIndex >= 0)
+                        fgGs[RowIndex, ColIndex] = oBlb.Bm;
                     this.Sjgs += oBlb.Bm;
                     txtGS.Select(SelectionStart, 0);
                     txtGS.Focus();
@@ -156,7 +157,8 @@ namespace Alvorio.WPF.ZaoJia.Jssh.View.Zalremex
                     MyBlb oBlb = this.lstBlb[Index];
                     int ColIndex = fgGs.Columns["BLB"].Index;
                     int RowIndex = fgGs.Selection.Row;
-                    fgGs[RowIndex, ColIndex] = oBlb.Bm;
+                    if (RowIndex >= 0)
+                        fgGs[RowIndex, ColIndex] = oBlb.Bm;
                     this.Sjgs += oBlb.Bm;
                     txtGS.Select(SelectionStart, 0);
                     txtGS.Focus();
