@@ -127,7 +127,7 @@ namespace Alvorio.WPF.ZaoJia.Jssh.View.Zalremex
                 // read exactly "0.00", so values such as "0" or "" keep it red.
                 if (o.jssjD != null)
                 {
-                    if (o.jssjD.Value == "0.00" && o.jssjW.Value == "0.00")
+                    if (o.jssjD.Value == "0.00" && o.jssjW != null && o.jssjW.Value == "0.00")
                         (sender as Button).Background = new SolidColorBrush(Colors.White);
                 }
             };
