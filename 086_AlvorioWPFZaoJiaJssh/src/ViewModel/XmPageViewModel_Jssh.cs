@@ -164,7 +164,7 @@ namespace Alvorio.WPF.ZaoJia.Jssh.ViewModel
                         strJslx = o.ZalremexName_VarDesc,
                         strTclb = o.TclbName_VarDesc,
                         lValue=o.hzValue.ToString(),
-                        tcl=System.Convert.ToDecimal( o.JztcValue1==null?string.Empty:o.JztcValue1),
+                        tcl=System.Convert.ToDecimal( string.IsNullOrEmpty(System.Convert.ToString(o.JztcValue1))?"0":System.Convert.ToString(o.JztcValue1)),
                         JzmjValue =Convert.ToDouble(o.JzmjFullValue == null ? 0 : o.JzmjFullValue)
                });
                 });
@@ -177,7 +177,7 @@ namespace Alvorio.WPF.ZaoJia.Jssh.ViewModel
                         // Rows are sorted by the OrderId of the root resource's wow entries (pid
                         // == Guid.Empty), so the grid follows the stored order and not the query
                         // order.
-                        objectList.Sort((left, right) => wlist.Find(k=>k.MX_guid.ToString()==left.strJssh).OrderId- wlist.Find(k => k.MX_guid.ToString() == right.strJssh).OrderId);
+                        objectList.Sort((left, right) => (wlist.Find(k=>k.MX_guid.ToString()==left.strJssh)?.OrderId ?? int.MaxValue).CompareTo(wlist.Find(k => k.MX_guid.ToString() == right.strJssh)?.OrderId ?? int.MaxValue));
                     }
                 }
 
@@ -615,6 +615,10 @@ namespace Alvorio.WPF.ZaoJia.Jssh.ViewModel
         }
         public void CalculateAreaPrice()
         {
+            if (CurrJsshRCJ.SelectedIndex < 1)
+            {
+                return;
+            }
             StructCeil stceil = XmJsshMxList[CurrJsshRCJ.SelectedIndex - 1];
             // pid must look like guid text (it contains "-"). An empty or plain value leaves the
             // area unchanged.
@@ -687,12 +691,13 @@ namespace Alvorio.WPF.ZaoJia.Jssh.ViewModel
 
                         // A null scalar, meaning no query result, ends the method before Save, so
                         // area changes made above are not saved on this path.
-                        if (FindTable.GetSqlHelper().ExecuteScalar(exedata) == null)
+                        object scalar = FindTable.GetSqlHelper().ExecuteScalar(exedata);
+                        if (scalar == null)
                         {
                             return;
                         }
-                        decimal giVal = decimal.Parse(FindTable.GetSqlHelper().ExecuteScalar(exedata).ToString());
-                        if (giVal > 0)
+                        decimal giVal = scalar == DBNull.Value ? 0 : decimal.Parse(scalar.ToString());
+                        if (giVal > 0 && jscxlist.Find(o => o.ztsource == EnumZalremex.bottomIndustry.ToString()) != null)
                         {
                             // The pile figure is the summed cell value times the StructureVolume
                             // of the bottomIndustry detail. For example, 12 × 1.5 gives 18.
@@ -705,7 +710,10 @@ namespace Alvorio.WPF.ZaoJia.Jssh.ViewModel
                 // written back unchanged.
                 FindTable.Save(gc);
             }
-            catch (Exception){}
+            catch (Exception ex)
+            {
+                zd.MessageBox_Static.ShowMessageBox(ex.Message);
+            }
         }
         /// <summary>
         /// The base check always passes. Subclasses override it to block closing or applying.
