@@ -148,8 +148,12 @@ namespace Alvorio.WPF.ZaoJia.Jssh
             foreach (var item in this.ChildrenZhys.Where(x => x.Qdlb == 4))
             {
                 // Takes the Xh of the first matching Qdlb 5 row; if none has a Tzxx equal to this
-                // ID, FirstOrDefault yields null and the property access throws.
-                item.Xh = mlookup[item.ID.ToString()].FirstOrDefault().Xh;
+                // ID, the row keeps its Xh.
+                var linked = mlookup[item.ID.ToString()].FirstOrDefault();
+                if (linked != null)
+                {
+                    item.Xh = linked.Xh;
+                }
             }
             return true;
         }
