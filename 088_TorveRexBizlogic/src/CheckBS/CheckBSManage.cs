@@ -282,7 +282,7 @@ namespace TorveRex.Bizlogic.CheckBS
         /// <returns></returns>
         public bool ValiSelectFile(string filepath, string openFilefiler)
         {
-            string filefilter = "." + Path.GetExtension(filepath);
+            string filefilter = "*" + Path.GetExtension(filepath);
             // The filter must look like "Description|*.a;*.b". Without a '|', [1] throws
             // IndexOutOfRangeException. Entries are compared case-insensitively, and the star is
             // not trimmed.
