@@ -123,10 +123,11 @@ namespace TorveRex.Bizlogic.CheckBS
             {
                 // Reads the file DoCheck wrote, so this path needs DoCheck to have run first with
                 // TechCheckNewInterface set. After a failed check the file is empty, the
-                // deserialized object is null and the loop throws.
+                // deserialized object is null and no sites are added.
                 var json = File.ReadAllText(checkParams.TempPathAll + "InfoList.txt", System.Text.Encoding.UTF8);
                 var items = JSONHelper.DeserializeObject<QBCheckResult>(json);
 
+                if (items != null)
                 foreach (var item in items.anbiaoformat.sites)
                 {
                     // A site scores 1 only when none of its nodes has CheckResult exactly "False";
