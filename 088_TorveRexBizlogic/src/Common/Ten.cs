@@ -121,7 +121,7 @@ namespace TorveRex.Bizlogic.Common
                 return DecryptResult.None;
             int nDigitalEnvelope = 0;
             DecryptResult success = DecryptResult.Success;
-            if (tbInfo.cryptType == "1" || tbInfo.cryptType == "4" || string.IsNullOrEmpty(Convert.ToString(tbInfo.lstTBREncryInfo)))
+            if (tbInfo.cryptType == "1" || string.IsNullOrEmpty(Convert.ToString(tbInfo.lstTBREncryInfo)))
             {
                 AlvorioWinLib.Common.MsgBox.ShowInformation("非文件摘要，没有数字信封");
                 return DecryptResult.Fail;
