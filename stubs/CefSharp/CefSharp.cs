@@ -45,6 +45,7 @@ namespace CefSharp
     /// <summary>Result of a script evaluation.</summary>
     public class JavascriptResponse
     {
+        public bool Success { get; set; }
         public string Message { get; set; }
         public object Result { get; set; }
     }

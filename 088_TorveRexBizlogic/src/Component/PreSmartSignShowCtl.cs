@@ -83,6 +83,8 @@ namespace TorveRex.Bizlogic.Component
             // empty image means that seal type is left out.
             SetKeyWordInfo();
             GetSignsINFO();
+            if (!IsOpenSignfrm || IsDisposed)
+                return;
             jsonStringTree = JSONHelper.JsonSerializer(GetTreeJsonStr());
             // Serialised only after GetTreeJsonStr, which rebuilds h5SmartSignInfos;
             // SetSignInfoMap later reads this string back.
@@ -200,9 +202,9 @@ namespace TorveRex.Bizlogic.Component
             if (webbrowser == null)
             {
                  // The viewer page is served by the local HTTP server on the port held in
-                 // PDFBaseUrl; the browser is created only once and later calls just show it
+                 // PDFBasePort; the browser is created only once and later calls just show it
                  // again.
-                 webbrowser = new ChromiumWebBrowser(String.Format("http://127.0.0.1:{0}/pdf/index.html", TBContext.Instance.PDFBaseUrl));
+                 webbrowser = new ChromiumWebBrowser(String.Format("http://127.0.0.1:{0}/pdf/index.html", TBContext.Instance.PDFBasePort));
                 this.controlHost.Controls.Clear();
                 AddChromiumWebBrowser();
 
@@ -280,9 +282,11 @@ namespace TorveRex.Bizlogic.Component
                     signHelper.farenKeyWord = farenkey;
                     signHelper.handwriteSign = handwritesign;
                     signHelper.handwriteKeyWord = handwritekey;
-                    // Technical files are built by the helper, which also replaces
-                    // h5SmartSignInfos through its out parameter.
-                    SmartPdfTreeFileChild techChild = signHelper.SetTechJson(p_FileCatalog, out h5SmartSignInfos);
+                    // Technical files are built by the helper, whose sign entries from its out
+                    // parameter are appended to h5SmartSignInfos.
+                    List<EntityPro.H5SmartSignInfo> techSignInfos;
+                    SmartPdfTreeFileChild techChild = signHelper.SetTechJson(p_FileCatalog, out techSignInfos);
+                    if (techSignInfos != null) h5SmartSignInfos.AddRange(techSignInfos);
                     folder.children1.Add(techChild);
                 }
                 else
@@ -356,6 +360,7 @@ namespace TorveRex.Bizlogic.Component
             else
             {
                 MsgBox.ShowInformation("请先选择签章方式！");
+                IsOpenSignfrm = false;
                 NormalCloseHandler?.Invoke(null, null);
                 return;
             }
@@ -465,6 +470,7 @@ namespace TorveRex.Bizlogic.Component
             else
             {
                 MsgBox.ShowInformation("未获取到印章信息！");
+                IsOpenSignfrm = false;
                 Dispose();
                 NormalCloseHandler?.Invoke(null, null);
                 return;
@@ -662,10 +668,11 @@ namespace TorveRex.Bizlogic.Component
         public string afterOpenFile(string filepath)
         {
             // The page may append a query string such as "?t=..." to the file URL; only the part
-            // before '?' matches a map key. The indexer throws if the file was never mapped.
+            // before '?' matches a map key. A file that was never mapped has no entry.
             string FilePath = filepath.Split('?')[0];
 
-            var list_sealinfo = pdf_signinfos_map[FilePath];
+            string list_sealinfo;
+            pdf_signinfos_map.TryGetValue(FilePath, out list_sealinfo);
             string json = "";
             Newtonsoft.Json.JsonConvert.SerializeObject(pdf_signinfos_map);
             // The whole map is sent to the page, not only the entry for the opened file.
@@ -756,7 +763,7 @@ namespace TorveRex.Bizlogic.Component
             // is replaced before the call and filled only when the script succeeds.
             webbrowser.GetBrowser().MainFrame.EvaluateScriptAsync("getSignedData();").ContinueWith((t) =>
             {
-                if (!t.IsFaulted)
+                if (t.Status == TaskStatus.RanToCompletion && t.Result.Success && t.Result.Result != null)
                 {
                     var obj_result = t;
                     var b = obj_result.Result;
@@ -784,6 +791,11 @@ namespace TorveRex.Bizlogic.Component
                         epPdfSignCompleteInfo.signs = list_signs;
                         list_epPdfSigns.Add(epPdfSignCompleteInfo);
                     }
+                    SignCompleteHandler?.Invoke(null, null);
+                }
+                else
+                {
+                    Golobal.Log.Error("获取签章数据失败：" + (t.Status == TaskStatus.RanToCompletion ? t.Result.Message : Convert.ToString(t.Exception)));
                     SignCompleteHandler?.Invoke(null, null);
                 }
             });
