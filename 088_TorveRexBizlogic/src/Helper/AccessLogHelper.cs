@@ -81,7 +81,7 @@ namespace TorveRex.Bizlogic.Helper
                             // methods always have it.
                             if (strArray3.Length > 5)
                             {
-                                item.ExtInfo = strArray3[5];
+                                item.ExtInfo = string.Join("★", strArray3, 5, strArray3.Length - 5);
                             }
                             funcList.Add(item);
                         }
@@ -333,9 +333,9 @@ namespace TorveRex.Bizlogic.Helper
                         TBContext.Instance.ProjectFileInfo.CurrentProject?.AreaName ?? string.Empty
                      }
                  };
-                // This throws before the guarded block if PrefectureInfo or its application list
-                // is null. The exception escapes to the caller and no record is written.
-                List<PrefectureApplication> source = TBContext.Instance.PrefectureInfo.applicationlist.FindAll(p => p.applicationguid.Equals(ApplicationGuid));
+                // If PrefectureInfo or its application list is null, no match is found and the
+                // record is written without an application name.
+                List<PrefectureApplication> source = TBContext.Instance.PrefectureInfo?.applicationlist?.FindAll(p => p.applicationguid.Equals(ApplicationGuid)) ?? new List<PrefectureApplication>();
                 dictionary2["DBMD5"] = ComFunction.GetMD5(TBContext.Instance.ProjectFileInfo.CurrentProject?.UseZBFileGuid ?? string.Empty);
                 try
                 {
