@@ -256,9 +256,8 @@ namespace TorveRex.Bizlogic.Helper
                 // loaded into memory.
                 db.CloseConn();
 
-                // The raw table is returned, with checkid still a GUID; BuildResultTable, which
-                // maps it to file names and drops rowcount and columncount, is not called here.
-                return dv.Table;
+                // BuildResultTable maps checkid to file names and drops rowcount and columncount.
+                return BuildResultTable(dv);
             }
             catch (Exception ex)
             {
