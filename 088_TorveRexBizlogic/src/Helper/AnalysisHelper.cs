@@ -115,7 +115,7 @@ namespace TorveRex.Bizlogic.Helper
                     List<JsTBFile> JsTBFileList = new List<JsTBFile>();
                     foreach (var FilePath in PathList)
                     {
-                        if (FilePath.ToLower().EndsWith(".002") || FilePath.ToLower().EndsWith(".09004"))
+                        if (FilePath.ToLower().EndsWith(".002") || FilePath.ToLower().EndsWith(".09004") || FilePath.ToLower().EndsWith(".tdf"))
                         {
                             // Requires the page to send ZBFileInfo. If it is null, this throws and
                             // the catch returns the exception message as the result string.
