@@ -509,19 +509,17 @@ namespace TorveRex.Bizlogic.Helper
                         // 常见的OLE属性字符串标识符
                         string[] oleMarkers = { "Author", "作者", "LastAuthor", "Author", "作者" };
                         
-                        // 将二进制转换为字符串进行搜索
-                        string contentString = Encoding.UTF8.GetString(fileContent);
-                        
                         // 查找可能的作者字段
                         foreach (var marker in oleMarkers)
                         {
-                            int index = contentString.IndexOf(marker, StringComparison.Ordinal);
+                            byte[] markerBytes = Encoding.UTF8.GetBytes(marker);
+                            int index = IndexOfBytes(fileContent, markerBytes);
                             // A match at index 0 is skipped because the test is greater than zero,
                             // not zero or more.
                             if (index > 0)
                             {
                                 // 尝试提取标记后的字符串
-                                result.Author = ExtractPossibleString(fileContent, index + marker.Length, 100);
+                                result.Author = ExtractPossibleString(fileContent, index + markerBytes.Length, 100);
                                 if (!string.IsNullOrWhiteSpace(result.Author))
                                 {
                                     // One name is used for both fields, because this scan has no
@@ -646,6 +644,19 @@ namespace TorveRex.Bizlogic.Helper
             }
 
             return false;
+        }
+
+        private static int IndexOfBytes(byte[] data, byte[] pattern)
+        {
+            for (int i = 0; i <= data.Length - pattern.Length; i++)
+            {
+                int j = 0;
+                while (j < pattern.Length && data[i + j] == pattern[j])
+                    j++;
+                if (j == pattern.Length)
+                    return i;
+            }
+            return -1;
         }
 
         /// <summary>
