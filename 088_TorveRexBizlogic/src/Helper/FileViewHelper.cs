@@ -183,7 +183,7 @@ namespace TorveRex.Bizlogic.Helper
                               || !tmpDs.Tables["FileMeta"].Columns.Contains("FileContent"))
                             {
                                 File.Copy(path + "\\zbMetaFile.fp", path2 + "\\经济标." +
-                                    econFileFilter);
+                                    econFileFilter.Split(';')[0].TrimStart('*', '.'));
                             }
                         }
                     }
@@ -242,7 +242,7 @@ namespace TorveRex.Bizlogic.Helper
                 {
                     XmlDocument xmlDocument = new XmlDocument();
                     xmlDocument.Load(path + "\\catalog.xml");
-                    File.Copy(path + "\\catalog.xml", path2 + "\\catalog.xml" + serialFile, true);
+                    File.Copy(path + "\\catalog.xml", path2 + "\\catalog.xml" + serialFile.Split(';')[0].TrimStart('*'), true);
                 }
             }
             else
@@ -411,7 +411,7 @@ namespace TorveRex.Bizlogic.Helper
             {
                 return;
             }
-            string path = Path.Combine(folderBrowser.SelectedPath, DateTime.Now.ToString("yyyyMMddHHmmss") + "_" + ComFunction.ReplaceAndSubFileName(tbFileInfo.XiangMuMC, 50));
+            string path = Path.Combine(folderBrowser.SelectedPath, DateTime.Now.ToString("yyyyMMddHHmmss") + "_" + ComFunction.ReplaceAndSubFileName(tbFileInfo?.XiangMuMC ?? "", 50));
             DirectoryOpi.TruncateDirPath(path, true);
 
             if (File.Exists(tbPath))
@@ -520,7 +520,7 @@ namespace TorveRex.Bizlogic.Helper
                     {
                         convertPDFErrMsg = MergePdfFiles.MergePDF(PdfPath, strPDFS, false, true);
                     }
-                } else if(allSignatureTypes.Count == 2)
+                } else
                 {
                     if (this.SupportH5MergeMethod(allSignatureTypes))
                     {
