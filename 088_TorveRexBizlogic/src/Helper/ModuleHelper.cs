@@ -97,8 +97,8 @@ namespace TorveRex.Bizlogic.Helper
             {
                 EpModule module = frmBase.parseXmlNode2EpModule(node);
                 localList.Add(module);
-                // toolbarcommon modules from the menu file are always added, before any server
-                // entry and whatever the server settings say.
+                // toolbarcommon modules from the menu file are added before any server entry. A
+                // server entry that disables one of them takes it out again below.
                 if (module.ModuleType == "toolbarcommon")
                 {
                     resultList.Add(module);
@@ -226,7 +226,14 @@ namespace TorveRex.Bizlogic.Helper
                             curModule.ApplicationType = curAppConfig.type;
                             curModule.NeedLogin = curAppConfig.isneededlogin == "1";
 
-                            resultList.Add(curModule);
+                            if (!resultList.Any(m => ReferenceEquals(m, curModule)))
+                            {
+                                resultList.Add(curModule);
+                            }
+                        }
+                        else
+                        {
+                            resultList.RemoveAll(m => ReferenceEquals(m, curModule));
                         }
                         continue;
                     }
