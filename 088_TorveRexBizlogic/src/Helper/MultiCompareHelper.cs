@@ -294,7 +294,7 @@ namespace TorveRex.Bizlogic.Helper
 			TechFileInfo techFileInfo = new TechFileInfo();
 			techFileInfo.CheckGuid = Guid.NewGuid().ToString();
 			List<TechPDFFile> list = new List<TechPDFFile>();
-			Dictionary<string, string> dictionary = new Dictionary<string, string>();
+			List<KeyValuePair<string, string>> dictionary = new List<KeyValuePair<string, string>>();
 			foreach (DataRowView item in tBFileTender)
 			{
 				// Counts dot-separated parts of the catalog. For example, "3.1" has 2 parts and
@@ -336,9 +336,9 @@ namespace TorveRex.Bizlogic.Helper
 					'.'
 				}).Length == 3)
 				{
-					// Keyed by node name, so two three-part rows with the same name throw
-					// ArgumentException.
-					dictionary.Add(item[l2vD8Fitdl8qSVEp19.mEqmoE9UxRmX9ogcto.qZdWvqGMnV(62020)].ToString(), item[l2vD8Fitdl8qSVEp19.mEqmoE9UxRmX9ogcto.qZdWvqGMnV(64568)].ToString());
+					// Pairs of node name and catalog; rows sharing a node name are kept as
+					// separate sections.
+					dictionary.Add(new KeyValuePair<string, string>(item[l2vD8Fitdl8qSVEp19.mEqmoE9UxRmX9ogcto.qZdWvqGMnV(62020)].ToString(), item[l2vD8Fitdl8qSVEp19.mEqmoE9UxRmX9ogcto.qZdWvqGMnV(64568)].ToString()));
 				}
 			}
 			foreach (KeyValuePair<string, string> item3 in dictionary)
