@@ -86,15 +86,15 @@ namespace TorveRex.Bizlogic.Helper {
                 GlobalQingBiao.gDate.listMathErrors = new List<QingBiao_Date_MathErrors>();
                 GlobalQingBiao.gDate.listMeasuresXMCheck = new List<QingBiao_Date_MeasuresXMCheck>();
                 string bsjcSql = "";
-                // This maps the error-type name (ZJLXName) to its code (ZJLXCode). Add throws on a
-                // duplicate name, and the catch below turns that into a false return.
+                // This maps the error-type code (ZJLXCode) to its name (ZJLXName). Add throws on a
+                // duplicate code, and the catch below turns that into a false return.
                 Dictionary<string, string> errorTypeCodeDic = new Dictionary<string, string>();
                 DbCommand sqlCommand2 = db.GetSqlStringCommand("select ZJLXCode,ZJLXName from ClearCheck_BiaoDingZjLX");
                 DataView dvDefault2 = db.ExecuteDataView(sqlCommand2);
 
                 for (int i = 0; i < dvDefault2.Table.Rows.Count; i++) {
                     object[] array = dvDefault2.Table.Rows[i].ItemArray;
-                    errorTypeCodeDic.Add(array[1].ToString(), array[0].ToString());
+                    errorTypeCodeDic.Add(array[0].ToString(), array[1].ToString());
                 }
 
                 // Only visible check items whose ItemFrom is "ALL" are loaded. The first one
@@ -332,9 +332,8 @@ namespace TorveRex.Bizlogic.Helper {
             string sql = "select  sum(rcjtotal)*(select cast(t1.SysValue as float) from ztb.dbo.Sys_Set  t1 where t1.SysKey = (select case when convert(money,DaoChuJinE) < 50000000 then 'Sys_SecBidFeiLv_Zan' else 'Sys_SecBidFeiLv_Zan_Max' end from clearcheck_date_todubxmzy)) from clearcheck_date_toubiaodan where code like '%-026%'  and(basevisible is null or  basevisible <>'隐藏')";
             DataTable dt = TorveRex.Bizlogic.Helper.OldQingBiaoDataHelper.GetDataTable(db, sql);
             foreach (DataRow dr in dt.Rows) {
-                // An aggregate with no matching rows returns one NULL row. ToString then gives "",
-                // and Double.Parse throws FormatException, which is not caught in this method.
-                result += Double.Parse(dr[0].ToString());
+                // An aggregate with no matching rows returns one NULL row, which is skipped.
+                if (dr[0] != DBNull.Value) result += Double.Parse(dr[0].ToString());
             }
             // The second table is read only when the first total is exactly 0, so a real zero from
             // the first table also leads to the fallback query.
@@ -342,7 +341,7 @@ namespace TorveRex.Bizlogic.Helper {
                 sql = "select  sum(rcjtotal)*(select cast(t1.SysValue as float) from ztb.dbo.Sys_Set  t1 where t1.SysKey = (select case when convert(money,DaoChuJinE) < 50000000 then 'Sys_SecBidFeiLv_Zan' else 'Sys_SecBidFeiLv_Zan_Max' end from clearcheck_date_todubxmzy)) from clearcheck_date_TBOldOrder where code like '%-026%'  and(basevisible is null or  basevisible <>'隐藏')";
                 dt = TorveRex.Bizlogic.Helper.OldQingBiaoDataHelper.GetDataTable(db, sql);
                 foreach (DataRow dr in dt.Rows) {
-                    result += Double.Parse(dr[0].ToString());
+                    if (dr[0] != DBNull.Value) result += Double.Parse(dr[0].ToString());
                 }
             }
 
@@ -361,13 +360,13 @@ namespace TorveRex.Bizlogic.Helper {
             string sql = @"select sum(a.GongChengFei) from Arrangement a where isbiaodan=1 and  a.DataFrom  Is null";
             DataTable dt = TorveRex.Bizlogic.Helper.OldQingBiaoDataHelper.GetDataTable(db, sql);
             foreach (DataRow dr in dt.Rows) {
-                result += Double.Parse(dr[0].ToString());
+                if (dr[0] != DBNull.Value) result += Double.Parse(dr[0].ToString());
             }
             if (result == 0) {
                 sql = @"select sum(a.GongChengFei) from TB_OldOrder a where isbiaodan=1 and  a.DataFrom  Is null";
                 dt = TorveRex.Bizlogic.Helper.OldQingBiaoDataHelper.GetDataTable(db, sql);
                 foreach (DataRow dr in dt.Rows) {
-                    result += Double.Parse(dr[0].ToString());
+                    if (dr[0] != DBNull.Value) result += Double.Parse(dr[0].ToString());
                 }
             }
             return result;
@@ -799,14 +798,13 @@ namespace TorveRex.Bizlogic.Helper {
         /// <param name="AreaCode"></param>
         public static void GetQingBiaoCsfHj(Database db, DbConnection conn, string AreaCode) {
             // GetZj uses the value from GetZjcs unless it is empty, in which case it runs the
-            // configured query. An empty result then makes Convert.ToDecimal("") throw
-            // FormatException.
+            // configured query. An empty result is then treated as 0.
             string zhuanyejoin = GetZj(QingBiaoCommonHelper.GetZjcs(AreaCode, "ALL", "CSFHJ1", db, conn), db, "ALL");
-            decimal zoum = Convert.ToDecimal(zhuanyejoin);
+            decimal zoum = string.IsNullOrEmpty(zhuanyejoin) ? decimal.Zero : Convert.ToDecimal(zhuanyejoin);
             GlobalQingBiao.gDate.listKzjBj_CsfHj.Add(zhuanyejoin);
 
             string zhuanye = GetZj(QingBiaoCommonHelper.GetZjcs(AreaCode, "ALL", "CSFHJ2", db, conn), db, Guid.Empty.ToString());
-            decimal zhuany = Convert.ToDecimal(zhuanye);
+            decimal zhuany = string.IsNullOrEmpty(zhuanye) ? decimal.Zero : Convert.ToDecimal(zhuanye);
             GlobalQingBiao.gDate.listKzjBj_CsfHj.Add(zhuanye);
 
             if (zhuany != decimal.Zero) {
@@ -951,8 +949,8 @@ namespace TorveRex.Bizlogic.Helper {
                     // the whole loop, so later items keep no rate.
                     DataRow dr = dt.Select("QingDanNO='" + totalunitprice.QingDanNO + "' and DanWeiGCNO='" + totalunitprice.DanWeiGCNO + "'").SingleOrDefault();
                     totalunitprice.ZongHeTotalPrice = dr == null || string.IsNullOrEmpty(Convert.ToString(dr["TbZj"])) ? "" : dr["TbZj"].ToString();
-                    totalunitprice.UnitPercent = Convert.ToDouble(totalunitprice.ZongHeTotalPrice) == 0 ? 0 : ((Convert.ToDouble(totalunitprice.ZongHeUnitPrice) - Convert.ToDouble(totalunitprice.ZongHeTotalPrice)) / Convert.ToDouble(totalunitprice.ZongHeTotalPrice));
-                    totalunitprice.ShowUnitPercent = Convert.ToDouble(totalunitprice.ZongHeTotalPrice) == 0 ? "0%" : ((Convert.ToDouble(totalunitprice.ZongHeUnitPrice) - Convert.ToDouble(totalunitprice.ZongHeTotalPrice)) / Convert.ToDouble(totalunitprice.ZongHeTotalPrice)).ToString("p");
+                    totalunitprice.UnitPercent = string.IsNullOrEmpty(totalunitprice.ZongHeTotalPrice) || Convert.ToDouble(totalunitprice.ZongHeTotalPrice) == 0 ? 0 : ((Convert.ToDouble(totalunitprice.ZongHeUnitPrice) - Convert.ToDouble(totalunitprice.ZongHeTotalPrice)) / Convert.ToDouble(totalunitprice.ZongHeTotalPrice));
+                    totalunitprice.ShowUnitPercent = string.IsNullOrEmpty(totalunitprice.ZongHeTotalPrice) || Convert.ToDouble(totalunitprice.ZongHeTotalPrice) == 0 ? "0%" : ((Convert.ToDouble(totalunitprice.ZongHeUnitPrice) - Convert.ToDouble(totalunitprice.ZongHeTotalPrice)) / Convert.ToDouble(totalunitprice.ZongHeTotalPrice)).ToString("p");
                     totalunitprice.Row_ID = row_id++;
                 }
                 Golobal.Log.Info("获取清标综合单价");
