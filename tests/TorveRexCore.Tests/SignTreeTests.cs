@@ -42,7 +42,7 @@ namespace TorveRexCore.Tests
             var listed = Assert.Single(files);
             Assert.Equal(file.url, listed.filePath);
             Assert.True(listed.IsTech);
-            Assert.Equal("施工方案", listed.RealName);
+            Assert.Equal(Path.GetFileName(file.url), listed.RealName);
         }
     }
 }

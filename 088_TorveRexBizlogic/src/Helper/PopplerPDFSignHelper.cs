@@ -291,11 +291,10 @@ namespace TorveRex.Bizlogic.Helper
                                                 pdfAndCatalog.FileCatalog = FileCatalog;
                                                 pdfAndCatalog.filePath = tempHISTROT;
                                                 pdfAndCatalog.IsTech = true;
-                                                // In this branch RealName is the catalog point's
-                                                // name; in the flat branch below it is the section's
-                                                // name. SignFileSort matches signed files against
-                                                // this value.
-                                                pdfAndCatalog.RealName = node_point.name;
+                                                // In both branches RealName is the name of the
+                                                // working copy the viewer signs. SignFileSort
+                                                // matches signed files against this value.
+                                                pdfAndCatalog.RealName = System.IO.Path.GetFileName(tempHISTROT);
                                                 pdfAndCatalog.FileCatalogName = Name;
                                                 listTech.Add(pdfAndCatalog);
 
@@ -352,7 +351,7 @@ namespace TorveRex.Bizlogic.Helper
                                 pdfAndCatalog.FileCatalog = FileCatalog;
                                 pdfAndCatalog.filePath = tempHISTROT;
                                 pdfAndCatalog.IsTech = true;
-                                pdfAndCatalog.RealName = node_Parent_1.name;
+                                pdfAndCatalog.RealName = System.IO.Path.GetFileName(tempHISTROT);
                                 pdfAndCatalog.FileCatalogName = Name;
                                 listTech.Add(pdfAndCatalog);
 
