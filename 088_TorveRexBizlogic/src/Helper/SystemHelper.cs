@@ -104,14 +104,26 @@ namespace TorveRex.Bizlogic.Helper
             {
                 // This runs in finally, so it also runs after a WMI failure. Here the value comes
                 // from DriverDesc under a registry key, so the result is then not a MAC address.
-                // OpenSubKey asks for write access, and an exception thrown here replaces any
-                // logged WMI error.
+                // The keys are opened read-only, and a failure here is logged and leaves the
+                // result empty.
                 if (string.IsNullOrEmpty(Macs))
                 {
-                    RegistryKey Key = Registry.ClassesRoot.OpenSubKey("CLSID", true).OpenSubKey("{083863F1-70DE-11d0-BD40-00A0C911CE86}\\Instance\\{4D36E972-E325-11CE-BFC1-08002BE10318}", true);
-                    if (Key != null)
+                    try
                     {
-                        Macs = Key.GetValue("DriverDesc").ToString();
+                        RegistryKey clsidKey = Registry.ClassesRoot.OpenSubKey("CLSID");
+                        RegistryKey Key = clsidKey == null ? null : clsidKey.OpenSubKey("{083863F1-70DE-11d0-BD40-00A0C911CE86}\\Instance\\{4D36E972-E325-11CE-BFC1-08002BE10318}");
+                        if (Key != null)
+                        {
+                            object driverDesc = Key.GetValue("DriverDesc");
+                            if (driverDesc != null)
+                            {
+                                Macs = driverDesc.ToString();
+                            }
+                        }
+                    }
+                    catch (Exception regExp)
+                    {
+                        Golobal.Log.Error("注册表获取mac地址失败" + regExp.Message + Environment.NewLine + regExp.StackTrace);
                     }
                 }
             }
