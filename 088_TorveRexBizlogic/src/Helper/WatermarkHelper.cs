@@ -89,12 +89,13 @@ namespace TorveRex.Bizlogic.Helper
             }
             catch(Exception ex)
             {
+                throw;
                 
             }
             finally
             {
                 // The stamper is closed first so it writes the output before the reader and stream
-                // close; any exception in the try block is dropped and the output is still closed.
+                // close; any exception in the try block is rethrown and the output is still closed.
                 if (stamp != null)
                     stamp.Close();
                 if (reader != null)
@@ -123,7 +124,7 @@ namespace TorveRex.Bizlogic.Helper
             {
                 int totalPages = reader.NumberOfPages;
 
-                BaseFont font2 = BaseFont.CreateFont(Environment.GetEnvironmentVariable("SYSTEMROOT") + "/WINDOWS/fonts/msyh.ttf", "Identity-H", false);
+                BaseFont font2 = BaseFont.CreateFont(Environment.GetEnvironmentVariable("SYSTEMROOT") + "/fonts/msyh.ttf", "Identity-H", false);
 
 
                 PdfGState gs2 = new PdfGState();
@@ -204,6 +205,7 @@ namespace TorveRex.Bizlogic.Helper
             }
             catch (Exception ex)
             {
+                throw;
                
             }
             finally
