@@ -216,9 +216,8 @@ namespace TorveRex.Bizlogic
         {
             if (this.doUploadFile != null)
             {
-                // Passes the browser held by ctrBrowser, not the web argument, so ctrBrowser must
-                // already be built.
-                return this.doUploadFile(FilePath, this.ctrBrowser.webbrowser);
+                // Passes the browser held by ctrBrowser when it is built, otherwise the web argument.
+                return this.doUploadFile(FilePath, (this.ctrBrowser != null) ? this.ctrBrowser.webbrowser : web);
             }
             return "";
         }
@@ -299,8 +298,12 @@ namespace TorveRex.Bizlogic
             // settled by then. Both controls always share the same visibility.
             if (!((ChromiumWebBrowser) sender).GetBrowser().IsLoading)
             {
-                this.lblBack.Visible = this.webbrowser.GetBrowser().CanGoBack;
-                this.imgBack.Visible = this.webbrowser.GetBrowser().CanGoBack;
+                bool canGoBack = this.webbrowser.GetBrowser().CanGoBack;
+                base.BeginInvoke(new MethodInvoker(() =>
+                {
+                    this.lblBack.Visible = canGoBack;
+                    this.imgBack.Visible = canGoBack;
+                }));
             }
         }
 
