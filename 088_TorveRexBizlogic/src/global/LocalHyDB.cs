@@ -108,10 +108,9 @@ namespace TorveRex.Bizlogic.global
         /// </summary>
         public DataView ExecuteDataView( string FilePath, string sql)
         {
-            // The file path comes from the argument, but the engine is still picked from
-            // m_ProjectFile's extension, and the password is empty rather than the project
-            // password.
-            DB db = new DB(FilePath, "", this.DB_ProviderType);
+            // The file path comes from the argument, the engine is picked from that path's
+            // extension, and the project password is used.
+            DB db = new DB(FilePath, m_ProjectPassword, FilePath.ToLower().EndsWith(".sqlite") ? ProviderType.Sqlite : ProviderType.Access2007);
             try
             {
                 return db.ExecuteDataView(sql, null);
