@@ -161,6 +161,7 @@ namespace TorveRex.Bizlogic.@global
 					{
 						return "";
 					}
+					Directory.CreateDirectory(Path.GetDirectoryName(text));
 					File.WriteAllBytes(text, array);
 					if (!File.Exists(text))
 					{
