@@ -387,7 +387,7 @@ namespace TorveRex.Bizlogic.global
 
                         if (node1.Attributes["VALUE3"] != null)
                         {
-                            drTmp["VALUE2"] = node1.Attributes["VALUE3"].Value;
+                            drTmp["VALUE3"] = node1.Attributes["VALUE3"].Value;
                         }
                         if (node1.Attributes["VALUE4"] != null)
                         {
