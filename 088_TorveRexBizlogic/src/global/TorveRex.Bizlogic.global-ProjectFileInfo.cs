@@ -99,7 +99,7 @@ namespace TorveRex.Bizlogic.@global
 						hispbzb_file.RowFilter = "文件类型='" + row["文件类型"]?.ToString() + "' and 文件名='" + row["文件名"]?.ToString() + "'";
 						if (hispbzb_file.Count > 0)
 						{
-							string BsPzb_file_xq_name = "select a.file_req from BS_PZB_FILE_XQ a";
+							string BsPzb_file_xq_name = "select a.file_req,a.mhtFile,a.file_req_old,a.E_HASH from BS_PZB_FILE_XQ a";
 							DataView dvbs_file_xq = new ProjectDB(TBContext.FileTmpPath + "/project.A0" + ".db").ExecuteDataView(BsPzb_file_xq_name);
 							// Technical requirements are copied from history only when the current
 							// project has no BS_PZB_FILE_XQ rows yet, so existing entries are
@@ -116,7 +116,7 @@ namespace TorveRex.Bizlogic.@global
 										file_req_old = Convert.ToString(dvbs_file_xq[k]["file_req_old"]),
 										E_HASH = Convert.ToString(dvbs_file_xq[k]["E_HASH"])
 									});
-									CopyTechPDF(Path, Convert.ToString(dvbs_file_xq[k]["mhtFile"]), Convert.ToString(dvbs_file_xq[k]["file_req"]), Convert.ToString(dvbs_file_xq[k]["file_req_old"]));
+									CopyTechPDF(Path, Convert.ToString(dvbs_file_xq[k]["mhtFile"]), Convert.ToString(dvbs_file_xq[k]["E_HASH"]), Convert.ToString(dvbs_file_xq[k]["file_req_old"]));
 								}
 							}
 						}
@@ -184,12 +184,12 @@ namespace TorveRex.Bizlogic.@global
 			{
 				DataRow row = dvResult.Table.NewRow();
 				row["OID"] = Guid.NewGuid().ToString();
-				// A node without OID, 上传用途, 文件类型, 文件名 or FileSource attributes throws here. Only
-				// E_HASH is optional for the byte column.
+				// A node without OID, 上传用途, 文件类型, 文件名 or FileSource attributes throws here. The
+				// byte column is left empty when the node has no data.
 				row["真实文件名"] = ComFunction.ReplaceFileName(node.Attributes["OID"].Value);//兼容历史文件，真实文件名替换特殊字符
-				if (node.Attributes["E_HASH"] != null)
+				if (!string.IsNullOrEmpty(node.InnerText))
 				{
-					row["附件内容"] = Convert.FromBase64String(node.Attributes["E_HASH"].Value);//此处的Base64字符串中的'-','_'不要去除
+					row["附件内容"] = Convert.FromBase64String(node.InnerText);//此处的Base64字符串中的'-','_'不要去除
 				}
 				row["收费标记"] = "0";
 				row["上传用途"] = node.Attributes["上传用途"].Value;
@@ -300,7 +300,7 @@ namespace TorveRex.Bizlogic.@global
 			// copy or PDF preview is made.
 			if (dv.Count > 0 && !string.IsNullOrEmpty(Convert.ToString(dv[0]["FILE_LX"])))
 			{
-				return Convert.ToString(dv[0]["mhtFile"]);
+				return Convert.ToString(dv[0]["FILE_LX"]);
 			}
 			else
 			{
