@@ -51,9 +51,11 @@ namespace Alvorio.WPF.ZaoJia.View
         private void RadioButton_Checked(object sender, RoutedEventArgs e)
         {
             // Records whether the template option is on and takes the scheme GUID from the
-            // drop-down, whose selected item must be a CGF.
+            // drop-down when its selected item is a CGF.
             vm.IsCheckedMB = (bool)this.rbCsqd.IsChecked;
-            vm.Cgfid = (this.cmbCsqd.SelectedItem as CGF).GUID;
+            var cgf = this.cmbCsqd.SelectedItem as CGF;
+            if (cgf != null)
+                vm.Cgfid = cgf.GUID;
         }
 
         protected virtual void C1TreeView_SelectionChanged(object sender, SelectionChangedEventArgs e)
@@ -80,8 +82,8 @@ namespace Alvorio.WPF.ZaoJia.View
 
         private void btnCancel_Click(object sender, RoutedEventArgs e)
         {
-            this.Close();
             this.DialogResult = false;
+            this.Close();
         }
 
 
