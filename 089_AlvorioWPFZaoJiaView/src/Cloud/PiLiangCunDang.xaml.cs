@@ -206,20 +206,20 @@ namespace Alvorio.WPF.ZaoJia.View.Cloud
                     {
                         if (ischecked)//是否选中 --- 选中
                         {
-                            // The loop stops at the first ticked sibling, having counted down once
-                            // for each unticked sibling before it. So j still equals the count
-                            // only when the very first sibling in list order is ticked.
+                            // The loop stops at the first sibling that is not ticked, having counted
+                            // down once for each ticked sibling before it. So j reaches 0 only
+                            // when every sibling is ticked.
                             int j = tempsl.Count();
 
                             foreach (PLCunDang plsd in tempsl)
                             {
-                                if (plsd.IsChecked == true)
+                                if (plsd.IsChecked != true)
                                 {
                                     break;
                                 }
                                 j--;
                             }
-                            if (j == tempsl.Count)
+                            if (j == 0)
                             {
                                 parentItem.IsChecked = ischecked;
                                 ChildrenCheckedTraversal(parentItem, check, ischecked);
@@ -235,14 +235,14 @@ namespace Alvorio.WPF.ZaoJia.View.Cloud
                         }
                         else //选定不选中
                         {
-                            // The count goes down for each sibling that is not false, whether
-                            // ticked or mixed, and the loop stops at the first false one. It
-                            // reaches 0 only when no sibling is false.
+                            // The count goes down for each sibling that is false, and the loop
+                            // stops at the first one that is ticked or mixed. It reaches 0 only
+                            // when every sibling is false.
                             int lenTempSl = tempsl.Count;
 
                             foreach (PLCunDang plsd in tempsl)
                             {
-                                if (plsd.IsChecked == false)
+                                if (plsd.IsChecked != false)
                                 {
                                     break;
                                 }
