@@ -102,7 +102,7 @@ namespace Alvorio.WPF.ZaoJia.View.CostGroup
                 var zhysDwhzChildModel = new DwhzItem();
                 if (zhysDwhzList.Any())
                 {
-                    zhysDwhzChildModel = zhysDwhzList.FirstOrDefault().Children[0];
+                    zhysDwhzChildModel = zhysDwhzList.FirstOrDefault().Children.FirstOrDefault();
                 }
 
 
