@@ -192,9 +192,9 @@ namespace Alvorio.WPF.ZaoJia.View.CostGroup
             string p2 = typeof(Action<List<ZaoJia_Property>, int>).Name + "_" + "LoadData";
             if (args.Item1 == p2)
             {
-                // Loading by message always applies the labour filter (lb 1), while the radio
-                // buttons still show "全部" as checked.
-                this.LoadData(this.GetParameter<List<ZaoJia_Property>>("lstdwgc"), 1);
+                // Loading by message keeps every row (lb 0), which matches the "全部" radio
+                // button shown as checked.
+                this.LoadData(this.GetParameter<List<ZaoJia_Property>>("lstdwgc"), 0);
             }
             else if (args.Item1 == p1)
             {
@@ -627,9 +627,9 @@ namespace Alvorio.WPF.ZaoJia.View.CostGroup
                     foreach (var item in lstShow)
                     {
                         // Only rows that have a lock field name and are not resource kind "0", not
-                        // RcjType "4", and have Iszhfx true are written. Any other row is skipped
+                        // RcjType "4", and have Iszhfx false are written. Any other row is skipped
                         // and its flags stay as they were in the database.
-                        if (item.LockFieldName == null || item.LockFieldName == "" || item.LockFieldName == "Null" || item.ZiYaunLX == "0" || item.RcjType == "4" || item.Iszhfx == false) { continue; };
+                        if (item.LockFieldName == null || item.LockFieldName == "" || item.LockFieldName == "Null" || item.ZiYaunLX == "0" || item.RcjType == "4" || item.Iszhfx == true) { continue; };
                         // The combined price lock is derived from the two visible flags. For
                         // example, DJ true and HL false gives Islock_RcjPrice true, and only both
                         // false gives false.
