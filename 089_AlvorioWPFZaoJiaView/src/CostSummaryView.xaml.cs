@@ -112,8 +112,8 @@ namespace Alvorio.WPF.ZaoJia.View
         /// <param name="e"></param>
         private void btnOK_Click(object sender, RoutedEventArgs e)
         {
-            // OK also returns false, so a caller testing DialogResult cannot tell OK from Cancel.
-            this.DialogResult = false;
+            // OK returns true, so a caller testing DialogResult can tell OK from Cancel.
+            this.DialogResult = true;
         }
 
         /// <summary>
