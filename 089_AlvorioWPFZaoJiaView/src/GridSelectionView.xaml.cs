@@ -200,7 +200,7 @@ namespace Alvorio.WPF.ZaoJia.View
             if (dropDown != null)
             {
                 //增加样式
-                Style style = new Style() { TargetType = typeof(Button), BasedOn = this.Resources["BtnLoadLayout"] as Style }; //BasedOn, 可选，用于集成上一个样式的设置
+                Style style = new Style() { TargetType = typeof(ListBoxItem), BasedOn = this.Resources["BtnLoadLayout"] as Style }; //BasedOn, 可选，用于集成上一个样式的设置
                 dropDown.ItemsSource = files;  // 必须得设置一个Source
                 // The container style is applied only once, so a style that is already set is
                 // never replaced.
