@@ -787,9 +787,9 @@ namespace Alvorio.WPF.ZaoJia.View.Rcjhz.PlZj
 
                     }
 
-                    // && binds tighter than ||, so the lrf != 0 test guards only the first
-                    // alternative. Profit rows and 调差人工费 rows enter even when lrf is 0.
-                    if (lrf != 0 && (data.Zjlx == "安全文明施工措施费" && data.ResourceTypeContent != "管理费") || (data.Zjlx == "利润" && data.ResourceTypeContent != "管理费") || data.ResourceTypeContent == "调差人工费")
+                    // The lrf != 0 test guards all three alternatives, so no row enters when lrf
+                    // is 0.
+                    if (lrf != 0 && ((data.Zjlx == "安全文明施工措施费" && data.ResourceTypeContent != "管理费") || (data.Zjlx == "利润" && data.ResourceTypeContent != "管理费") || data.ResourceTypeContent == "调差人工费"))
                     {
                         if (CacDivisor == "定额工作内容含量")
                         {
@@ -1193,7 +1193,7 @@ namespace Alvorio.WPF.ZaoJia.View.Rcjhz.PlZj
                                 _dataSourceRcj.Where(t => t.DecompId == count && t.ResourceTypeContent == "材料费").FirstOrDefault().Source_Content_Qdgchl =
                                     (item["ResourceTypeCode"].ToString() == "02" || item["ResourceTypeCode"].ToString() == "03") ?
                                     0 : source32;
-                                _dataSourceRcj.Where(t => t.DecompId == count && t.ResourceTypeContent == "材料费").FirstOrDefault().AdjustAllia = _dataSourceRcj.Where(t => t.DecompId == count && t.ResourceTypeContent == "")
+                                _dataSourceRcj.Where(t => t.DecompId == count && t.ResourceTypeContent == "材料费").FirstOrDefault().AdjustAllia = _dataSourceRcj.Where(t => t.DecompId == count && t.ResourceTypeContent == "主材费")
                                .FirstOrDefault().Source_Content_Gclgcl * (source32.ConvertToDecimal());
                             }
                         }
