@@ -150,6 +150,7 @@ namespace Alvorio.WPF.ZaoJia.View.Rcjhz.PlZj
 
             var AfterGskgJt = this.PlZjRcjList.Where(o => o.tzdl == "11010120000000000" && o.classcode == "3021010210700").ToList();
             var BeforeGskgJt = this.PlZjRcjList.Where(o => o.tzdl == "11010120000000000" && o.classcode == "3021010210700").ToList();
+            JgRg_After = 0; JgCl_After = 0; JgRg_Before = 0; JgCl_Before = 0;
             if (AfterGskgJt.Count > 0)
             {
                 // This group starts its own row, so its values replace the pipe totals instead of
@@ -195,6 +196,7 @@ namespace Alvorio.WPF.ZaoJia.View.Rcjhz.PlZj
             // whatever they hold after these assignments.
             var AfterSbanZjAfter = this.PlZjRcjList.Where(o => o.tzdl == "11011170000000000" && o.classcode == "3021010320000").ToList();
             var BeforeSbanZjAfter = this.PlZjRcjList.Where(o => o.tzdl == "11011170000000000" && o.classcode == "3021010320000").ToList();
+            JgRg_After = 0; JgSb_After = 0; JgRg_Before = 0; JgSb_Before = 0;
             if (AfterSbanZjAfter.Count > 0)
             {
                 JgRg_After = AfterSbanZjAfter[0].GetValueNew(GCF_TZGZ_After, 2);
