@@ -43,6 +43,7 @@ namespace Alvorio.WPF.ZaoJia.View.Rcjhz
         {
             // Rounds to NXSReserveDigit places (must be 0 to 15) with half-to-even rounding; at 2
             // digits, 1.2345 becomes 1.23 and 1.125 becomes 1.12.
+            _vm = this.DataContext as QzdyViewModel;
             _vm.InPutNxs = Math.Round((double)OldNxsEditor.Value, (int)NumberSetting.NXSReserveDigit) ;
             // Must follow setting InPutNxs so the refreshed report uses the new coefficient.
             _vm.RefreshReport();
