@@ -125,7 +125,7 @@ namespace Alvorio.WPF.ZaoJia.View.Rcjhz
             // The total goes into column 2 (bound to FqNum in the XAML) of the last row. That
             // row's own quantity is counted before it is replaced, so rows 5, 3 and 2 give 10 in
             // the last cell.
-            fgRgfq[fgRgfq.Rows.Count - 1, 2] = sumSl;
+            if (fgRgfq.Rows.Count > 0) fgRgfq[fgRgfq.Rows.Count - 1, 2] = sumSl;
         }
 
         private void SelQd_Click(object sender, RoutedEventArgs e)
