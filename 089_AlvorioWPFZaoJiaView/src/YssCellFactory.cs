@@ -20,9 +20,9 @@ namespace Alvorio.WPF.ZaoJia.View
                 {
                     grid.Rows[rng.Row].Height = 22;
                 }
-                // The height grows on every content creation, adding the cell height plus 4 of
-                // padding each time.
-                grid.Rows[rng.Row].Height += cell.ActualHeight + 4;
+                // The height is set to the 22 base plus the cell height plus 4 of padding,
+                // so repeated content creation gives the same height.
+                grid.Rows[rng.Row].Height = 22 + cell.ActualHeight + 4;
             }
         }
     }
