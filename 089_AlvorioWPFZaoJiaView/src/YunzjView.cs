@@ -83,7 +83,6 @@ namespace Alvorio.WPF.ZaoJia.View
             image.Width = 50;
             image.Height = 50;
             image.Stretch = Stretch.Fill;
-            (sender as Hyperlink).NavigateUri = new Uri((sender as Hyperlink).NavigateUri.AbsoluteUri + "2.dat");
             // This runs when the user confirms a selection. An empty selection shows a message and
             // leaves the link and image unchanged.
             VMBussiness.SelectViewOnclickEvent = delegate (object obj, RoutedEventArgs e1)
@@ -118,10 +117,10 @@ namespace Alvorio.WPF.ZaoJia.View
             twin.ShowInTaskbar = false;
             twin.Content = VBussiness;
             twin.ResizeMode = System.Windows.ResizeMode.NoResize;
-            // The dialog is scaled to about 1.17 times the primary screen. For example, a
-            // 1080-pixel-high screen gives a height of about 1266.
-            twin.Height = (1200.00 /1024) * SystemParameters.PrimaryScreenHeight;
-            twin.Width =(1200.00 / 1024) * SystemParameters.PrimaryScreenWidth;
+            // The dialog is scaled to about 1.17 times the primary screen, limited to the work
+            // area so that it stays fully visible.
+            twin.Height = Math.Min((1200.00 /1024) * SystemParameters.PrimaryScreenHeight, SystemParameters.WorkArea.Height);
+            twin.Width = Math.Min((1200.00 / 1024) * SystemParameters.PrimaryScreenWidth, SystemParameters.WorkArea.Width);
             twin.Title = "上传电子版";
             twin.WindowStartupLocation = WindowStartupLocation.CenterScreen;
             // ShowDialog blocks until the window closes, and the owner keeps it above the main
