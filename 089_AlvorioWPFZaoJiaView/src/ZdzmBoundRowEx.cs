@@ -60,11 +60,10 @@ namespace Alvorio.WPF.ZaoJia.View
                         b = Convert.ToByte(((ZhysforZdzm)DataItem).Data.Zyz1.Substring(4, 2), 16);
                         // Row colour is always fully opaque.
                         opacity = 255;
-                        // Only the blue byte is compared with the current brush, so a code
-                        // differing only in red or green keeps the old background; the cast
+                        // The whole colour is compared with the current brush; the cast
                         // assumes the existing brush is a SolidColorBrush.
                         if (this.Background == null ||
-                            Convert.ToByte(((ZhysforZdzm)DataItem).Data.Zyz1.Substring(4, 2), 16).CompareTo(((SolidColorBrush)Background).Color.B) != 0)
+                            ((SolidColorBrush)Background).Color != Color.FromArgb(opacity, r, g, b))
                         {
                             this.Background = new SolidColorBrush(Color.FromArgb(
                                                opacity,
