@@ -110,6 +110,10 @@ namespace Alvorio.WPF.ZaoJia.View
                                 // section a second time.
                                 SelZhys = null;
                             }
+                            else
+                            {
+                                SelZhys = null;
+                            }
                         }
 
                     }
