@@ -739,11 +739,13 @@ namespace Alvorio.ImportMem
         /// Copies the subtree under a Zszb element into QingBiaoData children, with one record per
         /// element. Mc holds the tag name and the attributes are keys. A record whose depth is
         /// greater than the last one becomes its child, and one at equal depth becomes its sibling.
-        /// The method recurses once per node read and stops at the end tag whose name matches the
+        /// The method reads one node per pass of its loop and stops at the end tag whose name matches the
         /// root record.
         /// </summary>
         private void ReadRecursion(XmlReader rdr,QingBiaoData lastdata=null)
         {
+            while (true)
+            {
             QingBiaoData item = null;
             if (rdr.Read())
             {
@@ -782,6 +784,10 @@ namespace Alvorio.ImportMem
                     }
                 }
             }
+            else
+            {
+                return;
+            }
             if (item != null)
             {
                 if (item.Level > lastdata.Level)
@@ -796,7 +802,8 @@ namespace Alvorio.ImportMem
                 }
             }
 
-            ReadRecursion(rdr, item ?? lastdata);
+            lastdata = item ?? lastdata;
+            }
         }
 
         /// <summary>
@@ -1340,6 +1347,7 @@ namespace Alvorio.ImportMem
                     if (!rdr.IsEmptyElement)
                     {
                         this.ReadRecursion(rdr, zszb);
+                        stack_ele.Pop();
                     }
                     break;
                 case "Data2Pre":
@@ -1940,7 +1948,7 @@ namespace Alvorio.ImportMem
 
                             // Empty elements produce no EndElement, so pushing them would leave
                             // the stack out of step with the document.
-                            if (!rdr.IsEmptyElement)
+                            if (rdr.NodeType == XmlNodeType.Element && !rdr.IsEmptyElement)
                             {
                                 stack_ele.Push(item);
                             }
