@@ -138,6 +138,10 @@ namespace DataBaseInterFace
                     return dicAss[pathname];
                 }
 
+                if (!File.Exists(pathname))
+                {
+                    return null;
+                }
                 Log.WriteLog("DLL仅加载一次:" + pathname);
                 // Loading from bytes does not keep the DLL file locked on disk. It also gives a
                 // separate assembly identity from a LoadFrom of the same path.
