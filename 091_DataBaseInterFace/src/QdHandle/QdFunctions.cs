@@ -31,6 +31,9 @@ namespace QdHandle
         // 具体地区的配置xml文件目录
         string areaFolder { get; set; }
 
+        // 多接口识别时查找下级文件夹的起始目录
+        string rootAreaFolder;
+
         string Area { get; set; }
 
         string strConstructor = "";
@@ -2429,7 +2432,11 @@ namespace QdHandle
                 handle.Log.MethodLog("接口校正", "" + ztblb);
 
                 //查找名称包含接口版本名的下级文件夹
-                DirectoryInfo FatherFold = new DirectoryInfo(this.areaFolder);
+                if (this.rootAreaFolder == null)
+                {
+                    this.rootAreaFolder = this.areaFolder;
+                }
+                DirectoryInfo FatherFold = new DirectoryInfo(this.rootAreaFolder);
                 String AreaName = FatherFold.Name;
                 DirectoryInfo[] allSubFolder = FatherFold.GetDirectories();
                 List<DirectoryInfo> AreaFold = new List<DirectoryInfo>();
