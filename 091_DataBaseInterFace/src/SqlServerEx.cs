@@ -26,8 +26,8 @@ namespace DataBaseInterFace
                 txOption.Timeout = new TimeSpan(1, 0, 0);//设置超时时间
                 using (var scope = new TransactionScope(TransactionScopeOption.RequiresNew, txOption))
                 {
-                    // The connection must already be open; whether it enlists in this scope
-                    // depends on how it was opened.
+                    // The connection must already be open; it is enlisted in this scope explicitly.
+                    conn.EnlistTransaction(Transaction.Current);
                     using (SqlBulkCopy bulkCopy = new SqlBulkCopy(conn))
                     {
                         bulkCopy.DestinationTableName = dtSource.TableName;//服务器上目标表的名称
