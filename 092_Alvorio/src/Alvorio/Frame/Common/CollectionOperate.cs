@@ -34,9 +34,9 @@ namespace Alvorio.Frame.Common
                 DataRow row = result.NewRow();
                 foreach (PropertyDescriptor prop in properties)
                 {
-                    // A null property value becomes DBNull; a Nullable property type makes the
-                    // column creation in CreateTable throw.
-                    row[prop.Name] = prop.GetValue(item);
+                    // A null property value becomes DBNull; a Nullable property type gets a column
+                    // of its underlying type in CreateTable.
+                    row[prop.Name] = prop.GetValue(item) ?? DBNull.Value;
                 }
 
                 result.Rows.Add(row);
@@ -150,7 +150,7 @@ namespace Alvorio.Frame.Common
             foreach (PropertyDescriptor prop in properties)
             {
                 // The table is named after T's simple type name.
-                result.Columns.Add(prop.Name, prop.PropertyType);
+                result.Columns.Add(prop.Name, Nullable.GetUnderlyingType(prop.PropertyType) ?? prop.PropertyType);
             }
 
             return result;
