@@ -61,6 +61,7 @@ namespace Alvorio.Frame.Common
         {
             get
             {
+                int version;
                 try
                 {
                     Monitor.Enter(DictSQLServerVersion);
@@ -68,12 +69,13 @@ namespace Alvorio.Frame.Common
                     {
                         DBAccessBaseType.DictSQLServerVersion.Add(this.ConnectionStringName, this.GetSQLServerVersion());
                     }
+                    version = DBAccessBaseType.DictSQLServerVersion[this.ConnectionStringName];
                 }
                 finally
                 {
                     Monitor.Exit(DictSQLServerVersion);
                 }
-                return DBAccessBaseType.DictSQLServerVersion[this.ConnectionStringName];
+                return version;
             }
         }
 
