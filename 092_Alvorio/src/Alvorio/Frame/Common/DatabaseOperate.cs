@@ -466,18 +466,17 @@ namespace Alvorio.Frame.Common
         public DataTable ExecuteSQL_ToDataTable(string strSql, object param)
         {
         
-            // Unlike the sibling overloads, this one passes neither the ConnectionString property
-            // nor a connection to the helpers. Which connection is used is decided inside each
-            // helper.
+            // Like the sibling overloads, this one passes the ConnectionString property to the
+            // helpers.
             switch (DBType)
             {
                 case AlvorioEnum.DBType.OleDB:
-                    return new DataAccess3.OleDbHelper().GetDataTableWithParameters(strSql, param);
+                    return new DataAccess3.OleDbHelper().GetDataTableFromConnectionStringWithParameters(ConnectionString, strSql, param);
                 case AlvorioEnum.DBType.Oracle:
-                    return new DataAccess2.OracleDatabase().QueryTableWithParams(strSql, param);
+                    return new DataAccess2.OracleDatabase().QueryTableOnConnectionWithParams(ConnectionString, strSql, param);
                 case AlvorioEnum.DBType.SQLServer:
                 default:
-                    return new DataAccess.SqlDataAccess().GetTableWithParameters(strSql, param);
+                    return new DataAccess.SqlDataAccess().GetTableFromConnectionStringWithParameters(ConnectionString, strSql, param);
             }
         }
         /// <summary>
@@ -708,9 +707,9 @@ namespace Alvorio.Frame.Common
            
             }
 
-            // Uses GetConnectionString, so an unregistered install can trigger the registration
+            // Uses GetConnectionStringName, so an unregistered install can trigger the registration
             // redirect from inside this check.
-            Microsoft.Practices.EnterpriseLibrary.Data.Database db = DatabaseFactory.CreateDatabase(DatabaseOperate.GetConnectionString());
+            Microsoft.Practices.EnterpriseLibrary.Data.Database db = DatabaseFactory.CreateDatabase(DatabaseOperate.GetConnectionStringName());
             System.Data.Common.DbCommand dbCommand = db.GetSqlStringCommand(CountSQL);
 
             // COUNT(*) always yields one row, so the scalar is never null here.
@@ -774,7 +773,7 @@ namespace Alvorio.Frame.Common
                 else
                 {
                     //增加支持直接采用连接字符串的方式
-                    if (_SQLConstring.ToLower().IndexOf("server=") < 0)
+                    if (_SQLConstring.ToLower().IndexOf("server=") < 0 && System.Configuration.ConfigurationManager.ConnectionStrings[_SQLConstring] != null)
                     {
                         _SQLConstring =System.Configuration.ConfigurationManager.ConnectionStrings[_SQLConstring].ConnectionString;
                     }
