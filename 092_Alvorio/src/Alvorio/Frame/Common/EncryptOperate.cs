@@ -84,8 +84,9 @@ namespace Alvorio.Frame.Common
             MemoryStream stream = new MemoryStream(array);
             CryptoStream cryptoStream = new CryptoStream(stream, transform, CryptoStreamMode.Read);
             byte[] array2 = new byte[array.Length];
-            cryptoStream.Read(array2, 0, array2.Length);
-            return Encoding.Unicode.GetString(array2);
+            int num2 = 0, num3;
+            while ((num3 = cryptoStream.Read(array2, num2, array2.Length - num2)) > 0) num2 += num3;
+            return Encoding.Unicode.GetString(array2, 0, num2);
         }
 
         public static RijndaelManaged getSymmetricKeyFromKeyIV(byte[] key, byte[] IV)
@@ -157,7 +158,9 @@ namespace Alvorio.Frame.Common
             MemoryStream stream = new MemoryStream(array);
             CryptoStream cryptoStream = new CryptoStream(stream, transform, CryptoStreamMode.Read);
             byte[] array2 = new byte[array.Length];
-            cryptoStream.Read(array2, 0, array2.Length);
+            int num2 = 0, num3;
+            while ((num3 = cryptoStream.Read(array2, num2, array2.Length - num2)) > 0) num2 += num3;
+            Array.Resize(ref array2, num2);
             return array2;
         }
 
