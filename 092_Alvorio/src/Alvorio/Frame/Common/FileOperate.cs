@@ -17,6 +17,7 @@ namespace Alvorio.Frame.Common
     public class FileOperate
     {
         public static Dictionary<string, StreamWriter> _FSDictionary;
+        private static readonly object _FSLock = new object();
         /// <summary>
         /// 文件操作日志字典
         /// </summary>
@@ -359,6 +360,8 @@ namespace Alvorio.Frame.Common
         /// <param name="strLog"></param>
         public static void LogFileWriteWithLock(string FilePath, string strLog)
         {
+            lock (_FSLock)
+            {
             StreamWriter m_streamWriter;
             if (FSDictionary.ContainsKey(FilePath))
                 m_streamWriter = FSDictionary[FilePath];
@@ -381,6 +384,8 @@ namespace Alvorio.Frame.Common
             }
             m_streamWriter.BaseStream.Seek(0, SeekOrigin.End);
             m_streamWriter.WriteLine(strLog);
+            m_streamWriter.Flush();
+            }
         }
         /// <summary>
         /// 检查文件文件类型是否允许上传
