@@ -21,10 +21,10 @@ namespace Alvorio.Frame.Common
         /// <returns>替换后的内容</returns>
         public static string ReplaceHtml(string html)
         {
-            // Each "\r" and each "\n" becomes its own break, so a Windows "\r\n" line ending
-            // yields two "<br />" tags. The text is not HTML-encoded here, so any markup in the
+            // A Windows "\r\n" line ending, a lone "\n" and a lone "\r" each become one
+            // "<br />" tag. The text is not HTML-encoded here, so any markup in the
             // input passes through unchanged.
-            html = html.Replace("\n", "<br />").Replace("\r", "<br />");
+            html = html.Replace("\r\n", "<br />").Replace("\n", "<br />").Replace("\r", "<br />");
             return html;
         }
         #endregion
