@@ -258,10 +258,11 @@ namespace Alvorio.Frame.Common
 					x = OrgImage.Width - WaterImage.Width - x;
 					break;
 			}
-			// The watermark is drawn at its own pixel size with no scaling. WaterImage is never
-			// disposed here, so its file stays locked until finalization.
+			// The watermark is drawn at its own pixel size with no scaling. WaterImage is
+			// disposed once it has been drawn.
 			g.DrawImage(WaterImage, new Rectangle(x, y, WaterImage.Width, WaterImage.Height), 0, 0, WaterImage.Width, WaterImage.Height, GraphicsUnit.Pixel);
             g.Dispose();
+            WaterImage.Dispose();
             OrgImage.Save(ResultImagePath);
             OrgImage.Dispose();
         }
