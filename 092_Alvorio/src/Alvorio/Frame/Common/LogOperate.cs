@@ -232,7 +232,7 @@ namespace Alvorio.Frame.Common
 			if (System.Web.HttpContext.Current != null)
 				logDir = System.Web.HttpContext.Current.Server.MapPath(System.Web.HttpContext.Current.Request.ApplicationPath);
 			else
-				logDir = System.Web.HttpRuntime.AppDomainAppPath;
+				logDir = System.Web.HttpRuntime.AppDomainAppPath ?? Application.StartupPath;
 
 			if (!Directory.Exists(logDir)) Directory.CreateDirectory(logDir);
 
