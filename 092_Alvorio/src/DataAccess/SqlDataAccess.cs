@@ -128,10 +128,9 @@ namespace DataAccess
 
         public void GetDataView(string spath, out DataView view)
         {
-            // When no connection exists yet, this uses the app setting, not the connectionString
-            // field.
+            // When no connection exists yet, this uses the connectionString field.
             if (connection == null)
-                connection = new SqlConnection(ConfigurationManager.AppSettings["ConnectionString"]);
+                connection = new SqlConnection(connectionString);
             SqlDataAdapter DA = new SqlDataAdapter(spath, connection);
             DA.SelectCommand.CommandType = CommandType.StoredProcedure;
             DataSet DS = new DataSet();
@@ -149,7 +148,7 @@ namespace DataAccess
 		public void GetDataViewWithParameters(string spath,SqlParameter[] cParms,out DataView view)
 		{
             if (connection == null)
-                connection=new SqlConnection(ConfigurationManager.AppSettings["ConnectionString"]);
+                connection=new SqlConnection(connectionString);
             // CreateDataAdapter uses the connection field, so it must be set before this call.
             SqlDataAdapter da = CreateDataAdapter(spath, cParms);
             DataSet DS = new DataSet();
