@@ -78,8 +78,8 @@ namespace DataAccess2
 		{
 			OracleCommand command = CreateCommand(procedureName, null);
 			command.ExecuteNonQuery();
-			// This closes the connection but leaves the field set, so the next OpenConnection sees
-			// a non-null object and does not open it again.
+			// This closes the connection but leaves the field set, so the next OpenConnection
+			// reopens the same object.
 			CloseConnection();
 			// The return value is read only after ExecuteNonQuery. Closing the connection first
 			// does not clear values already copied into the parameters. The cast needs the value
@@ -235,13 +235,14 @@ namespace DataAccess2
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void OpenConnection()
 		{
-			// A connection is created and opened only when none exists yet. An existing one is
-			// used in whatever state it is in.
+			// A connection is created only when none exists yet. An existing one is opened again
+			// when it is not open.
 			if (connection == null)
 			{
 				connection = new OracleConnection(connectionString);
-				connection.Open();
 			}
+			if (connection.State != ConnectionState.Open)
+				connection.Open();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
