@@ -687,11 +687,34 @@ namespace BCStandardDataLib
         }
 
         /// <summary>
-        /// Only suppresses finalization. Sinks stay advised and the connection point stays held
-        /// until every handler has been removed.
+        /// Unadvises every sink, releases the connection point and suppresses finalization. A failing
+        /// Unadvise, say of a server that is gone, is ignored.
         /// </summary>
         public void Dispose()
         {
+            Monitor.Enter(this);
+            try
+            {
+                if (this.m_ConnectionPoint != null)
+                {
+                    int count = this.m_aEventSinkHelpers.Count;
+                    for (int i = 0; i < count; i++)
+                    {
+                        _IStandardDataObjectEvents_SinkHelper helper = (_IStandardDataObjectEvents_SinkHelper)this.m_aEventSinkHelpers[i];
+                        this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
+                    }
+                    Marshal.ReleaseComObject(this.m_ConnectionPoint);
+                    this.m_ConnectionPoint = null;
+                    this.m_aEventSinkHelpers = null;
+                }
+            }
+            catch (Exception)
+            {
+            }
+            finally
+            {
+                Monitor.Exit(this);
+            }
             GC.SuppressFinalize(this);
         }
     }
