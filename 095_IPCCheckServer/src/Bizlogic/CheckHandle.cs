@@ -12,6 +12,8 @@ namespace IPCCheckServer.Bizlogic
         private ChkMsg chkMsg;
         private ManualResetEvent CheckTimeOut;
         public DoHandler doHandler;
+        private readonly object syncRoot = new object();
+        private int callId;
 
         public CheckHandle()
         {
@@ -35,18 +37,27 @@ namespace IPCCheckServer.Bizlogic
                 return rtnMsg;
             }
 
-            CheckTimeOut.Reset();
-            doHandler.BeginInvoke(obj, new AsyncCallback(DoAsyncCallBack), null);
-            // On timeout the worker keeps running; its callback may later overwrite chkMsg, which
-            // a following call can then see.
-            if (!this.CheckTimeOut.WaitOne(timeSpan, false))
+            int id;
+            lock (syncRoot)
             {
-                //超时
-                chkMsg = new ChkMsg();
-                chkMsg.rtnResut = false;
-                chkMsg.rtnMsg = "巡检阻塞时间超时";
+                id = ++callId;
+                CheckTimeOut.Reset();
             }
-            return chkMsg;
+            doHandler.BeginInvoke(obj, new AsyncCallback(DoAsyncCallBack), id);
+            // On timeout the worker keeps running; once a following call has started, its late
+            // callback is ignored.
+            bool signalled = this.CheckTimeOut.WaitOne(timeSpan, false);
+            lock (syncRoot)
+            {
+                if (!signalled)
+                {
+                    //超时
+                    chkMsg = new ChkMsg();
+                    chkMsg.rtnResut = false;
+                    chkMsg.rtnMsg = "巡检阻塞时间超时";
+                }
+                return chkMsg;
+            }
         }
 
         /// <summary>
@@ -55,21 +66,29 @@ namespace IPCCheckServer.Bizlogic
         /// <param name="result">执行结果参数</param>
         private void DoAsyncCallBack(IAsyncResult result)
         {
+            ChkMsg msg = null;
             try
             {
                 //获取执行结果
-                chkMsg = doHandler.EndInvoke(result);
+                msg = doHandler.EndInvoke(result);
             }
             catch (Exception ex)
             {
-                chkMsg = new ChkMsg();
-                chkMsg.rtnResut = false;
-                chkMsg.rtnMsg = ex.Message+ex.StackTrace;
+                msg = new ChkMsg();
+                msg.rtnResut = false;
+                msg.rtnMsg = ex.Message+ex.StackTrace;
             }
             finally
             {
-                //向执行线程发送信号
-                this.CheckTimeOut.Set();
+                lock (syncRoot)
+                {
+                    if ((int)result.AsyncState == callId)
+                    {
+                        chkMsg = msg;
+                        //向执行线程发送信号
+                        this.CheckTimeOut.Set();
+                    }
+                }
             }
         }
     }
