@@ -67,12 +67,12 @@ public static int GetSysAddressWidth()
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 public static string GetWinDir()
         {
-            // Returns System32 when the width is 64 and SysWOW64 otherwise. RepairDllSysWinDir
+            // Returns SysWOW64 when the width is 64 and System32 otherwise. RepairDllSysWinDir
             // copies DLLs into whichever folder this gives.
             if (SysUtils.GetSysAddressWidth() == 64)
-                return System.Environment.GetEnvironmentVariable("windir") + ("\\System32");
-            else
                 return System.Environment.GetEnvironmentVariable("windir") + ("\\SysWOW64");
+            else
+                return System.Environment.GetEnvironmentVariable("windir") + ("\\System32");
         }
         /// <summary>
         /// 获取OFFICE版本
@@ -284,8 +284,8 @@ public static bool IsWordSaveAsPdf()
                     }
                 }
             }
-            // Reached when no version/macro pair matched, and returns true as well.
-            return true;
+            // Reached when no version/macro pair matched, and returns false.
+            return false;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -346,6 +346,8 @@ public static bool IsOfficePatch()
                 // The default value of the App Paths key holds the full path of IWebOAPatch.exe.
                 if (String.IsNullOrEmpty(zip.GetValue("").ToString()))
                     return false;
+                if (String.IsNullOrEmpty(SysUtils.GetFileVersion(zip.GetValue("").ToString())))
+                    return false;
                 if (new Version(SysUtils.GetFileVersion(zip.GetValue("").ToString())) < new Version("1.0.0.5"))
                     return false;
                 return true;
@@ -364,7 +366,7 @@ public static string GetProductName()
             string currentMinor = "";
             try
             {
-                software = Registry.LocalMachine.OpenSubKey("SYSTEM\\CurrentControlSet\\Control\\Windows");
+                software = Registry.LocalMachine.OpenSubKey("SOFTWARE\\Microsoft\\Windows NT\\CurrentVersion");
                 // Any missing key or value surfaces as an exception to the caller, because the
                 // catch rethrows.
                 productName = software.GetValue("ProductName").ToString();
