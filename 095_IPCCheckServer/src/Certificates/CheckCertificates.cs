@@ -59,8 +59,8 @@ namespace IPCCheckServer.Certificates
                 list.Add(sb1);
                 // 获取电子签章接口
                 RtnMsg getMsg = cbase.ProcessTBFileRequest(context);
-                // On success the scan and CA flags are set before the server check, so a server
-                // rejection still returns 1 with the flags already set.
+                // On success the scan and CA flags are set before the server check; a server
+                // rejection puts them back and returns 0.
                 if (getMsg.IsGood)
                 {
                     IsScanCode = true;//CA初始化成功
@@ -77,7 +77,9 @@ namespace IPCCheckServer.Certificates
                         // and no local file is written.
                         mpini.SetValue("CA", "EncCert", "");
                         mpini.SetValue("CA", "SignCert", "");
-                        return 1;
+                        IsScanCode = isscancode;
+                        IsCAInit = 0;
+                        return 0;
                     }
                 }
                 else
@@ -152,11 +154,11 @@ namespace IPCCheckServer.Certificates
             // The file sits next to the executable, and each call replaces the file's whole
             // contents.
             string tfe_path = System.Windows.Forms.Application.StartupPath + "\\" + txtName;
-            // This creates a directory named IPCCheckServer.dll under CheckProgram. The txt file
+            // This makes sure the CheckProgram folder exists. The txt file
             // is not written there, so this step does not affect the write below.
-            if (!System.IO.Directory.Exists(System.Windows.Forms.Application.StartupPath + @"\CheckProgram\IPCCheckServer.dll"))
+            if (!System.IO.Directory.Exists(System.Windows.Forms.Application.StartupPath + @"\CheckProgram"))
             {
-                System.IO.Directory.CreateDirectory(System.Windows.Forms.Application.StartupPath + @"\CheckProgram\IPCCheckServer.dll");
+                System.IO.Directory.CreateDirectory(System.Windows.Forms.Application.StartupPath + @"\CheckProgram");
             }
 
             System.IO.StreamWriter sw;
