@@ -35,8 +35,8 @@ namespace IPCCheckServer.CheckBizlogic
                     flag = true;
                 }
                 else flag = false;
-                // With two entries, the result is whatever the second check returns.
-                if (root.Length > 1)
+                // With two entries, both checks must pass.
+                if (flag && root.Length > 1)
                 {
                     if (IPCCheckServer.Controls.CheckControl.Instance.CheckRoot(root[1]))
                     {
