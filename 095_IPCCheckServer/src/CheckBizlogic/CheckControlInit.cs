@@ -55,9 +55,12 @@ namespace IPCCheckServer.CheckBizlogic
                     return rtn;
                 }
                 //检测ocx版本
-                FileStream fs = File.OpenRead(ocxDirectory + DetectionContext.Instance.OcxVersionFileName);
-                StreamReader sr = new StreamReader(fs);
-                var str = sr.ReadToEnd();
+                string str;
+                using (FileStream fs = File.OpenRead(ocxDirectory + DetectionContext.Instance.OcxVersionFileName))
+                using (StreamReader sr = new StreamReader(fs))
+                {
+                    str = sr.ReadToEnd();
+                }
                 if (str.IndexOf(DetectionContext.Instance.OcxVersion) < 0)
                 {
                     var rtn = new ChkMsg();
