@@ -17,15 +17,15 @@ namespace IPCCheckServer.CheckBizlogic
                 return rtn;
             }
             // Checks the 32-bit and native Uninstall views; the other two paths repeat them and
-            // are also read from LocalMachine.
+            // are read from CurrentUser.
             string LocalMachine = @"SOFTWARE\WOW6432Node\Microsoft\Windows\CurrentVersion\Uninstall\Epdriver";
             string Machine = @"SOFTWARE\Microsoft\Windows\CurrentVersion\Uninstall\Epdriver";
             string CurrentUser = @"SOFTWARE\WOW6432Node\Microsoft\Windows\CurrentVersion\Uninstall\Epdriver";
             string User = @"SOFTWARE\Microsoft\Windows\CurrentVersion\Uninstall\Epdriver";
             var localMachineKey = Registry.LocalMachine.OpenSubKey(LocalMachine);
             var machineKey = Registry.LocalMachine.OpenSubKey(Machine);
-            var currentUserKey = Registry.LocalMachine.OpenSubKey(CurrentUser);
-            var userKey = Registry.LocalMachine.OpenSubKey(User);
+            var currentUserKey = Registry.CurrentUser.OpenSubKey(CurrentUser);
+            var userKey = Registry.CurrentUser.OpenSubKey(User);
             // Any one of the four keys existing is enough to pass.
             if (localMachineKey == null && machineKey == null && currentUserKey == null && userKey == null)
             {
