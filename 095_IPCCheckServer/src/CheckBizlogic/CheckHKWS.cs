@@ -18,10 +18,10 @@ namespace IPCCheckServer.CheckBizlogic
             }
             string LocalMachine= @"SOFTWARE\Microsoft\Windows\CurrentVersion\Uninstall\hkws_control2";
             string CurrentUser = @"SOFTWARE\Microsoft\Windows\CurrentVersion\Uninstall\hkws_control2";
-            // Both paths are identical and both are read from LocalMachine, so the second lookup
-            // repeats the first.
+            // Both paths are identical; the first is read from LocalMachine and the second
+            // from CurrentUser.
             var localMachineKey = Registry.LocalMachine.OpenSubKey(LocalMachine); 
-            var currentUserKey = Registry.LocalMachine.OpenSubKey(CurrentUser);
+            var currentUserKey = Registry.CurrentUser.OpenSubKey(CurrentUser);
 
             // Fails only when neither uninstall key exists; the key's contents are not examined.
             if (localMachineKey == null && currentUserKey == null)
