@@ -49,9 +49,9 @@ namespace IPCCheckServer.CheckBizlogic
             }
             catch
             {
-                // A certificate that cannot be parsed is reported as passing, not failing.
+                // A certificate that cannot be parsed is reported as failing.
                 ChkMsg msg = new ChkMsg();
-                msg.rtnResut = true;
+                msg.rtnResut = false;
                 return msg;
             }
         }
