@@ -38,7 +38,7 @@ namespace IPCCheckServer.CheckBizlogic
             }
             catch (Exception)
             {
-                bResult = true;
+                bResult = false;
             }
             return new ChkMsg()
             {
