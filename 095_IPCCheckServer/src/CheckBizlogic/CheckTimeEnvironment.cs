@@ -16,9 +16,8 @@ namespace IPCCheckServer.CheckBizlogic
             try
             {
                 string isCorrect_Server = DateTime.Now.ToString("yyyy");
-                // Rejects local years whose text lacks "201", so any year outside 2010–2019 fails
-                // here before the time server is asked.
-                if (!isCorrect_Server.Contains("201"))
+                // Rejects local years before 2010, which fail here before the time server is asked.
+                if (int.Parse(isCorrect_Server) < 2010)
                 {
 
                     return new ChkMsg()
@@ -29,8 +28,8 @@ namespace IPCCheckServer.CheckBizlogic
                 }
 
                 var timeNow = DateTime.Now;
-                // IPAddress.Parse accepts only a literal address, so a host name throws and the
-                // catch below reports a pass.
+                // The host name is resolved to an IPv4 address; lookup failures are caught below
+                // and reported as a pass.
                 var timeNTP = GetNTPTime("ntp1.aliyun.com", 123);
                 var timeDS = Convert.ToInt32(Math.Abs((timeNow - timeNTP).TotalMinutes));//两时间对比
                 var timeCheck = Convert.ToDateTime("2018/01/01");//判断是否晚于2018/01/01
@@ -69,7 +68,7 @@ namespace IPCCheckServer.CheckBizlogic
             Array.Clear(byteData, 0, byteData.Length);
             // 0x1B sets leap indicator 0, version 3, mode 3 (client) in the first header byte.
             byteData[0] = ntpFrame;
-            IPAddress ipAdd = IPAddress.Parse(address);
+            IPAddress ipAdd = Dns.GetHostAddresses(address).First(a => a.AddressFamily == AddressFamily.InterNetwork);
             IPEndPoint ephost = new IPEndPoint(ipAdd, port);
 
             using (UdpClient uclsend = new UdpClient())
