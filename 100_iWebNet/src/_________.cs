@@ -249,9 +249,8 @@ namespace iWebNet
         {
             if (msg == 1023)
             {
-                // On a 64-bit process ToInt32 throws OverflowException if lParam does not fit in
-                // an int.
-                int subMsg = lParam.ToInt32();
+                // Only the low 32 bits are read, so a pointer-sized lParam does not throw.
+                int subMsg = unchecked((int)lParam.ToInt64());
 
                 // 子消息200：标记为移除状态
                 if (subMsg == 200)
@@ -298,7 +297,7 @@ namespace iWebNet
             // 其他消息仅记录（调试用）
             else if (msg >= 1008 && msg <= 1136)
             {
-                LogUnknownMessage(msg, lParam.ToInt32());
+                LogUnknownMessage(msg, unchecked((int)lParam.ToInt64()));
             }
         }
 
