@@ -95,7 +95,7 @@ namespace Ocx4ZALDERA
             ManagementObjectCollection moc = mc.GetInstances();
             foreach (ManagementObject mo in moc)
             {
-                ss = mo["UserName"].ToString();
+                ss = Convert.ToString(mo["UserName"]);
             }
             moc = null;
             mc = null;
