@@ -89,15 +89,10 @@ namespace Ocx4ZALDERA
             string keyid = "";
             foreach (X509Extension ext in pCert.Extensions)
             {
-                if (ext.Oid.Value == "2.5.29.35")
+                if (ext.Oid.Value == "2.5.29.14")
                 {
                     string str = ext.Format(false);
-                    char[] tt = { '=' };
-                    string[] ss = str.Split(tt);
-                    if (ss.Length == 2 && ss[0].Trim() == "KeyID")
-                    {
-                        keyid = ss[1].Trim();
-                    }
+                    keyid = str.Trim();
                     break;
                 }
             }
