@@ -48,7 +48,7 @@ namespace QBTool.UserControls.QingBiaoResult
             
             
             string bsjcHeaderStr="报送检查：通过验证";
-            string bsjcTagStr = "QingDan;NoChecked";
+            string bsjcTagStr = "QingDan";
             // With results present, the header carries their number, e.g. 3 gives "报送检查：未通过验证：3条",
             // and the tag becomes "NoChecked".
             int erCnt = QingBiaoCommonHelper.getCheckItemResultCnt(QingBizConfig.gDate.gQdgz.checkRult_NoOk);
@@ -303,7 +303,7 @@ namespace QBTool.UserControls.QingBiaoResult
                                         folderpath = GlobalQingBiao.gPro.AnBiaoFormatPath;
                                     }
 
-                                    if (isAnbiaoFormatFileExist(folderpath) != "安标检查格式服务器连接失败")
+                                    if (isAnbiaoFormatFileExist(folderpath) == "安标检查格式服务器连接失败")
                                     {
                                         //提示信息
                                         new MessageTip("清标日志信息", "安标检查地址服务器连接失败，请检查网络设置。", "关闭", MessageType.WARNING).ShowDialog();
