@@ -304,6 +304,12 @@ namespace QBTool.UserControls.QingBiaoStep
         private void btnNext_Click(object sender, RoutedEventArgs e)
         {
             #region 生成地区目录
+            if (this.selectArea == null)
+            {
+                new MessageTip("请注意", "请先选择地区。", "知道啦！", 2).ShowDialog();
+                return;
+            }
+
             this.ca.imgQBStep1.Visibility = Visibility.Collapsed;
             this.ca.imgQBStep2.Visibility = Visibility.Visible;
             this.ca.grid_ChooseArea.Visibility = Visibility.Collapsed;
