@@ -65,8 +65,8 @@ namespace QBTool.UserControls.QingBiaoStep
             this._projectTypeName = projectTypeName;
 
             // If the list is empty, qbInfo keeps the empty instance from its field initializer. If
-            // no entry matches the city code, qbInfo becomes null. Either way the control is still
-            // created.
+            // no entry matches the city code, qbInfo is set to a new empty instance. Either way the
+            // control is still created.
             if (GlobalQingBiao.gInfo.listQingBiaoInfo.Count <= 0)
             {
                 new MessageTip("您还未选择清标类型", "请点击青标步骤一设置清标类型。", "OK", 3).ShowDialog();
@@ -76,6 +76,7 @@ namespace QBTool.UserControls.QingBiaoStep
             if (this.qbInfo == null)
             {
 
+                this.qbInfo = new QingBiaoInfo();
                 new MessageTip("尚未设置清标类型", "请点击青标步骤一设置清标类型。", "OK", 3).ShowDialog();
                 return;
             }
