@@ -240,13 +240,13 @@ namespace QBTool.UserControls.QingBiaoStep
         private void btnCopyTBTZ_Click(object sender, RoutedEventArgs e)
         {
             string strJqm = Convert.ToString(lblJqm.Content);
-            string strJQTZM = Convert.ToString(lblJqm_JQTZMLblText.Content);
+            string strJQTZM = Convert.ToString(lblJqm_JQTZMLblText.ToolTip ?? lblJqm_JQTZMLblText.Content);
             string strWybm = Convert.ToString(lblWYBM.Content);
-            string strCjbs = Convert.ToString(lblJqm_BSCJBSLblText.Content);
+            string strCjbs = Convert.ToString(lblJqm_BSCJBSLblText.ToolTip ?? lblJqm_BSCJBSLblText.Content);
 
             // Each field ends with CRLF. The order is lblJqm, machine feature, lblWYBM, creation
-            // GUID. The GUID is read back from its label, so if it was cut to 38 characters the
-            // copied text is cut as well.
+            // GUID. The GUID and machine feature are read from the label tooltips, which hold the
+            // full values, so text cut for display is copied whole.
             string strTbtz = strJqm + "\r\n" + strJQTZM + "\r\n" +
                 strWybm + "\r\n" + strCjbs + "\r\n";
 
