@@ -168,6 +168,7 @@ namespace QBTool.UserControls.anbiaoUC
             {
                 Log.Write2LogFiles("获取检测结果失败:" + ex.Message + Environment.NewLine + ex.StackTrace);
                 ShowMessageForm("获取检测结果失败!请在检查后台Python服务是否启动!");
+                return;
             }
 
             // Queued after the SetCheckResult calls, so the dispatcher runs it once the failures
@@ -646,9 +647,9 @@ namespace QBTool.UserControls.anbiaoUC
 
                 foreach (anbiaoCheckPoint anbiao in CheckPointList.Items)
                 {
-                    // Only passed items go back to DOING and can be counted again. NONE items just
-                    // get their image reset, and ERROR items are left as they are.
-                    if (anbiao.picTag.ToString().Equals("OK"))
+                    // Passed and failed items go back to DOING and can be counted again. NONE items just
+                    // get their image reset.
+                    if (anbiao.picTag.ToString().Equals("OK") || anbiao.picTag.ToString().Equals("ERROR"))
                     {
                         anbiao.picTag = "DOING";
                         anbiao.SetImage(0);
