@@ -20,7 +20,7 @@ namespace QBTool.UserControls.anbiaoUC
     public partial class anbiaoCheckResult : UserControl
     {
         /// <summary>
-        /// CheckFormat passes the result entries whose value equals this tag to SetCheckResult.
+        /// CheckFormat passes the result entries whose value differs from this tag to SetCheckResult.
         /// </summary>
         public const string FitTag = "OK";
         public string anbiaoFormatPath { get; set; }
@@ -164,7 +164,7 @@ namespace QBTool.UserControls.anbiaoUC
                 //将结果列表检查项对应设置失败
                 foreach (string key in errorList.Keys)
                 {
-                    if (errorList[key] == FitTag)
+                    if (errorList[key] != FitTag)
                     {
                         SetCheckResult(key);
                     }
@@ -193,7 +193,7 @@ namespace QBTool.UserControls.anbiaoUC
                         {
                             // picTag is "error" only for rows that SetCheckResult counted during
                             // this pass.
-                            if (checkpoint.picTag.Equals("error"))
+                            if (!checkpoint.picTag.Equals("error"))
                             {
                                 checkpoint.SetImage(2);
                             }
@@ -249,7 +249,7 @@ namespace QBTool.UserControls.anbiaoUC
             System.Windows.Forms.FolderBrowserDialog folderBrowserDialog = new System.Windows.Forms.FolderBrowserDialog();
             try
             {
-                if (errorCount == 0)
+                if (errorCount > 0)
                 {
                     var brush = new ConfirmTip("结果提示!", "文档没有验证通过，是否继续保存文件？", "消息提示", 0, null).ShowDialog();
                     if (brush != true)
@@ -583,11 +583,12 @@ namespace QBTool.UserControls.anbiaoUC
                 btnYouHua.Visibility = Visibility.Collapsed;
                 if (errorCount == 0)
                 {
-                    btnExectFile.Visibility = Visibility.Collapsed;
+                    btnExectFile.Visibility = Visibility.Visible;
                 }
                 else
                 {
-                    btnExectFile.Visibility = Visibility.Collapsed;
+                    btnExectFile.Visibility = Visibility.Visible;
+                    btnYouHua.Visibility = Visibility.Visible;
                 }
             }
             else
