@@ -84,9 +84,9 @@ namespace AFJGgoDSjSS5XMVhe4
                 entity_Qtmx2.ID = row2["strID"].ToString();
                 entity_Qtmx2.Code = row2["strCode"].ToString();
                 entity_Qtmx2.Unit = row2["strUnit"].ToString();
-                entity_Qtmx2.Number = Convert.ToDecimal(row2["dNumber"]);
-                entity_Qtmx2.dRate = Convert.ToDecimal(row2["dRate"]);
-                entity_Qtmx2.dResult = Convert.ToDecimal(row2["dTotal"]);
+                entity_Qtmx2.Number = Convert.ToDecimal((!(row2["dNumber"].ToString() == "")) ? row2["dNumber"].ToString() : "0");
+                entity_Qtmx2.dRate = Convert.ToDecimal((!(row2["dRate"].ToString() == "")) ? row2["dRate"].ToString() : "0");
+                entity_Qtmx2.dResult = Convert.ToDecimal((!(row2["dTotal"].ToString() == "")) ? row2["dTotal"].ToString() : "0");
                 list3.Add(entity_Qtmx2);
             }
             // For every BT_ProjectInfo row, this looks for project rows whose TreeID equals that
@@ -111,9 +111,9 @@ namespace AFJGgoDSjSS5XMVhe4
                         pdf.AddToCell2("");
                         pdf.AddToCell2("");
                         // The category subtotal comes from the heading row's own dTotal, not from
-                        // summing the items. If several headings match, each overwrites it and the
-                        // last one is printed.
-                        num2 = entity_Qtmx4.dResult;
+                        // summing the items. If several headings match, their totals are added
+                        // together.
+                        num2 += entity_Qtmx4.dResult;
                         foreach (System.Data.DataRow row3 in dTable.Rows)
                         {
                             if (itemId == row3["strTreeID"].ToString() && row3["strCode"].ToString() == "A")
@@ -156,7 +156,7 @@ namespace AFJGgoDSjSS5XMVhe4
                         pdf.AddToCell2("");
                         pdf.AddToCell2("");
                         pdf.AddToCell2("");
-                        num3 = entity_Qtmx6.dResult;
+                        num3 += entity_Qtmx6.dResult;
                         foreach (System.Data.DataRow row4 in dTable.Rows)
                         {
                             if (itemId2 == row4["strTreeID"].ToString() && row4["strCode"].ToString() == "B")
@@ -190,7 +190,7 @@ namespace AFJGgoDSjSS5XMVhe4
                         pdf.AddToCell2("");
                         pdf.AddToCell2("");
                         pdf.AddToCell2("");
-                        num4 = entity_Qtmx8.dResult;
+                        num4 += entity_Qtmx8.dResult;
                         foreach (System.Data.DataRow row5 in dTable.Rows)
                         {
                             if (itemId3 == row5["strTreeID"].ToString() && row5["strCode"].ToString() == "C")
