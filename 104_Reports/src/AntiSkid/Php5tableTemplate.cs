@@ -117,14 +117,13 @@ namespace AntiSkid
             rowindex++;
             i++;
             // The label embeds i - 1, the sequence number of the row just before this one. The
-            // amount is (items total - discount) * count / 100 and leaves the fee out; with items
-            // 1000, discount 30 and count 5 it is 970 * 5 / 100 = 48.5.
-            php5_add_ghlast(pdfGen, i, rowindex, San2jqrSHLhG0DH5YI.pZvWFg9OZt9et9yOIw.zSwbnENB4y(66082) + (i - 1).ToString() + San2jqrSHLhG0DH5YI.pZvWFg9OZt9et9yOIw.zSwbnENB4y(66094) + (nodeghxiao as XmlElement).GetAttribute(San2jqrSHLhG0DH5YI.pZvWFg9OZt9et9yOIw.zSwbnENB4y(65922)) + San2jqrSHLhG0DH5YI.pZvWFg9OZt9et9yOIw.zSwbnENB4y(66108), (newTotalval - gongdisPercent) * gongCount / 100);
+            // amount is (items total + fee - discount) * count / 100; with items 1000, fee 50,
+            // discount 30 and count 5 it is 1020 * 5 / 100 = 51.
+            php5_add_ghlast(pdfGen, i, rowindex, San2jqrSHLhG0DH5YI.pZvWFg9OZt9et9yOIw.zSwbnENB4y(66082) + (i - 1).ToString() + San2jqrSHLhG0DH5YI.pZvWFg9OZt9et9yOIw.zSwbnENB4y(66094) + (nodeghxiao as XmlElement).GetAttribute(San2jqrSHLhG0DH5YI.pZvWFg9OZt9et9yOIw.zSwbnENB4y(65922)) + San2jqrSHLhG0DH5YI.pZvWFg9OZt9et9yOIw.zSwbnENB4y(66108), (newTotalval + gongdispay - gongdisPercent) * gongCount / 100);
             rowindex++;
             i++;
-            // Convert.ToInt32 throws on a value that is not a whole number, so this attribute must
-            // hold an integer string.
-            php5_add_ghlast(pdfGen, i, rowindex, San2jqrSHLhG0DH5YI.pZvWFg9OZt9et9yOIw.zSwbnENB4y(66142), System.Convert.ToInt32(chaptertitle));
+            // Uses the summary amount parsed above, so a decimal or empty attribute is accepted.
+            php5_add_ghlast(pdfGen, i, rowindex, San2jqrSHLhG0DH5YI.pZvWFg9OZt9et9yOIw.zSwbnENB4y(66142), gongdis);
             // The table goes into the chapter only after every row is written, so all cells are in
             // it when it is placed.
             pdfGen.AddInChapter(tb, ch_heji);
