@@ -62,8 +62,8 @@ namespace App.Cover
             {
                 XmlElement elem = (XmlElement)node;
                 pdfGenerate.AddToCell2(elem.GetAttribute("序号"));
-                pdfGenerate.AddToCell2_Left(elem.GetAttribute("计费基础"), 1, 1);
-                pdfGenerate.AddToCell2(elem.GetAttribute("备注"));
+                pdfGenerate.AddToCell2_Left(elem.GetAttribute("费用名称"), 1, 1);
+                pdfGenerate.AddToCell2(elem.GetAttribute("计费基础"));
                 pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(elem.GetAttribute("金额")), 1, 1);
                 pdfGenerate.AddToCell2_Left(elem.GetAttribute("说明"), 1, 1);
             }
