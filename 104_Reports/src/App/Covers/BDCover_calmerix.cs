@@ -288,7 +288,7 @@ namespace App.Covers
                     + strInput.Substring(i, 1) + strNW.Substring(strInput.Length - 4 - i, 1);
             }
             // A zero tail ends the words with 整. Otherwise the 角 and 分 digits are appended.
-            if (strInput.Substring(strInput.Length - 3) == "000")//判断是否为整数（即小数点后三位是否为零）；如果是，结尾就加一个"整"字 
+            if (strInput.Substring(strInput.Length - 3) == ".00")//判断是否为整数（即小数点后两位是否为零）；如果是，结尾就加一个"整"字 
             {
                 str1 += "整";
             }
@@ -328,10 +328,10 @@ namespace App.Covers
             {
                 str1 = str1.Replace("零亿", "亿");
             }
-            // This maps each upper-case digit to the character at the same position in strNW2.
-            for (int j = 0; j < 19; j++)
+            // This maps each digit to the upper-case numeral at the same position in strNW1.
+            for (int j = 0; j < strNW1.Length; j++)
             {
-                str1 = str1.Replace(strNW1.Substring(j, 1), strNW2.Substring(j, 1));
+                str1 = str1.Replace(j.ToString(), strNW1.Substring(j, 1));
             }
             return str1;
         }
