@@ -296,7 +296,7 @@ namespace App.Covers
             int i = 0;
             string bignumber = "零壹贰叁肆伍陆柒捌玖";
             string unit = "元万亿";
-            string endnumber = "零拾万仟佰拾亿仟佰拾万仟佰拾元角分元整";
+            string endnumber = "元拾佰仟万拾佰仟亿拾佰仟万拾佰仟角分元整";
 
             string intsmallnumber = smallnum.ToString();
             if (intsmallnumber.IndexOf(".") > 0)
@@ -309,7 +309,7 @@ namespace App.Covers
             {
                 return "对不起暂时只能写16位以内的小写金额!";
             }
-            bigstr = string.Format("{0:D16}", smallnum);// 0000000000000100.00
+            bigstr = string.Format("{0:0000000000000000.00}", smallnum);// 0000000000000100.00
             for (i = 0; i < bigstr.Length - 3; i++)
             {
                 morestr += bigstr.Substring(i, 1) + endnumber.Substring(bigstr.Length - 4 - i, 1);
@@ -353,9 +353,9 @@ namespace App.Covers
             {
                 morestr = morestr.Replace("拾", ".");
             }
-            for (i = 0; i < 19; i++)
+            for (i = 0; i < 10; i++)
             {
-                morestr = morestr.Replace(bignumber.Substring(i, 1), unit.Substring(i, 1));
+                morestr = morestr.Replace(i.ToString(), bignumber.Substring(i, 1));
             }
             return morestr;
         }
