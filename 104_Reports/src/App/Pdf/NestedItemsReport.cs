@@ -90,9 +90,6 @@ namespace App.Pdf
 				// child::node() also returns text and comment nodes, so this cast assumes the node
 				// has only element children.
 				XmlElement childElement = (XmlElement)child;
-				// The recursion runs before this child's own row is written, so rows from deeper
-				// levels come out above their parent's row.
-				WriteChildRows(pdfGenerate,globalCache,paraList,child);
 				pdfGenerate.AddToCell2(childElement.GetAttribute("序号"));
 				pdfGenerate.AddToCell2_Left(childElement.GetAttribute("名称"),1,1);
 				pdfGenerate.AddToCell2(childElement.GetAttribute("在招标文件中指定的品牌"));
@@ -119,6 +116,8 @@ namespace App.Pdf
 						pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(childElement2.GetAttribute("自设投标单价")),1,1);
 						pdfGenerate.AddToCell2_Left(childElement2.GetAttribute("备注"),1,1);
 					}
+					// Rows from deeper levels follow the row of the grandchild they belong to.
+					WriteChildRows(pdfGenerate,globalCache,paraList,child2);
 				}
 			}
 		}
