@@ -70,8 +70,7 @@ namespace App.Pdf
                 else
                 {
                     // Items with no section parent get no group header. Moving from a group to
-                    // such items adds no subtotal row, so their amounts are still added to the
-                    // running subtotal.
+                    // such items closes that group with its subtotal row first.
                     nodeOnePare = null;
                 }
                 // Groups are compared by node reference. An item's group is its section parent, or
@@ -82,7 +81,7 @@ namespace App.Pdf
                     preNodePare = nodeOnePare;
                     if (preNodePare != null)
                     {
-                        // bFlag is false only before the first group, so no subtotal row is
+                        // bFlag is false while no group is open, so no subtotal row is
                         // written ahead of the first header.
                         if (bFlag)
                         {
@@ -107,6 +106,13 @@ namespace App.Pdf
                         pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(preNodePare.Attributes[StringTable.Get(1996)].Value), 1, 1);
                         strSecCname = preNodePare.Attributes[StringTable.Get(1922)].Value;
                         bFlag = true;
+                    }
+                    else if (bFlag)
+                    {
+                        pdfGenerate.AddToCell2(strSecCname + StringTable.Get(2956), 1, 5);
+                        pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(Math.Round(decTotalXJ, 2, MidpointRounding.AwayFromZero).ToString()), 1, 1);
+                        decTotalXJ = 0;
+                        bFlag = false;
                     }
                 }
                 XmlElement element = ((XmlElement) nodeOne);
