@@ -99,9 +99,10 @@ namespace App.Pdf.Sections
             int num2 = globalCache.TbrDFSS.IndexOf(global::StringTable.StringTable.oq6ct22bHI(13200));
             int num3 = globalCache.TbrDFSS.IndexOf(global::StringTable.StringTable.oq6ct22bHI(13206));
             // TbrDFSS is split at three delimiter strings into three underlined parts, each
-            // followed by its delimiter. A value lacking the first delimiter makes IndexOf return
-            // -1 and Substring throw.
-            string text2 = globalCache.TbrDFSS.Substring(0, num);
+            // followed by its delimiter. A value lacking a delimiter, or with them out of order, is
+            // written whole in the first part and leaves the other two parts blank.
+            bool flag = num >= 0 && num2 > num && num3 > num2;
+            string text2 = flag ? globalCache.TbrDFSS.Substring(0, num) : globalCache.TbrDFSS;
             Chunk chunk4 = new Chunk(global::StringTable.StringTable.oq6ct22bHI(2836) + text2 + global::StringTable.StringTable.oq6ct22bHI(2836), pdfGenerate.SetFont(global::StringTable.StringTable.oq6ct22bHI(320), 9f));
             chunk4.SetUnderline(0.1f, -2f);
             paragraph.Add(chunk4);
@@ -109,15 +110,14 @@ namespace App.Pdf.Sections
             // The middle segment runs from just after the first delimiter up to the second, so its
             // length is num2 minus (num + 1); with delimiters at 4 and 9 this takes the four
             // characters at positions 5 to 8.
-            string text3 = globalCache.TbrDFSS.Substring(num + 1, num2 - (num + 1));
+            string text3 = flag ? globalCache.TbrDFSS.Substring(num + 1, num2 - (num + 1)) : string.Empty;
             Chunk chunk5 = new Chunk(global::StringTable.StringTable.oq6ct22bHI(2836) + text3 + global::StringTable.StringTable.oq6ct22bHI(2836), pdfGenerate.SetFont(global::StringTable.StringTable.oq6ct22bHI(320), 9f));
             chunk5.SetUnderline(0.1f, -2f);
             paragraph.Add(chunk5);
             paragraph.Add(new Chunk(global::StringTable.StringTable.oq6ct22bHI(13200), pdfGenerate.SetFont(global::StringTable.StringTable.oq6ct22bHI(320), 9f)));
             // The same arithmetic takes the third segment between the second and third delimiters.
-            // The three delimiters must appear in this order, or the computed length goes negative
-            // and Substring throws.
-            string text4 = globalCache.TbrDFSS.Substring(num2 + 1, num3 - (num2 + 1));
+            // The three delimiters must appear in this order for the segments to be split out.
+            string text4 = flag ? globalCache.TbrDFSS.Substring(num2 + 1, num3 - (num2 + 1)) : string.Empty;
             Chunk chunk6 = new Chunk(global::StringTable.StringTable.oq6ct22bHI(2836) + text4 + global::StringTable.StringTable.oq6ct22bHI(2836), pdfGenerate.SetFont(global::StringTable.StringTable.oq6ct22bHI(320), 9f));
             chunk6.SetUnderline(0.1f, -2f);
             paragraph.Add(chunk6);
