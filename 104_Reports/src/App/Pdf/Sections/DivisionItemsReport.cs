@@ -104,23 +104,23 @@ namespace App.Pdf.Sections
             };
             pdfPTable.AddCell(cell);
             phrase = new Paragraph();
-            // TbrDFSS must hold 年, 月 and 日 in that order; if any is missing IndexOf returns -1 and
-            // Substring throws. For "2020年5月6日", num=4, num2=6, num3=8, giving "2020", "5" and
-            // "6".
+            // TbrDFSS should hold 年, 月 and 日 in that order; a part whose markers are missing or
+            // out of order is left blank. For "2020年5月6日", num=4, num2=6, num3=8, giving "2020",
+            // "5" and "6".
             int num = globalCache.TbrDFSS.IndexOf("年");
             int num2 = globalCache.TbrDFSS.IndexOf("月");
             int num3 = globalCache.TbrDFSS.IndexOf("日");
-            string text2 = globalCache.TbrDFSS.Substring(0, num);
+            string text2 = (num >= 0) ? globalCache.TbrDFSS.Substring(0, num) : "";
             Chunk chunk4 = new Chunk("        " + text2 + "        ", pdfGenerate.SetFont("华文仿宋", 9f));
             chunk4.SetUnderline(0.1f, -2f);
             phrase.Add(chunk4);
             phrase.Add(new Chunk("年", pdfGenerate.SetFont("华文仿宋", 9f)));
-            string text3 = globalCache.TbrDFSS.Substring(num + 1, num2 - (num + 1));
+            string text3 = (num >= 0 && num2 > num) ? globalCache.TbrDFSS.Substring(num + 1, num2 - (num + 1)) : "";
             Chunk chunk5 = new Chunk("        " + text3 + "        ", pdfGenerate.SetFont("华文仿宋", 9f));
             chunk5.SetUnderline(0.1f, -2f);
             phrase.Add(chunk5);
             phrase.Add(new Chunk("月", pdfGenerate.SetFont("华文仿宋", 9f)));
-            string text4 = globalCache.TbrDFSS.Substring(num2 + 1, num3 - (num2 + 1));
+            string text4 = (num2 >= 0 && num3 > num2) ? globalCache.TbrDFSS.Substring(num2 + 1, num3 - (num2 + 1)) : "";
             Chunk chunk6 = new Chunk("        " + text4 + "        ", pdfGenerate.SetFont("华文仿宋", 9f));
             chunk6.SetUnderline(0.1f, -2f);
             phrase.Add(chunk6);
