@@ -123,23 +123,24 @@ namespace App.Pdf.Sections
             pdfpcell.Border = 0;
             pdfptable.AddCell(pdfpcell);
             paragraph = new Paragraph();
-            // TbrDFSS must hold at least three commas; if any is missing, IndexOf returns -1 and
-            // the Substring calls below throw. Only the text before the third comma is printed, so
+            // Commas missing from TbrDFSS are supplied at its end, so absent parts print empty.
+            // Only the text before the third comma is printed, so
             // "a,b,c,d" prints a, b and c, each padded and underlined, and d is dropped.
-            int num = globalCache.TbrDFSS.IndexOf(",");
-            int num2 = globalCache.TbrDFSS.IndexOf(",", num + 1);
-            int num3 = globalCache.TbrDFSS.IndexOf(",", num2 + 1);
-            string content = globalCache.TbrDFSS.Substring(0, num);
+            string tbrDFSS = globalCache.TbrDFSS + ",,,";
+            int num = tbrDFSS.IndexOf(",");
+            int num2 = tbrDFSS.IndexOf(",", num + 1);
+            int num3 = tbrDFSS.IndexOf(",", num2 + 1);
+            string content = tbrDFSS.Substring(0, num);
             Chunk chunk2 = new Chunk("              " + content + "              ", pdfGenerate.SetFont("宋体", 9f));
             chunk2.SetUnderline(0.1f, -2f);
             paragraph.Add(chunk2);
             paragraph.Add(new Chunk(",", pdfGenerate.SetFont("宋体", 9f)));
-            string content2 = globalCache.TbrDFSS.Substring(num + 1, num2 - (num + 1));
+            string content2 = tbrDFSS.Substring(num + 1, num2 - (num + 1));
             Chunk chunk3 = new Chunk("              " + content2 + "              ", pdfGenerate.SetFont("宋体", 9f));
             chunk3.SetUnderline(0.1f, -2f);
             paragraph.Add(chunk3);
             paragraph.Add(new Chunk(",", pdfGenerate.SetFont("宋体", 9f)));
-            string content3 = globalCache.TbrDFSS.Substring(num2 + 1, num3 - (num2 + 1));
+            string content3 = tbrDFSS.Substring(num2 + 1, num3 - (num2 + 1));
             Chunk chunk4 = new Chunk("              " + content3 + "              ", pdfGenerate.SetFont("宋体", 9f));
             chunk4.SetUnderline(0.1f, -2f);
             paragraph.Add(chunk4);
