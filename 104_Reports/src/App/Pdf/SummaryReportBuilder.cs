@@ -18,13 +18,13 @@ namespace App.Pdf
         static PdfPTable BuildTable(PDFGenerate pdfGenerate)
         {
             float[]  strCell= new float[]{1, 4,4,2};
-            PdfPTable table = pdfGenerate.CreatePDFTable(5, strCell);
+            PdfPTable table = pdfGenerate.CreatePDFTable(4, strCell);
             table.HeaderRows = 1;//第一行为固定行
             pdfGenerate.SetFont("STXINWEI", 9);
             pdfGenerate.AddToCell2("序号");
             pdfGenerate.AddToCell2("费用名称");
-            pdfGenerate.AddToCell2("费用金额");
             pdfGenerate.AddToCell2("备注");
+            pdfGenerate.AddToCell2("费用金额");
             return table;
         }
         /// <summary>
