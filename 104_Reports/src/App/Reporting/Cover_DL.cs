@@ -141,8 +141,8 @@ namespace App.Reporting
                 cb0.ShowTextAligned(0, str1, pdfGenerate.GetPageSize().Left + 200, 282 - yz + (yz1 - 1) * 20 - i * 20, 0);
             }
             cb0.ShowTextAligned(0, StringResources.StringResources.GetString(4988), pdfGenerate.GetPageSize().Left + 35, 200 - yz, 0);
-            // The value must be empty or have at least three '-'-separated parts. Anything else
-            // makes sendTime[1] or sendTime[2] throw.
+            // The value is split into '-'-separated parts. Parts that are missing are printed
+            // blank.
             string[] sendTime = eleTop.GetAttribute(StringResources.StringResources.GetString(5096)).Split('-');
             if (eleTop.GetAttribute(StringResources.StringResources.GetString(5096)).Length == 0)
             {
@@ -153,7 +153,7 @@ namespace App.Reporting
             }
             else
             {
-                projectno = string.Format(StringResources.StringResources.GetString(5108), sendTime[0], sendTime[1], sendTime[2]);
+                projectno = string.Format(StringResources.StringResources.GetString(5108), sendTime[0], sendTime.Length > 1 ? sendTime[1] : "", sendTime.Length > 2 ? sendTime[2] : "");
                 cb0.ShowTextAligned(0, projectno, pdfGenerate.GetPageSize().Left + 200, 202 - yz, 0);
             }
             cb0.SetFontAndSize(pdfGenerate.SetBaseFont(), 10);
