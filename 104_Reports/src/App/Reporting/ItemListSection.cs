@@ -21,7 +21,7 @@ namespace App.Reporting
             // These seven relative widths match the seven header cells and the seven cells added
             // per data row.
             float[] widths = new float[] { 2f, 4f, 3f, 2f, 2f, 2f, 2f };
-            PdfPTable gylTable = pdfGenerate.CreatePDFTable(4, widths);
+            PdfPTable gylTable = pdfGenerate.CreatePDFTable(7, widths);
             // The seven header cells must stay in the same order as the seven cells written for
             // each row in WriteCbrgycl, or the columns will shift.
             pdfGenerate.AddToCell2(StringResources.StringResources.GetString(1374));
