@@ -57,6 +57,7 @@ namespace App.Reporting
             ProcNode(arrData, node_TBJGHZB);
             string strDWGC_name = "";
             decimal total = 0;
+            decimal subtotal = 0;
             int intIndex = 1;
             bool blnHBDWGC = false;
             System.Xml.XmlNode rowDWGC = null;
@@ -89,10 +90,10 @@ namespace App.Reporting
                         // for the first group, so no subtotal comes before it.
                         if (blnHBDWGC)
                         {
-                            // The label spans five columns and the empty cell fills the sixth,
+                            // The label spans five columns and the subtotal cell fills the sixth,
                             // keeping the row six cells wide.
                             pdfGenerate.AddToCell2(strDWGC_name + "小计", 1, 5);
-                            pdfGenerate.AddToCell2("");
+                            pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(Math.Round(subtotal, 2, MidpointRounding.AwayFromZero).ToString()), 1, 1);
                         }
                         pdfGenerate.AddToCell2(rowDWGC.Attributes["值1"].Value); //序号
                         pdfGenerate.AddToCell2_Left(rowDWGC.Attributes["值2"].Value, 1, 1); //单位工程名称
@@ -103,6 +104,7 @@ namespace App.Reporting
                         strDWGC_name = rowDWGC.Attributes["值2"].Value;
                         blnHBDWGC = true;
                     }
+                    subtotal = 0;
                 }
 
                 System.Xml.XmlElement row = (System.Xml.XmlElement)itemNode;
@@ -110,6 +112,12 @@ namespace App.Reporting
                 pdfGenerate.AddToCell2_Left(row.GetAttribute("值2").ToString(), 1, 1); //单位工程名称
                 pdfGenerate.AddToCell2(row.GetAttribute("值3").ToString());
                 pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(row.GetAttribute("值4").ToString()), 1, 1);
+                decimal je;
+                if (decimal.TryParse(row.GetAttribute("值4"), out je))
+                {
+                    total += je;
+                    subtotal += je;
+                }
                 pdfGenerate.AddToCell2("");//二次报价后金额
                 pdfGenerate.AddToCell2("");//评标下浮率%%
                 intIndex++;
@@ -119,7 +127,7 @@ namespace App.Reporting
             if (rowDWGC != null)
             {
                 pdfGenerate.AddToCell2(rowDWGC.Attributes["值2"].Value + "小计", 1, 5);
-                pdfGenerate.AddToCell2("");
+                pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(Math.Round(subtotal, 2, MidpointRounding.AwayFromZero).ToString()), 1, 1);
             }
             pdfGenerate.AddToCell2("汇总", 1, 5);
             // Uses away-from-zero rounding, so 2.345 becomes 2.35.
