@@ -73,9 +73,6 @@ namespace App.Reporting
             foreach (System.Xml.XmlNode itemNode in nodes)
             {
                 System.Xml.XmlElement row = (System.Xml.XmlElement)itemNode;
-                // The recursion runs before this item's own row is written, so nested items appear
-                // above their parent.
-                ProcNode(pdfGenerate, globalCache, table, itemNode, ref total);
                 pdfGenerate.AddToCell2(row.GetAttribute("值1"));
                 pdfGenerate.AddToCell2_Left(row.GetAttribute("值2"), 1, 1);
                 pdfGenerate.AddToCell2(row.GetAttribute("值3"));
@@ -100,6 +97,8 @@ namespace App.Reporting
                     {
                         total = total + Convert.ToDecimal(row2.GetAttribute("值4") == "" ? "0" : row2.GetAttribute("值4"));
                     }
+                    // Items nested below a child row are written after that row.
+                    ProcNode(pdfGenerate, globalCache, table, itemNode2, ref total);
                 }
             }
         }
