@@ -15,7 +15,7 @@ namespace App.Reporting
         {
             o.SetFont("SimSun", 9, Font.BOLD);
             float[] widths = new float[] { 3.0f, 3.0f, 3.0f };
-            PdfPTable pTable = o.CreatePDFTable(4, widths);
+            PdfPTable pTable = o.CreatePDFTable(3, widths);
             o.AddToCell2("合同包号");
             o.AddToCell2("子目编码");
             o.AddToCell2("预算金额");
