@@ -15,7 +15,7 @@ namespace App.Reporting
         {
             o.SetFont("SimSun", 9, Font.BOLD);
             float[] widths = new float[] { 2.0f, 4.0f, 2.0f, 2.0f, 2.0f, 2.0f, 2.0f };
-            PdfPTable pTable = o.CreatePDFTable(4, widths);
+            PdfPTable pTable = o.CreatePDFTable(7, widths);
             o.AddToCell2("类别编号");
             o.AddToCell2("类别名称");
             o.AddToCell2("计量单位");
