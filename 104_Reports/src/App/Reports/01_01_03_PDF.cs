@@ -409,7 +409,7 @@ namespace App.Reports
                     addHeight2 = addHeight2 + 20;
                 }
                 cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT,
-               (@"使用单位："),
+               (@"文件编号："),
                85,
                pdfGenerate.GetPageSize().Height - 200 - addHeight - addHeight2,
                0);
@@ -419,7 +419,7 @@ namespace App.Reports
                    pdfGenerate.GetPageSize().Height - 198 - addHeight - addHeight2, 0);
 
                 cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT,
-                   (@"文件编号："),
+                   (@"招标代理机构："),
                    85,
                    pdfGenerate.GetPageSize().Height - 230 - addHeight - addHeight2, 0);
                 strValue = strZBDLJGMC;
