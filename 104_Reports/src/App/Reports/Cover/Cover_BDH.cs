@@ -189,12 +189,12 @@ namespace App.Reports.Cover
             title = element.GetAttribute("endtimeyear");//截标时间
             if (title.Length == 0)
             {
-                cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "开标时间:", pdfGenerate.GetPageSize().Left + 305, top, 0);
+                cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "截标时间:", pdfGenerate.GetPageSize().Left + 305, top, 0);
             }
             else
             {
                 DateTime dt = System.Convert.ToDateTime(title);
-                String stitle = "开标时间：" + dt.ToString("yyyy年MM月dd日");
+                String stitle = "截标时间：" + dt.ToString("yyyy年MM月dd日");
                 cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, stitle, pdfGenerate.GetPageSize().Left + 305, top, 0);
             }
             cb.SetFontAndSize(pdfGenerate.SetBaseFont(), 10);
@@ -376,12 +376,12 @@ namespace App.Reports.Cover
             title = element.GetAttribute("endtimeyear");//截标时间
             if (title.Length == 0)
             {
-                cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "开标时间：", pdfGenerate.GetPageSize().Left + 315, 130 - qj, 0);
+                cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "截标时间：", pdfGenerate.GetPageSize().Left + 315, 130 - qj, 0);
             }
             else
             {
                 DateTime dt = System.Convert.ToDateTime(title);
-                String stitle = "开标时间：" + dt.ToString("yyyy年MM月dd日");
+                String stitle = "截标时间：" + dt.ToString("yyyy年MM月dd日");
                 cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, stitle, pdfGenerate.GetPageSize().Left + 315, 130 - qj, 0);
             }
 
