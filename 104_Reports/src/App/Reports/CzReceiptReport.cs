@@ -73,7 +73,7 @@ namespace App.Reports
             // The total row follows all data rows, and the table joins the section only once it is
             // complete.
             pdfGenerate.AddToCell2("合计:", 1, 5);
-            pdfGenerate.AddToCell2_Right("");
+            pdfGenerate.AddToCell2_Right(Alvorio.ZTB.Core.PDFGenerate.ConvertJE(je.ToString()));
 
 
             pdfGenerate.AddInSection(table, section1);
