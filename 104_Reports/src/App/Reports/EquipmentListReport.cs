@@ -78,8 +78,8 @@ namespace App.Reports
                 // that is not a number still throws.
                 value = System.Convert.ToDecimal((xmlElement.GetAttribute("FTZDJ") == "") ? "0" : xmlElement.GetAttribute("FTZDJ"));
                 pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(xmlElement.GetAttribute("BHSHJ")), 1, 1);
-                value2 = System.Convert.ToDecimal((xmlElement.GetAttribute("BHSHJ") == "") ? "0" : xmlElement.GetAttribute("BHSHJ"));
-                // The total is FTZDJ × BHSHJ rounded to 2 places, e.g. 12.5 × 3 = 37.50. This adds
+                value2 = System.Convert.ToDecimal((xmlElement.GetAttribute("ZYSL") == "") ? "0" : xmlElement.GetAttribute("ZYSL"));
+                // The total is FTZDJ × ZYSL rounded to 2 places, e.g. 12.5 × 3 = 37.50. This adds
                 // a seventh cell, while the header declares eight columns.
                 pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(Math.Round(value * value2, 2).ToString()), 1, 1);
                 // The counter is raised here, after the row's cells, so the row shows its number
