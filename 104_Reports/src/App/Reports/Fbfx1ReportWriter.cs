@@ -185,6 +185,7 @@ namespace App.Reports
 				}
 				else
 				{
+					pdfGenerate.AddToCell2((iCount++).ToString());
 					pdfGenerate.AddToCell2(ele1.GetAttribute(ResourceStrings.Strings.A18bB7gd1Y(16)));
 					pdfGenerate.AddToCell2_Left(ele1.GetAttribute(ResourceStrings.Strings.A18bB7gd1Y(318)), 1, 1);
 					pdfGenerate.AddToCell2(ele1.GetAttribute(ResourceStrings.Strings.A18bB7gd1Y(40)));
