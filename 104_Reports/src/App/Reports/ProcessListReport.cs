@@ -69,13 +69,14 @@ namespace App.Reports
                     pdfGenerate.AddToCell2(xmlElement.GetAttribute("ZYSL"));
                     double num2 = System.Convert.ToDouble((xmlElement.GetAttribute("FTZDJ") == "") ? "0" : xmlElement.GetAttribute("FTZDJ"));
                     double num3 = System.Convert.ToDouble((xmlElement.GetAttribute("BHSHJ") == "") ? "0" : xmlElement.GetAttribute("BHSHJ"));
+                    double num4 = System.Convert.ToDouble((xmlElement.GetAttribute("ZYSL") == "") ? "0" : xmlElement.GetAttribute("ZYSL"));
                     // The unit price is shown to 3 places and the other price to 2.
                     pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(Math.Round(num2, 3).ToString()), 1, 1);
                     pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(Math.Round(num3, 2).ToString()), 1, 1);
                     // The total uses the unrounded values, e.g. 1.2345 × 2.005 = 2.4752 rounds to
-                    // 2.48. It can therefore differ from the product of the two rounded figures
-                    // shown beside it.
-                    pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(Math.Round(num2 * num3, 2).ToString()), 1, 1);
+                    // 2.48. It can therefore differ from the product of the quantity and the rounded
+                    // unit price shown in the row.
+                    pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(Math.Round(num4 * num2, 2).ToString()), 1, 1);
                 }
             }
             pdfGenerate.AddInSection(pdfTable, section);
