@@ -87,9 +87,9 @@ namespace App.Reports
                 pdfGenerate.AddToCell2_Right(PDFGenerate.TrimDouble((object)xmlElement.GetAttribute("DJ")), 1, 1);
                 // An empty attribute is read as zero so Convert.ToDecimal does not throw. A
                 // non-numeric value still throws.
-                sl = Convert.ToDecimal(xmlElement.GetAttribute("DJ") == "" ? "0" : xmlElement.GetAttribute("DJ"));
+                sl = Convert.ToDecimal(xmlElement.GetAttribute("SL") == "" ? "0" : xmlElement.GetAttribute("SL"));
                 pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE((xmlElement.GetAttribute("YT"))), 1, 1);
-                dj = Convert.ToDecimal(xmlElement.GetAttribute("YT") == "" ? "0" : xmlElement.GetAttribute("YT"));
+                dj = Convert.ToDecimal(xmlElement.GetAttribute("DJ") == "" ? "0" : xmlElement.GetAttribute("DJ"));
                 // The product is rounded to two decimals before ConvertJE formats it, e.g. 1.234
                 // times 2 gives 2.468 and prints from 2.47.
                 pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(Math.Round((sl * dj), 2).ToString()), 1, 1);
