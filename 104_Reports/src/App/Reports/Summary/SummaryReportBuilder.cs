@@ -25,7 +25,7 @@ namespace App.Reports.Summary
                 2.0f,
                 3.0f
             };
-            PdfPTable table = pdf.CreatePDFTable(7, widths);
+            PdfPTable table = pdf.CreatePDFTable(5, widths);
             table.HeaderRows = 1;
             {
                 pdf.AddToCell2("序号");
