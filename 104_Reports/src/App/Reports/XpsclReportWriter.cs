@@ -51,12 +51,13 @@ namespace App.Reports
             // A document with no returndata node gives null here, and reading ChildNodes then
             // throws.
             XmlNode nd = globalCache.doc_temp.SelectSingleNode("//returndata");
+            int rowNo = 1;
             foreach (XmlNode node_limit in nd.ChildNodes)
             {
                 // Every child is expected to be an element. A text or comment child gives null,
                 // and GetAttribute then throws.
                 XmlElement eLimit = node_limit as XmlElement;
-                pdfGenerate.AddToCell2(eLimit.GetAttribute("投标人名称"));
+                pdfGenerate.AddToCell2((rowNo++).ToString());
                 pdfGenerate.AddToCell2_Left(eLimit.GetAttribute("楼层"), 1, 1);
                 pdfGenerate.AddToCell2_Left(eLimit.GetAttribute("建设部分"), 1, 1);
                 pdfGenerate.AddToCell2(eLimit.GetAttribute("建筑面积"));
