@@ -52,6 +52,7 @@ namespace App.Reports2
             // listed, in document order.
             System.Xml.XmlNodeList  NodeList =globalCache.doc_temp.SelectNodes("标段信息/单项工程列表/单项工程[@type='yj']/*");
             decimal amount = 0;
+            decimal total = 0;
             // The P, S and H branches differ only in the label of their closing row: 合计, 小计 or
             // 合计(含甲供).
             for (int i = 0; i < NodeList.Count; i++)
@@ -78,7 +79,7 @@ namespace App.Reports2
                         pdfGenerate.AddToCell2(childElement.GetAttribute("单位"));
                         // An empty 费率 is read as zero. Any other text that is not a decimal makes
                         // Convert.ToDecimal throw a FormatException, which ends the whole section.
-                        amount = System.Convert.ToDecimal(childElement.GetAttribute("费率") == "" ? "0" : childElement.GetAttribute("费率"));
+                        amount += System.Convert.ToDecimal(childElement.GetAttribute("费率") == "" ? "0" : childElement.GetAttribute("费率"));
                         pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(childElement.GetAttribute("费率")),1,1);
                         pdfGenerate.AddToCell2("");
                         pdfGenerate.AddToCell2("");
@@ -87,7 +88,9 @@ namespace App.Reports2
                     // Closing row: a label spanning five columns plus one right-aligned cell,
                     // filling all six.
                     pdfGenerate.AddToCell2("合计", 1, 5);
-                    pdfGenerate.AddToCell2_Right("",1,1);
+                    pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(amount.ToString()),1,1);
+                    total += amount;
+                    amount = 0;
                 }
                 else if (element.GetAttribute("type").ToString() == "S")
                 {
@@ -103,14 +106,16 @@ namespace App.Reports2
                         pdfGenerate.AddToCell2(childElement.GetAttribute("xh"));
                         pdfGenerate.AddToCell2_Left(childElement.GetAttribute("费用名称"),1,1);
                         pdfGenerate.AddToCell2(childElement.GetAttribute("单位"));
-                        amount = System.Convert.ToDecimal(childElement.GetAttribute("费率") == "" ? "0" : childElement.GetAttribute("费率"));
+                        amount += System.Convert.ToDecimal(childElement.GetAttribute("费率") == "" ? "0" : childElement.GetAttribute("费率"));
                         pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(childElement.GetAttribute("费率")),1,1);
                         pdfGenerate.AddToCell2("");
                         pdfGenerate.AddToCell2("");
                     }
 
                     pdfGenerate.AddToCell2("小计", 1, 5);
-                    pdfGenerate.AddToCell2_Right("",1,1);
+                    pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(amount.ToString()),1,1);
+                    total += amount;
+                    amount = 0;
                 }
                 else
                     if (element.GetAttribute("type").ToString() == "H")
@@ -127,14 +132,16 @@ namespace App.Reports2
                         pdfGenerate.AddToCell2(childElement.GetAttribute("xh"));
                         pdfGenerate.AddToCell2_Left(childElement.GetAttribute("费用名称"),1,1);
                         pdfGenerate.AddToCell2(childElement.GetAttribute("单位"));
-                        amount = System.Convert.ToDecimal(childElement.GetAttribute("费率") == "" ? "0" : childElement.GetAttribute("费率"));
+                        amount += System.Convert.ToDecimal(childElement.GetAttribute("费率") == "" ? "0" : childElement.GetAttribute("费率"));
                         pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(childElement.GetAttribute("费率")),1,1);
                         pdfGenerate.AddToCell2("");
                         pdfGenerate.AddToCell2("");
                     }
 
                     pdfGenerate.AddToCell2("合计(含甲供)", 1, 5);
-                    pdfGenerate.AddToCell2_Right("",1,1);
+                    pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(amount.ToString()),1,1);
+                    total += amount;
+                    amount = 0;
                 }
                 else
                 {
@@ -146,7 +153,7 @@ namespace App.Reports2
             }
             // The grand total row uses the same five-plus-one layout as the group closing rows.
             pdfGenerate.AddToCell2("总   计", 1, 5);
-            pdfGenerate.AddToCell2("");
+            pdfGenerate.AddToCell2(PDFGenerate.ConvertJE(total.ToString()));
             // The table is added only after all its rows are in place, and the next content then
             // starts on a new page.
             pdfGenerate.AddInSection(table,section);
