@@ -60,7 +60,7 @@ namespace App.Reports2
 
                 pdfGenerate.AddToCell2_Left(BfXE.GetAttribute("C_BID_NAME"), 1, 1);
 
-                // The price goes in column 3 from C_TENDERPRICE. Column 7 and the total use
+                // The price goes in column 3 from C_TENDERPRICE, as does the total. Column 7 uses
                 // C_TENDER_PRICE instead.
                 pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(BfXE.GetAttribute("C_TENDERPRICE")), 1, 1);
 
@@ -72,16 +72,17 @@ namespace App.Reports2
 
                 pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(BfXE.GetAttribute("C_TENDER_PRICE")), 1, 1);
 
-                Bfs_C_TENDER_PRICEZS += Convert.ToDouble(BfXE.GetAttribute("C_TENDER_PRICE") == "" ? "0" : BfXE.GetAttribute("C_TENDER_PRICE"));
+                Bfs_C_TENDER_PRICEZS += Convert.ToDouble(BfXE.GetAttribute("C_TENDERPRICE") == "" ? "0" : BfXE.GetAttribute("C_TENDERPRICE"));
             }
-            // Spans six columns so that the rounded total lands in the seventh, which is the
-            // C_TENDER_PRICE column.
-            pdfGenerate.AddToCell2("投标总价", 1, 6);
+            // Spans two columns so that the rounded total lands in the third, which is the
+            // C_TENDERPRICE column.
+            pdfGenerate.AddToCell2("投标总价", 1, 2);
 
 
             // Only the accumulated sum is rounded, half away from zero, so 0.125 becomes 0.13
             // rather than banker's 0.12.
             pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(Math.Round(Bfs_C_TENDER_PRICEZS, 2, MidpointRounding.AwayFromZero).ToString()), 1, 1);
+            pdfGenerate.AddToCell2("", 1, 4);
 
             pdfGenerate.AddInSection(bf_summaryTable, part2);
 
