@@ -158,6 +158,7 @@ namespace App.Reports2
             // sum1 to sum8 collect each category across all sections for the totals row.
             foreach (System.Xml.XmlNode sectionNode in xmlNodeList)
             {
+                value1 = value2 = value3 = value4 = value5 = value6 = value7 = value8 = default(decimal);
                 #region local.System.Xml.XmlElement Define
                 System.Xml.XmlElement xmlElement = (System.Xml.XmlElement)sectionNode;
                 #endregion
@@ -177,57 +178,65 @@ namespace App.Reports2
                         // the fallback string, so Convert.ToDecimal never receives an empty
                         // string. A non-numeric value still throws FormatException, and parsing
                         // follows the current culture's decimal separator.
-                        value1 = Convert.ToDecimal((xmlElement2.GetAttribute(Resources.StringTable.kuuppCnvBT(5900)) == "") ? Resources.StringTable.kuuppCnvBT(688) : xmlElement2.GetAttribute(Resources.StringTable.kuuppCnvBT(5900)));
-                        sum1 = sum1 + value1;
+                        decimal amount = Convert.ToDecimal((xmlElement2.GetAttribute(Resources.StringTable.kuuppCnvBT(5900)) == "") ? Resources.StringTable.kuuppCnvBT(688) : xmlElement2.GetAttribute(Resources.StringTable.kuuppCnvBT(5900)));
+                        value1 += amount;
+                        sum1 = sum1 + amount;
                     }
                     #endregion
                     #region elseif
                     else if (xmlElement2.GetAttribute(Resources.StringTable.kuuppCnvBT(7082)) == Resources.StringTable.kuuppCnvBT(5142))
                     {
-                        value2 = Convert.ToDecimal((xmlElement2.GetAttribute(Resources.StringTable.kuuppCnvBT(5900)) == "") ? Resources.StringTable.kuuppCnvBT(688) : xmlElement2.GetAttribute(Resources.StringTable.kuuppCnvBT(5900)));
-                        sum2 = sum2 + value2;
+                        decimal amount = Convert.ToDecimal((xmlElement2.GetAttribute(Resources.StringTable.kuuppCnvBT(5900)) == "") ? Resources.StringTable.kuuppCnvBT(688) : xmlElement2.GetAttribute(Resources.StringTable.kuuppCnvBT(5900)));
+                        value2 += amount;
+                        sum2 = sum2 + amount;
                     }
                     #endregion
                     #region elseif
                     else if (xmlElement2.GetAttribute(Resources.StringTable.kuuppCnvBT(7082)) == Resources.StringTable.kuuppCnvBT(5162))
                     {
-                        value3 = Convert.ToDecimal((xmlElement2.GetAttribute(Resources.StringTable.kuuppCnvBT(5900)) == "") ? Resources.StringTable.kuuppCnvBT(688) : xmlElement2.GetAttribute(Resources.StringTable.kuuppCnvBT(5900)));
-                        sum3 = sum3 + value3;
+                        decimal amount = Convert.ToDecimal((xmlElement2.GetAttribute(Resources.StringTable.kuuppCnvBT(5900)) == "") ? Resources.StringTable.kuuppCnvBT(688) : xmlElement2.GetAttribute(Resources.StringTable.kuuppCnvBT(5900)));
+                        value3 += amount;
+                        sum3 = sum3 + amount;
                     }
                     #endregion
                     #region elseif
                     else if (xmlElement2.GetAttribute(Resources.StringTable.kuuppCnvBT(7082)) == Resources.StringTable.kuuppCnvBT(37994))
                     {
-                        value4 = Convert.ToDecimal((xmlElement2.GetAttribute(Resources.StringTable.kuuppCnvBT(5900)) == "") ? Resources.StringTable.kuuppCnvBT(688) : xmlElement2.GetAttribute(Resources.StringTable.kuuppCnvBT(5900)));
-                        sum4 = sum4 + value4;
+                        decimal amount = Convert.ToDecimal((xmlElement2.GetAttribute(Resources.StringTable.kuuppCnvBT(5900)) == "") ? Resources.StringTable.kuuppCnvBT(688) : xmlElement2.GetAttribute(Resources.StringTable.kuuppCnvBT(5900)));
+                        value4 += amount;
+                        sum4 = sum4 + amount;
                     }
                     #endregion
                     #region elseif
                     else if (xmlElement2.GetAttribute(Resources.StringTable.kuuppCnvBT(7082)) == Resources.StringTable.kuuppCnvBT(38004))
                     {
-                        value5 = Convert.ToDecimal((xmlElement2.GetAttribute(Resources.StringTable.kuuppCnvBT(5900)) == "") ? Resources.StringTable.kuuppCnvBT(688) : xmlElement2.GetAttribute(Resources.StringTable.kuuppCnvBT(5900)));
-                        sum5 = sum5 + value5;
+                        decimal amount = Convert.ToDecimal((xmlElement2.GetAttribute(Resources.StringTable.kuuppCnvBT(5900)) == "") ? Resources.StringTable.kuuppCnvBT(688) : xmlElement2.GetAttribute(Resources.StringTable.kuuppCnvBT(5900)));
+                        value5 += amount;
+                        sum5 = sum5 + amount;
                     }
                     #endregion
                     #region elseif
                     else if (xmlElement2.GetAttribute(Resources.StringTable.kuuppCnvBT(7082)) == Resources.StringTable.kuuppCnvBT(5192))
                     {
-                        value6 = Convert.ToDecimal((xmlElement2.GetAttribute(Resources.StringTable.kuuppCnvBT(5900)) == "") ? Resources.StringTable.kuuppCnvBT(688) : xmlElement2.GetAttribute(Resources.StringTable.kuuppCnvBT(5900)));
-                        sum6 = sum6 + value6;
+                        decimal amount = Convert.ToDecimal((xmlElement2.GetAttribute(Resources.StringTable.kuuppCnvBT(5900)) == "") ? Resources.StringTable.kuuppCnvBT(688) : xmlElement2.GetAttribute(Resources.StringTable.kuuppCnvBT(5900)));
+                        value6 += amount;
+                        sum6 = sum6 + amount;
                     }
                     #endregion
                     #region elseif
                     else if (xmlElement2.GetAttribute(Resources.StringTable.kuuppCnvBT(7082)) == Resources.StringTable.kuuppCnvBT(11840))
                     {
-                        value7 = Convert.ToDecimal((xmlElement2.GetAttribute(Resources.StringTable.kuuppCnvBT(5900)) == "") ? Resources.StringTable.kuuppCnvBT(688) : xmlElement2.GetAttribute(Resources.StringTable.kuuppCnvBT(5900)));
-                        sum7 = sum7 + value7;
+                        decimal amount = Convert.ToDecimal((xmlElement2.GetAttribute(Resources.StringTable.kuuppCnvBT(5900)) == "") ? Resources.StringTable.kuuppCnvBT(688) : xmlElement2.GetAttribute(Resources.StringTable.kuuppCnvBT(5900)));
+                        value7 += amount;
+                        sum7 = sum7 + amount;
                     }
                     #endregion
                     #region elseif
                     else if (xmlElement2.GetAttribute(Resources.StringTable.kuuppCnvBT(7082)) == Resources.StringTable.kuuppCnvBT(1142))
                     {
-                        value8 = Convert.ToDecimal((xmlElement2.GetAttribute(Resources.StringTable.kuuppCnvBT(5900)) == "") ? Resources.StringTable.kuuppCnvBT(688) : xmlElement2.GetAttribute(Resources.StringTable.kuuppCnvBT(5900)));
-                        sum8 = sum8 + value8;
+                        decimal amount = Convert.ToDecimal((xmlElement2.GetAttribute(Resources.StringTable.kuuppCnvBT(5900)) == "") ? Resources.StringTable.kuuppCnvBT(688) : xmlElement2.GetAttribute(Resources.StringTable.kuuppCnvBT(5900)));
+                        value8 += amount;
+                        sum8 = sum8 + amount;
                     }
                     #endregion
                 }
