@@ -80,6 +80,7 @@ public class ProcessingSectionWriter
             XmlNode node = xmlNodeList[i];
             XmlElement element = (XmlElement)node;
             pdfGenerate.AddToCell2(element.GetAttribute(StringTable.kuuppCnvBT(1060)));
+            pdfGenerate.AddToCell2(element.GetAttribute(StringTable.kuuppCnvBT(1672)));
             pdfGenerate.AddToCell2_Left(element.GetAttribute(StringTable.kuuppCnvBT(1068)) + StringTable.kuuppCnvBT(1076) + element.GetAttribute(StringTable.kuuppCnvBT(1082)), 1, 1);
             pdfGenerate.AddToCell2(element.GetAttribute(StringTable.kuuppCnvBT(444)));
             // An empty attribute is replaced with a fallback string first, because
