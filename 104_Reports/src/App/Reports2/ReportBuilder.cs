@@ -39,11 +39,11 @@ namespace App.Reports2
             widths = new float[] { 2f, 2f, 2f, 2f, 2f };
             PdfPTable innerTable = pdfGenerate.CreatePDFTable(widths);
             innerTable.AddCell(pdfGenerate.CreateCell2("金额（元）", 1, 5));
-            innerTable.AddCell(pdfGenerate.CreateCell2("合计"));
             innerTable.AddCell(pdfGenerate.CreateCell2("人工费合计"));
             innerTable.AddCell(pdfGenerate.CreateCell2("材料费合计"));
             innerTable.AddCell(pdfGenerate.CreateCell2("机具费合计"));
             innerTable.AddCell(pdfGenerate.CreateCell2("设备费合计"));
+            innerTable.AddCell(pdfGenerate.CreateCell2("合计"));
             // The nested table spans five outer columns. It carries the amount caption over its
             // five breakdown labels, so the header stays one outer row.
             pdfGenerate.AddToCell2(innerTable, 1, 5);
@@ -73,7 +73,7 @@ namespace App.Reports2
             XmlNode nodegclqdft = globalCache.doc_temp.SelectSingleNode("gdft");
             // Indexes the "gdft" rows by bm_id so the pays lines below can be looked up in
             // constant time. When bm_id is duplicated, only the first row is kept.
-            System.Data.DataSet ds = PDFCommon.ConvertXMLToDataSet(globalCache.doc_temp.SelectSingleNode("gdft").OuterXml);
+            System.Data.DataSet ds = nodeGclqd != null ? PDFCommon.ConvertXMLToDataSet(nodeGclqd.OuterXml) : new System.Data.DataSet();
             System.Data.DataView dv = null;
             if (ds.Tables.Count > 0)
                 dv = ds.Tables[0].DefaultView;
