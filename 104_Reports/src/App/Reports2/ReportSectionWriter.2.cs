@@ -25,7 +25,6 @@ namespace App.Reports2 {
             pdfGenerate.AddToCell2("序号");
             pdfGenerate.AddToCell2("项目（费用）名称");
             pdfGenerate.AddToCell2("费用金额");
-            pdfGenerate.AddToCell2("备注");
             widths = new float[] { 2f, 2f};
             var subTable = pdfGenerate.CreatePDFTable(widths);
             subTable.AddCell(pdfGenerate.CreateCell2("劳务费",1,2));
@@ -35,6 +34,7 @@ namespace App.Reports2 {
             // of the header.
             pdfGenerate.AddToCell2(subTable,1,2);
             pdfGenerate.AddToCell2("合计");
+            pdfGenerate.AddToCell2("备注");
             return table;
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -88,14 +88,15 @@ namespace App.Reports2 {
                         pdfGenerate.AddToCell2_Left(childElement.GetAttribute("caseCaused"), 1, 1);
                     }
 
-                    // Only the first three groups get a numeral label; from the fourth on this
-                    // cell is not added, so later cells shift left in the seven-column table.
+                    // Each group gets a numeral label cell, keeping the seven-column row aligned.
                     if (groupIndex == 1) {
                         pdfGenerate.AddToCell2("(1)");
                     } else if (groupIndex == 2) {
                         pdfGenerate.AddToCell2("(2)");
                     } else if (groupIndex == 3) {
                         pdfGenerate.AddToCell2("(3)");
+                    } else {
+                        pdfGenerate.AddToCell2("(" + groupIndex + ")");
                     }
 
                     pdfGenerate.AddToCell2("劳动使用费复杂性系数");
