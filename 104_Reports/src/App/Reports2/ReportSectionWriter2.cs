@@ -28,7 +28,7 @@ namespace App.Reports2
 
             pdfGenerate.AddToCell2("企业名称 (标段名称)");
             pdfGenerate.AddToCell2("账户号");
-            pdfGenerate.AddToCell2("开户银行");
+            pdfGenerate.AddToCell2("金额（元）");
             pdfGenerate.AddToCell2("备注");
             return table;
         }
