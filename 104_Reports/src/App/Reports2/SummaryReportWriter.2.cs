@@ -106,7 +106,8 @@ namespace App.Reports2
                 pdfGenerate.AddToCell2((xh++).ToString());
                 pdfGenerate.AddToCell2_Left(xee.GetAttribute("bdmc"), 1, 1);
 
-                XmlNode xnBiaoduan = xn.SelectSingleNode("//BiaoduanTbl");//标段报价信息表
+                tbjg = 0;
+                XmlNode xnBiaoduan = xn.SelectSingleNode(".//BiaoduanTbl");//标段报价信息表
                 foreach (XmlNode item in xnBiaoduan.ChildNodes)
                 {
                     XmlElement xe = (XmlElement)item;
@@ -122,15 +123,15 @@ namespace App.Reports2
                 tbkj = 0;             
 
                 ArrayList arrTbXianXiang = new ArrayList();
-                XmlNode xnTbXianXiang = xn.SelectSingleNode("//TbXianXiang");//投标偏差-投标响应性偏差汇总表
+                XmlNode xnTbXianXiang = xn.SelectSingleNode(".//TbXianXiang");//投标偏差-投标响应性偏差汇总表
                 FindJJAndKJ(pdfGenerate, globalCache, arrTbXianXiang, xnTbXianXiang);
-                XmlNode xnFgs = xn.SelectSingleNode("//Fgs");//废标-废标信息表
+                XmlNode xnFgs = xn.SelectSingleNode(".//Fgs");//废标-废标信息表
                 FindJJAndKJ2(pdfGenerate, globalCache, arrTbXianXiang, xnFgs);
 
                 double tbbj = 0;
                 double tbkj1 = 0;
                 double tbkj2 = 0;
-                XmlNodeList xnMetas = xn.SelectNodes("//TbPianChaKeFenQingDan");//偏差扣分清单
+                XmlNodeList xnMetas = xn.SelectNodes(".//TbPianChaKeFenQingDan");//偏差扣分清单
                 foreach (XmlNode itemFGS in xnMetas)
                 {
                     XmlElement xe = (XmlElement)itemFGS;
