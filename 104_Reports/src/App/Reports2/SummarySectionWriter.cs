@@ -86,12 +86,14 @@ namespace App.Reports2
                 }
                 #endregion
 
-                // Only these two type values add a note cell. For any other value the row is one
-                // cell short, and every cell after it shifts by one column.
+                // Only these two type values add a note cell. For any other value an empty cell
+                // keeps the row four cells wide.
                 if (xmlElement_Public.GetAttribute(System.Text.Encoding.Default.GetString(new byte[] { 208 , 210 , 208 , 205 , 181 , 165 , 206 , 187 , 177 , 224 , 186 , 197})) == System.Text.Encoding.Default.GetString(new byte[] { 48 , 46 , 48 })) 
                     pdfGenerate.AddToCell2(System.Text.Encoding.Default.GetString(new byte[] { 187 , 239 , 179 , 199 , 178 , 218 , 204 , 237 , 179 , 228 , 200 , 235 , 214 , 216 , 208 , 197 , 208 , 197 , 207 , 226})); 
                 else if (xmlElement_Public.GetAttribute(System.Text.Encoding.Default.GetString(new byte[] { 208 , 210 , 208 , 205 , 181 , 165 , 206 , 187 , 177 , 224 , 186 , 197})) == System.Text.Encoding.Default.GetString(new byte[] { 187 , 219}))
                     pdfGenerate.AddToCell2(System.Text.Encoding.Default.GetString(new byte[] { 187 , 239 , 179 , 199 , 178 , 218 , 204 , 237 , 179 , 228 , 200 , 235 , 214 , 216 , 208 , 197 , 203 , 243 , 177 , 224})); 
+                else
+                    pdfGenerate.AddToCell2("");
                 pdfGenerate.AddToCell2(System.Text.Encoding.Default.GetString(new byte[] { 187 , 225 , 214 , 247 , 181 , 165 , 206 , 187})); 
                 // The subtotal is rounded to 2 places, but the grand total adds the unrounded
                 // subtotals. For example, subtotals of 1.004 and 1.004 show as 1.00 each, yet the
