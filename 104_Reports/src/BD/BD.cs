@@ -65,6 +65,7 @@ namespace BD
                 // for them, numbered under the last top-level row.
                 if (type.IndexOf(StringResources.StringTable.GetString(2062)) < 0 && type != StringResources.StringTable.GetString(5228))
                 {
+                    subIndex = 1;
                     if (type == StringResources.StringTable.GetString(5156))
                     {
                         pdfGenerate.AddToCell2((index++).ToString());
@@ -115,8 +116,8 @@ namespace BD
                 {
                     // index was already advanced when the parent row was written, so index - 1 is
                     // the parent's number. For example, after parent 3 this prints "3", the
-                    // separator, then the next subIndex. subIndex is never reset, so it keeps
-                    // counting across parents.
+                    // separator, then the next subIndex. subIndex restarts at 1 for each top-level
+                    // row.
                     pdfGenerate.AddToCell2((index - 1).ToString() + StringResources.StringTable.GetString(2062) + (subIndex++).ToString());
                     pdfGenerate.AddToCell2_Left(ele.GetAttribute(StringResources.StringTable.GetString(216)), 1, 1);
                     pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(ele.GetAttribute(StringResources.StringTable.GetString(2362))), 1, 1);
