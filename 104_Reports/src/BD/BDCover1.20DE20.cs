@@ -72,8 +72,8 @@ namespace BD
             }
             else
             {
-                // Drawn as literal characters by ShowTextAligned, not as a space entity.
-                cxsj = "&nbsp;年&nbsp;月&nbsp;日";
+                // Plain spaces, since ShowTextAligned draws text literally, not as entities.
+                cxsj = "    年    月    日";
             }
             if (tbsj != "")
             {
@@ -88,7 +88,7 @@ namespace BD
             }
             else
             {
-                tbsj = "&nbsp;年&nbsp;月&nbsp;日";
+                tbsj = "    年    月    日";
             }
             
             #endregion
