@@ -135,9 +135,10 @@ namespace BD
             cb.ShowTextAligned(Element.ALIGN_CENTER, "投标单位（盖章）：", pdfGenerate.GetPageSize().Width / 2 + 3, 710 - height, 0);
             cb.ShowTextAligned(Element.ALIGN_LEFT, danwei, pdfGenerate.GetPageSize().Left + 300, 710 - height, 0);
             cb.ShowTextAligned(Element.ALIGN_CENTER, "投标文件公章及编制日期：", pdfGenerate.GetPageSize().Width / 2 + 3, 678 - height, 0);
-            // FirstName must be a decimal string; anything else makes Convert.ToDecimal throw. An
-            // empty value skips the conversion and draws nothing.
-            string dxxzsyf = danwei != "" ? Alvorio.ZTB.Core.PDFCommon.MoneyChange(Convert.ToDecimal(danwei)) : danwei;
+            // A FirstName that parses as a decimal is written out as an amount; an empty or
+            // non-numeric value draws nothing here.
+            decimal danweiJe;
+            string dxxzsyf = decimal.TryParse(danwei, out danweiJe) ? Alvorio.ZTB.Core.PDFCommon.MoneyChange(danweiJe) : "";
             // A written amount of up to 36 characters is split 18 per line at 14.5 point spacing;
             // longer text goes to size 10 at 26 per line.
             if (dxxzsyf.Length <= 36)
