@@ -55,9 +55,6 @@ namespace BD
                     // The last row takes the remainder, or a full 35 characters when the length
                     // divides evenly. Without this the Substring would run past the end.
                     strTemp2 = xmmc.Substring(i * myRow, xmmc.Length % myRow != 0 ? xmmc.Length % myRow : myRow);
-                    // Only the last row's underline is wrapped in the tag. It is drawn through
-                    // ShowTextAligned, so the tag characters appear as text.
-                    strQH = "<u>" + strQH + "</u>";
                 }
                 else
                     strTemp2 = xmmc.Substring(i * myRow, myRow);
