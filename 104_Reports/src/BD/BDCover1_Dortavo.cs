@@ -113,9 +113,9 @@ namespace BD
 			_PdfContentByte.ShowTextAligned(1, StringTable.GetString(245530), (float)pdfGenerate.GetPageSize().Width / 2f + 3f, 710 - top, 0f);
 			_PdfContentByte.ShowTextAligned(0, strJGJE, (float)pdfGenerate.GetPageSize().Left + 300f, 710 - top, 0f);
 			_PdfContentByte.ShowTextAligned(1, StringTable.GetString(245626), (float)pdfGenerate.GetPageSize().Width / 2f + 3f, 678 - top, 0f);
-			// Convert.ToDecimal throws on an empty or non-numeric amount, and nothing here catches
-			// it. The amount must be a valid number before the cover is drawn.
-			strTemp = Alvorio.ZTB.Core.PDFCommon.MoneyChange(Convert.ToDecimal(strJGJE));
+			// An empty or non-numeric amount leaves the amount in words blank.
+			decimal decJGJE;
+			strTemp = decimal.TryParse(strJGJE, out decJGJE) ? Alvorio.ZTB.Core.PDFCommon.MoneyChange(decJGJE) : "";
 			// An amount in words longer than 36 characters switches to 10pt with 26 characters per
 			// row instead of 18. This keeps the text in the same column.
 			if (strTemp.Length <= 36)
