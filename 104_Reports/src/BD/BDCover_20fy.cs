@@ -130,7 +130,7 @@ namespace BD
                 cb.ShowTextAligned(iTextSharp.text.Element.ALIGN_CENTER, strCN.Substring(0, 15), pdfGenerate.GetPageSize().Width / 2 + 43, (float)(640 - (iRowCount * 50)), 0);
                 cb.ShowTextAligned(iTextSharp.text.Element.ALIGN_CENTER, strCN.Substring(15), pdfGenerate.GetPageSize().Width / 2 + 43, (float)(612 - (iRowCount * 50)), 0);
 
-                cb.ShowTextAligned(iTextSharp.text.Element.ALIGN_CENTER, "（大写）", pdfGenerate.GetPageSize().Width / 2 + 43, (float)(610 - (iRowCount * 50)), 0);
+                cb.ShowTextAligned(iTextSharp.text.Element.ALIGN_CENTER, "（大写）", pdfGenerate.GetPageSize().Width / 2 + 43, (float)(584 - (iRowCount * 50)), 0);
             }
 
 
