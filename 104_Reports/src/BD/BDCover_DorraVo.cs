@@ -112,7 +112,7 @@ namespace BD
       //投标单位
       tbDate -= 20;
       cb.ShowTextAligned(Element.ALIGN_LEFT, "投 标 单 位 ：", pdfGenerate.GetPageSize().Left + 50, tbDate, 0f);
-      cb.ShowTextAligned(Element.ALIGN_LEFT, jg, pdfGenerate.GetPageSize().Left + 240, tbDate + 2, 0);
+      cb.ShowTextAligned(Element.ALIGN_LEFT, globalCache.strTBDW, pdfGenerate.GetPageSize().Left + 240, tbDate + 2, 0);
 
       tbDate -= 30;
       //投标总价 
@@ -355,7 +355,7 @@ namespace BD
       cb.SetFontAndSize(pdfGenerate.SetBaseFont(), 16);
       //投标单位
       cb.ShowTextAligned(Element.ALIGN_LEFT, "投 标 单 位 ：", pdfGenerate.GetPageSize().Left + 30, 720 + fj1 - (i * num1), 0);
-      cb.ShowTextAligned(Element.ALIGN_LEFT, jg, pdfGenerate.GetPageSize().Left + 180, 722 + fj1 - (i * num1), 0);
+      cb.ShowTextAligned(Element.ALIGN_LEFT, globalCache.strTBDW, pdfGenerate.GetPageSize().Left + 180, 722 + fj1 - (i * num1), 0);
       //投标总价
       cb.ShowTextAligned(Element.ALIGN_LEFT, "投 标 总 价 ：", pdfGenerate.GetPageSize().Left + 30, 700 + fj1 - (i * num1), 0);
       // An empty or non-numeric TBZJ throws FormatException here. This includes the empty value
