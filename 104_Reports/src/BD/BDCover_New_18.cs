@@ -135,9 +135,10 @@ namespace BD
             cb.ShowTextAligned(0, strZJ , pdfGenerate.GetPageSize().Left + 300, 710 - intTitleHeight, 0);
 
             cb.ShowTextAligned(1, "大  写：__", pdfGenerate.GetPageSize().Width / 2 + 3, 678 - intTitleHeight, 0);
-            // CONTROLLIMIT is converted to decimal here; an empty or non-numeric value throws, so
-            // the cover then fails before the amount in words is drawn.
-            strPageTitle = PDFCommon.MoneyChange(Convert.ToDecimal(strZJ));
+            // CONTROLLIMIT is converted to decimal here; an empty or non-numeric value leaves the
+            // amount in words blank.
+            decimal decZJ;
+            strPageTitle = decimal.TryParse(strZJ, out decZJ) ? PDFCommon.MoneyChange(decZJ) : "";
             // Amounts in words up to 36 characters are drawn at 18 per row; longer ones drop to 10
             // points at 26 per row with tighter spacing.
             if (strPageTitle.Length <= 36)
