@@ -252,7 +252,7 @@ namespace BD
                 {
                     pdfGenerate.AddToCell2("");
                     pdfGenerate.AddToCell2_Left(xedw.GetAttribute("childtenandername"), 1, 1);
-                    pdfGenerate.AddToCell2_Left("分部A.19", 1, 1);
+                    pdfGenerate.AddToCell2_Left("分部A.20", 1, 1);
                     pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertFl(xedw.GetAttribute("zmj")), 1, 1);
                     pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(xedw.GetAttribute("jehj")), 1, 1);
                     pdfGenerate.AddToCell2_Left("", 1, 1);
