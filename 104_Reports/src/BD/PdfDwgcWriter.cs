@@ -355,9 +355,10 @@ namespace BD
                 else
                 {
                     // A missing or empty attribute counts as zero. Any other value goes through
-                    // Convert.ToDecimal under the current culture, so text like "1,5" or "abc" can
-                    // be misread or throw FormatException and abort the whole section.
-                    decimal sumZDDWZJ = string.IsNullOrEmpty(xmlElement.GetAttribute("Zdd_DWZJ")) ? 0 : Convert.ToDecimal(xmlElement.GetAttribute("Zdd_DWZJ"));
+                    // Convert.ToDecimal under the invariant culture, so a dot is the decimal
+                    // separator, and text like "abc" throws FormatException and aborts the whole
+                    // section.
+                    decimal sumZDDWZJ = string.IsNullOrEmpty(xmlElement.GetAttribute("Zdd_DWZJ")) ? 0 : Convert.ToDecimal(xmlElement.GetAttribute("Zdd_DWZJ"), System.Globalization.CultureInfo.InvariantCulture);
                     PdfDwgcWriter.unitTotal += sumZDDWZJ;
                 }
             }
