@@ -197,7 +197,7 @@ namespace BillExport
             DataView dv = x.DefaultView;
             // name is placed inside single quotes in the filter expression, so a name containing a
             // quote would break the expression.
-            dv.RowFilter = "fieldName ='" + name + "'";
+            dv.RowFilter = "name ='" + name + "'";
             if (dv.Count > 0)
                 return dv[0]["Value"].ToString();
             else
@@ -337,11 +337,12 @@ namespace BillExport
             }
             catch
             {
+                throw;
             }
             finally
             {
-                // Runs whether the reads succeed or not. Any exception from the reads was already
-                // absorbed by the empty catch above.
+                // Runs whether the reads succeed or not. Any exception from the reads is passed
+                // on by the catch above.
                 if (conn.State == ConnectionState.Open)
                     conn.Close();
             }
@@ -359,12 +360,13 @@ namespace BillExport
             string sql = "";
             try
             {
-                sql = "select * from Index";
+                sql = "select * from [Index]";
                 myda = new System.Data.OleDb.OleDbDataAdapter(sql, conn);
                 myda.Fill(ds, "Index");
             }
             catch
             {
+                throw;
             }
             finally
             {
