@@ -63,6 +63,10 @@ internal class BudgetSummaryReport
 			if (name == ResourceStrings.ResourceStrings.TYGnRBcGDu(4852))
 			{
 				pdf.AddToCell2("");
+				pdf.AddToCell2("");
+				pdf.AddToCell2("");
+				pdf.AddToCell2("");
+				pdf.AddToCell2("");
 			}
 			else
 			{
