@@ -115,6 +115,7 @@ namespace CYNONEX.BD
             cb.ShowTextAligned(Element.ALIGN_LEFT, "投标人（盖章）：", pdfGenerate.GetPageSize().Left + 35, y, 0);
             // Convert.ToDecimal throws if the value is not a number, so the conversion only runs
             // when it is non-empty.
+            myContent = "";
             if (strZBJG != "")
                 myContent = PDFCommon.MoneyChange(Convert.ToDecimal(strZBJG));
             writeMultirow(cb, myContent, 28, pdfGenerate.GetPageSize().Left + 180, y, num);
