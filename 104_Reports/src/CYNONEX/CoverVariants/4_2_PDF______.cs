@@ -153,8 +153,13 @@ namespace CYNONEX.CoverVariants
             y -= 108;
             cb.SetFontAndSize(pdfGenerate.SetBaseFont(), 15);
             // The date is expected as y-m-d. Any non-empty value with fewer than two '-'
-            // separators makes dates[1] or dates[2] throw IndexOutOfRangeException.
+            // separators is parsed with Convert.ToDateTime instead, as the sibling writer does.
             string[] dates = strtbrq.Split(new char[] { '-' });
+            if (strtbrq.Length > 0 && dates.Length < 3)
+            {
+                DateTime dt = Convert.ToDateTime(strtbrq);
+                dates = new string[] { dt.Year.ToString(), dt.Month.ToString("00"), dt.Day.ToString("00") };
+            }
             // An empty date still prints the format template, with three blank parts.
             if (strtbrq.Length == 0)
             {
