@@ -152,7 +152,6 @@ namespace CYNONEX.TB
                     // A heading row shows only its quantity; the four price cells stay empty, and
                     // its Hj is read but not added to any total.
                     pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(Math.Round(sl, 3, MidpointRounding.AwayFromZero).ToString()), 1, 1);
-                    pdfGenerate.AddToCell2_Right("", 1, 1);
 
                     pdfGenerate.AddToCell2_Right("",1,1);
                     pdfGenerate.AddToCell2_Right("",1,1);
