@@ -27,7 +27,7 @@ namespace CYNONEX.ZB
             pdfGenerate.SetFont("宋体", 10, 1);
 
             float[] widths = new float[] { 3f, 3f, 5, 4, 2, 2, 2, 2, 2, 2, 4, 3 };
-            PdfPTable table = pdfGenerate.CreatePDFTable(8, widths);
+            PdfPTable table = pdfGenerate.CreatePDFTable(widths.Length, widths);
             table.HeaderRows = 1;
 
             pdfGenerate.AddToCell2("序号");
