@@ -509,7 +509,7 @@ namespace Alvorio.Import
                     // throws KeyNotFoundException.
                     if (gc.Parent == null ||gc.Lb==1)
                     {
-                        dataLine["Bd_xmfzr_dwlb"] = null;
+                        dataLine["Bd_xmfzr_dwlb"] = DBNull.Value;
                     }
                     else
                     {
@@ -806,9 +806,8 @@ namespace Alvorio.Import
                     List<QingBiaoData> GfSj = gc.ListGfsj;
                     switch (gc.Lb)
                     {
-                        // Level 1 takes the fee list unfiltered. Only levels 2 and 3 go through
-                        // the Filter attribute.
                         case 1:
+                            GfSj = getFilterData(filter, gc, GfSj);
                             foreach (var item in GfSj)
                             {
                                 var dataLine = dataTable.NewRow();
