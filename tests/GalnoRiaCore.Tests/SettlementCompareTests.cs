@@ -45,5 +45,24 @@ namespace GalnoRiaCore.Tests
             Assert.Equal(0m, b.RQH);
             Assert.Equal("Black", b.ShowItemColor);
         }
+
+        [Fact]
+        public void Showing_differences_only_hides_the_items_whose_totals_agree()
+        {
+            var contract = new ObservableCollection<ZaoJia_GC_Zhys> { Row(2, "A", 10m, 20m), Row(5, "B", 2m, 10m) };
+            var settlement = new ObservableCollection<ZaoJia_GC_Zhys> { Row(2, "A", 10m, 18m), Row(5, "B", 2m, 10m) };
+            var items = new ObservableCollection<ZaoJia_GC_Zhys> { Row(2, "A", 0m, 0m), Row(5, "B", 0m, 0m) };
+            var vm = new CompareHTDataViewModel();
+            vm.LoadData(new ZaoJia_Property(), contract, settlement, items);
+            CompareThreeParty a = vm.Comparelst.Single(c => c.Gczt.Zhys_RootCode == "A");
+            CompareThreeParty b = vm.Comparelst.Single(c => c.Gczt.Zhys_RootCode == "B");
+
+            vm.IsShowDifOnly = true;
+            Assert.True(a.IsShowItem);
+            Assert.False(b.IsShowItem);
+
+            vm.IsShowDifOnly = false;
+            Assert.True(b.IsShowItem);
+        }
     }
 }
