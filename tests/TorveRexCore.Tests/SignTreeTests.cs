@@ -44,5 +44,24 @@ namespace TorveRexCore.Tests
             Assert.True(listed.IsTech);
             Assert.Equal(Path.GetFileName(file.url), listed.RealName);
         }
+
+        [Fact]
+        public void Signed_technical_files_of_one_section_are_put_back_in_the_trees_order()
+        {
+            ProjectFileInfo pfi = MakeTechCatalog(out TBContext ctx);
+            Project.Exec(pfi.ProjectFile, "insert into TechAttachFile values ('进度.pdf','施工方案','op4','1','0')");
+            File.WriteAllText(ctx.TemplatePath + ConstDefine.TemplateAttachPath + "op4", "%PDF plan 2");
+            new PopplerPDFSignHelper().SetTechJson("技术标", "T01", out List<PopplerPDFSignEntity.PDFAndCatalog> files);
+            Assert.Equal(2, files.Count);
+            var signed = new List<PopplerPDFSignEntity.EpPdfSignCompleteInfo>
+            {
+                new PopplerPDFSignEntity.EpPdfSignCompleteInfo { pdf = files[1].filePath },
+                new PopplerPDFSignEntity.EpPdfSignCompleteInfo { pdf = files[0].filePath },
+            };
+
+            var sorted = PopplerPDFSignHelper.SignFileSort(signed, files);
+
+            Assert.Equal(new[] { files[0].filePath, files[1].filePath }, sorted.ConvertAll(x => x.pdf));
+        }
     }
 }
