@@ -239,6 +239,21 @@ namespace TorveRexCore.Tests
             Assert.Equal("", pfi.GetFileByPBZB("../../x.htm", "1.01"));
             Assert.Equal("", pfi.GetFileByPBZB("目录", "0.01"));
         }
+
+        [Fact]
+        public void A_node_file_is_taken_from_the_tender_data_before_its_catalog_folder_exists()
+        {
+            string dir = Db.TempDir();
+            Db.Make(dir + "\\BasicDB.db3");
+            TBContext.Instance = new TBContext { IsMock = true, BinPath = dir };
+            var ctx = new AreaContext { Db = new BasicDB("BasicDB.db3") { SoftWareArea = "alreto" }, TemplateSavaPath = Path.Combine(Db.TempDir(), "save") + "/" };
+            var pfi = new ProjectFileInfo { context = ctx, CurrentProject = new TorveRex.Bizlogic.Entities.ProjectInfor { UseZBFileGuid = "G-1" } };
+            Directory.CreateDirectory(ctx.TemplateSavaPath + "G-1");
+            File.WriteAllText(pfi.PbzbPath, "<XiangMuInfo><BiaoShu><TBFileTender>" +
+                "<TBFileMx FileName='投标函' FileCatalog='1.01' FileBase64='aGk='/></TBFileTender></BiaoShu></XiangMuInfo>", Encoding.UTF8);
+
+            Assert.Equal("hi", File.ReadAllText(pfi.GetFileByPBZB("投标函", "1.01")));
+        }
     }
 
     public class BiaoShuTests
