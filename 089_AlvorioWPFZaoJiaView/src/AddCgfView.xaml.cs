@@ -97,7 +97,6 @@ namespace Alvorio.WPF.ZaoJia.View
             // AddCgf runs once for the whole batch.
             if (this.chkQdtz.IsChecked == true)
             {
-                this.Close();
                 ZaoJia_GC_Zhys cf = null;
                 for (int j = 0; j < this.fg_zhys.SelectedRows.Count; j++)
                 {
@@ -110,7 +109,7 @@ namespace Alvorio.WPF.ZaoJia.View
                 }
                 this.avm.AddCgf(this.Ysid);
                 this.DialogResult = true;
-
+                this.Close();
                 return;
             }
             // Choosing several rows by hand needs the user's confirmation; if they decline, the
@@ -119,8 +118,8 @@ namespace Alvorio.WPF.ZaoJia.View
             {
                 if (!Ezyt.Utils.DialogTip.IsExistTip(LanguageHelper.str_Ts, LanguageHelper.str_CgzhysNo))
                 {
-                    this.Close();
                     this.DialogResult = false;
+                    this.Close();
                     return;
                 }
             }
@@ -143,8 +142,8 @@ namespace Alvorio.WPF.ZaoJia.View
 
         private void btnCancel_Click(object sender, RoutedEventArgs e)
         {
-            this.Close();
             this.DialogResult = false;
+            this.Close();
         }
     }
 
