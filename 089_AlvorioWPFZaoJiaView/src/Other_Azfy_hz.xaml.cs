@@ -89,8 +89,8 @@ namespace Alvorio.WPF.ZaoJia.View
 
         private void btnOK_Click(object sender, RoutedEventArgs e)
         {
-            // Both buttons return false, so the caller cannot tell OK from Cancel by DialogResult.
-            this.DialogResult = false;
+            // OK returns true, so the caller can tell OK from Cancel by DialogResult.
+            this.DialogResult = true;
         }
 
         private void btnCancel_Click(object sender, RoutedEventArgs e)
