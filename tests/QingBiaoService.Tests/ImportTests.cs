@@ -156,5 +156,21 @@ namespace QingBiaoService.Tests
 
             Assert.Equal(1800.00m, decimal.Parse(xm.gGcList[1].DicData["TfHj"]));   // only 挖一般土方
         }
+
+        [Fact]
+        public void ReadDataFromXml_TextAfterAZszbBlock_GoesToTheEnclosingRecord()
+        {
+            string dir = TestFiles.NewDir();
+            TestFiles.WriteEncrypted(Path.Combine(dir, "config_import.xml"),
+                "<root><JingJiBiao eLb=\"Xmxx\" Mc=\"Xmmc\" Bz=\"Bz\" /><Zszb eLb=\"Zszb\" /></root>");
+            string xml = Path.Combine(dir, "x.xml");
+            File.WriteAllText(xml, "<JingJiBiao Xmmc=\"示例工程\"><Zszb><Zb Gq=\"90\" /></Zszb><Bz>备注</Bz></JingJiBiao>");
+            var import = new Import();
+            Assert.True(import.Initial(dir, new ClassLog(dir)));
+
+            XmData xm = import.ReadDataFromXml(xml);
+
+            Assert.Equal("备注", xm.Xmxx.DicData["Bz"]);
+        }
     }
 }
