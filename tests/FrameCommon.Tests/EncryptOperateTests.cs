@@ -25,9 +25,7 @@ namespace FrameCommon.Tests
         public void SymmKey_EncryptThenDecrypt_GivesTheTextBack()
         {
             string cipher = EncryptOperate.EncryptWithSymmKey("数据 data");
-            // The decrypted buffer keeps the cipher text's length, so the text comes back followed
-            // by zero characters.
-            Assert.Equal("数据 data", EncryptOperate.DecryptedDataWithSymmKey(cipher).TrimEnd('\0'));
+            Assert.Equal("数据 data", EncryptOperate.DecryptedDataWithSymmKey(cipher));
         }
     }
 }
