@@ -11,10 +11,10 @@ namespace IPCCheckServer.CheckBizlogic
         {
                 string LocalMachine = @"SOFTWARE\Microsoft\Windows\CurrentVersion\Uninstall\eWebEditor";
                 string CurrentUser = @"SOFTWARE\Microsoft\Windows\CurrentVersion\Uninstall\eWebEditor";
-                // Both paths are identical and read from LocalMachine, so the install is found
-                // only from this one key.
+                // Both paths are identical; the first is read from LocalMachine and the second
+                // from CurrentUser.
                 var localMachineKey = Registry.LocalMachine.OpenSubKey(LocalMachine);
-                var currentUserKey = Registry.LocalMachine.OpenSubKey(CurrentUser);
+                var currentUserKey = Registry.CurrentUser.OpenSubKey(CurrentUser);
 
                 if (localMachineKey == null && currentUserKey == null)
                 {
