@@ -491,8 +491,8 @@ namespace IPCCheckServer.CheckBizlogic
             }
             catch (Exception)
             {
-                // Any exception while probing the control counts as a pass.
-                b_chk_oc = true;
+                // Any exception while probing the control counts as a failure.
+                b_chk_oc = false;
             }
 
             ChkMsg chk = new ChkMsg();
@@ -528,7 +528,7 @@ namespace IPCCheckServer.CheckBizlogic
                 var DecryptVersion = Controls.CheckControl.Instance.GetDecryptObjVersion();
                 // An empty configured version turns off the version match. Otherwise the versions
                 // must be exactly equal as strings, so a newer version also fails. A missing
-                // DecryptObj key throws, and that counts as a pass.
+                // DecryptObj key throws, and that counts as a failure.
                 String ocxVersion = DetectionContext.Instance.Controls["DecryptObj"];
                 if (ocxVersion != "")
                 {
@@ -540,8 +540,8 @@ namespace IPCCheckServer.CheckBizlogic
             }
             catch (Exception)
             {
-                // Exceptions count as a pass, the same as in the lock control check.
-                b_chk_oc = true;
+                // Exceptions count as a failure, the same as in the lock control check.
+                b_chk_oc = false;
             }
 
             ChkMsg chk = new ChkMsg();
