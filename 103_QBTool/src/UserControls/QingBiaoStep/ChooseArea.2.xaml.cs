@@ -223,6 +223,11 @@ namespace QBTool.UserControls.QingBiaoStep
 
         private void btnNext_Click(object sender, RoutedEventArgs e)
         {
+            if (selectArea == null)
+            {
+                new MessageTip("请先选择地区", "信息提示", MessageTip.MessageButton.OK, MessageTip.MessageImg.MsgError).ShowDialog();
+                return;
+            }
             at.imgQBStep1.Visibility = Visibility.Hidden;
             at.imgQBStep2.Visibility = Visibility.Visible;
             at.grid_ChooseArea.Visibility = Visibility.Hidden;
