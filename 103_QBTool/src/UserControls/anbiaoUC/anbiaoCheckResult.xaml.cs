@@ -174,6 +174,7 @@ namespace QBTool.UserControls.anbiaoUC
             {
                 Log.Write2LogFiles("检查着录项时出错：" + ex.Message + Environment.NewLine + ex.StackTrace);
                 ShowMessageForm("检查着录项时出现问题，请联系技术人员进行检查！");
+                return;
             }
             // This is queued with BeginInvoke after the SetCheckResult calls queued above. Calls
             // at the same priority run in order, so it sees every mark from this pass.
