@@ -49,5 +49,12 @@ namespace IPCCheckServer.Tests
             Assert.False(Run("MobileCertCheck").rtnResut);
             Assert.Equal("未获取手机证书", Run("MCheckPFXPassword").rtnMsg);
         }
+
+        [Fact]
+        public void MobileCertCheckFailsForTextThatIsNoCertificate()
+        {
+            DetectionContext.Instance.MobileCertSign = "no certificate";
+            Assert.False(Run("MobileCertCheck").rtnResut);
+        }
     }
 }
