@@ -115,7 +115,7 @@ namespace App.Covers
                             num2 += Convert.ToDecimal((element4.GetAttribute("Total") == "") ? "0" : element4.GetAttribute("Total"));
                         }
                     }
-                    pdfGenerate.AddToCell2(element.GetAttribute("Unit"), 1, 2);
+                    pdfGenerate.AddToCell2(element.GetAttribute("Name"), 1, 2);
                     pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(element.GetAttribute("Total")), 1, 1);
                     pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(Math.Round(num2, 2, MidpointRounding.AwayFromZero).ToString()), 1, 1);
                 }
