@@ -21,10 +21,10 @@ namespace App.Covers
             PdfPTable table2 = pdfGenerate.CreatePDFTable(4, new float[] { 1f, 5f, 2f, 2f });
             table2.HeaderRows = 1;
             pdfGenerate.SetFont("Helvetica", 9f);
-            pdfGenerate.AddToCell2("排名");
-            pdfGenerate.AddToCell2("投标人名称");
-            pdfGenerate.AddToCell2("投标报价(元)");
-            pdfGenerate.AddToCell2("得分");
+            pdfGenerate.AddToCell2("名称");
+            pdfGenerate.AddToCell2("单位");
+            pdfGenerate.AddToCell2("工日");
+            pdfGenerate.AddToCell2("金额(元)");
             return table2;
         }
 
@@ -47,6 +47,8 @@ namespace App.Covers
             grandTotal = 0M;
             XmlNode root = globalCache.ReadNode("/Project/Content/Sections/AggregateWorkDays");
             ProcessAggregateWorkDaysTable(pdfGenerate, globalCache, root);
+            pdfGenerate.AddToCell2("合计", 1, 3);
+            pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(Math.Round(grandTotal, 2, MidpointRounding.AwayFromZero).ToString()), 1, 1);
             pdfGenerate.AddInSection(table, section);
             pdfGenerate.NewSectionPage(section);
         }
