@@ -416,9 +416,9 @@ namespace PdfReports3
                     tempTxet = tempTxet.Replace("元", "零");
                 }
                 i = 0;
-                for (; i < 19; i++)
+                for (; i < strC1.Length; i++)
                 {
-                    tempTxet = tempTxet.Replace(strN.Substring(i, 1), strC1.Substring(i, 1));
+                    tempTxet = tempTxet.Replace(strC1.Substring(i, 1), strN.Substring(i, 1));
                 } //转换大小写
                 return tempTxet;
             }
