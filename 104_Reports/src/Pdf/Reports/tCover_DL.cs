@@ -166,8 +166,8 @@ namespace Pdf.Reports
             }
             else
             {
-                // Needs at least three '-' parts, otherwise the index throws.
-                str_aryStr = string.Format("{0}  年  {1}  月  {2}  日", aryStr[0], aryStr[1], aryStr[2]);
+                // Parts that are missing are printed blank.
+                str_aryStr = string.Format("{0}  年  {1}  月  {2}  日", aryStr[0], aryStr.Length > 1 ? aryStr[1] : "", aryStr.Length > 2 ? aryStr[2] : "");
                 cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, str_aryStr, pdfGenerate.GetPageSize().Left + 200, 202 - idy, 0f);
             }
 
