@@ -112,20 +112,21 @@ namespace Reports.Pdf
             int index1 = globalCache.TbrDFSS.IndexOf("年");
             int index2 = globalCache.TbrDFSS.IndexOf("月");
             int index3 = globalCache.TbrDFSS.IndexOf("日");
-            // This parsing expects TbrDFSS to contain 年, 月 and 日 in that order. IndexOf returns -1
-            // when a character is absent, and Substring then throws: with an empty date,
-            // Substring(0, -1) fails.
-            string year = globalCache.TbrDFSS.Substring(0, index1);
+            // This parsing expects TbrDFSS to contain 年, 月 and 日 in that order. A value lacking
+            // one, or with them out of order, is written whole in the year part and leaves the
+            // other two parts blank.
+            bool flag = index1 >= 0 && index2 > index1 && index3 > index2;
+            string year = flag ? globalCache.TbrDFSS.Substring(0, index1) : globalCache.TbrDFSS;
             Chunk ck3 = new Chunk("（" + year + "（", pdfGenerate.SetFont("宋体", 9));
             ck3.SetUnderline(0.1f, -2f);
             para.Add(ck3);
             para.Add(new Chunk("年", pdfGenerate.SetFont("宋体", 9)));
-            string month = globalCache.TbrDFSS.Substring(index1 + 1, index2 - (index1 + 1));
+            string month = flag ? globalCache.TbrDFSS.Substring(index1 + 1, index2 - (index1 + 1)) : string.Empty;
             Chunk ck4 = new Chunk("（" + month + "（", pdfGenerate.SetFont("宋体", 9));
             ck4.SetUnderline(0.1f, -2f);
             para.Add(ck4);
             para.Add(new Chunk("月", pdfGenerate.SetFont("宋体", 9)));
-            string day = globalCache.TbrDFSS.Substring(index2 + 1, index3 - (index2 + 1));
+            string day = flag ? globalCache.TbrDFSS.Substring(index2 + 1, index3 - (index2 + 1)) : string.Empty;
             Chunk ck5 = new Chunk("（" + day + "（", pdfGenerate.SetFont("宋体", 9));
             ck5.SetUnderline(0.1f, -2f);
             para.Add(ck5);
