@@ -88,22 +88,22 @@ namespace Reports.Pdf
 			table.AddCell(pdfPCell);
 			pdfGenerate.SetFont("宋体", 9f);
 			paragraph = new Paragraph();
-			// The signing date must contain 年, 月 and 日 in that order. Each part is cut out between
-			// them, so a missing or misordered marker makes Substring throw.
+			// The signing date should contain 年, 月 and 日 in that order. Each part is cut out between
+			// them; a part whose markers are missing or out of order is left blank.
 			int num = globalCache.TbrDFSS.IndexOf("年");
 			int num2 = globalCache.TbrDFSS.IndexOf("月");
 			int num3 = globalCache.TbrDFSS.IndexOf("日");
-			string text2 = globalCache.TbrDFSS.Substring(0, num);
+			string text2 = (num >= 0) ? globalCache.TbrDFSS.Substring(0, num) : "";
 			Chunk chunk4 = new Chunk("  " + text2 + "  ", pdfGenerate.SetFont("宋体", 9f));
 			chunk4.SetUnderline(0.1f, -2f);
 			paragraph.Add(chunk4);
 			paragraph.Add(new Chunk("年", pdfGenerate.SetFont("宋体", 9f)));
-			string text3 = globalCache.TbrDFSS.Substring(num + 1, num2 - (num + 1));
+			string text3 = (num >= 0 && num2 > num) ? globalCache.TbrDFSS.Substring(num + 1, num2 - (num + 1)) : "";
 			Chunk chunk5 = new Chunk("  " + text3 + "  ", pdfGenerate.SetFont("宋体", 9f));
 			chunk5.SetUnderline(0.1f, -2f);
 			paragraph.Add(chunk5);
 			paragraph.Add(new Chunk("月", pdfGenerate.SetFont("宋体", 9f)));
-			string text4 = globalCache.TbrDFSS.Substring(num2 + 1, num3 - (num2 + 1));
+			string text4 = (num2 >= 0 && num3 > num2) ? globalCache.TbrDFSS.Substring(num2 + 1, num3 - (num2 + 1)) : "";
 			Chunk chunk6 = new Chunk("  " + text4 + "  ", pdfGenerate.SetFont("宋体", 9f));
 			chunk6.SetUnderline(0.1f, -2f);
 			paragraph.Add(chunk6);
