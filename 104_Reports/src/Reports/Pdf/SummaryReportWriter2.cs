@@ -126,24 +126,24 @@ namespace Reports.Pdf
             table.AddCell(cell);
             pdfGenerate.SetFont(StringTable.Get(320), 9f);
             paragraph = new Paragraph();
-            // TbrDFSS must contain all three markers in year, month, day order. A missing marker
-            // gives -1, and Substring then throws or cuts the wrong text.
+            // TbrDFSS should contain all three markers in year, month, day order. A part whose
+            // markers are missing or out of order is left blank.
             int yearIndex = globalCache.TbrDFSS.IndexOf(StringTable.Get(13194));
             int monthIndex = globalCache.TbrDFSS.IndexOf(StringTable.Get(13200));
             int dayIndex = globalCache.TbrDFSS.IndexOf(StringTable.Get(13206));
-            string yearText = globalCache.TbrDFSS.Substring(0, yearIndex);
+            string yearText = (yearIndex >= 0) ? globalCache.TbrDFSS.Substring(0, yearIndex) : "";
             Chunk yearChunk = new Chunk($"{StringTable.Get(2836)}{yearText}{StringTable.Get(2836)}", pdfGenerate.SetFont(StringTable.Get(320), 9f));
             yearChunk.SetUnderline(0.1f, -2f);
             paragraph.Add(yearChunk);
             paragraph.Add(new Chunk(StringTable.Get(13194), pdfGenerate.SetFont(StringTable.Get(320), 9f)));
             // Each part is the text between the previous marker and the next one, assuming each
             // marker is a single character (the +1 skips it).
-            string monthText = globalCache.TbrDFSS.Substring(yearIndex + 1, monthIndex - (yearIndex + 1));
+            string monthText = (yearIndex >= 0 && monthIndex > yearIndex) ? globalCache.TbrDFSS.Substring(yearIndex + 1, monthIndex - (yearIndex + 1)) : "";
             Chunk monthChunk = new Chunk($"{StringTable.Get(2836)}{monthText}{StringTable.Get(2836)}", pdfGenerate.SetFont(StringTable.Get(320), 9f));
             monthChunk.SetUnderline(0.1f, -2f);
             paragraph.Add(monthChunk);
             paragraph.Add(new Chunk(StringTable.Get(13200), pdfGenerate.SetFont(StringTable.Get(320), 9f)));
-            string dayText = globalCache.TbrDFSS.Substring(monthIndex + 1, dayIndex - (monthIndex + 1));
+            string dayText = (monthIndex >= 0 && dayIndex > monthIndex) ? globalCache.TbrDFSS.Substring(monthIndex + 1, dayIndex - (monthIndex + 1)) : "";
             Chunk dayChunk = new Chunk($"{StringTable.Get(2836)}{dayText}{StringTable.Get(2836)}", pdfGenerate.SetFont(StringTable.Get(320), 9f));
             dayChunk.SetUnderline(0.1f, -2f);
             paragraph.Add(dayChunk);
