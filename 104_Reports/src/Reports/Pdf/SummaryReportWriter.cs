@@ -209,26 +209,26 @@ namespace Reports.Pdf
             table.AddCell(cell);
 
             paragraph = new iTextSharp.text.Paragraph();
-            // TbrDFSS must contain the three marker strings in this order. Every Substring below
-            // depends on n1 < n2 < n3.
+            // TbrDFSS should contain the three marker strings in this order. A part whose markers
+            // are missing or out of order is left blank.
             int n1 = globalCache.TbrDFSS.IndexOf(global::StringTable.StringTable.Get(13194));
             int n2 = globalCache.TbrDFSS.IndexOf(global::StringTable.StringTable.Get(13200));
             int n3 = globalCache.TbrDFSS.IndexOf(global::StringTable.StringTable.Get(13206));
             // The text is split on the markers. For "AxByCz", with markers x, y and z, the three
             // underlined parts are "A", "B" and "C", and each marker is printed after its part.
-            string sStr1 = globalCache.TbrDFSS.Substring(0, n1);
+            string sStr1 = (n1 >= 0) ? globalCache.TbrDFSS.Substring(0, n1) : "";
             iTextSharp.text.Chunk tempChunk3 = new iTextSharp.text.Chunk(global::StringTable.StringTable.Get(2836) + sStr1 + global::StringTable.StringTable.Get(2836), pdfGenerate.SetFont(global::StringTable.StringTable.Get(320), 9));
             tempChunk3.SetUnderline(0.1f, -2f);
             paragraph.Add(tempChunk3);
             paragraph.Add(new iTextSharp.text.Chunk(global::StringTable.StringTable.Get(13194), pdfGenerate.SetFont(global::StringTable.StringTable.Get(320), 9)));
             // The length is n2 - (n1 + 1), which drops the one character at n1. This assumes each
             // marker is a single character.
-            string sStr2 = globalCache.TbrDFSS.Substring(n1 + 1, n2 - (n1 + 1));
+            string sStr2 = (n1 >= 0 && n2 > n1) ? globalCache.TbrDFSS.Substring(n1 + 1, n2 - (n1 + 1)) : "";
             tempChunk3 = new iTextSharp.text.Chunk(global::StringTable.StringTable.Get(2836) + sStr2 + global::StringTable.StringTable.Get(2836), pdfGenerate.SetFont(global::StringTable.StringTable.Get(320), 9));
             tempChunk3.SetUnderline(0.1f, -2f);
             paragraph.Add(tempChunk3);
             paragraph.Add(new iTextSharp.text.Chunk(global::StringTable.StringTable.Get(13200), pdfGenerate.SetFont(global::StringTable.StringTable.Get(320), 9)));
-            string sStr3 = globalCache.TbrDFSS.Substring(n2 + 1, n3 - (n2 + 1));
+            string sStr3 = (n2 >= 0 && n3 > n2) ? globalCache.TbrDFSS.Substring(n2 + 1, n3 - (n2 + 1)) : "";
             tempChunk3 = new iTextSharp.text.Chunk(global::StringTable.StringTable.Get(2836) + sStr3 + global::StringTable.StringTable.Get(2836), pdfGenerate.SetFont(global::StringTable.StringTable.Get(320), 9));
             tempChunk3.SetUnderline(0.1f, -2f);
             paragraph.Add(tempChunk3);
