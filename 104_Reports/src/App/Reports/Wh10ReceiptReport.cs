@@ -88,7 +88,7 @@ namespace App.Reports
             }
 
             pdfGenerate.AddToCell2("合计:", 1, 5);
-            pdfGenerate.AddToCell2_Right("");
+            pdfGenerate.AddToCell2_Right(Alvorio.ZTB.Core.PDFGenerate.ConvertJE(sum.ToString()));
 
             pdfGenerate.AddInSection(table, section1);
             pdfGenerate.NewSectionPage(section1);
