@@ -131,5 +131,27 @@ namespace Reports.Tests
             Assert.Contains("经修正概算核对", text);
             Assert.Contains("万元12万元万万元3万元亿万元4万元千", text);
         }
+
+        /// <summary>
+        /// The bid amount summary (App.Reporting.JrgReport): the group's subtotal row and the 汇总
+        /// row carry the sum of the rows' amounts.
+        /// </summary>
+        [Fact]
+        public void BidAmountSummaryTotalsTheRows()
+        {
+            string xml = "<Root><Resjrghzb><ITEM><DATA><投标报价><DATA>" +
+                         "<ITEM 值1=\"1\" 值2=\"Unit\">" +
+                         "<DATA 值1=\"1.1\" 值2=\"Part A\" 值4=\"100\" />" +
+                         "<DATA 值1=\"1.2\" 值2=\"Part B\" 值4=\"50.5\" />" +
+                         "</ITEM></DATA></投标报价></DATA></ITEM></Resjrghzb></Root>";
+            string[] pages = WritePdf(xml, (pdf, cache) =>
+            {
+                App.Reporting.JrgReport.WriteJrg(pdf, cache);
+                pdf.AddInChapter(cache.chap, true);
+            });
+            string text = string.Join("\n", pages);
+            Assert.Contains("Unit小计150.50", text);
+            Assert.Contains("汇总150.50", text);
+        }
     }
 }
