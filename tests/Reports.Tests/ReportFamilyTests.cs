@@ -153,5 +153,27 @@ namespace Reports.Tests
             Assert.Contains("Unit小计150.50", text);
             Assert.Contains("汇总150.50", text);
         }
+
+        /// <summary>
+        /// The cost-change analysis (App.Pdf.Sections.DivisionItemsReport) is written when the
+        /// preparation date is left blank: its parts print empty.
+        /// </summary>
+        [Fact]
+        public void CostChangeAnalysisTakesABlankPreparationDate()
+        {
+            string xml = "<data><单位工程 类别=\"单项工程\" 专业=\"0\">" +
+                         "<分部分项 专业=\"1\" 项目编码=\"010101\" 项目名称=\"Earthwork\" 预算合计金额=\"12\" />" +
+                         "</单位工程></data>";
+            string[] pages = WritePdf(xml, (pdf, cache) =>
+            {
+                cache.strTBDW = "Builder";
+                cache.TbrDFSS = "";
+                App.Pdf.Sections.DivisionItemsReport.WriteFbfx(pdf, cache, "预算");
+                pdf.AddInChapter(cache.chap, true);
+            });
+            string text = string.Join("\n", pages);
+            Assert.Contains("Earthwork", text);
+            Assert.Contains("编制日期", text);
+        }
     }
 }
