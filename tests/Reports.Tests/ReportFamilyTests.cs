@@ -175,5 +175,25 @@ namespace Reports.Tests
             Assert.Contains("Earthwork", text);
             Assert.Contains("编制日期", text);
         }
+
+        /// <summary>
+        /// The equipment list (App.Reports.SbqdReportWriter) prices each row as quantity (SL) times
+        /// unit price (DJ).
+        /// </summary>
+        [Fact]
+        public void EquipmentListPricesQuantityTimesUnitPrice()
+        {
+            string xml = "<Params><QDInfo><SBQD><Table1>" +
+                         "<Row SBMC=\"Pump\" SL=\"4\" DJ=\"2.5\" YT=\"7\" />" +
+                         "</Table1></SBQD></QDInfo></Params>";
+            string[] pages = WritePdf(xml, (pdf, cache) =>
+            {
+                App.Reports.SbqdReportWriter.WriteSbqd(pdf, cache);
+                pdf.AddInChapter(cache.chap, true);
+            });
+            string text = string.Join("\n", pages);
+            Assert.Contains("Pump", text);
+            Assert.Contains("10.00", text);
+        }
     }
 }
