@@ -47,8 +47,9 @@ namespace App.Reports2
             PdfPTable pdfTableJYJS = JYJS_CreateJE(pdfGenerate);
             pdfGenerate.SetFont("宋体", 9);
             // Single quotes in the project code are doubled to keep them inside the SQL literal.
-            // Dots are stripped from 序号 before the cast, so "1.2" sorts as 12.
-            DataTable dtables = ReportQueries.GetDataTable(globalCache, "Select * from BQB_jdjsb WHERE project_code='" + (globalCache.strDwgcBH ?? "").Replace("'", "''") + "' ORDER BY cast(REPLACE(序号,'.','') as int);");
+            // Rows sort by the integer part of 序号, then by the number after its first dot, so
+            // "1.2" follows "1" and precedes "2".
+            DataTable dtables = ReportQueries.GetDataTable(globalCache, "Select * from BQB_jdjsb WHERE project_code='" + (globalCache.strDwgcBH ?? "").Replace("'", "''") + "' ORDER BY cast(序号 as int), CASE WHEN instr(序号,'.')>0 THEN cast(substr(序号, instr(序号,'.')+1) as int) ELSE 0 END;");
 
             decimal hj_je;
             hj_je = 0.00m;
