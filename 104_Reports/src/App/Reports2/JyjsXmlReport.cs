@@ -28,7 +28,7 @@ namespace App.Reports2
             pdfGenerate.AddToCell2("预算单价");
             pdfGenerate.AddToCell2("预算总价");
             pdfGenerate.AddToCell2("最高下浮率（%）");
-            pdfGenerate.AddToCell2("备注");
+            pdfGenerate.AddToCell2("投标总价");
             return pdfTable1;
         }
 
