@@ -79,6 +79,10 @@ namespace PdfReports
                 {
                     pdfGenerate.AddToCell2(Resources.StringTable.GetString(5224));
                 }
+                else
+                {
+                    pdfGenerate.AddToCell2("");
+                }
                 pdfGenerate.AddToCell2(Resources.StringTable.GetString(4814));
                 // Only the displayed subtotal is rounded, away from zero (2.345 shows as 2.35).
                 // The unrounded value is carried into the grand total.
