@@ -84,7 +84,8 @@ namespace PdfReports
 						pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(Math.Round(ratio, 3).ToString()), 1, 1);
 						pdfGenerate.AddToCell2_Left(memberElement.GetAttribute(Resources.StringTable.kuuppCnvBT(3478)), 1, 1);
 					}
-					// Only the first three groups get a label in this cell.
+					// Only the first three groups get a label in this cell; later groups get an
+					// empty one, so the row keeps its five cells.
 					if (dealNum == 1)
 					{
 						pdfGenerate.AddToCell2(Resources.StringTable.kuuppCnvBT(5028));
@@ -96,6 +97,10 @@ namespace PdfReports
 					else if (dealNum == 3)
 					{
 						pdfGenerate.AddToCell2(Resources.StringTable.kuuppCnvBT(5806));
+					}
+					else
+					{
+						pdfGenerate.AddToCell2("");
 					}
 					pdfGenerate.AddToCell2(Resources.StringTable.kuuppCnvBT(4814));
 					pdfGenerate.AddToCell2(Resources.StringTable.kuuppCnvBT(5812));
