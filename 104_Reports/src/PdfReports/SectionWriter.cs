@@ -153,8 +153,8 @@ namespace PdfReports
 
             //分包信息
             root = globalCache.ReadNode_Temp("fbxxjg/fbxx");
-            // zj counts fb packages from 1. Lines 170-175 turn 1 to 3 into a numeral cell for the
-            // subtotal row.
+            // zj counts fb packages from 1. The subtotal row turns 1 to 3 into a numeral cell,
+            // and later packages into an empty one.
             int zj = 1;
             foreach (XmlNode node in root.ChildNodes)
             {
@@ -186,6 +186,8 @@ namespace PdfReports
                         pdfGenerate.AddToCell2("二");
                     else if (zj == 3)
                         pdfGenerate.AddToCell2("三");
+                    else
+                        pdfGenerate.AddToCell2("");
                     pdfGenerate.AddToCell2("分包一");
                     pdfGenerate.AddToCell2("节点小计:");
                     pdfGenerate.AddToCell2("");
