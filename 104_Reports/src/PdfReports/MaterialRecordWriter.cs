@@ -80,6 +80,7 @@ namespace PdfReports
 			{
 				XmlElement element = (XmlElement)nodes[i];
 				pdfGenerate.AddToCell2(element.GetAttribute(StringTable.GetString(1060)));
+				pdfGenerate.AddToCell2(element.GetAttribute(StringTable.GetString(1672)));
 				pdfGenerate.AddToCell2_Left(element.GetAttribute(StringTable.GetString(1068)) + StringTable.GetString(1076) + element.GetAttribute(StringTable.GetString(1082)), 1, 1);
 				pdfGenerate.AddToCell2(element.GetAttribute(StringTable.GetString(444)));
 				string quantityValue = element.GetAttribute(StringTable.GetString(452));
