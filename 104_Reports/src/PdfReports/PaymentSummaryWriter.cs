@@ -66,8 +66,8 @@ namespace PdfReports
             // are shown but never summed, so the closing figure can differ from the column sum.
             decimal total = 0m;
             int index = 1;
-            // subIndex is never reset, so sub-rows keep counting across parent items: two sub-rows
-            // under item 1 and one under item 2 give 1?1, 1?2, 2?3.
+            // subIndex restarts at 1 for each numbered row: two sub-rows under item 1 and one
+            // under item 2 give 1?1, 1?2, 2?1.
             int subIndex = 1;
             for (int i = 0; i < nodes.Count; i++)
             {
@@ -75,6 +75,7 @@ namespace PdfReports
                 string type = element.GetAttribute(StringResources.StringTable.VG969pDU4y(2878));
                 if (type == StringResources.StringTable.VG969pDU4y(5156) || type == StringResources.StringTable.VG969pDU4y(5170) || type == StringResources.StringTable.VG969pDU4y(5194))
                 {
+                    subIndex = 1;
                     pdfGenerate.AddToCell2((index++).ToString());
                     pdfGenerate.AddToCell2_Left(element.GetAttribute(StringResources.StringTable.VG969pDU4y(216)), 1, 1);
                     pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(element.GetAttribute(StringResources.StringTable.VG969pDU4y(2362))), 1, 1);
@@ -98,6 +99,7 @@ namespace PdfReports
                 }
                 else if (type != StringResources.StringTable.VG969pDU4y(5248))
                 {
+                    subIndex = 1;
                     pdfGenerate.AddToCell2((index++).ToString());
                     pdfGenerate.AddToCell2_Left(element.GetAttribute(StringResources.StringTable.VG969pDU4y(216)), 1, 1);
                     pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(element.GetAttribute(StringResources.StringTable.VG969pDU4y(2362))), 1, 1);
