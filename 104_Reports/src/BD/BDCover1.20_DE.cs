@@ -60,9 +60,8 @@ namespace BD
             }
             else
             {
-                // This is literal text passed to ShowTextAligned, so the entity is drawn as its
-                // characters and not as a space.
-                cxsj = "&nbsp;年&nbsp;月&nbsp;日";
+                // Plain spaces, since ShowTextAligned draws text literally, not as entities.
+                cxsj = "    年    月    日";
             }
             string tbsj = ctrlAddress.GetAttribute("TBRQ");
             if (tbsj != "")
@@ -78,7 +77,7 @@ namespace BD
             }
             else
             {
-                tbsj = "&nbsp;年&nbsp;月&nbsp;日";
+                tbsj = "    年    月    日";
             }
             string cxdh = ctrlAddress.GetAttribute("CXDH");
             string cxyb = ctrlAddress.GetAttribute("CXYB");
