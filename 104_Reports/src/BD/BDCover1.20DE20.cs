@@ -141,9 +141,10 @@ namespace BD
             cb.ShowTextAligned(Element.ALIGN_CENTER, "投标单位（盖章）：", pdfGenerate.GetPageSize().Width / 2 + 3, 710 - height, 0);
             cb.ShowTextAligned(Element.ALIGN_LEFT, tbj, pdfGenerate.GetPageSize().Left + 300, 710 - height, 0);
             cb.ShowTextAligned(Element.ALIGN_CENTER, "投标文件公章及编制日期：", pdfGenerate.GetPageSize().Width / 2 + 3, 678 - height, 0);
-            // A non-empty FirstName that is not a decimal makes Convert.ToDecimal throw; an empty
-            // value draws nothing.
-            string dxxzsyf = tbj != "" ? Alvorio.ZTB.Core.PDFCommon.MoneyChange(Convert.ToDecimal(tbj)) : tbj;
+            // A FirstName that parses as a decimal is written out as an amount; an empty or
+            // non-numeric value draws nothing here.
+            decimal tbjJe;
+            string dxxzsyf = decimal.TryParse(tbj, out tbjJe) ? Alvorio.ZTB.Core.PDFCommon.MoneyChange(tbjJe) : "";
             // Up to 36 characters go 18 per line; longer text is drawn at size 10, 26 per line.
             if (dxxzsyf.Length <= 36)
             {
