@@ -130,9 +130,6 @@ namespace PdfReports4
                     // divides evenly. Without this, Substring would run past the end of the
                     // string.
                     strTemp2 = strTemp.Substring((i * num), strTemp.Length % num != 0 ? strTemp.Length % num : num);
-                    // Only the last underline gets the tag text around it. The tag is drawn as
-                    // literal characters, because ShowTextAligned does not interpret markup.
-                    s = "<u>" + s + "</u>";
                 }
                 else
                 {
