@@ -39,11 +39,11 @@ namespace BD
                 strDZYJ = ele.GetAttribute(StringResources.StringTable.GetString(5244));
             }
 
-            if (strID != "")
+            DateTime dtID;
+            if (strID != "" && DateTime.TryParse(strID, out dtID))
             {
-                // Convert.ToDateTime throws FormatException on an unparseable value; only the
-                // empty string is skipped here.
-                strID = Convert.ToDateTime(strID).ToString(StringResources.StringTable.GetString(5500));
+                // An unparseable value is kept as raw text; the empty string is skipped here.
+                strID = dtID.ToString(StringResources.StringTable.GetString(5500));
             }
 
             PdfContentByte cb = pdfGenerate.Pdfwriter.DirectContent;
