@@ -35,11 +35,11 @@ namespace PdfReports2
                 str_ZBRXM = xe.GetAttribute("ZBRXM");
                 str_TBDW = xe.GetAttribute("TBDW");
             }
-            if (str_BJRQ != "")
+            DateTime dtBJRQ;
+            if (str_BJRQ != "" && DateTime.TryParse(str_BJRQ, out dtBJRQ))
             {
-                // Convert.ToDateTime throws on text it cannot parse. Only an empty value is
-                // skipped here.
-                str_BJRQ = Convert.ToDateTime(str_BJRQ).ToString("yyyy年MM月dd日");
+                // An unparseable value is kept as raw text; the empty string is skipped here.
+                str_BJRQ = dtBJRQ.ToString("yyyy年MM月dd日");
             }
             PdfContentByte cb = pdfGenerate.Pdfwriter.DirectContent;
             cb.BeginText();
