@@ -45,11 +45,12 @@ namespace PdfReports2
                 endtime = eleB1103.GetAttribute("BCJZFZJSSJ");
                 fzr = eleB1103.GetAttribute("JZFZRNAME");
             }
-            // Only a non-empty value is parsed; text that is not a date makes Convert.ToDateTime
-            // throw.
-            if (starttime != "")
+            // Only a non-empty value that parses as a date is reformatted; other text is kept as
+            // stored.
+            DateTime dtStart;
+            if (starttime != "" && DateTime.TryParse(starttime, out dtStart))
             {
-                starttime = Convert.ToDateTime(starttime).ToString("yyyy年MM月dd日");
+                starttime = dtStart.ToString("yyyy年MM月dd日");
             }
 
             PdfContentByte cb = pdfGenerate.Pdfwriter.DirectContent;
