@@ -33,10 +33,11 @@ namespace PdfReports2
                 str_ZBRXM = xe.GetAttribute("ZBRXM");
                 str_TBDW = xe.GetAttribute("TBDW");
             }
-            if (str_BJRQ != "")
+            DateTime dtBJRQ;
+            if (str_BJRQ != "" && DateTime.TryParse(str_BJRQ, out dtBJRQ))
             {
-                // This throws when BJRQ is present but cannot be parsed as a date.
-                str_BJRQ = Convert.ToDateTime(str_BJRQ).ToString("yyyy年MM月dd日");
+                // A BJRQ that cannot be parsed as a date is kept as its raw text.
+                str_BJRQ = dtBJRQ.ToString("yyyy年MM月dd日");
             }
            
 
