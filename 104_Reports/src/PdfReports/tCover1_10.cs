@@ -38,11 +38,12 @@ namespace PdfReports
                 globalCache.strTBDW = element.GetAttribute("OWNERNAME");
                 strTime =   element.GetAttribute("UPDATEDATE");;
             }
-            if(strTime!="")
+            DateTime dtTime;
+            if(strTime!="" && DateTime.TryParse(strTime, out dtTime))
             {
-            // Only a non-empty date is reformatted. Text that cannot be parsed as a date makes
-            // Convert.ToDateTime throw.
-            strTime = Convert.ToDateTime(strTime).ToString("yyyy年MM月dd日");  
+            // Only a non-empty date is reformatted. Text that cannot be parsed as a date is kept
+            // as stored.
+            strTime = dtTime.ToString("yyyy年MM月dd日");  
             }
             PdfContentByte cb = pdfGenerate.Pdfwriter.DirectContent;
             // ShowTextAligned is only valid between BeginText and EndText. All cover text is drawn
