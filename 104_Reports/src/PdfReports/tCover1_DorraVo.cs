@@ -39,11 +39,12 @@ namespace PdfReports
                 globalCache.strTBDW = ele.GetAttribute("ZBYHMC");
                 S_SD_TBWHDATE = ele.GetAttribute("S_SD_TBWHDATE");
             }
-            if (S_SD_TBWHDATE != "")
+            DateTime dtTBWH;
+            if (S_SD_TBWHDATE != "" && DateTime.TryParse(S_SD_TBWHDATE, out dtTBWH))
             {
-                // Only a non-empty date is parsed; an unparsable value throws here instead of
-                // printing raw text.
-                S_SD_TBWHDATE = Convert.ToDateTime(S_SD_TBWHDATE).ToString("yyyy年MM月dd日");
+                // Only a non-empty date that parses is reformatted; an unparsable value is
+                // printed as raw text.
+                S_SD_TBWHDATE = dtTBWH.ToString("yyyy年MM月dd日");
             }
             PdfContentByte cb = pdfGenerate.Pdfwriter.DirectContent;
             cb.BeginText();
