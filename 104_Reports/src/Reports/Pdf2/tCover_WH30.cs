@@ -109,6 +109,7 @@ namespace Reports.Pdf2
             cb.SetFontAndSize(pdfGenerate.SetBaseFont(), 15);
             top -= 30;
             cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, N_ConstString.TenderOffer, pdfGenerate.GetPageSize().Left + 35, top, 0);
+            strTemp = "";
             if (!string.IsNullOrEmpty(strTBBZJ))
                 strTemp = PDFCommon.MoneyChange(Convert.ToDecimal(strTBBZJ));
             writeMultirow(cb, strTemp, 28, pdfGenerate.GetPageSize().Left + 180, top, textRow);
