@@ -189,8 +189,13 @@ namespace Reports.Tables
             cb.SetFontAndSize(pdfGenerate.SetBaseFont(), 15);
 
             // The date is expected as year-month-day joined by '-'. A non-empty value with fewer
-            // than three parts makes sArray[1] or sArray[2] throw.
+            // than three parts is parsed with Convert.ToDateTime instead.
             string[] sArray = tenderDate.Split(new char[] { '-' });
+            if (tenderDate.Length > 0 && sArray.Length < 3)
+            {
+                DateTime dt = Convert.ToDateTime(tenderDate);
+                sArray = new string[] { dt.Year.ToString(), dt.Month.ToString("00"), dt.Day.ToString("00") };
+            }
 
             if (tenderDate.Length == 0)
             {
