@@ -153,10 +153,9 @@ namespace CYNONEX.TB
 
                     pdfGenerate.AddToCell2(el.GetAttribute("Dw"));
 
-                    // A heading carries only a quantity; its five remaining price cells are left
-                    // blank to keep the column count at 12.
+                    // A heading carries only a quantity; its four price cells are left blank to
+                    // keep the column count at 12.
                     pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(Math.Round(sl, 3, MidpointRounding.AwayFromZero).ToString()), 1, 1);
-                    pdfGenerate.AddToCell2_Right("", 1, 1);
                     pdfGenerate.AddToCell2_Right("",1,1);
                     pdfGenerate.AddToCell2_Right("",1,1);
                     pdfGenerate.AddToCell2_Right("",1,1);
