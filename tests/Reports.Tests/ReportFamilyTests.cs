@@ -195,5 +195,27 @@ namespace Reports.Tests
             Assert.Contains("Pump", text);
             Assert.Contains("10.00", text);
         }
+
+        /// <summary>
+        /// The project cost summary (App.Reports2.DrawingReportWriter): each group's closing row
+        /// adds up its children's 费率, and the grand total row adds up the groups.
+        /// </summary>
+        [Fact]
+        public void CostSummaryTotalsEachGroupAndTheWhole()
+        {
+            string xml = "<标段信息><单项工程列表><单项工程 type=\"yj\">" +
+                         "<G type=\"P\" xh=\"1\" mc=\"Group\">" +
+                         "<I xh=\"1.1\" 费用名称=\"a\" 单位=\"项\" 费率=\"10\" />" +
+                         "<I xh=\"1.2\" 费用名称=\"b\" 单位=\"项\" 费率=\"5.5\" />" +
+                         "</G></单项工程></单项工程列表></标段信息>";
+            string[] pages = WritePdf(xml, (pdf, cache) =>
+            {
+                App.Reports2.DrawingReportWriter.WriteJrg(pdf, cache);
+                pdf.AddInChapter(cache.chap, true);
+            });
+            string text = string.Join("\n", pages);
+            Assert.Contains("合计15.50", text);
+            Assert.Contains("总计15.50", text);
+        }
     }
 }
