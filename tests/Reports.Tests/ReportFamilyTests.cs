@@ -217,5 +217,19 @@ namespace Reports.Tests
             Assert.Contains("合计15.50", text);
             Assert.Contains("总计15.50", text);
         }
+
+        /// <summary>
+        /// The bid document cover (BD.BDCover1_20DE) for a bidder whose FirstName is a company
+        /// name is written, with that name as the bidding unit.
+        /// </summary>
+        [Fact]
+        public void CoverTakesACompanyNameAsTheBiddingUnit()
+        {
+            string xml = "<Root><TBProject Name=\"Lot7\" /><TBItem FirstName=\"AcmeBuild\" TZR=\"Wang\" /></Root>";
+            string[] pages = WritePdf(xml, (pdf, cache) => BD.BDCover1_20DE.WriteCover(pdf, cache));
+            string text = string.Join("\n", pages);
+            Assert.Contains("AcmeBuild", text);
+            Assert.Contains("Lot7", text);
+        }
     }
 }
