@@ -34,6 +34,7 @@ namespace Reports.Tests
             try
             {
                 pdf.OpenPdf();
+                cache.strXml = xmlPath;
                 cache.InitXML(xmlPath);
                 cache.chap = pdf.CreateChapter("T");
                 write(pdf, cache);
@@ -230,6 +231,22 @@ namespace Reports.Tests
             string text = string.Join("\n", pages);
             Assert.Contains("AcmeBuild", text);
             Assert.Contains("Lot7", text);
+        }
+
+        /// <summary>
+        /// The section summary of the bill check (App.Reports2.SummaryReportWriter.WriteDxhz) over
+        /// two sections: each row shows its own section's bid price, and the total adds both.
+        /// </summary>
+        [Fact]
+        public void SectionSummaryShowsEachSectionsOwnPrice()
+        {
+            string section = "<BDs bdmc=\"{0}\"><BiaoduanTbl><V valuename=\"qtjssj\" value=\"{1}\" /></BiaoduanTbl><TbXianXiang /><Fgs /></BDs>";
+            string xml = "<QDPrintXml><XMHZ>" + string.Format(section, "S1", "100") + string.Format(section, "S2", "200") + "</XMHZ></QDPrintXml>";
+            string[] pages = WritePdf(xml, (pdf, cache) => App.Reports2.SummaryReportWriter.WriteDxhz(pdf, cache));
+            string text = string.Join("\n", pages);
+            Assert.Contains("S1100.00", text);
+            Assert.Contains("S2200.00", text);
+            Assert.Contains("原投标价总计（万元）300.00", text);
         }
     }
 }
