@@ -56,5 +56,12 @@ namespace IPCCheckServer.Tests
             DetectionContext.Instance.MobileCertSign = "no certificate";
             Assert.False(Run("MobileCertCheck").rtnResut);
         }
+
+        [Fact]
+        public void CheckTimeEnvironmentDoesNotRejectTheCurrentYear()
+        {
+            var msg = Run("CheckTimeEnvironment");
+            Assert.False(msg.rtnExtends != null && msg.rtnExtends.ContainsValue("当前系统时间错误,请使用telnet校验"));
+        }
     }
 }
