@@ -87,15 +87,10 @@ namespace TorveRex.Bizlogic.Helper
                     }
                 }
             }
-            catch(Exception ex)
-            {
-                throw;
-                
-            }
             finally
             {
                 // The stamper is closed first so it writes the output before the reader and stream
-                // close; any exception in the try block is rethrown and the output is still closed.
+                // close; any exception in the try block propagates and the output is still closed.
                 if (stamp != null)
                     stamp.Close();
                 if (reader != null)
@@ -202,11 +197,6 @@ namespace TorveRex.Bizlogic.Helper
                     }
                     cb.EndText();
                 }
-            }
-            catch (Exception ex)
-            {
-                throw;
-               
             }
             finally
             {
