@@ -106,14 +106,10 @@ namespace Alvorio.WPF.ZaoJia.View
                                 )
                             {
                                 SelItems.Add(SelZhys);
-                                // SelZhys is cleared so the block below does not add the same
-                                // section a second time.
-                                SelZhys = null;
                             }
-                            else
-                            {
-                                SelZhys = null;
-                            }
+                            // SelZhys is cleared either way, so the block below neither adds a
+                            // listed section a second time nor adds one that was left out.
+                            SelZhys = null;
                         }
 
                     }
