@@ -581,16 +581,8 @@ namespace QBTool.UserControls.anbiaoUC
         {
             if (a)
             {
-                btnYouHua.Visibility = Visibility.Collapsed;
-                if (errorCount == 0)
-                {
-                    btnExectFile.Visibility = Visibility.Visible;
-                }
-                else
-                {
-                    btnExectFile.Visibility = Visibility.Visible;
-                    btnYouHua.Visibility = Visibility.Visible;
-                }
+                btnExectFile.Visibility = Visibility.Visible;
+                btnYouHua.Visibility = errorCount == 0 ? Visibility.Collapsed : Visibility.Visible;
             }
             else
             {
