@@ -335,14 +335,10 @@ namespace BillExport
                 myda.Fill(ds, "Boq_Fee");
                 conn.Close();
             }
-            catch
-            {
-                throw;
-            }
             finally
             {
                 // Runs whether the reads succeed or not. Any exception from the reads is passed
-                // on by the catch above.
+                // on.
                 if (conn.State == ConnectionState.Open)
                     conn.Close();
             }
@@ -363,10 +359,6 @@ namespace BillExport
                 sql = "select * from [Index]";
                 myda = new System.Data.OleDb.OleDbDataAdapter(sql, conn);
                 myda.Fill(ds, "Index");
-            }
-            catch
-            {
-                throw;
             }
             finally
             {
