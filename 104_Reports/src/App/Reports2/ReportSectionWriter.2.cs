@@ -89,15 +89,7 @@ namespace App.Reports2 {
                     }
 
                     // Each group gets a numeral label cell, keeping the seven-column row aligned.
-                    if (groupIndex == 1) {
-                        pdfGenerate.AddToCell2("(1)");
-                    } else if (groupIndex == 2) {
-                        pdfGenerate.AddToCell2("(2)");
-                    } else if (groupIndex == 3) {
-                        pdfGenerate.AddToCell2("(3)");
-                    } else {
-                        pdfGenerate.AddToCell2("(" + groupIndex + ")");
-                    }
+                    pdfGenerate.AddToCell2("(" + groupIndex + ")");
 
                     pdfGenerate.AddToCell2("劳动使用费复杂性系数");
                     pdfGenerate.AddToCell2("1.0");
