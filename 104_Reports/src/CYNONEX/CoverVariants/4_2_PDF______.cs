@@ -155,11 +155,6 @@ namespace CYNONEX.CoverVariants
             // The date is expected as y-m-d. Any non-empty value with fewer than two '-'
             // separators is parsed with Convert.ToDateTime instead, as the sibling writer does.
             string[] dates = strtbrq.Split(new char[] { '-' });
-            if (strtbrq.Length > 0 && dates.Length < 3)
-            {
-                DateTime dt = Convert.ToDateTime(strtbrq);
-                dates = new string[] { dt.Year.ToString(), dt.Month.ToString("00"), dt.Day.ToString("00") };
-            }
             // An empty date still prints the format template, with three blank parts.
             if (strtbrq.Length == 0)
             {
@@ -167,6 +162,11 @@ namespace CYNONEX.CoverVariants
             }
             else
             {
+                if (dates.Length < 3)
+                {
+                    DateTime dt = Convert.ToDateTime(strtbrq);
+                    dates = new string[] { dt.Year.ToString(), dt.Month.ToString("00"), dt.Day.ToString("00") };
+                }
                 strtbrq = string.Format(StringResources.StringTable.tmIZkF6J2S(1068), dates[0], dates[1], dates[2]);
             }
             content = strtbrq;

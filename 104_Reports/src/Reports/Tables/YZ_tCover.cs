@@ -191,11 +191,6 @@ namespace Reports.Tables
             // The date is expected as year-month-day joined by '-'. A non-empty value with fewer
             // than three parts is parsed with Convert.ToDateTime instead.
             string[] sArray = tenderDate.Split(new char[] { '-' });
-            if (tenderDate.Length > 0 && sArray.Length < 3)
-            {
-                DateTime dt = Convert.ToDateTime(tenderDate);
-                sArray = new string[] { dt.Year.ToString(), dt.Month.ToString("00"), dt.Day.ToString("00") };
-            }
 
             if (tenderDate.Length == 0)
             {
@@ -203,6 +198,11 @@ namespace Reports.Tables
             }
             else
             {
+                if (sArray.Length < 3)
+                {
+                    DateTime dt = Convert.ToDateTime(tenderDate);
+                    sArray = new string[] { dt.Year.ToString(), dt.Month.ToString("00"), dt.Day.ToString("00") };
+                }
                 tenderDate = string.Format("{0}年{1}月{2}日", sArray[0], sArray[1], sArray[2]);
             }
 
