@@ -51,12 +51,12 @@ namespace App.Reports2
             // Only the direct children of the single-project entries whose type is 'yj' are
             // listed, in document order.
             System.Xml.XmlNodeList  NodeList =globalCache.doc_temp.SelectNodes("标段信息/单项工程列表/单项工程[@type='yj']/*");
-            decimal amount = 0;
             decimal total = 0;
             // The P, S and H branches differ only in the label of their closing row: 合计, 小计 or
             // 合计(含甲供).
             for (int i = 0; i < NodeList.Count; i++)
             {
+                decimal amount = 0;
                 System.Xml.XmlNode node = NodeList[i];
                 System.Xml.XmlElement element = (System.Xml.XmlElement)node;
 
@@ -89,8 +89,6 @@ namespace App.Reports2
                     // filling all six.
                     pdfGenerate.AddToCell2("合计", 1, 5);
                     pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(amount.ToString()),1,1);
-                    total += amount;
-                    amount = 0;
                 }
                 else if (element.GetAttribute("type").ToString() == "S")
                 {
@@ -114,8 +112,6 @@ namespace App.Reports2
 
                     pdfGenerate.AddToCell2("小计", 1, 5);
                     pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(amount.ToString()),1,1);
-                    total += amount;
-                    amount = 0;
                 }
                 else
                     if (element.GetAttribute("type").ToString() == "H")
@@ -140,8 +136,6 @@ namespace App.Reports2
 
                     pdfGenerate.AddToCell2("合计(含甲供)", 1, 5);
                     pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(amount.ToString()),1,1);
-                    total += amount;
-                    amount = 0;
                 }
                 else
                 {
@@ -150,6 +144,7 @@ namespace App.Reports2
                     pdfGenerate.AddToCell2_Left(element.GetAttribute("xh") + "-" + element.GetAttribute("mc"),1,5);
                     pdfGenerate.AddToCell2("");
                 }
+                total += amount;
             }
             // The grand total row uses the same five-plus-one layout as the group closing rows.
             pdfGenerate.AddToCell2("总   计", 1, 5);
