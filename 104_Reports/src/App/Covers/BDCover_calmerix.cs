@@ -267,7 +267,6 @@ namespace App.Covers
             string str1 = "";  //数字的汉语读法 
             string strNW = "万仟佰拾亿仟佰拾万仟佰拾元角分";
             string strNW1 = "零壹贰叁肆伍陆柒捌玖";
-            string strNW2 = "１２３４５６７８９０";
             string strInput = smallnum.ToString();
             // The decimal part is cut away only for the length check below. A leading "." (index
             // 0) is not cut.

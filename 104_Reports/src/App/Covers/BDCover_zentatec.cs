@@ -295,7 +295,6 @@ namespace App.Covers
             string morestr = "";
             int i = 0;
             string bignumber = "零壹贰叁肆伍陆柒捌玖";
-            string unit = "元万亿";
             string endnumber = "元拾佰仟万拾佰仟亿拾佰仟万拾佰仟角分元整";
 
             string intsmallnumber = smallnum.ToString();
