@@ -53,22 +53,24 @@ namespace TorveRex.Bizlogic.global
         /// </summary>
         public ProviderType DB_ProviderType
         {
-            get
+            get { return ProviderTypeOf(m_ProjectFile); }
+        }
+
+        private static ProviderType ProviderTypeOf(string file)
+        {
+            ProviderType db_type = ProviderType.Access2007;
+            // The extension check ignores case, so "Bid.SQLite" selects SQLite. Any name not
+            // ending in ".sqlite", including ".db" and ".mdb", falls back to OleDb. A null
+            // file name throws here.
+            if (file.ToLower().EndsWith(".db"))
             {
-                ProviderType db_type = ProviderType.Access2007;
-                // The extension check ignores case, so "Bid.SQLite" selects SQLite. Any name not
-                // ending in ".sqlite", including ".db" and ".mdb", falls back to OleDb. A null
-                // ProjectFile throws here.
-                if (m_ProjectFile.ToLower().EndsWith(".db"))
-                {
-                    db_type = ProviderType.Access2007;
-                }
-                if (m_ProjectFile.ToLower().EndsWith(".sqlite"))
-                {
-                    db_type = ProviderType.Sqlite;
-                }
-                return db_type;
+                db_type = ProviderType.Access2007;
             }
+            if (file.ToLower().EndsWith(".sqlite"))
+            {
+                db_type = ProviderType.Sqlite;
+            }
+            return db_type;
         }
 
         /// <summary>
@@ -110,7 +112,7 @@ namespace TorveRex.Bizlogic.global
         {
             // The file path comes from the argument, the engine is picked from that path's
             // extension, and the project password is used.
-            DB db = new DB(FilePath, m_ProjectPassword, FilePath.ToLower().EndsWith(".sqlite") ? ProviderType.Sqlite : ProviderType.Access2007);
+            DB db = new DB(FilePath, m_ProjectPassword, ProviderTypeOf(FilePath));
             try
             {
                 return db.ExecuteDataView(sql, null);
