@@ -949,8 +949,9 @@ namespace TorveRex.Bizlogic.Helper {
                     // the whole loop, so later items keep no rate.
                     DataRow dr = dt.Select("QingDanNO='" + totalunitprice.QingDanNO + "' and DanWeiGCNO='" + totalunitprice.DanWeiGCNO + "'").SingleOrDefault();
                     totalunitprice.ZongHeTotalPrice = dr == null || string.IsNullOrEmpty(Convert.ToString(dr["TbZj"])) ? "" : dr["TbZj"].ToString();
-                    totalunitprice.UnitPercent = string.IsNullOrEmpty(totalunitprice.ZongHeTotalPrice) || Convert.ToDouble(totalunitprice.ZongHeTotalPrice) == 0 ? 0 : ((Convert.ToDouble(totalunitprice.ZongHeUnitPrice) - Convert.ToDouble(totalunitprice.ZongHeTotalPrice)) / Convert.ToDouble(totalunitprice.ZongHeTotalPrice));
-                    totalunitprice.ShowUnitPercent = string.IsNullOrEmpty(totalunitprice.ZongHeTotalPrice) || Convert.ToDouble(totalunitprice.ZongHeTotalPrice) == 0 ? "0%" : ((Convert.ToDouble(totalunitprice.ZongHeUnitPrice) - Convert.ToDouble(totalunitprice.ZongHeTotalPrice)) / Convert.ToDouble(totalunitprice.ZongHeTotalPrice)).ToString("p");
+                    double zongHeTotal = string.IsNullOrEmpty(totalunitprice.ZongHeTotalPrice) ? 0 : Convert.ToDouble(totalunitprice.ZongHeTotalPrice);
+                    totalunitprice.UnitPercent = zongHeTotal == 0 ? 0 : ((Convert.ToDouble(totalunitprice.ZongHeUnitPrice) - zongHeTotal) / zongHeTotal);
+                    totalunitprice.ShowUnitPercent = zongHeTotal == 0 ? "0%" : ((Convert.ToDouble(totalunitprice.ZongHeUnitPrice) - zongHeTotal) / zongHeTotal).ToString("p");
                     totalunitprice.Row_ID = row_id++;
                 }
                 Golobal.Log.Info("获取清标综合单价");
