@@ -65,8 +65,8 @@ namespace ChapterReports
             XmlNodeList list = cache.ReadNodes(ResourceLookup.StringTable.WyRKhNCE0F(2922));
             mBH = list[0].Attributes[ResourceLookup.StringTable.WyRKhNCE0F(2962)].Value;
             XmlNodeList list2 = cache.ReadNodes(ResourceLookup.StringTable.WyRKhNCE0F(3116));
-            // This value is parsed later with no empty-string fallback, so an empty attribute
-            // makes the total-investment row throw.
+            // The total-investment row uses tzMoney, read from the same attribute with a default
+            // when it is empty.
             string tzAll = list2[0].Attributes[ResourceLookup.StringTable.WyRKhNCE0F(3152)].Value;
             iTextSharp.text.Chapter chapter = o.CreateChapter(ResourceLookup.StringTable.WyRKhNCE0F(2760));
             o.SetFont(ResourceLookup.StringTable.WyRKhNCE0F(2894), 16f, 1);
@@ -98,6 +98,7 @@ namespace ChapterReports
                 num2 += num;
                 AddItemRow(o, i, j, produceUnit, xmName, num);
                 i++;
+                j++;
             }
             XmlNode node = cache.ReadNode(ResourceLookup.StringTable.WyRKhNCE0F(3116));
             // These four figures come from the same node that supplied tzAll, and each empty
@@ -127,7 +128,7 @@ namespace ChapterReports
             AddSummaryRow(o, i, j, ResourceLookup.StringTable.WyRKhNCE0F(3376) + (i - 1).ToString() + ResourceLookup.StringTable.WyRKhNCE0F(3388) + ((XmlElement)node).GetAttribute(ResourceLookup.StringTable.WyRKhNCE0F(3216)) + ResourceLookup.StringTable.WyRKhNCE0F(3402), ((num2 - duty) * capitalRatio) / 100.0);
             j++;
             i++;
-            AddSummaryRow(o, i, j, ResourceLookup.StringTable.WyRKhNCE0F(3436), double.Parse(tzAll));
+            AddSummaryRow(o, i, j, ResourceLookup.StringTable.WyRKhNCE0F(3436), tzMoney);
             // The table goes into the chapter only after all its rows are written, and the chapter
             // is added to the document last.
             o.AddInChapter(table, chapter);
