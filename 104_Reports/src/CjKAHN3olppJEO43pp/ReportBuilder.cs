@@ -88,6 +88,7 @@ namespace CjKAHN3olppJEO43pp
                 // The running total uses the same parsed values that the item rows print.
                 total += itemCount;
                 AddItemRow(i, index, row, itemName, itemType, itemCount);
+                row++;
                 index++;
             }
             System.Xml.XmlNode totalNode = cache.ReadNode(yJkgC6B9QjDtJSgPUi.GLyqcAfee0GHyfodH5.cCwwGXpaZq(115234));
