@@ -65,7 +65,7 @@ namespace ContractReports
 
             PdfPTable table1 = CreateContractTable(pdf);
 
-            pdf.SetFont("Arial", 9f);
+            pdf.SetFont("宋体", 9f);
             // Apostrophes in the project code are doubled before it is spliced into the SQL
             // literal; a null code becomes an empty string, so the filter still forms.
             DataTable td1 = DataQuery.bxY8AF5Sm(cache, "select a.TBR,c.Name as BDNAME,a.ZBJJIafjavwe,a.PROJECT_PERIOD,e.Name as ZLJB from TBRInfo a left join Flow_GCTb b on a.id = b.INFOID left join Flow_BDSec c  on b.BDSecId = c.ID left join Flow_ZLDJ e on b.ZLDJIDAF = e.ID where TBRInfoGuid='" + (cache.strDwgcBH ?? "").Replace("'", "''") + "' and DELETED=0 ORDER BY BDSEQUENCE, BDNAME, TBRYFWYJEJI");
@@ -78,12 +78,11 @@ namespace ContractReports
                 bidderName = dr2["TBR"].ToString();
                 sectionName = dr2["BDNAME"].ToString();
                 // An empty column is read as 0, but any other text that double.Parse cannot read,
-                // such as a non-numeric grade name, throws and stops the whole section.
+                // such as a non-numeric price or period, throws and stops the whole section.
                 price = (double.Parse(dr2["ZBJJIafjavwe"].ToString() == "" ? "0" : dr2["ZBJJIafjavwe"].ToString()));
                 period = double.Parse(dr2["PROJECT_PERIOD"].ToString() == "" ? "0" : dr2["PROJECT_PERIOD"].ToString());
-                // ZLJB is the joined grade Name, so it must hold a number for this parse to
-                // succeed.
-                quality = double.Parse(dr2["ZLJB"].ToString() == "" ? "0" : dr2["ZLJB"].ToString());
+                // ZLJB is the joined grade Name; an empty or non-numeric value is read as 0.
+                if (!double.TryParse(dr2["ZLJB"].ToString(), out quality)) quality = 0;
 
 
                 // A row with no lot name leaves price and period blank and prints the unformatted
