@@ -50,7 +50,7 @@ namespace CostReport
             #region  取数
             StringBuilder sqlbuilderALL = new StringBuilder();
 
-            sqlbuilderALL.Append(ResourceStrings.ResourceStrings.GetString(11054) + s.strDwgcBH + ResourceStrings.ResourceStrings.GetString(11272));
+            sqlbuilderALL.Append(ResourceStrings.ResourceStrings.GetString(11054) + s.strDwgcBH.Replace("'", "''") + ResourceStrings.ResourceStrings.GetString(11272));
 
             DataTable dtALL = DataAccess.DataQueries.GetDataTable(s, sqlbuilderALL.ToString());
             #endregion
@@ -125,7 +125,7 @@ namespace CostReport
             StringBuilder sqlbuilder = new StringBuilder();
             // The project ID is turned into text with double.ToString, so a whole-number ID shows
             // no decimal part.
-            sqlbuilder.Append(ResourceStrings.ResourceStrings.GetString(11454) + iXMID.ToString() + ResourceStrings.ResourceStrings.GetString(11594) + s.strDwgcBH + ResourceStrings.ResourceStrings.GetString(8746));
+            sqlbuilder.Append(ResourceStrings.ResourceStrings.GetString(11454) + iXMID.ToString() + ResourceStrings.ResourceStrings.GetString(11594) + s.strDwgcBH.Replace("'", "''") + ResourceStrings.ResourceStrings.GetString(8746));
 
             DataTable dt = DataAccess.DataQueries.GetDataTable(s, sqlbuilder.ToString());
             foreach (DataRow dr in dt.Rows)
