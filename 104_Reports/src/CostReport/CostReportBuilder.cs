@@ -13,8 +13,7 @@ namespace CostReport
 
         #region 表格总标题
         /// <summary>
-        /// This total is static. It is never reset in the code shown, so a second BuildCostSection
-        /// in the same process adds to the earlier sum.
+        /// This total is static. BuildCostSection resets it at the start of each report.
         /// </summary>
         private static decimal totalScore = 0;
         private static PdfPTable CreateHeaderTable(Alvorio.ZTB.Core.PDFGenerate sjsqgr)
@@ -83,6 +82,7 @@ namespace CostReport
             XmlNode temp = CallBack.ReadNode("in/PB27JBXXReport");
             XmlElement node = (XmlElement)temp;
             int p = 1;
+            totalScore = 0;
             Section SubSec = sjsqgr.CreateSection("资格预审文件编制、评审要素评审情况", 1, CallBack.chap);
             sjsqgr.SetFont("黑体", 16,1);
             sjsqgr.AddInSection(sjsqgr.CreateParagraph(1, "资格预审文件编制、评审要素评审情况"), SubSec);
