@@ -14,7 +14,7 @@ namespace CostReport
             // Each width is a relative share of the page width, so the description column gets
             // three times the share of the amount columns.
             float[] widths = new float[] { 1f, 3f, 2f, 2f, 2f, 2f, 2f, 2f, 2f, 2f, 2f, 2f, 2f, 2f, 2f };
-            PdfPTable table = t.CreatePDFTable(14, widths);
+            PdfPTable table = t.CreatePDFTable(15, widths);
             table.HeaderRows = 1;
             // Header cells fill the table left to right, so their order must match the order in
             // which each data row below adds its cells.
@@ -184,6 +184,7 @@ namespace CostReport
                         // the final category values.
                         zcqdlhj = NSzf + SMzf + SMglf + SMjxf + SMsbf + SMcf;
                     }
+                    zcqdlhj = NSzf + SMzf + SMglf + SMjxf + SMsbf + SMcf;
                     // The land subtotal covers the three NS amounts that fill the land columns.
                     dlhj = NSlh + NSdl + NSshf;
 
