@@ -18,7 +18,7 @@ namespace CostReportSections
         {
 			pdf.SetFont("仿宋_GB2312", 10f, 1);
 			float[] relativeWidths_1 = { 1, 3, 2, 2, 2, 2, 2, 2, 2, 2, 2, 2, 2, 2, 2 };
-			PdfPTable pdfPTable = pdf.CreatePDFTable(14, relativeWidths_1);
+			PdfPTable pdfPTable = pdf.CreatePDFTable(15, relativeWidths_1);
 			// Repeats the header row on every page the table spans.
 			pdfPTable.HeaderRows = 1;
 			pdf.AddToCell2("序号");
@@ -93,6 +93,7 @@ namespace CostReportSections
 					double num12 = 0.0;
 					double num13 = 0.0;
 					double num14 = 0.0;
+					num2 = 0.0;
 					foreach (XmlNode childNode2 in xmlNode.ChildNodes)
 					{
 						XmlElement xmlElement2 = (XmlElement)childNode2;
@@ -103,49 +104,48 @@ namespace CostReportSections
 						double num15 = Convert.ToDouble((xmlElement2.GetAttribute("工程量") == "") ? "0" : xmlElement2.GetAttribute("工程量"));
 						string str3 = dv.Table.Select("COST_COMPONENT='" + xmlElement2.GetAttribute("序号") + "'")[0]["b"].ToString();
 						double num16 = Convert.ToDouble((str3 == "") ? "0" : str3);
-						// Each component overwrites its column rather than adding to it, so a
-						// later duplicate of the same kind replaces the earlier amount; e.g.
-						// quantity 10 at rate 2.5 sets the column to 25.
+						// Each component adds to its column, so amounts of the same kind are
+						// summed; e.g. quantity 10 at rate 2.5 adds 25 to the column.
 						switch (str)
 						{
 							case "职工工资":
 							case "职工工资（其他）":
-								num6 = num15 * num16;
+								num6 += num15 * num16;
 								break;
 							case "材料费":
 							case "材料费（其他）":
-								num7 = num15 * num16;
+								num7 += num15 * num16;
 								break;
 							case "机械费":
 							case "机械费（其他）":
-								num8 = num15 * num16;
+								num8 += num15 * num16;
 								break;
 							case "按措施项目费":
 							case "按措施项目费（其他）":
-								num9 = num15 * num16;
+								num9 += num15 * num16;
 								break;
 							case "办公用品费":
 							case "办公用品费（其他）":
-								num12 = num15 * num16;
+								num12 += num15 * num16;
 								break;
 							case "机械使用费":
 							case "机械使用费（其他）":
-								num11 = num15 * num16;
+								num11 += num15 * num16;
 								break;
 							case "规费":
 							case "规费（其他）":
-								num13 = num15 * num16;
+								num13 += num15 * num16;
 								break;
 							case "税金":
 							case "税金（其他）":
-								num14 = num15 * num16;
+								num14 += num15 * num16;
 								break;
 						}
 						// Safety-and-civilisation fees are picked by style-fat, independent of the
 						// name switch above.
 						if (str2 == "安全文明施工费")
 						{
-							num10 = num15 * num16;
+							num10 += num15 * num16;
 						}
 						// The organisational subtotal is recomputed after every child, so it holds
 						// the total over all children of the item.
