@@ -40,6 +40,7 @@ namespace CostReports
             pdfGenerate.SetFont(SystemFinalStatic.FONT_STSONG, 9f);
             //表格
             XmlNodeList nodelist = globalCache.doc_temp.SelectNodes("xml/sectionScope/sectionInfo/addInfo/biaoInfo");
+            int xh = 0;
             foreach (XmlNode node in nodelist)
             {
                
@@ -51,10 +52,10 @@ namespace CostReports
                     continue;
                 }
                     // Each printed row adds ten cells to match the ten-column table.
+                    pdfGenerate.AddToCell2((++xh).ToString());
                     pdfGenerate.AddToCell2(ele.GetAttribute("bh"));
                     pdfGenerate.AddToCell2(ele.GetAttribute("mc"));
                     pdfGenerate.AddToCell2(ele.GetAttribute("dw"));
-                    pdfGenerate.AddToCell2(ele.GetAttribute("sl"));
                     // An empty quantity is treated as 0. A non-numeric one still throws from
                     // Convert.ToDecimal and stops the whole report.
                     decimal sl = Convert.ToDecimal(ele.GetAttribute("sl") == "" ? "0" : ele.GetAttribute("sl"));
