@@ -106,7 +106,7 @@ namespace CoverDocuments
             // plain 10pt.
             pdfGenerate.SetFont("simsun.ttc", 10);
 
-            XmlNodeList nodeList = globalCache.doc_temp.SelectNodes("//DATA_RESULT/FILELIST/FILE[@level=\"0\"]");
+            XmlNodeList nodeList = globalCache.doc_temp.SelectNodes("//DATA_RESULT/FILELIST/FILE[@level=\"0\" or @level=\"1\"]");
             foreach (XmlNode node in nodeList)
             {
                 XmlElement fileElement = (XmlElement)node;
