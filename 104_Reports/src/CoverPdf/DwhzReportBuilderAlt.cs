@@ -127,15 +127,15 @@ namespace CoverPdf
 						XmlElement itemElement = (XmlElement)itemNode;
 						if (itemElement.GetAttribute(Resources.StringLookup.GetString(2716)) == Resources.StringLookup.GetString(2780))
 						{
-							amountFirst = Convert.ToDecimal((itemElement.GetAttribute(Resources.StringLookup.GetString(2668)) == "") ? Resources.StringLookup.GetString(2380) : itemElement.GetAttribute(Resources.StringLookup.GetString(2668)));
+							amountFirst += Convert.ToDecimal((itemElement.GetAttribute(Resources.StringLookup.GetString(2668)) == "") ? Resources.StringLookup.GetString(2380) : itemElement.GetAttribute(Resources.StringLookup.GetString(2668)));
 						}
 						else if (itemElement.GetAttribute(Resources.StringLookup.GetString(2716)) == Resources.StringLookup.GetString(2970))
 						{
-							amountSecond = Convert.ToDecimal((itemElement.GetAttribute(Resources.StringLookup.GetString(2668)) == "") ? Resources.StringLookup.GetString(2380) : itemElement.GetAttribute(Resources.StringLookup.GetString(2668)));
+							amountSecond += Convert.ToDecimal((itemElement.GetAttribute(Resources.StringLookup.GetString(2668)) == "") ? Resources.StringLookup.GetString(2380) : itemElement.GetAttribute(Resources.StringLookup.GetString(2668)));
 						}
 						else if (itemElement.GetAttribute(Resources.StringLookup.GetString(2716)) == Resources.StringLookup.GetString(2984))
 						{
-							amountThird = Convert.ToDecimal((itemElement.GetAttribute(Resources.StringLookup.GetString(2668)) == "") ? Resources.StringLookup.GetString(2380) : itemElement.GetAttribute(Resources.StringLookup.GetString(2668)));
+							amountThird += Convert.ToDecimal((itemElement.GetAttribute(Resources.StringLookup.GetString(2668)) == "") ? Resources.StringLookup.GetString(2380) : itemElement.GetAttribute(Resources.StringLookup.GetString(2668)));
 						}
 					}
 					pdfGenerate.AddToCell2(groupNo.ToString() + Resources.StringLookup.GetString(3298) + itemNo.ToString());
