@@ -122,8 +122,6 @@ namespace DataExport
                 connection.Close();
                 #endregion
             }
-            catch
-            { }
             finally
             {
                 if (connection.State == ConnectionState.Open) connection.Close();
