@@ -12,7 +12,7 @@ namespace DataExport
     {
         /// <summary>
         /// Fills dataSet with one table per workbook query; which queries run depends on kind. Any
-        /// failure is swallowed, so callers may find only the tables filled before the error.
+        /// failure is passed on to the caller after the connection is closed.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void LoadWorkbook1(string kind, string filePath)
@@ -129,10 +129,6 @@ namespace DataExport
                 // The connection is also closed in the finally block, which covers a failure
                 // partway through the queries.
                 connection.Close();
-            }
-            catch
-            {
-
             }
             finally
             {
