@@ -127,12 +127,12 @@ element.SetAttribute(Resources.StringLookup.FOgKiVi1Ef(16018), CleanOrDefault(ro
 string text = Resources.StringLookup.FOgKiVi1Ef(6188);
 double number = 0;
 if (!string.IsNullOrEmpty(rows[rowIndex][Resources.StringLookup.FOgKiVi1Ef(16026)].ToString())) number = Convert.ToDouble(rows[rowIndex][Resources.StringLookup.FOgKiVi1Ef(16026)]);
-// TrimEnd removes every trailing '0' character from the formatted text, not just zeros after a
-// decimal point.
-element.SetAttribute(Resources.StringLookup.FOgKiVi1Ef(16026), number.ToString(Resources.StringLookup.FOgKiVi1Ef(22172)).TrimEnd(new char[] { '0' }));
+// Trailing zeros after the decimal point are removed from the formatted text, and a bare decimal
+// point left behind is dropped too.
+element.SetAttribute(Resources.StringLookup.FOgKiVi1Ef(16026), TrimFractionZeros(number.ToString(Resources.StringLookup.FOgKiVi1Ef(22172))));
 number = 0;
 if (!string.IsNullOrEmpty(rows[rowIndex][Resources.StringLookup.FOgKiVi1Ef(16034)].ToString())) number = Convert.ToDouble(rows[rowIndex][Resources.StringLookup.FOgKiVi1Ef(16034)]);
-element.SetAttribute(Resources.StringLookup.FOgKiVi1Ef(16034), number.ToString(Resources.StringLookup.FOgKiVi1Ef(22172)).TrimEnd(new char[] { '0' }));
+element.SetAttribute(Resources.StringLookup.FOgKiVi1Ef(16034), TrimFractionZeros(number.ToString(Resources.StringLookup.FOgKiVi1Ef(22172))));
 number = 0;
 if (!string.IsNullOrEmpty(rows[rowIndex][Resources.StringLookup.FOgKiVi1Ef(16042)].ToString())) number = Convert.ToDouble(rows[rowIndex][Resources.StringLookup.FOgKiVi1Ef(16042)]);
 // This column uses the default double formatting and is not trimmed, unlike the columns formatted
@@ -140,16 +140,16 @@ if (!string.IsNullOrEmpty(rows[rowIndex][Resources.StringLookup.FOgKiVi1Ef(16042
 element.SetAttribute(Resources.StringLookup.FOgKiVi1Ef(16042), number.ToString());
 number = 0;
 if (!string.IsNullOrEmpty(rows[rowIndex][Resources.StringLookup.FOgKiVi1Ef(16714)].ToString())) number = Convert.ToDouble(rows[rowIndex][Resources.StringLookup.FOgKiVi1Ef(16714)]);
-element.SetAttribute(Resources.StringLookup.FOgKiVi1Ef(16714), number.ToString(Resources.StringLookup.FOgKiVi1Ef(22172)).TrimEnd(new char[] { '0' }));
+element.SetAttribute(Resources.StringLookup.FOgKiVi1Ef(16714), TrimFractionZeros(number.ToString(Resources.StringLookup.FOgKiVi1Ef(22172))));
 number = 0;
 if (!string.IsNullOrEmpty(rows[rowIndex][Resources.StringLookup.FOgKiVi1Ef(16830)].ToString())) number = Convert.ToDouble(rows[rowIndex][Resources.StringLookup.FOgKiVi1Ef(16830)]);
-element.SetAttribute(Resources.StringLookup.FOgKiVi1Ef(16830), number.ToString(Resources.StringLookup.FOgKiVi1Ef(22172)).TrimEnd(new char[] { '0' }));
+element.SetAttribute(Resources.StringLookup.FOgKiVi1Ef(16830), TrimFractionZeros(number.ToString(Resources.StringLookup.FOgKiVi1Ef(22172))));
 number = 0;
 if (!string.IsNullOrEmpty(rows[rowIndex][Resources.StringLookup.FOgKiVi1Ef(17938)].ToString())) number = Convert.ToDouble(rows[rowIndex][Resources.StringLookup.FOgKiVi1Ef(17938)]);
-element.SetAttribute(Resources.StringLookup.FOgKiVi1Ef(17938), number.ToString(Resources.StringLookup.FOgKiVi1Ef(22172)).TrimEnd(new char[] { '0' }));
+element.SetAttribute(Resources.StringLookup.FOgKiVi1Ef(17938), TrimFractionZeros(number.ToString(Resources.StringLookup.FOgKiVi1Ef(22172))));
 number = 0;
 if (!string.IsNullOrEmpty(rows[rowIndex][Resources.StringLookup.FOgKiVi1Ef(16724)].ToString())) number = Convert.ToDouble(rows[rowIndex][Resources.StringLookup.FOgKiVi1Ef(16724)]);
-element.SetAttribute(Resources.StringLookup.FOgKiVi1Ef(16724), number.ToString(Resources.StringLookup.FOgKiVi1Ef(22172)).TrimEnd(new char[] { '0' }));
+element.SetAttribute(Resources.StringLookup.FOgKiVi1Ef(16724), TrimFractionZeros(number.ToString(Resources.StringLookup.FOgKiVi1Ef(22172))));
 text = Resources.StringLookup.FOgKiVi1Ef(6188);
 if (!string.IsNullOrEmpty(rows[rowIndex][Resources.StringLookup.FOgKiVi1Ef(16734)].ToString())) text = rows[rowIndex][Resources.StringLookup.FOgKiVi1Ef(16734)].ToString();
 element.SetAttribute(Resources.StringLookup.FOgKiVi1Ef(16734), text);
@@ -163,6 +163,14 @@ element.SetAttribute(Resources.StringLookup.FOgKiVi1Ef(16754), number.ToString()
 listNode.AppendChild(itemNode);
 }
 parentNode.AppendChild(listNode);
+}
+private static string TrimFractionZeros(string value)
+{
+string separator = System.Globalization.NumberFormatInfo.CurrentInfo.NumberDecimalSeparator;
+if (value.IndexOf(separator) < 0 || value.IndexOfAny(new char[] { 'E', 'e' }) >= 0) return value;
+value = value.TrimEnd(new char[] { '0' });
+if (value.EndsWith(separator)) value = value.Substring(0, value.Length - separator.Length);
+return value;
 }
 }
 }
