@@ -123,9 +123,8 @@ namespace DataExport
 			OleDbConnection oleDbConnection = new OleDbConnection(StringResources.StringResources.D04C0AQjnG(9440) + filePath + StringResources.StringResources.D04C0AQjnG(9534));
 			OleDbDataAdapter oleDbDataAdapter = new OleDbDataAdapter();
 			string text = "";
-			// Any failure is swallowed, including a missing file, a missing provider or a bad
-			// sheet name. In that case the data set is left empty, and later lookups of the
-			// expected table by name will find nothing.
+			// Any failure, including a missing file, a missing provider or a bad sheet name, is
+			// passed on to the caller after the connection is closed.
 			try
 			{
 				text = StringResources.StringResources.D04C0AQjnG(12000);
@@ -136,6 +135,11 @@ namespace DataExport
 			}
 			catch
 			{
+				if (oleDbConnection.State == ConnectionState.Open)
+				{
+					oleDbConnection.Close();
+				}
+				throw;
 			}
 			if (oleDbConnection.State == ConnectionState.Open)
 			{
