@@ -41,15 +41,16 @@ namespace DataExport
 				string text = StringResources.StringResources.D04C0AQjnG(1526);
 				double number = 0;
 				if (!string.IsNullOrEmpty(rows[i][StringResources.StringResources.D04C0AQjnG(12144)].ToString())) number = Convert.ToDouble(rows[i][StringResources.StringResources.D04C0AQjnG(12144)]);
-				// TrimEnd removes only trailing zero characters from the formatted string. For
-				// example, 12.500 becomes 12.5. The trim relies on the format always producing a
-				// decimal part; otherwise zeros in the integer part would be lost.
-				element.SetAttribute(StringResources.StringResources.D04C0AQjnG(6362), number.ToString(StringResources.StringResources.D04C0AQjnG(12098)).TrimEnd('0'));
+				// TrimEnd removes trailing zero characters, then a decimal separator left at the end,
+				// from the formatted string. For example, 12.500 becomes 12.5 and 12.000 becomes 12.
+				// The trim relies on the format always producing a decimal part; otherwise zeros in
+				// the integer part would be lost.
+				element.SetAttribute(StringResources.StringResources.D04C0AQjnG(6362), number.ToString(StringResources.StringResources.D04C0AQjnG(12098)).TrimEnd('0').TrimEnd(System.Globalization.NumberFormatInfo.CurrentInfo.NumberDecimalSeparator.ToCharArray()));
 				// The reset is needed because number still holds the previous column's value, and
 				// an empty cell must not inherit it.
 				number = 0;
 				if (!string.IsNullOrEmpty(rows[i][StringResources.StringResources.D04C0AQjnG(12152)].ToString())) number = Convert.ToDouble(rows[i][StringResources.StringResources.D04C0AQjnG(12152)]);
-				element.SetAttribute(StringResources.StringResources.D04C0AQjnG(6376), number.ToString(StringResources.StringResources.D04C0AQjnG(12098)).TrimEnd('0'));
+				element.SetAttribute(StringResources.StringResources.D04C0AQjnG(6376), number.ToString(StringResources.StringResources.D04C0AQjnG(12098)).TrimEnd('0').TrimEnd(System.Globalization.NumberFormatInfo.CurrentInfo.NumberDecimalSeparator.ToCharArray()));
 				text = StringResources.StringResources.D04C0AQjnG(1526);
 				if (!string.IsNullOrEmpty(rows[i][StringResources.StringResources.D04C0AQjnG(5578)].ToString())) text = rows[i][StringResources.StringResources.D04C0AQjnG(5578)].ToString();
 				// ToLower uses the current culture, so the output can depend on the machine's
@@ -85,7 +86,7 @@ namespace DataExport
 				string text = StringResources.StringResources.D04C0AQjnG(1526);
 				double number = 0;
 				if (!string.IsNullOrEmpty(rows[i][StringResources.StringResources.D04C0AQjnG(5222)].ToString())) number = Convert.ToDouble(rows[i][StringResources.StringResources.D04C0AQjnG(5222)]);
-				element.SetAttribute(StringResources.StringResources.D04C0AQjnG(5222), number.ToString(StringResources.StringResources.D04C0AQjnG(12098)).TrimEnd('0'));
+				element.SetAttribute(StringResources.StringResources.D04C0AQjnG(5222), number.ToString(StringResources.StringResources.D04C0AQjnG(12098)).TrimEnd('0').TrimEnd(System.Globalization.NumberFormatInfo.CurrentInfo.NumberDecimalSeparator.ToCharArray()));
 				number = 0;
 				if (!string.IsNullOrEmpty(rows[i][StringResources.StringResources.D04C0AQjnG(5230)].ToString())) number = Convert.ToDouble(rows[i][StringResources.StringResources.D04C0AQjnG(5230)]);
 				// Unlike its neighbours, this value is written with plain ToString(): no trimming,
@@ -93,20 +94,20 @@ namespace DataExport
 				element.SetAttribute(StringResources.StringResources.D04C0AQjnG(5230), number.ToString());
 				number = 0;
 				if (!string.IsNullOrEmpty(rows[i][StringResources.StringResources.D04C0AQjnG(5238)].ToString())) number = Convert.ToDouble(rows[i][StringResources.StringResources.D04C0AQjnG(5238)]);
-				element.SetAttribute(StringResources.StringResources.D04C0AQjnG(5238), number.ToString(StringResources.StringResources.D04C0AQjnG(12098)).TrimEnd('0'));
+				element.SetAttribute(StringResources.StringResources.D04C0AQjnG(5238), number.ToString(StringResources.StringResources.D04C0AQjnG(12098)).TrimEnd('0').TrimEnd(System.Globalization.NumberFormatInfo.CurrentInfo.NumberDecimalSeparator.ToCharArray()));
 				number = 0;
 				if (!string.IsNullOrEmpty(rows[i][StringResources.StringResources.D04C0AQjnG(6082)].ToString())) number = Convert.ToDouble(rows[i][StringResources.StringResources.D04C0AQjnG(6082)]);
-				element.SetAttribute(StringResources.StringResources.D04C0AQjnG(6082), number.ToString(StringResources.StringResources.D04C0AQjnG(12098)).TrimEnd('0'));
+				element.SetAttribute(StringResources.StringResources.D04C0AQjnG(6082), number.ToString(StringResources.StringResources.D04C0AQjnG(12098)).TrimEnd('0').TrimEnd(System.Globalization.NumberFormatInfo.CurrentInfo.NumberDecimalSeparator.ToCharArray()));
 				text = StringResources.StringResources.D04C0AQjnG(1526);
 				if (!string.IsNullOrEmpty(rows[i][StringResources.StringResources.D04C0AQjnG(6198)].ToString())) text = rows[i][StringResources.StringResources.D04C0AQjnG(6198)].ToString();
 				// Text columns in this method are copied as stored, without lower-casing.
 				element.SetAttribute(StringResources.StringResources.D04C0AQjnG(6198), text);
 				number = 0;
 				if (!string.IsNullOrEmpty(rows[i][StringResources.StringResources.D04C0AQjnG(7192)].ToString())) number = Convert.ToDouble(rows[i][StringResources.StringResources.D04C0AQjnG(7192)]);
-				element.SetAttribute(StringResources.StringResources.D04C0AQjnG(7192), number.ToString(StringResources.StringResources.D04C0AQjnG(12098)).TrimEnd('0'));
+				element.SetAttribute(StringResources.StringResources.D04C0AQjnG(7192), number.ToString(StringResources.StringResources.D04C0AQjnG(12098)).TrimEnd('0').TrimEnd(System.Globalization.NumberFormatInfo.CurrentInfo.NumberDecimalSeparator.ToCharArray()));
 				number = 0;
 				if (!string.IsNullOrEmpty(rows[i][StringResources.StringResources.D04C0AQjnG(6092)].ToString())) number = Convert.ToDouble(rows[i][StringResources.StringResources.D04C0AQjnG(6092)]);
-				element.SetAttribute(StringResources.StringResources.D04C0AQjnG(6092), number.ToString(StringResources.StringResources.D04C0AQjnG(12098)).TrimEnd('0'));
+				element.SetAttribute(StringResources.StringResources.D04C0AQjnG(6092), number.ToString(StringResources.StringResources.D04C0AQjnG(12098)).TrimEnd('0').TrimEnd(System.Globalization.NumberFormatInfo.CurrentInfo.NumberDecimalSeparator.ToCharArray()));
 				text = StringResources.StringResources.D04C0AQjnG(1526);
 				if (!string.IsNullOrEmpty(rows[i][StringResources.StringResources.D04C0AQjnG(6102)].ToString())) text = rows[i][StringResources.StringResources.D04C0AQjnG(6102)].ToString();
 				element.SetAttribute(StringResources.StringResources.D04C0AQjnG(6102), text);
