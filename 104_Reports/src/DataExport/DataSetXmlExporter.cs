@@ -84,7 +84,7 @@ namespace DataExport
                     element.SetAttribute("WordFormat", "10");
                 else
                     element.SetAttribute("WordFormat", "6");
-                element.SetAttribute("WordPath", CleanOrDefault(FindValueOrDefault(dataSet.Tables["WTLSSY"], "WJDZ", "6"), emptyText));
+                element.SetAttribute("WordPath", CleanOrDefault(FindValueOrDefault(dataSet.Tables["WTLSSY"], "WJDZ", emptyText), emptyText));
                 element.SetAttribute("WordOSSKey", CleanOrDefault(FindValueOrDefault(dataSet.Tables["WTLSSY"], "WJOSSKEY", creator.QDAddCur ), emptyText));
                 rootNode.AppendChild(docsNode);
             }
