@@ -107,6 +107,8 @@ namespace DataHelpers
                     pdfpage = wt.GetImportedPage(pr, j);
                     cb.AddTemplate(pdfpage, 0, 0);
                 }
+                wt.FreeReader(pr);
+                pr.Close();
             }
 
             doc.Close();
