@@ -117,6 +117,8 @@ namespace DataPdfHelpers
                     page = writer.GetImportedPage(reader, pageNumber);
                     content.AddTemplate(page, 0, 0);
                 }
+                writer.FreeReader(reader);
+                reader.Close();
             }
             // Nothing is complete on disk until the document is closed.
             document.Close();
