@@ -185,17 +185,12 @@ namespace DataSetXml
                 adapter.Fill(dataSet, Resources.StringDecoder.Decode(12052));
                 #endregion
                 // Closes the connection on the success path. The finally block covers the paths
-                // where an exception was swallowed.
+                // where an exception was thrown.
                 connection.Close();
-            }
-            catch
-            {
             }
             finally
             {
-                // Runs even when a Fill throws. The outer catch swallows every error, so a failed
-                // load can leave dataSet holding only the tables filled before the failure, and
-                // callers get no signal of it.
+                // Runs even when a Fill throws; the exception then goes on to the caller.
                 if (connection.State == ConnectionState.Open) connection.Close();
             }
         }
