@@ -57,13 +57,13 @@ namespace DataSetXml
                 string text = Resources.StringDecoder.dAQdNKeaQb(2040);
                 double number = 0;
                 if (!string.IsNullOrEmpty(rows[i][Resources.StringDecoder.dAQdNKeaQb(6882)].ToString())) number = System.Convert.ToDouble(rows[i][Resources.StringDecoder.dAQdNKeaQb(6882)]);
-                // TrimEnd strips trailing zero characters from the formatted text, e.g. "2.50"
-                // becomes "2.5". The result depends on the format string, since every trailing '0'
-                // is removed.
-                element.SetAttribute(Resources.StringDecoder.dAQdNKeaQb(6882), number.ToString(Resources.StringDecoder.dAQdNKeaQb(13082)).TrimEnd('0'));
+                // TrimFraction strips trailing zero characters from the fractional part of the
+                // formatted text, e.g. "2.50" becomes "2.5" and "2.00" becomes "2". Integer digits
+                // are never removed.
+                element.SetAttribute(Resources.StringDecoder.dAQdNKeaQb(6882), TrimFraction(number.ToString(Resources.StringDecoder.dAQdNKeaQb(13082))));
                 number = 0;
                 if (!string.IsNullOrEmpty(rows[i][Resources.StringDecoder.dAQdNKeaQb(6890)].ToString())) number = System.Convert.ToDouble(rows[i][Resources.StringDecoder.dAQdNKeaQb(6890)]);
-                element.SetAttribute(Resources.StringDecoder.dAQdNKeaQb(6890), number.ToString(Resources.StringDecoder.dAQdNKeaQb(13082)).TrimEnd('0'));
+                element.SetAttribute(Resources.StringDecoder.dAQdNKeaQb(6890), TrimFraction(number.ToString(Resources.StringDecoder.dAQdNKeaQb(13082))));
                 number = 0;
                 if (!string.IsNullOrEmpty(rows[i][Resources.StringDecoder.dAQdNKeaQb(6898)].ToString())) number = System.Convert.ToDouble(rows[i][Resources.StringDecoder.dAQdNKeaQb(6898)]);
                 // This column uses the plain culture-dependent ToString with no trimming, unlike
@@ -71,16 +71,16 @@ namespace DataSetXml
                 element.SetAttribute(Resources.StringDecoder.dAQdNKeaQb(6898), number.ToString());
                 number = 0;
                 if (!string.IsNullOrEmpty(rows[i][Resources.StringDecoder.dAQdNKeaQb(8588)].ToString())) number = System.Convert.ToDouble(rows[i][Resources.StringDecoder.dAQdNKeaQb(8588)]);
-                element.SetAttribute(Resources.StringDecoder.dAQdNKeaQb(8588), number.ToString(Resources.StringDecoder.dAQdNKeaQb(13082)).TrimEnd('0'));
+                element.SetAttribute(Resources.StringDecoder.dAQdNKeaQb(8588), TrimFraction(number.ToString(Resources.StringDecoder.dAQdNKeaQb(13082))));
                 number = 0;
                 if (!string.IsNullOrEmpty(rows[i][Resources.StringDecoder.dAQdNKeaQb(8598)].ToString())) number = System.Convert.ToDouble(rows[i][Resources.StringDecoder.dAQdNKeaQb(8598)]);
-                element.SetAttribute(Resources.StringDecoder.dAQdNKeaQb(8598), number.ToString(Resources.StringDecoder.dAQdNKeaQb(13082)).TrimEnd('0'));
+                element.SetAttribute(Resources.StringDecoder.dAQdNKeaQb(8598), TrimFraction(number.ToString(Resources.StringDecoder.dAQdNKeaQb(13082))));
                 number = 0;
                 if (!string.IsNullOrEmpty(rows[i][Resources.StringDecoder.dAQdNKeaQb(8608)].ToString())) number = System.Convert.ToDouble(rows[i][Resources.StringDecoder.dAQdNKeaQb(8608)]);
-                element.SetAttribute(Resources.StringDecoder.dAQdNKeaQb(8608), number.ToString(Resources.StringDecoder.dAQdNKeaQb(13082)).TrimEnd('0'));
+                element.SetAttribute(Resources.StringDecoder.dAQdNKeaQb(8608), TrimFraction(number.ToString(Resources.StringDecoder.dAQdNKeaQb(13082))));
                 number = 0;
                 if (!string.IsNullOrEmpty(rows[i][Resources.StringDecoder.dAQdNKeaQb(12202)].ToString())) number = System.Convert.ToDouble(rows[i][Resources.StringDecoder.dAQdNKeaQb(12202)]);
-                element.SetAttribute(Resources.StringDecoder.dAQdNKeaQb(12202), number.ToString(Resources.StringDecoder.dAQdNKeaQb(13082)).TrimEnd('0'));
+                element.SetAttribute(Resources.StringDecoder.dAQdNKeaQb(12202), TrimFraction(number.ToString(Resources.StringDecoder.dAQdNKeaQb(13082))));
                 text = Resources.StringDecoder.dAQdNKeaQb(2040);
                 // A blank cell falls back to the default text rather than an empty attribute
                 // value.
@@ -122,10 +122,10 @@ namespace DataSetXml
                 // The value is read from one column name and written to a different attribute name
                 // below. Renaming either side must keep this pairing.
                 if (!string.IsNullOrEmpty(rows[i][Resources.StringDecoder.dAQdNKeaQb(13168)].ToString())) number = System.Convert.ToDouble(rows[i][Resources.StringDecoder.dAQdNKeaQb(13168)]);
-                element.SetAttribute(Resources.StringDecoder.dAQdNKeaQb(8740), number.ToString(Resources.StringDecoder.dAQdNKeaQb(13082)).TrimEnd('0'));
+                element.SetAttribute(Resources.StringDecoder.dAQdNKeaQb(8740), TrimFraction(number.ToString(Resources.StringDecoder.dAQdNKeaQb(13082))));
                 number = 0;
                 if (!string.IsNullOrEmpty(rows[i][Resources.StringDecoder.dAQdNKeaQb(13176)].ToString())) number = System.Convert.ToDouble(rows[i][Resources.StringDecoder.dAQdNKeaQb(13176)]);
-                element.SetAttribute(Resources.StringDecoder.dAQdNKeaQb(8754), number.ToString(Resources.StringDecoder.dAQdNKeaQb(13082)).TrimEnd('0'));
+                element.SetAttribute(Resources.StringDecoder.dAQdNKeaQb(8754), TrimFraction(number.ToString(Resources.StringDecoder.dAQdNKeaQb(13082))));
                 listNode.AppendChild(itemNode);
             }
             parentNode.AppendChild(listNode);
@@ -147,10 +147,10 @@ namespace DataSetXml
                 string text = Resources.StringDecoder.dAQdNKeaQb(2040);
                 double number = 0;
                 if (!string.IsNullOrEmpty(rows[i][Resources.StringDecoder.dAQdNKeaQb(13168)].ToString())) number = System.Convert.ToDouble(rows[i][Resources.StringDecoder.dAQdNKeaQb(13168)]);
-                element.SetAttribute(Resources.StringDecoder.dAQdNKeaQb(8740), number.ToString(Resources.StringDecoder.dAQdNKeaQb(13082)).TrimEnd('0'));
+                element.SetAttribute(Resources.StringDecoder.dAQdNKeaQb(8740), TrimFraction(number.ToString(Resources.StringDecoder.dAQdNKeaQb(13082))));
                 number = 0;
                 if (!string.IsNullOrEmpty(rows[i][Resources.StringDecoder.dAQdNKeaQb(13176)].ToString())) number = System.Convert.ToDouble(rows[i][Resources.StringDecoder.dAQdNKeaQb(13176)]);
-                element.SetAttribute(Resources.StringDecoder.dAQdNKeaQb(8754), number.ToString(Resources.StringDecoder.dAQdNKeaQb(13082)).TrimEnd('0'));
+                element.SetAttribute(Resources.StringDecoder.dAQdNKeaQb(8754), TrimFraction(number.ToString(Resources.StringDecoder.dAQdNKeaQb(13082))));
                 text = Resources.StringDecoder.dAQdNKeaQb(2040);
                 if (!string.IsNullOrEmpty(rows[i][Resources.StringDecoder.dAQdNKeaQb(6860)].ToString())) text = rows[i][Resources.StringDecoder.dAQdNKeaQb(6860)].ToString();
                 // ToLower uses the current culture, so the lower-cased text can differ between
@@ -165,6 +165,13 @@ namespace DataSetXml
                 listNode.AppendChild(itemNode);
             }
             parentNode.AppendChild(listNode);
+        }
+        private static string TrimFraction(string text)
+        {
+            string separator = System.Globalization.NumberFormatInfo.CurrentInfo.NumberDecimalSeparator;
+            if (text.IndexOf(separator, StringComparison.Ordinal) < 0) return text;
+            text = text.TrimEnd('0');
+            return text.EndsWith(separator, StringComparison.Ordinal) ? text.Substring(0, text.Length - separator.Length) : text;
         }
     }
 }
