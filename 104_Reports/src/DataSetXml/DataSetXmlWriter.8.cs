@@ -39,7 +39,7 @@ namespace DataSetXml
                 if (!string.IsNullOrEmpty(rows[i]["LowestJudgePoint"].ToString())) number = Convert.ToDouble(rows[i]["LowestJudgePoint"]);
                 // The custom format keeps at most nine decimals and drops the trailing decimal
                 // zeros, e.g. 1.2500 is written as 1.25.
-                element.SetAttribute("LowestJudgePoint", number.ToString("0.#########").TrimEnd('0'));
+                element.SetAttribute("LowestJudgePoint", number.ToString("0.#########"));
                 number = 0;
                 if (!string.IsNullOrEmpty(rows[i]["HighestJudgePoint"].ToString())) number = Convert.ToDouble(rows[i]["HighestJudgePoint"]);
                 // Written with the default double format, not the trimmed one, so up to the full
@@ -47,20 +47,20 @@ namespace DataSetXml
                 element.SetAttribute("HighestJudgePoint", number.ToString());
                 number = 0;
                 if (!string.IsNullOrEmpty(rows[i]["LlimitValue"].ToString())) number = Convert.ToDouble(rows[i]["LlimitValue"]);
-                element.SetAttribute("LlimitValue", number.ToString("0.#########").TrimEnd('0'));
+                element.SetAttribute("LlimitValue", number.ToString("0.#########"));
                 number = 0;
                 if (!string.IsNullOrEmpty(rows[i]["UlimitValue"].ToString())) number = Convert.ToDouble(rows[i]["UlimitValue"]);
-                element.SetAttribute("UlimitValue", number.ToString("0.#########").TrimEnd('0'));
+                element.SetAttribute("UlimitValue", number.ToString("0.#########"));
                 text = "";
                 // Description is copied as text, with no numeric conversion.
                 if (!string.IsNullOrEmpty(rows[i]["Description"].ToString())) text = rows[i]["Description"].ToString();
                 element.SetAttribute("Description", text);
                 number = 0;
                 if (!string.IsNullOrEmpty(rows[i]["MortalityJudgePoint"].ToString())) number = Convert.ToDouble(rows[i]["MortalityJudgePoint"]);
-                element.SetAttribute("MortalityJudgePoint", number.ToString("0.#########").TrimEnd('0'));
+                element.SetAttribute("MortalityJudgePoint", number.ToString("0.#########"));
                 number = 0;
                 if (!string.IsNullOrEmpty(rows[i]["Level"].ToString())) number = Convert.ToDouble(rows[i]["Level"]);
-                element.SetAttribute("Level", number.ToString("0.#########").TrimEnd('0'));
+                element.SetAttribute("Level", number.ToString("0.#########"));
                 text = "";
                 // PageCount and ParentID are copied as text, so no number formatting is applied to
                 // them.
@@ -107,10 +107,10 @@ namespace DataSetXml
                 // Empty framework cells become 0 and are written in the trimmed numeric form;
                 // unlike the essential terms, these values must be numeric.
                 if (!string.IsNullOrEmpty(rows[i]["framework_Value"].ToString())) number = Convert.ToDouble(rows[i]["framework_Value"]);
-                element.SetAttribute("IS_framework_Value", number.ToString("0.#########").TrimEnd('0'));
+                element.SetAttribute("IS_framework_Value", number.ToString("0.#########"));
                 number = 0;
                 if (!string.IsNullOrEmpty(rows[i]["framework_Score"].ToString())) number = Convert.ToDouble(rows[i]["framework_Score"]);
-                element.SetAttribute("IS_framework_Score", number.ToString("0.#########").TrimEnd('0'));
+                element.SetAttribute("IS_framework_Score", number.ToString("0.#########"));
                 factorNode.AppendChild(itemNode);
             }
             item.AppendChild(factorNode);
