@@ -150,10 +150,6 @@ namespace DetailReports
 
             o.NewSectionPage(section2);
 
-            o.AddInSection(dtable2, section2);
-
-            o.NewSectionPage(section2);
-
             #endregion
         }
         #endregion
