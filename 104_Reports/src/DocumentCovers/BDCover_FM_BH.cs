@@ -144,7 +144,7 @@ namespace DocumentCovers
                 string sdt = dt.ToString("yyyy年MM月dd日");
                 cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, sdt, pdfGenerate.GetPageSize().Width / 2 - 15, 220 - (ystep), 0);
             }
-            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "日      期：", pdfGenerate.GetPageSize().Left + 500, 200 - (ystep), 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "日      期：", pdfGenerate.GetPageSize().Left + 50, 220 - (ystep), 0);
 
             cb.SetFontAndSize(pdfGenerate.SetBaseFont(), 10);
             cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "签章处", pdfGenerate.GetPageSize().Left + 300, 450 - (ystep), 0);
