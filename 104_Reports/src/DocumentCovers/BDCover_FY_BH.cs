@@ -30,7 +30,7 @@ namespace DocumentCovers
 			string strJLFZRDH = detailElement?.GetAttribute(StringTable.Get(10564)) ?? "";
 			string strJLLXR = detailElement?.GetAttribute(StringTable.Get(12624)) ?? "";
 			// When the detail node is missing, the amount falls back to a fixed table string
-			// instead of an empty one. An empty string would fail the decimal conversion below.
+			// instead of an empty one.
 			amount = (detailElement?.GetAttribute(StringTable.Get(187870)) ?? StringTable.Get(2338));
 			string strJLLXRDH = detailElement?.GetAttribute(StringTable.Get(12748)) ?? "";
 			string strJLLXREMail = detailElement?.GetAttribute(StringTable.Get(12860)) ?? "";
@@ -103,8 +103,9 @@ namespace DocumentCovers
 			directContent.ShowTextAligned(0, amount, pdfGenerate.GetPageSize().Left + 180f, pdfGenerate.GetPageSize().Height - 118f - (float)offset, 0f);
 			directContent.ShowTextAligned(0, StringTable.Get(188042), pdfGenerate.GetPageSize().Left + 30f, pdfGenerate.GetPageSize().Height - 150f - (float)offset, 0f);
 			// The words form is built from the same amount text drawn in figures above, so the two
-			// always come from one value. Convert.ToDecimal needs that text to be numeric.
-			source = PDFCommon.MoneyChange(Convert.ToDecimal(amount));
+			// always come from one value. Text that is not numeric gives no words form.
+			decimal amountValue;
+			source = decimal.TryParse(amount, out amountValue) ? PDFCommon.MoneyChange(amountValue) : "";
 			lineLength = 22;
 			lineCount = ((source.Length % lineLength == 0) ? (source.Length / lineLength) : (source.Length / lineLength + 1));
 			underline = "".PadLeft(lineLength * 2, '_') + StringTable.Get(106052);
