@@ -93,9 +93,9 @@ namespace DocumentCovers
                 // The index keeps counting across calls until reset in WriteDxhz.
                 pdfGenerate.AddToCell2((indexNum++).ToString());
                 pdfGenerate.AddToCell2_Left(ele.GetAttribute("单位名称"));
-                // The path starts with "//", so it searches the whole document rather than this
-                // Table; every row therefore reads the same first TableRow found in the document.
-                XmlNode node11 = subNode.SelectSingleNode("//TableRow");
+                // The path starts with ".//", so it searches only within this Table; each row
+                // reads the first TableRow found under its own Table.
+                XmlNode node11 = subNode.SelectSingleNode(".//TableRow");
                 if (node11 != null)
                 {
                     XmlElement ele11 = (XmlElement)node11;
