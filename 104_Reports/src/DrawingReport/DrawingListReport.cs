@@ -61,7 +61,7 @@ namespace DrawingReport
             StringBuilder sqlbuilder = new StringBuilder();
             // The query text is built by joining resource fragments around the chapter number held
             // in the cache.
-            sqlbuilder.Append(ResourceStrings.ResourceStrings.GetString(11054) + s.strDwgcBH + ResourceStrings.ResourceStrings.GetString(11120));
+            sqlbuilder.Append(ResourceStrings.ResourceStrings.GetString(11054) + s.strDwgcBH.Replace("'", "''") + ResourceStrings.ResourceStrings.GetString(11120));
             DataTable dt = DataAccess.DataQueries.GetDataTable(s, sqlbuilder.ToString());
             foreach (DataRow dr in dt.Rows)
             {
@@ -134,7 +134,7 @@ namespace DrawingReport
             PdfPTable table = CreateRoundedDrawingTable(o);
             o.SetFont("c:/windows/fonts/simhei.ttf", 9);
             StringBuilder sqlbuilder = new StringBuilder();
-            sqlbuilder.Append(ResourceStrings.ResourceStrings.GetString(11054) + s.strDwgcBH + ResourceStrings.ResourceStrings.GetString(11120));
+            sqlbuilder.Append(ResourceStrings.ResourceStrings.GetString(11054) + s.strDwgcBH.Replace("'", "''") + ResourceStrings.ResourceStrings.GetString(11120));
             DataTable dt = DataAccess.DataQueries.GetDataTable(s, sqlbuilder.ToString());
             foreach (DataRow dr in dt.Rows)
             {
