@@ -24,7 +24,7 @@ namespace DrawingReports
 			};
 			// Eight widths are passed, so the table has eight columns; every row below must supply
 			// exactly eight cells or later cells shift into the wrong columns.
-			iTextSharp.text.pdf.PdfPTable pdfPTable = o.CreatePDFTable(6, array);
+			iTextSharp.text.pdf.PdfPTable pdfPTable = o.CreatePDFTable(8, array);
 			// Marks the first row as the header, so it repeats at the top of each page the table
 			// spans.
 			pdfPTable.HeaderRows = 1;
