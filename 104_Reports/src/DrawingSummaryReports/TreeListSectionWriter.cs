@@ -21,7 +21,7 @@ namespace DrawingSummaryReports
 				2f
 			};
 			// Six widths give six columns; each row below adds six cells so rows stay aligned.
-			iTextSharp.text.pdf.PdfPTable pdfPTable = o.CreatePDFTable(4, array);
+			iTextSharp.text.pdf.PdfPTable pdfPTable = o.CreatePDFTable(6, array);
 			pdfPTable.HeaderRows = 1;
 			o.AddToCell2(ResourceStrings.Strings.Get(8));
 			o.AddToCell2(ResourceStrings.Strings.Get(4372));
