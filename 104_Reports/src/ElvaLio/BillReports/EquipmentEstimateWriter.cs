@@ -76,12 +76,15 @@ namespace ElvaLio.BillReports
                 return;
 
             ArrayList gcqdlst = new ArrayList();
-            XmlElement gclele = (XmlElement)node;
-
-            if (gclele.GetAttribute("Lb") == "1")
+            foreach (XmlNode btnode in node.ParentNode.SelectNodes("QdBt"))
             {
-                GetMXNodeFormBTNode2(pdfGenerate, globalCache, gcqdlst, node);
+                XmlElement gclele = (XmlElement)btnode;
 
+                if (gclele.GetAttribute("Lb") == "1")
+                {
+                    GetMXNodeFormBTNode2(pdfGenerate, globalCache, gcqdlst, btnode);
+
+                }
             }
             pdfGenerate.AddInSection(tbheader, subSection);
             pdfGenerate.NewSectionPage(subSection);
