@@ -60,7 +60,7 @@ namespace ElvaLio.GALVEVAN.ZB
                         //名称
                         pdfGenerate.AddToCell2_Left(bt.GetAttribute("Name"), 1, 1);
                         //金额
-                        pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(bt.GetAttribute("")), 1, 1);
+                        pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(bt.GetAttribute("Je")), 1, 1);
 
                         // Je values are summed; an empty Je counts as 0, and text that is not a
                         // number throws FormatException.
@@ -72,7 +72,7 @@ namespace ElvaLio.GALVEVAN.ZB
             }
             // The total row fills all three columns with the label, the amount and a blank remark.
             pdfGenerate.AddToCell2("合计");
-            pdfGenerate.AddToCell2_Right("", 1, 1);
+            pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(hj.ToString()), 1, 1);
             pdfGenerate.AddToCell2("");
             pdfGenerate.AddInSection(mypdfptable1, sec_Cachedjrghz);
 
