@@ -229,7 +229,7 @@ namespace ElvaLio
                         }
                         // The table named after the row content must exist in the DataSet.
                         // Otherwise the indexer returns null and this line throws.
-                        DataView dvbj = ds.Tables[strContent].Copy().DefaultView;
+                        DataView dvbj = ds.Tables[drv["Content"].ToString()].Copy().DefaultView;
                         dvbj.RowFilter = "BookMarkName='" + dr["BookMarkName"].ToString() + "'";
                         PdfPTable TabBJ = CreateHZTable(pdfGenerate, dvbj, dvbt, drv["Content"].ToString());
                         pdfGenerate.AddInSection(TabBJ, secHZ);
@@ -530,7 +530,7 @@ namespace ElvaLio
             {
                 int j = 0;
                 string rowValue;
-                while (j < Nums)
+                while (j < 4)
                 {
                     // n is the row span and m is the column span of this cell. A value of 0 marks
                     // a cell already covered by a merge from above or from the left, so nothing is
@@ -746,7 +746,7 @@ namespace ElvaLio
                                 n++;
                             }
                         }
-                        else if (ii == dv.Count - 1)
+                        else if (ii > 0 && ii == dv.Count - 1)
                         {
                             string otherRow = dv[ii - 1][j].ToString();
                             if (rowValue.Equals(otherRow))
@@ -857,7 +857,7 @@ namespace ElvaLio
 
             pdfGenerate.SetFont("宋体", 9);
             float[] width1 = new float[] { 2, 3, 3, 3 };
-            PdfPTable tbHZ = pdfGenerate.CreatePDFTable(12, width1);
+            PdfPTable tbHZ = pdfGenerate.CreatePDFTable(4, width1);
             pdfGenerate.AddToCell2("序号", 0, 0, 1, 1, 1);
             pdfGenerate.AddToCell2("内容", 0, 1, 1, 1, 1);
             pdfGenerate.AddToCell2("价格（人民币万元）", 0, 2, 1, 1, 1);
