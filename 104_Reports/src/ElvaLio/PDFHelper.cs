@@ -123,8 +123,8 @@ namespace ElvaLio
         public static void RemoveBlank(PdfReader reader, PdfCopy pdfCpy, int j, List<int> listPage)
         {
             // Decides from the raw content stream whether page j has any shown text. A blank page
-            // goes into listPage and is not copied. Bytes map one-to-one to chars, so this only
-            // looks at literal strings in parentheses, either bare or inside [] arrays.
+            // goes into listPage and is not copied. Bytes map one-to-one to chars, so this looks
+            // at literal strings in parentheses, either bare or inside [] arrays, and at hex strings.
             PdfImportedPage newPage = pdfCpy.GetImportedPage(reader, j);//读取第j页的文档
             byte[] bys = reader.GetPageContent(j);
             StringBuilder pageString = new StringBuilder();
@@ -165,7 +165,7 @@ namespace ElvaLio
                         break;
                     }
                 }
-                if (pageNumStr == "")
+                if (pageNumStr == "" && !HasHexText(pageString1))
                 {
                     listPage.Add(j);
                     return;
@@ -236,7 +236,7 @@ namespace ElvaLio
                             break;
                         }
                     }
-                    if (pageNumStr == "")
+                    if (pageNumStr == "" && !HasHexText(pageString1))
                     {
                         listPage.Add(j);
                         return;
@@ -246,17 +246,31 @@ namespace ElvaLio
             pdfCpy.AddPage(newPage);//将第j页写入新的文档中
         }
 
+        private static bool HasHexText(string s)
+        {
+            for (int i = 0; i < s.Length - 1; i++)
+            {
+                if (s[i] != '<') continue;
+                if (s[i + 1] == '<') { i++; continue; }
+                int end = s.IndexOf('>', i + 1);
+                if (end == -1) return false;
+                if (s.Substring(i + 1, end - i - 1).Trim() != "") return true;
+                i = end;
+            }
+            return false;
+        }
+
         /// <summary>
         /// Page holds "N ..." with a space after the number. N is lowered by the count of dropped
-        /// pages before it: with listPage [3, 5], page 7 becomes 5. A value with no space makes
-        /// Substring throw. A non-number or 0 is left as is. Nested Title children are handled
+        /// pages before it: with listPage [3, 5], page 7 becomes 5. A value with no space is read
+        /// whole. A non-number or 0 is left as is. Nested Title children are handled
         /// recursively.
         /// </summary>
         public static void ChangePage(XmlNode node, List<int> listPage)
         {
             XmlElement ele = node as XmlElement;
             string pageStr = ele.GetAttribute("Page");
-            string pageNumStr = pageStr.Substring(0, pageStr.IndexOf(" "));
+            string pageNumStr = pageStr.IndexOf(" ") < 0 ? pageStr : pageStr.Substring(0, pageStr.IndexOf(" "));
             int pageNum = 0;
             int.TryParse(pageNumStr, out pageNum);
             if (pageNum != 0)
