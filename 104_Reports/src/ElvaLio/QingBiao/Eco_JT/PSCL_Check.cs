@@ -33,20 +33,20 @@ public void CheckPCCL(string BiaoDuanGuid, string DanWeiGuid, string DanWeiName,
 			BiaoDuanGuid,
 			text
 		}));
-		// The first step with no active results ends the whole check, including every later step.
+		// A step with no active results is skipped, and the check goes on with the later steps.
 		// Mismatches found for earlier steps have already been saved.
 		if (num2 == 0)
 		{
-			return;
+			continue;
 		}
 		string resourceFormat = ResourceText.wVeFaLuSon(221738);
 		string text2 = ResourceText.wVeFaLuSon(221802);
 		// Each step starts with a fresh buffer, and rows for that step are bulk-saved at the end
 		// of the step.
 		DataTable dataTable = QBBase.BeginInsert(resourceFormat, text2);
-		// These are the bidder's items, ordered by position. The parameter list carries three
-		// values for the two named parameters.
-		DataView dataView_NSJF = QBBase.ExecuteDataView("SELECT  PsJgB_NoPassItemSn,PsJgB_NoPassItem, PsJgB_NoPassItemContent,  PsJgB_BiaoDuanGuid, PsJgB_AuditorGuid ,PsJgB_AuditorName FROM dbo.P_Pr_B_PsJgB  where PsJgB_Type='质询非废标项' and   PsJgB_State = '正常'  and PsJgB_BiaoDuanGuid =@PsJgB_BiaoDuanGuid and PsJgB_BPsType_Code=@PsJgB_BPsType_Code order by PsJgB_OrderPos", QBBase.AddParas(new List<object>
+		// These are the bidder's items, ordered by position. The parameter list carries one
+		// value for each named parameter, in order.
+		DataView dataView_NSJF = QBBase.ExecuteDataView("SELECT  PsJgB_ItemGuid,PsJgB_NoPassItemSn,PsJgB_NoPassItem, PsJgB_NoPassItemContent,  PsJgB_BiaoDuanGuid, PsJgB_AuditorGuid ,PsJgB_AuditorName FROM dbo.P_Pr_B_PsJgB  where PsJgB_Type='质询非废标项' and   PsJgB_State = '正常'  and PsJgB_BiaoDuanGuid =@PsJgB_BiaoDuanGuid and PsJgB_DanWeiGuid=@PsJgB_DanWeiGuid and PsJgB_BPsType_Code=@PsJgB_BPsType_Code order by PsJgB_OrderPos", QBBase.AddParas(new List<object>
 		{
 			BiaoDuanGuid,
 			DanWeiGuid,
