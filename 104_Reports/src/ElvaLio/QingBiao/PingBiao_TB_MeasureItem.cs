@@ -406,32 +406,32 @@ namespace ElvaLio.QingBiao
                     if (!Convert.IsDBNull(reader[TB_MeasureItem.Unit])) { m.Unit = Convert.ToString(reader[TB_MeasureItem.Unit]); }
                     // Decimal columns go through ComFunction helpers with 0 as the fallback value.
                     // Whether a column is assigned depends on the result of IsDBNullOrEmpty.
-                    if (ComFunction.IsDBNullOrEmpty(reader[TB_MeasureItem.Quantity])) { m.Quantity = ComFunction.ToDecimalNew(reader[TB_MeasureItem.Quantity], 0); }
-                    if (ComFunction.IsDBNullOrEmpty(reader[TB_MeasureItem.ZongHeUnitPrice])) { m.ZongHeUnitPrice = ComFunction.ToDecimalNew(reader[TB_MeasureItem.ZongHeUnitPrice], 0); }
-                    if (ComFunction.IsDBNullOrEmpty(reader[TB_MeasureItem.LaborUnitPrice])) { m.LaborUnitPrice = ComFunction.ToDecimalNew(reader[TB_MeasureItem.LaborUnitPrice], 0); }
-                    if (ComFunction.IsDBNullOrEmpty(reader[TB_MeasureItem.MaterialUnitPrice])) { m.MaterialUnitPrice = ComFunction.ToDecimalNew(reader[TB_MeasureItem.MaterialUnitPrice], 0); }
-                    if (ComFunction.IsDBNullOrEmpty(reader[TB_MeasureItem.MachineUnitPrice])) { m.MachineUnitPrice = ComFunction.ToDecimalNew(reader[TB_MeasureItem.MachineUnitPrice], 0); }
-                    if (ComFunction.IsDBNullOrEmpty(reader[TB_MeasureItem.OverheadUnitPrice])) { m.OverheadUnitPrice = ComFunction.ToDecimalNew(reader[TB_MeasureItem.OverheadUnitPrice], 0); }
-                    if (ComFunction.IsDBNullOrEmpty(reader[TB_MeasureItem.Profit])) { m.Profit = ComFunction.ToDecimalNew(reader[TB_MeasureItem.Profit], 0); }
-                    if (ComFunction.IsDBNullOrEmpty(reader[TB_MeasureItem.RiskUnitPrice])) { m.RiskUnitPrice = ComFunction.ToDecimalNew(reader[TB_MeasureItem.RiskUnitPrice], 0); }
-                    if (ComFunction.IsDBNullOrEmpty(reader[TB_MeasureItem.ZongHeTotalPrice])) { m.ZongHeTotalPrice = ComFunction.ToDecimalNew(reader[TB_MeasureItem.ZongHeTotalPrice], 0); }
+                    if (!ComFunction.IsDBNullOrEmpty(reader[TB_MeasureItem.Quantity])) { m.Quantity = ComFunction.ToDecimalNew(reader[TB_MeasureItem.Quantity], 0); }
+                    if (!ComFunction.IsDBNullOrEmpty(reader[TB_MeasureItem.ZongHeUnitPrice])) { m.ZongHeUnitPrice = ComFunction.ToDecimalNew(reader[TB_MeasureItem.ZongHeUnitPrice], 0); }
+                    if (!ComFunction.IsDBNullOrEmpty(reader[TB_MeasureItem.LaborUnitPrice])) { m.LaborUnitPrice = ComFunction.ToDecimalNew(reader[TB_MeasureItem.LaborUnitPrice], 0); }
+                    if (!ComFunction.IsDBNullOrEmpty(reader[TB_MeasureItem.MaterialUnitPrice])) { m.MaterialUnitPrice = ComFunction.ToDecimalNew(reader[TB_MeasureItem.MaterialUnitPrice], 0); }
+                    if (!ComFunction.IsDBNullOrEmpty(reader[TB_MeasureItem.MachineUnitPrice])) { m.MachineUnitPrice = ComFunction.ToDecimalNew(reader[TB_MeasureItem.MachineUnitPrice], 0); }
+                    if (!ComFunction.IsDBNullOrEmpty(reader[TB_MeasureItem.OverheadUnitPrice])) { m.OverheadUnitPrice = ComFunction.ToDecimalNew(reader[TB_MeasureItem.OverheadUnitPrice], 0); }
+                    if (!ComFunction.IsDBNullOrEmpty(reader[TB_MeasureItem.Profit])) { m.Profit = ComFunction.ToDecimalNew(reader[TB_MeasureItem.Profit], 0); }
+                    if (!ComFunction.IsDBNullOrEmpty(reader[TB_MeasureItem.RiskUnitPrice])) { m.RiskUnitPrice = ComFunction.ToDecimalNew(reader[TB_MeasureItem.RiskUnitPrice], 0); }
+                    if (!ComFunction.IsDBNullOrEmpty(reader[TB_MeasureItem.ZongHeTotalPrice])) { m.ZongHeTotalPrice = ComFunction.ToDecimalNew(reader[TB_MeasureItem.ZongHeTotalPrice], 0); }
                     if (!Convert.IsDBNull(reader[TB_MeasureItem.DANWEIGCNO])) { m.DANWEIGCNO = Convert.ToString(reader[TB_MeasureItem.DANWEIGCNO]); }
                     if (!Convert.IsDBNull(reader[TB_MeasureItem.DanWeiGCName])) { m.DanWeiGCName = Convert.ToString(reader[TB_MeasureItem.DanWeiGCName]); }
                     if (!Convert.IsDBNull(reader[TB_MeasureItem.DanWeiGuid])) { m.DanWeiGuid = Convert.ToString(reader[TB_MeasureItem.DanWeiGuid]); }
                     if (!Convert.IsDBNull(reader[TB_MeasureItem.DanWeiName])) { m.DanWeiName = Convert.ToString(reader[TB_MeasureItem.DanWeiName]); }
-                    if (ComFunction.IsDBNullOrEmpty(reader[TB_MeasureItem.QuFeiJS])) { m.QuFeiJS = ComFunction.ToDecimalNew(reader[TB_MeasureItem.QuFeiJS], 0); }
-                    if (ComFunction.IsDBNullOrEmpty(reader[TB_MeasureItem.FeiLv])) { m.FeiLv = ComFunction.ToDecimalNew(reader[TB_MeasureItem.FeiLv], 0); }
+                    if (!ComFunction.IsDBNullOrEmpty(reader[TB_MeasureItem.QuFeiJS])) { m.QuFeiJS = ComFunction.ToDecimalNew(reader[TB_MeasureItem.QuFeiJS], 0); }
+                    if (!ComFunction.IsDBNullOrEmpty(reader[TB_MeasureItem.FeiLv])) { m.FeiLv = ComFunction.ToDecimalNew(reader[TB_MeasureItem.FeiLv], 0); }
                     if (!Convert.IsDBNull(reader[TB_MeasureItem.Gcnr])) { m.Gcnr = Convert.ToString(reader[TB_MeasureItem.Gcnr]); }
-                    if (ComFunction.IsDBNullOrEmpty(reader[TB_MeasureItem.Zcf])) { m.Zcf = ComFunction.ToDecimalNew(reader[TB_MeasureItem.Zcf], 0); }
-                    if (ComFunction.IsDBNullOrEmpty(reader[TB_MeasureItem.Fcf])) { m.Fcf = ComFunction.ToDecimalNew(reader[TB_MeasureItem.Fcf], 0); }
+                    if (!ComFunction.IsDBNullOrEmpty(reader[TB_MeasureItem.Zcf])) { m.Zcf = ComFunction.ToDecimalNew(reader[TB_MeasureItem.Zcf], 0); }
+                    if (!ComFunction.IsDBNullOrEmpty(reader[TB_MeasureItem.Fcf])) { m.Fcf = ComFunction.ToDecimalNew(reader[TB_MeasureItem.Fcf], 0); }
                     if (!Convert.IsDBNull(reader[TB_MeasureItem.Jsgz])) { m.Jsgz = Convert.ToString(reader[TB_MeasureItem.Jsgz]); }
                     if (!Convert.IsDBNull(reader[TB_MeasureItem.MeasureItemName])) { m.MeasureItemName = Convert.ToString(reader[TB_MeasureItem.MeasureItemName]); }
-                    if (ComFunction.IsDBNullOrEmpty(reader[TB_MeasureItem.Zgj])) { m.Zgj = ComFunction.ToDecimalNew(reader[TB_MeasureItem.Zgj], 0); }
-                    if (ComFunction.IsDBNullOrEmpty(reader[TB_MeasureItem.Zgr])) { m.Zgr = ComFunction.ToDecimalNew(reader[TB_MeasureItem.Zgr], 0); }
+                    if (!ComFunction.IsDBNullOrEmpty(reader[TB_MeasureItem.Zgj])) { m.Zgj = ComFunction.ToDecimalNew(reader[TB_MeasureItem.Zgj], 0); }
+                    if (!ComFunction.IsDBNullOrEmpty(reader[TB_MeasureItem.Zgr])) { m.Zgr = ComFunction.ToDecimalNew(reader[TB_MeasureItem.Zgr], 0); }
                     if (!Convert.IsDBNull(reader[TB_MeasureItem.Xmtz])) { m.Xmtz = Convert.ToString(reader[TB_MeasureItem.Xmtz]); }
                     if (!Convert.IsDBNull(reader[TB_MeasureItem.ISBiaoDi])) { m.ISBiaoDi = Convert.ToString(reader[TB_MeasureItem.ISBiaoDi]); }
-                    if (ComFunction.IsDBNullOrEmpty(reader[TB_MeasureItem.ZongHeUnitPrice_OK])) { m.ZongHeUnitPrice_OK = ComFunction.ToDecimalNew(reader[TB_MeasureItem.ZongHeUnitPrice_OK], 0); }
-                    if (ComFunction.IsDBNullOrEmpty(reader[TB_MeasureItem.ZongHeTotalPrice_OK])) { m.ZongHeTotalPrice_OK = ComFunction.ToDecimalNew(reader[TB_MeasureItem.ZongHeTotalPrice_OK], 0); }
+                    if (!ComFunction.IsDBNullOrEmpty(reader[TB_MeasureItem.ZongHeUnitPrice_OK])) { m.ZongHeUnitPrice_OK = ComFunction.ToDecimalNew(reader[TB_MeasureItem.ZongHeUnitPrice_OK], 0); }
+                    if (!ComFunction.IsDBNullOrEmpty(reader[TB_MeasureItem.ZongHeTotalPrice_OK])) { m.ZongHeTotalPrice_OK = ComFunction.ToDecimalNew(reader[TB_MeasureItem.ZongHeTotalPrice_OK], 0); }
                     if (!Convert.IsDBNull(reader[TB_MeasureItem.ISValidCheckTZ])) { m.ISValidCheckTZ = Convert.ToString(reader[TB_MeasureItem.ISValidCheckTZ]); }
                     if (!Convert.IsDBNull(reader[TB_MeasureItem.ISMathErrCheckTZ])) { m.ISMathErrCheckTZ = Convert.ToString(reader[TB_MeasureItem.ISMathErrCheckTZ]); }
                     if (!Convert.IsDBNull(reader[TB_MeasureItem.GCType])) { m.GCType = Convert.ToString(reader[TB_MeasureItem.GCType]); }
@@ -446,7 +446,7 @@ namespace ElvaLio.QingBiao
                     // flagged.
                     try
                     {
-                        _items.Add(m.OrderNum, m);
+                        _items.Add(m.OrderNum ?? string.Empty, m);
                     }
                     catch//多余的部分，标记重复序号
                     {
@@ -456,7 +456,7 @@ namespace ElvaLio.QingBiao
                         // The first row with this number is found through the dictionary and
                         // flagged as well, so callers can tell from the dictionary alone that a
                         // key had repeats.
-                        _items[m.OrderNum]._isduplicate = true;
+                        _items[m.OrderNum ?? string.Empty]._isduplicate = true;
                         m._isduplicate = true;
                     }
                 }
@@ -511,32 +511,32 @@ namespace ElvaLio.QingBiao
                     if (!Convert.IsDBNull(reader[TB_MeasureItem.OrderNum])) { m.OrderNum = Convert.ToString(reader[TB_MeasureItem.OrderNum]); }
                     if (!Convert.IsDBNull(reader[TB_MeasureItem.MeasureItemType])) { m.MeasureItemType = Convert.ToString(reader[TB_MeasureItem.MeasureItemType]); }
                     if (!Convert.IsDBNull(reader[TB_MeasureItem.Unit])) { m.Unit = Convert.ToString(reader[TB_MeasureItem.Unit]); }
-                    if (ComFunction.IsDBNullOrEmpty(reader[TB_MeasureItem.Quantity])) { m.Quantity = ComFunction.ToDecimalNew(reader[TB_MeasureItem.Quantity], 0); }
-                    if (ComFunction.IsDBNullOrEmpty(reader[TB_MeasureItem.ZongHeUnitPrice])) { m.ZongHeUnitPrice = ComFunction.ToDecimalNew(reader[TB_MeasureItem.ZongHeUnitPrice], 0); }
-                    if (ComFunction.IsDBNullOrEmpty(reader[TB_MeasureItem.LaborUnitPrice])) { m.LaborUnitPrice = ComFunction.ToDecimalNew(reader[TB_MeasureItem.LaborUnitPrice], 0); }
-                    if (ComFunction.IsDBNullOrEmpty(reader[TB_MeasureItem.MaterialUnitPrice])) { m.MaterialUnitPrice = ComFunction.ToDecimalNew(reader[TB_MeasureItem.MaterialUnitPrice], 0); }
-                    if (ComFunction.IsDBNullOrEmpty(reader[TB_MeasureItem.MachineUnitPrice])) { m.MachineUnitPrice = ComFunction.ToDecimalNew(reader[TB_MeasureItem.MachineUnitPrice], 0); }
-                    if (ComFunction.IsDBNullOrEmpty(reader[TB_MeasureItem.OverheadUnitPrice])) { m.OverheadUnitPrice = ComFunction.ToDecimalNew(reader[TB_MeasureItem.OverheadUnitPrice], 0); }
-                    if (ComFunction.IsDBNullOrEmpty(reader[TB_MeasureItem.Profit])) { m.Profit = ComFunction.ToDecimalNew(reader[TB_MeasureItem.Profit], 0); }
-                    if (ComFunction.IsDBNullOrEmpty(reader[TB_MeasureItem.RiskUnitPrice])) { m.RiskUnitPrice = ComFunction.ToDecimalNew(reader[TB_MeasureItem.RiskUnitPrice], 0); }
-                    if (ComFunction.IsDBNullOrEmpty(reader[TB_MeasureItem.ZongHeTotalPrice])) { m.ZongHeTotalPrice = ComFunction.ToDecimalNew(reader[TB_MeasureItem.ZongHeTotalPrice], 0); }
+                    if (!ComFunction.IsDBNullOrEmpty(reader[TB_MeasureItem.Quantity])) { m.Quantity = ComFunction.ToDecimalNew(reader[TB_MeasureItem.Quantity], 0); }
+                    if (!ComFunction.IsDBNullOrEmpty(reader[TB_MeasureItem.ZongHeUnitPrice])) { m.ZongHeUnitPrice = ComFunction.ToDecimalNew(reader[TB_MeasureItem.ZongHeUnitPrice], 0); }
+                    if (!ComFunction.IsDBNullOrEmpty(reader[TB_MeasureItem.LaborUnitPrice])) { m.LaborUnitPrice = ComFunction.ToDecimalNew(reader[TB_MeasureItem.LaborUnitPrice], 0); }
+                    if (!ComFunction.IsDBNullOrEmpty(reader[TB_MeasureItem.MaterialUnitPrice])) { m.MaterialUnitPrice = ComFunction.ToDecimalNew(reader[TB_MeasureItem.MaterialUnitPrice], 0); }
+                    if (!ComFunction.IsDBNullOrEmpty(reader[TB_MeasureItem.MachineUnitPrice])) { m.MachineUnitPrice = ComFunction.ToDecimalNew(reader[TB_MeasureItem.MachineUnitPrice], 0); }
+                    if (!ComFunction.IsDBNullOrEmpty(reader[TB_MeasureItem.OverheadUnitPrice])) { m.OverheadUnitPrice = ComFunction.ToDecimalNew(reader[TB_MeasureItem.OverheadUnitPrice], 0); }
+                    if (!ComFunction.IsDBNullOrEmpty(reader[TB_MeasureItem.Profit])) { m.Profit = ComFunction.ToDecimalNew(reader[TB_MeasureItem.Profit], 0); }
+                    if (!ComFunction.IsDBNullOrEmpty(reader[TB_MeasureItem.RiskUnitPrice])) { m.RiskUnitPrice = ComFunction.ToDecimalNew(reader[TB_MeasureItem.RiskUnitPrice], 0); }
+                    if (!ComFunction.IsDBNullOrEmpty(reader[TB_MeasureItem.ZongHeTotalPrice])) { m.ZongHeTotalPrice = ComFunction.ToDecimalNew(reader[TB_MeasureItem.ZongHeTotalPrice], 0); }
                     if (!Convert.IsDBNull(reader[TB_MeasureItem.DANWEIGCNO])) { m.DANWEIGCNO = Convert.ToString(reader[TB_MeasureItem.DANWEIGCNO]); }
                     if (!Convert.IsDBNull(reader[TB_MeasureItem.DanWeiGCName])) { m.DanWeiGCName = Convert.ToString(reader[TB_MeasureItem.DanWeiGCName]); }
                     if (!Convert.IsDBNull(reader[TB_MeasureItem.DanWeiGuid])) { m.DanWeiGuid = Convert.ToString(reader[TB_MeasureItem.DanWeiGuid]); }
                     if (!Convert.IsDBNull(reader[TB_MeasureItem.DanWeiName])) { m.DanWeiName = Convert.ToString(reader[TB_MeasureItem.DanWeiName]); }
-                    if (ComFunction.IsDBNullOrEmpty(reader[TB_MeasureItem.QuFeiJS])) { m.QuFeiJS = ComFunction.ToDecimalNew(reader[TB_MeasureItem.QuFeiJS], 0); }
-                    if (ComFunction.IsDBNullOrEmpty(reader[TB_MeasureItem.FeiLv])) { m.FeiLv = ComFunction.ToDecimalNew(reader[TB_MeasureItem.FeiLv], 0); }
+                    if (!ComFunction.IsDBNullOrEmpty(reader[TB_MeasureItem.QuFeiJS])) { m.QuFeiJS = ComFunction.ToDecimalNew(reader[TB_MeasureItem.QuFeiJS], 0); }
+                    if (!ComFunction.IsDBNullOrEmpty(reader[TB_MeasureItem.FeiLv])) { m.FeiLv = ComFunction.ToDecimalNew(reader[TB_MeasureItem.FeiLv], 0); }
                     if (!Convert.IsDBNull(reader[TB_MeasureItem.Gcnr])) { m.Gcnr = Convert.ToString(reader[TB_MeasureItem.Gcnr]); }
-                    if (ComFunction.IsDBNullOrEmpty(reader[TB_MeasureItem.Zcf])) { m.Zcf = ComFunction.ToDecimalNew(reader[TB_MeasureItem.Zcf], 0); }
-                    if (ComFunction.IsDBNullOrEmpty(reader[TB_MeasureItem.Fcf])) { m.Fcf = ComFunction.ToDecimalNew(reader[TB_MeasureItem.Fcf], 0); }
+                    if (!ComFunction.IsDBNullOrEmpty(reader[TB_MeasureItem.Zcf])) { m.Zcf = ComFunction.ToDecimalNew(reader[TB_MeasureItem.Zcf], 0); }
+                    if (!ComFunction.IsDBNullOrEmpty(reader[TB_MeasureItem.Fcf])) { m.Fcf = ComFunction.ToDecimalNew(reader[TB_MeasureItem.Fcf], 0); }
                     if (!Convert.IsDBNull(reader[TB_MeasureItem.Jsgz])) { m.Jsgz = Convert.ToString(reader[TB_MeasureItem.Jsgz]); }
                     if (!Convert.IsDBNull(reader[TB_MeasureItem.MeasureItemName])) { m.MeasureItemName = Convert.ToString(reader[TB_MeasureItem.MeasureItemName]); }
-                    if (ComFunction.IsDBNullOrEmpty(reader[TB_MeasureItem.Zgj])) { m.Zgj = ComFunction.ToDecimalNew(reader[TB_MeasureItem.Zgj], 0); }
-                    if (ComFunction.IsDBNullOrEmpty(reader[TB_MeasureItem.Zgr])) { m.Zgr = ComFunction.ToDecimalNew(reader[TB_MeasureItem.Zgr], 0); }
+                    if (!ComFunction.IsDBNullOrEmpty(reader[TB_MeasureItem.Zgj])) { m.Zgj = ComFunction.ToDecimalNew(reader[TB_MeasureItem.Zgj], 0); }
+                    if (!ComFunction.IsDBNullOrEmpty(reader[TB_MeasureItem.Zgr])) { m.Zgr = ComFunction.ToDecimalNew(reader[TB_MeasureItem.Zgr], 0); }
                     if (!Convert.IsDBNull(reader[TB_MeasureItem.Xmtz])) { m.Xmtz = Convert.ToString(reader[TB_MeasureItem.Xmtz]); }
                     if (!Convert.IsDBNull(reader[TB_MeasureItem.ISBiaoDi])) { m.ISBiaoDi = Convert.ToString(reader[TB_MeasureItem.ISBiaoDi]); }
-                    if (ComFunction.IsDBNullOrEmpty(reader[TB_MeasureItem.ZongHeUnitPrice_OK])) { m.ZongHeUnitPrice_OK = ComFunction.ToDecimalNew(reader[TB_MeasureItem.ZongHeUnitPrice_OK], 0); }
-                    if (ComFunction.IsDBNullOrEmpty(reader[TB_MeasureItem.ZongHeTotalPrice_OK])) { m.ZongHeTotalPrice_OK = ComFunction.ToDecimalNew(reader[TB_MeasureItem.ZongHeTotalPrice_OK], 0); }
+                    if (!ComFunction.IsDBNullOrEmpty(reader[TB_MeasureItem.ZongHeUnitPrice_OK])) { m.ZongHeUnitPrice_OK = ComFunction.ToDecimalNew(reader[TB_MeasureItem.ZongHeUnitPrice_OK], 0); }
+                    if (!ComFunction.IsDBNullOrEmpty(reader[TB_MeasureItem.ZongHeTotalPrice_OK])) { m.ZongHeTotalPrice_OK = ComFunction.ToDecimalNew(reader[TB_MeasureItem.ZongHeTotalPrice_OK], 0); }
                     if (!Convert.IsDBNull(reader[TB_MeasureItem.ISValidCheckTZ])) { m.ISValidCheckTZ = Convert.ToString(reader[TB_MeasureItem.ISValidCheckTZ]); }
                     if (!Convert.IsDBNull(reader[TB_MeasureItem.ISMathErrCheckTZ])) { m.ISMathErrCheckTZ = Convert.ToString(reader[TB_MeasureItem.ISMathErrCheckTZ]); }
                     if (!Convert.IsDBNull(reader[TB_MeasureItem.GCType])) { m.GCType = Convert.ToString(reader[TB_MeasureItem.GCType]); }
@@ -550,14 +550,14 @@ namespace ElvaLio.QingBiao
                     // _repeatQD.
                     try
                     {
-                        _tmp.Add(m.OrderNum, m);
+                        _tmp.Add(m.OrderNum ?? string.Empty, m);
                     }
                     catch//多余的部分，标记重复序号
                     {
                         _repeatQD.Add(m);
                         // The stored first row is looked up in the current group's dictionary, not
                         // across all groups.
-                        _tmp[m.OrderNum]._isduplicate = true;
+                        _tmp[m.OrderNum ?? string.Empty]._isduplicate = true;
                         m._isduplicate = true;
                     }
                 }
