@@ -236,11 +236,11 @@ namespace ElvaLio.QingBiao
                     { pbSuoQDItems.ProjectContent = Convert.ToString(objDR["Gcnr"]); }
                     if (!Convert.IsDBNull(objDR["Unit"]))
                     { pbSuoQDItems.Unit = Convert.ToString(objDR["Unit"]); }
-                    if (ComFunction.IsDBNullOrEmpty(objDR["Quantity"]))
+                    if (!ComFunction.IsDBNullOrEmpty(objDR["Quantity"]))
                     { pbSuoQDItems.Quantity = ComFunction.ToDecimalNew(objDR["Quantity"], decimal.Zero); }
-                    if (ComFunction.IsDBNullOrEmpty(objDR["ZongheUnitPrice"]))
+                    if (!ComFunction.IsDBNullOrEmpty(objDR["ZongheUnitPrice"]))
                     { pbSuoQDItems.ZongheUnitPrice = ComFunction.ToDecimalNew(objDR["ZongheUnitPrice"], decimal.Zero); }
-                    if (ComFunction.IsDBNullOrEmpty(objDR["ZongheTotalPrice"]))
+                    if (!ComFunction.IsDBNullOrEmpty(objDR["ZongheTotalPrice"]))
                     { pbSuoQDItems.ZongheTotalPrice = ComFunction.ToDecimalNew(objDR["ZongheTotalPrice"], decimal.Zero); }
                     if (!Convert.IsDBNull(objDR["Remark"]))
                     { pbSuoQDItems.Remark = Convert.ToString(objDR["Remark"]); }
@@ -331,11 +331,11 @@ namespace ElvaLio.QingBiao
                 { pbSuoQDItems.ProjectContent = Convert.ToString(objDR["Gcnr"]); }
                 if (!Convert.IsDBNull(objDR["Unit"]))
                 { pbSuoQDItems.Unit = Convert.ToString(objDR["Unit"]); }
-                if (ComFunction.IsDBNullOrEmpty(objDR["Quantity"]))
+                if (!ComFunction.IsDBNullOrEmpty(objDR["Quantity"]))
                 { pbSuoQDItems.Quantity = ComFunction.ToDecimalNew(objDR["Quantity"], decimal.Zero); }
-                if (ComFunction.IsDBNullOrEmpty(objDR["ZongheUnitPrice"]))
+                if (!ComFunction.IsDBNullOrEmpty(objDR["ZongheUnitPrice"]))
                 { pbSuoQDItems.ZongheUnitPrice = ComFunction.ToDecimalNew(objDR["ZongheUnitPrice"], decimal.Zero); }
-                if (ComFunction.IsDBNullOrEmpty(objDR["ZongheTotalPrice"]))
+                if (!ComFunction.IsDBNullOrEmpty(objDR["ZongheTotalPrice"]))
                 { pbSuoQDItems.ZongheTotalPrice = ComFunction.ToDecimalNew(objDR["ZongheTotalPrice"], decimal.Zero); }
                 if (!Convert.IsDBNull(objDR["Remark"]))
                 { pbSuoQDItems.Remark = Convert.ToString(objDR["Remark"]); }
