@@ -56,9 +56,9 @@ namespace EquipmentReports {
                     // An empty "je" counts as 0, while a non-numeric value throws and stops the
                     // page.
                     var je = Convert.ToDecimal(item.GetAttribute("je") == "" ? "0" : item.GetAttribute("je"));
-                    pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(item.GetAttribute("je")), 1, 1);
                     pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(item.GetAttribute("sl")), 1, 1);
                     pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(item.GetAttribute("je")), 1, 1);
+                    pdfGenerate.AddToCell2("");
                 }
             }
             // This page has no total row, so the table ends after the last matching entry.
