@@ -98,10 +98,9 @@ namespace FbfxReports
                 ReadXmlNode(xmlNodes, tempXmlNode);
             }
 
-            // The leading // makes this search the whole document, not just the children. Each
-            // recursive call adds every ISEND='1' node again, so a node can appear once per
-            // visited LISTDETAILNAME plus once for the root.
-            XmlNodeList endNodes = parentXmlNode.SelectNodes("//LISTDETAILNAME[@ISEND='1']");
+            // This searches only the direct children, so each ISEND='1' node is added once, by
+            // its parent.
+            XmlNodeList endNodes = parentXmlNode.SelectNodes("LISTDETAILNAME[@ISEND='1']");
             foreach (XmlNode tempXmlNode in endNodes)
             {
                 xmlNodes.Add(tempXmlNode);
