@@ -98,9 +98,9 @@ namespace FbfxReports
                 ReadXmlNode(xmlNodes, tempXmlNode);
             }
 
-            // Because of the leading //, this searches the whole document for ISEND='0' nodes and
-            // not just the subtree. Repeating it on each recursion adds the same nodes many times.
-            XmlNodeList endNodes = parentXmlNode.SelectNodes("//LISTDETAILNAME[@ISEND='0']");
+            // This searches only the direct children for ISEND='0' nodes; the recursion above
+            // covers the deeper levels, so each node is added once.
+            XmlNodeList endNodes = parentXmlNode.SelectNodes("LISTDETAILNAME[@ISEND='0']");
             foreach (XmlNode tempXmlNode in endNodes)
             { 
                 xmlNodes.Add(tempXmlNode);
