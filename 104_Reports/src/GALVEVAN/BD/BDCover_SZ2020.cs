@@ -67,8 +67,10 @@ namespace GALVEVAN.BD
             y = y - height-height1;
             //标段编号
             cb.SetFontAndSize(pdfGenerate.SetBaseFont(), 16);
-            // xEle still holds the project-name node here, so this line shows that same value in
+            // xEle now holds the section-number node, so this line shows its value in
             // parentheses.
+            node = globalCache.ReadNode("/标段/段基本信息/标段编号");
+            xEle = (XmlElement)node;
             strTemp = "(" + xEle.GetAttribute("值") + ")";
             y -= 60;
             cb.ShowTextAligned(Element.ALIGN_CENTER, strTemp, pdfGenerate.GetPageSize().Width / 2, y, 0);
