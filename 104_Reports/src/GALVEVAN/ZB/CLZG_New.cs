@@ -59,9 +59,9 @@ namespace GALVEVAN.ZB
             XmlNode xmlNode = globalCache.ReadNode_Temp("/材料主管");
             ArrayList list = new ArrayList ();
 	    XmlElement xmlTmp = (XmlElement)xmlNode;
-            // Rows are written only when the root's subxms_count attribute equals this exact text.
+            // Rows are written only when the root's subxms_count attribute is not "0".
             // Otherwise the table holds just the header.
-            if (xmlTmp.GetAttribute("subxms_count") == "综合其它费用")
+            if (xmlTmp.GetAttribute("subxms_count") != "0")
             {
                 //存在单位工程材料表
                 writeDept(pdfGenerate, globalCache, list, xmlNode);
