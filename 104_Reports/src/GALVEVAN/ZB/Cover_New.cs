@@ -45,7 +45,6 @@ namespace GALVEVAN.ZB
             {
                 cb.ShowTextAligned(PdfContentByte.ALIGN_CENTER, "项目名称：", pdfGenerate.GetPageSize().Width / 2, 730, 0);
                 cb.ShowTextAligned(PdfContentByte.ALIGN_CENTER, str.Substring(0, str.Length / 2), pdfGenerate.GetPageSize().Width / 2, 732, 0);
-                cb.ShowTextAligned(PdfContentByte.ALIGN_CENTER, "项目名称：", pdfGenerate.GetPageSize().Width / 2 + 18, 670, 0);
                 cb.ShowTextAligned(PdfContentByte.ALIGN_CENTER, str.Substring(str.Length / 2), pdfGenerate.GetPageSize().Width / 2, 670, 0);
             }
             //写标段（包）名称
