@@ -93,7 +93,7 @@ namespace GALVEVAN.ZB
                         // Totals are summed into tPrice, but the total row below writes an empty
                         // cell rather than this value.
                         tPrice += double.Parse(childNode.GetAttribute("合计") == "" ? "0" : childNode.GetAttribute("合计"));
-                        pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(childNode.GetAttribute("引进设备.总价")), 1, 1);
+                        pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(childNode.GetAttribute("合计")), 1, 1);
                      }
                   }
                }
