@@ -73,18 +73,18 @@ namespace GALVEVAN.ZB
                   pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(pe.GetAttribute("")), 1, 1);
                   // An empty or missing amount counts as 0; non-numeric text throws.
                   tPrice += double.Parse(pe.GetAttribute("金额") == "" ? "0" : pe.GetAttribute("金额"));
-                  pdfGenerate.AddToCell2_Left(pe.GetAttribute("备注"), 1, 1);
+                  pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(pe.GetAttribute("金额")), 1, 1);
                }
             }
          }
 
 
 
-         // The total row fills the three columns with a label, an empty amount and an empty
-         // remarks cell.
+         // The total row fills the three columns with a label, an empty base cell and the
+         // accumulated amount.
          pdfGenerate.AddToCell2("分部工程合计");
          pdfGenerate.AddToCell2_Right("", 1, 1);
-         pdfGenerate.AddToCell2("");
+         pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(tPrice.ToString()), 1, 1);
          pdfGenerate.AddInSection(tbhead, section);
          pdfGenerate.NewSectionPage(section);
       }
