@@ -27,9 +27,9 @@ namespace GALVEVAN.ZB {
           tbhead.HeaderRows = 1;
           o.AddToCell2("序号");
           o.AddToCell2("费用名称");
-          o.AddToCell2("计算基础");
-          o.AddToCell2("费率（%）");
+          o.AddToCell2("单位");
           o.AddToCell2("金额（元）");
+          o.AddToCell2("备注");
           return tbhead;
       }
 
