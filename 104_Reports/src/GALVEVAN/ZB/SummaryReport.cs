@@ -53,8 +53,7 @@ namespace GALVEVAN.ZB
         {
 
             decimal decTemp = 0;
-            // decTmpZC is reset for each unit. decTmpSG and decTmpJL are reset only when a
-            // matching cost item is found.
+            // decTmpZC, decTmpSG, decTmpJL and decTemp are reset for each unit.
             decimal decTmpSG = 0, decTmpJL = 0, decTmpZC = 0;
             decimal decTotalSG = 0, decTotalJL = 0, decTotalZC = 0, decTotalJE = 0;  //施工监理其它费用合计
 
@@ -83,7 +82,7 @@ namespace GALVEVAN.ZB
                 pdfGenerate.AddToCell2(i.ToString());
                 pdfGenerate.AddToCell2_Left(xeDwgc.GetAttribute("dwgcmc"), 1, 1);
 
-                decTmpZC = 0;
+                decTmpZC = 0; decTmpSG = 0; decTmpJL = 0; decTemp = 0;
                 XmlNode xn_cls_xt = n.SelectSingleNode("初设审批");
                 // Every unit must have an 初设审批 child. A missing one leaves xn_cls_xt null and
                 // throws.
@@ -149,13 +148,12 @@ namespace GALVEVAN.ZB
                     XmlElement xey = (XmlElement)ny;
                     if (xey.GetAttribute("lbmc") == "综合其它费用")
                     {
-                        decTemp = Convert.ToDecimal(xey.GetAttribute("yhhzbjeno") == "" ? "0" : xey.GetAttribute("yhhzbjeno"));
-                        decTotalJE += decTemp;
+                        decTemp += Convert.ToDecimal(xey.GetAttribute("yhhzbjeno") == "" ? "0" : xey.GetAttribute("yhhzbjeno"));
+                        decTotalJE += Convert.ToDecimal(xey.GetAttribute("yhhzbjeno") == "" ? "0" : xey.GetAttribute("yhhzbjeno"));
                         break;
                     }
                 }
-                // This cell shows decTemp as last set, which is the change item when one was
-                // found.
+                // This cell shows decTemp, the sum of the contract and change items.
                 pdfGenerate.AddToCell2_Right((Math.Round(decTemp, 2)).ToString(), 1, 1);
                 pdfGenerate.AddToCell2_Right((Math.Round(decTmpJL, 2)).ToString(), 1, 1);
                 i++;
