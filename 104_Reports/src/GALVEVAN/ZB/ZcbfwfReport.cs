@@ -53,9 +53,9 @@ namespace GALVEVAN.ZB {
           PdfPTable tbhead = evdebexBiao(pdfGenerate);
           pdfGenerate.SetFont(GALVEVAN.ZBZCS.song9, 10);
 
-          // The two strings form one combined XPath; with no matches only the header and total row
+          // The XPath starts at the document root; with no matches only the header and total row
           // appear.
-          XmlNodeList root = globalCache.doc_temp.SelectNodes("//编号" + "/ExchangeData/ExchangeDataInfo/增补非我方列表/XMLTable");
+          XmlNodeList root = globalCache.doc_temp.SelectNodes("/ExchangeData/ExchangeDataInfo/增补非我方列表/XMLTable");
 
           for (int i = 0; i < root.Count; i++)
           {
