@@ -61,11 +61,11 @@ namespace ItemListReports
                 // An empty amount is replaced by a fixed fallback string before conversion, since
                 // Convert.ToDecimal throws on an empty string.
                 var jeHj = Convert.ToDecimal((row[StringTable.SgZPiWSWP9(11818)].ToString() == "" ? StringTable.SgZPiWSWP9(1818) : row[StringTable.SgZPiWSWP9(11818)].ToString()));
-                // Rows whose name matches this value get a single empty cell instead of five, so
-                // every such row shifts the cells after it by one column.
+                // Rows whose name matches this value get five empty cells, forming a blank row.
                 if (djName == StringTable.SgZPiWSWP9(4300))
                 {
-                    o.AddToCell2("");
+                    for (int i = 0; i < 5; i++)
+                        o.AddToCell2("");
                 }
                 else
                 {
