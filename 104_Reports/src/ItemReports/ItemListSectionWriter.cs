@@ -67,7 +67,7 @@ namespace ItemReports
             }
             // The label spans five columns and one cell follows, filling the six-column row.
             pdfGenerate.AddToCell2("合  计", 1, 5);
-            pdfGenerate.AddToCell2_Right("");
+            pdfGenerate.AddToCell2_Right(heji.ToString());
 
             pdfGenerate.AddInSection(table, section1);
             pdfGenerate.NewSectionPage(section1);
