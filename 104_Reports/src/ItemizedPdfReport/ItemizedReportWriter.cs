@@ -129,6 +129,7 @@ namespace ItemizedPdfReport
                 pdf.AddToCell2_Left(element.GetAttribute(StringLookup.StringTable.HyV5tqOUGb(8314)), 1, 1);
                 pdf.AddToCell2(element.GetAttribute(StringLookup.StringTable.HyV5tqOUGb(6900)));
                 total += GetAmount(element);
+                itemsSubtotal += GetAmount(element);
                 pdf.AddToCell2_Right(PDFGenerate.ConvertJE(element.GetAttribute(StringLookup.StringTable.HyV5tqOUGb(6908))), 1, 1);
                 pdf.AddToCell2("");
                 pdf.AddToCell2("");
