@@ -28,7 +28,7 @@ namespace ItemizedPdfReports
         /// <summary>
         /// Rounds to two places and always prints two decimals, so 3 becomes "3.00". Input that is
         /// not numeric comes back unchanged. Math.Round here uses banker's rounding, so 2.345
-        /// becomes 2.34, unlike the away-from-zero rounding used for the rate column.
+        /// becomes 2.34.
         /// </summary>
         private static string ConvertToStringNumber(string s)
         {
@@ -92,8 +92,8 @@ namespace ItemizedPdfReports
                 o.AddToCell2(gj.ToString());
                 o.AddToCell2_Left(csxm_MC, 1, 1);	//分部整体项目名称
 
+                o.AddToCell2(r["计量单位"].ToString(), 1, 1);     //计量单位
                 o.AddToCell2_Right(curr_Number.ToString(), 1, 1);     //工程量   
-                o.AddToCell2_Right(PDFGenerate.ConvertFl(Math.Round(curr_Rate, 2, MidpointRounding.AwayFromZero).ToString()), 1, 1);     //费率
                 o.AddToCell2_Right(ConvertToStringNumber(curr_Fee.ToString()), 1, 1);     //合价            
                 gj++;
             }
