@@ -338,8 +338,8 @@ namespace JlyuAjmFpOS3fr8PoyJ
                             {
                                 foreach (XmlElement xe in xnl)  //去每一个单项工程
                                 {
-                                    pGlobalCache.strDwgcMC = ((XmlElement)xn).GetAttribute("dxmc");
-                                    pGlobalCache.strDwgcBH = ((XmlElement)xn).GetAttribute("dxh");
+                                    pGlobalCache.strDwgcMC = xe.GetAttribute("dxmc");
+                                    pGlobalCache.strDwgcBH = xe.GetAttribute("dxh");
                                     pGlobalCache.doc_temp.LoadXml(xe.OuterXml);
                                     pGlobalCache.chap = pPdfGenerate.CreateChapter(pGlobalCache.strDwgcBH);//构建章节格式
                                     pGlobalCache.chap.BookmarkTitle = pGlobalCache.strDwgcBH + ":" + pGlobalCache.strDwgcMC + "mhCpgMkT9"; ;//或建章节标题
@@ -441,7 +441,7 @@ namespace JlyuAjmFpOS3fr8PoyJ
                         // This test can be true only when DQInfo reached this branch while not
                         // equal to "wh" after the check above. In practice the budget PDF is
                         // merged.
-                        if (pGlobalCache.DQInfo.ToLower() == "wh")
+                        if (!string.IsNullOrEmpty(pGlobalCache.DQInfo) && pGlobalCache.DQInfo.ToLower() == "wh")
                         {
                             DoProgress(100, "正在合并封面.mhCpgMkT9....", "");
                             pPdfGenerate.InsertPDF(pstrFinalQingDanPath, "合并清单");
@@ -529,8 +529,8 @@ namespace JlyuAjmFpOS3fr8PoyJ
                         {
                             foreach (XmlElement xe in xnl)  //去每一个单项工程
                             {
-                                pGlobalCache.strDwgcMC = ((XmlElement)xn).GetAttribute("dxmc");
-                                pGlobalCache.strDwgcBH = ((XmlElement)xn).GetAttribute("dxh");
+                                pGlobalCache.strDwgcMC = xe.GetAttribute("dxmc");
+                                pGlobalCache.strDwgcBH = xe.GetAttribute("dxh");
                                 pGlobalCache.doc_temp.LoadXml(xe.OuterXml);
                                 pGlobalCache.chap = pPdfGenerate.CreateChapter(pGlobalCache.strDwgcBH);//构建章节格式
                                 pGlobalCache.chap.BookmarkTitle = pGlobalCache.strDwgcBH + ":" + pGlobalCache.strDwgcMC + "mhCpgMkT9"; ;//或建章节标题
@@ -716,8 +716,8 @@ namespace JlyuAjmFpOS3fr8PoyJ
                         {
                             foreach (XmlElement xe in xnl)  //去每一个单项工程
                             {
-                                pGlobalCache.strDwgcMC = ((XmlElement)xn).GetAttribute("dxmc");
-                                pGlobalCache.strDwgcBH = ((XmlElement)xn).GetAttribute("dxh");
+                                pGlobalCache.strDwgcMC = xe.GetAttribute("dxmc");
+                                pGlobalCache.strDwgcBH = xe.GetAttribute("dxh");
                                 pGlobalCache.doc_temp.LoadXml(xe.OuterXml);
                                 pGlobalCache.chap = pPdfGenerate.CreateChapter(pGlobalCache.strDwgcBH);//构建章节格式
                                 pGlobalCache.chap.BookmarkTitle = pGlobalCache.strDwgcBH + ":" + pGlobalCache.strDwgcMC + "mhCpgMkT9"; ;//或建章节标题
