@@ -9,7 +9,7 @@ namespace ListReport
         private static PdfPTable BuildTable(Alvorio.ZTB.Core.PDFGenerate t)
         {
             t.SetFont("TimesNewRoman", 10, 1);
-            // The header has two plain cells plus a nested block spanning four columns.
+            // The header has two plain cells, a nested block spanning four columns and a blank last cell.
             float[] widths = new float[] { 1f, 3f, 2f, 2f, 2f, 2f, 1f };
             PdfPTable table = t.CreatePDFTable(7, widths);
             table.HeaderRows = 1;
@@ -24,6 +24,7 @@ namespace ListReport
             valueTable.AddCell(t.CreateCell2(StringResources.Lookup.JkRcU10aKX(5868)));
             valueTable.AddCell(t.CreateCell2(StringResources.Lookup.JkRcU10aKX(3876)));
             t.AddToCell2(valueTable, 1, 4);
+            t.AddToCell2("");
             return table;
         }
 
