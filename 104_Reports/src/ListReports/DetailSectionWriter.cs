@@ -74,7 +74,7 @@ namespace ListReports
                     double dSlStr = Convert.ToDouble(xe.GetAttribute("ZSDJ") == "" ? "0" : xe.GetAttribute("ZSDJ"));
                     pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(xe.GetAttribute("ZSDJ")), 1, 1);
                     pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(xe.GetAttribute("ZGDJ")), 1, 1);
-                    pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(xe.GetAttribute("")), 1, 1);
+                    pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(dJe.ToString()), 1, 1);
                     pdfGenerate.AddToCell2_Left(xe.GetAttribute("BZ"), 1, 1);
                 }
             }
