@@ -78,7 +78,7 @@ namespace ListReports {
 
             i.SetFont(StringResources.GetString(2080), 9);
 
-            DataTable dt = ReportQueries.ExecuteQuery(o, StringResources.GetString(170570) + o.strDwgcBH + StringResources.GetString(164476));
+            DataTable dt = ReportQueries.ExecuteQuery(o, StringResources.GetString(170570) + (o.strDwgcBH ?? "").Replace("'", "''") + StringResources.GetString(164476));
 
             foreach (DataRow dr in dt.Rows) {
                 strCode = dr[StringResources.GetString(23750)].ToString();
