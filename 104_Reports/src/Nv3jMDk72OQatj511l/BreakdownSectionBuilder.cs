@@ -34,11 +34,11 @@ namespace Nv3jMDk72OQatj511l
             // Item rows use the regular font, while header and division rows pass a third argument
             // of 1 to SetFont.
             obj_PDFGenerate.SetFont("ST", 10f);                       
-            obj_PDFGenerate.AddToCell2(xe.GetAttribute("gcxmmc"), order, 0, 1, 1, 1, 1);
-            obj_PDFGenerate.AddToCell2(xe.GetAttribute("dwgcmc"), order, 1, 1, 1, 1, 1);
+            obj_PDFGenerate.AddToCell2(order.ToString(), order, 0, 1, 1, 1, 1);
+            obj_PDFGenerate.AddToCell2(xe.GetAttribute("gcxmmc"), order, 1, 1, 1, 1, 1);
             // The third column is the only one passed 0 in the fifth argument; columns 5 to 7 pass
             // 2.
-            obj_PDFGenerate.AddToCell2(xe.GetAttribute("XMMC"), order, 2, 1, 1, 0, 1);
+            obj_PDFGenerate.AddToCell2(xe.GetAttribute("dwgcmc"), order, 2, 1, 1, 0, 1);
             obj_PDFGenerate.AddToCell2(xe.GetAttribute("fbgcmc"), order, 3, 1, 1, 1, 1);
             obj_PDFGenerate.AddToCell2(xe.GetAttribute("fxgcmc"), order, 4, 1, 1, 1, 1);
             obj_PDFGenerate.AddToCell2(PdfStringConverter.StrConvert(xe.GetAttribute("gznr")), order, 5, 1, 1, 2, 1);           
@@ -56,9 +56,9 @@ namespace Nv3jMDk72OQatj511l
        private static void AddDivisionRow(PDFGenerate obj_PDFGenerate, XmlElement xe, int order)
         {
             obj_PDFGenerate.SetFont("ST", 10f, 1);
-            obj_PDFGenerate.AddToCell2(xe.GetAttribute("gcxmmc"), order, 0, 1, 1, 1, 1);
-            obj_PDFGenerate.AddToCell2(xe.GetAttribute("dwgcmc"), order, 1, 1, 1, 1, 1);
-            obj_PDFGenerate.AddToCell2(xe.GetAttribute("XMMC"), order, 2, 1, 1, 0, 1);
+            obj_PDFGenerate.AddToCell2(order.ToString(), order, 0, 1, 1, 1, 1);
+            obj_PDFGenerate.AddToCell2(xe.GetAttribute("gcxmmc"), order, 1, 1, 1, 1, 1);
+            obj_PDFGenerate.AddToCell2(xe.GetAttribute("dwgcmc"), order, 2, 1, 1, 0, 1);
             obj_PDFGenerate.AddToCell2(xe.GetAttribute("fbgcmc"), order, 3, 1, 1, 1, 1);
             obj_PDFGenerate.AddToCell2(xe.GetAttribute("fxgcmc"), order, 4, 1, 1, 1, 1);
             obj_PDFGenerate.AddToCell2(PdfStringConverter.StrConvert(xe.GetAttribute("gznr")), order, 5, 1, 1, 2, 1);
