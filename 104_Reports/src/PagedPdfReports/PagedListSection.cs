@@ -76,7 +76,7 @@ namespace PagedPdfReports
 				string text = dataRow[ResourceStrings.bclAlprsGL(3210)].ToString();
 				string s2 = dataRow[ResourceStrings.bclAlprsGL(11940)].ToString();
 				string text2 = dataRow[ResourceStrings.bclAlprsGL(11952)].ToString();
-				double num3 = double.Parse((dataRow[ResourceStrings.bclAlprsGL(11964)].ToString() == "") ? ResourceStrings.bclAlprsGL(628) : dataRow[ResourceStrings.bclAlprsGL(8462)].ToString());
+				double num3 = double.Parse((dataRow[ResourceStrings.bclAlprsGL(8462)].ToString() == "") ? ResourceStrings.bclAlprsGL(628) : dataRow[ResourceStrings.bclAlprsGL(8462)].ToString());
 				double num4 = double.Parse((dataRow[ResourceStrings.bclAlprsGL(3218)].ToString() == "") ? ResourceStrings.bclAlprsGL(628) : dataRow[ResourceStrings.bclAlprsGL(3218)].ToString());
 				PagedListSection.AddRow(z, s, num, text, s2, text2, num3, num4);
 				num++;
