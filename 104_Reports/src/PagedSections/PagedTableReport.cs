@@ -75,7 +75,7 @@ namespace PagedSections
                 strlistnumber = dr1[ResourceStrings.ResourceStrings.GetString(422)].ToString();//工程名称
                 strunit = dr1[ResourceStrings.ResourceStrings.GetString(14776)].ToString();//单位
                 strAmount = dr1[ResourceStrings.ResourceStrings.GetString(14788)].ToString();//数量
-                dbPrice = double.Parse(dr1[ResourceStrings.ResourceStrings.GetString(4294)].ToString() == "" ? ResourceStrings.ResourceStrings.GetString(408) : dr1[ResourceStrings.ResourceStrings.GetString(6398)].ToString());
+                dbPrice = double.Parse(dr1[ResourceStrings.ResourceStrings.GetString(6398)].ToString() == "" ? ResourceStrings.ResourceStrings.GetString(408) : dr1[ResourceStrings.ResourceStrings.GetString(6398)].ToString());
                 double DBTotalPrice = double.Parse (dr1[ResourceStrings.ResourceStrings.GetString(4302)].ToString() == "" ? ResourceStrings.ResourceStrings.GetString(408) : dr1[ResourceStrings.ResourceStrings.GetString(4302)].ToString());
                 AddRow(o, strgccallname, icnt, strlistnumber, strunit, strAmount, dbPrice, DBTotalPrice);
                 icnt = icnt + 1;
