@@ -27,7 +27,7 @@ namespace Pdf.Budget
             pdf.SetFont(FontStyleConst.HeiTi, 9);
 
             float[] widths_songmingti_6 = new float[] { 2f, 4f, 2f, 2f, 2f, 2f };
-            PdfPTable pTablehead = pdf.CreatePDFTable(7, widths_songmingti_6);
+            PdfPTable pTablehead = pdf.CreatePDFTable(6, widths_songmingti_6);
             // iTextSharp repeats the first row of this table on every page the table spans.
             pTablehead.HeaderRows = 1;
 
@@ -53,9 +53,9 @@ namespace Pdf.Budget
                 {
                     _1_0 += string.Format("        {0}        {1}", Convert.ToString(item.GetAttribute("分部部位") == "" ? "  " : item.GetAttribute("分部部位")), Convert.ToString(item.GetAttribute("数量") == "" ? "  " : item.GetAttribute("数量")));
                 }
-                // The section-level attribute is read once per row and concatenated, so 3 rows
-                // with a value of "5" produce "555". With no rows, the string stays empty.
-                _1_1 += recordsetSectionNode.GetAttribute("改动量");
+                // The section-level attribute is read from the section node, so 3 rows
+                // with a value of "5" produce "5". With no rows, the string stays empty.
+                _1_1 = recordsetSectionNode.GetAttribute("改动量");
             }
             pTablehead2.AddCell(pdf.CreateCell2("改动量："));
             pTablehead2.AddCell(pdf.CreateCell2(_1_1, 1, 6));
