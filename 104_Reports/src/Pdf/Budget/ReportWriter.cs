@@ -208,10 +208,14 @@ namespace Pdf.Budget
                                 // The filter is a DataTable expression. Doubling each single quote
                                 // keeps an ItemCode such as O'B inside the string literal. Select
                                 // returns an empty array when no row has that costItemsCode, and
-                                // the [0] index then throws IndexOutOfRangeException, which ends
-                                // the whole chapter. This line also needs dv to be non-null, so
+                                // the item is then skipped. This line also needs dv to be non-null, so
                                 // the data source must have held at least one table.
-                                DataRow dr = dv.Table.Select("costItemsCode='" + ele1.GetAttribute("ItemCode").Replace("'", "''") + "'")[0];
+                                DataRow[] drs = dv.Table.Select("costItemsCode='" + ele1.GetAttribute("ItemCode").Replace("'", "''") + "'");
+                                if (drs.Length == 0)
+                                {
+                                    continue;
+                                }
+                                DataRow dr = drs[0];
                                 string zl = dr["costItemsClass"].ToString();
                                 // An empty TotalUse counts as zero. Any other text must parse as a
                                 // decimal under the current culture, or Convert.ToDecimal throws
@@ -259,7 +263,12 @@ namespace Pdf.Budget
                                 {
                                     continue;
                                 }
-                                DataRow dr = dv.Table.Select("costItemsCode='" + ele1.GetAttribute("ItemCode").Replace("'", "''") + "'")[0];
+                                DataRow[] drs = dv.Table.Select("costItemsCode='" + ele1.GetAttribute("ItemCode").Replace("'", "''") + "'");
+                                if (drs.Length == 0)
+                                {
+                                    continue;
+                                }
+                                DataRow dr = drs[0];
                                 string code = dr["costItemsCode"].ToString();
                                 string zl = dr["costItemsClass"].ToString();
                                 string price = dr["untaxSalePrice"].ToString();
@@ -302,7 +311,12 @@ namespace Pdf.Budget
                                 {
                                     continue;
                                 }
-                                DataRow dr = dv.Table.Select("costItemsCode='" + ele1.GetAttribute("ItemCode").Replace("'", "''") + "'")[0];
+                                DataRow[] drs = dv.Table.Select("costItemsCode='" + ele1.GetAttribute("ItemCode").Replace("'", "''") + "'");
+                                if (drs.Length == 0)
+                                {
+                                    continue;
+                                }
+                                DataRow dr = drs[0];
                                 string code = dr["costItemsCode"].ToString();
                                 string zl = dr["costItemsClass"].ToString();
                                 decimal 总量 = Convert.ToDecimal(ele1.GetAttribute("TotalUse") == "" ? "0" : ele1.GetAttribute("TotalUse"));
@@ -391,7 +405,12 @@ namespace Pdf.Budget
                                 {
                                     continue;
                                 }
-                                DataRow dr = dv.Table.Select("costItemsCode='" + ele1.GetAttribute("ItemCode").Replace("'", "''") + "'")[0];
+                                DataRow[] drs = dv.Table.Select("costItemsCode='" + ele1.GetAttribute("ItemCode").Replace("'", "''") + "'");
+                                if (drs.Length == 0)
+                                {
+                                    continue;
+                                }
+                                DataRow dr = drs[0];
                                 string code = dr["costItemsCode"].ToString();
                                 string price = dr["untaxSalePrice"].ToString();
                                 string zl = dr["costItemsClass"].ToString();
@@ -454,7 +473,12 @@ namespace Pdf.Budget
                                 {
                                     continue;
                                 }
-                                DataRow dr = dv.Table.Select("costItemsCode='" + ele1.GetAttribute("ItemCode").Replace("'", "''") + "'")[0];
+                                DataRow[] drs = dv.Table.Select("costItemsCode='" + ele1.GetAttribute("ItemCode").Replace("'", "''") + "'");
+                                if (drs.Length == 0)
+                                {
+                                    continue;
+                                }
+                                DataRow dr = drs[0];
                                 string code = dr["costItemsCode"].ToString();
                                 string price = dr["untaxSalePrice"].ToString();
                                 string zl = dr["costItemsClass"].ToString();
@@ -659,9 +683,14 @@ namespace Pdf.Budget
                                 {
                                     continue;
                                 }
-                                // No matching costItemsCode leaves an empty array and [0] throws
-                                // IndexOutOfRangeException. A null dv throws here as well.
-                                DataRow dr = dv.Table.Select("costItemsCode='" + ele1.GetAttribute("ItemCode").Replace("'", "''") + "'")[0];
+                                // No matching costItemsCode leaves an empty array, and the item
+                                // is skipped. A null dv throws here.
+                                DataRow[] drs = dv.Table.Select("costItemsCode='" + ele1.GetAttribute("ItemCode").Replace("'", "''") + "'");
+                                if (drs.Length == 0)
+                                {
+                                    continue;
+                                }
+                                DataRow dr = drs[0];
                                 string zl = dr["costItemsClass"].ToString();
                                 decimal 总量 = Convert.ToDecimal(ele1.GetAttribute("TotalUse") == "" ? "0" : ele1.GetAttribute("TotalUse"));
                                 decimal 除税市场价;
@@ -699,7 +728,12 @@ namespace Pdf.Budget
                                 {
                                     continue;
                                 }
-                                DataRow dr = dv.Table.Select("costItemsCode='" + ele1.GetAttribute("ItemCode").Replace("'", "''") + "'")[0];
+                                DataRow[] drs = dv.Table.Select("costItemsCode='" + ele1.GetAttribute("ItemCode").Replace("'", "''") + "'");
+                                if (drs.Length == 0)
+                                {
+                                    continue;
+                                }
+                                DataRow dr = drs[0];
                                 string code = dr["costItemsCode"].ToString();
                                 string zl = dr["costItemsClass"].ToString();
                                 string price = dr["untaxSalePrice"].ToString();
@@ -740,7 +774,12 @@ namespace Pdf.Budget
                                 {
                                     continue;
                                 }
-                                DataRow dr = dv.Table.Select("costItemsCode='" + ele1.GetAttribute("ItemCode").Replace("'", "''") + "'")[0];
+                                DataRow[] drs = dv.Table.Select("costItemsCode='" + ele1.GetAttribute("ItemCode").Replace("'", "''") + "'");
+                                if (drs.Length == 0)
+                                {
+                                    continue;
+                                }
+                                DataRow dr = drs[0];
                                 string code = dr["costItemsCode"].ToString();
                                 string zl = dr["costItemsClass"].ToString();
                                 decimal 总量 = Convert.ToDecimal(ele1.GetAttribute("TotalUse") == "" ? "0" : ele1.GetAttribute("TotalUse"));
@@ -823,7 +862,12 @@ namespace Pdf.Budget
                                 {
                                     continue;
                                 }
-                                DataRow dr = dv.Table.Select("costItemsCode='" + ele1.GetAttribute("ItemCode").Replace("'", "''") + "'")[0];
+                                DataRow[] drs = dv.Table.Select("costItemsCode='" + ele1.GetAttribute("ItemCode").Replace("'", "''") + "'");
+                                if (drs.Length == 0)
+                                {
+                                    continue;
+                                }
+                                DataRow dr = drs[0];
                                 string code = dr["costItemsCode"].ToString();
                                 string price = dr["untaxSalePrice"].ToString();
                                 string zl = dr["costItemsClass"].ToString();
@@ -884,7 +928,12 @@ namespace Pdf.Budget
                                 {
                                     continue;
                                 }
-                                DataRow dr = dv.Table.Select("costItemsCode='" + ele1.GetAttribute("ItemCode").Replace("'", "''") + "'")[0];
+                                DataRow[] drs = dv.Table.Select("costItemsCode='" + ele1.GetAttribute("ItemCode").Replace("'", "''") + "'");
+                                if (drs.Length == 0)
+                                {
+                                    continue;
+                                }
+                                DataRow dr = drs[0];
                                 string code = dr["costItemsCode"].ToString();
                                 string price = dr["untaxSalePrice"].ToString();
                                 string zl = dr["costItemsClass"].ToString();
