@@ -21,7 +21,7 @@ namespace Pdf.Reports
             pdfGenerate.AddInChapter(catPart, true);
             // Cover fields are read from the element that carries iVerID; the date is read from
             // the element found later under the 第1页 column.
-            node = globalCache.ReadNode("//@iVerID");
+            node = globalCache.ReadNode("//*[@iVerID]");
             element = (XmlElement)node;
             PdfContentByte cb = pdfGenerate.Pdfwriter.DirectContent;
             cb.BeginText();
