@@ -57,6 +57,8 @@ namespace PdfBookExport {
 
                 BuildingCost.BuildingCostWriter.WriteCover(pdf, cache);
 
+                pdf.AddInChapter(cache.chap, true);
+
             } catch (Exception ex) {
                 throw ex;
             } finally {
@@ -493,7 +495,7 @@ namespace PdfBookExport {
 
             // Unit project lists keyed by END, first one kept. The lookup is read from doc_temp,
             // which was just loaded with this clause.
-            XmlNodeList projects = cache.doc_temp.SelectNodes("ProEasyGuide/ExecExamStrategyTable/Unit_Project_List");
+            XmlNodeList projects = cache.doc_temp.SelectNodes("//ExecExamStrategyTable/Unit_Project_List");
             Dictionary<string, XmlNode> projectMap = new Dictionary<string, XmlNode>();
             foreach (XmlNode projectNode in projects) {
                 XmlElement project = (XmlElement)projectNode;
@@ -590,7 +592,7 @@ namespace PdfBookExport {
             cache.chap = pdf.CreateChapter(cache.strDwgcBH);
             cache.chap.BookmarkTitle = cache.strDwgcBH + "   " + cache.strDwgcMC + "   预算表";
 
-            XmlNodeList projects = cache.doc_temp.SelectNodes("ProEasyGuide/ExecExamStrategyTable/Unit_Project_List");
+            XmlNodeList projects = cache.doc_temp.SelectNodes("//ExecExamStrategyTable/Unit_Project_List");
             Dictionary<string, XmlNode> projectMap = new Dictionary<string, XmlNode>();
             foreach (XmlNode projectNode in projects) {
                 XmlElement project = (XmlElement)projectNode;
