@@ -336,7 +336,8 @@ namespace PdfBookmarks
 
             string strPage = xmlElement.GetAttribute("Page");
             //strPage的格式是页码+Fit标记，Fit标记之前的部分即为页码
-            string strPageNumber = strPage.Substring(0, strPage.IndexOf(PDFOperation.strFit));
+            int nFitPosition = strPage.IndexOf(PDFOperation.strFit);
+            string strPageNumber = nFitPosition < 0 ? "" : strPage.Substring(0, nFitPosition);
 
             int nNum = 0;
             int.TryParse(strPageNumber, out nNum);
