@@ -62,16 +62,16 @@ namespace PdfDetailReports
                 pdf.AddToCell2(index++.ToString());
                 pdf.AddToCell2(dr["GCMC"].ToString(), PDFGenerate.ALIGN_LEFT, iTextSharp.text.pdf.PdfPCell.ALIGN_MIDDLE.ToString());
                 pdf.AddToCell2(dr["DW"].ToString(), PDFGenerate.ALIGN_CENTER, iTextSharp.text.pdf.PdfPCell.ALIGN_MIDDLE.ToString());
+                pdf.AddToCell2_Right(dr["GCL"].ToString());
                 pdf.AddToCell2_Right(PDFGenerate.ConvertJE(dr["ZJ"].ToString()));
-                pdf.AddToCell2(dr["GGXH"].ToString(), PDFGenerate.ALIGN_LEFT, iTextSharp.text.pdf.PdfPCell.ALIGN_MIDDLE.ToString());
             }
             // The label spans 3 columns. With the total and a blank cell, the row fills all 5
             // columns.
             pdf.AddToCell2("总计", PDFGenerate.ALIGN_CENTER, 3);
+            pdf.AddToCell2("");
             // Midpoint rounding goes away from zero, so 0.125 becomes 0.13 rather than the
             // banker's 0.12.
             pdf.AddToCell2_Right(PDFGenerate.ConvertJE(Math.Round(rtotal, 2, MidpointRounding.AwayFromZero).ToString()));
-            pdf.AddToCell2("");
             pdf.AddInSection(table, oSection);
 
             // Starts a new page so that following content does not share this section's last page.
