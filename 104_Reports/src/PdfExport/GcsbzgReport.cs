@@ -69,7 +69,6 @@ namespace PdfExport
                 pdfGenerate.AddToCell2(xe.GetAttribute("_F3"));
                 pdfGenerate.AddToCell2_Left(xe.GetAttribute("DWMC"),1,1);
                 pdfGenerate.AddToCell2_Left(xe.GetAttribute("DWBH"),1,1);
-                pdfGenerate.AddToCell2(xe.GetAttribute("DWMC"));
                 // A missing or empty attribute counts as zero. Text that is not a number makes
                 // Convert throw a FormatException.
                 rgf = Convert.ToDecimal( xe.GetAttribute( "RGF" )=="" ?"0" :xe.GetAttribute( "RGF" ) );
@@ -80,6 +79,7 @@ namespace PdfExport
                 pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE( Math.Round( rgf, 2, MidpointRounding.AwayFromZero ).ToString()),1,1);
                 pdfGenerate.AddToCell2_Right( PDFGenerate.ConvertJE( Math.Round( clf, 2, MidpointRounding.AwayFromZero ).ToString() ), 1, 1 );
                 pdfGenerate.AddToCell2_Right( PDFGenerate.ConvertJE( Math.Round( jxf, 3, MidpointRounding.AwayFromZero ).ToString() ), 1, 1 );
+                pdfGenerate.AddToCell2("");
 
             }
 
