@@ -72,14 +72,25 @@ namespace PdfExport.Jobs
             }
             catch (DocumentException doce)
             {
-                // On a DocumentException the method returns before ClosePdf, fs.Close and the 100%
-                // progress report.
+                // On a DocumentException the method returns without the 100% progress report.
                 MessageBox.Show(doce.ToString());
                 return;
             }
+            finally
+            {
+                if (PDFGenerate1.Pdfwriter != null && fs != null)
+                {
+                    try
+                    {
+                        PDFGenerate1.ClosePdf();      //关闭
+                    }
+                    finally
+                    {
+                        fs.Close();
+                    }
+                }
+            }
 
-            PDFGenerate1.ClosePdf();      //关闭
-            fs.Close();
             // Progress reaches 100 only after the file stream is closed.
             ReportProgress(100, YdlFTvrQRXTPgVp7mQ.LocalizedStrings.QFQ90v4AQN(94116), "");
         }
