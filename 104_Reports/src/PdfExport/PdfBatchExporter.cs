@@ -144,7 +144,7 @@ namespace PdfExport
                     finally
                     {
                         pdfWriter.ClosePdf();
-                        fs.Close();
+                        if (fs != null) fs.Close();
                     }
                 }
                 else if (version == TELLANOCreate.PBVERSION_4)
@@ -173,7 +173,7 @@ namespace PdfExport
                         // This list is read before the cover is written. Each element in it gets
                         // its own chapter below, and an empty list yields a document with covers
                         // and inserted files only.
-                        XmlNodeList nodeList = gc.ReadNodes("甲供材料生产商");
+                        XmlNodeList nodeList = gc.ReadNodes("单位工程");
                         UpDateProgress(100, "", string.Empty);
                         CYNONEX.TB.tCover.WriteCover(pdfWriter, gc);
                         #endregion
@@ -188,8 +188,8 @@ namespace PdfExport
                         CYNONEX.TB.Zongjia.WriteCover(pdfWriter, gc);
                         foreach (XmlElement nd in nodeList)
                         {
-                            gc.strDwgcMC = ((XmlElement)node).GetAttribute("单位工程名称");
-                            gc.strDwgcBH = ((XmlElement)node).GetAttribute("单位工程编号");
+                            gc.strDwgcMC = nd.GetAttribute("单位工程名称");
+                            gc.strDwgcBH = nd.GetAttribute("单位工程编号");
                             // doc_temp is reloaded with each unit's XML, so the table writers that
                             // follow read only that unit's data.
                             gc.doc_temp.LoadXml(nd.OuterXml);
@@ -266,7 +266,7 @@ namespace PdfExport
                     finally
                     {
                         pdfWriter.ClosePdf();
-                        fs.Close();
+                        if (fs != null) fs.Close();
                     }
                 }
             
@@ -366,7 +366,7 @@ namespace PdfExport
                 finally
                 {
                     pdfWriter.ClosePdf();
-                    fs.Close();
+                    if (fs != null) fs.Close();
                 }
             }
             else if (version == TELLANOCreate.PBVERSION_4)
@@ -460,7 +460,7 @@ namespace PdfExport
                 finally
                 {
                     pdfWriter.ClosePdf();
-                    fs.Close();
+                    if (fs != null) fs.Close();
                 }
             }
         }
