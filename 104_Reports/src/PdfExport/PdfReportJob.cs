@@ -113,8 +113,8 @@ namespace PdfExport
                         // streamed from the XML, so that memory freed from the merged PDFs can be
                         // reclaimed first.
                         GC.Collect();
-                        // cache.strXml is passed on as the path argument of WriteLegacyUnits,
-                        // which opens it with XmlTextReader.
+                        // cache.strXml is passed on to WriteLegacyUnits, which reads it as XML
+                        // text, or opens cache.strXmlPath with XmlTextReader when it is empty.
                         WriteLegacyUnits(cache.strXml, cache, pdf, tradeType);
                     }
                     // This final progress report is reached in both the short path and the full
@@ -279,7 +279,7 @@ namespace PdfExport
         {
             XmlDocument xDoc = new XmlDocument();
 
-            using (var pReader = new XmlTextReader(xmlPath))
+            using (var pReader = string.IsNullOrEmpty(xmlPath) ? new XmlTextReader(cache.strXmlPath) : new XmlTextReader(new StringReader(xmlPath)))
             {
                 // Setting XmlResolver to null stops the reader from fetching external DTDs or
                 // entities referenced by the file.
@@ -770,7 +770,7 @@ namespace PdfExport
         {
             XmlDocument xDoc = new XmlDocument();
 
-            using (var pReader = new XmlTextReader(xmlPath))
+            using (var pReader = string.IsNullOrEmpty(xmlPath) ? new XmlTextReader(cache.strXmlPath) : new XmlTextReader(new StringReader(xmlPath)))
             {
                 // Turns off resolution of external DTDs and entities while the file is read.
                 pReader.XmlResolver = null;
@@ -1137,11 +1137,10 @@ namespace PdfExport
                     CYNONEX.TB.Zongjia.WriteCover(pdf, cache);
                     foreach (XmlElement xr in nds)
                     {
-                        // The chapter title and number are read from the root element 'nd', not
-                        // from the loop element 'xr'. Only doc_temp changes from one iteration to
-                        // the next.
-                        cache.strDwgcMC = ((XmlElement)nd).GetAttribute("DWGCMC");
-                        cache.strDwgcBH = ((XmlElement)nd).GetAttribute("DWGCBH");
+                        // The chapter title and number are read from the loop element 'xr', so
+                        // they change from one iteration to the next together with doc_temp.
+                        cache.strDwgcMC = xr.GetAttribute("DWGCMC");
+                        cache.strDwgcBH = xr.GetAttribute("DWGCBH");
                         // doc_temp is reloaded for each unit, so the table writers read that
                         // unit's data.
                         cache.doc_temp.LoadXml(xr.OuterXml);
@@ -1255,8 +1254,8 @@ namespace PdfExport
                     // only the front matter is written.
                     foreach (XmlElement xr in nds)
                     {
-                        cache.strDwgcMC = ((XmlElement)nd).GetAttribute("DWGCMC");
-                        cache.strDwgcBH = ((XmlElement)nd).GetAttribute("DWGCBH");
+                        cache.strDwgcMC = xr.GetAttribute("DWGCMC");
+                        cache.strDwgcBH = xr.GetAttribute("DWGCBH");
                         cache.doc_temp.LoadXml(xr.OuterXml);
                         cache.chap = pdf.CreateChapter(cache.strDwgcBH);
                         cache.chap.BookmarkTitle = cache.strDwgcBH + ":" + cache.strDwgcMC + "工程";
