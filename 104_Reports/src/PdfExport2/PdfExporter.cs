@@ -64,9 +64,13 @@ namespace PdfExport2
                 MessageBox.Show(ex.ToString());
                 return;
             }
-
-            pdf.ClosePdf();
-            stream.Close();
+            finally
+            {
+                if (pdf.Pdfwriter != null)
+                    pdf.ClosePdf();
+                if (stream != null)
+                    stream.Close();
+            }
             ReportProgress(100, StringResources.StringTable.GetString(95508), string.Empty);
         }
      
