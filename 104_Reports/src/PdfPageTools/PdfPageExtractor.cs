@@ -26,6 +26,7 @@ namespace PdfPageTools
                 s.WhitespaceHandling = WhitespaceHandling.Significant;
                 string x = "";
                 var y = false;
+                var d = 0;
 
                 var ms = new MemoryStream();
                 var xtw = new XmlTextWriter(ms, new UTF8Encoding(false));
@@ -40,7 +41,7 @@ namespace PdfPageTools
                         x = s.Name;
                         // While y is set, elements nested inside a filtered element are not
                         // written. The filtered element itself is kept along with its attributes.
-                        if (y) continue;
+                        if (y) { if (!s.IsEmptyElement) d++; continue; }
 
                         if (b.Contains(x))
                         {
@@ -65,6 +66,7 @@ namespace PdfPageTools
                         x = s.Name;
                         // The flag is cleared before the check, so the filtered element's own end
                         // tag is still written.
+                        if (y && d > 0) { d--; continue; }
                         if (b.Contains(x)) y = false;
                         if (y) continue;
                         xtw.WriteEndElement();
@@ -131,7 +133,7 @@ namespace PdfPageTools
             var dy = new StreamWriter(o);
             // Bookmarks are written to file o as XML so their page numbers can be edited, then
             // read back in. File o is deleted at the end.
-            SimpleBookmark.ExportToXML(db, dy, "gb2312", false);
+            SimpleBookmark.ExportToXML(db, dy, "UTF-8", false);
             dy.Close();
             var dz = new XmlDocument();
             dz.Load(o);
@@ -277,7 +279,7 @@ namespace PdfPageTools
             string x = s.GetAttribute("Destination");
             // The page number is the text before the first '#' in Destination. If it does not
             // parse, o stays 0 and the destination is left as it is.
-            string y = x.Substring(0, x.IndexOf("#"));
+            string y = x.IndexOf("#") < 0 ? "" : x.Substring(0, x.IndexOf("#"));
             int.TryParse(y, out o);
             if (o != 0)
             {
@@ -285,7 +287,7 @@ namespace PdfPageTools
                 // it. For example, with dropped pages [2, 5], a bookmark on page 7 moves to 5 and
                 // one on page 3 moves to 2.
                 int @as = o - b.FindAll((int i) => { return i < o; }).Count;
-                s.SetAttribute("Destination", x.Replace(y, @as.ToString()));
+                s.SetAttribute("Destination", @as.ToString() + x.Substring(y.Length));
             }
             if (a.ChildNodes.Count == 0) return;
             foreach (XmlNode item in a.ChildNodes)
