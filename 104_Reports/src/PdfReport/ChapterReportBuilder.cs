@@ -49,8 +49,8 @@ namespace PdfReport
             PDFHelper.SetFont("宋体", 11);
             PDFHelper.AddToCell2(strOrder, row, 0, 1, 1, 1, 1);
             PDFHelper.AddToCell2(strItemName, row, 1, 1, 1, 0, 1);            
-            PDFHelper.AddToCell2(dblPrice.ToString(), row, 2, 1, 1, 2, 1);
-            PDFHelper.AddToCell2(strFeature, row, 3, 1, 1, 2, 1);
+            PDFHelper.AddToCell2(strFeature, row, 2, 1, 1, 2, 1);
+            PDFHelper.AddToCell2(dblPrice.ToString(), row, 3, 1, 1, 2, 1);
         }
 
         /// <summary>
@@ -101,7 +101,7 @@ namespace PdfReport
                 // 350.5, shown at row 4.
                 dHeJi = dHeJi + dDanJia;
 
-                CreateModelBody(PDFHelper, strItemName, i, strOrder, dDanJia, strFeature);
+                CreateModelBody(PDFHelper, strOrder, i, strItemName, dDanJia, strFeature);
                 i++;
             }
             //构建合计表
