@@ -22,8 +22,8 @@ namespace PdfReport.Items
         private static PdfPTable CreateHeaderTable(PDFGenerate pdfGenerate)
         {
             pdfGenerate.SetFont("宋体", 9);
-            // Eleven width weights and eleven header cells are given, but the table is created
-            // with 10 columns.
+            // Eleven width weights and eleven header cells are given, and the table is created
+            // with 11 columns.
             float[] tmpHeader = new float[]
             {
                 1f,
@@ -38,7 +38,7 @@ namespace PdfReport.Items
                 2f,
                 2f
             };
-            PdfPTable ptb = pdfGenerate.CreatePDFTable(10, tmpHeader);
+            PdfPTable ptb = pdfGenerate.CreatePDFTable(11, tmpHeader);
             // Repeats the first row as a header on each page when the table breaks.
             ptb.HeaderRows = 1;
             pdfGenerate.AddToCell2("序号");
