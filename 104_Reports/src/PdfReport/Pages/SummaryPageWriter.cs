@@ -53,9 +53,10 @@ namespace PdfReport.Pages
             pdfContentByte.ShowTextAligned(1, "标段名称: ", o.GetPageSize().Width / 2, 500, 0);
             pdfContentByte.ShowTextAligned(1, sText, o.GetPageSize().Width / 2 + 28, 502, 0);
             pdfContentByte.ShowTextAligned(1, "标段编码: ", o.GetPageSize().Width / 2, 465, 0);
-            // The amount in words comes from the "bdmc" value read just above, so
-            // Convert.ToDecimal throws if that text is empty or not numeric.
-            string dxxx = PDFCommon.MoneyChange(Convert.ToDecimal(sText));
+            // The amount in words comes from the "bdmc" value read just above, and is left
+            // blank if that text is empty or not numeric.
+            decimal dAmount;
+            string dxxx = decimal.TryParse(sText, out dAmount) ? PDFCommon.MoneyChange(dAmount) : string.Empty;
             // The same 17-character split is used for the amount in words, with the second line 20
             // points lower.
             if (dxxx.Length > 17)
@@ -161,8 +162,9 @@ namespace PdfReport.Pages
             pdfContentByte.ShowTextAligned(0, sText.ToString(), 180, o.GetPageSize().Height - 188 - juli, 0);
             //投标内容
             pdfContentByte.ShowTextAligned(0, "投标总价: ", 50, o.GetPageSize().Height - 210 - juli, 0);
-            // Convert.ToDecimal fails here when the "bdmc" value is empty or not numeric.
-            string qbzj = PDFCommon.MoneyChange(Convert.ToDecimal(sText));
+            // The total is left blank when the "bdmc" value is empty or not numeric.
+            decimal qAmount;
+            string qbzj = decimal.TryParse(sText, out qAmount) ? PDFCommon.MoneyChange(qAmount) : string.Empty;
             pdfContentByte.ShowTextAligned(0, qbzj, 180, o.GetPageSize().Height - 208 - juli, 0);
             pdfContentByte.ShowTextAligned(0, "投标人: ", 50, o.GetPageSize().Height - 330, 0);
             sText = s.GCloud.PBProj.BaseInfo("qdbm");
