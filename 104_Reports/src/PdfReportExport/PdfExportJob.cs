@@ -124,8 +124,15 @@ namespace PdfReportExport
                 {
                     // ClosePdf and stream.Close run on both success and failure, so the output
                     // file handle is released either way.
-                    pdf.ClosePdf();
-                    stream.Close();
+                    try
+                    {
+                        pdf.ClosePdf();
+                    }
+                    finally
+                    {
+                        if (stream != null)
+                            stream.Close();
+                    }
                 }
             }
             else if (mode == StringTable.ResourceStrings.GetString(98922))
@@ -234,8 +241,15 @@ namespace PdfReportExport
                 }
                 finally
                 {
-                    pdf.ClosePdf();
-                    stream.Close();
+                    try
+                    {
+                        pdf.ClosePdf();
+                    }
+                    finally
+                    {
+                        if (stream != null)
+                            stream.Close();
+                    }
                 }
             }
         }
@@ -294,8 +308,15 @@ namespace PdfReportExport
                 }
                 finally
                 {
-                    pdf.ClosePdf();
-                    stream.Close();
+                    try
+                    {
+                        pdf.ClosePdf();
+                    }
+                    finally
+                    {
+                        if (stream != null)
+                            stream.Close();
+                    }
                 }
             }
             else if (mode == StringTable.ResourceStrings.GetString(98922))
@@ -334,8 +355,15 @@ namespace PdfReportExport
                 }
                 finally
                 {
-                    pdf.ClosePdf();
-                    stream.Close();
+                    try
+                    {
+                        pdf.ClosePdf();
+                    }
+                    finally
+                    {
+                        if (stream != null)
+                            stream.Close();
+                    }
                 }
             }
             else if (mode == StringTable.ResourceStrings.GetString(98946))
@@ -366,8 +394,15 @@ namespace PdfReportExport
                 }
                 finally
                 {
-                    pdf.ClosePdf();
-                    stream.Close();
+                    try
+                    {
+                        pdf.ClosePdf();
+                    }
+                    finally
+                    {
+                        if (stream != null)
+                            stream.Close();
+                    }
                 }
             }
         }
@@ -419,8 +454,15 @@ namespace PdfReportExport
                 }
                 finally
                 {
-                    pdf.ClosePdf();
-                    stream.Close();
+                    try
+                    {
+                        pdf.ClosePdf();
+                    }
+                    finally
+                    {
+                        if (stream != null)
+                            stream.Close();
+                    }
                 }
             }
             else if (mode == StringTable.ResourceStrings.GetString(98922))
@@ -459,8 +501,15 @@ namespace PdfReportExport
                 }
                 finally
                 {
-                    pdf.ClosePdf();
-                    stream.Close();
+                    try
+                    {
+                        pdf.ClosePdf();
+                    }
+                    finally
+                    {
+                        if (stream != null)
+                            stream.Close();
+                    }
                 }
             }
             else if (mode == StringTable.ResourceStrings.GetString(98946))
@@ -495,8 +544,15 @@ namespace PdfReportExport
                 }
                 finally
                 {
-                    pdf.ClosePdf();
-                    stream.Close();
+                    try
+                    {
+                        pdf.ClosePdf();
+                    }
+                    finally
+                    {
+                        if (stream != null)
+                            stream.Close();
+                    }
                 }
             }
         }
