@@ -421,16 +421,17 @@ namespace PdfReportExport
         public void ExportPdfByXPath(string tendertype, string xmlsod, string xmlgcqd,
             string cover_path, string price_path, PDFGenerate generate, GlobalCache globalCache)
         {
-            XPathDocument _XML_doc;
+            XPathDocument _XML_doc = null;
             // The reader is closed once XPathDocument has loaded it, so the bill file is not left
             // locked during the export.
-            using (XmlTextReader docReader = new XmlTextReader(xmlsod) { XmlResolver = null })
-                _XML_doc = new XPathDocument(docReader);
-            XPathNavigator _XML_nav = _XML_doc.CreateNavigator();
+            if (!xmlsod.EndsWith(".pdf"))
+                using (XmlTextReader docReader = new XmlTextReader(xmlsod) { XmlResolver = null })
+                    _XML_doc = new XPathDocument(docReader);
+            XPathNavigator _XML_nav = _XML_doc == null ? null : _XML_doc.CreateNavigator();
             string _XML_node_gongdandt = "";
             // Both outcomes of this check assign the same path.
-            XPathNodeIterator _XML_iter = _XML_nav.Select("/工程/工程特征/标段信息/投标人须知");
-            if (_XML_iter.Count > 0)
+            XPathNodeIterator _XML_iter = _XML_nav == null ? null : _XML_nav.Select("/工程/工程特征/标段信息/投标人须知");
+            if (_XML_iter != null && _XML_iter.Count > 0)
                 _XML_node_gongdandt = "/工程/工程特征/标段信息/投标人须知";
             else
                 _XML_node_gongdandt = "/工程/工程特征/标段信息/投标人须知";
@@ -544,13 +545,14 @@ namespace PdfReportExport
         public void ExportPdfLegacy(string tendertype, string xmlsod, string xmlgcqd,
             string cover_path, string price_path, PDFGenerate generate, GlobalCache globalCache)
         {
-            XPathDocument _XML_doc;
-            using (XmlTextReader docReader = new XmlTextReader(xmlsod) { XmlResolver = null })
-                _XML_doc = new XPathDocument(docReader);
-            XPathNavigator _XML_nav = _XML_doc.CreateNavigator();
+            XPathDocument _XML_doc = null;
+            if (!xmlsod.EndsWith(".pdf"))
+                using (XmlTextReader docReader = new XmlTextReader(xmlsod) { XmlResolver = null })
+                    _XML_doc = new XPathDocument(docReader);
+            XPathNavigator _XML_nav = _XML_doc == null ? null : _XML_doc.CreateNavigator();
             string _XML_node_gongdandt = "";
-            XPathNodeIterator _XML_iter = _XML_nav.Select("/工程/工程特征/标段信息/投标人须知");
-            if (_XML_iter.Count > 0)
+            XPathNodeIterator _XML_iter = _XML_nav == null ? null : _XML_nav.Select("/工程/工程特征/标段信息/投标人须知");
+            if (_XML_iter != null && _XML_iter.Count > 0)
                 _XML_node_gongdandt = "/工程/工程特征/标段信息/投标人须知";
             else
                 _XML_node_gongdandt = "/工程/工程特征/标段信息/投标人须知";
