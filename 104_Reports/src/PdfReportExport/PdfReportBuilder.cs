@@ -700,10 +700,9 @@ namespace PdfReportExport
                         continue;
                     }
 
-                    // Unlike the summary table, this loop has no dv.Count > 1 guard. A single row
-                    // reaches the last-row branch with rows - 1 = -1, and the indexer throws
-                    // there.
-                    for (int j = rows + 1; j <= dv.Count; j++)
+                    // Like the summary table, the dv.Count > 1 condition keeps a single row out of
+                    // the last-row branch, where rows - 1 would be -1.
+                    for (int j = rows + 1; j <= dv.Count && dv.Count > 1; j++)
                     {
                         if (rows == 0 && j < dv.Count)
                         {
@@ -788,7 +787,7 @@ namespace PdfReportExport
         {
             pdfgenerate.SetFont(StringResources.GetString(0), 9);
             float[] widths = new float[4] { 2, 3, 3, 3 };
-            PdfPTable table = pdfgenerate.CreatePDFTable(12, widths);
+            PdfPTable table = pdfgenerate.CreatePDFTable(4, widths);
 
             pdfgenerate.AddToCell2(StringResources.GetString(8), 0, 0, 1, 1, 1);
             pdfgenerate.AddToCell2(StringResources.GetString(108072), 0, 1, 1, 1, 1);
