@@ -47,9 +47,9 @@ namespace PdfReports
 				pdfGenerate.AddToCell2(val7.GetAttribute("序号"));
 				pdfGenerate.AddToCell2_Left(val7.GetAttribute("工程或费用名称"), 1, 1);
 				pdfGenerate.AddToCell2(val7.GetAttribute("金额"));
-				// This fourth column is labelled as the detail-sheet number but prints the amount
-				// formatted through ConvertJE, while the third column prints the raw amount text.
-				pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(val7.GetAttribute("金额")), 1, 1);
+				// This fourth column prints the detail-sheet number, while the third column prints
+				// the raw amount text.
+				pdfGenerate.AddToCell2(val7.GetAttribute("明细表序号"));
 				pdfGenerate.AddToCell2_Left(val7.GetAttribute("备注"), 1, 1);
 				// Empty amounts count as zero. Non-numeric text throws and stops the page. The sum
 				// is unrounded until printed.
@@ -58,8 +58,8 @@ namespace PdfReports
 			// The label spans two columns, and the three cells after it fill the rest of the
 			// 5-column row.
 			pdfGenerate.AddToCell2("合计", 1, 2);
-			pdfGenerate.AddToCell2("");
 			pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(Math.Round(num, 2, MidpointRounding.AwayFromZero).ToString()), 1, 1);
+			pdfGenerate.AddToCell2("");
 			pdfGenerate.AddToCell2("");
 			pdfGenerate.AddInSection((IElement)val4, val);
 			pdfGenerate.NewSectionPage(val);
