@@ -129,11 +129,11 @@ namespace PdfReports
             addY -= 20;
             // Both amounts are drawn at x = Left + 190, and the written-out form spans several
             // rows.
-            cb.ShowTextAligned(Element.ALIGN_LEFT, "投标总报价：     大写：", pdfGenerate.GetPageSize().Left + 50, addY, 0);
+            cb.ShowTextAligned(Element.ALIGN_LEFT, "投标总报价：     小写：", pdfGenerate.GetPageSize().Left + 50, addY, 0);
             cb.ShowTextAligned(Element.ALIGN_LEFT, strTbzj, pdfGenerate.GetPageSize().Left + 190, addY + 2, 0);
 
             addY -= 30;
-            cb.ShowTextAligned(Element.ALIGN_LEFT, "（小写：", pdfGenerate.GetPageSize().Left + 50, addY, 0);
+            cb.ShowTextAligned(Element.ALIGN_LEFT, "（大写：", pdfGenerate.GetPageSize().Left + 50, addY, 0);
             if(!string.IsNullOrEmpty(strTbzj))
                 xmmc = Alvorio.ZTB.Core.PDFCommon.MoneyChange(PdfWriterDialog.GlobalCache.ToDecimal(strTbzj));
             else
