@@ -227,9 +227,9 @@ namespace PdfReports
             // Each signature row steps 142 points down, the same step as the field blocks above.
             firstY = firstY - 142;
             pdfCountent.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "【3】代理人（签章）", pdfGenerate.GetPageSize().Left + 160, firstY, 0);
-            pdfCountent.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "【3】代理人（签章）", pdfGenerate.GetPageSize().Left + 450, firstY, 0);
+            pdfCountent.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "【4】代理人（签章）", pdfGenerate.GetPageSize().Left + 450, firstY, 0);
             firstY = firstY - 142;
-            pdfCountent.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "【4】代理人（签章）", pdfGenerate.GetPageSize().Left + 130, firstY, 0);
+            pdfCountent.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "【5】代理人（签章）", pdfGenerate.GetPageSize().Left + 130, firstY, 0);
             pdfCountent.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "【6】代理人（签章）", pdfGenerate.GetPageSize().Left + 425, firstY, 0);
             // This closes the text block opened by BeginText.
             pdfCountent.EndText();
