@@ -89,7 +89,7 @@ namespace PdfReports
                 XmlElement element2 = (XmlElement)node2;
 
                 pdfGenerate.AddToCell2(element2.GetAttribute("PRI_ID"));
-                pdfGenerate.AddToCell2(element2.GetAttribute("PRI_ID"));
+                pdfGenerate.AddToCell2(element2.GetAttribute("CODE"));
                 pdfGenerate.AddToCell2_Left(element2.GetAttribute("NAME"), 1, 1);
                 pdfGenerate.AddToCell2_Left(element2.GetAttribute("SCOPE"), 1, 1);
                 pdfGenerate.AddToCell2(element2.GetAttribute("UNIT"));
