@@ -245,8 +245,9 @@ namespace PdfReports
 			WriteBiao1Mx2(pdfGenerate);
 
 			XmlNode xiBiao1Form = xiItemTemp.SelectSingleNode("BIAO1/FORMS_BIAO1");
-			// Throws NullReferenceException when the item has no BIAO1/FORMS_BIAO1 node; every
-			// child is cast to XmlElement, so a comment or text node there would also throw.
+			// No rows are written when the item has no BIAO1/FORMS_BIAO1 node; every child is
+			// cast to XmlElement, so a comment or text node there would throw.
+			if (xiBiao1Form != null)
 			foreach (XmlNode xi in xiBiao1Form.ChildNodes)
 			{
 				XmlElement xn = (XmlElement)xi;
