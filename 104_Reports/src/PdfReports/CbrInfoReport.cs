@@ -64,14 +64,14 @@ namespace PdfReports
 				System.Xml.XmlElement xmlElement = (System.Xml.XmlElement)xmlNode;
 				pdfGenerate.AddToCell2(xmlElement.GetAttribute("序号"));
 				pdfGenerate.AddToCell2(xmlElement.GetAttribute("特殊行业资格"));
-				pdfGenerate.AddToCell2_Left(xmlElement.GetAttribute("生产许可开始时间") + "至" + xmlElement.GetAttribute("年检有效期开始时间"), 1, 1);
+				pdfGenerate.AddToCell2_Left(xmlElement.GetAttribute("资格证书编号"), 1, 1);
+				pdfGenerate.AddToCell2(xmlElement.GetAttribute("发证机关"));
 				pdfGenerate.AddToCell2(xmlElement.GetAttribute("资质等级"));
-				pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(xmlElement.GetAttribute("资格证书编号")), 1, 1);
-				pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(xmlElement.GetAttribute("发证机关")), 1, 1);
 				pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(xmlElement.GetAttribute("生产许可开始时间")), 1, 1);
 				pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(xmlElement.GetAttribute("生产许可结束时间")), 1, 1);
+				pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(xmlElement.GetAttribute("验发证日期")), 1, 1);
 				pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(xmlElement.GetAttribute("年检有效期开始时间")), 1, 1);
-				pdfGenerate.AddToCell2_Left(xmlElement.GetAttribute("备注"), 1, 1);
+				pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(xmlElement.GetAttribute("年检有效期结束时间")), 1, 1);
 				num++;
 			}
 			// The table is added only after all rows are filled, so the section holds the finished
