@@ -81,18 +81,19 @@ namespace PdfReports
 						// text makes Convert.ToDecimal throw a FormatException and stops the
 						// report.
 						num += Convert.ToDecimal((xmlElement.GetAttribute("最终报价") == "") ? "0" : xmlElement.GetAttribute("最终报价"));
-						pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(xmlElement.GetAttribute("最终报价")), 1, 1);
+						pdfGenerate.AddToCell2(xmlElement.GetAttribute("质保期"));
 						pdfGenerate.AddToCell2_Left(PDFGenerate.ConvertJE(""), 1, 1);
 						num2++;
 					}
 				}
 			}
-			// The label cell spans seven columns. With the total cell and one blank cell, the row
-			// fills all nine columns.
-			pdfGenerate.AddToCell2("合计", 1, 7);
+			// The label cell spans six columns, so the total lands under 合价; two blank cells fill
+			// the warranty and remark columns.
+			pdfGenerate.AddToCell2("合计", 1, 6);
 			// Math.Round uses banker's rounding by default, so 10.125 becomes 10.12 and 10.135
 			// becomes 10.14.
 			pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(Math.Round(num, 2).ToString()), 1, 1);
+			pdfGenerate.AddToCell2("");
 			pdfGenerate.AddToCell2("");
 			pdfGenerate.AddInSection(pdfPTable, section);
 			pdfGenerate.NewSectionPage(section);
