@@ -14,7 +14,7 @@ namespace PdfReports
         //1、规费和税金项目计价表
         private static PdfPTable RATE_CAL_ITEM(PDFGenerate pdfg)
         {
-            pdfg.SetFont(BaseFont.CP1252, 10, Font.BOLD);
+            pdfg.SetFont(FontFactory.STSONG, 10, Font.BOLD);
             float[] width = { 1f, 4f, 2f, 2f, 2f, 2f };
             PdfPTable pdfPTable = pdfg.CreatePDFTable(6, width);
             // The header row repeats at the top of each page the table spans.
@@ -31,19 +31,19 @@ namespace PdfReports
         private static void ShowC01(PDFGenerate pdfg, XmlElement xmlElement, int nindex)
         {
             string sTmp = "";
-            pdfg.AddToCell2(xmlElement.GetAttribute("C01"));
-            pdfg.AddToCell2_Left(xmlElement.GetAttribute("C02"), 1, 1);
-            pdfg.AddToCell2_Right(xmlElement.GetAttribute("C03"), 1, 1);
-            pdfg.AddToCell2_Left(xmlElement.GetAttribute("C04"), 1, 1);
-            sTmp = xmlElement.GetAttribute("C05");
+            pdfg.AddToCell2(xmlElement.GetAttribute("S_C01"));
+            pdfg.AddToCell2_Left(xmlElement.GetAttribute("S_C02"), 1, 1);
+            pdfg.AddToCell2_Right(xmlElement.GetAttribute("S_C03"), 1, 1);
+            pdfg.AddToCell2_Left(xmlElement.GetAttribute("S_C04"), 1, 1);
+            sTmp = xmlElement.GetAttribute("S_C05");
             if (sTmp != "")
             {
-                // C05 holds a fraction and the column shows a percentage, so 0.035 prints as 3.5.
+                // S_C05 holds a fraction and the column shows a percentage, so 0.035 prints as 3.5.
                 // An empty value stays blank; a non-numeric one throws.
                 sTmp = Convert.ToString(Convert.ToDouble(sTmp) * 100);
             }
             pdfg.AddToCell2_Right(sTmp, 1, 1);
-            pdfg.AddToCell2_Right(xmlElement.GetAttribute("C06"), 1, 1);
+            pdfg.AddToCell2_Right(xmlElement.GetAttribute("S_C06"), 1, 1);
         }
 
         public static void WriteChapter(PDFGenerate pdfg, GlobalCache gcData)
