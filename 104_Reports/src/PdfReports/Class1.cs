@@ -343,7 +343,7 @@ namespace PdfReports
             foreach (XmlNode xn2 in xn1.ChildNodes)
             {
                 XmlElement xe2_2 = (XmlElement)xn2;
-                if (xn2.LocalName == "清单项目")
+                if (xn2.LocalName == "清单项目" || xn2.LocalName == "工程量清单项目")
                 {
                     // An empty attribute counts as 0. Any other value must parse as a decimal or
                     // the conversion throws.
@@ -352,8 +352,8 @@ namespace PdfReports
                 }
                 else
                 {
-                    // Every child of QDXM1 that is not named 清单项目 adds its ZZH to both group one
-                    // and the provisional-sum total.
+                    // Every child of QDXM1 that is not named 清单项目 or 工程量清单项目 adds its ZZH to
+                    // both group one and the provisional-sum total.
                     decQd1 += Convert.ToDecimal(xe2_2.GetAttribute("ZZH") == "" ? "0" : xe2_2.GetAttribute("ZZH"));
                     decJcxm += Convert.ToDecimal(xe2_2.GetAttribute("ZZH") == "" ? "0" : xe2_2.GetAttribute("ZZH"));
                     dec += Convert.ToDecimal(xe2_2.GetAttribute("ZZH") == "" ? "0" : xe2_2.GetAttribute("ZZH"));
