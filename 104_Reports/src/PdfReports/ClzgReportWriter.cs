@@ -105,7 +105,7 @@ using Alvorio.ZTB.Core;
 
                 // An empty attribute falls back to a fixed string before conversion; a non-empty
                 // value that is not a number throws FormatException and ends the page. The running
-                // total is not written anywhere on this page.
+                // total is written into the book value column of the totals row.
                 dl__decRGJS += Convert.ToDecimal((el.GetAttribute(StringResources.StringTable.GetString(132332)) == "") ? StringResources.StringTable.GetString(2130) : el.GetAttribute(StringResources.StringTable.GetString(132332)));
             
                 // 序号
@@ -144,7 +144,7 @@ using Alvorio.ZTB.Core;
 
             string dl_YLBRGJS = "";
             // If several matching nodes pass the check, the last one's value wins; if none does,
-            // the totals cell is built from an empty string.
+            // the value stays an empty string.
             nodes = globalCache.doc_temp.SelectNodes(StringResources.StringTable.GetString(136018));
 
             for (int i = 0; i < nodes.Count; i++)
@@ -152,8 +152,7 @@ using Alvorio.ZTB.Core;
                 XmlNode node = nodes[i];
                 XmlElement el = (XmlElement)node;
 
-                // Only nodes whose attribute equals this fixed key supply the value for the totals
-                // row.
+                // Only nodes whose attribute equals this fixed key supply the value.
                 if (el.GetAttribute(StringResources.StringTable.GetString(136054)) == StringResources.StringTable.GetString(145038))
                 {
                     dl_YLBRGJS = el.GetAttribute(StringResources.StringTable.GetString(133130));
@@ -170,7 +169,7 @@ using Alvorio.ZTB.Core;
             //账面价值
             pdfGenerate.AddToCell2("");
             //外协作业
-            pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(dl_YLBRGJS), 1, 1);
+            pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(dl__decRGJS.ToString()), 1, 1);
             //配套材料
             pdfGenerate.AddToCell2("");
             //自有劳动力
