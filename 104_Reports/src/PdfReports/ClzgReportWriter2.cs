@@ -160,7 +160,7 @@ namespace PdfReports
             pdfGenerate.AddToCell2("");
             pdfGenerate.AddToCell2("");
             // This is the fourth cell after the span, i.e. column 7 of 12.
-            pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(remark), 1, 1);
+            pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(totalAQWM.ToString()), 1, 1);
             pdfGenerate.AddToCell2("");
             pdfGenerate.AddToCell2("");
             pdfGenerate.AddToCell2("");
