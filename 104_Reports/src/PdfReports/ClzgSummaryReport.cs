@@ -20,7 +20,7 @@ namespace PdfReports
 				2f,
 				3f
 			};
-			PdfPTable pdfPTable = o.CreatePDFTable(9, array);
+			PdfPTable pdfPTable = o.CreatePDFTable(7, array);
 			pdfPTable.HeaderRows = 1;
 			o.AddToCell2("序号");
 			o.AddToCell2("采购名称");
@@ -68,7 +68,7 @@ namespace PdfReports
 				pdfGenerate.AddToCell2_Left(xmlElement.GetAttribute("备注"), 1, 1);
 				num2++;
 			}
-			pdfGenerate.AddToCell2("合计", 1, 7);
+			pdfGenerate.AddToCell2("合计", 1, 5);
 			// The total is rounded to two decimals with banker's rounding before formatting, so
 			// 5.005 becomes 5.00.
 			pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(Math.Round(num, 2).ToString()), 1, 1);
