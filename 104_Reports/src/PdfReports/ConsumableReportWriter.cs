@@ -191,8 +191,8 @@ namespace PdfReports
 				pdfGenerate.AddToCell2_NoBoard_Left("清单及定额措施项目：" + globalCache.strDwgcMC, 1, 6);
 				pdfGenerate.AddToCell2_NoBoard_Left("（省略）", 1, 4);
 				pdfGenerate.AddToCell2_NoBoard_Left("定额编号：" + xmlElement.GetAttribute("DEH_ID"), 1, 6);
-				pdfGenerate.AddToCell2_NoBoard_Left("定额名称：" + xmlElement.GetAttribute("dw"), 1, 4);
-				pdfGenerate.AddToCell2_NoBoard_Left("定额单位：" + xmlElement.GetAttribute("mc"), 1, 6);
+				pdfGenerate.AddToCell2_NoBoard_Left("定额名称：" + xmlElement.GetAttribute("mc"), 1, 4);
+				pdfGenerate.AddToCell2_NoBoard_Left("定额单位：" + xmlElement.GetAttribute("dw"), 1, 6);
 				pdfGenerate.AddToCell2_NoBoard_Left("定额工日：" + PDFGenerate.ConvertJE(results_double.ToString()), 1, 4);
 				WriteHeader(pdfGenerate);
 				List<Entity_Zycl> list = new List<Entity_Zycl>();
