@@ -12,8 +12,8 @@ namespace PdfReports
     public  class CostListPdfWriter
     {
         /// <summary>
-        /// Running total of priced items; it is static, so it is shared across calls and must be
-        /// reset after each total row is written.
+        /// Running total of priced items; it is static, so it is shared across calls. WriteQtxm sets
+        /// it to 0 on entry, since an earlier call may have stopped partway, and after its total row.
         /// </summary>
         static decimal decHJZCXZ = 0;
 
@@ -35,6 +35,7 @@ namespace PdfReports
 
         public static void WriteQtxm(Alvorio.ZTB.Core.PDFGenerate pdfGenerate, PdfWriterDialog.GlobalCache globalCache, System.Xml.XmlDocument xmlDanWeiGCDoc)
         {
+            decHJZCXZ = 0;
             Section y = pdfGenerate.CreateSection("其它项目清单", 1, globalCache.chap);
             pdfGenerate.SetFont(BaseFont.HELVETICA, 18, 1);
             pdfGenerate.AddInSection(pdfGenerate.CreateParagraph(1, "其它项目清单"), y);
