@@ -53,8 +53,7 @@ public partial class CostReportWriter
 
 	/// <summary>
 	/// Writes the two header rows above the sub-row list. The first four cells span two rows, so
-	/// the second row only fills the columns under the two spanning headers. Its blank three-column
-	/// cell keeps the later cells aligned under them.
+	/// the second row only fills the twelve columns under the two spanning headers.
 	/// </summary>
 	private static void 预算执行情况表_合同外_表头(PDFGenerate pdf)
 	{
@@ -64,7 +63,6 @@ public partial class CostReportWriter
 		pdf.AddToCell2("本月", 2, 1);
 		pdf.AddToCell2("截止至本月末累计", 1, 6);
 		pdf.AddToCell2("剩余均价（预算单价减本月末累计）（元）", 1, 6);
-		pdf.AddToCell2_NoBoard("", 1, 3);
 		pdf.AddToCell2(TextResources.StringTable.Get(12234), 1, 2);
 		pdf.AddToCell2("单价(元）");
 		pdf.AddToCell2("合价(元)");
@@ -178,9 +176,8 @@ public partial class CostReportWriter
 				{
 					if (array[0][TextResources.StringTable.Get(1902)].ToString() != TextResources.StringTable.Get(12234) && array[0][TextResources.StringTable.Get(1902)].ToString() != "其它(细目)")
 					{
-						// This conversion has no empty-string guard, unlike the others. An empty
-						// price cell makes Convert.ToDecimal throw.
-						num = Convert.ToDecimal(array[0][TextResources.StringTable.Get(460)].ToString());
+						// Like the others, this conversion takes an empty price cell as 0.
+						num = Convert.ToDecimal((array[0][TextResources.StringTable.Get(460)].ToString() == "") ? "0" : array[0][TextResources.StringTable.Get(460)].ToString());
 						// Each entry is the name followed directly by the price rounded to 2
 						// places, then ";". For example "钢筋12.35;".
 						str = str + array[0][TextResources.StringTable.Get(1902)].ToString() + Math.Round(num, 2, MidpointRounding.AwayFromZero) + ";";
@@ -188,7 +185,7 @@ public partial class CostReportWriter
 				}
 				else if (array[0][TextResources.StringTable.Get(1902)].ToString() != "其它(细目)")
 				{
-					num = Convert.ToDecimal(array[0][TextResources.StringTable.Get(460)].ToString());
+					num = Convert.ToDecimal((array[0][TextResources.StringTable.Get(460)].ToString() == "") ? "0" : array[0][TextResources.StringTable.Get(460)].ToString());
 					str = str + array[0][TextResources.StringTable.Get(1902)].ToString() + Math.Round(num, 2, MidpointRounding.AwayFromZero) + ";";
 				}
 			}
@@ -241,13 +238,13 @@ public partial class CostReportWriter
 				{
 					if (array[0][TextResources.StringTable.Get(1902)].ToString() != TextResources.StringTable.Get(12234) && array[0][TextResources.StringTable.Get(1902)].ToString() != "其它(细目)")
 					{
-						num = Convert.ToDecimal(array[0][TextResources.StringTable.Get(460)].ToString());
+						num = Convert.ToDecimal((array[0][TextResources.StringTable.Get(460)].ToString() == "") ? "0" : array[0][TextResources.StringTable.Get(460)].ToString());
 						str = str + array[0][TextResources.StringTable.Get(1902)].ToString() + Math.Round(num, 2, MidpointRounding.AwayFromZero) + ";";
 					}
 				}
 				else if (array[0][TextResources.StringTable.Get(1902)].ToString() != "其它(细目)")
 				{
-					num = Convert.ToDecimal(array[0][TextResources.StringTable.Get(460)].ToString());
+					num = Convert.ToDecimal((array[0][TextResources.StringTable.Get(460)].ToString() == "") ? "0" : array[0][TextResources.StringTable.Get(460)].ToString());
 					str = str + array[0][TextResources.StringTable.Get(1902)].ToString() + Math.Round(num, 2, MidpointRounding.AwayFromZero) + ";";
 				}
 			}
@@ -296,13 +293,13 @@ public partial class CostReportWriter
 				{
 					if (array[0][TextResources.StringTable.Get(1902)].ToString() != TextResources.StringTable.Get(12234) && array[0][TextResources.StringTable.Get(1902)].ToString() != "其它(细目)")
 					{
-						num = Convert.ToDecimal(array[0][TextResources.StringTable.Get(460)].ToString());
+						num = Convert.ToDecimal((array[0][TextResources.StringTable.Get(460)].ToString() == "") ? "0" : array[0][TextResources.StringTable.Get(460)].ToString());
 						str = str + array[0][TextResources.StringTable.Get(1902)].ToString() + Math.Round(num, 2, MidpointRounding.AwayFromZero) + ";";
 					}
 				}
 				else if (array[0][TextResources.StringTable.Get(1902)].ToString() != "其它(细目)")
 				{
-					num = Convert.ToDecimal(array[0][TextResources.StringTable.Get(460)].ToString());
+					num = Convert.ToDecimal((array[0][TextResources.StringTable.Get(460)].ToString() == "") ? "0" : array[0][TextResources.StringTable.Get(460)].ToString());
 					str = str + array[0][TextResources.StringTable.Get(1902)].ToString() + Math.Round(num, 2, MidpointRounding.AwayFromZero) + ";";
 				}
 			}
@@ -869,8 +866,7 @@ public partial class CostReportWriter
 	}
 
 	/// <summary>
-	/// Identical to WriteReport except for the section title key and a 20-entry width array. Tables
-	/// are still created with 18 columns while 20 widths are passed.
+	/// Identical to WriteReport except for the section title key.
 	/// </summary>
 	public static void WriteGclZhdj_BD(PDFGenerate pdfGenerate, ElvaLio.GlobalCache globalCache)
 	{
@@ -881,10 +877,10 @@ public partial class CostReportWriter
 		pdfGenerate.AddInSection(pdfGenerate.CreateParagraph(1, "分 项 预 算 执 行 表"), section);
 		pdfGenerate.SetFont(TextResources.StringTable.Get(320), 9f);
 		pdfGenerate.AddInSection(pdfGenerate.CreateParagraph(0, "项目名称：" + globalCache.strXMMC + "            单位工程名称：" + globalCache.strDwgcMC), section);
-		float[] widths = new float[20]
+		float[] widths = new float[18]
 		{
-			2f, 2f, 2f, 2f, 2f, 1f, 1f, 2f, 2f, 2f,
-			2f, 2f, 2f, 2f, 2f, 2f, 2f, 2f, 2f, 2f
+			2f, 2f, 2f, 2f, 2f, 2f, 2f, 2f, 2f, 2f,
+			2f, 2f, 2f, 2f, 2f, 2f, 2f, 2f
 		};
 		int num = 0;
 		DataSet dataSet = PDFCommon.ConvertXMLToDataSet(globalCache.doc_temp.SelectSingleNode("ysdlXmj").OuterXml);
