@@ -63,7 +63,7 @@ namespace PdfReports
             pdfGenerate.AddToCell2("");
 
             // Only these two LocalNames print rate cells. For any other node, the header's second
-            // row stops after the eight blank cells.
+            // row is completed with four blank cells.
             if (zyMainInfo.LocalName == "ggfbrytfcldhsbzzjb")
             {
                 // A missing key falls back to "0". A present but non-numeric value makes
@@ -92,6 +92,13 @@ namespace PdfReports
                 pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(zlxc) + "%", 1, 1);
                 pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(glxc) + "%", 1, 1);
                 pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(ccxc) + "%", 1, 1);
+                pdfGenerate.AddToCell2("");
+            }
+            else
+            {
+                pdfGenerate.AddToCell2_Right("", 1, 1);
+                pdfGenerate.AddToCell2_Right("", 1, 1);
+                pdfGenerate.AddToCell2_Right("", 1, 1);
                 pdfGenerate.AddToCell2("");
             }
         }
