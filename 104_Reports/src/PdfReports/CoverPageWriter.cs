@@ -88,9 +88,9 @@ namespace PdfReports
             directContent.ShowTextAligned(0, Resources.StringLookup.tp(310166), 50f, i.GetPageSize().Height - 190f - num, 0f);
             directContent.ShowTextAligned(0, p, 180f, i.GetPageSize().Height - 188f - num, 0f);
             directContent.ShowTextAligned(0, Resources.StringLookup.tp(310282), 50f, i.GetPageSize().Height - 210f - num, 0f);
-            // Convert.ToDecimal throws on an empty or non-numeric total, which aborts the whole
-            // cover page.
-            text = Alvorio.ZTB.Core.PDFCommon.MoneyChange(Convert.ToDecimal(p));
+            // An empty or non-numeric total leaves the amount-in-words line blank.
+            decimal total;
+            text = decimal.TryParse(p, out total) ? Alvorio.ZTB.Core.PDFCommon.MoneyChange(total) : string.Empty;
             directContent.ShowTextAligned(0, text, 180f, i.GetPageSize().Height - 208f - num, 0f);
             // The bidder, signature and date lines use fixed heights and ignore the name offset;
             // with a three-line name the total lines end at 248 points down, still above this line
