@@ -241,7 +241,7 @@ namespace PdfReports
         /// </summary>
         private static void CreateJDBGView(PDFGenerate pdfGenerate, PdfWriterDialog.GlobalCache pdfGlobalCache, ArrayList arrayList, XmlNode xmlNode, DataView dataView)
         {
-            XmlNodeList xmlNodeListx = xmlNode.SelectNodes(".//FJDWWZ");
+            XmlNodeList xmlNodeListx = xmlNode.SelectNodes(".//FJDWWZ[count(ancestor::FJDWWZ)=" + xmlNode.SelectNodes("ancestor-or-self::FJDWWZ").Count + "]");
             foreach (XmlNode xnx in xmlNodeListx)
             {
                 CreateJDBGView(pdfGenerate, pdfGlobalCache, arrayList, xnx, dataView);
