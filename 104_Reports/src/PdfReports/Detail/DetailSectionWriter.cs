@@ -110,7 +110,7 @@ namespace PdfReports.Detail
                 o.AddToCell2(num.ToString(), num9, 1);
                 o.AddToCell2(text, num9, 1);
                 o.AddToCell2_Left(text2, num9, 1);
-                o.AddToCell2_Left("", num9, 1);
+                o.AddToCell2_Left(text3, num9, 1);
                 // These two single-row cells plus the seven amounts complete the item's first
                 // line: 4 spanned + 2 + 7 = 13 columns.
                 o.AddToCell2("");
