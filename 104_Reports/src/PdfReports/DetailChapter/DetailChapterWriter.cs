@@ -129,15 +129,22 @@ namespace PdfReports.DetailChapter
                             if (item.LocalName == global::PWfrs6IpSXVQU2UNcP.StringTable.KAHCzvChHm(1204))
                             {
                                 AddPersonRow(i, (XmlElement)item, iTable);
+                                iTable++;
                             }
                             else if (item.LocalName == global::PWfrs6IpSXVQU2UNcP.StringTable.KAHCzvChHm(10696))
                             {
                                 AddPersonRow(i, (XmlElement)item, iTable);
-                                // Every child of a nested group is cast to XmlElement, so a text
-                                // or comment node there throws InvalidCastException.
+                                iTable++;
+                                // Every element child of a nested group is written as a row; text
+                                // or comment nodes there add no row.
                                 foreach (XmlNode subItem in item)
                                 {
+                                    if (!(subItem is XmlElement))
+                                    {
+                                        continue;
+                                    }
                                     AddPersonRow(i, (XmlElement)subItem, iTable);
+                                    iTable++;
                                 }
                             }
                         }
@@ -145,6 +152,7 @@ namespace PdfReports.DetailChapter
                     else if (nodeList.ChildNodes.Item(i_ChildNodes).LocalName == global::PWfrs6IpSXVQU2UNcP.StringTable.KAHCzvChHm(1204))
                     {
                         AddPersonRow(i, (XmlElement)nodeList.ChildNodes.Item(i_ChildNodes), iTable);
+                        iTable++;
                     }
                 }
             }
