@@ -107,7 +107,7 @@ namespace PdfReports
 			{
 				ReportTable = new DataTable();
 				ReportTable.Columns.Add("rcj_id");
-				ReportTable.Columns.Add("bm");
+				ReportTable.Columns.Add("bm", typeof(decimal));
 				ReportTable.Columns.Add("mc");
 				ReportTable.Columns.Add("Ggxh");
 				ReportTable.Columns.Add("dw");
@@ -127,9 +127,10 @@ namespace PdfReports
 					foreach (XmlNode node in billItems)
 					{
 						XmlElement billItem = (XmlElement)node;
-						// The Dictionary indexer throws KeyNotFoundException when the ID is not a
-						// key in rcjlst. Only IDs that map to a null value are skipped.
-						XmlElement material = rcjlst[billItem.GetAttribute("ID")];
+						// IDs that are not keys in rcjlst, or that map to a null value, are
+						// skipped.
+						XmlElement material;
+						rcjlst.TryGetValue(billItem.GetAttribute("ID"), out material);
 						if (material == null)
 						{
 							continue;
@@ -181,7 +182,8 @@ namespace PdfReports
 					foreach (XmlNode node in collectionItems)
 					{
 						XmlElement billItem = (XmlElement)node;
-						XmlElement material = rcjlst[billItem.GetAttribute("ID")];
+						XmlElement material;
+						rcjlst.TryGetValue(billItem.GetAttribute("ID"), out material);
 						if (material == null)
 						{
 							continue;
@@ -220,8 +222,8 @@ namespace PdfReports
 						ReportTable.Rows.Add(row);
 					}
 				}
-				// Columns added by name alone are string columns, so "bm Desc" sorts the text and
-				// not the number. For example, "9" sorts before "10".
+				// The bm column is a decimal column, so "bm Desc" sorts by number. For example,
+				// "10" sorts before "9".
 				DataRow[] sortedRows = ReportTable.Select("1=1", "bm Desc");
 				foreach (DataRow row in sortedRows)
 				{
@@ -366,7 +368,8 @@ namespace PdfReports
 				foreach (XmlNode node in labours)
 				{
 					XmlElement labour = (XmlElement)node;
-					XmlElement material = lookup[labour.GetAttribute("ID")];
+					XmlElement material;
+					lookup.TryGetValue(labour.GetAttribute("ID"), out material);
 					if (material == null)
 					{
 						continue;
