@@ -85,10 +85,8 @@ namespace PdfReports
                     //分类
                     if (elem_fj.GetAttribute("TYPE1") == "CATEGORY")
                     {
-                        // This reads the first CATEGORY section in the document, not the current
-                        // elem_fj, so with several CATEGORY sections every one repeats the first
-                        // one's children.
-                        XmlNode XmFjflNodes = globalCache.ReadNode_Temp("/DATA_CONFIG/UNIT_PROJECT/SECTION[@TYPE1='CATEGORY']");
+                        // This reads the children of the current CATEGORY section (elem_fj).
+                        XmlNode XmFjflNodes = XmFjNode;
                         foreach (XmlNode xmnode1 in XmFjflNodes.ChildNodes)
                         {
                             XmlElement elem1 = (XmlElement)xmnode1;
