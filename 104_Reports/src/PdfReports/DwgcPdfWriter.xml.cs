@@ -63,8 +63,9 @@ namespace PdfReports
                 decimal decSumGCDJF = 0;
                 //统计总金额，临时
                 var tempNode = globalCache.doc_temp.SelectSingleNode("//ITEM_GROUPS");
-                // This relies on decSumZhongJi being 0 on entry. Every sum taken here resets it
-                // afterwards, so the next report also starts from 0.
+                // decSumZhongJi is set to 0 before summing, since an earlier call may have
+                // stopped partway and left an amount in it.
+                decSumZhongJi = 0;
                 ReadNode_Temp(pdfGenerate, tempNode);
                 decSumZJWGC = decSumZhongJi;
                 // The reset must come before the second sum. Otherwise decSumGCDJF would also
