@@ -210,10 +210,10 @@ namespace PdfReports
                     XmlElement childElement = (XmlElement)childNode;
                     if (childElement.LocalName == PackageGroupName)
                     {
-                        // GetDetail_Types adds into the static heji, which is only reset at the
-                        // start of the report. Each group row therefore shows the running sum up
-                        // to and including that group.
-                        GetDetail_Types(pdfGenerate, globalCache, arr, nodeData);
+                        // GetDetail_Types adds into the static heji, so it is reset before each
+                        // group. Each group row therefore shows only that group's own sum.
+                        heji = 0;
+                        GetDetail_Types(pdfGenerate, globalCache, arr, childElement);
                         pdfGenerate.AddToCell2(iNumber + "." + (jNumber++).ToString());
                         pdfGenerate.AddToCell2_Left(PackageGroupLabel, 1, 1);
                         pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(Math.Round(heji, 2, System.MidpointRounding.AwayFromZero).ToString()), 1, 1);
@@ -324,13 +324,6 @@ namespace PdfReports
             int iNumber = 1;
             int jNumber = 1;
 
-            // Nodes below this level are handled first, so rows for deeper levels are written
-            // before this level's rows.
-            foreach (XmlNode nodeParent in CurrentNode.SelectNodes("ChildNode"))
-            {
-                GetQBXX_Types(pdfGenerate, globalCache, vTypes, nodeParent);
-            }
-
             foreach (XmlNode node in CurrentNode.SelectNodes("ChildNode"))
             {
                 XmlElement Data = (XmlElement)node;
@@ -353,14 +346,9 @@ namespace PdfReports
         {
             foreach (XmlNode node in CurrentNode.SelectNodes("Package"))
             {
-                GetDetail_Types(pdfGenerate, globalCache, vTypes, node);
-            }
-            foreach (XmlNode node in CurrentNode.SelectNodes("Package"))
-            {
                 XmlElement Data = (XmlElement)node;
-                // Unlike the other readers, decimal.Parse gets no empty-string guard here. A
-                // Package that has no zd_S20 value makes it throw.
-                heji += decimal.Parse(Data.GetAttribute("zd_S20"));
+                // As in the other readers, an empty zd_S20 value counts as 0.
+                heji += decimal.Parse(Data.GetAttribute("zd_S20") == "" ? "0" : Data.GetAttribute("zd_S20"));
                 foreach (XmlNode node2 in Data.SelectNodes("Detail"))
                 {
                     GetDetail_Types(pdfGenerate, globalCache, vTypes, node2);
@@ -369,7 +357,7 @@ namespace PdfReports
                 {
                     XmlElement Data1 = (XmlElement)node2;
                     // Detail amounts are added into the same static heji as their Package.
-                    heji += decimal.Parse(Data1.GetAttribute("zd_S20"));
+                    heji += decimal.Parse(Data1.GetAttribute("zd_S20") == "" ? "0" : Data1.GetAttribute("zd_S20"));
                 }
                 GetDetail_Types(pdfGenerate, globalCache, vTypes, node);
             }
