@@ -106,7 +106,7 @@ namespace PdfReports.Estimate
             // The total row spans five cells, then one closing cell, so it fills exactly the six
             // columns.
             o.AddToCell2(StringTable.lNYx6hcx92(1926), 1, 5);
-            o.AddToCell2_Right(StringTable.lNYx6hcx92(1920), 1, 1);
+            o.AddToCell2_Right(num.ToString(), 1, 1);
             o.AddInSection(pdfPTable, section);
             o.NewSectionPage(section);
         }
