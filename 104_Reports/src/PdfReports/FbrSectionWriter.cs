@@ -20,7 +20,7 @@ namespace PdfReports
             // The eight widths set eight columns, and each record below must add exactly eight
             // cells in this header order. A missing or extra cell shifts every later cell into the
             // wrong column.
-            p.SetFont(StringTable.GetString(0), 9); float[] r = { 1f, 4f, 1f, 2f, 2f, 3f, 3f, 2f }; PdfPTable t = p.CreatePDFTable(6, r);
+            p.SetFont(StringTable.GetString(0), 9); float[] r = { 1f, 4f, 1f, 2f, 2f, 3f, 3f, 2f }; PdfPTable t = p.CreatePDFTable(8, r);
             t.HeaderRows = 1;
             p.AddToCell2(StringTable.GetString(8));
             p.AddToCell2(StringTable.GetString(149744));
