@@ -60,7 +60,7 @@ namespace PdfReports
 			pdfGenerate.AddInSection(pdfGenerate.AddChunk(p1, p2), chap);
 			PdfPTable newTable = FirstSectionWriter.CreateHeaderTable(pdfGenerate);
 			XmlNodeList xmlNodeList = globalCache.doc_temp.SelectNodes("data/tAqcsxm_20sz");
-			// The /data/root element decides which name label every row gets, so it is read once
+			// The /data/root element decides which name attribute every row gets, so it is read once
 			// before the loop.
 			XmlNode xmlNode = globalCache.doc_temp.SelectSingleNode("/data/root");
 			XmlElement xmlElement = (XmlElement)xmlNode;
@@ -75,15 +75,15 @@ namespace PdfReports
 				{
 					pdfGenerate.AddToCell2(StringTable.VG969pDU4y(2400));
 					pdfGenerate.AddToCell2_Left(xmlElement2.GetAttribute("CodeValue") + "", 1, 1);
-					// Only a CaType of exactly "1" selects the ProjectNameValue label; any other
+					// Only a CaType of exactly "1" selects the ProjectNameValue attribute; any other
 					// value, including a missing attribute, gives NameValue.
 					if (xmlElement.GetAttribute("CaType") == "1")
 					{
-						pdfGenerate.AddToCell2_Left("ProjectNameValue", 1, 1);
+						pdfGenerate.AddToCell2_Left(xmlElement2.GetAttribute("ProjectNameValue") + "", 1, 1);
 					}
 					else
 					{
-						pdfGenerate.AddToCell2_Left("NameValue", 1, 1);
+						pdfGenerate.AddToCell2_Left(xmlElement2.GetAttribute("NameValue") + "", 1, 1);
 					}
 					pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertFl(xmlElement2.GetAttribute("SecondItemCode")), 1, 1);
 					pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(xmlElement2.GetAttribute("ConstructionCost") + ""), 1, 1);
@@ -95,11 +95,11 @@ namespace PdfReports
 					pdfGenerate.AddToCell2_Left(xmlElement2.GetAttribute("CodeValue") + "", 1, 1);
 					if (xmlElement.GetAttribute("CaType") == "1")
 					{
-						pdfGenerate.AddToCell2_Left("ProjectNameValue", 1, 1);
+						pdfGenerate.AddToCell2_Left(xmlElement2.GetAttribute("ProjectNameValue") + "", 1, 1);
 					}
 					else
 					{
-						pdfGenerate.AddToCell2_Left("NameValue", 1, 1);
+						pdfGenerate.AddToCell2_Left(xmlElement2.GetAttribute("NameValue") + "", 1, 1);
 					}
 					pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertFl(xmlElement2.GetAttribute("SecondItemCode")), 1, 1);
 					pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(xmlElement2.GetAttribute("ConstructionCost") + ""), 1, 1);
