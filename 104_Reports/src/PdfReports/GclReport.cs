@@ -109,8 +109,7 @@ namespace PdfReports
 			pdfGenerate.SetFont("Arial Unicode MS", 9f);
 			XmlNode xmlNode = globalCache.doc_temp.SelectSingleNode(new string(new char[]
 			{
-				'.',
-				'.',
+				'/',
 				'/',
 				'G',
 				'c',
