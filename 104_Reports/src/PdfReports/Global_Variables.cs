@@ -262,6 +262,11 @@ namespace PdfReports
             element = (System.Xml.XmlElement)node;
             globalCache.strXMMC = element.GetAttribute("Value");
 
+            //取得项目编号
+            node = globalCache.ReadNode("/@Project/Control_A_XMXX/input_A_BianHao");
+            element = (System.Xml.XmlElement)node;
+            strJSDW = element.GetAttribute("Value");
+
             //取期订立的天数据
             node = globalCache.ReadNode("/@Project/tab_Project_Property/Rows/Row@ID='6'/Cell@index='0'");
             element = (System.Xml.XmlElement)node;
