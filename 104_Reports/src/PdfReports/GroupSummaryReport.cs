@@ -152,7 +152,7 @@ public class GroupSummaryReport
                 // category.
                 if (SHEle.GetAttribute(Localization.StringTable.sf2fZFPPWm(11298)) == Localization.StringTable.sf2fZFPPWm(11310))
                 {
-                    decA202 = Convert.ToDecimal(SHEle.GetAttribute(Localization.StringTable.sf2fZFPPWm(11726)) == "" ? Localization.StringTable.sf2fZFPPWm(2786) : SHEle.GetAttribute(Localization.StringTable.sf2fZFPPWm(11726)));
+                    decA202 += Convert.ToDecimal(SHEle.GetAttribute(Localization.StringTable.sf2fZFPPWm(11726)) == "" ? Localization.StringTable.sf2fZFPPWm(2786) : SHEle.GetAttribute(Localization.StringTable.sf2fZFPPWm(11726)));
                 }
             }
             // Each row's sums are added to the running totals, including rows reached through
