@@ -13,7 +13,7 @@ namespace PdfReports
             o.SetFont("仿宋_GB2312", 9);
             float[] widths = { 1f, 4f, 2f, 2f,  
                                     2f, 2f, 2f, 2f, };
-            PdfPTable table = o.CreatePDFTable(9, widths);
+            PdfPTable table = o.CreatePDFTable(8, widths);
             // HeaderRows = 1 repeats the header row on each page the table continues onto.
             table.HeaderRows = 1;//设置表头，第二页会打印出来  
 
