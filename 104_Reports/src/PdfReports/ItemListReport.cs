@@ -11,7 +11,7 @@ namespace PdfReports
     {
         #region 潜在风险问题及安全生产措施输出
         /// <summary>
-        /// Builds the 12-column header block: four plain caption cells, then four nested two-column
+        /// Builds the 13-column header block: four plain caption cells, then four nested two-column
         /// tables. Each nested table has a title cell spanning both columns over two detail cells,
         /// and is placed as a single cell of the outer table.
         /// </summary>
@@ -19,7 +19,7 @@ namespace PdfReports
         {
             pdfGenerate.SetFont(BaseFont.HELVETICA, 9);
             float[] widths = new float[] { 1, 3, 5, 2, 2, 2, 2, 2, 2, 2, 2, 2, 2 };
-            PdfPTable table = pdfGenerate.CreatePDFTable(12, widths);
+            PdfPTable table = pdfGenerate.CreatePDFTable(13, widths);
             // The first row is marked as a header, so iTextSharp repeats it at the top of each
             // page the table breaks onto.
             table.HeaderRows = 1;
@@ -48,12 +48,6 @@ namespace PdfReports
             widths = new float[] { 2, 2 };
             ct = pdfGenerate.CreatePDFTable(widths);
             ct.AddCell(pdfGenerate.CreateCell2("验收措施", 1, 2));
-            ct.AddCell(pdfGenerate.CreateCell2("编制审批发放保管"));
-            ct.AddCell(pdfGenerate.CreateCell2("经理/分管领导/业主代表"));
-            pdfGenerate.AddToCell2(ct, 1, 2);
-            widths = new float[] { 2, 2 };
-            ct = pdfGenerate.CreatePDFTable(widths);
-            ct.AddCell(pdfGenerate.CreateCell2("风险监控", 1, 2));
             ct.AddCell(pdfGenerate.CreateCell2("编制审批发放保管"));
             ct.AddCell(pdfGenerate.CreateCell2("经理/分管领导/业主代表"));
             pdfGenerate.AddToCell2(ct, 1, 2);
