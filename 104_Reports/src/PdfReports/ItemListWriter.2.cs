@@ -96,11 +96,10 @@ namespace PdfReports
                     pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertFl(element.GetAttribute(StringResources.StringTable.VG969pDU4y(135830))), 1, 1);
                     pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(element.GetAttribute(StringResources.StringTable.VG969pDU4y(133130))), 1, 1);
                 }
-                // The note goes in after the first element's cells, whatever its type; with one
+                // The note goes in after the first counted element's cells; with one
                 // five-cell row first, it fills the sixth column and spans rowCount rows, so later
-                // rows take only five cells. If the first element is of neither type, the note
-                // falls into the first column instead.
-                if (!noteAdded && rowCount > 0)
+                // rows take only five cells.
+                if (!noteAdded && rowCount > 0 && (element.GetAttribute(StringResources.StringTable.VG969pDU4y(135764)) == StringResources.StringTable.VG969pDU4y(135776) || element.GetAttribute(StringResources.StringTable.VG969pDU4y(135764)) == StringResources.StringTable.VG969pDU4y(135838)))
                 {
                     pdfGenerate.AddToCell2_Left(StringResources.StringTable.VG969pDU4y(135918), rowCount, 1);
                     noteAdded = true;
