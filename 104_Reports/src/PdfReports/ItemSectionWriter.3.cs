@@ -104,23 +104,25 @@ namespace PdfReports
                     if (listNode.ChildNodes.Item(index).LocalName == StringTable.WeKvfEoA11(71812))
                     {
                         AddGroupRow(pdfGenerate, (XmlElement)listNode.ChildNodes.Item(index), rowIndex);
-                        // Only a group row moves the counter forward. Item rows are written with
-                        // the current value.
+                        // Every row written moves the counter forward by one.
                         rowIndex++;
                         foreach (XmlNode childNode in listNode.ChildNodes.Item(index).ChildNodes)
                         {
                             if (childNode.LocalName == StringTable.WeKvfEoA11(71824))
                             {
                                 AddItemRow(pdfGenerate, (XmlElement)childNode, rowIndex);
+                                rowIndex++;
                             }
                             else if (childNode.LocalName == StringTable.WeKvfEoA11(71812))
                             {
                                 AddItemRow(pdfGenerate, (XmlElement)childNode, rowIndex);
+                                rowIndex++;
                                 // Every child of a nested group is cast to XmlElement, so a text
                                 // or comment node there throws InvalidCastException.
                                 foreach (XmlNode subNode in childNode)
                                 {
                                     AddItemRow(pdfGenerate, (XmlElement)subNode, rowIndex);
+                                    rowIndex++;
                                 }
                             }
                         }
@@ -130,6 +132,7 @@ namespace PdfReports
                         if (listNode.ChildNodes.Item(index).LocalName == StringTable.WeKvfEoA11(71824))
                         {
                             AddItemRow(pdfGenerate, (XmlElement)listNode.ChildNodes.Item(index), rowIndex);
+                            rowIndex++;
                         }
                     }
                 }
