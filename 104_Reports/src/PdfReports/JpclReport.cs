@@ -192,14 +192,14 @@ namespace PdfReports
 						'编',
 						'码'
 					})));
-					pdfGenerate.AddToCell2_Left(xmlElement.GetAttribute("工程名称"), 1, 1);
-					pdfGenerate.AddToCell2_Left(xmlElement.GetAttribute(new string(new char[]
+					pdfGenerate.AddToCell2_Left(xmlElement.GetAttribute("工程名称") + " " + xmlElement.GetAttribute(new string(new char[]
 					{
 						'规',
 						'格',
 						'型',
 						'号'
 					})), 1, 1);
+					pdfGenerate.AddToCell2("");
 					pdfGenerate.AddToCell2(xmlElement.GetAttribute(new string(new char[]
 					{
 						'单',
