@@ -83,7 +83,6 @@ namespace PdfReports
             pdfGenerate.AddToCell2("费率(%)", 2, 1);
             pdfGenerate.AddToCell2("其中：安全文明施工费", 2, 1);
             pdfGenerate.AddToCell2("金额", 1, 2);
-            pdfGenerate.AddToCell2("费率(%)", 2, 1);
             pdfGenerate.AddToCell2("金额", 2, 1);
             pdfGenerate.AddToCell2("费率(%)");
             pdfGenerate.AddToCell2("金额");
@@ -179,12 +178,10 @@ namespace PdfReports
                                     item2.Quantity = Convert.ToDecimal(xe_Rcj.GetAttribute("数量") == "" ? "0" : xe_Rcj.GetAttribute("数量")) * xmhsdj;
                                     item2.Name = drs[0]["名称"].ToString();
                                     item2.Unit = drs[0]["单位"].ToString();
-                                    // These Convert.ToDecimal calls have no empty-string guard,
-                                    // unlike 数量, so an empty 价 or price column throws a
-                                    // FormatException.
-                                    item2.UnitPrice = Convert.ToDecimal(drs[0]["价"].ToString());
-                                    item2.ExcludingTaxPrice = Convert.ToDecimal(drs[0]["市场人工单价"].ToString());
-                                    item2.IncludingTaxPrice = Convert.ToDecimal(drs[0]["国标预算人工单价"].ToString());
+                                    // Like 数量, an empty 价 or price column is read as zero.
+                                    item2.UnitPrice = Convert.ToDecimal(drs[0]["价"].ToString() == "" ? "0" : drs[0]["价"].ToString());
+                                    item2.ExcludingTaxPrice = Convert.ToDecimal(drs[0]["市场人工单价"].ToString() == "" ? "0" : drs[0]["市场人工单价"].ToString());
+                                    item2.IncludingTaxPrice = Convert.ToDecimal(drs[0]["国标预算人工单价"].ToString() == "" ? "0" : drs[0]["国标预算人工单价"].ToString());
                                     item2.Code = drs[0]["编码"].ToString();
                                     item2.Category = drs[0]["绿色类别"].ToString();
                                     lstzycl.Add(item2);
