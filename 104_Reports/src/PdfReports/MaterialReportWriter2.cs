@@ -113,12 +113,12 @@ namespace PdfReports
                     {
                         pdfGenerate.AddToCell2((i++).ToString());
                         pdfGenerate.AddToCell2(aa.Code);
+                        pdfGenerate.AddToCell2(aa.Category);
                         pdfGenerate.AddToCell2_Left(aa.Name);
                         pdfGenerate.AddToCell2(aa.Unit);
                         pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(Math.Round(aa.Quantity, 3, MidpointRounding.AwayFromZero).ToString()));
                         pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(aa.UnitPrice.ToString()));
                         pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(aa.TaxedPrice.ToString()));
-                        pdfGenerate.AddToCell2_Right("");
                         // The line amount is the taxed price times the unrounded quantity, rounded
                         // to 2 places away from zero. For example, 12.50 × 3.3335 = 41.66875,
                         // which becomes 41.67.
@@ -173,11 +173,11 @@ namespace PdfReports
             o.AddToCell2("名称、规格、 型号", 2, 1);
             o.AddToCell2("单位", 2, 1);
             o.AddToCell2("数量", 2, 1);
+            o.AddToCell2("进场单价（元）", 2, 1);
             o.AddToCell2("出售人员建议增减金额（元）", 1, 2);
-            o.AddToCell2("备注", 2, 1);
             // This cell spans both header rows, so the amount group's two sub-headers follow after
             // it.
-            o.AddToCell2("进场单价（元）", 2, 1);
+            o.AddToCell2("备注", 2, 1);
             o.AddToCell2("投标单价（元）"); o.AddToCell2("合价（元）");
         }
     }
