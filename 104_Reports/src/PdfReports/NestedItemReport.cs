@@ -82,7 +82,7 @@ namespace PdfReports
 			// The footer also adds six cells, keeping the table rows aligned.
 			pdfGenerate.AddToCell2("");
 			pdfGenerate.AddToCell2(Localization.StringTable.GetString(3726));
-			pdfGenerate.AddToCell2_Right(Localization.StringTable.GetString(1272), 1, 1);
+			pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(num.ToString()), 1, 1);
 			pdfGenerate.AddToCell2_Right("", 1, 1);
 			pdfGenerate.AddToCell2_Right("", 1, 1);
 			pdfGenerate.AddToCell2("");
