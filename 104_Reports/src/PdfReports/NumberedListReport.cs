@@ -62,8 +62,8 @@ namespace PdfReports
 			// itemNo holds the next top-level number, so a child row shows itemNo - 1, the row
 			// printed just before it.
 			int itemNo = 1;
-			// subItemNo is never reset, so child numbering runs on across different parents, e.g.
-			// 1.1, 1.2, then 2.3.
+			// subItemNo restarts at 1 for each numbered row, so child numbering begins anew under
+			// each parent, e.g. 1.1, 1.2, then 2.1.
 			int subItemNo = 1;
 			for (int i = 0; i < xmlNodeList.Count; i++)
 			{
@@ -87,6 +87,7 @@ namespace PdfReports
 						// Other rows, except one hidden type, get a plain number but are left out
 						// of the total.
 						pdfGenerate.AddToCell2((itemNo++).ToString());
+						subItemNo = 1;
 						pdfGenerate.AddToCell2_Left(xmlElement.GetAttribute(StringResources.StringTable.VG969pDU4y(216)), 1, 1);
 						pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(xmlElement.GetAttribute(StringResources.StringTable.VG969pDU4y(2362))), 1, 1);
 						pdfGenerate.AddToCell2("");
@@ -98,6 +99,7 @@ namespace PdfReports
 					// Only these three types are counted; an empty amount becomes the resource
 					// default, and non-numeric text throws a FormatException.
 					pdfGenerate.AddToCell2((itemNo++).ToString());
+					subItemNo = 1;
 					pdfGenerate.AddToCell2_Left(xmlElement.GetAttribute(StringResources.StringTable.VG969pDU4y(216)), 1, 1);
 					pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(xmlElement.GetAttribute(StringResources.StringTable.VG969pDU4y(2362))), 1, 1);
 					pdfGenerate.AddToCell2("");
