@@ -32,7 +32,7 @@ namespace PdfReports
 			};
 			// HeaderRows = 1 makes the first row of cells the header, which iTextSharp repeats at
 			// the top of every page the table spans.
-			PdfPTable pdfPTable = pdf.CreatePDFTable(10, array);
+			PdfPTable pdfPTable = pdf.CreatePDFTable(11, array);
 			pdfPTable.HeaderRows = 1;
 			// Header cells fill left to right, so their order must match the order of the cells
 			// added for each item row.
