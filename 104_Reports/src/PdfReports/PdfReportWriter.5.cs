@@ -284,6 +284,7 @@ namespace PdfReports
 						pdfGenerate.AddToCell2(xmlElement2.GetAttribute(LocalizedStrings.StringLookup.l29Qe7kagr(1732)));
 						quantity = Convert.ToDecimal(xmlElement2.GetAttribute(LocalizedStrings.StringLookup.l29Qe7kagr(1740)) == "" ? LocalizedStrings.StringLookup.l29Qe7kagr(1654) : xmlElement2.GetAttribute(LocalizedStrings.StringLookup.l29Qe7kagr(1740)));
 						amount = Convert.ToDecimal(xmlElement2.GetAttribute(LocalizedStrings.StringLookup.l29Qe7kagr(15364)) == "" ? LocalizedStrings.StringLookup.l29Qe7kagr(1654) : xmlElement2.GetAttribute(LocalizedStrings.StringLookup.l29Qe7kagr(15364)));
+						ratio = decimal.Zero;
 						if (quantity != decimal.Zero)
 						{
 							ratio = amount / quantity;
