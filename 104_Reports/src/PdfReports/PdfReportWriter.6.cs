@@ -57,7 +57,6 @@ namespace PdfReports
       pdfGenerate.AddToCell2(TextResources.StringTable.FdcRghE1Rx(1596), 2, 1);
       pdfGenerate.AddToCell2(TextResources.StringTable.FdcRghE1Rx(2532), 1, 6);
       pdfGenerate.AddToCell2(TextResources.StringTable.FdcRghE1Rx(2540), 1, 6);
-      pdfGenerate.AddToCell2_NoBoard("", 1, 3);
       pdfGenerate.AddToCell2(TextResources.StringTable.FdcRghE1Rx(12234), 1, 2);
       pdfGenerate.AddToCell2(TextResources.StringTable.FdcRghE1Rx(12258));
       pdfGenerate.AddToCell2(TextResources.StringTable.FdcRghE1Rx(95414));
@@ -163,9 +162,8 @@ namespace PdfReports
             : resourceName != TextResources.StringTable.FdcRghE1Rx(157690);
           if (include)
           {
-            // Convert.ToDecimal on an empty price string throws here. Unlike the detail methods,
-            // this path has no default fallback.
-            decimal price = Convert.ToDecimal(rows[0][TextResources.StringTable.FdcRghE1Rx(460)].ToString());
+            // An empty price string falls back to the same default as in the detail methods.
+            decimal price = Convert.ToDecimal(rows[0][TextResources.StringTable.FdcRghE1Rx(460)].ToString() == "" ? TextResources.StringTable.FdcRghE1Rx(704) : rows[0][TextResources.StringTable.FdcRghE1Rx(460)].ToString());
             // Each entry ends with the separator string, so the text always ends with one.
             summary = summary + resourceName + Math.Round(price, 2, MidpointRounding.AwayFromZero).ToString() + TextResources.StringTable.FdcRghE1Rx(157706);
           }
@@ -217,7 +215,7 @@ namespace PdfReports
             : resourceName != TextResources.StringTable.FdcRghE1Rx(157690);
           if (include)
           {
-            decimal price = Convert.ToDecimal(rows[0][TextResources.StringTable.FdcRghE1Rx(460)].ToString());
+            decimal price = Convert.ToDecimal(rows[0][TextResources.StringTable.FdcRghE1Rx(460)].ToString() == "" ? TextResources.StringTable.FdcRghE1Rx(704) : rows[0][TextResources.StringTable.FdcRghE1Rx(460)].ToString());
             summary = summary + resourceName + Math.Round(price, 2, MidpointRounding.AwayFromZero).ToString() + TextResources.StringTable.FdcRghE1Rx(157706);
           }
         }
@@ -264,7 +262,7 @@ namespace PdfReports
             : resourceName != TextResources.StringTable.FdcRghE1Rx(157690);
           if (include)
           {
-            decimal price = Convert.ToDecimal(rows[0][TextResources.StringTable.FdcRghE1Rx(460)].ToString());
+            decimal price = Convert.ToDecimal(rows[0][TextResources.StringTable.FdcRghE1Rx(460)].ToString() == "" ? TextResources.StringTable.FdcRghE1Rx(704) : rows[0][TextResources.StringTable.FdcRghE1Rx(460)].ToString());
             summary = summary + resourceName + Math.Round(price, 2, MidpointRounding.AwayFromZero).ToString() + TextResources.StringTable.FdcRghE1Rx(157706);
           }
         }
@@ -774,15 +772,13 @@ namespace PdfReports
       Chunk chunk = pdfGenerate.CreateChunk(globalCache.strXMMC + TextResources.StringTable.FdcRghE1Rx(2036) + globalCache.strDwgcMC + TextResources.StringTable.FdcRghE1Rx(2386) + globalCache.strXMMC);
       pdfGenerate.AddInSection((IElement) pdfGenerate.AddChunk(phrase, chunk), section);
 
-      float[] widths = new float[20]
+      float[] widths = new float[18]
       {
         2f,
         2f,
         2f,
         2f,
         2f,
-        1f,
-        1f,
         2f,
         2f,
         2f,
@@ -799,7 +795,7 @@ namespace PdfReports
       };
       // One table is created for all items. The cells from every WriteItemTable call flow into it
       // in order.
-      PdfPTable pdfTable = pdfGenerate.CreatePDFTable(16, widths);
+      PdfPTable pdfTable = pdfGenerate.CreatePDFTable(18, widths);
       DataSet dataSet = PDFCommon.ConvertXMLToDataSet(globalCache.doc_temp.SelectSingleNode(TextResources.StringTable.FdcRghE1Rx(15010)).OuterXml);
       if (dataSet.Tables.Count != 0)
       {
