@@ -337,7 +337,7 @@ namespace PdfReports
 
                         newF19_if12zk += System.Math.Round(Convert.ToDecimal((chiDVar.GetAttribute("attr_19") == "") ? "0" : chiDVar.GetAttribute("attr_19")) * Convert.ToDecimal((chiDVar.GetAttribute("w") == "") ? "0" : chiDVar.GetAttribute("w")), 2, MidpointRounding.AwayFromZero);
 
-                        newF20_if12zk += System.Math.Round(Convert.ToDecimal((chiDVar.GetAttribute("attr_20") == "") ? "0" : chiDVar.GetAttribute("attr_20")), 2, MidpointRounding.AwayFromZero);
+                        newF20_if12zk += System.Math.Round(Convert.ToDecimal((chiDVar.GetAttribute("attr_20") == "") ? "0" : chiDVar.GetAttribute("attr_20")) * Convert.ToDecimal((chiDVar.GetAttribute("w") == "") ? "0" : chiDVar.GetAttribute("w")), 2, MidpointRounding.AwayFromZero);
 
                         // Advances after the last-child check, so the check at the top compares
                         // against the position of the current child.
