@@ -29,8 +29,8 @@ namespace PdfReports
         static string m_str = string.Empty;
 
         /// <summary>
-        /// Writes label/value pairs for the project header. The ZYMC value cell is written only
-        /// when the element is a TempPriceFile. Other elements get the label but no value.
+        /// Writes label/value pairs for the project header. The ZYMC value is written only
+        /// when the element is a TempPriceFile. Other elements get the label and an empty cell.
         /// </summary>
         private static void WriteProjectHeader(System.Xml.XmlElement xmlEl1, PDFGenerate pdfGenerate)
         {
@@ -39,6 +39,10 @@ namespace PdfReports
             if (xmlEl1.LocalName == TagNameEnum.TempPriceFile)
             {
                 pdfGenerate.AddToCell2(xmlEl1.GetAttribute(AttrNameEnum.ZYMC), 1, 2);
+            }
+            else
+            {
+                pdfGenerate.AddToCell2("", 1, 2);
             }
 
             pdfGenerate.AddToCell2(AttrNameEnum.ZBH, 1, 2);
