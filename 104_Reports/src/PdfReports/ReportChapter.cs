@@ -131,12 +131,11 @@ namespace PdfReports
 			// Remark amount is the deposits net of the document fee, taken as a percentage by
 			// giveback. Example: 50000 deposits, fee 1000, giveback 2 gives (50000 - 1000) * 2 /
 			// 100 = 980.
-			AddSummaryRow(o, xh, rowIndex, "备注：以上保证金合计中包含"+(xh-1).ToString()+"宗投标保证金"+((XmlElement)node1).GetAttribute("giveback")+"元,不包含中标人履约保证金", (hjje - HKFY) * cxbz / 100);
+			AddSummaryRow(o, xh, rowIndex, "备注：以上保证金合计中包含"+nodes.Count.ToString()+"宗投标保证金"+((XmlElement)node1).GetAttribute("giveback")+"元,不包含中标人履约保证金", (hjje - HKFY) * cxbz / 100);
 			rowIndex ++;	
 			xh ++;
-			// Price goes through Convert.ToInt32 here, so an empty or decimal Price throws, unlike
-			// the empty-to-zero parse of the same attribute above.
-			AddSummaryRow(o, xh, rowIndex, "代招标机构招标代理服务费", System.Convert.ToInt32(rmbdx));
+			// Price uses the empty-to-zero parse of the same attribute above.
+			AddSummaryRow(o, xh, rowIndex, "代招标机构招标代理服务费", zbqt);
 			// The table joins the chapter only after every row is written.
 			o.AddInChapter(pdc, pChapter);
 
