@@ -66,8 +66,8 @@ namespace PdfReports
             o.AddToCell2("序 \n 号");
             o.AddToCell2("\n 名称");
             o.AddToCell2("\n 计算公式");
+            o.AddToCell2("\n 费率");
             o.AddToCell2("\n 费用/金额");
-            o.AddToCell2("\n      说 明");
             o.AddToCell2("备 注");
         }
 
