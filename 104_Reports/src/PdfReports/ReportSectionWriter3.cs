@@ -140,8 +140,8 @@ namespace PdfReports
                                     var Wzjdz = (XmlElement)xmlWzjdz;
                                     // The name is matched exactly after ToLower, which leaves
                                     // these Chinese names unchanged. If several children carry the
-                                    // same name, the last one wins. All three groups (JHKGRQ,
-                                    // SGQK, MYQK) take the value from the FTHT_JHKGRQ_JE
+                                    // same name, the last one wins. Each group (JHKGRQ,
+                                    // SGQK, MYQK) takes the value from its own FTHT_..._JE
                                     // attribute. An empty or missing attribute gives 0, and
                                     // non-numeric text throws FormatException.
                                     if (Wzjdz.GetAttribute("WZJ_NAME").ToLower() == "银卡保证金") FTHT_JHKGRQ_ZS = Convert.ToDecimal(Wzjdz.GetAttribute("FTHT_JHKGRQ_JE") == "" ? "0" : Wzjdz.GetAttribute("FTHT_JHKGRQ_JE"));
@@ -150,18 +150,18 @@ namespace PdfReports
                                     if (Wzjdz.GetAttribute("WZJ_NAME").ToLower() == "地方配套资金") FTHT_JHKGRQ_JXF = Convert.ToDecimal(Wzjdz.GetAttribute("FTHT_JHKGRQ_JE") == "" ? "0" : Wzjdz.GetAttribute("FTHT_JHKGRQ_JE"));
                                     if (Wzjdz.GetAttribute("WZJ_NAME").ToLower() == "道路建设费") FTHT_JHKGRQ_QTRGF = Convert.ToDecimal(Wzjdz.GetAttribute("FTHT_JHKGRQ_JE") == "" ? "0" : Wzjdz.GetAttribute("FTHT_JHKGRQ_JE"));
                                     if (Wzjdz.GetAttribute("WZJ_NAME").ToLower() == "河道修复费") FTHT_JHKGRQ_QTZGF = Convert.ToDecimal(Wzjdz.GetAttribute("FTHT_JHKGRQ_JE") == "" ? "0" : Wzjdz.GetAttribute("FTHT_JHKGRQ_JE"));
-                                    if (Wzjdz.GetAttribute("WZJ_NAME").ToLower() == "银卡保证金") FTHT_SGQK_ZS = Convert.ToDecimal(Wzjdz.GetAttribute("FTHT_JHKGRQ_JE") == "" ? "0" : Wzjdz.GetAttribute("FTHT_JHKGRQ_JE"));
-                                    if (Wzjdz.GetAttribute("WZJ_NAME").ToLower() == "质量保证金") FTHT_SGQK_RGF = Convert.ToDecimal(Wzjdz.GetAttribute("FTHT_JHKGRQ_JE") == "" ? "0" : Wzjdz.GetAttribute("FTHT_JHKGRQ_JE"));
-                                    if (Wzjdz.GetAttribute("WZJ_NAME").ToLower() == "风险金") FTHT_SGQK_CLF = Convert.ToDecimal(Wzjdz.GetAttribute("FTHT_JHKGRQ_JE") == "" ? "0" : Wzjdz.GetAttribute("FTHT_JHKGRQ_JE"));
-                                    if (Wzjdz.GetAttribute("WZJ_NAME").ToLower() == "地方配套资金") FTHT_SGQK_JXF = Convert.ToDecimal(Wzjdz.GetAttribute("FTHT_JHKGRQ_JE") == "" ? "0" : Wzjdz.GetAttribute("FTHT_JHKGRQ_JE"));
-                                    if (Wzjdz.GetAttribute("WZJ_NAME").ToLower() == "道路建设费") FTHT_SGQK_QTRGF = Convert.ToDecimal(Wzjdz.GetAttribute("FTHT_JHKGRQ_JE") == "" ? "0" : Wzjdz.GetAttribute("FTHT_JHKGRQ_JE"));
-                                    if (Wzjdz.GetAttribute("WZJ_NAME").ToLower() == "河道修复费") FTHT_SGQK_QTZGF = Convert.ToDecimal(Wzjdz.GetAttribute("FTHT_JHKGRQ_JE") == "" ? "0" : Wzjdz.GetAttribute("FTHT_JHKGRQ_JE"));
-                                    if (Wzjdz.GetAttribute("WZJ_NAME").ToLower() == "银卡保证金") FTHT_MYQK_ZS = Convert.ToDecimal(Wzjdz.GetAttribute("FTHT_JHKGRQ_JE") == "" ? "0" : Wzjdz.GetAttribute("FTHT_JHKGRQ_JE"));
-                                    if (Wzjdz.GetAttribute("WZJ_NAME").ToLower() == "质量保证金") FTHT_MYQK_RGF = Convert.ToDecimal(Wzjdz.GetAttribute("FTHT_JHKGRQ_JE") == "" ? "0" : Wzjdz.GetAttribute("FTHT_JHKGRQ_JE"));
-                                    if (Wzjdz.GetAttribute("WZJ_NAME").ToLower() == "风险金") FTHT_MYQK_CLF = Convert.ToDecimal(Wzjdz.GetAttribute("FTHT_JHKGRQ_JE") == "" ? "0" : Wzjdz.GetAttribute("FTHT_JHKGRQ_JE"));
-                                    if (Wzjdz.GetAttribute("WZJ_NAME").ToLower() == "地方配套资金") FTHT_MYQK_JXF = Convert.ToDecimal(Wzjdz.GetAttribute("FTHT_JHKGRQ_JE") == "" ? "0" : Wzjdz.GetAttribute("FTHT_JHKGRQ_JE"));
-                                    if (Wzjdz.GetAttribute("WZJ_NAME").ToLower() == "道路建设费") FTHT_MYQK_QTRGF = Convert.ToDecimal(Wzjdz.GetAttribute("FTHT_JHKGRQ_JE") == "" ? "0" : Wzjdz.GetAttribute("FTHT_JHKGRQ_JE"));
-                                    if (Wzjdz.GetAttribute("WZJ_NAME").ToLower() == "河道修复费") FTHT_MYQK_QTZGF = Convert.ToDecimal(Wzjdz.GetAttribute("FTHT_JHKGRQ_JE") == "" ? "0" : Wzjdz.GetAttribute("FTHT_JHKGRQ_JE"));
+                                    if (Wzjdz.GetAttribute("WZJ_NAME").ToLower() == "银卡保证金") FTHT_SGQK_ZS = Convert.ToDecimal(Wzjdz.GetAttribute("FTHT_SGQK_JE") == "" ? "0" : Wzjdz.GetAttribute("FTHT_SGQK_JE"));
+                                    if (Wzjdz.GetAttribute("WZJ_NAME").ToLower() == "质量保证金") FTHT_SGQK_RGF = Convert.ToDecimal(Wzjdz.GetAttribute("FTHT_SGQK_JE") == "" ? "0" : Wzjdz.GetAttribute("FTHT_SGQK_JE"));
+                                    if (Wzjdz.GetAttribute("WZJ_NAME").ToLower() == "风险金") FTHT_SGQK_CLF = Convert.ToDecimal(Wzjdz.GetAttribute("FTHT_SGQK_JE") == "" ? "0" : Wzjdz.GetAttribute("FTHT_SGQK_JE"));
+                                    if (Wzjdz.GetAttribute("WZJ_NAME").ToLower() == "地方配套资金") FTHT_SGQK_JXF = Convert.ToDecimal(Wzjdz.GetAttribute("FTHT_SGQK_JE") == "" ? "0" : Wzjdz.GetAttribute("FTHT_SGQK_JE"));
+                                    if (Wzjdz.GetAttribute("WZJ_NAME").ToLower() == "道路建设费") FTHT_SGQK_QTRGF = Convert.ToDecimal(Wzjdz.GetAttribute("FTHT_SGQK_JE") == "" ? "0" : Wzjdz.GetAttribute("FTHT_SGQK_JE"));
+                                    if (Wzjdz.GetAttribute("WZJ_NAME").ToLower() == "河道修复费") FTHT_SGQK_QTZGF = Convert.ToDecimal(Wzjdz.GetAttribute("FTHT_SGQK_JE") == "" ? "0" : Wzjdz.GetAttribute("FTHT_SGQK_JE"));
+                                    if (Wzjdz.GetAttribute("WZJ_NAME").ToLower() == "银卡保证金") FTHT_MYQK_ZS = Convert.ToDecimal(Wzjdz.GetAttribute("FTHT_MYQK_JE") == "" ? "0" : Wzjdz.GetAttribute("FTHT_MYQK_JE"));
+                                    if (Wzjdz.GetAttribute("WZJ_NAME").ToLower() == "质量保证金") FTHT_MYQK_RGF = Convert.ToDecimal(Wzjdz.GetAttribute("FTHT_MYQK_JE") == "" ? "0" : Wzjdz.GetAttribute("FTHT_MYQK_JE"));
+                                    if (Wzjdz.GetAttribute("WZJ_NAME").ToLower() == "风险金") FTHT_MYQK_CLF = Convert.ToDecimal(Wzjdz.GetAttribute("FTHT_MYQK_JE") == "" ? "0" : Wzjdz.GetAttribute("FTHT_MYQK_JE"));
+                                    if (Wzjdz.GetAttribute("WZJ_NAME").ToLower() == "地方配套资金") FTHT_MYQK_JXF = Convert.ToDecimal(Wzjdz.GetAttribute("FTHT_MYQK_JE") == "" ? "0" : Wzjdz.GetAttribute("FTHT_MYQK_JE"));
+                                    if (Wzjdz.GetAttribute("WZJ_NAME").ToLower() == "道路建设费") FTHT_MYQK_QTRGF = Convert.ToDecimal(Wzjdz.GetAttribute("FTHT_MYQK_JE") == "" ? "0" : Wzjdz.GetAttribute("FTHT_MYQK_JE"));
+                                    if (Wzjdz.GetAttribute("WZJ_NAME").ToLower() == "河道修复费") FTHT_MYQK_QTZGF = Convert.ToDecimal(Wzjdz.GetAttribute("FTHT_MYQK_JE") == "" ? "0" : Wzjdz.GetAttribute("FTHT_MYQK_JE"));
                                 }
                         }
                         // The sub-item quantity is parsed as decimal. Empty or missing gives 0,
