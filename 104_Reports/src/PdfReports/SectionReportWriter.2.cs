@@ -355,8 +355,8 @@ namespace PdfReports
             Chunk dwgcMC = pdfGenerate.CreateChunk(globalCache.strDwgcMC);
             pdfGenerate.AddInSection(pdfGenerate.AddChunk(infoTitle, dwgcMC), chapter);
 
-            // This layout has 9 columns, so every row below pads the two extra columns with empty
-            // cells to keep exactly 9 cells per row.
+            // This layout has 9 columns, so every row below fills the two extra columns, with empty
+            // cells where there is no value, to keep exactly 9 cells per row.
             PdfPTable table = CreateCsxm1_BD(pdfGenerate);
             decimal decimalhj = 0M;
             decimal decimaldlf = 0M;
@@ -459,8 +459,8 @@ namespace PdfReports
                 // FeeAttribute, matching what was summed into decimalf.
                 pdfGenerate.AddToCell2("");
                 pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(childrenElement.GetAttribute(FeeAttribute)));
-                pdfGenerate.AddToCell2("");
-                pdfGenerate.AddToCell2("");
+                pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(decimal1.ToString()));
+                pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(decimal2.ToString()));
                 pdfGenerate.AddToCell2_Left(childrenElement.GetAttribute(RemarkAttribute));
             }
             pdfGenerate.AddToCell2(SecondGroupNo);
