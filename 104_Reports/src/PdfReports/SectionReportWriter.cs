@@ -73,7 +73,8 @@ namespace PdfReports
             ArrayList nodeList = new ArrayList();
             // Rows come back depth-first: the rows of nested Tables come before a Table's own
             // rows.
-            Arry_xunhuan(nodeList, xmlNode);
+            if (xmlNode != null)
+                Arry_xunhuan(nodeList, xmlNode);
 
             bool isTag = false;
             XmlNode oldNode = null;
@@ -188,7 +189,8 @@ namespace PdfReports
             // The measure rows come from a second root element in the same document.
             XmlNode xmlNode2 = xmlDanWeiGCDoc.SelectSingleNode("ExcelDocument22");
             ArrayList nodeList2 = new ArrayList();
-            ArryCS_xunhuan(nodeList2, xmlNode2);
+            if (xmlNode2 != null)
+                ArryCS_xunhuan(nodeList2, xmlNode2);
             // Reset so the first measure division gets no subtotal for the last work-item
             // division. strOld is not reset, but it is reassigned before any subtotal can read it.
             isTag = false;
