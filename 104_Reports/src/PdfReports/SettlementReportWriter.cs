@@ -16,6 +16,7 @@ namespace PdfReports
         private static decimal machineFeeTotal;
         private static decimal perSquareMeterPrice;
         private static decimal budgetTotal;
+        private static int rowNumber;
 
         /// <summary>
         /// 表头
@@ -34,7 +35,7 @@ namespace PdfReports
             pdf.AddToCell2("高度等级：");
             pdf.AddToCell2(project.GetAttribute("GDDJ"));
             pdf.AddToCell2("总建筑面积(平米)：");
-            pdf.AddToCell2_Right(PDFGenerate.ConvertJE(Math.Round(perSquareMeterPrice, 2, MidpointRounding.AwayFromZero).ToString()),1,1);
+            pdf.AddToCell2_Right(PDFGenerate.ConvertJE(Math.Round(Convert.ToDecimal(project.GetAttribute("GCL") == "" ? "0" : project.GetAttribute("GCL")), 2, MidpointRounding.AwayFromZero).ToString()),1,1);
         }
 
 
@@ -71,9 +72,10 @@ namespace PdfReports
         private static void WriteBodyRow(XmlElement item, PDFGenerate pdf, Dictionary<string, XmlElement> resources)
         {
             pdf.SetFont("仿宋_GB2312", 9);
+            rowNumber++;
+            pdf.AddToCell2(rowNumber.ToString());
             pdf.AddToCell2(item.GetAttribute("XMMC"));
             pdf.AddToCell2_Left(item.GetAttribute("DW"),1,1);
-            pdf.AddToCell2(item.GetAttribute("GCL"));
             decimal quantity = 0;
             decimal laborFee = 0;
             decimal machineFee = 0;
@@ -156,10 +158,10 @@ namespace PdfReports
             materialFeeTotal = 0;
             machineFeeTotal = 0;
             budgetTotal = 0;
+            rowNumber = 0;
             XmlElement projectElement = (XmlElement)project;
             decimal projectCost = 0;
-            // This first pass has to finish before WriteTableHeader runs, because the header
-            // prints perSquareMeterPrice and that value is set only here.
+            // This first pass works out perSquareMeterPrice, which is set only here.
             foreach (XmlNode i in project.SelectNodes("child::XMFY"))
             {
                 XmlElement item = (XmlElement)i;
