@@ -92,10 +92,8 @@ namespace PdfReports {
 				if (!Object.ReferenceEquals(xn1, xn3)) {
 					xn1 = xn3;
 					if (xn1 != null) {
-						// b stays false until the first heading prints, so no empty subtotal
-						// appears above the first group. df, dg and dh are cleared only here, so
-						// rows outside any group keep adding to the running subtotal without a
-						// heading of their own.
+						// b is false while no group is open, so no empty subtotal appears above
+						// the first group.
 						if (b) {
 							// A subtotal row fills the 10 columns as 2 cells, a 2-column label,
 							// then 3 and 3 cells. Any row built here must also total 10 columns,
@@ -125,6 +123,21 @@ namespace PdfReports {
 						pdfGenerate.AddToCell2("");
 						pdfGenerate.AddToCell2("");
 						b = true;
+					} else if (b) {
+						// Rows outside any group close the open group with its subtotal first.
+						pdfGenerate.AddToCell2("");
+						pdfGenerate.AddToCell2("");
+						pdfGenerate.AddToCell2_Left(Localization.StringTable.GetString(10842), 1, 2);
+						pdfGenerate.AddToCell2("");
+						pdfGenerate.AddToCell2("");
+						pdfGenerate.AddToCell2("");
+						pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(Math.Round(df, 2, MidpointRounding.AwayFromZero).ToString()), 1, 1);
+						pdfGenerate.AddToCell2(PDFGenerate.ConvertJE(Math.Round(dg, 2, MidpointRounding.AwayFromZero).ToString()));
+						pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(Math.Round(dh, 2, MidpointRounding.AwayFromZero).ToString()), 1, 1);
+						df = 0;
+						dg = 0;
+						dh = 0;
+						b = false;
 					}
 				}
 				
@@ -179,12 +192,12 @@ namespace PdfReports {
 			SumCompositeTotal(globalCache, xn4);
 			pdfGenerate.AddToCell2("");
 			pdfGenerate.AddToCell2("");
-			// This row spans 2+2+2+1+3 = 10 columns.
+			// This row spans 2+2+3+1+2 = 10 columns.
 			pdfGenerate.AddToCell2_Left(Localization.StringTable.GetString(10866), 1, 2);
 			pdfGenerate.AddToCell2("");
 			pdfGenerate.AddToCell2("");
-			pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(Math.Round(CompositeItemTotal, 2, MidpointRounding.AwayFromZero).ToString()), 1, 1);
 			pdfGenerate.AddToCell2("");
+			pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(Math.Round(CompositeItemTotal, 2, MidpointRounding.AwayFromZero).ToString()), 1, 1);
 			pdfGenerate.AddToCell2("");
 			pdfGenerate.AddToCell2("");
 			CompositeItemTotal = 0;
