@@ -100,9 +100,11 @@ namespace PdfReports
                 pdfGenerate.AddToCell2("");
                 pdfGenerate.AddToCell2_Left(element.GetAttribute("remark"), 1, 1);
 
-                // Only totalAmount feeds the grand total, and decimal.Parse throws if the
-                // attribute is empty or not numeric.
-                sumTotalAmount += decimal.Parse(element.GetAttribute("totalAmount"));
+                // Only totalAmount feeds the grand total; an empty attribute adds nothing, and
+                // decimal.Parse throws if it is not numeric.
+                string totalAmount = element.GetAttribute("totalAmount");
+                if (!string.IsNullOrEmpty(totalAmount))
+                    sumTotalAmount += decimal.Parse(totalAmount);
             }
 
             // The label spans three columns, so nine further cells complete the twelve-column
