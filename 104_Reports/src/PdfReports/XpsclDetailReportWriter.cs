@@ -54,7 +54,7 @@ namespace PdfReports
                 pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(Math.Round(attrEstSl, 2, MidpointRounding.AwayFromZero).ToString()), PDFGenerate.ITEXT_ALIGN_CENTER, 1);
                 pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(Math.Round(attrEstDj, 2, MidpointRounding.AwayFromZero).ToString()), PDFGenerate.ITEXT_ALIGN_CENTER, 1);
                 //累加
-                decimalEstjine += attrEstDj;
+                decimalEstjine += attrEstSl * attrEstDj;
             }
             // These five cells plus the sum make up a full six-column row, with the sum under the
             // last column.
