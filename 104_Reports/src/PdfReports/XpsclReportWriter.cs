@@ -55,7 +55,7 @@ namespace PdfReports
                 pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(Math.Round(attrEstSl, 2, MidpointRounding.AwayFromZero).ToString()), PDFGenerate.ITEXT_ALIGN_CENTER, 1);
                 pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(Math.Round(attrEstDj, 2, MidpointRounding.AwayFromZero).ToString()), PDFGenerate.ITEXT_ALIGN_CENTER, 1);
                 //累加
-                decimalEstjine += attrEstDj;
+                decimalEstjine += attrEstSl * attrEstDj;
             }
             // The total row also needs six cells: a blank, the label, three blanks, then the sum
             // in the last column.
