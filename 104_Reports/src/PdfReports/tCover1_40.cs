@@ -74,9 +74,9 @@ namespace PdfReports
          
             //投标单位数据
             node = globalCache.ReadNode("/root/Datasheet[@NAME='FBGK_SUBOWNER']/Item[@STATUS='1']");
-            // The cast does not check for null. If no item has STATUS 1, GetAttribute throws here.
+            // If no item has STATUS 1, the company name and date are left empty.
             element = (XmlElement)node;
-            globalCache.strTBDW = element.GetAttribute("OWNERNAME");
+            globalCache.strTBDW = element == null ? "" : element.GetAttribute("OWNERNAME");
             //投标单位
             yHeight -= 130+50;
             yHeight -= 180;
@@ -92,7 +92,7 @@ namespace PdfReports
             //日期数据
             yHeight -= 90;
             cb.SetFontAndSize(pdfGenerate.SetBaseFont(), 16);
-            string bbsj = element.GetAttribute("UPDATEDATE");
+            string bbsj = element == null ? "" : element.GetAttribute("UPDATEDATE");
             if (bbsj.Length == 0)
             {
                 // An empty date is replaced by a bracketed prompt text.
