@@ -109,6 +109,8 @@ namespace PdfReports
             //人民币
             if (!string.IsNullOrEmpty(strTBDW))
                 strtemp = PDFCommon.MoneyChange(Convert.ToDecimal(strTBDW));
+            else
+                strtemp = string.Empty;
             // The amount in words is wrapped at 22 characters per row, or at 30 per row in size 10
             // past 44 characters.
             if (strtemp.Length > 44)
