@@ -104,9 +104,9 @@ namespace PdfReports
             linewdth -= 30;
             cb.ShowTextAligned(0, "副本份数：", pdfGenerate.GetPageSize().Left + 35,
             linewdth, 0);
-            // Convert.ToDecimal throws when the amount is empty or not numeric, which also happens
-            // when the info node was missing.
-            strTemp = Alvorio.ZTB.Core.PDFCommon.MoneyChange(Convert.ToDecimal(tbje));
+            // Convert.ToDecimal throws when the amount is not numeric; an empty amount, as when
+            // the info node was missing, prints as an empty field.
+            strTemp = tbje == "" ? "" : Alvorio.ZTB.Core.PDFCommon.MoneyChange(Convert.ToDecimal(tbje));
             // Wraps at 28 without the 150-character check, and uses whatever lineheight earlier
             // fields left.
             writeMultirow(cb,strTemp , 28, pdfGenerate.GetPageSize().Left + 225, linewdth, lineheight);
