@@ -123,7 +123,7 @@ namespace PdfReports
 
             cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "投标保证金递交／缴纳时间：", 50, pdfGenerate.GetPageSize().Height - 330 - Inc, 0);
 
-            str = globalCache.strTBDW;
+            str = strbzjsj;
             cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, str, 180, pdfGenerate.GetPageSize().Height - 328 - Inc, 0);
             cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "开户银行：", 50, pdfGenerate.GetPageSize().Height - 450 - Inc, 0);
             cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "投标保证金账户全称：", 50, pdfGenerate.GetPageSize().Height - 470 - Inc, 0);
