@@ -19,7 +19,7 @@ namespace PdfReports
             // The array holds eight relative widths, so the table has eight columns and each row
             // takes eight cells. The header below and each record in the loop must add exactly
             // eight cells, or the cells shift into the wrong columns.
-            p.SetFont(StringTable.GetString(0), 9); float[] r = { 1f, 4f, 1f, 2f, 2f, 3f, 3f, 2f }; PdfPTable t = p.CreatePDFTable(6, r);
+            p.SetFont(StringTable.GetString(0), 9); float[] r = { 1f, 4f, 1f, 2f, 2f, 3f, 3f, 2f }; PdfPTable t = p.CreatePDFTable(8, r);
             // The first row repeats as a header when the table breaks across pages.
             t.HeaderRows = 1;
             p.AddToCell2(StringTable.GetString(8));
