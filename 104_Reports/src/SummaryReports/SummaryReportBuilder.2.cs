@@ -55,7 +55,7 @@ namespace SummaryReports
             pdf.AddInSection(pdf.AddChunk(p11, p12), section1);
             PdfPTable table1 = CreateQuoteTable(pdf);
 
-            pdf.SetFont("Arial", 9f);
+            pdf.SetFont("宋体", 9f);
             // BJDJTB maps grade B to 1, C to 2 and anything else to 0, so other grades sort first,
             // then B, then C; within a grade rows sort by price descending. The price column is
             // the constant 100 in every row.
