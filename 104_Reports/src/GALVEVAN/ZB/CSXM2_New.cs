@@ -40,7 +40,7 @@ namespace GALVEVAN.ZB
             pdfGenerate.AddInSection(pdfGenerate.CreateParagraph(1, "主要项目"), sec);
             pdfGenerate.SetFont("宋体", 12f, 1);
             Phrase phrase = pdfGenerate.CreatePhrase("注册类别:");
-            pdfGenerate.SetFont("Arial", 12f);
+            pdfGenerate.SetFont("宋体", 12f);
             Chunk ck = pdfGenerate.CreateChunk(globalCache.strDwgcMC + "（合同段编号：" + globalCache.strDwgcBH + "）");
             pdfGenerate.AddInSection(pdfGenerate.AddChunk(phrase, ck), sec);
             PdfPTable table = CreateTable2(pdfGenerate);
