@@ -376,9 +376,6 @@ namespace gjb8FNU3Pm5yQefWeOD
                 // it from closing an already closed connection.
                 connCar.Close();
             }
-            catch
-            {
-            }
             finally
             {
                 if (connCar.State == ConnectionState.Open)
@@ -404,9 +401,6 @@ namespace gjb8FNU3Pm5yQefWeOD
                 sql = Str(259320);
                 adpCar = new OleDbDataAdapter(sql, connCar);
                 adpCar.Fill(dtFiles, Str(58712));
-            }
-            catch
-            {
             }
             finally
             {
