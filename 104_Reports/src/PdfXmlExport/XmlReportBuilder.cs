@@ -1256,9 +1256,6 @@ namespace PdfXmlExport
                 adapter = new OleDbDataAdapter(query, connection);
                 adapter.Fill(this.dataSet, StringLookup.tp(368208));
             }
-            catch
-            {
-            }
             finally
             {
                 if (connection.State == ConnectionState.Open)
