@@ -36,14 +36,15 @@ namespace oUf6VPvbXx6huwHK5V
                 if (!string.IsNullOrEmpty(rows_temp[i]["計算式"].ToString()))
                     d_value = Convert.ToDouble(rows_temp[i]["計算式"]);
                 // The format keeps up to ten decimals with no exponent. The trim then drops
-                // trailing zeros, so 1.2500 is written as "1.25".
-                child_element.SetAttribute("计算结果", d_value.ToString("0.0########").TrimEnd('0'));
+                // trailing zeros and a separator left at the end, so 1.2500 is written as "1.25"
+                // and 3 as "3".
+                child_element.SetAttribute("计算结果", d_value.ToString("0.0########").TrimEnd('0').TrimEnd(System.Globalization.NumberFormatInfo.CurrentInfo.NumberDecimalSeparator.ToCharArray()));
                 // Reset before each column so a blank cell cannot inherit the previous column's
                 // value.
                 d_value = 0;
                 if (!string.IsNullOrEmpty(rows_temp[i]["長度"].ToString()))
                     d_value = Convert.ToDouble(rows_temp[i]["長度"]);
-                child_element.SetAttribute("长度", d_value.ToString("0.0########").TrimEnd('0'));
+                child_element.SetAttribute("长度", d_value.ToString("0.0########").TrimEnd('0').TrimEnd(System.Globalization.NumberFormatInfo.CurrentInfo.NumberDecimalSeparator.ToCharArray()));
                 sValue = "";
                 if (!string.IsNullOrEmpty(rows_temp[i]["IsBuRu"].ToString()))
                     sValue = rows_temp[i]["IsBuRu"].ToString();
@@ -86,7 +87,7 @@ namespace oUf6VPvbXx6huwHK5V
                 double d_value = 0;
                 if (!string.IsNullOrEmpty(rows_temp[i]["工程單位"].ToString()))
                     d_value = Convert.ToDouble(rows_temp[i]["工程單位"]);
-                child_element.SetAttribute("工程單位", d_value.ToString("0.0########").TrimEnd('0'));
+                child_element.SetAttribute("工程單位", d_value.ToString("0.0########").TrimEnd('0').TrimEnd(System.Globalization.NumberFormatInfo.CurrentInfo.NumberDecimalSeparator.ToCharArray()));
                 d_value = 0;
                 if (!string.IsNullOrEmpty(rows_temp[i]["工程量"].ToString()))
                     d_value = Convert.ToDouble(rows_temp[i]["工程量"]);
@@ -96,11 +97,11 @@ namespace oUf6VPvbXx6huwHK5V
                 d_value = 0;
                 if (!string.IsNullOrEmpty(rows_temp[i]["工程量明細"].ToString()))
                     d_value = Convert.ToDouble(rows_temp[i]["工程量明細"]);
-                child_element.SetAttribute("工程量明細", d_value.ToString("0.0########").TrimEnd('0'));
+                child_element.SetAttribute("工程量明細", d_value.ToString("0.0########").TrimEnd('0').TrimEnd(System.Globalization.NumberFormatInfo.CurrentInfo.NumberDecimalSeparator.ToCharArray()));
                 d_value = 0;
                 if (!string.IsNullOrEmpty(rows_temp[i]["工程單價"].ToString()))
                     d_value = Convert.ToDouble(rows_temp[i]["工程單價"]);
-                child_element.SetAttribute("工程單價", d_value.ToString("0.0########").TrimEnd('0'));
+                child_element.SetAttribute("工程單價", d_value.ToString("0.0########").TrimEnd('0').TrimEnd(System.Globalization.NumberFormatInfo.CurrentInfo.NumberDecimalSeparator.ToCharArray()));
                 sValue = "";
                 // The column name comes from the localized string table. The same key is used to
                 // read the value and to name the attribute, so both always match.
@@ -112,11 +113,11 @@ namespace oUf6VPvbXx6huwHK5V
                 d_value = 0;
                 if (!string.IsNullOrEmpty(rows_temp[i]["工程合價"].ToString()))
                     d_value = Convert.ToDouble(rows_temp[i]["工程合價"]);
-                child_element.SetAttribute("工程合價", d_value.ToString("0.0########").TrimEnd('0'));
+                child_element.SetAttribute("工程合價", d_value.ToString("0.0########").TrimEnd('0').TrimEnd(System.Globalization.NumberFormatInfo.CurrentInfo.NumberDecimalSeparator.ToCharArray()));
                 d_value = 0;
                 if (!string.IsNullOrEmpty(rows_temp[i][LocalizedStrings.QFQ90v4AQN(6294)].ToString()))
                     d_value = Convert.ToDouble(rows_temp[i][LocalizedStrings.QFQ90v4AQN(6294)]);
-                child_element.SetAttribute(LocalizedStrings.QFQ90v4AQN(6294), d_value.ToString("0.0########").TrimEnd('0'));
+                child_element.SetAttribute(LocalizedStrings.QFQ90v4AQN(6294), d_value.ToString("0.0########").TrimEnd('0').TrimEnd(System.Globalization.NumberFormatInfo.CurrentInfo.NumberDecimalSeparator.ToCharArray()));
                 sValue = "";
                 if (!string.IsNullOrEmpty(rows_temp[i][LocalizedStrings.QFQ90v4AQN(6304)].ToString()))
                     sValue = rows_temp[i][LocalizedStrings.QFQ90v4AQN(6304)].ToString();
