@@ -1001,10 +1001,10 @@ namespace XmlReportExport
                 // "0.########" keeps at most eight decimals and drops trailing zero decimals. For
                 // example, 3.1415926535 gives "3.14159265" and 2.50 gives "2.5". Empty numeric
                 // cells start from 0, whereas the text fields below default to "1".
-                element.SetAttribute("gcl", number.ToString("0.########").TrimEnd(new char[] { '0' }));
+                element.SetAttribute("gcl", number.ToString("0.########"));
                 number = 0;
                 if (!string.IsNullOrEmpty(rows[i]["mainrealtotalprice"].ToString())) number = System.Convert.ToDouble(rows[i]["mainrealtotalprice"]);
-                element.SetAttribute("mainrealtotalprice", number.ToString("0.########").TrimEnd(new char[] { '0' }));
+                element.SetAttribute("mainrealtotalprice", number.ToString("0.########"));
                 number = 0;
                 if (!string.IsNullOrEmpty(rows[i]["vicerealtotalprice"].ToString())) number = System.Convert.ToDouble(rows[i]["vicerealtotalprice"]);
                 // vicerealtotalprice and landscapecentent use plain ToString, so they are not
@@ -1012,16 +1012,16 @@ namespace XmlReportExport
                 element.SetAttribute("vicerealtotalprice", number.ToString());
                 number = 0;
                 if (!string.IsNullOrEmpty(rows[i]["bridgecentent"].ToString())) number = System.Convert.ToDouble(rows[i]["bridgecentent"]);
-                element.SetAttribute("bridgecentent", number.ToString("0.########").TrimEnd(new char[] { '0' }));
+                element.SetAttribute("bridgecentent", number.ToString("0.########"));
                 number = 0;
                 if (!string.IsNullOrEmpty(rows[i]["tunnelcentent"].ToString())) number = System.Convert.ToDouble(rows[i]["tunnelcentent"]);
-                element.SetAttribute("tunnelcentent", number.ToString("0.########").TrimEnd(new char[] { '0' }));
+                element.SetAttribute("tunnelcentent", number.ToString("0.########"));
                 number = 0;
                 if (!string.IsNullOrEmpty(rows[i]["roadcentent"].ToString())) number = System.Convert.ToDouble(rows[i]["roadcentent"]);
-                element.SetAttribute("roadcentent", number.ToString("0.########").TrimEnd(new char[] { '0' }));
+                element.SetAttribute("roadcentent", number.ToString("0.########"));
                 number = 0;
                 if (!string.IsNullOrEmpty(rows[i]["fullcentent"].ToString())) number = System.Convert.ToDouble(rows[i]["fullcentent"]);
-                element.SetAttribute("fullcentent", number.ToString("0.########").TrimEnd(new char[] { '0' }));
+                element.SetAttribute("fullcentent", number.ToString("0.########"));
                 text = "1";
                 if (!string.IsNullOrEmpty(rows[i]["residencecentent"].ToString())) text = rows[i]["residencecentent"].ToString();
                 element.SetAttribute("residencecentent", text);
@@ -1053,10 +1053,10 @@ namespace XmlReportExport
                 string text = "1";
                 double number = 0;
                 if (!string.IsNullOrEmpty(rows[i]["gcl"].ToString())) number = System.Convert.ToDouble(rows[i]["gcl"]);
-                element.SetAttribute("gcl", number.ToString("0.########").TrimEnd(new char[] { '0' }));
+                element.SetAttribute("gcl", number.ToString("0.########"));
                 number = 0;
                 if (!string.IsNullOrEmpty(rows[i]["price"].ToString())) number = System.Convert.ToDouble(rows[i]["price"]);
-                element.SetAttribute("price", number.ToString("0.########").TrimEnd(new char[] { '0' }));
+                element.SetAttribute("price", number.ToString("0.########"));
                 text = "1";
                 if (!string.IsNullOrEmpty(rows[i]["single"].ToString())) text = rows[i]["single"].ToString();
                 element.SetAttribute("single", text.ToLower());
@@ -1093,25 +1093,25 @@ namespace XmlReportExport
                 string text = "1";
                 double number = 0;
                 if (!string.IsNullOrEmpty(rows[i]["gcl"].ToString())) number = System.Convert.ToDouble(rows[i]["gcl"]);
-                element.SetAttribute("gcl", number.ToString("0.########").TrimEnd(new char[] { '0' }));
+                element.SetAttribute("gcl", number.ToString("0.########"));
                 number = 0;
                 if (!string.IsNullOrEmpty(rows[i]["mainrealtotalprice"].ToString())) number = System.Convert.ToDouble(rows[i]["mainrealtotalprice"]);
                 element.SetAttribute("mainrealtotalprice", number.ToString());
                 number = 0;
                 if (!string.IsNullOrEmpty(rows[i]["vicerealtotalprice"].ToString())) number = System.Convert.ToDouble(rows[i]["vicerealtotalprice"]);
-                element.SetAttribute("vicerealtotalprice", number.ToString("0.########").TrimEnd(new char[] { '0' }));
+                element.SetAttribute("vicerealtotalprice", number.ToString("0.########"));
                 number = 0;
                 if (!string.IsNullOrEmpty(rows[i]["bridgecentent"].ToString())) number = System.Convert.ToDouble(rows[i]["bridgecentent"]);
-                element.SetAttribute("bridgecentent", number.ToString("0.########").TrimEnd(new char[] { '0' }));
+                element.SetAttribute("bridgecentent", number.ToString("0.########"));
                 text = "1";
                 if (!string.IsNullOrEmpty(rows[i]["tunnelcentent"].ToString())) text = rows[i]["tunnelcentent"].ToString();
                 element.SetAttribute("tunnelcentent", text);
                 number = 0;
                 if (!string.IsNullOrEmpty(rows[i]["roadcentent"].ToString())) number = System.Convert.ToDouble(rows[i]["roadcentent"]);
-                element.SetAttribute("roadcentent", number.ToString("0.########").TrimEnd(new char[] { '0' }));
+                element.SetAttribute("roadcentent", number.ToString("0.########"));
                 number = 0;
                 if (!string.IsNullOrEmpty(rows[i]["fullcentent"].ToString())) number = System.Convert.ToDouble(rows[i]["fullcentent"]);
-                element.SetAttribute("fullcentent", number.ToString("0.########").TrimEnd(new char[] { '0' }));
+                element.SetAttribute("fullcentent", number.ToString("0.########"));
                 text = "1";
                 if (!string.IsNullOrEmpty(rows[i]["residencecentent"].ToString())) text = rows[i]["residencecentent"].ToString();
                 element.SetAttribute("residencecentent", text);
