@@ -242,7 +242,7 @@ namespace PdfWriterDialog2.QingBiao
                 string unit = kvp.Value.Unit;
                 // Trailing zeros and a bare point are stripped so the quantities compare as text.
                 // For example, 12.500 becomes 12.5.
-                string quantity = kvp.Value.Quantity.ToString().TrimEnd('0').TrimEnd('.');
+                string quantity = ComFunction.GetQuantity(kvp.Value.Quantity.ToString());
 
                 string ErrorType = "";
                 string ResultShow = "";
@@ -269,10 +269,10 @@ namespace PdfWriterDialog2.QingBiao
                     }
                     // The tender quantity gets the same trimming as the bidder's, so the two
                     // strings are compared in the same form.
-                    if (quantity != lstzbs2[kvp.Key].Quantity.ToString().ToString().TrimEnd('0').TrimEnd('.'))
+                    if (quantity != ComFunction.GetQuantity(lstzbs2[kvp.Key].Quantity.ToString()))
                     {
                         ErrorType += "工程数量、";
-                        ResultShow += string.Format("[招标人:{0}]", lstzbs2[kvp.Key].Quantity.ToString().TrimEnd('0').TrimEnd('.')) + ";";
+                        ResultShow += string.Format("[招标人:{0}]", ComFunction.GetQuantity(lstzbs2[kvp.Key].Quantity.ToString())) + ";";
                         ResultSource += string.Format("[投标人:{0}]", quantity) + ";";
                     }
 
