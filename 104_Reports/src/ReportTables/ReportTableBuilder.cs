@@ -81,9 +81,8 @@ namespace ReportTables {
                 // An empty attribute is replaced with a default string before parsing, so only
                 // non-empty text that is not numeric makes double.Parse throw.
                 amount = double.Parse(Convert.ToString((item.GetAttribute(StringResources.GetString(2168)) == "") ? StringResources.GetString(2176) : item.GetAttribute(StringResources.GetString(2168))));
-                // row never changes inside the loop, so this runs for every item and the caption
-                // ends up built from the last item code. Each AddItemRow call also gets the same
-                // row index.
+                // row is 1 only for the first item, so the caption starts from the first item
+                // code.
                 if (row == 1) {
                     caption = StringResources.GetString(4416) + itemCode + StringResources.GetString(4422);
                 }
@@ -91,6 +90,7 @@ namespace ReportTables {
                 // caption keeps only the text added after the loop.
                 total += amount;
                 AddItemRow(pdf, number, row, itemName, itemCode, amount);
+                row++;
                 number++;
             }
             XmlNode summaryNode = cache.ReadNode(StringResources.GetString(4372));
