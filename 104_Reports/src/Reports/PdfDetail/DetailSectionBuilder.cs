@@ -99,8 +99,6 @@ namespace Reports.PdfDetail
 			}
 			o.AddInSection(tab, section);
 			o.NewSectionPage(section);
-			o.AddInSection(tab, section);
-			o.NewSectionPage(section);
 		}
     }
 }
