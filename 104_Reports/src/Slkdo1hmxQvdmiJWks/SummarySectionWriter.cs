@@ -54,7 +54,7 @@ namespace Slkdo1hmxQvdmiJWks
             pdf.SetFont("宋体", 12, 1);
             iTextSharp.text.Phrase phrase = pdf.CreatePhrase("工程名称：");
             pdf.SetFont("宋体", 12);
-            iTextSharp.text.Chunk chunk = pdf.CreateChunk(cache.ReadNode("/data/b/1/dwgc[@ID='" + cache.strDwgcBH + "']/../@名称").ParentNode.Attributes["名称"].Value + "(" + cache.strDwgcMC + ")");
+            iTextSharp.text.Chunk chunk = pdf.CreateChunk(cache.ReadNode("/data/b/1/dwgc[@ID='" + cache.strDwgcBH + "']/../@名称").Value + "(" + cache.strDwgcMC + ")");
             pdf.AddInSection(pdf.AddChunk(phrase, chunk), section);
             pdf.SetFont("宋体", 12, 1);
             phrase = pdf.CreatePhrase("工程编号：");
