@@ -44,8 +44,7 @@ namespace Reports
 				globalCache.strTBDW = elm.GetAttribute("INVITEDCORP_NAME");
 				tzewsj = elm.GetAttribute("INVEST_BIDMONEY");
 				bztf = elm.GetAttribute("BID_BOND");
-				// SCALE feeds both the lot field and the bid price below, so it must hold a
-				// decimal number.
+				// SCALE feeds both the lot field and the bid price below.
 				strBHYSJ = elm.GetAttribute("SCALE");
                 // An empty BID_BOND is left empty, so the date line prints only its label.
                 if (bztf!="")
@@ -164,9 +163,9 @@ namespace Reports
 			cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT," 投标造价：（万元）", 85, pdfGenerate.GetPageSize().Height-230-height-countHeight, 0);
 			
 
-			// Convert.ToDecimal throws FormatException when SCALE is empty or not numeric, and the
-			// page is then not finished.
-			strTemp1=PDFCommon.MoneyChange(Convert.ToDecimal(strBHYSJ));
+			// An empty or non-numeric SCALE leaves the amount in words blank.
+			decimal decBHYSJ;
+			strTemp1=decimal.TryParse(strBHYSJ, out decBHYSJ) ? PDFCommon.MoneyChange(decBHYSJ) : "";
 
 			iStep1=22;
 			pageNumber1 = 0;
