@@ -8,7 +8,7 @@ namespace ElvaLio.BillReports
 {
     /// <summary>
     /// Writes the materials provisional-price sheet: one row per QdxdezjMx with Iszd="true" and
-    /// Delb="3" under the first QdBt.
+    /// Delb="3" under each QdBt with Lb="1".
     /// </summary>
     class tCLZG_New
     {
@@ -56,19 +56,21 @@ namespace ElvaLio.BillReports
             // Set back to the regular weight, since the header left the font bold.
             pdfGenerate.SetFont("宋体", 9);
             xh = 1;
-            // Only the first QdBt is read.
             XmlNode QdBtNode = globalCache.ReadNode_Temp("Dwgcxx/QdXm/QdBt");
 
             // If there is no QdBt, the method returns before the table is added or a new page
             // started, so the section keeps only its title and project line.
             if (QdBtNode == null) return;
             ArrayList qdmxlst = new ArrayList();
-            XmlElement QdBtNodeElement = (XmlElement)QdBtNode;
-            // Rows are written only when this QdBt has Lb="1".
-            if (QdBtNodeElement.GetAttribute("Lb") == "1")
+            foreach (XmlNode btnode in QdBtNode.ParentNode.SelectNodes("QdBt"))
             {
-                GetMXNodeFormBTNode2(pdfGenerate, globalCache, qdmxlst, QdBtNode);
+                XmlElement QdBtNodeElement = (XmlElement)btnode;
+                // Rows are written only for a QdBt with Lb="1".
+                if (QdBtNodeElement.GetAttribute("Lb") == "1")
+                {
+                    GetMXNodeFormBTNode2(pdfGenerate, globalCache, qdmxlst, btnode);
 
+                }
             }
             pdfGenerate.AddInSection(mypdfptable1, sec_Cachedqd);
             pdfGenerate.NewSectionPage(sec_Cachedqd);
