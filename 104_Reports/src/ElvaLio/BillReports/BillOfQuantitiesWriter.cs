@@ -11,8 +11,8 @@ using Microsoft.Practices.EnterpriseLibrary.Data;
 namespace ElvaLio.BillReports
 {
     /// <summary>
-    /// Writes the priced item list section: one table per top-level group under the first QdBt
-    /// node, each closed by a group total row.
+    /// Writes the priced item list section: one table per top-level group under each QdBt node
+    /// with Lb "1", each closed by a group total row.
     /// </summary>
     class BillOfQuantitiesWriter
     {
@@ -69,37 +69,39 @@ namespace ElvaLio.BillReports
             iTextSharp.text.Chunk speChunk = pdfGenerate.CreateChunk(globalCache.strDwgcMC + "(" + globalCache.strDwgcBH + ")");
             pdfGenerate.AddInSection(pdfGenerate.AddChunk(forPhrase, speChunk), subSection);
 
-            // Only the first QdBt node is read, and when it is absent the section keeps its title
-            // and project line but gets no table and no page break.
+            // When there is no QdBt node the section keeps its title and project line but gets no
+            // table and no page break.
             XmlNode node = globalCache.ReadNode_Temp("Dwgcxx/QdXm/QdBt");
             if (node == null)
                 return;
 
             ArrayList gcqdlst = new ArrayList();
-            XmlElement gclele = (XmlElement)node;
-
-            // Groups are written only when the block has Lb "1"; any other value gives a section
-            // with no table.
-            if (gclele.GetAttribute("Lb") == "1")
+            foreach (XmlNode btnode in node.ParentNode.SelectNodes("QdBt"))
             {
-                XmlNodeList djtlist = node.SelectNodes("QdMx");
-                foreach (XmlNode djtnode in djtlist)
+                XmlElement gclele = (XmlElement)btnode;
+
+                // Groups are written only from a block with Lb "1"; any other value adds no table.
+                if (gclele.GetAttribute("Lb") == "1")
                 {
-                    XmlElement djtele = (XmlElement)djtnode;
+                    XmlNodeList djtlist = btnode.SelectNodes("QdMx");
+                    foreach (XmlNode djtnode in djtlist)
+                    {
+                        XmlElement djtele = (XmlElement)djtnode;
 
-                    // A new table is built for each group, so its header, rows and total all go to
-                    // that table before it is added to the section.
-                    PdfPTable tb = TableHeader(pdfGenerate, globalCache, djtele.GetAttribute("Name"));
-                    pdfGenerate.SetFont("宋体", 9f);
+                        // A new table is built for each group, so its header, rows and total all go to
+                        // that table before it is added to the section.
+                        PdfPTable tb = TableHeader(pdfGenerate, globalCache, djtele.GetAttribute("Name"));
+                        pdfGenerate.SetFont("宋体", 9f);
 
-                    // Writes every item under the group at any depth, parent rows before their
-                    // children.
-                    GetMXNodeFormBTNode2(pdfGenerate, globalCache, gcqdlst, djtnode);
+                        // Writes every item under the group at any depth, parent rows before their
+                        // children.
+                        GetMXNodeFormBTNode2(pdfGenerate, globalCache, gcqdlst, djtnode);
 
-                    // The total row spans all six columns and takes Zhhj from the group element,
-                    // not from a sum of the rows above it.
-                    pdfGenerate.AddToCell2(djtele.GetAttribute("Name") + "  合计   人民币 " + PDFGenerate.ConvertJE(djtele.GetAttribute("Zhhj")) + " 元", 1, 6);
-                    pdfGenerate.AddInSection(tb, subSection);
+                        // The total row spans all six columns and takes Zhhj from the group element,
+                        // not from a sum of the rows above it.
+                        pdfGenerate.AddToCell2(djtele.GetAttribute("Name") + "  合计   人民币 " + PDFGenerate.ConvertJE(djtele.GetAttribute("Zhhj")) + " 元", 1, 6);
+                        pdfGenerate.AddInSection(tb, subSection);
+                    }
                 }
             }
             pdfGenerate.NewSectionPage(subSection);

@@ -97,8 +97,7 @@ namespace ElvaLio.BillReports
             pdfGenerate.SetFont("宋体", 9f);
             ArrayList qdrcjlst = new ArrayList();
             int xh = 1;
-            // Unlike the item list, every QdBt block with Lb "1" is scanned here, not only the
-            // first.
+            // Every QdBt block with Lb "1" is scanned, as in the item list.
             XmlNodeList allbtlst = globalCache.doc_temp.SelectNodes("Dwgcxx/QdXm/QdBt");
             for (int j = 0; j < allbtlst.Count; j++)
             {
