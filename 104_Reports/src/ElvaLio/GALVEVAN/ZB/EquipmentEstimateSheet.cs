@@ -8,7 +8,7 @@ namespace ElvaLio.GALVEVAN.ZB
 {
     /// <summary>
     /// Writes the engineering-equipment provisional-price sheet: one row per QdxdezjMx marked
-    /// Iszd="true" with Delb="5", found anywhere under the first QdBt.
+    /// Iszd="true" with Delb="5", found anywhere under each QdBt with Lb="1".
     /// </summary>
     class EquipmentEstimateSheet
     {
@@ -59,16 +59,18 @@ namespace ElvaLio.GALVEVAN.ZB
             pdfGenerate.SetFont("宋体", 9);
             // Reset so numbering starts at 1 on every run of this sheet.
             xh = 1;
-            // Only the first QdBt is read; a null result here fails at the attribute read below.
+            // A null result here fails at the parent read below.
             XmlNode QdBtNode = globalCache.ReadNode_Temp("Dwgcxx/QdXm/QdBt");
             ArrayList qdmxlst = new ArrayList();
-            XmlElement QdBtNodeElement = (XmlElement)QdBtNode;
-            // Only a QdBt with Lb="1" is scanned; any other value yields a table with the header
-            // only.
-            if (QdBtNodeElement.GetAttribute("Lb") == "1")
+            foreach (XmlNode btnode in QdBtNode.ParentNode.SelectNodes("QdBt"))
             {
-                GetMXNodeFormBTNode(pdfGenerate, globalCache, qdmxlst, QdBtNode);
+                XmlElement QdBtNodeElement = (XmlElement)btnode;
+                // Only a QdBt with Lb="1" is scanned; with none the table has the header only.
+                if (QdBtNodeElement.GetAttribute("Lb") == "1")
+                {
+                    GetMXNodeFormBTNode(pdfGenerate, globalCache, qdmxlst, btnode);
 
+                }
             }
             // The table is added to the section only after all rows are written.
             pdfGenerate.AddInSection(mypdfptable1, sec_Cachedqd);
