@@ -44,9 +44,12 @@ namespace ElvaLio.GALVEVAN.ZB
 
             XmlNode node = globalCache.ReadNode_Temp("Dwgcxx/QdXm/QdBt");
             ArrayList arList = new ArrayList();
-            XmlElement eleXm = (XmlElement)node;
-            if (eleXm.GetAttribute("Lb") == "1")
-                GetMXNodeFormBTNode(pdfGenerate, globalCache, arList, node);
+            foreach (XmlNode btnode in node.ParentNode.SelectNodes("QdBt"))
+            {
+                XmlElement eleXm = (XmlElement)btnode;
+                if (eleXm.GetAttribute("Lb") == "1")
+                    GetMXNodeFormBTNode(pdfGenerate, globalCache, arList, btnode);
+            }
             pdfGenerate.AddInSection(tableheader, section);
             pdfGenerate.NewSectionPage(section);
         }
