@@ -43,17 +43,20 @@ namespace ElvaLio.GALVEVAN.ZB
 
             XmlNode node = globalCache.ReadNode_Temp("Dwgcxx/QdXm/QdBt");
             ArrayList arList = new ArrayList();
-            XmlElement eleXm = (XmlElement)node;
-            if (eleXm.GetAttribute("Lb") == "1")
+            foreach (XmlNode btnode in node.ParentNode.SelectNodes("QdBt"))
             {
-
-                foreach (XmlNode nodeA in node.SelectNodes("QdMx"))
+                XmlElement eleXm = (XmlElement)btnode;
+                if (eleXm.GetAttribute("Lb") == "1")
                 {
-                    XmlElement eleqdmx = (XmlElement)nodeA;
-                    PdfPTable tableheader = TableHeader(pdfGenerate, eleqdmx.GetAttribute("Name"));
-                    GetMXNodeFormBTNode2(pdfGenerate, globalCache, arList, nodeA);
-                    pdfGenerate.AddToCell2(eleqdmx.GetAttribute("Name") + "  合计   人民币 " + PDFGenerate.ConvertJE(eleqdmx.GetAttribute("Zhhj")) + " 元", 1, 6);
-                    pdfGenerate.AddInSection(tableheader, section);
+
+                    foreach (XmlNode nodeA in btnode.SelectNodes("QdMx"))
+                    {
+                        XmlElement eleqdmx = (XmlElement)nodeA;
+                        PdfPTable tableheader = TableHeader(pdfGenerate, eleqdmx.GetAttribute("Name"));
+                        GetMXNodeFormBTNode2(pdfGenerate, globalCache, arList, nodeA);
+                        pdfGenerate.AddToCell2(eleqdmx.GetAttribute("Name") + "  合计   人民币 " + PDFGenerate.ConvertJE(eleqdmx.GetAttribute("Zhhj")) + " 元", 1, 6);
+                        pdfGenerate.AddInSection(tableheader, section);
+                    }
                 }
             }
 
