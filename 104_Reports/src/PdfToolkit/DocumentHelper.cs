@@ -99,6 +99,8 @@ namespace PdfToolkit
 					// so pages of other sizes are not rescaled.
 					content.AddTemplate(page, 0f, 0f);
 				}
+				writer.FreeReader(reader);
+				reader.Close();
 			}
 			document.Close();
 		}
