@@ -383,10 +383,6 @@ namespace ReportExport
                 // failure path, where this line is skipped.
                 connection.Close();
             }
-            catch
-            {
-
-            }
             finally
             {
                 // The State check keeps Close from running again when the connection was never
