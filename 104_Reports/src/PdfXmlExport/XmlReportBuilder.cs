@@ -402,12 +402,9 @@ namespace PdfXmlExport
                 adapter = new OleDbDataAdapter(query, connection);
                 adapter.Fill(this.dataSet, StringLookup.tp(360114));
 
-                // When a query throws, the remaining queries are skipped, and only the tables
-                // filled before it stay in dataSet.
+                // When a query throws, the remaining queries are skipped and the exception goes on
+                // to the caller.
                 connection.Close();
-            }
-            catch
-            {
             }
             finally
             {
