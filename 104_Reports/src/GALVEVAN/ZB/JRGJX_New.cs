@@ -85,7 +85,7 @@ namespace GALVEVAN.ZB
             }
             
             pdfGenerate.AddToCell2("", 1, 5);
-            pdfGenerate.AddToCell2_Right("", 1, 1);//合计
+            pdfGenerate.AddToCell2_Right(Alvorio.ZTB.Core.PDFGenerate.ConvertJE(aa.ToString()), 1, 1);//合计
             
             pdfGenerate.AddInSection(qdJrgclTable, SmbgcClTab);
             pdfGenerate.NewSectionPage(SmbgcClTab);
