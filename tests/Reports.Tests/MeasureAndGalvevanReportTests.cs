@@ -1,0 +1,146 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Text;
+using System.Text.RegularExpressions;
+using Alvorio.ZTB.Core;
+using UglyToad.PdfPig;
+using Xunit;
+
+namespace Reports.Tests
+{
+    /// <summary>
+    /// The measure lists (FbfxReports.Csxm1Section/Csxm2Section) and the GALVEVAN tender
+    /// tables (GALVEVAN.ZB), each written from a made XML as the ElvaLio drivers join a
+    /// section writer (the writer fills cache.chap, then the chapter is added) and read back
+    /// with PdfPig.
+    /// </summary>
+    [Collection("iTextSharp")]
+    public class MeasureAndGalvevanReportTests
+    {
+        /// <summary>Writes the PDF with <paramref name="write"/> and gives the text of all pages, spaces dropped.</summary>
+        private static string WritePdf(string xml, Action<PDFGenerate, ElvaLio.GlobalCache> write)
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "reports-tests-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            string xmlPath = Path.Combine(dir, "in.xml");
+            string pdfPath = Path.Combine(dir, "out.pdf");
+            File.WriteAllText(xmlPath, xml, Encoding.UTF8);
+            ElvaLio.GlobalCache cache = new ElvaLio.GlobalCache();
+            cache.strXMMC = "Project X";
+            cache.strDwgcMC = "Unit A";
+            PDFGenerate pdf = new PDFGenerate();
+            FileStream fs;
+            pdf.NewDocumentFor416(pdfPath, out fs);
+            try
+            {
+                pdf.OpenPdf();
+                cache.strXml = xmlPath;
+                cache.InitXML(xmlPath);
+                cache.chap = pdf.CreateChapter("T");
+                write(pdf, cache);
+            }
+            catch
+            {
+                fs.Close();
+                throw;
+            }
+            pdf.ClosePdf();
+            fs.Close();
+            using (PdfDocument doc = PdfDocument.Open(pdfPath))
+            {
+                string text = string.Join("\n", doc.GetPages().Select(p => p.Text.Replace(" ", "")));
+                Directory.Delete(dir, true);
+                return text;
+            }
+        }
+
+        private static int Count(string text, string word)
+        {
+            return Regex.Matches(text, Regex.Escape(word)).Count;
+        }
+
+        /// <summary>
+        /// The material list (Csxm1Section) lists each end node (ISEND='1') once, and the
+        /// quantity list (Csxm2Section) each other node once, however deep the tree.
+        /// </summary>
+        [Fact]
+        public void MeasureListsListEachNodeOnce()
+        {
+            string xml = "<Root><MATERIALLIST>" +
+                         "<LISTDETAILNAME ISEND=\"0\" NAME=\"GroupA\" UNIT=\"m\" COUNT=\"2\">" +
+                         "<LISTDETAILNAME ISEND=\"1\" NAME=\"MatOne\" />" +
+                         "<LISTDETAILNAME ISEND=\"1\" NAME=\"MatTwo\" />" +
+                         "</LISTDETAILNAME></MATERIALLIST></Root>";
+            string text = WritePdf(xml, (pdf, cache) =>
+            {
+                FbfxReports.Csxm1Section.WriteCsxm1(pdf, cache);
+                FbfxReports.Csxm2Section.WriteCsxm2(pdf, cache);
+                pdf.AddInChapter(cache.chap, true);
+            });
+            Assert.Equal(1, Count(text, "MatOne"));
+            Assert.Equal(1, Count(text, "MatTwo"));
+            Assert.Equal(1, Count(text, "GroupA"));
+        }
+
+        /// <summary>
+        /// The material table (GALVEVAN.ZB.CLZG_New) lists the marked items of a file that has
+        /// sub-projects.
+        /// </summary>
+        [Fact]
+        public void MaterialTableListsTheMarkedItems()
+        {
+            string xml = "<材料主管 subxms_count=\"1\">" +
+                         "<合同备工备料 ormcl=\"1\" lrfa=\"1\" sjpfwh=\"Steel\" jldw=\"t\" jglrtz=\"2.5\" bghtj=\"7\" wcgcl=\"3\" bz=\"note\" />" +
+                         "<合同备工备料 ormcl=\"0\" lrfa=\"1\" sjpfwh=\"Skipped\" />" +
+                         "</材料主管>";
+            string text = WritePdf(xml, (pdf, cache) =>
+            {
+                GALVEVAN.ZB.CLZG_New.WriteClzg(pdf, cache);
+                pdf.AddInChapter(cache.chap, true);
+            });
+            Assert.Contains("1Steelt2.507.003.00note", text);
+            Assert.DoesNotContain("Skipped", text);
+        }
+
+        /// <summary>
+        /// The other-costs table (GALVEVAN.ZB.JRG_New) shows each fee's amount under the amount
+        /// column, and its total row adds them up.
+        /// </summary>
+        [Fact]
+        public void OtherCostsTableTotalsTheAmounts()
+        {
+            string xml = "<ExchangeData><ExchangeDataInfo><工程项目列表>" +
+                         "<P Type=\"分部工程\">" +
+                         "<工程量清单单位工程列表 工程名称=\"FeeOne\" 金额=\"10.5\" 备注=\"remark\" />" +
+                         "<工程量清单单位工程列表 工程名称=\"FeeTwo\" 金额=\"4\" />" +
+                         "</P></工程项目列表></ExchangeDataInfo></ExchangeData>";
+            string text = WritePdf(xml, (pdf, cache) =>
+            {
+                GALVEVAN.ZB.JRG_New.WriteJrg(pdf, cache);
+                pdf.AddInChapter(cache.chap, true);
+            });
+            Assert.Contains("FeeOne10.50", text);
+            Assert.Contains("FeeTwo4.00", text);
+            Assert.Contains("分部工程合计14.50", text);
+        }
+
+        /// <summary>
+        /// The unit summary (GALVEVAN.ZB.SummaryReport): the contract/change column of a unit
+        /// adds its contract and change items, as the total row does.
+        /// </summary>
+        [Fact]
+        public void UnitSummaryAddsContractAndChangeItems()
+        {
+            string xml = "<单位工程划分 dwgcmc=\"UnitOne\">" +
+                         "<初设审批><I lbmc=\"施工费\" yhhzbjeno=\"100.1\" /><I lbmc=\"监理费\" yhhzbjeno=\"10.2\" /></初设审批>" +
+                         "<批复 />" +
+                         "<合同备工备料 lbmc=\"综合其它费用\" yhhzbjeno=\"5.25\" />" +
+                         "<变更备工备料 lbmc=\"综合其它费用\" yhhzbjeno=\"3.5\" />" +
+                         "</单位工程划分>";
+            string text = WritePdf(xml, (pdf, cache) => GALVEVAN.ZB.SummaryReport.WriteDwhz(pdf, cache));
+            Assert.Contains("1UnitOne100.108.7510.2", text);
+            Assert.Contains("总计100.108.7510.2", text);
+        }
+    }
+}
