@@ -81,7 +81,7 @@ namespace SpendingReports {
 
             i.SetFont(StringResources.GetString(2080), 9);
 
-            DataTable dt = ReportQueries.ExecuteQuery(o, StringResources.GetString(168076) + o.strDwgcBH + StringResources.GetString(164476));
+            DataTable dt = ReportQueries.ExecuteQuery(o, StringResources.GetString(168076) + (o.strDwgcBH ?? "").Replace("'", "''") + StringResources.GetString(164476));
 
             foreach (DataRow dr in dt.Rows) {
                 strCode = dr[StringResources.GetString(11222)].ToString();
