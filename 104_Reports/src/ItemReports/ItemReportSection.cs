@@ -44,7 +44,7 @@ namespace ItemReports {
 
             i.SetFont(StringResources.GetString(2080), 9);
 
-            DataTable dt = ReportQueries.ExecuteQuery(o, StringResources.GetString(166696) + o.strDwgcBH + StringResources.GetString(166986));
+            DataTable dt = ReportQueries.ExecuteQuery(o, StringResources.GetString(166696) + (o.strDwgcBH ?? "").Replace("'", "''") + StringResources.GetString(166986));
 
             foreach (DataRow dr in dt.Rows) {
                 strBH = dr[StringResources.GetString(3710)].ToString();
