@@ -38,7 +38,7 @@ namespace ContactReports {
 
             i.SetFont(StringResources.GetString(2080), 9);
 
-            DataTable dt = ReportQueries.ExecuteQuery(o, StringResources.GetString(166696) + o.strDwgcBH + StringResources.GetString(166762));
+            DataTable dt = ReportQueries.ExecuteQuery(o, StringResources.GetString(166696) + (o.strDwgcBH ?? "").Replace("'", "''") + StringResources.GetString(166762));
 
             foreach (DataRow dr in dt.Rows) {
                 strProject = dr[StringResources.GetString(3710)].ToString();
