@@ -33,7 +33,7 @@ namespace Reports.Pdf
             // description value is created without it.
             pdf.SetFont(global::StringTable.StringTable.Get(320), 9f, 1);
             float[] array = new float[] { 2f, 4f, 2f, 2f, 2f, 2f };
-            PdfPTable pdfPTable_Bus = pdf.CreatePDFTable(7, array);
+            PdfPTable pdfPTable_Bus = pdf.CreatePDFTable(6, array);
             // iTextSharp repeats the first row at the top of each page when the table runs over a
             // page break, so the first row added must be the one meant to repeat.
             pdfPTable_Bus.HeaderRows = 1;
@@ -45,7 +45,7 @@ namespace Reports.Pdf
             // then written blank.
             foreach (XmlElement xmlElement2 in node.SelectNodes(global::StringTable.StringTable.Get(18328)))
             {
-                text2 += xmlElement.GetAttribute(global::StringTable.StringTable.Get(6236));
+                text2 = xmlElement.GetAttribute(global::StringTable.StringTable.Get(6236));
             }
             pdfPTable_Des.AddCell(pdf.CreateCell2(global::StringTable.StringTable.Get(18388)));
             pdf.SetFont(global::StringTable.StringTable.Get(320), 9f);
