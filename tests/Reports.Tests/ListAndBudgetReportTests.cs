@@ -1,0 +1,136 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Text;
+using Alvorio.ZTB.Core;
+using UglyToad.PdfPig;
+using Xunit;
+
+namespace Reports.Tests
+{
+    /// <summary>
+    /// List and cover writers of 104, each written from a made bid XML as the ElvaLio drivers
+    /// drive them, and read back with PdfPig: the values land under their own headings, and a
+    /// cover whose fields sit on the element carrying iVerID is written.
+    /// </summary>
+    [Collection("iTextSharp")]
+    public class ListAndBudgetReportTests
+    {
+        /// <summary>Writes the PDF with <paramref name="write"/> and gives the text of each page (as ReportFamilyTests).</summary>
+        private static string[] WritePdf(string bidXml, Action<PDFGenerate, ElvaLio.GlobalCache> write)
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "reports-tests-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            string xmlPath = Path.Combine(dir, "bid.xml");
+            string pdfPath = Path.Combine(dir, "out.pdf");
+            File.WriteAllText(xmlPath, bidXml, Encoding.UTF8);
+            ElvaLio.GlobalCache cache = new ElvaLio.GlobalCache();
+            cache.strXMMC = "Project X";
+            cache.strDwgcMC = "Unit A";
+            cache.strDwgcBH = "U-1";
+            PDFGenerate pdf = new PDFGenerate();
+            FileStream fs;
+            pdf.NewDocumentFor416(pdfPath, out fs);
+            try
+            {
+                pdf.OpenPdf();
+                cache.strXml = xmlPath;
+                cache.InitXML(xmlPath);
+                cache.chap = pdf.CreateChapter("T");
+                write(pdf, cache);
+            }
+            catch
+            {
+                fs.Close();
+                throw;
+            }
+            pdf.ClosePdf();
+            fs.Close();
+            using (PdfDocument doc = PdfDocument.Open(pdfPath))
+            {
+                string[] pages = doc.GetPages().Select(p => p.Text.Replace(" ", "")).ToArray();
+                Directory.Delete(dir, true);
+                return pages;
+            }
+        }
+
+        /// <summary>
+        /// The equipment provisional-price table (PdfExport.GcsbzgReport): each row gives its
+        /// number, unit name and unit code, then labour, material and machine cost under their
+        /// own headings, with the last column (other direct cost) blank.
+        /// </summary>
+        [Fact]
+        public void ProvisionalPriceTablePutsEachCostUnderItsHeading()
+        {
+            string xml = "<分部分项工程量清单与计价表><暂估单价表>" +
+                         "<暂估单价表 _F3=\"1\" DWMC=\"Pump\" DWBH=\"P-7\" RGF=\"10\" CLF=\"20.5\" JXF=\"3\" />" +
+                         "</暂估单价表></分部分项工程量清单与计价表>";
+            string[] pages = WritePdf(xml, (pdf, cache) =>
+            {
+                global::PdfExport.GcsbzgReport.WriteReportSection(pdf, cache);
+                pdf.AddInChapter(cache.chap, true);
+            });
+            string text = string.Join("\n", pages);
+            Assert.Contains("其他直接费1PumpP-710.0020.503.00", text);
+        }
+
+        /// <summary>
+        /// The breakdown of mode three (Nv3jMDk72OQatj511l.BreakdownSectionBuilder, which adds its
+        /// chapter itself): each division and item row starts with its running number, then the
+        /// project, unit, division and item names under their headings.
+        /// </summary>
+        [Fact]
+        public void BreakdownNumbersEachRowAndKeepsTheNamesUnderTheirHeadings()
+        {
+            string xml = "<ROOT><TELLANOCreateParam><工程造价汇总><ALL>" +
+                         "<fbgcmc gcxmmc=\"Harbour\" dwgcmc=\"Quay\" fbgcmc=\"Earthwork\">" +
+                         "<item gcxmmc=\"Harbour\" dwgcmc=\"Quay\" fbgcmc=\"Earthwork\" fxgcmc=\"Dig\" gldj=\"12\" bz=\"n\" />" +
+                         "</fbgcmc></ALL></工程造价汇总></TELLANOCreateParam></ROOT>";
+            string[] pages = WritePdf(xml, (pdf, cache) =>
+            {
+                Type writer = typeof(ElvaLio.GlobalCache).Assembly.GetType("Nv3jMDk72OQatj511l.BreakdownSectionBuilder", true);
+                writer.GetMethod("WriteSection", BindingFlags.Public | BindingFlags.Static).Invoke(null, new object[] { pdf, cache });
+            });
+            string text = string.Join("\n", pages);
+            Assert.Contains("备注1HarbourQuayEarthwork", text);
+            Assert.Contains("2HarbourQuayEarthworkDig", text);
+        }
+
+        /// <summary>
+        /// The project overview list (ListReport.ListSectionWriter): the header fills all seven
+        /// columns, so the one item's row (number, text, masked amounts) is written in full.
+        /// </summary>
+        [Fact]
+        public void OverviewListWritesTheItemRowUnderAFullHeader()
+        {
+            string xml = "<root><base><bizItem txt=\"Quay wall\" /></base></root>";
+            string[] pages = WritePdf(xml, (pdf, cache) =>
+            {
+                Type writer = typeof(ElvaLio.GlobalCache).Assembly.GetType("ListReport.ListSectionWriter", true);
+                writer.GetMethod("WriteListSection", BindingFlags.Public | BindingFlags.Static).Invoke(null, new object[] { pdf, cache });
+                pdf.AddInChapter(cache.chap, true);
+            });
+            string text = string.Join("\n", pages);
+            Assert.Contains("1Quaywall" + string.Concat(Enumerable.Repeat("************", 4)), text);
+        }
+
+        /// <summary>
+        /// The bid document cover (Pdf.Reports.tCover_DL) takes the bidding unit from the element
+        /// that carries iVerID and the tenderer, address, bidder and date from the first page's
+        /// column.
+        /// </summary>
+        [Fact]
+        public void CoverTakesItsFieldsFromTheElementCarryingIVerID()
+        {
+            string xml = "<Root><Bid iVerID=\"1\" strCbdwmc=\"HarbourLot\" />" +
+                         "<col strqz=\"第1页\"><dt strZbrmc=\"CityPort\" strZbrdz=\"DockRoad\" strTbrmc=\"AcmeBuild\" bidEndTime=\"2024-05-06\" /></col></Root>";
+            string[] pages = WritePdf(xml, (pdf, cache) => global::Pdf.Reports.tCover_DL.WriteCover(pdf, cache));
+            string text = string.Join("\n", pages);
+            Assert.Contains("HarbourLot", text);
+            Assert.Contains("CityPort", text);
+            Assert.Contains("AcmeBuild", text);
+            Assert.Contains("2024年05月06日", text);
+        }
+    }
+}
