@@ -43,6 +43,7 @@ namespace PdfTools
 
                 string name = "";//当前节点名
                 bool isExceptNode = false;//当前节点是否是要排除的节点
+                int nestedDepth = 0;//open child elements inside the excluded node
 
                 //创建memerystream对象
                 MemoryStream memStream = new MemoryStream();
@@ -58,7 +59,7 @@ namespace PdfTools
                     {
                         name = reader.Name;
                         //if a parent node is exceptional, all child nodes are also exceptional
-                        if (isExceptNode) continue;
+                        if (isExceptNode) { if (!reader.IsEmptyElement) nestedDepth++; continue; }
                         if (exceptNode.Contains(name))
                         {
                             isExceptNode = true;//需要排除的节点
@@ -86,6 +87,7 @@ namespace PdfTools
                     else if (reader.NodeType == XmlNodeType.EndElement)
                     {
                         name = reader.Name;
+                        if (isExceptNode && nestedDepth > 0) { nestedDepth--; continue; }
                         // The flag is cleared on the excluded element's end tag before the skip
                         // check, so its end tag is written to match its start tag.
                         if (exceptNode.Contains(name))
