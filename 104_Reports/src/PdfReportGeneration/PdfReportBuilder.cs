@@ -143,7 +143,7 @@ namespace PdfReportGeneration
                             // finish writing into the stream while it is still open. This block
                             // runs on both success and failure.
                             _pdfCreate.ClosePdf();
-                             _pdfFileStream.Close();
+                             if (_pdfFileStream != null) _pdfFileStream.Close();
                         }
                         break;
                     }
@@ -203,7 +203,7 @@ namespace PdfReportGeneration
                         finally
                         {
                             _pdfCreate.ClosePdf();
-                            _pdfFileStream.Close();
+                            if (_pdfFileStream != null) _pdfFileStream.Close();
                         }
                         break;
                     }
@@ -264,7 +264,7 @@ namespace PdfReportGeneration
                         finally
                         {
                             _pdfCreate.ClosePdf();
-                             _pdfFileStream.Close();
+                             if (_pdfFileStream != null) _pdfFileStream.Close();
                         }
                         break;
                     }
@@ -347,7 +347,7 @@ namespace PdfReportGeneration
                         {
                             _pdfCreate.ClosePdf();
 
-                            fs.Close();
+                            if (fs != null) fs.Close();
                         }
                         break;
                     }
@@ -414,7 +414,7 @@ namespace PdfReportGeneration
                         {
                             _pdfCreate.ClosePdf();
 
-                            fs.Close();
+                            if (fs != null) fs.Close();
                         }
                         break;
                     }
@@ -478,7 +478,7 @@ namespace PdfReportGeneration
                         {
                             _pdfCreate.ClosePdf();
 
-                            fs.Close();
+                            if (fs != null) fs.Close();
                         }
 
                         break;
@@ -561,7 +561,7 @@ namespace PdfReportGeneration
                         finally
                         {
                             _pdfCreate.ClosePdf();
-                             _pdfFileStream.Close();
+                             if (_pdfFileStream != null) _pdfFileStream.Close();
                         }
                         break;
                     }
@@ -626,7 +626,7 @@ namespace PdfReportGeneration
                         finally
                         {
                             _pdfCreate.ClosePdf();
-                             _pdfFileStream.Close();
+                             if (_pdfFileStream != null) _pdfFileStream.Close();
                         }
                         break;
                     }
@@ -692,7 +692,7 @@ namespace PdfReportGeneration
                         finally
                         {
                             _pdfCreate.ClosePdf();
-                             _pdfFileStream.Close();
+                             if (_pdfFileStream != null) _pdfFileStream.Close();
                         }
                         break;
                     }
