@@ -40,20 +40,22 @@ namespace CynonexPdfExport
         }
         /// <summary>
         /// Only two document-type values produce output. Any other value returns without creating
-        /// or opening a file. The XML at xmlPath is parsed first in every case, so it must be
-        /// readable whatever the type.
+        /// or opening a file. The XML at xmlPath is parsed first, unless xmlPath is the finished
+        /// PDF that the tender branch merges.
         /// </summary>
         public void WritePdf(string docType, string xmlPath, string extraPath, string secondPdfPath, string firstPdfPath, PDFGenerate pdf, ElvaLio.GlobalCache cache)
         {
-            XPathDocument xpathDoc = new XPathDocument(xmlPath);
-            XPathNavigator navigator = xpathDoc.CreateNavigator();
+            XPathDocument xpathDoc = null;
+            if (!xmlPath.EndsWith(H1344CvQoskluUm9Ik.fefIMy6CSAZ6Xmeo0Y.G9uKGKyk5M(5846)))
+                xpathDoc = new XPathDocument(xmlPath);
+            XPathNavigator navigator = xpathDoc == null ? null : xpathDoc.CreateNavigator();
             string rootPath = "";
             // The root prefix depends on which layout the file uses. If the first path selects at
             // least one node it becomes the prefix, and otherwise the second one does. Every later
             // ReadNode and ReadNodes call adds this prefix, so both layouts are handled by the
             // same lookups.
-            XPathNodeIterator iterator = navigator.Select(H1344CvQoskluUm9Ik.fefIMy6CSAZ6Xmeo0Y.G9uKGKyk5M(52712));
-            if (iterator.Count > 0)
+            XPathNodeIterator iterator = navigator == null ? null : navigator.Select(H1344CvQoskluUm9Ik.fefIMy6CSAZ6Xmeo0Y.G9uKGKyk5M(52712));
+            if (iterator != null && iterator.Count > 0)
                 rootPath = H1344CvQoskluUm9Ik.fefIMy6CSAZ6Xmeo0Y.G9uKGKyk5M(52712);
             else
                 rootPath = H1344CvQoskluUm9Ik.fefIMy6CSAZ6Xmeo0Y.G9uKGKyk5M(85562);
@@ -309,11 +311,13 @@ namespace CynonexPdfExport
         /// </summary>
         public void WritePdfOld(string docType, string xmlPath, string extraPath, string secondPdfPath, string firstPdfPath, PDFGenerate pdf, ElvaLio.GlobalCache cache)
         {
-            XPathDocument xpathDoc = new XPathDocument(xmlPath);
-            XPathNavigator navigator = xpathDoc.CreateNavigator();
+            XPathDocument xpathDoc = null;
+            if (!xmlPath.EndsWith(H1344CvQoskluUm9Ik.fefIMy6CSAZ6Xmeo0Y.G9uKGKyk5M(5846)))
+                xpathDoc = new XPathDocument(xmlPath);
+            XPathNavigator navigator = xpathDoc == null ? null : xpathDoc.CreateNavigator();
             string rootPath = "";
-            XPathNodeIterator iterator = navigator.Select(H1344CvQoskluUm9Ik.fefIMy6CSAZ6Xmeo0Y.G9uKGKyk5M(52712));
-            if (iterator.Count > 0)
+            XPathNodeIterator iterator = navigator == null ? null : navigator.Select(H1344CvQoskluUm9Ik.fefIMy6CSAZ6Xmeo0Y.G9uKGKyk5M(52712));
+            if (iterator != null && iterator.Count > 0)
                 rootPath = H1344CvQoskluUm9Ik.fefIMy6CSAZ6Xmeo0Y.G9uKGKyk5M(52712);
             else
                 rootPath = H1344CvQoskluUm9Ik.fefIMy6CSAZ6Xmeo0Y.G9uKGKyk5M(85562);
