@@ -43,10 +43,15 @@ internal class ListReportGenerator
 			MessageBox.Show(ex.ToString());
 			return;
 		}
-		// The file is closed only after the chapter is added; a DocumentException skips closing
-		// and the report.
-		obj.ClosePdf();
-		fileStream.Close();
+		finally
+		{
+			// The file is closed after the chapter is added, and also on a DocumentException,
+			// which skips only the report.
+			if (obj.Pdfwriter != null)
+				obj.ClosePdf();
+			if (fileStream != null)
+				fileStream.Close();
+		}
 		// Progress 100 tells the owning dialog the goods-list section is finished.
 		ReportProgress(100, LocalizedText.MuV2yQci95(118776), "");
 	}
