@@ -42,7 +42,7 @@ namespace Reports.Export
             {
 
                 // fs is set through the out parameter; when the writer comes back null, the method
-                // returns before opening or closing anything.
+                // returns before opening anything, and only fs is closed.
                 pg.Pdfwriter = pg.NewDocumentFor416(gc.strPath, out fs);
                 if (pg.Pdfwriter == null)
                 {
@@ -67,15 +67,18 @@ namespace Reports.Export
             }
             catch (DocumentException ex)
             {
-                // On a DocumentException the method returns before ClosePdf, so the PDF is left
-                // unfinished and no progress is reported.
+                // On a DocumentException the PDF is closed below but no progress is reported.
                 MessageBox.Show(ex.ToString());
                 return;
             }
-
-            // The document has to be closed before the stream, otherwise the file is incomplete.
-            pg.ClosePdf();// 关闭document以后才能看到pdf文件
-            fs.Close();
+            finally
+            {
+                // The document has to be closed before the stream, otherwise the file is incomplete.
+                if (pg.Pdfwriter != null)
+                    pg.ClosePdf();// 关闭document以后才能看到pdf文件
+                if (fs != null)
+                    fs.Close();
+            }
 
             ReportProgress(100, "生成成功", "");
 
