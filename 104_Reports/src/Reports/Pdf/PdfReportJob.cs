@@ -54,14 +54,18 @@ namespace Reports.Pdf
             {
                 DocumentException ex = exception;
                 MessageBox.Show((ex.ToString()));
-                // This returns before ClosePdf and before any progress is reported.
+                // This returns before any progress is reported; the finally block still closes the PDF.
                 return;
             }
-
-            // The document is closed before its file stream, then completion is reported at 100
-            // percent.
-            generator.ClosePdf();
-            stream.Close();
+            finally
+            {
+                // The document is closed before its file stream, then completion is reported at 100
+                // percent.
+                if (generator.Pdfwriter != null)
+                    generator.ClosePdf();
+                if (stream != null)
+                    stream.Close();
+            }
             ReportProgress(100, StringResources.GetString(3344), "");
         }
 
