@@ -47,10 +47,14 @@ namespace PdfReports
                 MessageBox.Show(de.ToString());
                 return;
             }
-
-            // Closing the PDF before the stream lets the document finish writing to it.
-            pdf.ClosePdf();
-            stream.Close();
+            finally
+            {
+                // Closing the PDF before the stream lets the document finish writing to it.
+                if (pdf.Pdfwriter != null)
+                    pdf.ClosePdf();
+                if (stream != null)
+                    stream.Close();
+            }
             // Progress is only reported at 100 once the file has been closed.
             ReportProgress(100, "报表生成成功", "");
         }
