@@ -44,7 +44,7 @@ namespace PdfReports
             try
             {
                 // A null writer means no document was opened. The method returns before OpenPdf,
-                // so no stream is closed and the progress display is not reset.
+                // and the progress display is not reset.
                 pdfGenerate.Pdfwriter = pdfGenerate.NewDocumentFor416(globalCache.strPath, out objPDFStream416);
                 if (pdfGenerate.Pdfwriter == null)
                 {
@@ -70,17 +70,21 @@ namespace PdfReports
             }
             catch (DocumentException de)
             {
-                // On a DocumentException the method returns before ClosePdf, so the stream stays
-                // open and the progress display is not reset. Only DocumentException is caught
+                // On a DocumentException the method returns after the finally block closes the
+                // PDF, and the progress display is not reset. Only DocumentException is caught
                 // here. Any other exception reaches the caller.
                 System.Windows.Forms.MessageBox.Show(de.ToString());
                 return;
             }
-
-            // The document must be closed before the stream. Closing the document flushes the
-            // remaining PDF content into the stream.
-            pdfGenerate.ClosePdf();
-            objPDFStream416.Close();
+            finally
+            {
+                // The document must be closed before the stream. Closing the document flushes the
+                // remaining PDF content into the stream.
+                if (pdfGenerate.Pdfwriter != null)
+                    pdfGenerate.ClosePdf();
+                if (objPDFStream416 != null)
+                    objPDFStream416.Close();
+            }
 
             //还原进度条
             SetMyProgress(100, "", "");
@@ -127,9 +131,13 @@ namespace PdfReports
                 System.Windows.Forms.MessageBox.Show(de.ToString());
                 return;
             }
-
-            pdfGenerate.ClosePdf();
-            objPDFStream.Close();
+            finally
+            {
+                if (pdfGenerate.Pdfwriter != null)
+                    pdfGenerate.ClosePdf();
+                if (objPDFStream != null)
+                    objPDFStream.Close();
+            }
 
             //还原进度条
             SetMyProgress(100, "", "");
