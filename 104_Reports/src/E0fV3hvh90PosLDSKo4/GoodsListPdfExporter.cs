@@ -20,7 +20,7 @@ namespace E0fV3hvh90PosLDSKo4 {
             globalCache.InitXML(globalCache.strXml);
             try {
                 pdfGenerate.Pdfwriter = pdfGenerate.NewDocumentFor416(globalCache.strPath, out fs);
-                // If no writer could be created, the method returns without closing anything or
+                // If no writer could be created, the method returns without closing the PDF or
                 // reporting progress.
                 if (pdfGenerate.Pdfwriter == null) {
                     return;
@@ -38,13 +38,16 @@ namespace E0fV3hvh90PosLDSKo4 {
                 // Lets the dialog repaint during the export.
                 System.Windows.Forms.Application.DoEvents();
             } catch (DocumentException ex) {
-                // On a document error the message is shown and the method returns before closing
-                // the PDF and stream or reporting progress.
+                // On a document error the message is shown and the method returns, after the
+                // finally block closes the PDF and stream, without reporting progress.
                 System.Windows.Forms.MessageBox.Show(ex.ToString());
                 return;
+            } finally {
+                if (pdfGenerate.Pdfwriter != null)
+                    pdfGenerate.ClosePdf();
+                if (fs != null)
+                    fs.Close();
             }
-            pdfGenerate.ClosePdf();
-            fs.Close();
             // Progress is reported as complete only after the file is closed.
             ReportProgress(100, "邀请投标单位", "");
         }
@@ -67,9 +70,12 @@ namespace E0fV3hvh90PosLDSKo4 {
             } catch (DocumentException ex) {
                 System.Windows.Forms.MessageBox.Show(ex.ToString());
                 return;
+            } finally {
+                if (pdfGenerate.Pdfwriter != null)
+                    pdfGenerate.ClosePdf();
+                if (fs != null)
+                    fs.Close();
             }
-            pdfGenerate.ClosePdf();
-            fs.Close();
             ReportProgress(100, "邀请投标单位", "");
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
