@@ -41,11 +41,14 @@ namespace PdfExport {
             } catch (DocumentException ex) {
                 System.Windows.Forms.MessageBox.Show(ex.ToString());
                 return;
+            } finally {
+                // The document is closed before its stream so that iTextSharp can flush the remaining
+                // content into a file that is still open.
+                if (pdf.Pdfwriter != null)
+                    pdf.ClosePdf();
+                if (stream != null)
+                    stream.Close();
             }
-            // The document is closed before its stream so that iTextSharp can flush the remaining
-            // content into a file that is still open.
-            pdf.ClosePdf();
-            stream.Close();
             this.ReportProgress(100, StringResources.GetString(3852), "");
         }
 
