@@ -33,8 +33,8 @@ namespace PdfExport
                 pdf.Pdfwriter = pdf.NewDocumentFor416(gc.strPath, out fs);
                 if (pdf.Pdfwriter == null)
                 {
-                    // A null writer ends the export silently: no close, and no progress report to
-                    // the dialog.
+                    // A null writer ends the export silently: the PDF is not closed, and no progress
+                    // report goes to the dialog.
                     return;
                 }
                 pdf.OpenPdf();
@@ -49,11 +49,16 @@ namespace PdfExport
             catch (DocumentException de)
             {
                 MessageBox.Show(de.ToString());
-                // Returning here skips ClosePdf, closing the stream and the final progress report.
+                // Returning here skips the final progress report; the finally block still closes.
                 return;
             }
-            pdf.ClosePdf();
-            fs.Close();
+            finally
+            {
+                if (pdf.Pdfwriter != null)
+                    pdf.ClosePdf();
+                if (fs != null)
+                    fs.Close();
+            }
             // Progress 100 is reported only after the PDF and the stream are both closed.
             this.ReportProgress(100, "制作PDF完成", "");
         }
