@@ -101,7 +101,7 @@ namespace CostPdfReports
 				z.AddToCell2(num.ToString(), num9, 1);
 				z.AddToCell2(value, num9, 1);
 				z.AddToCell2_Left(s, num9, 1);
-				z.AddToCell2_Left("", num9, 1);
+				z.AddToCell2_Left(s2, num9, 1);
 				// The parent row adds 2 single cells and 7 amount cells after the 4 spanned ones,
 				// which makes 13 columns in all.
 				z.AddToCell2("");
