@@ -119,10 +119,14 @@ namespace PdfReports.ListChapter
                             {
                                 AddPersonRow(i, (XmlElement)item, iTable);
                                 iTable++;
-                                // Each child of a nested group is cast to XmlElement, so
-                                // non-element children throw InvalidCastException.
+                                // Every element child of a nested group is written as a row; text
+                                // or comment nodes there add no row.
                                 foreach (XmlNode subItem in item)
                                 {
+                                    if (!(subItem is XmlElement))
+                                    {
+                                        continue;
+                                    }
                                     AddPersonRow(i, (XmlElement)subItem, iTable);
                                     iTable++;
                                 }
