@@ -96,15 +96,18 @@ namespace SectionReports
                             if (node2.LocalName == ResourceLookup.StringTable.WyRKhNCE0F(3554))
                             {
                                 AddItemRow(o, (XmlElement)node2, j);
+                                j++;
                             }
                             else if (node2.LocalName == ResourceLookup.StringTable.WyRKhNCE0F(3542))
                             {
                                 AddItemRow(o, (XmlElement)node2, j);
+                                j++;
                                 // Every child of a nested group is cast to XmlElement, so a text
                                 // or comment node there throws InvalidCastException.
                                 foreach (XmlNode node3 in node2)
                                 {
                                     AddItemRow(o, (XmlElement)node3, j);
+                                    j++;
                                 }
                             }
                         }
@@ -112,6 +115,7 @@ namespace SectionReports
                     else if (node.ChildNodes.Item(i).LocalName == ResourceLookup.StringTable.WyRKhNCE0F(3554))
                     {
                         AddItemRow(o, (XmlElement)node.ChildNodes.Item(i), j);
+                        j++;
                     }
                 }
             }
