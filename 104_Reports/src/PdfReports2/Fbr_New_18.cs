@@ -18,10 +18,7 @@ namespace PdfReports2
 			pdfGenerate.SetFont(GlobalSetting.FONT_INTERNAL_SONG, 9);
 			// 创建表头
 			float[] widths = new float[] { 1f, 4f, 1f,2f, 2f,  3f, 3f,2f };
-			// The column count is six while the width array has eight entries and the header and
-			// each data row add eight cells, so cell placement depends on how the table helper
-			// reconciles the two.
-			PdfPTable table = pdfGenerate.CreatePDFTable(6, widths);
+			PdfPTable table = pdfGenerate.CreatePDFTable(8, widths);
 			table.HeaderRows = 1;
 			//表头
 			pdfGenerate.AddToCell2("序号");//序号
