@@ -29,9 +29,7 @@ namespace Reports2
 				2f,
 				2f
 			};
-			// Nine columns are requested but only eight widths are given and eight cells are added
-			// per row; changing either count changes how rows fill.
-			PdfPTable table = pdfGenerate.CreatePDFTable(9, widths);
+			PdfPTable table = pdfGenerate.CreatePDFTable(8, widths);
 			table.HeaderRows = 1;
 			pdfGenerate.AddToCell2(StringTable.sf2fZFPPWm(854));
 			pdfGenerate.AddToCell2(StringTable.sf2fZFPPWm(10988));
