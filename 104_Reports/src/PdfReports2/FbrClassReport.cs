@@ -18,7 +18,7 @@ namespace PdfReports2
     {
       pdfGenerate.SetFont(ResourceStrings.StringLookup.GetString(1714), 9f, 1);
       float[] widths = new float[8]{ 1f, 4f, 2f, 2f, 2f, 2f, 2f, 2f };
-      PdfPTable pdfPtable = pdfGenerate.CreatePDFTable(9, widths);
+      PdfPTable pdfPtable = pdfGenerate.CreatePDFTable(8, widths);
       // Repeats the header row on each page.
       pdfPtable.HeaderRows = 1;
       pdfGenerate.AddToCell2(ResourceStrings.StringLookup.GetString(1722));
