@@ -20,10 +20,8 @@ namespace PdfReports3
         {
             pdfGenerate.SetFont("宋体", 9f);
 
-            // Eight widths but nine columns. Only eight header cells follow, so the header row is
-            // filled to match the widths.
             float[] headerwidths = { 1, 4, 2, 2, 2, 2, 2, 2 };
-            PdfPTable table = pdfGenerate.CreatePDFTable(9, headerwidths);
+            PdfPTable table = pdfGenerate.CreatePDFTable(8, headerwidths);
 
             //设置标题行重复出现
             table.HeaderRows = 1;
