@@ -12,13 +12,13 @@ public class FbrPdfWriter {
 
   
         /// <summary>
-        /// Eight widths for nine columns while eight heading cells are added.
+        /// Eight columns, one per heading cell.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         private static iTextSharp.text.pdf.PdfPTable CreateHeaderTable(Alvorio.ZTB.Core.PDFGenerate o) {
             o.SetFont(StringResources.StringLookup.FgcKMb7oDK(48), 9);
             float[] s = new float[] { 1, 4, 2, 2, 2, 2 ,2,2};
-            PdfPTable x = o.CreatePDFTable(9, s);
+            PdfPTable x = o.CreatePDFTable(8, s);
             x.HeaderRows = 1;
             o.AddToCell2(StringResources.StringLookup.FgcKMb7oDK(56));
             o.AddToCell2(StringResources.StringLookup.FgcKMb7oDK(10432));
