@@ -23,7 +23,7 @@ namespace PdfReports2
             // The header is built from four plain cells, four two-column nested tables and a note
             // cell.
             float[] arrWidth = new float[] { 1, 3, 5, 2, 2, 2, 2, 2, 2, 2, 2, 2, 2 };
-            PdfPTable table = o.CreatePDFTable(12, arrWidth);
+            PdfPTable table = o.CreatePDFTable(13, arrWidth);
             table.HeaderRows = 1;
             o.AddToCell2("序号");
             o.AddToCell2("投标人名称");
