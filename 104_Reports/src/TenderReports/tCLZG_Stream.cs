@@ -14,7 +14,7 @@ namespace TenderReports
         {
 			pdfGenerate.SetFont("宋体", 9f);
 			float[] widths = {1, 3, 5, 2, 2, 2, 2, 2, 2, 2, 2, 2, 2};
-			PdfPTable table = pdfGenerate.CreatePDFTable(12, widths);
+			PdfPTable table = pdfGenerate.CreatePDFTable(13, widths);
 
 			// The first row is the header, so it repeats on each page the table spans.
 			table.HeaderRows = 1;
