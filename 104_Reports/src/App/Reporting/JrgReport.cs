@@ -87,7 +87,7 @@ namespace App.Reporting
                     if (rowDWGC != null)
                     {
                         // Closes the previous group before opening the next one. The flag is false
-                        // for the first group, so no subtotal comes before it.
+                        // while no group is open, so no subtotal comes before the first group.
                         if (blnHBDWGC)
                         {
                             // The label spans five columns and the subtotal cell fills the sixth,
@@ -103,6 +103,13 @@ namespace App.Reporting
                         pdfGenerate.AddToCell2("");//评标下浮率%%
                         strDWGC_name = rowDWGC.Attributes["值2"].Value;
                         blnHBDWGC = true;
+                    }
+                    else if (blnHBDWGC)
+                    {
+                        // Rows outside any group close the open group with its subtotal first.
+                        pdfGenerate.AddToCell2(strDWGC_name + "小计", 1, 5);
+                        pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(Math.Round(subtotal, 2, MidpointRounding.AwayFromZero).ToString()), 1, 1);
+                        blnHBDWGC = false;
                     }
                     subtotal = 0;
                 }
