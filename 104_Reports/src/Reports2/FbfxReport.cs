@@ -89,8 +89,7 @@ namespace Reports2
 			RowNumber = 1;
 			ArrayList arrayList = new ArrayList();
 			CollectItems(arrayList, rootNode);
-			// Set once a group heading has been written, so a closing row is only emitted before
-			// the second and later headings.
+			// Set while a group is open, so a closing row is only emitted for an open group.
 			bool flag = false;
 			XmlNode xmlNode = null;
 			foreach (XmlNode item in arrayList)
@@ -134,6 +133,20 @@ namespace Reports2
 						pdfGenerate.AddToCell2(StringTable.sf2fZFPPWm(10768));
 						pdfGenerate.AddToCell2(StringTable.sf2fZFPPWm(10768));
 						flag = true;
+					}
+					else if (flag)
+					{
+						// Items outside any group close the open group first.
+						pdfGenerate.AddToCell2(StringTable.sf2fZFPPWm(10768));
+						pdfGenerate.AddToCell2(StringTable.sf2fZFPPWm(10768));
+						pdfGenerate.AddToCell2_Left(StringTable.sf2fZFPPWm(10842), 1, 2);
+						pdfGenerate.AddToCell2(StringTable.sf2fZFPPWm(10768));
+						pdfGenerate.AddToCell2(StringTable.sf2fZFPPWm(10768));
+						pdfGenerate.AddToCell2(StringTable.sf2fZFPPWm(10768));
+						pdfGenerate.AddToCell2(StringTable.sf2fZFPPWm(10768));
+						pdfGenerate.AddToCell2(StringTable.sf2fZFPPWm(10768));
+						pdfGenerate.AddToCell2(StringTable.sf2fZFPPWm(10768));
+						flag = false;
 					}
 				}
 				// The cast assumes every collected node is an element.
