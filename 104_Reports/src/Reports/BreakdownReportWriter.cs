@@ -145,6 +145,19 @@ namespace Reports
                         sFbfxmc = xnLastFbfx.Attributes[Resources.StringTable.qaGh0bsgZP(9790)].Value;
                         bxj = true;
                     }
+                    else if (bxj)
+                    {
+                        // Items outside any category close the open group with its subtotal first.
+                        pdfGenerate.AddToCell2(Resources.StringTable.qaGh0bsgZP(1592)); pdfGenerate.AddToCell2(Resources.StringTable.qaGh0bsgZP(1592));
+                        pdfGenerate.AddToCell2_Left(sFbfxmc + Resources.StringTable.qaGh0bsgZP(1594), 1, 1);
+                        pdfGenerate.AddToCell2(Resources.StringTable.qaGh0bsgZP(1592)); pdfGenerate.AddToCell2(Resources.StringTable.qaGh0bsgZP(1592)); pdfGenerate.AddToCell2(Resources.StringTable.qaGh0bsgZP(1592)); pdfGenerate.AddToCell2(Resources.StringTable.qaGh0bsgZP(1592));
+                        pdfGenerate.AddToCell2_Right(Alvorio.ZTB.Core.PDFGenerate.ConvertJE(Math.Round(Heji_Row1, 2, MidpointRounding.AwayFromZero).ToString()), 1, 1);
+                        pdfGenerate.AddToCell2_Right(Alvorio.ZTB.Core.PDFGenerate.ConvertJE(Math.Round(Heji_Row2, 2, MidpointRounding.AwayFromZero).ToString()), 1, 1);
+                        pdfGenerate.AddToCell2(Resources.StringTable.qaGh0bsgZP(1592));
+                        Heji_Row1 = 0;
+                        Heji_Row2 = 0;
+                        bxj = false;
+                    }
                 }
                 // Every node from the walk is taken to be an element. The cast fails for any other
                 // node type.
@@ -293,6 +306,19 @@ namespace Reports
                         pdfGenerate.AddToCell2(Resources.StringTable.qaGh0bsgZP(1592));
                         sFbfxmc = xnLastXmFbfx.Attributes[Resources.StringTable.qaGh0bsgZP(9790)].Value;
                         bxj = true;
+                    }
+                    else if (bxj)
+                    {
+                        // Items outside any category close the open group with its subtotal first.
+                        pdfGenerate.AddToCell2(Resources.StringTable.qaGh0bsgZP(1592)); pdfGenerate.AddToCell2(Resources.StringTable.qaGh0bsgZP(1592));
+                        pdfGenerate.AddToCell2_Left(sFbfxmc + Resources.StringTable.qaGh0bsgZP(1594), 1, 1);
+                        pdfGenerate.AddToCell2(Resources.StringTable.qaGh0bsgZP(1592)); pdfGenerate.AddToCell2(Resources.StringTable.qaGh0bsgZP(1592)); pdfGenerate.AddToCell2(Resources.StringTable.qaGh0bsgZP(1592)); pdfGenerate.AddToCell2(Resources.StringTable.qaGh0bsgZP(1592));
+                        pdfGenerate.AddToCell2_Right(Alvorio.ZTB.Core.PDFGenerate.ConvertJE(Math.Round(Heji_Row1, 2, MidpointRounding.AwayFromZero).ToString()), 1, 1);
+                        pdfGenerate.AddToCell2_Right(Alvorio.ZTB.Core.PDFGenerate.ConvertJE(Math.Round(Heji_Row2, 2, MidpointRounding.AwayFromZero).ToString()), 1, 1);
+                        pdfGenerate.AddToCell2(Resources.StringTable.qaGh0bsgZP(1592));
+                        Heji_Row1 = 0;
+                        Heji_Row2 = 0;
+                        bxj = false;
                     }
                 }
                 XmlElement xe = (XmlElement)xn;
