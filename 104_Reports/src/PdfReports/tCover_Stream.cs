@@ -106,8 +106,9 @@ namespace PdfReports
             cb.ShowTextAligned(0, tbje, 180, pdfGenerate.GetPageSize().Height - 188 - Xlength, 0);
 
             cb.ShowTextAligned(0, "副本份数：", 50, pdfGenerate.GetPageSize().Height - 210 - Xlength, 0);
-            // Convert.ToDecimal throws on an empty or non-numeric amount.
-            strTemp = Alvorio.ZTB.Core.PDFCommon.MoneyChange(Convert.ToDecimal(tbje));
+            // Convert.ToDecimal throws on a non-numeric amount; an empty amount prints as an
+            // empty field.
+            strTemp = tbje == "" ? "" : Alvorio.ZTB.Core.PDFCommon.MoneyChange(Convert.ToDecimal(tbje));
             cb.ShowTextAligned(0, strTemp, 180, pdfGenerate.GetPageSize().Height - 208 - Xlength, 0);
             strTemp = globalCache.strTBDW;
             //投标单位
