@@ -276,9 +276,7 @@ namespace ElvaLio
             if (pageNum != 0)
             {
                 int newPageNum = pageNum - listPage.FindAll(o => o < pageNum).Count;
-                // Replace swaps every match of the number's text in the attribute, not just the
-                // leading one.
-                ele.SetAttribute("Page", pageStr.Replace(pageNumStr, newPageNum + ""));
+                ele.SetAttribute("Page", newPageNum + pageStr.Substring(pageNumStr.Length));
             }
             if (node.ChildNodes.Count == 0)
                 return;
@@ -315,6 +313,7 @@ namespace ElvaLio
                 xmlReader.XmlResolver = null;
                 string nodeName = "";
                 bool hasContained = false;
+                int nestedDepth = 0;
 
                 MemoryStream stream = new MemoryStream();
                 XmlTextWriter textWriter = new XmlTextWriter(stream, new UTF8Encoding(false));
@@ -328,6 +327,7 @@ namespace ElvaLio
                         // listed element's end tag resets the flag and closes it.
                         if (hasContained)
                         {
+                            if (!xmlReader.IsEmptyElement) nestedDepth++;
                             continue;
                         }
                         if (eleNames.Contains(nodeName))
@@ -355,6 +355,7 @@ namespace ElvaLio
                     else if (xmlReader.NodeType == XmlNodeType.EndElement)
                     {
                         nodeName = xmlReader.Name;
+                        if (hasContained && nestedDepth > 0) { nestedDepth--; continue; }
                         if (eleNames.Contains(nodeName))
                         {
                             hasContained = false;
