@@ -30,6 +30,7 @@ namespace PdfBookmarks
 
                 string strElementName = "";
                 bool isRemove = false;
+                int nNestedDepth = 0;
 
                 MemoryStream memoryStream = new MemoryStream();
                 // UTF8Encoding(false) writes no BOM, so the decoded string can go straight to
@@ -44,7 +45,7 @@ namespace PdfBookmarks
                         strElementName = xtr.Name;
                         // While inside a removed element, nested start tags are dropped, and so
                         // are their attributes, because the continue skips the copy below.
-                        if (isRemove) continue;//当前为嵌套节点1，跳过
+                        if (isRemove) { if (!xtr.IsEmptyElement) nNestedDepth++; continue; }//当前为嵌套节点1，跳过
                         if (listRemoveIdentify.Contains(strElementName))
                         {//嵌套1节点
                             isRemove = true;//当前节点要移除
@@ -65,6 +66,7 @@ namespace PdfBookmarks
                     else if (xtr.NodeType == XmlNodeType.EndElement)
                     {
                         strElementName = xtr.Name;
+                        if (isRemove && nNestedDepth > 0) { nNestedDepth--; continue; }
                         // On the matching end tag the flag is cleared before the write below, so
                         // the removable element's own end tag is written while the inner end tags
                         // before it were skipped.
@@ -351,9 +353,7 @@ namespace PdfBookmarks
                 {
                     return num < nNum;
                 }).Count;
-                // Replace swaps every occurrence of the number text inside strPage, not only the
-                // leading one.
-                xmlElement.SetAttribute("Page", strPage.Replace(strPageNumber, nValue.ToString()));//Page的格式一定是“从1开始”+strFit
+                xmlElement.SetAttribute("Page", nValue.ToString() + strPage.Substring(strPageNumber.Length));//Page的格式一定是“从1开始”+strFit
             }
 
             if (xmlNode.ChildNodes.Count == 0) return;
