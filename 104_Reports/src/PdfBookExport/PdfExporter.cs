@@ -79,6 +79,7 @@ namespace PdfBookExport {
                 reader.WhitespaceHandling = WhitespaceHandling.Significant;
                 String name = "";
                 bool skipping = false;
+                int nestedDepth = 0;
                 MemoryStream buffer = new MemoryStream();
                 XmlTextWriter writer = new XmlTextWriter(buffer, new UTF8Encoding(false));
                 writer.WriteStartDocument();
@@ -87,6 +88,7 @@ namespace PdfBookExport {
                     if (reader.NodeType == XmlNodeType.Element) {
                         name = reader.Name;
                         if (skipping) {
+                            if (!reader.IsEmptyElement) nestedDepth++;
                             continue;
                         } else if (name == "AttachFile") {
                             skipping = true;
@@ -107,9 +109,9 @@ namespace PdfBookExport {
                         if (isEmpty) writer.WriteEndElement();
                     } else if (reader.NodeType == XmlNodeType.EndElement) {
                         name = reader.Name;
+                        if (skipping && nestedDepth > 0) { nestedDepth--; continue; }
                         // The flag is cleared before the check below, so the AttachFile end tag
-                        // itself is written. That closes the shell opened earlier. A nested
-                        // AttachFile inside a skipped one would end skipping at its own end tag.
+                        // itself is written. That closes the shell opened earlier.
                         if (name == "AttachFile") {
                             skipping = false;
                         }
@@ -368,6 +370,7 @@ namespace PdfBookExport {
                 reader.WhitespaceHandling = WhitespaceHandling.Significant;
                 String name = "";
                 bool skipping = false;
+                int nestedDepth = 0;
                 MemoryStream buffer = new MemoryStream();
                 XmlTextWriter writer = new XmlTextWriter(buffer, new UTF8Encoding(false));
                 writer.WriteStartDocument();
@@ -376,6 +379,7 @@ namespace PdfBookExport {
                     if (reader.NodeType == XmlNodeType.Element) {
                         name = reader.Name;
                         if (skipping) {
+                            if (!reader.IsEmptyElement) nestedDepth++;
                             continue;
                         } else if (name == "RELATEFILES") {
                             skipping = true;
@@ -392,6 +396,7 @@ namespace PdfBookExport {
                         if (isEmpty) writer.WriteEndElement();
                     } else if (reader.NodeType == XmlNodeType.EndElement) {
                         name = reader.Name;
+                        if (skipping && nestedDepth > 0) { nestedDepth--; continue; }
                         if (name == "RELATEFILES") {
                             skipping = false;
                         }
@@ -1270,13 +1275,13 @@ namespace PdfBookExport {
         /// </summary>
         public void AdjustBookmarkPageNumbers(XmlNode node, List<int> removedPages) {
             var filter = new PageLimitFilter();
-            // Every node passed here must be an element whose ActionTag contains "@". A
-            // non-element node gives null, and a missing "@" makes Substring throw.
+            // Every node passed here must be an element. A non-element node gives null, and an
+            // ActionTag without "@" is left unchanged.
             XmlElement element = node as XmlElement;
             string action = element.GetAttribute("ActionTag");
 
             // Only the text before "@" is taken as the page number.
-            string pageText = action.Substring(0, action.IndexOf("@"));
+            string pageText = action.IndexOf("@") < 0 ? "" : action.Substring(0, action.IndexOf("@"));
 
             filter.PageLimit = 0;
             // Text that does not parse leaves PageLimit at 0, and the tag is then left unchanged.
@@ -1286,7 +1291,7 @@ namespace PdfBookExport {
                 // IsBeforeLimit uses a strict less-than, so a removed page equal to the bookmark's
                 // own page is not subtracted.
                 int newPage = filter.PageLimit - removedPages.FindAll(filter.IsBeforeLimit).Count;
-                element.SetAttribute("ActionTag", action.Replace(pageText, newPage.ToString()));
+                element.SetAttribute("ActionTag", newPage.ToString() + action.Substring(pageText.Length));
             }
 
             if (node.ChildNodes.Count == 0) return;
