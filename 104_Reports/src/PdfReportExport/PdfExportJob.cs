@@ -569,6 +569,7 @@ namespace PdfReportExport
                 reader.WhitespaceHandling = WhitespaceHandling.Significant;
                 string elementName = "";
                 bool skipping = false;
+                int nestedDepth = 0;
                 MemoryStream buffer = new MemoryStream();
                 XmlTextWriter writer = new XmlTextWriter(buffer, new UTF8Encoding(false));
                 writer.WriteStartDocument();
@@ -582,6 +583,7 @@ namespace PdfReportExport
                         // produces no EndElement, so it needs no matching end.
                         if (skipping)
                         {
+                            if (!reader.IsEmptyElement) nestedDepth++;
                             continue;
                         }
                         if (elementName == StringTable.ResourceStrings.GetString(99010))
@@ -612,6 +614,7 @@ namespace PdfReportExport
                     else if (reader.NodeType == XmlNodeType.EndElement)
                     {
                         elementName = reader.Name;
+                        if (skipping && nestedDepth > 0) { nestedDepth--; continue; }
                         // The flag is cleared before the check below, so the closing tag of the
                         // filtered element is itself written and matches the start tag written
                         // earlier.
