@@ -255,7 +255,7 @@ namespace ElvaLio
                 System.Windows.Forms.Application.DoEvents();
                 ShowLbl(100, "全部完成", "");
                 pdfGenerate.ClosePdf();
-                fs.Close();
+                if (fs != null) fs.Close();
             }
         }
 
@@ -338,7 +338,7 @@ namespace ElvaLio
                 System.Windows.Forms.Application.DoEvents();
                 ShowLbl(100, "全部完成", "");
                 pdfGenerate.ClosePdf();
-                fs.Close();
+                if (fs != null) fs.Close();
             }
         }
 
@@ -478,7 +478,7 @@ namespace ElvaLio
                 System.Windows.Forms.Application.DoEvents();
                 ShowLbl(100, "全部完成", "");
                 pdfGenerate.ClosePdf();
-                fs.Close();
+                if (fs != null) fs.Close();
             }
         }
 
