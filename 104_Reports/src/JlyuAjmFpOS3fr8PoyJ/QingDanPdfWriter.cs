@@ -204,7 +204,7 @@ namespace JlyuAjmFpOS3fr8PoyJ
                 // Closes the PDF before the stream, so the document is finished before its
                 // underlying file is released.
                 pPdfGenerate.ClosePdf();
-                fs.Close();
+                if (fs != null) fs.Close();
             }
         }
 
@@ -297,7 +297,7 @@ namespace JlyuAjmFpOS3fr8PoyJ
                     finally
                     {
                         pPdfGenerate.ClosePdf();
-                        fs.Close();
+                        if (fs != null) fs.Close();
                     }
                 }
                 else if (pstrType == "stylqd" || pstrType == "alt_stylqd")
@@ -413,7 +413,7 @@ namespace JlyuAjmFpOS3fr8PoyJ
                         finally
                         {
                             pPdfGenerate.ClosePdf();
-                            fs.Close();
+                            if (fs != null) fs.Close();
                         }
                     }
                 }
@@ -490,7 +490,7 @@ namespace JlyuAjmFpOS3fr8PoyJ
                     finally
                     {
                         pPdfGenerate.ClosePdf();
-                        fs.Close();
+                        if (fs != null) fs.Close();
                     }
                 }
                 else if (pstrType == "stylqd")
@@ -600,7 +600,7 @@ namespace JlyuAjmFpOS3fr8PoyJ
                     finally
                     {
                         pPdfGenerate.ClosePdf();
-                        fs.Close();
+                        if (fs != null) fs.Close();
                     }
                 }
             }
@@ -677,7 +677,7 @@ namespace JlyuAjmFpOS3fr8PoyJ
                 finally
                 {
                     pPdfGenerate.ClosePdf();
-                    fs.Close();
+                    if (fs != null) fs.Close();
                 }
             }
             // "alt_stylqd" shares this layout. Any other type returns without opening the output.
@@ -751,7 +751,7 @@ namespace JlyuAjmFpOS3fr8PoyJ
                     finally
                     {
                         pPdfGenerate.ClosePdf();
-                        fs.Close();
+                        if (fs != null) fs.Close();
                     }
                 }
             }
