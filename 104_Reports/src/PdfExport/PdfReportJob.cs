@@ -131,8 +131,8 @@ namespace PdfExport
                     // The PDF is closed before its underlying FileStream. This order lets the
                     // writer finish writing its output into a stream that is still open.
                     pdf.ClosePdf();
-                    fileStream.Close();
-                    fileStream.Dispose();
+                    if (fileStream != null) fileStream.Close();
+                    if (fileStream != null) fileStream.Dispose();
 
                     // This step runs from finally, after ClosePdf and after the stream is closed,
                     // so part1Path is fully written and released before it is read again. It
@@ -202,8 +202,8 @@ namespace PdfExport
                 finally
                 {
                     pdf.ClosePdf();
-                    _filestream.Close();
-                    _filestream.Dispose();
+                    if (_filestream != null) _filestream.Close();
+                    if (_filestream != null) _filestream.Dispose();
 
                     PdfXmlHelper.wVgTOUtn0Y(part1Path, outputPath, part2Path, _pagenum);
                 }
@@ -261,8 +261,8 @@ namespace PdfExport
                 finally
                 {
                     pdf.ClosePdf();
-                    _filestream.Close();
-                    _filestream.Dispose();
+                    if (_filestream != null) _filestream.Close();
+                    if (_filestream != null) _filestream.Dispose();
 
                     PdfXmlHelper.wVgTOUtn0Y(part1Path, outputPath, part2Path, _pagenum);
                 }
@@ -635,8 +635,8 @@ namespace PdfExport
                 {
 
                     pdf.ClosePdf();
-                    fileStream.Close();
-                    fileStream.Dispose();
+                    if (fileStream != null) fileStream.Close();
+                    if (fileStream != null) fileStream.Dispose();
 
                     // This runs in finally after the PDF and its stream have been closed, so that
                     // part1Path can be read back.
@@ -696,8 +696,8 @@ namespace PdfExport
                 finally
                 {
                     pdf.ClosePdf();
-                    _filestream.Close();
-                    _filestream.Dispose();
+                    if (_filestream != null) _filestream.Close();
+                    if (_filestream != null) _filestream.Dispose();
 
                     PdfXmlHelper.wVgTOUtn0Y(part1Path, outputPath, part2Path, _pagenum);
                 }
@@ -753,8 +753,8 @@ namespace PdfExport
                 finally
                 {
                     pdf.ClosePdf();
-                    _filestream.Close();
-                    _filestream.Dispose();
+                    if (_filestream != null) _filestream.Close();
+                    if (_filestream != null) _filestream.Dispose();
 
                     PdfXmlHelper.wVgTOUtn0Y(part1Path, outputPath, part2Path, _pagenum);
                 }
@@ -1093,8 +1093,8 @@ namespace PdfExport
                 finally
                 {
                     pdf.ClosePdf();
-                    fileStream.Close();
-                    fileStream.Dispose();
+                    if (fileStream != null) fileStream.Close();
+                    if (fileStream != null) fileStream.Dispose();
                 }
             }
             else if (tradeType == "图形交易")
@@ -1214,8 +1214,8 @@ namespace PdfExport
                     // The PDF is closed before its FileStream so that the writer's last output
                     // reaches a stream that is still open.
                     pdf.ClosePdf();
-                    fileStream.Close();
-                    fileStream.Dispose();
+                    if (fileStream != null) fileStream.Close();
+                    if (fileStream != null) fileStream.Dispose();
                 }
             }
             else if (tradeType == "图形电子标")
@@ -1321,8 +1321,8 @@ namespace PdfExport
                 finally
                 {
                     pdf.ClosePdf();
-                    fileStream.Close();
-                    fileStream.Dispose();
+                    if (fileStream != null) fileStream.Close();
+                    if (fileStream != null) fileStream.Dispose();
                 }
             }
         }
