@@ -265,7 +265,7 @@ namespace PdfReportExport
                 // The PDF is closed before the underlying FileStream, for the same flushing reason
                 // as in GenerateXmlReport.
                 pdfgenerate.ClosePdf();
-                fs.Close();
+                if (fs != null) fs.Close();
             }
         }
 
@@ -344,7 +344,7 @@ namespace PdfReportExport
                 Application.DoEvents();
                 globalAjusthostheight(100, StringResources.GetString(103500), StringResources.GetString(0));
                 pdfgenerate.ClosePdf();
-                fs.Close();
+                if (fs != null) fs.Close();
             }
         }
         [MethodImpl(MethodImplOptions.NoInlining)]  
@@ -484,7 +484,7 @@ namespace PdfReportExport
                 Application.DoEvents();
                 globalAjusthostheight(100, StringResources.GetString(103500), StringResources.GetString(0));
                 pdfgenerate.ClosePdf();
-                fs.Close();
+                if (fs != null) fs.Close();
             }
         }
         [MethodImpl(MethodImplOptions.NoInlining)]  
