@@ -61,10 +61,10 @@ namespace PdfReports7
 
 
 
-            string strSql = ReportQueries.GetComputePrice(strCache, StringTable.GetString(54380) + strCache.strDwgcBH + StringTable.GetString(54496));
+            string strSql = ReportQueries.GetComputePrice(strCache, StringTable.GetString(54380) + (strCache.strDwgcBH ?? "").Replace("'", "''") + StringTable.GetString(54496));
 
             double ykze = double.Parse(strSql == "" ? StringTable.GetString(386) : strSql);
-            DataTable dtt = ReportQueries.ExcuteDataTable(strCache, StringTable.GetString(54548) + strCache.strDwgcBH + StringTable.GetString(14086));
+            DataTable dtt = ReportQueries.ExcuteDataTable(strCache, StringTable.GetString(54548) + (strCache.strDwgcBH ?? "").Replace("'", "''") + StringTable.GetString(14086));
             foreach (DataRow row in dtt.Rows)
             {
                 categoryType = row[StringTable.GetString(14202)].ToString();
