@@ -174,14 +174,13 @@ namespace DataExport
 					num = Convert.ToDouble(array[i][StringResources.StringResources.D04C0AQjnG(5222)]);
 				}
 				// After formatting with the shared format string, trailing zeros are trimmed. For
-				// example, if the format yields "12.50", the attribute becomes "12.5". If the
-				// format leaves a bare decimal separator, as in "3." from "3.00", that separator
-				// remains. A whole value with no decimal part, such as "10", would lose meaningful
-				// zeros and become "1".
+				// example, if the format yields "12.50", the attribute becomes "12.5". A decimal
+				// separator left at the end is cut too, so "3.00" becomes "3". A whole value with
+				// no decimal part, such as "10", would lose meaningful zeros and become "1".
 				xmlElement.SetAttribute(StringResources.StringResources.D04C0AQjnG(5222), num.ToString(StringResources.StringResources.D04C0AQjnG(12098)).TrimEnd(new char[]
 				{
 					'0'
-				}));
+				}).TrimEnd(System.Globalization.NumberFormatInfo.CurrentInfo.NumberDecimalSeparator.ToCharArray()));
 				num = 0.0;
 				if (!string.IsNullOrEmpty(array[i][StringResources.StringResources.D04C0AQjnG(5230)].ToString()))
 				{
@@ -190,7 +189,7 @@ namespace DataExport
 				xmlElement.SetAttribute(StringResources.StringResources.D04C0AQjnG(5230), num.ToString(StringResources.StringResources.D04C0AQjnG(12098)).TrimEnd(new char[]
 				{
 					'0'
-				}));
+				}).TrimEnd(System.Globalization.NumberFormatInfo.CurrentInfo.NumberDecimalSeparator.ToCharArray()));
 				num = 0.0;
 				if (!string.IsNullOrEmpty(array[i][StringResources.StringResources.D04C0AQjnG(5238)].ToString()))
 				{
@@ -208,7 +207,7 @@ namespace DataExport
 				xmlElement.SetAttribute(StringResources.StringResources.D04C0AQjnG(6082), num.ToString(StringResources.StringResources.D04C0AQjnG(12098)).TrimEnd(new char[]
 				{
 					'0'
-				}));
+				}).TrimEnd(System.Globalization.NumberFormatInfo.CurrentInfo.NumberDecimalSeparator.ToCharArray()));
 				num = 0.0;
 				if (!string.IsNullOrEmpty(array[i][StringResources.StringResources.D04C0AQjnG(6198)].ToString()))
 				{
@@ -217,7 +216,7 @@ namespace DataExport
 				xmlElement.SetAttribute(StringResources.StringResources.D04C0AQjnG(6198), num.ToString(StringResources.StringResources.D04C0AQjnG(12098)).TrimEnd(new char[]
 				{
 					'0'
-				}));
+				}).TrimEnd(System.Globalization.NumberFormatInfo.CurrentInfo.NumberDecimalSeparator.ToCharArray()));
 				num = 0.0;
 				if (!string.IsNullOrEmpty(array[i][StringResources.StringResources.D04C0AQjnG(7192)].ToString()))
 				{
@@ -226,7 +225,7 @@ namespace DataExport
 				xmlElement.SetAttribute(StringResources.StringResources.D04C0AQjnG(7192), num.ToString(StringResources.StringResources.D04C0AQjnG(12098)).TrimEnd(new char[]
 				{
 					'0'
-				}));
+				}).TrimEnd(System.Globalization.NumberFormatInfo.CurrentInfo.NumberDecimalSeparator.ToCharArray()));
 				num = 0.0;
 				if (!string.IsNullOrEmpty(array[i][StringResources.StringResources.D04C0AQjnG(6092)].ToString()))
 				{
@@ -235,7 +234,7 @@ namespace DataExport
 				xmlElement.SetAttribute(StringResources.StringResources.D04C0AQjnG(6092), num.ToString(StringResources.StringResources.D04C0AQjnG(12098)).TrimEnd(new char[]
 				{
 					'0'
-				}));
+				}).TrimEnd(System.Globalization.NumberFormatInfo.CurrentInfo.NumberDecimalSeparator.ToCharArray()));
 				text = StringResources.StringResources.D04C0AQjnG(1526);
 				if (!string.IsNullOrEmpty(array[i][StringResources.StringResources.D04C0AQjnG(6102)].ToString()))
 				{
