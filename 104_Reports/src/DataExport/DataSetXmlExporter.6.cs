@@ -88,8 +88,7 @@ if (dataSet.Tables.Count > 0) { dataSet.Tables.Clear(); }
 OleDbConnection connection = new OleDbConnection(Resources.StringLookup.FOgKiVi1Ef(13790) + databasePath + Resources.StringLookup.FOgKiVi1Ef(13884));
 OleDbDataAdapter adapter = new OleDbDataAdapter();
 string query = "";
-// Any failure while querying or filling is swallowed. The data set then holds no table, so later
-// lookups of a table by name find nothing.
+// Any failure while querying or filling is passed on to the caller after the connection is closed.
 try
 {
 {
@@ -100,7 +99,6 @@ adapter = new OleDbDataAdapter(query, connection);
 adapter.Fill(dataSet, Resources.StringLookup.FOgKiVi1Ef(19186));
 }
 }
-catch { }
 finally
 {
 // Fill opens and closes a closed connection by itself, so the connection is only closed here if it
