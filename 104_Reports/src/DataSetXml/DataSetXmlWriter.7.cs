@@ -25,9 +25,6 @@ namespace DataSetXml
                 // this name and theirs must match.
                 adapter.Fill(dataSet, Resources.StringDecoder.dAQdNKeaQb(9360));
             }
-            catch (Exception)
-            {
-            }
             finally
             {
                 if (connection.State == System.Data.ConnectionState.Open) connection.Close();
