@@ -54,10 +54,9 @@ namespace GALVEVAN.ZB {
           PdfPTable tbhead = evdebexBiao(pdfGenerate);
           pdfGenerate.SetFont(GALVEVAN.ZBZCS.song9, 10);
 
-          // The two path strings are joined into one XPath expression, so only nodes matching the
-          // combined path are listed; if none match, root.Count is 0 and only the total row is
-          // written.
-          XmlNodeList root = globalCache.doc_temp.SelectNodes("//编号" + "/ExchangeData/ExchangeDataInfo/其他项目列表/XMLTable");
+          // The XPath starts at the document root; if none match, root.Count is 0 and only the
+          // total row is written.
+          XmlNodeList root = globalCache.doc_temp.SelectNodes("/ExchangeData/ExchangeDataInfo/其他项目列表/XMLTable");
 
           for (int i = 0; i < root.Count; i++)
           {
