@@ -90,8 +90,7 @@ namespace GALVEVAN.ZB
                         // prints from "12.346".
                         pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(Math.Round(dTemp, 3).ToString()), 1, 1);
                         pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(childNode.GetAttribute("单价")), 1, 1);
-                        // Totals are summed into tPrice, but the total row below writes an empty
-                        // cell rather than this value.
+                        // Totals are summed into tPrice, which the total row below writes.
                         tPrice += double.Parse(childNode.GetAttribute("合计") == "" ? "0" : childNode.GetAttribute("合计"));
                         pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(childNode.GetAttribute("合计")), 1, 1);
                      }
@@ -102,7 +101,7 @@ namespace GALVEVAN.ZB
          // The label spans five columns so that, with the one cell after it, the row fills all six
          // columns.
          pdfGenerate.AddToCell2("分部工程合计", 1, 5);
-         pdfGenerate.AddToCell2_Right("", 1, 1);
+         pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(tPrice.ToString()), 1, 1);
          // The table is added to the section only after all rows, so every cell above has to be
          // added before this call.
          pdfGenerate.AddInSection(tbhead, section);
