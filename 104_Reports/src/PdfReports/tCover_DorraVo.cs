@@ -50,9 +50,10 @@ namespace PdfReports
                 TBFWHDType = ele.GetAttribute("S_SD_TBWHTYPE");
                 S_SD_TBWHDATE = ele.GetAttribute("S_SD_TBWHDATE");
             }
-            if (S_SD_TBWHDATE != "")
+            DateTime dtTbwh;
+            if (S_SD_TBWHDATE != "" && DateTime.TryParse(S_SD_TBWHDATE, out dtTbwh))
             {
-                S_SD_TBWHDATE = Convert.ToDateTime(S_SD_TBWHDATE).ToString("yyyy年MM月dd日");
+                S_SD_TBWHDATE = dtTbwh.ToString("yyyy年MM月dd日");
             }
             PdfContentByte cb = pdfGenerate.Pdfwriter.DirectContent;
             cb.BeginText();
