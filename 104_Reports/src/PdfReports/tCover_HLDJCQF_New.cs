@@ -34,10 +34,11 @@ namespace PdfReports
             string strTBR = xmlElem.GetAttribute("被通知人");
             string strbzjsj = xmlElem.GetAttribute("保证金递交时间");
             // Only a non-empty date is reformatted. An empty one stays empty and leaves the
-            // registration date blank. A value that fails to parse throws here.
-            if (strbzjsj != "")
+            // registration date blank. A value that fails to parse is kept as it is.
+            DateTime dtBzjsj;
+            if (strbzjsj != "" && DateTime.TryParse(strbzjsj, out dtBzjsj))
             {
-                strbzjsj =Convert.ToDateTime(strbzjsj).ToString("yyyy年MM月dd日");
+                strbzjsj =dtBzjsj.ToString("yyyy年MM月dd日");
             }
             string strDWMC = xmlElem.GetAttribute("单位名称");
             string strDWZH = xmlElem.GetAttribute("单位账号");
