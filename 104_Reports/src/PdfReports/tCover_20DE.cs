@@ -125,7 +125,7 @@ namespace PdfReports
             }
 
             cb.SetFontAndSize(pdfGenerate.SetBaseFont(), 15);
-            strtemp = strBDBH;
+            strtemp = strbzjsj;
             cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "投标保证金递交／缴纳时间：", 50, pdfGenerate.GetPageSize().Height - 440, 0);
             if (strtemp.Length > 154)
             {
