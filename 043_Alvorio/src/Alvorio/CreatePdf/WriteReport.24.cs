@@ -127,14 +127,13 @@ namespace Alvorio.CreatePdf
                 cb.ShowTextAligned(0, str.Substring((str.Length / 3) * 2), 130, pdfCommon.document.PageSize.Height - 158 - num3, 0);
             }
 
-            // The total is both printed as stored and parsed with Convert.ToDecimal for the
-            // written-out amount, so a value that is not a valid decimal throws here and stops the
-            // page.
+            // The total is both printed as stored and parsed with ConvertToDecimal for the
+            // written-out amount; an empty total reads as zero.
             string tbze = xm.Ztbxx.DicData["Zzj"];
             cb.ShowTextAligned(0, "投标总价(小写): ______________________________________________", 50, pdfCommon.document.PageSize.Height - 190 - num3, 0);
             cb.ShowTextAligned(0, tbze, 180, pdfCommon.document.PageSize.Height - 188 - num3, 0);
             cb.ShowTextAligned(0, "        (大写): ______________________________________________", 50, pdfCommon.document.PageSize.Height - 210 - num3, 0);
-            str = WriteCommon.MoneyChange(Convert.ToDecimal(tbze));
+            str = WriteCommon.MoneyChange(WriteCommon.ConvertToDecimal(tbze));
             cb.ShowTextAligned(0, str, 180, pdfCommon.document.PageSize.Height - 208 - num3, 0);
 
             cb.ShowTextAligned(0, "投  标  人: __________________________________________________", 50, pdfCommon.document.PageSize.Height - 300 - num3, 0);
