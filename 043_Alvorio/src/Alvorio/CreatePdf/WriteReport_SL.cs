@@ -465,9 +465,8 @@ namespace Alvorio.CreatePdf
             content.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "投标总价(小写): ______________________________________________", 50, pdfCommon.document.PageSize.Height - 310 - nameLength, 0);
             content.ShowTextAligned(PdfContentByte.ALIGN_LEFT, xm.Ztbxx.DicData["Zzj"], 180, pdfCommon.document.PageSize.Height - 308 - nameLength, 0);
             content.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "        (大写): ______________________________________________", 50, pdfCommon.document.PageSize.Height - 340 - nameLength, 0);
-            // Zzj must be a decimal string. An empty or non-numeric value makes Convert.ToDecimal
-            // throw FormatException, and a null value gives 0. The result is the amount in words.
-            name = WriteCommon.MoneyChange(Convert.ToDecimal(xm.Ztbxx.DicData["Zzj"]));
+            // ConvertToDecimal reads an empty Zzj as zero. The result is the amount in words.
+            name = WriteCommon.MoneyChange(WriteCommon.ConvertToDecimal(xm.Ztbxx.DicData["Zzj"]));
             content.ShowTextAligned(PdfContentByte.ALIGN_LEFT, name, 180, pdfCommon.document.PageSize.Height - 338 - nameLength, 0);
             content.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "投  标  人: _________________________________________", 50, pdfCommon.document.PageSize.Height - 420 - nameLength, 0);
             name = xm.Ztbxx.DicData["Tbr"];
@@ -559,7 +558,7 @@ namespace Alvorio.CreatePdf
             content.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "总价(小写): ______________________________________________", 50, pdfCommon.document.PageSize.Height - 310 - num, 0);
             content.ShowTextAligned(PdfContentByte.ALIGN_LEFT, xm.Ztbxx.DicData["Zzj"], 180, pdfCommon.document.PageSize.Height - 308 - num, 0);
             content.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "    (大写): ______________________________________________", 50, pdfCommon.document.PageSize.Height - 340 - num, 0);
-            name = WriteCommon.MoneyChange(Convert.ToDecimal(xm.Ztbxx.DicData["Zzj"]));
+            name = WriteCommon.MoneyChange(WriteCommon.ConvertToDecimal(xm.Ztbxx.DicData["Zzj"]));
             content.ShowTextAligned(PdfContentByte.ALIGN_LEFT, name, 180, pdfCommon.document.PageSize.Height - 338 - num, 0);
             content.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "编制人员: _________________________________________", 50, pdfCommon.document.PageSize.Height - 420 - num, 0);
             content.ShowTextAligned(PdfContentByte.ALIGN_LEFT, xm.Ztbxx.DicData["Tbr"], 180, pdfCommon.document.PageSize.Height - 418 - num, 0); 
