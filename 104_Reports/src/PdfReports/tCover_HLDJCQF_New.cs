@@ -114,9 +114,9 @@ namespace PdfReports
 
             cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "投标保证金大写金额：", 50, pdfGenerate.GetPageSize().Height - 210 - Inc, 0);
 
-                // Convert.ToDecimal throws when the amount is empty or not a number, and no check
-                // comes before it, so this page needs a numeric amount.
-                str = PDFCommon.MoneyChange(Convert.ToDecimal(strTBDW));
+                // An empty or non-numeric amount leaves the amount-in-words line blank.
+                decimal total;
+                str = decimal.TryParse(strTBDW, out total) ? PDFCommon.MoneyChange(total) : string.Empty;
             
 
             cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, str, 180, pdfGenerate.GetPageSize().Height - 208 - Inc, 0);//投标保证金数值
