@@ -33,9 +33,9 @@ namespace Pdf.Budget
             XmlElement ele = (XmlElement)target;
             foreach (XmlElement node in target.SelectNodes("Words"))
             {
-                // The target's conclusion attribute is added once per Words child. Two Words
-                // children with conclusion "X" give "XX", and none gives an empty note.
-                strPar1 += ele.GetAttribute("conclusion");
+                // The target's conclusion attribute is set, not added, per Words child. Two
+                // Words children with conclusion "X" give "X", and none gives an empty note.
+                strPar1 = ele.GetAttribute("conclusion");
             }
             tableNote.AddCell(pdfGenerate.CreateCell2("注解："));
             tableNote.AddCell(pdfGenerate.CreateCell2(strPar1, 1, 6));
