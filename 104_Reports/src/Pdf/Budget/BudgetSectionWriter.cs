@@ -233,11 +233,15 @@ namespace Pdf.Budget
                                             continue;
                                         }
                                         // DataTable.Select returns an empty array when no row
-                                        // matches, so every non-empty CLID must exist in the
-                                        // market-price table, or the [0] index throws. The single
+                                        // matches, and that entry is then skipped. The single
                                         // quotes are doubled because the value is placed inside a
                                         // quoted literal in the filter expression.
-                                        DataRow drCLXX = materialView.Table.Select("材料ID='" + Table_18Node_MX.GetAttribute("CLID").Replace("'", "''") + "'")[0];
+                                        DataRow[] drs = materialView.Table.Select("材料ID='" + Table_18Node_MX.GetAttribute("CLID").Replace("'", "''") + "'");
+                                        if (drs.Length == 0)
+                                        {
+                                            continue;
+                                        }
+                                        DataRow drCLXX = drs[0];
                                         string strCLmc = drCLXX["材料名称"].ToString();
                                         // A quantity given as an empty string counts as 0, so the
                                         // row prints an amount of 0.00.
@@ -286,10 +290,14 @@ namespace Pdf.Budget
                                         {
                                             continue;
                                         }
-                                        // Same lookup as the first material loop: the CLID must
-                                        // match a row in the market-price table, and quotes are
-                                        // doubled for the filter literal.
-                                        DataRow drCLXX = materialView.Table.Select("材料ID='" + Table_18Node_MX.GetAttribute("CLID").Replace("'", "''") + "'")[0];
+                                        // Same lookup as the first material loop: an unmatched CLID
+                                        // is skipped, and quotes are doubled for the filter literal.
+                                        DataRow[] drs = materialView.Table.Select("材料ID='" + Table_18Node_MX.GetAttribute("CLID").Replace("'", "''") + "'");
+                                        if (drs.Length == 0)
+                                        {
+                                            continue;
+                                        }
+                                        DataRow drCLXX = drs[0];
                                         string strCLlb = drCLXX[StringLookup.h7PEFl2pO6(5186)].ToString();
                                         string strCLmc = drCLXX["材料名称"].ToString();
                                         string strCLbz = drCLXX[StringLookup.h7PEFl2pO6(5200)].ToString();
@@ -332,9 +340,14 @@ namespace Pdf.Budget
                                         {
                                             continue;
                                         }
-                                        // Same precondition as the other material loops: an
-                                        // unmatched CLID makes the [0] index throw.
-                                        DataRow drCLXX = materialView.Table.Select("材料ID='" + Table_18Node_MX.GetAttribute("CLID").Replace("'", "''") + "'")[0];
+                                        // Same as the other material loops: an unmatched CLID is
+                                        // skipped.
+                                        DataRow[] drs = materialView.Table.Select("材料ID='" + Table_18Node_MX.GetAttribute("CLID").Replace("'", "''") + "'");
+                                        if (drs.Length == 0)
+                                        {
+                                            continue;
+                                        }
+                                        DataRow drCLXX = drs[0];
                                         string strCLlb = drCLXX[StringLookup.h7PEFl2pO6(5186)].ToString();
                                         string strCLmc = drCLXX["材料名称"].ToString();
                                         decimal cscql = Convert.ToDecimal(Table_18Node_MX.GetAttribute("CYSL") == "" ? "0" : Table_18Node_MX.GetAttribute("CYSL"));
@@ -428,9 +441,14 @@ namespace Pdf.Budget
                                         {
                                             continue;
                                         }
-                                        // Same precondition as the other material loops: an
-                                        // unmatched CLID makes the [0] index throw.
-                                        DataRow drCLXX = materialView.Table.Select("材料ID='" + Table_18Node_MX.GetAttribute("CLID").Replace("'", "''") + "'")[0];
+                                        // Same as the other material loops: an unmatched CLID is
+                                        // skipped.
+                                        DataRow[] drs = materialView.Table.Select("材料ID='" + Table_18Node_MX.GetAttribute("CLID").Replace("'", "''") + "'");
+                                        if (drs.Length == 0)
+                                        {
+                                            continue;
+                                        }
+                                        DataRow drCLXX = drs[0];
                                         string strCLlb = drCLXX[StringLookup.h7PEFl2pO6(5186)].ToString();
                                         string strCLmc = drCLXX["材料名称"].ToString();
                                         string strCLbz = drCLXX[StringLookup.h7PEFl2pO6(5200)].ToString();
@@ -662,9 +680,14 @@ namespace Pdf.Budget
                                             continue;
                                         }
                                         // An unmatched CLID leaves Select with an empty result,
-                                        // and the [0] index throws. Quotes are doubled because the
+                                        // and the entry is skipped. Quotes are doubled because the
                                         // value sits inside a quoted filter literal.
-                                        DataRow drCLXX = materialView.Table.Select("材料ID='" + Table_18Node_MX.GetAttribute("CLID").Replace("'", "''") + "'")[0];
+                                        DataRow[] drs = materialView.Table.Select("材料ID='" + Table_18Node_MX.GetAttribute("CLID").Replace("'", "''") + "'");
+                                        if (drs.Length == 0)
+                                        {
+                                            continue;
+                                        }
+                                        DataRow drCLXX = drs[0];
                                         string strCLmc = drCLXX["材料名称"].ToString();
                                         decimal cscql = Convert.ToDecimal(Table_18Node_MX.GetAttribute("CYSL") == "" ? "0" : Table_18Node_MX.GetAttribute("CYSL"));
                                         decimal clsj;
@@ -705,9 +728,14 @@ namespace Pdf.Budget
                                         {
                                             continue;
                                         }
-                                        // Same lookup rule as above: every non-empty CLID must
-                                        // exist in the market-price table.
-                                        DataRow drCLXX = materialView.Table.Select("材料ID='" + Table_18Node_MX.GetAttribute("CLID").Replace("'", "''") + "'")[0];
+                                        // Same lookup rule as above: a CLID missing from the
+                                        // market-price table is skipped.
+                                        DataRow[] drs = materialView.Table.Select("材料ID='" + Table_18Node_MX.GetAttribute("CLID").Replace("'", "''") + "'");
+                                        if (drs.Length == 0)
+                                        {
+                                            continue;
+                                        }
+                                        DataRow drCLXX = drs[0];
                                         string strCLlb = drCLXX[StringLookup.h7PEFl2pO6(5186)].ToString();
                                         string strCLmc = drCLXX["材料名称"].ToString();
                                         string strCLbz = drCLXX[StringLookup.h7PEFl2pO6(5200)].ToString();
@@ -750,9 +778,14 @@ namespace Pdf.Budget
                                         {
                                             continue;
                                         }
-                                        // Same lookup rule as above: every non-empty CLID must
-                                        // exist in the market-price table.
-                                        DataRow drCLXX = materialView.Table.Select("材料ID='" + Table_18Node_MX.GetAttribute("CLID").Replace("'", "''") + "'")[0];
+                                        // Same lookup rule as above: a CLID missing from the
+                                        // market-price table is skipped.
+                                        DataRow[] drs = materialView.Table.Select("材料ID='" + Table_18Node_MX.GetAttribute("CLID").Replace("'", "''") + "'");
+                                        if (drs.Length == 0)
+                                        {
+                                            continue;
+                                        }
+                                        DataRow drCLXX = drs[0];
                                         string strCLlb = drCLXX[StringLookup.h7PEFl2pO6(5186)].ToString();
                                         string strCLmc = drCLXX["材料名称"].ToString();
                                         decimal cscql = Convert.ToDecimal(Table_18Node_MX.GetAttribute("CYSL") == "" ? "0" : Table_18Node_MX.GetAttribute("CYSL"));
@@ -841,9 +874,14 @@ namespace Pdf.Budget
                                         {
                                             continue;
                                         }
-                                        // Same lookup rule as above: every non-empty CLID must
-                                        // exist in the market-price table.
-                                        DataRow drCLXX = materialView.Table.Select("材料ID='" + Table_18Node_MX.GetAttribute("CLID").Replace("'", "''") + "'")[0];
+                                        // Same lookup rule as above: a CLID missing from the
+                                        // market-price table is skipped.
+                                        DataRow[] drs = materialView.Table.Select("材料ID='" + Table_18Node_MX.GetAttribute("CLID").Replace("'", "''") + "'");
+                                        if (drs.Length == 0)
+                                        {
+                                            continue;
+                                        }
+                                        DataRow drCLXX = drs[0];
                                         string strCLlb = drCLXX[StringLookup.h7PEFl2pO6(5186)].ToString();
                                         string strCLmc = drCLXX["材料名称"].ToString();
                                         string strCLbz = drCLXX[StringLookup.h7PEFl2pO6(5200)].ToString();
