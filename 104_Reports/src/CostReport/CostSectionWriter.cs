@@ -121,64 +121,63 @@ namespace CostReport
                         double num3 = Convert.ToDouble(a == "" ? "0" : a);
                         // Each category is quantity times rate, for example INPUT1 12.5 ×
                         // CellValue3 80 = 1000. Two case labels map to each variable. Each match
-                        // assigns rather than adds, so when a later child falls in the same
-                        // category, its product replaces the earlier one.
+                        // adds, so the products of children in the same category are summed.
                         switch (ss)
                         {
                             case "6884":
-                                NSlh = num4 * num3;
+                                NSlh += num4 * num3;
                                 break;
                             case "其中：企业自建自用的工业用地":
-                                NSlh = num4 * num3;
+                                NSlh += num4 * num3;
                                 break;
                             case "6894":
-                                NSdl = num4 * num3;
+                                NSdl += num4 * num3;
                                 break;
                             case "其中：企业自建房产生产经营用地":
-                                NSdl = num4 * num3;
+                                NSdl += num4 * num3;
                                 break;
                             case "7270":
-                                NSshf = num4 * num3;
+                                NSshf += num4 * num3;
                                 break;
                             case "7284":
-                                NSshf = num4 * num3;
+                                NSshf += num4 * num3;
                                 break;
                             case "6958":
-                                SMzf = num4 * num3;
+                                SMzf += num4 * num3;
                                 break;
                             case "7308":
-                                SMzf = num4 * num3;
+                                SMzf += num4 * num3;
                                 break;
                             case "6944":
-                                SMglf = num4 * num3;
+                                SMglf += num4 * num3;
                                 break;
                             case "7326":
-                                SMglf = num4 * num3;
+                                SMglf += num4 * num3;
                                 break;
                             case "6952":
-                                SMjxf = num4 * num3;
+                                SMjxf += num4 * num3;
                                 break;
                             case "7344":
-                                SMjxf = num4 * num3;
+                                SMjxf += num4 * num3;
                                 break;
                             case "6966":
-                                SMsbf = num4 * num3;
+                                SMsbf += num4 * num3;
                                 break;
                             case "7360":
-                                SMsbf = num4 * num3;
+                                SMsbf += num4 * num3;
                                 break;
                             case "6972":
-                                SMcf = num4 * num3;
+                                SMcf += num4 * num3;
                                 break;
                             case "7376":
-                                SMcf = num4 * num3;
+                                SMcf += num4 * num3;
                                 break;
                         }
-                        // NSzf is chosen by doc_value, not by doc_content, so a child can set it
+                        // NSzf is chosen by doc_value, not by doc_content, so a child can add to it
                         // in addition to one of the switch categories.
                         if (ssv == "7392")
                         {
-                            NSzf = num4 * num3;
+                            NSzf += num4 * num3;
                         }
                         // Recomputed after every child, so once the loop ends it holds the sum of
                         // the final category values.
