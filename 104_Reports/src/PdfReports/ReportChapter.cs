@@ -107,6 +107,7 @@ namespace PdfReports
 					wordAll = "经本工程评标委员会核查" + dw + "投保保证金按磋商文件要求已合格提交。";
 				hjje += tbbzj;
 				AddBidderRow(o, xh, rowIndex, name, dw, tbbzj);
+				rowIndex ++;
 				xh ++;
 			}
 			
