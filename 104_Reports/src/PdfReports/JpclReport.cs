@@ -152,8 +152,7 @@ namespace PdfReports
 				PdfPTable pdfTable = JpclReport.CreateHeaderTable(pdfGenerate);
 				xmlNodeList = globalCache.doc_temp.SelectNodes(new string(new char[]
 				{
-					'.',
-					'.',
+					'/',
 					'/',
 					'D',
 					'j',
