@@ -100,8 +100,8 @@ namespace PdfReports
                                     aa.Name = dr[0]["CPR_NAME"].ToString();
                                     // The unit is read from the 标段 column of the material table.
                                     aa.Unit = dr[0]["标段"].ToString();
-                                    aa.UnitPrice = Convert.ToDecimal(dr[0]["JSE"].ToString());
-                                    aa.TaxedPrice = Convert.ToDecimal(dr[0]["ZGDJ"].ToString());
+                                    aa.UnitPrice = Convert.ToDecimal(dr[0]["JSE"].ToString() == "" ? "0" : dr[0]["JSE"].ToString());
+                                    aa.TaxedPrice = Convert.ToDecimal(dr[0]["ZGDJ"].ToString() == "" ? "0" : dr[0]["ZGDJ"].ToString());
                                     aa.Category = dr[0]["CJHDM"].ToString();
                                     aa.Code = dr[0]["CPR_NUMBER"].ToString();
                                     EntityZY.Add(aa);
