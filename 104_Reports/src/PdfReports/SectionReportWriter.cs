@@ -135,6 +135,21 @@ namespace PdfReports
                         strOld = oldNode.Attributes["d"].Value;
                         isTag = true;
                     }
+                    else if (isTag)
+                    {
+                        // Rows outside any division close the open division with its subtotal first.
+                        pdfGenerate.AddToCell2("");
+                        pdfGenerate.AddToCell2("");
+                        pdfGenerate.AddToCell2_Left(strOld + "合计", 1, 1);
+                        pdfGenerate.AddToCell2("");
+                        pdfGenerate.AddToCell2("");
+                        pdfGenerate.AddToCell2("");
+                        pdfGenerate.AddToCell2("");
+                        pdfGenerate.AddToCell2_Right("", 1, 1);
+                        pdfGenerate.AddToCell2_Right("", 1, 1);
+                        pdfGenerate.AddToCell2("");
+                        isTag = false;
+                    }
                 }
 
                 XmlElement element = (XmlElement)node;
@@ -240,6 +255,21 @@ namespace PdfReports
 
                         strOld = oldNode.Attributes["d"].Value;
                         isTag = true;
+                    }
+                    else if (isTag)
+                    {
+                        // Rows outside any division close the open division with its subtotal first.
+                        pdfGenerate.AddToCell2("");
+                        pdfGenerate.AddToCell2("");
+                        pdfGenerate.AddToCell2_Left(strOld + "合计", 1, 1);
+                        pdfGenerate.AddToCell2("");
+                        pdfGenerate.AddToCell2("");
+                        pdfGenerate.AddToCell2("");
+                        pdfGenerate.AddToCell2("");
+                        pdfGenerate.AddToCell2_Right("", 1, 1);
+                        pdfGenerate.AddToCell2_Right("", 1, 1);
+                        pdfGenerate.AddToCell2_Right("", 1, 1);
+                        isTag = false;
                     }
                 }
 
