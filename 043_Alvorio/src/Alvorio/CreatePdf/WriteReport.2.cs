@@ -301,9 +301,8 @@ namespace Alvorio.CreatePdf
             cb.ShowTextAligned(Element.ALIGN_LEFT, "投标总价(小写): ______________________________________________", 50, pdfCommon.document.PageSize.Height - 190 - yidongjuli, 0);
             cb.ShowTextAligned(Element.ALIGN_LEFT, tempstr, 180, pdfCommon.document.PageSize.Height - 188 - yidongjuli, 0);
             cb.ShowTextAligned(Element.ALIGN_LEFT, "        (大写): ______________________________________________", 50, pdfCommon.document.PageSize.Height - 210 - yidongjuli, 0);
-            // Convert.ToDecimal throws on an empty or non-numeric total, so this field must hold a
-            // number for the page to be produced.
-            tempstr = WriteCommon.MoneyChange(Convert.ToDecimal(tempstr));
+            // ConvertToDecimal reads an empty total as zero; a non-numeric one still throws.
+            tempstr = WriteCommon.MoneyChange(WriteCommon.ConvertToDecimal(tempstr));
             cb.ShowTextAligned(Element.ALIGN_LEFT, tempstr, 180, pdfCommon.document.PageSize.Height - 208 - yidongjuli, 0);
 
             tempstr = xm.Ztbxx.DicData["Tbr"];
@@ -420,8 +419,8 @@ namespace Alvorio.CreatePdf
             cb.ShowTextAligned(Element.ALIGN_CENTER, "招标控制价(小写): ___________________________________", pdfCommon.document.PageSize.Width / 2 - 7, 600 - endint, 0);
             cb.ShowTextAligned(Element.ALIGN_CENTER, gcmc, pdfCommon.document.PageSize.Width / 2 + 18, 600 - endint, 0);
             cb.ShowTextAligned(Element.ALIGN_CENTER, "          (大写): ___________________________________", pdfCommon.document.PageSize.Width / 2 - 7, 570 - endint, 0);
-            // Convert.ToDecimal throws when the stored price is empty or not a number.
-            string dxzj = WriteCommon.MoneyChange(Convert.ToDecimal(gcmc));
+            // An empty stored price reads as zero; one that is not a number still throws.
+            string dxzj = WriteCommon.MoneyChange(WriteCommon.ConvertToDecimal(gcmc));
             // Uppercase text of up to 15 characters fits on one line. Longer text wraps its
             // remainder 28 points lower onto an extra underline drawn for it. A 22-character
             // amount shows 15 and 7.
