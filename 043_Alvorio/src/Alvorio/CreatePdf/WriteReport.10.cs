@@ -140,9 +140,9 @@ namespace Alvorio.CreatePdf
             cb.ShowTextAligned(Element.ALIGN_CENTER, "招标控制价(小写): ___________________________________", pdfCommon.document.PageSize.Width / 2 - 7, 600 - len1, 0);
             cb.ShowTextAligned(Element.ALIGN_CENTER, gcmc, pdfCommon.document.PageSize.Width / 2 + 18, 600 - len1, 0);
             cb.ShowTextAligned(Element.ALIGN_CENTER, "          (大写): ___________________________________", pdfCommon.document.PageSize.Width / 2 - 7, 570 - len1, 0);
-            // Convert.ToDecimal throws if Zzj is empty or not a number, so the cover needs a
-            // numeric total. MoneyChange gives the amount in words for the (大写) line.
-            string dx = WriteCommon.MoneyChange(Convert.ToDecimal(gcmc));
+            // ConvertToDecimal reads an empty Zzj as zero; a non-numeric one still throws.
+            // MoneyChange gives the amount in words for the (大写) line.
+            string dx = WriteCommon.MoneyChange(WriteCommon.ConvertToDecimal(gcmc));
             // An amount in words longer than 15 characters is split over two lines. The second
             // line is 28 points lower and gets its own underline, so it does not run past the
             // first underline.
@@ -539,8 +539,8 @@ namespace Alvorio.CreatePdf
             cb.ShowTextAligned(Element.ALIGN_LEFT, "投标总价(小写): ____________________________________________________", 85, pdfCommon.document.PageSize.Height - 190 - len, 0);
             cb.ShowTextAligned(Element.ALIGN_LEFT, zzj, 180, pdfCommon.document.PageSize.Height - 188 - len, 0);
             cb.ShowTextAligned(Element.ALIGN_LEFT, "        (大写): ____________________________________________________", 85, pdfCommon.document.PageSize.Height - 210 - len, 0);
-            // This throws if Zzj is empty or not numeric.
-            gc = WriteCommon.MoneyChange(Convert.ToDecimal(zzj));
+            // An empty Zzj reads as zero; a non-numeric one still throws.
+            gc = WriteCommon.MoneyChange(WriteCommon.ConvertToDecimal(zzj));
             cb.ShowTextAligned(Element.ALIGN_LEFT, gc, 180, pdfCommon.document.PageSize.Height - 208 - len, 0);
             cb.ShowTextAligned(Element.ALIGN_LEFT, "投  标  人: ________________________________________________________", 85, pdfCommon.document.PageSize.Height - 305 - len, 0);
             gc = tbr;
