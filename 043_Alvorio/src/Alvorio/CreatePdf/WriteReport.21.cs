@@ -221,7 +221,7 @@ namespace Alvorio.CreatePdf
 
             directContent.ShowTextAligned(Element.ALIGN_CENTER, "       (大写): ___________________________________", pdfCommon.document.PageSize.Width / 2 + 3, 640 - m * 50, 0); //显示文字
 
-            string dx = WriteCommon.MoneyChange(Convert.ToDecimal(c)); //显示文字
+            string dx = WriteCommon.MoneyChange(WriteCommon.ConvertToDecimal(c)); //显示文字
             if (dx.Length <= 15)
             {
                 directContent.ShowTextAligned(Element.ALIGN_CENTER, dx, pdfCommon.document.PageSize.Width / 2 + 43, 640 - m * 50, 0); //显示文字
