@@ -348,7 +348,7 @@ namespace Alvorio.CreatePdf
                         pdfCommon.document.PageSize.Width / 2 + 18, 600 - addHeight, 0);
             cb.ShowTextAligned(PdfContentByte.ALIGN_CENTER, "          (大写): ___________________________________",
                         pdfCommon.document.PageSize.Width / 2 - 7, 570 - addHeight, 0);
-            tmpTitle = WriteCommon.MoneyChange(Convert.ToDecimal(tmpTitle));
+            tmpTitle = WriteCommon.MoneyChange(WriteCommon.ConvertToDecimal(tmpTitle));
             // An amount in words longer than 15 characters continues on a second row 28 points
             // lower, with its own underline added 2 points under it. For a 22-character result the
             // rows hold 15 and 7 characters.
