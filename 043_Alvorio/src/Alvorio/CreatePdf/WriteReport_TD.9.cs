@@ -142,9 +142,8 @@ namespace Alvorio.CreatePdf
             content.ShowTextAligned(Element.ALIGN_CENTER, "招标控制价(小写): ___________________________________", pdfCommon.document.PageSize.Width / 2 - 7, 600 - geshu, 0);
             content.ShowTextAligned(Element.ALIGN_CENTER, gcmc, pdfCommon.document.PageSize.Width / 2 + 18, 600 - geshu, 0);
             content.ShowTextAligned(Element.ALIGN_CENTER, "          (大写): ___________________________________", pdfCommon.document.PageSize.Width / 2 - 7, 570 - geshu, 0);
-            // Convert.ToDecimal throws on an empty or non-numeric Zzj, so this page needs a
-            // numeric control price.
-            string d_zj = WriteCommon.MoneyChange(Convert.ToDecimal(gcmc));
+            // ConvertToDecimal reads an empty Zzj as zero; a non-numeric one still throws.
+            string d_zj = WriteCommon.MoneyChange(WriteCommon.ConvertToDecimal(gcmc));
             // Amounts in words longer than 15 characters wrap. Characters after the 15th go on a
             // second line 28 points lower, which gets its own underline.
             if (d_zj.Length <= 15)
