@@ -455,9 +455,9 @@ namespace Alvorio.CreatePdf
             pdfcontentbyte.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "投标总价(小写): ______________________________________________", 50, pdfCommon.document.PageSize.Height - 310 - lineLen, 0);
             pdfcontentbyte.ShowTextAligned(PdfContentByte.ALIGN_LEFT, xm.Ztbxx.DicData["Zzj"], 180, pdfCommon.document.PageSize.Height - 308 - lineLen, 0);
             pdfcontentbyte.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "        (大写): ______________________________________________", 50, pdfCommon.document.PageSize.Height - 340 - lineLen, 0);
-            // Zzj must parse as a decimal. An empty or non-numeric value makes Convert.ToDecimal
-            // throw before the amount in words is drawn.
-            str = WriteCommon.MoneyChange(Convert.ToDecimal(xm.Ztbxx.DicData["Zzj"]));
+            // ConvertToDecimal reads an empty Zzj as zero; a non-numeric value still throws
+            // before the amount in words is drawn.
+            str = WriteCommon.MoneyChange(WriteCommon.ConvertToDecimal(xm.Ztbxx.DicData["Zzj"]));
             pdfcontentbyte.ShowTextAligned(PdfContentByte.ALIGN_LEFT, str, 180, pdfCommon.document.PageSize.Height - 338 - lineLen, 0);
             //设置招标人、编制人、发包人
             pdfcontentbyte.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "投  标  人: _________________________________________", 50, pdfCommon.document.PageSize.Height - 420 - lineLen, 0);
@@ -548,8 +548,8 @@ namespace Alvorio.CreatePdf
             pdfcontentbyte.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "总价(小写): ______________________________________________", 50, pdfCommon.document.PageSize.Height - 310 - paddingTop, 0);
             pdfcontentbyte.ShowTextAligned(PdfContentByte.ALIGN_LEFT, xm.Ztbxx.DicData["Zzj"], 180, pdfCommon.document.PageSize.Height - 308 - paddingTop, 0);
             pdfcontentbyte.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "    (大写): ______________________________________________", 50, pdfCommon.document.PageSize.Height - 340 - paddingTop, 0);
-            // As on the bidder cover, Zzj must be a valid decimal or the conversion throws.
-            str = WriteCommon.MoneyChange(Convert.ToDecimal(xm.Ztbxx.DicData["Zzj"]));
+            // As on the bidder cover, an empty Zzj reads as zero.
+            str = WriteCommon.MoneyChange(WriteCommon.ConvertToDecimal(xm.Ztbxx.DicData["Zzj"]));
             pdfcontentbyte.ShowTextAligned(PdfContentByte.ALIGN_LEFT, str, 180, pdfCommon.document.PageSize.Height - 338 - paddingTop, 0);
             //设置招标人、编制人、发包人
             pdfcontentbyte.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "编制人员: _________________________________________", 50, pdfCommon.document.PageSize.Height - 420 - paddingTop, 0);
