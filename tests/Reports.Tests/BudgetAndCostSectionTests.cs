@@ -1,10 +1,6 @@
 using System;
-using System.IO;
 using System.Linq;
-using System.Reflection;
-using System.Text;
 using Alvorio.ZTB.Core;
-using UglyToad.PdfPig;
 using Xunit;
 
 namespace Reports.Tests
@@ -20,54 +16,7 @@ namespace Reports.Tests
         /// <summary>Writes the PDF with <paramref name="write"/> and gives the text of all its pages, spaces removed.</summary>
         private static string WritePdf(string bidXml, Action<PDFGenerate, ElvaLio.GlobalCache> write)
         {
-            string dir = Path.Combine(Path.GetTempPath(), "reports-tests-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(dir);
-            string xmlPath = Path.Combine(dir, "bid.xml");
-            string pdfPath = Path.Combine(dir, "out.pdf");
-            File.WriteAllText(xmlPath, bidXml, Encoding.UTF8);
-            ElvaLio.GlobalCache cache = new ElvaLio.GlobalCache();
-            cache.strXMMC = "Project X";
-            cache.strDwgcMC = "Unit A";
-            cache.strDwgcBH = "";
-            PDFGenerate pdf = new PDFGenerate();
-            FileStream fs;
-            pdf.NewDocumentFor416(pdfPath, out fs);
-            try
-            {
-                pdf.OpenPdf();
-                cache.strXml = xmlPath;
-                cache.InitXML(xmlPath);
-                cache.chap = pdf.CreateChapter("T");
-                write(pdf, cache);
-                pdf.AddInChapter(cache.chap, true);
-            }
-            catch
-            {
-                fs.Close();
-                throw;
-            }
-            pdf.ClosePdf();
-            fs.Close();
-            using (PdfDocument doc = PdfDocument.Open(pdfPath))
-            {
-                string text = string.Join("\n", doc.GetPages().Select(p => p.Text.Replace(" ", "")));
-                Directory.Delete(dir, true);
-                return text;
-            }
-        }
-
-        /// <summary>Runs the static writer <paramref name="method"/> of the internal class <paramref name="typeName"/> of ElvaLio.</summary>
-        private static void RunWriter(string typeName, string method, PDFGenerate pdf, ElvaLio.GlobalCache cache)
-        {
-            Type type = typeof(ElvaLio.GlobalCache).Assembly.GetType(typeName, true);
-            try
-            {
-                type.GetMethod(method, BindingFlags.Public | BindingFlags.Static).Invoke(null, new object[] { pdf, cache });
-            }
-            catch (TargetInvocationException e)
-            {
-                throw e.InnerException;
-            }
+            return ReportPdf.Text(ReportPdf.Write(bidXml, write, addChapter: true, unitNumber: ""));
         }
 
         /// <summary>
@@ -102,7 +51,7 @@ namespace Reports.Tests
                          "<items><i yjflx=\"L1\" INPUT1=\"2\" /><i yjflx=\"L1\" INPUT1=\"3\" /></items></r>" +
                          "<r doc_id=\"L1\" doc_content=\"6958\" doc_value=\"\" CellValue3=\"10\" />" +
                          "</base>";
-            string text = WritePdf(xml, (pdf, cache) => RunWriter("CostReport.CostSectionWriter", "WriteCostSection", pdf, cache));
+            string text = WritePdf(xml, (pdf, cache) => ReportPdf.RunWriter("CostReport.CostSectionWriter", "WriteCostSection", pdf, cache));
             Assert.Contains("11Pumphouse" + string.Concat(Enumerable.Repeat("0.00", 7)) + "50.000.000.0050.0050.00", text);
         }
     }

@@ -1,10 +1,6 @@
 using System;
-using System.IO;
 using System.Linq;
-using System.Reflection;
-using System.Text;
 using Alvorio.ZTB.Core;
-using UglyToad.PdfPig;
 using Xunit;
 
 namespace Reports.Tests
@@ -20,54 +16,7 @@ namespace Reports.Tests
         /// <summary>Writes the PDF with <paramref name="write"/> and gives the text of all its pages, spaces removed.</summary>
         private static string WritePdf(string bidXml, Action<PDFGenerate, ElvaLio.GlobalCache> write)
         {
-            string dir = Path.Combine(Path.GetTempPath(), "reports-tests-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(dir);
-            string xmlPath = Path.Combine(dir, "bid.xml");
-            string pdfPath = Path.Combine(dir, "out.pdf");
-            File.WriteAllText(xmlPath, bidXml, Encoding.UTF8);
-            ElvaLio.GlobalCache cache = new ElvaLio.GlobalCache();
-            cache.strXMMC = "Project X";
-            cache.strDwgcMC = "Unit A";
-            cache.strDwgcBH = "";
-            PDFGenerate pdf = new PDFGenerate();
-            FileStream fs;
-            pdf.NewDocumentFor416(pdfPath, out fs);
-            try
-            {
-                pdf.OpenPdf();
-                cache.strXml = xmlPath;
-                cache.InitXML(xmlPath);
-                cache.chap = pdf.CreateChapter("T");
-                write(pdf, cache);
-                pdf.AddInChapter(cache.chap, true);
-            }
-            catch
-            {
-                fs.Close();
-                throw;
-            }
-            pdf.ClosePdf();
-            fs.Close();
-            using (PdfDocument doc = PdfDocument.Open(pdfPath))
-            {
-                string text = string.Join("\n", doc.GetPages().Select(p => p.Text.Replace(" ", "")));
-                Directory.Delete(dir, true);
-                return text;
-            }
-        }
-
-        /// <summary>Runs the static writer <paramref name="method"/> of the internal class <paramref name="typeName"/> of ElvaLio.</summary>
-        private static void RunWriter(string typeName, string method, PDFGenerate pdf, ElvaLio.GlobalCache cache)
-        {
-            Type type = typeof(ElvaLio.GlobalCache).Assembly.GetType(typeName, true);
-            try
-            {
-                type.GetMethod(method, BindingFlags.Public | BindingFlags.Static).Invoke(null, new object[] { pdf, cache });
-            }
-            catch (TargetInvocationException e)
-            {
-                throw e.InnerException;
-            }
+            return ReportPdf.Text(ReportPdf.Write(bidXml, write, addChapter: true, unitNumber: ""));
         }
 
         private static string Repeat(string s, int n)
@@ -89,7 +38,7 @@ namespace Reports.Tests
                          "</G></PDWPrincipals></PB27JBXXReport></in>";
             for (int run = 1; run <= 2; run++)
             {
-                string text = WritePdf(xml, (pdf, cache) => RunWriter("CostReport.CostReportBuilder", "BuildCostSection", pdf, cache));
+                string text = WritePdf(xml, (pdf, cache) => ReportPdf.RunWriter("CostReport.CostReportBuilder", "BuildCostSection", pdf, cache));
                 Assert.Contains("12.346", text);
                 Assert.Contains("主要评审因素标段总得分合计60.5", text);
             }
@@ -110,7 +59,7 @@ namespace Reports.Tests
                          "<r doc_id=\"L1\" doc_content=\"6958\" doc_value=\"\" CellValue3=\"10\" />" +
                          "<r doc_id=\"L2\" doc_content=\"6944\" doc_value=\"\" CellValue3=\"5\" />" +
                          "</base>";
-            string text = WritePdf(xml, (pdf, cache) => RunWriter("CostReport.CostSectionWriter", "WriteCostSection", pdf, cache));
+            string text = WritePdf(xml, (pdf, cache) => ReportPdf.RunWriter("CostReport.CostSectionWriter", "WriteCostSection", pdf, cache));
             // The four land cells and the first fee cell are 0; L2 (3 x 5) fills the second fee
             // column and L1 (2 x 10) the fourth; the fee subtotal and the total are 35.
             Assert.Contains("11Pumphouse" + Repeat("0.00", 5) + "15.000.0020.000.000.0035.0035.00", text);

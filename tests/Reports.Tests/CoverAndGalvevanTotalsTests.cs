@@ -1,9 +1,5 @@
 using System;
-using System.IO;
-using System.Linq;
-using System.Text;
 using Alvorio.ZTB.Core;
-using UglyToad.PdfPig;
 using Xunit;
 
 namespace Reports.Tests
@@ -18,38 +14,7 @@ namespace Reports.Tests
         /// <summary>Writes the PDF with <paramref name="write"/> and gives the text of all pages, spaces dropped.</summary>
         private static string WritePdf(string xml, Action<PDFGenerate, ElvaLio.GlobalCache> write)
         {
-            string dir = Path.Combine(Path.GetTempPath(), "reports-tests-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(dir);
-            string xmlPath = Path.Combine(dir, "in.xml");
-            string pdfPath = Path.Combine(dir, "out.pdf");
-            File.WriteAllText(xmlPath, xml, Encoding.UTF8);
-            ElvaLio.GlobalCache cache = new ElvaLio.GlobalCache();
-            cache.strXMMC = "Project X";
-            cache.strDwgcMC = "Unit A";
-            PDFGenerate pdf = new PDFGenerate();
-            FileStream fs;
-            pdf.NewDocumentFor416(pdfPath, out fs);
-            try
-            {
-                pdf.OpenPdf();
-                cache.strXml = xmlPath;
-                cache.InitXML(xmlPath);
-                cache.chap = pdf.CreateChapter("T");
-                write(pdf, cache);
-            }
-            catch
-            {
-                fs.Close();
-                throw;
-            }
-            pdf.ClosePdf();
-            fs.Close();
-            using (PdfDocument doc = PdfDocument.Open(pdfPath))
-            {
-                string text = string.Join("\n", doc.GetPages().Select(p => p.Text.Replace(" ", "")));
-                Directory.Delete(dir, true);
-                return text;
-            }
+            return ReportPdf.Text(ReportPdf.Write(xml, write));
         }
 
         /// <summary>

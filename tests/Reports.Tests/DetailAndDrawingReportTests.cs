@@ -4,7 +4,6 @@ using System.Linq;
 using System.Reflection;
 using System.Text;
 using Alvorio.ZTB.Core;
-using UglyToad.PdfPig;
 using Xunit;
 
 namespace Reports.Tests
@@ -19,37 +18,7 @@ namespace Reports.Tests
         /// <summary>Writes the PDF with <paramref name="write"/> and gives the text of each page.</summary>
         private static string[] WritePdf(string bidXml, Action<PDFGenerate, ElvaLio.GlobalCache> write)
         {
-            string dir = Path.Combine(Path.GetTempPath(), "reports-tests-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(dir);
-            string xmlPath = Path.Combine(dir, "bid.xml");
-            string pdfPath = Path.Combine(dir, "out.pdf");
-            File.WriteAllText(xmlPath, bidXml, Encoding.UTF8);
-            ElvaLio.GlobalCache cache = new ElvaLio.GlobalCache();
-            cache.strXMMC = "Project X";
-            PDFGenerate pdf = new PDFGenerate();
-            FileStream fs;
-            pdf.NewDocumentFor416(pdfPath, out fs);
-            try
-            {
-                pdf.OpenPdf();
-                cache.strXml = xmlPath;
-                cache.InitXML(xmlPath);
-                cache.chap = pdf.CreateChapter("T");
-                write(pdf, cache);
-            }
-            catch
-            {
-                fs.Close();
-                throw;
-            }
-            pdf.ClosePdf();
-            fs.Close();
-            using (PdfDocument doc = PdfDocument.Open(pdfPath))
-            {
-                string[] pages = doc.GetPages().Select(p => p.Text.Replace(" ", "")).ToArray();
-                Directory.Delete(dir, true);
-                return pages;
-            }
+            return ReportPdf.Pages(ReportPdf.Write(bidXml, write, unitName: null));
         }
 
         /// <summary>
@@ -107,11 +76,7 @@ namespace Reports.Tests
             MethodInfo mi = t.GetMethod("ConvertTELLANO", Enumerable.Repeat(typeof(string), 8).ToArray());
             mi.Invoke(Activator.CreateInstance(t), new object[] { "TB", xmlPath, "", "", outPdf, "1", "", "山西新点" });
 
-            string[] pages;
-            using (PdfDocument doc = PdfDocument.Open(outPdf))
-            {
-                pages = doc.GetPages().Select(p => p.Text.Replace(" ", "")).ToArray();
-            }
+            string[] pages = ReportPdf.Pages(File.ReadAllBytes(outPdf));
             Directory.Delete(dir, true);
             string items = pages.First(p => p.Contains("工程量清单表"));
             Assert.Contains("101-1Item1", items);

@@ -1,8 +1,6 @@
 using System;
-using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Text;
 using Alvorio.ZTB.Core;
 using UglyToad.PdfPig;
 using UglyToad.PdfPig.Content;
@@ -20,43 +18,7 @@ namespace Reports.Tests
         /// <summary>Writes the PDF with <paramref name="write"/> (a section writer fills cache.chap, which the driver then adds) and gives its bytes.</summary>
         private static byte[] WritePdf(string bidXml, Action<PDFGenerate, ElvaLio.GlobalCache> write)
         {
-            string dir = Path.Combine(Path.GetTempPath(), "reports-tests-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(dir);
-            string xmlPath = Path.Combine(dir, "bid.xml");
-            string pdfPath = Path.Combine(dir, "out.pdf");
-            File.WriteAllText(xmlPath, bidXml, Encoding.UTF8);
-            ElvaLio.GlobalCache cache = new ElvaLio.GlobalCache();
-            cache.strDwgcMC = "Unit A";
-            cache.strDwgcBH = "U-1";
-            PDFGenerate pdf = new PDFGenerate();
-            FileStream fs;
-            pdf.NewDocumentFor416(pdfPath, out fs);
-            try
-            {
-                pdf.OpenPdf();
-                cache.strXml = xmlPath;
-                cache.InitXML(xmlPath);
-                cache.chap = pdf.CreateChapter("T");
-                write(pdf, cache);
-            }
-            catch
-            {
-                fs.Close();
-                throw;
-            }
-            pdf.ClosePdf();
-            fs.Close();
-            byte[] bytes = File.ReadAllBytes(pdfPath);
-            Directory.Delete(dir, true);
-            return bytes;
-        }
-
-        private static string Text(byte[] pdf)
-        {
-            using (PdfDocument doc = PdfDocument.Open(pdf))
-            {
-                return string.Join("\n", doc.GetPages().Select(p => p.Text.Replace(" ", "")));
-            }
+            return ReportPdf.Write(bidXml, write, projectName: null, unitNumber: "U-1");
         }
 
         /// <summary>
@@ -76,7 +38,7 @@ namespace Reports.Tests
                          "</ITEM>" +
                          "</GXZHB></XMHZ>" +
                          "</TZGS>";
-            string text = Text(WritePdf(xml, (pdf, cache) =>
+            string text = ReportPdf.Text(WritePdf(xml, (pdf, cache) =>
             {
                 PdfReports.BudgetReportWriter.WriteBudgetSection(pdf, cache);
                 pdf.AddInChapter(cache.chap, true);
@@ -98,7 +60,7 @@ namespace Reports.Tests
         {
             string xml = "<Project xmmc=\"Harbour\" xmbm=\"P-9\" bdmc=\"Lot North\" qdbm=\"Builder Co\" zbdw=\"Port Authority\" />";
             Type writer = typeof(ElvaLio.GlobalCache).Assembly.GetType("PdfReport.Pages.SummaryPageWriter", true);
-            string text = Text(WritePdf(xml, (pdf, cache) =>
+            string text = ReportPdf.Text(WritePdf(xml, (pdf, cache) =>
             {
                 writer.GetMethod("WriteSummaryPage").Invoke(null, new object[] { pdf, cache });
                 writer.GetMethod("WriteContractPage").Invoke(null, new object[] { pdf, cache });
@@ -120,7 +82,7 @@ namespace Reports.Tests
                          " 生产许可开始时间=\"2020-01-01\" 生产许可结束时间=\"2023-01-01\" 验发证日期=\"2020-02-02\"" +
                          " 年检有效期开始时间=\"2021-03-03\" 年检有效期结束时间=\"2022-04-04\" 备注=\"NoteX\" />" +
                          "</投标特殊行业列表></分包></分包列表></项目></项目列表></投标人用户></Bid>";
-            string text = Text(WritePdf(xml, (pdf, cache) =>
+            string text = ReportPdf.Text(WritePdf(xml, (pdf, cache) =>
             {
                 PdfReports.CbrInfoReport.WriteCbrZjxx(pdf, cache);
                 pdf.AddInChapter(cache.chap, true);
@@ -145,7 +107,7 @@ namespace Reports.Tests
                 PdfReports.CbrItemsReport.WriteCbrCl(pdf, cache);
                 pdf.AddInChapter(cache.chap, true);
             });
-            string text = Text(bytes);
+            string text = ReportPdf.Text(bytes);
             Assert.Contains("1ItemADescABrandA210.0020.003Y", text);
             Assert.Contains("2ItemBDescBBrandB15.505.501Y", text);
             using (PdfDocument doc = PdfDocument.Open(bytes))

@@ -1,10 +1,7 @@
 using System;
-using System.IO;
-using System.Linq;
 using System.Text;
 using System.Xml;
 using Alvorio.ZTB.Core;
-using UglyToad.PdfPig;
 using Xunit;
 
 namespace Reports.Tests
@@ -19,39 +16,7 @@ namespace Reports.Tests
         /// <summary>Writes the PDF with <paramref name="write"/> (a section writer fills cache.chap, which the driver then adds) and gives the text of each page.</summary>
         private static string[] WritePdf(string bidXml, Action<PDFGenerate, ElvaLio.GlobalCache> write)
         {
-            string dir = Path.Combine(Path.GetTempPath(), "reports-tests-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(dir);
-            string xmlPath = Path.Combine(dir, "bid.xml");
-            string pdfPath = Path.Combine(dir, "out.pdf");
-            File.WriteAllText(xmlPath, bidXml, Encoding.UTF8);
-            ElvaLio.GlobalCache cache = new ElvaLio.GlobalCache();
-            cache.strXMMC = "Project X";
-            cache.strDwgcMC = "Unit A";
-            cache.strDXGCMC = "Works 1";
-            PDFGenerate pdf = new PDFGenerate();
-            FileStream fs;
-            pdf.NewDocumentFor416(pdfPath, out fs);
-            try
-            {
-                pdf.OpenPdf();
-                cache.strXml = xmlPath;
-                cache.InitXML(xmlPath);
-                cache.chap = pdf.CreateChapter("T");
-                write(pdf, cache);
-            }
-            catch
-            {
-                fs.Close();
-                throw;
-            }
-            pdf.ClosePdf();
-            fs.Close();
-            using (PdfDocument doc = PdfDocument.Open(pdfPath))
-            {
-                string[] pages = doc.GetPages().Select(p => p.Text.Replace(" ", "")).ToArray();
-                Directory.Delete(dir, true);
-                return pages;
-            }
+            return ReportPdf.Pages(ReportPdf.Write(bidXml, write, worksName: "Works 1"));
         }
 
         /// <summary>

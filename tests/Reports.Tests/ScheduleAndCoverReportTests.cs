@@ -1,12 +1,8 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using System.IO;
-using System.Linq;
-using System.Text;
 using System.Xml;
 using Alvorio.ZTB.Core;
-using UglyToad.PdfPig;
 using Xunit;
 
 namespace Reports.Tests
@@ -21,39 +17,7 @@ namespace Reports.Tests
         /// <summary>Writes the PDF with <paramref name="write"/> (a section writer fills cache.chap, which the driver then adds) and gives the text of all pages.</summary>
         private static string WritePdf(string bidXml, Action<PDFGenerate, ElvaLio.GlobalCache> write)
         {
-            string dir = Path.Combine(Path.GetTempPath(), "reports-tests-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(dir);
-            string xmlPath = Path.Combine(dir, "bid.xml");
-            string pdfPath = Path.Combine(dir, "out.pdf");
-            File.WriteAllText(xmlPath, bidXml, Encoding.UTF8);
-            ElvaLio.GlobalCache cache = new ElvaLio.GlobalCache();
-            cache.strXMMC = "Project X";
-            cache.strDwgcMC = "Unit A";
-            cache.strDwgcBH = "U-1";
-            PDFGenerate pdf = new PDFGenerate();
-            FileStream fs;
-            pdf.NewDocumentFor416(pdfPath, out fs);
-            try
-            {
-                pdf.OpenPdf();
-                cache.strXml = xmlPath;
-                cache.InitXML(xmlPath);
-                cache.chap = pdf.CreateChapter("T");
-                write(pdf, cache);
-            }
-            catch
-            {
-                fs.Close();
-                throw;
-            }
-            pdf.ClosePdf();
-            fs.Close();
-            using (PdfDocument doc = PdfDocument.Open(pdfPath))
-            {
-                string text = string.Join("\n", doc.GetPages().Select(p => p.Text.Replace(" ", "")));
-                Directory.Delete(dir, true);
-                return text;
-            }
+            return ReportPdf.Text(ReportPdf.Write(bidXml, write, unitNumber: "U-1"));
         }
 
         /// <summary>
