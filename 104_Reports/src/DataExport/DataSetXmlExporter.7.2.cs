@@ -133,17 +133,12 @@ namespace DataExport
 				// State check below normally finds it already closed.
 				oleDbDataAdapter.Fill(this.dataSet, StringResources.StringResources.D04C0AQjnG(8954));
 			}
-			catch
+			finally
 			{
 				if (oleDbConnection.State == ConnectionState.Open)
 				{
 					oleDbConnection.Close();
 				}
-				throw;
-			}
-			if (oleDbConnection.State == ConnectionState.Open)
-			{
-				oleDbConnection.Close();
 			}
 		}
 
