@@ -28,10 +28,10 @@ namespace DataExport
                 // N2 uses the current culture's separators and two decimals, then trailing zeros
                 // and a decimal separator left at the end are cut. For example, 1234.5 becomes
                 // "1,234.50" and then "1,234.5", 12 becomes "12", and 0 becomes "0".
-                item.SetAttribute("marketprice", number.ToString("N2").TrimEnd('0').TrimEnd(System.Globalization.NumberFormatInfo.CurrentInfo.NumberDecimalSeparator.ToCharArray()));
+                item.SetAttribute("marketprice", TrimFractionZeros(number.ToString("N2")));
                 number = 0;
                 if (!string.IsNullOrEmpty(rows[index]["totalprice"].ToString())) number = Convert.ToDouble(rows[index]["totalprice"]);
-                item.SetAttribute("totalprice", number.ToString("N2").TrimEnd('0').TrimEnd(System.Globalization.NumberFormatInfo.CurrentInfo.NumberDecimalSeparator.ToCharArray()));
+                item.SetAttribute("totalprice", TrimFractionZeros(number.ToString("N2")));
                 text = "0.0";
                 // Text fields are copied unparsed. The default "0.0" is used only when the cell is
                 // null or empty.
@@ -67,7 +67,7 @@ namespace DataExport
                 string text = "0.0";
                 double number = 0;
                 if (!string.IsNullOrEmpty(rows[index]["glandlength"].ToString())) number = Convert.ToDouble(rows[index]["glandlength"]);
-                item.SetAttribute("glandlength", number.ToString("N2").TrimEnd('0').TrimEnd(System.Globalization.NumberFormatInfo.CurrentInfo.NumberDecimalSeparator.ToCharArray()));
+                item.SetAttribute("glandlength", TrimFractionZeros(number.ToString("N2")));
                 number = 0;
                 if (!string.IsNullOrEmpty(rows[index]["standardlength"].ToString())) number = Convert.ToDouble(rows[index]["standardlength"]);
                 // Unlike the N2 columns, standardlength and costadjustmgnt use the default
@@ -76,10 +76,10 @@ namespace DataExport
                 item.SetAttribute("standardlength", number.ToString());
                 number = 0;
                 if (!string.IsNullOrEmpty(rows[index]["standardwidth"].ToString())) number = Convert.ToDouble(rows[index]["standardwidth"]);
-                item.SetAttribute("standardwidth", number.ToString("N2").TrimEnd('0').TrimEnd(System.Globalization.NumberFormatInfo.CurrentInfo.NumberDecimalSeparator.ToCharArray()));
+                item.SetAttribute("standardwidth", TrimFractionZeros(number.ToString("N2")));
                 number = 0;
                 if (!string.IsNullOrEmpty(rows[index]["deliveryatmgnt"].ToString())) number = Convert.ToDouble(rows[index]["deliveryatmgnt"]);
-                item.SetAttribute("deliveryatmgnt", number.ToString("N2").TrimEnd('0').TrimEnd(System.Globalization.NumberFormatInfo.CurrentInfo.NumberDecimalSeparator.ToCharArray()));
+                item.SetAttribute("deliveryatmgnt", TrimFractionZeros(number.ToString("N2")));
                 text = "0.0";
                 // Quantity and index fields pass through as stored. They are not lower-cased,
                 // unlike the audit fields.
@@ -87,10 +87,10 @@ namespace DataExport
                 item.SetAttribute("deliquantity", text);
                 number = 0;
                 if (!string.IsNullOrEmpty(rows[index]["equipquantitytaichai"].ToString())) number = Convert.ToDouble(rows[index]["equipquantitytaichai"]);
-                item.SetAttribute("equipquantitytaichai", number.ToString("N2").TrimEnd('0').TrimEnd(System.Globalization.NumberFormatInfo.CurrentInfo.NumberDecimalSeparator.ToCharArray()));
+                item.SetAttribute("equipquantitytaichai", TrimFractionZeros(number.ToString("N2")));
                 number = 0;
                 if (!string.IsNullOrEmpty(rows[index]["deliveryhighmgnt"].ToString())) number = Convert.ToDouble(rows[index]["deliveryhighmgnt"]);
-                item.SetAttribute("deliveryhighmgnt", number.ToString("N2").TrimEnd('0').TrimEnd(System.Globalization.NumberFormatInfo.CurrentInfo.NumberDecimalSeparator.ToCharArray()));
+                item.SetAttribute("deliveryhighmgnt", TrimFractionZeros(number.ToString("N2")));
                 text = "0.0";
                 if (!string.IsNullOrEmpty(rows[index]["deliindexperiod"].ToString())) text = rows[index]["deliindexperiod"].ToString();
                 item.SetAttribute("deliindexperiod", text);
