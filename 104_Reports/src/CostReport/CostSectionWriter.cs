@@ -179,9 +179,6 @@ namespace CostReport
                         {
                             NSzf += num4 * num3;
                         }
-                        // Recomputed after every child, so once the loop ends it holds the sum of
-                        // the final category values.
-                        zcqdlhj = NSzf + SMzf + SMglf + SMjxf + SMsbf + SMcf;
                     }
                     zcqdlhj = NSzf + SMzf + SMglf + SMjxf + SMsbf + SMcf;
                     // The land subtotal covers the three NS amounts that fill the land columns.
