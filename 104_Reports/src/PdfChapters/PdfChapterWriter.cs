@@ -35,8 +35,6 @@ namespace PdfChapters
 			// this line throws.
 			System.Xml.XmlNodeList titleNodes = cache.ReadNodes(iLFMmfi0UxcYwuXKuZ.jGek4rMtXKHLWdBpw6.oyvIEfxYbH(4534));
 			headerValue = titleNodes[0].Attributes[iLFMmfi0UxcYwuXKuZ.jGek4rMtXKHLWdBpw6.oyvIEfxYbH(4186)].Value;
-			System.Xml.XmlNodeList firstAmountNodes = cache.ReadNodes(iLFMmfi0UxcYwuXKuZ.jGek4rMtXKHLWdBpw6.oyvIEfxYbH(4898));
-			string firstFinalAmount = firstAmountNodes?[0]?.Attributes?[iLFMmfi0UxcYwuXKuZ.jGek4rMtXKHLWdBpw6.oyvIEfxYbH(4934)]?.Value;
 			iTextSharp.text.Chapter chapter = o.CreateChapter(iLFMmfi0UxcYwuXKuZ.jGek4rMtXKHLWdBpw6.oyvIEfxYbH(4340));
 			o.SetFont(iLFMmfi0UxcYwuXKuZ.jGek4rMtXKHLWdBpw6.oyvIEfxYbH(1932), 18f, 1);
 			o.AddInChapter(o.CreateParagraph(1, iLFMmfi0UxcYwuXKuZ.jGek4rMtXKHLWdBpw6.oyvIEfxYbH(4340)), chapter);
