@@ -142,23 +142,6 @@ using Alvorio.ZTB.Core;
                 pdfGenerate.AddToCell2_Left(el.GetAttribute(StringResources.StringTable.GetString(1620)), 1, 1);
             }
 
-            string dl_YLBRGJS = "";
-            // If several matching nodes pass the check, the last one's value wins; if none does,
-            // the value stays an empty string.
-            nodes = globalCache.doc_temp.SelectNodes(StringResources.StringTable.GetString(136018));
-
-            for (int i = 0; i < nodes.Count; i++)
-            {
-                XmlNode node = nodes[i];
-                XmlElement el = (XmlElement)node;
-
-                // Only nodes whose attribute equals this fixed key supply the value.
-                if (el.GetAttribute(StringResources.StringTable.GetString(136054)) == StringResources.StringTable.GetString(145038))
-                {
-                    dl_YLBRGJS = el.GetAttribute(StringResources.StringTable.GetString(133130));
-                }
-            }
-            
             //合计栏
             pdfGenerate.AddToCell2(StringResources.StringTable.GetString(5256), 1, 3);
 

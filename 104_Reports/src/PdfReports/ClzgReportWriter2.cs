@@ -139,21 +139,6 @@ namespace PdfReports
                 pdfGenerate.AddToCell2_Left(dwdreEttr.GetAttribute("规费"), 1, 1);
             }
 
-            string remark = "";
-            // The path is absolute, so only a root element with this name matches; when none
-            // matches, remark stays empty.
-            xnl = globalCache.doc_temp.SelectNodes("/计价公司表/表属性");
-            for (int i = 0; i < xnl.Count; i++)
-            {
-                XmlNode dwdr = xnl[i];
-                XmlElement dwdreEttr = (XmlElement)dwdr;
-                // If several matching properties exist, the last one wins.
-                if (dwdreEttr.GetAttribute("字段标题") == "其他备注")
-                {
-                    remark = dwdreEttr.GetAttribute("字段内容");
-                }
-            }
-
             //合计：
             pdfGenerate.AddToCell2("合计", 1, 3);
             pdfGenerate.AddToCell2("");
