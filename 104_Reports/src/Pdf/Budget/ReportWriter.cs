@@ -31,9 +31,9 @@ namespace Pdf.Budget
             colWidth = new float[] { 2f, 4f, 2f, 2f, 2f, 2f, 2f };
             PdfPTable tableNote = pdfGenerate.CreatePDFTable(colWidth);
             XmlElement ele = (XmlElement)target;
-            foreach (XmlElement node in target.SelectNodes("Words"))
+            if (target.SelectSingleNode("Words") != null)
             {
-                // The target's conclusion attribute is set, not added, per Words child. Two
+                // The target's conclusion attribute is taken once when it has a Words child. Two
                 // Words children with conclusion "X" give "X", and none gives an empty note.
                 strPar1 = ele.GetAttribute("conclusion");
             }
