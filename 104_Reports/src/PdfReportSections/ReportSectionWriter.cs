@@ -75,21 +75,17 @@ namespace PdfReportSections {
 			// the header.
 			if (dataSet.Tables.Count > 0)
 				dataTable = dataSet.Tables[0];
-            // These fee totals are declared outside the row loop and reset for each package, so a
-            // package lacking a fee kind prints zero.
-            decimal num = 0;
-            decimal num2 = 0;
-			decimal num3 = 0;
-            decimal num5 = 0;
             int num6 = 1;
 			if (dataTable != null)
 			{
 				foreach (DataRow dataRow in dataTable.Rows)
 				{
-                    num = 0;
-                    num2 = 0;
-                    num3 = 0;
-                    num5 = 0;
+                    // These fee totals are declared for each package, so a package lacking a fee
+                    // kind prints zero.
+                    decimal num = 0;
+                    decimal num2 = 0;
+                    decimal num3 = 0;
+                    decimal num5 = 0;
                     string text = dataRow[Resources.StringTable.Get(0xC64)].ToString();
                     string text2 = dataRow[Resources.StringTable.Get(0xBE4)].ToString();
 					// The node path is built by concatenating the row's id, so the id must not
