@@ -100,24 +100,26 @@ namespace PdfReports
                 if (oldNode != nodeparent)
                 {
                     oldNode = nodeparent;
+                    // Any change of group, to the next division or to rows outside any division,
+                    // first closes the open division with its subtotal. Before the first heading
+                    // there is no earlier division, so no subtotal row is written.
+                    if (isTag)
+                    {
+                        //统计
+                        pdfGenerate.AddToCell2("");
+                        pdfGenerate.AddToCell2("");
+                        pdfGenerate.AddToCell2_Left(strOld + "合计", 1, 1);
+                        pdfGenerate.AddToCell2("");
+                        pdfGenerate.AddToCell2("");
+                        pdfGenerate.AddToCell2("");
+                        pdfGenerate.AddToCell2("");
+                        pdfGenerate.AddToCell2_Right("", 1, 1);
+                        pdfGenerate.AddToCell2_Right("", 1, 1);
+                        pdfGenerate.AddToCell2("");
+                        isTag = false;
+                    }
                     if (oldNode != null)
                     {
-                        // Before the first heading there is no earlier division, so no subtotal
-                        // row is written.
-                        if (isTag)
-                        {
-                            //统计
-                            pdfGenerate.AddToCell2("");
-                            pdfGenerate.AddToCell2("");
-                            pdfGenerate.AddToCell2_Left(strOld + "合计", 1, 1);
-                            pdfGenerate.AddToCell2("");
-                            pdfGenerate.AddToCell2("");
-                            pdfGenerate.AddToCell2("");
-                            pdfGenerate.AddToCell2("");
-                            pdfGenerate.AddToCell2_Right("", 1, 1);
-                            pdfGenerate.AddToCell2_Right("", 1, 1);
-                            pdfGenerate.AddToCell2("");
-                        }
                         pdfGenerate.AddToCell2("");
                         // Precondition: every grouping Table has both c and d attributes.
                         // Attributes[...] gives null when one is missing, and .Value then throws.
@@ -134,21 +136,6 @@ namespace PdfReports
                         // next division starts.
                         strOld = oldNode.Attributes["d"].Value;
                         isTag = true;
-                    }
-                    else if (isTag)
-                    {
-                        // Rows outside any division close the open division with its subtotal first.
-                        pdfGenerate.AddToCell2("");
-                        pdfGenerate.AddToCell2("");
-                        pdfGenerate.AddToCell2_Left(strOld + "合计", 1, 1);
-                        pdfGenerate.AddToCell2("");
-                        pdfGenerate.AddToCell2("");
-                        pdfGenerate.AddToCell2("");
-                        pdfGenerate.AddToCell2("");
-                        pdfGenerate.AddToCell2_Right("", 1, 1);
-                        pdfGenerate.AddToCell2_Right("", 1, 1);
-                        pdfGenerate.AddToCell2("");
-                        isTag = false;
                     }
                 }
 
@@ -227,22 +214,24 @@ namespace PdfReports
                 if (oldNode != nodeparent)
                 {
                     oldNode = nodeparent;
+                    // As above, any change of group first closes the open division.
+                    if (isTag)
+                    {
+                        //统计                         
+                        pdfGenerate.AddToCell2("");
+                        pdfGenerate.AddToCell2("");
+                        pdfGenerate.AddToCell2_Left(strOld + "合计", 1, 1);
+                        pdfGenerate.AddToCell2("");
+                        pdfGenerate.AddToCell2("");
+                        pdfGenerate.AddToCell2("");
+                        pdfGenerate.AddToCell2("");
+                        pdfGenerate.AddToCell2_Right("", 1, 1);
+                        pdfGenerate.AddToCell2_Right("", 1, 1);
+                        pdfGenerate.AddToCell2_Right("", 1, 1);
+                        isTag = false;
+                    }
                     if (oldNode != null)
                     {
-                        if (isTag)
-                        {
-                            //统计                         
-                            pdfGenerate.AddToCell2("");
-                            pdfGenerate.AddToCell2("");
-                            pdfGenerate.AddToCell2_Left(strOld + "合计", 1, 1);
-                            pdfGenerate.AddToCell2("");
-                            pdfGenerate.AddToCell2("");
-                            pdfGenerate.AddToCell2("");
-                            pdfGenerate.AddToCell2("");
-                            pdfGenerate.AddToCell2_Right("", 1, 1);
-                            pdfGenerate.AddToCell2_Right("", 1, 1);
-                            pdfGenerate.AddToCell2_Right("", 1, 1);
-                        }
                         pdfGenerate.AddToCell2("");
                         pdfGenerate.AddToCell2(oldNode.Attributes["c"].Value);
                         pdfGenerate.AddToCell2_Left(oldNode.Attributes["d"].Value, 1, 2);
@@ -255,21 +244,6 @@ namespace PdfReports
 
                         strOld = oldNode.Attributes["d"].Value;
                         isTag = true;
-                    }
-                    else if (isTag)
-                    {
-                        // Rows outside any division close the open division with its subtotal first.
-                        pdfGenerate.AddToCell2("");
-                        pdfGenerate.AddToCell2("");
-                        pdfGenerate.AddToCell2_Left(strOld + "合计", 1, 1);
-                        pdfGenerate.AddToCell2("");
-                        pdfGenerate.AddToCell2("");
-                        pdfGenerate.AddToCell2("");
-                        pdfGenerate.AddToCell2("");
-                        pdfGenerate.AddToCell2_Right("", 1, 1);
-                        pdfGenerate.AddToCell2_Right("", 1, 1);
-                        pdfGenerate.AddToCell2_Right("", 1, 1);
-                        isTag = false;
                     }
                 }
 

@@ -91,28 +91,30 @@ namespace PdfReports {
 				// heading prints once.
 				if (!Object.ReferenceEquals(xn1, xn3)) {
 					xn1 = xn3;
+					// b is true while a group is open. Any change of group, to the next group or to
+					// rows outside any group, first closes it with its subtotal; before the first
+					// group b is false, so no empty subtotal appears above it.
+					if (b) {
+						// A subtotal row fills the 10 columns as 2 cells, a 2-column label,
+						// then 3 and 3 cells. Any row built here must also total 10 columns,
+						// or the cells shift into the next row.
+						pdfGenerate.AddToCell2("");
+						pdfGenerate.AddToCell2("");
+						pdfGenerate.AddToCell2_Left(Localization.StringTable.GetString(10842), 1, 2);
+						pdfGenerate.AddToCell2("");
+						pdfGenerate.AddToCell2("");
+						pdfGenerate.AddToCell2("");
+						// AwayFromZero rounds 12.345 to 12.35, where the default banker's
+						// rounding would give 12.34.
+						pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(Math.Round(df, 2, MidpointRounding.AwayFromZero).ToString()), 1, 1);
+						pdfGenerate.AddToCell2(PDFGenerate.ConvertJE(Math.Round(dg, 2, MidpointRounding.AwayFromZero).ToString()));
+						pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(Math.Round(dh, 2, MidpointRounding.AwayFromZero).ToString()), 1, 1);
+						df = 0;
+						dg = 0;
+						dh = 0;
+						b = false;
+					}
 					if (xn1 != null) {
-						// b is false while no group is open, so no empty subtotal appears above
-						// the first group.
-						if (b) {
-							// A subtotal row fills the 10 columns as 2 cells, a 2-column label,
-							// then 3 and 3 cells. Any row built here must also total 10 columns,
-							// or the cells shift into the next row.
-							pdfGenerate.AddToCell2("");
-							pdfGenerate.AddToCell2("");
-							pdfGenerate.AddToCell2_Left(Localization.StringTable.GetString(10842), 1, 2);
-							pdfGenerate.AddToCell2("");
-							pdfGenerate.AddToCell2("");
-							pdfGenerate.AddToCell2("");
-							// AwayFromZero rounds 12.345 to 12.35, where the default banker's
-							// rounding would give 12.34.
-							pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(Math.Round(df, 2, MidpointRounding.AwayFromZero).ToString()), 1, 1);
-							pdfGenerate.AddToCell2(PDFGenerate.ConvertJE(Math.Round(dg, 2, MidpointRounding.AwayFromZero).ToString()));
-							pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(Math.Round(dh, 2, MidpointRounding.AwayFromZero).ToString()), 1, 1);
-							df = 0;
-							dg = 0;
-							dh = 0;
-						}
 						pdfGenerate.AddToCell2("");
 						pdfGenerate.AddToCell2(xn1.Attributes[Localization.StringTable.GetString(10438)].Value);
 						pdfGenerate.AddToCell2_Left(xn1.Attributes[Localization.StringTable.GetString(1476)].Value, 1, 2);
@@ -123,21 +125,6 @@ namespace PdfReports {
 						pdfGenerate.AddToCell2("");
 						pdfGenerate.AddToCell2("");
 						b = true;
-					} else if (b) {
-						// Rows outside any group close the open group with its subtotal first.
-						pdfGenerate.AddToCell2("");
-						pdfGenerate.AddToCell2("");
-						pdfGenerate.AddToCell2_Left(Localization.StringTable.GetString(10842), 1, 2);
-						pdfGenerate.AddToCell2("");
-						pdfGenerate.AddToCell2("");
-						pdfGenerate.AddToCell2("");
-						pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(Math.Round(df, 2, MidpointRounding.AwayFromZero).ToString()), 1, 1);
-						pdfGenerate.AddToCell2(PDFGenerate.ConvertJE(Math.Round(dg, 2, MidpointRounding.AwayFromZero).ToString()));
-						pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(Math.Round(dh, 2, MidpointRounding.AwayFromZero).ToString()), 1, 1);
-						df = 0;
-						dg = 0;
-						dh = 0;
-						b = false;
 					}
 				}
 				

@@ -109,27 +109,29 @@ namespace Reports
                 if (xnLastFbfx != xnfbfx)
                 {
                     xnLastFbfx = xnfbfx;
+                    // No subtotal is written before the first category header. The flag
+                    // becomes true only after a header has been written, and any change of
+                    // category, also to items outside any category, first closes the open one.
+                    if (bxj)
+                    {
+                        //增加小计
+                        pdfGenerate.AddToCell2(Resources.StringTable.qaGh0bsgZP(1592)); pdfGenerate.AddToCell2(Resources.StringTable.qaGh0bsgZP(1592));
+                        // Subtotal row: 2 blank cells, the label, 4 blanks, the two sums and 1
+                        // blank, for 10 cells.
+                        pdfGenerate.AddToCell2_Left(sFbfxmc + Resources.StringTable.qaGh0bsgZP(1594), 1, 1);
+                        pdfGenerate.AddToCell2(Resources.StringTable.qaGh0bsgZP(1592)); pdfGenerate.AddToCell2(Resources.StringTable.qaGh0bsgZP(1592)); pdfGenerate.AddToCell2(Resources.StringTable.qaGh0bsgZP(1592)); pdfGenerate.AddToCell2(Resources.StringTable.qaGh0bsgZP(1592));
+                        // Sums are kept unrounded and rounded only for display, to 2 places
+                        // with halves away from zero. For example, 12.345 shows as 12.35 and
+                        // -12.345 as -12.35.
+                        pdfGenerate.AddToCell2_Right(Alvorio.ZTB.Core.PDFGenerate.ConvertJE(Math.Round(Heji_Row1, 2, MidpointRounding.AwayFromZero).ToString()), 1, 1);
+                        pdfGenerate.AddToCell2_Right(Alvorio.ZTB.Core.PDFGenerate.ConvertJE(Math.Round(Heji_Row2, 2, MidpointRounding.AwayFromZero).ToString()), 1, 1);
+                        pdfGenerate.AddToCell2(Resources.StringTable.qaGh0bsgZP(1592));
+                        Heji_Row1 = 0;
+                        Heji_Row2 = 0;
+                        bxj = false;
+                    }
                     if (xnLastFbfx != null)
                     {
-                        // No subtotal is written before the first category header. The flag
-                        // becomes true only after a header has been written.
-                        if (bxj)
-                        {
-                            //增加小计
-                            pdfGenerate.AddToCell2(Resources.StringTable.qaGh0bsgZP(1592)); pdfGenerate.AddToCell2(Resources.StringTable.qaGh0bsgZP(1592));
-                            // Subtotal row: 2 blank cells, the label, 4 blanks, the two sums and 1
-                            // blank, for 10 cells.
-                            pdfGenerate.AddToCell2_Left(sFbfxmc + Resources.StringTable.qaGh0bsgZP(1594), 1, 1);
-                            pdfGenerate.AddToCell2(Resources.StringTable.qaGh0bsgZP(1592)); pdfGenerate.AddToCell2(Resources.StringTable.qaGh0bsgZP(1592)); pdfGenerate.AddToCell2(Resources.StringTable.qaGh0bsgZP(1592)); pdfGenerate.AddToCell2(Resources.StringTable.qaGh0bsgZP(1592));
-                            // Sums are kept unrounded and rounded only for display, to 2 places
-                            // with halves away from zero. For example, 12.345 shows as 12.35 and
-                            // -12.345 as -12.35.
-                            pdfGenerate.AddToCell2_Right(Alvorio.ZTB.Core.PDFGenerate.ConvertJE(Math.Round(Heji_Row1, 2, MidpointRounding.AwayFromZero).ToString()), 1, 1);
-                            pdfGenerate.AddToCell2_Right(Alvorio.ZTB.Core.PDFGenerate.ConvertJE(Math.Round(Heji_Row2, 2, MidpointRounding.AwayFromZero).ToString()), 1, 1);
-                            pdfGenerate.AddToCell2(Resources.StringTable.qaGh0bsgZP(1592));
-                            Heji_Row1 = 0;
-                            Heji_Row2 = 0;
-                        }
                         //显示费用类别
                         pdfGenerate.AddToCell2(Resources.StringTable.qaGh0bsgZP(1592));
                         // Attributes[...].Value throws if the category lacks the attribute. Item
@@ -144,19 +146,6 @@ namespace Reports
                         pdfGenerate.AddToCell2(Resources.StringTable.qaGh0bsgZP(1592));
                         sFbfxmc = xnLastFbfx.Attributes[Resources.StringTable.qaGh0bsgZP(9790)].Value;
                         bxj = true;
-                    }
-                    else if (bxj)
-                    {
-                        // Items outside any category close the open group with its subtotal first.
-                        pdfGenerate.AddToCell2(Resources.StringTable.qaGh0bsgZP(1592)); pdfGenerate.AddToCell2(Resources.StringTable.qaGh0bsgZP(1592));
-                        pdfGenerate.AddToCell2_Left(sFbfxmc + Resources.StringTable.qaGh0bsgZP(1594), 1, 1);
-                        pdfGenerate.AddToCell2(Resources.StringTable.qaGh0bsgZP(1592)); pdfGenerate.AddToCell2(Resources.StringTable.qaGh0bsgZP(1592)); pdfGenerate.AddToCell2(Resources.StringTable.qaGh0bsgZP(1592)); pdfGenerate.AddToCell2(Resources.StringTable.qaGh0bsgZP(1592));
-                        pdfGenerate.AddToCell2_Right(Alvorio.ZTB.Core.PDFGenerate.ConvertJE(Math.Round(Heji_Row1, 2, MidpointRounding.AwayFromZero).ToString()), 1, 1);
-                        pdfGenerate.AddToCell2_Right(Alvorio.ZTB.Core.PDFGenerate.ConvertJE(Math.Round(Heji_Row2, 2, MidpointRounding.AwayFromZero).ToString()), 1, 1);
-                        pdfGenerate.AddToCell2(Resources.StringTable.qaGh0bsgZP(1592));
-                        Heji_Row1 = 0;
-                        Heji_Row2 = 0;
-                        bxj = false;
                     }
                 }
                 // Every node from the walk is taken to be an element. The cast fails for any other
@@ -282,20 +271,22 @@ namespace Reports
                 if (xnLastXmFbfx != xnfbfx)
                 {
                     xnLastXmFbfx = xnfbfx;
+                    // As above, any change of category first closes the open one.
+                    if (bxj)
+                    {
+                        //增加小计
+                        pdfGenerate.AddToCell2(Resources.StringTable.qaGh0bsgZP(1592)); pdfGenerate.AddToCell2(Resources.StringTable.qaGh0bsgZP(1592));
+                        pdfGenerate.AddToCell2_Left(sFbfxmc + Resources.StringTable.qaGh0bsgZP(1594), 1, 1);
+                        pdfGenerate.AddToCell2(Resources.StringTable.qaGh0bsgZP(1592)); pdfGenerate.AddToCell2(Resources.StringTable.qaGh0bsgZP(1592)); pdfGenerate.AddToCell2(Resources.StringTable.qaGh0bsgZP(1592)); pdfGenerate.AddToCell2(Resources.StringTable.qaGh0bsgZP(1592));
+                        pdfGenerate.AddToCell2_Right(Alvorio.ZTB.Core.PDFGenerate.ConvertJE(Math.Round(Heji_Row1, 2, MidpointRounding.AwayFromZero).ToString()), 1, 1);
+                        pdfGenerate.AddToCell2_Right(Alvorio.ZTB.Core.PDFGenerate.ConvertJE(Math.Round(Heji_Row2, 2, MidpointRounding.AwayFromZero).ToString()), 1, 1);
+                        pdfGenerate.AddToCell2(Resources.StringTable.qaGh0bsgZP(1592));
+                        Heji_Row1 = 0;
+                        Heji_Row2 = 0;
+                        bxj = false;
+                    }
                     if (xnLastXmFbfx != null)
                     {
-                        if (bxj)
-                        {
-                            //增加小计
-                            pdfGenerate.AddToCell2(Resources.StringTable.qaGh0bsgZP(1592)); pdfGenerate.AddToCell2(Resources.StringTable.qaGh0bsgZP(1592));
-                            pdfGenerate.AddToCell2_Left(sFbfxmc + Resources.StringTable.qaGh0bsgZP(1594), 1, 1);
-                            pdfGenerate.AddToCell2(Resources.StringTable.qaGh0bsgZP(1592)); pdfGenerate.AddToCell2(Resources.StringTable.qaGh0bsgZP(1592)); pdfGenerate.AddToCell2(Resources.StringTable.qaGh0bsgZP(1592)); pdfGenerate.AddToCell2(Resources.StringTable.qaGh0bsgZP(1592));
-                            pdfGenerate.AddToCell2_Right(Alvorio.ZTB.Core.PDFGenerate.ConvertJE(Math.Round(Heji_Row1, 2, MidpointRounding.AwayFromZero).ToString()), 1, 1);
-                            pdfGenerate.AddToCell2_Right(Alvorio.ZTB.Core.PDFGenerate.ConvertJE(Math.Round(Heji_Row2, 2, MidpointRounding.AwayFromZero).ToString()), 1, 1);
-                            pdfGenerate.AddToCell2(Resources.StringTable.qaGh0bsgZP(1592));
-                            Heji_Row1 = 0;
-                            Heji_Row2 = 0;
-                        }
                         //显示费用类别
                         pdfGenerate.AddToCell2(Resources.StringTable.qaGh0bsgZP(1592));
                         pdfGenerate.AddToCell2(xnLastXmFbfx.Attributes[Resources.StringTable.qaGh0bsgZP(13990)].Value);
@@ -306,19 +297,6 @@ namespace Reports
                         pdfGenerate.AddToCell2(Resources.StringTable.qaGh0bsgZP(1592));
                         sFbfxmc = xnLastXmFbfx.Attributes[Resources.StringTable.qaGh0bsgZP(9790)].Value;
                         bxj = true;
-                    }
-                    else if (bxj)
-                    {
-                        // Items outside any category close the open group with its subtotal first.
-                        pdfGenerate.AddToCell2(Resources.StringTable.qaGh0bsgZP(1592)); pdfGenerate.AddToCell2(Resources.StringTable.qaGh0bsgZP(1592));
-                        pdfGenerate.AddToCell2_Left(sFbfxmc + Resources.StringTable.qaGh0bsgZP(1594), 1, 1);
-                        pdfGenerate.AddToCell2(Resources.StringTable.qaGh0bsgZP(1592)); pdfGenerate.AddToCell2(Resources.StringTable.qaGh0bsgZP(1592)); pdfGenerate.AddToCell2(Resources.StringTable.qaGh0bsgZP(1592)); pdfGenerate.AddToCell2(Resources.StringTable.qaGh0bsgZP(1592));
-                        pdfGenerate.AddToCell2_Right(Alvorio.ZTB.Core.PDFGenerate.ConvertJE(Math.Round(Heji_Row1, 2, MidpointRounding.AwayFromZero).ToString()), 1, 1);
-                        pdfGenerate.AddToCell2_Right(Alvorio.ZTB.Core.PDFGenerate.ConvertJE(Math.Round(Heji_Row2, 2, MidpointRounding.AwayFromZero).ToString()), 1, 1);
-                        pdfGenerate.AddToCell2(Resources.StringTable.qaGh0bsgZP(1592));
-                        Heji_Row1 = 0;
-                        Heji_Row2 = 0;
-                        bxj = false;
                     }
                 }
                 XmlElement xe = (XmlElement)xn;

@@ -104,23 +104,25 @@ namespace Reports2
 				if (xmlNode != xmlNode2)
 				{
 					xmlNode = xmlNode2;
+					// Any change of group, also to items outside any group, first closes the open one.
+					if (flag)
+					{
+						pdfGenerate.AddToCell2(StringTable.sf2fZFPPWm(10768));
+						pdfGenerate.AddToCell2(StringTable.sf2fZFPPWm(10768));
+						// Each filler row must total ten columns: eight single cells plus this
+						// two-column cell; any change here shifts every later row out of
+						// alignment.
+						pdfGenerate.AddToCell2_Left(StringTable.sf2fZFPPWm(10842), 1, 2);
+						pdfGenerate.AddToCell2(StringTable.sf2fZFPPWm(10768));
+						pdfGenerate.AddToCell2(StringTable.sf2fZFPPWm(10768));
+						pdfGenerate.AddToCell2(StringTable.sf2fZFPPWm(10768));
+						pdfGenerate.AddToCell2(StringTable.sf2fZFPPWm(10768));
+						pdfGenerate.AddToCell2(StringTable.sf2fZFPPWm(10768));
+						pdfGenerate.AddToCell2(StringTable.sf2fZFPPWm(10768));
+						flag = false;
+					}
 					if (xmlNode != null)
 					{
-						if (flag)
-						{
-							pdfGenerate.AddToCell2(StringTable.sf2fZFPPWm(10768));
-							pdfGenerate.AddToCell2(StringTable.sf2fZFPPWm(10768));
-							// Each filler row must total ten columns: eight single cells plus this
-							// two-column cell; any change here shifts every later row out of
-							// alignment.
-							pdfGenerate.AddToCell2_Left(StringTable.sf2fZFPPWm(10842), 1, 2);
-							pdfGenerate.AddToCell2(StringTable.sf2fZFPPWm(10768));
-							pdfGenerate.AddToCell2(StringTable.sf2fZFPPWm(10768));
-							pdfGenerate.AddToCell2(StringTable.sf2fZFPPWm(10768));
-							pdfGenerate.AddToCell2(StringTable.sf2fZFPPWm(10768));
-							pdfGenerate.AddToCell2(StringTable.sf2fZFPPWm(10768));
-							pdfGenerate.AddToCell2(StringTable.sf2fZFPPWm(10768));
-						}
 						pdfGenerate.AddToCell2(StringTable.sf2fZFPPWm(10768));
 						// Indexing Attributes throws if the group node lacks either attribute,
 						// unlike GetAttribute, which returns an empty string.
@@ -133,20 +135,6 @@ namespace Reports2
 						pdfGenerate.AddToCell2(StringTable.sf2fZFPPWm(10768));
 						pdfGenerate.AddToCell2(StringTable.sf2fZFPPWm(10768));
 						flag = true;
-					}
-					else if (flag)
-					{
-						// Items outside any group close the open group first.
-						pdfGenerate.AddToCell2(StringTable.sf2fZFPPWm(10768));
-						pdfGenerate.AddToCell2(StringTable.sf2fZFPPWm(10768));
-						pdfGenerate.AddToCell2_Left(StringTable.sf2fZFPPWm(10842), 1, 2);
-						pdfGenerate.AddToCell2(StringTable.sf2fZFPPWm(10768));
-						pdfGenerate.AddToCell2(StringTable.sf2fZFPPWm(10768));
-						pdfGenerate.AddToCell2(StringTable.sf2fZFPPWm(10768));
-						pdfGenerate.AddToCell2(StringTable.sf2fZFPPWm(10768));
-						pdfGenerate.AddToCell2(StringTable.sf2fZFPPWm(10768));
-						pdfGenerate.AddToCell2(StringTable.sf2fZFPPWm(10768));
-						flag = false;
 					}
 				}
 				// The cast assumes every collected node is an element.
