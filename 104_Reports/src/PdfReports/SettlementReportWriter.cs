@@ -14,7 +14,6 @@ namespace PdfReports
         private static decimal laborFeeTotal;
         private static decimal materialFeeTotal;
         private static decimal machineFeeTotal;
-        private static decimal perSquareMeterPrice;
         private static decimal budgetTotal;
         private static int rowNumber;
 
@@ -160,36 +159,6 @@ namespace PdfReports
             budgetTotal = 0;
             rowNumber = 0;
             XmlElement projectElement = (XmlElement)project;
-            decimal projectCost = 0;
-            // This first pass works out perSquareMeterPrice, which is set only here.
-            foreach (XmlNode i in project.SelectNodes("child::XMFY"))
-            {
-                XmlElement item = (XmlElement)i;
-                decimal quantity = 0;
-                decimal laborFee = 0;
-                decimal machineFee = 0;
-                decimal materialFee = 0;
-                decimal extraMaterialFee = 0;
-                decimal otherFee = 0;
-                quantity = Convert.ToDecimal(item.GetAttribute("GCL") == "" ? "0" : item.GetAttribute("GCL"));
-                laborFee = Convert.ToDecimal(item.GetAttribute("GF") == "" ? "0" : item.GetAttribute("GF"));
-                machineFee = Convert.ToDecimal(item.GetAttribute("RL") == "" ? "0" : item.GetAttribute("RL"));
-                materialFee = Convert.ToDecimal(item.GetAttribute("GLF") == "" ? "0" : item.GetAttribute("GLF"));
-                extraMaterialFee = Convert.ToDecimal(item.GetAttribute("JGFF") == "" ? "0" : item.GetAttribute("JGFF"));
-                otherFee = Convert.ToDecimal(item.GetAttribute("QTF") == "" ? "0" : item.GetAttribute("QTF"));
-                // This is summed without rounding, while budgetTotal adds rounded row values. The
-                // two can differ by a few cents. For example, rows of 0.125 and 0.125 give 0.25
-                // here but 0.13 + 0.13 = 0.26 in the total row.
-                projectCost += (laborFee + machineFee + materialFee + extraMaterialFee) * quantity;
-            }
-            perSquareMeterPrice = 0;
-            decimal buildingArea = 0;
-            buildingArea = Convert.ToDecimal(projectElement.GetAttribute("GCL") == "" ? "0" : projectElement.GetAttribute("GCL"));
-            // A missing, empty or zero area leaves the value at 0 instead of dividing by zero.
-            // Example: 150000 / 1200 = 125.
-            if (buildingArea != 0)
-                perSquareMeterPrice = projectCost / buildingArea;
-
             WriteTableHeader(projectElement, pdf);
             WriteColumnTitles(pdf);
             foreach (XmlNode j in project.SelectNodes("child::XMFY"))
