@@ -96,10 +96,15 @@ namespace PdfReports
                     pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertFl(element.GetAttribute(StringResources.StringTable.VG969pDU4y(135830))), 1, 1);
                     pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(element.GetAttribute(StringResources.StringTable.VG969pDU4y(133130))), 1, 1);
                 }
+                else
+                {
+                    // Elements of other types write no cells.
+                    continue;
+                }
                 // The note goes in after the first counted element's cells; with one
                 // five-cell row first, it fills the sixth column and spans rowCount rows, so later
                 // rows take only five cells.
-                if (!noteAdded && rowCount > 0 && (element.GetAttribute(StringResources.StringTable.VG969pDU4y(135764)) == StringResources.StringTable.VG969pDU4y(135776) || element.GetAttribute(StringResources.StringTable.VG969pDU4y(135764)) == StringResources.StringTable.VG969pDU4y(135838)))
+                if (!noteAdded && rowCount > 0)
                 {
                     pdfGenerate.AddToCell2_Left(StringResources.StringTable.VG969pDU4y(135918), rowCount, 1);
                     noteAdded = true;

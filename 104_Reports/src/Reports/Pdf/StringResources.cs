@@ -309,11 +309,15 @@ namespace PdfReports2 {
                     pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertFl(e.GetAttribute(StringTable.VG969pDU4y(135830))), 1, 1);
                     pdfGenerate.AddToCell2_Right(StringTable.VG969pDU4y(1950), 1, 1);
                 }
+                else {
+                    // Rows of other types write no cells.
+                    continue;
+                }
 
                 // The spanning cell is added once, after the first matching row's cells. It spans
                 // whbsCount rows, so it covers the sixth column of every matching row. When
                 // nothing matches, it is never added.
-                if (!spanCellAdded && whbsCount > 0 && (e.GetAttribute(StringTable.VG969pDU4y(135764)) == StringTable.VG969pDU4y(135776) || e.GetAttribute(StringTable.VG969pDU4y(135764)) == StringTable.VG969pDU4y(135838))) {
+                if (!spanCellAdded && whbsCount > 0) {
                     pdfGenerate.AddToCell2_Left(StringTable.VG969pDU4y(135918), whbsCount, 1);
                     // This flag keeps the spanning cell from being added again on later rows.
                     spanCellAdded = !spanCellAdded;
