@@ -271,7 +271,6 @@ namespace TorveRex.Pro.ProForm
                 return;
             this.chkAll.Enabled = true;
             int count1 = 0;
-            int count2 = 0;
             DataTable dt = this.gridFileList.DataSource as DataTable;
             foreach (DataRow dr in dt.Rows)
             {
@@ -283,11 +282,6 @@ namespace TorveRex.Pro.ProForm
                             count1++;
                             break;
                         }
-                    case "True":
-                        {
-                            count2++;
-                            break;
-                        }
                 }
             }
             if (dt.Rows.Count == 0)
@@ -296,8 +290,8 @@ namespace TorveRex.Pro.ProForm
                 this.chkAll.Enabled = false;
                 return;
             }
-            // The header counts as checked only when no row is "False"; CHK values that are
-            // neither "True" nor "False" count towards neither total.
+            // The header counts as checked only when no row is "False"; any other CHK value is
+            // not counted.
             var bo1 = count1 == 0;
             // Set the skip flag only when Checked will really change, because an unchanged value
             // raises no event and the flag would then swallow the user's next click on the header
