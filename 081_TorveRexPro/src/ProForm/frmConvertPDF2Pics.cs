@@ -218,10 +218,6 @@ namespace TorveRex.Pro.ProForm
                     // example "PNG3.Png" or "JPG3.Jpeg". The merge step searches on the same
                     // extension string, so the two must stay in step.
                     target.Save(imageOutputPath + imageName + i + "." + imageFormat.ToString(), imageFormat);
-
-                    graphics.Dispose();
-                    target.Dispose();
-                    sourceImage.Dispose();
                 }
                 catch (Exception ex)
                 {
@@ -316,10 +312,6 @@ namespace TorveRex.Pro.ProForm
                     }
 
                     target.Save(imageOutputPath + imageName + i + "." + imageFormat.ToString(), imageFormat);
-                    
-                    graphics.Dispose();
-                    target.Dispose();
-                    sourceImage.Dispose();
 
                 }catch(Exception ex)
                 {
