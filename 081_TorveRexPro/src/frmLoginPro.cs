@@ -549,8 +549,6 @@ namespace TorveRex.Pro
                     string qrVal = EncryptHelper.NoLoginQRInfoEncryption(strQRInfoCode);
                     picQR.Image = QRUtil.GetQrImage(qrVal, 155);
                     picTime.Interval = 1000;
-                    picTime.Tick -= picTime_Tick;
-                    picTime.Tick += picTime_Tick;
                 }
                 else
                 {
