@@ -493,7 +493,7 @@ namespace TorveRex.Pro
 
         private void GetPic()
         {
-            RefreshQRImageAsyc();
+            RefreshQRImage();
             // The code is renewed every 60 seconds while the scan status is polled each second.
             refreshTimer.Enabled = true;
             refreshTimer.Interval = 1000 * 60;
@@ -509,18 +509,13 @@ namespace TorveRex.Pro
 
         void refreshTimer_Tick(object sender, EventArgs e)
         {
-            RefreshQRImageAsyc();
-        }
-
-        private void RefreshQRImageAsyc()
-        {
-            // The request is awaited from the UI thread, so the timer and picture updates that
-            // follow are made on that thread.
             RefreshQRImage();
         }
 
         private async void RefreshQRImage()
         {
+            // The request is awaited from the UI thread, so the timer and picture updates that
+            // follow are made on that thread.
             JObject jo = null;
             var data = JsonConvert.SerializeObject(new
             {

@@ -1332,8 +1332,9 @@ namespace TorveRex.HomeDesk
                 var con = pnlMid.Parent;
                 floatControl.Location = new Point(con.Width - floatControl.Width - 10, con.Height - floatControl.Height - 10);
             }
-            // The resize runs ResetControl on the UI thread.
-            AsyncResetControl();
+            // The resize runs ResetControl on the UI thread, because it touches control sizes and
+            // window handles, which WinForms expects on the thread that created them.
+            ResetControl();
         }
         protected virtual void ResetControl()
         {
@@ -1376,12 +1377,6 @@ namespace TorveRex.HomeDesk
                 }
             }
             SetFormRoundRectRgn(webBrowser, 4);
-        }
-        private void AsyncResetControl()
-        {
-            // ResetControl touches control sizes and window handles, which WinForms expects on the
-            // thread that created them.
-            ResetControl();
         }
         private void webBrowser_NewWindow(object sender, System.ComponentModel.CancelEventArgs e)
         {
