@@ -234,22 +234,6 @@ namespace Alvorio.WPF.ZaoJia.Common.Extensions
         }
 
         /// <summary>
-        /// 计算位数最小值
-        /// </summary>
-        /// <param name="decimals"></param>
-        /// <returns></returns>
-        private static decimal CalcMinValue(int decimals)
-        {
-            var result = 1;
-            for (var i = 0; i < decimals; i++)
-            {
-                result *= 10;
-            }
-
-            return 1 / result;
-        }
-
-        /// <summary>
         /// 去除小数末尾的零
         /// </summary>
         /// <param name="b"></param>
