@@ -885,7 +885,6 @@ namespace Alvorio.WPF.ZaoJia.Core.AlvorioOpenFileDialog
                 Common.Helper.IOHelper.DeleteFile(strRemove);
             }
             // From here the same rebuilt path is used.
-            strRemove = impl.CombineMyPath(parentFullPath, myFileInfo.DisplayName);
             if (myFileInfo.OwnerSystem == OwnerSystem.Local)
             {
                 if (Directory.Exists(strRemove))
