@@ -15,11 +15,6 @@ namespace Alvorio.WPF.ZaoJia.View
             {
                 var cell = Cell(bdr);
                 cell.TextWrapping = TextWrapping.Wrap;
-                // A zero height is seeded to 22 so the added text height builds on a visible base.
-                if (grid.Rows[rng.Row].Height == 0)
-                {
-                    grid.Rows[rng.Row].Height = 22;
-                }
                 // The height is set to the 22 base plus the cell height plus 4 of padding,
                 // so repeated content creation gives the same height.
                 grid.Rows[rng.Row].Height = 22 + cell.ActualHeight + 4;
