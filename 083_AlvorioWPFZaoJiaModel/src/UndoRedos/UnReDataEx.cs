@@ -463,8 +463,8 @@ namespace Alvorio.WPF.ZaoJia.Model.UndoRedos
         }
 
         /// <summary>
-        /// Takes a snapshot of every public property as property/value pairs, in cached order. Each
-        /// getter is invoked, so a getter that throws stops the snapshot.
+        /// Takes a snapshot of every writable, non-indexed public property as property/value pairs,
+        /// in cached order. Each getter is invoked, so a getter that throws stops the snapshot.
         /// </summary>
         private List<KeyValuePair<PropertyInfo, object>> GetPropertyValues<T0>(T0 a)
         {
@@ -481,7 +481,8 @@ namespace Alvorio.WPF.ZaoJia.Model.UndoRedos
         }
 
         /// <summary>
-        /// Same snapshot as GetPropertyValues, but for Proto only and without the cache.
+        /// Like GetPropertyValues, but for Proto only, without the cache, and over every public
+        /// property.
         /// </summary>
         private List<KeyValuePair<PropertyInfo, object>> GetProtoPropertyValues()
         {
