@@ -362,8 +362,7 @@ namespace Alvorio.WPF.ZaoJia.Model
                         s.STANDARD_TYPE_VERSION == dd.YS_STANDARD_TYPE_VERSION && s.TemplateType == dd.ts_type
                       && (string.IsNullOrEmpty(s.parser_mb_id) && s.PROJECT_TEMPLET_ID == dd.id ||
                       !string.IsNullOrEmpty(s.parser_mb_id) && s.parser_mb_id == dd.id)
-                     && s.Project_Code == gGcList[0].gZaoJia.Data.xmbh).
-                     OrderByDescending(a => a.PROJECT_VERSION, Comparer<string>.Create(CompareVersion)).ToList();
+                     && s.Project_Code == gGcList[0].gZaoJia.Data.xmbh).ToList();
             var ls2 = lsa.FirstOrDefault(s => s.Project_Code == gGcList[0].gZaoJia.Data.xmbh);
             lsa = lsa.OrderByDescending(s => s.PROJECT_VERSION, Comparer<string>.Create(CompareVersion)).ToList();
 
