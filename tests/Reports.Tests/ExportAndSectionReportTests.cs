@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using System.Reflection;
 using Alvorio.ZTB.Core;
 using UglyToad.PdfPig;
 using UglyToad.PdfPig.Content;
@@ -59,11 +58,10 @@ namespace Reports.Tests
         public void BidCoverAndSummaryPageTakeASectionNameThatIsNoNumber()
         {
             string xml = "<Project xmmc=\"Harbour\" xmbm=\"P-9\" bdmc=\"Lot North\" qdbm=\"Builder Co\" zbdw=\"Port Authority\" />";
-            Type writer = typeof(ElvaLio.GlobalCache).Assembly.GetType("PdfReport.Pages.SummaryPageWriter", true);
             string text = ReportPdf.Text(WritePdf(xml, (pdf, cache) =>
             {
-                writer.GetMethod("WriteSummaryPage").Invoke(null, new object[] { pdf, cache });
-                writer.GetMethod("WriteContractPage").Invoke(null, new object[] { pdf, cache });
+                ReportPdf.RunWriter("PdfReport.Pages.SummaryPageWriter", "WriteSummaryPage", pdf, cache);
+                ReportPdf.RunWriter("PdfReport.Pages.SummaryPageWriter", "WriteContractPage", pdf, cache);
             }));
             Assert.Contains("Harbour", text);
             Assert.Equal(2, text.Split(new[] { "LotNorth" }, StringSplitOptions.None).Length - 1);

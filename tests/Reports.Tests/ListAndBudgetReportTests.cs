@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using System.Reflection;
 using Alvorio.ZTB.Core;
 using Xunit;
 
@@ -52,11 +51,7 @@ namespace Reports.Tests
                          "<fbgcmc gcxmmc=\"Harbour\" dwgcmc=\"Quay\" fbgcmc=\"Earthwork\">" +
                          "<item gcxmmc=\"Harbour\" dwgcmc=\"Quay\" fbgcmc=\"Earthwork\" fxgcmc=\"Dig\" gldj=\"12\" bz=\"n\" />" +
                          "</fbgcmc></ALL></工程造价汇总></TELLANOCreateParam></ROOT>";
-            string[] pages = WritePdf(xml, (pdf, cache) =>
-            {
-                Type writer = typeof(ElvaLio.GlobalCache).Assembly.GetType("Nv3jMDk72OQatj511l.BreakdownSectionBuilder", true);
-                writer.GetMethod("WriteSection", BindingFlags.Public | BindingFlags.Static).Invoke(null, new object[] { pdf, cache });
-            });
+            string[] pages = WritePdf(xml, (pdf, cache) => ReportPdf.RunWriter("Nv3jMDk72OQatj511l.BreakdownSectionBuilder", "WriteSection", pdf, cache));
             string text = string.Join("\n", pages);
             Assert.Contains("备注1HarbourQuayEarthwork", text);
             Assert.Contains("2HarbourQuayEarthworkDig", text);
@@ -72,8 +67,7 @@ namespace Reports.Tests
             string xml = "<root><base><bizItem txt=\"Quay wall\" /></base></root>";
             string[] pages = WritePdf(xml, (pdf, cache) =>
             {
-                Type writer = typeof(ElvaLio.GlobalCache).Assembly.GetType("ListReport.ListSectionWriter", true);
-                writer.GetMethod("WriteListSection", BindingFlags.Public | BindingFlags.Static).Invoke(null, new object[] { pdf, cache });
+                ReportPdf.RunWriter("ListReport.ListSectionWriter", "WriteListSection", pdf, cache);
                 pdf.AddInChapter(cache.chap, true);
             });
             string text = string.Join("\n", pages);
