@@ -15,10 +15,10 @@ namespace Reports.Tests
     [Collection("iTextSharp")]
     public class DetailAndDrawingReportTests
     {
-        /// <summary>Writes the PDF with <paramref name="write"/> and gives the text of each page.</summary>
-        private static string[] WritePdf(string bidXml, Action<PDFGenerate, ElvaLio.GlobalCache> write)
+        /// <summary>Writes the PDF with <paramref name="write"/> and gives the text of all its pages, spaces removed.</summary>
+        private static string WritePdf(string bidXml, Action<PDFGenerate, ElvaLio.GlobalCache> write)
         {
-            return ReportPdf.Pages(ReportPdf.Write(bidXml, write, unitName: null));
+            return ReportPdf.Text(ReportPdf.Write(bidXml, write, unitName: null));
         }
 
         /// <summary>
@@ -30,8 +30,7 @@ namespace Reports.Tests
         {
             string table = "<Table 单位名称=\"{0}\"><TableRow 实缴保证金=\"{1}\" 提供不合格报价文件或提供虚假备案=\"1\" 尚未发放=\"{1}\" /></Table>";
             string xml = "<Root><BLOCK>" + string.Format(table, "UnitA", "10") + string.Format(table, "UnitB", "20") + "</BLOCK></Root>";
-            string[] pages = WritePdf(xml, (pdf, cache) => DocumentCovers.SummaryReportWriter.WriteDxhz(pdf, cache));
-            string text = string.Join("\n", pages);
+            string text = WritePdf(xml, (pdf, cache) => DocumentCovers.SummaryReportWriter.WriteDxhz(pdf, cache));
             Assert.Contains("1UnitA10.001.0010.00", text);
             Assert.Contains("2UnitB20.001.0020.00", text);
             Assert.Contains("合计30.002.000.0030.00", text);
@@ -45,8 +44,7 @@ namespace Reports.Tests
         public void CoverTakesABlankScale()
         {
             string xml = "<Root><Table PROJECT_NAME=\"Lot7\" /><zbwj INVITEDCORP_NAME=\"AcmeBuild\" SCALE=\"\" /></Root>";
-            string[] pages = WritePdf(xml, (pdf, cache) => global::Reports.tCover_FY_BH.WriteCover(pdf, cache));
-            string text = string.Join("\n", pages);
+            string text = WritePdf(xml, (pdf, cache) => global::Reports.tCover_FY_BH.WriteCover(pdf, cache));
             Assert.Contains("Lot7", text);
             Assert.Contains("投标造价", text);
         }

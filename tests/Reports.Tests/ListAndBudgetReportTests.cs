@@ -13,10 +13,10 @@ namespace Reports.Tests
     [Collection("iTextSharp")]
     public class ListAndBudgetReportTests
     {
-        /// <summary>Writes the PDF with <paramref name="write"/> and gives the text of each page (as ReportFamilyTests).</summary>
-        private static string[] WritePdf(string bidXml, Action<PDFGenerate, ElvaLio.GlobalCache> write)
+        /// <summary>Writes the PDF with <paramref name="write"/> and gives the text of all its pages, spaces removed.</summary>
+        private static string WritePdf(string bidXml, Action<PDFGenerate, ElvaLio.GlobalCache> write)
         {
-            return ReportPdf.Pages(ReportPdf.Write(bidXml, write, unitNumber: "U-1"));
+            return ReportPdf.Text(ReportPdf.Write(bidXml, write, unitNumber: "U-1"));
         }
 
         /// <summary>
@@ -30,12 +30,11 @@ namespace Reports.Tests
             string xml = "<分部分项工程量清单与计价表><暂估单价表>" +
                          "<暂估单价表 _F3=\"1\" DWMC=\"Pump\" DWBH=\"P-7\" RGF=\"10\" CLF=\"20.5\" JXF=\"3\" />" +
                          "</暂估单价表></分部分项工程量清单与计价表>";
-            string[] pages = WritePdf(xml, (pdf, cache) =>
+            string text = WritePdf(xml, (pdf, cache) =>
             {
                 global::PdfExport.GcsbzgReport.WriteReportSection(pdf, cache);
                 pdf.AddInChapter(cache.chap, true);
             });
-            string text = string.Join("\n", pages);
             Assert.Contains("其他直接费1PumpP-710.0020.503.00", text);
         }
 
@@ -51,8 +50,7 @@ namespace Reports.Tests
                          "<fbgcmc gcxmmc=\"Harbour\" dwgcmc=\"Quay\" fbgcmc=\"Earthwork\">" +
                          "<item gcxmmc=\"Harbour\" dwgcmc=\"Quay\" fbgcmc=\"Earthwork\" fxgcmc=\"Dig\" gldj=\"12\" bz=\"n\" />" +
                          "</fbgcmc></ALL></工程造价汇总></TELLANOCreateParam></ROOT>";
-            string[] pages = WritePdf(xml, (pdf, cache) => ReportPdf.RunWriter("Nv3jMDk72OQatj511l.BreakdownSectionBuilder", "WriteSection", pdf, cache));
-            string text = string.Join("\n", pages);
+            string text = WritePdf(xml, (pdf, cache) => ReportPdf.RunWriter("Nv3jMDk72OQatj511l.BreakdownSectionBuilder", "WriteSection", pdf, cache));
             Assert.Contains("备注1HarbourQuayEarthwork", text);
             Assert.Contains("2HarbourQuayEarthworkDig", text);
         }
@@ -65,12 +63,11 @@ namespace Reports.Tests
         public void OverviewListWritesTheItemRowUnderAFullHeader()
         {
             string xml = "<root><base><bizItem txt=\"Quay wall\" /></base></root>";
-            string[] pages = WritePdf(xml, (pdf, cache) =>
+            string text = WritePdf(xml, (pdf, cache) =>
             {
                 ReportPdf.RunWriter("ListReport.ListSectionWriter", "WriteListSection", pdf, cache);
                 pdf.AddInChapter(cache.chap, true);
             });
-            string text = string.Join("\n", pages);
             Assert.Contains("1Quaywall" + string.Concat(Enumerable.Repeat("************", 4)), text);
         }
 
@@ -84,8 +81,7 @@ namespace Reports.Tests
         {
             string xml = "<Root><Bid iVerID=\"1\" strCbdwmc=\"HarbourLot\" />" +
                          "<col strqz=\"第1页\"><dt strZbrmc=\"CityPort\" strZbrdz=\"DockRoad\" strTbrmc=\"AcmeBuild\" bidEndTime=\"2024-05-06\" /></col></Root>";
-            string[] pages = WritePdf(xml, (pdf, cache) => global::Pdf.Reports.tCover_DL.WriteCover(pdf, cache));
-            string text = string.Join("\n", pages);
+            string text = WritePdf(xml, (pdf, cache) => global::Pdf.Reports.tCover_DL.WriteCover(pdf, cache));
             Assert.Contains("HarbourLot", text);
             Assert.Contains("CityPort", text);
             Assert.Contains("AcmeBuild", text);
