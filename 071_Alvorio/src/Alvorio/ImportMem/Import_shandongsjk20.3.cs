@@ -63,6 +63,7 @@ namespace Alvorio.ImportMem
                             {
                                 Hj = dic1[Xh].Hj + item.Hj;
                                 dic1[Xh].DicData[QingbiaodataCsName.Hj] = Hj.ToString();
+                                dic1[Xh].DicDecData[QingbiaodataCsName.Hj] = Hj;
                             }
                             else
                             {
