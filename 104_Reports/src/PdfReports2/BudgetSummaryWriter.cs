@@ -48,7 +48,7 @@ namespace PdfReports2
 
             PdfPTable t = CreateTable(pdfGenerate);
             decimal allJE = 0;
-            decimal otherJE = 0;
+            decimal otherJE = Convert.ToDecimal(globalCache.ReadNode("zCbrJgzsTemp").Attributes["其他费用"].Value == "" ? "0" : globalCache.ReadNode("zCbrJgzsTemp").Attributes["其他费用"].Value);
             int i = 1;
             XmlNodeList fjllist = globalCache.doc_temp.SelectNodes("Enity[@E_TYPE='zCbrfjTemp']");
             for (int id = 0; id < fjllist.Count; id++)
@@ -68,7 +68,7 @@ namespace PdfReports2
                 pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(e.GetAttribute("JE")), 1, 1);
                 pdfGenerate.AddToCell2_Left("", 1, 1);
             };
-            // otherJE is only set inside the loop, so with no records the other-fee row shows 0.
+            // otherJE is also read before the loop, so with no records the other-fee row shows the stored fee.
             allJE = allJE + otherJE;
             // Each closing row holds six cells to keep the six-column layout; the amount sits in
             // the third column.
