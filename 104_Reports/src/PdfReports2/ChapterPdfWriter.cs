@@ -173,6 +173,7 @@ namespace PdfReports2
             // grand-total row.
             pdfGenerate.AddToCell2(global::StringResources.StringTable.VG969pDU4y(148432), 1, 7);
             pdfGenerate.AddToCell2_Right(global::StringResources.StringTable.VG969pDU4y(144), 1, 1);
+            pdfGenerate.AddToCell2_Right(global::StringResources.StringTable.VG969pDU4y(144), 1, 1);
             // The totals are sums of values already rounded to cents, so this rounding leaves them
             // unchanged.
             pdfGenerate.AddToCell2_Right(global::Alvorio.ZTB.Core.PDFGenerate.ConvertJE(Math.Round(JafAll, 2, MidpointRounding.AwayFromZero).ToString()), 1, 1);
