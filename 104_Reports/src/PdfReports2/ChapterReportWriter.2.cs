@@ -62,20 +62,21 @@ namespace PdfReports2
                 XmlElement xmlElement = (XmlElement)xmlNode;
                 pdfGenerate.AddToCell2(xmlElement.GetAttribute("编号"));
                 pdfGenerate.AddToCell2_Left(xmlElement.GetAttribute("名称"), 1, 1);
-                pdfGenerate.AddToCell2_Left(xmlElement.GetAttribute("备注"), 1, 1);
                 // An empty amount counts as 0. Any other non-numeric text makes ToDecimal throw,
                 // which stops the whole chapter.
                 num += System.Convert.ToDecimal((xmlElement.GetAttribute("总投资（万元）") == "") ? "0" : xmlElement.GetAttribute("总投资（万元）"));
                 pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(xmlElement.GetAttribute("总投资（万元）")), 1, 1);
                 pdfGenerate.AddToCell2("");
                 pdfGenerate.AddToCell2("");
-                pdfGenerate.AddToCell2_Left(xmlElement.GetAttribute("原型文件路径"), 1, 1);
+                pdfGenerate.AddToCell2("");
+                pdfGenerate.AddToCell2_Left(xmlElement.GetAttribute("备注"), 1, 1);
             }
-            // "合计" spans three columns, so with the amount and three blanks this row also fills
-            // seven cells.
-            pdfGenerate.AddToCell2("合计", 1, 3);
+            // "合计" spans two columns, so the total sits under the amounts and with four blanks
+            // this row also fills seven cells.
+            pdfGenerate.AddToCell2("合计", 1, 2);
             // Rounds half away from zero, so 12.345 becomes 12.35 and not the banker's 12.34.
             pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(System.Math.Round(num, 2, System.MidpointRounding.AwayFromZero).ToString()), 1, 1);
+            pdfGenerate.AddToCell2("");
             pdfGenerate.AddToCell2("");
             pdfGenerate.AddToCell2("");
             pdfGenerate.AddToCell2("");
