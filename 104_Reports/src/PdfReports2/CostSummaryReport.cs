@@ -187,6 +187,7 @@ namespace PdfReports2
             //先写，求和
             pdfGenerate.AddToCell2("合计", 1, 7);
             pdfGenerate.AddToCell2_Right("", 1, 1);
+            pdfGenerate.AddToCell2_Right("", 1, 1);
             pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(Math.Round(JafAll,2, MidpointRounding.AwayFromZero).ToString()), 1, 1);
             pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(Math.Round(Xxse,2, MidpointRounding.AwayFromZero).ToString()), 1, 1);
             pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(Math.Round(TotalThirdAmount,2, MidpointRounding.AwayFromZero).ToString()), 1, 1);
