@@ -96,30 +96,30 @@ namespace PdfReports2
             cb.ShowTextAligned(0, "开评标开始时间：", 50, pdfGenerate.GetPageSize().Height - 470-y_space, 0);
             // Up to 150 characters wrap at 22 per line in 15-point spacing; longer text switches
             // to 10-point size, 35 per line.
-            if (endtime.Length <= 150)
-                writeMultirow(cb, endtime, 22, 180, pdfGenerate.GetPageSize().Height - 470-y_space, 15);
+            if (starttime.Length <= 150)
+                writeMultirow(cb, starttime, 22, 180, pdfGenerate.GetPageSize().Height - 470-y_space, 15);
             else
             {
                 cb.SetFontAndSize(pdfGenerate.SetBaseFont(), 10);
-                writeMultirow(cb, endtime, 35, 180, pdfGenerate.GetPageSize().Height - 470-y_space, 10);
+                writeMultirow(cb, starttime, 35, 180, pdfGenerate.GetPageSize().Height - 470-y_space, 10);
             }
 
           
 
             cb.SetFontAndSize(pdfGenerate.SetBaseFont(), 16);
             cb.ShowTextAligned(0, "开评标结束时间：", 50, pdfGenerate.GetPageSize().Height - 590-y_space, 0);
-            if (fzr.Length <= 150)
-                writeMultirow(cb, fzr, 22, 180, pdfGenerate.GetPageSize().Height - 590-y_space, 15);
+            if (endtime.Length <= 150)
+                writeMultirow(cb, endtime, 22, 180, pdfGenerate.GetPageSize().Height - 590-y_space, 15);
             else
             {
                 cb.SetFontAndSize(pdfGenerate.SetBaseFont(), 10);
-                writeMultirow(cb, fzr, 35, 180, pdfGenerate.GetPageSize().Height - 590-y_space, 10);
+                writeMultirow(cb, endtime, 35, 180, pdfGenerate.GetPageSize().Height - 590-y_space, 10);
             }
 
 
 
             cb.SetFontAndSize(pdfGenerate.SetBaseFont(), 16);
-            string username = starttime;
+            string username = fzr;
             cb.ShowTextAligned(1,username, pdfGenerate.GetPageSize().Width / 2, pdfGenerate.GetPageSize().Height - 650-y_space, 0);
 
 
