@@ -17,10 +17,10 @@ namespace PdfReports2
             XmlNode xmlNode = null;
             XmlElement xmlElementPageHead = null;
 
-			Chapter chapter = pdfGenerate.CreateChapter("封&nbsp;&nbsp;面");
+			Chapter chapter = pdfGenerate.CreateChapter("封  面");
 			pdfGenerate.AddInChapter(chapter, true);
-			// Cast without a null check: a document with no cover node throws here. The
-			// "//project" read below is checked instead.
+			// A document with no cover node leaves this null; the name is then read as empty,
+			// as the "//project" read below is checked too.
 			xmlNode = globalCache.ReadNode("//封面");
 			xmlElementPageHead = (XmlElement)xmlNode;
 			// 创建一个content对象
@@ -31,10 +31,10 @@ namespace PdfReports2
 			content2.BeginText();
 			// 设置不同字号
 			content2.SetFontAndSize(pdfGenerate.SetBaseFont(), 16f);
-			content2.ShowTextAligned(1, "封&nbsp;&nbsp;面", pdfGenerate.GetPageSize().Width / 2f + 18f, 800f, 0f);
+			content2.ShowTextAligned(1, "封  面", pdfGenerate.GetPageSize().Width / 2f + 18f, 800f, 0f);
 			content2.SetFontAndSize(pdfGenerate.SetBaseFont(), 15f);
 
-			string text = xmlElementPageHead.GetAttribute(@"项目名称");
+			string text = xmlElementPageHead != null ? xmlElementPageHead.GetAttribute(@"项目名称") : "";
 			int splitNum = 35;
 			if (text.Length > 140)
 			{
@@ -59,7 +59,7 @@ namespace PdfReports2
 					strText = text.Substring(i * splitNum, (text.Length % splitNum != 0 ? (text.Length % splitNum) : splitNum));
 					// Runs once, on the last pass, so only the final underline is padded on both
 					// sides.
-					frimStr = "&nbsp;" + frimStr + "&nbsp;";
+					frimStr = " " + frimStr + " ";
 				}
 				else
 				{
@@ -104,7 +104,7 @@ namespace PdfReports2
 			}
 
             content2.SetFontAndSize(pdfGenerate.SetBaseFont(), 26f);
-            content2.ShowTextAligned(1, "投&nbsp;&nbsp;标&nbsp;&nbsp;文&nbsp;&nbsp;件", 
+            content2.ShowTextAligned(1, "投  标  文  件", 
                 pdfGenerate.GetPageSize().Width / 2f + 18f,
                 (float)(706 - offsetH),
 				0f);
@@ -130,7 +130,7 @@ namespace PdfReports2
 			// WriteMultirow leaves the font as it found it, so 15pt is set again after a possible
 			// 10pt branch.
 			content2.SetFontAndSize(pdfGenerate.SetBaseFont(), 15f);
-			content2.ShowTextAligned(0, "编&nbsp;&nbsp;&nbsp;&nbsp;&nbsp;　　　　 号", pdfGenerate.GetPageSize().Left + 300f, (float)(560 - offsetH), 0f);
+			content2.ShowTextAligned(0, "编     　　　　 号", pdfGenerate.GetPageSize().Left + 300f, (float)(560 - offsetH), 0f);
 			text = strXMMC;
 			if (text.Length > 130)
 			{
@@ -152,7 +152,7 @@ namespace PdfReports2
 			content2.ShowTextAligned(0, "项目名称:", pdfGenerate.GetPageSize().Left + 25f,
                 (float)(423 - offsetH),
                 0f);
-			content2.ShowTextAligned(0, "项&nbsp;&nbsp;目&nbsp;&nbsp;名&nbsp;&nbsp;称:", pdfGenerate.GetPageSize().Left + 25f, (float)(403 - offsetH), 0f);
+			content2.ShowTextAligned(0, "项  目  名  称:", pdfGenerate.GetPageSize().Left + 25f, (float)(403 - offsetH), 0f);
 			text = strTBRQ;
 			if (text.Length > 130)
 			{
@@ -172,7 +172,7 @@ namespace PdfReports2
                 pdfGenerate.GetPageSize().Left + 300f,
                 (float)(423 - offsetH),
                 0f);
-			content2.ShowTextAligned(0, "项&nbsp;&nbsp;目&nbsp;&nbsp;名&nbsp;&nbsp;称:",
+			content2.ShowTextAligned(0, "项  目  名  称:",
                 pdfGenerate.GetPageSize().Left + 300f,
                 (float)(403 - offsetH),
                 0f);
@@ -194,7 +194,7 @@ namespace PdfReports2
 			}
 
 			content2.SetFontAndSize(pdfGenerate.SetBaseFont(), 15f);
-			content2.ShowTextAligned(0, "投&nbsp;标&nbsp;人:", pdfGenerate.GetPageSize().Left + 25f,
+			content2.ShowTextAligned(0, "投 标 人:", pdfGenerate.GetPageSize().Left + 25f,
                 (float)(246 - offsetH),
                 0f);
 			text = strTBJ;
@@ -212,7 +212,7 @@ namespace PdfReports2
                     14.5f);
 			}
 			content2.SetFontAndSize(pdfGenerate.SetBaseFont(), 15f);
-			content2.ShowTextAligned(0, "开&nbsp;标&nbsp;时&nbsp;间:", 
+			content2.ShowTextAligned(0, "开 标 时 间:", 
                 pdfGenerate.GetPageSize().Left + 300f,
                 (float)(246 - offsetH),
                 0f);
