@@ -47,7 +47,7 @@ namespace PdfReports2
 				if (i == lineCount - 1)
 				{
 					strText = text.Substring(i * splitNum, (text.Length % splitNum != 0 ? (text.Length % splitNum) : splitNum));
-					frimStr = "&nbsp;" + frimStr + "&nbsp;";
+					frimStr = " " + frimStr + " ";
 				}
 				else
 				{
@@ -65,7 +65,7 @@ namespace PdfReports2
 			// -50, so the title lands at y 680.
 			offsetH -= 50;
 			content2.SetFontAndSize(pdfGenerate.SetBaseFont(), 26f);
-			content2.ShowTextAligned(1, "投&nbsp;&nbsp;标&nbsp;&nbsp;文&nbsp;&nbsp;件", pdfGenerate.GetPageSize().Width / 2f + 18f,
+			content2.ShowTextAligned(1, "投  标  文  件", pdfGenerate.GetPageSize().Width / 2f + 18f,
                 630 - offsetH,
                 0f);
 			content2.SetFontAndSize(pdfGenerate.SetBaseFont(), 15f);
