@@ -24,7 +24,7 @@ namespace PdfReports2
                 6f,
                 2f
             };
-            PdfPTable pdfTable = pdfGenerate.CreatePDFTable(9, widths);
+            PdfPTable pdfTable = pdfGenerate.CreatePDFTable(3, widths);
             // Repeats the header row when the table spans pages.
             pdfTable.HeaderRows = 1;
             pdfGenerate.AddToCell2("序号");
@@ -45,7 +45,7 @@ namespace PdfReports2
             pdfGenerate.AddInSection(pdfGenerate.AddChunk(phrase, content_chunk), section);
             PdfPTable csxmTable = CsxmReportWriter.CreateCsxmTable(pdfGenerate);
             pdfGenerate.SetFont("song", 9f);
-            XmlNodeList xmlNodes = globalCache.doc_temp.SelectNodes("CSXMZS");
+            XmlNodeList xmlNodes = globalCache.doc_temp.SelectNodes("//CSXMZS");
             decimal num = 0m;
             decimal num2 = 0m;
             for (int i = 0; i < xmlNodes.Count; i++)
@@ -58,7 +58,7 @@ namespace PdfReports2
             }
             // Reduction totals come from CSXMLY nodes, summed the same way as the CSXMZS submitted
             // totals.
-            xmlNodes = globalCache.doc_temp.SelectNodes("CSXMLY");
+            xmlNodes = globalCache.doc_temp.SelectNodes("//CSXMLY");
             for (int j = 0; j < xmlNodes.Count; j++)
             {
                 XmlNode xmlNode2 = xmlNodes[j];
