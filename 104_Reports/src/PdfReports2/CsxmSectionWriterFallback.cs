@@ -56,6 +56,8 @@ namespace PdfReports2
                 pdfGenerate.AddToCell2(E1.GetAttribute("序号"));//序号
                 pdfGenerate.AddToCell2(E1.GetAttribute("Col11"));//单项编号
                 pdfGenerate.AddToCell2_Left(E1.GetAttribute("Col14"),1, 1);//单项工程名称
+                // This placeholder fills the unit-number column and keeps the row at seven cells.
+                pdfGenerate.AddToCell2_Right("", 1, 1);//单位工程编号
                 // Each branch adds exactly one cell, so the row stays at seven cells whichever
                 // path runs.
                 if (E1.GetAttribute("Col3") == "项目经理")
@@ -84,8 +86,6 @@ namespace PdfReports2
                 
                 pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertFl(E1.GetAttribute("Col15")), 1, 1);//给简征点费列赋值
                 
-                // This placeholder keeps the row at seven cells.
-                pdfGenerate.AddToCell2_Right("", 1, 1);
                 pdfGenerate.AddToCell2_Left(E1.GetAttribute("备注"), 1, 1);//备注
 
             }
