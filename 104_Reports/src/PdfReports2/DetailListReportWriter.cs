@@ -49,7 +49,7 @@ namespace PdfReports2
                 XmlElement bx = (XmlElement)rItem;
                 pdfGenerate.AddToCell2(bx.GetAttribute("标项号"));
                 pdfGenerate.AddToCell2_Left(bx.GetAttribute("预算控制项目"), 1, 1);
-                pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(bx.GetAttribute("自带材料工程量")), 1, 1);
+                pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(bx.GetAttribute("总工程量")), 1, 1);
                 pdfGenerate.AddToCell2_Left(bx.GetAttribute("自带材料工程量"), 1, 1);
                 // The three trailing columns are written as blank cells to fill the row.
                 pdfGenerate.AddToCell2_Left("", 1, 1);
