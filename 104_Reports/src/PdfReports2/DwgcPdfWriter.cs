@@ -137,10 +137,10 @@ public class DwgcPdfWriter
 	private static PdfPTable CreateTableZjht(PDFGenerate pdfGenerate)
 	{
 		float[] widths = new float[5] { 1f, 2f, 3f, 2f, 2f };
-		// The table is created with four columns while five widths are passed; the header and
-		// every row use a span of 2 on the second cell, so each row still adds up to five cell
+		// The table is created with five columns to match the five widths; the header and
+		// every row use a span of 2 on the second cell, so each row adds up to five cell
 		// slots.
-		PdfPTable pdfPTable = pdfGenerate.CreatePDFTable(4, widths);
+		PdfPTable pdfPTable = pdfGenerate.CreatePDFTable(5, widths);
 		pdfPTable.HeaderRows = 1;
 		pdfGenerate.SetFont(ResourceStrings.StringLookup.Get(1714), 9f, 1);
 		pdfGenerate.AddToCell2(ResourceStrings.StringLookup.Get(1722));
