@@ -64,8 +64,8 @@ namespace PdfReports2
                     pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(xe_Source.GetAttribute(DBColumn.FieldPrice)), 1, 1);
                     pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(xe_Source.GetAttribute("FieldQTPrice")), 1, 1);
 
-                    // This query runs against the whole document, not relative to xe_Source.
-                    XmlNodeList xnl_subject = globalCache.doc_temp.SelectNodes("xe_Source/Children[@Name='ZTBFBFX_DXDE_XMB']");
+                    // This query runs relative to xe_Source.
+                    XmlNodeList xnl_subject = xe_Source.SelectNodes("Children[@Name='ZTBFBFX_DXDE_XMB']");
                     foreach (XmlNode xn_subject in xnl_subject)
                     {
                         var xe_subject = (XmlElement)xn_subject;
@@ -85,7 +85,7 @@ namespace PdfReports2
                     pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(xe_Source.GetAttribute(DBColumn.FieldPrice)), 1, 1);
                     pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(xe_Source.GetAttribute("FieldQTPrice")), 1, 1);
                     
-                    XmlNodeList xnl_subject = globalCache.doc_temp.SelectNodes("xe_Source/Children[@Name='ZTBFBFX_DXDE_XMB']");
+                    XmlNodeList xnl_subject = xe_Source.SelectNodes("Children[@Name='ZTBFBFX_DXDE_XMB']");
                     foreach (XmlNode xn_subject in xnl_subject)
                     {
                         var xe_subject = (XmlElement)xn_subject;
@@ -106,7 +106,7 @@ namespace PdfReports2
                     pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(xe_Source.GetAttribute(DBColumn.FieldPrice)), 1, 1);
                     pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(xe_Source.GetAttribute("FieldQTPrice")), 1, 1);
                     
-                    XmlNodeList xnl_subject = globalCache.doc_temp.SelectNodes("xe_Source/Children[@Name='ZTBFBFX_DXDE_XMB']");
+                    XmlNodeList xnl_subject = xe_Source.SelectNodes("Children[@Name='ZTBFBFX_DXDE_XMB']");
                     foreach (XmlNode xn_subject in xnl_subject)
                     {
                         var xe_subject = (XmlElement)xn_subject;
@@ -129,8 +129,8 @@ namespace PdfReports2
                     pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(xe_Source.GetAttribute(DBColumn.FieldPrice)), 1, 1);
                     pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(xe_Source.GetAttribute("FieldQTPrice")), 1, 1);
                     
-                    // Running owner's-price subtotal for this zone. It adds every matching node
-                    // the document-wide query returns, not only the children of this row.
+                    // Running owner's-price subtotal for this zone. It adds the matching
+                    // children of this row.
                     decimal decSubQD = 0;
 
                     string strSubQDMC = "";
@@ -140,9 +140,9 @@ namespace PdfReports2
                     bool isSubQDSeq = false;
                     bool isSubQDSeq_HT = false;
 
-                    // The query starts at the document root, so the subtotal and the two extra
-                    // rows below draw on the whole template.
-                    XmlNodeList xnl_subject = globalCache.doc_temp.SelectNodes(@"//Children/TemplateXmlInfo//Children[@Name='ZTBFBFX_DXDE_XMB']");
+                    // The query starts at this row, so the subtotal and the two extra
+                    // rows below draw on its children only.
+                    XmlNodeList xnl_subject = xe_Source.SelectNodes("Children[@Name='ZTBFBFX_DXDE_XMB']");
                     foreach (XmlNode xn_subject in xnl_subject)
                     {
                         var xe_subject = (XmlElement)xn_subject;
@@ -290,7 +290,7 @@ namespace PdfReports2
                     pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(xe_Source.GetAttribute(DBColumn.FieldPrice)), 1, 1);
                     pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(xe_Source.GetAttribute("FieldQTPrice")), 1, 1);
 
-                    XmlNodeList xnl_subject = globalCache.doc_temp.SelectNodes("xe_Source/Children[@Name='ZTBFBFX_DXDE_XMB']");
+                    XmlNodeList xnl_subject = xe_Source.SelectNodes("Children[@Name='ZTBFBFX_DXDE_XMB']");
                     foreach (XmlNode xn_subject in xnl_subject)
                     {
                         var xe_subject = (XmlElement)xn_subject;
@@ -312,7 +312,7 @@ namespace PdfReports2
                     pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(xe_Source.GetAttribute(DBColumn.FieldPrice)), 1, 1);
                     pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(xe_Source.GetAttribute("FieldQTPrice")), 1, 1);
 
-                    XmlNodeList xnl_subject = globalCache.doc_temp.SelectNodes("xe_Source/Children[@Name='ZTBFBFX_DXDE_XMB']");
+                    XmlNodeList xnl_subject = xe_Source.SelectNodes("Children[@Name='ZTBFBFX_DXDE_XMB']");
                     foreach (XmlNode xn_subject in xnl_subject)
                     {
                         var xe_subject = (XmlElement)xn_subject;
@@ -334,7 +334,7 @@ namespace PdfReports2
                     pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(xe_Source.GetAttribute(DBColumn.FieldPrice)), 1, 1);
                     pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(xe_Source.GetAttribute("FieldQTPrice")), 1, 1);
 
-                    XmlNodeList xnl_subject = globalCache.doc_temp.SelectNodes("xe_Source/Children[@Name='ZTBFBFX_DXDE_XMB']");
+                    XmlNodeList xnl_subject = xe_Source.SelectNodes("Children[@Name='ZTBFBFX_DXDE_XMB']");
                     foreach (XmlNode xn_subject in xnl_subject)
                     {
                         var xe_subject = (XmlElement)xn_subject;
@@ -356,8 +356,8 @@ namespace PdfReports2
                     pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(xe_Source.GetAttribute("FieldQTPrice")), 1, 1);
 
                     // Unlike WriteDWGCNew, no subtotal is computed here. Only 分部分项 and 经济措施 nodes
-                    // are listed, and they are taken from the whole document.
-                    var xnl_subjects = globalCache.doc_temp.SelectNodes(@"//Children/TemplateXmlInfo//Children[@Name='ZTBFBFX_DXDE_XMB']");
+                    // are listed, and they are taken from this row's children.
+                    var xnl_subjects = xe_Source.SelectNodes("Children[@Name='ZTBFBFX_DXDE_XMB']");
                     foreach (XmlNode xn_subject in xnl_subjects)
                     {
                         var xe_subject = (XmlElement)xn_subject;
