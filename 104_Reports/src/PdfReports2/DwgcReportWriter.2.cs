@@ -74,7 +74,7 @@ namespace PdfReports2
         private static PdfPTable CreateZjhtSummaryTable(PDFGenerate pDFGenerate)
         {
             float[] array = new float[] { 1f, 2f, 3f, 2f, 2f };
-            PdfPTable pdfPTable = pDFGenerate.CreatePDFTable(4, array);
+            PdfPTable pdfPTable = pDFGenerate.CreatePDFTable(5, array);
             pdfPTable.HeaderRows = 1;
             pDFGenerate.SetFont("宋", 9f, 1);
             pDFGenerate.AddToCell2("序号");
