@@ -147,10 +147,10 @@ namespace PdfReports2
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private static PdfPTable CreateZjhtTable(PDFGenerate pdfGenerate)
         {
-            // Five widths are given, but the table is created with four columns; the name cells
-            // below span two columns to keep each row at four cells.
+            // Five widths for five columns; the name cells below span two columns, so each row
+            // fills five columns with four cells.
             float[] columnWidths = new float[] { 1, 2, 3, 2, 2 };
-            PdfPTable pdfTable = pdfGenerate.CreatePDFTable(4, columnWidths);
+            PdfPTable pdfTable = pdfGenerate.CreatePDFTable(5, columnWidths);
             pdfTable.HeaderRows = 1;
             pdfGenerate.SetFont(Global_Base.FONT_Default, 9, 1);
             pdfGenerate.AddToCell2("Item_Code");
@@ -191,7 +191,7 @@ namespace PdfReports2
                 }
 
                 // After each unit come a subtotal row, a total row, a filler row and a remarks
-                // row; the row spans here must add up to whole four-cell rows or later rows shift.
+                // row; the row spans here must add up to whole five-column rows or later rows shift.
                 pdfGenerate.AddToCell2("");
                 pdfGenerate.AddToCell2_Left("本页小计", 1, 2);
                 pdfGenerate.AddToCell2("");
