@@ -95,7 +95,7 @@ namespace PdfReports2
         /// </summary>
         private static void WriteFieldRow(PDFGenerate pdfGenerate, XmlElement element)
         {
-            string[] overChapter = new string[] { "1362893381", "1362893515", "1362893838", "1362897124", "309003", "309004", "309005", "315013", "315002" };
+            string[] overChapter = new string[] { "1362893381", "1362893515", "1362893838", "1362897124", "309001", "309003", "309004", "309005", "315013", "315002" };
             if (System.Array.IndexOf(overChapter, element.GetAttribute("tabletype")) >= 0)
             {
                 string p1 = "";
