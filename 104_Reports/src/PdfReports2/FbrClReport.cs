@@ -66,7 +66,7 @@ namespace PdfReports2
 				pdfGenerate.AddToCell2(element.GetAttribute("XmUnit"));
 				// An empty UpperPrice is treated as "0"; non-numeric text throws FormatException.
 				decimal upperPrice = Convert.ToDecimal(((!(element.GetAttribute("UpperPrice") == "")) ? element.GetAttribute("UpperPrice") : "0"));
-				pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(element.GetAttribute("UpperPrice")), 1, 1);
+				pdfGenerate.AddToCell2_Right(element.GetAttribute("XmNum"), 1, 1);
 				pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(element.GetAttribute("ProfitMount")), 1, 1);
 				// The attribute names here are the literal Chinese column captions, so the XML
 				// must use those exact names or GetAttribute returns an empty string.
