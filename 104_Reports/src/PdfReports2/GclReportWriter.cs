@@ -193,9 +193,9 @@ namespace PdfReports2
 			foreach (XmlNode xmlNode9 in xmlNode8.ChildNodes)
 			{
 				XmlElement xmlElement3 = (XmlElement)xmlNode9;
-				// Here the wrapper is recognised only by the name CheckType2s, the same name as
-				// the group path. Any other child is treated as a single item.
-				if (xmlNode9.LocalName == "CheckType2s")
+				// Here the wrapper is recognised by the name CheckType2, or by CheckType2s, the
+				// same name as the group path. Any other child is treated as a single item.
+				if (xmlNode9.LocalName == "CheckType2" || xmlNode9.LocalName == "CheckType2s")
 				{
 					foreach (XmlNode xmlNode10 in xmlNode9.ChildNodes)
 					{
