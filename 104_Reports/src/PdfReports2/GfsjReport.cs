@@ -82,9 +82,9 @@ public class GfsjReport
                 pdfGenerate.AddToCell2_Right("", 1, 1);
             }
         }
-        // The label spans 5 columns and one blank cell completes it, 5 + 1 = 6.
+        // The label spans 5 columns and one total cell completes it, 5 + 1 = 6.
         pdfGenerate.AddToCell2(StringTable.GetString(3980), 1, 5);
-        pdfGenerate.AddToCell2_Right("",1,1);
+        pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(tajgH.ToString()),1,1);
         pdfGenerate.AddInSection(pdfTable, Child_SECT_HD6LYEDF31ER6S9C3E9B0FF861F);
 
         pdfGenerate.NewSectionPage(Child_SECT_HD6LYEDF31ER6S9C3E9B0FF861F);
