@@ -87,6 +87,7 @@ namespace PdfReports2
                     case "2":
                     case "21":
                         {
+                            j = 1;
                             pdfGenerate.AddToCell2((i++).ToString());
 
                             pdfGenerate.AddToCell2_Left(xmlEmt.GetAttribute("Content"), 1, 1);
@@ -119,6 +120,7 @@ namespace PdfReports2
                     // top-level item.
                     default:
                         {
+                            j = 1;
                             pdfGenerate.AddToCell2((i++).ToString());
 
                             pdfGenerate.AddToCell2_Left(xmlEmt.GetAttribute("Content"), 1, 1);
@@ -133,7 +135,7 @@ namespace PdfReports2
             // row.
             pdfGenerate.AddToCell2((i++).ToString());
             pdfGenerate.AddToCell2_Left("合计", 1, 1);
-            pdfGenerate.AddToCell2("");
+            pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(total.ToString()), 1, 1);
             pdfGenerate.AddToCell2("");
             pdfGenerate.AddToCell2("");
             //加表格
