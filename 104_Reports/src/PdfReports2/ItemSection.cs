@@ -23,7 +23,7 @@ namespace PdfReports2
         {
             o.SetFont(ConstValue.KAITI, 9);
             float[] x = new float[] { 1f, 3f, 5f, 2f, 2f, 2f, 2f };
-            PdfPTable pdfTable = o.CreatePDFTable(8, x);
+            PdfPTable pdfTable = o.CreatePDFTable(7, x);
             pdfTable.HeaderRows = 1;
 
             o.AddToCell2("序号");
