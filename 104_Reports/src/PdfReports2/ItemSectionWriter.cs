@@ -36,7 +36,7 @@ namespace PdfReports2
             p_objPDFGenerate.AddToCell2("项目特征描述");
             p_objPDFGenerate.AddToCell2("不含税的工程费（元）");
             p_objPDFGenerate.AddToCell2("规费（元）");
-            p_objPDFGenerate.AddToCell2("不含税的工程费（元）");
+            p_objPDFGenerate.AddToCell2("不含税的总金额（元）");
 
             return tcppricelist;
         }
