@@ -28,11 +28,10 @@ namespace PdfReports2
 			PdfPTable pdfPTable = pdfGenerate.CreatePDFTable(6, widths);
 			pdfPTable.HeaderRows = 1;
 			pdfGenerate.AddToCell2("签号");
-			pdfGenerate.AddToCell2("中标候选人");
+			pdfGenerate.AddToCell2("中标候选人", 1, 2);
 			pdfGenerate.AddToCell2("投标报价（单价）（元）");
 			pdfGenerate.AddToCell2("投标报价（总价）（元）");
 			pdfGenerate.AddToCell2("投标限额（万元）");
-			pdfGenerate.AddToCell2("施工总工期（月）");
 			return pdfPTable;
 		}
 
