@@ -87,7 +87,7 @@ namespace PdfReports2
 				pdfGenerate.AddToCell2_NoBoard_Left("措施项目类型：" + xmlElement.GetAttribute("定额名称"), 1, 4);
 				pdfGenerate.AddToCell2_NoBoard_Left("项目专业：" + xmlElement.GetAttribute("专业"), 1, 8);
 				pdfGenerate.AddToCell2_NoBoard_Left("工料机合价：" + PDFGenerate.ConvertJE(xmlElement.GetAttribute("合价")), 1, 4);
-				pdfGenerate.AddToCell2_NoBoard_Left("费用合价：" + xmlElement.GetAttribute("定额单位"), 1, 8);
+				pdfGenerate.AddToCell2_NoBoard_Left("费用合价：" + PDFGenerate.ConvertJE(xmlElement.GetAttribute("费用合价")), 1, 8);
 				pdfGenerate.AddToCell2_NoBoard_Left("不含税造价：" + PDFGenerate.ConvertJE(xmlElement.GetAttribute("人工费")), 1, 4);
 				// The column headers are repeated for every item, right after its heading block.
 				PdfReportBuilder.WriteHeaderRow(pdfGenerate);
