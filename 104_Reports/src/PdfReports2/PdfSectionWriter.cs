@@ -18,7 +18,7 @@ namespace PdfReports2
                 6f,
                 2f
             };
-            PdfPTable table = pdfGenerate.CreatePDFTable(9, widths);
+            PdfPTable table = pdfGenerate.CreatePDFTable(3, widths);
             // The first row repeats at the top of every page the table spans, so the three header
             // cells must be added before any data cells.
             table.HeaderRows = 1;
