@@ -75,11 +75,11 @@ namespace PdfReports2
                 decimal rate = Convert.ToDecimal(elemItem.GetAttribute("RKFL") == "" ? "0" : elemItem.GetAttribute("RKFL"));
                 pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertFl(elemItem.GetAttribute("RKFL")), 1, 1);
                 total += Convert.ToDecimal(elemItem.GetAttribute("JE") == "" ? "0" : elemItem.GetAttribute("JE"));
-                // The three fee columns are left blank, so each row still gets its full nine
-                // cells.
+                // The two rate columns are left blank and the quoted amount is filled in, so each
+                // row still gets its full nine cells.
                 pdfGenerate.AddToCell2_Right("", 1, 1);
                 pdfGenerate.AddToCell2_Right("", 1, 1);
-                pdfGenerate.AddToCell2_Right("", 1, 1);
+                pdfGenerate.AddToCell2_Right(elemItem.GetAttribute("JE"), 1, 1);
                 pdfGenerate.AddToCell2_Left(elemItem.GetAttribute("BZ"), 1, 1);
                 // The iteration variable casts each child to XmlElement, so a comment or text node
                 // under an item throws InvalidCastException.
@@ -100,6 +100,15 @@ namespace PdfReports2
                 }
             }
 
+            pdfGenerate.AddToCell2("");
+            pdfGenerate.AddToCell2("合计");
+            pdfGenerate.AddToCell2("");
+            pdfGenerate.AddToCell2("");
+            pdfGenerate.AddToCell2("");
+            pdfGenerate.AddToCell2("");
+            pdfGenerate.AddToCell2("");
+            pdfGenerate.AddToCell2_Right(total.ToString(), 1, 1);
+            pdfGenerate.AddToCell2("");
             pdfGenerate.AddInSection(table, section1);
             pdfGenerate.NewSectionPage(section1);
         }
