@@ -84,11 +84,15 @@ namespace PdfReports2
             XmlNode xmlNode = globalCache.ReadNode_Temp("Root//Fb");
             // The first pass walks the Fb tree recursively and numbers rows from 1.
             PsqdWriter.WriteSectionItems(pdfGenerate, globalCache, xmlNode);
-            // The second pass selects every Gclqd node in the document, including those already
-            // written under Fb, so a row found in both places is printed and summed twice.
+            // The second pass selects every Gclqd node in the document and skips those already
+            // written under Fb, so each row is printed and summed once.
             XmlNodeList xmlNodeList = globalCache.doc_temp.SelectNodes("Root//Gclqd");
             foreach (XmlNode xmlNode2 in xmlNodeList)
             {
+                if (PsqdWriter.IsWrittenBySection(xmlNode2, xmlNode))
+                {
+                    continue;
+                }
                 XmlElement xmlElement = (XmlElement)xmlNode2;
                 // Only rows whose Kglx is "false", in any letter case, are listed; a missing
                 // attribute gives "" and the row is skipped.
@@ -112,6 +116,16 @@ namespace PdfReports2
             pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(Math.Round(PsqdWriter.TotalAmount, 2, MidpointRounding.AwayFromZero).ToString()), 1, 1);
             pdfGenerate.AddInSection(pdfPTable, section);
             pdfGenerate.NewSectionPage(section);
+        }
+
+        private static bool IsWrittenBySection(XmlNode node, XmlNode sectionNode)
+        {
+            XmlNode parent = node.ParentNode;
+            while (parent != null && parent.LocalName == "Fbfx")
+            {
+                parent = parent.ParentNode;
+            }
+            return parent == sectionNode;
         }
 
         /// <summary>
