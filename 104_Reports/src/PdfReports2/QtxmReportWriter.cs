@@ -88,10 +88,10 @@ namespace PdfReports2
                     pdfGenerate.AddToCell2_Left(gczdje_qt.GetAttribute("ETC"),1,1);
                 }
             }
-            // The label spans two columns, and three empty cells complete the five columns; the qg
-            // total is not printed here.
+            // The label spans two columns, the qg total fills the amount column, and two empty
+            // cells complete the five columns.
             pdfGenerate.AddToCell2("小计", 1, 2);
-            pdfGenerate.AddToCell2("");
+            pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(qg.ToString()),1,1);
             pdfGenerate.AddToCell2("");
             pdfGenerate.AddToCell2("");
             pdfGenerate.AddInSection(table2, chap2);
