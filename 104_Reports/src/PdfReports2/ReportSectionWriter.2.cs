@@ -115,13 +115,14 @@ namespace PdfReports2
                             pdfGenerate.AddToCell2(cars.GetAttribute(LocalizedStrings.StringResources.GetString(6722)));
                             // A single title cell spanning the full table width.
                             pdfGenerate.AddToCell2(LocalizedStrings.StringResources.GetString(7790), 1, 8);
-                            // Column headings: the first, third and fourth cells span two rows and
-                            // the name heading spans two rows and three columns. The last heading
-                            // spans two columns over the two sub-headings that follow.
+                            // Column headings: the first cell spans two rows and the name heading
+                            // spans two rows and three columns. Borderless blanks sit under the
+                            // third and fourth, and the last heading spans two columns over the
+                            // two sub-headings that follow.
                             pdfGenerate.AddToCell2(LocalizedStrings.StringResources.GetString(2282), 2, 1);
                             pdfGenerate.AddToCell2(LocalizedStrings.StringResources.GetString(108792), 2, 3);
-                            pdfGenerate.AddToCell2(LocalizedStrings.StringResources.GetString(6688), 2, 1);
-                            pdfGenerate.AddToCell2(LocalizedStrings.StringResources.GetString(6696), 2, 1);
+                            pdfGenerate.AddToCell2(LocalizedStrings.StringResources.GetString(6688), 1, 1);
+                            pdfGenerate.AddToCell2(LocalizedStrings.StringResources.GetString(6696), 1, 1);
                             pdfGenerate.AddToCell2(LocalizedStrings.StringResources.GetString(3290), 1, 2);
                             pdfGenerate.AddToCell2_NoBoard("");
                             pdfGenerate.AddToCell2_NoBoard("");
@@ -350,8 +351,8 @@ namespace PdfReports2
                         pdfGenerate.AddToCell2(LocalizedStrings.StringResources.GetString(7790), 1, 8);
                         pdfGenerate.AddToCell2(LocalizedStrings.StringResources.GetString(2282), 2, 1);
                         pdfGenerate.AddToCell2(LocalizedStrings.StringResources.GetString(108792), 2, 3);
-                        pdfGenerate.AddToCell2(LocalizedStrings.StringResources.GetString(6688), 2, 1);
-                        pdfGenerate.AddToCell2(LocalizedStrings.StringResources.GetString(6696), 2, 1);
+                        pdfGenerate.AddToCell2(LocalizedStrings.StringResources.GetString(6688), 1, 1);
+                        pdfGenerate.AddToCell2(LocalizedStrings.StringResources.GetString(6696), 1, 1);
                         pdfGenerate.AddToCell2(LocalizedStrings.StringResources.GetString(3290), 1, 2);
                         pdfGenerate.AddToCell2_NoBoard("");
                         pdfGenerate.AddToCell2_NoBoard("");
