@@ -131,7 +131,7 @@ namespace PdfReports2
       // nodes with the same value would list the same items more than once.
       foreach (XmlNode measureNode in globalCache.doc_temp.SelectNodes("/标段信息表/标段/措施项目"))
       {
-        foreach (XmlElement itemElement in globalCache.doc_temp.SelectNodes("/标段信息表/标段/[@id='" + ((XmlElement) measureNode).GetAttribute("标段唯一编号") + "']/清单项组价"))
+        foreach (XmlElement itemElement in globalCache.doc_temp.SelectNodes("/标段信息表/标段[@id='" + ((XmlElement) measureNode).GetAttribute("标段唯一编号") + "']/清单项组价"))
           ReportSectionWriter.WriteGclQdSDItem(pdfGenerate, globalCache, tGroup, itemElement);
       }
       pdfGenerate.AddInSection(table, pdfSection);
@@ -407,7 +407,7 @@ namespace PdfReports2
       // The same selection as in the full variant, so both chapters list the same measure items.
       foreach (XmlNode measureNode in globalCache.doc_temp.SelectNodes("/标段信息表/标段/措施项目"))
       {
-        foreach (XmlElement itemElement in globalCache.doc_temp.SelectNodes("/标段信息表/标段/[@id='" + ((XmlElement) measureNode).GetAttribute("标段唯一编号") + "']/清单项组价"))
+        foreach (XmlElement itemElement in globalCache.doc_temp.SelectNodes("/标段信息表/标段[@id='" + ((XmlElement) measureNode).GetAttribute("标段唯一编号") + "']/清单项组价"))
           ReportSectionWriter.WriteGclQdSDItem_Zjht(pdfGenerate, globalCache, tGroup, itemElement);
       }
       pdfGenerate.AddInSection(table, pdfSection);
