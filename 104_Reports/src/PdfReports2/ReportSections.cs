@@ -163,9 +163,9 @@ namespace PdfReports2
             int serial_number = 1;
             foreach (DataRow dr in dt.Rows)
             {
-                // Rows are picked by the level-type column, while the framework section numbers
-                // rows by the tree-level column; the two columns are not interchangeable.
-                if (dr[GlobalCache.QDXiangMuNeiRong_LEVEL_TYPE].ToString() != levelNo)
+                // Rows are picked by the tree-level column, the same column the framework section
+                // uses to number rows; the level-type column is not interchangeable with it.
+                if (dr[GlobalCache.QDXiangMuNeiRong_TREE_CUR_LEVER].ToString() != levelNo)
                 {
                     continue;
                 }
@@ -202,8 +202,8 @@ namespace PdfReports2
 
             PdfPTable task_table = CreateZhaobiao_QD_Table(o);
             o.SetFont(GlobalCache.Font_SIM_BASE_FILE, 9);
-            // The same rows are scanned once for each of the three categories. A row whose level
-            // type matches none of them is not printed.
+            // The same rows are scanned once for each of the three categories. A row whose tree
+            // level matches none of them is not printed.
             DataTable dt = DataAccessHelper.N9mg5b2WHx(cache, "WHERE DWGC_BH='" + (cache.strDwgcBH ?? "").Replace("'", "''") + "'");
 
             AddCategoryHeader(o, "一", "分类一");
