@@ -102,10 +102,9 @@ namespace PdfReports2
             var sheetNode = globalCache.doc_temp.SelectSingleNode(@"Details"+ @"/Sheets"+@"/sjjequ");
             if(sheetNode==null)return;
 
-            // The eight names map by index to the labels written above. Indexes 1 through 6 get 2
-            // as the last argument, so there are six wide cells and two narrow ones (index 0 and
-            // index 7).
-            String fieldList = @"xsjcf,ylbxf,dj_ylbxf,yilbxf,sybxf,gsbxf,syubxf,mbzxjs";
+            // The seven names map by index to the labels written above. Indexes 1 through 6 get 2
+            // as the last argument, so there are six wide cells and one narrow one (index 0).
+            String fieldList = @"ylbxf,dj_ylbxf,yilbxf,sybxf,gsbxf,syubxf,mbzxjs";
             String[] fieldNames = fieldList.Split(',');
 
             // The base, rate and amount rows must all use the same width pattern, or the columns
