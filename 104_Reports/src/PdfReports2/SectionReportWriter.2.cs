@@ -265,11 +265,10 @@ namespace PdfReports2
             if (xmlNode != null)
             {
                 string fbname = ResourceStrings.StringLookup.h7PEFl2pO6(305778);
-                // The label cell is added here and again after the split, so two label cells
-                // precede the values of this row.
+                // The label cell is added here, so one label cell precedes the values of this
+                // row.
                 pdfGenerate.AddToCell2(ResourceStrings.StringLookup.h7PEFl2pO6(124448), 1, 2);
                 string[] arrayfbname = fbname.Split(',');
-                pdfGenerate.AddToCell2(ResourceStrings.StringLookup.h7PEFl2pO6(124448), 1, 2);
                 for (int i = 0; i < arrayfbname.Length; i++)
                 {
                     XmlElement FL = (XmlElement)xmlNode.SelectSingleNode(".//l[@ID='" + arrayfbname[i] + "']");
@@ -493,7 +492,7 @@ namespace PdfReports2
                 pdfGenerate.AddToCell2(ResourceStrings.StringLookup.h7PEFl2pO6(306374), 1, 2);
                 pdfGenerate.AddToCell2(ResourceStrings.StringLookup.h7PEFl2pO6(306396), 1, 2);
                 pdfGenerate.AddToCell2(ResourceStrings.StringLookup.h7PEFl2pO6(304854), 1, 2);
-                // This header cell spans three columns and matches the index-3 value cells of the
+                // This header cell spans three columns and matches the index-2 value cells of the
                 // second group.
                 pdfGenerate.AddToCell2("合价", 1, 3);
                 pdfGenerate.AddToCell2(ResourceStrings.StringLookup.h7PEFl2pO6(304892), 1, 2);
@@ -508,21 +507,21 @@ namespace PdfReports2
                 for (int i = 0; i < arrayfbname.Length; i++)
                 {
                     XmlElement FL = (XmlElement)xmlNode.SelectSingleNode(".//l[@ID='" + arrayfbname[i] + "']");
-                    // Here index 3 spans three columns, lining up under the three-column header
+                    // Here index 2 spans three columns, lining up under the three-column header
                     // cell above.
                     if (FL != null)
-                        pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(FL.GetAttribute(ResourceStrings.StringLookup.h7PEFl2pO6(120576)) == "" ? "0.00" : FL.GetAttribute(ResourceStrings.StringLookup.h7PEFl2pO6(120576))), 1, i == 3 ? 3 : 2);
+                        pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(FL.GetAttribute(ResourceStrings.StringLookup.h7PEFl2pO6(120576)) == "" ? "0.00" : FL.GetAttribute(ResourceStrings.StringLookup.h7PEFl2pO6(120576))), 1, i == 2 ? 3 : 2);
                     else
-                        pdfGenerate.AddToCell2_Right("", 1, i == 3 ? 3 : 2);
+                        pdfGenerate.AddToCell2_Right("", 1, i == 2 ? 3 : 2);
                 }
                 pdfGenerate.AddToCell2(ResourceStrings.StringLookup.h7PEFl2pO6(306158), 1, 2);
                 for (int i = 0; i < arrayfbname.Length; i++)
                 {
                     XmlElement FL = (XmlElement)xmlNode.SelectSingleNode(".//l[@ID='" + arrayfbname[i] + "']");
                     if (FL != null)
-                        pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(FL.GetAttribute(ResourceStrings.StringLookup.h7PEFl2pO6(138196)) == "" ? "0.00" : FL.GetAttribute(ResourceStrings.StringLookup.h7PEFl2pO6(138196))), 1, i == 3 ? 3 : 2);
+                        pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(FL.GetAttribute(ResourceStrings.StringLookup.h7PEFl2pO6(138196)) == "" ? "0.00" : FL.GetAttribute(ResourceStrings.StringLookup.h7PEFl2pO6(138196))), 1, i == 2 ? 3 : 2);
                     else
-                        pdfGenerate.AddToCell2_Right("", 1, i == 3 ? 3 : 2);
+                        pdfGenerate.AddToCell2_Right("", 1, i == 2 ? 3 : 2);
                 }
                 pdfGenerate.AddToCell2("其中：定额人工费", 1, 2);
                 for (int i = 0; i < arrayfbname.Length; i++)
@@ -530,11 +529,11 @@ namespace PdfReports2
                     XmlElement FL = (XmlElement)xmlNode.SelectSingleNode(".//l[@ID='" + arrayfbname[i] + "']");
                     if (FL != null)
                     {
-                        pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(FL.GetAttribute("A20") == "" ? "0.00" : FL.GetAttribute("A20")), 1, i == 3 ? 3 : 2);
+                        pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(FL.GetAttribute("A20") == "" ? "0.00" : FL.GetAttribute("A20")), 1, i == 2 ? 3 : 2);
                     }
                     else
                     {
-                        pdfGenerate.AddToCell2_Right("", 1, i == 3 ? 3 : 2);
+                        pdfGenerate.AddToCell2_Right("", 1, i == 2 ? 3 : 2);
                     }
                 }
             }
