@@ -111,6 +111,8 @@ namespace PdfReports2
                         else
                             total += PdfWriterDialog.GlobalCache.ToDecimal(childnode.GetAttribute("Price") == "" ? "0" : childnode.GetAttribute("Price"));
                     }
+                    foreach (XmlElement subnode in childnode.SelectNodes("Node[@Del!='1' ]"))
+                        total += SumSubnodeZlje(subnode, isYLXDE);
                 }
             }
 
@@ -151,13 +153,26 @@ namespace PdfReports2
                     o.AddToCell2_Right(PDFGenerate.ConvertJE(node.GetAttribute("Price")), 1, (int)iTextSharp.text.Font.BOLD);
                 o.AddToCell2_Left(node.GetAttribute("备注"), 1, (int)iTextSharp.text.Font.BOLD);
             }
-            // Only descendants of this element are searched, so sibling items under the same
+            // Only direct children of this element are searched, so sibling items under the same
             // category are reached through the category loop rather than through this recursion.
-            XmlNodeList subNodes = node.SelectNodes(".//Node[@Del!='1' ]");
+            XmlNodeList subNodes = node.SelectNodes("Node[@Del!='1' ]");
             foreach (XmlElement subnode in subNodes)
             {
                 WriteSubnodeZlje(o, subnode, isYLXDE);
             }
+        }
+
+        private static decimal SumSubnodeZlje(XmlElement node, bool isYLXDE)
+        {
+            decimal sum = 0;
+            if (node.GetAttribute("flag") == "1")
+            {
+                string attr = isYLXDE ? "YsMoney" : "Price";
+                sum += PdfWriterDialog.GlobalCache.ToDecimal(node.GetAttribute(attr) == "" ? "0" : node.GetAttribute(attr));
+            }
+            foreach (XmlElement subnode in node.SelectNodes("Node[@Del!='1' ]"))
+                sum += SumSubnodeZlje(subnode, isYLXDE);
+            return sum;
         }
 
     }
