@@ -201,7 +201,7 @@ namespace PdfReports2
                             // adds the unrounded product, so the footer can differ from the sum of
                             // the shown rows. For example, three rows of 0.333 × 1 each show 0.33,
                             // yet the footer shows 1.00, not 0.99.
-                            pdfGenerate.AddToCell2_Right(Alvorio.ZTB.Core.PDFGenerate.ConvertJE(Math.Round(currentContractUnitPrice * currentQty, 2, MidpointRounding.AwayFromZero).ToString()), 1, 1);
+                            pdfGenerate.AddToCell2_Right(Alvorio.ZTB.Core.PDFGenerate.ConvertJE(Math.Round((decimal)currentContractUnitPrice * (decimal)currentQty, 2, MidpointRounding.AwayFromZero).ToString()), 1, 1);
                         }
                         dblSum_qty += sumOfQty;
                         dblSum_totalPrice += sumOfTotalPrice;
@@ -229,7 +229,7 @@ namespace PdfReports2
                         pdfGenerate.AddToCell2_Right(Alvorio.ZTB.Core.PDFGenerate.ConvertJE(eleQC.GetAttribute("综合单价")), 1, 1);
 
                         pdfGenerate.AddToCell2_Right(Alvorio.ZTB.Core.PDFGenerate.ConvertJE(eleQC.GetAttribute("合价")), 1, 1);
-                        pdfGenerate.AddToCell2_Right(Alvorio.ZTB.Core.PDFGenerate.ConvertJE(Math.Round(currentContractUnitPrice * currentQty, 2, MidpointRounding.AwayFromZero).ToString()), 1, 1);
+                        pdfGenerate.AddToCell2_Right(Alvorio.ZTB.Core.PDFGenerate.ConvertJE(Math.Round((decimal)currentContractUnitPrice * (decimal)currentQty, 2, MidpointRounding.AwayFromZero).ToString()), 1, 1);
                     }
                 }
             }
@@ -237,7 +237,7 @@ namespace PdfReports2
             // follow to close the row.
             pdfGenerate.AddToCell2("合计", 1, 7);
             pdfGenerate.AddToCell2_Right(Alvorio.ZTB.Core.PDFGenerate.ConvertJE(Math.Round(dblSum_qty, 2, MidpointRounding.AwayFromZero).ToString()), 1, 1);
-            pdfGenerate.AddToCell2_Right(Alvorio.ZTB.Core.PDFGenerate.ConvertJE(Math.Round(dblSum_totalPrice, 2, MidpointRounding.AwayFromZero).ToString()), 1, 1);
+            pdfGenerate.AddToCell2_Right(Alvorio.ZTB.Core.PDFGenerate.ConvertJE(Math.Round((decimal)dblSum_totalPrice, 2, MidpointRounding.AwayFromZero).ToString()), 1, 1);
 
             pdfGenerate.AddInSection(table1, section1);
             // Starts a new page once the section's table has been added.
