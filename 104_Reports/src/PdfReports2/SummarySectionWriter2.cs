@@ -57,21 +57,22 @@ namespace PdfReports2
                 XmlElement xe = (XmlElement)xn;
                 pdfGenerate.AddToCell2(xe.GetAttribute("XH"));//序号
                 pdfGenerate.AddToCell2_Left(xe.GetAttribute("QDMC"), 1, 1);//名称
-                pdfGenerate.AddToCell2(xe.GetAttribute("BZ"));      //备注
 
                 // An empty ZH counts as zero; any other non-numeric text makes Convert.ToDecimal
                 // throw and stops the section.
                 dJe = dJe + Convert.ToDecimal(xe.GetAttribute("ZH") == "" ? "0" : xe.GetAttribute("ZH"));
                 pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(xe.GetAttribute("ZH")), 1, 1);
+                pdfGenerate.AddToCell2(xe.GetAttribute("BZ"));      //备注
                 pdfGenerate.AddToCell2_Left(xe.GetAttribute("JLDW"), 1, 1);
             }
 
-            // The label spans three columns so that the total lands in the fourth, amount-aligned
+            // The label spans two columns so that the total lands in the third, amount-aligned
             // cell.
-            pdfGenerate.AddToCell2("合计", 1, 3);
+            pdfGenerate.AddToCell2("合计", 1, 2);
             // The sum is rounded once, after adding the unrounded row values; midpoints go away
             // from zero, so 12.345 becomes 12.35.
             pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE((Math.Round(dJe, 2, MidpointRounding.AwayFromZero)).ToString()), 1, 1);
+            pdfGenerate.AddToCell2("");
             pdfGenerate.AddToCell2("");
             // The table is added only after all rows and the total are filled.
             pdfGenerate.AddInSection(table1, section1);
