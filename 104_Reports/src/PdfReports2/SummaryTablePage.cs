@@ -47,14 +47,16 @@ namespace PdfReports2
             pdfGenerate.SetFont(GlobalApp.FONT_KAI, 9f);
             XmlNode xmlNode = globalCache.doc_temp.SelectSingleNode("/Plan/Contracts");
             decimal total = default(decimal);
+            int index = 0;
             // The cast assumes every child of Contracts is an element; a comment or text node
             // there throws.
             foreach (XmlElement contract in xmlNode.ChildNodes)
             {
-                pdfGenerate.AddToCell2(contract.GetAttribute("ContractNo"));
+                index++;
+                pdfGenerate.AddToCell2(index.ToString());
                 pdfGenerate.AddToCell2(contract.GetAttribute("SGDW"));
+                pdfGenerate.AddToCell2(contract.GetAttribute("ContractNo"));
                 pdfGenerate.AddToCell2_Left(contract.GetAttribute("HTMC"));
-                pdfGenerate.AddToCell2_Left(contract.GetAttribute("ConstructionArea"));
                 pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertFl(contract.GetAttribute("HTYKBL")));
                 pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(contract.GetAttribute("HTWCGCL")));
                 // The two confirmed-quantity columns and the remark column are left blank, so
