@@ -72,8 +72,8 @@ namespace PdfReports2
             pdfGenerate.AddToCell2_NoBoard_Left("单位工程名称：" + globalCache.strDwgcMC + "        标段：" + globalCache.strDwgcBH, 1, 8);
             pdfGenerate.AddToCell2_NoBoard_Left("子目号：" + item.GetAttribute("InnerCode"), 1, 4);
             pdfGenerate.AddToCell2_NoBoard_Left("子目名称：" + item.GetAttribute("Name"), 1, 8);
-            pdfGenerate.AddToCell2_NoBoard_Left("单位：" + PDFGenerate.ConvertJE(item.GetAttribute("quantity")), 1, 4);
-            pdfGenerate.AddToCell2_NoBoard_Left("工程量:" + item.GetAttribute("unit"), 1, 8);
+            pdfGenerate.AddToCell2_NoBoard_Left("单位：" + item.GetAttribute("unit"), 1, 4);
+            pdfGenerate.AddToCell2_NoBoard_Left("工程量:" + PDFGenerate.ConvertJE(item.GetAttribute("quantity")), 1, 8);
 
             pdfGenerate.AddToCell2_NoBoard_Left("单价：" + PDFGenerate.ConvertJE(item.GetAttribute("totalprice")), 1, 4);
             writeTb1(pdfGenerate);
@@ -94,9 +94,9 @@ namespace PdfReports2
                 {
                     XmlElement item2 = (XmlElement)eNode2;
                     pdfGenerate.AddToCell2((intIndex++).ToString());
-                    pdfGenerate.AddToCell2(item2.GetAttribute("Name"));
-                    pdfGenerate.AddToCell2_Left(item2.GetAttribute("unit"), 1, 1);
                     pdfGenerate.AddToCell2(item2.GetAttribute("InnerCode"));
+                    pdfGenerate.AddToCell2_Left(item2.GetAttribute("Name"), 1, 1);
+                    pdfGenerate.AddToCell2(item2.GetAttribute("unit"));
                     double dbje = Convert.ToDouble(item2.GetAttribute("quantity") == "" ? "0" : item2.GetAttribute("quantity"));
                     double dbrgf = Convert.ToDouble(item2.GetAttribute("laborcostperunit") == "" ? "0" : item2.GetAttribute("laborcostperunit"));
                     double dbclf = Convert.ToDouble(item2.GetAttribute("materialcostperunit") == "" ? "0" : item2.GetAttribute("materialcostperunit"));
