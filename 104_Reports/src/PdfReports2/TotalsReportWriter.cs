@@ -40,7 +40,7 @@ namespace PdfReports2
             pdfGenerate.AddInSection(pdfGenerate.AddChunk(prase, chunk), stageSection);
             PdfPTable tpTable2 = CreateTable2(pdfGenerate);
             // When nothing matches, the loop does not run and the total shows 0.
-            XmlNodeList node_temps = globalCache.doc_temp.SelectNodes("/工程信息文件/其它信息/数据项目/暂列金額");
+            XmlNodeList node_temps = globalCache.doc_temp.SelectNodes("/工程信息文件/其它信息/数据项目/暂列金额");
             decimal sum_je = 0;
             for (int i = 0; i < node_temps.Count; ++i)
             {
