@@ -145,7 +145,7 @@ namespace PdfReports2
             cb.SetFontAndSize(pdfGenerate.SetBaseFont(), 15f);
             lineheight = 14;
             yPosition -= 80;
-            strTemp = globalCache.strXMMC;
+            strTemp = globalCache.strTBDW;
             cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "投标人：", 35, yPosition, 0);
 
             rowOneNum = 28;
