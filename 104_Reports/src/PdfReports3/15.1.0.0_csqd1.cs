@@ -50,7 +50,7 @@ namespace PdfReports3
             tableContent_1.AddCell(pdfGenerate.CreateCell2("材料费"));
             tableContent_1.AddCell(pdfGenerate.CreateCell2("施工机具使用费"));
             tableContent_1.AddCell(pdfGenerate.CreateCell2("管理费与利润"));
-            tableContent_1.AddCell(pdfGenerate.CreateCell2("管理费与利润"));
+            tableContent_1.AddCell(pdfGenerate.CreateCell2("企业管理费与利润"));
             // The nested table goes in with the same 1, 5 arguments as its title cell, so the
             // price block keeps its five sub-columns.
             pdfGenerate.AddToCell2(tableContent_1, 1, 5);
