@@ -152,10 +152,11 @@ namespace PdfReports3
                 pdfGenerate.AddToCell2_Left(element.GetAttribute("YSQD") );
                 //投标清单TBQD
                 pdfGenerate.AddToCell2(element.GetAttribute("TBQD"));
-                //工程量GCL
-                pdfGenerate.AddToCell2(element.GetAttribute("GCL"));
-                // These two blank cells bring the row to eight cells, matching the header count.
-                pdfGenerate.AddToCell2("");
+                //综合单价ZHDJ
+                pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(element.GetAttribute("ZHDJ")), 1, 1);
+                //当前暂定价DQZDJ
+                pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(element.GetAttribute("DQZDJ")), 1, 1);
+                // This blank cell brings the row to eight cells, matching the header count.
                 pdfGenerate.AddToCell2("");
             }
 
