@@ -56,7 +56,7 @@ namespace PdfReports3
                 {
                     XmlNode xmlNode = xmlNodeList[i];
                     XmlElement xmlElement = (XmlElement)xmlNode;
-                    num3 = Convert.ToDecimal((globalCache.ReadNode("//评标结果/推荐的中标候选人/候选人[@排名='" + num + "项目经理]").Attributes["总得分"].Value == "") ? "0" : globalCache.ReadNode("//评标结果/推荐的中标候选人/候选人[@排名='" + num + "项目经理]").Attributes["总得分"].Value);
+                    num3 = Convert.ToDecimal((globalCache.ReadNode("//评标结果/推荐的中标候选人/候选人[@排名='" + num + "']").Attributes["总得分"].Value == "") ? "0" : globalCache.ReadNode("//评标结果/推荐的中标候选人/候选人[@排名='" + num + "']").Attributes["总得分"].Value);
                     pdfGenerate.AddToCell2(xmlElement.GetAttribute("标书编号"));
                     pdfGenerate.AddToCell2_Left(xmlElement.GetAttribute("投标单位单位名") + "\r\n" + xmlElement.GetAttribute("投标单位注册地址"), 1, 1);
                     // An empty 开标标价 counts as 0 so the sum still runs; any other text that is not
