@@ -56,11 +56,10 @@ namespace PdfReports3
 			XmlNode xmlNode = globalCache.ReadNode("/QDWesternCost/DBGF/QTXM/item[@ItemName='暂列金额']");
 			ConditionalSummaryWriter.summaryTotal = 0m;
 			ConditionalSummaryWriter.WriteChildRows(pdfGenerate, globalCache, xmlNode);
-			// Label spans two columns so the row ends with the total and two blank cells, five
-			// cells in all.
-			pdfGenerate.AddToCell2("合计", 1, 2);
+			// Label spans three columns so the total lands under the amount header and one blank
+			// cell closes the row, five cells in all.
+			pdfGenerate.AddToCell2("合计", 1, 3);
 			pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(Math.Round(ConditionalSummaryWriter.summaryTotal, 2, MidpointRounding.AwayFromZero).ToString()), 1, 1);
-			pdfGenerate.AddToCell2("");
 			pdfGenerate.AddToCell2("");
 			pdfGenerate.AddInSection(pdfPTable, section);
 			pdfGenerate.NewSectionPage(section);
@@ -73,6 +72,7 @@ namespace PdfReports3
 				XmlElement xmlElement = (XmlElement)xmlNode;
 				pdfGenerate.AddToCell2(xmlElement.GetAttribute("ItemOrder"));
 				pdfGenerate.AddToCell2_Left(xmlElement.GetAttribute("ItemName"), 1, 1);
+				pdfGenerate.AddToCell2(xmlElement.GetAttribute("ItemUnit"));
 				// An item marked "不计单位" shows a blank amount cell but still takes one cell so the
 				// row stays aligned.
 				if (xmlElement.GetAttribute("ItemUnit").ToString() == "不计单位")
@@ -90,9 +90,8 @@ namespace PdfReports3
 				{
 					ConditionalSummaryWriter.summaryTotal += Convert.ToDecimal((xmlElement.GetAttribute("BUDGET") == "") ? "0" : xmlElement.GetAttribute("BUDGET"));
 				}
-				// Cell order here gives amount before the blank cell, matching the header's
-				// fourth-column amount only if that header is read as shown.
-				pdfGenerate.AddToCell2("");
+				// Cell order here gives unit, then amount, then note, matching the header's
+				// third-column unit and fourth-column amount.
 				pdfGenerate.AddToCell2_Left(xmlElement.GetAttribute("Note"), 1, 1);
 				ConditionalSummaryWriter.WriteChildRows(pdfGenerate, globalCache, xmlNode);
 			}
