@@ -41,8 +41,9 @@ namespace PdfReports3
             #endregion
             decimal total = 0;
 
-            // A missing BidPrice02 node leaves this null, and the loop below would throw.
+            // A missing BidPrice02 node leaves this null, and the loop below is then skipped.
             XmlNode bidPriceNode = globalCache.ReadNode("//BidPrice02");
+            if (bidPriceNode != null)
             foreach (XmlNode dw in bidPriceNode.SelectNodes("Item"))
             {
 
