@@ -78,16 +78,16 @@ namespace PdfReports3
                     pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(FBFXXmlElement.GetAttribute(XMLMacro.Item(XMLMacro.je))));
                     //汇总部分分项
                     XmlNode zhxxList = globalCache.ReadNode(XMLMacro.Item(XMLMacro.tZHXXList));
-                    // The summary node is read from the shared ZHXX list, not from this division,
-                    // so every division row shows the same total.
-                    XmlNode fbNode = zhxxList.SelectSingleNode(XMLMacro.Item(XMLMacro.GCLKBTZHXX));
+                    // The summary node is read from this division, so each division row shows its
+                    // own total.
+                    XmlNode fbNode = FBFX.SelectSingleNode(XMLMacro.Item(XMLMacro.GCLKBTZHXX));
                     XmlElement fbXmlElement = (XmlElement)fbNode;
                     pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(fbXmlElement.GetAttribute(XMLMacro.Item(XMLMacro.je))));
                     // An empty je attribute counts as zero. A value Convert.ToDecimal cannot parse
                     // throws and stops the whole chapter.
                     calmerix += Convert.ToDecimal(fbXmlElement.GetAttribute(XMLMacro.Item(XMLMacro.je)) == "" ? "0" : fbXmlElement.GetAttribute(XMLMacro.Item(XMLMacro.je)));
                     //汇总分部分项中 清单计算式
-                    AddFBFXQDList(pdfGenerate, zhxxList);
+                    AddFBFXQDList(pdfGenerate, FBFX);
                 }
                 //如果是措施项目
                 else if (FBFXXmlElement.GetAttribute(XMLMacro.Item(XMLMacro.Type)) == XMLMacro.Item(XMLMacro.tCS))
