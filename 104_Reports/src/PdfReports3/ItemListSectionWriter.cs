@@ -92,6 +92,7 @@ namespace PdfReports3
 					else
 					{
 						pdfGenerate.AddToCell2(((++Int32_i)).ToString());
+						Int32_ii=1;
 					}
  
 					pdfGenerate.AddToCell2(xmlElement_bs.GetAttribute("dwmc"));							//单位名称
