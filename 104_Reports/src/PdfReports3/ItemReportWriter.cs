@@ -114,6 +114,7 @@ namespace PdfReports3
         [MethodImpl(MethodImplOptions.NoInlining)]
         private static void WriteCsxm1_1(XmlNode xn_Csxm1_1Node, PDFGenerate pdfGenerate)
         {
+            int intGroup = intXh1 - 1;
             foreach (XmlNode xn_Csxm1node in xn_Csxm1_1Node.ChildNodes)
             {
                 XmlElement xe_Csxm1 = (XmlElement)xn_Csxm1node;
@@ -128,14 +129,17 @@ namespace PdfReports3
                     pdfGenerate.AddToCell2("");
                     pdfGenerate.AddToCell2("");
                     pdfGenerate.AddToCell2_Left(xe_Csxm1.GetAttribute(StringResources.StringLookup.GetString(3298)), 1, 1);
+                    int intSub = intXh2;
                     intXh2 = 1;
                     WriteCsxm1_1(xn_Csxm1node, pdfGenerate);
+                    intXh2 = intSub;
                 }
                 else if (xn_Csxm1node.LocalName == StringResources.StringLookup.GetString(7014))
                 {
-                    // intXh1 was already incremented for the group, so intXh1 - 1 is the group's
-                    // number; with group 3 the items read 3, separator, 1, then 3, separator, 2.
-                    pdfGenerate.AddToCell2((intXh1 - 1).ToString() + StringResources.StringLookup.GetString(4974) + (intXh2++).ToString());
+                    // intXh1 was already incremented for the group on entry, so intGroup holds the
+                    // group's number; with group 3 the items read 3, separator, 1, then 3,
+                    // separator, 2.
+                    pdfGenerate.AddToCell2(intGroup.ToString() + StringResources.StringLookup.GetString(4974) + (intXh2++).ToString());
                     pdfGenerate.AddToCell2(xe_Csxm1.GetAttribute(StringResources.StringLookup.GetString(7002)));
                     pdfGenerate.AddToCell2_Left(xe_Csxm1.GetAttribute(StringResources.StringLookup.GetString(3204)), 1, 1);
                     pdfGenerate.AddToCell2_Left(xe_Csxm1.GetAttribute(StringResources.StringLookup.GetString(7042)), 1, 1);
