@@ -83,7 +83,7 @@ namespace PdfReports3
             #region 写表头
             decimal jezj = 0;
 
-            XmlNodeList list = globalCache.doc_temp.SelectNodes("//nodetype[@ID='0']");   //一阶的标段下面
+            XmlNodeList list = globalCache.doc_temp.SelectNodes("//nodetype[@PID='0']");   //一阶的标段下面
 
             for (int kk = 0; kk < list.Count; kk++)                                      //多个标段循环
             {
