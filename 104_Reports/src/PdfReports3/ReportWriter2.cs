@@ -18,7 +18,7 @@ namespace PdfReports3
             float[] FbrCltc = new float[] { 1, 4, 2, 2, 2, 2, 2, 2 };
             // Size 9 is set before the header cells are created so they match the body rows.
             pdfGenerate.SetFont("10", 9);
-            PdfPTable Fbrcl_table = pdfGenerate.CreatePDFTable(9, FbrCltc);
+            PdfPTable Fbrcl_table = pdfGenerate.CreatePDFTable(8, FbrCltc);
             // One header row, which iTextSharp repeats at the top of each page the table spans.
             Fbrcl_table.HeaderRows = 1;
 
