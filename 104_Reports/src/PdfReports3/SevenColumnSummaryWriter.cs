@@ -62,9 +62,9 @@ namespace PdfReports3
 				XmlElement xmlElement = (XmlElement)xmlNode2;
 				pdfGenerate.AddToCell2(xmlElement.GetAttribute("ItemOrder"));
 				pdfGenerate.AddToCell2_Left(xmlElement.GetAttribute("ItemName"), 1, 1);
+				pdfGenerate.AddToCell2_Left(xmlElement.GetAttribute("ItemUnit"), 1, 1);
 				pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(xmlElement.GetAttribute("ItemUnitPrice")), 1, 1);
 				pdfGenerate.AddToCell2_Left(xmlElement.GetAttribute("ItemQuantity"), 1, 1);
-				pdfGenerate.AddToCell2_Left(xmlElement.GetAttribute("ItemUnit"), 1, 1);
 				pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(xmlElement.GetAttribute("ItemQuantityPrice")), 1, 1);
 				pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(xmlElement.GetAttribute("BUDGET")), 1, 1);
 				// Empty BUDGET becomes zero; a non-numeric value throws and stops the table.
@@ -92,11 +92,9 @@ namespace PdfReports3
 				XmlElement xmlElement = (XmlElement)xmlNode;
 				pdfGenerate.AddToCell2(xmlElement.GetAttribute("ItemOrder"));
 				pdfGenerate.AddToCell2_Left(xmlElement.GetAttribute("ItemName"), 1, 1);
-				// Child unit price is printed as raw attribute text, not passed through ConvertJE
-				// as at the top level.
-				pdfGenerate.AddToCell2_Right(xmlElement.GetAttribute("ItemUnitPrice"), 1, 1);
-				pdfGenerate.AddToCell2_Left(xmlElement.GetAttribute("ItemQuantity"), 1, 1);
 				pdfGenerate.AddToCell2_Left(xmlElement.GetAttribute("ItemUnit"), 1, 1);
+				pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(xmlElement.GetAttribute("ItemUnitPrice")), 1, 1);
+				pdfGenerate.AddToCell2_Left(xmlElement.GetAttribute("ItemQuantity"), 1, 1);
 				pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(xmlElement.GetAttribute("ItemQuantityPrice")), 1, 1);
 				pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(xmlElement.GetAttribute("BUDGET")), 1, 1);
 				SevenColumnSummaryWriter.WriteChildRows(pdfGenerate, globalCache, xmlNode);
