@@ -22,8 +22,8 @@ namespace PdfReports3
             pdfGenerate.AddToCell2("序号");
             pdfGenerate.AddToCell2("清单摘要");
             pdfGenerate.AddToCell2("费用名称");
-            pdfGenerate.AddToCell2("计费基数");
             pdfGenerate.AddToCell2("百分比/元");
+            pdfGenerate.AddToCell2("备注");
 
             return pTable;
         }
