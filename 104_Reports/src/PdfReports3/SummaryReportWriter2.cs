@@ -127,9 +127,9 @@ namespace PdfReports3
             XmlNodeList o_child = iNd.ChildNodes;
             for (int i = 0; i < o_child.Count; i++)
             {
-                // Text or comment children give null here, and reading LocalName on that null
-                // throws.
+                // Text or comment children give null here and are skipped.
                 XmlElement p = o_child[i] as XmlElement;
+                if (p == null) continue;
                 // GCZ_ZENTATEC groups are walked recursively; the ZZYXHZ leaves are collected in
                 // document order, which sets the row numbering.
                 if (p.LocalName == "GCZ_ZENTATEC")
@@ -172,6 +172,7 @@ namespace PdfReports3
             for (int i = 0; i < o_child.Count; i++)
             {
                 XmlElement node = o_child[i] as XmlElement;
+                if (node == null) continue;
                 // Only ZJBF children are searched deeper; a match on ZCF sets the value and stops
                 // this level without recursion.
                 if (node.LocalName == "ZJBF")
