@@ -5,6 +5,7 @@ using iTextSharp.text.pdf;
 using System;
 using System.Xml;
 using System.Collections;
+using System.Globalization;
 
 namespace PdfReports3
 {
@@ -25,9 +26,9 @@ namespace PdfReports3
             pdfGenerate.SetFont("宋体",9f);
 
             float[] arrWidth = new float[] { 1f, 3f, 5f, 2f, 2f, 2f, 2f };
-            // Eight columns but seven widths are given; the amount header below spans two columns
+            // Seven columns with seven widths; the amount header below spans two columns
             // and two nested rows.
-            PdfPTable table = pdfGenerate.CreatePDFTable(8, arrWidth);
+            PdfPTable table = pdfGenerate.CreatePDFTable(7, arrWidth);
             table.HeaderRows = 1;
 
             pdfGenerate.AddToCell2("序号");
@@ -41,8 +42,8 @@ namespace PdfReports3
             t11.AddCell(pdfGenerate.CreateCell2("不含税金额"));
             t11.AddCell(pdfGenerate.CreateCell2("增值税"));  
 
-            // The nested header table takes one row and two columns, so the header row holds eight
-            // cells in all.
+            // The nested header table takes one row and two columns, so the header row fills seven
+            // columns in all.
             pdfGenerate.AddToCell2(t11, 1, 2);
 
 
@@ -135,6 +136,11 @@ namespace PdfReports3
                 o.SetFont("宋体", 9f);
                 //报价控制价
                 o.AddToCell2_Right(PDFGenerate.ConvertJE(ie.GetAttribute("BJJE")), 1, 1);
+                decimal bjje;
+                if (decimal.TryParse(ie.GetAttribute("BJJE"), NumberStyles.Number, CultureInfo.InvariantCulture, out bjje))
+                {
+                    hjbhsjr += bjje;
+                }
                 // Two trailing empty cells pad the row to the header width.
                 o.AddToCell2("");
                 o.AddToCell2("");
