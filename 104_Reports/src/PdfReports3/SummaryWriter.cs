@@ -32,10 +32,10 @@ namespace PdfReports3
             table.HeaderRows = 1;
             o.AddToCell2("序号");
             o.AddToCell2("名称");
-            o.AddToCell2("Unit");
             o.AddToCell2("单位");
             o.AddToCell2("数量");
             o.AddToCell2("除税单价");
+            o.AddToCell2("");
 
             return table;
         }
