@@ -25,7 +25,7 @@ namespace PdfReports3
                 2f,
                 2f
             };
-            PdfPTable pdfPTable = o.CreatePDFTable(4, s);
+            PdfPTable pdfPTable = o.CreatePDFTable(6, s);
             // The first row repeats as the header on every page the table spans.
             pdfPTable.HeaderRows = 1;
             o.AddToCell2("序号");
@@ -108,7 +108,7 @@ namespace PdfReports3
                 2f,
                 2f
             };
-            PdfPTable pdfPTable = o.CreatePDFTable(4, s);
+            PdfPTable pdfPTable = o.CreatePDFTable(8, s);
             // The header row repeats on each page.
             pdfPTable.HeaderRows = 1;
             o.AddToCell2("序号");
