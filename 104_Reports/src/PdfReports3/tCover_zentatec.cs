@@ -94,22 +94,22 @@ namespace PdfReports3
             // The length decides the font: up to the threshold the text prints at 16pt with wide
             // chunks; longer text drops to 10pt so more characters fit per row at a tighter line
             // height.
-            if (jsdw4.Length <= 150)
+            if (globalCache.strXMMC.Length <= 150)
             {
-                writeMultirow(pdfContent, jsdw4, 25, 130, pdfGenerate.GetPageSize().Height - 150, 15);
+                writeMultirow(pdfContent, globalCache.strXMMC, 25, 130, pdfGenerate.GetPageSize().Height - 150, 15);
             }
             else
             {
                 // Font and chunk width change together; a larger chunk at 16pt would run off the
                 // page.
                 pdfContent.SetFontAndSize(pdfGenerate.SetBaseFont(), 10F);
-                writeMultirow(pdfContent, jsdw4, 35, 130, pdfGenerate.GetPageSize().Height - 150, 10);
+                writeMultirow(pdfContent, globalCache.strXMMC, 35, 130, pdfGenerate.GetPageSize().Height - 150, 10);
             }
 
             // The font is reset after every field because the branch above may have left it at
             // 10pt.
             pdfContent.SetFontAndSize(pdfGenerate.SetBaseFont(), 16F);
-            string tbdw = globalCache.strXMMC;
+            string tbdw = jsdw4;
             pdfContent.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "投标供应商:",
                     50, pdfGenerate.GetPageSize().Height - 250, 0);
             if (tbdw.Length <= 150)
@@ -285,7 +285,7 @@ namespace PdfReports3
             for (; str2 != str2.Replace("07", "元"); ) str2 = str2.Replace("07", "元");
             if (str1.Length == 5 && str2.Substring(0, 1) == "壹") str2 = str2.Substring(1);
             if (str1.Length == 4) str2 = str2.Replace("柒", ""); else str2 = str2.Replace("柒", ".");
-            for (i = 0; i < 19; i++) str2 = str2.Replace(vDec.Substring(i, 1), vChs.Substring(i, 1));
+            for (i = 0; i < vDec.Length; i++) str2 = str2.Replace(vDec.Substring(i, 1), vChs.Substring(i, 1));
             return str2;
         }
     }
