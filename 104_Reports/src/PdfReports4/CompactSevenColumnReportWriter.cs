@@ -47,9 +47,9 @@ namespace PdfReports4
 
 
             PdfPTable table3 = CreateTable(pdfGenerate);
-            // This starts from the first "children" node under scopeWorkBill; DealData lists only
-            // that node's descendants, not the node itself.
-            XmlNode officeList = globalCache.ReadNode("//scopeWorkBill/children");
+            // This starts from the scopeWorkBill node; DealData lists every "children" node beneath
+            // it, not the node itself.
+            XmlNode officeList = globalCache.ReadNode("//scopeWorkBill");
             DealData(pdfGenerate, globalCache, officeList);
             // Seven blank cells close the table with one full row so iTextSharp renders it.
             pdfGenerate.AddToCell2("");
