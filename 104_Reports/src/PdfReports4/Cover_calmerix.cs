@@ -150,7 +150,7 @@ namespace PdfReports4
             #region 设置信息
               
             cb.SetFontAndSize(PDFGenerate.Instance.SetBaseFont(), 16);//设置背景字体大小
-            cb.ShowTextAligned(0, "招标项目编号：", pdfGenerate.GetPageSize().Left + 30, 545 + paddingval - i * 20, 0);
+            cb.ShowTextAligned(0, "招标人：", pdfGenerate.GetPageSize().Left + 30, 545 + paddingval - i * 20, 0);
             // Up to 100 characters wrap at only 10 per row at size 16, since each column is about
             // 190 points wide. Longer values use size 10 with 18 per row. The label font is then
             // reset to 16 before the next field.
@@ -169,7 +169,7 @@ namespace PdfReports4
             }
 
             cb.SetFontAndSize(PDFGenerate.Instance.SetBaseFont(), 16);//设置背景字体大小
-            cb.ShowTextAligned(0, "项目名称：", pdfGenerate.GetPageSize().Left + 300, 545 + paddingval - i * 20, 0);
+            cb.ShowTextAligned(0, "投标人：", pdfGenerate.GetPageSize().Left + 300, 545 + paddingval - i * 20, 0);
             if (strTBRMC.Length <= 100)
             {
                 writeMultirow(cb, strTBRMC, 10, pdfGenerate.GetPageSize().Left + 398, 545 + paddingval - i * 20, 15);
