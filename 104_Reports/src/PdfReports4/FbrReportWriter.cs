@@ -19,7 +19,7 @@ namespace PdfReports4
         {
             pdfGenerate.SetFont("SimSun", 9);
             float[] widths = new float[] { 1, 4, 2, 2, 2, 2, 2, 2 };
-            iTextSharp.text.pdf.PdfPTable table = pdfGenerate.CreatePDFTable(9, widths);
+            iTextSharp.text.pdf.PdfPTable table = pdfGenerate.CreatePDFTable(8, widths);
             table.HeaderRows = 1;
             pdfGenerate.AddToCell2("ÐòºÅ");
             pdfGenerate.AddToCell2("Ôñ¸ìÔ­ÒòÃèÊö");
