@@ -163,7 +163,7 @@ namespace PdfReports4
 				{
 					// An empty amount is replaced before conversion because Convert.ToDecimal("")
 					// throws FormatException.
-					zj = Convert.ToDecimal((xml_node2.GetAttribute(StringResources.StringLookup.FgcKMb7oDK(4580)) == "") ? StringResources.StringLookup.FgcKMb7oDK(510) : xml_node2.GetAttribute(StringResources.StringLookup.FgcKMb7oDK(4580)));
+					zj += Convert.ToDecimal((xml_node2.GetAttribute(StringResources.StringLookup.FgcKMb7oDK(4580)) == "") ? StringResources.StringLookup.FgcKMb7oDK(510) : xml_node2.GetAttribute(StringResources.StringLookup.FgcKMb7oDK(4580)));
 				}
 
 				//变更子集
