@@ -101,16 +101,16 @@ namespace PdfReports4
 
             pdfGenerate.AddToCell2("");
             pdfGenerate.AddToCell2("合计");
-            // Shows one minus the bz1 sum; for example, 0.25 plus 0.25 gives 0.5.
-            hjMoney = 1 - totalMoney;
+            // Shows the bz1 sum; for example, 0.25 plus 0.25 gives 0.5.
+            hjMoney = totalMoney;
             pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(hjMoney.ToString()), 1, 1);
             pdfGenerate.AddToCell2("");
             pdfGenerate.AddToCell2("");
             pdfGenerate.AddToCell2("");
             pdfGenerate.AddToCell2("");
             pdfGenerate.AddToCell2("合计");
-            // ConvertJE receives the literal label here, not an amount.
-            pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE("总计").ToString(), 1, 1);
+            // ConvertJE receives the accumulated total here.
+            pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(hjMoney.ToString()).ToString(), 1, 1);
 
             pdfGenerate.AddToCell2("");
             pdfGenerate.AddToCell2("");
