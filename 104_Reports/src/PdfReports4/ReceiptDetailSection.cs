@@ -105,8 +105,8 @@ namespace PdfReports4
             // the wrong columns.
             pdfGenerate.AddToCell2("");
             pdfGenerate.AddToCell2("合计");
-            // Prints one minus the summed bz1 values; for example, items of 0.3 and 0.5 give 0.2.
-            hjMoney = 1 - totalMoney;
+            // Prints the summed bz1 values; for example, items of 0.3 and 0.5 give 0.8.
+            hjMoney = totalMoney;
             pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(hjMoney.ToString()), 1, 1); 
             pdfGenerate.AddToCell2("");
             pdfGenerate.AddToCell2("");
