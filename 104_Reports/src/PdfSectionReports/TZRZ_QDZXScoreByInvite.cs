@@ -116,17 +116,18 @@ public static void WriteDrawingSection(PDFGenerate o, ElvaLio.GlobalCache g)
 		o.AddToCell2_Right(PDFGenerate.ConvertJE(System.Math.Round(value6, 2) + ""), 1, 1);
 		o.AddToCell2_Right(PDFGenerate.ConvertJE(System.Math.Round(value13, 2) + ""), 1, 1);
 		// Each sub-item row fills exactly the columns the spanned cells leave free: one name cell,
-		// six scores and an empty trailing cell. Adding or dropping a cell here shifts every later
-		// row.
+		// five scores, a blank sixth score cell and an empty trailing cell. Adding or dropping a
+		// cell here shifts every later row.
 		foreach (DataRow dr in dataTable.Rows)
 		{
 			dS_ItemName2 = dr["dS_ItemName"].ToString();
 			value7 = double.Parse((dr["dS_BZMFScore"].ToString() == "") ? "0" : dr["dS_BZMFScore"].ToString());
-			value8 = double.Parse((dr["dS_AuditScore"].ToString() == "") ? "0" : dr["dS_AuditScore"].ToString());
-			value9 = double.Parse((dr["dS_AuditScore1"].ToString() == "") ? "0" : dr["dS_AuditScore1"].ToString());
-			value10 = double.Parse((dr["dS_AuditScore2"].ToString() == "") ? "0" : dr["dS_AuditScore2"].ToString());
-			value11 = double.Parse((dr["dS_FJLMFScore"].ToString() == "") ? "0" : dr["dS_FJLMFScore"].ToString());
-			// dS_AuditScore1 is read a second time for the sixth score column.
+			value8 = double.Parse((dr["dS_FJLMFScore"].ToString() == "") ? "0" : dr["dS_FJLMFScore"].ToString());
+			value9 = double.Parse((dr["dS_AuditScore"].ToString() == "") ? "0" : dr["dS_AuditScore"].ToString());
+			value10 = double.Parse((dr["dS_AuditScore1"].ToString() == "") ? "0" : dr["dS_AuditScore1"].ToString());
+			value11 = double.Parse((dr["dS_AuditScore2"].ToString() == "") ? "0" : dr["dS_AuditScore2"].ToString());
+			// dS_AuditScore1 is read a second time; the sixth score column stays blank because
+			// sub-items carry no final score in this query.
 			value12 = double.Parse((dr["dS_AuditScore1"].ToString() == "") ? "0" : dr["dS_AuditScore1"].ToString());
 			o.AddToCell2_Left(dS_ItemName2, 1, 1);
 			o.AddToCell2_Right(PDFGenerate.ConvertJE(System.Math.Round(value7, 2) + ""), 1, 1);
@@ -134,7 +135,7 @@ public static void WriteDrawingSection(PDFGenerate o, ElvaLio.GlobalCache g)
 			o.AddToCell2_Right(PDFGenerate.ConvertJE(System.Math.Round(value9, 2) + ""), 1, 1);
 			o.AddToCell2_Right(PDFGenerate.ConvertJE(System.Math.Round(value10, 2) + ""), 1, 1);
 			o.AddToCell2_Right(PDFGenerate.ConvertJE(System.Math.Round(value11, 2) + ""), 1, 1);
-			o.AddToCell2_Right(PDFGenerate.ConvertJE(System.Math.Round(value12, 2) + ""), 1, 1);
+			o.AddToCell2("");
 			o.AddToCell2("");
 		}
 		// The running row number advances once per scoring item, not per sub-item.
