@@ -59,6 +59,7 @@ namespace PdfSummarySections
             DataTable dt;
             dt = DataTableQuery.ReadDataTable(cache, "select DWGC_ID as 所属工程号,Parent as 工作类别, Name as 工作内容,DWJLGF_JLDW as 单位,DWJLGF_JINE as 投标金额 " +
                "from V_CZSGF_SGSSF_DETAIL where ISDELETE<>1 and xy_id='" + EscapeSql(cache.strDwgcBH) + "' order by GCSSF_ID");
+            int xh = 0;
             foreach (DataRow dr in dt.Rows)
             {
                 string name1 = dr["工作类别"].ToString();
@@ -67,8 +68,8 @@ namespace PdfSummarySections
                 // An empty amount counts as 0. A non-numeric value throws.
                 double rmbJE = double.Parse(dr["投标金额"].ToString() == "" ? "0" : dr["投标金额"].ToString());
                 // The four cells follow the header columns, filling one row each.
-                pdf.AddToCell2(name1);
-                pdf.AddToCell2_Left(beizhu, 1, 1);
+                pdf.AddToCell2((++xh).ToString());
+                pdf.AddToCell2_Left(name1, 1, 1);
                 pdf.AddToCell2(name);
                 // Rounds to 3 decimals with midpoint away from zero, e.g. 1.2345 becomes 1.235.
                 // The other section uses Math.Round's default.
