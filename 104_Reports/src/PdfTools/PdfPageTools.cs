@@ -178,7 +178,7 @@ namespace PdfTools
             // The bookmarks go through a temporary XML file so their Page attributes can be edited
             // as text before being read back.
             xmlDoc.Load(bookMarkFilePath);
-            XmlNode ChildNode = xmlDoc.SelectSingleNode("bookmark");
+            XmlNode ChildNode = xmlDoc.SelectSingleNode("Bookmark");
             // If the source PDF has no bookmarks, the exported file may have no bookmark root and
             // ChildNode would be null here.
             foreach (XmlNode iNode in ChildNode.ChildNodes)
