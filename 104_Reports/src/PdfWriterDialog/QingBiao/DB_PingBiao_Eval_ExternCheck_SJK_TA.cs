@@ -71,7 +71,7 @@ namespace PdfWriterDialog.QingBiao
                         DB_PingBiao_Eval_OKOtherItem dbothitem = new DB_PingBiao_Eval_OKOtherItem();
                         // The difference is stored as reference minus bidder value. For example, a
                         // reference of 1200.00 and a bidder value of 1000.00 record 200.00.
-                        dbothitem.InsertError_OtherItem(ref CheckItemErrorTable, BiaoDuanGuid, dv[0][StringTable.Get(62910)].ToString(), dv[0][StringTable.Get(110374)].ToString(), DanWeiGuid, DanWeiName, dv[0]["ExternCheckType"].ToString(), dv[0][StringTable.Get(110374)].ToString(), "计算值：" + ComFunction.FormatXiaoShuCount(tempd1, 2), "总价：" + ComFunction.FormatXiaoShuCount(tempd2, 2), 1, tempd2 - tempd1, StringTable.Get(276), StringTable.Get(338120), "招标文件汇总表A金额", Convert.ToInt32(dv[0]["BiaoDuanGUID"]));
+                        dbothitem.InsertError_OtherItem(ref CheckItemErrorTable, BiaoDuanGuid, dv[0][StringTable.Get(62910)].ToString(), dv[0][StringTable.Get(110374)].ToString(), DanWeiGuid, DanWeiName, dv[0]["ExternCheckType"].ToString(), dv[0][StringTable.Get(110374)].ToString(), "计算值：" + ComFunction.FormatXiaoShuCount(tempd1, 2), "总价：" + ComFunction.FormatXiaoShuCount(tempd2, 2), 1, tempd2 - tempd1, StringTable.Get(276), StringTable.Get(338120), "招标文件汇总表A金额", 0);
 
                     }
 
@@ -81,7 +81,7 @@ namespace PdfWriterDialog.QingBiao
                     if (tempd1 != tempd2)
                     {
                         DB_PingBiao_Eval_OKOtherItem dbothitem = new DB_PingBiao_Eval_OKOtherItem();
-                        dbothitem.InsertError_OtherItem(ref CheckItemErrorTable, BiaoDuanGuid, dv[0][StringTable.Get(62910)].ToString(), dv[0][StringTable.Get(110374)].ToString(), DanWeiGuid, DanWeiName, dv[0]["ExternCheckType"].ToString(), dv[0][StringTable.Get(110374)].ToString(), "计算值：" + ComFunction.FormatXiaoShuCount(tempd1, 2), "总价：" + ComFunction.FormatXiaoShuCount(tempd2, 2), 1, tempd2 - tempd1, StringTable.Get(276), StringTable.Get(338246), "招标文件汇总表B金额", Convert.ToInt32(dv[0]["BiaoDuanGUID"]));
+                        dbothitem.InsertError_OtherItem(ref CheckItemErrorTable, BiaoDuanGuid, dv[0][StringTable.Get(62910)].ToString(), dv[0][StringTable.Get(110374)].ToString(), DanWeiGuid, DanWeiName, dv[0]["ExternCheckType"].ToString(), dv[0][StringTable.Get(110374)].ToString(), "计算值：" + ComFunction.FormatXiaoShuCount(tempd1, 2), "总价：" + ComFunction.FormatXiaoShuCount(tempd2, 2), 1, tempd2 - tempd1, StringTable.Get(276), StringTable.Get(338246), "招标文件汇总表B金额", 0);
 
                     }
 
@@ -91,7 +91,7 @@ namespace PdfWriterDialog.QingBiao
                     if (tempd1 != tempd2)
                     {
                         DB_PingBiao_Eval_OKOtherItem dbothitem = new DB_PingBiao_Eval_OKOtherItem();
-                        dbothitem.InsertError_OtherItem(ref CheckItemErrorTable, BiaoDuanGuid, dv[0][StringTable.Get(62910)].ToString(), dv[0][StringTable.Get(110374)].ToString(), DanWeiGuid, DanWeiName, dv[0]["ExternCheckType"].ToString(), dv[0][StringTable.Get(110374)].ToString(), "计算值：" + ComFunction.FormatXiaoShuCount(tempd1, 2), "总价：" + ComFunction.FormatXiaoShuCount(tempd2, 2), 1, tempd2 - tempd1, StringTable.Get(276), StringTable.Get(338368), "招标文件汇总表C金额", Convert.ToInt32(dv[0]["BiaoDuanGUID"]));
+                        dbothitem.InsertError_OtherItem(ref CheckItemErrorTable, BiaoDuanGuid, dv[0][StringTable.Get(62910)].ToString(), dv[0][StringTable.Get(110374)].ToString(), DanWeiGuid, DanWeiName, dv[0]["ExternCheckType"].ToString(), dv[0][StringTable.Get(110374)].ToString(), "计算值：" + ComFunction.FormatXiaoShuCount(tempd1, 2), "总价：" + ComFunction.FormatXiaoShuCount(tempd2, 2), 1, tempd2 - tempd1, StringTable.Get(276), StringTable.Get(338368), "招标文件汇总表C金额", 0);
 
                     }
 
@@ -114,10 +114,10 @@ namespace PdfWriterDialog.QingBiao
 
             for (int i = 0; i < dvct.Count; i++)
             {
-                // The filter keeps bidder rows whose ExternCheckType differs from the reference
+                // The filter keeps bidder rows whose ExternCheckType matches the reference
                 // row's value. Only the first such row is compared, so the result depends on row
                 // order.
-                dv.RowFilter = "ExternCheckType<>'" + dvct[i][StringTable.Get(62910)] + "'";
+                dv.RowFilter = "ExternCheckType='" + dvct[i][StringTable.Get(62910)] + "'";
                 if (dv.Count > 0)
                 {
                     decimal tempd1 = (string.IsNullOrEmpty(Convert.ToString(dv[0][StringTable.Get(338064)])) ? 0 : Convert.ToDecimal(dv[0][StringTable.Get(338064)]));
@@ -126,7 +126,7 @@ namespace PdfWriterDialog.QingBiao
                     {
                         DB_PingBiao_Eval_OKOtherItem dbothitem = new DB_PingBiao_Eval_OKOtherItem();
                         
-                        dbothitem.InsertError_OtherItem(ref CheckItemErrorTable, BiaoDuanGuid, dv[0][StringTable.Get(62910)].ToString(), dv[0][StringTable.Get(110374)].ToString(), DanWeiGuid, DanWeiName, dv[0]["ExternCheckType"].ToString(), dv[0][StringTable.Get(110374)].ToString(), "单位:" + ComFunction.FormatXiaoShuCount(tempd1, 2), "汇总" + ComFunction.FormatXiaoShuCount(tempd2, 2), 1, tempd2 - tempd1, StringTable.Get(276), StringTable.Get(338552), "招标文件汇总表A金额", Convert.ToInt32(dv[0]["BiaoDuanGUID"]));
+                        dbothitem.InsertError_OtherItem(ref CheckItemErrorTable, BiaoDuanGuid, dv[0][StringTable.Get(62910)].ToString(), dv[0][StringTable.Get(110374)].ToString(), DanWeiGuid, DanWeiName, dv[0]["ExternCheckType"].ToString(), dv[0][StringTable.Get(110374)].ToString(), "单位:" + ComFunction.FormatXiaoShuCount(tempd1, 2), "汇总" + ComFunction.FormatXiaoShuCount(tempd2, 2), 1, tempd2 - tempd1, StringTable.Get(276), StringTable.Get(338552), "招标文件汇总表A金额", 0);
 
 
                     }
@@ -137,7 +137,7 @@ namespace PdfWriterDialog.QingBiao
                     if (tempd1 != tempd2)
                     {
                         DB_PingBiao_Eval_OKOtherItem dbothitem = new DB_PingBiao_Eval_OKOtherItem();
-                        dbothitem.InsertError_OtherItem(ref CheckItemErrorTable, BiaoDuanGuid, dv[0][StringTable.Get(62910)].ToString(), dv[0][StringTable.Get(110374)].ToString(), DanWeiGuid, DanWeiName, dv[0]["ExternCheckType"].ToString(), dv[0][StringTable.Get(110374)].ToString(), "单位:" + ComFunction.FormatXiaoShuCount(tempd1, 2), "汇总" + ComFunction.FormatXiaoShuCount(tempd2, 2), 1, tempd2 - tempd1, StringTable.Get(276), StringTable.Get(338660), "招标文件汇总表B金额", Convert.ToInt32(dv[0]["BiaoDuanGUID"]));
+                        dbothitem.InsertError_OtherItem(ref CheckItemErrorTable, BiaoDuanGuid, dv[0][StringTable.Get(62910)].ToString(), dv[0][StringTable.Get(110374)].ToString(), DanWeiGuid, DanWeiName, dv[0]["ExternCheckType"].ToString(), dv[0][StringTable.Get(110374)].ToString(), "单位:" + ComFunction.FormatXiaoShuCount(tempd1, 2), "汇总" + ComFunction.FormatXiaoShuCount(tempd2, 2), 1, tempd2 - tempd1, StringTable.Get(276), StringTable.Get(338660), "招标文件汇总表B金额", 0);
 
                     }
 
@@ -146,7 +146,7 @@ namespace PdfWriterDialog.QingBiao
                     if (tempd1 != tempd2)
                     {
                         DB_PingBiao_Eval_OKOtherItem dbothitem = new DB_PingBiao_Eval_OKOtherItem();
-                        dbothitem.InsertError_OtherItem(ref CheckItemErrorTable, BiaoDuanGuid, dv[0][StringTable.Get(62910)].ToString(), dv[0][StringTable.Get(110374)].ToString(), DanWeiGuid, DanWeiName, dv[0]["ExternCheckType"].ToString(), dv[0][StringTable.Get(110374)].ToString(), "单位:" + ComFunction.FormatXiaoShuCount(tempd1, 2), "汇总" + ComFunction.FormatXiaoShuCount(tempd2, 2), 1, tempd2 - tempd1, StringTable.Get(276), StringTable.Get(338780), "招标文件汇总表C金额", Convert.ToInt32(dv[0]["BiaoDuanGUID"]));
+                        dbothitem.InsertError_OtherItem(ref CheckItemErrorTable, BiaoDuanGuid, dv[0][StringTable.Get(62910)].ToString(), dv[0][StringTable.Get(110374)].ToString(), DanWeiGuid, DanWeiName, dv[0]["ExternCheckType"].ToString(), dv[0][StringTable.Get(110374)].ToString(), "单位:" + ComFunction.FormatXiaoShuCount(tempd1, 2), "汇总" + ComFunction.FormatXiaoShuCount(tempd2, 2), 1, tempd2 - tempd1, StringTable.Get(276), StringTable.Get(338780), "招标文件汇总表C金额", 0);
 
 
                     }
@@ -169,8 +169,7 @@ namespace PdfWriterDialog.QingBiao
             if (DanWeiGCNODv == null)
                 DanWeiGCNODv = SelectDWGC(BiaoDuanGuid, StringTable.Get(338836));
 
-            // Each unit project is checked and saved on its own, so a unit that stops early keeps
-            // the rows of earlier units.
+            // Each unit project is checked and saved on its own.
             for (int i = 0; i < DanWeiGCNODv.Count; i++)
             {
                 CheckItem(BiaoDuanGuid, DanWeiGuid, DanWeiName,
@@ -242,12 +241,11 @@ namespace PdfWriterDialog.QingBiao
                 // sort. CodeNum is placed inside quotes unescaped, so a code containing a quote
                 // breaks the filter expression.
                 DataRowArrTemp = dv_Unit_GongCheng.Table.Select("ZJCode='" + CodeNum + "'");
-                // If a code appears more than once in the reference data, the method returns at
-                // once. Rows collected in this call are then never saved, the later passes are
-                // skipped, and CheckItem_QFY does not run for this unit.
+                // If a code appears more than once in the reference data, that item is skipped
+                // and the check goes on with the next item.
                 if (DataRowArrTemp.Length > 1)
                 {
-                    return;
+                    continue;
                 }
                 else
                 {
@@ -285,7 +283,7 @@ namespace PdfWriterDialog.QingBiao
                 DataRowArrTemp2 = dv_Unit_2.Table.Select("ZJCode='" + CodeNum + "'");
                 if (DataRowArrTemp2.Length > 1)
                 {
-                    return;
+                    continue;
                 }
                 else
                 {
@@ -334,30 +332,30 @@ namespace PdfWriterDialog.QingBiao
 
             for (int i = 0; i < dvExternTotal.Count; i++)
             {
-                // As above, only the first bidder row whose type differs from the reference row is
+                // As above, only the first bidder row whose type matches the reference row is
                 // compared.
-                dvExtern.RowFilter = "ExternCheckType<>'" + dvExternTotal[i][StringTable.Get(62910)] + "'";
+                dvExtern.RowFilter = "ExternCheckType='" + dvExternTotal[i][StringTable.Get(62910)] + "'";
                 if (dvExtern.Count > 0)
                 {
                     decimal tempd1 = (string.IsNullOrEmpty(Convert.ToString(dvExtern[0][StringTable.Get(338064)])) ? 0 : Convert.ToDecimal(dvExtern[0][StringTable.Get(338064)]));
                     decimal tempd2 = (string.IsNullOrEmpty(Convert.ToString(dvExternTotal[i][StringTable.Get(338064)])) ? 0 : Convert.ToDecimal(dvExternTotal[i][StringTable.Get(338064)]));
                     if (tempd1 != tempd2)
                     {
-                        new DB_PingBiao_Eval_OKOtherItem().InsertError_OtherItem(ref CheckItemErrorTable, BiaoDuanGuid, dvExtern[0][StringTable.Get(62910)].ToString(), dvExtern[0][StringTable.Get(110374)].ToString(), DanWeiGuid, DanWeiName, dvExtern[0]["ExternCheckType"].ToString(), dvExtern[0][StringTable.Get(110374)].ToString(), StringTable.Get(339514) + ComFunction.FormatXiaoShuCount(tempd1, 2), StringTable.Get(339540) + ComFunction.FormatXiaoShuCount(tempd2, 2), 1, tempd2 - tempd1, StringTable.Get(276), StringTable.Get(339566), StringTable.Get(339586), Convert.ToInt32(dvExtern[0]["BiaoDuanGUID"]));
+                        new DB_PingBiao_Eval_OKOtherItem().InsertError_OtherItem(ref CheckItemErrorTable, BiaoDuanGuid, dvExtern[0][StringTable.Get(62910)].ToString(), dvExtern[0][StringTable.Get(110374)].ToString(), DanWeiGuid, DanWeiName, dvExtern[0]["ExternCheckType"].ToString(), dvExtern[0][StringTable.Get(110374)].ToString(), StringTable.Get(339514) + ComFunction.FormatXiaoShuCount(tempd1, 2), StringTable.Get(339540) + ComFunction.FormatXiaoShuCount(tempd2, 2), 1, tempd2 - tempd1, StringTable.Get(276), StringTable.Get(339566), StringTable.Get(339586), 0);
                     }
 
                     tempd1 = (string.IsNullOrEmpty(Convert.ToString(dvExtern[0][StringTable.Get(338172)])) ? 0 : Convert.ToDecimal(dvExtern[0][StringTable.Get(338172)]));
                     tempd2 = (string.IsNullOrEmpty(Convert.ToString(dvExternTotal[i][StringTable.Get(338172)])) ? 0 : Convert.ToDecimal(dvExternTotal[i][StringTable.Get(338172)]));
                     if (tempd1 != tempd2)
                     {
-                        new DB_PingBiao_Eval_OKOtherItem().InsertError_OtherItem(ref CheckItemErrorTable, BiaoDuanGuid, dvExtern[0][StringTable.Get(62910)].ToString(), dvExtern[0][StringTable.Get(110374)].ToString(), DanWeiGuid, DanWeiName, dvExtern[0]["ExternCheckType"].ToString(), dvExtern[0][StringTable.Get(110374)].ToString(), StringTable.Get(339610) + ComFunction.FormatXiaoShuCount(tempd1, 2), StringTable.Get(339642) + ComFunction.FormatXiaoShuCount(tempd2, 2), 1, tempd2 - tempd1, StringTable.Get(276), StringTable.Get(339674), StringTable.Get(339700), Convert.ToInt32(dvExtern[0]["BiaoDuanGUID"]));
+                        new DB_PingBiao_Eval_OKOtherItem().InsertError_OtherItem(ref CheckItemErrorTable, BiaoDuanGuid, dvExtern[0][StringTable.Get(62910)].ToString(), dvExtern[0][StringTable.Get(110374)].ToString(), DanWeiGuid, DanWeiName, dvExtern[0]["ExternCheckType"].ToString(), dvExtern[0][StringTable.Get(110374)].ToString(), StringTable.Get(339610) + ComFunction.FormatXiaoShuCount(tempd1, 2), StringTable.Get(339642) + ComFunction.FormatXiaoShuCount(tempd2, 2), 1, tempd2 - tempd1, StringTable.Get(276), StringTable.Get(339674), StringTable.Get(339700), 0);
                     }
 
                     tempd1 = (string.IsNullOrEmpty(Convert.ToString(dvExtern[0][StringTable.Get(338294)])) ? 0 : Convert.ToDecimal(dvExtern[0][StringTable.Get(338294)]));
                     tempd2 = (string.IsNullOrEmpty(Convert.ToString(dvExternTotal[i][StringTable.Get(338294)])) ? 0 : Convert.ToDecimal(dvExternTotal[i][StringTable.Get(338294)]));
                     if (tempd1 != tempd2)
                     {
-                        new DB_PingBiao_Eval_OKOtherItem().InsertError_OtherItem(ref CheckItemErrorTable, BiaoDuanGuid, dvExtern[0][StringTable.Get(62910)].ToString(), dvExtern[0][StringTable.Get(110374)].ToString(), DanWeiGuid, DanWeiName, dvExtern[0]["ExternCheckType"].ToString(), dvExtern[0][StringTable.Get(110374)].ToString(), StringTable.Get(339730) + ComFunction.FormatXiaoShuCount(tempd1, 2), StringTable.Get(339762) + ComFunction.FormatXiaoShuCount(tempd2, 2), 1, tempd2 - tempd1, StringTable.Get(276), StringTable.Get(339794), StringTable.Get(339820), Convert.ToInt32(dvExtern[0]["BiaoDuanGUID"]));
+                        new DB_PingBiao_Eval_OKOtherItem().InsertError_OtherItem(ref CheckItemErrorTable, BiaoDuanGuid, dvExtern[0][StringTable.Get(62910)].ToString(), dvExtern[0][StringTable.Get(110374)].ToString(), DanWeiGuid, DanWeiName, dvExtern[0]["ExternCheckType"].ToString(), dvExtern[0][StringTable.Get(110374)].ToString(), StringTable.Get(339730) + ComFunction.FormatXiaoShuCount(tempd1, 2), StringTable.Get(339762) + ComFunction.FormatXiaoShuCount(tempd2, 2), 1, tempd2 - tempd1, StringTable.Get(276), StringTable.Get(339794), StringTable.Get(339820), 0);
                     }
                 }
             }
@@ -389,7 +387,7 @@ namespace PdfWriterDialog.QingBiao
                 DataRowArrTemp3 = dv_Unit_3.Table.Select("ZJCode='" + CodeNum + "'");
                 if (DataRowArrTemp3.Length > 1)
                 {
-                    return;
+                    continue;
                 }
                 else
                 {
@@ -455,7 +453,7 @@ namespace PdfWriterDialog.QingBiao
                 DataRowArrTemp4 = dv_Unit_4.Table.Select("ZJCode='" + CodeNum + "'");
                 if (DataRowArrTemp4.Length > 1)
                 {
-                    return;
+                    continue;
                 }
                 else
                 {
@@ -493,7 +491,7 @@ namespace PdfWriterDialog.QingBiao
                 DataRowArrTemp5 = dv_Unit_5.Table.Select("ZJCode='" + CodeNum + "'");
                 if (DataRowArrTemp5.Length > 1)
                 {
-                    return;
+                    continue;
                 }
                 else
                 {
@@ -531,7 +529,7 @@ namespace PdfWriterDialog.QingBiao
                 DataRowArrTemp6 = dv_Unit_6.Table.Select("ZJCode='" + CodeNum + "'");
                 if (DataRowArrTemp6.Length > 1)
                 {
-                    return;
+                    continue;
                 }
                 else
                 {
@@ -542,7 +540,7 @@ namespace PdfWriterDialog.QingBiao
                 }
             }
 
-            // All six passes save together here. An early return above skips this save.
+            // All six passes save together here.
             if (CheckItemErrorTable.Rows.Count > 0)
                 ExecDBSaveTable_SqlBulkCopy(CheckItemErrorTable, TheTableNameDetailInfo, 500, TheTableNameError);
 
@@ -614,9 +612,9 @@ namespace PdfWriterDialog.QingBiao
                     // The summed total prices are the recomputed side of the comparison. An empty
                     // or non-numeric sum becomes 0.
                     PriceBegin = ToDecimalOrDefault(ExecuteToString("select sum(TotalPrice)  from T_PB_SJK_LTS_Price where BiaoDuanGUID='" + SqlText(BiaoDuanGuid) + "'  and UnitGUID='" + SqlText(DanWeiGuid) + "' and UnitGCGUID='" + SqlText(DanWeiGCNo) + StringTable.Get(339850)), 0);
-                    PriceEnd = ToDecimalOrDefault(dvSJKSend[i]["TotalPriceError"], 0);
+                    PriceEnd = ToDecimalOrDefault(dvSJKSend[i]["PriceEnd"], 0);
                     if (IsPriceError(PriceBegin, PriceEnd, DanWeiGuid))
-                        FutrDBLib.InsertError_MathError(ref ManageError, BiaoDuanGuid, DanWeiGuid, DanWeiName, DanWeiGCName, DanWeiGCNo, StringTable.Get(310564), StringTable.Get(310502) + dvSJKSend[i]["ExternCheckType"].ToString(), dvSJKSend[i]["ExternCheckType"].ToString(), PriceEnd, PriceBegin, StringTable.Get(2308), StringTable.Get(310590), PriceBegin - PriceEnd, dvSJKSend[i][StringTable.Get(310538)].ToString(), "", decimal.Zero, decimal.Zero, decimal.Zero, decimal.Zero, decimal.Zero, decimal.Zero, decimal.Zero);
+                        FutrDBLib.InsertError_MathError(ref ManageError, BiaoDuanGuid, DanWeiGuid, DanWeiName, DanWeiGCName, DanWeiGCNo, StringTable.Get(310564), StringTable.Get(310502) + dvSJKSend[i]["HeBingType"].ToString(), dvSJKSend[i]["HeBingType"].ToString(), PriceEnd, PriceBegin, StringTable.Get(2308), StringTable.Get(310590), PriceBegin - PriceEnd, dvSJKSend[i][StringTable.Get(310538)].ToString(), "", decimal.Zero, decimal.Zero, decimal.Zero, decimal.Zero, decimal.Zero, decimal.Zero, decimal.Zero);
                 }
             }
 
