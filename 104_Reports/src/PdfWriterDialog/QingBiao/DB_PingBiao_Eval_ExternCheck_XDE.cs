@@ -56,7 +56,7 @@ namespace PdfWriterDialog.QingBiao
                 // never checked.
                 if (Rcjlb == "1" && Unit == "t")
                 {
-                    if (Xxj < 140)
+                    if (Xxj < 4720)
                     {
                         new DB_PingBiao_Eval_OKOtherItem().InsertError_OtherItem(ref this.dtError, BiaoDuanGuid, DanWeiGCNo, DanWeiGCName, DanWeiGuid, DanWeiName, RcjId, RcjMc,
                             "锌市价单价：" + Xxj.ToString() + "，单位t",
