@@ -138,7 +138,7 @@ namespace PdfWriterDialog.QingBiao
             decimal d2 = 0m;
             DataView DV_WF = new DataView();
             StringBuilder stringBuilder = new StringBuilder();
-            stringBuilder.Append("select * from PB_BQ_SumGrand where BiaoDuanGuid ='" + EscapeSql(BiaoDuanGuid) + "' and BiaoDuanType like '%Part_00%' and DanWeiGuid = '" + EscapeSql(DanWeiGuid) + "' AND TotalPrice <>0 AND DanWeiGuid=''");
+            stringBuilder.Append("select * from PB_BQ_SumGrand where BiaoDuanGuid ='" + EscapeSql(BiaoDuanGuid) + "' and BiaoDuanType like '%Part_00%' and DanWeiGuid = '" + EscapeSql(DanWeiGuid) + "' AND TotalPrice <>0");
             DV_WF = this.ExecuteDataView(stringBuilder.ToString());
             for (int i = 0; i < DV_WF.Count; i++)
             {
@@ -153,7 +153,7 @@ namespace PdfWriterDialog.QingBiao
                 }
             }
             StringBuilder stringBuilder2 = new StringBuilder();
-            stringBuilder2.Append("select * from PB_BQ_SumGrand where BiaoDuanGuid ='" + EscapeSql(BiaoDuanGuid) + "' and BiaoDuanType like '%Part_00%' and DanWeiGuid = '" + EscapeSql(DanWeiGuid) + "' AND TotalPrice <>0 AND DanWeiGuid=''");
+            stringBuilder2.Append("select * from PB_BQ_SumGrand where BiaoDuanGuid ='" + EscapeSql(BiaoDuanGuid) + "' and BiaoDuanType like '%Part_00%' and DanWeiGuid = '" + EscapeSql(DanWeiGuid) + "' AND TotalPrice <>0");
             DV_WF = this.ExecuteDataView(stringBuilder2.ToString());
             for (int j = 0; j < DV_WF.Count; j++)
             {
@@ -165,7 +165,7 @@ namespace PdfWriterDialog.QingBiao
                 }
             }
             StringBuilder stringBuilder3 = new StringBuilder();
-            stringBuilder3.Append("select * from  PB_BQ_SumGrand where BiaoDuanGuid ='" + EscapeSql(BiaoDuanGuid) + "' and BiaoDuanType like '%Part_00%' and DanWeiGuid = '" + EscapeSql(DanWeiGuid) + "' ANd TotalPrice<>0 AND DanWeiGuid=''");
+            stringBuilder3.Append("select * from  PB_BQ_SumGrand where BiaoDuanGuid ='" + EscapeSql(BiaoDuanGuid) + "' and BiaoDuanType like '%Part_00%' and DanWeiGuid = '" + EscapeSql(DanWeiGuid) + "' ANd TotalPrice<>0");
             DV_WF = this.ExecuteDataView(stringBuilder3.ToString());
             for (int k = 0; k < DV_WF.Count; k++)
             {
