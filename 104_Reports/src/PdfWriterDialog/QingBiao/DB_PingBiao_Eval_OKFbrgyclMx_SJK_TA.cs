@@ -20,17 +20,15 @@ namespace PdfWriterDialog.QingBiao
                            "BD_MC,BD_Index,BD_Guid, Price_Error, Price_Xishu, Error_Type,ErrorType, ErrorRemark, Shit_Value,ShitValue,RowIndex ";
         }
         /// <summary>
-        /// Loads both lookups for the section only when they are still null, then opens the error
-        /// table before the base check runs. Later calls reuse the cached dictionaries, so they are
-        /// not reloaded for a different section or unit.
+        /// Loads both lookups for the given section and unit on every call, then opens the error
+        /// table before the base check runs. The dictionaries are cached for the unit projects
+        /// checked within this call.
         /// </summary>
         public override void CheckItem(string BiaoDuanGuid, string DanWeiGuid, string DanWeiName)
         {
-            if (IndicatorsByGroup == null)
-                IndicatorsByGroup = new PingBiao_ZB_JiaGongCL(this).GetItems(BiaoDuanGuid);
+            IndicatorsByGroup = new PingBiao_ZB_JiaGongCL(this).GetItems(BiaoDuanGuid);
 
-            if (RecordsByGroup == null)
-                RecordsByGroup = new PingBiao_TB_FbrgyclMx(this).GetItems(BiaoDuanGuid, DanWeiGuid);
+            RecordsByGroup = new PingBiao_TB_FbrgyclMx(this).GetItems(BiaoDuanGuid, DanWeiGuid);
 
             dtError_OtherItem = BeginInsert(tableName, fieldList);
             base.CheckItem(BiaoDuanGuid, DanWeiGuid, DanWeiName);
@@ -63,7 +61,7 @@ namespace PdfWriterDialog.QingBiao
             // A unit project with no entry in either lookup gets an empty dictionary, so the loops
             // below run zero times instead of failing.
             if (IndicatorsByGroup.ContainsKey(DanWeiGCNo))
-                lstZBs_JGCs = IndicatorsByGroup[DanWeiGCNo];
+                lstZBs_JGCs = new Dictionary<string, PingBiao_ZB_JiaGongCL>(IndicatorsByGroup[DanWeiGCNo]);
             else
                 lstZBs_JGCs = new Dictionary<string, PingBiao_ZB_JiaGongCL>();
 
@@ -73,7 +71,7 @@ namespace PdfWriterDialog.QingBiao
                 RecordsByGroup = new PingBiao_TB_FbrgyclMx(this).GetItems(BiaoDuanGuid, DanWeiGuid);
 
             if (RecordsByGroup.ContainsKey(DanWeiGCNo))
-                lstTBs_JGCs = RecordsByGroup[DanWeiGCNo];
+                lstTBs_JGCs = new Dictionary<string, PingBiao_TB_FbrgyclMx>(RecordsByGroup[DanWeiGCNo]);
             else
                 lstTBs_JGCs = new Dictionary<string, PingBiao_TB_FbrgyclMx>();
             #endregion
@@ -193,12 +191,12 @@ namespace PdfWriterDialog.QingBiao
                     #endregion
 
                         #region 判断错误
-                    // Removes the last three characters only when the list ends in ",4", so a
-                    // trailing price code is trimmed together with the character before it.
-                    // Example: ",1,4" becomes "," and ",4" becomes "".
+                    // Removes the last two characters only when the list ends in ",4", so a
+                    // trailing price code is trimmed together with its comma.
+                    // Example: ",1,4" becomes ",1" and ",4" becomes "".
                     if (ErrorText.EndsWith(",4"))
                         {
-                            ErrorText = ErrorText.Substring(0, ErrorText.Length - 3);
+                            ErrorText = ErrorText.Substring(0, ErrorText.Length - 2);
                         }
                     if (!string.IsNullOrEmpty(ErrorText))
                     {
@@ -248,8 +246,8 @@ namespace PdfWriterDialog.QingBiao
             // The save is skipped when no errors were found; rows are written in batches of 500.
             if (dtError_OtherItem.Rows.Count > 0) ExecDBSaveTable_SqlBulkCopy(dtError_OtherItem, tableName, 500, fieldList);
 
-            // Clearing these empties the dictionaries held in the cached lookups too, so a second
-            // check of the same unit project would find no materials.
+            // Clearing these empties only the local copies; the cached lookups stay intact for a
+            // later check of the same unit project.
             lstZBs_JGCs.Clear();
             lstTBs_JGCs.Clear();
             lstZBs_JGCs = null;
