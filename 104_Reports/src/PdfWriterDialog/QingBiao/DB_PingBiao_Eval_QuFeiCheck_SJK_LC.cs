@@ -41,9 +41,8 @@ namespace PdfWriterDialog.QingBiao
 				}
 				double.TryParse(array[0]["AmountTime"].ToString(), out num3);
 				double.TryParse(array[0]["Rise"].ToString(), out num2);
-				// Unlike the other fields, a blank or non-numeric Amount here throws instead of
-				// becoming 0.
-				num4 = double.Parse(array[0]["Amount"].ToString());
+				// Like the other fields, a blank or non-numeric Amount here becomes 0.
+				double.TryParse(array[0]["Amount"].ToString(), out num4);
 				// Recomputed total is the bidder's rate times the reference base, e.g. 0.035 ×
 				// 200000 = 7000.
 				num5 = num2 * num;
