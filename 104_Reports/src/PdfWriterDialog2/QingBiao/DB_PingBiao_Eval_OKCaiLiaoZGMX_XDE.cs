@@ -102,7 +102,7 @@ namespace PdfWriterDialog2.QingBiao
 					}
 					if (text2.EndsWith(","))
 					{
-						text2 = text2.Substring(0, text2.Length - 6);
+						text2 = text2.Substring(0, text2.Length - 1);
 					}
 					if (!string.IsNullOrEmpty(text2))
 					{
