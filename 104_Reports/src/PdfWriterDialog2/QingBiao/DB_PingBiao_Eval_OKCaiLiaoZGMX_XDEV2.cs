@@ -96,9 +96,9 @@ namespace PdfWriterDialog2.QingBiao
                         errorValue += "清册材料单价为：" + ComFunction.FormatXiaoShuCount(Convert.ToDecimal(zhmxItems[item.Key].Dj), 2) + "；";
                         oldValue += "上报材料单价为：" + ComFunction.FormatXiaoShuCount(tbr, 2) + "；";
                     }
-                    if (strErrorType.EndsWith(",核心字段不一致"))
+                    if (strErrorType.EndsWith(","))
                     {
-                        strErrorType = strErrorType.Substring(0, strErrorType.Length - 6);
+                        strErrorType = strErrorType.Substring(0, strErrorType.Length - 1);
                     }
 
                     // strErrorType is non-empty only if at least one field differed, so a matching
