@@ -114,7 +114,7 @@ namespace PdfWriterDialog2.QingBiao
 					}
 					if (text2.EndsWith(","))
 					{
-						text2 = text2.Substring(0, text2.Length - 3);
+						text2 = text2.Substring(0, text2.Length - 1);
 					}
 					if (!string.IsNullOrEmpty(text2))
 					{
