@@ -100,10 +100,10 @@ namespace PdfWriterDialog2.QingBiao
                     }
 
 
-                    // Trims the trailing separator together with the two characters before it.
+                    // Trims the trailing separator.
                     if (hc.EndsWith(","))
                     {
-                        hc = hc.Substring(0, hc.Length - 3);
+                        hc = hc.Substring(0, hc.Length - 1);
                     }
 
                     if (!string.IsNullOrEmpty(hc)) { hc = " 您填写的" + hc; }
