@@ -110,16 +110,16 @@ namespace Reporting.Cost
         static void WriteJzgcdjNode(PDFGenerate pdfGenerate, GlobalCache globalCache,
             ArrayList cards, XmlNode dataNode, DataView dvFbxj, Section rulesSection)
         {
-            // ".//" matches rowgroup descendants at any depth, not just children. Nested groups
-            // are therefore reached both through this recursion and directly, and the pass below
-            // on the same node also collects items from nested groups. The same priced section can
-            // be written more than once.
-            foreach (XmlNode xmlnode1 in dataNode.SelectNodes(".//rowgroup"))
+            // Only the nearest rowgroup descendants are visited here, and the pass below only
+            // collects items whose nearest rowgroup is this node, so each priced section is
+            // written once.
+            int rowgroupDepth = dataNode.SelectNodes("ancestor-or-self::rowgroup").Count;
+            foreach (XmlNode xmlnode1 in dataNode.SelectNodes(".//rowgroup[count(ancestor::rowgroup) = " + rowgroupDepth + "]"))
             {
                 WriteJzgcdjNode(pdfGenerate, globalCache, cards, xmlnode1, dvFbxj, rulesSection);
             }
 
-            foreach (XmlNode xmlnode2 in dataNode.SelectNodes(".//nvlabodytprule1"))
+            foreach (XmlNode xmlnode2 in dataNode.SelectNodes(".//nvlabodytprule1[count(ancestor::rowgroup) = " + rowgroupDepth + "]"))
             {
                 XmlElement dataElement = (XmlElement)xmlnode2;
                 // Contains matches any templateno that includes "Jzgcdj12" anywhere, not only an
