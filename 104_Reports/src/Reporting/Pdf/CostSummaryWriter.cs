@@ -32,9 +32,9 @@ namespace Reporting.Pdf
             PdfPTable table = pdfGenerate.CreatePDFTable(4, widths);
             table.HeaderRows = 1;
             pdfGenerate.AddToCell2("序号");
-            pdfGenerate.AddToCell2("项目编码");
-            pdfGenerate.AddToCell2("项目名称");
-            pdfGenerate.AddToCell2("计算基础及费率");
+            pdfGenerate.AddToCell2("项目编码及名称");
+            pdfGenerate.AddToCell2("单位");
+            pdfGenerate.AddToCell2("金额");
             return table;
         }
 
