@@ -41,8 +41,8 @@ namespace Reporting.Pdf
 
             pdfGenerate.SetFont(BaseFont.IDENTITY_H, 9);
             pdfGenerate.AddInSection(pdfGenerate.CreateParagraph(0, "    "), chapterDouble1);
-            pdfGenerate.AddInSection(pdfGenerate.CreateParagraph(0, "项目名称：" + globalCache.strDwgcBH), chapterDouble1);
-            pdfGenerate.AddInSection(pdfGenerate.CreateParagraph(0, "项目编号：" + globalCache.strDwgcMC), chapterDouble1);
+            pdfGenerate.AddInSection(pdfGenerate.CreateParagraph(0, "项目名称：" + globalCache.strDwgcMC), chapterDouble1);
+            pdfGenerate.AddInSection(pdfGenerate.CreateParagraph(0, "项目编号：" + globalCache.strDwgcBH), chapterDouble1);
             pdfGenerate.AddInSection(pdfGenerate.CreateParagraph(0, "    "), chapterDouble1);
             PdfPTable pdfTable = CreateTable(pdfGenerate);
 
