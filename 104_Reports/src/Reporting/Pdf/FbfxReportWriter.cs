@@ -25,10 +25,10 @@ namespace Reporting.Pdf
             pdfGenerate.AddToCell2("项目自编码");
             pdfGenerate.AddToCell2("项目名称");
             pdfGenerate.AddToCell2("项目特征");
+            pdfGenerate.AddToCell2("工作内容");
             pdfGenerate.AddToCell2("计量单位");
             pdfGenerate.AddToCell2("工程数量");
             pdfGenerate.AddToCell2("综合单价");
-            pdfGenerate.AddToCell2("合价");
             pdfGenerate.AddToCell2("备注");
             return table;
         }
