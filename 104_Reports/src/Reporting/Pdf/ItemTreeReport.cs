@@ -19,11 +19,11 @@ namespace Reporting.Pdf
       o.AddToCell2("序号");
       o.AddToCell2("项目编码");
       o.AddToCell2("项目名称");
+      o.AddToCell2("规格型号");
       o.AddToCell2("项目特征");
       o.AddToCell2("计量单位 ");
       o.AddToCell2("工程数量");
       o.AddToCell2("其中暂估价");
-      o.AddToCell2("金额");
       o.AddToCell2("备注");
       return cellCompactMarginalSpace;
     }
