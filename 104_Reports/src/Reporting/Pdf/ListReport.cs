@@ -7,7 +7,7 @@ namespace Reporting.Pdf
   public class ListReport
   {
     /// <summary>
-    /// Six columns weighted 1:6:2:2:2:2; the last three cells all read 其中. There is no HeaderRows
+    /// Six columns weighted 1:6:2:2:2:2, titled to match the item row cells. There is no HeaderRows
     /// setting, so the title row is not repeated on later pages.
     /// </summary>
     private static iTextSharp.text.pdf.PdfPTable CreateHeaderTable(PDFGenerate o)
@@ -15,12 +15,12 @@ namespace Reporting.Pdf
       o.SetFont("SimSun", 10f, 1);
       float[] numArray = new float[6]{ 1f, 6f, 2f, 2f, 2f, 2f };
       iTextSharp.text.pdf.PdfPTable cellCompactMarginalSpace = o.CreatePDFTable(6, numArray);
-      o.AddToCell2("序号");
-      o.AddToCell2("专业工程名称");
-      o.AddToCell2("工程费(元)");
-      o.AddToCell2("其中");
-      o.AddToCell2("其中");
-      o.AddToCell2("其中");
+      o.AddToCell2("编码");
+      o.AddToCell2("名称");
+      o.AddToCell2("单位");
+      o.AddToCell2("数量");
+      o.AddToCell2("金额(元)");
+      o.AddToCell2("备注");
       return cellCompactMarginalSpace;
     }
 
