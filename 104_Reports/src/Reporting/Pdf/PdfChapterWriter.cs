@@ -126,7 +126,7 @@ namespace Reporting.Pdf
                         // no separator after the last one. For three names A, B, C it becomes
                         // A、B、C.
                         string names = "";
-                        XmlNodeList nameNodes = child.SelectNodes("Item/@name");
+                        XmlNodeList nameNodes = child.SelectNodes("Item[@name]");
                         for (int i = 0;i<nameNodes.Count;i++)
                         {
                             XmlElement nameElement = (XmlElement)nameNodes[i];
@@ -193,7 +193,7 @@ namespace Reporting.Pdf
                                     // This loop runs over every ItemName under the package, not
                                     // just this item. Each category therefore filters the whole
                                     // list by its own Unit or Code test.
-                                    foreach (XmlElement priceItem in child.SelectNodes("Item/@ItemName"))
+                                    foreach (XmlElement priceItem in child.SelectNodes("Item[@ItemName]"))
                                     {
                                         // The filter string is built by hand, so each single quote
                                         // in the item name is doubled to stay a literal inside the
@@ -235,7 +235,7 @@ namespace Reporting.Pdf
                                 pdf.AddToCell2_Right(item.GetAttribute("Text"),1,1);
                                 if (priceTable!=null)
                                 {
-                                    foreach (XmlElement priceItem in child.SelectNodes("Item/@ItemName"))
+                                    foreach (XmlElement priceItem in child.SelectNodes("Item[@ItemName]"))
                                     {
                                         DataRow[] rows = priceTable.Select("Name='"+priceItem.GetAttribute("Text").Replace("'","''")+"'");
                                         if (rows.Length!=0)
@@ -269,7 +269,7 @@ namespace Reporting.Pdf
                                 pdf.AddToCell2_Right(item.GetAttribute("Text"),1,1);
                                 if (priceTable!=null)
                                 {
-                                    foreach (XmlElement priceItem in child.SelectNodes("Item/@ItemName"))
+                                    foreach (XmlElement priceItem in child.SelectNodes("Item[@ItemName]"))
                                     {
                                         DataRow[] rows = priceTable.Select("Name='"+priceItem.GetAttribute("Text").Replace("'","''")+"'");
                                         if (rows.Length!=0)
@@ -348,7 +348,7 @@ namespace Reporting.Pdf
                                 pdf.AddToCell2_Right(item.GetAttribute("Text"),1,1);
                                 if (priceTable!=null)
                                 {
-                                    foreach (XmlElement priceItem in child.SelectNodes("Item/@ItemName"))
+                                    foreach (XmlElement priceItem in child.SelectNodes("Item[@ItemName]"))
                                     {
                                         DataRow[] rows = priceTable.Select("Name='"+priceItem.GetAttribute("Text").Replace("'","''")+"'");
                                         if (rows.Length!=0)
@@ -422,7 +422,7 @@ namespace Reporting.Pdf
                                 // item above, with a computed amount.
                                 if (priceTable!=null)
                                 {
-                                    foreach (XmlElement priceItem in child.SelectNodes("Item/@ItemName"))
+                                    foreach (XmlElement priceItem in child.SelectNodes("Item[@ItemName]"))
                                     {
                                         DataRow[] rows = priceTable.Select("Name='"+priceItem.GetAttribute("Text").Replace("'","''")+"'");
                                         if (rows.Length!=0)
@@ -553,7 +553,7 @@ namespace Reporting.Pdf
                         string names = "";
                         // The scope names here come from ItemName, while the package pass reads
                         // name.
-                        XmlNodeList nameNodes = child.SelectNodes("Item/@ItemName");
+                        XmlNodeList nameNodes = child.SelectNodes("Item[@ItemName]");
                         for (int i = 0;i<nameNodes.Count;i++)
                         {
                             XmlElement nameElement = (XmlElement)nameNodes[i];
@@ -604,7 +604,7 @@ namespace Reporting.Pdf
                                 pdf.AddToCell2_Right(item.GetAttribute("Text"),1,1);
                                 if (priceTable!=null)
                                 {
-                                    foreach (XmlElement priceItem in child.SelectNodes("Item/@ItemName"))
+                                    foreach (XmlElement priceItem in child.SelectNodes("Item[@ItemName]"))
                                     {
                                         // The quotes in the name are doubled before it goes into
                                         // the Select filter expression. Only the first matching
@@ -639,7 +639,7 @@ namespace Reporting.Pdf
                                 pdf.AddToCell2_Right(item.GetAttribute("Text"),1,1);
                                 if (priceTable!=null)
                                 {
-                                    foreach (XmlElement priceItem in child.SelectNodes("Item/@ItemName"))
+                                    foreach (XmlElement priceItem in child.SelectNodes("Item[@ItemName]"))
                                     {
                                         DataRow[] rows = priceTable.Select("Name='"+priceItem.GetAttribute("Text").Replace("'","''")+"'");
                                         if (rows.Length!=0)
@@ -669,7 +669,7 @@ namespace Reporting.Pdf
                                 pdf.AddToCell2_Right(item.GetAttribute("Text"),1,1);
                                 if (priceTable!=null)
                                 {
-                                    foreach (XmlElement priceItem in child.SelectNodes("Item/@ItemName"))
+                                    foreach (XmlElement priceItem in child.SelectNodes("Item[@ItemName]"))
                                     {
                                         DataRow[] rows = priceTable.Select("Name='"+priceItem.GetAttribute("Text").Replace("'","''")+"'");
                                         if (rows.Length!=0)
@@ -739,7 +739,7 @@ namespace Reporting.Pdf
                                 pdf.AddToCell2_Right(item.GetAttribute("Text"),1,1);
                                 if (priceTable!=null)
                                 {
-                                    foreach (XmlElement priceItem in child.SelectNodes("Item/@ItemName"))
+                                    foreach (XmlElement priceItem in child.SelectNodes("Item[@ItemName]"))
                                     {
                                         DataRow[] rows = priceTable.Select("Name='"+priceItem.GetAttribute("Text").Replace("'","''")+"'");
                                         if (rows.Length!=0)
@@ -796,7 +796,7 @@ namespace Reporting.Pdf
                                 pdf.AddToCell2_Right(item.GetAttribute("Text"),1,1);
                                 if (priceTable!=null)
                                 {
-                                    foreach (XmlElement priceItem in child.SelectNodes("Item/@ItemName"))
+                                    foreach (XmlElement priceItem in child.SelectNodes("Item[@ItemName]"))
                                     {
                                         DataRow[] rows = priceTable.Select("Name='"+priceItem.GetAttribute("Text").Replace("'","''")+"'");
                                         if (rows.Length!=0)
