@@ -17,7 +17,7 @@ namespace Reporting.Pdf
         {
             o.SetFont(BaseFont.IDENTITY_H, 9);
             float[] gridTitleWidths = { 1f, 4f, 3f, 3f, 3f, 3f, 3f };
-            PdfPTable pdfTable = o.CreatePDFTable(6, gridTitleWidths);
+            PdfPTable pdfTable = o.CreatePDFTable(7, gridTitleWidths);
             // Repeats the first row as the header on every page the table continues onto.
             pdfTable.HeaderRows = 1;
             o.AddToCell2("序号");
@@ -46,8 +46,8 @@ namespace Reporting.Pdf
 
             pdfGenerate.SetFont(BaseFont.IDENTITY_H, 9);
             pdfGenerate.AddInSection(pdfGenerate.CreateParagraph(0, "    "), chapterDouble1);
-            pdfGenerate.AddInSection(pdfGenerate.CreateParagraph(0, "项目名称：" + globalCache.strDwgcBH), chapterDouble1);
-            pdfGenerate.AddInSection(pdfGenerate.CreateParagraph(0, "项目编号：" + globalCache.strDwgcMC), chapterDouble1);
+            pdfGenerate.AddInSection(pdfGenerate.CreateParagraph(0, "项目名称：" + globalCache.strDwgcMC), chapterDouble1);
+            pdfGenerate.AddInSection(pdfGenerate.CreateParagraph(0, "项目编号：" + globalCache.strDwgcBH), chapterDouble1);
             pdfGenerate.AddInSection(pdfGenerate.CreateParagraph(0, "    "), chapterDouble1);
             PdfPTable pdfTableXczggl = CreateXczggl(pdfGenerate);
 
