@@ -91,8 +91,8 @@ namespace Reporting.Pdf
             #endregion
 
             cb.ShowTextAligned(Element.ALIGN_LEFT, "投标人：", 50, pdfGenerate.GetPageSize().Height - 452 - level, 0);
-            // The raw TotalPrice attribute is what gets printed on this line.
-            cb.ShowTextAligned(Element.ALIGN_LEFT, totalPrice, 250, pdfGenerate.GetPageSize().Height - 450 - level, 0);
+            // The CompanyName attribute is what gets printed on this line.
+            cb.ShowTextAligned(Element.ALIGN_LEFT, companyName, 250, pdfGenerate.GetPageSize().Height - 450 - level, 0);
 
             cb.EndText();
             Alvorio.ZTB.Core.PDFGenerate.Instance.NewPage();
