@@ -173,8 +173,8 @@ namespace Reporting.Pdf
             cb.SetFontAndSize(pdfGenerate.SetBaseFont(), 15f);
             cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "截至时间:", 30, startY, 0);
             strTemp = strFBTime;
-            // The value read from "发标日期" is drawn beside the "截至时间" label, not beside "发标日期".
-            writeMultirow(cb, strTemp, 30, 150, startY, 14);
+            // The value read from "发标日期" is drawn beside the "发标日期" label, 92pt above "截至时间".
+            writeMultirow(cb, strTemp, 30, 150, startY + 92, 14);
 
             // This closes the BeginText above. Every ShowTextAligned call must stay between the
             // two.
