@@ -83,6 +83,10 @@ namespace Reporting.Sections
                     XmlNodeList xnListDwcb = xnDwcb.SelectNodes("xtsb/Form1");
                     if (xnListDwcb.Count > 0 && ZYHFLB == "建筑工程")
                     {
+                        decTotalGLF = 0;
+                        decTotalJSF = 0;
+                        decTotalCLF = 0;
+                        ZGJ = 0;
 
                         foreach (XmlElement xeDwcbForm1 in xnListDwcb)
                         {
@@ -94,8 +98,8 @@ namespace Reporting.Sections
                             // FormatException.
                             decimal total = Convert.ToDecimal(xeDwcbForm1.GetAttribute("iDWHJ") == "" ? "0" : xeDwcbForm1.GetAttribute("iDWHJ"));
                             // Each category keeps the last matching child, not a sum. The totals
-                            // are not reset per discipline, so a discipline with no child of a
-                            // category shows the previous one's value.
+                            // are reset per discipline, so a discipline with no child of a
+                            // category shows 0.
                             if (dr3_temp.Contains("管理费"))
                             {
                                 decTotalGLF = total;
