@@ -39,7 +39,7 @@ namespace Reports
 		{
 			o.SetFont(TextResources.StringTable.GetString(320), 9f);
 			float[] widths = new float[]{1f, 5f, 2f};
-			PdfPTable table = o.CreatePDFTable(2, widths);
+			PdfPTable table = o.CreatePDFTable(3, widths);
 			// The first row is the header, and iTextSharp repeats it on each page the table spans.
 			table.HeaderRows = 1;
 			o.AddToCell2(TextResources.StringTable.GetString(718));
