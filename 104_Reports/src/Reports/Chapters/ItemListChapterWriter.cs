@@ -24,10 +24,10 @@ namespace Reports.Chapters
             PdfPTable t = o.CreatePDFTable(4, widths);
             // Header cells are placed by explicit row and column index, so they stay at row 0,
             // columns 0 to 3.
-            o.AddToCell2("序号",0,0,1,1,1);
-            o.AddToCell2("代码", 0, 1, 1, 1, 1);
-            o.AddToCell2("名称", 0, 2, 1, 1, 1);
-            o.AddToCell2("金额", 0, 3, 1, 1, 1);
+            o.AddToCell2("代码",0,0,1,1,1);
+            o.AddToCell2("名称", 0, 1, 1, 1, 1);
+            o.AddToCell2("金额", 0, 2, 1, 1, 1);
+            o.AddToCell2("单位", 0, 3, 1, 1, 1);
             
             return t;
         }
@@ -45,7 +45,7 @@ namespace Reports.Chapters
             // The amount is printed with the default double formatting, without rounding, so 12.5
             // shows as "12.5".
             o.AddToCell2(j.ToString(), row, 2, 1, 1, 2, 1);
-            // The fourth column, headed as amount, holds the unit text passed in as remark.
+            // The fourth column, headed as unit, holds the unit text passed in as remark.
             o.AddToCell2(remark, row, 3, 1, 1, 2, 1);
             
         }
@@ -79,7 +79,7 @@ namespace Reports.Chapters
             o.AddInChapter(o.CreateParagraph(1, "附录2 单位（子单位、分部、分项）工程材料价差表"), s_Info);
             o.SetFont("宋体", 12, 1);
             Phrase para1 = o.CreatePhrase("标段（项目）名称：");
-            o.SetFont("Wingdings 2", 12);
+            o.SetFont("宋体", 12);
             Chunk Pass = o.CreateChunk(globalCache.strDwgcMC + "（" + globalCache.strDwgcBH + "）");
             o.AddInChapter(o.AddChunk(para1, Pass), s_Info);
             PdfPTable t = CreateTable(o);//创建表格
