@@ -57,12 +57,12 @@ namespace Reports.Contacts
                 fjsjz = dr["LogicalId"].ToString();
                 wdamc = dr["Name"].ToString();
                 gznr = dr["Quantity"].ToString();
-                bz = dr["Remark"].ToString();
+                bz = dr["Unit"].ToString();
 
                 o.AddToCell2(fjsjz);
                 o.AddToCell2_Left(wdamc, 1, 1);
-                o.AddToCell2_Left(gznr, 1, 1);
-                o.AddToCell2(bz);
+                o.AddToCell2_Left(bz, 1, 1);
+                o.AddToCell2(gznr);
             }
             // No page break follows, so the next section starts on the same page as this table.
             o.AddInSection(table, section);
