@@ -53,9 +53,8 @@ namespace Reports.CostSummary
         /// <param name="globalCache">GlobalCache对象</param>
         public static void WriteDwhz(PDFGenerate pdfGenerate, GlobalCache globalCache)
         {
-            // These running values are declared once outside the unit loop, and only
-            // zyclf_and_lxclf is reset for each unit. The others keep their last value when a unit
-            // has no matching entry.
+            // These running values are declared once outside the unit loop, and the per-unit
+            // values are reset for each unit, so a unit with no matching entry shows zero.
             decimal JTQDF_DEJRGF = 0;//工程量清单费用（单价一人工费 含管理费利润）
             decimal zyclf_and_lxclf = 0;//主要材料费、零星材料费
             decimal gf_and_sj = 0;//规费、税金
@@ -95,6 +94,9 @@ namespace Reports.CostSummary
                 //投标报价（元）
                 //人工费、材料费、机械费、管理费及利润
                 zyclf_and_lxclf = 0;
+                JTQDF_DEJRGF = 0;
+                JTQDF_CLF = 0;
+                gf_and_sj = 0;
                 // SelectSingleNode returns null when the unit has no such FYHZ, and the foreach
                 // then throws NullReferenceException.
                 System.Xml.XmlNode DWHZ_JTQDF = xn1.SelectSingleNode("descendant::FYHZ[@NAME='分项工程费']");
@@ -167,8 +169,8 @@ namespace Reports.CostSummary
                     }
                 }
 
-                // This loop overwrites gf_and_sj, so the cell shows the tax price when one
-                // matches, and otherwise the fee price.
+                // This loop adds the tax price to gf_and_sj, so the cell shows the fee and tax
+                // prices together.
                 System.Xml.XmlNodeList sjl_s = xn1.SelectNodes("descendant::FYHZ[@NAME='税金']");//税金
                 foreach (System.Xml.XmlNode sjl_s_xn in sjl_s)
                 {
@@ -176,8 +178,9 @@ namespace Reports.CostSummary
                     System.Xml.XmlElement sjl_s_xn_xe = (System.Xml.XmlElement)sjl_s_xn_;
                     if (sjl_s_xn_xe.GetAttribute("RATENAME") == "单价-机械费")
                     {
-                        gf_and_sj = Convert.ToDecimal(sjl_s_xn_xe.GetAttribute("PRICE") == "" ? "0" : sjl_s_xn_xe.GetAttribute("PRICE"));
-                        HJ_JE_GFSJ = HJ_JE_GFSJ + gf_and_sj;
+                        decimal sj = Convert.ToDecimal(sjl_s_xn_xe.GetAttribute("PRICE") == "" ? "0" : sjl_s_xn_xe.GetAttribute("PRICE"));
+                        gf_and_sj += sj;
+                        HJ_JE_GFSJ = HJ_JE_GFSJ + sj;
                         break;
                     }
                 }
