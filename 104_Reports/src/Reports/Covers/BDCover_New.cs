@@ -51,9 +51,10 @@ namespace Reports.Covers
             {
                 TbDate = Convert.ToDateTime(TbDate).ToString("yyyy/MM/dd");
             }
-            if (ShenhePerson != "")
+            DateTime shenheParsed;
+            if (ShenhePerson != "" && DateTime.TryParse(ShenhePerson, out shenheParsed))
             {
-                ShenhePerson = Convert.ToDateTime(ShenhePerson).ToString("yyyy/MM/dd");
+                ShenhePerson = shenheParsed.ToString("yyyy/MM/dd");
             }
             iTextSharp.text.pdf.PdfContentByte cb = pdfGenerate.Pdfwriter.DirectContent;
             cb.BeginText();
