@@ -97,13 +97,13 @@ namespace Reports.Covers
                     pdfGenerate.AddToCell2_Left("证书名称", 1, 1); 
                     pdfGenerate.AddToCell2(n_ele.GetAttribute("CellID0001"));
                     pdfGenerate.AddToCell2("  —");
-                    // Only OutAreaZZZS rows whose SheetID is 营业执照 are added as supplements under a
+                    // Only OutAreaZZZS rows whose SheetID is 资质证书 are added as supplements under a
                     // certificate. Each one adds four cells, keeping the rows aligned.
                     XmlNodeList nodes_son = globalCache.doc_temp.SelectNodes("//Sheets/SubSheet[@Name='OutAreaZZZS']/Rows/Row");
                     foreach (XmlNode n2 in nodes_son)
                     {
                         XmlElement n2_ele = (XmlElement)n2;
-                        if (n2_ele.GetAttribute("SheetID") == "营业执照")
+                        if (n2_ele.GetAttribute("SheetID") == "资质证书")
                         {
                             pdfGenerate.AddToCell2("  补充资料"); 
                             pdfGenerate.AddToCell2_Left("证书补充说明：", 1, 1); 
