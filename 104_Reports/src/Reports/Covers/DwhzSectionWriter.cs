@@ -40,11 +40,12 @@ namespace Reports.Covers
         {
             // Per-member values and grand totals are declared once, outside the member loop.
             // Variables assigned with = hold the last matching row of the current member.
-            // Variables updated with += keep adding across members.
+            // Per-member values are reset at the start of each member. Totals keep adding across
+            // members.
             double d_gn = 0, d_gw = 0, d_gm = 0, d_qt = 0;
             double d_gn_total = 0, d_gw_total = 0, d_gm_total = 0, d_qt_total = 0;
-            // b_gysr is not reset inside the loop. Once any member has a 供应商输入 row, every later
-            // member's 国内 value is read only from 供应商输入 rows.
+            // b_gysr is reset for each member. When a member has a 供应商输入 row, that member's
+            // 国内 value is read only from 供应商输入 rows.
             bool b_gysr = false;
 
             #region 合作协议、声明书投标文件电子汇总表
@@ -67,6 +68,8 @@ namespace Reports.Covers
             foreach (XmlNode n in nodes)
             {
                 XmlElement n_ele = (XmlElement)n;
+                d_gn = 0; d_gw = 0; d_gm = 0; d_qt = 0;
+                b_gysr = false;
                 pdfGenerate.AddToCell2(i_num.ToString());
                 pdfGenerate.AddToCell2(n_ele.GetAttribute("info_lhzcymc"));
                 // SelectSingleNode returns null when the path is missing, and then ChildNodes
@@ -123,9 +126,8 @@ namespace Reports.Covers
                     if (n3_ele.GetAttribute("SheetID") == "资质证书")
                     {
                         d_gw += double.Parse(n3_ele.GetAttribute("col_fygk_fyjjd") == "" ? "0" : n3_ele.GetAttribute("col_fygk_fyjjd"));
-                        // d_gw_total adds the running d_gw, not just this row's amount. Example:
-                        // amounts 3 and 4 add 3 and then 7, so the total rises by 10.
-                        d_gw_total += d_gw;
+                        // d_gw_total adds only this row's amount.
+                        d_gw_total += double.Parse(n3_ele.GetAttribute("col_fygk_fyjjd") == "" ? "0" : n3_ele.GetAttribute("col_fygk_fyjjd"));
                     }
                 }
                 pdfGenerate.AddToCell2_Right(Math.Round(d_gw, 2).ToString(), 1, 1);
