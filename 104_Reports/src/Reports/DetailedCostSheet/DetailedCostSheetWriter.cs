@@ -87,8 +87,8 @@ namespace Reports.DetailedCostSheet
                     // A group row fills all eight cells with only the name set, so the following
                     // rows stay aligned to the columns.
                     pdfGenerate.AddToCell2("");
-                    pdfGenerate.AddToCell2("");
                     pdfGenerate.AddToCell2_Left(xe_2.GetAttribute("RATENAME"), 1, 1);
+                    pdfGenerate.AddToCell2("");
                     pdfGenerate.AddToCell2("");
                     pdfGenerate.AddToCell2("");
                     pdfGenerate.AddToCell2("");
@@ -99,7 +99,6 @@ namespace Reports.DetailedCostSheet
                     foreach (System.Xml.XmlElement xe_3 in xn_1.ChildNodes)
                     {
                         pdfGenerate.AddToCell2(xe_3.GetAttribute("XH"));
-                        pdfGenerate.AddToCell2(xe_3.GetAttribute("XH"));
                         pdfGenerate.AddToCell2_Left(xe_3.GetAttribute("RATENAME"), 1, 1);
                         pdfGenerate.AddToCell2_Left(xe_3.GetAttribute("RATEVALUE"), 1, 1);
                         pdfGenerate.AddToCell2(xe_3.GetAttribute("UNIT"));
@@ -109,11 +108,11 @@ namespace Reports.DetailedCostSheet
                         // Convert.ToDecimal throw FormatException.
                         amount_price += Convert.ToDecimal(xe_3.GetAttribute("DJRGF") == "" ? "0" : xe_3.GetAttribute("DJRGF"));
                         pdfGenerate.AddToCell2_Right(xe_3.GetAttribute("DJRGF"), 1, 1);
+                        pdfGenerate.AddToCell2("");
                     }
                 }
                 else
                 {
-                    pdfGenerate.AddToCell2(xe_2.GetAttribute("XH"));
                     pdfGenerate.AddToCell2(xe_2.GetAttribute("XH"));
                     pdfGenerate.AddToCell2_Left(xe_2.GetAttribute("RATENAME"), 1, 1);
                     pdfGenerate.AddToCell2_Left(xe_2.GetAttribute("RATEVALUE"), 1, 1);
@@ -122,6 +121,7 @@ namespace Reports.DetailedCostSheet
                     pdfGenerate.AddToCell2_Right(xe_2.GetAttribute("PRICE"), 1, 1);
                     amount_price += Convert.ToDecimal(xe_2.GetAttribute("DJRGF") == "" ? "0" : xe_2.GetAttribute("DJRGF"));
                     pdfGenerate.AddToCell2_Right(xe_2.GetAttribute("DJRGF"), 1, 1);
+                    pdfGenerate.AddToCell2("");
                 }
             }
 
