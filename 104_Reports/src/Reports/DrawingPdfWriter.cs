@@ -27,7 +27,7 @@ namespace Reports
         {
             o.SetFont(PDFGenerate.FontName, 9);
             float[] widths1 = { 1, 4, 2, 2, 2, 2, 2, 2 };
-            PdfPTable table = o.CreatePDFTable(9, widths1);
+            PdfPTable table = o.CreatePDFTable(8, widths1);
             // The first row repeats as the header on each page the table spans.
             table.HeaderRows = 1;
             o.AddToCell2("序号");
