@@ -91,10 +91,9 @@ namespace Reports
                     }
                     else if (xmlElement.GetAttribute("DATA_CENGJI") == "pn2")
                     {
-                        // This path starts at Root while the row list starts at DATA_ROOT, so both
-                        // roots must be present in doc_temp; if pn2 is missing, xmlNode is null
-                        // and the loop throws.
-                        XmlNode xmlNode = globalCache.doc_temp.SelectSingleNode("Root/pn2");
+                        // The first pn2 element anywhere in doc_temp is used; if pn2 is missing,
+                        // xmlNode is null and the loop throws.
+                        XmlNode xmlNode = globalCache.doc_temp.SelectSingleNode("//pn2");
                         foreach (XmlNode xmlNodebd in xmlNode.ChildNodes)
                         {
                             XmlElement xmlElementbd = (XmlElement)xmlNodebd;
