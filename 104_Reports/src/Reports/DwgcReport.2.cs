@@ -78,6 +78,7 @@ namespace Reports
                     // give 12.34.
                     pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(Math.Round(zj, 2, System.MidpointRounding.AwayFromZero).ToString()), 1, 1);
                     //汇总计算
+                    countP = 0;
                     foreach (XmlNode itemH in globalCache.doc_temp.SelectNodes("//Control[@fieldnameen='attachment']"))
                     {
                         foreach (XmlNode childItem in itemH.ChildNodes)
@@ -85,14 +86,13 @@ namespace Reports
                             XmlElement childElement = (XmlElement)childItem;
                             if (childElement.LocalName == "重要说明" || childElement.LocalName == "其他说明")
                             {
-                                // countP is not reset per bidding row. It re-adds every 重要说明 and
-                                // 其他说明 amount for each bdg_bidding row, so two such rows make the
-                                // second cell show double the attachment sum.
+                                // countP is reset for each bidding row, so it holds the sum of the
+                                // 重要说明 and 其他说明 amounts.
                                 countP += Convert.ToDecimal((childElement.GetAttribute("amount") == "") ? "0" : childElement.GetAttribute("amount"));
                             }
                         }
                     }
-                    // The fourth column shows the running countP. The closing 小计 row shows the
+                    // The fourth column shows this countP. The closing 小计 row shows the
                     // same countP again.
                     pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(Math.Round(countP, 2, System.MidpointRounding.AwayFromZero).ToString()), 1, 1);
                 }
@@ -102,9 +102,11 @@ namespace Reports
             decimal yjsl = 0;
             XmlNode xnK = globalCache.doc_temp.SelectSingleNode("//Control[@controlname='预决算扣款']");
             ArrayList subTotalList = new ArrayList();
-            // getPD is called with the node from SelectSingleNode. If no 预决算扣款 control exists, y
-            // is null and y.SelectNodes throws NullReferenceException.
-            getPD(pdfGenerate, globalCache, subTotalList, xnK);
+            // getPD is called with the node from SelectSingleNode only when a 预决算扣款 control
+            // exists. Without one, the reward rows below number from 1, as after an empty control.
+            subSubTotal2 = 1;
+            if (xnK != null)
+                getPD(pdfGenerate, globalCache, subTotalList, xnK);
 
             //扣款预决算
             foreach (XmlNode ctrl_temp in globalCache.doc_temp.SelectNodes("//Control[@fieldnameen='attachment']"))
@@ -130,8 +132,8 @@ namespace Reports
                     if (zjHmAttach_xe.LocalName == "奖励")
                     {
                         zj = Convert.ToDecimal((zjHmAttach_xe.GetAttribute("amount") == "") ? "0" : zjHmAttach_xe.GetAttribute("amount"));
-                        // The sub-number reuses subSubTotal2 from the last getPD call. That call
-                        // is the innermost-finished level, not always the top level.
+                        // The sub-number is subSubTotal2, the number after the last top-level
+                        // deduction row (1 when there is none).
                         pdfGenerate.AddToCell2(iXh.ToString() + "-" + subSubTotal2.ToString());
                         pdfGenerate.AddToCell2_Left("预决算扣款", 1, 1);
                         pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(Math.Round(zj, 2, System.MidpointRounding.AwayFromZero).ToString()), 1, 1);
@@ -182,11 +184,13 @@ namespace Reports
                     XmlElement xmlits = (XmlElement)childItem;
                     if (xmlits.LocalName == "小计")
                     {
-                        // getSubTotal2 only adds to TotalHeJi and is never reset between 小计
-                        // entries. A second 小计 therefore shows the first sum plus the second.
+                        // getSubTotal2 only adds to TotalHeJi, so it is reset before each 小计
+                        // entry.
+                        TotalHeJi = 0;
                         getSubTotal2(pdfGenerate, globalCache, subTotalList, item);
-                        // iQj++ is postfix, so the first child row reads "n-1". iQj is reset at
-                        // line 153 and again at line 187, so each block numbers from 1.
+                        // iQj++ is postfix, so the first child row reads "n-1". iQj is reset
+                        // before this loop and again before the bdg_charge rows, so each block
+                        // numbers from 1.
                         pdfGenerate.AddToCell2((iXh).ToString() + "-" + iQj++);
                         pdfGenerate.AddToCell2_Left("奖惩扣款小计", 1, 1);
                         pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(Math.Round(TotalHeJi, 2, System.MidpointRounding.AwayFromZero).ToString()), 1, 1);
@@ -297,13 +301,8 @@ namespace Reports
 
             int iIndexPDCB = 1;
             int i = 1;
-            // This first pass recurses into every child without writing anything itself. Only the
-            // second loop emits rows, and it recurses again after each row, so nested children are
-            // visited more than once.
-            foreach (XmlNode childItemPD in y.SelectNodes("child::node()"))
-            {
-                getPD(o, s, x, childItemPD);
-            }
+            // The loop emits rows and recurses after each row, so nested children follow their
+            // parent row.
 
             foreach (XmlNode childItemPD in y.SelectNodes("child::node()"))
             {
@@ -335,13 +334,8 @@ namespace Reports
         /// <param name="y"></param>
         private static void getSubTotal2(PDFGenerate o, ElvaLio.GlobalCache s, ArrayList x, XmlNode y)
         {
-            // As in getPD, the first loop recurses over all children before the second loop adds
-            // amounts. The second loop then recurses twice more (lines 304 and 312), so an amount
-            // at depth two or more is added to TotalHeJi several times.
-            foreach (XmlNode childItemPD in y.SelectNodes("child::node()"))
-            {
-                getSubTotal2(o, s, x, childItemPD);
-            }
+            // The loop adds each child and grandchild amount, and recurses into grandchildren for
+            // deeper levels.
             foreach (XmlNode childItemPD in y.SelectNodes("child::node()"))
             {
                 XmlElement childElementPDCB = (XmlElement)childItemPD;
@@ -359,7 +353,6 @@ namespace Reports
                     XmlElement childElementPDCB2 = (XmlElement)childItemPD2;
                     TotalHeJi += Convert.ToDecimal((childElementPDCB2.GetAttribute("amount") == "") ? "0" : childElementPDCB2.GetAttribute("amount"));
                 }
-                getSubTotal2(o, s, x, childItemPD);
             }
 
 
