@@ -54,9 +54,8 @@ namespace Reports
                  
                 pdfGenerate.AddToCell2(xmlElem.GetAttribute("XH"));
                 pdfGenerate.AddToCell2_Left(xmlElem.GetAttribute("PROJECTNAME"), 1, 1);
-                // The certificate number goes through the same ConvertJE call as money values and
-                // is right-aligned.
-                pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(xmlElem.GetAttribute("CACODE")), 1, 1);
+                // The certificate number is shown as stored and is right-aligned.
+                pdfGenerate.AddToCell2_Right(xmlElem.GetAttribute("CACODE"), 1, 1);
            }
             // The table is added only after all rows are filled, and then the section moves to a
             // new page.
