@@ -21,7 +21,7 @@ namespace Reports
         {
             pdfGenerate.SetFont(Resources.Messages.GetString(0x368), 9f);
             float[] widths = new float[] { 1f, 4f, 2f, 2f, 2f, 2f, 2f, 2f };
-            iTextSharp.text.pdf.PdfPTable table = pdfGenerate.CreatePDFTable(9, widths);
+            iTextSharp.text.pdf.PdfPTable table = pdfGenerate.CreatePDFTable(8, widths);
             table.HeaderRows = 1;
             pdfGenerate.AddToCell2(Resources.Messages.GetString(880));
             pdfGenerate.AddToCell2(Resources.Messages.GetString(0x32c6));
