@@ -58,7 +58,7 @@ namespace Reports.Gcdj
             // read directly as Row children.
             if (qdxmsNode.LocalName == "Fbb")
             {
-                foreach (XmlNode chapterNode in qdxmsNode.SelectNodes("v3:Sgqdxms/v3:Row"))
+                foreach (XmlNode chapterNode in qdxmsNode.SelectNodes("Sgqdxms/Row"))
                 {
                     XmlElement chapter = (XmlElement)chapterNode;
                     // Each chapter row appends "章节名称: " followed by its 序号, a space, its 名称 and
@@ -68,7 +68,7 @@ namespace Reports.Gcdj
             }
             else
             {
-                foreach (XmlNode chapterNode in qdxmsNode.SelectNodes("v3:Row"))
+                foreach (XmlNode chapterNode in qdxmsNode.SelectNodes("Row"))
                 {
                     XmlElement chapter = (XmlElement)chapterNode;
                     chapterText = chapterText + "章节名称: " + chapter.GetAttribute("序号") + " " + chapter.GetAttribute("名称") + "     ";
