@@ -155,7 +155,7 @@ namespace Reports.Gclqd
 							if (xmlNode.ParentNode.ParentNode != null)
 							{
 								var dxgc = (XmlElement)xmlNode.ParentNode.ParentNode;
-								if (up.GetAttribute(ResourceStrings.StringTable.GetString(77088)).StartsWith(ResourceStrings.StringTable.GetString(1670)))
+								if (xmlElement.GetAttribute(ResourceStrings.StringTable.GetString(77088)).StartsWith(ResourceStrings.StringTable.GetString(1670)) && up.GetAttribute(ResourceStrings.StringTable.GetString(77088)).StartsWith(ResourceStrings.StringTable.GetString(1670)))
 								{
 									gc = dxgc.GetAttribute(ResourceStrings.StringTable.GetString(77088));
 								}
