@@ -94,9 +94,9 @@ namespace Reports.Gclqd
                 XmlNode xNode = kXg1Nodes2[i];
                 XmlElement eleD1 = (XmlElement)xNode;
 
-                // Only top-level nodes whose certificate attribute equals "_单项工程" are expanded.
+                // Only top-level nodes whose data-type attribute equals "_单项工程" are expanded.
                 // Any others contribute no rows.
-                if (eleD1.GetAttribute("证书号_分部工程") == "_单项工程")
+                if (eleD1.GetAttribute("数据类型_分部工程") == "_单项工程")
                 {
                     Dump分部(pdfGenerate, globalCache, xNode, xmlRoot_Temp);
                 }
@@ -197,10 +197,10 @@ namespace Reports.Gclqd
                                         pdfGenerate.AddToCell2(eleD2Check.GetAttribute("施测部位名称2_3_3"));
                                         pdfGenerate.AddToCell2_Left(eleD2Check.GetAttribute("计量单位2_3_3"), 1, 1);
 
-                                        // Quantities in this row come partly from the location
-                                        // record and partly from the matched data element.
+                                        // The quantities in this row come from the location
+                                        // record.
                                         pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(eleD1LCheck.GetAttribute("位置监理审批量")), 1, 1);
-                                        pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(eleD2Check.GetAttribute("位置承包方当期累计已完工程量")), 1, 1);
+                                        pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(eleD1LCheck.GetAttribute("位置承包方当期累计已完工程量")), 1, 1);
                                         pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(eleD1LCheck.GetAttribute("位置发包方核实工程量")), 1, 1);
 
                                         // Location rows also total 18 cells (3 + 3 + 3 + 9), so
