@@ -111,8 +111,8 @@ namespace Reports.Gclqd
 
                 // Each row supplies exactly 18 cells (3 + 8 + 1 + 3 + 1 + 2). Adding or removing
                 // one shifts every later cell into the wrong column.
+                pdfGenerate.AddToCell2((iRecordCout2_3++).ToString());
                 pdfGenerate.AddToCell2(eleD1.GetAttribute("施测部位名称4_4_3"));
-                pdfGenerate.AddToCell2(eleD1.GetAttribute("计量单位4_4_3"));
                 pdfGenerate.AddToCell2_Left(eleD1.GetAttribute("计量单位2_3_3"), 1, 1);
 
                 pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(eleD1.GetAttribute("设计图纸量4_4_3")), 1, 1);
