@@ -127,7 +127,7 @@ namespace Reports.Gclqd
 
             decimal dtmp = Convert.ToDecimal(Item.GetAttribute("Quantity") == "" ? "0" : Item.GetAttribute("Quantity"));
             pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(Item.GetAttribute("Quantity")), 1, 1);
-            pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(Item.GetAttribute("Price")), 1, 1);
+            pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE((dtmp * Convert.ToDecimal(Item.GetAttribute("Price") == "" ? "0" : Item.GetAttribute("Price"))).ToString()), 1, 1);
 
             pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(Item.GetAttribute("zgjhj")), 1, 1);
             pdfGenerate.AddToCell2("");
