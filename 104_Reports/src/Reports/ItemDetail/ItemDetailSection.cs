@@ -80,15 +80,14 @@ namespace Reports.ItemDetail
             PdfPTable detailTable = CreateHeaderTable(o, p);
             o.SetFont(ElvaLio.FontType.BODY, 9.0f);
             DataSet dataSetXML = Alvorio.ZTB.Core.PDFCommon.ConvertXMLToDataSet(p.ReadNode("Data").OuterXml);
-            DataTable dtMeasure = null;
-            // dtMeasure stays null when the XML yields no tables, and the foreach over its rows
-            // then throws.
+            DataTable dtMeasure = new DataTable();
+            // dtMeasure stays an empty table when the XML yields no tables, so no rows are printed.
             if (dataSetXML.Tables.Count > 0)
             {
                 dtMeasure = dataSetXML.Tables[0];
             }
-            // These four totals are never reset between materials. If a later item has no price
-            // for some column, it shows the value left over from the item before.
+            // These four totals are reset to zero for each material, so a missing price shows as
+            // zero.
             Decimal dbJG = new Decimal(0.0);
             Decimal liusJG = new Decimal(0.0);
             Decimal otherJG = new Decimal(0.0);
@@ -107,6 +106,7 @@ namespace Reports.ItemDetail
                 // read-only price.
                 if (xnListN.Count > 0 && FIsDetail == "1")
                 {
+                    dbJG = liusJG = otherJG = xsJG = new Decimal(0.0);
                     foreach (System.Xml.XmlElement xe in xnListN)
                     {
                         // The price is tied back to its measure row by its GUID. If no row
