@@ -67,10 +67,10 @@ namespace Reports
 				pdfGenerate.AddToCell2_Left(xmlElement.GetAttribute("工程/费用项目名称"), 1, 1);
 				// The cell order must follow the seven header columns. Only je feeds the total;
 				// the other attributes are shown as they are.
-				pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(xmlElement.GetAttribute("fl")), 1, 1);
+				pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(xmlElement.GetAttribute("sl")), 1, 1);
 				pdfGenerate.AddToCell2_Left(xmlElement.GetAttribute("费率（%）"), 1, 1);
 				pdfGenerate.AddToCell2_Left("", 1, 1);
-				pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertFl(xmlElement.GetAttribute("sl")), 1, 1);
+				pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertFl(xmlElement.GetAttribute("fl")), 1, 1);
 				// An empty je counts as zero, but a non-numeric one makes Convert.ToDecimal throw.
 				// With no Mid elements, only the total row, showing 0, is written.
 				total += Convert.ToDecimal((xmlElement.GetAttribute("je") == "") ? "0" : xmlElement.GetAttribute("je"));
