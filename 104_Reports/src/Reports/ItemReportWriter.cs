@@ -283,9 +283,9 @@ namespace Reports
             pdfGenerate.AddToCell2("工程量清单计价表", 1, 12);
 
             write_header_zero(pdfGenerate);
-            // Only parents named XMLX or GCXM produce line items. Under any other parent the table
-            // shows headers and zero totals only.
-            if (xml_PDF.ParentNode.LocalName == "XMLX")
+            // Only parents named XMLX, GCXMLX, XMKJB, GCXM or GCXMLB produce line items. Under any
+            // other parent the table shows headers and zero totals only.
+            if (xml_PDF.ParentNode.LocalName == "XMLX" || xml_PDF.ParentNode.LocalName == "GCXMLX" || xml_PDF.ParentNode.LocalName == "XMKJB")
             {
                 xn = xml_PDF.SelectSingleNode("GCLLBS");
                 if (xn != null)
@@ -297,7 +297,7 @@ namespace Reports
                     }
                 }
             }
-            else if (xml_PDF.ParentNode.LocalName == "GCXM")
+            else if (xml_PDF.ParentNode.LocalName == "GCXM" || xml_PDF.ParentNode.LocalName == "GCXMLB")
             {
 
                 xn = xml_PDF.SelectSingleNode("GCLLBS");
