@@ -16,7 +16,7 @@ namespace Reports
     {
         /// <summary>
         /// Static counter and totals, shared across calls and threads; WriteDxhz resets the counter
-        /// before the walk and the totals after printing them.
+        /// and the totals before the walk, and the totals again after printing them.
         /// </summary>
         private static int rowNumber = 1;
         private static decimal totalA = 0M;
@@ -81,6 +81,7 @@ namespace Reports
             PdfPTable table = CreateHeaderTable(pdfGenerate);
             // Reset so numbering starts at 1 for each generated report.
             rowNumber = 1;
+            totalA = 0M; totalB = 0M; totalC = 0M;
             XmlNode xmlNode_根节点 = globalCache.ReadNode(StringTable.GetString(12800));
             //按工程性质分组统计造价
             System.Collections.ArrayList aryGCXZ_总计 = new System.Collections.ArrayList();
@@ -102,8 +103,8 @@ namespace Reports
             pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(Math.Round(totalB, 2, MidpointRounding.AwayFromZero).ToString()), 1, 1);
             pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(Math.Round(totalC, 2, MidpointRounding.AwayFromZero).ToString()), 1, 1);
 
-            // Cleared only after a successful run; an exception before this leaves the totals from
-            // a failed run for the next call.
+            // Cleared again after a successful run; they are also reset before each walk, so a
+            // failed run does not carry over into the next call.
             totalA = 0M; totalB = 0M; totalC = 0M;
 
             pdfGenerate.AddInChapter(table, chapter);
