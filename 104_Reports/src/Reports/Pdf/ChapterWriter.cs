@@ -135,11 +135,11 @@ namespace Reports.Pdf
                             string Description = pb2el.GetAttribute("TempLength");
                             //投标金额
                             decimal tempx = PDFCommon.ToDecimal(pbchildnode.GetAttribute("tjje") == "" ? "0" : pbchildnode.GetAttribute("tjje"), decimal.Zero);
-                            // When Data is "万元", the amount is multiplied by 1000 before it is
-                            // summed. For example, 2.5 becomes 2500.
+                            // When Data is "万元", the amount is multiplied by 10000 before it is
+                            // summed. For example, 2.5 becomes 25000.
                             if (BzTypeName == "万元")
                             {
-                                tempx = tempx * 1000;
+                                tempx = tempx * 10000;
                             }
                             // Only the first matching branch is used. A description containing
                             // both "商务分" and "技术分" adds only to the first sum, so reordering these
@@ -160,7 +160,7 @@ namespace Reports.Pdf
                             {
                                 jequ += tempx;
                             }
-                            else if (Description.Contains("jetfg"))
+                            else if (Description.Contains("总分"))
                             {
                                 jetf += tempx;
                             }
