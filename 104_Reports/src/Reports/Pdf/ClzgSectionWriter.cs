@@ -98,7 +98,7 @@ namespace Reports.Pdf
                             pdfGenerate.AddToCell2((num++).ToString());
                             pdfGenerate.AddToCell2_Left(xeleBgsj.GetAttribute("fieldvalue"), 1, 1);
                             pdfGenerate.AddToCell2(xeleBgsj.GetAttribute("数  量"));
-                            pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(xeleBgsj.GetAttribute("计算单位")), 1, 1);
+                            pdfGenerate.AddToCell2_Right(xeleBgsj.GetAttribute("计算单位"), 1, 1);
                             pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(xeleBgsj.GetAttribute("综  合  单  价(元)")), 1, 1);
                             pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(xeleBgsj.GetAttribute("金       额(元)")), 1, 1);
                             pdfGenerate.AddToCell2_Left(xeleBgsj.GetAttribute("备 注"), 1, 1);
