@@ -392,9 +392,9 @@ namespace Reports.Pdf
                     pdfGenerate.AddToCell2_Left("企业管理费", 1, 1);
                     pdfGenerate.AddToCell2(xmlElement.GetAttribute("SBDYXMBH"));
                     pdfGenerate.AddToCell2("");
-                    // Both attributes are converted directly. Empty text raises FormatException
-                    // here instead of reading as zero. This sum is also printed without rounding.
-                    pdfGenerate.AddToCell2_Right(Alvorio.ZTB.Core.PDFGenerate.ConvertJE((Convert.ToDecimal(xmlElement.GetAttribute("SJSSR")) + Convert.ToDecimal(xmlElement.GetAttribute("ZBGLF"))).ToString()) + "元", 1, 1);
+                    // Both attributes are read through AttrDecimal, so empty text reads as zero.
+                    // This sum is also printed without rounding.
+                    pdfGenerate.AddToCell2_Right(Alvorio.ZTB.Core.PDFGenerate.ConvertJE((AttrDecimal(xmlElement, "SJSSR") + AttrDecimal(xmlElement, "ZBGLF")).ToString()) + "元", 1, 1);
                     pdfGenerate.AddToCell2_Right(Alvorio.ZTB.Core.PDFGenerate.ConvertJE(Math.Round(ewf, 2).ToString()), 1, 1);
                     pdfGenerate.AddToCell2_Right(Alvorio.ZTB.Core.PDFGenerate.ConvertJE(Math.Round(feeD, 2).ToString()), 1, 1);
                     pdfGenerate.AddToCell2("");
