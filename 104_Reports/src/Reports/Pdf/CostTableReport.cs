@@ -73,7 +73,7 @@ namespace Reports.Pdf
 			pdf.AddToCell2(StringTable.SHhuG63R74(29286));
 			pdf.AddToCell2(units, 1, 2);
 			pdf.AddToCell2(StringTable.SHhuG63R74(29298));
-			pdf.AddToCell2_Left(element.GetAttribute(StringTable.SHhuG63R74(4682)), 1, 7);
+			pdf.AddToCell2_Left(element.GetAttribute(StringTable.SHhuG63R74(4682)), 1, 6);
 			// Same widths as the outer table; this nested table is placed in a single cell
 			// spanning all seven columns.
 			PdfPTable headerTable = pdf.CreatePDFTable(widths = new float[7]
@@ -547,7 +547,7 @@ namespace Reports.Pdf
 									row.ItemId = link.GetAttribute(StringTable.SHhuG63R74(24726));
 									row.Name = linked.GetAttribute(StringTable.SHhuG63R74(1608));
 									row.Unit = linked.GetAttribute(StringTable.SHhuG63R74(236));
-									row.Quantity = PDFCommon.ToDecimal((object)((!(linked.GetAttribute(StringTable.SHhuG63R74(244)) == "")) ? link.GetAttribute(StringTable.SHhuG63R74(244)) : StringTable.SHhuG63R74(386)), 0m) * usageAmount * parentQuantity / itemQuantity;
+									row.Quantity = PDFCommon.ToDecimal((object)((!(link.GetAttribute(StringTable.SHhuG63R74(244)) == "")) ? link.GetAttribute(StringTable.SHhuG63R74(244)) : StringTable.SHhuG63R74(386)), 0m) * usageAmount * parentQuantity / itemQuantity;
 									rows.Add(row);
 								}
 							}
