@@ -116,7 +116,7 @@ namespace Reports.Pdf
                     foreach (XmlElement n in node.ChildNodes)
                     {
                         pdfGenerate.AddToCell2(n.GetAttribute("序号"));
-                        pdfGenerate.AddToCell2(n.GetAttribute("序号"));
+                        pdfGenerate.AddToCell2(globalCache.strDwgcMC);
                         pdfGenerate.AddToCell2_Left(n.GetAttribute("分部工程名称"), 1, 1);
                         pdfGenerate.AddToCell2_Left(n.GetAttribute("资料名称"), 1, 1);
                         pdfGenerate.AddToCell2(n.GetAttribute("编号"));
@@ -130,7 +130,7 @@ namespace Reports.Pdf
                 else
                 {
                     pdfGenerate.AddToCell2(ele.GetAttribute("序号"));
-                    pdfGenerate.AddToCell2(ele.GetAttribute("序号"));
+                    pdfGenerate.AddToCell2(globalCache.strDwgcMC);
                     pdfGenerate.AddToCell2_Left(ele.GetAttribute("分部工程名称"), 1, 1);
                     pdfGenerate.AddToCell2_Left(ele.GetAttribute("资料名称"), 1, 1);
                     pdfGenerate.AddToCell2(ele.GetAttribute("编号"));
