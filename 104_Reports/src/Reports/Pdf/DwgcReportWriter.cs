@@ -88,7 +88,7 @@ namespace Reports.Pdf
                         pdfGenerate.AddToCell2((i++).ToString());
                         pdfGenerate.AddToCell2_Left(ele.GetAttribute("工程或费用名称"), 1, 1);
                         pdfGenerate.AddToCell2_Left(ele.GetAttribute("分部工程名称"), 1, 1 );
-                        pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(ele.GetAttribute("份数")), 1, 1);
+                        pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(ele.GetAttribute("工程结算总价")), 1, 1);
                     }
                 }
 
