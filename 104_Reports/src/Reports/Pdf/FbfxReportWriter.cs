@@ -15,8 +15,8 @@ using Alvorio.ZTB.Core;
 public class FbfxReportWriter
 {
     /// <summary>
-    /// Static counters: their values carry over between calls to WriteFbfx and across recursion
-    /// levels. Group and item numbering relies on this shared state.
+    /// Static counters: their values are reset by each call to WriteFbfx and carry over across
+    /// recursion levels. Group and item numbering relies on this shared state.
     /// </summary>
     private static int m_iGroupIndex;
     private static int m_iItemIndex;
@@ -64,6 +64,8 @@ public class FbfxReportWriter
         PdfPTable t = CreateHeaderTable(pdfGenerate);
         pdfGenerate.SetFont(pdfGenerate.PublicFont, 10f);
         XmlNode table = globalCache.ReadNode("root>31");
+        m_iGroupIndex = 0;
+        m_iItemIndex = 0;
         ArrayList icl = new();
         FbfxReportWriter.WriteRows(pdfGenerate, globalCache, icl, table);
         pdfGenerate.AddInSection(t, appendixSection);
@@ -133,9 +135,9 @@ public class FbfxReportWriter
             var num1 = Convert.ToDecimal(im.GetAttribute("Sl") == "" ? "0" : im.GetAttribute("Sl"));
             pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(im.GetAttribute("fl")), 1, 1);
             var num2 = Convert.ToDecimal(im.GetAttribute("fl") == "" ? "0" : im.GetAttribute("fl"));
-            // Math.Round uses banker's rounding by default. For example, Sl 3.456 and fl 1.2 give
-            // 4.656, which prints as 4.66, while 2.345 rounds to 2.34.
-            pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(Math.Round(num1 + num2, 2).ToString()), 1, 1);
+            // Math.Round uses banker's rounding by default. For example, Sl 345.6 and fl 1.2 give
+            // 4.1472, which prints as 4.15, while 2.345 rounds to 2.34.
+            pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(Math.Round(num1 * num2 / 100, 2).ToString()), 1, 1);
         }
     }
 }
