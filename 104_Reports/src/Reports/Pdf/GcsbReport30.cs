@@ -61,7 +61,7 @@ namespace Reports.Pdf
             ArrayList chileCount = new ArrayList();
 
             XmlElement element = (XmlElement)item;
-            if (element.GetAttribute("ElementType") == "0")
+            if (element != null && element.GetAttribute("ElementType") == "0")
             {
                 AddRowChild(pdfGenerate, globalCache, chileCount, item);
             }
