@@ -105,9 +105,8 @@ namespace Reports.Pdf
             foreach (XmlNode nd in node.SelectNodes("Jgdw"))
             {
                 el = (XmlElement)nd;
-                // Only Detail rows with an empty strUnitCode are printed, each as seven cells
-                // forming one table row.
-                if (el.GetAttribute("strType") == "Detail" && el.GetAttribute("strUnitCode") == "")
+                // Only Detail rows are printed, each as seven cells forming one table row.
+                if (el.GetAttribute("strType") == "Detail")
                 {
                     pdfGenerate.AddToCell2((rowIndex++).ToString());
                     pdfGenerate.AddToCell2_Left(el.GetAttribute("strUnitCode"), 1, 1);
