@@ -66,13 +66,16 @@ namespace Reports.Pdf
 			// numbering from the previous run.
 			i_xh=1;
 			
-			// If this node is missing, jyNode is null and get_clqd throws on SelectNodes.
+			// If this node is missing, jyNode is null and no body rows are written.
 			XmlNode jyNode = globalCache.doc_temp.SelectSingleNode("/tb/tb_clqd/tb_lylb_je");
 
 			//遍历查找子类里面所包含的二级子类。
 			List<object> xz_list=new List<object>();
 			XmlElement mb_lb_je_element=(XmlElement)jyNode;
-			get_clqd(pdfGenerate, globalCache, xz_list, jyNode);
+			if (jyNode != null)
+			{
+				get_clqd(pdfGenerate, globalCache, xz_list, jyNode);
+			}
 
             // The table is added only after all rows are filled, so rows written by get_clqd land
             // in OTable.
