@@ -114,18 +114,18 @@ namespace Reports.Pdf
                 XmlElement el = (XmlElement)item;
                 if (el.GetAttribute("类型") == "单位工程" || el.GetAttribute("类型") == "独立费用工程")
                 {
-                    // An empty 数量 counts as 0; any other non-numeric text makes Convert.ToDecimal
+                    // An empty 合价 counts as 0; any other non-numeric text makes Convert.ToDecimal
                     // throw and aborts the whole table.
-                    total += Convert.ToDecimal(el.GetAttribute("数量") == "" ? "0" : el.GetAttribute("数量"));
+                    total += Convert.ToDecimal(el.GetAttribute("合价") == "" ? "0" : el.GetAttribute("合价"));
                     o.AddToCell2((i++).ToString());
                     o.AddToCell2(el.GetAttribute("编号"));
                     o.AddToCell2_Left(el.GetAttribute("名称"), 1, 1);
                     o.AddToCell2(el.GetAttribute("单位"));
                     o.AddToCell2_Right(el.GetAttribute("数量"), 1, 1);
-                    o.AddToCell2_Right(PDFGenerate.ConvertJE(el.GetAttribute("合价")), 1, 1);
-                    // The 金额 column and the page total are both taken from 数量, not from 合价, so the
+                    o.AddToCell2_Right(PDFGenerate.ConvertJE(el.GetAttribute("单价")), 1, 1);
+                    // The 金额 column and the page total are both taken from 合价, so the
                     // printed sum equals the sum of this column.
-                    o.AddToCell2_Right(PDFGenerate.ConvertJE(el.GetAttribute("数量")), 1, 1);
+                    o.AddToCell2_Right(PDFGenerate.ConvertJE(el.GetAttribute("合价")), 1, 1);
                     o.AddToCell2("");
                     o.AddToCell2(el.GetAttribute("备注"));
                 }
