@@ -107,8 +107,8 @@ namespace Reports.Pdf
                         //判断是否重复产生一样的
                         if (XHalfRowsDict.ContainsKey(withblock.Element.GetAttribute("c1")))
                         {
-                            // decimal.Parse runs on gcsl1 of both elements. An empty or
-                            // non-numeric gcsl1 therefore throws FormatException, but only once a
+                            // decimal.Parse runs on gcsl1 of both elements, with empty read as 0.
+                            // A non-numeric gcsl1 therefore throws FormatException, but only once a
                             // second entry with the same c1 arrives.
                             if (XHalfRowsDict[withblock.Element.GetAttribute("c1")].Find(withblock.MatchesAmount) != null)
                                 continue;
@@ -498,11 +498,11 @@ namespace Reports.Pdf
         {
             public XmlElement Element;
             /// <summary>
-            /// Two entries are equal when their gcsl1 parse to the same decimal. Both values must
-            /// parse, or decimal.Parse throws.
+            /// Two entries are equal when their gcsl1 parse to the same decimal. An empty value
+            /// counts as 0; any other value must parse, or decimal.Parse throws.
             /// </summary>
             [MethodImpl(MethodImplOptions.NoInlining)]
-            internal bool MatchesAmount(XmlElement row) => decimal.Parse(row.GetAttribute("gcsl1")) == decimal.Parse(Element.GetAttribute("gcsl1"));
+            internal bool MatchesAmount(XmlElement row) => decimal.Parse(row.GetAttribute("gcsl1") == "" ? "0" : row.GetAttribute("gcsl1")) == decimal.Parse(Element.GetAttribute("gcsl1") == "" ? "0" : Element.GetAttribute("gcsl1"));
         }
     }
 }
