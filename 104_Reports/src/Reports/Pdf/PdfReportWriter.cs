@@ -49,14 +49,6 @@ namespace Reports.Pdf
             foreach (XmlNode ndMod in ndList)
             {
                 XmlElement xeMod = (XmlElement)ndMod;
-                // An empty attribute is read as zero so Convert.ToDecimal does not throw, but any
-                // non-numeric text still raises FormatException.
-                decimal x1 = Convert.ToDecimal(xeMod.GetAttribute("C_ZHJBFFEI") == "" ? "0" : xeMod.GetAttribute("C_ZHJBFFEI"));
-                decimal x2 = Convert.ToDecimal(xeMod.GetAttribute("C_ZHJCSFEI") == "" ? "0" : xeMod.GetAttribute("C_ZHJCSFEI"));
-                // The rate is the sum of the two charges, for example 1.5 + 2.25 = 3.75. It is
-                // formatted with ConvertFl, not ConvertJE like the amounts.
-                decimal txtF = x1 + x2;
-
                 // Each node adds exactly eleven cells in a fixed order, so a missing or extra cell
                 // would shift every later row.
                 pdfGenerate.AddToCell2(xeMod.GetAttribute("序号"));
@@ -66,10 +58,10 @@ namespace Reports.Pdf
                 pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(xeMod.GetAttribute("小计（元）")), 1, 1);
                 pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(xeMod.GetAttribute("土建工程")), 1, 1);
                 pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(xeMod.GetAttribute("给排水工程")), 1, 1);
-                pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertFl(txtF.ToString()), 1, 1);
+                pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(xeMod.GetAttribute("暖通空调工程")), 1, 1);
+                pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(xeMod.GetAttribute("工艺管道")), 1, 1);
                 pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(xeMod.GetAttribute("电气工程")), 1, 1);
                 pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(xeMod.GetAttribute("仪表工程")), 1, 1);
-                pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(xeMod.GetAttribute("C_ZHUANYEGFJ")), 1, 1);
             }
         }
     }
