@@ -268,10 +268,10 @@ namespace Reports.Pdf
                 {
                   ChildItemMatcher childMatcher = new ChildItemMatcher();
                   childMatcher.ChildElement = (XmlElement)zdidNode;
-                  XmlNode zhidNode = details[childMatcher.ChildElement.GetAttribute(StringResources.StringTable.Get(24726)).ToString()];
-                  XmlElement zhidNode_xe = (XmlElement)zhidNode;
                   if (details.ContainsKey(childMatcher.ChildElement.GetAttribute(StringResources.StringTable.Get(24726))))
                   {
+                    XmlNode zhidNode = details[childMatcher.ChildElement.GetAttribute(StringResources.StringTable.Get(24726)).ToString()];
+                    XmlElement zhidNode_xe = (XmlElement)zhidNode;
                     Entity_Zycl zy1 = listZy.Find(childMatcher.MatchesChild);
                     decimal 子单价Int = Convert.ToDecimal(zhidNode_xe.GetAttribute(StringResources.StringTable.Get(28252)) == StringResources.StringTable.Get(57) ? StringResources.StringTable.Get(386) : zhidNode_xe.GetAttribute(StringResources.StringTable.Get(28252)));
                     decimal 子f_单价Int = Convert.ToDecimal(zhidNode_xe.GetAttribute(StringResources.StringTable.Get(21462)) == StringResources.StringTable.Get(57) ? StringResources.StringTable.Get(386) : zhidNode_xe.GetAttribute(StringResources.StringTable.Get(21462)));
@@ -560,8 +560,9 @@ namespace Reports.Pdf
         decimal f_guifei = Convert.ToDecimal(xxx.GetAttribute(StringResources.StringTable.Get(23968)) == StringResources.StringTable.Get(57) ? StringResources.StringTable.Get(386) : xxx.GetAttribute(StringResources.StringTable.Get(23968)));
         // The fee amount is added to the total before the fee detail rows are gathered.
         zongHeJia += f_guifei;
-        // The list is not rebuilt here, so it still holds the entries gathered for the previous
-        // group. The merge by ItemId combines with them.
+        // A new list is used, so rows gathered for the previous group are not merged into this
+        // group.
+        listZy = new List<Entity_Zycl>();
         index = 1;
         foreach (XmlNode x2 in d.SelectNodes(StringResources.StringTable.Get(28152)))
         {
@@ -588,6 +589,8 @@ namespace Reports.Pdf
                 {
                   SubItemMatcher subMatcher = new SubItemMatcher();
                   subMatcher.SubElement = (XmlElement)zdidNode;
+                  if (!details.ContainsKey(subMatcher.SubElement.GetAttribute(StringResources.StringTable.Get(24726))))
+                    continue;
                   XmlNode zhidNode = details[subMatcher.SubElement.GetAttribute(StringResources.StringTable.Get(24726)).ToString()];
                   XmlElement zhidNode_xe = (XmlElement)zhidNode;
                   decimal ttt_f_单价Int = PDFCommon.ToDecimal(zhidNode_xe.GetAttribute(StringResources.StringTable.Get(21462)) == StringResources.StringTable.Get(57) ? StringResources.StringTable.Get(386) : zhidNode_xe.GetAttribute(StringResources.StringTable.Get(21462)), decimal.Zero);
@@ -597,7 +600,7 @@ namespace Reports.Pdf
                     Entity_Zycl zy1 = listZy.Find(subMatcher.MatchesSubItem);
                     if (zy1 != null)
                     {
-                      zy1.Quantity += PDFCommon.ToDecimal(zhidNode_xe.GetAttribute(StringResources.StringTable.Get(244)) == StringResources.StringTable.Get(57) ? StringResources.StringTable.Get(386) : subMatcher.SubElement.GetAttribute(StringResources.StringTable.Get(244)), decimal.Zero) * gs * ds / itemQuantity;
+                      zy1.Quantity += PDFCommon.ToDecimal(subMatcher.SubElement.GetAttribute(StringResources.StringTable.Get(244)) == StringResources.StringTable.Get(57) ? StringResources.StringTable.Get(386) : subMatcher.SubElement.GetAttribute(StringResources.StringTable.Get(244)), decimal.Zero) * gs * ds / itemQuantity;
                     }
                     else
                     {
@@ -607,7 +610,7 @@ namespace Reports.Pdf
                       zy1.ItemId = subMatcher.SubElement.GetAttribute(StringResources.StringTable.Get(24726));
                       zy1.Name = zhidNode_xe.GetAttribute(StringResources.StringTable.Get(1608));
                       zy1.Kind = zhidNode_xe.GetAttribute(StringResources.StringTable.Get(236));
-                      zy1.Quantity = PDFCommon.ToDecimal(zhidNode_xe.GetAttribute(StringResources.StringTable.Get(244)) == StringResources.StringTable.Get(57) ? StringResources.StringTable.Get(386) : subMatcher.SubElement.GetAttribute(StringResources.StringTable.Get(244)), decimal.Zero) * gs * ds / itemQuantity;
+                      zy1.Quantity = PDFCommon.ToDecimal(subMatcher.SubElement.GetAttribute(StringResources.StringTable.Get(244)) == StringResources.StringTable.Get(57) ? StringResources.StringTable.Get(386) : subMatcher.SubElement.GetAttribute(StringResources.StringTable.Get(244)), decimal.Zero) * gs * ds / itemQuantity;
                       listZy.Add(zy1);
                     }
                   }
