@@ -190,11 +190,10 @@ namespace Reports.Pdf
 				string text2 = "";
 				// A note containing '+' splits into two parts. text is everything before the last
 				// '}', and text2 is everything after the last '+'. For example, "a{b}+12.5" gives
-				// text "a{b" and text2 "12.5". A '+' with no '}' makes LastIndexOf return -1, and
-				// Substring then throws.
+				// text "a{b" and text2 "12.5". A '+' with no '}' leaves text empty.
 				if (!string.IsNullOrEmpty(attribute) && attribute.Split('+').Length > 1)
 				{
-					text = attribute.Substring(0, attribute.LastIndexOf("}"));
+					text = attribute.Substring(0, Math.Max(0, attribute.LastIndexOf("}")));
 					text2 = attribute.Split('+')[attribute.Split('+').Length - 1];
 				}
 				// A tail still holding '{' is not a number and is not parsed. A numeric tail
@@ -260,7 +259,7 @@ namespace Reports.Pdf
 				string text2 = "";
 				if (!string.IsNullOrEmpty(attribute) && attribute.Split('+').Length > 1)
 				{
-					text = attribute.Substring(0, attribute.LastIndexOf("}"));
+					text = attribute.Substring(0, Math.Max(0, attribute.LastIndexOf("}")));
 					text2 = attribute.Split('+')[attribute.Split('+').Length - 1];
 				}
 				if (!text2.Contains("{"))
@@ -321,7 +320,7 @@ namespace Reports.Pdf
 				string text2 = "";
 				if (!string.IsNullOrEmpty(attribute) && attribute.Split('+').Length > 1)
 				{
-					text = attribute.Substring(0, attribute.LastIndexOf("}"));
+					text = attribute.Substring(0, Math.Max(0, attribute.LastIndexOf("}")));
 					text2 = attribute.Split('+')[attribute.Split('+').Length - 1];
 				}
 				double num = Convert.ToDouble(xmlElement2.GetAttribute("送契") == "" ? "0" : xmlElement2.GetAttribute("送契"));
