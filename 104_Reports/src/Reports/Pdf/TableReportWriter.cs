@@ -57,12 +57,12 @@ XmlElement row = (XmlElement)item;
 pdfGenerate.AddToCell2(row.GetAttribute(StringTable.Get(328)));
 XmlNode listNode = globalCache.doc_temp.SelectSingleNode(StringTable.Get(13124));
 string code = row.GetAttribute(StringTable.Get(328));
-CollectExtraText(globalCache, listNode, code, row.GetAttribute(StringTable.Get(614)));
+string extraText = CollectExtraText(globalCache, listNode, code, row.GetAttribute(StringTable.Get(614)));
 // Stays empty when no element in the list matches the code, so the name cell is then blank.
 string name = "";
 FindName(globalCache, listNode, code, ref name);
 pdfGenerate.AddToCell2(name);
-pdfGenerate.AddToCell2_Left(row.GetAttribute(StringTable.Get(614)), 1, 1);
+pdfGenerate.AddToCell2_Left(extraText, 1, 1);
 pdfGenerate.AddToCell2(row.GetAttribute(StringTable.Get(360)));
 pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(row.GetAttribute(StringTable.Get(372))), 1, 1);
 pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(row.GetAttribute(StringTable.Get(2348))), 1, 1);
