@@ -23,8 +23,8 @@ namespace Reports.Pdf
             // a font change here also changes how the header looks.
             pdfGenerate.SetFont(iTextSharp.text.BaseColor.BLACK, 9f, 1);
             float[] widths = { 2f, 3f, 3f, 3f, 3f, 3f, 3f, 3f, 3f, 3f, 3f, 3f, 3f, 3f, 3f };
-            // The column count must equal the cells in one row. The header gives 3 + 4 + 7 + 1 =
-            // 15, and each data row adds 15 single-span cells.
+            // The column count must equal the cells in one row. The header gives 3 + 1 + 4 + 6 +
+            // 1 = 15, and each data row adds 15 single-span cells.
             PdfPTable table = pdfGenerate.CreatePDFTable(15, widths);
             // iTextSharp repeats the first row on every page the table runs onto. A heading row
             // added before the header would be repeated instead.
@@ -32,6 +32,7 @@ namespace Reports.Pdf
             pdfGenerate.AddToCell2("序号");
             pdfGenerate.AddToCell2("工料机名称");
             pdfGenerate.AddToCell2("规格型号");
+            pdfGenerate.AddToCell2("定额价");
 
             // This nested table fills four columns under one heading. Its widths are relative, so
             // only their ratio matters.
@@ -47,21 +48,20 @@ namespace Reports.Pdf
             pdfGenerate.AddToCell2(table1, 1, 4);
 
 
-            // These seven sub-columns line up with the seven values after the four brand prices in
+            // These six sub-columns line up with the six values after the four brand prices in
             // each data row.
-            widths = new float[] { 3f, 3f, 3f, 3f, 3f, 3f, 3f };
+            widths = new float[] { 3f, 3f, 3f, 3f, 3f, 3f };
             PdfPTable table2 = pdfGenerate.CreatePDFTable(widths);
-            table2.AddCell(pdfGenerate.CreateCell2("各品牌设备价格", 1, 7));
-            table2.AddCell(pdfGenerate.CreateCell2("品牌1"));
-            table2.AddCell(pdfGenerate.CreateCell2("品牌1"));
-            table2.AddCell(pdfGenerate.CreateCell2("品牌2"));
-            table2.AddCell(pdfGenerate.CreateCell2("品牌2"));
-            table2.AddCell(pdfGenerate.CreateCell2("品牌3"));
-            table2.AddCell(pdfGenerate.CreateCell2("品牌3"));
-            table2.AddCell(pdfGenerate.CreateCell2("品牌4"));
-            // The span of 7 must match this nested table's column count, or the 15-column total no
+            table2.AddCell(pdfGenerate.CreateCell2("各品牌设备价格", 1, 6));
+            table2.AddCell(pdfGenerate.CreateCell2("最低单价1"));
+            table2.AddCell(pdfGenerate.CreateCell2("品牌1单价"));
+            table2.AddCell(pdfGenerate.CreateCell2("品牌2单价"));
+            table2.AddCell(pdfGenerate.CreateCell2("品牌3单价"));
+            table2.AddCell(pdfGenerate.CreateCell2("品牌4单价"));
+            table2.AddCell(pdfGenerate.CreateCell2("最低单价2"));
+            // The span of 6 must match this nested table's column count, or the 15-column total no
             // longer holds.
-            pdfGenerate.AddToCell2(table2, 1, 7);
+            pdfGenerate.AddToCell2(table2, 1, 6);
 
             pdfGenerate.AddToCell2("附注");
 
