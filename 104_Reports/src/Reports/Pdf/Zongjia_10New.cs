@@ -107,7 +107,7 @@ namespace Reports.Pdf
 				Zongjia_10New.writeMultirow(directContent, text7, 30, 180f, (float)pdfGenerate.GetPageSize().Height - 320f, 10);
 			}
 			directContent.SetFontAndSize(pdfGenerate.SetBaseFont(), 16f);
-			text7 = text2;
+			text7 = text;
 			directContent.ShowTextAligned(0, "（小写：", 50f, (float)pdfGenerate.GetPageSize().Height - 440f, 0f);
 			directContent.ShowTextAligned(0, "元）的投标总报价，并按合同约定实施、完成整个工程并保修。若我方中标，我方将按照贵方发来的中标通知书指定的日期与贵方签订合同。", 500f, (float)pdfGenerate.GetPageSize().Height - 440f, 0f);
 			if (text7.Length <= 175)
