@@ -493,7 +493,6 @@ namespace Reports.Pdf
 
                 }
             }
-            pdfGenerate.AddInSection(table_tcsqd_n, chapter1);
         }
         #endregion
     }
