@@ -32,7 +32,7 @@ namespace Reports.Pdf
 
             float hang = 760;//页面高度840 - 80
             cb.SetFontAndSize(pdfGenerate.SetBaseFont(), 15);
-            string tbrsex = xe.GetAttribute("项目（子项目）名称");
+            string tbrsex = xe != null ? xe.GetAttribute("项目（子项目）名称") : "";
             int number = 35;//每行的字符个数
             // Number of 35-character lines needed for the name, rounding up; for a 70-character
             // name this is 2, for 71 it is 3. An empty name gives 0, so the loop draws nothing.
