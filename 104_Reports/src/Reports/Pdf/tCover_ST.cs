@@ -79,8 +79,10 @@ namespace Reports.Pdf {
       y = y - 32;
       lineheight = 14;
       cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "投标价：", pdfGenerate.GetPageSize().Left + 35, y, 0);
-      // Throws if the attribute is empty or not a number, and this stops the whole cover page.
-      content = PDFCommon.MoneyChange(Convert.ToDecimal(TBJE));
+      // An empty or non-numeric attribute leaves this field blank instead of stopping the cover
+      // page.
+      decimal tbjeValue;
+      content = decimal.TryParse(TBJE, out tbjeValue) ? PDFCommon.MoneyChange(tbjeValue) : "";
       writeMultirow(cb, content, 26, 155, y, lineheight);
 
       cb.SetFontAndSize(pdfGenerate.SetBaseFont(), 15);
