@@ -148,7 +148,7 @@ namespace PdfReports
             //在下一行写入工程名称
             x = x - 105;
             s = globalCache.strXMMC;
-            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "招&nbsp;标&nbsp;项&nbsp;目：", 35, x, -0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "招 标 项 目：", 35, x, -0);
             linenumber = 28;
             if (s.Length > 150)
             {
@@ -165,13 +165,13 @@ namespace PdfReports
 
             //生成日期
             x = x - 30;
-            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "编&nbsp;制&nbsp;时&nbsp;间：", pdfGenerate.GetPageSize().Left + 35, x, -0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "编 制 时 间：", pdfGenerate.GetPageSize().Left + 35, x, -0);
             cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, strTBJG, pdfGenerate.GetPageSize().Left + 225, x + 2, -0);
             cb.SetFontAndSize(pdfGenerate.SetBaseFont(), 15);
 
             //开标时间。
             x = x - 30;
-            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "开&nbsp;标&nbsp;时&nbsp;间：", pdfGenerate.GetPageSize().Left + 35, x, -0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "开 标 时 间：", pdfGenerate.GetPageSize().Left + 35, x, -0);
 
             // strTBJG must hold a number. An empty or non-numeric value makes Convert.ToDecimal
             // throw.
@@ -220,7 +220,7 @@ namespace PdfReports
 
             //联系电话
             x = x - 105;
-            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "投&nbsp;标&nbsp;人：", 35, x, -0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "投 标 人：", 35, x, -0);
             s = strZJLX;
             linenumber = 28;
             if (s.Length > 150)
