@@ -209,11 +209,8 @@ namespace PdfReports2
             XmlNode node = cache.doc_temp.SelectSingleNode(Text(305704));
             if (node == null) return;
             string fieldList = Text(305778);
-            // The label 124448 is written twice in a row before the first value row, so this row
-            // holds one more cell than its neighbours.
             pdf.AddToCell2(Text(124448), 1, 2);
             string[] fields = fieldList.Split(',');
-            pdf.AddToCell2(Text(124448), 1, 2);
             AddValueRow(pdf, node, fields, 127902, true, SingleSpan);
             pdf.AddToCell2(Text(143252), 1, 2);
             AddValueRow(pdf, node, fields, 143252, true, SingleSpan);
