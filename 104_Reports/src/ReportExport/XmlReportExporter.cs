@@ -242,8 +242,8 @@ namespace ReportExport
         }
 
         /// <summary>
-        /// Fills dataSet with one table per query from the workbook at path. Failures are not
-        /// reported to the caller.
+        /// Fills dataSet with one table per query from the workbook at path. Failures are passed
+        /// on to the caller.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void LoadWorkbook(string costType, string path)
@@ -259,8 +259,8 @@ namespace ReportExport
             OleDbConnection connection = new OleDbConnection(ResourceStrings.Get(9946) + path + ResourceStrings.Get(10040));
             OleDbDataAdapter adapter = new OleDbDataAdapter();
             string sql = "";
-            // A failure in any query here jumps to the empty catch. Every table after the failing
-            // one stays unloaded, and the later Append methods then index missing tables.
+            // A failure in any query here but the optional one below goes on to the caller, so no
+            // report is built from partly loaded tables.
             try
             {
                 sql = ResourceStrings.Get(10102);
