@@ -58,10 +58,10 @@ namespace PdfReports3
 			// total forward.
 			FiveColumnSummaryWriter.summaryTotal = 0m;
 			WriteChildRows(pdfGenerate, globalCache, xmlNode);
-			// Spans two columns so the total row still fills exactly five cells.
-			pdfGenerate.AddToCell2("合计", 1, 2);
+			// Spans three columns so the total lands under the amount header and the total row
+			// still fills exactly five cells.
+			pdfGenerate.AddToCell2("合计", 1, 3);
 			pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(Math.Round(FiveColumnSummaryWriter.summaryTotal, 2, MidpointRounding.AwayFromZero).ToString()), 1, 1);
-			pdfGenerate.AddToCell2("");
 			pdfGenerate.AddToCell2("");
 			pdfGenerate.AddInSection(pdfPTable, section);
 			pdfGenerate.NewSectionPage(section);
@@ -75,8 +75,8 @@ namespace PdfReports3
 				XmlElement xmlElement = (XmlElement)xmlNode;
 				pdfGenerate.AddToCell2(xmlElement.GetAttribute("ItemOrder"));
 				pdfGenerate.AddToCell2_Left(xmlElement.GetAttribute("ItemName"), 1, 1);
+				pdfGenerate.AddToCell2(xmlElement.GetAttribute("ItemUnit"));
 				pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(xmlElement.GetAttribute("BUDGET")), 1, 1);
-				pdfGenerate.AddToCell2("");
 				pdfGenerate.AddToCell2_Left(xmlElement.GetAttribute("Note"), 1, 1);
 				// Only items whose ItemUnit is exactly "0" count toward the total; other rows
 				// still print. An empty BUDGET counts as zero, while a non-numeric one throws.
