@@ -369,7 +369,7 @@ namespace PdfReports3
                 i = 0;
                 for (; i < strMoney.Length - 3; i++)
                 {
-                    tempTxet = tempTxet + strMoney.Substring(i, 1) + strC.Substring(strMoney.Length - 4 - i, 1);
+                    tempTxet = tempTxet + strMoney.Substring(i, 1) + strC.Substring(strC.Length - 3 - (strMoney.Length - 4 - i), 1);
                 }
                 // An amount with no fraction ends in 整. Otherwise the tenths digit is followed by
                 // 角 and the hundredths digit by 分.
