@@ -113,8 +113,8 @@ namespace PdfReports4
             pdfGenerate.AddToCell2("");
             pdfGenerate.AddToCell2("");
             pdfGenerate.AddToCell2("合计");
-            // The literal text is passed to ConvertJE instead of a computed amount.
-            pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE("总计").ToString(), 1, 1); 
+            // ConvertJE receives the accumulated total here.
+            pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(hjMoney.ToString()).ToString(), 1, 1); 
            
             pdfGenerate.AddToCell2("");
             pdfGenerate.AddToCell2("");
