@@ -135,7 +135,7 @@ namespace PdfWriterDialog2.QingBiao
                     }
                     if (strErrorType.EndsWith("子项核心字段不一致,"))
                     {
-                        strErrorType = strErrorType.Substring(0, strErrorType.Length-3);
+                        strErrorType = strErrorType.Substring(0, strErrorType.Length-1);
                     }
 
                     // The prefix is added only when a mismatch was found; an empty strErrorType
