@@ -76,10 +76,9 @@ namespace PdfReports3
 
                 // The code and the name share one cell, separated by two spaces.
                 pdfGenerate.AddToCell2(xe.GetAttribute("no") + "  " + xe.GetAttribute("name"), 0, PDFGenerate.FONTSIZE, 1, 1);
-                pdfGenerate.AddToCell2(xe.GetAttribute("col3"));
-                // The column order follows the attributes: col3, je, col5 and so on. This does not
-                // line up with the header titles.
+                // The amount (je) goes under the 金额 header, followed by col3, col5 and so on.
                 pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(xe.GetAttribute("je")), 1, 1);
+                pdfGenerate.AddToCell2(xe.GetAttribute("col3"));
                 pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(xe.GetAttribute("col5")), 1, 1);
                 pdfGenerate.AddToCell2_Left(xe.GetAttribute("col6"), 1, 1);
                 pdfGenerate.AddToCell2_Left(xe.GetAttribute("col7"), 1, 1);
