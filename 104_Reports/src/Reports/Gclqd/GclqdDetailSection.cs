@@ -121,9 +121,10 @@ namespace Reports.Gclqd
                     if (eleD1.GetAttribute("数据类型_分部工程") == "3")
                     {
                         // Builds the prefix from ancestor names. Suppose the grandparent is "A",
-                        // the parent is "(分部)B" and the leaf is "C". The parent starts with
-                        // "(分部)", so strFb becomes "A" and the cell reads "AC". If the leaf name
-                        // also starts with "(分部)", the parent name is appended as well.
+                        // the parent is "(分部)B" and the leaf is "(分部)C". The leaf starts with
+                        // "(分部)", so the parent name is prepended; the parent also starts with
+                        // it, so "A" comes before that and the cell reads "A(分部)B(分部)C". A leaf
+                        // "C" reads "C".
                         string strFb = "";
 
                         if (xNode.ParentNode != null)
@@ -134,7 +135,7 @@ namespace Reports.Gclqd
                             if (xNode.ParentNode.ParentNode != null)
                             {
                                 XmlElement eleParPar = (XmlElement)xNode.ParentNode.ParentNode;
-                                if (elePar.GetAttribute("施测部位名称2_3_3").StartsWith("(分部)"))
+                                if (eleD1.GetAttribute("施测部位名称2_3_3").StartsWith("(分部)") && elePar.GetAttribute("施测部位名称2_3_3").StartsWith("(分部)"))
                                     strFb = eleParPar.GetAttribute("施测部位名称2_3_3");
                             }
                             if (eleD1.GetAttribute("施测部位名称2_3_3").StartsWith("(分部)"))
