@@ -16,8 +16,8 @@ namespace Reports
     {
         /// <summary>
         /// Row counter and fee totals are static, so they carry over between calls and are shared
-        /// by every caller; WriteDwhz resets the counter before walking and the totals after the
-        /// grand-total row.
+        /// by every caller; WriteDwhz resets the counter and the totals before walking, and the
+        /// totals again after the grand-total row.
         /// </summary>
         private static int rowNumber = 1;
         private static decimal totalA = 0M;
@@ -86,6 +86,7 @@ namespace Reports
             // Must run before the walk, because rows of a previous report would otherwise keep
             // numbering on.
             rowNumber = 1;
+            totalA = 0M; totalB = 0M; totalC = 0M;
             XmlNode xmlNode_根节点 = globalCache.ReadNode(StringTable.GetString(12800));
             //按工程性质分组统计造价
             System.Collections.ArrayList aryGCXZ_总计 = new System.Collections.ArrayList();
@@ -110,8 +111,8 @@ namespace Reports
             pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(Math.Round(totalB, 2, MidpointRounding.AwayFromZero).ToString()), 1, 1);
             pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(Math.Round(totalC, 2, MidpointRounding.AwayFromZero).ToString()), 1, 1);
 
-            // Reset after output so the next call starts from zero; if an exception is thrown
-            // earlier, the totals stay dirty until the next successful run.
+            // Reset after output as well; the reset before the walk keeps a failed run's totals
+            // out of the next call.
             totalA = 0M; totalB = 0M; totalC = 0M;
 
             pdfGenerate.AddInChapter(table, chapter);
