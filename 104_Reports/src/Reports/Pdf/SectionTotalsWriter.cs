@@ -45,7 +45,7 @@ namespace Reports.Pdf
                                 pdfGenerate.AddToCell2(doc_List.GetAttribute("Index"));
                                 pdfGenerate.AddToCell2_Left(doc_List.GetAttribute("Code"), 1, 1);
                                 pdfGenerate.AddToCell2(doc_List.GetAttribute("Name"));
-                                pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(doc_List.GetAttribute("Unit")), 1, 1);
+                                pdfGenerate.AddToCell2_Right(doc_List.GetAttribute("Unit"), 1, 1);
                                 pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(doc_List.GetAttribute("Count")), 1, 1);
                                 // An empty Total counts as zero; any other non-numeric text makes
                                 // Decimal.Parse throw and stops the whole section.
