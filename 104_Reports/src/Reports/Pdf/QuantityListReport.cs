@@ -160,7 +160,7 @@ namespace Reports.Pdf
                                         // Gczlb entry (ele). The code, name and unit come from the
                                         // matching catalogue element (ele1).
                                         pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(ele.GetAttribute("ConstrSchQuantity")), 1, 1);			//设计数量
-                                        pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(ele1.GetAttribute("Unit")), 1, 1);						//单位
+                                        pdfGenerate.AddToCell2_Right(ele1.GetAttribute("Unit"), 1, 1);						//单位
                                         pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(ele.GetAttribute("BidPrice")), 1, 1);			//单价
                                         pdfGenerate.AddToCell2("");
                                         pdfGenerate.AddToCell2("");
