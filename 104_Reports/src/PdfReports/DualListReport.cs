@@ -86,7 +86,7 @@ namespace PdfReports
 				pdfGenerate.AddToCell2_Left(xmlElement3.GetAttribute("gclmc"), 1, 1);
 				pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(xmlElement3.GetAttribute("hsfwbl")), 1, 1);
 				pdfGenerate.AddToCell2_Left(xmlElement3.GetAttribute("bfsm"), 1, 1);
-				pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(xmlElement3.GetAttribute("dw")), 1, 1);
+				pdfGenerate.AddToCell2_Right(xmlElement3.GetAttribute("dw"), 1, 1);
 				pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(xmlElement3.GetAttribute("SX_sjze")), 1, 1);
 			}
 			pdfGenerate.AddToCell2("二、");
@@ -103,7 +103,7 @@ namespace PdfReports
 				pdfGenerate.AddToCell2_Left(xmlElement4.GetAttribute("gclmc"), 1, 1);
 				pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(xmlElement4.GetAttribute("hsfwbl")), 1, 1);
 				pdfGenerate.AddToCell2_Left(xmlElement4.GetAttribute("bfsm"), 1, 1);
-				pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(xmlElement4.GetAttribute("dw")), 1, 1);
+				pdfGenerate.AddToCell2_Right(xmlElement4.GetAttribute("dw"), 1, 1);
 				pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(xmlElement4.GetAttribute("SX_sjze")), 1, 1);
 			}
 			pdfGenerate.AddToCell2("");
