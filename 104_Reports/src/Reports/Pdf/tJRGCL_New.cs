@@ -61,7 +61,7 @@ namespace Reports.Pdf
 
                 if (xeNode.GetAttribute("NODETYPE") == "CATEGORY")
                 {
-                    foreach (XmlElement node in xmlNode.SelectNodes("./CHILDREN[@NODETYPE=\"SUB_CATEGORY\"]"))
+                    foreach (XmlElement node in xmlNode.SelectNodes("./CHILDREN"))
                     {
                         if (node.GetAttribute("NODETYPE") == "SUBTOTAL1")
                         {
