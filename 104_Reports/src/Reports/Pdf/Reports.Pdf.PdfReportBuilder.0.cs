@@ -95,9 +95,8 @@ namespace Reports.Pdf
                         // count as equal.
                         if (groups.ContainsKey(matcher.SourceElement.GetAttribute("BianZhiRQ")))
                         {
-                            // MatchesAmount parses both ShuLiang values with decimal.Parse, so an
-                            // empty or non-numeric value throws here instead of being treated as
-                            // zero.
+                            // MatchesAmount parses both ShuLiang values with decimal.Parse, an
+                            // empty value read as zero, so a non-numeric value throws here.
                             if (groups[matcher.SourceElement.GetAttribute("BianZhiRQ")].Find(
                                 new Predicate<XmlElement>(matcher.MatchesAmount)) != null)
                             {
@@ -506,12 +505,12 @@ namespace Reports.Pdf
             public XmlElement SourceElement;
 
             /// <summary>
-            /// True when the candidate and the source have numerically equal ShuLiang values. It
-            /// throws if either value does not parse as a decimal.
+            /// True when the candidate and the source have numerically equal ShuLiang values, an
+            /// empty value counting as 0. It throws if any other value does not parse as a decimal.
             /// </summary>
             [MethodImpl(MethodImplOptions.NoInlining)]
             internal bool MatchesAmount(XmlElement TreeNob) =>
-                (decimal.Parse(TreeNob.GetAttribute("ShuLiang")) == decimal.Parse(this.SourceElement.GetAttribute("ShuLiang")));
+                (decimal.Parse(TreeNob.GetAttribute("ShuLiang") == "" ? "0" : TreeNob.GetAttribute("ShuLiang")) == decimal.Parse(this.SourceElement.GetAttribute("ShuLiang") == "" ? "0" : this.SourceElement.GetAttribute("ShuLiang")));
         }
     }
 }
