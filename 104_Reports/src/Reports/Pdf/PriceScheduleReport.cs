@@ -62,7 +62,7 @@ namespace Reports.Pdf
       twidths = new float[] { 2f, 4f, 2f, 2f, 2f, 2f, 1f };
       PdfPTable subSub = pdf.CreatePDFTable(twidths);
       subSub.AddCell(pdf.CreateCell2(StringResources.StringTable.Get(28108)));
-      subSub.AddCell(pdf.CreateCell2(xxx.GetAttribute(StringResources.StringTable.Get(4682)), 1, 7));
+      subSub.AddCell(pdf.CreateCell2(xxx.GetAttribute(StringResources.StringTable.Get(4682)), 1, 6));
       // The font set here stays in effect for the heading cells that follow. WriteItems sets the
       // font back to 9 point before it adds body rows.
       pdf.SetFont(StringResources.StringTable.Get(0), 10.0f, iTextSharp.text.Font.BOLD);
