@@ -94,7 +94,7 @@ namespace Reports.Pdf
                 pdfGenerate.AddToCell2_Left(oChildItemEle.GetAttribute("项目编码"), 1, 1);
 
                 pdfGenerate.AddToCell2(oChildItemEle.GetAttribute("项目名称"));
-                pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(oChildItemEle.GetAttribute("计量单位")), 1, 1);
+                pdfGenerate.AddToCell2_Right(oChildItemEle.GetAttribute("计量单位"), 1, 1);
                 pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(oChildItemEle.GetAttribute("工程量")), 1, 1);
                 pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(oChildItemEle.GetAttribute("单价/元")), 1, 1);
 
