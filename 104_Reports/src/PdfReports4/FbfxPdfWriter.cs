@@ -38,8 +38,8 @@ public class FbfxPdfWriter { private static int rowNumber=1;
             o.AddToCell2(StringResources.StringLookup.FgcKMb7oDK(4416));
             o.AddToCell2(StringResources.StringLookup.FgcKMb7oDK(88));
             float[] l = new float[] { 2, 2, 2 };
-            // The nested table is created after the outer one, so the outer table must be handed
-            // back before further cells go to it.
+            // A table made from widths alone does not become the current table, so the cells that
+            // follow still go to the outer table.
             PdfPTable y = o.CreatePDFTable(l);
             y.AddCell(o.CreateCell2(StringResources.StringLookup.FgcKMb7oDK(7092), 1, 3));
             y.AddCell(o.CreateCell2(StringResources.StringLookup.FgcKMb7oDK(7110), 2, 1));
