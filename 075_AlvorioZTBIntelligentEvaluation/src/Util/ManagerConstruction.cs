@@ -71,31 +71,23 @@ namespace Alvorio.ZTBIntelligentEvaluation.Util
             // those must be set before this is called.
             string filepath = ZTBIntelligentEvaluationGlobalCache.Instance.AppStartupPath + "\\Temp\\QB\\EMisTempFile\\" + ZTBIntelligentEvaluationGlobalCache.Instance.UserGuid + "\\" + ZTBIntelligentEvaluationGlobalCache.Instance.BiaoDuanGuid + "\\TB\\TB.xml";
             XmlDocument xmlDoc = new XmlDocument();
-            try
+            xmlDoc.Load(filepath);
+            XmlNode xnXiangmu = xmlDoc.GetElementsByTagName("XiangMuInfo")[0];
+            string CompanyName = xnXiangmu.Attributes["TBDW"].Value;//当前投标单位表单中输入的公司名
+            XmlNodeList xmlnlist = xmlDoc.GetElementsByTagName("TBInfo");
+            string PMName = "";
+            foreach (XmlNode xn in xmlnlist)
             {
-                xmlDoc.Load(filepath);
-                XmlNode xnXiangmu = xmlDoc.GetElementsByTagName("XiangMuInfo")[0];
-                string CompanyName = xnXiangmu.Attributes["TBDW"].Value;//当前投标单位表单中输入的公司名
-                XmlNodeList xmlnlist = xmlDoc.GetElementsByTagName("TBInfo");
-                string PMName = "";
-                foreach (XmlNode xn in xmlnlist)
+                // If several TBInfo nodes have KeyType "Xmjl", the last one wins.
+                if (xn.Attributes["KeyType"].Value == "Xmjl")
                 {
-                    // If several TBInfo nodes have KeyType "Xmjl", the last one wins.
-                    if (xn.Attributes["KeyType"].Value == "Xmjl")
-                    {
-                        PMName = xn.Attributes["Value"].Value;//项目经理姓名
-                    }
-                }
-                // Without a manager name no request is made and the list stays empty.
-                if (PMName != "")
-                {
-                    pmps = GetPMProjectsInfo(CompanyName, PMName);
+                    PMName = xn.Attributes["Value"].Value;//项目经理姓名
                 }
             }
-            catch
+            // Without a manager name no request is made and the list stays empty.
+            if (PMName != "")
             {
-                throw;
-
+                pmps = GetPMProjectsInfo(CompanyName, PMName);
             }
             //添加序号
             for (int i = 0; i < pmps.Count; i++)
