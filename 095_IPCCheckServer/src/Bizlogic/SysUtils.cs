@@ -346,9 +346,10 @@ public static bool IsOfficePatch()
                 // The default value of the App Paths key holds the full path of IWebOAPatch.exe.
                 if (String.IsNullOrEmpty(zip.GetValue("").ToString()))
                     return false;
-                if (String.IsNullOrEmpty(SysUtils.GetFileVersion(zip.GetValue("").ToString())))
+                string patchVersion = SysUtils.GetFileVersion(zip.GetValue("").ToString());
+                if (String.IsNullOrEmpty(patchVersion))
                     return false;
-                if (new Version(SysUtils.GetFileVersion(zip.GetValue("").ToString())) < new Version("1.0.0.5"))
+                if (new Version(patchVersion) < new Version("1.0.0.5"))
                     return false;
                 return true;
             }
