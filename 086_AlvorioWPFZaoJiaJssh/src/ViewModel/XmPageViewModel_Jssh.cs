@@ -157,6 +157,7 @@ namespace Alvorio.WPF.ZaoJia.Jssh.ViewModel
                 // whose category text equals that guid.
                 var items =FindTable.FindAll<ZaoJia_GC_Zalremex>(o => o.TclbName_VarDesc == tree_SelInfo_CurSel.guid).ToList();
                 items.ForEach(o => {
+                    string jztcValue = System.Convert.ToString(o.JztcValue1);
                     objectList.Add(new StrcutRcjHz()
                     {
                         strJssh = o.guid.ToString(),
@@ -164,7 +165,7 @@ namespace Alvorio.WPF.ZaoJia.Jssh.ViewModel
                         strJslx = o.ZalremexName_VarDesc,
                         strTclb = o.TclbName_VarDesc,
                         lValue=o.hzValue.ToString(),
-                        tcl=System.Convert.ToDecimal( string.IsNullOrEmpty(System.Convert.ToString(o.JztcValue1))?"0":System.Convert.ToString(o.JztcValue1)),
+                        tcl=System.Convert.ToDecimal( string.IsNullOrEmpty(jztcValue)?"0":jztcValue),
                         JzmjValue =Convert.ToDouble(o.JzmjFullValue == null ? 0 : o.JzmjFullValue)
                });
                 });
