@@ -670,8 +670,9 @@ namespace TorveRex.Pro.ProForm
                 delRow.Cells[5].CellControl.Controls[1].Text = "分割中...";
                 delRow.Cells[5].CellControl.Controls[1].ForeColor = Color.FromArgb(140, 140, 140);
                 data.NowState = "分割中...";
-                string fileCopyPathHZ = copypath + i + @"\" + data.FileName;
-                DirectoryOpi.Exists(copypath + i + @"\", true);
+                string rowCopyPath = copypath + i + @"\";
+                DirectoryOpi.Exists(rowCopyPath, true);
+                string fileCopyPathHZ = rowCopyPath + data.FileName;
                 // There is one subfolder per source, named after the file without its extension.
                 // It is created before splitting so the splitter can write into it.
                 string specialFilePath = outpath + @"\" + Path.GetFileNameWithoutExtension(data.FilePath) + @"\";
