@@ -84,17 +84,19 @@ namespace App.Reporting
                 if (rowDWGC != rowParent)
                 {
                     rowDWGC = rowParent;
+                    // Any change of group, to the next group or to rows outside any group, first
+                    // closes the open group. The flag is false while no group is open, so no
+                    // subtotal comes before the first group.
+                    if (blnHBDWGC)
+                    {
+                        // The label spans five columns and the subtotal cell fills the sixth,
+                        // keeping the row six cells wide.
+                        pdfGenerate.AddToCell2(strDWGC_name + "小计", 1, 5);
+                        pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(Math.Round(subtotal, 2, MidpointRounding.AwayFromZero).ToString()), 1, 1);
+                        blnHBDWGC = false;
+                    }
                     if (rowDWGC != null)
                     {
-                        // Closes the previous group before opening the next one. The flag is false
-                        // while no group is open, so no subtotal comes before the first group.
-                        if (blnHBDWGC)
-                        {
-                            // The label spans five columns and the subtotal cell fills the sixth,
-                            // keeping the row six cells wide.
-                            pdfGenerate.AddToCell2(strDWGC_name + "小计", 1, 5);
-                            pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(Math.Round(subtotal, 2, MidpointRounding.AwayFromZero).ToString()), 1, 1);
-                        }
                         pdfGenerate.AddToCell2(rowDWGC.Attributes["值1"].Value); //序号
                         pdfGenerate.AddToCell2_Left(rowDWGC.Attributes["值2"].Value, 1, 1); //单位工程名称
                         pdfGenerate.AddToCell2("");//投标金额
@@ -103,13 +105,6 @@ namespace App.Reporting
                         pdfGenerate.AddToCell2("");//评标下浮率%%
                         strDWGC_name = rowDWGC.Attributes["值2"].Value;
                         blnHBDWGC = true;
-                    }
-                    else if (blnHBDWGC)
-                    {
-                        // Rows outside any group close the open group with its subtotal first.
-                        pdfGenerate.AddToCell2(strDWGC_name + "小计", 1, 5);
-                        pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(Math.Round(subtotal, 2, MidpointRounding.AwayFromZero).ToString()), 1, 1);
-                        blnHBDWGC = false;
                     }
                     subtotal = 0;
                 }
