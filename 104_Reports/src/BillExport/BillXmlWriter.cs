@@ -25,6 +25,15 @@ namespace BillExport
         /// fallbacks elsewhere use the literal "1" or 0 instead.
         /// </summary>
         private static string nullNum = "0";
+        /// <summary>
+        /// Formats to four decimals and trims trailing zeros, then a separator left at the end.
+        /// For example, 2.5 gives "2.5000" then "2.5", and 3 gives "3". The separator follows the
+        /// current culture.
+        /// </summary>
+        private static string FourPlaces(double number)
+        {
+            return number.ToString("0.0000").TrimEnd('0').TrimEnd(System.Globalization.NumberFormatInfo.CurrentInfo.NumberDecimalSeparator.ToCharArray());
+        }
         ElvaLio.TELLANOCreate mainDlg;
 
 
@@ -959,14 +968,11 @@ namespace BillExport
                 double number = 0d;
                 if (!string.IsNullOrEmpty(dr[i]["quantity"].ToString()))
                     number = Convert.ToDouble(dr[i]["quantity"]);
-                // Formats to four decimals and trims trailing zeros, then a separator left at the
-                // end. For example, 2.5 gives "2.5000" then "2.5", and 3 gives "3". The separator
-                // follows the current culture.
-                xe_segment.SetAttribute("quantity", number.ToString("0.0000").TrimEnd('0').TrimEnd(System.Globalization.NumberFormatInfo.CurrentInfo.NumberDecimalSeparator.ToCharArray()));
+                xe_segment.SetAttribute("quantity", FourPlaces(number));
                 number = 0d;
                 if (!string.IsNullOrEmpty(dr[i]["price"].ToString()))
                     number = Convert.ToDouble(dr[i]["price"]);
-                xe_segment.SetAttribute("price", number.ToString("0.0000").TrimEnd('0').TrimEnd(System.Globalization.NumberFormatInfo.CurrentInfo.NumberDecimalSeparator.ToCharArray()));
+                xe_segment.SetAttribute("price", FourPlaces(number));
                 number = 0d;
                 if (!string.IsNullOrEmpty(dr[i]["total"].ToString()))
                     number = Convert.ToDouble(dr[i]["total"]);
@@ -977,7 +983,7 @@ namespace BillExport
                     number = 0d;
                     if (!string.IsNullOrEmpty(dr[i][name[j]].ToString()))
                         number = Convert.ToDouble(dr[i][name[j]]);
-                    xe_segment.SetAttribute(name[j], number.ToString("0.0000").TrimEnd('0').TrimEnd(System.Globalization.NumberFormatInfo.CurrentInfo.NumberDecimalSeparator.ToCharArray()));
+                    xe_segment.SetAttribute(name[j], FourPlaces(number));
                 }
                 // profit_fee and risk_fee are copied as stored text, falling back to "1", while
                 // the other fee columns are parsed and default to 0.
@@ -1011,11 +1017,11 @@ namespace BillExport
                 double number = 0d;
                 if (!string.IsNullOrEmpty(dr[i]["Consumption"].ToString()))
                     number = Convert.ToDouble(dr[i]["Consumption"]);
-                xe_plan.SetAttribute("consumption", number.ToString("0.0000").TrimEnd('0').TrimEnd(System.Globalization.NumberFormatInfo.CurrentInfo.NumberDecimalSeparator.ToCharArray()));
+                xe_plan.SetAttribute("consumption", FourPlaces(number));
                 number = 0d;
                 if (!string.IsNullOrEmpty(dr[i]["MarketPrice"].ToString()))
                     number = Convert.ToDouble(dr[i]["MarketPrice"]);
-                xe_plan.SetAttribute("market_price", number.ToString("0.0000").TrimEnd('0').TrimEnd(System.Globalization.NumberFormatInfo.CurrentInfo.NumberDecimalSeparator.ToCharArray()));
+                xe_plan.SetAttribute("market_price", FourPlaces(number));
                 for (int j = 0; j < flags.Length; j++)
                 {
                     string value = "1";
@@ -1044,7 +1050,7 @@ namespace BillExport
                 double number = 0d;
                 if (!string.IsNullOrEmpty(dr[i]["quantity"].ToString()))
                     number = Convert.ToDouble(dr[i]["quantity"]);
-                xe_bidment.SetAttribute("quantity", number.ToString("0.0000").TrimEnd('0').TrimEnd(System.Globalization.NumberFormatInfo.CurrentInfo.NumberDecimalSeparator.ToCharArray()));
+                xe_bidment.SetAttribute("quantity", FourPlaces(number));
                 number = 0d;
                 if (!string.IsNullOrEmpty(dr[i]["price"].ToString()))
                     number = Convert.ToDouble(dr[i]["price"]);
@@ -1054,11 +1060,11 @@ namespace BillExport
                 number = 0d;
                 if (!string.IsNullOrEmpty(dr[i]["total"].ToString()))
                     number = Convert.ToDouble(dr[i]["total"]);
-                xe_bidment.SetAttribute("total", number.ToString("0.0000").TrimEnd('0').TrimEnd(System.Globalization.NumberFormatInfo.CurrentInfo.NumberDecimalSeparator.ToCharArray()));
+                xe_bidment.SetAttribute("total", FourPlaces(number));
                 number = 0d;
                 if (!string.IsNullOrEmpty(dr[i]["labor_fee"].ToString()))
                     number = Convert.ToDouble(dr[i]["labor_fee"]);
-                xe_bidment.SetAttribute("labor_fee", number.ToString("0.0000").TrimEnd('0').TrimEnd(System.Globalization.NumberFormatInfo.CurrentInfo.NumberDecimalSeparator.ToCharArray()));
+                xe_bidment.SetAttribute("labor_fee", FourPlaces(number));
                 // material_fee is copied as stored text with a fallback of "1", unlike its
                 // neighbouring fees.
                 string value = "1";
@@ -1068,11 +1074,11 @@ namespace BillExport
                 number = 0d;
                 if (!string.IsNullOrEmpty(dr[i]["machine_fee"].ToString()))
                     number = Convert.ToDouble(dr[i]["machine_fee"]);
-                xe_bidment.SetAttribute("machine_fee", number.ToString("0.0000").TrimEnd('0').TrimEnd(System.Globalization.NumberFormatInfo.CurrentInfo.NumberDecimalSeparator.ToCharArray()));
+                xe_bidment.SetAttribute("machine_fee", FourPlaces(number));
                 number = 0d;
                 if (!string.IsNullOrEmpty(dr[i]["manage_fee"].ToString()))
                     number = Convert.ToDouble(dr[i]["manage_fee"]);
-                xe_bidment.SetAttribute("manage_fee", number.ToString("0.0000").TrimEnd('0').TrimEnd(System.Globalization.NumberFormatInfo.CurrentInfo.NumberDecimalSeparator.ToCharArray()));
+                xe_bidment.SetAttribute("manage_fee", FourPlaces(number));
                 value = "1";
                 if (!string.IsNullOrEmpty(dr[i]["profit_fee"].ToString()))
                     value = dr[i]["profit_fee"].ToString();
