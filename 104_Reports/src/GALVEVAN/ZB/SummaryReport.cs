@@ -148,8 +148,9 @@ namespace GALVEVAN.ZB
                     XmlElement xey = (XmlElement)ny;
                     if (xey.GetAttribute("lbmc") == "综合其它费用")
                     {
-                        decTemp += Convert.ToDecimal(xey.GetAttribute("yhhzbjeno") == "" ? "0" : xey.GetAttribute("yhhzbjeno"));
-                        decTotalJE += Convert.ToDecimal(xey.GetAttribute("yhhzbjeno") == "" ? "0" : xey.GetAttribute("yhhzbjeno"));
+                        decimal decBG = Convert.ToDecimal(xey.GetAttribute("yhhzbjeno") == "" ? "0" : xey.GetAttribute("yhhzbjeno"));
+                        decTemp += decBG;
+                        decTotalJE += decBG;
                         break;
                     }
                 }
