@@ -53,8 +53,11 @@ namespace Pdf.Budget
                 {
                     _1_0 += string.Format("        {0}        {1}", Convert.ToString(item.GetAttribute("分部部位") == "" ? "  " : item.GetAttribute("分部部位")), Convert.ToString(item.GetAttribute("数量") == "" ? "  " : item.GetAttribute("数量")));
                 }
-                // The section-level attribute is read from the section node, so 3 rows
-                // with a value of "5" produce "5". With no rows, the string stays empty.
+            }
+            // The section-level attribute is read once from the section node when it has a row,
+            // so 3 rows with a value of "5" produce "5". With no rows, the string stays empty.
+            if (ibtn_1_1 == 1)
+            {
                 _1_1 = recordsetSectionNode.GetAttribute("改动量");
             }
             pTablehead2.AddCell(pdf.CreateCell2("改动量："));
