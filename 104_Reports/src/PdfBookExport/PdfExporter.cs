@@ -1281,7 +1281,8 @@ namespace PdfBookExport {
             string action = element.GetAttribute("ActionTag");
 
             // Only the text before "@" is taken as the page number.
-            string pageText = action.IndexOf("@") < 0 ? "" : action.Substring(0, action.IndexOf("@"));
+            int atPosition = action.IndexOf("@");
+            string pageText = atPosition < 0 ? "" : action.Substring(0, atPosition);
 
             filter.PageLimit = 0;
             // Text that does not parse leaves PageLimit at 0, and the tag is then left unchanged.

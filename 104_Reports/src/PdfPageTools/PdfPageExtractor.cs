@@ -279,7 +279,8 @@ namespace PdfPageTools
             string x = s.GetAttribute("Destination");
             // The page number is the text before the first '#' in Destination. If it does not
             // parse, o stays 0 and the destination is left as it is.
-            string y = x.IndexOf("#") < 0 ? "" : x.Substring(0, x.IndexOf("#"));
+            int h = x.IndexOf("#");
+            string y = h < 0 ? "" : x.Substring(0, h);
             int.TryParse(y, out o);
             if (o != 0)
             {
