@@ -131,8 +131,11 @@ namespace PdfExport
                     // The PDF is closed before its underlying FileStream. This order lets the
                     // writer finish writing its output into a stream that is still open.
                     pdf.ClosePdf();
-                    if (fileStream != null) fileStream.Close();
-                    if (fileStream != null) fileStream.Dispose();
+                    if (fileStream != null)
+                    {
+                        fileStream.Close();
+                        fileStream.Dispose();
+                    }
 
                     // This step runs from finally, after ClosePdf and after the stream is closed,
                     // so part1Path is fully written and released before it is read again. It
@@ -202,8 +205,11 @@ namespace PdfExport
                 finally
                 {
                     pdf.ClosePdf();
-                    if (_filestream != null) _filestream.Close();
-                    if (_filestream != null) _filestream.Dispose();
+                    if (_filestream != null)
+                    {
+                        _filestream.Close();
+                        _filestream.Dispose();
+                    }
 
                     PdfXmlHelper.wVgTOUtn0Y(part1Path, outputPath, part2Path, _pagenum);
                 }
@@ -261,8 +267,11 @@ namespace PdfExport
                 finally
                 {
                     pdf.ClosePdf();
-                    if (_filestream != null) _filestream.Close();
-                    if (_filestream != null) _filestream.Dispose();
+                    if (_filestream != null)
+                    {
+                        _filestream.Close();
+                        _filestream.Dispose();
+                    }
 
                     PdfXmlHelper.wVgTOUtn0Y(part1Path, outputPath, part2Path, _pagenum);
                 }
@@ -635,8 +644,11 @@ namespace PdfExport
                 {
 
                     pdf.ClosePdf();
-                    if (fileStream != null) fileStream.Close();
-                    if (fileStream != null) fileStream.Dispose();
+                    if (fileStream != null)
+                    {
+                        fileStream.Close();
+                        fileStream.Dispose();
+                    }
 
                     // This runs in finally after the PDF and its stream have been closed, so that
                     // part1Path can be read back.
@@ -696,8 +708,11 @@ namespace PdfExport
                 finally
                 {
                     pdf.ClosePdf();
-                    if (_filestream != null) _filestream.Close();
-                    if (_filestream != null) _filestream.Dispose();
+                    if (_filestream != null)
+                    {
+                        _filestream.Close();
+                        _filestream.Dispose();
+                    }
 
                     PdfXmlHelper.wVgTOUtn0Y(part1Path, outputPath, part2Path, _pagenum);
                 }
@@ -753,8 +768,11 @@ namespace PdfExport
                 finally
                 {
                     pdf.ClosePdf();
-                    if (_filestream != null) _filestream.Close();
-                    if (_filestream != null) _filestream.Dispose();
+                    if (_filestream != null)
+                    {
+                        _filestream.Close();
+                        _filestream.Dispose();
+                    }
 
                     PdfXmlHelper.wVgTOUtn0Y(part1Path, outputPath, part2Path, _pagenum);
                 }
@@ -1093,8 +1111,11 @@ namespace PdfExport
                 finally
                 {
                     pdf.ClosePdf();
-                    if (fileStream != null) fileStream.Close();
-                    if (fileStream != null) fileStream.Dispose();
+                    if (fileStream != null)
+                    {
+                        fileStream.Close();
+                        fileStream.Dispose();
+                    }
                 }
             }
             else if (tradeType == "图形交易")
@@ -1214,8 +1235,11 @@ namespace PdfExport
                     // The PDF is closed before its FileStream so that the writer's last output
                     // reaches a stream that is still open.
                     pdf.ClosePdf();
-                    if (fileStream != null) fileStream.Close();
-                    if (fileStream != null) fileStream.Dispose();
+                    if (fileStream != null)
+                    {
+                        fileStream.Close();
+                        fileStream.Dispose();
+                    }
                 }
             }
             else if (tradeType == "图形电子标")
@@ -1321,8 +1345,11 @@ namespace PdfExport
                 finally
                 {
                     pdf.ClosePdf();
-                    if (fileStream != null) fileStream.Close();
-                    if (fileStream != null) fileStream.Dispose();
+                    if (fileStream != null)
+                    {
+                        fileStream.Close();
+                        fileStream.Dispose();
+                    }
                 }
             }
         }
