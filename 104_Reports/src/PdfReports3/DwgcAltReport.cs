@@ -77,7 +77,6 @@ namespace PdfReports3
                     pdfGenerate.AddToCell2_Left(FBFXXmlElement.GetAttribute(XMLMacro.Item(XMLMacro.mc)));
                     pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(FBFXXmlElement.GetAttribute(XMLMacro.Item(XMLMacro.je))));
                     //汇总部分分项
-                    XmlNode zhxxList = globalCache.ReadNode(XMLMacro.Item(XMLMacro.tZHXXList));
                     // The summary node comes from the current division, so each division row
                     // prints its own total.
                     XmlNode fbNode = FBFX.SelectSingleNode(XMLMacro.Item(XMLMacro.GCLKBTZHXX));
