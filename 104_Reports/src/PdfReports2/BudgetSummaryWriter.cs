@@ -48,16 +48,16 @@ namespace PdfReports2
 
             PdfPTable t = CreateTable(pdfGenerate);
             decimal allJE = 0;
-            decimal otherJE = Convert.ToDecimal(globalCache.ReadNode("zCbrJgzsTemp").Attributes["其他费用"].Value == "" ? "0" : globalCache.ReadNode("zCbrJgzsTemp").Attributes["其他费用"].Value);
+            // The other fee comes from one zCbrJgzsTemp record, read once; an empty value counts
+            // as 0.
+            string otherFee = globalCache.ReadNode("zCbrJgzsTemp").Attributes["其他费用"].Value;
+            decimal otherJE = Convert.ToDecimal(otherFee == "" ? "0" : otherFee);
             int i = 1;
             XmlNodeList fjllist = globalCache.doc_temp.SelectNodes("Enity[@E_TYPE='zCbrfjTemp']");
             for (int id = 0; id < fjllist.Count; id++)
             {
                 System.Xml.XmlNode node = fjllist[id];
                 System.Xml.XmlElement e = (XmlElement)node;          
-                // The other fee comes from one zCbrJgzsTemp record and is read again on every pass
-                // through the loop; an empty value counts as 0.
-                otherJE = Convert.ToDecimal(globalCache.ReadNode("zCbrJgzsTemp").Attributes["其他费用"].Value == "" ? "0" : globalCache.ReadNode("zCbrJgzsTemp").Attributes["其他费用"].Value);
                 pdfGenerate.AddToCell2((i++).ToString());
                 pdfGenerate.AddToCell2_Left(e.GetAttribute("BH") + "  " + e.GetAttribute("MC"), 1, 1);
                 // The total sums the R attribute, which is shown in the unit column, not the JE
@@ -68,7 +68,7 @@ namespace PdfReports2
                 pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(e.GetAttribute("JE")), 1, 1);
                 pdfGenerate.AddToCell2_Left("", 1, 1);
             };
-            // otherJE is also read before the loop, so with no records the other-fee row shows the stored fee.
+            // otherJE is read before the loop, so with no records the other-fee row shows the stored fee.
             allJE = allJE + otherJE;
             // Each closing row holds six cells to keep the six-column layout; the amount sits in
             // the third column.
