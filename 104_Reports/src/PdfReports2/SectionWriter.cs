@@ -104,15 +104,7 @@ namespace PdfReports2
                     // Only items with flag "1" add to the total. These are the same items
                     // WriteSubnodeZlje prints as numbered rows, so the total matches the printed
                     // amounts. An empty amount counts as zero.
-                    if (childnode.GetAttribute("flag") == "1")
-                    {
-                        if (isYLXDE)
-                            total += PdfWriterDialog.GlobalCache.ToDecimal(childnode.GetAttribute("YsMoney") == "" ? "0" : childnode.GetAttribute("YsMoney"));
-                        else
-                            total += PdfWriterDialog.GlobalCache.ToDecimal(childnode.GetAttribute("Price") == "" ? "0" : childnode.GetAttribute("Price"));
-                    }
-                    foreach (XmlElement subnode in childnode.SelectNodes("Node[@Del!='1' ]"))
-                        total += SumSubnodeZlje(subnode, isYLXDE);
+                    total += SumSubnodeZlje(childnode, isYLXDE);
                 }
             }
 
