@@ -61,7 +61,7 @@ namespace PdfWriterDialog.QingBiao
             // A unit project with no entry in either lookup gets an empty dictionary, so the loops
             // below run zero times instead of failing.
             if (IndicatorsByGroup.ContainsKey(DanWeiGCNo))
-                lstZBs_JGCs = new Dictionary<string, PingBiao_ZB_JiaGongCL>(IndicatorsByGroup[DanWeiGCNo]);
+                lstZBs_JGCs = IndicatorsByGroup[DanWeiGCNo];
             else
                 lstZBs_JGCs = new Dictionary<string, PingBiao_ZB_JiaGongCL>();
 
@@ -71,7 +71,7 @@ namespace PdfWriterDialog.QingBiao
                 RecordsByGroup = new PingBiao_TB_FbrgyclMx(this).GetItems(BiaoDuanGuid, DanWeiGuid);
 
             if (RecordsByGroup.ContainsKey(DanWeiGCNo))
-                lstTBs_JGCs = new Dictionary<string, PingBiao_TB_FbrgyclMx>(RecordsByGroup[DanWeiGCNo]);
+                lstTBs_JGCs = RecordsByGroup[DanWeiGCNo];
             else
                 lstTBs_JGCs = new Dictionary<string, PingBiao_TB_FbrgyclMx>();
             #endregion
@@ -246,10 +246,8 @@ namespace PdfWriterDialog.QingBiao
             // The save is skipped when no errors were found; rows are written in batches of 500.
             if (dtError_OtherItem.Rows.Count > 0) ExecDBSaveTable_SqlBulkCopy(dtError_OtherItem, tableName, 500, fieldList);
 
-            // Clearing these empties only the local copies; the cached lookups stay intact for a
-            // later check of the same unit project.
-            lstZBs_JGCs.Clear();
-            lstTBs_JGCs.Clear();
+            // The dictionaries are only read here and are not cleared, so the cached lookups stay
+            // intact for a later check of the same unit project.
             lstZBs_JGCs = null;
             lstTBs_JGCs = null;
         }
