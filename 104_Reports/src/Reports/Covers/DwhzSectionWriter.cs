@@ -125,9 +125,10 @@ namespace Reports.Covers
                     XmlElement n3_ele = (XmlElement)n3;
                     if (n3_ele.GetAttribute("SheetID") == "资质证书")
                     {
-                        d_gw += double.Parse(n3_ele.GetAttribute("col_fygk_fyjjd") == "" ? "0" : n3_ele.GetAttribute("col_fygk_fyjjd"));
+                        double gw = double.Parse(n3_ele.GetAttribute("col_fygk_fyjjd") == "" ? "0" : n3_ele.GetAttribute("col_fygk_fyjjd"));
+                        d_gw += gw;
                         // d_gw_total adds only this row's amount.
-                        d_gw_total += double.Parse(n3_ele.GetAttribute("col_fygk_fyjjd") == "" ? "0" : n3_ele.GetAttribute("col_fygk_fyjjd"));
+                        d_gw_total += gw;
                     }
                 }
                 pdfGenerate.AddToCell2_Right(Math.Round(d_gw, 2).ToString(), 1, 1);
