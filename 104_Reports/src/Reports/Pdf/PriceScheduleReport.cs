@@ -595,7 +595,7 @@ namespace Reports.Pdf
                   XmlElement zhidNode_xe = (XmlElement)zhidNode;
                   decimal ttt_f_单价Int = PDFCommon.ToDecimal(zhidNode_xe.GetAttribute(StringResources.StringTable.Get(21462)) == StringResources.StringTable.Get(57) ? StringResources.StringTable.Get(386) : zhidNode_xe.GetAttribute(StringResources.StringTable.Get(21462)), decimal.Zero);
                   decimal ttt_f_价款Int = PDFCommon.ToDecimal(zhidNode_xe.GetAttribute(StringResources.StringTable.Get(28252)) == StringResources.StringTable.Get(57) ? StringResources.StringTable.Get(386) : zhidNode_xe.GetAttribute(StringResources.StringTable.Get(28252)), decimal.Zero);
-                  if (details.ContainsKey(subMatcher.SubElement.GetAttribute(StringResources.StringTable.Get(24726))) && ttt_f_价款Int > 0 && ttt_f_单价Int - ttt_f_价款Int > 0)
+                  if (ttt_f_价款Int > 0 && ttt_f_单价Int - ttt_f_价款Int > 0)
                   {
                     Entity_Zycl zy1 = listZy.Find(subMatcher.MatchesSubItem);
                     if (zy1 != null)
