@@ -20,7 +20,6 @@ namespace Reports.Pdf
 			Chapter chapter = pdfGenerate.CreateChapter("投标报价函");
 			pdfGenerate.AddInChapter(chapter, true);
 			xmlElement = (XmlElement)globalCache.ReadNode("工程项目基本信息\\ZBFW_PB_ZBXM_TZZGEWHXX");
-			string text2 = "";
 			string text3 = "";
 			string text4 = "";
 			if (xmlElement != null)
@@ -30,7 +29,6 @@ namespace Reports.Pdf
 			xmlElement = (XmlElement)globalCache.ReadNode("行政审批项目基本信息\\ZBFW_PB_ZBXM");
 			if (xmlElement != null)
 			{
-				text2 = xmlElement.GetAttribute("OPENBIDDINGTIME");
 				text4 = xmlElement.GetAttribute("TENDERPROJECTLINKNAME");
 			}
 			xmlElement = (XmlElement)globalCache.ReadNode("基本信息\\ZBFW_PB_ZBXM_ZBXMFWHXX");
