@@ -16,7 +16,7 @@ namespace Reports
     {
         /// <summary>
         /// Static counter and totals, shared across calls and threads; WriteDxhz resets the counter
-        /// and the totals before the walk, and the totals again after printing them.
+        /// and the totals before the walk.
         /// </summary>
         private static int rowNumber = 1;
         private static decimal totalA = 0M;
@@ -102,10 +102,6 @@ namespace Reports
             pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(Math.Round(totalA, 2, MidpointRounding.AwayFromZero).ToString()), 1, 1);
             pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(Math.Round(totalB, 2, MidpointRounding.AwayFromZero).ToString()), 1, 1);
             pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(Math.Round(totalC, 2, MidpointRounding.AwayFromZero).ToString()), 1, 1);
-
-            // Cleared again after a successful run; they are also reset before each walk, so a
-            // failed run does not carry over into the next call.
-            totalA = 0M; totalB = 0M; totalC = 0M;
 
             pdfGenerate.AddInChapter(table, chapter);
             pdfGenerate.AddInChapter(chapter, true);
