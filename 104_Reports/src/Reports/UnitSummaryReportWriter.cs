@@ -16,8 +16,7 @@ namespace Reports
     {
         /// <summary>
         /// Row counter and fee totals are static, so they carry over between calls and are shared
-        /// by every caller; WriteDwhz resets the counter and the totals before walking, and the
-        /// totals again after the grand-total row.
+        /// by every caller; WriteDwhz resets the counter and the totals before walking.
         /// </summary>
         private static int rowNumber = 1;
         private static decimal totalA = 0M;
@@ -110,10 +109,6 @@ namespace Reports
             pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(Math.Round(totalA, 2, MidpointRounding.AwayFromZero).ToString()), 1, 1);
             pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(Math.Round(totalB, 2, MidpointRounding.AwayFromZero).ToString()), 1, 1);
             pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(Math.Round(totalC, 2, MidpointRounding.AwayFromZero).ToString()), 1, 1);
-
-            // Reset after output as well; the reset before the walk keeps a failed run's totals
-            // out of the next call.
-            totalA = 0M; totalB = 0M; totalC = 0M;
 
             pdfGenerate.AddInChapter(table, chapter);
             pdfGenerate.AddInChapter(chapter, true);
