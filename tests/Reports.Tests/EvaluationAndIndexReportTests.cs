@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Linq;
 using System.Reflection;
 using System.Text.RegularExpressions;
 using Alvorio.ZTB.Core;
@@ -20,14 +19,6 @@ namespace Reports.Tests
         private static List<KeyValuePair<string, double>> Words(string bidXml, Action<PDFGenerate, ElvaLio.GlobalCache> write)
         {
             return ReportPdf.Words(ReportPdf.Write(bidXml, write, addChapter: true));
-        }
-
-        /// <summary>The left edge of the first word that starts with <paramref name="text"/>.</summary>
-        private static double X(List<KeyValuePair<string, double>> words, string text)
-        {
-            KeyValuePair<string, double> word = words.FirstOrDefault(w => w.Key.StartsWith(text));
-            Assert.True(word.Key != null, "no word " + text);
-            return word.Value;
         }
 
         /// <summary>
@@ -54,8 +45,8 @@ namespace Reports.Tests
         {
             string xml = "<QD_GCLQD_INFO><Item ORDERNUM=\"1\" PROJANAME=\"Scaffold\" UNIT=\"UQ\" AMOUNT=\"12.5\" /></QD_GCLQD_INFO>";
             List<KeyValuePair<string, double>> words = Words(xml, (pdf, cache) => global::Reporting.Pdf.CostSummaryWriter.WriteCsxm1(pdf, cache));
-            Assert.True(X(words, "UQ") >= X(words, "单位") - 20 && X(words, "UQ") < X(words, "金额"), "the unit is not under its heading");
-            Assert.True(X(words, "12.5") > X(words, "金额") - 40, "the amount is not under its heading");
+            Assert.True(ReportPdf.Left(words, "UQ") >= ReportPdf.Left(words, "单位") - 20 && ReportPdf.Left(words, "UQ") < ReportPdf.Left(words, "金额"), "the unit is not under its heading");
+            Assert.True(ReportPdf.Left(words, "12.5") > ReportPdf.Left(words, "金额") - 40, "the amount is not under its heading");
         }
 
         /// <summary>
@@ -69,7 +60,7 @@ namespace Reports.Tests
                          "<清单项目 编码=\"AB01\" 名称=\"Pipe\" 规格型号=\"DN50\" 特征描述=\"Steel\" 单位=\"UQ\" 工程量汇总=\"12\" 暂估价=\"345\" 备注=\"R9\" />" +
                          "</分部工程></分部分项工程量清单></单位工程></文档>";
             List<KeyValuePair<string, double>> words = Words(xml, (pdf, cache) => global::Reporting.Pdf.ItemTreeReport.WriteFbfx(pdf, cache));
-            Assert.True(X(words, "UQ") > X(words, "项目特征") && X(words, "UQ") < X(words, "工程数"), "the unit is not under its heading");
+            Assert.True(ReportPdf.Left(words, "UQ") > ReportPdf.Left(words, "项目特征") && ReportPdf.Left(words, "UQ") < ReportPdf.Left(words, "工程数"), "the unit is not under its heading");
         }
 
         /// <summary>
@@ -83,8 +74,8 @@ namespace Reports.Tests
                          "<clbfzcscAndAQFjdy no=\"N1\" name=\"Fence\" col3=\"C3X\" je=\"456.78\" col5=\"9\" col6=\"C6\" col7=\"C7\" col8=\"C8\" />" +
                          "</xmqd></cshgcs></body></clfbjx></content>";
             List<KeyValuePair<string, double>> words = Words(xml, (pdf, cache) => global::PdfReports3.tFbr_New.WriteFbrCl(pdf, cache));
-            Assert.True(X(words, "456.78") < X(words, "限价项目"), "the amount is not in the amount column");
-            Assert.True(X(words, "C3X") > X(words, "金额"), "col3 is not right of the amount column");
+            Assert.True(ReportPdf.Left(words, "456.78") < ReportPdf.Left(words, "限价项目"), "the amount is not in the amount column");
+            Assert.True(ReportPdf.Left(words, "C3X") > ReportPdf.Left(words, "金额"), "col3 is not right of the amount column");
         }
 
         /// <summary>

@@ -20,14 +20,6 @@ namespace Reports.Tests
             return ReportPdf.Words(ReportPdf.Write(bidXml, write, addChapter: true));
         }
 
-        /// <summary>The left edge of the first word that starts with <paramref name="text"/>.</summary>
-        private static double X(List<KeyValuePair<string, double>> words, string text)
-        {
-            KeyValuePair<string, double> word = words.FirstOrDefault(w => w.Key.StartsWith(text));
-            Assert.True(word.Key != null, "no word " + text);
-            return word.Value;
-        }
-
         /// <summary>
         /// The provisional-sums table (GclReport) lists each GclGr group of the GclHz/GclGroup node
         /// with its items under it.
@@ -58,10 +50,10 @@ namespace Reports.Tests
             string item = "<Item BO_ID=\"BUDGET_BASE_B65\" ORDERID=\"N{0}\" CODING=\"C{0}\" XMMC=\"Name{0}\" UNIT=\"U{0}\" GR=\"5\" WZ=\"6\" QTY=\"{1}\" RFQSZZ=\"R{0}\" />";
             string xml = "<root><Datasheet>" + string.Format(item, 1, "7") + string.Format(item, 2, "8") + "</Datasheet></root>";
             List<KeyValuePair<string, double>> words = WritePdf(xml, (pdf, cache) => global::PdfReports.ItemListReport.WriteClzg(pdf, cache));
-            Assert.True(X(words, "N1") < X(words, "风险工程"), "the item number is not in the first column");
-            Assert.True(X(words, "N2") < X(words, "风险工程"), "the item number is not in the first column");
-            Assert.True(X(words, "R1") > X(words, "验收措施"), "the remark is not in the last column");
-            Assert.True(X(words, "R2") > X(words, "验收措施"), "the remark is not in the last column");
+            Assert.True(ReportPdf.Left(words, "N1") < ReportPdf.Left(words, "风险工程"), "the item number is not in the first column");
+            Assert.True(ReportPdf.Left(words, "N2") < ReportPdf.Left(words, "风险工程"), "the item number is not in the first column");
+            Assert.True(ReportPdf.Left(words, "R1") > ReportPdf.Left(words, "验收措施"), "the remark is not in the last column");
+            Assert.True(ReportPdf.Left(words, "R2") > ReportPdf.Left(words, "验收措施"), "the remark is not in the last column");
             Assert.Contains("15.00", words.Select(w => w.Key));
         }
 
@@ -81,7 +73,7 @@ namespace Reports.Tests
                          "</单元工程费列表></B_A_Qd></root>";
             List<KeyValuePair<string, double>> words = WritePdf(xml, (pdf, cache) => global::PdfReports.MaterialReportWriter.WriteReport(pdf, cache));
             Assert.Contains("Fence", words.Select(w => w.Key));
-            Assert.True(X(words, "E01") < X(words, "项目特征描述"), "the code is not in its column");
+            Assert.True(ReportPdf.Left(words, "E01") < ReportPdf.Left(words, "项目特征描述"), "the code is not in its column");
             Assert.Equal(2, words.Count(w => w.Key == "54.00"));
         }
 
@@ -98,11 +90,11 @@ namespace Reports.Tests
                          "<Child><Row XMSchs=\"1\" JSDW=\"J\" 标段=\"B\" CPR_NAME=\"P\"><ZYCLHJB><Row XMSchs=\"2\"><Row RCJID=\"7\" XMRCJHJ=\"3\" /></Row></ZYCLHJB></Row></Child>" +
                          "</CalculatResult>";
             List<KeyValuePair<string, double>> words = WritePdf(xml, (pdf, cache) => global::PdfReports.MaterialReportWriter2.WriteReport(pdf, cache));
-            double category = X(words, "CatA");
-            Assert.True(category >= X(words, "类别") - 10 && category < X(words, "名称"), "the category is not under 类别");
-            Assert.True(X(words, "Cement") >= X(words, "名称") - 10, "the name is not under its heading");
+            double category = ReportPdf.Left(words, "CatA");
+            Assert.True(category >= ReportPdf.Left(words, "类别") - 10 && category < ReportPdf.Left(words, "名称"), "the category is not under 类别");
+            Assert.True(ReportPdf.Left(words, "Cement") >= ReportPdf.Left(words, "名称") - 10, "the name is not under its heading");
             double amount = words.First(w => w.Key == "75.00").Value;
-            Assert.True(amount > X(words, "合价") && amount < X(words, "备注"), "the amount is not under 合价");
+            Assert.True(amount > ReportPdf.Left(words, "合价") && amount < ReportPdf.Left(words, "备注"), "the amount is not under 合价");
             Assert.Equal(2, words.Count(w => w.Key == "75.00"));
         }
 

@@ -6,6 +6,7 @@ using System.Reflection;
 using System.Text;
 using Alvorio.ZTB.Core;
 using UglyToad.PdfPig;
+using Xunit;
 
 namespace Reports.Tests
 {
@@ -85,6 +86,14 @@ namespace Reports.Tests
                 return doc.GetPages().SelectMany(p => p.GetWords())
                     .Select(w => new KeyValuePair<string, double>(w.Text, w.BoundingBox.Left)).ToList();
             }
+        }
+
+        /// <summary>The left edge of the first word of <paramref name="words"/> that starts with <paramref name="text"/>.</summary>
+        public static double Left(List<KeyValuePair<string, double>> words, string text)
+        {
+            KeyValuePair<string, double> word = words.FirstOrDefault(w => w.Key.StartsWith(text));
+            Assert.True(word.Key != null, "no word " + text);
+            return word.Value;
         }
 
         /// <summary>Runs the static writer <paramref name="method"/> of the internal class <paramref name="typeName"/> of ElvaLio.</summary>
