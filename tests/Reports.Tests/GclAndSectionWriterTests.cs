@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Text.RegularExpressions;
 using Alvorio.ZTB.Core;
 using Xunit;
 
@@ -19,11 +18,6 @@ namespace Reports.Tests
         private static string WritePdf(string bidXml, Action<PDFGenerate, ElvaLio.GlobalCache> write)
         {
             return ReportPdf.Text(ReportPdf.Write(bidXml, write, addChapter: true));
-        }
-
-        private static int Count(string text, string word)
-        {
-            return Regex.Matches(text, Regex.Escape(word)).Count;
         }
 
         // Two main questions, each followed by sub-items (wtlb 3); only main rows carry into the total.
@@ -64,8 +58,8 @@ namespace Reports.Tests
                          "<Fbfx><Gclqd Kglx=\"false\" Fbbm=\"F2\" Gcmc=\"Roof\" Tbhj=\"20\" /></Fbfx>" +
                          "</Fb><Extra><Gclqd Kglx=\"false\" Gcbh=\"G3\" Gcmc=\"Gate\" Tbhj=\"7\" /></Extra></Root>";
             string text = WritePdf(xml, (pdf, cache) => PdfReports2.PsqdWriter.WritePsqd(pdf, cache, "1"));
-            Assert.Equal(1, Count(text, "Wall"));
-            Assert.Equal(1, Count(text, "Roof"));
+            Assert.Equal(1, ReportPdf.Count(text, "Wall"));
+            Assert.Equal(1, ReportPdf.Count(text, "Roof"));
             Assert.Contains("3G3Gate", text);
             Assert.Contains("127.50", text);
         }
@@ -84,7 +78,7 @@ namespace Reports.Tests
         public void FeeItemNestedTwoLevelsIsPrintedOnce()
         {
             string text = WritePdf(FeeXml, (pdf, cache) => PdfReports2.SectionWriter.WriteZlje(pdf, cache, false));
-            Assert.Equal(1, Count(text, "ItemC"));
+            Assert.Equal(1, ReportPdf.Count(text, "ItemC"));
             Assert.Contains("3ItemC", text);
         }
 

@@ -1,5 +1,4 @@
 using System;
-using System.Text.RegularExpressions;
 using Alvorio.ZTB.Core;
 using Xunit;
 
@@ -20,11 +19,6 @@ namespace Reports.Tests
             return ReportPdf.Text(ReportPdf.Write(xml, write));
         }
 
-        private static int Count(string text, string word)
-        {
-            return Regex.Matches(text, Regex.Escape(word)).Count;
-        }
-
         /// <summary>
         /// The material list (Csxm1Section) lists each end node (ISEND='1') once, and the
         /// quantity list (Csxm2Section) each other node once, however deep the tree.
@@ -43,9 +37,9 @@ namespace Reports.Tests
                 FbfxReports.Csxm2Section.WriteCsxm2(pdf, cache);
                 pdf.AddInChapter(cache.chap, true);
             });
-            Assert.Equal(1, Count(text, "MatOne"));
-            Assert.Equal(1, Count(text, "MatTwo"));
-            Assert.Equal(1, Count(text, "GroupA"));
+            Assert.Equal(1, ReportPdf.Count(text, "MatOne"));
+            Assert.Equal(1, ReportPdf.Count(text, "MatTwo"));
+            Assert.Equal(1, ReportPdf.Count(text, "GroupA"));
         }
 
         /// <summary>

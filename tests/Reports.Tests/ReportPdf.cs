@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Text;
+using System.Text.RegularExpressions;
 using Alvorio.ZTB.Core;
 using UglyToad.PdfPig;
 using Xunit;
@@ -86,6 +87,12 @@ namespace Reports.Tests
                 return doc.GetPages().SelectMany(p => p.GetWords())
                     .Select(w => new KeyValuePair<string, double>(w.Text, w.BoundingBox.Left)).ToList();
             }
+        }
+
+        /// <summary>How often <paramref name="word"/> occurs in <paramref name="text"/>.</summary>
+        public static int Count(string text, string word)
+        {
+            return Regex.Matches(text, Regex.Escape(word)).Count;
         }
 
         /// <summary>The left edge of the first word of <paramref name="words"/> that starts with <paramref name="text"/>.</summary>
