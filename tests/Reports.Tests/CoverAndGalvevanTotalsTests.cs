@@ -11,10 +11,10 @@ namespace Reports.Tests
     [Collection("iTextSharp")]
     public class CoverAndGalvevanTotalsTests
     {
-        /// <summary>Writes the PDF with <paramref name="write"/> and gives the text of all pages, spaces dropped.</summary>
-        private static string WritePdf(string xml, Action<PDFGenerate, ElvaLio.GlobalCache> write)
+        /// <summary>Writes the PDF with <paramref name="write"/> (with <paramref name="addChapter"/> cache.chap is then added, as the driver adds it) and gives the text of all pages, spaces dropped.</summary>
+        private static string WritePdf(string xml, Action<PDFGenerate, ElvaLio.GlobalCache> write, bool addChapter = false)
         {
-            return ReportPdf.Text(ReportPdf.Write(xml, write));
+            return ReportPdf.Text(ReportPdf.Write(xml, write, addChapter));
         }
 
         /// <summary>
@@ -29,11 +29,7 @@ namespace Reports.Tests
                          "<I 项目编码=\"A1\" 工程名称=\"WorkOne\" 单位=\"m\" 工程量=\"2\" 单价=\"5.25\" 合计=\"10.5\" />" +
                          "<I 项目编码=\"A2\" 工程名称=\"WorkTwo\" 单位=\"m\" 工程量=\"1\" 单价=\"4\" 合计=\"4\" />" +
                          "</工程量清单单位工程列表></P></工程项目列表></ExchangeDataInfo></ExchangeData>";
-            string text = WritePdf(xml, (pdf, cache) =>
-            {
-                GALVEVAN.ZB.JRGLW_New.WriteJrglw(pdf, cache);
-                pdf.AddInChapter(cache.chap, true);
-            });
+            string text = WritePdf(xml, (pdf, cache) => GALVEVAN.ZB.JRGLW_New.WriteJrglw(pdf, cache), addChapter: true);
             Assert.Contains("WorkOne", text);
             Assert.Contains("分部工程合计14.50", text);
         }

@@ -14,10 +14,10 @@ namespace Reports.Tests
     [Collection("iTextSharp")]
     public class ExportAndSectionReportTests
     {
-        /// <summary>Writes the PDF with <paramref name="write"/> (a section writer fills cache.chap, which the driver then adds) and gives its bytes.</summary>
-        private static byte[] WritePdf(string bidXml, Action<PDFGenerate, ElvaLio.GlobalCache> write)
+        /// <summary>Writes the PDF with <paramref name="write"/> (a section writer fills cache.chap, which, with <paramref name="addChapter"/>, is then added as the driver adds it) and gives its bytes.</summary>
+        private static byte[] WritePdf(string bidXml, Action<PDFGenerate, ElvaLio.GlobalCache> write, bool addChapter = false)
         {
-            return ReportPdf.Write(bidXml, write, projectName: null, unitNumber: "U-1");
+            return ReportPdf.Write(bidXml, write, addChapter, projectName: null, unitNumber: "U-1");
         }
 
         /// <summary>
@@ -37,11 +37,7 @@ namespace Reports.Tests
                          "</ITEM>" +
                          "</GXZHB></XMHZ>" +
                          "</TZGS>";
-            string text = ReportPdf.Text(WritePdf(xml, (pdf, cache) =>
-            {
-                PdfReports.BudgetReportWriter.WriteBudgetSection(pdf, cache);
-                pdf.AddInChapter(cache.chap, true);
-            }));
+            string text = ReportPdf.Text(WritePdf(xml, (pdf, cache) => PdfReports.BudgetReportWriter.WriteBudgetSection(pdf, cache), addChapter: true));
             Assert.Contains("Roadworks", text);
             Assert.Contains("Excavation", text);
             Assert.Contains("10.00", text);
@@ -80,11 +76,7 @@ namespace Reports.Tests
                          " 生产许可开始时间=\"2020-01-01\" 生产许可结束时间=\"2023-01-01\" 验发证日期=\"2020-02-02\"" +
                          " 年检有效期开始时间=\"2021-03-03\" 年检有效期结束时间=\"2022-04-04\" 备注=\"NoteX\" />" +
                          "</投标特殊行业列表></分包></分包列表></项目></项目列表></投标人用户></Bid>";
-            string text = ReportPdf.Text(WritePdf(xml, (pdf, cache) =>
-            {
-                PdfReports.CbrInfoReport.WriteCbrZjxx(pdf, cache);
-                pdf.AddInChapter(cache.chap, true);
-            }));
+            string text = ReportPdf.Text(WritePdf(xml, (pdf, cache) => PdfReports.CbrInfoReport.WriteCbrZjxx(pdf, cache), addChapter: true));
             Assert.Contains("1QualACERT-77AuthBLevelC2020-01-012023-01-012020-02-022021-03-032022-04-04", text);
             Assert.DoesNotContain("NoteX", text);
         }
@@ -100,11 +92,7 @@ namespace Reports.Tests
                          "<报价分项 启用=\"true\" 允许修改报价=\"true\" 报价名称=\"ItemA\" 简要说明=\"DescA\" 品牌规格型号=\"BrandA\" 数量=\"2\" 单价=\"10\" 最终报价=\"20\" 质保期=\"3Y\" />" +
                          "<报价分项 启用=\"true\" 允许修改报价=\"true\" 报价名称=\"ItemB\" 简要说明=\"DescB\" 品牌规格型号=\"BrandB\" 数量=\"1\" 单价=\"5.5\" 最终报价=\"5.5\" 质保期=\"1Y\" />" +
                          "</报价分项列表></投标人用户></Bid>";
-            byte[] bytes = WritePdf(xml, (pdf, cache) =>
-            {
-                PdfReports.CbrItemsReport.WriteCbrCl(pdf, cache);
-                pdf.AddInChapter(cache.chap, true);
-            });
+            byte[] bytes = WritePdf(xml, (pdf, cache) => PdfReports.CbrItemsReport.WriteCbrCl(pdf, cache), addChapter: true);
             string text = ReportPdf.Text(bytes);
             Assert.Contains("1ItemADescABrandA210.0020.003Y", text);
             Assert.Contains("2ItemBDescBBrandB15.505.501Y", text);

@@ -13,10 +13,10 @@ namespace Reports.Tests
     [Collection("iTextSharp")]
     public class ListAndBudgetReportTests
     {
-        /// <summary>Writes the PDF with <paramref name="write"/> and gives the text of all its pages, spaces removed.</summary>
-        private static string WritePdf(string bidXml, Action<PDFGenerate, ElvaLio.GlobalCache> write)
+        /// <summary>Writes the PDF with <paramref name="write"/> (with <paramref name="addChapter"/> cache.chap is then added, as the driver adds it) and gives the text of all its pages, spaces removed.</summary>
+        private static string WritePdf(string bidXml, Action<PDFGenerate, ElvaLio.GlobalCache> write, bool addChapter = false)
         {
-            return ReportPdf.Text(ReportPdf.Write(bidXml, write, unitNumber: "U-1"));
+            return ReportPdf.Text(ReportPdf.Write(bidXml, write, addChapter, unitNumber: "U-1"));
         }
 
         /// <summary>
@@ -30,11 +30,7 @@ namespace Reports.Tests
             string xml = "<分部分项工程量清单与计价表><暂估单价表>" +
                          "<暂估单价表 _F3=\"1\" DWMC=\"Pump\" DWBH=\"P-7\" RGF=\"10\" CLF=\"20.5\" JXF=\"3\" />" +
                          "</暂估单价表></分部分项工程量清单与计价表>";
-            string text = WritePdf(xml, (pdf, cache) =>
-            {
-                global::PdfExport.GcsbzgReport.WriteReportSection(pdf, cache);
-                pdf.AddInChapter(cache.chap, true);
-            });
+            string text = WritePdf(xml, (pdf, cache) => global::PdfExport.GcsbzgReport.WriteReportSection(pdf, cache), addChapter: true);
             Assert.Contains("其他直接费1PumpP-710.0020.503.00", text);
         }
 
@@ -63,11 +59,7 @@ namespace Reports.Tests
         public void OverviewListWritesTheItemRowUnderAFullHeader()
         {
             string xml = "<root><base><bizItem txt=\"Quay wall\" /></base></root>";
-            string text = WritePdf(xml, (pdf, cache) =>
-            {
-                ReportPdf.RunWriter("ListReport.ListSectionWriter", "WriteListSection", pdf, cache);
-                pdf.AddInChapter(cache.chap, true);
-            });
+            string text = WritePdf(xml, (pdf, cache) => ReportPdf.RunWriter("ListReport.ListSectionWriter", "WriteListSection", pdf, cache), addChapter: true);
             Assert.Contains("1Quaywall" + string.Concat(Enumerable.Repeat("************", 4)), text);
         }
 

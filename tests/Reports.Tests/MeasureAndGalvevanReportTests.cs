@@ -13,10 +13,10 @@ namespace Reports.Tests
     [Collection("iTextSharp")]
     public class MeasureAndGalvevanReportTests
     {
-        /// <summary>Writes the PDF with <paramref name="write"/> and gives the text of all pages, spaces dropped.</summary>
-        private static string WritePdf(string xml, Action<PDFGenerate, ElvaLio.GlobalCache> write)
+        /// <summary>Writes the PDF with <paramref name="write"/> (with <paramref name="addChapter"/> cache.chap is then added, as the driver adds it) and gives the text of all pages, spaces dropped.</summary>
+        private static string WritePdf(string xml, Action<PDFGenerate, ElvaLio.GlobalCache> write, bool addChapter = false)
         {
-            return ReportPdf.Text(ReportPdf.Write(xml, write));
+            return ReportPdf.Text(ReportPdf.Write(xml, write, addChapter));
         }
 
         /// <summary>
@@ -35,8 +35,7 @@ namespace Reports.Tests
             {
                 FbfxReports.Csxm1Section.WriteCsxm1(pdf, cache);
                 FbfxReports.Csxm2Section.WriteCsxm2(pdf, cache);
-                pdf.AddInChapter(cache.chap, true);
-            });
+            }, addChapter: true);
             Assert.Equal(1, ReportPdf.Count(text, "MatOne"));
             Assert.Equal(1, ReportPdf.Count(text, "MatTwo"));
             Assert.Equal(1, ReportPdf.Count(text, "GroupA"));
@@ -53,11 +52,7 @@ namespace Reports.Tests
                          "<合同备工备料 ormcl=\"1\" lrfa=\"1\" sjpfwh=\"Steel\" jldw=\"t\" jglrtz=\"2.5\" bghtj=\"7\" wcgcl=\"3\" bz=\"note\" />" +
                          "<合同备工备料 ormcl=\"0\" lrfa=\"1\" sjpfwh=\"Skipped\" />" +
                          "</材料主管>";
-            string text = WritePdf(xml, (pdf, cache) =>
-            {
-                GALVEVAN.ZB.CLZG_New.WriteClzg(pdf, cache);
-                pdf.AddInChapter(cache.chap, true);
-            });
+            string text = WritePdf(xml, (pdf, cache) => GALVEVAN.ZB.CLZG_New.WriteClzg(pdf, cache), addChapter: true);
             Assert.Contains("1Steelt2.507.003.00note", text);
             Assert.DoesNotContain("Skipped", text);
         }
@@ -74,11 +69,7 @@ namespace Reports.Tests
                          "<工程量清单单位工程列表 工程名称=\"FeeOne\" 金额=\"10.5\" 备注=\"remark\" />" +
                          "<工程量清单单位工程列表 工程名称=\"FeeTwo\" 金额=\"4\" />" +
                          "</P></工程项目列表></ExchangeDataInfo></ExchangeData>";
-            string text = WritePdf(xml, (pdf, cache) =>
-            {
-                GALVEVAN.ZB.JRG_New.WriteJrg(pdf, cache);
-                pdf.AddInChapter(cache.chap, true);
-            });
+            string text = WritePdf(xml, (pdf, cache) => GALVEVAN.ZB.JRG_New.WriteJrg(pdf, cache), addChapter: true);
             Assert.Contains("FeeOne10.50", text);
             Assert.Contains("FeeTwo4.00", text);
             Assert.Contains("分部工程合计14.50", text);
