@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Reflection;
 using System.Text.RegularExpressions;
 using Alvorio.ZTB.Core;
 using UglyToad.PdfPig;
@@ -110,16 +109,7 @@ namespace Reports.Tests
                 string oldPdf = Path.Combine(dir, "old.pdf");
                 string newPdf = Path.Combine(dir, "new.pdf");
                 File.WriteAllBytes(oldPdf, source);
-                Type type = typeof(ElvaLio.GlobalCache).Assembly.GetType("PdfTools.PdfPageTools", true);
-                try
-                {
-                    type.GetMethod("ExtractPdfPages", BindingFlags.Public | BindingFlags.Static)
-                        .Invoke(null, new object[] { oldPdf, newPdf, Path.Combine(dir, "bm.xml"), new List<int> { 1 } });
-                }
-                catch (TargetInvocationException e)
-                {
-                    throw e.InnerException;
-                }
+                ReportPdf.RunStatic("PdfTools.PdfPageTools", "ExtractPdfPages", oldPdf, newPdf, Path.Combine(dir, "bm.xml"), new List<int> { 1 });
                 using (PdfDocument doc = PdfDocument.Open(File.ReadAllBytes(newPdf)))
                 {
                     Assert.True(doc.NumberOfPages >= 1);

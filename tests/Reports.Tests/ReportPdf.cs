@@ -106,10 +106,19 @@ namespace Reports.Tests
         /// <summary>Runs the static writer <paramref name="method"/> of the internal class <paramref name="typeName"/> of ElvaLio.</summary>
         public static void RunWriter(string typeName, string method, PDFGenerate pdf, ElvaLio.GlobalCache cache)
         {
+            RunStatic(typeName, method, pdf, cache);
+        }
+
+        /// <summary>
+        /// Runs the public static <paramref name="method"/> of the internal class <paramref name="typeName"/> of ElvaLio
+        /// with <paramref name="args"/>, throwing what the method throws.
+        /// </summary>
+        public static void RunStatic(string typeName, string method, params object[] args)
+        {
             Type type = typeof(ElvaLio.GlobalCache).Assembly.GetType(typeName, true);
             try
             {
-                type.GetMethod(method, BindingFlags.Public | BindingFlags.Static).Invoke(null, new object[] { pdf, cache });
+                type.GetMethod(method, BindingFlags.Public | BindingFlags.Static).Invoke(null, args);
             }
             catch (TargetInvocationException e)
             {
