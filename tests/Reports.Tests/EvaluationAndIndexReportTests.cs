@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Text.RegularExpressions;
 using Alvorio.ZTB.Core;
-using UglyToad.PdfPig;
 using Xunit;
 
 namespace Reports.Tests
@@ -110,11 +109,9 @@ namespace Reports.Tests
                 string newPdf = Path.Combine(dir, "new.pdf");
                 File.WriteAllBytes(oldPdf, source);
                 ReportPdf.RunStatic("PdfTools.PdfPageTools", "ExtractPdfPages", oldPdf, newPdf, Path.Combine(dir, "bm.xml"), new List<int> { 1 });
-                using (PdfDocument doc = PdfDocument.Open(File.ReadAllBytes(newPdf)))
-                {
-                    Assert.True(doc.NumberOfPages >= 1);
-                    Assert.Contains("Page9", doc.GetPage(1).Text.Replace(" ", ""));
-                }
+                string[] pages = ReportPdf.Pages(File.ReadAllBytes(newPdf));
+                Assert.True(pages.Length >= 1);
+                Assert.Contains("Page9", pages[0]);
             }
             finally
             {
