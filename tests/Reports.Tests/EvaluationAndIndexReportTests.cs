@@ -43,7 +43,8 @@ namespace Reports.Tests
         {
             string xml = "<QD_GCLQD_INFO><Item ORDERNUM=\"1\" PROJANAME=\"Scaffold\" UNIT=\"UQ\" AMOUNT=\"12.5\" /></QD_GCLQD_INFO>";
             List<KeyValuePair<string, double>> words = Words(xml, (pdf, cache) => global::Reporting.Pdf.CostSummaryWriter.WriteCsxm1(pdf, cache));
-            Assert.True(ReportPdf.Left(words, "UQ") >= ReportPdf.Left(words, "单位") - 20 && ReportPdf.Left(words, "UQ") < ReportPdf.Left(words, "金额"), "the unit is not under its heading");
+            double unit = ReportPdf.Left(words, "UQ");
+            Assert.True(unit >= ReportPdf.Left(words, "单位") - 20 && unit < ReportPdf.Left(words, "金额"), "the unit is not under its heading");
             Assert.True(ReportPdf.Left(words, "12.5") > ReportPdf.Left(words, "金额") - 40, "the amount is not under its heading");
         }
 
@@ -58,7 +59,8 @@ namespace Reports.Tests
                          "<清单项目 编码=\"AB01\" 名称=\"Pipe\" 规格型号=\"DN50\" 特征描述=\"Steel\" 单位=\"UQ\" 工程量汇总=\"12\" 暂估价=\"345\" 备注=\"R9\" />" +
                          "</分部工程></分部分项工程量清单></单位工程></文档>";
             List<KeyValuePair<string, double>> words = Words(xml, (pdf, cache) => global::Reporting.Pdf.ItemTreeReport.WriteFbfx(pdf, cache));
-            Assert.True(ReportPdf.Left(words, "UQ") > ReportPdf.Left(words, "项目特征") && ReportPdf.Left(words, "UQ") < ReportPdf.Left(words, "工程数"), "the unit is not under its heading");
+            double unit = ReportPdf.Left(words, "UQ");
+            Assert.True(unit > ReportPdf.Left(words, "项目特征") && unit < ReportPdf.Left(words, "工程数"), "the unit is not under its heading");
         }
 
         /// <summary>
