@@ -29,18 +29,9 @@ namespace TorveRexPro.Tests
             return info;
         }
 
-        [Fact]
-        public void BidsMadeOnOneMachineOrWithOneDongleAreListedTogether()
+        /// <summary>Shows the bids in ucTBResult on a form and gives the list's table.</summary>
+        static DataTable Show(Dictionary<string, TBFileInfo> map)
         {
-            string dir = Path.Combine(Path.GetTempPath(), "bidcompare-" + Path.GetRandomFileName());
-            Directory.CreateDirectory(dir);
-            var map = new Dictionary<string, TBFileInfo>
-            {
-                { "1", Bid(dir, "one", "Bidder One", "AA-01@disk1@cpu1@board1", "D1") },
-                { "2", Bid(dir, "two", "Bidder Two", "AA-01@disk2@cpu2@board2", "") },
-                { "3", Bid(dir, "three", "Bidder Three", "BB-02@disk3@cpu3@board3", "D1") },
-            };
-
             DataTable table = null;
             XDisplay.RunUi(() =>
             {
@@ -54,6 +45,22 @@ namespace TorveRexPro.Tests
                     form.Close();
                 }
             });
+            return table;
+        }
+
+        [Fact]
+        public void BidsMadeOnOneMachineOrWithOneDongleAreListedTogether()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "bidcompare-" + Path.GetRandomFileName());
+            Directory.CreateDirectory(dir);
+            var map = new Dictionary<string, TBFileInfo>
+            {
+                { "1", Bid(dir, "one", "Bidder One", "AA-01@disk1@cpu1@board1", "D1") },
+                { "2", Bid(dir, "two", "Bidder Two", "AA-01@disk2@cpu2@board2", "") },
+                { "3", Bid(dir, "three", "Bidder Three", "BB-02@disk3@cpu3@board3", "D1") },
+            };
+
+            DataTable table = Show(map);
 
             Assert.Equal(new object[] { "Bidder One", "Bidder Two", "Bidder Three" }, new[] { table.Rows[0]["Tbdw"], table.Rows[1]["Tbdw"], table.Rows[2]["Tbdw"] });
             Assert.Equal("AA-01(one,two,)", table.Rows[0]["SameMacAddressAndName"]);
@@ -74,19 +81,7 @@ namespace TorveRexPro.Tests
                 { "2", Bid(dir, "two", "Bidder Two", "", "") },
             };
 
-            DataTable table = null;
-            XDisplay.RunUi(() =>
-            {
-                using (var form = new Form { Width = 1000, Height = 700 })
-                {
-                    var result = new ucTBResult { mapTBInfo = map, NeedQB = false, Dock = DockStyle.Fill };
-                    form.Controls.Add(result);
-                    form.Show();
-                    Application.DoEvents();
-                    table = (DataTable)result.rowMergeViewTBResult.DataSource;
-                    form.Close();
-                }
-            });
+            DataTable table = Show(map);
 
             Assert.Equal("/", table.Rows[0]["SameMacAddressAndName"]);
             Assert.Equal("无", table.Rows[1]["Count"]);
