@@ -75,6 +75,7 @@ namespace Reports.Pdf
             cb.SetFontAndSize(pdfGenerate.SetBaseFont(), 14f);
 
 
+            strTemp = "";
             if (node != null)
                 strTemp="招标文件编号：" + element.GetAttribute("ZBWJBH")+"    ";
             writeMultirow(cb,strTemp,29,(pdfGenerate.GetPageSize().Width / 2) + 18, 670 - fi_counter * 20,"");
