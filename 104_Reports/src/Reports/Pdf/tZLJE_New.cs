@@ -51,7 +51,7 @@ namespace Reports.Pdf
             PdfPTable table = CreateTable(pdfGenerate);
             pdfGenerate.SetFont("TimesNewRomanPSMT", 10);
             nodes = globalCache.doc_temp.SelectNodes("/TBFILE/BD_DATA/PROVEQC/PROVEQC_LIST/PROVEQC");
-            double total = 0;
+            decimal total = 0;
             for (int i = 0; i < nodes.Count; i++)
             {
                 XmlNode node = nodes[i];
@@ -61,15 +61,14 @@ namespace Reports.Pdf
                 pdfGenerate.AddToCell2(element.GetAttribute("UNIT"));                
                 // An empty OTHERLIMIT adds 0; any other text that is not a number throws from
                 // Double.Parse.
-                total += Double.Parse(element.GetAttribute("OTHERLIMIT") == "" ? "0" : element.GetAttribute("OTHERLIMIT"));
+                total += (decimal)Double.Parse(element.GetAttribute("OTHERLIMIT") == "" ? "0" : element.GetAttribute("OTHERLIMIT"));
                 // The cell shows the raw OTHERLIMIT text; only the total uses the parsed value.
                 pdfGenerate.AddToCell2_Right(element.GetAttribute("OTHERLIMIT"), 1, 1);
                 pdfGenerate.AddToCell2_Left(element.GetAttribute("REMARK"), 1, 1);
             }
             // Spanning three columns puts the total in the fourth column, under the limit amounts.
             pdfGenerate.AddToCell2("合计", 1, 3);
-            // Unlike the fee chapter, this total is not rounded, so binary sums can print long
-            // fractions.
+            // The total is summed as a decimal, so it prints as a plain money amount.
             pdfGenerate.AddToCell2_Right(total.ToString(), 1, 1);
             // This fifth cell fills the remark column so that the total row has all five cells.
             pdfGenerate.AddToCell2("___________________-");
