@@ -76,9 +76,9 @@ namespace Reports.Pdf2
 					pdfGenerate.AddToCell2(Index++ + "");//序号
 					pdfGenerate.AddToCell2_Left(quantity.GetAttribute("名称"),1,1);//名称		
 					pdfGenerate.AddToCell2(quantity.GetAttribute("工程量计算式"));//工程量计算式
+					pdfGenerate.AddToCell2(quantity.GetAttribute("单位"));//单位
 					pdfGenerate.AddToCell2_Right(Alvorio.ZTB.Core.PDFGenerate.ConvertJE(quantity.GetAttribute("工程量")),1,1);//工程量
 					pdfGenerate.AddToCell2_Right(Alvorio.ZTB.Core.PDFGenerate.ConvertJE(quantity.GetAttribute("合计工程量")),1,1);
-					pdfGenerate.AddToCell2_Right(Alvorio.ZTB.Core.PDFGenerate.ConvertJE(quantity.GetAttribute("工程量占比")),1,1);
 					pdfGenerate.AddToCell2_Right("",1,1);
 				}
 			}
