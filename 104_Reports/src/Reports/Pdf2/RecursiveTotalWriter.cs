@@ -86,8 +86,8 @@ namespace Reports.Pdf2
 
         static void RecurWriteEngineer(PDFGenerate o, PdfWriterDialog2.GlobalCache globalCache, ArrayList ary_Burg, XmlNode child_Zhang)
         {
-            // Selects all descendant rows with a nonzero fkey_pid.
-            XmlNodeList jies = child_Zhang.SelectNodes("./DATA[@NODENAME='QDANUMTREE']//ROW[@fkey_pid!='0']");
+            // Selects the direct child rows with a nonzero fkey_pid.
+            XmlNodeList jies = child_Zhang.SelectNodes("./DATA[@NODENAME='QDANUMTREE']/ROW[@fkey_pid!='0']");
             foreach (XmlNode child_Jie in jies)
             {
                 XmlElement infos_Jie = (XmlElement)child_Jie;
