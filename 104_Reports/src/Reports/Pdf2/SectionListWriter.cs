@@ -71,7 +71,7 @@ namespace Reports.Pdf2
                 if (infos_Zhang.GetAttribute("ZB_FLAG") == "1")//安装工程
                 {
                     //找节
-                    XmlNodeList jies = child_Zhang.SelectNodes("./DATA[@NODENAME='QDANUMTREE']//ROW[@fkey_pid!='0']");
+                    XmlNodeList jies = child_Zhang.SelectNodes("./DATA[@NODENAME='QDANUMTREE']/ROW[@fkey_pid!='0']");
                     foreach (XmlNode child_Jie in jies)
                     {
                         XmlElement infos_Jie = (XmlElement)child_Jie;
@@ -105,12 +105,12 @@ namespace Reports.Pdf2
         }
 
         /// <summary>
-        /// Walks one node's descendant rows, printing rows with isprint 0 and recursing into
+        /// Walks one node's child rows, printing rows with isprint 0 and recursing into
         /// others; a node with no matching rows adds nothing.
         /// </summary>
         static void RecurWriteEngineer(PDFGenerate o, PdfWriterDialog2.GlobalCache globalCache, ArrayList ary_Burg, XmlNode child_Zhang)
         {
-            XmlNodeList jies = child_Zhang.SelectNodes("./DATA[@NODENAME='QDANUMTREE']//ROW[@fkey_pid!='0']");
+            XmlNodeList jies = child_Zhang.SelectNodes("./DATA[@NODENAME='QDANUMTREE']/ROW[@fkey_pid!='0']");
             foreach (XmlNode child_Jie in jies)
             {
                 XmlElement infos_Jie = (XmlElement)child_Jie;
