@@ -76,10 +76,10 @@ public static void WriteJrglw(PDFGenerate pdfGenerate, PdfWriterDialog2.GlobalCa
                     }
                 }
             }
-            // The five-column span plus the blank cell on the next line closes the table with a
+            // The five-column span plus the total cell on the next line closes the table with a
             // six-cell row.
             pdfGenerate.AddToCell2("Nzg=", 1, 5);
-            pdfGenerate.AddToCell2_Right("", 1, 1);
+            pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(dZj.ToString()), 1, 1);
             // The table is placed in the section only once it is complete.
             pdfGenerate.AddInSection(newTable, oSec);
             pdfGenerate.NewSectionPage(oSec);
