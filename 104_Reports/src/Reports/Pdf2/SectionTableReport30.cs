@@ -76,10 +76,10 @@ public static void WriteJrgjx(PDFGenerate pdfGenerate, PdfWriterDialog2.GlobalCa
                     }
                 }
             }
-            // The five-column span plus the blank cell on the next line makes the closing row six
+            // The five-column span plus the total cell on the next line makes the closing row six
             // cells wide.
             pdfGenerate.AddToCell2("Nzg=", 1, 5);
-            pdfGenerate.AddToCell2_Right("", 1, 1);
+            pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(dZj.ToString()), 1, 1);
             // The table is added to the section only after all its cells are complete.
             pdfGenerate.AddInSection(newTable, oSec);
             pdfGenerate.NewSectionPage(oSec);
