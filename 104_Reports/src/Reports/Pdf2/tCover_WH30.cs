@@ -110,8 +110,9 @@ namespace Reports.Pdf2
             top -= 30;
             cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, N_ConstString.TenderOffer, pdfGenerate.GetPageSize().Left + 35, top, 0);
             strTemp = "";
-            if (!string.IsNullOrEmpty(strTBBZJ))
-                strTemp = PDFCommon.MoneyChange(Convert.ToDecimal(strTBBZJ));
+            decimal tenderOffer;
+            if (decimal.TryParse(strTBBZJ, out tenderOffer))
+                strTemp = PDFCommon.MoneyChange(tenderOffer);
             writeMultirow(cb, strTemp, 28, pdfGenerate.GetPageSize().Left + 180, top, textRow);
 
             //投标人名称
