@@ -17,7 +17,7 @@ namespace Reports
 		{
 			pdfGenerate.SetFont("宋体", 9f);//设置字体
 			float[] fbrWidths = new float[] { 1f, 4f, 2f, 2f, 2f, 2f, 2f, 2f };
-			iTextSharp.text.pdf.PdfPTable table = pdfGenerate.CreatePDFTable(9, fbrWidths);
+			iTextSharp.text.pdf.PdfPTable table = pdfGenerate.CreatePDFTable(8, fbrWidths);
 			// Repeat the header row at the top of each page the table spans.
 			table.HeaderRows = 1;
 			pdfGenerate.AddToCell2("序号");
