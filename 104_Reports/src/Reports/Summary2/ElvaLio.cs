@@ -92,7 +92,7 @@ iTextSharp.text.Chunk chunk_DWMC_SGBH = o.CreateChunk
 			// The closing row is added after all items, so it always comes last, even when no
 			// group qualifies.
 			o.AddToCell2(StringResources.Strings.Lg8cQyxD2W(1880) , 1 ,5);
-			o.AddToCell2_Right("");
+			o.AddToCell2_Right(PDFGenerate.ConvertJE(System.Math.Round( dMoneySum ,2,MidpointRounding.AwayFromZero).ToString()));
 			o.AddInSection(tableSum, sect);
 			o.NewSectionPage(sect);
 		}
