@@ -267,10 +267,11 @@ namespace Reports.Tables
                     if (quantityText.Contains("/")) {
                         //提取数值
                         matchText = Regex.Match(quantityText, @"[^/*/][^/]*").ToString();
-                        if (!string.IsNullOrEmpty(matchText)) {
-                            // decimal.Parse drops nothing from the text, so "AB12.50/x" is shown
+                        decimal rateValue;
+                        if (matchText.Length > 2 && decimal.TryParse(matchText.Substring(2), out rateValue)) {
+                            // Parsing drops nothing from the text, so "AB12.50/x" is shown
                             // as "12.50%".
-                            rateText = decimal.Parse(matchText.Substring(2)) + "%";
+                            rateText = rateValue + "%";
                         }
                     }
                     AddItemRow(pdfGenerate, globalCache, (XmlElement)unitNode, itemPrefix, rateText, laborCost, materialCost, equipmentCost, machineCost, otherCost, rowIndex);
@@ -321,8 +322,9 @@ namespace Reports.Tables
                     if (quantityText.Contains("/")) {
                         //提取数值
                         matchText = Regex.Match(quantityText, @"[^/*/][^/]*").ToString();
-                        if (!string.IsNullOrEmpty(matchText)) {
-                            rateText = decimal.Parse(matchText.Substring(2)) + "%";
+                        decimal rateValue;
+                        if (matchText.Length > 2 && decimal.TryParse(matchText.Substring(2), out rateValue)) {
+                            rateText = rateValue + "%";
                         }
                     }
                     AddItemRow(pdfGenerate, globalCache, (XmlElement)measureNode, itemPrefix, rateText, laborCost, materialCost, equipmentCost, machineCost, otherCost, rowIndex);
