@@ -166,9 +166,11 @@ namespace Reports.Tables
                 {
                     XmlElement subElement = (XmlElement)subNode;
                     XmlNode zbfxNode = FindDetailNode(subElement.GetAttribute("bm"), rcjhzlst);
-                    // When no detail record matches, the row is still written at full width. There
-                    // are four lead cells, eleven blanks and the total, which repeats xj.
-                    if (zbfxNode == null)//找不到空值填
+                    XmlNode datasNode = zbfxNode == null ? null : zbfxNode.SelectSingleNode("datas");
+                    // When no detail record matches, or the matched one has no datas, the row is
+                    // still written at full width. There are four lead cells, eleven blanks and the
+                    // total, which repeats xj.
+                    if (datasNode == null)//找不到空值填
                     {
                         pdfGenerate.AddToCell2(index.ToString());
                         pdfGenerate.AddToCell2_Left(subElement.GetAttribute("mc"), 1, 1);
@@ -198,12 +200,6 @@ namespace Reports.Tables
                     pdfGenerate.AddToCell2(index.ToString());
                     pdfGenerate.AddToCell2_Left(subElement.GetAttribute("mc"), 1, 1);
                     pdfGenerate.AddToCell2_Left(subElement.GetAttribute("dw"), 1, 1);
-
-                    XmlNode datasNode = zbfxNode.SelectSingleNode("datas");
-                    if (datasNode == null)
-                    {
-                        continue;
-                    }
 
 
                     decimal sqhj = 0;
@@ -235,6 +231,7 @@ namespace Reports.Tables
                     sqhj = Convert.ToDecimal(subElement.GetAttribute("xj") == "" ? "0" : subElement.GetAttribute("xj"));
 
 
+                    fal = 0;
                     foreach (XmlNode node in datasNode.ChildNodes)
                     {
                         XmlElement ele = (XmlElement)node;
@@ -247,7 +244,7 @@ namespace Reports.Tables
                         // quantity from this child.
                         XmlElement rcjhzMxEle = (XmlElement)mxList[ele.GetAttribute("rcjhzbm")];
                         string rcjhzName = rcjhzMxEle.GetAttribute("mc");
-                        string rcjhzDW = rcjhzMxEle.GetAttribute("gccl");
+                        string rcjhzDW = rcjhzMxEle.GetAttribute("dw");
                         // An empty or missing attribute counts as 0. Non-numeric text makes
                         // Convert.ToDecimal throw a FormatException and stops the whole table.
                         decimal bzcllProp = Convert.ToDecimal(ele.GetAttribute("bzcll") == "" ? "0" : ele.GetAttribute("bzcll"));
