@@ -186,12 +186,11 @@ namespace Reports.Tables
                 DataView dv = zbgyjxds.Tables[0].DefaultView;
                 foreach (DataRow dr in dv.Table.Select("USECONTRACTPRICE='' or USECONTRACTPRICE='否'"))
                 {
-                    // Rows whose USECONTRACTPRICE is empty match both this filter and the next
-                    // one. Their ReportJE is therefore counted in klgs and in hjxq alike. An empty
-                    // ReportJE string counts as 0.
+                    // Rows whose USECONTRACTPRICE is empty match only this filter, so their
+                    // ReportJE is counted in klgs alone. An empty ReportJE string counts as 0.
                     klgs = klgs + (dr["ReportJE"] == null ? 0 : Convert.ToDecimal(dr["ReportJE"].ToString() == "" ? (object)0 : dr["ReportJE"]));
                 }
-                foreach (DataRow dr in dv.Table.Select("USECONTRACTPRICE='' or USECONTRACTPRICE='是'"))
+                foreach (DataRow dr in dv.Table.Select("USECONTRACTPRICE='是'"))
                 {
                     hjxq = hjxq + (dr["ReportJE"] == null ? 0 : Convert.ToDecimal(dr["ReportJE"].ToString() == "" ? (object)0 : dr["ReportJE"]));
                 }
