@@ -52,7 +52,10 @@ namespace Reports.Tables
             subIndex = 0;
             leafIndex = 0;
             string numRoot = "";
-            traverseArchive(pdfGenerate, globalCache, node, ref numRoot);
+            if (node != null)
+            {
+                traverseArchive(pdfGenerate, globalCache, node, ref numRoot);
+            }
             pdfGenerate.AddInSection(t, section);
             pdfGenerate.NewSectionPage(section);
         }
