@@ -64,7 +64,7 @@ namespace Reports.Tables
                 ElvaLio.GlobalCache globalCache, XmlNode xnFbzz, 
                 ref string sfbzzNumberType)
         {
-            var xeFbzz = (XmlElement)xnFbzz;
+            var xeFbzz = xnFbzz as XmlElement;
             // A type "b" item starts a new top-level group, so children under it number from
             // scratch unless a branch below sets a prefix.
             if (xnFbzz.LocalName == "i" && xeFbzz.GetAttribute("type") == "b")
