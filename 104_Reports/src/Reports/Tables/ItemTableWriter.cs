@@ -20,7 +20,7 @@ namespace Reports.Tables
             //设定列宽4列
             float[] fCols = new float[4] { 2f, 7f, 4f, 4f };
 
-            PdfPTable table = pDf.CreatePDFTable(3, fCols);
+            PdfPTable table = pDf.CreatePDFTable(4, fCols);
 
             //标题行
             //当表格发生跨页自动添加指定行数的行首标签行
