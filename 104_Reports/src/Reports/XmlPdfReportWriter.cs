@@ -124,8 +124,8 @@ namespace Reports
                             // all, keeping rows aligned with the 12 head columns.
                             o.AddToCell2((iii++).ToString());                                  //序号
                             o.AddToCell2(ele2.GetAttribute("BQCode"));                           //项目编码
-                            o.AddToCell2_Left(ele2.GetAttribute("USize"), 1, 1);//项目名称
-                            o.AddToCell2(ele2.GetAttribute("BelongSection"));                 //单位
+                            o.AddToCell2_Left(ele2.GetAttribute("BQTypeOfWorkName"), 1, 1);//项目名称
+                            o.AddToCell2(ele2.GetAttribute("USize"));                 //单位
 
 
                             double dd_dwgcl2 = Convert.ToDouble((ele2.GetAttribute("BQPrjQuantity") == "") ? "0" : ele2.GetAttribute("BQPrjQuantity"));
