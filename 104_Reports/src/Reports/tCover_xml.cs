@@ -144,7 +144,7 @@ namespace Reports
             //===============提交日期
             string strDateT = "投标时间：" + strTBSJ1;
             cb1.ShowTextAligned(PdfContentByte.ALIGN_LEFT, strDateT, 50, pdfGenerate.GetPageSize().Height - 598, 0);
-            cb1.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "（详见《投标文件递交登记表》）", 25, pdfGenerate.GetPageSize().Height - 600, 0);
+            cb1.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "（详见《投标文件递交登记表》）", 50 + pdfGenerate.SetBaseFont().GetWidthPoint(strDateT, 16), pdfGenerate.GetPageSize().Height - 600, 0);
             // The smaller font applies only to the signature blanks, which are drawn after all the
             // 16-point text.
             cb1.SetFontAndSize(PDFGenerate.Instance.SetBaseFont(), 10);
