@@ -10,7 +10,7 @@ namespace Reports2
 {
 	/// <summary>
 	/// Builds the fee chapter with two-level numbering: top entries get 1, 2, 3 and sub-entries get
-	/// the current top number, a separator and a running sub-index.
+	/// the current top number, a separator and a sub-index that restarts at 1 under each top entry.
 	/// </summary>
 	public class GfsjReport
 	{
@@ -50,8 +50,7 @@ namespace Reports2
 			pdfGenerate.AddInSection(pdfGenerate.AddChunk(phrase, chunk), section);
 			PdfPTable table = CreateHeaderTable(pdfGenerate);
 			int num = 1;
-			// Sub-index counter; it is never reset, so sub-entries keep counting across different
-			// top-level numbers.
+			// Sub-index counter; it restarts at 1 for each top-level entry.
 			int num2 = 1;
 			XmlNodeList xmlNodeList = globalCache.doc_temp.SelectNodes(StringTable.sf2fZFPPWm(11264));
 			for (int i = 0; i < xmlNodeList.Count; i++)
@@ -60,6 +59,7 @@ namespace Reports2
 				XmlElement xmlElement = (XmlElement)xmlNode;
 				if (xmlElement.GetAttribute(StringTable.sf2fZFPPWm(11298)) == StringTable.sf2fZFPPWm(11310))
 				{
+					num2 = 1;
 					pdfGenerate.AddToCell2(num.ToString());
 					pdfGenerate.AddToCell2_Left(xmlElement.GetAttribute(StringTable.sf2fZFPPWm(11318)), 1, 1);
 					pdfGenerate.AddToCell2_Left(xmlElement.GetAttribute(StringTable.sf2fZFPPWm(11330)), 1, 1);
@@ -92,6 +92,7 @@ namespace Reports2
 					// Pre-increment: since num starts at 1, the first entry of this type is shown
 					// as 2.
 					num = num + 1;
+					num2 = 1;
 					pDFGenerate3.AddToCell2(num.ToString());
 					pdfGenerate.AddToCell2_Left(xmlElement.GetAttribute(StringTable.sf2fZFPPWm(11318)), 1, 1);
 					pdfGenerate.AddToCell2_Left(xmlElement.GetAttribute(StringTable.sf2fZFPPWm(11330)), 1, 1);
