@@ -107,16 +107,23 @@ namespace Reports2
 				pdfGenerate.AddToCell2((iPXH1-1).ToString() + "-" + (iPXH2++).ToString());
 				pdfGenerate.AddToCell2(myNodeQdr.GetAttribute("QDMX_BH"));
 				pdfGenerate.AddToCell2_Left(myNodeQdr.GetAttribute("QDMX_NAME"),1,1);
-				// Each tr child adds two cells; the row reaches nine cells only when there is
-				// exactly one.
+				// Only the first tr child adds two cells, and two blanks stand in when there is
+				// none, so the row always totals nine cells.
+				bool bTrAdded = false;
 				foreach(XmlNode node_child in myNodeQdr.ChildNodes)
 				{
 					XmlElement myNodeTr = (XmlElement)node_child;
-					if(myNodeTr.LocalName == "tr")
+					if(!bTrAdded && myNodeTr.LocalName == "tr")
 					{
+						bTrAdded = true;
 						pdfGenerate.AddToCell2_Left(myNodeTr.GetAttribute("QDMX_ZJFX"),1,1);
 						pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertFl(myNodeTr.GetAttribute("QDMX_ZHDJ")),1,1);
 					}
+				}
+				if(!bTrAdded)
+				{
+					pdfGenerate.AddToCell2("");
+					pdfGenerate.AddToCell2("");
 				}
 				pdfGenerate.AddToCell2("");
 				pdfGenerate.AddToCell2("");
