@@ -94,11 +94,10 @@ namespace SecondaryReportPdf
         {
             oPdf.AddToCell(xh, iRowIndex, 0, 1, 1, 1, 1);
             oPdf.AddToCell(strdwmc, iRowIndex, 1, 1, 1, 0, 1);
-            // The second and third values are written in the reverse order of the headers (投资金额
-            // then 施工面积), so the area lands under the amount heading and the amount under the area
-            // heading.
-            oPdf.AddToCell(strsgmj, iRowIndex, 2, 1, 1, 0, 1);
-            oPdf.AddToCell(skgs.ToString(), iRowIndex, 3, 1, 1, 2, 1);
+            // The area and the amount are written under their own headings (投资金额 in column 2,
+            // 施工面积 in column 3).
+            oPdf.AddToCell(skgs.ToString(), iRowIndex, 2, 1, 1, 2, 1);
+            oPdf.AddToCell(strsgmj, iRowIndex, 3, 1, 1, 0, 1);
             oPdf.AddToCell(strdwfbbbm, iRowIndex, 4, 1, 1, 0, 1);
         }
         
