@@ -102,9 +102,9 @@ internal class SettlementPdfReport
             // The net price is the quoted total minus all four fee lookups. For example, 1000 − 50
             // (safety) − 30 (规费) − 90 (tax) − 10 (other) = 820.
             double ApNm = sum1 - SpSpecailVal - FillWork - TaxVal - OtherVal;
-            // The subtotal takes the net price and subtracts 规费 and the safety fee again. With the
-            // numbers above, 820 − 30 − 50 = 740.
-            double CopApAp = ApNm - FillWork - SpSpecailVal;
+            // The subtotal takes the quoted total and subtracts 规费 and the safety fee. With the
+            // numbers above, 1000 − 30 − 50 = 920.
+            double CopApAp = sum1 - FillWork - SpSpecailVal;
             o.AddToCell2(sort.ToString());
             o.AddToCell2_Left(BulletinName, 1, 1);
             // The net price goes to ConvertJE as the raw double, while the other money cells are
