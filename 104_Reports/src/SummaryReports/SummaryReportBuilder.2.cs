@@ -61,22 +61,21 @@ namespace SummaryReports
             // the constant 100 in every row.
             DataTable td1 = DataQuery.bxY8AF5Sm(cache, "select a.TBR,a.BJDJ,CASE WHEN a.BJDJ='B' THEN '1'  WHEN a.BJDJ='C' THEN '2'  ELSE '0'  END as BJDJTB,a.REMINDCONTENT1,100  as ZBJJIafjavwe from TBRInfo a  where a.TBRInfoGuid='" + (cache.strDwgcBH ?? "").Replace("'", "''") + "' and DELETED=0 ORDER BY BJDJTB,ZBJJIafjavwe DESC");
 
-            string grade, bidderName, remark;
+            string grade, bidderName;
             double price;
+            int seq = 0;
 
             foreach (DataRow dr2 in td1.Rows)
             {
                 grade = dr2["BJDJ"].ToString();
                 bidderName = dr2["TBR"].ToString();
-                remark = dr2["REMINDCONTENT1"].ToString();
                 price = double.Parse(dr2["ZBJJIafjavwe"].ToString() == "" ? "0" : dr2["ZBJJIafjavwe"].ToString());
 
 
-                // The header reads number, name, grade, price, but the cells go grade, name,
-                // remark, price, so each column's contents differ from its heading.
-                pdf.AddToCell2(grade);
+                // The cells follow the header: number, name, grade, price.
+                pdf.AddToCell2((++seq).ToString());
                 pdf.AddToCell2_Left(bidderName, 1, 1);
-                pdf.AddToCell2(remark);
+                pdf.AddToCell2(grade);
                 // Price is rounded to 3 places, unlike the 2 places in the contract table, before
                 // ConvertJE formats it.
                 pdf.AddToCell2_Right(Alvorio.ZTB.Core.PDFGenerate.ConvertJE(Math.Round(price, 3, MidpointRounding.AwayFromZero).ToString()), 1, 1);
