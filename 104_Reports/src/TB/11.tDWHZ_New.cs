@@ -79,9 +79,8 @@ namespace TB
 				// Per-unit sums restart for each unit; the grand totals keep the unrounded values.
 				dm1_1 = 0; dm2_1 = 0; dm3_1 = 0;
 
-				// A path starting with // selects from the whole document root, whatever node it
-				// is called on.
-				foreach (XmlNode nd2 in nd1.SelectNodes("//FLGCLB[@type='1']"))
+				// A path starting with .// selects only descendants of the current unit node.
+				foreach (XmlNode nd2 in nd1.SelectNodes(".//FLGCLB[@type='1']"))
 				{
 					XmlElement xe2 = (XmlElement)nd2;
 					if (xe2.GetAttribute("cate") == "工料机")
