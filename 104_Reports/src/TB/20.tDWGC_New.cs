@@ -63,6 +63,7 @@ namespace TB
 			pdfGenerate.SetFont("明细", 9);
 
 			XmlElement xe;
+			int itemNo = 0;
 
             // Only type 1 nodes are listed, in document order.
             XmlNodeList nlBid = globalCache.doc_temp.SelectNodes("//FLGCLB[@type='1']");
@@ -92,7 +93,8 @@ namespace TB
 					else
 					{
 						// Eight cells, as in the total row.
-						pdfGenerate.AddToCell2(xe.GetAttribute("itemscript"));
+						itemNo++;
+						pdfGenerate.AddToCell2(itemNo.ToString());
 						pdfGenerate.AddToCell2_Left(xe.GetAttribute("item1"), 1, 1);
 						pdfGenerate.AddToCell2_Left(xe.GetAttribute("itemscript"), 1, 1);
 						pdfGenerate.AddToCell2_Right(Alvorio.ZTB.Core.PDFGenerate.ConvertFl(xe.GetAttribute("item2")), 1, 1);//工程量
