@@ -97,6 +97,7 @@ namespace TB
                         {
                             pdfGenerate.AddToCell2_Right(attribute, 1, 1);
                         }
+                        pdfGenerate.AddToCell2("");
                         // Sub-item cells label themselves "parent—child" by joining the two bdname
                         // values. Their second cell comes from "strbd" rather than "Person".
                         foreach (XmlNode current2 in current.SelectNodes("item_c"))
@@ -122,6 +123,7 @@ namespace TB
                             {
                                 pdfGenerate.AddToCell2_Right(attribute, 1, 1);
                             }
+                            pdfGenerate.AddToCell2("");
                         }
                     }
                 }
@@ -149,6 +151,7 @@ namespace TB
                     {
                         pdfGenerate.AddToCell2_Right(attribute2, 1, 1);
                     }
+                    pdfGenerate.AddToCell2("");
                     // Only direct "item_c" children are selected, so deeper nesting is not
                     // printed.
                     foreach (XmlNode xmlNode2 in node.SelectNodes("item_c"))
@@ -174,6 +177,7 @@ namespace TB
                         {
                             pdfGenerate.AddToCell2_Right(attribute2, 1, 1);
                         }
+                        pdfGenerate.AddToCell2("");
                     }
                 }
             }
