@@ -41,9 +41,9 @@ namespace TB
 
             // The nested table's top cell spans both of its columns, and the two sub-headings sit
             // below it.
-            t1.AddCell(o.CreateCell2("投资金额（元）", 1, 2));
-            t1.AddCell(o.CreateCell2("其中"));
+            t1.AddCell(o.CreateCell2("其中", 1, 2));
             t1.AddCell(o.CreateCell2("政府投资"));
+            t1.AddCell(o.CreateCell2("不含税工程费用"));
 
             // This cell spans 2 columns, which completes the 5-column header row.
             o.AddToCell2(t1, 1, 2);
