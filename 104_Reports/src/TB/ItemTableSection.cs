@@ -73,9 +73,9 @@ namespace TB
                 // sum.
                 if (strzt != "确定开标结果" && strzt != "启动评审" && strzt != "计算评审结果" && strzt != "定标" && strzt != "其他" && strzt != "生成结果通知书" && strzt != "符合性审查")
                 {
-                    // Only the quantity is summed, not price times quantity; an empty quantity
-                    // counts as 0, and any other non-numeric value throws.
-                    dsumall = dsumall + Convert.ToDecimal(xeele.GetAttribute("数量") == "" ? "0" : xeele.GetAttribute("数量"));
+                    // Price times quantity is summed; an empty price or quantity counts as 0, and
+                    // any other non-numeric value throws.
+                    dsumall = dsumall + Convert.ToDecimal(xeele.GetAttribute("价格") == "" ? "0" : xeele.GetAttribute("价格")) * Convert.ToDecimal(xeele.GetAttribute("数量") == "" ? "0" : xeele.GetAttribute("数量"));
                 }
 
                 // Top-level rows number 1, 2, … and their children extend this as 1.1, 1.2, and so
@@ -117,7 +117,7 @@ namespace TB
                 String strzt = xeele.GetAttribute("终止");
                 if (strzt != "确定开标结果" && strzt != "启动评审" && strzt != "计算评审结果" && strzt != "定标" && strzt != "其他" && strzt != "生成结果通知书" && strzt != "符合性审查")
                 {
-                    dsumall = dsumall + Convert.ToDecimal(xeele.GetAttribute("数量") == "" ? "0" : xeele.GetAttribute("数量"));
+                    dsumall = dsumall + Convert.ToDecimal(xeele.GetAttribute("价格") == "" ? "0" : xeele.GetAttribute("价格")) * Convert.ToDecimal(xeele.GetAttribute("数量") == "" ? "0" : xeele.GetAttribute("数量"));
                 }
 
                 string lbdhIndext2 = lbdhIndext + "." + icout;
