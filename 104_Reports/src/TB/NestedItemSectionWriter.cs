@@ -79,8 +79,8 @@ namespace TB
                     {
                         pdfGenerate.AddToCell2(xmlElement.GetAttribute("序号") + "." + iCnt.ToString());
                         pdfGenerate.AddToCell2_Left(xmlElement2.GetAttribute("名称"), 1, 1);
+                        pdfGenerate.AddToCell2("");
                         pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(xmlElement2.GetAttribute("费率")), 1, 1);
-                        pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(xmlElement2.GetAttribute("合计")), 1, 1);
                         dValue += System.Convert.ToDecimal(xmlElement2.GetAttribute("合计") == "" ? "0" : xmlElement2.GetAttribute("合计"));
                         pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(xmlElement2.GetAttribute("合计")), 1, 1);
                         iCnt++;
@@ -90,8 +90,8 @@ namespace TB
                 {
                     pdfGenerate.AddToCell2(xmlElement.GetAttribute("序号"));
                     pdfGenerate.AddToCell2_Left(xmlElement.GetAttribute("名称"), 1, 1);
+                    pdfGenerate.AddToCell2("");
                     pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(xmlElement.GetAttribute("费率")), 1, 1);
-                    pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(xmlElement.GetAttribute("合计")), 1, 1);
                     dValue += System.Convert.ToDecimal(xmlElement.GetAttribute("合计") == "" ? "0" : xmlElement.GetAttribute("合计"));
                     pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(xmlElement.GetAttribute("合计")), 1, 1);
                 }
