@@ -114,7 +114,7 @@ namespace TB
                    
 
                         // 遍历内部<GCLQD>数据元素
-                        foreach (XmlNode current4 in current3.SelectNodes("//GCLQD"))
+                        foreach (XmlNode current4 in current3.SelectNodes(".//GCLQD"))
                         {
                             XmlNode xmlNode4 = (XmlNode)current4;
                             XmlElement xmlElement4 = (XmlElement)xmlNode4;
@@ -157,7 +157,7 @@ namespace TB
                     pdfGenerate.AddToCell2_Right(xmlElement2.GetAttribute("JS_GWD"), 1, 1);
                     
                     // 遍历内部<GCLQD>数据元素
-                    foreach (XmlNode current4 in current2.SelectNodes("//GCLQD"))
+                    foreach (XmlNode current4 in current2.SelectNodes(".//GCLQD"))
                     {
                         XmlNode xmlNode4 = (XmlNode)current4;
                         XmlElement xmlElement4 = (XmlElement)xmlNode4;
