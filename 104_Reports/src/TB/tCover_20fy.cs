@@ -115,14 +115,14 @@ namespace TB
 
             
             cb.ShowTextAligned(iTextSharp.text.Element.ALIGN_LEFT, "投标文件总价：", 85, pdfGenerate.GetPageSize().Height - 190 - iWrap02 - iWrap, 0);
-            cb.ShowTextAligned(iTextSharp.text.Element.ALIGN_LEFT, strTotal, pdfGenerate.GetPageSize().Width / 2 + 20, pdfGenerate.GetPageSize().Height - 188 - iWrap02, 0);
+            cb.ShowTextAligned(iTextSharp.text.Element.ALIGN_LEFT, strTotal, pdfGenerate.GetPageSize().Width / 2 + 20, pdfGenerate.GetPageSize().Height - 188 - iWrap02 - iWrap, 0);
 
             cb.ShowTextAligned(iTextSharp.text.Element.ALIGN_LEFT, "人民币(大写)：", 85, pdfGenerate.GetPageSize().Height - 210 - iWrap02 - iWrap, 0);
             // strProjName is reused here to hold the amount in capital numerals. The project name
             // is not needed after this point.
             strProjName = PDFCommon.MoneyChange(Convert.ToDecimal(strTotal));
 
-            cb.ShowTextAligned(iTextSharp.text.Element.ALIGN_LEFT, strProjName, pdfGenerate.GetPageSize().Width / 2 - 50, pdfGenerate.GetPageSize().Height - 208 - iWrap02, 0);
+            cb.ShowTextAligned(iTextSharp.text.Element.ALIGN_LEFT, strProjName, pdfGenerate.GetPageSize().Width / 2 - 50, pdfGenerate.GetPageSize().Height - 208 - iWrap02 - iWrap, 0);
 
             cb.ShowTextAligned(iTextSharp.text.Element.ALIGN_LEFT, "投标人：", 85, pdfGenerate.GetPageSize().Height - 330 - iWrap02, 0);
             // The variable is reused again for the bidder name stored in the cache above.
