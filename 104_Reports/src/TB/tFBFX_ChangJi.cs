@@ -47,7 +47,7 @@ namespace TB
 
             //合并列
             subTable.AddCell(pdfGenerate.CreateCell2("综合单价（元）", 1, 3));
-            subTable.AddCell(pdfGenerate.CreateCell2("其中", 2, 1));
+            subTable.AddCell(pdfGenerate.CreateCell2("其中", 1, 2));
             subTable.AddCell(pdfGenerate.CreateCell2("", 2, 1));
             subTable.AddCell(pdfGenerate.CreateCell2("人工费 DE"));
             subTable.AddCell(pdfGenerate.CreateCell2("材料费 DF"));
