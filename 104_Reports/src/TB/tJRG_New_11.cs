@@ -48,9 +48,9 @@ namespace TB
             pdfGenerate.AddInSection(pdfGenerate.AddChunk(ph, c), s);
             PdfPTable tb = GetTableStyle(pdfGenerate);
             pdfGenerate.SetFont(TELLANOCreater.TimesFont, 9);
-            // An absolute path "/ele_root" matches only the document element, so this list holds
-            // at most one node.
-            xmlnodelist_ele_info = globalCache.doc_temp.SelectNodes("/ele_root");
+            // The path "/ele_root/*" matches each child element of the document element, one per
+            // group.
+            xmlnodelist_ele_info = globalCache.doc_temp.SelectNodes("/ele_root/*");
             int number = 1;
             decimal totalprice = 0;
             for (int i = 0; i < xmlnodelist_ele_info.Count; i++)//遍历每一个ele_root
