@@ -39,10 +39,10 @@ namespace TB
             pdfPTable1.AddCell(pdfGenerate.CreateCell2_NoBorder("工程造价汇总表", 1, 13));
 
             pdfGenerate.SetFont(FontType.SimSun, 12, 1);
-            // The project line spans 6 columns and the page text spans 7, which fills the 13
+            // The project line spans 6 columns and a blank cell spans 7, which fills the 13
             // columns.
             pdfPTable1.AddCell(pdfGenerate.CreateCell2_NoBorder_Left("工程名称：" + globalCache.strDXGCMC + "<单位工程名称：" + globalCache.strDwgcMC, 1, 6));
-            pdfPTable1.AddCell(pdfGenerate.CreateCell2_NoBorder("第 1页  共 1页", 1, 7));
+            pdfPTable1.AddCell(pdfGenerate.CreateCell2_NoBorder("", 1, 7));
             pdfGenerate.SetFont(FontType.FangSong, 10, 1);
             // Top heading row. Five cells span two rows, 材料费 spans seven columns and 计算基数 spans
             // two rows, so 5 + 7 + 1 = 13 columns.
