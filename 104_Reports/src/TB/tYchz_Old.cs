@@ -95,7 +95,7 @@ namespace TB
             pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(num12.ToString()), 1, 1);
             pdfGenerate.AddToCell2((index++).ToString());
             pdfGenerate.AddToCell2("清单合计减去材料、工程设备、专业工程暂估价合计（即8—9=10）", 1, 2);
-            decimal num13 = Math.Round((decimal) (qdhzTotalAmount - zdjef));
+            decimal num13 = Math.Round((decimal) (qdhzTotalAmount - zdjef), 2);
             pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(num13.ToString()), 1, 1);
             pdfGenerate.AddToCell2((index++).ToString());
             // By this point index has already moved past the contingency row, so index - 2 points
