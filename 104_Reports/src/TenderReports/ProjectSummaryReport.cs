@@ -56,8 +56,6 @@ namespace TenderReports
 			// Item(0) and the attribute lookup assume the node and attribute exist. If either is
 			// missing, this throws NullReferenceException.
 			string projectName = nodes.Item(0).Attributes["Htdmc"].Value;
-			nodes = globalCache.ReadNodes("/JingJiBiao/Qdhz");
-			string tenderTotalText = nodes.Item(0).Attributes["Tbzj"].Value;
 			Chapter chapter = pdfGenerate.CreateChapter("工程清单汇总表");
 			pdfGenerate.SetFont("黑体", 16f, 1);
 			pdfGenerate.AddInChapter(pdfGenerate.CreateParagraph(1, "工程清单汇总表"), chapter);
@@ -85,6 +83,7 @@ namespace TenderReports
 				}
 				subtotal += amount;
 				ProjectSummaryReport.AddCell(pdfGenerate, serial, rowIndex, strMC, chapterNo, amount);
+				rowIndex++;
 				serial++;
 			}
 			XmlNode summary = globalCache.ReadNode("/JingJiBiao/Qdhz");
@@ -117,9 +116,8 @@ namespace TenderReports
 			}), (subtotal - provisionalTotal) * contingencyRate / 100.0);
 			rowIndex++;
 			serial++;
-			// Tbzj, read at line 242, is converted to an integer here. A value with a decimal part
-			// throws FormatException.
-			ProjectSummaryReport.AddCell_HJ(pdfGenerate, serial, rowIndex, "投标价", Convert.ToInt32(tenderTotalText));
+			// Tbzj is written here as the parsed double, so a decimal part is kept.
+			ProjectSummaryReport.AddCell_HJ(pdfGenerate, serial, rowIndex, "投标价", tenderTotal);
 			pdfGenerate.AddInChapter(table, chapter);
 			pdfGenerate.AddInChapter(chapter, true);
 		}
