@@ -76,7 +76,6 @@ namespace TenderReports
             pdfGenerate.AddToCell2("数量", 2, 1);
             pdfGenerate.AddToCell2("单价", 1, 6);
             pdfGenerate.AddToCell2("合价", 1, 5);
-            pdfGenerate.AddToCell2_NoBoard("");
             pdfGenerate.AddToCell2("人工费",1,2);
             pdfGenerate.AddToCell2("材料费");
             pdfGenerate.AddToCell2("机械费");
