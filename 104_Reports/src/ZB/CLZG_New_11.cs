@@ -102,7 +102,7 @@ namespace ZB
                 // is reset before each block but is only read in this one.
                 pdfGenerate.AddToCell2("3" + ".1." + (i++).ToString());
                 pdfGenerate.AddToCell2_Left(tempxe.GetAttribute("值"), 1, 1);
-                pdfGenerate.AddToCell2(tempxe.GetAttribute("时间"));
+                pdfGenerate.AddToCell2(tempxe.GetAttribute("显示标志"));
                 pdfGenerate.AddToCell2(tempxe.GetAttribute("时间"));
                 pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(tempxe.GetAttribute("金额")), 1, 1);
                 pdfGenerate.AddToCell2_Left(tempxe.GetAttribute("暂存值"), 1, 1);
