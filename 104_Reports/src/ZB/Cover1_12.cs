@@ -92,7 +92,7 @@ namespace ZB
             {
                 // A blank date shows a template with spaces left for the month and day to be
                 // filled in.
-                dateTemp = "2019年   月   日";
+                dateTemp = DateTime.Now.Year + "年   月   日";
             }
             else
             {
