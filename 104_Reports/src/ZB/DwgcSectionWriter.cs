@@ -62,7 +62,7 @@ namespace ZB
 			pdfGenerate.SetFont("Tahoma", 9f);
 			// Selects every element whose SOREID value does not equal any LISTITEM's SOREID, so
 			// items already listed elsewhere are left out.
-			global::System.Xml.XmlNodeList xmlNodeList = globalCache.doc_temp.SelectNodes("//*[@SOREID[not(.=//LISTITEM[@SOREID])]]");
+			global::System.Xml.XmlNodeList xmlNodeList = globalCache.doc_temp.SelectNodes("//*[@SOREID[not(.=//LISTITEM/@SOREID)]]");
 			foreach (global::System.Xml.XmlNode xmlNode in xmlNodeList)
 			{
 				global::System.Xml.XmlElement xmlElement = (global::System.Xml.XmlElement)xmlNode;
@@ -123,7 +123,7 @@ namespace ZB
             pdfGenerate.AddToCell2_Right("", 1, 1);
             pdfGenerate.AddToCell2_Right("", 1, 1);
             pdfGenerate.AddToCell2_Right("", 1, 1);
-            global::System.Xml.XmlNodeList xmlNodeList = globalCache.doc_temp.SelectNodes("//*[@SOREID[not(.=//LISTITEM[@SOREID])]]");
+            global::System.Xml.XmlNodeList xmlNodeList = globalCache.doc_temp.SelectNodes("//*[@SOREID[not(.=//LISTITEM/@SOREID)]]");
 			int num = 1;
 			// Only ZTYPE 50, 6, 8, 9, 10 and 11 add rows; other types neither add rows nor advance
 			// the counter, so numbering stays continuous.
