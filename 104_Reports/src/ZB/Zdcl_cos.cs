@@ -18,10 +18,10 @@ namespace ZB
         {
             pdfGenerate.SetFont("宋体", 9f);
 
-            // There are 11 widths and 11 header cells, although the column count passed in is 8;
+            // There are 11 widths and 11 header cells, matching the column count passed in;
             // headers and widths must stay in step.
             float[] arrWidth = new float[] { 1F, 2F, 3F, 2F, 1F, 2F, 2F, 2F, 4F, 2F, 2F };
-            PdfPTable table = pdfGenerate.CreatePDFTable(8, arrWidth);
+            PdfPTable table = pdfGenerate.CreatePDFTable(11, arrWidth);
             // A single header row is repeated on each new page.
             table.HeaderRows = 1;//等于1时，首行设置为表头行,当遇到分页时，下一页会自动加上
 
