@@ -72,7 +72,7 @@ namespace oUf6VPvbXx6huwHK5V
         {
             XmlNode node = xdoc.CreateElement("InnerProjectTable");
             XmlNode child_node = xdoc.CreateElement("datarow");
-            DataRow[] rows_temp = qhihDkMZ4H.Tables["InnerProjectTable"].Select("項目編碼 = '" + bianhao);
+            DataRow[] rows_temp = qhihDkMZ4H.Tables["InnerProjectTable"].Select("項目編碼 = '" + bianhao + "'");
             for (int i = 0; i < rows_temp.Length; i++)
             {
                 child_node = xdoc.CreateElement("datarow");
@@ -144,7 +144,7 @@ namespace oUf6VPvbXx6huwHK5V
         {
             XmlNode node = xdoc.CreateElement("UnitProjectTable");
             XmlNode child_node = xdoc.CreateElement("datarow");
-            DataRow[] rows_temp = qhihDkMZ4H.Tables["UnitProjectTable"].Select("項目編碼 = '" + bianhao);
+            DataRow[] rows_temp = qhihDkMZ4H.Tables["UnitProjectTable"].Select("項目編碼 = '" + bianhao + "'");
             for (int i = 0; i < rows_temp.Length; i++)
             {
                 child_node = xdoc.CreateElement("datarow");
