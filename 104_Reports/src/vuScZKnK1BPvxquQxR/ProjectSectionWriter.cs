@@ -17,7 +17,7 @@ internal class ProjectSectionWriter
 			1f, 2f, 3f, 2f, 1f, 2f, 2f, 2f, 4f, 2f,
 			2f
 		};
-		PdfPTable table = pdfGenerate.CreatePDFTable(8, widths);
+		PdfPTable table = pdfGenerate.CreatePDFTable(widths.Length, widths);
 		// One header row, so iTextSharp repeats it at the top of each page the table spans.
 		table.HeaderRows = 1;
 		pdfGenerate.AddToCell2(Resources.StringTable.qaGh0bsgZP(56));
