@@ -40,7 +40,7 @@ namespace x6vLebF6gmqn7A0vai
             render2Table.AddCell(pdfGen.CreateCell2("材料费(元)"));
             render2Table.AddCell(pdfGen.CreateCell2("施工机械使用费(元)"));
             render2Table.AddCell(pdfGen.CreateCell2("企业管理费(元)"));
-            render2Table.AddCell(pdfGen.CreateCell2("施工机械使用费(元)"));
+            render2Table.AddCell(pdfGen.CreateCell2("利润(元)"));
 
             pdfGen.AddToCell2(render2Table, 1, 5);
             cellwidthxftbTable = new float[] { 2f };
