@@ -109,8 +109,8 @@ namespace SignAPI
         public byte[] PublicExponent;
         public RSAPUBLICKEYBLOB(byte[] Modulus, byte[] PublicExponent)
         {
-            // BitLen is set to 128 here whatever the length of the given modulus.
-            AlgID = 0; BitLen = 128;
+            // BitLen is the bit length of the given modulus read as an unsigned big-endian number.
+            AlgID = 0; BitLen = (uint)new BigInteger(1, Modulus).BitLength;
             this.Modulus = Modulus;
             this.PublicExponent = PublicExponent;
         }
