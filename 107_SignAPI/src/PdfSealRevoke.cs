@@ -133,6 +133,11 @@ namespace SignAPI
                         relStream.Read(buffer, 0, buffer.Length);
                         Global.GlobalStream = new BufferStream(buffer);
                     }
+                    else
+                    {
+                        GlobalError.SetError(ErrorInfo.REMOVE_SIGN_ERROR);
+                        return false;
+                    }
                 }
                 relStream.Close();
                 relStream.Dispose();
