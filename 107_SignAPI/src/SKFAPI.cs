@@ -278,7 +278,7 @@ namespace SignAPI
     /// The bool parameters in these signatures marshal as a 4-byte Win32 BOOL by default. This
     /// matches an int-sized flag on the native side.
     /// </summary>
-    internal delegate uint DSKF_ChangeDevAuthKey(IntPtr hDev, ref byte[] pbKeyValue, uint ulKeyLen);
+    internal delegate uint DSKF_ChangeDevAuthKey(IntPtr hDev, byte[] pbKeyValue, uint ulKeyLen);
     internal delegate uint DSKF_ChangePIN(IntPtr hApplication, uint ulPINType, byte[] szOldPin, byte[] szNewPin, ref uint pulRetryCount);
     internal delegate uint DSKF_ClearSecureState(IntPtr hApplication);
     internal delegate uint DSKF_CloseApplication(IntPtr hApplication);
@@ -293,26 +293,26 @@ namespace SignAPI
     internal delegate uint DSKF_CreateApplication(IntPtr hDev, byte[] szAppName, byte[] szAdminPin, uint dwAdminPinRetryCount, byte[] szUserPin, uint dwUserPinRetryCount, uint dwCreateFileRights, ref IntPtr phApplication);
     internal delegate uint DSKF_CreateContainer(IntPtr hApplication, byte[] szContainerName, ref IntPtr phContainer);
     internal delegate uint DSKF_CreateFile(IntPtr hApplication, byte[] szFileName, uint ulFileSize, uint ulReadRights, uint ulWriteRights);
-    internal delegate uint DSKF_Decrypt(IntPtr hKey, ref byte[] pbEncryptedData, uint ulEncryptedLen, ref byte[] pbData, ref uint pulDataLen);
-    internal delegate uint DSKF_DecryptFinal(IntPtr hKey, ref byte[] pbDecryptedData, ref uint pulDecryptedDataLen);
+    internal delegate uint DSKF_Decrypt(IntPtr hKey, byte[] pbEncryptedData, uint ulEncryptedLen, [In, Out] byte[] pbData, ref uint pulDataLen);
+    internal delegate uint DSKF_DecryptFinal(IntPtr hKey, [In, Out] byte[] pbDecryptedData, ref uint pulDecryptedDataLen);
     internal delegate uint DSKF_DecryptInit(IntPtr hKey, BLOCKCIPHERPARAM DecryptParam);
-    internal delegate uint DSKF_DecryptUpdate(IntPtr hKey, ref byte[] pbEncryptedData, uint ulEncryptedLen, ref byte[] pbData, ref uint pulDataLen);
+    internal delegate uint DSKF_DecryptUpdate(IntPtr hKey, byte[] pbEncryptedData, uint ulEncryptedLen, [In, Out] byte[] pbData, ref uint pulDataLen);
     internal delegate uint DSKF_DeleteApplication(IntPtr hDev, byte[] szAppName);
     internal delegate uint DSKF_DeleteContainer(IntPtr hApplication, byte[] szContainerName);
     internal delegate uint DSKF_DeleteFile(IntPtr hApplication, byte[] szFileName);
-    internal delegate uint DSKF_DevAuth(IntPtr hDev, ref byte[] pbAuthData, uint ulLen);
+    internal delegate uint DSKF_DevAuth(IntPtr hDev, byte[] pbAuthData, uint ulLen);
     internal delegate uint DSKF_Digest(IntPtr hHash, byte[] pbData, uint ulDataLen, byte[] pbHashData, ref uint pulHashLen);
-    internal delegate uint DSKF_DigestFinal(IntPtr hHash, ref byte[] pHashData, ref uint pulHashLen);
+    internal delegate uint DSKF_DigestFinal(IntPtr hHash, [In, Out] byte[] pHashData, ref uint pulHashLen);
     internal delegate uint DSKF_DigestInit(IntPtr hDev, uint ulAlgID, ref ECCPUBLICKEYBLOB pPubKey, byte[] pucID, uint ulIDLen, ref IntPtr phHash);
-    internal delegate uint DSKF_DigestUpdate(IntPtr hHash, ref byte[] pbData, uint ulDataLen);
+    internal delegate uint DSKF_DigestUpdate(IntPtr hHash, byte[] pbData, uint ulDataLen);
     internal delegate uint DSKF_DisConnectDev(IntPtr hDev);
     internal delegate uint DSKF_ECCExportSessionKey(IntPtr hContainer, uint ulAlgId, ref ECCPUBLICKEYBLOB pPubKey, ref ECCCIPHERBLOB pData, ref IntPtr phSessionKey);
     internal delegate uint DSKF_ECCSignData(IntPtr hContainer, byte[] pbData, uint ulDataLen, ref ECCSIGNATUREBLOB pSignature);
-    internal delegate uint DSKF_ECCVerify(IntPtr hDev, ref ECCPUBLICKEYBLOB pECCPubKeyBlob, ref byte[] pbData, uint ulDataLen, ref ECCSIGNATUREBLOB pSignature);
-    internal delegate uint DSKF_Encrypt(IntPtr hKey, ref byte[] pbData, uint ulDataLen, ref byte[] pbEncryptedData, ref uint pulEncryptedLen);
-    internal delegate uint DSKF_EncryptFinal(IntPtr hKey, ref byte[] pbEncryptedData, ref uint ulEncryptedDataLen);
+    internal delegate uint DSKF_ECCVerify(IntPtr hDev, ref ECCPUBLICKEYBLOB pECCPubKeyBlob, byte[] pbData, uint ulDataLen, ref ECCSIGNATUREBLOB pSignature);
+    internal delegate uint DSKF_Encrypt(IntPtr hKey, byte[] pbData, uint ulDataLen, [In, Out] byte[] pbEncryptedData, ref uint pulEncryptedLen);
+    internal delegate uint DSKF_EncryptFinal(IntPtr hKey, [In, Out] byte[] pbEncryptedData, ref uint ulEncryptedDataLen);
     internal delegate uint DSKF_EncryptInit(IntPtr hKey, BLOCKCIPHERPARAM EncryptParam);
-    internal delegate uint DSKF_EncryptUpdate(IntPtr hKey, ref byte[] pbData, uint ulDataLen, ref byte[] pbEncryptedData, ref uint pulEncryptedLen);
+    internal delegate uint DSKF_EncryptUpdate(IntPtr hKey, byte[] pbData, uint ulDataLen, [In, Out] byte[] pbEncryptedData, ref uint pulEncryptedLen);
     /// <summary>
     /// Buffer and size work together. pulSize is passed in as the buffer capacity and comes back as
     /// the length the driver reports.
@@ -335,19 +335,19 @@ namespace SignAPI
     /// driver.
     /// </summary>
     internal delegate uint DSKF_ExportPublicKey(IntPtr hContainer, bool bSignFlag, byte[] pbBlob, ref uint pulBlobLen);
-    internal delegate uint DSKF_ExtECCDecrypt(IntPtr hDev, ref ECCPRIVATEKEYBLOB pECCPriKeyBlob, ref ECCCIPHERBLOB pCipherText, ref byte[] pbPlainText, ref uint pulPlainTextLen);
-    internal delegate uint DSKF_ExtECCEncrypt(IntPtr hDev, ref ECCPUBLICKEYBLOB pECCPubKeyBlob, ref byte[] pbPlainText, uint ulPlainTextLen, ref ECCCIPHERBLOB pCipherText);
-    internal delegate uint DSKF_ExtECCSign(IntPtr hDev, ref ECCPRIVATEKEYBLOB pECCPriKeyBlob, ref byte[] pbData, uint ulDataLen, ref ECCSIGNATUREBLOB pSignature);
-    internal delegate uint DSKF_ExtECCVerify(IntPtr hDev, ref ECCPUBLICKEYBLOB pECCPubKeyBlob, ref byte[] pbData, uint ulDataLen, ref ECCSIGNATUREBLOB pSignature);
-    internal delegate uint DSKF_ExtRSAPriKeyOperation(IntPtr hDev, ref RSAPRIVATEKEYBLOB pRSAPriKeyBlob, ref byte[] pbInput, uint ulInputLen, ref byte[] pbOutput, ref uint pulOutputLen);
-    internal delegate uint DSKF_ExtRSAPubKeyOperation(IntPtr hDev, ref RSAPUBLICKEYBLOB pRSAPubKeyBlob, ref byte[] pbInput, uint ulInputLen, ref byte[] pbOutput, ref uint pulOutputLen);
+    internal delegate uint DSKF_ExtECCDecrypt(IntPtr hDev, ref ECCPRIVATEKEYBLOB pECCPriKeyBlob, ref ECCCIPHERBLOB pCipherText, [In, Out] byte[] pbPlainText, ref uint pulPlainTextLen);
+    internal delegate uint DSKF_ExtECCEncrypt(IntPtr hDev, ref ECCPUBLICKEYBLOB pECCPubKeyBlob, byte[] pbPlainText, uint ulPlainTextLen, ref ECCCIPHERBLOB pCipherText);
+    internal delegate uint DSKF_ExtECCSign(IntPtr hDev, ref ECCPRIVATEKEYBLOB pECCPriKeyBlob, byte[] pbData, uint ulDataLen, ref ECCSIGNATUREBLOB pSignature);
+    internal delegate uint DSKF_ExtECCVerify(IntPtr hDev, ref ECCPUBLICKEYBLOB pECCPubKeyBlob, byte[] pbData, uint ulDataLen, ref ECCSIGNATUREBLOB pSignature);
+    internal delegate uint DSKF_ExtRSAPriKeyOperation(IntPtr hDev, ref RSAPRIVATEKEYBLOB pRSAPriKeyBlob, byte[] pbInput, uint ulInputLen, [In, Out] byte[] pbOutput, ref uint pulOutputLen);
+    internal delegate uint DSKF_ExtRSAPubKeyOperation(IntPtr hDev, ref RSAPUBLICKEYBLOB pRSAPubKeyBlob, byte[] pbInput, uint ulInputLen, [In, Out] byte[] pbOutput, ref uint pulOutputLen);
     internal delegate uint DSKF_GenECCKeyPair(IntPtr hContainer, uint ulAlgId, ref ECCPUBLICKEYBLOB pBlob);
     internal delegate uint DSKF_GenExtRSAKey(IntPtr hDev, uint ulBitsLen, ref RSAPRIVATEKEYBLOB pBlob);
     internal delegate uint DSKF_GenRSAKeyPair(IntPtr hContainer, uint ulBitsLen, ref RSAPUBLICKEYBLOB pBlob);
-    internal delegate uint DSKF_GenRandom(IntPtr hDev, ref byte[] pbRandom, uint ulRandomLen);
-    internal delegate uint DSKF_GenerateAgreementDataAndKeyWithECC(IntPtr hContainer, uint ulAlgId, ref ECCPUBLICKEYBLOB pSponsorECCPubKeyBlob, ref ECCPUBLICKEYBLOB pSponsorTempECCPubKeyBlob, ref ECCPUBLICKEYBLOB pTempECCPubKeyBlob, ref byte[] pbID, uint ulIDLen, ref byte[] pbSponsorID, uint ulSponsorIDLen, ref IntPtr phKeyHandle);
-    internal delegate uint DSKF_GenerateAgreementDataWithECC(IntPtr hContainer, uint ulAlgId, ref ECCPUBLICKEYBLOB pTempECCPubKeyBlob, ref byte[] pbID, uint ulIDLen, ref IntPtr phAgreementHandle);
-    internal delegate uint DSKF_GenerateKeyWithECC(IntPtr hAgreementHandle, ref ECCPUBLICKEYBLOB pECCPubKeyBlob, ref ECCPUBLICKEYBLOB pTempECCPubKeyBlob, ref byte[] pbID, uint ulIDLen, ref IntPtr phKeyHandle);
+    internal delegate uint DSKF_GenRandom(IntPtr hDev, [In, Out] byte[] pbRandom, uint ulRandomLen);
+    internal delegate uint DSKF_GenerateAgreementDataAndKeyWithECC(IntPtr hContainer, uint ulAlgId, ref ECCPUBLICKEYBLOB pSponsorECCPubKeyBlob, ref ECCPUBLICKEYBLOB pSponsorTempECCPubKeyBlob, ref ECCPUBLICKEYBLOB pTempECCPubKeyBlob, byte[] pbID, uint ulIDLen, byte[] pbSponsorID, uint ulSponsorIDLen, ref IntPtr phKeyHandle);
+    internal delegate uint DSKF_GenerateAgreementDataWithECC(IntPtr hContainer, uint ulAlgId, ref ECCPUBLICKEYBLOB pTempECCPubKeyBlob, byte[] pbID, uint ulIDLen, ref IntPtr phAgreementHandle);
+    internal delegate uint DSKF_GenerateKeyWithECC(IntPtr hAgreementHandle, ref ECCPUBLICKEYBLOB pECCPubKeyBlob, ref ECCPUBLICKEYBLOB pTempECCPubKeyBlob, byte[] pbID, uint ulIDLen, ref IntPtr phKeyHandle);
     internal delegate uint DSKF_GetContainerType(IntPtr hContainer, ref uint pulContainerType);
     internal delegate uint DSKF_GetDevInfo(IntPtr hDev, ref DEVINFO pDevInfo);
     internal delegate uint DSKF_GetDevState(byte[] szDevName, ref uint pulDevState);
