@@ -2,6 +2,7 @@ using SignAPI;
 using System;
 using System.Text;
 using Org.BouncyCastle.Asn1;
+using Org.BouncyCastle.Math;
 using System.Security.Cryptography.X509Certificates;
 
 namespace SignAPI
@@ -73,10 +74,10 @@ namespace SignAPI
             if (UInt32.MinValue != skf.SKF_ECCSignData(HANDLE, inData, (uint)inData.Length,
                 ref pSignature)) return null;
             Asn1EncodableVector v = new Asn1EncodableVector();
-            // DerInteger reads the 64 bytes as signed big-endian, so the zero padding at the front
-            // does not change the value, and a high first byte would make it negative.
-            DerInteger r = new DerInteger(pSignature.r);
-            DerInteger s = new DerInteger(pSignature.s);
+            // The 64 bytes are read as an unsigned big-endian magnitude, so the zero padding at the
+            // front is dropped and a high first byte stays positive.
+            DerInteger r = new DerInteger(new BigInteger(1, pSignature.r));
+            DerInteger s = new DerInteger(new BigInteger(1, pSignature.s));
             v.Add(r);
             v.Add(s);
             DerSequence seq = new DerSequence(v);
