@@ -88,8 +88,8 @@ namespace SignAPI
         {
             IntPtr hHash = IntPtr.Zero;
             ECCPUBLICKEYBLOB eccPubKey = default(ECCPUBLICKEYBLOB);
-            // A null userId throws here before the hashAlg 1 check below can return null.
-            byte[] bUserId = System.Text.Encoding.Default.GetBytes(userId);
+            // A null userId is passed as an empty id; the hashAlg 1 check below still returns null for it.
+            byte[] bUserId = System.Text.Encoding.Default.GetBytes(userId ?? string.Empty);
             if (1 == hashAlg)
             {
                 if (string.IsNullOrEmpty(userId) || null == pubkey)
