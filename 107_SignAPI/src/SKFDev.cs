@@ -6,7 +6,7 @@ namespace SignAPI
 {
     /// <summary>
     /// Wraps one connected SKF device; the handle is opened in the constructor and closed by the
-    /// finalizer.
+    /// finalizer, unless SKFDevManager hands the handle on to an application, which keeps it open.
     /// </summary>
     class SKFDev
     {

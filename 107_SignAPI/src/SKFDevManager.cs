@@ -196,6 +196,7 @@ namespace SignAPI
 
                     appName = lstAppName[0];
                 }
+                GC.SuppressFinalize(skfDev);
                 return new SKFApplication(skfDev.SKF, skfDev.HANDLE, appName);
             }
             catch
@@ -227,6 +228,7 @@ namespace SignAPI
 
                     conName = lstConName[0];
                 }
+                GC.SuppressFinalize(app);
                 return new SKFContainer(app.SKF, app.HANDLE, conName);
             }
             catch
@@ -258,6 +260,7 @@ namespace SignAPI
 
                     fileName = lstConName[0];
                 }
+                GC.SuppressFinalize(app);
                 return new SKFFile(app.SKF, app.HANDLE, fileName);
             }
             catch
