@@ -218,7 +218,16 @@ namespace SignAPI
                 //获取所有印章信息
                 foreach (KeyValuePair<string, byte[]> item in sealDatas)
                 {
-                    iTextSharp.text.pdf.seal.SESeal seSeal = iTextSharp.text.pdf.seal.SESeal.GetInstance(item.Value);
+                    iTextSharp.text.pdf.seal.SESeal seSeal = null;
+                    try
+                    {
+                        seSeal = iTextSharp.text.pdf.seal.SESeal.GetInstance(item.Value);
+                    }
+                    catch (Exception)
+                    {
+                        GlobalError.SetError(ErrorInfo.INVALID_SEAL);
+                        return null;
+                    }
                     szData += ParseSeSealInfo(ref seSeal);
                 }
             }
