@@ -76,9 +76,8 @@ namespace SignAPI
             }
 
             IntPtr dataPtr = System.Runtime.InteropServices.Marshal.AllocHGlobal((int)length);
-            byte* bPtr = (byte*)dataPtr.ToPointer();
 
-            pdfMemory = new System.IO.UnmanagedMemoryStream(bPtr, length, length, System.IO.FileAccess.ReadWrite);
+            pdfMemory = new OwnedMemoryStream(dataPtr, length);
             byte[] buffer = new byte[8192];
             int offset = 0;
             int read = pdfStream.Read(buffer, offset, buffer.Length);
@@ -109,9 +108,8 @@ namespace SignAPI
             System.IO.UnmanagedMemoryStream pdfMemory = null;
            
             IntPtr dataPtr = System.Runtime.InteropServices.Marshal.AllocHGlobal((int)length);
-            byte* bPtr = (byte*)dataPtr.ToPointer();
 
-            pdfMemory = new System.IO.UnmanagedMemoryStream(bPtr, length, length, System.IO.FileAccess.ReadWrite);
+            pdfMemory = new OwnedMemoryStream(dataPtr, length);
             byte[] buffer = new byte[8192];
             int offset = 0;
             int read = fileStream.Read(buffer, offset, buffer.Length);
@@ -142,7 +140,7 @@ namespace SignAPI
             System.IO.FileStream pdfStream = null;
             try
             {
-                pdfStream = new System.IO.FileStream(fileName, System.IO.FileMode.Open);
+                pdfStream = new System.IO.FileStream(fileName, System.IO.FileMode.Open, System.IO.FileAccess.Read);
             }
             catch (Exception ex)
             {
@@ -151,9 +149,8 @@ namespace SignAPI
             }
 
             IntPtr dataPtr = System.Runtime.InteropServices.Marshal.AllocHGlobal((int)length);
-            byte* bPtr = (byte*)dataPtr.ToPointer();
 
-            pdfMemory = new System.IO.UnmanagedMemoryStream(bPtr, length, length, System.IO.FileAccess.ReadWrite);
+            pdfMemory = new OwnedMemoryStream(dataPtr, length);
             byte[] buffer = new byte[8192];
             int offset = 0;
             int read = pdfStream.Read(buffer, offset, buffer.Length);
@@ -181,9 +178,8 @@ namespace SignAPI
             System.IO.UnmanagedMemoryStream pdfMemory = null;
 
             IntPtr dataPtr = System.Runtime.InteropServices.Marshal.AllocHGlobal((int)length);
-            byte* bPtr = (byte*)dataPtr.ToPointer();
 
-            pdfMemory = new System.IO.UnmanagedMemoryStream(bPtr, length, length, System.IO.FileAccess.ReadWrite);
+            pdfMemory = new OwnedMemoryStream(dataPtr, length);
             memoryStream.WriteTo(pdfMemory);
             return pdfMemory;
         }
@@ -215,10 +211,12 @@ namespace SignAPI
             httpRequest.Method = "HEAD";
             try
             {
-                System.Net.HttpWebResponse httpResponse = httpRequest.GetResponse() as System.Net.HttpWebResponse;
-                if (httpResponse.StatusCode == System.Net.HttpStatusCode.OK)
+                using (System.Net.HttpWebResponse httpResponse = httpRequest.GetResponse() as System.Net.HttpWebResponse)
                 {
-                    exists = true;
+                    if (httpResponse.StatusCode == System.Net.HttpStatusCode.OK)
+                    {
+                        exists = true;
+                    }
                 }
             }
             catch (System.Net.WebException webExp)
@@ -259,7 +257,10 @@ namespace SignAPI
                 System.Net.HttpWebRequest httpWebRequest = (System.Net.HttpWebRequest)System.Net.HttpWebRequest.CreateDefault(new Uri(url));
                 httpWebRequest.Method = "HEAD";
                 httpWebRequest.Timeout = 1000; // 1秒钟超时
-                return (((System.Net.HttpWebResponse)httpWebRequest.GetResponse()).StatusCode == System.Net.HttpStatusCode.OK);
+                using (System.Net.HttpWebResponse httpWebResponse = (System.Net.HttpWebResponse)httpWebRequest.GetResponse())
+                {
+                    return (httpWebResponse.StatusCode == System.Net.HttpStatusCode.OK);
+                }
             }
             catch
             {
@@ -371,7 +372,7 @@ namespace SignAPI
 
             //剩余的数字
             String noBracket = System.Text.RegularExpressions.Regex.Replace(input, pattern, "");
-            pattern = @"\d+(?<!0)";
+            pattern = @"\d*[1-9]\d*";
             foreach (var item in System.Text.RegularExpressions.Regex.Matches(noBracket, pattern))
             {
                 System.Text.RegularExpressions.Match match = (System.Text.RegularExpressions.Match)item;
@@ -409,10 +410,13 @@ namespace SignAPI
                 GlobalError.SetError(ex.Message);
                 return null;
             }
-            System.IO.BinaryReader r = new System.IO.BinaryReader(aFile);
-            byte[] photo = r.ReadBytes((int)aFile.Length);
+            using (aFile)
+            using (System.IO.BinaryReader r = new System.IO.BinaryReader(aFile))
+            {
+                byte[] photo = r.ReadBytes((int)aFile.Length);
 
-            return photo;
+                return photo;
+            }
         }
 
         /// <summary>
@@ -460,6 +464,32 @@ namespace SignAPI
             finally
             {
                 System.Runtime.InteropServices.Marshal.FreeHGlobal(buffer);
+            }
+        }
+
+        private unsafe class OwnedMemoryStream : System.IO.UnmanagedMemoryStream
+        {
+            private IntPtr _ptr;
+
+            public OwnedMemoryStream(IntPtr ptr, long length)
+                : base((byte*)ptr.ToPointer(), length, length, System.IO.FileAccess.ReadWrite)
+            {
+                _ptr = ptr;
+            }
+
+            ~OwnedMemoryStream()
+            {
+                Dispose(false);
+            }
+
+            protected override void Dispose(bool disposing)
+            {
+                base.Dispose(disposing);
+                if (_ptr != IntPtr.Zero)
+                {
+                    System.Runtime.InteropServices.Marshal.FreeHGlobal(_ptr);
+                    _ptr = IntPtr.Zero;
+                }
             }
         }
 
