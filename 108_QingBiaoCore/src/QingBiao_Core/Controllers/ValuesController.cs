@@ -303,39 +303,29 @@ namespace QingBiao_Core.Controllers
                     #region 大进程
                     try
                     {
-                        bool add = false;
                         // Spin-wait gate. The unlocked test avoids taking the lock on every loop,
                         // and the test inside the lock stops two waiters both taking the last
                         // slot.
-                        if (ThreadCount_Great >= MaxThread_Great)
+                        while (true)
                         {
-                            while (true)
+                            if (ThreadCount_Great < MaxThread_Great)
                             {
-                                if (ThreadCount_Great < MaxThread_Great)
+                                lock (globallock)
                                 {
-                                    lock (globallock)
+                                    if (ThreadCount_Great < MaxThread_Great)
                                     {
-                                        if (ThreadCount_Great < MaxThread_Great)
-                                        {
-                                            System.Threading.Interlocked.Increment(ref ThreadCount_Great);
-                                            add = true;
-                                            break;
-                                        }
+                                        System.Threading.Interlocked.Increment(ref ThreadCount_Great);
+                                        break;
                                     }
-
                                 }
-                                // Sleep(1) keeps waiting threads from burning a full core while
-                                // polling.
-                                System.Threading.Thread.Yield();
-                                System.Threading.Thread.Sleep(1);
+
                             }
+                            // Sleep(1) keeps waiting threads from burning a full core while
+                            // polling.
+                            System.Threading.Thread.Yield();
+                            System.Threading.Thread.Sleep(1);
                         }
 
-                        // When under the limit at first check, the count is raised without the
-                        // lock. Simultaneous arrivals can therefore push the count past
-                        // MaxThread_Great.
-                        if (add == false)
-                            System.Threading.Interlocked.Increment(ref ThreadCount_Great);
                         string msg = "Great文件大小" + flen.ToString() + "线程数" + ThreadCount_Great.ToString();
                         vm.funs.WriteLog(msg);
                         Console.WriteLine(msg);
@@ -361,31 +351,23 @@ namespace QingBiao_Core.Controllers
                         // once.
                         if (flen > 1)
                         {
-                            bool add = false;
-                            if (ThreadCount_Small >= MaxThread_Small)
+                            while (true)
                             {
-                                while (true)
+                                if (ThreadCount_Small < MaxThread_Small)
                                 {
-                                    if (ThreadCount_Small < MaxThread_Small)
+                                    lock (threadlock)
                                     {
-                                        lock (threadlock)
+                                        if (ThreadCount_Small < MaxThread_Small)
                                         {
-                                            if (ThreadCount_Small < MaxThread_Small)
-                                            {
-                                                System.Threading.Interlocked.Increment(ref ThreadCount_Small);
-                                                add = true;
-                                                break;
-                                            }
+                                            System.Threading.Interlocked.Increment(ref ThreadCount_Small);
+                                            break;
                                         }
-
                                     }
-                                    System.Threading.Thread.Yield();
-                                    System.Threading.Thread.Sleep(1);
-                                }
-                            }
 
-                            if (add == false)
-                                System.Threading.Interlocked.Increment(ref ThreadCount_Small);
+                                }
+                                System.Threading.Thread.Yield();
+                                System.Threading.Thread.Sleep(1);
+                            }
 
                             string msg = "Small文件大小" + flen.ToString() + "线程数" + ThreadCount_Small.ToString();
                             vm.funs.WriteLog(msg);
