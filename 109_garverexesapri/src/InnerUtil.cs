@@ -282,8 +282,7 @@ namespace garverex.esa.pri
         }
 
         /// <summary>
-        /// Returns 0 for algorithms with no code here, including the SM4 mode variants, so this
-        /// mapping is not a full inverse of CoreAlg2GarverexAlg.
+        /// Returns 0 for algorithms with no code here.
         /// </summary>
         public static int GarverexAlg2CoreAlg(GarverexAlg alg)
         {
@@ -329,6 +328,12 @@ namespace garverex.esa.pri
                     return 100;
                 case GarverexAlg.SHA512withRSA:
                     return 101;
+                case GarverexAlg.SM4_CBC:
+                    return 129;
+                case GarverexAlg.SM4_CFB:
+                    return 130;
+                case GarverexAlg.SM4_OFB:
+                    return 131;
                 default:
                     return 0;
             }
@@ -365,8 +370,8 @@ namespace garverex.esa.pri
         }
 
         /// <summary>
-        /// Works through GarverexAlg2CoreAlg, so the SM4 mode variants map to 0 there and fall
-        /// outside both ranges.
+        /// Works through GarverexAlg2CoreAlg, so the SM4 mode variants map to 129 to 131 there and
+        /// fall inside the second range.
         /// </summary>
         public static bool isSymmAlg(GarverexAlg algx)
         {
