@@ -339,14 +339,14 @@ namespace garverex.esa.pub
             return verifyFileRaw(binRawSign, plainFilePath, hashAlg);
         }
         /// <summary>
-        /// The file path goes in UTF-8 bytes where message data goes in verifyMessageRaw, yet the
-        /// I/O flags are message flags.
+        /// The file path goes in UTF-8 bytes where message data goes in verifyMessageRaw, with file
+        /// I/O flags for the input.
         /// </summary>
         public bool verifyFileRaw(byte[] binRawSign, String plainFilePath, GarverexAlg hashAlg)
         {
             bool bResult;
             innerCertInfo.verifyRaw(binRawSign, Encoding.UTF8.GetBytes(plainFilePath), hashAlg,
-                    CoreBrg.IO_MSG | CoreBrg.IO_B64, CoreBrg.IO_MSG | CoreBrg.IO_B64,
+                    CoreBrg.IO_MSG | CoreBrg.IO_B64, CoreBrg.IO_FILE | CoreBrg.IO_BIN,
                     out bResult);
             return bResult;
         }
