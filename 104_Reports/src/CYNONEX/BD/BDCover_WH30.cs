@@ -113,11 +113,12 @@ namespace CYNONEX.BD
             cb.SetFontAndSize(pdfGenerate.SetBaseFont(), 15);
             y -= 30;
             cb.ShowTextAligned(Element.ALIGN_LEFT, "投标人（盖章）：", pdfGenerate.GetPageSize().Left + 35, y, 0);
-            // Convert.ToDecimal throws if the value is not a number, so the conversion only runs
-            // when it is non-empty.
+            // Only a value that reads as a number is written out in words; any other leaves the
+            // field blank.
             myContent = "";
-            if (strZBJG != "")
-                myContent = PDFCommon.MoneyChange(Convert.ToDecimal(strZBJG));
+            decimal zbjg;
+            if (decimal.TryParse(strZBJG, out zbjg))
+                myContent = PDFCommon.MoneyChange(zbjg);
             writeMultirow(cb, myContent, 28, pdfGenerate.GetPageSize().Left + 180, y, num);
 
             cb.SetFontAndSize(pdfGenerate.SetBaseFont(), 15);
