@@ -189,6 +189,7 @@ namespace PdfReports8
 					// In this section the group counter is incremented before it is used, so group
 					// rows start at 2 while the counter itself starts at 1.
 					groupIndex++;
+					subIndex = 1;
 					pdfGenerate.AddToCell2(StringTable.SHhuG63R74(14786) + groupIndex);
 					pdfGenerate.AddToCell2_Left(row[StringTable.SHhuG63R74(6756)].ToString(), 1, 1);
 					pdfGenerate.AddToCell2_Left(row[StringTable.SHhuG63R74(14262)].ToString(), 1, 1);
@@ -217,8 +218,8 @@ namespace PdfReports8
 					string separator = StringTable.SHhuG63R74(14964);
 					int current = subIndex;
 					subIndex = current + 1;
-					// Sub rows are numbered by joining the group number, a separator and a running
-					// index. The index is never reset, so it keeps counting across groups.
+					// Sub rows are numbered by joining the group number, a separator and an index
+					// that restarts at 1 under each group row.
 					generator.AddToCell2(prefix + groupText + separator + current);
 					pdfGenerate.AddToCell2_Left(row[StringTable.SHhuG63R74(6756)].ToString(), 1, 1);
 					pdfGenerate.AddToCell2_Left(row[StringTable.SHhuG63R74(14262)].ToString(), 1, 1);
