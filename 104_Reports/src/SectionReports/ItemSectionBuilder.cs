@@ -102,12 +102,15 @@ namespace SectionReports
                             {
                                 AddItemRow(o, (XmlElement)node2, j);
                                 j++;
-                                // Every child of a nested group is cast to XmlElement, so a text
-                                // or comment node there throws InvalidCastException.
+                                // Only element children of a nested group are listed; text and
+                                // comment nodes there are skipped.
                                 foreach (XmlNode node3 in node2)
                                 {
-                                    AddItemRow(o, (XmlElement)node3, j);
-                                    j++;
+                                    if (node3 is XmlElement)
+                                    {
+                                        AddItemRow(o, (XmlElement)node3, j);
+                                        j++;
+                                    }
                                 }
                             }
                         }
