@@ -91,10 +91,13 @@ namespace TableReports
                                 j++;
                                 foreach (XmlNode node3 in node2)
                                 {
-                                    // Every child of a nested group is cast to XmlElement, so a
-                                    // text or comment node there throws.
-                                    AddItemRow(o, (XmlElement)node3, j);
-                                    j++;
+                                    // Only element children of a nested group are listed; text
+                                    // and comment nodes there are skipped.
+                                    if (node3 is XmlElement)
+                                    {
+                                        AddItemRow(o, (XmlElement)node3, j);
+                                        j++;
+                                    }
                                 }
                             }
                         }
