@@ -38,10 +38,9 @@ namespace Slkdo1hmxQvdmiJWks
             pdf.AddToCell2(element.GetAttribute("序号"));
             pdf.AddToCell2_Left(element.GetAttribute("单位工程名称"), 1,1);
             pdf.SetFont("宋体", 10);
-            pdf.AddToCell2(element.GetAttribute("单位工程编码"), 1, "", 1, 1);
-            pdf.SetFont("宋体", 10);
             pdf.AddToCell2_Right(element.GetAttribute("单方造价"), 1,1);
-            pdf.AddToCell2_Left(element.GetAttribute("预算价"), 1, 1);
+            pdf.AddToCell2_Right(element.GetAttribute("预算价"), 1,1);
+            pdf.AddToCell2_Left("", 1, 1);
         }
         public static void WriteSummarySection(PDFGenerate pdf, GlobalCache cache)
         {
