@@ -76,6 +76,7 @@ namespace TB
             XmlNodeList nodeTmp = globalCache.doc_temp.SelectNodes("/Table/GCKDetails/Detail");
             foreach (XmlElement detailNode in nodeTmp)
             {
+                dTemp += System.Convert.ToDecimal(detailNode.GetAttribute("SJJE") == "" ? "0" : detailNode.GetAttribute("SJJE"));
                 pdfGenerate.AddToCell2(detailNode.GetAttribute("XH"));
                 pdfGenerate.AddToCell2_Left(detailNode.GetAttribute("LM"), 1, 1);
                 pdfGenerate.AddToCell2(detailNode.GetAttribute("TRRQ"));
@@ -95,6 +96,7 @@ namespace TB
             nodeTmp = globalCache.doc_temp.SelectNodes("/Table/ZLBZJDetails/Detail");
             foreach (XmlElement detailNode in nodeTmp)
             {
+                dTemp += System.Convert.ToDecimal(detailNode.GetAttribute("SJJE") == "" ? "0" : detailNode.GetAttribute("SJJE"));
                 pdfGenerate.AddToCell2(detailNode.GetAttribute("XH"));
                 pdfGenerate.AddToCell2_Left(detailNode.GetAttribute("LM"), 1, 1);
                 pdfGenerate.AddToCell2(detailNode.GetAttribute("TRRQ"));
@@ -128,13 +130,14 @@ namespace TB
                 iTemp += 1;
             }
 
-            // Only SJBL values from the third group are summed into this total.
+            // SJJE values from the first two groups and SJBL values from the third are summed into
+            // this total.
             pdfGenerate.AddToCell2("");
             pdfGenerate.AddToCell2("拖欠总计（万元）");
             pdfGenerate.AddToCell2("");
             pdfGenerate.AddToCell2("");
             // The total is rounded to two places with midpoints away from zero, so 1.005 becomes
-            // 1.01. With no other items it shows 0.
+            // 1.01. With no items it shows 0.
             pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(Math.Round(dTemp, 2, MidpointRounding.AwayFromZero).ToString()), 1, 1);
             pdfGenerate.AddToCell2("");
 
