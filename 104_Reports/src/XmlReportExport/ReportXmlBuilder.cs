@@ -1082,7 +1082,7 @@ namespace XmlReportExport
             XmlNode item = doc.CreateElement("dlist");
             // mark is inserted unquoted, so it must be a literal the filter syntax accepts, such
             // as a number. An empty mark makes the expression invalid and Select throws.
-            DataRow[] rows = data.Tables["dt_other_amr"].Select("FeiChengBenYiMark = " + mark);
+            DataRow[] rows = data.Tables["dt_otheramr"].Select("FeiChengBenYiMark = " + mark);
             for (int i = 0; i < rows.Length; i++)
             {
                 item = doc.CreateElement("dlist");
