@@ -46,6 +46,7 @@ namespace ZB
             pdfGenerate.AddToCell2("");
             pdfGenerate.AddToCell2("");
             int index = 1;
+            decimal totalJE = 0;
             // Each JZGC element adds one row. Its number is taken from SNO as stored, and an empty
             // list leaves just the heading row.
             XmlNodeList xnlList = globalCache.doc_temp.SelectNodes("//DATAINFOS/JZGC");
@@ -55,10 +56,10 @@ namespace ZB
                 pdfGenerate.AddToCell2_Left(xnNode1.GetAttribute("GCMC"),1,1);
                 pdfGenerate.AddToCell2(xnNode1.GetAttribute("TZGM"));
                 pdfGenerate.AddToCell2(xnNode1.GetAttribute("GCLBH"));
-                // ConvertJE receives the raw ZJJE text. Only the other-cost rows below count
-                // towards the total.
+                // ConvertJE receives the raw ZJJE text.
                 pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(xnNode1.GetAttribute("ZJJE")), 1, 1);
                 pdfGenerate.AddToCell2_Left(xnNode1.GetAttribute("BEIZHU"),1,1);
+                totalJE += Convert.ToDecimal((xnNode1.GetAttribute("ZJJE") == "" ? "0" : xnNode1.GetAttribute("ZJJE")));
                 index += 1;
             }
             //安装工程
@@ -78,6 +79,7 @@ namespace ZB
                 pdfGenerate.AddToCell2(xnNode1.GetAttribute("GCLBH"));
                 pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(xnNode1.GetAttribute("ZJJE")), 1, 1);
                 pdfGenerate.AddToCell2_Left(xnNode1.GetAttribute("BEIZHU"), 1, 1);
+                totalJE += Convert.ToDecimal((xnNode1.GetAttribute("ZJJE") == "" ? "0" : xnNode1.GetAttribute("ZJJE")));
                 index += 1;
             }
             //其他工程
@@ -87,7 +89,6 @@ namespace ZB
             pdfGenerate.AddToCell2("");
             pdfGenerate.AddToCell2("");
             pdfGenerate.AddToCell2("");
-            decimal totalJE = 0;
             index = 1;
             xnlList = globalCache.doc_temp.SelectNodes("//DATAINFOS/QTGC");
             foreach (XmlElement xnNode1 in xnlList)
@@ -96,8 +97,8 @@ namespace ZB
                 // on in document order.
                 pdfGenerate.AddToCell2(3 + "." + (index++).ToString());
                 pdfGenerate.AddToCell2_Left(xnNode1.GetAttribute("GCMC"), 1, 1);
-                pdfGenerate.AddToCell2(xnNode1.GetAttribute("GCLBH"));
                 pdfGenerate.AddToCell2(xnNode1.GetAttribute("TZGM"));
+                pdfGenerate.AddToCell2(xnNode1.GetAttribute("GCLBH"));
                 pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(xnNode1.GetAttribute("ZJJE")), 1, 1);
                 pdfGenerate.AddToCell2_Left(xnNode1.GetAttribute("BEIZHU"), 1, 1);
                 // An empty ZJJE counts as 0. Any other text that is not a decimal makes
