@@ -37,9 +37,8 @@ namespace PdfReports2
             temp1Table.AddCell(pdfGenerate.CreateCell2_NoBorder("分单项工程量清单综合单价分析表", 1, 13));
             pdfGenerate.SetFont("宋体", 9f);
             temp1Table.AddCell(pdfGenerate.CreateCell2_NoBorder_Left("标段："+globalCache.strDwgcMC,1,6));
-            // This page text is fixed. The real page numbers are drawn by the table event at line
-            // 22.
-            temp1Table.AddCell(pdfGenerate.CreateCell2_NoBorder("第1页共1页", 1, 7));
+            // A blank cell fills the 7 columns; the page numbers are drawn by the table event.
+            temp1Table.AddCell(pdfGenerate.CreateCell2_NoBorder("", 1, 7));
             pdfGenerate.SetFont("宋体", 10f, 1);
             //-------
             temp1Table.AddCell(pdfGenerate.CreateCell2("序号", 2, 1));
