@@ -173,7 +173,7 @@ namespace ZB
                 }
                 pdfGenerate.AddToCell2("");
                 pdfGenerate.AddToCell2("");
-                pdfGenerate.AddToCell2("设备工程小计");
+                pdfGenerate.AddToCell2("其他材料工程小计");
                 pdfGenerate.AddToCell2("");
                 pdfGenerate.AddToCell2("");
                 pdfGenerate.AddToCell2("");
