@@ -32,25 +32,25 @@ namespace SignAPI
     /// code, and out values such as handles, lengths and retry counts come back through ref
     /// parameters, so callers must check the status before using them.
     /// </summary>
-    internal delegate uint DSKF_ImportRSAKeyPair(IntPtr hContainer, uint ulSymAlgId, ref byte[] pbWrappedKey, uint ulWrappedKeyLen, ref byte[] pbEncryptedData, uint ulEncryptedDataLen);
+    internal delegate uint DSKF_ImportRSAKeyPair(IntPtr hContainer, uint ulSymAlgId, byte[] pbWrappedKey, uint ulWrappedKeyLen, byte[] pbEncryptedData, uint ulEncryptedDataLen);
 
     internal delegate uint DSKF_ImportSessionKey(IntPtr hContainer, uint ulAlgId, byte[] pbWrapedData, uint ulWrapedLen, ref IntPtr phKey);
 
     internal delegate uint DSKF_LockDev(IntPtr hDev, uint ulTimeOut);
 
-    internal delegate uint DSKF_Mac(IntPtr hMac, ref byte[] pbData, uint ulDataLen, ref byte[] pbMacData, ref uint pulMacLen);
+    internal delegate uint DSKF_Mac(IntPtr hMac, byte[] pbData, uint ulDataLen, byte[] pbMacData, ref uint pulMacLen);
 
-    internal delegate uint DSKF_MacFinal(IntPtr hMac, ref byte[] pbMacData, ref uint pulMacDataLen);
+    internal delegate uint DSKF_MacFinal(IntPtr hMac, byte[] pbMacData, ref uint pulMacDataLen);
 
     internal delegate uint DSKF_MacInit(IntPtr hKey, ref BLOCKCIPHERPARAM pMacParam, ref IntPtr phMac);
 
-    internal delegate uint DSKF_MacUpdate(IntPtr hMac, ref byte[] pbData, uint ulDataLen);
+    internal delegate uint DSKF_MacUpdate(IntPtr hMac, byte[] pbData, uint ulDataLen);
 
     internal delegate uint DSKF_OpenApplication(IntPtr hDev, byte[] szAppName, ref IntPtr phApplication);
 
     internal delegate uint DSKF_OpenContainer(IntPtr hApplication, byte[] szContainerName, ref IntPtr phContainer);
 
-    internal delegate uint DSKF_RSAExportSessionKey(IntPtr hContainer, uint ulAlgId, ref RSAPUBLICKEYBLOB pPubKey, ref byte[] pbData, ref uint pulDataLen, ref IntPtr phSessionKey);
+    internal delegate uint DSKF_RSAExportSessionKey(IntPtr hContainer, uint ulAlgId, ref RSAPUBLICKEYBLOB pPubKey, byte[] pbData, ref uint pulDataLen, ref IntPtr phSessionKey);
 
     /// <summary>
     /// pbSignature is caller-allocated, and pulSignLen carries its size in and the written length
@@ -58,7 +58,7 @@ namespace SignAPI
     /// </summary>
     internal delegate uint DSKF_RSASignData(IntPtr hContainer, byte[] pbData, uint ulDataLen, byte[] pbSignature, ref uint pulSignLen);
 
-    internal delegate uint DSKF_RSAVerify(IntPtr hDev, ref RSAPUBLICKEYBLOB pRSAPubKeyBlob, ref byte[] pbData, uint ulDataLen, ref byte[] pbSignature, uint ulSignLen);
+    internal delegate uint DSKF_RSAVerify(IntPtr hDev, ref RSAPUBLICKEYBLOB pRSAPubKeyBlob, byte[] pbData, uint ulDataLen, byte[] pbSignature, uint ulSignLen);
 
     /// <summary>
     /// pbOutData must hold at least ulSize bytes, and pulOutLen returns how many were actually
@@ -68,7 +68,7 @@ namespace SignAPI
 
     internal delegate uint DSKF_SetLabel(IntPtr hDev, byte[] szLabel);
 
-    internal delegate uint DSKF_SetSymmKey(IntPtr hDev, ref byte[] pbKey, uint ulAlgID, ref IntPtr phKey);
+    internal delegate uint DSKF_SetSymmKey(IntPtr hDev, byte[] pbKey, uint ulAlgID, ref IntPtr phKey);
 
     internal delegate uint DSKF_UnblockPIN(IntPtr hApplication, byte[] szAdminPIN, byte[] szNewUserPIN, ref uint pulRetryCount);
 
