@@ -334,30 +334,21 @@ namespace Alvorio.ImportMem
                 // Same slot limit as the other readers: at most MaxThread_Mem reads run through
                 // the XML loop at once. With the default of 1, reads are serialised across all
                 // instances because the counter is static.
-                bool lockWasTaken = false;
-                if (ThreadCount >= MaxThread_Mem)
+                while (true)
                 {
-                    while (true)
+                    if (ThreadCount < MaxThread_Mem)
                     {
-                        if (ThreadCount < MaxThread_Mem)
+                        lock (objforlock)
                         {
-                            lock (objforlock)
+                            if (ThreadCount < MaxThread_Mem)
                             {
-                                if (ThreadCount < MaxThread_Mem)
-                                {
-                                    Interlocked.Increment(ref ThreadCount);
-                                    lockWasTaken = true;
-                                    break;
-                                }
+                                Interlocked.Increment(ref ThreadCount);
+                                break;
                             }
                         }
-                        Thread.Yield();
-                        Thread.Sleep(1);
                     }
-                }
-                if (!lockWasTaken)
-                {
-                    Interlocked.Increment(ref ThreadCount);
+                    Thread.Yield();
+                    Thread.Sleep(1);
                 }
                 string log = "Mem线程数" + ThreadCount;
                 Log.WriteLog(log);
@@ -570,30 +561,21 @@ namespace Alvorio.ImportMem
             {
                 // Slot accounting shared with the other readers through the static ThreadCount and
                 // objforlock.
-                bool lockWasTaken = false;
-                if (ThreadCount >= MaxThread_Mem)
+                while (true)
                 {
-                    while (true)
+                    if (ThreadCount < MaxThread_Mem)
                     {
-                        if (ThreadCount < MaxThread_Mem)
+                        lock (objforlock)
                         {
-                            lock (objforlock)
+                            if (ThreadCount < MaxThread_Mem)
                             {
-                                if (ThreadCount < MaxThread_Mem)
-                                {
-                                    Interlocked.Increment(ref ThreadCount);
-                                    lockWasTaken = true;
-                                    break;
-                                }
+                                Interlocked.Increment(ref ThreadCount);
+                                break;
                             }
                         }
-                        Thread.Yield();
-                        Thread.Sleep(1);
                     }
-                }
-                if (!lockWasTaken)
-                {
-                    Interlocked.Increment(ref ThreadCount);
+                    Thread.Yield();
+                    Thread.Sleep(1);
                 }
                 string log = "Mem线程数" + ThreadCount;
                 Log.WriteLog(log);
@@ -1882,34 +1864,23 @@ namespace Alvorio.ImportMem
             }
             try
             {
-                // Marks whether the slot was already taken inside the wait loop, so the count is
-                // raised exactly once per read.
-                bool lockWasTaken = false;
-                if (ThreadCount >= MaxThread_Mem)
+                // Waits for a free read slot and takes it inside the lock. The matching decrement
+                // is in the finally block.
+                while (true)
                 {
-                    while (true)
+                    if (ThreadCount < MaxThread_Mem)
                     {
-                        if (ThreadCount < MaxThread_Mem)
+                        lock (objforlock)
                         {
-                            lock (objforlock)
+                            if (ThreadCount < MaxThread_Mem)
                             {
-                                if (ThreadCount < MaxThread_Mem)
-                                {
-                                    Interlocked.Increment(ref ThreadCount);
-                                    lockWasTaken = true;
-                                    break;
-                                }
+                                Interlocked.Increment(ref ThreadCount);
+                                break;
                             }
                         }
-                        Thread.Yield();
-                        Thread.Sleep(1);
                     }
-                }
-                // This path runs when no wait was needed. The increment is done without the lock.
-                // The matching decrement is in the finally block.
-                if (!lockWasTaken)
-                {
-                    Interlocked.Increment(ref ThreadCount);
+                    Thread.Yield();
+                    Thread.Sleep(1);
                 }
                 string log = "Mem线程数" + ThreadCount;
                 Log.WriteLog(log);
