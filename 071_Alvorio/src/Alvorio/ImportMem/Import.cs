@@ -110,33 +110,24 @@ namespace Alvorio.ImportMem
             }
             try
             {
-                bool entered = false;
                 // Waits until fewer than MaxThread_Mem reads are active. The count is checked
                 // again under the lock so two waiting threads cannot both take the last free slot.
-                if (NxVDJvKLtH >= MaxThread_Mem)
+                while (true)
                 {
-                    while (true)
+                    if (NxVDJvKLtH < MaxThread_Mem)
                     {
-                        if (NxVDJvKLtH < MaxThread_Mem)
+                        lock (Wj3DagPa1S)
                         {
-                            lock (Wj3DagPa1S)
+                            if (NxVDJvKLtH < MaxThread_Mem)
                             {
-                                if (NxVDJvKLtH < MaxThread_Mem)
-                                {
-                                    Interlocked.Increment(ref NxVDJvKLtH);
-                                    entered = true;
-                                    break;
-                                }
+                                Interlocked.Increment(ref NxVDJvKLtH);
+                                break;
                             }
                         }
-                        Thread.Yield();
-                        Thread.Sleep(1);
                     }
+                    Thread.Yield();
+                    Thread.Sleep(1);
                 }
-                // Only take a slot here when there was no wait; a thread that waited has already
-                // incremented the count inside the lock.
-                if (!entered)
-                    Interlocked.Increment(ref NxVDJvKLtH);
                 Md9DAFYjCD.WriteLog("开始读取，当前线程操作数" + NxVDJvKLtH);
 
                 using (XmlTextReader reader = new XmlTextReader(fstream))
