@@ -75,9 +75,9 @@ namespace TB
             //开始循环写入
 
             pdfGenerate.SetFont("simsun", 9f);
-            // Only units with 勾选 exactly "True" are listed; none selected leaves just the header
-            // and a zero totals row.
-            XmlNodeList nl = globalCache.ReadNodes("/UserData/BaseData/单体设置/单体列表/单体[勾选=\"True\"]");
+            // Only units whose 勾选 attribute is exactly "True" are listed; none selected leaves
+            // just the header and a zero totals row.
+            XmlNodeList nl = globalCache.ReadNodes("/UserData/BaseData/单体设置/单体列表/单体[@勾选=\"True\"]");
             int i = 1;
             decimal totalJSGZHDZJ = 0;          //建设工程合计总价
             decimal totalZFTZ = 0;              //政府投资
