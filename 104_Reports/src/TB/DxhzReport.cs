@@ -40,11 +40,12 @@ namespace TB
             cw = new float[] { 3f, 3f };
             PdfPTable t1 = o.CreatePDFTable(cw);
 
-            // The nested table spans two columns: a top cell across both, then "其中" and "政府投资"
-            // beneath. That is 2 of the 5 columns; with 序号, name and amount the row is full.
-            t1.AddCell(o.CreateCell2("投资金额（元）", 1, 2));
-            t1.AddCell(o.CreateCell2("其中"));
+            // The nested table spans two columns: a top cell "其中" across both, then "政府投资"
+            // and "不含税工程费用" beneath. That is 2 of the 5 columns; with 序号, name and amount
+            // the row is full.
+            t1.AddCell(o.CreateCell2("其中", 1, 2));
             t1.AddCell(o.CreateCell2("政府投资"));
+            t1.AddCell(o.CreateCell2("不含税工程费用"));
 
             // This cell spans 2 columns, so the header row holds 1+1+1+2 = 5 cells.
             o.AddToCell2(t1, 1, 2);
