@@ -78,15 +78,7 @@ namespace Alvorio.Frame.Common
 
         private static string DecryptStreamWithKey(Stream streamTemp, RijndaelManaged rm)
         {
-            byte[] array = new byte[(int)streamTemp.Length];
-            int num = streamTemp.Read(array, 0, (int)streamTemp.Length);
-            ICryptoTransform transform = rm.CreateDecryptor(rm.Key, rm.IV);
-            MemoryStream stream = new MemoryStream(array);
-            CryptoStream cryptoStream = new CryptoStream(stream, transform, CryptoStreamMode.Read);
-            byte[] array2 = new byte[array.Length];
-            int num2 = 0, num3;
-            while ((num3 = cryptoStream.Read(array2, num2, array2.Length - num2)) > 0) num2 += num3;
-            return Encoding.Unicode.GetString(array2, 0, num2);
+            return Encoding.Unicode.GetString(EncryptOperate.DecryptAffix_with_SymmKey_To_Byte(streamTemp, rm));
         }
 
         public static RijndaelManaged getSymmetricKeyFromKeyIV(byte[] key, byte[] IV)
