@@ -291,6 +291,29 @@ namespace Alvorio.ImportMem
             return full.StartsWith(prefix, StringComparison.OrdinalIgnoreCase) ? full : null;
         }
         /// <summary>
+        /// Waits until fewer than MaxThread_Mem reads are active, then takes a slot. The count is
+        /// checked again under the lock so two waiting threads cannot both take the last free slot.
+        /// </summary>
+        private static void TakeReadSlot()
+        {
+            while (true)
+            {
+                if (ThreadCount < MaxThread_Mem)
+                {
+                    lock (objforlock)
+                    {
+                        if (ThreadCount < MaxThread_Mem)
+                        {
+                            Interlocked.Increment(ref ThreadCount);
+                            break;
+                        }
+                    }
+                }
+                Thread.Yield();
+                Thread.Sleep(1);
+            }
+        }
+        /// <summary>
         /// NewImport="true" sends every read to the Infinite reader. The rest of this method is the
         /// legacy reader, which tracks the current group, sub-project, item and quota in fields.
         /// </summary>
@@ -334,22 +357,7 @@ namespace Alvorio.ImportMem
                 // Same slot limit as the other readers: at most MaxThread_Mem reads run through
                 // the XML loop at once. With the default of 1, reads are serialised across all
                 // instances because the counter is static.
-                while (true)
-                {
-                    if (ThreadCount < MaxThread_Mem)
-                    {
-                        lock (objforlock)
-                        {
-                            if (ThreadCount < MaxThread_Mem)
-                            {
-                                Interlocked.Increment(ref ThreadCount);
-                                break;
-                            }
-                        }
-                    }
-                    Thread.Yield();
-                    Thread.Sleep(1);
-                }
+                TakeReadSlot();
                 string log = "Mem线程数" + ThreadCount;
                 Log.WriteLog(log);
                 Console.WriteLine(log);
@@ -561,22 +569,7 @@ namespace Alvorio.ImportMem
             {
                 // Slot accounting shared with the other readers through the static ThreadCount and
                 // objforlock.
-                while (true)
-                {
-                    if (ThreadCount < MaxThread_Mem)
-                    {
-                        lock (objforlock)
-                        {
-                            if (ThreadCount < MaxThread_Mem)
-                            {
-                                Interlocked.Increment(ref ThreadCount);
-                                break;
-                            }
-                        }
-                    }
-                    Thread.Yield();
-                    Thread.Sleep(1);
-                }
+                TakeReadSlot();
                 string log = "Mem线程数" + ThreadCount;
                 Log.WriteLog(log);
                 Console.WriteLine(log);
@@ -1866,22 +1859,7 @@ namespace Alvorio.ImportMem
             {
                 // Waits for a free read slot and takes it inside the lock. The matching decrement
                 // is in the finally block.
-                while (true)
-                {
-                    if (ThreadCount < MaxThread_Mem)
-                    {
-                        lock (objforlock)
-                        {
-                            if (ThreadCount < MaxThread_Mem)
-                            {
-                                Interlocked.Increment(ref ThreadCount);
-                                break;
-                            }
-                        }
-                    }
-                    Thread.Yield();
-                    Thread.Sleep(1);
-                }
+                TakeReadSlot();
                 string log = "Mem线程数" + ThreadCount;
                 Log.WriteLog(log);
                 Console.WriteLine(log);
