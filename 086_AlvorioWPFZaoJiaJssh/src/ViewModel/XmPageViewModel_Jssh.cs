@@ -698,11 +698,12 @@ namespace Alvorio.WPF.ZaoJia.Jssh.ViewModel
                             return;
                         }
                         decimal giVal = scalar == DBNull.Value ? 0 : decimal.Parse(scalar.ToString());
-                        if (giVal > 0 && jscxlist.Find(o => o.ztsource == EnumZalremex.bottomIndustry.ToString()) != null)
+                        ZaoJia_GC_Zalremex bottomIndustry = jscxlist.Find(o => o.ztsource == EnumZalremex.bottomIndustry.ToString());
+                        if (giVal > 0 && bottomIndustry != null)
                         {
                             // The pile figure is the summed cell value times the StructureVolume
                             // of the bottomIndustry detail. For example, 12 × 1.5 gives 18.
-                            gc.JzzhsValue = Convert.ToDouble((giVal * jscxlist.Find(o => o.ztsource == EnumZalremex.bottomIndustry.ToString()).StructureVolume)).ToString();
+                            gc.JzzhsValue = Convert.ToDouble((giVal * bottomIndustry.StructureVolume)).ToString();
                             gc.MoreFind.Add(new MoreFindModel() { Guid = gc.guid.ToString(), PropertyValue = gc.JzzhsValue, PropertyName = "JzzhsValue", PropertyType = EnumLoadModel.wbs.ToString(), Mark = "工程厚度乘以桩数" });
 
                         }
