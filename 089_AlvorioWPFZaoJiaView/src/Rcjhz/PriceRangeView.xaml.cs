@@ -15,8 +15,6 @@ namespace Alvorio.WPF.ZaoJia.View.Rcjhz
     /// </summary>
     public partial class PriceRangeView : Window, IMessage
     {
-        private QzdyViewModel _vm;
-
         public PriceRangeView()
         {
             InitializeComponent();
@@ -43,10 +41,10 @@ namespace Alvorio.WPF.ZaoJia.View.Rcjhz
         {
             // Rounds to NXSReserveDigit places (must be 0 to 15) with half-to-even rounding; at 2
             // digits, 1.2345 becomes 1.23 and 1.125 becomes 1.12.
-            _vm = this.DataContext as QzdyViewModel;
-            _vm.InPutNxs = Math.Round((double)OldNxsEditor.Value, (int)NumberSetting.NXSReserveDigit) ;
+            QzdyViewModel vm = this.DataContext as QzdyViewModel;
+            vm.InPutNxs = Math.Round((double)OldNxsEditor.Value, (int)NumberSetting.NXSReserveDigit) ;
             // Must follow setting InPutNxs so the refreshed report uses the new coefficient.
-            _vm.RefreshReport();
+            vm.RefreshReport();
         }
 
         //全选
