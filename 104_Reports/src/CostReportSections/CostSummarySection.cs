@@ -93,7 +93,6 @@ namespace CostReportSections
 					double num12 = 0.0;
 					double num13 = 0.0;
 					double num14 = 0.0;
-					num2 = 0.0;
 					foreach (XmlNode childNode2 in xmlNode.ChildNodes)
 					{
 						XmlElement xmlElement2 = (XmlElement)childNode2;
@@ -147,10 +146,10 @@ namespace CostReportSections
 						{
 							num10 += num15 * num16;
 						}
-						// The organisational subtotal is recomputed after every child, so it holds
-						// the total over all children of the item.
-						num2 = num10 + num9 + num12 + num11 + num13 + num14;
 					}
+					// The organisational subtotal is taken once the item's children are summed, so it
+					// holds the total over all of them, and 0 when there are none.
+					num2 = num10 + num9 + num12 + num11 + num13 + num14;
 					// Technical subtotal: wages, materials and machinery; e.g. 100 + 50 + 30 gives
 					// 180.
 					num = num6 + num7 + num8;
