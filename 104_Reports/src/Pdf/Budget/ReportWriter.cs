@@ -92,6 +92,16 @@ namespace Pdf.Budget
             pdfGenerate.NewSectionPage(section);
         }
 
+        /// <summary>
+        /// Returns the first row of dv's table whose costItemsCode equals code, or null when no row
+        /// has it. Single quotes are doubled so the code stays inside the filter's string literal.
+        /// </summary>
+        private static DataRow FindCostItem(DataView dv, string code)
+        {
+            DataRow[] drs = dv.Table.Select("costItemsCode='" + code.Replace("'", "''") + "'");
+            return drs.Length == 0 ? null : drs[0];
+        }
+
         private static void readfromxml_RGHZ(PDFGenerate pdfGenerate, GlobalCache globalCache, ArrayList chapList, XmlNode chapNode, DataView dv, Section section)
         {
             // Child chapters are walked depth-first before this node's own CommonControl tables.
@@ -210,12 +220,11 @@ namespace Pdf.Budget
                                 // returns an empty array when no row has that costItemsCode, and
                                 // the item is then skipped. This line also needs dv to be non-null, so
                                 // the data source must have held at least one table.
-                                DataRow[] drs = dv.Table.Select("costItemsCode='" + ele1.GetAttribute("ItemCode").Replace("'", "''") + "'");
-                                if (drs.Length == 0)
+                                DataRow dr = FindCostItem(dv, ele1.GetAttribute("ItemCode"));
+                                if (dr == null)
                                 {
                                     continue;
                                 }
-                                DataRow dr = drs[0];
                                 string zl = dr["costItemsClass"].ToString();
                                 // An empty TotalUse counts as zero. Any other text must parse as a
                                 // decimal under the current culture, or Convert.ToDecimal throws
@@ -263,12 +272,11 @@ namespace Pdf.Budget
                                 {
                                     continue;
                                 }
-                                DataRow[] drs = dv.Table.Select("costItemsCode='" + ele1.GetAttribute("ItemCode").Replace("'", "''") + "'");
-                                if (drs.Length == 0)
+                                DataRow dr = FindCostItem(dv, ele1.GetAttribute("ItemCode"));
+                                if (dr == null)
                                 {
                                     continue;
                                 }
-                                DataRow dr = drs[0];
                                 string code = dr["costItemsCode"].ToString();
                                 string zl = dr["costItemsClass"].ToString();
                                 string price = dr["untaxSalePrice"].ToString();
@@ -311,12 +319,11 @@ namespace Pdf.Budget
                                 {
                                     continue;
                                 }
-                                DataRow[] drs = dv.Table.Select("costItemsCode='" + ele1.GetAttribute("ItemCode").Replace("'", "''") + "'");
-                                if (drs.Length == 0)
+                                DataRow dr = FindCostItem(dv, ele1.GetAttribute("ItemCode"));
+                                if (dr == null)
                                 {
                                     continue;
                                 }
-                                DataRow dr = drs[0];
                                 string code = dr["costItemsCode"].ToString();
                                 string zl = dr["costItemsClass"].ToString();
                                 decimal 总量 = Convert.ToDecimal(ele1.GetAttribute("TotalUse") == "" ? "0" : ele1.GetAttribute("TotalUse"));
@@ -405,12 +412,11 @@ namespace Pdf.Budget
                                 {
                                     continue;
                                 }
-                                DataRow[] drs = dv.Table.Select("costItemsCode='" + ele1.GetAttribute("ItemCode").Replace("'", "''") + "'");
-                                if (drs.Length == 0)
+                                DataRow dr = FindCostItem(dv, ele1.GetAttribute("ItemCode"));
+                                if (dr == null)
                                 {
                                     continue;
                                 }
-                                DataRow dr = drs[0];
                                 string code = dr["costItemsCode"].ToString();
                                 string price = dr["untaxSalePrice"].ToString();
                                 string zl = dr["costItemsClass"].ToString();
@@ -473,12 +479,11 @@ namespace Pdf.Budget
                                 {
                                     continue;
                                 }
-                                DataRow[] drs = dv.Table.Select("costItemsCode='" + ele1.GetAttribute("ItemCode").Replace("'", "''") + "'");
-                                if (drs.Length == 0)
+                                DataRow dr = FindCostItem(dv, ele1.GetAttribute("ItemCode"));
+                                if (dr == null)
                                 {
                                     continue;
                                 }
-                                DataRow dr = drs[0];
                                 string code = dr["costItemsCode"].ToString();
                                 string price = dr["untaxSalePrice"].ToString();
                                 string zl = dr["costItemsClass"].ToString();
@@ -685,12 +690,11 @@ namespace Pdf.Budget
                                 }
                                 // No matching costItemsCode leaves an empty array, and the item
                                 // is skipped. A null dv throws here.
-                                DataRow[] drs = dv.Table.Select("costItemsCode='" + ele1.GetAttribute("ItemCode").Replace("'", "''") + "'");
-                                if (drs.Length == 0)
+                                DataRow dr = FindCostItem(dv, ele1.GetAttribute("ItemCode"));
+                                if (dr == null)
                                 {
                                     continue;
                                 }
-                                DataRow dr = drs[0];
                                 string zl = dr["costItemsClass"].ToString();
                                 decimal 总量 = Convert.ToDecimal(ele1.GetAttribute("TotalUse") == "" ? "0" : ele1.GetAttribute("TotalUse"));
                                 decimal 除税市场价;
@@ -728,12 +732,11 @@ namespace Pdf.Budget
                                 {
                                     continue;
                                 }
-                                DataRow[] drs = dv.Table.Select("costItemsCode='" + ele1.GetAttribute("ItemCode").Replace("'", "''") + "'");
-                                if (drs.Length == 0)
+                                DataRow dr = FindCostItem(dv, ele1.GetAttribute("ItemCode"));
+                                if (dr == null)
                                 {
                                     continue;
                                 }
-                                DataRow dr = drs[0];
                                 string code = dr["costItemsCode"].ToString();
                                 string zl = dr["costItemsClass"].ToString();
                                 string price = dr["untaxSalePrice"].ToString();
@@ -774,12 +777,11 @@ namespace Pdf.Budget
                                 {
                                     continue;
                                 }
-                                DataRow[] drs = dv.Table.Select("costItemsCode='" + ele1.GetAttribute("ItemCode").Replace("'", "''") + "'");
-                                if (drs.Length == 0)
+                                DataRow dr = FindCostItem(dv, ele1.GetAttribute("ItemCode"));
+                                if (dr == null)
                                 {
                                     continue;
                                 }
-                                DataRow dr = drs[0];
                                 string code = dr["costItemsCode"].ToString();
                                 string zl = dr["costItemsClass"].ToString();
                                 decimal 总量 = Convert.ToDecimal(ele1.GetAttribute("TotalUse") == "" ? "0" : ele1.GetAttribute("TotalUse"));
@@ -862,12 +864,11 @@ namespace Pdf.Budget
                                 {
                                     continue;
                                 }
-                                DataRow[] drs = dv.Table.Select("costItemsCode='" + ele1.GetAttribute("ItemCode").Replace("'", "''") + "'");
-                                if (drs.Length == 0)
+                                DataRow dr = FindCostItem(dv, ele1.GetAttribute("ItemCode"));
+                                if (dr == null)
                                 {
                                     continue;
                                 }
-                                DataRow dr = drs[0];
                                 string code = dr["costItemsCode"].ToString();
                                 string price = dr["untaxSalePrice"].ToString();
                                 string zl = dr["costItemsClass"].ToString();
@@ -928,12 +929,11 @@ namespace Pdf.Budget
                                 {
                                     continue;
                                 }
-                                DataRow[] drs = dv.Table.Select("costItemsCode='" + ele1.GetAttribute("ItemCode").Replace("'", "''") + "'");
-                                if (drs.Length == 0)
+                                DataRow dr = FindCostItem(dv, ele1.GetAttribute("ItemCode"));
+                                if (dr == null)
                                 {
                                     continue;
                                 }
-                                DataRow dr = drs[0];
                                 string code = dr["costItemsCode"].ToString();
                                 string price = dr["untaxSalePrice"].ToString();
                                 string zl = dr["costItemsClass"].ToString();
