@@ -111,6 +111,16 @@ namespace Pdf.Budget
         }
 
         /// <summary>
+        /// Returns the first row of the market-price table whose 材料ID equals clid, or null when no
+        /// row has it. Single quotes are doubled so the id stays inside the filter's string literal.
+        /// </summary>
+        private static DataRow FindMaterial(DataView materialView, string clid)
+        {
+            DataRow[] drs = materialView.Table.Select("材料ID='" + clid.Replace("'", "''") + "'");
+            return drs.Length == 0 ? null : drs[0];
+        }
+
+        /// <summary>
         /// Walks the DWGC tree depth-first, nested records before the rows of the current node, so
         /// the tables of a child record come out before those of its parent. Each row's MX children
         /// become one titled table. Only the MX elements nested under those children are priced as
@@ -239,12 +249,11 @@ namespace Pdf.Budget
                                         // matches, and that entry is then skipped. The single
                                         // quotes are doubled because the value is placed inside a
                                         // quoted literal in the filter expression.
-                                        DataRow[] drs = materialView.Table.Select("材料ID='" + Table_18Node_MX.GetAttribute("CLID").Replace("'", "''") + "'");
-                                        if (drs.Length == 0)
+                                        DataRow drCLXX = FindMaterial(materialView, Table_18Node_MX.GetAttribute("CLID"));
+                                        if (drCLXX == null)
                                         {
                                             continue;
                                         }
-                                        DataRow drCLXX = drs[0];
                                         string strCLmc = drCLXX["材料名称"].ToString();
                                         // A quantity given as an empty string counts as 0, so the
                                         // row prints an amount of 0.00.
@@ -295,12 +304,11 @@ namespace Pdf.Budget
                                         }
                                         // Same lookup as the first material loop: an unmatched CLID
                                         // is skipped, and quotes are doubled for the filter literal.
-                                        DataRow[] drs = materialView.Table.Select("材料ID='" + Table_18Node_MX.GetAttribute("CLID").Replace("'", "''") + "'");
-                                        if (drs.Length == 0)
+                                        DataRow drCLXX = FindMaterial(materialView, Table_18Node_MX.GetAttribute("CLID"));
+                                        if (drCLXX == null)
                                         {
                                             continue;
                                         }
-                                        DataRow drCLXX = drs[0];
                                         string strCLlb = drCLXX[StringLookup.h7PEFl2pO6(5186)].ToString();
                                         string strCLmc = drCLXX["材料名称"].ToString();
                                         string strCLbz = drCLXX[StringLookup.h7PEFl2pO6(5200)].ToString();
@@ -345,12 +353,11 @@ namespace Pdf.Budget
                                         }
                                         // Same as the other material loops: an unmatched CLID is
                                         // skipped.
-                                        DataRow[] drs = materialView.Table.Select("材料ID='" + Table_18Node_MX.GetAttribute("CLID").Replace("'", "''") + "'");
-                                        if (drs.Length == 0)
+                                        DataRow drCLXX = FindMaterial(materialView, Table_18Node_MX.GetAttribute("CLID"));
+                                        if (drCLXX == null)
                                         {
                                             continue;
                                         }
-                                        DataRow drCLXX = drs[0];
                                         string strCLlb = drCLXX[StringLookup.h7PEFl2pO6(5186)].ToString();
                                         string strCLmc = drCLXX["材料名称"].ToString();
                                         decimal cscql = Convert.ToDecimal(Table_18Node_MX.GetAttribute("CYSL") == "" ? "0" : Table_18Node_MX.GetAttribute("CYSL"));
@@ -446,12 +453,11 @@ namespace Pdf.Budget
                                         }
                                         // Same as the other material loops: an unmatched CLID is
                                         // skipped.
-                                        DataRow[] drs = materialView.Table.Select("材料ID='" + Table_18Node_MX.GetAttribute("CLID").Replace("'", "''") + "'");
-                                        if (drs.Length == 0)
+                                        DataRow drCLXX = FindMaterial(materialView, Table_18Node_MX.GetAttribute("CLID"));
+                                        if (drCLXX == null)
                                         {
                                             continue;
                                         }
-                                        DataRow drCLXX = drs[0];
                                         string strCLlb = drCLXX[StringLookup.h7PEFl2pO6(5186)].ToString();
                                         string strCLmc = drCLXX["材料名称"].ToString();
                                         string strCLbz = drCLXX[StringLookup.h7PEFl2pO6(5200)].ToString();
@@ -685,12 +691,11 @@ namespace Pdf.Budget
                                         // An unmatched CLID leaves Select with an empty result,
                                         // and the entry is skipped. Quotes are doubled because the
                                         // value sits inside a quoted filter literal.
-                                        DataRow[] drs = materialView.Table.Select("材料ID='" + Table_18Node_MX.GetAttribute("CLID").Replace("'", "''") + "'");
-                                        if (drs.Length == 0)
+                                        DataRow drCLXX = FindMaterial(materialView, Table_18Node_MX.GetAttribute("CLID"));
+                                        if (drCLXX == null)
                                         {
                                             continue;
                                         }
-                                        DataRow drCLXX = drs[0];
                                         string strCLmc = drCLXX["材料名称"].ToString();
                                         decimal cscql = Convert.ToDecimal(Table_18Node_MX.GetAttribute("CYSL") == "" ? "0" : Table_18Node_MX.GetAttribute("CYSL"));
                                         decimal clsj;
@@ -733,12 +738,11 @@ namespace Pdf.Budget
                                         }
                                         // Same lookup rule as above: a CLID missing from the
                                         // market-price table is skipped.
-                                        DataRow[] drs = materialView.Table.Select("材料ID='" + Table_18Node_MX.GetAttribute("CLID").Replace("'", "''") + "'");
-                                        if (drs.Length == 0)
+                                        DataRow drCLXX = FindMaterial(materialView, Table_18Node_MX.GetAttribute("CLID"));
+                                        if (drCLXX == null)
                                         {
                                             continue;
                                         }
-                                        DataRow drCLXX = drs[0];
                                         string strCLlb = drCLXX[StringLookup.h7PEFl2pO6(5186)].ToString();
                                         string strCLmc = drCLXX["材料名称"].ToString();
                                         string strCLbz = drCLXX[StringLookup.h7PEFl2pO6(5200)].ToString();
@@ -783,12 +787,11 @@ namespace Pdf.Budget
                                         }
                                         // Same lookup rule as above: a CLID missing from the
                                         // market-price table is skipped.
-                                        DataRow[] drs = materialView.Table.Select("材料ID='" + Table_18Node_MX.GetAttribute("CLID").Replace("'", "''") + "'");
-                                        if (drs.Length == 0)
+                                        DataRow drCLXX = FindMaterial(materialView, Table_18Node_MX.GetAttribute("CLID"));
+                                        if (drCLXX == null)
                                         {
                                             continue;
                                         }
-                                        DataRow drCLXX = drs[0];
                                         string strCLlb = drCLXX[StringLookup.h7PEFl2pO6(5186)].ToString();
                                         string strCLmc = drCLXX["材料名称"].ToString();
                                         decimal cscql = Convert.ToDecimal(Table_18Node_MX.GetAttribute("CYSL") == "" ? "0" : Table_18Node_MX.GetAttribute("CYSL"));
@@ -879,12 +882,11 @@ namespace Pdf.Budget
                                         }
                                         // Same lookup rule as above: a CLID missing from the
                                         // market-price table is skipped.
-                                        DataRow[] drs = materialView.Table.Select("材料ID='" + Table_18Node_MX.GetAttribute("CLID").Replace("'", "''") + "'");
-                                        if (drs.Length == 0)
+                                        DataRow drCLXX = FindMaterial(materialView, Table_18Node_MX.GetAttribute("CLID"));
+                                        if (drCLXX == null)
                                         {
                                             continue;
                                         }
-                                        DataRow drCLXX = drs[0];
                                         string strCLlb = drCLXX[StringLookup.h7PEFl2pO6(5186)].ToString();
                                         string strCLmc = drCLXX["材料名称"].ToString();
                                         string strCLbz = drCLXX[StringLookup.h7PEFl2pO6(5200)].ToString();
