@@ -124,15 +124,7 @@ namespace PdfReportExport
                 {
                     // ClosePdf and stream.Close run on both success and failure, so the output
                     // file handle is released either way.
-                    try
-                    {
-                        pdf.ClosePdf();
-                    }
-                    finally
-                    {
-                        if (stream != null)
-                            stream.Close();
-                    }
+                    ClosePdfAndStream(pdf, stream);
                 }
             }
             else if (mode == StringTable.ResourceStrings.GetString(98922))
@@ -241,15 +233,7 @@ namespace PdfReportExport
                 }
                 finally
                 {
-                    try
-                    {
-                        pdf.ClosePdf();
-                    }
-                    finally
-                    {
-                        if (stream != null)
-                            stream.Close();
-                    }
+                    ClosePdfAndStream(pdf, stream);
                 }
             }
         }
@@ -308,15 +292,7 @@ namespace PdfReportExport
                 }
                 finally
                 {
-                    try
-                    {
-                        pdf.ClosePdf();
-                    }
-                    finally
-                    {
-                        if (stream != null)
-                            stream.Close();
-                    }
+                    ClosePdfAndStream(pdf, stream);
                 }
             }
             else if (mode == StringTable.ResourceStrings.GetString(98922))
@@ -355,15 +331,7 @@ namespace PdfReportExport
                 }
                 finally
                 {
-                    try
-                    {
-                        pdf.ClosePdf();
-                    }
-                    finally
-                    {
-                        if (stream != null)
-                            stream.Close();
-                    }
+                    ClosePdfAndStream(pdf, stream);
                 }
             }
             else if (mode == StringTable.ResourceStrings.GetString(98946))
@@ -394,15 +362,7 @@ namespace PdfReportExport
                 }
                 finally
                 {
-                    try
-                    {
-                        pdf.ClosePdf();
-                    }
-                    finally
-                    {
-                        if (stream != null)
-                            stream.Close();
-                    }
+                    ClosePdfAndStream(pdf, stream);
                 }
             }
         }
@@ -454,15 +414,7 @@ namespace PdfReportExport
                 }
                 finally
                 {
-                    try
-                    {
-                        pdf.ClosePdf();
-                    }
-                    finally
-                    {
-                        if (stream != null)
-                            stream.Close();
-                    }
+                    ClosePdfAndStream(pdf, stream);
                 }
             }
             else if (mode == StringTable.ResourceStrings.GetString(98922))
@@ -501,15 +453,7 @@ namespace PdfReportExport
                 }
                 finally
                 {
-                    try
-                    {
-                        pdf.ClosePdf();
-                    }
-                    finally
-                    {
-                        if (stream != null)
-                            stream.Close();
-                    }
+                    ClosePdfAndStream(pdf, stream);
                 }
             }
             else if (mode == StringTable.ResourceStrings.GetString(98946))
@@ -544,19 +488,28 @@ namespace PdfReportExport
                 }
                 finally
                 {
-                    try
-                    {
-                        pdf.ClosePdf();
-                    }
-                    finally
-                    {
-                        if (stream != null)
-                            stream.Close();
-                    }
+                    ClosePdfAndStream(pdf, stream);
                 }
             }
         }
         
+        /// <summary>
+        /// Closes the PDF before its output stream, so the document finishes writing into it. The
+        /// stream is closed even when ClosePdf throws, and is skipped when it was never opened.
+        /// </summary>
+        private static void ClosePdfAndStream(PDFGenerate pdf, FileStream stream)
+        {
+            try
+            {
+                pdf.ClosePdf();
+            }
+            finally
+            {
+                if (stream != null)
+                    stream.Close();
+            }
+        }
+
         [MethodImplAttribute(MethodImplOptions.NoInlining)]
         private XmlDocument LoadFilteredXml(string path)
         {
