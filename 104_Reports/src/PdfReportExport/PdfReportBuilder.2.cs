@@ -415,26 +415,21 @@ namespace PdfReportExport
         }
 
         /// <summary>
-        /// Reads the bill file through XPath to find the section path, then builds the PDF. The
+        /// Loads the bill file through XPath (the section path is fixed), then builds the PDF. The
         /// cover and unit chapters use the *_two writers.
         /// </summary>
         public void ExportPdfByXPath(string tendertype, string xmlsod, string xmlgcqd,
             string cover_path, string price_path, PDFGenerate generate, GlobalCache globalCache)
         {
-            XPathDocument _XML_doc = null;
-            // The reader is closed once XPathDocument has loaded it, so the bill file is not left
-            // locked during the export.
+            // A bill that is not a PDF is still loaded here, so an unreadable one fails before any
+            // file is opened. The reader is closed once XPathDocument has loaded it, so the bill
+            // file is not left locked during the export.
             if (!xmlsod.EndsWith(".pdf"))
                 using (XmlTextReader docReader = new XmlTextReader(xmlsod) { XmlResolver = null })
-                    _XML_doc = new XPathDocument(docReader);
-            XPathNavigator _XML_nav = _XML_doc == null ? null : _XML_doc.CreateNavigator();
-            string _XML_node_gongdandt = "";
-            // Both outcomes of this check assign the same path.
-            XPathNodeIterator _XML_iter = _XML_nav == null ? null : _XML_nav.Select("/工程/工程特征/标段信息/投标人须知");
-            if (_XML_iter != null && _XML_iter.Count > 0)
-                _XML_node_gongdandt = "/工程/工程特征/标段信息/投标人须知";
-            else
-                _XML_node_gongdandt = "/工程/工程特征/标段信息/投标人须知";
+                    new XPathDocument(docReader);
+            // The section path is the same whether or not the bill has a 投标人须知 node, so it is
+            // not looked up.
+            string _XML_node_gongdandt = "/工程/工程特征/标段信息/投标人须知";
             if (tendertype == "资格预审")
             {
                 FileStream fs = null;
@@ -545,17 +540,10 @@ namespace PdfReportExport
         public void ExportPdfLegacy(string tendertype, string xmlsod, string xmlgcqd,
             string cover_path, string price_path, PDFGenerate generate, GlobalCache globalCache)
         {
-            XPathDocument _XML_doc = null;
             if (!xmlsod.EndsWith(".pdf"))
                 using (XmlTextReader docReader = new XmlTextReader(xmlsod) { XmlResolver = null })
-                    _XML_doc = new XPathDocument(docReader);
-            XPathNavigator _XML_nav = _XML_doc == null ? null : _XML_doc.CreateNavigator();
-            string _XML_node_gongdandt = "";
-            XPathNodeIterator _XML_iter = _XML_nav == null ? null : _XML_nav.Select("/工程/工程特征/标段信息/投标人须知");
-            if (_XML_iter != null && _XML_iter.Count > 0)
-                _XML_node_gongdandt = "/工程/工程特征/标段信息/投标人须知";
-            else
-                _XML_node_gongdandt = "/工程/工程特征/标段信息/投标人须知";
+                    new XPathDocument(docReader);
+            string _XML_node_gongdandt = "/工程/工程特征/标段信息/投标人须知";
             if (tendertype == "资格预审")
             {
                 FileStream fs = null;
