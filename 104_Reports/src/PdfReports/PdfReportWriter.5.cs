@@ -284,11 +284,7 @@ namespace PdfReports
 						pdfGenerate.AddToCell2(xmlElement2.GetAttribute(LocalizedStrings.StringLookup.l29Qe7kagr(1732)));
 						quantity = Convert.ToDecimal(xmlElement2.GetAttribute(LocalizedStrings.StringLookup.l29Qe7kagr(1740)) == "" ? LocalizedStrings.StringLookup.l29Qe7kagr(1654) : xmlElement2.GetAttribute(LocalizedStrings.StringLookup.l29Qe7kagr(1740)));
 						amount = Convert.ToDecimal(xmlElement2.GetAttribute(LocalizedStrings.StringLookup.l29Qe7kagr(15364)) == "" ? LocalizedStrings.StringLookup.l29Qe7kagr(1654) : xmlElement2.GetAttribute(LocalizedStrings.StringLookup.l29Qe7kagr(15364)));
-						ratio = decimal.Zero;
-						if (quantity != decimal.Zero)
-						{
-							ratio = amount / quantity;
-						}
+						ratio = quantity == decimal.Zero ? decimal.Zero : amount / quantity;
 						total += amount;
 						pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(xmlElement2.GetAttribute(LocalizedStrings.StringLookup.l29Qe7kagr(1740))), 1, 1);
 						pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(Math.Round(ratio, 2, MidpointRounding.AwayFromZero).ToString()), 1, 1);
