@@ -68,10 +68,6 @@ public partial class ReportSectionWriter
         // Both groups read from this single node list, filtered again per loop by the dlm1
         // attribute.
         rows = globalCache.doc_temp.SelectNodes(".//QD_SEGMENTLIST[@fllx='1']/rows/row");
-        // Declared once outside both loops and reset for each row, so a row with a zero adjustment
-        // amount shows a ratio of 0.
-        decimal ratio;
-        ratio = default(decimal);
         decimal adjustAmount;
         adjustAmount = default(decimal);
         decimal contractAmount;
@@ -88,7 +84,8 @@ public partial class ReportSectionWriter
         for (int i = 0; i < rows.Count; i++) {
             XmlNode node = rows[i];
             XmlElement row = (XmlElement) node;
-            ratio = default(decimal);
+            // Declared for each row, so a row with a zero adjustment amount shows a ratio of 0.
+            decimal ratio = default(decimal);
             if (row.GetAttribute("dlm1") == "工料机合计") {
                 // Increase rows print only their amount and two blank cells; they add nothing to
                 // the total.
@@ -149,7 +146,7 @@ public partial class ReportSectionWriter
         for (int j = 0; j < rows.Count; j++) {
             XmlNode specialNode = rows[j];
             XmlElement specialRow = (XmlElement) specialNode;
-            ratio = default(decimal);
+            decimal ratio = default(decimal);
             // Specialist-work rows have no increase branch: every non-subtotal row adds its
             // contract amount to the total.
             if (specialRow.GetAttribute("dlm1") == "专业工程暂估价") {
