@@ -13,7 +13,7 @@ namespace PdfReports
     {
         /// <summary>
         /// Running total of priced items; it is static, so it is shared across calls. WriteQtxm sets
-        /// it to 0 on entry, since an earlier call may have stopped partway, and after its total row.
+        /// it to 0 on entry, so an earlier call's sum, finished or stopped partway, is not carried over.
         /// </summary>
         static decimal decHJZCXZ = 0;
 
@@ -66,8 +66,6 @@ namespace PdfReports
             pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(Math.Round(decHJZCXZ, 2, MidpointRounding.AwayFromZero).ToString()), 1, 1);
             pdfGenerate.AddToCell2("");
             pdfGenerate.AddToCell2("");
-            // Reset here so the next chapter does not start from this chapter's sum.
-            decHJZCXZ = 0;
 
             pdfGenerate.AddInSection(table, y);
             pdfGenerate.NewSectionPage(y);
