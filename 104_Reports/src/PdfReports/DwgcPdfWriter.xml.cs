@@ -76,8 +76,6 @@ namespace PdfReports
                 tempNode = globalCache.ReadNode_Temp("//ITEM_GROUP/ITEM_GROUPS");
                 ReadNode_Temp(pdfGenerate,tempNode);
                 decSumGCDJF = decSumZhongJi;
-                // Reset again so the next call to WriteDWGC starts from zero.
-                decSumZhongJi = 0;
 
                 #region 参数获取
                 String pbdwzbm = "";
