@@ -76,10 +76,10 @@ namespace PdfReports
             int jNumber = 1;
             decimal n;
             // Per-call totals are static, so each report must start them from zero. k is not reset
-            // here because GetQBXX_Types sets it before it is read.
+            // here because GetQBXX_Types sets it before it is read, nor heji, which is reset before
+            // each group it sums.
             deXuQCdongzi = 0;
             allchildTotal = 0;
-            heji = 0;
             foreach (XmlNode node in globalCache.doc_temp.SelectNodes("/everything/PackageData/GHandFSHJData"))
             {
                 XmlElement Data = (XmlElement)node;
