@@ -86,8 +86,7 @@ namespace PdfReports
                     if (elem_fj.GetAttribute("TYPE1") == "CATEGORY")
                     {
                         // This reads the children of the current CATEGORY section (elem_fj).
-                        XmlNode XmFjflNodes = XmFjNode;
-                        foreach (XmlNode xmnode1 in XmFjflNodes.ChildNodes)
+                        foreach (XmlNode xmnode1 in XmFjNode.ChildNodes)
                         {
                             XmlElement elem1 = (XmlElement)xmnode1;
                             // An empty SEQ leaves the code cell blank and does not advance sub.
