@@ -95,7 +95,6 @@ public static void WriteDrawingSection(PDFGenerate o, ElvaLio.GlobalCache g)
 		double value9;
 		double value10;
 		double value11;
-		double value12;
 		// Sub-items are joined to this scoring item through JiShuItem2016_BDFID. A scoring item
 		// with no sub-items keeps a row span of 1.
 		DataTable dataTable = DataQueries.getDataTable(g, "select   r_zt_bdf.JiShuBDF2016_Index as dS_BHNo,r_zt_item.JiShuItem2016_Name as dS_ItemName,r_zt_item.JiShuItem2016_Content as dS_Content,r_zt_item.JiShuItem2016_Index,r_zt_item_users.JiShuItem2016_Reason as dS_Reason, r_zt_item_users.JiShuItem2016_StandardScore as dS_BZMFScore ,r_zt_item_users.JiShuItem2016_AuditScore as dS_AuditScore ,r_zt_item_users.JiShuItem2016_AuditScore1 as dS_AuditScore1, r_zt_item_users.JiShuItem2016_AuditScore2 as dS_AuditScore2 ,r_zt_item_users.JiShuItem2016_ExpertScore as dS_FJLMFScore,r_zt_item.JiShuItem2016_Item  as dS_Item   from  r_zt_bdf  inner join r_zt_item  on r_zt_bdf.JiShuBDF2016_Index=r_zt_item.JiShuItem2016_BDFID where r_zt_item.JiShuItem2016_BDFID = '" + QuoteSql(dS_BHNo) + "'   order by r_zt_bdf.JiShuBDF2016_Index asc,r_zt_item.JiShuItem2016_Index asc ");
@@ -126,15 +125,14 @@ public static void WriteDrawingSection(PDFGenerate o, ElvaLio.GlobalCache g)
 			value9 = double.Parse((dr["dS_AuditScore"].ToString() == "") ? "0" : dr["dS_AuditScore"].ToString());
 			value10 = double.Parse((dr["dS_AuditScore1"].ToString() == "") ? "0" : dr["dS_AuditScore1"].ToString());
 			value11 = double.Parse((dr["dS_AuditScore2"].ToString() == "") ? "0" : dr["dS_AuditScore2"].ToString());
-			// dS_AuditScore1 is read a second time; the sixth score column stays blank because
-			// sub-items carry no final score in this query.
-			value12 = double.Parse((dr["dS_AuditScore1"].ToString() == "") ? "0" : dr["dS_AuditScore1"].ToString());
 			o.AddToCell2_Left(dS_ItemName2, 1, 1);
 			o.AddToCell2_Right(PDFGenerate.ConvertJE(System.Math.Round(value7, 2) + ""), 1, 1);
 			o.AddToCell2_Right(PDFGenerate.ConvertJE(System.Math.Round(value8, 2) + ""), 1, 1);
 			o.AddToCell2_Right(PDFGenerate.ConvertJE(System.Math.Round(value9, 2) + ""), 1, 1);
 			o.AddToCell2_Right(PDFGenerate.ConvertJE(System.Math.Round(value10, 2) + ""), 1, 1);
 			o.AddToCell2_Right(PDFGenerate.ConvertJE(System.Math.Round(value11, 2) + ""), 1, 1);
+			// The sixth score column stays blank because sub-items carry no final score in this
+			// query.
 			o.AddToCell2("");
 			o.AddToCell2("");
 		}
