@@ -60,7 +60,7 @@ namespace PdfReports4
             //创建表头 
             PdfPTable table = CreateHeaders(pdfGenerate);
 
-            decimal totalMoney = 0, hjMoney = 0;
+            decimal totalMoney = 0;
             int ii = 1;
             XmlNodeList sectionList4 = globalCache.ReadNodes("/Document/DataItems/RGQDBJSECTION/RGQDBJITEM");
             for (int i = 0; i < sectionList4.Count; i++)
@@ -102,15 +102,14 @@ namespace PdfReports4
             pdfGenerate.AddToCell2("");
             pdfGenerate.AddToCell2("合计");
             // Shows the bz1 sum; for example, 0.25 plus 0.25 gives 0.5.
-            hjMoney = totalMoney;
-            pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(hjMoney.ToString()), 1, 1);
+            pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(totalMoney.ToString()), 1, 1);
             pdfGenerate.AddToCell2("");
             pdfGenerate.AddToCell2("");
             pdfGenerate.AddToCell2("");
             pdfGenerate.AddToCell2("");
             pdfGenerate.AddToCell2("合计");
             // ConvertJE receives the accumulated total here.
-            pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(hjMoney.ToString()).ToString(), 1, 1);
+            pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(totalMoney.ToString()).ToString(), 1, 1);
 
             pdfGenerate.AddToCell2("");
             pdfGenerate.AddToCell2("");
