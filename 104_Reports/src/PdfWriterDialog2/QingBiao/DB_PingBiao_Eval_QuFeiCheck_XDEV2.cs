@@ -155,18 +155,16 @@ namespace PdfWriterDialog2.QingBiao
 
             DataView dv_GUIFEI = new DataView();
             DataView dv;
-            if (IsAccess() || IsSqlite())
-                dv = this.ExecuteDataView("select " + getFeiYongXType() + ",UnitPri,HejiPrice from PingBiao_TB_FeiYongRiC where BiaoDuanGuid=? and DanWeiGuid=? and DWGCSubSectionNo=?", AddParas(new object[] { BiaoDuanGuid, DanWeiGuid, DanWeiGCNo }));
-            else
-                dv = this.ExecuteDataView("select " + getFeiYongXType() + ",UnitPri,HejiPrice from PingBiao_TB_FeiYongRiC where BiaoDuanGuid=@BiaoDuanGuid and DanWeiGuid=@DanWeiGuid and DWGCSubSectionNo=@DWGCSubSectionNo", AddParas(new object[] { BiaoDuanGuid, DanWeiGuid, DanWeiGCNo }));
             // The reference rows drive the loop below. Each one is matched against the bidder's
             // rows by FeiyongxLb.
             if (IsAccess() || IsSqlite())
             {
+                dv = this.ExecuteDataView("select " + getFeiYongXType() + ",UnitPri,HejiPrice from PingBiao_TB_FeiYongRiC where BiaoDuanGuid=? and DanWeiGuid=? and DWGCSubSectionNo=?", AddParas(new object[] { BiaoDuanGuid, DanWeiGuid, DanWeiGCNo }));
                 dv_GUIFEI = this.ExecuteDataView("select " + getFeiYongXType() + ",UnitPri,HejiPrice from PingBiao_TB_FeiYongRiC where BiaoDuanGuid=? and DanWeiGuid=? and  DWGCSubSectionNo=?", AddParas(new object[] { BiaoDuanGuid, "小王朱家沟 -标-控制价", DanWeiGCNo }));
             }
             else
             {
+                dv = this.ExecuteDataView("select " + getFeiYongXType() + ",UnitPri,HejiPrice from PingBiao_TB_FeiYongRiC where BiaoDuanGuid=@BiaoDuanGuid and DanWeiGuid=@DanWeiGuid and DWGCSubSectionNo=@DWGCSubSectionNo", AddParas(new object[] { BiaoDuanGuid, DanWeiGuid, DanWeiGCNo }));
                 dv_GUIFEI = this.ExecuteDataView("select " + getFeiYongXType() + ",UnitPri,HejiPrice from PingBiao_TB_FeiYongRiC where BiaoDuanGuid=@BiaoDuanGuid and DanWeiGuid=@DanWeiGuid and DWGCSubSectionNo=@DWGCSubSectionNo", AddParas(new object[] { BiaoDuanGuid, "小王朱家沟 标-控制价", DanWeiGCNo }));
             }
 
