@@ -100,11 +100,10 @@ namespace PdfReports2
                 XmlNodeList subNodes = globalCache.doc_temp.SelectNodes(".//Node[@ParentId='" + node_parent.GetAttribute("Id") + "' and @Del!='1' ]");
                 foreach (XmlElement childnode in subNodes)
                 {
-                    WriteSubnodeZlje(pdfGenerate, childnode, isYLXDE);
                     // Only items with flag "1" add to the total. These are the same items
                     // WriteSubnodeZlje prints as numbered rows, so the total matches the printed
                     // amounts. An empty amount counts as zero.
-                    total += SumSubnodeZlje(childnode, isYLXDE);
+                    total += WriteSubnodeZlje(pdfGenerate, childnode, isYLXDE);
                 }
             }
 
@@ -128,8 +127,10 @@ namespace PdfReports2
         /// <param name="o">PDF文档流</param>
         /// <param name="node">节点</param>
         /// <param name="isYLXDE">是否输出预算金额</param>
-        private static void WriteSubnodeZlje(PDFGenerate o, XmlElement node, bool isYLXDE)
+        /// <returns>The sum of the amounts of the rows written for this node and its descendants.</returns>
+        private static decimal WriteSubnodeZlje(PDFGenerate o, XmlElement node, bool isYLXDE)
         {
+            decimal sum = 0;
             string[] levels = { "1" };
             // Rows are written only for nodes whose flag is "1". Other nodes just pass the
             // recursion on to their descendants.
@@ -144,26 +145,16 @@ namespace PdfReports2
                 else
                     o.AddToCell2_Right(PDFGenerate.ConvertJE(node.GetAttribute("Price")), 1, (int)iTextSharp.text.Font.BOLD);
                 o.AddToCell2_Left(node.GetAttribute("备注"), 1, (int)iTextSharp.text.Font.BOLD);
+                string attr = isYLXDE ? "YsMoney" : "Price";
+                sum += PdfWriterDialog.GlobalCache.ToDecimal(node.GetAttribute(attr) == "" ? "0" : node.GetAttribute(attr));
             }
             // Only direct children of this element are searched, so sibling items under the same
             // category are reached through the category loop rather than through this recursion.
             XmlNodeList subNodes = node.SelectNodes("Node[@Del!='1' ]");
             foreach (XmlElement subnode in subNodes)
             {
-                WriteSubnodeZlje(o, subnode, isYLXDE);
+                sum += WriteSubnodeZlje(o, subnode, isYLXDE);
             }
-        }
-
-        private static decimal SumSubnodeZlje(XmlElement node, bool isYLXDE)
-        {
-            decimal sum = 0;
-            if (node.GetAttribute("flag") == "1")
-            {
-                string attr = isYLXDE ? "YsMoney" : "Price";
-                sum += PdfWriterDialog.GlobalCache.ToDecimal(node.GetAttribute(attr) == "" ? "0" : node.GetAttribute(attr));
-            }
-            foreach (XmlElement subnode in node.SelectNodes("Node[@Del!='1' ]"))
-                sum += SumSubnodeZlje(subnode, isYLXDE);
             return sum;
         }
 
