@@ -88,14 +88,13 @@ namespace PdfTools
                     {
                         name = reader.Name;
                         if (isExceptNode && nestedDepth > 0) { nestedDepth--; continue; }
-                        // The flag is cleared on the excluded element's end tag before the skip
-                        // check, so its end tag is written to match its start tag.
+                        // Past the nested end tags above, an end tag met while the flag is set is
+                        // the excluded element's own; the flag is cleared and its end tag is
+                        // written to match its start tag.
                         if (exceptNode.Contains(name))
                         {
                             isExceptNode = false;
                         }
-                        //if a parent node is exceptional, all child nodes are also exceptional
-                        if (isExceptNode) continue;
                         w.WriteEndElement();
                     }
                 }
