@@ -334,25 +334,15 @@ namespace Reports
         /// <param name="y"></param>
         private static void getSubTotal2(PDFGenerate o, ElvaLio.GlobalCache s, ArrayList x, XmlNode y)
         {
-            // The loop adds each child and grandchild amount, and recurses into grandchildren for
-            // deeper levels.
+            // The loop adds each child amount and recurses into that child, so every descendant
+            // amount is added once.
             foreach (XmlNode childItemPD in y.SelectNodes("child::node()"))
             {
                 XmlElement childElementPDCB = (XmlElement)childItemPD;
                 // An empty or missing amount attribute counts as 0. A non-numeric value makes
                 // Convert.ToDecimal throw FormatException and stops the whole page.
                 TotalHeJi += Convert.ToDecimal((childElementPDCB.GetAttribute("amount") == "") ? "0" : childElementPDCB.GetAttribute("amount"));
-
-                foreach (XmlNode childItemPD2 in childItemPD.SelectNodes("child::node()"))
-                {
-                    getSubTotal2(o, s, x, childItemPD2);
-                }
-
-                foreach (XmlNode childItemPD2 in childItemPD.SelectNodes("child::node()"))
-                {
-                    XmlElement childElementPDCB2 = (XmlElement)childItemPD2;
-                    TotalHeJi += Convert.ToDecimal((childElementPDCB2.GetAttribute("amount") == "") ? "0" : childElementPDCB2.GetAttribute("amount"));
-                }
+                getSubTotal2(o, s, x, childItemPD);
             }
 
 
