@@ -162,7 +162,7 @@ listNode.AppendChild(itemNode);
 }
 parentNode.AppendChild(listNode);
 }
-private static string TrimFractionZeros(string value)
+internal static string TrimFractionZeros(string value)
 {
 string separator = System.Globalization.NumberFormatInfo.CurrentInfo.NumberDecimalSeparator;
 if (value.IndexOf(separator) < 0 || value.IndexOfAny(new char[] { 'E', 'e' }) >= 0) return value;

@@ -54,14 +54,7 @@ namespace gjb8FNU3Pm5yQefWeOD
 
         private static string TrimmedNumber(DataRow row, int column)
         {
-            string value = ToNumber(row, column).ToString(Str(259418));
-            string separator = System.Globalization.NumberFormatInfo.CurrentInfo.NumberDecimalSeparator;
-            if (value.IndexOf(separator) < 0 || value.IndexOfAny(new char[] { 'E', 'e' }) >= 0)
-                return value;
-            value = value.TrimEnd('0');
-            if (value.EndsWith(separator))
-                value = value.Substring(0, value.Length - separator.Length);
-            return value;
+            return DataExport.DataSetXmlExporter.TrimFractionZeros(ToNumber(row, column).ToString(Str(259418)));
         }
 
         private static string FlagText(DataRow row, int column)
