@@ -27,10 +27,10 @@ namespace CertPdf.Tests
 
     public class GarverexTests
     {
-        const string ParsedCert = "{\"retCode\":0,\"certAndKeyInfo\":{\"cert\":{\"SN\":\"0A1B\",\"pubKeyAlg\":2,\"b64\":\"QUJD\","
+        internal const string ParsedCert = "{\"retCode\":0,\"certAndKeyInfo\":{\"cert\":{\"SN\":\"0A1B\",\"pubKeyAlg\":2,\"b64\":\"QUJD\","
             + "\"subject\":{\"dn\":\"CN=bidder,O=x\",\"names\":[{\"CN\":\"bidder\"}]}},\"hasKey\":true}}";
 
-        static FakeCore Install()
+        internal static FakeCore Install()
         {
             var fake = new FakeCore();
             typeof(CoreWapper).GetField("cc", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, fake);

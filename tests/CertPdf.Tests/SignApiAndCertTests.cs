@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using System.Text;
-using garverex.esa.pri.core;
 using garverex.esa.pub;
 using SignAPI;
 using Xunit;
@@ -12,16 +11,10 @@ namespace CertPdf.Tests
 {
     public class SignApiAndCertTests
     {
-        const string ParsedCert = "{\"retCode\":0,\"certAndKeyInfo\":{\"cert\":{\"SN\":\"0A1B\",\"pubKeyAlg\":2,\"b64\":\"QUJD\","
-            + "\"subject\":{\"dn\":\"CN=bidder,O=x\",\"names\":[{\"CN\":\"bidder\"}]}},\"hasKey\":true}}";
-
         static FakeCore Install(string answer)
         {
-            var fake = new FakeCore();
-            typeof(CoreWapper).GetField("cc", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, fake);
-            GARVEREX.config(null, "LIC-1");
-            garverex.esa.pri.CfgHolder.setPCP("LIC-1");
-            fake.AnswerFor = rn => rn == "/win/cert/parseCert" ? ParsedCert : answer;
+            FakeCore fake = GarverexTests.Install();
+            fake.AnswerFor = rn => rn == "/win/cert/parseCert" ? GarverexTests.ParsedCert : answer;
             return fake;
         }
 
