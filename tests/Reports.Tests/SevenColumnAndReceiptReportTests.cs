@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using System.Text.RegularExpressions;
 using Alvorio.ZTB.Core;
 using UglyToad.PdfPig;
 using UglyToad.PdfPig.Content;
@@ -89,7 +88,7 @@ namespace Reports.Tests
                          "</RGQDBJSECTION></DataItems></Document>";
             string text = WritePdf(xml, (pdf, cache) => ReportPdf.RunWriter(writer, "WriteCbrJgzs", pdf, cache));
             Assert.Contains("1.Mason300.00", text);
-            Assert.Equal(2, Regex.Matches(text, "800\\.00").Count);
+            Assert.Equal(2, ReportPdf.Count(text, "800.00"));
         }
 
         /// <summary>
