@@ -60,7 +60,7 @@ namespace Reports.Tests
                 ReportPdf.RunWriter("PdfReport.Pages.SummaryPageWriter", "WriteContractPage", pdf, cache);
             }));
             Assert.Contains("Harbour", text);
-            Assert.Equal(2, text.Split(new[] { "LotNorth" }, StringSplitOptions.None).Length - 1);
+            Assert.Equal(2, ReportPdf.Count(text, "LotNorth"));
         }
 
         /// <summary>
