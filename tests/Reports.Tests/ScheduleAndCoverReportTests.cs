@@ -14,10 +14,10 @@ namespace Reports.Tests
     [Collection("iTextSharp")]
     public class ScheduleAndCoverReportTests
     {
-        /// <summary>Writes the PDF with <paramref name="write"/> (a section writer fills cache.chap, which the driver then adds) and gives the text of all pages.</summary>
-        private static string WritePdf(string bidXml, Action<PDFGenerate, ElvaLio.GlobalCache> write)
+        /// <summary>Writes the PDF with <paramref name="write"/> (with <paramref name="addChapter"/> cache.chap is then added, as the driver adds it) and gives the text of all pages.</summary>
+        private static string WritePdf(string bidXml, Action<PDFGenerate, ElvaLio.GlobalCache> write, bool addChapter = false)
         {
-            return ReportPdf.Text(ReportPdf.Write(bidXml, write, unitNumber: "U-1"));
+            return ReportPdf.Text(ReportPdf.Write(bidXml, write, addChapter, unitNumber: "U-1"));
         }
 
         /// <summary>
@@ -32,11 +32,7 @@ namespace Reports.Tests
             unit.LoadXml("<ExcelDocument><Table c=\"01\" d=\"Earthwork\">" +
                          "<Row c=\"010101\" d=\"Trench\" f=\"m3\" g=\"12\" h=\"345.6\" x_xm=\"否\" x_je=\"78.9\" />" +
                          "</Table></ExcelDocument>");
-            string text = WritePdf("<Root />", (pdf, cache) =>
-            {
-                PdfReports.SectionReportWriter.WriteFbfx(pdf, cache, unit);
-                pdf.AddInChapter(cache.chap, true);
-            });
+            string text = WritePdf("<Root />", (pdf, cache) => PdfReports.SectionReportWriter.WriteFbfx(pdf, cache, unit), addChapter: true);
             Assert.Contains("Earthwork", text);
             Assert.Contains("Trench", text);
             Assert.Contains("345.60", text);
@@ -61,11 +57,7 @@ namespace Reports.Tests
             };
             foreach (Action<PDFGenerate, ElvaLio.GlobalCache> writer in writers)
             {
-                string text = WritePdf(xml, (pdf, cache) =>
-                {
-                    writer(pdf, cache);
-                    pdf.AddInChapter(cache.chap, true);
-                });
+                string text = WritePdf(xml, writer, addChapter: true);
                 Assert.Contains("Bolt", text);
                 Assert.Contains("合计13.60", text);
             }
@@ -87,11 +79,7 @@ namespace Reports.Tests
             XmlDocument resource = new XmlDocument();
             resource.LoadXml("<R ZH=\"1\" />");
             Dictionary<string, XmlElement> resources = new Dictionary<string, XmlElement> { { "R1", resource.DocumentElement } };
-            string text = WritePdf(xml, (pdf, cache) =>
-            {
-                PdfReports.SettlementReportWriter.WriteZjfysb(pdf, cache, "0", "", new ArrayList(), resources);
-                pdf.AddInChapter(cache.chap, true);
-            });
+            string text = WritePdf(xml, (pdf, cache) => PdfReports.SettlementReportWriter.WriteZjfysb(pdf, cache, "0", "", new ArrayList(), resources), addChapter: true);
             Assert.Contains("总建筑面积(平米)：1200.00", text);
             Assert.Contains("1Pump台4.00", text);
             Assert.Contains("2Fan台2.00", text);
