@@ -43,7 +43,7 @@ namespace Reports.Tests
             }
         }
 
-        private static void Convert(BillForm form, string xmlPath, string coverPdf, string outPdf)
+        internal static void Convert(BillForm form, string xmlPath, string coverPdf, string outPdf)
         {
             Assembly asm = typeof(ElvaLio.GlobalCache).Assembly;
             Type t = asm.GetType("ElvaLio.TELLANOCreate");

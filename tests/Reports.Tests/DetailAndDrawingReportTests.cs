@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Text;
 using Alvorio.ZTB.Core;
 using Xunit;
@@ -70,9 +69,7 @@ namespace Reports.Tests
             string xmlPath = Path.Combine(dir, "qd.xml");
             string outPdf = Path.Combine(dir, "out.pdf");
             File.WriteAllText(xmlPath, xml, Encoding.UTF8);
-            Type t = typeof(ElvaLio.GlobalCache).Assembly.GetType("ElvaLio.TELLANOCreate");
-            MethodInfo mi = t.GetMethod("ConvertTELLANO", Enumerable.Repeat(typeof(string), 8).ToArray());
-            mi.Invoke(Activator.CreateInstance(t), new object[] { "TB", xmlPath, "", "", outPdf, "1", "", "山西新点" });
+            BillConverterTests.Convert(new BillConverterTests.BillForm(), xmlPath, "", outPdf);
 
             string[] pages = ReportPdf.Pages(File.ReadAllBytes(outPdf));
             Directory.Delete(dir, true);
