@@ -219,20 +219,26 @@ namespace TorveRexCore.Tests
             Assert.Equal("桥梁工程", zb.XiangMuMC);
         }
 
-        [Fact]
-        public void A_node_file_is_taken_from_the_tender_data_only_into_the_save_folder()
+        /// <summary>An area project of tender G-1 whose saved tender data (PBZB) holds <paramref name="entries"/>.</summary>
+        static ProjectFileInfo TenderDataProject(string entries, out AreaContext ctx)
         {
             // The area's types are looked up through the program's context (BasicDB.Instance), made once per run.
             string dir = Db.TempDir();
             Db.Make(dir + "\\BasicDB.db3");
             TBContext.Instance = new TBContext { IsMock = true, BinPath = dir };
-            var ctx = new AreaContext { Db = new BasicDB("BasicDB.db3") { SoftWareArea = "alreto" }, TemplateSavaPath = Path.Combine(Db.TempDir(), "save") + "/" };
+            ctx = new AreaContext { Db = new BasicDB("BasicDB.db3") { SoftWareArea = "alreto" }, TemplateSavaPath = Path.Combine(Db.TempDir(), "save") + "/" };
             var pfi = new ProjectFileInfo { context = ctx, CurrentProject = new TorveRex.Bizlogic.Entities.ProjectInfor { UseZBFileGuid = "G-1" } };
-            Directory.CreateDirectory(ctx.TemplateSavaPath + "1.01");
             Directory.CreateDirectory(ctx.TemplateSavaPath + "G-1");
-            File.WriteAllText(pfi.PbzbPath, "<XiangMuInfo><BiaoShu><TBFileTender>" +
-                "<TBFileMx FileName='投标函' FileCatalog='1.01' FileBase64='aGk='/>" +
-                "<TBFileMx FileName='../../x.htm' FileCatalog='1.01' FileBase64='aGk='/></TBFileTender></BiaoShu></XiangMuInfo>", Encoding.UTF8);
+            File.WriteAllText(pfi.PbzbPath, "<XiangMuInfo><BiaoShu><TBFileTender>" + entries + "</TBFileTender></BiaoShu></XiangMuInfo>", Encoding.UTF8);
+            return pfi;
+        }
+
+        [Fact]
+        public void A_node_file_is_taken_from_the_tender_data_only_into_the_save_folder()
+        {
+            var pfi = TenderDataProject("<TBFileMx FileName='投标函' FileCatalog='1.01' FileBase64='aGk='/>" +
+                "<TBFileMx FileName='../../x.htm' FileCatalog='1.01' FileBase64='aGk='/>", out AreaContext ctx);
+            Directory.CreateDirectory(ctx.TemplateSavaPath + "1.01");
 
             string path = pfi.GetFileByPBZB("投标函", "1.01");
             Assert.Equal("hi", File.ReadAllText(path));
@@ -243,14 +249,7 @@ namespace TorveRexCore.Tests
         [Fact]
         public void A_node_file_is_taken_from_the_tender_data_before_its_catalog_folder_exists()
         {
-            string dir = Db.TempDir();
-            Db.Make(dir + "\\BasicDB.db3");
-            TBContext.Instance = new TBContext { IsMock = true, BinPath = dir };
-            var ctx = new AreaContext { Db = new BasicDB("BasicDB.db3") { SoftWareArea = "alreto" }, TemplateSavaPath = Path.Combine(Db.TempDir(), "save") + "/" };
-            var pfi = new ProjectFileInfo { context = ctx, CurrentProject = new TorveRex.Bizlogic.Entities.ProjectInfor { UseZBFileGuid = "G-1" } };
-            Directory.CreateDirectory(ctx.TemplateSavaPath + "G-1");
-            File.WriteAllText(pfi.PbzbPath, "<XiangMuInfo><BiaoShu><TBFileTender>" +
-                "<TBFileMx FileName='投标函' FileCatalog='1.01' FileBase64='aGk='/></TBFileTender></BiaoShu></XiangMuInfo>", Encoding.UTF8);
+            var pfi = TenderDataProject("<TBFileMx FileName='投标函' FileCatalog='1.01' FileBase64='aGk='/>", out _);
 
             Assert.Equal("hi", File.ReadAllText(pfi.GetFileByPBZB("投标函", "1.01")));
         }
