@@ -1051,20 +1051,6 @@ namespace PdfXmlExport
             }
             parent.AppendChild(list);
         }
-        private static string TrimFractionZeros(string value)
-        {
-            string separator = System.Globalization.NumberFormatInfo.CurrentInfo.NumberDecimalSeparator;
-            if (value.IndexOf(separator) < 0 || value.IndexOfAny(new char[] { 'E', 'e' }) >= 0)
-            {
-                return value;
-            }
-            value = value.TrimEnd('0');
-            if (value.EndsWith(separator))
-            {
-                value = value.Substring(0, value.Length - separator.Length);
-            }
-            return value;
-        }
         /// <summary>
         /// Removes carriage returns, tabs and two other sequences from the lookup. It returns
         /// defaultValue when the input is null or empty, or when nothing is left afterwards. For
@@ -1299,13 +1285,13 @@ namespace PdfXmlExport
                     number = System.Convert.ToDouble(rows[rowIndex][StringLookup.tp(368400)]);
                 }
                 // Trailing zeros are removed after formatting, so 12.500 becomes 12.5.
-                element.SetAttribute(StringLookup.tp(368408), TrimFractionZeros(number.ToString(StringLookup.tp(368416))));
+                element.SetAttribute(StringLookup.tp(368408), DataExport.DataSetXmlExporter.TrimFractionZeros(number.ToString(StringLookup.tp(368416))));
                 number = 0;
                 if (!string.IsNullOrEmpty(rows[rowIndex][StringLookup.tp(368438)].ToString()))
                 {
                     number = System.Convert.ToDouble(rows[rowIndex][StringLookup.tp(368446)]);
                 }
-                element.SetAttribute(StringLookup.tp(368454), TrimFractionZeros(number.ToString(StringLookup.tp(368462))));
+                element.SetAttribute(StringLookup.tp(368454), DataExport.DataSetXmlExporter.TrimFractionZeros(number.ToString(StringLookup.tp(368462))));
                 number = 0;
                 if (!string.IsNullOrEmpty(rows[rowIndex][StringLookup.tp(368484)].ToString()))
                 {
@@ -1319,25 +1305,25 @@ namespace PdfXmlExport
                 {
                     number = System.Convert.ToDouble(rows[rowIndex][StringLookup.tp(368518)]);
                 }
-                element.SetAttribute(StringLookup.tp(368528), TrimFractionZeros(number.ToString(StringLookup.tp(368538))));
+                element.SetAttribute(StringLookup.tp(368528), DataExport.DataSetXmlExporter.TrimFractionZeros(number.ToString(StringLookup.tp(368538))));
                 number = 0;
                 if (!string.IsNullOrEmpty(rows[rowIndex][StringLookup.tp(368560)].ToString()))
                 {
                     number = System.Convert.ToDouble(rows[rowIndex][StringLookup.tp(368570)]);
                 }
-                element.SetAttribute(StringLookup.tp(368580), TrimFractionZeros(number.ToString(StringLookup.tp(368590))));
+                element.SetAttribute(StringLookup.tp(368580), DataExport.DataSetXmlExporter.TrimFractionZeros(number.ToString(StringLookup.tp(368590))));
                 number = 0;
                 if (!string.IsNullOrEmpty(rows[rowIndex][StringLookup.tp(368612)].ToString()))
                 {
                     number = System.Convert.ToDouble(rows[rowIndex][StringLookup.tp(368622)]);
                 }
-                element.SetAttribute(StringLookup.tp(368632), TrimFractionZeros(number.ToString(StringLookup.tp(368642))));
+                element.SetAttribute(StringLookup.tp(368632), DataExport.DataSetXmlExporter.TrimFractionZeros(number.ToString(StringLookup.tp(368642))));
                 number = 0;
                 if (!string.IsNullOrEmpty(rows[rowIndex][StringLookup.tp(368664)].ToString()))
                 {
                     number = System.Convert.ToDouble(rows[rowIndex][StringLookup.tp(368674)]);
                 }
-                element.SetAttribute(StringLookup.tp(368684), TrimFractionZeros(number.ToString(StringLookup.tp(368694))));
+                element.SetAttribute(StringLookup.tp(368684), DataExport.DataSetXmlExporter.TrimFractionZeros(number.ToString(StringLookup.tp(368694))));
                 text = StringLookup.tp(368716);
                 if (!string.IsNullOrEmpty(rows[rowIndex][StringLookup.tp(368722)].ToString()))
                 {
@@ -1381,13 +1367,13 @@ namespace PdfXmlExport
                 {
                     number = System.Convert.ToDouble(rows[rowIndex][StringLookup.tp(368964)]);
                 }
-                element.SetAttribute(StringLookup.tp(368972), TrimFractionZeros(number.ToString(StringLookup.tp(368986))));
+                element.SetAttribute(StringLookup.tp(368972), DataExport.DataSetXmlExporter.TrimFractionZeros(number.ToString(StringLookup.tp(368986))));
                 number = 0;
                 if (!string.IsNullOrEmpty(rows[rowIndex][StringLookup.tp(369008)].ToString()))
                 {
                     number = System.Convert.ToDouble(rows[rowIndex][StringLookup.tp(369020)]);
                 }
-                element.SetAttribute(StringLookup.tp(369032), TrimFractionZeros(number.ToString(StringLookup.tp(369046))));
+                element.SetAttribute(StringLookup.tp(369032), DataExport.DataSetXmlExporter.TrimFractionZeros(number.ToString(StringLookup.tp(369046))));
                 text = StringLookup.tp(369068);
                 if (!string.IsNullOrEmpty(rows[rowIndex][StringLookup.tp(369074)].ToString()))
                 {
@@ -1434,7 +1420,7 @@ namespace PdfXmlExport
                 {
                     number = System.Convert.ToDouble(rows[rowIndex][StringLookup.tp(369384)]);
                 }
-                element.SetAttribute(StringLookup.tp(369392), TrimFractionZeros(number.ToString(StringLookup.tp(369400))));
+                element.SetAttribute(StringLookup.tp(369392), DataExport.DataSetXmlExporter.TrimFractionZeros(number.ToString(StringLookup.tp(369400))));
                 number = 0;
                 if (!string.IsNullOrEmpty(rows[rowIndex][StringLookup.tp(369422)].ToString()))
                 {
@@ -1446,13 +1432,13 @@ namespace PdfXmlExport
                 {
                     number = System.Convert.ToDouble(rows[rowIndex][StringLookup.tp(369454)]);
                 }
-                element.SetAttribute(StringLookup.tp(369462), TrimFractionZeros(number.ToString(StringLookup.tp(369470))));
+                element.SetAttribute(StringLookup.tp(369462), DataExport.DataSetXmlExporter.TrimFractionZeros(number.ToString(StringLookup.tp(369470))));
                 number = 0;
                 if (!string.IsNullOrEmpty(rows[rowIndex][StringLookup.tp(369492)].ToString()))
                 {
                     number = System.Convert.ToDouble(rows[rowIndex][StringLookup.tp(369502)]);
                 }
-                element.SetAttribute(StringLookup.tp(369512), TrimFractionZeros(number.ToString(StringLookup.tp(369522))));
+                element.SetAttribute(StringLookup.tp(369512), DataExport.DataSetXmlExporter.TrimFractionZeros(number.ToString(StringLookup.tp(369522))));
                 text = StringLookup.tp(369544);
                 if (!string.IsNullOrEmpty(rows[rowIndex][StringLookup.tp(369550)].ToString()))
                 {
@@ -1464,13 +1450,13 @@ namespace PdfXmlExport
                 {
                     number = System.Convert.ToDouble(rows[rowIndex][StringLookup.tp(369590)]);
                 }
-                element.SetAttribute(StringLookup.tp(369600), TrimFractionZeros(number.ToString(StringLookup.tp(369610))));
+                element.SetAttribute(StringLookup.tp(369600), DataExport.DataSetXmlExporter.TrimFractionZeros(number.ToString(StringLookup.tp(369610))));
                 number = 0;
                 if (!string.IsNullOrEmpty(rows[rowIndex][StringLookup.tp(369632)].ToString()))
                 {
                     number = System.Convert.ToDouble(rows[rowIndex][StringLookup.tp(369642)]);
                 }
-                element.SetAttribute(StringLookup.tp(369652), TrimFractionZeros(number.ToString(StringLookup.tp(369662))));
+                element.SetAttribute(StringLookup.tp(369652), DataExport.DataSetXmlExporter.TrimFractionZeros(number.ToString(StringLookup.tp(369662))));
                 text = StringLookup.tp(369684);
                 if (!string.IsNullOrEmpty(rows[rowIndex][StringLookup.tp(369690)].ToString()))
                 {
