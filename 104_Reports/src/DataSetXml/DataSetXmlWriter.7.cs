@@ -163,7 +163,7 @@ namespace DataSetXml
             }
             parentNode.AppendChild(listNode);
         }
-        private static string TrimFraction(string text)
+        internal static string TrimFraction(string text)
         {
             string separator = System.Globalization.NumberFormatInfo.CurrentInfo.NumberDecimalSeparator;
             if (text.IndexOf(separator, StringComparison.Ordinal) < 0) return text;

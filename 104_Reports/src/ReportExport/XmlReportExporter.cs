@@ -1210,10 +1210,10 @@ namespace ReportExport
                 // TrimFraction strips trailing zero characters from the fractional part of the
                 // formatted text, e.g. 1.500 becomes "1.5" and 2.000 becomes "2". Integer digits
                 // are never removed.
-                element.SetAttribute(ResourceStrings.Get(7106), TrimFraction(number.ToString(ResourceStrings.Get(13306))));
+                element.SetAttribute(ResourceStrings.Get(7106), DataSetXml.DataSetXmlWriter.TrimFraction(number.ToString(ResourceStrings.Get(13306))));
                 number = 0d;
                 if (!string.IsNullOrEmpty(rows[i][ResourceStrings.Get(7114)].ToString())) number = Convert.ToDouble(rows[i][ResourceStrings.Get(7114)]);
-                element.SetAttribute(ResourceStrings.Get(7114), TrimFraction(number.ToString(ResourceStrings.Get(13306))));
+                element.SetAttribute(ResourceStrings.Get(7114), DataSetXml.DataSetXmlWriter.TrimFraction(number.ToString(ResourceStrings.Get(13306))));
                 number = 0d;
                 if (!string.IsNullOrEmpty(rows[i][ResourceStrings.Get(7122)].ToString())) number = Convert.ToDouble(rows[i][ResourceStrings.Get(7122)]);
                 // This value is written with plain ToString, so it is not trimmed the way its
@@ -1221,16 +1221,16 @@ namespace ReportExport
                 element.SetAttribute(ResourceStrings.Get(7122), number.ToString());
                 number = 0d;
                 if (!string.IsNullOrEmpty(rows[i][ResourceStrings.Get(8812)].ToString())) number = Convert.ToDouble(rows[i][ResourceStrings.Get(8812)]);
-                element.SetAttribute(ResourceStrings.Get(8812), TrimFraction(number.ToString(ResourceStrings.Get(13306))));
+                element.SetAttribute(ResourceStrings.Get(8812), DataSetXml.DataSetXmlWriter.TrimFraction(number.ToString(ResourceStrings.Get(13306))));
                 number = 0d;
                 if (!string.IsNullOrEmpty(rows[i][ResourceStrings.Get(8822)].ToString())) number = Convert.ToDouble(rows[i][ResourceStrings.Get(8822)]);
-                element.SetAttribute(ResourceStrings.Get(8822), TrimFraction(number.ToString(ResourceStrings.Get(13306))));
+                element.SetAttribute(ResourceStrings.Get(8822), DataSetXml.DataSetXmlWriter.TrimFraction(number.ToString(ResourceStrings.Get(13306))));
                 number = 0d;
                 if (!string.IsNullOrEmpty(rows[i][ResourceStrings.Get(8832)].ToString())) number = Convert.ToDouble(rows[i][ResourceStrings.Get(8832)]);
-                element.SetAttribute(ResourceStrings.Get(8832), TrimFraction(number.ToString(ResourceStrings.Get(13306))));
+                element.SetAttribute(ResourceStrings.Get(8832), DataSetXml.DataSetXmlWriter.TrimFraction(number.ToString(ResourceStrings.Get(13306))));
                 number = 0d;
                 if (!string.IsNullOrEmpty(rows[i][ResourceStrings.Get(12426)].ToString())) number = Convert.ToDouble(rows[i][ResourceStrings.Get(12426)]);
-                element.SetAttribute(ResourceStrings.Get(12426), TrimFraction(number.ToString(ResourceStrings.Get(13306))));
+                element.SetAttribute(ResourceStrings.Get(12426), DataSetXml.DataSetXmlWriter.TrimFraction(number.ToString(ResourceStrings.Get(13306))));
                 string text = ResourceStrings.Get(1936);
                 if (!string.IsNullOrEmpty(rows[i][ResourceStrings.Get(8842)].ToString())) text = rows[i][ResourceStrings.Get(8842)].ToString();
                 element.SetAttribute(ResourceStrings.Get(8842), text);
@@ -1266,10 +1266,10 @@ namespace ReportExport
                 element.SetAttribute(ResourceStrings.Get(8920), rows[i][ResourceStrings.Get(8920)].ToString());
                 double number = 0d;
                 if (!string.IsNullOrEmpty(rows[i][ResourceStrings.Get(13392)].ToString())) number = Convert.ToDouble(rows[i][ResourceStrings.Get(13392)]);
-                element.SetAttribute(ResourceStrings.Get(8964), TrimFraction(number.ToString(ResourceStrings.Get(13306))));
+                element.SetAttribute(ResourceStrings.Get(8964), DataSetXml.DataSetXmlWriter.TrimFraction(number.ToString(ResourceStrings.Get(13306))));
                 number = 0d;
                 if (!string.IsNullOrEmpty(rows[i][ResourceStrings.Get(13400)].ToString())) number = Convert.ToDouble(rows[i][ResourceStrings.Get(13400)]);
-                element.SetAttribute(ResourceStrings.Get(8978), TrimFraction(number.ToString(ResourceStrings.Get(13306))));
+                element.SetAttribute(ResourceStrings.Get(8978), DataSetXml.DataSetXmlWriter.TrimFraction(number.ToString(ResourceStrings.Get(13306))));
                 listNode.AppendChild(itemNode);
             }
             parent.AppendChild(listNode);
@@ -1290,10 +1290,10 @@ namespace ReportExport
                 element.SetAttribute(ResourceStrings.Get(8920), rows[i][ResourceStrings.Get(8920)].ToString());
                 double number = 0d;
                 if (!string.IsNullOrEmpty(rows[i][ResourceStrings.Get(13392)].ToString())) number = Convert.ToDouble(rows[i][ResourceStrings.Get(13392)]);
-                element.SetAttribute(ResourceStrings.Get(8964), TrimFraction(number.ToString(ResourceStrings.Get(13306))));
+                element.SetAttribute(ResourceStrings.Get(8964), DataSetXml.DataSetXmlWriter.TrimFraction(number.ToString(ResourceStrings.Get(13306))));
                 number = 0d;
                 if (!string.IsNullOrEmpty(rows[i][ResourceStrings.Get(13400)].ToString())) number = Convert.ToDouble(rows[i][ResourceStrings.Get(13400)]);
-                element.SetAttribute(ResourceStrings.Get(8978), TrimFraction(number.ToString(ResourceStrings.Get(13306))));
+                element.SetAttribute(ResourceStrings.Get(8978), DataSetXml.DataSetXmlWriter.TrimFraction(number.ToString(ResourceStrings.Get(13306))));
                 string text = ResourceStrings.Get(1936);
                 if (!string.IsNullOrEmpty(rows[i][ResourceStrings.Get(7084)].ToString())) text = rows[i][ResourceStrings.Get(7084)].ToString();
                 // The flag text is lowered so that different capitalisations in the workbook
@@ -1328,7 +1328,7 @@ namespace ReportExport
                 element.SetAttribute(ResourceStrings.Get(7098), rows[i][ResourceStrings.Get(7098)].ToString());
                 double number = 0d;
                 if (!string.IsNullOrEmpty(rows[i][ResourceStrings.Get(7106)].ToString())) number = Convert.ToDouble(rows[i][ResourceStrings.Get(7106)]);
-                element.SetAttribute(ResourceStrings.Get(7106), TrimFraction(number.ToString(ResourceStrings.Get(13306))));
+                element.SetAttribute(ResourceStrings.Get(7106), DataSetXml.DataSetXmlWriter.TrimFraction(number.ToString(ResourceStrings.Get(13306))));
                 number = 0d;
                 if (!string.IsNullOrEmpty(rows[i][ResourceStrings.Get(7114)].ToString())) number = Convert.ToDouble(rows[i][ResourceStrings.Get(7114)]);
                 // This value is written with plain ToString rather than the trimmed format its
@@ -1336,19 +1336,19 @@ namespace ReportExport
                 element.SetAttribute(ResourceStrings.Get(7114), number.ToString());
                 number = 0d;
                 if (!string.IsNullOrEmpty(rows[i][ResourceStrings.Get(7122)].ToString())) number = Convert.ToDouble(rows[i][ResourceStrings.Get(7122)]);
-                element.SetAttribute(ResourceStrings.Get(7122), TrimFraction(number.ToString(ResourceStrings.Get(13306))));
+                element.SetAttribute(ResourceStrings.Get(7122), DataSetXml.DataSetXmlWriter.TrimFraction(number.ToString(ResourceStrings.Get(13306))));
                 number = 0d;
                 if (!string.IsNullOrEmpty(rows[i][ResourceStrings.Get(8812)].ToString())) number = Convert.ToDouble(rows[i][ResourceStrings.Get(8812)]);
-                element.SetAttribute(ResourceStrings.Get(8812), TrimFraction(number.ToString(ResourceStrings.Get(13306))));
+                element.SetAttribute(ResourceStrings.Get(8812), DataSetXml.DataSetXmlWriter.TrimFraction(number.ToString(ResourceStrings.Get(13306))));
                 string text = ResourceStrings.Get(1936);
                 if (!string.IsNullOrEmpty(rows[i][ResourceStrings.Get(8822)].ToString())) text = rows[i][ResourceStrings.Get(8822)].ToString();
                 element.SetAttribute(ResourceStrings.Get(8822), text);
                 number = 0d;
                 if (!string.IsNullOrEmpty(rows[i][ResourceStrings.Get(8832)].ToString())) number = Convert.ToDouble(rows[i][ResourceStrings.Get(8832)]);
-                element.SetAttribute(ResourceStrings.Get(8832), TrimFraction(number.ToString(ResourceStrings.Get(13306))));
+                element.SetAttribute(ResourceStrings.Get(8832), DataSetXml.DataSetXmlWriter.TrimFraction(number.ToString(ResourceStrings.Get(13306))));
                 number = 0d;
                 if (!string.IsNullOrEmpty(rows[i][ResourceStrings.Get(12426)].ToString())) number = Convert.ToDouble(rows[i][ResourceStrings.Get(12426)]);
-                element.SetAttribute(ResourceStrings.Get(12426), TrimFraction(number.ToString(ResourceStrings.Get(13306))));
+                element.SetAttribute(ResourceStrings.Get(12426), DataSetXml.DataSetXmlWriter.TrimFraction(number.ToString(ResourceStrings.Get(13306))));
                 text = ResourceStrings.Get(1936);
                 if (!string.IsNullOrEmpty(rows[i][ResourceStrings.Get(8842)].ToString())) text = rows[i][ResourceStrings.Get(8842)].ToString();
                 element.SetAttribute(ResourceStrings.Get(8842), text);
@@ -1383,10 +1383,10 @@ namespace ReportExport
                 element.SetAttribute(ResourceStrings.Get(8920), rows[i][ResourceStrings.Get(8920)].ToString());
                 double number = 0d;
                 if (!string.IsNullOrEmpty(rows[i][ResourceStrings.Get(13392)].ToString())) number = Convert.ToDouble(rows[i][ResourceStrings.Get(13392)]);
-                element.SetAttribute(ResourceStrings.Get(8964), TrimFraction(number.ToString(ResourceStrings.Get(13306))));
+                element.SetAttribute(ResourceStrings.Get(8964), DataSetXml.DataSetXmlWriter.TrimFraction(number.ToString(ResourceStrings.Get(13306))));
                 number = 0d;
                 if (!string.IsNullOrEmpty(rows[i][ResourceStrings.Get(13400)].ToString())) number = Convert.ToDouble(rows[i][ResourceStrings.Get(13400)]);
-                element.SetAttribute(ResourceStrings.Get(8978), TrimFraction(number.ToString(ResourceStrings.Get(13306))));
+                element.SetAttribute(ResourceStrings.Get(8978), DataSetXml.DataSetXmlWriter.TrimFraction(number.ToString(ResourceStrings.Get(13306))));
                 listNode.AppendChild(itemNode);
             }
             parent.AppendChild(listNode);
@@ -1427,13 +1427,6 @@ namespace ReportExport
                 listNode.AppendChild(itemNode);
             }
             parent.AppendChild(listNode);
-        }
-        private static string TrimFraction(string text)
-        {
-            string separator = System.Globalization.NumberFormatInfo.CurrentInfo.NumberDecimalSeparator;
-            if (text.IndexOf(separator, StringComparison.Ordinal) < 0) return text;
-            text = text.TrimEnd('0');
-            return text.EndsWith(separator, StringComparison.Ordinal) ? text.Substring(0, text.Length - separator.Length) : text;
         }
     }
 }
