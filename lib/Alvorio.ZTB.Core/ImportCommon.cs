@@ -1,4 +1,4 @@
-// Missing own code of Alvorio.ZTB.Core: ImportCommon (033 names it so, 062 loads it from Alvorio.ZTB.Core.dll),
+// Alvorio.ZTB.Core's ImportCommon, written from its callers (033 names it so, 062 loads it from Alvorio.ZTB.Core.dll),
 // which puts the blank import database at a path before the bill check or a bid's import fills it
 // (KaiBiaoManage, 009 TempFileOperate, 020/031/033 CheckBSForm): CopyDB the Access one (123.mdb), CopyDB2
 // the SQLite one (123.db3). The database starts as an empty file (SQLite opens it as an empty database;

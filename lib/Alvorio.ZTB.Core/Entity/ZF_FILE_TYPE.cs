@@ -1,4 +1,4 @@
-// Missing own code of Alvorio.ZTB.Core: the kinds of the files a project downloads from the
+// Alvorio.ZTB.Core, written from its callers: the kinds of the files a project downloads from the
 // platform (bf_down_file.categorynum, and the TBFiles.FileType they are stored under), as 052's
 // QDCheckCtl reads them for the sign-in check. No part gives their codes: these were chosen.
 namespace Alvorio.ZTB.Core.Entity

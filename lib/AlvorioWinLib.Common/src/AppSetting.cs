@@ -3,7 +3,7 @@ using System.Configuration;
 namespace AlvorioWinLib.Common
 {
     /// <summary>
-    /// Settings of the running program (missing own class, written from its callers): the
+    /// Settings of the running program (written from its callers): the
     /// appSettings of the executable's .config, and the skin chosen at start.
     /// </summary>
     public class AppSetting

@@ -7,7 +7,7 @@ using System.Windows.Forms;
 namespace AlvorioWinLib.Common
 {
     /// <summary>
-    /// Loads a module's form by assembly and class name (missing own class, written from its
+    /// Loads a module's form by assembly and class name (written from its
     /// callers: the home windows' OpenCustomForm and 081's ZDYZiLiaoView).
     /// </summary>
     public class Reflect

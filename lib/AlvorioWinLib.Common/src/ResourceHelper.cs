@@ -10,7 +10,7 @@ using System.Xml;
 namespace AlvorioWinLib.Common
 {
     /// <summary>
-    /// Images, icons and the menu file from resources (missing own class, written from its callers).
+    /// Images, icons and the menu file from resources (written from its callers).
     /// A resource url is "assembly;Namespace.Properties.Resources.name", e.g.
     /// "TorveRex.Pro;TorveRex.Pro.Properties.Resources.save".
     /// </summary>

@@ -7,7 +7,7 @@ using DSkin.DirectUI;
 namespace AlvorioWinLib.Common.BaseForm
 {
     /// <summary>
-    /// Base of the advanced-edition main window (080's frmHomePro) (missing own class, written
+    /// Base of the advanced-edition main window (080's frmHomePro) (written
     /// from it).
     /// </summary>
     public partial class AdvfrmHomeBase : EpHomeBase

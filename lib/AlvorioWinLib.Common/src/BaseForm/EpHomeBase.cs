@@ -10,7 +10,7 @@ namespace AlvorioWinLib.Common.BaseForm
 {
     /// <summary>
     /// Base of the three main windows (frmHomeBase, AdvfrmHomeBase, frmTabHomeBase) and the type
-    /// the plug-in forms know their main window by (missing own class, written from its callers).
+    /// the plug-in forms know their main window by (written from its callers).
     /// </summary>
     public partial class EpHomeBase : DSkin.Forms.DSkinForm
     {

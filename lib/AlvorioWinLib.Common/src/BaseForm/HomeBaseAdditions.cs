@@ -1,5 +1,5 @@
-// Missing own code of AlvorioWinLib.Common: members of the main-window bases that 080's frmHome,
-// frmHomePro and frmHomeTab use but the bases above lacked. Written from those callers:
+// AlvorioWinLib.Common: members of the main-window bases that 080's frmHome, frmHomePro and
+// frmHomeTab use, beside those of the bases' own files. Written from those callers:
 // the content panel and progress line (mainPanel, picLogo/ifShowLogo, lblProcessInfo, picProcessInfo,
 // dSkinToolTip1), the cached AutoSaveNotice setting, the advanced window's tray icon, menu and
 // toolbar loading (from the menu file) and default skin, the tabbed window's CA-mode button and

@@ -7,7 +7,7 @@ using DSkin.DirectUI;
 namespace AlvorioWinLib.Common.BaseForm
 {
     /// <summary>
-    /// Base of the standard main window (080's frmHome) (missing own class, written from it).
+    /// Base of the standard main window (080's frmHome) (written from it).
     /// </summary>
     public partial class frmHomeBase : EpHomeBase
     {

@@ -9,7 +9,7 @@ using DSkin.DirectUI;
 namespace AlvorioWinLib.Common.BaseForm
 {
     /// <summary>
-    /// Base of the tabbed main window (080's frmHomeTab) (missing own class, written from it and
+    /// Base of the tabbed main window (080's frmHomeTab) (written from it and
     /// from the plug-ins that drive it).
     /// </summary>
     public partial class frmTabHomeBase : EpHomeBase

@@ -1,7 +1,7 @@
 namespace AlvorioWinLib.Common.Enum
 {
     /// <summary>
-    /// Where a module's form opens (missing own enum, written from its callers). The parts name the
+    /// Where a module's form opens (written from its callers). The parts name the
     /// same four places under several spellings; each spelling is kept as another name of the value
     /// the main windows handle (080's frmHomeTab: TAB, DIALOG, MAIN, OutBrower; frmHomePro: _blank_New
     /// as a dialog, anything else in the main panel).

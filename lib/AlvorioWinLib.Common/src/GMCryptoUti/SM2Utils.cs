@@ -11,7 +11,7 @@ using Org.BouncyCastle.Utilities.Encoders;
 namespace AlvorioWinLib.Common.GMCryptoUti
 {
     /// <summary>
-    /// SM2 public-key encryption on the sm2p256v1 curve (missing own class, written from its
+    /// SM2 public-key encryption on the sm2p256v1 curve (written from its
     /// callers), done by BouncyCastle. Keys are raw: the public key an uncompressed point
     /// ("04" + X + Y), the private key the number D. Ciphertext is hex, "04"-prefixed C1 first.
     /// </summary>

@@ -1,4 +1,4 @@
-// Missing own resources of AlvorioWinLib.Common: the message-box icons and the home windows'
+// Resources of AlvorioWinLib.Common: the message-box icons and the home windows'
 // images. The images are not in the repository, so each is a blank placeholder.
 using System.Drawing;
 
