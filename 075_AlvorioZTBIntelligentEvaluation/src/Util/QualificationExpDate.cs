@@ -2,8 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Alvorio.ZTBIntelligentEvaluation.Entity;
-using iTextSharp2.text.pdf.parser;
-using iTextSharp2.text.pdf;
+using iTextSharp.text.pdf.parser;
+using iTextSharp.text.pdf;
 using Alvorio.ZTBIntelligentEvaluation.DataBase.DBEntity;
 using Alvorio.ZTBIntelligentEvaluation.Common;
 using System.IO;
@@ -160,7 +160,7 @@ namespace Alvorio.ZTBIntelligentEvaluation.Util
 
         private void RenderImage(ImageRenderInfo renderInfo,string imgName)
         {
-            iTextSharp2.text.pdf.parser.PdfImageObject image = renderInfo.GetImage();
+            iTextSharp.text.pdf.parser.PdfImageObject image = renderInfo.GetImage();
             using (Image dotNetImg = image.GetDrawingImage())
             {
                  if (dotNetImg != null)    
