@@ -1,4 +1,4 @@
-// Missing own code: the bill converter the TorveRex bill forms load from <Area>\清单\ElvaLio.dll
+// The bill converter the TorveRex bill forms load from <Area>\清单\ElvaLio.dll
 // (frmXMLQD.ConvertXML2PDF of 019/020/022/029/030/031/050, 021's frmHWQDNew, 056's PdfConverter),
 // written from its callers and the ElvaLio drivers (SLQDPDFCreate) and bill writers (ElvaLio.BillReports) beside it.
 using System;
