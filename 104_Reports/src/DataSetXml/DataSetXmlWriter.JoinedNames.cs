@@ -4,10 +4,10 @@ namespace DataSetXml
 {
     // Members of DataSetXmlWriter that its pieces call under names no piece declares. Each is joined to
     // the piece that does that work under another name:
-    // - the value helpers (value, default) are CleanTextOrDefault (DataSetXmlWriter.5.cs);
+    // - the value helpers (value, default) are CleanTextOrDefault (DataSetXmlWriter.PriceRows.cs);
     // - AppendItemExtras is AppendDependRows (same arguments, called right after AppendRowsWithChildren);
-    // - the ten section writers SaveReportXml runs in turn are the ten section writers of pieces .5 and
-    //   .6 that nothing else calls. Nothing names which is which: the pairing was chosen, in order.
+    // - the ten section writers SaveReportXml runs in turn are the ten section writers of pieces PriceRows and
+    //   FlaggedRows that nothing else calls. Nothing names which is which: the pairing was chosen, in order.
     internal partial class DataSetXmlWriter
     {
         private string ResolveValue(string value, string defaultValue) { return CleanTextOrDefault(value, defaultValue); }
