@@ -112,7 +112,7 @@ internal class BudgetDetailReport
 		pdf.SetFont(ResourceStrings.ResourceStrings.TYGnRBcGDu(3272), 10f);
 		// Each bill item is queried for the current project only. The project key is escaped
 		// because it is spliced into the SQL text.
-		DataTable items = BudgetQueries.i2DUpkYd0C(cache, ResourceStrings.ResourceStrings.TYGnRBcGDu(165718) + EscapeSql(cache.strDwgcBH) + ResourceStrings.ResourceStrings.TYGnRBcGDu(9906));
+		DataTable items = BudgetQueries.GetDataTable(cache, ResourceStrings.ResourceStrings.TYGnRBcGDu(165718) + EscapeSql(cache.strDwgcBH) + ResourceStrings.ResourceStrings.TYGnRBcGDu(9906));
 		foreach (DataRow row in items.Rows)
 		{
 			string serialNo = row[ResourceStrings.ResourceStrings.TYGnRBcGDu(3438)].ToString();
@@ -137,7 +137,7 @@ internal class BudgetDetailReport
 			AddNumberCells(pdf, quantity, price, amount1, amount2, amount3, amount4, amount5, total);
 			// Sub-items are looked up by both the parent code and the project key, so an item code
 			// that repeats in another project does not pull in that project's sub-items.
-			DataTable subItems = BudgetQueries.i2DUpkYd0C(cache, ResourceStrings.ResourceStrings.TYGnRBcGDu(165784) + EscapeSql(code) + ResourceStrings.ResourceStrings.TYGnRBcGDu(165860) + EscapeSql(cache.strDwgcBH) + ResourceStrings.ResourceStrings.TYGnRBcGDu(9906));
+			DataTable subItems = BudgetQueries.GetDataTable(cache, ResourceStrings.ResourceStrings.TYGnRBcGDu(165784) + EscapeSql(code) + ResourceStrings.ResourceStrings.TYGnRBcGDu(165860) + EscapeSql(cache.strDwgcBH) + ResourceStrings.ResourceStrings.TYGnRBcGDu(9906));
 			foreach (DataRow subRow in subItems.Rows)
 			{
 				string subCode = subRow[ResourceStrings.ResourceStrings.TYGnRBcGDu(13290)].ToString();

@@ -51,7 +51,7 @@ internal class BudgetSummaryReport
 		iTextSharp.text.pdf.PdfPTable table = CreateSummaryTable(pdf);
 		pdf.SetFont(ResourceStrings.ResourceStrings.TYGnRBcGDu(3272), 10f);
 		// The project key is escaped because it is concatenated into the query text.
-		DataTable items = BudgetQueries.i2DUpkYd0C(cache, ResourceStrings.ResourceStrings.TYGnRBcGDu(169326) + EscapeSql(cache.strDwgcBH) + ResourceStrings.ResourceStrings.TYGnRBcGDu(168836));
+		DataTable items = BudgetQueries.GetDataTable(cache, ResourceStrings.ResourceStrings.TYGnRBcGDu(169326) + EscapeSql(cache.strDwgcBH) + ResourceStrings.ResourceStrings.TYGnRBcGDu(168836));
 		foreach (DataRow row in items.Rows)
 		{
 			string serialNo = row[ResourceStrings.ResourceStrings.TYGnRBcGDu(3438)].ToString();

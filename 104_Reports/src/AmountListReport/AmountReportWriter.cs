@@ -49,7 +49,7 @@ namespace AmountListReport
 			PdfPTable element2 = CreateHeaderTable(o);
 			o.SetFont(StringDecoder.FUMdj5m6pW(48), 10f);
 			// Project code is quote-escaped before being concatenated into the query.
-			DataTable dataTable = DatabaseQuery.coRmFdFYsP(gcs, StringDecoder.FUMdj5m6pW(24300) + (gcs.strDwgcBH ?? "").Replace("'", "''") + StringDecoder.FUMdj5m6pW(22326));
+			DataTable dataTable = DatabaseQuery.GetDataTable(gcs, StringDecoder.FUMdj5m6pW(24300) + (gcs.strDwgcBH ?? "").Replace("'", "''") + StringDecoder.FUMdj5m6pW(22326));
 			foreach (DataRow row in dataTable.Rows)
 			{
 				string s = row[StringDecoder.FUMdj5m6pW(486)].ToString();

@@ -89,7 +89,6 @@ namespace DataAccess
     public class DataQueries
     {
         public static DataTable getDataTable(GlobalCache cache, string sql) { return ReportDb.Table(cache, sql); }
-        public static DataTable jBXvQb3kal(GlobalCache cache, string sql) { return ReportDb.Table(cache, sql); }
         /// <summary>A value the driver put into the cache by key (see GlobalCache.GetValue).</summary>
         public static string GetValue(GlobalCache cache, string key) { return cache.GetValue(key); }
         public static string GetCacheValue(GlobalCache cache, string key) { return cache.GetValue(key); }
@@ -109,9 +108,6 @@ namespace DataAccess
         public static DataTable GetTable(GlobalCache cache, string sql) { return ReportDb.Table(cache, sql); }
         public static DataTable QueryTable(GlobalCache cache, string sql) { return ReportDb.Table(cache, sql); }
         public static DataTable SelectSql(GlobalCache cache, string sql) { return ReportDb.Table(cache, sql); }
-        public static DataTable KB5BE14QOs(GlobalCache cache, string sql) { return ReportDb.Table(cache, sql); }
-        public static DataTable xejFVIW6J(GlobalCache cache, string sql) { return ReportDb.Table(cache, sql); }
-        public static DataTable lK3c0hTsh(GlobalCache cache, string sql) { return ReportDb.Table(cache, sql); }
         public static string GetScalar(GlobalCache cache, string sql) { return ReportDb.Value(cache, sql); }
     }
 
@@ -119,7 +115,6 @@ namespace DataAccess
     {
         public static DataTable GetDataTable(GlobalCache cache, string sql) { return ReportDb.Table(cache, sql); }
         public static DataTable EggfmI1QCm(GlobalCache cache, string sql) { return ReportDb.Table(cache, sql); }
-        public static DataTable P0re3atwrr(GlobalCache cache, string sql) { return ReportDb.Table(cache, sql); }
         public static DataTable ExecuteDataTable(GlobalCache cache, string sql) { return ReportDb.Table(cache, sql); }
         public static DataTable bxY8AF5Sm(GlobalCache cache, string sql) { return ReportDb.Table(cache, sql); }
         public static string GetString(GlobalCache cache, string sql) { return ReportDb.Value(cache, sql); }
@@ -127,7 +122,7 @@ namespace DataAccess
 
     public class DataTableQuery
     {
-        public static System.Xml.XmlNode dN9126DInK(GlobalCache cache, string xpath) { return cache.ReadNode(xpath); }
+        public static System.Xml.XmlNode SelectNode(GlobalCache cache, string xpath) { return cache.ReadNode(xpath); }
         public static DataTable O1o1F4pM9I(GlobalCache cache, string sql) { return ReportDb.Table(cache, sql); }
         public static DataTable ReadDataTable(GlobalCache cache, string sql) { return ReportDb.Table(cache, sql); }
         public static DataTable oRXT76F88j(GlobalCache cache, string sql) { return ReportDb.Table(cache, sql); }
@@ -139,7 +134,7 @@ namespace DataAccess
     {
         public static DataTable N9mg5b2WHx(GlobalCache cache, string sql) { return ReportDb.Table(cache, sql); }
         public static DataTable ExecuteDataset1(GlobalCache cache, string sql) { return ReportDb.Table(cache, sql); }
-        public static string l7KgVIMark(GlobalCache cache, string sql) { return ReportDb.Value(cache, sql); }
+        public static string GetValue(GlobalCache cache, string sql) { return ReportDb.Value(cache, sql); }
     }
 
     public class ReportDataAccess
@@ -150,7 +145,7 @@ namespace DataAccess
 
     public class DatabaseQuery
     {
-        public static DataTable coRmFdFYsP(GlobalCache cache, string sql) { return ReportDb.Table(cache, sql); }
+        public static DataTable GetDataTable(GlobalCache cache, string sql) { return ReportDb.Table(cache, sql); }
     }
 }
 
@@ -159,7 +154,7 @@ namespace DataAccess
     public class QueryHelper
     {
         public static DataTable GetDataTable(GlobalCache cache, string sql) { return ReportDb.Table(cache, sql); }
-        public static System.Xml.XmlNode Vro116t6RT(GlobalCache cache, string xpath) { return cache.ReadNode(xpath); }
+        public static System.Xml.XmlNode SelectNode(GlobalCache cache, string xpath) { return cache.ReadNode(xpath); }
         public static DataTable ExecuteDataTable(GlobalCache cache, string sql) { return ReportDb.Table(cache, sql); }
     }
 
@@ -170,7 +165,6 @@ namespace DataAccess
 
     public class DrawingDataAccess
     {
-        public static DataTable JdwK9yZCqv(GlobalCache cache, string query) { return ReportDb.Table(cache, query); }
         public static DataTable GetDataTable(GlobalCache cache, string sql) { return ReportDb.Table(cache, sql); }
     }
 }
@@ -219,14 +213,14 @@ namespace App.Reporting
     internal static class DataAccess
     {
         public static DataTable e56hlAnBS(PdfWriterDialog.GlobalCache cache, string sql) { return global::DataAccess.ReportDb.Table(cache, sql); }
-        public static string Y9M7aEqvT(PdfWriterDialog.GlobalCache cache, string sql) { return global::DataAccess.ReportDb.Value(cache, sql); }
+        public static string GetValue(PdfWriterDialog.GlobalCache cache, string sql) { return global::DataAccess.ReportDb.Value(cache, sql); }
     }
 }
 
 /// <summary>The budget writers' query (see DataAccess.ReportDb).</summary>
 internal static class BudgetQueries
 {
-    public static DataTable i2DUpkYd0C(PdfWriterDialog.GlobalCache cache, string sql) { return DataAccess.ReportDb.Table(cache, sql); }
+    public static DataTable GetDataTable(PdfWriterDialog.GlobalCache cache, string sql) { return DataAccess.ReportDb.Table(cache, sql); }
 }
 
 /// <summary>Queries and cached values of the settlement writers.</summary>

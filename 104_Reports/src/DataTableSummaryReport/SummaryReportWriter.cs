@@ -50,7 +50,7 @@ namespace DataTableSummaryReport
 			o.SetFont(StringDecoder.FUMdj5m6pW(48), 10f);
 			// Single quotes in the project code are doubled so the value stays inside the SQL
 			// literal; a null code becomes empty.
-			DataTable dataTable = DatabaseQuery.coRmFdFYsP(gcs, StringDecoder.FUMdj5m6pW(7214) + (gcs.strDwgcBH ?? "").Replace("'", "''") + StringDecoder.FUMdj5m6pW(22326));
+			DataTable dataTable = DatabaseQuery.GetDataTable(gcs, StringDecoder.FUMdj5m6pW(7214) + (gcs.strDwgcBH ?? "").Replace("'", "''") + StringDecoder.FUMdj5m6pW(22326));
 			foreach (DataRow row in dataTable.Rows)
 			{
 				string s = row[StringDecoder.FUMdj5m6pW(486)].ToString();

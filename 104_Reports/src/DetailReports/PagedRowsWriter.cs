@@ -55,7 +55,7 @@ namespace DetailReports
 
             Table table = CreateTable(pdfGenerate);
             pdfGenerate.SetFont(XinYiSongTiJianTi, 11);
-            XmlNode rows = DataAccess.QueryHelper.Vro116t6RT(globalCache, StringResources.StringTable.kq4RYwmW3S(14282) + globalCache.strDwgcBH + StringResources.StringTable.kq4RYwmW3S(31240));
+            XmlNode rows = DataAccess.QueryHelper.SelectNode(globalCache, StringResources.StringTable.kq4RYwmW3S(14282) + globalCache.strDwgcBH + StringResources.StringTable.kq4RYwmW3S(31240));
 
             // The first page keeps 50 units of space in reserve; later pages only 10, since they
             // carry no title or label.

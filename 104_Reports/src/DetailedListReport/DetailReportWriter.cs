@@ -70,7 +70,7 @@ namespace DetailedListReport
 			o.AddInSection(o.AddChunk(phrase, element), section);
 			PdfPTable element2 = CreateHeaderTable(o);
 			o.SetFont(StringDecoder.FUMdj5m6pW(48), 10f);
-			DataTable dataTable = DatabaseQuery.coRmFdFYsP(gcs, StringDecoder.FUMdj5m6pW(23928) + (gcs.strDwgcBH ?? "").Replace("'", "''") + StringDecoder.FUMdj5m6pW(22326));
+			DataTable dataTable = DatabaseQuery.GetDataTable(gcs, StringDecoder.FUMdj5m6pW(23928) + (gcs.strDwgcBH ?? "").Replace("'", "''") + StringDecoder.FUMdj5m6pW(22326));
 			foreach (DataRow row in dataTable.Rows)
 			{
 				string s = row[StringDecoder.FUMdj5m6pW(10328)].ToString();

@@ -46,7 +46,7 @@ namespace DrawingDetailReports
         {
             // tcnd is the sum of the four je columns, the lot's share used to scale the detail
             // rows. je0 is shown as the lot's yearly total and also closes the total row.
-            DataTable Dt = DataAccess.DataQueries.KB5BE14QOs(gc, "select kjnr,dwmc,bh,je1+je2+je3+je4 tcnd,je0 from (select * from T_BDC_TRZjhzx where proid='" + EscapeSql(gc.strDwgcBH) + "' and type='1')  hz order by bh");
+            DataTable Dt = DataAccess.DataQueries.GetDataTable(gc, "select kjnr,dwmc,bh,je1+je2+je3+je4 tcnd,je0 from (select * from T_BDC_TRZjhzx where proid='" + EscapeSql(gc.strDwgcBH) + "' and type='1')  hz order by bh");
             string ZBBH, DWMC, GCBW;
             double TCNDJE, TCNDJE2;
 
@@ -88,7 +88,7 @@ namespace DrawingDetailReports
             i.SetFont("qt", 9);
             // The detail query is built from the lot's work part and the project code. Both are
             // escaped because they come from database text.
-            DataTable Dt1 = DataAccess.DataQueries.KB5BE14QOs(gc, StringResources.vEUNq35YOe(167018) + EscapeSql(GCBW) + StringResources.vEUNq35YOe(167094) + EscapeSql(gc.strDwgcBH) + StringResources.vEUNq35YOe(10436));
+            DataTable Dt1 = DataAccess.DataQueries.GetDataTable(gc, StringResources.vEUNq35YOe(167018) + EscapeSql(GCBW) + StringResources.vEUNq35YOe(167094) + EscapeSql(gc.strDwgcBH) + StringResources.vEUNq35YOe(10436));
             foreach (DataRow Dr1 in Dt1.Rows)
             {
                 DWSX = Dr1[StringResources.vEUNq35YOe(3210)].ToString();

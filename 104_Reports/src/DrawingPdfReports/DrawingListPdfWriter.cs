@@ -65,7 +65,7 @@ namespace DrawingPdfReports
             var j = 1;
             // A null bid number becomes empty, and each single quote is doubled so the number
             // stays inside the quoted literal of the query text.
-            System.Data.DataTable dt = DataQueries.xejFVIW6J(cache, ResourceStrings.NLSwjrOs9f(258314) + (cache.strDwgcBH ?? "").Replace("'", "''") + ResourceStrings.NLSwjrOs9f(258404));
+            System.Data.DataTable dt = DataQueries.GetDataTable(cache, ResourceStrings.NLSwjrOs9f(258314) + (cache.strDwgcBH ?? "").Replace("'", "''") + ResourceStrings.NLSwjrOs9f(258404));
             // Each row adds exactly five cells, matching the five columns. An empty result leaves
             // only the header row.
             foreach (DataRow dr in dt.Rows)
@@ -124,7 +124,7 @@ namespace DrawingPdfReports
             PdfPTable table = CreatePercentTable(pdf);
             pdf.SetFont(ResourceStrings.NLSwjrOs9f(2344), 9);
             var j = 1;
-            System.Data.DataTable dt = DataQueries.xejFVIW6J(cache, ResourceStrings.NLSwjrOs9f(258314) + (cache.strDwgcBH ?? "").Replace("'", "''") + ResourceStrings.NLSwjrOs9f(258404));
+            System.Data.DataTable dt = DataQueries.GetDataTable(cache, ResourceStrings.NLSwjrOs9f(258314) + (cache.strDwgcBH ?? "").Replace("'", "''") + ResourceStrings.NLSwjrOs9f(258404));
             foreach (DataRow dr in dt.Rows)
             {
                 pdf.AddToCell2((j++).ToString());

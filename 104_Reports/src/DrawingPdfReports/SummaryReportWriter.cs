@@ -59,7 +59,7 @@ namespace DrawingPdfReports
             i.SetFont("qt", 9);
             // Each row of this query fills six cells in order, so the table grows one row per
             // record, sorted by xh.
-            DataTable Dt = DataAccess.DataQueries.KB5BE14QOs(gc, "select xh,b.name,a.certnum,case a.certtype when '1' then '身份证' else '外来从业人员证明' end certtype,a.mobile,case SURE_SEX when '1' then '男' else '女' end SURE_SEX from (select * from T_BDC_CLPbuildstra where Proid='" + EscapeSql(gc.strDwgcBH) + "' and type='1' ) a left join T_ZJS_PERSON_BASE b on a.Certnum=b.certnum order by xh");
+            DataTable Dt = DataAccess.DataQueries.GetDataTable(gc, "select xh,b.name,a.certnum,case a.certtype when '1' then '身份证' else '外来从业人员证明' end certtype,a.mobile,case SURE_SEX when '1' then '男' else '女' end SURE_SEX from (select * from T_BDC_CLPbuildstra where Proid='" + EscapeSql(gc.strDwgcBH) + "' and type='1' ) a left join T_ZJS_PERSON_BASE b on a.Certnum=b.certnum order by xh");
             foreach (DataRow Dr in Dt.Rows)
             {
                 CERTNUM = Dr["certnum"].ToString();

@@ -73,7 +73,7 @@ namespace ItemizedPdfReports
 
             // Single quotes in the section code are doubled so the code stays one SQL string
             // literal. A null code matches the empty section. Rows with a null rate are skipped.
-            DataTable dtfygh = DataAccess.DataQuery.P0re3atwrr(s, "SELECT * FROM ( SELECT B.M_QD_MEASURENAME 措施项目名称,B.M_QD_UNIT 计量单位, " +
+            DataTable dtfygh = DataAccess.DataQuery.GetDataTable(s, "SELECT * FROM ( SELECT B.M_QD_MEASURENAME 措施项目名称,B.M_QD_UNIT 计量单位, " +
                  "M_QD_AMOUNT 工程量,M_QD_PRICE 费率,M_QD_FEES 合价 FROM COMBOQ_MEASURES_PRICI A INNER JOIN COMBOQ_MEASURES  B ON A.M_QD_COMPILE_SECTION='" +
                  (s.strDwgcBH ?? "").Replace("'", "''") + "' AND A.M_QD_MEASURES_SN=B.M_QD_SN)  WHERE 费率 IS NOT NULL");
 

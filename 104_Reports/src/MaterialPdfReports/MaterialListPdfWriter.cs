@@ -52,7 +52,7 @@ namespace MaterialPdfReports
             pdf.SetFont(ResourceStrings.NLSwjrOs9f(2344), 9);
             var j = 1;
             // Both material sections run the same query, so their rows and their totals match.
-            System.Data.DataTable dt = DataQueries.xejFVIW6J(cache, ResourceStrings.NLSwjrOs9f(6584) + (cache.strDwgcBH ?? "").Replace("'", "''") + ResourceStrings.NLSwjrOs9f(259994));
+            System.Data.DataTable dt = DataQueries.GetDataTable(cache, ResourceStrings.NLSwjrOs9f(6584) + (cache.strDwgcBH ?? "").Replace("'", "''") + ResourceStrings.NLSwjrOs9f(259994));
 
             string name;
             double se = 0.0;
@@ -132,7 +132,7 @@ namespace MaterialPdfReports
             PdfPTable table = CreateNotesTable(pdf);
             pdf.SetFont(ResourceStrings.NLSwjrOs9f(2344), 9);
             var j = 1;
-            System.Data.DataTable dt = DataQueries.xejFVIW6J(cache, ResourceStrings.NLSwjrOs9f(6584) + (cache.strDwgcBH ?? "").Replace("'", "''") + ResourceStrings.NLSwjrOs9f(259994));
+            System.Data.DataTable dt = DataQueries.GetDataTable(cache, ResourceStrings.NLSwjrOs9f(6584) + (cache.strDwgcBH ?? "").Replace("'", "''") + ResourceStrings.NLSwjrOs9f(259994));
 
             string name;
             double dwhj = 0.0;

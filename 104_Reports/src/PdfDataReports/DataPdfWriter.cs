@@ -63,7 +63,7 @@ namespace PdfDataReports
             pdfGenerate.SetFont(BF.YaHeiHalf, 9);
             // Single quotes are doubled so the project number can sit inside the SQL string
             // literal, and a null number becomes an empty string. Rows come back ordered by xidx.
-            DataTable dtDBR = DataAccess.DataQuery.P0re3atwrr(globalCache, "select Name,Dj,CBFDBDRZJ,DWMC,xidx from tb_zjzccbb where sbbID='" + (globalCache.strDwgcBH ?? "").Replace("'", "''") + "'" + " order by xidx");
+            DataTable dtDBR = DataAccess.DataQuery.GetDataTable(globalCache, "select Name,Dj,CBFDBDRZJ,DWMC,xidx from tb_zjzccbb where sbbID='" + (globalCache.strDwgcBH ?? "").Replace("'", "''") + "'" + " order by xidx");
             foreach (DataRow dr in dtDBR.Rows)
             {
                 Name = dr["Name"].ToString();

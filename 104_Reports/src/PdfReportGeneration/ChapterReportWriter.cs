@@ -42,7 +42,7 @@ namespace PdfReportGeneration
 			double total = ((double)(0));
 			// Single quotes in the unit code are doubled so the code can be spliced into the query
 			// text; a null code is treated as empty.
-			System.Data.DataTable items = DataQueries.lK3c0hTsh(cache, Resources.StringLookup.FOgKiVi1Ef(6892) + (cache.strDwgcBH ?? "").Replace("'", "''") + Resources.StringLookup.FOgKiVi1Ef(309086));
+			System.Data.DataTable items = DataQueries.GetDataTable(cache, Resources.StringLookup.FOgKiVi1Ef(6892) + (cache.strDwgcBH ?? "").Replace("'", "''") + Resources.StringLookup.FOgKiVi1Ef(309086));
 			foreach(System.Data.DataRow row in items.Rows)
 			{
 				rate = double.Parse((row[Resources.StringLookup.FOgKiVi1Ef(202588)].ToString() == "") ? Resources.StringLookup.FOgKiVi1Ef(6188) : row[Resources.StringLookup.FOgKiVi1Ef(202588)].ToString());

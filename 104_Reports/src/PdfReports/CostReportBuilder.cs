@@ -52,8 +52,8 @@ namespace PdfReports
                 strsql_hb = "&&SEGMENT_ID=" + cache.strDwgcBH + "&AND PACKAGE_CONTENT_CODE IN(SELECT GLJ_BZ FROM tbl_TZ_BID_DEC_TABLE )";
                 strsql_rg = "&&SEGMENT_ID=" + cache.strDwgcBH + "&AND ITEM_CODE IN(SELECT GLJ_RG FROM tbl_TZ_BID_DEC_TABLE )";
             }
-            DataTable packageTable = DataAccess.DrawingDataAccess.JdwK9yZCqv(cache, strsql_hb);
-            DataTable laborTable = DataAccess.DrawingDataAccess.JdwK9yZCqv(cache, strsql_rg);
+            DataTable packageTable = DataAccess.DrawingDataAccess.GetDataTable(cache, strsql_hb);
+            DataTable laborTable = DataAccess.DrawingDataAccess.GetDataTable(cache, strsql_rg);
             if (packageTable.Rows.Count > 0)
             {
                 packageTotal = double.Parse(packageTable.Rows[0]["ITEM_TOTAL_2"].ToString() == "" ? "0" : packageTable.Rows[0]["ITEM_TOTAL_2"].ToString());
@@ -64,20 +64,20 @@ namespace PdfReports
                 laborTotal = double.Parse(laborTable.Rows[0]["ITEM_TOTAL_2"].ToString() == "" ? "0" : laborTable.Rows[0]["ITEM_TOTAL_2"].ToString());
             }
 
-            DataTable measureTable = DataAccess.DrawingDataAccess.JdwK9yZCqv(cache, "&&SEGMENT_ID=" + cache.strDwgcBH + "&AND (PACKAGE_CONTENT_CODE IS NOT NULL AND PACKAGE_CONTENT_TYPE<>'CB')");
+            DataTable measureTable = DataAccess.DrawingDataAccess.GetDataTable(cache, "&&SEGMENT_ID=" + cache.strDwgcBH + "&AND (PACKAGE_CONTENT_CODE IS NOT NULL AND PACKAGE_CONTENT_TYPE<>'CB')");
             foreach (DataRow measureRow in measureTable.Rows)
             {
                 double quantity = double.Parse(measureRow["ITEM_QUANTITY"].ToString() == "" ? "0" : measureRow["ITEM_QUANTITY"].ToString());
                 measureTotal += quantity;
             }
 
-            DataTable itemTable = DataAccess.DrawingDataAccess.JdwK9yZCqv(cache, "&&SEGMENT_ID=" + cache.strDwgcBH + "&AND (ITEM_CODE is not null and ITEM_MCODE is  not null)");
+            DataTable itemTable = DataAccess.DrawingDataAccess.GetDataTable(cache, "&&SEGMENT_ID=" + cache.strDwgcBH + "&AND (ITEM_CODE is not null and ITEM_MCODE is  not null)");
             if (itemTable.Rows.Count > 0)
             {
                 foreach (DataRow itemRow in itemTable.Rows)
                 {
                     string itemCode = itemRow["ITEM_MCODE"].ToString();
-                    DataTable detailTable = DataAccess.DrawingDataAccess.JdwK9yZCqv(cache, "&&TZ_ITEM_CODE IN(SELECT detail_item_code  FROM tbl_TZ_DETAIL_L_TABLE  WHERE TZ_ITEM_CODE=" + itemCode + ")");
+                    DataTable detailTable = DataAccess.DrawingDataAccess.GetDataTable(cache, "&&TZ_ITEM_CODE IN(SELECT detail_item_code  FROM tbl_TZ_DETAIL_L_TABLE  WHERE TZ_ITEM_CODE=" + itemCode + ")");
                     foreach (DataRow detailRow in detailTable.Rows)
                     {
                         double price = double.Parse(detailRow["TZ_PRICE"].ToString() == "" ? "0" : detailRow["TZ_PRICE"].ToString());
@@ -87,7 +87,7 @@ namespace PdfReports
                 }
             }
 
-            DataTable listTable = DataAccess.DrawingDataAccess.JdwK9yZCqv(cache, "&&TBL_NAME=LIST&SEGMENT_ID=" + cache.strDwgcBH + "&ORDER BY SN ASC");
+            DataTable listTable = DataAccess.DrawingDataAccess.GetDataTable(cache, "&&TBL_NAME=LIST&SEGMENT_ID=" + cache.strDwgcBH + "&ORDER BY SN ASC");
             foreach (DataRow listRow in listTable.Rows)
             {
                 double serialNumber = double.Parse(listRow["SN"].ToString() == "" ? "0" : listRow["SN"].ToString());
@@ -113,7 +113,7 @@ namespace PdfReports
                 pdf.AddToCell2_Right("", 1, 1);
                 double feeAmount = 0.0;
                 int feeIndex = 1;
-                listTable = DataAccess.DrawingDataAccess.JdwK9yZCqv(cache, "&&TBL_NAME=FEE_QNAME&&SEGMENT_ID=" + cache.strDwgcBH + "&AND ITEM_TOTAL_2_RATE<>0");
+                listTable = DataAccess.DrawingDataAccess.GetDataTable(cache, "&&TBL_NAME=FEE_QNAME&&SEGMENT_ID=" + cache.strDwgcBH + "&AND ITEM_TOTAL_2_RATE<>0");
                 foreach (DataRow feeRow in listTable.Rows)
                 {
                     feeAmount = double.Parse(feeRow["ITEM_TOTAL_2_TAX"].ToString() == "" ? "0" : feeRow["ITEM_TOTAL_2_TAX"].ToString());
@@ -169,8 +169,8 @@ namespace PdfReports
                 strsql_hb = "&&SEGMENT_ID=" + cache.strDwgcBH + "&AND PACKAGE_CONTENT_CODE IN(SELECT GLJ_BZ FROM tbl_TZ_BID_DEC_TABLE )";
                 strsql_rg = "&&SEGMENT_ID=" + cache.strDwgcBH + "&AND ITEM_CODE IN(SELECT GLJ_RG FROM tbl_TZ_BID_DEC_LABOR_TABLE )";
             }
-            DataTable packageTable = DataAccess.DrawingDataAccess.JdwK9yZCqv(cache, strsql_hb);
-            DataTable laborTable = DataAccess.DrawingDataAccess.JdwK9yZCqv(cache, strsql_rg);
+            DataTable packageTable = DataAccess.DrawingDataAccess.GetDataTable(cache, strsql_hb);
+            DataTable laborTable = DataAccess.DrawingDataAccess.GetDataTable(cache, strsql_rg);
             if (packageTable.Rows.Count > 0)
             {
                 packageTotal = double.Parse(packageTable.Rows[0]["ITEM_TOTAL_2"].ToString() == "" ? "0" : packageTable.Rows[0]["ITEM_TOTAL_2"].ToString());
@@ -181,20 +181,20 @@ namespace PdfReports
                 laborTotal = double.Parse(laborTable.Rows[0]["ITEM_TOTAL_2"].ToString() == "" ? "0" : laborTable.Rows[0]["ITEM_TOTAL_2"].ToString());
             }
 
-            DataTable measureTable = DataAccess.DrawingDataAccess.JdwK9yZCqv(cache, "&&SEGMENT_ID=" + cache.strDwgcBH + "&AND (PACKAGE_CONTENT_CODE IS NOT NULL AND PACKAGE_CONTENT_TYPE<>'CB')");
+            DataTable measureTable = DataAccess.DrawingDataAccess.GetDataTable(cache, "&&SEGMENT_ID=" + cache.strDwgcBH + "&AND (PACKAGE_CONTENT_CODE IS NOT NULL AND PACKAGE_CONTENT_TYPE<>'CB')");
             foreach (DataRow measureRow in measureTable.Rows)
             {
                 double quantity = double.Parse(measureRow["ITEM_QUANTITY"].ToString() == "" ? "0" : measureRow["ITEM_QUANTITY"].ToString());
                 measureTotal += quantity;
             }
 
-            DataTable itemTable = DataAccess.DrawingDataAccess.JdwK9yZCqv(cache, "&&SEGMENT_ID=" + cache.strDwgcBH + "&AND (ITEM_CODE is not null and ITEM_MCODE is  not null)");
+            DataTable itemTable = DataAccess.DrawingDataAccess.GetDataTable(cache, "&&SEGMENT_ID=" + cache.strDwgcBH + "&AND (ITEM_CODE is not null and ITEM_MCODE is  not null)");
             if (itemTable.Rows.Count > 0)
             {
                 foreach (DataRow itemRow in itemTable.Rows)
                 {
                     string itemCode = itemRow["ITEM_MCODE"].ToString();
-                    DataTable detailTable = DataAccess.DrawingDataAccess.JdwK9yZCqv(cache, "&&TZ_ITEM_CODE IN(SELECT detail_item_code  FROM tbl_TZ_DETAIL_L_TABLE  WHERE TZ_ITEM_CODE=" + itemCode + ")");
+                    DataTable detailTable = DataAccess.DrawingDataAccess.GetDataTable(cache, "&&TZ_ITEM_CODE IN(SELECT detail_item_code  FROM tbl_TZ_DETAIL_L_TABLE  WHERE TZ_ITEM_CODE=" + itemCode + ")");
                     foreach (DataRow detailRow in detailTable.Rows)
                     {
                         double price = double.Parse(detailRow["TZ_PRICE"].ToString() == "" ? "0" : detailRow["TZ_PRICE"].ToString());
@@ -204,7 +204,7 @@ namespace PdfReports
                 }
             }
 
-            DataTable listTable = DataAccess.DrawingDataAccess.JdwK9yZCqv(cache, "&&TBL_NAME=LIST&SEGMENT_ID=" + cache.strDwgcBH + "&ORDER BY SN ASC");
+            DataTable listTable = DataAccess.DrawingDataAccess.GetDataTable(cache, "&&TBL_NAME=LIST&SEGMENT_ID=" + cache.strDwgcBH + "&ORDER BY SN ASC");
             foreach (DataRow listRow in listTable.Rows)
             {
                 double serialNumber = double.Parse(listRow["SN"].ToString() == "" ? "0" : listRow["SN"].ToString());
@@ -230,7 +230,7 @@ namespace PdfReports
                 pdf.AddToCell2_Right("", 1, 1);
                 double feeAmount = 0.0;
                 int feeIndex = 1;
-                listTable = DataAccess.DrawingDataAccess.JdwK9yZCqv(cache, "&&TBL_NAME=FEE_QNAME&&SEGMENT_ID=" + cache.strDwgcBH + "&AND ITEM_TOTAL_2_RATE<>0");
+                listTable = DataAccess.DrawingDataAccess.GetDataTable(cache, "&&TBL_NAME=FEE_QNAME&&SEGMENT_ID=" + cache.strDwgcBH + "&AND ITEM_TOTAL_2_RATE<>0");
                 foreach (DataRow feeRow in listTable.Rows)
                 {
                     feeAmount = double.Parse(feeRow["ITEM_TOTAL_2_TAX"].ToString() == "" ? "0" : feeRow["ITEM_TOTAL_2_TAX"].ToString());
@@ -245,7 +245,7 @@ namespace PdfReports
                 pdf.AddToCell2_Left("  其中:税金", 1, 1);
                 pdf.AddToCell2_Right(PDFGenerate.ConvertJE(listRow["ITEM_TOTAL_3"].ToString()), 1, 1);
                 pdf.AddToCell2_Right("", 1, 1);
-                listTable = DataAccess.DrawingDataAccess.JdwK9yZCqv(cache, "&&TBL_NAME=TECH_NAME&&SEGMENT_ID=" + cache.strDwgcBH + "&ORDER BY SN ASC");
+                listTable = DataAccess.DrawingDataAccess.GetDataTable(cache, "&&TBL_NAME=TECH_NAME&&SEGMENT_ID=" + cache.strDwgcBH + "&ORDER BY SN ASC");
                 foreach (DataRow techRow in listTable.Rows)
                 {
                     double techAmount = double.Parse(techRow["ITEM_TOTAL_3"].ToString() == "" ? "0" : techRow["ITEM_TOTAL_3"].ToString());
@@ -256,7 +256,7 @@ namespace PdfReports
                 }
 
                 int rowNumber = 6;
-                listTable = DataAccess.DrawingDataAccess.JdwK9yZCqv(cache, "&&TBL_NAME=TECH_NAME&&SEGMENT_ID=" + cache.strDwgcBH + "&AND ITEM_TOTAL_2_RATE<>0");
+                listTable = DataAccess.DrawingDataAccess.GetDataTable(cache, "&&TBL_NAME=TECH_NAME&&SEGMENT_ID=" + cache.strDwgcBH + "&AND ITEM_TOTAL_2_RATE<>0");
                 foreach (DataRow numberedRow in listTable.Rows)
                 {
                     double numberedAmount = double.Parse(numberedRow["ITEM_TOTAL_3"].ToString() == "" ? "0" : numberedRow["ITEM_TOTAL_3"].ToString());

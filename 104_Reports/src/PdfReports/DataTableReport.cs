@@ -75,7 +75,7 @@ namespace PdfReports
             pdf.SetFont(StringTable.IRcjtmPgeL(0), 11f);
           
             // The query text is built by joining the drawing number into it.
-            DataTable dt = DataQueries.jBXvQb3kal(s, StringTable.IRcjtmPgeL(8654)+ s.strDwgcBH + StringTable.IRcjtmPgeL(8724));
+            DataTable dt = DataQueries.GetDataTable(s, StringTable.IRcjtmPgeL(8654)+ s.strDwgcBH + StringTable.IRcjtmPgeL(8724));
             foreach (DataRow qitem in dt.Rows)
             {
                 name = qitem[StringTable.IRcjtmPgeL(422)].ToString();

@@ -73,7 +73,7 @@ namespace PdfReports
 			o.AddInSection(o.AddChunk(element, element2), section);
 			Table table = CreateHeaderTable(o);
 			o.SetFont(StringDecoder.dAQdNKeaQb(3068), 11f);
-			xmlNode = DataTableQuery.dN9126DInK(globalCache, StringDecoder.dAQdNKeaQb(160530) + globalCache.strDwgcBH + StringDecoder.dAQdNKeaQb(160590));
+			xmlNode = DataTableQuery.SelectNode(globalCache, StringDecoder.dAQdNKeaQb(160530) + globalCache.strDwgcBH + StringDecoder.dAQdNKeaQb(160590));
 			int nFullPageHeight = 50;
 			foreach (System.Xml.XmlNode childNode in xmlNode.ChildNodes)
 			{

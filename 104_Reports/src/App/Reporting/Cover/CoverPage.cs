@@ -25,7 +25,7 @@ namespace App.Reporting.Cover
                 // stay in force until the next SetFontAndSize.
                 cb.BeginText();
                 cb.SetFontAndSize(o.SetBaseFont(), 23);
-                string text1 = DataAccess.Y9M7aEqvT(glc, StringResources.qt(472694));
+                string text1 = DataAccess.GetValue(glc, StringResources.qt(472694));
                 // A title shorter than 10 characters takes one line at y 732; a longer one is
                 // split at Length / 2, so 15 characters give 7 on the upper line and 8 on the
                 // lower.

@@ -92,7 +92,7 @@ namespace App.Reports.Detail
             // Single quotes in the code are doubled, as SQL literal syntax requires, and a null
             // code becomes empty text. Without this, a quote in the code would end the literal
             // early.
-            DataTable dataTable = DataQuery.P0re3atwrr(globalCache, StringTable.kuuppCnvBT(1720) + (globalCache.strDwgcBH ?? "").Replace("'", "''") + StringTable.kuuppCnvBT(1512));
+            DataTable dataTable = DataQuery.GetDataTable(globalCache, StringTable.kuuppCnvBT(1720) + (globalCache.strDwgcBH ?? "").Replace("'", "''") + StringTable.kuuppCnvBT(1512));
             
             foreach (DataRow dataRow in dataTable.Rows)
             {
