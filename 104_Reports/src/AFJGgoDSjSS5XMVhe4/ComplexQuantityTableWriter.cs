@@ -62,8 +62,8 @@ namespace AFJGgoDSjSS5XMVhe4
             string projectId = EscapeSqlLiteral(cache.strDwgcBH);
             // The item rows are matched to each category heading by their strTreeID. dTable3 runs
             // the same query and feeds the heading entities.
-            var dTable = ReportQueries.PAxJ2Gu5sj(cache, "Select * from BT_Project where strIscal='1' and strProjectID='" + projectId + "' order by dTreeSort asc, dTreeIndexSort asc");
-            var dTable2 = ReportQueries.PAxJ2Gu5sj(cache, "select * from BT_ProjectInfo where strIscal='1' and strProjectID='" + projectId + "' order by strParent");
+            var dTable = ReportQueries.GetDataTable(cache, "Select * from BT_Project where strIscal='1' and strProjectID='" + projectId + "' order by dTreeSort asc, dTreeIndexSort asc");
+            var dTable2 = ReportQueries.GetDataTable(cache, "select * from BT_ProjectInfo where strIscal='1' and strProjectID='" + projectId + "' order by strParent");
             var list = new System.Collections.Generic.List<Entity_Qtmx>();
             // Convert.ToDecimal throws on a DBNull or non-numeric dTotal, so one bad row stops the
             // whole section.
@@ -74,7 +74,7 @@ namespace AFJGgoDSjSS5XMVhe4
                 entity_Qtmx.dRate = Convert.ToDecimal(row["dTotal"]);
                 list.Add(entity_Qtmx);
             }
-            var dTable3 = ReportQueries.PAxJ2Gu5sj(cache, "Select * from BT_Project where strIscal='1' and strProjectID='" + projectId + "' order by dTreeSort asc, dTreeIndexSort asc");
+            var dTable3 = ReportQueries.GetDataTable(cache, "Select * from BT_Project where strIscal='1' and strProjectID='" + projectId + "' order by dTreeSort asc, dTreeIndexSort asc");
             var list3 = new System.Collections.Generic.List<Entity_Qtmx>();
             foreach (System.Data.DataRow row2 in dTable3.Rows)
             {

@@ -78,10 +78,8 @@ namespace DataAccess
         public static string GetComputePrice(GlobalCache cache, string sql) { return ReportDb.Value(cache, sql); }
         /// <summary>The node of the bid XML at the path.</summary>
         public static System.Xml.XmlNode SelectNode(GlobalCache cache, string xpath) { return cache.ReadNode(xpath); }
-        public static DataTable PAxJ2Gu5sj(GlobalCache cache, string sql) { return ReportDb.Table(cache, sql); }
         public static string GetValue(GlobalCache cache, string sql) { return ReportDb.Value(cache, sql); }
         public static DataTable QueryTable(GlobalCache cache, string sql) { return ReportDb.Table(cache, sql); }
-        public static string qsCJCAX93F(GlobalCache cache, string sql) { return ReportDb.Value(cache, sql); }
         /// <summary>An amount as the tables print it: two decimals.</summary>
         public static string FormatValue(string value) { return ReportDb.Two(value); }
     }

@@ -63,12 +63,12 @@ namespace PdfReports8
 			double total = 0.0;
 			// The project code is escaped before it is joined into the query text, so a quote
 			// inside it is doubled instead of ending the literal.
-			string summaryValue = ReportQueries.qsCJCAX93F(globalCache, StringTable.SHhuG63R74(54380) + EscapeSql(globalCache.strDwgcBH) + StringTable.SHhuG63R74(54496));
+			string summaryValue = ReportQueries.GetValue(globalCache, StringTable.SHhuG63R74(54380) + EscapeSql(globalCache.strDwgcBH) + StringTable.SHhuG63R74(54496));
 			// An empty scalar result falls back to a fixed default string before parsing, so a
 			// missing summary row does not throw; a non-numeric value still makes double.Parse
 			// throw.
 			double summaryAmount = double.Parse((!(summaryValue == "")) ? summaryValue : StringTable.SHhuG63R74(386));
-			DataTable items = ReportQueries.PAxJ2Gu5sj(globalCache, StringTable.SHhuG63R74(14566) + EscapeSql(globalCache.strDwgcBH) + StringTable.SHhuG63R74(14662));
+			DataTable items = ReportQueries.GetDataTable(globalCache, StringTable.SHhuG63R74(14566) + EscapeSql(globalCache.strDwgcBH) + StringTable.SHhuG63R74(14662));
 			foreach (DataRow row in items.Rows)
 			{
 				string category = row[StringTable.SHhuG63R74(14202)].ToString();
@@ -176,9 +176,9 @@ namespace PdfReports8
 			double rate = 0.0;
 			double amount = 0.0;
 			double total = 0.0;
-			string summaryValue = ReportQueries.qsCJCAX93F(globalCache, StringTable.SHhuG63R74(54380) + EscapeSql(globalCache.strDwgcBH) + StringTable.SHhuG63R74(54496));
+			string summaryValue = ReportQueries.GetValue(globalCache, StringTable.SHhuG63R74(54380) + EscapeSql(globalCache.strDwgcBH) + StringTable.SHhuG63R74(54496));
 			double summaryAmount = double.Parse((!(summaryValue == "")) ? summaryValue : StringTable.SHhuG63R74(386));
-			DataTable items = ReportQueries.PAxJ2Gu5sj(globalCache, StringTable.SHhuG63R74(54548) + EscapeSql(globalCache.strDwgcBH) + StringTable.SHhuG63R74(14816));
+			DataTable items = ReportQueries.GetDataTable(globalCache, StringTable.SHhuG63R74(54548) + EscapeSql(globalCache.strDwgcBH) + StringTable.SHhuG63R74(14816));
 			foreach (DataRow row in items.Rows)
 			{
 				string category = row[StringTable.SHhuG63R74(14202)].ToString();

@@ -52,7 +52,7 @@ namespace Reporting.Pdf
       // Single quotes are doubled because the unit code is concatenated straight into the query
       // text; a null code becomes an empty string rather than failing.
       string unitCode = (cache.strDwgcBH ?? "").Replace("'", "''");
-      DataTable rows = DataAccess.ReportQueries.PAxJ2Gu5sj(cache, StringResources.StringTable.SHhuG63R74(57576) + unitCode + StringResources.StringTable.SHhuG63R74(19016));
+      DataTable rows = DataAccess.ReportQueries.GetDataTable(cache, StringResources.StringTable.SHhuG63R74(57576) + unitCode + StringResources.StringTable.SHhuG63R74(19016));
       foreach (DataRow row in rows.Rows)
       {
         // An empty amount cell is parsed from a fallback string instead, since double.Parse throws

@@ -78,7 +78,7 @@ namespace Reports.DwgcPdf
             pdfGenerate.SetFont(StringResources.StringTable.SHhuG63R74(0), 9f);
             int rowNumber = 1;
             string treeQuery = StringResources.StringTable.SHhuG63R74(12592);
-            DataTable dataTable = DataAccess.ReportQueries.PAxJ2Gu5sj(cache, treeQuery);
+            DataTable dataTable = DataAccess.ReportQueries.GetDataTable(cache, treeQuery);
             List<PdfWriterDialog.Entity_Dwgc> list = new List<PdfWriterDialog.Entity_Dwgc>();
             foreach (DataRow dr in dataTable.Rows)
             {
@@ -96,7 +96,7 @@ namespace Reports.DwgcPdf
                 idList = idList + StringResources.StringTable.SHhuG63R74(12794) + entity_Dwgc.ID;
             }
 
-            DataTable itemTable = DataAccess.ReportQueries.PAxJ2Gu5sj(cache, StringResources.StringTable.SHhuG63R74(12820) + idList + StringResources.StringTable.SHhuG63R74(13010));
+            DataTable itemTable = DataAccess.ReportQueries.GetDataTable(cache, StringResources.StringTable.SHhuG63R74(12820) + idList + StringResources.StringTable.SHhuG63R74(13010));
             foreach (DataRow itemRow in itemTable.Rows)
             {
                 if (itemRow[StringResources.StringTable.SHhuG63R74(13042)].ToString() ==

@@ -51,7 +51,7 @@ namespace App.Reports.Legacy
             pdfGenerate.AddInChapter(pdfGenerate.CreateParagraph(1, "投标人报价及评审成员评分汇总表"), chapter);
             pdfGenerate.SetFont(StringTable.SHhuG63R74(0), 9.0f);
             Phrase ph = pdfGenerate.CreatePhrase("项目名称：");
-            Chunk ck = pdfGenerate.CreateChunk(ReportQueries.qsCJCAX93F(globalCache, StringTable.SHhuG63R74(7184)));
+            Chunk ck = pdfGenerate.CreateChunk(ReportQueries.GetValue(globalCache, StringTable.SHhuG63R74(7184)));
             pdfGenerate.AddInChapter(pdfGenerate.AddChunk(ph, ck), chapter);
             PdfPTable tb = CreateTable(pdfGenerate);
             // CreateTable leaves the font bold. Resetting it here keeps the data rows regular
@@ -67,7 +67,7 @@ namespace App.Reports.Legacy
             // max(F_SHXH) picks one id for each. If the same bidder has differing values, it
             // appears on more than one row. Rows are ordered by the first character of
             // F_BMC_mark6, then by price descending.
-            DataTable dataTable = ReportQueries.PAxJ2Gu5sj(globalCache, "SELECT max(F_SHXH) F_SHXH, F_BMC_mark3, F_BMC_mark4, F_BMC_mark5,F_BMC_mark6, F_BMC_mark8 FROM Y_EVL_TRule_Guangming_Total WHERE 1=1 GROUP BY F_BMC_mark3, F_BMC_mark4, F_BMC_mark5,F_BMC_mark6, F_BMC_mark8  ORDER BY substr(F_BMC_mark6,1,1) asc, F_BMC_mark5 desc");
+            DataTable dataTable = ReportQueries.GetDataTable(globalCache, "SELECT max(F_SHXH) F_SHXH, F_BMC_mark3, F_BMC_mark4, F_BMC_mark5,F_BMC_mark6, F_BMC_mark8 FROM Y_EVL_TRule_Guangming_Total WHERE 1=1 GROUP BY F_BMC_mark3, F_BMC_mark4, F_BMC_mark5,F_BMC_mark6, F_BMC_mark8  ORDER BY substr(F_BMC_mark6,1,1) asc, F_BMC_mark5 desc");
             foreach (DataRow row in dataTable.Rows)
             {
                 string userNoMark3 = row[StringTable.SHhuG63R74(11724)].ToString();
@@ -84,13 +84,13 @@ namespace App.Reports.Legacy
                 double markSecret_ = 0.0;
                 double markBright_ = 0.0;
                 // Single quotes are doubled so the value can sit inside a SQL string literal.
-                DataTable dataTable2 = ReportQueries.PAxJ2Gu5sj(globalCache, StringTable.SHhuG63R74(50258) + userNoMark3.Replace("'", "''") + StringTable.SHhuG63R74(50344));
+                DataTable dataTable2 = ReportQueries.GetDataTable(globalCache, StringTable.SHhuG63R74(50258) + userNoMark3.Replace("'", "''") + StringTable.SHhuG63R74(50344));
                 // One detail query runs for each row here, so the query count grows with bidders
                 // times rows.
                 foreach (DataRow row2 in dataTable2.Rows)
                 {
                     string shz = row2[StringTable.SHhuG63R74(11724)].ToString();
-                    DataTable dataTable3 = ReportQueries.PAxJ2Gu5sj(globalCache, StringTable.SHhuG63R74(15706) + shz.Replace("'", "''") + StringTable.SHhuG63R74(49776));
+                    DataTable dataTable3 = ReportQueries.GetDataTable(globalCache, StringTable.SHhuG63R74(15706) + shz.Replace("'", "''") + StringTable.SHhuG63R74(49776));
                     foreach (DataRow row3 in dataTable3.Rows)
                     {
                         // Only rows whose F_EVALUATE_NAME matches exactly are summed. Rows with
@@ -163,7 +163,7 @@ namespace App.Reports.Legacy
             pdfGenerate.AddInChapter(pdfGenerate.CreateParagraph(1, "投标人报价及评审成员评分汇总表"), chapter);
             pdfGenerate.SetFont(StringTable.SHhuG63R74(0), 9.0f);
             Phrase ph = pdfGenerate.CreatePhrase("项目名称：");
-            Chunk ck = pdfGenerate.CreateChunk(ReportQueries.qsCJCAX93F(globalCache, StringTable.SHhuG63R74(7184)));
+            Chunk ck = pdfGenerate.CreateChunk(ReportQueries.GetValue(globalCache, StringTable.SHhuG63R74(7184)));
             pdfGenerate.AddInChapter(pdfGenerate.AddChunk(ph, ck), chapter);
             PdfPTable tb = CreateLegacyTable(pdfGenerate);
             pdfGenerate.SetFont(StringTable.SHhuG63R74(0), 9.0f);
@@ -173,7 +173,7 @@ namespace App.Reports.Legacy
             double totalMarkBright = 0.0;
             double totalDetailSecret = 0.0;
             double totalDetailBright = 0.0;
-            DataTable dataTable = ReportQueries.PAxJ2Gu5sj(globalCache, StringTable.SHhuG63R74(50694));
+            DataTable dataTable = ReportQueries.GetDataTable(globalCache, StringTable.SHhuG63R74(50694));
             foreach (DataRow row in dataTable.Rows)
             {
                 string userNoMark3 = row[StringTable.SHhuG63R74(11724)].ToString();
@@ -186,11 +186,11 @@ namespace App.Reports.Legacy
                 totalMarkBright += markBright;
                 double markSecret_ = 0.0;
                 double markBright_ = 0.0;
-                DataTable dataTable2 = ReportQueries.PAxJ2Gu5sj(globalCache, StringTable.SHhuG63R74(50258) + userNoMark3.Replace("'", "''") + StringTable.SHhuG63R74(50344));
+                DataTable dataTable2 = ReportQueries.GetDataTable(globalCache, StringTable.SHhuG63R74(50258) + userNoMark3.Replace("'", "''") + StringTable.SHhuG63R74(50344));
                 foreach (DataRow row2 in dataTable2.Rows)
                 {
                     string shz = row2[StringTable.SHhuG63R74(11724)].ToString();
-                    DataTable dataTable3 = ReportQueries.PAxJ2Gu5sj(globalCache, StringTable.SHhuG63R74(48884) + shz.Replace("'", "''") + StringTable.SHhuG63R74(49776));
+                    DataTable dataTable3 = ReportQueries.GetDataTable(globalCache, StringTable.SHhuG63R74(48884) + shz.Replace("'", "''") + StringTable.SHhuG63R74(49776));
                     foreach (DataRow row3 in dataTable3.Rows)
                     {
                         if (row3["F_EVALUATE_NAME"].ToString() == "得分明细")

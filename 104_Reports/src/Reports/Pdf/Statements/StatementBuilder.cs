@@ -84,13 +84,13 @@ namespace Reports.Pdf.Statements
 			decimal decSumPriceCLF;
 			decSumPriceCLF = 0;
 			// The ordering by Layer_Level and Layer_No keeps the printed rows in tree order.
-			DataTable dt_DE = ReportQueries.PAxJ2Gu5sj(g, "SELECT * FROM Doc_DE WHERE bFlag = 1 AND DWGC_ID = '" + EscapeSql(g.strDwgcBH) + "' AND dtype = 2 ORDER BY Layer_Level, Layer_No;");
+			DataTable dt_DE = ReportQueries.GetDataTable(g, "SELECT * FROM Doc_DE WHERE bFlag = 1 AND DWGC_ID = '" + EscapeSql(g.strDwgcBH) + "' AND dtype = 2 ORDER BY Layer_Level, Layer_No;");
 			if (dt_DE.Rows.Count > 0)
 			{
 				foreach (DataRow dr_JS in dt_DE.Rows)
 				{
 					strTreeID = dr_JS["ID"].ToString();
-					DataTable dt_De_QD = ReportQueries.PAxJ2Gu5sj(g, "SELECT * FROM Doc_DE WHERE bFlag = 1 AND Layer_Pid = '" + EscapeSql(strTreeID) + "' AND dtype = 5 ORDER BY Layer_Level, Layer_No;");
+					DataTable dt_De_QD = ReportQueries.GetDataTable(g, "SELECT * FROM Doc_DE WHERE bFlag = 1 AND Layer_Pid = '" + EscapeSql(strTreeID) + "' AND dtype = 5 ORDER BY Layer_Level, Layer_No;");
 					foreach (DataRow dr in dt_De_QD.Rows)
 					{
 						strTreeID = dr["ID"].ToString();
