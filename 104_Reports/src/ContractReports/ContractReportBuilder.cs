@@ -68,7 +68,7 @@ namespace ContractReports
             pdf.SetFont("宋体", 9f);
             // Apostrophes in the project code are doubled before it is spliced into the SQL
             // literal; a null code becomes an empty string, so the filter still forms.
-            DataTable td1 = DataQuery.bxY8AF5Sm(cache, "select a.TBR,c.Name as BDNAME,a.ZBJJIafjavwe,a.PROJECT_PERIOD,e.Name as ZLJB from TBRInfo a left join Flow_GCTb b on a.id = b.INFOID left join Flow_BDSec c  on b.BDSecId = c.ID left join Flow_ZLDJ e on b.ZLDJIDAF = e.ID where TBRInfoGuid='" + (cache.strDwgcBH ?? "").Replace("'", "''") + "' and DELETED=0 ORDER BY BDSEQUENCE, BDNAME, TBRYFWYJEJI");
+            DataTable td1 = DataQuery.GetDataTable(cache, "select a.TBR,c.Name as BDNAME,a.ZBJJIafjavwe,a.PROJECT_PERIOD,e.Name as ZLJB from TBRInfo a left join Flow_GCTb b on a.id = b.INFOID left join Flow_BDSec c  on b.BDSecId = c.ID left join Flow_ZLDJ e on b.ZLDJIDAF = e.ID where TBRInfoGuid='" + (cache.strDwgcBH ?? "").Replace("'", "''") + "' and DELETED=0 ORDER BY BDSEQUENCE, BDNAME, TBRYFWYJEJI");
 
             string bidderName, sectionName;
             double price, period, quality;
@@ -152,7 +152,7 @@ namespace ContractReports
             pdf.SetFont(StringResources.YhnPRHOpU(401820), 9f);
             // The bidder code goes through the same apostrophe doubling and null guard as in the
             // contract section.
-            DataTable rows = DataQuery.bxY8AF5Sm(cache, StringResources.YhnPRHOpU(401828) + (cache.strDwgcBH ?? "").Replace("'", "''") + StringResources.YhnPRHOpU(401898));
+            DataTable rows = DataQuery.GetDataTable(cache, StringResources.YhnPRHOpU(401828) + (cache.strDwgcBH ?? "").Replace("'", "''") + StringResources.YhnPRHOpU(401898));
 
             foreach (DataRow row in rows.Rows)
             {

@@ -73,7 +73,7 @@ namespace CostPdfReports
 			PdfPTable table = CostDetailSection.CreateHeaderTable(z);
 			z.SetFont(ResourceStrings.bclAlprsGL(2126), 11f);
 			// Quotes are doubled before the project code is concatenated into the query text.
-			DataTable dataTable = DataQuery.EggfmI1QCm(m, ResourceStrings.bclAlprsGL(167892) + (m.strDwgcBH ?? "").Replace("'", "''") + ResourceStrings.bclAlprsGL(167958));
+			DataTable dataTable = DataQuery.GetDataTable(m, ResourceStrings.bclAlprsGL(167892) + (m.strDwgcBH ?? "").Replace("'", "''") + ResourceStrings.bclAlprsGL(167958));
 			foreach (DataRow dataRow in dataTable.Rows)
 			{
 				string value = dataRow[ResourceStrings.bclAlprsGL(10840)].ToString();
@@ -94,7 +94,7 @@ namespace CostPdfReports
 				int num9 = 1;
 				// A separate query runs for each measure. Its code and the project code are both
 				// quote-escaped.
-				DataTable dataTable2 = DataQuery.EggfmI1QCm(m, ResourceStrings.bclAlprsGL(167982) + value.Replace("'", "''") + ResourceStrings.bclAlprsGL(168058) + (m.strDwgcBH ?? "").Replace("'", "''") + ResourceStrings.bclAlprsGL(10436));
+				DataTable dataTable2 = DataQuery.GetDataTable(m, ResourceStrings.bclAlprsGL(167982) + value.Replace("'", "''") + ResourceStrings.bclAlprsGL(168058) + (m.strDwgcBH ?? "").Replace("'", "''") + ResourceStrings.bclAlprsGL(10436));
 				num9 += dataTable2.Rows.Count;
 				// These four cells span num9 rows. As a result, every following sub-item row
 				// supplies only the remaining 9 columns.

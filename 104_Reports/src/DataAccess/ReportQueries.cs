@@ -112,9 +112,7 @@ namespace DataAccess
     public class DataQuery
     {
         public static DataTable GetDataTable(GlobalCache cache, string sql) { return ReportDb.Table(cache, sql); }
-        public static DataTable EggfmI1QCm(GlobalCache cache, string sql) { return ReportDb.Table(cache, sql); }
         public static DataTable ExecuteDataTable(GlobalCache cache, string sql) { return ReportDb.Table(cache, sql); }
-        public static DataTable bxY8AF5Sm(GlobalCache cache, string sql) { return ReportDb.Table(cache, sql); }
         public static string GetString(GlobalCache cache, string sql) { return ReportDb.Value(cache, sql); }
     }
 

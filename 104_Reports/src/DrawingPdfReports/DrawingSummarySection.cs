@@ -58,7 +58,7 @@ namespace DrawingPdfReports
 			z.SetFont(ResourceStrings.bclAlprsGL(2126), 9f);
 			// Single quotes in the project code are doubled so the value stays inside the SQL
 			// string literal.
-			DataTable dataTable = DataQuery.EggfmI1QCm(m, ResourceStrings.bclAlprsGL(164264) + (m.strDwgcBH ?? "").Replace("'", "''") + ResourceStrings.bclAlprsGL(164150));
+			DataTable dataTable = DataQuery.GetDataTable(m, ResourceStrings.bclAlprsGL(164264) + (m.strDwgcBH ?? "").Replace("'", "''") + ResourceStrings.bclAlprsGL(164150));
 			foreach (DataRow dataRow in dataTable.Rows)
 			{
 				string s = dataRow[ResourceStrings.bclAlprsGL(33206)].ToString();

@@ -69,7 +69,7 @@ namespace PagedPdfReports
 			z.AddInSection(z.AddChunk(phrase, e), section);
 			Table table = PagedListSection.CreateHeaderTable(z);
 			z.SetFont(ResourceStrings.bclAlprsGL(2126), 11f);
-			DataTable dataTable = DataQuery.EggfmI1QCm(m, ResourceStrings.bclAlprsGL(168696) + (m.strDwgcBH ?? "").Replace("'", "''") + ResourceStrings.bclAlprsGL(135254));
+			DataTable dataTable = DataQuery.GetDataTable(m, ResourceStrings.bclAlprsGL(168696) + (m.strDwgcBH ?? "").Replace("'", "''") + ResourceStrings.bclAlprsGL(135254));
 			foreach (DataRow dataRow in dataTable.Rows)
 			{
 				string s = dataRow[ResourceStrings.bclAlprsGL(32072)].ToString();

@@ -59,7 +59,7 @@ namespace SummaryReports
             // BJDJTB maps grade B to 1, C to 2 and anything else to 0, so other grades sort first,
             // then B, then C; within a grade rows sort by price descending. The price column is
             // the constant 100 in every row.
-            DataTable td1 = DataQuery.bxY8AF5Sm(cache, "select a.TBR,a.BJDJ,CASE WHEN a.BJDJ='B' THEN '1'  WHEN a.BJDJ='C' THEN '2'  ELSE '0'  END as BJDJTB,a.REMINDCONTENT1,100  as ZBJJIafjavwe from TBRInfo a  where a.TBRInfoGuid='" + (cache.strDwgcBH ?? "").Replace("'", "''") + "' and DELETED=0 ORDER BY BJDJTB,ZBJJIafjavwe DESC");
+            DataTable td1 = DataQuery.GetDataTable(cache, "select a.TBR,a.BJDJ,CASE WHEN a.BJDJ='B' THEN '1'  WHEN a.BJDJ='C' THEN '2'  ELSE '0'  END as BJDJTB,a.REMINDCONTENT1,100  as ZBJJIafjavwe from TBRInfo a  where a.TBRInfoGuid='" + (cache.strDwgcBH ?? "").Replace("'", "''") + "' and DELETED=0 ORDER BY BJDJTB,ZBJJIafjavwe DESC");
 
             string grade, bidderName;
             double price;

@@ -48,7 +48,7 @@ namespace Reports.DetailPages
             i.SetFont(ResourceStrings.bclAlprsGL(2126), 9f);
             // Single quotes are doubled in the project code so that it stays inside its string
             // literal in the query. A null code becomes an empty string.
-            foreach (DataRow row in DataQuery.EggfmI1QCm(gc, ((ResourceStrings.bclAlprsGL(165436) + (gc.strDwgcBH ?? "").Replace("'", "''")) + ResourceStrings.bclAlprsGL(165640))).Rows)
+            foreach (DataRow row in DataQuery.GetDataTable(gc, ((ResourceStrings.bclAlprsGL(165436) + (gc.strDwgcBH ?? "").Replace("'", "''")) + ResourceStrings.bclAlprsGL(165640))).Rows)
             {
                 wise1 = row[ResourceStrings.bclAlprsGL(3210)].ToString();
                 wise3 = row[ResourceStrings.bclAlprsGL(165736)].ToString();
@@ -112,7 +112,7 @@ namespace Reports.DetailPages
             i.AddInSection(i.AddChunk(item, chunk2), section);
             PdfPTable table = CreatePreciseDetailTable(i);
             i.SetFont(ResourceStrings.bclAlprsGL(2126), 9f);
-            foreach (DataRow row in DataQuery.EggfmI1QCm(gc, ((ResourceStrings.bclAlprsGL(165436) + (gc.strDwgcBH ?? "").Replace("'", "''")) + ResourceStrings.bclAlprsGL(165640))).Rows)
+            foreach (DataRow row in DataQuery.GetDataTable(gc, ((ResourceStrings.bclAlprsGL(165436) + (gc.strDwgcBH ?? "").Replace("'", "''")) + ResourceStrings.bclAlprsGL(165640))).Rows)
             {
                 wise1 = row[ResourceStrings.bclAlprsGL(3210)].ToString();
                 wise3 = row[ResourceStrings.bclAlprsGL(165736)].ToString();

@@ -47,7 +47,7 @@ namespace Reports.ListPages
             i.AddInSection(i.AddChunk(item, chunk2), section);
             PdfPTable table = CreateListTable(i);
             i.SetFont(ResourceStrings.bclAlprsGL(2126), 9f);
-            DataTable table2 = DataQuery.EggfmI1QCm(gc, ((ResourceStrings.bclAlprsGL(167766) + (gc.strDwgcBH ?? "").Replace("'", "''")) + ResourceStrings.bclAlprsGL(170058)));
+            DataTable table2 = DataQuery.GetDataTable(gc, ((ResourceStrings.bclAlprsGL(167766) + (gc.strDwgcBH ?? "").Replace("'", "''")) + ResourceStrings.bclAlprsGL(170058)));
             foreach (DataRow row in table2.Rows)
             {
                 // The first data column is filled from a query field that the detail writers do
@@ -96,7 +96,7 @@ namespace Reports.ListPages
             // and column widths.
             PdfPTable table = CreateListTable(i);
             i.SetFont(ResourceStrings.bclAlprsGL(2126), 9f);
-            DataTable table2 = DataQuery.EggfmI1QCm(gc, ((ResourceStrings.bclAlprsGL(167766) + (gc.strDwgcBH ?? "").Replace("'", "''")) + ResourceStrings.bclAlprsGL(170058)));
+            DataTable table2 = DataQuery.GetDataTable(gc, ((ResourceStrings.bclAlprsGL(167766) + (gc.strDwgcBH ?? "").Replace("'", "''")) + ResourceStrings.bclAlprsGL(170058)));
             foreach (DataRow row in table2.Rows)
             {
                 wise1 = row[ResourceStrings.bclAlprsGL(10840)].ToString();

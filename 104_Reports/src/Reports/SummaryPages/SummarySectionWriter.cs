@@ -52,7 +52,7 @@ namespace Reports.SummaryPages
             // Any single quote in the project code is doubled before it is spliced into the query
             // text, so a code containing a quote does not end the literal early. A null code
             // becomes an empty string.
-            DataTable table2 = DataQuery.EggfmI1QCm(gc, ((ResourceStrings.bclAlprsGL(169622) + (gc.strDwgcBH ?? "").Replace("'", "''")) + ResourceStrings.bclAlprsGL(164150)));
+            DataTable table2 = DataQuery.GetDataTable(gc, ((ResourceStrings.bclAlprsGL(169622) + (gc.strDwgcBH ?? "").Replace("'", "''")) + ResourceStrings.bclAlprsGL(164150)));
             int num = 1;
             foreach (DataRow row in table2.Rows)
             {
