@@ -119,10 +119,8 @@ namespace DataAccess
     public class DataTableQuery
     {
         public static System.Xml.XmlNode SelectNode(GlobalCache cache, string xpath) { return cache.ReadNode(xpath); }
-        public static DataTable O1o1F4pM9I(GlobalCache cache, string sql) { return ReportDb.Table(cache, sql); }
         public static DataTable ReadDataTable(GlobalCache cache, string sql) { return ReportDb.Table(cache, sql); }
-        public static DataTable oRXT76F88j(GlobalCache cache, string sql) { return ReportDb.Table(cache, sql); }
-        public static string daBTQBQDG2(GlobalCache cache, string sql) { return ReportDb.Value(cache, sql); }
+        public static string GetValue(GlobalCache cache, string sql) { return ReportDb.Value(cache, sql); }
         public static DataTable GetDataTable(GlobalCache cache, string sql) { return ReportDb.Table(cache, sql); }
     }
 

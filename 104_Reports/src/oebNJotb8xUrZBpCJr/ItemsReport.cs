@@ -60,7 +60,7 @@ namespace oebNJotb8xUrZBpCJr
             o.AddInSection(o.AddChunk(phrase, chunk), section);
             PdfPTable colwidth = CreateItemsTable(o);
             o.SetFont(Resources.StringDecoder.dAQdNKeaQb(3068), 10f);
-            DataTable dataTable = DataAccess.DataTableQuery.O1o1F4pM9I(cache, Resources.StringDecoder.dAQdNKeaQb(155758) + EscapeSql(cache.strDwgcBH) + Resources.StringDecoder.dAQdNKeaQb(159862));
+            DataTable dataTable = DataAccess.DataTableQuery.GetDataTable(cache, Resources.StringDecoder.dAQdNKeaQb(155758) + EscapeSql(cache.strDwgcBH) + Resources.StringDecoder.dAQdNKeaQb(159862));
             foreach (DataRow row in dataTable.Rows)
             {
                 string serialNo = row[Resources.StringDecoder.dAQdNKeaQb(3234)].ToString();

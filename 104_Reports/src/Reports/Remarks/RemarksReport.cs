@@ -58,7 +58,7 @@ namespace Reports.Remarks
             PdfPTable colwidth = CreateRemarksTable(o);
             o.SetFont(Resources.StringDecoder.dAQdNKeaQb(3068), 10f);
             // Only the project code is spliced into the query, after quote-escaping.
-            DataTable dataTable = DataAccess.DataTableQuery.O1o1F4pM9I(cache, Resources.StringDecoder.dAQdNKeaQb(154208) + EscapeSql(cache.strDwgcBH) + Resources.StringDecoder.dAQdNKeaQb(39684));
+            DataTable dataTable = DataAccess.DataTableQuery.GetDataTable(cache, Resources.StringDecoder.dAQdNKeaQb(154208) + EscapeSql(cache.strDwgcBH) + Resources.StringDecoder.dAQdNKeaQb(39684));
             foreach (DataRow row in dataTable.Rows)
             {
                 string serialNo = row[Resources.StringDecoder.dAQdNKeaQb(12760)].ToString();

@@ -91,7 +91,7 @@ namespace Reports.Summary
             // to regular 10pt, so data cells after this point use the regular weight.
             PdfPTable colwidth = CreateSummaryTable(o);
             o.SetFont(Resources.StringDecoder.dAQdNKeaQb(3068), 10f);
-            DataTable dataTable = DataAccess.DataTableQuery.O1o1F4pM9I(cache, Resources.StringDecoder.dAQdNKeaQb(156874) + EscapeSql(cache.strDwgcBH) + Resources.StringDecoder.dAQdNKeaQb(9682));
+            DataTable dataTable = DataAccess.DataTableQuery.GetDataTable(cache, Resources.StringDecoder.dAQdNKeaQb(156874) + EscapeSql(cache.strDwgcBH) + Resources.StringDecoder.dAQdNKeaQb(9682));
             foreach (DataRow row in dataTable.Rows)
             {
                 string serialNo = row[Resources.StringDecoder.dAQdNKeaQb(3234)].ToString();
@@ -128,7 +128,7 @@ namespace Reports.Summary
                 // One extra query per parent row fetches its child rows, filtered by both the
                 // parent code and the project code. Both values are quote-escaped before they are
                 // concatenated in.
-                DataTable childTable = DataAccess.DataTableQuery.O1o1F4pM9I(cache, Resources.StringDecoder.dAQdNKeaQb(156940) + EscapeSql(code) + Resources.StringDecoder.dAQdNKeaQb(157016) + EscapeSql(cache.strDwgcBH) + Resources.StringDecoder.dAQdNKeaQb(9682));
+                DataTable childTable = DataAccess.DataTableQuery.GetDataTable(cache, Resources.StringDecoder.dAQdNKeaQb(156940) + EscapeSql(code) + Resources.StringDecoder.dAQdNKeaQb(157016) + EscapeSql(cache.strDwgcBH) + Resources.StringDecoder.dAQdNKeaQb(9682));
                 foreach (DataRow childRow in childTable.Rows)
                 {
                     string subCode = childRow[Resources.StringDecoder.dAQdNKeaQb(13066)].ToString();

@@ -55,17 +55,17 @@ namespace Reports.Summary
             pdfOper.SetFont(ResourceStrings.StringResources.KbVRRKVRGU(320), 9);
 
             Phrase phrase = pdfOper.CreatePhrase(ResourceStrings.StringResources.KbVRRKVRGU(516));
-            Chunk underline = pdfOper.CreateChunk(DataAccess.DataTableQuery.daBTQBQDG2(cache, ResourceStrings.StringResources.KbVRRKVRGU(133488)));
+            Chunk underline = pdfOper.CreateChunk(DataAccess.DataTableQuery.GetValue(cache, ResourceStrings.StringResources.KbVRRKVRGU(133488)));
             pdfOper.AddInChapter(pdfOper.AddChunk(phrase, underline), chap);
 
             PdfPTable tableSum = CreateSummaryHeaderTable(pdfOper);
             pdfOper.SetFont(ResourceStrings.StringResources.KbVRRKVRGU(320), 9);
 
-            DataTable dataList = DataAccess.DataTableQuery.oRXT76F88j(cache, ResourceStrings.StringResources.KbVRRKVRGU(136908));
+            DataTable dataList = DataAccess.DataTableQuery.GetDataTable(cache, ResourceStrings.StringResources.KbVRRKVRGU(136908));
             foreach (DataRow dr in dataList.Rows)
             {
                 yiqi = dr[ResourceStrings.StringResources.KbVRRKVRGU(24860)].ToString();
-                lingE = Convert.ToDecimal(DataAccess.DataTableQuery.daBTQBQDG2(cache, ResourceStrings.StringResources.KbVRRKVRGU(136948) + dr[ResourceStrings.StringResources.KbVRRKVRGU(24844)].ToString() + ResourceStrings.StringResources.KbVRRKVRGU(137020)).ToString() == "" ? ResourceStrings.StringResources.KbVRRKVRGU(688) : DataAccess.DataTableQuery.daBTQBQDG2(cache, ResourceStrings.StringResources.KbVRRKVRGU(136948) + dr[ResourceStrings.StringResources.KbVRRKVRGU(24844)].ToString() + ResourceStrings.StringResources.KbVRRKVRGU(137020)).ToString());
+                lingE = Convert.ToDecimal(DataAccess.DataTableQuery.GetValue(cache, ResourceStrings.StringResources.KbVRRKVRGU(136948) + dr[ResourceStrings.StringResources.KbVRRKVRGU(24844)].ToString() + ResourceStrings.StringResources.KbVRRKVRGU(137020)).ToString() == "" ? ResourceStrings.StringResources.KbVRRKVRGU(688) : DataAccess.DataTableQuery.GetValue(cache, ResourceStrings.StringResources.KbVRRKVRGU(136948) + dr[ResourceStrings.StringResources.KbVRRKVRGU(24844)].ToString() + ResourceStrings.StringResources.KbVRRKVRGU(137020)).ToString());
                 hejiLingE += lingE;
 
                 pdfOper.AddToCell2(setIndex2.ToString());
