@@ -126,7 +126,7 @@ namespace DataAccess
 
     public class DataAccessHelper
     {
-        public static DataTable N9mg5b2WHx(GlobalCache cache, string sql) { return ReportDb.Table(cache, sql); }
+        public static DataTable GetDataTable(GlobalCache cache, string sql) { return ReportDb.Table(cache, sql); }
         public static DataTable ExecuteDataset1(GlobalCache cache, string sql) { return ReportDb.Table(cache, sql); }
         public static string GetValue(GlobalCache cache, string sql) { return ReportDb.Value(cache, sql); }
     }

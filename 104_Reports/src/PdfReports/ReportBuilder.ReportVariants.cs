@@ -72,7 +72,7 @@ namespace PdfReports
 			o.SetFont(ResourceStrings.StringResources.r01QCFZLIL(0), 9);
 
 			
-			System.Data.DataTable dt=DataAccess.DataAccessHelper.N9mg5b2WHx(s, ResourceStrings.StringResources.r01QCFZLIL(11636) + EscapeSql(s.strDwgcBH) + ResourceStrings.StringResources.r01QCFZLIL(8272));
+			System.Data.DataTable dt=DataAccess.DataAccessHelper.GetDataTable(s, ResourceStrings.StringResources.r01QCFZLIL(11636) + EscapeSql(s.strDwgcBH) + ResourceStrings.StringResources.r01QCFZLIL(8272));
 			foreach(System.Data.DataRow ro in dt.Rows)
 			{
 				mc=ro[ResourceStrings.StringResources.r01QCFZLIL(422)].ToString();
@@ -120,7 +120,7 @@ namespace PdfReports
 			o.SetFont(ResourceStrings.StringResources.r01QCFZLIL(0), 9);
 			
 			{
-				System.Data.DataTable dt=DataAccess.DataAccessHelper.N9mg5b2WHx(s, ResourceStrings.StringResources.r01QCFZLIL(11636) + EscapeSql(s.strDwgcBH) + ResourceStrings.StringResources.r01QCFZLIL(8272));
+				System.Data.DataTable dt=DataAccess.DataAccessHelper.GetDataTable(s, ResourceStrings.StringResources.r01QCFZLIL(11636) + EscapeSql(s.strDwgcBH) + ResourceStrings.StringResources.r01QCFZLIL(8272));
 				foreach(System.Data.DataRow ro in dt.Rows)
 				{
 					// Rows matching this flag are expanded with sub-items. All others render as
@@ -134,7 +134,7 @@ namespace PdfReports
 						// This query depends only on strDwgcBH, not on the parent row. Every
 						// parent that passes the check above re-runs it and lists the same
 						// matching sub-rows beneath itself.
-						System.Data.DataTable dtSub= DataAccess.DataAccessHelper.N9mg5b2WHx(s, ResourceStrings.StringResources.r01QCFZLIL(11818) + EscapeSql(s.strDwgcBH) + ResourceStrings.StringResources.r01QCFZLIL(8272));
+						System.Data.DataTable dtSub= DataAccess.DataAccessHelper.GetDataTable(s, ResourceStrings.StringResources.r01QCFZLIL(11818) + EscapeSql(s.strDwgcBH) + ResourceStrings.StringResources.r01QCFZLIL(8272));
 						foreach(System.Data.DataRow ro1 in dtSub.Rows)
 						{
 							// A sub-row is listed only when this column matches one of five
@@ -188,7 +188,7 @@ namespace PdfReports
 			iTextSharp.text.pdf.PdfPTable tab= CreateHeaderTable(o);
 			o.SetFont(ResourceStrings.StringResources.r01QCFZLIL(0), 9);
 			
-			System.Data.DataTable dt=DataAccess.DataAccessHelper.N9mg5b2WHx(s, ResourceStrings.StringResources.r01QCFZLIL(11636) + EscapeSql(s.strDwgcBH) + ResourceStrings.StringResources.r01QCFZLIL(8272));
+			System.Data.DataTable dt=DataAccess.DataAccessHelper.GetDataTable(s, ResourceStrings.StringResources.r01QCFZLIL(11636) + EscapeSql(s.strDwgcBH) + ResourceStrings.StringResources.r01QCFZLIL(8272));
 			foreach(System.Data.DataRow ro in dt.Rows)
 			{
 				mc=ro[ResourceStrings.StringResources.r01QCFZLIL(422)].ToString();

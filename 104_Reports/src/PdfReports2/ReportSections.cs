@@ -59,7 +59,7 @@ namespace PdfReports2
             o.SetFont(GlobalCache.Font_SIM_BASE_FILE, 9);
             // Single quotes in the project number are doubled, so a number like A'1 is embedded as
             // A''1 inside the quoted WHERE literal.
-            DataTable dt = DataAccessHelper.N9mg5b2WHx(cache, "WHERE DWGC_BH='" + (cache.strDwgcBH ?? "").Replace("'", "''") + "'");
+            DataTable dt = DataAccessHelper.GetDataTable(cache, "WHERE DWGC_BH='" + (cache.strDwgcBH ?? "").Replace("'", "''") + "'");
             int serial_number1 = 1;//第一层序列号
             int serial_number2 = 1;//第二层序列号
             int serial_number3 = 1;//第三层序列号
@@ -204,7 +204,7 @@ namespace PdfReports2
             o.SetFont(GlobalCache.Font_SIM_BASE_FILE, 9);
             // The same rows are scanned once for each of the three categories. A row whose tree
             // level matches none of them is not printed.
-            DataTable dt = DataAccessHelper.N9mg5b2WHx(cache, "WHERE DWGC_BH='" + (cache.strDwgcBH ?? "").Replace("'", "''") + "'");
+            DataTable dt = DataAccessHelper.GetDataTable(cache, "WHERE DWGC_BH='" + (cache.strDwgcBH ?? "").Replace("'", "''") + "'");
 
             AddCategoryHeader(o, "一", "分类一");
             double sum1 = AddCategoryRows(o, dt, GlobalCache.CurLevelNo_BXGCL);

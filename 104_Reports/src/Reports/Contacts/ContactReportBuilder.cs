@@ -49,7 +49,7 @@ namespace Reports.Contacts
 
             // The join keeps only price rows whose project code matches this sub-project; quotes
             // are doubled as in the other reports.
-            System.Data.DataTable dt = DataAccess.DataAccessHelper.N9mg5b2WHx(s, "select ztb_price.* from ztb_price, project where ztb_price.projectid = project.id and project.bh ='" + (s.strDwgcBH ?? "").Replace("'", "''") + "'");
+            System.Data.DataTable dt = DataAccess.DataAccessHelper.GetDataTable(s, "select ztb_price.* from ztb_price, project where ztb_price.projectid = project.id and project.bh ='" + (s.strDwgcBH ?? "").Replace("'", "''") + "'");
 
 
             foreach (System.Data.DataRow dr in dt.Rows)

@@ -69,7 +69,7 @@ namespace Reports.Items
 
             // Single quotes are doubled so the sub-project code stays inside the string literal; a
             // null code becomes an empty filter that matches only rows with an empty chapterid.
-            System.Data.DataTable dt = DataAccess.DataAccessHelper.N9mg5b2WHx(s, "select * from classitem where chapterid='" + (s.strDwgcBH ?? "").Replace("'", "''") + "'");
+            System.Data.DataTable dt = DataAccess.DataAccessHelper.GetDataTable(s, "select * from classitem where chapterid='" + (s.strDwgcBH ?? "").Replace("'", "''") + "'");
 
             foreach (System.Data.DataRow dr in dt.Rows)
             {
@@ -150,7 +150,7 @@ namespace Reports.Items
             PdfPTable table = CreateSummaryTable(o);
             o.SetFont(o.BFZh, 9);
 
-            System.Data.DataTable dt = DataAccess.DataAccessHelper.N9mg5b2WHx(s, "select * from classitem where chapterid='" + (s.strDwgcBH ?? "").Replace("'", "''") + "'");
+            System.Data.DataTable dt = DataAccess.DataAccessHelper.GetDataTable(s, "select * from classitem where chapterid='" + (s.strDwgcBH ?? "").Replace("'", "''") + "'");
 
             foreach (System.Data.DataRow dr in dt.Rows)
             {

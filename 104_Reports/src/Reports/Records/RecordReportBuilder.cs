@@ -50,7 +50,7 @@ namespace Reports.Records
             PdfPTable table = CreateRecordTable(o);
             o.SetFont(o.BFZh, 9);
 
-            System.Data.DataTable dt = DataAccess.DataAccessHelper.N9mg5b2WHx(s, "select * from entryitem where tzgcbh ='" + (s.strDwgcBH ?? "").Replace("'", "''") + "'");
+            System.Data.DataTable dt = DataAccess.DataAccessHelper.GetDataTable(s, "select * from entryitem where tzgcbh ='" + (s.strDwgcBH ?? "").Replace("'", "''") + "'");
 
 
             foreach (System.Data.DataRow dr in dt.Rows)
