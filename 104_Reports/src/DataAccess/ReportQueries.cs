@@ -91,7 +91,6 @@ namespace DataAccess
         public static string GetValue(GlobalCache cache, string key) { return cache.GetValue(key); }
         public static string GetCacheValue(GlobalCache cache, string key) { return cache.GetValue(key); }
         /// <summary>The first node of the bid XML at an XPath.</summary>
-        public static System.Xml.XmlNode xHlvo5KGDM(GlobalCache cache, string xpath) { return cache.ReadNode(xpath); }
         public static System.Xml.XmlNode selectNode(GlobalCache cache, string xpath) { return cache.ReadNode(xpath); }
         public static System.Xml.XmlNode getXMLByPath(GlobalCache cache, string xpath) { return cache.ReadNode(xpath); }
         /// <summary>A yes/no flag ("1"/"true" or "0"/"false") as 是/否; other text as given.</summary>

@@ -59,7 +59,7 @@ namespace SummaryPdfReports
             Table table = CreateHeaderTable(pdf);
             pdf.SetFont(StringTable.IRcjtmPgeL(0), 11f);
            
-            node = DataQueries.xHlvo5KGDM(s, StringTable.IRcjtmPgeL(13992) + s.strDwgcBH + StringTable.IRcjtmPgeL(30554));
+            node = DataQueries.selectNode(s, StringTable.IRcjtmPgeL(13992) + s.strDwgcBH + StringTable.IRcjtmPgeL(30554));
             // The margin passed to FitPage is 50 on the first page and 10 on every later page.
             int f = 50;
             foreach (XmlNode qitem in node.ChildNodes)

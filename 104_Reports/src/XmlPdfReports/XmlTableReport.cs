@@ -68,7 +68,7 @@ namespace XmlPdfReports
             Table table = CreateHeaderTable(pdf);
             pdf.SetFont(StringTable.IRcjtmPgeL(0), 11);         
             // The XML query text is built by joining the drawing number into it.
-            node = DataQueries.xHlvo5KGDM(s, StringTable.IRcjtmPgeL(13992) + s.strDwgcBH + StringTable.IRcjtmPgeL(30394));
+            node = DataQueries.selectNode(s, StringTable.IRcjtmPgeL(13992) + s.strDwgcBH + StringTable.IRcjtmPgeL(30394));
             // The page-fit margin passed to FitPage is 50 on the first page and 10 on every later
             // page.
             int f = 50;
