@@ -205,7 +205,7 @@ namespace App.Reporting
     /// <summary>The report database queries under the name the App.Reporting writers use (see DataAccess.ReportDb).</summary>
     internal static class DataAccess
     {
-        public static DataTable e56hlAnBS(PdfWriterDialog.GlobalCache cache, string sql) { return global::DataAccess.ReportDb.Table(cache, sql); }
+        public static DataTable GetDataTable(PdfWriterDialog.GlobalCache cache, string sql) { return global::DataAccess.ReportDb.Table(cache, sql); }
         public static string GetValue(PdfWriterDialog.GlobalCache cache, string sql) { return global::DataAccess.ReportDb.Value(cache, sql); }
     }
 }

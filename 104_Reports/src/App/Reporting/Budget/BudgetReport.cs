@@ -54,7 +54,7 @@ namespace App.Reporting.Budget
             o.SetFont(StringResources.qt(459150), 9);
             // Single quotes in the unit project code are doubled before being joined into the
             // query text; if the code is null, an empty string is used.
-            DataTable linTable1 = DataAccess.e56hlAnBS(glc, StringResources.qt(459158) + (glc.strDwgcBH ?? "").Replace("'", "''") + StringResources.qt(459228));
+            DataTable linTable1 = DataAccess.GetDataTable(glc, StringResources.qt(459158) + (glc.strDwgcBH ?? "").Replace("'", "''") + StringResources.qt(459228));
             // The loop body adds exactly five cells per row to match the five columns; with fewer,
             // later rows would shift into the wrong columns.
             foreach (DataRow dr in linTable1.Rows)
@@ -134,7 +134,7 @@ namespace App.Reporting.Budget
             o.AddInSection(o.AddChunk(phrase2, chunk2), chap1);
             PdfPTable x41 = CreateBudgetSummaryTable(o);
             o.SetFont(StringResources.qt(459506), 9);
-            DataTable linTable1 = DataAccess.e56hlAnBS(glc, StringResources.qt(459514) + (glc.strDwgcBH ?? "").Replace("'", "''") + StringResources.qt(459584));
+            DataTable linTable1 = DataAccess.GetDataTable(glc, StringResources.qt(459514) + (glc.strDwgcBH ?? "").Replace("'", "''") + StringResources.qt(459584));
             foreach (DataRow dr in linTable1.Rows)
             {
                 danhao = dr[StringResources.qt(459614)].ToString();

@@ -48,7 +48,7 @@ namespace App.Reporting.Lists
 
 
             o.SetFont(StringResources.qt(471474), 9);
-            DataTable linTable1 = DataAccess.e56hlAnBS(glc, StringResources.qt(471482) + (glc.strDwgcBH ?? "").Replace("'", "''") + StringResources.qt(471548));
+            DataTable linTable1 = DataAccess.GetDataTable(glc, StringResources.qt(471482) + (glc.strDwgcBH ?? "").Replace("'", "''") + StringResources.qt(471548));
             // Four cells per row keep the grid in line with the four-column header; values are
             // printed as their ToString text.
             foreach (DataRow dr in linTable1.Rows)
