@@ -102,8 +102,8 @@ namespace SummaryReports
     /// <summary>The report database queries under the name these writers use (see DataAccess.ReportDb).</summary>
     internal static class ReportDataSource
     {
-        public static string TYanTY5jZs(PdfWriterDialog.GlobalCache cache, string sql) { return DataAccess.ReportDb.Value(cache, sql); }
-        public static DataTable jNmnDb6nDU(PdfWriterDialog.GlobalCache cache, string sql) { return DataAccess.ReportDb.Table(cache, sql); }
+        public static string GetValue(PdfWriterDialog.GlobalCache cache, string sql) { return DataAccess.ReportDb.Value(cache, sql); }
+        public static DataTable GetDataTable(PdfWriterDialog.GlobalCache cache, string sql) { return DataAccess.ReportDb.Table(cache, sql); }
     }
 }
 
@@ -112,7 +112,7 @@ namespace RpRMhchdlRuA36W55m
     /// <summary>The report database queries under the name these writers use (see DataAccess.ReportDb).</summary>
     internal static class ReportDataAccess
     {
-        public static DataTable UhnCPWJKkB(PdfWriterDialog.GlobalCache cache, string sql) { return DataAccess.ReportDb.Table(cache, sql); }
+        public static DataTable GetDataTable(PdfWriterDialog.GlobalCache cache, string sql) { return DataAccess.ReportDb.Table(cache, sql); }
     }
 }
 

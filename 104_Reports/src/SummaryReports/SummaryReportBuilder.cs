@@ -58,7 +58,7 @@ namespace SummaryReports
 
 
             iTextSharp.text.Phrase p1 = obj_pdf.CreatePhrase(StringTable.kuGd29aLjO(2190));
-            Chunk chunk = obj_pdf.CreateChunk(ReportDataSource.TYanTY5jZs(global_cache, StringTable.kuGd29aLjO(164424))); 
+            Chunk chunk = obj_pdf.CreateChunk(ReportDataSource.GetValue(global_cache, StringTable.kuGd29aLjO(164424))); 
             obj_pdf.AddInChapter(obj_pdf.AddChunk(p1, chunk), chapter1);
             // CreateSummaryTable resets the font to bold, so the body font is set again below
             // before any data cell is added.
@@ -68,7 +68,7 @@ namespace SummaryReports
             obj_pdf.SetFont(StringTable.kuGd29aLjO(2126), 9F);
             // One summary row is written per row of this table, in the order the rows are
             // returned; an empty table gives only the total row.
-            DataTable bdt = ReportDataSource.jNmnDb6nDU(global_cache, StringTable.kuGd29aLjO(60500));
+            DataTable bdt = ReportDataSource.GetDataTable(global_cache, StringTable.kuGd29aLjO(60500));
 
             // Count numbers the rows from 1 and is the value of the first column.
             int Count = 1;
@@ -80,15 +80,15 @@ namespace SummaryReports
                 string CSB_Srot_No = row[StringTable.kuGd29aLjO(3934)].ToString();
                 // A missing assessed value falls back to a default string before parsing; text
                 // that is not a number makes double.Parse throw and stops the chapter.
-                db_Evaluation_Money = double.Parse(ReportDataSource.TYanTY5jZs(global_cache, StringTable.kuGd29aLjO(166226) + row[StringTable.kuGd29aLjO(7528)].ToString() + StringTable.kuGd29aLjO(166298)).ToString() == "" ? StringTable.kuGd29aLjO(628) : ReportDataSource.TYanTY5jZs(global_cache, StringTable.kuGd29aLjO(166226) + row[StringTable.kuGd29aLjO(7528)].ToString() + StringTable.kuGd29aLjO(166298)).ToString());//评估值
+                db_Evaluation_Money = double.Parse(ReportDataSource.GetValue(global_cache, StringTable.kuGd29aLjO(166226) + row[StringTable.kuGd29aLjO(7528)].ToString() + StringTable.kuGd29aLjO(166298)).ToString() == "" ? StringTable.kuGd29aLjO(628) : ReportDataSource.GetValue(global_cache, StringTable.kuGd29aLjO(166226) + row[StringTable.kuGd29aLjO(7528)].ToString() + StringTable.kuGd29aLjO(166298)).ToString());//评估值
                 // Only the assessed value goes into the grand total, so the total row has no sums
                 // for the other three columns.
                 dTotalMoney += db_Evaluation_Money;
                 double db_safety_Money = 0;
-                string db_safety = ReportDataSource.TYanTY5jZs(global_cache, StringTable.kuGd29aLjO(166336) + row[StringTable.kuGd29aLjO(7528)].ToString() + StringTable.kuGd29aLjO(10436));
+                string db_safety = ReportDataSource.GetValue(global_cache, StringTable.kuGd29aLjO(166336) + row[StringTable.kuGd29aLjO(7528)].ToString() + StringTable.kuGd29aLjO(10436));
                 db_safety_Money = double.Parse(db_safety == "" ? StringTable.kuGd29aLjO(628) : db_safety);                
                 double db_research_Money = 0;
-                string db_research = ReportDataSource.TYanTY5jZs(global_cache, StringTable.kuGd29aLjO(166636) + row[StringTable.kuGd29aLjO(7528)].ToString() + StringTable.kuGd29aLjO(10436));
+                string db_research = ReportDataSource.GetValue(global_cache, StringTable.kuGd29aLjO(166636) + row[StringTable.kuGd29aLjO(7528)].ToString() + StringTable.kuGd29aLjO(10436));
                 db_research_Money = double.Parse(db_research == "" ? StringTable.kuGd29aLjO(628) : db_research);                
                 // The remainder is assessed minus safety minus research, for example 1000 - 15 -
                 // 20 = 965; it can be negative.
@@ -137,13 +137,13 @@ namespace SummaryReports
 
 
             iTextSharp.text.Phrase p1 = obj_pdf.CreatePhrase(StringTable.kuGd29aLjO(2190));
-            Chunk chunk = obj_pdf.CreateChunk(ReportDataSource.TYanTY5jZs(global_cache, StringTable.kuGd29aLjO(164424)));
+            Chunk chunk = obj_pdf.CreateChunk(ReportDataSource.GetValue(global_cache, StringTable.kuGd29aLjO(164424)));
             obj_pdf.AddInChapter(obj_pdf.AddChunk(p1, chunk), chapter1);
             iTextSharp.text.pdf.PdfPTable PDFTable = CreateSummaryTable(obj_pdf);
 
 
             obj_pdf.SetFont(StringTable.kuGd29aLjO(2126), 9F);
-            DataTable bdt = ReportDataSource.jNmnDb6nDU(global_cache, StringTable.kuGd29aLjO(60500));
+            DataTable bdt = ReportDataSource.GetDataTable(global_cache, StringTable.kuGd29aLjO(60500));
 
             int Count = 1;
             double dTotalMoney = 0;
@@ -152,13 +152,13 @@ namespace SummaryReports
             foreach (DataRow row in bdt.Rows)
             {
                 string CSB_Srot_No = row[StringTable.kuGd29aLjO(3934)].ToString();
-                db_Evaluation_Money = double.Parse(ReportDataSource.TYanTY5jZs(global_cache, StringTable.kuGd29aLjO(166226) + row[StringTable.kuGd29aLjO(7528)].ToString() + StringTable.kuGd29aLjO(166298)).ToString() == "" ? StringTable.kuGd29aLjO(628) : ReportDataSource.TYanTY5jZs(global_cache, StringTable.kuGd29aLjO(166226) + row[StringTable.kuGd29aLjO(7528)].ToString() + StringTable.kuGd29aLjO(166298)).ToString());//评估值
+                db_Evaluation_Money = double.Parse(ReportDataSource.GetValue(global_cache, StringTable.kuGd29aLjO(166226) + row[StringTable.kuGd29aLjO(7528)].ToString() + StringTable.kuGd29aLjO(166298)).ToString() == "" ? StringTable.kuGd29aLjO(628) : ReportDataSource.GetValue(global_cache, StringTable.kuGd29aLjO(166226) + row[StringTable.kuGd29aLjO(7528)].ToString() + StringTable.kuGd29aLjO(166298)).ToString());//评估值
                 dTotalMoney += db_Evaluation_Money;
                 double db_safety_Money = 0;
-                string db_safety = ReportDataSource.TYanTY5jZs(global_cache, StringTable.kuGd29aLjO(166336) + row[StringTable.kuGd29aLjO(7528)].ToString() + StringTable.kuGd29aLjO(10436));
+                string db_safety = ReportDataSource.GetValue(global_cache, StringTable.kuGd29aLjO(166336) + row[StringTable.kuGd29aLjO(7528)].ToString() + StringTable.kuGd29aLjO(10436));
                 db_safety_Money = double.Parse(db_safety == "" ? StringTable.kuGd29aLjO(628) : db_safety);
                 double db_research_Money = 0;
-                string db_research = ReportDataSource.TYanTY5jZs(global_cache, StringTable.kuGd29aLjO(166636) + row[StringTable.kuGd29aLjO(7528)].ToString() + StringTable.kuGd29aLjO(10436));
+                string db_research = ReportDataSource.GetValue(global_cache, StringTable.kuGd29aLjO(166636) + row[StringTable.kuGd29aLjO(7528)].ToString() + StringTable.kuGd29aLjO(10436));
                 db_research_Money = double.Parse(db_research == "" ? StringTable.kuGd29aLjO(628) : db_research);
                 double Money = db_Evaluation_Money - db_safety_Money - db_research_Money;
 
