@@ -48,9 +48,9 @@ namespace DataSetXml
                 // and is never appended.
                 itemNode = document.CreateElement(Resources.StringDecoder.dAQdNKeaQb(12992));
                 System.Xml.XmlElement element = (System.Xml.XmlElement)itemNode;
-                element.SetAttribute(Resources.StringDecoder.dAQdNKeaQb(13054), A4BHuePBnI(rows[i][Resources.StringDecoder.dAQdNKeaQb(13066)].ToString(), DefaultNamespace));
-                element.SetAttribute(Resources.StringDecoder.dAQdNKeaQb(3242), A4BHuePBnI(rows[i][Resources.StringDecoder.dAQdNKeaQb(3242)].ToString(), DefaultNamespace));
-                element.SetAttribute(Resources.StringDecoder.dAQdNKeaQb(6874), A4BHuePBnI(rows[i][Resources.StringDecoder.dAQdNKeaQb(6874)].ToString(), DefaultNamespace));
+                element.SetAttribute(Resources.StringDecoder.dAQdNKeaQb(13054), CleanTextOrDefault(rows[i][Resources.StringDecoder.dAQdNKeaQb(13066)].ToString(), DefaultNamespace));
+                element.SetAttribute(Resources.StringDecoder.dAQdNKeaQb(3242), CleanTextOrDefault(rows[i][Resources.StringDecoder.dAQdNKeaQb(3242)].ToString(), DefaultNamespace));
+                element.SetAttribute(Resources.StringDecoder.dAQdNKeaQb(6874), CleanTextOrDefault(rows[i][Resources.StringDecoder.dAQdNKeaQb(6874)].ToString(), DefaultNamespace));
                 string text = Resources.StringDecoder.dAQdNKeaQb(2040);
                 double number = 0;
                 if (!string.IsNullOrEmpty(rows[i][Resources.StringDecoder.dAQdNKeaQb(6882)].ToString())) number = System.Convert.ToDouble(rows[i][Resources.StringDecoder.dAQdNKeaQb(6882)]);

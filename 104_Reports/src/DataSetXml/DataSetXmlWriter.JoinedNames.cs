@@ -14,7 +14,6 @@ namespace DataSetXml
         private string ConvertValue(string value, string defaultValue) { return CleanTextOrDefault(value, defaultValue); }
         private string FormatAttributeValue(string value, string defaultValue) { return CleanTextOrDefault(value, defaultValue); }
         private string ValueOrDefault(string value, string defaultValue) { return CleanTextOrDefault(value, defaultValue); }
-        private string A4BHuePBnI(string value, string defaultValue) { return CleanTextOrDefault(value, defaultValue); }
 
         private void AppendItemExtras(string packageId, XmlNode item, XmlDocument doc, string resultId) { AppendDependRows(packageId, item, doc, resultId); }
 
