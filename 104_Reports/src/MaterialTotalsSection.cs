@@ -15,7 +15,7 @@ class MaterialTotalsSection
     /// Builds the three-column materials table with a repeating header row.
     /// </summary>
     [MethodImpl(MethodImplOptions.NoInlining)]
-    static PdfPTable fb800loOVC(PDFGenerate pdf)
+    static PdfPTable CreateTable(PDFGenerate pdf)
     {
         pdf.SetFont(ResourceHolder.Labels.GetString(0), 9f, 1);
         float[] floatColWidths = { 4f, 2f, 2f };
@@ -41,7 +41,7 @@ class MaterialTotalsSection
         Chunk chunk1 = pdf.CreateChunk(cache.strDwgcMC + temp + cache.strDwgcBH + temp2);
         pdf.AddInSection(pdf.AddChunk(phrase1, chunk1), section_fbr);
 
-        PdfPTable table = fb800loOVC(pdf);
+        PdfPTable table = CreateTable(pdf);
         pdf.SetFont(ResourceHolder.Labels.GetString(0), 9f);
 
         // A missing node makes node null, and the loop below throws.

@@ -41,13 +41,13 @@ namespace App.Reports2
 		public static void WriteRcjhz_WH(PDFGenerate pdfGenerate, GlobalCache globalCache)
 		{
 			// PDF_文本：施工进度计划
-			Section chapterOT5Sua = pdfGenerate.CreateSection("施工进度计划", 1, globalCache.chap);
+			Section section = pdfGenerate.CreateSection("施工进度计划", 1, globalCache.chap);
 			pdfGenerate.SetFont(BaseFont.IDENTITY_H, 18, iTextSharp.text.Font.BOLD);
-			pdfGenerate.AddInSection(pdfGenerate.CreateParagraph(1, "施工进度计划"), chapterOT5Sua);
+			pdfGenerate.AddInSection(pdfGenerate.CreateParagraph(1, "施工进度计划"), section);
 			pdfGenerate.SetFont(BaseFont.IDENTITY_H, 9);
 			Phrase phr_JSDWMC_hgbzhf_Pc10_0 = pdfGenerate.CreatePhrase("建设单位名称：");
 			Chunk ch_JSDWMC_unSPsO = pdfGenerate.CreateChunk(globalCache.strDwgcMC + "    代码：" + globalCache.strDwgcBH + "         ");
-			pdfGenerate.AddInSection(pdfGenerate.AddChunk(phr_JSDWMC_hgbzhf_Pc10_0, ch_JSDWMC_unSPsO), chapterOT5Sua);
+			pdfGenerate.AddInSection(pdfGenerate.AddChunk(phr_JSDWMC_hgbzhf_Pc10_0, ch_JSDWMC_unSPsO), section);
 			PdfPTable tableSGJD = DrawSGJD_TABLE(pdfGenerate);
 			// With no matching rows, the table has only its header.
 			XmlNodeList oXmlNodeList = globalCache.doc_temp.SelectNodes(@"//table[@id='pb_sgtzxm']/tr");
@@ -70,8 +70,8 @@ namespace App.Reports2
 				pdfGenerate.AddToCell2_Left(row.GetAttribute("c_sgxkjz"), 1, 1);
 				pdfGenerate.AddToCell2_Left(row.GetAttribute("c_bz"), 1, 1);
 			}
-			pdfGenerate.AddInSection(tableSGJD, chapterOT5Sua);
-			pdfGenerate.NewSectionPage(chapterOT5Sua);
+			pdfGenerate.AddInSection(tableSGJD, section);
+			pdfGenerate.NewSectionPage(section);
 		}
 	}
 }
