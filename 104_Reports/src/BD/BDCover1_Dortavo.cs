@@ -104,8 +104,8 @@ namespace BD
 					// title shifts down by that amount, so a one-line title leaves top at 0.
 					top += 20;
 				}
-				_PdfContentByte.ShowTextAligned(1, strOut, (float)pdfGenerate.GetPageSize().Width / 2f, (float)(762 - i * 20), 0f);
-				_PdfContentByte.ShowTextAligned(1, strGDHT, (float)pdfGenerate.GetPageSize().Width / 2f, (float)(760 - i * 20), 0f);
+				_PdfContentByte.ShowTextAligned(1, strOut, (float)pdfGenerate.GetPageSize().Width / 2f, 762 - i * 20, 0f);
+				_PdfContentByte.ShowTextAligned(1, strGDHT, (float)pdfGenerate.GetPageSize().Width / 2f, 760 - i * 20, 0f);
 			}
 			_PdfContentByte.SetFontAndSize(Alvorio.ZTB.Core.PDFGenerate.Instance.SetBaseFont(), 26f);
 			_PdfContentByte.ShowTextAligned(1, StringTable.GetString(245492), (float)pdfGenerate.GetPageSize().Width / 2f + 18f, 730 - top, 0f);
@@ -242,7 +242,7 @@ namespace BD
 				{
 					cellText2 = strTemp.Substring(cellCount2 * num, num);
 				}
-				cb.ShowTextAligned(1, cellText2, x, y + 2f + lineheight * (float)(strlen - cellCount2 - 1), 0f);
+				cb.ShowTextAligned(1, cellText2, x, y + 2f + lineheight * (strlen - cellCount2 - 1), 0f);
 			}
 		}
 	}

@@ -44,8 +44,8 @@ namespace BD
 					// slightly.
 					top += 15;
 				}
-				_PdfContentByte.ShowTextAligned(1, strOut, (float)pdfGenerate.GetPageSize().Width / 2f, (float)(762 - i * 20), 0f);
-				_PdfContentByte.ShowTextAligned(1, strGDHT, (float)pdfGenerate.GetPageSize().Width / 2f, (float)(760 - i * 20), 0f);
+				_PdfContentByte.ShowTextAligned(1, strOut, (float)pdfGenerate.GetPageSize().Width / 2f, 762 - i * 20, 0f);
+				_PdfContentByte.ShowTextAligned(1, strGDHT, (float)pdfGenerate.GetPageSize().Width / 2f, 760 - i * 20, 0f);
 			}
 			_PdfContentByte.SetFontAndSize(pdfGenerate.SetBaseFont(), 26f);
 			_PdfContentByte.ShowTextAligned(1, StringTable.GetString(199302), (float)pdfGenerate.GetPageSize().Width / 2f + 18f, 630 - top, 0f);
@@ -65,10 +65,10 @@ namespace BD
 			}
 			// These positions are measured down from the page height, unlike the title block,
 			// which uses fixed coordinates.
-			_PdfContentByte.ShowTextAligned(0, StringTable.GetString(138524), 50f, (float)pdfGenerate.GetPageSize().Height - 400f - (float)top, 0f);
-			WriteMultirow(_PdfContentByte, strYSFXDX, 26, 140f, (float)pdfGenerate.GetPageSize().Height - 398f - (float)top, 15);
-			_PdfContentByte.ShowTextAligned(0, StringTable.GetString(138660), 50f, (float)pdfGenerate.GetPageSize().Height - 600f - (float)top, 0f);
-			WriteMultirow(_PdfContentByte, strCBRDX, 26, 140f, (float)pdfGenerate.GetPageSize().Height - 598f - (float)top, 15);
+			_PdfContentByte.ShowTextAligned(0, StringTable.GetString(138524), 50f, (float)pdfGenerate.GetPageSize().Height - 400f - top, 0f);
+			WriteMultirow(_PdfContentByte, strYSFXDX, 26, 140f, (float)pdfGenerate.GetPageSize().Height - 398f - top, 15);
+			_PdfContentByte.ShowTextAligned(0, StringTable.GetString(138660), 50f, (float)pdfGenerate.GetPageSize().Height - 600f - top, 0f);
+			WriteMultirow(_PdfContentByte, strCBRDX, 26, 140f, (float)pdfGenerate.GetPageSize().Height - 598f - top, 15);
 			if (strQFRQ != "")
 			{
 				try
@@ -86,10 +86,10 @@ namespace BD
 			{
 				strQFRQ = StringTable.GetString(138294);
 			}
-			_PdfContentByte.ShowTextAligned(0, strQFRQ, 50f, (float)pdfGenerate.GetPageSize().Height - 710f - (float)top, 0f);
+			_PdfContentByte.ShowTextAligned(0, strQFRQ, 50f, (float)pdfGenerate.GetPageSize().Height - 710f - top, 0f);
 			_PdfContentByte.SetFontAndSize(pdfGenerate.SetBaseFont(), 10f);
-			_PdfContentByte.ShowTextAligned(1, StringTable.GetString(954), (float)pdfGenerate.GetPageSize().Width / 2f + 18f, (float)pdfGenerate.GetPageSize().Height - 420f - (float)top, 0f);
-			_PdfContentByte.ShowTextAligned(1, StringTable.GetString(954), (float)pdfGenerate.GetPageSize().Width / 2f + 18f, (float)pdfGenerate.GetPageSize().Height - 620f - (float)top, 0f);
+			_PdfContentByte.ShowTextAligned(1, StringTable.GetString(954), (float)pdfGenerate.GetPageSize().Width / 2f + 18f, (float)pdfGenerate.GetPageSize().Height - 420f - top, 0f);
+			_PdfContentByte.ShowTextAligned(1, StringTable.GetString(954), (float)pdfGenerate.GetPageSize().Width / 2f + 18f, (float)pdfGenerate.GetPageSize().Height - 620f - top, 0f);
 			_PdfContentByte.EndText();
 		}
 
@@ -112,7 +112,7 @@ namespace BD
 				{
 					cellText2 = strTemp.Substring(cellCount2 * num, num);
 				}
-				cb.ShowTextAligned(0, cellText2, x, y + 2f + (float)lineheight * (float)(strlen - cellCount2 - 1), 0f);
+				cb.ShowTextAligned(0, cellText2, x, y + 2f + lineheight * (float)(strlen - cellCount2 - 1), 0f);
 			}
 		}
 	}

@@ -114,89 +114,89 @@ namespace BD
 
             cb.SetFontAndSize(PDFGenerate.Instance.SetBaseFont(), 12);
 
-            cb.ShowTextAligned(iTextSharp.text.Element.ALIGN_CENTER, "代理机构名称：", pdfGenerate.GetPageSize().Width / 2 - 7, (float)(670 - (iRowCount * 50)), 0);
-            cb.ShowTextAligned(iTextSharp.text.Element.ALIGN_CENTER, strTotal, pdfGenerate.GetPageSize().Width / 2 + 38, (float)(670 - (iRowCount * 50)), 0);
+            cb.ShowTextAligned(iTextSharp.text.Element.ALIGN_CENTER, "代理机构名称：", pdfGenerate.GetPageSize().Width / 2 - 7, 670 - (iRowCount * 50), 0);
+            cb.ShowTextAligned(iTextSharp.text.Element.ALIGN_CENTER, strTotal, pdfGenerate.GetPageSize().Width / 2 + 38, 670 - (iRowCount * 50), 0);
 
-            cb.ShowTextAligned(iTextSharp.text.Element.ALIGN_CENTER, "投标文件总价：", pdfGenerate.GetPageSize().Width / 2 + 3, (float)(640 - (iRowCount * 50)), 0);
+            cb.ShowTextAligned(iTextSharp.text.Element.ALIGN_CENTER, "投标文件总价：", pdfGenerate.GetPageSize().Width / 2 + 3, 640 - (iRowCount * 50), 0);
             string strCN = PDFCommon.MoneyChange(Convert.ToDecimal(strTotal));
             // At most 15 characters of the capital amount fit on the line. The rest wraps 28
             // points lower, for example 20 characters become 15 + 5.
             if (strCN.Length <= 15)
             {
-                cb.ShowTextAligned(iTextSharp.text.Element.ALIGN_CENTER, strCN, pdfGenerate.GetPageSize().Width / 2 + 43, (float)(640 - (iRowCount * 50)), 0);
+                cb.ShowTextAligned(iTextSharp.text.Element.ALIGN_CENTER, strCN, pdfGenerate.GetPageSize().Width / 2 + 43, 640 - (iRowCount * 50), 0);
             }
             else
             {
-                cb.ShowTextAligned(iTextSharp.text.Element.ALIGN_CENTER, strCN.Substring(0, 15), pdfGenerate.GetPageSize().Width / 2 + 43, (float)(640 - (iRowCount * 50)), 0);
-                cb.ShowTextAligned(iTextSharp.text.Element.ALIGN_CENTER, strCN.Substring(15), pdfGenerate.GetPageSize().Width / 2 + 43, (float)(612 - (iRowCount * 50)), 0);
+                cb.ShowTextAligned(iTextSharp.text.Element.ALIGN_CENTER, strCN.Substring(0, 15), pdfGenerate.GetPageSize().Width / 2 + 43, 640 - (iRowCount * 50), 0);
+                cb.ShowTextAligned(iTextSharp.text.Element.ALIGN_CENTER, strCN.Substring(15), pdfGenerate.GetPageSize().Width / 2 + 43, 612 - (iRowCount * 50), 0);
 
-                cb.ShowTextAligned(iTextSharp.text.Element.ALIGN_CENTER, "（大写）", pdfGenerate.GetPageSize().Width / 2 + 43, (float)(584 - (iRowCount * 50)), 0);
+                cb.ShowTextAligned(iTextSharp.text.Element.ALIGN_CENTER, "（大写）", pdfGenerate.GetPageSize().Width / 2 + 43, 584 - (iRowCount * 50), 0);
             }
 
 
             cb.SetFontAndSize(PDFGenerate.Instance.SetBaseFont(), 16);
 
-            cb.ShowTextAligned(iTextSharp.text.Element.ALIGN_LEFT, "项目名称：", pdfGenerate.GetPageSize().Left + 30, (float)(520 - iRowCount * 50), 0);
+            cb.ShowTextAligned(iTextSharp.text.Element.ALIGN_LEFT, "项目名称：", pdfGenerate.GetPageSize().Left + 30, 520 - iRowCount * 50, 0);
             // Names over 10 characters are split. The first 10 go 20 points higher and the
             // remainder stays on the label's line, so the label lines up with the last part.
             if (strBDMC.Length <= 10)
             {
-                cb.ShowTextAligned(iTextSharp.text.Element.ALIGN_LEFT, strBDMC, pdfGenerate.GetPageSize().Left + 110, (float)(522 - iRowCount * 50), 0);
+                cb.ShowTextAligned(iTextSharp.text.Element.ALIGN_LEFT, strBDMC, pdfGenerate.GetPageSize().Left + 110, 522 - iRowCount * 50, 0);
             }
             else
             {
-                cb.ShowTextAligned(iTextSharp.text.Element.ALIGN_LEFT, strBDMC.Substring(0, 10), pdfGenerate.GetPageSize().Left + 110, (float)(542 - iRowCount * 50), 0);
-                cb.ShowTextAligned(iTextSharp.text.Element.ALIGN_LEFT, strBDMC.Substring(10), pdfGenerate.GetPageSize().Left + 110, (float)(522 - iRowCount * 50), 0);
+                cb.ShowTextAligned(iTextSharp.text.Element.ALIGN_LEFT, strBDMC.Substring(0, 10), pdfGenerate.GetPageSize().Left + 110, 542 - iRowCount * 50, 0);
+                cb.ShowTextAligned(iTextSharp.text.Element.ALIGN_LEFT, strBDMC.Substring(10), pdfGenerate.GetPageSize().Left + 110, 522 - iRowCount * 50, 0);
             }
 
-            cb.ShowTextAligned(iTextSharp.text.Element.ALIGN_LEFT, "代理机构名称：", pdfGenerate.GetPageSize().Left + 300, (float)(520 - iRowCount * 50), 0);
+            cb.ShowTextAligned(iTextSharp.text.Element.ALIGN_LEFT, "代理机构名称：", pdfGenerate.GetPageSize().Left + 300, 520 - iRowCount * 50, 0);
             // This uses the same 10-character split and 20-point raise as the project name.
             if (strBDHao.Length <= 10)
             {
-                cb.ShowTextAligned(iTextSharp.text.Element.ALIGN_LEFT, strBDHao, pdfGenerate.GetPageSize().Left + 398, (float)(522 - iRowCount * 50), 0);
+                cb.ShowTextAligned(iTextSharp.text.Element.ALIGN_LEFT, strBDHao, pdfGenerate.GetPageSize().Left + 398, 522 - iRowCount * 50, 0);
             }
             else
             {
-                cb.ShowTextAligned(iTextSharp.text.Element.ALIGN_LEFT, strBDHao.Substring(0, 10), pdfGenerate.GetPageSize().Left + 398, (float)(542 - iRowCount * 50), 0);
-                cb.ShowTextAligned(iTextSharp.text.Element.ALIGN_LEFT, strBDHao.Substring(10), pdfGenerate.GetPageSize().Left + 398, (float)(522 - iRowCount * 50), 0);
+                cb.ShowTextAligned(iTextSharp.text.Element.ALIGN_LEFT, strBDHao.Substring(0, 10), pdfGenerate.GetPageSize().Left + 398, 542 - iRowCount * 50, 0);
+                cb.ShowTextAligned(iTextSharp.text.Element.ALIGN_LEFT, strBDHao.Substring(10), pdfGenerate.GetPageSize().Left + 398, 522 - iRowCount * 50, 0);
             }
 
 
-            cb.ShowTextAligned(iTextSharp.text.Element.ALIGN_LEFT, "投标人名称：", pdfGenerate.GetPageSize().Left + 30, (float)(440 - iRowCount * 50), 0);
-            cb.ShowTextAligned(iTextSharp.text.Element.ALIGN_LEFT, "（盖章）", pdfGenerate.GetPageSize().Left + 30, (float)(420 - iRowCount * 50), 0);
-            cb.ShowTextAligned(iTextSharp.text.Element.ALIGN_LEFT, strTBDW, pdfGenerate.GetPageSize().Left + 125, (float)(422 - iRowCount * 50), 0);
-            cb.ShowTextAligned(iTextSharp.text.Element.ALIGN_LEFT, "项目办理人：", pdfGenerate.GetPageSize().Left + 300, (float)(440 - iRowCount * 50), 0);
-            cb.ShowTextAligned(iTextSharp.text.Element.ALIGN_LEFT, "（签字）", pdfGenerate.GetPageSize().Left + 300, (float)(420 - iRowCount * 50), 0);
-            cb.ShowTextAligned(iTextSharp.text.Element.ALIGN_LEFT, strProjBanLiRen, pdfGenerate.GetPageSize().Left + 398, (float)(422 - iRowCount * 50), 0);
+            cb.ShowTextAligned(iTextSharp.text.Element.ALIGN_LEFT, "投标人名称：", pdfGenerate.GetPageSize().Left + 30, 440 - iRowCount * 50, 0);
+            cb.ShowTextAligned(iTextSharp.text.Element.ALIGN_LEFT, "（盖章）", pdfGenerate.GetPageSize().Left + 30, 420 - iRowCount * 50, 0);
+            cb.ShowTextAligned(iTextSharp.text.Element.ALIGN_LEFT, strTBDW, pdfGenerate.GetPageSize().Left + 125, 422 - iRowCount * 50, 0);
+            cb.ShowTextAligned(iTextSharp.text.Element.ALIGN_LEFT, "项目办理人：", pdfGenerate.GetPageSize().Left + 300, 440 - iRowCount * 50, 0);
+            cb.ShowTextAligned(iTextSharp.text.Element.ALIGN_LEFT, "（签字）", pdfGenerate.GetPageSize().Left + 300, 420 - iRowCount * 50, 0);
+            cb.ShowTextAligned(iTextSharp.text.Element.ALIGN_LEFT, strProjBanLiRen, pdfGenerate.GetPageSize().Left + 398, 422 - iRowCount * 50, 0);
 
-            cb.ShowTextAligned(iTextSharp.text.Element.ALIGN_LEFT, "代理机构法定代表人：", pdfGenerate.GetPageSize().Left + 30, (float)(320 - iRowCount * 50), 0);
-            cb.ShowTextAligned(iTextSharp.text.Element.ALIGN_LEFT, strTBRJC, pdfGenerate.GetPageSize().Left + 125, (float)(322 - iRowCount * 50), 0);
-            cb.ShowTextAligned(iTextSharp.text.Element.ALIGN_LEFT, "办理人：", pdfGenerate.GetPageSize().Left + 300, (float)(320 - iRowCount * 50), 0);
-            cb.ShowTextAligned(iTextSharp.text.Element.ALIGN_LEFT, strTBRMC, pdfGenerate.GetPageSize().Left + 393, (float)(322 - iRowCount * 50), 0);
+            cb.ShowTextAligned(iTextSharp.text.Element.ALIGN_LEFT, "代理机构法定代表人：", pdfGenerate.GetPageSize().Left + 30, 320 - iRowCount * 50, 0);
+            cb.ShowTextAligned(iTextSharp.text.Element.ALIGN_LEFT, strTBRJC, pdfGenerate.GetPageSize().Left + 125, 322 - iRowCount * 50, 0);
+            cb.ShowTextAligned(iTextSharp.text.Element.ALIGN_LEFT, "办理人：", pdfGenerate.GetPageSize().Left + 300, 320 - iRowCount * 50, 0);
+            cb.ShowTextAligned(iTextSharp.text.Element.ALIGN_LEFT, strTBRMC, pdfGenerate.GetPageSize().Left + 393, 322 - iRowCount * 50, 0);
 
             //成文时间
             if (strCreateDT.Length == 0)
-                cb.ShowTextAligned(iTextSharp.text.Element.ALIGN_LEFT, "时间：", pdfGenerate.GetPageSize().Left + 30, (float)(220 - iRowCount * 50), 0);
+                cb.ShowTextAligned(iTextSharp.text.Element.ALIGN_LEFT, "时间：", pdfGenerate.GetPageSize().Left + 30, 220 - iRowCount * 50, 0);
             else
-                cb.ShowTextAligned(iTextSharp.text.Element.ALIGN_LEFT, "时间：" + strCreateDT, pdfGenerate.GetPageSize().Left + 30, (float)(220 - iRowCount * 50), 0);
+                cb.ShowTextAligned(iTextSharp.text.Element.ALIGN_LEFT, "时间：" + strCreateDT, pdfGenerate.GetPageSize().Left + 30, 220 - iRowCount * 50, 0);
 
             //投标时间
             if (strTBTime.Length == 0)
-                cb.ShowTextAligned(iTextSharp.text.Element.ALIGN_LEFT, "", pdfGenerate.GetPageSize().Left + 300, (float)(220 - iRowCount * 50), 0);
+                cb.ShowTextAligned(iTextSharp.text.Element.ALIGN_LEFT, "", pdfGenerate.GetPageSize().Left + 300, 220 - iRowCount * 50, 0);
             else
-                cb.ShowTextAligned(iTextSharp.text.Element.ALIGN_LEFT, "投标时间：" + strTBTime, pdfGenerate.GetPageSize().Left + 300, (float)(220 - iRowCount * 50), 0);
+                cb.ShowTextAligned(iTextSharp.text.Element.ALIGN_LEFT, "投标时间：" + strTBTime, pdfGenerate.GetPageSize().Left + 300, 220 - iRowCount * 50, 0);
 
 
             // The payment labels below use a smaller 10-point font. Their value slots are drawn as
             // empty strings.
             cb.SetFontAndSize(PDFGenerate.Instance.SetBaseFont(), 10);
 
-            cb.ShowTextAligned(iTextSharp.text.Element.ALIGN_LEFT, "电子现金信息：", pdfGenerate.GetPageSize().Left + 172, (float)(510 - iRowCount * 50), 0);
-            cb.ShowTextAligned(iTextSharp.text.Element.ALIGN_LEFT, "", pdfGenerate.GetPageSize().Left + 440, (float)(510 - iRowCount * 50), 0);
-            cb.ShowTextAligned(iTextSharp.text.Element.ALIGN_LEFT, "银行信息:", pdfGenerate.GetPageSize().Left + 172, (float)(410 - iRowCount * 50), 0);
-            cb.ShowTextAligned(iTextSharp.text.Element.ALIGN_LEFT, "", pdfGenerate.GetPageSize().Left + 440, (float)(410 - iRowCount * 50), 0);
-            cb.ShowTextAligned(iTextSharp.text.Element.ALIGN_LEFT, "单位账号：", pdfGenerate.GetPageSize().Left + 138, (float)(310 - iRowCount * 50), 0);
-            cb.ShowTextAligned(iTextSharp.text.Element.ALIGN_LEFT, "", pdfGenerate.GetPageSize().Left + 410, (float)(310 - iRowCount * 50), 0);
+            cb.ShowTextAligned(iTextSharp.text.Element.ALIGN_LEFT, "电子现金信息：", pdfGenerate.GetPageSize().Left + 172, 510 - iRowCount * 50, 0);
+            cb.ShowTextAligned(iTextSharp.text.Element.ALIGN_LEFT, "", pdfGenerate.GetPageSize().Left + 440, 510 - iRowCount * 50, 0);
+            cb.ShowTextAligned(iTextSharp.text.Element.ALIGN_LEFT, "银行信息:", pdfGenerate.GetPageSize().Left + 172, 410 - iRowCount * 50, 0);
+            cb.ShowTextAligned(iTextSharp.text.Element.ALIGN_LEFT, "", pdfGenerate.GetPageSize().Left + 440, 410 - iRowCount * 50, 0);
+            cb.ShowTextAligned(iTextSharp.text.Element.ALIGN_LEFT, "单位账号：", pdfGenerate.GetPageSize().Left + 138, 310 - iRowCount * 50, 0);
+            cb.ShowTextAligned(iTextSharp.text.Element.ALIGN_LEFT, "", pdfGenerate.GetPageSize().Left + 410, 310 - iRowCount * 50, 0);
 
             cb.EndText();//输出PDF文本
 

@@ -39,12 +39,12 @@ namespace CoverDocuments
             Chapter chapter;
             chapter = pdfGenerate.CreateChapter(StringResources.StringTable.GetString(200754));
             pdfGenerate.SetFont(StringResources.StringTable.GetString(0), 18f, 1);
-            pdfGenerate.AddInChapter((IElement)(pdfGenerate.CreateParagraph(1
-                , StringResources.StringTable.GetString(200754))), chapter);
+            pdfGenerate.AddInChapter(pdfGenerate.CreateParagraph(1
+                , StringResources.StringTable.GetString(200754)), chapter);
             pdfGenerate.SetFont(StringResources.StringTable.GetString(0), 9f);
             Phrase prx = pdfGenerate.CreatePhrase(StringResources.StringTable.GetString(108));
             Chunk cxx = pdfGenerate.CreateChunk(globalCache.strXMMC);
-            pdfGenerate.AddInChapter((IElement)(pdfGenerate.AddChunk(prx, cxx)), chapter);
+            pdfGenerate.AddInChapter(pdfGenerate.AddChunk(prx, cxx), chapter);
             PdfPTable table = CreateHeaderTable(pdfGenerate);
             pdfGenerate.SetFont(StringResources.StringTable.GetString(0), 9f);
             XmlNodeList zbdw = globalCache.ReadNodes(StringResources.StringTable.GetString(5428));
@@ -111,7 +111,7 @@ namespace CoverDocuments
             pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(Math.Round(jsum, 2, MidpointRounding.AwayFromZero).ToString()), 1, 1);
             // The table is only added to the chapter after all rows are filled, and the chapter is
             // then written out.
-            pdfGenerate.AddInChapter((IElement)(table), chapter);
+            pdfGenerate.AddInChapter(table, chapter);
             pdfGenerate.AddInChapter(chapter, true);
         }
         #endregion

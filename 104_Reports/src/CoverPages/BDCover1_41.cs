@@ -99,8 +99,8 @@ namespace CoverPages
 				str12 = strTemp.Substring(i * num3, num3);
 				}
 				// Text sits 2 points above its underline; each line steps down by lineheight.
-				cb.ShowTextAligned(1,  str12, pdfGenerate.GetPageSize().Width / 2f, maxTextX+2  - (float)(i * lineheight), 0f);
-				cb.ShowTextAligned(1,  strline, pdfGenerate.GetPageSize().Width / 2f, maxTextX - (float)(i * lineheight), 0f);
+				cb.ShowTextAligned(1,  str12, pdfGenerate.GetPageSize().Width / 2f, maxTextX+2  - i * lineheight, 0f);
+				cb.ShowTextAligned(1,  strline, pdfGenerate.GetPageSize().Width / 2f, maxTextX - i * lineheight, 0f);
 			}
 			int num5 = 0;
 			// Extra drop for a multi-line name, fixed at 20 per line whatever lineheight was used;
@@ -277,7 +277,7 @@ namespace CoverPages
 				}
 				// For i = 0 of 3 lines at pitch 14, y offset is 2 + 28, so the first chunk is
 				// topmost.
-				cb.ShowTextAligned(0, str2, x, y + 2f + (float)(lineheight * (num2 - i - 1)), 0f);
+				cb.ShowTextAligned(0, str2, x, y + 2f + lineheight * (num2 - i - 1), 0f);
 			}
 		}
 	}

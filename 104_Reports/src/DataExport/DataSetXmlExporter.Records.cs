@@ -34,7 +34,7 @@ namespace DataExport
 			for (int i = 0; i < rows.Length; i++)
 			{
 				recordNode = document.CreateElement(StringResources.StringResources.D04C0AQjnG(12120));
-				var element = (XmlElement)recordNode;
+				var element = recordNode;
 				element.SetAttribute(StringResources.StringResources.D04C0AQjnG(6324), rows[i][StringResources.StringResources.D04C0AQjnG(6324)].ToString());
 				// Each text attribute starts from this default. A null or DBNull cell gives an
 				// empty ToString(), so it also falls back to the default.
@@ -77,7 +77,7 @@ namespace DataExport
 			for (int i = 0; i < rows.Length; i++)
 			{
 				recordNode = document.CreateElement(StringResources.StringResources.D04C0AQjnG(12164));
-				var element = (XmlElement)recordNode;
+				var element = recordNode;
 				// This attribute name differs from the column it reads, so renaming either side
 				// changes the output independently.
 				element.SetAttribute(StringResources.StringResources.D04C0AQjnG(6070), rows[i][StringResources.StringResources.D04C0AQjnG(12082)].ToString());
@@ -132,7 +132,7 @@ namespace DataExport
 			for (int i = 0; i < rows.Length; i++)
 			{
 				recordNode = document.CreateElement(StringResources.StringResources.D04C0AQjnG(12222));
-				var element = (XmlElement)recordNode;
+				var element = recordNode;
 				element.SetAttribute(StringResources.StringResources.D04C0AQjnG(6324), rows[i][StringResources.StringResources.D04C0AQjnG(6324)].ToString());
 				string text = StringResources.StringResources.D04C0AQjnG(1526);
 				if (!string.IsNullOrEmpty(rows[i][StringResources.StringResources.D04C0AQjnG(12144)].ToString())) text = rows[i][StringResources.StringResources.D04C0AQjnG(12144)].ToString();

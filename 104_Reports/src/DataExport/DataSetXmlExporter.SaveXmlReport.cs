@@ -26,7 +26,7 @@ namespace DataExport
         public void SaveXmlReport(string reportType, string[] files, int mainIndex, string outputPath)
         {
             XmlDocument doc = new XmlDocument();
-            XmlNode declaration = doc.CreateXmlDeclaration(D04C0AQjnG(8824), D04C0AQjnG(8834), (string)null);
+            XmlNode declaration = doc.CreateXmlDeclaration(D04C0AQjnG(8824), D04C0AQjnG(8834), null);
             doc.AppendChild(declaration);
             XmlNode root = doc.CreateElement(D04C0AQjnG(8848));
             XmlElement element = (XmlElement)root;

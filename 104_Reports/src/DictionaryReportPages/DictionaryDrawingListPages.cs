@@ -72,7 +72,7 @@ namespace DictionaryReportPages
                             decimal countValue = Convert.ToDecimal(row.GetAttribute("SELECT_COUNT") == "" ? "0" : row.GetAttribute("SELECT_COUNT"));
                             // The count is divided by 1000 and rounded to three places with halves
                             // away from zero, e.g. 12345 gives 12.345 and 1500 gives 1.5.
-                            p.AddToCell2_Right(PDFGenerate.ConvertJE(Math.Round((countValue / (decimal)1000), 3, MidpointRounding.AwayFromZero).ToString()), 1, 1);
+                            p.AddToCell2_Right(PDFGenerate.ConvertJE(Math.Round((countValue / 1000), 3, MidpointRounding.AwayFromZero).ToString()), 1, 1);
                         }
                         else
                         {

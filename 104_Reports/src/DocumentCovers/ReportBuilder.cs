@@ -48,7 +48,7 @@ namespace DocumentCovers
             pdfGenerate.AddInChapter(pdfGenerate.CreateParagraph(1, Resources.StringTable.qaGh0bsgZP(0x19258)), chapter);
             pdfGenerate.SetFont(Resources.StringTable.qaGh0bsgZP(0x30), 9f);
             Phrase phrase = pdfGenerate.CreatePhrase(Resources.StringTable.qaGh0bsgZP(0xec));
-            Chunk chunk = pdfGenerate.CreateChunk((string)globalCache.strXMMC);
+            Chunk chunk = pdfGenerate.CreateChunk(globalCache.strXMMC);
             pdfGenerate.AddInChapter(pdfGenerate.AddChunk(phrase, chunk), chapter);
             PdfPTable table = CreateSummaryTable(pdfGenerate, globalCache);
             pdfGenerate.SetFont(Resources.StringTable.qaGh0bsgZP(0x30), 9f);
@@ -95,7 +95,7 @@ namespace DocumentCovers
                     // The cell shows the raw attribute, not the fallback used for the total, so an
                     // empty value prints as whatever ConvertJE makes of an empty string.
                     pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(element2.GetAttribute(Resources.StringTable.qaGh0bsgZP(0x486e))), 1, 1);
-                    pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(Math.Round((decimal)(num7 + num6), 2, MidpointRounding.AwayFromZero).ToString()), 1, 1);
+                    pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(Math.Round(num7 + num6, 2, MidpointRounding.AwayFromZero).ToString()), 1, 1);
                     pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(element2.GetAttribute(Resources.StringTable.qaGh0bsgZP(0x1a7f2))), 1, 1);
                     pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(element2.GetAttribute(Resources.StringTable.qaGh0bsgZP(0x1a80a))), 1, 1);
                     continue;

@@ -82,7 +82,7 @@ namespace PagedPdfReports
 				num++;
 				// The row is added first and tested afterwards. If it does not fit, it is removed
 				// and written again at the top of the next page's table.
-				if (!z.FitPage((float)num2))
+				if (!z.FitPage(num2))
 				{
 					num2 = 10;
 					z.DeleteLastRow();

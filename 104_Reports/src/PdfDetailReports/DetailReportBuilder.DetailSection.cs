@@ -55,14 +55,14 @@ namespace PdfDetailReports
     {
       Section section = pdf.CreateSection(StringLookup.IoDjrGEu6B(174162), 1, cache.chap);
       pdf.SetFont(StringLookup.IoDjrGEu6B(0), 18f, 1);
-      pdf.AddInSection((IElement) pdf.CreateParagraph(1, StringLookup.IoDjrGEu6B(174162)), section);
+      pdf.AddInSection(pdf.CreateParagraph(1, StringLookup.IoDjrGEu6B(174162)), section);
       pdf.SetFont(StringLookup.IoDjrGEu6B(0), 9f);
-      pdf.AddInSection((IElement) pdf.CreateParagraph(0, StringLookup.IoDjrGEu6B(124)), section);
+      pdf.AddInSection(pdf.CreateParagraph(0, StringLookup.IoDjrGEu6B(124)), section);
       string str1 = StringLookup.IoDjrGEu6B(130) + cache.strDwgcBH;
-      pdf.AddInSection((IElement) pdf.CreateParagraph(0, str1), section);
+      pdf.AddInSection(pdf.CreateParagraph(0, str1), section);
       string str2 = StringLookup.IoDjrGEu6B(144) + cache.strDwgcMC;
-      pdf.AddInSection((IElement) pdf.CreateParagraph(0, str2), section);
-      pdf.AddInSection((IElement) pdf.CreateParagraph(0, StringLookup.IoDjrGEu6B(124)), section);
+      pdf.AddInSection(pdf.CreateParagraph(0, str2), section);
+      pdf.AddInSection(pdf.CreateParagraph(0, StringLookup.IoDjrGEu6B(124)), section);
       PdfPTable myTable = DetailReportBuilder.CreateHeaderTable(pdf);
       pdf.SetFont(StringLookup.IoDjrGEu6B(0), 9f);
       // Rows follow document order of the selected nodes; when nothing matches, only the header is
@@ -91,7 +91,7 @@ namespace PdfDetailReports
         pdf.AddToCell2_Right(PDFGenerate.ConvertJE(xmlElement.GetAttribute(StringLookup.IoDjrGEu6B(174612))), 1, 1);
       }
       // The finished table is added at the end, and the section closes with a page break.
-      pdf.AddInSection((IElement) myTable, section);
+      pdf.AddInSection(myTable, section);
       pdf.NewSectionPage(section);
     }
   }

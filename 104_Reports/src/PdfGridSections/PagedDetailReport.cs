@@ -86,7 +86,7 @@ namespace PdfGridSections
 				// When the last added row does not fit, it is removed, the current table is
 				// flushed, a new page begins and the row is written again as row 1 of a new table
 				// with its own header.
-				if (!pdf.FitPage((float)requiredSpace))
+				if (!pdf.FitPage(requiredSpace))
 				{
 					requiredSpace = 10;
 					pdf.DeleteLastRow();

@@ -70,7 +70,7 @@ namespace PdfPageWriting
                 // Title lines go top-down 20 points apart from y 762; after the loop n equals the
                 // line count, and every later element is shifted down by n * 20 to clear a long
                 // title.
-                pdfcb.ShowTextAligned(PdfContentByte.ALIGN_CENTER, backValue, ((pdfGenerate.GetPageSize().Width) / 2) + 14, (float)(762 - n * 20), 0);
+                pdfcb.ShowTextAligned(PdfContentByte.ALIGN_CENTER, backValue, ((pdfGenerate.GetPageSize().Width) / 2) + 14, 762 - n * 20, 0);
             }
             xmlNode = globalCache.ReadNode(Resources.StringTable.GetString(130166));
             xmlElement = (XmlElement)xmlNode;
@@ -78,19 +78,19 @@ namespace PdfPageWriting
             kj = Resources.StringTable.GetString(84) + xmlElement.GetAttribute("") + Resources.StringTable.GetString(90);
             // ShowWrappedText stacks lines upward from the given y, so a longer block grows toward
             // the title rather than down the page.
-            ShowWrappedText(pdfcb, kj, 29, (pdfGenerate.GetPageSize().Width) / 2 + 18, (int)(670 - n * 20), "");
-            pdfcb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, Resources.StringTable.GetString(96), ((pdfGenerate.GetPageSize().Width) / 2) - 50, (float)(655 - n * 20), 0);
-            pdfcb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, Resources.StringTable.GetString(127162), 70, (float)(490 - n * 20), 0);
+            ShowWrappedText(pdfcb, kj, 29, (pdfGenerate.GetPageSize().Width) / 2 + 18, 670 - n * 20, "");
+            pdfcb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, Resources.StringTable.GetString(96), ((pdfGenerate.GetPageSize().Width) / 2) - 50, 655 - n * 20, 0);
+            pdfcb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, Resources.StringTable.GetString(127162), 70, 490 - n * 20, 0);
             kj = xmlElement.GetAttribute(Resources.StringTable.GetString(8102));
-            ShowWrappedText(pdfcb, kj, 29, ((float)125), (int)(490 - n * 20), Resources.StringTable.GetString(127296));
-            pdfcb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, Resources.StringTable.GetString(127308), 70, (float)(320 - n * 20), 0);
+            ShowWrappedText(pdfcb, kj, 29, 125, 490 - n * 20, Resources.StringTable.GetString(127296));
+            pdfcb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, Resources.StringTable.GetString(127308), 70, 320 - n * 20, 0);
             kj = xmlElement.GetAttribute(Resources.StringTable.GetString(127442));
-            ShowWrappedText(pdfcb, kj, 29, ((float)125), (int)(320 - n * 20), Resources.StringTable.GetString(127296));
-            pdfcb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, Resources.StringTable.GetString(127452), 70, (float)(280 - n * 20), 0);
+            ShowWrappedText(pdfcb, kj, 29, 125, 320 - n * 20, Resources.StringTable.GetString(127296));
+            pdfcb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, Resources.StringTable.GetString(127452), 70, 280 - n * 20, 0);
 
             kj = "";
-            ShowWrappedText(pdfcb, kj, 29, ((float)150), (int)(280 - n * 20), Resources.StringTable.GetString(127296));
-            pdfcb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, Resources.StringTable.GetString(127582), 70, (float)(260 - n * 20), 0);
+            ShowWrappedText(pdfcb, kj, 29, 150, 280 - n * 20, Resources.StringTable.GetString(127296));
+            pdfcb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, Resources.StringTable.GetString(127582), 70, 260 - n * 20, 0);
             string year = xmlElement.GetAttribute(Resources.StringTable.GetString(127712));
             // An empty date attribute is left as an empty string; only a non-empty value is
             // parsed, and a value that cannot be parsed as a date throws.
@@ -100,7 +100,7 @@ namespace PdfPageWriting
                 year = Convert.ToDateTime(year).ToString(Resources.StringTable.GetString(2556));
             }
             kj = year;
-            ShowWrappedText(pdfcb, kj, 29, ((float)150), (int)(260 - n * 20), Resources.StringTable.GetString(127296));
+            ShowWrappedText(pdfcb, kj, 29, 150, 260 - n * 20, Resources.StringTable.GetString(127296));
             pdfcb.EndText();
         }
 

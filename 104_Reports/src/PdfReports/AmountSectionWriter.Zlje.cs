@@ -32,11 +32,11 @@ namespace PdfReports
 		{
 			Section val = pdfGenerate.CreateSection("造价指标分析表", 1, globalCache.chap);
 			pdfGenerate.SetFont("小2", 18f, 1);
-			pdfGenerate.AddInSection((IElement)pdfGenerate.CreateParagraph(1, "造价指标分析表"), val);
+			pdfGenerate.AddInSection(pdfGenerate.CreateParagraph(1, "造价指标分析表"), val);
 			pdfGenerate.SetFont("小2", 9f);
 			Phrase val2 = pdfGenerate.CreatePhrase("工程名称：");
 			Chunk val3 = pdfGenerate.CreateChunk(globalCache.strDwgcMC);
-			pdfGenerate.AddInSection((IElement)pdfGenerate.AddChunk(val2, val3), val);
+			pdfGenerate.AddInSection(pdfGenerate.AddChunk(val2, val3), val);
 			PdfPTable val4 = CreateTable(pdfGenerate);
 			XmlNodeList val5 = globalCache.doc_temp.SelectNodes("单项工程或单位工程汇总表/单位工程或单项工程费用汇总表_行");
 			decimal num = default(decimal);
@@ -61,7 +61,7 @@ namespace PdfReports
 			pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(Math.Round(num, 2, MidpointRounding.AwayFromZero).ToString()), 1, 1);
 			pdfGenerate.AddToCell2("");
 			pdfGenerate.AddToCell2("");
-			pdfGenerate.AddInSection((IElement)val4, val);
+			pdfGenerate.AddInSection(val4, val);
 			pdfGenerate.NewSectionPage(val);
 		}
 

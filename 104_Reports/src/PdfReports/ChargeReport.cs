@@ -39,15 +39,15 @@ namespace PdfReports
       // A Jsfs value equal to this string selects the first title. Any other value, including
       // null, selects the second.
       if (Jsfs == StringResources.StringTable.Get(2050))
-        pdfGenerate.AddInSection((IElement) pdfGenerate.CreateParagraph(1, StringResources.StringTable.Get(149888)), section);
+        pdfGenerate.AddInSection(pdfGenerate.CreateParagraph(1, StringResources.StringTable.Get(149888)), section);
       else
-        pdfGenerate.AddInSection((IElement) pdfGenerate.CreateParagraph(1, StringResources.StringTable.Get(149924)), section);
+        pdfGenerate.AddInSection(pdfGenerate.CreateParagraph(1, StringResources.StringTable.Get(149924)), section);
       pdfGenerate.SetFont(StringResources.StringTable.Get(0), 9f);
       Phrase phrase = pdfGenerate.CreatePhrase(StringResources.StringTable.Get(134));
       string str1 = globalCache.strDwgcMC;
       string str2 = StringResources.StringTable.Get(137546);
       Chunk chunk = pdfGenerate.CreateChunk(str1 + str2);
-      pdfGenerate.AddInSection((IElement) pdfGenerate.AddChunk(phrase, chunk), section);
+      pdfGenerate.AddInSection(pdfGenerate.AddChunk(phrase, chunk), section);
       PdfPTable pdfPtable = ChargeReport.CreateTable(pdfGenerate);
       int num1 = 1;
       Decimal num2 = 0M;
@@ -125,7 +125,7 @@ namespace PdfReports
       // The total is the unrounded sum rounded once, away from zero, to two decimals. It is
       // printed as is and not passed through ConvertJE.
       pdfGenerate.AddToCell2_Right(Math.Round(num2, 2, MidpointRounding.AwayFromZero).ToString(), 1, 1);
-      pdfGenerate.AddInSection((IElement) pdfPtable, section);
+      pdfGenerate.AddInSection(pdfPtable, section);
       // The table has to be in the section before it is closed with a new page.
       pdfGenerate.NewSectionPage(section);
     }

@@ -74,7 +74,7 @@ namespace PdfReports
             XmlNodeList ListA = globalCache.doc_temp.SelectNodes(StringResources.StringTable.GetString(150290));
             for (int i = 0; i < ListA.Count; i++)
             {
-                XmlNode nodeTMP = (XmlNode)ListA[i];
+                XmlNode nodeTMP = ListA[i];
                 XmlElement elmtTMP = (XmlElement)nodeTMP;
                 // The total includes every record, whichever branch below renders it; an empty
                 // amount uses the fallback string and other non-numeric text throws.

@@ -101,7 +101,7 @@ namespace PdfReports
                 }
                 // SX items may hold nested XH or SX nodes, which are written right after their
                 // parent row.
-                CreateCommCells(pdfGenerate, datas, (XmlNode)sx, ref index);
+                CreateCommCells(pdfGenerate, datas, sx, ref index);
             }
         }
     }

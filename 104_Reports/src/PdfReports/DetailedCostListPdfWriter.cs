@@ -91,7 +91,7 @@ namespace PdfReports
                 pdfGenerate.AddToCell2("");
 
                 // Nested nodes inside an SX item are written directly below its row.
-                CreateCommCells(pdfGenerate, datas, (XmlNode)sx, ref index);
+                CreateCommCells(pdfGenerate, datas, sx, ref index);
             }
         }
     }

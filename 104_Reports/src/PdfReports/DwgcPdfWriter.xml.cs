@@ -51,11 +51,11 @@ namespace PdfReports
                 // The heading is set at 18pt bold, and the font is dropped back to 9pt right after
                 // so the body text is not bold.
                 pdfGenerate.SetFont("宋体", 18f, Font.BOLD);
-                pdfGenerate.AddInSection((IElement)pdfGenerate.CreateParagraph(1, "六、报价因素"), sectionMain);
+                pdfGenerate.AddInSection(pdfGenerate.CreateParagraph(1, "六、报价因素"), sectionMain);
                 pdfGenerate.SetFont("宋体", 9f);
                 var para1 = pdfGenerate.CreatePhrase("  投标人（单位名称）：");
                 var para1_c1 = pdfGenerate.CreateChunk(globalCache.strDwgcMC);
-                pdfGenerate.AddInSection((IElement)pdfGenerate.AddChunk(para1, para1_c1), sectionMain);
+                pdfGenerate.AddInSection(pdfGenerate.AddChunk(para1, para1_c1), sectionMain);
                 // The table must exist before the row cells are added, since the rows below go
                 // into this table as they are created.
                 var table0 = CreateTable6CL(pdfGenerate);
@@ -335,7 +335,7 @@ namespace PdfReports
                     }
                 }
                 // The table is added to the section only after all its rows are filled.
-                pdfGenerate.AddInSection((IElement)table0, sectionMain);
+                pdfGenerate.AddInSection(table0, sectionMain);
                 //分页
                 pdfGenerate.NewSectionPage(sectionMain);
             }

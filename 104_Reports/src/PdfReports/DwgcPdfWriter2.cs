@@ -51,13 +51,13 @@ namespace PdfReports
 			// same text is repeated below as a visible heading.
 			Section section = pdfGenerate.CreateSection("分部分项工程费", 1, globalCache.chap);
 			pdfGenerate.SetFont("微软雅黑", 18f, 1);
-			pdfGenerate.AddInSection((IElement)pdfGenerate.CreateParagraph(1, "分部分项工程费"), section);
+			pdfGenerate.AddInSection(pdfGenerate.CreateParagraph(1, "分部分项工程费"), section);
 			// Switch back to 9pt before the sub-project line so the title size does not carry into
 			// the body or the table.
 			pdfGenerate.SetFont("微软雅黑", 9f);
 			Phrase element = pdfGenerate.CreatePhrase("单项工程名称:");
 			Chunk element2 = pdfGenerate.CreateChunk(globalCache.strDwgcMC);
-			pdfGenerate.AddInSection((IElement)pdfGenerate.AddChunk(element, element2), section);
+			pdfGenerate.AddInSection(pdfGenerate.AddChunk(element, element2), section);
 			PdfPTable pdfPTable = DwgcPdfWriter2.CreateHeaderTable(pdfGenerate);
 			// Rates for the two summary rows. They stay empty when the placeholder table has no
 			// matching row, and that empty string is what gets formatted.
@@ -309,7 +309,7 @@ namespace PdfReports
 			}
 			// The table is added only after all rows are written. Rows appended to it after this
 			// call would not be included here.
-			pdfGenerate.AddInSection((IElement)pdfPTable, section);
+			pdfGenerate.AddInSection(pdfPTable, section);
 			// Ends the section on its own page, so content written next starts on a new page.
 			pdfGenerate.NewSectionPage(section);
 		}

@@ -152,7 +152,7 @@ namespace PdfReports
                 }
                 else if (xElement.LocalName == "row")
                 {
-                    XmlElement xElement2 = (XmlElement)xElement;
+                    XmlElement xElement2 = xElement;
                     g_tenderCt = g_tenderCt + Convert.ToDecimal(((xElement2.GetAttribute("投标报价（总价）") == "") ? "0" : xElement2.GetAttribute("投标报价（总价）")));
                     g_tenderCt1 = g_tenderCt1 + Convert.ToDecimal(((xElement2.GetAttribute("SY_NHZbjfjy") == "") ? "0" : xElement2.GetAttribute("SY_NHZbjfjy")));
                     pdfGenerate.AddToCell2(xElement2.GetAttribute("序号"));

@@ -39,12 +39,12 @@ namespace PdfReports
 	        pdfGenerate.SetFont("宋体", 18, 1);
 	        // A Jsfs value of "0" selects the 投价 title. Any other value, including null, selects
 	        // the 项目 title.
-	        if (Jsfs == "0") pdfGenerate.AddInSection((IElement)pdfGenerate.CreateParagraph(1, "单位（项目）工程投价汇总表"), section);
-	        else pdfGenerate.AddInSection((IElement)pdfGenerate.CreateParagraph(1, "单位（项目）工程项目汇总表"), section);
+	        if (Jsfs == "0") pdfGenerate.AddInSection(pdfGenerate.CreateParagraph(1, "单位（项目）工程投价汇总表"), section);
+	        else pdfGenerate.AddInSection(pdfGenerate.CreateParagraph(1, "单位（项目）工程项目汇总表"), section);
 	        pdfGenerate.SetFont("宋体", 9);
 	        Phrase pharst = pdfGenerate.CreatePhrase("标段/项目：");
 	        Chunk ck1 = pdfGenerate.CreateChunk(globalCache.strDwgcMC + "工程");
-	        pdfGenerate.AddInSection((IElement)pdfGenerate.AddChunk(pharst, ck1), section);
+	        pdfGenerate.AddInSection(pdfGenerate.AddChunk(pharst, ck1), section);
 
 	        PdfPTable table = CreateHeadTable(pdfGenerate);
 	        listNode = globalCache.doc_temp.SelectNodes(@"JIAOBIAO/PROJECT_ITEM_list/PROJECT_ITEM_info");
@@ -73,7 +73,7 @@ namespace PdfReports
 	        pdfGenerate.AddToCell2("");
 	        pdfGenerate.AddToCell2("");
 	        pdfGenerate.AddToCell2("");
-	        pdfGenerate.AddInSection((IElement)table, section);
+	        pdfGenerate.AddInSection(table, section);
 
 	        pdfGenerate.NewSectionPage(section);
 	    }

@@ -40,14 +40,14 @@ namespace PdfReports
 	        // Jsfs is compared with the method's name text, not a code. Any other value, including
 	        // null, selects the 项目 title.
 	        if (Jsfs == "清单综合单价法")
-	            pdfGenerate.AddInSection((IElement)pdfGenerate.CreateParagraph(1, "单位（项目）工程投价汇总表"), section);
+	            pdfGenerate.AddInSection(pdfGenerate.CreateParagraph(1, "单位（项目）工程投价汇总表"), section);
 	        else
-	            pdfGenerate.AddInSection((IElement)pdfGenerate.CreateParagraph(1, "单位（项目）工程项目汇总表"), section);
+	            pdfGenerate.AddInSection(pdfGenerate.CreateParagraph(1, "单位（项目）工程项目汇总表"), section);
 	        
 	        pdfGenerate.SetFont("宋体", 9);
 	        Phrase pharst = pdfGenerate.CreatePhrase("标段/项目：");
 	        Chunk ck1 = pdfGenerate.CreateChunk(globalCache.strDwgcMC + "工程");
-	        pdfGenerate.AddInSection((IElement)pdfGenerate.AddChunk(pharst, ck1), section);
+	        pdfGenerate.AddInSection(pdfGenerate.AddChunk(pharst, ck1), section);
 
 	        PdfPTable table = CreateHeadTable(pdfGenerate);
 	        // This path is relative to the document element, with no JIAOBIAO step, so doc_temp
@@ -78,7 +78,7 @@ namespace PdfReports
 	        pdfGenerate.AddToCell2("");
 	        pdfGenerate.AddToCell2("");
 	        pdfGenerate.AddToCell2("");
-	        pdfGenerate.AddInSection((IElement)table, section);
+	        pdfGenerate.AddInSection(table, section);
 
 	        pdfGenerate.NewSectionPage(section);
 	    }

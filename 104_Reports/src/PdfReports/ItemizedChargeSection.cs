@@ -41,8 +41,8 @@ namespace PdfReports
 		{
 			Section order = pdfGenerate.CreateSection("中标（成交）公示", 1, globalCache.chap);
 
-			pdfGenerate.SetFont(Constant.FontST, 18, (int)Font.BOLD);
-			pdfGenerate.AddInSection(pdfGenerate.CreateParagraph((int)Element.ALIGN_CENTER, "中标（成交）公示"), order);
+			pdfGenerate.SetFont(Constant.FontST, 18, Font.BOLD);
+			pdfGenerate.AddInSection(pdfGenerate.CreateParagraph(Element.ALIGN_CENTER, "中标（成交）公示"), order);
             pdfGenerate.SetFont(Constant.FontST, 9);
 
             Phrase phrase = pdfGenerate.CreatePhrase("在本次公开招标中：");

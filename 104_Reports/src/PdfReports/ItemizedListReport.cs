@@ -40,12 +40,12 @@ namespace PdfReports
         {
             iTextSharp.text.Section section = pdfGenerate.CreateSection(LocalizedStrings.StringLookup.l29Qe7kagr(20724), 1, globalCache.chap);
             pdfGenerate.SetFont(LocalizedStrings.StringLookup.l29Qe7kagr(1238), 16f, 1);
-            pdfGenerate.AddInSection((iTextSharp.text.IElement)pdfGenerate.CreateParagraph(1, LocalizedStrings.StringLookup.l29Qe7kagr(20724)), section);
+            pdfGenerate.AddInSection(pdfGenerate.CreateParagraph(1, LocalizedStrings.StringLookup.l29Qe7kagr(20724)), section);
             pdfGenerate.SetFont(LocalizedStrings.StringLookup.l29Qe7kagr(1238), 12f, 1);
             iTextSharp.text.Phrase phrase = pdfGenerate.CreatePhrase(LocalizedStrings.StringLookup.l29Qe7kagr(982));
             pdfGenerate.SetFont(LocalizedStrings.StringLookup.l29Qe7kagr(9256), 12f);
             iTextSharp.text.Chunk chunk = pdfGenerate.CreateChunk(globalCache.strDwgcMC);
-            pdfGenerate.AddInSection((iTextSharp.text.IElement)pdfGenerate.AddChunk(phrase, chunk), section);
+            pdfGenerate.AddInSection(pdfGenerate.AddChunk(phrase, chunk), section);
             iTextSharp.text.pdf.PdfPTable head = CreateHeaderTable(pdfGenerate);
             pdfGenerate.SetFont(LocalizedStrings.StringLookup.l29Qe7kagr(910), 10f);
             XmlNode node = globalCache.doc_temp.SelectSingleNode(LocalizedStrings.StringLookup.l29Qe7kagr(20752));
@@ -108,7 +108,7 @@ namespace PdfReports
             pdfGenerate.AddToCell2("");
             pdfGenerate.AddToCell2("");
             pdfGenerate.AddToCell2("");
-            pdfGenerate.AddInSection((iTextSharp.text.IElement)head, section);
+            pdfGenerate.AddInSection(head, section);
             pdfGenerate.NewSectionPage(section);
         }
     }

@@ -28,12 +28,12 @@ namespace PdfReports
             // NewSectionPage runs at the end.
             Section section = o.CreateSection(Resources.StringTable.LkOQZj1Y2e(0x2ee6), 1, x.chap);
             o.SetFont(Resources.StringTable.LkOQZj1Y2e(0xb78), 16f, 1);
-            o.AddInSection((IElement) o.CreateParagraph(1, Resources.StringTable.LkOQZj1Y2e(0x2ee6)), section);
+            o.AddInSection(o.CreateParagraph(1, Resources.StringTable.LkOQZj1Y2e(0x2ee6)), section);
             o.SetFont(Resources.StringTable.LkOQZj1Y2e(0xb78), 12f, 1);
             Phrase phrase = o.CreatePhrase(Resources.StringTable.LkOQZj1Y2e(0xb80));
             o.SetFont(Resources.StringTable.LkOQZj1Y2e(0xb8e), 12f);
             Chunk chk = o.CreateChunk(x.strDwgcMC + Resources.StringTable.LkOQZj1Y2e(0xb96) + x.strDwgcBH + Resources.StringTable.LkOQZj1Y2e(0xb9c));
-            o.AddInSection((IElement) o.AddChunk(phrase, chk), section);
+            o.AddInSection(o.AddChunk(phrase, chk), section);
             o.SetFont(Resources.StringTable.LkOQZj1Y2e(0xae4), 9f);
             // Passed down to every row writer but never read or filled in this file.
             ArrayList kis = new ArrayList();
@@ -75,7 +75,7 @@ namespace PdfReports
                             o.AddToCell2_Right(PDFGenerate.ConvertJE(Math.Round(feeTotal, 0, MidpointRounding.AwayFromZero).ToString()), 1, 1);
                             // A group with no child items still prints its header, amount and
                             // total rows.
-                            o.AddInSection((IElement) table, section);
+                            o.AddInSection(table, section);
                             continue;
                         }
                         // Six attribute values choose the quantity layout. Anything that matches
@@ -88,7 +88,7 @@ namespace PdfReports
                             o.AddToCell2(Resources.StringTable.LkOQZj1Y2e(0x3632) + element2.GetAttribute(Resources.StringTable.LkOQZj1Y2e(0x289a)) + Resources.StringTable.LkOQZj1Y2e(0x363e), 1, 5);
                             o.AddToCell2_Right(PDFGenerate.ConvertJE(element2.GetAttribute(Resources.StringTable.LkOQZj1Y2e(0x2862))), 1, 2);
                             o.AddToCell2(Resources.StringTable.LkOQZj1Y2e(0x3652));
-                            o.AddInSection((IElement) table2, section);
+                            o.AddInSection(table2, section);
                             continue;
                         }
                         PdfPTable table3 = CreateDefaultTableHeader(o, x, element2.GetAttribute(Resources.StringTable.LkOQZj1Y2e(0x186c)));
@@ -96,7 +96,7 @@ namespace PdfReports
                         o.AddToCell2(Resources.StringTable.LkOQZj1Y2e(0x3632) + element2.GetAttribute(Resources.StringTable.LkOQZj1Y2e(0x289a)) + Resources.StringTable.LkOQZj1Y2e(0x363e), 1, 5);
                         o.AddToCell2_Right(PDFGenerate.ConvertJE(element2.GetAttribute(Resources.StringTable.LkOQZj1Y2e(0x2862))), 1, 2);
                         o.AddToCell2(Resources.StringTable.LkOQZj1Y2e(0x3652));
-                        o.AddInSection((IElement) table3, section);
+                        o.AddInSection(table3, section);
                     }
                 }
             }
@@ -206,7 +206,7 @@ namespace PdfReports
                 o.AddToCell2_Right(PDFGenerate.ConvertJE(element.GetAttribute(Resources.StringTable.LkOQZj1Y2e(0x286e))), 1, 1);
                 o.AddToCell2_Right(PDFGenerate.ConvertJE(element.GetAttribute(Resources.StringTable.LkOQZj1Y2e(0x2862))), 1, 1);
                 o.AddToCell2_Left(element.GetAttribute(Resources.StringTable.LkOQZj1Y2e(0x2bf8)), 1, 1);
-                AddQuantityRows(o, x, ars, (XmlNode) element);
+                AddQuantityRows(o, x, ars, element);
             }
         }
 
@@ -233,7 +233,7 @@ namespace PdfReports
                 // Sums the parsed attribute, not the formatted cell text. An empty value falls
                 // back the same way as the quantity does.
                 feeTotal += double.Parse(((element.GetAttribute(Resources.StringTable.LkOQZj1Y2e(0x36a8)) == "") ? Resources.StringTable.LkOQZj1Y2e(0xbba) : element.GetAttribute(Resources.StringTable.LkOQZj1Y2e(0x36a8))));
-                AddFeeRows(o, x, ars, (XmlNode) element);
+                AddFeeRows(o, x, ars, element);
             }
         }
 
@@ -254,7 +254,7 @@ namespace PdfReports
                 o.AddToCell2_Right(PDFGenerate.ConvertJE(Math.Round(num, 3, MidpointRounding.AwayFromZero).ToString()), 1, 1);
                 o.AddToCell2_Right(PDFGenerate.ConvertJE(element.GetAttribute(Resources.StringTable.LkOQZj1Y2e(0x286e))), 1, 1);
                 o.AddToCell2_Right(PDFGenerate.ConvertJE(element.GetAttribute(Resources.StringTable.LkOQZj1Y2e(0x2862))), 1, 2);
-                AddDefaultRows(o, x, ars, (XmlNode) element);
+                AddDefaultRows(o, x, ars, element);
             }
         }
     }

@@ -615,9 +615,9 @@ namespace PdfReports
       pdfGenerate.AddInChapter(globalCache.chap, true);
       globalCache.chap = new iTextSharp.text.Chapter(1);
       pdfGenerate.SetFont(TextResources.StringTable.FdcRghE1Rx(320), 18f, 1);
-      pdfGenerate.AddInSection((IElement) pdfGenerate.CreateParagraph(1, TextResources.StringTable.FdcRghE1Rx(944)), section);
+      pdfGenerate.AddInSection(pdfGenerate.CreateParagraph(1, TextResources.StringTable.FdcRghE1Rx(944)), section);
       pdfGenerate.SetFont(TextResources.StringTable.FdcRghE1Rx(320), 9f);
-      pdfGenerate.AddInSection((IElement) pdfGenerate.CreateParagraph(0, TextResources.StringTable.FdcRghE1Rx(524) + globalCache.strDwgcMC), section);
+      pdfGenerate.AddInSection(pdfGenerate.CreateParagraph(0, TextResources.StringTable.FdcRghE1Rx(524) + globalCache.strDwgcMC), section);
       // Eighteen equal columns. Every row built in WriteItemTable spans exactly 18 columns.
       float[] widths = new float[18]
       {
@@ -662,7 +662,7 @@ namespace PdfReports
                 ElvaLio.GlobalCache doc_Xm_One_GC = globalCache;
                 PdfReportWriter.WriteItemTable(childNode2, dataView, pdfGenerate, doc_Xm_One_GC);
                 pdfGenerate.AddToCell2_NoBoard(TextResources.StringTable.FdcRghE1Rx(15224), 1, 20);
-                pdfGenerate.AddInSection((IElement) pdfTable, section);
+                pdfGenerate.AddInSection(pdfTable, section);
                 pdfGenerate.NewSectionPage(section);
               }
             }
@@ -675,7 +675,7 @@ namespace PdfReports
             ElvaLio.GlobalCache doc_Xm_One_GC = globalCache;
             PdfReportWriter.WriteItemTable(childNode, dataView, pdfGenerate, doc_Xm_One_GC);
             pdfGenerate.AddToCell2_NoBoard(TextResources.StringTable.FdcRghE1Rx(15224), 1, 20);
-            pdfGenerate.AddInSection((IElement) pdfTable, section);
+            pdfGenerate.AddInSection(pdfTable, section);
             pdfGenerate.NewSectionPage(section);
           }
           ++num;
@@ -704,7 +704,7 @@ namespace PdfReports
             ElvaLio.GlobalCache doc_Xm_One_GC = globalCache;
             PdfReportWriter.WriteItemTable(xmlBuildingItem, dataView, pdfGenerate, doc_Xm_One_GC);
             pdfGenerate.AddToCell2_NoBoard(TextResources.StringTable.FdcRghE1Rx(15224), 1, 20);
-            pdfGenerate.AddInSection((IElement) pdfTable, section);
+            pdfGenerate.AddInSection(pdfTable, section);
             pdfGenerate.NewSectionPage(section);
           }
           // This group flushes after every child, not every 50.
@@ -728,7 +728,7 @@ namespace PdfReports
                 ElvaLio.GlobalCache doc_Xm_One_GC = globalCache;
                 PdfReportWriter.WriteItemTable(childNode2, dataView, pdfGenerate, doc_Xm_One_GC);
                 pdfGenerate.AddToCell2_NoBoard(TextResources.StringTable.FdcRghE1Rx(15224), 1, 20);
-                pdfGenerate.AddInSection((IElement) pdfTable, section);
+                pdfGenerate.AddInSection(pdfTable, section);
                 pdfGenerate.NewSectionPage(section);
               }
             }
@@ -743,7 +743,7 @@ namespace PdfReports
             ElvaLio.GlobalCache doc_Xm_One_GC = globalCache;
             PdfReportWriter.WriteItemTable(xmlBuildingItem, dataView, pdfGenerate, doc_Xm_One_GC);
             pdfGenerate.AddToCell2_NoBoard(TextResources.StringTable.FdcRghE1Rx(15224), 1, 20);
-            pdfGenerate.AddInSection((IElement) pdfTable, section);
+            pdfGenerate.AddInSection(pdfTable, section);
             pdfGenerate.NewSectionPage(section);
           }
           foreach (object element in section)
@@ -765,12 +765,12 @@ namespace PdfReports
       Section section = pdfGenerate.CreateSection(TextResources.StringTable.FdcRghE1Rx(115680), 1, globalCache.chap);
 
       pdfGenerate.SetFont(TextResources.StringTable.FdcRghE1Rx(320), 18f, 1);
-      pdfGenerate.AddInSection((IElement) pdfGenerate.CreateParagraph(1, TextResources.StringTable.FdcRghE1Rx(944)), section);
+      pdfGenerate.AddInSection(pdfGenerate.CreateParagraph(1, TextResources.StringTable.FdcRghE1Rx(944)), section);
 
       pdfGenerate.SetFont(TextResources.StringTable.FdcRghE1Rx(320), 9f);
       Phrase phrase = pdfGenerate.CreatePhrase(TextResources.StringTable.FdcRghE1Rx(524));
       Chunk chunk = pdfGenerate.CreateChunk(globalCache.strXMMC + TextResources.StringTable.FdcRghE1Rx(2036) + globalCache.strDwgcMC + TextResources.StringTable.FdcRghE1Rx(2386) + globalCache.strXMMC);
-      pdfGenerate.AddInSection((IElement) pdfGenerate.AddChunk(phrase, chunk), section);
+      pdfGenerate.AddInSection(pdfGenerate.AddChunk(phrase, chunk), section);
 
       float[] widths = new float[18]
       {
@@ -872,7 +872,7 @@ namespace PdfReports
         }
       }
       // The single table is added only after all groups have been written.
-      pdfGenerate.AddInSection((IElement) pdfTable, section);
+      pdfGenerate.AddInSection(pdfTable, section);
       pdfGenerate.NewSectionPage(section);
     }
 

@@ -194,7 +194,7 @@ namespace PdfReports
                 // 3 places away from zero. For example, 12.5 × 0.8 gives 10.000. An empty
                 // attribute counts as 0, and a non-numeric one makes Convert.ToDecimal throw.
                 decimal num2 = Convert.ToDecimal((element3.GetAttribute("gclliang") == "")? "0" : element3.GetAttribute("gclliang")) * Convert.ToDecimal((gcZHB.GetAttribute("zbjysl") == "")? "0" : gcZHB.GetAttribute("zbjysl"));
-                decimal num3 = Math.Round((decimal) num2, 3, MidpointRounding.AwayFromZero);
+                decimal num3 = Math.Round(num2, 3, MidpointRounding.AwayFromZero);
                 if (dict_info.ContainsKey(key))
                 {
                     DataRow row = dict_info[key];
@@ -209,7 +209,7 @@ namespace PdfReports
                     if (row["fklx"].ToString().ToLower() == "bd")
                     {
                         pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(row["je"].ToString()), 1, 1);
-                        pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE((Math.Round((decimal) (num4 * num3), 2, MidpointRounding.AwayFromZero)).ToString()), 1, 1);
+                        pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE((Math.Round(num4 * num3, 2, MidpointRounding.AwayFromZero)).ToString()), 1, 1);
                         pdfGenerate.AddToCell2_Right("", 1, 2);
                         pdfGenerate.AddToCell2_Right("", 1, 1);
                     }
@@ -218,7 +218,7 @@ namespace PdfReports
                         pdfGenerate.AddToCell2_Right("", 1, 1);
                         pdfGenerate.AddToCell2_Right("", 1, 1);
                         pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(row["je"].ToString()), 1, 2);
-                        pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE((Math.Round((decimal) (num4 * num3), 2, MidpointRounding.AwayFromZero)).ToString()), 1, 1);
+                        pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE((Math.Round(num4 * num3, 2, MidpointRounding.AwayFromZero)).ToString()), 1, 1);
                     }
                 }
             }
@@ -230,7 +230,7 @@ namespace PdfReports
             pdfGenerate.AddToCell2("1");
             // The measures fee shown is sbjysc minus je_KHB1, rounded to 2 places. For example,
             // 5000 − 1200 gives 3800.00. The last cell prints je_KHB1 on its own.
-            pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE((Math.Round((decimal) (num5 - num6), 2, MidpointRounding.AwayFromZero)).ToString()), 1, 1);
+            pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE((Math.Round(num5 - num6, 2, MidpointRounding.AwayFromZero)).ToString()), 1, 1);
             pdfGenerate.AddToCell2("1", 1, 2);
             pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE((Math.Round(num6, 2, MidpointRounding.AwayFromZero)).ToString()), 1, 1);
         }

@@ -18,7 +18,7 @@ internal class PdfSectionBuilder
     private static iTextSharp.text.Table writeHead(PDFGenerate pdf)
     {
         pdf.SetFont("黑体", 10f, 1);
-        float[] widths = { (float)1, (float)4, (float)2, (float)2, (float)2, (float)2 };
+        float[] widths = { 1, 4, 2, 2, 2, 2 };
         iTextSharp.text.Table table = pdf.CreateTable(6, widths);
         pdf.AddToCell("序号", 0, 0, 1, 1, 1);
         pdf.AddToCell("打印内容", 0, 1, 1, 1, 1);

@@ -29,7 +29,7 @@ namespace PdfReports
             // The total and the row counter are static, so they keep values from the last report;
             // both must be reset here before any row is written, or totals and numbering would
             // carry over.
-            PsqdSingleNodeReport.AmountTotal = (decimal)0;
+            PsqdSingleNodeReport.AmountTotal = 0;
             PsqdSingleNodeReport.NextRowNumber = 1;
 
             XmlNode DYNode = globalCache.ReadNode_Temp("DuiYing");

@@ -11,7 +11,7 @@ namespace PdfReports
         [MethodImpl(MethodImplOptions.NoInlining)]
         static iTextSharp.text.pdf.PdfPTable CreateItemTable(Alvorio.ZTB.Core.PDFGenerate o)
         {
-            o.SetFont(ResourceLookup.StringTable.GetString(1900), (float)10, 1);
+            o.SetFont(ResourceLookup.StringTable.GetString(1900), 10, 1);
             // Relative column widths: the second column gets four of nine parts, the third and
             // fourth two each, and the first one.
             float[] widths = new float[] { 1, 4, 2, 2 };
@@ -26,7 +26,7 @@ namespace PdfReports
         [MethodImpl(MethodImplOptions.NoInlining)]
         static void AddItemRow(Alvorio.ZTB.Core.PDFGenerate o, string id, int c, string mh, double gc, string gzl)
         {
-            o.SetFont(ResourceLookup.StringTable.GetString(1900), (float)11);
+            o.SetFont(ResourceLookup.StringTable.GetString(1900), 11);
             o.AddToCell2(id, c, 0, 1, 1, 1, 1);
             o.AddToCell2(mh, c, 1, 1, 1, 0, 1);
             // The quantity is printed with the current culture's default double format.
@@ -51,7 +51,7 @@ namespace PdfReports
             iTextSharp.text.Chunk chunk_title = o.CreateChunk(cache.strDwgcMC + ResourceLookup.StringTable.GetString(2426) + cache.strDwgcBH + ResourceLookup.StringTable.GetString(2432));
             o.AddInChapter(o.AddChunk(phrase_title, chunk_title), chapter);
             iTextSharp.text.pdf.PdfPTable table = CreateItemTable(o);
-            o.SetFont(ResourceLookup.StringTable.GetString(1900), (float)11);
+            o.SetFont(ResourceLookup.StringTable.GetString(1900), 11);
             System.Xml.XmlNodeList nodeList = cache.ReadNodes(ResourceLookup.StringTable.GetString(57176));
             foreach (System.Xml.XmlElement node in nodeList)
             {

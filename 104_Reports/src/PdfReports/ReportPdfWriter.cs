@@ -46,7 +46,7 @@ namespace PdfReports
             decimal dChaoBaoBiJ = 0;
             for (int i = 0; i < xmlNodeList.Count; i++)
             {
-                XmlNode row = (XmlNode)xmlNodeList[i];
+                XmlNode row = xmlNodeList[i];
                 XmlElement tableItem = (XmlElement)row;
                 pdfGenerate.AddToCell2(tableItem.GetAttribute("Xuh"));
                 pdfGenerate.AddToCell2_Left(tableItem.GetAttribute("Name"), 1, 1);

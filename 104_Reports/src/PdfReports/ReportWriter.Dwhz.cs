@@ -63,11 +63,11 @@ namespace PdfReports
 		{
 			Chapter chapter = pdfGenerate.CreateChapter(Strings.Get(210554));
 			pdfGenerate.SetFont(Strings.Get(1714), 18f, 1);
-			pdfGenerate.AddInChapter((IElement)pdfGenerate.CreateParagraph(1, Strings.Get(210554)), chapter);
+			pdfGenerate.AddInChapter(pdfGenerate.CreateParagraph(1, Strings.Get(210554)), chapter);
 			pdfGenerate.SetFont(Strings.Get(1714), 9f);
 			Phrase projectLabel = pdfGenerate.CreatePhrase(Strings.Get(1786));
 			Chunk projectName = pdfGenerate.CreateChunk(globalCache.strXMMC);
-			pdfGenerate.AddInChapter((IElement)pdfGenerate.AddChunk(projectLabel, projectName), chapter);
+			pdfGenerate.AddInChapter(pdfGenerate.AddChunk(projectLabel, projectName), chapter);
 			return chapter;
 		}
 
@@ -137,7 +137,7 @@ namespace PdfReports
 			AddTotalCell(pdfGenerate, secondPartTotal);
 			// The table goes into the chapter only after all its rows are written, and the chapter
 			// goes into the document last.
-			pdfGenerate.AddInChapter((IElement)table, chapter);
+			pdfGenerate.AddInChapter(table, chapter);
 			pdfGenerate.AddInChapter(chapter, true);
 		}
 
@@ -186,7 +186,7 @@ namespace PdfReports
 			AddTotalCell(pdfGenerate, partBTotal);
 			AddTotalCell(pdfGenerate, partCTotal);
 			AddTotalCell(pdfGenerate, partDTotal);
-			pdfGenerate.AddInChapter((IElement)table, chapter);
+			pdfGenerate.AddInChapter(table, chapter);
 			pdfGenerate.AddInChapter(chapter, true);
 		}
 	}

@@ -18,10 +18,10 @@ namespace PdfReports
         static PdfPTable InitSubTable2(PDFGenerate globalPDFGenerate)
         {
             // The font is set before the header cells are added, so the header row is bold 9pt.
-            globalPDFGenerate.SetFont(strHiraginoYBFont, 9f, (int)Font.BOLD);
+            globalPDFGenerate.SetFont(strHiraginoYBFont, 9f, Font.BOLD);
             // The widths are relative. Of 1+4+2+2 = 9 parts, the service column gets 4/9, about
             // 44% of the width.
-            float[] widths = new float[] { (float)1, (float)4, (float)2, (float)2 };
+            float[] widths = new float[] { 1, 4, 2, 2 };
             PdfPTable pdfTable = globalPDFGenerate.CreatePDFTable(4, widths);
 
             //重复页眉
@@ -44,7 +44,7 @@ namespace PdfReports
             Section chapter1 = pdfGenerate.CreateSection("联系信息", 1, globalCache.chap);
 
             //编写大标题
-            pdfGenerate.SetFont(strHiraginoYBFont, 18f, (int)Font.BOLD);
+            pdfGenerate.SetFont(strHiraginoYBFont, 18f, Font.BOLD);
             pdfGenerate.AddInSection(pdfGenerate.CreateParagraph(1, "联系信息"), chapter1);
 
             pdfGenerate.SetFont(strHiraginoYBFont, 9f);
@@ -112,7 +112,7 @@ namespace PdfReports
         {
             globalPDFGenerate.SetFont(strHiraginoYBFont, 9f);
             // Of 1+4+2+2+2 = 11 parts, the service column gets 4/11, about 36%.
-            float[] widths = new float[] { (float)1, (float)4, (float)2, (float)2, (float)2 };
+            float[] widths = new float[] { 1, 4, 2, 2, 2 };
             PdfPTable pdfTable = globalPDFGenerate.CreatePDFTable(5, widths);
             //重复页眉
             pdfTable.HeaderRows = 1;
@@ -135,7 +135,7 @@ namespace PdfReports
             Section chapter1 = pdfGenerate.CreateSection("联系信息", 1, globalCache.chap);
 
             //编写大标题
-            pdfGenerate.SetFont(strHiraginoYBFont, 18f, (int)Font.BOLD);
+            pdfGenerate.SetFont(strHiraginoYBFont, 18f, Font.BOLD);
             pdfGenerate.AddInSection(pdfGenerate.CreateParagraph(1, "联系信息"), chapter1);
 
             pdfGenerate.SetFont(strHiraginoYBFont, 9f);

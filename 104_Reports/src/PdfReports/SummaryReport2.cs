@@ -50,13 +50,13 @@ namespace PdfReports
     {
       Chapter chapter = pdfGenerate.CreateChapter(StringResources.StringTable.Get(245108));
       pdfGenerate.SetFont(StringResources.StringTable.Get(0), 18f, 1);
-      pdfGenerate.AddInChapter((IElement) pdfGenerate.CreateParagraph(1, StringResources.StringTable.Get(245108)), chapter);
+      pdfGenerate.AddInChapter(pdfGenerate.CreateParagraph(1, StringResources.StringTable.Get(245108)), chapter);
       pdfGenerate.SetFont(StringResources.StringTable.Get(0), 9f);
       Phrase phrase = pdfGenerate.CreatePhrase(StringResources.StringTable.Get(134));
       string str1 = globalCache.strXMMC;
       string str2 = StringResources.StringTable.Get(137546);
       Chunk chunk = pdfGenerate.CreateChunk(str1 + str2);
-      pdfGenerate.AddInChapter((IElement) pdfGenerate.AddChunk(phrase, chunk), chapter);
+      pdfGenerate.AddInChapter(pdfGenerate.AddChunk(phrase, chunk), chapter);
       PdfPTable pdfPtable = SummaryReport2.CreateTable(pdfGenerate);
       int num1 = 1;
       int num2 = 1;
@@ -102,7 +102,7 @@ namespace PdfReports
           // This cast throws if a unit has a non-element child, such as a comment or text node.
           // The earlier loop uses XmlNode and does not hit this.
           XmlElement xmlElement2 = (XmlElement) childNode2;
-          pdfGenerate.AddToCell2(num1.ToString() + StringResources.StringTable.Get(2062) + (object) num2);
+          pdfGenerate.AddToCell2(num1.ToString() + StringResources.StringTable.Get(2062) + num2);
           pdfGenerate.AddToCell2_Left(xmlElement2.GetAttribute(StringResources.StringTable.Get(46458)), 1, 1);
           XmlNode xmlNode1 = xmlElement2.SelectSingleNode(StringResources.StringTable.Get(238290));
           // If the selected node or its amount attribute is missing, this throws a
@@ -150,7 +150,7 @@ namespace PdfReports
       pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(Math.Round(num6, 2, MidpointRounding.AwayFromZero).ToString()), 1, 1);
       pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(Math.Round(num7, 2, MidpointRounding.AwayFromZero).ToString()), 1, 1);
       // The table is added only after all rows are written, and the chapter is committed last.
-      pdfGenerate.AddInSection((IElement) pdfPtable, (Section) chapter);
+      pdfGenerate.AddInSection(pdfPtable, chapter);
       pdfGenerate.AddInChapter(chapter, true);
     }
   }

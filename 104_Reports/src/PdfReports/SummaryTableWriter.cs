@@ -79,7 +79,7 @@ namespace PdfReports
             
             for (int i = 0; i < ListA.Count; i++)
             {
-                XmlNode nodeTMP = (XmlNode)ListA[i];
+                XmlNode nodeTMP = ListA[i];
                 XmlElement elmtTMP = (XmlElement)nodeTMP;
                 // An empty amount attribute is replaced by a fallback string before conversion; a
                 // non-numeric value would still throw and stop the section.

@@ -214,16 +214,16 @@ namespace PdfReports
 			pdfGenerate.SetFont("小2", 18f, 1);
 			if (Jsfs == "清单计价")
 			{
-				pdfGenerate.AddInSection((IElement)pdfGenerate.CreateParagraph(1, "工程计价表(清单计价)"), val);
+				pdfGenerate.AddInSection(pdfGenerate.CreateParagraph(1, "工程计价表(清单计价)"), val);
 			}
 			else
 			{
-				pdfGenerate.AddInSection((IElement)pdfGenerate.CreateParagraph(1, "工程计价表(定额计价)"), val);
+				pdfGenerate.AddInSection(pdfGenerate.CreateParagraph(1, "工程计价表(定额计价)"), val);
 			}
 			pdfGenerate.SetFont("小2", 9f);
 			Phrase val2 = pdfGenerate.CreatePhrase("工程名称：");
 			Chunk val3 = pdfGenerate.CreateChunk(globalCache.strDwgcMC + "                                                      第1页");
-			pdfGenerate.AddInSection((IElement)pdfGenerate.AddChunk(val2, val3), val);
+			pdfGenerate.AddInSection(pdfGenerate.AddChunk(val2, val3), val);
 			float[] array = new float[11]
 			{
 				2f, 2f, 2f, 2f, 2f, 2f, 2f, 2f, 2f, 2f,
@@ -238,7 +238,7 @@ namespace PdfReports
 				ArrayList arrayList = new ArrayList();
 				WriteUnits(pdfGenerate, globalCache, arrayList, xmlNode, dataView);
 			}
-			pdfGenerate.AddInSection((IElement)val4, val);
+			pdfGenerate.AddInSection(val4, val);
 			pdfGenerate.NewSectionPage(val);
 		}
 

@@ -77,7 +77,7 @@ namespace PdfReports
             
             for (int i = 0; i < ListA.Count; i++)
             {
-                XmlNode nodeTMP = (XmlNode)ListA[i];
+                XmlNode nodeTMP = ListA[i];
                 XmlElement elmtTMP = (XmlElement)nodeTMP;
                 // An empty amount is replaced by a fallback string before conversion; any other
                 // non-numeric text throws and aborts the section.

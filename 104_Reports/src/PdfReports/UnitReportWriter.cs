@@ -35,7 +35,7 @@ namespace PdfReports
         static public void WriteFbrCl(PDFGenerate pdfGenerate, GlobalCache globalCache, XmlDocument xmlDanWeiGCDoc)
         {
             Section chap = pdfGenerate.CreateSection("废标文件", 1, globalCache.chap);
-            pdfGenerate.SetFont("黑体", 18, (int)iTextSharp.text.Font.BOLD);
+            pdfGenerate.SetFont("黑体", 18, Font.BOLD);
             pdfGenerate.AddInSection(pdfGenerate.CreateParagraph(1, "废标文件"), chap);
             pdfGenerate.SetFont("黑体", 9);
             Phrase phrase1 = pdfGenerate.CreatePhrase("标段：");

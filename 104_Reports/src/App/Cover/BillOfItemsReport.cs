@@ -23,7 +23,7 @@ namespace App.Cover
             
             // Twelve widths for twelve columns. Every row written below must add exactly twelve
             // cells, or later cells shift into the wrong columns.
-            float[] widths = new float[]{(float)2, 4f, 3f, (float)5, 2f, 2f, 2f, 2f, 2f, 2f, (float)3, 2f};
+            float[] widths = new float[]{ 2, 4f, 3f, 5, 2f, 2f, 2f, 2f, 2f, 2f, 3, 2f};
 			PdfPTable table = pdfGenerate.CreatePDFTable(12, widths);
 			TableEvent1 tableEvent = new TableEvent1(table, pdfGenerate);
 			table.TableEvent = tableEvent;
@@ -69,10 +69,10 @@ namespace App.Cover
 			PdfPTable table = CreateTable(pdfGenerate, globalCache);
 			// These sums are static and keep their values between calls, so each report resets
 			// them before any item is read.
-			firstSum = (double)0;
-			secondSum = (double)0;
-			thirdSum = (double)0;
-			fourthSum = (double)0;
+			firstSum = 0;
+			secondSum = 0;
+			thirdSum = 0;
+			fourthSum = 0;
 			XmlNode rootNode = globalCache.ReadNode_Temp(ResourceStrings.StringTable.GetString(2188));
 			pdfGenerate.SetFont(ResourceStrings.StringTable.GetString(1694), 9f);
 			XmlElement rootElement = (XmlElement)rootNode;

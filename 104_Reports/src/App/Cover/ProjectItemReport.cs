@@ -22,7 +22,7 @@ namespace App.Cover
             float[] ysz = new float[] { 2, 4, 5, 4, 2, 2, 3, 3, 3, 2 };
             PdfPTable table = pdfGenerate.CreatePDFTable(10, ysz);
             TableEvent1 tableEvent = new TableEvent1(table, pdfGenerate);
-            table.TableEvent = (IPdfPTableEvent)tableEvent;
+            table.TableEvent = tableEvent;
             table.HeaderRows = 1;
             // The first row repeats on each page, and no footer is drawn after the last row.
             table.SkipLastFooter = true;

@@ -34,11 +34,11 @@ namespace App.Reporting
    {
        Section section = pdfGenerate.CreateSection(ResourceStrings.StringTable.GetString(72094), 1, globalCache.chap);
        pdfGenerate.SetFont(ResourceStrings.StringTable.GetString(1694), 18, 1);
-       pdfGenerate.AddInSection((IElement)pdfGenerate.CreateParagraph(1, ResourceStrings.StringTable.GetString(72094)), section);
+       pdfGenerate.AddInSection(pdfGenerate.CreateParagraph(1, ResourceStrings.StringTable.GetString(72094)), section);
        pdfGenerate.SetFont(ResourceStrings.StringTable.GetString(1694), 9);
        Phrase phrase = pdfGenerate.CreatePhrase(ResourceStrings.StringTable.GetString(72428));
        Chunk chunk = pdfGenerate.CreateChunk(globalCache.strDXGCMC + ResourceStrings.StringTable.GetString(2044) + globalCache.strDwgcMC);
-       pdfGenerate.AddInSection((IElement)pdfGenerate.AddChunk(phrase, chunk), section);
+       pdfGenerate.AddInSection(pdfGenerate.AddChunk(phrase, chunk), section);
        PdfPTable table = CreateHeaderTable(pdfGenerate);
        XmlNodeList templateNodes = globalCache.doc_temp.SelectNodes(ResourceStrings.StringTable.GetString(72112));
        XmlNodeList itemNodes = globalCache.ReadNodes(ResourceStrings.StringTable.GetString(72172));
@@ -72,7 +72,7 @@ namespace App.Reporting
                }
            }
        }
-       pdfGenerate.AddInSection((IElement)table, section);
+       pdfGenerate.AddInSection(table, section);
        pdfGenerate.NewSectionPage(section);
    }
     }

@@ -34,11 +34,11 @@ namespace App.Reporting
 			Section section = pdf.CreateSection(StringTable.GetString(13908), 1, cache.chap);
 			pdf.SetFont(StringTable.GetString(0), 18f, 1);
 			Paragraph title = pdf.CreateParagraph(1, StringTable.GetString(13908));
-			pdf.AddInSection((IElement)title, section);
+			pdf.AddInSection(title, section);
 			pdf.SetFont(StringTable.GetString(0), 9f);
 			Phrase content = pdf.CreatePhrase(StringTable.GetString(1086));
 			Chunk chunk = pdf.CreateChunk(cache.strDwgcMC + StringTable.GetString(4198) + cache.strDwgcBH + StringTable.GetString(4204));
-			pdf.AddInSection((IElement)pdf.AddChunk(content, chunk), section);
+			pdf.AddInSection(pdf.AddChunk(content, chunk), section);
 			PdfPTable table = CreateHeaderTable(pdf);
 			pdf.SetFont(StringTable.GetString(0), 9f);
 			string category;
@@ -118,7 +118,7 @@ namespace App.Reporting
 			// complete; it is added even when the query returns no rows.
 			pdf.AddToCell2(StringTable.GetString(5426), 1, 4);
 			pdf.AddToCell2("");
-			pdf.AddInSection((IElement)table, section);
+			pdf.AddInSection(table, section);
 			pdf.NewSectionPage(section);
 		}
 	}

@@ -47,7 +47,7 @@ o1 = o.CreatePDFTable(8, ws);
 			decimal @jCZb;
 			section = pdfGenerate.CreateSection(StringResources.StringResources.eHuhZ2K3oY(2982), 1, globalCache.chap);
 			pdfGenerate.SetFont(StringResources.StringResources.eHuhZ2K3oY(1366), 18f, 1);
-			pdfGenerate.AddInSection((iTextSharp.text.IElement) (pdfGenerate.CreateParagraph(1, StringResources.StringResources.eHuhZ2K3oY(2982))), section);
+			pdfGenerate.AddInSection(pdfGenerate.CreateParagraph(1, StringResources.StringResources.eHuhZ2K3oY(2982)), section);
 			pdfGenerate.SetFont(StringResources.StringResources.eHuhZ2K3oY(1366), 9f);
 			pdfGenerate.AddInSection(pdfGenerate.CreateParagraph(0, StringResources.StringResources.eHuhZ2K3oY(4042)), section);
 			pdfGenerate.AddInSection(pdfGenerate.CreateParagraph(0, StringResources.StringResources.eHuhZ2K3oY(1454) + globalCache.strDwgcMC), section);

@@ -37,11 +37,11 @@ namespace App.Reports
     {
       Section section = pdfGenerate.CreateSection(Resources.StringTable.GetString(128404), 1, globalCache.chap);
       pdfGenerate.SetFont(Resources.StringTable.GetString(320), 18f, 1);
-      pdfGenerate.AddInSection((IElement) pdfGenerate.CreateParagraph(1, Resources.StringTable.GetString(128404)), section);
+      pdfGenerate.AddInSection(pdfGenerate.CreateParagraph(1, Resources.StringTable.GetString(128404)), section);
       pdfGenerate.SetFont(Resources.StringTable.GetString(320), 9f);
       Phrase phrase = pdfGenerate.CreatePhrase(Resources.StringTable.GetString(516));
       Chunk chunk = pdfGenerate.CreateChunk(globalCache.strDwgcMC + Resources.StringTable.GetString(84) + globalCache.strDwgcBH + Resources.StringTable.GetString(90));
-      pdfGenerate.AddInSection((IElement) pdfGenerate.AddChunk(phrase, chunk), section);
+      pdfGenerate.AddInSection(pdfGenerate.AddChunk(phrase, chunk), section);
       PdfPTable element = CreateTable(pdfGenerate);
       // Resets the font after CreateTable, so data rows are not drawn in the header style.
       pdfGenerate.SetFont(Resources.StringTable.GetString(320), 9f);
@@ -59,7 +59,7 @@ namespace App.Reports
         pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(xmlElement.GetAttribute(Resources.StringTable.GetString(4500))), 1, 1);
       }
       // The table is added only after all rows are filled.
-      pdfGenerate.AddInSection((IElement) element, section);
+      pdfGenerate.AddInSection(element, section);
       pdfGenerate.NewSectionPage(section);
     }
   }

@@ -74,7 +74,7 @@ namespace App.Reports
             pdfGenerate.AddInSection(pdfGenerate.CreateParagraph(1, "清单编制符合性审查一览表"), Section);
             pdfGenerate.SetFont("SimSun", 9);
             // The subtitle shows the unit project name with its code in full-width brackets.
-            pdfGenerate.AddInSection(pdfGenerate.AddChunk(pdfGenerate.CreatePhrase("单项工程名称："), pdfGenerate.CreateChunk(globalCache.strDwgcMC + "（" + globalCache.strDwgcBH + "）") as Chunk) as IElement, Section);
+            pdfGenerate.AddInSection(pdfGenerate.AddChunk(pdfGenerate.CreatePhrase("单项工程名称："), pdfGenerate.CreateChunk(globalCache.strDwgcMC + "（" + globalCache.strDwgcBH + "）")), Section);
             var ptable = CreateTable(pdfGenerate, globalCache);
             var root = globalCache.ReadNode_Temp(TempNodeName.NODE_MC);
             decimal UnQty;

@@ -25,7 +25,7 @@ namespace App.Reports
             // The eight weights set relative column widths. The last two columns are filled by one
             // nested two-column cell, so the header has six single cells plus one cell spanning
             // two.
-            float[] widthList1 = { (float)1, (float)3, (float)5, (float)4, (float)2, (float)3, (float)2, (float)2 };
+            float[] widthList1 = { 1, 3, 5, 4, 2, 3, 2, 2 };
             PdfPTable PdfTable = pdfGenerate.CreatePDFTable(8, widthList1);
             PdfTable.HeaderRows = 1;
             pdfGenerate.AddToCell2("序号");
@@ -34,7 +34,7 @@ namespace App.Reports
             pdfGenerate.AddToCell2("单位");
             pdfGenerate.AddToCell2("数量");
             pdfGenerate.AddToCell2("单价（元）");
-            float[] widthList2 = { (float)2, (float)2 };
+            float[] widthList2 = { 2, 2 };
             // This is a nested header: 折合价（元） spans both columns on top, with 辅材 and 主材 beneath
             // it. The outer table's header therefore stays one row tall.
             PdfPTable subtable = pdfGenerate.CreatePDFTable(widthList2);
@@ -84,7 +84,7 @@ namespace App.Reports
                 pdfGenerate.AddToCell2_Left(xmlElement.GetAttribute("SBGGXH"), 1, 1);
                 pdfGenerate.AddToCell2_Left(xmlElement.GetAttribute("SBDW"), 1, 1);
                 pdfGenerate.AddToCell2(xmlElement.GetAttribute("SL"));
-                pdfGenerate.AddToCell2_Right(PDFGenerate.TrimDouble((object)xmlElement.GetAttribute("DJ")), 1, 1);
+                pdfGenerate.AddToCell2_Right(PDFGenerate.TrimDouble(xmlElement.GetAttribute("DJ")), 1, 1);
                 // An empty attribute is read as zero so Convert.ToDecimal does not throw. A
                 // non-numeric value still throws.
                 sl = Convert.ToDecimal(xmlElement.GetAttribute("SL") == "" ? "0" : xmlElement.GetAttribute("SL"));

@@ -21,7 +21,7 @@ namespace App.Reports
             pdfGenerate.SetFont(CommonEnum.FontTypeEnum.宋体.ToString(), 9, 1);
             // There are eight weights for eight header cells. Every data row below must add
             // exactly eight cells or later rows shift columns.
-            float[] widthList1 = { (float)1, (float)3, (float)5, (float)4, (float)2, (float)3, (float)3,(float)3 };
+            float[] widthList1 = { 1, 3, 5, 4, 2, 3, 3, 3 };
             PdfPTable PdfTable = pdfGenerate.CreatePDFTable(8, widthList1);
             // The single header row repeats at the top of each page the table spans.
             PdfTable.HeaderRows = 1;

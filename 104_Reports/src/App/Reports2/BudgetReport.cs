@@ -34,12 +34,12 @@ namespace App.Reports2
             Section section = pdfGenerate.CreateSection("包裝規格明細表", 1, globalCache.chap);
 
             pdfGenerate.SetFont(1, 18f, Font.BOLD);
-            pdfGenerate.AddInSection((IElement)pdfGenerate.CreateParagraph(1, "包裝規格明細表"), section);
+            pdfGenerate.AddInSection(pdfGenerate.CreateParagraph(1, "包裝規格明細表"), section);
 
             pdfGenerate.SetFont(1, 9f);
             Phrase pZtmc = pdfGenerate.CreatePhrase("項目名稱：");
             Chunk cZTMC = pdfGenerate.CreateChunk(globalCache.strDwgcMC + "（項目編號：" + globalCache.strDwgcBH + "）");
-            pdfGenerate.AddInSection((IElement)pdfGenerate.AddChunk(pZtmc, cZTMC), section);
+            pdfGenerate.AddInSection(pdfGenerate.AddChunk(pZtmc, cZTMC), section);
 
             PdfPTable table = tabJE(pdfGenerate);
             pdfGenerate.SetFont(1, 9f);
@@ -68,7 +68,7 @@ namespace App.Reports2
             // becomes 10.13); the row amounts are summed unrounded.
             pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(Math.Round(iTotal, 2, MidpointRounding.AwayFromZero).ToString()), 1, 1);
 
-            pdfGenerate.AddInSection((IElement)table, section);
+            pdfGenerate.AddInSection(table, section);
 
             pdfGenerate.NewSectionPage(section);
         }

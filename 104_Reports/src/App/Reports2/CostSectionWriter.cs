@@ -36,11 +36,11 @@ public class CostSectionWriter
     {
         iTextSharp.text.Section section = pdfGenerate.CreateSection(StringTable.kuuppCnvBT(776), 1, globalCache.chap);
         pdfGenerate.SetFont(StringTable.kuuppCnvBT(320), 18f, 1);
-        pdfGenerate.AddInSection((iTextSharp.text.IElement)pdfGenerate.CreateParagraph(1, StringTable.kuuppCnvBT(842)), section);
+        pdfGenerate.AddInSection(pdfGenerate.CreateParagraph(1, StringTable.kuuppCnvBT(842)), section);
         pdfGenerate.SetFont(StringTable.kuuppCnvBT(320), 9f);
         iTextSharp.text.Phrase phrase = pdfGenerate.CreatePhrase(StringTable.kuuppCnvBT(516));
         iTextSharp.text.Chunk chunk = pdfGenerate.CreateChunk(globalCache.strDwgcMC + StringTable.kuuppCnvBT(84) + globalCache.strDwgcBH + StringTable.kuuppCnvBT(90));
-        pdfGenerate.AddInSection((iTextSharp.text.IElement)pdfGenerate.AddChunk(phrase, chunk), section);
+        pdfGenerate.AddInSection(pdfGenerate.AddChunk(phrase, chunk), section);
         iTextSharp.text.pdf.PdfPTable table = CreateHeaderTable(pdfGenerate);
         // Resets the body font to non-bold after the header switched to bold.
         pdfGenerate.SetFont(StringTable.kuuppCnvBT(320), 9f);
@@ -88,7 +88,7 @@ public class CostSectionWriter
         }
         // The table is added only after all cells are filled, then the section ends with a new
         // page.
-        pdfGenerate.AddInSection((iTextSharp.text.IElement)table, section);
+        pdfGenerate.AddInSection(table, section);
         pdfGenerate.NewSectionPage(section);
     }
 }

@@ -113,11 +113,11 @@ namespace App.Reports2
 						decimal dec_hj = default(decimal);
 						// An empty attribute becomes "0" before conversion, so missing amounts
 						// count as zero.
-						decimal dec_zcrgf = PDFCommon.ToDecimal((object)((element_child.GetAttribute("ZC_RGF") == "") ? "0" : element_child.GetAttribute("ZC_RGF")), 0m);
-						decimal dec_zccljxf = PDFCommon.ToDecimal((object)((element_child.GetAttribute("ZC_CLJXF") == "") ? "0" : element_child.GetAttribute("ZC_CLJXF")), 0m);
-						decimal dec_zcgl = PDFCommon.ToDecimal((object)((element_child.GetAttribute("GLF_ZC") == "") ? "0" : element_child.GetAttribute("GLF_ZC")), 0m);
-						decimal dec_glglf = PDFCommon.ToDecimal((object)((element_child.GetAttribute("GLF_GLGLF") == "") ? "0" : element_child.GetAttribute("GLF_GLGLF")), 0m);
-						decimal dec_clfh = PDFCommon.ToDecimal((object)((element_child.GetAttribute("GLF_CLFH") == "") ? "0" : element_child.GetAttribute("GLF_CLFH")), 0m);
+						decimal dec_zcrgf = PDFCommon.ToDecimal((element_child.GetAttribute("ZC_RGF") == "") ? "0" : element_child.GetAttribute("ZC_RGF"), 0m);
+						decimal dec_zccljxf = PDFCommon.ToDecimal((element_child.GetAttribute("ZC_CLJXF") == "") ? "0" : element_child.GetAttribute("ZC_CLJXF"), 0m);
+						decimal dec_zcgl = PDFCommon.ToDecimal((element_child.GetAttribute("GLF_ZC") == "") ? "0" : element_child.GetAttribute("GLF_ZC"), 0m);
+						decimal dec_glglf = PDFCommon.ToDecimal((element_child.GetAttribute("GLF_GLGLF") == "") ? "0" : element_child.GetAttribute("GLF_GLGLF"), 0m);
+						decimal dec_clfh = PDFCommon.ToDecimal((element_child.GetAttribute("GLF_CLFH") == "") ? "0" : element_child.GetAttribute("GLF_CLFH"), 0m);
 						if (zylb == "01")
 						{
 							dec_hj = dec_zcgl + dec_clfh;
@@ -158,8 +158,8 @@ namespace App.Reports2
 								// The share is the sub-item's YSGS divided by the parent's YSGS,
 								// rounded to 6 places. For example, 3 / 12 gives 0.25, shown as
 								// 0.250. A ZC_RGF of 80 then shows 20.00.
-								decimal dec_child = PDFCommon.ToDecimal((object)((element_child1.GetAttribute("YSGS") == "") ? "0" : element_child1.GetAttribute("YSGS")), 0m);
-								decimal dec_parent = PDFCommon.ToDecimal((object)((element_child.GetAttribute("YSGS") == "") ? "0" : element_child.GetAttribute("YSGS")), 0m);
+								decimal dec_child = PDFCommon.ToDecimal((element_child1.GetAttribute("YSGS") == "") ? "0" : element_child1.GetAttribute("YSGS"), 0m);
+								decimal dec_parent = PDFCommon.ToDecimal((element_child.GetAttribute("YSGS") == "") ? "0" : element_child.GetAttribute("YSGS"), 0m);
 								decimal dec_fzl;
 								// A zero or empty parent YSGS gives a share of 0, which avoids
 								// dividing by zero and zeroes the scaled amounts.
@@ -174,9 +174,9 @@ namespace App.Reports2
 								// These amounts are multiplied by the 6-place share and rounded
 								// only when shown. The printed figures can therefore differ
 								// slightly from scaling the printed 3-place share.
-								dec_zcrgf1 = PDFCommon.ToDecimal((object)((element_child1.GetAttribute("ZC_RGF") == "") ? "0" : element_child1.GetAttribute("ZC_RGF")), 0m) * dec_fzl;
-								dec_zccljxf1 = PDFCommon.ToDecimal((object)((element_child1.GetAttribute("ZC_CLJXF") == "") ? "0" : element_child1.GetAttribute("ZC_CLJXF")), 0m) * dec_fzl;
-								dec_zcbh = PDFCommon.ToDecimal((object)((element_child1.GetAttribute("ZC_BH") == "") ? "0" : element_child1.GetAttribute("ZC_BH")), 0m) * dec_fzl;
+								dec_zcrgf1 = PDFCommon.ToDecimal((element_child1.GetAttribute("ZC_RGF") == "") ? "0" : element_child1.GetAttribute("ZC_RGF"), 0m) * dec_fzl;
+								dec_zccljxf1 = PDFCommon.ToDecimal((element_child1.GetAttribute("ZC_CLJXF") == "") ? "0" : element_child1.GetAttribute("ZC_CLJXF"), 0m) * dec_fzl;
+								dec_zcbh = PDFCommon.ToDecimal((element_child1.GetAttribute("ZC_BH") == "") ? "0" : element_child1.GetAttribute("ZC_BH"), 0m) * dec_fzl;
 								pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(Math.Round(dec_fzl, 3, MidpointRounding.AwayFromZero).ToString()), 1, 1);
 								pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(Math.Round(dec_zcrgf1, 2, MidpointRounding.AwayFromZero).ToString()), 1, 1);
 								pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(Math.Round(dec_zccljxf1, 2, MidpointRounding.AwayFromZero).ToString()), 1, 1);
@@ -222,13 +222,13 @@ namespace App.Reports2
 									pdfGenerate.AddToCell2_Left(strdepbname, 1, 1);
 									pdfGenerate.AddToCell2(strunit);
 									decimal dec_xhzcldj = default(decimal);
-									decimal dec_ClAmount = PDFCommon.ToDecimal((object)((elementMaterial.GetAttribute("CONSUMETOTAL") == "") ? "0" : elementMaterial.GetAttribute("CONSUMETOTAL")), 0m);
-									decimal dec_PRICE = PDFCommon.ToDecimal((object)((dr["PRICE"].ToString() == "") ? "0" : dr["PRICE"].ToString()), 0m);
-									decimal dec_PRICE2 = PDFCommon.ToDecimal((object)((dr["PRICE2"].ToString() == "") ? "0" : dr["PRICE2"].ToString()), 0m);
+									decimal dec_ClAmount = PDFCommon.ToDecimal((elementMaterial.GetAttribute("CONSUMETOTAL") == "") ? "0" : elementMaterial.GetAttribute("CONSUMETOTAL"), 0m);
+									decimal dec_PRICE = PDFCommon.ToDecimal((dr["PRICE"].ToString() == "") ? "0" : dr["PRICE"].ToString(), 0m);
+									decimal dec_PRICE2 = PDFCommon.ToDecimal((dr["PRICE2"].ToString() == "") ? "0" : dr["PRICE2"].ToString(), 0m);
 									// The material share is its CONSUMETOTAL divided by the bill
 									// item's CONSUMETOTAL, rounded to 6 places. For example, 2 / 8
 									// gives 0.25. A zero item total gives 0.
-									decimal dec_ZM = PDFCommon.ToDecimal((object)((element_child.GetAttribute("CONSUMETOTAL") == "") ? "0" : element_child.GetAttribute("CONSUMETOTAL")), 0m);
+									decimal dec_ZM = PDFCommon.ToDecimal((element_child.GetAttribute("CONSUMETOTAL") == "") ? "0" : element_child.GetAttribute("CONSUMETOTAL"), 0m);
 									decimal dec_FZL;
 									if (dec_ZM != 0m)
 									{
@@ -289,11 +289,11 @@ namespace App.Reports2
 				// element outside an "Items" group. Any change to the layout must be made in both
 				// places.
 				decimal dec_hj2 = default(decimal);
-				decimal dec_zcrgf2 = PDFCommon.ToDecimal((object)((element_lb.GetAttribute("ZC_RGF") == "") ? "0" : element_lb.GetAttribute("ZC_RGF")), 0m);
-				decimal dec_zccljxf2 = PDFCommon.ToDecimal((object)((element_lb.GetAttribute("ZC_CLJXF") == "") ? "0" : element_lb.GetAttribute("ZC_CLJXF")), 0m);
-				decimal dec_zcgl2 = PDFCommon.ToDecimal((object)((element_lb.GetAttribute("GLF_ZC") == "") ? "0" : element_lb.GetAttribute("GLF_ZC")), 0m);
-				decimal dec_glglf2 = PDFCommon.ToDecimal((object)((element_lb.GetAttribute("GLF_GLGLF") == "") ? "0" : element_lb.GetAttribute("GLF_GLGLF")), 0m);
-				decimal dec_clfh2 = PDFCommon.ToDecimal((object)((element_lb.GetAttribute("GLF_CLFH") == "") ? "0" : element_lb.GetAttribute("GLF_CLFH")), 0m);
+				decimal dec_zcrgf2 = PDFCommon.ToDecimal((element_lb.GetAttribute("ZC_RGF") == "") ? "0" : element_lb.GetAttribute("ZC_RGF"), 0m);
+				decimal dec_zccljxf2 = PDFCommon.ToDecimal((element_lb.GetAttribute("ZC_CLJXF") == "") ? "0" : element_lb.GetAttribute("ZC_CLJXF"), 0m);
+				decimal dec_zcgl2 = PDFCommon.ToDecimal((element_lb.GetAttribute("GLF_ZC") == "") ? "0" : element_lb.GetAttribute("GLF_ZC"), 0m);
+				decimal dec_glglf2 = PDFCommon.ToDecimal((element_lb.GetAttribute("GLF_GLGLF") == "") ? "0" : element_lb.GetAttribute("GLF_GLGLF"), 0m);
+				decimal dec_clfh2 = PDFCommon.ToDecimal((element_lb.GetAttribute("GLF_CLFH") == "") ? "0" : element_lb.GetAttribute("GLF_CLFH"), 0m);
 				if (zylb == "01")
 				{
 					dec_hj2 = dec_zcgl2 + dec_clfh2;
@@ -321,10 +321,10 @@ namespace App.Reports2
 						decimal dec_zcrgf3 = default(decimal);
 						decimal dec_zccljxf3 = default(decimal);
 						decimal dec_zcbh = default(decimal);
-						decimal dec_child2 = PDFCommon.ToDecimal((object)((element_child1.GetAttribute("YSGS") == "") ? "0" : element_child1.GetAttribute("YSGS")), 0m);
+						decimal dec_child2 = PDFCommon.ToDecimal((element_child1.GetAttribute("YSGS") == "") ? "0" : element_child1.GetAttribute("YSGS"), 0m);
 						// The share is relative to this element's own YSGS, just as in the grouped
 						// path.
-						decimal dec_parent2 = PDFCommon.ToDecimal((object)((element_lb.GetAttribute("YSGS") == "") ? "0" : element_lb.GetAttribute("YSGS")), 0m);
+						decimal dec_parent2 = PDFCommon.ToDecimal((element_lb.GetAttribute("YSGS") == "") ? "0" : element_lb.GetAttribute("YSGS"), 0m);
 						decimal dec_fzl2;
 						if (dec_parent2 != 0m)
 						{
@@ -334,9 +334,9 @@ namespace App.Reports2
 						{
 							dec_fzl2 = 0m;
 						}
-						dec_zcrgf3 = PDFCommon.ToDecimal((object)((element_child1.GetAttribute("ZC_RGF") == "") ? "0" : element_child1.GetAttribute("ZC_RGF")), 0m) * dec_fzl2;
-						dec_zccljxf3 = PDFCommon.ToDecimal((object)((element_child1.GetAttribute("ZC_CLJXF") == "") ? "0" : element_child1.GetAttribute("ZC_CLJXF")), 0m) * dec_fzl2;
-						dec_zcbh = PDFCommon.ToDecimal((object)((element_child1.GetAttribute("ZC_BH") == "") ? "0" : element_child1.GetAttribute("ZC_BH")), 0m) * dec_fzl2;
+						dec_zcrgf3 = PDFCommon.ToDecimal((element_child1.GetAttribute("ZC_RGF") == "") ? "0" : element_child1.GetAttribute("ZC_RGF"), 0m) * dec_fzl2;
+						dec_zccljxf3 = PDFCommon.ToDecimal((element_child1.GetAttribute("ZC_CLJXF") == "") ? "0" : element_child1.GetAttribute("ZC_CLJXF"), 0m) * dec_fzl2;
+						dec_zcbh = PDFCommon.ToDecimal((element_child1.GetAttribute("ZC_BH") == "") ? "0" : element_child1.GetAttribute("ZC_BH"), 0m) * dec_fzl2;
 						pdfGenerate.AddToCell2("");
 						pdfGenerate.AddToCell2(element_child1.GetAttribute("DEPB"));
 						pdfGenerate.AddToCell2_Left(element_child1.GetAttribute("DEPB_NAME"), 1, 1);
@@ -378,11 +378,11 @@ namespace App.Reports2
 							pdfGenerate.AddToCell2_Left(strdepbname, 1, 1);
 							pdfGenerate.AddToCell2(strunit);
 							decimal dec_xhzcldj2 = default(decimal);
-							decimal dec_ClAmount3 = PDFCommon.ToDecimal((object)((elementMaterial.GetAttribute("CONSUMETOTAL") == "") ? "0" : elementMaterial.GetAttribute("CONSUMETOTAL")), 0m);
-							decimal dec_PRICE3 = PDFCommon.ToDecimal((object)((dr["PRICE"].ToString() == "") ? "0" : dr["PRICE"].ToString()), 0m);
-							decimal dec_PRICE4 = PDFCommon.ToDecimal((object)((dr["PRICE2"].ToString() == "") ? "0" : dr["PRICE2"].ToString()), 0m);
+							decimal dec_ClAmount3 = PDFCommon.ToDecimal((elementMaterial.GetAttribute("CONSUMETOTAL") == "") ? "0" : elementMaterial.GetAttribute("CONSUMETOTAL"), 0m);
+							decimal dec_PRICE3 = PDFCommon.ToDecimal((dr["PRICE"].ToString() == "") ? "0" : dr["PRICE"].ToString(), 0m);
+							decimal dec_PRICE4 = PDFCommon.ToDecimal((dr["PRICE2"].ToString() == "") ? "0" : dr["PRICE2"].ToString(), 0m);
 							// The denominator is this element's CONSUMETOTAL.
-							decimal dec_ZM = PDFCommon.ToDecimal((object)((element_lb.GetAttribute("CONSUMETOTAL") == "") ? "0" : element_lb.GetAttribute("CONSUMETOTAL")), 0m);
+							decimal dec_ZM = PDFCommon.ToDecimal((element_lb.GetAttribute("CONSUMETOTAL") == "") ? "0" : element_lb.GetAttribute("CONSUMETOTAL"), 0m);
 							decimal dec_FZL2;
 							if (dec_ZM != 0m)
 							{

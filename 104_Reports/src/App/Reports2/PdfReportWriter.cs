@@ -71,7 +71,7 @@ namespace App.Reports2
             int index = 1;
             for (int i = 0; i < a1.Count; i++)
             {
-                XmlNode xmlNode = (XmlNode)a1[i];
+                XmlNode xmlNode = a1[i];
                 var el = (XmlElement)xmlNode;
                 // Skips nodes of type "00" and nodes whose parent is "root"; neither produces a
                 // row or adds to any total.

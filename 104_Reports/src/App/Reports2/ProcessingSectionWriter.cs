@@ -36,11 +36,11 @@ public class ProcessingSectionWriter
     {
         iTextSharp.text.Section section = pdfGenerate.CreateSection(StringTable.kuuppCnvBT(1598), 1, globalCache.chap);
         pdfGenerate.SetFont(StringTable.kuuppCnvBT(320), 18f, 1);
-        pdfGenerate.AddInSection((iTextSharp.text.IElement)pdfGenerate.CreateParagraph(1, StringTable.kuuppCnvBT(1598)), section);
+        pdfGenerate.AddInSection(pdfGenerate.CreateParagraph(1, StringTable.kuuppCnvBT(1598)), section);
         pdfGenerate.SetFont(StringTable.kuuppCnvBT(320), 9f);
         iTextSharp.text.Phrase phrase = pdfGenerate.CreatePhrase(StringTable.kuuppCnvBT(516));
         iTextSharp.text.Chunk chunk = pdfGenerate.CreateChunk(globalCache.strDwgcMC + StringTable.kuuppCnvBT(84) + globalCache.strDwgcBH + StringTable.kuuppCnvBT(90));
-        pdfGenerate.AddInSection((iTextSharp.text.IElement)pdfGenerate.AddChunk(phrase, chunk), section);
+        pdfGenerate.AddInSection(pdfGenerate.AddChunk(phrase, chunk), section);
         iTextSharp.text.pdf.PdfPTable table = CreateHeaderTable(pdfGenerate);
         // Sets the body font back to non-bold, because the header is drawn bold.
         pdfGenerate.SetFont(StringTable.kuuppCnvBT(320), 9f);
@@ -58,7 +58,7 @@ public class ProcessingSectionWriter
             pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(element.GetAttribute(StringTable.kuuppCnvBT(452))), 1, 1);
             pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(element.GetAttribute(StringTable.kuuppCnvBT(460))), 1, 1);
         }
-        pdfGenerate.AddInSection((iTextSharp.text.IElement)table, section);
+        pdfGenerate.AddInSection(table, section);
         pdfGenerate.NewSectionPage(section);
     }
 
@@ -67,11 +67,11 @@ public class ProcessingSectionWriter
     {
         iTextSharp.text.Section section = pdfGenerate.CreateSection(StringTable.kuuppCnvBT(1598), 1, globalCache.chap);
         pdfGenerate.SetFont(StringTable.kuuppCnvBT(320), 18f, 1);
-        pdfGenerate.AddInSection((iTextSharp.text.IElement)pdfGenerate.CreateParagraph(1, StringTable.kuuppCnvBT(1598)), section);
+        pdfGenerate.AddInSection(pdfGenerate.CreateParagraph(1, StringTable.kuuppCnvBT(1598)), section);
         pdfGenerate.SetFont(StringTable.kuuppCnvBT(320), 9f);
         iTextSharp.text.Phrase phrase = pdfGenerate.CreatePhrase(StringTable.kuuppCnvBT(516));
         iTextSharp.text.Chunk chunk = pdfGenerate.CreateChunk(globalCache.strDwgcMC + StringTable.kuuppCnvBT(84) + globalCache.strDwgcBH + StringTable.kuuppCnvBT(90));
-        pdfGenerate.AddInSection((iTextSharp.text.IElement)pdfGenerate.AddChunk(phrase, chunk), section);
+        pdfGenerate.AddInSection(pdfGenerate.AddChunk(phrase, chunk), section);
         iTextSharp.text.pdf.PdfPTable table = CreateHeaderTable(pdfGenerate);
         pdfGenerate.SetFont(StringTable.kuuppCnvBT(320), 9f);
         XmlNodeList xmlNodeList = globalCache.doc_temp.SelectNodes(StringTable.kuuppCnvBT(1632));
@@ -93,7 +93,7 @@ public class ProcessingSectionWriter
         }
         // The table goes into the section only after all rows are filled. The section then closes
         // with a new page.
-        pdfGenerate.AddInSection((iTextSharp.text.IElement)table, section);
+        pdfGenerate.AddInSection(table, section);
         pdfGenerate.NewSectionPage(section);
     }
 }

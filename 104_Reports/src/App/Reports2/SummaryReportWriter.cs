@@ -13,7 +13,7 @@ namespace App.Reports2
     {
         static PdfPTable CreateDWHZTable(PDFGenerate pdfGenerate)
         {
-            pdfGenerate.SetFont(BaseFont.STSONG, 9F, (int)Font.BOLD);
+            pdfGenerate.SetFont(BaseFont.STSONG, 9F, Font.BOLD);
             var columns = new[] { 1f, 5f, 3f, 2f, 2f, 2f };
             var table = pdfGenerate.CreatePDFTable(6, columns); ;
             // The header row repeats on every page the table runs onto.
@@ -42,7 +42,7 @@ namespace App.Reports2
         public static void WriteDwhz(PDFGenerate pdfGenerate, PdfWriterDialog.GlobalCache globalCache)
         {
             Chapter chpDwhzTitle = pdfGenerate.CreateChapter("单位汇总");
-            pdfGenerate.SetFont(BaseFont.STSONG, 18F, (int)Font.BOLD);
+            pdfGenerate.SetFont(BaseFont.STSONG, 18F, Font.BOLD);
             pdfGenerate.AddInChapter(pdfGenerate.CreateParagraph(1, "单位汇总"), chpDwhzTitle);
             pdfGenerate.SetFont(BaseFont.STSONG, 9F);
             Phrase pm = pdfGenerate.CreatePhrase("项目名称：");

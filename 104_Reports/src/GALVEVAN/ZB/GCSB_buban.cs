@@ -59,7 +59,7 @@ namespace GALVEVAN.ZB
 			ArrayList arrayList = new ArrayList();
 			XmlNode xmlNode_Root = globalCache.doc_temp.SelectSingleNode("Root");
 			GCSB_buban.PrintXmlData(pdfGenerate, globalCache, arrayList, xmlNode_Root);
-			pdfGenerate.AddInSection((IElement)pdfPTable, section);
+			pdfGenerate.AddInSection(pdfPTable, section);
 			pdfGenerate.NewSectionPage(section);
 		}
 

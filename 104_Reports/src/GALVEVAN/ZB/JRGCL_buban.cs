@@ -77,7 +77,7 @@ namespace GALVEVAN.ZB
 			// no matching rows the total is 0.
 			pdfGenerate.AddToCell2("合计", 1, 5);
 			pdfGenerate.AddToCell2_Right(Alvorio.ZTB.Core.PDFGenerate.ConvertJE(Math.Round(d, 2, MidpointRounding.AwayFromZero).ToString()), 1, 1);
-			pdfGenerate.AddInSection((IElement)pdfPTable, section);
+			pdfGenerate.AddInSection(pdfPTable, section);
 			pdfGenerate.NewSectionPage(section);
 		}
 	}

@@ -80,11 +80,11 @@ namespace PdfReports.Extended {
 		public static void WriteGclqd1(PDFGenerate pdfGenerate, GlobalCache globalCache) {
 			Section section = pdfGenerate.CreateSection(Localization.StringTable.sf2fZFPPWm(84768), 1, globalCache.chap);
 			pdfGenerate.SetFont(Localization.StringTable.sf2fZFPPWm(846), 18f, 1);
-			pdfGenerate.AddInSection((IElement)pdfGenerate.CreateParagraph(1, Localization.StringTable.sf2fZFPPWm(84768)), section);
+			pdfGenerate.AddInSection(pdfGenerate.CreateParagraph(1, Localization.StringTable.sf2fZFPPWm(84768)), section);
 			pdfGenerate.SetFont(Localization.StringTable.sf2fZFPPWm(846), 9f);
 			Phrase phrase = pdfGenerate.CreatePhrase(Localization.StringTable.sf2fZFPPWm(926));
 			Chunk chunk = pdfGenerate.CreateChunk(globalCache.strDwgcMC + Localization.StringTable.sf2fZFPPWm(7136) + globalCache.strDwgcBH + Localization.StringTable.sf2fZFPPWm(7142));
-			pdfGenerate.AddInSection((IElement)pdfGenerate.AddChunk(phrase, chunk), section);
+			pdfGenerate.AddInSection(pdfGenerate.AddChunk(phrase, chunk), section);
 			// The font for the header table is set inside CreateHeaderTable, so the body font has
 			// to be set again afterwards.
 			PdfPTable pdfPTable = CreateHeaderTable(pdfGenerate, globalCache);
@@ -228,7 +228,7 @@ namespace PdfReports.Extended {
 			}
 			// The table is added to the section only after every row is built, and the section
 			// then ends with a page break.
-			pdfGenerate.AddInSection((IElement)pdfPTable, section);
+			pdfGenerate.AddInSection(pdfPTable, section);
 			pdfGenerate.NewSectionPage(section);
 		}
 

@@ -42,12 +42,12 @@ public class DwgcPdfWriter
   {
     itextsharp::text.Section section1 = pdfGenerate.CreateSection("单位工程", 1, globalCache.chap);
     pdfGenerate.SetFont("楷体_GB2312", 16f, 1);
-    pdfGenerate.AddInSection((itextsharp::text.IElement) pdfGenerate.CreateParagraph(1, "单位工程"), section1);
+    pdfGenerate.AddInSection(pdfGenerate.CreateParagraph(1, "单位工程"), section1);
     pdfGenerate.SetFont("楷体_GB2312", 12f, 1);
     itextsharp::text.Phrase phrase = pdfGenerate.CreatePhrase("具体工程：");
     pdfGenerate.SetFont("宋体", 12f);
     itextsharp::text.Chunk objB = pdfGenerate.CreateChunk(globalCache.strDwgcMC + "（编号:" + globalCache.strDwgcBH + "）");
-    pdfGenerate.AddInSection((itextsharp::text.IElement) pdfGenerate.AddChunk(phrase, objB), section1);
+    pdfGenerate.AddInSection(pdfGenerate.AddChunk(phrase, objB), section1);
     itextsharp::text.pdf.PdfPTable objA = DwgcPdfWriter.CreateTable(pdfGenerate);
     pdfGenerate.SetFont("宋体", 10f);
     int num = 1;
@@ -86,7 +86,7 @@ public class DwgcPdfWriter
     }
     // The table is added only after every cell is written. Cells written after CreateTable go into
     // this table through the generator, not through objA.
-    pdfGenerate.AddInSection((itextsharp::text.IElement) objA, section1);
+    pdfGenerate.AddInSection(objA, section1);
     pdfGenerate.NewSectionPage(section1);
   }
 }

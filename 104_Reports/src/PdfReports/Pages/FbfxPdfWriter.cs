@@ -98,7 +98,7 @@ namespace PdfReports.Pages
                 pdf.AddToCell2_Right(PDFGenerate.ConvertJE(xmlElement.GetAttribute("zbj")), 1, 1);
                 pdf.AddToCell2_Right(PDFGenerate.ConvertJE(xmlElement.GetAttribute("tzgs")), 1, 1);
                 pdf.AddToCell2_Right(PDFGenerate.ConvertJE(xmlElement.GetAttribute("sl")), 1, 1);
-                FbfxPdfWriter.WriteRows(pdf, cache, list, (System.Xml.XmlNode)childNode);
+                FbfxPdfWriter.WriteRows(pdf, cache, list, childNode);
             }
         }
     }

@@ -32,13 +32,13 @@ public class JrgPdfWriter
         itextsharp.text.Section section1 = pdfGenerate.CreateSection("汇总金额", 1, globalCache.chap);
 
         pdfGenerate.SetFont("楷体_GB2312", 16f, 1);
-        pdfGenerate.AddInSection((itextsharp.text.IElement)pdfGenerate.CreateParagraph(1, "汇总金额"), section1);
+        pdfGenerate.AddInSection(pdfGenerate.CreateParagraph(1, "汇总金额"), section1);
         
         pdfGenerate.SetFont("楷体_GB2312", 12f, 1);
         itextsharp.text.Phrase phrase = pdfGenerate.CreatePhrase("具体工程：");
         pdfGenerate.SetFont("宋体", 12f);
         itextsharp.text.Chunk objB = pdfGenerate.CreateChunk(globalCache.strDwgcMC + "（编号:" + globalCache.strDwgcBH + "）");
-        pdfGenerate.AddInSection((itextsharp.text.IElement)pdfGenerate.AddChunk(phrase, objB), section1);
+        pdfGenerate.AddInSection(pdfGenerate.AddChunk(phrase, objB), section1);
         
         itextsharp.text.pdf.PdfPTable objA = JrgPdfWriter.CreateTable(pdfGenerate);
         pdfGenerate.SetFont("宋体", 10f);
@@ -65,7 +65,7 @@ public class JrgPdfWriter
         pdfGenerate.AddToCell2("其中：");
         pdfGenerate.AddToCell2("");
         pdfGenerate.AddToCell2("");
-        pdfGenerate.AddInSection((itextsharp.text.IElement)objA, section1);
+        pdfGenerate.AddInSection(objA, section1);
         pdfGenerate.NewSectionPage(section1);
     }
 }

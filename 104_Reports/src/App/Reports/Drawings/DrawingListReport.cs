@@ -109,7 +109,7 @@ namespace App.Reports.Drawings
                     // The row is added before checking fit, so on overflow it is removed, the
                     // filled table is flushed, and the same drawing is written again as the first
                     // data row of a new table.
-                    if (!pdf.FitPage((float) bottomMargin))
+                    if (!pdf.FitPage(bottomMargin))
                     {
                         bottomMargin = 10;
                         pdf.DeleteLastRow();
@@ -131,7 +131,7 @@ namespace App.Reports.Drawings
                         rowIndex++;
                         // Same overflow handling as for drawing rows, so a drawing's details may
                         // continue on the next page under a repeated header.
-                        if (!pdf.FitPage((float) bottomMargin))
+                        if (!pdf.FitPage(bottomMargin))
                         {
                             bottomMargin = 10;
                             pdf.DeleteLastRow();
