@@ -53,8 +53,7 @@ class ItemListingWriter
         decimal allJE = 0;
         for (int i = 0; i < nodelist.Count; i++)
         {
-            XmlNode xn = nodelist[i];
-            XmlElement xe = (XmlElement)xn;
+            XmlElement xe = (XmlElement)nodelist[i];
             pdf.AddToCell2(xe.GetAttribute("xh"));
             pdf.AddToCell2_Left(xe.GetAttribute("err"), 1, 1);//预审事项
             // An item whose de2 contains that phrase is shown but left out of the total.

@@ -78,8 +78,7 @@ namespace BD
                         // item.
                         for (int i = 0; i < stageNodes.Count; i++)//写入子阶段
                         {
-                            XmlNode node2 = stageNodes[i];
-                            XmlElement ele2 = (XmlElement)node2;
+                            XmlElement ele2 = (XmlElement)stageNodes[i];
                             if (ele2.GetAttribute(StringResources.StringTable.GetString(2878)) != StringResources.StringTable.GetString(4922) && ele2.GetAttribute(StringResources.StringTable.GetString(2878)) != StringResources.StringTable.GetString(2056) && ele2.GetAttribute(StringResources.StringTable.GetString(2878)) != StringResources.StringTable.GetString(5156))
                             {
                                 // Like a sub-item, a stage row takes its parent's number through

@@ -121,8 +121,7 @@ namespace BD
             }
 
             cb.SetFontAndSize(pdfGenerate.SetBaseFont(), 16);
-            string txt = strID;
-            cb.ShowTextAligned(iTextSharp.text.pdf.PdfContentByte.ALIGN_CENTER, txt, pdfGenerate.GetPageSize().Width / 2, pdfGenerate.GetPageSize().Height - 650 - line, 0);
+            cb.ShowTextAligned(iTextSharp.text.pdf.PdfContentByte.ALIGN_CENTER, strID, pdfGenerate.GetPageSize().Width / 2, pdfGenerate.GetPageSize().Height - 650 - line, 0);
             cb.SetFontAndSize(PDFGenerate.Instance.SetBaseFont(), 10);
             // Both notes are placed 20 units left of the page centre, 20 units below each party
             // label's baseline.

@@ -91,8 +91,7 @@ namespace BD
             cb.SetFontAndSize(pdfGenerate.SetBaseFont(), 16);
             cb.ShowTextAligned(iTextSharp.text.pdf.PdfContentByte.ALIGN_LEFT, StringResources.StringTable.GetString(5920), 35, line, 0);
 
-            string strZBDLXR = globalCache.strTBDW;
-            writeMultirow(cb, strZBDLXR, 25, 130, line, pdfGenerate);
+            writeMultirow(cb, globalCache.strTBDW, 25, 130, line, pdfGenerate);
             line = line - 90;
 
             cb.SetFontAndSize(pdfGenerate.SetBaseFont(), 16);

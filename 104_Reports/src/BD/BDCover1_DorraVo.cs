@@ -110,8 +110,7 @@ namespace BD
 
             cb.SetFontAndSize(pdfGenerate.SetBaseFont(), 15);
             line = line - 90;
-            string txt = strID;
-            cb.ShowTextAligned(iTextSharp.text.pdf.PdfContentByte.ALIGN_CENTER, txt, pdfGenerate.GetPageSize().Width / 2, line, 0);
+            cb.ShowTextAligned(iTextSharp.text.pdf.PdfContentByte.ALIGN_CENTER, strID, pdfGenerate.GetPageSize().Width / 2, line, 0);
 
             cb.EndText();
             PDFGenerate.Instance.NewPage();

@@ -55,8 +55,7 @@ namespace ChapterReport
             XmlNodeList jidianList = CallBack.ReadNodes("in/PB92ScoreTempReport/PB92ScoreNodeStandard");
             for (int i = 0; i < jidianList.Count; i++)
             {
-                XmlNode currentnode = jidianList[i];
-                XmlElement el = (XmlElement)currentnode;
+                XmlElement el = (XmlElement)jidianList[i];
                 sjsqgr.AddToCell2(el.GetAttribute("id"));
                 sjsqgr.AddToCell2_Left(el.GetAttribute("scoreuse"),1,1);
                 sjsqgr.AddToCell2_Left(el.GetAttribute("descriptionuse"), 1, 1);

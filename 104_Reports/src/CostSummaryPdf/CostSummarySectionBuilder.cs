@@ -63,8 +63,7 @@ namespace CostSummaryPdf
 			// numbering.
 			for (int i = 0; i < xmlNodeList.Count; i++)
 			{
-				XmlNode xmlNode = xmlNodeList[i];
-				XmlElement xmlElement = (XmlElement)xmlNode;
+				XmlElement xmlElement = (XmlElement)xmlNodeList[i];
 				if (xmlElement.GetAttribute("type") == "工程业绩")
 				{
 					o.AddToCell2(num++.ToString());

@@ -52,8 +52,7 @@ internal class CostSummaryAltSectionBuilder
 		int num = 1;
 		for (int i = 0; i < xmlNodeList.Count; i++)
 		{
-			System.Xml.XmlNode xmlNode = xmlNodeList[i];
-			System.Xml.XmlElement xmlElement = (System.Xml.XmlElement)xmlNode;
+			System.Xml.XmlElement xmlElement = (System.Xml.XmlElement)xmlNodeList[i];
 			if (xmlElement.GetAttribute("type") == "工程业绩")
 			{
 				// The counter advances only for matching entries; for example, three entries with

@@ -62,8 +62,7 @@ namespace DetailReports
             int row_index = 1;
             for (int i = 0; i < DwgcList.Count; i++)
             {
-                XmlNode curr = DwgcList[i];
-                XmlElement s_CSB = (XmlElement)curr;
+                XmlElement s_CSB = (XmlElement)DwgcList[i];
                 if (s_CSB.GetAttribute(StringTable.kuGd29aLjO(19248)) == StringTable.kuGd29aLjO(8594))
                 {
                     // The post-increment numbers the printed rows 1, 2, 3 without gaps, however

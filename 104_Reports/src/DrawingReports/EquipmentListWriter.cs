@@ -83,8 +83,7 @@ namespace DrawingReports
 			// neither value is left out, and each block keeps its own numbering.
 			for (int i = 0; i < xmlNodeList.Count; i++)
 			{
-				System.Xml.XmlNode xmlNode = xmlNodeList[i];
-				System.Xml.XmlElement xmlElement = (System.Xml.XmlElement)xmlNode;
+				System.Xml.XmlElement xmlElement = (System.Xml.XmlElement)xmlNodeList[i];
 				if (xmlElement.GetAttribute(ResourceStrings.Strings.Get(10060)) == ResourceStrings.Strings.Get(408))
 				{
 					// Each item row is eight cells: number, left-aligned name, three blanks, two
@@ -111,8 +110,7 @@ namespace DrawingReports
 			num = 1;
 			for (int j = 0; j < xmlNodeList.Count; j++)
 			{
-				System.Xml.XmlNode xmlNode2 = xmlNodeList[j];
-				System.Xml.XmlElement xmlElement2 = (System.Xml.XmlElement)xmlNode2;
+				System.Xml.XmlElement xmlElement2 = (System.Xml.XmlElement)xmlNodeList[j];
 				if (xmlElement2.GetAttribute(ResourceStrings.Strings.Get(10060)) == ResourceStrings.Strings.Get(3886))
 				{
 					o.AddToCell2(num++.ToString());

@@ -65,8 +65,7 @@ namespace DrawingSummaryReports
 				System.Xml.XmlNodeList childNodes2 = xmlNode2.ChildNodes;
 				for (int j = 0; j < childNodes2.Count; j++)
 				{
-					System.Xml.XmlNode xmlNode3 = childNodes2[j];
-					System.Xml.XmlElement xmlElement2 = (System.Xml.XmlElement)xmlNode3;
+					System.Xml.XmlElement xmlElement2 = (System.Xml.XmlElement)childNodes2[j];
 					o.AddToCell2(xmlElement2.GetAttribute(ResourceStrings.Strings.Get(1606)));
 					o.AddToCell2_Left(xmlElement2.GetAttribute(ResourceStrings.Strings.Get(1626)), 1, 1);
 					o.AddToCell2(xmlElement2.GetAttribute(ResourceStrings.Strings.Get(1708)));

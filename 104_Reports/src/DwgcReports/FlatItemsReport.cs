@@ -37,8 +37,7 @@ namespace DwgcReports
             int nOrdinal_1 = 1;
             for (int i = 0; i < xlstNodes_1.Count; i++)
             {
-                XmlNode xn = xlstNodes_1[i];
-                XmlElement xe1 = (XmlElement)xn;
+                XmlElement xe1 = (XmlElement)xlstNodes_1[i];
                 pdfGenerate.AddToCell2((nOrdinal_1++).ToString());
                 pdfGenerate.AddToCell2_Left(xe1.GetAttribute(Resources.StringTable.GetString(128580)));
                 // Totals treat an empty attribute as the default string; non-numeric text makes

@@ -42,8 +42,7 @@ namespace EquipmentReports {
             //遍历工程
             int k = 1;
             for (int i_j = 0; i_j < xmlNodeInfo_jj.Count; i_j++) {
-                XmlNode item_j=xmlNodeInfo_jj[i_j];
-                var item = (XmlElement)item_j;
+                var item = (XmlElement)xmlNodeInfo_jj[i_j];
                 // Only entries whose "type" is exactly this string are listed, and all others are
                 // skipped.
                 if (item.GetAttribute("type") == "设备购置费") {

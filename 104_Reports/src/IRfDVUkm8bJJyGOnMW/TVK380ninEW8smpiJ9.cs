@@ -119,8 +119,7 @@ namespace IRfDVUkm8bJJyGOnMW
 			XmlNodeList xmlNodeList = s.doc_temp.SelectNodes(StringResources.Messages.dJr3KsUfYu(97308));
 			for (int i = 0; i < xmlNodeList.Count; i++)
 			{
-				XmlNode xmlNode = xmlNodeList[i];
-				XmlElement xmlElement = (XmlElement)xmlNode;
+				XmlElement xmlElement = (XmlElement)xmlNodeList[i];
 				// Only nodes whose attribute equals one fixed value are rendered. All other nodes
 				// are skipped entirely.
 				if (xmlElement.GetAttribute(StringResources.Messages.dJr3KsUfYu(3054)) != StringResources.Messages.dJr3KsUfYu(176))

@@ -55,8 +55,7 @@ namespace ListReports
             int i = 1;
             for (int k = 0; k < xNodel.Count; k++)
             {
-                XmlNode xn = xNodel[k];
-                XmlElement xe = (XmlElement)xn;
+                XmlElement xe = (XmlElement)xNodel[k];
                
                 
                 // Only nodes whose YSCLSBZT is exactly "否" get a row; a missing attribute reads as

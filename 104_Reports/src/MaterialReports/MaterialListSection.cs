@@ -65,8 +65,7 @@ namespace MaterialReports
             XmlNodeList nl = p.doc_temp.SelectNodes("//*[@htLevel='3' and @dwggState='1']");
             for (int i = 0; i < nl.Count; i++)
             {
-                XmlNode nd_c = nl[i];
-                XmlElement nd_c_Ele = (XmlElement)nd_c;
+                XmlElement nd_c_Ele = (XmlElement)nl[i];
                 // Skipped nodes add no cells, so the serial column shows each item's changeSeq
                 // value, which can leave gaps.
                 if ((nd_c_Ele.GetAttribute("cllb") == "3" || nd_c_Ele.GetAttribute("cllb") == "2") && nd_c_Ele.GetAttribute("treeRightType") == "1")

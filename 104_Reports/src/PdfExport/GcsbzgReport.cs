@@ -64,8 +64,7 @@ namespace PdfExport
             // the header.
             for (int i = 0; i < itemlist.Count; i++)
             {
-                XmlNode xn = itemlist[i];
-                XmlElement xe = (XmlElement)xn;
+                XmlElement xe = (XmlElement)itemlist[i];
                 pdfGenerate.AddToCell2(xe.GetAttribute("_F3"));
                 pdfGenerate.AddToCell2_Left(xe.GetAttribute("DWMC"),1,1);
                 pdfGenerate.AddToCell2_Left(xe.GetAttribute("DWBH"),1,1);

@@ -58,8 +58,7 @@ namespace PdfReports
             decimal totalMoney = 0;
             for (int i = 0; i < xmlNodeList.Count; i++)
             {
-                XmlNode xmlNode = xmlNodeList[i];
-                XmlElement xmlElement = (XmlElement)xmlNode;
+                XmlElement xmlElement = (XmlElement)xmlNodeList[i];
                 pdfGenerate.AddToCell2(xmlElement.GetAttribute(StringTable.GetString(854)));
                 pdfGenerate.AddToCell2_Left(xmlElement.GetAttribute(StringTable.GetString(862)), 1, 1);
                 // This cell is centred through AddToCell2, unlike the left-aligned name cell next

@@ -42,8 +42,7 @@ namespace PdfReports
 			decimal num = default(decimal);
 			for (int i = 0; i < val5.Count; i++)
 			{
-				XmlNode val6 = val5[i];
-				XmlElement val7 = (XmlElement)val6;
+				XmlElement val7 = (XmlElement)val5[i];
 				pdfGenerate.AddToCell2(val7.GetAttribute("序号"));
 				pdfGenerate.AddToCell2_Left(val7.GetAttribute("工程或费用名称"), 1, 1);
 				pdfGenerate.AddToCell2(val7.GetAttribute("金额"));

@@ -58,8 +58,7 @@ namespace PdfReports
             decimal num = 0m;
             for (int i = 0; i < xmlNodeList.Count; i++)
             {
-                XmlNode xmlNode = xmlNodeList[i];
-                XmlElement xmlElement = (XmlElement)xmlNode;
+                XmlElement xmlElement = (XmlElement)xmlNodeList[i];
                 pdfGenerate.AddToCell2(xmlElement.GetAttribute("rowno"));
                 pdfGenerate.AddToCell2_Left(xmlElement.GetAttribute("c1"), 1, 1);
                 pdfGenerate.AddToCell2(xmlElement.GetAttribute("c2"));

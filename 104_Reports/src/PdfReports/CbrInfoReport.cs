@@ -60,8 +60,7 @@ namespace PdfReports
 			{
 				// Each record writes ten cells in a row, one for each header column. Adding or
 				// removing a cell here shifts every later row.
-				System.Xml.XmlNode xmlNode = xmlNodeList[num];
-				System.Xml.XmlElement xmlElement = (System.Xml.XmlElement)xmlNode;
+				System.Xml.XmlElement xmlElement = (System.Xml.XmlElement)xmlNodeList[num];
 				pdfGenerate.AddToCell2(xmlElement.GetAttribute("序号"));
 				pdfGenerate.AddToCell2(xmlElement.GetAttribute("特殊行业资格"));
 				pdfGenerate.AddToCell2_Left(xmlElement.GetAttribute("资格证书编号"), 1, 1);

@@ -60,8 +60,7 @@ namespace PdfReports
             decimal total; total = 0m;
             for (int i = 0; i < xmlNodeList.Count; i++)
             {
-                XmlNode xmlNode = xmlNodeList[i];
-                XmlElement xmlElement = (XmlElement)xmlNode;
+                XmlElement xmlElement = (XmlElement)xmlNodeList[i];
                 pdfGenerate.AddToCell2(xmlElement.GetAttribute("YW_XCXH"));
                 pdfGenerate.AddToCell2_Left(xmlElement.GetAttribute("GYS_MC"), 1, 1);
                 pdfGenerate.AddToCell2(xmlElement.GetAttribute("BJBZ"));

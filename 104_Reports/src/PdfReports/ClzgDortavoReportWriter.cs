@@ -109,8 +109,7 @@ namespace PdfReports
             for (int i = 0; i < xnl.Count; i++)
             {
 
-                XmlNode dwdr = xnl[i];
-                XmlElement dwdreEttr = (XmlElement)dwdr;
+                XmlElement dwdreEttr = (XmlElement)xnl[i];
 
 
                 // Sequence number is taken from the data as-is.

@@ -99,8 +99,7 @@ using Alvorio.ZTB.Core;
 
             for (int i = 0; i < nodes.Count; i++)
             {
-                XmlNode node = nodes[i];
-                XmlElement el = (XmlElement)node;
+                XmlElement el = (XmlElement)nodes[i];
 
 
                 // An empty attribute falls back to a fixed string before conversion; a non-empty

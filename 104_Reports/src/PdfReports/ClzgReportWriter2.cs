@@ -114,8 +114,7 @@ namespace PdfReports
             for (int i = 0; i < xnl.Count; i++)
             {
 
-                XmlNode dwdr = xnl[i];
-                XmlElement dwdreEttr = (XmlElement)dwdr;
+                XmlElement dwdreEttr = (XmlElement)xnl[i];
                 // An empty attribute counts as 0; any other non-numeric text makes
                 // Convert.ToDecimal throw and stops the whole page.
                 totalAQWM += Convert.ToDecimal(dwdreEttr.GetAttribute("安全文明施工费") == "" ? "0" : dwdreEttr.GetAttribute("安全文明施工费"));

@@ -53,8 +53,7 @@ namespace PdfReports
 			int num2 = 0;
 			while (num2 < xmlNodeList.Count)
 			{
-				System.Xml.XmlNode xmlNode = xmlNodeList[num2];
-				System.Xml.XmlElement xmlElement = (System.Xml.XmlElement)xmlNode;
+				System.Xml.XmlElement xmlElement = (System.Xml.XmlElement)xmlNodeList[num2];
 				pdfGenerate.AddToCell2(xmlElement.GetAttribute("序号"));
 				pdfGenerate.AddToCell2(xmlElement.GetAttribute("采购名称"));
 				pdfGenerate.AddToCell2_Left(xmlElement.GetAttribute("简要规格"), 1, 1);

@@ -58,8 +58,7 @@ namespace PdfReports
             decimal total; total = 0m;
             for (int i = 0; i < xmlNodeList.Count; i++)
             {
-                XmlNode xmlNode = xmlNodeList[i];
-                XmlElement xmlElement = (XmlElement)xmlNode;
+                XmlElement xmlElement = (XmlElement)xmlNodeList[i];
                 pdfGenerate.AddToCell2(xmlElement.GetAttribute("序号"));
                 pdfGenerate.AddToCell2_Left(xmlElement.GetAttribute("投标单位名称"), 1, 1);
                 pdfGenerate.AddToCell2_Left(xmlElement.GetAttribute("质量标准"), 1, 1);

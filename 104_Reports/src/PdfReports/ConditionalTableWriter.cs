@@ -74,8 +74,7 @@ namespace PdfReports
             XmlNodeList ListA = globalCache.doc_temp.SelectNodes(StringResources.StringTable.GetString(150290));
             for (int i = 0; i < ListA.Count; i++)
             {
-                XmlNode nodeTMP = ListA[i];
-                XmlElement elmtTMP = (XmlElement)nodeTMP;
+                XmlElement elmtTMP = (XmlElement)ListA[i];
                 // The total includes every record, whichever branch below renders it; an empty
                 // amount uses the fallback string and other non-numeric text throws.
                 Id_total += Convert.ToDecimal(elmtTMP.GetAttribute(StringResources.StringTable.GetString(133130))=="" ? StringResources.StringTable.GetString(2130) : elmtTMP.GetAttribute(StringResources.StringTable.GetString(133130)));

@@ -96,8 +96,7 @@ namespace PdfReports
                 // table holding just the header and the grand total row.
                 if (xmlUnitGCelem.GetAttribute("PackageName") == "壹")
                 {
-                    System.Xml.XmlNodeList unitGCNodeL = unitNode.ChildNodes;
-                    foreach (System.Xml.XmlNode gcNode in unitGCNodeL)
+                    foreach (System.Xml.XmlNode gcNode in unitNode.ChildNodes)
                     {
                         System.Xml.XmlElement xmlGCelem = (System.Xml.XmlElement) gcNode;
                         // Only Packet children are grouped into categories; any other element is

@@ -80,8 +80,7 @@ namespace PdfReports
             // removing a cell here would shift every later row.
             for (int i = 0; i < allTmpNodes.Count; i++)
             {
-                XmlNode tmpNode = allTmpNodes[i];
-                XmlElement theTmpEle = (XmlElement)tmpNode;
+                XmlElement theTmpEle = (XmlElement)allTmpNodes[i];
                 pdfGenerate.AddToCell2(theTmpEle.GetAttribute(StringResources.StringTable.GetString(137284)));
                 pdfGenerate.AddToCell2(theTmpEle.GetAttribute(StringResources.StringTable.GetString(139682)));
                 pdfGenerate.AddToCell2_Left(theTmpEle.GetAttribute(StringResources.StringTable.GetString(140714)));

@@ -63,8 +63,7 @@ namespace PdfReports
 		public static void WriteClzg(Alvorio.ZTB.Core.PDFGenerate pdfGenerate,PdfWriterDialog.GlobalCache globalCache ,XmlDocument xmlDanWeiGCDoc)
 		{
             //插入一级标题
-            Chapter chapter3 = globalCache.chap;
-            iTextSharp.text.Section section = pdfGenerate.CreateSection("八、招标人自供材料设备", 1, chapter3);
+            iTextSharp.text.Section section = pdfGenerate.CreateSection("八、招标人自供材料设备", 1, globalCache.chap);
 
 			pdfGenerate.SetFont("宋体",18,1);
             pdfGenerate.AddInSection(pdfGenerate.CreateParagraph(1, "八、招标人自供材料设备"), section);
@@ -85,8 +84,7 @@ namespace PdfReports
 				XmlElement xe = (XmlElement)xnode;
 				if(xe.GetAttribute("OBJECT_NODE_VALUE")=="RECORD")
 				{
-					XmlNodeList nl = xnode.ChildNodes;
-					foreach (XmlNode nd2 in nl)
+					foreach (XmlNode nd2 in xnode.ChildNodes)
 					{
 						XmlElement xe2 = (XmlElement)(nd2);
 						pdfGenerate.AddToCell2(nRowNum++.ToString());

@@ -71,8 +71,7 @@ namespace PdfReports
 			// position plus one.
 			for (int i = 0; i < xmlNodeList.Count; i++)
 			{
-				XmlNode xmlNodec = xmlNodeList[i];
-				XmlElement xmlElement = (XmlElement)xmlNodec;
+				XmlElement xmlElement = (XmlElement)xmlNodeList[i];
 				pdfGenerate.AddToCell2((i + 1).ToString());
 				// Two attributes share one cell joined by " - "; if both are missing the cell
 				// still shows the separator.

@@ -61,8 +61,7 @@ namespace PdfReports
             decimal totalMoney = 0;
             for (int i = 0; i < xmlNodeList.Count; i++)
             {
-                XmlNode xmlNode = xmlNodeList[i];
-                XmlElement xmlElement = (XmlElement)xmlNode;
+                XmlElement xmlElement = (XmlElement)xmlNodeList[i];
                 // An empty amount falls back to a default string before conversion; any other
                 // non-numeric value throws and stops the section.
                 decimal amount = Convert.ToDecimal(xmlElement.GetAttribute(StringTable.GetString(11726)) == "" ? StringTable.GetString(2786) : xmlElement.GetAttribute(StringTable.GetString(11726)));

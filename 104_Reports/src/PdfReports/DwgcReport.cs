@@ -64,8 +64,7 @@ namespace PdfReports
             XmlNodeList dwList = globalCache.doc_temp.SelectNodes(ResourceStrings.StringLookup.GetString(95586));
             for (int i = 0; i < dwList.Count; i++)
             {
-                XmlNode dwNode = dwList[i];
-                XmlElement dwElement = (XmlElement)dwNode;
+                XmlElement dwElement = (XmlElement)dwList[i];
 
                 // Each unit project's header row fills all four cells, with only the name set, so
                 // its item rows line up below it.

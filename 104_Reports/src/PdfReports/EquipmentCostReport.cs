@@ -51,8 +51,7 @@ namespace PdfReports
             decimal dc = 0m;
             for (int i = 0; i < nodes.Count; i++)
             {
-                XmlNode node = nodes[i];
-                XmlElement element1 = (XmlElement)node;
+                XmlElement element1 = (XmlElement)nodes[i];
 
                 pdfGenerate.AddToCell2(element1.GetAttribute("XH"));
                 pdfGenerate.AddToCell2_Left(element1.GetAttribute("XMMC"), 1, 1);

@@ -46,8 +46,7 @@ namespace PdfReports
             j = 1;
             for (i = 0; i < nodeList.Count; i++)
             {
-                XmlNode xmlnode = nodeList[i];
-                XmlElement xElement = (XmlElement)xmlnode;
+                XmlElement xElement = (XmlElement)nodeList[i];
                 pdfGenerate.AddToCell2(((j++).ToString()));
                 // Name and address share one cell, separated by a newline, to match the combined
                 // header cell.

@@ -65,8 +65,7 @@ namespace PdfReports
 
             for (int i = 0; i < nodes.Count; i++)
             {
-                XmlNode xn = nodes[i];
-                XmlElement xe = (XmlElement)xn;
+                XmlElement xe = (XmlElement)nodes[i];
 
                 pdfGenerate.AddToCell2((seq++).ToString());
                 pdfGenerate.AddToCell2(xe.GetAttribute(StringResources.StringTable.GetString(4230)));

@@ -52,8 +52,7 @@ namespace PdfReports
             decimal NHSLCompare;
             for (int i = 0; i < xnl.Count; i++)
             {
-                XmlNode xn = xnl[i];
-                XmlElement xe = (XmlElement)xn;
+                XmlElement xe = (XmlElement)xnl[i];
                 pdfGenerate.AddToCell2(xe.GetAttribute(StringTable.GetString(196)));
                 // The second column joins two attributes with no separator between them.
                 pdfGenerate.AddToCell2_Left(xe.GetAttribute(StringTable.GetString(216)) + xe.GetAttribute(StringTable.GetString(3332)), 1, 1);

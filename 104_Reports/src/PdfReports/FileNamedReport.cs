@@ -63,8 +63,7 @@ namespace PdfReports
 			decimal total = 0m;
 			for (int i = 0; i < xmlNodeList.Count; i++)
 			{
-				XmlNode node = xmlNodeList[i];
-				XmlElement xmlElement = (XmlElement)node;
+				XmlElement xmlElement = (XmlElement)xmlNodeList[i];
 				string attribute = xmlElement.GetAttribute(StringResources.StringTable.VG969pDU4y(149714));
 				// Three item types fall to the else branch, which lists the row and adds it to the
 				// total. One further type is hidden entirely, and every other type is listed

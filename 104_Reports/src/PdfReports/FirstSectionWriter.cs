@@ -67,8 +67,7 @@ namespace PdfReports
 			int i = 0;
 			while (i < xmlNodeList.Count)
 			{
-				XmlNode xmlNodec = xmlNodeList[i];
-				XmlElement xmlElement2 = (XmlElement)xmlNodec;
+				XmlElement xmlElement2 = (XmlElement)xmlNodeList[i];
 				// Nodes whose isShow matches neither branch add no cells, so they produce no row
 				// and leave the column count intact.
 				if (xmlElement2.GetAttribute("isShow") == "true")

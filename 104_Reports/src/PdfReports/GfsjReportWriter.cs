@@ -43,8 +43,7 @@ System.Xml.XmlNodeList xmlNodeList = globalCache.doc_temp.SelectNodes(StringTabl
 decimal total = default(decimal);
 for (int i = 0; i < xmlNodeList.Count; i++)
 {
-System.Xml.XmlNode node = xmlNodeList[i];
-System.Xml.XmlElement xmlElement = (System.Xml.XmlElement)node;
+System.Xml.XmlElement xmlElement = (System.Xml.XmlElement)xmlNodeList[i];
 if (xmlElement.GetAttribute(StringTable.Get(8656)) == StringTable.Get(9696))
 {
 // The marked row carries the total and is kept out of the body, so the printed total is that row's

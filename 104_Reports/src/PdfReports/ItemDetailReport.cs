@@ -38,8 +38,7 @@ namespace PdfReports
         public static void WriteFbrCl(Alvorio.ZTB.Core.PDFGenerate pdfGenerate, ElvaLio.GlobalCache globalCache)
         {
             string strDocStatisticsName = Localization.StringTable.sf2fZFPPWm(11048);
-            Chapter strPath = globalCache.chap;
-            Section chapter = pdfGenerate.CreateSection(strDocStatisticsName, 1, strPath);
+            Section chapter = pdfGenerate.CreateSection(strDocStatisticsName, 1, globalCache.chap);
 
             pdfGenerate.SetFont(Localization.StringTable.sf2fZFPPWm(846), 18, Font.BOLD);
             pdfGenerate.AddInSection(pdfGenerate.CreateParagraph(Element.ALIGN_CENTER,

@@ -85,8 +85,7 @@ namespace PdfReports
             decimal hjzj = 0;
             for (int i = 0; i < node_list.Count; i++)
             {
-                XmlNode node = node_list[i];
-                XmlElement element = (XmlElement)node;
+                XmlElement element = (XmlElement)node_list[i];
                 pdfGenerate.AddToCell2(element.GetAttribute("ORDERID"));
                 pdfGenerate.AddToCell2(element.GetAttribute("CODING"));
                 pdfGenerate.AddToCell2_Left(element.GetAttribute("XMMC") + "  " + element.GetAttribute("GGXH"), 1, 1);

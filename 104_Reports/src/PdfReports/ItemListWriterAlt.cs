@@ -57,8 +57,7 @@ namespace PdfReports
 	        // Each item adds exactly seven cells, so the rows stay aligned with the columns.
 	        for (int i = 0; i < listNode.Count; i++)
 	        {
-	            XmlNode xn = listNode[i];
-	            XmlElement xe = (XmlElement)xn;
+	            XmlElement xe = (XmlElement)listNode[i];
 	            pdfGenerate.AddToCell2(xe.GetAttribute("Code"));
 	            pdfGenerate.AddToCell2_Left(xe.GetAttribute("EngineeringTypeName"), 1, 1);
 	            pdfGenerate.AddToCell2_Left(xe.GetAttribute("EngineeringName"), 1, 1);

@@ -113,8 +113,7 @@ namespace PdfReports
 		{
 			foreach(XmlNode xmlNode in checkNode.SelectNodes("ROW"))
 			{
-				XmlNode rootNode = xmlNode;
-				foundDataNode(nodeList, rootNode);
+				foundDataNode(nodeList, xmlNode);
 			}
 			foreach(XmlNode xmlNode in checkNode.SelectNodes("DATA"))
 			{

@@ -61,8 +61,7 @@ namespace PdfReports
             XmlNodeList xnl = globalCache.doc_temp.SelectNodes("/zhongbiao/Group");
             for (int a = 0; a < xnl.Count; a++)
             {
-                XmlNode xn = xnl[a];
-                XmlElement xe = (XmlElement)xn;
+                XmlElement xe = (XmlElement)xnl[a];
 
                 if (xe.GetAttribute("type") == "h")
                 {

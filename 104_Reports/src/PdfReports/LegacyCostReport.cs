@@ -72,8 +72,7 @@ namespace PdfReports
 			int num = 1;
 			for (int i = 0; i < xmlNodeList.Count; i++)
 			{
-				XmlNode xmlNode = xmlNodeList[i];
-				XmlElement xmlElement = (XmlElement)xmlNode;
+				XmlElement xmlElement = (XmlElement)xmlNodeList[i];
 				// Category row: number, name, four blanks, category amount, blank, giving eight
 				// cells.
 				pdfGenerate.AddToCell2(num.ToString());

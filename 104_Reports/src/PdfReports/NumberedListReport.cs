@@ -67,8 +67,7 @@ namespace PdfReports
 			int subItemNo = 1;
 			for (int i = 0; i < xmlNodeList.Count; i++)
 			{
-				XmlNode node = xmlNodeList[i];
-				XmlElement xmlElement = (XmlElement)node;
+				XmlElement xmlElement = (XmlElement)xmlNodeList[i];
 				string attribute = xmlElement.GetAttribute(StringResources.StringTable.VG969pDU4y(2878));
 				if (attribute != StringResources.StringTable.VG969pDU4y(5156) && attribute != StringResources.StringTable.VG969pDU4y(5170) && attribute != StringResources.StringTable.VG969pDU4y(5194))
 				{

@@ -120,8 +120,7 @@ namespace PdfReports
             //装配数据
             currNode = globalCache.ReadNode_Temp("/TELLANO_TEMP/fbfxgc");
             currNodeElement = (XmlElement)currNode;
-            XmlNodeList nodeList = currNode.ChildNodes;
-            foreach (XmlNode currNode2 in nodeList)
+            foreach (XmlNode currNode2 in currNode.ChildNodes)
             {
                 XmlElement item = (XmlElement)currNode2;
                 pdfGenerate.AddToCell2(item.GetAttribute("XH"));

@@ -218,8 +218,7 @@ namespace PdfReports
 			pdfGenerate.AddToCell2("");
 			for (int i = 0; i < xmlNodeList.Count; i++)
 			{
-				XmlNode xmlNode = xmlNodeList[i];
-				XmlElement xmlElement = (XmlElement)xmlNode;
+				XmlElement xmlElement = (XmlElement)xmlNodeList[i];
 				if (xmlElement.GetAttribute(LocalizedStrings.StringLookup.l29Qe7kagr(12430)) == LocalizedStrings.StringLookup.l29Qe7kagr(4066))
 				{
 					if (xmlElement.GetAttribute(LocalizedStrings.StringLookup.l29Qe7kagr(17962)) == LocalizedStrings.StringLookup.l29Qe7kagr(13362) || xmlElement.GetAttribute(LocalizedStrings.StringLookup.l29Qe7kagr(17962)) == LocalizedStrings.StringLookup.l29Qe7kagr(17974))
@@ -271,8 +270,7 @@ namespace PdfReports
 			pdfGenerate.AddToCell2("");
 			for (int i = 0; i < xmlNodeList.Count; i++)
 			{
-				XmlNode xmlNode2 = xmlNodeList[i];
-				XmlElement xmlElement2 = (XmlElement)xmlNode2;
+				XmlElement xmlElement2 = (XmlElement)xmlNodeList[i];
 				// The second pass has no quantity-only branch. Every matching node prints a ratio
 				// and an amount.
 				if (xmlElement2.GetAttribute(LocalizedStrings.StringLookup.l29Qe7kagr(12430)) == LocalizedStrings.StringLookup.l29Qe7kagr(4044))

@@ -50,8 +50,7 @@ namespace PdfReports
             int i = 1;
             for (int y = 0; y < ndSet_QTXM.Count; y++)
             {
-                XmlNode node = ndSet_QTXM[y];
-                XmlElement ele_node = (XmlElement)node;
+                XmlElement ele_node = (XmlElement)ndSet_QTXM[y];
                 // Repeats the attribute filter of the XPath query above; the two lists must stay
                 // in step or rows will be silently dropped.
                 if (ele_node.GetAttribute("bm") == "other"

@@ -59,8 +59,7 @@ namespace PdfReports
             // always left blank.
             for (int i = 0; i < xmlNodeList.Count; i++)
             {
-                XmlNode xmlNode = xmlNodeList[i];
-                XmlElement xmlElement = (XmlElement)xmlNode;
+                XmlElement xmlElement = (XmlElement)xmlNodeList[i];
                 pdfGenerate.AddToCell2(xmlElement.GetAttribute("rowno"));
                 pdfGenerate.AddToCell2_Left(xmlElement.GetAttribute("c1"), 1, 1);
                 pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(xmlElement.GetAttribute("c2")), 1, 1);

@@ -40,8 +40,7 @@ namespace PdfReports
 		/// <param name="globalCache"></param>
 		public static void WriteCbrZjxx(Alvorio.ZTB.Core.PDFGenerate pdfGenerate,PdfWriterDialog.GlobalCache globalCache ,XmlDocument xmlDanWeiGCDoc)
 		{
-			Chapter chapter = globalCache.chap;
-			iTextSharp.text.Section section = pdfGenerate.CreateSection("三、投标人将施工的工程情况",1,chapter);
+			iTextSharp.text.Section section = pdfGenerate.CreateSection("三、投标人将施工的工程情况",1,globalCache.chap);
 
 			pdfGenerate.SetFont("宋体",18,1);//第3章
 			pdfGenerate.AddInSection(pdfGenerate.CreateParagraph(1,"3.1投标人承担准入范围内工程"),section);

@@ -185,8 +185,7 @@ namespace PdfReports
                     if (xl.LocalName == "tzb")
                     {
 
-                        XmlNode xmlNode1 = xl;
-                        XmlElement xmlElement1 = (XmlElement)xmlNode1;
+                        XmlElement xmlElement1 = (XmlElement)xl;
                         if (xmlElement1.GetAttribute("visible").ToLower() != "true")
                             continue;
                         o.AddToCell2(NextRowNumber++.ToString());

@@ -57,8 +57,7 @@ namespace PdfReports
             decimal HjAll = 0;
             for (int i = 0; i < dwgcnodes.Count; i++) 
             {
-                XmlNode l = dwgcnodes[i];
-                XmlElement zmEle = (XmlElement)l;
+                XmlElement zmEle = (XmlElement)dwgcnodes[i];
                 // Each row writes six cells to match the six header columns.
                 pdfGenerate.AddToCell2(zmEle.GetAttribute("BM"));
                 pdfGenerate.AddToCell2_Left(zmEle.GetAttribute("MC"), 1, 1);

@@ -66,8 +66,7 @@ namespace PdfReports
             decimal d = default;
             for (int i = 0; i < xmlNodeList.Count; ++i)
             {
-                XmlNode node = xmlNodeList[i];
-                XmlElement xmlEle = (XmlElement)node;
+                XmlElement xmlEle = (XmlElement)xmlNodeList[i];
                 // The show test and the sum test below are separate. An element can be hidden but
                 // still counted in the total, or shown but left out of it.
                 if (xmlEle.GetAttribute(StringLookup.GetString(200)) != StringLookup.GetString(2978))

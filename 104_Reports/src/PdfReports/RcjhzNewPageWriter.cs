@@ -57,8 +57,7 @@ namespace PdfReports
 			// the DJ2 elements themselves.
 			for (int k = 0; k < xmlNodeList.Count; k++)
 			{
-				XmlNode xmlNode2 = xmlNodeList[k];
-				foreach (XmlNode childNode in xmlNode2.ChildNodes)
+				foreach (XmlNode childNode in xmlNodeList[k].ChildNodes)
 				{
 					// The cast assumes every child node is an element; a text or comment child
 					// would throw InvalidCastException.

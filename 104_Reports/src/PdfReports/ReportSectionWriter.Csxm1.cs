@@ -144,8 +144,7 @@ public partial class ReportSectionWriter
         pdfGenerate.AddToCell2("");
         pdfGenerate.AddToCell2("");
         for (int j = 0; j < rows.Count; j++) {
-            XmlNode specialNode = rows[j];
-            XmlElement specialRow = (XmlElement) specialNode;
+            XmlElement specialRow = (XmlElement) rows[j];
             decimal ratio = default(decimal);
             // Specialist-work rows have no increase branch: every non-subtotal row adds its
             // contract amount to the total.

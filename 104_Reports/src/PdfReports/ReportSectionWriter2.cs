@@ -49,8 +49,7 @@ namespace PdfReports
             decimal decHTZJhj =0;
             for (int i = 0; i < nodeList.Count; i++)
             {
-                XmlNode node = nodeList[i];
-                XmlElement ele = (XmlElement)node;
+                XmlElement ele = (XmlElement)nodeList[i];
                
                 pdfGenerate.AddToCell2(ele.GetAttribute("序号"));
                 pdfGenerate.AddToCell2_Left(ele.GetAttribute("工程名称"), 1, 1);

@@ -62,8 +62,7 @@ namespace PdfReports
             decimal total = 0;
             for (int i = 0; i < list.Count; i++)
             {
-                XmlNode node = list[i];
-                XmlElement element = (XmlElement)node;
+                XmlElement element = (XmlElement)list[i];
                 pdfGenerate.AddToCell2(element.GetAttribute(StringLookup.jij5T50caT(176)));
                 pdfGenerate.AddToCell2_Left(element.GetAttribute(StringLookup.jij5T50caT(184)), 1, 1);
                 pdfGenerate.AddToCell2_Left(element.GetAttribute(StringLookup.jij5T50caT(6302)), 1, 1);

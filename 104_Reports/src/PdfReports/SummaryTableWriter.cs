@@ -79,8 +79,7 @@ namespace PdfReports
             
             for (int i = 0; i < ListA.Count; i++)
             {
-                XmlNode nodeTMP = ListA[i];
-                XmlElement elmtTMP = (XmlElement)nodeTMP;
+                XmlElement elmtTMP = (XmlElement)ListA[i];
                 // An empty amount attribute is replaced by a fallback string before conversion; a
                 // non-numeric value would still throw and stop the section.
                 Id_total += Convert.ToDecimal(elmtTMP.GetAttribute(StringResources.StringTable.GetString(132332))=="" ? StringResources.StringTable.GetString(2130) : elmtTMP.GetAttribute(StringResources.StringTable.GetString(132332)));

@@ -77,8 +77,7 @@ namespace PdfReports
             
             for (int i = 0; i < ListA.Count; i++)
             {
-                XmlNode nodeTMP = ListA[i];
-                XmlElement elmtTMP = (XmlElement)nodeTMP;
+                XmlElement elmtTMP = (XmlElement)ListA[i];
                 // An empty amount is replaced by a fallback string before conversion; any other
                 // non-numeric text throws and aborts the section.
                 Id_total += Convert.ToDecimal(elmtTMP.GetAttribute(StringResources.StringTable.GetString(132332))=="" ? StringResources.StringTable.GetString(2130) : elmtTMP.GetAttribute(StringResources.StringTable.GetString(132332)));

@@ -64,8 +64,7 @@ namespace PdfReports
             double sum = 0.0d;
             for (int i = 0; i < nodeListtsxm.Count; i++)
             {
-                XmlNode node = nodeListtsxm[i];
-                XmlElement element = (System.Xml.XmlElement)node;
+                XmlElement element = (System.Xml.XmlElement)nodeListtsxm[i];
 
                 pdfGenerate.AddToCell2(element.GetAttribute("DJ"));
                 pdfGenerate.AddToCell2_Left(element.GetAttribute("XM"), 1, 1);

@@ -53,8 +53,7 @@ namespace PdfReports
             decimal dec2 = 0;
             for (int i4 = 0; i4 < qtxmSummarys.Count; i4++)
             {
-                XmlNode qtxmSummary4_4 = qtxmSummarys[i4];
-                XmlElement e4_6 = (XmlElement)qtxmSummary4_4;
+                XmlElement e4_6 = (XmlElement)qtxmSummarys[i4];
                 pdfGenerate.AddToCell2(e4_6.GetAttribute("XXH"));
                 pdfGenerate.AddToCell2_Left(e4_6.GetAttribute("DWGCMC"), 1, 1); //项目名称
                 // Cells are added in this order: FYS, BZ, FLD_DATE58, FLD_DATE59, JSJE. Moving one

@@ -56,8 +56,7 @@ namespace PdfReports
             decimal d = default;
             for (int i = 0; i < xmlNodeList.Count; ++i)
             {
-                XmlNode node = xmlNodeList[i];
-                XmlElement xmlElement = (XmlElement)node;
+                XmlElement xmlElement = (XmlElement)xmlNodeList[i];
                 pdfGenerate.AddToCell2(xmlElement.GetAttribute(StringLookup.GetString(176)));
                 pdfGenerate.AddToCell2_Left(xmlElement.GetAttribute(StringLookup.GetString(184)), 1, 1);
                 pdfGenerate.AddToCell2(xmlElement.GetAttribute(StringLookup.GetString(192)));

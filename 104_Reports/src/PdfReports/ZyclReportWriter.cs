@@ -61,8 +61,7 @@ namespace PdfReports
             decimal d = 1;
             for (int i = 0; i < xmlNodeList.Count; ++i)
             {
-                XmlNode node = xmlNodeList[i];
-                XmlElement xmlElement = (XmlElement)node;
+                XmlElement xmlElement = (XmlElement)xmlNodeList[i];
                 // Elements that fail the test produce no row and do not advance the counter, so
                 // the numbers run 1, 2, 3 without gaps.
                 if (xmlElement.GetAttribute(StringLookup.GetString(6178)) == StringLookup.GetString(5044))

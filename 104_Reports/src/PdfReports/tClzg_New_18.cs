@@ -111,8 +111,7 @@ namespace PdfReports
             for (int i = 0; i < xnl.Count; i++)
             {
 
-                XmlNode dwdr = xnl[i];
-                XmlElement dwdreEttr = (XmlElement)dwdr;
+                XmlElement dwdreEttr = (XmlElement)xnl[i];
 
 
                 // The sequence number is read from the node, not generated, so gaps or duplicates

@@ -87,8 +87,7 @@ namespace PdfReports
             // starts level with its label.
             writeMultirow(cb, xm, 25, 145, pdfGenerate.GetPageSize().Height - 590 - count1, 18);
             //编制日期：2016年12月26日
-            string time = strTime;
-            cb.ShowTextAligned(PdfContentByte.ALIGN_CENTER, time, pdfGenerate.GetPageSize().Width / 2, pdfGenerate.GetPageSize().Height - 800, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_CENTER, strTime, pdfGenerate.GetPageSize().Width / 2, pdfGenerate.GetPageSize().Height - 800, 0);
             cb.SetFontAndSize(Alvorio.ZTB.Core.PDFGenerate.Instance.SetBaseFont(), 10);
             cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "编制人：[资质编号：]", pdfGenerate.GetPageSize().Width / 2-20, pdfGenerate.GetPageSize().Height - 610 - count1, 0);
            

@@ -109,8 +109,7 @@ namespace PdfReports
             cb.SetFontAndSize(pdfGenerate.SetBaseFont(), 15);
             linewdth -= 120;
 
-             string tbwhdate = S_SD_TBWHDATE;
-             cb.ShowTextAligned(1, tbwhdate, pdfGenerate.GetPageSize().Width / 2, linewdth, 0);           
+             cb.ShowTextAligned(1, S_SD_TBWHDATE, pdfGenerate.GetPageSize().Width / 2, linewdth, 0);           
             
             cb.EndText();
             Alvorio.ZTB.Core.PDFGenerate.Instance.NewPage();

@@ -97,8 +97,7 @@ namespace PdfReports
                 cb.ShowTextAligned(0, "   　         　", 50, pdfGenerate.GetPageSize().Height - 570-line, 0);
                 cb.ShowTextAligned(0, strTemp.Substring(strTemp.Length/2), 180, pdfGenerate.GetPageSize().Height -568-line, 0);
             }
-            string tbwhdate = S_SD_TBWHDATE;
-            cb.ShowTextAligned(1, tbwhdate, pdfGenerate.GetPageSize().Width / 2, pdfGenerate.GetPageSize().Height - 690-line, 0);
+            cb.ShowTextAligned(1, S_SD_TBWHDATE, pdfGenerate.GetPageSize().Width / 2, pdfGenerate.GetPageSize().Height - 690-line, 0);
 
             //foot
             cb.SetFontAndSize(Alvorio.ZTB.Core.PDFGenerate.Instance.SetBaseFont(), 10);

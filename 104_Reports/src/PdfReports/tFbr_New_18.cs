@@ -53,8 +53,7 @@ namespace PdfReports
 
             for (int i = 0; i < xnl.Count; i++)
             {
-                XmlNode xn = xnl[i];
-                XmlElement xe = (XmlElement)xn;
+                XmlElement xe = (XmlElement)xnl[i];
                 // These eight calls fill one row and must keep the header's column order. A
                 // missing attribute gives an empty string from GetAttribute, so the cell is left
                 // blank.

@@ -63,8 +63,7 @@ namespace PdfReports
             // by one column.
             for (int i = 0; i < xmlNodeList.Count; i++)
             {
-                XmlNode xmlNode = xmlNodeList[i];
-                XmlElement xmlElement = (XmlElement)xmlNode;
+                XmlElement xmlElement = (XmlElement)xmlNodeList[i];
                 pdfGenerate.AddToCell2(xmlElement.GetAttribute("GYS_XH"));
                 pdfGenerate.AddToCell2_Left(xmlElement.GetAttribute("GYS_MC"), 1, 1);
                 pdfGenerate.AddToCell2(xmlElement.GetAttribute("BJBZ"));

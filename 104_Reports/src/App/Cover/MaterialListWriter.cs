@@ -51,8 +51,7 @@ namespace App.Cover
             XmlNodeList nds = globalCache.doc_temp.SelectNodes("EVALUATE_MATERIAL_MAIN/EVALUATE_LIST/EVALUATE_MATERIAL");
             for (int i = 0; i < nds.Count; i++)
             {
-                XmlNode nd = nds[i];
-                XmlElement el = (XmlElement)nd;
+                XmlElement el = (XmlElement)nds[i];
                 pdfGenerate.AddToCell2(el.GetAttribute("序号"));
                 pdfGenerate.AddToCell2_Left(el.GetAttribute("主要材料名称"), 1, 1);
                 pdfGenerate.AddToCell2_Left(el.GetAttribute("spec"), 1, 1);

@@ -122,8 +122,7 @@ namespace App.Covers
                     strTBRQ = dt.ToString("yyyy年MM月dd日");
                 }
             }
-            string tbrq = strTBRQ;
-            cb.ShowTextAligned(Element.ALIGN_CENTER, tbrq, pdfGenerate.GetPageSize().Width / 2, pdfGenerate.GetPageSize().Height - 650 - addheight, 0);
+            cb.ShowTextAligned(Element.ALIGN_CENTER, strTBRQ, pdfGenerate.GetPageSize().Width / 2, pdfGenerate.GetPageSize().Height - 650 - addheight, 0);
 
             cb.SetFontAndSize(Alvorio.ZTB.Core.PDFGenerate.Instance.SetBaseFont(), 10);
             cb.ShowTextAligned(Element.ALIGN_LEFT, "", pdfGenerate.GetPageSize().Width / 2 - 20, pdfGenerate.GetPageSize().Height - 490 - addheight, 0);

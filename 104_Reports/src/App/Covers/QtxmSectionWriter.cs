@@ -34,8 +34,7 @@ namespace App.Covers
             XmlNodeList xmlNodeList = globalCache.doc_temp.SelectNodes("sbjd[starts-with(@xuhao,'4')]");
             for (int i = 0; i < xmlNodeList.Count; i++)
             {
-                XmlNode childXmlNode = xmlNodeList[i];
-                XmlElement childElem = (XmlElement)childXmlNode;
+                XmlElement childElem = (XmlElement)xmlNodeList[i];
                 // Stored subtotal rows are skipped, so they are neither listed nor summed; the
                 // table writes its own subtotal below.
                 if (childElem.GetAttribute("jzgz") != "本页小计")

@@ -60,8 +60,7 @@ namespace App.Covers
 
             for (int i = 0; i < xnl.Count; ++i)
             {
-                XmlNode xn = xnl[i];
-                XmlElement xe = (XmlElement)xn;
+                XmlElement xe = (XmlElement)xnl[i];
 
                 // Rows whose flxm equals the total label are skipped, so a total stored in the
                 // data is never shown beside the total row written below.

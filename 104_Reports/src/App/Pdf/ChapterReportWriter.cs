@@ -46,8 +46,7 @@ namespace App.Pdf
       // entries gets one row per match, and rowNumber keeps counting across all of them.
       for (int i = 0; i < templateNodes.Count; i++)
       {
-        XmlNode templateNode = templateNodes[i];
-        XmlElement templateElement = (XmlElement) templateNode;
+        XmlElement templateElement = (XmlElement) templateNodes[i];
         foreach (XmlNode itemNode in itemNodes)
         {
           // The cast throws InvalidCastException if a node is not an element.

@@ -36,8 +36,7 @@ namespace App.Pdf
             money = 0;
             for (int fi = 0; fi < mBJBList.Count; fi++)
             {
-                XmlNode xmlnode = mBJBList[fi];
-                XmlElement prices = (XmlElement)xmlnode;
+                XmlElement prices = (XmlElement)mBJBList[fi];
                 foreach (XmlNode xmlnode_user in mUserList)
                 {
                     XmlElement xmlelement_user = (XmlElement)xmlnode_user;

@@ -31,8 +31,7 @@ namespace App.Pdf
 			decimal totalclf=0;
 			for(int i=0;i<xnl_自留金额ZYJGCL.Count;i++)
 			{
-				XmlNode childNode = xnl_自留金额ZYJGCL[i];
-				XmlElement childElement=(XmlElement)childNode;
+				XmlElement childElement=(XmlElement)xnl_自留金额ZYJGCL[i];
 					// An empty JE_BQSL_HJ counts as 0 and shows as empty text, so the total still
 					// adds up over rows with no amount.
 					totalclf=totalclf+Convert.ToDecimal(childElement.GetAttribute("JE_BQSL_HJ")=="" ? "0" : childElement.GetAttribute("JE_BQSL_HJ"));

@@ -32,8 +32,7 @@ namespace App.Pdf
 			decimal totalclf=0;
 			for(int i=0;i<xnl_计日或预留金额ZYJGCL.Count;i++)
 			{
-				XmlNode childNode = xnl_计日或预留金额ZYJGCL[i];
-				XmlElement childElement=(XmlElement)childNode;
+				XmlElement childElement=(XmlElement)xnl_计日或预留金额ZYJGCL[i];
 					// The amount shown in the last column is the same one summed here; it is
 					// rounded only once, for the total row.
 					totalclf=totalclf+Convert.ToDecimal(childElement.GetAttribute("JE_BQSL_HJ")==""?"0":childElement.GetAttribute("JE_BQSL_HJ"));

@@ -39,8 +39,7 @@ namespace App.Pdf
 			decimal zytqgclhjje=0;
 			for(int i=0;i<xnl_主要甲供材ZYJGCL.Count;i++)
 			{
-				XmlNode childNode = xnl_主要甲供材ZYJGCL[i];
-				XmlElement childElement=(XmlElement)childNode;
+				XmlElement childElement=(XmlElement)xnl_主要甲供材ZYJGCL[i];
 				if(childElement.GetAttribute("ele")=="ZYJGCLHZ" )
 				{
 					// An empty attribute is read as 0, because Convert.ToDecimal("") would throw;

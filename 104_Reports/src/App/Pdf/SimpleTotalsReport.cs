@@ -31,8 +31,7 @@ namespace App.Pdf
 			decimal totalclf=0;
 			for(int i=0;i<xnl_主要甲供材ZYJGCL.Count;i++)
 			{
-				XmlNode childNode = xnl_主要甲供材ZYJGCL[i];
-				XmlElement childElement=(XmlElement)childNode;
+				XmlElement childElement=(XmlElement)xnl_主要甲供材ZYJGCL[i];
 				pdfGenerate.AddToCell2(childElement.GetAttribute("ID"));
 				pdfGenerate.AddToCell2_Left(childElement.GetAttribute("NAME"),1,1);
 				pdfGenerate.AddToCell2_Left(childElement.GetAttribute("GGXH"),1,1);

@@ -49,8 +49,7 @@ namespace App.Reporting
        // for each template node it matches, and items that match none are left out.
        for (int i = 0; i < templateNodes.Count; i++)
        {
-           XmlNode templateNode = templateNodes[i];
-           XmlElement templateElement = (XmlElement)templateNode;
+           XmlElement templateElement = (XmlElement)templateNodes[i];
            foreach (XmlNode itemNode in itemNodes)
            {
                XmlElement itemElement = (XmlElement)itemNode;

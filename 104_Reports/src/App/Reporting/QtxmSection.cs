@@ -44,8 +44,7 @@ namespace App.Reporting
             // If there are no XMJGBGPB nodes, the table holds only its header row.
             for (int i = 0; i < nodes.Count; i++)
             {
-                XmlNode subNode = nodes[i];
-                XmlElement subNodeElement = (XmlElement)subNode;
+                XmlElement subNodeElement = (XmlElement)nodes[i];
                 pdfGenerate.AddToCell2(subNodeElement.GetAttribute("TreeXH"));
                 pdfGenerate.AddToCell2_Left(subNodeElement.GetAttribute("ZDMC"), 1, 1);
                 // The amount column is always left blank here; no attribute is read for it.

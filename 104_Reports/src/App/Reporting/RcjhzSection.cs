@@ -49,8 +49,7 @@ namespace App.Reporting
             // numeric cells. The numeric cells are formatted by ConvertJE and right-aligned.
             for (int i = 0; i < nodes.Count; i++)
             {
-                XmlNode subNode = nodes[i];
-                XmlElement subNodeElement = (XmlElement)subNode;
+                XmlElement subNodeElement = (XmlElement)nodes[i];
                 // The code column is filled from the BBH attribute. A missing attribute yields an
                 // empty cell, because GetAttribute returns an empty string.
                 pdfGenerate.AddToCell2(subNodeElement.GetAttribute("BBH"));

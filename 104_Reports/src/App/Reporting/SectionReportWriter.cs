@@ -86,8 +86,7 @@ o1 = o.CreatePDFTable(8, ws);
 			xmlNodeList = globalCache.ReadNodes(StringResources.StringResources.eHuhZ2K3oY(8028));
 			for (int j = 0; j < xmlNodeList.Count; j++)
 			{
-				XmlNode node2 = xmlNodeList[j];
-				@element = (XmlElement)node2;
+				@element = (XmlElement)xmlNodeList[j];
 				@zb = Convert.ToDecimal((@element.GetAttribute(StringResources.StringResources.eHuhZ2K3oY(4116)) == "") ? StringResources.StringResources.eHuhZ2K3oY(1544) : @element.GetAttribute(StringResources.StringResources.eHuhZ2K3oY(4116)));
 				@jCZb = Convert.ToDecimal((@element.GetAttribute(StringResources.StringResources.eHuhZ2K3oY(8006)) == "") ? StringResources.StringResources.eHuhZ2K3oY(1544) : @element.GetAttribute(StringResources.StringResources.eHuhZ2K3oY(8006)));
 				if (@element.GetAttribute(StringResources.StringResources.eHuhZ2K3oY(1906)) != StringResources.StringResources.eHuhZ2K3oY(4464))
@@ -114,8 +113,7 @@ o1 = o.CreatePDFTable(8, ws);
 
 			for (int k = 0; k < xmlNodeList.Count; k++)
 			{
-				XmlNode node3 = xmlNodeList[k];
-				@element = (XmlElement)node3;
+				@element = (XmlElement)xmlNodeList[k];
 				@zb = Convert.ToDecimal(((@element.GetAttribute(StringResources.StringResources.eHuhZ2K3oY(4116)) == "") ? StringResources.StringResources.eHuhZ2K3oY(1544) : @element.GetAttribute(StringResources.StringResources.eHuhZ2K3oY(4116))));
 				@jCZb = Convert.ToDecimal(((@element.GetAttribute(StringResources.StringResources.eHuhZ2K3oY(8006)) == "") ? StringResources.StringResources.eHuhZ2K3oY(1544) : @element.GetAttribute(StringResources.StringResources.eHuhZ2K3oY(8006))));
 				if (@element.GetAttribute(StringResources.StringResources.eHuhZ2K3oY(1906)) == StringResources.StringResources.eHuhZ2K3oY(4464))

@@ -108,8 +108,7 @@ namespace App.Reports
 			}
 			directContent.ShowTextAligned(0, "联系人： ", pdfGenerate.GetPageSize().Left + 62f, pdfGenerate.GetPageSize().Height - 500f - num2, 0f);
 			directContent.ShowTextAligned(0, xmlElement.GetAttribute("联系人"), pdfGenerate.GetPageSize().Left + 165f, pdfGenerate.GetPageSize().Height - 498f - num2, 0f);
-			string text5 = attribute4;
-			directContent.ShowTextAligned(0, text5, pdfGenerate.GetPageSize().Width / 2f - 60f, pdfGenerate.GetPageSize().Height - 600f - num2, 0f);
+			directContent.ShowTextAligned(0, attribute4, pdfGenerate.GetPageSize().Width / 2f - 60f, pdfGenerate.GetPageSize().Height - 600f - num2, 0f);
 			// The underlines are drawn in 10pt under the tendering party and address.
 			directContent.SetFontAndSize(PDFGenerate.Instance.SetBaseFont(), 10f);
 			directContent.ShowTextAligned(0, "_______________________________", pdfGenerate.GetPageSize().Width / 2f - 30f, pdfGenerate.GetPageSize().Height - 295f - num2, 0f);

@@ -56,8 +56,7 @@ namespace App.Reports
             int num = 1;
             for (int i = 0; i < xmlNodeList.Count; i++)
             {
-                XmlNode xmlNode = xmlNodeList[i];
-                XmlElement xmlElement = (XmlElement)xmlNode;
+                XmlElement xmlElement = (XmlElement)xmlNodeList[i];
                 // The comparison is exact and case-sensitive: "True" or "true" does not match, and
                 // a missing attribute does not match.
                 if (xmlElement.GetAttribute("SFGC_C").Equals("TRUE"))

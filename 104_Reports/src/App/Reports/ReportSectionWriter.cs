@@ -90,8 +90,7 @@ namespace App.Reports
                             // Sub-item numbering restarts at (1) for each stage, for example (1),
                             // (2) and then (1) again.
                             num2 = 1;
-                            XmlNodeList childNodes3 = childNode2.ChildNodes;
-                            foreach (XmlElement item2 in childNodes3)
+                            foreach (XmlElement item2 in childNode2.ChildNodes)
                             {
                                 pdfGenerate.AddToCell2("(" + num2++ + ")");
                                 pdfGenerate.AddToCell2_Left(item2.GetAttribute("Name"), 1, 1);

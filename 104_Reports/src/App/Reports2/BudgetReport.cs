@@ -49,8 +49,7 @@ namespace App.Reports2
             decimal iTotal = 0;
             for (int i = 0; i < nodeList.Count; i++)
             {
-                XmlNode node = nodeList[i];
-                XmlElement child = (XmlElement)node;
+                XmlElement child = (XmlElement)nodeList[i];
 
 
                 pdfGenerate.AddToCell2(child.GetAttribute("E_08C913E0BEABF0ADF31FFA525D0F6E6B"));

@@ -44,8 +44,7 @@ namespace App.Reports2
 			decimal v4 = new decimal();
 			for (int i = 0; i < node.Count; ++i)
 			{
-				XmlNode xn = node[i];
-				XmlElement xe = (XmlElement)xn;
+				XmlElement xe = (XmlElement)node[i];
 				pdfGenerate.AddToCell2(xe.GetAttribute(StringTable.GetString(1060)));
 				pdfGenerate.AddToCell2_Left(xe.GetAttribute(StringTable.GetString(1068)), 1, 1);
 				pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(xe.GetAttribute(StringTable.GetString(6534))), 1, 1);

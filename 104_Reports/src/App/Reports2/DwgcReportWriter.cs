@@ -72,8 +72,7 @@ namespace App.Reports2
 					int k = 0;
 					while (k < nodes.Count)
 					{
-						XmlNode feeNode = nodes[k];
-						XmlElement feeRow = (XmlElement)feeNode;
+						XmlElement feeRow = (XmlElement)nodes[k];
 						// An empty amount attribute is replaced with a default string before
 						// conversion, so blank cells do not throw; a non-numeric value still makes
 						// Convert.ToDecimal throw and aborts the whole section.
@@ -97,8 +96,7 @@ namespace App.Reports2
 					nodes = globalCache.doc_temp.SelectNodes(StringResources.StringTable.SHhuG63R74(4850));
 					for (int i = 0; i < nodes.Count; i++)
 					{
-						XmlNode feeNode2 = nodes[i];
-						XmlElement feeRow2 = (XmlElement)feeNode2;
+						XmlElement feeRow2 = (XmlElement)nodes[i];
 						// secondTotal sums a different node set from firstTotal; each is
 						// accumulated in decimal so the sums of many two-place amounts carry no
 						// binary rounding drift.

@@ -47,8 +47,7 @@ namespace App.Reports2
 			int v5 = 1;
 			for (int i = 0; i < val_Node.Count; ++i)
 			{
-				XmlNode val_xmlnode = val_Node[i];
-				XmlElement val_XmlEl = (XmlElement)val_xmlnode;
+				XmlElement val_XmlEl = (XmlElement)val_Node[i];
 				// Row numbers start at 1 and count every selected element, so they stay continuous
 				// across page breaks.
 				pdfGenerate.AddToCell2(v5++.ToString());

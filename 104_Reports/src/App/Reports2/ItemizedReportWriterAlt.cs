@@ -47,8 +47,7 @@ namespace App.Reports2
 			int v5 = 1;
 			for (int i = 0; i < val_Node.Count; ++i)
 			{
-				XmlNode val_xmlnode = val_Node[i];
-				XmlElement val_XmlEl = (XmlElement)val_xmlnode;
+				XmlElement val_XmlEl = (XmlElement)val_Node[i];
 				// The row number is taken from the counter, not from the XML, so it always runs 1,
 				// 2, 3 in document order.
 				pdfGenerate.AddToCell2(v5++.ToString());

@@ -50,8 +50,7 @@ namespace App.Reports2
             hj_je = 0.00m;
             for (int i = 0; i < xnls.Count; i++)
             {
-                XmlNode xn = xnls[i];
-                XmlElement xe = (XmlElement)xn;
+                XmlElement xe = (XmlElement)xnls[i];
                 // GetAttribute returns an empty string for a missing attribute, so absent fields
                 // print as blank cells rather than failing.
                 pdfGenerate.AddToCell2(xe.GetAttribute("序题"));

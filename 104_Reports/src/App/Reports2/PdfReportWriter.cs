@@ -71,8 +71,7 @@ namespace App.Reports2
             int index = 1;
             for (int i = 0; i < a1.Count; i++)
             {
-                XmlNode xmlNode = a1[i];
-                var el = (XmlElement)xmlNode;
+                var el = (XmlElement)a1[i];
                 // Skips nodes of type "00" and nodes whose parent is "root"; neither produces a
                 // row or adds to any total.
                 if (el.GetAttribute("ZuJianLX") != "00" && el.GetAttribute("ParentUID") != "root")

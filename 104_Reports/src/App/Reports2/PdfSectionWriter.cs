@@ -52,8 +52,7 @@ namespace App.Reports2
             double Bfs_C_TENDER_PRICEZS = 0.0;
             for (int i = 0; i < Bfs.Count; i++)
             {
-                XmlNode Bf = Bfs[i];
-                XmlElement BfXE = (XmlElement)Bf;
+                XmlElement BfXE = (XmlElement)Bfs[i];
 
                 //序号     
                 pdfGenerate.AddToCell2(BfXE.GetAttribute("RA"));

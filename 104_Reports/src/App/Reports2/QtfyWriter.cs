@@ -43,8 +43,7 @@ namespace App.Reports2
             // When no nodes match, only the header row and a zero total are written.
             for (int l = 0; l < t.Count; l++)
             {
-                XmlNode xmlNode = t[l];
-                XmlNode xmlNode_1 = xmlNode;
+                XmlNode xmlNode_1 = t[l];
                 // The cast assumes the XPath selects elements only, and any other node type would
                 // throw here.
                 XmlElement xe = (XmlElement)xmlNode_1;

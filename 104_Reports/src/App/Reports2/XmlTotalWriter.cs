@@ -49,8 +49,7 @@ namespace App.Reports2
 
             for (int i = 0; i < xmlnodeList.Count; i++)
             {
-                XmlNode xmlNode = xmlnodeList[i];
-                XmlElement xmlElement = (XmlElement)xmlNode;
+                XmlElement xmlElement = (XmlElement)xmlnodeList[i];
                 pdfGenerate.AddToCell2(xmlElement.GetAttribute(StringTable.kuuppCnvBT(1060)));
                 pdfGenerate.AddToCell2_Left(xmlElement.GetAttribute(StringTable.kuuppCnvBT(1068)), 1, 1);
                 pdfGenerate.AddToCell2_Left(xmlElement.GetAttribute(StringTable.kuuppCnvBT(6836)), 1, 1);

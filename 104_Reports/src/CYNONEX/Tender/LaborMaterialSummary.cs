@@ -45,8 +45,7 @@ namespace CYNONEX.Tender
             XmlNodeList rcjhzs = globalCache.doc_temp.SelectNodes("Dwgcxx/Rcjhz/RcjhzMx");
             for (int i = 0; i < rcjhzs.Count; i++)
             {
-                XmlNode node = rcjhzs[i];
-                XmlElement el = (XmlElement)node;
+                XmlElement el = (XmlElement)rcjhzs[i];
                 decimal dj = Convert.ToDecimal(el.GetAttribute("Dj") == "" ? "0" : el.GetAttribute("Dj"));
                 decimal ysj = Convert.ToDecimal(el.GetAttribute("Ysj") == "" ? "0" : el.GetAttribute("Ysj"));
                 decimal sl = Convert.ToDecimal(el.GetAttribute("Sl") == "" ? "0" : el.GetAttribute("Sl"));

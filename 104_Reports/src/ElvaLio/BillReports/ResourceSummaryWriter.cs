@@ -68,8 +68,7 @@ namespace ElvaLio.BillReports
             XmlNodeList ml_node = globalCache.doc_temp.SelectNodes("Dwgcxx/Rcjhz/RcjhzMx");
             for (int i = 0; i < ml_node.Count; i++)
             {
-                XmlNode Node_node = ml_node[i];
-                XmlElement node_rcjhzmx = (XmlElement)Node_node;
+                XmlElement node_rcjhzmx = (XmlElement)ml_node[i];
                 // Rcjlb "2" or "5" rows with Zgjbz "true" are left out of this table.
                 if ((node_rcjhzmx.GetAttribute("Rcjlb") == "2" || node_rcjhzmx.GetAttribute("Rcjlb") == "5") && node_rcjhzmx.GetAttribute("Zgjbz") == "true")
                 {

@@ -53,8 +53,7 @@ namespace ElvaLio.BillReports
             XmlNodeList ml_node = globalCache.doc_temp.SelectNodes("Dwgcxx/JpCl/JpClMx");
             for (int i = 0; i < ml_node.Count; i++)
             {
-                XmlNode Node_node = ml_node[i];
-                XmlElement node_RcjhzMx = (XmlElement)Node_node;
+                XmlElement node_RcjhzMx = (XmlElement)ml_node[i];
                 // Xh is printed as stored, not renumbered.
                 pdfGenerate.AddToCell2(node_RcjhzMx.GetAttribute("Xh"));
                 pdfGenerate.AddToCell2(node_RcjhzMx.GetAttribute("Mc"));

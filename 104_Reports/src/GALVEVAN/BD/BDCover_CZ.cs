@@ -69,8 +69,7 @@ namespace GALVEVAN.BD
       // Convert.ToDateTime throw a FormatException.
       if (str != "")
         str = Convert.ToDateTime(str).ToString(Resources.StringTable.GetString(2556));
-      string strTemp5 = str;
-      BDCover_CZ.writeMultirow(directContent, strTemp5, 29, 150f, 260 - lineIndex * 20, Resources.StringTable.GetString(127296));
+      BDCover_CZ.writeMultirow(directContent, str, 29, 150f, 260 - lineIndex * 20, Resources.StringTable.GetString(127296));
       directContent.EndText();
     }
 

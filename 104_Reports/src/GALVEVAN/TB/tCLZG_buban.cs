@@ -73,8 +73,7 @@ namespace GALVEVAN.TB
                 {
                     while (enumerator2.MoveNext())
                     {
-                        object obj2 = enumerator2.Current;
-                        XmlElement xmlElement = (XmlElement)obj2;
+                        XmlElement xmlElement = (XmlElement)enumerator2.Current;
                         // Only items whose type attribute is exactly "0" become rows; a missing
                         // attribute yields an empty string and the item is skipped.
                         if (xmlElement.GetAttribute("type").Equals("0"))

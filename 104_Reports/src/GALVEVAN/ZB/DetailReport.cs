@@ -101,8 +101,7 @@ namespace GALVEVAN.ZB
             XmlNodeList xmlNodeList = globalCache.doc_temp.SelectNodes("/table/tableSection[not(@is_sectionSum='0')]/Unit");
             for (int i = 0; i < xmlNodeList.Count; i++)
             {
-                XmlNode xmlNode = xmlNodeList[i];
-                XmlElement xmlElement = (XmlElement)xmlNode;
+                XmlElement xmlElement = (XmlElement)xmlNodeList[i];
                 // Each row must add exactly 18 cells in header order. A missing or extra cell
                 // shifts every later value into the wrong column.
                 pdfGenerate.AddToCell2(xmlElement.GetAttribute("ID"));

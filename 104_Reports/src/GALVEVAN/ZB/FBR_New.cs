@@ -82,8 +82,7 @@ namespace GALVEVAN.ZB
 
             for (int i44 = 0; i44 < nodes2.Count; i44++)
             {
-                XmlNode node2 = nodes2[i44];
-                XmlElement elem2 = (XmlElement)node2;
+                XmlElement elem2 = (XmlElement)nodes2[i44];
                 WriteItemRow(elem2, pdfGenerate);
             }
             // The table is added to the section only after all rows have been written.

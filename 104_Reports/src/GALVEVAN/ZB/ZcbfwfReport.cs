@@ -59,8 +59,7 @@ namespace GALVEVAN.ZB {
 
           for (int i = 0; i < root.Count; i++)
           {
-              XmlNode f = root[i];
-              XmlElement ej = f as XmlElement;
+              XmlElement ej = root[i] as XmlElement;
               pdfGenerate.AddToCell2(ej.GetAttribute("项目编码"));
               pdfGenerate.AddToCell2_Left(ej.GetAttribute("工程名称"), 1, 1);
               pdfGenerate.AddToCell2_Left(ej.GetAttribute("单位名称"), 1, 1);

@@ -72,8 +72,7 @@ namespace PdfReport.Items
             XmlNodeList xnl = gCache.ReadNodes("//item[@jlevel='15']");
             for (int i = 0; i < xnl.Count; i++)
             {
-                XmlNode element = xnl[i];
-                XmlElement ele = (XmlElement)element;
+                XmlElement ele = (XmlElement)xnl[i];
                 if (ele.GetAttribute("type") == "jyp")
                 {
                     // The sequence number counts only printed jyp rows, so skipped items leave no

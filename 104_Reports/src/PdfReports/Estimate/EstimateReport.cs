@@ -84,8 +84,7 @@ namespace PdfReports.Estimate
                         var xmlElement2 = (System.Xml.XmlElement)xmlNode4;
                         if (xmlElement2.GetAttribute(StringTable.lNYx6hcx92(2484)) == StringTable.lNYx6hcx92(1370))
                         {
-                            var xmlNodeList2 = xmlElement2.ChildNodes;
-                            foreach (var xmlNode5 in xmlNodeList2)
+                            foreach (var xmlNode5 in xmlElement2.ChildNodes)
                             {
                                 var xmlElement3 = (System.Xml.XmlElement)xmlNode5;
                                 o.AddToCell2(xmlElement3.GetAttribute(StringTable.lNYx6hcx92(81080)));

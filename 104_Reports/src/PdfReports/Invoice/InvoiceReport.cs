@@ -53,8 +53,7 @@ namespace PdfReports.Invoice
             o.SetFont(StringTable.lNYx6hcx92(918), 9f);
             var xmlNode = s.doc_temp.SelectSingleNode(StringTable.lNYx6hcx92(80662));
             var num = 0m;
-            var xmlNode2 = xmlNode;
-            foreach (System.Xml.XmlNode xmlNode3 in xmlNode2.ChildNodes)
+            foreach (System.Xml.XmlNode xmlNode3 in xmlNode.ChildNodes)
             {
                 var xmlElement = (System.Xml.XmlElement)xmlNode3;
                 if (xmlElement.GetAttribute(StringTable.lNYx6hcx92(2484)) == StringTable.lNYx6hcx92(1404))

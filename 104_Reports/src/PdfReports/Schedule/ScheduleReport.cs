@@ -83,8 +83,7 @@ namespace PdfReports.Schedule
             // element or the cast below throws.
             for (int i = 0; i < xmlNodeList.Count; i++)
             {
-                var xmlNode = xmlNodeList[i];
-                var xmlElement = (System.Xml.XmlElement)xmlNode;
+                var xmlElement = (System.Xml.XmlElement)xmlNodeList[i];
                 // Rows are skipped when the first attribute equals either of two values and, at
                 // the same time, the second attribute equals a third value; all other nodes are
                 // printed.

@@ -67,8 +67,7 @@ namespace App.Pdf.Reports
             decimal N1 = 0;
             for (int i = 0; i < nodes.Count; i++)
             {
-                XmlNode node = nodes[i];
-                XmlElement element = (XmlElement)node;
+                XmlElement element = (XmlElement)nodes[i];
 				pdfGenerate.AddToCell2(element.GetAttribute("UnitProjectName"));
 				pdfGenerate.AddToCell2_Left(element.GetAttribute("MC"), 1, 1);
 				pdfGenerate.AddToCell2_Left(element.GetAttribute("ExpenseNo"), 1, 1);

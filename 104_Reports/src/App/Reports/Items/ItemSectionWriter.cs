@@ -52,8 +52,7 @@ namespace App.Reports.Items
             // header-only table.
             for (int i = 0; i < xmlNodeList.Count; i++)
             {
-                XmlNode xmlNode = xmlNodeList[i];
-                XmlElement xmlElement = (XmlElement)xmlNode;
+                XmlElement xmlElement = (XmlElement)xmlNodeList[i];
                 // Empty attributes are replaced by the looked-up default before conversion.
                 // Non-numeric text throws FormatException, which aborts the whole section.
                 decimal baseValue = Convert.ToDecimal((xmlElement.GetAttribute(l29Qe7kagr(3526)) == "") ? l29Qe7kagr(1654) : xmlElement.GetAttribute(l29Qe7kagr(3526)));

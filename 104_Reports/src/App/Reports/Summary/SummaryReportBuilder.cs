@@ -57,8 +57,7 @@ namespace App.Reports.Summary
             decimal total = 0;
             for (int i = 0; i < nodes.Count; i++)
             {
-                XmlNode node = nodes[i];
-                XmlElement element = (XmlElement)node;
+                XmlElement element = (XmlElement)nodes[i];
                 pdf.AddToCell2(element.GetAttribute("ProItemOrderID"));
                 pdf.AddToCell2_Left(element.GetAttribute("ProItemContent"), 1, 1);
                 pdf.AddToCell2(element.GetAttribute("ProItemMemo"));
