@@ -65,7 +65,7 @@ namespace BD
 			PdfContentByte _PdfContentByte = pdfGenerate.Pdfwriter.DirectContent;
 			_PdfContentByte.BeginText();
 			_PdfContentByte.SetFontAndSize(pdfGenerate.SetBaseFont(), 16f);
-			_PdfContentByte.ShowTextAligned(1, StringTable.GetString(245810), (float)pdfGenerate.GetPageSize().Width / 2f + 18f, 800f, 0f);
+			_PdfContentByte.ShowTextAligned(PdfContentByte.ALIGN_CENTER, StringTable.GetString(245810), (float)pdfGenerate.GetPageSize().Width / 2f + 18f, 800f, 0f);
 			_PdfContentByte.SetFontAndSize(Alvorio.ZTB.Core.PDFGenerate.Instance.SetBaseFont(), 15f);
 			string strTemp = globalCache.strXMMC;
 			int modbyStr = 35;
@@ -104,15 +104,15 @@ namespace BD
 					// title shifts down by that amount, so a one-line title leaves top at 0.
 					top += 20;
 				}
-				_PdfContentByte.ShowTextAligned(1, strOut, (float)pdfGenerate.GetPageSize().Width / 2f, 762 - i * 20, 0f);
-				_PdfContentByte.ShowTextAligned(1, strGDHT, (float)pdfGenerate.GetPageSize().Width / 2f, 760 - i * 20, 0f);
+				_PdfContentByte.ShowTextAligned(PdfContentByte.ALIGN_CENTER, strOut, (float)pdfGenerate.GetPageSize().Width / 2f, 762 - i * 20, 0f);
+				_PdfContentByte.ShowTextAligned(PdfContentByte.ALIGN_CENTER, strGDHT, (float)pdfGenerate.GetPageSize().Width / 2f, 760 - i * 20, 0f);
 			}
 			_PdfContentByte.SetFontAndSize(Alvorio.ZTB.Core.PDFGenerate.Instance.SetBaseFont(), 26f);
-			_PdfContentByte.ShowTextAligned(1, StringTable.GetString(245492), (float)pdfGenerate.GetPageSize().Width / 2f + 18f, 730 - top, 0f);
+			_PdfContentByte.ShowTextAligned(PdfContentByte.ALIGN_CENTER, StringTable.GetString(245492), (float)pdfGenerate.GetPageSize().Width / 2f + 18f, 730 - top, 0f);
 			_PdfContentByte.SetFontAndSize(Alvorio.ZTB.Core.PDFGenerate.Instance.SetBaseFont(), 15f);
-			_PdfContentByte.ShowTextAligned(1, StringTable.GetString(245530), (float)pdfGenerate.GetPageSize().Width / 2f + 3f, 710 - top, 0f);
-			_PdfContentByte.ShowTextAligned(0, strJGJE, (float)pdfGenerate.GetPageSize().Left + 300f, 710 - top, 0f);
-			_PdfContentByte.ShowTextAligned(1, StringTable.GetString(245626), (float)pdfGenerate.GetPageSize().Width / 2f + 3f, 678 - top, 0f);
+			_PdfContentByte.ShowTextAligned(PdfContentByte.ALIGN_CENTER, StringTable.GetString(245530), (float)pdfGenerate.GetPageSize().Width / 2f + 3f, 710 - top, 0f);
+			_PdfContentByte.ShowTextAligned(PdfContentByte.ALIGN_LEFT, strJGJE, (float)pdfGenerate.GetPageSize().Left + 300f, 710 - top, 0f);
+			_PdfContentByte.ShowTextAligned(PdfContentByte.ALIGN_CENTER, StringTable.GetString(245626), (float)pdfGenerate.GetPageSize().Width / 2f + 3f, 678 - top, 0f);
 			// An empty or non-numeric amount leaves the amount in words blank.
 			decimal decJGJE;
 			strTemp = decimal.TryParse(strJGJE, out decJGJE) ? Alvorio.ZTB.Core.PDFCommon.MoneyChange(decJGJE) : "";
@@ -130,7 +130,7 @@ namespace BD
 			// The font is reset to 15pt after each field, because the long-text branch left it at
 			// 10pt.
 			_PdfContentByte.SetFontAndSize(pdfGenerate.SetBaseFont(), 15f);
-			_PdfContentByte.ShowTextAligned(0, StringTable.GetString(137952), (float)pdfGenerate.GetPageSize().Left + 25f, 530 - top, 0f);
+			_PdfContentByte.ShowTextAligned(PdfContentByte.ALIGN_LEFT, StringTable.GetString(137952), (float)pdfGenerate.GetPageSize().Left + 25f, 530 - top, 0f);
 			strTemp = strZYHTFZRA;
 			if (strTemp.Length <= 130)
 			{
@@ -142,7 +142,7 @@ namespace BD
 				writeMultirow(_PdfContentByte, strTemp, 19, (float)pdfGenerate.GetPageSize().Left + 203f, 530 - top, 10f);
 			}
 			_PdfContentByte.SetFontAndSize(pdfGenerate.SetBaseFont(), 15f);
-			_PdfContentByte.ShowTextAligned(0, StringTable.GetString(138022), (float)pdfGenerate.GetPageSize().Left + 300f, 530 - top, 0f);
+			_PdfContentByte.ShowTextAligned(PdfContentByte.ALIGN_LEFT, StringTable.GetString(138022), (float)pdfGenerate.GetPageSize().Left + 300f, 530 - top, 0f);
 			strTemp = strZYHTFZRB;
 			if (strTemp.Length <= 130)
 			{
@@ -154,8 +154,8 @@ namespace BD
 				writeMultirow(_PdfContentByte, strTemp, 19, (float)pdfGenerate.GetPageSize().Left + 480f, 530 - top, 10f);
 			}
 			_PdfContentByte.SetFontAndSize(pdfGenerate.SetBaseFont(), 15f);
-			_PdfContentByte.ShowTextAligned(0, StringTable.GetString(6702), (float)pdfGenerate.GetPageSize().Left + 25f, 393 - top, 0f);
-			_PdfContentByte.ShowTextAligned(0, StringTable.GetString(138088), (float)pdfGenerate.GetPageSize().Left + 25f, 373 - top, 0f);
+			_PdfContentByte.ShowTextAligned(PdfContentByte.ALIGN_LEFT, StringTable.GetString(6702), (float)pdfGenerate.GetPageSize().Left + 25f, 393 - top, 0f);
+			_PdfContentByte.ShowTextAligned(PdfContentByte.ALIGN_LEFT, StringTable.GetString(138088), (float)pdfGenerate.GetPageSize().Left + 25f, 373 - top, 0f);
 			strTemp = strTBRA;
 			if (strTemp.Length <= 130)
 			{
@@ -167,8 +167,8 @@ namespace BD
 				writeMultirow(_PdfContentByte, strTemp, 19, (float)pdfGenerate.GetPageSize().Left + 203f, 373 - top, 10f);
 			}
 			_PdfContentByte.SetFontAndSize(pdfGenerate.SetBaseFont(), 15f);
-			_PdfContentByte.ShowTextAligned(0, StringTable.GetString(6702), (float)pdfGenerate.GetPageSize().Left + 300f, 393 - top, 0f);
-			_PdfContentByte.ShowTextAligned(0, StringTable.GetString(138088), (float)pdfGenerate.GetPageSize().Left + 300f, 373 - top, 0f);
+			_PdfContentByte.ShowTextAligned(PdfContentByte.ALIGN_LEFT, StringTable.GetString(6702), (float)pdfGenerate.GetPageSize().Left + 300f, 393 - top, 0f);
+			_PdfContentByte.ShowTextAligned(PdfContentByte.ALIGN_LEFT, StringTable.GetString(138088), (float)pdfGenerate.GetPageSize().Left + 300f, 373 - top, 0f);
 			strTemp = strTBRB;
 			if (strTemp.Length <= 130)
 			{
@@ -182,7 +182,7 @@ namespace BD
 				writeMultirow(_PdfContentByte, strTemp, 19, (float)pdfGenerate.GetPageSize().Left + 480f, 373 - top, 10f);
 			}
 			_PdfContentByte.SetFontAndSize(pdfGenerate.SetBaseFont(), 15f);
-			_PdfContentByte.ShowTextAligned(0, StringTable.GetString(138154), (float)pdfGenerate.GetPageSize().Left + 25f, 216 - top, 0f);
+			_PdfContentByte.ShowTextAligned(PdfContentByte.ALIGN_LEFT, StringTable.GetString(138154), (float)pdfGenerate.GetPageSize().Left + 25f, 216 - top, 0f);
 			strTemp = strLXDHA;
 			if (strTemp.Length <= 130)
 			{
@@ -194,7 +194,7 @@ namespace BD
 				writeMultirow(_PdfContentByte, strTemp, 19, (float)pdfGenerate.GetPageSize().Left + 203f, 216 - top, 10f);
 			}
 			_PdfContentByte.SetFontAndSize(pdfGenerate.SetBaseFont(), 15f);
-			_PdfContentByte.ShowTextAligned(0, StringTable.GetString(138224), (float)pdfGenerate.GetPageSize().Left + 300f, 216 - top, 0f);
+			_PdfContentByte.ShowTextAligned(PdfContentByte.ALIGN_LEFT, StringTable.GetString(138224), (float)pdfGenerate.GetPageSize().Left + 300f, 216 - top, 0f);
 			strTemp = strLXDHB;
 			if (strTemp.Length <= 130)
 			{
@@ -206,17 +206,17 @@ namespace BD
 				writeMultirow(_PdfContentByte, strTemp, 19, (float)pdfGenerate.GetPageSize().Left + 480f, 216 - top, 10f);
 			}
 			_PdfContentByte.SetFontAndSize(pdfGenerate.SetBaseFont(), 15f);
-			_PdfContentByte.ShowTextAligned(0, StringTable.GetString(12086) + strTBRQA, (float)pdfGenerate.GetPageSize().Left + 25f, 98 - top, 0f);
-			_PdfContentByte.ShowTextAligned(0, StringTable.GetString(138318) + strTBRQB, (float)pdfGenerate.GetPageSize().Left + 300f, 98 - top, 0f);
+			_PdfContentByte.ShowTextAligned(PdfContentByte.ALIGN_LEFT, StringTable.GetString(12086) + strTBRQA, (float)pdfGenerate.GetPageSize().Left + 25f, 98 - top, 0f);
+			_PdfContentByte.ShowTextAligned(PdfContentByte.ALIGN_LEFT, StringTable.GetString(138318) + strTBRQB, (float)pdfGenerate.GetPageSize().Left + 300f, 98 - top, 0f);
 			// The small 10pt captions are drawn last, at fixed offsets below their fields. They
 			// move with top like everything else.
 			_PdfContentByte.SetFontAndSize(pdfGenerate.SetBaseFont(), 10f);
-			_PdfContentByte.ShowTextAligned(0, StringTable.GetString(954), (float)pdfGenerate.GetPageSize().Left + 172f, 519 - top, 0f);
-			_PdfContentByte.ShowTextAligned(0, StringTable.GetString(138340), (float)pdfGenerate.GetPageSize().Left + 440f, 519 - top, 0f);
-			_PdfContentByte.ShowTextAligned(0, StringTable.GetString(138362), (float)pdfGenerate.GetPageSize().Left + 172f, 362 - top, 0f);
-			_PdfContentByte.ShowTextAligned(0, StringTable.GetString(138362), (float)pdfGenerate.GetPageSize().Left + 440f, 362 - top, 0f);
-			_PdfContentByte.ShowTextAligned(0, StringTable.GetString(138380), (float)pdfGenerate.GetPageSize().Left + 138f, 205 - top, 0f);
-			_PdfContentByte.ShowTextAligned(0, StringTable.GetString(138408), (float)pdfGenerate.GetPageSize().Left + 410f, 205 - top, 0f);
+			_PdfContentByte.ShowTextAligned(PdfContentByte.ALIGN_LEFT, StringTable.GetString(954), (float)pdfGenerate.GetPageSize().Left + 172f, 519 - top, 0f);
+			_PdfContentByte.ShowTextAligned(PdfContentByte.ALIGN_LEFT, StringTable.GetString(138340), (float)pdfGenerate.GetPageSize().Left + 440f, 519 - top, 0f);
+			_PdfContentByte.ShowTextAligned(PdfContentByte.ALIGN_LEFT, StringTable.GetString(138362), (float)pdfGenerate.GetPageSize().Left + 172f, 362 - top, 0f);
+			_PdfContentByte.ShowTextAligned(PdfContentByte.ALIGN_LEFT, StringTable.GetString(138362), (float)pdfGenerate.GetPageSize().Left + 440f, 362 - top, 0f);
+			_PdfContentByte.ShowTextAligned(PdfContentByte.ALIGN_LEFT, StringTable.GetString(138380), (float)pdfGenerate.GetPageSize().Left + 138f, 205 - top, 0f);
+			_PdfContentByte.ShowTextAligned(PdfContentByte.ALIGN_LEFT, StringTable.GetString(138408), (float)pdfGenerate.GetPageSize().Left + 410f, 205 - top, 0f);
 			_PdfContentByte.EndText();
 		}
 
@@ -242,7 +242,7 @@ namespace BD
 				{
 					cellText2 = strTemp.Substring(cellCount2 * num, num);
 				}
-				cb.ShowTextAligned(1, cellText2, x, y + 2f + lineheight * (strlen - cellCount2 - 1), 0f);
+				cb.ShowTextAligned(PdfContentByte.ALIGN_CENTER, cellText2, x, y + 2f + lineheight * (strlen - cellCount2 - 1), 0f);
 			}
 		}
 	}

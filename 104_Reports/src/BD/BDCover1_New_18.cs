@@ -39,24 +39,24 @@ namespace BD
 					strOut = strTemp.Substring(i * modbyStr, modbyStr);
 					top += 20;
 				}
-				_PdfContentByte.ShowTextAligned(1, strOut, (float)pdfGenerate.GetPageSize().Width / 2f, 762 - i * 20, 0f);
-				_PdfContentByte.ShowTextAligned(1, strGDHT, (float)pdfGenerate.GetPageSize().Width / 2f, 760 - i * 20, 0f);
+				_PdfContentByte.ShowTextAligned(PdfContentByte.ALIGN_CENTER, strOut, (float)pdfGenerate.GetPageSize().Width / 2f, 762 - i * 20, 0f);
+				_PdfContentByte.ShowTextAligned(PdfContentByte.ALIGN_CENTER, strGDHT, (float)pdfGenerate.GetPageSize().Width / 2f, 760 - i * 20, 0f);
 			}
 			// Subtracting 50 moves every later element up by 50 points, since positions below use
 			// minus top. With a one-line title top becomes -50, so the heading sits at 680.
 			top -= 50;
 			_PdfContentByte.SetFontAndSize(pdfGenerate.SetBaseFont(), 26f);
-			_PdfContentByte.ShowTextAligned(1, StringTable.GetString(199302), (float)pdfGenerate.GetPageSize().Width / 2f + 18f, 630 - top, 0f);
+			_PdfContentByte.ShowTextAligned(PdfContentByte.ALIGN_CENTER, StringTable.GetString(199302), (float)pdfGenerate.GetPageSize().Width / 2f + 18f, 630 - top, 0f);
 			_PdfContentByte.SetFontAndSize(pdfGenerate.SetBaseFont(), 15f);
 			XmlNode xmlNode = globalCache.ReadNode(StringTable.GetString(246268));
 			XmlElement xmlElement2 = (XmlElement)xmlNode;
 			// Unlike the other cover, xmlElement2 is not checked for null here. A missing node
 			// throws at this line.
 			strTemp = xmlElement2.GetAttribute(StringTable.GetString(138514));
-			_PdfContentByte.ShowTextAligned(0, StringTable.GetString(138524), 50f, (float)pdfGenerate.GetPageSize().Height - 400f - top, 0f);
+			_PdfContentByte.ShowTextAligned(PdfContentByte.ALIGN_LEFT, StringTable.GetString(138524), 50f, (float)pdfGenerate.GetPageSize().Height - 400f - top, 0f);
 			writeMultirow(_PdfContentByte, strTemp, 26, 140f, (float)pdfGenerate.GetPageSize().Height - 398f - top, 15);
 			strTemp = xmlElement2.GetAttribute(StringTable.GetString(138646));
-			_PdfContentByte.ShowTextAligned(0, StringTable.GetString(138660), 50f, (float)pdfGenerate.GetPageSize().Height - 570f - top, 0f);
+			_PdfContentByte.ShowTextAligned(PdfContentByte.ALIGN_LEFT, StringTable.GetString(138660), 50f, (float)pdfGenerate.GetPageSize().Height - 570f - top, 0f);
 			writeMultirow(_PdfContentByte, strTemp, 26, 140f, (float)pdfGenerate.GetPageSize().Height - 568f - top, 15);
 			string strFinishTime = xmlElement2.GetAttribute(StringTable.GetString(138778));
 			if (strFinishTime != "")
@@ -76,10 +76,10 @@ namespace BD
 			}
 			// The date label and value are drawn as one string. An empty date shows the
 			// placeholder from the string table.
-			_PdfContentByte.ShowTextAligned(0, StringTable.GetString(138790) + strFinishTime, 50f, (float)pdfGenerate.GetPageSize().Height - 720f - top, 0f);
+			_PdfContentByte.ShowTextAligned(PdfContentByte.ALIGN_LEFT, StringTable.GetString(138790) + strFinishTime, 50f, (float)pdfGenerate.GetPageSize().Height - 720f - top, 0f);
 			_PdfContentByte.SetFontAndSize(pdfGenerate.SetBaseFont(), 10f);
-			_PdfContentByte.ShowTextAligned(1, StringTable.GetString(954), (float)pdfGenerate.GetPageSize().Width / 2f + 18f, (float)pdfGenerate.GetPageSize().Height - 415f - top, 0f);
-			_PdfContentByte.ShowTextAligned(1, StringTable.GetString(954), (float)pdfGenerate.GetPageSize().Width / 2f + 18f, (float)pdfGenerate.GetPageSize().Height - 585f - top, 0f);
+			_PdfContentByte.ShowTextAligned(PdfContentByte.ALIGN_CENTER, StringTable.GetString(954), (float)pdfGenerate.GetPageSize().Width / 2f + 18f, (float)pdfGenerate.GetPageSize().Height - 415f - top, 0f);
+			_PdfContentByte.ShowTextAligned(PdfContentByte.ALIGN_CENTER, StringTable.GetString(954), (float)pdfGenerate.GetPageSize().Width / 2f + 18f, (float)pdfGenerate.GetPageSize().Height - 585f - top, 0f);
 			_PdfContentByte.EndText();
 		}
 
@@ -102,7 +102,7 @@ namespace BD
 				{
 					cellText2 = strTemp.Substring(cellCount2 * num, num);
 				}
-				cb.ShowTextAligned(0, cellText2, x, y + 2f + lineheight * (float)(strlen - cellCount2 - 1), 0f);
+				cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, cellText2, x, y + 2f + lineheight * (float)(strlen - cellCount2 - 1), 0f);
 			}
 		}
 	}

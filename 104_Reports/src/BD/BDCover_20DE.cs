@@ -31,7 +31,7 @@ namespace BD
             cb.BeginText();
 
             cb.SetFontAndSize(pdfGenerate.SetBaseFont(), 16);
-            cb.ShowTextAligned(1, "中 标 结 果 一 览 表", pdfGenerate.GetPageSize().Width / 2 + 18, 800, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_CENTER, "中 标 结 果 一 览 表", pdfGenerate.GetPageSize().Width / 2 + 18, 800, 0);
             cb.SetFontAndSize(pdfGenerate.SetBaseFont(), 15);
             string strPageTitle = globalCache.strXMMC;
             int intPart = 35;
@@ -57,11 +57,11 @@ namespace BD
                     // themselves are placed 20 points apart.
                     intTitleHeight += 15;
                 }
-                cb.ShowTextAligned(1, strRowTxt, pdfGenerate.GetPageSize().Width / 2, 762 - n * 20, 0);
-                cb.ShowTextAligned(1, strInputTxt, pdfGenerate.GetPageSize().Width / 2, 760 - n * 20, 0);
+                cb.ShowTextAligned(PdfContentByte.ALIGN_CENTER, strRowTxt, pdfGenerate.GetPageSize().Width / 2, 762 - n * 20, 0);
+                cb.ShowTextAligned(PdfContentByte.ALIGN_CENTER, strInputTxt, pdfGenerate.GetPageSize().Width / 2, 760 - n * 20, 0);
             }
             cb.SetFontAndSize(pdfGenerate.SetBaseFont(), 26);
-            cb.ShowTextAligned(1, "招 标 人（盖章）", pdfGenerate.GetPageSize().Width / 2 + 18, 630 - intTitleHeight, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_CENTER, "招 标 人（盖章）", pdfGenerate.GetPageSize().Width / 2 + 18, 630 - intTitleHeight, 0);
             cb.SetFontAndSize(pdfGenerate.SetBaseFont(), 15);
 
             // Both the control price and ALLPRICE are read from this same node.
@@ -70,13 +70,13 @@ namespace BD
             strPageTitle = tempEle.GetAttribute("CONTROLLIMIT");//招标估算价
             // Vertical positions here are measured down from the page height, unlike the fixed
             // coordinates used for the title.
-            cb.ShowTextAligned(0, "招标控制价（元）：", 50, pdfGenerate.GetPageSize().Height - 400 - intTitleHeight, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "招标控制价（元）：", 50, pdfGenerate.GetPageSize().Height - 400 - intTitleHeight, 0);
             // The price is wrapped 26 characters per row with 15-point spacing; extra rows grow
             // upward from the label's baseline.
             writeMultirow(cb, strPageTitle, 26, 140, pdfGenerate.GetPageSize().Height - 398 - intTitleHeight, 15);
 
             strPageTitle = tempEle.GetAttribute("ALLPRICE");//中标总价（元）
-            cb.ShowTextAligned(0, "中标总价（元）：", 50, pdfGenerate.GetPageSize().Height - 600 - intTitleHeight, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "中标总价（元）：", 50, pdfGenerate.GetPageSize().Height - 600 - intTitleHeight, 0);
             writeMultirow(cb, strPageTitle, 26, 140, pdfGenerate.GetPageSize().Height - 598 - intTitleHeight, 15);
 
             string strDATE = tempEle.GetAttribute("CREATETIME");//公示日期
@@ -97,11 +97,11 @@ namespace BD
             {
                 strDATE = "      ";
             }
-            cb.ShowTextAligned(0, strDATE , 50, pdfGenerate.GetPageSize().Height - 710 - intTitleHeight, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, strDATE , 50, pdfGenerate.GetPageSize().Height - 710 - intTitleHeight, 0);
 
             cb.SetFontAndSize(pdfGenerate.SetBaseFont(), 10);
-            cb.ShowTextAligned(1, "年  月  日  时", pdfGenerate.GetPageSize().Width / 2 + 18, pdfGenerate.GetPageSize().Height - 420 - intTitleHeight, 0);
-            cb.ShowTextAligned(1, "年  月  日  时", pdfGenerate.GetPageSize().Width / 2 + 18, pdfGenerate.GetPageSize().Height - 620 - intTitleHeight, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_CENTER, "年  月  日  时", pdfGenerate.GetPageSize().Width / 2 + 18, pdfGenerate.GetPageSize().Height - 420 - intTitleHeight, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_CENTER, "年  月  日  时", pdfGenerate.GetPageSize().Width / 2 + 18, pdfGenerate.GetPageSize().Height - 620 - intTitleHeight, 0);
             cb.EndText();
 
         }
@@ -122,7 +122,7 @@ namespace BD
                 }
                 // Rows are left-aligned at x and stacked from the top down, with the last row on
                 // the baseline y + 2.
-                cb.ShowTextAligned(0, tempstr, x, y + 2 + lineheight * (nCount - i - 1), 0);//lineheight行距
+                cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, tempstr, x, y + 2 + lineheight * (nCount - i - 1), 0);//lineheight行距
             }
         }
     }

@@ -21,7 +21,7 @@ namespace BD
 			PdfContentByte _PdfContentByte = pdfGenerate.Pdfwriter.DirectContent;
 			_PdfContentByte.BeginText();
 			_PdfContentByte.SetFontAndSize(pdfGenerate.SetBaseFont(), 16f);
-			_PdfContentByte.ShowTextAligned(1, StringTable.GetString(245888), (float)pdfGenerate.GetPageSize().Width / 2f + 18f, 800f, 0f);
+			_PdfContentByte.ShowTextAligned(PdfContentByte.ALIGN_CENTER, StringTable.GetString(245888), (float)pdfGenerate.GetPageSize().Width / 2f + 18f, 800f, 0f);
 			_PdfContentByte.SetFontAndSize(pdfGenerate.SetBaseFont(), 15f);
 			string strTemp = globalCache.strXMMC;
 			int modbyStr = 35;
@@ -44,11 +44,11 @@ namespace BD
 					// slightly.
 					top += 15;
 				}
-				_PdfContentByte.ShowTextAligned(1, strOut, (float)pdfGenerate.GetPageSize().Width / 2f, 762 - i * 20, 0f);
-				_PdfContentByte.ShowTextAligned(1, strGDHT, (float)pdfGenerate.GetPageSize().Width / 2f, 760 - i * 20, 0f);
+				_PdfContentByte.ShowTextAligned(PdfContentByte.ALIGN_CENTER, strOut, (float)pdfGenerate.GetPageSize().Width / 2f, 762 - i * 20, 0f);
+				_PdfContentByte.ShowTextAligned(PdfContentByte.ALIGN_CENTER, strGDHT, (float)pdfGenerate.GetPageSize().Width / 2f, 760 - i * 20, 0f);
 			}
 			_PdfContentByte.SetFontAndSize(pdfGenerate.SetBaseFont(), 26f);
-			_PdfContentByte.ShowTextAligned(1, StringTable.GetString(199302), (float)pdfGenerate.GetPageSize().Width / 2f + 18f, 630 - top, 0f);
+			_PdfContentByte.ShowTextAligned(PdfContentByte.ALIGN_CENTER, StringTable.GetString(199302), (float)pdfGenerate.GetPageSize().Width / 2f + 18f, 630 - top, 0f);
 			_PdfContentByte.SetFontAndSize(pdfGenerate.SetBaseFont(), 15f);
 			XmlNode xmlNode = globalCache.ReadNode(StringTable.GetString(245732));
 			XmlElement xmlElement2 = (XmlElement)xmlNode;
@@ -65,9 +65,9 @@ namespace BD
 			}
 			// These positions are measured down from the page height, unlike the title block,
 			// which uses fixed coordinates.
-			_PdfContentByte.ShowTextAligned(0, StringTable.GetString(138524), 50f, (float)pdfGenerate.GetPageSize().Height - 400f - top, 0f);
+			_PdfContentByte.ShowTextAligned(PdfContentByte.ALIGN_LEFT, StringTable.GetString(138524), 50f, (float)pdfGenerate.GetPageSize().Height - 400f - top, 0f);
 			WriteMultirow(_PdfContentByte, strYSFXDX, 26, 140f, (float)pdfGenerate.GetPageSize().Height - 398f - top, 15);
-			_PdfContentByte.ShowTextAligned(0, StringTable.GetString(138660), 50f, (float)pdfGenerate.GetPageSize().Height - 600f - top, 0f);
+			_PdfContentByte.ShowTextAligned(PdfContentByte.ALIGN_LEFT, StringTable.GetString(138660), 50f, (float)pdfGenerate.GetPageSize().Height - 600f - top, 0f);
 			WriteMultirow(_PdfContentByte, strCBRDX, 26, 140f, (float)pdfGenerate.GetPageSize().Height - 598f - top, 15);
 			if (strQFRQ != "")
 			{
@@ -86,10 +86,10 @@ namespace BD
 			{
 				strQFRQ = StringTable.GetString(138294);
 			}
-			_PdfContentByte.ShowTextAligned(0, strQFRQ, 50f, (float)pdfGenerate.GetPageSize().Height - 710f - top, 0f);
+			_PdfContentByte.ShowTextAligned(PdfContentByte.ALIGN_LEFT, strQFRQ, 50f, (float)pdfGenerate.GetPageSize().Height - 710f - top, 0f);
 			_PdfContentByte.SetFontAndSize(pdfGenerate.SetBaseFont(), 10f);
-			_PdfContentByte.ShowTextAligned(1, StringTable.GetString(954), (float)pdfGenerate.GetPageSize().Width / 2f + 18f, (float)pdfGenerate.GetPageSize().Height - 420f - top, 0f);
-			_PdfContentByte.ShowTextAligned(1, StringTable.GetString(954), (float)pdfGenerate.GetPageSize().Width / 2f + 18f, (float)pdfGenerate.GetPageSize().Height - 620f - top, 0f);
+			_PdfContentByte.ShowTextAligned(PdfContentByte.ALIGN_CENTER, StringTable.GetString(954), (float)pdfGenerate.GetPageSize().Width / 2f + 18f, (float)pdfGenerate.GetPageSize().Height - 420f - top, 0f);
+			_PdfContentByte.ShowTextAligned(PdfContentByte.ALIGN_CENTER, StringTable.GetString(954), (float)pdfGenerate.GetPageSize().Width / 2f + 18f, (float)pdfGenerate.GetPageSize().Height - 620f - top, 0f);
 			_PdfContentByte.EndText();
 		}
 
@@ -112,7 +112,7 @@ namespace BD
 				{
 					cellText2 = strTemp.Substring(cellCount2 * num, num);
 				}
-				cb.ShowTextAligned(0, cellText2, x, y + 2f + lineheight * (float)(strlen - cellCount2 - 1), 0f);
+				cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, cellText2, x, y + 2f + lineheight * (float)(strlen - cellCount2 - 1), 0f);
 			}
 		}
 	}

@@ -125,16 +125,16 @@ namespace BD
                     // three rows push everything below the title down by 40.
                     intTitleHeight += 20;
                 }
-                cb.ShowTextAligned(1, strRowTxt, pdfGenerate.GetPageSize().Width / 2, 762 - n * 20, 0);
-                cb.ShowTextAligned(1, strInputTxt, pdfGenerate.GetPageSize().Width / 2, 760 - n * 20, 0);
+                cb.ShowTextAligned(PdfContentByte.ALIGN_CENTER, strRowTxt, pdfGenerate.GetPageSize().Width / 2, 762 - n * 20, 0);
+                cb.ShowTextAligned(PdfContentByte.ALIGN_CENTER, strInputTxt, pdfGenerate.GetPageSize().Width / 2, 760 - n * 20, 0);
             }
             cb.SetFontAndSize(PDFGenerate.Instance.SetBaseFont(), 26);
-            cb.ShowTextAligned(1, "招 标 文 件", pdfGenerate.GetPageSize().Width / 2 + 18, 730 - intTitleHeight, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_CENTER, "招 标 文 件", pdfGenerate.GetPageSize().Width / 2 + 18, 730 - intTitleHeight, 0);
             cb.SetFontAndSize(PDFGenerate.Instance.SetBaseFont(), 15);
-            cb.ShowTextAligned(1, "招 标 控 制 价：__", pdfGenerate.GetPageSize().Width / 2 + 3, 710 - intTitleHeight, 0);
-            cb.ShowTextAligned(0, strZJ , pdfGenerate.GetPageSize().Left + 300, 710 - intTitleHeight, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_CENTER, "招 标 控 制 价：__", pdfGenerate.GetPageSize().Width / 2 + 3, 710 - intTitleHeight, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, strZJ , pdfGenerate.GetPageSize().Left + 300, 710 - intTitleHeight, 0);
 
-            cb.ShowTextAligned(1, "大  写：__", pdfGenerate.GetPageSize().Width / 2 + 3, 678 - intTitleHeight, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_CENTER, "大  写：__", pdfGenerate.GetPageSize().Width / 2 + 3, 678 - intTitleHeight, 0);
             // CONTROLLIMIT is converted to decimal here; an empty or non-numeric value leaves the
             // amount in words blank.
             decimal decZJ;
@@ -154,7 +154,7 @@ namespace BD
             // writeMultirow leaves the font at whatever size was set last, so 15 points is set
             // again before each label.
             cb.SetFontAndSize(pdfGenerate.SetBaseFont(), 15);
-            cb.ShowTextAligned(0, "招标编号：", pdfGenerate.GetPageSize().Left + 25, 530 - intTitleHeight, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "招标编号：", pdfGenerate.GetPageSize().Left + 25, 530 - intTitleHeight, 0);
             strPageTitle = strXMDM;
             // Each of these fields wraps at 13 characters per row in 15-point type, or 19 per row
             // at 10 points when longer than 130 characters.
@@ -169,7 +169,7 @@ namespace BD
             }
 
             cb.SetFontAndSize(pdfGenerate.SetBaseFont(), 15);
-            cb.ShowTextAligned(0, "（包号）：", pdfGenerate.GetPageSize().Left + 300, 530 - intTitleHeight, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "（包号）：", pdfGenerate.GetPageSize().Left + 300, 530 - intTitleHeight, 0);
             strPageTitle = strTBDH;
             if (strPageTitle.Length <= 130)
             {
@@ -183,8 +183,8 @@ namespace BD
 
 
             cb.SetFontAndSize(pdfGenerate.SetBaseFont(), 15);
-            cb.ShowTextAligned(0, "招  标  人：", pdfGenerate.GetPageSize().Left + 25, 393 - intTitleHeight, 0);
-            cb.ShowTextAligned(0, "（招标代理机构）：", pdfGenerate.GetPageSize().Left + 25, 373 - intTitleHeight, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "招  标  人：", pdfGenerate.GetPageSize().Left + 25, 393 - intTitleHeight, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "（招标代理机构）：", pdfGenerate.GetPageSize().Left + 25, 373 - intTitleHeight, 0);
             strPageTitle = strZBR;
             if (strPageTitle.Length <= 130)
             {
@@ -197,8 +197,8 @@ namespace BD
             }
 
             cb.SetFontAndSize(pdfGenerate.SetBaseFont(), 15);
-            cb.ShowTextAligned(0, "招  标  人：", pdfGenerate.GetPageSize().Left + 300, 393 - intTitleHeight, 0);
-            cb.ShowTextAligned(0, "（招标代理机构）：", pdfGenerate.GetPageSize().Left + 300, 373 - intTitleHeight, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "招  标  人：", pdfGenerate.GetPageSize().Left + 300, 393 - intTitleHeight, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "（招标代理机构）：", pdfGenerate.GetPageSize().Left + 300, 373 - intTitleHeight, 0);
             strPageTitle = strLXR;
             if (strPageTitle.Length <= 130)
             {
@@ -211,7 +211,7 @@ namespace BD
             }
 
             cb.SetFontAndSize(pdfGenerate.SetBaseFont(), 15);
-            cb.ShowTextAligned(0, "电      话：", pdfGenerate.GetPageSize().Left + 25, 216 - intTitleHeight, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "电      话：", pdfGenerate.GetPageSize().Left + 25, 216 - intTitleHeight, 0);
             strPageTitle = strDH;
             if (strPageTitle.Length <= 130)
             {
@@ -224,7 +224,7 @@ namespace BD
             }
 
             cb.SetFontAndSize(pdfGenerate.SetBaseFont(), 15);
-            cb.ShowTextAligned(0, "代   理   人：", pdfGenerate.GetPageSize().Left + 300, 216 - intTitleHeight, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "代   理   人：", pdfGenerate.GetPageSize().Left + 300, 216 - intTitleHeight, 0);
             strPageTitle = strDLR;
             if (strPageTitle.Length <= 130)
             {
@@ -237,19 +237,19 @@ namespace BD
             }
 
             cb.SetFontAndSize(pdfGenerate.SetBaseFont(), 15);
-            cb.ShowTextAligned(0, "出 售 期： " + strCLSJ, pdfGenerate.GetPageSize().Left + 25, 98 - intTitleHeight, 0);
-            cb.ShowTextAligned(0, "投标截至时间： " + strZBSJ, pdfGenerate.GetPageSize().Left + 300, 98 - intTitleHeight, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "出 售 期： " + strCLSJ, pdfGenerate.GetPageSize().Left + 25, 98 - intTitleHeight, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "投标截至时间： " + strZBSJ, pdfGenerate.GetPageSize().Left + 300, 98 - intTitleHeight, 0);
 
             // These small 10-point date labels are placed at fixed offsets next to the fields
             // above and move down with intTitleHeight like everything else.
             cb.SetFontAndSize(pdfGenerate.SetBaseFont(), 10);
-            cb.ShowTextAligned(0, "年  月  日  时", pdfGenerate.GetPageSize().Left + 172, 519 - intTitleHeight, 0);
-            cb.ShowTextAligned(0, "日  时", pdfGenerate.GetPageSize().Left + 440, 519 - intTitleHeight, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "年  月  日  时", pdfGenerate.GetPageSize().Left + 172, 519 - intTitleHeight, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "日  时", pdfGenerate.GetPageSize().Left + 440, 519 - intTitleHeight, 0);
 
-            cb.ShowTextAligned(0, "月", pdfGenerate.GetPageSize().Left + 172, 362 - intTitleHeight, 0);
-            cb.ShowTextAligned(0, "月", pdfGenerate.GetPageSize().Left + 440, 362 - intTitleHeight, 0);
-            cb.ShowTextAligned(0, "年  月", pdfGenerate.GetPageSize().Left + 138, 205 - intTitleHeight, 0);
-            cb.ShowTextAligned(0, "年  月", pdfGenerate.GetPageSize().Left + 410, 205 - intTitleHeight, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "月", pdfGenerate.GetPageSize().Left + 172, 362 - intTitleHeight, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "月", pdfGenerate.GetPageSize().Left + 440, 362 - intTitleHeight, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "年  月", pdfGenerate.GetPageSize().Left + 138, 205 - intTitleHeight, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "年  月", pdfGenerate.GetPageSize().Left + 410, 205 - intTitleHeight, 0);
 
             cb.EndText();
 
@@ -278,7 +278,7 @@ namespace BD
                 // Rows are drawn from the top down, with the first row highest: for 3 rows, row 0
                 // sits at y + 2 + 2*lineheight and the last row at y + 2. The text grows upward
                 // from y, and each row is centred on x.
-                cb.ShowTextAligned(1, tempstr, x, y + 2 + lineheight * (nCount - i - 1), 0);//lineheight行距
+                cb.ShowTextAligned(PdfContentByte.ALIGN_CENTER, tempstr, x, y + 2 + lineheight * (nCount - i - 1), 0);//lineheight行距
             }
         }
     }

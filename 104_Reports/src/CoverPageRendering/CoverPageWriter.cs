@@ -43,22 +43,22 @@ namespace CoverPageRendering {
 				}
                 // Lines go down 20 points each from 762; i ends equal to the title line count and
                 // shifts every later block down.
-                cb.ShowTextAligned(1, contentOne, o.GetPageSize().Width / 2 + 14, 762 - i * 20, 0);
+                cb.ShowTextAligned(PdfContentByte.ALIGN_CENTER, contentOne, o.GetPageSize().Width / 2 + 14, 762 - i * 20, 0);
             }
 			cb.SetFontAndSize(o.SetBaseFont(), 16);
             text = Resources.StringTable.Get(0x29B4) + info.GetAttribute(Resources.StringTable.Get(0x2E04)) + Resources.StringTable.Get(0x29BA) ;
             // Every following y subtracts i * 20 so a longer title pushes the rest of the cover
             // down by the same amount.
             ShowWrappedText(cb, text, 29, o.GetPageSize().Width / 2 + 18, 610 - i * 20, "");
-			cb.ShowTextAligned(0, Resources.StringTable.Get(0x2E14), o.GetPageSize().Width / 2 - 50, 595 - i * 20, 0);
-            cb.ShowTextAligned(0, Resources.StringTable.Get(0x22A18), 70, 430 - i * 20, 0);
+			cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, Resources.StringTable.Get(0x2E14), o.GetPageSize().Width / 2 - 50, 595 - i * 20, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, Resources.StringTable.Get(0x22A18), 70, 430 - i * 20, 0);
             text = info.GetAttribute(Resources.StringTable.Get(0x450));
             ShowWrappedText(cb, text, 29, 125, 430 - i * 20, Resources.StringTable.Get(0x22A88));
-            cb.ShowTextAligned(0, Resources.StringTable.Get(0x22A94), 70, 260 - i * 20, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, Resources.StringTable.Get(0x22A94), 70, 260 - i * 20, 0);
             text = info.GetAttribute(Resources.StringTable.Get(0x2EC6));
             ShowWrappedText(cb, text, 29, 125, 260 - i * 20, Resources.StringTable.Get(0x22A88));
-            cb.ShowTextAligned(0, Resources.StringTable.Get(0x22B04), o.GetPageSize().Width / 2 + 18, 230 - i * 20, 0);
-            cb.ShowTextAligned(1, info.GetAttribute(Resources.StringTable.Get(0x2EDE)), o.GetPageSize().Width / 2 + 22, 200 - i * 20, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, Resources.StringTable.Get(0x22B04), o.GetPageSize().Width / 2 + 18, 230 - i * 20, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_CENTER, info.GetAttribute(Resources.StringTable.Get(0x2EDE)), o.GetPageSize().Width / 2 + 22, 200 - i * 20, 0);
             cb.EndText();
 		}
 		/// <summary>

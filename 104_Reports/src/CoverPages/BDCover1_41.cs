@@ -99,8 +99,8 @@ namespace CoverPages
 				str12 = strTemp.Substring(i * num3, num3);
 				}
 				// Text sits 2 points above its underline; each line steps down by lineheight.
-				cb.ShowTextAligned(1,  str12, pdfGenerate.GetPageSize().Width / 2f, maxTextX+2  - i * lineheight, 0f);
-				cb.ShowTextAligned(1,  strline, pdfGenerate.GetPageSize().Width / 2f, maxTextX - i * lineheight, 0f);
+				cb.ShowTextAligned(PdfContentByte.ALIGN_CENTER,  str12, pdfGenerate.GetPageSize().Width / 2f, maxTextX+2  - i * lineheight, 0f);
+				cb.ShowTextAligned(PdfContentByte.ALIGN_CENTER,  strline, pdfGenerate.GetPageSize().Width / 2f, maxTextX - i * lineheight, 0f);
 			}
 			int num5 = 0;
 			// Extra drop for a multi-line name, fixed at 20 per line whatever lineheight was used;
@@ -113,12 +113,12 @@ namespace CoverPages
 			maxTextX = maxTextX - num5 - num555;
 			
 			cb.SetFontAndSize(pdfGenerate.SetBaseFont(), 25f);
-			cb.ShowTextAligned(0, LocalizedStrings.StringLookup.l29Qe7kagr(150852), pdfGenerate.GetPageSize().Width / 2f - 15, maxTextX, 0f);
+			cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, LocalizedStrings.StringLookup.l29Qe7kagr(150852), pdfGenerate.GetPageSize().Width / 2f - 15, maxTextX, 0f);
 
 			cb.SetFontAndSize(pdfGenerate.SetBaseFont(), 15f);
 			int num2 = 14;
 			maxTextX -= 30;
-			cb.ShowTextAligned(0, LocalizedStrings.StringLookup.l29Qe7kagr(150868), pdfGenerate.GetPageSize().Left + 20, maxTextX, 0f);
+			cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, LocalizedStrings.StringLookup.l29Qe7kagr(150868), pdfGenerate.GetPageSize().Left + 20, maxTextX, 0f);
 			// An empty or non-numeric amount becomes zero before being written out in words.
 			strTemp = PDFCommon.MoneyChange(PDFCommon.ToDecimal(str2, Decimal.Zero));
 			// Amount in words starts at x = left + 175 and wraps every 28 characters.
@@ -127,14 +127,14 @@ namespace CoverPages
 			cb.SetFontAndSize(pdfGenerate.SetBaseFont(), 15f);
 			num2 = 14;
 			maxTextX -= 30;
-			cb.ShowTextAligned(0, LocalizedStrings.StringLookup.l29Qe7kagr(151000), pdfGenerate.GetPageSize().Left + 20, maxTextX , 0f);
-			cb.ShowTextAligned(0, str2, pdfGenerate.GetPageSize().Left + 175, maxTextX + 2 , 0f);
+			cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, LocalizedStrings.StringLookup.l29Qe7kagr(151000), pdfGenerate.GetPageSize().Left + 20, maxTextX , 0f);
+			cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, str2, pdfGenerate.GetPageSize().Left + 175, maxTextX + 2 , 0f);
 
 			cb.SetFontAndSize(pdfGenerate.SetBaseFont(), 15f);
 			num2 = 14;
 			maxTextX -= 85;
 
-			cb.ShowTextAligned(0, LocalizedStrings.StringLookup.l29Qe7kagr(10698), 35f, maxTextX, 0f);
+			cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, LocalizedStrings.StringLookup.l29Qe7kagr(10698), 35f, maxTextX, 0f);
 			strTemp = str6;
 			num3 = 22;
 			// Past six lines at normal size, switch to 10-point text with 34 characters and a
@@ -150,7 +150,7 @@ namespace CoverPages
 			cb.SetFontAndSize(pdfGenerate.SetBaseFont(), 15f);
 			num2 = 14;
 			maxTextX -= 85;
-			cb.ShowTextAligned(0, LocalizedStrings.StringLookup.l29Qe7kagr(10806), 35f, maxTextX, 0f);
+			cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, LocalizedStrings.StringLookup.l29Qe7kagr(10806), 35f, maxTextX, 0f);
 			strTemp = str8;
 			num3 = 22;
 			if (strTemp.Length > 132)
@@ -164,7 +164,7 @@ namespace CoverPages
             cb.SetFontAndSize(pdfGenerate.SetBaseFont(), 15f);
             num2 = 14;
             maxTextX -= 85;
-            cb.ShowTextAligned(0, LocalizedStrings.StringLookup.l29Qe7kagr(10914), 35f, maxTextX, 0f);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, LocalizedStrings.StringLookup.l29Qe7kagr(10914), 35f, maxTextX, 0f);
             strTemp = str7;
             num3 = 20;
             if (strTemp.Length > 120)
@@ -178,7 +178,7 @@ namespace CoverPages
             cb.SetFontAndSize(pdfGenerate.SetBaseFont(), 15f);
             num2 = 14;
             maxTextX -= 85;
-            cb.ShowTextAligned(0,LocalizedStrings.StringLookup.l29Qe7kagr(11016) , 35f, maxTextX, 0f);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT,LocalizedStrings.StringLookup.l29Qe7kagr(11016) , 35f, maxTextX, 0f);
 
 			strTemp = str5;
 
@@ -196,12 +196,12 @@ namespace CoverPages
 			maxTextX -= 60;
             
 			string str10 = LocalizedStrings.StringLookup.l29Qe7kagr(11110) + str4;
-			cb.ShowTextAligned(0, str10, 35f, maxTextX, 0f);
+			cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, str10, 35f, maxTextX, 0f);
 
 			cb.SetFontAndSize(pdfGenerate.SetBaseFont(), 15f);
 			num2 = 14;
             maxTextX -= 85;
-            cb.ShowTextAligned(0,LocalizedStrings.StringLookup.l29Qe7kagr(11132) , 35f, maxTextX, 0f);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT,LocalizedStrings.StringLookup.l29Qe7kagr(11132) , 35f, maxTextX, 0f);
 
             strTemp = str3;
             num3 = 22;
@@ -216,7 +216,7 @@ namespace CoverPages
             cb.SetFontAndSize(pdfGenerate.SetBaseFont(), 15f);
             num2 = 14;
             maxTextX -= 85;
-            cb.ShowTextAligned(0, LocalizedStrings.StringLookup.l29Qe7kagr(11016),35f,maxTextX,0f);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, LocalizedStrings.StringLookup.l29Qe7kagr(11016),35f,maxTextX,0f);
 			
 			strTemp =str9;
 			 num3 = 16;
@@ -233,22 +233,22 @@ namespace CoverPages
 			 maxTextX = 780 - num5 - num555 - 85 - 30 - 30;
 		 
 			cb.SetFontAndSize(PDFGenerate.Instance.SetBaseFont(), 10f);
-			cb.ShowTextAligned(0, LocalizedStrings.StringLookup.l29Qe7kagr(11240), 445f,  maxTextX, 0f);
+			cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, LocalizedStrings.StringLookup.l29Qe7kagr(11240), 445f,  maxTextX, 0f);
 			 
 		    maxTextX -= 85;
-			cb.ShowTextAligned(0, LocalizedStrings.StringLookup.l29Qe7kagr(11308), 445f, maxTextX, 0f);
+			cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, LocalizedStrings.StringLookup.l29Qe7kagr(11308), 445f, maxTextX, 0f);
 			 
 		    maxTextX -= 85;
-			cb.ShowTextAligned(0, LocalizedStrings.StringLookup.l29Qe7kagr(11320), 445f, maxTextX, 0f);
+			cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, LocalizedStrings.StringLookup.l29Qe7kagr(11320), 445f, maxTextX, 0f);
 			 
 		    // Two steps here match the 60 and 85 drops around the date line on the left.
 		    maxTextX -= 60;
 
 		    maxTextX -= 85;
-		    cb.ShowTextAligned(0, LocalizedStrings.StringLookup.l29Qe7kagr(11308), 445f, maxTextX, 0f);
+		    cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, LocalizedStrings.StringLookup.l29Qe7kagr(11308), 445f, maxTextX, 0f);
 			 
 		    maxTextX -= 85;
-			cb.ShowTextAligned(0, LocalizedStrings.StringLookup.l29Qe7kagr(11320), 445f, maxTextX, 0f);
+			cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, LocalizedStrings.StringLookup.l29Qe7kagr(11320), 445f, maxTextX, 0f);
 			cb.EndText();
 
 			PDFGenerate.Instance.NewPage();
@@ -277,7 +277,7 @@ namespace CoverPages
 				}
 				// For i = 0 of 3 lines at pitch 14, y offset is 2 + 28, so the first chunk is
 				// topmost.
-				cb.ShowTextAligned(0, str2, x, y + 2f + lineheight * (num2 - i - 1), 0f);
+				cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, str2, x, y + 2f + lineheight * (num2 - i - 1), 0f);
 			}
 		}
 	}

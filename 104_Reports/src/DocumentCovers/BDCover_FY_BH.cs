@@ -86,22 +86,22 @@ namespace DocumentCovers
 				}
 				// Alignment 1 centres the text on the page midpoint shifted 18 points right. Each
 				// title line and its underline step down 30 points.
-				directContent.ShowTextAligned(1, line, pdfGenerate.GetPageSize().Width / 2f + 18f, 762 - i * 30, 0f);
+				directContent.ShowTextAligned(PdfContentByte.ALIGN_CENTER, line, pdfGenerate.GetPageSize().Width / 2f + 18f, 762 - i * 30, 0f);
 				// The underline is drawn 2 points below its text line, so it overlaps the glyph
 				// bottoms.
-				directContent.ShowTextAligned(1, underline, pdfGenerate.GetPageSize().Width / 2f + 18f, 760 - i * 30, 0f);
+				directContent.ShowTextAligned(PdfContentByte.ALIGN_CENTER, underline, pdfGenerate.GetPageSize().Width / 2f + 18f, 760 - i * 30, 0f);
 				// offset grows 30 points per title line. Every element drawn after the title
 				// subtracts it, so a longer title pushes the whole rest of the page down.
 				offset += 30;
 			}
 			directContent.SetFontAndSize(PDFGenerate.Instance.SetBaseFont(), 21f);
-			directContent.ShowTextAligned(1, StringTable.Get(187902), pdfGenerate.GetPageSize().Width / 2f + 18f, pdfGenerate.GetPageSize().Height - 100f - offset, 0f);
+			directContent.ShowTextAligned(PdfContentByte.ALIGN_CENTER, StringTable.Get(187902), pdfGenerate.GetPageSize().Width / 2f + 18f, pdfGenerate.GetPageSize().Height - 100f - offset, 0f);
 			directContent.SetFontAndSize(PDFGenerate.Instance.SetBaseFont(), 16f);
-			directContent.ShowTextAligned(0, StringTable.Get(187924), pdfGenerate.GetPageSize().Left + 30f, pdfGenerate.GetPageSize().Height - 120f - offset, 0f);
+			directContent.ShowTextAligned(PdfContentByte.ALIGN_LEFT, StringTable.Get(187924), pdfGenerate.GetPageSize().Left + 30f, pdfGenerate.GetPageSize().Height - 120f - offset, 0f);
 			// The amount is placed 2 points above its label's baseline and starts at x=180 to
 			// clear the label.
-			directContent.ShowTextAligned(0, amount, pdfGenerate.GetPageSize().Left + 180f, pdfGenerate.GetPageSize().Height - 118f - offset, 0f);
-			directContent.ShowTextAligned(0, StringTable.Get(188042), pdfGenerate.GetPageSize().Left + 30f, pdfGenerate.GetPageSize().Height - 150f - offset, 0f);
+			directContent.ShowTextAligned(PdfContentByte.ALIGN_LEFT, amount, pdfGenerate.GetPageSize().Left + 180f, pdfGenerate.GetPageSize().Height - 118f - offset, 0f);
+			directContent.ShowTextAligned(PdfContentByte.ALIGN_LEFT, StringTable.Get(188042), pdfGenerate.GetPageSize().Left + 30f, pdfGenerate.GetPageSize().Height - 150f - offset, 0f);
 			// The words form is built from the same amount text drawn in figures above, so the two
 			// always come from one value. Text that is not numeric gives no words form.
 			decimal amountValue;
@@ -122,14 +122,14 @@ namespace DocumentCovers
 				}
 				// Unlike the other rows, x is the absolute value 180 and not Left+180. It lines up
 				// with the amount in figures only when the page's left edge is 0.
-				directContent.ShowTextAligned(0, line, 180f, pdfGenerate.GetPageSize().Height - 148f - offset, 0f);
-				directContent.ShowTextAligned(0, underline, 180f, pdfGenerate.GetPageSize().Height - 150f - offset, 0f);
+				directContent.ShowTextAligned(PdfContentByte.ALIGN_LEFT, line, 180f, pdfGenerate.GetPageSize().Height - 148f - offset, 0f);
+				directContent.ShowTextAligned(PdfContentByte.ALIGN_LEFT, underline, 180f, pdfGenerate.GetPageSize().Height - 150f - offset, 0f);
 				// Each line of the amount in words adds another 20 points to offset. This shifts
 				// all the contact, date and caption rows below it by the same amount.
 				offset += 20;
 			}
 			directContent.SetFontAndSize(pdfGenerate.SetBaseFont(), 12f);
-			directContent.ShowTextAligned(0, StringTable.Get(12258), pdfGenerate.GetPageSize().Left + 62f, pdfGenerate.GetPageSize().Height - 290f - offset, 0f);
+			directContent.ShowTextAligned(PdfContentByte.ALIGN_LEFT, StringTable.Get(12258), pdfGenerate.GetPageSize().Left + 62f, pdfGenerate.GetPageSize().Height - 290f - offset, 0f);
 			source = strXMJL;
 			lineLength = 15;
 			lineCount = ((source.Length % lineLength == 0) ? (source.Length / lineLength) : (source.Length / lineLength + 1));
@@ -149,9 +149,9 @@ namespace DocumentCovers
 				// each. For example, 40 characters at 15 per line makes 3 lines at base+30,
 				// base+15 and base. Long values therefore grow upward toward the caption above,
 				// not downward.
-				directContent.ShowTextAligned(0, line, pdfGenerate.GetPageSize().Left + 125f, pdfGenerate.GetPageSize().Height - 288f + (lineCount - 1) * 15 - k * 15 - offset, 0f);
+				directContent.ShowTextAligned(PdfContentByte.ALIGN_LEFT, line, pdfGenerate.GetPageSize().Left + 125f, pdfGenerate.GetPageSize().Height - 288f + (lineCount - 1) * 15 - k * 15 - offset, 0f);
 			}
-			directContent.ShowTextAligned(0, StringTable.Get(12338), pdfGenerate.GetPageSize().Left + 315f, pdfGenerate.GetPageSize().Height - 290f - offset, 0f);
+			directContent.ShowTextAligned(PdfContentByte.ALIGN_LEFT, StringTable.Get(12338), pdfGenerate.GetPageSize().Left + 315f, pdfGenerate.GetPageSize().Height - 290f - offset, 0f);
 			source = strJLFZRDH;
 			lineLength = 15;
 			lineCount = ((source.Length % lineLength == 0) ? (source.Length / lineLength) : (source.Length / lineLength + 1));
@@ -167,10 +167,10 @@ namespace DocumentCovers
 				{
 					line = source.Substring(l * lineLength, lineLength);
 				}
-				directContent.ShowTextAligned(0, line, pdfGenerate.GetPageSize().Left + 390f, pdfGenerate.GetPageSize().Height - 288f + (lineCount - 1) * 15 - l * 15 - offset, 0f);
+				directContent.ShowTextAligned(PdfContentByte.ALIGN_LEFT, line, pdfGenerate.GetPageSize().Left + 390f, pdfGenerate.GetPageSize().Height - 288f + (lineCount - 1) * 15 - l * 15 - offset, 0f);
 			}
-			directContent.ShowTextAligned(0, StringTable.Get(12418), pdfGenerate.GetPageSize().Left + 62f, pdfGenerate.GetPageSize().Height - 410f - offset, 0f);
-			directContent.ShowTextAligned(0, StringTable.Get(12432), pdfGenerate.GetPageSize().Left + 62f, pdfGenerate.GetPageSize().Height - 430f - offset, 0f);
+			directContent.ShowTextAligned(PdfContentByte.ALIGN_LEFT, StringTable.Get(12418), pdfGenerate.GetPageSize().Left + 62f, pdfGenerate.GetPageSize().Height - 410f - offset, 0f);
+			directContent.ShowTextAligned(PdfContentByte.ALIGN_LEFT, StringTable.Get(12432), pdfGenerate.GetPageSize().Left + 62f, pdfGenerate.GetPageSize().Height - 430f - offset, 0f);
 			source = strJLFZR;
 			lineLength = 15;
 			lineCount = ((source.Length % lineLength == 0) ? (source.Length / lineLength) : (source.Length / lineLength + 1));
@@ -186,10 +186,10 @@ namespace DocumentCovers
 				{
 					line = source.Substring(m * lineLength, lineLength);
 				}
-				directContent.ShowTextAligned(0, line, pdfGenerate.GetPageSize().Left + 130f, pdfGenerate.GetPageSize().Height - 428f + (lineCount - 1) * 15 - m * 15 - offset, 0f);
+				directContent.ShowTextAligned(PdfContentByte.ALIGN_LEFT, line, pdfGenerate.GetPageSize().Left + 130f, pdfGenerate.GetPageSize().Height - 428f + (lineCount - 1) * 15 - m * 15 - offset, 0f);
 			}
-			directContent.ShowTextAligned(0, StringTable.Get(12418), pdfGenerate.GetPageSize().Left + 315f, pdfGenerate.GetPageSize().Height - 410f - offset, 0f);
-			directContent.ShowTextAligned(0, StringTable.Get(12544), pdfGenerate.GetPageSize().Left + 315f, pdfGenerate.GetPageSize().Height - 430f - offset, 0f);
+			directContent.ShowTextAligned(PdfContentByte.ALIGN_LEFT, StringTable.Get(12418), pdfGenerate.GetPageSize().Left + 315f, pdfGenerate.GetPageSize().Height - 410f - offset, 0f);
+			directContent.ShowTextAligned(PdfContentByte.ALIGN_LEFT, StringTable.Get(12544), pdfGenerate.GetPageSize().Left + 315f, pdfGenerate.GetPageSize().Height - 430f - offset, 0f);
 			source = strJLLXR;
 			lineLength = 15;
 			lineCount = ((source.Length % lineLength == 0) ? (source.Length / lineLength) : (source.Length / lineLength + 1));
@@ -205,9 +205,9 @@ namespace DocumentCovers
 				{
 					line = source.Substring(n * lineLength, lineLength);
 				}
-				directContent.ShowTextAligned(0, line, pdfGenerate.GetPageSize().Left + 390f, pdfGenerate.GetPageSize().Height - 428f + (lineCount - 1) * 15 - n * 15 - offset, 0f);
+				directContent.ShowTextAligned(PdfContentByte.ALIGN_LEFT, line, pdfGenerate.GetPageSize().Left + 390f, pdfGenerate.GetPageSize().Height - 428f + (lineCount - 1) * 15 - n * 15 - offset, 0f);
 			}
-			directContent.ShowTextAligned(0, StringTable.Get(12668), pdfGenerate.GetPageSize().Left + 62f, pdfGenerate.GetPageSize().Height - 570f - offset, 0f);
+			directContent.ShowTextAligned(PdfContentByte.ALIGN_LEFT, StringTable.Get(12668), pdfGenerate.GetPageSize().Left + 62f, pdfGenerate.GetPageSize().Height - 570f - offset, 0f);
 			source = strJLLXRDH;
 			lineLength = 15;
 			lineCount = ((source.Length % lineLength == 0) ? (source.Length / lineLength) : (source.Length / lineLength + 1));
@@ -223,9 +223,9 @@ namespace DocumentCovers
 				{
 					line = source.Substring(p * lineLength, lineLength);
 				}
-				directContent.ShowTextAligned(0, line, pdfGenerate.GetPageSize().Left + 125f, pdfGenerate.GetPageSize().Height - 568f + (lineCount - 1) * 15 - p * 15 - offset, 0f);
+				directContent.ShowTextAligned(PdfContentByte.ALIGN_LEFT, line, pdfGenerate.GetPageSize().Left + 125f, pdfGenerate.GetPageSize().Height - 568f + (lineCount - 1) * 15 - p * 15 - offset, 0f);
 			}
-			directContent.ShowTextAligned(0, StringTable.Get(12780), pdfGenerate.GetPageSize().Left + 315f, pdfGenerate.GetPageSize().Height - 570f - offset, 0f);
+			directContent.ShowTextAligned(PdfContentByte.ALIGN_LEFT, StringTable.Get(12780), pdfGenerate.GetPageSize().Left + 315f, pdfGenerate.GetPageSize().Height - 570f - offset, 0f);
 			source = strJLLXREMail;
 			lineLength = 15;
 			lineCount = ((source.Length % lineLength == 0) ? (source.Length / lineLength) : (source.Length / lineLength + 1));
@@ -241,13 +241,13 @@ namespace DocumentCovers
 				{
 					line = source.Substring(q * lineLength, lineLength);
 				}
-				directContent.ShowTextAligned(0, line, pdfGenerate.GetPageSize().Left + 390f, pdfGenerate.GetPageSize().Height - 568f + (lineCount - 1) * 15 - q * 15 - offset, 0f);
+				directContent.ShowTextAligned(PdfContentByte.ALIGN_LEFT, line, pdfGenerate.GetPageSize().Left + 390f, pdfGenerate.GetPageSize().Height - 568f + (lineCount - 1) * 15 - q * 15 - offset, 0f);
 			}
 			source = startDate;
 			// With no date, only the caption is drawn, so the row keeps its place on the page.
 			if (source.Length == 0)
 			{
-				directContent.ShowTextAligned(0, StringTable.Get(12892), pdfGenerate.GetPageSize().Left + 62f, pdfGenerate.GetPageSize().Height - 610f - offset, 0f);
+				directContent.ShowTextAligned(PdfContentByte.ALIGN_LEFT, StringTable.Get(12892), pdfGenerate.GetPageSize().Left + 62f, pdfGenerate.GetPageSize().Height - 610f - offset, 0f);
 			}
 			else
 			{
@@ -259,12 +259,12 @@ namespace DocumentCovers
 					source = result3.ToString(StringTable.Get(8592));
 				}
 				string dateLine = StringTable.Get(12892) + source;
-				directContent.ShowTextAligned(0, dateLine, pdfGenerate.GetPageSize().Left + 62f, pdfGenerate.GetPageSize().Height - 610f - offset, 0f);
+				directContent.ShowTextAligned(PdfContentByte.ALIGN_LEFT, dateLine, pdfGenerate.GetPageSize().Left + 62f, pdfGenerate.GetPageSize().Height - 610f - offset, 0f);
 			}
 			source = endDate;
 			if (source.Length == 0)
 			{
-				directContent.ShowTextAligned(0, StringTable.Get(12944), pdfGenerate.GetPageSize().Left + 315f, pdfGenerate.GetPageSize().Height - 610f - offset, 0f);
+				directContent.ShowTextAligned(PdfContentByte.ALIGN_LEFT, StringTable.Get(12944), pdfGenerate.GetPageSize().Left + 315f, pdfGenerate.GetPageSize().Height - 610f - offset, 0f);
 			}
 			else
 			{
@@ -276,19 +276,19 @@ namespace DocumentCovers
 					source = result4.ToString(StringTable.Get(8592));
 				}
 				string dateLine2 = StringTable.Get(12944) + source;
-				directContent.ShowTextAligned(0, dateLine2, pdfGenerate.GetPageSize().Left + 315f, pdfGenerate.GetPageSize().Height - 610f - offset, 0f);
+				directContent.ShowTextAligned(PdfContentByte.ALIGN_LEFT, dateLine2, pdfGenerate.GetPageSize().Left + 315f, pdfGenerate.GetPageSize().Height - 610f - offset, 0f);
 			}
 			// This closing text sits 20 points below the date row at the right side of the page.
-			directContent.ShowTextAligned(0, StringTable.Get(188170), pdfGenerate.GetPageSize().Left + 500f, pdfGenerate.GetPageSize().Height - 630f - offset, 0f);
+			directContent.ShowTextAligned(PdfContentByte.ALIGN_LEFT, StringTable.Get(188170), pdfGenerate.GetPageSize().Left + 500f, pdfGenerate.GetPageSize().Height - 630f - offset, 0f);
 			directContent.SetFontAndSize(pdfGenerate.SetBaseFont(), 10f);
 			// The 10-point captions are drawn last, a few points below each field row. They use
 			// the same offset so they stay under their fields.
-			directContent.ShowTextAligned(0, StringTable.Get(1456), pdfGenerate.GetPageSize().Left + 160f, pdfGenerate.GetPageSize().Height - 300f - offset, 0f);
-			directContent.ShowTextAligned(0, StringTable.Get(12968), pdfGenerate.GetPageSize().Left + 400f, pdfGenerate.GetPageSize().Height - 300f - offset, 0f);
-			directContent.ShowTextAligned(0, StringTable.Get(12990), pdfGenerate.GetPageSize().Left + 160f, pdfGenerate.GetPageSize().Height - 440f - offset, 0f);
-			directContent.ShowTextAligned(0, StringTable.Get(12990), pdfGenerate.GetPageSize().Left + 410f, pdfGenerate.GetPageSize().Height - 440f - offset, 0f);
-			directContent.ShowTextAligned(0, StringTable.Get(13008), pdfGenerate.GetPageSize().Left + 138f, pdfGenerate.GetPageSize().Height - 580f - offset, 0f);
-			directContent.ShowTextAligned(0, StringTable.Get(13036), pdfGenerate.GetPageSize().Left + 410f, pdfGenerate.GetPageSize().Height - 580f - offset, 0f);
+			directContent.ShowTextAligned(PdfContentByte.ALIGN_LEFT, StringTable.Get(1456), pdfGenerate.GetPageSize().Left + 160f, pdfGenerate.GetPageSize().Height - 300f - offset, 0f);
+			directContent.ShowTextAligned(PdfContentByte.ALIGN_LEFT, StringTable.Get(12968), pdfGenerate.GetPageSize().Left + 400f, pdfGenerate.GetPageSize().Height - 300f - offset, 0f);
+			directContent.ShowTextAligned(PdfContentByte.ALIGN_LEFT, StringTable.Get(12990), pdfGenerate.GetPageSize().Left + 160f, pdfGenerate.GetPageSize().Height - 440f - offset, 0f);
+			directContent.ShowTextAligned(PdfContentByte.ALIGN_LEFT, StringTable.Get(12990), pdfGenerate.GetPageSize().Left + 410f, pdfGenerate.GetPageSize().Height - 440f - offset, 0f);
+			directContent.ShowTextAligned(PdfContentByte.ALIGN_LEFT, StringTable.Get(13008), pdfGenerate.GetPageSize().Left + 138f, pdfGenerate.GetPageSize().Height - 580f - offset, 0f);
+			directContent.ShowTextAligned(PdfContentByte.ALIGN_LEFT, StringTable.Get(13036), pdfGenerate.GetPageSize().Left + 410f, pdfGenerate.GetPageSize().Height - 580f - offset, 0f);
 			directContent.EndText();
 		}
 	}

@@ -56,8 +56,8 @@ namespace PdfCoverPages
                 }
                 // Lines step down 50 points each. The underline sits 2 points below its text so it
                 // overlaps the baseline.
-                content.ShowTextAligned(1, strLine, pdf.GetPageSize().Width / 2 - 20, 762 - startDotIndex * 50, 0);
-                content.ShowTextAligned(1, lineDot, pdf.GetPageSize().Width / 2 - 20, 760 - startDotIndex * 50, 0);
+                content.ShowTextAligned(PdfContentByte.ALIGN_CENTER, strLine, pdf.GetPageSize().Width / 2 - 20, 762 - startDotIndex * 50, 0);
+                content.ShowTextAligned(PdfContentByte.ALIGN_CENTER, lineDot, pdf.GetPageSize().Width / 2 - 20, 760 - startDotIndex * 50, 0);
                 startDotIndex++;
             }
             content.SetFontAndSize(pdf.SetBaseFont(), 21);

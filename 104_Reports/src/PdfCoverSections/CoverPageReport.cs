@@ -81,8 +81,8 @@ namespace PdfCoverSections
                     newName = Name.Substring((i) * UnitShorterHeight, UnitShorterHeight);
                 }
 
-                buPagecb.ShowTextAligned(1, newName, pdf.GetPageSize().Width / 2, ks1Y + 2 - i * 20, 0);
-                buPagecb.ShowTextAligned(1, LinePT, pdf.GetPageSize().Width / 2, ks1Y - i * 20, 0);
+                buPagecb.ShowTextAligned(PdfContentByte.ALIGN_CENTER, newName, pdf.GetPageSize().Width / 2, ks1Y + 2 - i * 20, 0);
+                buPagecb.ShowTextAligned(PdfContentByte.ALIGN_CENTER, LinePT, pdf.GetPageSize().Width / 2, ks1Y - i * 20, 0);
             }
 
             int k1 = 0;
@@ -98,7 +98,7 @@ namespace PdfCoverSections
             else
                 k2 = 50;
             ks1Y = ks1Y - k1 - k2;
-            buPagecb.ShowTextAligned(1, "维修预算报告", pdf.GetPageSize().Width / 2 + 18, ks1Y + 20, 0);
+            buPagecb.ShowTextAligned(PdfContentByte.ALIGN_CENTER, "维修预算报告", pdf.GetPageSize().Width / 2 + 18, ks1Y + 20, 0);
 
             buPagecb.SetFontAndSize(pdf.SetBaseFont(), 14);
             int linU = 14;

@@ -86,16 +86,16 @@ namespace PdfReports
                     // points.
                     jnxh = jnxh + 20;
                 }
-                cb.ShowTextAligned(1, tzm, pdfGenerate.GetPageSize().Width / 2 + 18, 762 - j * 30, 0);
-                cb.ShowTextAligned(1, temp, pdfGenerate.GetPageSize().Width / 2 + 18, 760 - j * 30, 0);
+                cb.ShowTextAligned(PdfContentByte.ALIGN_CENTER, tzm, pdfGenerate.GetPageSize().Width / 2 + 18, 762 - j * 30, 0);
+                cb.ShowTextAligned(PdfContentByte.ALIGN_CENTER, temp, pdfGenerate.GetPageSize().Width / 2 + 18, 760 - j * 30, 0);
             }
             cb.SetFontAndSize(PDFGenerate.Instance.SetBaseFont(), 21f);
-            cb.ShowTextAligned(1, StringResources.Strings.Get(88974), pdfGenerate.GetPageSize().Width / 2 + 18, 680 - jnxh, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_CENTER, StringResources.Strings.Get(88974), pdfGenerate.GetPageSize().Width / 2 + 18, 680 - jnxh, 0);
             cb.SetFontAndSize(PDFGenerate.Instance.SetBaseFont(), 12f);
             str = strBiaoduanmc;
-            cb.ShowTextAligned(1, StringResources.Strings.Get(124908), pdfGenerate.GetPageSize().Width / 2 - 7, 660 - jnxh, 0);
-            cb.ShowTextAligned(1, str, pdfGenerate.GetPageSize().Width / 2 + 18, 660 - jnxh, 0);
-            cb.ShowTextAligned(1, StringResources.Strings.Get(125294), pdfGenerate.GetPageSize().Width / 2 - 7, 630 - jnxh, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_CENTER, StringResources.Strings.Get(124908), pdfGenerate.GetPageSize().Width / 2 - 7, 660 - jnxh, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_CENTER, str, pdfGenerate.GetPageSize().Width / 2 + 18, 660 - jnxh, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_CENTER, StringResources.Strings.Get(125294), pdfGenerate.GetPageSize().Width / 2 - 7, 630 - jnxh, 0);
             string dxs;
             // The amount in words is built from the same attribute text shown above. That text
             // must be a decimal, or Convert.ToDecimal throws and no cover is drawn.
@@ -103,16 +103,16 @@ namespace PdfReports
             // Text longer than 15 characters wraps once, with the rest placed 23 points lower.
             // Nothing past that is split again.
             if (dxs.Length <= 15)
-                cb.ShowTextAligned(1, dxs, pdfGenerate.GetPageSize().Width / 2 + 43, 630 - jnxh, 0);
+                cb.ShowTextAligned(PdfContentByte.ALIGN_CENTER, dxs, pdfGenerate.GetPageSize().Width / 2 + 43, 630 - jnxh, 0);
             else
             {
-                cb.ShowTextAligned(1, dxs.Substring(0, 15), pdfGenerate.GetPageSize().Width / 2 + 43, 630 - jnxh, 0);
-                cb.ShowTextAligned(1, dxs.Substring(15), pdfGenerate.GetPageSize().Width / 2 + 43, 607 - jnxh, 0);
-                cb.ShowTextAligned(1, StringResources.Strings.Get(125400), pdfGenerate.GetPageSize().Width / 2 + 43, 605 - jnxh, 0);
+                cb.ShowTextAligned(PdfContentByte.ALIGN_CENTER, dxs.Substring(0, 15), pdfGenerate.GetPageSize().Width / 2 + 43, 630 - jnxh, 0);
+                cb.ShowTextAligned(PdfContentByte.ALIGN_CENTER, dxs.Substring(15), pdfGenerate.GetPageSize().Width / 2 + 43, 607 - jnxh, 0);
+                cb.ShowTextAligned(PdfContentByte.ALIGN_CENTER, StringResources.Strings.Get(125400), pdfGenerate.GetPageSize().Width / 2 + 43, 605 - jnxh, 0);
             }
             cb.SetFontAndSize(PDFGenerate.Instance.SetBaseFont(), 12f);
             str = gysdz;
-            cb.ShowTextAligned(0, StringResources.Strings.Get(11832), pdfGenerate.GetPageSize().Left + 50, 405 - jnxh, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, StringResources.Strings.Get(11832), pdfGenerate.GetPageSize().Left + 50, 405 - jnxh, 0);
             lineCount = 13;
             // This uses 13 characters per line. The first line starts at 407 + (i - 1) * 20 and
             // each later line is 20 lower, so the last line always sits at 407 and long values
@@ -129,11 +129,11 @@ namespace PdfReports
                 {
                     tzm = str.Substring(j * lineCount, lineCount);
                 }
-                cb.ShowTextAligned(0, tzm, pdfGenerate.GetPageSize().Left + 128, 407 + (i - 1) * 20 - j * 20 - jnxh, 0);
+                cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, tzm, pdfGenerate.GetPageSize().Left + 128, 407 + (i - 1) * 20 - j * 20 - jnxh, 0);
             }
             // Same wrapping as the address, placed in the right-hand column at x + 390.
             str = gysdh;
-            cb.ShowTextAligned(0, StringResources.Strings.Get(125484), pdfGenerate.GetPageSize().Left + 300, 405 - jnxh, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, StringResources.Strings.Get(125484), pdfGenerate.GetPageSize().Left + 300, 405 - jnxh, 0);
             lineCount = 13;
             i = str.Length % lineCount == 0 ? str.Length / lineCount : str.Length / lineCount + 1;
             for (int j = 0; j < i; j++)
@@ -147,12 +147,12 @@ namespace PdfReports
                 {
                     tzm = str.Substring(j * lineCount, lineCount);
                 }
-                cb.ShowTextAligned(0, tzm, pdfGenerate.GetPageSize().Left + 390, 407 + (i - 1) * 20 - j * 20 - jnxh, 0);
+                cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, tzm, pdfGenerate.GetPageSize().Left + 390, 407 + (i - 1) * 20 - j * 20 - jnxh, 0);
             }
             // Both left and right blocks reuse the same two label strings and only differ in x.
             str = gyslxr;
-            cb.ShowTextAligned(0, StringResources.Strings.Get(11472), pdfGenerate.GetPageSize().Left + 29, 305 - jnxh, 0);
-            cb.ShowTextAligned(0, StringResources.Strings.Get(12058), pdfGenerate.GetPageSize().Left + 29, 285 - jnxh, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, StringResources.Strings.Get(11472), pdfGenerate.GetPageSize().Left + 29, 305 - jnxh, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, StringResources.Strings.Get(12058), pdfGenerate.GetPageSize().Left + 29, 285 - jnxh, 0);
             lineCount = 13;
             i = str.Length % lineCount == 0 ? str.Length / lineCount : str.Length / lineCount + 1;
             for (int j = 0; j < i; j++)
@@ -166,11 +166,11 @@ namespace PdfReports
                 {
                     tzm = str.Substring(j * lineCount, lineCount);
                 }
-                cb.ShowTextAligned(0, tzm, pdfGenerate.GetPageSize().Left + 124, 287 + (i - 1) * 20 - j * 20 - jnxh, 0);
+                cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, tzm, pdfGenerate.GetPageSize().Left + 124, 287 + (i - 1) * 20 - j * 20 - jnxh, 0);
             }
             str = gysfrdb;
-            cb.ShowTextAligned(0, StringResources.Strings.Get(11472), pdfGenerate.GetPageSize().Left + 300, 305 - jnxh, 0);
-            cb.ShowTextAligned(0, StringResources.Strings.Get(12058), pdfGenerate.GetPageSize().Left + 300, 285 - jnxh, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, StringResources.Strings.Get(11472), pdfGenerate.GetPageSize().Left + 300, 305 - jnxh, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, StringResources.Strings.Get(12058), pdfGenerate.GetPageSize().Left + 300, 285 - jnxh, 0);
             lineCount = 13;
             i = str.Length % lineCount == 0 ? str.Length / lineCount : str.Length / lineCount + 1;
             for (int j = 0; j < i; j++)
@@ -184,12 +184,12 @@ namespace PdfReports
                 {
                     tzm = str.Substring(j * lineCount, lineCount);
                 }
-                cb.ShowTextAligned(0, tzm, pdfGenerate.GetPageSize().Left + 390, 287 + (i - 1) * 20 - j * 20 - jnxh, 0);
+                cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, tzm, pdfGenerate.GetPageSize().Left + 390, 287 + (i - 1) * 20 - j * 20 - jnxh, 0);
             }
             // The bank rows sit at a base of 167, with labels at 165 so they line up with the
             // wrapped values.
             str = gyskhyh;
-            cb.ShowTextAligned(0, StringResources.Strings.Get(12172), pdfGenerate.GetPageSize().Left + 50, 165 - jnxh, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, StringResources.Strings.Get(12172), pdfGenerate.GetPageSize().Left + 50, 165 - jnxh, 0);
             lineCount = 13;
             i = str.Length % lineCount == 0 ? str.Length / lineCount : str.Length / lineCount + 1;
             for (int j = 0; j < i; j++)
@@ -203,10 +203,10 @@ namespace PdfReports
                 {
                     tzm = str.Substring(j * lineCount, lineCount);
                 }
-                cb.ShowTextAligned(0, tzm, pdfGenerate.GetPageSize().Left + 125, 167 + (i - 1) * 20 - j * 20 - jnxh, 0);
+                cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, tzm, pdfGenerate.GetPageSize().Left + 125, 167 + (i - 1) * 20 - j * 20 - jnxh, 0);
             }
             str = gysyhzh;
-            cb.ShowTextAligned(0, StringResources.Strings.Get(12258), pdfGenerate.GetPageSize().Left + 320, 165 - jnxh, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, StringResources.Strings.Get(12258), pdfGenerate.GetPageSize().Left + 320, 165 - jnxh, 0);
             lineCount = 13;
             i = str.Length % lineCount == 0 ? str.Length / lineCount : str.Length / lineCount + 1;
             for (int j = 0; j < i; j++)
@@ -220,35 +220,35 @@ namespace PdfReports
                 {
                     tzm = str.Substring(j * lineCount, lineCount);
                 }
-                cb.ShowTextAligned(0, tzm, pdfGenerate.GetPageSize().Left + 395, 167 + (i - 1) * 20 - j * 20 - jnxh, 0);
+                cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, tzm, pdfGenerate.GetPageSize().Left + 395, 167 + (i - 1) * 20 - j * 20 - jnxh, 0);
             }
             // An empty date selects a separate label with no date appended. A non-empty date
             // follows its prefix label.
             if (gyswtrdate.Length == 0)
             {
-                cb.ShowTextAligned(0, StringResources.Strings.Get(89286), pdfGenerate.GetPageSize().Left + 42, 115 - jnxh, 0);
+                cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, StringResources.Strings.Get(89286), pdfGenerate.GetPageSize().Left + 42, 115 - jnxh, 0);
             }
             else
             {
-                cb.ShowTextAligned(0, StringResources.Strings.Get(89312) + gyswtrdate, pdfGenerate.GetPageSize().Left + 42, 115 - jnxh, 0);
+                cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, StringResources.Strings.Get(89312) + gyswtrdate, pdfGenerate.GetPageSize().Left + 42, 115 - jnxh, 0);
             }
             if (gyszdate.Length == 0)
             {
-                cb.ShowTextAligned(0, StringResources.Strings.Get(89326), pdfGenerate.GetPageSize().Left + 315, 115 - jnxh, 0);
+                cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, StringResources.Strings.Get(89326), pdfGenerate.GetPageSize().Left + 315, 115 - jnxh, 0);
             }
             else
             {
-                cb.ShowTextAligned(0, StringResources.Strings.Get(89352) + gyszdate, pdfGenerate.GetPageSize().Left + 315, 115 - jnxh, 0);
+                cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, StringResources.Strings.Get(89352) + gyszdate, pdfGenerate.GetPageSize().Left + 315, 115 - jnxh, 0);
             }
             // These 10-point labels are drawn last, at fixed offsets under each field, and are
             // shifted by jnxh like everything else.
             cb.SetFontAndSize(PDFGenerate.Instance.SetBaseFont(), 10f);
-            cb.ShowTextAligned(0, StringResources.Strings.Get(364), pdfGenerate.GetPageSize().Left + 172, 395 - jnxh, 0);
-            cb.ShowTextAligned(0, StringResources.Strings.Get(11722), pdfGenerate.GetPageSize().Left + 440, 395 - jnxh, 0);
-            cb.ShowTextAligned(0, StringResources.Strings.Get(11744), pdfGenerate.GetPageSize().Left + 172, 275 - jnxh, 0);
-            cb.ShowTextAligned(0, StringResources.Strings.Get(11744), pdfGenerate.GetPageSize().Left + 440, 275 - jnxh, 0);
-            cb.ShowTextAligned(0, StringResources.Strings.Get(11762), pdfGenerate.GetPageSize().Left + 138, 155 - jnxh, 0);
-            cb.ShowTextAligned(0, StringResources.Strings.Get(11790), pdfGenerate.GetPageSize().Left + 410, 155 - jnxh, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, StringResources.Strings.Get(364), pdfGenerate.GetPageSize().Left + 172, 395 - jnxh, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, StringResources.Strings.Get(11722), pdfGenerate.GetPageSize().Left + 440, 395 - jnxh, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, StringResources.Strings.Get(11744), pdfGenerate.GetPageSize().Left + 172, 275 - jnxh, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, StringResources.Strings.Get(11744), pdfGenerate.GetPageSize().Left + 440, 275 - jnxh, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, StringResources.Strings.Get(11762), pdfGenerate.GetPageSize().Left + 138, 155 - jnxh, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, StringResources.Strings.Get(11790), pdfGenerate.GetPageSize().Left + 410, 155 - jnxh, 0);
             // EndText must pair with BeginText above. Every ShowTextAligned call has to stay
             // between the two.
             cb.EndText();

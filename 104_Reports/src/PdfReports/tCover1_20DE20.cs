@@ -65,7 +65,7 @@ using iTextSharp.text.pdf;
 
             // Alignment 1 centres the text on x; the 18-point shift moves it right of the page
             // centre.
-            cb.ShowTextAligned(1, StringResources.StringTable.GetString(240786), pdfGenerate.GetPageSize().Width / 2f + 18.0f, 800, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_CENTER, StringResources.StringTable.GetString(240786), pdfGenerate.GetPageSize().Width / 2f + 18.0f, 800, 0);
 
             cb.SetFontAndSize(pdfGenerate.SetBaseFont(), 15);
 
@@ -100,22 +100,22 @@ using iTextSharp.text.pdf;
                 }
 
                 // Lines step 25 points down the page; the underline sits 2 points below its text.
-                cb.ShowTextAligned(1, line, pdfGenerate.GetPageSize().Width / 2f, 762 - i * 25, 0);
-                cb.ShowTextAligned(1, underline, pdfGenerate.GetPageSize().Width / 2f, 760 - i * 25, 0);
+                cb.ShowTextAligned(PdfContentByte.ALIGN_CENTER, line, pdfGenerate.GetPageSize().Width / 2f, 762 - i * 25, 0);
+                cb.ShowTextAligned(PdfContentByte.ALIGN_CENTER, underline, pdfGenerate.GetPageSize().Width / 2f, 760 - i * 25, 0);
             }
            
 
         
             cb.SetFontAndSize(pdfGenerate.SetBaseFont(), 26);
             //g)	投标单位全称
-            cb.ShowTextAligned(1, StringResources.StringTable.GetString(11490), pdfGenerate.GetPageSize().Width /2f + 18.0f, 580 - offset, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_CENTER, StringResources.StringTable.GetString(11490), pdfGenerate.GetPageSize().Width /2f + 18.0f, 580 - offset, 0);
 
          
            
             cb.SetFontAndSize(pdfGenerate.SetBaseFont(), 15);
            
             //招标人
-            cb.ShowTextAligned(0, StringResources.StringTable.GetString(240882), 50.0f, pdfGenerate.GetPageSize().Height - 450 - offset, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, StringResources.StringTable.GetString(240882), 50.0f, pdfGenerate.GetPageSize().Height - 450 - offset, 0);
          
 
          
@@ -125,12 +125,12 @@ using iTextSharp.text.pdf;
 
 
             //时间
-            cb.ShowTextAligned(0, bulletinTitle, 50.0f, pdfGenerate.GetPageSize().Height - 570 - offset, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, bulletinTitle, 50.0f, pdfGenerate.GetPageSize().Height - 570 - offset, 0);
 
 
             cb.SetFontAndSize(PDFGenerate.Instance.SetBaseFont(), 10);
 
-            cb.ShowTextAligned(1, StringResources.StringTable.GetString(954), pdfGenerate.GetPageSize().Width / 2f + 18.0f, pdfGenerate.GetPageSize().Height - 470 - offset, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_CENTER, StringResources.StringTable.GetString(954), pdfGenerate.GetPageSize().Width / 2f + 18.0f, pdfGenerate.GetPageSize().Height - 470 - offset, 0);
             cb.EndText();
             PDFGenerate.Instance.NewPage();
         }
@@ -168,7 +168,7 @@ using iTextSharp.text.pdf;
 
                 // Chunk i is raised by lineheight times the number of chunks after it, e.g. with 3
                 // chunks at 15 points the offsets are 32, 17 and 2.
-                cb.ShowTextAligned(0, temp, x, y + 2 + lineheight * (c - i - 1), 0);
+                cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, temp, x, y + 2 + lineheight * (c - i - 1), 0);
 
             }
         }

@@ -78,10 +78,10 @@ namespace PdfReports
                 }
 
                 //每行显示
-                cb.ShowTextAligned(1, strRownTemp, pdfGenerate.GetPageSize().Width / 2, linewdth + 2 - i * 25, 0);
+                cb.ShowTextAligned(PdfContentByte.ALIGN_CENTER, strRownTemp, pdfGenerate.GetPageSize().Width / 2, linewdth + 2 - i * 25, 0);
                 // Rows step down 25 points each; the rule sits 2 points below its text so the text
                 // appears to stand on it.
-                cb.ShowTextAligned(1, strLineBlank, pdfGenerate.GetPageSize().Width / 2, linewdth - i * 25, 0);
+                cb.ShowTextAligned(PdfContentByte.ALIGN_CENTER, strLineBlank, pdfGenerate.GetPageSize().Width / 2, linewdth - i * 25, 0);
             }
             int iLine = 0;
             // Each name row after the first pushes everything below it down by 25 points.
@@ -95,21 +95,21 @@ namespace PdfReports
             if (rownumM <= 2) offSetY = 100;
             else offSetY = 50;
             linewdth = linewdth - iLine-offSetY;
-            cb.ShowTextAligned(1, "投标文件封面", pdfGenerate.GetPageSize().Width / 2 + 18, linewdth, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_CENTER, "投标文件封面", pdfGenerate.GetPageSize().Width / 2 + 18, linewdth, 0);
             cb.SetFontAndSize(pdfGenerate.SetBaseFont(), 15);
             linewdth -= 360;
-            cb.ShowTextAligned(0, "投标人(盖公章)：", 35, linewdth, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "投标人(盖公章)：", 35, linewdth, 0);
             strTemp = globalCache.strTBDW;
             // The bidder name wraps at 29 characters starting at x 125, level with the label.
             writeMultirow(cb,strTemp, 29, 125, linewdth);
             cb.SetFontAndSize(pdfGenerate.SetBaseFont(), 10);
             // The note sits 12 points below the label line at a fixed x, independent of how long
             // the bidder name is.
-            cb.ShowTextAligned(0, "(电子签名)", 280, linewdth-12, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "(电子签名)", 280, linewdth-12, 0);
             cb.SetFontAndSize(pdfGenerate.SetBaseFont(), 15);
             linewdth -= 120;
 
-             cb.ShowTextAligned(1, S_SD_TBWHDATE, pdfGenerate.GetPageSize().Width / 2, linewdth, 0);           
+             cb.ShowTextAligned(PdfContentByte.ALIGN_CENTER, S_SD_TBWHDATE, pdfGenerate.GetPageSize().Width / 2, linewdth, 0);           
             
             cb.EndText();
             Alvorio.ZTB.Core.PDFGenerate.Instance.NewPage();
@@ -132,7 +132,7 @@ namespace PdfReports
                 {
                     strRownTemp = strTemp.Substring(i * num, num);
                 }
-                cb.ShowTextAligned(0, strRownTemp, x, y + 2 + 18 * (rownumM - i - 1), 0f);               
+                cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, strRownTemp, x, y + 2 + 18 * (rownumM - i - 1), 0f);               
             }
         }
         

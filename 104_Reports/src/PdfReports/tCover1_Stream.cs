@@ -66,42 +66,42 @@ namespace PdfReports
                     line += 20;
                 }
                 //每行显示
-                cb.ShowTextAligned(1, strRownTemp, pdfGenerate.GetPageSize().Width / 2 + 18, 762 - i * 40, 0);
+                cb.ShowTextAligned(PdfContentByte.ALIGN_CENTER, strRownTemp, pdfGenerate.GetPageSize().Width / 2 + 18, 762 - i * 40, 0);
                 // Rows step down 40 points at 23-point font; each rule is drawn 2 points under its
                 // text.
-                cb.ShowTextAligned(1, strLineBlank, pdfGenerate.GetPageSize().Width / 2 + 18, 760 - i * 40, 0);
+                cb.ShowTextAligned(PdfContentByte.ALIGN_CENTER, strLineBlank, pdfGenerate.GetPageSize().Width / 2 + 18, 760 - i * 40, 0);
 
                 
             }                       
             //投标文件
             cb.SetFontAndSize(pdfGenerate.SetBaseFont(), 26);
-            cb.ShowTextAligned(1, "投标文件封面", pdfGenerate.GetPageSize().Width / 2 + 18, 580-line, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_CENTER, "投标文件封面", pdfGenerate.GetPageSize().Width / 2 + 18, 580-line, 0);
             cb.SetFontAndSize(pdfGenerate.SetBaseFont(), 16);
             strTemp = globalCache.strTBDW;
             // Bidder names of 25 or more characters are split at half their length into two lines
             // 20 points apart. Example: 30 characters give lines of 15 and 15; 31 give 15 and 16.
             if (strTemp.Length < 25)
             {
-                cb.ShowTextAligned(0, "投标人(盖公章):", 50, pdfGenerate.GetPageSize().Height - 570-line, 0);
-                cb.ShowTextAligned(0, strTemp, 180, pdfGenerate.GetPageSize().Height - 568-line, 0);
+                cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "投标人(盖公章):", 50, pdfGenerate.GetPageSize().Height - 570-line, 0);
+                cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, strTemp, 180, pdfGenerate.GetPageSize().Height - 568-line, 0);
             }
             else
             {
-                cb.ShowTextAligned(0, "投标人(盖公章):", 50, pdfGenerate.GetPageSize().Height - 570-line, 0);
-                cb.ShowTextAligned(0, strTemp.Substring(0,strTemp.Length/2), 180, pdfGenerate.GetPageSize().Height -568-line, 0);
+                cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "投标人(盖公章):", 50, pdfGenerate.GetPageSize().Height - 570-line, 0);
+                cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, strTemp.Substring(0,strTemp.Length/2), 180, pdfGenerate.GetPageSize().Height -568-line, 0);
                 // The extra line also moves the date below it, but not the signature note, which
                 // is placed before this only in page order, not in offset.
                 line +=20;
                 // Blank label keeps the second name line aligned under the first without repeating
                 // the label.
-                cb.ShowTextAligned(0, "   　         　", 50, pdfGenerate.GetPageSize().Height - 570-line, 0);
-                cb.ShowTextAligned(0, strTemp.Substring(strTemp.Length/2), 180, pdfGenerate.GetPageSize().Height -568-line, 0);
+                cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "   　         　", 50, pdfGenerate.GetPageSize().Height - 570-line, 0);
+                cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, strTemp.Substring(strTemp.Length/2), 180, pdfGenerate.GetPageSize().Height -568-line, 0);
             }
-            cb.ShowTextAligned(1, S_SD_TBWHDATE, pdfGenerate.GetPageSize().Width / 2, pdfGenerate.GetPageSize().Height - 690-line, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_CENTER, S_SD_TBWHDATE, pdfGenerate.GetPageSize().Width / 2, pdfGenerate.GetPageSize().Height - 690-line, 0);
 
             //foot
             cb.SetFontAndSize(Alvorio.ZTB.Core.PDFGenerate.Instance.SetBaseFont(), 10);
-            cb.ShowTextAligned(0, "(电子签名)", pdfGenerate.GetPageSize().Width / 2 - 20, pdfGenerate.GetPageSize().Height - 610-line, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "(电子签名)", pdfGenerate.GetPageSize().Width / 2 - 20, pdfGenerate.GetPageSize().Height - 610-line, 0);
 
             cb.EndText();
             Alvorio.ZTB.Core.PDFGenerate.Instance.NewPage();

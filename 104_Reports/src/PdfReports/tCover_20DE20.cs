@@ -74,14 +74,14 @@ using iTextSharp.text.pdf;
 
             cb.SetFontAndSize(pdfGenerate.SetBaseFont(), 16);
 
-            cb.ShowTextAligned(0, StringResources.StringTable.GetString(241004), pdfGenerate.GetPageSize().Width / 2f-70, 810, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, StringResources.StringTable.GetString(241004), pdfGenerate.GetPageSize().Width / 2f-70, 810, 0);
 
             cb.SetFontAndSize(pdfGenerate.SetBaseFont(), 26);
-            cb.ShowTextAligned(0, StringResources.StringTable.GetString(241028), pdfGenerate.GetPageSize().Width / 2f - 50, pdfGenerate.GetPageSize().Height - 57, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, StringResources.StringTable.GetString(241028), pdfGenerate.GetPageSize().Width / 2f - 50, pdfGenerate.GetPageSize().Height - 57, 0);
 
        
             cb.SetFontAndSize(pdfGenerate.SetBaseFont(), 15);
-            cb.ShowTextAligned(0, StringResources.StringTable.GetString(241052), 50.0f, pdfGenerate.GetPageSize().Height-150, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, StringResources.StringTable.GetString(241052), 50.0f, pdfGenerate.GetPageSize().Height-150, 0);
             string strTemp = buildAddress; 
 
             // Long text switches to 10-point size and 35 characters per line so it takes less
@@ -102,7 +102,7 @@ using iTextSharp.text.pdf;
            
             cb.SetFontAndSize(pdfGenerate.SetBaseFont(), 15);
             strTemp = globalCache.strXMMC;
-            cb.ShowTextAligned(0, StringResources.StringTable.GetString(11508), 50.0f, pdfGenerate.GetPageSize().Height-250, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, StringResources.StringTable.GetString(11508), 50.0f, pdfGenerate.GetPageSize().Height-250, 0);
 
             // The same size switch as the address, applied to the project name.
             if (strTemp.Length > 150)
@@ -118,12 +118,12 @@ using iTextSharp.text.pdf;
 
             cb.SetFontAndSize(pdfGenerate.SetBaseFont(), 15);
             //项目编号
-            cb.ShowTextAligned(0, StringResources.StringTable.GetString(10892), 50.0f, pdfGenerate.GetPageSize().Height-280, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, StringResources.StringTable.GetString(10892), 50.0f, pdfGenerate.GetPageSize().Height-280, 0);
             // This value is drawn as written beside the label, and again in words further down.
-            cb.ShowTextAligned(0, strzbMoney, 173f, pdfGenerate.GetPageSize().Height-280, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, strzbMoney, 173f, pdfGenerate.GetPageSize().Height-280, 0);
 
             //投标限价
-            cb.ShowTextAligned(0, StringResources.StringTable.GetString(11008), 50.0f, pdfGenerate.GetPageSize().Height - 322, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, StringResources.StringTable.GetString(11008), 50.0f, pdfGenerate.GetPageSize().Height - 322, 0);
             //投标保证金转换大写 
 
             if (!string.IsNullOrEmpty(strzbMoney))
@@ -144,7 +144,7 @@ using iTextSharp.text.pdf;
 
             cb.SetFontAndSize(pdfGenerate.SetBaseFont(), 15);
             //招标人
-            cb.ShowTextAligned(0, StringResources.StringTable.GetString(240882), 50.0f, pdfGenerate.GetPageSize().Height-440, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, StringResources.StringTable.GetString(240882), 50.0f, pdfGenerate.GetPageSize().Height-440, 0);
             strTemp = bidorgName;
 
 
@@ -164,10 +164,10 @@ using iTextSharp.text.pdf;
 
             cb.SetFontAndSize(pdfGenerate.SetBaseFont(), 15);
             //地址
-            cb.ShowTextAligned(0, StringResources.StringTable.GetString(6702), 50.0f, pdfGenerate.GetPageSize().Height - 540, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, StringResources.StringTable.GetString(6702), 50.0f, pdfGenerate.GetPageSize().Height - 540, 0);
 
 
-            cb.ShowTextAligned(0, StringResources.StringTable.GetString(241174), 50.0f, pdfGenerate.GetPageSize().Height - 560, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, StringResources.StringTable.GetString(241174), 50.0f, pdfGenerate.GetPageSize().Height - 560, 0);
 
             strTemp = tsbfile;
             if (strTemp.Length > 154)
@@ -186,7 +186,7 @@ using iTextSharp.text.pdf;
 
 
             //联系电话
-            cb.ShowTextAligned(0, StringResources.StringTable.GetString(241292), 50.0f, pdfGenerate.GetPageSize().Height - 680, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, StringResources.StringTable.GetString(241292), 50.0f, pdfGenerate.GetPageSize().Height - 680, 0);
             strTemp = str;
 
             if (strTemp.Length > 154)
@@ -202,16 +202,16 @@ using iTextSharp.text.pdf;
            
             cb.SetFontAndSize(pdfGenerate.SetBaseFont(), 15);
 
-            cb.ShowTextAligned(0, StringResources.StringTable.GetString(138790) + bulletinTitle, 50.0f, pdfGenerate.GetPageSize().Height - 800, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, StringResources.StringTable.GetString(138790) + bulletinTitle, 50.0f, pdfGenerate.GetPageSize().Height - 800, 0);
 
 
 
             // These fixed captions are drawn at 10 points just below the value lines, measured
             // from the page centre.
             cb.SetFontAndSize(PDFGenerate.Instance.SetBaseFont(), 10);
-            cb.ShowTextAligned(0, StringResources.StringTable.GetString(954), pdfGenerate.GetPageSize().Width / 2f-20, pdfGenerate.GetPageSize().Height - 452, 0);
-            cb.ShowTextAligned(0, StringResources.StringTable.GetString(138362), pdfGenerate.GetPageSize().Width / 2f - 20, pdfGenerate.GetPageSize().Height - 572, 0);
-            cb.ShowTextAligned(0, StringResources.StringTable.GetString(138380), pdfGenerate.GetPageSize().Width / 2f-20, pdfGenerate.GetPageSize().Height - 692, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, StringResources.StringTable.GetString(954), pdfGenerate.GetPageSize().Width / 2f-20, pdfGenerate.GetPageSize().Height - 452, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, StringResources.StringTable.GetString(138362), pdfGenerate.GetPageSize().Width / 2f - 20, pdfGenerate.GetPageSize().Height - 572, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, StringResources.StringTable.GetString(138380), pdfGenerate.GetPageSize().Width / 2f-20, pdfGenerate.GetPageSize().Height - 692, 0);
             // EndText must close the text block opened with BeginText before the page is ended.
             cb.EndText();
             PDFGenerate.Instance.NewPage();
@@ -245,7 +245,7 @@ using iTextSharp.text.pdf;
                     temp = strTemp.Substring(i * num, num);
                 }
 
-                cb.ShowTextAligned(0, temp, x, y + 2 + lineheight * (c - i - 1), 0);
+                cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, temp, x, y + 2 + lineheight * (c - i - 1), 0);
 
             }
         }

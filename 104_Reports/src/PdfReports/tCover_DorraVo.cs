@@ -59,12 +59,12 @@ namespace PdfReports
             cb.BeginText();
             float linewdth = 760;
             cb.SetFontAndSize(pdfGenerate.SetBaseFont(), 26);
-            cb.ShowTextAligned(0, "投标文件信封密封物", pdfGenerate.GetPageSize().Width / 2-15,
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "投标文件信封密封物", pdfGenerate.GetPageSize().Width / 2-15,
                 linewdth , 0);
             int lineheight = 14;
             linewdth -= 105;
             cb.SetFontAndSize(pdfGenerate.SetBaseFont(), 15);
-            cb.ShowTextAligned(0, "投标人全称：", 35,
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "投标人全称：", 35,
             linewdth , 0);
             string strTemp = ZBYHMC;
             int num = 28;
@@ -84,7 +84,7 @@ namespace PdfReports
             cb.SetFontAndSize(pdfGenerate.SetBaseFont(), 15);
             linewdth -= 105;
             strTemp = globalCache.strXMMC;
-            cb.ShowTextAligned(0, "招标编号(包)：", 35,
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "招标编号(包)：", 35,
             linewdth, 0);
             num = 28;
             if (strTemp.Length > 150)
@@ -97,13 +97,13 @@ namespace PdfReports
             writeMultirow(cb, strTemp, num, 125, linewdth, lineheight);
             cb.SetFontAndSize(pdfGenerate.SetBaseFont(), 15);
             linewdth -= 30;
-            cb.ShowTextAligned(0, "正本份数：", pdfGenerate.GetPageSize().Left + 35,
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "正本份数：", pdfGenerate.GetPageSize().Left + 35,
             linewdth, 0);
-            cb.ShowTextAligned(0, tbje, pdfGenerate.GetPageSize().Left + 225,
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, tbje, pdfGenerate.GetPageSize().Left + 225,
             linewdth + 2, 0);
             cb.SetFontAndSize(pdfGenerate.SetBaseFont(), 15);
             linewdth -= 30;
-            cb.ShowTextAligned(0, "副本份数：", pdfGenerate.GetPageSize().Left + 35,
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "副本份数：", pdfGenerate.GetPageSize().Left + 35,
             linewdth, 0);
             // Convert.ToDecimal throws when the amount is not numeric; an empty amount, as when
             // the info node was missing, prints as an empty field.
@@ -113,7 +113,7 @@ namespace PdfReports
             writeMultirow(cb,strTemp , 28, pdfGenerate.GetPageSize().Left + 225, linewdth, lineheight);
             cb.SetFontAndSize(pdfGenerate.SetBaseFont(), 15);
             linewdth -= 105;
-            cb.ShowTextAligned(0, "开标时间：", 35,
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "开标时间：", 35,
             linewdth, 0);
             strTemp = globalCache.strTBDW;
             num = 28;
@@ -129,9 +129,9 @@ namespace PdfReports
             linewdth -= 105;
             // The postcode label is drawn 20 points above the place label, filling the space
             // between the two fields.
-            cb.ShowTextAligned(0, "（邮编：", 35,
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "（邮编：", 35,
             linewdth + 20, 0);
-            cb.ShowTextAligned(0, "开标地点：", 35,
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "开标地点：", 35,
             linewdth, 0);
             strTemp = BDBH;
             num = 28;
@@ -145,7 +145,7 @@ namespace PdfReports
             writeMultirow(cb, strTemp, num, 125, linewdth, lineheight);
             cb.SetFontAndSize(pdfGenerate.SetBaseFont(), 15);
             linewdth -= 105;            
-            cb.ShowTextAligned(0, "递送　人：", 35,
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "递送　人：", 35,
            linewdth, 0);
 
             strTemp = TBFWHDType;
@@ -161,17 +161,17 @@ namespace PdfReports
             cb.SetFontAndSize(pdfGenerate.SetBaseFont(), 15);
             linewdth -= 80;    
             string tbwhdate = "递送时间：" + S_SD_TBWHDATE;
-            cb.ShowTextAligned(0, tbwhdate, 35, 
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, tbwhdate, 35, 
             linewdth, 0);
             // The signature notes use absolute positions from 372 down in 105-point steps,
             // independent of the flowing position above, so long fields can overlap them.
             linewdth = 372;
             cb.SetFontAndSize(Alvorio.ZTB.Core.PDFGenerate.Instance.SetBaseFont(), 10);
-            cb.ShowTextAligned(0, "(电子签名)", pdfGenerate.GetPageSize().Width / 2 - 20, linewdth, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "(电子签名)", pdfGenerate.GetPageSize().Width / 2 - 20, linewdth, 0);
             linewdth -= 105;
-            cb.ShowTextAligned(0, "投标人:(电子签名指投标人的电子签名专用章)", pdfGenerate.GetPageSize().Width / 2 - 20, linewdth, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "投标人:(电子签名指投标人的电子签名专用章)", pdfGenerate.GetPageSize().Width / 2 - 20, linewdth, 0);
             linewdth -= 105;
-            cb.ShowTextAligned(0, "投标人法定代表人:(电子签名)", pdfGenerate.GetPageSize().Width / 2 - 35, linewdth, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "投标人法定代表人:(电子签名)", pdfGenerate.GetPageSize().Width / 2 - 35, linewdth, 0);
             cb.EndText();
             Alvorio.ZTB.Core.PDFGenerate.Instance.NewPage();
             #endregion
@@ -193,7 +193,7 @@ namespace PdfReports
                 {
                     strRownTemp = strTemp.Substring(i * num, num);
                 }
-                cb.ShowTextAligned(0, strRownTemp, x, y + 2 + lineheight * (rownumM - i - 1), 0f);               
+                cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, strRownTemp, x, y + 2 + lineheight * (rownumM - i - 1), 0f);               
             }
         }
 

@@ -48,7 +48,7 @@ namespace PdfReports
             PdfContentByte cb = pdfGenerate.Pdfwriter.DirectContent;
             cb.BeginText();
             cb.SetFontAndSize(pdfGenerate.SetBaseFont(), 26);
-            cb.ShowTextAligned(0, "投标文件信封密封物", pdfGenerate.GetPageSize().Width / 2  - 50, pdfGenerate.GetPageSize().Height - 50, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "投标文件信封密封物", pdfGenerate.GetPageSize().Width / 2  - 50, pdfGenerate.GetPageSize().Height - 50, 0);
             cb.SetFontAndSize(pdfGenerate.SetBaseFont(), 16);
             int Xlength = 0;
             string strTemp = ZBYHMC;
@@ -56,16 +56,16 @@ namespace PdfReports
             // and Xlength takes the added 20.
             if (strTemp.Length < 25)
             {
-                cb.ShowTextAligned(0, "投标人全称：", 50, pdfGenerate.GetPageSize().Height - 130 , 0);
-                cb.ShowTextAligned(0, strTemp, 130, pdfGenerate.GetPageSize().Height - 127 , 0);
+                cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "投标人全称：", 50, pdfGenerate.GetPageSize().Height - 130 , 0);
+                cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, strTemp, 130, pdfGenerate.GetPageSize().Height - 127 , 0);
             }
             else
             {
-                cb.ShowTextAligned(0, "投标人全称：", 50, pdfGenerate.GetPageSize().Height - 130 , 0);
-                cb.ShowTextAligned(0, strTemp.Substring(0, strTemp.Length / 2), 130, pdfGenerate.GetPageSize().Height - 128 , 0);
+                cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "投标人全称：", 50, pdfGenerate.GetPageSize().Height - 130 , 0);
+                cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, strTemp.Substring(0, strTemp.Length / 2), 130, pdfGenerate.GetPageSize().Height - 128 , 0);
                 Xlength = 20;
-                cb.ShowTextAligned(0, "　　　 ", 50, pdfGenerate.GetPageSize().Height - 130 - Xlength, 0);
-                cb.ShowTextAligned(0, strTemp.Substring(strTemp.Length / 2), 130, pdfGenerate.GetPageSize().Height - 128 - Xlength, 0);
+                cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "　　　 ", 50, pdfGenerate.GetPageSize().Height - 130 - Xlength, 0);
+                cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, strTemp.Substring(strTemp.Length / 2), 130, pdfGenerate.GetPageSize().Height - 128 - Xlength, 0);
             }
             strTemp = globalCache.strXMMC;
             int num = 25;//每行多少字符
@@ -91,58 +91,58 @@ namespace PdfReports
                 if (i == 0)
                 {
                     //每行显示
-                    cb.ShowTextAligned(0, "招标编号(包)：", 50, pdfGenerate.GetPageSize().Height - 160 - Xlength, 0);
+                    cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "招标编号(包)：", 50, pdfGenerate.GetPageSize().Height - 160 - Xlength, 0);
                 }
                 else
                 {
-                    cb.ShowTextAligned(0, "　　　 ", 50, pdfGenerate.GetPageSize().Height - 160 - Xlength, 0);
+                    cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "　　　 ", 50, pdfGenerate.GetPageSize().Height - 160 - Xlength, 0);
                 }
-                cb.ShowTextAligned(0, strRownTemp, 130, pdfGenerate.GetPageSize().Height - 158 - Xlength, 0);
+                cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, strRownTemp, 130, pdfGenerate.GetPageSize().Height - 158 - Xlength, 0);
  
             }
             // Positions here use the Xlength reached after the name block, so they move with the
             // number of name rows.
-            cb.ShowTextAligned(0, "正本份数：", 50, pdfGenerate.GetPageSize().Height - 190 - Xlength, 0);
-            cb.ShowTextAligned(0, tbje, 180, pdfGenerate.GetPageSize().Height - 188 - Xlength, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "正本份数：", 50, pdfGenerate.GetPageSize().Height - 190 - Xlength, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, tbje, 180, pdfGenerate.GetPageSize().Height - 188 - Xlength, 0);
 
-            cb.ShowTextAligned(0, "副本份数：", 50, pdfGenerate.GetPageSize().Height - 210 - Xlength, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "副本份数：", 50, pdfGenerate.GetPageSize().Height - 210 - Xlength, 0);
             // Convert.ToDecimal throws on a non-numeric amount; an empty amount prints as an
             // empty field.
             strTemp = tbje == "" ? "" : Alvorio.ZTB.Core.PDFCommon.MoneyChange(Convert.ToDecimal(tbje));
-            cb.ShowTextAligned(0, strTemp, 180, pdfGenerate.GetPageSize().Height - 208 - Xlength, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, strTemp, 180, pdfGenerate.GetPageSize().Height - 208 - Xlength, 0);
             strTemp = globalCache.strTBDW;
             //投标单位
             if (strTemp.Length < 25)
             {
-                cb.ShowTextAligned(0, "投标人(盖公章):", 50, pdfGenerate.GetPageSize().Height - 330 - Xlength, 0);
-                cb.ShowTextAligned(0, strTemp, 180, pdfGenerate.GetPageSize().Height - 328 - Xlength, 0);
+                cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "投标人(盖公章):", 50, pdfGenerate.GetPageSize().Height - 330 - Xlength, 0);
+                cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, strTemp, 180, pdfGenerate.GetPageSize().Height - 328 - Xlength, 0);
             }
             else
             {
-                cb.ShowTextAligned(0, "投标人(盖公章):", 50, pdfGenerate.GetPageSize().Height - 330 - Xlength, 0);
-                cb.ShowTextAligned(0, strTemp.Substring(0, strTemp.Length / 2), 180, pdfGenerate.GetPageSize().Height - 328 - Xlength, 0);
+                cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "投标人(盖公章):", 50, pdfGenerate.GetPageSize().Height - 330 - Xlength, 0);
+                cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, strTemp.Substring(0, strTemp.Length / 2), 180, pdfGenerate.GetPageSize().Height - 328 - Xlength, 0);
                 // A two-line bidder name adds 20 more, shifting all later fields and the footer
                 // notes.
                 Xlength += 20;
-                cb.ShowTextAligned(0, "   　         　", 50, pdfGenerate.GetPageSize().Height - 330 - Xlength, 0);
-                cb.ShowTextAligned(0, strTemp.Substring( strTemp.Length / 2), 180, pdfGenerate.GetPageSize().Height - 328 - Xlength, 0);
+                cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "   　         　", 50, pdfGenerate.GetPageSize().Height - 330 - Xlength, 0);
+                cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, strTemp.Substring( strTemp.Length / 2), 180, pdfGenerate.GetPageSize().Height - 328 - Xlength, 0);
             }
-            cb.ShowTextAligned(0, "（邮编：", 50, pdfGenerate.GetPageSize().Height - 450 - Xlength, 0);
-            cb.ShowTextAligned(0, "开标地点：", 50, pdfGenerate.GetPageSize().Height - 470 - Xlength, 0);
-            cb.ShowTextAligned(0, BDBH, 180, pdfGenerate.GetPageSize().Height - 468 - Xlength, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "（邮编：", 50, pdfGenerate.GetPageSize().Height - 450 - Xlength, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "开标地点：", 50, pdfGenerate.GetPageSize().Height - 470 - Xlength, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, BDBH, 180, pdfGenerate.GetPageSize().Height - 468 - Xlength, 0);
 
-            cb.ShowTextAligned(0, "递送　人：", 50, pdfGenerate.GetPageSize().Height - 590 - Xlength, 0);
-            cb.ShowTextAligned(0, TBFWHDType, 180, pdfGenerate.GetPageSize().Height - 588 - Xlength, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "递送　人：", 50, pdfGenerate.GetPageSize().Height - 590 - Xlength, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, TBFWHDType, 180, pdfGenerate.GetPageSize().Height - 588 - Xlength, 0);
 
 
             string tbwhdate = "递送时间：" + S_SD_TBWHDATE;
-            cb.ShowTextAligned(0, tbwhdate, 50, pdfGenerate.GetPageSize().Height - 710 - Xlength, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, tbwhdate, 50, pdfGenerate.GetPageSize().Height - 710 - Xlength, 0);
 
             //foot
             cb.SetFontAndSize(Alvorio.ZTB.Core.PDFGenerate.Instance.SetBaseFont(), 10);
-            cb.ShowTextAligned(0, "(电子签名)", pdfGenerate.GetPageSize().Width / 2 - 20, pdfGenerate.GetPageSize().Height - 350 - Xlength, 0);
-            cb.ShowTextAligned(0, "投标人:(电子签名指投标人的电子签名专用章)", pdfGenerate.GetPageSize().Width / 2 - 20, pdfGenerate.GetPageSize().Height - 490 - Xlength, 0);
-            cb.ShowTextAligned(0, "投标人法定代表人:(电子签名)", pdfGenerate.GetPageSize().Width / 2 - 20, pdfGenerate.GetPageSize().Height - 610 - Xlength, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "(电子签名)", pdfGenerate.GetPageSize().Width / 2 - 20, pdfGenerate.GetPageSize().Height - 350 - Xlength, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "投标人:(电子签名指投标人的电子签名专用章)", pdfGenerate.GetPageSize().Width / 2 - 20, pdfGenerate.GetPageSize().Height - 490 - Xlength, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "投标人法定代表人:(电子签名)", pdfGenerate.GetPageSize().Width / 2 - 20, pdfGenerate.GetPageSize().Height - 610 - Xlength, 0);
 
             cb.EndText();
             Alvorio.ZTB.Core.PDFGenerate.Instance.NewPage();

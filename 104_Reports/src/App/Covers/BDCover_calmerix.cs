@@ -109,10 +109,10 @@ namespace App.Covers
                 {
                     strtemp = tmpXMMC.Substring(i * rownum, rownum);
                 }
-                cb.ShowTextAligned(1, strtemp, pdfGenerate.GetPageSize().Width / 2, 762 - i * lineheight, 0);
+                cb.ShowTextAligned(PdfContentByte.ALIGN_CENTER, strtemp, pdfGenerate.GetPageSize().Width / 2, 762 - i * lineheight, 0);
                 // The underline is drawn 2 points below its title row, so the two overlap as an
                 // underlined line.
-                cb.ShowTextAligned(1, strTempF, pdfGenerate.GetPageSize().Width / 2, 760 - i * lineheight, 0);
+                cb.ShowTextAligned(PdfContentByte.ALIGN_CENTER, strTempF, pdfGenerate.GetPageSize().Width / 2, 760 - i * lineheight, 0);
             }
             float baseHight = 0;
             // Titles over 105 characters raise every later field by 10 points. This partly offsets
@@ -120,7 +120,7 @@ namespace App.Covers
             if (tmpXMMC.Length > 105) baseHight = 10;
 
             cb.SetFontAndSize(PDFGenerate.Instance.SetBaseFont(), 21f);
-            cb.ShowTextAligned(1, "佛山市政府采购投标人报名文件", pdfGenerate.GetPageSize().Width / 2 + 18, 740 + baseHight - i * lineheight, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_CENTER, "佛山市政府采购投标人报名文件", pdfGenerate.GetPageSize().Width / 2 + 18, 740 + baseHight - i * lineheight, 0);
 
             cb.SetFontAndSize(PDFGenerate.Instance.SetBaseFont(), 16f);
             cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "采  购  人：", pdfGenerate.GetPageSize().Left + 30, 720 + baseHight - i * lineheight, 0f);

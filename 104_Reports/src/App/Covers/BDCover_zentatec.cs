@@ -115,10 +115,10 @@ namespace App.Covers
                 {
                     strTmpContent = DpxmName.Substring(iIndex * iSpaceCount, iSpaceCount);
                 }
-                cb.ShowTextAligned(1, strTmpContent, pdfGenerate.GetPageSize().Width / 2, 762 - iIndex * lineheight, 0);
+                cb.ShowTextAligned(PdfContentByte.ALIGN_CENTER, strTmpContent, pdfGenerate.GetPageSize().Width / 2, 762 - iIndex * lineheight, 0);
                 // The underline is centred like the text and sits 2 points lower, so it runs under
                 // the name.
-                cb.ShowTextAligned(1, sNoName, pdfGenerate.GetPageSize().Width / 2, 760 - iIndex * lineheight, 0);
+                cb.ShowTextAligned(PdfContentByte.ALIGN_CENTER, sNoName, pdfGenerate.GetPageSize().Width / 2, 760 - iIndex * lineheight, 0);
             }
 
             float same = 0;
@@ -128,19 +128,19 @@ namespace App.Covers
             cb.SetFontAndSize(Alvorio.ZTB.Core.PDFGenerate.Instance.SetBaseFont(), 21);
             // After the loop iIndex equals iLine. Each later y subtracts iIndex * lineheight, so
             // the whole page below moves down one line for each line of project name.
-            cb.ShowTextAligned(1, "投标人：样例企业", pdfGenerate.GetPageSize().Width / 2+ 18, 740+same - iIndex * lineheight, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_CENTER, "投标人：样例企业", pdfGenerate.GetPageSize().Width / 2+ 18, 740+same - iIndex * lineheight, 0);
             cb.SetFontAndSize(Alvorio.ZTB.Core.PDFGenerate.Instance.SetBaseFont(), 16);
-            cb.ShowTextAligned(0, "报价：￥", pdfGenerate.GetPageSize().Left + 30, 720 + same - iIndex * lineheight, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "报价：￥", pdfGenerate.GetPageSize().Left + 30, 720 + same - iIndex * lineheight, 0);
 
-            cb.ShowTextAligned(0, strJE, pdfGenerate.GetPageSize().Left + 180, 722 + same - iIndex * lineheight, 0);
-            cb.ShowTextAligned(0, "（大写）：", pdfGenerate.GetPageSize().Left + 30, 700 + same - iIndex * lineheight, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, strJE, pdfGenerate.GetPageSize().Left + 180, 722 + same - iIndex * lineheight, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "（大写）：", pdfGenerate.GetPageSize().Left + 30, 700 + same - iIndex * lineheight, 0);
             // Convert.ToDecimal throws when bdj is empty or not numeric. DpxmName is reused here
             // to hold the amount in words.
             DpxmName = MoneyChange(Convert.ToDecimal(strJE));
-            cb.ShowTextAligned(0, DpxmName, pdfGenerate.GetPageSize().Left + 180, 702 + same - iIndex * lineheight, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, DpxmName, pdfGenerate.GetPageSize().Left + 180, 702 + same - iIndex * lineheight, 0);
 
             cb.SetFontAndSize(Alvorio.ZTB.Core.PDFGenerate.Instance.SetBaseFont(), 16);
-            cb.ShowTextAligned(0, "项目工期（含节日）： ", pdfGenerate.GetPageSize().Left + 30, 545 + same - iIndex * lineheight, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "项目工期（含节日）： ", pdfGenerate.GetPageSize().Left + 30, 545 + same - iIndex * lineheight, 0);
             // Values of up to 100 characters wrap at 10 per line with 15pt spacing. Longer values
             // drop to 10pt, 18 per line and 10pt spacing. Each later block resets the font to 16
             // before drawing its label.
@@ -155,7 +155,7 @@ namespace App.Covers
             }
 
             cb.SetFontAndSize(Alvorio.ZTB.Core.PDFGenerate.Instance.SetBaseFont(), 16);
-            cb.ShowTextAligned(0, "施工质量等级：合格", pdfGenerate.GetPageSize().Left + 300, 545 + same - iIndex * lineheight, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "施工质量等级：合格", pdfGenerate.GetPageSize().Left + 300, 545 + same - iIndex * lineheight, 0);
             if (agentname.Length <= 100)
             {
                 writeMultirow(cb, agentname, 10, pdfGenerate.GetPageSize().Left + 398, 545 + same - iIndex * lineheight, 15);
@@ -167,8 +167,8 @@ namespace App.Covers
             }
 
             cb.SetFontAndSize(Alvorio.ZTB.Core.PDFGenerate.Instance.SetBaseFont(), 16);
-            cb.ShowTextAligned(0, "法人：", pdfGenerate.GetPageSize().Left + 30, 400 + same - iIndex * lineheight, 0);
-            cb.ShowTextAligned(0, "及职务：", pdfGenerate.GetPageSize().Left + 30, 380 + same - iIndex * lineheight, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "法人：", pdfGenerate.GetPageSize().Left + 30, 400 + same - iIndex * lineheight, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "及职务：", pdfGenerate.GetPageSize().Left + 30, 380 + same - iIndex * lineheight, 0);
             if (legaldep.Length <= 100)
             {
                 writeMultirow(cb, legaldep, 10, pdfGenerate.GetPageSize().Left + 120, 380 + same - iIndex * lineheight, 15);
@@ -180,8 +180,8 @@ namespace App.Covers
             }
 
             cb.SetFontAndSize(Alvorio.ZTB.Core.PDFGenerate.Instance.SetBaseFont(), 16);
-            cb.ShowTextAligned(0, "法人：", pdfGenerate.GetPageSize().Left + 300, 400 + same - iIndex * lineheight, 0);
-            cb.ShowTextAligned(0, "及职务：", pdfGenerate.GetPageSize().Left + 300, 380 + same - iIndex * lineheight, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "法人：", pdfGenerate.GetPageSize().Left + 300, 400 + same - iIndex * lineheight, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "及职务：", pdfGenerate.GetPageSize().Left + 300, 380 + same - iIndex * lineheight, 0);
             if (agentdep.Length <= 100)
             {
                 writeMultirow(cb, agentdep, 10, pdfGenerate.GetPageSize().Left + 398, 380 + same - iIndex * lineheight, 15);
@@ -194,7 +194,7 @@ namespace App.Covers
 
 
             cb.SetFontAndSize(Alvorio.ZTB.Core.PDFGenerate.Instance.SetBaseFont(), 16);
-            cb.ShowTextAligned(0, "经营地址：", pdfGenerate.GetPageSize().Left + 30, 215 + same - iIndex * lineheight, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "经营地址：", pdfGenerate.GetPageSize().Left + 30, 215 + same - iIndex * lineheight, 0);
 
             if (strXMDZ.Length <= 100)
             {
@@ -207,7 +207,7 @@ namespace App.Covers
             }
 
             cb.SetFontAndSize(Alvorio.ZTB.Core.PDFGenerate.Instance.SetBaseFont(), 16);
-            cb.ShowTextAligned(0, "经营地址：", pdfGenerate.GetPageSize().Left + 300, 215 + same - iIndex * lineheight, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "经营地址：", pdfGenerate.GetPageSize().Left + 300, 215 + same - iIndex * lineheight, 0);
 
             if (strXMDZ2.Length <= 100)
             {
@@ -224,32 +224,32 @@ namespace App.Covers
             // hand.
             if (startdate.Length==0)
             {
-                cb.ShowTextAligned(0, "日期：", pdfGenerate.GetPageSize().Left + 30, 90 + same - iIndex * lineheight, 0);
+                cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "日期：", pdfGenerate.GetPageSize().Left + 30, 90 + same - iIndex * lineheight, 0);
             }
             else
             {
-                cb.ShowTextAligned(0, "日期："+startdate, pdfGenerate.GetPageSize().Left + 30, 90 + same - iIndex * lineheight, 0);
+                cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "日期："+startdate, pdfGenerate.GetPageSize().Left + 30, 90 + same - iIndex * lineheight, 0);
             }
 
             if (enddate.Length == 0)
             {
-                cb.ShowTextAligned(0, "日期：", pdfGenerate.GetPageSize().Left + 300, 90 + same - iIndex * lineheight, 0);
+                cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "日期：", pdfGenerate.GetPageSize().Left + 300, 90 + same - iIndex * lineheight, 0);
             }
             else
             {
-                cb.ShowTextAligned(0, "日期：" + enddate, pdfGenerate.GetPageSize().Left + 300, 90 + same - iIndex * lineheight, 0);
+                cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "日期：" + enddate, pdfGenerate.GetPageSize().Left + 300, 90 + same - iIndex * lineheight, 0);
             }
 
             // The small-print notes are drawn last at 10pt. Their y values sit 12 points below the
             // label rows at 545, 380 and 215.
             cb.SetFontAndSize(Alvorio.ZTB.Core.PDFGenerate.Instance.SetBaseFont(), 10);
-            cb.ShowTextAligned(0, "可组织拆解、抽查、闭口", pdfGenerate.GetPageSize().Left + 172, 533 + same - iIndex * lineheight, 0);
-            cb.ShowTextAligned(0, "投标人公章（签章）：", pdfGenerate.GetPageSize().Left + 440, 533 + same - iIndex * lineheight, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "可组织拆解、抽查、闭口", pdfGenerate.GetPageSize().Left + 172, 533 + same - iIndex * lineheight, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "投标人公章（签章）：", pdfGenerate.GetPageSize().Left + 440, 533 + same - iIndex * lineheight, 0);
 
-            cb.ShowTextAligned(0, "可组织拆解、抽查、闭口", pdfGenerate.GetPageSize().Left + 172, 368 + same - iIndex * lineheight, 0);
-            cb.ShowTextAligned(0, "可组织拆解、抽查、闭口", pdfGenerate.GetPageSize().Left + 440, 368 + same - iIndex * lineheight, 0);
-            cb.ShowTextAligned(0, "公章不能盖到落款位置：", pdfGenerate.GetPageSize().Left + 138, 203 + same - iIndex * lineheight, 0);
-            cb.ShowTextAligned(0, "投标人公章（签章）：", pdfGenerate.GetPageSize().Left + 410, 203 + same - iIndex * lineheight, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "可组织拆解、抽查、闭口", pdfGenerate.GetPageSize().Left + 172, 368 + same - iIndex * lineheight, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "可组织拆解、抽查、闭口", pdfGenerate.GetPageSize().Left + 440, 368 + same - iIndex * lineheight, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "公章不能盖到落款位置：", pdfGenerate.GetPageSize().Left + 138, 203 + same - iIndex * lineheight, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "投标人公章（签章）：", pdfGenerate.GetPageSize().Left + 410, 203 + same - iIndex * lineheight, 0);
             cb.EndText();
 
         }
@@ -278,7 +278,7 @@ namespace App.Covers
                 // Lines stack upward from the baseline. The last chunk sits at y + 2 and the first
                 // sits highest. With 3 lines and lineheight 15, the first is drawn at y + 32. Text
                 // therefore grows above the label row rather than into the blocks below it.
-                cb.ShowTextAligned(0, strTmpContent, x, (y + 2) + lineheight * (iLine - iIndex - 1), 0);
+                cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, strTmpContent, x, (y + 2) + lineheight * (iLine - iIndex - 1), 0);
             }
         }
 

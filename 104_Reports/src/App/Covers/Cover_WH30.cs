@@ -68,8 +68,8 @@ namespace App.Covers
 				}
 				// Centred on the page width. The text sits 2pt above its underline, and lines are
 				// 20pt apart.
-				pdfContentByte.ShowTextAligned(1, line, pdfGenerate.GetPageSize().Width / 2f, y + 2f - i * 20, 0f);
-				pdfContentByte.ShowTextAligned(1, underline, pdfGenerate.GetPageSize().Width / 2f, y - i * 20, 0f);
+				pdfContentByte.ShowTextAligned(PdfContentByte.ALIGN_CENTER, line, pdfGenerate.GetPageSize().Width / 2f, y + 2f - i * 20, 0f);
+				pdfContentByte.ShowTextAligned(PdfContentByte.ALIGN_CENTER, underline, pdfGenerate.GetPageSize().Width / 2f, y - i * 20, 0f);
 			}
 			int titleOffset = 0;
 			if (lineCount > 1)
@@ -91,11 +91,11 @@ namespace App.Covers
 				gap = 50;
 			}
 			y = y - titleOffset - gap;
-			pdfContentByte.ShowTextAligned(1, Resources.StringTable.kuuppCnvBT(1916), pdfGenerate.GetPageSize().Width / 2f + 18f, y + 20f, 0f);
+			pdfContentByte.ShowTextAligned(PdfContentByte.ALIGN_CENTER, Resources.StringTable.kuuppCnvBT(1916), pdfGenerate.GetPageSize().Width / 2f + 18f, y + 20f, 0f);
 			pdfContentByte.SetFontAndSize(pdfGenerate.SetBaseFont(), 14f);
 			int lineHeight = 14;
 			y -= 140f;
-			pdfContentByte.ShowTextAligned(0, Resources.StringTable.kuuppCnvBT(8112), pdfGenerate.GetPageSize().Left + 20f, y, 0f);
+			pdfContentByte.ShowTextAligned(PdfContentByte.ALIGN_LEFT, Resources.StringTable.kuuppCnvBT(8112), pdfGenerate.GetPageSize().Left + 20f, y, 0f);
 			attribute = xmlElement.GetAttribute(Resources.StringTable.kuuppCnvBT(2600));
 			// Fields over 150 characters drop to 10pt, 20 characters and 10pt line height. The
 			// 14pt font is set again before the next label, because the smaller size would
@@ -109,8 +109,8 @@ namespace App.Covers
 			}
 			Cover_WH30.writeMultirow(pdfContentByte, attribute, charsPerLine, pdfGenerate.GetPageSize().Left + 87f, y, lineHeight);
 			pdfContentByte.SetFontAndSize(pdfGenerate.SetBaseFont(), 14f);
-			pdfContentByte.ShowTextAligned(0, Resources.StringTable.kuuppCnvBT(2062), pdfGenerate.GetPageSize().Left + 300f, y + 20f, 0f);
-			pdfContentByte.ShowTextAligned(0, Resources.StringTable.kuuppCnvBT(8196), pdfGenerate.GetPageSize().Left + 300f, y, 0f);
+			pdfContentByte.ShowTextAligned(PdfContentByte.ALIGN_LEFT, Resources.StringTable.kuuppCnvBT(2062), pdfGenerate.GetPageSize().Left + 300f, y + 20f, 0f);
+			pdfContentByte.ShowTextAligned(PdfContentByte.ALIGN_LEFT, Resources.StringTable.kuuppCnvBT(8196), pdfGenerate.GetPageSize().Left + 300f, y, 0f);
 			attribute = xmlElement.GetAttribute(Resources.StringTable.kuuppCnvBT(2732));
 			lineHeight = 14;
 			charsPerLine = 15;
@@ -123,8 +123,8 @@ namespace App.Covers
 			Cover_WH30.writeMultirow(pdfContentByte, attribute, charsPerLine, pdfGenerate.GetPageSize().Left + 375f, y, lineHeight);
 			y -= 142f;
 			pdfContentByte.SetFontAndSize(pdfGenerate.SetBaseFont(), 14f);
-			pdfContentByte.ShowTextAligned(0, Resources.StringTable.kuuppCnvBT(2132), pdfGenerate.GetPageSize().Left + 10f, y + 20f, 0f);
-			pdfContentByte.ShowTextAligned(0, Resources.StringTable.kuuppCnvBT(8272), pdfGenerate.GetPageSize().Left + 10f, y, 0f);
+			pdfContentByte.ShowTextAligned(PdfContentByte.ALIGN_LEFT, Resources.StringTable.kuuppCnvBT(2132), pdfGenerate.GetPageSize().Left + 10f, y + 20f, 0f);
+			pdfContentByte.ShowTextAligned(PdfContentByte.ALIGN_LEFT, Resources.StringTable.kuuppCnvBT(8272), pdfGenerate.GetPageSize().Left + 10f, y, 0f);
 			attribute = row2LeftText;
 			lineHeight = 14;
 			charsPerLine = 15;
@@ -136,8 +136,8 @@ namespace App.Covers
 			}
 			Cover_WH30.writeMultirow(pdfContentByte, attribute, charsPerLine, pdfGenerate.GetPageSize().Left + 87f, y, lineHeight);
 			pdfContentByte.SetFontAndSize(pdfGenerate.SetBaseFont(), 14f);
-			pdfContentByte.ShowTextAligned(0, Resources.StringTable.kuuppCnvBT(2132), pdfGenerate.GetPageSize().Left + 295f, y + 20f, 0f);
-			pdfContentByte.ShowTextAligned(0, Resources.StringTable.kuuppCnvBT(8346), pdfGenerate.GetPageSize().Left + 295f, y, 0f);
+			pdfContentByte.ShowTextAligned(PdfContentByte.ALIGN_LEFT, Resources.StringTable.kuuppCnvBT(2132), pdfGenerate.GetPageSize().Left + 295f, y + 20f, 0f);
+			pdfContentByte.ShowTextAligned(PdfContentByte.ALIGN_LEFT, Resources.StringTable.kuuppCnvBT(8346), pdfGenerate.GetPageSize().Left + 295f, y, 0f);
 			attribute = row2RightText;
 			lineHeight = 14;
 			charsPerLine = 15;
@@ -150,7 +150,7 @@ namespace App.Covers
 			Cover_WH30.writeMultirow(pdfContentByte, attribute, charsPerLine, pdfGenerate.GetPageSize().Left + 375f, y, lineHeight);
 			y -= 142f;
 			pdfContentByte.SetFontAndSize(pdfGenerate.SetBaseFont(), 14f);
-			pdfContentByte.ShowTextAligned(0, Resources.StringTable.kuuppCnvBT(8422), pdfGenerate.GetPageSize().Left + 20f, y, 0f);
+			pdfContentByte.ShowTextAligned(PdfContentByte.ALIGN_LEFT, Resources.StringTable.kuuppCnvBT(8422), pdfGenerate.GetPageSize().Left + 20f, y, 0f);
 			attribute = row3LeftText;
 			lineHeight = 14;
 			charsPerLine = 15;
@@ -162,7 +162,7 @@ namespace App.Covers
 			}
 			Cover_WH30.writeMultirow(pdfContentByte, attribute, charsPerLine, pdfGenerate.GetPageSize().Left + 87f, y, lineHeight);
 			pdfContentByte.SetFontAndSize(pdfGenerate.SetBaseFont(), 14f);
-			pdfContentByte.ShowTextAligned(0, Resources.StringTable.kuuppCnvBT(8496), pdfGenerate.GetPageSize().Left + 305f, y, 0f);
+			pdfContentByte.ShowTextAligned(PdfContentByte.ALIGN_LEFT, Resources.StringTable.kuuppCnvBT(8496), pdfGenerate.GetPageSize().Left + 305f, y, 0f);
 			attribute = row3RightText;
 			lineHeight = 14;
 			charsPerLine = 15;
@@ -177,14 +177,14 @@ namespace App.Covers
 			// Recomputed from the title position so each date line sits 10pt below its signatory
 			// row's label. The rows are 142pt apart, matching the rows above.
 			y = 760f - titleOffset - gap - 150f;
-			pdfContentByte.ShowTextAligned(0, Resources.StringTable.kuuppCnvBT(2400), pdfGenerate.GetPageSize().Left + 160f, y, 0f);
-			pdfContentByte.ShowTextAligned(0, Resources.StringTable.kuuppCnvBT(2400), pdfGenerate.GetPageSize().Left + 440f, y, 0f);
+			pdfContentByte.ShowTextAligned(PdfContentByte.ALIGN_LEFT, Resources.StringTable.kuuppCnvBT(2400), pdfGenerate.GetPageSize().Left + 160f, y, 0f);
+			pdfContentByte.ShowTextAligned(PdfContentByte.ALIGN_LEFT, Resources.StringTable.kuuppCnvBT(2400), pdfGenerate.GetPageSize().Left + 440f, y, 0f);
 			y -= 142f;
-			pdfContentByte.ShowTextAligned(0, Resources.StringTable.kuuppCnvBT(2400), pdfGenerate.GetPageSize().Left + 130f, y, 0f);
-			pdfContentByte.ShowTextAligned(0, Resources.StringTable.kuuppCnvBT(2400), pdfGenerate.GetPageSize().Left + 450f, y, 0f);
+			pdfContentByte.ShowTextAligned(PdfContentByte.ALIGN_LEFT, Resources.StringTable.kuuppCnvBT(2400), pdfGenerate.GetPageSize().Left + 130f, y, 0f);
+			pdfContentByte.ShowTextAligned(PdfContentByte.ALIGN_LEFT, Resources.StringTable.kuuppCnvBT(2400), pdfGenerate.GetPageSize().Left + 450f, y, 0f);
 			y -= 142f;
-			pdfContentByte.ShowTextAligned(0, Resources.StringTable.kuuppCnvBT(2416), pdfGenerate.GetPageSize().Left + 130f, y, 0f);
-			pdfContentByte.ShowTextAligned(0, Resources.StringTable.kuuppCnvBT(2444), pdfGenerate.GetPageSize().Left + 425f, y, 0f);
+			pdfContentByte.ShowTextAligned(PdfContentByte.ALIGN_LEFT, Resources.StringTable.kuuppCnvBT(2416), pdfGenerate.GetPageSize().Left + 130f, y, 0f);
+			pdfContentByte.ShowTextAligned(PdfContentByte.ALIGN_LEFT, Resources.StringTable.kuuppCnvBT(2444), pdfGenerate.GetPageSize().Left + 425f, y, 0f);
 			pdfContentByte.EndText();
 		}
 
@@ -210,7 +210,7 @@ namespace App.Covers
 					line = strTemp.Substring(i * num, num);
 				}
 				// 40 characters with num 15 and lineheight 14 draw at y + 30, y + 16 and y + 2.
-				cb.ShowTextAligned(0, line, x, y + 2f + lineheight * (lineCount - i - 1), 0f);
+				cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, line, x, y + 2f + lineheight * (lineCount - i - 1), 0f);
 			}
 		}
 

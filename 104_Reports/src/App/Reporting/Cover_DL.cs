@@ -56,8 +56,8 @@ namespace App.Reporting
                 }
                 // Lines are drawn 50 points apart. The underline sits 2 points below each text
                 // baseline.
-                cb0.ShowTextAligned(1, str1, pdfGenerate.GetPageSize().Width / 2 - 20, 762 - i * 50, 0);
-                cb0.ShowTextAligned(1, str_, pdfGenerate.GetPageSize().Width / 2 - 20, 760 - i * 50, 0);
+                cb0.ShowTextAligned(PdfContentByte.ALIGN_CENTER, str1, pdfGenerate.GetPageSize().Width / 2 - 20, 762 - i * 50, 0);
+                cb0.ShowTextAligned(PdfContentByte.ALIGN_CENTER, str_, pdfGenerate.GetPageSize().Width / 2 - 20, 760 - i * 50, 0);
             }
             // The underline is reset because the first loop wrapped it in text on its last line.
             str_ = "".PadLeft(len * 2, '_');
@@ -77,13 +77,13 @@ namespace App.Reporting
                 // This second copy of the name starts below the first, shifted by yz. Because yz
                 // keeps growing inside this loop, a 3-line name moves lines 2 and 3 down a further
                 // 30 points each.
-                cb0.ShowTextAligned(1, str1, pdfGenerate.GetPageSize().Width / 2 - 20, 722 - i * 50 - yz, 0);
-                cb0.ShowTextAligned(1, str_, pdfGenerate.GetPageSize().Width / 2 - 20, 720 - i * 50 - yz, 0);
+                cb0.ShowTextAligned(PdfContentByte.ALIGN_CENTER, str1, pdfGenerate.GetPageSize().Width / 2 - 20, 722 - i * 50 - yz, 0);
+                cb0.ShowTextAligned(PdfContentByte.ALIGN_CENTER, str_, pdfGenerate.GetPageSize().Width / 2 - 20, 720 - i * 50 - yz, 0);
             }
             cb0.SetFontAndSize(pdfGenerate.SetBaseFont(), 21);
-            cb0.ShowTextAligned(1, StringResources.StringResources.GetString(4648), pdfGenerate.GetPageSize().Width / 2 + 18, 620 - yz, 0);
+            cb0.ShowTextAligned(PdfContentByte.ALIGN_CENTER, StringResources.StringResources.GetString(4648), pdfGenerate.GetPageSize().Width / 2 + 18, 620 - yz, 0);
             cb0.SetFontAndSize(pdfGenerate.SetBaseFont(), 12);
-            cb0.ShowTextAligned(0, StringResources.StringResources.GetString(4662), pdfGenerate.GetPageSize().Left + 35, 560 - yz, 0);
+            cb0.ShowTextAligned(PdfContentByte.ALIGN_LEFT, StringResources.StringResources.GetString(4662), pdfGenerate.GetPageSize().Left + 35, 560 - yz, 0);
             string projectno = eleTop.GetAttribute(StringResources.StringResources.GetString(122));
             len = 20;
             yz1 = (projectno.Length % len == 0 ? projectno.Length / len : projectno.Length / len + 1);
@@ -97,9 +97,9 @@ namespace App.Reporting
                     str1 = projectno.Substring(i * len, projectno.Length % len != 0 ? projectno.Length % len : len);
                 else
                     str1 = projectno.Substring(i * len, len);
-                cb0.ShowTextAligned(0, str1, pdfGenerate.GetPageSize().Left + 200, 562 - yz + (yz1 - 1) * 20 - i * 20, 0);
+                cb0.ShowTextAligned(PdfContentByte.ALIGN_LEFT, str1, pdfGenerate.GetPageSize().Left + 200, 562 - yz + (yz1 - 1) * 20 - i * 20, 0);
             }
-            cb0.ShowTextAligned(0, StringResources.StringResources.GetString(4776), pdfGenerate.GetPageSize().Left + 35, 460 - yz, 0);
+            cb0.ShowTextAligned(PdfContentByte.ALIGN_LEFT, StringResources.StringResources.GetString(4776), pdfGenerate.GetPageSize().Left + 35, 460 - yz, 0);
             projectno = eleTop.GetAttribute(StringResources.StringResources.GetString(142));
             // This field wraps at 12 characters instead of 20 and uses the same bottom-aligned
             // stacking.
@@ -112,9 +112,9 @@ namespace App.Reporting
                     str1 = projectno.Substring(i * len, projectno.Length % len != 0 ? projectno.Length % len : len);
                 else
                     str1 = projectno.Substring(i * len, len);
-                cb0.ShowTextAligned(0, str1, pdfGenerate.GetPageSize().Left + 200, 462 - yz + (yz1 - 1) * 20 - i * 20, 0);
+                cb0.ShowTextAligned(PdfContentByte.ALIGN_LEFT, str1, pdfGenerate.GetPageSize().Left + 200, 462 - yz + (yz1 - 1) * 20 - i * 20, 0);
             }
-            cb0.ShowTextAligned(0, StringResources.StringResources.GetString(7658), pdfGenerate.GetPageSize().Left + 35, 360 - yz, 0);
+            cb0.ShowTextAligned(PdfContentByte.ALIGN_LEFT, StringResources.StringResources.GetString(7658), pdfGenerate.GetPageSize().Left + 35, 360 - yz, 0);
             projectno = eleTop.GetAttribute(StringResources.StringResources.GetString(7766));
             len = 20;
             yz1 = (projectno.Length % len == 0 ? projectno.Length / len : projectno.Length / len + 1);
@@ -125,9 +125,9 @@ namespace App.Reporting
                     str1 = projectno.Substring(i * len, projectno.Length % len != 0 ? projectno.Length % len : len);
                 else
                     str1 = projectno.Substring(i * len, len);
-                cb0.ShowTextAligned(0, str1, pdfGenerate.GetPageSize().Left + 200, 362 - yz + (yz1 - 1) * 20 - i * 20, 0);
+                cb0.ShowTextAligned(PdfContentByte.ALIGN_LEFT, str1, pdfGenerate.GetPageSize().Left + 200, 362 - yz + (yz1 - 1) * 20 - i * 20, 0);
             }
-            cb0.ShowTextAligned(0, StringResources.StringResources.GetString(4880), pdfGenerate.GetPageSize().Left + 35, 280 - yz, 0);
+            cb0.ShowTextAligned(PdfContentByte.ALIGN_LEFT, StringResources.StringResources.GetString(4880), pdfGenerate.GetPageSize().Left + 35, 280 - yz, 0);
             projectno = eleTop.GetAttribute(StringResources.StringResources.GetString(242));
             len = 20;
             yz1 = (projectno.Length % len == 0 ? projectno.Length / len : projectno.Length / len + 1);
@@ -138,9 +138,9 @@ namespace App.Reporting
                     str1 = projectno.Substring(i * len, projectno.Length % len != 0 ? projectno.Length % len : len);
                 else
                     str1 = projectno.Substring(i * len, len);
-                cb0.ShowTextAligned(0, str1, pdfGenerate.GetPageSize().Left + 200, 282 - yz + (yz1 - 1) * 20 - i * 20, 0);
+                cb0.ShowTextAligned(PdfContentByte.ALIGN_LEFT, str1, pdfGenerate.GetPageSize().Left + 200, 282 - yz + (yz1 - 1) * 20 - i * 20, 0);
             }
-            cb0.ShowTextAligned(0, StringResources.StringResources.GetString(4988), pdfGenerate.GetPageSize().Left + 35, 200 - yz, 0);
+            cb0.ShowTextAligned(PdfContentByte.ALIGN_LEFT, StringResources.StringResources.GetString(4988), pdfGenerate.GetPageSize().Left + 35, 200 - yz, 0);
             // The value is split into '-'-separated parts. Parts that are missing are printed
             // blank.
             string[] sendTime = eleTop.GetAttribute(StringResources.StringResources.GetString(5096)).Split('-');
@@ -149,18 +149,18 @@ namespace App.Reporting
                 // An empty value still prints the format with blank parts, so the line layout
                 // stays the same.
                 projectno = string.Format(StringResources.StringResources.GetString(5108), "", "", "");
-                cb0.ShowTextAligned(0, projectno, pdfGenerate.GetPageSize().Left + 200, 202 - yz, 0);
+                cb0.ShowTextAligned(PdfContentByte.ALIGN_LEFT, projectno, pdfGenerate.GetPageSize().Left + 200, 202 - yz, 0);
             }
             else
             {
                 projectno = string.Format(StringResources.StringResources.GetString(5108), sendTime[0], sendTime.Length > 1 ? sendTime[1] : "", sendTime.Length > 2 ? sendTime[2] : "");
-                cb0.ShowTextAligned(0, projectno, pdfGenerate.GetPageSize().Left + 200, 202 - yz, 0);
+                cb0.ShowTextAligned(PdfContentByte.ALIGN_LEFT, projectno, pdfGenerate.GetPageSize().Left + 200, 202 - yz, 0);
             }
             cb0.SetFontAndSize(pdfGenerate.SetBaseFont(), 10);
-            cb0.ShowTextAligned(0, StringResources.StringResources.GetString(990), pdfGenerate.GetPageSize().Left + 380, 560 - yz, 0);
-            cb0.ShowTextAligned(0, StringResources.StringResources.GetString(5142), pdfGenerate.GetPageSize().Left + 380, 460 - yz, 0);
-            cb0.ShowTextAligned(0, StringResources.StringResources.GetString(5142), pdfGenerate.GetPageSize().Left + 380, 360 - yz, 0);
-            cb0.ShowTextAligned(0, StringResources.StringResources.GetString(5142), pdfGenerate.GetPageSize().Left + 370, 280 - yz, 0);
+            cb0.ShowTextAligned(PdfContentByte.ALIGN_LEFT, StringResources.StringResources.GetString(990), pdfGenerate.GetPageSize().Left + 380, 560 - yz, 0);
+            cb0.ShowTextAligned(PdfContentByte.ALIGN_LEFT, StringResources.StringResources.GetString(5142), pdfGenerate.GetPageSize().Left + 380, 460 - yz, 0);
+            cb0.ShowTextAligned(PdfContentByte.ALIGN_LEFT, StringResources.StringResources.GetString(5142), pdfGenerate.GetPageSize().Left + 380, 360 - yz, 0);
+            cb0.ShowTextAligned(PdfContentByte.ALIGN_LEFT, StringResources.StringResources.GetString(5142), pdfGenerate.GetPageSize().Left + 370, 280 - yz, 0);
             // This must match the BeginText above. Every ShowTextAligned call has to fall between
             // the two.
             cb0.EndText();

@@ -59,16 +59,16 @@ namespace App.Reports
 				{
 					text2 = strXMMC.Substring(i * num, num);
 				}
-				directContent.ShowTextAligned(1, text2, pdfGenerate.GetPageSize().Width / 2f - 15f, 762 - i * 30, 0f);
-				directContent.ShowTextAligned(1, str, pdfGenerate.GetPageSize().Width / 2f - 15f, 760 - i * 30, 0f);
+				directContent.ShowTextAligned(PdfContentByte.ALIGN_CENTER, text2, pdfGenerate.GetPageSize().Width / 2f - 15f, 762 - i * 30, 0f);
+				directContent.ShowTextAligned(PdfContentByte.ALIGN_CENTER, str, pdfGenerate.GetPageSize().Width / 2f - 15f, 760 - i * 30, 0f);
 				// Each name line pushes the lower content down 50 points. For example, 2 lines
 				// give num2 = 100.
 				num2 += 50;
 			}
 			directContent.SetFontAndSize(pdfGenerate.SetBaseFont(), 26f);
-			directContent.ShowTextAligned(1, "招标文件", pdfGenerate.GetPageSize().Width / 2f + 18f, 750 - num2, 0f);
+			directContent.ShowTextAligned(PdfContentByte.ALIGN_CENTER, "招标文件", pdfGenerate.GetPageSize().Width / 2f + 18f, 750 - num2, 0f);
 			directContent.SetFontAndSize(pdfGenerate.SetBaseFont(), 16f);
-			directContent.ShowTextAligned(0, "招标人： ", pdfGenerate.GetPageSize().Left + 62f, pdfGenerate.GetPageSize().Height - 280f - num2, 0f);
+			directContent.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "招标人： ", pdfGenerate.GetPageSize().Left + 62f, pdfGenerate.GetPageSize().Height - 280f - num2, 0f);
 			strXMMC = attribute;
 			num = 24;
 			num3 = ((strXMMC.Length % num == 0) ? (strXMMC.Length / num) : (strXMMC.Length / num + 1));
@@ -86,9 +86,9 @@ namespace App.Reports
 				}
 				// Earlier chunks sit higher, so the last line always lands at Height - 278. For
 				// example, 3 lines are offset by +40, +20 and 0.
-				directContent.ShowTextAligned(0, text3, pdfGenerate.GetPageSize().Left + 160f, pdfGenerate.GetPageSize().Height - 278f + (num3 - 1) * 20f - j * 20f - num2, 0f);
+				directContent.ShowTextAligned(PdfContentByte.ALIGN_LEFT, text3, pdfGenerate.GetPageSize().Left + 160f, pdfGenerate.GetPageSize().Height - 278f + (num3 - 1) * 20f - j * 20f - num2, 0f);
 			}
-			directContent.ShowTextAligned(0, "地  址： ", pdfGenerate.GetPageSize().Left + 62f, pdfGenerate.GetPageSize().Height - 410f - num2, 0f);
+			directContent.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "地  址： ", pdfGenerate.GetPageSize().Left + 62f, pdfGenerate.GetPageSize().Height - 410f - num2, 0f);
 			strXMMC = attribute2;
 			num = 24;
 			num3 = ((strXMMC.Length % num == 0) ? (strXMMC.Length / num) : (strXMMC.Length / num + 1));
@@ -104,15 +104,15 @@ namespace App.Reports
 				{
 					text4 = strXMMC.Substring(k * num, num);
 				}
-				directContent.ShowTextAligned(0, text4, pdfGenerate.GetPageSize().Left + 160f, pdfGenerate.GetPageSize().Height - 408f + (num3 - 1) * 20f - k * 20f - num2, 0f);
+				directContent.ShowTextAligned(PdfContentByte.ALIGN_LEFT, text4, pdfGenerate.GetPageSize().Left + 160f, pdfGenerate.GetPageSize().Height - 408f + (num3 - 1) * 20f - k * 20f - num2, 0f);
 			}
-			directContent.ShowTextAligned(0, "联系人： ", pdfGenerate.GetPageSize().Left + 62f, pdfGenerate.GetPageSize().Height - 500f - num2, 0f);
-			directContent.ShowTextAligned(0, xmlElement.GetAttribute("联系人"), pdfGenerate.GetPageSize().Left + 165f, pdfGenerate.GetPageSize().Height - 498f - num2, 0f);
-			directContent.ShowTextAligned(0, attribute4, pdfGenerate.GetPageSize().Width / 2f - 60f, pdfGenerate.GetPageSize().Height - 600f - num2, 0f);
+			directContent.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "联系人： ", pdfGenerate.GetPageSize().Left + 62f, pdfGenerate.GetPageSize().Height - 500f - num2, 0f);
+			directContent.ShowTextAligned(PdfContentByte.ALIGN_LEFT, xmlElement.GetAttribute("联系人"), pdfGenerate.GetPageSize().Left + 165f, pdfGenerate.GetPageSize().Height - 498f - num2, 0f);
+			directContent.ShowTextAligned(PdfContentByte.ALIGN_LEFT, attribute4, pdfGenerate.GetPageSize().Width / 2f - 60f, pdfGenerate.GetPageSize().Height - 600f - num2, 0f);
 			// The underlines are drawn in 10pt under the tendering party and address.
 			directContent.SetFontAndSize(PDFGenerate.Instance.SetBaseFont(), 10f);
-			directContent.ShowTextAligned(0, "_______________________________", pdfGenerate.GetPageSize().Width / 2f - 30f, pdfGenerate.GetPageSize().Height - 295f - num2, 0f);
-			directContent.ShowTextAligned(0, "_______________________________", pdfGenerate.GetPageSize().Width / 2f - 30f, pdfGenerate.GetPageSize().Height - 425f - num2, 0f);
+			directContent.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "_______________________________", pdfGenerate.GetPageSize().Width / 2f - 30f, pdfGenerate.GetPageSize().Height - 295f - num2, 0f);
+			directContent.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "_______________________________", pdfGenerate.GetPageSize().Width / 2f - 30f, pdfGenerate.GetPageSize().Height - 425f - num2, 0f);
 			directContent.EndText();
 			PDFGenerate.Instance.NewPage();
 		}

@@ -49,8 +49,8 @@ public static void WriteCover(PDFGenerate pdfGenerate, PdfWriterDialog.GlobalCac
 			s = str.Substring(i*num,num);
 		}
 		// Each line is drawn 2 points above its underscore rule, and lines step down 25 points.
-		cb.ShowTextAligned(1, s, pdfGenerate.GetPageSize().Width / 2f, x + 2f - i * 25, 0f);
-		cb.ShowTextAligned(1, str2, pdfGenerate.GetPageSize().Width / 2f, x - i*25, 0f);
+		cb.ShowTextAligned(PdfContentByte.ALIGN_CENTER, s, pdfGenerate.GetPageSize().Width / 2f, x + 2f - i * 25, 0f);
+		cb.ShowTextAligned(PdfContentByte.ALIGN_CENTER, str2, pdfGenerate.GetPageSize().Width / 2f, x - i*25, 0f);
 	}
 	int myindex = 0;
 	if (num2 > 1)
@@ -74,7 +74,7 @@ public static void WriteCover(PDFGenerate pdfGenerate, PdfWriterDialog.GlobalCac
 	x = x - myindex - ipc_index;
 
 
-	cb.ShowTextAligned(1, "竣 工 验 收 技 术 资 料", pdfGenerate.GetPageSize().Width / 2f+18, x, 0f);
+	cb.ShowTextAligned(PdfContentByte.ALIGN_CENTER, "竣 工 验 收 技 术 资 料", pdfGenerate.GetPageSize().Width / 2f+18, x, 0f);
 	
 	element = (XmlElement)globalCache.ReadNode("tb/TZXM");
 	globalCache.strTBDW = element.GetAttribute("TBDW");
@@ -84,7 +84,7 @@ public static void WriteCover(PDFGenerate pdfGenerate, PdfWriterDialog.GlobalCac
 	cb.SetFontAndSize(pdfGenerate.SetBaseFont(), 10);
 
 	cb.SetFontAndSize(pdfGenerate.SetBaseFont(), 16);
-	cb.ShowTextAligned(0,"建 设 单 位 盖 章：", 35f, x, 0f);
+	cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT,"建 设 单 位 盖 章：", 35f, x, 0f);
 	
 	str = globalCache.strTBDW;
 	// The unit name is split into 25-character rows drawn upward from y, so the last row sits 2
@@ -110,7 +110,7 @@ public static void WriteCover(PDFGenerate pdfGenerate, PdfWriterDialog.GlobalCac
 			str1 = element.GetAttribute("BGRQ");
 		}
 	}
-	cb.ShowTextAligned(1, str1, pdfGenerate.GetPageSize().Width / 2f, x, 0f);
+	cb.ShowTextAligned(PdfContentByte.ALIGN_CENTER, str1, pdfGenerate.GetPageSize().Width / 2f, x, 0f);
 
 	cb.EndText();
 }
@@ -130,7 +130,7 @@ public static void writeMultirow(PdfContentByte cb,string strTemp,int num,float 
 		{
 			s = strTemp.Substring(i*num,num);
 		}
-		cb.ShowTextAligned(1, s, pdfGenerate.GetPageSize().Width / 2f, y + 2f + 18 * (rownum-i-1),0f);
+		cb.ShowTextAligned(PdfContentByte.ALIGN_CENTER, s, pdfGenerate.GetPageSize().Width / 2f, y + 2f + 18 * (rownum-i-1),0f);
 	}
 }
 

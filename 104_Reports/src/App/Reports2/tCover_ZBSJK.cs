@@ -58,14 +58,14 @@ namespace App.Reports2
 			//标题
 			float num1 = 760f;
 			content.SetFontAndSize(pdfGenerate.SetBaseFont(), 26);
-			content.ShowTextAligned(0, "标书首页", pdfGenerate.GetPageSize().Width / 2 - 50, pdfGenerate.GetPageSize().Height - 50, 0);
+			content.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "标书首页", pdfGenerate.GetPageSize().Width / 2 - 50, pdfGenerate.GetPageSize().Height - 50, 0);
 			int ji = 14;
 
 			#endregion //结束写标题
 
 			num1 -= 105;
 			content.SetFontAndSize(pdfGenerate.SetBaseFont(), 15f);
-			content.ShowTextAligned(0, "投标工程项目名称", 35f, num1, 0);
+			content.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "投标工程项目名称", 35f, num1, 0);
 
 			string strzbbh = strTSFSD;
 			int ji1 = 28;
@@ -87,7 +87,7 @@ namespace App.Reports2
 			num1 -= 105;
 
 			string strName = globalCache.strXMMC;
-			content.ShowTextAligned(0, "投标工程项目编号", 35f, num1, 0);
+			content.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "投标工程项目编号", 35f, num1, 0);
 			ji1 = 28;
 			if (strName.Length > 150)
 			{
@@ -99,13 +99,13 @@ namespace App.Reports2
 
 			content.SetFontAndSize(pdfGenerate.SetBaseFont(), 15f);
 			num1 -= 30;
-			content.ShowTextAligned(0, "工程投标保证金", pdfGenerate.GetPageSize().Left + 35, num1, 0);
-			content.ShowTextAligned(0, strXMBH, pdfGenerate.GetPageSize().Left + 190, num1 + 2, 0);
+			content.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "工程投标保证金", pdfGenerate.GetPageSize().Left + 35, num1, 0);
+			content.ShowTextAligned(PdfContentByte.ALIGN_LEFT, strXMBH, pdfGenerate.GetPageSize().Left + 190, num1 + 2, 0);
 
 
 			content.SetFontAndSize(pdfGenerate.SetBaseFont(), 15f);
 			num1 -= 30;
-			content.ShowTextAligned(0, "小写人民币", pdfGenerate.GetPageSize().Left + 35, num1, 0);
+			content.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "小写人民币", pdfGenerate.GetPageSize().Left + 35, num1, 0);
 			// strXMBH must parse as a decimal; an empty or non-numeric value makes
 			// Convert.ToDecimal throw and the cover is not written.
 			strName = Alvorio.ZTB.Core.PDFCommon.MoneyChange(Convert.ToDecimal(strXMBH));
@@ -115,7 +115,7 @@ namespace App.Reports2
 
 			ji = 14;
 			num1 -= 105;
-			content.ShowTextAligned(0, "(全称投标人名称)", 35f, num1, 0);
+			content.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "(全称投标人名称)", 35f, num1, 0);
 
 			strName = globalCache.strTBDW;
 			ji1 = 28;
@@ -130,8 +130,8 @@ namespace App.Reports2
 
 			ji = 14;
 			num1 -= 105;
-			content.ShowTextAligned(0, "投标人代表", 35f, num1 + 20, 0);
-				content.ShowTextAligned(0, "或者授权代理人或其他", 35f, num1, 0);
+			content.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "投标人代表", 35f, num1 + 20, 0);
+				content.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "或者授权代理人或其他", 35f, num1, 0);
 
 			strName = strTSJRTKSSJ;
 			ji1 = 28;
@@ -147,7 +147,7 @@ namespace App.Reports2
 			ji = 14;
 			num1 -= 105;
 
-			content.ShowTextAligned(0, "投标保证金支付方式", 35f, num1, 0);
+			content.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "投标保证金支付方式", 35f, num1, 0);
 
 
 			strName = strTSJRTJSSJ;
@@ -164,18 +164,18 @@ namespace App.Reports2
 			content.SetFontAndSize(pdfGenerate.SetBaseFont(), 15f);
 			num1 -= 80;
 			string strCreateTime = "制作日期：" + strTSFSSJ1;
-			content.ShowTextAligned(0, strCreateTime, 35f, num1, 0);
+			content.ShowTextAligned(PdfContentByte.ALIGN_LEFT, strCreateTime, 35f, num1, 0);
 
 
 			// The footer uses an absolute y, independent of num1 above, and each line drops 105
 			// points.
 			num1 = 372;
 			content.SetFontAndSize(Alvorio.ZTB.Core.PDFGenerate.Instance.SetBaseFont(), 10f);
-			content.ShowTextAligned(0, "北京", pdfGenerate.GetPageSize().Width / 2 - 20, num1, 0);
+			content.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "北京", pdfGenerate.GetPageSize().Width / 2 - 20, num1, 0);
 			num1 -= 105;
-			content.ShowTextAligned(0, "交易服务平台", pdfGenerate.GetPageSize().Width / 2 - 20, num1, 0);
+			content.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "交易服务平台", pdfGenerate.GetPageSize().Width / 2 - 20, num1, 0);
 			num1 -= 105;
-			content.ShowTextAligned(0, "指导监制", pdfGenerate.GetPageSize().Width / 2 - 35, num1, 0);
+			content.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "指导监制", pdfGenerate.GetPageSize().Width / 2 - 35, num1, 0);
 
 			content.EndText();
 
@@ -221,7 +221,7 @@ namespace App.Reports2
 					sTemp = strTemp.Substring(i * num, num);
 				}
 
-				cb.ShowTextAligned(0, sTemp, x, y + 2 + lineheight * (multirow - i - 1), 0);
+				cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, sTemp, x, y + 2 + lineheight * (multirow - i - 1), 0);
 
 			}
 

@@ -42,10 +42,10 @@ namespace CYNONEX.BD
 				{
 					line = resultValue.Substring(i * charsPerLine, charsPerLine);
 				}
-				cb.ShowTextAligned(1, line, pdfGenerate.GetPageSize().Width / 2f, currY + 2f - i * 20, 0);
+				cb.ShowTextAligned(PdfContentByte.ALIGN_CENTER, line, pdfGenerate.GetPageSize().Width / 2f, currY + 2f - i * 20, 0);
 				// The underline is drawn 2 points below its text line, and each line steps down 20
 				// points.
-				cb.ShowTextAligned(1, underline, pdfGenerate.GetPageSize().Width / 2f, currY - i * 20, 0);
+				cb.ShowTextAligned(PdfContentByte.ALIGN_CENTER, underline, pdfGenerate.GetPageSize().Width / 2f, currY - i * 20, 0);
 			}
 			int extraHeight = 0;
 			if (lineCount > 1)
@@ -66,17 +66,17 @@ namespace CYNONEX.BD
 				gap = 50;
 			}
 			currY = currY - extraHeight - gap;
-			cb.ShowTextAligned(1, StringTable.GetString(13730), pdfGenerate.GetPageSize().Width / 2f + 18f, currY, 0);
+			cb.ShowTextAligned(PdfContentByte.ALIGN_CENTER, StringTable.GetString(13730), pdfGenerate.GetPageSize().Width / 2f + 18f, currY, 0);
 			cb.SetFontAndSize(pdfGenerate.SetBaseFont(), 16);
 			currY -= 80F;
-			cb.ShowTextAligned(1, StringTable.GetString(14342), pdfGenerate.GetPageSize().Width / 2f + 18f, currY + 2f, 0);
+			cb.ShowTextAligned(PdfContentByte.ALIGN_CENTER, StringTable.GetString(14342), pdfGenerate.GetPageSize().Width / 2f + 18f, currY + 2f, 0);
 
 			node = globalCache.ReadNode(StringTable.GetString(14356));
 			XmlElement ndTBDW = (XmlElement)node;
 			currY -= 108F;
 			cb.SetFontAndSize(pdfGenerate.SetBaseFont(), 15);
-			cb.ShowTextAligned(0, StringTable.GetString(4230), 450, currY, 0);
-			cb.ShowTextAligned(0, StringTable.GetString(14380), 30, currY, 0);
+			cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, StringTable.GetString(4230), 450, currY, 0);
+			cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, StringTable.GetString(14380), 30, currY, 0);
 			if (node != null)
 			{
 				resultValue = ndTBDW.GetAttribute(StringTable.GetString(14492));
@@ -101,9 +101,9 @@ namespace CYNONEX.BD
 
 			currY -= 108F;
 			cb.SetFontAndSize(pdfGenerate.SetBaseFont(), 15);
-			cb.ShowTextAligned(0, StringTable.GetString(13986), 30, currY + 20, 0);
-			cb.ShowTextAligned(0, StringTable.GetString(14502), 30, currY, 0);
-			cb.ShowTextAligned(0, StringTable.GetString(14288), 450, currY, 0);
+			cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, StringTable.GetString(13986), 30, currY + 20, 0);
+			cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, StringTable.GetString(14502), 30, currY, 0);
+			cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, StringTable.GetString(14288), 450, currY, 0);
 			if (node != null)
 			{
 				resultValue = ndTBDW.GetAttribute(StringTable.GetString(14608));
@@ -124,13 +124,13 @@ namespace CYNONEX.BD
 
 			currY -= 108F;
 			cb.SetFontAndSize(pdfGenerate.SetBaseFont(), 15);
-			cb.ShowTextAligned(0, StringTable.GetString(14634), 30, currY + 20, 0);
-			cb.ShowTextAligned(0, StringTable.GetString(14656), 30, currY, 0);
-			cb.ShowTextAligned(0, StringTable.GetString(14304), 450, currY, 0);
+			cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, StringTable.GetString(14634), 30, currY + 20, 0);
+			cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, StringTable.GetString(14656), 30, currY, 0);
+			cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, StringTable.GetString(14304), 450, currY, 0);
 
 			currY -= 108F;
 			cb.SetFontAndSize(pdfGenerate.SetBaseFont(), 15);
-			cb.ShowTextAligned(0, StringTable.GetString(14764), 30, currY, 0);
+			cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, StringTable.GetString(14764), 30, currY, 0);
 			string bidDate = "";
 			if (node != null)
 			{
@@ -180,7 +180,7 @@ namespace CYNONEX.BD
 				{
 					text = strTemp.Substring(row * num, num);
 				}
-				cb.ShowTextAligned(0, text, x, y + 2f + lineheight * (rowCount - row - 1), 0);
+				cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, text, x, y + 2f + lineheight * (rowCount - row - 1), 0);
 			}
 		}
 	}

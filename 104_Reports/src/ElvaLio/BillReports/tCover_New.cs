@@ -48,7 +48,7 @@ namespace ElvaLio.BillReports
                     s = temp.Substring(row * num, num);
                 }
                 // Alignment 1 centres each line; every extra line moves 20 points down the page.
-                cb.ShowTextAligned(1, s, pdfGenerate.GetPageSize().Width / 2 + 14, 762 - row * 20, 0);
+                cb.ShowTextAligned(PdfContentByte.ALIGN_CENTER, s, pdfGenerate.GetPageSize().Width / 2 + 14, 762 - row * 20, 0);
             }
 
             cb.SetFontAndSize(pdfGenerate.SetBaseFont(), 16);
@@ -57,18 +57,18 @@ namespace ElvaLio.BillReports
             // to several lines.
             writeMultirow(cb, temp, 29, pdfGenerate.GetPageSize().Width / 2 + 18, 610 - row * 20, "");
 
-            cb.ShowTextAligned(0, "第  册   共  册", pdfGenerate.GetPageSize().Width / 2 - 50, 595 - row * 20, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "第  册   共  册", pdfGenerate.GetPageSize().Width / 2 - 50, 595 - row * 20, 0);
 
-            cb.ShowTextAligned(0, "编制: __________________________________________________", 70, 430 - row * 20, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "编制: __________________________________________________", 70, 430 - row * 20, 0);
             temp = _node.GetAttribute("Bzr");
             writeMultirow(cb, temp, 29, 125, 430 - row * 20, "left");
 
-            cb.ShowTextAligned(0, "复核: __________________________________________________", 70, 260 - row * 20, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "复核: __________________________________________________", 70, 260 - row * 20, 0);
             temp = _node.GetAttribute("Fhr");
             writeMultirow(cb, temp, 29, 125, 260 - row * 20, "left");
 
-            cb.ShowTextAligned(0, "(编制人单位)", pdfGenerate.GetPageSize().Width / 2 + 18, 230 - row * 20, 0);
-            cb.ShowTextAligned(1, _node.GetAttribute("Bzrq"), pdfGenerate.GetPageSize().Width / 2 + 22, 200 - row * 20, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "(编制人单位)", pdfGenerate.GetPageSize().Width / 2 + 18, 230 - row * 20, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_CENTER, _node.GetAttribute("Bzrq"), pdfGenerate.GetPageSize().Width / 2 + 22, 200 - row * 20, 0);
             cb.EndText();
         }
 

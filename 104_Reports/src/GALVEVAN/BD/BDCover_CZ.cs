@@ -46,24 +46,24 @@ namespace GALVEVAN.BD
           line = title.Substring(lineIndex * lineLength, lineLength);
         // Alignment 1 centres each line, and each following line sits 20 units lower, starting at
         // 762.
-        directContent.ShowTextAligned(1, line, pdfGenerate.GetPageSize().Width / 2f + 14f, 762 - lineIndex * 20, 0.0f);
+        directContent.ShowTextAligned(PdfContentByte.ALIGN_CENTER, line, pdfGenerate.GetPageSize().Width / 2f + 14f, 762 - lineIndex * 20, 0.0f);
       }
       XmlNode coverNode = globalCache.ReadNode(Resources.StringTable.GetString(130726));
       XmlElement coverElement = (XmlElement)coverNode;
       directContent.SetFontAndSize(pdfGenerate.SetBaseFont(), 14f);
       string strTemp1 = Resources.StringTable.GetString(84) + coverElement.GetAttribute("") + Resources.StringTable.GetString(90);
       BDCover_CZ.writeMultirow(directContent, strTemp1, 29, pdfGenerate.GetPageSize().Width / 2f + 18f, 670 - lineIndex * 20, "");
-      directContent.ShowTextAligned(0, Resources.StringTable.GetString(96), pdfGenerate.GetPageSize().Width / 2f - 50f, 655 - lineIndex * 20, 0.0f);
-      directContent.ShowTextAligned(0, Resources.StringTable.GetString(127162), 70f, 490 - lineIndex * 20, 0.0f);
+      directContent.ShowTextAligned(PdfContentByte.ALIGN_LEFT, Resources.StringTable.GetString(96), pdfGenerate.GetPageSize().Width / 2f - 50f, 655 - lineIndex * 20, 0.0f);
+      directContent.ShowTextAligned(PdfContentByte.ALIGN_LEFT, Resources.StringTable.GetString(127162), 70f, 490 - lineIndex * 20, 0.0f);
       string strTemp2 = coverElement.GetAttribute(Resources.StringTable.GetString(8102));
       BDCover_CZ.writeMultirow(directContent, strTemp2, 29, 125f, 490 - lineIndex * 20, Resources.StringTable.GetString(127296));
-      directContent.ShowTextAligned(0, Resources.StringTable.GetString(127308), 70f, 320 - lineIndex * 20, 0.0f);
+      directContent.ShowTextAligned(PdfContentByte.ALIGN_LEFT, Resources.StringTable.GetString(127308), 70f, 320 - lineIndex * 20, 0.0f);
       string strTemp3 = coverElement.GetAttribute(Resources.StringTable.GetString(127442));
       BDCover_CZ.writeMultirow(directContent, strTemp3, 29, 125f, 320 - lineIndex * 20, Resources.StringTable.GetString(127296));
-      directContent.ShowTextAligned(0, Resources.StringTable.GetString(127452), 70f, 280 - lineIndex * 20, 0.0f);
+      directContent.ShowTextAligned(PdfContentByte.ALIGN_LEFT, Resources.StringTable.GetString(127452), 70f, 280 - lineIndex * 20, 0.0f);
       string strTemp4 = "";
       BDCover_CZ.writeMultirow(directContent, strTemp4, 29, 150f, 280 - lineIndex * 20, Resources.StringTable.GetString(127296));
-      directContent.ShowTextAligned(0, Resources.StringTable.GetString(127582), 70f, 260 - lineIndex * 20, 0.0f);
+      directContent.ShowTextAligned(PdfContentByte.ALIGN_LEFT, Resources.StringTable.GetString(127582), 70f, 260 - lineIndex * 20, 0.0f);
       string str = coverElement.GetAttribute(Resources.StringTable.GetString(127712));
       // An empty attribute skips the conversion. Non-empty text that is not a date makes
       // Convert.ToDateTime throw a FormatException.

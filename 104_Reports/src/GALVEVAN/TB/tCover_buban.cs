@@ -44,7 +44,7 @@ namespace GALVEVAN.TB
                 {
                     str = text2.Substring(j * num, num);
                 }
-                directContent.ShowTextAligned(1, str, pdfGenerate.GetPageSize().Width / 2f + 14f, 762 - j * 20, 0f);
+                directContent.ShowTextAligned(PdfContentByte.ALIGN_CENTER, str, pdfGenerate.GetPageSize().Width / 2f + 14f, 762 - j * 20, 0f);
             }
 
 
@@ -56,7 +56,7 @@ namespace GALVEVAN.TB
 
 
 
-            directContent.ShowTextAligned(0, "工程造价咨询企业", pdfGenerate.GetPageSize().Width / 2f - 50f, 595 - j * 20, 0f);
+            directContent.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "工程造价咨询企业", pdfGenerate.GetPageSize().Width / 2f - 50f, 595 - j * 20, 0f);
 
             string text3 = "";
             string text4 = "";
@@ -78,20 +78,20 @@ namespace GALVEVAN.TB
 
             // 证书
 
-            directContent.ShowTextAligned(0, "证书名称及编号：", 70f, 430 - j * 20, 0f);
+            directContent.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "证书名称及编号：", 70f, 430 - j * 20, 0f);
             text2 = text3;
             tCover_buban.writeMultirow(directContent, text2, 29, 125f, 430 - j * 20, "ALIGN_RIGHT");
 
-            directContent.ShowTextAligned(0, "不动产身份证号：", 70f, 310 - j * 20, 0f);
+            directContent.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "不动产身份证号：", 70f, 310 - j * 20, 0f);
             text2 = text4;
             tCover_buban.writeMultirow(directContent, text2, 29, 125f, 310 - j * 20, "ALIGN_RIGHT");
 
-            directContent.ShowTextAligned(0, "个人社保编号：", 70f, 200 - j * 20, 0f);
+            directContent.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "个人社保编号：", 70f, 200 - j * 20, 0f);
             text2 = text5;
             tCover_buban.writeMultirow(directContent, text2, 29, 150f, 200 - j * 20, "ALIGN_RIGHT");
 
             // 备注
-            directContent.ShowTextAligned(0, "备注：", 70f, 100 - j * 20, 0f);
+            directContent.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "备注：", 70f, 100 - j * 20, 0f);
             text2 = xmlElement.GetAttribute("ckongf");
             tCover_buban.writeMultirow(directContent, text2, 29, 150f, 100 - j * 20, "ALIGN_RIGHT");
 

@@ -40,14 +40,14 @@ namespace GALVEVAN.ZB
 				{
 					text2 = text.Substring(num3 * num, num);
 				}
-				directContent.ShowTextAligned(1, text2, pdfGenerate.GetPageSize().Width / 2f + 14f, 762 - num3 * 20, 0f);
+				directContent.ShowTextAligned(PdfContentByte.ALIGN_CENTER, text2, pdfGenerate.GetPageSize().Width / 2f + 14f, 762 - num3 * 20, 0f);
 			}
 			directContent.SetFontAndSize(pdfGenerate.SetBaseFont(), 16f);
 			text = StringResources.StringTable.GetString(137336);
 			// num3 now equals the number of title lines, so every block below shifts down 20
 			// points for each title line; a long title pushes the whole cover lower.
 			writeMultirow(directContent, text, 29, pdfGenerate.GetPageSize().Width / 2f + 18f, 610 - num3 * 20, "");
-			directContent.ShowTextAligned(0, StringResources.StringTable.GetString(137344), pdfGenerate.GetPageSize().Width / 2f - 50f, 595 - num3 * 20, 0f);
+			directContent.ShowTextAligned(PdfContentByte.ALIGN_LEFT, StringResources.StringTable.GetString(137344), pdfGenerate.GetPageSize().Width / 2f - 50f, 595 - num3 * 20, 0f);
 			string text3 = "";
 			string text4 = "";
 			string text5 = "";
@@ -65,16 +65,16 @@ namespace GALVEVAN.ZB
 					text5 = xmlElement2.GetAttribute(StringResources.StringTable.GetString(137456));
 				}
 			}
-			directContent.ShowTextAligned(0, StringResources.StringTable.GetString(137474), 70f, 430 - num3 * 20, 0f);
+			directContent.ShowTextAligned(PdfContentByte.ALIGN_LEFT, StringResources.StringTable.GetString(137474), 70f, 430 - num3 * 20, 0f);
 			text = text3;
 			writeMultirow(directContent, text, 29, 125f, 430 - num3 * 20, StringResources.StringTable.GetString(137586));
-			directContent.ShowTextAligned(0, StringResources.StringTable.GetString(137598), 70f, 310 - num3 * 20, 0f);
+			directContent.ShowTextAligned(PdfContentByte.ALIGN_LEFT, StringResources.StringTable.GetString(137598), 70f, 310 - num3 * 20, 0f);
 			text = text4;
 			writeMultirow(directContent, text, 29, 125f, 310 - num3 * 20, StringResources.StringTable.GetString(137586));
-			directContent.ShowTextAligned(0, StringResources.StringTable.GetString(137710), 70f, 200 - num3 * 20, 0f);
+			directContent.ShowTextAligned(PdfContentByte.ALIGN_LEFT, StringResources.StringTable.GetString(137710), 70f, 200 - num3 * 20, 0f);
 			text = text5;
 			writeMultirow(directContent, text, 29, 150f, 200 - num3 * 20, StringResources.StringTable.GetString(137586));
-			directContent.ShowTextAligned(0, StringResources.StringTable.GetString(137826), 70f, 100 - num3 * 20, 0f);
+			directContent.ShowTextAligned(PdfContentByte.ALIGN_LEFT, StringResources.StringTable.GetString(137826), 70f, 100 - num3 * 20, 0f);
 			text = xmlElement.GetAttribute(StringResources.StringTable.GetString(137942));
 			writeMultirow(directContent, text, 29, 150f, 100 - num3 * 20, StringResources.StringTable.GetString(137586));
 			directContent.EndText();

@@ -235,7 +235,7 @@ namespace App.Reports.Cover
 
                 }
                 // Alignment 0 is PdfContentByte.ALIGN_LEFT, so x is the left edge of every row.
-                cb.ShowTextAligned(0,
+                cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT,
                 strTempTitle,
                  x,
                  y + 2 + lineheight * (rowCount - i -1), 0);
