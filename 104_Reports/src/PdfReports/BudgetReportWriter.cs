@@ -40,7 +40,7 @@ namespace PdfReports
 			pdfGenerate.AddToCell2("Total amount", 1, 5);
 
 			PdfPCell nullCell = pdfGenerate.AddToCell2_NoBoard("");
-			nullCell.Border = 0;
+			nullCell.Border = Rectangle.NO_BORDER;
 			pdfGenerate.AddToCell2("极限预　算　价", 1, 2);
 			pdfGenerate.AddToCell2("初步设计概　算");
 			pdfGenerate.AddToCell2("施　工　图　预　算");

@@ -62,22 +62,22 @@ namespace App.Pdf.Sections
 			PdfPCell pdfPCell = new PdfPCell(new Paragraph(StringTable.Get(13166) + globalCache.strTBDW + StringTable.Get(13178), pdfGenerate.SetFont(StringTable.Get(320), 9f)));
 			// Alignment 2 is right, vertical 5 is middle, and Border 0 draws no frame. Colspan 7
 			// spans the full table width.
-			pdfPCell.HorizontalAlignment = 2;
-			pdfPCell.VerticalAlignment = 5;
+			pdfPCell.HorizontalAlignment = Element.ALIGN_RIGHT;
+			pdfPCell.VerticalAlignment = Element.ALIGN_MIDDLE;
 			pdfPCell.Rowspan = 1;
 			pdfPCell.Colspan = 7;
 			pdfPCell.PaddingTop = 5f;
 			pdfPCell.PaddingBottom = 5f;
-			pdfPCell.Border = 0;
+			pdfPCell.Border = Rectangle.NO_BORDER;
 			pdfPTable.AddCell(pdfPCell);
 			pdfPCell = new PdfPCell(new Paragraph(globalCache.TbrDFSS, pdfGenerate.SetFont(StringTable.Get(320), 9f)));
-			pdfPCell.HorizontalAlignment = 2;
-			pdfPCell.VerticalAlignment = 5;
+			pdfPCell.HorizontalAlignment = Element.ALIGN_RIGHT;
+			pdfPCell.VerticalAlignment = Element.ALIGN_MIDDLE;
 			pdfPCell.Rowspan = 1;
 			pdfPCell.Colspan = 7;
 			pdfPCell.PaddingTop = 5f;
 			pdfPCell.PaddingBottom = 5f;
-			pdfPCell.Border = 0;
+			pdfPCell.Border = Rectangle.NO_BORDER;
 			pdfPTable.AddCell(pdfPCell);
 			pdfGenerate.AddInSection(pdfPTable, section);
 			pdfGenerate.NewSectionPage(section);

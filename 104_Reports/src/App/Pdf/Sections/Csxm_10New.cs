@@ -84,15 +84,15 @@ namespace App.Pdf.Sections
             paragraph.Add(chunk3);
             paragraph.Add(new Chunk(global::StringTable.StringTable.oq6ct22bHI(13178), pdfGenerate.SetFont(global::StringTable.StringTable.oq6ct22bHI(320), 9f)));
             PdfPCell pdfPCell = new PdfPCell(paragraph);
-            pdfPCell.HorizontalAlignment = 2;
-            pdfPCell.VerticalAlignment = 5;
+            pdfPCell.HorizontalAlignment = Element.ALIGN_RIGHT;
+            pdfPCell.VerticalAlignment = Element.ALIGN_MIDDLE;
             pdfPCell.Rowspan = 1;
             // The colspan of 8 exceeds the table's seven columns. It is kept identical in both
             // footer cells so the bidder line and the signature line lay out the same way.
             pdfPCell.Colspan = 8;
             pdfPCell.PaddingTop = 5f;
             pdfPCell.PaddingBottom = 5f;
-            pdfPCell.Border = 0;
+            pdfPCell.Border = Rectangle.NO_BORDER;
             aTable.AddCell(pdfPCell);
             paragraph = new Paragraph();
             int num = globalCache.TbrDFSS.IndexOf(global::StringTable.StringTable.oq6ct22bHI(13194));
@@ -123,13 +123,13 @@ namespace App.Pdf.Sections
             paragraph.Add(chunk6);
             paragraph.Add(new Chunk(global::StringTable.StringTable.oq6ct22bHI(13206), pdfGenerate.SetFont(global::StringTable.StringTable.oq6ct22bHI(320), 9f)));
             pdfPCell = new PdfPCell(paragraph);
-            pdfPCell.HorizontalAlignment = 2;
-            pdfPCell.VerticalAlignment = 5;
+            pdfPCell.HorizontalAlignment = Element.ALIGN_RIGHT;
+            pdfPCell.VerticalAlignment = Element.ALIGN_MIDDLE;
             pdfPCell.Rowspan = 1;
             pdfPCell.Colspan = 8;
             pdfPCell.PaddingTop = 5f;
             pdfPCell.PaddingBottom = 5f;
-            pdfPCell.Border = 0;
+            pdfPCell.Border = Rectangle.NO_BORDER;
             aTable.AddCell(pdfPCell);
             pdfGenerate.AddInSection(aTable, section);
             pdfGenerate.NewSectionPage(section);

@@ -114,13 +114,13 @@ namespace App.Pdf.Sections
             // it attached to the end of the table rather than floating as a separate paragraph.
             PdfPCell pdfpcell = new PdfPCell(paragraph);
             // 2 is right alignment; 5 is vertical middle in iTextSharp's Element constants.
-            pdfpcell.HorizontalAlignment = 2;
-            pdfpcell.VerticalAlignment = 5;
+            pdfpcell.HorizontalAlignment = Element.ALIGN_RIGHT;
+            pdfpcell.VerticalAlignment = Element.ALIGN_MIDDLE;
             pdfpcell.Rowspan = 1;
             pdfpcell.Colspan = 10;
             pdfpcell.PaddingTop = 5f;
             pdfpcell.PaddingBottom = 5f;
-            pdfpcell.Border = 0;
+            pdfpcell.Border = Rectangle.NO_BORDER;
             pdfptable.AddCell(pdfpcell);
             paragraph = new Paragraph();
             // Commas missing from TbrDFSS are supplied at its end, so absent parts print empty.
@@ -146,13 +146,13 @@ namespace App.Pdf.Sections
             paragraph.Add(chunk4);
             paragraph.Add(new Chunk(",", pdfGenerate.SetFont("宋体", 9f)));
             pdfpcell = new PdfPCell(paragraph);
-            pdfpcell.HorizontalAlignment = 2;
-            pdfpcell.VerticalAlignment = 5;
+            pdfpcell.HorizontalAlignment = Element.ALIGN_RIGHT;
+            pdfpcell.VerticalAlignment = Element.ALIGN_MIDDLE;
             pdfpcell.Rowspan = 1;
             pdfpcell.Colspan = 10;
             pdfpcell.PaddingTop = 5f;
             pdfpcell.PaddingBottom = 5f;
-            pdfpcell.Border = 0;
+            pdfpcell.Border = Rectangle.NO_BORDER;
             pdfptable.AddCell(pdfpcell);
             // The table is added only after the trailer rows, so all rows must already be in it.
             pdfGenerate.AddInSection(pdfptable, section);

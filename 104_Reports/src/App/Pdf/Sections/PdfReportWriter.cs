@@ -145,7 +145,7 @@ namespace App.Pdf.Sections
             tesCell.PaddingBottom = 5f;
             // No border, so the signature lines read as text under the table rather than as a
             // table row.
-            tesCell.Border = 0;
+            tesCell.Border = Rectangle.NO_BORDER;
             bidTable.AddCell(tesCell);
 
             testParagraph = new Paragraph();
@@ -178,7 +178,7 @@ namespace App.Pdf.Sections
             tesCell.Colspan = 8;
             tesCell.PaddingTop = 5f;
             tesCell.PaddingBottom = 5f;
-            tesCell.Border = 0;
+            tesCell.Border = Rectangle.NO_BORDER;
             bidTable.AddCell(tesCell);
             pdfGenerate.AddInSection(bidTable, QTFYSec);
             pdfGenerate.NewSectionPage(QTFYSec);
