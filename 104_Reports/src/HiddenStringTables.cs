@@ -1,5 +1,5 @@
 // Hidden strings: the files call string-table/decoder classes that are not in the repo (an
-// obfuscator's string tables). Per the project rules nothing is decoded: each missing class
+// obfuscator's string tables). Nothing is decoded: each missing class
 // is stood in for by one small class whose methods return the key as text (id.ToString()).
 // Generated from the calls in this part's files; the classes sit where C# looks the names up.
 using System;
