@@ -42,11 +42,8 @@ namespace PdfWriterDialog
         public void Call(int percent, string message, string detail) { ShowLbl(percent, message, detail); }
         public void u9omeFvyC(int percent, string message, string detail) { ShowLbl(percent, message, detail); }
         public void V5W2UCmiE3(int percent, string message, string detail) { ShowLbl(percent, message, detail); }
-        public void IUaKW3VTkP(int percent, string message, string detail) { ShowLbl(percent, message, detail); }
-        public void sQowSc4UmW(int percent, string message, string detail) { ShowLbl(percent, message, detail); }
         public void iJgeHoJaNk(int percent, string message, string detail) { ShowLbl(percent, message, detail); }
         public void UBGiwBZLd(int percent, string message, string detail) { ShowLbl(percent, message, detail); }
-        public void PNSItXifR6(int percent, string message, string detail) { ShowLbl(percent, message, detail); }
 
         /// <summary>
         /// Adds a borderless cell with <paramref name="text"/> to <paramref name="table"/>, aligned by

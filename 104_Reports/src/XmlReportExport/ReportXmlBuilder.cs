@@ -134,7 +134,7 @@ namespace XmlReportExport
                     fileName = files[index].Split(new char[] { '\\' })[files[index].Split(new char[] { '\\' }).Length - 1];
                     // Uses integer division, so indexes 0 and 1 both pass 10, and index 5 passes
                     // 12.
-                    creator.sQowSc4UmW(10 + index / 2, fileName, "");
+                    creator.ShowLbl(10 + index / 2, fileName, "");
                     XmlNode section = doc.CreateElement("PB_BLDSCARS");
                     element = (XmlElement)section;
                     // When several rows share one of these parentid codes, the last row wins

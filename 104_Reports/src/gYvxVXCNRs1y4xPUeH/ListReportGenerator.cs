@@ -58,6 +58,6 @@ internal class ListReportGenerator
 
 	private void ReportProgress(int o, string s, string x)
 	{
-		owner.IUaKW3VTkP(o, s, x);
+		owner.ShowLbl(o, s, x);
 	}
 }

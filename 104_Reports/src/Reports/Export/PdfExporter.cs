@@ -87,7 +87,7 @@ namespace Reports.Export
 
         private void ReportProgress(int progress, string message, string detail)
         {
-            creator.PNSItXifR6(progress, message, detail);
+            creator.ShowLbl(progress, message, detail);
         }
         #endregion
     }
