@@ -532,7 +532,7 @@ namespace CynonexPdfExport
         /// </summary>
         private void ReportProgress(int percent, string title, string detail)
         {
-            this.owner.V5W2UCmiE3(percent, title, detail);
+            this.owner.ShowLbl(percent, title, detail);
         }
     }
 }

@@ -80,7 +80,7 @@ namespace E0fV3hvh90PosLDSKo4 {
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void ReportProgress(int number, string message, string detail) {
-            creator.iJgeHoJaNk(number, message, detail);
+            creator.ShowLbl(number, message, detail);
         }
     }
 }

@@ -762,7 +762,7 @@ namespace JlyuAjmFpOS3fr8PoyJ
         /// </summary>
         private void DoProgress(int value, string pstrDxgcmc, string pstrMsg)
         {
-            pdfCreate.u9omeFvyC(value, pstrDxgcmc, pstrMsg);
+            pdfCreate.ShowLbl(value, pstrDxgcmc, pstrMsg);
         }
     }
 }

@@ -19,7 +19,7 @@ namespace PdfExport
 
         private void ReportProgress(int progress, string message, string detail)
         {
-            creator.UBGiwBZLd(progress, message, detail);
+            creator.ShowLbl(progress, message, detail);
         }
 
         public void WriteChapter(string path, string projname, string ztbsegname, string fbdlr, string lxdh, PDFGenerate pdf, GlobalCache gc)

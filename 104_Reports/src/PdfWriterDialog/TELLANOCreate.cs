@@ -40,10 +40,6 @@ namespace PdfWriterDialog
         public void SetMyProgress(int percent, string message, string detail) { ShowLbl(percent, message, detail); }
         public void AdjustHostHeight(int percent, string message, string detail) { ShowLbl(percent, message, detail); }
         public void Call(int percent, string message, string detail) { ShowLbl(percent, message, detail); }
-        public void u9omeFvyC(int percent, string message, string detail) { ShowLbl(percent, message, detail); }
-        public void V5W2UCmiE3(int percent, string message, string detail) { ShowLbl(percent, message, detail); }
-        public void iJgeHoJaNk(int percent, string message, string detail) { ShowLbl(percent, message, detail); }
-        public void UBGiwBZLd(int percent, string message, string detail) { ShowLbl(percent, message, detail); }
 
         /// <summary>
         /// Adds a borderless cell with <paramref name="text"/> to <paramref name="table"/>, aligned by
