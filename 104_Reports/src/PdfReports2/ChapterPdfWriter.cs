@@ -28,10 +28,10 @@ namespace PdfReports2
         /// </summary>
         private static PdfPTable CreateHeaderTable(PDFGenerate pdf)
         {
-            pdf.SetFont(global::StringResources.StringTable.VG969pDU4y(0), (float)9);
+            pdf.SetFont(global::StringResources.StringTable.VG969pDU4y(0), 9f);
             // Relative column widths, one entry per column. The count must stay at 12 to match
             // CreatePDFTable.
-            float[] widths = new float[] { (float)1, (float)3, (float)3, (float)3, (float)1, (float)2, (float)2, (float)2, (float)2, (float)2, (float)2, (float)2 };
+            float[] widths = new float[] { 1f, 3f, 3f, 3f, 1f, 2f, 2f, 2f, 2f, 2f, 2f, 2f };
             PdfPTable table = pdf.CreatePDFTable(12, widths);
             // The first row repeats at the top of every page the table runs onto.
             table.HeaderRows = 1;
@@ -43,7 +43,7 @@ namespace PdfReports2
             pdf.AddToCell2(global::StringResources.StringTable.VG969pDU4y(142832));
             pdf.AddToCell2(global::StringResources.StringTable.VG969pDU4y(144826));
             pdf.AddToCell2(global::StringResources.StringTable.VG969pDU4y(140780));
-            widths = new float[] { (float)2, (float)2, (float)2, (float)2, (float)2, (float)2 };
+            widths = new float[] { 2f, 2f, 2f, 2f, 2f, 2f };
             // Six-column sub-table that lays out the grouped header over the six amount columns.
             PdfPTable subTable = pdf.CreatePDFTable(widths);
             // A title row spans all six columns. The next three cells span two rows each. The
@@ -71,9 +71,9 @@ namespace PdfReports2
             Section section = pdfGenerate.CreateSection(global::StringResources.StringTable.VG969pDU4y(151926), 1, globalCache.chap);
             // The title uses a larger font, which is then set back to 9 for the caption and the
             // table body.
-            pdfGenerate.SetFont(global::StringResources.StringTable.VG969pDU4y(0), (float)18, 1);
+            pdfGenerate.SetFont(global::StringResources.StringTable.VG969pDU4y(0), 18f, 1);
             pdfGenerate.AddInSection(pdfGenerate.CreateParagraph(1, global::StringResources.StringTable.VG969pDU4y(149324)), section);
-            pdfGenerate.SetFont(global::StringResources.StringTable.VG969pDU4y(0), (float)9);
+            pdfGenerate.SetFont(global::StringResources.StringTable.VG969pDU4y(0), 9f);
             Phrase phrase = pdfGenerate.CreatePhrase(global::StringResources.StringTable.VG969pDU4y(134));
             Chunk chunk = pdfGenerate.CreateChunk(globalCache.strDwgcMC + global::StringResources.StringTable.VG969pDU4y(137546));
             pdfGenerate.AddInSection(pdfGenerate.AddChunk(phrase, chunk), section);

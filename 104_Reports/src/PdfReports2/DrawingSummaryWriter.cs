@@ -19,17 +19,17 @@ namespace PdfReports2
 		private static PdfPTable CreateHeaderTable(PDFGenerate pdfGenerate)
 		{
 			// The header cells take this size 9, style 1 font.
-			pdfGenerate.SetFont(StringTable.GetString(0), (float)9, 1);
+			pdfGenerate.SetFont(StringTable.GetString(0), 9f, 1);
 			// These relative widths give the second column four times the first column's width and
 			// twice each of the others.
 			float[] widths = new float[]
 			{
-				(float)1,
-				(float)4,
-				(float)2,
-				(float)2,
-				(float)2,
-				(float)2
+				1f,
+				4f,
+				2f,
+				2f,
+				2f,
+				2f
 			};
 			PdfPTable table = pdfGenerate.CreatePDFTable(6, widths);
 			// The first row repeats at the top of each page the table spans.
@@ -48,14 +48,14 @@ namespace PdfReports2
 		public static void WriteCbrJgzs(PDFGenerate pdfGenerate, GlobalCache globalCache)
 		{
 			iTextSharp.text.Section section = pdfGenerate.CreateSection(StringTable.GetString(338), 1, globalCache.chap);
-			pdfGenerate.SetFont(StringTable.GetString(0), (float)18, 1);
+			pdfGenerate.SetFont(StringTable.GetString(0), 18f, 1);
 			pdfGenerate.AddInSection(pdfGenerate.CreateParagraph(1, StringTable.GetString(404)), section);
-			pdfGenerate.SetFont(StringTable.GetString(0), (float)9);
+			pdfGenerate.SetFont(StringTable.GetString(0), 9f);
 			Phrase phrase = pdfGenerate.CreatePhrase(StringTable.GetString(108));
 			Chunk chunk = pdfGenerate.CreateChunk(globalCache.strDwgcMC + StringTable.GetString(122) + globalCache.strDwgcBH + StringTable.GetString(128));
 			pdfGenerate.AddInSection(pdfGenerate.AddChunk(phrase, chunk), section);
 			PdfPTable table = DrawingSummaryWriter.CreateHeaderTable(pdfGenerate);
-			pdfGenerate.SetFont(StringTable.GetString(0), (float)9);
+			pdfGenerate.SetFont(StringTable.GetString(0), 9f);
 			decimal total = default(decimal);
 			decimal summaryAmount = default(decimal);
 			XmlNodeList xmlNodeList = globalCache.doc_temp.SelectNodes(StringTable.GetString(472));

@@ -18,7 +18,7 @@ namespace PdfReports2
         /// </summary>
         private static PdfPTable CreatePrListTable(PDFGenerate pdfGenerate)
         {
-            pdfGenerate.SetFont((int)ClassEnumTBJB.pdfFontHei, (float)9, 1);
+            pdfGenerate.SetFont((int)ClassEnumTBJB.pdfFontHei, 9f, 1);
             // Relative widths 1:4:2:2:2:2. The name column gets twice the width of each numeric
             // column.
             float[] widthWidth = { 1, 4, 2, 2, 2, 2 };
@@ -44,10 +44,10 @@ namespace PdfReports2
         {
             Section MyNewSection = pdfGenerate.CreateSection(StringName.T突出显示的K100, 1, globalCache.chap);
             //创建章节标题
-            pdfGenerate.SetFont((int)ClassEnumTBJB.pdfFontHei, (float)18, 1);
+            pdfGenerate.SetFont((int)ClassEnumTBJB.pdfFontHei, 18f, 1);
             pdfGenerate.AddInSection(pdfGenerate.CreateParagraph(1, StringName.T突出显示的K100), MyNewSection);
             //设定字体
-            pdfGenerate.SetFont((int)ClassEnumTBJB.pdfFontHei, (float)9);
+            pdfGenerate.SetFont((int)ClassEnumTBJB.pdfFontHei, 9f);
 
             Phrase ph = pdfGenerate.CreatePhrase(StringName.DansanBiao);
             Chunk ch_Info;
@@ -60,7 +60,7 @@ namespace PdfReports2
             // in the section.
             PdfPTable objTable2 = CreatePrListTable(pdfGenerate);
             //设定字体
-            pdfGenerate.SetFont((int)ClassEnumTBJB.pdfFontHei, (float)9);
+            pdfGenerate.SetFont((int)ClassEnumTBJB.pdfFontHei, 9f);
 
 
             XmlNodeList objList;
@@ -143,10 +143,10 @@ namespace PdfReports2
         {
             Section MyNewSection = pdfGenerate.CreateSection(StringName.T突出显示的K100, 1, globalCache.chap);
             //创建章节标题
-            pdfGenerate.SetFont((int)ClassEnumTBJB.pdfFontHei, (float)18, 1);
+            pdfGenerate.SetFont((int)ClassEnumTBJB.pdfFontHei, 18f, 1);
             pdfGenerate.AddInSection(pdfGenerate.CreateParagraph(1, StringName.T突出显示的K100), MyNewSection);
             //设定字体
-            pdfGenerate.SetFont((int)ClassEnumTBJB.pdfFontHei, (float)9);
+            pdfGenerate.SetFont((int)ClassEnumTBJB.pdfFontHei, 9f);
 
             Phrase ph = pdfGenerate.CreatePhrase(StringName.DansanBiao);
             Chunk ch_Info;
@@ -157,7 +157,7 @@ namespace PdfReports2
 
             PdfPTable objTable2 = CreatePrListTable(pdfGenerate);
             //设定字体
-            pdfGenerate.SetFont((int)ClassEnumTBJB.pdfFontHei, (float)9);
+            pdfGenerate.SetFont((int)ClassEnumTBJB.pdfFontHei, 9f);
 
 
             XmlNodeList objList;
@@ -230,7 +230,7 @@ namespace PdfReports2
         /// </summary>
         private static PdfPTable CreatePrListTable(PDFGenerate pdfGenerate)
         {
-            pdfGenerate.SetFont((int)ClassEnumTBJB.pdfFontHei, (float)9, 1);
+            pdfGenerate.SetFont((int)ClassEnumTBJB.pdfFontHei, 9f, 1);
             float[] widthWidth = { 1, 4, 2, 2, 2, 2 };
             PdfPTable pdfPTable = pdfGenerate.CreatePDFTable(6, widthWidth);
             //设置头部重复行
@@ -265,10 +265,10 @@ namespace PdfReports2
 
             Section MyNewSection = pdfGenerate.CreateSection(StringName.T补充_投标函, 1, globalCache.chap);
             //创建章节标题
-            pdfGenerate.SetFont((int)ClassEnumTBJB.pdfFontHei, (float)18, 1);
+            pdfGenerate.SetFont((int)ClassEnumTBJB.pdfFontHei, 18f, 1);
             pdfGenerate.AddInSection(pdfGenerate.CreateParagraph(1, StringName.T补充_投标函), MyNewSection);
             //设定字体
-            pdfGenerate.SetFont((int)ClassEnumTBJB.pdfFontHei, (float)9);
+            pdfGenerate.SetFont((int)ClassEnumTBJB.pdfFontHei, 9f);
 
             Phrase ph = pdfGenerate.CreatePhrase(StringName.DansanBiao);
             Chunk ch_Info;
@@ -278,7 +278,7 @@ namespace PdfReports2
             
                 PdfPTable objTable2 = CreatePrListTable(pdfGenerate);
                 //设定字体
-                pdfGenerate.SetFont((int)ClassEnumTBJB.pdfFontHei, (float)9);
+                pdfGenerate.SetFont((int)ClassEnumTBJB.pdfFontHei, 9f);
            
             
             XmlNode objList;

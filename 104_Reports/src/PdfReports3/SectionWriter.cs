@@ -36,7 +36,7 @@ namespace PdfReports3
             //设置基本字型
             o.SetFont(PDFGenerate.msfont, 9);
             //设置列宽
-            float[] a = new float[] { (float)1.0, (float)4.0, (float)3.0, (float)2.0, (float)2.0 };
+            float[] a = new float[] { 1f, 4f, 3f, 2f, 2f };
             // The table has five columns, so every row below must add exactly five cells. A
             // missing or extra cell shifts all later cells into the wrong column.
             PdfPTable table = o.CreatePDFTable(5, a);

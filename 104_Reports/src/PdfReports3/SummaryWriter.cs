@@ -27,7 +27,7 @@ namespace PdfReports3
             o.SetFont(PDFGenerate.msfont, 9, 1);
             // The table has six columns, so every row written below adds exactly six cells,
             // including the blank ones.
-            float[] a = new float[] { (float)1.0, 6f, 2f, 2f, 2f, 2f }; PdfPTable table = o.CreatePDFTable(6, a);
+            float[] a = new float[] { 1f, 6f, 2f, 2f, 2f, 2f }; PdfPTable table = o.CreatePDFTable(6, a);
             // The first row repeats as the header on each new page.
             table.HeaderRows = 1;
             o.AddToCell2("序号");

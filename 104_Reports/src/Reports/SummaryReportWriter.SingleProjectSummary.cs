@@ -23,15 +23,15 @@ namespace Reports
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private static PdfPTable CreateTable(Alvorio.ZTB.Core.PDFGenerate pdf, GlobalCache cache)
 		{
-			pdf.SetFont(Resources.StringTable.Get(48), (float)9.0, 1);
+			pdf.SetFont(Resources.StringTable.Get(48), 9f, 1);
 			float[] array = new float[6]
 			{
-					(float)1.0,
-					(float)5.0,
-					(float)3.0,
-					(float)3.0,
-					(float)3.0,
-					(float)3.0
+					1f,
+					5f,
+					3f,
+					3f,
+					3f,
+					3f
 			};
 			PdfPTable pdfPTable = pdf.CreatePDFTable(6, array);
 			// Marks the first row as the header so it repeats on every page the table spans.
@@ -41,9 +41,9 @@ namespace Reports
 			pdf.AddToCell2(Resources.StringTable.Get(3068));
 			array = new float[3]
 			{
-					(float)2.0,
-					(float)2.0,
-					(float)2.0
+					2f,
+					2f,
+					2f
 			};
 			PdfPTable pdfPTable2 = pdf.CreatePDFTable(array);
 			pdfPTable2.AddCell(pdf.CreateCell2(Resources.StringTable.Get(108326), 1, 3));
@@ -61,18 +61,18 @@ namespace Reports
 		{
 			Chapter chapter =
 				pdfGenerate.CreateChapter(Resources.StringTable.Get(108942));
-			pdfGenerate.SetFont(Resources.StringTable.Get(48), (float)18.0, 1);
+			pdfGenerate.SetFont(Resources.StringTable.Get(48), 18f, 1);
 			pdfGenerate.AddInChapter(
 				pdfGenerate.CreateParagraph(1, Resources.StringTable.Get(108942)), chapter);
 			// Resets to regular 9-point text after the bold 18-point title so the project line is
 			// not drawn in the title font.
-			pdfGenerate.SetFont(Resources.StringTable.Get(48), (float)9.0);
+			pdfGenerate.SetFont(Resources.StringTable.Get(48), 9f);
 			Phrase element =
 				pdfGenerate.CreatePhrase(Resources.StringTable.Get(236));
 			Chunk element2 = pdfGenerate.CreateChunk(globalCache.strXMMC);
 			pdfGenerate.AddInChapter(pdfGenerate.AddChunk(element, element2), chapter);
 			PdfPTable pdfPTable = CreateTable(pdfGenerate, globalCache);
-			pdfGenerate.SetFont(Resources.StringTable.Get(48), (float)9.0);
+			pdfGenerate.SetFont(Resources.StringTable.Get(48), 9f);
 			XmlNode xmlNode = globalCache.ReadNode(Resources.StringTable.Get(108968));
 			WriteRows(pdfGenerate, globalCache, xmlNode);
 			// The label spans two columns to line up under the number and name columns, leaving
@@ -85,10 +85,10 @@ namespace Reports
 			// Resetting here, after the totals row is written, is what keeps numbering and sums
 			// from carrying into the next chapter.
 			rowNumber = 1;
-			totalFirst = (decimal)0;
-			totalSecond = (decimal)0;
-			totalThird = (decimal)0;
-			totalFourth = (decimal)0;
+			totalFirst = 0m;
+			totalSecond = 0m;
+			totalThird = 0m;
+			totalFourth = 0m;
 			pdfGenerate.AddInSection(pdfPTable, chapter);
 			pdfGenerate.AddInChapter(chapter, true);
 		}
@@ -98,8 +98,8 @@ namespace Reports
 		{
 			foreach (XmlNode item in node.SelectNodes(Resources.StringTable.Get(109068)))
 			{
-				decimal num = (decimal)0;
-				decimal num2 = (decimal)0;
+				decimal num = 0m;
+				decimal num2 = 0m;
 				XmlElement xmlElement = (XmlElement)item;
 				pdf.AddToCell2((rowNumber++).ToString());
 				pdf.AddToCell2_Left(xmlElement.GetAttribute(Resources.StringTable.Get(9790)), 1, 1);

@@ -18,7 +18,7 @@ namespace Reports.Pdf
         private static PdfPTable CreateTableHeader(PDFGenerate pdfGenerate, GlobalCache globalCache)
         {
             // The header is bold, and the caller resets the font before adding data rows.
-            pdfGenerate.SetFont(global::StringTable.StringTable.GetString(320), (float)9f, 1);
+            pdfGenerate.SetFont(global::StringTable.StringTable.GetString(320), 9f, 1);
             // These widths line up with the inner table below. Outer columns 4 to 13 have widths
             // 3, 2, 2, 2, 2, 2, 2, 2, 2, 2, which is exactly the inner table's width array.
             float[] relativeWidths = new float[] { 1f, 3f, 3f, 3f, 3f, 2f, 2f, 2f, 2f, 2f, 2f, 2f, 2f, 2f, 2f };
@@ -66,10 +66,10 @@ namespace Reports.Pdf
             // The section is numbered from globalCache.chap, and the same string serves as its
             // title and as the large heading paragraph.
             Section left1 = pdfGenerate.CreateSection(global::StringTable.StringTable.GetString(0x5E22), 1, globalCache.chap);
-            pdfGenerate.SetFont(global::StringTable.StringTable.GetString(320), (float)18f, 1);
+            pdfGenerate.SetFont(global::StringTable.StringTable.GetString(320), 18f, 1);
             pdfGenerate.AddInSection(pdfGenerate.CreateParagraph(1, global::StringTable.StringTable.GetString(0x5E22)), left1);
             // Switches back to regular weight after the 18pt bold title.
-            pdfGenerate.SetFont(global::StringTable.StringTable.GetString(320), (float)9f);
+            pdfGenerate.SetFont(global::StringTable.StringTable.GetString(320), 9f);
             pdfGenerate.AddInSection(pdfGenerate.CreateParagraph(0, global::StringTable.StringTable.GetString(0x4a0)), left1);
             pdfGenerate.AddInSection(pdfGenerate.CreateParagraph(0, global::StringTable.StringTable.GetString(0x3484) + globalCache.strDwgcBH), left1);
             pdfGenerate.AddInSection(pdfGenerate.CreateParagraph(0, global::StringTable.StringTable.GetString(0x20c) + globalCache.strDwgcMC), left1);
@@ -78,7 +78,7 @@ namespace Reports.Pdf
             // The header sets bold 9pt, so the font is reset right after it and data rows come out
             // regular.
             PdfPTable tableheader = CreateTableHeader(pdfGenerate, globalCache);
-            pdfGenerate.SetFont(global::StringTable.StringTable.GetString(320), (float)9f);
+            pdfGenerate.SetFont(global::StringTable.StringTable.GetString(320), 9f);
             // If nothing matches, the table holds only its header row.
             XmlNodeList list = globalCache.doc_temp.SelectNodes(global::StringTable.StringTable.GetString(0x43AA));
             for (int i = 0; i < list.Count; i++)

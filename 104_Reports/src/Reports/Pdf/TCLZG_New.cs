@@ -26,7 +26,7 @@ namespace Reports.Pdf
         private static PdfPTable CreateTableclzgNew(PDFGenerate pdfGenerate, GlobalCache globalCache)
         {
             pdfGenerate.SetFont("宋体", 10, 1);
-            float[] widthList1 = {(float) 1, (float) 6, (float) 2, (float) 2, (float) 2 ,(float) 2,(float) 2};
+            float[] widthList1 = {1f, 6f, 2f, 2f, 2f ,2f,2f};
             PdfPTable pdfTable = pdfGenerate.CreatePDFTable(7, widthList1);
             pdfTable.HeaderRows = 1;
             pdfGenerate.AddToCell2("序号");

@@ -64,7 +64,7 @@ namespace Reports.PdfDetail
 			Chunk c1 = o.CreateChunk(p.strDwgcMC + VY7ysmB8jiQ8S7NbJbD.ResourceStrings.gyJssuxGE0(1522) + p.strDwgcBH + VY7ysmB8jiQ8S7NbJbD.ResourceStrings.gyJssuxGE0(1528));
 			o.AddInSection(o.AddChunk(ph1, c1), section);
 			
-			float iFit = (float)50;
+			float iFit = 50f;
 			Table tab = CreateHeaderTable(o);
 			
 			o.SetFont(VY7ysmB8jiQ8S7NbJbD.ResourceStrings.gyJssuxGE0(1404), 11);

@@ -22,7 +22,7 @@ namespace Reports.Tables
             // 表格字体。
             pdfGenerate.SetFont("SimHei", 10, Font.BOLD);
             // 表格列宽
-            float[] widths = { (float)2, (float)3, (float)6, (float)3 };
+            float[] widths = { 2f, 3f, 6f, 3f };
             // 创建一个带表头的Table
             PdfPTable table1 = pdfGenerate.CreatePDFTable(4, widths);
             pdfGenerate.AddToCell2("序号");

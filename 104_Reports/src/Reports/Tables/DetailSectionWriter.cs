@@ -21,7 +21,7 @@ namespace Reports.Tables
             // 表格字体。
             pdfGenerate.SetFont("SimHei", 10, Font.BOLD);
             // 表格列宽
-            float[] widths = { (float)2, (float)4, (float)2, (float)2, (float)2, (float)2, (float)3 };
+            float[] widths = { 2f, 4f, 2f, 2f, 2f, 2f, 3f };
             // 创建一个带表头的Table
             PdfPTable table1 = pdfGenerate.CreatePDFTable(7, widths);
             // Repeats the header row on every page the table spans.
