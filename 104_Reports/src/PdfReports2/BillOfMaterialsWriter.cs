@@ -16,7 +16,7 @@ namespace PdfReports2
         {
             // The header row is bold 10pt. The body font is switched back to regular before the
             // data rows.
-            pdfGenerate.SetFont("微软雅黑", 10f, (int)iTextSharp.text.Font.BOLD);
+            pdfGenerate.SetFont("微软雅黑", 10f, iTextSharp.text.Font.BOLD);
             //数据表格
             float[] widths = { 1f, 3f, 4f, 2f, 2f, 2f, 2f, 2f };
             // Eight relative widths, one per header cell. Each data row must supply exactly eight

@@ -41,11 +41,11 @@ namespace PdfReports2
         {
             iTextSharp.text.Section section = pdfGenerate.CreateSection(LocalizedStrings.StringLookup.l29Qe7kagr(20614), 1, globalCache.chap);
             pdfGenerate.SetFont(LocalizedStrings.StringLookup.l29Qe7kagr(910), 18f, 1);
-            pdfGenerate.AddInSection((iTextSharp.text.IElement)pdfGenerate.CreateParagraph(1, LocalizedStrings.StringLookup.l29Qe7kagr(20614)), section);
+            pdfGenerate.AddInSection(pdfGenerate.CreateParagraph(1, LocalizedStrings.StringLookup.l29Qe7kagr(20614)), section);
             pdfGenerate.SetFont(LocalizedStrings.StringLookup.l29Qe7kagr(910), 9f);
             iTextSharp.text.Phrase phrase = pdfGenerate.CreatePhrase(LocalizedStrings.StringLookup.l29Qe7kagr(982));
             iTextSharp.text.Chunk chunk = pdfGenerate.CreateChunk(globalCache.strDwgcMC);
-            pdfGenerate.AddInSection((iTextSharp.text.IElement)pdfGenerate.AddChunk(phrase, chunk), section);
+            pdfGenerate.AddInSection(pdfGenerate.AddChunk(phrase, chunk), section);
             iTextSharp.text.pdf.PdfPTable head = CreateHeaderTable(pdfGenerate);
             pdfGenerate.SetFont(LocalizedStrings.StringLookup.l29Qe7kagr(910), 9f);
             XmlNodeList _bills = globalCache.doc_temp.SelectNodes(LocalizedStrings.StringLookup.l29Qe7kagr(20386));
@@ -83,7 +83,7 @@ namespace PdfReports2
             pdfGenerate.AddToCell2(LocalizedStrings.StringLookup.l29Qe7kagr(1520), 1, 5);
             pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(Math.Round(total, 2, System.MidpointRounding.AwayFromZero).ToString()), 1, 1);
             // The table is added only after every row is filled.
-            pdfGenerate.AddInSection((iTextSharp.text.IElement)head, section);
+            pdfGenerate.AddInSection(head, section);
             pdfGenerate.NewSectionPage(section);
         }
     }

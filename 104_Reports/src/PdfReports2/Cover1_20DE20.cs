@@ -45,7 +45,7 @@ namespace PdfReports2
 			// Ceiling of length / splitNum without floating point; 140 chars at 35 per line gives
 			// 4 lines, 141 gives 5 at 55 per line, so 3 lines. An empty name gives 0 lines and
 			// draws nothing.
-			int lineCount = (text.Length % splitNum == 0) ? (int)(text.Length / splitNum) : (int)(text.Length / splitNum + 1);
+			int lineCount = (text.Length % splitNum == 0) ? text.Length / splitNum : text.Length / splitNum + 1;
 			// Underscore rule twice the chunk width, drawn 2 points under each text line to
 			// underline it.
 			var frimStr = "".PadLeft(splitNum * 2, '_');
@@ -69,12 +69,12 @@ namespace PdfReports2
 					offsetH += 20;
 				}
 				content2.ShowTextAligned(1,
-					strText, pdfGenerate.GetPageSize().Width / 2f, 
-                    (float)(762 - i * 20),
+					strText, pdfGenerate.GetPageSize().Width / 2f,
+                    762 - i * 20,
 					0f);
 				content2.ShowTextAligned(1,
-					frimStr, pdfGenerate.GetPageSize().Width / 2f, 
-                    (float)(760 - i * 20),
+					frimStr, pdfGenerate.GetPageSize().Width / 2f,
+                    760 - i * 20,
 					0f);
 			}
 
@@ -106,11 +106,11 @@ namespace PdfReports2
             content2.SetFontAndSize(pdfGenerate.SetBaseFont(), 26f);
             content2.ShowTextAligned(1, "投  标  文  件", 
                 pdfGenerate.GetPageSize().Width / 2f + 18f,
-                (float)(706 - offsetH),
+                706 - offsetH,
 				0f);
 			content2.SetFontAndSize(pdfGenerate.SetBaseFont(), 15f);
 
-			content2.ShowTextAligned(0, "投标文件编号：", pdfGenerate.GetPageSize().Left + 25f, (float)(560 - offsetH), 0f);
+			content2.ShowTextAligned(0, "投标文件编号：", pdfGenerate.GetPageSize().Left + 25f, 560 - offsetH, 0f);
 			text = strXMBM;
 			// Codes longer than 130 chars switch to 10pt, 19 chars per row and a 10pt pitch.
 			// Otherwise it is 13 chars per row at a 14.5pt pitch.
@@ -118,31 +118,31 @@ namespace PdfReports2
 			{
 				content2.SetFontAndSize(pdfGenerate.SetBaseFont(), 10f);
                 WriteMultirow(content2, text, 19, pdfGenerate.GetPageSize().Left + 203f,
-                    (float)(560 - offsetH),
+                    560 - offsetH,
                     10f);
 			}
 			else
 			{
                 WriteMultirow(content2, text, 13, pdfGenerate.GetPageSize().Left + 203f,
-                    (float)(560 - offsetH),
+                    560 - offsetH,
                     14.5f);
 			}
 			// WriteMultirow leaves the font as it found it, so 15pt is set again after a possible
 			// 10pt branch.
 			content2.SetFontAndSize(pdfGenerate.SetBaseFont(), 15f);
-			content2.ShowTextAligned(0, "编     　　　　 号", pdfGenerate.GetPageSize().Left + 300f, (float)(560 - offsetH), 0f);
+			content2.ShowTextAligned(0, "编     　　　　 号", pdfGenerate.GetPageSize().Left + 300f, 560 - offsetH, 0f);
 			text = strXMMC;
 			if (text.Length > 130)
 			{
 				content2.SetFontAndSize(pdfGenerate.SetBaseFont(), 10f);
                 WriteMultirow(content2, text, 19, pdfGenerate.GetPageSize().Left + 480f,
-                    (float)(560 - offsetH),
+                    560 - offsetH,
                     10f);
 			}
 			else
 			{
                 WriteMultirow(content2, text, 13, pdfGenerate.GetPageSize().Left + 480f,
-                    (float)(560 - offsetH),
+                    560 - offsetH,
                     14.5f);
 			}
 
@@ -150,38 +150,38 @@ namespace PdfReports2
 			content2.SetFontAndSize(pdfGenerate.SetBaseFont(), 15f);
 
 			content2.ShowTextAligned(0, "项目名称:", pdfGenerate.GetPageSize().Left + 25f,
-                (float)(423 - offsetH),
+                423 - offsetH,
                 0f);
-			content2.ShowTextAligned(0, "项  目  名  称:", pdfGenerate.GetPageSize().Left + 25f, (float)(403 - offsetH), 0f);
+			content2.ShowTextAligned(0, "项  目  名  称:", pdfGenerate.GetPageSize().Left + 25f, 403 - offsetH, 0f);
 			text = strTBRQ;
 			if (text.Length > 130)
 			{
 				content2.SetFontAndSize(pdfGenerate.SetBaseFont(), 10f);
                 WriteMultirow(content2, text, 19, pdfGenerate.GetPageSize().Left + 203f,
-                    (float)(403 - offsetH),
+                    403 - offsetH,
                     10f);
 			}
 			else
 			{
                 WriteMultirow(content2, text, 13, pdfGenerate.GetPageSize().Left + 203f,
-                    (float)(403 - offsetH),
+                    403 - offsetH,
                     14.5f);
 			}
 			content2.SetFontAndSize(pdfGenerate.SetBaseFont(), 15f);
 			content2.ShowTextAligned(0, "项目名称:",
                 pdfGenerate.GetPageSize().Left + 300f,
-                (float)(423 - offsetH),
+                423 - offsetH,
                 0f);
 			content2.ShowTextAligned(0, "项  目  名  称:",
                 pdfGenerate.GetPageSize().Left + 300f,
-                (float)(403 - offsetH),
+                403 - offsetH,
                 0f);
 			text = strBDHM;
 			if (text.Length > 130)
 			{
 				content2.SetFontAndSize(pdfGenerate.SetBaseFont(), 10f);
                 WriteMultirow(content2, text, 19, pdfGenerate.GetPageSize().Left + 480f,
-                    (float)(403 - offsetH),
+                    403 - offsetH,
                     10f);
 			}
 			else
@@ -189,45 +189,45 @@ namespace PdfReports2
                 // The short branch uses x 478 while the long branch uses 480, so the two branches
                 // are not in the same place.
                 WriteMultirow(content2, text, 13, pdfGenerate.GetPageSize().Left + 478f,
-                    (float)(403 - offsetH),
+                    403 - offsetH,
                     14.5f);
 			}
 
 			content2.SetFontAndSize(pdfGenerate.SetBaseFont(), 15f);
 			content2.ShowTextAligned(0, "投 标 人:", pdfGenerate.GetPageSize().Left + 25f,
-                (float)(246 - offsetH),
+                246 - offsetH,
                 0f);
 			text = strTBJ;
 			if (text.Length > 130)
 			{
 				content2.SetFontAndSize(pdfGenerate.SetBaseFont(), 10f);
                 WriteMultirow(content2, text, 19, pdfGenerate.GetPageSize().Left + 203f,
-                    (float)(246 - offsetH),
+                    246 - offsetH,
                     10f);
 			}
 			else
 			{
                 WriteMultirow(content2, text, 13, pdfGenerate.GetPageSize().Left + 203f,
-                    (float)(246 - offsetH),
+                    246 - offsetH,
                     14.5f);
 			}
 			content2.SetFontAndSize(pdfGenerate.SetBaseFont(), 15f);
 			content2.ShowTextAligned(0, "开 标 时 间:", 
                 pdfGenerate.GetPageSize().Left + 300f,
-                (float)(246 - offsetH),
+                246 - offsetH,
                 0f);
 			text = strTBD;
 			if (text.Length > 130)
 			{
 				content2.SetFontAndSize(pdfGenerate.SetBaseFont(), 10f);
 				WriteMultirow(content2, text, 19, pdfGenerate.GetPageSize().Left + 480f,
-                    (float)(246 - offsetH),
+                    246 - offsetH,
 					10f);
 			}
 			else
 			{
 				WriteMultirow(content2, text, 13, pdfGenerate.GetPageSize().Left + 480f,
-                    (float)(246 - offsetH),
+                    246 - offsetH,
 					14.5f);
 			}
 			content2.SetFontAndSize(pdfGenerate.SetBaseFont(), 15f);
@@ -253,7 +253,7 @@ namespace PdfReports2
 			}
 			content2.ShowTextAligned(0, "编制时间: " + text, 
                 pdfGenerate.GetPageSize().Left + 25f,
-                (float)(120 - offsetH),
+                120 - offsetH,
                 0f);
 			text = strBZRQ;
 			if (text == "")
@@ -273,32 +273,32 @@ namespace PdfReports2
 			}
 			content2.ShowTextAligned(0, "封标时间: " + text, 
                 pdfGenerate.GetPageSize().Left + 300f,
-                (float)(120 - offsetH),
+                120 - offsetH,
                 0f);
 			// The seal and signature labels below are drawn at 10pt and shifted by offsetH like
 			// the rest.
 			content2.SetFontAndSize(pdfGenerate.SetBaseFont(), 10f);
             content2.ShowTextAligned(0, "投标人(盖单位公章):", 
                 pdfGenerate.GetPageSize().Left + 172f,
-                (float)(549 - offsetH),
+                549 - offsetH,
                 0f);
-			content2.ShowTextAligned(0, "法定代表人或授权代理人:", pdfGenerate.GetPageSize().Left + 440f, (float)(549 - offsetH), 0f);
+			content2.ShowTextAligned(0, "法定代表人或授权代理人:", pdfGenerate.GetPageSize().Left + 440f, 549 - offsetH, 0f);
 			content2.ShowTextAligned(0, "日期: 年    月    日", 
                 pdfGenerate.GetPageSize().Left + 172f,
-                (float)(392 - offsetH),
+                392 - offsetH,
                 0f);
 			content2.ShowTextAligned(0, "日期: 年    月    日", 
                 pdfGenerate.GetPageSize().Left + 440f,
-                (float)(392 - offsetH),
+                392 - offsetH,
                 0f);
 
 			content2.ShowTextAligned(0, "公章接口:", 
                 pdfGenerate.GetPageSize().Left + 138f,
-                (float)(235 - offsetH),
+                235 - offsetH,
                 0f);
 			// The label text tells users to keep it in place, so its coordinates are presumably
 			// relied on elsewhere. Keep them.
-			content2.ShowTextAligned(0, "法定代表人或授权代理人签字接口:【勿删除请保持位置不动】", pdfGenerate.GetPageSize().Left + 410f, (float)(235 - offsetH), 0f);
+			content2.ShowTextAligned(0, "法定代表人或授权代理人签字接口:【勿删除请保持位置不动】", pdfGenerate.GetPageSize().Left + 410f, 235 - offsetH, 0f);
 
 
 			content2.EndText();
@@ -309,8 +309,8 @@ namespace PdfReports2
 		{
 			// Rows are stacked upward from y, with the first chunk highest and the last at y + 2.
 			// With 27 chars and num 13 there are 3 rows, at y+2+2h, y+2+h and y+2.
-			int count = (strTemp.Length % num == 0) ? (int)(strTemp.Length / num) : (int)(strTemp.Length / num + 1);
-			for (int i = 0; i < ((int)count); i++)
+			int count = (strTemp.Length % num == 0) ? strTemp.Length / num : strTemp.Length / num + 1;
+			for (int i = 0; i < count; i++)
 			{
 				string sText = "";
 				if (i == count - 1)
@@ -322,7 +322,7 @@ namespace PdfReports2
 					sText = strTemp.Substring(i * num, num);
 				}
 				// Alignment 1 centers each row on x.
-				cb.ShowTextAligned(1, sText, x, y + 2f + lineheight * (float)(count - i - 1), 0f);
+				cb.ShowTextAligned(1, sText, x, y + 2f + lineheight * (count - i - 1), 0f);
 			}
 		}
 	}

@@ -39,7 +39,7 @@ namespace PdfReports2
 			int offsetH = 0;
 			// Ceiling split into 35-char lines, 2 points above underscore rules, as on the other
 			// cover. Here there is no small-font switch for long names.
-			int lineCount = (text.Length % splitNum == 0) ? (int)(text.Length / splitNum) : (int)(text.Length / splitNum + 1);
+			int lineCount = (text.Length % splitNum == 0) ? text.Length / splitNum : text.Length / splitNum + 1;
 			var frimStr = "".PadLeft(splitNum * 2, '_');
 			for (int i = 0; i < lineCount; i++)
 			{
@@ -117,8 +117,8 @@ namespace PdfReports2
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static void writeMultirow(PdfContentByte cb, string strTemp, int num, float x, float y, int lineheight)
 		{
-			int count = (strTemp.Length % num == 0) ? (int)(strTemp.Length / num) : (int)(strTemp.Length / num + 1);
-			for (int i = 0; i < ((int)count); i++)
+			int count = (strTemp.Length % num == 0) ? strTemp.Length / num : strTemp.Length / num + 1;
+			for (int i = 0; i < count; i++)
 			{
 				string sText = "";
 				if (i == count - 1)
@@ -129,7 +129,7 @@ namespace PdfReports2
 				{
 					sText = strTemp.Substring(i * num, num);
 				}
-				cb.ShowTextAligned(0, sText, x, y + 2f + (float)(lineheight * (count - i - 1)), 0f);
+				cb.ShowTextAligned(0, sText, x, y + 2f + lineheight * (count - i - 1), 0f);
 			}
 		}
 	}

@@ -47,20 +47,20 @@ namespace PdfReports2
             {
                 section = pdfGenerate.CreateSection(StringTable.VG969pDU4y(148480), 1, globalCache.chap);
                 pdfGenerate.SetFont(StringTable.VG969pDU4y(0), 18f, 1);
-                pdfGenerate.AddInSection((IElement)pdfGenerate.CreateParagraph(1, StringTable.VG969pDU4y(148870) + filemc + StringTable.VG969pDU4y(148902)), section);
+                pdfGenerate.AddInSection(pdfGenerate.CreateParagraph(1, StringTable.VG969pDU4y(148870) + filemc + StringTable.VG969pDU4y(148902)), section);
             }
             else
             {
                 section = pdfGenerate.CreateSection(StringTable.VG969pDU4y(148566), 1, globalCache.chap);
                 pdfGenerate.SetFont(StringTable.VG969pDU4y(0), 18f, 1);
-                pdfGenerate.AddInSection((IElement)pdfGenerate.CreateParagraph(1, StringTable.VG969pDU4y(148922) + filemc + StringTable.VG969pDU4y(148954)), section);
+                pdfGenerate.AddInSection(pdfGenerate.CreateParagraph(1, StringTable.VG969pDU4y(148922) + filemc + StringTable.VG969pDU4y(148954)), section);
             }
             // Everything after the 18pt bold title, including the caption and the table header,
             // uses 9pt.
             pdfGenerate.SetFont(StringTable.VG969pDU4y(0), 9f);
             Phrase phrase = pdfGenerate.CreatePhrase(StringTable.VG969pDU4y(134));
             Chunk chunk = pdfGenerate.CreateChunk(globalCache.strXMMC + StringTable.VG969pDU4y(148652) + globalCache.strDwgcMC);
-            pdfGenerate.AddInSection((IElement)pdfGenerate.AddChunk(phrase, chunk), section);
+            pdfGenerate.AddInSection(pdfGenerate.AddChunk(phrase, chunk), section);
             PdfPTable table = CreateCostTable(pdfGenerate);
             XmlNode rootNode = globalCache.doc_temp.SelectSingleNode(StringTable.VG969pDU4y(148974));
             XmlNode summaryNode = globalCache.doc_temp.SelectSingleNode(StringTable.VG969pDU4y(149000));
@@ -71,7 +71,7 @@ namespace PdfReports2
             // The table joins the section only after every row has been written. The table is
             // created in CreateCostTable before WriteCostRows runs, while rows go in through the
             // generator, so this order must stay.
-            pdfGenerate.AddInSection((IElement)table, section);
+            pdfGenerate.AddInSection(table, section);
             // The page break comes after the table, so the next section starts on a fresh page.
             pdfGenerate.NewSectionPage(section);
         }

@@ -60,7 +60,7 @@ namespace PdfReports2
             pdfGenerate.SetFont(StringResources.StringTable.GetString(0), 9);
 
             Phrase phrase1 = pdfGenerate.CreatePhrase(StringResources.StringTable.GetString(134));
-            Chunk chunk1 = pdfGenerate.CreateChunk((string)globalCache.strDwgcMC);
+            Chunk chunk1 = pdfGenerate.CreateChunk(globalCache.strDwgcMC);
             pdfGenerate.AddInSection(pdfGenerate.AddChunk(phrase1, chunk1), section);
             //绘制文档中的表格
             PdfPTable table = CreateTable(pdfGenerate);

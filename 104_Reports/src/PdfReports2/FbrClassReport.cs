@@ -41,11 +41,11 @@ namespace PdfReports2
     {
       Section section = pdfGenerate.CreateSection(ResourceStrings.StringLookup.GetString(98884), 1, globalCache.chap);
       pdfGenerate.SetFont(ResourceStrings.StringLookup.GetString(1714), 18f, 1);
-      pdfGenerate.AddInSection((IElement) pdfGenerate.CreateParagraph(1, ResourceStrings.StringLookup.GetString(98884)), section);
+      pdfGenerate.AddInSection(pdfGenerate.CreateParagraph(1, ResourceStrings.StringLookup.GetString(98884)), section);
       pdfGenerate.SetFont(ResourceStrings.StringLookup.GetString(1714), 9f);
       Phrase phrase = pdfGenerate.CreatePhrase(ResourceStrings.StringLookup.GetString(1786));
       Chunk chunk = pdfGenerate.CreateChunk(globalCache.strDwgcMC);
-      pdfGenerate.AddInSection((IElement) pdfGenerate.AddChunk(phrase, chunk), section);
+      pdfGenerate.AddInSection(pdfGenerate.AddChunk(phrase, chunk), section);
       PdfPTable table = FbrClassReport.CreateHeaderTable(pdfGenerate);
       XmlNodeList xmlNodeList = globalCache.doc_temp.SelectNodes(ResourceStrings.StringLookup.GetString(98810));
       // Numbering starts at 1 and increases once per material node, with no gaps. An empty list
@@ -80,7 +80,7 @@ namespace PdfReports2
       pdfGenerate.AddToCell2("");
       // The table is added to the section only after all rows, including the total, have been
       // written.
-      pdfGenerate.AddInSection((IElement) table, section);
+      pdfGenerate.AddInSection(table, section);
       pdfGenerate.NewSectionPage(section);
     }
   }

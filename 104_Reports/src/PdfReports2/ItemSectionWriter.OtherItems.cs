@@ -19,7 +19,7 @@ namespace PdfReports2
         [MethodImpl(MethodImplOptions.NoInlining)]
         static PdfPTable CreateTable(PDFGenerate o)
         {
-            o.SetFont(ResourceStrings.StringLookup.h7PEFl2pO6(1714), 9, (int)iTextSharp.text.Font.BOLD);
+            o.SetFont(ResourceStrings.StringLookup.h7PEFl2pO6(1714), 9, iTextSharp.text.Font.BOLD);
             // Five relative widths must match the column count passed to CreatePDFTable; the
             // second column gets four of eleven parts.
             float[] widths = { 1, 4, 2, 2, 2 };
@@ -40,7 +40,7 @@ namespace PdfReports2
         {
 
             Section section /*章*/ = pdfGenerate.CreateSection(ResourceStrings.StringLookup.h7PEFl2pO6(210656), 1, globalCache.chap);
-            pdfGenerate.SetFont(ResourceStrings.StringLookup.h7PEFl2pO6(1714), 18, (int)iTextSharp.text.Font.BOLD);
+            pdfGenerate.SetFont(ResourceStrings.StringLookup.h7PEFl2pO6(1714), 18, iTextSharp.text.Font.BOLD);
             pdfGenerate.AddInSection(pdfGenerate.CreateParagraph(1, ResourceStrings.StringLookup.h7PEFl2pO6(210656)), section);
 
             pdfGenerate.SetFont(ResourceStrings.StringLookup.h7PEFl2pO6(1714), 9);

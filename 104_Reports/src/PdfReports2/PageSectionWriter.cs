@@ -14,7 +14,7 @@ namespace PdfReports2
         [MethodImpl(MethodImplOptions.NoInlining)]
         static PdfPTable CreateTable(PDFGenerate o)
         {
-            o.SetFont(ResourceStrings.StringLookup.h7PEFl2pO6(1714), 9, (int)iTextSharp.text.Font.BOLD);
+            o.SetFont(ResourceStrings.StringLookup.h7PEFl2pO6(1714), 9, iTextSharp.text.Font.BOLD);
             // Seven relative widths that must match the column count passed to CreatePDFTable; the
             // third column gets four of sixteen parts.
             float[] widths = { 1, 3, 4, 2, 2, 2, 2 };
@@ -37,7 +37,7 @@ namespace PdfReports2
         {
 
             Section section /*章*/ = pdfGenerate.CreateSection(ResourceStrings.StringLookup.h7PEFl2pO6(99808), 1, globalCache.chap);
-            pdfGenerate.SetFont(ResourceStrings.StringLookup.h7PEFl2pO6(1714), 18, (int)iTextSharp.text.Font.BOLD);
+            pdfGenerate.SetFont(ResourceStrings.StringLookup.h7PEFl2pO6(1714), 18, iTextSharp.text.Font.BOLD);
             pdfGenerate.AddInSection(pdfGenerate.CreateParagraph(1, ResourceStrings.StringLookup.h7PEFl2pO6(99808)), section);
 
             pdfGenerate.SetFont(ResourceStrings.StringLookup.h7PEFl2pO6(1714), 9);

@@ -222,7 +222,7 @@ namespace PdfReports2
                     // The subtotal is rounded half away from zero to two places before formatting.
                     // For example, 12.345 becomes 12.35 and -12.345 becomes -12.35, where banker's
                     // rounding would give 12.34.
-                    pdfGenerate.AddToCell2_Right(Alvorio.ZTB.Core.PDFGenerate.ConvertJE(((decimal)Math.Round(yqFTMat, 2, MidpointRounding.AwayFromZero)).ToString()), 1, 1);
+                    pdfGenerate.AddToCell2_Right(Alvorio.ZTB.Core.PDFGenerate.ConvertJE(Math.Round(yqFTMat, 2, MidpointRounding.AwayFromZero).ToString()), 1, 1);
                     pdfGenerate.AddToCell2("");
                     pdfGenerate.AddToCell2_Left(ResourceStrings.StringLookup.GetString(314030), 1, 2);
                     pdfGenerate.AddToCell2("");

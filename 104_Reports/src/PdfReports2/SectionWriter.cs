@@ -17,7 +17,7 @@ namespace PdfReports2
         /// <param name="o">pdf文件</param>
         private static PdfPTable Create_SXFPrice(PDFGenerate o)
         {
-            o.SetFont("SimSun", 9.0f, (int)iTextSharp.text.Font.BOLD);
+            o.SetFont("SimSun", 9.0f, iTextSharp.text.Font.BOLD);
 
             //创建表格
             float[] widths = new float[] { 1f, 4f, 2f, 2f, 3f };
@@ -36,7 +36,7 @@ namespace PdfReports2
         }
         private static PdfPTable Create_SXFPrice_YLXDE(PDFGenerate o)
         {
-            o.SetFont("SimSun", 9.0f, (int)iTextSharp.text.Font.BOLD);
+            o.SetFont("SimSun", 9.0f, iTextSharp.text.Font.BOLD);
 
             //创建表格
             float[] widths = new float[] { 1f, 4f, 2f, 2f, 3f };
@@ -58,7 +58,7 @@ namespace PdfReports2
         public static void WriteZlje(PDFGenerate pdfGenerate, PdfWriterDialog.GlobalCache globalCache, bool isYLXDE)
         {
             iTextSharp.text.Section section = pdfGenerate.CreateSection("五、代理服务收费标准和金额", 1, globalCache.chap);
-            pdfGenerate.SetFont("SimSun", 18.0f, (int)iTextSharp.text.Font.BOLD);
+            pdfGenerate.SetFont("SimSun", 18.0f, iTextSharp.text.Font.BOLD);
             pdfGenerate.AddInSection(pdfGenerate.CreateParagraph(1, "五、代理服务收费标准和金额"), section);
             pdfGenerate.SetFont("SimSun", 9.0f);
 
@@ -84,11 +84,11 @@ namespace PdfReports2
                 XmlNode node = leftNodes[i];
                 XmlElement node_parent = (XmlElement)node;
 
-                pdfGenerate.SetFont("SimSun", 9f, (int)iTextSharp.text.Font.BOLD);
+                pdfGenerate.SetFont("SimSun", 9f, iTextSharp.text.Font.BOLD);
                 // Every row must add exactly five cells, matching the five-column table. A missing
                 // cell shifts all following cells into the wrong columns.
                 pdfGenerate.AddToCell2("");
-                pdfGenerate.AddToCell2_Left(node_parent.GetAttribute("OrderName"), 1, (int)iTextSharp.text.Font.BOLD);
+                pdfGenerate.AddToCell2_Left(node_parent.GetAttribute("OrderName"), 1, iTextSharp.text.Font.BOLD);
                 pdfGenerate.AddToCell2("");
                 pdfGenerate.AddToCell2("");
                 pdfGenerate.AddToCell2("");
@@ -112,8 +112,8 @@ namespace PdfReports2
             pdfGenerate.AddToCell2("");
             // The total is rounded half away from zero to two places before formatting. For
             // example, 12.345 becomes 12.35.
-            pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(Math.Round(total, 2, MidpointRounding.AwayFromZero).ToString()), 1, (int)iTextSharp.text.Font.BOLD);
-            pdfGenerate.AddToCell2_Right("", 1, (int)iTextSharp.text.Font.BOLD);
+            pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(Math.Round(total, 2, MidpointRounding.AwayFromZero).ToString()), 1, iTextSharp.text.Font.BOLD);
+            pdfGenerate.AddToCell2_Right("", 1, iTextSharp.text.Font.BOLD);
 
             // The table is added to the section only after all rows are filled, so nothing is
             // placed in the document before the total row exists.
@@ -138,13 +138,13 @@ namespace PdfReports2
             {
                 o.SetFont("SimSun", 9f);
                 o.AddToCell2((iCount++).ToString());
-                o.AddToCell2_Left(node.GetAttribute("OrderName"), 1, (int)iTextSharp.text.Font.BOLD);
-                o.AddToCell2(node.GetAttribute("Remark"), 1, "", 1, (int)iTextSharp.text.Element.ALIGN_CENTER);
+                o.AddToCell2_Left(node.GetAttribute("OrderName"), 1, iTextSharp.text.Font.BOLD);
+                o.AddToCell2(node.GetAttribute("Remark"), 1, "", 1, iTextSharp.text.Element.ALIGN_CENTER);
                 if (isYLXDE)
-                    o.AddToCell2_Right(PDFGenerate.ConvertJE(node.GetAttribute("YsMoney")), 1, (int)iTextSharp.text.Font.BOLD);
+                    o.AddToCell2_Right(PDFGenerate.ConvertJE(node.GetAttribute("YsMoney")), 1, iTextSharp.text.Font.BOLD);
                 else
-                    o.AddToCell2_Right(PDFGenerate.ConvertJE(node.GetAttribute("Price")), 1, (int)iTextSharp.text.Font.BOLD);
-                o.AddToCell2_Left(node.GetAttribute("备注"), 1, (int)iTextSharp.text.Font.BOLD);
+                    o.AddToCell2_Right(PDFGenerate.ConvertJE(node.GetAttribute("Price")), 1, iTextSharp.text.Font.BOLD);
+                o.AddToCell2_Left(node.GetAttribute("备注"), 1, iTextSharp.text.Font.BOLD);
                 string attr = isYLXDE ? "YsMoney" : "Price";
                 sum += PdfWriterDialog.GlobalCache.ToDecimal(node.GetAttribute(attr) == "" ? "0" : node.GetAttribute(attr));
             }

@@ -63,8 +63,8 @@ namespace PdfReports3
 				}
 				// Each name line is drawn 2 points above its underline, and every later line steps
 				// down 25 points from 760.
-				@this.ShowTextAligned(1, text5, pdfGenerate.GetPageSize().Width / 2f, num + 2f - (float)(i * 25), 0f);
-				@this.ShowTextAligned(1, text4, pdfGenerate.GetPageSize().Width / 2f, num - (float)(i * 25), 0f);
+				@this.ShowTextAligned(1, text5, pdfGenerate.GetPageSize().Width / 2f, num + 2f - i * 25, 0f);
+				@this.ShowTextAligned(1, text4, pdfGenerate.GetPageSize().Width / 2f, num - i * 25, 0f);
 			}
 			int num4 = 0;
 			if (num3 > 1)
@@ -87,7 +87,7 @@ namespace PdfReports3
 			}
 			// With a 3-line name the title goes at 760 - 50 - 50 = 660. The rest of the page is
 			// placed by relative steps down from this point.
-			num = num - (float)num4 - (float)num5;
+			num = num - num4 - num5;
 			@this.ShowTextAligned(1, StringLookup.h7PEFl2pO6(97326), pdfGenerate.GetPageSize().Width / 2f + 18f, num, 0f);
 			@this.SetFontAndSize(pdfGenerate.SetBaseFont(), 15f);
 			num -= 180f;
@@ -154,7 +154,7 @@ namespace PdfReports3
 				// Rows are placed upward from y, so the last chunk sits at y + 2 and the first
 				// chunk is the highest. With 3 rows the first is drawn at y + 38 and the second at
 				// y + 20, all above the text of the label line.
-				cb.ShowTextAligned(0, text, x, y + 2f + (float)(18 * (num2 - i - 1)), 0f);
+				cb.ShowTextAligned(0, text, x, y + 2f + 18 * (num2 - i - 1), 0f);
 			}
 		}
 	}
@@ -187,8 +187,8 @@ namespace PdfReports3
 				{
 					text4 = text2.Substring(i * num2, num2);
 				}
-				@this.ShowTextAligned(1, text4, pdfGenerate.GetPageSize().Width / 2f, num + 2f - (float)(i * 25), 0f);
-				@this.ShowTextAligned(1, text3, pdfGenerate.GetPageSize().Width / 2f, num - (float)(i * 25), 0f);
+				@this.ShowTextAligned(1, text4, pdfGenerate.GetPageSize().Width / 2f, num + 2f - i * 25, 0f);
+				@this.ShowTextAligned(1, text3, pdfGenerate.GetPageSize().Width / 2f, num - i * 25, 0f);
 			}
 			int num4 = 0;
 			if (num3 > 1)
@@ -205,7 +205,7 @@ namespace PdfReports3
 			{
 				num5 = 50;
 			}
-			num = num - (float)num4 - (float)num5;
+			num = num - num4 - num5;
 			@this.ShowTextAligned(1, StringLookup.h7PEFl2pO6(97326), pdfGenerate.GetPageSize().Width / 2f + 18f, num, 0f);
 			num -= 150f;
 			@this.SetFontAndSize(pdfGenerate.SetBaseFont(), 14f);
@@ -355,7 +355,7 @@ namespace PdfReports3
 				}
 				// The first row sits highest and the last row at y + 2, so text wraps upward. A
 				// long value can run into the content above it rather than the content below.
-				cb.ShowTextAligned(0, text, x, y + 2f + (float)(lineheight * (num2 - i - 1)), 0f);
+				cb.ShowTextAligned(0, text, x, y + 2f + lineheight * (num2 - i - 1), 0f);
 			}
 		}
 	}

@@ -58,9 +58,9 @@ namespace PdfReports3
 				if (itemnode.ParentNode != null && itemnode.ParentNode.Name == StringResources.StringTable.Get(3772))
 				{
 					if (itemnode.ParentNode.ParentNode != null && itemnode.ParentNode.ParentNode.Name == StringResources.StringTable.Get(3772))
-						twonode = (XmlNode) (itemnode.ParentNode.ParentNode);
+						twonode = itemnode.ParentNode.ParentNode;
 					else
-						twonode = (XmlNode) (itemnode.ParentNode);
+						twonode = itemnode.ParentNode;
 				}
 				else
 				{

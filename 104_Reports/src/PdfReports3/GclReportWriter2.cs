@@ -301,9 +301,9 @@ namespace PdfReports3
             // globalCache.chap supplies the chapter number for the section.
             section = pdfGenerate.CreateSection("施工临时用水及临时用电工程", 1, globalCache.chap);
             pdfGenerate.SetFont("_simsun", 18f, 1);
-            pdfGenerate.AddInSection((iTextSharp.text.IElement)pdfGenerate.CreateParagraph(1, "施工临时用水及临时用电工程"), section);
+            pdfGenerate.AddInSection(pdfGenerate.CreateParagraph(1, "施工临时用水及临时用电工程"), section);
             pdfGenerate.SetFont("_simsun", 9f);
-            pdfGenerate.AddInSection((iTextSharp.text.IElement)pdfGenerate.CreateParagraph(0, "单位工程名称:" + globalCache.strDwgcMC + "  金额单位：元"), section);
+            pdfGenerate.AddInSection(pdfGenerate.CreateParagraph(0, "单位工程名称:" + globalCache.strDwgcMC + "  金额单位：元"), section);
             // Twelve equal widths; the count must match the column count passed to CreatePDFTable.
             float[] arrWidths = new float[12] {2f,2f,2f,2f,2f, 2f,2f,2f,2f, 2f,2f, 2f};
             iTextSharp.text.pdf.PdfPTable pdfPTable = pdfGenerate.CreatePDFTable(12, arrWidths);
@@ -314,7 +314,7 @@ namespace PdfReports3
                 DataView dataView1 = dataSet.Tables[0].DefaultView;
                 ArrayList arrayList1 = new ArrayList();
                 XmlNode xmlNode1 = globalCache.ReadNode("ztbbcggz");
-                CollectItems((ArrayList)arrayList1, xmlNode1);
+                CollectItems(arrayList1, xmlNode1);
                 foreach (XmlNode item in arrayList1) {
                     WriteItem(item, dataView1, pdfGenerate, globalCache);
                     // A borderless full-width blank row separates consecutive items.
@@ -324,7 +324,7 @@ namespace PdfReports3
                 arrayList1 = new ArrayList();
                 // CollectItems appends to the list it is given, so a new list is created to keep
                 // the first group's items from being written twice.
-                CollectItems((ArrayList)arrayList1, xmlNode2);
+                CollectItems(arrayList1, xmlNode2);
                 foreach (XmlNode item in arrayList1) {
                     XmlElement rootElement = (XmlElement)item;
                     decimal num = Convert.ToDecimal((rootElement.GetAttribute("Bfgcl_Num") == "" ? "0" : rootElement.GetAttribute("Bfgcl_Num")));
@@ -337,7 +337,7 @@ namespace PdfReports3
                 }
 
             }
-            pdfGenerate.AddInSection((iTextSharp.text.IElement)pdfPTable, section);
+            pdfGenerate.AddInSection(pdfPTable, section);
             // The table is added to the section before the new page is started so it belongs to
             // this chapter.
             pdfGenerate.NewSectionPage(section);

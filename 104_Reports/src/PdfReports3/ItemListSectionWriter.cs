@@ -62,7 +62,7 @@ namespace PdfReports3
 			decimal decimal_dy = new decimal();
 			for(int i = 0; i < xmlNodelist_bsss.Count; i ++)
 			{
-				XmlNode Node_bss = (XmlNode)xmlNodelist_bsss[i];
+				XmlNode Node_bss = xmlNodelist_bsss[i];
 				XmlElement xmlElement_bss = (XmlElement)Node_bss;
 					
 				pdfGenerate.AddToCell2("");

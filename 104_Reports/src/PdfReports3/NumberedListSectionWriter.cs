@@ -59,7 +59,7 @@ namespace PdfReports3
 			int Int32_1=1;
 			for(int i = 0; i < xmlNodelist_bsss.Count; i ++)
 			{
-				XmlNode Node_bss = (XmlNode)xmlNodelist_bsss[i];
+				XmlNode Node_bss = xmlNodelist_bsss[i];
 				XmlElement xmlElement_bss = (XmlElement)Node_bss;
 	
 				pdfGenerate.AddToCell2(Int32_1++.ToString());

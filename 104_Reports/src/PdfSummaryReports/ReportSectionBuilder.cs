@@ -36,14 +36,14 @@ namespace PdfSummaryReports
     {
       Section section = pdf.CreateSection(StringLookup.IoDjrGEu6B(174138), 1, cache.chap);
       pdf.SetFont(StringLookup.IoDjrGEu6B(0), 18f, 1);
-      pdf.AddInSection((IElement) pdf.CreateParagraph(1, StringLookup.IoDjrGEu6B(174138)), section);
+      pdf.AddInSection(pdf.CreateParagraph(1, StringLookup.IoDjrGEu6B(174138)), section);
       pdf.SetFont(StringLookup.IoDjrGEu6B(0), 9f);
-      pdf.AddInSection((IElement) pdf.CreateParagraph(0, StringLookup.IoDjrGEu6B(124)), section);
+      pdf.AddInSection(pdf.CreateParagraph(0, StringLookup.IoDjrGEu6B(124)), section);
       string str1 = StringLookup.IoDjrGEu6B(130) + cache.strDwgcBH;
-      pdf.AddInSection((IElement) pdf.CreateParagraph(0, str1), section);
+      pdf.AddInSection(pdf.CreateParagraph(0, str1), section);
       string str2 = StringLookup.IoDjrGEu6B(144) + cache.strDwgcMC;
-      pdf.AddInSection((IElement) pdf.CreateParagraph(0, str2), section);
-      pdf.AddInSection((IElement) pdf.CreateParagraph(0, StringLookup.IoDjrGEu6B(124)), section);
+      pdf.AddInSection(pdf.CreateParagraph(0, str2), section);
+      pdf.AddInSection(pdf.CreateParagraph(0, StringLookup.IoDjrGEu6B(124)), section);
       PdfPTable myTable = ReportSectionBuilder.CreateHeaderTable(pdf);
       pdf.SetFont(StringLookup.IoDjrGEu6B(0), 9f);
       int num = 1;
@@ -83,7 +83,7 @@ namespace PdfSummaryReports
       }
       // The table is attached only after all rows are filled, then the section ends with a new
       // page.
-      pdf.AddInSection((IElement) myTable, section);
+      pdf.AddInSection(myTable, section);
       pdf.NewSectionPage(section);
     }
   }

@@ -54,11 +54,11 @@ namespace Reports
 
             Section section = pdfGenerate.CreateSection("资格预审公告", 1, globalCache.chap);
             pdfGenerate.SetFont("/font/simkai.ttf,1", 18, 1);
-                pdfGenerate.AddInSection((iTextSharp.text.IElement)pdfGenerate.CreateParagraph(1, "资格预审公告"), section);
+                pdfGenerate.AddInSection(pdfGenerate.CreateParagraph(1, "资格预审公告"), section);
                 pdfGenerate.SetFont("/font/simkai.ttf,1", 9);
                 Phrase phrase = pdfGenerate.CreatePhrase("单位工程编号(标段编号)：");
                 Chunk chunk = pdfGenerate.CreateChunk(globalCache.strDwgcBH + "           " + globalCache.strDwgcMC + " (单位工程编号(标段编号))");
-                pdfGenerate.AddInSection((iTextSharp.text.IElement)pdfGenerate.AddChunk(phrase, chunk), section);
+                pdfGenerate.AddInSection(pdfGenerate.AddChunk(phrase, chunk), section);
 
                 PdfPTable table = ConfigTableBidTitle(pdfGenerate);
 
@@ -88,7 +88,7 @@ namespace Reports
                 pdfGenerate.AddToCell2("");
                 pdfGenerate.AddToCell2("");
                 pdfGenerate.AddToCell2("");
-                pdfGenerate.AddInSection((iTextSharp.text.IElement)table, section);
+                pdfGenerate.AddInSection(table, section);
                 pdfGenerate.NewSectionPage(section);
             }
 

@@ -110,7 +110,7 @@ namespace TB
                         // not printed.
                         foreach (System.Xml.XmlNode noo in no.SelectNodes("unit"))
                         {
-                            var eItemUnit = noo as System.Xml.XmlNode;
+                            var eItemUnit = noo;
                             var eItemUnitNodeE = eItemUnit as System.Xml.XmlElement;
 
                             // The sub-item number joins the parent's and its own serino, e.g. "3"
@@ -150,7 +150,7 @@ namespace TB
 
                     foreach (System.Xml.XmlNode no in n.SelectNodes("unit"))
                     {
-                        var eItemUnit = no as System.Xml.XmlNode;
+                        var eItemUnit = no;
                         var eItemUnitNodeE = eItemUnit as System.Xml.XmlElement;
                         pdfGenerate.AddToCell2(Element.GetAttribute("serino") + "." + eItemUnitNodeE.GetAttribute("serino"));
                         pdfGenerate.AddToCell2(eItemUnitNodeE.GetAttribute("grange"));

@@ -20,7 +20,7 @@ namespace TB
 			PdfPTable table = pdfGenerate.CreatePDFTable(5, widths);
 			TableEvent1 tableEvent = new TableEvent1(table, pdfGenerate);
 			tableEvent.ShowPageInfoFormat(480, 763, StringLookup.jij5T50caT(306), 10.0f);
-			table.TableEvent = (IPdfPTableEvent)tableEvent;
+			table.TableEvent = tableEvent;
 			table.HeaderRows = 1;
 			table.FooterRows = 0;
 			table.SkipLastFooter = true;
@@ -61,7 +61,7 @@ namespace TB
 					pdfGenerate.AddToCell2(num.ToString());
 					pdfGenerate.AddToCell2_Left(((XmlElement)xmlNode).GetAttribute(StringLookup.jij5T50caT(184)), 1, 1);
 					pdfGenerate.AddToCell2(((XmlElement)xmlNode).GetAttribute(StringLookup.jij5T50caT(192)));
-					pdfGenerate.AddToCell2_Right(PDFGenerate.TrimDouble((object)((XmlElement)xmlNode).GetAttribute(StringLookup.jij5T50caT(282))), 1, 1);
+					pdfGenerate.AddToCell2_Right(PDFGenerate.TrimDouble(((XmlElement)xmlNode).GetAttribute(StringLookup.jij5T50caT(282))), 1, 1);
 					pdfGenerate.AddToCell2_Right(((XmlElement)xmlNode).GetAttribute(StringLookup.jij5T50caT(290)), 1, 1);
 					// The row number only advances for matching items, so skipped nodes leave no
 					// gaps: with ten nodes of which four match, rows read 1 to 4.

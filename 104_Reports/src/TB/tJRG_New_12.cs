@@ -97,7 +97,7 @@ namespace TB
                     // produces no detail rows.
                     foreach (XmlNode node in xn.ChildNodes)
                     {
-                        XmlNode xn2 = (XmlNode)node;
+                        XmlNode xn2 = node;
                         XmlElement xe2 = (XmlElement)xn2;
 
                         pdfGenerate.AddToCell2(xe2.GetAttribute("QDCX"));
@@ -138,7 +138,7 @@ namespace TB
                     pdfGenerate.AddToCell2("");
                     foreach (XmlNode node in xn.ChildNodes)
                     {
-                        XmlNode xn2 = (XmlNode)node;
+                        XmlNode xn2 = node;
                         XmlElement xe2 = (XmlElement)xn2;
                         pdfGenerate.AddToCell2(xe2.GetAttribute("QDCX"));
 
@@ -171,7 +171,7 @@ namespace TB
                     pdfGenerate.AddToCell2("");
                     foreach (XmlNode node in xn.ChildNodes)
                     {
-                        XmlNode xn2 = (XmlNode)node;
+                        XmlNode xn2 = node;
                         XmlElement xe2 = (XmlElement)xn2;
                         pdfGenerate.AddToCell2(xe2.GetAttribute("QDCX"));
 

@@ -77,7 +77,7 @@ namespace TB
                     // cast below throw.
                     foreach (XmlNode node1 in node.ChildNodes)
                     {
-                        XmlNode node2 = (XmlNode)node1;
+                        XmlNode node2 = node1;
                         XmlElement ele1 = (XmlElement)node2;
                         pdfGenerate.AddToCell2(ixh.ToString() + "." + indexChild++);
                         pdfGenerate.AddToCell2_Left(ele1.GetAttribute("MaterialParamName"), 1, 1);
@@ -115,7 +115,7 @@ namespace TB
                     int indexChild = 1;
                     foreach (XmlNode node1 in node.ChildNodes)
                     {
-                        XmlNode node2 = (XmlNode)node1;
+                        XmlNode node2 = node1;
                         XmlElement ele1 = (XmlElement)node2;
                         pdfGenerate.AddToCell2(ixh.ToString() + "." + indexChild++);
                         pdfGenerate.AddToCell2_Left(ele1.GetAttribute("MaterialParamName"), 1, 1);
@@ -148,7 +148,7 @@ namespace TB
                     int indexChild = 1;
                     foreach (XmlNode node1 in node.ChildNodes)
                     {
-                        XmlNode node2 = (XmlNode)node1;
+                        XmlNode node2 = node1;
                         XmlElement ele1 = (XmlElement)node2;
                         pdfGenerate.AddToCell2(ixh.ToString() + "." + indexChild++);
                         pdfGenerate.AddToCell2_Left(ele1.GetAttribute("MaterialParamName"), 1, 1);

@@ -149,7 +149,7 @@ namespace TB
                         // after that row, in the same column layout.
                         foreach (XmlNode proItem in e2.SelectNodes("OtherProItem"))
                         {
-                            XmlNode subItem_0 = (XmlNode)proItem;
+                            XmlNode subItem_0 = proItem;
                             XmlElement innerProItem = (XmlElement)subItem_0;
 
                             pdfGenerate.AddToCell2(innerProItem.GetAttribute("CBGCFL1"));//1
@@ -215,7 +215,7 @@ namespace TB
 
                     foreach (XmlNode proItem in e1.SelectNodes("OtherProItem"))
                     {
-                        XmlNode subItem_0 = (XmlNode)proItem;
+                        XmlNode subItem_0 = proItem;
                         XmlElement innerProItem = (XmlElement)subItem_0;
 
                         pdfGenerate.AddToCell2(innerProItem.GetAttribute("CBGCFL1"));//1

@@ -35,11 +35,11 @@ namespace TB
             string strTBZJ = nodeList[0].Attributes["Tbzj"].Value;
             Chapter chapter = pdfGenerate.CreateChapter("工程清单汇总表");
             pdfGenerate.SetFont("宋体", 18f, 1);
-            pdfGenerate.AddInChapter((IElement) pdfGenerate.CreateParagraph(1, "工程清单汇总表"), chapter);
+            pdfGenerate.AddInChapter(pdfGenerate.CreateParagraph(1, "工程清单汇总表"), chapter);
             pdfGenerate.SetFont("宋体", 9f);
             Phrase phrase = pdfGenerate.CreatePhrase("工程名称：");
             Chunk chunk = pdfGenerate.CreateChunk(xmBH);
-            pdfGenerate.AddInChapter((IElement) pdfGenerate.AddChunk(phrase, chunk), chapter);
+            pdfGenerate.AddInChapter(pdfGenerate.AddChunk(phrase, chunk), chapter);
             PdfPTable table = TableHeader(pdfGenerate);
             pdfGenerate.SetFont("宋体", 9f);
             XmlNodeList list = globalCache.ReadNodes("/JingJiBiao/Qdhz");
@@ -95,7 +95,7 @@ namespace TB
             pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(num12.ToString()), 1, 1);
             pdfGenerate.AddToCell2((index++).ToString());
             pdfGenerate.AddToCell2("清单合计减去材料、工程设备、专业工程暂估价合计（即8—9=10）", 1, 2);
-            decimal num13 = Math.Round((decimal) (qdhzTotalAmount - zdjef), 2);
+            decimal num13 = Math.Round(qdhzTotalAmount - zdjef, 2);
             pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(num13.ToString()), 1, 1);
             pdfGenerate.AddToCell2((index++).ToString());
             // By this point index has already moved past the contingency row, so index - 2 points
@@ -104,13 +104,13 @@ namespace TB
             pdfGenerate.AddToCell2("按上项(" + ((index - 2)).ToString() + ")金额的（" + zdjefl + "%）作为不可预见因素的暂列金额", 1, 2);
             // Contingency = (total - provisional sums) × rate / 100, rounded to 2 places. For
             // example, (1000 - 200) × 5 / 100 = 40.00.
-            pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(Math.Round((decimal) ((((qdhzTotalAmount - zdjef) * zdjefl) / 100M)), 2).ToString()), 1, 1);
+            pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(Math.Round((((qdhzTotalAmount - zdjef) * zdjefl) / 100M), 2).ToString()), 1, 1);
             pdfGenerate.AddToCell2((index++).ToString());
             pdfGenerate.AddToCell2("投标价", 1, 2);
             // The bid price is taken directly from Tbzj rather than summed from the rows above.
             decimal num15 = Math.Round(tbzj, 2);
             pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(num15.ToString()), 1, 1);
-            pdfGenerate.AddInChapter((IElement) table, chapter);
+            pdfGenerate.AddInChapter(table, chapter);
             pdfGenerate.AddInChapter(chapter, true);
         }
     }

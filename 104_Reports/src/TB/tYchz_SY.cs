@@ -28,12 +28,12 @@ namespace TB
         {
             Chapter chapter = pdfGenerate.CreateChapter("合同价汇总表");
             pdfGenerate.SetFont("黑体", 16f, 1);
-            pdfGenerate.AddInSection((IElement) pdfGenerate.CreateParagraph(1, "合同价汇总表"), chapter);
+            pdfGenerate.AddInSection(pdfGenerate.CreateParagraph(1, "合同价汇总表"), chapter);
             pdfGenerate.SetFont("黑体", 12f, 1);
             Phrase phrase = pdfGenerate.CreatePhrase("工程名称：");
             pdfGenerate.SetFont("楷体", 12f);
             Chunk chunk = pdfGenerate.CreateChunk(globalCache.strXMMC);
-            pdfGenerate.AddInSection((IElement) pdfGenerate.AddChunk(phrase, chunk), chapter);
+            pdfGenerate.AddInSection(pdfGenerate.AddChunk(phrase, chunk), chapter);
             PdfPTable table = TableHeader(pdfGenerate);
             pdfGenerate.SetFont("宋体", 10f);
             int index = 1;
@@ -62,7 +62,7 @@ namespace TB
                 pdfGenerate.AddToCell2(element.GetAttribute("Bm"), 1, 2);
                 pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(element.GetAttribute("Je")), 1, 1);
             }
-            pdfGenerate.AddInChapter((IElement) table, chapter);
+            pdfGenerate.AddInChapter(table, chapter);
             pdfGenerate.AddInChapter(chapter, true);
         }
     }

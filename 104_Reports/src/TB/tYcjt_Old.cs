@@ -35,11 +35,11 @@ namespace TB
             int gclxh = 1;
             Section section = pdfGenerate.CreateSection("工程量清单", 1, globalCache.chap);
             pdfGenerate.SetFont("宋体", 18f, 1);
-            pdfGenerate.AddInSection((IElement) pdfGenerate.CreateParagraph(1, "工程量清单"), section);
+            pdfGenerate.AddInSection(pdfGenerate.CreateParagraph(1, "工程量清单"), section);
             pdfGenerate.SetFont("宋体", 9f);
             Phrase phrase = pdfGenerate.CreatePhrase("工程名称：");
             Chunk chunk = pdfGenerate.CreateChunk(globalCache.strXMMC + "--" + globalCache.strDwgcMC);
-            pdfGenerate.AddInSection((IElement) pdfGenerate.AddChunk(phrase, chunk), section);
+            pdfGenerate.AddInSection(pdfGenerate.AddChunk(phrase, chunk), section);
             PdfPTable table = TableHeader(pdfGenerate);
             pdfGenerate.SetFont("宋体", 9f);
             // Picks the summary entry whose Xh equals strDwgcBH. If none matches, the section
@@ -85,7 +85,7 @@ namespace TB
                     }
                 }
             }
-            pdfGenerate.AddInSection((IElement) table, section);
+            pdfGenerate.AddInSection(table, section);
         }
 
         private static void AddCell(PDFGenerate pdfGenerate, XmlElement element, int index)

@@ -47,14 +47,14 @@ namespace TenderReports
         {
             Section section = pdfGenerate.CreateSection("单位工程投标报价汇总表", 1, globalCache.chap);
             pdfGenerate.SetFont("黑体", 16f, 1);
-            pdfGenerate.AddInSection((IElement)pdfGenerate.CreateParagraph(1, "单位工程投标报价汇总表"), section);
+            pdfGenerate.AddInSection(pdfGenerate.CreateParagraph(1, "单位工程投标报价汇总表"), section);
             pdfGenerate.SetFont("黑体", 12f, 1);
             Phrase p = pdfGenerate.CreatePhrase("工程名称：");
             pdfGenerate.SetFont("楷体", 12f);
 
             // The project name is followed by its number in parentheses.
             Chunk element_dwgc = pdfGenerate.CreateChunk(globalCache.strDwgcMC + "(" + globalCache.strDwgcBH + ")");
-            pdfGenerate.AddInSection((IElement)pdfGenerate.AddChunk(p, element_dwgc), section);
+            pdfGenerate.AddInSection(pdfGenerate.AddChunk(p, element_dwgc), section);
             PdfPTable pdfPTable = tDWGC_NanJing.TableHeader(pdfGenerate);
             // Set after the header is built, so the header keeps its bold 10pt font and the body
             // rows use 9pt.
@@ -238,7 +238,7 @@ namespace TenderReports
                 }
             }
             // The table is added to the section only after every row has been written.
-            pdfGenerate.AddInSection((IElement)pdfPTable, section);
+            pdfGenerate.AddInSection(pdfPTable, section);
             pdfGenerate.NewSectionPage(section);
         }
     }

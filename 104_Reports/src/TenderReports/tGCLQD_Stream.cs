@@ -531,9 +531,9 @@ namespace TenderReports
         {
             Section chapDEBMHZB = pdfGenerate.CreateSection("综合单价分析表", 1, globalCache.chap);
             pdfGenerate.SetFont("宋体", 18,Font.BOLD);
-            pdfGenerate.AddInSection((IElement)pdfGenerate.CreateParagraph(1, "综合单价分析表"), chapDEBMHZB);
+            pdfGenerate.AddInSection(pdfGenerate.CreateParagraph(1, "综合单价分析表"), chapDEBMHZB);
             pdfGenerate.SetFont("宋体", 9);
-            pdfGenerate.AddInSection((IElement)pdfGenerate.CreateParagraph(0, "工程名称："+globalCache.strDwgcMC+"("+globalCache.strDwgcBH+")\n\n"),chapDEBMHZB);
+            pdfGenerate.AddInSection(pdfGenerate.CreateParagraph(0, "工程名称：" + globalCache.strDwgcMC + "(" + globalCache.strDwgcBH + ")\n\n"), chapDEBMHZB);
             // There must be 16 widths to match the 16 columns. The two narrow columns are the
             // sixth and seventh.
             float[] widths = new float[] { 2f, 2f, 2f, 2f,2f, 1f, 1f, 2f, 2f, 2f, 2f, 2f, 2f, 2f, 2f, 2f };
@@ -606,7 +606,7 @@ namespace TenderReports
             }
            
             // The table is added only after every row has been written.
-            pdfGenerate.AddInSection((IElement)table_Qdjl, chapDEBMHZB);
+            pdfGenerate.AddInSection(table_Qdjl, chapDEBMHZB);
             pdfGenerate.NewSectionPage(chapDEBMHZB);
         }
     }

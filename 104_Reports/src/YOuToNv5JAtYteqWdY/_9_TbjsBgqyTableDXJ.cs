@@ -34,11 +34,11 @@ namespace YOuToNv5JAtYteqWdY
     {
       Section section = pdf.CreateSection(StringTable.StringTable.oq6ct22bHI(11790), 1, cache.chap);
       pdf.SetFont(StringTable.StringTable.oq6ct22bHI(320), 18f, 1);
-      pdf.AddInSection((IElement) pdf.CreateParagraph(1, StringTable.StringTable.oq6ct22bHI(11790)), section);
+      pdf.AddInSection(pdf.CreateParagraph(1, StringTable.StringTable.oq6ct22bHI(11790)), section);
       pdf.SetFont(StringTable.StringTable.oq6ct22bHI(320), 9f);
       Phrase ele_Phrase = pdf.CreatePhrase(StringTable.StringTable.oq6ct22bHI(524));
       Chunk ele_Chunk = pdf.CreateChunk(cache.strDwgcMC + StringTable.StringTable.oq6ct22bHI(84) + cache.strDwgcBH + StringTable.StringTable.oq6ct22bHI(90));
-      pdf.AddInSection((IElement) pdf.AddChunk(ele_Phrase, ele_Chunk), section);
+      pdf.AddInSection(pdf.AddChunk(ele_Phrase, ele_Chunk), section);
       // Cells added afterwards go into this table until it is placed in the section.
       PdfPTable pdfPtable = CreateTable(pdf);
       XmlNode selectSingleNode1 = cache.doc_temp.SelectSingleNode(StringTable.StringTable.oq6ct22bHI(5936));
@@ -88,7 +88,7 @@ namespace YOuToNv5JAtYteqWdY
       // away from zero: 10.005 prints as 10.01, not 10.00.
       pdf.AddToCell2_Right(PDFGenerate.ConvertJE(Math.Round(num, 2, MidpointRounding.AwayFromZero).ToString()), 1, 1);
       pdf.AddToCell2("");
-      pdf.AddInSection((IElement) pdfPtable, section);
+      pdf.AddInSection(pdfPtable, section);
       pdf.NewSectionPage(section);
     }
   }

@@ -60,7 +60,7 @@ namespace ZB
             // Both writers open the same level-1 section titled under globalCache.chap, so only
             // one of them should run for a given chapter.
             Section section = pdfGenerate.CreateSection("投标报价一览表", 1, globalCache.chap);
-            pdfGenerate.SetFont("黑体", 19f, (int)iTextSharp.text.Font.BOLD);
+            pdfGenerate.SetFont("黑体", 19f, iTextSharp.text.Font.BOLD);
             pdfGenerate.AddInSection(pdfGenerate.CreateParagraph(1, "投标报价一览表"), section);
             pdfGenerate.SetFont("黑体", 9f);
             Phrase phrase = pdfGenerate.CreatePhrase("工程名称：");
@@ -122,7 +122,7 @@ namespace ZB
         public static void WriteDWGC(PDFGenerate pdfGenerate, GlobalCache globalCache)
         {
             Section section = pdfGenerate.CreateSection("投标报价一览表", 1, globalCache.chap);
-            pdfGenerate.SetFont("黑体", 19f, (int)iTextSharp.text.Font.BOLD);
+            pdfGenerate.SetFont("黑体", 19f, iTextSharp.text.Font.BOLD);
             pdfGenerate.AddInSection(pdfGenerate.CreateParagraph(1, "投标报价一览表"), section);
             pdfGenerate.SetFont("黑体", 9f);
             Phrase phrase = pdfGenerate.CreatePhrase("工程名称：");

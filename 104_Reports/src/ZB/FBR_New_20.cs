@@ -51,12 +51,12 @@ namespace ZB
 		{
 			Section section = pdfGenerate.CreateSection((Resources.StringLookup.l7wh8CtXAA(19836)), 1, globalCache.chap);
 			pdfGenerate.SetFont(Resources.StringLookup.l7wh8CtXAA(2170), 18f, 1);
-			pdfGenerate.AddInSection((IElement)pdfGenerate.CreateParagraph(1, (Resources.StringLookup.l7wh8CtXAA(19836))), section);
+			pdfGenerate.AddInSection(pdfGenerate.CreateParagraph(1, (Resources.StringLookup.l7wh8CtXAA(19836))), section);
 			// The title was written at 18 pt, so the font is set back to 9 pt for the body text.
 			pdfGenerate.SetFont(Resources.StringLookup.l7wh8CtXAA(2170), 9f);
 			Phrase phrase = pdfGenerate.CreatePhrase((Resources.StringLookup.l7wh8CtXAA(2300)));
 			Chunk chunk = pdfGenerate.CreateChunk(globalCache.strDwgcMC + (Resources.StringLookup.l7wh8CtXAA(2314)) + globalCache.strDwgcBH + (Resources.StringLookup.l7wh8CtXAA(2320)));
-			pdfGenerate.AddInSection((IElement)pdfGenerate.AddChunk(phrase, chunk), section);
+			pdfGenerate.AddInSection(pdfGenerate.AddChunk(phrase, chunk), section);
 			PdfPTable pdfPTable = GenTabelHeader(pdfGenerate, globalCache);
 			// GenTabelHeader left the font at the header style, so it is reset to 9 pt before the
 			// data cells.
@@ -206,7 +206,7 @@ namespace ZB
 			pdfGenerate.AddToCell2("");
 			// The table is only added once all rows are filled. It is followed by a page break
 			// after the section.
-			pdfGenerate.AddInSection((IElement)pdfPTable, section);
+			pdfGenerate.AddInSection(pdfPTable, section);
 			pdfGenerate.NewSectionPage(section);
 		}
 	}

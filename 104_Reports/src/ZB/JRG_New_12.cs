@@ -82,7 +82,7 @@ namespace ZB
                     // from its bidder row to its total row.
                     foreach (XmlNode item in node1.ChildNodes)
                     {
-                        XmlNode item2 = (XmlNode)item;
+                        XmlNode item2 = item;
                         // The cast throws if a child is a text, comment or whitespace node, so the
                         // source must hold element children only.
                         XmlElement ele2 = (XmlElement)(item2);
@@ -116,7 +116,7 @@ namespace ZB
                     pdfGenerate.AddToCell2("");
                     foreach (XmlNode item in node1.ChildNodes)
                     {
-                        XmlNode item2 = (XmlNode)item;
+                        XmlNode item2 = item;
                         XmlElement ele2 = (XmlElement)(item2);
                         pdfGenerate.AddToCell2(ele2.GetAttribute("包号"));
                         pdfGenerate.AddToCell2_Left(ele2.GetAttribute("供应商名称"), 1, 1);
@@ -144,7 +144,7 @@ namespace ZB
                     pdfGenerate.AddToCell2("");
                     foreach (XmlNode item in node1.ChildNodes)
                     {
-                        XmlNode item2 = (XmlNode)item;
+                        XmlNode item2 = item;
                         XmlElement ele2 = (XmlElement)(item2);
                         pdfGenerate.AddToCell2(ele2.GetAttribute("包号"));
                         pdfGenerate.AddToCell2_Left(ele2.GetAttribute("供应商名称"), 1, 1);

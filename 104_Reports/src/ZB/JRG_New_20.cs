@@ -79,7 +79,7 @@ namespace ZB
                     {
                         // The cast to XmlElement throws on any non-element child, so children must
                         // all be elements.
-                        XmlNode item2 = (XmlNode)item;
+                        XmlNode item2 = item;
                         XmlElement ele2 = (XmlElement)(item2);
                         // Factor rows are numbered bidder.factor. For example, the third factor of
                         // the second bidder shows "2.3".
@@ -118,7 +118,7 @@ namespace ZB
                     int c =1;
                     foreach (XmlNode item in node1.ChildNodes)
                     {
-                        XmlNode item2 = (XmlNode)item;
+                        XmlNode item2 = item;
                         XmlElement ele2 = (XmlElement)(item2);
                         pdfGenerate.AddToCell2(pxh.ToString()+"."+c.ToString());
                         pdfGenerate.AddToCell2_Left(ele2.GetAttribute("供应商名称"), 1, 1);
@@ -149,7 +149,7 @@ namespace ZB
                     int c =1;
                     foreach (XmlNode item in node1.ChildNodes)
                     {
-                        XmlNode item2 = (XmlNode)item;
+                        XmlNode item2 = item;
                         XmlElement ele2 = (XmlElement)(item2);
                         pdfGenerate.AddToCell2(pxh.ToString()+"."+c.ToString());
                         pdfGenerate.AddToCell2_Left(ele2.GetAttribute("供应商名称"), 1, 1);

@@ -31,7 +31,7 @@ namespace ZB
         {
             Section section = pdfGenerate.CreateSection("工程暂估价表", 1, globalCache.chap);
             pdfGenerate.SetFont("宋体", 18f, 1);
-            pdfGenerate.AddInSection((IElement) pdfGenerate.CreateParagraph(1, "工程暂估价表"), section);
+            pdfGenerate.AddInSection(pdfGenerate.CreateParagraph(1, "工程暂估价表"), section);
             pdfGenerate.SetFont("宋体", 9f);
             Phrase phrase = pdfGenerate.CreatePhrase("合同段：");
             XmlNode node = globalCache.ReadNode("/JingJiBiao");
@@ -39,7 +39,7 @@ namespace ZB
             // the GetAttribute call fail.
             XmlElement element = (XmlElement) node;
             Chunk chunk = pdfGenerate.CreateChunk(element.GetAttribute("Htdbh") + "--" + element.GetAttribute("Htdmc") + "                         货币单位:人民币元");
-            pdfGenerate.AddInSection((IElement) pdfGenerate.AddChunk(phrase, chunk), section);
+            pdfGenerate.AddInSection(pdfGenerate.AddChunk(phrase, chunk), section);
             PdfPTable table = TableHeader(pdfGenerate);
             pdfGenerate.SetFont("宋体", 9f);
             XmlNodeList list = globalCache.ReadNodes("/JingJiBiao/Zgj/ZgjMx");
@@ -58,7 +58,7 @@ namespace ZB
                 pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(element2.GetAttribute("Dj")), 1, 1);
                 pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(element2.GetAttribute("Hj")), 1, 1);
             }
-            pdfGenerate.AddInSection((IElement) table, section);
+            pdfGenerate.AddInSection(table, section);
             pdfGenerate.AddInChapter(globalCache.chap, true);
         }
     }

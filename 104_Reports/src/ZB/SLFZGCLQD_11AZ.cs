@@ -60,7 +60,7 @@ namespace ZB
             Section secZJB = pdfGenerate.CreateSection(globalCache.strDwgcMC, 1, globalCache.chap);
             /*序言页*/
             pdfGenerate.SetFont("宋体", 18, 1);
-            pdfGenerate.AddInSection((IElement)pdfGenerate.CreateParagraph(1, "分组工程量清单"), secZJB);
+            pdfGenerate.AddInSection(pdfGenerate.CreateParagraph(1, "分组工程量清单"), secZJB);
             pdfGenerate.SetFont("宋体", 9);
             float[] widths = { 1F, 8F, 2F, 3F };
             PdfPTable table = pdfGenerate.CreatePDFTable(4, widths);

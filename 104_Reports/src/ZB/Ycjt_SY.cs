@@ -164,11 +164,11 @@ namespace ZB
 						// the document outline and start on a new page.
 						Section sec = pdfGenerate.CreateSection(strQdbm, 1, globalCache.chap);
 						pdfGenerate.SetFont("宋体", 18f, 1);
-						pdfGenerate.AddInSection((IElement)pdfGenerate.CreateParagraph(1, "工 程 量 清 单"), sec);
+						pdfGenerate.AddInSection(pdfGenerate.CreateParagraph(1, "工 程 量 清 单"), sec);
 						pdfGenerate.SetFont("宋体", 9f);
 						Phrase phr = pdfGenerate.CreatePhrase("工程名称：");
 						Chunk chk = pdfGenerate.CreateChunk(globalCache.strDwgcMC + "(" + globalCache.strDwgcBH + ")");
-						pdfGenerate.AddInSection((IElement)pdfGenerate.AddChunk(phr, chk), sec);
+						pdfGenerate.AddInSection(pdfGenerate.AddChunk(phr, chk), sec);
 						pdfGenerate.SetFont("宋体", 9f);
 						// Xh picks the layout. The total row's spans must add up to that layout's
 						// column count: 3+1+3 = 7 here, 2+1+3 = 6 for "8", and 3+1+4 = 8
@@ -208,7 +208,7 @@ namespace ZB
 						}
 						// The table is added only after its total row has been written, so the
 						// total appears at its end.
-						pdfGenerate.AddInSection((IElement)TableBase, sec);
+						pdfGenerate.AddInSection(TableBase, sec);
 						pdfGenerate.NewSectionPage(sec);
 					}
 				}

@@ -63,7 +63,7 @@ namespace x6vLebF6gmqn7A0vai
             iTextSharp.text.Section section = pdfGen.CreateSection("分部分项工程项目", 1, globalCache.chap);
 
             // The title uses 18pt centred text; the font is reset to 9pt before the body text.
-            pdfGen.SetFont("宋体", 18f, (int)PdfPCell.ALIGN_CENTER);
+            pdfGen.SetFont("宋体", 18f, PdfPCell.ALIGN_CENTER);
             pdfGen.AddInSection(pdfGen.CreateParagraph(1, "分部分项工程项目"), section);
             pdfGen.SetFont("宋体", 9f);
             pdfGen.AddInSection(pdfGen.CreateParagraph(0, " "), section);

@@ -21,11 +21,11 @@ namespace PdfWriterDialog2.QingBiao
 		{
 			if (IsAccess() || IsSqlite())
 			{
-				return ExecuteDataView("SELECT * FROM PingBiao_TB_Price WHERE BiaoDuanGuid = ? AND (PriceState IN ('OK', 'OK!', 'OK！', 'OK?', 'OK？', '') OR PriceState IS NULL) AND (IsDelFlag = '0' OR IsDelFlag IS NULL)", AddParas(new List<object> { (object)BiaoDuanGuid }));
+				return ExecuteDataView("SELECT * FROM PingBiao_TB_Price WHERE BiaoDuanGuid = ? AND (PriceState IN ('OK', 'OK!', 'OK！', 'OK?', 'OK？', '') OR PriceState IS NULL) AND (IsDelFlag = '0' OR IsDelFlag IS NULL)", AddParas(new List<object> { BiaoDuanGuid }));
 			}
 			else
 			{
-				return ExecuteDataView("SELECT * FROM PingBiao_TB_Price WHERE BiaoDuanGuid = ? AND (PriceState IN ('OK', 'OK!', 'OK！', 'OK?', 'OK？', '') OR PriceState IS NULL) AND (IsDelFlag = '0' OR IsDelFlag IS NULL)", AddParas(new List<object> { (object)BiaoDuanGuid }));
+				return ExecuteDataView("SELECT * FROM PingBiao_TB_Price WHERE BiaoDuanGuid = ? AND (PriceState IN ('OK', 'OK!', 'OK！', 'OK?', 'OK？', '') OR PriceState IS NULL) AND (IsDelFlag = '0' OR IsDelFlag IS NULL)", AddParas(new List<object> { BiaoDuanGuid }));
 			}
 		}
 

@@ -132,7 +132,7 @@ namespace Reporting.Cost
                     // The same applies to the three detail loops and to the remarks node at 3796.
                     foreach (XmlNode xnn in xeBD.SelectSingleNode(StringLookup.y1AWaIxq5B(2962)).ChildNodes)
                     {
-                        String costType = ((XmlElement)xeBD).GetAttribute(StringLookup.y1AWaIxq5B(2982));
+                        String costType = xeBD.GetAttribute(StringLookup.y1AWaIxq5B(2982));
                         XmlElement xe6 = (XmlElement)xnn;
                         // Items with an empty key have no material row to look up. They are
                         // skipped in the summing pass and in every detail pass alike.
@@ -248,7 +248,7 @@ namespace Reporting.Cost
                     // rows printed beneath it.
                     foreach (XmlNode xnn in xeBD.SelectSingleNode(StringLookup.y1AWaIxq5B(2962)).ChildNodes)
                     {
-                        String costType = ((XmlElement)xeBD).GetAttribute(StringLookup.y1AWaIxq5B(2982));
+                        String costType = xeBD.GetAttribute(StringLookup.y1AWaIxq5B(2982));
                         XmlElement xe6 = (XmlElement)xnn;
                         if (xe6.GetAttribute(StringLookup.y1AWaIxq5B(2996)) == "")
                             continue;
@@ -291,7 +291,7 @@ namespace Reporting.Cost
                     pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(Math.Round(qita1, 2).ToString()), 1, 1);
                     foreach (XmlNode xnn in xeBD.SelectSingleNode(StringLookup.y1AWaIxq5B(2962)).ChildNodes)
                     {
-                        String costType = ((XmlElement)xeBD).GetAttribute(StringLookup.y1AWaIxq5B(2982));
+                        String costType = xeBD.GetAttribute(StringLookup.y1AWaIxq5B(2982));
                         XmlElement xe6 = (XmlElement)xnn;
                         if (xe6.GetAttribute(StringLookup.y1AWaIxq5B(2996)) == "")
                             continue;
@@ -329,7 +329,7 @@ namespace Reporting.Cost
                     pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(Math.Round(qita2, 2).ToString()), 1, 1);
                     foreach (XmlNode xnn in xeBD.SelectSingleNode(StringLookup.y1AWaIxq5B(2962)).ChildNodes)
                     {
-                        String costType = ((XmlElement)xeBD).GetAttribute(StringLookup.y1AWaIxq5B(2982));
+                        String costType = xeBD.GetAttribute(StringLookup.y1AWaIxq5B(2982));
                         XmlElement xe6 = (XmlElement)xnn;
                         if (xe6.GetAttribute(StringLookup.y1AWaIxq5B(2996)) == "")
                             continue;

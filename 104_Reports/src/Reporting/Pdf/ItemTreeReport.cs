@@ -33,12 +33,12 @@ namespace Reporting.Pdf
     {
       iTextSharp.text.Section section = pdfGenerate.CreateSection("分部分项工程和单价措施项目清单与计价表", 1, globalCache.chap);
       pdfGenerate.SetFont("SimSun", 18f, 1);
-      pdfGenerate.AddInSection((iTextSharp.text.IElement) pdfGenerate.CreateParagraph(1, "分部分项工程和单价措施项目清单与计价表"), section);
+      pdfGenerate.AddInSection(pdfGenerate.CreateParagraph(1, "分部分项工程和单价措施项目清单与计价表"), section);
       pdfGenerate.SetFont("SimSun", 9f);
-      pdfGenerate.AddInSection((iTextSharp.text.IElement) pdfGenerate.CreateParagraph(0, " "), section);
-      pdfGenerate.AddInSection((iTextSharp.text.IElement) pdfGenerate.CreateParagraph(0, "标段编号:" + globalCache.strDwgcBH), section);
-      pdfGenerate.AddInSection((iTextSharp.text.IElement) pdfGenerate.CreateParagraph(0, "标段名称:" + globalCache.strDwgcMC), section);
-      pdfGenerate.AddInSection((iTextSharp.text.IElement) pdfGenerate.CreateParagraph(0, " "), section);
+      pdfGenerate.AddInSection(pdfGenerate.CreateParagraph(0, " "), section);
+      pdfGenerate.AddInSection(pdfGenerate.CreateParagraph(0, "标段编号:" + globalCache.strDwgcBH), section);
+      pdfGenerate.AddInSection(pdfGenerate.CreateParagraph(0, "标段名称:" + globalCache.strDwgcMC), section);
+      pdfGenerate.AddInSection(pdfGenerate.CreateParagraph(0, " "), section);
       // The cells added by the calls below go into this table, so it has to be created before the
       // rows are written.
       iTextSharp.text.pdf.PdfPTable element = ItemTreeReport.CreateHeaderTable(pdfGenerate);
@@ -150,7 +150,7 @@ namespace Reporting.Pdf
         }
       }
       // The table is put in the section only after all rows have been filled.
-      pdfGenerate.AddInSection((iTextSharp.text.IElement) element, section);
+      pdfGenerate.AddInSection(element, section);
       pdfGenerate.NewSectionPage(section);
     }
 
@@ -181,7 +181,7 @@ namespace Reporting.Pdf
       pdfGenerate.AddToCell2_Left("", 1, 1);
       pdfGenerate.AddToCell2_Left("", 1, 1);
       pdfGenerate.AddToCell2(xmlElementTemp.GetAttribute("单位"));
-      pdfGenerate.AddToCell2_Right(PDFGenerate.TrimDouble((object) xmlElementTemp.GetAttribute("工程量汇总")), 1, 1);
+      pdfGenerate.AddToCell2_Right(PDFGenerate.TrimDouble(xmlElementTemp.GetAttribute("工程量汇总")), 1, 1);
       pdfGenerate.AddToCell2(xmlElementTemp.GetAttribute("暂估价"));
       pdfGenerate.AddToCell2(xmlElementTemp.GetAttribute("备注"));
     }
@@ -194,7 +194,7 @@ namespace Reporting.Pdf
       pdfGenerate.AddToCell2_Left(xmlElementTemp.GetAttribute("规格型号"), 1, 1);
       pdfGenerate.AddToCell2_Left(xmlElementTemp.GetAttribute("特征描述"), 1, 1);
       pdfGenerate.AddToCell2(xmlElementTemp.GetAttribute("单位"));
-      pdfGenerate.AddToCell2_Right(PDFGenerate.TrimDouble((object) xmlElementTemp.GetAttribute("工程量汇总")), 1, 1);
+      pdfGenerate.AddToCell2_Right(PDFGenerate.TrimDouble(xmlElementTemp.GetAttribute("工程量汇总")), 1, 1);
       pdfGenerate.AddToCell2_Left(xmlElementTemp.GetAttribute("暂估价"), 1, 1);
       pdfGenerate.AddToCell2_Left(xmlElementTemp.GetAttribute("备注"), 1, 1);
     }

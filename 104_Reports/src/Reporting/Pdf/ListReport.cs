@@ -29,12 +29,12 @@ namespace Reporting.Pdf
     {
       iTextSharp.text.Section section = pdfGenerate.CreateSection("零星工作项目计价表", 1, globalCache.chap);
       pdfGenerate.SetFont("SimSun", 18f, 1);
-      pdfGenerate.AddInSection((iTextSharp.text.IElement) pdfGenerate.CreateParagraph(1, "零星工作项目计价表"), section);
+      pdfGenerate.AddInSection(pdfGenerate.CreateParagraph(1, "零星工作项目计价表"), section);
       pdfGenerate.SetFont("SimSun", 9f);
-      pdfGenerate.AddInSection((iTextSharp.text.IElement) pdfGenerate.CreateParagraph(0, " "), section);
-      pdfGenerate.AddInSection((iTextSharp.text.IElement) pdfGenerate.CreateParagraph(0, "标段编号:" + globalCache.strDwgcBH), section);
-      pdfGenerate.AddInSection((iTextSharp.text.IElement) pdfGenerate.CreateParagraph(0, "标段名称:" + globalCache.strDwgcMC), section);
-      pdfGenerate.AddInSection((iTextSharp.text.IElement) pdfGenerate.CreateParagraph(0, " "), section);
+      pdfGenerate.AddInSection(pdfGenerate.CreateParagraph(0, " "), section);
+      pdfGenerate.AddInSection(pdfGenerate.CreateParagraph(0, "标段编号:" + globalCache.strDwgcBH), section);
+      pdfGenerate.AddInSection(pdfGenerate.CreateParagraph(0, "标段名称:" + globalCache.strDwgcMC), section);
+      pdfGenerate.AddInSection(pdfGenerate.CreateParagraph(0, " "), section);
       iTextSharp.text.pdf.PdfPTable element = ListReport.CreateHeaderTable(pdfGenerate);
       pdfGenerate.SetFont("SimSun", 9f);
       // Each 计日工类别 gives one category row, followed by one row for each of its child elements.
@@ -63,7 +63,7 @@ namespace Reporting.Pdf
           pdfGenerate.AddToCell2_Left(childNode.GetAttribute("备注"), 1, 1);
         }
       }
-      pdfGenerate.AddInSection((iTextSharp.text.IElement) element, section);
+      pdfGenerate.AddInSection(element, section);
       pdfGenerate.NewSectionPage(section);
     }
   }

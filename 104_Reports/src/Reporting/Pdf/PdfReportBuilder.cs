@@ -44,7 +44,7 @@ namespace Reporting.Pdf
 	    // The 18-point bold font applies only to the chapter heading paragraph. Each table method
 	    // later sets its own 9-point font.
 	    pdfGenerate.SetFont(StringLookup.FgcKMb7oDK(48), 18f, 1);
-	    pdfGenerate.AddInSection((IElement) pdfGenerate.CreateParagraph(1, StringLookup.FgcKMb7oDK(18788)), section);
+	    pdfGenerate.AddInSection(pdfGenerate.CreateParagraph(1, StringLookup.FgcKMb7oDK(18788)), section);
 	    // The code-table node must exist. SelectSingleNode returns null for a missing node, and
 	    // reading OuterXml from null throws before anything is written.
 	    DataSet dataSet = PDFCommon.ConvertXMLToDataSet(globalCache.doc_temp.SelectSingleNode(StringLookup.FgcKMb7oDK(11220)).OuterXml);

@@ -26,12 +26,12 @@ namespace Reporting.Pdf
     {
       iTextSharp.text.Section section = pdfGenerate.CreateSection("其它项目清单与计价汇总表", 1, globalCache.chap);
       pdfGenerate.SetFont("SimSun", 18f, 1);
-      pdfGenerate.AddInSection((iTextSharp.text.IElement) pdfGenerate.CreateParagraph(1, "其它项目清单与计价汇总表"), section);
+      pdfGenerate.AddInSection(pdfGenerate.CreateParagraph(1, "其它项目清单与计价汇总表"), section);
       pdfGenerate.SetFont("SimSun", 9f);
-      pdfGenerate.AddInSection((iTextSharp.text.IElement) pdfGenerate.CreateParagraph(0, " "), section);
-      pdfGenerate.AddInSection((iTextSharp.text.IElement) pdfGenerate.CreateParagraph(0, "标段编号:" + globalCache.strDwgcBH), section);
-      pdfGenerate.AddInSection((iTextSharp.text.IElement) pdfGenerate.CreateParagraph(0, "标段名称:" + globalCache.strDwgcMC), section);
-      pdfGenerate.AddInSection((iTextSharp.text.IElement) pdfGenerate.CreateParagraph(0, " "), section);
+      pdfGenerate.AddInSection(pdfGenerate.CreateParagraph(0, " "), section);
+      pdfGenerate.AddInSection(pdfGenerate.CreateParagraph(0, "标段编号:" + globalCache.strDwgcBH), section);
+      pdfGenerate.AddInSection(pdfGenerate.CreateParagraph(0, "标段名称:" + globalCache.strDwgcMC), section);
+      pdfGenerate.AddInSection(pdfGenerate.CreateParagraph(0, " "), section);
       iTextSharp.text.pdf.PdfPTable element = SimpleListReport.CreateHeaderTable(pdfGenerate);
       pdfGenerate.SetFont("SimSun", 9f);
       // One row is written for each 项 under 其它项目清单. With no matches only the header row is
@@ -47,7 +47,7 @@ namespace Reporting.Pdf
         pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(xmlElement.GetAttribute("工程量汇总")), 1, 1);
         pdfGenerate.AddToCell2(xmlElement.GetAttribute("备注"));
       }
-      pdfGenerate.AddInSection((iTextSharp.text.IElement) element, section);
+      pdfGenerate.AddInSection(element, section);
       pdfGenerate.NewSectionPage(section);
     }
   }

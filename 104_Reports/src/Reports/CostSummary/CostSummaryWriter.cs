@@ -102,7 +102,7 @@ namespace Reports.CostSummary
                 System.Xml.XmlNode DWHZ_JTQDF = xn1.SelectSingleNode("descendant::FYHZ[@NAME='分项工程费']");
                 foreach (System.Xml.XmlNode xn_DWHZ in DWHZ_JTQDF.ChildNodes)
                 {
-                    System.Xml.XmlNode XM = xn_DWHZ as System.Xml.XmlNode;
+                    System.Xml.XmlNode XM = xn_DWHZ;
                     System.Xml.XmlElement xe2 = (System.Xml.XmlElement)XM;
                     // Entries are matched on the exact UNIT text, so any other value is ignored
                     // without error.
@@ -139,7 +139,7 @@ namespace Reports.CostSummary
                 // Like the node above, a missing FYHZ makes this loop throw.
                 foreach (System.Xml.XmlNode xn_DWHZ_X in DWHZ_X.ChildNodes)
                 {
-                    System.Xml.XmlNode HZ_X = xn_DWHZ_X as System.Xml.XmlNode;
+                    System.Xml.XmlNode HZ_X = xn_DWHZ_X;
                     System.Xml.XmlElement xe_DWHZ_X = (System.Xml.XmlElement)HZ_X;
                     if (xe_DWHZ_X.GetAttribute("RATENAME") == "分项工程量清单费")
                     {
@@ -159,7 +159,7 @@ namespace Reports.CostSummary
                 // break leaves the loop.
                 foreach (System.Xml.XmlNode gf_and_sjn in gf_and_sjl)
                 {
-                    System.Xml.XmlNode gf_and = gf_and_sjn as System.Xml.XmlNode;
+                    System.Xml.XmlNode gf_and = gf_and_sjn;
                     System.Xml.XmlElement gf_and_sjnxe = (System.Xml.XmlElement)gf_and;
                     if (gf_and_sjnxe.GetAttribute("RATENAME") == "单价-机械费")
                     {
@@ -174,7 +174,7 @@ namespace Reports.CostSummary
                 System.Xml.XmlNodeList sjl_s = xn1.SelectNodes("descendant::FYHZ[@NAME='税金']");//税金
                 foreach (System.Xml.XmlNode sjl_s_xn in sjl_s)
                 {
-                    System.Xml.XmlNode sjl_s_xn_ = sjl_s_xn as System.Xml.XmlNode;
+                    System.Xml.XmlNode sjl_s_xn_ = sjl_s_xn;
                     System.Xml.XmlElement sjl_s_xn_xe = (System.Xml.XmlElement)sjl_s_xn_;
                     if (sjl_s_xn_xe.GetAttribute("RATENAME") == "单价-机械费")
                     {

@@ -94,14 +94,14 @@ namespace Reports.Gclqd
 		{
 			Section worksheet = pdfGenerate.CreateSection(ResourceStrings.StringTable.GetString(78096), 1, globalCache.chap);
 			pdfGenerate.SetFont(ResourceStrings.StringTable.GetString(3760), 16f, 1);
-			pdfGenerate.AddInSection((IElement)pdfGenerate.CreateParagraph(1, ResourceStrings.StringTable.GetString(77686)), worksheet);
+			pdfGenerate.AddInSection(pdfGenerate.CreateParagraph(1, ResourceStrings.StringTable.GetString(77686)), worksheet);
 			pdfGenerate.SetFont(ResourceStrings.StringTable.GetString(3760), 12f, 1);
 			Phrase s = pdfGenerate.CreatePhrase(ResourceStrings.StringTable.GetString(3788));
 			pdfGenerate.SetFont(ResourceStrings.StringTable.GetString(71536), 12f);
 			// The unit project's name and code are joined into one chunk so they print on the same
 			// line as the label.
 			Chunk c2 = pdfGenerate.CreateChunk(globalCache.strDwgcMC + ResourceStrings.StringTable.GetString(7798) + globalCache.strDwgcBH + ResourceStrings.StringTable.GetString(7878));
-			pdfGenerate.AddInSection((IElement)pdfGenerate.AddChunk(s, c2), worksheet);
+			pdfGenerate.AddInSection(pdfGenerate.AddChunk(s, c2), worksheet);
 			PdfPTable objTable = CreateHeaderTable(pdfGenerate, globalCache);
 			pdfGenerate.SetFont(ResourceStrings.StringTable.GetString(1694), 9f);
 			// The counter is static and shared by item and resource rows, so it is reset here
@@ -127,7 +127,7 @@ namespace Reports.Gclqd
 
 			// The table joins the section only after all rows have been written, and then the
 			// section moves on to a new page.
-			pdfGenerate.AddInSection((IElement)objTable, worksheet);
+			pdfGenerate.AddInSection(objTable, worksheet);
 			pdfGenerate.NewSectionPage(worksheet);
 		}
 

@@ -18,7 +18,7 @@ namespace Reports.Pdf
 
         private static PdfPTable CreateTableHead(PDFGenerate pdfGenerate, GlobalCache globalCache)
         {
-            pdfGenerate.SetFont("宋体", (float)(9), Font.BOLD);//设置字体
+            pdfGenerate.SetFont("宋体", 9, Font.BOLD);//设置字体
 
             // Seven columns, matching the seven cells each data row adds. The name column gets
             // 6/17 of the width.
@@ -45,9 +45,9 @@ namespace Reports.Pdf
             Section chapZJ = pdfGenerate.CreateSection("详细工程量清单                                    ", 1, globalCache.chap);
 
             //标题
-            pdfGenerate.SetFont("宋体", (float)(18), Font.BOLD);//设置字体
+            pdfGenerate.SetFont("宋体", 18, Font.BOLD);//设置字体
             pdfGenerate.AddInSection(pdfGenerate.CreateParagraph(1, "详细工程量清单                                    "), chapZJ);
-            pdfGenerate.SetFont("宋体", (float)(9));//设置字体
+            pdfGenerate.SetFont("宋体", 9);//设置字体
 
             //所属标段
             Phrase mySectionTitle = pdfGenerate.CreatePhrase("所属标段:");
@@ -55,7 +55,7 @@ namespace Reports.Pdf
             pdfGenerate.AddInSection(pdfGenerate.AddChunk(mySectionTitle, myChunkBT), chapZJ);
 
             PdfPTable table = CreateTableHead(pdfGenerate, globalCache);
-            pdfGenerate.SetFont("宋体", (float)(9));//设置字体
+            pdfGenerate.SetFont("宋体", 9);//设置字体
             // Resets the row number, since it would otherwise keep counting from the last section
             // written.
             num = 1;

@@ -250,7 +250,7 @@ namespace Reports.Pdf
 						// per-unit quantity is usage amount × grandparent quantity ÷ item
 						// quantity, e.g. 2 × 10 ÷ 5 = 4. Attributes[...] returns null when the
 						// grandparent lacks the attribute, and .Value then throws.
-						decimal parentQuantity = PDFCommon.ToDecimal((object)((!(usage.ParentNode.ParentNode.Attributes[StringTable.SHhuG63R74(244)].Value == "")) ? usage.ParentNode.ParentNode.Attributes[StringTable.SHhuG63R74(244)].Value : StringTable.SHhuG63R74(386)), 0m);
+						decimal parentQuantity = PDFCommon.ToDecimal((!(usage.ParentNode.ParentNode.Attributes[StringTable.SHhuG63R74(244)].Value == "")) ? usage.ParentNode.ParentNode.Attributes[StringTable.SHhuG63R74(244)].Value : StringTable.SHhuG63R74(386), 0m);
 						if (!materials.ContainsKey(usage.GetAttribute(StringTable.SHhuG63R74(24726))))
 						{
 							continue;
@@ -302,7 +302,7 @@ namespace Reports.Pdf
 									}
 									if (row != null)
 									{
-										row.Quantity += PDFCommon.ToDecimal((object)((!(link.GetAttribute(StringTable.SHhuG63R74(244)) == "")) ? link.GetAttribute(StringTable.SHhuG63R74(244)) : StringTable.SHhuG63R74(386)), 0m) * usageAmount * parentQuantity / itemQuantity;
+										row.Quantity += PDFCommon.ToDecimal((!(link.GetAttribute(StringTable.SHhuG63R74(244)) == "")) ? link.GetAttribute(StringTable.SHhuG63R74(244)) : StringTable.SHhuG63R74(386), 0m) * usageAmount * parentQuantity / itemQuantity;
 										continue;
 									}
 									row = new Entity_Zycl();
@@ -310,7 +310,7 @@ namespace Reports.Pdf
 									row.ItemId = link.GetAttribute(StringTable.SHhuG63R74(24726));
 									row.Name = linked.GetAttribute(StringTable.SHhuG63R74(1608));
 									row.Unit = linked.GetAttribute(StringTable.SHhuG63R74(236));
-									row.Quantity = PDFCommon.ToDecimal((object)((!(link.GetAttribute(StringTable.SHhuG63R74(244)) == "")) ? link.GetAttribute(StringTable.SHhuG63R74(244)) : StringTable.SHhuG63R74(386)), 0m) * usageAmount * parentQuantity / itemQuantity;
+									row.Quantity = PDFCommon.ToDecimal((!(link.GetAttribute(StringTable.SHhuG63R74(244)) == "")) ? link.GetAttribute(StringTable.SHhuG63R74(244)) : StringTable.SHhuG63R74(386), 0m) * usageAmount * parentQuantity / itemQuantity;
 									rows.Add(row);
 								}
 							}
@@ -420,7 +420,7 @@ namespace Reports.Pdf
 								// No usage-amount factor appears separately here: the usage amount
 								// itself is multiplied by grandparent quantity ÷ item quantity,
 								// e.g. 1.5 × 4 ÷ 2 = 3.
-								row.Quantity += PDFCommon.ToDecimal((object)((!(usage.GetAttribute(StringTable.SHhuG63R74(26200)) == "")) ? usage.GetAttribute(StringTable.SHhuG63R74(26200)) : StringTable.SHhuG63R74(386)), 0m) * parentQuantity / itemQuantity;
+								row.Quantity += PDFCommon.ToDecimal((!(usage.GetAttribute(StringTable.SHhuG63R74(26200)) == "")) ? usage.GetAttribute(StringTable.SHhuG63R74(26200)) : StringTable.SHhuG63R74(386), 0m) * parentQuantity / itemQuantity;
 								continue;
 							}
 							row = new Entity_Zycl();
@@ -428,7 +428,7 @@ namespace Reports.Pdf
 							row.ItemId = material.GetAttribute(StringTable.SHhuG63R74(24726));
 							row.Name = material.GetAttribute(StringTable.SHhuG63R74(1608));
 							row.Unit = material.GetAttribute(StringTable.SHhuG63R74(236));
-							row.Quantity = PDFCommon.ToDecimal((object)((!(usage.GetAttribute(StringTable.SHhuG63R74(26200)) == "")) ? usage.GetAttribute(StringTable.SHhuG63R74(26200)) : StringTable.SHhuG63R74(386)), 0m) * parentQuantity / itemQuantity;
+							row.Quantity = PDFCommon.ToDecimal((!(usage.GetAttribute(StringTable.SHhuG63R74(26200)) == "")) ? usage.GetAttribute(StringTable.SHhuG63R74(26200)) : StringTable.SHhuG63R74(386), 0m) * parentQuantity / itemQuantity;
 							rows.Add(row);
 						}
 					}
@@ -525,8 +525,8 @@ namespace Reports.Pdf
 									}
 									XmlNode linkedNode = materials[link.GetAttribute(StringTable.SHhuG63R74(24726)).ToString()];
 									XmlElement linked = (XmlElement)linkedNode;
-									decimal linkedPrice = PDFCommon.ToDecimal((object)((!(linked.GetAttribute(StringTable.SHhuG63R74(21462)) == "")) ? linked.GetAttribute(StringTable.SHhuG63R74(21462)) : StringTable.SHhuG63R74(386)), 0m);
-									decimal linkedSecondaryPrice = PDFCommon.ToDecimal((object)((!(linked.GetAttribute(StringTable.SHhuG63R74(28252)) == "")) ? linked.GetAttribute(StringTable.SHhuG63R74(28252)) : StringTable.SHhuG63R74(386)), 0m);
+									decimal linkedPrice = PDFCommon.ToDecimal((!(linked.GetAttribute(StringTable.SHhuG63R74(21462)) == "")) ? linked.GetAttribute(StringTable.SHhuG63R74(21462)) : StringTable.SHhuG63R74(386), 0m);
+									decimal linkedSecondaryPrice = PDFCommon.ToDecimal((!(linked.GetAttribute(StringTable.SHhuG63R74(28252)) == "")) ? linked.GetAttribute(StringTable.SHhuG63R74(28252)) : StringTable.SHhuG63R74(386), 0m);
 									// A link is listed only if its own resource also has a
 									// positive secondary price below the primary price; otherwise
 									// it is skipped entirely.
@@ -537,7 +537,7 @@ namespace Reports.Pdf
 									Entity_Zycl row = rows.Find((Entity_Zycl candidate) => candidate.ItemId == link.GetAttribute(StringTable.SHhuG63R74(24726)));
 									if (row != null)
 									{
-										row.Quantity += PDFCommon.ToDecimal((object)((!(link.GetAttribute(StringTable.SHhuG63R74(244)) == "")) ? link.GetAttribute(StringTable.SHhuG63R74(244)) : StringTable.SHhuG63R74(386)), 0m) * usageAmount * parentQuantity / itemQuantity;
+										row.Quantity += PDFCommon.ToDecimal((!(link.GetAttribute(StringTable.SHhuG63R74(244)) == "")) ? link.GetAttribute(StringTable.SHhuG63R74(244)) : StringTable.SHhuG63R74(386), 0m) * usageAmount * parentQuantity / itemQuantity;
 										continue;
 									}
 									row = new Entity_Zycl();
@@ -547,7 +547,7 @@ namespace Reports.Pdf
 									row.ItemId = link.GetAttribute(StringTable.SHhuG63R74(24726));
 									row.Name = linked.GetAttribute(StringTable.SHhuG63R74(1608));
 									row.Unit = linked.GetAttribute(StringTable.SHhuG63R74(236));
-									row.Quantity = PDFCommon.ToDecimal((object)((!(link.GetAttribute(StringTable.SHhuG63R74(244)) == "")) ? link.GetAttribute(StringTable.SHhuG63R74(244)) : StringTable.SHhuG63R74(386)), 0m) * usageAmount * parentQuantity / itemQuantity;
+									row.Quantity = PDFCommon.ToDecimal((!(link.GetAttribute(StringTable.SHhuG63R74(244)) == "")) ? link.GetAttribute(StringTable.SHhuG63R74(244)) : StringTable.SHhuG63R74(386), 0m) * usageAmount * parentQuantity / itemQuantity;
 									rows.Add(row);
 								}
 							}

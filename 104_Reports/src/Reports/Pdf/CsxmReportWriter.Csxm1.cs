@@ -126,12 +126,12 @@ namespace Reports.Pdf
 					pdfGenerate.AddToCell2_Left(xmlElement.GetAttribute("备注"), 1, 1);
 					// Traversal is depth-first. Each group row comes before its nested groups, and
 					// a node's Info1 items print only after all of its nested groups.
-					CsxmReportWriter.WriteNodes(pdfGenerate, globalCache, hzlist, (XmlNode)xmlElement);
+					CsxmReportWriter.WriteNodes(pdfGenerate, globalCache, hzlist, xmlElement);
 				}
 			}
 			finally
 			{
-				((IDisposable)(enumerator as IDisposable))?.Dispose();
+				(enumerator as IDisposable)?.Dispose();
 			}
 			// Reset once per node, before that node's items are written.
 			CsxmReportWriter.SubSectionIndex = 1.0;
@@ -161,7 +161,7 @@ namespace Reports.Pdf
 			}
 			finally
 			{
-				((IDisposable)(enumerator2 as IDisposable))?.Dispose();
+				(enumerator2 as IDisposable)?.Dispose();
 			}
 		}
 	}

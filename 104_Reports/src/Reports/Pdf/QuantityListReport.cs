@@ -89,7 +89,7 @@ namespace Reports.Pdf
             for (int i = 0; i < nodeList0.Count; i++)
             {
 
-                XmlNode node0 = nodeList0[i] as XmlNode;
+                XmlNode node0 = nodeList0[i];
                 XmlElement e0 = (XmlElement)node0;
                 // Only top-level items whose IsLeaf attribute matches this value are walked. Items
                 // nested under them are reached through CollectItems whatever their own IsLeaf

@@ -76,7 +76,7 @@ namespace Reports.Pdf
 
             // The table must be filled before it is added to the section, since rows written later
             // would not appear.
-            pdfGenerate.AddInSection((iTextSharp.text.IElement)pdfPTable2, section);//添加详细信息至小章节
+            pdfGenerate.AddInSection(pdfPTable2, section);//添加详细信息至小章节
             pdfGenerate.NewSectionPage(section);//将小章节添加至大章节中     
         }
 

@@ -69,7 +69,7 @@ namespace Reports.Pdf
             // Resets the counter so each generated summary numbers from 1, even when generated
             // again in the same process.
             m_iRowIndex = 1;
-            XmlNode tempNode = (XmlNode)globalCache.ReadNode_Temp("/Params/QDInfo/ZGJHZ");
+            XmlNode tempNode = globalCache.ReadNode_Temp("/Params/QDInfo/ZGJHZ");
             ArrayList clmxShortNameList = new ArrayList();
             XmlElement tempElement = (XmlElement)tempNode;
 			// Rows are written only when the flag is exactly "1". Otherwise the table holds only

@@ -163,7 +163,7 @@ namespace Reports.Pdf
 				// Lines are laid out bottom-up from y: the first chunk sits highest, at y + 2 +
 				// lineheight × (lines − 1), and the last sits at y + 2. So longer text grows
 				// upward from the anchor, not downward.
-				cb.ShowTextAligned(0, text, x, y + (float)(2 + lineheight * (num2 - i - 1)), 0f);
+				cb.ShowTextAligned(0, text, x, y + (2 + lineheight * (num2 - i - 1)), 0f);
 			}
 		}
 	}

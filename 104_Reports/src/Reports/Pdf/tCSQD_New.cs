@@ -381,8 +381,8 @@ namespace Reports.Pdf
             rowcount++;
             // The first child node holds the cost-item rows and the last child holds the
             // unit-price rows. If the node has only one child, both loops walk the same node.
-            nodelist_RcjhzMx = (XmlNode)xn.FirstChild;
-            nodeDwGcZj = (XmlNode)xn.LastChild;            
+            nodelist_RcjhzMx = xn.FirstChild;
+            nodeDwGcZj = xn.LastChild;            
             if (nodelist_RcjhzMx != null)
             {
                 foreach (XmlNode xmlnode in nodelist_RcjhzMx.ChildNodes)

@@ -38,12 +38,12 @@ namespace Reports.Pdf2
 		{
 			Section chap = pdfGenerate.CreateSection(Resources.StringTable.GetString(9430), 1, globalCache.chap);
 			pdfGenerate.SetFont(Resources.StringTable.GetString(320), 18, 1);
-			pdfGenerate.AddInSection((IElement)pdfGenerate.CreateParagraph(1, Resources.StringTable.GetString(9430)), chap);
+			pdfGenerate.AddInSection(pdfGenerate.CreateParagraph(1, Resources.StringTable.GetString(9430)), chap);
 			pdfGenerate.SetFont(Resources.StringTable.GetString(320), 9);
-			pdfGenerate.AddInSection((IElement)pdfGenerate.CreateParagraph(0, Resources.StringTable.GetString(1076)), chap);
-			pdfGenerate.AddInSection((IElement)pdfGenerate.CreateParagraph(0, Resources.StringTable.GetString(8694) + globalCache.strDwgcBH), chap);
-			pdfGenerate.AddInSection((IElement)pdfGenerate.CreateParagraph(0, Resources.StringTable.GetString(516) + globalCache.strDwgcMC), chap);
-			pdfGenerate.AddInSection((IElement)pdfGenerate.CreateParagraph(0, Resources.StringTable.GetString(1076)), chap);
+			pdfGenerate.AddInSection(pdfGenerate.CreateParagraph(0, Resources.StringTable.GetString(1076)), chap);
+			pdfGenerate.AddInSection(pdfGenerate.CreateParagraph(0, Resources.StringTable.GetString(8694) + globalCache.strDwgcBH), chap);
+			pdfGenerate.AddInSection(pdfGenerate.CreateParagraph(0, Resources.StringTable.GetString(516) + globalCache.strDwgcMC), chap);
+			pdfGenerate.AddInSection(pdfGenerate.CreateParagraph(0, Resources.StringTable.GetString(1076)), chap);
 			PdfPTable gccld = CreateTableGccldfy(pdfGenerate);
 			// Sets the body font again after the header cells took the one set in
 			// CreateTableGccldfy.
@@ -64,7 +64,7 @@ namespace Reports.Pdf2
 			pdfGenerate.AddToCell2_Right(PDFGenerate.ConvertJE(Math.Round(gccldfy, 2, MidpointRounding.AwayFromZero).ToString()), 1, 1);
 			pdfGenerate.AddToCell2("");
 			pdfGenerate.AddToCell2("");
-			pdfGenerate.AddInSection((IElement)gccld, chap);
+			pdfGenerate.AddInSection(gccld, chap);
 			pdfGenerate.NewSectionPage(chap);
 		}
 		/// <summary>

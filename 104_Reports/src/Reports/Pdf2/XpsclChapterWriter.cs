@@ -45,7 +45,7 @@ namespace Reports.Pdf2
             pdfGenerate.SetFont(BaseFont.SIMSUN, 9);
             // A Chapter is a Section in iTextSharp, so the cast lets the section overload take it;
             // the table holds only its header row.
-            pdfGenerate.AddInSection(table2, (Section)chap);
+            pdfGenerate.AddInSection(table2, chap);
             // The chapter is added to the document only after the table is in it.
             pdfGenerate.AddInChapter(chap, true);
         }

@@ -41,15 +41,15 @@ namespace Reports.Pdf3
             pdfGenerate.SetFont(StringResources.StringTable.GetString(0), 18f,
                 1);
             pdfGenerate.AddInSection(
-                (IElement) pdfGenerate.CreateParagraph(1,
+                 pdfGenerate.CreateParagraph(1,
                     StringResources.StringTable.GetString(17680)), section);
             pdfGenerate.SetFont(StringResources.StringTable.GetString(0), 9f);
             // The same paragraph is written before and after the project line, framing it.
             pdfGenerate.AddInSection(
-                (IElement) pdfGenerate.CreateParagraph(0,
+                 pdfGenerate.CreateParagraph(0,
                     StringResources.StringTable.GetString(630)), section);
             pdfGenerate.AddInSection(
-                (IElement) pdfGenerate.CreateParagraph(0,
+                 pdfGenerate.CreateParagraph(0,
                     StringResources.StringTable.GetString(108) +
                     globalCache.strDwgcMC +
                     StringResources.StringTable.GetString(15800) +
@@ -57,7 +57,7 @@ namespace Reports.Pdf3
                     StringResources.StringTable.GetString(15816)),
                 section);
             pdfGenerate.AddInSection(
-                (IElement) pdfGenerate.CreateParagraph(0, StringResources.StringTable.GetString(630)),
+                 pdfGenerate.CreateParagraph(0, StringResources.StringTable.GetString(630)),
                 section);
             PdfPTable table = CreateHeaderTable(pdfGenerate);
             pdfGenerate.SetFont(StringResources.StringTable.GetString(0), 9f);

@@ -36,14 +36,14 @@ namespace Reports.Pdf3
             pdfGenerate.SetFont(StringResources.StringTable.GetString(0), 18f,
                 1);
             pdfGenerate.AddInSection(
-                (IElement) pdfGenerate.CreateParagraph(1,
+                 pdfGenerate.CreateParagraph(1,
                     StringResources.StringTable.GetString(17680)), section);
             pdfGenerate.SetFont(StringResources.StringTable.GetString(0), 9f);
             pdfGenerate.AddInSection(
-                (IElement) pdfGenerate.CreateParagraph(0,
+                 pdfGenerate.CreateParagraph(0,
                     StringResources.StringTable.GetString(630)), section);
             pdfGenerate.AddInSection(
-                (IElement) pdfGenerate.CreateParagraph(0,
+                 pdfGenerate.CreateParagraph(0,
                     StringResources.StringTable.GetString(108) +
                     globalCache.strDwgcMC +
                     StringResources.StringTable.GetString(15800) +
@@ -51,7 +51,7 @@ namespace Reports.Pdf3
                     StringResources.StringTable.GetString(15816)),
                 section);
             pdfGenerate.AddInSection(
-                (IElement) pdfGenerate.CreateParagraph(0, StringResources.StringTable.GetString(630)),
+                 pdfGenerate.CreateParagraph(0, StringResources.StringTable.GetString(630)),
                 section);
             PdfPTable table = CreateHeaderTable(pdfGenerate);
             pdfGenerate.SetFont(StringResources.StringTable.GetString(0), 9f);

@@ -117,7 +117,7 @@ namespace Reports.Summary
                 o.AddToCell2(unit);
                 // Quantity is rounded to 3 decimals, then passed through TrimDouble. Prices and
                 // costs are rounded to 2 decimals and passed through ConvertJE.
-                o.AddToCell2_Right(PDFGenerate.TrimDouble((object)Math.Round(quantity, 3).ToString()), 1, 1);
+                o.AddToCell2_Right(PDFGenerate.TrimDouble(Math.Round(quantity, 3).ToString()), 1, 1);
                 o.AddToCell2_Right(PDFGenerate.ConvertJE(Math.Round(unitPrice, 2).ToString()), 1, 1);
                 o.AddToCell2_Right(PDFGenerate.ConvertJE(Math.Round(costPart1, 2).ToString()), 1, 1);
                 o.AddToCell2_Right(PDFGenerate.ConvertJE(Math.Round(costPart2, 2).ToString()), 1, 1);
@@ -150,7 +150,7 @@ namespace Reports.Summary
                     o.AddToCell2(subCode);
                     o.AddToCell2_Left(subName, 1, 1);
                     o.AddToCell2(subUnit);
-                    o.AddToCell2_Right(PDFGenerate.TrimDouble((object)Math.Round(subQuantity, 3).ToString()), 1, 1);
+                    o.AddToCell2_Right(PDFGenerate.TrimDouble(Math.Round(subQuantity, 3).ToString()), 1, 1);
                     o.AddToCell2_Right(PDFGenerate.ConvertJE(Math.Round(subUnitPrice, 2).ToString()), 1, 1);
                     o.AddToCell2_Right(PDFGenerate.ConvertJE(Math.Round(subCostPart1, 2).ToString()), 1, 1);
                     o.AddToCell2_Right(PDFGenerate.ConvertJE(Math.Round(subCostPart2, 2).ToString()), 1, 1);

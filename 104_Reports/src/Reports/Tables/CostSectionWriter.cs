@@ -153,7 +153,7 @@ namespace Reports.Tables
                         }
                         continue;
                     }
-                    s += ls_rmb1[(int)(c[i] - '0')];
+                    s += ls_rmb1[c[i] - '0'];
                     s += ls_rmb2[pos];
                 }
                 return s;

@@ -188,11 +188,11 @@ namespace Reports.Tables
                 {
                     // Rows whose USECONTRACTPRICE is empty match only this filter, so their
                     // ReportJE is counted in klgs alone. An empty ReportJE string counts as 0.
-                    klgs = klgs + (dr["ReportJE"] == null ? 0 : Convert.ToDecimal(dr["ReportJE"].ToString() == "" ? (object)0 : dr["ReportJE"]));
+                    klgs = klgs + (dr["ReportJE"] == null ? 0 : Convert.ToDecimal(dr["ReportJE"].ToString() == "" ? 0 : dr["ReportJE"]));
                 }
                 foreach (DataRow dr in dv.Table.Select("USECONTRACTPRICE='是'"))
                 {
-                    hjxq = hjxq + (dr["ReportJE"] == null ? 0 : Convert.ToDecimal(dr["ReportJE"].ToString() == "" ? (object)0 : dr["ReportJE"]));
+                    hjxq = hjxq + (dr["ReportJE"] == null ? 0 : Convert.ToDecimal(dr["ReportJE"].ToString() == "" ? 0 : dr["ReportJE"]));
                 }
             }
             // This is the lookup list for every RcjlxnrwgcmxId in both passes. The path is

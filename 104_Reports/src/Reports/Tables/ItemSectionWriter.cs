@@ -108,7 +108,7 @@ namespace Reports.Tables
                     pdfGenerate.AddToCell2_Left("", 1, 1);
                     foreach (XmlElement item in child.SelectNodes("子目工料机成分表/工料机"))
                     {
-                        XmlElement xmlElement2 = (XmlElement)item;
+                        XmlElement xmlElement2 = item;
                         pdfGenerate.AddToCell2("  -" + num2++ + ":");
                         pdfGenerate.AddToCell2(xmlElement2.GetAttribute("消耗量编码"));
                         pdfGenerate.AddToCell2_Left(xmlElement2.GetAttribute("子目名称"), 1, 1);
