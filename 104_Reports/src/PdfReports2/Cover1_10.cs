@@ -119,8 +119,7 @@ namespace PdfReports2
 
 
             cb.SetFontAndSize(pdfGenerate.SetBaseFont(), 16);
-            string username = fzr;
-            cb.ShowTextAligned(1,username, pdfGenerate.GetPageSize().Width / 2, pdfGenerate.GetPageSize().Height - 650-y_space, 0);
+            cb.ShowTextAligned(1,fzr, pdfGenerate.GetPageSize().Width / 2, pdfGenerate.GetPageSize().Height - 650-y_space, 0);
 
 
 

@@ -41,8 +41,7 @@ namespace PdfReports2
 			o.AddToCell2(StringTable.Get(148448));
 			o.AddToCell2(StringTable.Get(148464));
 			o.AddToCell2(StringTable.Get(1620));
-			PdfPTable result = pdfPTable;
-			return result;
+			return pdfPTable;
 		}
 
 		/// <summary>

@@ -143,8 +143,7 @@ namespace PdfReports2
                 }
                 else if (xmlNode.LocalName == "Gclqd")
                 {
-                    XmlNode xmlNode2 = xmlNode;
-                    XmlElement xmlElement = (XmlElement)xmlNode2;
+                    XmlElement xmlElement = (XmlElement)xmlNode;
                     if (xmlElement.GetAttribute("Kglx").ToLower() == "false")
                     {
                         pdfGenerate.AddToCell2((PsqdWriter.RowIndex++).ToString());

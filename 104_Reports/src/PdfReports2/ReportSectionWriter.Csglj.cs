@@ -145,8 +145,7 @@ namespace PdfReports2
                             // one.
                             foreach (XmlNode list in node2.SelectSingleNode(LocalizedStrings.StringResources.GetString(12232)).ChildNodes)
                             {
-                                XmlNode node3 = list;
-                                XmlElement element = (XmlElement)node3;
+                                XmlElement element = (XmlElement)list;
                                 // The material is matched to its DataRow by building a filter
                                 // string from the attribute value. If no row matches, indexing [0]
                                 // throws IndexOutOfRangeException. A value containing a quote or
@@ -188,8 +187,7 @@ namespace PdfReports2
                                 // any missing row throws here even if the count loop passed it.
                                 foreach (XmlNode list in node2.SelectSingleNode(LocalizedStrings.StringResources.GetString(12232)).ChildNodes)
                                 {
-                                    XmlNode node3 = list;
-                                    XmlElement element = (XmlElement)node3;
+                                    XmlElement element = (XmlElement)list;
                                     DataRow kh = dt.Table.Select(LocalizedStrings.StringResources.GetString(7692) + element.GetAttribute(LocalizedStrings.StringResources.GetString(7678)) + LocalizedStrings.StringResources.GetString(7710))[0];
                                     string yfsbmc = kh[LocalizedStrings.StringResources.GetString(7048)].ToString();
                                     string gjmc = kh[LocalizedStrings.StringResources.GetString(3500)].ToString();
@@ -234,8 +232,7 @@ namespace PdfReports2
                                 pdfGenerate.AddToCell2_Left(LocalizedStrings.StringResources.GetString(102418), b1, 1);
                                 foreach (XmlNode list in node2.SelectSingleNode(LocalizedStrings.StringResources.GetString(12232)).ChildNodes)
                                 {
-                                    XmlNode node3 = list;
-                                    XmlElement element = (XmlElement)node3;
+                                    XmlElement element = (XmlElement)list;
                                     DataRow kh = dt.Table.Select(LocalizedStrings.StringResources.GetString(7692) + element.GetAttribute(LocalizedStrings.StringResources.GetString(7678)) + LocalizedStrings.StringResources.GetString(7710))[0];
                                     string yfsbmc = kh[LocalizedStrings.StringResources.GetString(7048)].ToString();
                                     string gjmc = kh[LocalizedStrings.StringResources.GetString(3500)].ToString();
@@ -264,8 +261,7 @@ namespace PdfReports2
                                 pdfGenerate.AddToCell2_Left(LocalizedStrings.StringResources.GetString(102426), c1, 1);
                                 foreach (XmlNode list in node2.SelectSingleNode(LocalizedStrings.StringResources.GetString(12232)).ChildNodes)
                                 {
-                                    XmlNode node3 = list;
-                                    XmlElement element = (XmlElement)node3;
+                                    XmlElement element = (XmlElement)list;
                                     DataRow kh = dt.Table.Select(LocalizedStrings.StringResources.GetString(7692) + element.GetAttribute(LocalizedStrings.StringResources.GetString(7678)) + LocalizedStrings.StringResources.GetString(7710))[0];
                                     string yfsbmc = kh[LocalizedStrings.StringResources.GetString(7048)].ToString();
                                     string gjmc = kh[LocalizedStrings.StringResources.GetString(3500)].ToString();
@@ -369,8 +365,7 @@ namespace PdfReports2
                         // and printed rows match.
                         foreach (XmlNode list in cars.SelectSingleNode(LocalizedStrings.StringResources.GetString(12232)).ChildNodes)
                         {
-                            XmlNode node3 = list;
-                            XmlElement element = (XmlElement)node3;
+                            XmlElement element = (XmlElement)list;
                             DataRow kh = dt.Table.Select(LocalizedStrings.StringResources.GetString(7692) + element.GetAttribute(LocalizedStrings.StringResources.GetString(7678)) + LocalizedStrings.StringResources.GetString(7710))[0];
                             string yfsbmc = kh[LocalizedStrings.StringResources.GetString(7048)].ToString();
                             if (yfsbmc == LocalizedStrings.StringResources.GetString(3734))
@@ -399,8 +394,7 @@ namespace PdfReports2
                             // in document order.
                             foreach (XmlNode list in node.SelectSingleNode(LocalizedStrings.StringResources.GetString(12232)).ChildNodes)
                             {
-                                XmlNode node3 = list;
-                                XmlElement element = (XmlElement)node3;
+                                XmlElement element = (XmlElement)list;
                                 DataRow kh = dt.Table.Select(LocalizedStrings.StringResources.GetString(7692) + element.GetAttribute(LocalizedStrings.StringResources.GetString(7678)) + LocalizedStrings.StringResources.GetString(7710))[0];
                                 string yfsbmc = kh[LocalizedStrings.StringResources.GetString(7048)].ToString();
                                 string gjmc = kh[LocalizedStrings.StringResources.GetString(3500)].ToString();
@@ -434,8 +428,7 @@ namespace PdfReports2
                             pdfGenerate.AddToCell2_Left(LocalizedStrings.StringResources.GetString(102418), b1, 1);
                             foreach (XmlNode list in node.SelectSingleNode(LocalizedStrings.StringResources.GetString(12232)).ChildNodes)
                             {
-                                XmlNode node3 = list;
-                                XmlElement element = (XmlElement)node3;
+                                XmlElement element = (XmlElement)list;
                                 DataRow kh = dt.Table.Select(LocalizedStrings.StringResources.GetString(7692) + element.GetAttribute(LocalizedStrings.StringResources.GetString(7678)) + LocalizedStrings.StringResources.GetString(7710))[0];
                                 string yfsbmc = kh[LocalizedStrings.StringResources.GetString(7048)].ToString();
                                 string gjmc = kh[LocalizedStrings.StringResources.GetString(3500)].ToString();
@@ -464,8 +457,7 @@ namespace PdfReports2
                             pdfGenerate.AddToCell2_Left(LocalizedStrings.StringResources.GetString(102426), c1, 1);
                             foreach (XmlNode list in node.SelectSingleNode(LocalizedStrings.StringResources.GetString(12232)).ChildNodes)
                             {
-                                XmlNode node3 = list;
-                                XmlElement element = (XmlElement)node3;
+                                XmlElement element = (XmlElement)list;
                                 DataRow kh = dt.Table.Select(LocalizedStrings.StringResources.GetString(7692) + element.GetAttribute(LocalizedStrings.StringResources.GetString(7678)) + LocalizedStrings.StringResources.GetString(7710))[0];
                                 string yfsbmc = kh[LocalizedStrings.StringResources.GetString(7048)].ToString();
                                 string gjmc = kh[LocalizedStrings.StringResources.GetString(3500)].ToString();

@@ -102,8 +102,7 @@ namespace PdfReports2
 
             yPosition -= 120;
 
-            String dateStr = kbrq;
-            cb.ShowTextAligned(PdfContentByte.ALIGN_CENTER, dateStr, pdfGenerate.GetPageSize().Width / 2, yPosition, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_CENTER, kbrq, pdfGenerate.GetPageSize().Width / 2, yPosition, 0);
 
             cb.EndText();
 

@@ -107,8 +107,7 @@ namespace PdfReports3
 			@this.ShowTextAligned(0, StringLookup.h7PEFl2pO6(762), 280f, num - 12f, 0f);
 			@this.SetFontAndSize(pdfGenerate.SetBaseFont(), 15f);
 			num -= 90f;
-			string text6 = text2;
-			@this.ShowTextAligned(1, text6, pdfGenerate.GetPageSize().Width / 2f, num, 0f);
+			@this.ShowTextAligned(1, text2, pdfGenerate.GetPageSize().Width / 2f, num, 0f);
 			// The extra line is drawn only when isYLXDE is set, 90 points below the date. A
 			// missing node leaves its side of the line empty.
 			if (isYLXDE)

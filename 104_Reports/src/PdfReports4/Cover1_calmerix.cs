@@ -162,8 +162,7 @@ namespace PdfReports4
             #endregion
             #region 设置日期
             cb.SetFontAndSize(pdfGenerate.SetBaseFont(), 16);//设置背景字体大小
-            string strDatetemp = strTemp;
-            cb.ShowTextAligned(1, strDatetemp, pdfGenerate.GetPageSize().Width / 2, pdfGenerate.GetPageSize().Height - 650 - Title_Length, 0);
+            cb.ShowTextAligned(1, strTemp, pdfGenerate.GetPageSize().Width / 2, pdfGenerate.GetPageSize().Height - 650 - Title_Length, 0);
             #endregion
 
             // These two calls draw empty strings at fixed offsets, so they add nothing visible to

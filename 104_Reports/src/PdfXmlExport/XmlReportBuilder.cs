@@ -272,8 +272,7 @@ namespace PdfXmlExport
             {
                 value = defaultValue;
             }
-            string result = value;
-            return result;
+            return value;
         }
         /// <summary>
         /// Refills dataSet with every sheet this mode needs. Some sheets are read only in certain

@@ -174,8 +174,7 @@ namespace Reporting
 						{
 							foreach (XmlNode summaryNode in itemNode.SelectSingleNode("SheetProjectSummaries").ChildNodes)
 							{
-								XmlNode summaryXml = summaryNode;
-								XmlElement summaryElement = (XmlElement)summaryXml;
+								XmlElement summaryElement = (XmlElement)summaryNode;
 								jobHour = System.Decimal.Parse(summaryElement.GetAttribute("Jobhour") == "" ? "0" : summaryElement.GetAttribute("Jobhour"));
 								materialSum = System.Decimal.Parse(summaryElement.GetAttribute("matsum") == "" ? "0" : summaryElement.GetAttribute("matsum"));
 								equipmentSum = System.Decimal.Parse(summaryElement.GetAttribute("mat_equsum") == "" ? "0" : summaryElement.GetAttribute("mat_equsum"));
@@ -239,8 +238,7 @@ namespace Reporting
 				{
 					foreach (XmlNode summaryNode in rowNode.SelectSingleNode("SheetProjectSummaries").ChildNodes)
 					{
-						XmlNode summaryXml = summaryNode;
-						XmlElement summaryElement = (XmlElement)summaryXml;
+						XmlElement summaryElement = (XmlElement)summaryNode;
 						jobHour = System.Decimal.Parse(summaryElement.GetAttribute("Jobhour") == "" ? "0" : summaryElement.GetAttribute("Jobhour"));
 						materialSum = System.Decimal.Parse(summaryElement.GetAttribute("matsum") == "" ? "0" : summaryElement.GetAttribute("matsum"));
 						equipmentSum = System.Decimal.Parse(summaryElement.GetAttribute("mat_equsum") == "" ? "0" : summaryElement.GetAttribute("mat_equsum"));

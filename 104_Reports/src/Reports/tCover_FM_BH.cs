@@ -118,8 +118,7 @@ namespace Reports
 
             }
 
-            String dd = d;
-            cb.ShowTextAligned(PdfContentByte.ALIGN_CENTER, dd, pdfGenerate.GetPageSize().Width / 2 - 15, pdfGenerate.GetPageSize().Height - 450 - titleRow, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_CENTER, d, pdfGenerate.GetPageSize().Width / 2 - 15, pdfGenerate.GetPageSize().Height - 450 - titleRow, 0);
             cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "日   期：", 85, pdfGenerate.GetPageSize().Height - 450 - titleRow, 0);
 
             cb.SetFontAndSize(PDFGenerate.Instance.SetBaseFont(), 10);

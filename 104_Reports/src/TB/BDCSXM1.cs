@@ -72,8 +72,7 @@ namespace TB
             // InvalidCastException.
             foreach (XmlNode xmlnode3 in xmlnode.ChildNodes)
             {
-                XmlNode xmlnode4 = xmlnode3;
-                XmlElement xmlelement1 = (XmlElement)xmlnode4;
+                XmlElement xmlelement1 = (XmlElement)xmlnode3;
                 if (xmlelement1.GetAttribute(u1VaG7yQNYwaprws4j.M0sAOQUpI6c7qshnXA.RgXaAeykyd(2136)) == u1VaG7yQNYwaprws4j.M0sAOQUpI6c7qshnXA.RgXaAeykyd(2366))
                 {
                     // Later matches overwrite earlier ones, so num1 ends as the amount of the last
@@ -140,8 +139,7 @@ namespace TB
                                 // or after it in the XML.
                                 foreach (XmlNode xmlnode7 in xmlnode6)
                                 {
-                                    XmlNode xmlnode8 = xmlnode7;
-                                    XmlElement xmlelement4 = (XmlElement)xmlnode8;
+                                    XmlElement xmlelement4 = (XmlElement)xmlnode7;
                                     if (xmlelement4.GetAttribute(u1VaG7yQNYwaprws4j.M0sAOQUpI6c7qshnXA.RgXaAeykyd(2300)) == u1VaG7yQNYwaprws4j.M0sAOQUpI6c7qshnXA.RgXaAeykyd(2602))
                                     {
                                         // Sub-row numbers combine num4, a fixed separator and

@@ -110,8 +110,7 @@ namespace TB
                         // not printed.
                         foreach (System.Xml.XmlNode noo in no.SelectNodes("unit"))
                         {
-                            var eItemUnit = noo;
-                            var eItemUnitNodeE = eItemUnit as System.Xml.XmlElement;
+                            var eItemUnitNodeE = noo as System.Xml.XmlElement;
 
                             // The sub-item number joins the parent's and its own serino, e.g. "3"
                             // and "2" give "3.2".
@@ -150,8 +149,7 @@ namespace TB
 
                     foreach (System.Xml.XmlNode no in n.SelectNodes("unit"))
                     {
-                        var eItemUnit = no;
-                        var eItemUnitNodeE = eItemUnit as System.Xml.XmlElement;
+                        var eItemUnitNodeE = no as System.Xml.XmlElement;
                         pdfGenerate.AddToCell2(Element.GetAttribute("serino") + "." + eItemUnitNodeE.GetAttribute("serino"));
                         pdfGenerate.AddToCell2(eItemUnitNodeE.GetAttribute("grange"));
                         pdfGenerate.AddToCell2_Left(eItemUnitNodeE.GetAttribute("project"), 1, 1);

@@ -116,8 +116,7 @@ namespace TB
                         // 遍历内部<GCLQD>数据元素
                         foreach (XmlNode current4 in current3.SelectNodes(".//GCLQD"))
                         {
-                            XmlNode xmlNode4 = current4;
-                            XmlElement xmlElement4 = (XmlElement)xmlNode4;
+                            XmlElement xmlElement4 = (XmlElement)current4;
 
                             // The sub-item number joins the parent and child MC, so "3" and "2"
                             // give "3-2".
@@ -159,8 +158,7 @@ namespace TB
                     // 遍历内部<GCLQD>数据元素
                     foreach (XmlNode current4 in current2.SelectNodes(".//GCLQD"))
                     {
-                        XmlNode xmlNode4 = current4;
-                        XmlElement xmlElement4 = (XmlElement)xmlNode4;
+                        XmlElement xmlElement4 = (XmlElement)current4;
 
                         // The sub-item number is built the same way here, parent MC then "-" then
                         // child MC.

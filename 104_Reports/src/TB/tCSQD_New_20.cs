@@ -115,8 +115,7 @@ namespace TB
                         // sequence number as a prefix, so parent "3" and child "2" print as "3.2".
                         foreach (XmlNode node3 in node2.SelectNodes("ITEMINFODETAIL/"))
                         {
-                            XmlNode node4 = node3;
-                            XmlElement xe_gj = (XmlElement)node4;
+                            XmlElement xe_gj = (XmlElement)node3;
                             // Detail rows put the NAME attribute in the code column, where parent
                             // rows put CODING.
                             pdfGenerate.AddToCell2(xe_hzqd.GetAttribute("SEQUENCE_NUMBER") + "." + xe_gj.GetAttribute("SEQUENCE_NUMBER"));
@@ -172,8 +171,7 @@ namespace TB
                     // they are read from each grandchild instead.
                     foreach (XmlNode node3 in node.SelectNodes("ITEMINFODETAIL/"))
                     {
-                        XmlNode node4 = node3;
-                        XmlElement xe_gj = (XmlElement)node4;
+                        XmlElement xe_gj = (XmlElement)node3;
                         pdfGenerate.AddToCell2(xe.GetAttribute("SEQUENCE_NUMBER") + "." + xe_gj.GetAttribute("SEQUENCE_NUMBER"));
                         pdfGenerate.AddToCell2(xe_gj.GetAttribute("NAME"));
                         pdfGenerate.AddToCell2_Left(xe_gj.GetAttribute("BID_SECTION_NAME"));

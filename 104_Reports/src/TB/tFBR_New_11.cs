@@ -88,8 +88,7 @@ namespace TB
             // whose key matches neither category are collected but never printed.
             foreach (string text in dictionary.Keys)
             {
-                string key = text;
-                if (key == Resources.StringLookup.GetString(2730))
+                if (text == Resources.StringLookup.GetString(2730))
                 {
                     // Every row must supply exactly eleven cells to match the table's column
                     // count, so the heading row pads the nine remaining columns with blanks.
@@ -152,8 +151,7 @@ namespace TB
             // subtotal is added to the same running total.
             foreach (string text2 in dictionary.Keys)
             {
-                string key2 = text2;
-                if (key2 == Resources.StringLookup.GetString(2648))
+                if (text2 == Resources.StringLookup.GetString(2648))
                 {
                     pdfGenerate.AddToCell2(Resources.StringLookup.GetString(2648));
                     pdfGenerate.AddToCell2_Left(Resources.StringLookup.GetString(67300), 1, 1);

@@ -101,8 +101,7 @@ namespace TB
                     //遍历所有综合单价node
                     foreach (XmlNode node in dictionary[compId])
                     {
-                        XmlNode tmp = node;
-                        XmlElement ele = (XmlElement)tmp;
+                        XmlElement ele = (XmlElement)node;
 
                         //序号
                         pdfGenerate.AddToCell2(ele.GetAttribute("rowindex"));
@@ -173,8 +172,7 @@ namespace TB
                     //遍历所有综合单价node
                     foreach (XmlNode node in dictionary[compId])
                     {
-                        XmlNode tmp = node;
-                        XmlElement ele = (XmlElement)tmp;
+                        XmlElement ele = (XmlElement)node;
 
                         //序号
                         pdfGenerate.AddToCell2(ele.GetAttribute("rowindex"));

@@ -97,8 +97,7 @@ namespace TB
                     // produces no detail rows.
                     foreach (XmlNode node in xn.ChildNodes)
                     {
-                        XmlNode xn2 = node;
-                        XmlElement xe2 = (XmlElement)xn2;
+                        XmlElement xe2 = (XmlElement)node;
 
                         pdfGenerate.AddToCell2(xe2.GetAttribute("QDCX"));
 
@@ -138,8 +137,7 @@ namespace TB
                     pdfGenerate.AddToCell2("");
                     foreach (XmlNode node in xn.ChildNodes)
                     {
-                        XmlNode xn2 = node;
-                        XmlElement xe2 = (XmlElement)xn2;
+                        XmlElement xe2 = (XmlElement)node;
                         pdfGenerate.AddToCell2(xe2.GetAttribute("QDCX"));
 
 
@@ -171,8 +169,7 @@ namespace TB
                     pdfGenerate.AddToCell2("");
                     foreach (XmlNode node in xn.ChildNodes)
                     {
-                        XmlNode xn2 = node;
-                        XmlElement xe2 = (XmlElement)xn2;
+                        XmlElement xe2 = (XmlElement)node;
                         pdfGenerate.AddToCell2(xe2.GetAttribute("QDCX"));
 
 

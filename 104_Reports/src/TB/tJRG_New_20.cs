@@ -77,8 +77,7 @@ namespace TB
                     // cast below throw.
                     foreach (XmlNode node1 in node.ChildNodes)
                     {
-                        XmlNode node2 = node1;
-                        XmlElement ele1 = (XmlElement)node2;
+                        XmlElement ele1 = (XmlElement)node1;
                         pdfGenerate.AddToCell2(ixh.ToString() + "." + indexChild++);
                         pdfGenerate.AddToCell2_Left(ele1.GetAttribute("MaterialParamName"), 1, 1);
                         pdfGenerate.AddToCell2("");
@@ -115,8 +114,7 @@ namespace TB
                     int indexChild = 1;
                     foreach (XmlNode node1 in node.ChildNodes)
                     {
-                        XmlNode node2 = node1;
-                        XmlElement ele1 = (XmlElement)node2;
+                        XmlElement ele1 = (XmlElement)node1;
                         pdfGenerate.AddToCell2(ixh.ToString() + "." + indexChild++);
                         pdfGenerate.AddToCell2_Left(ele1.GetAttribute("MaterialParamName"), 1, 1);
                         pdfGenerate.AddToCell2("");
@@ -148,8 +146,7 @@ namespace TB
                     int indexChild = 1;
                     foreach (XmlNode node1 in node.ChildNodes)
                     {
-                        XmlNode node2 = node1;
-                        XmlElement ele1 = (XmlElement)node2;
+                        XmlElement ele1 = (XmlElement)node1;
                         pdfGenerate.AddToCell2(ixh.ToString() + "." + indexChild++);
                         pdfGenerate.AddToCell2_Left(ele1.GetAttribute("MaterialParamName"), 1, 1);
                         pdfGenerate.AddToCell2("");

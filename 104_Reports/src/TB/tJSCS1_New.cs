@@ -149,8 +149,7 @@ namespace TB
                         // after that row, in the same column layout.
                         foreach (XmlNode proItem in e2.SelectNodes("OtherProItem"))
                         {
-                            XmlNode subItem_0 = proItem;
-                            XmlElement innerProItem = (XmlElement)subItem_0;
+                            XmlElement innerProItem = (XmlElement)proItem;
 
                             pdfGenerate.AddToCell2(innerProItem.GetAttribute("CBGCFL1"));//1
                             pdfGenerate.AddToCell2(innerProItem.GetAttribute("CBGCFL2"));//2
@@ -215,8 +214,7 @@ namespace TB
 
                     foreach (XmlNode proItem in e1.SelectNodes("OtherProItem"))
                     {
-                        XmlNode subItem_0 = proItem;
-                        XmlElement innerProItem = (XmlElement)subItem_0;
+                        XmlElement innerProItem = (XmlElement)proItem;
 
                         pdfGenerate.AddToCell2(innerProItem.GetAttribute("CBGCFL1"));//1
                         pdfGenerate.AddToCell2(innerProItem.GetAttribute("CBGCFL2"));//2

@@ -185,8 +185,7 @@ namespace TenderReports
             XmlNode djcsNode = globalCache.ReadNode_Temp("Dwgcxx/Csxm/DjCs");
             foreach (XmlNode item in djcsNode.ChildNodes)
             {
-                XmlNode dbDom = item;
-                XmlElement xmlNode = (XmlElement)dbDom;
+                XmlElement xmlNode = (XmlElement)item;
                 pdfGenerate.AddToCell2(xmlNode.GetAttribute("Xh"));
                 // Measures take their code from "Bm", while works use "Qdbm".
                 pdfGenerate.AddToCell2(xmlNode.GetAttribute("Bm"));

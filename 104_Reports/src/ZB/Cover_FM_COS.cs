@@ -104,8 +104,7 @@ namespace ZB
             }
 
             //日期
-            string strDate = date;
-            cb.ShowTextAligned(PdfContentByte.ALIGN_CENTER, strDate, pdfGenerate.GetPageSize().Width / 2, pdfGenerate.GetPageSize().Height - 560 - iLine, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_CENTER, date, pdfGenerate.GetPageSize().Width / 2, pdfGenerate.GetPageSize().Height - 560 - iLine, 0);
             cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "封-1", pdfGenerate.GetPageSize().Left + 500, pdfGenerate.GetPageSize().Height - 580 - iLine, 0);
             //附注
             cb.SetFontAndSize(PDFGenerate.Instance.SetBaseFont(), 10);

@@ -93,8 +93,7 @@ namespace ZB
                     decimal groupTotal = new decimal(0);
                     foreach (XmlNode node in dictionary[str])
                     {
-                        XmlNode node2 = node;
-                        XmlElement element2 = (XmlElement)node2;
+                        XmlElement element2 = (XmlElement)node;
                         pdfGenerate.AddToCell2(Resources.StringLookup.GetString(2796) + rowNo.ToString());
                         pdfGenerate.AddToCell2_Left(element2.GetAttribute(Resources.StringLookup.GetString(2744)), 1, 1);
                         pdfGenerate.AddToCell2(element2.GetAttribute(Resources.StringLookup.GetString(8772)));
@@ -154,8 +153,7 @@ namespace ZB
                     decimal otherGroupTotal = new decimal(0);
                     foreach (XmlNode node3 in dictionary[str2])
                     {
-                        XmlNode node4 = node3;
-                        XmlElement element3 = (XmlElement)node4;
+                        XmlElement element3 = (XmlElement)node3;
                         pdfGenerate.AddToCell2(Resources.StringLookup.GetString(69516) + otherRowNo.ToString());
                         pdfGenerate.AddToCell2_Left(element3.GetAttribute(Resources.StringLookup.GetString(2744)), 1, 1);
                         pdfGenerate.AddToCell2(element3.GetAttribute(Resources.StringLookup.GetString(8772)));

@@ -116,8 +116,7 @@ namespace ZB
                     pdfGenerate.AddToCell2("");
                     foreach (XmlNode item in node1.ChildNodes)
                     {
-                        XmlNode item2 = item;
-                        XmlElement ele2 = (XmlElement)(item2);
+                        XmlElement ele2 = (XmlElement)(item);
                         pdfGenerate.AddToCell2(ele2.GetAttribute("包号"));
                         pdfGenerate.AddToCell2_Left(ele2.GetAttribute("供应商名称"), 1, 1);
                         pdfGenerate.AddToCell2_Left(ele2.GetAttribute("标准分值"), 1, 1);
@@ -144,8 +143,7 @@ namespace ZB
                     pdfGenerate.AddToCell2("");
                     foreach (XmlNode item in node1.ChildNodes)
                     {
-                        XmlNode item2 = item;
-                        XmlElement ele2 = (XmlElement)(item2);
+                        XmlElement ele2 = (XmlElement)(item);
                         pdfGenerate.AddToCell2(ele2.GetAttribute("包号"));
                         pdfGenerate.AddToCell2_Left(ele2.GetAttribute("供应商名称"), 1, 1);
                         pdfGenerate.AddToCell2_Left(ele2.GetAttribute("标准分值"), 1, 1);

@@ -79,8 +79,7 @@ namespace ZB
                     {
                         // The cast to XmlElement throws on any non-element child, so children must
                         // all be elements.
-                        XmlNode item2 = item;
-                        XmlElement ele2 = (XmlElement)(item2);
+                        XmlElement ele2 = (XmlElement)(item);
                         // Factor rows are numbered bidder.factor. For example, the third factor of
                         // the second bidder shows "2.3".
                         pdfGenerate.AddToCell2(pxh.ToString()+"."+c.ToString());
@@ -118,8 +117,7 @@ namespace ZB
                     int c =1;
                     foreach (XmlNode item in node1.ChildNodes)
                     {
-                        XmlNode item2 = item;
-                        XmlElement ele2 = (XmlElement)(item2);
+                        XmlElement ele2 = (XmlElement)(item);
                         pdfGenerate.AddToCell2(pxh.ToString()+"."+c.ToString());
                         pdfGenerate.AddToCell2_Left(ele2.GetAttribute("供应商名称"), 1, 1);
                         pdfGenerate.AddToCell2("");
@@ -149,8 +147,7 @@ namespace ZB
                     int c =1;
                     foreach (XmlNode item in node1.ChildNodes)
                     {
-                        XmlNode item2 = item;
-                        XmlElement ele2 = (XmlElement)(item2);
+                        XmlElement ele2 = (XmlElement)(item);
                         pdfGenerate.AddToCell2(pxh.ToString()+"."+c.ToString());
                         pdfGenerate.AddToCell2_Left(ele2.GetAttribute("供应商名称"), 1, 1);
                         pdfGenerate.AddToCell2("");

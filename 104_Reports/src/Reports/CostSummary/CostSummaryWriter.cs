@@ -102,8 +102,7 @@ namespace Reports.CostSummary
                 System.Xml.XmlNode DWHZ_JTQDF = xn1.SelectSingleNode("descendant::FYHZ[@NAME='分项工程费']");
                 foreach (System.Xml.XmlNode xn_DWHZ in DWHZ_JTQDF.ChildNodes)
                 {
-                    System.Xml.XmlNode XM = xn_DWHZ;
-                    System.Xml.XmlElement xe2 = (System.Xml.XmlElement)XM;
+                    System.Xml.XmlElement xe2 = (System.Xml.XmlElement)xn_DWHZ;
                     // Entries are matched on the exact UNIT text, so any other value is ignored
                     // without error.
                     if (xe2.GetAttribute("UNIT") == "单价-人工费")
@@ -139,8 +138,7 @@ namespace Reports.CostSummary
                 // Like the node above, a missing FYHZ makes this loop throw.
                 foreach (System.Xml.XmlNode xn_DWHZ_X in DWHZ_X.ChildNodes)
                 {
-                    System.Xml.XmlNode HZ_X = xn_DWHZ_X;
-                    System.Xml.XmlElement xe_DWHZ_X = (System.Xml.XmlElement)HZ_X;
+                    System.Xml.XmlElement xe_DWHZ_X = (System.Xml.XmlElement)xn_DWHZ_X;
                     if (xe_DWHZ_X.GetAttribute("RATENAME") == "分项工程量清单费")
                     {
                         zyclf_and_lxclf = zyclf_and_lxclf + Convert.ToDecimal(xe_DWHZ_X.GetAttribute("PRICE") == "" ? "0" : xe_DWHZ_X.GetAttribute("PRICE"));
@@ -159,8 +157,7 @@ namespace Reports.CostSummary
                 // break leaves the loop.
                 foreach (System.Xml.XmlNode gf_and_sjn in gf_and_sjl)
                 {
-                    System.Xml.XmlNode gf_and = gf_and_sjn;
-                    System.Xml.XmlElement gf_and_sjnxe = (System.Xml.XmlElement)gf_and;
+                    System.Xml.XmlElement gf_and_sjnxe = (System.Xml.XmlElement)gf_and_sjn;
                     if (gf_and_sjnxe.GetAttribute("RATENAME") == "单价-机械费")
                     {
                         gf_and_sj = Convert.ToDecimal(gf_and_sjnxe.GetAttribute("PRICE") == "" ? "0" : gf_and_sjnxe.GetAttribute("PRICE"));
@@ -174,8 +171,7 @@ namespace Reports.CostSummary
                 System.Xml.XmlNodeList sjl_s = xn1.SelectNodes("descendant::FYHZ[@NAME='税金']");//税金
                 foreach (System.Xml.XmlNode sjl_s_xn in sjl_s)
                 {
-                    System.Xml.XmlNode sjl_s_xn_ = sjl_s_xn;
-                    System.Xml.XmlElement sjl_s_xn_xe = (System.Xml.XmlElement)sjl_s_xn_;
+                    System.Xml.XmlElement sjl_s_xn_xe = (System.Xml.XmlElement)sjl_s_xn;
                     if (sjl_s_xn_xe.GetAttribute("RATENAME") == "单价-机械费")
                     {
                         decimal sj = Convert.ToDecimal(sjl_s_xn_xe.GetAttribute("PRICE") == "" ? "0" : sjl_s_xn_xe.GetAttribute("PRICE"));
