@@ -40,7 +40,7 @@ namespace Reports
 			o.AddToCell2("单价（元）", 1, 5);
 			o.AddToCell2("合价（元）", 1, 5);
 			var pdfPCell = o.AddToCell2_NoBoard("");
-			pdfPCell.Border = 0;
+			pdfPCell.Border = Rectangle.NO_BORDER;
 			o.AddToCell2("人工费");
 			o.AddToCell2("机械费");
 			o.AddToCell2("人工费（元）");

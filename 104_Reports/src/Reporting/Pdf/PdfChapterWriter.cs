@@ -116,8 +116,8 @@ namespace Reporting.Pdf
                             ,1
                             ,2);
                         // Only the bottom border is drawn, which underlines the package title.
-                        titleCell.Border=2;
-                        titleCell.VerticalAlignment=6;
+                        titleCell.Border=PdfPCell.BOTTOM_BORDER;
+                        titleCell.VerticalAlignment=PdfPCell.ALIGN_BOTTOM;
                         table.AddCell(titleCell);
                         pdf.AddToCell2_NoBoard_Left("单位：人民币元");
                         pdf.AddToCell2_NoBoard("");
@@ -544,8 +544,8 @@ namespace Reporting.Pdf
                         PdfPCell titleCell = pdf.CreateCell2_NoBorder(element.GetAttribute("title")
                             ,1
                             ,2);
-                        titleCell.Border=2;
-                        titleCell.VerticalAlignment=6;
+                        titleCell.Border=PdfPCell.BOTTOM_BORDER;
+                        titleCell.VerticalAlignment=PdfPCell.ALIGN_BOTTOM;
                         table.AddCell(titleCell);
                         pdf.AddToCell2_NoBoard_Left("单位：人民币元");
                         pdf.AddToCell2_NoBoard("");

@@ -112,10 +112,10 @@ namespace Reporting.Pdf
                         PdfPCell pdfPCell = pdfGenerate.CreateCell2_NoBorder(xmlElement.GetAttribute(StringLookup.FgcKMb7oDK(494)), 1, 2);
                         // In iTextSharp a border value of 2 is Rectangle.BOTTOM, so the project
                         // name is underlined without a box around it.
-                        pdfPCell.Border = 2;
+                        pdfPCell.Border = Rectangle.BOTTOM_BORDER;
                         // A value of 6 is Element.ALIGN_BOTTOM, which keeps the name resting on
                         // its underline when the row grows taller.
-                        pdfPCell.VerticalAlignment = 6;
+                        pdfPCell.VerticalAlignment = Element.ALIGN_BOTTOM;
                         table.AddCell(pdfPCell);
                         pdfGenerate.AddToCell2_NoBoard_Left(StringLookup.FgcKMb7oDK(5418));
                         pdfGenerate.AddToCell2_NoBoard("");
@@ -514,8 +514,8 @@ namespace Reporting.Pdf
                         // The spanned name cell takes two columns, so this row still totals seven
                         // columns.
                         PdfPCell pdfPCell = pdfGenerate.CreateCell2_NoBorder(xmlElement.GetAttribute(StringLookup.FgcKMb7oDK(494)), 1, 2);
-                        pdfPCell.Border = 2;
-                        pdfPCell.VerticalAlignment = 6;
+                        pdfPCell.Border = Rectangle.BOTTOM_BORDER;
+                        pdfPCell.VerticalAlignment = Element.ALIGN_BOTTOM;
                         table.AddCell(pdfPCell);
                         pdfGenerate.AddToCell2_NoBoard_Left(StringLookup.FgcKMb7oDK(5418));
                         pdfGenerate.AddToCell2_NoBoard("");

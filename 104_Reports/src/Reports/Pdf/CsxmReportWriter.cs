@@ -104,7 +104,7 @@ namespace Reports.Pdf
             labelcell4.Colspan = 8;//合并单元格           
             labelcell4.PaddingTop = 5;
             labelcell4.PaddingBottom = 5;
-            labelcell4.Border = 0;
+            labelcell4.Border = Rectangle.NO_BORDER;
             table.AddCell(labelcell4);
 
             pdfGenerate.SetFont("宋体", 9);
@@ -138,7 +138,7 @@ namespace Reports.Pdf
             labelcell.Colspan = 8;//合并单元格           
             labelcell.PaddingTop = 5;
             labelcell.PaddingBottom = 5;
-            labelcell.Border = 0;
+            labelcell.Border = Rectangle.NO_BORDER;
             table.AddCell(labelcell);
             pdfGenerate.AddInSection(table, section);
             // 写到新的页面上

@@ -91,7 +91,7 @@ namespace Reports.Pdf
             // This filler cell spans 4 columns with no border, so the header rows add up to the
             // 18-column table width.
             PdfPCell tempCell = o.AddToCell2_NoBoard(string.Empty, 1, 4);
-            tempCell.Border = 0;
+            tempCell.Border = Rectangle.NO_BORDER;
 
             o.CreateCell2("待订价", 2, 1);
             o.CreateCell2("第一次变更", 2, 1);

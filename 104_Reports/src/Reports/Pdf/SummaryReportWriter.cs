@@ -160,7 +160,7 @@ namespace Reports.Pdf
             cell.Colspan = 4;
             cell.PaddingTop = 5.0f;
             cell.PaddingBottom = 5.0f;
-            cell.Border = 0;
+            cell.Border = iTextSharp.text.Rectangle.NO_BORDER;
             table.AddCell(cell);
             paragraph = new iTextSharp.text.Paragraph();
             paragraph.Add(new iTextSharp.text.Chunk(global::StringTable.StringTable.Get(15658), pdfGenerate.SetFont(global::StringTable.StringTable.Get(320), 9)));
@@ -177,7 +177,7 @@ namespace Reports.Pdf
             cell.Colspan = 4;
             cell.PaddingTop = 5.0f;
             cell.PaddingBottom = 5.0f;
-            cell.Border = 0;
+            cell.Border = iTextSharp.text.Rectangle.NO_BORDER;
             table.AddCell(cell);
 
             //工程造价电子签章信息
@@ -205,7 +205,7 @@ namespace Reports.Pdf
             cell.Colspan = 4;
             cell.PaddingTop = 5.0f;
             cell.PaddingBottom = 5.0f;
-            cell.Border = 0;
+            cell.Border = iTextSharp.text.Rectangle.NO_BORDER;
             table.AddCell(cell);
 
             paragraph = new iTextSharp.text.Paragraph();
@@ -240,7 +240,7 @@ namespace Reports.Pdf
             cell.Colspan = 4;
             cell.PaddingTop = 5.0f;
             cell.PaddingBottom = 5.0f;
-            cell.Border = 0;
+            cell.Border = iTextSharp.text.Rectangle.NO_BORDER;
             table.AddCell(cell);
 
             // The table goes into the section only after all its cells have been added.

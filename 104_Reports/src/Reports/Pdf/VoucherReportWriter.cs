@@ -78,13 +78,13 @@ namespace Reports.Pdf
 			// so they follow the last item rather than starting elsewhere.
 			PdfPCell pdfPCell = new PdfPCell(paragraph);
 			// 2 is right alignment and 5 is vertical middle in iTextSharp's Element constants.
-			pdfPCell.HorizontalAlignment = 2;
-			pdfPCell.VerticalAlignment = 5;
+			pdfPCell.HorizontalAlignment = Element.ALIGN_RIGHT;
+			pdfPCell.VerticalAlignment = Element.ALIGN_MIDDLE;
 			pdfPCell.Rowspan = 1;
 			pdfPCell.Colspan = 8;
 			pdfPCell.PaddingTop = 5f;
 			pdfPCell.PaddingBottom = 5f;
-			pdfPCell.Border = 0;
+			pdfPCell.Border = Rectangle.NO_BORDER;
 			table.AddCell(pdfPCell);
 			pdfGenerate.SetFont("宋体", 9f);
 			paragraph = new Paragraph();
@@ -109,13 +109,13 @@ namespace Reports.Pdf
 			paragraph.Add(chunk6);
 			paragraph.Add(new Chunk("日", pdfGenerate.SetFont("宋体", 9f)));
 			pdfPCell = new PdfPCell(paragraph);
-			pdfPCell.HorizontalAlignment = 2;
-			pdfPCell.VerticalAlignment = 5;
+			pdfPCell.HorizontalAlignment = Element.ALIGN_RIGHT;
+			pdfPCell.VerticalAlignment = Element.ALIGN_MIDDLE;
 			pdfPCell.Rowspan = 1;
 			pdfPCell.Colspan = 8;
 			pdfPCell.PaddingTop = 5f;
 			pdfPCell.PaddingBottom = 5f;
-			pdfPCell.Border = 0;
+			pdfPCell.Border = Rectangle.NO_BORDER;
 			table.AddCell(pdfPCell);
 			pdfGenerate.AddInSection(table, section);
 			// The chapter is closed with a page break so the next section starts on a fresh page.
