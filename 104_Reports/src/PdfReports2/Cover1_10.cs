@@ -84,16 +84,16 @@ namespace PdfReports2
 
                 // Each line sits 20 points below the previous one, with the underscore string 2
                 // points lower.
-                cb.ShowTextAligned(1, tmpshow, pdfGenerate.GetPageSize().Width / 2, 762 - (k * 20), 0);
-                cb.ShowTextAligned(1, titlestr, pdfGenerate.GetPageSize().Width / 2, 760 - (k * 20), 0);
+                cb.ShowTextAligned(PdfContentByte.ALIGN_CENTER, tmpshow, pdfGenerate.GetPageSize().Width / 2, 762 - (k * 20), 0);
+                cb.ShowTextAligned(PdfContentByte.ALIGN_CENTER, titlestr, pdfGenerate.GetPageSize().Width / 2, 760 - (k * 20), 0);
             }
 
 
 
             cb.SetFontAndSize(pdfGenerate.SetBaseFont(), 26);
-            cb.ShowTextAligned(1, "评标报告", pdfGenerate.GetPageSize().Width / 2+18, 580-y_space, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_CENTER, "评标报告", pdfGenerate.GetPageSize().Width / 2+18, 580-y_space, 0);
             cb.SetFontAndSize(pdfGenerate.SetBaseFont(), 16);
-            cb.ShowTextAligned(0, "开评标开始时间：", 50, pdfGenerate.GetPageSize().Height - 470-y_space, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "开评标开始时间：", 50, pdfGenerate.GetPageSize().Height - 470-y_space, 0);
             // Up to 150 characters wrap at 22 per line in 15-point spacing; longer text switches
             // to 10-point size, 35 per line.
             if (starttime.Length <= 150)
@@ -107,7 +107,7 @@ namespace PdfReports2
           
 
             cb.SetFontAndSize(pdfGenerate.SetBaseFont(), 16);
-            cb.ShowTextAligned(0, "开评标结束时间：", 50, pdfGenerate.GetPageSize().Height - 590-y_space, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "开评标结束时间：", 50, pdfGenerate.GetPageSize().Height - 590-y_space, 0);
             if (endtime.Length <= 150)
                 writeMultirow(cb, endtime, 22, 180, pdfGenerate.GetPageSize().Height - 590-y_space, 15);
             else
@@ -119,14 +119,14 @@ namespace PdfReports2
 
 
             cb.SetFontAndSize(pdfGenerate.SetBaseFont(), 16);
-            cb.ShowTextAligned(1,fzr, pdfGenerate.GetPageSize().Width / 2, pdfGenerate.GetPageSize().Height - 650-y_space, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_CENTER,fzr, pdfGenerate.GetPageSize().Width / 2, pdfGenerate.GetPageSize().Height - 650-y_space, 0);
 
 
 
 
             cb.SetFontAndSize(Alvorio.ZTB.Core.PDFGenerate.Instance.SetBaseFont(), 10);
-            cb.ShowTextAligned(0, "", pdfGenerate.GetPageSize().Width / 2 - 20, pdfGenerate.GetPageSize().Height - 482-y_space, 0);
-            cb.ShowTextAligned(0, "", pdfGenerate.GetPageSize().Width / 2 - 20, pdfGenerate.GetPageSize().Height - 602-y_space, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "", pdfGenerate.GetPageSize().Width / 2 - 20, pdfGenerate.GetPageSize().Height - 482-y_space, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "", pdfGenerate.GetPageSize().Width / 2 - 20, pdfGenerate.GetPageSize().Height - 602-y_space, 0);
 
 
             cb.EndText();
@@ -154,7 +154,7 @@ namespace PdfReports2
                 }
                 // Rows are drawn from the top down: the first chunk gets the largest y, the last
                 // sits 2 points above y.
-                cb.ShowTextAligned(0, tmpshow, x, y + 2 + lineheight * (myrow - k - 1), 0);
+                cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, tmpshow, x, y + 2 + lineheight * (myrow - k - 1), 0);
             }
         }
     }

@@ -31,7 +31,7 @@ namespace PdfReports2
 			content2.BeginText();
 			// 设置不同字号
 			content2.SetFontAndSize(pdfGenerate.SetBaseFont(), 16f);
-			content2.ShowTextAligned(1, "封  面", pdfGenerate.GetPageSize().Width / 2f + 18f, 800f, 0f);
+			content2.ShowTextAligned(PdfContentByte.ALIGN_CENTER, "封  面", pdfGenerate.GetPageSize().Width / 2f + 18f, 800f, 0f);
 			content2.SetFontAndSize(pdfGenerate.SetBaseFont(), 15f);
 
 			string text = xmlElementPageHead != null ? xmlElementPageHead.GetAttribute(@"项目名称") : "";
@@ -68,11 +68,11 @@ namespace PdfReports2
 					// below down 40 points.
 					offsetH += 20;
 				}
-				content2.ShowTextAligned(1,
+				content2.ShowTextAligned(PdfContentByte.ALIGN_CENTER,
 					strText, pdfGenerate.GetPageSize().Width / 2f,
                     762 - i * 20,
 					0f);
-				content2.ShowTextAligned(1,
+				content2.ShowTextAligned(PdfContentByte.ALIGN_CENTER,
 					frimStr, pdfGenerate.GetPageSize().Width / 2f,
                     760 - i * 20,
 					0f);
@@ -104,13 +104,13 @@ namespace PdfReports2
 			}
 
             content2.SetFontAndSize(pdfGenerate.SetBaseFont(), 26f);
-            content2.ShowTextAligned(1, "投  标  文  件", 
+            content2.ShowTextAligned(PdfContentByte.ALIGN_CENTER, "投  标  文  件", 
                 pdfGenerate.GetPageSize().Width / 2f + 18f,
                 706 - offsetH,
 				0f);
 			content2.SetFontAndSize(pdfGenerate.SetBaseFont(), 15f);
 
-			content2.ShowTextAligned(0, "投标文件编号：", pdfGenerate.GetPageSize().Left + 25f, 560 - offsetH, 0f);
+			content2.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "投标文件编号：", pdfGenerate.GetPageSize().Left + 25f, 560 - offsetH, 0f);
 			text = strXMBM;
 			// Codes longer than 130 chars switch to 10pt, 19 chars per row and a 10pt pitch.
 			// Otherwise it is 13 chars per row at a 14.5pt pitch.
@@ -130,7 +130,7 @@ namespace PdfReports2
 			// WriteMultirow leaves the font as it found it, so 15pt is set again after a possible
 			// 10pt branch.
 			content2.SetFontAndSize(pdfGenerate.SetBaseFont(), 15f);
-			content2.ShowTextAligned(0, "编     　　　　 号", pdfGenerate.GetPageSize().Left + 300f, 560 - offsetH, 0f);
+			content2.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "编     　　　　 号", pdfGenerate.GetPageSize().Left + 300f, 560 - offsetH, 0f);
 			text = strXMMC;
 			if (text.Length > 130)
 			{
@@ -149,10 +149,10 @@ namespace PdfReports2
 
 			content2.SetFontAndSize(pdfGenerate.SetBaseFont(), 15f);
 
-			content2.ShowTextAligned(0, "项目名称:", pdfGenerate.GetPageSize().Left + 25f,
+			content2.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "项目名称:", pdfGenerate.GetPageSize().Left + 25f,
                 423 - offsetH,
                 0f);
-			content2.ShowTextAligned(0, "项  目  名  称:", pdfGenerate.GetPageSize().Left + 25f, 403 - offsetH, 0f);
+			content2.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "项  目  名  称:", pdfGenerate.GetPageSize().Left + 25f, 403 - offsetH, 0f);
 			text = strTBRQ;
 			if (text.Length > 130)
 			{
@@ -168,11 +168,11 @@ namespace PdfReports2
                     14.5f);
 			}
 			content2.SetFontAndSize(pdfGenerate.SetBaseFont(), 15f);
-			content2.ShowTextAligned(0, "项目名称:",
+			content2.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "项目名称:",
                 pdfGenerate.GetPageSize().Left + 300f,
                 423 - offsetH,
                 0f);
-			content2.ShowTextAligned(0, "项  目  名  称:",
+			content2.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "项  目  名  称:",
                 pdfGenerate.GetPageSize().Left + 300f,
                 403 - offsetH,
                 0f);
@@ -194,7 +194,7 @@ namespace PdfReports2
 			}
 
 			content2.SetFontAndSize(pdfGenerate.SetBaseFont(), 15f);
-			content2.ShowTextAligned(0, "投 标 人:", pdfGenerate.GetPageSize().Left + 25f,
+			content2.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "投 标 人:", pdfGenerate.GetPageSize().Left + 25f,
                 246 - offsetH,
                 0f);
 			text = strTBJ;
@@ -212,7 +212,7 @@ namespace PdfReports2
                     14.5f);
 			}
 			content2.SetFontAndSize(pdfGenerate.SetBaseFont(), 15f);
-			content2.ShowTextAligned(0, "开 标 时 间:", 
+			content2.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "开 标 时 间:", 
                 pdfGenerate.GetPageSize().Left + 300f,
                 246 - offsetH,
                 0f);
@@ -251,7 +251,7 @@ namespace PdfReports2
 					text = xmlElementPageHead.GetAttribute(@"标准日期");
 				}
 			}
-			content2.ShowTextAligned(0, "编制时间: " + text, 
+			content2.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "编制时间: " + text, 
                 pdfGenerate.GetPageSize().Left + 25f,
                 120 - offsetH,
                 0f);
@@ -271,34 +271,34 @@ namespace PdfReports2
 					text = xmlElementPageHead.GetAttribute(@"造价费用开标时间");
 				}
 			}
-			content2.ShowTextAligned(0, "封标时间: " + text, 
+			content2.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "封标时间: " + text, 
                 pdfGenerate.GetPageSize().Left + 300f,
                 120 - offsetH,
                 0f);
 			// The seal and signature labels below are drawn at 10pt and shifted by offsetH like
 			// the rest.
 			content2.SetFontAndSize(pdfGenerate.SetBaseFont(), 10f);
-            content2.ShowTextAligned(0, "投标人(盖单位公章):", 
+            content2.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "投标人(盖单位公章):", 
                 pdfGenerate.GetPageSize().Left + 172f,
                 549 - offsetH,
                 0f);
-			content2.ShowTextAligned(0, "法定代表人或授权代理人:", pdfGenerate.GetPageSize().Left + 440f, 549 - offsetH, 0f);
-			content2.ShowTextAligned(0, "日期: 年    月    日", 
+			content2.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "法定代表人或授权代理人:", pdfGenerate.GetPageSize().Left + 440f, 549 - offsetH, 0f);
+			content2.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "日期: 年    月    日", 
                 pdfGenerate.GetPageSize().Left + 172f,
                 392 - offsetH,
                 0f);
-			content2.ShowTextAligned(0, "日期: 年    月    日", 
+			content2.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "日期: 年    月    日", 
                 pdfGenerate.GetPageSize().Left + 440f,
                 392 - offsetH,
                 0f);
 
-			content2.ShowTextAligned(0, "公章接口:", 
+			content2.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "公章接口:", 
                 pdfGenerate.GetPageSize().Left + 138f,
                 235 - offsetH,
                 0f);
 			// The label text tells users to keep it in place, so its coordinates are presumably
 			// relied on elsewhere. Keep them.
-			content2.ShowTextAligned(0, "法定代表人或授权代理人签字接口:【勿删除请保持位置不动】", pdfGenerate.GetPageSize().Left + 410f, 235 - offsetH, 0f);
+			content2.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "法定代表人或授权代理人签字接口:【勿删除请保持位置不动】", pdfGenerate.GetPageSize().Left + 410f, 235 - offsetH, 0f);
 
 
 			content2.EndText();
@@ -322,7 +322,7 @@ namespace PdfReports2
 					sText = strTemp.Substring(i * num, num);
 				}
 				// Alignment 1 centers each row on x.
-				cb.ShowTextAligned(1, sText, x, y + 2f + lineheight * (count - i - 1), 0f);
+				cb.ShowTextAligned(PdfContentByte.ALIGN_CENTER, sText, x, y + 2f + lineheight * (count - i - 1), 0f);
 			}
 		}
 	}

@@ -54,10 +54,10 @@ namespace PdfReports2
 					strText = text.Substring(i * splitNum, splitNum);
 					offsetH += 20;
 				}
-				content2.ShowTextAligned(1,
+				content2.ShowTextAligned(PdfContentByte.ALIGN_CENTER,
 					strText, pdfGenerate.GetPageSize().Width / 2f, 762 - i * 20,
 					0f);
-				content2.ShowTextAligned(1,
+				content2.ShowTextAligned(PdfContentByte.ALIGN_CENTER,
 					frimStr, pdfGenerate.GetPageSize().Width / 2f, 760 - i * 20,
 					0f);
 			}
@@ -65,7 +65,7 @@ namespace PdfReports2
 			// -50, so the title lands at y 680.
 			offsetH -= 50;
 			content2.SetFontAndSize(pdfGenerate.SetBaseFont(), 26f);
-			content2.ShowTextAligned(1, "投  标  文  件", pdfGenerate.GetPageSize().Width / 2f + 18f,
+			content2.ShowTextAligned(PdfContentByte.ALIGN_CENTER, "投  标  文  件", pdfGenerate.GetPageSize().Width / 2f + 18f,
                 630 - offsetH,
                 0f);
 			content2.SetFontAndSize(pdfGenerate.SetBaseFont(), 15f);
@@ -75,12 +75,12 @@ namespace PdfReports2
 			// No null check: a missing "//投标文件" node throws on the next line.
 			xmlElementPageHead = (XmlElement)xmlNode;
 			text = xmlElementPageHead.GetAttribute("项目编码");
-			content2.ShowTextAligned(0, "项目编码:", 50f, pdfGenerate.GetPageSize().Height - 400f-offsetH, 0f);
+			content2.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "项目编码:", 50f, pdfGenerate.GetPageSize().Height - 400f-offsetH, 0f);
 			// Passes 15 as an int line height. Rows are left-aligned at x 140 and stack upward
 			// from y + 2.
 			writeMultirow(content2, text, 26, 140f, pdfGenerate.GetPageSize().Height - 398f - offsetH, 15);
 			text = xmlElementPageHead.GetAttribute("项目编号");
-			content2.ShowTextAligned(0, "项目编号:", 50f, pdfGenerate.GetPageSize().Height - 570f - offsetH, 0f);
+			content2.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "项目编号:", 50f, pdfGenerate.GetPageSize().Height - 570f - offsetH, 0f);
 			writeMultirow(content2, text, 26, 140f, pdfGenerate.GetPageSize().Height - 568f - offsetH, 15);
 			var str4 = xmlElementPageHead.GetAttribute("投标日期");
 			if (str4 != "")
@@ -100,15 +100,15 @@ namespace PdfReports2
 			{
 				str4 = "待定";
 			}
-			content2.ShowTextAligned(0, "投标时间: " + str4, 50f, pdfGenerate.GetPageSize().Height - 720f - offsetH, 0f);
+			content2.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "投标时间: " + str4, 50f, pdfGenerate.GetPageSize().Height - 720f - offsetH, 0f);
 			content2.SetFontAndSize(pdfGenerate.SetBaseFont(), 10f);
 			//'设置文字----》区域
 			//'页面高度-距离顶部的距离(改变此值增加距离顶部的距离)-距离顶部距离
-			content2.ShowTextAligned(1, "投标单位(盖单位公章):", 
+			content2.ShowTextAligned(PdfContentByte.ALIGN_CENTER, "投标单位(盖单位公章):", 
                 pdfGenerate.GetPageSize().Width / 2f + 18f, 
                 pdfGenerate.GetPageSize().Height - 415f - offsetH, 0f);
 			// Same label drawn a second time, 170 points lower, level with the second code field.
-			content2.ShowTextAligned(1, "投标单位(盖单位公章):", 
+			content2.ShowTextAligned(PdfContentByte.ALIGN_CENTER, "投标单位(盖单位公章):", 
                 pdfGenerate.GetPageSize().Width / 2f + 18f, 
                 pdfGenerate.GetPageSize().Height - 585f - offsetH, 0f);
 			content2.EndText();
@@ -129,7 +129,7 @@ namespace PdfReports2
 				{
 					sText = strTemp.Substring(i * num, num);
 				}
-				cb.ShowTextAligned(0, sText, x, y + 2f + lineheight * (count - i - 1), 0f);
+				cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, sText, x, y + 2f + lineheight * (count - i - 1), 0f);
 			}
 		}
 	}

@@ -60,7 +60,7 @@ namespace PdfReports2
             float fSizeTitle=15f;
 
             cb.SetFontAndSize(baseFong, fSizeTitle1);
-            cb.ShowTextAligned(1, "第一章", pdfGenerate.GetPageSize().Width/2 + 18, 800, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_CENTER, "第一章", pdfGenerate.GetPageSize().Width/2 + 18, 800, 0);
             //----------【标题】工程名字---------
            
             
@@ -101,14 +101,14 @@ namespace PdfReports2
 
                 // Each title line sits 20 points below the one before, starting at 762. The
                 // underline goes 2 points lower, at 760.
-                cb.ShowTextAligned(1, temp2, pdfGenerate.GetPageSize().Width / 2, 762 - yj * 20, 0); //-----建设项目名字居中输出
-                cb.ShowTextAligned(1, strBottomline20, pdfGenerate.GetPageSize().Width / 2, 760 - yj * 20, 0);//--------标题下划线
+                cb.ShowTextAligned(PdfContentByte.ALIGN_CENTER, temp2, pdfGenerate.GetPageSize().Width / 2, 762 - yj * 20, 0); //-----建设项目名字居中输出
+                cb.ShowTextAligned(PdfContentByte.ALIGN_CENTER, strBottomline20, pdfGenerate.GetPageSize().Width / 2, 760 - yj * 20, 0);//--------标题下划线
             }
 
 
             //**************输出文字，预控价 标底价 定标价
             cb.SetFontAndSize(baseFong, 26);
-            cb.ShowTextAligned(1, "", pdfGenerate.GetPageSize().Width/2 + 18, 630 - lines, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_CENTER, "", pdfGenerate.GetPageSize().Width/2 + 18, 630 - lines, 0);
            
             cb.SetFontAndSize(baseFong, fSizeTitle);
 

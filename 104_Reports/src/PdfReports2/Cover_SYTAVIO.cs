@@ -66,16 +66,16 @@ namespace PdfReports2
                 }
                 
                 // Alignment 1 centres the text; each line sits 30 points below the one before.
-                cb.ShowTextAligned(1, tmps, pdfGenerate.GetPageSize().Width / 2 - 20, 762 - i * 30 , 0);
-                cb.ShowTextAligned(1, deawrtStr, pdfGenerate.GetPageSize().Width / 2 - 20, 760 - i * 30, 0);
+                cb.ShowTextAligned(PdfContentByte.ALIGN_CENTER, tmps, pdfGenerate.GetPageSize().Width / 2 - 20, 762 - i * 30 , 0);
+                cb.ShowTextAligned(PdfContentByte.ALIGN_CENTER, deawrtStr, pdfGenerate.GetPageSize().Width / 2 - 20, 760 - i * 30, 0);
             }
 
             cb.SetFontAndSize(pdfGenerate.SetBaseFont(), 21);
-            cb.ShowTextAligned(1, "投 标 文 件", pdfGenerate.GetPageSize().Width / 2 + 18, 690-tmpY, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_CENTER, "投 标 文 件", pdfGenerate.GetPageSize().Width / 2 + 18, 690-tmpY, 0);
             cb.SetFontAndSize(pdfGenerate.SetBaseFont(), 12);
 
             //招标单位
-                cb.ShowTextAligned(0, "招标单位：", 
+                cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "招标单位：", 
                     pdfGenerate.GetPageSize().Left+50,
                     490-tmpY, 0);
 
@@ -102,13 +102,13 @@ namespace PdfReports2
                     // The start is raised by (count - 1) * 20 so the last line lands on the
                     // label's baseline and longer values grow upward; for 3 lines the y values are
                     // 532, 512, 492 before tmpY.
-                    cb.ShowTextAligned(0, nextdrawStr1, pdfGenerate.GetPageSize().Left + 128,
+                    cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, nextdrawStr1, pdfGenerate.GetPageSize().Left + 128,
                         492 - tmpY + (count-1) * 20- i*20, 0);
                 }
                 else
                 {
                     var nextdrawStr1 = strtmp.Substring(i * charCount, charCount);
-                    cb.ShowTextAligned(0, nextdrawStr1, pdfGenerate.GetPageSize().Left + 128,
+                    cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, nextdrawStr1, pdfGenerate.GetPageSize().Left + 128,
                         492 - tmpY + (count-1) * 20 - i * 20, 0);
                 }
 
@@ -117,7 +117,7 @@ namespace PdfReports2
 
             //招标项目名称
             strtmp = resCoverElement.GetAttribute("value");
-            cb.ShowTextAligned(0, "招标项目名称：", 
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "招标项目名称：", 
                 pdfGenerate.GetPageSize().Left + 300, 
                 490 - tmpY, 0);
 
@@ -131,13 +131,13 @@ namespace PdfReports2
                 {
                     var nextdrawStr1 = strtmp.Substring(i * charCount,
                         (strtmp.Length % charCount == 0) ? charCount : strtmp.Length % charCount);
-                    cb.ShowTextAligned(0, nextdrawStr1, pdfGenerate.GetPageSize().Left + 390, 
+                    cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, nextdrawStr1, pdfGenerate.GetPageSize().Left + 390, 
                         492 - tmpY + (count-1) * 20 - i * 20, 0);
                 }
                 else
                 {
                     var nextdrawStr1 = strtmp.Substring(i * charCount, charCount);
-                    cb.ShowTextAligned(0, nextdrawStr1, pdfGenerate.GetPageSize().Left + 390,
+                    cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, nextdrawStr1, pdfGenerate.GetPageSize().Left + 390,
                         492 - tmpY + (count-1) * 20 - i * 20, 0);
                 }
 
@@ -145,10 +145,10 @@ namespace PdfReports2
 
             //投标单位
             strtmp = resCoverElement.GetAttribute("Value_yourZBFileName");
-            cb.ShowTextAligned(0, "投标单位：",
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "投标单位：",
                 pdfGenerate.GetPageSize().Left + 50,
                 390-tmpY, 0);
-            cb.ShowTextAligned(0, "(全称并加盖公章)：",
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "(全称并加盖公章)：",
                 pdfGenerate.GetPageSize().Left + 50,
                 370-tmpY, 0);
             charCount = 13;
@@ -162,13 +162,13 @@ namespace PdfReports2
                 {
                     var nextdrawStr1 = strtmp.Substring(i * charCount,
                         (strtmp.Length % charCount == 0) ? charCount : strtmp.Length % charCount);
-                    cb.ShowTextAligned(0, nextdrawStr1, pdfGenerate.GetPageSize().Left + 124, 
+                    cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, nextdrawStr1, pdfGenerate.GetPageSize().Left + 124, 
                         372  - tmpY + (count-1) * 20 - i * 20 , 0);
                 }
                 else
                 {
                     var nextdrawStr1 = strtmp.Substring(i * charCount, charCount);
-                    cb.ShowTextAligned(0, nextdrawStr1, pdfGenerate.GetPageSize().Left + 124, 
+                    cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, nextdrawStr1, pdfGenerate.GetPageSize().Left + 124, 
                         372 - tmpY + (count-1) * 20 - i * 20, 0);
                 }
 
@@ -176,10 +176,10 @@ namespace PdfReports2
 
             // The label is drawn again in the right column at x 300, level with the one on the
             // left.
-            cb.ShowTextAligned(0, "投标单位：",
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "投标单位：",
                 pdfGenerate.GetPageSize().Left + 300,
                 390 - tmpY, 0);
-            cb.ShowTextAligned(0, "(全称并加盖公章)：",
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "(全称并加盖公章)：",
                 pdfGenerate.GetPageSize().Left + 300,
                 370 - tmpY, 0);
 
@@ -195,13 +195,13 @@ namespace PdfReports2
                 {
                     var nextdrawStr1 = strtmp.Substring(i * charCount,
                         (strtmp.Length % charCount == 0) ? charCount : strtmp.Length % charCount);
-                    cb.ShowTextAligned(0, nextdrawStr1, pdfGenerate.GetPageSize().Left + 390,
+                    cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, nextdrawStr1, pdfGenerate.GetPageSize().Left + 390,
                         372 - tmpY + (count - 1) * 20 - i * 20, 0);
                 }
                 else
                 {
                     var nextdrawStr1 = strtmp.Substring(i * charCount, charCount);
-                    cb.ShowTextAligned(0, nextdrawStr1, pdfGenerate.GetPageSize().Left + 390,
+                    cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, nextdrawStr1, pdfGenerate.GetPageSize().Left + 390,
                         372 - tmpY + (count - 1) * 20 - i * 20, 0);
                 }
 
@@ -210,7 +210,7 @@ namespace PdfReports2
 
             //投标担保函编号
             strtmp = resCoverElement.GetAttribute("Value_yourName");
-            cb.ShowTextAligned(0, "投标担保函编号：",
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "投标担保函编号：",
                 pdfGenerate.GetPageSize().Left + 50,
                 250-tmpY, 0);
 
@@ -225,20 +225,20 @@ namespace PdfReports2
                 {
                     var nextdrawStr1 = strtmp.Substring(i * charCount,
                         (strtmp.Length % charCount == 0) ? charCount : strtmp.Length % charCount);
-                    cb.ShowTextAligned(0, nextdrawStr1, pdfGenerate.GetPageSize().Left + 125, 
+                    cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, nextdrawStr1, pdfGenerate.GetPageSize().Left + 125, 
                         252 - tmpY + (count-1) * 20 - i * 20, 0);
                 }
                 else
                 {
                     var nextdrawStr1 = strtmp.Substring(i * charCount, charCount);
-                    cb.ShowTextAligned(0, nextdrawStr1, pdfGenerate.GetPageSize().Left + 125, 
+                    cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, nextdrawStr1, pdfGenerate.GetPageSize().Left + 125, 
                         252 - tmpY + (count-1) * 20 - i * 20, 0);
                 }
 
             }
 
             strtmp = resCoverElement.GetAttribute("Value_yourAddr");
-            cb.ShowTextAligned(0, "施工组织设计编号：",
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "施工组织设计编号：",
                 pdfGenerate.GetPageSize().Left + 320,
                 250-tmpY, 0);
             charCount = 13;
@@ -252,13 +252,13 @@ namespace PdfReports2
                 {
                     var nextdrawStr1 = strtmp.Substring(i * charCount,
                         (strtmp.Length % charCount == 0) ? charCount : strtmp.Length % charCount);
-                    cb.ShowTextAligned(0, nextdrawStr1, pdfGenerate.GetPageSize().Left + 395, 
+                    cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, nextdrawStr1, pdfGenerate.GetPageSize().Left + 395, 
                         252 - tmpY + (count-1) * 20 - i * 20, 0);
                 }
                 else
                 {
                     var nextdrawStr1 = strtmp.Substring(i * charCount, charCount);
-                    cb.ShowTextAligned(0, nextdrawStr1, pdfGenerate.GetPageSize().Left + 395, 
+                    cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, nextdrawStr1, pdfGenerate.GetPageSize().Left + 395, 
                         252 - tmpY + (count-1) * 20 - i * 20, 0);
                 }
 
@@ -271,7 +271,7 @@ namespace PdfReports2
             DateTime dtOpen;
             if (strtmp.Length == 0)
             {
-                cb.ShowTextAligned(0, "日期：年  月   日", 
+                cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "日期：年  月   日", 
                     pdfGenerate.GetPageSize().Left + 50, 
                     200-tmpY, 0);
             }
@@ -280,7 +280,7 @@ namespace PdfReports2
                 dtOpen = Convert.ToDateTime(strtmp);
                 // Formats as four-digit year, two-digit month and day, for example 2023年05月07日.
                 var time1 = "日期：" + dtOpen.ToString("yyyy年MM月dd日");
-                cb.ShowTextAligned(0, time1,
+                cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, time1,
                     pdfGenerate.GetPageSize().Left+50,
                     200-tmpY, 0);
             }
@@ -288,7 +288,7 @@ namespace PdfReports2
             strtmp = resCoverElement.GetAttribute("TimeBookOpen");
             if (strtmp.Length == 0)
             {
-                cb.ShowTextAligned(0, "日期：年  月   日",
+                cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "日期：年  月   日",
                     pdfGenerate.GetPageSize().Left + 300,
                     200-tmpY, 0);
             }
@@ -297,30 +297,30 @@ namespace PdfReports2
                 dtOpen = Convert.ToDateTime(strtmp);
                 
                 var time1 = "日期：" + dtOpen.ToString("yyyy年MM月dd日");
-                cb.ShowTextAligned(0, time1, pdfGenerate.GetPageSize().Left + 300, 200-tmpY, 0);
+                cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, time1, pdfGenerate.GetPageSize().Left + 300, 200-tmpY, 0);
             }
 
             // These small captions use fixed offsets from the label positions and all move with
             // tmpY.
             cb.SetFontAndSize(pdfGenerate.SetBaseFont(), 10);
-            cb.ShowTextAligned(0, "投标单位", 
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "投标单位", 
                 pdfGenerate.GetPageSize().Left + 172,
                 480-tmpY, 0);
-            cb.ShowTextAligned(0, "(全称并加盖公章)", 
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "(全称并加盖公章)", 
                 pdfGenerate.GetPageSize().Left + 440,
                 480-tmpY, 0);
 
-            cb.ShowTextAligned(0, "法定代表人(单位负责人)",
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "法定代表人(单位负责人)",
                 pdfGenerate.GetPageSize().Left + 172,
                 360-tmpY, 0);
-            cb.ShowTextAligned(0, "委托代理人", 
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "委托代理人", 
                 pdfGenerate.GetPageSize().Left + 440,
                 360-tmpY, 0);
 
-            cb.ShowTextAligned(0, "编制时间：",
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "编制时间：",
                 pdfGenerate.GetPageSize().Left + 138,
                 240-tmpY, 0);
-            cb.ShowTextAligned(0, "$$", 
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "$$", 
                 pdfGenerate.GetPageSize().Left + 410,
                 240-tmpY, 0);
 

@@ -52,8 +52,8 @@ namespace PdfReports2
                 }
                 // Alignment 1 centres the text on the page. Each row sits 2 points above its
                 // underline, and rows step down by 25 points.
-                pb.ShowTextAligned(1, sout, pdfGenerate.GetPageSize().Width / 2, fy + 2 - i * 25, 0);
-                pb.ShowTextAligned(1, stmp1, pdfGenerate.GetPageSize().Width / 2, fy - i * 25, 0);
+                pb.ShowTextAligned(PdfContentByte.ALIGN_CENTER, sout, pdfGenerate.GetPageSize().Width / 2, fy + 2 - i * 25, 0);
+                pb.ShowTextAligned(PdfContentByte.ALIGN_CENTER, stmp1, pdfGenerate.GetPageSize().Width / 2, fy - i * 25, 0);
             }
             int i1 = 0;
             // Each row past the first pushes the title down by 25 points.
@@ -68,12 +68,12 @@ namespace PdfReports2
             else
                 i2 = 100;
             fy = fy - i1 - i2;
-            pb.ShowTextAligned(1, "工 程 招 标 文 件", pdfGenerate.GetPageSize().Width / 2 + 18, fy, 0);
+            pb.ShowTextAligned(PdfContentByte.ALIGN_CENTER, "工 程 招 标 文 件", pdfGenerate.GetPageSize().Width / 2 + 18, fy, 0);
 
             fy -= 150;
             pb.SetFontAndSize(pdfGenerate.SetBaseFont(), 14);
             int inum = 14;
-            pb.ShowTextAligned(0, "招标编号：", pdfGenerate.GetPageSize().Left + 20, fy, 0);
+            pb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "招标编号：", pdfGenerate.GetPageSize().Left + 20, fy, 0);
             xn = globalCache.ReadNode("project_zbxm");
             xe = (XmlElement)xn;
             stmp = xe.GetAttribute("项目编号");
@@ -89,7 +89,7 @@ namespace PdfReports2
             writeMultirow(pb, stmp, isum, pdfGenerate.GetPageSize().Left + 87, fy, inum);
 
             pb.SetFontAndSize(pdfGenerate.SetBaseFont(), 14);
-            pb.ShowTextAligned(0, "交易平台项目编号：", pdfGenerate.GetPageSize().Left + 290, fy, 0);
+            pb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "交易平台项目编号：", pdfGenerate.GetPageSize().Left + 290, fy, 0);
 
             stmp = xe.GetAttribute("交易平台编号");
             isum = 15;
@@ -103,8 +103,8 @@ namespace PdfReports2
 
             fy -= 152;
             pb.SetFontAndSize(pdfGenerate.SetBaseFont(), 14);
-            pb.ShowTextAligned(0, "项目名称：", pdfGenerate.GetPageSize().Left + 10, fy + 20, 0);
-            pb.ShowTextAligned(0, "项目编码：", pdfGenerate.GetPageSize().Left + 10, fy, 0);
+            pb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "项目名称：", pdfGenerate.GetPageSize().Left + 10, fy + 20, 0);
+            pb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "项目编码：", pdfGenerate.GetPageSize().Left + 10, fy, 0);
 
             stmp = xe.GetAttribute("建设工程编码");
             isum = 15;
@@ -118,8 +118,8 @@ namespace PdfReports2
 
 
             pb.SetFontAndSize(pdfGenerate.SetBaseFont(), 14);
-            pb.ShowTextAligned(0, "项目名称：", pdfGenerate.GetPageSize().Left + 290, fy + 20, 0);
-            pb.ShowTextAligned(0, "招标项目名称：", pdfGenerate.GetPageSize().Left + 290, fy, 0);
+            pb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "项目名称：", pdfGenerate.GetPageSize().Left + 290, fy + 20, 0);
+            pb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "招标项目名称：", pdfGenerate.GetPageSize().Left + 290, fy, 0);
 
             stmp = xe.GetAttribute("招标项目名称");
             isum = 15;
@@ -133,7 +133,7 @@ namespace PdfReports2
 
             fy -= 152;
             pb.SetFontAndSize(pdfGenerate.SetBaseFont(), 14);
-            pb.ShowTextAligned(0, "招标人：", pdfGenerate.GetPageSize().Left + 20, fy, 0);
+            pb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "招标人：", pdfGenerate.GetPageSize().Left + 20, fy, 0);
 
             stmp = xe.GetAttribute("招标人");
             isum = 15;
@@ -146,7 +146,7 @@ namespace PdfReports2
             writeMultirow(pb, stmp, isum, pdfGenerate.GetPageSize().Left + 87, fy, inum);
 
             pb.SetFontAndSize(pdfGenerate.SetBaseFont(), 14);
-            pb.ShowTextAligned(0, "招标代理机构：", pdfGenerate.GetPageSize().Left + 305, fy, 0);
+            pb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "招标代理机构：", pdfGenerate.GetPageSize().Left + 305, fy, 0);
 
             stmp = xe.GetAttribute("招标代理机构");
             isum = 15;
@@ -163,7 +163,7 @@ namespace PdfReports2
             string createtime = xe.GetAttribute("招标文件上传时间");
             if (createtime.Length == 0)
             {
-                pb.ShowTextAligned(0, "日期：    年    月    日", pdfGenerate.GetPageSize().Left + 20, fy, 0);
+                pb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "日期：    年    月    日", pdfGenerate.GetPageSize().Left + 20, fy, 0);
             }
             else
             {
@@ -171,19 +171,19 @@ namespace PdfReports2
                 // is not a date.
                 DateTime ctime = Convert.ToDateTime(createtime);
                 string strTime = "日期：" + ctime.ToString("yyyy年MM月dd日");
-                pb.ShowTextAligned(0, strTime, pdfGenerate.GetPageSize().Left + 20, fy, 0);
+                pb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, strTime, pdfGenerate.GetPageSize().Left + 20, fy, 0);
             }
 
             createtime = xe.GetAttribute("投标文件截止时间");
             if (createtime.Length == 0)
             {
-                pb.ShowTextAligned(0, "日期：    年    月    日", pdfGenerate.GetPageSize().Left + 305, fy, 0);
+                pb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "日期：    年    月    日", pdfGenerate.GetPageSize().Left + 305, fy, 0);
             }
             else
             {
                 DateTime ctime = Convert.ToDateTime(createtime);
                 string strTime = "日期：" + ctime.ToString("yyyy年MM月dd日");
-                pb.ShowTextAligned(0, strTime, pdfGenerate.GetPageSize().Left + 305, fy, 0);
+                pb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, strTime, pdfGenerate.GetPageSize().Left + 305, fy, 0);
             }
 
 
@@ -193,16 +193,16 @@ namespace PdfReports2
             // first field row, which is at title minus 150. The 152-point steps below keep each
             // label in line with its field row.
             fy = 760 - i1 - i2 - 162;
-            pb.ShowTextAligned(0, "工程招标文件范本", pdfGenerate.GetPageSize().Left + 160, fy, 0);
-            pb.ShowTextAligned(0, "第四版（2009年版）", pdfGenerate.GetPageSize().Left + 440, fy, 0);
+            pb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "工程招标文件范本", pdfGenerate.GetPageSize().Left + 160, fy, 0);
+            pb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "第四版（2009年版）", pdfGenerate.GetPageSize().Left + 440, fy, 0);
 
             fy -= 152;
-            pb.ShowTextAligned(0, "（二○○七年版）", pdfGenerate.GetPageSize().Left + 130, fy, 0);
-            pb.ShowTextAligned(0, "（二○○七年版）", pdfGenerate.GetPageSize().Left + 450, fy, 0);
+            pb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "（二○○七年版）", pdfGenerate.GetPageSize().Left + 130, fy, 0);
+            pb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "（二○○七年版）", pdfGenerate.GetPageSize().Left + 450, fy, 0);
 
             fy -= 152;
-            pb.ShowTextAligned(0, "（二○○七年版）", pdfGenerate.GetPageSize().Left + 130, fy, 0);
-            pb.ShowTextAligned(0, "（类似合同范本3）", pdfGenerate.GetPageSize().Left + 425, fy, 0);
+            pb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "（二○○七年版）", pdfGenerate.GetPageSize().Left + 130, fy, 0);
+            pb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "（类似合同范本3）", pdfGenerate.GetPageSize().Left + 425, fy, 0);
 
             pb.EndText();
         }
@@ -226,7 +226,7 @@ namespace PdfReports2
                 // Rows stack upward. The last chunk sits at y + 2, and each earlier chunk is
                 // lineheight higher. For example, 40 characters with num 15 give 3 rows, and the
                 // first row is drawn at y + 2 + 2 × lineheight.
-                cb.ShowTextAligned(0, stmp, x, y + 2 + lineheight * (writeCount - i - 1), 0); 
+                cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, stmp, x, y + 2 + lineheight * (writeCount - i - 1), 0); 
  
             }
            

@@ -63,8 +63,8 @@ namespace PdfReports3
 				}
 				// Each name line is drawn 2 points above its underline, and every later line steps
 				// down 25 points from 760.
-				@this.ShowTextAligned(1, text5, pdfGenerate.GetPageSize().Width / 2f, num + 2f - i * 25, 0f);
-				@this.ShowTextAligned(1, text4, pdfGenerate.GetPageSize().Width / 2f, num - i * 25, 0f);
+				@this.ShowTextAligned(PdfContentByte.ALIGN_CENTER, text5, pdfGenerate.GetPageSize().Width / 2f, num + 2f - i * 25, 0f);
+				@this.ShowTextAligned(PdfContentByte.ALIGN_CENTER, text4, pdfGenerate.GetPageSize().Width / 2f, num - i * 25, 0f);
 			}
 			int num4 = 0;
 			if (num3 > 1)
@@ -88,26 +88,26 @@ namespace PdfReports3
 			// With a 3-line name the title goes at 760 - 50 - 50 = 660. The rest of the page is
 			// placed by relative steps down from this point.
 			num = num - num4 - num5;
-			@this.ShowTextAligned(1, StringLookup.h7PEFl2pO6(97326), pdfGenerate.GetPageSize().Width / 2f + 18f, num, 0f);
+			@this.ShowTextAligned(PdfContentByte.ALIGN_CENTER, StringLookup.h7PEFl2pO6(97326), pdfGenerate.GetPageSize().Width / 2f + 18f, num, 0f);
 			@this.SetFontAndSize(pdfGenerate.SetBaseFont(), 15f);
 			num -= 180f;
 			// When the node is missing, the party name is left blank but its label and the small
 			// caption are still drawn.
 			text3 = ((xmlNode == null) ? "" : xmlElement2.GetAttribute(StringLookup.h7PEFl2pO6(97344)));
-			@this.ShowTextAligned(0, StringLookup.h7PEFl2pO6(97354), 35f, num, 0f);
+			@this.ShowTextAligned(PdfContentByte.ALIGN_LEFT, StringLookup.h7PEFl2pO6(97354), 35f, num, 0f);
 			writeMultirow(@this, text3, 29, 125f, num);
 			@this.SetFontAndSize(pdfGenerate.SetBaseFont(), 10f);
-			@this.ShowTextAligned(0, StringLookup.h7PEFl2pO6(762), 280f, num - 12f, 0f);
+			@this.ShowTextAligned(PdfContentByte.ALIGN_LEFT, StringLookup.h7PEFl2pO6(762), 280f, num - 12f, 0f);
 			@this.SetFontAndSize(pdfGenerate.SetBaseFont(), 15f);
 			num -= 180f;
 			text3 = ((xmlNode == null) ? "" : xmlElement2.GetAttribute(StringLookup.h7PEFl2pO6(97492)));
-			@this.ShowTextAligned(0, StringLookup.h7PEFl2pO6(97510), 35f, num, 0f);
+			@this.ShowTextAligned(PdfContentByte.ALIGN_LEFT, StringLookup.h7PEFl2pO6(97510), 35f, num, 0f);
 			writeMultirow(@this, text3, 29, 125f, num);
 			@this.SetFontAndSize(pdfGenerate.SetBaseFont(), 10f);
-			@this.ShowTextAligned(0, StringLookup.h7PEFl2pO6(762), 280f, num - 12f, 0f);
+			@this.ShowTextAligned(PdfContentByte.ALIGN_LEFT, StringLookup.h7PEFl2pO6(762), 280f, num - 12f, 0f);
 			@this.SetFontAndSize(pdfGenerate.SetBaseFont(), 15f);
 			num -= 90f;
-			@this.ShowTextAligned(1, text2, pdfGenerate.GetPageSize().Width / 2f, num, 0f);
+			@this.ShowTextAligned(PdfContentByte.ALIGN_CENTER, text2, pdfGenerate.GetPageSize().Width / 2f, num, 0f);
 			// The extra line is drawn only when isYLXDE is set, 90 points below the date. A
 			// missing node leaves its side of the line empty.
 			if (isYLXDE)
@@ -125,7 +125,7 @@ namespace PdfReports3
 					text8 = ((XmlElement)xmlNode).GetAttribute(StringLookup.h7PEFl2pO6(99680));
 				}
 				num -= 90f;
-				@this.ShowTextAligned(1, text7 + StringLookup.h7PEFl2pO6(1766) + text8, pdfGenerate.GetPageSize().Width / 2f, num, 0f);
+				@this.ShowTextAligned(PdfContentByte.ALIGN_CENTER, text7 + StringLookup.h7PEFl2pO6(1766) + text8, pdfGenerate.GetPageSize().Width / 2f, num, 0f);
 			}
 			@this.EndText();
 			// This calls the shared PDFGenerate.Instance, not the pdfGenerate argument, so the
@@ -153,7 +153,7 @@ namespace PdfReports3
 				// Rows are placed upward from y, so the last chunk sits at y + 2 and the first
 				// chunk is the highest. With 3 rows the first is drawn at y + 38 and the second at
 				// y + 20, all above the text of the label line.
-				cb.ShowTextAligned(0, text, x, y + 2f + 18 * (num2 - i - 1), 0f);
+				cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, text, x, y + 2f + 18 * (num2 - i - 1), 0f);
 			}
 		}
 	}
@@ -186,8 +186,8 @@ namespace PdfReports3
 				{
 					text4 = text2.Substring(i * num2, num2);
 				}
-				@this.ShowTextAligned(1, text4, pdfGenerate.GetPageSize().Width / 2f, num + 2f - i * 25, 0f);
-				@this.ShowTextAligned(1, text3, pdfGenerate.GetPageSize().Width / 2f, num - i * 25, 0f);
+				@this.ShowTextAligned(PdfContentByte.ALIGN_CENTER, text4, pdfGenerate.GetPageSize().Width / 2f, num + 2f - i * 25, 0f);
+				@this.ShowTextAligned(PdfContentByte.ALIGN_CENTER, text3, pdfGenerate.GetPageSize().Width / 2f, num - i * 25, 0f);
 			}
 			int num4 = 0;
 			if (num3 > 1)
@@ -205,10 +205,10 @@ namespace PdfReports3
 				num5 = 50;
 			}
 			num = num - num4 - num5;
-			@this.ShowTextAligned(1, StringLookup.h7PEFl2pO6(97326), pdfGenerate.GetPageSize().Width / 2f + 18f, num, 0f);
+			@this.ShowTextAligned(PdfContentByte.ALIGN_CENTER, StringLookup.h7PEFl2pO6(97326), pdfGenerate.GetPageSize().Width / 2f + 18f, num, 0f);
 			num -= 150f;
 			@this.SetFontAndSize(pdfGenerate.SetBaseFont(), 14f);
-			@this.ShowTextAligned(0, StringLookup.h7PEFl2pO6(97662), pdfGenerate.GetPageSize().Left + 20f, num, 0f);
+			@this.ShowTextAligned(PdfContentByte.ALIGN_LEFT, StringLookup.h7PEFl2pO6(97662), pdfGenerate.GetPageSize().Left + 20f, num, 0f);
 			xmlNode = globalCache.ReadNode(StringLookup.h7PEFl2pO6(97290));
 			xmlElement = (XmlElement)xmlNode;
 			text2 = ((xmlNode == null) ? "" : xmlElement.GetAttribute(StringLookup.h7PEFl2pO6(97344)));
@@ -228,7 +228,7 @@ namespace PdfReports3
 			writeMultirow(@this, text2, num6, pdfGenerate.GetPageSize().Left + 87f, num, cb);
 			@this.SetFontAndSize(pdfGenerate.SetBaseFont(), 14f);
 			cb = 14;
-			@this.ShowTextAligned(0, StringLookup.h7PEFl2pO6(97736), pdfGenerate.GetPageSize().Left + 290f, num, 0f);
+			@this.ShowTextAligned(PdfContentByte.ALIGN_LEFT, StringLookup.h7PEFl2pO6(97736), pdfGenerate.GetPageSize().Left + 290f, num, 0f);
 			text2 = ((xmlNode == null) ? "" : xmlElement.GetAttribute(StringLookup.h7PEFl2pO6(97492)));
 			num6 = 15;
 			if (text2.Length > 140)
@@ -241,8 +241,8 @@ namespace PdfReports3
 			num -= 152f;
 			@this.SetFontAndSize(pdfGenerate.SetBaseFont(), 14f);
 			cb = 14;
-			@this.ShowTextAligned(0, StringLookup.h7PEFl2pO6(4000), pdfGenerate.GetPageSize().Left + 10f, num + 20f, 0f);
-			@this.ShowTextAligned(0, StringLookup.h7PEFl2pO6(97812), pdfGenerate.GetPageSize().Left + 10f, num, 0f);
+			@this.ShowTextAligned(PdfContentByte.ALIGN_LEFT, StringLookup.h7PEFl2pO6(4000), pdfGenerate.GetPageSize().Left + 10f, num + 20f, 0f);
+			@this.ShowTextAligned(PdfContentByte.ALIGN_LEFT, StringLookup.h7PEFl2pO6(97812), pdfGenerate.GetPageSize().Left + 10f, num, 0f);
 			text2 = ((xmlNode == null) ? "" : xmlElement.GetAttribute(StringLookup.h7PEFl2pO6(97884)));
 			num6 = 15;
 			if (text2.Length > 140)
@@ -254,8 +254,8 @@ namespace PdfReports3
 			writeMultirow(@this, text2, num6, pdfGenerate.GetPageSize().Left + 87f, num, cb);
 			@this.SetFontAndSize(pdfGenerate.SetBaseFont(), 14f);
 			cb = 14;
-			@this.ShowTextAligned(0, StringLookup.h7PEFl2pO6(4000), pdfGenerate.GetPageSize().Left + 290f, num + 20f, 0f);
-			@this.ShowTextAligned(0, StringLookup.h7PEFl2pO6(97914), pdfGenerate.GetPageSize().Left + 290f, num, 0f);
+			@this.ShowTextAligned(PdfContentByte.ALIGN_LEFT, StringLookup.h7PEFl2pO6(4000), pdfGenerate.GetPageSize().Left + 290f, num + 20f, 0f);
+			@this.ShowTextAligned(PdfContentByte.ALIGN_LEFT, StringLookup.h7PEFl2pO6(97914), pdfGenerate.GetPageSize().Left + 290f, num, 0f);
 			text2 = ((xmlNode == null) ? "" : xmlElement.GetAttribute(StringLookup.h7PEFl2pO6(97990)));
 			num6 = 15;
 			if (text2.Length > 140)
@@ -268,7 +268,7 @@ namespace PdfReports3
 			num -= 152f;
 			@this.SetFontAndSize(pdfGenerate.SetBaseFont(), 14f);
 			cb = 14;
-			@this.ShowTextAligned(0, StringLookup.h7PEFl2pO6(98028), pdfGenerate.GetPageSize().Left + 20f, num, 0f);
+			@this.ShowTextAligned(PdfContentByte.ALIGN_LEFT, StringLookup.h7PEFl2pO6(98028), pdfGenerate.GetPageSize().Left + 20f, num, 0f);
 			text2 = ((xmlNode == null) ? "" : xmlElement.GetAttribute(StringLookup.h7PEFl2pO6(98102)));
 			num6 = 15;
 			if (text2.Length > 140)
@@ -280,7 +280,7 @@ namespace PdfReports3
 			writeMultirow(@this, text2, num6, pdfGenerate.GetPageSize().Left + 87f, num, cb);
 			@this.SetFontAndSize(pdfGenerate.SetBaseFont(), 14f);
 			cb = 14;
-			@this.ShowTextAligned(0, StringLookup.h7PEFl2pO6(98112), pdfGenerate.GetPageSize().Left + 305f, num, 0f);
+			@this.ShowTextAligned(PdfContentByte.ALIGN_LEFT, StringLookup.h7PEFl2pO6(98112), pdfGenerate.GetPageSize().Left + 305f, num, 0f);
 			text2 = ((xmlNode == null) ? "" : xmlElement.GetAttribute(StringLookup.h7PEFl2pO6(98188)));
 			num6 = 15;
 			if (text2.Length > 140)
@@ -298,38 +298,38 @@ namespace PdfReports3
 			// conversion, which would throw on an empty string.
 			if (text5.Length == 0)
 			{
-				@this.ShowTextAligned(0, StringLookup.h7PEFl2pO6(98198), pdfGenerate.GetPageSize().Left + 20f, num, 0f);
+				@this.ShowTextAligned(PdfContentByte.ALIGN_LEFT, StringLookup.h7PEFl2pO6(98198), pdfGenerate.GetPageSize().Left + 20f, num, 0f);
 			}
 			else
 			{
 				DateTime dateTime = Convert.ToDateTime(text5);
 				string text6 = StringLookup.h7PEFl2pO6(98220) + dateTime.ToString(StringLookup.h7PEFl2pO6(8988));
-				@this.ShowTextAligned(0, text6, pdfGenerate.GetPageSize().Left + 20f, num, 0f);
+				@this.ShowTextAligned(PdfContentByte.ALIGN_LEFT, text6, pdfGenerate.GetPageSize().Left + 20f, num, 0f);
 			}
 			text5 = ((xmlNode == null) ? "" : xmlElement.GetAttribute(StringLookup.h7PEFl2pO6(98234)));
 			if (text5.Length == 0)
 			{
-				@this.ShowTextAligned(0, StringLookup.h7PEFl2pO6(98198), pdfGenerate.GetPageSize().Left + 305f, num, 0f);
+				@this.ShowTextAligned(PdfContentByte.ALIGN_LEFT, StringLookup.h7PEFl2pO6(98198), pdfGenerate.GetPageSize().Left + 305f, num, 0f);
 			}
 			else
 			{
 				DateTime dateTime2 = Convert.ToDateTime(text5);
 				string text7 = StringLookup.h7PEFl2pO6(98246) + dateTime2.ToString(StringLookup.h7PEFl2pO6(8988));
-				@this.ShowTextAligned(0, text7, pdfGenerate.GetPageSize().Left + 305f, num, 0f);
+				@this.ShowTextAligned(PdfContentByte.ALIGN_LEFT, text7, pdfGenerate.GetPageSize().Left + 305f, num, 0f);
 			}
 			@this.SetFontAndSize(pdfGenerate.SetBaseFont(), 10f);
 			// The caption row is computed again from the title position minus 162, independent of
 			// the steps taken by the blocks above. The title offsets num4 and num5 must stay in
 			// step with it.
 			num = 760 - num4 - num5 - 162;
-			@this.ShowTextAligned(0, StringLookup.h7PEFl2pO6(762), pdfGenerate.GetPageSize().Left + 160f, num, 0f);
-			@this.ShowTextAligned(0, StringLookup.h7PEFl2pO6(99556), pdfGenerate.GetPageSize().Left + 440f, num, 0f);
+			@this.ShowTextAligned(PdfContentByte.ALIGN_LEFT, StringLookup.h7PEFl2pO6(762), pdfGenerate.GetPageSize().Left + 160f, num, 0f);
+			@this.ShowTextAligned(PdfContentByte.ALIGN_LEFT, StringLookup.h7PEFl2pO6(99556), pdfGenerate.GetPageSize().Left + 440f, num, 0f);
 			num -= 152f;
-			@this.ShowTextAligned(0, StringLookup.h7PEFl2pO6(98284), pdfGenerate.GetPageSize().Left + 130f, num, 0f);
-			@this.ShowTextAligned(0, StringLookup.h7PEFl2pO6(98284), pdfGenerate.GetPageSize().Left + 450f, num, 0f);
+			@this.ShowTextAligned(PdfContentByte.ALIGN_LEFT, StringLookup.h7PEFl2pO6(98284), pdfGenerate.GetPageSize().Left + 130f, num, 0f);
+			@this.ShowTextAligned(PdfContentByte.ALIGN_LEFT, StringLookup.h7PEFl2pO6(98284), pdfGenerate.GetPageSize().Left + 450f, num, 0f);
 			num -= 152f;
-			@this.ShowTextAligned(0, StringLookup.h7PEFl2pO6(99578), pdfGenerate.GetPageSize().Left + 130f, num, 0f);
-			@this.ShowTextAligned(0, StringLookup.h7PEFl2pO6(98322), pdfGenerate.GetPageSize().Left + 425f, num, 0f);
+			@this.ShowTextAligned(PdfContentByte.ALIGN_LEFT, StringLookup.h7PEFl2pO6(99578), pdfGenerate.GetPageSize().Left + 130f, num, 0f);
+			@this.ShowTextAligned(PdfContentByte.ALIGN_LEFT, StringLookup.h7PEFl2pO6(98322), pdfGenerate.GetPageSize().Left + 425f, num, 0f);
 			// Unlike Cover1_Sd10 this cover starts no new page, so the caller decides what
 			// follows.
 			@this.EndText();
@@ -354,7 +354,7 @@ namespace PdfReports3
 				}
 				// The first row sits highest and the last row at y + 2, so text wraps upward. A
 				// long value can run into the content above it rather than the content below.
-				cb.ShowTextAligned(0, text, x, y + 2f + lineheight * (num2 - i - 1), 0f);
+				cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, text, x, y + 2f + lineheight * (num2 - i - 1), 0f);
 			}
 		}
 	}

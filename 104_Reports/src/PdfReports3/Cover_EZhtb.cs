@@ -63,8 +63,8 @@ namespace PdfReports3{
 				}
 				// Title text sits 2 points above its underline so the rule does not strike through
 				// it, and each further line drops by 25.
-				directContent.ShowTextAligned(1,text5,((pdfGenerate.GetPageSize().Width)/2),((text3+2)-(i*25)),0);
-					directContent.ShowTextAligned(1,text4,((pdfGenerate.GetPageSize().Width)/2),(text3-(i*25)),0);
+				directContent.ShowTextAligned(PdfContentByte.ALIGN_CENTER,text5,((pdfGenerate.GetPageSize().Width)/2),((text3+2)-(i*25)),0);
+					directContent.ShowTextAligned(PdfContentByte.ALIGN_CENTER,text4,((pdfGenerate.GetPageSize().Width)/2),(text3-(i*25)),0);
 			}
 			int num3=0;
 			// num3 is the extra height taken by title lines beyond the first. Everything below
@@ -82,12 +82,12 @@ namespace PdfReports3{
 				 num4=100;
 
 			text3=text3-num3-num4;
-			directContent.ShowTextAligned(1,StringResources.StringTable.GetString(28862),((pdfGenerate.GetPageSize().Width)/2)+18,text3,0);
+			directContent.ShowTextAligned(PdfContentByte.ALIGN_CENTER,StringResources.StringTable.GetString(28862),((pdfGenerate.GetPageSize().Width)/2)+18,text3,0);
 			text3=text3-150;
 			directContent.SetFontAndSize(pdfGenerate.SetBaseFont(),14);
 
 			int num5=14;
-			directContent.ShowTextAligned( 0,StringResources.StringTable.GetString(29206),pdfGenerate.GetPageSize().Left+20,text3,0);
+			directContent.ShowTextAligned( PdfContentByte.ALIGN_LEFT,StringResources.StringTable.GetString(29206),pdfGenerate.GetPageSize().Left+20,text3,0);
 
 			xmlNode=globalCache.ReadNode(xpath+StringResources.StringTable.GetString(29746));
 			xmlElement=(XmlElement)xmlNode;
@@ -108,8 +108,8 @@ namespace PdfReports3{
 			// changes shared content-byte state.
 			num5=14;
 			directContent.SetFontAndSize(pdfGenerate.SetBaseFont(),14);
-			directContent.ShowTextAligned( 0,StringResources.StringTable.GetString(5210),pdfGenerate.GetPageSize().Left+290,text3+20,0);
-			directContent.ShowTextAligned( 0,StringResources.StringTable.GetString(29776),pdfGenerate.GetPageSize().Left+290,text3,0);
+			directContent.ShowTextAligned( PdfContentByte.ALIGN_LEFT,StringResources.StringTable.GetString(5210),pdfGenerate.GetPageSize().Left+290,text3+20,0);
+			directContent.ShowTextAligned( PdfContentByte.ALIGN_LEFT,StringResources.StringTable.GetString(29776),pdfGenerate.GetPageSize().Left+290,text3,0);
 			attribute=xmlElement.GetAttribute(StringResources.StringTable.GetString(29800));
 			num=15;
 			if(attribute.Length>150)
@@ -121,8 +121,8 @@ namespace PdfReports3{
 			num5=14;
 			text3=text3-152;
 			directContent.SetFontAndSize(pdfGenerate.SetBaseFont(),14);
-			directContent.ShowTextAligned( 0,StringResources.StringTable.GetString(2186),pdfGenerate.GetPageSize().Left+10,text3+20,0);
-			directContent.ShowTextAligned( 0,StringResources.StringTable.GetString(29356),pdfGenerate.GetPageSize().Left+10,text3,0);
+			directContent.ShowTextAligned( PdfContentByte.ALIGN_LEFT,StringResources.StringTable.GetString(2186),pdfGenerate.GetPageSize().Left+10,text3+20,0);
+			directContent.ShowTextAligned( PdfContentByte.ALIGN_LEFT,StringResources.StringTable.GetString(29356),pdfGenerate.GetPageSize().Left+10,text3,0);
 			attribute=xmlElement.GetAttribute(StringResources.StringTable.GetString(29852));
 			num=15;
 			if(attribute.Length>150)
@@ -133,8 +133,8 @@ namespace PdfReports3{
 			writeMultirow(directContent,attribute,num,pdfGenerate.GetPageSize().Left+87,text3,num5);
 			num5=14;
 			directContent.SetFontAndSize(pdfGenerate.SetBaseFont(),14);
-			directContent.ShowTextAligned( 0,StringResources.StringTable.GetString(2186),pdfGenerate.GetPageSize().Left+290,text3+20,0);
-			directContent.ShowTextAligned( 0,StringResources.StringTable.GetString(29428),pdfGenerate.GetPageSize().Left+290,text3,0);
+			directContent.ShowTextAligned( PdfContentByte.ALIGN_LEFT,StringResources.StringTable.GetString(2186),pdfGenerate.GetPageSize().Left+290,text3+20,0);
+			directContent.ShowTextAligned( PdfContentByte.ALIGN_LEFT,StringResources.StringTable.GetString(29428),pdfGenerate.GetPageSize().Left+290,text3,0);
 			attribute=xmlElement.GetAttribute(StringResources.StringTable.GetString(29676));
 			num=15;
 			if(attribute.Length>150)
@@ -146,7 +146,7 @@ namespace PdfReports3{
 			text3=text3-152;
 			num5=14;
 			directContent.SetFontAndSize(  pdfGenerate.SetBaseFont(),14);
-			directContent.ShowTextAligned( 0,StringResources.StringTable.GetString(29504),pdfGenerate.GetPageSize().Left+20,text3,0);
+			directContent.ShowTextAligned( PdfContentByte.ALIGN_LEFT,StringResources.StringTable.GetString(29504),pdfGenerate.GetPageSize().Left+20,text3,0);
 			attribute=xmlElement.GetAttribute(StringResources.StringTable.GetString(29876));
 			num=15;
 			if(attribute.Length>150)
@@ -158,7 +158,7 @@ namespace PdfReports3{
 
 			directContent.SetFontAndSize(pdfGenerate.SetBaseFont(),14);
 			num5=14;
-			directContent.ShowTextAligned( 0,StringResources.StringTable.GetString(29578),pdfGenerate.GetPageSize().Left+305,text3,0);
+			directContent.ShowTextAligned( PdfContentByte.ALIGN_LEFT,StringResources.StringTable.GetString(29578),pdfGenerate.GetPageSize().Left+305,text3,0);
 			attribute=xmlElement.GetAttribute(StringResources.StringTable.GetString(29898));
 			num=15;
 			if(attribute.Length>150)
@@ -173,16 +173,16 @@ namespace PdfReports3{
 			// 162 below each party row's baseline. Each later row is 152 lower, matching the field
 			// rows.
 			text3=760-num3-num4-162;
-			directContent.ShowTextAligned( 0,StringResources.StringTable.GetString(1432),pdfGenerate.GetPageSize().Left+160,text3,0);
-			directContent.ShowTextAligned( 0,StringResources.StringTable.GetString(1432),pdfGenerate.GetPageSize().Left+440,text3,0);
+			directContent.ShowTextAligned( PdfContentByte.ALIGN_LEFT,StringResources.StringTable.GetString(1432),pdfGenerate.GetPageSize().Left+160,text3,0);
+			directContent.ShowTextAligned( PdfContentByte.ALIGN_LEFT,StringResources.StringTable.GetString(1432),pdfGenerate.GetPageSize().Left+440,text3,0);
 
 			text3=text3-152;
-			directContent.ShowTextAligned( 0,StringResources.StringTable.GetString(1432),pdfGenerate.GetPageSize().Left+130,text3,0);
-			directContent.ShowTextAligned( 0,StringResources.StringTable.GetString(1432),pdfGenerate.GetPageSize().Left+450,text3,0);
+			directContent.ShowTextAligned( PdfContentByte.ALIGN_LEFT,StringResources.StringTable.GetString(1432),pdfGenerate.GetPageSize().Left+130,text3,0);
+			directContent.ShowTextAligned( PdfContentByte.ALIGN_LEFT,StringResources.StringTable.GetString(1432),pdfGenerate.GetPageSize().Left+450,text3,0);
 
 			text3=text3-152;
-			directContent.ShowTextAligned( 0,StringResources.StringTable.GetString(2496),pdfGenerate.GetPageSize().Left+130,text3,0);
-			directContent.ShowTextAligned( 0,StringResources.StringTable.GetString(29716),pdfGenerate.GetPageSize().Left+425,text3,0);
+			directContent.ShowTextAligned( PdfContentByte.ALIGN_LEFT,StringResources.StringTable.GetString(2496),pdfGenerate.GetPageSize().Left+130,text3,0);
+			directContent.ShowTextAligned( PdfContentByte.ALIGN_LEFT,StringResources.StringTable.GetString(29716),pdfGenerate.GetPageSize().Left+425,text3,0);
 
 			directContent.EndText();
 
@@ -211,7 +211,7 @@ namespace PdfReports3{
 				}
 				// Lines are stacked upward from y, so the last chunk sits at y+2 and each earlier
 				// chunk is one lineheight higher. Longer text grows up toward its label, not down.
-				cb.ShowTextAligned(0, text, ((x)), (y + 2 + lineheight * (num2 - i - 1)), 0);
+				cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, text, ((x)), (y + 2 + lineheight * (num2 - i - 1)), 0);
 			}
 
 

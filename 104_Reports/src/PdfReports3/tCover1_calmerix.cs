@@ -78,17 +78,17 @@ namespace PdfReports3
                 }
                 // Lines step down 20 points from 762, and the underline is drawn 2 points below
                 // each line.
-                directContent.ShowTextAligned(1, str, pdfGenerate.GetPageSize().Width / 2f, 762 - i * 20, 0f);
-                directContent.ShowTextAligned(1, text3, pdfGenerate.GetPageSize().Width / 2f, 760 - i * 20, 0f);
+                directContent.ShowTextAligned(PdfContentByte.ALIGN_CENTER, str, pdfGenerate.GetPageSize().Width / 2f, 762 - i * 20, 0f);
+                directContent.ShowTextAligned(PdfContentByte.ALIGN_CENTER, text3, pdfGenerate.GetPageSize().Width / 2f, 760 - i * 20, 0f);
             }
             directContent.SetFontAndSize(pdfGenerate.SetBaseFont(), 26f);
-            directContent.ShowTextAligned(1, StringResources.StringLookup.GetString(5426), pdfGenerate.GetPageSize().Width / 2f + 18f, 580 - num2, 0f);
+            directContent.ShowTextAligned(PdfContentByte.ALIGN_CENTER, StringResources.StringLookup.GetString(5426), pdfGenerate.GetPageSize().Width / 2f + 18f, 580 - num2, 0f);
             directContent.SetFontAndSize(pdfGenerate.SetBaseFont(), 16f);
-            directContent.ShowTextAligned(0, StringResources.StringLookup.GetString(1590), 50f, pdfGenerate.GetPageSize().Height - 590f - num2, 0f);
+            directContent.ShowTextAligned(PdfContentByte.ALIGN_LEFT, StringResources.StringLookup.GetString(1590), 50f, pdfGenerate.GetPageSize().Height - 590f - num2, 0f);
             text2 = globalCache.strTBDW;
             tCover1_calmerix.writeMultirow(directContent, text2, 25, 145f, pdfGenerate.GetPageSize().Height - 590f - num2, 18);
             directContent.SetFontAndSize(PDFGenerate.Instance.SetBaseFont(), 10f);
-            directContent.ShowTextAligned(0, StringResources.StringLookup.GetString(1996), pdfGenerate.GetPageSize().Width / 2f - 20f, pdfGenerate.GetPageSize().Height - 610f - num2, 0f);
+            directContent.ShowTextAligned(PdfContentByte.ALIGN_LEFT, StringResources.StringLookup.GetString(1996), pdfGenerate.GetPageSize().Width / 2f - 20f, pdfGenerate.GetPageSize().Height - 610f - num2, 0f);
             directContent.EndText();
             PDFGenerate.Instance.NewPage();
         }
@@ -114,7 +114,7 @@ namespace PdfReports3
                 {
                     str = strTemp.Substring(i * num, num);
                 }
-                cb.ShowTextAligned(0, str, x, y + 2f + lineheight * (num2 - i - 1), 0f);
+                cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, str, x, y + 2f + lineheight * (num2 - i - 1), 0f);
             }
         }
 

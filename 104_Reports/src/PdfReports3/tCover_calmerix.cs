@@ -86,12 +86,12 @@ namespace PdfReports3
                     // below it.
                     posiy += 20;
                 }
-                cb.ShowTextAligned(1, strTemp, pdfGenerate.GetPageSize().Width / 2, 762 - i * 20, 0);
+                cb.ShowTextAligned(PdfContentByte.ALIGN_CENTER, strTemp, pdfGenerate.GetPageSize().Width / 2, 762 - i * 20, 0);
                 // The underline is drawn 2 units below its text row, at the same centre.
-                cb.ShowTextAligned(1, strLine, pdfGenerate.GetPageSize().Width / 2, 762 - i * 20 - 2, 0);
+                cb.ShowTextAligned(PdfContentByte.ALIGN_CENTER, strLine, pdfGenerate.GetPageSize().Width / 2, 762 - i * 20 - 2, 0);
             }
             cb.SetFontAndSize(pdfGenerate.SetBaseFont(), 26);
-            cb.ShowTextAligned(1, "工程建设交易活动\r\n邀请招标资格预审文件", pdfGenerate.GetPageSize().Width / 2 + 18, 580 - posiy, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_CENTER, "工程建设交易活动\r\n邀请招标资格预审文件", pdfGenerate.GetPageSize().Width / 2 + 18, 580 - posiy, 0);
             cb.SetFontAndSize(pdfGenerate.SetBaseFont(), 16);
             cb.ShowTextAligned(0 | 0, "招标人：", 50, pdfGenerate.GetPageSize().Height - 590 - posiy, 0);
             strTemp = globalCache.strTBDW;
@@ -100,7 +100,7 @@ namespace PdfReports3
            
             //日期
             strTemp = curTime;
-            cb.ShowTextAligned(1, strTemp, pdfGenerate.GetPageSize().Width / 2, pdfGenerate.GetPageSize().Height - 710 - posiy, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_CENTER, strTemp, pdfGenerate.GetPageSize().Width / 2, pdfGenerate.GetPageSize().Height - 710 - posiy, 0);
 
             cb.SetFontAndSize((PDFGenerate.Instance.SetBaseFont()), 10);
 

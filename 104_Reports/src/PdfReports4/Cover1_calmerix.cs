@@ -118,8 +118,8 @@ namespace PdfReports4
 
                 // Each title row sits 20 points below the previous one. Its underline is drawn 2
                 // points lower so it runs just under the text baseline.
-                cb.ShowTextAligned(1, strcur, pdfGenerate.GetPageSize().Width / 2, 762 - i * 20, 0);
-                cb.ShowTextAligned(1, temptitle, pdfGenerate.GetPageSize().Width / 2, 760 - i * 20, 0);
+                cb.ShowTextAligned(PdfContentByte.ALIGN_CENTER, strcur, pdfGenerate.GetPageSize().Width / 2, 762 - i * 20, 0);
+                cb.ShowTextAligned(PdfContentByte.ALIGN_CENTER, temptitle, pdfGenerate.GetPageSize().Width / 2, 760 - i * 20, 0);
 
             }
 
@@ -127,12 +127,12 @@ namespace PdfReports4
 
 
             cb.SetFontAndSize(pdfGenerate.SetBaseFont(), 26);//设置背景字体大小
-            cb.ShowTextAligned(1, "投标文件", pdfGenerate.GetPageSize().Width / 2 + 18, 580 - Title_Length, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_CENTER, "投标文件", pdfGenerate.GetPageSize().Width / 2 + 18, 580 - Title_Length, 0);
 
 
             #region 设置招标人信息
             cb.SetFontAndSize(pdfGenerate.SetBaseFont(), 16);//设置背景字体大小
-            cb.ShowTextAligned(0, "招标人：", 50, pdfGenerate.GetPageSize().Height - 470 - Title_Length, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "招标人：", 50, pdfGenerate.GetPageSize().Height - 470 - Title_Length, 0);
             // Names up to 150 characters wrap at 22 per row with 15-point spacing at size 16.
             // Longer names switch to size 10, 35 per row, 10-point spacing, to keep the block
             // short.
@@ -149,7 +149,7 @@ namespace PdfReports4
 
             #region 设置投标人信息
             cb.SetFontAndSize(pdfGenerate.SetBaseFont(), 16);//设置背景字体大小
-            cb.ShowTextAligned(0, "投标人：", 50, pdfGenerate.GetPageSize().Height - 590 - Title_Length, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "投标人：", 50, pdfGenerate.GetPageSize().Height - 590 - Title_Length, 0);
             if (strTBRMC.Length <= 150)
             {
                 writeMultirow(cb, strTBRMC, 22, 180, pdfGenerate.GetPageSize().Height - 590 - Title_Length, 15);
@@ -162,14 +162,14 @@ namespace PdfReports4
             #endregion
             #region 设置日期
             cb.SetFontAndSize(pdfGenerate.SetBaseFont(), 16);//设置背景字体大小
-            cb.ShowTextAligned(1, strTemp, pdfGenerate.GetPageSize().Width / 2, pdfGenerate.GetPageSize().Height - 650 - Title_Length, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_CENTER, strTemp, pdfGenerate.GetPageSize().Width / 2, pdfGenerate.GetPageSize().Height - 650 - Title_Length, 0);
             #endregion
 
             // These two calls draw empty strings at fixed offsets, so they add nothing visible to
             // the page.
             cb.SetFontAndSize(PDFGenerate.Instance.SetBaseFont(), 10);//设置背景字体大小
-            cb.ShowTextAligned(0, "", pdfGenerate.GetPageSize().Width / 2 - 20, pdfGenerate.GetPageSize().Height - 482 - Title_Length, 0);
-            cb.ShowTextAligned(0, "", pdfGenerate.GetPageSize().Width / 2 - 20, pdfGenerate.GetPageSize().Height - 602 - Title_Length, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "", pdfGenerate.GetPageSize().Width / 2 - 20, pdfGenerate.GetPageSize().Height - 482 - Title_Length, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "", pdfGenerate.GetPageSize().Width / 2 - 20, pdfGenerate.GetPageSize().Height - 602 - Title_Length, 0);
 
 
 
@@ -203,7 +203,7 @@ namespace PdfReports4
                     strcuttemp = strTemp.Substring(i * num, num);
                 }
 
-                cb.ShowTextAligned(0, strcuttemp, x, y + 2 + lineheight * (Total - i - 1), 0);
+                cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, strcuttemp, x, y + 2 + lineheight * (Total - i - 1), 0);
 
             }
         }

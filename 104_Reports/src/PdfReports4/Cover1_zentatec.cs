@@ -114,8 +114,8 @@ namespace PdfReports4
 
                 // Rows step down 20 points from 762, with the underline 2 points under each text
                 // row.
-                cb.ShowTextAligned(1, strcur, pdfGenerate.GetPageSize().Width / 2, 762 - i * 20, 0);
-                cb.ShowTextAligned(1, temptitle, pdfGenerate.GetPageSize().Width / 2, 760 - i * 20, 0);
+                cb.ShowTextAligned(PdfContentByte.ALIGN_CENTER, strcur, pdfGenerate.GetPageSize().Width / 2, 762 - i * 20, 0);
+                cb.ShowTextAligned(PdfContentByte.ALIGN_CENTER, temptitle, pdfGenerate.GetPageSize().Width / 2, 760 - i * 20, 0);
 
             }
 
@@ -123,12 +123,12 @@ namespace PdfReports4
 
 
             cb.SetFontAndSize(pdfGenerate.SetBaseFont(), 26);//设置背景字体大小
-            cb.ShowTextAligned(1, "投标文件", pdfGenerate.GetPageSize().Width / 2 + 18, 580 - Title_Length, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_CENTER, "投标文件", pdfGenerate.GetPageSize().Width / 2 + 18, 580 - Title_Length, 0);
 
 
             #region 设置采购人信息
             cb.SetFontAndSize(pdfGenerate.SetBaseFont(), 16);//设置背景字体大小
-            cb.ShowTextAligned(0, "采购人：", 50, pdfGenerate.GetPageSize().Height - 470 - Title_Length, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "采购人：", 50, pdfGenerate.GetPageSize().Height - 470 - Title_Length, 0);
             // Up to 150 characters use size 16 with 22 per row. Beyond that, size 10 with 35 per
             // row and tighter 10-point rows keep a long name from climbing into the label above.
             if (strZBRMC.Length <= 150)
@@ -144,7 +144,7 @@ namespace PdfReports4
 
             #region 设置供应商信息
             cb.SetFontAndSize(pdfGenerate.SetBaseFont(), 16);//设置背景字体大小
-            cb.ShowTextAligned(0, "供应商：", 50, pdfGenerate.GetPageSize().Height - 590 - Title_Length, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "供应商：", 50, pdfGenerate.GetPageSize().Height - 590 - Title_Length, 0);
             if (strTBRMC.Length <= 150)
             {
                 writeMultirow(cb, strTBRMC, 22, 180, pdfGenerate.GetPageSize().Height - 590 - Title_Length, 15);
@@ -157,13 +157,13 @@ namespace PdfReports4
             #endregion
             #region 设置日期
             cb.SetFontAndSize(pdfGenerate.SetBaseFont(), 16);//设置背景字体大小
-            cb.ShowTextAligned(1, strTemp, pdfGenerate.GetPageSize().Width / 2, pdfGenerate.GetPageSize().Height - 650 - Title_Length, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_CENTER, strTemp, pdfGenerate.GetPageSize().Width / 2, pdfGenerate.GetPageSize().Height - 650 - Title_Length, 0);
             #endregion
 
             // Both calls draw an empty string at fixed offsets.
             cb.SetFontAndSize(PDFGenerate.Instance.SetBaseFont(), 10);//设置背景字体大小
-            cb.ShowTextAligned(0, "", pdfGenerate.GetPageSize().Width / 2 - 20, pdfGenerate.GetPageSize().Height - 482 - Title_Length, 0);
-            cb.ShowTextAligned(0, "", pdfGenerate.GetPageSize().Width / 2 - 20, pdfGenerate.GetPageSize().Height - 602 - Title_Length, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "", pdfGenerate.GetPageSize().Width / 2 - 20, pdfGenerate.GetPageSize().Height - 482 - Title_Length, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "", pdfGenerate.GetPageSize().Width / 2 - 20, pdfGenerate.GetPageSize().Height - 602 - Title_Length, 0);
 
 
 
@@ -196,7 +196,7 @@ namespace PdfReports4
                     strcuttemp = strTemp.Substring(i * num, num);
                 }
 
-                cb.ShowTextAligned(0, strcuttemp, x, y + 2 + lineheight * (Total - i - 1), 0);
+                cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, strcuttemp, x, y + 2 + lineheight * (Total - i - 1), 0);
 
             }
         }

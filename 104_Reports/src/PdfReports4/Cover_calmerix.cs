@@ -131,8 +131,8 @@ namespace PdfReports4
                     strcur = Title.Substring(i * single_Text_Num, single_Text_Num);
                 }
 
-                cb.ShowTextAligned(1, strcur, pdfGenerate.GetPageSize().Width / 2, 762 - i * 20, 0);
-                cb.ShowTextAligned(1, temptitle, pdfGenerate.GetPageSize().Width / 2, 760 - i * 20, 0);
+                cb.ShowTextAligned(PdfContentByte.ALIGN_CENTER, strcur, pdfGenerate.GetPageSize().Width / 2, 762 - i * 20, 0);
+                cb.ShowTextAligned(PdfContentByte.ALIGN_CENTER, temptitle, pdfGenerate.GetPageSize().Width / 2, 760 - i * 20, 0);
 
             }
             float paddingval = 0;
@@ -144,13 +144,13 @@ namespace PdfReports4
             cb.SetFontAndSize(PDFGenerate.Instance.SetBaseFont(), 21);//设置背景字体大小
             // Worked example for Total 1: the heading goes at 700 - 20 = 680 and the first field
             // row at 545 - 20 = 525.
-            cb.ShowTextAligned(1, "投标文件", pdfGenerate.GetPageSize().Width / 2 + 18, 700 + paddingval - i * 20, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_CENTER, "投标文件", pdfGenerate.GetPageSize().Width / 2 + 18, 700 + paddingval - i * 20, 0);
 
 
             #region 设置信息
               
             cb.SetFontAndSize(PDFGenerate.Instance.SetBaseFont(), 16);//设置背景字体大小
-            cb.ShowTextAligned(0, "招标人：", pdfGenerate.GetPageSize().Left + 30, 545 + paddingval - i * 20, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "招标人：", pdfGenerate.GetPageSize().Left + 30, 545 + paddingval - i * 20, 0);
             // Up to 100 characters wrap at only 10 per row at size 16, since each column is about
             // 190 points wide. Longer values use size 10 with 18 per row. The label font is then
             // reset to 16 before the next field.
@@ -169,7 +169,7 @@ namespace PdfReports4
             }
 
             cb.SetFontAndSize(PDFGenerate.Instance.SetBaseFont(), 16);//设置背景字体大小
-            cb.ShowTextAligned(0, "投标人：", pdfGenerate.GetPageSize().Left + 300, 545 + paddingval - i * 20, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "投标人：", pdfGenerate.GetPageSize().Left + 300, 545 + paddingval - i * 20, 0);
             if (strTBRMC.Length <= 100)
             {
                 writeMultirow(cb, strTBRMC, 10, pdfGenerate.GetPageSize().Left + 398, 545 + paddingval - i * 20, 15);
@@ -183,10 +183,10 @@ namespace PdfReports4
 
             #endregion
             cb.SetFontAndSize(PDFGenerate.Instance.SetBaseFont(), 16);//设置背景字体大小
-            cb.ShowTextAligned(0, "投标单位：", pdfGenerate.GetPageSize().Left + 30, 400 + paddingval - i * 20, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "投标单位：", pdfGenerate.GetPageSize().Left + 30, 400 + paddingval - i * 20, 0);
             // This draws a lone colon 20 points below the 投标单位 label, on the row where the value
             // is written.
-            cb.ShowTextAligned(0, "：", pdfGenerate.GetPageSize().Left + 30, 380 + paddingval - i * 20, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "：", pdfGenerate.GetPageSize().Left + 30, 380 + paddingval - i * 20, 0);
             if (strXMJL.Length <= 100)
             {
                 writeMultirow(cb, strXMJL, 10, pdfGenerate.GetPageSize().Left + 120, 380 + paddingval - i * 20, 15);
@@ -198,8 +198,8 @@ namespace PdfReports4
 
             }
             cb.SetFontAndSize(PDFGenerate.Instance.SetBaseFont(), 16);//设置背景字体大小
-            cb.ShowTextAligned(0, "法定代表人：", pdfGenerate.GetPageSize().Left + 300, 400 + paddingval - i * 20, 0);
-            cb.ShowTextAligned(0, "：", pdfGenerate.GetPageSize().Left + 300, 380 + paddingval - i * 20, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "法定代表人：", pdfGenerate.GetPageSize().Left + 300, 400 + paddingval - i * 20, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "：", pdfGenerate.GetPageSize().Left + 300, 380 + paddingval - i * 20, 0);
             if (strTBRMC_zgzh.Length <= 100)
             {
                 writeMultirow(cb, strTBRMC_zgzh, 10, pdfGenerate.GetPageSize().Left + 398, 380 + paddingval - i * 20, 15);
@@ -213,7 +213,7 @@ namespace PdfReports4
 
             #region 设置项目信息
             cb.SetFontAndSize(PDFGenerate.Instance.SetBaseFont(), 16);//设置背景字体大小
-            cb.ShowTextAligned(0, "工程编号：", pdfGenerate.GetPageSize().Left + 30, 215 + paddingval - i * 20, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "工程编号：", pdfGenerate.GetPageSize().Left + 30, 215 + paddingval - i * 20, 0);
             if (strXMBH.Length <= 100)
             {
                 writeMultirow(cb, strXMBH, 10, pdfGenerate.GetPageSize().Left + 110, 215 + paddingval - i * 20, 15);
@@ -226,7 +226,7 @@ namespace PdfReports4
             }
 
             cb.SetFontAndSize(PDFGenerate.Instance.SetBaseFont(), 16);//设置背景字体大小
-            cb.ShowTextAligned(0, "工程名称：", pdfGenerate.GetPageSize().Left + 300, 215 + paddingval - i * 20, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "工程名称：", pdfGenerate.GetPageSize().Left + 300, 215 + paddingval - i * 20, 0);
             if (strSGDW.Length <= 100)
             {
                 writeMultirow(cb, strSGDW, 10, pdfGenerate.GetPageSize().Left + 393, 215 + paddingval - i * 20, 15);
@@ -242,20 +242,20 @@ namespace PdfReports4
             // An empty date prints the bare label. Otherwise 至 and the formatted date follow it.
             if (strZFBZSJ.Length == 0)
             {
-                cb.ShowTextAligned(0, "投标有效期：", pdfGenerate.GetPageSize().Left + 30, 90 + paddingval - i * 20, 0);
+                cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "投标有效期：", pdfGenerate.GetPageSize().Left + 30, 90 + paddingval - i * 20, 0);
             }
             else
             {
-                cb.ShowTextAligned(0, "投标有效期：至" + strZFBZSJ, pdfGenerate.GetPageSize().Left + 30, 90 + paddingval - i * 20, 0);
+                cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "投标有效期：至" + strZFBZSJ, pdfGenerate.GetPageSize().Left + 30, 90 + paddingval - i * 20, 0);
             }
             #region 设置。。信息
             if (strFZRQ.Length == 0)
             {
-                cb.ShowTextAligned(0, "编制日期：", pdfGenerate.GetPageSize().Left + 300, 90 + paddingval - i * 20, 0);
+                cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "编制日期：", pdfGenerate.GetPageSize().Left + 300, 90 + paddingval - i * 20, 0);
             }
             else
             {
-                cb.ShowTextAligned(0, "编制日期：" + strFZRQ, pdfGenerate.GetPageSize().Left + 300, 90 + paddingval - i * 20, 0);
+                cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "编制日期：" + strFZRQ, pdfGenerate.GetPageSize().Left + 300, 90 + paddingval - i * 20, 0);
             }
             #endregion
 
@@ -264,17 +264,17 @@ namespace PdfReports4
             cb.SetFontAndSize(PDFGenerate.Instance.SetBaseFont(), 10);//设置背景字体大小
             // Small annotations are placed 12 points below each label row (533 vs 545, 368 vs 380,
             // 203 vs 215), using the same paddingval and i offset so they move with the fields.
-            cb.ShowTextAligned(0, "（招标人或其委托的招标代理机构盖单位章）", pdfGenerate.GetPageSize().Left + 172, 533 + paddingval - i * 20, 0);
-            cb.ShowTextAligned(0, "（盖单位章）", pdfGenerate.GetPageSize().Left + 440, 533 + paddingval - i * 20, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "（招标人或其委托的招标代理机构盖单位章）", pdfGenerate.GetPageSize().Left + 172, 533 + paddingval - i * 20, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "（盖单位章）", pdfGenerate.GetPageSize().Left + 440, 533 + paddingval - i * 20, 0);
 
 
-            cb.ShowTextAligned(0, "（签字、盖章）", pdfGenerate.GetPageSize().Left + 172, 368 + paddingval - i * 20, 0);
-            cb.ShowTextAligned(0, "（签字、盖章）", pdfGenerate.GetPageSize().Left + 440, 368 + paddingval - i * 20, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "（签字、盖章）", pdfGenerate.GetPageSize().Left + 172, 368 + paddingval - i * 20, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "（签字、盖章）", pdfGenerate.GetPageSize().Left + 440, 368 + paddingval - i * 20, 0);
 
 
 
-            cb.ShowTextAligned(0, "（投标人：", pdfGenerate.GetPageSize().Left + 138, 203 + paddingval - i * 20, 0);
-            cb.ShowTextAligned(0, "投标人：", pdfGenerate.GetPageSize().Left + 410, 203 + paddingval - i * 20, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "（投标人：", pdfGenerate.GetPageSize().Left + 138, 203 + paddingval - i * 20, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "投标人：", pdfGenerate.GetPageSize().Left + 410, 203 + paddingval - i * 20, 0);
 
             // The page is not closed here. The next writer's content continues on this page unless
             // the caller starts a new one.
@@ -305,7 +305,7 @@ namespace PdfReports4
                     strcuttemp = strTemp.Substring(i * num, num);
                 }
 
-                cb.ShowTextAligned(0, strcuttemp, x, y + 2 + lineheight * (Total - i - 1), 0);
+                cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, strcuttemp, x, y + 2 + lineheight * (Total - i - 1), 0);
 
             }
         }

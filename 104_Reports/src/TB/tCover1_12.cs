@@ -61,8 +61,8 @@ namespace TB
                 }
                 // Alignment 1 centres the text on the page. Text sits 2 points above its rule, and
                 // each line is 25 points lower than the one before.
-                cb.ShowTextAligned(1, tempstr1, pdfGenerate.GetPageSize().Width / 2, h + 2 - (i * 25), 0);
-                cb.ShowTextAligned(1, temp1, pdfGenerate.GetPageSize().Width / 2, h - (i * 25), 0);
+                cb.ShowTextAligned(PdfContentByte.ALIGN_CENTER, tempstr1, pdfGenerate.GetPageSize().Width / 2, h + 2 - (i * 25), 0);
+                cb.ShowTextAligned(PdfContentByte.ALIGN_CENTER, temp1, pdfGenerate.GetPageSize().Width / 2, h - (i * 25), 0);
             }
 
             int temp = 0;
@@ -75,18 +75,18 @@ namespace TB
             else temp0 = 100;
 
             h = h - temp - temp0;
-            cb.ShowTextAligned(1, "投标报价书", pdfGenerate.GetPageSize().Width / 2 + 18, h, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_CENTER, "投标报价书", pdfGenerate.GetPageSize().Width / 2 + 18, h, 0);
 
             xmlNode = globalCache.ReadNode("data/RecordSet[@ID='4']/Record");
             xmlElement = (XmlElement)(xmlNode);
             cb.SetFontAndSize(pdfGenerate.SetBaseFont(), 15);
             h = h - 260;
-            cb.ShowTextAligned(0, "投    标    人:", 35, h, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "投    标    人:", 35, h, 0);
             tempstr = xmlElement.GetAttribute("ZBR");
             // The bidder name wraps every 29 characters, starting at x = 125.
             writeMultirow(cb, tempstr, 29, 125, h);
             
-            cb.ShowTextAligned(0, "（单位盖章）", 280, h - 20, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "（单位盖章）", 280, h - 20, 0);
 
             h = h - 120;
             string DateStr = xmlElement.GetAttribute("TBSJ");
@@ -107,7 +107,7 @@ namespace TB
             }
 
 
-            cb.ShowTextAligned(1, "投    标    日    期:" + DateStr, pdfGenerate.GetPageSize().Width / 2, h, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_CENTER, "投    标    日    期:" + DateStr, pdfGenerate.GetPageSize().Width / 2, h, 0);
             cb.EndText();
         }
 
@@ -129,7 +129,7 @@ namespace TB
                 {
                     tempstr = strTemp.Substring(i * num, num);
                 }
-                cb.ShowTextAligned(0, tempstr, x, y + 2 + 18 * (count - i - 1), 0);
+                cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, tempstr, x, y + 2 + 18 * (count - i - 1), 0);
             }
         }
     }

@@ -84,7 +84,7 @@ namespace ZB
             ty = ty - 150;
             content.SetFontAndSize(pdfGenerate.SetBaseFont(), 14);
             int lineheight = 14;
-            content.ShowTextAligned(0, "招标人：", pdfGenerate.GetPageSize().Left + 20, ty, 0);
+            content.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "招标人：", pdfGenerate.GetPageSize().Left + 20, ty, 0);
             text = xe.GetAttribute("招标人名称");
             lenth = 15;
             // Over 150 characters the text drops to 10 point with 20 characters per line. The
@@ -102,8 +102,8 @@ namespace ZB
             // The font is reset after each long-value check because the 10-point setting would
             // otherwise carry over to the next label.
             content.SetFontAndSize(pdfGenerate.SetBaseFont(), 14);
-            content.ShowTextAligned(0, "地    址：", pdfGenerate.GetPageSize().Left + 290, ty + 20, 0);
-            content.ShowTextAligned(0, "邮    编：", pdfGenerate.GetPageSize().Left + 290, ty, 0);
+            content.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "地    址：", pdfGenerate.GetPageSize().Left + 290, ty + 20, 0);
+            content.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "邮    编：", pdfGenerate.GetPageSize().Left + 290, ty, 0);
             text = xe.GetAttribute("招标人所在地");
             lenth = 15;
             if (text.Length > 150)
@@ -117,8 +117,8 @@ namespace ZB
             // actually used.
             ty = ty - 152;
             content.SetFontAndSize(pdfGenerate.SetBaseFont(), 14);
-            content.ShowTextAligned(0, "招标代理机构：", pdfGenerate.GetPageSize().Left + 20, ty + 20, 0);
-            content.ShowTextAligned(0, "地    址：", pdfGenerate.GetPageSize().Left + 20, ty, 0);
+            content.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "招标代理机构：", pdfGenerate.GetPageSize().Left + 20, ty + 20, 0);
+            content.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "地    址：", pdfGenerate.GetPageSize().Left + 20, ty, 0);
             text = xe.GetAttribute("招标代理机构名称");
             lenth = 15;
             if (text.Length > 150)
@@ -130,8 +130,8 @@ namespace ZB
             writeMultirow(content, text, lenth, pdfGenerate.GetPageSize().Left + 87, ty, lineheight);
 
             content.SetFontAndSize(pdfGenerate.SetBaseFont(), 14);
-            content.ShowTextAligned(0, "地    址：", pdfGenerate.GetPageSize().Left + 290, ty + 20, 0);
-            content.ShowTextAligned(0, "邮    编：", pdfGenerate.GetPageSize().Left + 290, ty, 0);
+            content.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "地    址：", pdfGenerate.GetPageSize().Left + 290, ty + 20, 0);
+            content.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "邮    编：", pdfGenerate.GetPageSize().Left + 290, ty, 0);
             text = xe.GetAttribute("代理机构所在地");
             lenth = 15;
             if (text.Length > 150)
@@ -145,7 +145,7 @@ namespace ZB
             //输出评标日期 //
             ty = ty - 152;
             content.SetFontAndSize(pdfGenerate.SetBaseFont(), 14);
-            content.ShowTextAligned(0, "监督部门：", pdfGenerate.GetPageSize().Left + 20, ty, 0);
+            content.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "监督部门：", pdfGenerate.GetPageSize().Left + 20, ty, 0);
             text = xe.GetAttribute("监督部门名称");
             lenth = 15;
             if (text.Length > 150)
@@ -156,7 +156,7 @@ namespace ZB
             }
             writeMultirow(content, text, lenth, pdfGenerate.GetPageSize().Left + 87, ty, lineheight);
             content.SetFontAndSize(pdfGenerate.SetBaseFont(), 14);
-            content.ShowTextAligned(0, "评标日期：", pdfGenerate.GetPageSize().Left + 305, ty, 0);
+            content.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "评标日期：", pdfGenerate.GetPageSize().Left + 305, ty, 0);
             text = xe.GetAttribute("评标日期");
             lenth = 15;
             if (text.Length > 150)
@@ -198,16 +198,16 @@ namespace ZB
             // so they are laid over the page from the top independently of the blocks above.
             ty = 760 - moveAlign - align - 160;
 
-            content.ShowTextAligned(0, "专家：", pdfGenerate.GetPageSize().Left + 160, ty, 0);
-            content.ShowTextAligned(0, "签字：", pdfGenerate.GetPageSize().Left + 440, ty, 0);
+            content.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "专家：", pdfGenerate.GetPageSize().Left + 160, ty, 0);
+            content.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "签字：", pdfGenerate.GetPageSize().Left + 440, ty, 0);
 
             ty -= 152;
-            content.ShowTextAligned(0, "", pdfGenerate.GetPageSize().Left + 130, ty, 0);
-            content.ShowTextAligned(0, "签字：", pdfGenerate.GetPageSize().Left + 450, ty, 0);
+            content.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "", pdfGenerate.GetPageSize().Left + 130, ty, 0);
+            content.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "签字：", pdfGenerate.GetPageSize().Left + 450, ty, 0);
 
             ty -= 152;
-            content.ShowTextAligned(0, "业主代表：", pdfGenerate.GetPageSize().Left + 130, ty, 0);
-            content.ShowTextAligned(0, "签字：", pdfGenerate.GetPageSize().Left + 425, ty, 0);
+            content.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "业主代表：", pdfGenerate.GetPageSize().Left + 130, ty, 0);
+            content.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "签字：", pdfGenerate.GetPageSize().Left + 425, ty, 0);
 
             // Every ShowTextAligned above must sit between BeginText and EndText on the same
             // content byte.

@@ -60,14 +60,14 @@ namespace ReportGeneration.AltCoverPages {
 
             // 标题
             cb.SetFontAndSize(o.SetBaseFont(), 26);
-            cb.ShowTextAligned(0, StringResources.KbVRRKVRGU(18046), o.GetPageSize().Width / 2 - 15, pos0 + 20, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, StringResources.KbVRRKVRGU(18046), o.GetPageSize().Width / 2 - 15, pos0 + 20, 0);
 
             int width = 14;
 
             pos0 = pos0 - 105;
 
             cb.SetFontAndSize(o.SetBaseFont(), 15);
-            cb.ShowTextAligned(0, StringResources.KbVRRKVRGU(13036), 35, pos0, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, StringResources.KbVRRKVRGU(13036), 35, pos0, 0);
             // 内容
             string str = PROJ_JSDW;
             int num = 28;
@@ -87,7 +87,7 @@ namespace ReportGeneration.AltCoverPages {
 
             str = s.strXMMC;
 
-            cb.ShowTextAligned(0, StringResources.KbVRRKVRGU(13170), 35, pos0, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, StringResources.KbVRRKVRGU(13170), 35, pos0, 0);
 
             num = 28;
             width = 14;
@@ -105,14 +105,14 @@ namespace ReportGeneration.AltCoverPages {
             cb.SetFontAndSize(o.SetBaseFont(), 15);
 
             pos0 = pos0 - 30;
-            cb.ShowTextAligned(0, StringResources.KbVRRKVRGU(18062), o.GetPageSize().Left + 35, pos0, 0);
-            cb.ShowTextAligned(0, strZBJG, o.GetPageSize().Left + 180, pos0 + 2, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, StringResources.KbVRRKVRGU(18062), o.GetPageSize().Left + 35, pos0, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, strZBJG, o.GetPageSize().Left + 180, pos0 + 2, 0);
 
             cb.SetFontAndSize(o.SetBaseFont(), 15);
 
             pos0 = pos0 - 30;
 
-            cb.ShowTextAligned(0, StringResources.KbVRRKVRGU(13430), o.GetPageSize().Left + 35, pos0, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, StringResources.KbVRRKVRGU(13430), o.GetPageSize().Left + 35, pos0, 0);
 
             // An empty price leaves the words line blank; a non-numeric one makes
             // Convert.ToDecimal throw.
@@ -127,7 +127,7 @@ namespace ReportGeneration.AltCoverPages {
 
             cb.SetFontAndSize(o.SetBaseFont(), 15);
             pos0 = pos0 - 105;
-            cb.ShowTextAligned(0, StringResources.KbVRRKVRGU(18192), 35, pos0, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, StringResources.KbVRRKVRGU(18192), 35, pos0, 0);
 
             str = s.strTBDW;
             num = 28;
@@ -142,7 +142,7 @@ namespace ReportGeneration.AltCoverPages {
 
             cb.SetFontAndSize(o.SetBaseFont(), 15);
             pos0 = pos0 - 105;
-            cb.ShowTextAligned(0, StringResources.KbVRRKVRGU(18320), 35, pos0, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, StringResources.KbVRRKVRGU(18320), 35, pos0, 0);
 
             str = PROJ_JLDW;
             num = 28;
@@ -160,7 +160,7 @@ namespace ReportGeneration.AltCoverPages {
             pos0 = pos0 - 80;
             // The date is appended to its label and drawn as a single unwrapped line.
             string strTemp = StringResources.KbVRRKVRGU(14778) + PROJ_JLSJ;
-            cb.ShowTextAligned(0, strTemp, 35, pos0, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, strTemp, 35, pos0, 0);
 
 
             // 专用章
@@ -170,11 +170,11 @@ namespace ReportGeneration.AltCoverPages {
             // signature lines to land on this page.
             cb.SetFontAndSize(PDFGenerate.Instance.SetBaseFont(), 10);
             // 签章人
-            cb.ShowTextAligned(0, StringResources.KbVRRKVRGU(2400), o.GetPageSize().Width / 2 - 20, pos0, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, StringResources.KbVRRKVRGU(2400), o.GetPageSize().Width / 2 - 20, pos0, 0);
 
             pos0 = pos0 - 105;
             // 签章日期
-            cb.ShowTextAligned(0, StringResources.KbVRRKVRGU(3204), o.GetPageSize().Width / 2 - 20, pos0, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, StringResources.KbVRRKVRGU(3204), o.GetPageSize().Width / 2 - 20, pos0, 0);
 
             // The text block must be closed before NewPage so later content starts on a fresh
             // page.
@@ -202,7 +202,7 @@ namespace ReportGeneration.AltCoverPages {
                 {
                     str1 = str.Substring(i * num, num);
                 }
-                cb.ShowTextAligned(0, str1, x, y + 2 + width * (TextNum - i - 1), 0);
+                cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, str1, x, y + 2 + width * (TextNum - i - 1), 0);
             }
             #endregion
         }

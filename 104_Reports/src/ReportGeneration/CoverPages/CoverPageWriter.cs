@@ -64,14 +64,14 @@ namespace ReportGeneration.CoverPages {
 
             // 标题
             cb.SetFontAndSize(o.SetBaseFont(), 26);
-            cb.ShowTextAligned(0, StringResources.KbVRRKVRGU(13022), o.GetPageSize().Width / 2 - 15, pos0 + 20, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, StringResources.KbVRRKVRGU(13022), o.GetPageSize().Width / 2 - 15, pos0 + 20, 0);
 
             int width = 14;
 
             pos0 = pos0 - 105;
 
             cb.SetFontAndSize(o.SetBaseFont(), 15);
-            cb.ShowTextAligned(0, StringResources.KbVRRKVRGU(13036), 35, pos0, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, StringResources.KbVRRKVRGU(13036), 35, pos0, 0);
             // 内容
             string str = PROJ_LX; //PROJ_LX
             int num = 28;
@@ -92,7 +92,7 @@ namespace ReportGeneration.CoverPages {
 
             str = s.strXMMC;
 
-            cb.ShowTextAligned(0, StringResources.KbVRRKVRGU(13170), 35, pos0, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, StringResources.KbVRRKVRGU(13170), 35, pos0, 0);
 
             num = 28;
             width = 14;
@@ -112,14 +112,14 @@ namespace ReportGeneration.CoverPages {
 
             pos0 = pos0 - 30;
             // 合同价
-            cb.ShowTextAligned(0, StringResources.KbVRRKVRGU(13302), o.GetPageSize().Left + 35, pos0, 0);
-            cb.ShowTextAligned(0, strZBJG, o.GetPageSize().Left + 180, pos0 + 2, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, StringResources.KbVRRKVRGU(13302), o.GetPageSize().Left + 35, pos0, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, strZBJG, o.GetPageSize().Left + 180, pos0 + 2, 0);
 
             cb.SetFontAndSize(o.SetBaseFont(), 15);
 
             pos0 = pos0 - 30;
 
-            cb.ShowTextAligned(0, StringResources.KbVRRKVRGU(13430), o.GetPageSize().Left + 35, pos0, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, StringResources.KbVRRKVRGU(13430), o.GetPageSize().Left + 35, pos0, 0);
 
             // A price that is not a valid decimal makes Convert.ToDecimal throw before anything
             // further is drawn.
@@ -133,7 +133,7 @@ namespace ReportGeneration.CoverPages {
             cb.SetFontAndSize(o.SetBaseFont(), 15);
             pos0 = pos0 - 105;
             // 承包人
-            cb.ShowTextAligned(0, StringResources.KbVRRKVRGU(13566), 35, pos0, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, StringResources.KbVRRKVRGU(13566), 35, pos0, 0);
 
             str = s.strTBDW;
             num = 28;
@@ -149,7 +149,7 @@ namespace ReportGeneration.CoverPages {
             cb.SetFontAndSize(o.SetBaseFont(), 15);
             pos0 = pos0 - 105;
             // 法定代表人
-            cb.ShowTextAligned(0, StringResources.KbVRRKVRGU(13692), 35, pos0, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, StringResources.KbVRRKVRGU(13692), 35, pos0, 0);
 
             str = PROJ_QLZRR;
             num = 28;
@@ -166,7 +166,7 @@ namespace ReportGeneration.CoverPages {
 
             pos0 = pos0 - 80;
             // 竣工日期
-            cb.ShowTextAligned(0, StringResources.KbVRRKVRGU(13814), 35, pos0, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, StringResources.KbVRRKVRGU(13814), 35, pos0, 0);
             str = PROJ_SJRQ;
             // 内容
             ShowWrappedLines(cb, str, num, 125, pos0, width);
@@ -179,11 +179,11 @@ namespace ReportGeneration.CoverPages {
             // document for the signature lines to land on this page.
             cb.SetFontAndSize(PDFGenerate.Instance.SetBaseFont(), 10);
             // 签章人
-            cb.ShowTextAligned(0, StringResources.KbVRRKVRGU(2400), o.GetPageSize().Left + 520, pos0, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, StringResources.KbVRRKVRGU(2400), o.GetPageSize().Left + 520, pos0, 0);
 
             pos0 = pos0 - 105;
             // 签章日期
-            cb.ShowTextAligned(0, StringResources.KbVRRKVRGU(3204), o.GetPageSize().Left + 520, pos0, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, StringResources.KbVRRKVRGU(3204), o.GetPageSize().Left + 520, pos0, 0);
 
             cb.EndText();
             // Closes the text block before moving to a new page, so later content starts on the
@@ -216,7 +216,7 @@ namespace ReportGeneration.CoverPages {
                 }
                 // The first chunk is drawn highest and the last at y + 2, so the text grows upward
                 // from the label baseline; e.g. 3 lines at width 14 sit at y + 30, y + 16, y + 2.
-                cb.ShowTextAligned(0, str1, x, y + 2 + width * (TextNum - i - 1), 0);
+                cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, str1, x, y + 2 + width * (TextNum - i - 1), 0);
             }
             #endregion
         }

@@ -42,7 +42,7 @@ namespace Reports.Cover
                 {
                     subv = v.Substring(i * iCount1Row, iCount1Row);
                 }
-                cb.ShowTextAligned(1, subv, pdfOper.GetPageSize().Width / 2 + 14, 762 - i * 20, 0);
+                cb.ShowTextAligned(PdfContentByte.ALIGN_CENTER, subv, pdfOper.GetPageSize().Width / 2 + 14, 762 - i * 20, 0);
             }
 
             xn1 = cache.ReadNode(ResourceStrings.StringResources.KbVRRKVRGU(126986));
@@ -52,20 +52,20 @@ namespace Reports.Cover
             cb.SetFontAndSize(pdfOper.SetBaseFont(), 14);
             if (xn1 != null) v = ResourceStrings.StringResources.KbVRRKVRGU(84) + xe.GetAttribute("") + ResourceStrings.StringResources.KbVRRKVRGU(90);
             ShowWrappedText(cb, v, 29, pdfOper.GetPageSize().Width / 2 + 18, 670 - i * 20, "");
-            cb.ShowTextAligned(0, ResourceStrings.StringResources.KbVRRKVRGU(96), pdfOper.GetPageSize().Width / 2 - 50, 655 - i * 20, 0);
-            cb.ShowTextAligned(0, ResourceStrings.StringResources.KbVRRKVRGU(127026), 70, 490 - i * 20, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, ResourceStrings.StringResources.KbVRRKVRGU(96), pdfOper.GetPageSize().Width / 2 - 50, 655 - i * 20, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, ResourceStrings.StringResources.KbVRRKVRGU(127026), 70, 490 - i * 20, 0);
             if (xn1 != null) v = xe.GetAttribute(ResourceStrings.StringResources.KbVRRKVRGU(8102));
             ShowWrappedText(cb, v, 29, 125, 490 - i * 20, ResourceStrings.StringResources.KbVRRKVRGU(127160));
 
-            cb.ShowTextAligned(0, ResourceStrings.StringResources.KbVRRKVRGU(127172), 70, 320 - i * 20, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, ResourceStrings.StringResources.KbVRRKVRGU(127172), 70, 320 - i * 20, 0);
             if (xn1 != null) v = xe.GetAttribute(ResourceStrings.StringResources.KbVRRKVRGU(127306));
             ShowWrappedText(cb, v, 29, 125, 320 - i * 20, ResourceStrings.StringResources.KbVRRKVRGU(127160));
 
-            cb.ShowTextAligned(0, ResourceStrings.StringResources.KbVRRKVRGU(127316), 70, 280 - i * 20, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, ResourceStrings.StringResources.KbVRRKVRGU(127316), 70, 280 - i * 20, 0);
             v = "";
             ShowWrappedText(cb, v, 29, 150, 280 - i * 20, ResourceStrings.StringResources.KbVRRKVRGU(127160));
 
-            cb.ShowTextAligned(0, ResourceStrings.StringResources.KbVRRKVRGU(127446), 70, 260 - i * 20, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, ResourceStrings.StringResources.KbVRRKVRGU(127446), 70, 260 - i * 20, 0);
             string ss = "";
             if (xn1 != null) ss = xe.GetAttribute(ResourceStrings.StringResources.KbVRRKVRGU(127576));
             if (ss != "")

@@ -30,29 +30,29 @@ namespace Reports.Detail
 			// Rough centring: each pair of characters shifts the 26-point title 25 points left of
 			// centre, so a 20-character title starts 250 points left of the middle.
 			int y = str.Length / 2;
-			cb.ShowTextAligned(0, str, pdfGenerate.GetPageSize().Width / 2 - ((y) * 25), 730, 0);
+			cb.ShowTextAligned(iTextSharp.text.pdf.PdfContentByte.ALIGN_LEFT, str, pdfGenerate.GetPageSize().Width / 2 - ((y) * 25), 730, 0);
 
 			cb.SetFontAndSize(pdfGenerate.SetBaseFont(), 16);
 
 			// Same half-length centring for the 16-point line, at 8 points per pair of characters.
 			y = element.GetAttribute("reptendertrue").Length / 2;
-			cb.ShowTextAligned(0, "（" + element.GetAttribute("reptendertrue") + "）", pdfGenerate.GetPageSize().Width / 2 - (y) * 8, 650, 0);
+			cb.ShowTextAligned(iTextSharp.text.pdf.PdfContentByte.ALIGN_LEFT, "（" + element.GetAttribute("reptendertrue") + "）", pdfGenerate.GetPageSize().Width / 2 - (y) * 8, 650, 0);
 
-			cb.ShowTextAligned(0, "项目编号：", pdfGenerate.GetPageSize().Width / 2 - 50, 580, 0);
+			cb.ShowTextAligned(iTextSharp.text.pdf.PdfContentByte.ALIGN_LEFT, "项目编号：", pdfGenerate.GetPageSize().Width / 2 - 50, 580, 0);
 
-			cb.ShowTextAligned(0, "投标人：（盖章）", pdfGenerate.GetPageSize().Left + 150, 500, 0);
+			cb.ShowTextAligned(iTextSharp.text.pdf.PdfContentByte.ALIGN_LEFT, "投标人：（盖章）", pdfGenerate.GetPageSize().Left + 150, 500, 0);
 
 			// Values sit 2 points higher than their labels and start 50 points further right, at
 			// Left + 200.
-			cb.ShowTextAligned(0, element.GetAttribute("reptender"), pdfGenerate.GetPageSize().Left + 200, 502, 0);
+			cb.ShowTextAligned(iTextSharp.text.pdf.PdfContentByte.ALIGN_LEFT, element.GetAttribute("reptender"), pdfGenerate.GetPageSize().Left + 200, 502, 0);
 			
-			cb.ShowTextAligned(0, "法定代表人或其", pdfGenerate.GetPageSize().Left + 150, 470, 0);
-			cb.ShowTextAligned(0, element.GetAttribute("reptenderman"), pdfGenerate.GetPageSize().Left + 200, 472, 0);
+			cb.ShowTextAligned(iTextSharp.text.pdf.PdfContentByte.ALIGN_LEFT, "法定代表人或其", pdfGenerate.GetPageSize().Left + 150, 470, 0);
+			cb.ShowTextAligned(iTextSharp.text.pdf.PdfContentByte.ALIGN_LEFT, element.GetAttribute("reptenderman"), pdfGenerate.GetPageSize().Left + 200, 472, 0);
 			
 			y = element.GetAttribute("reptenderr").Length / 2;
-			cb.ShowTextAligned(0, "（" + element.GetAttribute("reptenderr") + "）", pdfGenerate.GetPageSize().Width / 2 - (y) * 16, 400, 0);
+			cb.ShowTextAligned(iTextSharp.text.pdf.PdfContentByte.ALIGN_LEFT, "（" + element.GetAttribute("reptenderr") + "）", pdfGenerate.GetPageSize().Width / 2 - (y) * 16, 400, 0);
 
-			cb.ShowTextAligned(0, element.GetAttribute("bulidCompanyDate"), pdfGenerate.GetPageSize().Width / 2 - 30, 350, 0);
+			cb.ShowTextAligned(iTextSharp.text.pdf.PdfContentByte.ALIGN_LEFT, element.GetAttribute("bulidCompanyDate"), pdfGenerate.GetPageSize().Width / 2 - 30, 350, 0);
 			cb.EndText();
 		}
 	}

@@ -47,10 +47,10 @@ namespace Reports.Pdf
 			// measured down from the page top.
 			directContent.BeginText();
 			directContent.SetFontAndSize(pdfGenerate.SetBaseFont(), 26f);
-			directContent.ShowTextAligned(0, "投标报价函", pdfGenerate.GetPageSize().Width / 2f - 50f, pdfGenerate.GetPageSize().Height - 50f, 0f);
+			directContent.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "投标报价函", pdfGenerate.GetPageSize().Width / 2f - 50f, pdfGenerate.GetPageSize().Height - 50f, 0f);
 			directContent.SetFontAndSize(pdfGenerate.SetBaseFont(), 16f);
 			string text5 = globalCache.strXMMC;
-			directContent.ShowTextAligned(0, "致：", 50f, (float)pdfGenerate.GetPageSize().Height - 150f, 0f);
+			directContent.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "致：", 50f, (float)pdfGenerate.GetPageSize().Height - 150f, 0f);
 			// Text of 150 characters or fewer is drawn at 16pt, 25 per line; longer text drops to
 			// 10pt and 35 per line so it takes less vertical room.
 			if (text5.Length <= 150)
@@ -68,7 +68,7 @@ namespace Reports.Pdf
 			// content stream at 10pt.
 			directContent.SetFontAndSize(pdfGenerate.SetBaseFont(), 16f);
 			string text7 = "";
-			directContent.ShowTextAligned(0, "项目名称：", 50f, (float)pdfGenerate.GetPageSize().Height - 210f, 0f);
+			directContent.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "项目名称：", 50f, (float)pdfGenerate.GetPageSize().Height - 210f, 0f);
 			if (text7.Length <= 150)
 			{
 				Zongjia_10New.writeMultirow(directContent, text7, 25, 130f, (float)pdfGenerate.GetPageSize().Height - 210f, 15);
@@ -80,9 +80,9 @@ namespace Reports.Pdf
 			}
 			
 			directContent.SetFontAndSize(pdfGenerate.SetBaseFont(), 16f);
-			directContent.ShowTextAligned(0, "1．我方已仔细研究了", 50f, (float)pdfGenerate.GetPageSize().Height - 280f, 0f);
-			directContent.ShowTextAligned(0, text, 180f, (float)pdfGenerate.GetPageSize().Height - 280f, 0f);
-			directContent.ShowTextAligned(0, "人民币（大写）", 50f, (float)pdfGenerate.GetPageSize().Height - 322f, 0f);
+			directContent.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "1．我方已仔细研究了", 50f, (float)pdfGenerate.GetPageSize().Height - 280f, 0f);
+			directContent.ShowTextAligned(PdfContentByte.ALIGN_LEFT, text, 180f, (float)pdfGenerate.GetPageSize().Height - 280f, 0f);
+			directContent.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "人民币（大写）", 50f, (float)pdfGenerate.GetPageSize().Height - 322f, 0f);
 			// The amount in words is left empty when no amount is cached, since Convert.ToDecimal
 			// fails on an empty string.
 			if (text == "")
@@ -106,8 +106,8 @@ namespace Reports.Pdf
 			}
 			directContent.SetFontAndSize(pdfGenerate.SetBaseFont(), 16f);
 			text7 = text;
-			directContent.ShowTextAligned(0, "（小写：", 50f, (float)pdfGenerate.GetPageSize().Height - 440f, 0f);
-			directContent.ShowTextAligned(0, "元）的投标总报价，并按合同约定实施、完成整个工程并保修。若我方中标，我方将按照贵方发来的中标通知书指定的日期与贵方签订合同。", 500f, (float)pdfGenerate.GetPageSize().Height - 440f, 0f);
+			directContent.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "（小写：", 50f, (float)pdfGenerate.GetPageSize().Height - 440f, 0f);
+			directContent.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "元）的投标总报价，并按合同约定实施、完成整个工程并保修。若我方中标，我方将按照贵方发来的中标通知书指定的日期与贵方签订合同。", 500f, (float)pdfGenerate.GetPageSize().Height - 440f, 0f);
 			if (text7.Length <= 175)
 			{
 				Zongjia_10New.writeMultirow(directContent, text7, 22, 180f, (float)pdfGenerate.GetPageSize().Height - 440f, 15);
@@ -118,9 +118,9 @@ namespace Reports.Pdf
 				Zongjia_10New.writeMultirow(directContent, text7, 30, 180f, (float)pdfGenerate.GetPageSize().Height - 440f, 10);
 			}
 			directContent.SetFontAndSize(pdfGenerate.SetBaseFont(), 16f);
-			directContent.ShowTextAligned(0, "2．工期：日历天（合同工期总日历天数）", 50f, (float)pdfGenerate.GetPageSize().Height - 540f, 0f);
-			directContent.ShowTextAligned(0, "3．标段工期（计划开工天至天）", 50f, (float)pdfGenerate.GetPageSize().Height - 560f, 0f);
-			directContent.ShowTextAligned(0, "4．本投标书有效期：", 500f, (float)pdfGenerate.GetPageSize().Height - 560f, 0f);
+			directContent.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "2．工期：日历天（合同工期总日历天数）", 50f, (float)pdfGenerate.GetPageSize().Height - 540f, 0f);
+			directContent.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "3．标段工期（计划开工天至天）", 50f, (float)pdfGenerate.GetPageSize().Height - 560f, 0f);
+			directContent.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "4．本投标书有效期：", 500f, (float)pdfGenerate.GetPageSize().Height - 560f, 0f);
 			if (text4.Length <= 175)
 			{
 				Zongjia_10New.writeMultirow(directContent, text4, 22, 180f, (float)pdfGenerate.GetPageSize().Height - 560f, 15);
@@ -132,7 +132,7 @@ namespace Reports.Pdf
 			}
 			directContent.SetFontAndSize(pdfGenerate.SetBaseFont(), 16f);
 			string s = "5．备注：" + text3;
-			directContent.ShowTextAligned(0, s, 50f, (float)pdfGenerate.GetPageSize().Height - 680f, 0f);
+			directContent.ShowTextAligned(PdfContentByte.ALIGN_LEFT, s, 50f, (float)pdfGenerate.GetPageSize().Height - 680f, 0f);
 			directContent.EndText();
 			PDFGenerate.Instance.NewPage();
 		}
@@ -163,7 +163,7 @@ namespace Reports.Pdf
 				// Lines are laid out bottom-up from y: the first chunk sits highest, at y + 2 +
 				// lineheight × (lines − 1), and the last sits at y + 2. So longer text grows
 				// upward from the anchor, not downward.
-				cb.ShowTextAligned(0, text, x, y + (2 + lineheight * (num2 - i - 1)), 0f);
+				cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, text, x, y + (2 + lineheight * (num2 - i - 1)), 0f);
 			}
 		}
 	}

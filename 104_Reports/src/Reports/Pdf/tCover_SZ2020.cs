@@ -55,7 +55,7 @@ namespace Reports.Pdf
                     strTemp3 = str.Substring(n * intPage, intPage);
                 }
                 // Alignment 1 centres each row on the page. Each later row sits 20 points lower.
-                cb.ShowTextAligned(1, strTemp3, pdfGenerate.GetPageSize().Width / 2, y + 2 - n * 20, 0);
+                cb.ShowTextAligned(PdfContentByte.ALIGN_CENTER, strTemp3, pdfGenerate.GetPageSize().Width / 2, y + 2 - n * 20, 0);
             }
 
             int temp = 0;
@@ -73,16 +73,16 @@ namespace Reports.Pdf
             cb.SetFontAndSize(pdfGenerate.SetBaseFont(), 16);
             str = "（" + tempEle.GetAttribute("TBDW") + "）";   //投标单位
             y = y - 60;
-            cb.ShowTextAligned(1, str, pdfGenerate.GetPageSize().Width / 2, y, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_CENTER, str, pdfGenerate.GetPageSize().Width / 2, y, 0);
             y = y - 30;
 
             cb.SetFontAndSize(pdfGenerate.SetBaseFont(), 16);
-            cb.ShowTextAligned(1, "调整后投标报价汇总表", pdfGenerate.GetPageSize().Width / 2, y, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_CENTER, "调整后投标报价汇总表", pdfGenerate.GetPageSize().Width / 2, y, 0);
 
             y = y - 140;
 
             cb.SetFontAndSize(pdfGenerate.SetBaseFont(), 14);
-            cb.ShowTextAligned(0, "投 标 人：", 70, y, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "投 标 人：", 70, y, 0);
 
             
 
@@ -105,7 +105,7 @@ namespace Reports.Pdf
 
 
             cb.SetFontAndSize(pdfGenerate.SetBaseFont(), 14);  
-            cb.ShowTextAligned(0, "法定代表人：", 70, y, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "法定代表人：", 70, y, 0);
 
             strTemp = tempEle.GetAttribute("ztrName");   //法定代表人
             if (strTemp.Length > 120) //如果多行
@@ -120,7 +120,7 @@ namespace Reports.Pdf
             y = y - 80;
 
             cb.SetFontAndSize(pdfGenerate.SetBaseFont(), 14);
-            cb.ShowTextAligned(0, "编     制    人：", 70, y, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "编     制    人：", 70, y, 0);
 
             strTemp = "";
             if (strTemp.Length > 120) //如果多行
@@ -135,7 +135,7 @@ namespace Reports.Pdf
             y = y - 80;
 
             cb.SetFontAndSize(pdfGenerate.SetBaseFont(), 14);
-            cb.ShowTextAligned(0, "编 制 时 间：", 70, y, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "编 制 时 间：", 70, y, 0);
 
             strTemp = tempEle.GetAttribute("parseUserTime");    //编制时间
             // A value that Convert.ToDateTime accepts is shown as yyyy年MM月dd日. One it rejects is
@@ -185,7 +185,7 @@ namespace Reports.Pdf
                 {
                     strTemp3 = strTemp.Substring(n * num, num);
                 }
-                cb.ShowTextAligned(0, strTemp3, x, y + 2 + lineheight * (iRowNum - n - 1), 0);
+                cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, strTemp3, x, y + 2 + lineheight * (iRowNum - n - 1), 0);
             }
         }
 

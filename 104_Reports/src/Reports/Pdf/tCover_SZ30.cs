@@ -54,7 +54,7 @@ namespace Reports.Pdf
                     strTemp3 = str.Substring(n * intPage, intPage);
                 }
                 // The title is centred, and each extra row goes 20 points lower.
-                cb.ShowTextAligned(1, strTemp3, pdfGenerate.GetPageSize().Width / 2, y + 2 - n * 20, 0);
+                cb.ShowTextAligned(PdfContentByte.ALIGN_CENTER, strTemp3, pdfGenerate.GetPageSize().Width / 2, y + 2 - n * 20, 0);
             }
 
             int temp = 0;
@@ -71,16 +71,16 @@ namespace Reports.Pdf
             cb.SetFontAndSize(pdfGenerate.SetBaseFont(), 16);
             str = "（" + tempEle.GetAttribute("tbOrganName") + "）";   //投标单位
             y = y - 60;
-            cb.ShowTextAligned(1, str, pdfGenerate.GetPageSize().Width / 2, y, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_CENTER, str, pdfGenerate.GetPageSize().Width / 2, y, 0);
             y = y - 30;
 
             cb.SetFontAndSize(pdfGenerate.SetBaseFont(), 16);
-            cb.ShowTextAligned(1, "投标报价汇总表", pdfGenerate.GetPageSize().Width / 2, y, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_CENTER, "投标报价汇总表", pdfGenerate.GetPageSize().Width / 2, y, 0);
 
             y = y - 140;
 
             cb.SetFontAndSize(pdfGenerate.SetBaseFont(), 14);
-            cb.ShowTextAligned(0, "投 标 人：", 70, y, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "投 标 人：", 70, y, 0);
 
             strTemp = tempEle.GetAttribute("tbbOrganName");   //投标人
             // Over 120 characters, the text switches to 10 pt with 40 characters per row.
@@ -97,7 +97,7 @@ namespace Reports.Pdf
 
 
             cb.SetFontAndSize(pdfGenerate.SetBaseFont(), 14);  
-            cb.ShowTextAligned(0, "法定代表人：", 70, y, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "法定代表人：", 70, y, 0);
 
             strTemp = tempEle.GetAttribute("ztrName");   //法定代表人
             if (strTemp.Length > 120) //如果多行
@@ -112,7 +112,7 @@ namespace Reports.Pdf
             y = y - 80;
 
             cb.SetFontAndSize(pdfGenerate.SetBaseFont(), 14);
-            cb.ShowTextAligned(0, "编     制    人：", 70, y, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "编     制    人：", 70, y, 0);
 
             strTemp = "";
             if (strTemp.Length > 120) //如果多行
@@ -127,7 +127,7 @@ namespace Reports.Pdf
             y = y - 80;
 
             cb.SetFontAndSize(pdfGenerate.SetBaseFont(), 14);
-            cb.ShowTextAligned(0, "编 制 时 间：", 70, y, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "编 制 时 间：", 70, y, 0);
 
             // Unlike the 2020 cover, this attribute is printed exactly as stored, with no date
             // formatting.
@@ -164,7 +164,7 @@ namespace Reports.Pdf
                 {
                     strTemp3 = strTemp.Substring(n * num, num);
                 }
-                cb.ShowTextAligned(0, strTemp3, x, y + 2 + lineheight * (iRowNum - n - 1), 0);
+                cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, strTemp3, x, y + 2 + lineheight * (iRowNum - n - 1), 0);
             }
         }
 

@@ -51,8 +51,8 @@ namespace Reports.Pdf2
                     Temp = str1.Substring(k * i, i);
                 }
 
-                content.ShowTextAligned(1, Temp, pdfGenerate.GetPageSize().Width / 2, (y + 2) - k * 25, 0);
-                content.ShowTextAligned(1, str2, pdfGenerate.GetPageSize().Width / 2, y - k * 25, 0);
+                content.ShowTextAligned(PdfContentByte.ALIGN_CENTER, Temp, pdfGenerate.GetPageSize().Width / 2, (y + 2) - k * 25, 0);
+                content.ShowTextAligned(PdfContentByte.ALIGN_CENTER, str2, pdfGenerate.GetPageSize().Width / 2, y - k * 25, 0);
             }
             // All party fields below are read from ZXM/BM, not the project node.
             pNode = globalCache.ReadNode("ZXM/BM");
@@ -71,7 +71,7 @@ namespace Reports.Pdf2
             else Dy2 = 100;
             y = y - Dy1 - Dy2;
 
-            content.ShowTextAligned(1, "招 标 控 制 价", pdfGenerate.GetPageSize().Width / 2 + 18, y, 0);
+            content.ShowTextAligned(PdfContentByte.ALIGN_CENTER, "招 标 控 制 价", pdfGenerate.GetPageSize().Width / 2 + 18, y, 0);
             y -= 150;
 
             content.SetFontAndSize(pdfGenerate.SetBaseFont(), 14);
@@ -79,7 +79,7 @@ namespace Reports.Pdf2
             // 20 per line and 10 spacing, and each field resets to 14 first so one long value
             // cannot shrink the next.
             int halfnums = 14;
-            content.ShowTextAligned(0, "招 标 人：", pdfGenerate.GetPageSize().Left + 20, y, 0);
+            content.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "招 标 人：", pdfGenerate.GetPageSize().Left + 20, y, 0);
             str1 = pElem.GetAttribute("CLIENT");
             i = 14;
             if (str1.Length > 140)
@@ -93,8 +93,8 @@ namespace Reports.Pdf2
             content.SetFontAndSize(pdfGenerate.SetBaseFont(), 14);
             // Label placed 20 above the baseline so it sits over the signer's name on the same
             // row.
-            content.ShowTextAligned(0, "（盖章）", pdfGenerate.GetPageSize().Left + 305, y + 20, 0);
-            content.ShowTextAligned(0, "法定代表人", pdfGenerate.GetPageSize().Left + 305, y, 0);
+            content.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "（盖章）", pdfGenerate.GetPageSize().Left + 305, y + 20, 0);
+            content.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "法定代表人", pdfGenerate.GetPageSize().Left + 305, y, 0);
             str1 = pElem.GetAttribute("LAWMAN");
             i = 14;
             if (str1.Length > 140)
@@ -110,8 +110,8 @@ namespace Reports.Pdf2
             y -= 152;
             halfnums = 14;
             content.SetFontAndSize(pdfGenerate.SetBaseFont(), 14);
-            content.ShowTextAligned(0, "（盖章）", pdfGenerate.GetPageSize().Left + 10, y + 20, 0);
-            content.ShowTextAligned(0, "法定代表人", pdfGenerate.GetPageSize().Left + 10, y, 0);
+            content.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "（盖章）", pdfGenerate.GetPageSize().Left + 10, y + 20, 0);
+            content.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "法定代表人", pdfGenerate.GetPageSize().Left + 10, y, 0);
             // LAWMAN is read again for each signer slot, so all three show the same value.
             str1 = pElem.GetAttribute("LAWMAN");
             i = 14;
@@ -124,8 +124,8 @@ namespace Reports.Pdf2
             writeMultirow(content, str1, i, pdfGenerate.GetPageSize().Left + 87, y, halfnums);
             content.SetFontAndSize(pdfGenerate.SetBaseFont(), 14);
             halfnums = 14;
-            content.ShowTextAligned(0, "（盖章）", pdfGenerate.GetPageSize().Left + 290, y + 20, 0);
-            content.ShowTextAligned(0, "法定代表人", pdfGenerate.GetPageSize().Left + 290, y, 0);
+            content.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "（盖章）", pdfGenerate.GetPageSize().Left + 290, y + 20, 0);
+            content.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "法定代表人", pdfGenerate.GetPageSize().Left + 290, y, 0);
             str1 = pElem.GetAttribute("LAWMAN");
             i = 14;
             if (str1.Length > 140)
@@ -139,7 +139,7 @@ namespace Reports.Pdf2
             y -= 152;
             halfnums = 14;
             content.SetFontAndSize(pdfGenerate.SetBaseFont(), 14);
-            content.ShowTextAligned(0, "工程造价", pdfGenerate.GetPageSize().Left + 20, y, 0);
+            content.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "工程造价", pdfGenerate.GetPageSize().Left + 20, y, 0);
             str1 = pElem.GetAttribute("xmgw");
             i = 14;
             if (str1.Length > 140)
@@ -152,7 +152,7 @@ namespace Reports.Pdf2
             content.SetFontAndSize(pdfGenerate.SetBaseFont(), 14);
             halfnums = 14;
 
-            content.ShowTextAligned(0, "（签字）", pdfGenerate.GetPageSize().Left + 305, y, 0);
+            content.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "（签字）", pdfGenerate.GetPageSize().Left + 305, y, 0);
             str1 = pElem.GetAttribute("FBS");
             i = 14;
             if (str1.Length > 140)
@@ -168,14 +168,14 @@ namespace Reports.Pdf2
             // Recomputed from the same Dy1 and Dy2 so the date marks stay 162 below the heading
             // wherever the title wrapping moved it.
             y = 760 - Dy1 - Dy2 - 162;
-            content.ShowTextAligned(0, "    年", pdfGenerate.GetPageSize().Left + 160, y, 0);
-            content.ShowTextAligned(0, "月", pdfGenerate.GetPageSize().Left + 440, y, 0);
+            content.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "    年", pdfGenerate.GetPageSize().Left + 160, y, 0);
+            content.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "月", pdfGenerate.GetPageSize().Left + 440, y, 0);
             y -= 152;
-            content.ShowTextAligned(0, "    年", pdfGenerate.GetPageSize().Left + 130, y, 0);
-            content.ShowTextAligned(0, "    年", pdfGenerate.GetPageSize().Left + 450, y, 0);
+            content.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "    年", pdfGenerate.GetPageSize().Left + 130, y, 0);
+            content.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "    年", pdfGenerate.GetPageSize().Left + 450, y, 0);
             y -= 152;
-            content.ShowTextAligned(0, "    年", pdfGenerate.GetPageSize().Left + 130, y, 0);
-            content.ShowTextAligned(0, "月", pdfGenerate.GetPageSize().Left + 425, y, 0);
+            content.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "    年", pdfGenerate.GetPageSize().Left + 130, y, 0);
+            content.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "月", pdfGenerate.GetPageSize().Left + 425, y, 0);
             content.EndText();
         }
 
@@ -198,7 +198,7 @@ namespace Reports.Pdf2
                     Temp = strTemp.Substring(k * num, num);
                 }
 
-                cb.ShowTextAligned(0, Temp, x, y + 2 + lineheight * (j - k - 1), 0);
+                cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, Temp, x, y + 2 + lineheight * (j - k - 1), 0);
             }
 
 

@@ -53,7 +53,7 @@ namespace Reports.Pdf2
                     Temp = str1.Substring(k * i, i);
                 }
 
-                content.ShowTextAligned(1, Temp, pdfGenerate.GetPageSize().Width / 2, (y + 2) - k * 20, 0);
+                content.ShowTextAligned(PdfContentByte.ALIGN_CENTER, Temp, pdfGenerate.GetPageSize().Width / 2, (y + 2) - k * 20, 0);
             }
             int Dy1;
             int Dy2;
@@ -73,15 +73,15 @@ namespace Reports.Pdf2
             // The tendering party is centred 60 below the title block, with the seal note 30
             // further down.
             y -= 60;
-            content.ShowTextAligned(1, str1, pdfGenerate.GetPageSize().Width / 2, y, 0);
+            content.ShowTextAligned(PdfContentByte.ALIGN_CENTER, str1, pdfGenerate.GetPageSize().Width / 2, y, 0);
             y -= 30;
             content.SetFontAndSize(pdfGenerate.SetBaseFont(), 16);
 
-            content.ShowTextAligned(1, "（单位盖章）", pdfGenerate.GetPageSize().Width / 2, y, 0);
+            content.ShowTextAligned(PdfContentByte.ALIGN_CENTER, "（单位盖章）", pdfGenerate.GetPageSize().Width / 2, y, 0);
 
             y -= 140;
             content.SetFontAndSize(pdfGenerate.SetBaseFont(), 14);
-            content.ShowTextAligned(0, "工程造价咨询人：", 70, y, 0);
+            content.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "工程造价咨询人：", 70, y, 0);
             pNode = globalCache.ReadNode("ZXM/FBS");
             pElem = (XmlElement)pNode;
             str1 = pElem.GetAttribute("NAME");
@@ -101,7 +101,7 @@ namespace Reports.Pdf2
 
             y -= 80;
             content.SetFontAndSize(pdfGenerate.SetBaseFont(), 14);
-            content.ShowTextAligned(0, "工程造价咨询统一社会信用代码：", 70, y, 0);
+            content.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "工程造价咨询统一社会信用代码：", 70, y, 0);
             // Read from the same FBS node as the consultant name, so pElem must still point at
             // ZXM/FBS here.
             str1 = pElem.GetAttribute("FREECODE_payee");
@@ -116,7 +116,7 @@ namespace Reports.Pdf2
             }
             y -= 80;
             content.SetFontAndSize(pdfGenerate.SetBaseFont(), 14);
-            content.ShowTextAligned(0, "咨询人印章：", 70, y, 0);
+            content.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "咨询人印章：", 70, y, 0);
 
             // The seal field is always empty, so this draws no text; it keeps the block shaped
             // like its neighbours.
@@ -133,7 +133,7 @@ namespace Reports.Pdf2
 
             y -= 80;
             content.SetFontAndSize(pdfGenerate.SetBaseFont(), 14);
-            content.ShowTextAligned(0, "编 制 时 间：", 70, y, 0);
+            content.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "编 制 时 间：", 70, y, 0);
             str1 = pElem.GetAttribute("DATE");
             // A parseable date is reformatted as year/month/day in Chinese; anything
             // Convert.ToDateTime rejects is printed as stored.
@@ -180,7 +180,7 @@ namespace Reports.Pdf2
                     Temp = strTemp.Substring(k * num, num);
                 }
 
-                cb.ShowTextAligned(0, Temp, x, y + 2 + lineheight * (j - k - 1), 0);
+                cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, Temp, x, y + 2 + lineheight * (j - k - 1), 0);
             }
 
 

@@ -48,7 +48,7 @@ namespace Reports.Pdf2
                     Temp = str1.Substring(k * i, i);
                 }
 
-                content.ShowTextAligned(1, Temp, pdfGenerate.GetPageSize().Width / 2, (y + 2) - k * 20, 0);
+                content.ShowTextAligned(PdfContentByte.ALIGN_CENTER, Temp, pdfGenerate.GetPageSize().Width / 2, (y + 2) - k * 20, 0);
             }
             int Dy1;
             int Dy2;
@@ -66,15 +66,15 @@ namespace Reports.Pdf2
             str1 = "招 标 人：" + pElem.GetAttribute("zbr") + "(印章)";
 
             y -= 60;
-            content.ShowTextAligned(1, str1, pdfGenerate.GetPageSize().Width / 2, y, 0);
+            content.ShowTextAligned(PdfContentByte.ALIGN_CENTER, str1, pdfGenerate.GetPageSize().Width / 2, y, 0);
             y -= 30;
             content.SetFontAndSize(pdfGenerate.SetBaseFont(), 16);
 
-            content.ShowTextAligned(1, "（单位盖章）", pdfGenerate.GetPageSize().Width / 2, y, 0);
+            content.ShowTextAligned(PdfContentByte.ALIGN_CENTER, "（单位盖章）", pdfGenerate.GetPageSize().Width / 2, y, 0);
 
             y -= 140;
             content.SetFontAndSize(pdfGenerate.SetBaseFont(), 14);
-            content.ShowTextAligned(0, "工程造价咨询人：", 70, y, 0);
+            content.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "工程造价咨询人：", 70, y, 0);
             str1 = pElem.GetAttribute("xmgw");
             // Beyond 120 characters the text drops to size 10, 40 per line. The font is reset to
             // 14 before the next label because writeMultirow does not restore it.
@@ -91,7 +91,7 @@ namespace Reports.Pdf2
 
             y -= 80;
             content.SetFontAndSize(pdfGenerate.SetBaseFont(), 14);
-            content.ShowTextAligned(0, "工程造价咨询统一社会信用代码：", 70, y, 0);
+            content.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "工程造价咨询统一社会信用代码：", 70, y, 0);
             str1 = pElem.GetAttribute("xmxxh");
             if (str1.Length > 120)
             {
@@ -104,7 +104,7 @@ namespace Reports.Pdf2
             }
             y -= 80;
             content.SetFontAndSize(pdfGenerate.SetBaseFont(), 14);
-            content.ShowTextAligned(0, "咨询人印章：", 70, y, 0);
+            content.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "咨询人印章：", 70, y, 0);
 
             // No seal text is ever supplied, so this only keeps the layout in step with the other
             // fields.
@@ -121,7 +121,7 @@ namespace Reports.Pdf2
 
             y -= 80;
             content.SetFontAndSize(pdfGenerate.SetBaseFont(), 14);
-            content.ShowTextAligned(0, "编 制 时 间：", 70, y, 0);
+            content.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "编 制 时 间：", 70, y, 0);
             // The edit date is printed exactly as stored, with no date parsing here.
             str1 = pElem.GetAttribute("editdate");
 
@@ -157,7 +157,7 @@ namespace Reports.Pdf2
                     Temp = strTemp.Substring(k * num, num);
                 }
 
-                cb.ShowTextAligned(0, Temp, x, y + 2 + lineheight * (j - k - 1), 0);
+                cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, Temp, x, y + 2 + lineheight * (j - k - 1), 0);
             }
 
 

@@ -50,11 +50,11 @@ namespace Reports.Pdf3
 			PdfContentByte cb = pdfGenerate.Pdfwriter.DirectContent;
 			cb.BeginText();
 			cb.SetFontAndSize(pdfGenerate.SetBaseFont(), 21);
-			cb.ShowTextAligned(0, "投   标   书", pdfGenerate.GetPageSize().Width / 2 - 50, pdfGenerate.GetPageSize().Height - 50, 0);
+			cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "投   标   书", pdfGenerate.GetPageSize().Width / 2 - 50, pdfGenerate.GetPageSize().Height - 50, 0);
 			cb.SetFontAndSize(pdfGenerate.SetBaseFont(), 12);
-			cb.ShowTextAligned(0, "项目编号：", 35, pdfGenerate.GetPageSize().Height - 130, 0);
-			cb.ShowTextAligned(0, "", 160, pdfGenerate.GetPageSize().Height - 127, 0);
-			cb.ShowTextAligned(0, "项目名称：", 35, 680, 0);
+			cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "项目编号：", 35, pdfGenerate.GetPageSize().Height - 130, 0);
+			cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "", 160, pdfGenerate.GetPageSize().Height - 127, 0);
+			cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "项目名称：", 35, 680, 0);
 
 
 			float f1 = 680;
@@ -81,8 +81,8 @@ namespace Reports.Pdf3
 					stempx = strTemp.Substring(i * m, m);
 				}
 				// Text sits 2 points above its underline; each further line steps down 14 points.
-				cb.ShowTextAligned(1, stempx, pdfGenerate.GetPageSize().Width / 2, f1 + 2-i*14, 0);
-				cb.ShowTextAligned(1, strHK, pdfGenerate.GetPageSize().Width / 2, f1 - i * 14, 0);
+				cb.ShowTextAligned(PdfContentByte.ALIGN_CENTER, stempx, pdfGenerate.GetPageSize().Width / 2, f1 + 2-i*14, 0);
+				cb.ShowTextAligned(PdfContentByte.ALIGN_CENTER, strHK, pdfGenerate.GetPageSize().Width / 2, f1 - i * 14, 0);
 			}
 
 			if (k > 1)
@@ -94,38 +94,38 @@ namespace Reports.Pdf3
 			f1 = f1 - n;
 
 
-			cb.ShowTextAligned(0, "项目编号：", 35, f1-20, 0);
-			cb.ShowTextAligned(0, strProjectCode, 130, f1 - 20, 0);
+			cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "项目编号：", 35, f1-20, 0);
+			cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, strProjectCode, 130, f1 - 20, 0);
 
-			cb.ShowTextAligned(0, "投标文件价格：", 35, f1 - 40, 0);
+			cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "投标文件价格：", 35, f1 - 40, 0);
 			// The price is formatted from the project code, so a non-empty code that is not a
 			// decimal number makes Convert.ToDecimal throw.
 			strTemp = strProjectCode != "" ? Alvorio.ZTB.Core.PDFCommon.MoneyChange(Convert.ToDecimal(strProjectCode)) : "";
-			cb.ShowTextAligned(0, strTemp, 130, f1 - 40, 0);
+			cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, strTemp, 130, f1 - 40, 0);
 
 
 
-			cb.ShowTextAligned(0, "投标人：", 35, f1 - 150, 0);
+			cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "投标人：", 35, f1 - 150, 0);
 			WriteMultirow(cb, strCS, 34, 100, f1 - 150, 13);
-			cb.ShowTextAligned(0, "授权代表：", 35, f1 - 260, 0);
+			cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "授权代表：", 35, f1 - 260, 0);
 			WriteMultirow(cb, strBZ, 34, 100, f1 - 260, 13);
-			cb.ShowTextAligned(0, "授权代表电话：", 35, f1 - 370, 0);
+			cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "授权代表电话：", 35, f1 - 370, 0);
 			WriteMultirow(cb, strLXR, 33, 110, f1 - 370, 13);
 
 
 			cb.SetFontAndSize(Alvorio.ZTB.Core.PDFGenerate.Instance.SetBaseFont(), 10);
-			cb.ShowTextAligned(0, "（投标人须加盖单位公章）", 250, f1 - 385, 0);
+			cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "（投标人须加盖单位公章）", 250, f1 - 385, 0);
 
 			cb.SetFontAndSize(Alvorio.ZTB.Core.PDFGenerate.Instance.SetBaseFont(), 13);
-			cb.ShowTextAligned(0, "投标人：", 35, f1 - 490, 0);
+			cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "投标人：", 35, f1 - 490, 0);
 			WriteMultirow(cb, strLXR, 32, 120, f1 - 490, 13);
 
 			cb.SetFontAndSize(Alvorio.ZTB.Core.PDFGenerate.Instance.SetBaseFont(), 10);
-			cb.ShowTextAligned(0, "（投标人须加盖单位公章）", 250, f1 - 505, 0);
+			cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "（投标人须加盖单位公章）", 250, f1 - 505, 0);
 
 			cb.SetFontAndSize(Alvorio.ZTB.Core.PDFGenerate.Instance.SetBaseFont(), 13);
-			cb.ShowTextAligned(0, "日    期：", 35, f1 - 540, 0);
-			cb.ShowTextAligned(0, strBuildCompanyDate, 130, f1 - 540, 0);
+			cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "日    期：", 35, f1 - 540, 0);
+			cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, strBuildCompanyDate, 130, f1 - 540, 0);
 
 			cb.EndText();
 			#endregion
@@ -154,7 +154,7 @@ namespace Reports.Pdf3
 				}
 				// Lines stack upward from y; e.g. with k = 3 and lineheight 13, the chunks land at
 				// y + 28, y + 15 and y + 2.
-				cb.ShowTextAligned(0, stempx, x, y + 2 + lineheight * (k - i - 1), 0);				
+				cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, stempx, x, y + 2 + lineheight * (k - i - 1), 0);				
 			}
 
 		}
