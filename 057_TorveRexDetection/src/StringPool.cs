@@ -1,4 +1,4 @@
-// Stands in for the obfuscator's string table that RepairTabControlForm calls (missing own code).
+// Stands in for the obfuscator's string table that RepairTabControlForm calls.
 // Nothing is decoded and no text is guessed: each lookup returns its key as text.
 namespace TorveRex.Detection
 {

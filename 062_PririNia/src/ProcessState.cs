@@ -1,4 +1,4 @@
-// Missing own code: the progress-bar states FireProcessChanged takes (callers pass SetVal and End).
+// The progress-bar states FireProcessChanged takes (callers pass SetVal and End).
 namespace PririNia
 {
     public enum ProcessState

@@ -1,4 +1,4 @@
-// The detection UI's helper functions (missing own code), written from their callers: the
+// The detection UI's helper functions, written from their callers: the
 // detection tool's folder of an area code (the "App Path" its installer registers under
 // HKLM\...\App Paths\<code>, as 033's RepairEvn_XE reads it), ending the check server and the
 // IPC client processes, and downloading a logo.

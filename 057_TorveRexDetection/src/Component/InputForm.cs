@@ -1,4 +1,4 @@
-// The certificate PIN dialog (missing own code), written from its callers: shown as a dialog,
+// The certificate PIN dialog, written from its callers: shown as a dialog,
 // OK hands the typed PIN back through UserPin.
 using System;
 using System.Windows.Forms;

@@ -1,4 +1,4 @@
-// The group title row of the check list (missing own code), written from DetectionPage(New)'s use:
+// The group title row of the check list, written from DetectionPage(New)'s use:
 // a docked row showing one label, tagged with the check group it heads.
 using System.Drawing;
 using System.Windows.Forms;

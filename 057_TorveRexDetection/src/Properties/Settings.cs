@@ -1,4 +1,4 @@
-// The part's settings class (missing own code): the one setting the code reads, the argument
+// The part's settings class: the one setting the code reads, the argument
 // prefix the check server gets before a check method's name (CheckOrFixUserControlsNew). Its
 // value is not known; set it in the program's .config (userSettings/applicationSettings).
 using System.Configuration;

@@ -1,4 +1,4 @@
-// Missing own code (namespace Alvorio.WPF.ZaoJia.SV, which no part holds): the message box WelrimexView
+// Namespace Alvorio.WPF.ZaoJia.SV, which no part holds: the message box WelrimexView
 // calls; it hands on to the family's MessageBoxEx (073).
 using System.Windows;
 using Alvorio.WPF.ZaoJia.Common;

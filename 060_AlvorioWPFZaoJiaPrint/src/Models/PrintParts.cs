@@ -1,4 +1,4 @@
-// Missing own code of the print part, written from its callers.
+// Classes and members the print part calls, written from its callers.
 using System.Windows.Controls;
 using System.Windows.Media;
 using C1.WPF.FlexGrid;

@@ -1,4 +1,4 @@
-// Missing own code: the lorvenia area codes 061's material selector compares by name
+// The lorvenia area codes 061's material selector compares by name
 // (EnumDQ.DQElbeRex.ToString() == TBContext.DQInfo, QXArea.DQChangZhou.ToString() == the project's
 // AreaName). Only the members called; the numbers are chosen (only the names are compared).
 namespace TorveRex.UI.IxriRen

@@ -1,4 +1,4 @@
-// Missing own code of this plug-in: the strongly typed resource class of TorveRex.UI.IxriRen (its .resx and
+// The strongly typed resource class of TorveRex.UI.IxriRen (its .resx and
 // images are not in the repository). Each image is a blank placeholder. The data resources' contents are not
 // in the sources either: each XML list is an empty document of the root its reader selects, the city
 // database an empty file, the notice and pledge pages empty text.

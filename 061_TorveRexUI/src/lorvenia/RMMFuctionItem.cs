@@ -1,4 +1,4 @@
-// Missing own code of this area: the popular-service tile of the home desk (HomeDeskCtlT7). It is 081's
+// The popular-service tile of the home desk (HomeDeskCtlT7). It is 081's
 // T7 service tile (OneFuctionItem6T7: name, introduction, icon) whose icon may come from the module's
 // logo address (logocdnurl) when the module carries no logo of its own.
 using System;

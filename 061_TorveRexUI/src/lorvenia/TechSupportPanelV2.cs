@@ -1,4 +1,4 @@
-// Missing own code of this area: the technical-support panel of the home desk (HomeDeskCtlT7), which
+// The technical-support panel of the home desk (HomeDeskCtlT7), which
 // takes the place of the desk's own region/platform card. Written from the desk's calls and its card:
 // the regions are the platform's region (PrefecturePlatformInfo.BelongXiaQu) and the application groups
 // of the prefecture (applicationtypelist.typename), the platforms the applications of the chosen group

@@ -1,4 +1,4 @@
-// Missing own code: the Win32 entry points Interaction hands on to (user32, wininet, kernel32).
+// The Win32 entry points Interaction hands on to (user32, wininet, kernel32).
 using System;
 using System.Runtime.InteropServices;
 

@@ -1,4 +1,4 @@
-// Missing own code: the designer part of this MNCalScore (its InitializeComponent was not in the
+// The designer part of this MNCalScore (its InitializeComponent was not in the
 // repository). Written from the form's code, as 081's MNCalScore.Designer.cs was: it makes every control
 // the form declares, puts each in the panel its name and use point to (the start and file pages of
 // tabTop, the method page of tabJJZ, the score list and the settings column), and hooks the handlers the

@@ -1,4 +1,4 @@
-// Missing own code: the lorvenia (Jiangsu) rights and SMS-verification client that the payment
+// The lorvenia (Jiangsu) rights and SMS-verification client that the payment
 // choice (frmPaymentChoose, VerifyPanel) calls. Written from those callers, after 088's Service_Unity:
 // each call posts to the platform's bidisapi endpoint of the same name through BridgeInvokeHel and
 // gives back the platform's answer (status, msg, remaining rights), or null when the call fails.

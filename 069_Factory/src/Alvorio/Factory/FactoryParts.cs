@@ -1,4 +1,4 @@
-// Missing own code of the compose factory, written from its callers in aComposeFactory/ComposeFactory_Standard.
+// Classes of the compose factory, written from its callers in aComposeFactory/ComposeFactory_Standard.
 using System;
 using Interface;
 

@@ -1,4 +1,4 @@
-// Missing own code: the positional query parameters GetHuiYuanInfo (061) hands to Alvorio.Data.DB
+// The positional query parameters GetHuiYuanInfo (061) hands to Alvorio.Data.DB
 // (Dapper) as `new Share.ArrayListParam<string, string>(a, b)`. Written from those callers: the values
 // bind, in order, to the @names of the command text in the order they first appear
 // ("danweiguid=@danweiguid or danweiguid=@danweiguid0" takes a, then b).

@@ -1,4 +1,4 @@
-// Missing own code: the lorvenia area's own ComFunction, written from its callers in this part
+// The lorvenia area's own ComFunction, written from its callers in this part
 // (BiaoShuInfoConfirm, OtherCheckClass, GetHuiYuanInfo, MaterialImport_JS, PaymentOrder_JS, frmNew ...).
 // It derives from the core TorveRex.Bizlogic.ComFunction, so the files of this namespace still reach
 // the core members under the same name.
