@@ -4,7 +4,7 @@ namespace Alvorio.ImportMem
 {
     /// <summary>
     /// The two calls at the end of Import_shandongsjk20's InitDelayData whose declaring piece is not in the repo. They are
-    /// joined to the project step and the two unit steps of the third piece (Import_shandongsjk20.3.cs), which nothing
+    /// joined to the project step and the two unit steps of the piece Import_shandongsjk20.OtherSteps.cs, which nothing
     /// else calls: the one that takes the project, and the two that take a unit (they change different lists).
     /// </summary>
     public partial class Import_shandongsjk20
