@@ -10,13 +10,13 @@ namespace Alvorio.ImportMem
     public partial class Import_shandongsjk20
     {
         /// <summary>After the project totals: the submit fields after every unit's bill data.</summary>
-        void uZKhpDpW1U(XmData xm)
+        void InitXmOther(XmData xm)
         {
             AddSubmitValue(xm);
         }
 
         /// <summary>After the unit's rates: its provisional materials' freight amounts and its bill items' RGF/CLF/JXF.</summary>
-        void pWjhDhk4Hh(Dwgc gc)
+        void InitGcOther(Dwgc gc)
         {
             GetYUanLiao_YunFeiDiff(gc);
             GetRgfClfJxfDiff(gc);

@@ -22,7 +22,7 @@ namespace Alvorio.ImportMem
 
             base.InitDelayData(xm);
             doXmData(xm);
-            uZKhpDpW1U(xm);
+            InitXmOther(xm);
         }
         /// <summary>
         /// 项目信息
@@ -194,7 +194,7 @@ namespace Alvorio.ImportMem
             doDelayData(gc);
             base.InitDelayData(gc);
             doFlData(gc);
-            pWjhDhk4Hh(gc);
+            InitGcOther(gc);
         }
 
         /// <summary>
