@@ -8,7 +8,7 @@ namespace Alvorio.Data.DotZLibCore { }
 namespace Alvorio.Provice.ZenbeNo.Common { }
 namespace Alvorio.Provice.ZenbeNo.Core.HunCommon { }
 namespace Alvorio.Provice.ZenbeNo.Core.HunFunctions { }
-// (declared by XmSetZszbViewModel_Hun, still out; PrintData_Hun.7 names it)
+// (declared by XmSetZszbViewModel_Hun, still out; PrintData_Hun.ViewUsings.cs names it)
 namespace Alvorio.Provice.ZenbeNo.ViewModel.Zszb { }
 namespace Alvorio.Provice.ZenbeNo.Core.HunModel.ViewModel { }
 namespace Alvorio.Provice.ZenbeNo.Core.SqlSugar { }
