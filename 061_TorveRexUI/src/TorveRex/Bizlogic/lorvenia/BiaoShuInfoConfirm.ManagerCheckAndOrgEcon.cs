@@ -1,6 +1,6 @@
-// Missing own code of the lorvenia bid-information confirmation (the form's lost fragment), written from
-// its callers in BiaoShuInfoConfirm.2/.5/.7: the manager check for more than three chosen managers, and
-// the bill document read from the unpacked bill file.
+// Members of the lorvenia bid-information confirmation (the form's lost fragment), written from its callers
+// in BiaoShuInfoConfirm.Load, .CompareXMJLAndTBQD and .CompareTBBJ2AndXMJL2: the manager check for more than
+// three chosen managers, and the bill document read from the unpacked bill file.
 using System.Collections.Generic;
 using System.Data;
 using System.IO;
