@@ -55,8 +55,7 @@ namespace Alvorio.WPF.ZaoJia.Print.Models
         {
             lstRange.RemoveAll(s =>
             {
-                var pre = (sel.Row == -1 && sel.Row2 == -1) ? (s.Column >= sel.Column && s.Column <= sel.Column2) : (s.Row >= sel.Row && s.Row <= sel.Row2);
-                return pre;
+                return (sel.Row == -1 && sel.Row2 == -1) ? (s.Column >= sel.Column && s.Column <= sel.Column2) : (s.Row >= sel.Row && s.Row <= sel.Row2);
             });
         }
 
