@@ -53,8 +53,7 @@ namespace Alvorio.Provice.ZenbeNo.ViewModel.Ribbon.Gzycz
         {
             // The +1 moves the result one position past the base result, so a base return of 4
             // gives 5.
-            var l = base.InsertQd(lst, qdxm, index) + 1;
-            return l;
+            return base.InsertQd(lst, qdxm, index) + 1;
         }
     }
 }
