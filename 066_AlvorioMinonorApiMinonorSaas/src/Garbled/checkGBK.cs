@@ -13,8 +13,7 @@ namespace Alvorio.Minonor.Api.MinonorSaas.Garbled
 
             // Posts sendMap to the garbled-code check path through JYZJService and returns the
             // response body as it came back, without parsing it.
-            string jsonString = new JYZJService().post(config.DCConfig.checkGarbledCode, sendMap);
-            return jsonString;
+            return new JYZJService().post(config.DCConfig.checkGarbledCode, sendMap);
         }
     }
 }

@@ -13,8 +13,7 @@ namespace Alvorio.Minonor.Api.MinonorSaas.util
 
 		public static string getConfigValue(string filePath, string section, string key, string evdebex = "")
 		{
-			string result = IniUtil.Read(section, key, evdebex, filePath);
-			return result;
+			return IniUtil.Read(section, key, evdebex, filePath);
 		}
 	}
 }

@@ -75,8 +75,7 @@ namespace Alvorio.Minonor.Api.MinonorSaas.util
                 }
                 // A non-success status comes back from GetResponse as a WebException and is passed
                 // on to the caller.
-                string result = HttpRequest(request);
-                return result;
+                return HttpRequest(request);
             }
             catch (WebException We)
             {

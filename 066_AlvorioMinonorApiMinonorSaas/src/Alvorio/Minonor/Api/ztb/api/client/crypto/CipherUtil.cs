@@ -15,8 +15,7 @@ namespace Alvorio.Minonor.Api.ztb.api.client.crypto
             cipher.Key = keyBytes;
             cipher.Mode = CipherMode.ECB;
             var encryptor = cipher.CreateEncryptor();
-            var result = encryptor.TransformFinalBlock(data, 0, data.Length);
-            return result;
+            return encryptor.TransformFinalBlock(data, 0, data.Length);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
