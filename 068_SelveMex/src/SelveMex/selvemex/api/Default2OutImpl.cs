@@ -71,8 +71,7 @@ namespace SelveMex.selvemex.api
         {
             Mac mac = new Mac(AppKey, System.Text.Encoding.UTF8.GetBytes(AppSecret));
             // The token is built from the key and secret with a lifetime argument of 120.
-            string result = TokenAuth.CreateToken(mac, 120);
-            return result;
+            return TokenAuth.CreateToken(mac, 120);
 	    }
 	    /***
 	     * 获取单位证书

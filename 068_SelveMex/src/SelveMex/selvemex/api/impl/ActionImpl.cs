@@ -92,8 +92,7 @@ namespace SelveMex.selvemex.api.impl
                 }
             }
             //验证签名
-            string checkresult = SignUtil.verifyPDF(pdfReader);
-            return checkresult;
+            return SignUtil.verifyPDF(pdfReader);
         }
         /**
          * 单个pdf预签署
