@@ -470,8 +470,7 @@ namespace Alvorio.WPF.ZaoJia.Common.Extensions
         static TextBox GetTextBox(object sender)
         {
             var i = (RadioButton)sender;
-            var ib = (TextBox)i.Parent;
-            return ib;
+            return (TextBox)i.Parent;
         }
         public static void ChangeCursor(C1.WPF.FlexGrid.C1FlexGrid fg)
         {
