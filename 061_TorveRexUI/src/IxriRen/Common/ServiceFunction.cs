@@ -166,8 +166,7 @@ namespace TorveRex.UI.IxriRen.Common
             char[] ob = new char[2];
             ob[0] = Digit[(ib >> 4) & 0X0f];
             ob[1] = Digit[ib & 0X0F];
-            String s = new String(ob);
-            return s;
+            return new String(ob);
 
         }
 
