@@ -1021,8 +1021,7 @@ namespace PririNia.QingBiao
                             adapter.SelectCommand.CommandTimeout = 600;
                             DataTable dt = new DataTable();
                             adapter.Fill(dt);
-                            DataView dv = new DataView(dt);
-                            return dv;
+                            return new DataView(dt);
                         }
                     }
                 }
