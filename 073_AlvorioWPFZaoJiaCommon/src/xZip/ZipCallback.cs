@@ -1,6 +1,6 @@
 using System;
 
-namespace d
+namespace Alvorio.WPF.ZaoJia.Common.xZip
 {
     /// <summary>
     /// Callback XceedZip.dll calls while zipping/unzipping (message code, pointer to the message's parameter block).

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Runtime.InteropServices;
 using System.Security.Cryptography;
 using System.Windows;
-using d;
 using ICSharpCode.SharpZipLib.Zip;
 using SharpCompress.Archives;
 using SharpCompress.Archives.Zip;
