@@ -1,5 +1,5 @@
-// Missing own class of this assembly (the pages' common base, named bare by ContentPage and the other
-// pages in this namespace), written from its callers.
+// The pages' common base, named bare by ContentPage and the other
+// pages in this namespace, written from its callers.
 using System;
 using System.Web;
 

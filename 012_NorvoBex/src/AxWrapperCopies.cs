@@ -1,4 +1,4 @@
-// Missing own code of NorvoBex: two more names of ActiveX wrappers whose source this part holds.
+// Two more names of ActiveX wrappers whose source this part holds.
 // AxDECRYPTAXLib.AxDeCryptAx is the decrypt control (CLSID F87E0652-...) that
 // NorvoBex.SCCFCA.AxDeCryptAxLib wraps; AxJITDSIGNLib_JXCA.AxJITDSign is the JITDSign control
 // that AxJITDSIGNLib wraps. Joined to those wrappers, not copied.

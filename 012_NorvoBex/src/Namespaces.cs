@@ -1,4 +1,4 @@
-// Missing own code of NorvoBex: namespaces that using lines name but no file of the part fills.
+// Namespaces that using lines name but no file of the part fills.
 // Nothing from them is called, so they stay empty.
 namespace NorvoBex.wangyin { }
 namespace NorvoBex.GALVOLIA.form { }

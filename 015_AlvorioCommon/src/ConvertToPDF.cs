@@ -1,4 +1,4 @@
-// Missing own class Alvorio.Common.ConvertToPDF (and HtmlPrintSetting), written from its callers
+// Alvorio.Common.ConvertToPDF (and HtmlPrintSetting), written from its callers
 // (034 frmExcelQD, HtmlShowForm, HyZhiLiaoInfo; 080 Program reads its Office error by message).
 // Word, Excel and Project files are converted by driving Microsoft Office, which is not here: those
 // calls report that through logOutput and throw an error naming Office. HTML is laid out with

@@ -1,4 +1,4 @@
-// Missing own code, written from its callers (FormMain, FileClassList.LoadJson): one row of the file list; it adds
+// Written from its callers (FormMain, FileClassList.LoadJson): one row of the file list; it adds
 // itself to the given control collection. step: 1 = not encrypted, 2 = encrypted, 3 = exported.
 using System.Drawing;
 using System.Windows.Forms;

@@ -1,4 +1,4 @@
-// Missing own code, written from its callers (FormMain, FormSettings, FormScanQRCode in both programs): the borderless base window with a
+// Written from its callers (FormMain, FormSettings, FormScanQRCode in both programs): the borderless base window with a
 // title bar (panelHeader) over a content panel (panelMain), which the derived forms size and fill.
 using System;
 using System.Drawing;

@@ -1,4 +1,4 @@
-// Missing own code, written from its callers (FormMain, FormScanQRCode): the small status window. As an overlay it
+// Written from its callers (FormMain, FormScanQRCode): the small status window. As an overlay it
 // shows a message (ShowForm/Hide); as a dialog it runs the job that Start* set up (load, encrypt, export) and
 // closes with OK when the job succeeded, else with strDesc set.
 // Encryption: one random AES-256 key per batch; each file becomes <name>.enc = 16-byte IV + AES-CBC(PKCS7) data;

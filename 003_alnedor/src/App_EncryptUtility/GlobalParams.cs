@@ -1,4 +1,4 @@
-// Missing own code, written from its callers (FormMain, FileClassList `using static GlobalParams`, FormSettings,
+// Written from its callers (FormMain, FileClassList `using static GlobalParams`, FormSettings,
 // FormSoftUpdate): the program's shared settings and the file record kept in f.json.
 using System;
 using System.IO;

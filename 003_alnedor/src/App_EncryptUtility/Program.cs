@@ -5,7 +5,7 @@ namespace App_EncryptUtility
 {
     static class Program
     {
-        // Missing own start: creates FormMain with the command-line args, as its constructor expects.
+        // Creates FormMain with the command-line args, as its constructor expects.
         [STAThread]
         static void Main(string[] args)
         {

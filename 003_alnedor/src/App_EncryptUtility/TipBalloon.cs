@@ -1,4 +1,4 @@
-// Missing own code, written from its callers (FormMain, FormScanQRCode): the two hint balloons of the user panel
+// Written from its callers (FormMain, FormScanQRCode): the two hint balloons of the user panel
 // (where to get the phone app; the service telephone). Arrowhead tells on which side the balloon points.
 using System.Drawing;
 using System.Windows.Forms;

@@ -1,4 +1,4 @@
-// Missing own code, written from its callers (FormMain) after App_EncryptUtility's FormScanQRCode: the QR dialog of
+// Written from its callers (FormMain) after App_EncryptUtility's FormScanQRCode: the QR dialog of
 // the sign flows. It shows the code that ScanQRHelper fetches, polls the service, and closes with OK when the phone
 // has answered (Abort on error or cancel). The Buyer/Expert Dtos extend the common ones.
 using System;

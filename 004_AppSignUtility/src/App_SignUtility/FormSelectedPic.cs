@@ -1,4 +1,4 @@
-// Missing own code, written from its callers (FormMain, OcxTrustSignPDF*): the dialog where the signer picks a seal
+// Written from its callers (FormMain, OcxTrustSignPDF*): the dialog where the signer picks a seal
 // image and the way of signing (SignFunction.signFunctionNo as OcxTrustSignPDF reads it: 0 normal, 1 batch, 2
 // cross-page seal, 3 keyword; continuous signing). OK returns the
 // pick in _selectedSignImage and signFunction.

@@ -1,4 +1,4 @@
-// Missing own code, written from its callers (FormMain): the settings window over <exe>.xml, like App_EncryptUtility's
+// Written from its callers (FormMain): the settings window over <exe>.xml, like App_EncryptUtility's
 // FormSettings, with the three editions (common / Buyer / Expert): each has its service address and platform code,
 // the editions Buyer and Expert a tool code. appType (the edition in use) is kept in the same file.
 using System;

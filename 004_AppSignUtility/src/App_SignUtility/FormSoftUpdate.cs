@@ -1,4 +1,4 @@
-// Missing own code, written from its caller (FormMain.UpdateInstall, only when <exe>.xml names an updateUrl): the
+// Written from its caller (FormMain.UpdateInstall, only when <exe>.xml names an updateUrl): the
 // update dialog. The update site is not to be had here; the dialog reports that no update was found (Cancel), so
 // the program keeps running.
 using System;

@@ -1,4 +1,4 @@
-// Missing own code, written from its callers (FormMain): the small progress window. FormMain starts
+// Written from its callers (FormMain): the small progress window. FormMain starts
 // ShowFormDialog(message) on a worker thread while it fetches seals or pushes hashes, and closes it by setting
 // DialogResult.
 using System;

@@ -1,4 +1,4 @@
-// Missing own code, written from its callers (FormMain, FormSettings): the program's shared settings and the files
+// Written from its callers (FormMain, FormSettings): the program's shared settings and the files
 // being signed (origin, cache copies, destinations).
 using System.Collections.Generic;
 using System.IO;

@@ -1,4 +1,4 @@
-// Missing own class, written from its caller (OldQingDanPlug, area 420000): the importer for a
+// Written from its caller (OldQingDanPlug, area 420000): the importer for a
 // package holding several bills. Its region importer is not in the repo, so it refuses with a
 // message in the callers' {blresult, msg} form.
 using System.Collections.Generic;

@@ -1,4 +1,4 @@
-// Missing own class, written from its callers (OldQingDanPlug; 103's QBProgress): shows a run's
+// Written from its callers (OldQingDanPlug; 103's QBProgress): shows a run's
 // progress on the host form's bar and labels, and switches the form when the run ends.
 using System;
 using System.Windows.Forms;

@@ -1,4 +1,4 @@
-// Missing own class, written from its callers (OldQingDanPlug; 103's ChooseFile): takes the bill
+// Written from its callers (OldQingDanPlug; 103's ChooseFile): takes the bill
 // file out of a packed tender/bid file (a zip package; names ending HB or QD) into a folder beside
 // it, and tells whether a bid package holds more than one bill.
 using System;

@@ -1,4 +1,4 @@
-// Own code written for the build: the bid-check tool's bridge to its web services (103 QBMain calls it
+// The bid-check tool's bridge to its web services (103 QBMain calls it
 // for the user's balances and the server time, RecordHelper to record a use), handing on to 009's services.
 using System;
 using System.Collections.Generic;

@@ -1,4 +1,4 @@
-// Missing own class, written from its callers (OldQingDanPlug, QingBiaoCommonHelper.ABPrepare and
+// Written from its callers (OldQingDanPlug, QingBiaoCommonHelper.ABPrepare and
 // SplitUnencryptedTBFile): the technical-bid (anonymous-bid) check results. The check itself is the
 // downloaded QBTool/Alvorio.QB.AnBiao.exe (not in the repo); it writes its check points and errors to
 // the QueryPoint table of its review database, which AnBiaoBizlogic.Common.GetNewDBPath finds and

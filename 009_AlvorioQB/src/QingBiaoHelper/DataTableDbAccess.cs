@@ -1,4 +1,4 @@
-// Missing own class, written from its caller (OldQingBiaoDataHelper.DataTableToDB): writes the rows
+// Written from its caller (OldQingBiaoDataHelper.DataTableToDB): writes the rows
 // of a DataTable into the table of that name in a SQLite file, creating the table (text columns)
 // when it is not there.
 using System.Collections.Generic;

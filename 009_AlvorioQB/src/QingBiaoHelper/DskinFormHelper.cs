@@ -1,4 +1,4 @@
-// Missing own class, written from its callers (QingBiaoCommonHelper.GetNew/OldQBListColumn; 081's
+// Written from its callers (QingBiaoCommonHelper.GetNew/OldQBListColumn; 081's
 // CtrQBResult): makes the result grid's columns and shows a result page in the result tabs.
 using System.Drawing;
 using System.Windows.Forms;

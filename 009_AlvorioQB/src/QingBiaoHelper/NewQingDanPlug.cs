@@ -1,4 +1,4 @@
-// Missing own class, written from its callers (QingBiaoCommonHelper.QBPrepare/QBPrepareByTBTool):
+// Written from its callers (QingBiaoCommonHelper.QBPrepare/QBPrepareByTBTool):
 // the new bill check, for areas whose bill version has a folder of its own (DataFrom of
 // gSet.listNewDBCheckInfo). It hands on to 091's QdHandle.QdFunctions, which loads the area's
 // ImportDB/QingBiao plug-ins from that folder: the tender (and control-price) bill and the bid bill

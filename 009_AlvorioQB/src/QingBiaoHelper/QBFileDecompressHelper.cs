@@ -1,4 +1,4 @@
-// Missing own class, written from its callers (QingBiaoCommonHelper.PrepareZBTBBDFile,
+// Written from its callers (QingBiaoCommonHelper.PrepareZBTBBDFile,
 // DecompressFile, SplitUnencryptedTBFile): unpacks a tender/bid file the way QBFileTypeHelper
 // names ("0" plain, "1" zip, "2" zlib) and gives the path of the bill to check.
 using System.IO;

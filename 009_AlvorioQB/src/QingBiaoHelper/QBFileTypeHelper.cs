@@ -1,4 +1,4 @@
-// Missing own class, written from its caller (QingBiaoCommonHelper.DecompressFile): tells how a
+// Written from its caller (QingBiaoCommonHelper.DecompressFile): tells how a
 // tender/bid/control-price file is packed. The area list gSet.listDQDecompress (DQCheckItem.xml)
 // names the way (Jmfs) by file suffix; a file it does not name is told by its first bytes:
 // "0" a plain XML bill, "1" a zip package, "2" a zlib stream.

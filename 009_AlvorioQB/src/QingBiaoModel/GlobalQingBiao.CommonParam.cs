@@ -1,4 +1,4 @@
-// GlobalQingBiao.CommonParam (missing own code, written from its caller OldQingDanPlug): fixed
+// GlobalQingBiao.CommonParam (written from its caller OldQingDanPlug): fixed
 // parameters of the check run.
 using Alvorio.ZTBIntelligentEvaluation.ZTBEnum;
 

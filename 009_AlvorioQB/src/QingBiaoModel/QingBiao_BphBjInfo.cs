@@ -1,4 +1,4 @@
-// Own code written for the build: the bid-check tool's (103 QBTool) record of the chosen area and project
+// The bid-check tool's (103 QBTool) record of the chosen area and project
 // type, which its steps set (ChooseArea) and its result views read (QingBiaoResult_Bsjc, anbiaoCheckResult).
 namespace Alvorio.QB.QingBiaoModel
 {

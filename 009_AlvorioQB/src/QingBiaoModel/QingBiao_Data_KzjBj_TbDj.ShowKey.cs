@@ -1,4 +1,4 @@
-// Missing own code of Alvorio.QB: the text a bid-unit-price row is searched by (081's CtrKZJResult
+// The text a bid-unit-price row is searched by (081's CtrKZJResult
 // filters the rows on a keyword with ShowKey.Contains), made of the fields the grid shows, as the
 // labour/material/machine rows are searched field by field.
 namespace Alvorio.QB.QingBiaoModel

@@ -1,4 +1,4 @@
-// QingBiao_Pro's members that OldQingBiaoDataHelper reads (missing own code, written from its
+// QingBiao_Pro's members that OldQingBiaoDataHelper reads (written from its
 // callers): the keys of the bill database's rows for the run.
 namespace Alvorio.QB.QingBiaoModel
 {

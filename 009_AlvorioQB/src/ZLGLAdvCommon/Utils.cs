@@ -1,4 +1,4 @@
-// Missing own helpers of the settings class (AppSetting), written from its calls: the ini file is
+// Helpers of the settings class (AppSetting), written from its calls: the ini file is
 // read and written through ZLGLCommon.ini; MD5.Secret/DeSecret is the tool's one-key string cipher
 // (Trip3DES, whose key is taken through MD5; built in AlvorioWinLib.Common).
 using System;

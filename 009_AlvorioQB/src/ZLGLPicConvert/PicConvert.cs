@@ -1,4 +1,4 @@
-// Missing own code of Alvorio.QB: PicConvert, the picture tool of 081's PicsConvertForm: pictures brought
+// PicConvert, the picture tool of 081's PicsConvertForm: pictures brought
 // to the configured size (BasicDB PicWidth x PicHeight), one by one or made into one PDF, a page a
 // picture. No part declares it; written from that caller: a picture is scaled to fit the size, its
 // proportions kept, and saved in the format its new name says (JPEG unless .bmp/.png).

@@ -1,4 +1,4 @@
-// Missing own class of this namespace, written from its caller (DB_Frame_Attach's watermarking).
+// Written from its caller (DB_Frame_Attach's watermarking).
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Drawing.Imaging;

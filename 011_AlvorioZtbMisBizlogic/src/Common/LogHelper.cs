@@ -1,4 +1,4 @@
-// Missing own class of this namespace (called as Alvorio.ZtbMis.Bizlogic.Common.LogHelper), written
+// Called as Alvorio.ZtbMis.Bizlogic.Common.LogHelper, written
 // from its callers: error, warning and info lines through log4net.
 using System;
 using log4net;

@@ -1,4 +1,4 @@
-// Missing own class of this namespace (the operation log's MongoDB store), written from its callers:
+// The operation log's MongoDB store, written from its callers:
 // the database is the appSettings "MongoDBConnection" (a mongodb:// address, the database named in
 // it, else "ZtbMisLog").
 using System.Configuration;

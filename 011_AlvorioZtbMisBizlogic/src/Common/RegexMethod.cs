@@ -1,4 +1,4 @@
-// Missing own class of this namespace, written from its callers.
+// Written from its callers.
 using System.Text.RegularExpressions;
 
 namespace Alvorio.ZtbMis.Bizlogic.Common

@@ -1,4 +1,4 @@
-// Missing own class of this namespace (the "GM" cipher BranoViaEncrypt calls), written from its
+// The "GM" cipher BranoViaEncrypt calls, written from its
 // calls: SM4 in ECB mode with PKCS#7 padding, over BouncyCastle. The key text's UTF-8 bytes are the
 // 16-byte key.
 using System.Text;

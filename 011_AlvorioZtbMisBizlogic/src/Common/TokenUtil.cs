@@ -1,4 +1,4 @@
-// Missing own class of this namespace, written from its caller (WebDB_Helper): the client
+// Written from its caller (WebDB_Helper): the client
 // application registered for an app key. A frame setting named "<appKey>_AppSecret" overrides the
 // secret of the default the caller gives.
 using Alvorio.Frame.Bizlogic;

@@ -1,4 +1,4 @@
-// Missing own code of this assembly: the web-service proxies ("web references") the CMS push uses,
+// The web-service proxies ("web references") the CMS push uses,
 // written from their callers as SOAP 1.1 clients (System.Web.Services). Each service's address is
 // set by the caller (Url); the SOAP namespace is the .NET default, http://tempuri.org/.
 using System.Web.Services;

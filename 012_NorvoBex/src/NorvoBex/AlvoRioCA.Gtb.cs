@@ -1,4 +1,4 @@
-// Missing own code of NorvoBex: the one-argument SignFile that 030's GenTouBiaoFile (DQSytaVik) calls on
+// The one-argument SignFile that 030's GenTouBiaoFile (DQSytaVik) calls on
 // the AlvoRioCA facade: the file signed with the default digest (0, as 034's bid form passes it).
 public partial class AlvoRioCA
 {

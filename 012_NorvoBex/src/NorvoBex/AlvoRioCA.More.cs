@@ -1,4 +1,4 @@
-// Missing own code of NorvoBex: facade members other parts call on AlvoRioCA (038's machine key,
+// Facade members other parts call on AlvoRioCA (038's machine key,
 // 061's Shanghai CA subject, 095's PIN check; the bid-file forms of the area parts, 061 and 088:
 // a provider with extra parameters, the machine key by hash mode, the decryption
 // of a bid file with its session key) that the facade file does not hold.

@@ -1,4 +1,4 @@
-// Missing own code of NorvoBex: the bid-file (TB file) option enums of AlvorioCAType that the area
+// The bid-file (TB file) option enums of AlvorioCAType that the area
 // parts (017-035, 045), 061's TBCABase, 081's MNJM2Form and 088's SimulateDecrypt pass to the
 // facade, ComFunction and the CA classes. Written from those callers: only the names they use; the
 // numbers follow the values the callers write as numbers ("EncryMode"/"EnvelopeAlgorithm" 1 or, with

@@ -1,4 +1,4 @@
-// Missing own code of NorvoBex: the certificate facts 061's member-data request (GetHuiYuanInfo) reads
+// The certificate facts 061's member-data request (GetHuiYuanInfo) reads
 // from the opened lock, written from that caller over the provider's own members.
 using System;
 using System.Security.Cryptography.X509Certificates;

@@ -1,4 +1,4 @@
-// Missing own code of NorvoBex: the CABase members 081's simulated-decryption window (MNJM2Form) reads
+// The CABase members 081's simulated-decryption window (MNJM2Form) reads
 // from the opened lock: the subject DN with no part named, and this machine's key in its parts.
 namespace NorvoBex
 {

@@ -1,4 +1,4 @@
-// Missing own code of NorvoBex: the members of CABase that the scan-code (mobile certificate) callers
+// The members of CABase that the scan-code (mobile certificate) callers
 // use: the CA type a provider was made for (023 TBCABase), the extra parameters a provider is made with (019, 029, 061 TBCABase) and the scan-code
 // request itself (019, 029, 061 TBCABase, 081 MNJM2Form, 088 SimulateDecrypt, 095
 // CheckCertificates). Written from those callers.

@@ -1,4 +1,4 @@
-// Missing own code of NorvoBex, written from its callers: hashing and certificate helpers used by
+// Written from its callers: hashing and certificate helpers used by
 // the facade and the vendor classes that build bid files themselves; the digests by bid-file hash
 // mode (area BiaoShuManage check numbers, 088's SimulateDecrypt) and the decryption of the
 // tenderer's public key kept in a bid file (088 SimulateDecrypt, 081 MNJM2Form).

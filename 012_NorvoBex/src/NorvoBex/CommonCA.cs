@@ -1,4 +1,4 @@
-// Missing own code of NorvoBex, written from its callers: CommonCA, the base of the vendor
+// Written from its callers: CommonCA, the base of the vendor
 // classes, supplying every CABase member a vendor class does not override.
 using System;
 using System.IO;

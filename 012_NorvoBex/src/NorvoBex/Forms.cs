@@ -1,4 +1,4 @@
-// Missing own code of NorvoBex, written from its callers: the PIN dialog (frmPassWord) and the
+// Written from its callers: the PIN dialog (frmPassWord) and the
 // hidden forms that host a vendor's ActiveX control, for the vendor classes whose form file is
 // not in the part (JXCA, SDCA, SZCA, SELBEVEX). Built like the part's own HNCA/SDLYCA Form1.
 using System.Windows.Forms;

@@ -1,4 +1,4 @@
-// Missing own code of NorvoBex: vendor classes that GetCAInstance names but no file of the part
+// Vendor classes that GetCAInstance names but no file of the part
 // holds. Their vendor-specific control calls are not in the sources, so each is a CommonCA and
 // takes CommonCA's members (the native AlvoRioCA.Dll); the two WELTANO variants extend WELTANOImp.
 namespace NorvoBex.BJCA { class BJCAImp : CommonCA { } }

@@ -1,4 +1,4 @@
-// Missing own code of NorvoBex (NorvoBex.TBFile): the decryption objects of a scan-code request
+// NorvoBex.TBFile: the decryption objects of a scan-code request
 // (088 SimulateDecrypt: a digital envelope in, the session key it holds back). Written from that
 // caller.
 using System.Collections.Generic;

@@ -1,4 +1,4 @@
-// Missing own code of NorvoBex (NorvoBex.TBFile.RtnMsg, declared nowhere): the outcome of a
+// NorvoBex.TBFile.RtnMsg, declared nowhere: the outcome of a
 // scan-code request, written from its callers (095, 061, 081).
 namespace NorvoBex.TBFile
 {

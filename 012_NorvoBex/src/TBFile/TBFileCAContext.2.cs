@@ -1,4 +1,4 @@
-// Missing own code of NorvoBex (NorvoBex.TBFile): the rest of the scan-code request that 081's
+// NorvoBex.TBFile: the rest of the scan-code request that 081's
 // login forms (frmLoginBase, frmLogin, frmLoginPro) use: the request head, its refresh, the
 // scanned certificate's serial number and company, the bid and server of a no-login QR code, the code id of a status query and the dongle
 // number sent back with the certificate. Written from those callers; only the members they use.

@@ -1,4 +1,4 @@
-// Missing own code of NorvoBex (NorvoBex.TBFile, declared nowhere): the request a CA provider's
+// NorvoBex.TBFile, declared nowhere: the request a CA provider's
 // ProcessTBFileRequest handles for a scan-code (mobile certificate) signing, and its result.
 // Written from the callers (095 CheckCertificates, 061 TBCABase, 081's login forms); only the
 // members they call.

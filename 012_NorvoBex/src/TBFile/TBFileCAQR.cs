@@ -1,4 +1,4 @@
-// Missing own code of NorvoBex (NorvoBex.TBFile): the messages of the scan-code (CA QR) login that
+// NorvoBex.TBFile: the messages of the scan-code (CA QR) login that
 // 081's login forms (frmLoginBase, frmLogin, frmLoginPro) exchange with the TBFile service: the
 // request head, the status query and the service's reply. Written from those callers; only the
 // members they use.

@@ -3,8 +3,8 @@ using System.Collections;
 namespace TalreNex.Controls
 {
     /// <summary>
-    /// The items of an EpListMenu: a typed view over the list box's own items (missing own class,
-    /// written like EpListBoxItemCollection).
+    /// The items of an EpListMenu: a typed view over the list box's own items
+    /// (written like EpListBoxItemCollection).
     /// </summary>
     public class EpListMenuItemCollection : IEnumerable
     {

@@ -6,7 +6,7 @@ using System.Windows.Forms;
 namespace TalreNex.Common
 {
     /// <summary>
-    /// Theme and text helpers of the controls (missing own class, written from its callers).
+    /// Theme and text helpers of the controls (written from its callers).
     /// </summary>
     public static class Function
     {
@@ -73,7 +73,7 @@ namespace TalreNex.Common
     }
 
     /// <summary>
-    /// Looks up the UI text of the controls in the current language (missing own class). Only the
+    /// Looks up the UI text of the controls in the current language. Only the
     /// Chinese texts exist, so the key is the text.
     /// </summary>
     public static class ResourceCultureSkin

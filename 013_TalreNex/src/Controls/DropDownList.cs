@@ -10,7 +10,7 @@ using DSkin.DirectUI;
 namespace TalreNex.Controls
 {
     /// <summary>
-    /// Drop-down list of the forms (missing own class, written from its callers): a skinned button
+    /// Drop-down list of the forms (written from its callers): a skinned button
     /// showing the chosen item's text; a click opens InnerListBox, whose items are DirectUI labels.
     /// Items come from InitByList*, DataSource (with DisplayMember and ValueMember) or Items.Add.
     /// </summary>

@@ -6,7 +6,7 @@ using DSkin.DirectUI;
 namespace TalreNex.Controls
 {
     /// <summary>
-    /// On/off switch element of the grid templates (missing own class, written from its callers):
+    /// On/off switch element of the grid templates (written from its callers):
     /// a click toggles Checked and raises CheckedChange.
     /// </summary>
     public class DuiSwitchButton : DuiBaseControl

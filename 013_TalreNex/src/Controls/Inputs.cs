@@ -7,7 +7,7 @@ using DSkin.DirectUI;
 namespace TalreNex.Controls
 {
     /// <summary>
-    /// Single-line text input of the forms (missing own class, written from its callers): a skinned
+    /// Single-line text input of the forms (written from its callers): a skinned
     /// panel whose first control is a skinned host holding a DirectUI text box (081's frmSetting
     /// filters the keys of that DuiTextBox), with a hint text shown while it is empty.
     /// </summary>
@@ -74,8 +74,8 @@ namespace TalreNex.Controls
     }
 
     /// <summary>
-    /// Search box: a text input with a search button that raises SearchClick (missing own class,
-    /// written from its callers). Enter in the box also searches.
+    /// Search box: a text input with a search button that raises SearchClick
+    /// (written from its callers). Enter in the box also searches.
     /// </summary>
     public class SearchControl : NormalTextBox
     {
@@ -109,7 +109,7 @@ namespace TalreNex.Controls
     }
 
     /// <summary>
-    /// Search box of the user lists (missing own class, written from its callers; as SearchControl).
+    /// Search box of the user lists (written from its callers; as SearchControl).
     /// </summary>
     public class UserSearch : SearchControl
     {
@@ -117,7 +117,7 @@ namespace TalreNex.Controls
 
     /// <summary>
     /// A path input with a browse button that raises SelectFileClick; the caller opens the dialog
-    /// and sets Text (missing own class, written from its callers).
+    /// and sets Text (written from its callers).
     /// </summary>
     public class SelectFile : NormalTextBox
     {

@@ -4,21 +4,21 @@ using DSkin.Controls;
 namespace TalreNex.Controls
 {
     /// <summary>
-    /// Plain text label of the forms (missing own class, written from its callers: a DSkinLabel).
+    /// Plain text label of the forms (written from its callers: a DSkinLabel).
     /// </summary>
     public class ContentLabel : DSkinLabel
     {
     }
 
     /// <summary>
-    /// Title label of a page section (missing own class, written from its callers).
+    /// Title label of a page section (written from its callers).
     /// </summary>
     public class HeaderLabel : DSkinLabel
     {
     }
 
     /// <summary>
-    /// Orange highlight label (missing own class, written from its callers and name).
+    /// Orange highlight label (written from its callers and name).
     /// </summary>
     public class OrangeLabel : DSkinLabel
     {
@@ -29,7 +29,7 @@ namespace TalreNex.Controls
     }
 
     /// <summary>
-    /// Label whose lines are drawn LineDistance pixels apart (missing own class, written from its
+    /// Label whose lines are drawn LineDistance pixels apart (written from its
     /// callers and name).
     /// </summary>
     public class EpLabelLS : DSkinLabel
@@ -62,14 +62,14 @@ namespace TalreNex.Controls
     }
 
     /// <summary>
-    /// Button showing an image beside its text (missing own class, written from its callers).
+    /// Button showing an image beside its text (written from its callers).
     /// </summary>
     public class ImgButton : DSkinButton
     {
     }
 
     /// <summary>
-    /// ImgButton without a border (missing own class, written from its callers and name).
+    /// ImgButton without a border (written from its callers and name).
     /// </summary>
     public class NoBorderImgButton : ImgButton
     {

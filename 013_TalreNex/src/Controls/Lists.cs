@@ -7,14 +7,14 @@ using DSkin.Controls;
 namespace TalreNex.Controls
 {
     /// <summary>
-    /// List of DirectUI rows used by the forms (missing own class, written from its callers).
+    /// List of DirectUI rows used by the forms (written from its callers).
     /// </summary>
     public class NormalListBox : DSkinListBox
     {
     }
 
     /// <summary>
-    /// Grid of the forms (missing own class, written from its callers): a DSkinGridList whose
+    /// Grid of the forms (written from its callers): a DSkinGridList whose
     /// DataBind shows the current DataSource again, and whose ColumnFill stretches the last
     /// column to the grid's width.
     /// </summary>
@@ -61,7 +61,7 @@ namespace TalreNex.Controls
     }
 
     /// <summary>
-    /// NormalGridList shown a page at a time (missing own class, written from its callers).
+    /// NormalGridList shown a page at a time (written from its callers).
     /// </summary>
     public class NormalGridListWithPage : NormalGridList
     {
@@ -72,7 +72,7 @@ namespace TalreNex.Controls
     }
 
     /// <summary>
-    /// Skinned DataGridView of the forms (missing own class, written from its callers): the skin
+    /// Skinned DataGridView of the forms (written from its callers): the skin
     /// colours are applied to the grid's cell styles; LineNumber shows row numbers in the row
     /// headers.
     /// </summary>
@@ -117,7 +117,7 @@ namespace TalreNex.Controls
     }
 
     /// <summary>
-    /// Date picker of the forms (missing own class, written from its callers; same members as
+    /// Date picker of the forms (written from its callers; same members as
     /// SelectDateNew).
     /// </summary>
     public class SelectDate : SelectDateNew
@@ -125,7 +125,7 @@ namespace TalreNex.Controls
     }
 
     /// <summary>
-    /// "No network" notice with a refresh button and a close picture (missing own class, written
+    /// "No network" notice with a refresh button and a close picture (written
     /// from its callers); SetLoctaion centres it in its parent.
     /// </summary>
     public class NoNetControl : DSkinUserControl

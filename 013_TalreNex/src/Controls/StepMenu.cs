@@ -9,7 +9,7 @@ using TalreNex.Entities;
 namespace TalreNex.Controls
 {
     /// <summary>
-    /// Row of step buttons (missing own class, written from its callers): RefreshStepPanel shows
+    /// Row of step buttons (written from its callers): RefreshStepPanel shows
     /// the steps; a click selects a step (SelStepNum = its display type, SelNaviGroup = its group)
     /// and raises StepClick. The current step is drawn white on blue, done steps green, others grey.
     /// </summary>
@@ -66,7 +66,7 @@ namespace TalreNex.Controls
     }
 
     /// <summary>
-    /// Progress window of long jobs (missing own class, written from its callers): the caller sets
+    /// Progress window of long jobs (written from its callers): the caller sets
     /// Title, Msg, Percent, the steps (FinshState, an enum type whose values are the steps),
     /// CurrentStep and State, then calls Process to show them.
     /// </summary>

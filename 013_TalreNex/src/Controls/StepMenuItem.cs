@@ -5,7 +5,7 @@ using DSkin.DirectUI;
 namespace TalreNex.Controls
 {
     /// <summary>
-    /// One step of a horizontal step menu (missing own class, written from its caller 081
+    /// One step of a horizontal step menu (written from its caller 081
     /// OptStepMenu): the step button showing the step's name, the arrow to the next step right of
     /// it, and an optional line under the step (IsShowLine). The menu sets the images and colours.
     /// </summary>

@@ -1,7 +1,7 @@
 namespace TalreNex.Entities
 {
     /// <summary>
-    /// One step of a step menu (missing own class, written from its callers).
+    /// One step of a step menu (written from its callers).
     /// </summary>
     public class StepInfo
     {

@@ -6,7 +6,7 @@ using DSkin.Controls;
 namespace TalreNex
 {
     /// <summary>
-    /// Base of the skinned dialogs (missing own class, written from its subclasses): a DSkinForm
+    /// Base of the skinned dialogs (written from its subclasses): a DSkinForm
     /// with a caption bar panTop (close, maximise and minimise boxes switched by ShowCloseButton,
     /// ShowMaxButton, ShowMinButton) and the content panel mainPanel below it.
     /// </summary>

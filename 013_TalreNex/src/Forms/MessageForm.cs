@@ -5,7 +5,7 @@ using DSkin.Controls;
 namespace TalreNex
 {
     /// <summary>
-    /// Message box of the controls (missing own class, written from its callers). The type code
+    /// Message box of the controls (written from its callers). The type code
     /// picks the buttons as in the suite's other message forms: 0 to 3 one OK button, 4 Yes/No,
     /// 5 OK/Cancel, 6 Yes/No/Cancel.
     /// </summary>

@@ -1,4 +1,4 @@
-// Missing own resources of TalreNex. The images are not in the repository, so each is a blank
+// Resources of TalreNex. The images are not in the repository, so each is a blank
 // placeholder of the name the controls use.
 using System.Drawing;
 

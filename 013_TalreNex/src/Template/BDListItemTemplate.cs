@@ -1,4 +1,4 @@
-// Missing own code of TalreNex.Template: one section of a multi-section tender file in 061's frmNew list
+// One section of a multi-section tender file in 061's frmNew list
 // (a check box and the section's "number|name"), written from that caller.
 using System.Drawing;
 using DSkin.DirectUI;

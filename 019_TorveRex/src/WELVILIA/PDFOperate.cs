@@ -1,4 +1,4 @@
-// Missing own code: WELVILIA.PDFOperate, the PDF helper 019's DJMergeFile calls after merging the bid's
+// WELVILIA.PDFOperate, the PDF helper 019's DJMergeFile calls after merging the bid's
 // PDFs (the WELVILIA library is in no part; only this class of it is named). Written from that caller:
 // MergeWithWater lays the watermark picture under every page of destFile and, when asked, stamps the
 // page numbers; false with ErrorMessage set when the file cannot be processed. Uses the served

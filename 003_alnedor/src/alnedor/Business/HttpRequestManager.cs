@@ -1,4 +1,4 @@
-// Missing own code, written from its callers (ScanQRHelper; in App_SignUtility the Ocx* classes): the calls to the
+// Written from its callers (ScanQRHelper; in App_SignUtility the Ocx* classes): the calls to the
 // scan/sign/encrypt service. Each call posts the Dto to serviceUrl + its url (Dto.GetUrlWithQuery(); the Dtos that
 // carry hash lists or envelopes send their fields as form data, GetFormDataContent()) and reads the reply
 // {"header":{"returnCode","msg"},"data":...} (HeaderDataVo). returnCode "0" is success; otherwise msg is

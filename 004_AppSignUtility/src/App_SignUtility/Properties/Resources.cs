@@ -1,4 +1,4 @@
-// Missing own code: the program's image resources (not in the repository). Each is a blank placeholder.
+// The program's image resources (not in the repository). Each is a blank placeholder.
 using System.Drawing;
 
 namespace App_SignUtility.Properties

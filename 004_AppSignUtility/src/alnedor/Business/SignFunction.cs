@@ -1,4 +1,4 @@
-// Missing own code, written from its callers (FormMain, FormSelectedPic, OcxTrustSignPDF*): the chosen way of
+// Written from its callers (FormMain, FormSelectedPic, OcxTrustSignPDF*): the chosen way of
 // signing. signFunctionNo 0 = normal seal, 1 = keyword seal, 2 = cross-page seal; crossType 1 right, 2 left-right,
 // 3 left, 4 top-bottom; pages are 1-based (0 = not set).
 namespace alnedor.Business

@@ -1,4 +1,4 @@
-// Missing own code, written from its callers (OcxTrustSignPDFBuyer/Expert.LoadUserInfo): turns the common scan
+// Written from its callers (OcxTrustSignPDFBuyer/Expert.LoadUserInfo): turns the common scan
 // results into the edition's Vo by copying the fields (JSON round trip).
 using Newtonsoft.Json;
 using alnedor.Business.Vo;

@@ -1,4 +1,4 @@
-// Missing own code of Alvorio.Data: the CommonDataRow constructor 088's LocalHyDB calls with the key
+// The CommonDataRow constructor 088's LocalHyDB calls with the key
 // field's name and its auto-increment flag (the arguments of DataField's own constructor), for one
 // key field.
 using System.Data.Common;

@@ -1,4 +1,4 @@
-// Missing own code named in the Alvorio.Data namespace by its callers (033, 061 ZhiLiaoSelector2, 034): the signature of the member-library links
+// Named in the Alvorio.Data namespace by its callers (033, 061 ZhiLiaoSelector2, 034): the signature of the member-library links
 // (GetMeterialLink: "...&t=1&p=" + MD5.Encry(param, key, StampTime)). The link's receiver checks it; its
 // exact form is not in the sources, so it is chosen here: Base64 of the MD5 of the parameters, the key
 // and the stamp time (yyyyMMddHHmmss), UTF-8.

@@ -1,4 +1,4 @@
-// Missing own code of NorvoBex, written from its callers: the default provider that GetCAInstance
+// Written from its callers: the default provider that GetCAInstance
 // returns for every type number without a vendor class, backed by the suite's native AlvoRioCA.Dll.
 using System;
 using System.Runtime.InteropServices;

@@ -1,4 +1,4 @@
-// Missing own code of 019: TorveRex.UI.DQBiaoKai.MsgTip, the tip its ProjectFileInfo shows once a project
+// TorveRex.UI.DQBiaoKai.MsgTip, the tip its ProjectFileInfo shows once a project
 // is opened. Its text is not in the sources: it is the coded tip dialog (TorveRex.Bizlogic.MsgTips) with
 // the code OpenProject (chosen).
 namespace TorveRex.UI.DQBiaoKai

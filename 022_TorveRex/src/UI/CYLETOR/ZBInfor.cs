@@ -1,4 +1,4 @@
-// Missing own form of UI CYLETOR: the tender-info page frmViewZBFile.InitZBInfor puts in its panel (the
+// The tender-info page frmViewZBFile.InitZBInfor puts in its panel (the
 // other areas ship one as <UI>.ZBInfor : LorroLin.ViewZBFile.ZBInfor; this one holds no overrides: none
 // are in the sources).
 namespace TorveRex.UI.CYLETOR

@@ -1,4 +1,4 @@
-// Missing own code of TorveRex.Bizlogic.广西: the area's project logic (the one TBContext picks for the
+// The area's project logic (the one TBContext picks for the
 // area 广西 by its type name), with the member 023's HtmlShowForm calls: the section name the forms
 // show, as the tender file names it (BiaoDuanMC of the project's PBZB.xml), else the project's GCMC.
 using System.IO;

@@ -1,4 +1,4 @@
-// Missing own delegate of xZip: the progress callback handed to XceedZip.dll's XzSetXceedZipCallback
+// The progress callback handed to XceedZip.dll's XzSetXceedZipCallback
 // (same shape as xZip.XceedZipCallbackProc; 033 holds the same delegate in its own namespace).
 using System;
 

@@ -1,4 +1,4 @@
-// Missing own code of TorveRex.UI.TellaFen: the pay window that 024's GenTouBiaoFile.CheckTBPay opens
+// The pay window that 024's GenTouBiaoFile.CheckTBPay opens
 // when the platform answers that the bid file's fee is unpaid. Written from that caller: it shows the
 // pay page (url) and, when the user says the fee is paid, asks the platform again (getPayInfoResult
 // with the tender's guid and the certificate number, as the caller does); only code 200 closes it with OK.

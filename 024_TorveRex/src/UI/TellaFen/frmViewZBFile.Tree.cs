@@ -1,4 +1,4 @@
-// Missing own code of TorveRex.UI.TellaFen: this area's tender-file view shows its document tree in a
+// This area's tender-file view shows its document tree in a
 // DSkin tree (its ShowLoad builds DSkinTreeViewNodes and listens to SelectedNodeChanged), where the
 // shared LorroLin view has a plain TreeView. Written from that caller: the DSkin tree takes the plain
 // tree's place in the layout.

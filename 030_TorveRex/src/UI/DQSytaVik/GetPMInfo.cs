@@ -1,4 +1,4 @@
-// Missing own code of 030 (TorveRex.UI.DQSytaVik.GetPMInfo): the project-manager picker that GenTouBiaoFile
+// TorveRex.UI.DQSytaVik.GetPMInfo: the project-manager picker that GenTouBiaoFile
 // shows for the Zhangjiagang templates (ZJGSQ, ZJGSLSGFB/WFB). Written from that caller and its names: the
 // judge server at ip (BasicDB.UploadJudgeIP or WebServiceIP2) is asked, through its web service method
 // GetPMInfo, for the managers of the unit whose CA key is deviceNum (pwd the key's SHA-1 check value); the

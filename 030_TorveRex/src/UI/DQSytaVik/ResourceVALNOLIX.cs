@@ -1,4 +1,4 @@
-// Missing own resource of 030 (TorveRex.UI.DQSytaVik.ResourceVALNOLIX), written from its caller (alreto's
+// TorveRex.UI.DQSytaVik.ResourceVALNOLIX, written from its caller (alreto's
 // PBBF.ChangePBBFData): the table of evaluation-method names by code (PBBFs/*, attributes Code and Name).
 // The entries are not in the sources, so the table is empty and the view shows the tender's own name or code.
 namespace TorveRex.UI.DQSytaVik

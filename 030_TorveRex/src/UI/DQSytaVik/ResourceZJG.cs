@@ -1,4 +1,4 @@
-// Missing own resource of 030 (TorveRex.UI.DQSytaVik.ResourceZJG): GenTouBiaoFile opens a ResourceManager on
+// TorveRex.UI.DQSytaVik.ResourceZJG: GenTouBiaoFile opens a ResourceManager on
 // it and reads nothing from it, so it holds no entries.
 namespace TorveRex.UI.DQSytaVik
 {

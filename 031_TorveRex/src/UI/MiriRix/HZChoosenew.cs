@@ -1,4 +1,4 @@
-// Missing own code: the dialog frmXMLQD (湖州 bill) asks before printing the bill, with its caption set by the
+// The dialog frmXMLQD (湖州 bill) asks before printing the bill, with its caption set by the
 // caller: which analysis report to print with it (QDFXB: the bill's unit-price analysis; DJQDFXB: the
 // unit-price bill's analysis). Written from that caller, which reads the two choices after ShowDialog.
 using System.Windows.Forms;

@@ -1,4 +1,4 @@
-// Missing own code of 033: the designer part of this TechManualMake (not in the repository), holding just
+// The designer part of this TechManualMake (not in the repository), holding just
 // the controls the form's code names: the scoring button epBtnPF (ShowLoad hides it when the tender's
 // evaluation package fixes the scoring; its click job is not in the sources, so it has none), and the
 // panel panCtr that holds the document pane (InitFileShowCtl puts a new pane in it).

@@ -1,4 +1,4 @@
-// Missing own delegate of XZip: the progress callback handed to XceedZip.dll's XzSetXceedZipCallback
+// The progress callback handed to XceedZip.dll's XzSetXceedZipCallback
 // (same shape as XZip.XceedZipCallbackProc; 073's xZip names it ZipCallback).
 using System;
 

@@ -1,4 +1,4 @@
-// Missing own code of 033: frmXEViewPDF, the area's preview window of the bid file, which 033's
+// frmXEViewPDF, the area's preview window of the bid file, which 033's
 // TBFileUpload opens. Written from that caller: the PDF view window (FilePath, LabInfo) whose viewer
 // opens the file in the control type the project's setting names (PDFType/BZTPDFType; none given,
 // the viewer's own).

@@ -1,4 +1,4 @@
-// Missing own code of 033: the area's bill form class, of which the first commit uses only the static
+// The area's bill form class, of which the first commit uses only the static
 // DecodeJxzqQD (CheckBSForm, for the bills of template JXFJSG_HLDJ before the bill check). Written from
 // that caller and from 033's BiaoShuManage.DecodeJxzqToPlainXml, which hands this template's bill on as
 // plain XML: the bill file is copied the same way and the copy's path returned.

@@ -1,4 +1,4 @@
-// Missing own class of area dradarix: the area context that the area's BiaoShuManage takes (the other areas
+// The area context that the area's BiaoShuManage takes (the other areas
 // ship one under TorveRex.Bizlogic.<area>.TBContext; this one holds no overrides: none are in the sources).
 namespace TorveRex.Bizlogic.dradarix
 {

@@ -1,4 +1,4 @@
-// Missing own code, written from its callers: LogHelper.LogMessage / LogException are called without a using
+// Written from its callers: LogHelper.LogMessage / LogException are called without a using
 // from App_EncryptUtility and App_SignUtility (so the class is in the global namespace, like GlobalParams);
 // FormScanQRCode names the namespace alnedor.Utills.Helpers. Writes through log4net, which FormMain configures
 // from the <log4net> node of <exe>.xml.

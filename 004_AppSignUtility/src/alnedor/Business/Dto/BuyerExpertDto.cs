@@ -1,4 +1,4 @@
-// Missing own code, written from the callers (App_SignUtility FormMain, OcxTrustSignPDFBuyer/Expert): the request
+// Written from the callers (App_SignUtility FormMain, OcxTrustSignPDFBuyer/Expert): the request
 // Dtos of the Buyer (潜在供应商) and Expert (专家) editions. They ask the same service paths as the common edition
 // (HttpSvcUrl); the QR-code Dtos extend the common ones with the tool code.
 namespace alnedor.Business.Dto

@@ -1,4 +1,4 @@
-// Missing own code, written from the callers (OcxTrustSignPDFBuyer/Expert): the reply Vos of the Buyer and Expert
+// Written from the callers (OcxTrustSignPDFBuyer/Expert): the reply Vos of the Buyer and Expert
 // editions; they carry the common fields plus the seal id.
 namespace alnedor.Business.Vo
 {

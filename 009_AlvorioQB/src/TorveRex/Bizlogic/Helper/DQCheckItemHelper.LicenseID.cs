@@ -1,4 +1,4 @@
-// Missing own code: the rest of 088's first-commit DQCheckItemHelper (built in this assembly, where
+// The rest of 088's first-commit DQCheckItemHelper (built in this assembly, where
 // both 009's GlobalQingBiao and TorveRex.Bizlogic reach it): the regions' licence IDs 009's
 // GlobalQingBiao reads, from the LicenseID section of the same resource, as the class's other
 // readers do.

@@ -1,4 +1,4 @@
-// Missing own code of NorvoBex: the document-view control description that 061's SZYQFileShowCtl
+// The document-view control description that 061's SZYQFileShowCtl
 // fills and turns into the embedded page's script (it loads the viewer types as
 // "Alvorio.ZTB.WebControls.EpDocShowCtl+" + DocumentType + ControlType from this assembly), and the
 // interfaces of those viewer types (IDoc for the page script, IPdf for seal counts and seal images,

@@ -1,4 +1,4 @@
-// Missing own code: the T12 theme's resource class (only T9's Designer is in the sources, and no
+// The T12 theme's resource class (only T9's Designer is in the sources, and no
 // .resx or image files exist). Each image is a blank placeholder.
 using System.Drawing;
 

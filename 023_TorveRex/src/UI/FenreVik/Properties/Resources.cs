@@ -1,4 +1,4 @@
-// Missing own code: the resource class of TorveRex.UI.FenreVik (no .resx or image files exist in the
+// The resource class of TorveRex.UI.FenreVik (no .resx or image files exist in the
 // part). The signing window's tree icons; each image is a blank placeholder.
 using System.Drawing;
 

@@ -1,4 +1,4 @@
-// Missing own code: the SOAP client of the member-data (WebService) web service (a Visual Studio web reference whose
+// The SOAP client of the member-data (WebService) web service (a Visual Studio web reference whose
 // generated proxy is absent; Reference.cs beside it keeps only the event delegates). Written from the
 // callers: the methods they call, each a document/literal SOAP call to Url, and the result types of the
 // delegates' event arguments (string where no caller reads a result).

@@ -1,4 +1,4 @@
-// Missing own code of 027: the SOAP client of the member service's web reference
+// The SOAP client of the member service's web reference
 // (TorveRex.UI.IxroRio.whwebservice, a Visual Studio web reference whose generated proxy is absent).
 // Written from its callers (ProjectFileInfo and BiaoShuManage: the purchase items of a bid section):
 // a document/literal SOAP call to Url.

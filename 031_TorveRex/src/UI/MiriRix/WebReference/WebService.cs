@@ -1,4 +1,4 @@
-// Missing own code: the SOAP client of the member-data web service (WebService) that 031's
+// The SOAP client of the member-data web service (WebService) that 031's
 // GetHuiYuanInfo fetches the company's credentials with (a Visual Studio web reference whose
 // generated proxy is absent). Written from the caller: the one method it calls, a document/literal
 // SOAP call to Url (BasicDB.WebServiceIP), as 023's client of the same service.

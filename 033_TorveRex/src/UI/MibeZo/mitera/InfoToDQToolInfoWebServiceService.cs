@@ -1,4 +1,4 @@
-// Missing own code: the SOAP client of the zone-information service (InfoToDQToolInfoWebService) that
+// The SOAP client of the zone-information service (InfoToDQToolInfoWebService) that
 // 033's GetZhuanQuInfo.UpdateDQInfoByAreaCode calls through a generated proxy (a web reference whose
 // proxy is absent). Written from the caller: its two methods, document/literal SOAP calls. The address is
 // the setting UpdateDQInfoUrl, where the other updaters of the same class reach this service (chosen:
