@@ -1,4 +1,4 @@
-// The region names and template codes 031's BiaoShuInfoConfirm (.6) compares the
+// The region names and template codes 031's BiaoShuInfoConfirm (BiaoShuInfoConfirm.BillTable.cs) compares the
 // project with (namespace TorveRex.UI.DQAJDZ, which its using line names). The callers compare
 // TBContext.DQInfo with a region's name, and UseZBTempCode with a template code.
 namespace TorveRex.UI.DQAJDZ
