@@ -1,4 +1,4 @@
-// Written for the build: the part of BookmarkHelper that holds BookMarkReplaceRange, called by
+// The part of BookmarkHelper that holds BookMarkReplaceRange, called by
 // SetBookMarkValue but missing from the first commit. Written from its caller.
 using System;
 using Word = Microsoft.Office.Interop.Word;

@@ -1,4 +1,4 @@
-// Written for the build: FrmShowInfo, missing from the first commit. Written from its callers
+// FrmShowInfo, missing from the first commit. Written from its callers
 // (ThisAddIn.SelectAlvorioBookmark/SelectAlvorioFieldSet): it shows the selected bookmark's name and its
 // Tag XML, and only one is open at a time.
 using System;

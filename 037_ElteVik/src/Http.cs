@@ -1,4 +1,4 @@
-// Written for the build: Http, the list fetcher DBHelper uses when the form comes from the Java server
+// Http, the list fetcher DBHelper uses when the form comes from the Java server
 // (filecontent.action), missing from the first commit. Written from its callers: each list is asked for
 // at the address the form itself came from, the way ThisAddIn.eventInterface_DocumentOpen asks for the
 // form's data source ("content=WordFormDS"), here with "content=SupportSysField" etc. The answer is a

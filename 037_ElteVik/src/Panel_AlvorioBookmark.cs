@@ -1,4 +1,4 @@
-// Written for the build: Panel_AlvorioBookmark, the bookmark task pane, missing from the first commit.
+// Panel_AlvorioBookmark, the bookmark task pane, missing from the first commit.
 // Written from its callers: ThisAddIn fills its controls cboField (sysTableName), cboSubTable
 // (sysFieldName), cboControl (ControlType), txbID (id), cbCalMethod and Control_Panel (PropHelper) from a
 // selected bookmark and calls BindField to rebuild the field tree. The lists come from DBHelper for the

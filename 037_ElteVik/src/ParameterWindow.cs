@@ -1,4 +1,4 @@
-// Written for the build: ParameterWindow, missing from the first commit. Written from its callers (the
+// ParameterWindow, missing from the first commit. Written from its callers (the
 // ribbon's Upload, SetupBarcode and replaceBarcode buttons), which only build it with a caption and show
 // it modally: a dialog titled with that caption taking one value.
 using System.Windows.Forms;

@@ -1,4 +1,4 @@
-// Written for the build: PluginEndpointInfo, missing from the first commit. Its only caller (the ribbon's
+// PluginEndpointInfo, missing from the first commit. Its only caller (the ribbon's
 // Form button) opens it modally inside the code's own date window; nothing else about it is known, so it
 // is a plain dialog.
 using System.Windows.Forms;

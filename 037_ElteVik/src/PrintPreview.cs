@@ -1,4 +1,4 @@
-// Written for the build: PrintPreview, missing from the first commit. Written from its caller (the
+// PrintPreview, missing from the first commit. Written from its caller (the
 // ribbon's Print button, which shows it modally): a preview of the active document's text with a
 // Print button.
 using System;

@@ -1,4 +1,4 @@
-// Written for the build: PropHelper, missing from the first commit. Written from its callers
+// PropHelper, missing from the first commit. Written from its callers
 // (ThisAddIn.SelectAlvorioBookmark/SelectAlvorioFieldSet): for the selected bookmark's control type it
 // fills the task pane's Control_Panel with that control's properties (the Tag's Prop attribute) and its
 // note (the Mark attribute), where the pane reads them back when a bookmark is inserted.

@@ -1,4 +1,4 @@
-// Written for the build: the VSTO-generated part of ThisAddIn (host fields) and the Globals class,
+// The VSTO-generated part of ThisAddIn (host fields) and the Globals class,
 // missing from the first commit. Written from their callers, in the form the VSTO designer generates.
 namespace ElteVik
 {

@@ -1,4 +1,4 @@
-// Written for the build: the members of ThisAddIn that its code uses but the first commit lacks
+// The members of ThisAddIn that its code uses but the first commit lacks
 // (the fields, and ThisAddIn_Startup, which InternalStartup attaches and which hooks the Word events
 // the eventInterface_* handlers are written for). Written from the callers.
 using System;

@@ -1,4 +1,4 @@
-// Written for the build: Webs, the list fetcher DBHelper uses when the form comes from the ASP.NET server
+// Webs, the list fetcher DBHelper uses when the form comes from the ASP.NET server
 // (FileContent.aspx), missing from the first commit. Written from its callers: the same lists as Http,
 // asked for at the FileContent.aspx address the form came from (ThisAddIn.tmpParam holds that form), so
 // the fetch itself is Http.GetList.
