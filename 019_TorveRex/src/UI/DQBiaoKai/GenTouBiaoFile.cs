@@ -1049,7 +1049,7 @@ namespace TorveRex.UI.DQBiaoKai
         /// </summary>
         public bool GetGCBH(string RealName)
         {
-            bool bool_0 = false;
+            bool result = false;
             try
             {
                 string fileNameStartupFileBDPath = Application.StartupPath + "\\标段信息.xml";
@@ -1078,7 +1078,7 @@ namespace TorveRex.UI.DQBiaoKai
             catch (Exception)
             {
             }
-            return bool_0;
+            return result;
         }
 
 
