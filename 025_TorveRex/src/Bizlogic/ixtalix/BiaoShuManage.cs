@@ -93,7 +93,7 @@ namespace TorveRex.Bizlogic.ixtalix
                 }
             }
             XmlElement element = doc.CreateElement("XiangMuInfo");
-            element.Attributes.Append(BiaoShuManage.CreateAttrib(doc, "xmlns:xsi", (object)"http://www.w3.org/2001/XMLSchema-instance"));
+            element.Attributes.Append(BiaoShuManage.CreateAttrib(doc, "xmlns:xsi", "http://www.w3.org/2001/XMLSchema-instance"));
             element.Attributes.Append(BiaoShuManage.CreateAttrib(doc, "XiangMuMC", (object)this.TBContext.ProjectFileInfo.CurrentProject.XiangMuMC));
             element.Attributes.Append(BiaoShuManage.CreateAttrib(doc, "BiaoDuanBM", (object)this.TBContext.ProjectFileInfo.CurrentProject.GCBH));
             element.Attributes.Append(BiaoShuManage.CreateAttrib(doc, "BiaoDuanMC", (object)this.TBContext.ProjectFileInfo.CurrentProject.GCMC));
@@ -101,12 +101,12 @@ namespace TorveRex.Bizlogic.ixtalix
             element.Attributes.Append(BiaoShuManage.CreateAttrib(doc, "JianSheDW", (object)this.TBContext.ProjectFileInfo.CurrentProject.JSDW));
             element.Attributes.Append(BiaoShuManage.CreateAttrib(doc, "TBDW", (object)xmlnttbdw));
             element.Attributes.Append(BiaoShuManage.CreateAttrib(doc, "MachineKey", (object)this.TBContext.CAContext.GetCurrentMachineKey((NorvoBex.AlvorioCAType.EpCreateTBFileHashMode)CryptData.GetFileHashMode(CryptData.HashMode.SHA1))));
-            element.Attributes.Append(BiaoShuManage.CreateAttrib(doc, "SoftWare", (object)"belrevio"));
+            element.Attributes.Append(BiaoShuManage.CreateAttrib(doc, "SoftWare", "belrevio"));
             // Placeholder only. It is replaced by the encrypted check number once the hash is
             // known, just before the file is saved.
-            element.Attributes.Append(BiaoShuManage.CreateAttrib(doc, "CheckNo", (object)""));
+            element.Attributes.Append(BiaoShuManage.CreateAttrib(doc, "CheckNo", ""));
             element.Attributes.Append(BiaoShuManage.CreateAttrib(doc, "Version", (object)this.TBContext.BasicDB.DataFileVersion.Replace("V", "")));
-            element.Attributes.Append(BiaoShuManage.CreateAttrib(doc, "ZipContent", (object)"1"));
+            element.Attributes.Append(BiaoShuManage.CreateAttrib(doc, "ZipContent", "1"));
             string xmlnt = "";
             // The price-sheet builders run only when ComBineEecelQingDan returns false.
             if (!this.ComBineEecelQingDan(doc, element))
@@ -204,16 +204,16 @@ namespace TorveRex.Bizlogic.ixtalix
                     if (row["DisplayType"].ToString() == "-1")
                     {
                         XmlElement newChild2 = doc.CreateElement("TBFiles");
-                        newChild2.Attributes.Append(BiaoShuManage.CreateAttrib(doc, "Xh", (object)"1"));
+                        newChild2.Attributes.Append(BiaoShuManage.CreateAttrib(doc, "Xh", "1"));
                         newChild2.Attributes.Append(BiaoShuManage.CreateAttrib(doc, "FileName", row["FileName"]));
                         newChild2.Attributes.Append(BiaoShuManage.CreateAttrib(doc, "TBFileLx", row["FileLX"]));
-                        newChild2.Attributes.Append(BiaoShuManage.CreateAttrib(doc, "FileType", (object)"1"));
+                        newChild2.Attributes.Append(BiaoShuManage.CreateAttrib(doc, "FileType", "1"));
                         newChild2.Attributes.Append(BiaoShuManage.CreateAttrib(doc, "FileCatalog", row["FileCatalog"]));
-                        newChild2.Attributes.Append(BiaoShuManage.CreateAttrib(doc, "FileSignature", (object)" "));
-                        newChild2.Attributes.Append(BiaoShuManage.CreateAttrib(doc, "PbSignatureKey", (object)" "));
-                        newChild2.Attributes.Append(BiaoShuManage.CreateAttrib(doc, "BinFile", (object)" "));
-                        newChild2.Attributes.Append(BiaoShuManage.CreateAttrib(doc, "Ehash", (object)" "));
-                        newChild2.Attributes.Append(BiaoShuManage.CreateAttrib(doc, "TenderName", (object)" "));
+                        newChild2.Attributes.Append(BiaoShuManage.CreateAttrib(doc, "FileSignature", " "));
+                        newChild2.Attributes.Append(BiaoShuManage.CreateAttrib(doc, "PbSignatureKey", " "));
+                        newChild2.Attributes.Append(BiaoShuManage.CreateAttrib(doc, "BinFile", " "));
+                        newChild2.Attributes.Append(BiaoShuManage.CreateAttrib(doc, "Ehash", " "));
+                        newChild2.Attributes.Append(BiaoShuManage.CreateAttrib(doc, "TenderName", " "));
                         node.AppendChild((XmlNode)newChild2);
                     }
                     else if (row["DisplayType"].ToString() == "10")
@@ -222,7 +222,7 @@ namespace TorveRex.Bizlogic.ixtalix
                         for (int index = 0; index < dataView.Count; ++index)
                         {
                             if (string.IsNullOrEmpty(dataView[index]["FileLX"].ToString()))
-                                dataView[index]["FileLX"] = (object)"0";
+                                dataView[index]["FileLX"] = "0";
                             XmlNode xmlNode = this.CreatXMLElt(doc, dataView[index]["RealName"].ToString(), dataView[index]["FileLX"].ToString(), row["DisplayType"].ToString(), dataView[index]["FileCatalog"].ToString(), path);
                             if (xmlNode != null)
                                 node.AppendChild(xmlNode);
@@ -353,11 +353,11 @@ namespace TorveRex.Bizlogic.ixtalix
                 // DouYin mode writes a single TBInfo holding the bidder's name instead of the
                 // opening-sheet rows.
                 node = (XmlNode)doc.CreateElement("TBInfo");
-                node.Attributes.Append(BiaoShuManage.CreateAttrib(doc, "Xh", (object)"1"));
-                node.Attributes.Append(BiaoShuManage.CreateAttrib(doc, "Key", (object)"投标单位"));
+                node.Attributes.Append(BiaoShuManage.CreateAttrib(doc, "Xh", "1"));
+                node.Attributes.Append(BiaoShuManage.CreateAttrib(doc, "Key", "投标单位"));
                 node.Attributes.Append(BiaoShuManage.CreateAttrib(doc, "Value", (object)this.TBContext.TBDW));
-                node.Attributes.Append(BiaoShuManage.CreateAttrib(doc, "KeyExt", (object)" "));
-                node.Attributes.Append(BiaoShuManage.CreateAttrib(doc, "KeyType", (object)" "));
+                node.Attributes.Append(BiaoShuManage.CreateAttrib(doc, "KeyExt", " "));
+                node.Attributes.Append(BiaoShuManage.CreateAttrib(doc, "KeyType", " "));
                 element.AppendChild(node);
             }
             int num1 = 0;
@@ -374,7 +374,7 @@ namespace TorveRex.Bizlogic.ixtalix
                         newChild2.Attributes.Append(BiaoShuManage.CreateAttrib(doc, "Xh", (object)(num1 + 1).ToString()));
                         newChild2.Attributes.Append(BiaoShuManage.CreateAttrib(doc, "Key", (object)row["KeyName"].ToString()));
                         newChild2.Attributes.Append(BiaoShuManage.CreateAttrib(doc, "Value", (object)row["KeyValue"].ToString()));
-                        newChild2.Attributes.Append(BiaoShuManage.CreateAttrib(doc, "KeyExt", (object)""));
+                        newChild2.Attributes.Append(BiaoShuManage.CreateAttrib(doc, "KeyExt", ""));
                         newChild3.AppendChild(newChild2);
                         ++num1;
                     }
@@ -387,9 +387,9 @@ namespace TorveRex.Bizlogic.ixtalix
             // kept it gets Xh 8. With IsZGYS equal to 1 it is the only entry and gets Xh 1.
             XmlNode newChild4 = doc.CreateElement("TBExtInfoMX");
             newChild4.Attributes.Append(BiaoShuManage.CreateAttrib(doc, "Xh", (object)(num1 + 1).ToString()));
-            newChild4.Attributes.Append(BiaoShuManage.CreateAttrib(doc, "Key", (object)"MachineKey"));
+            newChild4.Attributes.Append(BiaoShuManage.CreateAttrib(doc, "Key", "MachineKey"));
             newChild4.Attributes.Append(BiaoShuManage.CreateAttrib(doc, "Value", (object)this.TBContext.CAContext.GetCurrentMachineKey2()));
-            newChild4.Attributes.Append(BiaoShuManage.CreateAttrib(doc, "KeyExt", (object)""));
+            newChild4.Attributes.Append(BiaoShuManage.CreateAttrib(doc, "KeyExt", ""));
             newChild3.AppendChild(newChild4);
             // This re-appends the same root, which leaves a single XiangMuInfo as the document
             // element.
@@ -619,10 +619,10 @@ namespace TorveRex.Bizlogic.ixtalix
             string ehash = global::AlvoRioCA.HashFile(tbFilePath);
             string str4 = Path.GetFileNameWithoutExtension(tbFilePath);
             XmlElement xmlElement = MainXML.CreateElement(nodeName);
-            xmlElement.Attributes.Append(BiaoShuManage.CreateAttrib(MainXML, "Xh", (object)"1"));
+            xmlElement.Attributes.Append(BiaoShuManage.CreateAttrib(MainXML, "Xh", "1"));
             xmlElement.Attributes.Append(BiaoShuManage.CreateAttrib(MainXML, "FileName", (object)ComFunction.ReplaceFileName(str4)));
-            xmlElement.Attributes.Append(BiaoShuManage.CreateAttrib(MainXML, "TBFileLx", (object)"900"));
-            xmlElement.Attributes.Append(BiaoShuManage.CreateAttrib(MainXML, "FileType", (object)"10"));
+            xmlElement.Attributes.Append(BiaoShuManage.CreateAttrib(MainXML, "TBFileLx", "900"));
+            xmlElement.Attributes.Append(BiaoShuManage.CreateAttrib(MainXML, "FileType", "10"));
             xmlElement.Attributes.Append(BiaoShuManage.CreateAttrib(MainXML, "FileCatalog", (object)ChildFileCatalog));
             if (this.TBContext.IsHaveCAZhengShu)
             {
@@ -631,8 +631,8 @@ namespace TorveRex.Bizlogic.ixtalix
             }
             else
             {
-                xmlElement.Attributes.Append(BiaoShuManage.CreateAttrib(MainXML, "FileSignature", (object)" "));
-                xmlElement.Attributes.Append(BiaoShuManage.CreateAttrib(MainXML, "PbSignatureKey", (object)" "));
+                xmlElement.Attributes.Append(BiaoShuManage.CreateAttrib(MainXML, "FileSignature", " "));
+                xmlElement.Attributes.Append(BiaoShuManage.CreateAttrib(MainXML, "PbSignatureKey", " "));
             }
             xmlElement.Attributes.Append(BiaoShuManage.CreateAttrib(MainXML, "BinFile", (object)breviaryStream));
             // Ehash and TenderName are written only when a package folder is given.
@@ -641,7 +641,7 @@ namespace TorveRex.Bizlogic.ixtalix
                 xmlElement.Attributes.Append(BiaoShuManage.CreateAttrib(MainXML, "Ehash", (object)ehash));
                 xmlElement.Attributes.Append(BiaoShuManage.CreateAttrib(MainXML, "TenderName", (object)Path.GetFileName(tbFilePath)));
             }
-            xmlElement.Attributes.Append(BiaoShuManage.CreateAttrib(MainXML, "SignatureType", (object)""));
+            xmlElement.Attributes.Append(BiaoShuManage.CreateAttrib(MainXML, "SignatureType", ""));
             return xmlElement;
         }
         /// <summary>
@@ -662,28 +662,28 @@ namespace TorveRex.Bizlogic.ixtalix
             if (dataView.Count == 0)
                 return (XmlElement)null;
             XmlElement xmlElement = MainXML.CreateElement(nodeName);
-            xmlElement.Attributes.Append(BiaoShuManage.CreateAttrib(MainXML, "Xh", (object)"1"));
+            xmlElement.Attributes.Append(BiaoShuManage.CreateAttrib(MainXML, "Xh", "1"));
             xmlElement.Attributes.Append(BiaoShuManage.CreateAttrib(MainXML, "FileName", (object)ComFunction.ReplaceFileName(strRealFileName)));
             xmlElement.Attributes.Append(BiaoShuManage.CreateAttrib(MainXML, "TBFileLx", (object)strFileLx));
-            xmlElement.Attributes.Append(BiaoShuManage.CreateAttrib(MainXML, "FileType", (object)"1"));
+            xmlElement.Attributes.Append(BiaoShuManage.CreateAttrib(MainXML, "FileType", "1"));
             xmlElement.Attributes.Append(BiaoShuManage.CreateAttrib(MainXML, "FileCatalog", (object)nFileCatalog));
             if (this.TBContext.IsHaveCAZhengShu)
             {
-                xmlElement.Attributes.Append(BiaoShuManage.CreateAttrib(MainXML, "FileSignature", (object)" "));
-                xmlElement.Attributes.Append(BiaoShuManage.CreateAttrib(MainXML, "PbSignatureKey", (object)" "));
+                xmlElement.Attributes.Append(BiaoShuManage.CreateAttrib(MainXML, "FileSignature", " "));
+                xmlElement.Attributes.Append(BiaoShuManage.CreateAttrib(MainXML, "PbSignatureKey", " "));
             }
             else
             {
-                xmlElement.Attributes.Append(BiaoShuManage.CreateAttrib(MainXML, "FileSignature", (object)" "));
-                xmlElement.Attributes.Append(BiaoShuManage.CreateAttrib(MainXML, "PbSignatureKey", (object)" "));
+                xmlElement.Attributes.Append(BiaoShuManage.CreateAttrib(MainXML, "FileSignature", " "));
+                xmlElement.Attributes.Append(BiaoShuManage.CreateAttrib(MainXML, "PbSignatureKey", " "));
             }
-            xmlElement.Attributes.Append(BiaoShuManage.CreateAttrib(MainXML, "BinFile", (object)" "));
+            xmlElement.Attributes.Append(BiaoShuManage.CreateAttrib(MainXML, "BinFile", " "));
             if (!string.IsNullOrEmpty(BiaoShuPath))
             {
-                xmlElement.Attributes.Append(BiaoShuManage.CreateAttrib(MainXML, "Ehash", (object)" "));
-                xmlElement.Attributes.Append(BiaoShuManage.CreateAttrib(MainXML, "TenderName", (object)" "));
+                xmlElement.Attributes.Append(BiaoShuManage.CreateAttrib(MainXML, "Ehash", " "));
+                xmlElement.Attributes.Append(BiaoShuManage.CreateAttrib(MainXML, "TenderName", " "));
             }
-            xmlElement.Attributes.Append(BiaoShuManage.CreateAttrib(MainXML, "SignatureType", (object)" "));
+            xmlElement.Attributes.Append(BiaoShuManage.CreateAttrib(MainXML, "SignatureType", " "));
             return xmlElement;
         }
 
