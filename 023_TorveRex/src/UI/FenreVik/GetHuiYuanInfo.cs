@@ -504,7 +504,7 @@ namespace TorveRex.UI.FenreVik
 			}
 			catch (Exception ex2)
 			{
-				Golobal.Log.Error((object)"获取失败!出错信息", ex2);
+				Golobal.Log.Error("获取失败!出错信息", ex2);
 				MsgBox.ShowError("获取失败!出错信息:" + ex2.Message);
 				base.TBContext_DoProcess("", 0, 100, 100);
 			}
@@ -1444,7 +1444,7 @@ namespace TorveRex.UI.FenreVik
 			catch (Exception ex)
 			{
 				MsgBox.ShowError("获取身份类型出错,请联系系统管理员！");
-				Golobal.Log.Error((object)"获取身份类型出错", ex);
+				Golobal.Log.Error("获取身份类型出错", ex);
 				Close();
 				return;
 			}
