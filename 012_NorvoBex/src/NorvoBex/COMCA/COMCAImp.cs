@@ -101,7 +101,7 @@ namespace NorvoBex.COMCA
             object o = DigitalCert;
             Type oType = o.GetType();
             // 封装Export方法
-            object oResult = oType.InvokeMember("Export", System.Reflection.BindingFlags.InvokeMethod, null, o, new object[] { (int)0 });
+            object oResult = oType.InvokeMember("Export", System.Reflection.BindingFlags.InvokeMethod, null, o, new object[] { 0 });
 
             return oResult.ToString();
         }
@@ -118,7 +118,7 @@ namespace NorvoBex.COMCA
             Type type;
             type = Type.GetTypeFromCLSID(new Guid("CE32ABF6-475D-41F6-BF82-D27F03E3D38B"));
             o = Activator.CreateInstance(type);
-            object objAlgorithm1 = o.GetType().InvokeMember("Algorithm", System.Reflection.BindingFlags.SetProperty, null, o, new object[] { (int)0 });
+            object objAlgorithm1 = o.GetType().InvokeMember("Algorithm", System.Reflection.BindingFlags.SetProperty, null, o, new object[] { 0 });
             object objHash1 = o.GetType().InvokeMember("Hash", System.Reflection.BindingFlags.InvokeMethod, null, o, new object[] { data });
             Object returnValue = o.GetType().InvokeMember("Value", System.Reflection.BindingFlags.GetProperty, null, o, null);
             return returnValue.ToString();
