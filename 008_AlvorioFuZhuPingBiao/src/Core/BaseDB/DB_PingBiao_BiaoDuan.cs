@@ -26,8 +26,7 @@ namespace Alvorio.FuZhu.PingBiao.Core.BaseDB
         [MethodImpl(MethodImplOptions.NoInlining)]
         public string GetBiaoDuanExtValue(string BiaoDuanGuid, string keyName)
         {
-            string strBiaoDuanExtValue = this.GetBiaoDuanExtValue(BiaoDuanGuid, keyName, "");
-            return strBiaoDuanExtValue;
+            return this.GetBiaoDuanExtValue(BiaoDuanGuid, keyName, "");
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

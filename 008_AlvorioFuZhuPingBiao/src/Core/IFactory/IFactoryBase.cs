@@ -64,8 +64,7 @@ namespace Alvorio.FuZhu.PingBiao.Core.IFactory
             // original JSON.
             MethodInfo methodinfo = type.GetMethod(methodName, new Type[]{typeof(string)});
             object _obj = Activator.CreateInstance(type);
-            object result = methodinfo.Invoke(_obj, new object[] { JsonObject });
-            return result;
+            return methodinfo.Invoke(_obj, new object[] { JsonObject });
         }
         #endregion
     }

@@ -42,8 +42,7 @@ namespace Alvorio.FuZhu.PingBiao.Bizlogic2.Eco.XiangXiPS
                 {
                     StrSql = "select aQingDanItem.[Guid],(aQingDanItem.YuanXingDingE - bQingDanItem.YuanXingDingE) as YuanXingJianE,(aQingDanItem.YuanXingDingE / bQingDanItem.YuanXingDingE * 100) as YuanXingBiLiE from tb_PingBiao_QingDanItem aQingDanItem inner join (select Guid, YuanXingDingE, ShanShouID from tb_PingBiao_BiaoDuan bBiaoDuan left join TB_PingBiao_QingDanItem bQingDanItem on bBiaoDuan.Guid=bQingDanItem.BiaoDuanGuid) bQingDanItem on aQingDanItem.ShanShouID=bQingDanItem.ShanShouID where aQingDanItem.BiaoDuanGuid='" + EscapeSql(BiaoDuanGuid) + "' and bQingDanItem.YuanXingDingE <> '0' and bQingDanItem.YuanXingDingE <> ''";
                 }
-                DataView ResultView = this.dbOB.ExecuteDataView(StrSql);
-                return ResultView;
+                return this.dbOB.ExecuteDataView(StrSql);
             }
             catch (Exception ex)
             {
@@ -115,8 +114,7 @@ namespace Alvorio.FuZhu.PingBiao.Bizlogic2.Eco.XiangXiPS
         {
             try
             {
-                string result = this.dbpb.GetBiaoDuanExtValue(BiaoDuanGuid, "FenBuBJRatio");
-                return result;
+                return this.dbpb.GetBiaoDuanExtValue(BiaoDuanGuid, "FenBuBJRatio");
             }
             catch (Exception ex)
             {
@@ -129,8 +127,7 @@ namespace Alvorio.FuZhu.PingBiao.Bizlogic2.Eco.XiangXiPS
         {
             try
             {
-                string result = this.dbpb.GetBiaoDuanExtValue(BiaoDuanGuid, "CuoShiBJRatio");
-                return result;
+                return this.dbpb.GetBiaoDuanExtValue(BiaoDuanGuid, "CuoShiBJRatio");
             }
             catch (Exception ex)
             {
@@ -143,8 +140,7 @@ namespace Alvorio.FuZhu.PingBiao.Bizlogic2.Eco.XiangXiPS
         {
             try
             {
-                string result = this.dbpb.GetBiaoDuanExtValue(BiaoDuanGuid, "CuoShiBJValue");
-                return result;
+                return this.dbpb.GetBiaoDuanExtValue(BiaoDuanGuid, "CuoShiBJValue");
             }
             catch (Exception ex)
             {
@@ -159,8 +155,7 @@ namespace Alvorio.FuZhu.PingBiao.Bizlogic2.Eco.XiangXiPS
             {
                 // Reads the sub-item total written by GetBphFenBuCalcuate under this same key
                 // name.
-                string result = this.dbpb.GetBiaoDuanExtValue(BiaoDuanGuid, "tb_PingBiao_BiaoDuanExt");
-                return result;
+                return this.dbpb.GetBiaoDuanExtValue(BiaoDuanGuid, "tb_PingBiao_BiaoDuanExt");
             }
             catch (Exception ex)
             {
@@ -173,8 +168,7 @@ namespace Alvorio.FuZhu.PingBiao.Bizlogic2.Eco.XiangXiPS
         {
             try
             {
-                string result = this.dbpb.GetBiaoDuanExtValue(BiaoDuanGuid, "BphBJTotalHeightPercent");
-                return result;
+                return this.dbpb.GetBiaoDuanExtValue(BiaoDuanGuid, "BphBJTotalHeightPercent");
             }
             catch (Exception ex)
             {
@@ -419,8 +413,7 @@ namespace Alvorio.FuZhu.PingBiao.Bizlogic2.Eco.XiangXiPS
         {
             try
             {
-                string result = this.dbpb.GetBiaoDuanExtValue(BiaoDuanGuid, "BphBJCompareRadio");
-                return result;
+                return this.dbpb.GetBiaoDuanExtValue(BiaoDuanGuid, "BphBJCompareRadio");
             }
             catch (Exception ex)
             {
@@ -569,8 +562,7 @@ namespace Alvorio.FuZhu.PingBiao.Bizlogic2.Eco.XiangXiPS
             {
                 throw ex;
             }
-            string result = num.ToString();
-            return result;
+            return num.ToString();
         }
     }
 }

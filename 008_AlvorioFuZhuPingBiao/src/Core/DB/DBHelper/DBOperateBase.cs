@@ -171,8 +171,7 @@ namespace Alvorio.FuZhu.PingBiao.Core.DB.DBHelper
 
             // The table's DefaultView is returned, so RowFilter set by callers filters that view
             // without changing the table.
-            DataView dv = ds.Tables[0].DefaultView;
-            return dv;
+            return ds.Tables[0].DefaultView;
         }
         /// <summary>
         /// 生成SQliteView
@@ -186,8 +185,7 @@ namespace Alvorio.FuZhu.PingBiao.Core.DB.DBHelper
             da.SelectCommand.CommandTimeout = 600;
             DataTable dt = new DataTable();
             da.Fill(dt);
-            DataView dv = dt.DefaultView;
-            return dv;
+            return dt.DefaultView;
         }
         /// <summary>
         /// 生成SqlView
@@ -200,8 +198,7 @@ namespace Alvorio.FuZhu.PingBiao.Core.DB.DBHelper
             da.SelectCommand.CommandTimeout = 600;
             DataTable dt = new DataTable();
             da.Fill(dt);
-            DataView dv = dt.DefaultView;
-            return dv;
+            return dt.DefaultView;
         }
         #endregion
 
@@ -256,8 +253,7 @@ namespace Alvorio.FuZhu.PingBiao.Core.DB.DBHelper
                 OleDbCommand cmd = new OleDbCommand(strSql, (OleDbConnection)_connection);
                 Object obj = cmd.ExecuteScalar();
                 // Convert.ToInt32 maps a null result (no rows) to 0 but throws on a DBNull value.
-                int result = Convert.ToInt32(obj);
-                return result;
+                return Convert.ToInt32(obj);
             }
             catch (OleDbException ex)
             {
@@ -274,8 +270,7 @@ namespace Alvorio.FuZhu.PingBiao.Core.DB.DBHelper
             SQLiteCommand cmd = new SQLiteCommand(strSql, (SQLiteConnection)_connection);
             Object obj = cmd.ExecuteScalar();
             cmd.Dispose();
-            int result = Convert.ToInt32(obj);
-            return result;
+            return Convert.ToInt32(obj);
         }
         /// <summary>
         /// 生成SqlInt
@@ -286,8 +281,7 @@ namespace Alvorio.FuZhu.PingBiao.Core.DB.DBHelper
         {
             SqlCommand cmd = new SqlCommand(strSql, (SqlConnection)_connection);
             Object obj = cmd.ExecuteScalar();
-            int result = Convert.ToInt32(obj);
-            return result;
+            return Convert.ToInt32(obj);
         }
         #endregion
 
@@ -342,8 +336,7 @@ namespace Alvorio.FuZhu.PingBiao.Core.DB.DBHelper
                 OleDbCommand cmd = new OleDbCommand(strSql, (OleDbConnection)_connection);
                 Object obj = cmd.ExecuteScalar();
                 // Convert.ToString turns both a null result and DBNull into an empty string.
-                string result = Convert.ToString(obj);
-                return result;
+                return Convert.ToString(obj);
             }
             catch (OleDbException ex)
             {
@@ -360,8 +353,7 @@ namespace Alvorio.FuZhu.PingBiao.Core.DB.DBHelper
             SQLiteCommand cmd = new SQLiteCommand(strSql, (SQLiteConnection)_connection);
             Object obj = cmd.ExecuteScalar();
             cmd.Dispose();
-            string result = Convert.ToString(obj);
-            return result;
+            return Convert.ToString(obj);
         }
         /// <summary>
         /// 生成SqlString
@@ -372,8 +364,7 @@ namespace Alvorio.FuZhu.PingBiao.Core.DB.DBHelper
         {
             SqlCommand cmd = new SqlCommand(strSql, (SqlConnection)_connection);
             Object obj = cmd.ExecuteScalar();
-            string result = Convert.ToString(obj);
-            return result;
+            return Convert.ToString(obj);
         }
         #endregion
 
@@ -435,8 +426,7 @@ namespace Alvorio.FuZhu.PingBiao.Core.DB.DBHelper
             {
                 try
                 {
-                    int result = dbCommand.ExecuteNonQuery();
-                    return result;
+                    return dbCommand.ExecuteNonQuery();
                 }
                 catch (OleDbException ex)
                 {

@@ -17,8 +17,7 @@ namespace Alvorio.FuZhu.PingBiao.DQAnHuiS.PingBiao_Eco.BaoJiaFenXi
             try
             {
                 double _BphCuoShiBJRatio = Convert.ToDouble(_dataRow["BphCuoShiBJRatio"].ToString());
-                string _result = new DB_PingBiao_Tb_QingDanItem_AnHui().GetBphCuoShiCalcuate(_dataRow["BiaoDuanGuid"].ToString(), _BphCuoShiBJRatio);
-                return _result;
+                return new DB_PingBiao_Tb_QingDanItem_AnHui().GetBphCuoShiCalcuate(_dataRow["BiaoDuanGuid"].ToString(), _BphCuoShiBJRatio);
             }
             catch (Exception ex)
             {

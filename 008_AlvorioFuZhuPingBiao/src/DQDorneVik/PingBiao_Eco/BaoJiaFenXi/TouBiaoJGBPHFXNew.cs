@@ -26,8 +26,7 @@ namespace Alvorio.FuZhu.PingBiao.DQDorneVik.PingBiao_Eco.BaoJiaFenXi
 				// A non-numeric or empty "b9" throws here, and nothing gets stored.
 				double BphCuoShiBJRatio = System.Convert.ToDouble (drBiaoDuan ["b9"].ToString ());
 				DB_PingBiao_Tb_QingDanItem_DorneVik eb_Tb_QingDanItem_DorneVik = new DB_PingBiao_Tb_QingDanItem_DorneVik ();
-				string BphCuoShiBJ = eb_Tb_QingDanItem_DorneVik.GetBphCuoShiCalcuate (drBiaoDuan ["b0"].ToString (), BphCuoShiBJRatio);
-				return BphCuoShiBJ;
+				return eb_Tb_QingDanItem_DorneVik.GetBphCuoShiCalcuate (drBiaoDuan ["b0"].ToString (), BphCuoShiBJRatio);
 			}
 			catch (Exception ex) {
 				// Errors are passed up unchanged in type.

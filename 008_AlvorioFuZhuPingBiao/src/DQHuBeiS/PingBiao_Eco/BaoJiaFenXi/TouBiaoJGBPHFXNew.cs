@@ -22,8 +22,7 @@ namespace Alvorio.FuZhu.PingBiao.DQHuBeiS.PingBiao_Eco.BaoJiaFenXi
                 // Requires a BphCuoShiBJRatio column with numeric text in the current culture. A
                 // failure ends up in the catch.
                 double bphCuoShiBJRatio = Convert.ToDouble(dr["BphCuoShiBJRatio"].ToString());
-                string cuoLvJineMaxValue = new DB_PingBiao_Tb_QingDanItem_HuBei().GetBphCuoShiCalcuate(dr["BiaoDuanGuid"].ToString(), bphCuoShiBJRatio);
-                return cuoLvJineMaxValue;
+                return new DB_PingBiao_Tb_QingDanItem_HuBei().GetBphCuoShiCalcuate(dr["BiaoDuanGuid"].ToString(), bphCuoShiBJRatio);
             }
             catch (Exception ex)
             {

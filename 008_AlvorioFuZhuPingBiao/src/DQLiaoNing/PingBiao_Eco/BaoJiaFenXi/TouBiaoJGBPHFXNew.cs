@@ -28,8 +28,7 @@ namespace Alvorio.FuZhu.PingBiao.DQLiaoNing.PingBiao_Eco.BaoJiaFenXi
 				// Throws FormatException if "b9" is empty or not numeric in the current culture.
 				double BphCuoShiBJRatio = System.Convert.ToDouble (drBiaoDuan ["b9"].ToString ());
 				DB_PingBiao_Tb_QingDanItem_LiaoNing eb_Tb_QingDanItem_LiaoNing = new DB_PingBiao_Tb_QingDanItem_LiaoNing ();
-				string BphCuoShiBJ = eb_Tb_QingDanItem_LiaoNing.GetBphCuoShiCalcuate (drBiaoDuan ["b0"].ToString (), BphCuoShiBJRatio);
-				return BphCuoShiBJ;
+				return eb_Tb_QingDanItem_LiaoNing.GetBphCuoShiCalcuate (drBiaoDuan ["b0"].ToString (), BphCuoShiBJRatio);
 			} catch (Exception ex) {
 				// Exceptions from parsing, database access or storing are passed up to the caller.
 				throw ex;

@@ -19,8 +19,7 @@ namespace Alvorio.FuZhu.PingBiao.DQLorroNix.PingBiao_Eco.BaoJiaFenXi
                 double _BphCuoShiBJRatio = Convert.ToDouble(_dataRow["BphCuoShiBJRatio"].ToString());
                 // The returned string is the price stored on the section, or "0" when the bid
                 // stays within the ratio.
-                string _result = new DB_PingBiao_Tb_QingDanItem_DQLorroNix().GetBphCuoShiCalcuate(_dataRow["BiaoDuanGuid"].ToString(), _BphCuoShiBJRatio);
-                return _result;
+                return new DB_PingBiao_Tb_QingDanItem_DQLorroNix().GetBphCuoShiCalcuate(_dataRow["BiaoDuanGuid"].ToString(), _BphCuoShiBJRatio);
             }
             catch (Exception ex)
             {

@@ -27,8 +27,7 @@ namespace Alvorio.FuZhu.PingBiao.DQNeiMengS.PingBiao_Eco.BaoJiaFenXi
                 // An empty or malformed "b9" throws FormatException here.
                 double BphCuoShiBJRatio = System.Convert.ToDouble(drBiaoDuan["b9"].ToString());
                 DB_PingBiao_Tb_QingDanItem_NeiMeng eb_Tb_QingDanItem_NeiMeng = new DB_PingBiao_Tb_QingDanItem_NeiMeng();
-                string BphCuoShiBJ = eb_Tb_QingDanItem_NeiMeng.GetBphCuoShiCalcuate(drBiaoDuan["b0"].ToString(), BphCuoShiBJRatio);
-                return BphCuoShiBJ;
+                return eb_Tb_QingDanItem_NeiMeng.GetBphCuoShiCalcuate(drBiaoDuan["b0"].ToString(), BphCuoShiBJRatio);
             }
             catch (Exception ex) {
                 throw ex;

@@ -27,8 +27,7 @@ namespace Alvorio.FuZhu.PingBiao.DQNingXia.PingBiao_Eco.BaoJiaFenXi {
                 double BphCuoShiBJRatio = System.Convert.ToDouble (drBiaoDuan ["b9"].ToString ());
                 DB_PingBiao_Tb_QingDanItem_NingXia eb_Tb_QingDanItem_NingXia = new DB_PingBiao_Tb_QingDanItem_NingXia ();
                 // The section key passed on is the value of "b0" read from the JSON row.
-                string BphCuoShiBJ = eb_Tb_QingDanItem_NingXia.GetBphCuoShiCalcuate (drBiaoDuan ["b0"].ToString (), BphCuoShiBJRatio);
-                return BphCuoShiBJ;
+                return eb_Tb_QingDanItem_NingXia.GetBphCuoShiCalcuate (drBiaoDuan ["b0"].ToString (), BphCuoShiBJRatio);
             }
             catch (Exception ex) {
                 // Any failure from parsing, the database or storing reaches the caller here.

@@ -24,8 +24,7 @@ namespace Alvorio.FuZhu.PingBiao.HeiLongJiangS.PingBiao_Eco.BaoJiaFenXi
                 // a number under the current culture. A missing column or unparsable text ends up
                 // in the catch and is rethrown.
                 double bphCuoShiBJRatio = Convert.ToDouble(dr["BphCuoShiBJRatio"].ToString());
-                string cuoLvJineMaxValue = new DB_PingBiao_Tb_QingDanItem_HeiLongJiang().GetBphCuoShiCalcuate(dr["BiaoDuanGuid"].ToString(), bphCuoShiBJRatio);
-                return cuoLvJineMaxValue;
+                return new DB_PingBiao_Tb_QingDanItem_HeiLongJiang().GetBphCuoShiCalcuate(dr["BiaoDuanGuid"].ToString(), bphCuoShiBJRatio);
             }
             catch (Exception ex)
             {

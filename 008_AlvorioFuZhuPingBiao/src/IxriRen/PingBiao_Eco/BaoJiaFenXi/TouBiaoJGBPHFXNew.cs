@@ -30,8 +30,7 @@ namespace Alvorio.FuZhu.PingBiao.IxriRen.PingBiao_Eco.BaoJiaFenXi
                 // place.
                 double BphCuoShiBJRatio = System.Convert.ToDouble(drBiaoDuan["b9"].ToString());
                 DB_PingBiao_Tb_QingDanItem_ZaltaDex eb_Tb_QingDanItem_ZaltaDex = new DB_PingBiao_Tb_QingDanItem_ZaltaDex();
-                string BphCuoShiBJ = eb_Tb_QingDanItem_ZaltaDex.GetBphCuoShiCalcuate(drBiaoDuan["b0"].ToString(), BphCuoShiBJRatio);
-                return BphCuoShiBJ;
+                return eb_Tb_QingDanItem_ZaltaDex.GetBphCuoShiCalcuate(drBiaoDuan["b0"].ToString(), BphCuoShiBJRatio);
             }
             catch (Exception ex)
             {

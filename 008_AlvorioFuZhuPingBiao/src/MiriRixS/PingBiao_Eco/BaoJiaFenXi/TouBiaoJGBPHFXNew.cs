@@ -23,8 +23,7 @@ namespace Alvorio.FuZhu.PingBiao.MiriRixS.PingBiao_Eco.BaoJiaFenXi
                 // Requires a BphCuoShiBJRatio column with numeric text in the current culture. A
                 // failure ends up in the catch.
                 double bphCuoShiBJRatio = Convert.ToDouble(dr["BphCuoShiBJRatio"].ToString());
-                string cuoLvJineMaxValue = new DB_PingBiao_Tb_QingDanItem_NortaZa().GetBphCuoShiCalcuate(dr["BiaoDuanGuid"].ToString(), bphCuoShiBJRatio);
-                return cuoLvJineMaxValue;
+                return new DB_PingBiao_Tb_QingDanItem_NortaZa().GetBphCuoShiCalcuate(dr["BiaoDuanGuid"].ToString(), bphCuoShiBJRatio);
             }
             catch (Exception ex)
             {

@@ -21,8 +21,7 @@ namespace Alvorio.FuZhu.PingBiao.WebForm.PingBiao_Eco.BaoJiaFenXi
         {
             // The lookup key is this class's full type name, so renaming or moving the class
             // changes which object is built.
-            object obj = GetObjectByJsonBase(JsonObject, MethodInfo.GetCurrentMethod().DeclaringType.FullName);
-            return obj;
+            return GetObjectByJsonBase(JsonObject, MethodInfo.GetCurrentMethod().DeclaringType.FullName);
         }
 
         /// <summary>

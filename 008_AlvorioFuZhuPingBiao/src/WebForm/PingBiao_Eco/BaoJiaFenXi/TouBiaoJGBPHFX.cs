@@ -22,8 +22,7 @@ namespace Alvorio.FuZhu.PingBiao.WebForm.PingBiao_Eco.BaoJiaFenXi
         [MethodImpl(MethodImplOptions.NoInlining)]
         public object GetObjectByJson(string JsonObject)
         {
-            object obj = GetObjectByJsonBase(JsonObject, MethodInfo.GetCurrentMethod().DeclaringType.FullName);
-            return obj;
+            return GetObjectByJsonBase(JsonObject, MethodInfo.GetCurrentMethod().DeclaringType.FullName);
         }
 
         /// <summary>
