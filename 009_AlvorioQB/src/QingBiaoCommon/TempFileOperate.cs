@@ -151,8 +151,7 @@ namespace Alvorio.QB.QingBiaoCommon
             fileStream.Read(bytes, 0, bytes.Length);
             fileStream.Close();
             // 把byte[]转换成Stream
-            Stream stream = new MemoryStream(bytes);
-            return stream;
+            return new MemoryStream(bytes);
         }
     }
 }

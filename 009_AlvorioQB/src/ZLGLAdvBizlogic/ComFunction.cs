@@ -213,8 +213,7 @@ namespace Alvorio.QB.ZLGLAdvBizlogic
 			using (HttpWebResponse response = (HttpWebResponse)request.GetResponse())
 			using (StreamReader sr = new StreamReader(response.GetResponseStream()))
 			{
-				string result = sr.ReadToEnd();
-				return result;
+				return sr.ReadToEnd();
 			}
 		}
 
