@@ -201,8 +201,7 @@ namespace Alvorio.ZtbMis.Bizlogic.Common
             // The text's bytes in the system default code page go to X509Certificate2 unchanged.
             // Null or empty input returns null.
             byte[] publicKey = System.Text.Encoding.Default.GetBytes(Base64);
-            X509Certificate2 x509_2 = new X509Certificate2(publicKey);
-            return x509_2;
+            return new X509Certificate2(publicKey);
         }
         /// <summary>
         /// (1)-根据证书字符串得到公钥数据

@@ -10,8 +10,7 @@ namespace Alvorio.ZtbMis.Bizlogic.Common
     {
         protected override bool IsValidRequestString(HttpContext context, string value, RequestValidationSource requestValidationSource, string collectionKey, out int validationFailureIndex)
         {
-            bool ref_IsValidRequestString = base.IsValidRequestString(context, value, requestValidationSource, collectionKey, out validationFailureIndex);
-            return ref_IsValidRequestString;
+            return base.IsValidRequestString(context, value, requestValidationSource, collectionKey, out validationFailureIndex);
         }
     }
 }

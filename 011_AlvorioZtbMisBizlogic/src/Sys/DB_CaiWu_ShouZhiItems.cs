@@ -95,8 +95,7 @@ namespace Alvorio.ZtbMis.Bizlogic.Sys
                 sql += where;
             }
             sql += "group by XiaQuCode";
-            DataView dv = DB.ExecuteDataView(sql);
-            return dv;
+            return DB.ExecuteDataView(sql);
         }
 
 
@@ -109,8 +108,7 @@ namespace Alvorio.ZtbMis.Bizlogic.Sys
             {
                 sql += where;
             }
-            DataView dv = DB.ExecuteDataView(sql);
-            return dv;
+            return DB.ExecuteDataView(sql);
         }
 
         public bool IsPayMentNo(string PayMentNo)

@@ -24,8 +24,7 @@ namespace Alvorio.ZtbMis.Bizlogic.Sys
             }
             // The loop leaves a trailing semicolon; trimming removes it. An input that matches
             // nothing returns an empty string.
-            string ss = v.Trim(new char[] { ';' });
-            return ss;
+            return v.Trim(new char[] { ';' });
         }
     }
 }

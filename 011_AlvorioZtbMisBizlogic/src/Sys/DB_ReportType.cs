@@ -149,8 +149,7 @@ namespace Alvorio.ZtbMis.Bizlogic.Sys
         public int GetBiaoDuanCountByReportTypeGuid(string ReportTypeGuid)
         {
             string sql = "SELECT Count(*) FROM JSGC_BiaoDuanInfo WHERE ReportTypeGuid='" + EscapeSql(ReportTypeGuid) + "'";
-            int intCountNum = DB.ExecuteToInt(sql);
-            return intCountNum;
+            return DB.ExecuteToInt(sql);
         }
        
 	}

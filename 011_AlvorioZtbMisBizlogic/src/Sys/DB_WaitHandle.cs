@@ -197,8 +197,7 @@ namespace Alvorio.ZtbMis.Bizlogic.Sys
                   string applyer,
                 string flowStepGuid)
         {
-            string sql = "insert into [WAITHANDLE] ( UserGuid,RECDATE,CC,SUBJECT,handleType,handleURL,applyerId, applyer,FlowStepGuid) values ('" + SafeSql(userGuid) + "','" + recdate.ToString() + "','" + SafeSql(cc) + "','" + SafeSql(subject) + "','" + SafeSql(handleType) + "','" + SafeSql(handleURL) + "','" + SafeSql(applyer) + "','" + SafeSql(flowStepGuid) + "')";
-            return sql;
+            return "insert into [WAITHANDLE] ( UserGuid,RECDATE,CC,SUBJECT,handleType,handleURL,applyerId, applyer,FlowStepGuid) values ('" + SafeSql(userGuid) + "','" + recdate.ToString() + "','" + SafeSql(cc) + "','" + SafeSql(subject) + "','" + SafeSql(handleType) + "','" + SafeSql(handleURL) + "','" + SafeSql(applyer) + "','" + SafeSql(flowStepGuid) + "')";
         }
 
         /// <summary>
@@ -260,8 +259,7 @@ namespace Alvorio.ZtbMis.Bizlogic.Sys
         public static DataView GetWaitHandleList(string userGuid)
         {
             string strExecute = " select * from waithandle where isnull(del,0)=0 and (hddate is null) and userGuid='" + SafeSql(userGuid) + "' order by row_id desc";
-            DataView dv = MisBizLogic2.DB.ExecuteDataView(strExecute);
-            return dv;
+            return MisBizLogic2.DB.ExecuteDataView(strExecute);
         }
         /// <summary>
         /// 根据用户查询待办
@@ -274,8 +272,7 @@ namespace Alvorio.ZtbMis.Bizlogic.Sys
                  " select top " + top.ToString() + " * from waithandle where isnull(del,0)=0 and (hddate is null) and userGuid='" + SafeSql(userGuid) + "' order by row_id desc"
                  ,
                  " SELECT * FROM (select * from waithandle where isnull(del,0)=0 and (hddate is null) and userGuid='" + SafeSql(userGuid) + "' order by row_id desc) WHERE ROWNUM<=" + top.ToString());
-            DataView dv = MisBizLogic2.DB.ExecuteDataView(strExecute);
-            return dv;
+            return MisBizLogic2.DB.ExecuteDataView(strExecute);
         }
 
         /// <summary>
@@ -286,8 +283,7 @@ namespace Alvorio.ZtbMis.Bizlogic.Sys
         public static DataView GetWaitHandleList(string userGuid, string otherCondition)
         {
             string strExecute = " select * from waithandle where  isnull(del,0)=0 and (hddate is null) and userGuid='" + SafeSql(userGuid) + "' " + otherCondition;
-            DataView dv = MisBizLogic2.DB.ExecuteDataView(strExecute);
-            return dv;
+            return MisBizLogic2.DB.ExecuteDataView(strExecute);
         }
 
         /// <summary>
@@ -408,8 +404,7 @@ namespace Alvorio.ZtbMis.Bizlogic.Sys
         public DataView getFixedFlowOpions(int nEformsn)
         {
             string strExecute = "select waithandle.*, isnull((select groupname from flowsteps where stepsid=waithandle.stepsid),'会签') as stepname from waithandle where eformsn=" + nEformsn.ToString() + " and (cc='H' or cc='A' or cc='T' or cc='M' or cc='Q')  order by flowsn ,appdate asc";
-            DataView dv = MisBizLogic2.DB.ExecuteDataView(strExecute);
-            return dv;
+            return MisBizLogic2.DB.ExecuteDataView(strExecute);
         }
 
 

@@ -66,8 +66,7 @@ namespace Alvorio.ZtbMis.Bizlogic.Web
                 Object Result = method.Invoke(entity, new object[] { clientGuid, fileCode });
                 // Convert.ToString turns a null result into an empty string, so a configured
                 // builder never yields null here.
-                string returnContent = Convert.ToString(Result);
-                return returnContent;
+                return Convert.ToString(Result);
             }
         }
     }
