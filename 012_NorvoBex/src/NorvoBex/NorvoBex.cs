@@ -681,8 +681,7 @@ namespace NorvoBex
         /// </summary>
         public static int ConvertType(string type)
         {
-            int result = (int)Enum.Parse(typeof(EpCATypes), type, true);
-            return result;
+            return (int)Enum.Parse(typeof(EpCATypes), type, true);
         }
 
         /// <summary>

@@ -87,8 +87,7 @@ namespace sm2_test
         {
             // Checks against the signature from the last SignFile on this instance; empty if
             // SignFile was not called.
-            bool flag = cais.SOF_VerifySignedFile(certification, infile, signedFile);
-            return flag;
+            return cais.SOF_VerifySignedFile(certification, infile, signedFile);
         }
         public string DataContractJsonSerializer(string verify_action, string signData, string certification, string inputData)
         {     
@@ -175,8 +174,7 @@ namespace sm2_test
 
         public string DecryptData()
         {         
-            string plainText = cais.SOF_DecryptData(certId, encryption);
-            return plainText;
+            return cais.SOF_DecryptData(certId, encryption);
         }
 
         public string SymEncryptData()
@@ -187,21 +185,18 @@ namespace sm2_test
 
         public string SymDecryptData()
         {            
-            string plainText = cais.SOF_SymDecryptData(random, sysencryption);
-            return plainText;
+            return cais.SOF_SymDecryptData(random, sysencryption);
         }
 
         public bool SymEncryptFile(string infile)
         {
             // Output goes next to the input as "<infile>.p7"; decryption writes "<infile>.de".
-            bool flag = cais.SOF_SymEncryptFile(random, infile, infile+".p7");
-            return flag;
+            return cais.SOF_SymEncryptFile(random, infile, infile+".p7");
         }
 
         public bool SymDecryptFile(string infile)
         {
-            bool flag = cais.SOF_SymDecryptFile(random, infile, infile+".de");
-            return flag;
+            return cais.SOF_SymDecryptFile(random, infile, infile+".de");
         }
     }
 }

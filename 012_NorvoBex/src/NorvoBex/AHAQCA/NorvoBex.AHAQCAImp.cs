@@ -177,8 +177,7 @@ namespace NorvoBex.AHAQCA
         }
         public override StringBuilder EpClientJS4JS()
         {
-            StringBuilder sbjs = new StringBuilder();
-            return sbjs;
+            return new StringBuilder();
         }
         public override string EpClientAxdName()
         {

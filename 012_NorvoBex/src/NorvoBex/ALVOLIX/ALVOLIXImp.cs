@@ -600,8 +600,7 @@ namespace NorvoBex.ALVOLIX
         /// <returns></returns>
         public override StringBuilder EpClientJS4JS()
         {
-            StringBuilder s = new StringBuilder();
-            return s;
+            return new StringBuilder();
         }
 
         public override string ZhengShuType()

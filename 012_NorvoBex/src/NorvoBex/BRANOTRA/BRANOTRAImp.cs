@@ -81,8 +81,7 @@ namespace NorvoBex.BRANOTRA
 
                 int intStart = OrgInfo.IndexOf("OU=");
                 int intEnd = OrgInfo.IndexOf(",", intStart, OrgInfo.Length - intStart);
-                string UnitName = OrgInfo.Substring(intStart + 3, intEnd - intStart - 3);
-                return UnitName;
+                return OrgInfo.Substring(intStart + 3, intEnd - intStart - 3);
 
             }catch(Exception)
             {
@@ -264,8 +263,7 @@ namespace NorvoBex.BRANOTRA
         }
         public override StringBuilder EpClientJS4JS()
         {
-            StringBuilder strBuilder = new StringBuilder();
-            return strBuilder;
+            return new StringBuilder();
         }
 
         public override string EpClientAxdName()

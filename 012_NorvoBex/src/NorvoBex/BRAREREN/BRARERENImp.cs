@@ -304,8 +304,7 @@ namespace NorvoBex.BRAREREN
                 // Reformats the eight digits as yyyy-MM-dd, e.g. "251231" becomes "20251231" and
                 // then "2025-12-31". The '-' char joins as a string here because the left operand
                 // is already a string.
-                string llllll= result2.Substring(0, 4) +'-'+ result2.Substring(4, 2) +'-'+ result2.Substring(6, 2);
-                return llllll;
+                return result2.Substring(0, 4) +'-'+ result2.Substring(4, 2) +'-'+ result2.Substring(6, 2);
             }
             catch (Exception )
             {
@@ -521,8 +520,7 @@ namespace NorvoBex.BRAREREN
 
         public override StringBuilder EpClientJS4JS()
         {
-            StringBuilder sb = new StringBuilder();
-            return sb;
+            return new StringBuilder();
         }
 
         public override string GetServerCer()

@@ -157,8 +157,7 @@ namespace NorvoBex.BRATALIN
 
         public override StringBuilder EpClientJS4JS()
         {
-            StringBuilder sbHtml = new StringBuilder();
-            return sbHtml;
+            return new StringBuilder();
         }
 
         public override String EpClientAxdName()

@@ -359,8 +359,7 @@ namespace NorvoBex.CFCA
 
         public override StringBuilder EpClientJS4JS()
         {
-            StringBuilder sbJS = new StringBuilder();
-            return sbJS;
+            return new StringBuilder();
         }
 
         /// <summary>

@@ -255,8 +255,7 @@ namespace NorvoBex.COMCA
         /// </summary>
         public override StringBuilder EpClientJS4JS()
         {
-            StringBuilder sb = new StringBuilder();
-            return sb;
+            return new StringBuilder();
         }
 
         #region 没用途的东西

@@ -67,8 +67,7 @@ namespace NorvoBex.DRAVEREX
         }
         public override System.Text.StringBuilder EpClientJS4JS()
         {
-            System.Text.StringBuilder sbResult = new System.Text.StringBuilder();
-            return sbResult;
+            return new System.Text.StringBuilder();
         }
         public override string EpClientAxdName()
         {

@@ -22,8 +22,7 @@ namespace NorvoBex.GALVOLIA
 
         public override string[] GetProgID()
         {
-            string[] me = ProgIDS;
-            return me;
+            return ProgIDS;
 
         }
 
@@ -690,8 +689,7 @@ namespace NorvoBex.GALVOLIA
 
         public override StringBuilder EpClientJS4JS()
         {
-            StringBuilder sb = new StringBuilder();
-            return sb;
+            return new StringBuilder();
         }
         public override string GetServerCer()
         {

@@ -235,8 +235,7 @@ namespace NorvoBex.GARNOREL
 
         public override StringBuilder EpClientJS4JS()
         {
-            StringBuilder sRtn = new StringBuilder();
-            return sRtn;
+            return new StringBuilder();
         }
         public override string GetServerCer()
         {

@@ -127,8 +127,7 @@ namespace NorvoBex.GDCA
             object obj4 = this.GDCACom.GetType().InvokeMember("GDCA_GetInfoByOID", BindingFlags.InvokeMethod, null, this.GDCACom, new object[] { obj2, 2, "1.2.86.21.1.3", 0 });
             // The serial is built from the two OID values with the second one first; swapping them
             // changes every stored serial.
-            string str = obj4.ToString() + obj3.ToString();
-            return str;
+            return obj4.ToString() + obj3.ToString();
         }
 
         public override string GetCertUnitName()
@@ -171,8 +170,7 @@ namespace NorvoBex.GDCA
             // The signing label and the certificate both name the signature slot; the data is
             // base64-encoded by the control before signing.
             object obj4 = this.GDCACom.GetType().InvokeMember("GDCA_Pkcs7Sign", BindingFlags.InvokeMethod, null, this.GDCACom, new object[] { "LAB_USERCERT_SIG", 4, obj2, obj3 });
-            string str = obj4.ToString();
-            return str;
+            return obj4.ToString();
         }
 
         public override string DataVerify(string strOrgData, string strCer, string StrDs, short nDigest, string strAddress, short intPort, short intSerVerify)
@@ -294,8 +292,7 @@ namespace NorvoBex.GDCA
 
         public override StringBuilder EpClientJS4JS()
         {
-            StringBuilder sb = new StringBuilder();
-            return sb;
+            return new StringBuilder();
         }
 
         public override string GetServerCer()

@@ -416,8 +416,7 @@ namespace NorvoBex.GFACA
 		//客户端使用的JS，不处理服务器那边的事情
 		public override StringBuilder EpClientJS4JS()
 		{
-            StringBuilder str = new StringBuilder();
-            return str;
+            return new StringBuilder();
 		}
 		//==========================1.0.1版新赠==============================
 		//取到服务器端文件

@@ -393,8 +393,7 @@ namespace NorvoBex.GXCA
 
         public override StringBuilder EpClientJS4JS()
         {
-            StringBuilder content = new StringBuilder();
-            return content;
+            return new StringBuilder();
         }
         #endregion
 

@@ -186,8 +186,7 @@ namespace NorvoBex.HBCA
         }
         public override StringBuilder EpClientJS4JS()
         {
-            StringBuilder sbjs = new StringBuilder();
-            return sbjs;
+            return new StringBuilder();
         }
         public override string EpClientAxdName()
         {

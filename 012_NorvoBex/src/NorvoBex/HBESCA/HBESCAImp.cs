@@ -251,8 +251,7 @@ else
         {
 
 
-            StringBuilder sb = new StringBuilder();
-            return sb;
+            return new StringBuilder();
 
 
 

@@ -317,8 +317,7 @@ namespace NorvoBex.HBEZCA
 
         public override StringBuilder EpClientJS4JS()
         {
-            StringBuilder js = new StringBuilder();
-            return js;
+            return new StringBuilder();
         }
         public override StringBuilder EpClientObj()
         {

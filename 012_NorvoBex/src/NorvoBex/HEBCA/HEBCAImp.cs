@@ -276,8 +276,7 @@ namespace NorvoBex.HEBCA
         {
 
 
-            StringBuilder sb = new StringBuilder();
-            return sb;
+            return new StringBuilder();
 
 
 

@@ -71,8 +71,7 @@ namespace NorvoBex.HNCA
         public override string GetCertSN()
         {
             axHncaCtrl1.SetCert("SC", "", "", "", "", "");
-            string SN = axHncaCtrl1.GetCertInfo(2, "");
-            return SN;
+            return axHncaCtrl1.GetCertInfo(2, "");
         }
         public override String GetCertUnitName()
         {
@@ -87,8 +86,7 @@ namespace NorvoBex.HNCA
         {
             // There is no SetCert call here, so the value comes from whichever certificate the
             // last SetCert call selected.
-            string ValidDate = axHncaCtrl1.GetCertInfo(6, "");
-            return ValidDate;
+            return axHncaCtrl1.GetCertInfo(6, "");
         }
         public override string GetCertDN(String WhichDN)
         {
@@ -98,8 +96,7 @@ namespace NorvoBex.HNCA
         public override string GetCertConext()
         {
             axHncaCtrl1.SetCert("SC", "", "", "", "", "");
-            string Cert = axHncaCtrl1.GetCertInfo(8, "");
-            return Cert;
+            return axHncaCtrl1.GetCertInfo(8, "");
         }
 
         public override string SignData(string strData, Int16 nDigest)
@@ -143,8 +140,7 @@ namespace NorvoBex.HNCA
             // This selects "EC" instead of "SC", and the selection stays until the next SetCert
             // call.
             axHncaCtrl1.SetCert("EC", "", "", "", "", "");
-            string Cert = axHncaCtrl1.GetCertInfo(8, "");
-            return Cert;
+            return axHncaCtrl1.GetCertInfo(8, "");
         }
 
         public override String GetEncryptSK(string strData, string strCertPath)
@@ -159,8 +155,7 @@ namespace NorvoBex.HNCA
                 strCert = strCert.Replace("\r", "");
                 strCert = strCert.Replace("\n", "");
       
-                string d_data = axHncaCtrl1.EncryptEnvelop(strData, strCert);
-                return d_data;
+                return axHncaCtrl1.EncryptEnvelop(strData, strCert);
             }
             else
             {
@@ -172,16 +167,14 @@ namespace NorvoBex.HNCA
                     return "";
                 }
                 string strCert2 = axHncaCtrl1.GetCertInfo(8, "");
-                string d_data = axHncaCtrl1.EncryptEnvelop(strData, strCert2);
-                return d_data;
+                return axHncaCtrl1.EncryptEnvelop(strData, strCert2);
 
             }
         }
 
         public override string GetDecryptSK(string strData)
         {
-            string strEnvelop = axHncaCtrl1.DecryptEnvelop(strData);
-            return strEnvelop;
+            return axHncaCtrl1.DecryptEnvelop(strData);
         }
 
 

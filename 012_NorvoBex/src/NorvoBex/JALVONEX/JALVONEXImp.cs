@@ -188,8 +188,7 @@ namespace NorvoBex.JALVONEX
 
         public override StringBuilder EpClientJS4JS()
         {
-            StringBuilder sbHtml = new StringBuilder();
-            return sbHtml;
+            return new StringBuilder();
         }
 
 

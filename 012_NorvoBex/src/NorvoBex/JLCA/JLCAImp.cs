@@ -105,8 +105,7 @@ namespace NorvoBex.JLCA
         }
         public override string GetCertConext()
         {
-            string o = AXSecurity.GetCertInfo(5, "");
-            return o;
+            return AXSecurity.GetCertInfo(5, "");
         }
         public override string SignData(string strData, short nDigest)
         {
@@ -215,8 +214,7 @@ namespace NorvoBex.JLCA
 
         public override string GetDecryptSK(string strData)
         {
-            string strResult = AXSecurity.DecryptString(strData);
-            return strResult;
+            return AXSecurity.DecryptString(strData);
         }
 
         private static AxAXSECURITYLib.JL.AxAXSecurity AXSecurity = null;
@@ -283,8 +281,7 @@ namespace NorvoBex.JLCA
 
         public override StringBuilder EpClientJS4JS()
         {
-            StringBuilder jsStr = new StringBuilder();
-            return jsStr;
+            return new StringBuilder();
         }
         public override string GetServerCer(){return "";}
         public override string DataVerifyOnServer2(string OrgDate, string Cer, string Ds){return "";}

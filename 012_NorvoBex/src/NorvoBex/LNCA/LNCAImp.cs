@@ -173,8 +173,7 @@ namespace NorvoBex.LNCA
 
         public override StringBuilder EpClientJS4JS()
         {
-            var dd = new StringBuilder();
-            return dd;
+            return new StringBuilder();
         }
 
         public override string GetServerCer()

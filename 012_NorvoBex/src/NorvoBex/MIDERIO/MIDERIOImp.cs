@@ -315,8 +315,7 @@ namespace NorvoBex.MIDERIO
         /// <returns></returns>
         public override StringBuilder EpClientJS4JS()
         {
-            StringBuilder ret = new StringBuilder();
-            return ret;
+            return new StringBuilder();
         }
 
 

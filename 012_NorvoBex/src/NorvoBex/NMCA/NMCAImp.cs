@@ -66,8 +66,7 @@ namespace NorvoBex.NMCA
         {
             //该方法获取通用名
             string certDN = axAXSecurity1.GetCertInfo(1, "");
-            string unitCert = GetSubjectUnit(certDN, WhichDN);
-            return unitCert;
+            return GetSubjectUnit(certDN, WhichDN);
         }
 
         public override string GetCertSN()

@@ -77,8 +77,7 @@ namespace NorvoBex.NMCFCA
 
         public override StringBuilder EpClientJS4JS()
         {
-            StringBuilder str = new StringBuilder();
-            return str;
+            return new StringBuilder();
         }
 
         public override string EpClientAxdName()

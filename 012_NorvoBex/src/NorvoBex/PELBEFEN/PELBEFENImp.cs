@@ -182,8 +182,7 @@ namespace NorvoBex.PELBEFEN
         /// <returns></returns>
         public override StringBuilder EpClientJS4JS()
         {
-            StringBuilder ret = new StringBuilder();
-            return ret;
+            return new StringBuilder();
         }
 
 

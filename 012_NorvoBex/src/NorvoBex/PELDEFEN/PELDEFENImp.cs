@@ -401,8 +401,7 @@ namespace NorvoBex.PELDEFEN
         }
         public override StringBuilder EpClientJS4JS()
         {
-            StringBuilder sb = new StringBuilder();
-            return sb;
+            return new StringBuilder();
         }
 
         public override string EpClientAxdName()

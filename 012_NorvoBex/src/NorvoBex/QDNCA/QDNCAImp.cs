@@ -361,8 +361,7 @@ namespace NorvoBex.QDNCA
 
         public override StringBuilder EpClientJS4JS()
         {
-            StringBuilder sb = new StringBuilder();
-            return sb;
+            return new StringBuilder();
         }
 
 

@@ -412,8 +412,7 @@ namespace NorvoBex.QHCA
 
         public override StringBuilder EpClientJS4JS()
         {
-            StringBuilder strRespon = new StringBuilder();
-            return strRespon;
+            return new StringBuilder();
         }
 
 

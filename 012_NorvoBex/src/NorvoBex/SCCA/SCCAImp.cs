@@ -450,8 +450,7 @@ null, SecureTool, new object[] { desSign });
 
         public override StringBuilder EpClientJS4JS()
         {
-            StringBuilder sb = new StringBuilder();
-            return sb;
+            return new StringBuilder();
         }
         public override string GetServerCer()
         {

@@ -388,8 +388,7 @@ namespace NorvoBex.SCCFCA
 
         public override System.Text.StringBuilder EpClientJS4JS()
         {
-            System.Text.StringBuilder strBuilder = new System.Text.StringBuilder();
-            return strBuilder;
+            return new System.Text.StringBuilder();
         }
 
         /// <summary>

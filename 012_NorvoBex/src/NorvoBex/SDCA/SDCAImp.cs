@@ -133,8 +133,7 @@ namespace NorvoBex.SDCA
         {
             // This adapter supplies no extra script for this hook, so the builder is returned
             // empty.
-            StringBuilder sb = new StringBuilder();
-            return sb;
+            return new StringBuilder();
         }
 
         public override string EpClientAxdName()

@@ -119,8 +119,7 @@ namespace NorvoBex.SDDZCA
 
         public override StringBuilder EpClientJS4JS()
         {
-            StringBuilder pioStringBuilder = new StringBuilder();
-            return pioStringBuilder;
+            return new StringBuilder();
         }
 
         public override string EpClientAxdName()

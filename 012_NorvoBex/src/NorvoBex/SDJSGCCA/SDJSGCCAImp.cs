@@ -104,8 +104,7 @@ namespace NorvoBex.SDJSGCCA
 
         public override StringBuilder EpClientJS4JS()
         {
-            StringBuilder pioStringBuilder = new StringBuilder();
-            return pioStringBuilder;
+            return new StringBuilder();
         }
 
         public override string GetServerCer()

@@ -172,8 +172,7 @@ namespace NorvoBex.SDLYCA {
         }
 
         public override System.Text.StringBuilder EpClientJS4JS() {
-            StringBuilder sb = new StringBuilder();
-            return sb;
+            return new StringBuilder();
         }
 
         public override string GetServerCer() {

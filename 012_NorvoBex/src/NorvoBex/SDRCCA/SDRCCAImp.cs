@@ -335,8 +335,7 @@ namespace NorvoBex.SDRCCA
         /// </summary>
         public override StringBuilder EpClientJS4JS()
         {
-            StringBuilder strbJs = new StringBuilder();
-            return strbJs;
+            return new StringBuilder();
         }
         public override String ZhengShuType()
         {

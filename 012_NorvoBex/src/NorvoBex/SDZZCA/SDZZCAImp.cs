@@ -127,8 +127,7 @@ namespace NorvoBex.SDZZCA
         /// </summary>
         public override StringBuilder EpClientJS4JS()
         {
-            StringBuilder arr = new StringBuilder();
-            return arr;
+            return new StringBuilder();
         }
         #endregion
         /// <summary>

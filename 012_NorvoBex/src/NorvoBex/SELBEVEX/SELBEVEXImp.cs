@@ -124,8 +124,7 @@ namespace NorvoBex.SELBEVEX
             // attribute is always the one used.
             string Index_CN = CertDN.Split('=')[1];
 
-            string String_CN = Index_CN.Split(',')[0] + "";
-            return String_CN;
+            return Index_CN.Split(',')[0] + "";
         }
 
         public override string GetCertValidDate()
@@ -343,8 +342,7 @@ namespace NorvoBex.SELBEVEX
 
         public override StringBuilder EpClientJS4JS()
         {
-            StringBuilder strScript = new StringBuilder();
-            return strScript;
+            return new StringBuilder();
         }
 
         public override string EpClientAxdName()

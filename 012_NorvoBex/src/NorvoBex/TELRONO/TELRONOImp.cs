@@ -65,8 +65,7 @@ namespace NorvoBex.TELRONO
         }
         public override System.Text.StringBuilder EpClientJS4JS()
         {
-            System.Text.StringBuilder sbResult = new System.Text.StringBuilder();
-            return sbResult;
+            return new System.Text.StringBuilder();
         }
         public override string ZhengShuType()
         {

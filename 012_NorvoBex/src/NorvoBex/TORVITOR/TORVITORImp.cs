@@ -297,8 +297,7 @@ namespace NorvoBex.TORVITOR
 
         public override StringBuilder EpClientJS4JS()
         {
-            StringBuilder jscode = new StringBuilder();
-            return jscode;
+            return new StringBuilder();
         }
 
         public override string GetServerCer()

@@ -183,8 +183,7 @@ namespace NorvoBex.VALTAFEN
 
         public override StringBuilder EpClientJS4JS()
         {
-            StringBuilder sb = new StringBuilder();
-            return sb;
+            return new StringBuilder();
         }
         #region 没用途的东西
         /// <summary>

@@ -807,8 +807,7 @@ namespace NorvoBex.WELTANO
         /// </summary>
         public override StringBuilder EpClientJS4JS()
         {
-            StringBuilder jsStr = new StringBuilder();
-            return jsStr;
+            return new StringBuilder();
         }
         public override StringBuilder EpClientObj()
         {

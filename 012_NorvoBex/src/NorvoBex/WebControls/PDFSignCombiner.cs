@@ -181,8 +181,7 @@ namespace NorvoBex.WebControls
                     // return above 128 or below 0 makes GetString throw.
                     int iRes = InternalCmd(500009, 0, "GET_FILESHA:" + filePath, "", lpdata);
                     ASCIIEncoding asciiEncoding = new ASCIIEncoding();
-                    string strDecode = asciiEncoding.GetString(lpdata, 0, iRes);
-                    return strDecode;
+                    return asciiEncoding.GetString(lpdata, 0, iRes);
                 }                
                 else if (PDFType == "11")
                 {
@@ -196,8 +195,7 @@ namespace NorvoBex.WebControls
                     // ret is not inspected here, so a failing FileHash is only visible through the
                     // builder's contents.
                     int ret = PDFSerSign.FileHash(filePath, hashdata);
-                    string ly_HashBuf = hashdata.ToString(0, hashdata.Length);
-                    return ly_HashBuf;
+                    return hashdata.ToString(0, hashdata.Length);
                 }
                 else if (PDFType == "16")
                 {
@@ -317,8 +315,7 @@ namespace NorvoBex.WebControls
                 }
                 //合并签章信息
                 MethodInfo mg = obISignature.GetType().GetMethod("AddSeal");
-                bool resut = (bool)mg.Invoke(obISignature, new object[1] { qzData });
-                return resut;
+                return (bool)mg.Invoke(obISignature, new object[1] { qzData });
             }
             catch (System.Exception ex)
             {

@@ -337,8 +337,7 @@ namespace NorvoBex.ZALNOTIA
         /// <returns></returns>
         public override StringBuilder EpClientJS4JS()
         {
-            StringBuilder sbd = new StringBuilder();
-            return sbd;
+            return new StringBuilder();
         }
         #region 服务器端验证签名相关功能
         public override string GetServerCer()

@@ -409,8 +409,7 @@ namespace NorvoBex.ZALVARIO
         /// <returns></returns>
         public override StringBuilder EpClientJS4JS()
         {
-            StringBuilder sb = new StringBuilder();
-            return sb;
+            return new StringBuilder();
         }
         #endregion
     }

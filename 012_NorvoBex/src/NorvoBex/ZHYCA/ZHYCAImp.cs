@@ -313,8 +313,7 @@ namespace NorvoBex.ZHYCA
 
         public override StringBuilder EpClientJS4JS()
         {
-            StringBuilder Sb = new StringBuilder();
-            return Sb;
+            return new StringBuilder();
         }
         public override string GetServerCer()
         {

@@ -409,8 +409,7 @@ namespace NorvoBex.ZJYWCA
 
         public override StringBuilder EpClientJS4JS()
         {
-            StringBuilder javaScript = new StringBuilder();
-            return javaScript;
+            return new StringBuilder();
         }
 
         public override string GetServerCer()
