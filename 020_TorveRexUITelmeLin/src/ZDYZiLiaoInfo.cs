@@ -287,8 +287,7 @@ namespace TorveRex.UI.TelmeLin
                 else
                 {
                     object obj1 = dr[fieldName];
-                    string temp = (obj1 == null) ? "" : obj1.ToString();
-                    return temp;
+                    return (obj1 == null) ? "" : obj1.ToString();
                 }
             }
             else if (val.StartsWith("@projectinfor"))
@@ -296,8 +295,7 @@ namespace TorveRex.UI.TelmeLin
                 string fieldName = val.Substring("@projectinfor.".Length);
                 // The field name is put into the SQL unchanged, so it must be a valid column of
                 // projectinfor.
-                string retval = TBContext.ProjectFileInfo.ExecuteToString("select " + fieldName + " from projectinfor", null);
-                return retval;
+                return TBContext.ProjectFileInfo.ExecuteToString("select " + fieldName + " from projectinfor", null);
             }
             else if (val.ToLower() == "@qyyejilist.url")
             {
@@ -419,8 +417,7 @@ namespace TorveRex.UI.TelmeLin
                 {
                     return "";
                 }
-                string zhengshubm = zsdv[0]["ZhengShuBM"].ToString();
-                return zhengshubm;
+                return zsdv[0]["ZhengShuBM"].ToString();
 
             }
             else
@@ -433,8 +430,7 @@ namespace TorveRex.UI.TelmeLin
                     return "";
                 }
                 object obj1 = dr[tmp];
-                string temp = (obj1 == null) ? "" : obj1.ToString();
-                return temp;
+                return (obj1 == null) ? "" : obj1.ToString();
             }
         }
     }
