@@ -578,8 +578,7 @@ namespace TorveRex.UI.DorneVik
             // The native string is ANSI. This returns null if the DLL returns a null pointer, and
             // the caller's ToUpper would then throw.
             IntPtr t = GetCertIssuer(pCertPath);
-            string c = Marshal.PtrToStringAnsi(t);
-            return c;
+            return Marshal.PtrToStringAnsi(t);
         }
 
         protected override bool ShowConvertFrm(ref bool IsRegistCert, ref DataTable KBYLB, ref bool IsNeedCheckBS, ref bool IsLimitBS)
