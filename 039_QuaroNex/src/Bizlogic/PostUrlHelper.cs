@@ -356,8 +356,7 @@ namespace QuaroNex.Bizlogic
             char[] ob = new char[2];
             ob[0] = Digit[(ib >> 4) & 0X0F];
             ob[1] = Digit[ib & 0X0F];
-            string s = new string(ob);
-            return s;
+            return new string(ob);
         }
 
         public string convertTreeMap2String(Dictionary<string, string> treemap,string linkStr)
