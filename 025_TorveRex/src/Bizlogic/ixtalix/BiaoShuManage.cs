@@ -94,18 +94,18 @@ namespace TorveRex.Bizlogic.ixtalix
             }
             XmlElement element = doc.CreateElement("XiangMuInfo");
             element.Attributes.Append(BiaoShuManage.CreateAttrib(doc, "xmlns:xsi", "http://www.w3.org/2001/XMLSchema-instance"));
-            element.Attributes.Append(BiaoShuManage.CreateAttrib(doc, "XiangMuMC", (object)this.TBContext.ProjectFileInfo.CurrentProject.XiangMuMC));
-            element.Attributes.Append(BiaoShuManage.CreateAttrib(doc, "BiaoDuanBM", (object)this.TBContext.ProjectFileInfo.CurrentProject.GCBH));
-            element.Attributes.Append(BiaoShuManage.CreateAttrib(doc, "BiaoDuanMC", (object)this.TBContext.ProjectFileInfo.CurrentProject.GCMC));
-            element.Attributes.Append(BiaoShuManage.CreateAttrib(doc, "ZhaoBiaoDL", (object)this.TBContext.ProjectFileInfo.CurrentProject.ZBDL));
-            element.Attributes.Append(BiaoShuManage.CreateAttrib(doc, "JianSheDW", (object)this.TBContext.ProjectFileInfo.CurrentProject.JSDW));
-            element.Attributes.Append(BiaoShuManage.CreateAttrib(doc, "TBDW", (object)xmlnttbdw));
+            element.Attributes.Append(BiaoShuManage.CreateAttrib(doc, "XiangMuMC", this.TBContext.ProjectFileInfo.CurrentProject.XiangMuMC));
+            element.Attributes.Append(BiaoShuManage.CreateAttrib(doc, "BiaoDuanBM", this.TBContext.ProjectFileInfo.CurrentProject.GCBH));
+            element.Attributes.Append(BiaoShuManage.CreateAttrib(doc, "BiaoDuanMC", this.TBContext.ProjectFileInfo.CurrentProject.GCMC));
+            element.Attributes.Append(BiaoShuManage.CreateAttrib(doc, "ZhaoBiaoDL", this.TBContext.ProjectFileInfo.CurrentProject.ZBDL));
+            element.Attributes.Append(BiaoShuManage.CreateAttrib(doc, "JianSheDW", this.TBContext.ProjectFileInfo.CurrentProject.JSDW));
+            element.Attributes.Append(BiaoShuManage.CreateAttrib(doc, "TBDW", xmlnttbdw));
             element.Attributes.Append(BiaoShuManage.CreateAttrib(doc, "MachineKey", (object)this.TBContext.CAContext.GetCurrentMachineKey((NorvoBex.AlvorioCAType.EpCreateTBFileHashMode)CryptData.GetFileHashMode(CryptData.HashMode.SHA1))));
             element.Attributes.Append(BiaoShuManage.CreateAttrib(doc, "SoftWare", "belrevio"));
             // Placeholder only. It is replaced by the encrypted check number once the hash is
             // known, just before the file is saved.
             element.Attributes.Append(BiaoShuManage.CreateAttrib(doc, "CheckNo", ""));
-            element.Attributes.Append(BiaoShuManage.CreateAttrib(doc, "Version", (object)this.TBContext.BasicDB.DataFileVersion.Replace("V", "")));
+            element.Attributes.Append(BiaoShuManage.CreateAttrib(doc, "Version", this.TBContext.BasicDB.DataFileVersion.Replace("V", "")));
             element.Attributes.Append(BiaoShuManage.CreateAttrib(doc, "ZipContent", "1"));
             string xmlnt = "";
             // The price-sheet builders run only when ComBineEecelQingDan returns false.
@@ -138,9 +138,9 @@ namespace TorveRex.Bizlogic.ixtalix
             // attribute always holds a formatted date in that range.
             if (result < new DateTime(1999, 1, 1) || result > new DateTime(2999, 1, 1))
                 str6 = "1999-01-01T00:00:00";
-            node.Attributes.Append(BiaoShuManage.CreateAttrib(doc, "CreatBiaoShuDate", (object)str6));
+            node.Attributes.Append(BiaoShuManage.CreateAttrib(doc, "CreatBiaoShuDate", str6));
             string str7 = DateTime.Now.ToString("yyyy-MM-ddTHH:mm:ss", (IFormatProvider)DateTimeFormatInfo.InvariantInfo);
-            node.Attributes.Append(BiaoShuManage.CreateAttrib(doc, "EndBiaoShuDate", (object)str7));
+            node.Attributes.Append(BiaoShuManage.CreateAttrib(doc, "EndBiaoShuDate", str7));
             // The dongle number is preferred, and the SHA1 machine key is used only when no dongle
             // number is set.
             string currentMachineKey = this.TBContext.DogNum;
@@ -176,7 +176,7 @@ namespace TorveRex.Bizlogic.ixtalix
             // is also returned, logged and encrypted into CheckNo, so all four uses must come from
             // this one string.
             string str8 = NorvoBex.ComFunction.HashString(NorvoBex.ComFunction.HashString(xmlnt, Encoding.UTF8, (NorvoBex.AlvorioCAType.EpCreateTBFileHashMode)CryptData.GetFileHashMode(CryptData.HashMode.None)) + currentMachineKey + str7, Encoding.UTF8, (NorvoBex.AlvorioCAType.EpCreateTBFileHashMode)CryptData.GetFileHashMode(CryptData.HashMode.None));
-            node.Attributes.Append(BiaoShuManage.CreateAttrib(doc, "JiaoYanNumber", (object)str8.ToLower()));
+            node.Attributes.Append(BiaoShuManage.CreateAttrib(doc, "JiaoYanNumber", str8.ToLower()));
             // The GUID is generated once and saved to the project, so later builds of the same
             // project reuse it.
             if (string.IsNullOrEmpty(this.TBContext.ProjectFileInfo.CurrentProject.CreateGuid))
@@ -184,7 +184,7 @@ namespace TorveRex.Bizlogic.ixtalix
                 this.TBContext.ProjectFileInfo.CurrentProject.CreateGuid = Guid.NewGuid().ToString();
                 this.TBContext.ProjectFileInfo.ExecuteNonQuery("update ProjectInfor set CreateGuid='" + this.TBContext.ProjectFileInfo.CurrentProject.CreateGuid + "'");
             }
-            node.Attributes.Append(BiaoShuManage.CreateAttrib(doc, "CreateGuid", (object)this.TBContext.ProjectFileInfo.CurrentProject.CreateGuid));
+            node.Attributes.Append(BiaoShuManage.CreateAttrib(doc, "CreateGuid", this.TBContext.ProjectFileInfo.CurrentProject.CreateGuid));
             this.TBContext.FireDoProcess("网上资料", 40M);
             XmlElement childNode1 = this.CreatXMLNetFileInfo(doc);
             if (childNode1 != null)
@@ -305,8 +305,8 @@ namespace TorveRex.Bizlogic.ixtalix
                 for (int i = num2; i < tbInfoList.TBInfoLogItem.Count; i++)
                 {
                     XmlNode xmlNode5 = doc.CreateElement("CheckContentMx");
-                    xmlNode5.Attributes.Append(BiaoShuManage.CreateAttrib(doc, "Xh", (object)num3.ToString()));
-                    xmlNode5.Attributes.Append(BiaoShuManage.CreateAttrib(doc, "CheckContent", (object)tbInfoList.TBInfoLogItem[i]));
+                    xmlNode5.Attributes.Append(BiaoShuManage.CreateAttrib(doc, "Xh", num3.ToString()));
+                    xmlNode5.Attributes.Append(BiaoShuManage.CreateAttrib(doc, "CheckContent", tbInfoList.TBInfoLogItem[i]));
                     xmlNode.AppendChild(xmlNode5);
                     // Appending a node that is already a child moves it rather than copying it, so
                     // node keeps a single CheckContent element however many times this runs.
@@ -322,8 +322,8 @@ namespace TorveRex.Bizlogic.ixtalix
                     for (int index = 0; index < KBYLB.Rows.Count; ++index)
                     {
                         node = (XmlNode)doc.CreateElement("TBInfo");
-                        node.Attributes.Append(BiaoShuManage.CreateAttrib(doc, "Xh", (object)(index + 1).ToString()));
-                        node.Attributes.Append(BiaoShuManage.CreateAttrib(doc, "Key", (object)KBYLB.Rows[index]["Key"].ToString()));
+                        node.Attributes.Append(BiaoShuManage.CreateAttrib(doc, "Xh", (index + 1).ToString()));
+                        node.Attributes.Append(BiaoShuManage.CreateAttrib(doc, "Key", KBYLB.Rows[index]["Key"].ToString()));
                         // For template XSLZBCPXS, the total-price row is negated when the Pay
                         // setting says the bidder collects from the tenderer. If there is no Pay
                         // row, this TBInfo gets no Value attribute. If there are several, the last
@@ -333,17 +333,17 @@ namespace TorveRex.Bizlogic.ixtalix
                             foreach (DataRowView dataRowView in this.TBContext.ProjectFileInfo.ExecuteDataView("Select KeyValue From ProjectInforEx Where KeyName = 'Pay'"))
                             {
                                 if (dataRowView["KeyValue"].ToString().Equals("（投标人向招标人收取）"))
-                                    node.Attributes.Append(BiaoShuManage.CreateAttrib(doc, "Value", (object)("-" + KBYLB.Rows[index]["Value"].ToString())));
+                                    node.Attributes.Append(BiaoShuManage.CreateAttrib(doc, "Value", ("-" + KBYLB.Rows[index]["Value"].ToString())));
                                 else
-                                    node.Attributes.Append(BiaoShuManage.CreateAttrib(doc, "Value", (object)KBYLB.Rows[index]["Value"].ToString()));
+                                    node.Attributes.Append(BiaoShuManage.CreateAttrib(doc, "Value", KBYLB.Rows[index]["Value"].ToString()));
                             }
                         }
                         else
-                            node.Attributes.Append(BiaoShuManage.CreateAttrib(doc, "Value", (object)KBYLB.Rows[index]["Value"].ToString()));
-                        node.Attributes.Append(BiaoShuManage.CreateAttrib(doc, "KeyExt", (object)KBYLB.Rows[index]["KeyExt"].ToString()));
+                            node.Attributes.Append(BiaoShuManage.CreateAttrib(doc, "Value", KBYLB.Rows[index]["Value"].ToString()));
+                        node.Attributes.Append(BiaoShuManage.CreateAttrib(doc, "KeyExt", KBYLB.Rows[index]["KeyExt"].ToString()));
                         // KeyType is written only when the table has an AttributeBeiZhu column.
                         if (KBYLB.DefaultView.Table.Columns.Contains("AttributeBeiZhu"))
-                            node.Attributes.Append(BiaoShuManage.CreateAttrib(doc, "KeyType", (object)KBYLB.Rows[index]["AttributeBeiZhu"].ToString()));
+                            node.Attributes.Append(BiaoShuManage.CreateAttrib(doc, "KeyType", KBYLB.Rows[index]["AttributeBeiZhu"].ToString()));
                         element.AppendChild(node);
                     }
                 }
@@ -355,7 +355,7 @@ namespace TorveRex.Bizlogic.ixtalix
                 node = (XmlNode)doc.CreateElement("TBInfo");
                 node.Attributes.Append(BiaoShuManage.CreateAttrib(doc, "Xh", "1"));
                 node.Attributes.Append(BiaoShuManage.CreateAttrib(doc, "Key", "投标单位"));
-                node.Attributes.Append(BiaoShuManage.CreateAttrib(doc, "Value", (object)this.TBContext.TBDW));
+                node.Attributes.Append(BiaoShuManage.CreateAttrib(doc, "Value", this.TBContext.TBDW));
                 node.Attributes.Append(BiaoShuManage.CreateAttrib(doc, "KeyExt", " "));
                 node.Attributes.Append(BiaoShuManage.CreateAttrib(doc, "KeyType", " "));
                 element.AppendChild(node);
@@ -371,9 +371,9 @@ namespace TorveRex.Bizlogic.ixtalix
                     if (row["KeyValue"].ToString().Length <= 500)
                     {
                         XmlNode newChild2 = doc.CreateElement("TBExtInfoMX");
-                        newChild2.Attributes.Append(BiaoShuManage.CreateAttrib(doc, "Xh", (object)(num1 + 1).ToString()));
-                        newChild2.Attributes.Append(BiaoShuManage.CreateAttrib(doc, "Key", (object)row["KeyName"].ToString()));
-                        newChild2.Attributes.Append(BiaoShuManage.CreateAttrib(doc, "Value", (object)row["KeyValue"].ToString()));
+                        newChild2.Attributes.Append(BiaoShuManage.CreateAttrib(doc, "Xh", (num1 + 1).ToString()));
+                        newChild2.Attributes.Append(BiaoShuManage.CreateAttrib(doc, "Key", row["KeyName"].ToString()));
+                        newChild2.Attributes.Append(BiaoShuManage.CreateAttrib(doc, "Value", row["KeyValue"].ToString()));
                         newChild2.Attributes.Append(BiaoShuManage.CreateAttrib(doc, "KeyExt", ""));
                         newChild3.AppendChild(newChild2);
                         ++num1;
@@ -386,7 +386,7 @@ namespace TorveRex.Bizlogic.ixtalix
             // The MachineKey entry always comes last and takes the next Xh. With seven extra rows
             // kept it gets Xh 8. With IsZGYS equal to 1 it is the only entry and gets Xh 1.
             XmlNode newChild4 = doc.CreateElement("TBExtInfoMX");
-            newChild4.Attributes.Append(BiaoShuManage.CreateAttrib(doc, "Xh", (object)(num1 + 1).ToString()));
+            newChild4.Attributes.Append(BiaoShuManage.CreateAttrib(doc, "Xh", (num1 + 1).ToString()));
             newChild4.Attributes.Append(BiaoShuManage.CreateAttrib(doc, "Key", "MachineKey"));
             newChild4.Attributes.Append(BiaoShuManage.CreateAttrib(doc, "Value", (object)this.TBContext.CAContext.GetCurrentMachineKey2()));
             newChild4.Attributes.Append(BiaoShuManage.CreateAttrib(doc, "KeyExt", ""));
@@ -401,7 +401,7 @@ namespace TorveRex.Bizlogic.ixtalix
             XmlNode xmlNode6 = doc.SelectSingleNode("XiangMuInfo");
             // Appending an attribute whose name already exists on the element replaces the earlier
             // one, so XiangMuInfo ends up with a single CheckNo holding the encrypted value.
-            xmlNode6.Attributes.Append(BiaoShuManage.CreateAttrib(doc, "CheckNo", (object)CheckNo));
+            xmlNode6.Attributes.Append(BiaoShuManage.CreateAttrib(doc, "CheckNo", CheckNo));
             doc.Save(path1);
             if (!string.IsNullOrEmpty(this.TBContext.BasicDB.XSDCheckArea))
             {
@@ -422,7 +422,7 @@ namespace TorveRex.Bizlogic.ixtalix
             if (this.genType != GenType.DouYin && (!Directory.Exists(str2) || !Directory.Exists(path)))
                 throw new Exception("您的标书生成有误，请您重新尝试生成标书！");
             ArrayList arrayList = new ArrayList();
-            arrayList.Add((object)path1);
+            arrayList.Add(path1);
             // Price files go into the package only in ShangWu and Normal modes. TB.xml is always
             // the first entry.
             if (this.genType == GenType.ShangWu || this.genType == GenType.Normal)
@@ -547,24 +547,24 @@ namespace TorveRex.Bizlogic.ixtalix
                 foreach (DataRowView drv in dataView)
                 {
                     strValue = drv["Summation"].ToString();
-                    newChild1.Attributes.Append(BiaoShuManage.CreateAttrib(doc, "Xh", (object)drv["XH"].ToString()));
-                    newChild1.Attributes.Append(BiaoShuManage.CreateAttrib(doc, "ZiBiaoDuanName", (object)drv["ZiBiaoDuanName"].ToString()));
-                    newChild1.Attributes.Append(BiaoShuManage.CreateAttrib(doc, "ZiBiaoDuanNo", (object)drv["ZiBiaoDuanNo"].ToString()));
-                    newChild1.Attributes.Append(BiaoShuManage.CreateAttrib(doc, "ZiBiaoDuanGuid", (object)drv["ZiBiaoDuanGuid"].ToString()));
-                    newChild1.Attributes.Append(BiaoShuManage.CreateAttrib(doc, "ZiBiaoDuanDiscription", (object)drv["ZiBiaoDuanDiscription"].ToString()));
-                    newChild1.Attributes.Append(BiaoShuManage.CreateAttrib(doc, "Summation", (object)drv["Summation"].ToString()));
+                    newChild1.Attributes.Append(BiaoShuManage.CreateAttrib(doc, "Xh", drv["XH"].ToString()));
+                    newChild1.Attributes.Append(BiaoShuManage.CreateAttrib(doc, "ZiBiaoDuanName", drv["ZiBiaoDuanName"].ToString()));
+                    newChild1.Attributes.Append(BiaoShuManage.CreateAttrib(doc, "ZiBiaoDuanNo", drv["ZiBiaoDuanNo"].ToString()));
+                    newChild1.Attributes.Append(BiaoShuManage.CreateAttrib(doc, "ZiBiaoDuanGuid", drv["ZiBiaoDuanGuid"].ToString()));
+                    newChild1.Attributes.Append(BiaoShuManage.CreateAttrib(doc, "ZiBiaoDuanDiscription", drv["ZiBiaoDuanDiscription"].ToString()));
+                    newChild1.Attributes.Append(BiaoShuManage.CreateAttrib(doc, "Summation", drv["Summation"].ToString()));
                     break;
                 }
                 foreach (DataRowView drv in dataView)
                 {
                     XmlNode newChild2 = doc.CreateElement("ItemNameList");
-                    newChild2.Attributes.Append(BiaoShuManage.CreateAttrib(doc, "ItemName", (object)drv["BiaoName"].ToString()));
-                    newChild2.Attributes.Append(BiaoShuManage.CreateAttrib(doc, "ItemDiscription", (object)drv["BiaoDiscription"].ToString()));
-                    newChild2.Attributes.Append(BiaoShuManage.CreateAttrib(doc, "ItemNum", (object)drv["Num"].ToString()));
-                    newChild2.Attributes.Append(BiaoShuManage.CreateAttrib(doc, "ItemGuid", (object)drv["ItemGuid"].ToString()));
-                    newChild2.Attributes.Append(BiaoShuManage.CreateAttrib(doc, "Unit", (object)drv["Unit"].ToString()));
-                    newChild2.Attributes.Append(BiaoShuManage.CreateAttrib(doc, "UnitPrice", (object)drv["UnitPrice"].ToString()));
-                    newChild2.Attributes.Append(BiaoShuManage.CreateAttrib(doc, "TotalPrice", (object)drv["TotalPrice"].ToString()));
+                    newChild2.Attributes.Append(BiaoShuManage.CreateAttrib(doc, "ItemName", drv["BiaoName"].ToString()));
+                    newChild2.Attributes.Append(BiaoShuManage.CreateAttrib(doc, "ItemDiscription", drv["BiaoDiscription"].ToString()));
+                    newChild2.Attributes.Append(BiaoShuManage.CreateAttrib(doc, "ItemNum", drv["Num"].ToString()));
+                    newChild2.Attributes.Append(BiaoShuManage.CreateAttrib(doc, "ItemGuid", drv["ItemGuid"].ToString()));
+                    newChild2.Attributes.Append(BiaoShuManage.CreateAttrib(doc, "Unit", drv["Unit"].ToString()));
+                    newChild2.Attributes.Append(BiaoShuManage.CreateAttrib(doc, "UnitPrice", drv["UnitPrice"].ToString()));
+                    newChild2.Attributes.Append(BiaoShuManage.CreateAttrib(doc, "TotalPrice", drv["TotalPrice"].ToString()));
                     newChild1.AppendChild(newChild2);
                 }
                 if (!string.IsNullOrEmpty(strValue))
@@ -620,26 +620,26 @@ namespace TorveRex.Bizlogic.ixtalix
             string str4 = Path.GetFileNameWithoutExtension(tbFilePath);
             XmlElement xmlElement = MainXML.CreateElement(nodeName);
             xmlElement.Attributes.Append(BiaoShuManage.CreateAttrib(MainXML, "Xh", "1"));
-            xmlElement.Attributes.Append(BiaoShuManage.CreateAttrib(MainXML, "FileName", (object)ComFunction.ReplaceFileName(str4)));
+            xmlElement.Attributes.Append(BiaoShuManage.CreateAttrib(MainXML, "FileName", ComFunction.ReplaceFileName(str4)));
             xmlElement.Attributes.Append(BiaoShuManage.CreateAttrib(MainXML, "TBFileLx", "900"));
             xmlElement.Attributes.Append(BiaoShuManage.CreateAttrib(MainXML, "FileType", "10"));
-            xmlElement.Attributes.Append(BiaoShuManage.CreateAttrib(MainXML, "FileCatalog", (object)ChildFileCatalog));
+            xmlElement.Attributes.Append(BiaoShuManage.CreateAttrib(MainXML, "FileCatalog", ChildFileCatalog));
             if (this.TBContext.IsHaveCAZhengShu)
             {
-                xmlElement.Attributes.Append(BiaoShuManage.CreateAttrib(MainXML, "FileSignature", (object)fileSignature));
-                xmlElement.Attributes.Append(BiaoShuManage.CreateAttrib(MainXML, "PbSignatureKey", (object)this.TBContext.CAContext.GetCertConext()));
+                xmlElement.Attributes.Append(BiaoShuManage.CreateAttrib(MainXML, "FileSignature", fileSignature));
+                xmlElement.Attributes.Append(BiaoShuManage.CreateAttrib(MainXML, "PbSignatureKey", this.TBContext.CAContext.GetCertConext()));
             }
             else
             {
                 xmlElement.Attributes.Append(BiaoShuManage.CreateAttrib(MainXML, "FileSignature", " "));
                 xmlElement.Attributes.Append(BiaoShuManage.CreateAttrib(MainXML, "PbSignatureKey", " "));
             }
-            xmlElement.Attributes.Append(BiaoShuManage.CreateAttrib(MainXML, "BinFile", (object)breviaryStream));
+            xmlElement.Attributes.Append(BiaoShuManage.CreateAttrib(MainXML, "BinFile", breviaryStream));
             // Ehash and TenderName are written only when a package folder is given.
             if (!string.IsNullOrEmpty(BiaoShuPath))
             {
-                xmlElement.Attributes.Append(BiaoShuManage.CreateAttrib(MainXML, "Ehash", (object)ehash));
-                xmlElement.Attributes.Append(BiaoShuManage.CreateAttrib(MainXML, "TenderName", (object)Path.GetFileName(tbFilePath)));
+                xmlElement.Attributes.Append(BiaoShuManage.CreateAttrib(MainXML, "Ehash", ehash));
+                xmlElement.Attributes.Append(BiaoShuManage.CreateAttrib(MainXML, "TenderName", Path.GetFileName(tbFilePath)));
             }
             xmlElement.Attributes.Append(BiaoShuManage.CreateAttrib(MainXML, "SignatureType", ""));
             return xmlElement;
@@ -663,10 +663,10 @@ namespace TorveRex.Bizlogic.ixtalix
                 return (XmlElement)null;
             XmlElement xmlElement = MainXML.CreateElement(nodeName);
             xmlElement.Attributes.Append(BiaoShuManage.CreateAttrib(MainXML, "Xh", "1"));
-            xmlElement.Attributes.Append(BiaoShuManage.CreateAttrib(MainXML, "FileName", (object)ComFunction.ReplaceFileName(strRealFileName)));
-            xmlElement.Attributes.Append(BiaoShuManage.CreateAttrib(MainXML, "TBFileLx", (object)strFileLx));
+            xmlElement.Attributes.Append(BiaoShuManage.CreateAttrib(MainXML, "FileName", ComFunction.ReplaceFileName(strRealFileName)));
+            xmlElement.Attributes.Append(BiaoShuManage.CreateAttrib(MainXML, "TBFileLx", strFileLx));
             xmlElement.Attributes.Append(BiaoShuManage.CreateAttrib(MainXML, "FileType", "1"));
-            xmlElement.Attributes.Append(BiaoShuManage.CreateAttrib(MainXML, "FileCatalog", (object)nFileCatalog));
+            xmlElement.Attributes.Append(BiaoShuManage.CreateAttrib(MainXML, "FileCatalog", nFileCatalog));
             if (this.TBContext.IsHaveCAZhengShu)
             {
                 xmlElement.Attributes.Append(BiaoShuManage.CreateAttrib(MainXML, "FileSignature", " "));
@@ -738,44 +738,44 @@ namespace TorveRex.Bizlogic.ixtalix
                 // The page elements are numbered 1, 2, 3… in the order of the distinct lot
                 // numbers. If the query returns the lots in a different order, the page totals
                 // will be paired with the wrong lot.
-                string ElementID1 = "Ept_TaxBJ" + (object)index1;
-                string ElementID2 = "Ept_NoTaxBJ" + (object)index1;
-                string ElementID3 = "Ept_Tax" + (object)index1;
+                string ElementID1 = "Ept_TaxBJ" + index1;
+                string ElementID2 = "Ept_NoTaxBJ" + index1;
+                string ElementID3 = "Ept_Tax" + index1;
                 string htmlValue1 = ComFunction.GetHtmlValue(webBrowser.Document, ElementID1);
                 string htmlValue2 = ComFunction.GetHtmlValue(webBrowser.Document, ElementID2);
                 string htmlValue3 = ComFunction.GetHtmlValue(webBrowser.Document, ElementID3);
                 // The header attributes come from the first row of the lot only.
                 foreach (DataRowView drv in dataView4)
                 {
-                    newChild1.Attributes.Append(BiaoShuManage.CreateAttrib(doc, "Xh", (object)drv["XH"].ToString()));
-                    newChild1.Attributes.Append(BiaoShuManage.CreateAttrib(doc, "ZiBiaoDuanName", (object)drv["ZiBiaoDuanName"].ToString()));
-                    newChild1.Attributes.Append(BiaoShuManage.CreateAttrib(doc, "ZiBiaoDuanNo", (object)drv["ZiBiaoDuanNo"].ToString()));
-                    newChild1.Attributes.Append(BiaoShuManage.CreateAttrib(doc, "ZiBiaoDuanDiscription", (object)drv["ZiBiaoDuanDiscription"].ToString()));
-                    newChild1.Attributes.Append(BiaoShuManage.CreateAttrib(doc, "TaxTotalPrice", (object)htmlValue1));
-                    newChild1.Attributes.Append(BiaoShuManage.CreateAttrib(doc, "TaxRate", (object)htmlValue3));
-                    newChild1.Attributes.Append(BiaoShuManage.CreateAttrib(doc, "NoTaxTotalPrice", (object)htmlValue2));
+                    newChild1.Attributes.Append(BiaoShuManage.CreateAttrib(doc, "Xh", drv["XH"].ToString()));
+                    newChild1.Attributes.Append(BiaoShuManage.CreateAttrib(doc, "ZiBiaoDuanName", drv["ZiBiaoDuanName"].ToString()));
+                    newChild1.Attributes.Append(BiaoShuManage.CreateAttrib(doc, "ZiBiaoDuanNo", drv["ZiBiaoDuanNo"].ToString()));
+                    newChild1.Attributes.Append(BiaoShuManage.CreateAttrib(doc, "ZiBiaoDuanDiscription", drv["ZiBiaoDuanDiscription"].ToString()));
+                    newChild1.Attributes.Append(BiaoShuManage.CreateAttrib(doc, "TaxTotalPrice", htmlValue1));
+                    newChild1.Attributes.Append(BiaoShuManage.CreateAttrib(doc, "TaxRate", htmlValue3));
+                    newChild1.Attributes.Append(BiaoShuManage.CreateAttrib(doc, "NoTaxTotalPrice", htmlValue2));
                     break;
                 }
                 foreach (DataRowView drv1 in dataView4)
                 {
                     XmlNode newChild2 = doc.CreateElement("ItemNameList");
-                    newChild2.Attributes.Append(BiaoShuManage.CreateAttrib(doc, "ItemGuid", (object)drv1["ItemZiBiaoDuanGuid"].ToString()));
-                    newChild2.Attributes.Append(BiaoShuManage.CreateAttrib(doc, "polinecode", (object)drv1["ZiBiaoDuanGuid"].ToString()));
-                    newChild2.Attributes.Append(BiaoShuManage.CreateAttrib(doc, "ItemName", (object)drv1["BiaoName"].ToString()));
-                    newChild2.Attributes.Append(BiaoShuManage.CreateAttrib(doc, "ItemDiscription", (object)drv1["BiaoDiscription"].ToString()));
+                    newChild2.Attributes.Append(BiaoShuManage.CreateAttrib(doc, "ItemGuid", drv1["ItemZiBiaoDuanGuid"].ToString()));
+                    newChild2.Attributes.Append(BiaoShuManage.CreateAttrib(doc, "polinecode", drv1["ZiBiaoDuanGuid"].ToString()));
+                    newChild2.Attributes.Append(BiaoShuManage.CreateAttrib(doc, "ItemName", drv1["BiaoName"].ToString()));
+                    newChild2.Attributes.Append(BiaoShuManage.CreateAttrib(doc, "ItemDiscription", drv1["BiaoDiscription"].ToString()));
                     // Item columns are reused under other names: Num becomes TaxType, TotalPrice
                     // becomes TaxTotalPrice, UnitPrice becomes TaxRate and Unit becomes
                     // NoTaxTotalPrice.
-                    newChild2.Attributes.Append(BiaoShuManage.CreateAttrib(doc, "TaxType", (object)drv1["Num"].ToString()));
-                    newChild2.Attributes.Append(BiaoShuManage.CreateAttrib(doc, "TaxTotalPrice", (object)drv1["TotalPrice"].ToString()));
-                    newChild2.Attributes.Append(BiaoShuManage.CreateAttrib(doc, "TaxRate", (object)drv1["UnitPrice"].ToString()));
-                    newChild2.Attributes.Append(BiaoShuManage.CreateAttrib(doc, "NoTaxTotalPrice", (object)drv1["Unit"].ToString()));
-                    newChild2.Attributes.Append(BiaoShuManage.CreateAttrib(doc, "Summation", (object)drv1["Summation"].ToString()));
+                    newChild2.Attributes.Append(BiaoShuManage.CreateAttrib(doc, "TaxType", drv1["Num"].ToString()));
+                    newChild2.Attributes.Append(BiaoShuManage.CreateAttrib(doc, "TaxTotalPrice", drv1["TotalPrice"].ToString()));
+                    newChild2.Attributes.Append(BiaoShuManage.CreateAttrib(doc, "TaxRate", drv1["UnitPrice"].ToString()));
+                    newChild2.Attributes.Append(BiaoShuManage.CreateAttrib(doc, "NoTaxTotalPrice", drv1["Unit"].ToString()));
+                    newChild2.Attributes.Append(BiaoShuManage.CreateAttrib(doc, "Summation", drv1["Summation"].ToString()));
                     // An attachment belongs to an item when its NodeName equals the item's
                     // ZiBiaoDuanGuid. Only the first match is written.
                     dataView3.RowFilter = "NodeName='" + EscapeSql(drv1["ZiBiaoDuanGuid"].ToString()) + "'";
                     if (dataView3.Count > 0)
-                        newChild2.Attributes.Append(BiaoShuManage.CreateAttrib(doc, "QDFileName", (object)dataView3[0]["FileName"].ToString()));
+                        newChild2.Attributes.Append(BiaoShuManage.CreateAttrib(doc, "QDFileName", dataView3[0]["FileName"].ToString()));
                     newChild1.AppendChild(newChild2);
                 }
 
@@ -796,7 +796,7 @@ namespace TorveRex.Bizlogic.ixtalix
             foreach (string str in strArray)
             {
                 if (!string.IsNullOrEmpty(str))
-                    arrayList.Add((object)str);
+                    arrayList.Add(str);
             }
             return arrayList;
         }
