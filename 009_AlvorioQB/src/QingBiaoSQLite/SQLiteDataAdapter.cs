@@ -172,7 +172,7 @@ namespace Alvorio.QB.QingBiaoSQLite
                         myCmd.Parameters.Clear();
                         for (int i = 0; i < mColumnCount; i++)
                         {
-                            object raw_value = (object)null;
+                            object raw_value = null;
                             string columnname = "@" + mColumnNames[i];
 
                             //sqlite3_bind_xxx会将未绑定的数据列绑定NULL,因此需要进行变量检查
