@@ -119,9 +119,9 @@ namespace TalreNex
 			// Manual, so this value is used as is.
 			base.Location = this.location;
 			base.Size = new Size(104, 98);
-			this.Add_Click_Event((Control)this.dsPanel);
-			this.Add_Click_Event((Control)this.lb);
-			this.Add_Click_Event((Control)this.pbPanel);
+			this.Add_Click_Event(this.dsPanel);
+			this.Add_Click_Event(this.lb);
+			this.Add_Click_Event(this.pbPanel);
 			// Draws the whole form at 80% opacity.
 			base.ImageAttribute = ImageEffects.ChangeOpacity(0.8f);
 		}
