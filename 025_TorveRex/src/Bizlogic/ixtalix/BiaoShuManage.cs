@@ -133,13 +133,13 @@ namespace TorveRex.Bizlogic.ixtalix
             // range check below then turns that into the 1999 fallback. For example, an empty
             // CreateDate becomes "1999-01-01T00:00:00".
             DateTime.TryParse(this.TBContext.ProjectFileInfo.CurrentProject.CreateDate, out result);
-            string str6 = result.ToString("yyyy-MM-ddTHH:mm:ss", (IFormatProvider)DateTimeFormatInfo.InvariantInfo);
+            string str6 = result.ToString("yyyy-MM-ddTHH:mm:ss", DateTimeFormatInfo.InvariantInfo);
             // Dates outside 1999-01-01 to 2999-01-01 are replaced by a fixed value, so the
             // attribute always holds a formatted date in that range.
             if (result < new DateTime(1999, 1, 1) || result > new DateTime(2999, 1, 1))
                 str6 = "1999-01-01T00:00:00";
             node.Attributes.Append(BiaoShuManage.CreateAttrib(doc, "CreatBiaoShuDate", str6));
-            string str7 = DateTime.Now.ToString("yyyy-MM-ddTHH:mm:ss", (IFormatProvider)DateTimeFormatInfo.InvariantInfo);
+            string str7 = DateTime.Now.ToString("yyyy-MM-ddTHH:mm:ss", DateTimeFormatInfo.InvariantInfo);
             node.Attributes.Append(BiaoShuManage.CreateAttrib(doc, "EndBiaoShuDate", str7));
             // The dongle number is preferred, and the SHA1 machine key is used only when no dongle
             // number is set.
@@ -426,12 +426,12 @@ namespace TorveRex.Bizlogic.ixtalix
             // Price files go into the package only in ShangWu and Normal modes. TB.xml is always
             // the first entry.
             if (this.genType == GenType.ShangWu || this.genType == GenType.Normal)
-                arrayList.AddRange((ICollection)Directory.GetFiles(str2));
-            arrayList.AddRange((ICollection)Directory.GetFiles(path));
-            arrayList.AddRange((ICollection)Directory.GetFiles(str3));
-            arrayList.AddRange((ICollection)Directory.GetFiles(str4));
-            arrayList.AddRange((ICollection)Directory.GetFiles(str1));
-            arrayList.AddRange((ICollection)Directory.GetFiles(str5));
+                arrayList.AddRange(Directory.GetFiles(str2));
+            arrayList.AddRange(Directory.GetFiles(path));
+            arrayList.AddRange(Directory.GetFiles(str3));
+            arrayList.AddRange(Directory.GetFiles(str4));
+            arrayList.AddRange(Directory.GetFiles(str1));
+            arrayList.AddRange(Directory.GetFiles(str5));
             this.GenExternFile(this.TempPath, arrayList);
             // Entries are stored relative to TempPath because the trailing backslash is part of
             // the base path.
