@@ -179,7 +179,7 @@ namespace TorveRex.UI.FenreVik
 				base.TBContext.ProjectFileInfo.CurrentProject.DanWeType = text;
 				string areaname = base.TBContext.ProjectFileInfo.CurrentProject.AreaName;
 				string usezbtempcode = base.TBContext.ProjectFileInfo.CurrentProject.UseZBTempCode;
-				Golobal.Log.Info((object)("WebServiceIP:" + base.TBContext.BasicDB.WebServiceIP + ";CertSN:" + CertSN + ";DanWeiType:" + text));
+				Golobal.Log.Info("WebServiceIP:" + base.TBContext.BasicDB.WebServiceIP + ";CertSN:" + CertSN + ";DanWeiType:" + text);
 				// Branches are tested in order, and the first match picks the service method. A
 				// dog-number installation therefore overrides every area rule below.
 				if (base.TBContext.BasicDB.IsNeedCADogNum == "3")
@@ -275,7 +275,7 @@ namespace TorveRex.UI.FenreVik
 				{
 					text2 = obj.ToString();
 				}
-				Golobal.Log.Info((object)("WebServiceIP:" + base.TBContext.BasicDB.WebServiceIP + ";CertSN:" + CertSN + ";DanWeiType:" + text));
+				Golobal.Log.Info("WebServiceIP:" + base.TBContext.BasicDB.WebServiceIP + ";CertSN:" + CertSN + ";DanWeiType:" + text);
 				// Mirror installs stamp the project with the server's clock, formatted
 				// culture-invariant as yyyy-MM-dd HH:mm:ss. If the time cannot be read, the whole
 				// fetch is abandoned before any table is touched. The finally block still closes
@@ -1418,7 +1418,7 @@ namespace TorveRex.UI.FenreVik
 			string text = ComFunction.GetMD5("**ALVORIO" + CertSN + LoginID + BiaoShuDogNum + "##");
 			try
 			{
-				Golobal.Log.Info((object)("WebServiceIP:" + base.TBContext.BasicDB.WebServiceIP + ";CertSN:" + CertSN));
+				Golobal.Log.Info("WebServiceIP:" + base.TBContext.BasicDB.WebServiceIP + ";CertSN:" + CertSN);
 				string webServiceIP = base.TBContext.BasicDB.WebServiceIP;
 				string assemblyFileName = "WebService";
 				string className = "GetUserTypeList";
