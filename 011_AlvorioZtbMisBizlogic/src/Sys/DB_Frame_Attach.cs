@@ -540,12 +540,12 @@ namespace Alvorio.ZtbMis.Bizlogic.Sys
                         sql += "INSERT INTO Frame_AttachStorage(AttachGuid,AttachFileName,ContentType,Content,CliengTag,CliengGuid,DocumentType) VALUES(@AttachGuid,@AttachFileName,@ContentType,0x0,@CliengTag,@CliengGuid,@DocumentType)";
                         sql += "SELECT @Pointer=TEXTPTR(Content) FROM Frame_AttachStorage WHERE AttachGuid=@AttachGuid"; //声明指针变量及其位置
                         SqlCommand cmd = new SqlCommand(sql, sqlCon);
-                        cmd.Parameters.AddWithValue("@AttachGuid", (object)AttachGuid ?? string.Empty);
-                        cmd.Parameters.AddWithValue("@AttachFileName", (object)AttachFileName ?? string.Empty);
-                        cmd.Parameters.AddWithValue("@ContentType", (object)ContentType ?? string.Empty);
-                        cmd.Parameters.AddWithValue("@CliengTag", (object)CliengTag ?? string.Empty);
-                        cmd.Parameters.AddWithValue("@CliengGuid", (object)CliengGuid ?? string.Empty);
-                        cmd.Parameters.AddWithValue("@DocumentType", (object)DocumentType ?? string.Empty);
+                        cmd.Parameters.AddWithValue("@AttachGuid", AttachGuid ?? string.Empty);
+                        cmd.Parameters.AddWithValue("@AttachFileName", AttachFileName ?? string.Empty);
+                        cmd.Parameters.AddWithValue("@ContentType", ContentType ?? string.Empty);
+                        cmd.Parameters.AddWithValue("@CliengTag", CliengTag ?? string.Empty);
+                        cmd.Parameters.AddWithValue("@CliengGuid", CliengGuid ?? string.Empty);
+                        cmd.Parameters.AddWithValue("@DocumentType", DocumentType ?? string.Empty);
                         SqlParameter pointer = cmd.Parameters.Add("@Pointer", SqlDbType.VarBinary, 100);//参数声明
                         pointer.Direction = ParameterDirection.Output; //将指针参数声明为输出参数
                         sqlCon.Open();
