@@ -1,4 +1,4 @@
-// Missing own code of LorroLin: QuestionCA, the CA help the signing windows open from their "CA帮助"
+// Own code of LorroLin written for the build: QuestionCA, the CA help the signing windows open from their "CA帮助"
 // link (023's SignfrmViewPDF, 081's BatchSignPDF). Written from those callers and 035's M_Question
 // runner, which shows the area's guide the same way: the PDF "CA操作说明.pdf" (name chosen) of the
 // area's folder, else of the program folder, in frmViewPDF.

@@ -1,4 +1,4 @@
-// Missing own code of LorroLin: the "more" page of the About window (opened by frmAbout and 081's
+// Own code of LorroLin written for the build: the "more" page of the About window (opened by frmAbout and 081's
 // frmSetting). Its layout is not in the repository; it shows the product, version and the component
 // list of the AboutZuJian setting, which frmAbout shortens to one line.
 using System;

@@ -1,4 +1,4 @@
-// Missing own code: the layout of LorroLin.frmNew that the older areas' new-project forms (030, 035) use: the
+// Own code written for the build: the layout of LorroLin.frmNew that the older areas' new-project forms (030, 035) use: the
 // project file is named on one of two tabs (a new project, or a copy of one), each with its folder and file
 // name; the bidder's unit box with its panel; the cancel button; the links to a new bid file and to download a
 // tender file (035 sets their text from the open-file filter). Written from those callers.

@@ -1,4 +1,4 @@
-// Missing own code: LorroLin.frmQDNew, the dialog the areas' new-project and tender-view forms (034, 030, 035)
+// Own code written for the build: LorroLin.frmQDNew, the dialog the areas' new-project and tender-view forms (034, 030, 035)
 // open to take a bill tender (or Q&A) file into the open project. Written from those callers: the file is
 // chosen (the area's QDZBFileExt), read as a tender file, and its bill stored by ProjectFileInfo.InsertQDZBFile.
 using System;

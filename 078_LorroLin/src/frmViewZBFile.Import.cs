@@ -1,4 +1,4 @@
-// Missing own code of LorroLin: the members of the tender-file view that 032's frmViewZBFile uses when it
+// Own code of LorroLin written for the build: the members of the tender-file view that 032's frmViewZBFile uses when it
 // imports a clarification file: the view's state while the import runs, the dialogs' mock-aware opener, and
 // the comparison form it shows. Written from that caller.
 using System.Windows.Forms;

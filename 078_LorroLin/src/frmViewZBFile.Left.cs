@@ -1,4 +1,4 @@
-// Missing own code of LorroLin: the members of the tender-file view that 024's frmViewZBFile (the
+// Own code of LorroLin written for the build: the members of the tender-file view that 024's frmViewZBFile (the
 // version whose document tree is a DSkin tree and whose actions sit in a left-hand panel) calls.
 // Written from that caller: the left panel's actions (import a clarification file, export the bill),
 // the click on a node of the DSkin tree (and of the base's plain tree), whose Tag is

@@ -1,4 +1,4 @@
-// Missing own code of LorroLin: the tool-strip entries of the tender-file view that 034's frmViewZBFile hides
+// Own code of LorroLin written for the build: the tool-strip entries of the tender-file view that 034's frmViewZBFile hides
 // when the tender has no technical tree: the technical-part export button and its separator. Written from
 // that caller; the export itself is the area view's (toolbtnExpTech_Click).
 using System;

@@ -1,4 +1,4 @@
-// Missing own code of LorroLin: the base forms and runners the area plug-ins subclass (frmViewZBFile 12x,
+// Own code of LorroLin written for the build: the base forms and runners the area plug-ins subclass (frmViewZBFile 12x,
 // frmNew 11x, GetHuiYuanInfo 15x, frmViewPDF, ViewZBFile.{DYFileCompare, PBBF, ZBInfor},
 // ExpFile.{ZBFileExp, ZBQDExp}), the windows the main window uses (frmProcess, frmProcessIndicator,
 // HomePageTip) and the project's work area (MainForm). Written from the subclasses and callers: each holds the

@@ -1,4 +1,4 @@
-// Missing own code of LorroLin: the step-progress window and the auto-save notice the home windows open
+// Own code of LorroLin written for the build: the step-progress window and the auto-save notice the home windows open
 // (080 frmHome/frmHomeTab frmProcessStep; 080/001 frmHome, frmHomePro, frmHomeTab BackScrollForm) and the
 // file-download panel 081's FileViewControl shows for files it cannot preview (ViewZBFile.DownLoadFile).
 // Written from those callers: only the members they use, doing the plain work the names say.

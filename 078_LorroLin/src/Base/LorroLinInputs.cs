@@ -1,4 +1,4 @@
-// Missing own code of LorroLin: the small input pieces the member-credential forms use, written from
+// Own code of LorroLin written for the build: the small input pieces the member-credential forms use, written from
 // their callers (052 LocalZiLiaoSelector, 061 GetHuiYuanInfo and ComMessageBoxFun, 031 GetHuiYuanInfo):
 // the login-name dialog and the unit-type tile.
 using System;

@@ -1,4 +1,4 @@
-// Missing own code of LorroLin: the bid-guarantee order list, the file viewer/export runners and the
+// Own code of LorroLin written for the build: the bid-guarantee order list, the file viewer/export runners and the
 // "no result" panel the area plug-ins and 081 use (061 lorvenia.frmBaoHanOrder, IxriRen.ZBFileView;
 // 031 DYFileView, 034 ZBFileView; 081 CtrNoResult). Written from the subclasses
 // and designers: the members they override, set and reach through base., doing the plain work the names say.

@@ -1,4 +1,4 @@
-// Missing own code of LorroLin: the step node of the progress windows (052 PopplerPDFSignLoading places
+// Own code of LorroLin written for the build: the step node of the progress windows (052 PopplerPDFSignLoading places
 // one per step on its bar and sets its State). Written from that caller.
 using System.Drawing;
 using System.Windows.Forms;

@@ -1,4 +1,4 @@
-// Missing own code of LorroLin: the section chooser (SelBD) of the forms that read a tender file with
+// Own code of LorroLin written for the build: the section chooser (SelBD) of the forms that read a tender file with
 // several sections (025 frmViewZBFile; 030, 035, 061 frmNew) and the comparison of a further tender file
 // (ViewZBFile.ZBFileCompare, 025), and the clarification comparison under the name 023 uses. Written
 // from those callers.

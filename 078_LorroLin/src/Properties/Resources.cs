@@ -1,4 +1,4 @@
-// Missing own code of LorroLin: Properties.Resources (the .resx and its images are not in the
+// Own code of LorroLin written for the build: Properties.Resources (the .resx and its images are not in the
 // repository). Images are blank placeholders.
 using System.Drawing;
 

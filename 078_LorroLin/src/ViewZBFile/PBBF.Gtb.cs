@@ -1,4 +1,4 @@
-// Missing own code of LorroLin: the members of the evaluation-method view (PBBF) that 030's (alreto) and
+// Own code of LorroLin written for the build: the members of the evaluation-method view (PBBF) that 030's (alreto) and
 // 061's (lorvenia) views use. Written from those subclasses: the preliminary-review rows (dtcbps) shown
 // one review type at a time through the radio list, the pass rates of each review read from PBBFSet, the
 // scoring way (PFLX) and number of evaluators (PWS) shown per review, and the detail lists.
