@@ -1,4 +1,4 @@
-// Missing own code: the error report dialog Program.DealException shows. Written from the caller:
+// Own code written for the build: the error report dialog Program.DealException shows. Written from the caller:
 // ErrorInfo, Icon, ProjectFilePath, SysNameAndVersion, LogFile, BackColor, ShowDialog().
 using System.Drawing;
 using System.Windows.Forms;

@@ -1,4 +1,4 @@
-// Missing own code: the start-up tips dialog Program and frmScreen show (another copy running,
+// Own code written for the build: the start-up tips dialog Program and frmScreen show (another copy running,
 // files missing, no BasicDB.db3, VC++ runtime missing, system clock wrong). Written from the
 // callers: new MsgTipsForStart(MsgType).ShowDialog(); Retry means "look again" (Process).
 using System.Drawing;

@@ -1,4 +1,4 @@
-// Missing own code: namespaces that using lines of 080 name but that no file of any part fills.
+// Own code written for the build: namespaces that using lines of 080 name but that no file of any part fills.
 // Nothing the files call comes from them; each holds only this marker so the using lines resolve.
 namespace TorveRex.Pro.Global { internal static class NamespaceMarker { } }
 namespace TorveRex.PlugIn.BaseForm { internal static class NamespaceMarker { } }

@@ -1,4 +1,4 @@
-// Missing own code: three notice dialogs frmScreen shows while starting (CA driver not installed,
+// Own code written for the build: three notice dialogs frmScreen shows while starting (CA driver not installed,
 // a newer CA driver needed, Word-to-PDF service unusable). Written from the callers: each is
 // created without arguments and shown with ShowDialog(); their pages were not shipped.
 using System.Drawing;

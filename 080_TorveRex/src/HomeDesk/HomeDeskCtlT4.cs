@@ -1,4 +1,4 @@
-// Missing own code: the home desk of theme 4, which frmHomePro creates for BasicDB.ThemeType "4"
+// Own code written for the build: the home desk of theme 4, which frmHomePro creates for BasicDB.ThemeType "4"
 // (001 refers to it too) but which no part holds. Written from that caller: a desk control
 // (DSkinUserControl, filled into mainPanel) with parentForm and tBContext; its page was not shipped.
 using DSkin.Controls;

@@ -1,4 +1,4 @@
-// Missing own code: TorveRex.Properties.Resources (the exe's resources; no .resx was shipped).
+// Own code written for the build: TorveRex.Properties.Resources (the exe's resources; no .resx was shipped).
 // Written from the callers: the home desks and main windows take images (blank placeholders);
 // Program.ReplaseDriverSS reads OCXInfo as XML (OCXInfo/ClassID with
 // attributes Value and OCX); frmScreen's designer sets its Icon from App.
