@@ -1,4 +1,4 @@
-// Missing own code of TorveRex.Pro: FileFouceTranThread's file extensions, with which ZBAnalysisForm
+// Own code of TorveRex.Pro written for the build: FileFouceTranThread's file extensions, with which ZBAnalysisForm
 // builds its file filter (BasicDB.GetAllFileFilter takes extensions). No part declares the class;
 // written from that caller, each value the extension its name says.
 namespace TorveRex.Pro

@@ -1,4 +1,4 @@
-// Missing own code of TorveRex.Pro: the members of the sign-in window frmLoginPro that its pieces call
+// Own code of TorveRex.Pro written for the build: the members of the sign-in window frmLoginPro that its pieces call
 // and none declares (HasLogin, ClearTriggerUserInfo, RecordLoginStatus, ReplacePage, GetBidInfoFromCache,
 // T_LoginMethod, LoginMethod), and frmLoginProgress. Written from those callers: the signed-in user is
 // AdvanceTBGlobalInfo.gUser, as everywhere else in the window; the sign-in state is kept where the window

@@ -1,4 +1,4 @@
-// Missing own code of TorveRex.Pro: the file kinds BSCheckFileBase (the bill check's file chooser)
+// Own code of TorveRex.Pro written for the build: the file kinds BSCheckFileBase (the bill check's file chooser)
 // names. RELATEDTYPE is the slot a chosen file goes to, with the codes its ShowSelectFileView
 // switches on ("11" tender file, "12" bid file, "18" section bill). AppConfig holds the file
 // extensions (lower case: the chooser compares them with a lower-cased file name) of the tender

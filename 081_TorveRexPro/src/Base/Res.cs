@@ -1,4 +1,4 @@
-// Missing own code: the string-resource class of the home login panel (CtrHomeLoginMiniBase); its
+// Own code written for the build: the string-resource class of the home login panel (CtrHomeLoginMiniBase); its
 // .resx is not in the repository. As in 052's TorveRex.UI.Res, each text is its resource name; the
 // image names are passed on to TBContext.GetThemeResource.
 namespace TorveRex.Pro.Base

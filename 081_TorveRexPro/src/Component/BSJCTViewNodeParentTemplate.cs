@@ -1,4 +1,4 @@
-// Missing own code: the group (parent) row of the check-result trees of CtrQBResult, CtrQBResult2 and
+// Own code written for the build: the group (parent) row of the check-result trees of CtrQBResult, CtrQBResult2 and
 // CtrKZJResult, and the data those controls keep in its Node.Tag. Written from those callers and
 // from its twin for the leaf rows, TalreNex.Template.BSJCTViewNodeItemTemplate: the group name in
 // red when its items hold errors, an open/close button for its items, and the select bar when the

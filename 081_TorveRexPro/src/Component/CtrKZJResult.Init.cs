@@ -1,4 +1,4 @@
-// Missing own code of TorveRex.Pro: CtrKZJResult's designer code (no piece of it is in the first
+// Own code of TorveRex.Pro written for the build: CtrKZJResult's designer code (no piece of it is in the first
 // commit), written from the fields and handlers of CtrKZJResult.cs/.2.cs: the check tree on the left;
 // on the right the four tabs in the order treeKZJ_SelectedNodeChanged selects them (totals, bid unit
 // prices, labour/material/machine prices, measure fees), each price tab with its filter bar over its grid.

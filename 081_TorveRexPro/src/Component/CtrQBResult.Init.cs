@@ -1,4 +1,4 @@
-// Missing own code of TorveRex.Pro: the start of CtrQBResult's designer code. The first commit holds
+// Own code of TorveRex.Pro written for the build: the start of CtrQBResult's designer code. The first commit holds
 // its parts 2, 4 and 5 (InitializeComponentPart2/4/5: settings of the grids, the name-check tab and the
 // person-check tab, ending with the layout resumes); the part that creates the controls and lays out
 // the panels, the result tabs and the export bar is written here from the fields and those parts.

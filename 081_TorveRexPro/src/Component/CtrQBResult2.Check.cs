@@ -1,4 +1,4 @@
-// Missing own code: CtrQBResult2.GetCheckResultNew, the re-check of the optimised technical files.
+// Own code written for the build: CtrQBResult2.GetCheckResultNew, the re-check of the optimised technical files.
 // The same optimise flow in 052's TorveRex.UI.TechCheck.CheckTechForm has it (GetResultToModel through
 // the check plug-in); here it goes to the plug-in this control's own YHWordFormat calls.
 using TorveRex.Bizlogic.Common;

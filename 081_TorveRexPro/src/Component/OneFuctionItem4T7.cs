@@ -1,4 +1,4 @@
-// Missing own code: the technology-service tile of the T7 home desk (080 HomeDeskCtlT7, 061's copy,
+// Own code written for the build: the technology-service tile of the T7 home desk (080 HomeDeskCtlT7, 061's copy,
 // FunsGroupControl, FunsSettingControl and AllFuncsForm fill it). Written from those callers: the
 // name and introduction card of OneFuctionItem6T7 with the VIP/beta badge of OneFuctionItem2T7.
 using DSkin.Controls;

@@ -1,4 +1,4 @@
-// Missing own code: the function tile of the T9 home desk (080 HomeDeskCtlT9.LoadFunctionList
+// Own code written for the build: the function tile of the T9 home desk (080 HomeDeskCtlT9.LoadFunctionList
 // fills it). Written from that caller; it is OneFuctionItemT8's tile at the T9 desk's size.
 using DSkin.Controls;
 using TorveRex.Bizlogic.global;

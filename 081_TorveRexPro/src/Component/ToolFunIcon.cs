@@ -1,4 +1,4 @@
-// Missing own code: the theme image names of the tool tiles (OneFuctionItemT8 takes its
+// Own code written for the build: the theme image names of the tool tiles (OneFuctionItemT8 takes its
 // background from TBContext.GetThemeResource(ToolFunIcon.功能)).
 namespace TorveRex.Pro.Component
 {

@@ -1,4 +1,4 @@
-// Missing own code: the path bar of FolderManage. Written from that caller: ShowPath holds the
+// Own code written for the build: the path bar of FolderManage. Written from that caller: ShowPath holds the
 // folder shown (no trailing '\', a drive root as "D:"), BindPath lays it out as one clickable
 // segment per folder, and a click on a segment raises RefreshPath with that segment as sender and
 // the segment's folder in its Tag.

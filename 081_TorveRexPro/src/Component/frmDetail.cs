@@ -1,4 +1,4 @@
-// Missing own code of TorveRex.Pro: the detail window of 081's bid-compare result list (ucTBResult
+// Own code of TorveRex.Pro written for the build: the detail window of 081's bid-compare result list (ucTBResult
 // opens it from a row's "Result" cell, with the row's bid key in Tag, its dongle number and MAC
 // address). Written from that caller: it lists the other bids made with the same dongle or on the
 // same machine as the row's bid. In mock mode the caller runs frmDetail_Load without showing it.

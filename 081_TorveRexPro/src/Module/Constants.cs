@@ -1,4 +1,4 @@
-// Missing own code: the colour markers ImgTextTemplate reads after a '★' in a status cell
+// Own code written for the build: the colour markers ImgTextTemplate reads after a '★' in a status cell
 // ("text★marker"). Written from that caller; the marker texts are the colours' names.
 namespace TorveRex.Pro.Module
 {

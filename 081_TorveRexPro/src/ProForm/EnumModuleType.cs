@@ -1,4 +1,4 @@
-// Missing own code of TorveRex.Pro: the module kinds by which AllFuncsByTypeForm_RM lists and pins
+// Own code of TorveRex.Pro written for the build: the module kinds by which AllFuncsByTypeForm_RM lists and pins
 // functions (EpModule.ModuleType holds the kind's number as text), their captions, and the title of
 // the home-page function settings. No part gives the values: chosen.
 namespace TorveRex.Pro.ProForm

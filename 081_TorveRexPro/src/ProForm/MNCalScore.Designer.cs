@@ -1,4 +1,4 @@
-// Missing own code: the designer part of MNCalScore (its InitializeComponent was not in the
+// Own code written for the build: the designer part of MNCalScore (its InitializeComponent was not in the
 // repository). Written from the form's code: it makes every control the form declares, puts each
 // in the panel its name and use point to, and hooks the handlers the form defines. Texts and
 // positions the code does not name are left at their defaults.

@@ -1,4 +1,4 @@
-// Missing own code of TorveRex.Pro: the seal check after batch signing (BatchSignPDF with
+// Own code of TorveRex.Pro written for the build: the seal check after batch signing (BatchSignPDF with
 // BasicDB.ShowSignCheckDetail). Written from that caller: one row per file with the seals placed in
 // it (SignCountList, in the files' order), the check's result and its detail.
 using System.Collections.Generic;

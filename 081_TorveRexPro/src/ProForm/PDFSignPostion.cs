@@ -1,4 +1,4 @@
-// Missing own code of TorveRex.Pro: where batch signing (BatchSignPDF) puts the seal when positions
+// Own code of TorveRex.Pro written for the build: where batch signing (BatchSignPDF) puts the seal when positions
 // are to be chosen (BasicDB.BatchSignPositionSelect). Written from that caller: the first file's
 // first page size is shown for reference, the user gives the seal's position on the page (points
 // from its lower left corner) or a keyword to seal beside, and OK hands one BatchSignInfo on.

@@ -1,4 +1,4 @@
-// Missing own code: the picture entry of frmConvertPics2PDF and PdfOutSetForm (written from those
+// Own code written for the build: the picture entry of frmConvertPics2PDF and PdfOutSetForm (written from those
 // callers, like its siblings MergeFileInfo and WaterFileInfo).
 namespace TorveRex.Pro.ProForm
 {

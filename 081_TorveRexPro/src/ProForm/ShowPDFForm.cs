@@ -1,4 +1,4 @@
-// Missing own code of TorveRex.Pro: ShowPDFForm, the PDF preview window of the quick menu's operation
+// Own code of TorveRex.Pro written for the build: ShowPDFForm, the PDF preview window of the quick menu's operation
 // manual (OperationManual) and of the picture-to-PDF conversion (PicsConvertForm, which clears its list
 // when the window answers OK). No part declares it; written from those callers: the file shown in the
 // module forms' document pane (FileShowCtl), under the given title; with canSave the user can save a copy

@@ -1,4 +1,4 @@
-// Missing own code of TorveRex.Pro: the file-type codes of the documents RejectBidderCheckForm reads
+// Own code of TorveRex.Pro written for the build: the file-type codes of the documents RejectBidderCheckForm reads
 // (the ChangFa and Decision documents, as Word files), handed to BasicDB.GetAllFileFilter, which
 // takes a lower-case code as a file extension. The names give the extensions; nothing gives other values.
 namespace TorveRex.Pro.ProForm

@@ -1,4 +1,4 @@
-// Missing own code: the prompt the T7 home desk (080 HomeDeskCtlT7.LoadAddEconMakeTips) shows when
+// Own code written for the build: the prompt the T7 home desk (080 HomeDeskCtlT7.LoadAddEconMakeTips) shows when
 // the companion cost software is installed. Written from that caller and from JJB.GetIniValue,
 // which reads the answer back from ZJTBConfig.ini ([ZJTBConfigInfo] IsNotShowTips, IsAddZJModule).
 using DSkin.Controls;

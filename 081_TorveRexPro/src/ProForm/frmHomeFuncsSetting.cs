@@ -1,4 +1,4 @@
-// Missing own code of TorveRex.Pro: the home-page function settings that AllFuncsByTypeForm_CY and
+// Own code of TorveRex.Pro written for the build: the home-page function settings that AllFuncsByTypeForm_CY and
 // _RM open. Written from those callers: it lists the functions of the module kind (all kinds when
 // none is set), checks the ones the user has pinned to the home page, and on OK saves the checked
 // ones through the platform service; the callers then rebuild their pinned lists.

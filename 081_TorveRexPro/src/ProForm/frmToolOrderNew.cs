@@ -1,4 +1,4 @@
-// Missing own code: the new tool-order window (080 frmHomeTab opens it for M_ToolOrderNew, "uses
+// Own code written for the build: the new tool-order window (080 frmHomeTab opens it for M_ToolOrderNew, "uses
 // CEF as the default browser"; 061's lorvenia.frmToolOrderNew derives from it). Written from
 // those callers and from frmToolOrder: the tool-fee order page (ToolOrderUrl) and the other
 // orders page (OtherOrderUrl), each in a CEF browser; the page asks for the certificate data

@@ -1,4 +1,4 @@
-// Missing own code of TorveRex.Pro: the names of the home-page desk controls that the function pages
+// Own code of TorveRex.Pro written for the build: the names of the home-page desk controls that the function pages
 // look for to refresh their pinned functions (the new desk and the classic one, as
 // AllFuncsByTypeForm_RM names them).
 namespace TorveRex.Pro.Properties

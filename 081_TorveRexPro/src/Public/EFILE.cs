@@ -1,4 +1,4 @@
-// Missing own code: the assembly that holds the check-item images CheckResultControl loads with
+// Own code written for the build: the assembly that holds the check-item images CheckResultControl loads with
 // ResourceHelper.GetImage(EFILE.EPFILE, "TorveRex.Pro.Properties.Resources.<item>").
 namespace AlvorioPublic
 {

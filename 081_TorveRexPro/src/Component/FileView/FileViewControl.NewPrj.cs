@@ -1,4 +1,4 @@
-// Missing own code of TorveRex.Pro: the viewer's "new project" handler that the area viewers override
+// Own code of TorveRex.Pro written for the build: the viewer's "new project" handler that the area viewers override
 // (061 lorvenia FileViewControl checks the area first): it opens the new-project module (M_NewFile) in
 // the home window, as the home desks' new-project button does. The button is made on first use, hidden,
 // left of the export button (the areas show it for the files they can make a project of).

@@ -1,4 +1,4 @@
-// Missing own code of TorveRex.Pro: the choice of how the custom information view (ZDYZiLiaoView)
+// Own code of TorveRex.Pro written for the build: the choice of how the custom information view (ZDYZiLiaoView)
 // makes its reading file. Written from that caller: OK merges the chosen files into one PDF, No
 // keeps them as separate files, Cancel makes nothing.
 using System.Windows.Forms;

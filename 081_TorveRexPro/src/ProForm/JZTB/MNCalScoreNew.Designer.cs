@@ -1,4 +1,4 @@
-// Missing own code: the designer part of MNCalScoreNew (its InitializeComponent was not in the
+// Own code written for the build: the designer part of MNCalScoreNew (its InitializeComponent was not in the
 // repository). Written from the form's code, as MNCalScore.Designer.cs was: it makes every control
 // the form declares, puts each in the panel its name and use point to, and hooks the handlers the
 // form defines. The two selection pages follow the same controls in 061's frmPBBFSelector and

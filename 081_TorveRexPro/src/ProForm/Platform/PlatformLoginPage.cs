@@ -1,4 +1,4 @@
-// Missing own code of TorveRex.Pro: PlatformLoginPage, the page of the trading platforms' systems the
+// Own code of TorveRex.Pro written for the build: PlatformLoginPage, the page of the trading platforms' systems the
 // user opened lately, which PlatformSysControl knows as its parent (its tiles sit in the panel
 // "pnlPlatform" of mainPanel; after each opening the page rebuilds its list, InitHistory). No part
 // declares it; written from that caller: one PlatformSysControl per entry of the platform history
