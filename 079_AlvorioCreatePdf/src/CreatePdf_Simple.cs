@@ -11,7 +11,7 @@ namespace Alvorio.CreatePdf
     public partial class CreatePdf : ICreatePdf, IInit
     {
         #region 页面生成程序(标准布局版)
-        // fields of this class (path, log, curDwgc) are declared in CreatePdf.cs, datacommon in CreatePdf.6.cs
+        // fields of this class (path, log, curDwgc) are declared in CreatePdf.cs, datacommon in CreatePdf.Init.cs
 
         /// <summary>
         /// 页面生成程序(标准布局版)

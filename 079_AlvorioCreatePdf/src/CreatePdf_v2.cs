@@ -8,7 +8,7 @@ namespace Alvorio.CreatePdf
 {
     public partial class CreatePdf : ICreatePdf,IInit
     {
-        // fields of this class (path, log, curDwgc) are declared in CreatePdf.cs, datacommon in CreatePdf.6.cs
+        // fields of this class (path, log, curDwgc) are declared in CreatePdf.cs, datacommon in CreatePdf.Init.cs
 
         /// <summary>
         /// Resolves an item-source spec into the rows to print. The spec is comma separated, and

@@ -3,7 +3,7 @@ using DataBaseInterFace.Model;
 namespace Alvorio.CreatePdf
 {
     /// <summary>
-    /// The match rules InsertFbfx2_CQ322 (WriteReport.43.cs) calls; the piece that held them is not in the repo.
+    /// The match rules InsertFbfx2_CQ322 (WriteReport.CQ322_BillRows2.cs) calls; the piece that held them is not in the repo.
     /// Written from the same method's copy in 043 (WriteReport.33.cs), which has them inline: a fee template by
     /// its ID against the quota's Qfid; resources of the summary by code and category (1 labour, 2 material,
     /// 3 machine), the "other material/machine cost" lines apart.

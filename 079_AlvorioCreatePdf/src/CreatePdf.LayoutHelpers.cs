@@ -19,7 +19,7 @@ namespace Alvorio.CreatePdf
     public partial class CreatePdf : ICreatePdf, IInit
     {
         #region 初始化
-        // fields of this class (path, log, curDwgc) are declared in CreatePdf.cs, datacommon in CreatePdf.6.cs
+        // fields of this class (path, log, curDwgc) are declared in CreatePdf.cs, datacommon in CreatePdf.Init.cs
         #endregion 初始化
 
         #region Binding

@@ -12,7 +12,7 @@ namespace Alvorio.CreatePdf {
 
 	public partial class CreatePdf : ICreatePdf, IInit
 	{
-		// fields of this class (path, log, curDwgc) are declared in CreatePdf.cs, datacommon in CreatePdf.6.cs
+		// fields of this class (path, log, curDwgc) are declared in CreatePdf.cs, datacommon in CreatePdf.Init.cs
 
 		public bool StartCreatePdf_Config(XmData xm, string outPath, string smPdfPath, string coverPdfPath, string ProjectType, string BiaoDuanType,string DQInfo, string FileType, bool needZhdjfx, string[] arrPdfPath = null) 
 		{
