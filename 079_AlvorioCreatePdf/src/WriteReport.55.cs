@@ -1,6 +1,0 @@
-namespace Alvorio.CreatePdf
-{
-    internal partial class WriteReport
-    {
-    }
-}
