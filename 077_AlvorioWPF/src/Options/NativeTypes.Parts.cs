@@ -1,13 +1,13 @@
-// Own code written for the build: the two struct types NativeTypes.cs names (ax.ScreenRect, bb.NativeStyleInfo)
+// Own code written for the build: the two struct types NativeTypes.cs names (Geometry.ScreenRect, Styles.NativeStyleInfo)
 // that no part holds. No code reads their fields, so they have none.
-namespace ax
+namespace Geometry
 {
     internal struct ScreenRect
     {
     }
 }
 
-namespace bb
+namespace Styles
 {
     internal struct NativeStyleInfo
     {

@@ -30,8 +30,8 @@ namespace WindowData
     internal struct WindowInfo
     {
         public uint Size;
-        public ax.ScreenRect WindowRect;
-        public ax.ScreenRect ClientRect;
+        public Geometry.ScreenRect WindowRect;
+        public Geometry.ScreenRect ClientRect;
         public uint Style;
         public uint ExtendedStyle;
         public uint WindowStatus;
@@ -91,7 +91,7 @@ namespace Interop
         public ushort SecondaryOffset;
         public string Caption;
         public IntPtr Hook;
-        public bb.NativeStyleInfo StyleInfo;
+        public Styles.NativeStyleInfo StyleInfo;
         public string Template;
         public IntPtr Data;
         public uint MinWidth;
