@@ -2,7 +2,7 @@ namespace TorveRex.Pro
 {
     partial class frmLoginPro
     {
-        // components and Dispose(bool): built from frmLoginPro.cs and frmLoginPro.4.cs (each stands there too).
+        // components and Dispose(bool): built from frmLoginPro.cs and frmLoginPro.CaReadAndClose.cs (each stands there too).
 
         private void InitializeComponent()
         {
