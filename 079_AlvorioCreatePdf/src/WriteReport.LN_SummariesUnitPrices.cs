@@ -208,7 +208,7 @@ namespace Alvorio.CreatePdf
                             {
                                 if (qt.DicData["Xmlb"] != "2" && qt.DicData["Xmlb"] != "2.1")
                                 {
-                                    pdfCommon.AddToCell(table, seq + "." + k.ToString().ToString(), 1, 1, 1, 5, fontd);
+                                    pdfCommon.AddToCell(table, seq + "." + k.ToString(), 1, 1, 1, 5, fontd);
                                     pdfCommon.AddToCell(table, qt.DicData["Mc"], 1, 1, 0, 5, fontd, "");
                                     decimal zhhj = Convert.ToDecimal(qt.DicData["Hj"] == "" ? "0" : qt.DicData["Hj"]);
                                     pdfCommon.AddToCell(table, zhhj.MathRound(2).ToString(), 1, 1, 2, 5, fontd);
@@ -322,7 +322,7 @@ namespace Alvorio.CreatePdf
                             {
                                 if (qt.DicData["Xmlb"] != "2" && qt.DicData["Xmlb"] != "2.1")
                                 {
-                                    pdfCommon.AddToCell(table, seq + "." + k.ToString().ToString(), 1, 1, 1, 5, fontd);
+                                    pdfCommon.AddToCell(table, seq + "." + k.ToString(), 1, 1, 1, 5, fontd);
                                     pdfCommon.AddToCell(table, qt.DicData["Mc"], 1, 1, 0, 5, fontd, "");
                                     decimal zhhj = Convert.ToDecimal(qt.DicData["Hj"] == "" ? "0" : qt.DicData["Hj"]);
                                     pdfCommon.AddToCell(table, zhhj.MathRound(2).ToString(), 1, 1, 2, 5, fontd);
