@@ -657,11 +657,11 @@ namespace TorveRex.Pro.ProForm
 
                     byte[] bArr = new byte[1024];
                     // Copies in 1 KB chunks until Read returns 0 at the end of the stream.
-                    int size = responseStream.Read(bArr, 0, (int)bArr.Length);
+                    int size = responseStream.Read(bArr, 0, bArr.Length);
                     while (size > 0)
                     {
                         fileStream.Write(bArr, 0, size);
-                        size = responseStream.Read(bArr, 0, (int)bArr.Length);
+                        size = responseStream.Read(bArr, 0, bArr.Length);
                     }
                     fileStream.Close();
                     responseStream.Close();
