@@ -70,7 +70,7 @@ namespace PDFCommon
             }
             catch (Exception ex)
             {
-                return MyCommon.MyXmlReturn((long)2147549183, "加盖印章异常：" + ex.Message);
+                return MyCommon.MyXmlReturn(2147549183, "加盖印章异常：" + ex.Message);
             }
         }
         public static string AddSeal(string sXml,string Orifn, string Desfn, XmlNode nAddseal)
@@ -92,7 +92,7 @@ namespace PDFCommon
             }
             catch (Exception ex)
             {
-                return MyCommon.MyXmlReturn((long)(18), "加盖印章异常:" + ex.Message, sXml, null);
+                return MyCommon.MyXmlReturn(18, "加盖印章异常:" + ex.Message, sXml, null);
             }
         }
         #endregion
@@ -126,7 +126,7 @@ namespace PDFCommon
             }
             catch(Exception ex)
             {
-                return MyCommon.MyXmlReturn((long)(19), "增加图像异常:" + ex.Message, sXml, null);
+                return MyCommon.MyXmlReturn(19, "增加图像异常:" + ex.Message, sXml, null);
             }
         }
         #endregion
@@ -157,7 +157,7 @@ namespace PDFCommon
             }
             catch (Exception ex)
             {
-                return MyCommon.MyXmlReturn((long)(20), "增加二维码异常:" + ex.Message, sXml, null);
+                return MyCommon.MyXmlReturn(20, "增加二维码异常:" + ex.Message, sXml, null);
             }
         }
         #endregion
@@ -183,7 +183,7 @@ namespace PDFCommon
             }
             catch (Exception ex)
             {
-                return MyCommon.MyXmlReturn((long)(21), "增加注释异常:" + ex.Message, sXml, null);
+                return MyCommon.MyXmlReturn(21, "增加注释异常:" + ex.Message, sXml, null);
             }
         }
         #endregion
@@ -608,7 +608,7 @@ namespace PDFCommon
             }
             catch (Exception ex)
             {
-                return MyCommon.MyXmlReturn((long)(22), "删除书签异常:" + ex.Message, sXml, null);
+                return MyCommon.MyXmlReturn(22, "删除书签异常:" + ex.Message, sXml, null);
             }
         }
         /// <summary>
@@ -717,7 +717,7 @@ namespace PDFCommon
             }
             catch (Exception ex)
             {
-                return MyCommon.MyXmlReturn((long)(23), "添加书签异常:" + ex.Message, sXml, null);
+                return MyCommon.MyXmlReturn(23, "添加书签异常:" + ex.Message, sXml, null);
             }
         }
         static bool SetBookmarks(ref IList<INullValueDictionary<string, Object>> list, ref List<INullValueDictionary<string, Object>> newList, XmlNode root, ref PdfReader r)
@@ -841,7 +841,7 @@ namespace PDFCommon
             }
             catch (Exception ex)
             {
-                return MyCommon.MyXmlReturn((long)(24), "设置书签异常:" + ex.Message, sXml, null);
+                return MyCommon.MyXmlReturn(24, "设置书签异常:" + ex.Message, sXml, null);
             }
         }
 
@@ -998,7 +998,7 @@ namespace PDFCommon
             }
             catch (Exception ex)
             {
-                return MyCommon.MyXmlReturn((long)(25), "操作书签异常:" + ex.Message, sXml, null);
+                return MyCommon.MyXmlReturn(25, "操作书签异常:" + ex.Message, sXml, null);
             }
         }
         #endregion
@@ -1024,7 +1024,7 @@ namespace PDFCommon
             }
             catch (Exception ex)
             {
-                return MyCommon.MyXmlReturn((long)(26), "加盖自定义印章异常:" + ex.Message, sXml, null);
+                return MyCommon.MyXmlReturn(26, "加盖自定义印章异常:" + ex.Message, sXml, null);
             }
         }
         public static string GetContentStr(PdfReader r)
@@ -1058,7 +1058,7 @@ namespace PDFCommon
                 MyPDFCommon4iText.VerifyJRSignatureResule rr = MyPDFCommon4iText.VerifyJRSignature(ref r);
                 if (rr == MyPDFCommon4iText.VerifyJRSignatureResule.JRSealInvalid)
                 {
-                    return MyCommon.MyXmlReturn((long)(27), "加盖自定义印章失败：PDF文件中已有印章,并且印章无效！不能继续盖章");
+                    return MyCommon.MyXmlReturn(27, "加盖自定义印章失败：PDF文件中已有印章,并且印章无效！不能继续盖章");
                 }
                 PdfStamper stp = new PdfStamper(r, new FileStream(temp, FileMode.Create));
                 for (int i = PageBgn; i <= PageEnd; i++)
@@ -1167,7 +1167,7 @@ namespace PDFCommon
             }
             catch (Exception ex)
             {
-                return MyCommon.MyXmlReturn((long)(2147549183), "加盖自定义印章异常：" + ex.Message);
+                return MyCommon.MyXmlReturn(2147549183, "加盖自定义印章异常：" + ex.Message);
             }
 
         }
