@@ -85,12 +85,12 @@ namespace Alvorio.CreatePdf
                         foreach (var cs in dwsh.ListFbfx.Where(o => o.DataType == EnumDataType.FenBu))
                         {
                             var csQdGcl = cs.Sl;
-                            var csHj = (decimal)(0);
+                            var csHj = 0m;
                             foreach (QingBiaoData ssfy in cs.Children)
                             {
                                 var ssfyGcl = ssfy.Sl;
-                                var csShglfm = (decimal)(0);
-                                if (csQdGcl != (decimal)(0))
+                                var csShglfm = 0m;
+                                if (csQdGcl != 0m)
                                 {
                                     // Share of the parent item's quantity carried by this
                                     // sub-item, rounded to 6 places. For example, 3 / 4 gives
@@ -98,7 +98,7 @@ namespace Alvorio.CreatePdf
                                     // instead of dividing by zero.
                                     csShglfm = Math.Round(ssfyGcl / csQdGcl, 6, MidpointRounding.AwayFromZero);
                                 }
-                                var gcFbfx = (decimal)(0);
+                                var gcFbfx = 0m;
                                 foreach (var nodeCl in ssfy.ListRcj)
                                 {
                                     
@@ -137,16 +137,16 @@ namespace Alvorio.CreatePdf
                         foreach (var cs in dwsh.ListCsxm.Where(o => o.DataType == EnumDataType.FenBu))
                         {
                             var csQdGcl = cs.Sl;
-                            var csHj = (decimal)(0);
+                            var csHj = 0m;
                             foreach (QingBiaoData ssfy in cs.Children)
                             {
                                 var ssfyGcl = ssfy.Sl;
-                                var csShglfm = (decimal)(0);
-                                if (csQdGcl != (decimal)(0))
+                                var csShglfm = 0m;
+                                if (csQdGcl != 0m)
                                 {
                                     csShglfm = Math.Round(ssfyGcl / csQdGcl, 6, MidpointRounding.AwayFromZero);
                                 }
-                                var gcFbfx = (decimal)(0);
+                                var gcFbfx = 0m;
                                 foreach (var nodeCl in ssfy.ListRcj)
                                 {
 
