@@ -7,7 +7,7 @@ using Alvorio.CreatePdf;
 /// text.ConvertToFl(), WriteCommon.ConvertToFl's extension form. In the global namespace: the callers sit in
 /// several namespaces (Alvorio.CreatePdf, PdfReports2, ReportExport) and import none in common.
 /// </summary>
-internal static class StringExtensions043
+internal static class ReportStringExtensions
 {
     public static bool StartsWithEx(this string s, string value)
     {
