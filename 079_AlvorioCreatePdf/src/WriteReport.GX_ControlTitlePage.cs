@@ -61,9 +61,9 @@ namespace Alvorio.CreatePdf
                     y += 30;
                 }
                 // Each name line is 30 units lower than the one before, starting at 762.
-                pdfContentByte.ShowTextAligned(1, value, pdfCommon.document.PageSize.Width / 2 + 18, 762 - i * 30, 0);
+                pdfContentByte.ShowTextAligned(PdfContentByte.ALIGN_CENTER, value, pdfCommon.document.PageSize.Width / 2 + 18, 762 - i * 30, 0);
                 // The rule is drawn 2 units below its text line so the name sits on the underline.
-                pdfContentByte.ShowTextAligned(1, rsb, pdfCommon.document.PageSize.Width / 2 + 18, 762 - i * 30 - 2, 0);
+                pdfContentByte.ShowTextAligned(PdfContentByte.ALIGN_CENTER, rsb, pdfCommon.document.PageSize.Width / 2 + 18, 762 - i * 30 - 2, 0);
             }
 
             //标题字号
@@ -72,7 +72,7 @@ namespace Alvorio.CreatePdf
             pdfContentByte.SetFontAndSize(pdfCommon.SetBaseFont(), report.ReportTitle.FontSize);
             // The title is placed relative to the page top and moves down by y with a long project
             // name.
-            pdfContentByte.ShowTextAligned(0, report.ReportTitle.Title, pdfCommon.document.PageSize.Width / 2 - 100
+            pdfContentByte.ShowTextAligned(PdfContentByte.ALIGN_LEFT, report.ReportTitle.Title, pdfCommon.document.PageSize.Width / 2 - 100
                 , pdfCommon.document.PageSize.Height - y - 125, 0);
 
             pdfContentByte.SetFontAndSize(pdfCommon.SetBaseFont(), 16);
@@ -80,29 +80,29 @@ namespace Alvorio.CreatePdf
             string zjkzj = xm.Ztbxx.DicData.ContainsKey("Zzj") ? xm.Ztbxx.DicData["Zzj"] : "";
             // The figure and its rule share a baseline, and the value is drawn over the
             // underscores.
-            pdfContentByte.ShowTextAligned(1, "招标控制价(小写): ___________________________________", pdfCommon.document.PageSize.Width / 2 - 7, 680 - y, 0);
-            pdfContentByte.ShowTextAligned(1, zjkzj, pdfCommon.document.PageSize.Width / 2 + 18, 680 - y, 0);
-            pdfContentByte.ShowTextAligned(1, "          (大写): ___________________________________", pdfCommon.document.PageSize.Width / 2 - 7, 650 - y, 0);
+            pdfContentByte.ShowTextAligned(PdfContentByte.ALIGN_CENTER, "招标控制价(小写): ___________________________________", pdfCommon.document.PageSize.Width / 2 - 7, 680 - y, 0);
+            pdfContentByte.ShowTextAligned(PdfContentByte.ALIGN_CENTER, zjkzj, pdfCommon.document.PageSize.Width / 2 + 18, 680 - y, 0);
+            pdfContentByte.ShowTextAligned(PdfContentByte.ALIGN_CENTER, "          (大写): ___________________________________", pdfCommon.document.PageSize.Width / 2 - 7, 650 - y, 0);
             //转化为中文简写的数字大写
             string result = WriteCommon.MoneyChange(Convert.ToDecimal(zjkzj == "" ? "0" : zjkzj));
             // Up to 15 characters of capital words fit on the first underline. Longer text
             // continues on a second line 28 units lower.
             if (result.Length <= 15)
             {
-                pdfContentByte.ShowTextAligned(1, result, pdfCommon.document.PageSize.Width / 2 + 43, 650 - y, 0);
+                pdfContentByte.ShowTextAligned(PdfContentByte.ALIGN_CENTER, result, pdfCommon.document.PageSize.Width / 2 + 43, 650 - y, 0);
             }
             else
             {
                 //根据金额大小设置多行显示
-                pdfContentByte.ShowTextAligned(1, result.Substring(0, 15), pdfCommon.document.PageSize.Width / 2 + 43, 650 - y, 0);
-                pdfContentByte.ShowTextAligned(1, result.Substring(15), pdfCommon.document.PageSize.Width / 2 + 43, 650 - y - 28, 0);
+                pdfContentByte.ShowTextAligned(PdfContentByte.ALIGN_CENTER, result.Substring(0, 15), pdfCommon.document.PageSize.Width / 2 + 43, 650 - y, 0);
+                pdfContentByte.ShowTextAligned(PdfContentByte.ALIGN_CENTER, result.Substring(15), pdfCommon.document.PageSize.Width / 2 + 43, 650 - y - 28, 0);
                 // The extra rule is drawn only when the words wrap, 2 units below the second line.
-                pdfContentByte.ShowTextAligned(1, "     ___________________________________", pdfCommon.document.PageSize.Width / 2 + 43, 648 - y - 28, 0);
+                pdfContentByte.ShowTextAligned(PdfContentByte.ALIGN_CENTER, "     ___________________________________", pdfCommon.document.PageSize.Width / 2 + 43, 648 - y - 28, 0);
             }
 
             pdfContentByte.SetFontAndSize(pdfCommon.SetBaseFont(), 12);
             //招标人：
-            pdfContentByte.ShowTextAligned(0, "招 标 人: _______________________________", pdfCommon.document.PageSize.Left + 62
+            pdfContentByte.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "招 标 人: _______________________________", pdfCommon.document.PageSize.Left + 62
                 , pdfCommon.document.PageSize.Height - 320 - y, 0);
             //招标人 值为文本超过位数截取
             string zbrt = xm.Ztbxx.DicData.ContainsKey("Zbr") ? xm.Ztbxx.DicData["Zbr"] : "";
@@ -125,10 +125,10 @@ namespace Alvorio.CreatePdf
                 // Lines stack upward from the underline. The last line always lands at H-318, 2
                 // above the rule at H-320, and earlier lines sit 20 higher each. With 2 lines,
                 // line 0 is at H-298 and line 1 at H-318.
-                pdfContentByte.ShowTextAligned(0, value, pdfCommon.document.PageSize.Left + 125, pdfCommon.document.PageSize.Height - 318 + (len2 - 1) * 20 - i * 20 - y, 0);
+                pdfContentByte.ShowTextAligned(PdfContentByte.ALIGN_LEFT, value, pdfCommon.document.PageSize.Left + 125, pdfCommon.document.PageSize.Height - 318 + (len2 - 1) * 20 - i * 20 - y, 0);
             }
             //造价咨询人：
-            pdfContentByte.ShowTextAligned(0, "造价咨询人: _______________________________", pdfCommon.document.PageSize.Left + 315,
+            pdfContentByte.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "造价咨询人: _______________________________", pdfCommon.document.PageSize.Left + 315,
                 pdfCommon.document.PageSize.Height - 320 - y, 0);
             //造价咨询人z值
             string zjzxr = xm.Ztbxx.DicData.ContainsKey("Zxr") ? xm.Ztbxx.DicData["Zxr"] : "";
@@ -146,12 +146,12 @@ namespace Alvorio.CreatePdf
                     value = zjzxr.Substring(i * len3, len3);
                 }
                 // Same upward stacking as the tenderer, in the right-hand column.
-                pdfContentByte.ShowTextAligned(0, value, pdfCommon.document.PageSize.Left + 390, pdfCommon.document.PageSize.Height - 318 + (len4 - 1) * 20 - i * 20 - y, 0);
+                pdfContentByte.ShowTextAligned(PdfContentByte.ALIGN_LEFT, value, pdfCommon.document.PageSize.Left + 390, pdfCommon.document.PageSize.Height - 318 + (len4 - 1) * 20 - i * 20 - y, 0);
             }
             //法定代表人或其授权人：
-            pdfContentByte.ShowTextAligned(0, "法定代表人", pdfCommon.document.PageSize.Left + 62,
+            pdfContentByte.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "法定代表人", pdfCommon.document.PageSize.Left + 62,
                 pdfCommon.document.PageSize.Height - 440 - y, 0);
-            pdfContentByte.ShowTextAligned(0, "或其授权人: _____________________________", pdfCommon.document.PageSize.Left + 62,
+            pdfContentByte.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "或其授权人: _____________________________", pdfCommon.document.PageSize.Left + 62,
                 pdfCommon.document.PageSize.Height - 460 - y, 0);
             //招标人法定代表人
             string zbrfr = xm.Ztbxx.DicData.ContainsKey("ZbrDb") ? xm.Ztbxx.DicData["ZbrDb"] : "";
@@ -169,11 +169,11 @@ namespace Alvorio.CreatePdf
                     value = zbrfr.Substring(i * len5, len5);
                 }
                 // Same upward stacking, anchored 2 above the rule at H-460.
-                pdfContentByte.ShowTextAligned(0, value, pdfCommon.document.PageSize.Left + 130, pdfCommon.document.PageSize.Height - 458 + (len6 - 1) * 20 - i * 20 - y, 0);
+                pdfContentByte.ShowTextAligned(PdfContentByte.ALIGN_LEFT, value, pdfCommon.document.PageSize.Left + 130, pdfCommon.document.PageSize.Height - 458 + (len6 - 1) * 20 - i * 20 - y, 0);
             }
-            pdfContentByte.ShowTextAligned(0, "法定代表人", pdfCommon.document.PageSize.Left + 315,
+            pdfContentByte.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "法定代表人", pdfCommon.document.PageSize.Left + 315,
                 pdfCommon.document.PageSize.Height - 440 - y, 0);
-            pdfContentByte.ShowTextAligned(0, "或其授权人: _______________________________", pdfCommon.document.PageSize.Left + 315,
+            pdfContentByte.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "或其授权人: _______________________________", pdfCommon.document.PageSize.Left + 315,
                 pdfCommon.document.PageSize.Height - 460 - y, 0);
             //咨询人法定代表人
             string zxrfr = xm.Ztbxx.DicData.ContainsKey("ZxrDb") ? xm.Ztbxx.DicData["ZxrDb"] : "";
@@ -191,11 +191,11 @@ namespace Alvorio.CreatePdf
                     value = zxrfr.Substring(i * len7, len7);
                 }
                 // Same upward stacking in the right column, anchored at H-458.
-                pdfContentByte.ShowTextAligned(0, value, pdfCommon.document.PageSize.Left + 390, pdfCommon.document.PageSize.Height - 458 + (len8 - 1) * 20 - i * 20 - y, 0);
+                pdfContentByte.ShowTextAligned(PdfContentByte.ALIGN_LEFT, value, pdfCommon.document.PageSize.Left + 390, pdfCommon.document.PageSize.Height - 458 + (len8 - 1) * 20 - i * 20 - y, 0);
             }
 
             //编制人
-            pdfContentByte.ShowTextAligned(0, "编 制 人: _______________________________", pdfCommon.document.PageSize.Left + 62,
+            pdfContentByte.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "编 制 人: _______________________________", pdfCommon.document.PageSize.Left + 62,
                 pdfCommon.document.PageSize.Height - 600 - y, 0);
             string bzr = xm.Ztbxx.DicData.ContainsKey("Bzr") ? xm.Ztbxx.DicData["Bzr"] : "";
             int len9 = 15;
@@ -212,11 +212,11 @@ namespace Alvorio.CreatePdf
                     value = bzr.Substring(i * len9, len9);
                 }
                 // Same upward stacking, anchored 2 above the compiler rule at H-600.
-                pdfContentByte.ShowTextAligned(0, value, pdfCommon.document.PageSize.Left + 125, pdfCommon.document.PageSize.Height - 598 + (len10 - 1) * 20 - i * 20 - y, 0);
+                pdfContentByte.ShowTextAligned(PdfContentByte.ALIGN_LEFT, value, pdfCommon.document.PageSize.Left + 125, pdfCommon.document.PageSize.Height - 598 + (len10 - 1) * 20 - i * 20 - y, 0);
             }
 
             //复核人
-            pdfContentByte.ShowTextAligned(0, "复 核 人: _______________________________", pdfCommon.document.PageSize.Left + 315,
+            pdfContentByte.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "复 核 人: _______________________________", pdfCommon.document.PageSize.Left + 315,
                 pdfCommon.document.PageSize.Height - 600 - y, 0);
             string fhr = xm.Ztbxx.DicData.ContainsKey("Fhr") ? xm.Ztbxx.DicData["Fhr"] : "";
             int len11 = 15;
@@ -233,13 +233,13 @@ namespace Alvorio.CreatePdf
                     value = fhr.Substring(i * len11, len11);
                 }
                 // Same upward stacking, anchored 2 above the reviewer rule at H-600.
-                pdfContentByte.ShowTextAligned(0, value, pdfCommon.document.PageSize.Left + 390, pdfCommon.document.PageSize.Height - 598 + (len12 - 1) * 20 - i * 20 - y, 0);
+                pdfContentByte.ShowTextAligned(PdfContentByte.ALIGN_LEFT, value, pdfCommon.document.PageSize.Left + 390, pdfCommon.document.PageSize.Height - 598 + (len12 - 1) * 20 - i * 20 - y, 0);
             }
             string bzrq = xm.Ztbxx.DicData.ContainsKey("BzTime") ? xm.Ztbxx.DicData["BzTime"] : "";
             // With no date, the label alone is drawn so the caption position stays the same.
             if (bzrq.Length==0)
             {
-                pdfContentByte.ShowTextAligned(0, "编制时间：", pdfCommon.document.PageSize.Left + 62,
+                pdfContentByte.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "编制时间：", pdfCommon.document.PageSize.Left + 62,
                 pdfCommon.document.PageSize.Height - 650 - y, 0);
             }
             else
@@ -252,14 +252,14 @@ namespace Alvorio.CreatePdf
                     bzrq = date.ToString("yyyy年MM月dd日");
                 }
                 string bzrqry = "编制时间："+ bzrq;
-                pdfContentByte.ShowTextAligned(0, bzrqry, pdfCommon.document.PageSize.Left + 62,
+                pdfContentByte.ShowTextAligned(PdfContentByte.ALIGN_LEFT, bzrqry, pdfCommon.document.PageSize.Left + 62,
                 pdfCommon.document.PageSize.Height - 650 - y, 0);
             }
             string fhrq = xm.Ztbxx.DicData.ContainsKey("FhTime") ? xm.Ztbxx.DicData["FhTime"] : "";
             // With no date, the label alone is drawn so the caption position stays the same.
             if (fhrq.Length == 0)
             {
-                pdfContentByte.ShowTextAligned(0, "复核时间：", pdfCommon.document.PageSize.Left + 315,
+                pdfContentByte.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "复核时间：", pdfCommon.document.PageSize.Left + 315,
                 pdfCommon.document.PageSize.Height - 650 - y, 0);
             }
             else
@@ -270,19 +270,19 @@ namespace Alvorio.CreatePdf
                     fhrq = date.ToString("yyyy年MM月dd日");
                 }
                 string fhrqry = "复核时间：" + fhrq;
-                pdfContentByte.ShowTextAligned(0, fhrqry, pdfCommon.document.PageSize.Left + 315,
+                pdfContentByte.ShowTextAligned(PdfContentByte.ALIGN_LEFT, fhrqry, pdfCommon.document.PageSize.Left + 315,
                 pdfCommon.document.PageSize.Height - 650 - y, 0);
             }
 
             // The captions are drawn last at 10 points, just below each rule (H-330, H-470,
             // H-610). They share the y shift with the rest of the page.
             pdfContentByte.SetFontAndSize(pdfCommon.SetBaseFont(), 10);
-            pdfContentByte.ShowTextAligned(0, "(单位盖章)", pdfCommon.document.PageSize.Left + 160, pdfCommon.document.PageSize.Height - 330 - y, 0);
-            pdfContentByte.ShowTextAligned(0, "(单位资质专用章)", pdfCommon.document.PageSize.Left + 400, pdfCommon.document.PageSize.Height - 330 - y, 0);
-            pdfContentByte.ShowTextAligned(0, "(签字或盖章)", pdfCommon.document.PageSize.Left + 160, pdfCommon.document.PageSize.Height - 470 - y, 0);
-            pdfContentByte.ShowTextAligned(0, "(签字或盖章)", pdfCommon.document.PageSize.Left + 410, pdfCommon.document.PageSize.Height - 470 - y, 0);
-            pdfContentByte.ShowTextAligned(0, "(造价人员签字)", pdfCommon.document.PageSize.Left + 160, pdfCommon.document.PageSize.Height - 610 - y, 0);
-            pdfContentByte.ShowTextAligned(0, "(造价工程师签字盖专用章)", pdfCommon.document.PageSize.Left + 410, pdfCommon.document.PageSize.Height - 610 - y, 0);
+            pdfContentByte.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "(单位盖章)", pdfCommon.document.PageSize.Left + 160, pdfCommon.document.PageSize.Height - 330 - y, 0);
+            pdfContentByte.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "(单位资质专用章)", pdfCommon.document.PageSize.Left + 400, pdfCommon.document.PageSize.Height - 330 - y, 0);
+            pdfContentByte.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "(签字或盖章)", pdfCommon.document.PageSize.Left + 160, pdfCommon.document.PageSize.Height - 470 - y, 0);
+            pdfContentByte.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "(签字或盖章)", pdfCommon.document.PageSize.Left + 410, pdfCommon.document.PageSize.Height - 470 - y, 0);
+            pdfContentByte.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "(造价人员签字)", pdfCommon.document.PageSize.Left + 160, pdfCommon.document.PageSize.Height - 610 - y, 0);
+            pdfContentByte.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "(造价工程师签字盖专用章)", pdfCommon.document.PageSize.Left + 410, pdfCommon.document.PageSize.Height - 610 - y, 0);
 
             // Closes the text block opened at the top. Drawing added after this needs its own
             // BeginText.

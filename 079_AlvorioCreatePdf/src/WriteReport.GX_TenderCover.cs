@@ -219,29 +219,29 @@ namespace Alvorio.CreatePdf
                     next = txt.Substring(i * n, n);
                     yizhi += 30;
                 }
-                cb.ShowTextAligned(1, next, pdfCommon.document.PageSize.Width / 2 + 18, 762 - (i * 50), 0);
-                cb.ShowTextAligned(1, tail, pdfCommon.document.PageSize.Width / 2 + 18, 760 - (i * 50), 0);
+                cb.ShowTextAligned(PdfContentByte.ALIGN_CENTER, next, pdfCommon.document.PageSize.Width / 2 + 18, 762 - (i * 50), 0);
+                cb.ShowTextAligned(PdfContentByte.ALIGN_CENTER, tail, pdfCommon.document.PageSize.Width / 2 + 18, 760 - (i * 50), 0);
             }
 
             cb.SetFontAndSize(pdfCommon.SetBaseFont(), report.ReportTitle.FontSize);
-            cb.ShowTextAligned(1, report.ReportTitle.Title, pdfCommon.document.PageSize.Width / 2 + 18, 580 - yizhi, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_CENTER, report.ReportTitle.Title, pdfCommon.document.PageSize.Width / 2 + 18, 580 - yizhi, 0);
 
             //内容
             cb.SetFontAndSize(pdfCommon.SetBaseFont(), 16);
             txt = xm.Ztbxx.DicData["ZbZbr"];
-            cb.ShowTextAligned(0, "招  标  人: __________________________________________________", 50, pdfCommon.document.PageSize.Height - 450 - yizhi, 0);
-            cb.ShowTextAligned(0, txt, 180, pdfCommon.document.PageSize.Height - 448 - yizhi, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "招  标  人: __________________________________________________", 50, pdfCommon.document.PageSize.Height - 450 - yizhi, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, txt, 180, pdfCommon.document.PageSize.Height - 448 - yizhi, 0);
 
             txt = xm.Ztbxx.DicData["ZbZxr"];
-            cb.ShowTextAligned(0, "造价咨询人: __________________________________________________", 50, pdfCommon.document.PageSize.Height - 570 - yizhi, 0);
-            cb.ShowTextAligned(0, txt, 180, pdfCommon.document.PageSize.Height - 568 - yizhi, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "造价咨询人: __________________________________________________", 50, pdfCommon.document.PageSize.Height - 570 - yizhi, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, txt, 180, pdfCommon.document.PageSize.Height - 568 - yizhi, 0);
 
             txt = xm.Ztbxx.DicData["ZbBzTime"];
             if (txt != "") txt = Convert.ToDateTime(txt).ToString("yyyy年MM月dd日");
-            cb.ShowTextAligned(1, txt, pdfCommon.document.PageSize.Width / 2, pdfCommon.document.PageSize.Height - 690 - yizhi, 0);//计算中间点
+            cb.ShowTextAligned(PdfContentByte.ALIGN_CENTER, txt, pdfCommon.document.PageSize.Width / 2, pdfCommon.document.PageSize.Height - 690 - yizhi, 0);//计算中间点
             cb.SetFontAndSize(pdfCommon.SetBaseFont(), 10);
-            cb.ShowTextAligned(0, "(单位盖章)", pdfCommon.document.PageSize.Width / 2 - 20, pdfCommon.document.PageSize.Height - 490 - yizhi, 0);
-            cb.ShowTextAligned(0, "(单位盖章)", pdfCommon.document.PageSize.Width / 2 - 20, pdfCommon.document.PageSize.Height - 610 - yizhi, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "(单位盖章)", pdfCommon.document.PageSize.Width / 2 - 20, pdfCommon.document.PageSize.Height - 490 - yizhi, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "(单位盖章)", pdfCommon.document.PageSize.Width / 2 - 20, pdfCommon.document.PageSize.Height - 610 - yizhi, 0);
 
             cb.EndText();
 
@@ -277,18 +277,18 @@ namespace Alvorio.CreatePdf
                     next = txt.Substring(i * n, n);
                     yizhi += 20;
                 }
-                cb.ShowTextAligned(1, next, pdfCommon.document.PageSize.Width / 2 - 15, 762 - (i * 30), 0);
-                cb.ShowTextAligned(1, tail, pdfCommon.document.PageSize.Width / 2 - 15, 760 - (i * 30), 0);
+                cb.ShowTextAligned(PdfContentByte.ALIGN_CENTER, next, pdfCommon.document.PageSize.Width / 2 - 15, 762 - (i * 30), 0);
+                cb.ShowTextAligned(PdfContentByte.ALIGN_CENTER, tail, pdfCommon.document.PageSize.Width / 2 - 15, 760 - (i * 30), 0);
 
             }
 
             cb.SetFontAndSize(pdfCommon.SetBaseFont(), 21);
             cb.SetFontAndSize(pdfCommon.SetBaseFont(), report.ReportTitle.FontSize);
-            cb.ShowTextAligned(1, report.ReportTitle.Title, pdfCommon.document.PageSize.Width / 2 + 18, 680 - yizhi, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_CENTER, report.ReportTitle.Title, pdfCommon.document.PageSize.Width / 2 + 18, 680 - yizhi, 0);
             cb.SetFontAndSize(pdfCommon.SetBaseFont(), 12);
 
             //招标人
-            cb.ShowTextAligned(0, "招 标 人: _______________________________", pdfCommon.document.PageSize.Left + 62, pdfCommon.document.PageSize.Height - 320 - yizhi, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "招 标 人: _______________________________", pdfCommon.document.PageSize.Left + 62, pdfCommon.document.PageSize.Height - 320 - yizhi, 0);
             txt = xm.Ztbxx.DicData.ContainsKey("Zbr") ? xm.Ztbxx.DicData["Zbr"] : "";
 
             n = 15;
@@ -307,11 +307,11 @@ namespace Alvorio.CreatePdf
                 {
                     next = txt.Substring(i * n, n);
                 }
-                cb.ShowTextAligned(0, next, pdfCommon.document.PageSize.Left + 125, pdfCommon.document.PageSize.Height - 318 + (num - 1) * 20 - (i * 20) - yizhi, 0);
+                cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, next, pdfCommon.document.PageSize.Left + 125, pdfCommon.document.PageSize.Height - 318 + (num - 1) * 20 - (i * 20) - yizhi, 0);
             }
 
             //咨询人
-            cb.ShowTextAligned(0, "造价咨询人: _______________________________", pdfCommon.document.PageSize.Left + 315, pdfCommon.document.PageSize.Height - 320 - yizhi, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "造价咨询人: _______________________________", pdfCommon.document.PageSize.Left + 315, pdfCommon.document.PageSize.Height - 320 - yizhi, 0);
             txt = xm.Ztbxx.DicData.ContainsKey("Zxr") ? xm.Ztbxx.DicData["Zxr"] : "";
 
             n = 15;
@@ -330,12 +330,12 @@ namespace Alvorio.CreatePdf
                 {
                     next = txt.Substring(i * n, n);
                 }
-                cb.ShowTextAligned(0, next, pdfCommon.document.PageSize.Left + 390, pdfCommon.document.PageSize.Height - 318 + (num - 1) * 20 - (i * 20) - yizhi, 0);
+                cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, next, pdfCommon.document.PageSize.Left + 390, pdfCommon.document.PageSize.Height - 318 + (num - 1) * 20 - (i * 20) - yizhi, 0);
             }
 
             //法定代表人
-            cb.ShowTextAligned(0, "法定代表人", pdfCommon.document.PageSize.Left + 62, pdfCommon.document.PageSize.Height - 440 - yizhi, 0);
-            cb.ShowTextAligned(0, "或其授权人: _____________________________", pdfCommon.document.PageSize.Left + 62, pdfCommon.document.PageSize.Height - 460 - yizhi, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "法定代表人", pdfCommon.document.PageSize.Left + 62, pdfCommon.document.PageSize.Height - 440 - yizhi, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "或其授权人: _____________________________", pdfCommon.document.PageSize.Left + 62, pdfCommon.document.PageSize.Height - 460 - yizhi, 0);
             txt = xm.Ztbxx.DicData.ContainsKey("ZbrDb") ? xm.Ztbxx.DicData["ZbrDb"] : "";
             n = 15;
             num = txt.Length % n == 0 ? txt.Length / n : txt.Length / n + 1;
@@ -353,14 +353,14 @@ namespace Alvorio.CreatePdf
                 {
                     next = txt.Substring(i * n, n);
                 }
-                cb.ShowTextAligned(0, next, pdfCommon.document.PageSize.Left + 130, pdfCommon.document.PageSize.Height - 458 + (num - 1) * 20 - (i * 20) - yizhi, 0);
+                cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, next, pdfCommon.document.PageSize.Left + 130, pdfCommon.document.PageSize.Height - 458 + (num - 1) * 20 - (i * 20) - yizhi, 0);
             }
 
 
 
 
-            cb.ShowTextAligned(0, "法定代表人", pdfCommon.document.PageSize.Left + 315, pdfCommon.document.PageSize.Height - 440 - yizhi, 0);
-            cb.ShowTextAligned(0, "或其授权人: _______________________________", pdfCommon.document.PageSize.Left + 315, pdfCommon.document.PageSize.Height - 460 - yizhi, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "法定代表人", pdfCommon.document.PageSize.Left + 315, pdfCommon.document.PageSize.Height - 440 - yizhi, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "或其授权人: _______________________________", pdfCommon.document.PageSize.Left + 315, pdfCommon.document.PageSize.Height - 460 - yizhi, 0);
             txt = xm.Ztbxx.DicData.ContainsKey("ZxrDb") ? xm.Ztbxx.DicData["ZxrDb"] : "";
             n = 15;
             num = txt.Length % n == 0 ? txt.Length / n : txt.Length / n + 1;
@@ -378,13 +378,13 @@ namespace Alvorio.CreatePdf
                 {
                     next = txt.Substring(i * n, n);
                 }
-                cb.ShowTextAligned(0, next, pdfCommon.document.PageSize.Left + 390, pdfCommon.document.PageSize.Height - 458 + (num - 1) * 20 - (i * 20) - yizhi, 0);
+                cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, next, pdfCommon.document.PageSize.Left + 390, pdfCommon.document.PageSize.Height - 458 + (num - 1) * 20 - (i * 20) - yizhi, 0);
             }
 
 
 
             //编制人
-            cb.ShowTextAligned(0, "编 制 人: _______________________________", pdfCommon.document.PageSize.Left + 62, pdfCommon.document.PageSize.Height - 600 - yizhi, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "编 制 人: _______________________________", pdfCommon.document.PageSize.Left + 62, pdfCommon.document.PageSize.Height - 600 - yizhi, 0);
             txt = xm.Ztbxx.DicData.ContainsKey("Bzr") ? xm.Ztbxx.DicData["Bzr"] : "";
             n = 15;
             num = txt.Length % n == 0 ? txt.Length / n : txt.Length / n + 1;
@@ -402,10 +402,10 @@ namespace Alvorio.CreatePdf
                 {
                     next = txt.Substring(i * n, n);
                 }
-                cb.ShowTextAligned(0, next, pdfCommon.document.PageSize.Left + 125, pdfCommon.document.PageSize.Height - 598 + (num - 1) * 20 - (i * 20) - yizhi, 0);
+                cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, next, pdfCommon.document.PageSize.Left + 125, pdfCommon.document.PageSize.Height - 598 + (num - 1) * 20 - (i * 20) - yizhi, 0);
             }
             //复核人
-            cb.ShowTextAligned(0, "复 核 人: _______________________________", pdfCommon.document.PageSize.Left + 315, pdfCommon.document.PageSize.Height - 600 - yizhi, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "复 核 人: _______________________________", pdfCommon.document.PageSize.Left + 315, pdfCommon.document.PageSize.Height - 600 - yizhi, 0);
             txt = xm.Ztbxx.DicData.ContainsKey("Fhr") ? xm.Ztbxx.DicData["Fhr"] : "";
             n = 15;
             num = txt.Length % n == 0 ? txt.Length / n : txt.Length / n + 1;
@@ -423,7 +423,7 @@ namespace Alvorio.CreatePdf
                 {
                     next = txt.Substring(i * n, n);
                 }
-                cb.ShowTextAligned(0, next, pdfCommon.document.PageSize.Left + 390, pdfCommon.document.PageSize.Height - 598 + (num - 1) * 20 - (i * 20) - yizhi, 0);
+                cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, next, pdfCommon.document.PageSize.Left + 390, pdfCommon.document.PageSize.Height - 598 + (num - 1) * 20 - (i * 20) - yizhi, 0);
             }
 
 
@@ -432,7 +432,7 @@ namespace Alvorio.CreatePdf
             if (txt.Length == 0)
             {
 
-                cb.ShowTextAligned(0, "编制时间：", pdfCommon.document.PageSize.Left + 62, pdfCommon.document.PageSize.Height - 650 - yizhi, 0);
+                cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "编制时间：", pdfCommon.document.PageSize.Left + 62, pdfCommon.document.PageSize.Height - 650 - yizhi, 0);
             }
             else
             {
@@ -442,13 +442,13 @@ namespace Alvorio.CreatePdf
                     txt = dtt.ToString("yyyy年MM月dd日");
                 }
                 string t1 = "编制时间：" + txt;
-                cb.ShowTextAligned(0, t1, pdfCommon.document.PageSize.Left + 62, pdfCommon.document.PageSize.Height - 650 - yizhi, 0);
+                cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, t1, pdfCommon.document.PageSize.Left + 62, pdfCommon.document.PageSize.Height - 650 - yizhi, 0);
             }
 
             txt = xm.Ztbxx.DicData.ContainsKey("FhTime") ? xm.Ztbxx.DicData["FhTime"] : "";
             if (txt.Length == 0)
             {
-                cb.ShowTextAligned(0, "复核时间：", pdfCommon.document.PageSize.Left + 315, pdfCommon.document.PageSize.Height - 650 - yizhi, 0);
+                cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "复核时间：", pdfCommon.document.PageSize.Left + 315, pdfCommon.document.PageSize.Height - 650 - yizhi, 0);
             }
             else
             {
@@ -458,16 +458,16 @@ namespace Alvorio.CreatePdf
                     txt = dtt.ToString("yyyy年MM月dd日");
                 }
                 string t1 = "复核时间：" + txt;
-                cb.ShowTextAligned(0, t1, pdfCommon.document.PageSize.Left + 315, pdfCommon.document.PageSize.Height - 650 - yizhi, 0);
+                cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, t1, pdfCommon.document.PageSize.Left + 315, pdfCommon.document.PageSize.Height - 650 - yizhi, 0);
             }
             cb.SetFontAndSize(pdfCommon.SetBaseFont(), 10);
-            cb.ShowTextAligned(0, "(单位盖章)", pdfCommon.document.PageSize.Left + 160, pdfCommon.document.PageSize.Height - 330 - yizhi, 0);
-            cb.ShowTextAligned(0, "(单位资质专用盖章)", pdfCommon.document.PageSize.Left + 400, pdfCommon.document.PageSize.Height - 330 - yizhi, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "(单位盖章)", pdfCommon.document.PageSize.Left + 160, pdfCommon.document.PageSize.Height - 330 - yizhi, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "(单位资质专用盖章)", pdfCommon.document.PageSize.Left + 400, pdfCommon.document.PageSize.Height - 330 - yizhi, 0);
 
-            cb.ShowTextAligned(0, "(签字或盖章)", pdfCommon.document.PageSize.Left + 160, pdfCommon.document.PageSize.Height - 470 - yizhi, 0);
-            cb.ShowTextAligned(0, "(签字或盖章)", pdfCommon.document.PageSize.Left + 410, pdfCommon.document.PageSize.Height - 470 - yizhi, 0);
-            cb.ShowTextAligned(0, "(造价人员签字)", pdfCommon.document.PageSize.Left + 160, pdfCommon.document.PageSize.Height - 610 - yizhi, 0);
-            cb.ShowTextAligned(0, "(造价工程师签字盖专用章)", pdfCommon.document.PageSize.Left + 410, pdfCommon.document.PageSize.Height - 610 - yizhi, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "(签字或盖章)", pdfCommon.document.PageSize.Left + 160, pdfCommon.document.PageSize.Height - 470 - yizhi, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "(签字或盖章)", pdfCommon.document.PageSize.Left + 410, pdfCommon.document.PageSize.Height - 470 - yizhi, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "(造价人员签字)", pdfCommon.document.PageSize.Left + 160, pdfCommon.document.PageSize.Height - 610 - yizhi, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "(造价工程师签字盖专用章)", pdfCommon.document.PageSize.Left + 410, pdfCommon.document.PageSize.Height - 610 - yizhi, 0);
             cb.EndText();
 
         }

@@ -66,19 +66,19 @@ namespace Alvorio.CreatePdf
                 }
                 // Alignment 1 centres the text on x. The text sits 2 points above its underline,
                 // which is drawn next at 760, and each further line is 30 points lower.
-                cb.ShowTextAligned(1, temp, pdfCommon.document.PageSize.Width / 2 + 18, 762 - I * 30, 0);
-                cb.ShowTextAligned(1, huixian, pdfCommon.document.PageSize.Width / 2 + 18,760 - I * 30, 0);
+                cb.ShowTextAligned(PdfContentByte.ALIGN_CENTER, temp, pdfCommon.document.PageSize.Width / 2 + 18, 762 - I * 30, 0);
+                cb.ShowTextAligned(PdfContentByte.ALIGN_CENTER, huixian, pdfCommon.document.PageSize.Width / 2 + 18,760 - I * 30, 0);
 
             }
             cb.SetFontAndSize(pdfCommon.SetBaseFont(), (float)report.ReportTitle.FontSize);
-            cb.ShowTextAligned(1, report.ReportTitle.Title, pdfCommon.document.PageSize.Width / 2 + 18, 580 - top1, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_CENTER, report.ReportTitle.Title, pdfCommon.document.PageSize.Width / 2 + 18, 580 - top1, 0);
             cb.SetFontAndSize(pdfCommon.SetBaseFont(), 16);
             // The indexer throws if the key is missing, so the dictionary must carry this key. The
             // same holds for every DicData read in this class.
             text = xm.Ztbxx.DicData["Zbr"];
             // The printed label and its long underline are fixed. The party name is written over
             // the underline starting at x = 160.
-            cb.ShowTextAligned(0, "招  标  人: __________________________________________________", 50, pdfCommon.document.PageSize.Height - 430 - top1, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "招  标  人: __________________________________________________", 50, pdfCommon.document.PageSize.Height - 430 - top1, 0);
             length = 24;
             // Party names wrap every 24 characters. The name block is anchored at its last line,
             // not its first.
@@ -98,10 +98,10 @@ namespace Alvorio.CreatePdf
                 // y = base + (len - 1) * 20 - I * 20, so the last line lands on the label's
                 // baseline and earlier lines stack above it. For example, with len = 2, line 0 is
                 // drawn at base + 20 and line 1 at base.
-                cb.ShowTextAligned(0, temp, 50 + 110, pdfCommon.document.PageSize.Height - 428 + (len - 1) * 20 - I * 20 - top1, 0);
+                cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, temp, 50 + 110, pdfCommon.document.PageSize.Height - 428 + (len - 1) * 20 - I * 20 - top1, 0);
             }
             text = xm.Ztbxx.DicData["Zxr"];
-            cb.ShowTextAligned(0, "造价咨询人: __________________________________________________", 50, pdfCommon.document.PageSize.Height - 550 - top1, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "造价咨询人: __________________________________________________", 50, pdfCommon.document.PageSize.Height - 550 - top1, 0);
             length = 24;
             len = text.Length % length == 0 ? text.Length / length : text.Length / length + 1;
             huixian = "".PadLeft(length * 2, '_');
@@ -116,7 +116,7 @@ namespace Alvorio.CreatePdf
                 {
                     temp = text.Substring(I * length, length);
                 }
-                cb.ShowTextAligned(0, temp, 50 + 110, pdfCommon.document.PageSize.Height - 548 + (len - 1) * 20 - I * 20 - top1, 0);
+                cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, temp, 50 + 110, pdfCommon.document.PageSize.Height - 548 + (len - 1) * 20 - I * 20 - top1, 0);
             }
             text = xm.Ztbxx.DicData["BzTime"];
             // An empty date prints as an empty string. A non-empty value that is not a date makes
@@ -125,14 +125,14 @@ namespace Alvorio.CreatePdf
             {
                 text = Convert.ToDateTime(text).ToString("yyyy年MM月dd日");
             }
-            cb.ShowTextAligned(1, text, pdfCommon.document.PageSize.Width / 2,
+            cb.ShowTextAligned(PdfContentByte.ALIGN_CENTER, text, pdfCommon.document.PageSize.Width / 2,
                 pdfCommon.document.PageSize.Height - 610  - top1, 0);
             // The captions are drawn at 10 points, 20 points below each party label, and start
             // just left of the page centre.
             cb.SetFontAndSize(pdfCommon.SetBaseFont(), 10);
-            cb.ShowTextAligned(0, "(单位盖章)", pdfCommon.document.PageSize.Width / 2 - 20,
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "(单位盖章)", pdfCommon.document.PageSize.Width / 2 - 20,
                 pdfCommon.document.PageSize.Height - 450  - top1, 0);
-            cb.ShowTextAligned(0, "(单位盖章)", pdfCommon.document.PageSize.Width / 2 - 20,
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "(单位盖章)", pdfCommon.document.PageSize.Width / 2 - 20,
                 pdfCommon.document.PageSize.Height - 570  - top1, 0);
             cb.EndText();
         }
@@ -170,16 +170,16 @@ namespace Alvorio.CreatePdf
                     // apart. Keep these two values in step if the title position is changed.
                     top1 += 30;
                 }
-                cb.ShowTextAligned(1, temp, pdfCommon.document.PageSize.Width / 2 + 18, 762 - I * 50, 0);
-                cb.ShowTextAligned(1, huixian, pdfCommon.document.PageSize.Width / 2 + 18, 760 - I * 50, 0);
+                cb.ShowTextAligned(PdfContentByte.ALIGN_CENTER, temp, pdfCommon.document.PageSize.Width / 2 + 18, 762 - I * 50, 0);
+                cb.ShowTextAligned(PdfContentByte.ALIGN_CENTER, huixian, pdfCommon.document.PageSize.Width / 2 + 18, 760 - I * 50, 0);
             }
             cb.SetFontAndSize(pdfCommon.SetBaseFont(), (float)report.ReportTitle.FontSize);
-            cb.ShowTextAligned(1, report.ReportTitle.Title, pdfCommon.document.PageSize.Width / 2 + 18, 580 - top1, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_CENTER, report.ReportTitle.Title, pdfCommon.document.PageSize.Width / 2 + 18, 580 - top1, 0);
             cb.SetFontAndSize(pdfCommon.SetBaseFont(), 16);
             // The bidder name uses the same bottom-anchored wrapping as the tender cover, at 24
             // characters per line.
             text = xm.Ztbxx.DicData["Tbr"];
-            cb.ShowTextAligned(0, "投  标  人: __________________________________________________", 50, pdfCommon.document.PageSize.Height - 590 - top1, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "投  标  人: __________________________________________________", 50, pdfCommon.document.PageSize.Height - 590 - top1, 0);
             length = 24;
             len = text.Length % length == 0 ? text.Length / length : text.Length / length + 1;
             huixian = "".PadLeft(length * 2, '_');
@@ -194,17 +194,17 @@ namespace Alvorio.CreatePdf
                 {
                     temp = text.Substring(I * length, length);
                 }
-                cb.ShowTextAligned(0, temp, 50 + 110, pdfCommon.document.PageSize.Height - 588 + (len - 1) * 20 - I * 20 - top1, 0);
+                cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, temp, 50 + 110, pdfCommon.document.PageSize.Height - 588 + (len - 1) * 20 - I * 20 - top1, 0);
             }
             text = xm.Ztbxx.DicData["BzTime"];
             if (text != "")
             {
                 text = Convert.ToDateTime(text).ToString("yyyy年MM月dd日");
             }
-            cb.ShowTextAligned(1, text, pdfCommon.document.PageSize.Width / 2,
+            cb.ShowTextAligned(PdfContentByte.ALIGN_CENTER, text, pdfCommon.document.PageSize.Width / 2,
                 pdfCommon.document.PageSize.Height - 710  - top1, 0);
             cb.SetFontAndSize(pdfCommon.SetBaseFont(), 10);
-            cb.ShowTextAligned(0, "(单位盖章)", pdfCommon.document.PageSize.Width / 2 - 20,
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "(单位盖章)", pdfCommon.document.PageSize.Width / 2 - 20,
                 pdfCommon.document.PageSize.Height - 610  - top1, 0);
             cb.EndText();
         }
@@ -242,14 +242,14 @@ namespace Alvorio.CreatePdf
                     // line, so the blocks below move by exactly the height the name adds.
                     top1 += 30;
                 }
-                cb.ShowTextAligned(1, temp, pdfCommon.document.PageSize.Width / 2 + 18, 762 - I * 30, 0);
-                cb.ShowTextAligned(1, huixian, pdfCommon.document.PageSize.Width / 2 + 18, 760 - I * 30, 0);
+                cb.ShowTextAligned(PdfContentByte.ALIGN_CENTER, temp, pdfCommon.document.PageSize.Width / 2 + 18, 762 - I * 30, 0);
+                cb.ShowTextAligned(PdfContentByte.ALIGN_CENTER, huixian, pdfCommon.document.PageSize.Width / 2 + 18, 760 - I * 30, 0);
             }
             cb.SetFontAndSize(pdfCommon.SetBaseFont(), (float)report.ReportTitle.FontSize);
-            cb.ShowTextAligned(1, report.ReportTitle.Title, pdfCommon.document.PageSize.Width / 2 + 18, 580 - top1, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_CENTER, report.ReportTitle.Title, pdfCommon.document.PageSize.Width / 2 + 18, 580 - top1, 0);
             cb.SetFontAndSize(pdfCommon.SetBaseFont(), 16);
             text = xm.Ztbxx.DicData["Zbr"];
-            cb.ShowTextAligned(0, "招  标  人: __________________________________________________", 50, pdfCommon.document.PageSize.Height - 450 - top1, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "招  标  人: __________________________________________________", 50, pdfCommon.document.PageSize.Height - 450 - top1, 0);
             length = 24;
             len = text.Length % length == 0 ? text.Length / length : text.Length / length + 1;
             huixian = "".PadLeft(length * 2, '_');
@@ -264,10 +264,10 @@ namespace Alvorio.CreatePdf
                 {
                     temp = text.Substring(I * length, length);
                 }
-                cb.ShowTextAligned(0, temp, 50 + 110, pdfCommon.document.PageSize.Height - 448 + (len - 1) * 20 - I * 20 - top1, 0);
+                cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, temp, 50 + 110, pdfCommon.document.PageSize.Height - 448 + (len - 1) * 20 - I * 20 - top1, 0);
             }
             text = xm.Ztbxx.DicData["Zxr"];
-            cb.ShowTextAligned(0, "造价咨询人: __________________________________________________", 50, pdfCommon.document.PageSize.Height - 570 - top1, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "造价咨询人: __________________________________________________", 50, pdfCommon.document.PageSize.Height - 570 - top1, 0);
             length = 24;
             len = text.Length % length == 0 ? text.Length / length : text.Length / length + 1;
             huixian = "".PadLeft(length * 2, '_');
@@ -282,7 +282,7 @@ namespace Alvorio.CreatePdf
                 {
                     temp = text.Substring(I * length, length);
                 }
-                cb.ShowTextAligned(0, temp, 50 + 110, pdfCommon.document.PageSize.Height - 568 + (len - 1) * 20 - I * 20 - top1, 0);
+                cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, temp, 50 + 110, pdfCommon.document.PageSize.Height - 568 + (len - 1) * 20 - I * 20 - top1, 0);
             }
             // An empty date is printed as an empty string. A non-empty value that is not a date
             // makes Convert.ToDateTime throw.
@@ -291,12 +291,12 @@ namespace Alvorio.CreatePdf
             {
                 text = Convert.ToDateTime(text).ToString("yyyy年MM月dd日");
             }
-            cb.ShowTextAligned(1, text, pdfCommon.document.PageSize.Width / 2,
+            cb.ShowTextAligned(PdfContentByte.ALIGN_CENTER, text, pdfCommon.document.PageSize.Width / 2,
                 pdfCommon.document.PageSize.Height - 680  - top1, 0);
             cb.SetFontAndSize(pdfCommon.SetBaseFont(), 10);
-            cb.ShowTextAligned(0, "(单位盖章)", pdfCommon.document.PageSize.Width / 2 - 20,
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "(单位盖章)", pdfCommon.document.PageSize.Width / 2 - 20,
                 pdfCommon.document.PageSize.Height - 470  - top1, 0);
-            cb.ShowTextAligned(0, "(单位盖章)", pdfCommon.document.PageSize.Width / 2 - 20,
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "(单位盖章)", pdfCommon.document.PageSize.Width / 2 - 20,
                 pdfCommon.document.PageSize.Height - 590  - top1, 0);
             cb.EndText();
         }
@@ -340,16 +340,16 @@ namespace Alvorio.CreatePdf
                 }
                 // The project name is centred 15 points left of the page centre, while the title
                 // below is centred 18 points right of it.
-                cb.ShowTextAligned(1, temp, pdfCommon.document.PageSize.Width / 2 - 15, 762 - I * 30, 0);
-                cb.ShowTextAligned(1, huixian, pdfCommon.document.PageSize.Width / 2 - 15, 760 - I * 30, 0);
+                cb.ShowTextAligned(PdfContentByte.ALIGN_CENTER, temp, pdfCommon.document.PageSize.Width / 2 - 15, 762 - I * 30, 0);
+                cb.ShowTextAligned(PdfContentByte.ALIGN_CENTER, huixian, pdfCommon.document.PageSize.Width / 2 - 15, 760 - I * 30, 0);
             }
             cb.SetFontAndSize(pdfCommon.SetBaseFont(), 21);
             cb.SetFontAndSize(pdfCommon.SetBaseFont(), (float)report.ReportTitle.FontSize);
-            cb.ShowTextAligned(1, report.ReportTitle.Title, pdfCommon.document.PageSize.Width / 2 + 18, 680 - top1, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_CENTER, report.ReportTitle.Title, pdfCommon.document.PageSize.Width / 2 + 18, 680 - top1, 0);
             // The two-column layout uses 12-point text, so names wrap at 15 characters to fit the
             // shorter underlines.
             cb.SetFontAndSize(pdfCommon.SetBaseFont(), 12);
-            cb.ShowTextAligned(0, "招 标 人: _______________________________", pdfCommon.document.PageSize.Left + 62, pdfCommon.document.PageSize.Height - 320 - top1, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "招 标 人: _______________________________", pdfCommon.document.PageSize.Left + 62, pdfCommon.document.PageSize.Height - 320 - top1, 0);
             text = xm.Ztbxx.DicData["Zbr"];
             length = 15;
             len = text.Length % length == 0 ? text.Length / length : text.Length / length + 1;
@@ -367,10 +367,10 @@ namespace Alvorio.CreatePdf
                 }
                 // Lines are placed bottom-anchored as in the other covers: the last line sits on
                 // the label baseline and earlier lines rise in steps of 20.
-                cb.ShowTextAligned(0, temp, pdfCommon.document.PageSize.Left + 125, pdfCommon.document.PageSize.Height - 318 + (len - 1) * 20 - I * 20 - top1, 0);
+                cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, temp, pdfCommon.document.PageSize.Left + 125, pdfCommon.document.PageSize.Height - 318 + (len - 1) * 20 - I * 20 - top1, 0);
             }
    
-            cb.ShowTextAligned(0, "造价咨询人: _______________________________", pdfCommon.document.PageSize.Left + 315, pdfCommon.document.PageSize.Height - 320 - top1, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "造价咨询人: _______________________________", pdfCommon.document.PageSize.Left + 315, pdfCommon.document.PageSize.Height - 320 - top1, 0);
             text = xm.Ztbxx.DicData["Zxr"];
             length = 15;
             len = text.Length % length == 0 ? text.Length / length : text.Length / length + 1;
@@ -386,11 +386,11 @@ namespace Alvorio.CreatePdf
                 {
                     temp = text.Substring(I * length, length);
                 }
-                cb.ShowTextAligned(0, temp, pdfCommon.document.PageSize.Left + 390, pdfCommon.document.PageSize.Height - 318 + (len - 1) * 20 - I * 20 - top1, 0);
+                cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, temp, pdfCommon.document.PageSize.Left + 390, pdfCommon.document.PageSize.Height - 318 + (len - 1) * 20 - I * 20 - top1, 0);
             }
 
-            cb.ShowTextAligned(0, "法定代表人", pdfCommon.document.PageSize.Left + 62, pdfCommon.document.PageSize.Height - 440 - top1, 0);
-            cb.ShowTextAligned(0, "或其授权人: _____________________________", pdfCommon.document.PageSize.Left + 62, pdfCommon.document.PageSize.Height - 460 - top1, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "法定代表人", pdfCommon.document.PageSize.Left + 62, pdfCommon.document.PageSize.Height - 440 - top1, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "或其授权人: _____________________________", pdfCommon.document.PageSize.Left + 62, pdfCommon.document.PageSize.Height - 460 - top1, 0);
             text = xm.Ztbxx.DicData["ZbrDb"];
             length = 15;
             len = text.Length % length == 0 ? text.Length / length : text.Length / length + 1;
@@ -406,11 +406,11 @@ namespace Alvorio.CreatePdf
                 {
                     temp = text.Substring(I * length, length);
                 }
-                cb.ShowTextAligned(0, temp, pdfCommon.document.PageSize.Left + 130, pdfCommon.document.PageSize.Height - 458 + (len - 1) * 20 - I * 20 - top1, 0);
+                cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, temp, pdfCommon.document.PageSize.Left + 130, pdfCommon.document.PageSize.Height - 458 + (len - 1) * 20 - I * 20 - top1, 0);
             }
 
-            cb.ShowTextAligned(0, "法定代表人", pdfCommon.document.PageSize.Left + 315, pdfCommon.document.PageSize.Height - 440 - top1, 0);
-            cb.ShowTextAligned(0, "或其授权人: _______________________________", pdfCommon.document.PageSize.Left + 315, pdfCommon.document.PageSize.Height - 460 - top1, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "法定代表人", pdfCommon.document.PageSize.Left + 315, pdfCommon.document.PageSize.Height - 440 - top1, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "或其授权人: _______________________________", pdfCommon.document.PageSize.Left + 315, pdfCommon.document.PageSize.Height - 460 - top1, 0);
             text = xm.Ztbxx.DicData["ZxrDb"];
             length = 15;
             len = text.Length % length == 0 ? text.Length / length : text.Length / length + 1;
@@ -426,10 +426,10 @@ namespace Alvorio.CreatePdf
                 {
                     temp = text.Substring(I * length, length);
                 }
-                cb.ShowTextAligned(0, temp, pdfCommon.document.PageSize.Left + 390, pdfCommon.document.PageSize.Height - 458 + (len - 1) * 20 - I * 20 - top1, 0);
+                cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, temp, pdfCommon.document.PageSize.Left + 390, pdfCommon.document.PageSize.Height - 458 + (len - 1) * 20 - I * 20 - top1, 0);
             }
 
-            cb.ShowTextAligned(0, "编 制 人: _______________________________", pdfCommon.document.PageSize.Left + 62, pdfCommon.document.PageSize.Height - 600 - top1, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "编 制 人: _______________________________", pdfCommon.document.PageSize.Left + 62, pdfCommon.document.PageSize.Height - 600 - top1, 0);
             text = xm.Ztbxx.DicData["Bzr"];
             length = 15;
             len = text.Length % length == 0 ? text.Length / length : text.Length / length + 1;
@@ -445,10 +445,10 @@ namespace Alvorio.CreatePdf
                 {
                     temp = text.Substring(I * length, length);
                 }
-                cb.ShowTextAligned(0, temp, pdfCommon.document.PageSize.Left + 125, pdfCommon.document.PageSize.Height - 598 + (len - 1) * 20 - I * 20 - top1, 0);
+                cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, temp, pdfCommon.document.PageSize.Left + 125, pdfCommon.document.PageSize.Height - 598 + (len - 1) * 20 - I * 20 - top1, 0);
             }
 
-            cb.ShowTextAligned(0, "复 核 人: _______________________________", pdfCommon.document.PageSize.Left + 315, pdfCommon.document.PageSize.Height - 600 - top1, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "复 核 人: _______________________________", pdfCommon.document.PageSize.Left + 315, pdfCommon.document.PageSize.Height - 600 - top1, 0);
             text = xm.Ztbxx.DicData["Fhr"];
             length = 15;
             len = text.Length % length == 0 ? text.Length / length : text.Length / length + 1;
@@ -464,14 +464,14 @@ namespace Alvorio.CreatePdf
                 {
                     temp = text.Substring(I * length, length);
                 }
-                cb.ShowTextAligned(0, temp, pdfCommon.document.PageSize.Left + 390, pdfCommon.document.PageSize.Height - 598 + (len - 1) * 20 - I * 20 - top1, 0);
+                cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, temp, pdfCommon.document.PageSize.Left + 390, pdfCommon.document.PageSize.Height - 598 + (len - 1) * 20 - I * 20 - top1, 0);
             }
             text = xm.Ztbxx.DicData["BzTime"];
             // Each time field prints its label with no value when empty. Otherwise TryParse is
             // used, so text that is not a date is printed as entered instead of throwing.
             if (text.Length == 0)
             {
-                cb.ShowTextAligned(0, "编制时间：", pdfCommon.document.PageSize.Left + 62, pdfCommon.document.PageSize.Height - 650 - top1, 0);
+                cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "编制时间：", pdfCommon.document.PageSize.Left + 62, pdfCommon.document.PageSize.Height - 650 - top1, 0);
             }
             else
             {
@@ -483,12 +483,12 @@ namespace Alvorio.CreatePdf
                     text = dt.ToString("yyyy年MM月dd日");
                 }
                 string text1 = "编制时间：" + text;
-                cb.ShowTextAligned(0, text1, pdfCommon.document.PageSize.Left + 62, pdfCommon.document.PageSize.Height - 650 - top1, 0);
+                cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, text1, pdfCommon.document.PageSize.Left + 62, pdfCommon.document.PageSize.Height - 650 - top1, 0);
             }
             text = xm.Ztbxx.DicData["FhTime"];
             if (text.Length == 0)
             {
-                cb.ShowTextAligned(0, "复核时间：", pdfCommon.document.PageSize.Left + 315, pdfCommon.document.PageSize.Height - 650 - top1, 0);
+                cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "复核时间：", pdfCommon.document.PageSize.Left + 315, pdfCommon.document.PageSize.Height - 650 - top1, 0);
             }
             else
             {
@@ -498,20 +498,20 @@ namespace Alvorio.CreatePdf
                     text = dt.ToString("yyyy年MM月dd日");
                 }
                 string text1 = "复核时间：" + text;
-                cb.ShowTextAligned(0, text1, pdfCommon.document.PageSize.Left + 315, pdfCommon.document.PageSize.Height - 650 - top1, 0);
+                cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, text1, pdfCommon.document.PageSize.Left + 315, pdfCommon.document.PageSize.Height - 650 - top1, 0);
             }
 
             // The captions sit 10 points below their label row. The left and right x positions
             // line up with the two columns.
             cb.SetFontAndSize(pdfCommon.SetBaseFont(), 10);
-            cb.ShowTextAligned(0, "(单位盖章)", pdfCommon.document.PageSize.Left + 160, pdfCommon.document.PageSize.Height - 330 - top1, 0);
-            cb.ShowTextAligned(0, "(单位资质专用章)", pdfCommon.document.PageSize.Left + 400, pdfCommon.document.PageSize.Height - 330 - top1, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "(单位盖章)", pdfCommon.document.PageSize.Left + 160, pdfCommon.document.PageSize.Height - 330 - top1, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "(单位资质专用章)", pdfCommon.document.PageSize.Left + 400, pdfCommon.document.PageSize.Height - 330 - top1, 0);
 
-            cb.ShowTextAligned(0, "(签字或盖章)", pdfCommon.document.PageSize.Left + 160, pdfCommon.document.PageSize.Height - 470 - top1, 0);
-            cb.ShowTextAligned(0, "(签字或盖章)", pdfCommon.document.PageSize.Left + 410, pdfCommon.document.PageSize.Height - 470 - top1, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "(签字或盖章)", pdfCommon.document.PageSize.Left + 160, pdfCommon.document.PageSize.Height - 470 - top1, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "(签字或盖章)", pdfCommon.document.PageSize.Left + 410, pdfCommon.document.PageSize.Height - 470 - top1, 0);
 
-            cb.ShowTextAligned(0, "(造价人员签字盖专用章)", pdfCommon.document.PageSize.Left + 160, pdfCommon.document.PageSize.Height - 610 - top1, 0);
-            cb.ShowTextAligned(0, "(造价工程师签字盖专用章)", pdfCommon.document.PageSize.Left + 410, pdfCommon.document.PageSize.Height - 610 - top1, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "(造价人员签字盖专用章)", pdfCommon.document.PageSize.Left + 160, pdfCommon.document.PageSize.Height - 610 - top1, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "(造价工程师签字盖专用章)", pdfCommon.document.PageSize.Left + 410, pdfCommon.document.PageSize.Height - 610 - top1, 0);
             cb.EndText();
 
 
@@ -534,9 +534,9 @@ namespace Alvorio.CreatePdf
             cb.SetFontAndSize(pdfCommon.SetBaseFont(), (float)report.ReportTitle.FontSize);
             // Alignment 0 draws the title starting 50 points left of the centre, rather than
             // centring it.
-            cb.ShowTextAligned(0, report.ReportTitle.Title, pdfCommon.document.PageSize.Width / 2 - 50, pdfCommon.document.PageSize.Height - 50, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, report.ReportTitle.Title, pdfCommon.document.PageSize.Width / 2 - 50, pdfCommon.document.PageSize.Height - 50, 0);
             cb.SetFontAndSize(pdfCommon.SetBaseFont(), 12);
-            cb.ShowTextAligned(0, "招    标    人:", 85, pdfCommon.document.PageSize.Height - 140, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "招    标    人:", 85, pdfCommon.document.PageSize.Height - 140, 0);
             string text = xm.Ztbxx.DicData["Zbr"];
             int length = 26;
             int top1 = 0;
@@ -558,12 +558,12 @@ namespace Alvorio.CreatePdf
                 }
                 // This block is anchored at its first line and grows downward, unlike the
                 // bottom-anchored party blocks further down.
-                cb.ShowTextAligned(0, temp, 180, pdfCommon.document.PageSize.Height - 138 - I * 20, 0);
-                cb.ShowTextAligned(0, huixian, 180, pdfCommon.document.PageSize.Height - 140 - I * 20, 0);
+                cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, temp, 180, pdfCommon.document.PageSize.Height - 138 - I * 20, 0);
+                cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, huixian, 180, pdfCommon.document.PageSize.Height - 140 - I * 20, 0);
             }
 
             text = xm.Xmxx.Mc;
-            cb.ShowTextAligned(0, "工  程  名  称:", 85, pdfCommon.document.PageSize.Height - top1 - 165, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "工  程  名  称:", 85, pdfCommon.document.PageSize.Height - top1 - 165, 0);
             int add1 = 0;
             length = 26;
             len = text.Length % length == 0 ? text.Length / length : text.Length / length + 1;
@@ -579,8 +579,8 @@ namespace Alvorio.CreatePdf
                 {
                     temp = text.Substring(I * length, length);
                 }
-                cb.ShowTextAligned(0, temp, 180, pdfCommon.document.PageSize.Height - 168 - top1 - I * 20, 0);
-                cb.ShowTextAligned(0, huixian, 180, pdfCommon.document.PageSize.Height - 170 - top1 - I * 20, 0);
+                cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, temp, 180, pdfCommon.document.PageSize.Height - 168 - top1 - I * 20, 0);
+                cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, huixian, 180, pdfCommon.document.PageSize.Height - 170 - top1 - I * 20, 0);
                 // add1 grows for every project-name line, including the first. A one-line name
                 // therefore already adds 20 to the offset of everything below.
                 add1 += 20;
@@ -588,9 +588,9 @@ namespace Alvorio.CreatePdf
             // The same string is printed as the figure and parsed for the amount in words. A value
             // that is not numeric, or is empty, is printed as entered in place of the words.
             string sjj = xm.Ztbxx.DicData["Zzj"];
-            cb.ShowTextAligned(0, "投标总价(小写): ____________________________________________________", 85, pdfCommon.document.PageSize.Height - 180 - top1 - add1, 0);
-            cb.ShowTextAligned(0, sjj, 180, pdfCommon.document.PageSize.Height - 178 - top1 - add1, 0);
-            cb.ShowTextAligned(0, "        (大写): ____________________________________________________", 85, pdfCommon.document.PageSize.Height - 200 - top1 - add1, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "投标总价(小写): ____________________________________________________", 85, pdfCommon.document.PageSize.Height - 180 - top1 - add1, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, sjj, 180, pdfCommon.document.PageSize.Height - 178 - top1 - add1, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "        (大写): ____________________________________________________", 85, pdfCommon.document.PageSize.Height - 200 - top1 - add1, 0);
             decimal zj;
             text = decimal.TryParse(sjj, out zj) ? WriteCommon.MoneyChange(zj) : sjj;
             length = 26;
@@ -610,14 +610,14 @@ namespace Alvorio.CreatePdf
                 }
                 // Every line of the amount in words is drawn at the same y. Only top1 grows inside
                 // this loop, so a second line is drawn at the position of the first.
-                cb.ShowTextAligned(0, temp, 180, pdfCommon.document.PageSize.Height - 198 - top1 - add1, 0);
-                cb.ShowTextAligned(0, huixian, 180, pdfCommon.document.PageSize.Height - 200 - top1 - add1, 0);
+                cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, temp, 180, pdfCommon.document.PageSize.Height - 198 - top1 - add1, 0);
+                cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, huixian, 180, pdfCommon.document.PageSize.Height - 200 - top1 - add1, 0);
                // top1 grows by 20 for every line of the amount in words, including the first. This
                // pushes the bidder, representative and preparer rows down.
                top1 += 20;
             }
 
-            cb.ShowTextAligned(0, "投  标  人: ________________________________________________________", 85, pdfCommon.document.PageSize.Height - 300 - top1 - add1, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "投  标  人: ________________________________________________________", 85, pdfCommon.document.PageSize.Height - 300 - top1 - add1, 0);
             text = xm.Ztbxx.DicData["Tbr"];
             // From here the names wrap at 25 characters, one fewer than in the blocks above.
             length = 25;
@@ -636,10 +636,10 @@ namespace Alvorio.CreatePdf
                 }
                 // The layout is bottom-anchored, so a wrapped bidder name stacks upward from the
                 // label baseline at 300 + top1 + add1.
-                cb.ShowTextAligned(0, temp, 180, pdfCommon.document.PageSize.Height - 298 + (len - 1) * 20 - I * 20 - top1 - add1, 0);
+                cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, temp, 180, pdfCommon.document.PageSize.Height - 298 + (len - 1) * 20 - I * 20 - top1 - add1, 0);
             }
-            cb.ShowTextAligned(0, "法定代表人", 85, pdfCommon.document.PageSize.Height - 370 - top1 - add1, 0);
-            cb.ShowTextAligned(0, "或其授权人: ________________________________________________________", 85, pdfCommon.document.PageSize.Height - 390 - top1 - add1, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "法定代表人", 85, pdfCommon.document.PageSize.Height - 370 - top1 - add1, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "或其授权人: ________________________________________________________", 85, pdfCommon.document.PageSize.Height - 390 - top1 - add1, 0);
             text = xm.Ztbxx.DicData["TbrDb"];
             length = 25;
             len = text.Length % length == 0 ? text.Length / length : text.Length / length + 1;
@@ -655,10 +655,10 @@ namespace Alvorio.CreatePdf
                 {
                     temp = text.Substring(I * length, length);
                 }
-                cb.ShowTextAligned(0, temp, 180, pdfCommon.document.PageSize.Height - 388 + (len - 1) * 20 - I * 20 - top1 - add1, 0);
+                cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, temp, 180, pdfCommon.document.PageSize.Height - 388 + (len - 1) * 20 - I * 20 - top1 - add1, 0);
             }
 
-            cb.ShowTextAligned(0, "编  制  人: ________________________________________________________", 85, pdfCommon.document.PageSize.Height - 480 - top1 - add1, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "编  制  人: ________________________________________________________", 85, pdfCommon.document.PageSize.Height - 480 - top1 - add1, 0);
             text = xm.Ztbxx.DicData["Bzr"];
             length = 25;
             len = text.Length % length == 0 ? text.Length / length : text.Length / length + 1;
@@ -674,7 +674,7 @@ namespace Alvorio.CreatePdf
                 {
                     temp = text.Substring(I * length, length);
                 }
-                cb.ShowTextAligned(0, temp, 180, pdfCommon.document.PageSize.Height - 478 + (len - 1) * 20 - I * 20 - top1 - add1, 0);
+                cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, temp, 180, pdfCommon.document.PageSize.Height - 478 + (len - 1) * 20 - I * 20 - top1 - add1, 0);
             }
             text = xm.Ztbxx.DicData["BzTime"];
             // An empty date prints as an empty string. A non-empty value that is not a date throws
@@ -684,15 +684,15 @@ namespace Alvorio.CreatePdf
                 text = Convert.ToDateTime(text).ToString("yyyy年MM月dd日");
             }
             string text1 = "编制时间: " + text;
-            cb.ShowTextAligned(0, text1, 85, pdfCommon.document.PageSize.Height - 510 - top1 - add1, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, text1, 85, pdfCommon.document.PageSize.Height - 510 - top1 - add1, 0);
 
             // The captions are offset 15 points from their rows (300 to 315, 390 to 405) and 10
             // points for the preparer row (480 to 490). They include both top1 and add1 so that
             // they move with their rows.
             cb.SetFontAndSize(pdfCommon.SetBaseFont(), 10);
-            cb.ShowTextAligned(0, "(单位盖章)", pdfCommon.document.PageSize.Width / 2 - 20, pdfCommon.document.PageSize.Height - 315 - top1 - add1, 0);
-            cb.ShowTextAligned(0, "(签字或盖章)", pdfCommon.document.PageSize.Width / 2 - 20, pdfCommon.document.PageSize.Height - 405 - top1 - add1, 0);
-            cb.ShowTextAligned(0, "(造价人员签字盖专用章)", pdfCommon.document.PageSize.Width / 2 - 20, pdfCommon.document.PageSize.Height - 490 - top1 - add1, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "(单位盖章)", pdfCommon.document.PageSize.Width / 2 - 20, pdfCommon.document.PageSize.Height - 315 - top1 - add1, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "(签字或盖章)", pdfCommon.document.PageSize.Width / 2 - 20, pdfCommon.document.PageSize.Height - 405 - top1 - add1, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "(造价人员签字盖专用章)", pdfCommon.document.PageSize.Width / 2 - 20, pdfCommon.document.PageSize.Height - 490 - top1 - add1, 0);
             cb.EndText();
         }
         #endregion

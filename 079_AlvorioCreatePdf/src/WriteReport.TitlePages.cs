@@ -120,17 +120,17 @@ namespace Alvorio.CreatePdf
             }
 
             // An alignment of 0 is the same left alignment as ALIGN_LEFT used elsewhere.
-            cb.ShowTextAligned(0, "法定代表人", pdfCommon.document.PageSize.Left + 29, 370 - heigth, 0);
-            cb.ShowTextAligned(0, "或其授权人: ____________________", pdfCommon.document.PageSize.Left + 29, 350 - heigth, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "法定代表人", pdfCommon.document.PageSize.Left + 29, 370 - heigth, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "或其授权人: ____________________", pdfCommon.document.PageSize.Left + 29, 350 - heigth, 0);
             str = xm.Ztbxx.DicData["ZbrDb"];
             if (str.Length <= 10)
             {
-                cb.ShowTextAligned(0, str, pdfCommon.document.PageSize.Left + 124, 352 - heigth, 0);
+                cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, str, pdfCommon.document.PageSize.Left + 124, 352 - heigth, 0);
             }
             else
             {
-                cb.ShowTextAligned(0, str.Substring(0, 10), pdfCommon.document.PageSize.Left + 124, 372 - heigth, 0);
-                cb.ShowTextAligned(0, str.Substring(10), pdfCommon.document.PageSize.Left + 124, 352 - heigth, 0);
+                cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, str.Substring(0, 10), pdfCommon.document.PageSize.Left + 124, 372 - heigth, 0);
+                cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, str.Substring(10), pdfCommon.document.PageSize.Left + 124, 352 - heigth, 0);
             }
 
             cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "法定代表人", pdfCommon.document.PageSize.Left + 300, 370 - heigth, 0);
@@ -146,30 +146,30 @@ namespace Alvorio.CreatePdf
                 cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, str.Substring(10), pdfCommon.document.PageSize.Left + 398, 352 - heigth, 0);
             }
 
-            cb.ShowTextAligned(0, "编 制 人: ____________________", pdfCommon.document.PageSize.Left + 50, 240 - heigth, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "编 制 人: ____________________", pdfCommon.document.PageSize.Left + 50, 240 - heigth, 0);
             str = xm.Ztbxx.DicData["Bzr"];
             if (str.Length <= 10)
             {
-                cb.ShowTextAligned(0, str, pdfCommon.document.PageSize.Left + 125, 242 - heigth, 0);
+                cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, str, pdfCommon.document.PageSize.Left + 125, 242 - heigth, 0);
             }
             else
             {
-                cb.ShowTextAligned(0, str.Substring(0, 10), pdfCommon.document.PageSize.Left + 125, 262 - heigth, 0);
-                cb.ShowTextAligned(0, str.Substring(10), pdfCommon.document.PageSize.Left + 125, 242 - heigth, 0);
+                cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, str.Substring(0, 10), pdfCommon.document.PageSize.Left + 125, 262 - heigth, 0);
+                cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, str.Substring(10), pdfCommon.document.PageSize.Left + 125, 242 - heigth, 0);
             }
 
-            cb.ShowTextAligned(0, "复 核 人: ____________________", pdfCommon.document.PageSize.Left + 320, 240 - heigth, 0);
+            cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, "复 核 人: ____________________", pdfCommon.document.PageSize.Left + 320, 240 - heigth, 0);
             // Only the reviewer and review date are optional on this page. Zbr, Zxr, ZbrDb, ZxrDb,
             // Bzr and BzTime must be present, or the indexer throws.
             str = xm.Ztbxx.DicData.ContainsKey("Fhr") ? xm.Ztbxx.DicData["Fhr"] : "";
             if (str.Length <= 10)
             {
-                cb.ShowTextAligned(0, str, pdfCommon.document.PageSize.Left + 398, 242 - heigth, 0);
+                cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, str, pdfCommon.document.PageSize.Left + 398, 242 - heigth, 0);
             }
             else
             {
-                cb.ShowTextAligned(0, str.Substring(0, 10), pdfCommon.document.PageSize.Left + 398, 262 - heigth, 0);
-                cb.ShowTextAligned(0, str.Substring(10), pdfCommon.document.PageSize.Left + 398, 242 - heigth, 0);
+                cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, str.Substring(0, 10), pdfCommon.document.PageSize.Left + 398, 262 - heigth, 0);
+                cb.ShowTextAligned(PdfContentByte.ALIGN_LEFT, str.Substring(10), pdfCommon.document.PageSize.Left + 398, 242 - heigth, 0);
             }
 
             str = xm.Ztbxx.DicData["BzTime"];
