@@ -213,7 +213,7 @@ namespace Alvorio.CreatePdf
             p2.Alignment = Element.ALIGN_CENTER;
             sec_clfFbfxMx.Add(p2);
 
-            Paragraph gcmc = new Paragraph("工程名称：" + gc.Mc + "\n\n", pdfCommon.SetFont("宋体", 9, 0));
+            Paragraph gcmc = new Paragraph("工程名称：" + gc.Mc + "\n\n", pdfCommon.SetFont("宋体", 9, Font.NORMAL));
             gcmc.Alignment = Element.ALIGN_LEFT;
             sec_clfFbfxMx.Add(gcmc);
 

@@ -73,7 +73,7 @@ namespace Alvorio.CreatePdf
             Paragraph format1 = new Paragraph(report.ReportTitle.Title, pdfCommon.SetFont(report.ReportTitle.Font, report.ReportTitle.FontSize, report.ReportTitle.FontStyle, report.ReportTitle.FontColor));
             format1.Alignment = 1;
             section.Add(format1);
-            Paragraph format6 = new Paragraph("工程名称：" + gc.Mc + "\n\n", pdfCommon.SetFont("宋体", 9, 0, Color.BLACK));
+            Paragraph format6 = new Paragraph("工程名称：" + gc.Mc + "\n\n", pdfCommon.SetFont("宋体", 9, Font.NORMAL, Color.BLACK));
             format6.Alignment = 0;
             section.Add(format6);
 

@@ -243,7 +243,7 @@ namespace Alvorio.CreatePdf
                 header.Alignment = Element.ALIGN_CENTER;
                 subCatPart.Add(header);
 
-                Paragraph ph = new Paragraph("工程名称：" + gc.Mc + "(" + gc.Bh + ")\n"+"\n", pdfCommon.SetFont("宋体", 9, 0, Color.BLACK));
+                Paragraph ph = new Paragraph("工程名称：" + gc.Mc + "(" + gc.Bh + ")\n"+"\n", pdfCommon.SetFont("宋体", 9, Font.NORMAL, Color.BLACK));
                 ph.Alignment = Element.ALIGN_LEFT;
                 subCatPart.Add(ph);
 

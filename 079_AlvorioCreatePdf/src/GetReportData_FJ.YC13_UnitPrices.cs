@@ -56,7 +56,7 @@ namespace Alvorio.CreatePdf
                 paragraph = new Paragraph(report.ReportTitle.Title, pdfCommon.SetFont(report.ReportTitle.Font, report.ReportTitle.FontSize, report.ReportTitle.FontStyle, report.ReportTitle.FontColor));
                 paragraph.Alignment = Element.ALIGN_CENTER;
                 section.Add(paragraph);
-                paragraph = new Paragraph("工程名称：" + gc.Mc+"("+gc.Bh+")\n\n", pdfCommon.SetFont("宋体", 9, 0,Color.BLACK));
+                paragraph = new Paragraph("工程名称：" + gc.Mc+"("+gc.Bh+")\n\n", pdfCommon.SetFont("宋体", 9, Font.NORMAL,Color.BLACK));
                 paragraph.Alignment = Element.ALIGN_LEFT;
                 section.Add(paragraph);
                 float[] widths = { 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1 };

@@ -209,7 +209,7 @@ namespace Alvorio.CreatePdf
             ph1.Alignment = Element.ALIGN_CENTER;
             sec.Add(ph1);
             //工程名称
-            Paragraph ph2 = new Paragraph("工程名称：" + gc.Mc + "(" + gc.Bh + ")" + "\n\n", pdfCommon.SetFont("宋体", 9, 0, Color.BLACK));
+            Paragraph ph2 = new Paragraph("工程名称：" + gc.Mc + "(" + gc.Bh + ")" + "\n\n", pdfCommon.SetFont("宋体", 9, Font.NORMAL, Color.BLACK));
             ph2.Alignment = Element.ALIGN_LEFT;
             sec.Add(ph2);
             //定义列宽度

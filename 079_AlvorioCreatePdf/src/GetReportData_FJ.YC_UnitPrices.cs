@@ -60,7 +60,7 @@ namespace Alvorio.CreatePdf
 			//标题居中
 			title.Alignment = Element.ALIGN_CENTER;
 			section.Add(title);
-			var href = new Paragraph("工程名称：" + gc.Mc + "(" + gc.Bh + ")\n\n", pdfCommon.SetFont("宋体", 9, 0, Color.BLACK));
+			var href = new Paragraph("工程名称：" + gc.Mc + "(" + gc.Bh + ")\n\n", pdfCommon.SetFont("宋体", 9, Font.NORMAL, Color.BLACK));
 			//标题居左
 			href.Alignment = Element.ALIGN_LEFT;
 			section.Add(href);

@@ -196,7 +196,7 @@ namespace Alvorio.CreatePdf
             Paragraph pra = new Paragraph(report.ReportTitle.Title, pdfCommon.SetFont(report.ReportTitle.Font, report.ReportTitle.FontSize, report.ReportTitle.FontStyle, report.ReportTitle.FontColor));
             pra.Alignment = Element.ALIGN_CENTER;
             sec.Add(pra);
-            Paragraph praGc = new Paragraph("工程名称：" + gc.Mc + "(" + gc.Bh + ")\n\n", pdfCommon.SetFont("宋体", 9, 0, Color.BLACK));
+            Paragraph praGc = new Paragraph("工程名称：" + gc.Mc + "(" + gc.Bh + ")\n\n", pdfCommon.SetFont("宋体", 9, Font.NORMAL, Color.BLACK));
             praGc.Alignment = Element.ALIGN_LEFT;
             sec.Add(praGc);
 

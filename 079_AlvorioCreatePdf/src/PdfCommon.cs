@@ -143,7 +143,7 @@ namespace Alvorio.CreatePdf
         public Chapter CreateChapter(string strContent, bool bIsBookmark)/*章节*/
         {
             //1.创建内容
-            Paragraph paragraph = new Paragraph(strContent, SetFont("宋体", 1, 0, Color.WHITE));
+            Paragraph paragraph = new Paragraph(strContent, SetFont("宋体", 1, Font.NORMAL, Color.WHITE));
             Chapter chapter = new Chapter(paragraph, 1);
             chapter.BookmarkTitle = strContent;
             chapter.BookmarkOpen = bIsBookmark;
@@ -265,7 +265,7 @@ namespace Alvorio.CreatePdf
         public Section CreateSection(string strContent, int numberDepth, iTextSharp.text.Chapter chap)/*节*/
         {
             //1.创建内容
-            Paragraph paragraph = new Paragraph(strContent, SetFont("宋体", 1, 0, Color.WHITE));
+            Paragraph paragraph = new Paragraph(strContent, SetFont("宋体", 1, Font.NORMAL, Color.WHITE));
             Section section = chap.AddSection(paragraph, numberDepth);
             section.BookmarkTitle = strContent;
             return section;
@@ -444,7 +444,7 @@ namespace Alvorio.CreatePdf
                     int cellnumb = Maintable.NumberOfColumns;
                     for (int i2 = 0; i2 < cellnumb; i2++)
                     {
-                        this.AddToCell(Maintable, " ", 1, 1, Element.ALIGN_CENTER, Element.ALIGN_MIDDLE, SetFont("宋体", 9, 0, Color.BLACK));
+                        this.AddToCell(Maintable, " ", 1, 1, Element.ALIGN_CENTER, Element.ALIGN_MIDDLE, SetFont("宋体", 9, Font.NORMAL, Color.BLACK));
                     }
                 }
             }
@@ -462,7 +462,7 @@ namespace Alvorio.CreatePdf
                     int cellnumb = Maintable.NumberOfColumns;
                     for (int i2 = 0; i2 < cellnumb; i2++)
                     {
-                        this.AddToCell(Maintable, " ", 1, 1, Element.ALIGN_CENTER, Element.ALIGN_MIDDLE, SetFont("宋体", 9, 0, Color.BLACK));
+                        this.AddToCell(Maintable, " ", 1, 1, Element.ALIGN_CENTER, Element.ALIGN_MIDDLE, SetFont("宋体", 9, Font.NORMAL, Color.BLACK));
                     }
                 }
             }
@@ -784,7 +784,7 @@ namespace Alvorio.CreatePdf
                     if (otherCell != null)
                         font0 = ((Chunk)otherCell.Phrase[0]).Font;
                     else
-                        font0 = pdfCommon.SetFont("宋体", 9, 0, Color.BLACK);
+                        font0 = pdfCommon.SetFont("宋体", 9, Font.NORMAL, Color.BLACK);
                 }
                 var pc0 = ((PdfPRow)table.Rows[xj]).GetCells()[cellIndex0];
                 if (pc0 == null)

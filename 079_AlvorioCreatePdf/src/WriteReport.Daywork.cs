@@ -15,12 +15,12 @@ namespace Alvorio.CreatePdf
             pdfCommon.NewPage(1);
             var ss = pdfCommon.CreateSection(report.ReportChapter, 1, chap);
 
-            var p = new Paragraph(report.ReportTitle.Title, pdfCommon.SetFont("宋体", 18, 1, Color.BLACK));
+            var p = new Paragraph(report.ReportTitle.Title, pdfCommon.SetFont("宋体", 18, Font.BOLD, Color.BLACK));
             p.Alignment = Element.ALIGN_CENTER;
             ss.Add(p);
 
-            var t1 = new Phrase("工程名称：", pdfCommon.SetFont("宋体", 9, 0, Color.BLACK));
-            var c1 = new Chunk(gc.Mc + "(" + gc.Bh + ")", pdfCommon.SetFont("宋体", 9, 0, Color.BLACK));
+            var t1 = new Phrase("工程名称：", pdfCommon.SetFont("宋体", 9, Font.NORMAL, Color.BLACK));
+            var c1 = new Chunk(gc.Mc + "(" + gc.Bh + ")", pdfCommon.SetFont("宋体", 9, Font.NORMAL, Color.BLACK));
             t1.Add(c1);
             ss.Add(t1);
 

@@ -32,9 +32,9 @@ namespace Alvorio.CreatePdf
             TitleSection.Add(TitlePara);
 
             Font fonttableheader = pdfCommon.SetFont(report.ReportTableHeader.Font, report.ReportTableHeader.FontSize, report.ReportTableHeader.FontStyle, report.ReportTableHeader.FontColor);
-            Phrase ExherNamePhrase = new Phrase("工程名称：", pdfCommon.SetFont("宋体", 9, 0, Color.BLACK));
+            Phrase ExherNamePhrase = new Phrase("工程名称：", pdfCommon.SetFont("宋体", 9, Font.NORMAL, Color.BLACK));
 
-            Chunk chunkgc = new Chunk(gc.Mc, pdfCommon.SetFont("宋体", 9, 0, Color.BLACK));
+            Chunk chunkgc = new Chunk(gc.Mc, pdfCommon.SetFont("宋体", 9, Font.NORMAL, Color.BLACK));
             ExherNamePhrase.Add(chunkgc);
             TitleSection.Add(ExherNamePhrase);
 

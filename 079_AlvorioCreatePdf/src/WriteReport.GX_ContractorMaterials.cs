@@ -26,8 +26,8 @@ namespace Alvorio.CreatePdf
             var fontContent = pdfCommon.SetFont(report.ReportTableContent.Font, report.ReportTableContent.FontSize, report.ReportTableContent.FontStyle, report.ReportTableContent.FontColor);
 
 
-            Phrase phrase = new Phrase("工程名称：", pdfCommon.SetFont("宋体", 9f, 0, Color.BLACK));
-            Chunk gcmc = new Chunk(gc.Mc, pdfCommon.SetFont("宋体", 9f, 0, Color.BLACK));
+            Phrase phrase = new Phrase("工程名称：", pdfCommon.SetFont("宋体", 9f, Font.NORMAL, Color.BLACK));
+            Chunk gcmc = new Chunk(gc.Mc, pdfCommon.SetFont("宋体", 9f, Font.NORMAL, Color.BLACK));
             phrase.Add(gcmc);
             chapter.Add(phrase);
 
@@ -105,8 +105,8 @@ namespace Alvorio.CreatePdf
             var fontContent = pdfCommon.SetFont(report.ReportTableContent.Font, report.ReportTableContent.FontSize, report.ReportTableContent.FontStyle, report.ReportTableContent.FontColor);
 
 
-            Phrase phrase = new Phrase("工程名称：", pdfCommon.SetFont("宋体", 9f, 0, Color.BLACK));
-            Chunk gcmc = new Chunk(gc.Mc, pdfCommon.SetFont("宋体", 9f, 0, Color.BLACK));
+            Phrase phrase = new Phrase("工程名称：", pdfCommon.SetFont("宋体", 9f, Font.NORMAL, Color.BLACK));
+            Chunk gcmc = new Chunk(gc.Mc, pdfCommon.SetFont("宋体", 9f, Font.NORMAL, Color.BLACK));
             phrase.Add(gcmc);
             chapter.Add(phrase);
 
@@ -184,8 +184,8 @@ namespace Alvorio.CreatePdf
             var fontContent = pdfCommon.SetFont(report.ReportTableContent.Font, report.ReportTableContent.FontSize, report.ReportTableContent.FontStyle, report.ReportTableContent.FontColor);
 
 
-            Phrase phrase = new Phrase("工程名称：", pdfCommon.SetFont("宋体", 9f, 0, Color.BLACK));
-            Chunk gcmc = new Chunk(gc.Mc, pdfCommon.SetFont("宋体", 9f, 0, Color.BLACK));
+            Phrase phrase = new Phrase("工程名称：", pdfCommon.SetFont("宋体", 9f, Font.NORMAL, Color.BLACK));
+            Chunk gcmc = new Chunk(gc.Mc, pdfCommon.SetFont("宋体", 9f, Font.NORMAL, Color.BLACK));
             phrase.Add(gcmc);
             chapter.Add(phrase);
 

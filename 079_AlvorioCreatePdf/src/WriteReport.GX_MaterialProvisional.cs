@@ -22,9 +22,9 @@ namespace Alvorio.CreatePdf
             Font headerfont = pdfCommon.SetFont(report.ReportTableHeader.Font, report.ReportTableHeader.FontSize, report.ReportTableHeader.FontStyle, report.ReportTableHeader.FontColor);
             Font contofont = pdfCommon.SetFont(report.ReportTableContent.Font, report.ReportTableContent.FontSize, report.ReportTableContent.FontStyle, report.ReportTableContent.FontColor);
 
-            Phrase phrase = new Phrase("工程名称：", pdfCommon.SetFont("宋体", 9, 0, Color.BLACK));
+            Phrase phrase = new Phrase("工程名称：", pdfCommon.SetFont("宋体", 9, Font.NORMAL, Color.BLACK));
 
-            Chunk chunk = new Chunk(gc.Mc, pdfCommon.SetFont("宋体", 9, 0, Color.BLACK));
+            Chunk chunk = new Chunk(gc.Mc, pdfCommon.SetFont("宋体", 9, Font.NORMAL, Color.BLACK));
             phrase.Add(chunk);
             chapterWBYShzs.Add(phrase);
 
@@ -171,9 +171,9 @@ namespace Alvorio.CreatePdf
             Font headerfont = pdfCommon.SetFont(report.ReportTableHeader.Font, report.ReportTableHeader.FontSize, report.ReportTableHeader.FontStyle, report.ReportTableHeader.FontColor);
             Font contofont = pdfCommon.SetFont(report.ReportTableContent.Font, report.ReportTableContent.FontSize, report.ReportTableContent.FontStyle, report.ReportTableContent.FontColor);
 
-            Phrase phrase = new Phrase("工程名称：", pdfCommon.SetFont("宋体", 9, 0, Color.BLACK));
+            Phrase phrase = new Phrase("工程名称：", pdfCommon.SetFont("宋体", 9, Font.NORMAL, Color.BLACK));
 
-            Chunk chunk = new Chunk(gc.Mc, pdfCommon.SetFont("宋体", 9, 0, Color.BLACK));
+            Chunk chunk = new Chunk(gc.Mc, pdfCommon.SetFont("宋体", 9, Font.NORMAL, Color.BLACK));
             phrase.Add(chunk);
             chapterWBYShzs.Add(phrase);
 

@@ -32,8 +32,8 @@ namespace Alvorio.CreatePdf
             Font fontcontent = pdfCommon.SetFont(report.ReportTableContent.Font,
                 report.ReportTableContent.FontSize, report.ReportTableContent.FontStyle, report.ReportTableContent.FontColor);
             // 定义表格表头
-            Phrase phrase1 = new Phrase("工程名称：", pdfCommon.SetFont("宋体", 9, 0, Color.BLACK));
-            Chunk chunk1 = new Chunk(gc.Mc, pdfCommon.SetFont("宋体", 9, 0, Color.BLACK));
+            Phrase phrase1 = new Phrase("工程名称：", pdfCommon.SetFont("宋体", 9, Font.NORMAL, Color.BLACK));
+            Chunk chunk1 = new Chunk(gc.Mc, pdfCommon.SetFont("宋体", 9, Font.NORMAL, Color.BLACK));
             phrase1.Add(chunk1);
             section1.Add(phrase1);
             float[] widths = new float[] { 1f, 4f, 2f, 2f, 2f, 2f };
@@ -137,8 +137,8 @@ namespace Alvorio.CreatePdf
             Font fontcontent = pdfCommon.SetFont(report.ReportTableContent.Font,
                 report.ReportTableContent.FontSize, report.ReportTableContent.FontStyle, report.ReportTableContent.FontColor);
             // 定义表格表头
-            Phrase phrase1 = new Phrase("工程名称：", pdfCommon.SetFont("宋体", 9, 0, Color.BLACK));
-            Chunk chunk1 = new Chunk(gc.Mc, pdfCommon.SetFont("宋体", 9, 0, Color.BLACK));
+            Phrase phrase1 = new Phrase("工程名称：", pdfCommon.SetFont("宋体", 9, Font.NORMAL, Color.BLACK));
+            Chunk chunk1 = new Chunk(gc.Mc, pdfCommon.SetFont("宋体", 9, Font.NORMAL, Color.BLACK));
             phrase1.Add(chunk1);
             section1.Add(phrase1);
             float[] widths = new float[] { 1f, 4f, 2f, 2f, 2f, 2f, 2f, 2f };
@@ -206,8 +206,8 @@ namespace Alvorio.CreatePdf
             Font fontcontent = pdfCommon.SetFont(report.ReportTableContent.Font,
                 report.ReportTableContent.FontSize, report.ReportTableContent.FontStyle, report.ReportTableContent.FontColor);
             // 定义表格表头
-            Phrase phrase1 = new Phrase("工程名称：", pdfCommon.SetFont("宋体", 9, 0, Color.BLACK));
-            Chunk chunk1 = new Chunk(gc.Mc, pdfCommon.SetFont("宋体", 9, 0, Color.BLACK));
+            Phrase phrase1 = new Phrase("工程名称：", pdfCommon.SetFont("宋体", 9, Font.NORMAL, Color.BLACK));
+            Chunk chunk1 = new Chunk(gc.Mc, pdfCommon.SetFont("宋体", 9, Font.NORMAL, Color.BLACK));
             phrase1.Add(chunk1);
             section1.Add(phrase1);
             float[] widths = new float[] { 1f, 3f, 5f, 2f, 2f, 2f, 2f };
@@ -246,7 +246,7 @@ namespace Alvorio.CreatePdf
                     if (item.DicData["isSqxm"] == "true" && item.Children.Count != 0)
                     {
                         //分部
-                        pdfCommon.SetFont("宋体", 9, 1, Color.BLACK);
+                        pdfCommon.SetFont("宋体", 9, Font.BOLD, Color.BLACK);
                         //序号
                         pdfCommon.AddToCell(datatable, "", 1, 1, 1, 5, fontcontent);
                         //项目编号
@@ -264,7 +264,7 @@ namespace Alvorio.CreatePdf
                         var templist = item.Children.Where(o => o.DataType == EnumDataType.QingDan).ToList();
                         foreach (var item1 in templist)
                         {
-                            pdfCommon.SetFont("宋体", 9, 0, Color.BLACK);
+                            pdfCommon.SetFont("宋体", 9, Font.NORMAL, Color.BLACK);
                             //序号
                             pdfCommon.AddToCell(datatable, (bh++).ToString(), 1, 1, 1, 5, fontcontent);
                             //项目编号
@@ -288,7 +288,7 @@ namespace Alvorio.CreatePdf
                     if (m_Level != -1 && item.Level != m_Level)
                         continue;
 
-                    pdfCommon.SetFont("宋体", 9, 0, Color.BLACK);
+                    pdfCommon.SetFont("宋体", 9, Font.NORMAL, Color.BLACK);
                     //序号
                     pdfCommon.AddToCell(datatable, (bh++).ToString(), 1, 1, 1, 5, fontcontent);
                     //项目编号

@@ -21,7 +21,7 @@ namespace Alvorio.CreatePdf
             para.Alignment = Element.ALIGN_CENTER;
             sec.Add(para);
 
-            Paragraph para1 = new Paragraph("\n\n", pdfCommon.SetFont("宋体", 9, 0, Color.BLACK));
+            Paragraph para1 = new Paragraph("\n\n", pdfCommon.SetFont("宋体", 9, Font.NORMAL, Color.BLACK));
             para1.Alignment = Element.ALIGN_LEFT;
             sec.Add(para1);
 
@@ -218,8 +218,8 @@ namespace Alvorio.CreatePdf
             //目标归档表格内容
             Font baseFont = pdfCommon.SetFont(report.ReportTableContent.Font, report.ReportTableContent.FontSize, report.ReportTableContent.FontStyle, report.ReportTableContent.FontColor);
 
-            Phrase p1 = new Phrase("工程名称：", pdfCommon.SetFont("宋体", 9, 0, Color.BLACK));
-            Chunk c1 = new Chunk(gc.Mc, pdfCommon.SetFont("宋体", 9, 0, Color.BLACK));
+            Phrase p1 = new Phrase("工程名称：", pdfCommon.SetFont("宋体", 9, Font.NORMAL, Color.BLACK));
+            Chunk c1 = new Chunk(gc.Mc, pdfCommon.SetFont("宋体", 9, Font.NORMAL, Color.BLACK));
             p1.Add(c1);
             sec.Add(p1);
 

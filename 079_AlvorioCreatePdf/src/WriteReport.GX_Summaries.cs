@@ -206,8 +206,8 @@ namespace Alvorio.CreatePdf
 
             //工程名称
             {
-                Phrase ph_gcmc = new Phrase("工程名称:", pdfCommon.SetFont("宋体", 9, 0, Color.BLACK));
-                iTextSharp.text.Chunk cr_Gcmc = new iTextSharp.text.Chunk(xm.Xmxx.Mc, pdfCommon.SetFont("宋体", 9, 0, Color.BLACK));
+                Phrase ph_gcmc = new Phrase("工程名称:", pdfCommon.SetFont("宋体", 9, Font.NORMAL, Color.BLACK));
+                iTextSharp.text.Chunk cr_Gcmc = new iTextSharp.text.Chunk(xm.Xmxx.Mc, pdfCommon.SetFont("宋体", 9, Font.NORMAL, Color.BLACK));
                 ph_gcmc.Add(cr_Gcmc);
                 objChapter.Add(ph_gcmc);
             }
@@ -245,8 +245,8 @@ namespace Alvorio.CreatePdf
             //工程名称
             {
 
-                Phrase ph_gcmc = new Phrase("工程名称:", pdfCommon.SetFont("宋体", 9, 0, Color.BLACK));
-                iTextSharp.text.Chunk cr_Gcmc = new iTextSharp.text.Chunk(xm.Xmxx.Mc, pdfCommon.SetFont("宋体", 9, 0, Color.BLACK));
+                Phrase ph_gcmc = new Phrase("工程名称:", pdfCommon.SetFont("宋体", 9, Font.NORMAL, Color.BLACK));
+                iTextSharp.text.Chunk cr_Gcmc = new iTextSharp.text.Chunk(xm.Xmxx.Mc, pdfCommon.SetFont("宋体", 9, Font.NORMAL, Color.BLACK));
                 ph_gcmc.Add(cr_Gcmc);
                 objChapter.Add(ph_gcmc);
             }
@@ -328,8 +328,8 @@ namespace Alvorio.CreatePdf
             //工程名称
             {
 
-                Phrase ph_gcmc = new Phrase("工程名称:", pdfCommon.SetFont("宋体", 9, 0, Color.BLACK));
-                iTextSharp.text.Chunk cr_Gcmc = new iTextSharp.text.Chunk(xm.Xmxx.Mc, pdfCommon.SetFont("宋体", 9, 0, Color.BLACK));
+                Phrase ph_gcmc = new Phrase("工程名称:", pdfCommon.SetFont("宋体", 9, Font.NORMAL, Color.BLACK));
+                iTextSharp.text.Chunk cr_Gcmc = new iTextSharp.text.Chunk(xm.Xmxx.Mc, pdfCommon.SetFont("宋体", 9, Font.NORMAL, Color.BLACK));
                 ph_gcmc.Add(cr_Gcmc);
                 objChapter.Add(ph_gcmc);
             }
@@ -408,8 +408,8 @@ namespace Alvorio.CreatePdf
             //工程名称
             {
 
-                Phrase ph_gcmc = new Phrase("工程名称:", pdfCommon.SetFont("宋体", 9, 0, Color.BLACK));
-                iTextSharp.text.Chunk cr_Gcmc = new iTextSharp.text.Chunk(xm.Xmxx.Mc, pdfCommon.SetFont("宋体", 9, 0, Color.BLACK));
+                Phrase ph_gcmc = new Phrase("工程名称:", pdfCommon.SetFont("宋体", 9, Font.NORMAL, Color.BLACK));
+                iTextSharp.text.Chunk cr_Gcmc = new iTextSharp.text.Chunk(xm.Xmxx.Mc, pdfCommon.SetFont("宋体", 9, Font.NORMAL, Color.BLACK));
                 ph_gcmc.Add(cr_Gcmc);
                 objChapter.Add(ph_gcmc);
             }

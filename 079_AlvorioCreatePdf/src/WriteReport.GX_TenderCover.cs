@@ -32,8 +32,8 @@ namespace Alvorio.CreatePdf
 
             iTextSharp.text.Font thFont = pdfCommon.SetFont(report.ReportTableHeader.Font, report.ReportTableHeader.FontSize, report.ReportTableHeader.FontStyle, report.ReportTableHeader.FontColor);
             iTextSharp.text.Font tdFont = pdfCommon.SetFont(report.ReportTableContent.Font, report.ReportTableContent.FontSize, report.ReportTableContent.FontStyle, report.ReportTableContent.FontColor);
-            Phrase ph = new Phrase("工程名称:", pdfCommon.SetFont("宋体", 9, 0, Color.BLACK));
-            Chunk ch = new Chunk(gc.Mc, pdfCommon.SetFont("宋体", 9, 0, Color.BLACK));
+            Phrase ph = new Phrase("工程名称:", pdfCommon.SetFont("宋体", 9, Font.NORMAL, Color.BLACK));
+            Chunk ch = new Chunk(gc.Mc, pdfCommon.SetFont("宋体", 9, Font.NORMAL, Color.BLACK));
             ph.Add(ch);
             sect.Add(ph);
 

@@ -21,8 +21,8 @@ namespace Alvorio.CreatePdf
 
             Font font_param1 = pdfCommon.SetFont(report.ReportTableHeader.Font, (float)report.ReportTableHeader.FontSize, (int)report.ReportTableHeader.FontStyle, report.ReportTableHeader.FontColor);
             
-            Phrase phr_ZHDJ = new Phrase("工程名称：", pdfCommon.SetFont("宋体", 9, 0, Color.BLACK));
-            Chunk param_chun = new Chunk(gc.Mc, pdfCommon.SetFont("宋体", 9, 0, Color.BLACK));
+            Phrase phr_ZHDJ = new Phrase("工程名称：", pdfCommon.SetFont("宋体", 9, Font.NORMAL, Color.BLACK));
+            Chunk param_chun = new Chunk(gc.Mc, pdfCommon.SetFont("宋体", 9, Font.NORMAL, Color.BLACK));
             phr_ZHDJ.Add(param_chun);
             sec_ZHDJ2_1.Add(phr_ZHDJ);
 

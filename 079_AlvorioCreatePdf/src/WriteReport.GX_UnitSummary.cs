@@ -17,8 +17,8 @@ namespace Alvorio.CreatePdf
             Paragraph ReportTitle = new Paragraph(report.ReportTitle.Title, pdfCommon.SetFont(report.ReportTitle.Font, report.ReportTitle.FontSize, report.ReportTitle.FontStyle, report.ReportTitle.FontColor));
             ReportTitle.Alignment = Element.ALIGN_CENTER;
             chap.Add(ReportTitle);
-            Phrase paragraph = new Phrase("工程名称:", pdfCommon.SetFont("宋体", 9, 0, Color.BLACK));
-            Chunk div = new Chunk(xm.Xmxx.Mc, pdfCommon.SetFont("宋体", 9, 0, Color.BLACK));
+            Phrase paragraph = new Phrase("工程名称:", pdfCommon.SetFont("宋体", 9, Font.NORMAL, Color.BLACK));
+            Chunk div = new Chunk(xm.Xmxx.Mc, pdfCommon.SetFont("宋体", 9, Font.NORMAL, Color.BLACK));
             paragraph.Add(div);
             chap.Add(paragraph);
 
@@ -79,8 +79,8 @@ namespace Alvorio.CreatePdf
                 Paragraph ReportTitle = new Paragraph(report.ReportTitle.Title, pdfCommon.SetFont(report.ReportTitle.Font, report.ReportTitle.FontSize, report.ReportTitle.FontStyle, report.ReportTitle.FontColor));
                 ReportTitle.Alignment = Element.ALIGN_CENTER;
                 sec.Add(ReportTitle);
-                Phrase paragraph = new Phrase("工程名称:", pdfCommon.SetFont("宋体", 9, 0, Color.BLACK));
-                Chunk div = new Chunk(gc.Mc, pdfCommon.SetFont("宋体", 9, 0, Color.BLACK));
+                Phrase paragraph = new Phrase("工程名称:", pdfCommon.SetFont("宋体", 9, Font.NORMAL, Color.BLACK));
+                Chunk div = new Chunk(gc.Mc, pdfCommon.SetFont("宋体", 9, Font.NORMAL, Color.BLACK));
                 paragraph.Add(div);
                 sec.Add(paragraph);
 

@@ -29,8 +29,8 @@ namespace Alvorio.CreatePdf
                   report.ReportTableHeader.FontStyle, report.ReportTableHeader.FontColor);
             Font tablecontent = pdfCommon.SetFont(report.ReportTableContent.Font, report.ReportTableContent.FontSize,
                   report.ReportTableContent.FontStyle, report.ReportTableContent.FontColor);
-            Phrase text = new Phrase("工程名称：", pdfCommon.SetFont("宋体", 9, 0, Color.BLACK));
-            Chunk textchunk = new Chunk(gc.Mc + "(" + gc.Bh + ")", pdfCommon.SetFont("宋体", 9, 0, Color.BLACK));
+            Phrase text = new Phrase("工程名称：", pdfCommon.SetFont("宋体", 9, Font.NORMAL, Color.BLACK));
+            Chunk textchunk = new Chunk(gc.Mc + "(" + gc.Bh + ")", pdfCommon.SetFont("宋体", 9, Font.NORMAL, Color.BLACK));
             text.Add(textchunk);
             sec_df.Add(text);
 
@@ -92,8 +92,8 @@ namespace Alvorio.CreatePdf
             sec_df.Add(p_df_title);
             Font tableheader = pdfCommon.SetFont(report.ReportTableHeader.Font, report.ReportTableHeader.FontSize,
                   report.ReportTableHeader.FontStyle, report.ReportTableHeader.FontColor);
-            Phrase text = new Phrase("工程名称：", pdfCommon.SetFont("宋体", 9, 0, Color.BLACK));
-            Chunk textchunk = new Chunk(gc.Mc + "(" + gc.Bh + ")", pdfCommon.SetFont("宋体", 9, 0, Color.BLACK));
+            Phrase text = new Phrase("工程名称：", pdfCommon.SetFont("宋体", 9, Font.NORMAL, Color.BLACK));
+            Chunk textchunk = new Chunk(gc.Mc + "(" + gc.Bh + ")", pdfCommon.SetFont("宋体", 9, Font.NORMAL, Color.BLACK));
             text.Add(textchunk);
             sec_df.Add(text);
 
@@ -249,8 +249,8 @@ namespace Alvorio.CreatePdf
                    report.ReportTableHeader.FontStyle, report.ReportTableHeader.FontColor);
             Font tablecontent = pdfCommon.SetFont(report.ReportTableContent.Font, report.ReportTableContent.FontSize,
                   report.ReportTableContent.FontStyle, report.ReportTableContent.FontColor);
-            Phrase text = new Phrase("工程名称：", pdfCommon.SetFont("宋体", 9, 0, Color.BLACK));
-            Chunk textchunk = new Chunk(gc.Mc + "(" + gc.Bh + ")", pdfCommon.SetFont("宋体", 9, 0, Color.BLACK));
+            Phrase text = new Phrase("工程名称：", pdfCommon.SetFont("宋体", 9, Font.NORMAL, Color.BLACK));
+            Chunk textchunk = new Chunk(gc.Mc + "(" + gc.Bh + ")", pdfCommon.SetFont("宋体", 9, Font.NORMAL, Color.BLACK));
             text.Add(textchunk);
             sec_df.Add(text);
 

@@ -15,7 +15,7 @@ namespace Alvorio.CreatePdf
             pdfCommon.NewPage(1);
             var section = pdfCommon.CreateSection(report.ReportChapter, 1, chap);
 
-            Paragraph paragraph = new Paragraph(report.ReportTitle.Title, pdfCommon.SetFont("宋体", 18, 1, Color.BLACK));
+            Paragraph paragraph = new Paragraph(report.ReportTitle.Title, pdfCommon.SetFont("宋体", 18, Font.BOLD, Color.BLACK));
             paragraph.Alignment = 1;
             section.Add(paragraph);
 

@@ -23,8 +23,8 @@ namespace Alvorio.CreatePdf
 			SecCsxm1.Add(pt1);  //标题
 			pdfCommon.SetFont(report.ReportTableHeader.Font, report.ReportTableHeader.FontSize, report.ReportTableHeader.FontStyle, report.ReportTableHeader.FontColor);
 			Font content = pdfCommon.SetFont(report.ReportTableContent.Font, report.ReportTableContent.FontSize, report.ReportTableContent.FontStyle, report.ReportTableContent.FontColor);
-			Phrase p1 = new Phrase("工程名称：", pdfCommon.SetFont("宋体", 9f, 0, Color.BLACK));
-			Chunk c1 = new Chunk(gc.Mc + "(" + gc.Bh + ")", pdfCommon.SetFont("宋体", 9, 0, Color.BLACK));
+			Phrase p1 = new Phrase("工程名称：", pdfCommon.SetFont("宋体", 9f, Font.NORMAL, Color.BLACK));
+			Chunk c1 = new Chunk(gc.Mc + "(" + gc.Bh + ")", pdfCommon.SetFont("宋体", 9, Font.NORMAL, Color.BLACK));
 			p1.Add(c1);
 			SecCsxm1.Add(p1);
 
@@ -114,8 +114,8 @@ namespace Alvorio.CreatePdf
 			SecQtxm.Add(pt1);  //标题
 			Font Header = pdfCommon.SetFont(report.ReportTableHeader.Font, report.ReportTableHeader.FontSize, report.ReportTableHeader.FontStyle, report.ReportTableHeader.FontColor);
 			Font content = pdfCommon.SetFont(report.ReportTableContent.Font, report.ReportTableContent.FontSize, report.ReportTableContent.FontStyle, report.ReportTableContent.FontColor);
-			Phrase p1 = new Phrase("工程名称：", pdfCommon.SetFont("宋体", 9f, 0, Color.BLACK));
-			Chunk c1 = new Chunk(gc.Mc + "(" + gc.Bh + ")", pdfCommon.SetFont("宋体", 9, 0, Color.BLACK));
+			Phrase p1 = new Phrase("工程名称：", pdfCommon.SetFont("宋体", 9f, Font.NORMAL, Color.BLACK));
+			Chunk c1 = new Chunk(gc.Mc + "(" + gc.Bh + ")", pdfCommon.SetFont("宋体", 9, Font.NORMAL, Color.BLACK));
 			p1.Add(c1);
 			SecQtxm.Add(p1);
 
@@ -170,8 +170,8 @@ namespace Alvorio.CreatePdf
 			SecQtxm.Add(pt1);  //标题
 			Font Header = pdfCommon.SetFont(report.ReportTableHeader.Font, report.ReportTableHeader.FontSize, report.ReportTableHeader.FontStyle, report.ReportTableHeader.FontColor);
 			Font content = pdfCommon.SetFont(report.ReportTableContent.Font, report.ReportTableContent.FontSize, report.ReportTableContent.FontStyle, report.ReportTableContent.FontColor);
-			Phrase p1 = new Phrase("工程名称：", pdfCommon.SetFont("宋体", 9f, 0, Color.BLACK));
-			Chunk c1 = new Chunk(gc.Mc + "(" + gc.Bh + ")", pdfCommon.SetFont("宋体", 9, 0, Color.BLACK));
+			Phrase p1 = new Phrase("工程名称：", pdfCommon.SetFont("宋体", 9f, Font.NORMAL, Color.BLACK));
+			Chunk c1 = new Chunk(gc.Mc + "(" + gc.Bh + ")", pdfCommon.SetFont("宋体", 9, Font.NORMAL, Color.BLACK));
 			p1.Add(c1);
 			SecQtxm.Add(p1);
 
@@ -218,8 +218,8 @@ namespace Alvorio.CreatePdf
 			SecQtxm.Add(pt1);  //标题
 			Font Header = pdfCommon.SetFont(report.ReportTableHeader.Font, report.ReportTableHeader.FontSize, report.ReportTableHeader.FontStyle, report.ReportTableHeader.FontColor);
 			Font content = pdfCommon.SetFont(report.ReportTableContent.Font, report.ReportTableContent.FontSize, report.ReportTableContent.FontStyle, report.ReportTableContent.FontColor);
-			Phrase p1 = new Phrase("工程名称：", pdfCommon.SetFont("宋体", 9f, 0, Color.BLACK));
-			Chunk c1 = new Chunk(gc.Mc + "(" + gc.Bh + ")", pdfCommon.SetFont("宋体", 9, 0, Color.BLACK));
+			Phrase p1 = new Phrase("工程名称：", pdfCommon.SetFont("宋体", 9f, Font.NORMAL, Color.BLACK));
+			Chunk c1 = new Chunk(gc.Mc + "(" + gc.Bh + ")", pdfCommon.SetFont("宋体", 9, Font.NORMAL, Color.BLACK));
 			p1.Add(c1);
 			SecQtxm.Add(p1);
 

@@ -32,8 +32,8 @@ namespace Alvorio.CreatePdf
                 report.ReportTableContent.FontSize, report.ReportTableContent.FontStyle,
                 report.ReportTableContent.FontColor);
 
-            Phrase phrase = new Phrase("工程名称：", pdfCommon.SetFont("宋体", 9, 0, Color.BLACK));
-            Chunk gcBh = new Chunk(gc.Mc + "(" + gc.Bh + ")", pdfCommon.SetFont("宋体", 9, 0, Color.BLACK));
+            Phrase phrase = new Phrase("工程名称：", pdfCommon.SetFont("宋体", 9, Font.NORMAL, Color.BLACK));
+            Chunk gcBh = new Chunk(gc.Mc + "(" + gc.Bh + ")", pdfCommon.SetFont("宋体", 9, Font.NORMAL, Color.BLACK));
             phrase.Add(gcBh);
             section.Add(phrase);
 
@@ -149,8 +149,8 @@ namespace Alvorio.CreatePdf
                 report.ReportTableContent.FontSize, report.ReportTableContent.FontStyle,
                 report.ReportTableContent.FontColor);
 
-            Phrase phrase = new Phrase("工程名称:", pdfCommon.SetFont("宋体", 9, 0, Color.BLACK));
-            Chunk gcBh = new Chunk(gc.Mc + "(" + gc.Bh + ")", pdfCommon.SetFont("宋体", 9, 0, Color.BLACK));
+            Phrase phrase = new Phrase("工程名称:", pdfCommon.SetFont("宋体", 9, Font.NORMAL, Color.BLACK));
+            Chunk gcBh = new Chunk(gc.Mc + "(" + gc.Bh + ")", pdfCommon.SetFont("宋体", 9, Font.NORMAL, Color.BLACK));
             phrase.Add(gcBh);
             section.Add(phrase);
 
@@ -221,8 +221,8 @@ namespace Alvorio.CreatePdf
                 report.ReportTableContent.FontSize, report.ReportTableContent.FontStyle,
                 report.ReportTableContent.FontColor);
 
-            Phrase phrase = new Phrase("工程名称:", pdfCommon.SetFont("宋体", 9, 0, Color.BLACK));
-            Chunk gcBh = new Chunk(gc.Mc + "(" + gc.Bh + ")", pdfCommon.SetFont("宋体", 9, 0, Color.BLACK));
+            Phrase phrase = new Phrase("工程名称:", pdfCommon.SetFont("宋体", 9, Font.NORMAL, Color.BLACK));
+            Chunk gcBh = new Chunk(gc.Mc + "(" + gc.Bh + ")", pdfCommon.SetFont("宋体", 9, Font.NORMAL, Color.BLACK));
             phrase.Add(gcBh);
             section.Add(phrase);
 

@@ -23,7 +23,7 @@ namespace Alvorio.CreatePdf
             Paragraph pTitle = new Paragraph(report.ReportTitle.Title, pdfCommon.SetFont(report.ReportTitle.Font, report.ReportTitle.FontSize, report.ReportTitle.FontStyle, report.ReportTitle.FontColor));
             pTitle.Alignment = Element.ALIGN_CENTER;
             s.Add(pTitle);
-            Paragraph pGcmc = new Paragraph("工程名称：" + gc.Mc + "(" + gc.Bh + ")\n\n", pdfCommon.SetFont("宋体", 9f, 0, Color.BLACK));
+            Paragraph pGcmc = new Paragraph("工程名称：" + gc.Mc + "(" + gc.Bh + ")\n\n", pdfCommon.SetFont("宋体", 9f, Font.NORMAL, Color.BLACK));
             pGcmc.Alignment = Element.ALIGN_LEFT;
             s.Add(pGcmc);
             float[] widths = new float[] { 1f, 1f, 1f, 1f, 1f, 1f, 1f, 1f, 1f, 1f, 1f, 1f, 1f, 1f, 1f };

@@ -34,9 +34,9 @@ namespace Alvorio.CreatePdf
                                       report.ReportTableContent.FontStyle, report.ReportTableContent.FontColor);
             // The project-name line uses a fixed 9-point font, not the configured report fonts, so
             // it looks the same in every table.
-            Phrase pEngineerName = new Phrase("工程名称：", pdfCommon.SetFont("宋体", 9f, 0, Color.BLACK));
+            Phrase pEngineerName = new Phrase("工程名称：", pdfCommon.SetFont("宋体", 9f, Font.NORMAL, Color.BLACK));
             // The project name is shown as Mc followed by Bh in parentheses.
-            Chunk pEngineerName1 = new Chunk(gc.Mc + "(" + gc.Bh + ")", pdfCommon.SetFont("宋体", 9f, 0, Color.BLACK));
+            Chunk pEngineerName1 = new Chunk(gc.Mc + "(" + gc.Bh + ")", pdfCommon.SetFont("宋体", 9f, Font.NORMAL, Color.BLACK));
             pEngineerName.Add(pEngineerName1);
             section.Add(pEngineerName);
             //表格设置
@@ -106,8 +106,8 @@ namespace Alvorio.CreatePdf
                                      report.ReportTableHeader.FontStyle, report.ReportTableHeader.FontColor);
             Font fContentFont = pdfCommon.SetFont(report.ReportTableContent.Font, report.ReportTableContent.FontSize,
                                       report.ReportTableContent.FontStyle, report.ReportTableContent.FontColor);
-            Phrase pEngineerName = new Phrase("工程名称：", pdfCommon.SetFont("宋体", 9f, 0, Color.BLACK));
-            Chunk pEngineerName1 = new Chunk(gc.Mc + "(" + gc.Bh + ")", pdfCommon.SetFont("宋体", 9f, 0, Color.BLACK));
+            Phrase pEngineerName = new Phrase("工程名称：", pdfCommon.SetFont("宋体", 9f, Font.NORMAL, Color.BLACK));
+            Chunk pEngineerName1 = new Chunk(gc.Mc + "(" + gc.Bh + ")", pdfCommon.SetFont("宋体", 9f, Font.NORMAL, Color.BLACK));
             pEngineerName.Add(pEngineerName1);
             section.Add(pEngineerName);
             //表格设置
@@ -177,8 +177,8 @@ namespace Alvorio.CreatePdf
                                      report.ReportTableHeader.FontStyle, report.ReportTableHeader.FontColor);
             Font fContentFont = pdfCommon.SetFont(report.ReportTableContent.Font, report.ReportTableContent.FontSize,
                                       report.ReportTableContent.FontStyle, report.ReportTableContent.FontColor);
-            Phrase pEngineerName = new Phrase("工程名称：", pdfCommon.SetFont("宋体", 9f, 0, Color.BLACK));
-            Chunk pEngineerName1 = new Chunk(gc.Mc + "(" + gc.Bh + ")", pdfCommon.SetFont("宋体", 9f, 0, Color.BLACK));
+            Phrase pEngineerName = new Phrase("工程名称：", pdfCommon.SetFont("宋体", 9f, Font.NORMAL, Color.BLACK));
+            Chunk pEngineerName1 = new Chunk(gc.Mc + "(" + gc.Bh + ")", pdfCommon.SetFont("宋体", 9f, Font.NORMAL, Color.BLACK));
             pEngineerName.Add(pEngineerName1);
             section.Add(pEngineerName);
             //表格设置
@@ -270,8 +270,8 @@ namespace Alvorio.CreatePdf
                                      report.ReportTableHeader.FontStyle, report.ReportTableHeader.FontColor);
             Font fContentFont = pdfCommon.SetFont(report.ReportTableContent.Font, report.ReportTableContent.FontSize,
                                       report.ReportTableContent.FontStyle, report.ReportTableContent.FontColor);
-            Phrase pEngineerName = new Phrase("工程名称：", pdfCommon.SetFont("宋体", 9f, 0, Color.BLACK));
-            Chunk pEngineerName1 = new Chunk(gc.Mc + "(" + gc.Bh + ")", pdfCommon.SetFont("宋体", 9f, 0, Color.BLACK));
+            Phrase pEngineerName = new Phrase("工程名称：", pdfCommon.SetFont("宋体", 9f, Font.NORMAL, Color.BLACK));
+            Chunk pEngineerName1 = new Chunk(gc.Mc + "(" + gc.Bh + ")", pdfCommon.SetFont("宋体", 9f, Font.NORMAL, Color.BLACK));
             pEngineerName.Add(pEngineerName1);
             section.Add(pEngineerName);
             //表格设置
@@ -348,8 +348,8 @@ namespace Alvorio.CreatePdf
                                      report.ReportTableHeader.FontStyle, report.ReportTableHeader.FontColor);
             Font fContentFont = pdfCommon.SetFont(report.ReportTableContent.Font, report.ReportTableContent.FontSize,
                                       report.ReportTableContent.FontStyle, report.ReportTableContent.FontColor);
-            Phrase pEngineerName = new Phrase("工程名称：", pdfCommon.SetFont("宋体", 9f, 0, Color.BLACK));
-            Chunk pEngineerName1 = new Chunk(gc.Mc + "(" + gc.Bh + ")", pdfCommon.SetFont("宋体", 9f, 0, Color.BLACK));
+            Phrase pEngineerName = new Phrase("工程名称：", pdfCommon.SetFont("宋体", 9f, Font.NORMAL, Color.BLACK));
+            Chunk pEngineerName1 = new Chunk(gc.Mc + "(" + gc.Bh + ")", pdfCommon.SetFont("宋体", 9f, Font.NORMAL, Color.BLACK));
             pEngineerName.Add(pEngineerName1);
             section.Add(pEngineerName);
             //表格设置

@@ -25,8 +25,8 @@ namespace Alvorio.CreatePdf
             p1.Alignment = Element.ALIGN_CENTER;
             section.Add(p1);
             Font fontTableHeader = pdfCommon.SetFont(report.ReportTableHeader.Font, report.ReportTableHeader.FontSize, report.ReportTableHeader.FontStyle, report.ReportTableHeader.FontColor);
-            Phrase ph = new Phrase("工程名称：", pdfCommon.SetFont("宋体", 9, 0, Color.BLACK));
-            Chunk ck = new Chunk(gc.Mc, pdfCommon.SetFont("宋体", 9, 0, Color.BLACK));
+            Phrase ph = new Phrase("工程名称：", pdfCommon.SetFont("宋体", 9, Font.NORMAL, Color.BLACK));
+            Chunk ck = new Chunk(gc.Mc, pdfCommon.SetFont("宋体", 9, Font.NORMAL, Color.BLACK));
             ph.Add(ck);
             section.Add(ph);
             //写入报表头部

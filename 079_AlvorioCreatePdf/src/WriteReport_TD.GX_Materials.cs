@@ -213,8 +213,8 @@ namespace Alvorio.CreatePdf
             Font fontHead = pdfCommon.SetFont(report.ReportTableHeader.Font, report.ReportTableHeader.FontSize,report.ReportTableHeader.FontStyle,report.ReportTableHeader.FontColor);
             Font fontContent = pdfCommon.SetFont(report.ReportTableContent.Font, report.ReportTableContent.FontSize, report.ReportTableContent.FontStyle, report.ReportTableContent.FontColor);
 
-            Phrase pp = new Phrase("工程名称：", pdfCommon.SetFont("宋体", 9, 0, Color.BLACK));
-            Chunk ch = new Chunk(gc.Mc, pdfCommon.SetFont("宋体", 9, 0, Color.BLACK));
+            Phrase pp = new Phrase("工程名称：", pdfCommon.SetFont("宋体", 9, Font.NORMAL, Color.BLACK));
+            Chunk ch = new Chunk(gc.Mc, pdfCommon.SetFont("宋体", 9, Font.NORMAL, Color.BLACK));
             pp.Add(ch);
             sectionBjbTjb.Add(pp);  //工程名称
 
@@ -299,8 +299,8 @@ namespace Alvorio.CreatePdf
             Font fontHead = pdfCommon.SetFont(report.ReportTableHeader.Font, report.ReportTableHeader.FontSize, report.ReportTableHeader.FontStyle, report.ReportTableHeader.FontColor);
             Font fontContent = pdfCommon.SetFont(report.ReportTableContent.Font, report.ReportTableContent.FontSize, report.ReportTableContent.FontStyle, report.ReportTableContent.FontColor);
 
-            Phrase pp = new Phrase("工程名称：", pdfCommon.SetFont("宋体", 9, 0, Color.BLACK));
-            Chunk ch = new Chunk(gc.Mc, pdfCommon.SetFont("宋体", 9, 0, Color.BLACK));
+            Phrase pp = new Phrase("工程名称：", pdfCommon.SetFont("宋体", 9, Font.NORMAL, Color.BLACK));
+            Chunk ch = new Chunk(gc.Mc, pdfCommon.SetFont("宋体", 9, Font.NORMAL, Color.BLACK));
             pp.Add(ch);
             sectionBjbTjb.Add(pp);  //工程名称
 
@@ -377,8 +377,8 @@ namespace Alvorio.CreatePdf
             Font fontHead = pdfCommon.SetFont(report.ReportTableHeader.Font, report.ReportTableHeader.FontSize, report.ReportTableHeader.FontStyle, report.ReportTableHeader.FontColor);
             Font fontContent = pdfCommon.SetFont(report.ReportTableContent.Font, report.ReportTableContent.FontSize, report.ReportTableContent.FontStyle, report.ReportTableContent.FontColor);
 
-            Phrase pp = new Phrase("工程名称：", pdfCommon.SetFont("宋体", 9, 0, Color.BLACK));
-            Chunk ch = new Chunk(gc.Mc, pdfCommon.SetFont("宋体", 9, 0, Color.BLACK));
+            Phrase pp = new Phrase("工程名称：", pdfCommon.SetFont("宋体", 9, Font.NORMAL, Color.BLACK));
+            Chunk ch = new Chunk(gc.Mc, pdfCommon.SetFont("宋体", 9, Font.NORMAL, Color.BLACK));
             pp.Add(ch);
             sectionBjbFbrj.Add(pp);  //工程名称
 

@@ -22,10 +22,10 @@ namespace Alvorio.CreatePdf
             p1.Alignment = (int)Element.ALIGN_CENTER;
             chapter.Add(p1);
             //工程名称
-            Phrase _w = new Phrase("工程名称:", pdfCommon.SetFont("宋体", 9f, 0, Color.BLACK));
+            Phrase _w = new Phrase("工程名称:", pdfCommon.SetFont("宋体", 9f, Font.NORMAL, Color.BLACK));
             // The project name is appended as a chunk to the same phrase, so the label and the
             // name print on one line in the same font.
-            Chunk _pro = new Chunk(xm.Xmxx.Mc, pdfCommon.SetFont("宋体", 9f, 0, Color.BLACK));
+            Chunk _pro = new Chunk(xm.Xmxx.Mc, pdfCommon.SetFont("宋体", 9f, Font.NORMAL, Color.BLACK));
             _w.Add(_pro);
             chapter.Add(_w);
 
@@ -133,8 +133,8 @@ namespace Alvorio.CreatePdf
             p1.Alignment = (int)Element.ALIGN_CENTER;
             chapter.Add(p1);
             //工程名称
-            Phrase _w = new Phrase("工程名称:", pdfCommon.SetFont("宋体", 9f, 0, Color.BLACK));
-            Chunk _pro = new Chunk(xm.Xmxx.Mc, pdfCommon.SetFont("宋体", 9f, 0, Color.BLACK));
+            Phrase _w = new Phrase("工程名称:", pdfCommon.SetFont("宋体", 9f, Font.NORMAL, Color.BLACK));
+            Chunk _pro = new Chunk(xm.Xmxx.Mc, pdfCommon.SetFont("宋体", 9f, Font.NORMAL, Color.BLACK));
             _w.Add(_pro);
             chapter.Add(_w);
 
@@ -218,8 +218,8 @@ namespace Alvorio.CreatePdf
             p1.Alignment = (int)Element.ALIGN_CENTER;
             chapter.Add(p1);
             //工程名称
-            Phrase _w = new Phrase("工程名称:", pdfCommon.SetFont("宋体", 9f, 0, Color.BLACK));
-            Chunk _pro = new Chunk(xm.Xmxx.Mc, pdfCommon.SetFont("宋体", 9f, 0, Color.BLACK));
+            Phrase _w = new Phrase("工程名称:", pdfCommon.SetFont("宋体", 9f, Font.NORMAL, Color.BLACK));
+            Chunk _pro = new Chunk(xm.Xmxx.Mc, pdfCommon.SetFont("宋体", 9f, Font.NORMAL, Color.BLACK));
             _w.Add(_pro);
             chapter.Add(_w);
 
@@ -306,8 +306,8 @@ namespace Alvorio.CreatePdf
             p1.Alignment = (int)Element.ALIGN_CENTER;
             chapter.Add(p1);
             //工程名称
-            Phrase _w = new Phrase("工程名称:", pdfCommon.SetFont("宋体", 9f, 0, Color.BLACK));
-            Chunk _pro = new Chunk(xm.Xmxx.Mc, pdfCommon.SetFont("宋体", 9f, 0, Color.BLACK));
+            Phrase _w = new Phrase("工程名称:", pdfCommon.SetFont("宋体", 9f, Font.NORMAL, Color.BLACK));
+            Chunk _pro = new Chunk(xm.Xmxx.Mc, pdfCommon.SetFont("宋体", 9f, Font.NORMAL, Color.BLACK));
             _w.Add(_pro);
             chapter.Add(_w);
 

@@ -25,8 +25,8 @@ namespace Alvorio.CreatePdf
 
             // The project name line uses a fixed 9-point font rather than the report's configured
             // fonts.
-            var p1 = new Phrase("工程名称：", pdfCommon.SetFont("宋体", 9f, 0));
-            var chunk1 = new Chunk(gc.Mc, pdfCommon.SetFont("宋体", 9, 0));
+            var p1 = new Phrase("工程名称：", pdfCommon.SetFont("宋体", 9f, Font.NORMAL));
+            var chunk1 = new Chunk(gc.Mc, pdfCommon.SetFont("宋体", 9, Font.NORMAL));
             p1.Add(chunk1);
             section1.Add(p1);
 

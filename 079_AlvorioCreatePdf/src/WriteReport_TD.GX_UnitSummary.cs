@@ -19,8 +19,8 @@ namespace Alvorio.CreatePdf
             Section section = pdfCommon.CreateSection(report.ReportChapter, 1, chap);
             Paragraph paragraph = new Paragraph(report.ReportTitle.Title, pdfCommon.SetFont(report.ReportTitle.Font, report.ReportTitle.FontSize, report.ReportTitle.FontStyle, report.ReportTitle.FontColor)) { Alignment = 1 };
             section.Add(paragraph);
-            Phrase message = new Phrase("工程名称:", pdfCommon.SetFont("宋体", 9f, 0, Color.BLACK));
-            Chunk chunk = new Chunk(gc.Mc, pdfCommon.SetFont("宋体", 9f, 0, Color.BLACK));
+            Phrase message = new Phrase("工程名称:", pdfCommon.SetFont("宋体", 9f, Font.NORMAL, Color.BLACK));
+            Chunk chunk = new Chunk(gc.Mc, pdfCommon.SetFont("宋体", 9f, Font.NORMAL, Color.BLACK));
             message.Add(chunk);
             section.Add(message);
             // The relative widths give the description column four parts and the number column

@@ -29,8 +29,8 @@ namespace Alvorio.CreatePdf
             Font fontHead = pdfCommon.SetFont(report.ReportTableHeader.Font, report.ReportTableHeader.FontSize, report.ReportTableHeader.FontStyle, report.ReportTableHeader.FontColor);
             Font fontContent = pdfCommon.SetFont(report.ReportTableContent.Font, report.ReportTableContent.FontSize, report.ReportTableContent.FontStyle, report.ReportTableContent.FontColor);
 
-            Phrase phrase = new Phrase("工程名称：", pdfCommon.SetFont("宋体", 9.0f, 0, Color.BLACK));
-            Chunk Chunkgc = new Chunk(gc.Mc + "(" + gc.Bh + ")", pdfCommon.SetFont("宋体", 9.0f, 0, Color.BLACK));
+            Phrase phrase = new Phrase("工程名称：", pdfCommon.SetFont("宋体", 9.0f, Font.NORMAL, Color.BLACK));
+            Chunk Chunkgc = new Chunk(gc.Mc + "(" + gc.Bh + ")", pdfCommon.SetFont("宋体", 9.0f, Font.NORMAL, Color.BLACK));
             phrase.Add(Chunkgc);
             section.Add(phrase);
 
@@ -284,8 +284,8 @@ namespace Alvorio.CreatePdf
             para.Alignment = Element.ALIGN_CENTER;
             chapter.Add(para);
 
-            Phrase phrase = new Phrase("工程名称:", pdfCommon.SetFont("宋体", 9.0f, 0, Color.BLACK));
-            Chunk Chunkgc = new Chunk(xm.Xmxx.Mc, pdfCommon.SetFont("宋体", 9.0f, 0, Color.BLACK));
+            Phrase phrase = new Phrase("工程名称:", pdfCommon.SetFont("宋体", 9.0f, Font.NORMAL, Color.BLACK));
+            Chunk Chunkgc = new Chunk(xm.Xmxx.Mc, pdfCommon.SetFont("宋体", 9.0f, Font.NORMAL, Color.BLACK));
             phrase.Add(Chunkgc);
             chapter.Add(phrase);
 
@@ -399,8 +399,8 @@ namespace Alvorio.CreatePdf
             para.Alignment = Element.ALIGN_CENTER;
             chapter.Add(para);
 
-            Phrase phrase = new Phrase("工程名称:", pdfCommon.SetFont("宋体", 9.0f, 0, Color.BLACK));
-            Chunk Chunkgc = new Chunk(xm.Xmxx.Mc, pdfCommon.SetFont("宋体", 9.0f, 0, Color.BLACK));
+            Phrase phrase = new Phrase("工程名称:", pdfCommon.SetFont("宋体", 9.0f, Font.NORMAL, Color.BLACK));
+            Chunk Chunkgc = new Chunk(xm.Xmxx.Mc, pdfCommon.SetFont("宋体", 9.0f, Font.NORMAL, Color.BLACK));
             phrase.Add(Chunkgc);
             chapter.Add(phrase);
 

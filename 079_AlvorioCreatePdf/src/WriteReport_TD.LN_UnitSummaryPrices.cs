@@ -34,8 +34,8 @@ namespace Alvorio.CreatePdf
             title.Alignment = Element.ALIGN_CENTER;
             sec.Add(title);
 
-            Phrase phrase = new Phrase("工程名称:", pdfCommon.SetFont("宋体", 9, 0, Color.BLACK));
-            Chunk c1 = new Chunk(gc.Mc + "(" + gc.Bh + ")", pdfCommon.SetFont("宋体", 9, 0, Color.BLACK));
+            Phrase phrase = new Phrase("工程名称:", pdfCommon.SetFont("宋体", 9, Font.NORMAL, Color.BLACK));
+            Chunk c1 = new Chunk(gc.Mc + "(" + gc.Bh + ")", pdfCommon.SetFont("宋体", 9, Font.NORMAL, Color.BLACK));
             phrase.Add(c1);
             sec.Add(phrase);
 
@@ -234,7 +234,7 @@ namespace Alvorio.CreatePdf
             title.Alignment = Element.ALIGN_CENTER;
             sec.Add(title);
 
-            Paragraph p = new Paragraph("工程名称：" + gc.Mc + "(" + gc.Bh + ")" + "\n\n", pdfCommon.SetFont("宋体", 9, 0, Color.BLACK));
+            Paragraph p = new Paragraph("工程名称：" + gc.Mc + "(" + gc.Bh + ")" + "\n\n", pdfCommon.SetFont("宋体", 9, Font.NORMAL, Color.BLACK));
             p.Alignment = Element.ALIGN_LEFT;
             sec.Add(p);
 

@@ -29,8 +29,8 @@ namespace Alvorio.CreatePdf
             Font tableheader = pdfCommon.SetFont(report.ReportTableHeader.Font, report.ReportTableHeader.FontSize, report.ReportTableHeader.FontStyle, report.ReportTableHeader.FontColor);
             Font tablecontent = pdfCommon.SetFont(report.ReportTableContent.Font, report.ReportTableContent.FontSize, report.ReportTableContent.FontStyle, report.ReportTableContent.FontColor);
             #region 表格上方文字
-            Phrase text1 = new Phrase("工程名称：", pdfCommon.SetFont("宋体", 9, 0, Color.BLACK));
-            Chunk projectname = new Chunk(gc.Mc + "(" + gc.Bh + ")", pdfCommon.SetFont("宋体", 9, 0, Color.BLACK));
+            Phrase text1 = new Phrase("工程名称：", pdfCommon.SetFont("宋体", 9, Font.NORMAL, Color.BLACK));
+            Chunk projectname = new Chunk(gc.Mc + "(" + gc.Bh + ")", pdfCommon.SetFont("宋体", 9, Font.NORMAL, Color.BLACK));
             text1.Add(projectname);
             section.Add(text1);
             #endregion
@@ -189,8 +189,8 @@ namespace Alvorio.CreatePdf
             Font tableheader = pdfCommon.SetFont(report.ReportTableHeader.Font, report.ReportTableHeader.FontSize, report.ReportTableHeader.FontStyle, report.ReportTableHeader.FontColor);
             Font tablecontent = pdfCommon.SetFont(report.ReportTableContent.Font, report.ReportTableContent.FontSize, report.ReportTableContent.FontStyle, report.ReportTableContent.FontColor);
             #region 表格上方文字
-            Phrase text1 = new Phrase("工程名称:", pdfCommon.SetFont("宋体", 9, 0, Color.BLACK));
-            Chunk projectname = new Chunk(gc.Mc + "(" + gc.Bh + ")", pdfCommon.SetFont("宋体", 9, 0, Color.BLACK));
+            Phrase text1 = new Phrase("工程名称:", pdfCommon.SetFont("宋体", 9, Font.NORMAL, Color.BLACK));
+            Chunk projectname = new Chunk(gc.Mc + "(" + gc.Bh + ")", pdfCommon.SetFont("宋体", 9, Font.NORMAL, Color.BLACK));
             text1.Add(projectname);
             section.Add(text1);
             #endregion
@@ -270,12 +270,12 @@ namespace Alvorio.CreatePdf
             #region 文件头部
             // The title uses a fixed font here, not report.ReportTitle's font settings as the
             // other two tables do.
-            Paragraph paragraph = new Paragraph(report.ReportTitle.Title, pdfCommon.SetFont("宋体", 18, 1, Color.BLACK));//标题
+            Paragraph paragraph = new Paragraph(report.ReportTitle.Title, pdfCommon.SetFont("宋体", 18, Font.BOLD, Color.BLACK));//标题
             paragraph.Alignment = Element.ALIGN_CENTER;
             section.Add(paragraph);
 
-            Phrase text1 = new Phrase("工程名称：", pdfCommon.SetFont("宋体", 9, 0, Color.BLACK));
-            Chunk projectname = new Chunk(gc.Mc + "(" + gc.Bh + ")", pdfCommon.SetFont("宋体", 9, 0, Color.BLACK));
+            Phrase text1 = new Phrase("工程名称：", pdfCommon.SetFont("宋体", 9, Font.NORMAL, Color.BLACK));
+            Chunk projectname = new Chunk(gc.Mc + "(" + gc.Bh + ")", pdfCommon.SetFont("宋体", 9, Font.NORMAL, Color.BLACK));
             text1.Add(projectname);
             section.Add(text1);
             #endregion

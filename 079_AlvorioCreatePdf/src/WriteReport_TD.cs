@@ -18,8 +18,8 @@ namespace Alvorio.CreatePdf
             title.Alignment = Element.ALIGN_CENTER;
             t.Add(title);
             Font Hft = pdfCommon.SetFont(report.ReportTableHeader.Font, report.ReportTableHeader.FontSize, report.ReportTableHeader.FontStyle, report.ReportTableHeader.FontColor);
-            Phrase phQdms = new Phrase("工程名称：", pdfCommon.SetFont("宋体", 9f, 0, Color.BLACK));
-            Chunk qdMc = new Chunk(gc.Mc + "(" + gc.Bh + ")", pdfCommon.SetFont("宋体", 9f, 0, Color.BLACK));
+            Phrase phQdms = new Phrase("工程名称：", pdfCommon.SetFont("宋体", 9f, Font.NORMAL, Color.BLACK));
+            Chunk qdMc = new Chunk(gc.Mc + "(" + gc.Bh + ")", pdfCommon.SetFont("宋体", 9f, Font.NORMAL, Color.BLACK));
             phQdms.Add(qdMc);
             t.Add(phQdms);
             float[] reb = new float[] { 2, 4, 2, 2, 2, 2 };
@@ -98,8 +98,8 @@ namespace Alvorio.CreatePdf
             title.Alignment = Element.ALIGN_CENTER;
             t.Add(title);
             Font hft = pdfCommon.SetFont(report.ReportTableHeader.Font, report.ReportTableHeader.FontSize, report.ReportTableHeader.FontStyle, report.ReportTableHeader.FontColor);
-            Phrase phQdms = new Phrase("工程名称：", pdfCommon.SetFont("宋体", 9f, 0, Color.BLACK));
-            Chunk qdMc = new Chunk(gc.Mc + "(" + gc.Bh + ")", pdfCommon.SetFont("宋体", 9f, 0, Color.BLACK));
+            Phrase phQdms = new Phrase("工程名称：", pdfCommon.SetFont("宋体", 9f, Font.NORMAL, Color.BLACK));
+            Chunk qdMc = new Chunk(gc.Mc + "(" + gc.Bh + ")", pdfCommon.SetFont("宋体", 9f, Font.NORMAL, Color.BLACK));
             phQdms.Add(qdMc);
             t.Add(phQdms);
             float[] reb = new float[] { 1, 3, 3, 4, 1, 2, 2, 2, 2 };
@@ -269,7 +269,7 @@ namespace Alvorio.CreatePdf
             Paragraph title = new Paragraph(report.ReportTitle.Title, pdfCommon.SetFont(report.ReportTitle.Font, report.ReportTitle.FontSize, report.ReportTitle.FontStyle, report.ReportTitle.FontColor));
             title.Alignment = Element.ALIGN_CENTER;
             t.Add(title);
-            Paragraph qdms = new Paragraph("工程名称：" + gc.Mc + "(" + gc.Bh + ")\n\n", pdfCommon.SetFont("宋体", 9f, 0, Color.BLACK));
+            Paragraph qdms = new Paragraph("工程名称：" + gc.Mc + "(" + gc.Bh + ")\n\n", pdfCommon.SetFont("宋体", 9f, Font.NORMAL, Color.BLACK));
             qdms.Alignment = Element.ALIGN_LEFT;
             t.Add(qdms);
             float[] reb = new float[] { 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1 };
