@@ -71,10 +71,10 @@ namespace Alvorio.CreatePdf
             Section section = pdfCommon.CreateSection(report.ReportChapter, 1, chap);
             //标题
             Paragraph format1 = new Paragraph(report.ReportTitle.Title, pdfCommon.SetFont(report.ReportTitle.Font, report.ReportTitle.FontSize, report.ReportTitle.FontStyle, report.ReportTitle.FontColor));
-            format1.Alignment = 1;
+            format1.Alignment = Element.ALIGN_CENTER;
             section.Add(format1);
             Paragraph format6 = new Paragraph("工程名称：" + gc.Mc + "\n\n", pdfCommon.SetFont("宋体", 9, Font.NORMAL, Color.BLACK));
-            format6.Alignment = 0;
+            format6.Alignment = Element.ALIGN_LEFT;
             section.Add(format6);
 
             float[] widths = { 1f, 1f, 1f, 1f, 1f, 1f, 1f, 1f, 1f, 1f, 1f, 1f };

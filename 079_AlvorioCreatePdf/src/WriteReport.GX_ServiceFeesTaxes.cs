@@ -23,7 +23,7 @@ namespace Alvorio.CreatePdf
 
             //创建表格标题
             Paragraph reptitle = new Paragraph(report.ReportTitle.Title, pdfCommon.SetFont(report.ReportTitle.Font, report.ReportTitle.FontSize, report.ReportTitle.FontStyle, report.ReportTitle.FontColor));
-            reptitle.Alignment = 1;
+            reptitle.Alignment = Element.ALIGN_CENTER;
             sect.Add(reptitle);
 
             //定义表格字体
@@ -114,7 +114,7 @@ namespace Alvorio.CreatePdf
 
             //创建表格标题
             Paragraph reptitle = new Paragraph(report.ReportTitle.Title, pdfCommon.SetFont(report.ReportTitle.Font, report.ReportTitle.FontSize, report.ReportTitle.FontStyle, report.ReportTitle.FontColor));
-            reptitle.Alignment = 1;
+            reptitle.Alignment = Element.ALIGN_CENTER;
             sect.Add(reptitle);
 
             //定义表格字体
@@ -234,7 +234,7 @@ namespace Alvorio.CreatePdf
                 reptitle = new Paragraph("规费、税金项目计价表", pdfCommon.SetFont(report.ReportTitle.Font, report.ReportTitle.FontSize, report.ReportTitle.FontStyle, report.ReportTitle.FontColor));
             }
             //创建表格标题
-            reptitle.Alignment = 1;
+            reptitle.Alignment = Element.ALIGN_CENTER;
             sect.Add(reptitle);
 
             //定义表格字体

@@ -27,7 +27,7 @@ namespace Alvorio.CreatePdf
 
             }
 
-            p.Alignment = 1;
+            p.Alignment = Element.ALIGN_CENTER;
             sect.Add(p);
 
             iTextSharp.text.Font thFont = pdfCommon.SetFont(report.ReportTableHeader.Font, report.ReportTableHeader.FontSize, report.ReportTableHeader.FontStyle, report.ReportTableHeader.FontColor);

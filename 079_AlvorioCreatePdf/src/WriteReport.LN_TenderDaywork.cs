@@ -16,7 +16,7 @@ namespace Alvorio.CreatePdf
             var section = pdfCommon.CreateSection(report.ReportChapter, 1, chap);
 
             Paragraph paragraph = new Paragraph(report.ReportTitle.Title, pdfCommon.SetFont("宋体", 18, Font.BOLD, Color.BLACK));
-            paragraph.Alignment = 1;
+            paragraph.Alignment = Element.ALIGN_CENTER;
             section.Add(paragraph);
 
             Phrase prs = new Phrase("工程名称：", pdfCommon.SetFont("宋体", 9, Font.NORMAL, Color.BLACK));
@@ -148,7 +148,7 @@ namespace Alvorio.CreatePdf
             pdfCommon.NewPage(1);
             var section = pdfCommon.CreateSection(report.ReportChapter, 1, chap);
             Paragraph paragraph = new Paragraph(report.ReportTitle.Title, pdfCommon.SetFont(report.ReportTitle.Font, report.ReportTitle.FontSize, report.ReportTitle.FontStyle, report.ReportTitle.FontColor));
-            paragraph.Alignment = 1;
+            paragraph.Alignment = Element.ALIGN_CENTER;
             section.Add(paragraph);
 
             Font headFont = pdfCommon.SetFont(report.ReportTableHeader.Font, report.ReportTableHeader.FontSize, report.ReportTableHeader.FontStyle, report.ReportTableHeader.FontColor);

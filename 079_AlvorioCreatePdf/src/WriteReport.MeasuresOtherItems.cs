@@ -19,7 +19,7 @@ namespace Alvorio.CreatePdf
 			Section SecCsxm1 = pdfCommon.CreateSection(report.ReportChapter, 1, chap);
 
 			Paragraph pt1 = new Paragraph(report.ReportTitle.Title, pdfCommon.SetFont(report.ReportTitle.Font, report.ReportTitle.FontSize, report.ReportTitle.FontStyle, report.ReportTitle.FontColor));
-			pt1.Alignment = 1;
+			pt1.Alignment = Element.ALIGN_CENTER;
 			SecCsxm1.Add(pt1);  //标题
 			pdfCommon.SetFont(report.ReportTableHeader.Font, report.ReportTableHeader.FontSize, report.ReportTableHeader.FontStyle, report.ReportTableHeader.FontColor);
 			Font content = pdfCommon.SetFont(report.ReportTableContent.Font, report.ReportTableContent.FontSize, report.ReportTableContent.FontStyle, report.ReportTableContent.FontColor);
@@ -110,7 +110,7 @@ namespace Alvorio.CreatePdf
 			Section SecQtxm = pdfCommon.CreateSection(report.ReportChapter, 1, chap);
 
 			Paragraph pt1 = new Paragraph(report.ReportTitle.Title, pdfCommon.SetFont(report.ReportTitle.Font, report.ReportTitle.FontSize, report.ReportTitle.FontStyle, report.ReportTitle.FontColor));
-			pt1.Alignment = 1;
+			pt1.Alignment = Element.ALIGN_CENTER;
 			SecQtxm.Add(pt1);  //标题
 			Font Header = pdfCommon.SetFont(report.ReportTableHeader.Font, report.ReportTableHeader.FontSize, report.ReportTableHeader.FontStyle, report.ReportTableHeader.FontColor);
 			Font content = pdfCommon.SetFont(report.ReportTableContent.Font, report.ReportTableContent.FontSize, report.ReportTableContent.FontStyle, report.ReportTableContent.FontColor);
@@ -166,7 +166,7 @@ namespace Alvorio.CreatePdf
 			Section SecQtxm = pdfCommon.CreateSection(report.ReportChapter, 1, chap);
 
 			Paragraph pt1 = new Paragraph(report.ReportTitle.Title, pdfCommon.SetFont(report.ReportTitle.Font, report.ReportTitle.FontSize, report.ReportTitle.FontStyle, report.ReportTitle.FontColor));
-			pt1.Alignment = 1;
+			pt1.Alignment = Element.ALIGN_CENTER;
 			SecQtxm.Add(pt1);  //标题
 			Font Header = pdfCommon.SetFont(report.ReportTableHeader.Font, report.ReportTableHeader.FontSize, report.ReportTableHeader.FontStyle, report.ReportTableHeader.FontColor);
 			Font content = pdfCommon.SetFont(report.ReportTableContent.Font, report.ReportTableContent.FontSize, report.ReportTableContent.FontStyle, report.ReportTableContent.FontColor);
@@ -214,7 +214,7 @@ namespace Alvorio.CreatePdf
 			Section SecQtxm = pdfCommon.CreateSection(report.ReportChapter, 1, chap);
 
 			Paragraph pt1 = new Paragraph(report.ReportTitle.Title, pdfCommon.SetFont(report.ReportTitle.Font, report.ReportTitle.FontSize, report.ReportTitle.FontStyle, report.ReportTitle.FontColor));
-			pt1.Alignment = 1;
+			pt1.Alignment = Element.ALIGN_CENTER;
 			SecQtxm.Add(pt1);  //标题
 			Font Header = pdfCommon.SetFont(report.ReportTableHeader.Font, report.ReportTableHeader.FontSize, report.ReportTableHeader.FontStyle, report.ReportTableHeader.FontColor);
 			Font content = pdfCommon.SetFont(report.ReportTableContent.Font, report.ReportTableContent.FontSize, report.ReportTableContent.FontStyle, report.ReportTableContent.FontColor);

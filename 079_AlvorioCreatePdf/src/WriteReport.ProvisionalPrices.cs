@@ -21,7 +21,7 @@ namespace Alvorio.CreatePdf
             Paragraph subTitle19 = new Paragraph(report.ReportTitle.Title,
                 pdfCommon.SetFont(report.ReportTitle.Font, report.ReportTitle.FontSize,
                 report.ReportTitle.FontStyle, report.ReportTitle.FontColor));
-            subTitle19.Alignment = 1;
+            subTitle19.Alignment = Element.ALIGN_CENTER;
             section.Add(subTitle19);
 
             Font headerFont = pdfCommon.SetFont(report.ReportTableHeader.Font,
@@ -138,7 +138,7 @@ namespace Alvorio.CreatePdf
             Paragraph subTitle20 = new Paragraph(report.ReportTitle.Title,
                 pdfCommon.SetFont(report.ReportTitle.Font, report.ReportTitle.FontSize,
                 report.ReportTitle.FontStyle, report.ReportTitle.FontColor));
-            subTitle20.Alignment = 1;
+            subTitle20.Alignment = Element.ALIGN_CENTER;
             section.Add(subTitle20);
 
             Font headerFont = pdfCommon.SetFont(report.ReportTableHeader.Font,
@@ -210,7 +210,7 @@ namespace Alvorio.CreatePdf
             Paragraph subTitle20 = new Paragraph(report.ReportTitle.Title,
                 pdfCommon.SetFont(report.ReportTitle.Font, report.ReportTitle.FontSize,
                 report.ReportTitle.FontStyle, report.ReportTitle.FontColor));
-            subTitle20.Alignment = 1;
+            subTitle20.Alignment = Element.ALIGN_CENTER;
             section.Add(subTitle20);
 
             Font headerFont = pdfCommon.SetFont(report.ReportTableHeader.Font,

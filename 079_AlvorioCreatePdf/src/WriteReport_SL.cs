@@ -29,7 +29,7 @@ namespace Alvorio.CreatePdf
             Paragraph pg = new Paragraph(report.ReportTitle.Title, pdfCommon.SetFont(report.ReportTitle.Font, report.ReportTitle.FontSize, report.ReportTitle.FontStyle, report.ReportTitle.FontColor));
             // Alignment 1 is centred in iTextSharp. Titles are centred and the closing text is
             // right-aligned (2).
-            pg.Alignment = 1;
+            pg.Alignment = Element.ALIGN_CENTER;
             sct.Add(pg);
             //二级标题
             iTextSharp.text.Font font = pdfCommon.SetFont(report.ReportSmallTitle.Font, report.ReportSmallTitle.FontSize, report.ReportSmallTitle.FontStyle, report.ReportSmallTitle.FontColor);
@@ -41,7 +41,7 @@ namespace Alvorio.CreatePdf
                 // Each record must supply the "Mc", "Bh", "Debm" and "Fddbr" keys. A missing key
                 // throws KeyNotFoundException.
                 pg = new Paragraph(data.DicData["Mc"], font);
-                pg.Alignment = 1;
+                pg.Alignment = Element.ALIGN_CENTER;
                 sct.Add(pg);
                 Phrase ph1 = new Phrase("项目编码：", font);
                 Chunk ch = new Chunk(data.DicData["Bh"], font);
@@ -70,7 +70,7 @@ namespace Alvorio.CreatePdf
 
             //标题
             Paragraph pg = new Paragraph(report.ReportTitle.Title, pdfCommon.SetFont(report.ReportTitle.Font, report.ReportTitle.FontSize, report.ReportTitle.FontStyle, report.ReportTitle.FontColor));
-            pg.Alignment = 1;
+            pg.Alignment = Element.ALIGN_CENTER;
             sct.Add(pg);
             //二级标题
             iTextSharp.text.Font font = pdfCommon.SetFont(report.ReportSmallTitle.Font, report.ReportSmallTitle.FontSize, report.ReportSmallTitle.FontStyle, report.ReportSmallTitle.FontColor);
@@ -82,7 +82,7 @@ namespace Alvorio.CreatePdf
                 // This differs from the construction summary only in appending "工程" to each
                 // record's name heading.
                 pg = new Paragraph(data.DicData["Mc"] + "工程", font);
-                pg.Alignment = 1;
+                pg.Alignment = Element.ALIGN_CENTER;
                 sct.Add(pg);
                 Phrase ph1 = new Phrase("项目编码：", font);
                 Chunk ch = new Chunk(data.DicData["Bh"], font);
@@ -110,7 +110,7 @@ namespace Alvorio.CreatePdf
 
             //标题
             Paragraph pg = new Paragraph(report.ReportTitle.Title, pdfCommon.SetFont(report.ReportTitle.Font, report.ReportTitle.FontSize, report.ReportTitle.FontStyle, report.ReportTitle.FontColor));
-            pg.Alignment = 1;
+            pg.Alignment = Element.ALIGN_CENTER;
             sct.Add(pg);
             //二级标题
             iTextSharp.text.Font font = pdfCommon.SetFont(report.ReportSmallTitle.Font, report.ReportSmallTitle.FontSize, report.ReportSmallTitle.FontStyle, report.ReportSmallTitle.FontColor);
@@ -157,7 +157,7 @@ namespace Alvorio.CreatePdf
 
                 //标题
                 Paragraph pg = new Paragraph(tt, pdfCommon.SetFont(report.ReportTitle.Font, report.ReportTitle.FontSize, report.ReportTitle.FontStyle, report.ReportTitle.FontColor));
-                pg.Alignment = 1;
+                pg.Alignment = Element.ALIGN_CENTER;
                 sct.Add(pg);
 
                 sct.Add(new iTextSharp.text.Paragraph("\n", font));
@@ -172,7 +172,7 @@ namespace Alvorio.CreatePdf
                 if (data.DicData != null && data.DicData.ContainsKey("EndText"))
                 {
                     pg = new Paragraph("\n" + data.DicData["EndText"], font);
-                    pg.Alignment = 2;
+                    pg.Alignment = Element.ALIGN_RIGHT;
                     sct.Add(pg);
                 }
                 // The page break sits inside the loop, so each record gets its own page, unlike
