@@ -112,7 +112,7 @@ namespace Alvorio.CreatePdf
                     PdfPCell cell = new PdfPCell(new Phrase(data.DicData[report.ReportSmallTitle.ReportContents[0].Content], fontSmallTitle));
                     cell.VerticalAlignment = PdfPCell.ALIGN_CENTER;
                     cell.HorizontalAlignment = report.ReportSmallTitle.ReportContents[0].Alignment;
-                    cell.Border = 0;
+                    cell.Border = Rectangle.NO_BORDER;
                     table.AddCell(cell);
                 }
                 if (report.ReportSmallTitle.ReportContents[1].IsPrint)
@@ -120,7 +120,7 @@ namespace Alvorio.CreatePdf
                     PdfPCell cell = new PdfPCell(new Phrase(data.DicData[report.ReportSmallTitle.ReportContents[1].Content], fontSmallTitle));
                     cell.VerticalAlignment = PdfPCell.ALIGN_CENTER;
                     cell.HorizontalAlignment = report.ReportSmallTitle.ReportContents[1].Alignment;
-                    cell.Border = 0;
+                    cell.Border = Rectangle.NO_BORDER;
                     table.AddCell(cell);
                 }
                 if (report.ReportSmallTitle.ReportContents[2].IsPrint)
@@ -128,7 +128,7 @@ namespace Alvorio.CreatePdf
                     PdfPCell cell = new PdfPCell(new Phrase(data.DicData[report.ReportSmallTitle.ReportContents[2].Content], fontSmallTitle));
                     cell.VerticalAlignment = PdfPCell.ALIGN_CENTER;
                     cell.HorizontalAlignment = report.ReportSmallTitle.ReportContents[2].Alignment;
-                    cell.Border = 0;
+                    cell.Border = Rectangle.NO_BORDER;
                     table.AddCell(cell);
                 }
                 phrase.Add(table);
@@ -499,7 +499,7 @@ namespace Alvorio.CreatePdf
                     PdfPCell cell = new PdfPCell(new Phrase(data.DicData[report.ReportSmallTitle.ReportContents[3].Content], fontSmallTitle));
                     cell.VerticalAlignment = PdfPCell.ALIGN_CENTER;
                     cell.HorizontalAlignment = report.ReportSmallTitle.ReportContents[3].Alignment;
-                    cell.Border = 0;
+                    cell.Border = Rectangle.NO_BORDER;
                     table.AddCell(cell);
                 }
                 if (report.ReportSmallTitle.ReportContents[4].IsPrint)
@@ -507,7 +507,7 @@ namespace Alvorio.CreatePdf
                     PdfPCell cell = new PdfPCell(new Phrase(data.DicData[report.ReportSmallTitle.ReportContents[4].Content], fontSmallTitle));
                     cell.VerticalAlignment = PdfPCell.ALIGN_CENTER;
                     cell.HorizontalAlignment = report.ReportSmallTitle.ReportContents[4].Alignment;
-                    cell.Border = 0;
+                    cell.Border = Rectangle.NO_BORDER;
                     table.AddCell(cell);
                 }
                 if (report.ReportSmallTitle.ReportContents[5].IsPrint)
@@ -515,7 +515,7 @@ namespace Alvorio.CreatePdf
                     PdfPCell cell = new PdfPCell(new Phrase(data.DicData[report.ReportSmallTitle.ReportContents[5].Content], fontSmallTitle));
                     cell.VerticalAlignment = PdfPCell.ALIGN_CENTER;
                     cell.HorizontalAlignment = report.ReportSmallTitle.ReportContents[5].Alignment;
-                    cell.Border = 0;
+                    cell.Border = Rectangle.NO_BORDER;
                     table.AddCell(cell);
                 }
                 phrase.Add(table);
@@ -566,7 +566,7 @@ namespace Alvorio.CreatePdf
                     PdfPCell cell = new PdfPCell(new Phrase(data.DicData[report.ReportSmallTitle.ReportContents[0].Content], fontSmallTitle));
                     cell.VerticalAlignment = PdfPCell.ALIGN_CENTER;
                     cell.HorizontalAlignment = report.ReportSmallTitle.ReportContents[0].Alignment;
-                    cell.Border = 0;
+                    cell.Border = Rectangle.NO_BORDER;
                     table.AddCell(cell);
                 }
                 if (report.ReportSmallTitle.ReportContents[1].IsPrint)
@@ -574,7 +574,7 @@ namespace Alvorio.CreatePdf
                     PdfPCell cell = new PdfPCell(new Phrase(data.DicData[report.ReportSmallTitle.ReportContents[1].Content], fontSmallTitle));
                     cell.VerticalAlignment = PdfPCell.ALIGN_CENTER;
                     cell.HorizontalAlignment = report.ReportSmallTitle.ReportContents[1].Alignment;
-                    cell.Border = 0;
+                    cell.Border = Rectangle.NO_BORDER;
                     table.AddCell(cell);
                 }
                 if (report.ReportSmallTitle.ReportContents[2].IsPrint)
@@ -582,7 +582,7 @@ namespace Alvorio.CreatePdf
                     PdfPCell cell = new PdfPCell(new Phrase(data.DicData[report.ReportSmallTitle.ReportContents[2].Content], fontSmallTitle));
                     cell.VerticalAlignment = PdfPCell.ALIGN_CENTER;
                     cell.HorizontalAlignment = report.ReportSmallTitle.ReportContents[2].Alignment;
-                    cell.Border = 0;
+                    cell.Border = Rectangle.NO_BORDER;
                     table.AddCell(cell);
                 }
                 phrase.Add(table);
@@ -953,7 +953,7 @@ namespace Alvorio.CreatePdf
                     PdfPCell cell = new PdfPCell(new Phrase(data.DicData[report.ReportSmallTitle.ReportContents[3].Content], fontSmallTitle));
                     cell.VerticalAlignment = PdfPCell.ALIGN_CENTER;
                     cell.HorizontalAlignment = report.ReportSmallTitle.ReportContents[3].Alignment;
-                    cell.Border = 0;
+                    cell.Border = Rectangle.NO_BORDER;
                     table.AddCell(cell);
                 }
                 if (report.ReportSmallTitle.ReportContents[4].IsPrint)
@@ -961,7 +961,7 @@ namespace Alvorio.CreatePdf
                     PdfPCell cell = new PdfPCell(new Phrase(data.DicData[report.ReportSmallTitle.ReportContents[4].Content], fontSmallTitle));
                     cell.VerticalAlignment = PdfPCell.ALIGN_CENTER;
                     cell.HorizontalAlignment = report.ReportSmallTitle.ReportContents[4].Alignment;
-                    cell.Border = 0;
+                    cell.Border = Rectangle.NO_BORDER;
                     table.AddCell(cell);
                 }
                 if (report.ReportSmallTitle.ReportContents[5].IsPrint)
@@ -969,7 +969,7 @@ namespace Alvorio.CreatePdf
                     PdfPCell cell = new PdfPCell(new Phrase(data.DicData[report.ReportSmallTitle.ReportContents[5].Content], fontSmallTitle));
                     cell.VerticalAlignment = PdfPCell.ALIGN_CENTER;
                     cell.HorizontalAlignment = report.ReportSmallTitle.ReportContents[5].Alignment;
-                    cell.Border = 0;
+                    cell.Border = Rectangle.NO_BORDER;
                     table.AddCell(cell);
                 }
                 phrase.Add(table);

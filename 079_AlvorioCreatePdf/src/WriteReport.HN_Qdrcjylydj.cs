@@ -111,7 +111,7 @@ namespace Alvorio.CreatePdf
             pdfCell.Colspan = colSpan;
             pdfCell.PaddingTop = 5;
             pdfCell.PaddingBottom = 5;
-            pdfCell.Border = 0;
+            pdfCell.Border = Rectangle.NO_BORDER;
             table.AddCell(pdfCell);
             return pdfCell;
         }
