@@ -1,4 +1,4 @@
-// Missing own code of TorveRex.Bizlogic, written from the bid-information confirmation of 061 (lorvenia)
+// Written for TorveRex.Bizlogic from the bid-information confirmation of 061 (lorvenia)
 // and 029: the tender form kind that is no HTML page, a bid-opening field's settings by id, values read
 // from the CA certificate, the bill attribute of a summary key, the bidder-entry flag, and the bill
 // lookup on a document already loaded.

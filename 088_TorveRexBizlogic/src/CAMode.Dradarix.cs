@@ -1,4 +1,4 @@
-// Missing own code of TorveRex.Bizlogic: what 035's area CAMode (dradarix) calls on the sign-in-way
+// Written for TorveRex.Bizlogic: what 035's area CAMode (dradarix) calls on the sign-in-way
 // window and on BasicDB. Written from that caller: the window is dimmed while the certificate is read
 // (its FrameLoadEnd lifts the layer again), a read certificate closes it with OK, and the certificate's
 // unit and validity are handed to the page's script.

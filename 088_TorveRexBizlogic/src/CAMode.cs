@@ -1,4 +1,4 @@
-// Missing own code of TorveRex.Bizlogic: the sign-in-way window (认证方式): a page in the browser control
+// Written for TorveRex.Bizlogic: the sign-in-way window (认证方式): a page in the browser control
 // offers the ways to sign in with a CA certificate; choosing the certificate way closes it with OK, and
 // the callers (081 CtrLoginRight3, CtrLockLYT) then read the certificate. 019's and 035's area CAMode
 // derive from it and override InitView, bnCA_Click, Webbrowser_FrameLoadEnd, CheckIFrameContent.

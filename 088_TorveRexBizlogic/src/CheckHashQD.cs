@@ -1,4 +1,4 @@
-// Missing own code of TorveRex.Bizlogic: the hash helper 061's CheckZaiJian signs its province
+// Written for TorveRex.Bizlogic: the hash helper 061's CheckZaiJian signs its province
 // database query with (CheckHashQD.Sha1 of the ID number and salt).
 namespace TorveRex.Bizlogic
 {

@@ -1,4 +1,4 @@
-// Missing own code of TorveRex.Bizlogic: ComFunction members the area plug-ins call. Written from the
+// Written for TorveRex.Bizlogic: ComFunction members the area plug-ins call. Written from the
 // callers: 022's upload sends the bid file's hash through TransformParam; its form is chosen (the text's
 // UTF-8 bytes in Base64, so it travels unchanged in a query or a header); 032 checks archives with IsZipOrRar.
 using System;

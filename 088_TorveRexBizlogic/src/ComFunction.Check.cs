@@ -1,4 +1,4 @@
-// Missing own code of TorveRex.Bizlogic (ComFunction, continued): the schema checks of the bill XML
+// Written for TorveRex.Bizlogic (ComFunction, continued): the schema checks of the bill XML
 // (the areas' frmXMLQD, 020-035) and of the bid XML (their CheckXML, GenTouBiaoFile). The bill goes
 // through the open project's bill library (TBQDBase → QDBase.CheckQDXML); a named schema and the bid
 // XML through AlvorioXSDCheck, which keeps the area schemas under XSD\ beside the program.

@@ -1,4 +1,4 @@
-// Missing own code of TorveRex.Bizlogic: ComFunction.CleanInvalidXmlChars, which 033's HtmlShowForm runs
+// Written for TorveRex.Bizlogic: ComFunction.CleanInvalidXmlChars, which 033's HtmlShowForm runs
 // on a page field's text before it goes into the bid XML: the characters XML 1.0 does not allow are
 // dropped, and where there were any the field (source) is logged.
 using System.Text;

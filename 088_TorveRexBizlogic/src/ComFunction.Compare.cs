@@ -1,4 +1,4 @@
-// Missing own code of TorveRex.Bizlogic (ComFunction, continued): the extracts the clarification-file
+// Written for TorveRex.Bizlogic (ComFunction, continued): the extracts the clarification-file
 // comparisons (DYFileCompare of 018, 020, 025, 031-033, 061) hash to see whether a part of the tender
 // changed. Each Get*FilePath writes one section of a PBZB.xml into FilePath as its only root and returns
 // that path, or "NoNode" when the section is absent or empty (an old extract is deleted first), as 033's

@@ -1,4 +1,4 @@
-// Missing own code of TorveRex.Bizlogic (ComFunction, continued): DataView helpers of the area
+// Written for TorveRex.Bizlogic (ComFunction, continued): DataView helpers of the area
 // parts' lists (bid files by catalog number, scoring items by item number), and the read-only check
 // of imported files.
 using System;

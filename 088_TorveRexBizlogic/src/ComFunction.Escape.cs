@@ -1,4 +1,4 @@
-// Missing own code of TorveRex.Bizlogic (ComFunction, continued): the OCR JSON that a bid keeps in
+// Written for TorveRex.Bizlogic (ComFunction, continued): the OCR JSON that a bid keeps in
 // its hyChoose XML is stored with its special characters escaped; CheckBSManage restores it
 // before parsing.
 using System.Net;

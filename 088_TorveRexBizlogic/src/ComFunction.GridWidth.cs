@@ -1,4 +1,4 @@
-// Missing own code of TorveRex.Bizlogic (ComFunction, continued): the one-argument column sizing
+// Written for TorveRex.Bizlogic (ComFunction, continued): the one-argument column sizing
 // 081's result panels call before binding and on every resize of a grid.
 using System.Linq;
 

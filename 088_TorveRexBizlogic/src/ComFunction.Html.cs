@@ -1,4 +1,4 @@
-// Missing own code of TorveRex.Bizlogic (ComFunction, continued): the helpers the area forms use on the
+// Written for TorveRex.Bizlogic (ComFunction, continued): the helpers the area forms use on the
 // page of their WebBrowser (fields of the bid forms are input/select/textarea elements found by id or
 // name) and on stored files. Written from the callers in the area parts.
 using System;

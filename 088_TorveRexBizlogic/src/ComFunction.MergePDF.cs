@@ -1,4 +1,4 @@
-// Missing own code of TorveRex.Bizlogic: ComFunction.MergePDF, as 034's HyZhiLiaoInfo merges the
+// Written for TorveRex.Bizlogic: ComFunction.MergePDF, as 034's HyZhiLiaoInfo merges the
 // credential pages into the node's PDF: the merge of MergePdfFiles under the name the caller uses.
 namespace TorveRex.Bizlogic
 {

@@ -1,4 +1,4 @@
-// Missing own code of TorveRex.Bizlogic: where a control stands on the screen (081 CtrLoginBase and
+// Written for TorveRex.Bizlogic: where a control stands on the screen (081 CtrLoginBase and
 // FolderManage place their pop-up windows by it: "获取主页控件位于当前显示区域的位置").
 using System.Drawing;
 using System.Windows.Forms;

@@ -1,4 +1,4 @@
-// Missing own code of TorveRex.Bizlogic: ComFunction members the helpers call for web-service work
+// Written for TorveRex.Bizlogic: ComFunction members the helpers call for web-service work
 // (088 ZiLiaoHelper), written from their callers.
 using static TorveRex.Bizlogic.Entities.CommonStructs;
 

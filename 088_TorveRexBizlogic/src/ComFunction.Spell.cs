@@ -1,4 +1,4 @@
-// Missing own code of TorveRex.Bizlogic: ComFunction.GetChineseFirstSpell, the initial 081's
+// Written for TorveRex.Bizlogic: ComFunction.GetChineseFirstSpell, the initial 081's
 // frmChoosePlatform sorts and groups the platforms by (one header per initial). Written from that
 // caller: the pinyin initial of the text's first character, read from its place in GB2312's
 // first-level table (sorted by pinyin); a Latin letter is its own initial.

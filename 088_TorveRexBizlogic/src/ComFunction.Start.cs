@@ -1,4 +1,4 @@
-// Missing own code of TorveRex.Bizlogic: the ComFunction members the program start and the home
+// Written for TorveRex.Bizlogic: the ComFunction members the program start and the home
 // windows call (001 frmScreen, 080 Program/frmHome*, 081 frmLightUpdate, 061, the area parts),
 // written from those callers. Windows-only steps (registry, gdi32/kernel32, msiexec) stay as
 // written; where they cannot run, the error is logged and the caller goes on.

@@ -1,4 +1,4 @@
-// Missing own code of TorveRex.Bizlogic (ComFunction, continued): whether two tables hold the same
+// Written for TorveRex.Bizlogic (ComFunction, continued): whether two tables hold the same
 // data (081's ucImportZBAndTB admits a further bid only when its opening-information table matches
 // the ones already chosen).
 using System.Data;

@@ -1,4 +1,4 @@
-// Missing own code of TorveRex.Bizlogic: the shared helper functions the TorveRex parts call.
+// Written for TorveRex.Bizlogic: the shared helper functions the TorveRex parts call.
 // 009's Alvorio.QB.ZLGLAdvBizlogic.ComFunction is the same helper class (InvokeWebService, InvokeGet,
 // InvokePost, Encrypt/Decrypt, IsFileOpen, ReplaceFileName, GetWinDir, IsNetConnect, ...): joined by
 // derivation. The members below are the ones the TorveRex callers use that it lacks.

@@ -1,4 +1,4 @@
-// Missing own code of TorveRex.Bizlogic: the program-wide log and settings holder (Golobal.Log is a
+// Written for TorveRex.Bizlogic: the program-wide log and settings holder (Golobal.Log is a
 // log4net logger; the program configures log4net from <exe>.config).
 using log4net;
 

@@ -1,4 +1,4 @@
-// Missing own code of TorveRex.Bizlogic: HtmlDocument.GetHtmlValue, the form-field reader that 035's
+// Written for TorveRex.Bizlogic: HtmlDocument.GetHtmlValue, the form-field reader that 035's
 // BiaoShuInfoConfirm calls on the page (the other areas call ComFunction.GetHtmlValue(doc, id)).
 using System.Windows.Forms;
 

@@ -1,4 +1,4 @@
-// Missing own code of TorveRex.Bizlogic: the coded tip dialog (new MsgTips("GZ012", values).ShowDialog()).
+// Written for TorveRex.Bizlogic: the coded tip dialog (new MsgTips("GZ012", values).ShowDialog()).
 // The texts of the tip codes are not in the sources: the dialog shows the code and the values it is
 // given (Message, NodeList, FileSize...), with OK and Cancel.
 using System.Collections.Generic;

@@ -1,4 +1,4 @@
-// Missing own code of TorveRex.Bizlogic: namespaces that using lines name but no file fills. Nothing
+// Written for TorveRex.Bizlogic: namespaces that using lines name but no file fills. Nothing
 // the built files call comes from them; each holds only this marker so those using lines resolve.
 namespace TorveRex.Bizlogic.hiddenform { internal static class NamespaceMarker { } }
 namespace TorveRex.Bizlogic.ZTB_SSQ { internal static class NamespaceMarker { } }

@@ -1,4 +1,4 @@
-// Missing own code of TorveRex.Bizlogic: NativeMethods.MouseToMoveControl, with which a borderless
+// Written for TorveRex.Bizlogic: NativeMethods.MouseToMoveControl, with which a borderless
 // window's title panel drags the window (WebBrowserForm, 081 CALoginMessage): the user32 calls
 // ReleaseCapture and SendMessage(WM_SYSCOMMAND, SC_MOVE + HTCAPTION), Windows-only as written.
 using System;

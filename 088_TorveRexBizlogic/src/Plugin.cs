@@ -1,4 +1,4 @@
-// Missing own code of TorveRex.Bizlogic: the plug-in contract. The splash's DLL scan (001 frmScreen)
+// Written for TorveRex.Bizlogic: the plug-in contract. The splash's DLL scan (001 frmScreen)
 // puts each BaseForm/IRunner type marked [TBUI(DisplayType, ReplaceBZB)] into TBContext.FormTypelst.
 using System;
 using TorveRex.Bizlogic.global;

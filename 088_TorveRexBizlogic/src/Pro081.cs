@@ -1,4 +1,4 @@
-// Missing own code of TorveRex.Bizlogic that 081's Pro windows use: a list shown as one text, the
+// Written for TorveRex.Bizlogic: what 081's Pro windows use: a list shown as one text, the
 // control skin, the panel images (blank placeholders, as the other images of this assembly), the
 // resource of the information-field definitions, the region record of the ZFGAS tool's data.ini,
 // and the browser handlers of the file-analysis page.

@@ -1,4 +1,4 @@
-// Missing own code of TorveRex.Bizlogic: the progress event data TBContext's Fire* methods raise
+// Written for TorveRex.Bizlogic: the progress event data TBContext's Fire* methods raise
 // (InitProcessBar, DoProcess, ProcessEnd), written from the handlers in 080, 081, 052, 061.
 using System;
 

@@ -1,4 +1,4 @@
-// Missing own code of TorveRex.Bizlogic: TorveRex.Bizlogic.Sense5, the fifth-generation dongle wrapper
+// Written for TorveRex.Bizlogic: TorveRex.Bizlogic.Sense5, the fifth-generation dongle wrapper
 // (GetSense5Key, GetDWName, GetNum, IsVipDateOk) that Sense5New and 080's home windows call. 009's
 // Alvorio.QB.ZLGLSenDog5.Sense5 is the same wrapper (over the dongle runtime, which reports no dongle
 // here): joined by derivation. validateZys, the licence ids a key must hold, is its

@@ -1,4 +1,4 @@
-// Missing own code of TorveRex.Bizlogic: UpdateThread, the start of the program's updater (001
+// Written for TorveRex.Bizlogic: UpdateThread, the start of the program's updater (001
 // frmScreen: modes "automation" and "autorepair"; 080's home windows: "normal"). The updater
 // program itself is not in the repository; it lives in the program's SoftUpdate folder (whose
 // UPconfig.xml the start-up window also reads). When it updates, it posts WM_CLOSE with the exit

@@ -1,4 +1,4 @@
-// Missing own code: TorveRex.BaseForm, the base of every module window the main
+// Written from its callers: TorveRex.BaseForm, the base of every module window the main
 // window opens (080 frmHome*/OpenCustomForm sets TBContext, frmHomeBase and moduleItem, calls
 // OnPrepareOpen, hosts GetMailPanel() in its work area, then ShowLoad; closing a tab calls
 // OnPrepareClose and ControlDispose). Written from those callers and from the 120 forms that derive from

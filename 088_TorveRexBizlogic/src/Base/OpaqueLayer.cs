@@ -1,4 +1,4 @@
-// Missing own code: the half-transparent "busy" layer that BaseForm.ShowOpaqueLayer and 052's ucMultiQD
+// Written from its callers: the half-transparent "busy" layer that BaseForm.ShowOpaqueLayer and 052's ucMultiQD
 // lay over a panel while work runs (optionally with a loading picture).
 using System.Drawing;
 using System.Windows.Forms;

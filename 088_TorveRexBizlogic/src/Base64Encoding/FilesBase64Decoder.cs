@@ -1,4 +1,4 @@
-// Missing own code: Base64Encoding.FilesEncoding.FilesBase64Decoder, which the tender readers
+// Written from its callers: Base64Encoding.FilesEncoding.FilesBase64Decoder, which the tender readers
 // (ZBFileInfo and its area subclasses) use to turn the Base64 text they cut out of a tender package
 // into the binary file (a zip or bd.xml). Written from those calls: (source, target).Decode().
 using System;

@@ -1,4 +1,4 @@
-// Missing own code of TorveRex.Bizlogic: the tags of the check titles (the Tag of a title of the
+// Written for TorveRex.Bizlogic: the tags of the check titles (the Tag of a title of the
 // check tree, Properties.Resources.CheckBS) that CheckBSClass.CreateInstance maps to a check class.
 // Nothing gives their values: they are chosen to agree with the callers. The economic, qualification,
 // modality, responsiveness and KZJ tags are those CheckBSManage.ResetCheckTitles keeps for the file

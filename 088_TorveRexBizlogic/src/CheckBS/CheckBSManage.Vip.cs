@@ -1,4 +1,4 @@
-// Missing own code of TorveRex.Bizlogic (CheckBSManage, continued): what 081's bill-check result
+// Written for TorveRex.Bizlogic (CheckBSManage, continued): what 081's bill-check result
 // panels read of the running check.
 namespace TorveRex.Bizlogic.CheckBS
 {

@@ -1,4 +1,4 @@
-// Missing own code of TorveRex.Bizlogic: the economic check of the bid self-check (the title tagged
+// Written for TorveRex.Bizlogic: the economic check of the bid self-check (the title tagged
 // CheckBSClassTag.EconCheck): the bill check of 009's engine (QingBiaoCommonHelper.QBPrepareByTBTool)
 // run on the tender's and the bid's bills, its check points being those the area shows
 // (GlobalQingBiao.gSet.showDQCheckInfo, items of the bill: ItemFrom "QD"), each keyed by its table.

@@ -1,4 +1,4 @@
-// Missing own code of TorveRex.Bizlogic: the form check of the bid self-check (the title tagged
+// Written for TorveRex.Bizlogic: the form check of the bid self-check (the title tagged
 // CheckBSClassTag.ModalityCheck). Its rules are not in the sources; it checks the form of the bid's
 // PDFs as CheckBSManage.CheckPDFSign judges it: every PDF of the bid carries a seal on each page
 // (PDFSigned), and no seal fails to verify (PDFSealValid).

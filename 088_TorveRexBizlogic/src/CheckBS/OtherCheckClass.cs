@@ -1,4 +1,4 @@
-// Missing own code of TorveRex.Bizlogic: the "other" checks of the bid self-check (the title tagged
+// Written for TorveRex.Bizlogic: the "other" checks of the bid self-check (the title tagged
 // CheckBSClassTag.OtherCheck): the bid PDFs' links, the bid's parts against the tender's, the seals
 // of the parts that need one, and the remote file check (price in words and figures, bidder name).
 // Written from 061's lorvenia subclass, which calls these members and overrides DoCheck and

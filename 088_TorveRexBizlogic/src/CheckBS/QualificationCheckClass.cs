@@ -1,4 +1,4 @@
-// Missing own code of TorveRex.Bizlogic: the qualification check of the bid self-check (the title
+// Written for TorveRex.Bizlogic: the qualification check of the bid self-check (the title
 // tagged CheckBSClassTag.QualificationCheck). Its rules are not in the sources; it checks what the
 // bid itself says of the bidder: that it names the bidding company (TB.xml's TBDW), and that it names
 // a project manager with an ID card number (HyData/hyChoose.xml, the main certificate of type A1, as

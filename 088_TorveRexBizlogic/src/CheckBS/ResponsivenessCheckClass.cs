@@ -1,4 +1,4 @@
-// Missing own code of TorveRex.Bizlogic: the responsiveness check of the bid self-check (the title
+// Written for TorveRex.Bizlogic: the responsiveness check of the bid self-check (the title
 // tagged CheckBSClassTag.ResponsivenessCheck). Its rules are not in the sources; it checks that the
 // bid answers each item of the tender's bid-opening summary (PBZB JingJiBiao/KBInfo, one KBInfo item
 // per MC): the bid's summary (TB.xml TBInfo rows, TBFileInfo.KbInfor) gives a value under that name.

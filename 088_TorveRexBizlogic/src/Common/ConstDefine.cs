@@ -1,4 +1,4 @@
-// Missing own code of TorveRex.Bizlogic: the names PopplerPDFSignHelper builds the technical bid's
+// Written for TorveRex.Bizlogic: the names PopplerPDFSignHelper builds the technical bid's
 // signing tree with: the catalog and attachment queries of the project database (tables TechFileCatalog
 // and TechAttachFile of the project template), their column names, and the working folders. No part
 // gives these values: they were chosen to agree with every use (a root row and section rows of one

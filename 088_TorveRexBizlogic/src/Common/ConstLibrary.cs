@@ -1,4 +1,4 @@
-// Missing own code of TorveRex.Bizlogic: constants shared by the module forms. The payment-order kinds
+// Written for TorveRex.Bizlogic: constants shared by the module forms. The payment-order kinds
 // are the entries of BasicDB.PaymentType (the texts the payment form's comments name).
 namespace TorveRex.Bizlogic.Common
 {

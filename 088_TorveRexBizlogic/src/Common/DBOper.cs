@@ -1,4 +1,4 @@
-// Missing own code of TorveRex.Bizlogic: DBOper, the database operations over the project's connection
+// Written for TorveRex.Bizlogic: DBOper, the database operations over the project's connection
 // that 034's GetHuiYuanInfo imports the member credentials with (ExecuteDataView, ExecuteNonQuery,
 // InsertBatch between Open and Close). The work is Alvorio.Data.DB's on the connection's database;
 // Open/Close hold the connection open for the whole import.

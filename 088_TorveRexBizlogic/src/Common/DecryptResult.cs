@@ -1,4 +1,4 @@
-// Missing own code of TorveRex.Bizlogic: result of the simulated decryption (Ten / SimulateDecrypt),
+// Written for TorveRex.Bizlogic: result of the simulated decryption (Ten / SimulateDecrypt),
 // with the values its callers return and test.
 namespace TorveRex.Bizlogic.Common
 {

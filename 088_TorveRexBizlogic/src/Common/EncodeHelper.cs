@@ -1,4 +1,4 @@
-// Missing own code of TorveRex.Bizlogic: EncodeHelper.ZWRBase64Encode, how 081's frmLoginPro encodes
+// Written for TorveRex.Bizlogic: EncodeHelper.ZWRBase64Encode, how 081's frmLoginPro encodes
 // the password it sends in the sign-in request's PWD field. Written from that caller: Base64 of the
 // text's bytes in the named encoding (the caller passes "": UTF-8).
 using System;

@@ -1,4 +1,4 @@
-// Missing own code of TorveRex.Bizlogic: the base of the areas' encrypted bid file step (026's
+// Written for TorveRex.Bizlogic: the base of the areas' encrypted bid file step (026's
 // 南平阳光招采.EpCreate overrides CreateTBFile and makes the file through CABaseCreate). Written from that
 // caller: the request goes to the area's CA context as the areas' GenTouBiaoFile send it (technical part
 // first where there are two envelopes).

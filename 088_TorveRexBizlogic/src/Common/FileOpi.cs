@@ -1,4 +1,4 @@
-// Missing own code of TorveRex.Bizlogic: file helpers. The static helpers are 039's (QuaroNex)
+// Written for TorveRex.Bizlogic: file helpers. The static helpers are 039's (QuaroNex)
 // FileOpi, joined by derivation; TorveRex's callers copy through an instance (TBContext.FileOpi.Copy).
 using System;
 using System.Data;

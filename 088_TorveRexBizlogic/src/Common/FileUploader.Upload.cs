@@ -1,4 +1,4 @@
-// Missing own code of TorveRex.Bizlogic.Common: the upload of a bid file to the platform's upload
+// Written for TorveRex.Bizlogic.Common: the upload of a bid file to the platform's upload
 // service (022's FileListControl and GenTouBiaoFile, 034's TBFileUpload). Written from those callers.
 // The platform's protocol is in no part; its form here is chosen: the bid file's header is read from
 // the file's XML (each field the first element or attribute of its name, anywhere in the file; a file

@@ -1,4 +1,4 @@
-// Missing own code of TorveRex.Bizlogic.Common: FileUploader, the client of the platform's bid-file
+// Written for TorveRex.Bizlogic.Common: FileUploader, the client of the platform's bid-file
 // upload service. Written from its callers: so far the member the upload log and withdrawal (022's
 // TBFileUpOperLst) send, the tool and project the call comes from (its layout is chosen: area, version
 // and the tender's guid, joined by '★'); the upload itself is in FileUploader.Upload.cs.

@@ -1,4 +1,4 @@
-// Missing own code of TorveRex.Bizlogic: GlobalVariable.StaticMessage, the welcome text 081's
+// Written for TorveRex.Bizlogic: GlobalVariable.StaticMessage, the welcome text 081's
 // frmLoginPro sets once a scan sign-in succeeds. Written from that caller.
 namespace TorveRex.Bizlogic.Common
 {

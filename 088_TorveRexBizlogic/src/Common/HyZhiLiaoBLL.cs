@@ -1,4 +1,4 @@
-// Missing own code of TorveRex.Bizlogic: reads the chapters marked for choosing member records, which 061's
+// Written for TorveRex.Bizlogic: reads the chapters marked for choosing member records, which 061's
 // SelectZiLiaoInfo checks a category against: the material folder's Sys.json, a JSON list of the chapters'
 // conditions (the layout is chosen: no writer of the file is in the sources).
 using System.Collections.Generic;

@@ -1,4 +1,4 @@
-// Missing own code of TorveRex.Bizlogic: HyZhiLiaoManage.GetZhiliaoUpInfo, the report of chosen
+// Written for TorveRex.Bizlogic: HyZhiLiaoManage.GetZhiliaoUpInfo, the report of chosen
 // credential records whose required scans are missing (030 ZhiLiaoSelector2, 061 ZiLiaoSelector, 029
 // GenTouBiaoFile call it on the core class). Written after the fuller copies 025 and 061 keep in their
 // area classes: one line "<record>的<item>,<item>;" per chosen record with an item that NetZiLiao

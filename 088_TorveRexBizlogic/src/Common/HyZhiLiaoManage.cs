@@ -1,4 +1,4 @@
-// Missing own code of TorveRex.Bizlogic: HyZhiLiaoManage, the member-credential (诚信库) helper the
+// Written for TorveRex.Bizlogic: HyZhiLiaoManage, the member-credential (诚信库) helper the
 // area parts derive from (023, 025, 031, 033, 061; TBContext.HyZhiLiaoManage). Written from those
 // subclasses, which keep fuller copies: material code (CLBM) <-> project table, the table's name
 // column, the credential grids, the chosen records' scan files and their download from the

@@ -1,4 +1,4 @@
-// Missing own code: TorveRex.Bizlogic.Common.ICommonable, the file-dialog seam of the module forms
+// Written from its callers: TorveRex.Bizlogic.Common.ICommonable, the file-dialog seam of the module forms
 // (BaseForm shows the real dialogs; 081's ucImportZBAndTB/CtrChooseFile implement it too; a form takes
 // another ICommonable in its constructor so a test context can answer the dialogs). Members are those
 // the callers use and 081 implements.

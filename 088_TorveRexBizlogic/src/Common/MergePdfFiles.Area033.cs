@@ -1,4 +1,4 @@
-// Missing own code of TorveRex.Bizlogic: MergePdfFiles.MergePDFWithPath, which 033's TechManualMake calls
+// Written for TorveRex.Bizlogic: MergePdfFiles.MergePDFWithPath, which 033's TechManualMake calls
 // with the merge list written to a file ("<files><file bname=…>pdf path</file>…</files>"). Written from
 // that caller: the same merge as MergePDF, the list read from the file.
 using System;

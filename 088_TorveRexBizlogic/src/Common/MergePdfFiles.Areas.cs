@@ -1,4 +1,4 @@
-// Missing own code of TorveRex.Bizlogic: the MergePdfFiles member 031's bill form calls on the finished
+// Written for TorveRex.Bizlogic: the MergePdfFiles member 031's bill form calls on the finished
 // bill PDF. Written from that caller.
 using System.IO;
 

@@ -1,4 +1,4 @@
-// Missing own code of TorveRex.Bizlogic: MergePdfFiles, which joins the PDFs of a bid (or its preview)
+// Written for TorveRex.Bizlogic: MergePdfFiles, which joins the PDFs of a bid (or its preview)
 // into one file. Written from the callers in the area parts and 061: the list is
 // "<files><file id='0' bname='node name'>pdf path</file>...</files>", each file gets a bookmark of
 // its node name, page numbers are stamped when asked, the project's watermark picture is laid

@@ -1,4 +1,4 @@
-// Missing own code of TorveRex.Bizlogic.Common: PDFShowHelper.SwitchPath, with which the signing forms
+// Written for TorveRex.Bizlogic.Common: PDFShowHelper.SwitchPath, with which the signing forms
 // (023's SignfrmViewPDF, 052's and 088's smart signing) pass a file to the embedded viewer and take the
 // viewer's file back. Written from those callers: the viewer loads files by the local service's
 // address (TBContext.PDFBaseUrl) under the program folder.

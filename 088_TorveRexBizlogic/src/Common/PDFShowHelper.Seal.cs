@@ -1,4 +1,4 @@
-// Missing own code of TorveRex.Bizlogic (PDFShowHelper, continued): the seal reading that the bid
+// Written for TorveRex.Bizlogic (PDFShowHelper, continued): the seal reading that the bid
 // check (CheckBSManage.CheckPDFSign/CheckFaRenPDFSign) and the smart-sign windows call. The viewer's
 // own seal reader is not in the sources; the seals are read from the PDF's signature fields through
 // iTextSharp: a seal is a signed signature field, its page that of its widget.

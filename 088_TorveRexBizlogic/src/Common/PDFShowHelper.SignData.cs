@@ -1,4 +1,4 @@
-// Missing own code of TorveRex.Bizlogic: the signed data of each PDF that the batch signing windows
+// Written for TorveRex.Bizlogic: the signed data of each PDF that the batch signing windows
 // (052's SmartSignCompleteLoading, 081's BatchSignPDF) hand to the seal service: the PDF's digest for
 // signing (SelveMex's PDFMergeUtil.degist4PDFSign, in the digest method given) signed by the CA context,
 // as SmartSignCompleteLoading.SignFiles does for a single file. A missing file gives "".

@@ -1,4 +1,4 @@
-// Missing own code of TorveRex.Bizlogic.Common: the base PDFShowHelper's commands to the embedded H5
+// Written for TorveRex.Bizlogic.Common: the base PDFShowHelper's commands to the embedded H5
 // viewer (the page's epTools object, as GetInitCmd configures it), which 061's SZYQFileShowCtl, 088's
 // PreSmartSignShowCtl and the area helpers (033's overrides) call. Written from those callers: each
 // member gives the plain script the caller runs in the page. epTools.closeFile() and

@@ -1,4 +1,4 @@
-// Missing own code of TorveRex.Bizlogic: the base PDFShowHelper (the area parts 025, 029, 033, 035,
+// Written for TorveRex.Bizlogic: the base PDFShowHelper (the area parts 025, 029, 033, 035,
 // 050 derive their viewers from it). Only the members the program start calls (080 Program:
 // IsCefPdfType, StartService), the list 019 reads and the viewer set-up script the areas override
 // (GetInitCmd, GetSignMode, GetSwitchSignConfig: epTools.config as 025 and 035 build it) are

@@ -1,4 +1,4 @@
-// Missing own code of TorveRex.Bizlogic: the UI language helper. The program's string tables are not
+// Written for TorveRex.Bizlogic: the UI language helper. The program's string tables are not
 // in the repository, so GetString returns its key (Chinese keys are the Chinese text itself).
 using System;
 using System.Globalization;

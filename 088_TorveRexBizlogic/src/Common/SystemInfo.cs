@@ -1,4 +1,4 @@
-// Missing own code of TorveRex.Bizlogic: the environment checks the module forms make before they
+// Written for TorveRex.Bizlogic: the environment checks the module forms make before they
 // edit Word files or open file dialogs (IsAllowEdit/AllowEditMsg: is Word installed; GetOfficeVersion;
 // GetFilter: a dialog filter for a list of patterns). Written from the callers.
 using System;

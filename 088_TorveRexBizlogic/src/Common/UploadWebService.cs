@@ -1,4 +1,4 @@
-// Missing own code: the SOAP client of the platform's bid-file upload service (a web reference in
+// Written from its callers: the SOAP client of the platform's bid-file upload service (a web reference in
 // the global namespace: 034 names it global::WebService), with the header that identifies the tool
 // and the key (EncrySoapHeader). Written from its callers (022's TBFileUpOperLst: the upload log and
 // the withdrawal of the last upload, per tender or per section); the service's XML namespace is

@@ -1,4 +1,4 @@
-// Missing own code of TorveRex.Bizlogic: the action the CA proxy is asked for, which the callers set
+// Written for TorveRex.Bizlogic: the action the CA proxy is asked for, which the callers set
 // before a call (022 TBFileUpOperLst, 061 Service_TPOrder_JS) so the proxy's log names it.
 namespace TorveRex.Bizlogic.Common
 {

@@ -1,4 +1,4 @@
-// Missing own code of TorveRex.Bizlogic: ZtbCaExternalProxy.RecordData, called by 080's
+// Written for TorveRex.Bizlogic: ZtbCaExternalProxy.RecordData, called by 080's
 // Program.Install when the area reads bid files through the client (BasicDB.IsUseEpReadFile). Like
 // the other calls of this proxy (096) it hands the task "RecordData" to the helper program
 // (IxviTo\IxviTo.exe) and returns the helper's reply; what the helper records is the helper's job.

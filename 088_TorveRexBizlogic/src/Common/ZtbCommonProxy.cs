@@ -1,4 +1,4 @@
-// Missing own code of TorveRex.Bizlogic: the caller side of the helper-program task protocol that
+// Written for TorveRex.Bizlogic: the caller side of the helper-program task protocol that
 // 038 IxviTo and 039 QuaroNex answer: the task goes as <folder>\log.json, the program is started
 // with the folder, and its reply comes back as <folder>\EtbpInfoByObject.json (Message 1 = success).
 using System;

@@ -1,4 +1,4 @@
-// Missing own code of TorveRex.Bizlogic: ZtbDetectionProxy, the link to the area's environment
+// Written for TorveRex.Bizlogic: ZtbDetectionProxy, the link to the area's environment
 // detection tool (057/095: the tool registers its folder under HKLM\...\App Paths\<code>, the code
 // being BasicDB's DetectionToolCode of the area). Written from its callers (001 frmScreen,
 // ComFunction.DoDetection). The check server it restarts is 095's IPCCheckServer.

@@ -1,4 +1,4 @@
-// Missing own code of TorveRex.Bizlogic: the file-conversion proxy (file → PDF, picture and Word
+// Written for TorveRex.Bizlogic: the file-conversion proxy (file → PDF, picture and Word
 // compression) the module forms call; each method returns "" on success, else the error text.
 // Written from the callers. PDF files are copied and pictures (one or several, separated by ';')
 // are laid one per page into a PDF here; Word, Excel and HTML files need the office conversion

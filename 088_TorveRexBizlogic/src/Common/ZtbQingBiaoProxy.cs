@@ -1,4 +1,4 @@
-// Missing own code: TorveRex.Bizlogic.Common.ZtbQingBiaoProxy / QingBiaoInfo, the bill tool hand-over that the
+// Written from its callers: TorveRex.Bizlogic.Common.ZtbQingBiaoProxy / QingBiaoInfo, the bill tool hand-over that the
 // area bill forms (020, 030, 050) and check forms (030, 033) name in this namespace. The work is the bill
 // library's Alvorio.ZTB.QingBiao.Common.ZtbQingBiaoProxy (056): each call hands on to it.
 using Q = Alvorio.ZTB.QingBiao.Common;

@@ -1,4 +1,4 @@
-// Missing own code of TorveRex.Bizlogic: CtrBrowser, the browser panel the web forms embed
+// Written for TorveRex.Bizlogic: CtrBrowser, the browser panel the web forms embed
 // (WebBrowserForm, 081 frmQykj/frmAgree/TechAnalysis, 061 frmAgree/frmToolOrderNew). Written from
 // those callers: a control filling with a ChromiumWebBrowser on the address, the page's script
 // object (JsEvents, registered under its class name) when given, the dialog and drag handlers the

@@ -1,4 +1,4 @@
-// Missing own code of TorveRex.Bizlogic: FileShowCtl.ControlType, which 033's TechManualMake sets from the
+// Written for TorveRex.Bizlogic: FileShowCtl.ControlType, which 033's TechManualMake sets from the
 // node's signature type: the viewer type the pane opens files in.
 namespace TorveRex.Bizlogic.Component
 {

@@ -1,4 +1,4 @@
-// Missing own code of TorveRex.Bizlogic: the FileShowCtl members 081's Pro windows use (the file
+// Written for TorveRex.Bizlogic: the FileShowCtl members 081's Pro windows use (the file
 // viewer's pane per file kind, batch signing). As the rest of this pane, it places no seals: signing
 // belongs to the CA/seal components, which are not here, so SignByPos reports that as its reason.
 using System.Collections.Generic;

@@ -1,4 +1,4 @@
-// Missing own code: TorveRex.Bizlogic.Component.FileShowCtl, the document pane of the module forms
+// Written from its callers: TorveRex.Bizlogic.Component.FileShowCtl, the document pane of the module forms
 // (bill, material, tender-file and signing forms show a node's PDF/Word/HTML file in it). Written from
 // its callers (ShowFile 84x, CloseFile 50x, the signing events, the view settings). It is a panel that
 // shows the file in a web-browser view, or its name where no browser engine is available. Signing is

@@ -1,4 +1,4 @@
-// Missing own code of TorveRex.Bizlogic: RowMergeView, the grid of the section lists (025's
+// Written for TorveRex.Bizlogic: RowMergeView, the grid of the section lists (025's
 // frmXTBiaoDuanInfo/frmXTBiaoDaunQD) and 081's result list. Written from their designer code: a grid
 // whose columns named in MergeColumnNames show a run of equal values in consecutive rows as one cell,
 // with the skinned grid's look (Alvorio.CtlSkin.EpDataGridView) the designers set, and titles over runs of

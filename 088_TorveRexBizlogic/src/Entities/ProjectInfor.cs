@@ -1,4 +1,4 @@
-// Missing own code of TorveRex.Bizlogic: the project record (table ProjectInfor of the project
+// Written for TorveRex.Bizlogic: the project record (table ProjectInfor of the project
 // database), ProjectFileInfo.CurrentProject. Written from its callers; each property is the column
 // of the same name (Alvorio.Data maps columns to properties by name).
 namespace TorveRex.Bizlogic.Entities

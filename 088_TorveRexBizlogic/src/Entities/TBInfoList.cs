@@ -1,4 +1,4 @@
-// Missing own code of TorveRex.Bizlogic: the project's operation log (TBInfoLog\tbInfo.json), written by
+// Written for TorveRex.Bizlogic: the project's operation log (TBInfoLog\tbInfo.json), written by
 // ProjectFileInfo.GenProjectInfoLog and read by the areas' builds (its last 20 items go into the bid's
 // CheckContent).
 using System.Collections.Generic;

@@ -1,4 +1,4 @@
-// Missing own code of TorveRex.Bizlogic: the project file types KuaiTouHelper looks files up by (the
+// Written for TorveRex.Bizlogic: the project file types KuaiTouHelper looks files up by (the
 // FileType, or for ECONZB the FileCatalog, of TBFiles). The values are chosen (no part gives them):
 // they differ from each other and from the types the parts use ("0", "99", "333").
 namespace TorveRex.Bizlogic.EntityPro

@@ -1,4 +1,4 @@
-// Missing own code of TorveRex.Bizlogic: the project types by name (081's CtrChooseFile parses a
+// Written for TorveRex.Bizlogic: the project types by name (081's CtrChooseFile parses a
 // type's name into its XMType number and back). The code names 1 (建设工程) and 2 (政府采购); the
 // other names and numbers were chosen, up to the 7 types the callers test.
 namespace TorveRex.Bizlogic.EntityPro

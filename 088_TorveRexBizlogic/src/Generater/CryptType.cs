@@ -1,4 +1,4 @@
-// Missing own code of TorveRex.Bizlogic.Generater: the options of the bid-file encryption that 024's
+// Written for TorveRex.Bizlogic.Generater: the options of the bid-file encryption that 024's
 // GenTouBiaoFile passes to TBCABase.CreateTBFile as numbers ("CryptType", "EncryMode", "Digest",
 // "EnvelopeAlgorithm"). Written from that caller; the numbers follow the ones the other areas write
 // for the same options (019 and 035: "CryptType" 4 for a lowest-price project; NorvoBex.AlvorioCAType:

@@ -1,4 +1,4 @@
-// Missing own code of TorveRex.Bizlogic: AdvanceTBHelper, the sign-in steps 081's frmLoginPro takes
+// Written for TorveRex.Bizlogic: AdvanceTBHelper, the sign-in steps 081's frmLoginPro takes
 // before LoginHelper.Login with a phone number or credit code: the code it sends encoded
 // (GetSecretStr, as the password of the same request: EncodeHelper.ZWRBase64Encode), and the company
 // and account the user-centre knows for it (GetCompanyInfoByMobilePhoneOrUSCC: its reply read as the

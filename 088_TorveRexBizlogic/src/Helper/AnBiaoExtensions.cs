@@ -1,4 +1,4 @@
-// Missing own code of TorveRex.Bizlogic: helpers of the format/technical checks. CreateDbWithPassword
+// Written for TorveRex.Bizlogic: helpers of the format/technical checks. CreateDbWithPassword
 // opens a result database the check component writes; the password of those files is not in the
 // sources, so they are opened without one (a file that has one fails to open with its own error).
 // ProcessJsonByVersion ("处理环境 json 参数，临时适配") adapts the parameter JSON to the component's

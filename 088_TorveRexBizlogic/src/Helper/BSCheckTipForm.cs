@@ -1,4 +1,4 @@
-// Missing own code of TorveRex.Bizlogic: BSCheckTipForm, the home page's periodic prompt to run the
+// Written for TorveRex.Bizlogic: BSCheckTipForm, the home page's periodic prompt to run the
 // bid self-check (AdvertisingHelper shows it at most once a week; OK opens the self-check module).
 // Written from its one caller: sized from the home window, with the area; its pictures and texts
 // are not in the sources, so it is a plain dialog with an OK and a Cancel button.

@@ -1,4 +1,4 @@
-// Missing own code of TorveRex.Bizlogic: CurUserInfoHelper.CurUserInfo, the user a scan sign-in of
+// Written for TorveRex.Bizlogic: CurUserInfoHelper.CurUserInfo, the user a scan sign-in of
 // 081's frmLoginPro reports (token, ids, name) and the settings that sign-in works with (ConfigDic,
 // "MP_ServerURL": the scan sign-in service's address). Written from that caller.
 using System.Collections.Generic;

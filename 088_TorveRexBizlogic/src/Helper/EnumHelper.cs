@@ -1,4 +1,4 @@
-// Missing own code of TorveRex.Bizlogic: EnumHelper.GetDescription, the text of an enum value
+// Written for TorveRex.Bizlogic: EnumHelper.GetDescription, the text of an enum value
 // (081 frmLoginPro records how the user signed in with it). Written from that caller.
 using System;
 using System.ComponentModel;

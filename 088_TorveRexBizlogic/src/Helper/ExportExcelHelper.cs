@@ -1,4 +1,4 @@
-// Missing own code of TorveRex.Bizlogic: the export of a check's grid to an Excel workbook (081's
+// Written for TorveRex.Bizlogic: the export of a check's grid to an Excel workbook (081's
 // bill-check result panel exports its working papers with it), written through NPOI.
 using System.Data;
 using System.IO;

@@ -1,4 +1,4 @@
-// Missing own code of TorveRex.Bizlogic: the result of FileAuthorHelper (author and last editor of
+// Written for TorveRex.Bizlogic: the result of FileAuthorHelper (author and last editor of
 // a PDF or Word file), written from FileAuthorHelper's use of it.
 using System;
 

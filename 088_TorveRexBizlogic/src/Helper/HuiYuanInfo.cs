@@ -1,4 +1,4 @@
-// Missing own code of TorveRex.Bizlogic: the member service's JSON answer about the user's unit kinds
+// Written for TorveRex.Bizlogic: the member service's JSON answer about the user's unit kinds
 // (ZiLiaoHelper and 052's material selector read it): msg, when not empty, is the refusal to show;
 // danweitype the unit-type codes separated by ';'.
 namespace TorveRex.Bizlogic.Helper

@@ -1,4 +1,4 @@
-// Missing own code of TorveRex.Bizlogic: JsonHelper.PostJson, the JSON request 081's frmLoginPro makes
+// Written for TorveRex.Bizlogic: JsonHelper.PostJson, the JSON request 081's frmLoginPro makes
 // to the scan sign-in service (a reply of null means no answer). Written from that caller; the post is
 // ComFunction.PostMsg's.
 using System.Text;

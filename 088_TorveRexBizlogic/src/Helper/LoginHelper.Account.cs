@@ -1,4 +1,4 @@
-// Missing own code of TorveRex.Bizlogic: the sign-in of 081's frmLoginPro with an account and what
+// Written for TorveRex.Bizlogic: the sign-in of 081's frmLoginPro with an account and what
 // proves it (the password request or the encoded text-message code): LoginHelper.Login in four
 // arguments. Written from that caller: the account and proof go into the session that Login(ref)
 // sends, and a sign-in the service accepts marks the session signed in (the window closes on that).

@@ -1,4 +1,4 @@
-// Missing own code of TorveRex.Bizlogic: application codes the modules are checked under (057
+// Written for TorveRex.Bizlogic: application codes the modules are checked under (057
 // OneClickSetting). The environment check's code is the one 057's DetectionFormNew passes as text.
 namespace TorveRex.Bizlogic.Helper
 {

@@ -1,4 +1,4 @@
-// Missing own code of TorveRex.Bizlogic: what 081's frmLoginPro.RefreshQRImage uses to show the
+// Written for TorveRex.Bizlogic: what 081's frmLoginPro.RefreshQRImage uses to show the
 // no-login QR code: the JSON post run off the UI thread (JsonHelper.PostJsonTask) through the post
 // TBContext.DelegateHelper hands on, the code's encoding for the QR picture (EncryptHelper) and the
 // picture itself (QRUtil). Written from that caller; only the members it calls.

@@ -1,4 +1,4 @@
-// Missing own code of TorveRex.Bizlogic: the names of the bill nodes that KuaiTouHelper stores and reads
+// Written for TorveRex.Bizlogic: the names of the bill nodes that KuaiTouHelper stores and reads
 // (TBFiles.RealName). The values are chosen (no part gives them): each differs from its sibling and
 // names its node.
 namespace TorveRex.Bizlogic.Helper

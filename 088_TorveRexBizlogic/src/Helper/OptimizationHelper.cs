@@ -1,4 +1,4 @@
-// Missing own code of TorveRex.Bizlogic: OptimizationHelper.RanSleepByConfig, which a step of a weakened
+// Written for TorveRex.Bizlogic: OptimizationHelper.RanSleepByConfig, which a step of a weakened
 // (limited) edition calls when its function type is listed in BasicDB.WeakenedFunctionType (019, 029,
 // 061 project creation, 029 bid generation): the step is held back a random while, the progress bar
 // moving from progressFrom to progressTo meanwhile. The length (one to three seconds) is chosen: the

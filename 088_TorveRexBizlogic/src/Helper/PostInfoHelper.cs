@@ -1,4 +1,4 @@
-// Missing own code of TorveRex.Bizlogic: the log of data posted to the services (061
+// Written for TorveRex.Bizlogic: the log of data posted to the services (061
 // Service_TPOrder_JS logs its order query's parameters through it). The entry goes to the program's
 // log under its tag.
 namespace TorveRex.Bizlogic.Helper

@@ -1,4 +1,4 @@
-// Missing own code of TorveRex.Bizlogic: FileViewHistory, the list of bid files viewed (081
+// Written for TorveRex.Bizlogic: FileViewHistory, the list of bid files viewed (081
 // FileViewControl adds the file it opened with the time; FileViewHistoryControl lists them newest first
 // and drops one). Kept, as ProHistory, in the program's "History" folder: FileViewHistory.txt, one
 // "path★time" per line, oldest first.

@@ -1,4 +1,4 @@
-// Missing own code of TorveRex.Bizlogic: the ini file reader/writer ([section] key=value), 039's
+// Written for TorveRex.Bizlogic: the ini file reader/writer ([section] key=value), 039's
 // (QuaroNex) Ini joined by derivation. Profile is its base, as the callers cast and declare it
 // (081 frmAgree, 025, 033); it holds the members Ini adds to 039's.
 using System.Collections.Generic;

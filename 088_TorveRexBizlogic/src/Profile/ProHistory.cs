@@ -1,4 +1,4 @@
-// Missing own code of TorveRex.Bizlogic: ProHistory, the history lists of the home desks (080, 081,
+// Written for TorveRex.Bizlogic: ProHistory, the history lists of the home desks (080, 081,
 // 061): the project files opened (ShowHistory lists them oldest first, the desks read it from the
 // end; RemoveHistory drops one) and the files and folders the user pinned (CommonHistory: path and
 // kind "文件"/"文件夹", newest first). Kept, like ProPlatformHistory, as text files in the program's

@@ -1,4 +1,4 @@
-// Missing own code of TorveRex.Bizlogic: the history of the tender platforms the user chose, and the
+// Written for TorveRex.Bizlogic: the history of the tender platforms the user chose, and the
 // platform of the last environment check. Written from the callers (the platform-choice pages of 081,
 // the home desks, the splash, the detection forms). Kept as text files in the program's
 // "History" folder, newest entry first: PlatformHistory.txt (one entry per line),

@@ -1,4 +1,4 @@
-// Missing own code of TorveRex.Bizlogic.Profile: the tender files chosen for a new project (035's and 061's
+// Written for TorveRex.Bizlogic.Profile: the tender files chosen for a new project (035's and 061's
 // frmNew add to it, 061's lists it), kept like ProHistory as a text file in the program's "History" folder:
 // ZBFileHistory.txt, a path per line, oldest first.
 using System;

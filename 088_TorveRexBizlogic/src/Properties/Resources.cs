@@ -1,4 +1,4 @@
-// Missing own code of TorveRex.Bizlogic: Properties.Resources (the .resx and its files are not in
+// Written for TorveRex.Bizlogic: Properties.Resources (the .resx and its files are not in
 // the repository). Images are blank placeholders; record is an empty history database with the one
 // table HistoryService writes (FileOpenHistory: FilePath, OpenTime); the check and optimize
 // configurations, whose contents are not in the sources, are empty lists.

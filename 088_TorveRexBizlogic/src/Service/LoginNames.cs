@@ -1,4 +1,4 @@
-// Missing own code of TorveRex.Bizlogic: the names of the older login interface that ProLoginHelper
+// Written for TorveRex.Bizlogic: the names of the older login interface that ProLoginHelper
 // sends to Service_LoginPro (ServiceType, MethodName, ModeType keys). Each value is its own name;
 // Service_LoginPro refuses these requests (that sign-in service is not in the repository).
 namespace TorveRex.Bizlogic.Service

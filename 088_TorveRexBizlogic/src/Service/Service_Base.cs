@@ -1,4 +1,4 @@
-// Missing own code of TorveRex.Bizlogic: base of the REST services Service_Login, Service_LoginPro,
+// Written for TorveRex.Bizlogic: base of the REST services Service_Login, Service_LoginPro,
 // Service_GetCurrentTimeStamp (and 061's ServiceFunction). It has the shape of Service_BaseNew
 // (arguments, WebClient, rest address, Do run as a task, GetUserArea/DoHttpPost), so it is that
 // class under its older name: joined by derivation.

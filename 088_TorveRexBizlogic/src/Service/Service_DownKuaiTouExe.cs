@@ -1,4 +1,4 @@
-// Missing own code of TorveRex.Bizlogic: asks the tool's service (AdvanceTBGlobalInfo's PostUrl, as the
+// Written for TorveRex.Bizlogic: asks the tool's service (AdvanceTBGlobalInfo's PostUrl, as the
 // other Service_BaseNew calls) where the quick-bid pre-encryption tool (快投预加密二合一) is downloaded
 // and which version it is. The interface and method names and the reply's keys are chosen (no part
 // gives them).

@@ -1,4 +1,4 @@
-// Missing own code of TorveRex.Bizlogic: the certificate-membership service (081 CtrLockLYT: the
+// Written for TorveRex.Bizlogic: the certificate-membership service (081 CtrLockLYT: the
 // membership of a CA certificate, whether a section may use it, and counting one use). Written from that
 // caller: JSON posted to BasicDB.LYT_RestUrl, reply {"status":{"code","text"},"custom":...} as the other
 // services here, code "0" a refusal. With no service address or no answer each call fails (message

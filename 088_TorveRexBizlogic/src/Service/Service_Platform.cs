@@ -1,4 +1,4 @@
-// Missing own code of TorveRex.Bizlogic: Service_Platform, the REST client of the tool platform
+// Written for TorveRex.Bizlogic: Service_Platform, the REST client of the tool platform
 // (region/prefecture information, home-page tiles, access and hardware logs). Written from its
 // callers (001 frmScreen, ModuleHelper, AccessLogHelper). The service address is not in the
 // sources: it is the BasicDB setting BQServiceUrl (DQBasicInfo column of that name); each method is

@@ -1,4 +1,4 @@
-// Missing own code of TorveRex.Bizlogic.Service: the client of the material library (素材库) that 061's
+// Written for TorveRex.Bizlogic.Service: the client of the material library (素材库) that 061's
 // MaterialImport_JS calls: fetch a library file the library page names (GetSCKInfo), and hand a node's file to
 // the library (GetAttachmentGuid), whose page then opens with the returned guid. The library's REST address is
 // BasicDB.SCK_RestUrl; the upload method's name "uploadattach" is chosen (the server's API is not in the sources).

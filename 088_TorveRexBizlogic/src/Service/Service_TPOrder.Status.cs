@@ -1,4 +1,4 @@
-// Missing own code of TorveRex.Bizlogic: the order-status query of the tool-order service (052
+// Written for TorveRex.Bizlogic: the order-status query of the tool-order service (052
 // frmPayment, 061 frmPaymentResult; 061's Service_TPOrder_JS hides it with its area's own). Written
 // from Service_TPOrder_JS: the open project's tender and section are posted to the order service,
 // whose custom part is the PaymentInfo; the amount text and the paid flag are made as there. Any

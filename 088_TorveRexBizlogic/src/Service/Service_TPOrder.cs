@@ -1,4 +1,4 @@
-// Missing own code of TorveRex.Bizlogic: the tool-order service (081 frmToolOrder GetPaidOrders,
+// Written for TorveRex.Bizlogic: the tool-order service (081 frmToolOrder GetPaidOrders,
 // frmToolInvoiceApply PostInvoice; 061's Service_TPOrder_JS derives it). Written from those callers and
 // from Service_TPOrder_JS's call shape: JSON posted to BasicDB.TP_PaymentRestUrl, reply
 // {"status":{"code","text"},"custom":...}, code "0" a refusal. With no service address or no answer the

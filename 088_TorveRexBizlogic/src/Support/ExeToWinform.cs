@@ -1,4 +1,4 @@
-// Missing own code of TorveRex.Bizlogic: ExeToWinform, which runs a helper program inside a panel of a
+// Written for TorveRex.Bizlogic: ExeToWinform, which runs a helper program inside a panel of a
 // window (081 BaoHanForm shows Main_Tool.exe with its address so). Written from that caller: the
 // program is started with the arguments, its main window is put into the panel (user32 SetParent) and
 // kept at the panel's size; Stop ends the program.

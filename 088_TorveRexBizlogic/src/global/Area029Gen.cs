@@ -1,4 +1,4 @@
-// Missing own code of TorveRex.Bizlogic that 029's (EvnoVel) GenTouBiaoFile calls when it makes the bid
+// Written for TorveRex.Bizlogic: what 029's (EvnoVel) GenTouBiaoFile calls when it makes the bid
 // file, written from that caller: the certificate check of the CA context before encryption, whether a
 // step of the weakened edition is held back, the stamp of the local member data after generation, and the
 // wait for a deleted folder to be gone.

@@ -1,4 +1,4 @@
-// Missing own code of TorveRex.Bizlogic: BasicDB members the area forms ask of a region (017-035's forms,
+// Written for TorveRex.Bizlogic: BasicDB members the area forms ask of a region (017-035's forms,
 // 061's tender export and view runners, KuaiTouHelper), over the tables of BasicDB.db3.
 using System.Data;
 

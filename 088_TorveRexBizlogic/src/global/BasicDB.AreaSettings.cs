@@ -1,4 +1,4 @@
-// Missing own code of TorveRex.Bizlogic: BasicDB settings the area plug-ins read that no fragment
+// Written for TorveRex.Bizlogic: BasicDB settings the area plug-ins read that no fragment
 // declares (InitFromDB fills them from the DQBasicInfo column of the same name).
 namespace TorveRex.Bizlogic.@global
 {

@@ -1,4 +1,4 @@
-// Missing own code of TorveRex.Bizlogic: BasicDB settings the area plug-ins read (022, 029: the tender
+// Written for TorveRex.Bizlogic: BasicDB settings the area plug-ins read (022, 029: the tender
 // bill's packing, ZBEconType; empty when the area's bill is plain XML; 035: CentralizedConfiguration; 032: AttachmentFileTotalSize).
 // Written from the callers.
 namespace TorveRex.Bizlogic.@global

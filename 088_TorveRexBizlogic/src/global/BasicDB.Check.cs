@@ -1,4 +1,4 @@
-// Missing own code of TorveRex.Bizlogic: BasicDB settings of the bid self-check that CheckBSManage
+// Written for TorveRex.Bizlogic: BasicDB settings of the bid self-check that CheckBSManage
 // reads (InitFromDB fills them from the DQBasicInfo column of the same name), and the file types
 // under which the project keeps the files the check reads.
 namespace TorveRex.Bizlogic.@global

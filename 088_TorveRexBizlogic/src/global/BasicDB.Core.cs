@@ -1,4 +1,4 @@
-// Missing own code of TorveRex.Bizlogic: the part of BasicDB (the configuration held in the SQLite
+// Written for TorveRex.Bizlogic: the part of BasicDB (the configuration held in the SQLite
 // file BasicDB.db3) that the first commit lacks: Instance, the loader InitFromDB/ReloadBasinInfo,
 // the nested enums and the settings the callers read. Written from the callers and from the
 // PropertyDictionary in BasicDB.cs, whose keys are DQBasicInfo / AllowFBList column names.

@@ -1,4 +1,4 @@
-// Missing own code of TorveRex.Bizlogic: BasicDB's file-import limits the material forms read (061
+// Written for TorveRex.Bizlogic: BasicDB's file-import limits the material forms read (061
 // ElectricGuarantee, MeterialImport, TechManualMake2_JS). No per-template or per-type table of
 // limits is in the sources: every template, module and file kind gets the area's FileSize (MB).
 namespace TorveRex.Bizlogic.@global

@@ -1,4 +1,4 @@
-// Missing own code of TorveRex.Bizlogic: the BasicDB members the sign-in windows read (081 frmLoginBase,
+// Written for TorveRex.Bizlogic: the BasicDB members the sign-in windows read (081 frmLoginBase,
 // frmLogin, frmLoginPro): the sign-in ways offered (AdvancedLoginType, a list of ProLoginType names; "0"
 // or an empty setting offers none), the sign-in page addresses and codes (settings filled by InitFromDB
 // from the DQBasicInfo column of the same name), and the remembered user of the sign-in window (kept in

@@ -1,4 +1,4 @@
-// Missing own code of TorveRex.Bizlogic: BasicDB members the area plug-ins' project opening and bid
+// Written for TorveRex.Bizlogic: BasicDB members the area plug-ins' project opening and bid
 // generation call (024's and 031's ProjectFileInfo, 024's and 029's GenTouBiaoFile). Written from
 // those callers (and 020's generation, for ModeZSGS): the opened project goes to the home desks' project history (ProHistory); the region
 // check compares the file's region with the regions this tool opens; the tips after a bid file is made

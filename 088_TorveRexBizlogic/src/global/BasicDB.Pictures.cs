@@ -1,4 +1,4 @@
-// Missing own code of TorveRex.Bizlogic: the picture-tool settings 081's PicsConvertForm reads (the size
+// Written for TorveRex.Bizlogic: the picture-tool settings 081's PicsConvertForm reads (the size
 // pictures are brought to, the least resolution accepted); InitFromDB fills them from the DQBasicInfo
 // column of the same name (0 when the area sets none).
 namespace TorveRex.Bizlogic.@global

@@ -1,4 +1,4 @@
-// Missing own code of TorveRex.Bizlogic: the BasicDB members 081's Pro windows use (batch signing,
+// Written for TorveRex.Bizlogic: the BasicDB members 081's Pro windows use (batch signing,
 // the file viewer, the technical check). No part gives the constants' values: the yes/no flags are
 // "1"/"0" as the settings are compared elsewhere (T_SHOW_QUrl == "1"); the others were chosen.
 namespace TorveRex.Bizlogic.@global

@@ -1,4 +1,4 @@
-// Missing own code of TorveRex.Bizlogic: BasicDB members read by the program start (080 Program:
+// Written for TorveRex.Bizlogic: BasicDB members read by the program start (080 Program:
 // ProjectInfo, GetIsSupportExe, ProductMainExe) and by the bid forms (GetKaiBiaoInfo, the bid-opening
 // summary fields of table KaiBiaoInfo; 061's lorvenia BiaoShuInfoConfirm keeps an extended copy of it).
 using System.Collections.Generic;

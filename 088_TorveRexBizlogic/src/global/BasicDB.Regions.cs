@@ -1,4 +1,4 @@
-// Missing own code of TorveRex.Bizlogic: the regions of BasicDB.db3 as a list (GetdvAreaSouse) and the
+// Written for TorveRex.Bizlogic: the regions of BasicDB.db3 as a list (GetdvAreaSouse) and the
 // name of the tool of a region (GetSoftWareName), with which 081's MNCalScoreNew (and the area plug-ins'
 // project opening) name the region a tender file belongs to. Written from those callers, over the
 // DQBasicInfo table (SoftWare = region code, AreaAliasName = its name, T_Area_Name = its full name).

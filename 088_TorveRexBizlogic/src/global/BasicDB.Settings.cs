@@ -1,4 +1,4 @@
-// Missing own code of TorveRex.Bizlogic: BasicDB settings the callers read that no fragment of the
+// Written for TorveRex.Bizlogic: BasicDB settings the callers read that no fragment of the
 // first commit declares (InitFromDB fills them from the DQBasicInfo column of the same name).
 namespace TorveRex.Bizlogic.@global
 {

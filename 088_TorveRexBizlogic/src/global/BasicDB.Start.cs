@@ -1,4 +1,4 @@
-// Missing own code of TorveRex.Bizlogic: BasicDB members the program start reads (080 Program's
+// Written for TorveRex.Bizlogic: BasicDB members the program start reads (080 Program's
 // Install/UnInstall, 001 frmScreen, 081 CALogin, ModuleHelper). Written from the callers, over the
 // DQBasicInfo table of BasicDB.db3 (one row per region: SoftWare = region code, AreaAliasName = its
 // name, FileFilter = its project-file suffix).

@@ -1,4 +1,4 @@
-// Missing own code of TorveRex.Bizlogic: the seal-type codes H5SmartPDFSignHelper.ReadSavedSealIndexData
+// Written for TorveRex.Bizlogic: the seal-type codes H5SmartPDFSignHelper.ReadSavedSealIndexData
 // keeps from a saved seal selection. Their values are not in the sources: chosen as the CA seal codes
 // PreSmartSignShowCtl reads ("1" company seal, "2" legal representative, "4" handwriting).
 namespace TorveRex.Bizlogic.@global

@@ -1,4 +1,4 @@
-// Missing own code of TorveRex.Bizlogic: the members 032's (中铝) BiaoShuManage calls when it packs the bid,
+// Written for TorveRex.Bizlogic: the members 032's (中铝) BiaoShuManage calls when it packs the bid,
 // written from that caller: the file nodes of the project (TBFileForm) and the records chosen for the bid
 // under a member company's category node of hyChoose.xml.
 using System;

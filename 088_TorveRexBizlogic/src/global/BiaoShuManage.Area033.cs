@@ -1,4 +1,4 @@
-// Missing own code of TorveRex.Bizlogic: the economic-bid MD5 check (BasicDB.EnableEconFileHashCheck,
+// Written for TorveRex.Bizlogic: the economic-bid MD5 check (BasicDB.EnableEconFileHashCheck,
 // "是否进行 经济标MD5验证") that 033's BiaoShuManage runs on the bill it packs. Written from that caller:
 // what the hash is held against is not in the sources; here it is the project's stored economic files
 // (TBFiles types 330 and 990, the ones the caller writes out), so a bill that is not one of them stops

@@ -1,4 +1,4 @@
-// Missing own code of TorveRex.Bizlogic: the check that the CA certificate is still valid at the
+// Written for TorveRex.Bizlogic: the check that the CA certificate is still valid at the
 // bid-opening time, which 030's and 034's GenTouBiaoFile run before generating the bid. Written from
 // those callers: the certificate's end date comes from the CA context (as 035's GenTouBiaoFile reads
 // it), the opening time from the project's tender information ("开标时间完整", as 029's ZiLiaoSelector2

@@ -1,4 +1,4 @@
-// Missing own code of TorveRex.Bizlogic: the node entries of the bid XML that the areas' builds
+// Written for TorveRex.Bizlogic: the node entries of the bid XML that the areas' builds
 // (CreatXMLFilesV30 of 022, 025, 027, 028, 030-035, 045) take from the base: one TBFiles entry per
 // document node, with its PDF copied into the build's BiaoShu folder (022's CreatXMLElt_PreviewPDF
 // writes the same entry for a preview PDF), the technical and BIM sub-documents, and the chosen

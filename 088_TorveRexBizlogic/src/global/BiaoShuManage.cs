@@ -1,4 +1,4 @@
-// Missing own code of TorveRex.Bizlogic: global.BiaoShuManage, the bid-file builder the area parts
+// Written for TorveRex.Bizlogic: global.BiaoShuManage, the bid-file builder the area parts
 // derive from (022, 025, 027, 028, 030-035, 045; TBContext.BiaoShuManage). Written from those
 // subclasses and the callers: the kind of file to build (genType), the XML helpers the subclasses
 // share (CreateAttrib, GetExtValue), the bid price read from the bill XML (GetTBZJ: JingJiBiao's

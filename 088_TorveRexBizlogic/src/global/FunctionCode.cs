@@ -1,4 +1,4 @@
-// Missing own code of TorveRex.Bizlogic: the function codes a check or tool form passes as FuncCode
+// Written for TorveRex.Bizlogic: the function codes a check or tool form passes as FuncCode
 // (login parameters, licence module of the function). Constant strings, each its own name, so both
 // FunctionCode.X and FunctionCode.X.ToString() give the code.
 namespace TorveRex.Bizlogic.@global

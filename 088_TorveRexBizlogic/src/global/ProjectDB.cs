@@ -1,4 +1,4 @@
-// Missing own code of TorveRex.Bizlogic: ProjectDB, a project database opened by its file (080
+// Written for TorveRex.Bizlogic: ProjectDB, a project database opened by its file (080
 // Program.GetProjectDQInfo, history projects in ProjectFileInfo.CopyProject, the area parts'
 // "new ProjectDB(ProjectFile).GetProjectDB()"), and ProjectDB2<T>, whose rows carry a POCO entity
 // (CommonDataRow2<T>). SQLite, as the project files are.

@@ -1,4 +1,4 @@
-// Missing own code of TorveRex.Bizlogic: the ProjectFileInfo members the area parts override (019, 021,
+// Written for TorveRex.Bizlogic: the ProjectFileInfo members the area parts override (019, 021,
 // 024, 025, 029-031, 061) and call for an area that has none of its own (018's frmViewZBFile imports a
 // clarification through ImportDYFile). The fuller CreateProject of ProjectFileInfo.cs and ImportDYFile of
 // ProjectFileInfo.2.cs are another version's (ProjectDB column constants, bid_tb_* tables) and stay out;

@@ -1,4 +1,4 @@
-// Missing own code of TorveRex.Bizlogic: ProjectFileInfo and BasicDB members that 029's (新疆) ProjectFileInfo
+// Written for TorveRex.Bizlogic: ProjectFileInfo and BasicDB members that 029's (新疆) ProjectFileInfo
 // calls when it creates and opens a project, written from that caller: where a tender file comes from, the
 // steps its OpenProject hooks into, the technical PDFs of a chapter, and the weakened-edition step type.
 using System.Data.Common;

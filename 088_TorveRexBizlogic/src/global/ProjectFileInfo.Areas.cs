@@ -1,4 +1,4 @@
-// Missing own code of TorveRex.Bizlogic: ProjectFileInfo members the area plug-ins call (020's bill
+// Written for TorveRex.Bizlogic: ProjectFileInfo members the area plug-ins call (020's bill
 // form reads the Excel-bill unit folder with the out form of ExecuteToString). Written from the callers.
 namespace TorveRex.Bizlogic.@global
 {

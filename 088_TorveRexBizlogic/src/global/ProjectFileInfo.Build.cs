@@ -1,4 +1,4 @@
-// Missing own code of TorveRex.Bizlogic: what the areas' bid builds ask of the project besides its
+// Written for TorveRex.Bizlogic: what the areas' bid builds ask of the project besides its
 // nodes: the operation log (GenProjectInfoLog, read back as TBInfoList), and the folders a build
 // carries beside the bid XML (attachments, intelligent-check files, payment orders).
 using System;

@@ -1,4 +1,4 @@
-// Missing own code of TorveRex.Bizlogic: call forms of ProjectFileInfo's file members that 052's
+// Written for TorveRex.Bizlogic: call forms of ProjectFileInfo's file members that 052's
 // bill forms use (fmFXBJB, ucMultiQD, QDExcelIn), handed on to the written members.
 namespace TorveRex.Bizlogic.@global
 {

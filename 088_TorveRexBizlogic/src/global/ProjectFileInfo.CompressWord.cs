@@ -1,4 +1,4 @@
-// Missing own code of TorveRex.Bizlogic: ProjectFileInfo.CompressWord, which the node forms (029
+// Written for TorveRex.Bizlogic: ProjectFileInfo.CompressWord, which the node forms (029
 // TechManualMake2, 061 MeterialImport/TechManualMake2_JS/MaterialImport_JS) call on a Word file over
 // the size limit before they import it. It hands the file to the Word compression of the office
 // conversion program (ZtbFileExternalProxy.DoCompressWord, settings as 081's frmCompressWord starts

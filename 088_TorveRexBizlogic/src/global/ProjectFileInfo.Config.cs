@@ -1,4 +1,4 @@
-// Missing own code of TorveRex.Bizlogic: ProjectFileInfo's message look-up (088 ZiLiaoHelper, 029
+// Written for TorveRex.Bizlogic: ProjectFileInfo's message look-up (088 ZiLiaoHelper, 029
 // GenTouBiaoFile, 061 PreviewBSFile call MsgBoxConfig with a message key). The area message tables
 // are not in the sources: the key is the text shown, as with the suite's hidden-string classes.
 namespace TorveRex.Bizlogic.@global

@@ -1,4 +1,4 @@
-// Missing own code of TorveRex.Bizlogic: the core of ProjectFileInfo, the open project (its working
+// Written for TorveRex.Bizlogic: the core of ProjectFileInfo, the open project (its working
 // database TemplatePath\Project.db3, unpacked from the project file). No part holds this core; the
 // fragments ProjectFileInfo.*.cs build on it. Written from the callers: the project record
 // (CurrentProject, table ProjectInfor), the SQL helpers the module forms call on the project database

@@ -1,4 +1,4 @@
-// Missing own code of TorveRex.Bizlogic: the project's filled-in values of the bidder's information
+// Written for TorveRex.Bizlogic: the project's filled-in values of the bidder's information
 // (EptInfor: KeyName, KeyValue, KeyType), which the material pickers save (061 ZiLiaoSelector2: type
 // "CXK"; 088 KuaiTouHelper: type "4") and the html forms write back into their fields (061
 // HtmlShowForm; KeyType "QD" fields stay locked). The table name follows ProjectInfor/ProjectInforEx.

@@ -1,4 +1,4 @@
-// Missing own code of TorveRex.Bizlogic: the file storage of the open project, written from the
+// Written for TorveRex.Bizlogic: the file storage of the open project, written from the
 // callers in the area parts, 052, 061 and 081. Each node file is a row of table TBFiles of the project
 // database (RealName, FileCatalog, FileType, FileLx, ZBDYTimes, BinFile, PDFFile, IsQianZhang,
 // IsPdfMarked, FirstPDFFile; the columns the callers' own SQL reads) and is handed out as a file in

@@ -1,4 +1,4 @@
-// Missing own code of TorveRex.Bizlogic: the node page that the credential forms
+// Written for TorveRex.Bizlogic: the node page that the credential forms
 // (052 ZDYZiLiaoInfo and LocalZiLiaoSelector, 061's forms) ask the project for. Written from those callers.
 using System.IO;
 using System.Text;

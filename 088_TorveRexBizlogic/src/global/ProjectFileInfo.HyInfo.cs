@@ -1,4 +1,4 @@
-// Missing own code of TorveRex.Bizlogic: the member-data import mappings that 061's GetHuiYuanInfo
+// Written for TorveRex.Bizlogic: the member-data import mappings that 061's GetHuiYuanInfo
 // (QyHuiYuanZiLiaoEx) walks. Each entry names a feed Type, a target TableName and its column mappings,
 // keyed "@<attribute>" as the caller reads them. They are read from the area's HyInfoConfig.xml (the
 // file name is chosen; the sources ship none): one element per entry, its attributes the entry's keys.

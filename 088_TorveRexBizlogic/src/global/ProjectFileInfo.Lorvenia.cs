@@ -1,4 +1,4 @@
-// Missing own code of TorveRex.Bizlogic, written from the area ProjectFileInfo of 061 (lorvenia), which
+// Written for TorveRex.Bizlogic from the area ProjectFileInfo of 061 (lorvenia), which
 // 029 and the out-of-build 088 ProjectFileInfo.cs/.2.cs call the same way: the project database version
 // a new project records, the tender's further bills, the conditions context and the
 // file-name cleaning as an extension of string.

@@ -1,4 +1,4 @@
-// Missing own code of TorveRex.Bizlogic: ProjectFileInfo members the node forms of the area parts
+// Written for TorveRex.Bizlogic: ProjectFileInfo members the node forms of the area parts
 // call around a node's files (written from those callers): the project's watermark laid under a made
 // PDF, the Word file of a technical node, a node's completion mark (FirstPDFFile, which 061's
 // ZDYZiLiaoInfo writes "1" into) and the chosen member credentials saved back into their table.

@@ -1,4 +1,4 @@
-// Missing own code of TorveRex.Bizlogic: ProjectFileInfo members the area plug-ins' project opening
+// Written for TorveRex.Bizlogic: ProjectFileInfo members the area plug-ins' project opening
 // calls (024's, 029's and 031's ProjectFileInfo) and their bid summary forms save through (023's and
 // 034's TBYLBFrm). Written from those callers: the project's code and
 // the tenderer's names read again from the saved PBZB.xml; a saved library table whose files are held

@@ -1,4 +1,4 @@
-// Missing own code of TorveRex.Bizlogic: what 052's PaymentOrder (and the areas' BiaoShuManage) read of
+// Written for TorveRex.Bizlogic: what 052's PaymentOrder (and the areas' BiaoShuManage) read of
 // the payment conditions, and the reset its changes call for.
 using System.Collections.Generic;
 

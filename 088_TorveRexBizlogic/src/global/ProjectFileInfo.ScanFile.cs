@@ -1,4 +1,4 @@
-// Missing own code of TorveRex.Bizlogic: what 052's ScanFileUpload reads and sets for a scanned
+// Written for TorveRex.Bizlogic: what 052's ScanFileUpload reads and sets for a scanned
 // qualification file: the recognised fields each qualification category shows, and the state of the
 // node's step in the step menu.
 using System.Collections.Generic;

@@ -1,4 +1,4 @@
-// Missing own code of TorveRex.Bizlogic: ProjectFileInfo's store of seals, which the signing forms call
+// Written for TorveRex.Bizlogic: ProjectFileInfo's store of seals, which the signing forms call
 // (023's SignfrmViewPDF; 052's and 061's SmartSignCompleteLoading). Written from those callers: a seal
 // placed in the phone-authorised mode is kept as pending signature info (the table SignatureInfo of the
 // project, made when first needed: the node's file guid, name, catalog, the info and whether it is the

@@ -1,4 +1,4 @@
-// Missing own code of TorveRex.Bizlogic: how 052's SmartSignCompleteLoading stores a signed technical
+// Written for TorveRex.Bizlogic: how 052's SmartSignCompleteLoading stores a signed technical
 // file (TechPDFFile), beside the node seals of ProjectFileInfo.Signature.cs.
 using System;
 using System.IO;

@@ -1,4 +1,4 @@
-// Missing own code of TorveRex.Bizlogic: ProjectFileInfo.TBFileList, the files each bid build packed,
+// Written for TorveRex.Bizlogic: ProjectFileInfo.TBFileList, the files each bid build packed,
 // by build type. 035's BiaoShuManage records them as it packs the bid, and its GenTouBiaoFile checks
 // each one still exists (and each PDF is a PDF) before the bid is signed.
 using System.Collections;

@@ -1,4 +1,4 @@
-// Missing own code of TorveRex.Bizlogic: ProjectFileInfo members for the technical part that the bid
+// Written for TorveRex.Bizlogic: ProjectFileInfo members for the technical part that the bid
 // generation calls (020's, 029's, 035's GenTouBiaoFile, 022's BiaoShuManage, 061's PreviewBSFile).
 // Written from those callers over the tables TechPDFFile (FileName, FileType, pdfFile: a file of the
 // technical part as PDF) and TechTreeList (the chapters, ordered by ID, NodeDepth, the bound FileName).

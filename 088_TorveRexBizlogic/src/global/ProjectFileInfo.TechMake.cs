@@ -1,4 +1,4 @@
-// Missing own code of TorveRex.Bizlogic: ProjectFileInfo members that 022's bid-file builder (velderio
+// Written for TorveRex.Bizlogic: ProjectFileInfo members that 022's bid-file builder (velderio
 // BiaoShuManage) calls. Written from that caller: how the technical part of a node is made, by the
 // node's display type (1 the plain technical bid, 37 the one made in the online editor: chosen, after
 // the forms that the areas register for 1 and 37), and the order of the bid's nodes by catalog number.

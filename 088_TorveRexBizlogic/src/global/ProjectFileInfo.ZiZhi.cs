@@ -1,4 +1,4 @@
-// Missing own code of TorveRex.Bizlogic: the name of a qualification (资质) category code of
+// Written for TorveRex.Bizlogic: the name of a qualification (资质) category code of
 // BasicDB.ZiZhiCodes, for 052's ScanFileImport tree. The code-to-name table is not in the sources:
 // the code is the name shown.
 namespace TorveRex.Bizlogic.@global

@@ -1,4 +1,4 @@
-// Missing own code of TorveRex.Bizlogic: the key's PIN check that PopplerPDFSignHelper.CheckUserPin asks
+// Written for TorveRex.Bizlogic: the key's PIN check that PopplerPDFSignHelper.CheckUserPin asks
 // of the CA context, through the native AlvoRioCA.Dll (1 correct, 0 wrong, 2 locked).
 namespace TorveRex.Bizlogic.@global
 {

@@ -1,4 +1,4 @@
-// Missing own code of TorveRex.Bizlogic: the CA context (TBContext.CAContext), base of the area
+// Written for TorveRex.Bizlogic: the CA context (TBContext.CAContext), base of the area
 // classes TorveRex.Bizlogic.<Area>.TBCABase (019, 023, 029, 033, 061). Written from their overrides
 // and from the callers: it opens the CA lock of the area's CA type through NorvoBex (AlvoRioCA) and
 // reads the certificate. With no lock, CAInit reports failure (IsCAInit 0).

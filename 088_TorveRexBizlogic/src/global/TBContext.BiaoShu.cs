@@ -1,4 +1,4 @@
-// Missing own code of TorveRex.Bizlogic: TBContext.BiaoShuManage, the area's bid-file builder
+// Written for TorveRex.Bizlogic: TBContext.BiaoShuManage, the area's bid-file builder
 // (TorveRex.Bizlogic.<Area>.BiaoShuManage when an area part has one), made on first use.
 namespace TorveRex.Bizlogic.@global
 {

@@ -1,4 +1,4 @@
-// Missing own code of TorveRex.Bizlogic (TBContext, continued): the posts the forms hand on
+// Written for TorveRex.Bizlogic (TBContext, continued): the posts the forms hand on
 // (081's frmLoginPro posts its no-login QR request through TBContext.DelegateHelper.JsonApiPost).
 namespace TorveRex.Bizlogic.@global
 {

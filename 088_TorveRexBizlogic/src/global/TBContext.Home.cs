@@ -1,4 +1,4 @@
-// Missing own code of TorveRex.Bizlogic: TBContext members the main windows (080 frmHome, frmHomePro,
+// Written for TorveRex.Bizlogic: TBContext members the main windows (080 frmHome, frmHomePro,
 // HomeDeskCtl; 001) call that no file declares.
 using System.IO;
 using System.Windows.Forms;

@@ -1,4 +1,4 @@
-// Missing own code of TorveRex.Bizlogic: TBContext.HyZhiLiaoManage, the area's member-credential
+// Written for TorveRex.Bizlogic: TBContext.HyZhiLiaoManage, the area's member-credential
 // helper (TorveRex.Bizlogic.<Area>.HyZhiLiaoManage when an area part has one), made on first use.
 namespace TorveRex.Bizlogic.@global
 {

@@ -1,4 +1,4 @@
-// Missing own code of TorveRex.Bizlogic: the file types ProjectFileInfo.HisCopyFile keeps a hash of
+// Written for TorveRex.Bizlogic: the file types ProjectFileInfo.HisCopyFile keeps a hash of
 // (the original economic bid file). "330" is the type the parts store that file under and read
 // GetOrgEconXml from (061 BiaoShuInfoConfirm.CreditTipAndBill, 019 BiaoShuInfoConfirm).
 using System.Collections.Generic;

@@ -1,4 +1,4 @@
-// Missing own code of TorveRex.Bizlogic: the TBContext members about the open project (see
+// Written for TorveRex.Bizlogic: the TBContext members about the open project (see
 // ProjectFileInfo.Core.cs).
 namespace TorveRex.Bizlogic.@global
 {

@@ -1,4 +1,4 @@
-// Missing own code of TorveRex.Bizlogic: the TBContext members about bills of quantities: QDContext
+// Written for TorveRex.Bizlogic: the TBContext members about bills of quantities: QDContext
 // (the program's bill context, see TBQDBase) and FuncContext (the contexts by function code).
 namespace TorveRex.Bizlogic.@global
 {

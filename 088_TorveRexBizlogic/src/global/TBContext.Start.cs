@@ -1,4 +1,4 @@
-// Missing own code of TorveRex.Bizlogic: TBContext members the start-up window (001 frmScreen) and
+// Written for TorveRex.Bizlogic: TBContext members the start-up window (001 frmScreen) and
 // 080's Program.Install call. GenControlHtml is 025's ProjectFileInfo.GenControlHtml (the same
 // job, there on the project) joined here.
 using System.IO;

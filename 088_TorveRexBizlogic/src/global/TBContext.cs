@@ -1,4 +1,4 @@
-// Missing own code of TorveRex.Bizlogic: the program context, base of the area contexts
+// Written for TorveRex.Bizlogic: the program context, base of the area contexts
 // (TorveRex.Bizlogic.<Area>.TBContext in 018, 019, 021, 023, 025, 033, 045, 061). Written from its
 // callers in 080, 001, 081, 088, 096, 052, 057, 061 and the area parts.
 using System;

@@ -1,4 +1,4 @@
-// Missing own code of TorveRex.Bizlogic: global.TBFileInfo, the bid-file reader the check and
+// Written for TorveRex.Bizlogic: global.TBFileInfo, the bid-file reader the check and
 // comparison tools use (081's file checks, 088's CheckBSBase, FileViewHelper, MultiCompareHelper,
 // SimulateDecrypt). Written from those callers and from the two formats in the sources: the bid XML
 // the builds write (BiaoShuManage.CreatXMLFilesV30 in the area parts: root XiangMuInfo with the

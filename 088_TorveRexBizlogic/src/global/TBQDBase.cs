@@ -1,4 +1,4 @@
-// Missing own code of TorveRex.Bizlogic: TBQDBase, the bill-of-quantities context of the program
+// Written for TorveRex.Bizlogic: TBQDBase, the bill-of-quantities context of the program
 // (TBContext.QDContext, and one per function in FunctionContext). Written from its callers in 052,
 // 081, 088 and the area parts: it fills the bill-check library's shared context
 // (Alvorio.ZTB.QingBiao.AlvoRioQD, part 056) from the program and the project, picks the area's bill

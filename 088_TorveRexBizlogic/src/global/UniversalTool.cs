@@ -1,4 +1,4 @@
-// Missing own code of TorveRex.Bizlogic: chooses the database kind of project files before
+// Written for TorveRex.Bizlogic: chooses the database kind of project files before
 // BasicDB loads (app setting DataBaseType: Sqlite or Access2007; Sqlite when unset).
 using System;
 using Alvorio.Data;

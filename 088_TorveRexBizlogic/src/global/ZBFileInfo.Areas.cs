@@ -1,4 +1,4 @@
-// Missing own code of TorveRex.Bizlogic: the ZBFileInfo member 034's tender view calls: the tender
+// Written for TorveRex.Bizlogic: the ZBFileInfo member 034's tender view calls: the tender
 // documents listed in a stored PBZB file's content (as GetZBFileTender reads them from the open tender).
 using System.Data;
 using System.IO;

@@ -1,4 +1,4 @@
-// Missing own code of TorveRex.Bizlogic: global.ZBFileInfo, the tender (or clarification) file reader
+// Written for TorveRex.Bizlogic: global.ZBFileInfo, the tender (or clarification) file reader
 // that the area subclasses (022, 023, 030, 032, 033, 034, 061, 096) derive from. Written from those
 // subclasses and the callers: the file is an XML package (InitFormFile reads its header elements:
 // BiaoDuanName/No, ZBGuid, Version, keys; ZBFileContent/DYFileContent/BDFileContent hold the Base64 of

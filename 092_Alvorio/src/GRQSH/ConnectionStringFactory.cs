@@ -1,4 +1,4 @@
-// Missing own code, written from its caller DatabaseOperate.GetConnectionString, which calls it
+// Written from its caller DatabaseOperate.GetConnectionString, which calls it
 // only when the configuration has a rewriteDataAccessSection: that section (key/value pairs,
 // declared with NameValueSectionHandler) gives the connection string for a name; a name it does
 // not list keeps its connectionStrings entry.

@@ -1,4 +1,4 @@
-// Missing own code: the client and state checks DoJob's check passes run by name and that no check
+// Written from its callers: the client and state checks DoJob's check passes run by name and that no check
 // class of the program holds under another name (CheckClientIISService, CheckClientConnection,
 // CheckClientSignVerify, IsDebugMode, CheckAppVersion), written from their names, the comments
 // beside the calls and the sibling checks. The IIS probe is Windows-only: on Mono there is no

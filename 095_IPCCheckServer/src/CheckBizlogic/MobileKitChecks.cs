@@ -1,4 +1,4 @@
-// Missing own code: the mobile-certificate checks DoCheckAction_MPCA runs by name and that no check
+// Written from its callers: the mobile-certificate checks DoCheckAction_MPCA runs by name and that no check
 // class holds under another name (MCheckKitVersion, MCheckPFXPassword), written from their names
 // and the sibling mobile checks (MobileCertCheck, MobileCertValidDate) and version checks.
 using System;

@@ -1,4 +1,4 @@
-// Missing own code: the server checks DoJob's check passes run by name ("检测服务器的状态和访问情况":
+// Written from its callers: the server checks DoJob's check passes run by name ("检测服务器的状态和访问情况":
 // CheckWebSite, CheckWebService, CheckAppSer, CheckAppSerCert, CheckServerClock, and the client's
 // CheckClientPort), written from their names and DetectionContext's addresses: AddressList (the
 // platform's sites, the list CheckAddWebSite trusts) and MP_ServerURL (the certificate server

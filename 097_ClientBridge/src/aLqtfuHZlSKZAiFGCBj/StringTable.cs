@@ -1,4 +1,4 @@
-// Stands in for the obfuscator's string table of this program (missing own code). Nothing is
+// Stands in for the obfuscator's string table of this program. Nothing is
 // decoded and no text is guessed: each lookup returns its key as text.
 namespace aLqtfuHZlSKZAiFGCBj
 {

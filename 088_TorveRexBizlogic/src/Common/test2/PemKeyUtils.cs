@@ -1,4 +1,4 @@
-// Missing own code of TorveRex.Bizlogic: turns an RSA private key given as text (PEM, or the bare
+// Written for TorveRex.Bizlogic: turns an RSA private key given as text (PEM, or the bare
 // Base64 of a PKCS#1 or PKCS#8 key) into an RSACryptoServiceProvider, through the served
 // BouncyCastle. LicenseHelper encrypts its licence challenge with it.
 using System;

@@ -1,4 +1,4 @@
-// DetectionTool2's browser helper (missing own code): opens the page in Internet Explorer.
+// DetectionTool2's browser helper: opens the page in Internet Explorer.
 using System.Diagnostics;
 
 namespace DetectionTool2.Bizlogic

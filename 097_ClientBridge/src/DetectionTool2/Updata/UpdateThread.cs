@@ -1,4 +1,4 @@
-// DetectionTool2's update check (missing own code), written from frmMain's use: whether the
+// DetectionTool2's update check, written from frmMain's use: whether the
 // machine is on a network, and the update itself, whose server and steps are not in the
 // repository (it throws NotImplementedException).
 using System;

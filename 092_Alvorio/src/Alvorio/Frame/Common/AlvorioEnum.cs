@@ -1,4 +1,4 @@
-// Missing own code, written from its callers in this part (DatabaseOperate, ImageOperate,
+// Written from its callers in this part (DatabaseOperate, ImageOperate,
 // LogOperate, ApplicationOperate) and in 011: the framework's enumerations.
 namespace Alvorio.Frame.Common
 {

@@ -1,4 +1,4 @@
-// Missing own code, written from its caller ApplicationOperate: the K_Name keys of the frame_config
+// Written from its caller ApplicationOperate: the K_Name keys of the frame_config
 // settings table. Each key is its constant's own name, except APP_PATH, which is the
 // "applicationpath" entry InitConfigInfo adds to the cache.
 namespace Alvorio.Frame.Common

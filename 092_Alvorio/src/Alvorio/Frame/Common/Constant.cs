@@ -1,4 +1,4 @@
-// Missing own code, written from its caller SQLOperate: the quote pair used by DBEncode, and the
+// Written from its caller SQLOperate: the quote pair used by DBEncode, and the
 // four pairs ReplaceSql (the quote) and ReplaceLikeValueSql (the LIKE wildcards, '[' first) swap.
 namespace Alvorio.Frame.Common
 {

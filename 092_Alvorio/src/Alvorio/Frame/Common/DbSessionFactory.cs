@@ -1,4 +1,4 @@
-// Missing own code, written from its caller ApplicationOperate: the connectionStrings name of the
+// Written from its caller ApplicationOperate: the connectionStrings name of the
 // central database that holds frame_config.
 namespace Alvorio.Frame.Common
 {

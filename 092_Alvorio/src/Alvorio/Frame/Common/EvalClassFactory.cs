@@ -1,4 +1,4 @@
-// Missing own code, written from its caller Evaluator: each factory wraps the caller's code in the
+// Written from its caller Evaluator: each factory wraps the caller's code in the
 // class Evaluator.Exec whose parameterless Run method Runcode invokes.
 namespace Alvorio.Frame.Common
 {

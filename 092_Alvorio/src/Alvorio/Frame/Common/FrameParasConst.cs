@@ -1,4 +1,4 @@
-// Missing own code, written from its caller ApplicationOperate: the framework's run-mode switches,
+// Written from its caller ApplicationOperate: the framework's run-mode switches,
 // read once from appSettings under their own names ("1" turns a switch on), and the provider
 // factory name DatabaseOperate compares against for SQL Server.
 using System.Configuration;

@@ -1,4 +1,4 @@
-// Missing own code, written from its callers (CacheFactory, DotNetCached, MemCached): the cache
+// Written from its callers (CacheFactory, DotNetCached, MemCached): the cache
 // interface both caches implement.
 namespace Alvorio.Frame.Common
 {

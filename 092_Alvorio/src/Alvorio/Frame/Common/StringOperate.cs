@@ -1,4 +1,4 @@
-// Missing own code, written from its callers: ApplicationOperate and AlvorioLog4Net
+// Written from its callers: ApplicationOperate and AlvorioLog4Net
 // (ConvertToString), ImageOperate (GetLength: width units, a Chinese character counting two), and
 // 011's WebDB_Helper (getFixedLengthTopic, which 011's DB_Common also carries in the same form).
 using System;

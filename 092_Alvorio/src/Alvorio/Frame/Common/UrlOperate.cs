@@ -1,4 +1,4 @@
-// Missing own code, written from its caller FileOperate.CreatFileByByte, which maps
+// Written from its caller FileOperate.CreatFileByByte, which maps
 // GetApplicationPath() + "/Temp" after CreatRootTempFolder() has made sure that folder exists.
 using System.IO;
 using System.Web;

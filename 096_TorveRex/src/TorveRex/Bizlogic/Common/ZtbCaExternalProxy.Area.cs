@@ -1,4 +1,4 @@
-// Missing own code of TorveRex.Bizlogic: the short form of ZtbCaExternalProxy.GetCertInfo that 061, 080,
+// Written for TorveRex.Bizlogic: the short form of ZtbCaExternalProxy.GetCertInfo that 061, 080,
 // 081, 088 and the area parts call (names and map only); it asks with the area's CA type and key
 // type from BasicDB.
 using System.Collections.Generic;

@@ -1,4 +1,4 @@
-// Missing own code: the PDF seal-control interface of the document-view assembly
+// Written from its callers: the PDF seal-control interface of the document-view assembly
 // (Alvorio.ZTB.WebControls.EpDocShowCtl, declared nowhere; SignControl loads its implementation
 // from Dll\Alvorio.ZTB.WebControls.dll by the SignatureCheckType setting). Only the members this
 // program calls. 088, 096 and 100 name the same interface: it belongs in that assembly's own
