@@ -1,4 +1,4 @@
-// Written for TorveRex.Bizlogic: the members of ProjectFileInfo.4.cs's AddTextToHtlm whose
+// Written for TorveRex.Bizlogic: the members of ProjectFileInfo.HisCopyFile.cs's AddTextToHtlm whose
 // declarations were lost with the rest of its fragment. Written from that method and from
 // 052's LocalZiLiaoSelector, which loads a node's page the same way (the page body's "table" and
 // "tblwhere" attributes name the member table and its condition).

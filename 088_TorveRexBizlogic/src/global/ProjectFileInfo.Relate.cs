@@ -1,4 +1,4 @@
-// Written for TorveRex.Bizlogic: GetRelateDvNew, which ProjectFileInfo.3.cs's GetRelateDv
+// Written for TorveRex.Bizlogic: GetRelateDvNew, which ProjectFileInfo.RelateData.cs's GetRelateDv
 // calls with the file GetRelateData reads (PBZBPath, else TmpPath + TblInfo.xml): the same rows,
 // read from that file.
 using System.Data;
