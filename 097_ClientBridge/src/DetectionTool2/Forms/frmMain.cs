@@ -13,11 +13,11 @@ namespace DetectionTool2.Forms
         /// <param name="e"></param>
         private void PnlFAQAndGongGao_MouseMove(object sender, EventArgs e)
         {
-            // The same DVPNCNLo2T indexes FmDN6myOgo.faqhelp here and zXkNwBuKCO in the timer, so
+            // The same DVPNCNLo2T indexes faqList.faqhelp here and zXkNwBuKCO in the timer, so
             // the two lists must stay the same length and in the same order. The tooltip appears
-            // only when the title is longer than qr5NkTKXo5, and passing null clears it.
-            String tipContent = FmDN6myOgo.faqhelp[DVPNCNLo2T].faqtitle;
-            SigBIY00Qy.SetToolTip(qEnBWSiW0E, tipContent.Length > qr5NkTKXo5 ? tipContent : null);
+            // only when the title is longer than tipTitleLength, and passing null clears it.
+            String tipContent = faqList.faqhelp[DVPNCNLo2T].faqtitle;
+            toolTip.SetToolTip(qEnBWSiW0E, tipContent.Length > tipTitleLength ? tipContent : null);
         }
 
         /// <summary>
@@ -54,7 +54,7 @@ namespace DetectionTool2.Forms
         private void PnlFAQTips_Click(object sender, EventArgs e)
         {
             // Opens the article that matches the one currently rotated into view.
-            Bizlogic.Common.StartIE(FmDN6myOgo.faqhelp[DVPNCNLo2T].faqurl);
+            Bizlogic.Common.StartIE(faqList.faqhelp[DVPNCNLo2T].faqurl);
         }
 
         /// <summary>
@@ -77,7 +77,7 @@ namespace DetectionTool2.Forms
         /// </summary>
         private void PnlFAQAndGongGao_Click()
         {
-            LDcB4PpIBo.DisplayBqFAQ();
+            faqListWindow.DisplayBqFAQ();
         }
 
         /// <summary>
@@ -89,7 +89,7 @@ namespace DetectionTool2.Forms
         {
             // Setting this flag before delegating makes Quthejiance skip the agreement and PIN
             // prompts.
-            onVN1UcH9O = true;
+            fromBusinessButton = true;
             btnQY_Click(sender , e);
         }
 
@@ -101,8 +101,8 @@ namespace DetectionTool2.Forms
         private void Runqianzhang(object sender, EventArgs e)
         {
             //------正常关联退出路径-----
-            PpiN7Kjiww = "初始化中...";
-            GetControlInfo(PpiN7Kjiww);
+            keyState = "初始化中...";
+            GetControlInfo(keyState);
             nfBNGWetpm = false;
             aVtNtH4k4d = true;
             // Returns before the hidden form is shown when there is no network. nfBNGWetpm and
@@ -145,12 +145,12 @@ namespace DetectionTool2.Forms
         /// </summary>
         private void Quthejiance()
         {
-            GetControlInfo(PpiN7Kjiww);
+            GetControlInfo(keyState);
             // Detection starts without a prompt when the context reports control as the string
-            // "true", or when onVN1UcH9O was set by the business button.
-            if (MessageObject.DetectionContext.Instance.HasControl.Equals("true") || onVN1UcH9O)
+            // "true", or when fromBusinessButton was set by the business button.
+            if (MessageObject.DetectionContext.Instance.HasControl.Equals("true") || fromBusinessButton)
             {
-                IWHcfhklcH = "正在初始化...";
+                detectText = "正在初始化...";
                 StartDetect();
             }
             else
@@ -162,10 +162,10 @@ namespace DetectionTool2.Forms
                 // PIN branch in Dygm_Click does not fire.
                 if (cont == DialogResult.Ignore)//用户协议不同意
                 {
-                    if (PpiN7Kjiww.Contains("PIN码") == true)//PIN输入页面
-                    { PpiN7Kjiww = "正在初始化...";}
-                    IWHcfhklcH = "正在初始化...";
-                    onVN1UcH9O = true;
+                    if (keyState.Contains("PIN码") == true)//PIN输入页面
+                    { keyState = "正在初始化...";}
+                    detectText = "正在初始化...";
+                    fromBusinessButton = true;
                     GetControlInfo("");
                     StartDetect();
                     nfBNGWetpm = true;
@@ -174,10 +174,10 @@ namespace DetectionTool2.Forms
                 {
                     caForm.Dispose();
                     // KeyType "true" skips the PIN prompt. Otherwise the PIN is taken, and
-                    // ecTNaMmfAv tells Dygm_Click to start detection afterwards.
+                    // pinTaken tells Dygm_Click to start detection afterwards.
                     if (MessageObject.DetectionContext.Instance.KeyType == "true")
                     {
-                        IWHcfhklcH = "正在初始化...";
+                        detectText = "正在初始化...";
                         StartDetect();
                         nfBNGWetpm = true;
                     }
@@ -187,14 +187,14 @@ namespace DetectionTool2.Forms
                         InputForm ifm = new InputForm();
                         ifm.StartPosition = FormStartPosition.CenterParent;
                         ifm.ShowDialog();//直接弹出，此窗中ok后产生secondPIN
-                        // Cancelling leaves ecTNaMmfAv unchanged, so a value from an earlier run
+                        // Cancelling leaves pinTaken unchanged, so a value from an earlier run
                         // still lets Dygm_Click start detection.
                         if (ifm.DialogResult == DialogResult.OK)
                         {
                             UserPin = ifm.UserPin;
-                            IWHcfhklcH = UserPin;
+                            detectText = UserPin;
                             ifm.Dispose();
-                            ecTNaMmfAv = true;
+                            pinTaken = true;
                         }
                     }
                 }
@@ -229,11 +229,11 @@ namespace DetectionTool2.Forms
             iniFile.SetValue("tmpConfig", "ActiveVersion", "");
             if (choice == DialogResult.Yes)
             {
-                PpiN7Kjiww = "tmpKeyState_0";  //有
+                keyState = "tmpKeyState_0";  //有
             }
             else if (choice == DialogResult.No)
             {
-                PpiN7Kjiww = "unknown";  //没有或者无法判断
+                keyState = "unknown";  //没有或者无法判断
             }
             else
             {
@@ -241,17 +241,17 @@ namespace DetectionTool2.Forms
             }
             // An empty state shows "首次尝试". The two branches above never produce it, so it only
             // applies to an empty state set elsewhere.
-            oCiB2TGZL5.Text = PpiN7Kjiww == "tmpKeyState_0" ? "有" : PpiN7Kjiww == "" ? "首次尝试" : "未知";
+            lblKeyState.Text = keyState == "tmpKeyState_0" ? "有" : keyState == "" ? "首次尝试" : "未知";
         }
         private void Dygm_MouseDown(object sender, EventArgs e)
         {
-            JsWBTM9aWJ.Font = new System.Drawing.Font("微软雅黑", 9F, ((System.Drawing.FontStyle)(((System.Drawing.FontStyle.Bold | System.Drawing.FontStyle.Underline)))));
+            lblPinEntry.Font = new System.Drawing.Font("微软雅黑", 9F, ((System.Drawing.FontStyle)(((System.Drawing.FontStyle.Bold | System.Drawing.FontStyle.Underline)))));
 
         }
 
         private void Dygm_MouseUp(object sender, EventArgs e)
         {
-            JsWBTM9aWJ.Font = new System.Drawing.Font("微软雅黑", 9F, System.Drawing.FontStyle.Underline);
+            lblPinEntry.Font = new System.Drawing.Font("微软雅黑", 9F, System.Drawing.FontStyle.Underline);
         }
 
         /// <summary>
@@ -261,9 +261,9 @@ namespace DetectionTool2.Forms
         {
             if (MessageObject.DetectionContext.Instance.MP_ServerURL != "")//当前应用环境变量获取成功
             {
-                thMByHuTgy.Visible = true;
-                oCiB2TGZL5.Visible = true;
-                JsWBTM9aWJ.Visible = true;
+                lblKeyStateCaption.Visible = true;
+                lblKeyState.Visible = true;
+                lblPinEntry.Visible = true;
             }
         }
 
@@ -274,13 +274,13 @@ namespace DetectionTool2.Forms
         /// <param name="e"></param>
         private void Dygm_Click(object sender ,EventArgs e)
         {
-            PpiN7Kjiww = "PIN码";
+            keyState = "PIN码";
             Quthejiance();
             AdnNOcetaU = true;
             nfBNGWetpm = false;
-            // Quthejiance may have replaced PpiN7Kjiww, for example in the Ignore branch.
+            // Quthejiance may have replaced keyState, for example in the Ignore branch.
             // Detection runs again here only if the PIN state survived and a PIN was entered.
-            if (PpiN7Kjiww == "PIN码" && ecTNaMmfAv)
+            if (keyState == "PIN码" && pinTaken)
             {
                 StartDetect();
             }
@@ -379,7 +379,7 @@ namespace DetectionTool2.Forms
         /// <param name="e"></param>
         private void picRegion1_MouseLeave(object sender, EventArgs e)
         {
-            Su0B085QHd.Stop();
+            regionTimer.Stop();
         }
 
         /// <summary>
@@ -389,7 +389,7 @@ namespace DetectionTool2.Forms
         /// <param name="e"></param>
         private void picRegion1_MouseEnter(object sender, EventArgs e)
         {
-            Su0B085QHd.Start();
+            regionTimer.Start();
         }
 
         /// <summary>
@@ -403,28 +403,28 @@ namespace DetectionTool2.Forms
             switch (num)
             {
                 case 1:
-                    B15UHZyKvN.Image = DetectionTool2.Properties.Resources.shandong3;
+                    picRegion1.Image = DetectionTool2.Properties.Resources.shandong3;
                     MSFUPaob1x.Image = DetectionTool2.Properties.Resources.zenbeno3;
                     w8qU1Agd87.Image = DetectionTool2.Properties.Resources.zenbeno3;
-                    SyTUt8YXrW.Image = DetectionTool2.Properties.Resources.shandong2;
+                    picRegion.Image = DetectionTool2.Properties.Resources.shandong2;
                     rMfUOLOrR4.Text= "安徽省网证书软硬件环境检测";
                     MSFUPaob1x.Location = new Point(202, 302);
                     w8qU1Agd87.Location = new Point(228, 302);
                     break;
                 case 2:
-                    B15UHZyKvN.Image = DetectionTool2.Properties.Resources.zenbeno3;
+                    picRegion1.Image = DetectionTool2.Properties.Resources.zenbeno3;
                     MSFUPaob1x.Image = DetectionTool2.Properties.Resources.shandong3;
                     w8qU1Agd87.Image = DetectionTool2.Properties.Resources.zenbeno3;
-                    SyTUt8YXrW.Image = DetectionTool2.Properties.Resources.hubei2;
+                    picRegion.Image = DetectionTool2.Properties.Resources.hubei2;
                     rMfUOLOrR4.Text= "湖南省公证平台CA证书应用环境检测";
                     MSFUPaob1x.Location = new Point(188, 302);
                     w8qU1Agd87.Location = new Point(228, 302);
                     break;
                 case 3:
-                    B15UHZyKvN.Image = DetectionTool2.Properties.Resources.zenbeno3;
+                    picRegion1.Image = DetectionTool2.Properties.Resources.zenbeno3;
                     MSFUPaob1x.Image = DetectionTool2.Properties.Resources.zenbeno3;
                     w8qU1Agd87.Image = DetectionTool2.Properties.Resources.shandong3;
-                    SyTUt8YXrW.Image = DetectionTool2.Properties.Resources.nmg;
+                    picRegion.Image = DetectionTool2.Properties.Resources.nmg;
                     rMfUOLOrR4.Text= "内蒙古自治区CA证书应用环境检测";
                     MSFUPaob1x.Location = new Point(188, 302);
                     w8qU1Agd87.Location = new Point(214, 302);
@@ -472,11 +472,11 @@ namespace DetectionTool2.Forms
         /// <param name="e"></param>
         private void skinListViewANDPnl1_MouseDoubleClick(object sender, MouseEventArgs e)
         {
-            if (sQBUYkFevp.SelectedItems.Count > 0)
+            if (lvCheckResult.SelectedItems.Count > 0)
             {
                 // Tag must be non-null, or ToString throws. Only items tagged "2" open the
                 // uninstall window.
-                if (sQBUYkFevp.SelectedItems[0].Tag.ToString() == "2")
+                if (lvCheckResult.SelectedItems[0].Tag.ToString() == "2")
                 {
                     UninstallDeve wnd = new UninstallDeve();
                     wnd.Show_UninstallDeveForm();
@@ -516,11 +516,11 @@ namespace DetectionTool2.Forms
         /// <param name="disposing"></param>
         protected override void Dispose(bool disposing)
         {
-            // eEyNN0eP6x is released only on explicit disposal, not during finalization. The base
+            // components is released only on explicit disposal, not during finalization. The base
             // call must always run.
-            if (disposing && (eEyNN0eP6x != null))
+            if (disposing && (components != null))
             {
-                eEyNN0eP6x.Dispose();
+                components.Dispose();
             }
             base.Dispose(disposing);
         }
