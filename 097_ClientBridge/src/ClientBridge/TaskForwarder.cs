@@ -17,7 +17,7 @@ namespace ClientBridge
 		public void Run()
 		{
 			// Throws NullReferenceException if SetRunner has not been called first.
-			runner.LoAMlYIYET();
+			runner.Run();
 		}
 	}
 }

@@ -4,6 +4,6 @@ namespace gJ2WiAeNkOU0AmQhyR
 {
     internal abstract class TaskRunner
     {
-        public abstract void LoAMlYIYET();
+        public abstract void Run();
     }
 }
