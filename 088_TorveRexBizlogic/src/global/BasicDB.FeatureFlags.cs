@@ -5,40 +5,40 @@ namespace TorveRex.Bizlogic.global
         /// <summary>
         /// 注册表地址2 SWB_RegLocation2
         /// </summary>
-        public string SWB_RegLocation2 { get { return asb; } set { asb = value; } }
+        public string SWB_RegLocation2 { get { return m_SWB_RegLocation2; } set { m_SWB_RegLocation2 = value; } }
         /// <summary>
         /// guid SWB_SoftGuid
         /// </summary>
-        public string SWB_SoftGuid { get { return asc; } set { asc = value; } }
+        public string SWB_SoftGuid { get { return m_SWB_SoftGuid; } set { m_SWB_SoftGuid = value; } }
         /// <summary>
         /// 工程经济专项检测行业 EconCheckSupportXMType
         /// </summary>
-        public string EconCheckSupportXMType { get { return asd; } set { asd = value; } }
+        public string EconCheckSupportXMType { get { return m_EconCheckSupportXMType; } set { m_EconCheckSupportXMType = value; } }
         /// <summary>
         /// 设计条件单位的资质范围 ZiZhiCodes
         /// </summary>
-        public string ZiZhiCodes { get { return ase; } set { ase = value; } }
+        public string ZiZhiCodes { get { return m_ZiZhiCodes; } set { m_ZiZhiCodes = value; } }
         /// <summary>
         /// 销售报表隐藏业绩 HidePMYeJiSelector
         /// </summary>
-        public bool HidePMYeJiSelector { get { return asf; } set { asf = value; } }
+        public bool HidePMYeJiSelector { get { return m_HidePMYeJiSelector; } set { m_HidePMYeJiSelector = value; } }
 
         /// <summary>
         /// 指数区域
         /// </summary>
-        public string ZhQ_AreaName { get { return asg; } set { asg = value; } }
+        public string ZhQ_AreaName { get { return m_ZhQ_AreaName; } set { m_ZhQ_AreaName = value; } }
         /// <summary>
         /// 指数区域代码
         /// </summary>
-        public string ZhQ_AreaCode { get { return ash; } set { ash = value; } }
+        public string ZhQ_AreaCode { get { return m_ZhQ_AreaCode; } set { m_ZhQ_AreaCode = value; } }
         /// <summary>
         /// 省级行政区代码
         /// </summary>
-        public string ZhQ_ProvinceCode { get { return asi; } set { asi = value; } }
+        public string ZhQ_ProvinceCode { get { return m_ZhQ_ProvinceCode; } set { m_ZhQ_ProvinceCode = value; } }
         /// <summary>
         /// 区域guid
         /// </summary>
-        public string ZhQ_Guid { get { return asj; } set { asj = value; } }
+        public string ZhQ_Guid { get { return m_ZhQ_Guid; } set { m_ZhQ_Guid = value; } }
         /// <summary>
         /// 抽查使用的版本检测方式
         /// </summary>
@@ -51,7 +51,7 @@ namespace TorveRex.Bizlogic.global
         /// <summary>
         /// BZT_AppName_Frame
         /// </summary>
-        public string BZT_AppName_Frame { get { return asl; } set { asl = value; } }
+        public string BZT_AppName_Frame { get { return m_BZT_AppName_Frame; } set { m_BZT_AppName_Frame = value; } }
         /// <summary>
         /// BZT_AppUrl
         /// </summary>
@@ -59,11 +59,11 @@ namespace TorveRex.Bizlogic.global
         /// <summary>
         /// H5_SignTip
         /// </summary>
-        public string H5_SignTip { get { return asm; } set { asm = value; } }
+        public string H5_SignTip { get { return m_H5_SignTip; } set { m_H5_SignTip = value; } }
         /// <summary>
         /// NeedLogUseRecord
         /// </summary>
-        public bool NeedLogUseRecord { get { return asn; } set { asn = value; } }
+        public bool NeedLogUseRecord { get { return m_NeedLogUseRecord; } set { m_NeedLogUseRecord = value; } }
         /// <summary>
         /// PostHardInfo
         /// </summary>
@@ -87,23 +87,23 @@ namespace TorveRex.Bizlogic.global
         /// <summary>
         /// GetFastMakeUrl
         /// </summary>
-        public string GetFastMakeUrl { get { return aso; } set { aso = value; } }
+        public string GetFastMakeUrl { get { return m_GetFastMakeUrl; } set { m_GetFastMakeUrl = value; } }
         /// <summary>
         /// Fast_RestUrl
         /// </summary>
-        public string Fast_RestUrl { get { return asp; } set { asp = value; } }
+        public string Fast_RestUrl { get { return m_Fast_RestUrl; } set { m_Fast_RestUrl = value; } }
         /// <summary>
         /// OptimizeFormatVersion
         /// </summary>
-        public string OptimizeFormatVersion { get { return asq; } set { asq = value; } }
+        public string OptimizeFormatVersion { get { return m_OptimizeFormatVersion; } set { m_OptimizeFormatVersion = value; } }
         /// <summary>
         /// HideSaveAsEtbp
         /// </summary>
-        public bool HideSaveAsEtbp { get { return asr; } set { asr = value; } }
+        public bool HideSaveAsEtbp { get { return m_HideSaveAsEtbp; } set { m_HideSaveAsEtbp = value; } }
         /// <summary>
         /// EnableFormatSetting
         /// </summary>
-        public bool EnableFormatSetting { get { return ass; } set { ass = value; } }
+        public bool EnableFormatSetting { get { return m_EnableFormatSetting; } set { m_EnableFormatSetting = value; } }
         /// <summary>
         /// EnableAutobakSetting
         /// </summary>
@@ -111,7 +111,7 @@ namespace TorveRex.Bizlogic.global
         /// <summary>
         /// IsNeedRelate
         /// </summary>
-        public bool IsNeedRelate { get { return ast; } set { ast = value; } }
+        public bool IsNeedRelate { get { return m_IsNeedRelate; } set { m_IsNeedRelate = value; } }
 
         /// <summary>
         /// NeedShowLastLoginTime
@@ -121,20 +121,20 @@ namespace TorveRex.Bizlogic.global
         /// <summary>
         /// SmartSignPageRange
         /// </summary>
-        public string SmartSignPageRange { get { return asu; } set { asu = value; } }
+        public string SmartSignPageRange { get { return m_SmartSignPageRange; } set { m_SmartSignPageRange = value; } }
 
         /// <summary>
         /// Reads and writes pass straight through to the field asv with no check and no change
         /// event, so a new value is only seen by code that reads the property again afterwards.
         /// </summary>
-        public bool H5HideLogo { get { return asv; } set { asv = value; } }
+        public bool H5HideLogo { get { return m_H5HideLogo; } set { m_H5HideLogo = value; } }
 
         /// <summary>
         /// Kept in its own field (asw), separate from IsCheckCompanyNameBind
         /// (m_IsCheckCompanyNameBind), so setting one of these two flags never changes the other.
         /// BSCheckExcludeFilter is likewise stored on its own.
         /// </summary>
-        public bool EnableBSCheckCompanyNameLimit { get { return asw; } set { asw = value; } }
+        public bool EnableBSCheckCompanyNameLimit { get { return m_EnableBSCheckCompanyNameLimit; } set { m_EnableBSCheckCompanyNameLimit = value; } }
         /// <summary>
         /// IsCheckCompanyNameBind
         /// </summary>
@@ -142,7 +142,7 @@ namespace TorveRex.Bizlogic.global
         /// <summary>
         /// 审查-企业名称绑定排除的文件夹
         /// </summary>
-        public string BSCheckExcludeFilter { get { return asx; } set { asx = value; } }
+        public string BSCheckExcludeFilter { get { return m_BSCheckExcludeFilter; } set { m_BSCheckExcludeFilter = value; } }
         /// <summary>
         /// IfHideVipInfo
         /// </summary>
@@ -150,7 +150,7 @@ namespace TorveRex.Bizlogic.global
         /// <summary>
         /// IfHideUserInfo
         /// </summary>
-        public bool IfHideUserInfo { get { return asz; } set { asz = value; } }
+        public bool IfHideUserInfo { get { return m_IfHideUserInfo; } set { m_IfHideUserInfo = value; } }
         /// <summary>
         /// IfNewVIPSystem
         /// </summary>
@@ -159,12 +159,12 @@ namespace TorveRex.Bizlogic.global
         /// <summary>
         /// EnableNodeShowNewMode
         /// </summary>
-        public bool EnableNodeShowNewMode { get { return atb; } set { atb = value; } }
+        public bool EnableNodeShowNewMode { get { return m_EnableNodeShowNewMode; } set { m_EnableNodeShowNewMode = value; } }
 
         /// <summary>
         /// FMQDAnalysisURL
         /// </summary>
-        public string FMQDAnalysisURL { get { return atc; } private set { atc = value; } }
+        public string FMQDAnalysisURL { get { return m_FMQDAnalysisURL; } private set { m_FMQDAnalysisURL = value; } }
 
         /// <summary>
         /// IfProjectCheckVip
@@ -173,31 +173,31 @@ namespace TorveRex.Bizlogic.global
         /// <summary>
         /// IfYBT
         /// </summary>
-        public bool IfYBT { get { return ate; } set { ate = value; } }
+        public bool IfYBT { get { return m_IfYBT; } set { m_IfYBT = value; } }
         /// <summary>
         /// HideUserCompanyName
         /// </summary>
-        public bool HideUserCompanyName { get { return atf; } set { atf = value; } }
+        public bool HideUserCompanyName { get { return m_HideUserCompanyName; } set { m_HideUserCompanyName = value; } }
         /// <summary>
         /// ScanFileUploadMultipleImport
         /// </summary>
-        public bool ScanFileUploadMultipleImport { get { return atg; } set { atg = value; } }
+        public bool ScanFileUploadMultipleImport { get { return m_ScanFileUploadMultipleImport; } set { m_ScanFileUploadMultipleImport = value; } }
         /// <summary>
         /// IsUploadBugLog
         /// </summary>
-        public bool IsUploadBugLog { get { return ath; } set { ath = value; } }
+        public bool IsUploadBugLog { get { return m_IsUploadBugLog; } set { m_IsUploadBugLog = value; } }
         /// <summary>
         /// EnableSilentDownLoadAssembly
         /// </summary>
-        public bool EnableSilentDownLoadAssembly { get { return ati; } set { ati = value; } }
+        public bool EnableSilentDownLoadAssembly { get { return m_EnableSilentDownLoadAssembly; } set { m_EnableSilentDownLoadAssembly = value; } }
         /// <summary>
         /// EnableCallEdgeFirst
         /// </summary>
-        public bool EnableCallEdgeFirst { get { return atj; } set { atj = value; } }
+        public bool EnableCallEdgeFirst { get { return m_EnableCallEdgeFirst; } set { m_EnableCallEdgeFirst = value; } }
         /// <summary>
         /// HideZfTBTool
         /// </summary>
-        public bool HideZfTBTool { get { return atk; } set { atk = value; } }
+        public bool HideZfTBTool { get { return m_HideZfTBTool; } set { m_HideZfTBTool = value; } }
 
         /// <summary>
         /// IsUseSignType
@@ -218,7 +218,7 @@ namespace TorveRex.Bizlogic.global
         /// <summary>
         /// TopContactUrl
         /// </summary>
-        public string TopContactUrl { get { return atl; } set { atl = value; } }
+        public string TopContactUrl { get { return m_TopContactUrl; } set { m_TopContactUrl = value; } }
         /// <summary>
         /// IsShowChangBiao
         /// </summary>
@@ -226,28 +226,28 @@ namespace TorveRex.Bizlogic.global
         /// <summary>
         /// CALogin_AppKey
         /// </summary>
-        public string CALogin_AppKey { get { return atm; } set { atm = value; } }
+        public string CALogin_AppKey { get { return m_CALogin_AppKey; } set { m_CALogin_AppKey = value; } }
         /// <summary>
         /// CALogin_AppSecret
         /// </summary>
-        public string CALogin_AppSecret { get { return atn; } set { atn = value; } }
+        public string CALogin_AppSecret { get { return m_CALogin_AppSecret; } set { m_CALogin_AppSecret = value; } }
         /// <summary>
         /// IsPreSignValid
         /// </summary>
-        public bool IsPreSignValid { get { return ato; } set { ato = value; } }
+        public bool IsPreSignValid { get { return m_IsPreSignValid; } set { m_IsPreSignValid = value; } }
         /// <summary>
         /// IsNoNeedRLCompany
         /// </summary>
-        public bool IsNoNeedRLCompany { get { return atp; } set { atp = value; } }
+        public bool IsNoNeedRLCompany { get { return m_IsNoNeedRLCompany; } set { m_IsNoNeedRLCompany = value; } }
         /// <summary>
         /// ForceUseWsdlUrl
         /// </summary>
-        public bool ForceUseWsdlUrl { get { return atq; } set { atq = value; } }
+        public bool ForceUseWsdlUrl { get { return m_ForceUseWsdlUrl; } set { m_ForceUseWsdlUrl = value; } }
 
         /// <summary>
         /// IsLogoQRCode
         /// </summary>
-        public bool IsLogoQRCode { get { return atr; } set { atr = value; } }
+        public bool IsLogoQRCode { get { return m_IsLogoQRCode; } set { m_IsLogoQRCode = value; } }
         /// <summary>
         /// IfRecordUserPwd
         /// </summary>
@@ -255,11 +255,11 @@ namespace TorveRex.Bizlogic.global
         /// <summary>
         /// ZJYInterfaceUrl
         /// </summary>
-        public string ZJYInterfaceUrl { get { return ats; } set { ats = value; } }
+        public string ZJYInterfaceUrl { get { return m_ZJYInterfaceUrl; } set { m_ZJYInterfaceUrl = value; } }
         /// <summary>
         /// KszjExt
         /// </summary>
-        public string KszjExt { get { return att; } set { att = value; } }
+        public string KszjExt { get { return m_KszjExt; } set { m_KszjExt = value; } }
         /// <summary>
         /// UnionCenferNodeName
         /// </summary>
@@ -288,7 +288,7 @@ namespace TorveRex.Bizlogic.global
         /// <summary>
         /// H5PreSmartSignUrl
         /// </summary>
-        public string H5PreSmartSignUrl { get { return atu; } set { atu = value; } }
+        public string H5PreSmartSignUrl { get { return m_H5PreSmartSignUrl; } set { m_H5PreSmartSignUrl = value; } }
         /// <summary>
         /// SignImgageResizeBaseWidth
         /// </summary>
@@ -296,7 +296,7 @@ namespace TorveRex.Bizlogic.global
         /// <summary>
         /// IsNoNetShowDel
         /// </summary>
-        public bool IsNoNetShowDel { get { return atv; } set { atv = value; } }
+        public bool IsNoNetShowDel { get { return m_IsNoNetShowDel; } set { m_IsNoNetShowDel = value; } }
         /// <summary>
         /// SmartSignDefaultSignPositions
         /// </summary>
@@ -304,17 +304,17 @@ namespace TorveRex.Bizlogic.global
         /// <summary>
         /// QuickMakeLearnUrl
         /// </summary>
-        public string QuickMakeLearnUrl { get { return atw; } set { atw = value; } }
+        public string QuickMakeLearnUrl { get { return m_QuickMakeLearnUrl; } set { m_QuickMakeLearnUrl = value; } }
         /// <summary>
         /// SmartSignNoRepeat
         /// </summary>
-        public bool SmartSignNoRepeat { get { return atx; } set { atx = value; } }
+        public bool SmartSignNoRepeat { get { return m_SmartSignNoRepeat; } set { m_SmartSignNoRepeat = value; } }
 
 
         /// <summary>
         /// HideABCheckFromType
         /// </summary>
-        public string HideABCheckFromType { get { return aty; } set { aty = value; } }
+        public string HideABCheckFromType { get { return m_HideABCheckFromType; } set { m_HideABCheckFromType = value; } }
         /// <summary>
         /// IsShowIntegral
         /// </summary>
@@ -357,7 +357,7 @@ namespace TorveRex.Bizlogic.global
         /// <summary>
         /// 定时保存数量
         /// </summary>
-        public string AutoSaveNum { get { return aub; } set { aub = value; } }
+        public string AutoSaveNum { get { return m_AutoSaveNum; } set { m_AutoSaveNum = value; } }
 
         /// <summary>
         /// 是否启用智能签章尺寸固定
@@ -372,36 +372,36 @@ namespace TorveRex.Bizlogic.global
         /// <summary>
         /// 勤政资源审查接口系统编码
         /// </summary>
-        public string QZSyscode { get { return auc; } set { auc = value; } }
+        public string QZSyscode { get { return m_QZSyscode; } set { m_QZSyscode = value; } }
 
         /// <summary>
         /// 勤政资源审查接口认证编码
         /// </summary>
-        public string QZauthcode { get { return aud; } set { aud = value; } }
+        public string QZauthcode { get { return m_QZauthcode; } set { m_QZauthcode = value; } }
 
         /// <summary>
         /// 勤政资源审查URL
         /// </summary>
-        public string QZUrl { get { return aue; } set { aue = value; } }
+        public string QZUrl { get { return m_QZUrl; } set { m_QZUrl = value; } }
 
         /// <summary>
         /// 主前端完成系统编码
         /// </summary>
-        public string ENCSyscode { get { return auf; } set { auf = value; } }
+        public string ENCSyscode { get { return m_ENCSyscode; } set { m_ENCSyscode = value; } }
 
         /// <summary>
         /// 主前端认证编码
         /// </summary>
-        public string ENCAuthcode { get { return aug; } set { aug = value; } }
+        public string ENCAuthcode { get { return m_ENCAuthcode; } set { m_ENCAuthcode = value; } }
 
         /// <summary>
         /// 主前端服务路径
         /// </summary>
-        public string ENCPostUrl { get { return auh; } set { auh = value; } }
+        public string ENCPostUrl { get { return m_ENCPostUrl; } set { m_ENCPostUrl = value; } }
 
         /// <summary>
         /// 主前端端口
         /// </summary>
-        public string ENCPort { get { return aui; } set { aui = value; } }
+        public string ENCPort { get { return m_ENCPort; } set { m_ENCPort = value; } }
     }
 }
