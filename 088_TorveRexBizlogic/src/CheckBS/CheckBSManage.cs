@@ -27,7 +27,7 @@ namespace TorveRex.Bizlogic.CheckBS
 {
     public partial class CheckBSManage
     {
-        private global.TBContext crv;
+        private global.TBContext _tbContext;
         /// <summary>
         /// 开标检查信息
         /// </summary>
@@ -39,15 +39,15 @@ namespace TorveRex.Bizlogic.CheckBS
         /// <summary>
         /// 首页清标标识
         /// </summary>
-        private bool crw;
+        private bool _homePageQB;
         /// <summary>
         /// 再次打开会自动弹出签章验证窗口
         /// </summary>
-        private bool crx;
+        private bool _autoShowSignForm;
         /// <summary>
         /// 清标入口标识
         /// </summary>
-        private string cry;
+        private string _lastCheckFuncCode;
         public string TenderGuid;
         public string OperateUserGuid;
         public TorveRex.Bizlogic.EntityPro.CalformualdataResult calformualdataResult;
@@ -57,8 +57,8 @@ namespace TorveRex.Bizlogic.CheckBS
         public List<EntityPro.MarkList> markLists;
         public global.TBContext TBContext
         {
-            get { return crv; }
-            set { crv = value; }
+            get { return _tbContext; }
+            set { _tbContext = value; }
         }
 
         /// <summary>
@@ -66,8 +66,8 @@ namespace TorveRex.Bizlogic.CheckBS
         /// </summary>
         public bool HomePageQB
         {
-            get { return crw; }
-            set { crw = value; }
+            get { return _homePageQB; }
+            set { _homePageQB = value; }
         }
 
         /// <summary>
@@ -75,15 +75,15 @@ namespace TorveRex.Bizlogic.CheckBS
         /// </summary>
         public bool AutoShowSignForm
         {
-            get { return crx; }
-            set { crx = value; }
+            get { return _autoShowSignForm; }
+            set { _autoShowSignForm = value; }
         }
         /// <summary>
         /// 清标入口功能标识
         /// </summary>
         public string LastCheckFuncCode {
-            get { return cry; }
-            set { cry = value; }
+            get { return _lastCheckFuncCode; }
+            set { _lastCheckFuncCode = value; }
         }
 
         /// <summary>
@@ -1209,8 +1209,8 @@ namespace TorveRex.Bizlogic.CheckBS
         /// </summary>
         public List<EntityPro.OcrData> OcrDataList
         {
-            get { return crz; }
-            set { crz = value; }
+            get { return _ocrDataList; }
+            set { _ocrDataList = value; }
         }
 
 
@@ -1220,22 +1220,22 @@ namespace TorveRex.Bizlogic.CheckBS
         /// </summary>
         public bool IsInvokeCalculateService
         {
-            get { return csa; }
-            set { csa = value; }
+            get { return _isInvokeCalculateService; }
+            set { _isInvokeCalculateService = value; }
         }
         /// <summary>
         /// 开启暗标时标识是否已经链接过判定结果接口
         /// </summary>
         public bool IsInvokeAssessItemResultService
         {
-            get { return csb; }
-            set { csb = value; }
+            get { return _isInvokeAssessItemResultService; }
+            set { _isInvokeAssessItemResultService = value; }
         }
 
         #region 智能检测相关
-        private List<EntityPro.OcrData> crz;
-        private bool csa;
-        private bool csb;
+        private List<EntityPro.OcrData> _ocrDataList;
+        private bool _isInvokeCalculateService;
+        private bool _isInvokeAssessItemResultService;
 
         public List<BSCheckEntity.BSCheckFile> IntelligentCheckPrepare(TorveRex.Bizlogic.EntityPro.BSCheckInfo checkInfo,out string intelligentPath)
         {
