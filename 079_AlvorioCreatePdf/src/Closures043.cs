@@ -18,8 +18,8 @@ namespace PdfReports2
 
     internal partial class ReportPdfWriter
     {
-        /// <summary>One child item of a bill row (WriteReport with rates, ReportPdfWriter.109): its fee-table entry is the one of the same JjcxId.</summary>
-        /// <summary>A bill item's resource row and its summary row (ReportPdfWriter.120's count pass): the same resource
+        /// <summary>One child item of a bill row (WriteReport with rates, ReportPdfWriter.WriteFeeSummaryRows.cs): its fee-table entry is the one of the same JjcxId.</summary>
+        /// <summary>A bill item's resource row and its summary row (ReportPdfWriter.SummaryTableRow.cs's count pass): the same resource
         /// id, as ChildKeyMatcher.MatchesRcjId compares.</summary>
         private sealed class RcjIdTextMatcher
         {
@@ -31,7 +31,7 @@ namespace PdfReports2
             }
         }
 
-        /// <summary>The same match for ReportPdfWriter.120's writing pass, whose row count the count pass must equal.</summary>
+        /// <summary>The same match for ReportPdfWriter.SummaryTableRow.cs's writing pass, whose row count the count pass must equal.</summary>
         private sealed class DetailRowMatcher
         {
             public DataBaseInterFace.Model.QingBiaoData BaseRecord;
@@ -42,7 +42,7 @@ namespace PdfReports2
             }
         }
 
-        /// <summary>A resource row and its summary row (ReportPdfWriter.105): "matched on the resource id only".</summary>
+        /// <summary>A resource row and its summary row (ReportPdfWriter.WriteItemCostRows.cs): "matched on the resource id only".</summary>
         private sealed class RowMatchContext
         {
             public DataBaseInterFace.Model.QingBiaoData BaseRecord;
@@ -56,8 +56,8 @@ namespace PdfReports2
         private sealed partial class PredicateCache
         {
             /// <summary>
-            /// The bill items whose summary tables ReportPdfWriter.105 writes: those of record kind 2, as its sibling writers
-            /// pick theirs (IsDataType2Case03/04 in ReportPdfWriter.89 and .91).
+            /// The bill items whose summary tables ReportPdfWriter.WriteItemCostRows.cs writes: those of record kind 2, as its sibling writers
+            /// pick theirs (IsDataType2Case03/04 in ReportPdfWriter.WritetZBCover_CQ322.cs and .WriteChapterReport.cs).
             /// </summary>
             internal bool AquiGJe03T(DataBaseInterFace.Model.QingBiaoData p)
             {
@@ -65,11 +65,11 @@ namespace PdfReports2
             }
         }
 
-        // The resource-row matchers of the material writers FillReportTable2 (ReportPdfWriter.99) and WriteReportTable2
-        // (.102). Their sibling writers (FillReportTable, FillReportTable3 and the other three, .90/.97/.127) pick the rows
+        // The resource-row matchers of the material writers FillReportTable2 (ReportPdfWriter.FillReportTable2.cs) and WriteReportTable2
+        // (.WriteReportTable2.cs). Their sibling writers (FillReportTable, FillReportTable3 and the other three, .FillReportTable3.cs/.FillReportTable.cs/.McMatchers.cs) pick the rows
         // of one bill item's resources in the same five steps, each with the same test in all five sets: the link key, a
         // resource of the same code (Bh) in category 14194, in category 14214 without or with one of four names, and
-        // in category 18910. These are those tests under the names .99 and .102 call.
+        // in category 18910. These are those tests under the names FillReportTable2 and WriteReportTable2 call.
 
         private sealed partial class ExcludingCodesMatcher
         {
@@ -189,7 +189,8 @@ namespace PdfReports
 
     partial class PdfReportWriter
     {
-        // The cached predicates of PdfReports' writers (.2, .5, .6, PdfReports.min) whose piece is not in the repo. Each
+        // The cached predicates of PdfReports' writers (PdfReportWriter.WriteStatementChapter.cs, .WriteBudgetChapter.cs, .WriteSummaryTable.cs,
+        // .WriteDetailedReport.WithLog.cs) whose piece is not in the repo. Each
         // tests what its name says: the record kind by its number (as PdfReports2's IsDataType2WithCslb02 compares
         // (EnumDataType)2), or Cslb two.
         private sealed partial class PredicateCache

@@ -2,7 +2,7 @@
 // values: each is chosen as its member's own name (distinct from its siblings, and the form in which the model's
 // getters read their DicData keys); XmlbType's are the Xmlb codes the writers compare QingBiaoData.Xmlb with.
 
-/// <summary>Texts, the font name and DicData keys of the other-items detail table (ReportPdfWriter.13).</summary>
+/// <summary>Texts, the font name and DicData keys of the other-items detail table (ReportPdfWriter.WriteReportChapter3.cs).</summary>
 internal static class csj
 {
     public const string InfoTitle = "InfoTitle";
@@ -17,7 +17,7 @@ internal static class csj
     public const string Remark = "Remark";
 }
 
-/// <summary>Lbid values of bill records (ReportPdfWriter.6).</summary>
+/// <summary>Lbid values of bill records (ReportPdfWriter.WriteChapter.PrintReport.cs).</summary>
 internal static class CD
 {
     public const string LBID_QD_LJ = "LBID_QD_LJ";
@@ -25,13 +25,13 @@ internal static class CD
     public const string LBID_ZJJSX = "LBID_ZJJSX";
 }
 
-/// <summary>The DicData key under which a record names its source table (ReportPdfWriter.20).</summary>
+/// <summary>The DicData key under which a record names its source table (ReportPdfWriter.WriteStatementPage.cs).</summary>
 internal static class KeyWord_CommonTable
 {
     public const string SourceTableName = "SourceTableName";
 }
 
-/// <summary>Xmlb codes of measure-item rows (ReportPdfWriter.49).</summary>
+/// <summary>Xmlb codes of measure-item rows (ReportPdfWriter.BuildReportChapter.cs).</summary>
 internal static class XmlbType
 {
     public const string Hj = "Hj";

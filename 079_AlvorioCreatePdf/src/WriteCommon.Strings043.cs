@@ -1,7 +1,7 @@
 namespace Alvorio.CreatePdf
 {
     /// <summary>
-    /// Hidden strings: the string pool fields under which 043's project-summary writer (PdfReports2/ReportPdfWriter.34)
+    /// Hidden strings: the string pool fields under which 043's project-summary writer (PdfReports2/ReportPdfWriter.WriteSummaryChapter2.cs)
     /// reads its DicData keys and texts. The pool is not in the repo; nothing is decoded, each field holds its own name.
     /// </summary>
     public static partial class WriteCommon
