@@ -1,4 +1,4 @@
-// Missing own code: namespaces that 052's using lines name but that no built assembly fills. Nothing the
+// Namespaces that 052's using lines name but that no built assembly fills. Nothing the
 // files call comes from them; each holds only this marker so the using lines resolve.
 namespace TorveRex.Bizlogic.Component { internal static class NamespaceMarker052 { } }
 namespace TorveRex.Bizlogic.Support { internal static class NamespaceMarker052 { } }
