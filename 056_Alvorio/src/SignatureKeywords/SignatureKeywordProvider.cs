@@ -4,7 +4,7 @@ using System.Xml;
 using Alvorio.ZTB.QingBiao.Common;
 using rEwZbyqgGfrF5hK1HmT;
 
-namespace ABiZ8uyG96UtH7QptJ6
+namespace SignatureKeywords
 {
     [AreaIdent("350", "", "", "1", "", "")]
     internal class SignatureKeywordProvider : PluginBase
