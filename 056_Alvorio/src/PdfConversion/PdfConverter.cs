@@ -3,7 +3,7 @@ using System.Reflection;
 using System.Runtime.InteropServices;
 using Alvorio.ZTB.QingBiao.Common;
 using static Alvorio.ZTB.QingBiao.AlvoRioQD;
-using rEwZbyqgGfrF5hK1HmT;
+using SchemaCheck;
 
 namespace PdfConversion
 {

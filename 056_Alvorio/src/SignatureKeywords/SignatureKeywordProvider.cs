@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Xml;
 using Alvorio.ZTB.QingBiao.Common;
-using rEwZbyqgGfrF5hK1HmT;
+using SchemaCheck;
 
 namespace SignatureKeywords
 {

@@ -6,7 +6,7 @@ using System.Xml;
 using System.Xml.Schema;
 using Alvorio.ZTB.QingBiao.Common;
 using static Alvorio.ZTB.QingBiao.AlvoRioQD;
-using rEwZbyqgGfrF5hK1HmT;
+using SchemaCheck;
 
 namespace XmlSchemaChecking
 {

@@ -1,6 +1,6 @@
 namespace Reporting.XmlPdf {
     using System;
-    using knoOm2pvPxfP2NdtY42;
+    using XmlPdfConversion;
     using StringResources;
     using System.Reflection;
 

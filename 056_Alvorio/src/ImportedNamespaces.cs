@@ -1,5 +1,5 @@
-// Types the plug-in files import from namespaces whose names are obfuscated in the first commit.
-namespace rEwZbyqgGfrF5hK1HmT
+// Types the plug-in files import from namespaces no part holds (SchemaCheck, XmlPdfConversion; obfuscated names in the first commit).
+namespace SchemaCheck
 {
     /// <summary>The bid document's edit versions (SmSign EditVersion values).</summary>
     internal static class XsdCheckType
@@ -9,7 +9,7 @@ namespace rEwZbyqgGfrF5hK1HmT
     }
 }
 
-namespace knoOm2pvPxfP2NdtY42
+namespace XmlPdfConversion
 {
     /// <summary>Base of the XML-to-PDF converter plug-ins: the common conversion of QDCommon.</summary>
     internal abstract class XmlPdfConverterBase : Alvorio.ZTB.QingBiao.Common.PluginBase
