@@ -2,6 +2,8 @@
 // login forms (frmLoginBase, frmLogin, frmLoginPro) use: the request head, its refresh, the
 // scanned certificate's serial number and company, the bid and server of a no-login QR code, the code id of a status query and the dongle
 // number sent back with the certificate. Written from those callers; only the members they use.
+// The file name sorts before TBFileCAContext.cs, so these fields come first in each class, as the
+// requests posted with JsonConvert.SerializeObject have always listed them (head before body).
 using System;
 using System.Collections.Generic;
 using System.Security.Cryptography;
