@@ -50,7 +50,7 @@ namespace TorveRex.Bizlogic.@global
         string m_SwitchDisplayType;
         bool m_ShowMergePdfButton;
         bool apx;
-        string m_RealNameRest;
+        string apy;
         bool m_SendOutOrgTBEcon;
         bool m_ShowSignCheckDetail;
         bool m_BatchSignPositionSelect;
@@ -69,8 +69,8 @@ namespace TorveRex.Bizlogic.@global
         bool m_SaveOuterInfoLog;
         bool m_IsUseQdModule;
         bool m_IsNeedErrorCompare;
-        string m_WeakenedFunctionType;
-        bool m_EnableProjectFileOpenLimit;
+        string aqr;
+        bool aqs;
         bool m_EnableEconFileHashCheck;
         bool m_EnableIWebNetThread;
         string m_BaoHanLinkUrl;
@@ -93,10 +93,10 @@ namespace TorveRex.Bizlogic.@global
         string arn;
         string m_GetSCKUrl;
         string m_ImportSCKUrl;
-        string m_BQ_ProductGuid;
+        string arq;
         string m_CA_RestUrl;
-        string m_LYT_DomainName;
-        string m_LYT_RestUrl;
+        string ars;
+        string art;
         string m_ExtWebserviceUrl;
         string m_PB_CalculateUrl;
         string m_PB_AssessitemResultUrl;

@@ -344,7 +344,7 @@ namespace TorveRex.Bizlogic.global
         /// 交易流水类型，如Upay，Ytb
         /// </summary>
         public string PaymentType { get => m_PaymentType; set => m_PaymentType = value; }
-        public string RealNameRest { get => m_RealNameRest; set => m_RealNameRest = value; }
+        public string RealNameRest { get => apy; set => apy = value; }
 
         public bool SendOutOrgTBEcon { get => m_SendOutOrgTBEcon; set => m_SendOutOrgTBEcon = value; }
         #region 签章信息
@@ -422,11 +422,11 @@ namespace TorveRex.Bizlogic.global
         /// 是否错误提示框 
         /// </summary>
         public bool IsNeedErrorCompare { get => m_IsNeedErrorCompare; set => m_IsNeedErrorCompare = value; }
-        public string WeakenedFunctionType { get => m_WeakenedFunctionType; set => m_WeakenedFunctionType = value; }
+        public string WeakenedFunctionType { get => aqr; set => aqr = value; }
         /// <summary>
         /// 启用有偿使用文件  湖北项目
         /// </summary>
-        public bool EnableProjectFileOpenLimit { get => m_EnableProjectFileOpenLimit; set => m_EnableProjectFileOpenLimit = value; }
+        public bool EnableProjectFileOpenLimit { get => aqs; set => aqs = value; }
         /// <summary>
         /// 是否进行 经济标MD5验证
         /// </summary>
@@ -529,7 +529,7 @@ namespace TorveRex.Bizlogic.global
         /// </summary>
         public string ImportSCKUrl { get => m_ImportSCKUrl; set => m_ImportSCKUrl = value; }
 
-        public string BQ_ProductGuid { get => m_BQ_ProductGuid; set => m_BQ_ProductGuid = value; }
+        public string BQ_ProductGuid { get => arq; set => arq = value; }
 
         #endregion
 
@@ -539,9 +539,9 @@ namespace TorveRex.Bizlogic.global
         public string CA_RestUrl { get => m_CA_RestUrl; set => m_CA_RestUrl = value; }
 
         #region LYT
-        public string LYT_DomainName { get => m_LYT_DomainName; set => m_LYT_DomainName = value; }
+        public string LYT_DomainName { get => ars; set => ars = value; }
 
-        public string LYT_RestUrl { get => m_LYT_RestUrl; set => m_LYT_RestUrl = value; }
+        public string LYT_RestUrl { get => art; set => art = value; }
         #endregion
 
         /// <summary>
