@@ -124,13 +124,13 @@ namespace TorveRex.Bizlogic.global
         public string SmartSignPageRange { get { return m_SmartSignPageRange; } set { m_SmartSignPageRange = value; } }
 
         /// <summary>
-        /// Reads and writes pass straight through to the field asv with no check and no change
+        /// Reads and writes pass straight through to the field m_H5HideLogo with no check and no change
         /// event, so a new value is only seen by code that reads the property again afterwards.
         /// </summary>
         public bool H5HideLogo { get { return m_H5HideLogo; } set { m_H5HideLogo = value; } }
 
         /// <summary>
-        /// Kept in its own field (asw), separate from IsCheckCompanyNameBind
+        /// Kept in its own field (m_EnableBSCheckCompanyNameLimit), separate from IsCheckCompanyNameBind
         /// (m_IsCheckCompanyNameBind), so setting one of these two flags never changes the other.
         /// BSCheckExcludeFilter is likewise stored on its own.
         /// </summary>
