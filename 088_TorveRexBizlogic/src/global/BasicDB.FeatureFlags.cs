@@ -38,7 +38,7 @@ namespace TorveRex.Bizlogic.global
         /// <summary>
         /// 区域guid
         /// </summary>
-        public string ZhQ_Guid { get { return m_ZhQ_Guid; } set { m_ZhQ_Guid = value; } }
+        public string ZhQ_Guid { get { return asj; } set { asj = value; } }
         /// <summary>
         /// 抽查使用的版本检测方式
         /// </summary>

@@ -112,7 +112,7 @@ namespace TorveRex.Bizlogic.@global
         string m_ZhQ_AreaName;
         string m_ZhQ_AreaCode;
         string m_ZhQ_ProvinceCode;
-        string m_ZhQ_Guid;
+        string asj;
         string ask;
         string m_BZT_AppName_Frame;
         string m_H5_SignTip;
