@@ -1,4 +1,4 @@
-// Own code written for the build: what the project page's automatic backup (AutoBackup, in XmPageViewModel.4.cs)
+// Own code written for the build: what the project page's automatic backup (AutoBackup, in XmPageViewModel.AutoBackup.cs)
 // calls and no part holds: the backup interval from the user's save settings, the folders, the project's save
 // path, the copy itself and its log line.
 using System;
