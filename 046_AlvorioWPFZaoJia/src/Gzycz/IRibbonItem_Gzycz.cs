@@ -3,7 +3,7 @@ using Alvorio.WPF.ZaoJia.Model;
 
 namespace Alvorio.WPF.ZaoJia.Core
 {
-    // Missing own code, written from its implementers (the Gzycz ribbon items and their view models in
+    // Written from its implementers (the Gzycz ribbon items and their view models in
     // this part); every file that names them has `using Alvorio.WPF.ZaoJia.Core`.
 
     /// <summary>

@@ -1,4 +1,4 @@
-// Missing own code: the Excel bill import panel of the bill form (frmXMLQD). The area forms of 020, 030
+// The Excel bill import panel of the bill form (frmXMLQD). The area forms of 020, 030
 // and 031 create it, show it on the bill page, and take the bill XML from it when it is in use. Written
 // from those callers: the bidder picks the bill workbook (kept in the project as "Excel清单工程", type
 // 108, its working copy in the unit folder "…\投标单位" recorded as ProjectInfo.TBUnitPath); ConvertToXML

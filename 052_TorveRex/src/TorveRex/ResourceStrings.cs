@@ -1,4 +1,4 @@
-// Missing own code: the string-resource designer classes of TorveRex.UI (their .resx files are not in
+// The string-resource designer classes of TorveRex.UI (their .resx files are not in
 // the repository). A missing resource text is shown as its resource name; nothing is guessed.
 namespace TorveRex
 {

@@ -1,4 +1,4 @@
-// Missing own code of TorveRex.UI: the window that downloads the quick-bid pre-encryption tool
+// TorveRex.UI: the window that downloads the quick-bid pre-encryption tool
 // (快投预加密二合一) when KuaiTouHelper finds a newer version than the one installed, as 052's frmXMLQD and
 // SelectQDImportForm open it. It fetches the package from the address the service gave, unpacks it into
 // the given folder (KuaiTouHelper.ZipFileOperate), records the version, and closes with Yes; any failure

@@ -1,4 +1,4 @@
-// Missing own code: the part of ElroNo.QDManage.frmXMLQD (the bill-of-quantities form [TBUI("3")]) that
+// The part of ElroNo.QDManage.frmXMLQD (the bill-of-quantities form [TBUI("3")]) that
 // frmXMLQD.cs and frmXMLQD.QDStep.cs use but do not hold, and the virtual members the 11 area frmXMLQD
 // classes override or reach through base. Written from those callers: the form imports the bill XML,
 // checks it against the schema, shows the cover, instructions and bill as PDFs in three panes, and turns

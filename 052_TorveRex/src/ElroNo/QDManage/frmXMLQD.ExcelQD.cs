@@ -1,4 +1,4 @@
-// Missing own code: members of ElroNo.QDManage.frmXMLQD that the area bill forms (020, 030, 031, 050) read but the
+// Members of ElroNo.QDManage.frmXMLQD that the area bill forms (020, 030, 031, 050) read but the
 // built pieces do not hold. Written from those callers.
 using System.Windows.Forms;
 

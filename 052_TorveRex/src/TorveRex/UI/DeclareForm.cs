@@ -1,4 +1,4 @@
-// Missing own code of TorveRex.UI: DeclareForm, the statement the user accepts before a Word file is
+// TorveRex.UI: DeclareForm, the statement the user accepts before a Word file is
 // converted by the optional converter (025's DQHubei ZtbFileExternalHelper). 013's TalreNex.DisclaimerForm
 // is the same dialog (OK = accepted): joined by derivation.
 namespace TorveRex.UI

@@ -1,4 +1,4 @@
-// Missing own code: TorveRex.UI.ExeToWinformNew, which PopplerPDFSign uses to start the external PDF
+// TorveRex.UI.ExeToWinformNew, which PopplerPDFSign uses to start the external PDF
 // signing viewer (Alvorio.PdfViewer) with its file, JSON and identity arguments, and to stop it again.
 // Written from that caller: Start runs the viewer process, Stop ends it, m_AppProcess is the process.
 using System.Diagnostics;

@@ -1,4 +1,4 @@
-// Missing own code: TorveRex.UI.TBFileUpOperLst, the window of a bid's upload log (the base 034's area
+// TorveRex.UI.TBFileUpOperLst, the window of a bid's upload log (the base 034's area
 // window derives from: it fetches the log from its region's service in ShowData and binds it to the
 // grid). Written from that caller: the grid's columns are the ones it fills (uploader, file, date, the
 // receipt button, remark), the bid's tender and dongle come in as properties.

@@ -1,4 +1,4 @@
-// Missing own code of TorveRex.UI: the PDF view and signing window the area forms open
+// TorveRex.UI: the PDF view and signing window the area forms open
 // (019 GenTouBiaoFile, 027 TBFileUploadSXF, 061 SignTouBiaoFile) and whose open instances 061's
 // GlobalCAModule closes when the CA tool reports a finished signature. Written from those callers:
 // it is LorroLin's viewer (FilePath, LabInfo, lblPrompt, lblCAhelp, the signing events) working on

@@ -1,4 +1,4 @@
-// Missing own code of TorveRex.UI: the document-node base forms the area plug-ins subclass (WordShow,
+// TorveRex.UI: the document-node base forms the area plug-ins subclass (WordShow,
 // HyZhiLiao, HyZiLiao, Tech, Other, QDManage, GenBiaoShu.CheckBSForm). Written from the subclasses: each
 // holds the virtual members they override and the members they reach through base., and does the plain
 // work its name says (show the node's document, pick records into it, import a file for it).

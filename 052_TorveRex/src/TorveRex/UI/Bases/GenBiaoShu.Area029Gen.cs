@@ -1,4 +1,4 @@
-// Missing own code of TorveRex.UI: members of the base GenBiaoShu.GenTouBiaoFile that 029's (EvnoVel)
+// TorveRex.UI: members of the base GenBiaoShu.GenTouBiaoFile that 029's (EvnoVel)
 // GenTouBiaoFile reaches while it makes the bid file, written from that caller: the VIP check before
 // generation, the certificate checks of the CA context (revoked serial, the tender's encryption
 // certificate, the signing certificate before encryption), the gifted right after generation, the bid

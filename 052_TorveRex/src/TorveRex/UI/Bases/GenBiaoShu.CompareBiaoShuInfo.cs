@@ -1,4 +1,4 @@
-// Missing own code of TorveRex.UI: the bid-information check the confirmations of 029 and 061 (lorvenia)
+// TorveRex.UI: the bid-information check the confirmations of 029 and 061 (lorvenia)
 // run after the field checks and before the bill comparisons, which neither overrides.
 using System.Data;
 

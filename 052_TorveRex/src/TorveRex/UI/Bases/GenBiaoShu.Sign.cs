@@ -1,4 +1,4 @@
-// Missing own code of TorveRex.UI.GenBiaoShu: the members of GenTouBiaoFile that the area forms use
+// TorveRex.UI.GenBiaoShu: the members of GenTouBiaoFile that the area forms use
 // around the seals (020, 035 and 061 GenTouBiaoFile/SignTouBiaoFile). Written from those callers: two
 // document panes that count a PDF's seals, each for its viewer type (the area picks the one whose
 // AlvorioPDFControl1.ControlType is the viewer type in use); whether the signed files all carry one

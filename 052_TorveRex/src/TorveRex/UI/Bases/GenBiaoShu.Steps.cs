@@ -1,4 +1,4 @@
-// Missing own code of TorveRex.UI (GenTouBiaoFile, continued; its checks are in GenBiaoShu.cs): what the
+// TorveRex.UI (GenTouBiaoFile, continued; its checks are in GenBiaoShu.cs): what the
 // areas' bid generation (019, 020, 022, 024; 029, 035, 045, 050) runs through base.: the step bar and row
 // buttons, the signing and viewing of a node, the preview's table of contents and the size check. Written
 // from those callers.

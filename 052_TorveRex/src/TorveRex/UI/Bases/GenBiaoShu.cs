@@ -1,4 +1,4 @@
-// Missing own code of TorveRex.UI: the GenBiaoShu ("make the bid file") base forms the area plug-ins
+// TorveRex.UI: the GenBiaoShu ("make the bid file") base forms the area plug-ins
 // subclass (BiaoShuInfoConfirm 32x, GenTouBiaoFile 10x, CheckBSForm/CheckBSBaseForm, SignTouBiaoFile,
 // SignfrmViewPDF, TBFileUpload(SXF), FileListControl). Written from the subclasses: each holds the virtual
 // members they override and the members they reach through base., doing the plain work the names say.

@@ -1,4 +1,4 @@
-// Missing own code of TorveRex.UI.GenBiaoShu: PrintHZD, the upload receipt (回执单) that 022's upload
+// TorveRex.UI.GenBiaoShu: PrintHZD, the upload receipt (回执单) that 022's upload
 // log prints. Written from that caller: it shows the receipt's HTML and prints it.
 using System;
 using System.Windows.Forms;

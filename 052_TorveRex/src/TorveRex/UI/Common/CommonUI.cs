@@ -1,4 +1,4 @@
-// Missing own code of TorveRex.UI: TorveRex.UI.Common.CommonUI, which the area forms call while a worker
+// TorveRex.UI: TorveRex.UI.Common.CommonUI, which the area forms call while a worker
 // runs (019 GenTouBiaoFile's preview).
 using System.Windows.Forms;
 

@@ -1,4 +1,4 @@
-// Missing own code: members of TorveRex.UI.GenBiaoShu.CheckBSForm that the areas' bill-check screens
+// Members of TorveRex.UI.GenBiaoShu.CheckBSForm that the areas' bill-check screens
 // (030, 031, 033, 034) use: the result tree's leaves, the summary pane (its unit-project choice, its
 // caption, the summary rows the page shows, and the counts of each check), and the error-type text of a
 // check table. Written from those callers.

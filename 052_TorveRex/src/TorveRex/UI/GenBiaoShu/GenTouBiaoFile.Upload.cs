@@ -1,4 +1,4 @@
-// Missing own code: members of TorveRex.UI.GenBiaoShu.GenTouBiaoFile that 022's area form reads for the
+// Members of TorveRex.UI.GenBiaoShu.GenTouBiaoFile that 022's area form reads for the
 // upload history of the made bid: the made files by kind, and the way to the member portal where an area
 // has no upload address. Written from that caller (and 022's FileListControl, which sends to the portal alike).
 using System.Collections.Generic;

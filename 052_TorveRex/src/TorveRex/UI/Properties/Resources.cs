@@ -1,4 +1,4 @@
-// Missing own code: TorveRex.UI.Properties.Resources (the designer class; no .resx or images are in the
+// TorveRex.UI.Properties.Resources (the designer class; no .resx or images are in the
 // repository). Each image is a blank placeholder; text resources are empty.
 using System.Drawing;
 

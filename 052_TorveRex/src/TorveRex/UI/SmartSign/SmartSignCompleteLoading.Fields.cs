@@ -1,4 +1,4 @@
-// Missing own code: the tool-tip component SmartSignCompleteLoading's designer uses (its declaration and
+// The tool-tip component SmartSignCompleteLoading's designer uses (its declaration and
 // creation are absent from the Designer file), and the progress thread the lorvenia subclass (061) starts.
 namespace TorveRex.UI.SmartSign
 {

@@ -1,4 +1,4 @@
-// Missing own code of TorveRex.UI: the work-space viewer the area plug-ins open (061 Document: the
+// TorveRex.UI: the work-space viewer the area plug-ins open (061 Document: the
 // operating guide PDF). Written from its caller: it is LorroLin.frmViewPDF (FilePath) under this name.
 namespace TorveRex.UI.TbProject.WorkSpace
 {

@@ -1,4 +1,4 @@
-// Missing own code: the constants of the technical-bid check (CheckTechForm). Values follow the callers:
+// The constants of the technical-bid check (CheckTechForm). Values follow the callers:
 // check codes of one row are joined with ConnecterCode and split again on ConnecterChar (",", per the
 // comment at CheckTechForm's SetCheckResult); a row's picTag starts as "false" (TechCheckControl.Init)
 // and becomes ErrorTag or WarmTag; the new checklist interface is the ".anbiaoformat" template; the

@@ -1,4 +1,4 @@
-// Missing own code: members of TorveRex.UI.WordShow.AttachmentImport (the node's attachment files) that 032's
+// Members of TorveRex.UI.WordShow.AttachmentImport (the node's attachment files) that 032's
 // area form uses: the node the attachments belong to, the area's rule per file kind (BasicDB.AttachmentConfig:
 // a JSON list of {FileFilter, FileSize}, the size in MB, 0 no limit; its form chosen, the callers read those two
 // fields), and the node's attachments (table Attachment) shown in a grid. Written from that caller.

@@ -1,4 +1,4 @@
-// Missing own code of TorveRex.UI: WaitWordExit, the window the material forms show while the user
+// TorveRex.UI: WaitWordExit, the window the material forms show while the user
 // edits a node's Word file (025 MeterialImport, 031, 061): it opens WordPath in its editor and closes
 // once the editor has exited, so the caller then reads the saved file.
 using System;

@@ -1,4 +1,4 @@
-// Missing own code of Alvorio.ZTB.QingBiao: the credential item types (NetZiLiao codes) that 061's
+// Alvorio.ZTB.QingBiao: the credential item types (NetZiLiao codes) that 061's
 // material selector compares by name (YeJiType.A202.ToString() == the row's Type). Only the members
 // called; the numbers are chosen (only the names are compared).
 namespace Alvorio.ZTB.QingBiao

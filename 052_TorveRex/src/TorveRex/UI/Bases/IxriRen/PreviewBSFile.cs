@@ -1,4 +1,4 @@
-// Missing own code of TorveRex.UI.GenBiaoShu: the bid-file preview (node form "-206"), the base of 061's
+// TorveRex.UI.GenBiaoShu: the bid-file preview (node form "-206"), the base of 061's
 // IxriRen.PreviewBSFile, written from that caller. It is the generation form's preview (ViewBSFile, retViewBs,
 // FileTypeForPrint, the table of contents) run when the node opens, with the entry filter the areas override.
 using System.Collections.Generic;
