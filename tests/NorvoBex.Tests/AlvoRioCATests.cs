@@ -76,6 +76,25 @@ namespace NorvoBex.Tests
             Assert.Equal("c1:data", ca.SignData("data", 0));
         }
 
+        /// <summary>Stands in for HBEZCA's JIT VCTK control: the signature checks out, and it was made over "signed data".</summary>
+        private class AttachedSignControl
+        {
+            public int VerifyAttachedSign(string signature) { return 0; }
+            public string GetData() { return "signed data"; }
+        }
+
+        [Fact]
+        public void HBEZCA_DataVerify_OfASignatureOverOtherData_Fails()
+        {
+            CABase ca = AlvoRioCA.GetCAInstance(25);
+            System.Reflection.FieldInfo field = ca.GetType().GetField("g_clsHBEZCA", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+            object control = System.Runtime.Serialization.FormatterServices.GetUninitializedObject(field.FieldType);
+            field.FieldType.GetField("ctl", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(control, new AttachedSignControl());
+            field.SetValue(ca, control);
+            Assert.Equal("1", ca.DataVerify("signed data", "", "p7", 0, "", 0, 0));
+            Assert.Equal("0", ca.DataVerify("other data", "", "p7", 0, "", 0, 0));
+        }
+
         [Fact]
         public void HashFile_IsTheFilesSha1()
         {

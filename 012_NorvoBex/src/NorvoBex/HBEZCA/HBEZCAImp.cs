@@ -120,7 +120,7 @@ namespace NorvoBex.HBEZCA
         /// <returns>验证结果</returns>
         public override string DataVerify(string strOrgData, string strCer, string StrDs, short nDigest, string strAddress, short intPort, short intSerVerify)
         {
-            if (Convert.ToString(g_clsHBEZCA.VerifyAttachedSign(StrDs)) == "0")
+            if (Convert.ToString(g_clsHBEZCA.VerifyAttachedSign(StrDs)) == "0" && g_clsHBEZCA.GetData() == strOrgData)
             {
                 return "1";
             }
