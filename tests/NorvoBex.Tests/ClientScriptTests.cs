@@ -139,6 +139,25 @@ namespace NorvoBex.Tests
             Assert.Equal("2027-06-30", Run(20, customLayOut, controls, "ca.CertYouXiaoQi()"));
         }
 
+        [Theory]
+        [InlineData(25, true)]
+        [InlineData(25, false)]
+        [InlineData(64, true)]
+        [InlineData(64, false)]
+        [InlineData(33, true)]
+        [InlineData(33, false)]
+        public void JITVCTK_VerifyDataAndVerifyFile_OfASignatureOverOtherData_AreFalse(int caType, bool customLayOut)
+        {
+            // The control accepts every signature; the data it was made over is 'signed'.
+            Engine page = Page(caType, customLayOut,
+                "var controls = { Ocx: { VerifyAttachedSign: function (sign) { return 0; }, GetData: function () { return 'signed'; } },"
+                + " iWebOA: { HashFile: function (f) { return f == 'bid.doc' ? 'signed' : 'other'; } } };");
+            Assert.True(page.Evaluate("new EpCaObj().VerifyData('signed', 'cert', 'sign')").AsBoolean());
+            Assert.False(page.Evaluate("new EpCaObj().VerifyData('other', 'cert', 'sign')").AsBoolean());
+            Assert.True(page.Evaluate("new EpCaObj().VerifyFile('bid.doc', 'cert', 'sign')").AsBoolean());
+            Assert.False(page.Evaluate("new EpCaObj().VerifyFile('other.doc', 'cert', 'sign')").AsBoolean());
+        }
+
         [Fact]
         public void HBESCA_QianZhangInfo_ReadsTheAskedSeal()
         {
