@@ -1,4 +1,5 @@
 using System;
+using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Linq;
 using System.IO.Compression;
@@ -12,6 +13,7 @@ namespace Read
         public SaveOpen()
         {
             formatter = new BinaryFormatter();
+            formatter.Binder = new SaveOpenBinder();
         }
         ~SaveOpen()
         {
@@ -117,6 +119,44 @@ namespace Read
                     return null;
                 }
             }
+        }
+    }
+    /// <summary>
+    /// Lets the formatter read only the types a unit's data holds: those of the model assemblies and the
+    /// system values and collections their fields use. Any other type stops the reading.
+    /// </summary>
+    class SaveOpenBinder : SerializationBinder
+    {
+        static readonly string[] models = { "Alvorio.WPF.ZaoJia.Model", "BriraLin.GclZaojiaAPI", "BriraLin.GclZaojiaAPIV2", "BriraLin.GclZaojiaAPIV3" };
+        static readonly string[] systems = { "System.Object", "System.String", "System.Decimal", "System.DateTime", "System.TimeSpan", "System.Guid", "System.Nullable`1", "System.Tuple`2",
+            "System.Collections.Generic.List`1", "System.Collections.Generic.Dictionary`2", "System.Collections.Generic.KeyValuePair`2",
+            "System.Collections.Generic.GenericEqualityComparer`1", "System.Collections.Generic.ObjectEqualityComparer`1", "System.Collections.Generic.EnumEqualityComparer`1",
+            "System.Collections.ObjectModel.ObservableCollection`1", "System.Collections.ObjectModel.ObservableCollection`1+SimpleMonitor" };
+        public override Type BindToType(string assemblyName, string typeName)
+        {
+            Type type = Type.GetType(typeName + ", " + assemblyName, false);
+            if (type == null || !Admits(type))
+            {
+                throw new SerializationException(typeName);
+            }
+            return type;
+        }
+        private static bool Admits(Type type)
+        {
+            if (type.IsArray)
+            {
+                return Admits(type.GetElementType());
+            }
+            if (type.IsGenericType && !type.GetGenericArguments().All(Admits))
+            {
+                return false;
+            }
+            if (models.Contains(type.Assembly.GetName().Name))
+            {
+                return true;
+            }
+            Type def = type.IsGenericType ? type.GetGenericTypeDefinition() : type;
+            return type.IsPrimitive || type.IsInterface || (type.Assembly == typeof(object).Assembly || type.Assembly == typeof(Uri).Assembly) && systems.Contains(def.FullName);
         }
     }
 }

@@ -104,6 +104,22 @@ namespace GalnoRiaCore.Tests
             Assert.Empty(unit.gGchz.gDicRcjHz);
         }
 
+        [Serializable]
+        private class Note
+        {
+            public string Text;
+        }
+
+        [Fact]
+        public void GetNewData_RefusesAUnitHoldingATypeOutsideTheModel()
+        {
+            Dwgc_Data unit = MadeUnit();
+            unit.gZhys.gDicCsxm[0].Tag = new Note { Text = "x" };
+            int type = 0;
+            // The same unit loads without the note (see above); with it, the reader stops at the note's type.
+            Assert.Null(new Read.GetData().GetNewData(Blob(0, Part(1, Serialize(unit))), ref type));
+        }
+
         // Writes a Data_Zhys as files from before versions 14 and 16 hold it: without the optional collections.
         private class OldZhys : ISerializationSurrogate
         {
