@@ -67,7 +67,7 @@ namespace PagedSections
 
             o.SetFont(ResourceStrings.ResourceStrings.GetString(0), 11);
 
-            System.Data.DataTable tb1 = DataAccess.DataQueries.GetDataTable(s, ResourceStrings.ResourceStrings.GetString(14690) + s.strDwgcBH + ResourceStrings.ResourceStrings.GetString(14760));
+            System.Data.DataTable tb1 = DataAccess.DataQueries.GetDataTable(s, ResourceStrings.ResourceStrings.GetString(14690) + (s.strDwgcBH ?? "").Replace("'", "''") + ResourceStrings.ResourceStrings.GetString(14760));
             foreach (System.Data.DataRow dr1 in tb1.Rows)
             {
                 //取出每条记录的字段的值
