@@ -74,8 +74,8 @@ namespace PdfReports
             PdfPTable ptable = CreateHeaderTable(pdf);
             pdf.SetFont(StringTable.IRcjtmPgeL(0), 11f);
           
-            // The query text is built by joining the drawing number into it.
-            DataTable dt = DataQueries.GetDataTable(s, StringTable.IRcjtmPgeL(8654)+ s.strDwgcBH + StringTable.IRcjtmPgeL(8724));
+            // The query text is built by joining the drawing number into it, its quotes doubled as in an SQL text.
+            DataTable dt = DataQueries.GetDataTable(s, StringTable.IRcjtmPgeL(8654)+ (s.strDwgcBH ?? "").Replace("'", "''") + StringTable.IRcjtmPgeL(8724));
             foreach (DataRow qitem in dt.Rows)
             {
                 name = qitem[StringTable.IRcjtmPgeL(422)].ToString();
