@@ -50,7 +50,7 @@ namespace PdfReports2
             double zhi = 0, shuliang = 0, totalJeWithoutQux = 0, csh = 0, ybh = 0, tpgc = 0, total = 0;
             DataTable dt;
 
-            dt = DataAccess.DrawingDataAccess.GetDataTable(GlobalCache, StringResources.Lookup.Get(41048) + GlobalCache.strDwgcBH + StringResources.Lookup.Get(42756));
+            dt = DataAccess.DrawingDataAccess.GetDataTable(GlobalCache, StringResources.Lookup.Get(41048) + (GlobalCache.strDwgcBH ?? "").Replace("'", "''") + StringResources.Lookup.Get(42756));
             foreach (DataRow dr in dt.Rows)
             {
                 strSbbhy = dr[StringResources.Lookup.Get(17534)].ToString();
@@ -180,7 +180,7 @@ namespace PdfReports2
             double zhi = 0, shuliang = 0, totalJeWithoutQux = 0, csh = 0, ybh = 0, tpgc = 0, total = 0;
             DataTable dt;
 
-            dt = DataAccess.DrawingDataAccess.GetDataTable(GlobalCache, StringResources.Lookup.Get(41048) + GlobalCache.strDwgcBH + StringResources.Lookup.Get(42756));
+            dt = DataAccess.DrawingDataAccess.GetDataTable(GlobalCache, StringResources.Lookup.Get(41048) + (GlobalCache.strDwgcBH ?? "").Replace("'", "''") + StringResources.Lookup.Get(42756));
             foreach (DataRow dr in dt.Rows)
             {
                 strSbbhy = dr[StringResources.Lookup.Get(17534)].ToString();
@@ -317,7 +317,7 @@ namespace PdfReports2
             double dwf1_1 = 0, dwf2_1 = 0, dwf4_1 = 0, dwf6_1 = 0;
             double dwf1_2 = 0, dwf2_2 = 0, dwf4_2 = 0, dwf6_2 = 0;
             double dwf1_3 = 0, dwf2_3 = 0, dwf4_3 = 0, dwf6_3 = 0;
-            dt = DataAccess.DrawingDataAccess.GetDataTable(GlobalCache, StringResources.Lookup.Get(41048) + GlobalCache.strDwgcBH + StringResources.Lookup.Get(42756));
+            dt = DataAccess.DrawingDataAccess.GetDataTable(GlobalCache, StringResources.Lookup.Get(41048) + (GlobalCache.strDwgcBH ?? "").Replace("'", "''") + StringResources.Lookup.Get(42756));
             foreach (DataRow dr in dt.Rows)
             {
 
@@ -520,7 +520,7 @@ namespace PdfReports2
             double dwf1_2 = 0, dwf2_2 = 0, dwf4_2 = 0, dwf6_2 = 0;
             double dwf1_3 = 0, dwf2_3 = 0, dwf4_3 = 0, dwf6_3 = 0;
 
-            dt = DataAccess.DrawingDataAccess.GetDataTable(GlobalCache, StringResources.Lookup.Get(41048) + GlobalCache.strDwgcBH + StringResources.Lookup.Get(42756));
+            dt = DataAccess.DrawingDataAccess.GetDataTable(GlobalCache, StringResources.Lookup.Get(41048) + (GlobalCache.strDwgcBH ?? "").Replace("'", "''") + StringResources.Lookup.Get(42756));
             foreach (DataRow dr in dt.Rows)
             {
                 strSbbhy = dr[StringResources.Lookup.Get(17534)].ToString();

@@ -69,7 +69,7 @@ namespace Reports.PdfDetail
 			
 			o.SetFont(VY7ysmB8jiQ8S7NbJbD.ResourceStrings.gyJssuxGE0(1404), 11);
 			
-			DataTable rs = RpRMhchdlRuA36W55m.ReportDataAccess.GetDataTable(p, VY7ysmB8jiQ8S7NbJbD.ResourceStrings.gyJssuxGE0(147994) + p.strDwgcBH + VY7ysmB8jiQ8S7NbJbD.ResourceStrings.gyJssuxGE0(8812));
+			DataTable rs = RpRMhchdlRuA36W55m.ReportDataAccess.GetDataTable(p, VY7ysmB8jiQ8S7NbJbD.ResourceStrings.gyJssuxGE0(147994) + (p.strDwgcBH ?? "").Replace("'", "''") + VY7ysmB8jiQ8S7NbJbD.ResourceStrings.gyJssuxGE0(8812));
 			foreach (DataRow dr in rs.Rows)
 			{
 				codeFxdm = dr[VY7ysmB8jiQ8S7NbJbD.ResourceStrings.gyJssuxGE0(1594)].ToString();

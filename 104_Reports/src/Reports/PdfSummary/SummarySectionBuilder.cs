@@ -57,7 +57,7 @@ namespace Reports.PdfSummary
 			
 			o.SetFont(VY7ysmB8jiQ8S7NbJbD.ResourceStrings.gyJssuxGE0(1404), 9);
 			
-			DataTable rs = RpRMhchdlRuA36W55m.ReportDataAccess.GetDataTable(p, VY7ysmB8jiQ8S7NbJbD.ResourceStrings.gyJssuxGE0(147780) + p.strDwgcBH + VY7ysmB8jiQ8S7NbJbD.ResourceStrings.gyJssuxGE0(147846));
+			DataTable rs = RpRMhchdlRuA36W55m.ReportDataAccess.GetDataTable(p, VY7ysmB8jiQ8S7NbJbD.ResourceStrings.gyJssuxGE0(147780) + (p.strDwgcBH ?? "").Replace("'", "''") + VY7ysmB8jiQ8S7NbJbD.ResourceStrings.gyJssuxGE0(147846));
 			int iCount1 = 1, iCount2 = 1, iCount3 = 1;
 			foreach (DataRow r in rs.Rows)
 			{

@@ -40,7 +40,7 @@ namespace Reports.Sections
             string groupName, groupCode;
             decimal quantity = 0, total = 0, packId = 0;
             string groupAmount;
-            DataTable dataListGroup = DataAccess.DataTableQuery.GetDataTable(cache, ResourceStrings.StringResources.KbVRRKVRGU(3602) + cache.strDwgcBH + ResourceStrings.StringResources.KbVRRKVRGU(134840));
+            DataTable dataListGroup = DataAccess.DataTableQuery.GetDataTable(cache, ResourceStrings.StringResources.KbVRRKVRGU(3602) + (cache.strDwgcBH ?? "").Replace("'", "''") + ResourceStrings.StringResources.KbVRRKVRGU(134840));
             Section sech = pdfOper.CreateSection(ResourceStrings.StringResources.KbVRRKVRGU(134868), 1, cache.chap);
             pdfOper.SetFont(ResourceStrings.StringResources.KbVRRKVRGU(320), 18, Font.BOLD);
             pdfOper.AddInSection(pdfOper.CreateParagraph(Element.ALIGN_CENTER, ResourceStrings.StringResources.KbVRRKVRGU(134868)), sech);
@@ -81,7 +81,7 @@ namespace Reports.Sections
             decimal cost1 = 0, cost2 = 0, cost3 = 0, cost4 = 0, cost5 = 0, cost6 = 0;
             decimal unitTotal = 0;
             decimal unit1 = 0, unit2 = 0, unit3 = 0, unit4 = 0, unit5 = 0, unit6 = 0;
-            DataTable dataList2 = DataAccess.DataTableQuery.GetDataTable(cache, ResourceStrings.StringResources.KbVRRKVRGU(134724) + lastpackidlast.ToString() + ResourceStrings.StringResources.KbVRRKVRGU(134938) + cache.strDwgcBH + ResourceStrings.StringResources.KbVRRKVRGU(1790));
+            DataTable dataList2 = DataAccess.DataTableQuery.GetDataTable(cache, ResourceStrings.StringResources.KbVRRKVRGU(134724) + lastpackidlast.ToString() + ResourceStrings.StringResources.KbVRRKVRGU(134938) + (cache.strDwgcBH ?? "").Replace("'", "''") + ResourceStrings.StringResources.KbVRRKVRGU(1790));
 
             foreach (DataRow dr in dataList2.Rows)
             {
