@@ -96,6 +96,13 @@ namespace NorvoBex.Tests
         }
 
         [Fact]
+        public void JALVONEX_DataVerifyOnServer_WithoutItsVerifyServer_PassesNothing()
+        {
+            CABase ca = AlvoRioCA.GetCAInstance(59);
+            Assert.ThrowsAny<Exception>(() => ca.DataVerifyOnServer("signed data", "cert", "p7"));
+        }
+
+        [Fact]
         public void HashFile_IsTheFilesSha1()
         {
             string file = Path.GetTempFileName();
