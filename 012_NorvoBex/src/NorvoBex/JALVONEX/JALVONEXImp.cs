@@ -59,27 +59,7 @@ namespace NorvoBex.JALVONEX
         {
             try
             {
-                string svrStr = System.Configuration.ConfigurationManager.AppSettings["CAVerifyURL"];
-                if (svrStr == null)
-                {
-                    throw new Exception("配置文件未做配置!");
-                }
-                string[] strParam = svrStr.Split(':');
-                Type type = GetDynCAType();
-                MethodInfo method = type.GetMethod("InitialVerify");
-                if (method == null)
-                {
-                    throw new Exception("CA模块函数丢失，请检查。");
-                }
-                object verifier = Activator.CreateInstance(type);
-                object init = method.Invoke(verifier, new object[] { strParam[0], Convert.ToInt32(strParam[1]) });
-                method = type.GetMethod("VerifySign");
-                if (method == null)
-                {
-                    throw new Exception("CA模块函数丢失，请检查。");
-                }
-                object result = method.Invoke(verifier, new object[] { -1, 0, OrgDate, OrgDate.Length, Cer, Ds, init });
-                return (result != null && Convert.ToString(result) == "0") ? "0" : "1";
+                return new NorvoBex.GARNOREL.GARNORELImp().DataVerifyOnServer(OrgDate, Cer, Ds);
             }
             catch (TargetInvocationException ex)
             {
