@@ -95,6 +95,28 @@ namespace NorvoBex.Tests
             Assert.Equal("0", ca.DataVerify("other data", "", "p7", 0, "", 0, 0));
         }
 
+        /// <summary>Stands in for HEBCA's certificate manager: a certificate only accepts signatures it made ("cert:text").</summary>
+        private class HebcaCertMgr
+        {
+            public HebcaCert SelectSignCert() { return new HebcaCert { B64 = "local" }; }
+            public HebcaCert CreateCertFromB64(string b64) { return new HebcaCert { B64 = b64 }; }
+        }
+
+        private class HebcaCert
+        {
+            public string B64;
+            public void VerifySignatureText(string text, string signature, int flag) { if (signature != B64 + ":" + text) throw new Exception("verify failed"); }
+        }
+
+        [Fact]
+        public void HEBCA_DataVerify_ChecksWithTheSignersCertificate()
+        {
+            CABase ca = AlvoRioCA.GetCAInstance(26);
+            ca.GetType().GetField("g_clsHEBCA", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(ca, new HebcaCertMgr());
+            Assert.Equal("1", ca.DataVerify("data", "signer", "signer:data", 0, "", 0, 0));
+            Assert.Equal("0", ca.DataVerify("data", "signer", "local:data", 0, "", 0, 0));
+        }
+
         [Fact]
         public void JALVONEX_DataVerifyOnServer_WithoutItsVerifyServer_PassesNothing()
         {

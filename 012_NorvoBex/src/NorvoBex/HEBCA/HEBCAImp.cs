@@ -172,7 +172,11 @@ namespace NorvoBex.HEBCA
             try
             {
  
-                object objCert = g_clsHEBCA.GetType().InvokeMember("SelectSignCert", BindingFlags.InvokeMethod, null, g_clsHEBCA, new object[] { });
+                object objCert;
+                if (!String.IsNullOrEmpty(strCer))
+                    objCert = g_clsHEBCA.GetType().InvokeMember("CreateCertFromB64", BindingFlags.InvokeMethod, null, g_clsHEBCA, new object[] { strCer });
+                else
+                    objCert = g_clsHEBCA.GetType().InvokeMember("SelectSignCert", BindingFlags.InvokeMethod, null, g_clsHEBCA, new object[] { });
 
                 objCert.GetType().InvokeMember("VerifySignatureText", BindingFlags.InvokeMethod,
                                                               null, objCert, new object[] { strOrgData, StrDs, 1 });
