@@ -117,6 +117,22 @@ namespace NorvoBex.Tests
             Assert.Equal("0", ca.DataVerify("data", "signer", "local:data", 0, "", 0, 0));
         }
 
+        /// <summary>Stands in for VALTAFEN's control: a key holding one certificate, its list ending in the entry separator.</summary>
+        private class OneEntryUserList
+        {
+            public string SOF_GetUserList() { return "name||c1&&&"; }
+            public string SOF_ExportUserCert(string id) { return "cert of " + id; }
+        }
+
+        [Fact]
+        public void VALTAFEN_CertInit_OfOneEntryEndingInTheSeparator_UsesThatEntry()
+        {
+            CABase ca = AlvoRioCA.GetCAInstance(30);
+            ca.GetType().GetField("g_clsVALTAFEN", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(ca, new OneEntryUserList());
+            Assert.Equal(1, ca.CertInit(0, "", ""));
+            Assert.Equal("cert of c1", ca.GetCertConext());
+        }
+
         [Fact]
         public void JALVONEX_DataVerifyOnServer_WithoutItsVerifyServer_PassesNothing()
         {

@@ -57,9 +57,11 @@ namespace NorvoBex.VALTAFEN
                 if (iIndex > 0)
                 {
                     string[] str = Regex.Split(oUserList.ToString(), "&&&", RegexOptions.IgnoreCase); //使用正则表达式分隔符
-                    for (int i = 0; i < str.Length; i++)
+                    sArrUserList = str[0].Split(cDelimiter);
+                    for (int i = 0; i < str.Length - 1; i++)
                     {
-                        // The first entry that equals the one after it is the one used.
+                        // The first entry that equals the one after it is the one used; with none
+                        // (one entry ending in "&&&", or entries that all differ) the first entry is.
                         if (str[i] == str[i+1])
                         {
                             sArrUserList = str[i].Split(cDelimiter);
@@ -71,8 +73,7 @@ namespace NorvoBex.VALTAFEN
                 {
                     sArrUserList = oUserList.ToString().Split(cDelimiter);
                 }
-                // If no entry was chosen, sArrUserList keeps length 2, so this throws and CertInit
-                // returns 0. The same happens when an entry has fewer than three fields.
+                // When the entry used has fewer than three fields this throws and CertInit returns 0.
                 ClientID = sArrUserList[2];
 
                 return 1;
