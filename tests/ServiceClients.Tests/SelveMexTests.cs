@@ -46,6 +46,12 @@ namespace ServiceClients.Tests
             }
         }
 
+        [Fact]
+        public void ExtECCVerify_does_not_pass_a_signature_it_cannot_check()
+        {
+            Assert.NotEqual(1, new SelveMex.selvemex.utils.EpKeyFunction().Alvorio_ExtECCVerify("text", "public key", "forged"));
+        }
+
         private static void Set(object target, string field, string value)
         {
             target.GetType().GetField(field, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(target, value);

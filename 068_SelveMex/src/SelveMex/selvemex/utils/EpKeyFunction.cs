@@ -4,7 +4,7 @@ namespace SelveMex.selvemex.utils
 {
     /// <summary>
     /// Every member ignores its arguments and returns a constant. Text methods give "" and int
-    /// methods give 1, including for null or empty input.
+    /// methods give 1, including for null or empty input; Alvorio_ExtECCVerify gives 0.
     /// </summary>
     public class EpKeyFunction
     {
@@ -31,11 +31,12 @@ namespace SelveMex.selvemex.utils
         { return ""; }
 
         /// <summary>
-        /// Returns 1 for any text, public key and signature, whether or not they match.
+        /// Nothing here checks the signature, so it returns 0 (not verified) for any text, public
+        /// key and signature.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public int Alvorio_ExtECCVerify(string ciphertextD, string signpubkey, string signE)
-        { return 1; }
+        { return 0; }
         [MethodImpl(MethodImplOptions.NoInlining)]
         public string Alvorio_ECCDeccrypt_SM4(string ciphertextD, string sessionkey)
         { return ""; }
