@@ -87,6 +87,33 @@ namespace SignUtility.Tests
         }
 
         [Fact]
+        public void RenameLeftOpenWhenAnotherCategoryIsChosenKeepsTheFileRecords()
+        {
+            string file = NewFile("r.txt", "x");
+            XDisplay.RunUi(() =>
+            {
+                Reset();
+                FormMain form = Start(new[] { "#serviceUrl:http://127.0.0.1:1", "*/tmp/out.zip", file });
+                FileClassList list = form.classListUnenc;
+                string name = "r" + Guid.NewGuid().ToString("N").Substring(0, 12), renamed = GlobalParams.assemblyDir + @"未加密\" + name + @"\";
+                try
+                {
+                    list.itemSelected.RenameStart(null, null);
+                    ((TextBox)typeof(FileClass).GetField("textBoxNodeX_Class", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(list.itemSelected)).Text = name;
+                    list.AddFileClass();   // selects the new category while the rename box is open
+                    string fjson = File.ReadAllText(renamed + "f.json");
+                    Assert.Contains("r.txt", fjson);
+                    Assert.EndsWith("|/tmp/out.zip", fjson);
+                }
+                finally
+                {
+                    if (Directory.Exists(renamed)) Directory.Delete(renamed, true);
+                    Close(form);
+                }
+            });
+        }
+
+        [Fact]
         public void StartinfoParamIsReadOnceAndDeleted()
         {
             XDisplay.RunUi(() =>

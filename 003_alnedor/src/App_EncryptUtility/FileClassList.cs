@@ -207,8 +207,6 @@ namespace App_EncryptUtility
         /// <summary>取消文件分类选择</summary>
         public void SelectedCancel()
         {
-            this.itemSelectedFileList.Clear();
-            this.fileDestPath = "";
             this.itemSelected.BackColor = System.Drawing.Color.Transparent;
             this.itemSelected.labelDelete.Visible = false;
             this.itemSelected.labelNodeX_Num.Visible = true;
@@ -221,10 +219,12 @@ namespace App_EncryptUtility
             this.itemSelected.labelNodeX_Class.ContextMenuStrip = null;
             this.itemSelected.labelNodeX_Num.ContextMenuStrip = null;
 
-            // Any pending rename is committed while itemSelected is still set, because
-            // RenameFinish works on it.
+            // Any pending rename is committed while itemSelected, its file list and destination
+            // path are still set, because RenameFinish rewrites its f.json from them.
             this.RenameFinish(null, null);
 
+            this.itemSelectedFileList.Clear();
+            this.fileDestPath = "";
             this.itemSelectedDir = "";
             this.itemSelected = null;
 
