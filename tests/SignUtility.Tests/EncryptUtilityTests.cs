@@ -114,6 +114,31 @@ namespace SignUtility.Tests
         }
 
         [Fact]
+        public void DeletingACategoryWithItsRenameOpenLeavesNoFolderUnderTheNewName()
+        {
+            string file = NewFile("d.txt", "x");
+            XDisplay.RunUi(() =>
+            {
+                Reset();
+                FormMain form = Start(new[] { "#serviceUrl:http://127.0.0.1:1", "*/tmp/out.zip", file });
+                FileClassList list = form.classListUnenc;
+                string name = "d" + Guid.NewGuid().ToString("N").Substring(0, 12), renamed = GlobalParams.assemblyDir + @"未加密\" + name + @"\";
+                try
+                {
+                    list.itemSelected.RenameStart(null, null);
+                    ((TextBox)typeof(FileClass).GetField("textBoxNodeX_Class", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(list.itemSelected)).Text = name;
+                    list.DeleteFileClass();
+                    Assert.False(Directory.Exists(renamed));
+                }
+                finally
+                {
+                    if (Directory.Exists(renamed)) Directory.Delete(renamed, true);
+                    Close(form);
+                }
+            });
+        }
+
+        [Fact]
         public void StartinfoParamIsReadOnceAndDeleted()
         {
             XDisplay.RunUi(() =>

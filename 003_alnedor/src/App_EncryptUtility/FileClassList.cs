@@ -478,7 +478,9 @@ namespace App_EncryptUtility
                 return;
             }
             // Deletes the category folder and everything in it, f.json included, before the row is
-            // removed.
+            // removed. A rename still open on it is dropped, so SelectedCancel below does not make
+            // the folder again under the new name.
+            this.itemSelected.textBoxNodeX_Class.Visible = false;
             Directory.Delete(itemSelectedDir, true);
 
             int RowNum = this.tableLayoutPanel1.GetRow(this.itemSelected);
