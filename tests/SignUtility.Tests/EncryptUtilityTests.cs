@@ -266,6 +266,27 @@ namespace SignUtility.Tests
         }
 
         [Fact]
+        public void ExpertAppCodeWithoutAServerImageIsDrawnFromItsContent()
+        {
+            int p = Interlocked.Increment(ref port);
+            using (SignEncryptServer server = new SignEncryptServer(p))
+            {
+                server.Start();
+                XDisplay.RunUi(() =>
+                {
+                    ManualResetEvent done = new ManualResetEvent(false);
+                    PictureBox pic = new PictureBox();
+                    // The service answers with content and an empty qrCodeImageBase64.
+                    ScanQRHelper scan = new ScanQRHelper("http://127.0.0.1:" + p, new LoginQRCodeDto { platformCode = "P" }, pic, new PictureBox()) { appVersion = 2 };
+                    scan.QRCodeLoad(200, null, (s, e) => done.Set());
+                    Assert.True(done.WaitOne(30000));
+                    Assert.Equal(DialogResult.OK, scan.Result);
+                    Assert.NotNull(pic.Image);
+                });
+            }
+        }
+
+        [Fact]
         public void SettingsSaveAListedAddressThatHadNoCheckedMark()
         {
             string config = NewFile("App_EncryptUtility.xml", "<?xml version=\"1.0\" encoding=\"utf-8\"?><configuration><appSettings>"

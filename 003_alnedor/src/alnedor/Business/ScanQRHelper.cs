@@ -504,10 +504,10 @@ namespace alnedor.Business
             InvokeHelper.InvokeEvent(_picQRCode, OnQRLoaded, this);
 
             bool flag;
-            // A server-supplied image wins; otherwise the content is rendered locally, or decoded
-            // as an image when appVersion is 2.
+            // A server-supplied image wins; otherwise the content is rendered locally, for every
+            // appVersion.
             if (string.IsNullOrEmpty(QRCode.qrCodeImageBase64))
-                flag = ShowQRCodeImage(QRCode.content, "", appVersion == 2);
+                flag = ShowQRCodeImage(QRCode.content, "", false);
             else
                 flag = ShowQRCodeImage(QRCode.content, QRCode.qrCodeImageBase64, true);
 
