@@ -48,6 +48,21 @@ namespace NorvoBex.Tests
             db.CloseConn();
         }
 
+        public class Stamp
+        {
+            public long Ms { get; set; }
+        }
+
+        [Fact]
+        public void ConvertDv_2_EntityList_ReadsAnIntegerAboveTheInt32RangeIntoALong()
+        {
+            DB db = new DB(file, "", ProviderType.Sqlite);
+            db.ExecuteNonQuery("create table Log (Ms integer)");
+            db.ExecuteNonQuery("insert into Log values (1700000000000)");
+            Assert.Equal(1700000000000L, EntityHelper.ConvertDv_2_EntityList<Stamp>(db.ExecuteDataView("select Ms from Log"))[0].Ms);
+            db.CloseConn();
+        }
+
         [Fact]
         public void CmdSwitch_ForAccess_TurnsATwoArgumentIsNullIntoIif()
         {

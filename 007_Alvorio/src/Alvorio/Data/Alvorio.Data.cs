@@ -145,9 +145,8 @@ namespace Alvorio.Data
                     PropertyInfo _PropertyInfo = t.GetProperty(itm.Value.FieldName);
                     if (_PropertyInfo != null)
                     {
-                        // DBNull becomes null, and Int64 is narrowed to Int32 here. A long value
-                        // outside the Int32 range throws an OverflowException from
-                        // Convert.ToInt32.
+                        // DBNull becomes null, and Int64 is narrowed to Int32 here when it fits;
+                        // a long value outside the Int32 range stays Int64.
                         object obj = DataTypeConverter.CheckDBNull(itm.Value.FieldValue);
                         if (obj != null)
                         {
@@ -207,9 +206,9 @@ namespace Alvorio.Data
                     PropertyInfo bName = t.GetProperty(dvSource.Table.Columns[j].ColumnName);
                     if (bName != null)
                     {
-                        // The value goes through CheckDBNull, so Int64 columns need Int32
-                        // properties. A value whose type does not match the property makes
-                        // SetValue throw.
+                        // The value goes through CheckDBNull, so Int64 values within the Int32
+                        // range arrive as Int32 and larger ones as Int64. A value whose type does
+                        // not match the property makes SetValue throw.
                         bName.SetValue(POCO_Entity, DataTypeConverter.CheckDBNull(dvSource[i][j]), null);
                     }
                 }
@@ -796,8 +795,8 @@ namespace Alvorio.Data
         /// <returns></returns>
         public static object CheckDBNull(object obj)
         {
-            // DBNull and null both become null. Int64 is narrowed to Int32 because SQLite returns
-            // integer columns as Int64.
+            // DBNull and null both become null. Int64 is narrowed to Int32 when it fits, because
+            // SQLite returns integer columns as Int64; a larger value stays Int64.
             if (Convert.IsDBNull(obj))
             {
                 return null;
@@ -808,10 +807,10 @@ namespace Alvorio.Data
             }
             else
             {
-                if (obj.GetType() == typeof(System.Int64))
+                if (obj.GetType() == typeof(System.Int64) && (long)obj >= int.MinValue && (long)obj <= int.MaxValue)
                 {
-                    // A value outside the Int32 range, for example 3000000000, throws an
-                    // OverflowException here instead of being truncated.
+                    // Only values within the Int32 range are narrowed; 3000000000, for example,
+                    // stays Int64 for a long property.
                     obj = Convert.ToInt32(obj);
                 }//sqlite的int属于int64
                 return obj;
