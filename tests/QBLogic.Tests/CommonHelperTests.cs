@@ -1,5 +1,9 @@
 using System;
+using System.IO;
+using System.IO.Compression;
 using Alvorio.QB.QingBiaoCommon;
+using Alvorio.QB.QingBiaoHelper;
+using Alvorio.QB.QingBiaoModel;
 using Alvorio.QB.ZLGLAdvCommon;
 using Alvorio.QB.ZLGLCommon;
 using Microsoft.Win32;
@@ -23,6 +27,25 @@ namespace QBLogic.Tests
         public void NewMajorVersionWithFewerPartsIsNewer()
         {
             Assert.True(AppSetting.CheckVersion("2.0", "1.9.9"));
+        }
+
+        [Fact]
+        public void UncompressedBidWithAConfiguredSuffixIsUnpacked()
+        {
+            string bid = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".zbj");
+            using (ZipArchive zip = new ZipArchive(File.Create(bid), ZipArchiveMode.Create)) zip.CreateEntry("EcoAna_gcl.db3");
+            GlobalQingBiao.gInfo = new QingBiao_Info();
+            GlobalQingBiao.gInfo.listQingBiaoInfo.Add(new Alvorio.ZTBIntelligentEvaluation.Entity.QingBiaoInfo { UnencryptedTBFileSuffix = "zbj" });
+            GlobalQingBiao.gPro = new QingBiao_Pro();
+            try
+            {
+                Assert.Equal("EcoAna_gcl.db3", Path.GetFileName(QingBiaoCommonHelper.SplitUnencryptedTBFile(bid)));
+            }
+            finally
+            {
+                File.Delete(bid);
+                if (GlobalQingBiao.gPro.TechDocFilePath != null) Directory.Delete(GlobalQingBiao.gPro.TechDocFilePath, true);
+            }
         }
 
         [Fact]

@@ -656,7 +656,7 @@ namespace Alvorio.QB.QingBiaoHelper
             {
                 _listUnencryptedTBFileSuffix = new List<string>();
                 GlobalQingBiao.gInfo.listQingBiaoInfo.Select(x => x.UnencryptedTBFileSuffix.ToLower()).ToList().ForEach(f => _listUnencryptedTBFileSuffix = _listUnencryptedTBFileSuffix.Union(f.Split(',')).ToList());
-                _listUnencryptedTBFileSuffix = _listUnencryptedTBFileSuffix.Select(x => ".cs" + x).ToList();
+                _listUnencryptedTBFileSuffix = _listUnencryptedTBFileSuffix.Select(x => "." + x).ToList();
             }
             catch(Exception ex)
             {
