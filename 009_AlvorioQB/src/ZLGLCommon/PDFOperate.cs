@@ -89,6 +89,7 @@ namespace Alvorio.QB.ZLGLCommon
                 System.IO.Directory.CreateDirectory(imageOutputPath);
             }
             imageOutputPath = imageOutputPath + "\\Files\\";
+            System.IO.Directory.CreateDirectory(imageOutputPath);
             int startPageNum = 1;
             int endPageNum = pf.PageCount;
             decimal batchvalue = (decimal)(1.0 / endPageNum * 100);
