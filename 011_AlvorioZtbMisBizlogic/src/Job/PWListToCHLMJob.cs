@@ -42,7 +42,7 @@ namespace Alvorio.ZtbMis.Bizlogic.Job
                 string sql = @"select * from (select RowGuid,BiaoDuanName,ProjectGuid,Status,OrderGuid,StatusCode,Zhuchangpfcode,YuDingGuid,DATEADD(MINUTE,Cast(PingBiaoReal_Date_Hour as int)*60 + Cast(PingBiaoReal_Date_Minutes as int),PingBiaoReal_Date) PingBiaoDate,ProjectComeType,PingBiaoReal_Date from yytz_project where (orderguid is not null or orderguid != '') and tochlm_date is null and Status='1') a where getDate() <= DATEADD(DAY,1,PingBiaoReal_Date) and getDate() >= DATEADD(MINUTE, -30, PingBiaoDate) order by PingBiaoDate";
                 // Oracle form of the same query. Adding 9/24 + 30/24/60 to the date gives the same
                 // 09:30 as the DATEADD form.
-                string sqlOracle = @"select * from (select RowGuid,BiaoDuanName,ProjectGuid,Status,OrderGuid,StatusCode,Zhuchangpfcode,YuDingGuid,PingBiaoReal_Date+PingBiaoReal_Date_Hour/24+PingBiaoReal_Date_Minutes/24/60 PingBiaoDate,ProjectComeType,PingBiaoReal_Date from yytz_project where (orderguid is not null or orderguid != '') and tochlm_date is null and Status='1') a where getDate() <= PingBiaoReal_Date + 1 and getDate() >= PingBiaoDate -INTERVAL '30' MINUTE order by PingBiaoDate";
+                string sqlOracle = @"select * from (select RowGuid,BiaoDuanName,ProjectGuid,Status,OrderGuid,StatusCode,Zhuchangpfcode,YuDingGuid,PingBiaoReal_Date+PingBiaoReal_Date_Hour/24+PingBiaoReal_Date_Minutes/24/60 PingBiaoDate,ProjectComeType,PingBiaoReal_Date from yytz_project where (orderguid is not null or orderguid != '') and tochlm_date is null and Status='1') a where sysdate <= PingBiaoReal_Date + 1 and sysdate >= PingBiaoDate -INTERVAL '30' MINUTE order by PingBiaoDate";
                 string selectsql = DatabaseSettings.CmdSwitch(sql, sqlOracle);
 
                 DataView dv = Alvorio.MisBizLogic2.DB.ExecuteDataView(selectsql);
@@ -83,7 +83,7 @@ namespace Alvorio.ZtbMis.Bizlogic.Job
                 // may get rows from other callers.
                 if (Convert.ToString(yytz["Status"]) == "1" && !string.IsNullOrEmpty(Convert.ToString(yytz["OrderGuid"])))
                 {
-                    var sqlArea = @"select top 1 t.XiaQuCode from JSGC_ProjectInfo t
+                    var sqlArea = @"select t.XiaQuCode from JSGC_ProjectInfo t
                                         join MTR_Project t2 on t2.ProjectGuid=t.ProjectGuid
                                         where t2.YuDingGuid='" + SqlValue(Convert.ToString(yytz["YuDingGuid"])) + "' order by t.Row_ID desc";
                     string AreaCode = Alvorio.MisBizLogic2.DB.ExecuteToString(sqlArea);
@@ -92,7 +92,7 @@ namespace Alvorio.ZtbMis.Bizlogic.Job
                     // has one.
                     if (string.IsNullOrEmpty(AreaCode))
                     {
-                        sqlArea = @"select top 1 t.XiaQuCode from Zfcg_Project t
+                        sqlArea = @"select t.XiaQuCode from Zfcg_Project t
                                         join MTR_Project t2 on t2.ProjectGuid=t.ProjectGuid
                                         where t2.YuDingGuid='" + SqlValue(Convert.ToString(yytz["YuDingGuid"])) + "' order by t.Row_ID desc";
                         AreaCode = Alvorio.MisBizLogic2.DB.ExecuteToString(sqlArea);
@@ -140,16 +140,16 @@ namespace Alvorio.ZtbMis.Bizlogic.Job
                         {
 
 
-                            // The isnull comparison lets rows with a null PlatformCode match any
+                            // The coalesce comparison lets rows with a null PlatformCode match any
                             // platform. Rows tagged with another platform are left out. Here
                             // experts are grouped by specialty name, and the count becomes both
                             // the required and actual number.
-                            DataView dvZY = Alvorio.MisBizLogic2.DB.ExecuteDataView("select ZY_Names,count(1) Num from yytz_project_zy where projectguid = '" + SqlValue(Convert.ToString(dr["projectguid"])) + "' and isnull(PlatformCode,'" + sqlPlatformCode + "')='" + sqlPlatformCode + "' group by ZY_Names");
+                            DataView dvZY = Alvorio.MisBizLogic2.DB.ExecuteDataView("select ZY_Names,count(1) Num from yytz_project_zy where projectguid = '" + SqlValue(Convert.ToString(dr["projectguid"])) + "' and coalesce(PlatformCode,'" + sqlPlatformCode + "')='" + sqlPlatformCode + "' group by ZY_Names");
                             foreach (DataRowView drvZY in dvZY)
                             {
                                 // The specialty code is read for the name under the same platform
                                 // filter as the grouping query.
-                                var zy_code = Alvorio.MisBizLogic2.DB.ExecuteToString("select ZY_Guids,PlatFormCode from yytz_project_zy where projectguid = '" + SqlValue(Convert.ToString(dr["projectguid"])) + "' and ZY_Names='" + SqlValue(Convert.ToString(drvZY["ZY_Names"])) + "' and isnull(PlatformCode,'" + sqlPlatformCode + "')='" + sqlPlatformCode + "' ");
+                                var zy_code = Alvorio.MisBizLogic2.DB.ExecuteToString("select ZY_Guids,PlatFormCode from yytz_project_zy where projectguid = '" + SqlValue(Convert.ToString(dr["projectguid"])) + "' and ZY_Names='" + SqlValue(Convert.ToString(drvZY["ZY_Names"])) + "' and coalesce(PlatformCode,'" + sqlPlatformCode + "')='" + sqlPlatformCode + "' ");
                                 XmlElement zy = Alvorio.ZtbMis.WebService.Bizlogic.CHLMBusiness.CreateChildNode(doc, zyList, "ZY");
                                 Alvorio.ZtbMis.WebService.Bizlogic.CHLMBusiness.CreateChildNode(doc, zy, "ZYCODE", zy_code);
                                 Alvorio.ZtbMis.WebService.Bizlogic.CHLMBusiness.CreateChildNode(doc, zy, "ZYNAME", Convert.ToString(drvZY["ZY_Names"]));
@@ -181,7 +181,7 @@ namespace Alvorio.ZtbMis.Bizlogic.Job
                             // Each specialty row becomes one ZY entry. The required number comes
                             // from SpecExpNum, and the actual number from the confirmed
                             // evaluators.
-                            DataView dyProPZy = Alvorio.MisBizLogic2.DB.ExecuteDataView("select * from yytz_project_zy where projectguid = '" + SqlValue(Convert.ToString(dr["projectguid"])) + "'  and isnull(PlatformCode,'" + sqlPlatformCode + "')='" + sqlPlatformCode + "'");
+                            DataView dyProPZy = Alvorio.MisBizLogic2.DB.ExecuteDataView("select * from yytz_project_zy where projectguid = '" + SqlValue(Convert.ToString(dr["projectguid"])) + "'  and coalesce(PlatformCode,'" + sqlPlatformCode + "')='" + sqlPlatformCode + "'");
                             foreach (DataRowView drPro in dyProPZy)
                             {
                                 XmlElement zy = Alvorio.ZtbMis.WebService.Bizlogic.CHLMBusiness.CreateChildNode(doc, zyList, "ZY");
