@@ -135,6 +135,12 @@ namespace Microsoft.Practices.EnterpriseLibrary.Data
                 return Fill(command);
         }
 
+        public virtual DataSet ExecuteDataSet(DbCommand command, DbTransaction transaction)
+        {
+            Enlist(command, transaction);
+            return Fill(command);
+        }
+
         /// <summary>The first table of the command's result, as a view.</summary>
         public virtual DataView ExecuteDataView(DbCommand command)
         {

@@ -23,6 +23,22 @@ namespace ZtbMis.Tests
         }
 
         [Fact]
+        public void AutoNumber_in_one_transaction_counts_on_from_its_own_uncommitted_number()
+        {
+            var database = Microsoft.Practices.EnterpriseLibrary.Data.DatabaseFactory.CreateDatabase("AlvorioMis_ConnectionString");
+            using (var con = database.CreateConnection())
+            {
+                con.Open();
+                using (var trans = con.BeginTransaction())
+                {
+                    Assert.Equal("T01", DB_AutoNumber.AutoNumber("test-trans-serial", "T", 2, database, trans));
+                    Assert.Equal("T02", DB_AutoNumber.AutoNumber("test-trans-serial", "T", 2, database, trans));
+                    trans.Commit();
+                }
+            }
+        }
+
+        [Fact]
         public void UpdateJieSuanInfo_of_the_task_manager_writes_the_settlement_amount()
         {
             string guid = System.Guid.NewGuid().ToString();

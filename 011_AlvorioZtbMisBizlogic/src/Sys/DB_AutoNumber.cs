@@ -30,7 +30,7 @@ namespace Alvorio.ZtbMis.Bizlogic.Sys
         {
             // Quotes are doubled before they go into the literal. A null name or prefix is matched
             // as an empty string here.
-            DataView dv = Alvorio.MisBizLogic2.DB.ExecuteDataView("select * from Sys_AutoNumber where NumberName='" + (strNumberName ?? "").Replace("'", "''") + "' and NumberPrefix='" + (strNumberPrefix ?? "").Replace("'", "''") + "'");
+            DataView dv = db.ExecuteDataSet(db.GetSqlStringCommand("select * from Sys_AutoNumber where NumberName='" + (strNumberName ?? "").Replace("'", "''") + "' and NumberPrefix='" + (strNumberPrefix ?? "").Replace("'", "''") + "'"), (System.Data.Common.DbTransaction)trans).Tables[0].DefaultView;
 
             string rtn = "";
             System.Text.StringBuilder builder = new System.Text.StringBuilder();
