@@ -62,6 +62,21 @@ namespace TorveRexUI.Tests
         class FeeForm : fmFXBJB
         {
             public DataGridView Grid => dgvFxbj;
+            public string Html(System.Data.DataTable dt) => ExportDatatableToHtml(dt);
+        }
+
+        [Fact]
+        public void Fee_table_page_shows_a_value_with_angle_brackets_as_text()
+        {
+            var dt = new System.Data.DataTable();
+            dt.Columns.Add("mc");
+            dt.Rows.Add("L<5m & W>2m");
+            using (var form = new FeeForm { OpenNodeName = "取费表" })
+            {
+                string html = form.Html(dt);
+
+                Assert.Contains("L&lt;5m &amp; W&gt;2m", html);
+            }
         }
 
         [Fact]

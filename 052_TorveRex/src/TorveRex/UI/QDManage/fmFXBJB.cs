@@ -802,8 +802,8 @@ namespace TorveRex.UI.QDManage
 
 		/// <summary>
 		/// Every cell, including data cells, is written as th, and no separate header row is
-		/// produced; the first data row therefore looks the same as the rest. Values are inserted
-		/// without HTML escaping.
+		/// produced; the first data row therefore looks the same as the rest. The node name and the
+		/// values are HTML-encoded, so markup in them shows as text.
 		/// </summary>
 		protected string ExportDatatableToHtml(DataTable dt)
 		{
@@ -842,7 +842,7 @@ namespace TorveRex.UI.QDManage
 			stringBuilder.Append("</style>");
 			stringBuilder.Append("</head>");
 			stringBuilder.Append("<body>");
-			stringBuilder.Append("<div style='text-align:center;font-size:18px;font-weight:bold;'>" + base.OpenNodeName + "</div>");
+			stringBuilder.Append("<div style='text-align:center;font-size:18px;font-weight:bold;'>" + System.Net.WebUtility.HtmlEncode(base.OpenNodeName) + "</div>");
 			stringBuilder.Append("    <table class=\"gridtable\">");
 			foreach (DataRow row in dt.Rows)
 			{
@@ -850,7 +850,7 @@ namespace TorveRex.UI.QDManage
 				foreach (DataColumn column in dt.Columns)
 				{
 					stringBuilder.Append("                    <th>");
-					stringBuilder.Append(row[column.ColumnName].ToString());
+					stringBuilder.Append(System.Net.WebUtility.HtmlEncode(row[column.ColumnName].ToString()));
 					stringBuilder.Append("                </th>");
 				}
 				stringBuilder.Append("                </tr>");
