@@ -63,6 +63,33 @@ namespace RegionalPlugins.Tests
         }
 
         [Fact]
+        public void Confirming_the_general_contract_managers_numbers_each_role_from_one()
+        {
+            string db = Path.Combine(Path.GetTempPath(), "p023z_" + Guid.NewGuid().ToString("N") + ".db3");
+            using (var conn = new SQLiteConnection("Data Source=" + db + ";Version=3;"))
+            {
+                conn.Open();
+                using (var cmd = new SQLiteCommand(
+                    "create table QyPMList (PMName text, PMSFZH text, IsNode int, IsChoose int, myType int);" +
+                    "insert into QyPMList values ('张三','450101198001010011',0,1,2),('李四','450101198001010022',0,1,1),('王五','450101198001010033',0,1,3);" +
+                    "create table QyAQSCList (RYName text, RYSFZH text, IsNode int, IsChoose int);" +
+                    "create table ProjectInforEx (KeyName text, KeyValue text, ExternVal text);", conn))
+                    cmd.ExecuteNonQuery();
+            }
+            var ctx = new TBContext();
+            ctx.ProjectFileInfo = new ProjectFileInfo { context = ctx, ProjectFile = db };
+            using (var form = new TorveRex.UI.FenreVik.frmChooseZCBXMJL { TBContext = ctx })
+            {
+                typeof(TorveRex.UI.FenreVik.frmChooseZCBXMJL).GetMethod("Btn_OK_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { form, EventArgs.Empty });
+            }
+            ProjectFileInfo info = ctx.ProjectFileInfo;
+            Assert.Equal("张三", info.GetProjectInforEx("施工项目经理1"));
+            Assert.Equal("李四", info.GetProjectInforEx("总承包项目经理1"));
+            Assert.Equal("450101198001010022", info.GetProjectInforEx("总承包项目经理身份证号1"));
+            Assert.Equal("王五", info.GetProjectInforEx("项目设计负责人1"));
+        }
+
+        [Fact]
         public void Survey_staff_performance_lists_each_chosen_persons_projects()
         {
             string db = Path.Combine(Path.GetTempPath(), "p023y_" + Guid.NewGuid().ToString("N") + ".db3");

@@ -24,9 +24,8 @@ namespace TorveRex.UI.FenreVik
             // Deletes all old role keys before saving, so a smaller new selection leaves no stale
             // numbered entries. The trailing % matches every numeric suffix.
             TBContext.ProjectFileInfo.ExecuteNonQuery("Delete From ProjectInforEx where KeyName like '施工项目经理%' or KeyName like '施工项目经理身份证号%' or KeyName like '总承包项目经理%' or KeyName like '总承包项目经理身份证号%' or KeyName like '项目设计负责人%' or KeyName like '项目设计负责人身份证号%' or KeyName like '安全员%' or KeyName like '安全员身份证号%'");
-            // The three manager loops share this counter, so numbering runs on across roles. For
-            // example, two construction managers get 1 and 2, and the first general-contract
-            // manager gets 3.
+            // Each manager role is numbered from 1. For example, two construction managers get 1
+            // and 2, and the first general-contract manager gets 1 again.
             int iCount = 0;
             // Each RowFilter re-filters the same view, so one query serves the manager types 2, 1
             // and 3.
@@ -41,6 +40,7 @@ namespace TorveRex.UI.FenreVik
             }
 
             dvUser.RowFilter = " myType = 1";
+            iCount = 0;
             foreach (DataRowView drvUser in dvUser)
             {
                 iCount++;
@@ -52,6 +52,7 @@ namespace TorveRex.UI.FenreVik
 
 
             dvUser.RowFilter = " myType=3";
+            iCount = 0;
             foreach (DataRowView drvUser in dvUser)
             {
                 iCount++;
