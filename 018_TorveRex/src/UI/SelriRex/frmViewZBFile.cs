@@ -155,9 +155,10 @@ namespace TorveRex.UI.SelriRex
             TBContext.FireInitProcessBar("导入答疑文件", 0, 100, ProcessEventArgs.SowType.Progress, false);
             try
             {
-                // The form is disposed before the database file is copied, and again before it is
-                // restored, so the copy is not taken while the form still holds it.
-                Dispose();
+                // The shown file is closed before the database file is copied, and again before it
+                // is restored, so the copy is not taken while the viewer still holds it; the view
+                // itself stays open.
+                fileShowCtl.CloseFile();
                 // A project keeps either an Access file or a SQLite file; the backup and the
                 // restore must test the same file type so that the matching copy comes back.
                 if (File.Exists(TBContext.GetTemplatePath() + "\\Project.accdb"))
@@ -172,7 +173,7 @@ namespace TorveRex.UI.SelriRex
             }
             catch (Exception ex)
             {
-                Dispose();
+                fileShowCtl.CloseFile();
                 if (File.Exists(TBContext.GetTemplatePath() + "\\tmp\\copy.accdb"))
                 {
                     File.Copy(TBContext.GetTemplatePath() + "\\tmp\\copy.accdb", TBContext.GetTemplatePath() + "\\Project.accdb", true);

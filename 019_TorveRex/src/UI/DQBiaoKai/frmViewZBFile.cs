@@ -99,7 +99,7 @@ namespace TorveRex.UI.DQBiaoKai
             this.TBContext.FireInitProcessBar("导入答疑文件", 0, 100, ProcessEventArgs.SowType.SowNumeric, false);
             try
             {
-                this.Dispose();
+                this.fileShowCtl.CloseFile();
                 // The .accdb database takes precedence. The .db3 file is copied only when no
                 // .accdb exists. The copy overwrites any earlier backup in tmp.
                 if (System.IO.File.Exists(TBContext.GetTemplatePath() + "\\Project.accdb"))
@@ -117,7 +117,7 @@ namespace TorveRex.UI.DQBiaoKai
             }
             catch (Exception ex11)
             {
-                this.Dispose();
+                this.fileShowCtl.CloseFile();
                 // Rollback restores whichever backup exists and then deletes it, so a later
                 // failure cannot restore this stale copy.
                 if (System.IO.File.Exists(TBContext.GetTemplatePath() + "\\tmp\\copy.accdb"))

@@ -112,7 +112,7 @@ namespace TorveRex.UI.FenreVik
             try
             {
 
-                this.Dispose();
+                this.fileShowCtl.CloseFile();
                 // The project database is either an .accdb or a .db3 file. Whichever exists is
                 // copied to tmp before importing, so the catch block can copy it back.
                 if (System.IO.File.Exists(TBContext.GetTemplatePath() + "\\Project.accdb"))
@@ -127,7 +127,7 @@ namespace TorveRex.UI.FenreVik
             catch (Exception ex)
             {
                 //回滚
-                this.Dispose();
+                this.fileShowCtl.CloseFile();
                 // Rollback restores whichever backup copy exists, then deletes the backup copy.
                 if (System.IO.File.Exists(TBContext.GetTemplatePath() + "\\tmp\\copy.accdb" ))
                 {

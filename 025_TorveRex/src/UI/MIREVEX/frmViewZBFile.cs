@@ -323,7 +323,7 @@ namespace TorveRex.UI.MIREVEX
                 // The database is copied to tmp before importing; on failure the copy is restored
                 // and deleted. Whichever file exists, .accdb or .db3, decides which one is backed
                 // up.
-                this.Dispose();
+                this.fileShowCtl.CloseFile();
                 if (File.Exists(this.TBContext.GetTemplatePath() + "\\Project.accdb"))
                 {
                     File.Copy(this.TBContext.GetTemplatePath() + "\\Project.accdb", this.TBContext.GetTemplatePath() + "\\tmp\\copy.accdb", true);
@@ -337,7 +337,7 @@ namespace TorveRex.UI.MIREVEX
             }
             catch (Exception ex)
             {
-                this.Dispose();
+                this.fileShowCtl.CloseFile();
                 if (File.Exists(this.TBContext.GetTemplatePath() + "\\tmp\\copy.accdb"))
                 {
                     File.Copy(this.TBContext.GetTemplatePath() + "\\tmp\\copy.accdb", this.TBContext.GetTemplatePath() + "\\Project.accdb", true);
@@ -432,7 +432,7 @@ namespace TorveRex.UI.MIREVEX
 
             try
             {
-                this.Dispose();
+                this.fileShowCtl.CloseFile();
 
                 if (File.Exists(this.TBContext.GetTemplatePath() + "\\Project.accdb"))
                 {
@@ -450,7 +450,7 @@ namespace TorveRex.UI.MIREVEX
             }
             catch (Exception ex)
             {
-                this.Dispose();
+                this.fileShowCtl.CloseFile();
 
                 if (File.Exists(this.TBContext.GetTemplatePath() + "\\tmp\\copy.accdb"))
                 {

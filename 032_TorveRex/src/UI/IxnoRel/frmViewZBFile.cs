@@ -198,9 +198,9 @@ namespace TorveRex.UI.IxnoRel
             //1.先拷贝数据库文件
             try
             {
-                // The form is disposed before the database file is copied, and the backup file
+                // The shown file is closed before the database file is copied, and the backup file
                 // type follows whichever project database exists (.accdb or .db3).
-                this.Dispose();
+                this.fileShowCtl.CloseFile();
                 if (File.Exists(TBContext.GetTemplatePath() + "\\Project.accdb"))
                 {
                     File.Copy(TBContext.GetTemplatePath() + "\\Project.accdb", TBContext.GetTemplatePath() + "\\tmp\\copy.accdb", true);
@@ -217,7 +217,7 @@ namespace TorveRex.UI.IxnoRel
             {
                 // On failure the backup is copied over the project database and then deleted, so
                 // the next import starts with no backup left behind.
-                this.Dispose();
+                this.fileShowCtl.CloseFile();
                 //导入失败，还原数据库
                 if (File.Exists(TBContext.GetTemplatePath() + "\\tmp\\copy.accdb"))
                 {

@@ -93,7 +93,7 @@ namespace TorveRex.UI.DORRIRIA
 			this.TBContext.FireInitProcessBar("导入答疑文件", 0, 100, ProcessEventArgs.SowType.None, false);
 			try
 			{
-				this.Dispose();
+				this.fileShowCtl.CloseFile();
 
 				// The project database is copied before the import so that the catch block can
 				// restore it if the import throws.
@@ -109,7 +109,7 @@ namespace TorveRex.UI.DORRIRIA
 			}
 			catch (Exception exp)
 			{
-				this.Dispose();
+				this.fileShowCtl.CloseFile();
 				if (File.Exists(TBContext.GetTemplatePath() + @"\tmp\copy.accdb"))
 				{
 					File.Copy(TBContext.GetTemplatePath() + @"\tmp\copy.accdb", TBContext.GetTemplatePath() + @"\Project.accdb", true);
