@@ -458,12 +458,10 @@ namespace TorveRex.UI.DQSytaVik
                 return;
             }
 
-            // Type "3" bills always use schema area "26"; the file is decoded here and that
-            // decoded copy is what gets validated and converted.
+            // Type "3" bills always use schema area "26"; once the file is known to exist it is
+            // decoded, and that decoded copy is what gets validated and converted.
             TBContext.BasicDB.XSDCheckArea = "26";
             string pdfpath = Application.StartupPath + "\\" + TBContext.Area + "\\清单\\ElvaLio.dll";
-            byte[] oldfs = System.IO.File.ReadAllBytes(filePath);
-            string file = FileDecode(oldfs);
             if (!System.IO.File.Exists(pdfpath))
             {
                 MsgBox.ShowError("转换PDF处理程序不存在!");
@@ -483,6 +481,8 @@ namespace TorveRex.UI.DQSytaVik
                 MsgBox.ShowWarning("未传入清单文件，无法生成!");
                 return;
             }
+            // The Excel panel's XML is written plain, so it is validated and converted as it is.
+            string file = this.excelQDImportPanel.IsUsed ? filePath : FileDecode(System.IO.File.ReadAllBytes(filePath));
 
             TBContext.FireInitProcessBar("转换工程量清单", 0, 100, ProcessEventArgs.SowType.Custom, false);
             try
