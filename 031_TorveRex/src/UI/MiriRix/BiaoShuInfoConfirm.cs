@@ -5176,7 +5176,7 @@ namespace TorveRex.UI.MiriRix
                             dataGridView1.Rows[i].Cells[1] = new DataGridViewTextBoxCell();
                             if (view != 1)
                             {
-                                dataGridView1.Rows[i].Cells[1].ReadOnly = true;
+                                dataGridView1.Rows[i].Cells[1].ReadOnly = false;
                                 dataGridView1.Rows[i].Cells[1].Style.BackColor = System.Drawing.Color.FromArgb(255, 251, 166);
                             }
                         }
