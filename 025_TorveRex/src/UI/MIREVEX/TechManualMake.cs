@@ -165,7 +165,6 @@ namespace TorveRex.UI.MIREVEX
             string tempFilePath = TBContext.TemplateTmpPath + Guid.NewGuid().ToString() + strTempExt;
             TBContext.FileOpi.Copy(filePath, tempFilePath, true);
             filePath = tempFilePath;
-            this.TBContext.ProjectFileInfo.RemakeTechManual();
             ShowOpaqueLayer(mainPanel, 125, true);
             this.TBContext.FireDoProcess("转换PDF", 50);
 
@@ -210,6 +209,7 @@ namespace TorveRex.UI.MIREVEX
                 return;
             }
 
+            this.TBContext.ProjectFileInfo.RemakeTechManual();
             this.TBContext.ProjectFileInfo.SaveFile(OpenNodeName, FileCatalog, openFileDialog1.FileName, "0", "");
 
             // This runs before the new document is linked, so no depth-2 node of type 2 keeps a

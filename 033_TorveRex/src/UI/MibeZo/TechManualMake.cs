@@ -305,8 +305,6 @@ namespace TorveRex.UI.MibeZo
 			// Work on a copy so the user's original file is not held open.
 			TBContext.FileOpi.Copy(sourceFile, sourceFileTemp, true);
 			sourceFile = sourceFileTemp;
-			//重做技术标
-			TBContext.ProjectFileInfo.RemakeTechManual();
 			ShowOpaqueLayer(this.mainPanel, 125, true);//显示遮罩
 			TBContext.FireDoProcess("转换PDF", 50);
 			string fname = Guid.NewGuid().ToString();
@@ -347,6 +345,8 @@ namespace TorveRex.UI.MibeZo
 
 			#region 下面处理方式是一样的
 
+			//重做技术标
+			TBContext.ProjectFileInfo.RemakeTechManual();
 			//都转pdf并且保存到TBFiles表里
 			TBContext.ProjectFileInfo.SaveFile(OpenNodeName, FileCatalog, openFileDialog1.FileName, "0");
 
