@@ -36,7 +36,8 @@ namespace RegionalPlugins.Tests
     /// This test assembly started as a program of its own in a folder that holds what the program's folder holds
     /// (BasicDB.db3, the area folder with its plug-in, the plug-ins), so that folder is Application.StartupPath: it
     /// makes the context and the splash as Program.Main does, runs the splash's scan and prints each registered key=type
-    /// (given "upload", an address and a bid file: 022's upload job instead, Part022Tests.Upload).
+    /// (given "upload", an address and a bid file: 022's upload job instead, Part022Tests.Upload; given "dqinfo" and an
+    /// area: 033's zone-information update instead, without the scan, Part033Tests.ZoneInfo).
     /// </summary>
     public static class ScanProgram
     {
@@ -45,6 +46,11 @@ namespace RegionalPlugins.Tests
         {
             try
             {
+                if (args.Length == 2 && args[0] == "dqinfo")
+                {
+                    Part033Tests.ZoneInfo(args[1]);
+                    return 0;
+                }
                 TBContext context = TBContext.CreateInstance();
                 using (frmScreen screen = TBContext.Instance.GetExtType<frmScreen>())
                 {

@@ -128,6 +128,97 @@ namespace RegionalPlugins.Tests
             }
         }
 
+        /// <summary>
+        /// The zone information (GetZhuanQuInfo.UpdateDQInfoByAreaCode, run in a program folder of its own with the
+        /// service's address in its settings): the service names a newer version, but its information is no
+        /// well-formed XML. The update fails with its message, and the cached version stays the old one, so the next
+        /// run tries the update again.
+        /// </summary>
+        [Fact]
+        public void A_failed_zone_information_download_keeps_the_old_version()
+        {
+            var probe = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            probe.Start();
+            string address = "http://127.0.0.1:" + ((System.Net.IPEndPoint)probe.LocalEndpoint).Port + "/dq/";
+            probe.Stop();
+            var listener = new System.Net.HttpListener();
+            listener.Prefixes.Add(address);
+            listener.Start();
+            new System.Threading.Thread(() =>
+            {
+                try
+                {
+                    while (true)
+                    {
+                        System.Net.HttpListenerContext c = listener.GetContext();
+                        string method = new StreamReader(c.Request.InputStream).ReadToEnd().Contains("GetDqToolVersion") ? "GetDqToolVersion" : "GetDqTool";
+                        byte[] reply = Encoding.UTF8.GetBytes("<soap:Envelope xmlns:soap='http://schemas.xmlsoap.org/soap/envelope/'><soap:Body><" + method +
+                            "Response xmlns='http://tempuri.org/'><return>" + (method == "GetDqToolVersion" ? "2" : "&lt;ArrayOfDQInfo&gt;") +
+                            "</return></" + method + "Response></soap:Body></soap:Envelope>");
+                        c.Response.ContentType = "text/xml; charset=utf-8";
+                        c.Response.OutputStream.Write(reply, 0, reply.Length);
+                        c.Response.Close();
+                    }
+                }
+                catch (Exception) { }
+            }) { IsBackground = true }.Start();
+            // The program's folder: links to this output folder's files, a copy of the program (whose settings file is
+            // looked for beside its real path) and the settings file with the service's address.
+            string bin = AppDomain.CurrentDomain.BaseDirectory.TrimEnd('/');
+            string app = Path.Combine(Path.GetTempPath(), "p033_" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(app);
+            string exe = Path.GetFileName(typeof(ScanProgram).Assembly.Location);
+            System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("/bin/sh", "-c \"ln -s '" + bin + "'/* '" + app + "'/ && rm '" + app + "/" + exe + "' '" + app + "/" + exe + ".config' && cp '" + bin + "/" + exe + "' '" + app + "'\"") { UseShellExecute = false }).WaitForExit();
+            var config = new XmlDocument();
+            config.Load(Path.Combine(bin, exe + ".config"));
+            XmlElement settings = config.CreateElement("appSettings");
+            foreach (string key in new[] { "UpdateDQInfoUrl", "T1UpdateDQInfoUrl" })
+            {
+                XmlElement add = config.CreateElement("add");
+                add.SetAttribute("key", key);
+                add.SetAttribute("value", address);
+                settings.AppendChild(add);
+            }
+            config.DocumentElement.AppendChild(settings);
+            config.Save(Path.Combine(app, exe + ".config"));
+            System.Collections.Generic.Dictionary<string, string> v;
+            try
+            {
+                v = TestShared.ChildRun.Run(Path.Combine(app, exe), app, new[] { "dqinfo", "T1" });
+            }
+            finally
+            {
+                listener.Close();
+                System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("/bin/sh", "-c \"rm -rf '" + app + "'\"") { UseShellExecute = false }).WaitForExit();
+            }
+
+            Assert.Equal("获取专区信息失败,请联系客服人员处理！", v["dialog"]);
+            Assert.Equal("1", v["version"]);
+        }
+
+        /// <summary>The update in the program (ScanProgram, given "dqinfo" and the area): the area's cache at version 1, then
+        /// the update; each dialog's message and the cached version are printed.</summary>
+        internal static void ZoneInfo(string area)
+        {
+            var info = new TorveRex.Bizlogic.限额.GetZhuanQuInfo();
+            File.WriteAllText(System.Windows.Forms.Application.StartupPath + "\\" + area + "DQInfo.info", "<ArrayOfDQInfo />");
+            info.InsertDQInfoVersion("1", area);
+            using (var closer = new System.Windows.Forms.Timer { Interval = 300 })
+            {
+                closer.Tick += (s, e) =>
+                {
+                    foreach (System.Windows.Forms.Form f in System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().Where(f => f.Modal).ToArray())
+                    {
+                        Console.Out.WriteLine("dialog=" + (f.Controls.Find("lblInfo", true).FirstOrDefault() ?? f).Text);
+                        f.Close();
+                    }
+                };
+                closer.Start();
+                info.UpdateDQInfoByAreaCode(area);
+            }
+            Console.Out.WriteLine("version=" + info.Getversion(area));
+        }
+
         /// <summary>Builds the bid of a type-3 project whose bill totals 88.00 and lists 工程造价 at costRow; gives JiaoYanNumber (and DogNum, EndBiaoShuDate).</summary>
         static string CheckNumberOfBid(string costRow, out string dog, out string end)
         {

@@ -74,10 +74,6 @@ namespace RalroTec
                         }
                     }
                     this.TBContext_DoProcess("", 0, 100, 50);
-                    // The new version is stored before the XML is fetched. If the download or save
-                    // then fails, Version.ini already claims the newer version, and the next run
-                    // skips the update while DQInfo.info still exists.
-                    InsertDQInfoVersion(obj.ToString());//将版本写入本地的Version.ini
 
 
                     this.TBContext_DoProcess("", 0, 100, 60);
@@ -100,6 +96,9 @@ namespace RalroTec
                     reDoc.Save(Parent_path + "\\DQInfo.info");//备份
                     this.TBContext_DoProcess("", 0, 100, 85);
                     File.Copy(Parent_path + "\\DQInfo.info", Application.StartupPath + "\\DQInfo.info", true);//覆盖
+                    // The new version is stored only once the working copy is written, so a failed
+                    // download or save leaves the old version and the next run tries again.
+                    InsertDQInfoVersion(obj.ToString());//将版本写入本地的Version.ini
 
                     this.TBContext_DoProcess("", 0, 100, 100);
                 }

@@ -49,13 +49,6 @@ namespace TorveRex.Bizlogic.限额
                     {
                         return;
                     }
-                    // The version is written before the download. If the fetch below then fails,
-                    // the ini claims the new version while the old file stays, and the next run
-                    // skips the update.
-                    if (!string.IsNullOrEmpty(versionObj.ToString()))
-                    {
-                        InsertDQInfoVersion(versionObj.ToString());
-                    }
                     //WS授权码
                     obj = ComFunction.InvokeWebService(AppSetting.ConfigGetValue("UpdateDQInfoUrl"), "InfoToDQToolInfoWebService", "GetDqTool", new object[] { token, "" });
                     // A non-string result gives null here, GetBytes throws, and the catch logs the
@@ -66,6 +59,12 @@ namespace TorveRex.Bizlogic.限额
                     // Load then Save rejects malformed XML before it overwrites the cache file.
                     doc.Load(stream);
                     doc.Save(Application.StartupPath + "\\DQInfo.info");
+                    // The version is written only once the new file is saved, so a failed fetch or
+                    // parse leaves the old version and the next run tries the update again.
+                    if (!string.IsNullOrEmpty(versionObj.ToString()))
+                    {
+                        InsertDQInfoVersion(versionObj.ToString());
+                    }
                     // Copies to the viewer tool folder with overwrite. It throws if that folder is
                     // missing, which shows the failure message even though the main file was
                     // saved.
@@ -110,16 +109,17 @@ namespace TorveRex.Bizlogic.限额
                     {
                         return;
                     }
-                    if (!string.IsNullOrEmpty(infoVersion.ToString()))
-                    {
-                        InsertDQInfoVersion(infoVersion.ToString(), areaCode);
-                    }
                     //平台为接口提供date
                     obj = m.GetDqTool(date, "ALVORIO");
                     MemoryStream stream = new MemoryStream(Encoding.UTF8.GetBytes(obj));
                     XmlDocument doc = new XmlDocument();
                     doc.Load(stream);
                     doc.Save(Application.StartupPath + "\\" + areaCode + "DQInfo.info");
+                    // As in UpdateDQInfo, the version is written only once the new file is saved.
+                    if (!string.IsNullOrEmpty(infoVersion.ToString()))
+                    {
+                        InsertDQInfoVersion(infoVersion.ToString(), areaCode);
+                    }
                     System.IO.File.Copy(Application.StartupPath + "\\" + areaCode + "DQInfo.info", Application.StartupPath + "\\" + "查看工具" + "\\" + areaCode + "DQInfo.info", true);
                 }
             }
