@@ -16,7 +16,7 @@ namespace XceedZipLib
         public bool SkipIfNotExisting { get; set; }
         public bool SkipIfOlderDate { get; set; }
         public bool SkipIfOlderVersion { get; set; }
-        public string EncryptionPassword { get; set; }
+        public string DecryptionPassword { get; set; }
 
         public bool License(string key)
         {

@@ -29,7 +29,8 @@ namespace TorveRex.UI.IxriRen
             xceedZipClass.SkipIfNotExisting = false;
             xceedZipClass.SkipIfOlderDate = false;
             xceedZipClass.SkipIfOlderVersion = false;
-            xceedZipClass.EncryptionPassword = password;
+            // The decryption password (EncryptionPassword is the one for zipping).
+            xceedZipClass.DecryptionPassword = password;
             xceedZipClass.Unzip();
         }
     }

@@ -30,8 +30,9 @@ namespace TorveRex.UI.MibeZo
             objZip.SkipIfNotExisting = false;   
             objZip.SkipIfOlderDate = false;   
             objZip.SkipIfOlderVersion = false;
-            // Password is applied right before Unzip and used to decrypt the entries.
-            objZip.EncryptionPassword = password;        //压缩密码，可以使用它作为解压缩关键字         
+            // Password is applied right before Unzip as the decryption password (EncryptionPassword
+            // is the one for zipping), so the protected entries are decrypted.
+            objZip.DecryptionPassword = password;        //压缩密码，可以使用它作为解压缩关键字         
             objZip.Unzip();
         }
 
