@@ -26,14 +26,18 @@ namespace Alvorio.CreatePdf
         /// </summary>
         private void SetQdFyhz(Dwgc gc, QingBiaoData data)
         {
-            // Every call appends the filtered ListDwhz rows to OtherChildren again, so calling it
-            // twice on the same data leaves duplicate summary rows.
+            // The section gets its own copies of the filtered ListDwhz rows, so the rates, totals and
+            // Bz written below stay out of the unit summary and out of other sections' rows. They
+            // are attached on the first call only (that call sets QdFl below); a repeat call fills
+            // the same copies again.
             if (data.DataType == EnumDataType.分部工程小计)
             {
                 // Fee types 6, 7, 8, 2.3 and 2.3.1 never get a summary row here, so they are not
                 // listed among the cases below.
-                data.OtherChildren.AddRange(gc.ListDwhz.Where(o =>
-            o.Fylb != "6" && o.Fylb != "7" && o.Fylb != "8" && o.Fylb != "2.3" && o.Fylb != "2.3.1"));
+                if (!data.DicData.ContainsKey("QdFl"))
+                    data.OtherChildren.AddRange(gc.ListDwhz.Where(o =>
+            o.Fylb != "6" && o.Fylb != "7" && o.Fylb != "8" && o.Fylb != "2.3" && o.Fylb != "2.3.1")
+                        .Select(o => new QingBiaoData(o.DataType) { Level = o.Level, str2decimal = o.str2decimal, DicData = new Dictionary<string, string>(o.DicData) }));
 
                 // Rates default to 0 and stay 0 when Children is empty or when the last child has
                 // no matching Jjcx fee rows.

@@ -197,5 +197,44 @@ namespace QingBiaoPlugins.Tests
 
             AppDomain.CurrentDomain.SetData("result", Cells(chapter.OfType<Section>().Single().OfType<PdfPTable>().Single()));
         }
+
+        /// <summary>
+        /// The fee summary rows of two work-section subtotals (CreatePdf.SetQdFyhz, the initQdFyhz step of a complex
+        /// chapter), the first filled twice: each section lists the unit's direct-cost row once, with its own total and
+        /// remark, and the unit summary row keeps its own total.
+        /// </summary>
+        [Fact]
+        public void SectionFeeSummary_EachSectionKeepsItsOwnRows()
+        {
+            var gc = new Dwgc(3);
+            var unitRow = new QingBiaoData();
+            unitRow.DicData["Fylb"] = "1";
+            unitRow.DicData["Mc"] = "Direct cost";
+            unitRow.DicData["Hj"] = "999";
+            gc.ListDwhz.Add(unitRow);
+            object createPdf = Activator.CreateInstance(Asm.GetType("Alvorio.CreatePdf.CreatePdf", true));
+            MethodInfo setQdFyhz = createPdf.GetType().GetMethod("SetQdFyhz", BindingFlags.NonPublic | BindingFlags.Instance);
+            QingBiaoData Section(string bz, string zjf)
+            {
+                var section = new QingBiaoData(EnumDataType.分部工程小计);
+                section.DicData["Bz"] = bz;
+                var de = new QingBiaoData();
+                foreach (string key in new[] { "Zjf", "Rgf", "Qfrgf", "Fcf", "Qtclf", "Zcf", "Sbf", "Jxf", "Qfjxf", "Glf", "Lr", "Gf", "Gcpwf",
+                    "Zgjyjf", "Ghjf", "Zfgjj", "Aqsczrx", "Shbxf", "Jafy_Sqzj", "Sj", "Fjs", "Hj" }) de.DicData[key] = "0";
+                de.DicData["Zjf"] = zjf;
+                de.DicData["Sl"] = "1";
+                section.Children.Add(de);
+                return section;
+            }
+            QingBiaoData earthworks = Section("Earthworks", "10"), masonry = Section("Masonry", "20");
+
+            setQdFyhz.Invoke(createPdf, new object[] { gc, earthworks });
+            setQdFyhz.Invoke(createPdf, new object[] { gc, masonry });
+            setQdFyhz.Invoke(createPdf, new object[] { gc, earthworks });
+
+            Assert.Equal(new[] { "10|Earthworks" }, earthworks.OtherChildren.Select(r => r.DicData["Hj"] + "|" + r.DicData["Bz"]).ToArray());
+            Assert.Equal(new[] { "20|Masonry" }, masonry.OtherChildren.Select(r => r.DicData["Hj"] + "|" + r.DicData["Bz"]).ToArray());
+            Assert.Equal("999", unitRow.DicData["Hj"]);
+        }
     }
 }

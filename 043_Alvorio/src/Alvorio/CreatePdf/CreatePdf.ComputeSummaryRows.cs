@@ -18,10 +18,12 @@ namespace Alvorio.CreatePdf
             if (o.DataType == EnumDataType.GCL)
             {
                 List<QingBiaoData> dwhzList = m.ListDwhz;
-                // Every unit summary row whose name contains 合计 is attached to this item. AddRange
-                // runs again on each call, so calling this twice for the same item attaches those
-                // rows twice.
-                o.OtherChildren.AddRange(dwhzList.Where(_ => _.Name.Contains("合计")));
+                // The item gets its own copy of every unit summary row whose name contains 合计, so
+                // the rates, totals and name written below stay out of the unit summary and out of
+                // other items' rows. The copies are attached on the first call only (that call adds
+                // the marker key at the end); a repeat call fills the same copies again.
+                if (!o.DicData.ContainsKey(NativeCryptoHelper.DecryptPayloadText(19010)))
+                    o.OtherChildren.AddRange(dwhzList.Where(_ => _.Name.Contains("合计")).Select(_ => new QingBiaoData(_.DataType) { Level = _.Level, str2decimal = _.str2decimal, DicData = new Dictionary<string, string>(_.DicData) }));
                 decimal FlZj = 0;
                 decimal FlRgf = 0;
                 decimal FlClf = 0;
@@ -141,9 +143,8 @@ namespace Alvorio.CreatePdf
                 string gfClf = "";
                 string jsClf = "";
                 string qtClf = "";
-                // The attached rows come from the shared ListDwhz list, so the rate and total
-                // written below go into those shared objects. Another item processed later
-                // overwrites them, and only the last write survives in each row.
+                // The attached rows are this item's own copies, so the rate and total written below
+                // belong to this item alone.
                 foreach (QingBiaoData n in o.OtherChildren)
                 {
                     //费用
