@@ -197,9 +197,9 @@ namespace Alvorio.CreatePdf
                 totalJy += Convert.ToDecimal(childItem.DicData["Row.syl"] == "" ? "0" : childItem.DicData["Row.syl"]);
                 totalShengyuJe += Convert.ToDecimal(childItem.DicData["Row.syye"] == "" ? "0" : childItem.DicData["Row.syye"]);
                 // The cell order here must stay in step with the column headers written above.
-                pdfCommon.AddTableCell(table, WriteCommon.ConvertToJe(childItem.DicData["Row.dj"]), 1, 1, 2, 5, tableFont);
-                pdfCommon.AddTableCell(table, WriteCommon.ConvertToJe(childItem.DicData["Row.syl"]), 1, 1, 2, 5, tableFont);
                 pdfCommon.AddTableCell(table, WriteCommon.ConvertToJe(childItem.DicData["Row.shysl"]), 1, 1, 2, 5, tableFont);
+                pdfCommon.AddTableCell(table, WriteCommon.ConvertToJe(childItem.DicData["Row.syl"]), 1, 1, 2, 5, tableFont);
+                pdfCommon.AddTableCell(table, WriteCommon.ConvertToJe(childItem.DicData["Row.dj"]), 1, 1, 2, 5, tableFont);
                 pdfCommon.AddTableCell(table, WriteCommon.ConvertToJe(childItem.DicData["Row.syye"]), 1, 1, 2, 5, tableFont);
             }
             decimal price = fbfxQd.Sl;
