@@ -174,9 +174,9 @@ namespace Alvorio.CreatePdf
             Int32 index = 1;
             Decimal zje = 0;
 
-            // Same selection as WriteDwsb_HB; this list differs only in how the name column is
-            // built.
-            foreach (QingBiaoData rcjhzmx in gc.ListRcjhzMx.Where(p => p.Ejdm == "01")) 
+            // Main materials (Rcjlb "4"), not the equipment items WriteDwsb_HB lists; the name
+            // column is also built differently.
+            foreach (QingBiaoData rcjhzmx in gc.ListRcjhzMx.Where(p => p.Rcjlb == "4")) 
             {
                 standardReportValues = new Dictionary<string, string>();
                 standardReportValues.Add("Xh", (index++).ToString());
