@@ -268,14 +268,15 @@ namespace Alvorio.CreatePdf
                         {
                             if (subqfch.DicData["Fydm"] == qb.DicData["QfID"])
                             {
+                                List<decimal> partList = GetPartInfo(qb, subqfch.DicData["Fydm"]);
                                 pdfCommon.AddToCell(tableh, "", 1, 1, 1, 5, fonttablecontent);
                                 pdfCommon.AddToCell(tableh, qb.DicData["Bh"], 1, 1, 1, 5, fonttablecontent);
                                 pdfCommon.AddToCell(tableh, qb.DicData["Mc"], 1, 1, 0, 5, fonttablecontent, "");
                                 pdfCommon.AddToCell(tableh, "", 1, 1, 1, 5, fonttablecontent);
                                 pdfCommon.AddToCell(tableh, "", 1, 1, 1, 5, fonttablecontent);
                                 pdfCommon.AddToCell(tableh, "", 1, 1, 1, 5, fonttablecontent);
-                                pdfCommon.AddToCell(tableh, WriteCommon.ConvertToJe(WriteCommon.MathRound(zcjxj, 2).ToString()), 1, 1, 2, 5, fonttablecontent);
-                                pdfCommon.AddToCell(tableh, WriteCommon.ConvertToJe(WriteCommon.MathRound(zzjxj, 2).ToString()), 1, 1, 2, 5, fonttablecontent);
+                                pdfCommon.AddToCell(tableh, WriteCommon.ConvertToJe(WriteCommon.MathRound(partList[0], 2).ToString()), 1, 1, 2, 5, fonttablecontent);
+                                pdfCommon.AddToCell(tableh, WriteCommon.ConvertToJe(WriteCommon.MathRound(partList[1], 2).ToString()), 1, 1, 2, 5, fonttablecontent);
                             }
                             foreach (QingBiaoData childqd in qb.Children)
                             {

@@ -236,5 +236,58 @@ namespace QingBiaoPlugins.Tests
             Assert.Equal(new[] { "20|Masonry" }, masonry.OtherChildren.Select(r => r.DicData["Hj"] + "|" + r.DicData["Bz"]).ToArray());
             Assert.Equal("999", unitRow.DicData["Hj"]);
         }
+
+        /// <summary>
+        /// The Guangxi bill and measure table (WriteReport.WriteFbfx_GX): the group row of a unit-price measure (FenBu,
+        /// Cslb 2) of a fee group shows its part totals, the amount and the provisional amount of its priced child.
+        /// </summary>
+        [Fact]
+        public void GuangxiBill_MeasureGroupRowShowsItsPartTotals()
+        {
+            var rows = (string[][])RunInProgramDomain(WriteGuangxiBill);
+
+            string[] group = rows.Single(r => r[1] == "M1");
+            Assert.Equal(new[] { "42", "6" }, group.Skip(group.Length - 2).ToArray());
+        }
+
+        static void WriteGuangxiBill()
+        {
+            object black = Asm.GetType("Alvorio.CreatePdf.Color", true).GetField("BLACK").GetValue(null);
+            object[] font = { "Font", "宋体", "FontSize", 9, "FontColor", black };
+            object report = Make("Report", "ReportChapter", "Bill",
+                "ReportTitle", Make("ReportTitle", font.Concat(new object[] { "Title", "Bill" }).ToArray()),
+                "ReportTableHeader", Make("ReportTableHeader", font),
+                "ReportTableContent", Make("ReportTableContent", font));
+            var gc = new Dwgc(3);
+            gc.DicData["Mc"] = "Unit";
+            var fees = new QingBiaoData();
+            var fee = new QingBiaoData();
+            fee.DicData["Fydm"] = "A";
+            fee.DicData["Fymc"] = "Fees";
+            fees.Children.Add(fee);
+            gc.ListJjcx.Add(fees);
+            var group = new QingBiaoData { DataType = EnumDataType.FenBu, Cslb = 2 };
+            group.DicData["QfID"] = "A";
+            group.DicData["Bh"] = "M1";
+            group.DicData["Mc"] = "Scaffold";
+            var item = new QingBiaoData { DataType = EnumDataType.DanGeGongCheng };
+            foreach (string key in new[] { "Rgf", "Clf", "Zcf", "Sbf", "Jxf", "Glf", "Lr" }) item.DicData[key] = "0";
+            item.DicData["QfID"] = "A";
+            item.DicData["Bh"] = "011701001";
+            item.DicData["Mc"] = "Frame";
+            item.DicData["Dw"] = "m2";
+            item.DicData["Sl"] = "3";
+            item.DicData["Dj"] = "14";
+            item.DicData["Hj"] = "42";
+            item.DicData["Zgcldj"] = "2";
+            group.Children.Add(item);
+            gc.ListCsxm.Add(group);
+            var chapter = new Chapter(new Paragraph("Works"), 1);
+
+            Asm.GetType("Alvorio.CreatePdf.WriteReport", true).GetMethod("WriteFbfx_GX")
+                .Invoke(null, new object[] { gc, chapter, report, NewPdfCommon() });
+
+            AppDomain.CurrentDomain.SetData("result", Cells(chapter.OfType<Section>().Single().OfType<PdfPTable>().Single()));
+        }
     }
 }

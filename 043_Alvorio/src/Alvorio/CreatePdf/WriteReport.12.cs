@@ -267,8 +267,8 @@ namespace Alvorio.CreatePdf
                                 pdfCommon.AddToCell(wisetable, "", 1, 1, 1, 5, plainText1);
                                 pdfCommon.AddToCell(wisetable, "", 1, 1, 1, 5, plainText1);
                                 pdfCommon.AddToCell(wisetable, "", 1, 1, 1, 5, plainText1);
-                                pdfCommon.AddToCell(wisetable, WriteCommon.ConvertToJe(((WriteCommon.MathRound(dHeji, 2)).ToString())), 1, 1, 2, 5, plainText1);
-                                pdfCommon.AddToCell(wisetable, WriteCommon.ConvertToJe(((WriteCommon.MathRound(dZGCLFHeji, 2)).ToString())), 1, 1, 2, 5, plainText1);
+                                pdfCommon.AddToCell(wisetable, WriteCommon.ConvertToJe(((WriteCommon.MathRound(dListdtj[0], 2)).ToString())), 1, 1, 2, 5, plainText1);
+                                pdfCommon.AddToCell(wisetable, WriteCommon.ConvertToJe(((WriteCommon.MathRound(dListdtj[1], 2)).ToString())), 1, 1, 2, 5, plainText1);
                             }
                         }
                     }
