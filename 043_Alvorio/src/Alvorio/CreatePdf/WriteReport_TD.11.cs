@@ -271,11 +271,10 @@ namespace Alvorio.CreatePdf
                     pdfCommon.AddToCell(tbl, qd.DicData["Mc"], 1, 2, 0, 5, fBodyContent);
                     pdfCommon.AddToCell(tbl, "", 1, 1, 1, 5, fBodyContent);
                     pdfCommon.AddToCell(tbl, "", 1, 1, 1, 5, fBodyContent);
-                    // In this section the Qd heading amounts come from qdDj and qdHj, which are
-                    // reset to 0 at the start of each pass. The values from GetPartInfo are not
-                    // shown here.
-                    pdfCommon.AddToCell(tbl, WriteCommon.ConvertToJe(WriteCommon.MathRound(qdDj, 2).ToString()), 1, 1, 2, 5, fBodyContent);
-                    pdfCommon.AddToCell(tbl, WriteCommon.ConvertToJe(WriteCommon.MathRound(qdHj, 2).ToString()), 1, 1, 2, 5, fBodyContent);
+                    // As in the itemised section, the Qd heading amounts are the part totals from
+                    // GetPartInfo: item 0, then item 1.
+                    pdfCommon.AddToCell(tbl, WriteCommon.ConvertToJe(WriteCommon.MathRound(partInfoList[0], 2).ToString()), 1, 1, 2, 5, fBodyContent);
+                    pdfCommon.AddToCell(tbl, WriteCommon.ConvertToJe(WriteCommon.MathRound(partInfoList[1], 2).ToString()), 1, 1, 2, 5, fBodyContent);
                     // Detail rows are emitted in ListJjcx order, not in qd.Children order. A child
                     // whose QfID equals the Fydm of several ListJjcx entries is printed and summed
                     // once per match.
