@@ -58,7 +58,10 @@ namespace Alvorio.CreatePdf
                         string[] tb = { "1", "4", "5", "7", "9" };
                         if (System.Array.IndexOf(tb, item.Xmlb) >= 0)
                         {
-                            sum += item.Hj;
+                            if (item.Xmlb != "4")
+                            {
+                                sum += item.Hj;
+                            }
                             pdfCommon.AddToCell(pdfPTable, (index++).ToString(), 1, 1, 1, 5, font);
                             pdfCommon.AddToCell(pdfPTable, item.Mc, 1, 1, align: 0, font: font, del: "");
                             pdfCommon.AddToCell(pdfPTable, (WriteCommon.ConvertToJe(item.Hj.ToString())), 1, 1, 2, 5, font);
