@@ -825,6 +825,26 @@ namespace QingBiaoPlugins.Tests
             Assert.Contains("0.6", words);
         }
 
+        static void WriteReceipt()
+        {
+            var xm = new XmData();
+            xm.Xmxx.DicData["MC"] = "Harbour";
+            xm.Ztbxx.DicData["CPMC"] = "Bicycle";
+            WritePage("WriteReceiptPage2", xm);
+        }
+
+        /// <summary>
+        /// The receipt page (ReportPdfWriter.WriteReceiptPage2) of a record whose item name (CPMC, the text the cover
+        /// page WriteCoverPage3 wraps) is ordinary text is finished and shows the name.
+        /// </summary>
+        [Fact]
+        public void ReceiptPage_ItemNameAsText_IsWritten()
+        {
+            string[] words = WriteAndRead(WriteReceipt);
+
+            Assert.Contains("Bicycle", words);
+        }
+
         static void WriteContractCover()
         {
             var xm = new XmData();

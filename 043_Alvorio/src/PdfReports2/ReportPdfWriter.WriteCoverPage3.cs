@@ -283,9 +283,9 @@ namespace PdfReports2
       content.ShowTextAligned(PdfContentByte.ALIGN_LEFT,"品牌型号:",85,p.PdfDocument.PageSize.Height - 100 - 310 + 100,0);
       if (strChapterMc1 != "")
       {
-        // A non-empty CPMC value must parse as a decimal, or Convert.ToDecimal throws. When it is
-        // empty, text keeps the SBRXM value from line 225.
-        text = Alvorio.CreatePdf.WriteCommon.MoneyChange(Convert.ToDecimal(strChapterMc1));
+        // A non-empty CPMC value is the item name, text as the cover page above wraps it, and is
+        // printed as it stands. When it is empty, text keeps the SBRXM value from line 225.
+        text = strChapterMc1;
       }
       content.ShowTextAligned(PdfContentByte.ALIGN_LEFT,text,180,p.PdfDocument.PageSize.Height - 100 - 308 + 100,0);
       // This line length of 28 is shared by the three wrapped blocks that follow.
