@@ -760,6 +760,44 @@ namespace QingBiaoPlugins.Tests
         }
 
         /// <summary>
+        /// The child-item report (WriteChildItemReport): its total row adds the amounts of the rows it lists, not those of
+        /// matching rows of another item type that it leaves out.
+        /// </summary>
+        [Fact]
+        public void ChildItemReport_TotalAddsTheListedRows()
+        {
+            string[] words = WriteCase(nameof(ChildItemReportCase));
+
+            Assert.Contains("Block", words);
+            Assert.Equal(2, words.Count(w => w == "300"));   // the listed row and the total row
+        }
+
+        static void ChildItemReportCase(Assembly asm, object writer)
+        {
+            var gc = new Dwgc(3);
+            gc.DicData["Mc"] = "Unit";
+            var child = new QingBiaoData();
+            child.DicData["xmmc_edit"] = "Hall";
+            child.DicData["qdlb_edit"] = "Main";
+            child.DicData[Key(asm, 18362)] = "C1";
+            var group = new QingBiaoData();
+            group.Children.Add(child);
+            gc.ListJjcx.Add(group);
+            foreach (var (type, name, amount) in new[] { ("单项工程", "Block", "300"), ("分部分项工程", "Works", "120") })
+            {
+                var row = new QingBiaoData();
+                row.DicData[Key(asm, 39582)] = "C1";
+                row.DicData["Xmlb"] = type;
+                row.DicData[DicDataKey.XH] = "1";
+                row.DicData[DicDataKey.MC] = name;
+                row.DicData[DicDataKey.HJ] = amount;
+                row.DicData["bz"] = "";
+                gc.ListQtxm.Add(row);
+            }
+            WriteSection(asm, writer, "WriteChildItemReport", gc);
+        }
+
+        /// <summary>
         /// Writes one page of PdfReports2.ReportPdfWriter (called with the data, then a chapter where the writer takes
         /// one, the entry and the writer) into the file named by the domain's "out" data. The entry has 9-point title,
         /// table and sum styles and prints the sum row.

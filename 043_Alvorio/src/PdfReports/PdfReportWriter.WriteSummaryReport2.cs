@@ -226,9 +226,9 @@ namespace PdfReports
                             writer.AddTableCell(oPdfTable, "", 1, 1, Element.ALIGN_RIGHT, Element.ALIGN_MIDDLE, oContentFont);
                             writer.AddTableCell(oPdfTable, r.DicData["bz"], 1, 1, Element.ALIGN_LEFT, Element.ALIGN_MIDDLE, oContentFont);
                         }
-                        // The total counts only 分部分项工程 items, which are not the rows printed
-                        // above. So the total can differ from the sum of the visible amounts.
-                        if (r.Xmlb == "分部分项工程")
+                        // The total counts the 单项工程 items, the rows printed above, so it is the
+                        // sum of the visible amounts.
+                        if (r.Xmlb == "单项工程")
                         {
                             // A row matching several children is added once per matching child.
                             decHj += r.Hj;
