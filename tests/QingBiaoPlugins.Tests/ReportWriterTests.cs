@@ -798,6 +798,48 @@ namespace QingBiaoPlugins.Tests
         }
 
         /// <summary>
+        /// The fee section (WriteReportSection): two numbered rows of one sub-project get two numbers, the series going on
+        /// from one row to the next rather than starting again.
+        /// </summary>
+        [Fact]
+        public void ReportSection_RowsOfASubProjectCountOn()
+        {
+            string[] words = WriteCase(nameof(ReportSectionCase));
+
+            int fence = Array.IndexOf(words, "Fence");
+            int gate = Array.IndexOf(words, "Gate");
+            Assert.True(fence > 0 && gate > 0);
+            Assert.NotEqual(words[fence - 1], words[gate - 1]);   // each row's number stands just before its name
+        }
+
+        static void ReportSectionCase(Assembly asm, object writer)
+        {
+            var gc = new Dwgc(3);
+            gc.DicData["Mc"] = "Unit";
+            gc.DicData[Key(asm, 39558)] = Key(asm, 39594);
+            var child = new QingBiaoData();
+            child.DicData[Key(asm, 18362)] = "C1";
+            child.DicData[Key(asm, 39570)] = "Site";
+            var group = new QingBiaoData();
+            group.Children.Add(child);
+            gc.ListJjcx.Add(group);
+            foreach (string name in new[] { "Fence", "Gate" })
+            {
+                var row = new QingBiaoData();
+                row.DicData[DicDataKey.XH] = "0";
+                row.DicData[Key(asm, 39582)] = "C1";
+                row.DicData[Key(asm, 22338)] = Key(asm, 41570);
+                row.DicData["Fylb"] = Key(asm, 41570);
+                row.DicData[DicDataKey.MC] = name;
+                row.DicData[DicDataKey.JS] = "100";
+                row.DicData[DicDataKey.FL] = "5";
+                row.DicData[DicDataKey.HJ] = "5";
+                gc.ListDwhz.Add(row);
+            }
+            WriteSection(asm, writer, "WriteReportSection", gc);
+        }
+
+        /// <summary>
         /// Writes one page of PdfReports2.ReportPdfWriter (called with the data, then a chapter where the writer takes
         /// one, the entry and the writer) into the file named by the domain's "out" data. The entry has 9-point title,
         /// table and sum styles and prints the sum row.

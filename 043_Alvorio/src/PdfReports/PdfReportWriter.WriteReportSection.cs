@@ -62,8 +62,8 @@ namespace PdfReports
             s.AddTableCell(fxbg, NativeCryptoHelper.DecryptPayloadText(41552), 1, 1, 1, 5, fTableFontHeader);
             s.AddTableCell(fxbg, NativeCryptoHelper.DecryptPayloadText(36188), 1, 1, 1, 5, fTableFontHeader);
 
-            // The counters start at 1 and carry from the summary block until the first matching
-            // sub-project row resets them.
+            // The counters start at 1 and carry from the summary block until the first
+            // sub-project heading resets them.
             int nGc = 1, nCs = 1, nHz = 1;
             decimal dzj = 0;
             // The summary block is written only when at least one entry in ListDwhz has Xh greater
@@ -187,6 +187,11 @@ namespace PdfReports
                     // each table row stays at five cells. It joins two of the child's fields
                     // between fixed text pieces.
                     s.AddTableCell(fxbg, NativeCryptoHelper.DecryptPayloadText(58376) + item.DicData[NativeCryptoHelper.DecryptPayloadText(18362)] + NativeCryptoHelper.DecryptPayloadText(17062) + item.DicData[NativeCryptoHelper.DecryptPayloadText(39570)] + NativeCryptoHelper.DecryptPayloadText(17068), 1, 4, Element.ALIGN_LEFT, 5, fTableFontContent);
+                    // All three counters restart once per sub-project, so its numbered rows run
+                    // 1, 2, 3 within each series.
+                    nGc = 1;
+                    nCs = 1;
+                    nHz = 1;
                     //和引擎比对，查询对应的分项工程
                     foreach (QingBiaoData fx in m.ListDwhz)
                     {
@@ -196,14 +201,6 @@ namespace PdfReports
                         // gets its heading row, with no rows under it.
                         if (fx.DicData[NativeCryptoHelper.DecryptPayloadText(39582)] == item.DicData[NativeCryptoHelper.DecryptPayloadText(18362)])
                         {
-                            // All three counters restart for every matching ListDwhz entry, not
-                            // once per sub-project. A sub-project with several matching rows
-                            // therefore shows the same number on each of them. Moving these resets
-                            // outside the inner loop would change every printed number after the
-                            // first.
-                            nGc = 1;
-                            nCs = 1;
-                            nHz = 1;
                             if (szType == NativeCryptoHelper.DecryptPayloadText(39594))
                             {
                                 string[] z1 = { NativeCryptoHelper.DecryptPayloadText(21714), NativeCryptoHelper.DecryptPayloadText(41570), NativeCryptoHelper.DecryptPayloadText(41578), NativeCryptoHelper.DecryptPayloadText(41586), NativeCryptoHelper.DecryptPayloadText(41594), NativeCryptoHelper.DecryptPayloadText(21720), NativeCryptoHelper.DecryptPayloadText(22864), NativeCryptoHelper.DecryptPayloadText(22910), NativeCryptoHelper.DecryptPayloadText(22970), NativeCryptoHelper.DecryptPayloadText(23462) };
