@@ -944,6 +944,42 @@ namespace QingBiaoPlugins.Tests
             Assert.Contains("HT-0815", words);
         }
 
+        /// <summary>Runs a writer as WriteAndRead does and returns each word of the PDF with its left edge.</summary>
+        static (string Text, double Left)[] WriteAndReadPlaced(CrossAppDomainDelegate write)
+        {
+            EnsureTtc();
+            string outPdf = Path.Combine(Path.GetTempPath(), "rpw_" + Guid.NewGuid().ToString("N") + ".pdf");
+            RunInProgramDomain(outPdf, write);
+            using (PdfDocument doc = PdfDocument.Open(outPdf))
+            {
+                return doc.GetPages().SelectMany(p => p.GetWords()).Select(w => (w.Text, w.BoundingBox.Left)).ToArray();
+            }
+        }
+
+        static void WriteContractCoverWithDates()
+        {
+            var xm = new XmData();
+            xm.Xmxx.DicData[DicDataKey.MC] = "Harbour Road Works";
+            foreach (string key in new[] { "甲方单位", "乙方单位", "丙方单位", "项目名称", "合同价款_最高限价", "订立时间", "合同编号" })
+                xm.Ztbxx.DicData[key] = "";
+            xm.Ztbxx.DicData["编制时间_发包日期"] = "2021-03-05";
+            xm.Ztbxx.DicData["归档时间"] = "2022-07-09";
+            WritePage("WriteBDCover1_HN", xm);
+        }
+
+        /// <summary>
+        /// The contract cover (ReportPdfWriter.WriteBDCover1_HN) with the signing and archive dates filled in: the archive
+        /// date stands by the archive label on the left, the signing date by the signing label on the right.
+        /// </summary>
+        [Fact]
+        public void ContractCover_EachDateStandsByItsOwnLabel()
+        {
+            var words = WriteAndReadPlaced(WriteContractCoverWithDates);
+
+            Assert.True(words.Single(w => w.Text.StartsWith("2022")).Left < 200);
+            Assert.True(words.Single(w => w.Text.StartsWith("2021")).Left > 300);
+        }
+
         static void WriteUnitCosts()
         {
             var xm = new XmData();

@@ -210,27 +210,28 @@ namespace PdfReports2
 
 
             tcb.SetFontAndSize(pdfCommon.LoadBaseFont(), 16);
-            // When the date field is empty, a blank year-month-day pattern is drawn for hand
-            // filling. Otherwise the formatted date follows the label.
-            if (订立时间.Length == 0)
+            // Each date stands by its own label. When the date field is empty, a blank
+            // year-month-day pattern is drawn for hand filling. Otherwise the formatted date
+            // follows the label.
+            if (归档时间.Length == 0)
             {
                 tcb.ShowTextAligned(Element.ALIGN_LEFT, "归档时间：      年     月     日", pdfCommon.PdfDocument.PageSize.Left + 30, 90 + hh - pdj * pdds, 0);//竖方向
 
             }
             else
             {
-                tcb.ShowTextAligned(Element.ALIGN_LEFT, "归档时间：      " + 订立时间, pdfCommon.PdfDocument.PageSize.Left + 30, 90 + hh - pdj * pdds, 0);//竖方向
+                tcb.ShowTextAligned(Element.ALIGN_LEFT, "归档时间：      " + 归档时间, pdfCommon.PdfDocument.PageSize.Left + 30, 90 + hh - pdj * pdds, 0);//竖方向
 
             }
 
-            if (归档时间.Length == 0)
+            if (订立时间.Length == 0)
             {
                 tcb.ShowTextAligned(Element.ALIGN_LEFT, "订立时间：      年     月     日", pdfCommon.PdfDocument.PageSize.Left + 300, 90 + hh - pdj * pdds, 0);//竖方向
 
             }
             else
             {
-                tcb.ShowTextAligned(Element.ALIGN_LEFT, "订立时间：      " + 归档时间, pdfCommon.PdfDocument.PageSize.Left + 300, 90 + hh - pdj * pdds, 0);//竖方向
+                tcb.ShowTextAligned(Element.ALIGN_LEFT, "订立时间：      " + 订立时间, pdfCommon.PdfDocument.PageSize.Left + 300, 90 + hh - pdj * pdds, 0);//竖方向
             }
 
 
