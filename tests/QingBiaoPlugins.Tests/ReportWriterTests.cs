@@ -997,6 +997,35 @@ namespace QingBiaoPlugins.Tests
             WritePage("AddGroupedReportChapter", xm);
         }
 
+        static void WriteExclusionsChapter()
+        {
+            var unit = new Dwgc(3);
+            unit.DicData["Mc"] = "Unit";
+            unit.DicData["Bh"] = "01";
+            var item = new QingBiaoData();
+            item.DicData["Sort"] = "1";
+            item.DicData["QDMC"] = "Footing";
+            item.DicData["QDBH"] = "0101";
+            item.DicData["JLDW"] = "m3";
+            item.DicData["合价"] = "250";
+            unit.ListQtxm.Add(item);
+            WritePage("WriteChapterWithExclusions", unit);
+        }
+
+        /// <summary>
+        /// The bill chapter (ReportPdfWriter.WriteChapterWithExclusions) writes a row's unit under 单位 (the third column)
+        /// and its price under 价格(元) (the last), the sum row's total under the price too.
+        /// </summary>
+        [Fact]
+        public void ExclusionsChapter_UnitAndPriceStandUnderTheirHeaders()
+        {
+            var words = WriteAndReadPlaced(WriteExclusionsChapter);
+
+            double unitLeft = words.Single(w => w.Text == "m3").Left;
+            Assert.Equal(2, words.Count(w => w.Text == "250"));   // the row and the sum row
+            Assert.All(words.Where(w => w.Text == "250"), w => Assert.True(w.Left > unitLeft + 100));
+        }
+
         /// <summary>
         /// The unit cost summary (ReportPdfWriter.AddGroupedReportChapter): a unit with two labour rows shows their sum
         /// in its labour cell, the figure the totals row adds up.

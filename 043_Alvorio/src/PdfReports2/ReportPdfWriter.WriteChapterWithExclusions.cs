@@ -58,12 +58,11 @@ namespace PdfReports2
                 // too many or too few shifts every later row.
                 writer.AddTableCell(table, item.DicData["Sort"], iTextSharp.text.Element.ALIGN_CENTER, 1, 1, 5, TableContentFont, null);
                 writer.AddTextCell(table, item.DicData["QDMC"], 1, 1, Element.ALIGN_LEFT, 5, TableContentFont, "", null);
-                writer.AddTableCell(table, Alvorio.CreatePdf.WriteCommon.ConvertToJe(item.DicData["合价"]), 1, 1, iTextSharp.text.Element.ALIGN_RIGHT, 5, TableContentFont, null);
-                // The row's cells are written in the order Sort, QDMC, 合价, empty, JLDW. The price
-                // therefore falls under "单位" and the unit under "价格(元)", so reordering the header
-                // or these calls changes what each column shows.
-                writer.AddTableCell(table, "", iTextSharp.text.Element.ALIGN_CENTER, 1, 0, 2, TableContentFont, null);
+                // The row's cells are written in the order Sort, QDMC, JLDW, empty, 合价, the order
+                // of the header, so the unit falls under "单位" and the price under "价格(元)".
                 writer.AddTextCell(table, item.DicData["JLDW"], 1, 1, Element.ALIGN_LEFT, 5, TableContentFont, "", null);
+                writer.AddTableCell(table, "", iTextSharp.text.Element.ALIGN_CENTER, 1, 0, 2, TableContentFont, null);
+                writer.AddTableCell(table, Alvorio.CreatePdf.WriteCommon.ConvertToJe(item.DicData["合价"]), 1, 1, iTextSharp.text.Element.ALIGN_RIGHT, 5, TableContentFont, null);
             }
             // The summary row is only written when the settings ask for it. The total is still
             // computed either way.
@@ -73,11 +72,11 @@ namespace PdfReports2
                 // This label's arguments are 1, 2 where the data rows pass 1, 1. Together with the
                 // cells below, the summary row has to fill exactly the five column widths.
                 writer.AddTableCell(table, "计算工程量清单合计金额", 1, 2, iTextSharp.text.Element.ALIGN_CENTER, 5, TableSumFont, null);
-                // The total is rounded again to 2 places here, after each amount was rounded to 4
-                // places inside the loop.
-                writer.AddTableCell(table, Alvorio.CreatePdf.WriteCommon.ConvertToJe(Alvorio.CreatePdf.WriteCommon.MathRound(total, 2).ToString()), 1, 1, iTextSharp.text.Element.ALIGN_RIGHT, 5, TableSumFont, null);
                 writer.AddTableCell(table, "", iTextSharp.text.Element.ALIGN_CENTER, 1, 2, 5, TableSumFont, null);
                 writer.AddTableCell(table, "", iTextSharp.text.Element.ALIGN_CENTER, 1, 1, 5, TableSumFont, null);
+                // The total stands under the price column. It is rounded again to 2 places here,
+                // after each amount was rounded to 4 places inside the loop.
+                writer.AddTableCell(table, Alvorio.CreatePdf.WriteCommon.ConvertToJe(Alvorio.CreatePdf.WriteCommon.MathRound(total, 2).ToString()), 1, 1, iTextSharp.text.Element.ALIGN_RIGHT, 5, TableSumFont, null);
             }
             // The table is added after every row is in. A new page follows so the next chapter
             // begins on a fresh page.
