@@ -1074,5 +1074,30 @@ namespace QingBiaoPlugins.Tests
             Assert.Contains("Footing", texts);
             Assert.Contains("100", texts);   // 400 × 2.5 / 10
         }
+
+        static void WriteUnitBudget()
+        {
+            var unit = new Dwgc(3);
+            unit.DicData["Mc"] = "Unit";
+            unit.DicData["Bh"] = "Clerk";
+            var row = new QingBiaoData();
+            row.DicData["SFLJ"] = "2";
+            row.DicData["FXHJ"] = "55";
+            row.DicData["ZCGJ"] = "66";
+            unit.ListDwhz.Add(row);
+            WritePage("BuildReport3", unit);
+        }
+
+        /// <summary>
+        /// The unit budget table (ReportPdfWriter.BuildReport3) prints the supplementary row (SFLJ 2) with its amounts.
+        /// </summary>
+        [Fact]
+        public void UnitBudget_SupplementaryRowIsPrinted()
+        {
+            string[] words = WriteAndRead(WriteUnitBudget);
+
+            Assert.Contains("55", words);
+            Assert.Contains("66", words);
+        }
     }
 }

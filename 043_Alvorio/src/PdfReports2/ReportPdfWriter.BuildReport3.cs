@@ -76,93 +76,89 @@ namespace PdfReports2
 			foreach (QingBiaoData QB in m.ListDwhz)
 			{
 
-				// Rows whose SFLJ is "1" or "2" are skipped entirely, and a missing SFLJ, GLBM,
-				// BTH, FXHJ or ZCGJ key throws KeyNotFoundException rather than being treated as
-				// empty.
-				if (QB.DicData["SFLJ"] != "1" && QB.DicData["SFLJ"] != "2")
+				// Rows whose SFLJ is "1" (a numbered row with its sub-items) or "2" (the supplementary
+				// row) always go to their own branches below, and a missing SFLJ, GLBM, BTH, FXHJ or
+				// ZCGJ key throws KeyNotFoundException rather than being treated as empty.
+				// A "|" at position 0 does not count, so such a GLBM gets a running number;
+				// otherwise GLBM itself fills the first column and the row takes no number.
+				if (QB.DicData["SFLJ"] != "1" && QB.DicData["SFLJ"] != "2" && QB.DicData["GLBM"].IndexOf("|") > 0)
 				{
-					// A "|" at position 0 does not count, so such a GLBM gets a running number;
-					// otherwise GLBM itself fills the first column and the row takes no number.
-					if (QB.DicData["GLBM"].IndexOf("|") > 0)
+					s.AddTableCell(aTbl, QB.DicData["GLBM"], 1, 1, 1, 5, contentFont, null);
+					if (QB.DicData["SFLJ"] == "3")
 					{
-						s.AddTableCell(aTbl, QB.DicData["GLBM"], 1, 1, 1, 5, contentFont, null);
-						if (QB.DicData["SFLJ"] == "3")
-						{
-							// The label is prefixed with "其中：" and the amount is the precomputed
-							// leaf total, not this row's own FXHJ.
-							s.AddAlignedTableCell(aTbl, "其中：" + QB.DicData["BTH"], 1, 1, 0, 5, contentFont, iTextSharp.text.Element.ALIGN_LEFT, null);
-							s.AddTableCell(aTbl, WriteCommon.MathRound(jzgc, 2).ToString(), 1, 1, 2, 5, contentFont, null);
-
-						}
-						else
-						{
-							decimal fxhj = Convert.ToDecimal(QB.DicData["FXHJ"] == "" ? "0" : QB.DicData["FXHJ"]);
-							s.AddTableCell(aTbl, QB.DicData["BTH"], 1, 1, 0, 5, contentFont, null);
-							s.AddTableCell(aTbl, WriteCommon.MathRound(fxhj, 2).ToString(), 1, 1, 2, 5, contentFont, null);
-
-						}
-
-						decimal zcgj = Convert.ToDecimal(QB.DicData["ZCGJ"] == "" ? "0" : QB.DicData["ZCGJ"]);
-						s.AddTableCell(aTbl, WriteCommon.MathRound(zcgj, 2).ToString(), 1, 1, 2, 5, contentFont, null);
+						// The label is prefixed with "其中：" and the amount is the precomputed
+						// leaf total, not this row's own FXHJ.
+						s.AddAlignedTableCell(aTbl, "其中：" + QB.DicData["BTH"], 1, 1, 0, 5, contentFont, iTextSharp.text.Element.ALIGN_LEFT, null);
+						s.AddTableCell(aTbl, WriteCommon.MathRound(jzgc, 2).ToString(), 1, 1, 2, 5, contentFont, null);
 
 					}
 					else
 					{
-						if (QB.DicData["SFLJ"] == "1")
-						{
-							s.AddTableCell(aTbl, intIndex.ToString(), 1, 1, 1, 5, contentFont, null);
+						decimal fxhj = Convert.ToDecimal(QB.DicData["FXHJ"] == "" ? "0" : QB.DicData["FXHJ"]);
+						s.AddTableCell(aTbl, QB.DicData["BTH"], 1, 1, 0, 5, contentFont, null);
+						s.AddTableCell(aTbl, WriteCommon.MathRound(fxhj, 2).ToString(), 1, 1, 2, 5, contentFont, null);
 
-							s.AddAlignedTableCell(aTbl, QB.DicData["BTH"], 1, 1, 0, 5, contentFont, iTextSharp.text.Element.ALIGN_LEFT, null);
-
-							decimal fxhj = Convert.ToDecimal(QB.DicData["FXHJ"] == "" ? "0" : QB.DicData["FXHJ"]);
-							decimal zcgj = Convert.ToDecimal(QB.DicData["ZCGJ"] == "" ? "0" : QB.DicData["ZCGJ"]);
-							s.AddTableCell(aTbl, WriteCommon.MathRound(fxhj, 2).ToString(), 1, 1, 2, 5, contentFont, null);
-							s.AddTableCell(aTbl, WriteCommon.MathRound(zcgj, 2).ToString(), 1, 1, 2, 5, contentFont, null);
-
-
-							Int32 intSubIndex = 1;
-							foreach (QingBiaoData QBMX in m.ListQtxm)
-							{
-								if (QBMX.DicData["SLEAF"] != "2" && QBMX.DicData["SLEAF"] != "3")
-								{
-									s.AddTableCell(aTbl, intIndex + "." + intSubIndex, 1, 1, 1, 5, contentFont, null);
-									s.AddAlignedTableCell(aTbl, QBMX.DicData["BTH"], 1, 1, 0, 5, contentFont, iTextSharp.text.Element.ALIGN_LEFT, null);
-
-									decimal fxhjA = Convert.ToDecimal(QBMX.DicData["FXHJ"] == "" ? "0" : QBMX.DicData["FXHJ"]);
-									s.AddTableCell(aTbl, WriteCommon.MathRound(fxhjA, 2).ToString(), 1, 1, 2, 5, contentFont, null);
-									s.AddTableCell(aTbl, "", 1, 1, 2, 5, contentFont, null);
-									intSubIndex++;
-								}
-							}
-							intIndex++;
-						}
-						else if (QB.DicData["SFLJ"] == "2")
-						{
-							s.AddTableCell(aTbl, "补充工作内容", 1, 2, 1, 5, contentFont, null);
-							decimal fxhjC = Convert.ToDecimal(QB.DicData["FXHJ"] == "" ? "0" : QB.DicData["FXHJ"]);
-							decimal zcgjC = Convert.ToDecimal(QB.DicData["ZCGJ"] == "" ? "0" : QB.DicData["ZCGJ"]);
-
-							s.AddTableCell(aTbl, WriteCommon.MathRound(fxhjC, 2).ToString(), 1, 1, 2, 5, contentFont, null);
-							s.AddTableCell(aTbl, WriteCommon.MathRound(zcgjC, 2).ToString(), 1, 1, 2, 5, contentFont, null);
-						}
-						else
-						{
-							// Post-increment prints the current number and advances it, so
-							// numbered rows read 1, 2, 3 in list order.
-							s.AddTableCell(aTbl, (intIndex++).ToString(), 1, 1, 1, 5, contentFont, null);
-
-							s.AddAlignedTableCell(aTbl, QB.DicData["BTH"], 1, 1, 0, 5, contentFont, iTextSharp.text.Element.ALIGN_LEFT, null);
-
-							decimal fxhj = Convert.ToDecimal(QB.DicData["FXHJ"] == "" ? "0" : QB.DicData["FXHJ"]);
-							decimal zcgj = Convert.ToDecimal(QB.DicData["ZCGJ"] == "" ? "0" : QB.DicData["ZCGJ"]);
-
-							s.AddTableCell(aTbl, WriteCommon.MathRound(fxhj, 2).ToString(), 1, 1, 2, 5, contentFont, null);
-							s.AddTableCell(aTbl, WriteCommon.MathRound(zcgj, 2).ToString(), 1, 1, 2, 5, contentFont, null);
-
-
-						}
 					}
 
+					decimal zcgj = Convert.ToDecimal(QB.DicData["ZCGJ"] == "" ? "0" : QB.DicData["ZCGJ"]);
+					s.AddTableCell(aTbl, WriteCommon.MathRound(zcgj, 2).ToString(), 1, 1, 2, 5, contentFont, null);
+
+				}
+				else
+				{
+					if (QB.DicData["SFLJ"] == "1")
+					{
+						s.AddTableCell(aTbl, intIndex.ToString(), 1, 1, 1, 5, contentFont, null);
+
+						s.AddAlignedTableCell(aTbl, QB.DicData["BTH"], 1, 1, 0, 5, contentFont, iTextSharp.text.Element.ALIGN_LEFT, null);
+
+						decimal fxhj = Convert.ToDecimal(QB.DicData["FXHJ"] == "" ? "0" : QB.DicData["FXHJ"]);
+						decimal zcgj = Convert.ToDecimal(QB.DicData["ZCGJ"] == "" ? "0" : QB.DicData["ZCGJ"]);
+						s.AddTableCell(aTbl, WriteCommon.MathRound(fxhj, 2).ToString(), 1, 1, 2, 5, contentFont, null);
+						s.AddTableCell(aTbl, WriteCommon.MathRound(zcgj, 2).ToString(), 1, 1, 2, 5, contentFont, null);
+
+
+						Int32 intSubIndex = 1;
+						foreach (QingBiaoData QBMX in m.ListQtxm)
+						{
+							if (QBMX.DicData["SLEAF"] != "2" && QBMX.DicData["SLEAF"] != "3")
+							{
+								s.AddTableCell(aTbl, intIndex + "." + intSubIndex, 1, 1, 1, 5, contentFont, null);
+								s.AddAlignedTableCell(aTbl, QBMX.DicData["BTH"], 1, 1, 0, 5, contentFont, iTextSharp.text.Element.ALIGN_LEFT, null);
+
+								decimal fxhjA = Convert.ToDecimal(QBMX.DicData["FXHJ"] == "" ? "0" : QBMX.DicData["FXHJ"]);
+								s.AddTableCell(aTbl, WriteCommon.MathRound(fxhjA, 2).ToString(), 1, 1, 2, 5, contentFont, null);
+								s.AddTableCell(aTbl, "", 1, 1, 2, 5, contentFont, null);
+								intSubIndex++;
+							}
+						}
+						intIndex++;
+					}
+					else if (QB.DicData["SFLJ"] == "2")
+					{
+						s.AddTableCell(aTbl, "补充工作内容", 1, 2, 1, 5, contentFont, null);
+						decimal fxhjC = Convert.ToDecimal(QB.DicData["FXHJ"] == "" ? "0" : QB.DicData["FXHJ"]);
+						decimal zcgjC = Convert.ToDecimal(QB.DicData["ZCGJ"] == "" ? "0" : QB.DicData["ZCGJ"]);
+
+						s.AddTableCell(aTbl, WriteCommon.MathRound(fxhjC, 2).ToString(), 1, 1, 2, 5, contentFont, null);
+						s.AddTableCell(aTbl, WriteCommon.MathRound(zcgjC, 2).ToString(), 1, 1, 2, 5, contentFont, null);
+					}
+					else
+					{
+						// Post-increment prints the current number and advances it, so
+						// numbered rows read 1, 2, 3 in list order.
+						s.AddTableCell(aTbl, (intIndex++).ToString(), 1, 1, 1, 5, contentFont, null);
+
+						s.AddAlignedTableCell(aTbl, QB.DicData["BTH"], 1, 1, 0, 5, contentFont, iTextSharp.text.Element.ALIGN_LEFT, null);
+
+						decimal fxhj = Convert.ToDecimal(QB.DicData["FXHJ"] == "" ? "0" : QB.DicData["FXHJ"]);
+						decimal zcgj = Convert.ToDecimal(QB.DicData["ZCGJ"] == "" ? "0" : QB.DicData["ZCGJ"]);
+
+						s.AddTableCell(aTbl, WriteCommon.MathRound(fxhj, 2).ToString(), 1, 1, 2, 5, contentFont, null);
+						s.AddTableCell(aTbl, WriteCommon.MathRound(zcgj, 2).ToString(), 1, 1, 2, 5, contentFont, null);
+
+
+					}
 				}
 
 
