@@ -1099,5 +1099,51 @@ namespace QingBiaoPlugins.Tests
             Assert.Contains("55", words);
             Assert.Contains("66", words);
         }
+
+        static void WriteSubprojectSummary()
+        {
+            WriteOut((asm, writer) =>
+            {
+                var xm = new XmData();
+                xm.Xmxx.DicData[DicDataKey.MC] = "Works";
+                var unit = new Dwgc(2);
+                unit.DicData["gc_mc"] = "Hall";
+                unit.DicData["sjje"] = "900";
+                var child = new Dwgc(3);
+                child.DicData["je"] = "48";
+                child.DicData["sl"] = "7";
+                unit.Children.Add(child);
+                xm.gGcList.Add(unit);
+                object entry = Entry(asm, 9);
+                asm.GetType("PdfReports2.ReportPdfWriter").GetMethod("WriteSummaryChapter", new[] { typeof(XmData), entry.GetType(), writer.GetType() })
+                    .Invoke(null, new[] { xm, entry, writer });
+            });
+        }
+
+        /// <summary>
+        /// The sub-project summary (ReportPdfWriter.WriteSummaryChapter(XmData, …)) prints its children's summed quantity
+        /// under the quantity header ("Number"), left of their summed amount under "Sum".
+        /// </summary>
+        [Fact]
+        public void SubprojectSummary_ChildQuantityStandsLeftOfTheAmount()
+        {
+            var words = WriteAndPlace(WriteSubprojectSummary);
+
+            Assert.True(LeftOf(words, "7") < LeftOf(words, "48"));
+        }
+
+        /// <summary>Writes a page like <see cref="WriteAndRead"/> and returns each word with the left edge of its box.</summary>
+        static (string Text, double Left)[] WriteAndPlace(CrossAppDomainDelegate write)
+        {
+            EnsureTtc();
+            string outPdf = Path.Combine(Path.GetTempPath(), "rpw_" + Guid.NewGuid().ToString("N") + ".pdf");
+            RunInProgramDomain(outPdf, write);
+            using (PdfDocument doc = PdfDocument.Open(outPdf))
+            {
+                return doc.GetPages().SelectMany(p => p.GetWords()).Select(w => (w.Text, w.BoundingBox.Left)).ToArray();
+            }
+        }
+
+        static double LeftOf((string Text, double Left)[] words, string text) => words.First(w => w.Text == text).Left;
     }
 }

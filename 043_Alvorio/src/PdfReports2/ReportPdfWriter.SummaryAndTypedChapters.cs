@@ -65,15 +65,15 @@ namespace PdfReports2
 					while (enumerator2.MoveNext())
 					{
 						ReportData child = enumerator2.Current;
-						// For example, children with "je" 10.5 and 4.5 and "sl" 2 and 3 give 15
-						// and 5 for this row. Every child must carry both keys, or the dictionary
-						// lookup throws.
+						// For example, children with "je" 10.5 and 4.5 and "sl" 2 and 3 give 5
+						// under the quantity header and 15 under the amount header for this row.
+						// Every child must carry both keys, or the dictionary lookup throws.
 						num9 += Alvorio.CreatePdf.WriteCommon.ConvertToDecimal(child.DicData["je"]);
 						num8 += Alvorio.CreatePdf.WriteCommon.ConvertToDecimal(child.DicData["sl"]);
 					}
 				}
-				p.AddTableCell(table, Alvorio.CreatePdf.WriteCommon.ConvertToJe(num9.ToString()), 1, 1, 2, 5, contentFont, default(int?));
 				p.AddTableCell(table, Alvorio.CreatePdf.WriteCommon.ConvertToJe(num8.ToString()), 1, 1, 2, 5, contentFont, default(int?));
+				p.AddTableCell(table, Alvorio.CreatePdf.WriteCommon.ConvertToJe(num9.ToString()), 1, 1, 2, 5, contentFont, default(int?));
 				// These running totals only feed the totals row. They still accumulate when that
 				// row is not printed.
 				num2 += num7;
@@ -88,8 +88,8 @@ namespace PdfReports2
 				p.AddTableCell(table, "", 1, 1, 1, 5, sumFont, default(int?));
 				p.AddTableCell(table, "\u5408\u8ba1", 1, 1, 1, 5, sumFont, default(int?));
 				p.AddTableCell(table, Alvorio.CreatePdf.WriteCommon.ConvertToJe(num2.ToString()), 1, 1, 2, 5, sumFont, default(int?));
-				p.AddTableCell(table, Alvorio.CreatePdf.WriteCommon.ConvertToJe(num3.ToString()), 1, 1, 2, 5, sumFont, default(int?));
 				p.AddTableCell(table, Alvorio.CreatePdf.WriteCommon.ConvertToJe(num4.ToString()), 1, 1, 2, 5, sumFont, default(int?));
+				p.AddTableCell(table, Alvorio.CreatePdf.WriteCommon.ConvertToJe(num3.ToString()), 1, 1, 2, 5, sumFont, default(int?));
 			}
 			reportChapter.Add(table);
 			// NewPage is set on the chapter before it is added, so whatever follows starts on a
