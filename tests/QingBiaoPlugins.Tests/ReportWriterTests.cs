@@ -1132,6 +1132,35 @@ namespace QingBiaoPlugins.Tests
             Assert.True(LeftOf(words, "7") < LeftOf(words, "48"));
         }
 
+        static void WriteFeeTable()
+        {
+            var xm = new XmData();
+            xm.Xmxx.DicData[DicDataKey.MC] = "Works";
+            xm.Xmxx.DicData["xmfl"] = "公民用建筑";
+            var unit = new Dwgc(3);
+            unit.DicData["Mc"] = "Hall";
+            unit.DicData["Ejlb"] = "取费";
+            unit.DicData["Zzj"] = "1000";
+            unit.DicData["szje"] = "11";
+            unit.DicData["hzje"] = "22";
+            unit.DicData["hjje"] = "33";
+            unit.DicData["kcje"] = "44";
+            xm.gGcList.Add(unit);
+            WritePage("BuildPdfReport", xm);
+        }
+
+        /// <summary>
+        /// The civil-building fee table (ReportPdfWriter.BuildPdfReport) prints the submitted, deducted, reduced and
+        /// increased amounts in the order of its headers (送审, 扣除, 核减, 核增).
+        /// </summary>
+        [Fact]
+        public void FeeTable_AmountsFollowTheHeaderOrder()
+        {
+            var words = WriteAndPlace(WriteFeeTable);
+
+            Assert.Equal(new[] { "11", "44", "33", "22" }, new[] { "11", "22", "33", "44" }.OrderBy(t => LeftOf(words, t)).ToArray());
+        }
+
         /// <summary>Writes a page like <see cref="WriteAndRead"/> and returns each word with the left edge of its box.</summary>
         static (string Text, double Left)[] WriteAndPlace(CrossAppDomainDelegate write)
         {

@@ -76,9 +76,9 @@ namespace PdfReports2
                     p.AddAlignedCell(pdfPTable2, r.Mc, 1, 1, 0, 5, ft1, "Left");
                     p.AddTableCell(pdfPTable2, WriteCommon.ConvertToJe(r.Zzj.ToString()), 1, 1, 2, 5, ft1, null);
                     p.AddTableCell(pdfPTable2, WriteCommon.ConvertToJe(r.DicData["szje"]), 1, 1, 2, 5, ft1, null);
-                    p.AddTableCell(pdfPTable2, WriteCommon.ConvertToJe(r.DicData["hzje"]), 1, 1, 2, 5, ft1, null);
-                    p.AddTableCell(pdfPTable2, WriteCommon.ConvertToJe(r.DicData["hjje"]), 1, 1, 2, 5, ft1, null);
                     p.AddTableCell(pdfPTable2, WriteCommon.ConvertToJe(r.DicData["kcje"]), 1, 1, 2, 5, ft1, null);
+                    p.AddTableCell(pdfPTable2, WriteCommon.ConvertToJe(r.DicData["hjje"]), 1, 1, 2, 5, ft1, null);
+                    p.AddTableCell(pdfPTable2, WriteCommon.ConvertToJe(r.DicData["hzje"]), 1, 1, 2, 5, ft1, null);
 
                     // The totals add up the same values shown in each row, so the totals row
                     // always matches the sum of the listed amounts.
@@ -97,9 +97,9 @@ namespace PdfReports2
                     p.AddTableCell(pdfPTable2, "合计:", 1, 1, 1, 5, ft22, null);
                     p.AddTableCell(pdfPTable2, WriteCommon.ConvertToJe(szfy.ToString()), 1, 1, 2, 5, ft22, null);
                     p.AddTableCell(pdfPTable2, WriteCommon.ConvertToJe(shfy.ToString()), 1, 1, 2, 5, ft22, null);
-                    p.AddTableCell(pdfPTable2, WriteCommon.ConvertToJe(hzfy.ToString()), 1, 1, 2, 5, ft22, null);
-                    p.AddTableCell(pdfPTable2, WriteCommon.ConvertToJe(hjfy.ToString()), 1, 1, 2, 5, ft22, null);
                     p.AddTableCell(pdfPTable2, WriteCommon.ConvertToJe(kcfy.ToString()), 1, 1, 2, 5, ft22, null);
+                    p.AddTableCell(pdfPTable2, WriteCommon.ConvertToJe(hjfy.ToString()), 1, 1, 2, 5, ft22, null);
+                    p.AddTableCell(pdfPTable2, WriteCommon.ConvertToJe(hzfy.ToString()), 1, 1, 2, 5, ft22, null);
                 }
 
                 chapter.Add(pdfPTable2);
