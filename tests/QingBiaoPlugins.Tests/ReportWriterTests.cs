@@ -1084,18 +1084,27 @@ namespace QingBiaoPlugins.Tests
             row.DicData["SFLJ"] = "2";
             row.DicData["FXHJ"] = "55";
             row.DicData["ZCGJ"] = "66";
+            var numbered = new QingBiaoData();
+            numbered.DicData["SFLJ"] = "1";
+            numbered.DicData["BTH"] = "Roads";
+            numbered.DicData["FXHJ"] = "77";
+            numbered.DicData["ZCGJ"] = "88";
+            unit.ListDwhz.Add(numbered);
             unit.ListDwhz.Add(row);
             WritePage("BuildReport3", unit);
         }
 
         /// <summary>
-        /// The unit budget table (ReportPdfWriter.BuildReport3) prints the supplementary row (SFLJ 2) with its amounts.
+        /// The unit budget table (ReportPdfWriter.BuildReport3) prints a numbered row (SFLJ 1) and the supplementary row
+        /// (SFLJ 2) with their amounts.
         /// </summary>
         [Fact]
-        public void UnitBudget_SupplementaryRowIsPrinted()
+        public void UnitBudget_NumberedAndSupplementaryRowsArePrinted()
         {
             string[] words = WriteAndRead(WriteUnitBudget);
 
+            Assert.Contains("Roads", words);
+            Assert.Contains("77", words);
             Assert.Contains("55", words);
             Assert.Contains("66", words);
         }

@@ -85,8 +85,9 @@ namespace PdfWriting
 
         public PdfPCell AddAlignedCell(PdfPTable table, string value, int rowspan, int colspan, int align, int vlign, Font font, string tokens, int? border = null) { return AddMixedFontCell(table, value, rowspan, colspan, align, vlign, font, tokens, border); }
         public PdfPCell AddAlignedTableCell(PdfPTable table, string value, int rowspan, int colspan, int align, int vlign, Font font, string tokens, int? border = null) { return AddMixedFontCell(table, value, rowspan, colspan, align, vlign, font, tokens, border); }
-        /// <summary>The form that passes the horizontal alignment (an Element.ALIGN_* value) after the font.</summary>
-        public PdfPCell AddAlignedTableCell(PdfPTable table, string value, int rowspan, int colspan, int align, int vlign, Font font, int hAlign, string tokens) { return AddMixedFontCell(table, value, rowspan, colspan, hAlign, vlign, font, tokens, null); }
+        /// <summary>The form that passes the horizontal alignment (an Element.ALIGN_* value) after the font; with no special
+        /// characters given (null), the writer's own, as AddTableCell has them.</summary>
+        public PdfPCell AddAlignedTableCell(PdfPTable table, string value, int rowspan, int colspan, int align, int vlign, Font font, int hAlign, string tokens) { return AddMixedFontCell(table, value, rowspan, colspan, hAlign, vlign, font, tokens ?? specialTokens, null); }
         public PdfPCell AddCellAs(PdfPTable table, string value, int rowspan, int colspan, int align, int vlign, Font font, string tokens, int? border = null) { return AddMixedFontCell(table, value, rowspan, colspan, align, vlign, font, tokens, border); }
         public PdfPCell AddCellByHtmlNoFixedHeight(PdfPTable table, string value, int rowspan, int colspan, int align, int vlign, Font font, string tokens, int? border = null) { return AddMixedFontCell(table, value, rowspan, colspan, align, vlign, font, tokens, border); }
         public PdfPCell AddCellWordRight(PdfPTable table, string value, int rowspan, int colspan, int align, int vlign, Font font, string tokens, int? border = null) { return AddMixedFontCell(table, value, rowspan, colspan, align, vlign, font, tokens, border); }
