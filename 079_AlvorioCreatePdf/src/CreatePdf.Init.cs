@@ -21,6 +21,15 @@ namespace Alvorio.CreatePdf
 
 
         /// <summary>
+        /// A unit summary row as a row of its own, for a section or item to fill: its type, level,
+        /// number parser and fields, copied.
+        /// </summary>
+        private static QingBiaoData SummaryRowCopy(QingBiaoData row)
+        {
+            return new QingBiaoData(row.DataType) { Level = row.Level, str2decimal = row.str2decimal, DicData = new Dictionary<string, string>(row.DicData) };
+        }
+
+        /// <summary>
         /// Fills the fee summary rows of a subtotal section. It does nothing unless the data is a
         /// 分部工程小计; every other DataType returns untouched.
         /// </summary>
@@ -37,7 +46,7 @@ namespace Alvorio.CreatePdf
                 if (!data.DicData.ContainsKey("QdFl"))
                     data.OtherChildren.AddRange(gc.ListDwhz.Where(o =>
             o.Fylb != "6" && o.Fylb != "7" && o.Fylb != "8" && o.Fylb != "2.3" && o.Fylb != "2.3.1")
-                        .Select(o => new QingBiaoData(o.DataType) { Level = o.Level, str2decimal = o.str2decimal, DicData = new Dictionary<string, string>(o.DicData) }));
+                        .Select(SummaryRowCopy));
 
                 // Rates default to 0 and stay 0 when Children is empty or when the last child has
                 // no matching Jjcx fee rows.

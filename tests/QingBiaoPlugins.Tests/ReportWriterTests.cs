@@ -865,13 +865,7 @@ namespace QingBiaoPlugins.Tests
 
         static string[] WriteAndRead(CrossAppDomainDelegate write, string caseName = null)
         {
-            EnsureTtc();
-            string outPdf = Path.Combine(Path.GetTempPath(), "rpw_" + Guid.NewGuid().ToString("N") + ".pdf");
-            RunInProgramDomain(outPdf, write, caseName);
-            using (PdfDocument doc = PdfDocument.Open(outPdf))
-            {
-                return doc.GetPages().SelectMany(p => p.GetWords()).Select(w => w.Text).ToArray();
-            }
+            return WriteAndReadPlaced(write, caseName).Select(w => w.Text).ToArray();
         }
 
         static void WriteStatement()
@@ -944,12 +938,12 @@ namespace QingBiaoPlugins.Tests
             Assert.Contains("HT-0815", words);
         }
 
-        /// <summary>Runs a writer as WriteAndRead does and returns each word of the PDF with its left edge.</summary>
-        static (string Text, double Left)[] WriteAndReadPlaced(CrossAppDomainDelegate write)
+        /// <summary>Runs a writer in the program's domain into a new PDF and returns each word of it with its left edge.</summary>
+        static (string Text, double Left)[] WriteAndReadPlaced(CrossAppDomainDelegate write, string caseName = null)
         {
             EnsureTtc();
             string outPdf = Path.Combine(Path.GetTempPath(), "rpw_" + Guid.NewGuid().ToString("N") + ".pdf");
-            RunInProgramDomain(outPdf, write);
+            RunInProgramDomain(outPdf, write, caseName);
             using (PdfDocument doc = PdfDocument.Open(outPdf))
             {
                 return doc.GetPages().SelectMany(p => p.GetWords()).Select(w => (w.Text, w.BoundingBox.Left)).ToArray();
@@ -1136,7 +1130,7 @@ namespace QingBiaoPlugins.Tests
         [Fact]
         public void SubprojectSummary_ChildQuantityStandsLeftOfTheAmount()
         {
-            var words = WriteAndPlace(WriteSubprojectSummary);
+            var words = WriteAndReadPlaced(WriteSubprojectSummary);
 
             Assert.True(LeftOf(words, "7") < LeftOf(words, "48"));
         }
@@ -1165,21 +1159,9 @@ namespace QingBiaoPlugins.Tests
         [Fact]
         public void FeeTable_AmountsFollowTheHeaderOrder()
         {
-            var words = WriteAndPlace(WriteFeeTable);
+            var words = WriteAndReadPlaced(WriteFeeTable);
 
             Assert.Equal(new[] { "11", "44", "33", "22" }, new[] { "11", "22", "33", "44" }.OrderBy(t => LeftOf(words, t)).ToArray());
-        }
-
-        /// <summary>Writes a page like <see cref="WriteAndRead"/> and returns each word with the left edge of its box.</summary>
-        static (string Text, double Left)[] WriteAndPlace(CrossAppDomainDelegate write)
-        {
-            EnsureTtc();
-            string outPdf = Path.Combine(Path.GetTempPath(), "rpw_" + Guid.NewGuid().ToString("N") + ".pdf");
-            RunInProgramDomain(outPdf, write);
-            using (PdfDocument doc = PdfDocument.Open(outPdf))
-            {
-                return doc.GetPages().SelectMany(p => p.GetWords()).Select(w => (w.Text, w.BoundingBox.Left)).ToArray();
-            }
         }
 
         static double LeftOf((string Text, double Left)[] words, string text) => words.First(w => w.Text == text).Left;

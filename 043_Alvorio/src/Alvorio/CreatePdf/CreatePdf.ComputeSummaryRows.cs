@@ -23,7 +23,7 @@ namespace Alvorio.CreatePdf
                 // other items' rows. The copies are attached on the first call only (that call adds
                 // the marker key at the end); a repeat call fills the same copies again.
                 if (!o.DicData.ContainsKey(NativeCryptoHelper.DecryptPayloadText(19010)))
-                    o.OtherChildren.AddRange(dwhzList.Where(_ => _.Name.Contains("合计")).Select(_ => new QingBiaoData(_.DataType) { Level = _.Level, str2decimal = _.str2decimal, DicData = new Dictionary<string, string>(_.DicData) }));
+                    o.OtherChildren.AddRange(dwhzList.Where(_ => _.Name.Contains("合计")).Select(SummaryRowCopy));
                 decimal FlZj = 0;
                 decimal FlRgf = 0;
                 decimal FlClf = 0;
