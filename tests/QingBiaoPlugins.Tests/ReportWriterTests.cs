@@ -1164,6 +1164,64 @@ namespace QingBiaoPlugins.Tests
             Assert.Equal(new[] { "11", "44", "33", "22" }, new[] { "11", "22", "33", "44" }.OrderBy(t => LeftOf(words, t)).ToArray());
         }
 
+        /// <summary>
+        /// Runs the PdfReports2.ReportPdfWriter writer of that name on the data <paramref name="args"/> makes, then a chapter, the
+        /// entry, the writer and <paramref name="extra"/>, and adds the chapter to the "out" file.
+        /// </summary>
+        static void WriteIntoChapter(string method, Func<Assembly, object[]> args, params object[] extra)
+        {
+            WriteOut((asm, writer) =>
+            {
+                var chapter = new iTextSharp.text.Chapter(new iTextSharp.text.Paragraph("Report"), 1);
+                object[] all = args(asm).Concat(new[] { chapter, Entry(asm, 9), writer }).Concat(extra).ToArray();
+                asm.GetType("PdfReports2.ReportPdfWriter").GetMethods().Single(m => m.Name == method && m.GetParameters().Length == all.Length
+                    && m.GetParameters().Select((p, i) => p.ParameterType.IsInstanceOfType(all[i])).All(b => b))
+                    .Invoke(null, all);
+                ((iTextSharp.text.Document)writer.GetType().GetField("PdfDocument").GetValue(writer)).Add(chapter);
+            });
+        }
+
+        static void WriteUnitCostTable()
+        {
+            WriteIntoChapter("BuildReportChapter", asm =>
+            {
+                var unit = new Dwgc(3);
+                unit.DicData["Mc"] = "Unit";
+                unit.DicData["Bh"] = "01";
+                var top = new QingBiaoData();
+                foreach (string key in new[] { "GCBH", "MC", "SL", "XXSL", "LCBALL", "ZCJEJSE", "ZB_ZCJE", "LCBJJJSE" })
+                    top.DicData[key] = "";
+                foreach (int id in new[] { 20788, 15814, 20646 })
+                    top.DicData[Key(asm, id)] = "";
+                var child = new QingBiaoData();
+                child.DicData["ChildrenLevel"] = "1";
+                foreach (string key in new[] { "GCBH", "MC", "SL", "ZJGF_SB", "ZCJEJSE" })
+                    child.DicData[key] = "";
+                child.DicData["DJ2"] = "1";
+                child.DicData["ZJGF_WBF"] = "11";
+                child.DicData["ZJGF_YJ"] = "22";
+                child.DicData["ZJGF_FY"] = "33";
+                child.DicData["ZJGF_DY"] = "44";
+                child.DicData["ZJGF_ZZ"] = "55";
+                top.Children.Add(child);
+                unit.ListFbfx.Add(top);
+                return new object[] { unit };
+            }, "");
+        }
+
+        /// <summary>
+        /// The unit cost table (ReportPdfWriter.BuildReportChapter(ReportData, …, reportType)) writes a child's direct, night,
+        /// weather, temporary-works and transport figures in the order of its headers (直接工程费, 夜间, 风雨, 临时设施, 运杂).
+        /// </summary>
+        [Fact]
+        public void UnitCostTable_FiguresFollowTheHeaderOrder()
+        {
+            var words = WriteAndReadPlaced(WriteUnitCostTable);
+
+            string[] figures = { "11", "22", "33", "44", "55" };
+            Assert.Equal(figures, figures.OrderBy(t => words.Where(w => w.Text == t).Min(w => w.Left)).ToArray());
+        }
+
         static double LeftOf((string Text, double Left)[] words, string text) => words.First(w => w.Text == text).Left;
     }
 }

@@ -231,10 +231,10 @@ namespace PdfReports2
                 // the same order as each other, and that order must match the total row at 239.
                 // Otherwise the columns stop lining up with their totals.
                 writer.AddTableCell(table, WriteCommon.ConvertToJe(zjgfwbf.ToString()), 1, 1, 2, 5, contentFont);
-                writer.AddTableCell(table, WriteCommon.ConvertToJe(zjgfYZ.ToString()), 1, 1, 2, 5, contentFont);
-                writer.AddTableCell(table, WriteCommon.ConvertToJe(zjgfsgdy.ToString()), 1, 1, 2, 5, contentFont);
                 writer.AddTableCell(table, WriteCommon.ConvertToJe(zjgfyJ.ToString()), 1, 1, 2, 5, contentFont);
                 writer.AddTableCell(table, WriteCommon.ConvertToJe(zjgfFY.ToString()), 1, 1, 2, 5, contentFont);
+                writer.AddTableCell(table, WriteCommon.ConvertToJe(zjgfsgdy.ToString()), 1, 1, 2, 5, contentFont);
+                writer.AddTableCell(table, WriteCommon.ConvertToJe(zjgfYZ.ToString()), 1, 1, 2, 5, contentFont);
 
                 //合计
                 zjgfwbfhj += WriteCommon.MathRound(zjgfwbf * dj, 2);
@@ -244,10 +244,10 @@ namespace PdfReports2
                 zjgfFYhj += WriteCommon.MathRound(zjgfFY * dj, 2);
                 zjgfYZhj += WriteCommon.MathRound(zjgfYZ * dj, 2);
                 writer.AddTableCell(table, WriteCommon.ConvertToJe(WriteCommon.MathRound(zjgfwbf * dj, 2).ToString()), 1, 1, 2, 5, contentFont);
-                writer.AddTableCell(table, WriteCommon.ConvertToJe(WriteCommon.MathRound(zjgfYZ * dj, 2).ToString()), 1, 1, 2, 5, contentFont);
-                writer.AddTableCell(table, WriteCommon.ConvertToJe(WriteCommon.MathRound(zjgfsgdy * dj, 2).ToString()), 1, 1, 2, 5, contentFont);
                 writer.AddTableCell(table, WriteCommon.ConvertToJe(WriteCommon.MathRound(zjgfyJ * dj, 2).ToString()), 1, 1, 2, 5, contentFont);
                 writer.AddTableCell(table, WriteCommon.ConvertToJe(WriteCommon.MathRound(zjgfFY * dj, 2).ToString()), 1, 1, 2, 5, contentFont);
+                writer.AddTableCell(table, WriteCommon.ConvertToJe(WriteCommon.MathRound(zjgfsgdy * dj, 2).ToString()), 1, 1, 2, 5, contentFont);
+                writer.AddTableCell(table, WriteCommon.ConvertToJe(WriteCommon.MathRound(zjgfYZ * dj, 2).ToString()), 1, 1, 2, 5, contentFont);
 
 
                 #endregion
@@ -262,10 +262,10 @@ namespace PdfReports2
 
             writer.AddTableCell(table, "  合    计 (元)", 1, 7, 1, 5, contentFont);
             writer.AddTableCell(table, WriteCommon.ConvertToJe(WriteCommon.MathRound(zjgfwbfhj, 2).ToString()), 1, 1, 2, 5, contentFont);
-            writer.AddTableCell(table, WriteCommon.ConvertToJe(WriteCommon.MathRound(zjgfYZhj, 2).ToString()), 1, 1, 2, 5, contentFont);
-            writer.AddTableCell(table, WriteCommon.ConvertToJe(WriteCommon.MathRound(zjgfsgdyhj, 2).ToString()), 1, 1, 2, 5, contentFont);
             writer.AddTableCell(table, WriteCommon.ConvertToJe(WriteCommon.MathRound(zjgfyJhj, 2).ToString()), 1, 1, 2, 5, contentFont);
             writer.AddTableCell(table, WriteCommon.ConvertToJe(WriteCommon.MathRound(zjgfFYhj, 2).ToString()), 1, 1, 2, 5, contentFont);
+            writer.AddTableCell(table, WriteCommon.ConvertToJe(WriteCommon.MathRound(zjgfsgdyhj, 2).ToString()), 1, 1, 2, 5, contentFont);
+            writer.AddTableCell(table, WriteCommon.ConvertToJe(WriteCommon.MathRound(zjgfYZhj, 2).ToString()), 1, 1, 2, 5, contentFont);
 
             //各自的单位+含运输损耗
             zcb = WriteCommon.ConvertToDecimal(qingBiaoData.DicData["LCBALL"]);
