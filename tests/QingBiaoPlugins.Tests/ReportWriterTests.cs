@@ -1181,6 +1181,36 @@ namespace QingBiaoPlugins.Tests
             });
         }
 
+        static void WriteUnitTableWithZhf()
+        {
+            WriteIntoChapter("WriteReport", asm =>
+            {
+                var xm = new XmData();
+                xm.Xmxx.DicData["xmlsh"] = "1";
+                var unit = new Dwgc(3);
+                unit.DicData["Mc"] = "Unit";
+                unit.DicData["jsqdsh"] = "1";
+                var item = new QingBiaoData();
+                item.DicData[DicDataKey.BH] = "0101";
+                item.DicData[DicDataKey.MC] = "Footing";
+                item.DicData[DicDataKey.DW] = "m3";
+                foreach (string key in new[] { "rgf", "clf", "jxf", "glf", "gf", "lrf", "sf" })
+                    item.DicData[key] = "";
+                item.DicData["zhf"] = "777";
+                unit.ListFbfx.Add(item);
+                return new object[] { xm, unit };
+            });
+        }
+
+        /// <summary>The unit table (ReportPdfWriter.WriteReport) of a unit with jsqdsh "1" takes the layout with the zhf column.</summary>
+        [Fact]
+        public void UnitTable_WithZhfLayout_PrintsTheZhf()
+        {
+            string[] words = WriteAndRead(WriteUnitTableWithZhf);
+
+            Assert.Contains("777", words);
+        }
+
         static void WriteUnitCostTable()
         {
             WriteIntoChapter("BuildReportChapter", asm =>

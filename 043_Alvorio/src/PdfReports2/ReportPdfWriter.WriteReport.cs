@@ -23,8 +23,9 @@ namespace PdfReports2
         public static void WriteReport(XmData project, ReportData unit, Chapter chapter, ReportEntry style, PdfReportWriter writer)
         {
             // The layout is chosen by two string flags. xmlsh "1" with jsqdsh "0" gives this
-            // twelve-column table. jsqdsh "2" gives the variant further down. Any other pair of
-            // values adds no section for this unit.
+            // twelve-column table, xmlsh "1" with jsqdsh "1" the thirteen-column one with zhf.
+            // jsqdsh "2" gives the variant further down. Any other pair of values adds no
+            // section for this unit.
             if ((project.Xmxx.DicData["xmlsh"] == "1") && (unit.DicData["jsqdsh"] == "0"))
             {
                 Section section;
@@ -265,7 +266,7 @@ namespace PdfReports2
                 writer.AddElementToSection(table, section);
                 section.NewPage();
             }
-            else if ((project.Xmxx.DicData["xmlsh"] == "1") && (unit.DicData["jsqdsh"] == "0"))
+            else if ((project.Xmxx.DicData["xmlsh"] == "1") && (unit.DicData["jsqdsh"] == "1"))
             {
                 // This layout matches the first one plus a trailing zhf column. The widths, the
                 // header and every row therefore have thirteen cells.
