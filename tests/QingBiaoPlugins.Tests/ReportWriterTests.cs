@@ -1181,6 +1181,41 @@ namespace QingBiaoPlugins.Tests
             });
         }
 
+        static void WriteMeasureSummary()
+        {
+            WriteIntoChapter("WriteSummaryPage", asm =>
+            {
+                var unit = new Dwgc(3);
+                unit.DicData["Mc"] = "Unit";
+                var heading = new QingBiaoData();
+                heading.DicData[Key(asm, 39570)] = "Site";
+                heading.DicData[Key(asm, 18362)] = "C1";
+                var group = new QingBiaoData();
+                group.Children.Add(heading);
+                unit.ListJjcx.Add(group);
+                var item = new QingBiaoData { Cslb = 1 };
+                item.DicData[Key(asm, 39582)] = "C1";
+                item.DicData["Xmlb"] = "";
+                item.DicData[DicDataKey.BH] = "B7";
+                item.DicData[DicDataKey.MC] = "Fence";
+                item.DicData[Key(asm, 18948)] = "";
+                item.DicData[DicDataKey.FL] = "5";
+                item.DicData[DicDataKey.HJ] = "40";
+                item.DicData[Key(asm, 18730)] = "";
+                unit.ListCsxm.Add(item);
+                return new object[] { unit };
+            });
+        }
+
+        /// <summary>The measure summary page (ReportPdfWriter.WriteSummaryPage(ReportData, …)) numbers a heading's first ordinary item 1.</summary>
+        [Fact]
+        public void MeasureSummaryPage_FirstItemIsNumberedOne()
+        {
+            string[] words = WriteAndRead(WriteMeasureSummary);
+
+            Assert.Equal("1", words[Array.IndexOf(words, "B7") - 1]);
+        }
+
         static void WriteUnitTableWithZhf()
         {
             WriteIntoChapter("WriteReport", asm =>

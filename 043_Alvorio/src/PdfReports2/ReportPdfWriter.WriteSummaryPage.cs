@@ -57,7 +57,7 @@ namespace PdfReports2
                     writer.AddTableCell(table, "", 1, 1, PdfPCell.ALIGN_CENTER, 5, contentFont);
                     // The numbering counters are scoped to one heading, so each heading's items
                     // restart from the same starting values.
-                    int number = 1;
+                    int number = 0;
                     int subNumber = 1;
                     // Only items that pass the shared predicate and whose key equals this
                     // heading's code are listed. An item that matches no heading never appears and
@@ -71,8 +71,8 @@ namespace PdfReports2
                             {
                                 // Children in these four item categories are numbered as the
                                 // current number, the separator text and a running sub-number. For
-                                // example, the sequence plain, sub, sub, plain, sub gives 2, 2·1,
-                                // 2·2, 3, 3·3. The sub-number does not restart when the main
+                                // example, the sequence plain, sub, sub, plain, sub gives 1, 1·1,
+                                // 1·2, 2, 2·3. The sub-number does not restart when the main
                                 // number advances; it restarts only for each cost heading.
                                 writer.AddTableCell(table, number + NativeCryptoHelper.DecryptPayloadText(11778) + subNumber++, 1, 1, PdfPCell.ALIGN_CENTER, 5, contentFont);
                             }
@@ -84,8 +84,8 @@ namespace PdfReports2
                             }
                             else
                             {
-                                // Pre-increment means the first ordinary item under a heading is
-                                // shown as 2, not 1, because number starts at 1.
+                                // Pre-increment from 0 shows the first ordinary item under a
+                                // heading as 1.
                                 writer.AddTableCell(table, (++number).ToString(), 1, 1, PdfPCell.ALIGN_CENTER, 5, contentFont);
                             }
                             writer.AddTableCell(table, item.Bh, 1, 1, PdfPCell.ALIGN_CENTER, 5, contentFont);
@@ -174,9 +174,9 @@ namespace PdfReports2
                         // sees the current heading.
                         foreach (QingBiaoData item in data.ListCsxm.Where((candidate) => { return targetFydm == candidate.DicData[NativeCryptoHelper.DecryptPayloadText(18362)]; }))
                         {
-                            // Post-increment numbers the items 1, 2, 3 under each heading; this
-                            // differs from the summary page. Only the running count is shown, and
-                            // no category of item changes it.
+                            // Post-increment numbers the items 1, 2, 3 under each heading. Only
+                            // the running count is shown, and, unlike the summary page, no
+                            // category of item changes it.
                             writer.AddTableCell(table, (number++).ToString(), 1, 1, PdfPCell.ALIGN_CENTER, 5, contentFont);
                             writer.AddTableCell(table, item.Bh, 1, 1, PdfPCell.ALIGN_CENTER, 5, contentFont);
                             writer.AddWrappedTableCell(table, item.Mc, 1, 1, PdfPCell.ALIGN_LEFT, 5, contentFont, NativeCryptoHelper.DecryptPayloadText(26516));
