@@ -76,6 +76,17 @@ namespace GalnoRiaCore.Tests
             rec.PreDejs = -1;
             Assert.Equal("0", stored.Text);
         }
+
+        [Fact]
+        public void A_units_floor_area_and_professional_category_keep_their_own_values()
+        {
+            var unit = new UnitRecord();
+            unit.Jzmj = 1250.5;
+            unit.Zylb = EnumZYLB.安装;
+
+            Assert.Equal(1250.5, unit.Jzmj);
+            Assert.Equal(EnumZYLB.安装, unit.Zylb);
+        }
             [Fact]
         public void RggzExtendGd_LoadData_ListsTheTeamWagesOfTheUnitsProject()
         {

@@ -151,15 +151,13 @@ namespace Alvorio.WPF.ZaoJia.ViewModel.Gcxx
         {
             get {
 
-                // Reads key "5", the same key the floor area above reads and writes. The enum is
+                // Reads key "6", its own, next to the floor area's "5". The enum is
                 // converted from its stored string form.
-                return Alvorio.WPF.ZaoJia.Common.EnumTools.HardStringToEnum<Alvorio.WPF.ZaoJia.Model.EnumZYLB>(GetValue("5"));
+                return Alvorio.WPF.ZaoJia.Common.EnumTools.HardStringToEnum<Alvorio.WPF.ZaoJia.Model.EnumZYLB>(GetValue("6"));
             }
             set {
 
-                // Writes key "5", which the floor area also uses, so setting either one replaces
-                // the stored value of the other.
-                if (SetValue("5", Alvorio.WPF.ZaoJia.Common.EnumTools.HardEnumToString<Alvorio.WPF.ZaoJia.Model.EnumZYLB>(value)) == true)
+                if (SetValue("6", Alvorio.WPF.ZaoJia.Common.EnumTools.HardEnumToString<Alvorio.WPF.ZaoJia.Model.EnumZYLB>(value)) == true)
                 {
                     OnPropertyChanged();
                     OnPropertyChanged2();
@@ -180,7 +178,7 @@ namespace Alvorio.WPF.ZaoJia.ViewModel.Gcxx
         {
             get {
 
-                // Read from key "8"; keys "6" and "7" are not used in this class.
+                // Read from key "8"; key "7" is not used in this class.
                 return Alvorio.WPF.ZaoJia.Common.EnumTools.HardStringToEnum<EnumGclb>(GetValue("8"));
 
             }
