@@ -128,5 +128,40 @@ namespace GalnoRiaCore.Tests
                 Directory.Delete(dir, true);
             }
         }
+
+        [Fact]
+        public void The_cable_page_loads_when_the_project_tree_counts_resources_and_no_new_items_are_asked_for()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "r5044a-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            string old = ProjectManager.Instance.projectItem.DBPath;
+            MainViewModel oldMain = MainViewModel.Instance;
+            ProjectManager.Instance.projectItem.DBPath = dir;
+            try
+            {
+                var h = new DBHelper(Path.Combine(dir, "ProjectInfo.db"));
+                h.ExecuteNonQuery("create table ZaoJia_GC_RcjHz (id int, rctype int, projectid int, childid int, lb text, rcjcode text, rcjname text, rcjdw text, rcjprice decimal, rcjqty decimal, delstate int, syncnum decimal, yesno int, binType int, biecode text)");
+                h.ExecuteNonQuery("insert into ZaoJia_GC_RcjHz (id, projectid, childid, lb, rcjcode, rcjname, rcjprice) values (1, -1, 0, '电线', 'W1', '铜线', 5)");
+                var xm = new XmProject_Data { Id = "0" };
+                // A project node whose second entry counts one resource: the load takes its second pass.
+                var node = new ZaoJia_Property { Name = "工程节点" };
+                node.Children.Add(new ZaoJia_Property());
+                node.Children.Add(new ZaoJia_Property { Value = 1 });
+                xm.XmTree1.Add(node);
+                MainViewModel.Instance = new MainViewModel { VisibleProject = xm };
+                var vm = new ProjectCostViewModel();
+
+                vm.LoadData(new Dictionary<string, bool> { { "新增人材机", false } }, null, 0, new RcjLeibie());
+
+                Assert.Equal(new[] { "W1" }, vm.ListMyRcj.Select(r => r.RcjCode));
+            }
+            finally
+            {
+                ProjectManager.Instance.projectItem.DBPath = old;
+                MainViewModel.Instance = oldMain;
+                SQLiteConnection.ClearAllPools();
+                Directory.Delete(dir, true);
+            }
+        }
     }
 }

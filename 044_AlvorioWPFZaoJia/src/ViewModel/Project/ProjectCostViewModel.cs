@@ -146,7 +146,7 @@ namespace Alvorio.WPF.ZaoJia.ViewModel.Project
                 List<StrcutRcjHz> LstXmRcjHz1 = QtgcXxjServer1.GetXmRcjHzAll(RcjCategory);
                 var listLb = LstXmRcjHz1.Where(_item => _item.Lb == "电线");
                 _lstXmRcjHz = listLb.ToList();
-                if (_lstXmRcjHz != null && _lstXmRcjHz.Count > 0 && (dicCal != null && dicCal["新增人材机"] || myRcjHz.Count == 0))
+                if (_lstXmRcjHz != null && _lstXmRcjHz.Count > 0 && (dicCal != null && dicCal["新增人材机"] || ListMyRcj.Count == 0))
                 {
                     for (int i = 0; i < _lstXmRcjHz.Count; i++)
                     {
