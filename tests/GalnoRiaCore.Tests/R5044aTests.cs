@@ -66,6 +66,24 @@ namespace GalnoRiaCore.Tests
             Assert.Equal("l", name.ParentGuid);
             Assert.Empty(saved.ListDimensions);
         }
+
+        [Fact]
+        public void A_saved_component_name_is_loaded_back_under_the_group_that_holds_its_layer()
+        {
+            var vm = new StatisticsFilterViewModel { tagGuid = "g" };
+            var group = new GroupCheckableNode { Name = "G", Guid = "g" };
+            var layer = new LayerCheckableNode { Name = "L", Guid = "l", ParentGuid = "g", IsChecked = true, CheckState = enumCheckState.True };
+            var comp = new ComponentNameCheckableNode { Name = "C", Guid = "c", ParentGuid = "l", IsChecked = true, CheckState = enumCheckState.True };
+            layer.Nodes.Add(comp);
+            group.Nodes.Add(layer);
+            vm.GroupNodes.Add(group);
+            Assert.True(vm.SureCommandExecute());
+
+            vm.Initialize(vm.FilterOptions);
+
+            Assert.Same(layer, Assert.Single(group.Nodes));
+            Assert.Same(comp, Assert.Single(layer.Nodes));
+        }
     
         [Fact]
         public void The_fees_a_formula_names_take_the_largest_order_it_reaches()

@@ -166,7 +166,8 @@ namespace Alvorio.WPF.ZaoJia.ViewModel
 
         /// <summary>
         /// Loads a saved filter back into the tree. GroupNodes must already hold the groups,
-        /// because each saved entry finds its group by ParentGuid. Missing layer, name and number
+        /// because each saved entry finds its group by ParentGuid (a component through the layer
+        /// it names, which the group must hold). Missing layer, name and number
         /// nodes are added first, and the ticks are restored afterwards, because the restore passes
         /// only walk nodes that exist.
         /// </summary>
@@ -296,10 +297,10 @@ namespace Alvorio.WPF.ZaoJia.ViewModel
                 {
                     if (item.CheckState == enumCheckState.True)
                     {
-                        // Components rebuild up to three levels under their group.
-                        // ComponentName[0] is the layer name and ComponentName[1] is the component
-                        // name, so the list needs at least two items.
-                        layer = this.GroupNodes.Where(a => a.Guid == item.ParentGuid).Single();
+                        // Components rebuild up to three levels under their group, the one that
+                        // holds the layer their ParentGuid names. ComponentName[0] is the layer name
+                        // and ComponentName[1] is the component name, so the list needs at least two items.
+                        layer = this.GroupNodes.Where(a => a.Nodes != null && a.Nodes.Any(b => b.Guid == item.ParentGuid)).Single();
                         if (layer.Nodes == null)
                         {
                             layer.Nodes = new ObservableCollection<CheckableTreeNode>();
