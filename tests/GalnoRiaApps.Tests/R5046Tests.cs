@@ -1,7 +1,12 @@
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
+using System.Threading;
+using Alvorio.WPF.ZaoJia.Core.Model;
 using Alvorio.WPF.ZaoJia.Gzycz.ViewModels;
+using Alvorio.WPF.ZaoJia.Gzycz.ViewModels.HelpWindow;
 using Alvorio.WPF.ZaoJia.Model;
+using Alvorio.WPF.ZaoJia.Model.UndoRedos;
 using Xunit;
 
 namespace GalnoRiaApps.Tests
@@ -30,6 +35,33 @@ namespace GalnoRiaApps.Tests
             }
             finally
             {
+                ProjectData.ZaoJia_GC_Zhys = saved;
+            }
+        }
+
+        [Fact]
+        public void A_data_replacement_of_the_cclf_type_replays_the_recorded_row_before_the_records_are_dropped()
+        {
+            var saved = ProjectData.ZaoJia_GC_Zhys;
+            try
+            {
+                var row = new ZaoJia_GC_Zhys { dzxf = "A", dwgcqx = "1", dzm = "a", debm = "old" };
+                ProjectData.ZaoJia_GC_Zhys = new List<ZaoJia_GC_Zhys> { row };
+                var vm = new Csfy07YlViewModel();
+                Assert.True(vm.InitDataView(new ZaoJia_Property { dzqxxf = "A", dwgcqx = "1" }));
+                var records = (List<UndoRedoInfo>)typeof(UndoRedoData).GetField("_infos", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(UndoRedoData.Singleton);
+                records.Add(new UndoRedoInfo { COut = true, Info = new ZaoJia_GC_Zhys { dzxf = "A", dwgcqx = "1", dzm = "a", debm = "new" } });
+                KJSL_LeftModel.ClType = EnumClType.cclf;
+
+                vm.ToggleItem(new GzyczModel(row) { Clip = new ZaoJia_GC_Zhys { dzxf = "A", dwgcqx = "1", dzm = "a", gclqx = "A", debm = "old" } });
+
+                // The recorded row replaces the stored one.
+                Assert.True(SpinWait.SpinUntil(() => ProjectData.ZaoJia_GC_Zhys[0].debm == "new", 5000));
+            }
+            finally
+            {
+                KJSL_LeftModel.ClType = null;
+                UndoRedoData.Singleton.Clear();
                 ProjectData.ZaoJia_GC_Zhys = saved;
             }
         }

@@ -173,11 +173,6 @@ namespace Alvorio.WPF.ZaoJia.Gzycz.ViewModels
                 if (m == null)
                     m = KJSL_LeftModel.SelectZhys;
 
-                // For the cclf type the shared undo/redo record set is cleared before any replay
-                // below, so this ordering decides what ApplyUndoRedo sees.
-                if (KJSL_LeftModel.ClType == EnumClType.cclf)
-                    UndoRedoData.Singleton.Clear();
-
                 // Work goes ahead only when the clip still points at this same item (same dzm,
                 // same xh, same dwgcqx, and gclqx equal to dzxf); otherwise nothing is written.
                 if (m == null ||
@@ -192,8 +187,10 @@ namespace Alvorio.WPF.ZaoJia.Gzycz.ViewModels
 
                 // Runs on a thread-pool thread, so the records in UndoRedoData.Singleton are
                 // replayed against stored items away from the UI thread. The last argument is true
-                // only for the cclf type, matching the clear done just above.
+                // only for the cclf type, whose shared record set is cleared once it has been replayed.
                 ZaoJia_GC_Zhys rObj = ApplyUndoRedo(UndoRedoData.Singleton,out bool r, KJSL_LeftModel.ClType == EnumClType.cclf);
+                if (KJSL_LeftModel.ClType == EnumClType.cclf)
+                    UndoRedoData.Singleton.Clear();
 
                 if(rObj==null)
                 {
