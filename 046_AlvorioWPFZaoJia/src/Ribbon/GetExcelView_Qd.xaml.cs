@@ -770,7 +770,7 @@ namespace Alvorio.WPF.ZaoJia.Ribbon
                 // line. This keeps going until the two centres meet.
                 if (((this.Owner).Left + (this.Owner).Width / 2) > (this.Width / 2 + this.Left))
                 {
-                    (this).Left = (this).Left - 5;
+                    (this).Left = (this).Left + 5;
                     this.LocationChanged += Window_LocationChanged;
                 }
                 else
@@ -780,7 +780,7 @@ namespace Alvorio.WPF.ZaoJia.Ribbon
 
                 if (((this.Owner).Left + (this.Owner).Width / 2) < (this.Width / 2 + this.Left))
                 {
-                    (this).Left = (this).Left + 5;
+                    (this).Left = (this).Left - 5;
                     this.LocationChanged += Window_LocationChanged;
                 }
                 else
