@@ -452,12 +452,12 @@ namespace Alvorio.QingBiao
                 // limit is exclusive or inclusive.
                 if (temp[0].Substring(0).Equals("﹤") || temp[0].Substring(0).Equals("<"))
                 {
-                    if (temp[2].Substring(0, temp[2].Length - 1).Equals("﹦") && sumzzj < decimal.Parse(temp[2].Substring(0, temp[2].Length - 1)))
+                    if (temp[2].Substring(temp[2].Length - 1).Equals("﹦") && sumzzj < decimal.Parse(temp[2].Substring(0, temp[2].Length - 1)))
                     {
                         rate = decimal.Parse(temp[1]);
                         break;
                     }
-                    if (temp[2].Substring(0, temp[2].Length - 1).Equals("=") && sumzzj <= decimal.Parse(temp[2].Substring(0, temp[2].Length - 1)))
+                    if (temp[2].Substring(temp[2].Length - 1).Equals("=") && sumzzj <= decimal.Parse(temp[2].Substring(0, temp[2].Length - 1)))
                     {
                         rate = decimal.Parse(temp[1]);
                         break;
