@@ -1,10 +1,15 @@
 // Stands in for System.Windows.Controls.UserControl of WPF's PresentationFramework (Mono test run only):
-// XmProject_Data keeps its page in a field of this type.
+// XmProject_Data keeps its page in a field of this type; 065's EditView is one and shows its list as Content.
 [assembly: System.Reflection.AssemblyVersion("4.0.0.0")]
 
 namespace System.Windows.Controls
 {
-    public class UserControl
+    public class ContentControl
+    {
+        public object Content { get; set; }
+    }
+
+    public class UserControl : ContentControl
     {
     }
 }

@@ -69,9 +69,9 @@ namespace Alvorio.Provice.ZenbeNo.ViewModel.Ribbon.Ztb
 				return;
 			}
 			// Source is AppPath\ztbs\<Attribute>\<Attribute>.xml; the copy is named by Eleval, not
-			// Attribute, inside the project's folder under ZTB. File.Copy without overwrite throws
-			// if that target already exists, so picking the same template twice fails here.
-			File.Copy(FileHelper.AppPath() + "ztbs\\" + this.SelZbFile.Attribute + "\\" + this.SelZbFile.Attribute + ".xml", FileHelper.AppPath() + "ZTB\\026" + this.curXmData.SJXM["项目主键"].Value + "\\" + this.SelZbFile.Eleval + ".xml");
+			// Attribute, inside the project's folder under ZTB. A copy made by an earlier pick is
+			// overwritten, so the same template can be picked again.
+			File.Copy(FileHelper.AppPath() + "ztbs\\" + this.SelZbFile.Attribute + "\\" + this.SelZbFile.Attribute + ".xml", FileHelper.AppPath() + "ZTB\\026" + this.curXmData.SJXM["项目主键"].Value + "\\" + this.SelZbFile.Eleval + ".xml", true);
 			this.LoadFromXml(this.SelZbFile.Attribute);
 		}
 
