@@ -639,7 +639,8 @@ namespace Alvorio.Provice.ZenbeNo.Core.Model
         {
             if (azlb == EnumAzlb.火钢管网护栏 && toCs)
             {
-                var psqdm = GetMrqdFromDekID(dwgc, dekid, EnumAzlb.电力通信工程);
+                // The guardrail list is built on a copy of the telecom list, so the list the project holds stays as it is.
+                var psqdm = MvvmData.DeClone(GetMrqdFromDekID(dwgc, dekid, EnumAzlb.电力通信工程));
                 psqdm.AZLB = EnumAzlb.火钢管网护栏;
                 foreach (var qdm in psqdm.QDXMdict.Values)
                 {
