@@ -54,6 +54,30 @@ namespace ServiceClients.Tests
             }
         }
 
+        [Fact]
+        public void GetModelTempList_fills_appguid_from_the_config_and_goes_on_to_the_service_call()
+        {
+            using (var server = new LocalServer(path => "{\"custom\":{\"access_token\":\"tok-1\"}}", 1))
+            {
+                WriteConfig(server.Url);
+                // A fresh AppDomain reads this test's configuration, as in the test above.
+                var domain = AppDomain.CreateDomain("ModelTemp", null, AppDomain.CurrentDomain.SetupInformation);
+                // With appguid missing the call ends in a "param err" header and sends nothing.
+                try { Assert.ThrowsAny<Exception>(() => domain.DoCallBack(GetModelTempList)); }
+                finally { AppDomain.Unload(domain); }
+                server.Dispose();
+
+                Assert.Equal("/epaas/api/iframeserver/oauth/token", server.Requests.Single().Path);
+            }
+        }
+
+        private static void GetModelTempList()
+        {
+            var request = new SensitiveRequest();
+            request.setDatarowguid("row-1");
+            new MinonorRentarenSClient().GetModelTempList(request);
+        }
+
         private static void GetSsoToken()
         {
             HttpUtil4Api.ssotoken("epa1", "a+b=", (string)AppDomain.CurrentDomain.GetData("url"));

@@ -25,7 +25,9 @@ namespace Alvorio.Minonor.Api.MinonorSaas.impl
     {
         /// <summary>
         /// Sent as appguid by GetModelTempList, checkBatchSimilarity, getPBBFXML and
-        /// getPBBFChildXML; in all four it goes through checkParam like a required field.
+        /// getPBBFChildXML; in all four it goes through checkParam like a required field. Each of
+        /// them loads it, when blank, from the configured client's platform code, the value the
+        /// service returns as appguid.
         /// </summary>
         private string spiderAppGuid;
 
@@ -334,6 +336,9 @@ namespace Alvorio.Minonor.Api.MinonorSaas.impl
                 return setErrorRequest(eRentarenSObject);
             }
 
+            if (StringUtil.isBlank(spiderAppGuid)) {
+                spiderAppGuid = getMinonorClient().getPlatformcode();
+            }
             Dictionary<string, object> map = new Dictionary<string, object>();
             // appguid comes from spiderAppGuid, not from the request, and is validated along with
             // datarowguid.
@@ -698,6 +703,9 @@ namespace Alvorio.Minonor.Api.MinonorSaas.impl
                 return setErrorRequest(eRentarenSObject);
             }
 
+            if (StringUtil.isBlank(spiderAppGuid)) {
+                spiderAppGuid = getMinonorClient().getPlatformcode();
+            }
             Dictionary<string, object> map = new Dictionary<string, object>();
             map.Add("appguid", spiderAppGuid);
             //标段guid
@@ -790,6 +798,9 @@ namespace Alvorio.Minonor.Api.MinonorSaas.impl
                 return setErrorRequest(eRentarenSObject);
             }
 
+            if (StringUtil.isBlank(spiderAppGuid)) {
+                spiderAppGuid = getMinonorClient().getPlatformcode();
+            }
             Dictionary<string, object> map = new Dictionary<string, object>();
             map.Add("appguid", spiderAppGuid);
             map.Add("pbbfno", request.getPbbfno());
@@ -829,6 +840,9 @@ namespace Alvorio.Minonor.Api.MinonorSaas.impl
                 return setErrorRequest(eRentarenSObject);
             }
 
+            if (StringUtil.isBlank(spiderAppGuid)) {
+                spiderAppGuid = getMinonorClient().getPlatformcode();
+            }
             Dictionary<string, object> map = new Dictionary<string, object>();
             map.Add("appguid", spiderAppGuid);
             map.Add("pbbfno", request.getPbbfno());
