@@ -970,7 +970,7 @@ namespace TorveRex.UI.QDManage
 						}
 						else
 						{
-							this.GenerateTBSumTable(attributeValueByPath, fileName2);
+							this.GenerateTBSumTable(this.TBContext.BiaoShuManage.GetTBZJ(fileName), fileName2);
 							this.TBContext.ProjectFileInfo.SaveFile(fileName2, this.FileCatalog, fileName, (2000 + int.Parse(this.mapZBQDInfos["Index"])).ToString(), "", true);
 							this.TBContext.ProjectFileInfo.SaveFile(this.mapZBQDInfos["Name"] + "清标报告_招标清单表Excel.xml", this.FileCatalog, fileName, "QB_ZB清标报告_招标清单表Excel.xml", "", true);
 							this.TBContext.ProjectFileInfo.SaveFile(this.mapZBQDInfos["Name"] + "Display矩阵表格显示.xml", this.FileCatalog, openFileDialogEx.FileName, "Display矩阵表格显示.xml", "", true);
