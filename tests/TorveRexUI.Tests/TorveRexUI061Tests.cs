@@ -537,6 +537,27 @@ namespace TorveRexUI.Tests
             Assert.False(payAgainShown);
         }
 
+        [Fact]
+        public void Guarantee_module_gets_no_unit_when_the_member_service_refuses_the_certificate()
+        {
+            // the member service of App.config, on this machine: an unknown certificate, so a failure status and no custom part
+            var service = new System.Net.HttpListener();
+            service.Prefixes.Add("http://127.0.0.1:18437/");
+            service.Start();
+            new Thread(() =>
+            {
+                var c = service.GetContext();
+                byte[] b = System.Text.Encoding.UTF8.GetBytes("{\"status\":{\"code\":\"0\",\"text\":\"证书未注册\"}}");
+                c.Response.OutputStream.Write(b, 0, b.Length);
+                c.Response.Close();
+            }) { IsBackground = true }.Start();
+            try
+            {
+                Assert.Null(new TorveRex.UI.IxriRen.ElectriLetter().GetDanWeiInfo("SN-1"));
+            }
+            finally { service.Close(); }
+        }
+
         static void CloseForms(Action body, Action<Form> seen)
         {
             using (var closer = new System.Windows.Forms.Timer { Interval = 200 })

@@ -130,8 +130,8 @@ namespace TorveRex.UI.IxriRen
             }
             GetElecGuarantee.DanWeiInfo GTFS = JSONHelper.DeserializeObject<GetElecGuarantee.DanWeiInfo>(str);
             Dictionary<string, string> NewResult = new Dictionary<string, string>();
-            NewResult.Add("单位名称", GTFS.custom.danweiname);
-            NewResult.Add("单位社会统一信用代码", GTFS.custom.unitorgnum);
+            NewResult.Add("单位名称", GTFS.custom?.danweiname);
+            NewResult.Add("单位社会统一信用代码", GTFS.custom?.unitorgnum);
             if (GTFS.status.code == "1")
             {
 

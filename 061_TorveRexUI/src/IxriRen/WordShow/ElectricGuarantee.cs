@@ -460,11 +460,11 @@ namespace TorveRex.UI.IxriRen.WordShow
             Dictionary<string, string> DataInfo = new Dictionary<string, string> {
                 { 
                     "单位名称",
-                    dwinfo.custom.danweiname
+                    dwinfo.custom?.danweiname
                 },
                 { 
                     "单位社会统一信用代码",
-                    dwinfo.custom.unitorgnum
+                    dwinfo.custom?.unitorgnum
                 }
             };
             if (dwinfo.status.code == "1")

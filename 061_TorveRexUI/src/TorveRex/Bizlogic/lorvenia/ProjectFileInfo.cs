@@ -2098,8 +2098,8 @@ namespace TorveRex.Bizlogic.lorvenia
 			string s = ElectricGuarantee.InvokePost(path, fileItem);
 			DanWeiInfo danWeiInfo = JSONHelper.DeserializeObject<DanWeiInfo>(s);
 			Dictionary<string, string> dictionary = new Dictionary<string, string>();
-			dictionary.Add("单位名称", danWeiInfo.custom.danweiname);
-			dictionary.Add("单位社会统一信用代码", danWeiInfo.custom.unitorgnum);
+			dictionary.Add("单位名称", danWeiInfo.custom?.danweiname);
+			dictionary.Add("单位社会统一信用代码", danWeiInfo.custom?.unitorgnum);
 			if (danWeiInfo.status.code == "1")
 			{
 				return dictionary;
