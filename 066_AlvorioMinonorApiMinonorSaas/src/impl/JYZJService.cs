@@ -26,10 +26,20 @@ namespace Alvorio.Minonor.Api.MinonorSaas.impl
         /// <summary>
         /// Sent as appguid by GetModelTempList, checkBatchSimilarity, getPBBFXML and
         /// getPBBFChildXML; in all four it goes through checkParam like a required field. Each of
-        /// them loads it, when blank, from the configured client's platform code, the value the
-        /// service returns as appguid.
+        /// them loads it through getSpiderAppGuid.
         /// </summary>
         private string spiderAppGuid;
+
+        /// <summary>
+        /// spiderAppGuid, loaded when blank from the configured client's platform code, the value
+        /// the service returns as appguid.
+        /// </summary>
+        private string getSpiderAppGuid() {
+            if (StringUtil.isBlank(spiderAppGuid)) {
+                spiderAppGuid = getMinonorClient().getPlatformcode();
+            }
+            return spiderAppGuid;
+        }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public JYZJService()
@@ -336,13 +346,10 @@ namespace Alvorio.Minonor.Api.MinonorSaas.impl
                 return setErrorRequest(eRentarenSObject);
             }
 
-            if (StringUtil.isBlank(spiderAppGuid)) {
-                spiderAppGuid = getMinonorClient().getPlatformcode();
-            }
             Dictionary<string, object> map = new Dictionary<string, object>();
             // appguid comes from spiderAppGuid, not from the request, and is validated along with
             // datarowguid.
-            map.Add("appguid", spiderAppGuid);
+            map.Add("appguid", getSpiderAppGuid());
             map.Add("datarowguid", request.getDatarowguid());
 
             //非空校验
@@ -703,11 +710,8 @@ namespace Alvorio.Minonor.Api.MinonorSaas.impl
                 return setErrorRequest(eRentarenSObject);
             }
 
-            if (StringUtil.isBlank(spiderAppGuid)) {
-                spiderAppGuid = getMinonorClient().getPlatformcode();
-            }
             Dictionary<string, object> map = new Dictionary<string, object>();
-            map.Add("appguid", spiderAppGuid);
+            map.Add("appguid", getSpiderAppGuid());
             //标段guid
             map.Add("biaoduanguid", request.getBiaoduanguid());
             //非空校验
@@ -798,11 +802,8 @@ namespace Alvorio.Minonor.Api.MinonorSaas.impl
                 return setErrorRequest(eRentarenSObject);
             }
 
-            if (StringUtil.isBlank(spiderAppGuid)) {
-                spiderAppGuid = getMinonorClient().getPlatformcode();
-            }
             Dictionary<string, object> map = new Dictionary<string, object>();
-            map.Add("appguid", spiderAppGuid);
+            map.Add("appguid", getSpiderAppGuid());
             map.Add("pbbfno", request.getPbbfno());
 
             //非空校验
@@ -840,11 +841,8 @@ namespace Alvorio.Minonor.Api.MinonorSaas.impl
                 return setErrorRequest(eRentarenSObject);
             }
 
-            if (StringUtil.isBlank(spiderAppGuid)) {
-                spiderAppGuid = getMinonorClient().getPlatformcode();
-            }
             Dictionary<string, object> map = new Dictionary<string, object>();
-            map.Add("appguid", spiderAppGuid);
+            map.Add("appguid", getSpiderAppGuid());
             map.Add("pbbfno", request.getPbbfno());
             map.Add("keyname", request.getKeyname());
 
