@@ -1165,19 +1165,17 @@ namespace QingBiaoPlugins.Tests
         }
 
         /// <summary>
-        /// Runs the PdfReports2.ReportPdfWriter writer of that name on the data <paramref name="args"/> makes, then a chapter, the
-        /// entry, the writer and <paramref name="extra"/>, and adds the chapter to the "out" file.
+        /// Runs the PdfReports2.ReportPdfWriter writer of that name on the data <paramref name="args"/> makes, then WriteChapter's
+        /// chapter, entry and writer, and <paramref name="extra"/>.
         /// </summary>
         static void WriteIntoChapter(string method, Func<Assembly, object[]> args, params object[] extra)
         {
-            WriteOut((asm, writer) =>
+            WriteChapter((asm, entry, writer, chapter) =>
             {
-                var chapter = new iTextSharp.text.Chapter(new iTextSharp.text.Paragraph("Report"), 1);
-                object[] all = args(asm).Concat(new[] { chapter, Entry(asm, 9), writer }).Concat(extra).ToArray();
+                object[] all = args(asm).Concat(new[] { chapter, entry, writer }).Concat(extra).ToArray();
                 asm.GetType("PdfReports2.ReportPdfWriter").GetMethods().Single(m => m.Name == method && m.GetParameters().Length == all.Length
                     && m.GetParameters().Select((p, i) => p.ParameterType.IsInstanceOfType(all[i])).All(b => b))
                     .Invoke(null, all);
-                ((iTextSharp.text.Document)writer.GetType().GetField("PdfDocument").GetValue(writer)).Add(chapter);
             });
         }
 
